@@ -1,0 +1,13 @@
+namespace CommonClasses
+{
+    /// <summary>
+    /// Underlying values are 0 to 2 in declaration order, so inserting or reordering members
+    /// changes them.
+    /// </summary>
+    public enum DocumentTypes
+    {
+        MainProgram,
+        Subroutine,
+        WebPage
+    }
+}

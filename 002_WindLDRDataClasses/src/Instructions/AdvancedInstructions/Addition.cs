@@ -1,0 +1,159 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.JumpCall;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.DataClasses.InOutParameters;
+using WindLDR.DataClasses.Online;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.UserControls.OperandEditor;
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// ADD instruction. It reuses the BinaryArithmetic operand layout and overrides monitoring and
+    /// cross-reference handling.
+    /// </summary>
+    [Serializable]
+    public class Addition : BinaryArithmetic
+    {
+        public Addition(Point startPosition)
+            : base(startPosition)
+        {
+            // Set before RetrieveMnemonicSymbolNameInfo, which depends on the coil type.
+            coilType = (int)InstructionType.NO_ADD;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        #region GetRawMonitorType()
+        /// <summary>
+        /// Determines monitor data type by evaluating data type of opearnds
+        /// </summary>
+        /// <returns>Monitor data type</returns>
+        public override int GetRawMonitorType(int operandIndex, string allocationNumber)
+        {
+            // An empty allocation number skips the timer and counter checks and falls through to
+            // the normal typing.
+            if (allocationNumber.Length > 0)
+            {
+                // A leading T or C selects timer/counter monitoring. Sources use the current value
+                // type, and D1 (index 3) uses the preset type.
+                if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')//for tmr\cntr using this coil instruction
+                {
+                    if (operandIndex == 1 || operandIndex == 2)
+                    {
+                        switch (GetDataTypeSymbol())
+                        {
+                            case "(W)":
+                                return (int)MonitorRawDataTypes.TimerCounterWord;
+                            case "(I)":
+                                return (int)MonitorRawDataTypes.TimerCounterInteger;
+                            case "(D)":
+                                return (int)MonitorRawDataTypes.TimerCounterDword;
+                            case "(L)":
+                                return (int)MonitorRawDataTypes.TimerCounterLong;
+                            default:
+                                // An unknown type symbol returns 0 here instead of falling through
+                                // to the standard types.
+                                return 0;
+                        }
+                    }
+                    else if (operandIndex == 3)
+                    {
+                        switch (GetDataType())
+                        {
+                            case EnumDataTypes.StandardWord:
+                                return (int)MonitorRawDataTypes.TimerCounterPresetWord;
+                            case EnumDataTypes.StandardInt:
+                                return (int)MonitorRawDataTypes.TimerCounterPresetInteger;
+                            case EnumDataTypes.StandardDoubleWord:
+                                return (int)MonitorRawDataTypes.TimerCounterPresetDword;
+                            case EnumDataTypes.StandardLong:
+                                return (int)MonitorRawDataTypes.TimerCounterPresetLong;
+                            default:
+                                return 0;
+                        }
+                    }
+                }
+            }
+
+            // Unlike the base class, D1 is monitored with the instruction's data type rather than
+            // as a plain word.
+            if (operandIndex == 1 || operandIndex == 2 || operandIndex == 3)//for normal selection
+            {
+                switch (GetDataType())
+                {
+                    case EnumDataTypes.StandardWord:
+                        return (int)MonitorRawDataTypes.StandardWord;
+                    case EnumDataTypes.StandardInt:
+                        return (int)MonitorRawDataTypes.StandardInteger;
+                    case EnumDataTypes.StandardDoubleWord:
+                        return (int)MonitorRawDataTypes.StandardDword;
+                    case EnumDataTypes.StandardLong:
+                        return (int)MonitorRawDataTypes.StandardLong;
+                    case EnumDataTypes.StandardFloat:
+                        return (int)MonitorRawDataTypes.StandardFloat;
+                }
+            }
+
+            return 0;
+        }
+        #endregion        
+
+        #region GetDataTypeOfEachOperand
+        /// <summary>
+        /// Gets the data type of the specified operand of the instruction
+        /// </summary>
+        /// <param name="operandIndex">index of operand whose value needs to be found</param>
+        /// <returns>data type of the specified operand</returns>
+        public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
+        {
+            switch (operandIndex)
+            {
+                // Index -1 is the pseudo operand used for the M8003 cross-reference entry.
+                case -1:
+                    return EnumDataTypes.NA;
+                case (int)OperandIndex.Source1:
+                case (int)OperandIndex.Source2:
+                case (int)OperandIndex.Destination:
+                    return dataType;
+                default:
+                    return EnumDataTypes.NotSpecified;
+            }
+        }
+        #endregion
+
+        public override ICrossReferenceInformation ProcessRungElement(ISymbolTable symbolTable)
+        {
+            // Cleared here before base processing so that the M8003 entry below is added to a
+            // fresh list.
+            crossReferenceInfo.Clear();
+            base.ProcessRungElement(symbolTable);
+            // Every ADD also records a single NA reference to M8003.
+            ProcessOperand(-1, 1, 1, EnumDataTypes.NA, "M8003", symbolTable);
+            return crossReferenceInfo;
+        }
+
+        public override int GetRepeatCount(int operandIndex)
+        {
+            switch (operandIndex)
+            {
+                case (int)OperandIndex.Source1:
+                case (int)OperandIndex.Source2:
+                case (int)OperandIndex.Destination:
+                    int repeatCount = 1;
+                    if (GetOperand(operandIndex).RepeatFlag)
+                    {
+                        // The REP value is read only when the operand's repeat flag is set. A
+                        // non-numeric REP throws, whereas Division uses TryParse.
+                        repeatCount = Convert.ToInt32(GetOperand(4).AllocationNumber);
+                    }
+                    return repeatCount;
+                default:
+                    return 0;
+            }
+        }
+    }
+}

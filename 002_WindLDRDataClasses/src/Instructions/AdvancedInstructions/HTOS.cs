@@ -1,0 +1,85 @@
+using System;
+using WindLDR.Globals.Structures;
+using WindLDR.Globals.Enums;
+using System.Drawing;
+using WindLDR.Globals.Constants;
+using WindLDR.CommonInterfaces.Instructions;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Exceptions;
+using WindLDR.CommonInterfaces.TagManager;
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// Reverse of STOH: it inherits STOH's operands, prompts and mnemonic, with swapped monitor
+    /// formats, widths and types.
+    /// </summary>
+    [Serializable]
+    public class HTOS : STOH
+    {
+        #region General Methods
+        public HTOS(Point startPosition)
+            : base(startPosition)
+        {
+            coilType = (int)EnumCoilTypes.HTOS;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        /// <summary>
+        /// S1 is three unsigned BCD words and D1 uses raw monitor type 16, the reverse of STOH.
+        /// </summary>
+        public override int GetRawMonitorType(int operand, string allocationNumber)
+        {
+            switch (operand)
+            {
+                case GlobalConstants.OperandIndexs.OperandFirstD:
+                    return GlobalConstants.RawDataMonitorValues.UnsignedBCD;
+                case 2:
+                    return 16;
+                default:
+                    return GlobalConstants.RawDataMonitorValues.Bit;
+            }
+        }
+
+        public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
+        {
+            switch (operandIndex)
+            {
+                case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
+                    return 0;
+                case GlobalConstants.OperandIndexs.OperandFirstD:
+                    return 3;
+                case 2:
+                    return 1;
+                default:
+                    return 0;
+            }
+        }
+
+        public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
+        {
+            switch (operandIndex)
+            {
+                case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
+                    return EnumDataTypes.NONE;
+                case GlobalConstants.OperandIndexs.OperandFirstD:
+                    return EnumDataTypes.UINT;
+                case 2:
+                    return EnumDataTypes.SDINT;
+                default:
+                    return EnumDataTypes.NONE;
+            }
+        }
+
+        /// <summary>
+        /// Overrides STOH so that M8003 is not added; only the base operand entries are kept.
+        /// </summary>
+        public override WindLDR.CommonInterfaces.RungManagement.ICrossReferenceInformation ProcessRungElement(ISymbolTable symbolTable)
+        {
+            crossReferenceInfo.Clear();
+            base.ProcessRungElement(symbolTable);
+            return crossReferenceInfo;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,176 @@
+using System;
+using System.Drawing;
+using WindLDR.Globals.Enums;
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// Multiplication reuses the BinaryArithmetic operands and overrides only the display, the
+    /// types and the repeat count.
+    /// </summary>
+    [Serializable]
+    public class Multiplication : BinaryArithmetic
+    {
+        public Multiplication(Point startPosition)
+            : base(startPosition)
+        {
+            coilType = (int)EnumCoilTypes.MUL;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override int GetRawMonitorType(int operandIndex, string allocationNumber)
+        {
+            // This test is case-sensitive, unlike FC5ASum's. A null allocation throws here.
+            if ((allocationNumber.Length > 0) &&
+                (allocationNumber[0] == 'T' || allocationNumber[0] == 'C'))
+            {// it is a time/counter                
+                switch (operandIndex)
+                {
+                    case 1:
+                    case 2:
+                        {
+                            string strDataType = GetDataTypeSymbol();
+                            // The timer/counter inputs pick their format from the data type symbol
+                            // string, so a change to that text breaks the match.
+                            switch (strDataType)
+                            {
+                                case "(W)":
+                                    return (int)DisplayType.DEC_W_C;
+                                case "(I)":
+                                    return (int)DisplayType.DEC_I_C;
+                                case "(D)":
+                                    return (int)DisplayType.DEC_D_C;
+                                case "(L)":
+                                    return (int)DisplayType.DEC_L_C;
+                                default:
+                                    return 0;
+                            }
+                        }
+
+                    case 3:
+                        {
+                            switch (GetDataType())
+                            {
+                                case EnumDataTypes.W:
+                                case EnumDataTypes.D:
+                                    return (int)DisplayType.DEC_D_C2;
+
+                                case EnumDataTypes.I:
+                                case EnumDataTypes.L:
+                                    return (int)DisplayType.DEC_L_C2;
+
+                                default:
+                                    return 0;
+                            }
+                        }
+
+
+                    default:
+                        return 0;
+                }
+            }
+            else
+            {// its not a time/counter. Normal constant/variables
+                switch(operandIndex)
+                {
+                    case 1:
+                    case 2:
+                    {
+                        switch (GetDataType())
+                        {
+                            case EnumDataTypes.W:
+                                return (int)DisplayType.DEC_W;
+                            case EnumDataTypes.I:
+                                return (int)DisplayType.DEC_I;
+                            case EnumDataTypes.D:
+                                return (int)DisplayType.DEC_D;
+                            case EnumDataTypes.L:
+                                return (int)DisplayType.DEC_L;
+                            case EnumDataTypes.F:
+                                return (int)DisplayType.FLOAT;
+                            default:
+                                return 0;
+                        }
+                    }
+                    case 3:
+                    {
+                        switch (GetDataType())
+                        {
+                            case EnumDataTypes.W:
+                            case EnumDataTypes.D:
+                                return (int)DisplayType.DEC_D;
+
+                            case EnumDataTypes.I:
+                            case EnumDataTypes.L:
+                                return (int)DisplayType.DEC_L;
+                            // A float result keeps the float format; only the integer types are
+                            // widened.
+                            case EnumDataTypes.F:
+                                return (int)DisplayType.FLOAT;
+                            default:
+                                return 0;
+                        }
+                    }
+                   default:
+                    return 0;
+                }
+            }
+        }
+
+
+
+        public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
+        {
+            switch (operandIndex)
+            {
+                case 1:
+                case 2:
+                {
+                    return dataType;
+                }
+                case 3:
+                {
+                    switch (dataType)
+                    {
+                        case EnumDataTypes.W:
+                            return EnumDataTypes.D;
+                        case EnumDataTypes.I:
+                            return EnumDataTypes.L;
+                        case EnumDataTypes.D:
+                            return EnumDataTypes.D;
+                        case EnumDataTypes.L:
+                            return EnumDataTypes.L;
+                        case EnumDataTypes.F:
+                            return EnumDataTypes.F;
+                        default:
+                            return dataType;
+                    }
+                }
+                default:
+                    return EnumDataTypes.Invalid;
+            }
+        }
+
+        public override int GetRepeatCount(int operandIndex)
+        {
+            switch (operandIndex)
+            {
+                case 1:
+                case 2:
+                case 3:
+                    break;
+                case 0:
+                case 4:
+                default:
+                    return 0;
+            }
+            int repeatCount = 1;
+            if (this.GetOperand(operandIndex).RepeatFlag)
+            {
+                // Operand 4 is read as the count. A failed parse yields 0, not 1.
+                int.TryParse(this.GetOperand(4).AllocationNumber, out repeatCount);
+            }
+            return repeatCount;
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Structures;
+using System.Drawing;
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// CommonClasses.DataClasses.Instructions.StopAccess :
+    /// </summary>
+    [Serializable()]
+    public class StopAccess : IntelligentModule    // SIR-9362
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="startPosition"></param>
+        public StopAccess(Point startPosition) :
+            base(startPosition)
+        {
+            // SIR-9362
+            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.StopAccess;
+            // This must run after coilType is set, because the mnemonic symbol is looked up from
+            // the coil type.
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        /// <summary>
+        /// IsStandAloneCoil
+        /// </summary>
+        /// <returns></returns>
+        public override bool IsStandAloneCoil()
+        {
+            // The instruction stands alone on its rung and takes no input condition.
+            return true;
+        }
+
+        // SIR-9362 Begins
+        /// <summary>
+        /// If the StopAccess instruction falls under the intelligent module category, then retrieve the HelpID for it
+        /// Otherwise, retrieve the HelpID of the appropriate instruciton set
+        /// </summary>
+        public override int HelpID
+        {
+            get
+            {
+                // The read form has a help topic of its own; the write form uses the inherited
+                // help ID.
+                if (instructionType == EnumInstructionType.Read)
+                {
+                    return 1523;
+                }
+                return helpID;
+            }
+        }
+        // SIR-9362 Ends
+    }
+}

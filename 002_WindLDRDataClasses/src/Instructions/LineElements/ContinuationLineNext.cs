@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+
+using WindLDR.Globals.ResourceManagement;
+
+namespace WindLDR.DataClasses.Instructions.LineElements
+{
+  /// <summary>
+  /// Summary for ContinuationLineNext
+  /// </summary>
+  [Serializable]
+  public class ContinuationLineNext : HorizontalLine
+  {
+    public ContinuationLineNext(Point a_ptNewStartPosition)
+      : base(a_ptNewStartPosition)
+    {
+      coilType = (int)CONSTANT.RUNG_ELEMENT_CONTINUATION_LINE_NEXT;
+      RetrieveMnemonicSymbolNameInfo();
+    }    
+
+    #region OVERRIDES
+    public override String GetMnemonicSymbol()
+    {
+      // Fixed mnemonic for this element, overriding the "HL" from HorizontalLine.
+      return "Next";
+    }
+    public override String GetSymbolName()
+    {
+      // Localized name, with the English text used when the resource key is missing.
+      return XMLResourceManager.Default.GetMLString("CONTINUATION_NEXT_LINE", "Continuation Next Line");
+    }
+    public override int HelpID
+    {
+      get
+      {
+        return (int)CONSTANT.CHM_LADDER_CONT_LINE_NEXT_INSTRUCTION;
+      }
+    }
+
+    #endregion OVERRIDES
+
+  }
+}

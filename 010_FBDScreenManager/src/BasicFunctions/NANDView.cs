@@ -1,0 +1,16 @@
+using FBCommonInterfaces;
+using FBDDataClasses.FunctionaBlocks.BasicBlocks;
+using WindLDR.Globals.WindLDROptions;
+
+namespace FBDScreenManager.BasicFunctions
+{
+    /// <summary>
+    /// NAND gate view; drawing comes from LogicalOperationView.
+    /// </summary>
+    public class NANDView : LogicalOperationView
+    {
+        public NANDView(NAND nand) : base(nand)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using FBCommonInterfaces;
+using FBDDataClasses.FunctionaBlocks.BasicBlocks;
+using WindLDR.Globals.WindLDROptions;
+
+namespace FBDScreenManager.BasicFunctions
+{
+    /// <summary>
+    /// XNOR gate view; drawing comes from LogicalOperationView.
+    /// </summary>
+    public class XNORView : LogicalOperationView
+    {
+        public XNORView(XNOR xnor) : base(xnor)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using FBDDataClasses.FunctionaBlocks.BasicBlocks;
+using WindLDR.Globals.WindLDROptions;
+
+namespace FBDScreenManager.BasicFunctions
+{
+    /// <summary>
+    /// XOR gate view; drawing comes from LogicalOperationView.
+    /// </summary>
+    public class XORView : LogicalOperationView
+    {
+        public XORView(FBXOR xor) : base(xor)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FBDSerialization.Factory
+{
+    /// <summary>
+    /// Creates a FunctionBlockSerializer and takes no arguments.
+    /// </summary>
+    internal delegate FunctionBlockSerializer delSerializer();
+}

@@ -1,0 +1,85 @@
+using Common;
+using TCE.ICore.Interfaces;
+
+namespace Data.Gradual
+{
+    /// <summary>
+    /// Address format in groups 1-2, 3-5 and 6-8; digits 5 and 8 end their groups with a 0x0007
+    /// mask.
+    /// </summary>
+    public class CaBGradual: Grad
+    {
+       public CaBGradual(IDeviceProperty devprop)
+           : base(devprop)
+        {
+        }
+
+        public override void CreatePattern()
+        {
+            uint uiNibbleMax = 8;
+            uint i = 0;
+
+            // fill array with 0
+            // Digit 1 - 8 
+            for (i = 0; i < uiNibbleMax; i++)
+            {
+                m_NibbleValidation[i] = 0x0000;
+            }
+
+            // first nibble
+            m_NibbleValidation[0] = 0x03FF;
+
+            // second nibble
+            m_NibbleValidation[1] = 0x0003;
+
+            // third nibble
+            m_NibbleValidation[2] = 0x03FF;
+
+            // forth nibble
+            m_NibbleValidation[3] = 0x03FF;
+
+            // fifth nibble
+            m_NibbleValidation[4] = 0x0007;
+
+            // sixth nibble
+            m_NibbleValidation[5] = 0x03FF;
+
+            // seventh nibble
+            m_NibbleValidation[6] = 0x03FF;
+
+            // eighth nibble
+            m_NibbleValidation[7] = 0x0007;
+
+
+            // Digit 1 - 2
+            Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+            Digit_12.m_iStartNibble = 0;
+            Digit_12.m_iCountOfNibbles = 2;
+            Digit_12.m_Min = 0;
+            // Digits 1 and 2 together must stay at or below 21.
+            Digit_12.m_Max = 21;
+
+            m_NibbleValidation.LinkNibbles(ref Digit_12);
+
+            // Digit 3 - 5
+            Utility.NIBBLELINK_DATA Digit_35 = new Utility.NIBBLELINK_DATA();
+            Digit_35.m_iStartNibble = 2;
+            Digit_35.m_iCountOfNibbles = 3;
+            Digit_35.m_Min = 0;
+            // Each three-digit group is capped at 597 as one number.
+            Digit_35.m_Max = 597;
+
+            m_NibbleValidation.LinkNibbles(ref Digit_35);
+
+            // Digit 6 - 8
+            Utility.NIBBLELINK_DATA Digit_68 = new Utility.NIBBLELINK_DATA();
+            // Starting at nibble 5 puts this group right after digits 3-5, with no shared digit.
+            Digit_68.m_iStartNibble = 5;
+            Digit_68.m_iCountOfNibbles = 3;
+            Digit_68.m_Min = 0;
+            Digit_68.m_Max = 597;
+
+            m_NibbleValidation.LinkNibbles(ref Digit_68);
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using Common;
+using TCE.ICore.Interfaces;
+
+namespace Data.Gradual
+{
+    /// <summary>
+    /// Address format with per-digit masks only and no linked groups.
+    /// </summary>
+    public class CsR9Gradual : Grad
+    {
+        public CsR9Gradual(IDeviceProperty devprop)
+            : base(devprop)
+        {
+        }
+
+        public override void CreatePattern()
+        {
+            uint i = 0, uiNibbleMax = 8;
+
+            // fill array with 0
+            // Digit 1 - 8 
+            for (i = 0; i < uiNibbleMax; i++)
+            {
+                // All eight nibbles receive explicit masks afterwards.
+                m_NibbleValidation[i] = 0x0000;
+            }
+
+            // first nibble
+            m_NibbleValidation[0] = 0x00FF;
+
+            // second nibble
+            m_NibbleValidation[1] = 0x00FF;
+
+            // third nibble
+            m_NibbleValidation[2] = 0x00FF;
+
+            // forth nibble
+            m_NibbleValidation[3] = 0x0203;
+
+            // fifth nibble
+            m_NibbleValidation[4] = 0x43FF;
+
+            // sixth nibble
+            m_NibbleValidation[5] = 0x00FF;
+
+            // seventh nibble
+            m_NibbleValidation[6] = 0x00FF;
+
+            // eighth nibble
+            m_NibbleValidation[7] = 0x00FF;
+        }
+    }
+}

@@ -1,0 +1,290 @@
+using System;
+using System.Windows.Forms;
+using FBCommonInterfaces;
+using WindLDR.Globals;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.ResourceManagement;
+using WindLDR.GlobalPropertySheetManager;
+using WindLDR.GlobalPropertySheetManager.Controls;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.ConfigurationManagement;
+using WindLDR.Globals.Structures;
+using FBDDataClasses.BasicDrawing.Wires;
+using FBDPropertySheetManager.Control;
+using FBDPropertySheetManager.PropertyClassess;
+using FBDDataClasses.BasicDrawing.FunctionalBlocks.LogicalOperators;
+using WindLDR.DialogManager;
+using FBD.CommonEnumerations;
+
+namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
+{
+    /// <summary>
+    /// Logic Operator Property Sheet class
+    /// </summary>
+    public class LogicalOperatorPropetySheet : FBDPropertySheetBase
+    {
+        /// <summary>
+        /// Constructor Logical Operator Class
+        /// </summary>
+        /// <param name="element">the element</param>
+        /// <param name="tagManagerProvider">the tag manager provider</param>
+        /// <param name="symbolTable">the symbol table</param>
+        public LogicalOperatorPropetySheet(FBCommonInterfaces.IFunctionBlock element,
+            ITagProvider tagManagerProvider, ISymbolTable symbolTable)
+            : base(element, tagManagerProvider, symbolTable)
+        {
+            noOfEditableOperands = 1;
+        }
+
+        /// <summary>
+        /// Inits the property sheet group display data.
+        /// </summary>
+        public override void InitPropertySheetGroupDisplayData()
+        {
+            string strInputKey, strValue;
+            for (int iCount = 1; iCount <= FunctionBlock.Inputs; iCount++)
+            {
+                // Input categories are one-based in their text, for example "Input 1", but are
+                // keyed from zero to match the Input_0 property names.
+                strInputKey = String.Format("INPUT_{0}", iCount.ToString());
+                strValue = String.Format("Input {0}", iCount.ToString());
+                mapCategory.Add(iCount - 1, XMLResourceManager.Default.GetMLString(strInputKey, strValue));
+            }
+        }
+
+        /// <summary>
+        /// Creates the list of instruction drop down items.
+        /// </summary>
+        public override void CreateListOfInstructionDropDownItems()
+        {
+            // The drop-down offers only the related gate types: AND, NAND, OR and NOR switch among
+            // themselves, XOR and XNOR pair up, SOTU and SOTD pair up, and NOT stands alone.
+            FBType blockType = (FBType)commandID;
+            switch (blockType)
+            {
+                case FBType.FB_AND:
+                case FBType.FB_NAND:
+                case FBType.FB_OR:
+                case FBType.FB_NOR:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_AND , FBD.CommonEnumerations.FBType.FB_NAND,
+                                                                     FBD.CommonEnumerations.FBType.FB_OR , FBD.CommonEnumerations.FBType.FB_NOR});
+
+                    propertyInfo.CombineValueForInstrutions.Add("AND", (int)FBType.FB_AND);
+                    propertyInfo.CombineValueForInstrutions.Add("NAND", (int)FBType.FB_NAND);
+                    propertyInfo.CombineValueForInstrutions.Add("OR", (int)FBType.FB_OR);
+                    propertyInfo.CombineValueForInstrutions.Add("NOR", (int)FBType.FB_NOR);
+                    break;
+
+                case FBType.FB_XOR:
+                case FBType.FB_XNOR:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_XOR ,FBD.CommonEnumerations.FBType.FB_XNOR});
+                    propertyInfo.CombineValueForInstrutions.Add("XOR", (int)FBType.FB_XOR);
+                    propertyInfo.CombineValueForInstrutions.Add("XNOR", (int)FBType.FB_XNOR);
+                    break;
+
+                case FBType.FB_NOT:
+                    // NOT has no partner type, so it adds no entries to
+                    // CombineValueForInstrutions.
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_NOT});
+                    break;
+
+                case FBType.FB_SOTU:
+                case FBType.FB_SOTD:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_SOTU , FBD.CommonEnumerations.FBType.FB_SOTD});
+                    propertyInfo.CombineValueForInstrutions.Add("SOTU", (int)FBType.FB_SOTU);
+                    propertyInfo.CombineValueForInstrutions.Add("SOTD", (int)FBType.FB_SOTD);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Creates the properties.
+        /// </summary>
+        public override void CreateProperties()
+        {
+            AddInstTypeProperty();
+            CreateBasicSettingProperties();
+            string strNextCategory = string.Empty;
+            string strNextParentProperty = string.Empty;
+
+            catetgoryDeviceSetting = XMLResourceManager.Default.GetMLString("INPUT_SETTINGS_1", "Input Settings");
+            // NOT gets only an Input_0 row with no inversion option. SOTU and SOTD get a single
+            // input with inversion. Every other gate gets one row pair for each input.
+            if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_NOT)
+            {
+                CreateInputSettingsForNOT();
+            }
+            else if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_SOTU || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_SOTD)
+            {
+                CreateInputSettingsForSOTD();
+            }
+            else
+            {
+                //Adding Input's Input Inverted operand controls
+                for (int iCount = 0; iCount < FunctionBlock.Inputs; iCount++)
+                {
+                    mapCategory.TryGetValue(iCount, out strNextCategory);
+                    FBDExpandedProperty parentProperties =
+                        new FBDExpandedProperty(propertyInfo);
+
+                    strNextParentProperty = FBDPropertyNames.Input + iCount.ToString();
+                    parentProperties.AddParentProperty(AddTagNameAsParentProperty(strNextParentProperty,
+                        strNextCategory, parentProperties, typeof(TextBoxControl),
+                        catetgoryDeviceSetting, new bool[] {}));
+
+                    strNextParentProperty = FBDPropertyNames.InputInverted + iCount.ToString();
+                    parentProperties.AddChildProperty(AddInputInvertProperty(strNextParentProperty,
+                                                       strNextCategory));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Creates the input settings for not
+        /// </summary>
+        private void CreateInputSettingsForNOT()
+        {
+            string strNextParentProperty = string.Empty;
+            // The category comes from the key INPUT_0 with no fallback text, unlike the one-based
+            // INPUT_n keys used elsewhere.
+            string strNextCategory = XMLResourceManager.Default.GetMLString(@"INPUT_0");
+
+            FBDExpandedProperty parentProperties =
+                new FBDExpandedProperty(propertyInfo);
+
+            strNextParentProperty = "Input_0";
+            parentProperties.AddParentProperty(AddTagNameAsParentProperty(strNextParentProperty,
+                strNextCategory, parentProperties, typeof(TextBoxControl),
+                catetgoryDeviceSetting, new bool[] { }));
+        }
+
+        /// <summary>
+        /// Creates the input settings for sotd
+        /// </summary>
+        private void CreateInputSettingsForSOTD()
+        {
+            string strNextParentProperty = string.Empty;
+            string strNextCategory = XMLResourceManager.Default.GetMLString(@"INPUT_0");
+
+            FBDExpandedProperty parentProperties =
+                new FBDExpandedProperty(propertyInfo);
+
+            strNextParentProperty = "Input_0";
+            parentProperties.AddParentProperty(AddTagNameAsParentProperty(strNextParentProperty,
+                strNextCategory, parentProperties, typeof(TextBoxControl),
+                catetgoryDeviceSetting, new bool[] { }));
+
+            strNextParentProperty = "InputInverted_0";
+            parentProperties.AddChildProperty(AddInputInvertProperty(strNextParentProperty,
+                                                strNextCategory));
+        }
+
+        /// <summary>
+        /// Sets the property count.
+        /// </summary>
+        public override void SetPropertyCount()
+        {
+            // This count must stay in step with the properties that CreateProperties adds.
+            totalProperties = 10;
+        }
+
+        /// <summary>
+        /// Sets the property def values and controls.
+        /// </summary>
+        public override void SetPropertyDefValuesAndControls()
+        {
+            SetDefualtValuesOfBasicSettingProperties();
+
+            string strKey;
+            string allocationNum = string.Empty;
+
+            for (int iCount = 0; iCount < FunctionBlock.Inputs; iCount++)
+            {
+                //Input_
+                strKey = FBDPropertyNames.Input + iCount.ToString();
+                allocationNum = GetBlockNumberForInput(iCount);
+                mapPropertyValue[strKey] = allocationNum;
+
+                //InputInverted_
+                strKey = FBDPropertyNames.InputInverted + iCount.ToString();
+                // Defaults are filled for every connector, even for NOT, whose sheet shows only
+                // Input_0.
+                mapPropertyValue[strKey] = FunctionBlock.InputConnectors[iCount].IsInverted ? true : false;
+            }
+
+            // Logic gates show the block connected to output 0 as the output value.
+            mapPropertyValue[FBDPropertyNames.OutPut] = GetBlockNumberForOutPut(0);
+        }
+
+        /// <summary>
+        /// Updates the function block properties.
+        /// </summary>
+        /// <param name="e">The <see cref="WindLDR.GlobalPropertySheetManager.PropertySpecEventArgs"/> instance containing the event data.</param>
+        /// <returns>true or false</returns>
+        public override bool UpdateFunctionBlockProperties(PropertySpecEventArgs e)
+        {
+            if (!UpdateAndValidateOperandStructureForBasicSettings(e))
+            {
+                return false;
+            }
+
+            if (!HandlePropertyValueChanged(e))
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Handles the property value changed.
+        /// </summary>
+        /// <param name="e">The <see cref="WindLDR.GlobalPropertySheetManager.PropertySpecEventArgs"/> instance containing the event data.</param>
+        /// <returns>true or false</returns>
+        private bool HandlePropertyValueChanged(PropertySpecEventArgs e)
+        {
+            bool isPageRefreshReqd = true;
+            string strPropName = e.Property.Name;
+            int index = 0;
+            string[] propNameSplit = strPropName.Split(new Char[] { '_' });
+            if ((propNameSplit.Length > 1) && (propNameSplit[1] != string.Empty))
+            {
+                index = Convert.ToInt32(propNameSplit[1]);
+            }
+            // InputInverted also starts with Input, so because the next if is not an else, the
+            // input validation below runs for inversion changes too.
+            if (strPropName.StartsWith(FBDPropertyNames.InputInverted))
+            {
+                SetInputInvertForBlock(index, Convert.ToBoolean(e.Value));
+                mapPropertyValue[strPropName] = (bool)e.Value;
+            }//end of if (strPropName.StartsWith(FBDPropertyNames.InputInverted).
+            else if (strPropName.StartsWith(FBDPropertyNames.OutPutInverted))
+            {
+                SetOutPutInvertForBlock(index, Convert.ToBoolean(e.Value));
+                mapPropertyValue[strPropName] = (bool)e.Value;
+            }
+            // Because of the prefix match, both InputInverted_ and Input_ names come through this
+            // branch and are validated as operands.
+            if (strPropName.StartsWith(FBDPropertyNames.Input))
+            {
+                string opStructInput = e.Value.ToString();
+                EnumOperandTypes operandType = GlobalFunctions.GetOperandType(opStructInput);
+                if (UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Image)
+                {
+                    mapPropertyValue[e.Property.Name] = opStructInput;
+                    isPageRefreshReqd = true;
+                }
+                else
+                {
+                    // A failed validation shows an error and returns false, which rejects the
+                    // edit.
+                    HelperFunctions.ShowError((int)FBDError.FBD_VALIDATION_INVALID_OPERAND,
+                        opStructInput, functionBlock.FunctionBlockName);
+                    isPageRefreshReqd = false;
+                }
+            }
+            return isPageRefreshReqd;
+        }
+    }
+}

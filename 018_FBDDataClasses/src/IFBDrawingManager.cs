@@ -1,0 +1,17 @@
+using System;
+using System.Windows;
+using System.Windows.Forms;
+using FBCommonInterfaces;
+using FBDCommonClasses;
+using FBDDataClasses.BasicDrawing.Misc;
+using WindLDR.CommonClasses.BaseClasses;
+using WindLDR.Globals.Enums;
+
+namespace FBDDataClasses
+{
+    /// <summary>
+    /// Creates a function block from its type information at a drawing position.
+    /// </summary>
+    [Serializable]
+    internal delegate IFunctionBlock delFunctionBlockProvider(IFunctionBlockInfo fbInfo, System.Drawing.Point startPosition);
+}

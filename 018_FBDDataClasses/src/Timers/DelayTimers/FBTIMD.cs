@@ -1,0 +1,79 @@
+namespace FBDDataClasses.Timers.DelayTimers
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Linq;
+    using FBCommonInterfaces;
+    using FBDConfigurationManagement;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.ResourceManagement;
+    using WindLDR.Globals.Structures;
+
+    [Serializable]
+    public class FBTIMD : FBDelayTimers
+    {
+        public FBTIMD(Point startPos, IFunctionBlockInfo fbInfo)
+            : base(startPos, fbInfo)
+        {
+            // Block type 0x0D identifies TIMD, which has one preset operand.
+            this.BlockType = 0x0D;
+            this.InitSecondryOperandList(1);
+        }
+
+        #region FBTIMD Public Methods
+
+        /// <summary>
+        /// Produces 2 bytes for the single preset operand at index 0.
+        /// </summary>
+        public override byte[] GetFunctionBlockSpecificBinaryData(params object[] parameters)
+        {
+            var data = new byte[2];
+            var index = 0;
+            byte[] operandDataBuffer = null;
+            Dictionary<int, byte[]> opDataBuffer = null;
+            Dictionary<string, Dictionary<int, byte[]>> dataOpBuffer = null;
+            if (parameters.Count() > 0)
+            {
+                dataOpBuffer = parameters[0] as Dictionary<string, Dictionary<int, byte[]>>;
+            }
+
+            operandDataBuffer = new byte[2];
+            //// CNS#113454	[UFO 8] While downloading, build exception is thrown while processing the TIMC FB instructions that has indirect TP values
+            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.IndirectRegister)
+            {
+                // For an indirect-register preset, the bytes come from the caller's dictionary in
+                // parameters[0], keyed by allocation number and then index 0.
+                dataOpBuffer.TryGetValue(this.OperandStructure.AllocationNumber, out opDataBuffer);
+                opDataBuffer.TryGetValue(index, out operandDataBuffer);
+            }
+            else
+            {
+                this.ProcessAllocationNumber(this.GetOperandStruct(index), 0, -1, ref operandDataBuffer);
+            }
+
+            data[0] = operandDataBuffer[0];
+            data[1] = operandDataBuffer[1];
+            return data;
+        }
+
+        public override bool IsFunctionBlockBitOn
+        {
+            get
+            {
+                // The bit is on only when the first current value equals 1; an empty list reads as
+                // off.
+                if ((this.CurrentValue.Count != 0)
+                   && (this.CurrentValue[0] == 1))
+                {
+                    return true;
+                }
+
+                return false;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using WindOINV3.Common.HelperClasses;
+using WindOINV3.CDC;
+using WindOINV3.Serialization484.MultiOIType;
+using WindOINV3.Serialization484.Tools;
+using WindOINV4.PictureManager;
+using WindOINV4.VersionUpBase.PartObjects;
+using Globals = WindOINV3.Serialization484.Tools.Globals484;
+
+
+namespace WindOINV3.Serialization484.PartObjects
+{
+    //Convert from KeyButtonSO to NV3 KeyButtonSO 
+    public class KeyButtonSO484 : KeyButtonSOBase
+    {
+        #region Constructor
+        public KeyButtonSO484() : base() { }
+        #endregion
+
+        protected override void ReadActionDataRange34(BinaryReaderEx br)
+        {
+            // When conversion is needed, range 34 is not read at all, so the stream is not
+            // advanced past it.
+            if (!(HGHelper484.Instance.IsKeyButtonConvertNeeded()))
+            {
+                base.ReadActionDataRange34(br);
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using WindOINV3.Common.HelperClasses;
+using WindOINV3.Serialization484.Tools;
+using WindOINV4.VersionUpBase.Shapes;
+
+
+namespace WindOINV3.Serialization484.Shapes
+{
+    //Convert from DrawPolyineSO to NV3 DrawPolylineSO 
+    public class DrawPolylineSerializer484 : DrawPolylineSerializerBase
+    {
+        #region For reading NV2 data format
+        /// <summary>
+        /// Read the layer data from the binary file
+        /// </summary>
+        /// <param name="br">Binary reader</param>
+        protected override void ReadLayerData(BinaryReaderEx br)
+        {
+            // Do nothing
+        }
+        #endregion
+    }
+}

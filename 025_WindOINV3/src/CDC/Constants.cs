@@ -1,0 +1,54 @@
+namespace WindOINV3.CDC
+{
+    /// <summary>
+    /// State of the active application
+    /// </summary>
+    public enum ApplicationState
+    {
+        /// <summary>
+        /// WinOINV3App is active window
+        /// </summary>
+        WinOINV3windowSelected,
+
+        /// <summary>
+        /// WindLDR(for DT1) is active window
+        /// </summary>
+        WindLDRWindowSelected,
+
+        /// <summary>
+        /// WinOINV3 app state
+        /// </summary>
+        WindOINV3App,
+
+        /// <summary>
+        /// WidLDR(DT1) state
+        /// </summary>
+        WindLDRFT1AApp,
+
+        /// <summary>
+        /// WidLDR state
+        /// </summary>
+        WidLDRApp,
+        /// <summary>
+        /// Last member; its value is one more than WidLDRApp because no values are explicit.
+        /// </summary>
+        WNV3Close
+    }
+
+    /// <summary>
+    /// Angle of Ring4
+    /// </summary>
+    public static class Angle
+    {
+        /// <summary>
+        /// Listed out of numeric order; callers use the names, so the order does not matter.
+        /// </summary>
+        public const int ANGLE_0 = 0;
+        public const int ANGLE_90 = 90;
+        public const int ANGLE_180 = 180;
+        public const int ANGLE_270 = 270;
+        public const int ANGLE_360 = 360;
+        public const int ANGLE_140 = 140;
+        public const int ANGLE_185 = 185;
+    }
+}

@@ -1,0 +1,15 @@
+namespace WindOINV3.CDC
+{
+    /// <summary>
+    /// FTPExternalMemoryType.
+    /// </summary>
+    public enum FTPExternalMemoryType
+    {
+        /// <summary>
+        /// SDMemoryCard and USBFlashDevice match the 0 and 1 defaults in FTPServerConstants.
+        /// </summary>
+        SDMemoryCard = 0x00,
+        USBFlashDevice = 0x01,
+        FTPServer = 0x02,
+    }
+}

@@ -1,0 +1,12 @@
+namespace WindOINV3.CDC
+{
+    public enum LayerOrderFrontBack
+    {
+        /// <summary>
+        /// -1 is outside both layers. FRONT_LAYER takes 1 implicitly.
+        /// </summary>
+        INVALID = -1,
+        BACK_LAYER = 0,
+        FRONT_LAYER
+    }
+}

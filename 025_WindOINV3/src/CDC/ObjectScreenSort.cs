@@ -1,0 +1,11 @@
+namespace WindOINV3.CDC
+{
+    public enum ObjectScreenSort
+    {
+        /// <summary>
+        /// Front is 0 and Back is 1, the reverse of LayerOrderFrontBack.
+        /// </summary>
+        Front = 0,
+        Back = 1
+    }
+}

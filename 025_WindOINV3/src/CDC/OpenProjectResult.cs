@@ -1,0 +1,15 @@
+namespace WindOINV3.CDC
+{
+    /// <summary>
+    /// The OpenProject Result.
+    /// </summary>
+    public enum OpenProjectResult
+    {
+        /// <summary>
+        /// Fail is 0, so a default-initialised result reads as failure.
+        /// </summary>
+        Fail = 0x00,
+        Success = 0x01,
+        CancelOpen = 0x02
+    }
+}

@@ -1,0 +1,14 @@
+namespace WindOINV3.CDC
+{
+    /// <summary>
+    /// ACTION_PRINT_SCREEN is 0 and is the default. Cancelling is 1.
+    /// </summary>
+    public enum PrintActionMode
+    {
+        //!< <summary>print project</summary>
+        ACTION_PRINT_SCREEN, 
+        
+        //!< <summary>cancel print</summary>
+        ACTION_CANCEL_PRINTING
+    }
+}

@@ -1,0 +1,1001 @@
+namespace WindOINV3.Common.MultiOIType
+{
+    /// <summary>
+    /// OI Type HG1J-4F
+    /// </summary>
+    public class HG1J4F : HGHelper
+    {
+        #region Method
+
+        /// <summary>
+        /// HG1J-4F does't support Printer
+        /// </summary>
+        /// <returns>Return false</returns>
+        public override bool IsPrintEnable()
+        {
+            // Printing is off, and GetProtocolStatusForPrinter also returns false. Keep the two in
+            // step.
+            return false;
+        }
+
+        /// <summary>
+        /// HG1J-4F have sound file definition
+        /// </summary>
+        /// <returns>Return true</returns>
+        public override bool IsSoundFileAvailable()
+        {
+            // Sound files are available, which pairs with the nine accepted rates in
+            // IsSupportSamplingRates.
+            return true;
+        }
+
+        /// <summary>
+        /// HG1J-4F alarm log setting
+        /// </summary>
+        /// <returns>Return 5520</returns>
+        public override int AlarmLogMaxStartLineNo()
+        {
+            // Fixed alarm-log limit, the same as the HG2J-7U profile and smaller than HG2G-V's
+            // 11660.
+            return 5520;
+        }
+
+        /// <summary>
+        /// Is Current type color.
+        /// </summary>
+        /// <returns>The flag of the type is current type color.</returns>
+        public override bool IsCurrentTypeColor()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Is Compatible and Web Server Visible.
+        /// </summary>
+        /// <returns>The flag of the Operation mode setting is Compatible.</returns>
+        public override bool IsCompatibleAndWebServerVisible()
+        {
+            return true;
+        }
+        /// <summary>
+        /// IsMultimediaEnable.
+        /// </summary>
+        /// <returns>The flag of the type is enable multimedia.</returns>
+        public override bool IsMultimediaEnable()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// is Copy File Enable.
+        /// </summary>
+        /// <returns>The flag of the type is Copy File Enable.</returns>
+        public override bool IsCopyFilesEnable()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsSerialInterfaceVisible.
+        /// </summary>
+        /// <returns>The flag of the Serial 1 have interface setting.</returns>
+        public override bool IsSerialInterfaceVisible()
+        {
+            // Serial 1 shows no interface choice because it has only RS232C, so
+            // GetSerial1InterfaceItems returns null.
+            return false;
+        }
+
+        /// <summary>
+        /// IsSerial2InterfaceVisible.
+        /// </summary>
+        /// <returns>The flag of the Serial 2 have interface setting.</returns>
+        public override bool IsSerial2InterfaceVisible()
+        {
+            // Serial 2 shows a choice, and its items list has two entries.
+            return true;
+        }
+
+        /// <summary>
+        ///  GetSerial1Name
+        /// </summary>
+        /// <returns>Serial1 Connector Name</returns>
+        public override string GetSerial1Name()
+        {
+            // Serial 1 and Serial 2 are separate connectors here, named RS232C and RS422/485.
+            return WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COM_RS232C_50");
+        }
+
+        /// <summary>
+        /// GetSerial2Name
+        /// </summary>
+        /// <returns>Serial2 Connector Name</returns>
+        public override string GetSerial2Name()
+        {
+            return WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COM_RS422_485_50");
+        }
+
+        /// <summary>
+        /// GetSerial3Name
+        /// </summary>
+        /// <returns>Serial3 Connector Name</returns>
+        public override string GetSerial3Name()
+        {
+            // An empty name, not a resource key, because this model has no third serial port.
+            // Callers should treat empty as no port.
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// GetUSBName.
+        /// </summary>
+        /// <returns>The mapping USB name of the current OI device.</returns>
+        public override string GetUSBName()
+        {
+            // The USB key ends in USB1_A here, while GetUSB1Name uses USB2_A. Keep each key with
+            // its own method.
+            return WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_USB1_A_50");
+        }
+
+        /// <summary>
+        ///GetUSB1Name
+        /// </summary>
+        /// <returns>String value of USB1</returns>
+        public override string GetUSB1Name()
+        {
+            return WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_USB2_A_50");
+        }
+        /// <summary>
+        ///GetProtocolStatusForOILinkMasterSlave
+        /// </summary>
+        /// <returns>Protocol Status</returns>
+        public override bool GetProtocolStatusForOILinkMasterSlave()
+        {
+            // The OI link master/slave protocol is not offered on this model.
+            return false;
+        }
+
+        /// <summary>
+        ///GetProtocolStatusForPrinter
+        /// </summary>
+        /// <returns>Protocol Status</returns>
+        public override bool GetProtocolStatusForPrinter()
+        {
+            return false;
+        }
+        /// <summary>
+        /// GetSerial1InterfaceItems.
+        /// </summary>
+        /// <returns>String group of comunication interface for Serial1 .</returns>
+        public override string[] GetSerial1InterfaceItems()
+        {
+            // Null, so callers must check IsSerialInterfaceVisible or test for null before they
+            // enumerate.
+            return null;
+        }
+
+        /// <summary>
+        /// GetSerial2InterfaceItems.
+        /// </summary>
+        /// <returns>String group of comunication interface for Serial2 .</returns>
+        public override string[] GetSerial2InterfaceItems()
+        {
+            // Same order as GetPortArrayForSerial2, with 2-wire first and 4-wire second, so the
+            // indexes correspond.
+            string[] temp = { WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RS485_422_2WIRE_50")
+                              , WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RS485_422_4WIRE_50")
+                            };
+            return temp;
+        }
+
+        /// <summary>
+        /// GetSerial3InterfaceItems.
+        /// </summary>
+        /// <returns>String group of comunication interface for Serial3 .</returns>
+        public override string[] GetSerial3InterfaceItems()
+        {
+            // Null, since there is no third serial port. GetSerial3Name is empty and IsCOM3Enable
+            // is false.
+            return null;
+        }
+
+        /// <summary>
+        /// IsIgnorePort0ForSerial1
+        /// </summary>
+        /// <returns>The flag of the Serial 1 is Ignore the Port0.</returns>
+        public override bool IsIgnorePort0ForSerial1()
+        {
+            // Port0 is ignored on every serial port here, but Serial 1 still runs the Port0 check.
+            return true;
+        }
+
+        /// <summary>
+        /// IsIgnorePort0ForSerial2
+        /// </summary>
+        /// <returns>The flag of the Serial 2 is Ignore the Port0.</returns>
+        public override bool IsIgnorePort0ForSerial2()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsIgnorePort0ForSerial3
+        /// </summary>
+        /// <returns>The flag of the Serial 3 is Ignore the Port0.</returns>
+        public override bool IsIgnorePort0ForSerial3()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// GetPortArrayForSerial1
+        /// </summary>
+        /// <returns>PortArray of Serial1</returns>
+        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial1()
+        {
+            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            tempResult.Add(CDC.ePort.E_RS232C);
+
+            return tempResult;
+        }
+
+        /// <summary>
+        /// GetPortArrayForSerial2
+        /// </summary>
+        /// <returns>PortArray of Serial2</returns>
+        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial2()
+        {
+            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            tempResult.Add(CDC.ePort.E_RS485_422_2WIRE);
+            tempResult.Add(CDC.ePort.E_RS485_422_4WIRE);
+
+            return tempResult;
+        }
+
+        /// <summary>
+        /// GetPortArrayForSerial3
+        /// </summary>
+        /// <returns>PortArray of Serial3</returns>
+        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial3()
+        {
+            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            // One E_INVALID_PORT entry instead of an empty list, so callers taking the first entry
+            // get a defined value.
+            tempResult.Add(CDC.ePort.E_INVALID_PORT);
+            return tempResult;
+        }
+
+        /// <summary>
+        /// IsSerial1NeedCheckPort0
+        /// </summary>
+        /// <returns>Flag about whether Serial1 need the Port0 checking</returns>
+        public override bool IsSerial1NeedCheckPort0()
+        {
+            // Only Serial 1 is checked for Port0 and only Serial 2 for Port1/2. Serial 3 does not
+            // exist on this model.
+            return true;
+        }
+
+        /// <summary>
+        /// IsSerial2NeedCheckPort0
+        /// </summary>
+        /// <returns>Flag about whether Serial2 need the Port0 checking</returns>
+        public override bool IsSerial2NeedCheckPort0()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsSerial3NeedCheckPort0
+        /// </summary>
+        /// <returns>Flag about whether Serial3 need the Port0 checking</returns>
+        public override bool IsSerial3NeedCheckPort0()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsSerial1NeedCheckPort12
+        /// </summary>
+        /// <returns>Flag about whether Serial1 need the Port1/2 checking</returns>
+        public override bool IsSerial1NeedCheckPort12()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsSerial2NeedCheckPort12
+        /// </summary>
+        /// <returns>Flag about whether Serial2 need the Port1/2 checking</returns>
+        public override bool IsSerial2NeedCheckPort12()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsSerial3NeedCheckPort12
+        /// </summary>
+        /// <returns>Flag about whether Serial3 need the Port1/2 checking</returns>
+        public override bool IsSerial3NeedCheckPort12()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsCOMInterface
+        /// </summary>
+        /// <returns>The flag of the COM interface is used</returns>
+        public override bool IsCOMInterface()
+        {
+            // False here, so the interface list keeps COM and Ethernet entries without splitting a
+            // connector.
+            return false;
+        }
+
+        /// <summary>
+        /// GetInterfceItems.
+        /// </summary>
+        /// <returns>String group of comunication interface.</returns>
+        public override string[] GetInterfaceItems()
+        {
+            // Three entries: the RS232C connector, the RS422/485 connector, then Ethernet.
+            string[] temp = { WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COM_RS232C_50")
+                              , WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_COM_RS422_485_50")
+                              , WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ETHERNET_50")
+                            };
+            return temp;
+        }
+
+        /// <summary>
+        /// GetFlowControlItems.
+        /// </summary>
+        /// <returns>String group of flow Control Items.</returns>
+        public override string[] GetFlowControlItems()
+        {
+            string[] temp = { WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NONE_50")
+                              , WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ER_50")
+                            };
+            return temp;
+        }
+
+        /// <summary>
+        /// GetFlowControlItemsForUserCommunication.
+        /// </summary>
+        /// <returns>String group of flow Control Items.</returns>
+        public override string[] GetFlowControlItemsForUserCommunication()
+        {
+            string[] temp = { WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NONE_50") };
+            return temp;
+        }
+
+        /// <summary>
+        /// GetDefaultSerialInterface
+        /// </summary>
+        /// <returns>Default Serial Interface type</returns>
+        public override CDC.ePort GetDefaultSerialInterface()
+        {
+            // The default is 2-wire even though Serial 1 offers only RS232C, so this default
+            // applies to the RS422/485 connector.
+            return CDC.ePort.E_RS485_422_2WIRE;
+        }
+
+        /// <summary>
+        /// GetDefaultSerialInterfaceCom422
+        /// </summary>
+        /// <returns>Default Serial Interface type for 422</returns>
+        public override CDC.ePort GetDefaultSerialInterfaceCom422()
+        {
+            // With no separate 422 side, this returns E_INVALID_PORT, the same marker used in the
+            // Serial 3 port list.
+            return CDC.ePort.E_INVALID_PORT;
+        }
+
+        /// <summary>
+        /// IsExpansionModuleVisible.
+        /// </summary>
+        /// <returns>The flag of the type is Expansion module need to visible.</returns>
+        public override bool IsExpansionModuleVisible()
+        {
+            // Expansion modules, analog modules and controller function data are all off on this
+            // model.
+            return false;
+        }
+
+        /// <summary>
+        /// is Action mode Enable.
+        /// </summary>
+        /// <returns>The flag of the type is Action mode Enable.</returns>
+        public override bool IsActionModeEnable()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// is UDP operation mode Enable.
+        /// </summary>
+        /// <returns>The flag of the type is UDP operation mode Enable.</returns>
+        public override bool IsUDPOperationModeEnable()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsSDMemoryCardOrUSB1Enable
+        /// </summary>
+        /// <returns>true. Use SLIDE memory card or USB1.</returns>
+        public override bool IsSDMemoryCardOrUSB1Enable()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// NeedLoadExternalDeviceAndProtocol
+        /// </summary>
+        /// <returns>true. Need read external device and protocol information from driver dir</returns>
+        public override bool NeedLoadExternalDeviceAndProtocol()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsEraseAllScreenshotFilesEnable
+        /// </summary>
+        /// <returns>Is Erase All Screen shot Files Enable</returns>
+        public override bool IsEraseAllScreenshotFilesEnable()
+        {
+
+            return true;
+        }
+        /// <summary>
+        /// IsExecPeriodOfCtrlFuncEnable
+        /// </summary>
+        /// <returns>Is Exec Period Of Control Func Enable</returns>
+        public override bool IsExecPeriodOfCtrlFuncEnable()
+        {
+
+            return false;
+        }
+
+       
+
+        /// <summary>
+        /// GetEthernetProcessingInterval
+        /// </summary>
+        /// <returns>Ethernet Processing Interva.</returns>
+        public override int GetEthernetProcessingInterval()
+        {
+            // 1000 here against 5 on HG2G-V. See GetEthernetProcessingInterval there.
+            return 1000;
+        }
+        /// <summary>
+        /// IsCOM3Enable
+        /// </summary>
+        /// <returns>Is COM3 Enable</returns>
+        public override bool IsCOM3Enable()
+        {
+
+            // COM3 is off because there is no third serial port.
+            return false;
+        }
+        /// <summary>
+        /// IsBatteryLowCheckOrInitClockDataExists
+        /// </summary>
+        /// <returns>Retruen BatteryLow check Or InitClockDataExists</returns>
+        public override bool IsBatteryLowCheckOrInitClockDataExists()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsInchingEnabled
+        /// </summary>
+        /// <returns>Retruen IsInchingEnabled</returns>
+        public override bool IsInchingEnabled()
+        {
+            return false;
+        }
+
+      
+        /// <summary>
+        /// IsNeedWindLDR.
+        /// </summary>
+        /// <returns>default false.</returns>
+        public override bool IsNeedWindLDR()
+        {
+            // This profile returns false for WindLDR, which agrees with its doc comment.
+            return false;
+        }
+
+        /// <summary>
+        /// IsBacnetEnabled.
+        /// </summary>
+        /// <returns>default true.</returns>
+        public override bool IsBacnetEnabled()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsBACNetStartingByNV.
+        /// </summary>
+        /// <returns>default false.</returns>
+        public override bool IsBACNetStartingByNV()
+        {
+            // BACnet starts from NV on this model.
+            return true;
+        }
+
+        /// <summary>
+        /// IsHiraganaKeyBoardEnabled
+        /// </summary>
+        /// <returns>is suport hiraganaKeyBoard</returns>
+        public override bool IsHiraganaKeyBoardEnabled()
+        {
+            // The hiragana keyboard and font dictionary are off here. Outline fonts are on
+            // instead.
+            return false;
+        }
+
+        /// <summary>
+        /// IsFontDictionaryEnabled
+        /// </summary>
+        /// <returns>is suport font dictionnay</returns>
+        public override bool IsFontDictionaryEnabled()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// #4003 To support AVI movie, Move the below definitions to the OI profile.
+        /// IsDualChannelAndAVIMovie
+        /// </summary>
+        /// <returns>This is a flag to indicate if the OI suports dual channel</returns>
+        public override bool IsDualChannelAndAVIMovie()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsAnalogModuleEnabled
+        /// </summary>
+        /// <returns>This is a flag to indicate if the OI suports analog module</returns>
+        public override bool IsAnalogModuleEnabled()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsControllerFunctionDataAvailable
+        /// </summary>
+        /// <returns>This is a flag to indicate if the OI support controller function data</returns>
+        public override bool IsControllerFunctionDataAvailable()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsKeepC2fFile
+        /// </summary>
+        /// <returns>Is Generate c2f files</returns>
+        public override bool IsKeepC2fFile()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// IsAudioInputEnabled
+        /// </summary>
+        /// <returns>There is no audio input function.</returns>
+        public override bool IsAudioInputEnabled()
+        {
+            return false;
+        }
+        /// <summary>
+        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// Sleep_AG
+        /// </summary>
+        public override int Sleep_AG
+        {
+            get
+            {
+                // 4000 here against 5000 on HG2G-V.
+                return 4000;
+            }
+        }
+
+        /// <summary>
+        /// IsSupportIPAddressIncrementValid
+        /// </summary>
+        public override bool IsIPAddressIncrementSupported()
+        {
+            // IP address increment, COM invalid, MQTT, SNS and data copy are all on for this
+            // Linux-series model.
+            return true;
+        }
+
+        /// <summary>
+        /// This is a flag to indicate if the OI support COM invalid setting
+        /// </summary>
+        public override bool IsCOMInvalid()
+        {
+            return true;
+        }
+
+        public override bool IsMQTTEnabled()
+        {
+            return true;
+        }
+
+        public override bool IsSNSEnabled()
+        {
+            return true;
+        }
+
+        /// <summary>
+        ///　This is a flag to indicate if the OI support data copy
+        /// </summary>
+        public override bool IsDataCopyEnabled()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Is Connect Speed Setting Visiable 
+        /// </summary>
+        public override bool IsConnectSpeedSetingVisiable()
+        {
+            return false;
+        }
+
+        public override bool IsLinuxSeries()
+        {
+            // True marks a Linux-series profile. It shares most flag values with HG2J-7U.
+            return true;
+        }
+
+        /// <summary>
+        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// IsSupportSubHost
+        /// </summary>
+        public override bool IsSupportSubHost()
+        {
+            // Sub-host, fill, selector switch and potentiometer are all off here.
+            return false;
+        }
+
+        /// <summary>
+        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// IsSupportFill
+        /// </summary>
+        public override bool IsSupportFill()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// IsSupportSelectorSwitch
+        /// </summary>
+        public override bool IsSupportSelectorSwitch()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// #5711 to fix the issue of "Device which is reduction rate function is unsupported stops communicating."
+        /// IsSupportPotentiometer
+        /// </summary>
+        public override bool IsSupportPotentiometer()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// This is a flag to indicate if the OI support outline font.
+        /// </summary>
+        public override bool IsOutlineFontEnabled()
+        {
+            return true;
+        }
+
+        public override string GetDefaultIP()
+        {
+            // The factory IP address, the same as HG2J-7U.
+            return "192.168.1.150";
+        }
+
+        public override bool IsConnTimeOutEnable()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// This Log Filter OI Addend A
+        /// </summary>
+        public override bool IsSupportingVolume()
+        {
+            return false;
+        }
+
+       
+        /// <summary>
+        /// This Log Filter OI Addend A
+        /// </summary>
+        public override bool IsSNTPSupported()
+        {
+            return true;
+        }
+         
+        /// <summary>
+        /// GetDriveAName.
+        /// </summary>
+        /// <returns>The Drive A string.</returns>
+        public override string GetDriveAName()
+        {
+            // Drive names use the driver name keys, the same as HG2J-7U.
+            return WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DRIVER1_NAME");
+        }
+
+        /// <summary>
+        /// GetDriveBName.
+        /// </summary>
+        /// <returns>The Drive B string.</returns>
+        public override string GetDriveBName()
+        {
+            return WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DRIVER2_NAME");
+        }
+
+        /// <summary>
+        /// GetSecurityName
+        /// </summary>
+        /// <returns>The name of the security operator.</returns>
+        public override string GetSecurityName(int rowIndex)
+        {
+            // The general key is looked up first for every row. For example, row 5 gives
+            // "WNV_SECURITY_OPERATOR_5_50".
+            string tempResult = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString(
+                string.Format("WNV_SECURITY_OPERATOR_{0}_50", rowIndex));
+            // Rows 12 and 13 replace that with the HGXJ key, so row 12 gives
+            // "WNV_SECURITY_OPERATOR_12_HGXJ_50". The first lookup result is discarded for these
+            // two rows.
+            if (rowIndex == 12 || rowIndex == 13)
+            {
+                tempResult = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString(
+                    string.Format("WNV_SECURITY_OPERATOR_{0}_HGXJ_50", rowIndex));
+            }
+
+            return tempResult;
+        }
+
+        /// <summary>
+        /// This Log Filter OI Addend A
+        /// </summary>
+        public override bool IsSupportWifiUSB()
+        {
+            // Wi-Fi USB and USB speaker are supported. External memory format and '#' user names
+            // are not.
+            return true;
+        }
+
+        /// <summary>
+        /// This Log Filter OI Addend A
+        /// </summary>
+        public override bool IsSupportUSBSpeaker()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// This Log Filter OI Addend D
+        /// </summary>
+        public override bool IsSupportUserNameUsingSharpAsStart()
+        {
+            return false;
+        }
+
+        /// <summary>
+        ///  is support OnlineEncrytion.
+        /// </summary>
+        /// <returns>The flag of the type support OnlineEncrytion.</returns>
+        public override bool IsOnlineEncryption()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// This Log Filter OI Addend A
+        /// </summary>
+        public override bool IsSupportFormatExternalMemory()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// #5606 This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.
+        /// IsStartLogoVisible
+        /// </summary>
+        /// <returns>This is a flag to indicate whether the Default Start Logo related UI and process are supported or not.</returns>
+        public override bool IsStartLogoVisible()
+        {
+            // The start logo is shown, and MaxStartLogoPictureSize gives this model its own limit
+            // of 392000.
+            return true;
+        }
+         
+
+        /// <summary>
+        /// IsSupportSamplingRates
+        /// </summary>
+        public override bool IsSupportSamplingRates(uint samplingRage)
+        {
+            // Listed out of numeric order. Contains does not depend on order, so a rate can be
+            // added anywhere. The list is built again on each call.
+            System.Collections.Generic.List<uint> SamplingRatesList = new System.Collections.Generic.List<uint>
+            {
+                 8000,
+                 11025,
+                 22050,
+                 44100,
+                 32000,
+                 24000,
+                 16000,
+                 12000,
+                 48000
+            };
+            // Only exact matches pass. 44100 is accepted, while 0 or 96000 return false.
+            return SamplingRatesList.Contains(samplingRage);
+        }
+
+        /// <summary>
+        /// 　『IP Address (Ethernet Port)』が[かんたん] or [DHCP]の場合
+        /// "※伝送サイクルタイム等の設定により、工場出荷時設定での通信が遅延する場合があります。伝送サイクルタイム等の設定や、
+        /// 割出周期等の設定でECサイクルを伸ばすことにより通信が改善されますが、セットアップメニューの時計機能が正常に動作しない場合が
+        /// あります。"
+        /// IsShowEthernetRestrictLabel
+        /// </summary>
+        public override bool IsShowEthernetRestrictLabel()
+        {
+            // The Ethernet restriction note named in the summary is shown on this model.
+            return true;
+        }
+
+        public override bool IsSupporNMFForLibrary()
+        {
+            return false;
+        }
+
+        public override bool IsUSB2SupporUserCommunication()
+        {
+            // NMF for the library is off, and USB2 user communication is on.
+            return true;
+        }
+
+        /// <summary>
+        /// GetNMFV0201SeriesVersion
+        /// </summary>
+        public override byte GetNMFV0201SeriesVersion()
+        {
+            // NMF series versions are 3 and 4 here, against 2 and 2 on HG2G-V.
+            return 3;
+        }
+
+        /// <summary>
+        /// GetNMFV0202SeriesVersion
+        /// </summary>
+        public override byte GetNMFV0202SeriesVersion()
+        {
+            return 4;
+        }
+        /// <summary>
+        /// #6291 [Table sound cassette] In relation to the panel setting, do not display sound cassette.
+        /// The visible flag of the controls used to set a font substitute.
+        /// lbl25Kor50HzEnvironment
+        /// cmbFont
+        /// lbl25Kor50HzEnvironmentExample
+        /// </summary>
+        public override bool[] GetFontReplaceControlsVisibleUsual()
+        {
+            // Positions follow the summary: label, font combo, example label. Only the font combo
+            // shows here.
+            return new bool[] { false, true, false };
+        }
+
+        /// <summary>
+        /// IsControlFunctionEnabled
+        ///  Returns true if the spec of the application supports a control function.
+        /// </summary>
+        public override bool IsControlFunctionEnabled()
+        {
+            return false;
+        }
+        /// <summary>
+        /// IsControlDeviceEnabled
+        /// </summary>
+        public override bool IsControlDeviceEnabled()
+        {
+            return false;
+        }
+
+
+
+        /// <summary>
+        /// IsDisplayInitClockData
+        /// </summary>
+        /// <returns>Is Display Init Clock Data</returns>
+        public override bool IsDisplayInitClockData()
+        {
+
+            // Initial clock data is shown on this model.
+            return true;
+        }
+
+        /// <summary>
+        /// #6360 Whether to uses 24BitMap or not.
+        /// Is24bitSupport
+        /// </summary>
+        public override bool Is24bitSupport()
+        {
+            // 24-bit bitmaps are supported here but not on HG2J-7U. This is the main visible
+            // difference between the two Linux-series profiles.
+            return true;
+        }
+
+        /// <summary>
+        /// Is EtherNet/IP enabled.
+        /// </summary>
+        public override bool IsEtherNetIPEnabled()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// MaxStartLogoPictureSize
+        /// </summary>
+        public override int MaxStartLogoPictureSize()
+        {
+
+            // The start logo size limit for this model. HG2J-7U uses 1160000, so the two must not
+            // be shared.
+            return 392000;
+        }
+
+        /// <summary>
+        /// IsQRCodeDisplayEnabled
+        /// </summary>
+        /// <returns>ture: is Disp QR Code'</returns>
+        public override bool IsQRCodeDisplayEnabled()
+        {
+            // QR code display and glove mode are both on.
+            return true;
+        }
+
+        /// <summary>
+        /// 'IsStorageMethodOfNumericDataForControlDeviceSupport'
+        /// </summary>
+        public override bool IsStorageMethodOfNumericDataForControlDeviceSupport()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Is Enable surface switch mode.
+        /// </summary>
+        /// <returns>True if surface switch mode is currently enabled.</returns>
+        public override bool IsEnableGloveModeSupport()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsTranFilesToSubfoDirAftCreSubfoDirSupport
+        /// </summary>
+        /// <returns>ture: is Tran Files To Subfold Dir Aft Cre Subfold Dir</returns>
+        public override bool IsTranFilesToSubfoDirAftCreSubfoDirSupport()
+        {
+            // Transfer into a newly created subfolder is not supported on this model.
+            return false;
+        }
+
+        #endregion Method
+    }
+}

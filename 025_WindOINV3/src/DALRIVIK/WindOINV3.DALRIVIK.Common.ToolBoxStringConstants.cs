@@ -1,0 +1,95 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// Toolbox item keys. Each is a PARENT key for a group or a CHILDS key for an item in that
+    /// group. All share the WNV_WORKSPACE_TOOLBOX_ prefix and the _50 suffix. These are const, so
+    /// the strings are compiled into every assembly that uses them; changing a value means
+    /// rebuilding those assemblies too, or old and new keys will not match.
+    /// </summary>
+    public static class ToolBoxStringConstants
+    {
+        /// <summary>
+        /// The parent key comes before its child keys, and each group in this class follows that
+        /// pattern.
+        /// </summary>
+        public const string SELECT_PARENT = "WNV_WORKSPACE_TOOLBOX_SELECT_PARENT_50";
+        public const string SELECT_CHILDS_SELECT = "WNV_WORKSPACE_TOOLBOX_SELECT_CHILDS_SELECT_50";
+        public const string DRAWINGS_PARENT = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_PARENT_50";
+        public const string DRAWINGS_CHILDS_LINE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_LINE_50";
+        public const string DRAWINGS_CHILDS_POLYLINE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_POLYLINE_50";
+        public const string DRAWINGS_CHILDS_POLYGON = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_POLYGON_50";
+        public const string DRAWINGS_CHILDS_RECTANGLE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_RECTANGLE_50";
+        /// <summary>
+        /// This key contains a slash between CIRCLE and ELLIPSE, unlike the underscore in the
+        /// constant name. Any code that splits or builds keys must allow for it.
+        /// </summary>
+        public const string DRAWINGS_CHILDS_CIRCLE_ELLIPSE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_CIRCLE/ELLIPSE_50";
+        public const string DRAWINGS_CHILDS_ARC = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_ARC_50";
+        public const string DRAWINGS_CHILDS_PIE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_PIE_50";
+        public const string DRAWINGS_CHILDS_EQUILATERAL_TRIANGLE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_EQUILATERAL_TRIANGLE_50";
+        public const string DRAWINGS_CHILDS_EQUILATERAL_DIAMOND = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_EQUILATERAL_DIAMOND_50"; 
+        public const string DRAWINGS_CHILDS_EQUILATERAL_PENTAGON = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_EQUILATERAL_PENTAGON_50";
+        /// <summary>
+        /// The value spells HAXAGON exactly as the constant name does. A lookup by string must use
+        /// this spelling.
+        /// </summary>
+        public const string DRAWINGS_CHILDS_EQUILATERAL_HAXAGON = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_EQUILATERAL_HAXAGON_50"; 
+        public const string DRAWINGS_CHILDS_EQUILATERAL_OCTAGON = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_EQUILATERAL_OCTAGON_50";
+        public const string DRAWINGS_CHILDS_FILL = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_FILL_50";
+        public const string DRAWINGS_CHILDS_PICTURE = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_PICTURE_50";
+        public const string DRAWINGS_CHILDS_TEXT = "WNV_WORKSPACE_TOOLBOX_DRAWINGS_CHILDS_TEXT_50";
+        /// <summary>
+        /// Button group. Each key below repeats the BUTTONS_CHILDS_ part of the parent's naming.
+        /// </summary>
+        public const string BUTTONS_PARENT = "WNV_WORKSPACE_TOOLBOX_BUTTONS_PARENT_50";
+        public const string BUTTONS_CHILDS_BIT_BUTTON = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_BIT_BUTTON_50";
+        public const string BUTTONS_CHILDS_WORD_BUTTON = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_WORD_BUTTON_50";
+        public const string BUTTONS_CHILDS_GOTO_SCREEN_BUTTON = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_GOTO_SCREEN_BUTTON_50";
+        public const string BUTTONS_CHILDS_PRINT_BUTTON = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_PRINT_BUTTON_50"; 
+        public const string BUTTONS_CHILDS_KEY_BUTTON = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_KEY_BUTTON_50"; 
+        public const string BUTTONS_CHILDS_MULTI_BUTTON = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_MULTI_BUTTON_50"; 
+        public const string BUTTONS_CHILDS_KEYPAD = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_KEYPAD_50"; 
+        public const string BUTTONS_CHILDS_SELECTOR_SWITCH = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_SELECTOR_SWITCH_50"; 
+        public const string BUTTONS_CHILDS_POTENTIOMETER = "WNV_WORKSPACE_TOOLBOX_BUTTONS_CHILDS_POTENTIOMETER_50";
+        public const string LAMPS_PARENT = "WNV_WORKSPACE_TOOLBOX_LAMPS_PARENT_50";
+        public const string LAMPS_CHILDS_PILOT_LAMP = "WNV_WORKSPACE_TOOLBOX_LAMPS_CHILDS_PILOT_LAMP_50"; 
+        public const string LAMPS_CHILDS_MULTI_STATE_LAMP = "WNV_WORKSPACE_TOOLBOX_LAMPS_CHILDS_MULTI_STATE_LAMP_50";
+        /// <summary>
+        /// Data display group. The names DATALOGDISPLAY and QRCODEDISPLAY further down are written
+        /// without underscores inside the item name, and their key strings match that form.
+        /// </summary>
+        public const string DATA_DISPLAYS_PARENT = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_PARENT_50";
+        public const string DATA_DISPLAYS_CHILDS_NUMERICAL_INPUT = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_NUMERICAL_INPUT_50";
+        public const string DATA_DISPLAYS_CHILDS_CHARACTER_INPUT = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_CHARACTER_INPUT_50";
+        public const string DATA_DISPLAYS_CHILDS_PICTURE_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_PICTURE_DISPLAY_50";  
+        public const string DATA_DISPLAYS_CHILDS_VIDEO_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_VIDEO_DISPLAY_50";
+        public const string DATA_DISPLAYS_CHILDS_MESSAGE_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_MESSAGE_DISPLAY_50";
+        public const string DATA_DISPLAYS_CHILDS_MESSAGE_SWITCHING_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_MESSAGE_SWITCHING_DISPLAY_50";
+        public const string DATA_DISPLAYS_CHILDS_ALARM_LIST_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_ALARM_LIST_DISPLAY_50"; 
+        public const string DATA_DISPLAYS_CHILDS_ALARM_LOG_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_ALARM_LOG_DISPLAY_50"; 
+        public const string DATA_DISPLAYS_CHILDS_NUMERICAL_DISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_NUMERICAL_DISPLAY_50";
+        public const string DATA_DISPLAYS_CHILDS_CALENDAR = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_CALENDAR_50";
+        public const string DATA_DISPLAYS_CHILDS_DATALOGDISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_DATALOGDISPLAY_50";
+        public const string DATA_DISPLAYS_CHILDS_QRCODEDISPLAY = "WNV_WORKSPACE_TOOLBOX_DATA_DISPLAYS_CHILDS_QRCODEDISPLAY_50"; 
+        /// <summary>
+        /// Chart group.
+        /// </summary>
+        public const string CHARTS_PARENT = "WNV_WORKSPACE_TOOLBOX_CHARTS_PARENT_50";
+        public const string CHARTS_CHILDS_BAR_CHART = "WNV_WORKSPACE_TOOLBOX_CHARTS_CHILDS_BAR_CHART_50";
+        public const string CHARTS_CHILDS_LINE_CHART = "WNV_WORKSPACE_TOOLBOX_CHARTS_CHILDS_LINE_CHART_50";
+        public const string CHARTS_CHILDS_PIE_CHART = "WNV_WORKSPACE_TOOLBOX_CHARTS_CHILDS_PIE_CHART_50";
+        public const string CHARTS_CHILDS_METER = "WNV_WORKSPACE_TOOLBOX_CHARTS_CHILDS_METER_50";
+        /// <summary>
+        /// Command group. TIMER is listed here with the commands rather than in a group of its own.
+        /// </summary>
+        public const string COMMANDS_PARENT = "WNV_WORKSPACE_TOOLBOX_COMMANDS_PARENT_50";
+        public const string COMMANDS_CHILDS_BIT_WRITE_COMMAND = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_BIT_WRITE_COMMAND_50";
+        public const string COMMANDS_CHILDS_WORD_WRITE_COMMAND = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_WORD_WRITE_COMMAND_50";
+        public const string COMMANDS_CHILDS_GOTO_SCREEN_COMMAND = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_GOTO_SCREEN_COMMAND_50"; 
+        public const string COMMANDS_CHILDS_PRINT_COMMAND = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_PRINT_COMMAND_50"; 
+        public const string COMMANDS_CHILDS_SCRIPT_COMMAND = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_SCRIPT_COMMAND_50"; 
+        public const string COMMANDS_CHILDS_MULTI_COMMAND = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_MULTI_COMMAND_50"; 
+        public const string COMMANDS_CHILDS_TIMER = "WNV_WORKSPACE_TOOLBOX_COMMANDS_CHILDS_TIMER_50";
+    }
+
+}

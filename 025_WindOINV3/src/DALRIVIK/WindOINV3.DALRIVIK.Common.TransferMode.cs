@@ -1,0 +1,11 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// Pasv is 0 and is therefore the default value of this type.
+    /// </summary>
+    public enum TransferMode
+    {
+        Pasv = 0,
+        Active = 1,
+    }
+}

@@ -1,0 +1,12 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// Unchecked is -1, so the default value of this type is None (0), not Unchecked.
+    /// </summary>
+    public enum TriggerCondition
+    {
+        Unchecked = -1,
+        None = 0,
+        DeviceAddress = 1,
+    }
+}

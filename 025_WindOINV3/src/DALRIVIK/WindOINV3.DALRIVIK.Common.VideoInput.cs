@@ -1,0 +1,11 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// NTSC is 0 and is the default value of this type.
+    /// </summary>
+    public enum VideoInput
+    {
+        NTSC = 0,
+        PAL = 1,
+    }
+}

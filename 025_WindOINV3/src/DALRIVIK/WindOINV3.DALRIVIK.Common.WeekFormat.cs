@@ -1,0 +1,14 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// WeekJap is 0 and is the default value. Customize is 4 and is the last member.
+    /// </summary>
+    public enum WeekFormat
+    {
+        WeekJap = 0,
+        WeekAlphabetSimplified = 1,
+        WeekAlphabetFull = 2,
+        WeekChinese = 3,
+        Customize = 4,
+    }
+}

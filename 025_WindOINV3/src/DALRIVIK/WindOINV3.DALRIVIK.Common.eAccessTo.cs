@@ -1,0 +1,12 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// E_CF is 0 and E_MEM is 1. -1 marks an invalid access.
+    /// </summary>
+    public enum eAccessTo
+    {
+        E_INVALID_ACCESS = -1,
+        E_CF = 0,
+        E_MEM = 1
+    }
+}

@@ -1,0 +1,11 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// AboveX is 0 and is the default value. BelowX is 1.
+    /// </summary>
+    public enum eAxisDisplayPosition
+    {
+        AboveX,
+        BelowX,
+    }
+}

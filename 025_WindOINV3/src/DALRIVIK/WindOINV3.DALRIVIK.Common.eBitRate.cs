@@ -1,0 +1,13 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// The values equal the bit count, 7 and 8. No member is 0.
+    /// </summary>
+    public enum eBitRate
+    {
+        // String enums for the associated module element
+        E_INVALID_BIT_RATE = -1,
+        E_7_BIT = 7,
+        E_8_BIT = 8
+    }
+}

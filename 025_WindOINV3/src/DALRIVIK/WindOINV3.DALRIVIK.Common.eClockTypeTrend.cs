@@ -1,0 +1,14 @@
+namespace WindOINV3.DALRIVIK
+{
+    /// <summary>
+    /// E_TIME_TREND is 0, E_DATE_TREND is 1 and E_DATEANDTIME_TREND is 2.
+    /// </summary>
+    public enum eClockTypeTrend
+    {
+        // String enums for the associated module element
+        E_INVALID_CLOCKTYPE_TREND = -1,
+        E_TIME_TREND,
+        E_DATE_TREND,
+        E_DATEANDTIME_TREND,
+    }
+}

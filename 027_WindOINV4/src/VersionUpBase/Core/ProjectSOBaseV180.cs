@@ -1,0 +1,245 @@
+using System;
+using System.Windows.Forms;
+using WindLDR.Globals;
+using WindOINV3.Common;
+using WindOINV3.Common.Enums;
+using WindOINV3.Common.HelperClasses;
+using WindOINV3.Serialization;
+using WindOINV3.PictureManager;
+using WindOINV3.FontManager;
+using WindOINV3.Data.Enums;
+using TCE.ICore;
+using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using WindOINV3.ProjectDB;
+using WindOINV4.VersionUpBase.Structures;
+using WindOINV3.RepresentationManager.Texts;
+using WindOINV3.RepresentationManager;
+using WindOINV3.Common.Helpers;
+using WindOINV3.Global.Helpers;
+
+namespace WindOINV4.VersionUpBase.Core
+{
+    /// <summary>
+    /// Converter for the security section that handles both the pre-1.8.0 layout and the 1.8.0
+    /// layout.
+    /// </summary>
+    public class ProjectSOBaseV180 : ProjectSOBase
+    {        
+        protected PASSWORD_STRUCT_NEW passWordStructNew;
+        protected GROUP_INFO_STRUCT groupInfoStruct;
+        protected string oldVersionNo;
+
+        public ProjectSOBaseV180()
+        {            
+            // The true argument selects the initializing constructor, so the arrays exist before
+            // any read writes into them.
+            passWordStructNew = new PASSWORD_STRUCT_NEW(true);
+            groupInfoStruct = new GROUP_INFO_STRUCT(true);
+
+            // Version of the project being converted; every layout choice below compares it with
+            // "1.8.0".
+            oldVersionNo = SerializationManagerBase.Default.VersionNo;
+        }
+
+        /// <summary>
+        /// Range 1 has to come before range 2 because the file holds them in that order, and the
+        /// role lists can only be filled once the users are loaded.
+        /// </summary>
+        protected override void ReadPasswordsRange(BinaryReaderEx binaryReader)
+        {            
+            ReadPasswordRange1(binaryReader);
+            ReadPasswordRange2(binaryReader);
+
+            // Only the first NumberOfUsers slots are classified; users stored through UserNo above
+            // that index are skipped.
+            for (int i = 0; i < passWordStructNew.NumberOfUsers; i++)
+            {
+                // Bits are tried in order 1, 2, 3, so a user with several role bits set lands only
+                // in the first matching list.
+                if (BitOperations.GetBitAtPosition(userInfoStruct[i].Group, 1))
+                {
+                    adminUserIndexes.Add(i);
+                    continue;
+                }
+                if (BitOperations.GetBitAtPosition(userInfoStruct[i].Group, 2))
+                {
+                    operatorUserIndexes.Add(i);
+                    continue;
+                }
+                if (BitOperations.GetBitAtPosition(userInfoStruct[i].Group, 3))
+                {
+                    readerUserIndexes.Add(i);
+                    continue;
+                }
+                //If patter matches none of  ADMIN, OPERATOR or READER Group, add to random
+                randomUserIndexes.Add(i);
+            }
+        }
+
+        protected override void ReadPasswordRange1(BinaryReaderEx binaryReader)
+        {
+            // Files older than 1.8.0 keep the older header layout, which the base class reads into
+            // passWordStruct.
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            {
+                base.ReadPasswordRange1(binaryReader);
+                return;
+            }
+
+            passWordStructNew.PasswordRangeSize = binaryReader.ReadUInt32();
+            passWordStructNew.Option = binaryReader.ReadByte();
+            passWordStructNew.Option2 = binaryReader.ReadByte();
+            // The two padding bytes are kept so they can be written back unchanged.
+            passWordStructNew.Dummy = binaryReader.ReadBytes(2);
+            for (int i = 0; i < CONSTANTS.MAX_OPEN_PASSWORD_LENGTH; i++)
+            {
+                passWordStructNew.ArrayProjectOpenPassword[i] = binaryReader.ReadByte();
+            }            
+        }
+
+        protected override void ReadPasswordRange2(BinaryReaderEx binaryReader)
+        {
+            // Before 1.8.0 this range has no Dummy1 byte and no StoreUserByDevice or
+            // StoreSecuritySettingInDevice fields, and the device data is read in the old form
+            // (the true flag).
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            {
+                passWordStructNew.NumberOfUsers = binaryReader.ReadByte();
+                passWordStructNew.DefaultUser = binaryReader.ReadByte();
+                passWordStructNew.TimeOut = binaryReader.ReadByte();
+                passWordStructNew.ChangeDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader,true);
+                passWordStructNew.StatusDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader,true);
+                passWordStructNew.ReportDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader,true);                
+                
+                // Every slot is reset first, because the old format stores only NumberOfUsers
+                // entries and the rest must still be written out.
+                for (int i = 0; i < CONSTANTS.MAX_USERS; i++)
+                {
+                    userInfoStruct[i] = new USERINFO_STRUCT(true);
+                }
+
+                USERINFO_STRUCT userInfoStructCurrent = new USERINFO_STRUCT(true);
+                for (int i = 0; i < passWordStructNew.NumberOfUsers; i++)
+                {
+                    userInfoStructCurrent.ArrUserName = new byte[CONSTANTS.MAX_USER_NAME_LENGTH_V176];
+                    userInfoStructCurrent.ArrUserName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH_V176);
+                    userInfoStructCurrent.Terminator = binaryReader.ReadByte();
+                    userInfoStructCurrent.UserNo = binaryReader.ReadByte();
+                    userInfoStructCurrent.Group = binaryReader.ReadShort();
+                    userInfoStructCurrent.ArrPswd = new Byte[CONSTANTS.MAX_PASSWORD_LENGTH_V176];
+                    userInfoStructCurrent.ArrPswd = binaryReader.ReadBytes(CONSTANTS.MAX_PASSWORD_LENGTH_V176);
+
+                    // Users go into the slot given by UserNo, 1-based; a UserNo of 0 or above
+                    // MAX_USERS throws an index error.
+                    userInfoStruct[userInfoStructCurrent.UserNo - 1] = new USERINFO_STRUCT(userInfoStructCurrent);
+                }
+
+                /****** Read Group Information **************************************/
+                for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
+                {
+                    // Old files store only group names; authority is not in the file and is set to
+                    // the fixed defaults below.
+                    groupInfoStruct.group[i].groupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);                    
+                }
+                //Init with default values including Authority         
+                groupInfoStruct.group[0].groupAuthority = 0;
+                // These defaults exist only for the first four groups, so MAX_GROUP must be at
+                // least 4.
+                groupInfoStruct.group[1].groupAuthority = 131071;
+                groupInfoStruct.group[2].groupAuthority = 120928;
+                groupInfoStruct.group[3].groupAuthority = 36896;
+                
+                return;
+            }
+            // From 1.8.0 on, all MAX_USERS slots and all group authorities are present in the
+            // file.
+            ReadPasswordRange2V180(binaryReader);
+        }
+
+        protected virtual void ReadPasswordRange2V180(BinaryReaderEx binaryReader)
+        {
+            passWordStructNew.NumberOfUsers = binaryReader.ReadByte();
+            passWordStructNew.DefaultUser = binaryReader.ReadByte();
+            passWordStructNew.TimeOut = binaryReader.ReadByte();
+            passWordStructNew.Dummy1 = binaryReader.ReadByte();
+            passWordStructNew.StoreUserByDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader);
+            passWordStructNew.StoreSecuritySettingInDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader);
+            passWordStructNew.ChangeDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader);
+            passWordStructNew.StatusDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader);
+            passWordStructNew.ReportDevice = SerializationManagerBase.Default.ReadDeviceData(binaryReader);
+
+            /****** Read USER_inFO **********************************************/
+            for (int i = 0; i < CONSTANTS.MAX_USERS; i++)
+            {
+                userInfoStruct[i].ArrUserName = new byte[CONSTANTS.MAX_USER_NAME_LENGTH_V176];
+                userInfoStruct[i].ArrUserName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH_V176);
+                userInfoStruct[i].Terminator = binaryReader.ReadByte();
+                userInfoStruct[i].UserNo = binaryReader.ReadByte();
+                userInfoStruct[i].Group = binaryReader.ReadShort();
+                userInfoStruct[i].ArrPswd = new Byte[CONSTANTS.MAX_PASSWORD_LENGTH_V176];
+                userInfoStruct[i].ArrPswd = binaryReader.ReadBytes(CONSTANTS.MAX_PASSWORD_LENGTH_V176);
+            }            
+
+            /****** Read Group Information **************************************/
+            for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
+            {
+                groupInfoStruct.group[i].groupName = binaryReader.ReadBytes(CONSTANTS.MAX_USER_NAME_LENGTH);
+                groupInfoStruct.group[i].groupAuthority = binaryReader.ReadInt32();
+            }
+        }
+
+        protected override void WritePasswordsRange(BinaryWriterEx binaryWriter)
+        {
+            // The header source follows the read path: passWordStruct for pre-1.8.0 files and
+            // passWordStructNew otherwise. Dummy always comes from passWordStructNew.
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            {
+                binaryWriter.WriteUInt(passWordStruct.PasswordRangeSize);
+                binaryWriter.Write(passWordStruct.Option);
+                binaryWriter.Write(passWordStruct.Option2);
+
+                binaryWriter.Write(passWordStructNew.Dummy);
+                binaryWriter.Write(passWordStruct.ArrayProjectOpenPassword);
+            }
+            else
+            {
+                binaryWriter.WriteUInt(passWordStructNew.PasswordRangeSize);
+                binaryWriter.Write(passWordStructNew.Option);
+                binaryWriter.Write(passWordStructNew.Option2);
+
+                binaryWriter.Write(passWordStructNew.Dummy);
+                binaryWriter.Write(passWordStructNew.ArrayProjectOpenPassword);
+            }
+
+            // Everything from here on is written in the 1.8.0 layout whatever the input version,
+            // so a converted file is never written in the old form.
+            binaryWriter.Write(passWordStructNew.NumberOfUsers);
+            binaryWriter.Write(passWordStructNew.DefaultUser);
+            binaryWriter.Write(passWordStructNew.TimeOut);
+            binaryWriter.Write(passWordStructNew.Dummy1);
+            
+            SerializationManagerBase.Default.WriteDeviceData(binaryWriter, passWordStructNew.StoreUserByDevice);
+            SerializationManagerBase.Default.WriteDeviceData(binaryWriter, passWordStructNew.StoreSecuritySettingInDevice);
+            SerializationManagerBase.Default.WriteDeviceData(binaryWriter, passWordStructNew.ChangeDevice);
+            SerializationManagerBase.Default.WriteDeviceData(binaryWriter, passWordStructNew.StatusDevice);
+            SerializationManagerBase.Default.WriteDeviceData(binaryWriter, passWordStructNew.ReportDevice);
+
+            /****** Write USER_inFO **********************************************/
+            for (int i = 0; i < CONSTANTS.MAX_USERS; i++)
+            {
+                binaryWriter.Write(userInfoStruct[i].ArrUserName);
+                binaryWriter.Write(userInfoStruct[i].Terminator);
+                binaryWriter.Write(userInfoStruct[i].UserNo);
+                binaryWriter.Write(userInfoStruct[i].Group);
+                binaryWriter.Write(userInfoStruct[i].ArrPswd);
+            }            
+
+            /****** Write Group Information **************************************/
+            for (int i = 0; i < CONSTANTS.MAX_GROUP; i++)
+            {
+                binaryWriter.Write(groupInfoStruct.group[i].groupName);
+                binaryWriter.WriteInt(groupInfoStruct.group[i].groupAuthority);
+            }            
+        }        
+    }
+}

@@ -1,0 +1,1790 @@
+namespace WindOINV3.DialogManager
+{
+    public class CommonFormatPropertiesTabPage : System.Windows.Forms.UserControl
+    {
+        #region designer Properties
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        public DevComponents.DotNetBar.LabelX lblFont;
+        public DevComponents.DotNetBar.LabelX lblStyle;
+        public DevComponents.DotNetBar.LabelX lblSize;
+        public DevComponents.DotNetBar.LabelX lblMagnification;
+
+        public DevComponents.DotNetBar.LabelX lblMagnificationH;
+        public DevComponents.DotNetBar.LabelX lblAligntext;
+        public DevComponents.DotNetBar.LabelX lblAligntextHorizontal;
+        public DevComponents.DotNetBar.LabelX lblAligntextVertical;
+        public DevComponents.DotNetBar.Controls.GroupPanel grpBxTextColor;
+        public DevComponents.DotNetBar.LabelX labelX7;
+        public DevComponents.DotNetBar.LabelX labelX8;
+        public DevComponents.DotNetBar.LabelX lbltextColor;
+        public DevComponents.DotNetBar.Controls.GroupPanel grpWithUnit;
+        public DevComponents.DotNetBar.LabelX lblTextID;
+        public DevComponents.DotNetBar.LabelX lblText;
+        public DevComponents.DotNetBar.LabelX lblTriggerDevice;
+        public DevComponents.DotNetBar.LabelX lblSpeed1Fastest;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkReverse;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkDisplayNumericValue;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkDisplayCharactervalue;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkWithUnit;
+        public DevComponents.DotNetBar.ButtonX btnTextID;
+        public DevComponents.Editors.IntegerInput TextIdIntegerInput;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtText;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkChangeFontWith;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtTriggerDevice;
+        public DevComponents.DotNetBar.ButtonX btnTriggerDevice;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkAligntextWithMessage;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkScroll;
+        public DevComponents.Editors.IntegerInput intIpSpeed1Fastest;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkStartScroll;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx cmbAlignText;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx AlignTextHorizantalCmbX;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx AlignTextVerticalCmbX;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkVerticalWriting;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx FontCmbBx;
+        public DevComponents.Editors.IntegerInput SizeIntegerInput;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx StyleCmdEx;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx magnificationWcmbBx;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx magnificationHcmbBx;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx SizeCmbEx;
+        public CustomColorPicker customClrPkrTextColorF;
+        public CustomColorPicker clrPcrEntryMode;
+        public CustomColorPicker clrPcrDisplayMode;
+        public DevComponents.DotNetBar.LabelX labelSizeForNumUpDown;
+        public DevComponents.DotNetBar.Controls.GroupPanel grpChangeColor;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtDevice1;
+        public DevComponents.DotNetBar.ButtonX btnDevice1;
+        public DevComponents.DotNetBar.LabelX lblDevice1;
+        public CustomColorPicker btnPlateColor2;
+        public CustomColorPicker btnTextColor3;
+        public DevComponents.DotNetBar.LabelX lblPlateColor2;
+        public DevComponents.DotNetBar.LabelX lblTextColor3;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtdevice3;
+        public DevComponents.DotNetBar.ButtonX btnDevice3;
+        public DevComponents.DotNetBar.LabelX lblDevice3;
+        public DevComponents.DotNetBar.Controls.GroupPanel grpFlash;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkChangeColor;
+        public DevComponents.DotNetBar.Controls.TextBoxX txtdevice2;
+        public DevComponents.DotNetBar.ButtonX btnDevice2;
+        public DevComponents.DotNetBar.LabelX lblDevice2;
+        public CustomColorPicker btnPlateColor1;
+        public CustomColorPicker btnTextColor2;
+        public DevComponents.DotNetBar.LabelX lblPlateColor1;
+        public DevComponents.DotNetBar.LabelX lblTextColor2;
+        public DevComponents.DotNetBar.Controls.CheckBoxX radSpecifyColorByDevice;
+        public DevComponents.DotNetBar.Controls.CheckBoxX radSpecifyColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkBlink;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkMessageDisplayChangeColor;
+        public System.Windows.Forms.Panel plnAlarmLogDisplay;
+        public System.Windows.Forms.Panel plnDataLogDisplay;
+        public CustomColorPicker clrTitle;
+        public CustomColorPicker clrFirstAlarm;
+        public CustomColorPicker clrConfirmed;
+        public CustomColorPicker clrRecovered;
+        public CustomColorPicker clrOccurred;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkReverseForFirstAlarmColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkFlashForFirstAlarmColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkReverseForConfirmedColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkFlashForConfirmedColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkReverseForRecoveredColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkFlashForRecoveredColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkReverseForOccurredColor;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkFlashForOccurredColor;
+        public DevComponents.DotNetBar.LabelX lblFirstAlarmFormat;
+        public DevComponents.DotNetBar.LabelX labOccureedFormat;
+        public DevComponents.DotNetBar.LabelX lblConfirmedFormat;
+        public DevComponents.DotNetBar.LabelX lblRecoveredColor;
+        public DevComponents.DotNetBar.Controls.GroupPanel grpLineSpacing;
+        public DevComponents.DotNetBar.LabelX lblMagnifiH;
+        public System.Windows.Forms.RadioButton rbSetWithDots;
+        public System.Windows.Forms.RadioButton rbSetWithNoOfLine;
+        public DevComponents.Editors.IntegerInput numNoOfLine;
+        public DevComponents.DotNetBar.LabelX lblNoOfLine;
+        public DevComponents.Editors.IntegerInput numHightDots;
+        public DevComponents.DotNetBar.LabelX lblHeightDots;
+        public DevComponents.DotNetBar.LabelX lblTilteFormat;
+        public DevComponents.DotNetBar.Controls.CheckBoxX chkdisplaywithsametextandColr;
+        public CustomColorPicker clrdisplaywithsametextandcolor;
+        public DevComponents.DotNetBar.Controls.GroupPanel grpFont;
+        public DevComponents.DotNetBar.Controls.GroupPanel textWindowsFontGrpPnl;
+        public DevComponents.DotNetBar.ButtonX textWindowsFontChangeBtn;
+        public DevComponents.DotNetBar.LabelX textWindowsFontStyleValueLbl;
+        private DevComponents.DotNetBar.LabelX textWindowsFontStyleLbl;
+        public DevComponents.DotNetBar.LabelX textWindowsFontSizeValueLbl;
+        private DevComponents.DotNetBar.LabelX textWindowsFontSizeLbl;
+        public DevComponents.DotNetBar.LabelX textWindowsFontFontValueLbl;
+        private DevComponents.DotNetBar.LabelX textWindowsFontFontLbl;
+        private DevComponents.DotNetBar.LabelX lblLabel;
+        private DevComponents.DotNetBar.LabelX lblData;
+        private DevComponents.DotNetBar.LabelX lblaligentLabel;
+        private DevComponents.DotNetBar.LabelX lblaligentData;
+        private DevComponents.DotNetBar.LabelX lblsetRows;
+        private DevComponents.DotNetBar.LabelX lblsetSize;
+        private DevComponents.DotNetBar.LabelX lblHeight;
+        private DevComponents.DotNetBar.LabelX lblDataColor;
+        private DevComponents.DotNetBar.LabelX lblLabelColor;
+        private DevComponents.DotNetBar.LabelX lblRows;
+        private DevComponents.DotNetBar.LabelX lblSpecialSize;
+        public DevComponents.Editors.IntegerInput intSetRowsInput;
+        public DevComponents.Editors.IntegerInput intSetSizeInput;
+        public DevComponents.DotNetBar.Controls.CheckBoxX rdiSetRows;
+        public DevComponents.DotNetBar.Controls.CheckBoxX rdiSetSize;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx cmbLabelAlignt;
+        public DevComponents.DotNetBar.Controls.ComboBoxEx cmbDataAlignt;
+        public CustomColorPicker clrData;
+        public CustomColorPicker clrLabel;
+        public DevComponents.DotNetBar.LabelX lblLineSpacing;
+        public DevComponents.DotNetBar.LabelX lblCharacterSpacing;
+        public DevComponents.Editors.IntegerInput integerLineSpacing;
+        #endregion
+
+        #region Constructor And Destructor
+
+        /// <summary>
+        /// constructor
+        /// </summary>
+        public CommonFormatPropertiesTabPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lblFont = new DevComponents.DotNetBar.LabelX();
+            this.FontCmbBx = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.SizeCmbEx = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.lblStyle = new DevComponents.DotNetBar.LabelX();
+            this.SizeIntegerInput = new DevComponents.Editors.IntegerInput();
+            this.lblSize = new DevComponents.DotNetBar.LabelX();
+            this.StyleCmdEx = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.lblMagnification = new DevComponents.DotNetBar.LabelX();
+            this.magnificationWcmbBx = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.magnificationHcmbBx = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.lblMagnificationH = new DevComponents.DotNetBar.LabelX();
+            this.lblAligntext = new DevComponents.DotNetBar.LabelX();
+            this.lblAligntextHorizontal = new DevComponents.DotNetBar.LabelX();
+            this.cmbAlignText = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.lblAligntextVertical = new DevComponents.DotNetBar.LabelX();
+            this.AlignTextHorizantalCmbX = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.AlignTextVerticalCmbX = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.chkVerticalWriting = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.grpBxTextColor = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.clrPcrEntryMode = new CustomColorPicker();
+            this.clrPcrDisplayMode = new CustomColorPicker();
+            this.chkReverse = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.labelX8 = new DevComponents.DotNetBar.LabelX();
+            this.labelX7 = new DevComponents.DotNetBar.LabelX();
+            this.lbltextColor = new DevComponents.DotNetBar.LabelX();
+            this.chkDisplayNumericValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkDisplayCharactervalue = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.grpWithUnit = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.TextIdIntegerInput = new DevComponents.Editors.IntegerInput();
+            this.txtText = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.lblText = new DevComponents.DotNetBar.LabelX();
+            this.btnTextID = new DevComponents.DotNetBar.ButtonX();
+            this.lblTextID = new DevComponents.DotNetBar.LabelX();
+            this.chkWithUnit = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkChangeFontWith = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.lblTriggerDevice = new DevComponents.DotNetBar.LabelX();
+            this.txtTriggerDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.btnTriggerDevice = new DevComponents.DotNetBar.ButtonX();
+            this.chkAligntextWithMessage = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkScroll = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.lblSpeed1Fastest = new DevComponents.DotNetBar.LabelX();
+            this.intIpSpeed1Fastest = new DevComponents.Editors.IntegerInput();
+            this.chkStartScroll = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.labelSizeForNumUpDown = new DevComponents.DotNetBar.LabelX();
+            this.grpChangeColor = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.txtDevice1 = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.txtdevice2 = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.lblDevice1 = new DevComponents.DotNetBar.LabelX();
+            this.btnDevice2 = new DevComponents.DotNetBar.ButtonX();
+            this.lblDevice2 = new DevComponents.DotNetBar.LabelX();
+            this.btnPlateColor1 = new CustomColorPicker();
+            this.btnTextColor2 = new CustomColorPicker();
+            this.lblPlateColor1 = new DevComponents.DotNetBar.LabelX();
+            this.lblTextColor2 = new DevComponents.DotNetBar.LabelX();
+            this.radSpecifyColorByDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.radSpecifyColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.btnDevice1 = new DevComponents.DotNetBar.ButtonX();
+            this.lblPlateColor2 = new DevComponents.DotNetBar.LabelX();
+            this.lblTextColor3 = new DevComponents.DotNetBar.LabelX();
+            this.txtdevice3 = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.btnDevice3 = new DevComponents.DotNetBar.ButtonX();
+            this.lblDevice3 = new DevComponents.DotNetBar.LabelX();
+            this.grpFlash = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.btnPlateColor2 = new CustomColorPicker();
+            this.btnTextColor3 = new CustomColorPicker();
+            this.chkChangeColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkBlink = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkMessageDisplayChangeColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.plnAlarmLogDisplay = new System.Windows.Forms.Panel();
+            this.plnDataLogDisplay = new System.Windows.Forms.Panel();
+            this.clrTitle = new CustomColorPicker();
+            this.clrData = new CustomColorPicker();
+            this.clrLabel = new CustomColorPicker();
+            this.lblLabel = new DevComponents.DotNetBar.LabelX();
+            this.lblData = new DevComponents.DotNetBar.LabelX();
+            this.lblaligentLabel = new DevComponents.DotNetBar.LabelX();
+            this.lblaligentData = new DevComponents.DotNetBar.LabelX();
+            this.lblsetRows = new DevComponents.DotNetBar.LabelX();
+            this.lblsetSize = new DevComponents.DotNetBar.LabelX();
+            this.lblHeight = new DevComponents.DotNetBar.LabelX();
+            this.lblDataColor = new DevComponents.DotNetBar.LabelX();
+            this.lblLabelColor = new DevComponents.DotNetBar.LabelX();
+            this.intSetRowsInput = new DevComponents.Editors.IntegerInput();
+            this.intSetSizeInput = new DevComponents.Editors.IntegerInput();
+            this.rdiSetRows = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.rdiSetSize = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.cmbLabelAlignt = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.cmbDataAlignt = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.clrFirstAlarm = new CustomColorPicker();
+            this.clrConfirmed = new CustomColorPicker();
+            this.clrRecovered = new CustomColorPicker();
+            this.clrOccurred = new CustomColorPicker();
+            this.chkReverseForFirstAlarmColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkFlashForFirstAlarmColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkReverseForConfirmedColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkFlashForConfirmedColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkReverseForRecoveredColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkFlashForRecoveredColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkReverseForOccurredColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chkFlashForOccurredColor = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.lblFirstAlarmFormat = new DevComponents.DotNetBar.LabelX();
+            this.labOccureedFormat = new DevComponents.DotNetBar.LabelX();
+            this.lblConfirmedFormat = new DevComponents.DotNetBar.LabelX();
+            this.lblTilteFormat = new DevComponents.DotNetBar.LabelX();
+            this.lblDataColor = new DevComponents.DotNetBar.LabelX();
+            this.lblLabelColor = new DevComponents.DotNetBar.LabelX();
+            this.lblRecoveredColor = new DevComponents.DotNetBar.LabelX();
+            this.grpLineSpacing = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.lblMagnifiH = new DevComponents.DotNetBar.LabelX();
+            this.numNoOfLine = new DevComponents.Editors.IntegerInput();
+            this.rbSetWithDots = new System.Windows.Forms.RadioButton();
+            this.rbSetWithNoOfLine = new System.Windows.Forms.RadioButton();
+            this.lblNoOfLine = new DevComponents.DotNetBar.LabelX();
+            this.numHightDots = new DevComponents.Editors.IntegerInput();
+            this.lblHeightDots = new DevComponents.DotNetBar.LabelX();
+            this.chkdisplaywithsametextandColr = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.grpFont = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.customClrPkrTextColorF = new CustomColorPicker();
+            this.clrdisplaywithsametextandcolor = new CustomColorPicker();
+            this.textWindowsFontGrpPnl = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.textWindowsFontChangeBtn = new DevComponents.DotNetBar.ButtonX();
+            this.textWindowsFontStyleValueLbl = new DevComponents.DotNetBar.LabelX();
+            this.textWindowsFontStyleLbl = new DevComponents.DotNetBar.LabelX();
+            this.textWindowsFontSizeValueLbl = new DevComponents.DotNetBar.LabelX();
+            this.textWindowsFontSizeLbl = new DevComponents.DotNetBar.LabelX();
+            this.textWindowsFontFontValueLbl = new DevComponents.DotNetBar.LabelX();
+            this.textWindowsFontFontLbl = new DevComponents.DotNetBar.LabelX();
+            this.lblRows = new DevComponents.DotNetBar.LabelX();
+            this.lblSpecialSize = new DevComponents.DotNetBar.LabelX();
+            this.lblLineSpacing = new DevComponents.DotNetBar.LabelX();
+            this.lblCharacterSpacing = new DevComponents.DotNetBar.LabelX();
+            this.integerLineSpacing = new DevComponents.Editors.IntegerInput();
+            ((System.ComponentModel.ISupportInitialize)(this.SizeIntegerInput)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.integerLineSpacing)).BeginInit();
+            this.grpBxTextColor.SuspendLayout();
+            this.grpWithUnit.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.TextIdIntegerInput)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.intIpSpeed1Fastest)).BeginInit();
+            this.grpChangeColor.SuspendLayout();
+            this.grpFlash.SuspendLayout();
+            this.plnDataLogDisplay.SuspendLayout();
+            this.plnAlarmLogDisplay.SuspendLayout();
+            this.grpLineSpacing.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numNoOfLine)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numHightDots)).BeginInit();
+            this.textWindowsFontGrpPnl.SuspendLayout();
+            this.SuspendLayout();
+            // lblFont
+            this.lblFont.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblFont.Location = new System.Drawing.Point(8, 12);
+            this.lblFont.Name = "lblFont";
+            this.lblFont.Size = new System.Drawing.Size(140, 19);
+            this.lblFont.TabIndex = 0;
+            this.lblFont.Tag = "TXT=WNV_COMMON_FORMATTAB_FONT_LABEL_50";
+            this.lblFont.Text = "&Font:";
+            // FontCmbBx
+            this.FontCmbBx.DisplayMember = "Text";
+            this.FontCmbBx.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.FontCmbBx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.FontCmbBx.FormattingEnabled = true;
+            this.FontCmbBx.ItemHeight = 15;
+            this.FontCmbBx.Location = new System.Drawing.Point(161, 11);
+            this.FontCmbBx.Name = "FontCmbBx";
+            this.FontCmbBx.Size = new System.Drawing.Size(153, 21);
+            this.FontCmbBx.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.FontCmbBx.TabIndex = 1;
+            // lblSize
+            this.lblSize.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblSize.Location = new System.Drawing.Point(8, 66);
+            this.lblSize.Name = "lblSize";
+            this.lblSize.Size = new System.Drawing.Size(95, 19);
+            this.lblSize.TabIndex = 2;
+            this.lblSize.Tag = "TXT=WNV_COMMON_FORMATTAB_SIZE_LABEL_50";
+            this.lblSize.Text = "Si&ze:";
+            // SizeCmbEx
+            this.SizeCmbEx.DisplayMember = "Text";
+            this.SizeCmbEx.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.SizeCmbEx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.SizeCmbEx.FormattingEnabled = true;
+            this.SizeCmbEx.ItemHeight = 15;
+            this.SizeCmbEx.Location = new System.Drawing.Point(161, 65);
+            this.SizeCmbEx.Name = "SizeCmbEx";
+            this.SizeCmbEx.Size = new System.Drawing.Size(153, 21);
+            this.SizeCmbEx.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.SizeCmbEx.TabIndex = 3;
+            // lblStyle
+            this.lblStyle.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblStyle.Location = new System.Drawing.Point(8, 39);
+            this.lblStyle.Name = "lblStyle";
+            this.lblStyle.Size = new System.Drawing.Size(95, 19);
+            this.lblStyle.TabIndex = 4;
+            this.lblStyle.Tag = "TXT=WNV_COMMON_FORMATTAB_STYLE_LABEL_50";
+            this.lblStyle.Text = "&Style:";
+            // StyleCmdEx
+            this.StyleCmdEx.DisplayMember = "Text";
+            this.StyleCmdEx.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.StyleCmdEx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.StyleCmdEx.FormattingEnabled = true;
+            this.StyleCmdEx.ItemHeight = 15;
+            this.StyleCmdEx.Location = new System.Drawing.Point(161, 38);
+            this.StyleCmdEx.Name = "StyleCmdEx";
+            this.StyleCmdEx.Size = new System.Drawing.Size(153, 21);
+            this.StyleCmdEx.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.StyleCmdEx.TabIndex = 5;
+            // lblLineSpacing
+            this.lblLineSpacing.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblLineSpacing.Location = new System.Drawing.Point(8, 39);
+            this.lblLineSpacing.Name = "lblLineSpacing";
+            this.lblLineSpacing.Size = new System.Drawing.Size(105, 19);
+            this.lblLineSpacing.TabIndex = 4;
+            this.lblLineSpacing.Tag = "TXT=WNV_TXT_MGR_LINE_SPACING_50";
+            this.lblLineSpacing.Text = "&LineSpacing:";
+            this.lblLineSpacing.Visible = false;
+            // lblCharacterSpacing
+            this.lblCharacterSpacing.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblCharacterSpacing.Location = new System.Drawing.Point(8, 39);
+            this.lblCharacterSpacing.Name = "lblCharacterSpacing";
+            this.lblCharacterSpacing.Size = new System.Drawing.Size(105, 19);
+            this.lblCharacterSpacing.TabIndex = 4;
+            this.lblCharacterSpacing.Tag = "TXT=WNV_TXT_MGR_CHARACTER_SPACING_50";
+            this.lblCharacterSpacing.Text = "Character&Spacing:";
+            this.lblCharacterSpacing.Visible = false;
+            // integerLineSpacing
+            this.integerLineSpacing.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.integerLineSpacing.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.integerLineSpacing.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.integerLineSpacing.Location = new System.Drawing.Point(161, 38);
+            this.integerLineSpacing.MaxValue = 127;
+            this.integerLineSpacing.MinValue = -127;
+            this.integerLineSpacing.Name = "integerLineSpacing";
+            this.integerLineSpacing.ShowUpDown = true;
+            this.integerLineSpacing.Size = new System.Drawing.Size(70, 21);
+            this.integerLineSpacing.TabIndex = 5;
+            this.integerLineSpacing.Value = 0;
+            this.integerLineSpacing.Visible = false;
+            // lblMagnification
+            this.lblMagnification.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblMagnification.Location = new System.Drawing.Point(8, 66);
+            this.lblMagnification.Name = "lblMagnification";
+            this.lblMagnification.Size = new System.Drawing.Size(150, 19);
+            this.lblMagnification.TabIndex = 6;
+            this.lblMagnification.Tag = "TXT=WNV_COMMON_FORMATTAB_MAGNIFICATION_W_LABEL_50";
+            this.lblMagnification.Text = "Magnification         &W:";
+            // magnificationWcmbBx
+            this.magnificationWcmbBx.DisplayMember = "Text";
+            this.magnificationWcmbBx.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.magnificationWcmbBx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.magnificationWcmbBx.FormattingEnabled = true;
+            this.magnificationWcmbBx.IntegralHeight = false;
+            this.magnificationWcmbBx.ItemHeight = 15;
+            this.magnificationWcmbBx.Location = new System.Drawing.Point(161, 65);
+            this.magnificationWcmbBx.Name = "magnificationWcmbBx";
+            this.magnificationWcmbBx.Size = new System.Drawing.Size(50, 21);
+            this.magnificationWcmbBx.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.magnificationWcmbBx.TabIndex = 7;
+            // lblMagnificationH
+            this.lblMagnificationH.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblMagnificationH.Location = new System.Drawing.Point(250, 66);
+            this.lblMagnificationH.Name = "lblMagnificationH";
+            this.lblMagnificationH.Size = new System.Drawing.Size(60, 19);
+            this.lblMagnificationH.TabIndex = 8;
+            this.lblMagnificationH.Tag = "TXT=WNV_COMMON_FORMATTAB_MAGNIFICATION_H_LABEL_50";
+            this.lblMagnificationH.Text = "&H:";
+            // SizeIntegerInput
+            this.SizeIntegerInput.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.SizeIntegerInput.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.SizeIntegerInput.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.SizeIntegerInput.Location = new System.Drawing.Point(161, 65);
+            this.SizeIntegerInput.MaxValue = 128;
+            this.SizeIntegerInput.MinValue = 8;
+            this.SizeIntegerInput.Name = "SizeIntegerInput";
+            this.SizeIntegerInput.ShowUpDown = true;
+            this.SizeIntegerInput.Size = new System.Drawing.Size(70, 21);
+            this.SizeIntegerInput.TabIndex = 9;
+            this.SizeIntegerInput.Value = 8;
+            // magnificationHcmbBx
+            this.magnificationHcmbBx.DisplayMember = "Text";
+            this.magnificationHcmbBx.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.magnificationHcmbBx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.magnificationHcmbBx.FormattingEnabled = true;
+            this.magnificationHcmbBx.IntegralHeight = false;
+            this.magnificationHcmbBx.ItemHeight = 15;
+            this.magnificationHcmbBx.Location = new System.Drawing.Point(313, 65);
+            this.magnificationHcmbBx.Name = "magnificationHcmbBx";
+            this.magnificationHcmbBx.Size = new System.Drawing.Size(50, 21);
+            this.magnificationHcmbBx.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.magnificationHcmbBx.TabIndex = 9;
+            // lblAligntext
+            this.lblAligntext.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblAligntext.Location = new System.Drawing.Point(8, 93);
+            this.lblAligntext.Name = "lblAligntext";
+            this.lblAligntext.Size = new System.Drawing.Size(120, 19);
+            this.lblAligntext.TabIndex = 10;
+            this.lblAligntext.Tag = "TXT=WNV_COMMON_FORMATTAB_ALIGNTEXT_LABEL_50";
+            this.lblAligntext.Text = "A&lign Text:";
+            // lblAligntextHorizontal
+            this.lblAligntextHorizontal.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblAligntextHorizontal.Location = new System.Drawing.Point(8, 93);
+            this.lblAligntextHorizontal.Name = "lblAligntextHorizontal";
+            this.lblAligntextHorizontal.Size = new System.Drawing.Size(150, 19);
+            this.lblAligntextHorizontal.TabIndex = 12;
+            this.lblAligntextHorizontal.Tag = "TXT=WNV_COMMON_FORMATTAB_ALIGNTEXT_HORIZONTAL_LABEL_50";
+            this.lblAligntextHorizontal.Text = "Align Text Hori&zontal:";
+            // cmbAlignText
+            this.cmbAlignText.DisplayMember = "Text";
+            this.cmbAlignText.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.cmbAlignText.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbAlignText.FormattingEnabled = true;
+            this.cmbAlignText.ItemHeight = 15;
+            this.cmbAlignText.Location = new System.Drawing.Point(161, 92);
+            this.cmbAlignText.Name = "cmbAlignText";
+            this.cmbAlignText.Size = new System.Drawing.Size(153, 21);
+            this.cmbAlignText.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.cmbAlignText.TabIndex = 11;
+            // lblAligntextVertical
+            this.lblAligntextVertical.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblAligntextVertical.Location = new System.Drawing.Point(8, 120);
+            this.lblAligntextVertical.Name = "lblAligntextVertical";
+            this.lblAligntextVertical.Size = new System.Drawing.Size(150, 19);
+            this.lblAligntextVertical.TabIndex = 14;
+            this.lblAligntextVertical.Tag = "TXT=WNV_COMMON_FORMATTAB_ALIGNTEXT_VERTICAL_LABEL_50";
+            this.lblAligntextVertical.Text = "Align Text &Vertical:";
+            // AlignTextHorizantalCmbX
+            this.AlignTextHorizantalCmbX.DisplayMember = "Text";
+            this.AlignTextHorizantalCmbX.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.AlignTextHorizantalCmbX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.AlignTextHorizantalCmbX.FormattingEnabled = true;
+            this.AlignTextHorizantalCmbX.ItemHeight = 15;
+            this.AlignTextHorizantalCmbX.Location = new System.Drawing.Point(161, 92);
+            this.AlignTextHorizantalCmbX.Name = "AlignTextHorizantalCmbX";
+            this.AlignTextHorizantalCmbX.Size = new System.Drawing.Size(153, 21);
+            this.AlignTextHorizantalCmbX.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.AlignTextHorizantalCmbX.TabIndex = 13;
+            // AlignTextVerticalCmbX
+            this.AlignTextVerticalCmbX.DisplayMember = "Text";
+            this.AlignTextVerticalCmbX.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.AlignTextVerticalCmbX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.AlignTextVerticalCmbX.FormattingEnabled = true;
+            this.AlignTextVerticalCmbX.ItemHeight = 15;
+            this.AlignTextVerticalCmbX.Location = new System.Drawing.Point(161, 119);
+            this.AlignTextVerticalCmbX.Name = "AlignTextVerticalCmbX";
+            this.AlignTextVerticalCmbX.Size = new System.Drawing.Size(153, 21);
+            this.AlignTextVerticalCmbX.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.AlignTextVerticalCmbX.TabIndex = 15;
+            // chkVerticalWriting
+            this.chkVerticalWriting.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkVerticalWriting.Location = new System.Drawing.Point(8, 146);
+            this.chkVerticalWriting.Name = "chkVerticalWriting";
+            this.chkVerticalWriting.Size = new System.Drawing.Size(160, 16);
+            this.chkVerticalWriting.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkVerticalWriting.TabIndex = 16;
+            this.chkVerticalWriting.Tag = "TXT=WNV_COMMON_FORMATTAB_VERTICALWRITTING_CHECKBOX_50";
+            this.chkVerticalWriting.Text = "Verti&cal Writing";
+            // grpBxTextColor
+            this.grpBxTextColor.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpBxTextColor.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.grpBxTextColor.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.grpBxTextColor.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.grpBxTextColor.Style.BackColorGradientAngle = 90;
+            this.grpBxTextColor.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpBxTextColor.Style.BorderBottomWidth = 1;
+            this.grpBxTextColor.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpBxTextColor.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpBxTextColor.Style.BorderLeftWidth = 1;
+            this.grpBxTextColor.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpBxTextColor.Style.BorderRightWidth = 1;
+            this.grpBxTextColor.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpBxTextColor.Style.BorderTopWidth = 1;
+            this.grpBxTextColor.Style.CornerDiameter = 4;
+            this.grpBxTextColor.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpBxTextColor.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpBxTextColor.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpBxTextColor.Controls.Add(this.clrPcrEntryMode);
+            this.grpBxTextColor.Controls.Add(this.clrPcrDisplayMode);
+            this.grpBxTextColor.Controls.Add(this.chkReverse);
+            this.grpBxTextColor.Controls.Add(this.labelX8);
+            this.grpBxTextColor.Controls.Add(this.labelX7);
+            this.grpBxTextColor.DrawTitleBox = false;
+            this.grpBxTextColor.Location = new System.Drawing.Point(8, 142);
+            this.grpBxTextColor.Name = "grpBxTextColor";
+            this.grpBxTextColor.Size = new System.Drawing.Size(405, 88);
+            this.grpBxTextColor.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpBxTextColor.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpBxTextColor.TabIndex = 40;
+            this.grpBxTextColor.Tag = "TXT=WNV_COMMON_FORMATTAB_TEXTCOLOR_GROUPTITLE_50";
+            this.grpBxTextColor.Text = "Text Color";
+            this.grpBxTextColor.Visible = false;
+            // clrPcrEntryMode
+            this.clrPcrEntryMode.Location = new System.Drawing.Point(150, 32);
+            this.clrPcrEntryMode.Name = "clrPcrEntryMode";
+            this.clrPcrEntryMode.SelectedColor = System.Drawing.Color.Empty;
+            this.clrPcrEntryMode.ShowNoneBtn = false;
+            this.clrPcrEntryMode.ShowTMCBtn = false;
+            this.clrPcrEntryMode.ShowTransparentBtn = false;
+            this.clrPcrEntryMode.Size = new System.Drawing.Size(95, 25);
+            this.clrPcrEntryMode.TabIndex = 44;
+            // clrPcrDisplayMode
+            this.clrPcrDisplayMode.Location = new System.Drawing.Point(150, 4);
+            this.clrPcrDisplayMode.Name = "clrPcrDisplayMode";
+            this.clrPcrDisplayMode.SelectedColor = System.Drawing.Color.Empty;
+            this.clrPcrDisplayMode.ShowNoneBtn = false;
+            this.clrPcrDisplayMode.ShowTMCBtn = false;
+            this.clrPcrDisplayMode.ShowTransparentBtn = false;
+            this.clrPcrDisplayMode.Size = new System.Drawing.Size(95, 25);
+            this.clrPcrDisplayMode.TabIndex = 42;
+            // chkReverse
+            this.chkReverse.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkReverse.Location = new System.Drawing.Point(247, 35);
+            this.chkReverse.Name = "chkReverse";
+            this.chkReverse.Size = new System.Drawing.Size(117, 16);
+            this.chkReverse.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkReverse.TabIndex = 45;
+            this.chkReverse.Tag = "TXT=WNV_COMMON_FORMATTAB_REVERSE_CHECKBOX_50";
+            this.chkReverse.Text = "&Reverse";
+            // labelX8
+            this.labelX8.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX8.Location = new System.Drawing.Point(16, 34);
+            this.labelX8.Name = "labelX8";
+            this.labelX8.Size = new System.Drawing.Size(121, 19);
+            this.labelX8.TabIndex = 43;
+            this.labelX8.Tag = "TXT=WNV_COMMON_FORMATTAB_ENTRYMODE_LABEL_50";
+            this.labelX8.Text = "&Entry Mode:";
+            // labelX7
+            this.labelX7.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX7.Location = new System.Drawing.Point(16, 6);
+            this.labelX7.Name = "labelX7";
+            this.labelX7.Size = new System.Drawing.Size(128, 19);
+            this.labelX7.TabIndex = 41;
+            this.labelX7.Tag = "TXT=WNV_COMMON_FORMATTAB_DISPLAYMODE_LABEL_50";
+            this.labelX7.Text = "&Display Mode:";
+            // lbltextColor
+            this.lbltextColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lbltextColor.Location = new System.Drawing.Point(8, 192);
+            this.lbltextColor.Name = "lbltextColor";
+            this.lbltextColor.Size = new System.Drawing.Size(107, 19);
+            this.lbltextColor.TabIndex = 18;
+            this.lbltextColor.Tag = "TXT=WNV_COMMON_FORMATTAB_TEXTCOLOR_LABEL_50";
+            this.lbltextColor.Text = "&Text Color:";
+            // chkDisplayNumericValue
+            this.chkDisplayNumericValue.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkDisplayNumericValue.Location = new System.Drawing.Point(8, 237);
+            this.chkDisplayNumericValue.Name = "chkDisplayNumericValue";
+            this.chkDisplayNumericValue.Size = new System.Drawing.Size(240, 16);
+            this.chkDisplayNumericValue.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkDisplayNumericValue.TabIndex = 46;
+            this.chkDisplayNumericValue.Tag = "TXT=WNV_COMMON_FORMATTAB_DISPLAYNUMERICVALUE_CHECKBOX_50";
+            this.chkDisplayNumericValue.Text = "Displa&y Numerical Value with \'*\'";
+            // chkDisplayCharactervalue
+            this.chkDisplayCharactervalue.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkDisplayCharactervalue.Location = new System.Drawing.Point(8, 237);
+            this.chkDisplayCharactervalue.Name = "chkDisplayCharactervalue";
+            this.chkDisplayCharactervalue.Size = new System.Drawing.Size(195, 16);
+            this.chkDisplayCharactervalue.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkDisplayCharactervalue.TabIndex = 47;
+            this.chkDisplayCharactervalue.Tag = "TXT=WNV_COMMON_FORMATTAB_DISPLAYCHARACHTERVALUE_CHECKBOX_50";
+            this.chkDisplayCharactervalue.Text = "Displa&y Character with \'*\'";
+            // grpWithUnit
+            this.grpWithUnit.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpWithUnit.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.grpWithUnit.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.grpWithUnit.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.grpWithUnit.Style.BackColorGradientAngle = 90;
+            this.grpWithUnit.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpWithUnit.Style.BorderBottomWidth = 1;
+            this.grpWithUnit.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpWithUnit.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpWithUnit.Style.BorderLeftWidth = 1;
+            this.grpWithUnit.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpWithUnit.Style.BorderRightWidth = 1;
+            this.grpWithUnit.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpWithUnit.Style.BorderTopWidth = 1;
+            this.grpWithUnit.Style.CornerDiameter = 4;
+            this.grpWithUnit.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpWithUnit.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpWithUnit.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpWithUnit.Controls.Add(this.TextIdIntegerInput);
+            this.grpWithUnit.Controls.Add(this.txtText);
+            this.grpWithUnit.Controls.Add(this.lblText);
+            this.grpWithUnit.Controls.Add(this.btnTextID);
+            this.grpWithUnit.Controls.Add(this.lblTextID);
+            this.grpWithUnit.DrawTitleBox = false;
+            this.grpWithUnit.Location = new System.Drawing.Point(8, 270);
+            this.grpWithUnit.Name = "grpWithUnit";
+            this.grpWithUnit.Size = new System.Drawing.Size(405, 78);
+            this.grpWithUnit.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpWithUnit.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpWithUnit.TabIndex = 52;
+            this.grpWithUnit.Tag = "";
+            this.grpWithUnit.Visible = false;
+            // TextIdIntegerInput
+            this.TextIdIntegerInput.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.TextIdIntegerInput.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.TextIdIntegerInput.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.TextIdIntegerInput.Location = new System.Drawing.Point(150, 13);
+            this.TextIdIntegerInput.MaxValue = 32000;
+            this.TextIdIntegerInput.MinValue = 1;
+            this.TextIdIntegerInput.Name = "TextIdIntegerInput";
+            this.TextIdIntegerInput.ShowUpDown = true;
+            this.TextIdIntegerInput.Size = new System.Drawing.Size(70, 21);
+            this.TextIdIntegerInput.TabIndex = 54;
+            this.TextIdIntegerInput.Value = 1;
+            // txtText
+            this.txtText.Border.Class = "TextBoxBorder";
+            this.txtText.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtText.Location = new System.Drawing.Point(150, 40);
+            this.txtText.Name = "txtText";
+            this.txtText.ReadOnly = true;
+            this.txtText.Size = new System.Drawing.Size(153, 21);
+            this.txtText.TabIndex = 57;
+            this.txtText.Tag = "";
+            // lblText
+            this.lblText.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblText.Location = new System.Drawing.Point(16, 41);
+            this.lblText.Name = "lblText";
+            this.lblText.Size = new System.Drawing.Size(107, 19);
+            this.lblText.TabIndex = 56;
+            this.lblText.Tag = "TXT=WNV_COMMON_FORMATTAB_TEXT_LABEL_50";
+            this.lblText.Text = "Text:";
+            // btnTextID
+            this.btnTextID.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnTextID.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.btnTextID.Location = new System.Drawing.Point(219, 13);
+            this.btnTextID.Name = "btnTextID";
+            this.btnTextID.Size = new System.Drawing.Size(20, 21);
+            this.btnTextID.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btnTextID.TabIndex = 55;
+            this.btnTextID.Tag = "";
+            this.btnTextID.Text = "...";
+            this.btnTextID.ThemeAware = true;
+            // lblTextID
+            this.lblTextID.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTextID.Location = new System.Drawing.Point(16, 14);
+            this.lblTextID.Name = "lblTextID";
+            this.lblTextID.Size = new System.Drawing.Size(121, 19);
+            this.lblTextID.TabIndex = 53;
+            this.lblTextID.Tag = "TXT=WNV_COMMON_FORMATTAB_TEXTID_LABEL_50";
+            this.lblTextID.Text = "&Text ID:";
+            // chkWithUnit
+            this.chkWithUnit.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkWithUnit.Location = new System.Drawing.Point(13, 259);
+            this.chkWithUnit.Name = "chkWithUnit";
+            this.chkWithUnit.Size = new System.Drawing.Size(122, 16);
+            this.chkWithUnit.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkWithUnit.TabIndex = 52;
+            this.chkWithUnit.Tag = "TXT=WNV_COMMON_FORMATTAB_WITHUNIT_CHECKBOX_50";
+            this.chkWithUnit.Text = "With &Unit";
+            this.chkWithUnit.Visible = false;
+            // chkChangeFontWith
+            this.chkChangeFontWith.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkChangeFontWith.Location = new System.Drawing.Point(8, 259);
+            this.chkChangeFontWith.Name = "chkChangeFontWith";
+            this.chkChangeFontWith.Size = new System.Drawing.Size(265, 16);
+            this.chkChangeFontWith.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkChangeFontWith.TabIndex = 48;
+            this.chkChangeFontWith.Tag = "TXT=WNV_COMMON_FORMATTAB_CHANGEFONTWITHDEVICE_CHECKBOX_50";
+            this.chkChangeFontWith.Text = "&Change Font with Device Address";
+            // lblTriggerDevice
+            this.lblTriggerDevice.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTriggerDevice.Location = new System.Drawing.Point(24, 282);
+            this.lblTriggerDevice.Name = "lblTriggerDevice";
+            this.lblTriggerDevice.Size = new System.Drawing.Size(170, 19);
+            this.lblTriggerDevice.TabIndex = 49;
+            this.lblTriggerDevice.Tag = "TXT=WNV_COMMON_FORMATTAB_TRIGGERDEVICE_LABEL_50";
+            this.lblTriggerDevice.Text = "Tri&gger Device Address:";
+            // txtTriggerDevice
+            this.txtTriggerDevice.Border.Class = "TextBoxBorder";
+            this.txtTriggerDevice.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtTriggerDevice.Location = new System.Drawing.Point(194, 281);
+            this.txtTriggerDevice.Name = "txtTriggerDevice";
+            this.txtTriggerDevice.Size = new System.Drawing.Size(200, 21);
+            this.txtTriggerDevice.TabIndex = 50;
+            this.txtTriggerDevice.Tag = "";
+            // btnTriggerDevice
+            this.btnTriggerDevice.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnTriggerDevice.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.btnTriggerDevice.Location = new System.Drawing.Point(393, 281);
+            this.btnTriggerDevice.Name = "btnTriggerDevice";
+            this.btnTriggerDevice.Size = new System.Drawing.Size(20, 21);
+            this.btnTriggerDevice.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btnTriggerDevice.TabIndex = 51;
+            this.btnTriggerDevice.Tag = "";
+            this.btnTriggerDevice.Text = "...";
+            this.btnTriggerDevice.ThemeAware = true;
+            // chkAligntextWithMessage
+            this.chkAligntextWithMessage.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkAligntextWithMessage.Location = new System.Drawing.Point(8, 168);
+            this.chkAligntextWithMessage.Name = "chkAligntextWithMessage";
+            this.chkAligntextWithMessage.Size = new System.Drawing.Size(416, 16);
+            this.chkAligntextWithMessage.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkAligntextWithMessage.TabIndex = 17;
+            this.chkAligntextWithMessage.Tag = "TXT=WNV_COMMON_FORMATTAB_ALIGNTEXTWITHMESSAGE_CHECKBOX_50";
+            this.chkAligntextWithMessage.Text = "Align Text with depending on the length of Displayed &message";
+            // chkScroll
+            this.chkScroll.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkScroll.Location = new System.Drawing.Point(8, 218);
+            this.chkScroll.Name = "chkScroll";
+            this.chkScroll.Size = new System.Drawing.Size(150, 16);
+            this.chkScroll.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkScroll.TabIndex = 66;
+            this.chkScroll.Tag = "TXT=WNV_COMMON_FORMATTAB_SCROLL_CHECKBOX_50";
+            this.chkScroll.Text = "Sc&roll";
+            // lblSpeed1Fastest
+            this.lblSpeed1Fastest.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblSpeed1Fastest.Location = new System.Drawing.Point(24, 241);
+            this.lblSpeed1Fastest.Name = "lblSpeed1Fastest";
+            this.lblSpeed1Fastest.Size = new System.Drawing.Size(125, 19);
+            this.lblSpeed1Fastest.TabIndex = 67;
+            this.lblSpeed1Fastest.Tag = "TXT=WNV_COMMON_FORMATTAB_SPEED1FASTEST_LABEL_50";
+            this.lblSpeed1Fastest.Text = "S&peed(1:Fastest)";
+            // intIpSpeed1Fastest
+            this.intIpSpeed1Fastest.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.intIpSpeed1Fastest.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.intIpSpeed1Fastest.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.intIpSpeed1Fastest.Location = new System.Drawing.Point(161, 240);
+            this.intIpSpeed1Fastest.MaxValue = 10;
+            this.intIpSpeed1Fastest.MinValue = 1;
+            this.intIpSpeed1Fastest.Name = "intIpSpeed1Fastest";
+            this.intIpSpeed1Fastest.ShowUpDown = true;
+            this.intIpSpeed1Fastest.Size = new System.Drawing.Size(70, 21);
+            this.intIpSpeed1Fastest.TabIndex = 68;
+            this.intIpSpeed1Fastest.Value = 3;
+            // chkStartScroll
+            this.chkStartScroll.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkStartScroll.Location = new System.Drawing.Point(24, 267);
+            this.chkStartScroll.Name = "chkStartScroll";
+            this.chkStartScroll.Size = new System.Drawing.Size(265, 16);
+            this.chkStartScroll.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkStartScroll.TabIndex = 69;
+            this.chkStartScroll.Tag = "TXT=WNV_COMMON_FORMATTAB__START_SCROLL_CHECKBOX_50";
+            this.chkStartScroll.Text = "Start scrolling after displaying message";
+            // labelSizeForNumUpDown
+            this.labelSizeForNumUpDown.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelSizeForNumUpDown.Location = new System.Drawing.Point(8, 66);
+            this.labelSizeForNumUpDown.Name = "labelSizeForNumUpDown";
+            this.labelSizeForNumUpDown.Size = new System.Drawing.Size(95, 19);
+            this.labelSizeForNumUpDown.TabIndex = 8;
+            this.labelSizeForNumUpDown.Tag = "TXT=WNV_COMMON_FORMATTAB_SIZE_LABEL_50";
+            this.labelSizeForNumUpDown.Text = "Si&ze:";
+            this.labelSizeForNumUpDown.Visible = false;
+            // grpChangeColor
+            this.grpChangeColor.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpChangeColor.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.grpChangeColor.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.grpChangeColor.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.grpChangeColor.Style.BackColorGradientAngle = 90;
+            this.grpChangeColor.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpChangeColor.Style.BorderBottomWidth = 1;
+            this.grpChangeColor.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpChangeColor.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpChangeColor.Style.BorderLeftWidth = 1;
+            this.grpChangeColor.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpChangeColor.Style.BorderRightWidth = 1;
+            this.grpChangeColor.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpChangeColor.Style.BorderTopWidth = 1;
+            this.grpChangeColor.Style.CornerDiameter = 4;
+            this.grpChangeColor.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpChangeColor.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpChangeColor.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpChangeColor.Controls.Add(this.txtDevice1);
+            this.grpChangeColor.Controls.Add(this.txtdevice2);
+            this.grpChangeColor.Controls.Add(this.lblDevice1);
+            this.grpChangeColor.Controls.Add(this.btnDevice2);
+            this.grpChangeColor.Controls.Add(this.lblDevice2);
+            this.grpChangeColor.Controls.Add(this.btnPlateColor1);
+            this.grpChangeColor.Controls.Add(this.btnTextColor2);
+            this.grpChangeColor.Controls.Add(this.lblPlateColor1);
+            this.grpChangeColor.Controls.Add(this.lblTextColor2);
+            this.grpChangeColor.Controls.Add(this.radSpecifyColorByDevice);
+            this.grpChangeColor.Controls.Add(this.radSpecifyColor);
+            this.grpChangeColor.Controls.Add(this.btnDevice1);
+            this.grpChangeColor.DrawTitleBox = false;
+            this.grpChangeColor.Location = new System.Drawing.Point(428, 151);
+            this.grpChangeColor.Name = "grpChangeColor";
+            this.grpChangeColor.Size = new System.Drawing.Size(430, 180);
+            this.grpChangeColor.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpChangeColor.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpChangeColor.TabIndex = 78;
+            this.grpChangeColor.Tag = "";
+            // txtDevice1
+            this.txtDevice1.Border.Class = "TextBoxBorder";
+            this.txtDevice1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtDevice1.Location = new System.Drawing.Point(185, 37);
+            this.txtDevice1.Name = "txtDevice1";
+            this.txtDevice1.Size = new System.Drawing.Size(200, 21);
+            this.txtDevice1.TabIndex = 81;
+            // txtdevice2
+            this.txtdevice2.Border.Class = "TextBoxBorder";
+            this.txtdevice2.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtdevice2.Location = new System.Drawing.Point(185, 143);
+            this.txtdevice2.Name = "txtdevice2";
+            this.txtdevice2.Size = new System.Drawing.Size(200, 21);
+            this.txtdevice2.TabIndex = 89;
+            // lblDevice1
+            this.lblDevice1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblDevice1.Location = new System.Drawing.Point(32, 38);
+            this.lblDevice1.Name = "lblDevice1";
+            this.lblDevice1.Size = new System.Drawing.Size(133, 19);
+            this.lblDevice1.TabIndex = 80;
+            this.lblDevice1.Tag = "TXT=WNV_FORMAT_PROPERTIES_DEVICE1_LABEL_50";
+            this.lblDevice1.Text = "Dev&ice Address:";
+            // btnDevice2
+            this.btnDevice2.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnDevice2.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.btnDevice2.Location = new System.Drawing.Point(384, 143);
+            this.btnDevice2.Name = "btnDevice2";
+            this.btnDevice2.Size = new System.Drawing.Size(20, 21);
+            this.btnDevice2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btnDevice2.TabIndex = 90;
+            this.btnDevice2.Text = "...";
+            this.btnDevice2.ThemeAware = true;
+            // lblDevice2
+            this.lblDevice2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblDevice2.Location = new System.Drawing.Point(32, 144);
+            this.lblDevice2.Name = "lblDevice2";
+            this.lblDevice2.Size = new System.Drawing.Size(133, 19);
+            this.lblDevice2.TabIndex = 88;
+            this.lblDevice2.Tag = "TXT=WNV_FORMAT_PROPERTIES_DEVICE2_LABEL_50";
+            this.lblDevice2.Text = "Dev&ice Address:";
+            // btnPlateColor1
+            this.btnPlateColor1.Location = new System.Drawing.Point(185, 92);
+            this.btnPlateColor1.Name = "btnPlateColor1";
+            this.btnPlateColor1.SelectedColor = System.Drawing.Color.Empty;
+            this.btnPlateColor1.ShowNoneBtn = false;
+            this.btnPlateColor1.ShowTMCBtn = false;
+            this.btnPlateColor1.ShowTransparentBtn = false;
+            this.btnPlateColor1.Size = new System.Drawing.Size(95, 25);
+            this.btnPlateColor1.TabIndex = 86;
+            // btnTextColor2
+            this.btnTextColor2.Location = new System.Drawing.Point(185, 64);
+            this.btnTextColor2.Name = "btnTextColor2";
+            this.btnTextColor2.SelectedColor = System.Drawing.Color.Empty;
+            this.btnTextColor2.ShowNoneBtn = false;
+            this.btnTextColor2.ShowTMCBtn = false;
+            this.btnTextColor2.ShowTransparentBtn = false;
+            this.btnTextColor2.Size = new System.Drawing.Size(95, 25);
+            this.btnTextColor2.TabIndex = 84;
+            // lblPlateColor1
+            this.lblPlateColor1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblPlateColor1.Location = new System.Drawing.Point(32, 94);
+            this.lblPlateColor1.Name = "lblPlateColor1";
+            this.lblPlateColor1.Size = new System.Drawing.Size(109, 19);
+            this.lblPlateColor1.TabIndex = 85;
+            this.lblPlateColor1.Tag = "TXT=WNV_FORMAT_PROPERTIES_PLATECOLOR1_LABEL_50";
+            this.lblPlateColor1.Text = "P&late Color:";
+            // lblTextColor2
+            this.lblTextColor2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTextColor2.Location = new System.Drawing.Point(32, 66);
+            this.lblTextColor2.Name = "lblTextColor2";
+            this.lblTextColor2.Size = new System.Drawing.Size(109, 19);
+            this.lblTextColor2.TabIndex = 83;
+            this.lblTextColor2.Tag = "TXT=WNV_FORMAT_PROPERTIES_TEXTCOLOR2_LABEL_50";
+            this.lblTextColor2.Text = "Te&xt Color:";
+            // radSpecifyColorByDevice
+            this.radSpecifyColorByDevice.AutoSize = true;
+            this.radSpecifyColorByDevice.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.radSpecifyColorByDevice.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.radSpecifyColorByDevice.Location = new System.Drawing.Point(16, 120);
+            this.radSpecifyColorByDevice.Name = "radSpecifyColorByDevice";
+            this.radSpecifyColorByDevice.Size = new System.Drawing.Size(186, 17);
+            this.radSpecifyColorByDevice.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.radSpecifyColorByDevice.TabIndex = 87;
+            this.radSpecifyColorByDevice.TabStop = false;
+            this.radSpecifyColorByDevice.Tag = "TXT=WNV_FORMAT_SPECIFY_COLOR_BY_DEVICE_50";
+            this.radSpecifyColorByDevice.Text = "Specif&y Color by Device Address";
+            // radSpecifyColor
+            this.radSpecifyColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.radSpecifyColor.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.radSpecifyColor.Location = new System.Drawing.Point(16, 14);
+            this.radSpecifyColor.Name = "radSpecifyColor";
+            this.radSpecifyColor.Size = new System.Drawing.Size(140, 17);
+            this.radSpecifyColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.radSpecifyColor.TabIndex = 79;
+            this.radSpecifyColor.TabStop = false;
+            this.radSpecifyColor.Tag = "TXT=WNV_FORMAT_SPECIFY_COLOR_50";
+            this.radSpecifyColor.Text = "Specify C&olor";
+            // btnDevice1
+            this.btnDevice1.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnDevice1.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.btnDevice1.Location = new System.Drawing.Point(384, 37);
+            this.btnDevice1.Name = "btnDevice1";
+            this.btnDevice1.Size = new System.Drawing.Size(20, 21);
+            this.btnDevice1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btnDevice1.TabIndex = 82;
+            this.btnDevice1.Text = "...";
+            this.btnDevice1.ThemeAware = true;
+            // lblPlateColor2
+            this.lblPlateColor2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblPlateColor2.Location = new System.Drawing.Point(16, 71);
+            this.lblPlateColor2.Name = "lblPlateColor2";
+            this.lblPlateColor2.Size = new System.Drawing.Size(107, 19);
+            this.lblPlateColor2.TabIndex = 97;
+            this.lblPlateColor2.Tag = "TXT=WNV_FORMAT_PROPERTIES_PLATECOLOR2_LABEL_50";
+            this.lblPlateColor2.Text = "&Plate Color:";
+            // lblTextColor3
+            this.lblTextColor3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTextColor3.Location = new System.Drawing.Point(16, 43);
+            this.lblTextColor3.Name = "lblTextColor3";
+            this.lblTextColor3.Size = new System.Drawing.Size(107, 19);
+            this.lblTextColor3.TabIndex = 95;
+            this.lblTextColor3.Tag = "TXT=WNV_FORMAT_PROPERTIES_TEXTCOLOR3_LABEL_50";
+            this.lblTextColor3.Text = "&Text Color:";
+            // txtdevice3
+            this.txtdevice3.Border.Class = "TextBoxBorder";
+            this.txtdevice3.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtdevice3.Location = new System.Drawing.Point(169, 13);
+            this.txtdevice3.Name = "txtdevice3";
+            this.txtdevice3.Size = new System.Drawing.Size(200, 21);
+            this.txtdevice3.TabIndex = 93;
+            // btnDevice3
+            this.btnDevice3.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btnDevice3.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.btnDevice3.Location = new System.Drawing.Point(368, 13);
+            this.btnDevice3.Name = "btnDevice3";
+            this.btnDevice3.Size = new System.Drawing.Size(20, 21);
+            this.btnDevice3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btnDevice3.TabIndex = 94;
+            this.btnDevice3.Text = "...";
+            this.btnDevice3.ThemeAware = true;
+            // lblDevice3
+            this.lblDevice3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblDevice3.Location = new System.Drawing.Point(16, 14);
+            this.lblDevice3.Name = "lblDevice3";
+            this.lblDevice3.Size = new System.Drawing.Size(140, 19);
+            this.lblDevice3.TabIndex = 92;
+            this.lblDevice3.Tag = "TXT=WNV_FORMAT_PROPERTIES_DEVICE1_LABEL_50";
+            this.lblDevice3.Text = "Dev&ice Address:";
+            // grpFlash
+            this.grpFlash.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpFlash.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.grpFlash.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.grpFlash.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.grpFlash.Style.BackColorGradientAngle = 90;
+            this.grpFlash.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFlash.Style.BorderBottomWidth = 1;
+            this.grpFlash.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpFlash.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFlash.Style.BorderLeftWidth = 1;
+            this.grpFlash.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFlash.Style.BorderRightWidth = 1;
+            this.grpFlash.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFlash.Style.BorderTopWidth = 1;
+            this.grpFlash.Style.CornerDiameter = 4;
+            this.grpFlash.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpFlash.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpFlash.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpFlash.Controls.Add(this.txtdevice3);
+            this.grpFlash.Controls.Add(this.btnPlateColor2);
+            this.grpFlash.Controls.Add(this.btnTextColor3);
+            this.grpFlash.Controls.Add(this.lblPlateColor2);
+            this.grpFlash.Controls.Add(this.lblTextColor3);
+            this.grpFlash.Controls.Add(this.btnDevice3);
+            this.grpFlash.Controls.Add(this.lblDevice3);
+            this.grpFlash.DrawTitleBox = false;
+            this.grpFlash.Location = new System.Drawing.Point(428, 349);
+            this.grpFlash.Name = "grpFlash";
+            this.grpFlash.Size = new System.Drawing.Size(430, 107);
+            this.grpFlash.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpFlash.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpFlash.TabIndex = 91;
+            this.grpFlash.Tag = "";
+            // btnPlateColor2
+            this.btnPlateColor2.Location = new System.Drawing.Point(169, 68);
+            this.btnPlateColor2.Name = "btnPlateColor2";
+            this.btnPlateColor2.SelectedColor = System.Drawing.Color.Empty;
+            this.btnPlateColor2.ShowNoneBtn = false;
+            this.btnPlateColor2.ShowTMCBtn = false;
+            this.btnPlateColor2.ShowTransparentBtn = false;
+            this.btnPlateColor2.Size = new System.Drawing.Size(95, 25);
+            this.btnPlateColor2.TabIndex = 108;
+            // btnTextColor3
+            this.btnTextColor3.Location = new System.Drawing.Point(169, 40);
+            this.btnTextColor3.Name = "btnTextColor3";
+            this.btnTextColor3.SelectedColor = System.Drawing.Color.Empty;
+            this.btnTextColor3.ShowNoneBtn = false;
+            this.btnTextColor3.ShowTMCBtn = false;
+            this.btnTextColor3.ShowTransparentBtn = false;
+            this.btnTextColor3.Size = new System.Drawing.Size(95, 25);
+            this.btnTextColor3.TabIndex = 96;
+            // chkChangeColor
+            this.chkChangeColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkChangeColor.Location = new System.Drawing.Point(433, 142);
+            this.chkChangeColor.Name = "chkChangeColor";
+            this.chkChangeColor.Size = new System.Drawing.Size(140, 16);
+            this.chkChangeColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkChangeColor.TabIndex = 70;
+            this.chkChangeColor.Tag = "TXT=WNV_FORMAT_PROPERTIES_CHANGE_COLOR_GROUP_50";
+            this.chkChangeColor.Text = "&Change Color";
+            // chkBlink
+            this.chkBlink.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkBlink.Location = new System.Drawing.Point(433, 340);
+            this.chkBlink.Name = "chkBlink";
+            this.chkBlink.Size = new System.Drawing.Size(110, 16);
+            this.chkBlink.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkBlink.TabIndex = 91;
+            this.chkBlink.Tag = "TXT=WNV_FORMAT_PROPERTIES_BLINK_GROUP_50";
+            this.chkBlink.Text = "&Blink";
+            // chkMessageDisplayChangeColor
+            this.chkMessageDisplayChangeColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkMessageDisplayChangeColor.Location = new System.Drawing.Point(433, 142);
+            this.chkMessageDisplayChangeColor.Name = "chkMessageDisplayChangeColor";
+            this.chkMessageDisplayChangeColor.Size = new System.Drawing.Size(140, 16);
+            this.chkMessageDisplayChangeColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkMessageDisplayChangeColor.TabIndex = 78;
+            this.chkMessageDisplayChangeColor.Tag = "TXT=WNV_FORMAT_PROPERTIES_CHANGE_COLOR_MESSAGE_DISPLAY_GROUP_50";
+            this.chkMessageDisplayChangeColor.Text = "&Change Color";
+            // plnAlarmLogDisplay
+            this.plnAlarmLogDisplay.Controls.Add(this.clrTitle);
+            this.plnAlarmLogDisplay.Controls.Add(this.clrFirstAlarm);
+            this.plnAlarmLogDisplay.Controls.Add(this.clrConfirmed);
+            this.plnAlarmLogDisplay.Controls.Add(this.clrRecovered);
+            this.plnAlarmLogDisplay.Controls.Add(this.clrOccurred);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkReverseForFirstAlarmColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkFlashForFirstAlarmColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkReverseForConfirmedColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkFlashForConfirmedColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkReverseForRecoveredColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkFlashForRecoveredColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkReverseForOccurredColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.chkFlashForOccurredColor);
+            this.plnAlarmLogDisplay.Controls.Add(this.lblFirstAlarmFormat);
+            this.plnAlarmLogDisplay.Controls.Add(this.labOccureedFormat);
+            this.plnAlarmLogDisplay.Controls.Add(this.lblConfirmedFormat);
+            this.plnAlarmLogDisplay.Controls.Add(this.lblTilteFormat);
+            this.plnAlarmLogDisplay.Controls.Add(this.lblRecoveredColor);
+            this.plnAlarmLogDisplay.Location = new System.Drawing.Point(5, 87);
+            this.plnAlarmLogDisplay.Name = "plnAlarmLogDisplay";
+            this.plnAlarmLogDisplay.Size = new System.Drawing.Size(478, 141);
+            this.plnAlarmLogDisplay.TabIndex = 10;
+            this.plnAlarmLogDisplay.Visible = false;
+            // plnDataLogDisplay
+            this.plnDataLogDisplay.Controls.Add(this.clrLabel);
+            this.plnDataLogDisplay.Controls.Add(this.lblLabelColor);
+            this.plnDataLogDisplay.Controls.Add(this.lblDataColor);
+            this.plnDataLogDisplay.Controls.Add(this.clrData);
+            this.plnDataLogDisplay.Controls.Add(this.lblLabel);
+            this.plnDataLogDisplay.Controls.Add(this.lblData);
+            this.plnDataLogDisplay.Controls.Add(this.lblaligentLabel);
+            this.plnDataLogDisplay.Controls.Add(this.lblaligentData);
+            this.plnDataLogDisplay.Controls.Add(this.lblsetRows);
+            this.plnDataLogDisplay.Controls.Add(this.lblsetSize);
+            this.plnDataLogDisplay.Controls.Add(this.lblHeight);
+            this.plnDataLogDisplay.Controls.Add(this.intSetRowsInput);
+            this.plnDataLogDisplay.Controls.Add(this.intSetSizeInput);
+            this.plnDataLogDisplay.Controls.Add(this.rdiSetRows);
+            this.plnDataLogDisplay.Controls.Add(this.rdiSetSize);
+            this.plnDataLogDisplay.Controls.Add(this.cmbLabelAlignt);
+            this.plnDataLogDisplay.Controls.Add(this.cmbDataAlignt);
+            this.plnDataLogDisplay.Controls.Add(this.lblRows);
+            this.plnDataLogDisplay.Controls.Add(this.lblSpecialSize);
+            this.plnDataLogDisplay.Location = new System.Drawing.Point(5, 87);
+            this.plnDataLogDisplay.Name = "plnDataLogDisplay";
+            this.plnDataLogDisplay.Size = new System.Drawing.Size(478, 200);
+            this.plnDataLogDisplay.TabIndex = 10;
+            this.plnDataLogDisplay.Visible = false;
+            // clrTitle
+            this.clrTitle.Location = new System.Drawing.Point(156, 4);
+            this.clrTitle.Name = "clrTitle";
+            this.clrTitle.SelectedColor = System.Drawing.Color.Empty;
+            this.clrTitle.ShowNoneBtn = false;
+            this.clrTitle.ShowTMCBtn = false;
+            this.clrTitle.ShowTransparentBtn = false;
+            this.clrTitle.Size = new System.Drawing.Size(95, 22);
+            this.clrTitle.TabIndex = 23;
+            // clrDataTitle
+            this.clrLabel.Location = new System.Drawing.Point(156, 90);
+            this.clrLabel.Name = "clrDataTitle";
+            this.clrLabel.SelectedColor = System.Drawing.Color.Empty;
+            this.clrLabel.ShowNoneBtn = false;
+            this.clrLabel.ShowTMCBtn = false;
+            this.clrLabel.ShowTransparentBtn = false;
+            this.clrLabel.Size = new System.Drawing.Size(95, 21);
+            this.clrLabel.TabIndex = 23;
+            // lblRows
+            this.lblRows.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblRows.Location = new System.Drawing.Point(390, 60);
+            this.lblRows.Size = new System.Drawing.Size(100, 19);
+            this.lblRows.Text = "rows";
+            this.lblRows.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_ROW_ROWSLABEL";
+            this.lblRows.Name = "lblRows";
+            this.lblRows.TabIndex = 22;
+            // lblSpecialSize
+            this.lblSpecialSize.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblSpecialSize.Location = new System.Drawing.Point(390, 88);
+            this.lblSpecialSize.Size = new System.Drawing.Size(100, 19);
+            this.lblSpecialSize.Text = "dots";
+            this.lblSpecialSize.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_ROW_DOTLABEL";
+            this.lblSpecialSize.Name = "lbldots";
+            this.lblSpecialSize.TabIndex = 22;
+            // lblLabel
+            this.lblLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblLabel.Location = new System.Drawing.Point(3, 6);
+            this.lblLabel.Size = new System.Drawing.Size(100, 19);
+            this.lblLabel.Text = "Lable";
+            this.lblLabel.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_LABEL";
+            this.lblLabel.Name = "lblLabel";
+            // lblLabelColor
+            this.lblLabelColor.TabIndex = 110;
+            this.lblLabelColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblLabelColor.Location = new System.Drawing.Point(58, 6);
+            this.lblLabelColor.Name = "lblTilteFormat";
+            this.lblLabelColor.Size = new System.Drawing.Size(100, 19);
+            this.lblLabelColor.TabIndex = 111;
+            this.lblLabelColor.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_COLOR";
+            this.lblLabelColor.Text = "Col&or:";
+            // clrDataTitle
+            this.clrLabel.Location = new System.Drawing.Point(156, 4);
+            this.clrLabel.Name = "clrDataTitle";
+            this.clrLabel.SelectedColor = System.Drawing.Color.Empty;
+            this.clrLabel.ShowNoneBtn = false;
+            this.clrLabel.ShowTMCBtn = false;
+            this.clrLabel.ShowTransparentBtn = false;
+            this.clrLabel.Size = new System.Drawing.Size(95, 22);
+            this.clrLabel.TabIndex = 112;
+            // lblaligentLabel
+            this.lblaligentLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblaligentLabel.Location = new System.Drawing.Point(58, 31);
+            this.lblaligentLabel.Size = new System.Drawing.Size(95, 19);
+            this.lblaligentLabel.Text = "Ali&gn Text:";
+            this.lblaligentLabel.Name = "lblaligentLabel";
+            this.lblaligentLabel.TabIndex = 113;
+            this.lblaligentLabel.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_ALIGN";
+            // clrData
+            this.clrData.Location = new System.Drawing.Point(156, 114);
+            this.clrData.Name = "clrData";
+            this.clrData.SelectedColor = System.Drawing.Color.Empty;
+            this.clrData.ShowNoneBtn = false;
+            this.clrData.ShowTMCBtn = false;
+            this.clrData.ShowTransparentBtn = false;
+            this.clrData.Size = new System.Drawing.Size(95, 22);
+            this.clrData.TabIndex = 122;
+            // cmbLabelAlignt
+            this.cmbLabelAlignt.DisplayMember = "Text";
+            this.cmbLabelAlignt.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.cmbLabelAlignt.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbLabelAlignt.FormattingEnabled = true;
+            this.cmbLabelAlignt.ItemHeight = 15;
+            this.cmbLabelAlignt.Location = new System.Drawing.Point(156, 31);
+            this.cmbLabelAlignt.Name = "cmbLabelAlignt";
+            this.cmbLabelAlignt.Size = new System.Drawing.Size(100, 21);
+            this.cmbLabelAlignt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.cmbLabelAlignt.TabIndex = 114;
+            // lblHeight
+            this.lblHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblHeight.Text = "Line Height:";
+            this.lblHeight.Name = "lblHeight";
+            this.lblHeight.Size = new System.Drawing.Size(95, 19);
+            this.lblHeight.Location = new System.Drawing.Point(58, 60);
+            this.lblHeight.TabIndex = 115;
+            this.lblHeight.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_ROW_HEIGHT";
+            // rdiSetRows
+            this.rdiSetRows.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.rdiSetRows.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rdiSetRows.Checked = true;
+            this.rdiSetRows.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.rdiSetRows.CheckValue = "Y";
+            this.rdiSetRows.Location = new System.Drawing.Point(156, 62);
+            this.rdiSetRows.Name = "rdiSetRows";
+            this.rdiSetRows.Size = new System.Drawing.Size(160, 16);
+            this.rdiSetRows.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rdiSetRows.TabIndex = 116;
+            this.rdiSetRows.TabStop = false;
+            this.rdiSetRows.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_ROW_NUMBER";
+            this.rdiSetRows.Text = "&Specify Number of Lines:";
+            // rdiSetSize
+            this.rdiSetSize.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.rdiSetSize.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rdiSetSize.Checked = true;
+            this.rdiSetSize.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.rdiSetSize.CheckValue = "N";
+            this.rdiSetSize.Location = new System.Drawing.Point(156, 90);
+            this.rdiSetSize.Name = "rdiSetSize";
+            this.rdiSetSize.Size = new System.Drawing.Size(160, 16);
+            this.rdiSetSize.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rdiSetSize.TabIndex = 118;
+            this.rdiSetSize.TabStop = false;
+            this.rdiSetSize.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_ROW_SIZE";
+            this.rdiSetSize.Text = "Specify Si&ze:";
+            // intSetRowsInput
+            this.intSetRowsInput.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.intSetRowsInput.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.intSetRowsInput.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.intSetRowsInput.Location = new System.Drawing.Point(308, 60);
+            this.intSetRowsInput.MaxValue = 32000;
+            this.intSetRowsInput.MinValue = 1;
+            this.intSetRowsInput.Name = "setRowsInput";
+            this.intSetRowsInput.ShowUpDown = true;
+            this.intSetRowsInput.Size = new System.Drawing.Size(70, 21);
+            this.intSetRowsInput.Value = 1;
+            this.intSetRowsInput.TabIndex = 117;
+            // intSetSizeInput
+            this.intSetSizeInput.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.intSetSizeInput.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.intSetSizeInput.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.intSetSizeInput.Location = new System.Drawing.Point(308, 87);
+            this.intSetSizeInput.MaxValue = 32000;
+            this.intSetSizeInput.MinValue = 8;
+            this.intSetSizeInput.Name = "setRowsInput";
+            this.intSetSizeInput.ShowUpDown = true;
+            this.intSetSizeInput.Size = new System.Drawing.Size(70, 21);
+            this.intSetSizeInput.Value = 1;
+            this.intSetSizeInput.Enabled = false;
+            this.intSetSizeInput.TabIndex = 119;
+            // lblData
+            this.lblData.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblData.Text = "Data";
+            this.lblData.Name = "lblHeight";
+            this.lblData.Size = new System.Drawing.Size(50, 19);
+            this.lblData.Location = new System.Drawing.Point(3, 114);
+            this.lblData.TabIndex = 120;
+            this.lblData.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_DATA_LABEL";
+            // lblDataColor
+            this.lblDataColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblDataColor.Text = "&Color:";
+            this.lblDataColor.Name = "lblDataColor";
+            this.lblDataColor.Size = new System.Drawing.Size(95, 19);
+            this.lblDataColor.Location = new System.Drawing.Point(58, 114);
+            this.lblDataColor.TabIndex = 121;
+            this.lblDataColor.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_DATA_COLOR";
+            // lblaligentData
+            this.lblaligentData.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblaligentData.Text = "Align &Text:";
+            this.lblaligentData.Name = "lblaligentData";
+            this.lblaligentData.Size = new System.Drawing.Size(95, 19);
+            this.lblaligentData.Location = new System.Drawing.Point(58, 141);
+            this.lblaligentData.TabIndex = 123;
+            this.lblaligentData.Tag = "TXT=WNV_DATALOGDISPLAY_DISPLAY_FORMAT_LABEL_DATA_Align";
+            // cmbDataAlignt
+            this.cmbDataAlignt.DisplayMember = "Text";
+            this.cmbDataAlignt.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.cmbDataAlignt.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbDataAlignt.FormattingEnabled = true;
+            this.cmbDataAlignt.ItemHeight = 15;
+            this.cmbDataAlignt.Location = new System.Drawing.Point(156, 141);
+            this.cmbDataAlignt.Name = "cmbDataAlignt";
+            this.cmbDataAlignt.Size = new System.Drawing.Size(100, 21);
+            this.cmbDataAlignt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.cmbDataAlignt.TabIndex = 124;
+
+            // clrFirstAlarm
+            this.clrFirstAlarm.Location = new System.Drawing.Point(156, 116);
+            this.clrFirstAlarm.Name = "clrFirstAlarm";
+            this.clrFirstAlarm.SelectedColor = System.Drawing.Color.Empty;
+            this.clrFirstAlarm.ShowNoneBtn = false;
+            this.clrFirstAlarm.ShowTMCBtn = false;
+            this.clrFirstAlarm.ShowTransparentBtn = false;
+            this.clrFirstAlarm.Size = new System.Drawing.Size(95, 22);
+            this.clrFirstAlarm.TabIndex = 37;
+            // clrConfirmed
+            this.clrConfirmed.Location = new System.Drawing.Point(156, 88);
+            this.clrConfirmed.Name = "clrConfirmed";
+            this.clrConfirmed.SelectedColor = System.Drawing.Color.Empty;
+            this.clrConfirmed.ShowNoneBtn = false;
+            this.clrConfirmed.ShowTMCBtn = false;
+            this.clrConfirmed.ShowTransparentBtn = false;
+            this.clrConfirmed.Size = new System.Drawing.Size(95, 22);
+            this.clrConfirmed.TabIndex = 33;
+            // clrRecovered
+            this.clrRecovered.Location = new System.Drawing.Point(156, 60);
+            this.clrRecovered.Name = "clrRecovered";
+            this.clrRecovered.SelectedColor = System.Drawing.Color.Empty;
+            this.clrRecovered.ShowNoneBtn = false;
+            this.clrRecovered.ShowTMCBtn = false;
+            this.clrRecovered.ShowTransparentBtn = false;
+            this.clrRecovered.Size = new System.Drawing.Size(95, 22);
+            this.clrRecovered.TabIndex = 29;
+            // clrOccurred
+            this.clrOccurred.Location = new System.Drawing.Point(156, 32);
+            this.clrOccurred.Name = "clrOccurred";
+            this.clrOccurred.SelectedColor = System.Drawing.Color.Empty;
+            this.clrOccurred.ShowNoneBtn = false;
+            this.clrOccurred.ShowTMCBtn = false;
+            this.clrOccurred.ShowTransparentBtn = false;
+            this.clrOccurred.Size = new System.Drawing.Size(95, 22);
+            this.clrOccurred.TabIndex = 25;
+            // chkReverseForFirstAlarmColor
+            this.chkReverseForFirstAlarmColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkReverseForFirstAlarmColor.Location = new System.Drawing.Point(376, 119);
+            this.chkReverseForFirstAlarmColor.Name = "chkReverseForFirstAlarmColor";
+            this.chkReverseForFirstAlarmColor.Size = new System.Drawing.Size(90, 16);
+            this.chkReverseForFirstAlarmColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkReverseForFirstAlarmColor.TabIndex = 39;
+            this.chkReverseForFirstAlarmColor.Tag = "TXT=WNV_COMMON_FORMATTAB_REVERSE4_CHECKBOX_50";
+            this.chkReverseForFirstAlarmColor.Text = "Rever&se";
+            // chkFlashForFirstAlarmColor
+            this.chkFlashForFirstAlarmColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkFlashForFirstAlarmColor.Location = new System.Drawing.Point(262, 119);
+            this.chkFlashForFirstAlarmColor.Name = "chkFlashForFirstAlarmColor";
+            this.chkFlashForFirstAlarmColor.Size = new System.Drawing.Size(90, 16);
+            this.chkFlashForFirstAlarmColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkFlashForFirstAlarmColor.TabIndex = 38;
+            this.chkFlashForFirstAlarmColor.Tag = "TXT=WNV_COMMON_FORMATTAB_FLASH4_CHECKBOX_50";
+            this.chkFlashForFirstAlarmColor.Text = "&Flash";
+            // chkReverseForConfirmedColor
+            this.chkReverseForConfirmedColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkReverseForConfirmedColor.Location = new System.Drawing.Point(376, 91);
+            this.chkReverseForConfirmedColor.Name = "chkReverseForConfirmedColor";
+            this.chkReverseForConfirmedColor.Size = new System.Drawing.Size(90, 16);
+            this.chkReverseForConfirmedColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkReverseForConfirmedColor.TabIndex = 35;
+            this.chkReverseForConfirmedColor.Tag = "TXT=WNV_COMMON_FORMATTAB_REVERSE3_CHECKBOX_50";
+            this.chkReverseForConfirmedColor.Text = "Re&verse";
+            // chkFlashForConfirmedColor
+            this.chkFlashForConfirmedColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkFlashForConfirmedColor.Location = new System.Drawing.Point(262, 91);
+            this.chkFlashForConfirmedColor.Name = "chkFlashForConfirmedColor";
+            this.chkFlashForConfirmedColor.Size = new System.Drawing.Size(90, 16);
+            this.chkFlashForConfirmedColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkFlashForConfirmedColor.TabIndex = 34;
+            this.chkFlashForConfirmedColor.Tag = "TXT=WNV_COMMON_FORMATTAB_FLASH3_CHECKBOX_50";
+            this.chkFlashForConfirmedColor.Text = "&Flash";
+            // chkReverseForRecoveredColor
+            this.chkReverseForRecoveredColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkReverseForRecoveredColor.Location = new System.Drawing.Point(376, 63);
+            this.chkReverseForRecoveredColor.Name = "chkReverseForRecoveredColor";
+            this.chkReverseForRecoveredColor.Size = new System.Drawing.Size(90, 16);
+            this.chkReverseForRecoveredColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkReverseForRecoveredColor.TabIndex = 31;
+            this.chkReverseForRecoveredColor.Tag = "TXT=WNV_COMMON_FORMATTAB_REVERSE2_CHECKBOX_50";
+            this.chkReverseForRecoveredColor.Text = "R&everse";
+            // chkFlashForRecoveredColor
+            this.chkFlashForRecoveredColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkFlashForRecoveredColor.Location = new System.Drawing.Point(262, 63);
+            this.chkFlashForRecoveredColor.Name = "chkFlashForRecoveredColor";
+            this.chkFlashForRecoveredColor.Size = new System.Drawing.Size(90, 16);
+            this.chkFlashForRecoveredColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkFlashForRecoveredColor.TabIndex = 30;
+            this.chkFlashForRecoveredColor.Tag = "TXT=WNV_COMMON_FORMATTAB_FLASH2_CHECKBOX_50";
+            this.chkFlashForRecoveredColor.Text = "&Flash";
+            // chkReverseForOccurredColor
+            this.chkReverseForOccurredColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkReverseForOccurredColor.Location = new System.Drawing.Point(375, 35);
+            this.chkReverseForOccurredColor.Name = "chkReverseForOccurredColor";
+            this.chkReverseForOccurredColor.Size = new System.Drawing.Size(90, 16);
+            this.chkReverseForOccurredColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkReverseForOccurredColor.TabIndex = 27;
+            this.chkReverseForOccurredColor.Tag = "TXT=WNV_COMMON_FORMATTAB_REVERSE1_CHECKBOX_50";
+            this.chkReverseForOccurredColor.Text = "&Reverse";
+            // chkFlashForOccurredColor
+            this.chkFlashForOccurredColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkFlashForOccurredColor.Location = new System.Drawing.Point(262, 35);
+            this.chkFlashForOccurredColor.Name = "chkFlashForOccurredColor";
+            this.chkFlashForOccurredColor.Size = new System.Drawing.Size(90, 16);
+            this.chkFlashForOccurredColor.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkFlashForOccurredColor.TabIndex = 26;
+            this.chkFlashForOccurredColor.Tag = "TXT=WNV_COMMON_FORMATTAB_FLASH1_CHECKBOX_50";
+            this.chkFlashForOccurredColor.Text = "&Flash";
+            // lblFirstAlarmFormat
+            this.lblFirstAlarmFormat.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblFirstAlarmFormat.Location = new System.Drawing.Point(3, 118);
+            this.lblFirstAlarmFormat.Name = "lblFirstAlarmFormat";
+            this.lblFirstAlarmFormat.Size = new System.Drawing.Size(147, 19);
+            this.lblFirstAlarmFormat.TabIndex = 36;
+            this.lblFirstAlarmFormat.Tag = "TXT=WNV_COMMON_FORMATTAB_FIRSTALARMCOLOR_LABEL_50";
+            this.lblFirstAlarmFormat.Text = "First &Alarm Color:";
+            // labOccureedFormat
+            this.labOccureedFormat.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labOccureedFormat.Location = new System.Drawing.Point(3, 34);
+            this.labOccureedFormat.Name = "labOccureedFormat";
+            this.labOccureedFormat.Size = new System.Drawing.Size(126, 19);
+            this.labOccureedFormat.TabIndex = 24;
+            this.labOccureedFormat.Tag = "TXT=WNV_COMMON_FORMATTAB_OCCURREDCOLOR_LABEL_50";
+            this.labOccureedFormat.Text = "&Occurred Color:";
+            // lblConfirmedFormat
+            this.lblConfirmedFormat.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblConfirmedFormat.Location = new System.Drawing.Point(3, 90);
+            this.lblConfirmedFormat.Name = "lblConfirmedFormat";
+            this.lblConfirmedFormat.Size = new System.Drawing.Size(140, 19);
+            this.lblConfirmedFormat.TabIndex = 32;
+            this.lblConfirmedFormat.Tag = "TXT=WNV_COMMON_FORMATTAB_CONFIRMEDCOLOR_LABEL_50";
+            this.lblConfirmedFormat.Text = "Confir&med Color:";
+            // lblTilteFormat
+            this.lblTilteFormat.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTilteFormat.Location = new System.Drawing.Point(3, 6);
+            this.lblTilteFormat.Name = "lblTilteFormat";
+            this.lblTilteFormat.Size = new System.Drawing.Size(100, 19);
+            this.lblTilteFormat.TabIndex = 22;
+            this.lblTilteFormat.Tag = "TXT=WNV_COMMON_FORMATTAB_TITLECOLOR_LABEL_50";
+            this.lblTilteFormat.Text = "&Title Color:";
+            // lblRecoveredColor
+            this.lblRecoveredColor.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblRecoveredColor.Location = new System.Drawing.Point(3, 62);
+            this.lblRecoveredColor.Name = "lblRecoveredColor";
+            this.lblRecoveredColor.Size = new System.Drawing.Size(140, 19);
+            this.lblRecoveredColor.TabIndex = 28;
+            this.lblRecoveredColor.Tag = "TXT=WNV_COMMON_FORMATTAB_RECOVEREDCOLOR_LABEL_50";
+            this.lblRecoveredColor.Text = "Re&covered Color:";
+            // grpLineSpacing
+            this.grpLineSpacing.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpLineSpacing.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.grpLineSpacing.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.grpLineSpacing.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.grpLineSpacing.Style.BackColorGradientAngle = 90;
+            this.grpLineSpacing.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpLineSpacing.Style.BorderBottomWidth = 1;
+            this.grpLineSpacing.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpLineSpacing.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpLineSpacing.Style.BorderLeftWidth = 1;
+            this.grpLineSpacing.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpLineSpacing.Style.BorderRightWidth = 1;
+            this.grpLineSpacing.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpLineSpacing.Style.BorderTopWidth = 1;
+            this.grpLineSpacing.Style.CornerDiameter = 4;
+            this.grpLineSpacing.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpLineSpacing.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpLineSpacing.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpLineSpacing.Controls.Add(this.lblMagnifiH);
+            this.grpLineSpacing.Controls.Add(this.numNoOfLine);
+            this.grpLineSpacing.Controls.Add(this.rbSetWithDots);
+            this.grpLineSpacing.Controls.Add(this.rbSetWithNoOfLine);
+            this.grpLineSpacing.Controls.Add(this.lblNoOfLine);
+            this.grpLineSpacing.Controls.Add(this.numHightDots);
+            this.grpLineSpacing.Controls.Add(this.lblHeightDots);
+            this.grpLineSpacing.DrawTitleBox = false;
+            this.grpLineSpacing.Location = new System.Drawing.Point(8, 231);
+            this.grpLineSpacing.Name = "grpLineSpacing";
+            this.grpLineSpacing.Size = new System.Drawing.Size(538, 106);
+            this.grpLineSpacing.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpLineSpacing.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpLineSpacing.TabIndex = 58;
+            this.grpLineSpacing.Tag = "TXT=WNV_COMMON_FORMATTAB_LINESPACING_LABEL_50";
+            this.grpLineSpacing.Text = "Line Height";
+            this.grpLineSpacing.Visible = false;
+            // lblMagnifiH
+            this.lblMagnifiH.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblMagnifiH.Location = new System.Drawing.Point(103, 29);
+            this.lblMagnifiH.Name = "lblMagnifiH";
+            this.lblMagnifiH.Size = new System.Drawing.Size(317, 19);
+            this.lblMagnifiH.TabIndex = 65;
+            this.lblMagnifiH.Tag = "";
+            this.lblMagnifiH.Text = "           ";
+            // numNoOfLine
+            this.numNoOfLine.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.numNoOfLine.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.numNoOfLine.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.numNoOfLine.Location = new System.Drawing.Point(32, 29);
+            this.numNoOfLine.MaxValue = 32000;
+            this.numNoOfLine.MinValue = 1;
+            this.numNoOfLine.Name = "numNoOfLine";
+            this.numNoOfLine.ShowUpDown = true;
+            this.numNoOfLine.Size = new System.Drawing.Size(70, 21);
+            this.numNoOfLine.TabIndex = 64;
+            this.numNoOfLine.Value = 1;
+            // rbSetWithDots
+            this.rbSetWithDots.Location = new System.Drawing.Point(361, 6);
+            this.rbSetWithDots.Name = "rbSetWithDots";
+            this.rbSetWithDots.Size = new System.Drawing.Size(138, 17);
+            this.rbSetWithDots.TabIndex = 60;
+            this.rbSetWithDots.Tag = "TXT=WNV_COMMON_FORMATTAB_SETWITHDOTS_LABEL_50";
+            this.rbSetWithDots.Text = "Specify Si&ze";
+            this.rbSetWithDots.UseVisualStyleBackColor = true;
+            // rbSetWithNoOfLine
+            this.rbSetWithNoOfLine.Checked = true;
+            this.rbSetWithNoOfLine.Location = new System.Drawing.Point(16, 6);
+            this.rbSetWithNoOfLine.Name = "rbSetWithNoOfLine";
+            this.rbSetWithNoOfLine.Size = new System.Drawing.Size(204, 17);
+            this.rbSetWithNoOfLine.TabIndex = 59;
+            this.rbSetWithNoOfLine.TabStop = true;
+            this.rbSetWithNoOfLine.Tag = "TXT=WNV_COMMON_FORMATTAB_SETWITHNOOFLINE_LABEL_50";
+            this.rbSetWithNoOfLine.Text = "Specify Number of &Lines";
+            this.rbSetWithNoOfLine.UseVisualStyleBackColor = true;
+            // lblNoOfLine
+            this.lblNoOfLine.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblNoOfLine.Location = new System.Drawing.Point(420, 29);
+            this.lblNoOfLine.Name = "lblNoOfLine";
+            this.lblNoOfLine.Size = new System.Drawing.Size(30, 21);
+            this.lblNoOfLine.TextAlignment = System.Drawing.StringAlignment.Far;
+            this.lblNoOfLine.TabIndex = 63;
+            this.lblNoOfLine.Tag = "";
+            this.lblNoOfLine.Text = "     ";
+            // numHightDots
+            this.numHightDots.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.numHightDots.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.numHightDots.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
+            this.numHightDots.Location = new System.Drawing.Point(380, 29);
+            this.numHightDots.MaxValue = 32000;
+            this.numHightDots.MinValue = 8;
+            this.numHightDots.Name = "numHightDots";
+            this.numHightDots.ShowUpDown = true;
+            this.numHightDots.Size = new System.Drawing.Size(70, 21);
+            this.numHightDots.TabIndex = 62;
+            this.numHightDots.Value = 8;
+            // lblHeightDots
+            this.lblHeightDots.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblHeightDots.Location = new System.Drawing.Point(451, 29);
+            this.lblHeightDots.Name = "lblHeightDots";
+            this.lblHeightDots.Size = new System.Drawing.Size(130, 19);
+            this.lblHeightDots.TabIndex = 61;
+            this.lblHeightDots.Tag = "TXT=WNV_COMMON_FORMATTAB_HEIGHTDOTS_LABEL_50";
+            this.lblHeightDots.Text = "dots";
+            // chkdisplaywithsametextandColr
+            this.chkdisplaywithsametextandColr.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chkdisplaywithsametextandColr.Location = new System.Drawing.Point(8, 107);
+            this.chkdisplaywithsametextandColr.Name = "chkdisplaywithsametextandColr";
+            this.chkdisplaywithsametextandColr.Size = new System.Drawing.Size(290, 16);
+            this.chkdisplaywithsametextandColr.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chkdisplaywithsametextandColr.TabIndex = 20;
+            this.chkdisplaywithsametextandColr.Tag = "TXT=WNV_COMMON_FORMATTAB_DISPLAYWITHTEXTANDCOLOR_CHECKBOX_50";
+            this.chkdisplaywithsametextandColr.Text = "Display with Same Text &Color:";
+            this.chkdisplaywithsametextandColr.Visible = false;
+            // grpFont
+            this.grpFont.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpFont.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.grpFont.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.grpFont.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.grpFont.Style.BackColorGradientAngle = 90;
+            this.grpFont.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFont.Style.BorderBottomWidth = 1;
+            this.grpFont.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpFont.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFont.Style.BorderLeftWidth = 1;
+            this.grpFont.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFont.Style.BorderRightWidth = 1;
+            this.grpFont.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpFont.Style.BorderTopWidth = 1;
+            this.grpFont.Style.CornerDiameter = 4;
+            this.grpFont.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpFont.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpFont.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpFont.DrawTitleBox = false;
+            this.grpFont.Font = new System.Drawing.Font("Tahoma", 8.25F);
+
+            this.grpFont.Location = new System.Drawing.Point(8, 12);
+            this.grpFont.Name = "grpFont";
+            this.grpFont.Size = new System.Drawing.Size(378, 86);
+            this.grpFont.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpFont.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpFont.TabIndex = 0;
+            this.grpFont.Tag = "TXT=WNV_COMMON_FORMATTAB_FONT_GROUPBOX_50";
+            this.grpFont.Text = "Font";
+            this.grpFont.Visible = false;
+            // customClrPkrTextColorF
+            this.customClrPkrTextColorF.Location = new System.Drawing.Point(161, 190);
+            this.customClrPkrTextColorF.Name = "customClrPkrTextColorF";
+            this.customClrPkrTextColorF.SelectedColor = System.Drawing.Color.Empty;
+            this.customClrPkrTextColorF.ShowNoneBtn = false;
+            this.customClrPkrTextColorF.ShowTMCBtn = false;
+            this.customClrPkrTextColorF.ShowTransparentBtn = false;
+            this.customClrPkrTextColorF.Size = new System.Drawing.Size(104, 25);
+            this.customClrPkrTextColorF.TabIndex = 19;
+            // clrdisplaywithsametextandcolor
+            this.clrdisplaywithsametextandcolor.Location = new System.Drawing.Point(300, 104);
+            this.clrdisplaywithsametextandcolor.Name = "clrdisplaywithsametextandcolor";
+            this.clrdisplaywithsametextandcolor.SelectedColor = System.Drawing.Color.Empty;
+            this.clrdisplaywithsametextandcolor.ShowNoneBtn = false;
+            this.clrdisplaywithsametextandcolor.ShowTMCBtn = false;
+            this.clrdisplaywithsametextandcolor.ShowTransparentBtn = false;
+            this.clrdisplaywithsametextandcolor.Size = new System.Drawing.Size(95, 24);
+            this.clrdisplaywithsametextandcolor.TabIndex = 21;
+            this.clrdisplaywithsametextandcolor.Visible = false;
+            // textWindowsFontGrpPnl
+            this.textWindowsFontGrpPnl.CanvasColor = System.Drawing.SystemColors.Control;
+            this.textWindowsFontGrpPnl.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.textWindowsFontGrpPnl.Style.BackColor = System.Drawing.SystemColors.Control;
+            this.textWindowsFontGrpPnl.Style.BackColor2 = System.Drawing.SystemColors.Control;
+            this.textWindowsFontGrpPnl.Style.BackColorGradientAngle = 90;
+            this.textWindowsFontGrpPnl.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.textWindowsFontGrpPnl.Style.BorderBottomWidth = 1;
+            this.textWindowsFontGrpPnl.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.textWindowsFontGrpPnl.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.textWindowsFontGrpPnl.Style.BorderLeftWidth = 1;
+            this.textWindowsFontGrpPnl.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.textWindowsFontGrpPnl.Style.BorderRightWidth = 1;
+            this.textWindowsFontGrpPnl.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.textWindowsFontGrpPnl.Style.BorderTopWidth = 1;
+            this.textWindowsFontGrpPnl.Style.CornerDiameter = 4;
+            this.textWindowsFontGrpPnl.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.textWindowsFontGrpPnl.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.textWindowsFontGrpPnl.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontChangeBtn);
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontStyleValueLbl);
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontStyleLbl);
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontSizeValueLbl);
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontSizeLbl);
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontFontValueLbl);
+            this.textWindowsFontGrpPnl.Controls.Add(this.textWindowsFontFontLbl);
+            this.textWindowsFontGrpPnl.DrawTitleBox = false;
+            this.textWindowsFontGrpPnl.Location = new System.Drawing.Point(428, 12);
+            this.textWindowsFontGrpPnl.Name = "textWindowsFontGrpPnl";
+            this.textWindowsFontGrpPnl.Size = new System.Drawing.Size(369, 88);
+            this.textWindowsFontGrpPnl.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontGrpPnl.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontGrpPnl.TabIndex = 70;
+            this.textWindowsFontGrpPnl.Tag = "TXT=WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_GRPBX_WINDOWS_FONT_50";
+            this.textWindowsFontGrpPnl.Text = "Windows Font";
+            this.textWindowsFontGrpPnl.Visible = false;
+            // textWindowsFontChangeBtn
+            this.textWindowsFontChangeBtn.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.textWindowsFontChangeBtn.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.textWindowsFontChangeBtn.Location = new System.Drawing.Point(207, 31);
+            this.textWindowsFontChangeBtn.Name = "textWindowsFontChangeBtn";
+            this.textWindowsFontChangeBtn.Size = new System.Drawing.Size(92, 24);
+            this.textWindowsFontChangeBtn.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.textWindowsFontChangeBtn.TabIndex = 77;
+            this.textWindowsFontChangeBtn.Tag = "TXT=WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_BTN_CHANGE_50";
+            this.textWindowsFontChangeBtn.Text = "Chan&ge...";
+            this.textWindowsFontChangeBtn.ThemeAware = true;
+            // textWindowsFontStyleValueLbl
+            this.textWindowsFontStyleValueLbl.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontStyleValueLbl.Location = new System.Drawing.Point(64, 34);
+            this.textWindowsFontStyleValueLbl.Name = "textWindowsFontStyleValueLbl";
+            this.textWindowsFontStyleValueLbl.Size = new System.Drawing.Size(90, 19);
+            this.textWindowsFontStyleValueLbl.TabIndex = 76;
+            // textWindowsFontStyleLbl
+            this.textWindowsFontStyleLbl.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontStyleLbl.Location = new System.Drawing.Point(16, 34);
+            this.textWindowsFontStyleLbl.Name = "textWindowsFontStyleLbl";
+            this.textWindowsFontStyleLbl.Size = new System.Drawing.Size(47, 19);
+            this.textWindowsFontStyleLbl.TabIndex = 75;
+            this.textWindowsFontStyleLbl.Tag = "TXT=WNV_TXT_MGR_STYLE_50";
+            this.textWindowsFontStyleLbl.Text = "Style:";
+            // textWindowsFontSizeValueLbl
+            this.textWindowsFontSizeValueLbl.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontSizeValueLbl.Location = new System.Drawing.Point(259, 6);
+            this.textWindowsFontSizeValueLbl.Name = "textWindowsFontSizeValueLbl";
+            this.textWindowsFontSizeValueLbl.Size = new System.Drawing.Size(90, 19);
+            this.textWindowsFontSizeValueLbl.TabIndex = 74;
+            // textWindowsFontSizeLbl
+            this.textWindowsFontSizeLbl.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontSizeLbl.Location = new System.Drawing.Point(211, 6);
+            this.textWindowsFontSizeLbl.Name = "textWindowsFontSizeLbl";
+            this.textWindowsFontSizeLbl.Size = new System.Drawing.Size(47, 19);
+            this.textWindowsFontSizeLbl.TabIndex = 73;
+            this.textWindowsFontSizeLbl.Tag = "TXT=WNV_COMMON_REGISTRATION_TXT_SIZE_50";
+            this.textWindowsFontSizeLbl.Text = "Size:";
+            // textWindowsFontFontValueLbl
+            this.textWindowsFontFontValueLbl.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontFontValueLbl.Location = new System.Drawing.Point(64, 6);
+            this.textWindowsFontFontValueLbl.Name = "textWindowsFontFontValueLbl";
+            this.textWindowsFontFontValueLbl.Size = new System.Drawing.Size(143, 19);
+            this.textWindowsFontFontValueLbl.TabIndex = 72;
+            // textWindowsFontFontLbl
+            this.textWindowsFontFontLbl.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textWindowsFontFontLbl.Location = new System.Drawing.Point(16, 6);
+            this.textWindowsFontFontLbl.Name = "textWindowsFontFontLbl";
+            this.textWindowsFontFontLbl.Size = new System.Drawing.Size(45, 19);
+            this.textWindowsFontFontLbl.TabIndex = 71;
+            this.textWindowsFontFontLbl.Tag = "TXT=WNV_TXT_MGR_FONT_50";
+            this.textWindowsFontFontLbl.Text = "Font:";
+            // CommonFormatPropertiesTabPage
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.textWindowsFontGrpPnl);
+            this.Controls.Add(this.grpLineSpacing);
+            this.Controls.Add(this.chkWithUnit);
+            this.Controls.Add(this.grpWithUnit);
+            this.Controls.Add(this.grpFont);
+            this.Controls.Add(this.chkMessageDisplayChangeColor);
+            this.Controls.Add(this.chkChangeColor);
+            this.Controls.Add(this.grpChangeColor);
+            this.Controls.Add(this.chkBlink);
+            this.Controls.Add(this.grpFlash);
+            this.Controls.Add(this.grpBxTextColor);
+            this.Controls.Add(this.lblMagnificationH);
+            this.Controls.Add(this.magnificationHcmbBx);
+            this.Controls.Add(this.lblMagnification);
+            this.Controls.Add(this.magnificationWcmbBx);
+            this.Controls.Add(this.FontCmbBx);
+            this.Controls.Add(this.lblFont);
+            this.Controls.Add(this.lblStyle);
+            this.Controls.Add(this.StyleCmdEx);
+            this.Controls.Add(this.lblLineSpacing);
+            this.Controls.Add(this.lblCharacterSpacing);
+            this.Controls.Add(this.integerLineSpacing);
+            this.Controls.Add(this.customClrPkrTextColorF);
+            this.Controls.Add(this.chkScroll);
+            this.Controls.Add(this.chkStartScroll);
+            this.Controls.Add(this.chkAligntextWithMessage);
+            this.Controls.Add(this.lbltextColor);
+            this.Controls.Add(this.chkVerticalWriting);
+            this.Controls.Add(this.chkChangeFontWith);
+            this.Controls.Add(this.lblTriggerDevice);
+            this.Controls.Add(this.txtTriggerDevice);
+            this.Controls.Add(this.btnTriggerDevice);
+            this.Controls.Add(this.AlignTextHorizantalCmbX);
+            this.Controls.Add(this.cmbAlignText);
+            this.Controls.Add(this.AlignTextVerticalCmbX);
+            this.Controls.Add(this.lblAligntextVertical);
+            this.Controls.Add(this.SizeIntegerInput);
+            this.Controls.Add(this.labelSizeForNumUpDown);
+            this.Controls.Add(this.lblSize);
+            this.Controls.Add(this.SizeCmbEx);
+            this.Controls.Add(this.chkDisplayCharactervalue);
+            this.Controls.Add(this.chkDisplayNumericValue);
+            this.Controls.Add(this.intIpSpeed1Fastest);
+            this.Controls.Add(this.lblSpeed1Fastest);
+            this.Controls.Add(this.clrdisplaywithsametextandcolor);
+            this.Controls.Add(this.chkdisplaywithsametextandColr);
+            this.Controls.Add(this.lblAligntext);
+            this.Controls.Add(this.lblAligntextHorizontal);
+            this.Controls.Add(this.plnAlarmLogDisplay);
+            this.Controls.Add(this.plnDataLogDisplay);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.Name = "CommonFormatPropertiesTabPage";
+            this.Size = new System.Drawing.Size(866, 469);
+            ((System.ComponentModel.ISupportInitialize)(this.SizeIntegerInput)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.integerLineSpacing)).EndInit();
+            this.grpBxTextColor.ResumeLayout(false);
+            this.grpWithUnit.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.TextIdIntegerInput)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.intIpSpeed1Fastest)).EndInit();
+            this.grpChangeColor.ResumeLayout(false);
+            this.grpChangeColor.PerformLayout();
+            this.grpFlash.ResumeLayout(false);
+            this.plnDataLogDisplay.ResumeLayout(false);
+            this.plnAlarmLogDisplay.ResumeLayout(false);
+            this.grpLineSpacing.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.numNoOfLine)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numHightDots)).EndInit();
+            this.textWindowsFontGrpPnl.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,46 @@
+using WindLDR.Globals.ResourceManagement;
+using WindLDR.Ladder;
+using WindLDR.Globals.Structures;
+using WindLDR.CommonInterfaces.Serialization;
+using WindLDR.Serialization;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Components;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.ErrorManager;
+using WindLDR.ScreenManager.Ladder;
+using WindLDR.Globals.IniManager;
+using WindLDR.Globals;
+using CommonInterfaces;
+
+namespace WINDLDR
+{
+    class SubroutinePage : LadderEditorPage
+    {
+        /// <summary>
+        /// This returns the same document type as the main program page.
+        /// </summary>
+        public override CommonClasses.DocumentTypes DocumentType
+        {
+            get
+            {
+                return CommonClasses.DocumentTypes.Main;
+            }
+        }
+
+        /// <summary>
+        /// Returns the file folder path where the subroutine files are saved 
+        /// </summary>
+        public string SubroutineFolderPath
+        {
+            get
+            {
+                 // The separator is added only if the path lacks one, so the result always ends in
+                 // "Subroutines\". The second semicolon is an empty statement.
+                 return GlobalFunctions.AppendDirectorySeparator(TemporaryFolderPath) + "Subroutines\\"; ; 
+            }
+        }
+
+        public SubroutinePage()
+        {}
+    }
+}

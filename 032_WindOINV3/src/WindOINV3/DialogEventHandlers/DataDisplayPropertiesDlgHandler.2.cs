@@ -1,0 +1,596 @@
+using DevComponents.DotNetBar.Controls;
+using System.Drawing;
+using System.Windows.Forms;
+using WindLDR.Globals.ResourceManagement;
+using WindOINV3.CDC;
+using WindOINV3.CDC.TextCDC;
+using WindOINV3.Common.MultiOIType;
+using WindOINV3.FontManager.Fonts;
+using WindOINV3.TriggerConditionManager.TriggerCondition;
+using WindOINV4.TagManager;
+using WNV400.Config;
+namespace WindOINV3.DialogEventHandlers
+{
+    public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler
+    {
+        public virtual void SetFormatPageInformation()
+        {
+            bool isOutlineFont = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
+
+            if (_dataDisplayTabProperty.FontCmbBx.Items.Count != 0)
+            {
+                _dataDisplayTabProperty.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
+            }
+
+            // For these four index/part-type pairs the selected font is handled as a stroke font,
+            // so the size is taken from a numeric input placed where the width magnification combo
+            // sits, and the size combo is hidden.
+            if ((newPartLabelCDC.FontIndex == 8 && newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp) ||
+                (newPartLabelCDC.FontIndex == 5 && newPartLabelCDC.EntityType == eEntityType.IntegerInp) ||
+                (newPartLabelCDC.FontIndex == 8 && newPartLabelCDC.EntityType == eEntityType.MessageDataDisp) ||
+                (newPartLabelCDC.FontIndex == 1 && newPartLabelCDC.EntityType == eEntityType.MessageInp))
+            {
+                OnStrokfontSelected();
+                _dataDisplayTabProperty.SizeIntegerInput.Visible = true;
+                // The numeric size input and its label reuse the positions of the width
+                // magnification combo and its label, so the two sets of controls must never be
+                // visible together.
+                _dataDisplayTabProperty.SizeIntegerInput.Location = _dataDisplayTabProperty.magnificationWcmbBx.Location;
+                _dataDisplayTabProperty.lblStyle.Visible = true;
+                _dataDisplayTabProperty.labelSizeForNumUpDown.Visible = true;
+                _dataDisplayTabProperty.labelSizeForNumUpDown.Location = _dataDisplayTabProperty.lblMagnification.Location;
+                _dataDisplayTabProperty.SizeCmbEx.Visible = false;
+                _dataDisplayTabProperty.lblSize.Visible = false;
+            }
+            else
+            {
+                if (!isOutlineFont)
+                {
+                    this.SetStyleCmbBxSelection(_dataDisplayTabProperty.StyleCmdEx);
+                    this.SetMagnificationControlVisibility(true);
+                    this.SetSizeControlVisibility(false);
+                }
+
+                // Integer and message data display parts never show the size combo. Neither does a
+                // stroke or seven-segment selection that has no font index chosen.
+                if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp ||
+                    (isStrokeOrSevenSegmentIsSelected && _dataDisplayTabProperty.FontCmbBx.SelectedIndex == -1))
+                {
+                    _dataDisplayTabProperty.SizeCmbEx.Visible = false;
+                    _dataDisplayTabProperty.lblSize.Visible = false;
+                }
+                else
+                {
+                    // For the other part types the size combo follows the font mode: it is shown
+                    // for bitmap fonts and hidden for outline fonts.
+                    _dataDisplayTabProperty.SizeCmbEx.Visible = !isOutlineFont;
+                    _dataDisplayTabProperty.lblSize.Visible = !isOutlineFont;
+                }
+
+                if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp)
+                {
+                    // Vertical writing is turned off for data display parts when a stroke or
+                    // seven-segment font is flagged but the font combo has no selection.
+                    if (isStrokeOrSevenSegmentIsSelected && _dataDisplayTabProperty.FontCmbBx.SelectedIndex == -1)
+                    {
+                        _dataDisplayTabProperty.chkVerticalWriting.Enabled = false;
+                    }
+                }
+            }
+
+            // Outline fonts are sized in points rather than by magnification, so the style and
+            // magnification controls are hidden and the numeric size input takes their place.
+            if (isOutlineFont)
+            {
+                _dataDisplayTabProperty.lblStyle.Visible = false;
+                _dataDisplayTabProperty.StyleCmdEx.Visible = false;
+
+                if (newPartLabelCDC.EntityType == eEntityType.MessageDisp || newPartLabelCDC.EntityType == eEntityType.VariableDisp || newPartLabelCDC.EntityType == eEntityType.VariableMessage)
+                {
+                    _dataDisplayTabProperty.lblLineSpacing.Visible = true;
+                    _dataDisplayTabProperty.integerLineSpacing.Visible = true;
+                  }
+
+                SetMagnificationControlVisibility(false);
+                _dataDisplayTabProperty.labelSizeForNumUpDown.Visible = true;
+                _dataDisplayTabProperty.labelSizeForNumUpDown.Location = _dataDisplayTabProperty.lblMagnification.Location;
+                _dataDisplayTabProperty.SizeIntegerInput.Visible = true;
+                _dataDisplayTabProperty.SizeIntegerInput.Location = _dataDisplayTabProperty.magnificationWcmbBx.Location;
+
+                // Data display parts cap the outline size at 150, and all other parts allow up to
+                // 512. The spacing label says character spacing under vertical writing and line
+                // spacing otherwise, and both labels share the integerLineSpacing input.
+                if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp )
+                {
+                    _dataDisplayTabProperty.SizeIntegerInput.MaxValue = 150;
+                    if (newPartLabelCDC.VerticalWriting == eCheckState.On)
+                    {
+                        _dataDisplayTabProperty.lblCharacterSpacing.Visible = true;
+                    }
+                    else
+                    {
+                        _dataDisplayTabProperty.lblLineSpacing.Visible = true;
+                    }
+                    _dataDisplayTabProperty.integerLineSpacing.Visible = true;
+                }
+                else
+                {
+                    _dataDisplayTabProperty.SizeIntegerInput.MaxValue = 512;
+                }
+            }
+            else
+            {
+                this.SetStyleCmbBxSelection(_dataDisplayTabProperty.StyleCmdEx);
+            }
+
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkVerticalWriting, newPartLabelCDC.VerticalWriting);
+            // The horizontal alignment is reset from the initial copy before the combo is filled,
+            // which throws away any unsaved edit to it. Selection is applied again below, after
+            // the vertical alignment has been set.
+            newPartLabelCDC.TextAlignHorizontal = initialPartLabelCDC.TextAlignHorizontal;
+            this.SetAlignTextHorizontalCmbBXSelection(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkScroll, newPartLabelCDC.Scroll);
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkAligntextWithMessage, newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage);
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkStartScroll, newPartLabelCDC.StartScroll);
+
+            // Magnification only applies to bitmap fonts. Under outline fonts the combos stay
+            // hidden and are not refreshed.
+            if (!isOutlineFont)
+            {
+                this.SetMagnification(newPartLabelCDC.HeightMagnification, _dataDisplayTabProperty.magnificationHcmbBx);
+                this.SetMagnification(newPartLabelCDC.WidthMagnification, _dataDisplayTabProperty.magnificationWcmbBx);
+            }
+
+            this.SetAlignTextVerticalCmbBXSelection(ref _dataDisplayTabProperty.AlignTextVerticalCmbX);
+            this.SetAlignTextHorizontalCmbBXSelection(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
+
+            // Input-type parts use the single alignment combo and the size-index combo rather than
+            // the separate horizontal and vertical combos.
+            if (newPartLabelCDC.EntityType == eEntityType.IntegerInp || newPartLabelCDC.EntityType == eEntityType.KeypadDataIPAbs ||
+                newPartLabelCDC.EntityType == eEntityType.MessageInp || newPartLabelCDC.EntityType == eEntityType.VariableMessageSelect)
+            {
+                this.SetAlignCmbBXSelection(ref _dataDisplayTabProperty.cmbAlignText);
+                _dataDisplayTabProperty.SizeCmbEx.SelectedIndex = newPartLabelCDC.FontSizeIndex;
+            }
+
+            if (isOutlineFont)
+            {
+                // A stored outline size below 8 is treated as unset. The input is clamped to its
+                // minimum of 8 and the text is cleared so that the field shows blank.
+                if (newPartLabelCDC.OutlineFontSize < 8)
+                {
+                    _dataDisplayTabProperty.SizeIntegerInput.Value = 8;
+                    _dataDisplayTabProperty.SizeIntegerInput.Text = null;
+                }
+                else
+                {
+                    _dataDisplayTabProperty.SizeIntegerInput.Value = newPartLabelCDC.OutlineFontSize;
+                }
+
+                // A line spacing below -127 is treated as unset. The value is set to 0 and the
+                // text is cleared so that the field shows blank.
+                if (newPartLabelCDC.LineSpacing < -127)
+                {
+                    _dataDisplayTabProperty.integerLineSpacing.Value = 0;
+                    _dataDisplayTabProperty.integerLineSpacing.Text = null;
+                }
+                else
+                {
+                    _dataDisplayTabProperty.integerLineSpacing.Value = newPartLabelCDC.LineSpacing;
+                }
+            }
+
+            // A scroll speed of 0 means no speed has been stored, so the field is left blank
+            // instead of showing 0.
+            if (newPartLabelCDC.ScrollSpeed != 0)
+            {
+                _dataDisplayTabProperty.intIpSpeed1Fastest.Value = (int)newPartLabelCDC.ScrollSpeed;
+            }
+            else
+            {
+                _dataDisplayTabProperty.intIpSpeed1Fastest.Text = null;
+            }
+
+            // Vertical alignment can only be edited for horizontal writing with an alignment other
+            // than Right or RightJustified.
+            if (_dataDisplayTabProperty.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.Right &&
+                newPartLabelCDC.TextAlignHorizontal != eTextAlign.RightJustified))
+            {
+                _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = true;
+            }
+            else
+            {
+                _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = false;
+            }
+
+            _dataDisplayTabProperty.customClrPkrTextColorF.SelectedColor = newPartLabelCDC.ONLabelColor;
+            _dataDisplayTabProperty.clrPcrDisplayMode.SelectedColor = (this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode);
+
+            // The start-scroll option and the scroll speed only matter while scrolling is checked.
+            _dataDisplayTabProperty.chkStartScroll.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
+            _dataDisplayTabProperty.lblSpeed1Fastest.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
+            _dataDisplayTabProperty.intIpSpeed1Fastest.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Checked);
+
+            // For these display parts, line and character spacing are only editable while
+            // scrolling is off. All other part types leave line spacing editable.
+            if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDisp)
+            {
+                _dataDisplayTabProperty.lblLineSpacing.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
+                _dataDisplayTabProperty.integerLineSpacing.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
+                _dataDisplayTabProperty.lblCharacterSpacing.Enabled = (_dataDisplayTabProperty.chkScroll.CheckState == System.Windows.Forms.CheckState.Unchecked);
+            }
+            else
+            {
+                _dataDisplayTabProperty.lblLineSpacing.Enabled = true;
+                _dataDisplayTabProperty.integerLineSpacing.Enabled = true;
+            }
+
+            // Reverse maps onto three states, with NotSupported shown as Indeterminate. Any other
+            // value leaves the checkbox as it was.
+            if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.On)
+            {
+                _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Checked;
+            }
+            else if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.Off)
+            {
+                _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Unchecked;
+            }
+            else if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.NotSupported)
+            {
+                _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            }
+
+            _dataDisplayTabProperty.clrPcrEntryMode.SelectedColor = this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode;
+
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkDisplayCharactervalue, tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd);
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkChangeFontWith, tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice);
+            // The trigger device is only shown while change-font-with-device is on. Otherwise the
+            // box is emptied.
+            _dataDisplayTabProperty.txtTriggerDevice.Text = tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.On ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempNumericalCharacterInputFormatPageStruct.TriggerDevice, true) : string.Empty;
+
+            // Integer data display uses its own change-colour checkbox. Both checkboxes read the
+            // same CheckChangeColor value.
+            if (newPartLabelCDC.EntityType != eEntityType.IntegerDispDataDisp)
+            {
+                this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkChangeColor, newPartLabelCDC.CheckChangeColor);
+            }
+            else
+            {
+                this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkMessageDisplayChangeColor, newPartLabelCDC.CheckChangeColor);
+            }
+            // Each radio button or checkbox is set before its change handler runs, so the handler
+            // enables its dependent controls from the state just loaded. Change-colour is
+            // evaluated after both radio buttons are set, and blink is evaluated after its
+            // checkbox.
+            _dataDisplayTabProperty.radSpecifyColor.Checked = (newPartLabelCDC.CheckSpecifyColor == eCheckState.On); 
+            OnSpecifyColorCheckedChanged();
+            _dataDisplayTabProperty.btnTextColor2.SelectedColor = newPartLabelCDC.TextColor2;
+            _dataDisplayTabProperty.btnPlateColor1.SelectedColor = newPartLabelCDC.PlateColor1;
+            _dataDisplayTabProperty.radSpecifyColorByDevice.Checked = (newPartLabelCDC.CheckSpecifyColorByDevice == eCheckState.On);
+            OnSpecifyColorByDeviceCheckedChanged();
+            OnChangeColorCheckedChanged();
+            this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkBlink, newPartLabelCDC.CheckBlink);
+            OnBlinkCheckedChanged();
+            this.UpdateTextBoxValues(_dataDisplayTabProperty.txtDevice1, newPartLabelCDC.Device1);
+            this.UpdateTextBoxValues(_dataDisplayTabProperty.txtdevice2, newPartLabelCDC.Device2);
+            this.UpdateTextBoxValues(_dataDisplayTabProperty.txtdevice3, newPartLabelCDC.Device3);
+            _dataDisplayTabProperty.btnTextColor3.SelectedColor = newPartLabelCDC.TextColor3;
+            _dataDisplayTabProperty.btnPlateColor2.SelectedColor = newPartLabelCDC.PlateColor2;
+
+            PopulateTextIDDetails((int)newPartLabelCDC.UnitTextID, WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex);
+            // Grouped keypad input parts also show the numeric value and unit controls.
+            if (newPartLabelCDC.EntityType == eEntityType.KeypadDataIPAbs)
+            {
+                if (newPartLabelCDC.IsGroupObjectProperty)
+                {
+                    SetNumericDisplayVisibility(true);
+                    SetNumericDataDisplayVisibility(true);
+                }
+
+                // The display-numeric-value checkbox reuses the password display flag.
+                SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkDisplayNumericValue, tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd);
+            }
+        }
+
+        protected void ShowHideColorAndBlinkControls(bool isVisible)
+        {
+            _dataDisplayTabProperty.grpChangeColor.Visible = isVisible;
+            _dataDisplayTabProperty.chkChangeColor.Visible = isVisible;
+            _dataDisplayTabProperty.grpFlash.Visible = isVisible;
+            _dataDisplayTabProperty.chkBlink.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Works out how many text lines fit on the active screen and the resulting part height.
+        /// nNoOfLines is a value parameter, so any clamping is only visible through nHeight.
+        /// </summary>
+        protected void CalculateHeight(short nNoOfLines,ref int maxValue, ref short nHeight, int size = 0, int lineSpacing = 0)
+        {
+            float fHeight = 0;
+            bool isOutlineFont = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
+            // A height magnification of 0 is treated as a half-height factor, so a bitmap line is
+            // 16 * 0.5 = 8 pixels tall.
+            if ((int)newPartLabelCDC.HeightMagnification == 0)
+            {
+                fHeight = 0.5f;
+            }
+            else
+            {
+                fHeight = (int)newPartLabelCDC.HeightMagnification;
+            }
+
+            float textHeight = 0;
+
+            if (isOutlineFont)
+            {
+                // Outline text height is measured from a single 'A' at the requested size and the
+                // part's font.
+                textHeight = WindOINV3.FontManager.Fonts.WNV4OutlineFont.GetOutlineTextSize('A'.ToString(), size, newPartLabelCDC.FontIndex, false, false, 0).Height;
+            }
+            else
+            {
+                // Bitmap font lines are 16 pixels times the magnification. For example,
+                // magnification 2 gives 32.
+                textHeight = 16f * fHeight;
+            }
+
+            maxValue = WindOINV3.CDC.Helper.CalculateMaxNumOfLines(WNVManager.Default.ActiveScreen.GetComponent().Height, textHeight, isOutlineFont , lineSpacing);
+            // When nothing fits, the line count becomes 0. When some lines fit, a requested count
+            // of 0 is raised to 1.
+            if (maxValue == 0)
+            {
+                nNoOfLines = 0;
+            }
+            else if (nNoOfLines == 0 && maxValue > 0)
+            {
+                nNoOfLines = 1;
+            }
+
+            if (maxValue != 0)
+            {
+                // The count is clamped to maxValue. For outline fonts, spacing is added between
+                // lines only, so 3 lines of 20 with spacing 4 give 3*20 + 4*2 = 68.
+                nNoOfLines = (short)maxValue >= nNoOfLines ? nNoOfLines : (short)maxValue;
+                if (isOutlineFont)
+                {
+                    nHeight = (short)(nNoOfLines * textHeight + lineSpacing * (nNoOfLines - 1));
+                }
+                else
+                {
+                    nHeight = (short)(nNoOfLines * textHeight);
+                }
+            }
+            else
+            {
+                // When no line fits, the height falls back to 8.
+                nHeight = 8;
+            }
+        }
+
+        /// <summary>
+        /// Sets the alignment.
+        /// </summary>   
+        /// <param name="alignTextCmbBX">Alignment text comboBox control.</param>
+        private void SetAlignCmbBXSelection(ref ComboBoxEx alignTextCmbBX)
+        {
+            eTextAlign alignment = newPartLabelCDC.TextAlignHorizontal;
+
+            // The enum value is shifted by one, so a value of -1 clears the selection and values 0
+            // to 2 map to indices 0 to 2. Anything else selects the first item.
+            switch ((int)alignment + 1)
+            {
+                case 0:
+                    alignTextCmbBX.SelectedIndex = -1;
+                    break;
+                case 1:
+                    alignTextCmbBX.SelectedIndex = 0;
+                    break;
+                case 2:
+                    alignTextCmbBX.SelectedIndex = 1;
+                    break;
+                case 3:
+                    alignTextCmbBX.SelectedIndex = 2;
+                    break;
+                default:
+                    alignTextCmbBX.SelectedIndex = 0;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Sets the Align text horizontal and vertical.
+        /// </summary>   
+        public virtual void SetAlignTextHorizontalVertical(bool isVisible)
+        {
+            // The single alignment combo and the horizontal and vertical pair are mutually
+            // exclusive.
+            _dataDisplayTabProperty.lblAligntext.Visible = _dataDisplayTabProperty.cmbAlignText.Visible = !isVisible;
+            _dataDisplayTabProperty.lblAligntextHorizontal.Visible = _dataDisplayTabProperty.AlignTextHorizantalCmbX.Visible = isVisible;
+            _dataDisplayTabProperty.lblAligntextVertical.Visible = _dataDisplayTabProperty.AlignTextVerticalCmbX.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Sets the Text color visibility.
+        /// </summary>
+        public virtual void SetTextColorVisibility(bool isVisible)
+        {
+            // The text colour group box and the single text colour picker are shown in opposition
+            // to each other.
+            _dataDisplayTabProperty.grpBxTextColor.Visible = !isVisible;
+            _dataDisplayTabProperty.lbltextColor.Visible = _dataDisplayTabProperty.customClrPkrTextColorF.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Sets the Numeric entry variable visibility.
+        /// </summary>
+        public virtual void SetNumericDisplayVisibility(bool isVisible)
+        {
+            _dataDisplayTabProperty.chkDisplayNumericValue.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Sets the Character entry data display visibility.
+        /// </summary>
+        public virtual void SetCharacterDisplayVisibility(bool isVisible)
+        {
+            _dataDisplayTabProperty.chkDisplayCharactervalue.Visible = isVisible;
+            _dataDisplayTabProperty.chkChangeFontWith.Visible = isVisible;
+            _dataDisplayTabProperty.lblTriggerDevice.Visible = _dataDisplayTabProperty.txtTriggerDevice.Visible = isVisible;
+            _dataDisplayTabProperty.btnTriggerDevice.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Sets the Numeric data display visibility.
+        /// </summary>
+        public virtual void SetNumericDataDisplayVisibility(bool isVisible)
+        {
+            _dataDisplayTabProperty.chkWithUnit.Visible = isVisible;
+            _dataDisplayTabProperty.grpWithUnit.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Sets the Message data display display visibility.
+        /// </summary>
+        public virtual void SetMessageDataDisplayVisibility(bool isVisible)
+        {
+            ShowHideSetMessageDisplayFormatTabControls(isVisible);
+            ShowHideColorAndBlinkControls(isVisible);
+
+            // Integer data display swaps the shared change-colour checkbox for its own checkbox.
+            if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp)
+            {
+                _dataDisplayTabProperty.chkChangeColor.Visible = false;
+                _dataDisplayTabProperty.chkMessageDisplayChangeColor.Visible = isVisible;
+            }
+            else
+            {
+                _dataDisplayTabProperty.chkChangeColor.Visible = isVisible;
+                _dataDisplayTabProperty.chkMessageDisplayChangeColor.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Displays or Hides controls in SetMessageDisplay Format.
+        /// </summary> 
+        protected void ShowHideSetMessageDisplayFormatTabControls(bool isVisible)
+        {
+            // The align-with-message option also needs the project-wide align setting turned on.
+            // It is always hidden for message data display parts.
+            _dataDisplayTabProperty.chkAligntextWithMessage.Visible = isVisible && WNVManager.Default.projectSettingCDC.AlignTheTextArea == eCheckState.On;
+            ShowHideScrollFormatTabControls(isVisible);
+
+            if(this.newPartLabelCDC.EntityType == eEntityType.MessageDataDisp)
+            {
+                _dataDisplayTabProperty.chkAligntextWithMessage.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Displays or Hides controls in Scroll Format.
+        /// </summary> 
+        protected void ShowHideScrollFormatTabControls(bool isVisible)
+        {
+            _dataDisplayTabProperty.chkScroll.Visible = isVisible;
+            _dataDisplayTabProperty.lblSpeed1Fastest.Visible = isVisible;
+            _dataDisplayTabProperty.intIpSpeed1Fastest.Visible = isVisible;
+            _dataDisplayTabProperty.chkStartScroll.Visible = isVisible;
+        }
+
+        /// <summary>
+        /// Sets the Align text horizontal.
+        /// </summary>   
+        /// <param name="alignTextHorizontalCmbBX">Alignment text comboBox control.</param>  
+        protected void LoadAlignTextHorizontalCmbBXWithDefaultValues(ref ComboBoxEx alignTextHorizontalCmbBX)
+        {
+            LoadAlignTexthorizontalcmbBx(ref alignTextHorizontalCmbBX);
+            SetAlignTextHorizontalCmbBXSelection(ref alignTextHorizontalCmbBX);
+        }
+
+        /// <summary>
+        /// Overridden to do nothing. This class fills the combo through
+        /// LoadAlignTexthorizontalcmbBx, which needs the combo passed in.
+        /// </summary>
+        protected override void LoadAlignTextHorizontalCmbBx()
+        {
+        }
+
+        /// <summary>
+        /// The item list depends on vertical alignment. When vertical alignment is Center, the
+        /// second and third entries use different resource strings, although the indices stay 0 to
+        /// 2.
+        /// </summary>
+        protected void LoadAlignTexthorizontalcmbBx(ref ComboBoxEx alignTextHorizontalCmbBX)
+        {
+            alignTextHorizontalCmbBX.Items.Clear();
+            string mlString;
+
+            if (newPartLabelCDC.TextAlignVertical == eTextAlign.Center)
+            {
+                mlString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50");
+                alignTextHorizontalCmbBX.Items.Add(mlString);
+                mlString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_LEFT_50");
+                alignTextHorizontalCmbBX.Items.Add(mlString);
+                mlString = XMLResourceManager.Default.GetMLString("WNV_MESSAGEDISPLAY_PROPERTIES_GENERAL_LEFTRIGHT_DEVICE_50");
+                alignTextHorizontalCmbBX.Items.Add(mlString);
+              
+            }
+            else
+            {
+                mlString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50");
+                alignTextHorizontalCmbBX.Items.Add(mlString);
+                mlString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50");
+                alignTextHorizontalCmbBX.Items.Add(mlString);
+                mlString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50");
+                alignTextHorizontalCmbBX.Items.Add(mlString);
+            }
+
+        }
+
+        public virtual void SetChangeColorLocation()
+        {                      
+            // This moves controls up by fixed offsets relative to their current positions, so
+            // calling it more than once shifts them further each time.
+            _dataDisplayTabProperty.grpChangeColor.Size = _dataDisplayTabProperty.grpFlash.Size;
+
+            _dataDisplayTabProperty.lblDevice1.Location = new Point(_dataDisplayTabProperty.lblDevice1.Location.X, _dataDisplayTabProperty.radSpecifyColor.Location.Y);
+            _dataDisplayTabProperty.txtDevice1.Location = new Point(_dataDisplayTabProperty.txtDevice1.Location.X, _dataDisplayTabProperty.radSpecifyColor.Location.Y);
+            // The Device1 button takes its X from the Device2 button, which aligns the two
+            // columns.
+            _dataDisplayTabProperty.btnDevice1.Location = new Point(_dataDisplayTabProperty.btnDevice2.Location.X, _dataDisplayTabProperty.radSpecifyColor.Location.Y);
+
+            _dataDisplayTabProperty.lblTextColor2.Location = new Point(_dataDisplayTabProperty.lblTextColor2.Location.X, _dataDisplayTabProperty.lblTextColor2.Location.Y-20);
+            _dataDisplayTabProperty.btnTextColor2.Location = new Point(_dataDisplayTabProperty.btnTextColor2.Location.X, _dataDisplayTabProperty.btnTextColor2.Location.Y - 20);
+            _dataDisplayTabProperty.lblPlateColor1.Location = new Point(_dataDisplayTabProperty.lblPlateColor1.Location.X, _dataDisplayTabProperty.lblPlateColor1.Location.Y - 20);
+            _dataDisplayTabProperty.btnPlateColor1.Location = new Point(_dataDisplayTabProperty.btnPlateColor1.Location.X, _dataDisplayTabProperty.btnPlateColor1.Location.Y-20);
+            _dataDisplayTabProperty.grpFlash.Location = new Point(_dataDisplayTabProperty.grpFlash.Location.X, _dataDisplayTabProperty.grpFlash.Location.Y - 80);
+            // The blink checkbox sits 5 pixels above the flash group's new position.
+            _dataDisplayTabProperty.chkBlink.Location = new Point (_dataDisplayTabProperty.chkBlink.Location.X, _dataDisplayTabProperty.grpFlash.Location.Y-5);
+        }
+
+        /// <summary>
+        /// Sets the Align text vertical.
+        /// </summary>   
+        /// <param name="alignTextVerticalCmbBX">Alignment text comboBox control.</param>  
+        protected void LoadAlignTextVerticalCmbBXWithDefaultValues(ref ComboBoxEx alignTextVerticalCmbBX)
+        {
+            // The vertical combo is only filled once. Later calls only update its selection.
+            if (alignTextVerticalCmbBX.Items.Count == 0)
+            {
+                LoadAligntextVerticalCbmBx(ref alignTextVerticalCmbBX);
+            }
+            if (newPartLabelCDC.VerticalWriting == eCheckState.Off)
+            {
+                // With horizontal writing and the text browser on, Center vertical alignment is
+                // replaced by Left. The horizontal list is then reloaded, because its entries
+                // depend on the vertical alignment.
+                if (newPartLabelCDC.TextAlignVertical == eTextAlign.Center && newPartLabelCDC.UseTextBrowser == eCheckState.On)
+                {
+                    newPartLabelCDC.TextAlignVertical = eTextAlign.Left;
+                    LoadAlignTexthorizontalcmbBx(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
+                }
+
+                SetAlignTextVerticalCmbBXSelection(ref alignTextVerticalCmbBX);
+            }
+        }
+    }
+}

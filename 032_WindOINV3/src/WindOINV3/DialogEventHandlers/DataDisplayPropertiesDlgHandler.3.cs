@@ -1,0 +1,699 @@
+using DevComponents.DotNetBar.Controls;
+using TALVINIA.Common.ResourceManagement;
+using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using System;
+using System.Linq;
+using WindLDR.Globals;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.ResourceManagement;
+using WindOINV3.CDC;
+using WindOINV3.Drawing;
+using WindOINV3.Drawing.Parts;
+using WindOINV3.Drawing.Parts.ParameterDrawID;
+using WindOINV3.Drawing.Parts.DataDisplay;
+using WindOINV4.TagManager;
+using WindOINV3.Drawing.Parts.Controller.DataSelector;
+using System.Windows.Forms;
+using WindOINV4.TagManager.Enums;
+using WindOINV3.Drawing.References;
+namespace WindOINV3.DialogEventHandlers
+{
+    /// <summary>
+    /// DataDisplay Part's Properties Dialog Controller class
+    /// </summary>
+    public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler 
+    {
+        #region Protected methods.
+        /// <summary>
+        /// Used to Load the Vertical combo bx for aligning the text
+        /// </summary>
+        protected void LoadAligntextVerticalCbmBx(ref ComboBoxEx alignTextVerticalCmbBX)
+        {
+            // The order in which items are added fixes the index mapping used by
+            // SetAlignTextVerticalCmbBXSelection: 0 is top, 1 is center, 2 is bottom and 3 is
+            // center-top.
+            alignTextVerticalCmbBX.Items.Clear();
+            string strItem = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_TOP_50");
+            alignTextVerticalCmbBX.Items.Add(strItem);
+
+            strItem = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50");
+            alignTextVerticalCmbBX.Items.Add(strItem);
+
+            strItem = string.Empty;
+            strItem = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_BOTTOM_50");
+            alignTextVerticalCmbBX.Items.Add(strItem);
+            strItem = string.Empty;
+
+            // The fourth choice, center-top, is offered only for message displays without the text
+            // browser, and for switching displays only when the method is not Slide.
+            // SetAlignTextVerticalCmbBXSelection maps CenterTop to index 3, so if this item is
+            // missing that index is out of range.
+            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
+                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && 
+                    ((WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)(object)this.newPartLabelCDC).SwitchingMethod != eSwitchingMethod.Slide))
+
+            {
+                strItem = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_CENTER_TOP_50");
+                alignTextVerticalCmbBX.Items.Add(strItem);
+                
+            }
+            
+
+        }
+
+        /// <summary>
+        /// Used to Set the combo bx selection for Align Text Vertical
+        /// </summary>
+        protected void SetAlignTextVerticalCmbBXSelection(ref ComboBoxEx alignTextVerticalCmbBX)
+        {
+            // The box is only ever enabled here, never disabled, so any disabling for vertical
+            // writing has to come from somewhere else.
+            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.Unchecked)
+            {
+                alignTextVerticalCmbBX.Enabled = true;
+            }
+
+            // The default label shares its body with Center, so any value not listed selects index
+            // 1. DoNotCare selects -1, which leaves the box with no selection, as happens when
+            // grouped parts differ.
+            switch (((PartDataCDC)newPartLabelCDC).TextAlignVertical)
+            {
+                case eTextAlign.Top:
+                    alignTextVerticalCmbBX.SelectedIndex = 0;
+                    break;
+                case eTextAlign.Center:
+                default:
+                    alignTextVerticalCmbBX.SelectedIndex = 1;
+                    break;
+                case eTextAlign.Bottom:
+                    alignTextVerticalCmbBX.SelectedIndex = 2;
+                    break;
+                case eTextAlign.CenterTop:
+                    alignTextVerticalCmbBX.SelectedIndex = 3;
+                    break;
+                case eTextAlign.DoNotCare:
+                    alignTextVerticalCmbBX.SelectedIndex = -1;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Set the Combo bx Alin Text Horizontal selection
+        /// </summary>
+        protected void SetAlignTextHorizontalCmbBXSelection(ref ComboBoxEx alignTextHorizontalCmbBX)
+        {
+
+            // Top is treated like Left, RightTop like Right, and any value not listed falls to
+            // Center. The indexes 0, 1 and 2 must match the item order of the horizontal box.
+            switch (((PartDataCDC)newPartLabelCDC).TextAlignHorizontal)
+            {
+                case eTextAlign.DoNotCare:
+                    alignTextHorizontalCmbBX.SelectedIndex = -1;
+                    break;
+                case eTextAlign.Left:
+                case eTextAlign.Top:
+                    alignTextHorizontalCmbBX.SelectedIndex = 0;
+                    break;
+                case eTextAlign.Center:
+                default:
+                    alignTextHorizontalCmbBX.SelectedIndex = 1;
+                    break;
+                case eTextAlign.Right:
+                case eTextAlign.RightTop:
+                    alignTextHorizontalCmbBX.SelectedIndex = 2;
+                    break;
+            }
+           
+                
+        }
+        #endregion
+        #region Action Events Handlers
+        public virtual void FormatTabpageSubscribeEvents() 
+        {
+            this.oq.chkScroll.CheckedChanged += new EventHandler(OnScroll_CheckedChanged);
+            this.oq.chkVerticalWriting.CheckedChanged += new EventHandler(OnVerticalWriting_CheckedChanged);
+            this.oq.FontCmbBx.SelectedIndexChanged += new EventHandler(FontCmbBxSelectedIndexChanged);
+            this.oq.StyleCmdEx.SelectedIndexChanged += new EventHandler(styleCmbBx_SelectedIndexChanged);
+            this.oq.magnificationWcmbBx.SelectedIndexChanged += new EventHandler(magnificationCmbBx_SelectedIndexChanged);
+            this.oq.magnificationHcmbBx.SelectedIndexChanged += new EventHandler(magnificationCmbBx_SelectedIndexChanged);
+            this.oq.AlignTextVerticalCmbX.SelectedIndexChanged += new EventHandler(AlignTextVerticalCmbBXSelectedIndexChanged);
+            this.oq.AlignTextHorizantalCmbX.SelectedIndexChanged += new EventHandler(AlignTextHorizontalCmbBXSelectedIndexChanged);
+            this.oq.chkChangeFontWith.CheckedChanged += new EventHandler(chkChangeFontWith_CheckedChanged);
+            this.oq.chkReverse.CheckedChanged += new EventHandler(chkReverse_CheckedChanged);
+            this.oq.btnTriggerDevice.Click += new EventHandler(btnTriggerDevice_Click);
+            this.oq.cmbAlignText.SelectedIndexChanged += new EventHandler(AlignTextCmbBXSelectedIndexChanged);
+            this.oq.chkWithUnit.CheckedChanged += new EventHandler(chkWithUnit_CheckedChanged);
+            this.oq.btnTextID.Click += new EventHandler(btnTextID_Click);
+            this.oq.TextIdIntegerInput.ValueChanged += new EventHandler(TextIdIntegerInput_ValueChanged);
+            this.oq.chkChangeColor.CheckedChanged += new EventHandler(chkChangeColor_CheckedChanged);
+            this.oq.chkBlink.CheckedChanged += new EventHandler(chkBlink_CheckedChanged);
+            this.oq.radSpecifyColor.CheckedChanged += new EventHandler(radSpecifyColor_CheckedChanged);
+            this.oq.radSpecifyColorByDevice.CheckedChanged += new EventHandler(radSpecifyColorByDevice_CheckedChanged);
+            this.oq.btnDevice1.Click += new EventHandler(btnDevice1_Click);
+            this.oq.btnDevice2.Click += new EventHandler(btnDevice2_Click);
+            this.oq.btnDevice3.Click += new EventHandler(btnDevice3_Click);
+            // The message-display change-color box shares the handler with chkChangeColor, and
+            // OnChangeColorCheckedChanged decides which box to read.
+            this.oq.chkMessageDisplayChangeColor.CheckedChanged += new EventHandler(chkChangeColor_CheckedChanged);
+            oq.textWindowsFontChangeBtn.Click += new EventHandler(windowsFontChangeBtn_Click);
+
+        }
+        private void btnDevice3_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // Blink and change-color triggers (devices 3 and 1) take bit devices. The color
+                // source (device 2) and the font trigger take word devices.
+                NV3HelperFunctions.ShowTCEDialogForAll(this.oq.txtdevice3, "BIT_R_RW");
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                // Errors are logged and swallowed so that a failing handler does not close the
+                // dialog. The same pattern repeats in every handler below.
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void btnDevice2_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                NV3HelperFunctions.ShowTCEDialogForAll(this.oq.txtdevice2, "WORD_R_RW");
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void btnDevice1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                NV3HelperFunctions.ShowTCEDialogForAll(this.oq.txtDevice1, "BIT_R_RW");
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void radSpecifyColorByDevice_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                this.OnSpecifyColorByDeviceCheckedChanged();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        /// <summary>
+        /// Check-changed event is used when the specify color by device check box is true or false.
+        /// </summary>
+        private void OnSpecifyColorByDeviceCheckedChanged()
+        {
+            try
+            {
+                EnableDisableColorByDeviceControls(oq.radSpecifyColorByDevice.Checked);
+
+                //// If textbox is unchecked clear the device setting
+                if (!oq.radSpecifyColorByDevice.Checked)
+                {
+                    this.oq.txtdevice2.Text = string.Empty;
+                }
+                else
+                {
+                    // The colors on this row come from the device in device 2, so the fixed blink
+                    // colors are turned off even when blink is checked.
+                    oq.lblTextColor3.Enabled = false;
+                    oq.btnTextColor3.Enabled = false;
+                    oq.lblPlateColor2.Enabled = false;
+                    oq.btnPlateColor2.Enabled = false;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void radSpecifyColor_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                OnSpecifyColorCheckedChanged();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void OnSpecifyColorCheckedChanged()
+        {
+            // Passing the negation keeps the device-2 group and the device-1 group mutually
+            // exclusive, because EnableDisableColorByDeviceControls enables one and disables the
+            // other.
+            EnableDisableColorByDeviceControls(!oq.radSpecifyColor.Checked);
+
+            //// If textbox is unchecked clear the device setting
+            if (!oq.radSpecifyColor.Checked)
+            {
+                this.oq.txtDevice1.Text = string.Empty;
+            }
+
+            // This must run last. The calls above re-enable or disable text color 3 and plate
+            // color 2, and OnBlinkCheckedChanged resets them from the blink state and the
+            // color-by-device choice.
+            OnBlinkCheckedChanged();
+
+        }
+        private void EnableDisableColorByDeviceControls(bool isEnable)
+        {
+            this.oq.lblDevice2.Enabled = isEnable;
+            this.oq.txtdevice2.Enabled = isEnable;
+            this.oq.btnDevice2.Enabled = isEnable;
+
+            this.oq.lblDevice1.Enabled = !isEnable;
+            this.oq.btnDevice1.Enabled = !isEnable;
+            this.oq.txtDevice1.Enabled = !isEnable;
+
+            this.oq.lblTextColor2.Enabled = !isEnable;
+            this.oq.btnTextColor2.Enabled = !isEnable;
+            // The plate color can only be set for text images. For other image types it stays
+            // disabled whatever isEnable is.
+            this.oq.lblPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? !isEnable : false;
+            this.oq.btnPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? !isEnable : false;
+        }
+        private void chkBlink_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                OnBlinkCheckedChanged();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void OnBlinkCheckedChanged()
+        {
+            EnableDisableBlinkControls(oq.chkBlink.Checked);
+
+            // Blink and scroll exclude each other on message displays. Checked blink turns scroll
+            // off and clears it, and an indeterminate state only disables it.
+            if (oq.chkBlink.CheckState == CheckState.Unchecked)
+            {
+                this.oq.txtdevice3.Text = string.Empty;
+
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+
+                {
+                    
+                    // Once blink is cleared, scroll may come back only for the standard view.
+                    // Picture or none also clears it, and any other view leaves it disabled but
+                    // keeps its value.
+                    if (this.viewPropertiesTabPage.rdoStandard.Checked)
+                    {
+                        this.oq.chkScroll.Enabled = true;
+                    }
+                    else if (this.viewPropertiesTabPage.rdoPicture.Checked || this.viewPropertiesTabPage.rdoNone.Checked)
+                    {
+                        this.oq.chkScroll.Enabled = false;
+                        this.oq.chkScroll.Checked = false;
+                    }
+                    else
+                    {
+                        this.oq.chkScroll.Enabled = false;
+                    }
+                }
+            }
+
+            //Disable the Scroll control
+            else if (oq.chkBlink.CheckState == CheckState.Checked)
+            {
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                {
+                    this.oq.chkScroll.Enabled = false;
+                    this.oq.chkScroll.Checked = false;
+                }
+            }
+            else if (oq.chkBlink.CheckState == CheckState.Indeterminate)
+            {
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                {
+                    this.oq.chkScroll.Enabled = false;
+                }
+            }
+
+            // This runs after EnableDisableBlinkControls so that it overrides its result: when
+            // colors come from a device, the blink colors stay off even with blink checked.
+            if (this.oq.radSpecifyColorByDevice.Checked && this.oq.chkMessageDisplayChangeColor.Checked)
+            {
+                this.oq.lblTextColor3.Enabled = false;
+                this.oq.btnTextColor3.Enabled = false;
+                this.oq.lblPlateColor2.Enabled = false;
+                this.oq.btnPlateColor2.Enabled = false;
+            }
+        }
+        private void EnableDisableBlinkControls(bool isEnable)
+        {
+            this.oq.lblDevice3.Enabled = isEnable;
+            this.oq.txtdevice3.Enabled = isEnable;
+            this.oq.btnDevice3.Enabled = isEnable;
+            this.oq.lblTextColor3.Enabled = isEnable;
+            this.oq.btnTextColor3.Enabled = isEnable;
+            this.oq.lblPlateColor2.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+            this.oq.btnPlateColor2.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+        }
+        private void chkChangeColor_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                OnChangeColorCheckedChanged();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void OnChangeColorCheckedChanged()
+        {
+            // Message data displays use their own change-color check box,
+            // chkMessageDisplayChangeColor. Both check boxes are wired to
+            // chkChangeColor_CheckedChanged, so the part's type decides which one is read.
+            if (newPartLabelCDC.EntityType != eEntityType.MessageDataDisplay)
+            {
+                EnableDisableChangeColorControls(oq.chkChangeColor.Checked);
+            }
+            else
+            {
+                EnableDisableChangeColorControls(oq.chkMessageDisplayChangeColor.Checked);
+            }
+
+            // Turning change-color off drops both device addresses, so a value that was hidden is
+            // not kept.
+            if ((newPartLabelCDC.EntityType != eEntityType.MessageDataDisplay && !oq.chkChangeColor.Checked) ||
+                (newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay && !oq.chkMessageDisplayChangeColor.Checked))
+            {
+                this.oq.txtDevice1.Text = string.Empty;
+                this.oq.txtdevice2.Text = string.Empty;
+            }
+
+            // This re-applies the blink state last, because EnableDisableChangeColorControls may
+            // have enabled color controls that blink or color-by-device has to turn off again.
+            OnBlinkCheckedChanged();
+        }
+        private void EnableDisableChangeColorControls(bool isEnable)
+        {
+            this.oq.lblDevice1.Enabled = isEnable;
+            this.oq.btnDevice1.Enabled = isEnable;
+            this.oq.txtDevice1.Enabled = isEnable;
+
+            this.oq.lblTextColor2.Enabled = isEnable;
+            this.oq.btnTextColor2.Enabled = isEnable;
+            this.oq.lblPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+            this.oq.btnPlateColor1.Enabled = ((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TextImage ? isEnable : false;
+
+            this.oq.radSpecifyColor.Enabled = isEnable;
+            this.oq.radSpecifyColorByDevice.Enabled = isEnable;
+
+            this.oq.lblDevice2.Enabled = isEnable;
+            this.oq.txtdevice2.Enabled = isEnable;
+            this.oq.btnDevice2.Enabled = isEnable;
+            // For message displays the two radio handlers are run again so that the radio choice
+            // decides the device-1 and device-2 groups, rather than the blanket isEnable set
+            // above. The second call runs last, so its group settings win.
+            if (newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay && oq.chkMessageDisplayChangeColor.Checked)
+            {
+                this.OnSpecifyColorCheckedChanged();
+                this.OnSpecifyColorByDeviceCheckedChanged();
+            }
+        }
+        private void TextIdIntegerInput_ValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // An empty entry or "0" means no message, so the text is cleared rather than
+                // looked up.
+                if (!string.IsNullOrEmpty(this.oq.TextIdIntegerInput.Text) && this.oq.TextIdIntegerInput.Text != "0")
+                {
+                    this.DisplayMessageNumberAndText(oq.TextIdIntegerInput.Value);
+                }
+                else
+                {
+                    this.oq.txtText.Text = string.Empty;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void DisplayMessageNumberAndText(int intTextID)
+        {
+            this.oq.txtText.Text = string.Empty;
+
+            // Text IDs start at 1 and the lookup index at 0. For example, ID 5 reads entry 4 of
+            // the current display group.
+            this.oq.txtText.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, intTextID - 1);
+        }
+        /// <summary>
+        /// Event is fired when use clicks the text id button.
+        /// </summary>
+        private void btnTextID_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                TextBrowserDialogHandler dlgHandler = new TextBrowserDialogHandler(WNVManager.Default.MessageBrowserCDC, this.oq.TextIdIntegerInput.Value);
+
+                // The result is read straight after the handler is built, so the dialog has to be
+                // shown inside the TextBrowserDialogHandler constructor.
+                if (DialogResult.OK == dlgHandler.TextManagerDlg.DialogResult)
+                {
+                    PopulateTextIDDetails(
+                        WNVManager.Default.MessageBrowserCDC.SelectedTextID,
+                        WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex);
+                }
+            }
+            catch (Exception exc)
+            {
+                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+
+        /// <summary>
+        /// Used to display the selected message number and message text from the text browser
+        /// </summary>
+        /// <param name="intTextID">the Text ID selected </param>
+        /// <param name="intGroupID">The group id</param>
+        private void PopulateTextIDDetails(int intTextID, int intGroupID)
+        {
+            // An ID of 0 leaves the fields unchanged. 32001 clears the number entry, and any other
+            // ID is shown together with its text, using the same off-by-one index as
+            // DisplayMessageNumberAndText.
+            switch (intTextID)
+            {
+                case 0:
+                    break;
+                case 32001: // -- No Character Message --
+                    this.oq.TextIdIntegerInput.Text = null;
+                    break;
+                default:
+                    this.oq.TextIdIntegerInput.Value = intTextID;
+                    this.oq.txtText.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(intGroupID, (intTextID - 1));
+
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Applicable for Time Data Display, Data Display, and Message Data Display, this event is used to enable/disable with unit group of controls.
+        /// When chkWithUnit is checked, it enables with unit group of target controls otherwise disable that controls.
+        /// </summary>
+        private void chkWithUnit_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (oq.chkWithUnit.CheckState == CheckState.Checked)
+                {
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Checked;
+                    EnableDisableWithUnitGroupControls(true);
+                }
+                else if (oq.chkWithUnit.CheckState == CheckState.Unchecked)
+                {
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Unchecked;
+                    EnableDisableWithUnitGroupControls(false);
+                }
+                else if (oq.chkWithUnit.CheckState == CheckState.Indeterminate)
+                {
+                    EnableDisableWithUnitGroupControls(false);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+
+        /// <summary>
+        /// Enable/Disable with unit group of controls.
+        /// </summary>
+        /// <param name="isEnabled">Bool value which is decide either disable/enable with unit group of controls </param>
+        public void EnableDisableWithUnitGroupControls(bool isEnabled)
+        {
+            oq.TextIdIntegerInput.Enabled = isEnabled;
+            oq.btnTextID.Enabled = isEnabled;
+            oq.txtText.Enabled = isEnabled;
+            oq.lblTextID.Enabled = isEnabled;
+            oq.lblText.Enabled = isEnabled;
+        }
+
+       
+        /// <summary>
+        /// Event fired when the Align Text combo box selection changes
+        /// </summary>
+        private void AlignTextCmbBXSelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                SetAlignTextCmbBX(oq.cmbAlignText.SelectedIndex);
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        /// <summary>
+        /// To Set the combo bx for align text
+        /// </summary>
+        /// <param name="currentSelection">current selection</param>
+        protected void SetAlignTextCmbBX(int currentSelection)
+        {
+            oq.cmbAlignText.Enabled = true;
+            // Any index outside 0 to 2, including -1 when nothing is selected, leaves
+            // TextAlignHorizontal unchanged.
+            switch (currentSelection)
+            {
+                case 0:
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Left;
+                    break;
+                case 1:
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Center;
+                    break;
+                case 2:
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Right;
+                    break;
+
+            }
+        }
+        /// <summary>
+        /// Trigger device button click event
+        /// </summary>
+        private void btnTriggerDevice_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                NV3HelperFunctions.ShowTCEDialogForAll(oq.txtTriggerDevice, "WORD_R_RW");
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+
+        private void chkReverse_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // For group edits the entry-mode color is left alone, whatever the reverse
+                // setting.
+                if (!((PartDataCDC)this.newPartLabelCDC).IsGroupObjectProperty)
+                {
+                    oq.clrPcrEntryMode.Enabled = !oq.chkReverse.Checked;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        private void chkChangeFontWith_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                OnCheckChangeFontWithCheckedChanged();
+            }
+            catch (Exception ex)
+            {
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLogHandler.Instance.AddErrorLog(objLog,null);
+            }
+        }
+        protected void OnCheckChangeFontWithCheckedChanged()
+        {
+            if (oq.chkChangeFontWith.CheckState == CheckState.Checked)
+            {
+                this.oq.lblSize.Enabled            = false;
+                this.oq.SizeCmbEx.Enabled          = false;
+                this.oq.lblTriggerDevice.Enabled   = true;
+                this.oq.txtTriggerDevice.Enabled   = true;
+                this.oq.btnTriggerDevice.Enabled   = true;
+                this.oq.lblFont.Enabled            = false;
+                this.oq.FontCmbBx.Enabled          = false;
+            }
+            else if (oq.chkChangeFontWith.CheckState == CheckState.Unchecked)
+            {
+                this.oq.lblSize.Enabled = true;
+                this.oq.lblFont.Enabled = true;
+                this.oq.FontCmbBx.Enabled = true;
+
+                // The size can be chosen only when the second font entry is selected. Group edits
+                // also grey out the size label in that case.
+                if (oq.FontCmbBx.SelectedIndex == 1)
+                {
+                    this.oq.SizeCmbEx.Enabled = true;
+                }
+                else
+                {
+                    this.oq.SizeCmbEx.Enabled = false;
+                    if (((PartDataCDC)this.newPartLabelCDC).IsGroupObjectProperty)
+                    {
+                        this.oq.lblSize.Enabled = false;
+                    }
+                }
+                this.oq.lblTriggerDevice.Enabled = false;
+                this.oq.txtTriggerDevice.Enabled = false;
+                // The trigger device is cleared when font switching is off, so a stale address is
+                // not kept.
+                this.oq.txtTriggerDevice.Text = string.Empty;
+                this.oq.btnTriggerDevice.Enabled = false;
+    
+            }
+            else if (oq.chkChangeFontWith.CheckState == CheckState.Indeterminate)
+            {
+                this.oq.lblFont.Enabled = false;
+                this.oq.FontCmbBx.Enabled = false;
+                this.oq.lblTriggerDevice.Enabled = false;
+                this.oq.txtTriggerDevice.Enabled = false;
+                this.oq.btnTriggerDevice.Enabled = false;
+            }
+        }
+        #endregion
+
+    }
+}

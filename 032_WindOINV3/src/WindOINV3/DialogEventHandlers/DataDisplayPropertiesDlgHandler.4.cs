@@ -1,0 +1,670 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using WindOINV3.Common.MultiOIType;
+using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using PropertySheetManager.HelperClasses;
+using WindOINV3.CDC;
+using WindOINV3.DialogManager;
+using WindOINV3.TagManager;
+using WindOINV3.TagManager.TagFormat.UserControls;
+using WindOINV3.TagManager.UserControls;
+using WindOINV4.CommonDialog.ViewModels;
+using WindOINV4.NV4Converter;
+using WindOINV4.NV4Converter.TagManager;
+using WindOINV4.TagManager;
+using WindOINV3.Drawing;
+using WindOINV4.WNVHelp.WNVControlHolder;
+
+namespace WindOINV3.DialogEventHandlers
+{
+    using CommonClasses;
+    using CommonClasses.DialogValidator;
+    using CommonClasses.PropertyEditorControls;
+    using CommonInterfaces;
+    using FBDCommonInterfaces;
+    using FBDDataClasses;
+    using Globals.OIConstants;
+    using LadderCompiler;
+    using PropertyEditorForDataDisplay.UserControls;
+    using PropertySheetManager.Dialogs;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms.Design;
+    using WindOINV3.CDC.PartCommonData;
+    using WindOINV3.Common;
+    using WindOINV3.Common.CDC.DataDisplayCDC;
+    using WindOINV3.DrawingManager;
+    using WindOINV3.TagManager.DesignerForms;
+    using WindOINV3.TagManager.Helpers;
+    using WindOINV4.CommonDialog;
+
+    public partial class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler
+    {
+        protected void CheckAndAddFormatTabDevices()
+        {
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtTriggerDevice.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtDevice1.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtdevice2.Text);
+            WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(formatTabPage.txtdevice3.Text);
+        }
+
+        /// <summary>
+        /// Copies the Format tab into newPartLabelCDC. m_PartLabelCDC is the same object cast to
+        /// PartCommonDataCDC, so it can reach the members that only the common-data type exposes.
+        /// The cast throws if the part is not a PartCommonDataCDC.
+        /// </summary>
+        protected void UpdateFormatTabDataInCDC()
+        {
+            PartCommonDataCDC m_PartLabelCDC = (PartCommonDataCDC)newPartLabelCDC;
+
+            newPartLabelCDC.FontIndex = formatTabPage.FontCmbBx.SelectedIndex;
+            m_PartLabelCDC.TextColor = formatTabPage.customClrPkrTextColorF.SelectedColor;
+            newPartLabelCDC.FontSizeIndex = formatTabPage.SizeCmbEx.SelectedIndex;
+            // When outline fonts are off, OutlineFontSize is fixed at 16 and LineSpacing at 0.
+            // When they are on, both come from the dialog.
+            newPartLabelCDC.OutlineFontSize = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? Convert.ToInt32(formatTabPage.SizeIntegerInput.Value) : 16;
+            newPartLabelCDC.LineSpacing = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? formatTabPage.integerLineSpacing.Value : 0;
+            newPartLabelCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatTabPage.chkVerticalWriting);
+            // The style is set here, while the font fields above are already in place.
+            SetStyleCmbBxSelection(formatTabPage.StyleCmdEx);
+            // FontWidth is the reverse case. With outline fonts it is fixed at 8. Otherwise it
+            // takes the size box, cast to byte, so a value above 255 wraps.
+            newPartLabelCDC.FontWidth = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)8 : (byte)formatTabPage.SizeIntegerInput.Value;
+            m_PartLabelCDC.ONLabelColor = formatTabPage.customClrPkrTextColorF.SelectedColor;
+
+            // Numeric and character displays use the horizontal combo that pairs with the vertical
+            // one. Other parts use the single align-text combo.
+            if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_DISPLAY || newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_CHARACTER_DISPLAY)
+            {
+                this.SetAlignTextCmbBX(formatTabPage.AlignTextHorizantalCmbX.SelectedIndex);
+            }
+            else
+            {
+                this.SetAlignTextCmbBX(formatTabPage.cmbAlignText.SelectedIndex);
+            }
+            // Same object on both sides, so these two assignments only restate the values
+            // SetAlignTextCmbBX just stored.
+            m_PartLabelCDC.TextAlignHorizontal = newPartLabelCDC.TextAlignHorizontal;
+            m_PartLabelCDC.TextAlignVertical = newPartLabelCDC.TextAlignVertical;
+            // A part showing only a variable message ignores the scroll controls. It always aligns
+            // by message length, scrolling is off, speed is 3 and start-scroll is on.
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.ONLY_VARIABLEMESSAGE)
+            {
+                m_PartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.STATE_ON;
+                newPartLabelCDC.ScrollSpeed = 3;
+                newPartLabelCDC.Scroll = eCheckState.STATE_OFF;
+                newPartLabelCDC.StartScroll = eCheckState.STATE_ON;
+            }
+            else
+            {
+                m_PartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = GetCheckedStatusofCheckboxControl(formatTabPage.chkAligntextWithMessage);
+                // Convert.ToByte throws OverflowException for values outside 0..255.
+                newPartLabelCDC.ScrollSpeed = Convert.ToByte(formatTabPage.intIpSpeed1Fastest.Value);
+                newPartLabelCDC.Scroll = GetCheckedStatusofCheckboxControl(formatTabPage.chkScroll);
+                // A disabled start-scroll box counts as on, so the stored value keeps its default
+                // whenever Scroll is unchecked.
+                newPartLabelCDC.StartScroll = formatTabPage.chkStartScroll.Enabled ? GetCheckedStatusofCheckboxControl(formatTabPage.chkStartScroll) : eCheckState.STATE_ON;
+            }
+            this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode = formatTabPage.clrPcrDisplayMode.SelectedColor;
+            // sTriggerDevice and TriggerDevice both get the same address from the one trigger text
+            // box.
+            this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtTriggerDevice.Text);
+            this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayCharactervalue.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = formatTabPage.chkChangeFontWith.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            this.tempNumericalCharacterInputFormatPageStruct.eReverse = formatTabPage.chkReverse.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode = formatTabPage.clrPcrEntryMode.SelectedColor;
+            this.tempNumericalCharacterInputFormatPageStruct.TriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtTriggerDevice.Text);
+            // The struct is stored here. The numeric-input password flag set further down goes
+            // only into the handler's temp struct, so it reaches the CDC only through a later
+            // assignment.
+            m_PartLabelCDC.StNumericalCharacterInputFormatPageStruct = tempNumericalCharacterInputFormatPageStruct;
+
+            // With Unit
+            if (newPartLabelCDC.WithUnit == eCheckState.STATE_ON)
+            {
+                //Assigning Unit TextID to CDC
+                newPartLabelCDC.UnitTextID = (ulong)formatTabPage.TextIdIntegerInput.Value;
+                // The unit text is looked up after UnitTextID is stored, because SetUnitText reads
+                // the ID back from the CDC.
+                SetUnitText(m_PartLabelCDC);
+                if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_DISPLAY || newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_INPUT)
+                {
+                    // Only numeric display and numeric input parts get a unit length. Other parts
+                    // with a unit keep their UnitDigits as it was.
+                    SetUnitLength(m_PartLabelCDC);
+                }
+            }
+            else
+            {
+                // Without a unit, both the ID and the digit count reset to 1.
+                newPartLabelCDC.UnitTextID = 1;
+                newPartLabelCDC.UnitDigits = 1;
+            }
+
+            // Change Color
+            if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_INPUT)
+            {
+                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayNumericValue.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            }
+
+            // Message display with message has its own change-colour checkbox. All other parts use
+            // chkChangeColor.
+            if (newPartLabelCDC.EntityType != eEntityType.EDT_M_OBJ_MESSAGE_DISPLAY_WITH_MESSAGE)
+            {
+                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkChangeColor.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            }
+            else
+            {
+                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkMessageDisplayChangeColor.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            }
+            m_PartLabelCDC.CheckSpecifyColor = formatTabPage.radSpecifyColor.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            m_PartLabelCDC.Device1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtDevice1.Text);
+            m_PartLabelCDC.TextColor2 = formatTabPage.btnTextColor2.SelectedColor;
+            m_PartLabelCDC.PlateColor1 = formatTabPage.btnPlateColor1.SelectedColor;
+            m_PartLabelCDC.CheckSpecifyColorByDevice = formatTabPage.radSpecifyColorByDevice.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            m_PartLabelCDC.Device2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtdevice2.Text);
+            m_PartLabelCDC.CheckBlink = formatTabPage.chkBlink.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            m_PartLabelCDC.Device3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtdevice3.Text);
+            m_PartLabelCDC.TextColor3 = formatTabPage.btnTextColor3.SelectedColor;
+            m_PartLabelCDC.PlateColor2 = formatTabPage.btnPlateColor2.SelectedColor;
+        }
+
+        /// <summary>
+        /// Copies the message for UnitTextID into TextMessage. Message indexes are 0-based, so ID 5
+        /// reads index 4. Parts that are neither numeric display nor numeric input are left
+        /// unchanged.
+        /// </summary>
+        private void SetUnitText(PartCommonDataCDC objPartCommonCDC)
+        {
+            // UnitTextID 0 gives index -1.
+            var messageDictionaryForMessageDisplayIndex = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt32(objPartCommonCDC.UnitTextID) - 1);
+
+            if (objPartCommonCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_DISPLAY)
+            {
+                ((NumericDisplayCDC)objPartCommonCDC).TextMessage = messageDictionaryForMessageDisplayIndex;
+            }
+            else if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_INPUT)
+            {
+                ((NumericalInputCDC)objPartCommonCDC).TextMessage = messageDictionaryForMessageDisplayIndex;
+            }
+        }
+
+        /// <summary>
+        /// UnitDigits becomes the largest byte length of the unit message across all its language
+        /// entries, capped at 4. It is 1 when the display text is empty. For example, entries of 2
+        /// and 6 bytes give 4.
+        /// </summary>
+        private void SetUnitLength(PartCommonDataCDC objPartCommonCDC)
+        {
+            var maxLength = 0;
+            var unitTextIDKeyList = Helper.GetKeysByTextID(WNVManager.Default.MessageBrowserCDC.MessageRefDic.Keys.ToList(), System.Convert.ToInt32(objPartCommonCDC.UnitTextID));
+
+            if (unitTextIDKeyList.Count > 0)
+            {
+                foreach (Tuple<int, int> key in unitTextIDKeyList)
+                {
+                    // Each entry is measured in the encoding that belongs to its text ID and
+                    // key.Item1, so multibyte text counts more than one byte per character.
+                    var msgByteCount = Helper.GetEncodingForTextID(WNVManager.Default.MessageBrowserCDC, Convert.ToInt32(objPartCommonCDC.UnitTextID), key.Item1).GetByteCount(WNVManager.Default.MessageBrowserCDC.MessageRefDic[key].Message);
+                    maxLength = maxLength < msgByteCount ? msgByteCount : maxLength;
+                }
+            }
+
+            // If the display text is empty, UnitDigits is 1 whatever the byte counts are. An empty
+            // text list with non-empty display text gives 0.
+            if (!string.IsNullOrEmpty(WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt32(objPartCommonCDC.UnitTextID) - 1)))
+            {
+                objPartCommonCDC.UnitDigits = Convert.ToByte(maxLength > 4 ? 4 : maxLength);
+            }
+            else
+            {
+                objPartCommonCDC.UnitDigits = 1;
+            }
+        }
+
+        protected virtual void FontCmbBxSelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Font index 8 takes the stroke-font path and forces the size box to 8. Every other font
+        /// turns the style, magnification and vertical-writing controls back on and hides the size
+        /// box.
+        /// </summary>
+        protected void OnFontCmbBxSelectedIndexChanged(ref PartLabelCDC newPartLabelCDC)
+        {
+
+            newPartLabelCDC.FontIndex = formatTabPage.FontCmbBx.SelectedIndex;
+
+            if (formatTabPage.FontCmbBx.SelectedIndex == 8)
+            {
+                OnStrokfontSelected();
+                formatTabPage.SizeIntegerInput.Value = 8;
+            }
+            else
+            {
+                formatTabPage.chkVerticalWriting.Enabled = true;
+                EnableDisableStyleControl(true);
+                SetMagnificationControlVisibility(true);
+                SetSizeControlVisibility(false);
+            }
+        }
+
+        /// <summary>
+        /// A stroke font allows no style or vertical writing, so the style resets to Default before
+        /// the combo is resynced. Magnification gives way to a numeric size.
+        /// </summary>
+        protected void OnStrokfontSelected()
+        {
+            EnableDisableStyleControl(false);
+            newPartLabelCDC.TextStyle = eTextStyle.Default;
+            SetStyleCmbBxSelection(formatTabPage.StyleCmdEx);
+            SetMagnificationControlVisibility(false);
+            formatTabPage.chkVerticalWriting.Enabled = false;
+            SetSizeControlVisibility(true);
+            if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_CHARACTER_INPUT)
+            {
+                formatTabPage.chkChangeFontWith.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Top writing limit forces the horizontal alignment to right. The horizontal combo is
+        /// reselected afterwards so that it shows the forced value.
+        /// </summary>
+        protected void AlignTextVerticalCmbBXSelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                int selectedIndex = formatTabPage.AlignTextVerticalCmbX.SelectedIndex;
+                SetAlignTextVerticalCmbBX(selectedIndex);
+
+                if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
+                {
+                    this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.RIGHT_ALIGN;
+                }
+                SetAlignTextHorizontalCmbBXSelection(ref formatTabPage.AlignTextHorizantalCmbX);
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information));
+            }
+
+        }
+
+        /// <summary>
+        /// To align the itheme in Vertical Position
+        /// </summary>
+        protected void SetAlignTextVerticalCmbBX(int currentSelection)
+        {
+            switch (currentSelection)
+            {
+                case 0:// Up
+                    // The vertical value is set before the reload, so the reload already sees the
+                    // new non-limit state.
+                    if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
+                    {
+                        this.newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
+                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                    }
+                    this.newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
+                    break;
+                case 1:// Center
+                    if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
+                    {
+                        this.newPartLabelCDC.TextAlignVertical = eTextAlign.CENTER_ALIGN;
+                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                    }
+                    this.newPartLabelCDC.TextAlignVertical = eTextAlign.CENTER_ALIGN;
+                    break;
+                case 2://Bottom
+                    if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
+                    {
+                        this.newPartLabelCDC.TextAlignVertical = eTextAlign.BOTTOM_OF_CENTER;
+                        LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                    }
+                    this.newPartLabelCDC.TextAlignVertical = eTextAlign.BOTTOM_OF_CENTER;
+                    break;
+                case 3:// Top Lmit
+                    this.newPartLabelCDC.TextAlignVertical = eTextAlign.TOP_WRITING_LIMIT;
+                    LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                    break;
+            }
+        }
+
+        protected void AlignTextHorizontalCmbBXSelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                int selectedIndex = formatTabPage.AlignTextHorizantalCmbX.SelectedIndex;
+                SetAlignTextHorizontalCmbBX(selectedIndex);
+                OnAlignTextHorizontal_Change();
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information));
+            }
+        }
+
+        /// <summary>
+        /// Left or right writing limit pins the vertical alignment to the top limit and locks its
+        /// combo. Otherwise the combo is usable only when vertical writing is off.
+        /// </summary>
+        protected void OnAlignTextHorizontal_Change()
+        {
+            if ((newPartLabelCDC.TextAlignHorizontal == eTextAlign.RIGHT_WRITING_LIMIT)
+                || (newPartLabelCDC.TextAlignHorizontal == eTextAlign.LEFT_WRITING_LIMIT))
+            {
+                formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                newPartLabelCDC.TextAlignVertical = eTextAlign.TOP_WRITING_LIMIT;
+            }
+            else
+            {
+                if (!formatTabPage.chkVerticalWriting.Checked)
+                {
+                    formatTabPage.AlignTextVerticalCmbX.Enabled = true;
+                }
+                else
+                {
+                    formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Enables the vertical combo first. OnAlignTextHorizontal_Change may disable it again.
+        /// Under the top limit, Center and Left map to the right and left writing limits.
+        /// </summary>
+        protected void SetAlignTextHorizontalCmbBX(int currentSelection)
+        {
+            formatTabPage.AlignTextVerticalCmbX.Enabled = true;
+            switch (currentSelection)
+            {
+                case 0:// Right
+                    this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.RIGHT_ALIGN;
+                    break;
+                case 1:// Center
+                    if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
+                    {
+                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.RIGHT_WRITING_LIMIT;
+                    }
+                    else
+                    {
+                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.CENTER_ALIGN;
+                    }
+                    break;
+                case 2://Left
+                    if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
+                    {
+                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.LEFT_WRITING_LIMIT;
+                    }
+                    else
+                    {
+                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.LEFT_ALIGN;
+                    }
+                    break;
+            }
+        }
+
+        protected void EnableDisableStyleControl(bool status)
+        {
+            formatTabPage.lblStyle.Enabled = status;
+            formatTabPage.StyleCmdEx.Enabled = status;
+        }
+
+        protected void SetMagnificationControlVisibility(bool status)
+        {
+            formatTabPage.lblMagnification.Visible = status;
+            formatTabPage.lblMagnificationH.Visible = status;
+            formatTabPage.magnificationHcmbBx.Visible = status;
+            formatTabPage.magnificationWcmbBx.Visible = status;
+
+        }
+
+        protected void SetSizeControlsVIsibilityForGroupProperties(bool status)
+        {
+            // Acts only when stroke or seven-segment is flagged and no single font is selected,
+            // which is the case when the grouped parts have mixed fonts.
+            if ((isStrokeOrSevenSegmentIsSelected) && formatTabPage.FontCmbBx.SelectedIndex == -1)
+            {
+                formatTabPage.lblSize.Visible = status;
+                formatTabPage.SizeCmbEx.Visible = status;
+            }
+        }
+
+
+        /// <summary>
+        /// For group editing, an unselected font (-1) means the parts differ, so the size,
+        /// magnification and style controls are disabled. Character input never re-enables the size
+        /// label.
+        /// </summary>
+        protected void EnableDisableControlsForGroupProperties()
+        {
+            if (newPartLabelCDC.IsGroupObjectProperty)
+            {
+                if (formatTabPage.FontCmbBx.SelectedIndex == -1)
+                {
+                    DisableFormatTabControlsForGroupObjects();
+                }
+                else
+                {
+                    if (this.newPartLabelCDC.EntityType != eEntityType.EDT_M_OBJ_CHARACTER_INPUT)
+                    {
+                        formatTabPage.lblSize.Enabled = true;
+                    }
+                    EnableDisableMagnificationControls(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// For groups, text-manager use decides what can be edited. STATE_ON locks the font,
+        /// STATE_OFF frees it, and NOT_DEFINED (mixed) locks both the font and the alignment.
+        /// </summary>
+        protected void MaskControlsForUseTextManagerForGroupObjects()
+        {
+            if (newPartLabelCDC.IsGroupObjectProperty)
+            {
+                if (newPartLabelCDC.UseTextBrowser == eCheckState.STATE_ON)
+                {
+                    formatTabPage.customClrPkrTextColorF.ShowTMCBtn = true;
+                    formatTabPage.lblFont.Enabled = false;
+                    formatTabPage.FontCmbBx.Enabled = false;
+                    formatTabPage.lblAligntextHorizontal.Enabled = true;
+                    formatTabPage.AlignTextHorizantalCmbX.Enabled = true;
+                    formatTabPage.lblAligntextVertical.Enabled = true;
+                }
+
+                else if (newPartLabelCDC.UseTextBrowser == eCheckState.STATE_OFF)
+                {
+                    formatTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
+                    formatTabPage.lblFont.Enabled = true;
+                    formatTabPage.FontCmbBx.Enabled = true;
+                    formatTabPage.lblAligntextHorizontal.Enabled = true;
+                    formatTabPage.AlignTextHorizantalCmbX.Enabled = true;
+                    formatTabPage.lblAligntextVertical.Enabled = true;
+                }
+
+                else if (newPartLabelCDC.UseTextBrowser == eCheckState.NOT_DEFINED)
+                {
+                    formatTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
+                    formatTabPage.lblFont.Enabled = false;
+                    formatTabPage.FontCmbBx.Enabled = false;
+                    formatTabPage.lblAligntextHorizontal.Enabled = false;
+                    formatTabPage.AlignTextHorizantalCmbX.Enabled = false;
+                    formatTabPage.lblAligntextVertical.Enabled = false;
+                    formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+
+                }
+
+                // This check runs last, so it overrides any enabling done above.
+                if (isCenterLeftOrLeftRightIsSelected)
+                {
+                    formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+                }
+            }
+        }
+
+        protected void DisableFormatTabControlsForGroupObjects()
+        {
+            formatTabPage.SizeCmbEx.Enabled = false;
+            formatTabPage.lblSize.Enabled = false;
+            EnableDisableMagnificationControls(false);
+            formatTabPage.StyleCmdEx.Enabled = false;
+            formatTabPage.lblStyle.Enabled = false;
+        }
+
+        /// <summary>
+        /// Without outline fonts, the size box shows FontWidth. A width of 0 sets the value to 8
+        /// and then clears the text, so the box looks empty.
+        /// </summary>
+        protected void SetSizeControlVisibility(bool status)
+        {
+            formatTabPage.lblSize.Visible = status;
+            formatTabPage.SizeIntegerInput.Visible = status;
+
+            if (!CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
+            {
+                if (newPartLabelCDC.FontWidth != 0)
+                {
+                    formatTabPage.SizeIntegerInput.Value = newPartLabelCDC.FontWidth;
+                }
+                else
+                {
+                    formatTabPage.SizeIntegerInput.Value = (8);
+                    formatTabPage.SizeIntegerInput.Text = null;
+                }
+            }
+        }
+
+        protected void SetChangeColorControlVisibility(bool status)
+        {
+            formatTabPage.radSpecifyColor.Visible = status;
+            formatTabPage.radSpecifyColorByDevice.Visible = status;
+            formatTabPage.lblDevice2.Visible = status;
+            formatTabPage.txtdevice2.Visible = status;
+            formatTabPage.btnDevice2.Visible = status;
+        }
+
+        /// <summary>
+        /// Scrolling and spacing exclude each other. Turning scroll off resets the speed to 3.
+        /// Turning it on zeroes the line spacing and disables the spacing controls.
+        /// </summary>
+        private void OnScroll_CheckedChanged(object sender, System.EventArgs e)
+        {
+            try
+            {
+                bool isChecked = (formatTabPage.chkScroll.CheckState == CheckState.Checked) ? true : false;
+                if (!isChecked)
+                {
+                    formatTabPage.intIpSpeed1Fastest.Value = 3;
+                }
+                formatTabPage.lblSpeed1Fastest.Enabled = isChecked;
+                formatTabPage.intIpSpeed1Fastest.Enabled = isChecked;
+                formatTabPage.chkStartScroll.Enabled = isChecked;
+                formatTabPage.lblLineSpacing.Enabled = !(isChecked);
+                formatTabPage.lblCharacterSpacing.Enabled = !(isChecked);
+                formatTabPage.integerLineSpacing.Enabled = !(isChecked);
+                if (isChecked)
+                {
+                    formatTabPage.integerLineSpacing.Value = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information));
+            }
+        }
+
+        /// <summary>
+        /// The CDC is updated before the alignment is recomputed, because
+        /// SetTextAlignOnVerticalWritingCheckedChanged reads VerticalWriting from it. With outline
+        /// fonts the spacing label switches between character and line.
+        /// </summary>
+        protected void OnVerticalWriting_CheckedChanged(object sender, System.EventArgs e)
+        {
+            try
+            {
+                this.newPartLabelCDC.VerticalWriting = GetCheckedStatusofCheckboxControl(formatTabPage.chkVerticalWriting);
+                SetTextAlignOnVerticalWritingCheckedChanged();
+                if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
+                {
+                    if (formatTabPage.chkVerticalWriting.CheckState == CheckState.Checked)
+                    {
+                        formatTabPage.lblCharacterSpacing.Visible = true;
+                        formatTabPage.lblLineSpacing.Visible = false;
+                    }
+                    else
+                    {
+                        formatTabPage.lblLineSpacing.Visible = true;
+                        formatTabPage.lblCharacterSpacing.Visible = false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information));
+            }
+        }
+
+        private void SetTextAlignOnVerticalWritingCheckedChanged()
+        {
+            // Vertical writing forces center / upper-of-center, then reloads both combos and
+            // reselects them to match.
+            if (newPartLabelCDC.VerticalWriting == eCheckState.STATE_ON)
+            {
+                newPartLabelCDC.TextAlignHorizontal = eTextAlign.CENTER_ALIGN;
+                newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
+                LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
+                LoadAligntextVerticalCbmBx(ref formatTabPage.AlignTextVerticalCmbX);
+                SetAlignTextVerticalCmbBXSelection(ref formatTabPage.AlignTextVerticalCmbX);
+                SetAlignTextHorizontalCmbBXSelection(ref formatTabPage.AlignTextHorizantalCmbX);
+
+            }
+            // The vertical combo is enabled only for horizontal writing without a writing-limit
+            // alignment.
+            if (!formatTabPage.chkVerticalWriting.Checked && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.RIGHT_WRITING_LIMIT)
+                && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.LEFT_WRITING_LIMIT))
+            {
+                formatTabPage.AlignTextVerticalCmbX.Enabled = true;
+            }
+            else
+            {
+                formatTabPage.AlignTextVerticalCmbX.Enabled = false;
+            }
+        }
+
+        public override void UpdateOptionTabDataInCDC()
+        {
+            base.UpdateOptionTabDataInCDC();
+        }
+
+        public override void ShowHideControls()
+        {
+            base.ShowHideControls();
+            SetImageTypeGroupPanelProperties(false);
+            //Color ( Image type combo box and the other view properties tab controls width-ve separation adjusted )
+            viewPropertiesTabPage.ImagetypeGroupPanel.Size = new Size(296, 57);
+
+            // newPartLabelCDC must be a PartImageCDC here, or the cast throws. Plate colour can be
+            // edited only for transparent images.
+            if (((PartImageCDC)newPartLabelCDC).ImageType == eImageType.TRANSPARENT_IMAGE)
+            {
+                viewPropertiesTabPage.lblPlateColor.Enabled = true;
+                viewPropertiesTabPage.plateColor.Enabled = true;
+                viewPropertiesTabPage.customClrPkrPlateColor.Enabled = true;
+            }
+            else
+            {
+                viewPropertiesTabPage.lblPlateColor.Enabled = false;
+                viewPropertiesTabPage.plateColor.Enabled = false;
+                viewPropertiesTabPage.customClrPkrPlateColor.Enabled = false;
+            }
+
+
+        }
+    }
+}

@@ -1,0 +1,484 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using WindOINV3.CDC;
+using WindOINV3.Globals;
+using WindOINV3.Common.MultiOIType;
+using WindOINV3.DialogManager;
+using WindOINV3.PictureSettingManager;
+using WindOINV3.ProjectDB;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using WindLDR.Globals.ResourceManagement;
+using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals;
+using WindOINV4.TagManager;
+using System.Drawing;
+using WindOINV3.RepManager;
+
+namespace WindOINV3.DialogEventHandlers
+{
+    public class DataDisplayPropertiesDlgHandler : PartObjectPropertiesDlgHandler
+    {
+        #region Variables
+        /// <summary>
+        /// Index of the stroke font in the font list.
+        /// </summary>
+        private const int iStrokFontindex = 8;
+        protected const int SizeIntegerInput_DefaultValue = 8;
+        protected TabControlPanel formatTbCtrlPanel;
+        protected PartCommonDataCDC.NumericalCharacterInputFormatPageStruct tempNumericalCharacterInputFormatPageStruct;
+        protected PartCommonDataCDC.NumericalCharacterInputGeneralPageStruct tempNumericalCharacterInputGeneralPageStruct;
+        protected string errMessageInvalidVariable = XMLResourceManager.Default.GetMLString("WNV_COMMON_ERRORT_VARIABLE_IS_INVALID_50");
+        protected bool isCurrentScreenSelected = false;
+        protected bool isCenterLeftOrLeftRightIsSelected = false;
+        protected bool isStrokeOrSevenSegmentIsSelected = false;
+        protected string formatTabMagnificationString = XMLResourceManager.Default.GetMLString("WNV_COMMON_FORMATTAB_MAGNIFICATION_LABEL_50");
+        protected string formatTabOutlineSizeString = XMLResourceManager.Default.GetMLString("WNV_COMMON_FORMATTAB_OUTLINE_SIZE_LABEL_50");
+        protected bool isOutlineFontEnabled = WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
+        #endregion
+
+        #region Constructor
+        public DataDisplayPropertiesDlgHandler()
+        {
+
+        }
+
+        /// <summary>
+        /// The order matters: the registration text tab is removed before the format tab is
+        /// inserted at formatTabIndex, so the index refers to the tab list without it.
+        /// </summary>
+        protected virtual void Init(int formatTabIndex)
+        {
+            base.Init();
+            RemoveUnwantedtab();
+            AddFormatTabToPropertiesDlg(formatTabIndex);
+            AddCommonDataOverTabPropertiesDlg();
+            // Flange colours are left alone when the picture or none view is chosen.
+            if (!viewPropertiesTabPage.rdoPicture.Checked && !viewPropertiesTabPage.rdoNone.Checked) //For display picture,we should not elimite color of color flange.
+            {
+                ShowHideFlangeControlData();
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Reverse is checked whenever it is enabled and cleared whenever it is disabled, so any
+        /// earlier user choice is overwritten.
+        /// </summary>
+        protected void EnableDisableforTextColorControls(bool enabledDisplayMode, bool enabledEntryMode, bool enabledReverse)
+        {
+            oq.clrPcrDisplayMode.Enabled = enabledDisplayMode;
+            oq.clrPcrEntryMode.Enabled = enabledEntryMode;
+
+            oq.chkReverse.Enabled = enabledReverse;
+            oq.chkReverse.Checked = enabledReverse;
+        }
+        /// <summary>
+        /// Returns an empty string for any symbol outside the five listed. The second argument
+        /// appears to be the text used when no resource entry exists.
+        /// </summary>
+        protected string GetFloatingSymbol(eFloatingSymbol FloatingSymbol)
+        {
+            string strFloatingSymbol = string.Empty;
+
+            switch (FloatingSymbol)
+            {
+                case eFloatingSymbol.DOT:
+                    strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_DOT", ".(dot)");
+                    break;
+                case eFloatingSymbol.SLASH:
+                    strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_SLASH", "/(slash)");
+                    break;
+                case eFloatingSymbol.COLON:
+                    strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_COLON", ":(colon)");
+                    break;
+                case eFloatingSymbol.COMMA:
+                    strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_COMMA", ",(comma)");
+                    break;
+                case eFloatingSymbol.SEMICOLON:
+                    strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_SEMICOLON", ";(semicolon)");
+                    break;
+                default:
+                    break;
+            }
+
+            return strFloatingSymbol;
+        }
+
+        /// <summary>
+        /// The Contains check keeps this harmless when the tab is already gone.
+        /// </summary>
+        protected void RemoveUnwantedtab()
+        {
+            if (partObjectPropertiesDialog.tabControl1.Tabs.Contains(registrationTextTbItem))
+            {
+                partObjectPropertiesDialog.tabControl1.Tabs.Remove(registrationTextTbItem);
+            }
+        }
+
+        protected void AddCommonDataOverTabPropertiesDlg()
+        {
+            dataOverPropertiesTabPage = new CommonDataOverPropertiesTabPage();
+            CreateTabPage(ref dataOverTbItem, ref dataOverTbCtrlPanel, dataOverPropertiesTabPage);
+            dataOverTbItem.Text = XMLResourceManager.Default.GetMLString("WNV_DATADISPLAY_PROPERTIES_DATA_OVER_PAGE_TITLE_50");
+            InitDataOverTab();
+        }
+        /// <summary>
+        /// Creates a new format page in oq, replacing any earlier one. Message displays show their
+        /// own change-colour check box in place of the common one.
+        /// </summary>
+        protected void AddFormatTabToPropertiesDlg(int formatTabIndex)
+        {
+            oq = new CommonFormatPropertiesTabPage();
+            CreateTabPage(ref formatTbItem, ref formatTbCtrlPanel, oq);
+            formatTbItem.Text = XMLResourceManager.Default.GetMLString("WNV_DATADISPLAY_PROPERTIES_FORMAT_PAGE_TITLE_50");
+            //add the format tab
+            partObjectPropertiesDialog.tabControl1.Tabs.Insert(formatTabIndex, formatTbItem);
+            if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGDISP)
+            {
+                oq.chkChangeColor.Visible = false;
+                oq.chkMessageDisplayChangeColor.Visible = true;
+            }
+            else
+            {
+                oq.chkChangeColor.Visible = true;
+                oq.chkMessageDisplayChangeColor.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Each button keeps its X plus 100 and is placed 10 pixels below the tab control. A second
+        /// call shifts the buttons right by another 100.
+        /// </summary>
+        protected void SetDialogButtonsLocation()
+        {
+            partObjectPropertiesDialog.btnOk.Location = new Point(partObjectPropertiesDialog.btnOk.Location.X + 100, partObjectPropertiesDialog.tabControl1.Height + 10);
+            partObjectPropertiesDialog.btnCancel.Location = new Point(partObjectPropertiesDialog.btnCancel.Location.X + 100, partObjectPropertiesDialog.tabControl1.Height + 10);
+            partObjectPropertiesDialog.btnAdvancedBasic.Location = new Point(partObjectPropertiesDialog.btnAdvancedBasic.Location.X + 100, partObjectPropertiesDialog.tabControl1.Height + 10);
+            partObjectPropertiesDialog.btnPreview.Location = new Point(partObjectPropertiesDialog.btnPreview.Location.X + 100, partObjectPropertiesDialog.tabControl1.Height + 10);
+        }
+
+        /// <summary>
+        /// Validates every tab before anything is written to the part; each failing check clears
+        /// m_ValidateChild and most return at once, so later tabs are neither checked nor saved.
+        /// </summary>
+        protected override void OnBtnOkClick()
+        {
+            m_ValidateChild = true;
+
+            // A message data display never checks the on/off picture choice, even when the picture
+            // view is selected.
+            if (newPartLabelCDC.ImageType != eImageType.MESSAGE_DATA_DISPLAY)
+            {
+                if (viewPropertiesTabPage.rdoPicture.Checked)
+                {
+                    if (!ValidateOnOffPictureSelection())
+                    {
+                        m_ValidateChild = false;
+                        return;
+                    }
+                }
+            }
+
+            // The data-over, trigger and option checks apply to numerical input in any mode, but
+            // to message input only in advanced mode.
+            if ((newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED && newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGMINPUT)
+                || newPartLabelCDC.EntityType == eEntityType.PARTLABEL_NUMMINPUT)
+            {
+                //validate DataOverTab
+                if ((newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGMINPUT) ||
+                    ((NumericalInputCDC)(object)newPartLabelCDC).KPDDisplayMode == eKPDDisplayMode.Normal)
+                {
+                    // The data-over tab is checked only for message input or for numerical input
+                    // whose keypad display mode is Normal.
+                    if (m_ValidateChild && !ValidateDataOverTabControlData())
+                    {
+                        m_ValidateChild = false;
+                        return;
+                    }
+                }
+
+                // Its result is read from m_ValidateChild rather than returned, so the trigger
+                // data is copied into the part only when this check and all earlier ones passed.
+                ValidateTriggerConditionTab();
+
+                string currentModel = ConfigurationDataBase.Default.OItypeData.QueryCurrentModelString();
+
+                if (m_ValidateChild)
+                {
+                    UpdateTriggerTabDataCDC(currentModel);
+                }
+
+                // Both arithmetic fields are checked only for message input, or for numerical
+                // input in Normal or Keypad mode.
+                if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGMINPUT
+                    || (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_NUMMINPUT
+                        && (((NumericalInputCDC)(object)newPartLabelCDC).KPDDisplayMode == eKPDDisplayMode.Normal
+                            || ((NumericalInputCDC)(object)newPartLabelCDC).KPDDisplayMode == eKPDDisplayMode.Keypad)))
+                {
+                    if (m_ValidateChild)
+                    {
+                        // On failure the option tab is brought to the front and the faulty field
+                        // gets focus, so the user sees which entry was refused.
+                        if (!ValidateOptionTabControlData(optionPropertiesTabPage.txtInputArithmatic, optionPropertiesTabPage.chkInputArithmatic))
+                        {
+                            partObjectPropertiesDialog.tabControl1.SelectedTab = optionTbItem;
+                            optionPropertiesTabPage.txtInputArithmatic.Focus();
+
+                            m_ValidateChild = false;
+                            return;
+                        }
+                    }
+
+                    if (m_ValidateChild)
+                    {
+                        if (!ValidateOptionTabControlData(optionPropertiesTabPage.textArithmeticOperation, optionPropertiesTabPage.chkArithmeticOperation))
+                        {
+                            partObjectPropertiesDialog.tabControl1.SelectedTab = optionTbItem;
+                            optionPropertiesTabPage.textArithmeticOperation.Focus();
+
+                            m_ValidateChild = false;
+                            return;
+                        }
+                    }
+                }
+            }
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED && newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CMTMSG)
+            {
+                // The trigger device is checked only when the font change is switched on, and it
+                // must be a "WORD_R_RW" device name. Unlike the other failures this branch does
+                // not return, but the cleared flag still skips the later checks and saves.
+                if (m_ValidateChild && oq.chkChangeFontWith.Checked)
+                {
+                    if (!ValidateSelectedDeviceNameForInvalidCase(oq.txtTriggerDevice, "WORD_R_RW"))
+                    {
+                        partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
+                        oq.txtTriggerDevice.Focus();
+                        m_ValidateChild = false;
+                    }
+                }
+            }
+
+            // Easy-touch parts skip the colour and blink check here and the format save further
+            // down.
+            if (m_ValidateChild && newPartLabelCDC.EntityType != eEntityType.PARTLABEL_EASYTOUCH)
+            {
+                m_ValidateChild = ValidationForColorAndBlink();
+            }
+
+            if (m_ValidateChild)
+            {
+                ValidateViewTab();
+            }
+
+            if (m_ValidateChild)
+            {
+                // The end point is inclusive, hence the minus one; X 10 with W 50 gives an end X
+                // of 59.
+                newPartLabelCDC.ptStart = new Point(viewPropertiesTabPage.ipCordX.Value, viewPropertiesTabPage.ipCordY.Value);
+                newPartLabelCDC.ptEnd = new Point(viewPropertiesTabPage.ipCordX.Value + viewPropertiesTabPage.ipSizeW.Value - 1, viewPropertiesTabPage.ipCordY.Value + viewPropertiesTabPage.ipSizeH.Value - 1);
+            }
+
+            // The comment tab is saved even when validation failed.
+            UpdateCommentTabDataInCDC();
+
+            if (m_ValidateChild && NV3HelperFunctions.IsVisibilityConditionApply(newPartLabelCDC.EntityType))
+            {
+                InitVisibleTriggerCondition();
+            }
+            if (m_ValidateChild && newPartLabelCDC.EntityType != eEntityType.PARTLABEL_EASYTOUCH)
+            {
+                UpdateFormatTabDataInCDC();
+            }
+
+            // The option tab and the data-over tab below are saved whether or not validation
+            // passed.
+            if (RepresentationManager.Default.IsDisplayObject(newPartLabelCDC) == true)
+            {
+                UpdateOptionTabDataInCDC();
+            }
+
+            OnOkSaveDataInDataOverTab();
+        }
+
+        /// <summary>
+        /// Each removal runs only while more than one tab remains, so the dialog always keeps at
+        /// least one tab. Once the trigger tab is taken out, the advanced properties always count
+        /// as visited, whatever the trigger and data types are.
+        /// </summary>
+        protected void RemoveFromOptionAndTriggerCondtionTab()
+        {
+            if (partObjectPropertiesDialog.tabControl1.Tabs.Count > 1)
+            {
+                partObjectPropertiesDialog.tabControl1.Tabs.Remove(optionTbItem);
+                partObjectPropertiesDialog.tabControl1.Refresh();
+            }
+            if (partObjectPropertiesDialog.tabControl1.Tabs.Count > 1)
+            {
+                partObjectPropertiesDialog.tabControl1.Tabs.Remove(triggerConditionTbItem);
+                partObjectPropertiesDialog.tabControl1.Refresh();
+
+                if (objTriggerConditionSettingCDC.InputTriggerType != eTriggerType.NONE)
+                {
+                    IsAdvancedPropVisited = true;
+                }
+                if (objTriggerConditionSettingCDC.InputDataType != eDataType.NONE)
+                {
+                    IsAdvancedPropVisited = true;
+                }
+                IsAdvancedPropVisited = true;
+                partObjectPropertiesDialog.tabControl1.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// For numerical and character displays the chosen magnification goes straight into the
+        /// part, and the sender's name decides between width and height. Any exception is logged as
+        /// fatal and not rethrown, so the dialog stays open.
+        /// </summary>
+        protected override void magnificationCmbBx_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_NUMDISP
+                    || newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CHARDISP)
+                {
+                    if (oq != null)
+                    {
+                        ComboBoxEx magnificationCombo = sender as ComboBoxEx;
+
+                        if (String.Equals(magnificationCombo.Name.ToLowerInvariant(), oq.magnificationWcmbBx.Name.ToLowerInvariant(), StringComparison.OrdinalIgnoreCase))
+                        {
+                            ((WindOINV3.CDC.PartDataCDC)newPartLabelCDC).WidthMagnification = GetMagnification(magnificationCombo);
+                        }
+                        else if (String.Equals(magnificationCombo.Name.ToLowerInvariant(), oq.magnificationHcmbBx.Name.ToLowerInvariant(), StringComparison.OrdinalIgnoreCase))
+                        {
+                            ((WindOINV3.CDC.PartDataCDC)newPartLabelCDC).HeightMagnification = GetMagnification(magnificationCombo);
+                        }
+                    }
+                }
+                else
+                {
+                    base.magnificationCmbBx_SelectedIndexChanged(sender, e);
+                }
+            }
+            catch (Exception err)
+            {
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Fatal), null);
+            }
+
+        }
+
+        public virtual void InitFormatTab()
+        {
+        }
+
+        /// <summary>
+        /// After the font, style, alignment and magnification combos are filled, size and style
+        /// trade places and the single align-text combo takes the place of the vertical one.
+        /// </summary>
+        protected void InitFormateTabForNumaricInput()
+        {
+            LoadFontCmbBx(ref oq.FontCmbBx);
+            LoadStyleCmbBx(ref oq.StyleCmdEx);
+            LoadAlignTextVerticalCmbBXWithDefaultValues(ref oq.AlignTextVerticalCmbX);
+            LoadAlignTextHorizontalCmbBXWithDefaultValues(ref oq.AlignTextHorizantalCmbX);
+            LoadMagnificationCmbBoxes(ref oq.magnificationWcmbBx, ref oq.magnificationHcmbBx);
+            oq.SizeCmbEx.Visible = true;
+            SetAlignTextHorizontalVertical(false);
+            oq.chkVerticalWriting.Visible = false;
+            SetTextColorVisibility(false);
+            SetNumericDisplayVisibility(false);
+            SetSizeControlVisibility(true);
+            LoadSizeCombo();
+
+            // For a comment message the size combo is enabled only when the font at index 1 is
+            // selected. The size label is also disabled, but only for a group object.
+            if (newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CMTMSG && (oq.FontCmbBx.SelectedIndex != 1))
+            {
+                oq.SizeCmbEx.Enabled = false;
+                if (newPartLabelCDC.IsGroupObjectProperty == true)
+                {
+                    oq.lblSize.Enabled = false;
+                }
+            }
+            else
+            {
+                oq.SizeCmbEx.Enabled = true;
+            }
+
+            SetMessageDataDisplayVisibility(false);
+            SetNumericDataDisplayVisibility(false);
+
+            // The positions are swapped through temporary copies; assigning them directly would
+            // put both controls at the same spot.
+            Point tempStylePoint = oq.lblStyle.Location;
+            Point tempComboStylePoint = oq.StyleCmdEx.Location;
+            oq.lblStyle.Location = oq.lblSize.Location;
+            oq.StyleCmdEx.Location = oq.SizeCmbEx.Location;
+            oq.lblSize.Location = tempStylePoint;
+            oq.SizeCmbEx.Location = tempComboStylePoint;
+
+            oq.lblStyle.Visible = true;
+            oq.StyleCmdEx.Visible = true;
+
+
+            // The magnification row is moved up to the horizontal alignment row, which is hidden
+            // below.
+            oq.lblMagnification.Location = oq.lblAligntextHorizontal.Location;
+            oq.lblMagnificationH.Location = new Point(oq.lblMagnificationH.Location.X, oq.lblAligntextHorizontal.Location.Y);
+            oq.magnificationHcmbBx.Location = new Point(oq.magnificationHcmbBx.Location.X, oq.lblAligntextHorizontal.Location.Y);
+            oq.magnificationWcmbBx.Location = new Point(oq.magnificationWcmbBx.Location.X, oq.lblAligntextHorizontal.Location.Y);
+            oq.cmbAlignText.Location = oq.AlignTextVerticalCmbX.Location;
+            oq.lblAligntext.Location = oq.lblAligntextVertical.Location;
+            oq.lblAligntext.Visible = true;
+            oq.lblAligntextHorizontal.Visible = false;
+            oq.lblAligntextVertical.Visible = false;
+            oq.AlignTextHorizantalCmbX.Visible = false;
+            oq.AlignTextVerticalCmbX.Visible = false;
+        }
+
+        /// <summary>
+        /// This function sets the IME mode to all text controls in format tab in Part Data Properties Dialog.
+        /// </summary>
+        protected void SetDeviceImeModeForFormatTab()
+        {
+            // All four device fields get the same IME mode, taken from the auto-change setting.
+            ImeMode imeMode = WNVManager.Default.GetImeModeFromAutoChangeIME();
+            oq.txtTriggerDevice.ImeMode = imeMode;
+            oq.txtDevice1.ImeMode = imeMode;
+            oq.txtdevice2.ImeMode = imeMode;
+            oq.txtdevice3.ImeMode = imeMode;
+        }
+
+        /// <summary>
+        /// Items are appended on every call, so calling this twice lists each entry twice. The
+        /// first entry is selected only when nothing is selected yet.
+        /// </summary>
+        protected void LoadAlignTextCmbBx()
+        {
+            oq.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50"));
+            oq.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_50"));
+            oq.cmbAlignText.Items.Add(XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_RIGHT_50"));
+
+            if (oq.cmbAlignText.SelectedIndex == -1)
+                oq.cmbAlignText.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Appends the two sizes, so repeated calls add duplicate entries. The first entry is
+        /// picked only when nothing is selected yet.
+        /// </summary>
+        protected void LoadSizeCombo()
+        {
+            oq.SizeCmbEx.Items.Add("8x 16");
+            oq.SizeCmbEx.Items.Add("16x 16");
+            if (oq.SizeCmbEx.SelectedIndex == -1)
+                oq.SizeCmbEx.SelectedIndex = 0;
+        }
+
+
+    }
+}

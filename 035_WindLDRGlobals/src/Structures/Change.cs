@@ -1,0 +1,46 @@
+using System;
+
+namespace WindLDR.Globals.Structures
+{
+    /// <summary>
+    /// Pairs an old value with a new one to record an edit.
+    /// </summary>
+    public class Change<T>
+    {
+        T oldValue;
+        T newValue;
+
+        public Change(T oldValue, T newValue)
+        {
+            this.oldValue = oldValue;
+            this.newValue = newValue;
+        }
+        public Change()
+        {
+        }
+
+        public T OldValue
+        {
+            get { return this.oldValue; }
+            set { this.oldValue = value; }
+        }
+
+        public T NewValue
+        {
+            get { return this.newValue; }
+            set { this.newValue = value; }
+        }
+
+        public bool IsValid
+        {
+            get
+            {
+                // Throws if oldValue is null; it is true only when the two values differ.
+                return this.oldValue.Equals(this.newValue) == false;
+            }
+        }
+
+
+
+    }
+}

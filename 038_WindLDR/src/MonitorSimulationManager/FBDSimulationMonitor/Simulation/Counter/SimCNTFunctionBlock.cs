@@ -1,0 +1,99 @@
+using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
+using OploadOnline = FenmeVo.DataClasses.Online;
+using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
+using FenmeVo.Globals.Enums;
+namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
+{
+    /// <summary>
+    /// To perform the simulation of counter block.
+    /// </summary>
+    public class SimCNTFunctionBlock : FenmeVo.MonitorSimulationManager.Simulation.InstructionImpl
+    {
+        /// <summary>
+        /// To store the previous state of the clock.
+        /// </summary>
+        bool upclockPrevState = true;
+
+        /// <summary>
+        /// To initialize the object.
+        /// </summary>
+        /// <param name="parameter">simulation parameter</param>
+        public SimCNTFunctionBlock(SimulationParameter parameter, FunctionBlock block)
+            : base(parameter)
+        {
+            functionBlock = block;
+        }
+
+        /// <summary>
+        /// To execute the logic.
+        /// </summary>
+        /// <param name="simPLC">simple PLC</param>
+        public override void Execute(SimulationPLC simPLC)
+        {
+            /* this piece of code must for previous input state.
+                if the program scan has been stopped and a call seq
+                has stop the plc, at the startup the first network 
+                should not be by-pass or process.so we are
+                maintain exclusive privilege to our counter, so 
+                that counter will process correctly. */
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.M,8120))
+            {
+                // Treating the clock as already high after M8120 keeps a clock that is high at
+                // startup from counting as a rising edge.
+                upclockPrevState = true;
+            }
+
+            int blockNumber = functionBlock.BlockNumber;
+            bool input = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
+            bool upClock = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[1], false);
+            EnumDataTypes CounterType = GetDataType();
+            long currentValue;
+            long presetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, CounterType,
+                                                blockNumber);
+
+            /// code added on 07/04/2011 due to modification req to include a 
+            /// separate operand (CTD) to store current counter value
+            string deviceName = "CC" + blockNumber.ToString();
+
+            // if input is one reset counter
+            if (input == true)
+            {
+                // Reset has priority: the count is cleared and the output turned off whatever the
+                // clock does.
+                SetOperandValue(simPLC, 0, CounterType, deviceName);
+
+                SetOneBitValue(false, simPLC);
+            }
+            else
+            {
+                currentValue = GetValue(simPLC, CounterType, deviceName);
+
+                // A rising clock edge only updates the count; the output is refreshed on a later
+                // scan without an edge.
+                if (upclockPrevState == false && upClock != false)
+                {
+                    bool outputvalue = GetOneBitValue(simPLC);
+                    // Counting stops at the preset and while the output is on, so the count never
+                    // goes past the preset.
+                    if (currentValue < presetValue &&
+                        outputvalue != true)
+                    {
+                        currentValue++;
+                    }
+
+                    SetOperandValue(simPLC, currentValue, CounterType, deviceName);
+                }
+                else if (presetValue <= currentValue)
+                {
+                    SetOneBitValue(true, simPLC);
+                }
+                else
+                {
+                    SetOneBitValue(false, simPLC);
+                }
+            }
+            upclockPrevState = upClock;
+        }
+    }
+}

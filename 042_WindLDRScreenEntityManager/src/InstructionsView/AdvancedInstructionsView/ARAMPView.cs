@@ -1,0 +1,36 @@
+using System.Drawing;
+using WindLDR.DataClasses;
+
+namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
+{
+    /// <summary>
+    /// Instruction view.
+    /// </summary>
+    public class ARAMPView : AdvancedInstructionsView
+    {
+        /// <summary>
+        /// Constructor for instruction view.
+        /// Initializes instruction element.
+        /// </summary>
+        /// <param name="aRampInstruction">instruction element</param>
+        public ARAMPView(RungElement aRampInstruction)
+        {
+            // This stores the element that the shared drawing routine reads.
+            RungElement = aRampInstruction;
+        }
+
+        /// <summary>
+        /// Overrides the draw function.
+        /// </summary>
+        /// <param name="graphicsObject">graphics object</param>
+        /// <param name="startPoint">start pos</param>
+        /// <param name="isRungCommented">is rung commented or not </param>
+        public override void Draw(Graphics graphicsObject, Point startPoint, bool isRungCommented)
+        {
+            // This draws the comments, then the values, then the box, with the same layout as
+            // every advanced instruction.
+            DrawAdvancedInstructionCoil(graphicsObject, startPoint, isRungCommented);
+        }
+
+    }
+}

@@ -1,0 +1,36 @@
+using WindLDR.DataClasses;
+using System.Drawing;
+
+namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
+{
+    /// <summary>
+    /// File Data Processing Instruction view.
+    /// </summary>
+    public class FileDataProcessingView : AdvancedInstructionsView
+    {
+
+        /// <summary>
+        /// Constructor for instruction view.
+        /// Initializes Instruction element.
+        /// </summary>
+        /// <param name="fileDataProcessingInstruction">Instruction object</param>
+        public FileDataProcessingView(RungElement fileDataProcessingInstruction)
+        {
+            // This stores the element that the shared drawing routine reads.
+            RungElement = fileDataProcessingInstruction;
+        }
+
+        /// <summary>
+        /// Draws the Instruction.
+        /// </summary>
+        /// <param name="graphicsObject">graphics object</param>
+        /// <param name="startPoint">start position point</param>
+        /// <param name="isRungCommented">rung commented or not</param>
+        public override void Draw(Graphics graphicsObject, Point startPoint, bool isRungCommented)
+        {
+            // This draws the comments, then the values, then the box, with the same layout as
+            // every advanced instruction.
+            DrawAdvancedInstructionCoil(graphicsObject, startPoint, isRungCommented);
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.Globals.WindLDRSystemLibrary;
+using WindLDR.DataClasses.Instructions.LineElements;
+
+namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
+{
+	/// <summary>
+	/// This class represents the left powerrail line obj.
+	/// </summary>
+	public class LeftPowerRailView : VerticalLineView
+	{
+		/// <summary>
+		/// This ctor is used for all types the left powerrail that are starting rails.
+		/// </summary>
+		/// <param name="a_LeftPowerRail">The left powerrail obj shown by this view.</param>
+		public LeftPowerRailView( LeftPowerRail a_LeftPowerRail )
+			: base( a_LeftPowerRail )
+		{
+			this.RungElement = a_LeftPowerRail;
+		}
+
+		/// <summary>
+		/// bIsRungCommented: This flag indicates whether the rung contains commented text or logic (i.e. I/O)
+		/// </summary>
+		public override void Draw( Graphics a_GraphicsObject, Point a_ptStartPoint, bool a_bIsRungCommented )
+		{
+			// Rows the rail spans, at least 1 so a single-row rail still has length.
+			int heightVer = Math.Max( 1, ( RungElement.GetEndPosition( 0 ).Y - RungElement.GetStartPosition( 0 ).Y ) );
+			Pen vLine = new Pen( WindLDROptionsData.LadderPreferences.LadderLineColor );
+
+			// Each column step is a coil width plus a line width; column 0 sits at the reference
+			// area left edge.
+			int XLocation = ( int ) ( a_ptStartPoint.X + WindLDROptionsData.LadderPreferences.GetReferenceArea().X + RungElement.GetStartPosition( 0 ).X
+                                               * ( WindLDROptionsData.LadderPreferences.CoilWidth + WindLDROptionsData.LadderPreferences.LadderLineWidth ) );
+
+			int YLocation = ( int ) ( a_ptStartPoint.Y + WindLDROptionsData.LadderPreferences.CommentLinesPerCoil 
+                                               * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight
+		                                       + ( RungElement.GetStartPosition( 0 ).Y * WindLDROptionsData.LadderPreferences.GetRungElementHeight() ) );
+
+			Point ptUpperLeft = new Point( XLocation, YLocation );
+
+			vLine.Color = WindLDROptionsData.LadderPreferences.LadderLineColor;
+
+            vLine.DashStyle = DashStyle.Solid;
+			vLine.StartCap = LineCap.Square;
+			vLine.EndCap = LineCap.Square;
+
+			// 06032008 - CR 000022281 - change LadderLine width based on DPIX after setting LadderCoil Modification
+            vLine.Width = ( float )WindLDROptionsData.LadderPreferences.LadderLineWidth * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY );
+
+			// Takes back the comment offset so the rail starts at the top of the row.
+			ptUpperLeft.Y -= ( int )( WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight );
+
+			// In continuous-rung mode the rail goes up past the rung comment lines plus one line
+			// so adjacent rungs' rails join.
+			if ( WindLDROptionsData.LadderPreferences.CanShowContinuousRung )
+			{
+				Point p1 = new Point( ( int ) ( ptUpperLeft.X * GetDPIRatio( a_GraphicsObject ) ), 
+                                      ( int ) ( ptUpperLeft.Y - ( RungElement.RungCommentLineCount + 1 )
+					                 * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * GetDPIRatio( a_GraphicsObject ) ) );
+
+				Point p2;
+
+				// With mnemonics shown the rail is made longer by the mnemonic line count so it
+				// runs past them.
+				if ( WindLDROptionsData.LadderPreferences.CanShowContinuousRung && WindLDROptionsData.LadderPreferences.CanDisplayMnemonics )
+				{
+					p2 = new Point( ( int ) ( ptUpperLeft.X * GetDPIRatio( a_GraphicsObject ) ), 
+                                    ( int ) ( ptUpperLeft.Y + ( ( heightVer * WindLDROptionsData.LadderPreferences.GetRungElementHeight() ) + RungElement.RungMnemonicLineCount
+                                              * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * GetDPIRatio( a_GraphicsObject ) ) ) );
+				}
+				else
+				{
+					p2 = new Point( ( int ) ( ptUpperLeft.X * GetDPIRatio( a_GraphicsObject ) ), 
+                                    ( int ) ( ptUpperLeft.Y + heightVer * WindLDROptionsData.LadderPreferences.GetRungElementHeight() * GetDPIRatio( a_GraphicsObject ) ) );
+				}
+
+				// In print preview one more character height is added so the rail meets the next
+				// rung.
+				if ( WindLDROptionsData.LadderPreferences.ContiLineForCurrRungInPrintPreview )
+				{
+					p2.Y += ( int ) WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
+				}
+
+				a_GraphicsObject.DrawLine( vLine, p1, p2 );
+			}
+			else
+			{
+				Point p1 = new Point( ( int ) ( ptUpperLeft.X * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY ) ), 
+                                      ( int ) ( ptUpperLeft.Y * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY ) )  );
+
+				Point p2 = new Point( ( int ) ( ptUpperLeft.X * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY ) ), 
+                                      ( int ) ( ptUpperLeft.Y + heightVer * WindLDROptionsData.LadderPreferences.GetRungElementHeight()
+                                      * ( a_GraphicsObject.DpiX / a_GraphicsObject.DpiY ) ) );
+				a_GraphicsObject.DrawLine( vLine, p1, p2 );
+			}
+		}
+	}
+}

@@ -1,0 +1,785 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using System.Configuration;
+
+using DevComponents.DotNetBar;
+using FBCommonInterfaces;
+using CommonInterfaces;
+using CommonClasses;
+using Serialization;
+using MessageHandler;
+using CommunicationManager;
+using FBDCommonInterfaces;
+using FBDScreenManager;
+using FBDConfigurationManagement;
+using WindLDR.Globals;
+using WindLDR.Globals.INIFileHandler;
+using WindLDR.Globals.Types;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Exceptions;
+using WindLDR.Globals.ResourceManagement;
+using WindLDR.CommonInterfaces.CommunicationManager;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.CommonInterfaces.ScreenEntityManagement;
+using WindLDR.CommonInterfaces.Serialization;
+using WindLDR.ScreenEntityManager;
+using WindLDR.Data;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.PropertySheetManager;
+using WindLDR.PropertySheetManager.Types;
+using WindLDR.PropertySheetObjects;
+using WindLDR.FBDPropertySheetManager.Types;
+using WindLDR.FBDScreenManager;
+using WindLDR.MonitorManagement;
+using WindLDR.WebPageEditor;
+using WindLDR.SplashScreen;
+using WindLDR.ToolBars;
+using WindLDR.DialogManager;
+using WindLDR.TCE;
+using WindLDR.TagManager;
+using WindLDR.CrossReference;
+using WindLDR.PLCCommunication;
+using WindLDR.PLCCommunication.FILPDeviceCommError;
+using WindLDR.FBDSerialization;
+using WindLDR.Serialization;
+using System.Runtime;
+using System.ServiceModel;
+using WindOINV4.WCFNetNamedPipeService;
+using static WindLDR.Globals.Functions.GlobalFunctions;
+using WindLDR.FBDPropertySheetManager;
+
+namespace WINDLDR
+{    
+    public partial class MainController
+    {
+        #region Methods
+
+        protected virtual bool OpenLDRProjectFile
+        (
+            bool isBackedupFile,
+            String projectName,
+            TALVINIAApplications invoker,
+            String workingDirectory,
+            ref ISymbolTable symbolTable,
+            IProgramEditor program
+        )
+        {
+            ILadder ladder = (ILadder)program;
+            bool bOpenProjectSuccessful = false;
+            LadderEditorPage document = null;
+            ISerializer serializer = new LadderSerialiser();
+
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, ladder, false, mainForm.TagManager))
+            {
+                // The working directory is joined by plain concatenation, so it must already end
+                // with a directory separator. For example, "C:\w\" and "D:\p\A.pjw" give
+                // "C:\w\A.ldr".
+                string ldrProjectFile = workingDirectory + Path.GetFileName(projectName);
+                ldrProjectFile = Path.ChangeExtension(ldrProjectFile, ".ldr");
+
+                if (ladder == null)
+                {
+                    return false;
+                }
+                #region ToHandleHSCx6TwoModeOption
+
+                // This check runs after OpenProject has already succeeded. Returning false here
+                // skips all UI setup and the comment download settings below.
+                if (ladder.GetPlc().GetPLCType() == EnumPLCTypes.FC6A_F45)
+                {
+                    // A project with two-phase HSCx6 mode enabled is refused when the application
+                    // option is off. With the option on and the project mode off, the special
+                    // inputs are reinitialized.
+                    if ((GlobalObjects.TwoPhaseHSCx6Mode == false)
+                        && ladder.GetPlc().GetFunctionAreaSettings().IsEnabledTwoPhaseHSCx6Mode())
+                    {
+                        System.Windows.Forms.MessageBox.Show(xmlResourceManager.GetMLString("ERROR_MSG_HIDDEN_FUNCTION_NOT_SUPPORTED_0"),
+                            xmlResourceManager.GetMLString("IDS_WINDLDR"),
+                            System.Windows.Forms.MessageBoxButtons.OK,
+                            System.Windows.Forms.MessageBoxIcon.Error);
+
+                        return false;
+
+                    }
+                    else if ((GlobalObjects.TwoPhaseHSCx6Mode == true)
+                        && !ladder.GetPlc().GetFunctionAreaSettings().IsEnabledTwoPhaseHSCx6Mode())
+                    {
+                        ((FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings()).InitializeSpecialInput();
+                    }
+                }
+
+                #endregion ToHandleHSCx6TwoModeOption
+
+                bOpenProjectSuccessful = true;
+                // The saved rung and position are restored before the screen is built, because the
+                // cursor is centred on them further down.
+                ladder.CurrentRungIndex = ladder.SavedRungIndex;
+                ladder.SetCurrentStartPostion(ladder.SavedPosition);
+                CorrectPIDTouchOrPIDAFromProject(ladder);
+                Instance.OnNewProgram(false, ladder, String.Empty);
+
+                OpenSavedBookmarks(ladder);
+
+                if ((mainForm.GetActiveDocument() is LadderEditorPage))
+                {
+                    document = (LadderEditorPage)mainForm.GetActiveDocument();
+                }
+                else
+                {
+                    document = (LadderEditorPage)mainForm.FindDocument(-1);
+                }
+
+                document.TemporaryFolderPath = workingDirectory;
+                // The table takes the diagram's ID so the delete and add below replace any table
+                // already held for that diagram. The result is one table per ID.
+                symbolTable.SymbolTableID = document.DiagramID;
+
+                // Delete and add the symboltable to the list
+                mainForm.TagManager.DeleteSymbolTable(document.DiagramID);
+                mainForm.TagManager.AddSymbolTable(symbolTable);
+                // The grids are bound to the manager's table with ID -1, the main table, and not
+                // to the local reference.
+                TagGridTextBoxXEditControl.SymbolTable = mainForm.TagManager.GetSymbolTable(-1);
+                TagGlobalVariablesManager.InitializeTagTextBox(mainForm.TagManager.GetSymbolTable(-1));
+                TagDataGridView.SymbolTable = mainForm.TagManager.GetSymbolTable(-1); //Assign normal tagdatagrid with symboltable object from modal tagdatagrid
+
+                ladder.GetPlc().SymbolTable = symbolTable;
+
+                mainForm.ScreenManager.AddMainScreen(document.DiagramID, document.GetGraphicsObject(), document.ClientRectangle, ladder);
+                ((LadderEditorPage)mainForm.ActiveMdiChild).BringCursorToScreenCenter(ladder.CurrentRungIndex, ladder.GetCurrentStartPostion());
+                // Opening must not leave the screen marked as modified.
+                mainForm.ScreenManager.SetModifiedFlag(document.DiagramID, false);
+                mainForm.ProjectWindow.UpdateOperandDataNode();
+
+                // Custom monitors come from the .ldr in the working directory. Null means none
+                // were saved, and the menus are left as they are.
+                WindLDR.CommonInterfaces.ICustomMonitorDataList customMonitorDataList = serializer.ReadCustomMonitorData(
+                    ldrProjectFile, false);
+                if (customMonitorDataList != null)
+                {
+                    ladder.AddCustomMonitorDataList(customMonitorDataList, false);
+                    RebuildAllCustomMonitorMenuItems();
+                    (mainForm.ScreenManager.GetProgram(document.DiagramID)).
+                        IncrementCustomMonitorNameCount(customMonitorDataList.Count);
+                }
+
+                lastOpenedFileExtension = ".pjw";
+            }
+
+            if ((document != null) && bOpenProjectSuccessful)
+            {
+                // The full path is set before the new/backup flags are set, as the existing note
+                // requires.
+                document.FilePath = Path.GetFullPath(projectName);
+                // Set the File path before Setting ISNEW flag
+                ladder.SavedFilePath = document.FilePath;
+                if (isBackedupFile)
+                {
+                    document.IsNewProject = true;
+                    ladder.IsFileNew = true;
+                    // A backup is treated as a new, unsaved project. Its .Save file is deleted
+                    // once loaded, and only a missing directory is tolerated. Any other IO error
+                    // propagates.
+                    document.IsBackupProjectOpened(true);
+                    // This is required for 'backedup file opening'
+                    // Delete the .Save file
+                    try
+                    {
+                        File.Delete(projectName);
+                    }
+                    catch (DirectoryNotFoundException)
+                    {
+                        System.Console.WriteLine("Directory not found.");
+                    }
+                }
+                else
+                {
+                    document.IsNewProject = false;
+                    ladder.IsFileNew = false;
+                    FileInfo info = new FileInfo(document.FilePath);
+                    Instance.BackupFileName = info.Name;
+                }
+
+                document.Text = xmlResourceManager.GetMLString("MAIN_PROGRAM_0");
+
+                if (mainForm.Invoker == TALVINIAApplications.LA)
+                {
+                    string ldrFileName = Path.GetFileName(projectName);
+                    string tempDirLRFFilePath = Path.ChangeExtension(workingDirectory + ldrFileName, ".XRF");
+                    string LDRLOCpath = Path.ChangeExtension(document.FilePath, ".XRF");
+
+                    // The second copy goes into the strTemp folder under the working directory.
+                    // That folder is created first because File.Copy does not create directories.
+                    ldrFileName = strTemp + ldrFileName;
+                    string tempXRFPath = Path.ChangeExtension(workingDirectory + ldrFileName, ".XRF");
+
+                    // If no .XRF sits beside the project, both copies are skipped without notice.
+                    // Existing copies are overwritten.
+                    if (File.Exists(LDRLOCpath))
+                    {
+                        File.Copy(LDRLOCpath, tempDirLRFFilePath, true);
+                        if (!Directory.Exists(workingDirectory + strTemp))
+                        {
+                            Directory.CreateDirectory(workingDirectory + strTemp);
+                        }
+
+                        File.Copy(LDRLOCpath, tempXRFPath, true);
+                    }
+
+                }
+
+
+            }
+
+            // This runs whether or not the open succeeded.
+            UpdateCrossReferenceDialog();
+
+            // Perform any calls to update Ladder settings like DDT usage etc ...
+            // all the events subscribed to "IsModified" will get a notification for this
+            // function call.
+            if (ladder != null)
+            {
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myTagComment,
+                    GetCommentDownloadSettings("Comment Download TagsComments", 1));  //Tags/Comments
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myExcludeSDRSIR,
+                    GetCommentDownloadSettings("Comment Download_Exclude_SDR_SIR", 0));  //Tags/Comments
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myRungComment,
+                    GetCommentDownloadSettings("Comment Download RungComments", 1));  //Tags/Comments
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myCustomMonitors,
+                    GetCommentDownloadSettings("Comment Download CustomMonitors",
+                                               0));  //Tags/Comments
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myFileName,
+                    GetCommentDownloadSettings("Comment Download FileName",
+                                               0));  //Tags/Comments
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myBookmark,
+                    GetCommentDownloadSettings("Comment Download Bookmarks", 0));  //Tags/Comments
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myRemoteHostInfo,
+                    GetCommentDownloadSettings("Comment Download RemoteHostList", 1));  //RemoteHostList
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myEmailAddressBook,
+                    GetCommentDownloadSettings("Comment Download EmailAddressBook", 1));  //EmailAddressBook
+                // The Ethernet/IP host list is always set true here and not read from settings,
+                // because the note says both checks depend on it.
+                ladder.SetCommentDownloadSetting(
+                    (int)CommentType.myEthernetIPHostList,
+                    true);  //Required to check both a) PerformDifferentialDownload
+                            //                        b) Rebuilding of Host tags flag.
+
+                ladder.SetCommentDownloadSetting((int)CommentType.myEDSlist,
+                                               GetCommentDownloadSettings("CommentDownloadEDS",
+                                               1));  //EDS List 
+
+
+                ladder.SetDownloadCommentStatus(GetCommentDownloadSettings("Download Comment", 1));  //Tags/Comments.
+
+            }
+            if (bOpenProjectSuccessful)
+            {
+                mainForm.UpdateLadderPreferencesOnMainForm();
+
+                #region history
+
+                // Backups are left out of file history, since the backup file was just deleted.
+                if (mainForm.Invoker != TALVINIAApplications.LA && !isBackedupFile)
+                {
+                    mainForm.AddToFileHistory(projectName);
+
+                }
+
+                #endregion
+
+                mainForm.EnableMenus(true);
+                mainForm.EnableOnlineEditButton();
+                mainForm.ProjectWindow.SetFileName(document.FilePath);
+                mainForm.SetMainContextMenuBarEnableDisable(true);
+
+                mainForm.SetMonitoringContextMenuBarEnableDisable(true);
+
+                // Split/join and column controls are only refreshed outside online edit and
+                // edit-during-run modes.
+                if ((mainForm.EditorMode != EnumEditorMode.ONLINEEDIT)
+                    && (mainForm.EditorMode != EnumEditorMode.EDITDURINGRUN))
+                {
+                    bool bSplitStatus = ladder.IsValidSplitPosition();
+                    bool bJoinStatus = ladder.IsValidJoinPosition();
+                    bool bNoOfColumnStatus = WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed;
+                    mainForm.SetSplitJoinRungState(bSplitStatus, bJoinStatus);
+                    mainForm.SetNoOfColumnControlState(bNoOfColumnStatus);
+                    mainForm.UpdateDisableRungState();
+                }
+
+
+                mainForm.IsFileNew = false;
+                InitializeTagCommentEditor(ladder, AutoCommentImport.None);
+                mainForm.ToolBarService.SetRungInfo();
+                GlobalFunctions.IsEnableExtraDataRegister = ladder.GetPlc().IsD10000Enabled();
+
+                if (mainForm.ShowInTaskbar == true)
+                {
+                    RefreshWCFOperandCombo();
+                }
+                ResetConnectionAndProtocol();
+                // All subroutine and macro pages are shown before the main program page, so the
+                // main page is shown last.
+                if (ladder.SubroutineCount > 0)
+                {
+                    foreach (ISubroutine sub in ladder.Subroutines)
+                    {
+                        Instance.CurrentFileState = this.currentFileState;
+                        Instance.ShowSubroutinePage(sub.Number, true);
+                    }
+                }
+                if (ladder.UserDefineMacroCount > 0)
+                {
+                    foreach (IUserDefineMacro userMacro in ladder.UserDefineMacros)
+                    {
+                        Instance.CurrentFileState = this.currentFileState;
+                        Instance.ShowUserDefineMacroPage(userMacro.Number, true, true);
+                    }
+                }
+
+                //Here AllPouLogical's nodes are not visible coz, it is activated earlier then MainProgram.Fix is to
+                //show MainProgram's IO & Web Page Editor Node separetly and set the Logical Node selection to AllPouLogical.
+                ShowMainProgramPage();
+                
+                mainForm.ProjectWindow.UpdateAllProgramNodes();
+                mainForm.ProjectWindow.UpdateEmailEditorNode();
+
+                if (Instance.IsPLCSupportsCustomHTML())
+                {
+                    Instance.CreateCustomHTMLRootFolder(ladder);
+                }
+
+                if (GlobalFunctions.IsPLCSupportsWebPageEditor(GlobalFunctions.PLCType))
+                {
+                    string webPageFilePath = AppendDirectorySeparator(Path.GetDirectoryName(ladder.FileName)) + AppendDirectorySeparator("CustomHTML");
+                    WebPageEditor.ExtractWebPageEditorDll(webPageFilePath,false); 
+                }
+
+                #region ToHandleScriptDialogFunctionality
+
+                if (PLCTypeDependentFunctionality.Instance.SupportsScript())
+                {
+                    // The script service is created once and reused by later opens.
+                    if (mainForm.ScriptService == null)
+                    {
+                        INIFile ini = INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath);
+                        mainForm.ScriptService = ScriptService.Instance;
+                        mainForm.ScriptService.PrepareScriptManager(ini.ReadValue("Display", "ScriptFunctionList", true));
+                    }
+                    CreateScriptFolder(ladder);
+                }
+
+                #endregion ToHandleScriptDialogFunctionality
+
+                if (GlobalFunctions.IsEnableExpansionModules(GlobalFunctions.PLCType))
+                {
+                    //Here AllPouLogical's nodes are not visible coz, it is activated earlier then expansion modules page.
+                    //Fix is to activate exapnsion module page and inturn it activates main prgram page and make logical 
+                    //node selection to IO, then deactivate main program page.                    
+                    Instance.ShowFC6AExpansionModulePage();
+                    // The main page is shown again after the expansion module page, as the note
+                    // above explains.
+                    ShowMainProgramPage();
+                }
+            }
+
+
+
+            if (ladder.GetPlc() != null)
+            {
+                if (PLCTypeDependentFunctionality.Instance.Supports32BitDataStorageSettingsForDeviceSettingsOfFAS())
+                {
+                    GlobalFunctions.IsEndianUpperWord = ladder.GetPlc().GetFunctionAreaSettings().IsEndianUpperWord;
+                }
+                else
+                {
+                    // PLCs without the 32-bit data storage setting always use upper-word
+                    // endianness.
+                    GlobalFunctions.IsEndianUpperWord = true;
+                }
+            }
+            // Enable / Disable column button for Column view in ILC. This will be called as it is project opening                
+            mainForm.EnabledisableColumnButton();
+
+            // This notifies IsModified subscribers. It is separate from the screen's modified
+            // flag, which was cleared above.
+            ladder.SetIsModifiedForAllPrograms(true);
+
+            // Copy again EDS file from project folder to exe directory as it gets deleted when we create new project
+            CheckAndCopyEDSFile(ladder);
+
+            return bOpenProjectSuccessful;
+        }      
+
+        public void OpenSavedBookmarks(ILadder ladder)
+        {
+            bool isSeperatorAdded = false;
+
+            // The separator is added once, before the first saved bookmark. A project with no
+            // saved bookmarks gets no separator. Indices stop at 255.
+            for (int i = MainController.retryCountForWebPageEditor; i < 256; i++)
+            {
+                if (ladder.GetBookmarkStatus((uint)i))
+                {
+                    if (!isSeperatorAdded)
+                    {
+                        isSeperatorAdded = true;
+                        AddSeperator(isSeperatorAdded);
+                    }
+                    string bName = ladder.GetBookmarkComment((uint)i);
+
+                    // Each bookmark is added to the context menu and to the toolbar button, which
+                    // gets a clone because one item cannot sit in two collections.
+                    ButtonItem button = new ButtonItem("btnSetBookmark" + i.ToString(), bName);
+                    button.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.BookMark);
+                    mainForm.SetBookmarkforSavedbookmark(button);
+                    mainForm.MainContextMenu.SubItems["Set the Bookmarks"].SubItems.Add(button);
+                    mainForm.ButtonSetBookmark.SubItems.Add((ButtonItem)button.Clone());
+
+                    ButtonItem button1 = new ButtonItem("btnJumpToBookmark" + i.ToString(), bName);
+                    button1.Tag = SetTextPart(button.Tag.ToString(), i.ToString(), TextPart.BookMark);
+                    mainForm.JumpToforSavedbookmark(button1);
+                    mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(button1);
+                    mainForm.ButtonJumpToBookmark.SubItems.Add((ButtonItem)button1.Clone());
+                }
+            }
+        }
+
+        /// <summary>
+        /// One separator is built and cloned into the two context submenus and the two toolbar
+        /// buttons, so all four lists stay aligned.
+        /// </summary>
+        private void AddSeperator(bool isSeperatorAdded)
+        {
+            if (isSeperatorAdded)
+            {
+                ItemContainer itSeperator = new ItemContainer();
+                itSeperator.SubItems.Add(new LabelItem() { Height = 2, Width = 200, BorderType = eBorderType.SingleLine });
+                mainForm.MainContextMenu.SubItems["Set the Bookmarks"].SubItems.Add(itSeperator);
+                ItemContainer itSeperator1 = (ItemContainer)itSeperator.Clone();
+                mainForm.MainContextMenu.SubItems["Jump to the Bookmarks"].SubItems.Add(itSeperator1);
+                ItemContainer itSeperator2 = (ItemContainer)itSeperator.Clone();
+                mainForm.ButtonSetBookmark.SubItems.Add(itSeperator2);
+                ItemContainer itSeperator3 = (ItemContainer)itSeperator.Clone();
+                mainForm.ButtonJumpToBookmark.SubItems.Add(itSeperator3);
+            }
+        }
+
+        // To open a FBD Project 
+        private bool OpenFBDProjectFile(
+            bool isBackedupFile,
+            String projectName,
+            TALVINIAApplications invoker,
+            String workingDirectory,
+            ref ISymbolTable symbolTable,
+            IProgramEditor circuit)
+        {
+            bool bOpenProjectSuccessful = false;
+            LDRDocument document = null;
+            ISerializer  serializer= new LadderSerialiser();
+            string sLDRfileName = String.Empty;
+            if (serializer.OpenProject(projectName, mainForm.Invoker, workingDirectory, ref symbolTable, circuit, false, mainForm.TagManager))
+            {
+                // The main circuit's table always uses ID -1, so the static grid bindings below
+                // pick up this table.
+                symbolTable.SymbolTableID = -1; // Main Circuit SymboleTable ID set to "-1"
+
+                // Delete and add the symboltable to the list
+                mainForm.TagManager.DeleteSymbolTable(-1);
+                mainForm.TagManager.AddSymbolTable(symbolTable);
+                TagGridTextBoxXEditControl.SymbolTable = mainForm.TagManager.GetSymbolTable(-1);
+                TagGlobalVariablesManager.InitializeTagTextBox(mainForm.TagManager.GetSymbolTable(-1)); //Assign normalTagDatagrid textbox column with symboltable object from modal tagdatagrid
+                TagDataGridView.SymbolTable = mainForm.TagManager.GetSymbolTable(-1); //Assign normal tagdatagrid with symboltable object from modal tagdatagrid
+
+                // This must follow OpenProject, because the file version passed in is the one the
+                // serializer read from the project.
+                ReadCircuitFromProjectFile(projectName, symbolTable, workingDirectory, (FBCommonInterfaces.ICircuitDiagram)circuit, ((LadderSerialiser)serializer).LadderFileVersion);
+
+                sLDRfileName = Path.GetFileName(projectName);
+                string ldrProjectFile = workingDirectory + Path.GetFileName(projectName);
+                ldrProjectFile = Path.ChangeExtension(workingDirectory + Path.GetFileName(projectName), ".ldr");
+
+                bOpenProjectSuccessful = true;
+                Instance.OnNewProgram(false, circuit, String.Empty, new bool[] { false });
+
+                document = mainForm.GetActiveDocument();
+                document.TemporaryFolderPath = workingDirectory; // Set the temp. file path
+                // This first holds only the file name, so the saved path and FileName below are
+                // built from it. For example, temp folder "W\" and project "D:\p\A.pjw" give
+                // SavedFilePath "A.pjw" and FileName "W\A.pjw". It is replaced by the full path
+                // only afterwards.
+                document.FilePath = Path.GetFileName(projectName);
+
+                circuit.GetPlc().SymbolTable = symbolTable;
+
+                mainForm.ProjectWindow.UpdateOperandDataNode();
+
+                WindLDR.CommonInterfaces.ICustomMonitorDataList customMonitorDataList = serializer.ReadCustomMonitorData(
+                    ldrProjectFile, false);
+                if (customMonitorDataList != null)
+                {
+                    circuit.AddCustomMonitorDataList(customMonitorDataList, false);
+                    RebuildAllCustomMonitorMenuItems();
+                    circuit.IncrementCustomMonitorNameCount(customMonitorDataList.Count);
+                }
+
+                lastOpenedFileExtension = ".pjw";
+                circuit.SavedFilePath = document.FilePath;
+                circuit.FileName = (document.TemporaryFolderPath + document.FilePath);
+            }
+            if ((document != null) && bOpenProjectSuccessful)
+            {
+                // From here on, FilePath holds the full path.
+                document.FilePath = Path.GetFullPath(projectName);
+                if (isBackedupFile)
+                {
+                    document.IsNewProject = true;
+                    circuit.IsFileNew = true;
+                    // This is required for 'backedup file opening'
+                    // Delete the .Save file
+                    try
+                    {
+                        File.Delete(projectName);
+                    }
+                    catch (DirectoryNotFoundException)
+                    {
+                        System.Console.WriteLine("Directory not found.");
+                    }
+                }
+                else
+                {
+                    document.IsNewProject = false;
+                    circuit.IsFileNew = false;
+                    FileInfo info = new FileInfo(document.FilePath);
+                    Instance.BackupFileName = info.Name;
+                }
+
+                document.Text = xmlResourceManager.GetMLString("MAIN_CIRCUIT_0", "Main Circuit");
+                circuit.FileName = document.TemporaryFolderPath + Path.GetFileName(sLDRfileName);
+                // In the function-block path, the .XRF copy depends on the PLC family (FC5A or
+                // FT1A), not on the invoker.
+                if (GlobalFunctions.IsFC5A(circuit.GetPlc().GetPLCType()) || GlobalFunctions.IsFT1A(circuit.GetPlc().GetPLCType()))
+                {
+                    string sLDRffilename = Path.GetFileName(projectName);
+                    string tempDirLRFFilePath = Path.ChangeExtension(workingDirectory + sLDRffilename, ".XRF");
+                    string LDRLOCpath = Path.ChangeExtension(document.FilePath, ".XRF");
+
+                    sLDRffilename = strTemp + sLDRffilename;
+                    string tempXRFPath = Path.ChangeExtension(workingDirectory + sLDRffilename, ".XRF");
+                    if (File.Exists(LDRLOCpath))
+                    {
+                        File.Copy(LDRLOCpath, tempDirLRFFilePath, true);
+                        if (!Directory.Exists(workingDirectory + strTemp))
+                        {
+                            Directory.CreateDirectory(workingDirectory + strTemp);
+                        }
+
+                        File.Copy(LDRLOCpath, tempXRFPath, true);
+                    }
+                }
+            }
+
+            if (bOpenProjectSuccessful)
+            {
+                mainForm.UpdateLadderPreferencesOnMainForm();
+
+                #region history
+
+                if (mainForm.Invoker != TALVINIAApplications.LA && !isBackedupFile)
+                {
+                    mainForm.AddToFileHistory(projectName);
+
+                }
+
+                #endregion
+
+                mainForm.EnableMenus(true);
+                mainForm.EnableOnlineEditButton();
+                mainForm.ProjectWindow.SetFileName(document.FilePath);
+                mainForm.SetMainContextMenuBarEnableDisable(true);
+                mainForm.SetMonitoringContextMenuBarEnableDisable(true);
+                
+                InitializeTagCommentEditor(circuit, AutoCommentImport.None);
+                GlobalFunctions.IsEnableExtraDataRegister = circuit.GetPlc().IsD10000Enabled();
+
+                if (mainForm.ShowInTaskbar == true)
+                {
+                    RefreshWCFOperandCombo();
+                }
+                ResetConnectionAndProtocol();
+
+                //Here AllPouLogical's nodes are not visible coz, it is activated earlier then MainProgram.Fix is to
+                //show MainProgram's IO & Web Page Editor Node separetly and set the Logical Node selection to AllPouLogical.
+                ShowMainProgramPage();
+                
+                mainForm.ProjectWindow.UpdateAllProgramNodes();
+                mainForm.ProjectWindow.UpdateEmailEditorNode();
+                SetApplicationTitleText(projectName);
+
+                #region ToHandleScriptDialogFunctionality
+
+                // Unlike the ladder path, the script service and folder are prepared without
+                // checking whether the PLC supports scripts.
+                if (mainForm.ScriptService == null)
+                {
+                    INIFile ini = INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath);
+                    mainForm.ScriptService = ScriptService.Instance;
+                    mainForm.ScriptService.PrepareScriptManager(ini.ReadValue("Display", "ScriptFunctionList", true));
+                }
+                CreateScriptFolder(circuit);
+
+                #endregion ToHandleScriptDialogFunctionality
+                DeleteOrAddSubroutineFolderOnProgramType();
+                
+            }
+            // This runs even when the open failed, so the circuit must already have a PLC with
+            // function area settings.
+            GlobalFunctions.IsEndianUpperWord = circuit.GetPlc().GetFunctionAreaSettings().IsEndianUpperWord;
+            return bOpenProjectSuccessful;
+        }
+
+        // To read Circuit from the Opened LDR/WLD file
+        protected void ReadCircuitFromProjectFile(String projectName, ISymbolTable symbolTable, String workingDirectory, FBCommonInterfaces.ICircuitDiagram circuit, int fileVersion)
+        {
+            string fbpName = workingDirectory + Path.GetFileName(projectName);
+            fbpName = Path.ChangeExtension(fbpName, ".fbd");
+
+            // If no .fbd file exists beside the working copy, the circuit keeps whatever elements
+            // it already had.
+            if (File.Exists(fbpName))
+            {
+                try
+                {
+                    System.IO.FileStream stream = File.Open(fbpName, FileMode.Open, FileAccess.Read);
+                    // The block diagram and the text objects are read one after the other from the
+                    // same stream. The reads must stay in this order.
+                    circuit.FBPElements = FBDSerialization.FBPSerialization.Instance.ReadFunctionalBlockDiagram(stream, symbolTable, fileVersion);
+                    int count = 0;
+                    foreach (IFBEntity fb in circuit.FBPElements)
+                    {
+                        // FBNull entries are skipped both as the block being linked and as
+                        // candidates.
+                        if (fb.FunctionBlockType != FBD.CommonEnumerations.FBType.FBNull) // for optimisation
+                        {
+                              if (fb.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlug)
+                            {
+                                IFunctionBlock funBlock = fb as IFunctionBlock;
+
+                                foreach (IFBEntity fb1 in circuit.FBPElements)
+                                {
+                                    // The match count is shared by all three lookups for one plug
+                                    // or socket: its destination, its source and its partner. The
+                                    // scan stops once three links are found.
+                                    // SetSourceDestinationFB can add two in one call when one
+                                    // block is both source and destination.
+                                    if (count == 3)  // all source / dest /partner plug are found so break
+                                    {
+                                        count = 0;
+                                        break;
+                                    }
+                                    if (fb1.FunctionBlockType != FBD.CommonEnumerations.FBType.FBNull)// for optimisation
+                                    {
+                                        IFunctionBlock funBlock1 = fb1 as IFunctionBlock;
+                                        if (funBlock1.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlugSocket)
+                                            count = SetPartnerFB(count, funBlock, funBlock1);
+                                        else
+                                        count = SetSourceDestinationFB(count, funBlock, funBlock1);
+                                    }
+                                
+                                }
+
+                            }
+                            else if (fb.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlugSocket)
+                            {
+                                IFunctionBlock funBlock = fb as IFunctionBlock;
+
+                                foreach (IFBEntity fb1 in circuit.FBPElements)
+                                {
+                                    if (count == 3)  // all source / dest /partner plug are found so break
+                                    {
+                                        count = 0;
+                                        break;
+                                    }
+                                    if (fb1.FunctionBlockType != FBD.CommonEnumerations.FBType.FBNull)// for optimisation
+                                    {
+                                        IFunctionBlock funBlock1 = fb1 as IFunctionBlock;
+                                        if (funBlock1.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlug)
+                                            count = SetPartnerFB(count, funBlock, funBlock1);
+                                        else
+                                            count = SetSourceDestinationFB(count, funBlock, funBlock1);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    circuit.TextObjectElements = FBDSerialization.FBPSerialization.Instance.ReadTextObject(stream, fileVersion);
+                    stream.Close();
+                }
+                catch (Exception)
+                {
+                    // Any read or linking exception is only written to the console. The caller
+                    // still goes on and reports the open as successful.
+                    System.Console.WriteLine("Not able to open file");
+                }
+
+            }
+        }
+
+        /// <summary>
+        /// Both arguments are cast to PlugSocketEntity. The second argument can be any non-null
+        /// block, not only a socket, since callers pass every non-FBNull element here.
+        /// </summary>
+        private static int SetSourceDestinationFB(int count, IFunctionBlock fbPlug, IFunctionBlock fbPlugSocket)
+        {
+            // Matching is by OperandStructure.AllocationNumber. On a match, the partner's
+            // DestinationFB is set to the same block first, so the plug and its partner share the
+            // found instance.
+            if (((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).DestinationFB.OperandStructure.AllocationNumber == fbPlugSocket.OperandStructure.AllocationNumber)
+            {
+                ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)(((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).PartnerFB)).DestinationFB = fbPlugSocket;
+                ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).DestinationFB = fbPlugSocket;
+                count++;
+            }
+
+            if (((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).SourceFB.OperandStructure.AllocationNumber == fbPlugSocket.OperandStructure.AllocationNumber)
+            {
+                ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)(((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).PartnerFB)).SourceFB = fbPlugSocket;
+                ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).SourceFB = fbPlugSocket;
+                count++;
+            }
+            return count;
+        }
+
+        private static int SetPartnerFB(int count, IFunctionBlock fbPlug, IFunctionBlock fbPlugSocket)
+        {
+            // The partner link is set both ways, so each side of the plug/socket pair points at
+            // the other.
+            if (((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).PartnerFB.OperandStructure.AllocationNumber == fbPlugSocket.OperandStructure.AllocationNumber)
+            {
+                ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlug).PartnerFB = fbPlugSocket;
+                ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)fbPlugSocket).PartnerFB = fbPlug;
+                
+                count++;
+            }
+            return count;
+        }
+        #endregion Methods
+    }
+}

@@ -1,0 +1,861 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using FBD.CommonEnumerations;
+using FBCommonInterfaces;
+
+using WindOINV4.WCFNetNamedPipeService;
+
+using WindLDR.CommonInterfaces.DialogManager;
+using WindLDR.CrossReference;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.CommunicationManager;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Functions;
+using WindLDR.MonitorSimulationManager;
+using WindLDR.ScreenEntityManager;
+
+using Enums = WindLDR.Globals.Enums;
+using Objects = WindLDR.Globals.Objects;
+
+namespace WINDLDR
+{
+    public partial class MainController
+    {
+        public bool GetModifiedFlag(int a_LadderDiagramID)
+        {
+            return mainForm.ScreenManager.GetModifiedFlag(a_LadderDiagramID);
+        }
+
+        /// <summary>
+        /// Reports the modified state of the whole project, not just the FBD circuit file.
+        /// </summary>
+        private bool IsFBDCircuitFileModified(
+            ref TCE.ICore.Interfaces.IComSerialize data, ref TCE.ICore.Interfaces.IComSerialize tag)
+        {
+            bool ret = false;
+            // The StringCDC cast runs only when the project is modified, and then writes "True".
+            // Otherwise data is left unchanged.
+            if (IsProjectModified())
+            {
+                ((StringCDC)data).Value = true.ToString();
+                ret = true;
+            }
+
+            return ret;
+        }
+
+        public void ShowFASDialog(Enums.FASTab selectedTab)
+        {
+            // Captured before the dialog so the check at the end can tell whether the dialog
+            // switched extra data registers on or off. That check runs even when the dialog
+            // returns null.
+            bool bTempFASExtraData = GlobalFunctions.IsEnableExtraDataRegister;
+
+            IDialogManager dialogManager = new dialogManager();
+
+            CommonInterfaces.IProgramEditor programEditor = GetMainProgram();
+
+            WindLDR.CommonInterfaces.RungManagement.IPlc plc = programEditor.GetPlc();
+            WindLDR.CommonInterfaces.RungManagement.IFunctionAreaSettings fas = plc.GetFunctionAreaSettings();
+            Hashtable hs = programEditor.GetModbusInfo();
+            WindLDR.CommonInterfaces.RungManagement.IRemoteHostList lstRemoteHost =
+                new RemoteHostList();
+            // Email counts as configured only for ladder programs where any entry of
+            // Emails.IsConfigured is true. Other editors always pass false.
+            bool bFunctionEmail = false;
+
+            if (programEditor is WindLDR.CommonInterfaces.RungManagement.ILadder)
+            {
+                WindLDR.CommonInterfaces.RungManagement.ILadder ladderProgramEditor =
+                    (WindLDR.CommonInterfaces.RungManagement.ILadder)programEditor;
+                lstRemoteHost = ((CommonInterfaces.IProgramEditor)ladderProgramEditor).RemoteHostList;
+                bFunctionEmail = ladderProgramEditor.Emails.IsConfigured.Contains(true);
+            }
+            else
+            {
+                lstRemoteHost = ((CommonInterfaces.IProgramEditor)programEditor).RemoteHostList;
+            }
+
+            ((dialogManager)dialogManager).NotificationUpdatingBluetoothSettings = () =>
+            {
+                // Bluetooth changes reported from inside the dialog mark the project modified at
+                // once, independently of what the dialog returns.
+                SetModifiedFlag(-1, true);
+            };
+
+            //show dialog
+            fas = dialogManager.ShowFASDialog(
+                fas, selectedTab, GlobalFunctions.CurrentPLC, hs, ref lstRemoteHost, bFunctionEmail, mainForm.TagManager, programEditor);
+
+            // With a null result nothing is written back.
+            if (fas != null)
+            {
+                // Instructions tied to the function area settings are marked whenever settings
+                // come back, even if fas.IsModified is false.
+                programEditor.SetIsModifiedForFASRelatedInstructions();
+
+                plc.SetFunctionAreaSettings(fas);
+
+                if (GlobalFunctions.IsFBDProgram())
+                {
+                    // The modified flag follows fas.IsModified rather than being forced to true.
+                    mainForm.FBDScreenManager.SetModifiedFlag(-1, fas.IsModified);
+                }
+                else
+                {
+                    mainForm.ScreenManager.SetModifiedFlag(-1, fas.IsModified);
+
+                    // Pulse and macro rungs are re-checked once after an endian change. The state
+                    // is then cleared so a later dialog does not repeat the check. The cast
+                    // requires the concrete Ladder class.
+                    if (GlobalFunctions.IsChangingIsEndianUpperWord)
+                    {
+                        ((WindLDR.DataClasses.Ladder)programEditor).CheckRungModifiedForPulseAndMacroInstruction();
+                        GlobalFunctions.ClearStateOfIsChangingIsEndianUpperWord();
+                    }
+                }
+
+                if (GlobalFunctions.IsFC6A(plc.GetPLCType()))
+                {
+                    // The web page editor is shut down and its files deleted only when neither
+                    // pair is active: each pair fails if its editor is unused or its web server is
+                    // disabled. With the editor used and the web server enabled, nothing is
+                    // deleted even when both CPU settings are off.
+                    if (!fas.IsWebPageEditorUsed() || !fas.IsEnableWebServer())
+                    {
+                        if (!fas.IsWebPageEditorUsedCPU() || !fas.IsEnableWebServerCPU())
+                        {
+                            // The editor is exited before its files are deleted.
+                            ExitWebPageEditor();
+                            DeleteAllWebPageEditorFiles();
+                        }
+                    }
+
+                    // Runs for every FC6A result, whether or not files were deleted.
+                    mainForm.ProjectWindow.UpdateWebPageEditor();
+                }
+            }
+
+            // Operand combos are rebuilt only when the extra data register switch actually
+            // changed.
+            if (bTempFASExtraData != GlobalFunctions.IsEnableExtraDataRegister)
+            {
+                RefreshWCFOperandCombo();
+            }
+        }
+
+        /// <summary>
+        /// The local operand combo is always refreshed; the WCF peer only when it exists. It
+        /// receives the main program's file name with the directory dropped and the extension
+        /// replaced: Line1.prj gives Line1.tag.
+        /// </summary>
+        protected void RefreshWCFOperandCombo()
+        {
+            mainForm.TagCommentEditorWindow.RefreshOperandCombo();
+
+            if (mainForm.WCFIComCommunicator != null)
+            {
+                CommonInterfaces.IProgramEditor programEditor = (CommonInterfaces.IProgramEditor)mainForm.ScreenManager.GetMainProgram();
+
+                string strTagFileName = System.IO.Path.GetFileNameWithoutExtension(programEditor.FileName) + ".tag";
+                mainForm.WCFIComCommunicator.RefreshOperandCombo(strTagFileName);
+            }
+        }
+
+        public bool ShowBluetoothCommunicationCartridgeSettings(int port)
+        {
+            CommonInterfaces.IProgramEditor programEditor = GetMainProgram();
+            WindLDR.CommonInterfaces.RungManagement.ILadder ladderProgramEditor = mainForm.ScreenManager.GetMainProgram();
+            WindLDR.CommonInterfaces.RungManagement.IFunctionAreaSettings fas = programEditor.GetPlc().GetFunctionAreaSettings();
+
+            // All three slots are loaded from the settings, though only the one at port is edited
+            // and written back. Port must be 0 to 2, or the first bluetoothSettings[port] access
+            // throws IndexOutOfRangeException.
+            FAS_FC6A.BluetoothSettings[] bluetoothSettings = new FAS_FC6A.BluetoothSettings[3];
+
+            for (int i = 0; i < bluetoothSettings.Length; i++)
+            {
+                // Book cut-down and brick models read through FAS_FC6A. Every other model must
+                // hold a FAS_FC6A_Book, or the cast throws InvalidCastException. That object is
+                // then used through its FAS_FC6A members.
+                if (GlobalFunctions.IsFC6ABookCutDown(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABrick(GlobalFunctions.PLCType))
+                {
+                    FAS_FC6A g = (FAS_FC6A)fas;
+                    // Called before GetBluetoothSettings for the same index. This is the reverse
+                    // of the SetBluetoothSettings and DataMemberToFASBluetoothSettings order used
+                    // when writing back.
+                    g.FASToDataMemberBluetoothSettings(i);
+                    bluetoothSettings[i] = g.GetBluetoothSettings(i);
+                }
+                else
+                {
+                    FAS_FC6A_Book g = (FAS_FC6A_Book)fas;
+                    ((FAS_FC6A)g).FASToDataMemberBluetoothSettings(i);
+                    bluetoothSettings[i] = ((FAS_FC6A)g).GetBluetoothSettings(i);
+
+                }
+            }
+
+            // The using block disposes the dialog on both return paths.
+            using (BluetoothCommunicationCartridgeSettingsDialog dialog =
+                new BluetoothCommunicationCartridgeSettingsDialog(port, mainForm.TagManager, ladderProgramEditor))
+            {
+                //Device Name
+                dialog.BluetoothDeviceNameSetting = bluetoothSettings[port].DeviceName;
+
+                //Protocol
+                if (bluetoothSettings[port].Protocol == FAS_FC6A.BluetoothSettingsProtocol.Maintenance)
+                {
+                    dialog.MaintenanceProtocol = true;
+                }
+                else
+                {
+                    // Any protocol other than Maintenance is shown as the user protocol.
+                    dialog.UserProtocol = true;
+                }
+
+                //Switching by remote Bluetooth device
+                dialog.SwitchingByRemoteBluetoothDevice = bluetoothSettings[port].ConnectionModeSwitch;
+
+                //Paring
+                if (bluetoothSettings[port].Paring == FAS_FC6A.BluetoothSettingsParing.PINCode)
+                {
+                    dialog.PINCode = bluetoothSettings[port].PINCode;
+                }
+                else if (bluetoothSettings[port].Paring == FAS_FC6A.BluetoothSettingsParing.SSPJustWorks)
+                {
+                    dialog.SSPJustWorks = true;
+                }
+                else if (bluetoothSettings[port].Paring == FAS_FC6A.BluetoothSettingsParing.SSPKeyboard)
+                {
+                    dialog.SSPKeyboard = true;
+                }
+                else
+                {
+                    // Any pairing value other than the three above is shown as Open.
+                    dialog.Open = true;
+                }
+
+                //Control Register
+                dialog.ControlRegister = string.Empty;
+                // Both control fields start empty and are filled only when
+                // IsBluetoothSettingCompleted is 1.
+                dialog.ControlRelay = string.Empty;
+
+                if (bluetoothSettings[port].IsBluetoothSettingCompleted == 1)
+                {
+                    // D4 pads to at least four digits: a Status of 12 shows as the register prefix
+                    // followed by 0012, while 12345 stays 12345.
+                    dialog.ControlRegister = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.Register) + bluetoothSettings[port].Status.ToString("D4");
+
+                    dialog.ControlRelay = GlobalFunctions.GetOperandTypePrefix(Enums.EnumOperandTypes.Relay) + bluetoothSettings[port].ConnectionStatus.ToString("D4");
+                }
+
+
+                //Starting connection
+                dialog.StartingConnectionFromPLC = bluetoothSettings[port].MakeConnectionFromPLC;
+
+                //Specifying method, Specified data register, and Specified OBMELIO address
+                if (bluetoothSettings[port].SpecifyingMethod ==
+                    FAS_FC6A.BluetoothSettingsSpecifyingMethod.OBMELIOAddress)
+                {
+                    dialog.ValidObmelioAddress = true;
+                    dialog.ObmelioAddress = bluetoothSettings[port].RemoteOBMELIOAddress;
+                }
+                else
+                {
+                    dialog.ValidDataRegister = true;
+                }
+
+                //Notify.
+                dialog.NotificationUpdatingBluetoothSettings = () =>
+                {
+                    SetModifiedFlag(-1, true);
+                };
+
+                // Cancel returns false before any entry in the array is changed. Changes reported
+                // through the notification callback may still have set the modified flag.
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return false;
+                }
+                else
+                {
+                    //Device Name
+                    bluetoothSettings[port].DeviceName = dialog.BluetoothDeviceNameSetting;
+
+                    //Protocol
+                    if (dialog.MaintenanceProtocol)
+                    {
+                        bluetoothSettings[port].Protocol = FAS_FC6A.BluetoothSettingsProtocol.Maintenance;
+                    }
+                    else
+                    {
+                        bluetoothSettings[port].Protocol = FAS_FC6A.BluetoothSettingsProtocol.User;
+                    }
+
+                    //Switching by remote Bluetooth device
+                    bluetoothSettings[port].ConnectionModeSwitch = dialog.SwitchingByRemoteBluetoothDevice;
+
+                    //Paring
+                    if (!string.IsNullOrEmpty(dialog.PINCode))
+                    {
+                        // A non-empty PIN code wins over the SSP options, whatever the dialog's
+                        // radio state.
+                        bluetoothSettings[port].PINCode = dialog.PINCode;
+                        bluetoothSettings[port].Paring = FAS_FC6A.BluetoothSettingsParing.PINCode;
+                    }
+                    else if (dialog.SSPJustWorks)
+                    {
+                        // Every pairing mode other than PIN clears the stored PIN code.
+                        bluetoothSettings[port].PINCode = string.Empty;
+                        bluetoothSettings[port].Paring = FAS_FC6A.BluetoothSettingsParing.SSPJustWorks;
+                    }
+                    else if (dialog.SSPKeyboard)
+                    {
+                        bluetoothSettings[port].PINCode = string.Empty;
+                        bluetoothSettings[port].Paring = FAS_FC6A.BluetoothSettingsParing.SSPKeyboard;
+                    }
+                    else
+                    {
+                        bluetoothSettings[port].PINCode = string.Empty;
+                        bluetoothSettings[port].Paring = FAS_FC6A.BluetoothSettingsParing.Open;
+                    }
+
+                    //Control Register
+                    bluetoothSettings[port].IsBluetoothSettingCompleted = 1;
+                    // Pressing OK always marks the settings completed (1), so the next opening
+                    // shows the control register and relay. Each allocation string is reduced to
+                    // its number and cast to uint.
+                    bluetoothSettings[port].Status = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.ControlRegisterStatus);
+                    bluetoothSettings[port].OwnOBMELIOAddress = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.ControlRegisterOwnOBMELIOAddress);
+                    bluetoothSettings[port].ConnectedDeviceMasAddress = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.ControlRegisterConnectedDeviceMasAddress);
+                    bluetoothSettings[port].ConnectRemoteOBMELIOAddress = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.ControlRegisterConnectRemoteOBMELIOAddress);
+                    bluetoothSettings[port].ConnectionStatus = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.ControlRelay);
+                    bluetoothSettings[port].ConnectionTrigger = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.ConnectionTrigger);
+                    bluetoothSettings[port].DisconnectionTrigger = (uint)GlobalFunctions.GetAllocationNumberValue(dialog.DisconnectionTrigger);
+
+                    //Starting connection
+                    bluetoothSettings[port].MakeConnectionFromPLC = dialog.StartingConnectionFromPLC;
+
+                    //Specifying method, Specified data register, and Specified OBMELIO address
+                    if (!string.IsNullOrEmpty(dialog.ObmelioAddress))
+                    {
+                        // A non-empty OBMELIO address selects the OBMELIO method; an empty one selects the
+                        // specified data registers.
+                        bluetoothSettings[port].SpecifyingMethod = FAS_FC6A.BluetoothSettingsSpecifyingMethod.OBMELIOAddress;
+                        bluetoothSettings[port].RemoteOBMELIOAddress = dialog.ObmelioAddress;
+                    }
+                    else
+                    {
+                        bluetoothSettings[port].SpecifyingMethod = FAS_FC6A.BluetoothSettingsSpecifyingMethod.SpecifiedDARegisters;
+                        bluetoothSettings[port].RemoteOBMELIOAddress = dialog.ObmelioAddress;
+                    }
+
+
+                    //Write FAS
+                    if (GlobalFunctions.IsFC6ABookCutDown(GlobalFunctions.PLCType) || GlobalFunctions.IsUnderFC6ABook(GlobalFunctions.PLCType))
+                    {
+                        // Only the edited port is stored and copied back into the function area
+                        // settings.
+                        FAS_FC6A f = (FAS_FC6A)fas;
+                        f.SetBluetoothSettings(port, bluetoothSettings[port]);
+                        f.DataMemberToFASBluetoothSettings(port);
+                    }
+                    else
+                    {
+                        FAS_FC6A_Book f = (FAS_FC6A_Book)fas;
+                        ((FAS_FC6A)f).SetBluetoothSettings(port, bluetoothSettings[port]);
+                        ((FAS_FC6A)f).DataMemberToFASBluetoothSettings(port);
+                    }
+
+                    // Set on every OK, even when no value changed.
+                    SetModifiedFlag(-1, true);
+
+                    return true;
+                }
+            }
+        }
+
+        public void ShowExDataRegisterSettingsDialog()
+        {
+            IDialogManager dialogManager = new dialogManager();
+            try
+            {
+                CommonInterfaces.IProgramEditor programEditor = GetMainProgram();
+                WindLDR.CommonInterfaces.IExpansionDataRegisterSettings beforeExDataRegisterSettings = null;
+                if (programEditor.ExDataRegisterSettings != null)
+                {
+                    beforeExDataRegisterSettings = programEditor.ExDataRegisterSettings;
+                }
+                dialogManager.ShowExDataRegisterSettingsDialog(programEditor);
+
+                // && binds tighter than ||, so two cases set the flag: the settings still exist
+                // and report SettingsChanged, or they existed before the dialog and are null after
+                // it. Settings that go from null to present count only through their own
+                // SettingsChanged.
+                if (programEditor.ExDataRegisterSettings != null && programEditor.ExDataRegisterSettings.SettingsChanged
+                    || programEditor.ExDataRegisterSettings == null && beforeExDataRegisterSettings != null)
+                {
+                    SetModifiedFlag(-1, true);
+
+                }
+            }
+            catch (System.Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Shows the dialog for editing the rung comments.
+        /// <param name="rungIndex">index of the rung</param>
+        /// </summary>
+        internal void ShowRungCommentDialog(int rungIndex)
+        {
+            // Does nothing outside Program and Comment modes.
+            if (mainForm.EditorMode == Enums.EnumEditorMode.Program ||
+                mainForm.EditorMode == Enums.EnumEditorMode.Comment)
+            {
+                // Assumes the active document is a LadderEditorPage; otherwise the cast throws.
+                int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
+                WindLDR.CommonInterfaces.RungManagement.IProgram thePrimaryProgram = mainForm.ScreenManager.GetProgram(diagramID);
+
+                IDialogManager dialogManager = new dialogManager();
+                // Each call creates a new dialog manager, so the handler is attached once per
+                // dialog.
+                dialogManager.DelSelectCoil += SelectCoil;
+
+                string actualComment = thePrimaryProgram.GetRung(rungIndex).RungComment;
+
+                bool isRungCommentModified = dialogManager.ShowRungCommentDialog(thePrimaryProgram, mainForm, rungIndex);
+
+                if (isRungCommentModified)
+                {
+                    if (mainForm.EditorMode == Enums.EnumEditorMode.Comment)
+                    {
+                        // In Comment mode the change is also recorded in rungCommentModified.
+                        rungCommentModified = true;
+                    }
+
+                    // Only this diagram is flagged, and then the project tree is refreshed.
+                    SetModifiedFlag(diagramID, true);
+                    mainForm.ProjectWindow.UpdateAllProgramNodes();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the index of the rung for the mouse position which is about
+        /// to be moved.
+        /// </summary>
+        /// <param name="ladderDiagramID">index of the ladder diagram</param>
+        /// <param name="clientRectangle">dimensions of the ladder diagram</param>
+        /// <param name="mousePoint">position of the rung which is about to be moved</param>
+        /// <returns>index of the rung to be moved</returns>
+        public int GetRungIndexForCommentArea(int ladderDiagramID,
+            System.Drawing.Rectangle clientRectangle, System.Drawing.Point mousePoint)
+        {
+            // ScreenManager hit-tests in ladder coordinates, so the screen point is converted
+            // first.
+            mousePoint = CoordinatesConverstion.ScreenPointToLadderPoint(mousePoint, clientRectangle);
+            return mainForm.ScreenManager.GetRungIndexForCommentArea
+                (ladderDiagramID, clientRectangle, mousePoint);
+        }
+
+        /// <summary>
+        /// Gets the index of the rung seperator for the mouse position which is about
+        /// to be moved.
+        /// </summary>
+        /// <param name="ladderDiagramID">Index of the ladder diagram</param>
+        /// <param name="clientRectangle">Dimensions of the ladder diagram</param>
+        /// <param name="mousePoint">Position of the rung seperator which is about to be moved</param>
+        /// <returns>Index of the rung to be moved</returns>
+        public int GetRungIndexForRungSeperator(int ladderDiagramID, System.Drawing.Rectangle clientRectangle,
+                                                 System.Drawing.Point mousePoint)
+        {
+            // Same conversion as for the comment area.
+            mousePoint = CoordinatesConverstion.ScreenPointToLadderPoint(mousePoint, clientRectangle);
+            return mainForm.ScreenManager.GetRungIndexForRungSeperator(ladderDiagramID, clientRectangle, mousePoint);
+        }
+
+
+
+        private void ShowASInterfaceMasterDialog()
+        {
+            // Needs a live PLC connection and returns silently if it cannot be made.
+            if (!MakeConnectionWithPLC(true))
+            {
+                return;
+            }
+
+            IDialogManager dialogManager = new dialogManager();
+            WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimMgr =
+                new MonitorSimulationMgr(protocol);
+            dialogManager.ShowConfigureASInterfaceMasterDialog(monitorSimMgr);
+
+            // The connection is closed only if one still exists after the dialog.
+            if (connection != null)
+            {
+                CloseConnectionWithPLC();
+            }
+        }
+
+
+        /// <summary>
+        /// Shows dialog for PLC List
+        /// </summary>
+        public void ShowPLCList()
+        {
+            bool enablePartialProtect = false;
+            CommonInterfaces.IProgramEditor programEditor = GetMainProgram();
+            // IsFBDProgram is tested first, so the cast to ILadder is reached only for non-FBD
+            // programs. Partial protection is offered only on VISION with at least one
+            // part-protected rung.
+            if (!GlobalFunctions.IsFBDProgram() && GlobalFunctions.PLCType == Enums.EnumPLCTypes.VISION &&
+                ((WindLDR.CommonInterfaces.RungManagement.ILadder)programEditor).PartProtectedRung > 0)
+            {
+                enablePartialProtect = true;
+            }
+
+            IDialogManager dialogManager = new dialogManager();
+            // ChangePLC runs whenever the dialog raises UpdateScreen.
+            dialogManager.UpdateScreen += ChangePLC;
+
+            dialogManager.ShowPLCList(enablePartialProtect);
+
+            //If the Main Program window is active then I have to do this 
+            //thing to set the focus to main window so that the simulation
+            //and monitor can be performed once the dialog exits. 
+
+            if (mainForm.GetActiveDocument() != null)
+            {
+                // The active document is cast to Control for its window handle, so it must be one.
+                User32.SetFocus(((Control)mainForm.GetActiveDocument()).Handle);
+            }
+        }
+
+
+        /// <summary>
+        /// Handles the double click event of a selected block
+        /// </summary>
+        public void HandleDoubleClickEventForMonitorSimulation()
+        {
+            if (GlobalFunctions.IsFBDProgram())
+            {
+                ICircuitDiagramView selectedView = mainForm.FBDScreenManager.GetSelectedView(-1);
+                selectedView.GetSelectedElements();
+                IFunctionBlock functionBlock = selectedView.GetSelectedCircuitElement().AsFunctionBlock;
+                string operand = functionBlock.GetDeviceAddress();
+                Enums.EnumOperandTypes type = GlobalFunctions.GetOperandType(operand);
+
+                if (functionBlock.FunctionBlockType == FBType.BOOLEAN ||
+                    functionBlock.FunctionBlockType == FBType.BIT)
+                {
+                    // Boolean and bit blocks do nothing outside monitoring or without force
+                    // support. The function block types below are set or reset in any mode.
+                    if (mainForm.EditorMode == Enums.EnumEditorMode.Monitoring && mainForm.ForceSupported)
+                    {
+                        // Only when GlobalObjects.ForceStatus is 3 does a double-click on a forced
+                        // block change its force state. ForceON becomes ForceOff, and any other
+                        // forced value becomes ForceOn. Unforced blocks are set or reset instead.
+                        if (Objects.GlobalObjects.ForceStatus == 3)
+                        {
+                            if (functionBlock.CurrentValue[1] != (uint)Enums.ForceStatus.NotForced)
+                            {
+                                if (functionBlock.CurrentValue[1] == (uint)Enums.ForceStatus.ForceON)
+                                {
+                                    monitorSimulationManager.ForceOff(operand);
+                                }
+                                else
+                                {
+                                    monitorSimulationManager.ForceOn(operand);
+                                }
+                            }
+                            else
+                            {
+                                SetResetSelectedBlock(functionBlock);
+                            }
+                        }
+                        else
+                        {
+                            SetResetSelectedBlock(functionBlock);
+                        }
+                    }
+                }
+                else if (functionBlock.FunctionBlockType == FBType.BmmFunctionBlock
+                    || functionBlock.FunctionBlockType == FBType.BoolFunctionBlock
+                    || functionBlock.FunctionBlockType == FBType.OnOffFunctionBlock)
+                {
+                    SetResetSelectedBlock(functionBlock);
+                }
+            }
+            else
+            {
+                WindLDR.CommonInterfaces.RungManagement.ILadder programEditor = mainForm.ScreenManager.GetMainProgram();
+                int currentRungIndex = programEditor.CurrentRungIndex;
+
+                WindLDR.CommonInterfaces.RungManagement.IRung rung = programEditor.GetRung(currentRungIndex);
+                WindLDR.CommonInterfaces.RungManagement.IRungElement rungElement = null;
+
+                // Without an active LadderEditorPage the element stays null and the method returns
+                // below.
+                if (mainForm.GetActiveDocument() is LadderEditorPage)
+                {
+                    rungElement = mainForm.ScreenManager.GetSelectedRungElement
+                        (((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID);
+                }
+
+                // Commented rungs ignore double-clicks, even on a selected element.
+                if (rung.IsRungCommented())
+                {
+                    return;
+                }
+
+                // Lines and boxes have no double-click action.
+                if (rungElement == null ||
+                    rungElement is WindLDR.DataClasses.Instructions.LineElements.LineElement ||
+                    rungElement is WindLDR.DataClasses.Instructions.BoxElements.BoxElement)
+                {
+                    return;
+                }
+                else if (rungElement is WindLDR.DataClasses.Instructions.SingleInputElements.SingleInputElement)
+                {
+                    string operand = rungElement.GetOperand(0).AllocationNumber;
+                    Enums.EnumOperandTypes type = GlobalFunctions.GetOperandType(operand);
+                    // Only forced Input or Output operands toggle their force, and only when
+                    // GlobalObjects.ForceStatus is 3 and forcing is supported. Every other
+                    // single-input case falls through to HandleDoublClickEvent.
+                    if (Objects.GlobalObjects.ForceStatus == 3 && mainForm.ForceSupported)
+                    {
+                        if (type == Enums.EnumOperandTypes.Output || type == Enums.EnumOperandTypes.Input)
+                        {
+                            if (rungElement.GetCurrentValue(1) !=
+                                     (uint)Enums.ForceStatus.NotForced)
+                            {
+                                if (rungElement.GetCurrentValue(1) ==
+                                    (uint)Enums.ForceStatus.ForceON)
+                                {
+                                    monitorSimulationManager.ForceOff(operand);
+                                }
+                                else
+                                {
+                                    monitorSimulationManager.ForceOn(operand);
+                                }
+                                // Returns so that a forced element does not also get the default
+                                // double-click handling.
+                                return;
+                            }
+                        }
+                    }
+                    monitorSimulationManager.HandleDoublClickEvent();
+                }
+                else
+                {
+                    // All remaining element kinds open the monitor instruction dialog.
+                    ShowMonitorInstructionDialog();
+                }
+            }
+        }
+
+        /// <summary>
+        /// CurrentValue[0] of 1 resets the block and 0 sets it. Any other value leaves it
+        /// unchanged.
+        /// </summary>
+        private void SetResetSelectedBlock(IFunctionBlock entity)
+        {
+            if (entity.CurrentValue[0] == 1)
+            {
+                SetResetSelectedBlockElement(entity, false);
+            }
+            else if (entity.CurrentValue[0] == 0)
+            {
+                SetResetSelectedBlockElement(entity, true);
+            }
+        }
+
+        /// <summary>
+        /// Set and reset start enabled and are disabled again only for forced boolean or bit blocks
+        /// while GlobalObjects.ForceStatus is 3. With NotForced, the force release item is shown
+        /// but disabled. Blocks of other types only get set and reset.
+        /// </summary>
+        private void SetForceIOContextMenuForFBD()
+        {
+            mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", true);
+            mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", true);
+
+            if (mainForm.ForceSupported)
+            {
+                IFunctionBlock functionBlock = mainForm.FBDScreenManager.GetSelectedView(-1).GetSelectedCircuitElement().AsFunctionBlock;
+                if (functionBlock.FunctionBlockType == FBType.BOOLEAN ||
+                    functionBlock.FunctionBlockType == FBType.BIT)
+                {
+                    Enums.ForceStatus forceStatus = (Enums.ForceStatus)functionBlock.CurrentValue[1];
+
+                    switch (forceStatus)
+                    {
+                        case Enums.ForceStatus.NotForced:
+                            ShowHideContextMenuItem("forceOn", true);
+                            ShowHideContextMenuItem("forceOff", true);
+                            ShowHideContextMenuItem("forceRelease", true);
+                            mainForm.ToolBarService.EnableDisableContextMenuItem("forceRelease", false);
+                            mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", true);
+                            mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", true);
+                            break;
+                        case Enums.ForceStatus.ForceON:
+                        case Enums.ForceStatus.ForceOFF:
+                            ShowHideContextMenuItem("forceOn", true);
+                            ShowHideContextMenuItem("forceOff", true);
+                            ShowHideContextMenuItem("forceRelease", true);
+
+                            if (Objects.GlobalObjects.ForceStatus == 3)
+                            {
+                                mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", false);
+                                mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", false);
+                            }
+                            break;
+                    }
+                }
+            }
+        }
+
+        private void SetForceIOContextMenu(WindLDR.CommonInterfaces.RungManagement.IRungElement rungElement)
+        {
+            int coilType = rungElement.GetCoilType();
+
+            // Only the listed coil instruction types get force or set/reset entries. Other
+            // elements leave the menu unchanged.
+            if (coilType == (int)Enums.InstructionType.COIL ||
+                coilType == (int)Enums.InstructionType.HIGH_COIL ||
+                coilType == (int)Enums.InstructionType.LOW_COIL ||
+                coilType == (int)Enums.InstructionType.TRUE_COIL ||
+                coilType == (int)Enums.InstructionType.NON_RETAINED_COIL ||
+                coilType == (int)Enums.InstructionType.NRSTEP_COIL)
+            {
+                int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
+                CrossReferenceSymbolTable activeOperandListView = mainForm.TagManager.GetSymbolTable(diagramID);
+
+                mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", true);
+                mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", true);
+
+                if (mainForm.ForceSupported)
+                {
+                    Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(rungElement.GetOperand(0).AllocationNumber);
+
+                    if (operandType == Enums.EnumOperandTypes.Output ||
+                         operandType == Enums.EnumOperandTypes.Input)
+                    {
+                        Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.GetCurrentValue(1);
+
+                        switch (forceStatus)
+                        {
+                            case Enums.ForceStatus.NotForced:
+                                ShowHideContextMenuItem("forceOn", true);
+                                ShowHideContextMenuItem("forceOff", true);
+                                ShowHideContextMenuItem("forceRelease", true);
+                                mainForm.ToolBarService.EnableDisableContextMenuItem("forceRelease", false);
+                                break;
+                            case Enums.ForceStatus.ForceON:
+                            case Enums.ForceStatus.ForceOFF:
+                                ShowHideContextMenuItem("forceOn", true);
+                                ShowHideContextMenuItem("forceOff", true);
+                                ShowHideContextMenuItem("forceRelease", true);
+
+                                if (Objects.GlobalObjects.ForceStatus == 3)
+                                {
+                                    mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", false);
+                                    mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", false);
+                                }
+                                break;
+                        }
+                    }
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Unlike the overload without parentItem, in Comment mode this edits the online submenu of
+        /// MainContextMenu directly. For forced elements it disables set and reset whatever
+        /// GlobalObjects.ForceStatus holds.
+        /// </summary>
+        private void SetForceIOContextMenu(DevComponents.DotNetBar.ButtonItem parentItem, WindLDR.CommonInterfaces.RungManagement.IRungElement rungElement)
+        {
+            int coilType = rungElement.GetCoilType();
+
+            if (coilType == (int)Enums.InstructionType.COIL ||
+                coilType == (int)Enums.InstructionType.HIGH_COIL ||
+                coilType == (int)Enums.InstructionType.LOW_COIL ||
+                coilType == (int)Enums.InstructionType.TRUE_COIL ||
+                coilType == (int)Enums.InstructionType.NON_RETAINED_COIL ||
+                coilType == (int)Enums.InstructionType.NRSTEP_COIL)
+            {
+                int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
+
+                mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", true);
+                mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", true);
+
+                if (mainForm.ForceSupported)
+                {
+                    Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(rungElement.GetOperand(0).AllocationNumber);
+
+                    if (operandType == Enums.EnumOperandTypes.Output ||
+                         operandType == Enums.EnumOperandTypes.Input)
+                    {
+                        Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.GetCurrentValue(1);
+
+                        switch (forceStatus)
+                        {
+                            case Enums.ForceStatus.NotForced:
+                                ShowHideContextMenuItem(parentItem, "forceOn", true);
+                                ShowHideContextMenuItem(parentItem, "forceOff", true);
+                                ShowHideContextMenuItem(parentItem, "forceRelease", true);
+                                if (mainForm.EditorMode == Enums.EnumEditorMode.Comment)
+                                {
+                                    mainForm.MainContextMenu.SubItems["online"].SubItems["forceRelease"].Enabled = false;
+                                }
+                                else
+                                {
+                                    mainForm.ToolBarService.EnableDisableContextMenuItem("forceRelease", false);
+                                }
+                                break;
+                            case Enums.ForceStatus.ForceON:
+                            case Enums.ForceStatus.ForceOFF:
+                                ShowHideContextMenuItem(parentItem, "forceOn", true);
+                                ShowHideContextMenuItem(parentItem, "forceOff", true);
+                                if (mainForm.EditorMode == Enums.EnumEditorMode.Comment)
+                                {
+                                    mainForm.MainContextMenu.SubItems["online"].SubItems["forceRelease"].Visible = true;
+                                    mainForm.MainContextMenu.SubItems["online"].SubItems["forceRelease"].Enabled = true;
+                                    mainForm.MainContextMenu.SubItems["online"].SubItems["setValue"].Enabled = false;
+                                    mainForm.MainContextMenu.SubItems["online"].SubItems["resetValue"].Enabled = false;
+                                }
+                                else
+                                {
+                                    ShowHideContextMenuItem(parentItem, "forceRelease", true);
+                                }
+
+                                mainForm.ToolBarService.EnableDisableContextMenuItem("setValue", false);
+                                mainForm.ToolBarService.EnableDisableContextMenuItem("resetValue", false);
+                                break;
+                        }
+                    }
+                    else
+                    {
+                        // Operands that are neither Input nor Output have every force item hidden
+                        // in the online submenu.
+                        mainForm.MainContextMenu.SubItems["online"].SubItems["forceOn"].Visible = false;
+                        mainForm.MainContextMenu.SubItems["online"].SubItems["forceOff"].Visible = false;
+                        mainForm.MainContextMenu.SubItems["online"].SubItems["forceRelease"].Visible = false;
+                    }
+                }
+            }
+
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using WindOINV4.VersionUpBase.Shapes;
+using WindOINV3.Common.HelperClasses;
+
+namespace WindOINV4.SerializationNV3Ver578.Shapes
+{
+    /// <summary>
+    /// 円・だ円・長方形の描画設定のシリアライザ
+    /// </summary>
+    public class DrawEllipseSerializerNV3ToNV2 : WindOINV4.VersionUpBase.Shapes.DrawEllipseSerializerBase
+    {
+        #region コンストラクタ
+        /// <summary>
+        ///     コンストラクタ
+        /// </summary>
+        public DrawEllipseSerializerNV3ToNV2()
+        {
+        }
+        #endregion
+
+        #region 図形データ読み込み処理
+        /// <summary>
+        ///     レイヤ数、隠しパーツ使用フラグ、追加予備データ１を読み込みます
+        /// </summary>
+        /// <param name="br">バイナリリーダ</param>
+        protected override void ReadLayerData(BinaryReaderEx br)
+        {
+            // NV3の場合は未使用データなので何も読み込まない
+        }
+        #endregion
+        
+        #region 図形データ書き込み処理
+        /// <summary>
+        ///     データを書き込みます
+        /// </summary>
+        /// <param name="bw">バイナリライタ</param>
+        public override void WriteData(BinaryWriterEx bw)
+        {
+            // ベクタデータ
+            // データ種別
+            bw.WriteByte(vectorData.DataType);
+            // 図形種別
+            bw.WriteByte(vectorData.ShapeType);
+            // 線種
+            bw.WriteByte(vectorData.LineType);
+            // 線太さ
+            bw.WriteByte(vectorData.LineWidth);
+            // 表示位置X
+            bw.WriteShort(vectorData.DisplayPointX);
+            // 表示位置Y
+            bw.WriteShort(vectorData.DisplayPointY);
+            // 横幅
+            bw.WriteShort(vectorData.Width);
+            // 高さ
+            bw.WriteShort(vectorData.Height);
+            // データサイズ
+            bw.WriteShort(vectorData.DataSize);
+            // 影付き指定
+            bw.WriteByte(vectorData.Shadow);
+            // 点滅指定
+            bw.WriteByte(vectorData.Blink);
+            // 表示色
+            bw.WriteByte(vectorData.FgColor);
+            // 背景色
+            bw.WriteByte(vectorData.BgColor);
+            // ダミー領域１
+            bw.WriteByte(vectorData.Dummy1);
+            // パターン
+            bw.WriteByte(vectorData.Pattern);
+            
+            // 図形データ
+            bw.WriteByte(ellipse.Type);
+            // The pad byte and pad short keep the centre point at the same offset that the arc and
+            // pie records use, so all three share one header layout.
+            bw.WriteByte(ellipse.Dummy1);
+            bw.WriteShort(ellipse.Dummy2);
+            // The centre and the axes are the only geometry this shape needs, and they are written
+            // in the same order as in the arc record.
+            bw.WriteShort(ellipse.CenterPointX);
+            bw.WriteShort(ellipse.CenterPointY);
+            bw.WriteShort(ellipse.MajorAxis);
+            bw.WriteShort(ellipse.MinorAxis);
+            // Four unused shorts stand where the arc and pie records hold end points, keeping the
+            // record the same length as those shapes.
+            bw.WriteShort(ellipse.Dummy3);
+            bw.WriteShort(ellipse.Dummy4);
+            // Leaving any of these shorts out would shorten the record and shift every record that
+            // follows it in the file.
+            bw.WriteShort(ellipse.Dummy5);
+            bw.WriteShort(ellipse.Dummy6);
+        }
+        #endregion
+
+        #region データサイズ取得処理
+        /// <summary>
+        ///     先頭データのサイズを取得します
+        /// </summary>
+        /// <returns>クラスで定義されているデータ格納領域のバイト数</returns>
+        public override uint GetSize()
+        {
+            // 部品レイヤ登録処理に使用する場合は、以下の呼び出し元で減算する
+            // タグマネージャ⇒周辺装置/シーケンサユーザフレーム特殊処理
+
+             return base.GetSize() - 4;
+        }
+
+        #endregion
+    }
+}

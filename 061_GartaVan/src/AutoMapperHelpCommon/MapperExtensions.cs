@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using AutoMapper;
+
+namespace GartaVan.AutoMapperHelpCommon
+{
+    public static class MapperExtensions
+    {
+        /// <summary>
+        /// Setting Mapping
+        /// Unmapped destination properties are ignored.
+        /// </summary>
+        /// <typeparam name="TSource"></typeparam>
+        /// <typeparam name="TDestination"></typeparam>
+        /// <param name="expression"></param>
+        /// <returns></returns>
+        public static IMappingExpression<TSource, TDestination> IgnoreUnmappedProperties<TSource, TDestination>(this IMappingExpression<TSource, TDestination> expression)
+        {
+            // Looks up the map that is already registered in the static Mapper, not the profile
+            // currently being built.
+            TypeMap map = Mapper.FindTypeMapFor<TSource, TDestination>();
+
+            // If no map is registered yet, for example on first configuration, the expression
+            // comes back unchanged and no members are ignored.
+            if (map == null)
+                return expression;
+
+            IList<string> unmappedNames = map.GetUnmappedPropertyNames();
+
+            foreach (string propName in unmappedNames)
+            {
+                // Marks each unmapped destination member as ignored, so AssertConfigurationIsValid
+                // does not report it.
+                expression.ForMember(propName, opt => opt.Ignore());
+            }
+            return expression;
+        }
+    }
+}
