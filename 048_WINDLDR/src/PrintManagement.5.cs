@@ -12,7 +12,6 @@ using WindLDR.CoreServices.BaseCPUManagement.Classes;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.RungManagement.RungItems;
 using WindLDR.CommonInterfaces.SymbolsManagement;
-using com.ice.afp;
 using WindLDR.tuv;
 
 using WindLDR.CommonClasses;
