@@ -74,7 +74,6 @@ using DevComponents.DotNetBar.TabStrip;
 using DevComponents.DotNetBar.Tabstrip;
 using DevComponents.Editors;
 using EnumCollection;
-using Ionic.Zlib;
 using ProjectCopyManagement.Controls;
 using WindLDR.ProgramConversion.Managers;
 using WindLDR.SimulatorOperations.MessageHandler.HelperClasses;

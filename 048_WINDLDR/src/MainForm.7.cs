@@ -27,7 +27,6 @@ using VELRELIN.Utilities.Environment;
 using QuickZip.Zip;
 using FBDCompilation;
 using FBDProject;
-using Ionic.Zip;
 using WindOINV4.WCFNetNamedPipeService;
 using System.ServiceModel;
 using WindPLCEnums;
