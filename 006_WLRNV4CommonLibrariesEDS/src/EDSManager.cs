@@ -1,5 +1,4 @@
 using System;
-using static WLRNV4CommonLibraries.Definitions;
 
 namespace WLRNV4CommonLibraries.EDS
 {

@@ -719,11 +719,11 @@ namespace WINDLDR
                         // A new EDS file whose product name is on the deletion list is skipped and
                         // not imported. Every other file is imported, including ones already
                         // imported.
-                        if (!WLRNV4CommonLibraries.EDS.EDSController.DoesImportedEDSfileExist(fi.FullName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.Managed))
+                        if (!WLRNV4CommonLibraries.EDS.EDSController.DoesImportedEDSfileExist(fi.FullName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered))
                         {
                             string edsProductName = string.Empty;
                             if (WLRNV4CommonLibraries.EDS.EDSDataManager.Instance.ReadEDSFile(fi.FullName, ref edsProductName,
-                                                                                              WLRNV4CommonLibraries.EDS.EnumEDSImportType.Managed, false) == WLRNV4CommonLibraries.EDS.EnumEDSExitCode.Normal)
+                                                                                              WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered, false) == WLRNV4CommonLibraries.EDS.EnumEDSExitCode.NOERROR)
                             {
                                 if (appInfoManagerFixed.ContainsEDSAppInfo(edsProductName))
                                 {
@@ -738,7 +738,7 @@ namespace WINDLDR
 
                         string copiedFilePath = string.Empty;
                         WLRNV4CommonLibraries.EDS.EDSController.ImportEDSOneFile(fi.FullName,
-                                                                                 WLRNV4CommonLibraries.EDS.EnumEDSImportType.Managed, ref copiedFilePath, true);
+                                                                                 WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered, ref copiedFilePath, true);
                     }
 
                     if (isEDSRefreshInListNeeded)

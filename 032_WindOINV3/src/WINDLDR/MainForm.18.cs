@@ -763,10 +763,10 @@ namespace WINDLDR
                 {
                     // A file not yet imported whose key is in the deleted list is skipped, so a
                     // file the user removed is not imported again.
-                    if (!EDSController.DoesImportedEDSfileExist(edsFile.FullName, EnumEDSImportType.Normal))
+                    if (!EDSController.DoesImportedEDSfileExist(edsFile.FullName, EnumEDSImportType.WindLDRRegistered))
                     {
                         string edsKey = string.Empty;
-                        if (EDSDataManager.Instance.ReadEDSFile(edsFile.FullName, ref edsKey, EnumEDSImportType.Normal, false) == EnumEDSExitCode.Success && deletedInfoManager.ContainsEDSAppInfo(edsKey))
+                        if (EDSDataManager.Instance.ReadEDSFile(edsFile.FullName, ref edsKey, EnumEDSImportType.WindLDRRegistered, false) == EnumEDSExitCode.NOERROR && deletedInfoManager.ContainsEDSAppInfo(edsKey))
                         {
                             continue;
                         }
@@ -775,7 +775,7 @@ namespace WINDLDR
                         isNewFileFound = true;
                     }
                     string importMessage = string.Empty;
-                    EDSController.ImportEDSOneFile(edsFile.FullName, EnumEDSImportType.Normal, ref importMessage, true);
+                    EDSController.ImportEDSOneFile(edsFile.FullName, EnumEDSImportType.WindLDRRegistered, ref importMessage, true);
                 }
 
                 // When a new file was found the app info file is deleted.
