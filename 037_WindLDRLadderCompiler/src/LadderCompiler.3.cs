@@ -12,10 +12,8 @@ using WindLDR.DataClasses;
 namespace WindLDR.LadderCompiler
 {
     #region ILadderCompiler Members
-    public class LadderCompiler : WindLDR.CommonInterfaces.LadderCompiler.ILadderCompiler
+    public partial class LadderCompiler : WindLDR.CommonInterfaces.LadderCompiler.ILadderCompiler
     {
-        private ILadder ladderProgram = null;
-        private ISymbolTable symbolTable = null;
         /// <summary>
         /// Returns false only when ladder is null. Otherwise every program is converted and the
         /// call returns true. The fields keep the given ladder and table for the private helpers.

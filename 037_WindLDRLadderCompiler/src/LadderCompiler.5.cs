@@ -818,5 +818,88 @@ namespace WindLDR.LadderCompiler
 
 			incrementaddressBy = 1;
 		}
+
+		// ANST, PWMST, PULSST, RAMPST and ZRNST, the weekly timer and the FT1A/FT1B pulse,
+		// PWM, ramp and zero return coils keep their operands as WEEK does: the first on the
+		// instruction's own line, the rest on the blank lines after it.
+		void ProcessANST(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessPWMSTAndPULSST(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessRAMPST(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessZRNST(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessWeeklyTimer(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessFT1APULS(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessFT1APWM(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessFT1ARAMP(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		void ProcessFT1AZRN(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList,
+			CommonInterfaces.RungManagement.IRungElement rungElement)
+		{
+			ProcessWeekTimer(ref address, ref incrementaddressBy, mnemonicList, rungElement);
+		}
+
+		/// <summary>
+		/// The temperature module makes no rung element; its setting lines, the blank lines after
+		/// the instruction, are only skipped.
+		/// </summary>
+		void ProcessTemperatureModule(ref int address, ref int incrementaddressBy,
+			CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList)
+		{
+			int i = 0;
+
+			for (i = 1; address + i < mnemonicList.GetMnemonicCount(); i++)
+			{
+				if (!(mnemonicList.GetMnemonic(address + i).MnemonicCommand.Equals(string.Empty)))
+					break;
+			}
+			incrementaddressBy = i - 1;
+		}
 	}
 }

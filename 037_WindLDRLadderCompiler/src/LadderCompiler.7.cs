@@ -8,7 +8,6 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions.SpecialFunctionInstructions;
 using WindLDR.DataClasses.Instructions.TimerInstruction;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.RungElement;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

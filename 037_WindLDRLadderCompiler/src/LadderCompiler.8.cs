@@ -14,14 +14,10 @@ using WindLDR.DataClasses.Instructions.Base;
 
 namespace WindLDR.LadderCompiler
 {
-    public class LadderCompiler : ILadderCompiler
+    public partial class LadderCompiler : ILadderCompiler
     {
         private const int POWER_RAIL_LEFT_ELEMENT = 1036;
         private const int POWER_RAIL_RIGHT_ELEMENT = 1037;
-
-        private ISymbolTable symbolTable;
-        delegateUpdateStatusBar updateStatusBar;
-        private bool isConvertWithComment;
 
         private IRung MnemonicToLadder(IRung currentRung, Stack<ParseTree> parseTreeStack)
         {

@@ -355,7 +355,7 @@ namespace WindLDR.LadderCompiler
                     {
                         IRungElement rungElement = rung.GetRungElement(instructionIndex);
                         int instructionID = rungElement.GetCoilType();
-                        if (instructionID == (int)ContactCoilType.LBL)
+                        if (instructionID == Globals.Constants.CoilTypes.Label)
                         {
                             // Label numbers come from operand 0 and XYFS format numbers from
                             // operand 1. The collection lists skip duplicates.
@@ -365,7 +365,7 @@ namespace WindLDR.LadderCompiler
                                 labelNumber.Add(lblNumber);
                             }
                         }
-                        else if (instructionID == (int)ContactCoilType.XYFS)
+                        else if (instructionID == Globals.Constants.CoilTypes.XYFS)
                         {
                             int fsNumber = GlobalFunctions.GetAllocationNumberValue(rungElement.GetOperand(1).AllocationNumber);
                             if (!xyFormat.Contains(fsNumber))
@@ -400,7 +400,7 @@ namespace WindLDR.LadderCompiler
                     {
                         IRungElement rungElement = rung.GetRungElement(instructionIndex);
                         int instructionID = rungElement.GetCoilType();
-                        if (instructionID == (int)ContactCoilType.LCAL || instructionID == (int)ContactCoilType.LJMP)
+                        if (instructionID == Globals.Constants.CoilTypes.LabelCall || instructionID == Globals.Constants.CoilTypes.LabelJump)
                         {
                             string allocationAddress = rungElement.GetOperand(1).AllocationNumber;
                             // Only targets typed as label numbers are checked. A target counts as
@@ -428,7 +428,7 @@ namespace WindLDR.LadderCompiler
                         }
                         // XGET and FGET use operand 1 as a format number, and it must match an
                         // XYFS format defined somewhere in the project.
-                        if (instructionID == (int)ContactCoilType.MEM_XGET || instructionID == (int)ContactCoilType.MEM_FGET)
+                        if (instructionID == Globals.Constants.CoilTypes.CVYTX || instructionID == Globals.Constants.CoilTypes.CVXTY)
                         {
                             string operand = rungElement.GetOperand(1).AllocationNumber;
                             if (!xyFormat.Contains(GlobalFunctions.GetAllocationNumberValue(operand)))

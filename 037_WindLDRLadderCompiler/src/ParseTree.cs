@@ -127,11 +127,11 @@ namespace WindLDR.LadderCompiler
 						MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error2);
 					}
 					break;
-				case EnumOperation.Or:
+				case EnumOperation.OR:
 					this.leftParseTree.ConvertToMnemonicList(programName, programID, mnemonicList, this.symbolTable);
 					this.rightParseTree.ConvertToMnemonicList(programName, programID, mnemonicList, this.symbolTable);
 					break;
-				case EnumOperation.And:
+				case EnumOperation.AND:
 					// The child converters read symbolTable from their own instance, so it is
 					// copied down before each call.
 					this.leftParseTree.symbolTable = this.symbolTable;
@@ -263,7 +263,7 @@ namespace WindLDR.LadderCompiler
 				{
 					IRungElement rightElement = this.rightParseTree.GetRungElement();
 
-					if (this.operation == EnumOperation.And) 
+					if (this.operation == EnumOperation.AND) 
 					{
 						// An AND-able element that is not a plain contact supplies its own
 						// mnemonic, so it is added with an empty command.
@@ -292,9 +292,9 @@ namespace WindLDR.LadderCompiler
 					}
 
 					EnumOperation enumOperation = operation;
-					if (enumOperation != EnumOperation.And)
+					if (enumOperation != EnumOperation.AND)
 					{
-						if (enumOperation == EnumOperation.Or)
+						if (enumOperation == EnumOperation.OR)
 						{
 							string orCommand = rightElement.IsLODNot() ? "ORN" : "OR";
 							mnemonicList.AddMnemonic(rightElement, orCommand, this.symbolTable, restoreMacro);
@@ -312,9 +312,9 @@ namespace WindLDR.LadderCompiler
 				{
 					// Not Output, so must be sub-tree
 					EnumOperation enumOperation = operation;
-					if (enumOperation != EnumOperation.And)
+					if (enumOperation != EnumOperation.AND)
 					{
-						if (enumOperation == EnumOperation.Or)
+						if (enumOperation == EnumOperation.OR)
 						{
 							mnemonicList.AddMnemonic("ORLOD");
 							return;
@@ -343,7 +343,7 @@ namespace WindLDR.LadderCompiler
             {//just move everything to left
                 IRungElement leftElement = new LeftPowerRail(new Point(0, 0));
                 ParseTree leftParseTree = new ParseTree(leftElement, this.rungIndex);
-                ParseTree logicTree = new ParseTree(EnumOperation.And, leftParseTree, this, this.rungIndex);
+                ParseTree logicTree = new ParseTree(EnumOperation.AND, leftParseTree, this, this.rungIndex);
 
                 logicTree.symbolTable = symbolTable;
                 logicTree.Reduce();
@@ -355,15 +355,15 @@ namespace WindLDR.LadderCompiler
 
 			switch (this.operation) 
 			{
-				case EnumOperation.Or:
+				case EnumOperation.OR:
 					this.leftParseTree.symbolTable = this.symbolTable;
 					bool mplMacroNeeded = false;
 					// A branch stack push is needed when the upper branch of this OR does more
 					// than drive outputs. In that case it changes the logic result, which the
 					// lower branch must get back. For a nested OR, only the last branch of that OR
 					// is checked.
-					if (((EnumOperation.Or != this.leftParseTree.GetOperation()) && !this.leftParseTree.AllOUTEquivalent()) || 
-						((EnumOperation.Or == this.leftParseTree.GetOperation()) && !this.leftParseTree.GetRightTree().AllOUTEquivalent()))
+					if (((EnumOperation.OR != this.leftParseTree.GetOperation()) && !this.leftParseTree.AllOUTEquivalent()) || 
+						((EnumOperation.OR == this.leftParseTree.GetOperation()) && !this.leftParseTree.GetRightTree().AllOUTEquivalent()))
 					{
 						mplMacroNeeded = true;
 						// Every BPS emitted here is matched by the BPP below, and the middle
@@ -371,7 +371,7 @@ namespace WindLDR.LadderCompiler
 						// every path.
 						mnemonicList.AddMnemonic("BPS");
 
-						if (EnumOperation.Or == this.operation) 
+						if (EnumOperation.OR == this.operation) 
 						{
 							// A nested OR under an OR is a run of parallel output branches. Its
 							// middle branches go through the middle variant, which reads the
@@ -419,7 +419,7 @@ namespace WindLDR.LadderCompiler
 					}
 					break;
 
-				case EnumOperation.And:
+				case EnumOperation.AND:
 					// A leaf in the series chain becomes AND or ANDN when it is a contact. Any
 					// other element is emitted with an empty command and supplies its own
 					// mnemonic.
@@ -801,7 +801,7 @@ namespace WindLDR.LadderCompiler
 					{
 						// Unlike the left-tree converter, the error path here returns before any
 						// AND or OR is emitted.
-						if (EnumOperation.And == operation && rightElement.IsANDable())
+						if (EnumOperation.AND == operation && rightElement.IsANDable())
 						{
 							mnemonicList.AddMnemonic(rightElement, string.Empty, this.symbolTable, 1);
 							return;
@@ -821,9 +821,9 @@ namespace WindLDR.LadderCompiler
 					}
 
 					EnumOperation enumOperation = operation;
-					if (enumOperation != EnumOperation.And)
+					if (enumOperation != EnumOperation.AND)
 					{
-						if (enumOperation == EnumOperation.Or)
+						if (enumOperation == EnumOperation.OR)
 						{
                             string command = rightElement.IsLODNot() ? "ORN" : "OR";
                             mnemonicList.AddMnemonic(rightElement, command, this.symbolTable, 1);
@@ -841,9 +841,9 @@ namespace WindLDR.LadderCompiler
 				{
 					// Not Output, so must be sub-tree
 					EnumOperation enumOperation = operation;
-					if (enumOperation != EnumOperation.And)
+					if (enumOperation != EnumOperation.AND)
 					{
-						if (enumOperation == EnumOperation.Or)
+						if (enumOperation == EnumOperation.OR)
 						{
 							mnemonicList.AddMnemonic("ORLOD");
 							return;
@@ -872,7 +872,7 @@ namespace WindLDR.LadderCompiler
 			{//just move everything to left
 				IRungElement leftElement = new LeftPowerRail(new Point(0, 0));
 				ParseTree leftParseTree = new ParseTree(leftElement, this.rungIndex);
-				logicTree = new ParseTree(EnumOperation.And, leftParseTree, this, this.rungIndex);
+				logicTree = new ParseTree(EnumOperation.AND, leftParseTree, this, this.rungIndex);
 
 				logicTree.symbolTable = symbolTable;
 				logicTree.Reduce();
@@ -882,12 +882,12 @@ namespace WindLDR.LadderCompiler
 
 			switch (this.operation) 
 			{
-				case EnumOperation.Or:
+				case EnumOperation.OR:
 					this.leftParseTree.symbolTable = this.symbolTable;
 					// Same test as for BPS. A middle branch that changes the logic result needs
 					// BRD so that the following branch starts from the pushed value again.
-					bool flag = EnumOperation.Or != this.leftParseTree.GetOperation() && !this.leftParseTree.AllOUTEquivalent() || 
-						EnumOperation.Or == this.leftParseTree.GetOperation() && !this.leftParseTree.GetRightTree().AllOUTEquivalent();
+					bool flag = EnumOperation.OR != this.leftParseTree.GetOperation() && !this.leftParseTree.AllOUTEquivalent() || 
+						EnumOperation.OR == this.leftParseTree.GetOperation() && !this.leftParseTree.GetRightTree().AllOUTEquivalent();
 
 					newParseTree = 
 						this.leftParseTree.ConvertRightTreeMiddleToMnemonics(programName, programID, mnemonicList, restoreMacro);
@@ -913,7 +913,7 @@ namespace WindLDR.LadderCompiler
 					}
 					break;
 
-				case EnumOperation.And:
+				case EnumOperation.AND:
 					if (this.leftParseTree.GetOperation() == EnumOperation.Coil) 
 					{
 						IRungElement element1 = this.leftParseTree.GetRungElement();

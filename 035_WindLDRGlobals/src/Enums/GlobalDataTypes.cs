@@ -483,6 +483,10 @@ namespace WindLDR.Globals.Enums
         BPS, 
         BRD, 
         BPP,
+        Coil,
+        INDICATION,
+        ANDINDICATION,
+        ORINDICATION,
     }
     
     public enum EnumPLCData
