@@ -1,10 +1,10 @@
 using CommonInterfaces;
-using FenmeVo.Globals.Enums;
-using FenmeVo.DataClasses.Online;
+using WindLDR.Globals.Enums;
+using WindLDR.DataClasses.Online;
 using System.Collections.Generic;
-using FenmeVo.CommonInterfaces.MonitorSimulationManager;
+using WindLDR.CommonInterfaces.MonitorSimulationManager;
 
-namespace FenmeVo.MonitorSimulationManager
+namespace WindLDR.MonitorSimulationManager
 {
     /// <summary>
     /// Monitor Handler Interface.

@@ -1,9 +1,9 @@
-using FenmeVo.DataClasses.Online;
+using WindLDR.DataClasses.Online;
 using System.Collections.Generic;
-using FenmeVo.CommonInterfaces.MonitorSimulationManager;
+using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using CommonInterfaces;
 
-namespace FenmeVo.MonitorSimulationManager
+namespace WindLDR.MonitorSimulationManager
 {
     /// <summary>
     /// Monitor Simulation Interface.

@@ -1,4 +1,4 @@
-namespace FenmeVo.MonitorSimulationManager
+namespace WindLDR.MonitorSimulationManager
 {
     /// <summary>
     /// Simulation Handler Interface.

@@ -1,15 +1,15 @@
 using System;
 using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using OploadOnline = FenmeVo.DataClasses.Online;
-using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
-using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
+using OploadOnline = WindLDR.DataClasses.Online;
+using SimulationParameter = WindLDR.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = WindLDR.MonitorSimulationManager.Simulation.SimPLC;
 
 namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare
 {
     /// <summary>
     /// To executes the simulation of compare block.
     /// </summary>
-    public class SimCMPFunctionBlock : FenmeVo.MonitorSimulationManager.Simulation.InstructionImpl
+    public class SimCMPFunctionBlock : WindLDR.MonitorSimulationManager.Simulation.InstructionImpl
     {
         /// <summary>
         /// To initialize the object.
@@ -93,7 +93,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare
     /// <summary>
     /// To execute the simulation of Ranged Comparison
     /// </summary>
-    public class SimRCMPFunctionBlock : FenmeVo.MonitorSimulationManager.Simulation.InstructionImpl
+    public class SimRCMPFunctionBlock : WindLDR.MonitorSimulationManager.Simulation.InstructionImpl
     {
         /// <summary>
         /// To initialize the object.

@@ -1,7 +1,7 @@
 using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using OploadOnline = FenmeVo.DataClasses.Online;
-using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
-using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
+using OploadOnline = WindLDR.DataClasses.Online;
+using SimulationParameter = WindLDR.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = WindLDR.MonitorSimulationManager.Simulation.SimPLC;
 
 
 namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare
@@ -9,7 +9,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare
     /// <summary>
     /// To execute the simulation of the STTG function block.
     /// </summary>
-    public class SimSTTGFunctionBlock : FenmeVo.MonitorSimulationManager.Simulation.InstructionImpl
+    public class SimSTTGFunctionBlock : WindLDR.MonitorSimulationManager.Simulation.InstructionImpl
     {
         /// <summary>
         /// To store the current state.

@@ -1,8 +1,8 @@
 using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using OploadOnline = FenmeVo.DataClasses.Online;
-using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
-using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
-using FenmeVo.Globals.Enums;
+using OploadOnline = WindLDR.DataClasses.Online;
+using SimulationParameter = WindLDR.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = WindLDR.MonitorSimulationManager.Simulation.SimPLC;
+using WindLDR.Globals.Enums;
 
 
 namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ConvertData
@@ -10,7 +10,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ConvertData
     /// <summary>
     /// To performs the simulation of Alternative function block
     /// </summary>
-    public class SimALTFunctionBlock : FenmeVo.MonitorSimulationManager.Simulation.InstructionImpl
+    public class SimALTFunctionBlock : WindLDR.MonitorSimulationManager.Simulation.InstructionImpl
     {
 
         /// <summary>

@@ -1,14 +1,14 @@
 using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using OploadOnline = FenmeVo.DataClasses.Online;
-using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
-using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
-using FenmeVo.Globals.Enums;
+using OploadOnline = WindLDR.DataClasses.Online;
+using SimulationParameter = WindLDR.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = WindLDR.MonitorSimulationManager.Simulation.SimPLC;
+using WindLDR.Globals.Enums;
 namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
 {
     /// <summary>
     /// To perform the simulation of countup down block.
     /// </summary>
-    public class SimCUDFunctionBlock : FenmeVo.MonitorSimulationManager.Simulation.InstructionImpl
+    public class SimCUDFunctionBlock : WindLDR.MonitorSimulationManager.Simulation.InstructionImpl
     {
         /// <summary>
         /// To store the current state.

@@ -1,8 +1,8 @@
 using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using OploadOnline = FenmeVo.DataClasses.Online;
-using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
-using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
-using FenmeVo.Globals.Enums;
+using OploadOnline = WindLDR.DataClasses.Online;
+using SimulationParameter = WindLDR.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = WindLDR.MonitorSimulationManager.Simulation.SimPLC;
+using WindLDR.Globals.Enums;
 namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
 {
     /// <summary>
@@ -51,8 +51,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             if (((FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters.HourMeterCounter)functionBlock).DataRegisterSetting)
             {
                 string startDeviceName = ((FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters.HourMeterCounter)functionBlock).FirstDataRegister;
-                string startDeviceName1 = FenmeVo.Globals.Functions.GlobalFunctions.IncrementOperand(startDeviceName, 1);
-                string startDeviceName2 = FenmeVo.Globals.Functions.GlobalFunctions.IncrementOperand(startDeviceName, 2);
+                string startDeviceName1 = WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(startDeviceName, 1);
+                string startDeviceName2 = WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(startDeviceName, 2);
 
                 hour = Get16BitValue(new OploadOnline.MonitorOperand(startDeviceName), EnumDataTypes.BCD, simPLC, EnumOperandTypes.DT);
                 minute = Get16BitValue(new OploadOnline.MonitorOperand(startDeviceName1), EnumDataTypes.BCD, simPLC, EnumOperandTypes.DT);
@@ -145,9 +145,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 }
 
                 /* To get the current hour, minute and second from the counter address */
-                ushort currentHour = FenmeVo.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber), deviceName1);
-                ushort currentMinute = FenmeVo.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber + 1), deviceName2);
-                ushort currentSecond = FenmeVo.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber + 2), deviceName3);
+                ushort currentHour = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber), deviceName1);
+                ushort currentMinute = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber + 1), deviceName2);
+                ushort currentSecond = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, blockNumber + 2), deviceName3);
 
                 /* To Calculate the SetTime from hr,min,sec */
                 long settime = (hour * 60 * 60) + (minute * 60) + (second);
@@ -184,11 +184,11 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
         ulong GetCurrentTime(SimulationPLC simPLC, int counterNumber, string hourDevice, string minuteDevice, string secondDevice)
         {
             /* To get the CurrentHour,Minute,second from the other user data */
-            ushort shours = FenmeVo.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand
+            ushort shours = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand
                                         (EnumOperandTypes.CC, counterNumber), hourDevice);
-            ushort sminutes = FenmeVo.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, counterNumber + 1),
+            ushort sminutes = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, counterNumber + 1),
                                       minuteDevice);
-            ushort sseconds = FenmeVo.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, counterNumber + 2),
+            ushort sseconds = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CC, counterNumber + 2),
                                     secondDevice);
 
             /* To Calculate the CurrentTime from hr,min,sec */

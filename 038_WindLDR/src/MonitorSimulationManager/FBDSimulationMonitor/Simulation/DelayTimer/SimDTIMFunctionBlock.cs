@@ -1,10 +1,10 @@
 using FunctionBlock = FBCommonInterfaces.IFunctionBlock;
-using OploadOnline = FenmeVo.DataClasses.Online;
-using SimulationParameter = FenmeVo.MonitorSimulationManager.Simulation.Parameter;
-using SimulationPLC = FenmeVo.MonitorSimulationManager.Simulation.SimPLC;
+using OploadOnline = WindLDR.DataClasses.Online;
+using SimulationParameter = WindLDR.MonitorSimulationManager.Simulation.Parameter;
+using SimulationPLC = WindLDR.MonitorSimulationManager.Simulation.SimPLC;
 using SpecialFunctionBlocks = FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using Enum = FBD.CommonEnumerations;
-using FenmeVo.Globals.Enums;
+using WindLDR.Globals.Enums;
 namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
 {
     /// <summary>
