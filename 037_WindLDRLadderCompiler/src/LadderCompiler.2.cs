@@ -93,22 +93,22 @@ namespace WindLDR.LadderCompiler
                     if (emails.IsConfigured.Contains(true))
                     {
                         emails.GenerateBinaryCodes(ladderProgram, lifirstRungOfEmailSubroutineeOfExceededSizes);
-                        if (lifirstRungOfEmailSubroutineeOfExceededSizes.Contains(EmailSizeError.SubjectExceedLimit) ||
-                            lifirstRungOfEmailSubroutineeOfExceededSizes.Contains(EmailSizeError.BodyExceedLimit) ||
-                            lifirstRungOfEmailSubroutineeOfExceededSizes.Contains(EmailSizeError.AttachmentExceedLimit))
+                        if (lifirstRungOfEmailSubroutineeOfExceededSizes.Contains(EmailSizeError.Subject) ||
+                            lifirstRungOfEmailSubroutineeOfExceededSizes.Contains(EmailSizeError.Body) ||
+                            lifirstRungOfEmailSubroutineeOfExceededSizes.Contains(EmailSizeError.Attachment))
                         {
                             // Walks a fixed 255 entries, so the list filled by GenerateBinaryCodes
                             // must hold at least 255 items, one per e-mail slot; slot i is
                             // reported as i + 1.
                             for (int i = 0; i < 255; i++)
                             {
-                                if (lifirstRungOfEmailSubroutineeOfExceededSizes[i] != EmailSizeError.None)
+                                if (lifirstRungOfEmailSubroutineeOfExceededSizes[i] != EmailSizeError.No)
                                 {
                                     // Each entry is a bit set: one e-mail can exceed subject, body
                                     // and attachment limits at once and then gets one message for
                                     // each.
-                                    if (((int)lifirstRungOfEmailSubroutineeOfExceededSizes[i] & (int)EmailSizeError.SubjectExceedLimit) ==
-                                        (int)EmailSizeError.SubjectExceedLimit)
+                                    if (((int)lifirstRungOfEmailSubroutineeOfExceededSizes[i] & (int)EmailSizeError.Subject) ==
+                                        (int)EmailSizeError.Subject)
                                     {
                                         IError msg = new WindLDR.MessageHandler.Error();
                                         msg.SeverityType = Severity.Level3;
@@ -117,8 +117,8 @@ namespace WindLDR.LadderCompiler
                                         MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(msg);
                                     }
 
-                                    if (((int)lifirstRungOfEmailSubroutineeOfExceededSizes[i] & (int)EmailSizeError.BodyExceedLimit) ==
-                                        (int)EmailSizeError.BodyExceedLimit)
+                                    if (((int)lifirstRungOfEmailSubroutineeOfExceededSizes[i] & (int)EmailSizeError.Body) ==
+                                        (int)EmailSizeError.Body)
                                     {
                                         IError msg = new WindLDR.MessageHandler.Error();
                                         msg.SeverityType = Severity.Level3;
@@ -127,8 +127,8 @@ namespace WindLDR.LadderCompiler
                                         MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(msg);
                                     }
 
-                                    if (((int)lifirstRungOfEmailSubroutineeOfExceededSizes[i] & (int)EmailSizeError.AttachmentExceedLimit)
-                                        == (int)EmailSizeError.AttachmentExceedLimit)
+                                    if (((int)lifirstRungOfEmailSubroutineeOfExceededSizes[i] & (int)EmailSizeError.Attachment)
+                                        == (int)EmailSizeError.Attachment)
                                     {
                                         IError msg = new WindLDR.MessageHandler.Error();
                                         msg.SeverityType = Severity.Level3;

@@ -64,7 +64,7 @@ namespace WindLDR.LadderCompiler
                 switch (operand)
                 {
                     case "Text":
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         string text = mnemonicList.GetMnemonic(address + 1).Operand;
@@ -79,7 +79,7 @@ namespace WindLDR.LadderCompiler
                             // parameter type is switched from TEXT to SPECIAL_CHARACTER. Whatever
                             // the regex extracted on line 64 is then dropped.
                             plainTextParameter.SpecialCharacter = specialCharBytes;
-                            msgParameter.ParaType.ParameterTypeID = MSGInstructionParametersType.SPECIAL_CHARACTER;
+                            msgParameter.ParaType.ParameterTypeID = MSGInstructionParametersType.SpecialCharacter;
                         }
                         else
                         {
@@ -99,12 +99,12 @@ namespace WindLDR.LadderCompiler
                         // The four date and time kinds carry only coordinates and no further data
                         // lines.
                         MSGInstructionParametersType paramType = operand == "Current Time"
-                            ? MSGInstructionParametersType.CURRENT_TIME
+                            ? MSGInstructionParametersType.CurrentTime
                             : operand == "Current Date"
-                                ? MSGInstructionParametersType.CURRENT_DATE
+                                ? MSGInstructionParametersType.CurrentDate
                                 : operand == "Activated Time"
-                                    ? MSGInstructionParametersType.ACTIVATED_TIME
-                                    : MSGInstructionParametersType.ACTIVATED_DATE;
+                                    ? MSGInstructionParametersType.ActivatedTime
+                                    : MSGInstructionParametersType.ActivitedDate;
                         msgParameter.ParaType = new ParameterType(paramType);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
@@ -113,7 +113,7 @@ namespace WindLDR.LadderCompiler
                     }
 
                     case "Bar Graph":
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BAR_GRAPH);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BarGraph);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         BarGraphParameter barGraph = new BarGraphParameter();
@@ -137,7 +137,7 @@ namespace WindLDR.LadderCompiler
 
                     case "Text with Effect":
                         char[] charQuote = { '\"' };
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT_WITH_EFFECT);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.FormattedText);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         FormattedTextParameter formatTextParameters = new FormattedTextParameter();
@@ -165,7 +165,7 @@ namespace WindLDR.LadderCompiler
                         {
                             formatTextParameters.FormattedTextID = 0;
                             var tempMsgParameter = new MSGParameter();
-                            tempMsgParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                            tempMsgParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                             tempMsgParameter.ParameterData = new PlainTextParameter();
                             (tempMsgParameter.ParameterData as PlainTextParameter).SpecialCharacter = mnemonicList.GetMnemonic(address + 3).SpecialCharacterBytes;
                             string directText = mnemonicList.GetMnemonic(address + 3).Operand;
@@ -190,7 +190,7 @@ namespace WindLDR.LadderCompiler
                         break;
 
                     case "Word Device":
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.WORD_DEVICE);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.WordDevice);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         WordDeviceParameter wordDevice = new WordDeviceParameter();
@@ -215,7 +215,7 @@ namespace WindLDR.LadderCompiler
 
                     case "Bit Device":
                         char[] charQuote2 = { '\"' };
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BIT_DEVICE);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BitDevice);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         BitDeviceParameter bitDevice = new BitDeviceParameter();
@@ -231,7 +231,7 @@ namespace WindLDR.LadderCompiler
                         bitDevice.SizeOfONText = int.Parse(mnemonicList.GetMnemonic(address + 3).Operand);
 
                         var msParOn = new MSGParameter();
-                        msParOn.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                        msParOn.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         msParOn.ParameterData = new PlainTextParameter();
                         (msParOn.ParameterData as PlainTextParameter).SpecialCharacter = mnemonicList.GetMnemonic(address + 4).SpecialCharacterBytes;
                         string text_on = mnemonicList.GetMnemonic(address + 4).Operand;
@@ -241,7 +241,7 @@ namespace WindLDR.LadderCompiler
                         bitDevice.OnTextParameterList.Add(msParOn);
 
                         var msParOff = new MSGParameter();
-                        msParOff.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                        msParOff.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         msParOff.ParameterData = new PlainTextParameter();
                         (msParOff.ParameterData as PlainTextParameter).SpecialCharacter = mnemonicList.GetMnemonic(address + 5).SpecialCharacterBytes;
                         string text_off = mnemonicList.GetMnemonic(address + 5).Operand;

@@ -1550,17 +1550,17 @@ namespace WindLDR.MonitorSimulationManager
 
             switch ((EnumMonitorDataType)a_iDataType)
             {
-                case EnumMonitorDataType.DWordUnSignedInteger:
-                case EnumMonitorDataType.DWordSignedInteger:
-                case EnumMonitorDataType.Float:
-                case EnumMonitorDataType.DWordShortHex:
-                case EnumMonitorDataType.DWordAscii:
+                case EnumMonitorDataType.DECD:
+                case EnumMonitorDataType.DECL:
+                case EnumMonitorDataType.DECF:
+                case EnumMonitorDataType.HEXD:
+                case EnumMonitorDataType.ASCD:
                     return true;
-                case EnumMonitorDataType.WordUnsignedInteger:
-                case EnumMonitorDataType.WordSignedInteger:
-                case EnumMonitorDataType.WordShortHex:
-                case EnumMonitorDataType.WordBinary:
-                case EnumMonitorDataType.WordAscii:
+                case EnumMonitorDataType.DECW:
+                case EnumMonitorDataType.DECI:
+                case EnumMonitorDataType.HEXW:
+                case EnumMonitorDataType.BINW:
+                case EnumMonitorDataType.ASCW:
                     break;
                 default:
                     break;
@@ -1924,14 +1924,14 @@ namespace WindLDR.MonitorSimulationManager
                 return monitorValueToDisplay;
             }
             // z operands can only be shown as a bit.
-            if (monitorOperand.OperandType == EnumOperandTypes.z && monitorDataType != (int)EnumMonitorDataType.Bit)
+            if (monitorOperand.OperandType == EnumOperandTypes.z && monitorDataType != (int)EnumMonitorDataType.BIN1)
             {
                 return monitorValueToDisplay;
             }
             EnumMonitorDataType monitorDataType1 = (EnumMonitorDataType)monitorDataType;
             switch (monitorDataType1)
             {
-                case EnumMonitorDataType.DWordAscii :
+                case EnumMonitorDataType.ASCD :
                     if(!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString , 2))
                     {
                         return monitorValueToDisplay;
@@ -1968,7 +1968,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     monitorValueToDisplay = strBuildASCII.ToString();
                     break;
-                case EnumMonitorDataType.WordAscii :
+                case EnumMonitorDataType.ASCW :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 1))
                     {
                         return monitorValueToDisplay;
@@ -1995,7 +1995,7 @@ namespace WindLDR.MonitorSimulationManager
                         }
                     }
                     break;
-                case EnumMonitorDataType.WordBinary :
+                case EnumMonitorDataType.BINW :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 1))
                     {
                         return monitorValueToDisplay;
@@ -2005,7 +2005,7 @@ namespace WindLDR.MonitorSimulationManager
                     // 0000000100000010 becomes "00000001 00000010".
                     monitorValueToDisplay = monitorValueToDisplay.Insert(8, " ");
                     break;
-                case EnumMonitorDataType.DWordUnSignedInteger :
+                case EnumMonitorDataType.DECD :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 2))
                     {
                         return monitorValueToDisplay;
@@ -2013,7 +2013,7 @@ namespace WindLDR.MonitorSimulationManager
                     monitorValueToDisplay = GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOperand.OperandString).ToString();
                     break;
 
-                case EnumMonitorDataType.Float :
+                case EnumMonitorDataType.DECF :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 2))
                     {
                         return monitorValueToDisplay;
@@ -2021,7 +2021,7 @@ namespace WindLDR.MonitorSimulationManager
                     monitorValueToDisplay = GlobalFunctions.FormatValue(BitConverter.ToSingle(BitConverter.GetBytes(GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOperand.OperandString)), 0));
                     break;
 
-                case EnumMonitorDataType.WordSignedInteger :
+                case EnumMonitorDataType.DECI :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 1))
                     {
                         return monitorValueToDisplay;
@@ -2029,7 +2029,7 @@ namespace WindLDR.MonitorSimulationManager
                     monitorValueToDisplay = ((short)GlobalFunctions.GetWordValue(monitorValue, monitorOperand.OperandString)).ToString();
                     break;
 
-                case EnumMonitorDataType.DWordSignedInteger :
+                case EnumMonitorDataType.DECL :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 2))
                     {
                         return monitorValueToDisplay;
@@ -2037,7 +2037,7 @@ namespace WindLDR.MonitorSimulationManager
                     monitorValueToDisplay = ((int)GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOperand.OperandString)).ToString();
                     break;
 
-                case EnumMonitorDataType.WordUnsignedInteger :
+                case EnumMonitorDataType.DECW :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 1))
                     {
                         return monitorValueToDisplay;
@@ -2045,7 +2045,7 @@ namespace WindLDR.MonitorSimulationManager
                     monitorValueToDisplay = (GlobalFunctions.GetWordValue(monitorValue, monitorOperand.OperandString)).ToString();
                     break;
 
-                case EnumMonitorDataType.DWordShortHex :
+                case EnumMonitorDataType.HEXD :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 2))
                     {
                         return monitorValueToDisplay;
@@ -2053,14 +2053,14 @@ namespace WindLDR.MonitorSimulationManager
                     monitorValueToDisplay = GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOperand.OperandString).ToString("X").PadLeft(8, '0');
                     break;
 
-                case EnumMonitorDataType.WordShortHex :
+                case EnumMonitorDataType.HEXW :
                     if (!IsWordAccess(monitorOperand.OperandString) || !ValidateRange(monitorOperand.OperandString, 1))
                     {
                         return monitorValueToDisplay;
                     }
                     monitorValueToDisplay = GlobalFunctions.GetWordValue(monitorValue, monitorOperand.OperandString).ToString("X").PadLeft(4, '0');
                     break;
-                case EnumMonitorDataType.Bit:
+                case EnumMonitorDataType.BIN1:
                     TagValidator tagValidator = TagValidator.Instance;
                     String tempOperandString = monitorOperand.OperandString;
                     if (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref tempOperandString) != 1)
@@ -2095,11 +2095,11 @@ namespace WindLDR.MonitorSimulationManager
             if (operandType == EnumOperandTypes.C || operandType == EnumOperandTypes.T)
             {
                 dataTypes = new int[]{
-                    (int)EnumMonitorDataType.WordUnsignedInteger,
-                    (int)EnumMonitorDataType.WordSignedInteger,
-                    (int)EnumMonitorDataType.WordShortHex,
-                    (int)EnumMonitorDataType.WordBinary,
-                    (int)EnumMonitorDataType.WordAscii
+                    (int)EnumMonitorDataType.DECW,
+                    (int)EnumMonitorDataType.DECI,
+                    (int)EnumMonitorDataType.HEXW,
+                    (int)EnumMonitorDataType.BINW,
+                    (int)EnumMonitorDataType.ASCW
                 };
                 return dataTypes;
             }
@@ -2107,30 +2107,30 @@ namespace WindLDR.MonitorSimulationManager
             if (currentPLC.IsFc5a() || currentPLC.IsFT1A())
             {
                 dataTypes = new int[]{
-                    (int)EnumMonitorDataType.WordUnsignedInteger,
-                    (int)EnumMonitorDataType.WordSignedInteger,
-                    (int)EnumMonitorDataType.DWordUnSignedInteger,
-                    (int)EnumMonitorDataType.DWordSignedInteger,
-                    (int)EnumMonitorDataType.Float,
-                    (int)EnumMonitorDataType.WordShortHex,
-                    (int)EnumMonitorDataType.DWordShortHex,
-                    (int)EnumMonitorDataType.WordBinary,
-                    (int)EnumMonitorDataType.WordAscii,
-                    (int)EnumMonitorDataType.DWordAscii
+                    (int)EnumMonitorDataType.DECW,
+                    (int)EnumMonitorDataType.DECI,
+                    (int)EnumMonitorDataType.DECD,
+                    (int)EnumMonitorDataType.DECL,
+                    (int)EnumMonitorDataType.DECF,
+                    (int)EnumMonitorDataType.HEXW,
+                    (int)EnumMonitorDataType.HEXD,
+                    (int)EnumMonitorDataType.BINW,
+                    (int)EnumMonitorDataType.ASCW,
+                    (int)EnumMonitorDataType.ASCD
                 };
             }
             else
             {
                 dataTypes = new int[]{
-                    (int)EnumMonitorDataType.WordUnsignedInteger,
-                    (int)EnumMonitorDataType.WordSignedInteger,
-                    (int)EnumMonitorDataType.DWordUnSignedInteger,
-                    (int)EnumMonitorDataType.DWordSignedInteger,
-                    (int)EnumMonitorDataType.WordShortHex,
-                    (int)EnumMonitorDataType.DWordShortHex,
-                    (int)EnumMonitorDataType.WordBinary,
-                    (int)EnumMonitorDataType.WordAscii,
-                    (int)EnumMonitorDataType.DWordAscii
+                    (int)EnumMonitorDataType.DECW,
+                    (int)EnumMonitorDataType.DECI,
+                    (int)EnumMonitorDataType.DECD,
+                    (int)EnumMonitorDataType.DECL,
+                    (int)EnumMonitorDataType.HEXW,
+                    (int)EnumMonitorDataType.HEXD,
+                    (int)EnumMonitorDataType.BINW,
+                    (int)EnumMonitorDataType.ASCW,
+                    (int)EnumMonitorDataType.ASCD
                 };
             }
             return dataTypes;
@@ -2270,26 +2270,26 @@ namespace WindLDR.MonitorSimulationManager
                 PLCDataToWrite plcDatawrite = (PLCDataToWrite)m_StackEnumPLCData.Pop();
                 switch (plcDatawrite.PLCStatusDataType)
                 {
-                    case EnumPLCData.PcClearAllOperands:
+                    case EnumPLCData.ClearAllData:
                         m_MonitorSimulationHandler.ClearAllOperandData();
                         break;
-                    case EnumPLCData.PcClearError:
+                    case EnumPLCData.ClearError:
                         m_MonitorSimulationHandler.ClearErrorData();
                         break;
-                    case EnumPLCData.PcClearTcDiff:
+                    case EnumPLCData.ClearTimCntChanges:
                         m_MonitorSimulationHandler.ClearTimCntChanges();
                         break;
-                    case EnumPLCData.PcConfirmTcDiff:
+                    case EnumPLCData.ConfirmTimCntChanges:
                         m_MonitorSimulationHandler.ConfirmTimCntChanges();
                         break;
-                    case EnumPLCData.PcInitDl505Driver:
+                    case EnumPLCData.InitDataLink:
                         if (m_MonitorSimulationHandler is MonitorManager)
                             ((IMonitorHandler)m_MonitorSimulationHandler).InitializeDataLinkCommunication();
                         break;
-                    case EnumPLCData.PlcStart:
+                    case EnumPLCData.StartPLC:
                         m_MonitorSimulationHandler.StartPLC();
                         break;
-                    case EnumPLCData.PlcStop:
+                    case EnumPLCData.StopPLC:
                         m_MonitorSimulationHandler.StopPLC();
                         break;
                     case EnumPLCData.WriteClockData:
@@ -2308,7 +2308,7 @@ namespace WindLDR.MonitorSimulationManager
                             }
                         }
                         break;
-                    case EnumPLCData.PowerOff:
+                    case EnumPLCData.PowerFailure:
                         if (m_MonitorSimulationHandler is WindLDR.MonitorSimulationManager.Simulation.SimulationManager)
                         {
                             ((ISimulationHandler)m_MonitorSimulationHandler).PowerFailure();
@@ -2321,7 +2321,7 @@ namespace WindLDR.MonitorSimulationManager
                             ((ISimulationHandler)m_MonitorSimulationHandler).PowerOn();
                         }
                         break;
-                    case EnumPLCData.ReleaseProtect:
+                    case EnumPLCData.DisableProtect:
 
                         if (m_MonitorSimulationHandler is MonitorManager)
                         {
@@ -2331,7 +2331,7 @@ namespace WindLDR.MonitorSimulationManager
 
                         break;
 
-                    case EnumPLCData.SetProtect:
+                    case EnumPLCData.EnableProtect:
                         if (m_MonitorSimulationHandler is MonitorManager)
                         {
                             // Sends the set-protect command with the protect code that was queued.
@@ -2476,7 +2476,7 @@ namespace WindLDR.MonitorSimulationManager
 
             switch (dialogType)
             {
-                case EnumMonitorDialogType.MONITOR:
+                case EnumMonitorDialogType.DirectMonitor:
                     {
                         for (int index = 0; index < 10; ++index)
                         {
@@ -2488,7 +2488,7 @@ namespace WindLDR.MonitorSimulationManager
                         }
                         break;
                     }
-                case EnumMonitorDialogType.SET_RESET:
+                case EnumMonitorDialogType.DirectSetReset:
                     {
                         for (int index = 0; index < 10; ++index)
                         {
@@ -2500,7 +2500,7 @@ namespace WindLDR.MonitorSimulationManager
                         }
                         break;
                     }
-                case EnumMonitorDialogType.POINT_WRITE:
+                case EnumMonitorDialogType.PointWrite:
                     {
                         for (int index = 0; index < 10; ++index)
                         {
@@ -2512,7 +2512,7 @@ namespace WindLDR.MonitorSimulationManager
                         }
                         break;
                     }
-                case EnumMonitorDialogType.BATCH:
+                case EnumMonitorDialogType.BatchMonitor:
                     {
                         for (int index = 0; index < 10; ++index)
                         {
@@ -2535,22 +2535,22 @@ namespace WindLDR.MonitorSimulationManager
             {
                 switch (dialogType)
                 {
-                    case EnumMonitorDialogType.MONITOR:
+                    case EnumMonitorDialogType.DirectMonitor:
                         {
                             directMonitorDialogStatus[index] = false;
                             break;
                         }
-                    case EnumMonitorDialogType.SET_RESET:
+                    case EnumMonitorDialogType.DirectSetReset:
                         {
                             directSetResetDialogStatus[index] = false;
                             break;
                         }
-                    case EnumMonitorDialogType.POINT_WRITE:
+                    case EnumMonitorDialogType.PointWrite:
                         {
                             pointWriteDialogStatus[index] = false;
                             break;
                         }
-                    case EnumMonitorDialogType.BATCH:
+                    case EnumMonitorDialogType.BatchMonitor:
                         {
                             batchMonitorDialogStatus[index] = false;
                             break;
@@ -2564,18 +2564,18 @@ namespace WindLDR.MonitorSimulationManager
         /// </summary>
         public Globals.Enums.ForceStatus GetForceStatus(String operand)
         {
-            Globals.Enums.ForceStatus forceStatus = Globals.Enums.ForceStatus.Released;
+            Globals.Enums.ForceStatus forceStatus = Globals.Enums.ForceStatus.NoForce;
             // TryGetValue sets the default on a miss, so Released is returned in that case.
             if (forceData.TryGetValue(operand, out forceStatus))
             {
                 return forceStatus;
             }
-            return Globals.Enums.ForceStatus.Released;
+            return Globals.Enums.ForceStatus.NoForce;
         }
 
         public bool ForceDataContains(String operand)
         {
-            Globals.Enums.ForceStatus forceStatus = Globals.Enums.ForceStatus.Released;
+            Globals.Enums.ForceStatus forceStatus = Globals.Enums.ForceStatus.NoForce;
             return forceData.TryGetValue(operand, out forceStatus);
         }
 
@@ -2654,7 +2654,7 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     // The setting bit marks a forced point. The status bit tells whether it is
                     // forced on or off.
-                    WindLDR.Globals.Enums.ForceStatus currentStatus = ((status[currentByteOffset] >> currentBitOffset) & 1) != 0 ? WindLDR.Globals.Enums.ForceStatus.Forcing : WindLDR.Globals.Enums.ForceStatus.ForcingOff;
+                    WindLDR.Globals.Enums.ForceStatus currentStatus = ((status[currentByteOffset] >> currentBitOffset) & 1) != 0 ? WindLDR.Globals.Enums.ForceStatus.ForceON : WindLDR.Globals.Enums.ForceStatus.ForceOFF;
                     // Allocation numbers step by 10 for each byte, so bit 8 never appears.
                     int forceAllocationNumber = currentByteOffset * 10 + currentBitOffset;
                     MonitorOperand newOp = new MonitorOperand(GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(operandChar + forceAllocationNumber.ToString("0000")));
@@ -2742,11 +2742,11 @@ namespace WindLDR.MonitorSimulationManager
             // would.
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = WindLDR.Globals.Enums.ForceStatus.Forcing;
+                forceData[allocationNumber] = WindLDR.Globals.Enums.ForceStatus.ForceON;
             }
             else
             {
-                forceData.Add(allocationNumber, WindLDR.Globals.Enums.ForceStatus.Forcing);
+                forceData.Add(allocationNumber, WindLDR.Globals.Enums.ForceStatus.ForceON);
             }
             if (updateForceIOData != null)
             {
@@ -2781,11 +2781,11 @@ namespace WindLDR.MonitorSimulationManager
             }
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = WindLDR.Globals.Enums.ForceStatus.ForcingOff;
+                forceData[allocationNumber] = WindLDR.Globals.Enums.ForceStatus.ForceOFF;
             }
             else
             {
-                forceData.Add(allocationNumber, WindLDR.Globals.Enums.ForceStatus.ForcingOff);
+                forceData.Add(allocationNumber, WindLDR.Globals.Enums.ForceStatus.ForceOFF);
             }
             if (updateForceIOData != null)
             {
@@ -2816,11 +2816,11 @@ namespace WindLDR.MonitorSimulationManager
             }
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = WindLDR.Globals.Enums.ForceStatus.Released;
+                forceData[allocationNumber] = WindLDR.Globals.Enums.ForceStatus.NoForce;
             }
             else
             {
-                forceData.Add(allocationNumber, WindLDR.Globals.Enums.ForceStatus.Released);
+                forceData.Add(allocationNumber, WindLDR.Globals.Enums.ForceStatus.NoForce);
             }
             if (updateForceIOData != null)
             {

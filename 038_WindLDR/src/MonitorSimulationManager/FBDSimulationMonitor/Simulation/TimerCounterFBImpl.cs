@@ -92,13 +92,13 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             {
                 // Units are milliseconds per timer count. For example, a preset of 5 with sec is
                 // 5000 ms.
-                case FBD.CommonEnumerations.TimeUnitEnum.sec: unit = 1000;
+                case FBD.CommonEnumerations.TimeUnitEnum._1sec: unit = 1000;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._10_ms: unit = 10;
+                case FBD.CommonEnumerations.TimeUnitEnum._10ms: unit = 10;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._100_ms: unit = 100;
+                case FBD.CommonEnumerations.TimeUnitEnum._100ms: unit = 100;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._1_ms: unit = 1;
+                case FBD.CommonEnumerations.TimeUnitEnum._1ms: unit = 1;
                     break;
                 // Unknown units fall back to 100 ms.
                 default: unit = 100;

@@ -681,14 +681,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
-                    data = ChangeBitData(data, 1, simulatorPLC.GetClockState(EnumClock.CLOCK_0_02_SEC));
+                    data = ChangeBitData(data, 1, simulatorPLC.GetClockState(EnumClock.Clock10Msec));
                 }
 
                 // SR506: Every 0.1 sec the prestate is isolated
-                data = ChangeBitData(data, 2, simulatorPLC.GetClockState(EnumClock.CLOCK_0_1_SEC));
+                data = ChangeBitData(data, 2, simulatorPLC.GetClockState(EnumClock.Clock100Msec));
 
                 // SR507: Every 1 sec the prestate is isolated
-                data = ChangeBitData(data, 3, simulatorPLC.GetClockState(EnumClock.CLOCK_1_SEC));
+                data = ChangeBitData(data, 3, simulatorPLC.GetClockState(EnumClock.Clock1S));
 
             }
 

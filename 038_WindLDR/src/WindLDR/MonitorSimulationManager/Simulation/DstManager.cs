@@ -208,7 +208,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             DSTSettings.DstMonth inputMonth = month;
             DSTSettings.DstWeek inputWeek = week;
             int inputTime = time;
-            if (week == DSTSettings.DstWeek.fromLast) //If week is last week ,we should adjust it.
+            if (week == DSTSettings.DstWeek.Last) //If week is last week ,we should adjust it.
             {
                 inputWeek = GetWeekFromLastWeek(dstYear, inputMonth, dow);
             }
@@ -240,33 +240,33 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int maxRange = isLeapFeb ? Month[(int)month] + 1 : Month[(int)month];
                 if ((int)dow > (int)(firstDateDayOfWeek + (maxRange - 29)))
                 {
-                    adjustedWeek = DSTSettings.DstWeek.Forth;
+                    adjustedWeek = DSTSettings.DstWeek.Fourth;
                 }
                 else
                 {
-                    adjustedWeek = DSTSettings.DstWeek.fifth;
+                    adjustedWeek = DSTSettings.DstWeek.Fifth;
                 }
             }
             else
             {
-                adjustedWeek = DSTSettings.DstWeek.Forth;
+                adjustedWeek = DSTSettings.DstWeek.Fourth;
                 if (firstDateDayOfWeek == DayOfWeekForSimulation.Friday && Month[(int)month] == 31)
                 {
                     if (dow == DayOfWeekForSimulation.Sunday)
                     {
-                        adjustedWeek = DSTSettings.DstWeek.fifth;
+                        adjustedWeek = DSTSettings.DstWeek.Fifth;
                     }
                 }
                 else if (firstDateDayOfWeek == DayOfWeekForSimulation.Saturday && Month[(int)month] == 31)
                 {
                     if (dow == DayOfWeekForSimulation.Sunday || dow == DayOfWeekForSimulation.Monday)
                     {
-                        adjustedWeek = DSTSettings.DstWeek.fifth;
+                        adjustedWeek = DSTSettings.DstWeek.Fifth;
                     }
                 }
                 else if (firstDateDayOfWeek == DayOfWeekForSimulation.Saturday && Month[(int)month] == 30 && dow == DayOfWeekForSimulation.Sunday)
                 {
-                    adjustedWeek = DSTSettings.DstWeek.fifth;
+                    adjustedWeek = DSTSettings.DstWeek.Fifth;
                 }
             }
             return adjustedWeek;

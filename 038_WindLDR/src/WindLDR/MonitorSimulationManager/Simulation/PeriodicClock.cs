@@ -42,13 +42,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int msec = 1;
             switch (clockType)
             {
-                case EnumClock.DRAG_500M:
+                case EnumClock.Clock1S:
                     msec = 500000;
                     break;
-                case EnumClock.DRAG_50M:
+                case EnumClock.Clock100Msec:
                     msec = 50000;
                     break;
-                case EnumClock.DRAG_5M:
+                case EnumClock.Clock10Msec:
                     msec = 5000;
                     break;
             }

@@ -136,7 +136,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         private bool m_bJumpOperation = false; //true if jump is true and not yet label is found
         private int communicationMode;
         private bool m_Power = true;
-        private EnumPLCState m_ePLCState = EnumPLCState.STOP;
+        private EnumPLCState m_ePLCState = EnumPLCState.Stop;
         private IPlc m_IPLC = null;
 
         private bool[] m_bInterruptInputs = null;
@@ -216,7 +216,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             m_bRunLED = false;
             m_bErrorLED = false;
             m_bStatusLED = false;
-            m_ePLCState = EnumPLCState.STOP;
+            m_ePLCState = EnumPLCState.Stop;
             m_bJumpOperation = false;
             m_bWatchDog = false;
             m_IPLC = iPLC;
@@ -314,7 +314,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             m_bRunLED = false;
             m_bErrorLED = false;
             m_bStatusLED = false;
-            m_ePLCState = EnumPLCState.STOP;
+            m_ePLCState = EnumPLCState.Stop;
             InitializeOperands();
 
             if (m_bWatchDog == true)
@@ -440,7 +440,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             m_DeviceMemory.ClearTimCntChanges();
             m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8006, 0);
-            if (PLCState == EnumPLCState.STOP)
+            if (PLCState == EnumPLCState.Stop)
             {
                 m_DeviceMemory.WriteBit(EnumOperandTypes.INPUT_RELAY, 8000, true);
             }
@@ -569,7 +569,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             m_bRunLED = false;
             m_bErrorLED = false;
             m_bStatusLED = false;
-            m_ePLCState = EnumPLCState.STOP;
+            m_ePLCState = EnumPLCState.Stop;
             if (m_bWatchDog)
             {
                 m_bErrorLED = true;
@@ -728,7 +728,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // Block relay clear
                 ClearBlockRelay();
 
-                m_ePLCState = EnumPLCState.RUN;
+                m_ePLCState = EnumPLCState.Run;
             }
         }
 
@@ -743,7 +743,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8144, false);
 
-            m_ePLCState = EnumPLCState.STOP;
+            m_ePLCState = EnumPLCState.Stop;
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == true)
                 runLEDTimer.Enable();
         }
@@ -1506,7 +1506,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Set Power Supply Status
             m_GeneralError.SetPowerFailure();
 
-            m_ePLCState = EnumPLCState.POWER_SUPPLY_OFF;
+            m_ePLCState = EnumPLCState.Off;
 
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == true)
             {
@@ -1583,9 +1583,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if (IsFc5a() || IsFT1A())
             {
-                M8121 = periodicClock.GetClockState(EnumClock.ALTERNATIVE_CLOCK_0_5_SEC);
-                M8122 = periodicClock.GetClockState(EnumClock.ALTERNATIVE_CLOCK_0_05_SEC);
-                M8123 = periodicClock.GetClockState(EnumClock.ALTERNATIVE_CLOCK_0_01_SEC);
+                M8121 = periodicClock.GetClockState(EnumClock.Clock1S);
+                M8122 = periodicClock.GetClockState(EnumClock.Clock100Msec);
+                M8123 = periodicClock.GetClockState(EnumClock.Clock10Msec);
             }
         }
 
@@ -1595,11 +1595,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 switch (clockType)
                 {
-                    case EnumClock.ALTERNATIVE_CLOCK_0_5_SEC:
+                    case EnumClock.Clock1S:
                         return M8121;
-                    case EnumClock.ALTERNATIVE_CLOCK_0_05_SEC:
+                    case EnumClock.Clock100Msec:
                         return M8122;
-                    case EnumClock.ALTERNATIVE_CLOCK_0_01_SEC:
+                    case EnumClock.Clock10Msec:
                         return M8123;
                     default:
                         return false;
@@ -1773,7 +1773,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns>Version</returns>
         private int GetFirmwareVersion()
         {
-            if (PLCState == EnumPLCState.POWER_SUPPLY_OFF)
+            if (PLCState == EnumPLCState.Off)
                 return 0;
 
             int Version;
@@ -2272,13 +2272,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             lock (this)
             {
-                if (GetSimulatorState() == EnumPLCState.POWER_SUPPLY_OFF)
+                if (GetSimulatorState() == EnumPLCState.Off)
                     return false;
 
                 try
                 {
                     // Operating Mode 0th char 0 for stop 1 for run
-                    if (m_ePLCState == EnumPLCState.RUN)
+                    if (m_ePLCState == EnumPLCState.Run)
                     {
                         buf[0] = (int)'1';
                     }
@@ -3592,7 +3592,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 numByteDataSizeMax = 240;
             }
-            if (rcvBuff[0] == (int)PLCCommunication.CtrlChar.ENQ_FIRST_DATA_REQUEST)
+            if (rcvBuff[0] == (int)PLCCommunication.CtrlChar.ENQ)
             {
                 if (rcvBuff.Length < 6)
                 {
@@ -3811,7 +3811,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 byte Data = receivedData[i];
                 switch ((CtrlChar)Data)
                 {
-                    case CtrlChar.ENQ_FIRST_DATA_REQUEST:
+                    case CtrlChar.ENQ:
                         {
                             int remained_len = remained.Count;
                             if (0 < remained_len)
@@ -3821,18 +3821,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 remained.Clear();
                             }
                             maintenanceQueue = new MaintenanceQueue(simulatePortNo);
-                            maintenanceQueue.Status = MaintenanceQueue.RECEIVING_DATA_INPROGRESS;
+                            maintenanceQueue.Status = MaintenanceQueue.COMMUNICATION;
                         }
                         break;
 
-                    case CtrlChar.CR_ENTER:
+                    case CtrlChar.CR:
                         {
                             if (maintenanceQueue == null)
                             {
                                 remained.Add(Data);
                                 continue;
                             }
-                            maintenanceQueue.Status = MaintenanceQueue.RECEIVING_DATA_COMPLETED;
+                            maintenanceQueue.Status = MaintenanceQueue.COMPLETE;
                         }
                         break;
 
@@ -3848,7 +3848,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (maintenanceQueue != null)
                 {
                     maintenanceQueue.AddData(Data);
-                    if (maintenanceQueue.Status == MaintenanceQueue.RECEIVING_DATA_COMPLETED)
+                    if (maintenanceQueue.Status == MaintenanceQueue.COMPLETE)
                     {
                         break;			// Operation end
                     }
@@ -3867,7 +3867,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (maintenanceQueue == null)
                 return;
 
-            if (maintenanceQueue.Status != MaintenanceQueue.RECEIVING_DATA_COMPLETED)
+            if (maintenanceQueue.Status != MaintenanceQueue.COMPLETE)
                 return;
 
             if (loggingEnabled)
@@ -4279,7 +4279,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             string error = null;
             ClearAllActiveRxd();
 
-            if (simSerialConnection.GetConnectionStatus == ConnectionStatus.FAILED)
+            if (simSerialConnection.GetConnectionStatus == ConnectionStatus.Error)
                 simSerialConnection = new SimSerialConnection();
 
             // port set
@@ -4673,7 +4673,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         public bool ReadNByteData(MonitorOperand a_MonitorOperand, int a_iDataSize, List<byte> a_lstData)
         {
-            if (EnumPLCState.POWER_SUPPLY_OFF == m_ePLCState)
+            if (EnumPLCState.Off == m_ePLCState)
                 return false;
 
             if (EnumOperandTypes.ERROR_CODE == a_MonitorOperand.OperandType)
@@ -4741,7 +4741,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         public bool WriteOneBitOperand(EnumOperandTypes a_eOperandType, int a_iAllocationNumber, bool a_bData)
         {
-            if (EnumPLCState.POWER_SUPPLY_OFF == m_ePLCState)
+            if (EnumPLCState.Off == m_ePLCState)
                 return false;
 
             bool isSuccess = true;
@@ -4838,7 +4838,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         public void WriteNByteData(MonitorOperand a_MonitorOperand, int a_iDataSize, List<byte> a_lstData)
         {
-            if (EnumPLCState.POWER_SUPPLY_OFF == m_ePLCState)
+            if (EnumPLCState.Off == m_ePLCState)
                 return;
             lock (syncObjectExecution)
             {
@@ -5085,7 +5085,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                                                 ref ushort current, ref ushort preset, ref bool isConst, ref int instCode
         )
         {
-            if (GetSimulatorState() == EnumPLCState.POWER_SUPPLY_OFF)
+            if (GetSimulatorState() == EnumPLCState.Off)
                 return false;
 
             lock (syncObjectExecution)
@@ -5248,7 +5248,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             a_current = 0;
             a_max = 0;
-            if (PLCState == EnumPLCState.POWER_SUPPLY_OFF)
+            if (PLCState == EnumPLCState.Off)
                 return false;
             lock (syncObjectExecution)
             {
@@ -5273,7 +5273,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         private uint GetPlcTypeCode()
         {
-            if (PLCState == EnumPLCState.POWER_SUPPLY_OFF)
+            if (PLCState == EnumPLCState.Off)
                 return (uint)'0';
             lock (syncObjectExecution)
             {
@@ -5353,7 +5353,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public bool ClearOperandData(char type)
         {
-            if (PLCState == EnumPLCState.POWER_SUPPLY_OFF)
+            if (PLCState == EnumPLCState.Off)
                 return false;
             lock (syncObjectExecution)
             {

@@ -174,13 +174,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // never occupies a slot.
                     simPLC.ActiveRxdList.Add(receiveQueue);
 
-                    receiveQueue.Status = UserProtocolQueue.USER_PROTOCOL_STATUS_RECEIVING;
+                    receiveQueue.Status = UserProtocolQueue.COMMUNICATION;
 
-                    Set16BitValue(a_ReceptionStatusDWord, (ushort)(receiveQueue.ErrorStatus | UserProtocolQueue.USER_PROTOCOL_STATUS_RECEIVING), simPLC, EnumOperandTypes.CALOT);
+                    Set16BitValue(a_ReceptionStatusDWord, (ushort)(receiveQueue.ErrorStatus | UserProtocolQueue.COMMUNICATION), simPLC, EnumOperandTypes.CALOT);
                     Set16BitValue(a_MonitorOperandCounter, 0, simPLC, EnumOperandTypes.CALOT);
                     break;
 
-                case UserProtocolQueue.USER_PROTOCOL_STATUS_RECEIVING:
+                case UserProtocolQueue.COMMUNICATION:
                     break;
 
                 // Status 48 means the data has arrived. It is parsed, the completion output is
@@ -188,7 +188,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case 48:
                     AnalyzeReceivedData(simPLC, receiveQueue, UserCommParam.Data, UserCommParam.Data.Count);
                     simPLC.WriteOneBitOperand(a_NormalStopFlag.OperandType, a_NormalStopFlag.AllocationNumber, true);
-                    Set16BitValue(a_ReceptionStatusDWord, (ushort)(receiveQueue.ErrorStatus | UserProtocolQueue.USER_PROTOCOL_STATUS_RXD_SUCCESS), simPLC, EnumOperandTypes.CALOT);
+                    Set16BitValue(a_ReceptionStatusDWord, (ushort)(receiveQueue.ErrorStatus | UserProtocolQueue.COMPLETE), simPLC, EnumOperandTypes.CALOT);
                     simPLC.ClearAllActiveRxd();
                     break;
 
@@ -307,7 +307,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
             }
 
-            receiveQueue.Status = UserProtocolQueue.USER_PROTOCOL_STATUS_RXD_SUCCESS;
+            receiveQueue.Status = UserProtocolQueue.COMPLETE;
         }
 
         /// <summary>

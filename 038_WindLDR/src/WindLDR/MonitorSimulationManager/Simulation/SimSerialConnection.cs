@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     // Status goes back to Offline before throwing so a failed open does not leave
                     // the port reported as Connecting.
-                    connectionStatus = ConnectionStatus.Offline;
+                    connectionStatus = ConnectionStatus.DisConnected;
                     // The last Win32 error has to be read straight after the failed open, before
                     // another API call overwrites it.
                     int nErrorNum = Marshal.GetLastWin32Error();
@@ -80,7 +80,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 //  Configure the port according to the settings.
                 SimulationGlobals.SetCommunicationTimeOuts(COMHandle, comPortSettings.Timeout);
                 //  The connection status is updated to connected
-                connectionStatus = ConnectionStatus.Online;
+                connectionStatus = ConnectionStatus.Connected;
 
 
                 //  Create a DCB struct.
@@ -135,14 +135,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public bool Close()
         {
             // Marking Disconnecting first makes new reads wait while the current one finishes.
-            connectionStatus = ConnectionStatus.Disconnecting;
+            connectionStatus = ConnectionStatus.DisConnecting;
             while (inCriticalRegion == true)
             {
                 Thread.Sleep(10);
             }
             // If CloseHandle fails the status stays Disconnecting, and readers keep waiting.
             if (SimulationGlobals.CloseHandle(COMHandle) == false) return false;
-            connectionStatus = ConnectionStatus.Offline;
+            connectionStatus = ConnectionStatus.DisConnected;
             return true;
         }
         //  This function returns the number of bytes read from the COM port.
@@ -153,10 +153,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public int ReadCommPort(ref byte[] dataReceive, int dataLength)
         {
             //  Wait while the port is being closed.
-            while (connectionStatus == ConnectionStatus.Disconnecting)
+            while (connectionStatus == ConnectionStatus.DisConnecting)
             {
                 // Busy-waits with no sleep until Close has finished and set the status to Offline.
-                while (connectionStatus != ConnectionStatus.Offline)
+                while (connectionStatus != ConnectionStatus.DisConnected)
                 {
                 }
             }

@@ -544,7 +544,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                 // at number+2.
                 bool TimingElementstate = onTimer.ExecuteUpTimer(simPLC, randomValueStorageNumber, PresetTimerValue, iTimeUnit, InputState, PrevState, functionBlock.FunctionBlockType,ref CurrentTimerValue);
                 UInt16 TotalTimerValue = (UInt16)intervalTimer.GetElapsedTime(iTimeUnit);
-                if (eOperationMode == OperationModeEnumForRPULS.MODE1)
+                if (eOperationMode == OperationModeEnumForRPULS._OnePulse)
                 {  
                     // IntervalValue - TotalTimerValue is evaluated as int, so this is true once
                     // the elapsed time reaches the interval. In MODE1 that ends the pulse run only
@@ -608,7 +608,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             bool ret = true;
             // MODE2 additionally requires the interval to be at least the upper limit. Other modes
             // only require upper to be no less than lower.
-            if (operationMode == OperationModeEnumForRPULS.MODE2)
+            if (operationMode == OperationModeEnumForRPULS._Continuous)
             {                               
                 if (upperLimit < lowerLimit || interval < upperLimit)
                 {
