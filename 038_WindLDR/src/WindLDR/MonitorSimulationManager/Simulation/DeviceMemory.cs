@@ -13,23 +13,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
     {
         Device m_RealInput = new Device();
         Device m_RealOutput = new Device();
-        Device m_Input = new Device(EnumOperandTypes.INPUT_RELAY, InputRelays);
-        Device m_Output = new Device(EnumOperandTypes.OUTPUT_RELAY, OutputRelays);
+        Device m_Input = new Device(EnumOperandTypes.InputRelay, InputRelays);
+        Device m_Output = new Device(EnumOperandTypes.OutputRelay, OutputRelays);
 
-        Device m_InternalRelay = new Device(EnumOperandTypes.INTERNAL_RELAY, 3000);
+        Device m_InternalRelay = new Device(EnumOperandTypes.InternalRelay, 3000);
         SpecialRelay m_SpecialInternalRelay;
-        Device m_ShiftRegister = new Device(EnumOperandTypes.SHIFT_REGISTER, 300);
+        Device m_ShiftRegister = new Device(EnumOperandTypes.ShiftRegister, 300);
 
-        Device m_Timer = new Device(EnumOperandTypes.TIMER, 300);
-        Device m_TimerCurrent = new Device(EnumOperandTypes.TIMER_CURRENT, 300);
-        Device m_TimerPreset = new Device(EnumOperandTypes.TIMER_PRESET, 300);
+        Device m_Timer = new Device(EnumOperandTypes.Timer, 300);
+        Device m_TimerCurrent = new Device(EnumOperandTypes.TimerCurrent, 300);
+        Device m_TimerPreset = new Device(EnumOperandTypes.TimerPreset, 300);
 
-        Device m_Counter = new Device(EnumOperandTypes.COUNTER, 300);
-        Device m_CounterCurrent = new Device(EnumOperandTypes.COUNTER_CURRENT, 300);
-        Device m_CounterPreset = new Device(EnumOperandTypes.COUNTER_PRESET, 300);
+        Device m_Counter = new Device(EnumOperandTypes.Counter, 300);
+        Device m_CounterCurrent = new Device(EnumOperandTypes.CounterCurrent, 300);
+        Device m_CounterPreset = new Device(EnumOperandTypes.CounterPreset, 300);
 
-        Device m_LinkRegister = new Device(EnumOperandTypes.LINK_RELAY, 1500);
-        Device m_DataRegister = new Device(EnumOperandTypes.DATA_REGISTER, 50000);
+        Device m_LinkRegister = new Device(EnumOperandTypes.LinkRegisterBit, 1500);
+        Device m_DataRegister = new Device(EnumOperandTypes.DataRegister, 50000);
 
 
         Device functionBlock;
@@ -61,21 +61,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public DeviceMemory(SimPLC simPLC)
         {
-            m_RealInput = new Device(EnumOperandTypes.REAL_INPUT_RELAY, InputRelays);
-            m_RealOutput = new Device(EnumOperandTypes.REAL_OUTPUT_RELAY, OutputRelays);
+            m_RealInput = new Device(EnumOperandTypes.InputRelayReal, InputRelays);
+            m_RealOutput = new Device(EnumOperandTypes.OutputRelayReal, OutputRelays);
 
-            m_SpecialInternalRelay = new SpecialRelay(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, 3000, simPLC);
+            m_SpecialInternalRelay = new SpecialRelay(EnumOperandTypes.SpecialInternalRelay, 3000, simPLC);
 
             this.simPLC = simPLC;
             this.functionBlock = new Device(EnumOperandTypes.FUNCTION_BLOCK_DEVICE, 1024);
-            this.anlaogInput = new Device(EnumOperandTypes.ANALOG_INPUT_DEVICE, 32);
-            this.temporaryDevice = new Device(EnumOperandTypes.TEMPORARY_DEVICE, 64);
-            this.temporaryInternalRelay = new Device(EnumOperandTypes.TEMPORARY_INTERNAL_RELAY, 3000);
-            this.temporaryOutputRelay = new Device(EnumOperandTypes.TEMPORARY_OUTPUT_RELAY, OutputRelays);
-            this.inputStatus = new Device(EnumOperandTypes.INPUT_DATA_STATUS, InputRelays);
-            this.inputSetting = new Device(EnumOperandTypes.INPUT_SETTING_DATA, InputRelays);
-            this.outputStatus = new Device(EnumOperandTypes.OUTPUT_DATA_STATUS, OutputRelays);
-            this.outputSetting = new Device(EnumOperandTypes.OUTPUT_SETTING_DATA, OutputRelays);
+            this.anlaogInput = new Device(EnumOperandTypes.AnalogInput, 32);
+            this.temporaryDevice = new Device(EnumOperandTypes.TemporaryDevice, 64);
+            this.temporaryInternalRelay = new Device(EnumOperandTypes.TemporaryInternalRelay, 3000);
+            this.temporaryOutputRelay = new Device(EnumOperandTypes.TemporaryOutputRelay, OutputRelays);
+            this.inputStatus = new Device(EnumOperandTypes.ForceInputStatus, InputRelays);
+            this.inputSetting = new Device(EnumOperandTypes.ForceInputSetting, InputRelays);
+            this.outputStatus = new Device(EnumOperandTypes.ForceOutputStatus, OutputRelays);
+            this.outputSetting = new Device(EnumOperandTypes.ForceOutputSetting, OutputRelays);
         }
 
         /// <summary>
@@ -88,23 +88,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch (a_eOperandType)
             {
-                case EnumOperandTypes.REAL_INPUT_RELAY:
+                case EnumOperandTypes.InputRelayReal:
                     return m_RealInput;
-                case EnumOperandTypes.REAL_OUTPUT_RELAY:
+                case EnumOperandTypes.OutputRelayReal:
                     return m_RealOutput;
-                case EnumOperandTypes.INPUT_RELAY:
+                case EnumOperandTypes.InputRelay:
                     return m_Input;
-                case EnumOperandTypes.OUTPUT_RELAY:
+                case EnumOperandTypes.OutputRelay:
                     return m_Output;
-                case EnumOperandTypes.INPUT_DATA_STATUS:
+                case EnumOperandTypes.ForceInputStatus:
                     return inputStatus;
-                case EnumOperandTypes.INPUT_SETTING_DATA:
+                case EnumOperandTypes.ForceInputSetting:
                     return inputSetting;
-                case EnumOperandTypes.OUTPUT_DATA_STATUS:
+                case EnumOperandTypes.ForceOutputStatus:
                     return outputStatus;
-                case EnumOperandTypes.OUTPUT_SETTING_DATA:
+                case EnumOperandTypes.ForceOutputSetting:
                     return outputSetting;
-                case EnumOperandTypes.INTERNAL_RELAY:
+                case EnumOperandTypes.InternalRelay:
                     // Internal relay numbers from 8000 up are served by the special relay device,
                     // rebased to zero. For example, 8005 becomes index 5 of
                     // m_SpecialInternalRelay. m_InternalRelay only ever sees numbers below 8000.
@@ -115,42 +115,42 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         a_iAllocationNumber = a_iAllocationNumber - 8000;
                         return m_SpecialInternalRelay;
                     }
-                case EnumOperandTypes.SPECIAL_INTERNAL_RELAY:
+                case EnumOperandTypes.SpecialInternalRelay:
                     return m_SpecialInternalRelay;
-                case EnumOperandTypes.TIMER_CURRENT:
+                case EnumOperandTypes.TimerCurrent:
                     return m_TimerCurrent;
-                case EnumOperandTypes.TIMER_PRESET:
+                case EnumOperandTypes.TimerPreset:
                     return m_TimerPreset;
-                case EnumOperandTypes.COUNTER_CURRENT:
+                case EnumOperandTypes.CounterCurrent:
                     return m_CounterCurrent;
-                case EnumOperandTypes.COUNTER_PRESET:
+                case EnumOperandTypes.CounterPreset:
                     return m_CounterPreset;
-                case EnumOperandTypes.DATA_REGISTER:
-                case EnumOperandTypes.SPECIAL_DATA_REGISTER:
+                case EnumOperandTypes.DataRegister:
+                case EnumOperandTypes.SpecialDataRegister:
                     return m_DataRegister;
-                case EnumOperandTypes.LINK_RELAY:
-                case EnumOperandTypes.LINK_REGISTER:
+                case EnumOperandTypes.LinkRegisterBit:
+                case EnumOperandTypes.LinkRegister:
                     return m_LinkRegister;
-                case EnumOperandTypes.TIMER:
+                case EnumOperandTypes.Timer:
                     return m_Timer;
-                case EnumOperandTypes.COUNTER:
+                case EnumOperandTypes.Counter:
                     return m_Counter;
                 // SPECIAL_DATA_REGISTER_R shares storage with the data registers at an offset of
                 // 8008. For example, R0 is data register word 8008 and R3 is word 8011.
                 case EnumOperandTypes.SPECIAL_DATA_REGISTER_R:
                     a_iAllocationNumber = a_iAllocationNumber + 8008;
                     return m_DataRegister;
-                case EnumOperandTypes.SHIFT_REGISTER:
+                case EnumOperandTypes.ShiftRegister:
                     return m_ShiftRegister;
                 case EnumOperandTypes.FUNCTION_BLOCK_DEVICE:
                     return functionBlock;
-                case EnumOperandTypes.ANALOG_INPUT_DEVICE:
+                case EnumOperandTypes.AnalogInput:
                     return anlaogInput;
-                case EnumOperandTypes.TEMPORARY_DEVICE:
+                case EnumOperandTypes.TemporaryDevice:
                     return temporaryDevice;
-                case EnumOperandTypes.TEMPORARY_INTERNAL_RELAY:
+                case EnumOperandTypes.TemporaryInternalRelay:
                     return temporaryInternalRelay;
-                case EnumOperandTypes.TEMPORARY_OUTPUT_RELAY:
+                case EnumOperandTypes.TemporaryOutputRelay:
                     return temporaryOutputRelay;
                 default:
                     return null;
@@ -168,14 +168,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 if (bRet)
                     break;
-                if (this.ReadBit(EnumOperandTypes.INPUT_SETTING_DATA, iAllocation,-1))
+                if (this.ReadBit(EnumOperandTypes.ForceInputSetting, iAllocation,-1))
                     bRet = true;
             }
             for (int iAllocation = 0; iAllocation < OutputRelays; iAllocation++)
             {
                 if (bRet)
                     break;
-                if (this.ReadBit(EnumOperandTypes.OUTPUT_SETTING_DATA, iAllocation,-1))
+                if (this.ReadBit(EnumOperandTypes.ForceOutputSetting, iAllocation,-1))
                     bRet = true;
             }
             return bRet;
@@ -195,7 +195,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // word path skips this check when IsFc5aBook() is true. Otherwise the change flag is
             // raised before the write, so the rewrite is flagged even though the value only lands
             // afterwards.
-            if ((EnumOperandTypes.TIMER_PRESET == a_eOperandType) || (EnumOperandTypes.COUNTER_PRESET == a_eOperandType))
+            if ((EnumOperandTypes.TimerPreset == a_eOperandType) || (EnumOperandTypes.CounterPreset == a_eOperandType))
             {
                 if (Convert.ToInt16(EnumTimerCounterType.Decimal) == m_TimerCounterDevice.GetPresetType(a_eOperandType, a_iAllocationNumber) && !simPLC.IsFc5aBook())
                 {
@@ -203,7 +203,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return ;
                 }
                 else
-                    this.WriteBit(EnumOperandTypes.INTERNAL_RELAY, TimerCounterChangeFlag, true);//Timer/Counter Preset Reflection Information Rewrite Flag
+                    this.WriteBit(EnumOperandTypes.InternalRelay, TimerCounterChangeFlag, true);//Timer/Counter Preset Reflection Information Rewrite Flag
             }
             // Resolve the device only after the preset check, because the check must use the
             // allocation number as the caller passed it.
@@ -248,10 +248,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             Device oDevice = GetDevice(a_eOperandType,ref a_iAllocationNumber);
 
-            if ((EnumOperandTypes.DATA_REGISTER==a_eOperandType)
-            ||(EnumOperandTypes.SPECIAL_DATA_REGISTER==a_eOperandType)
-            ||(EnumOperandTypes.LINK_RELAY == a_eOperandType)
-            ||(EnumOperandTypes.LINK_REGISTER == a_eOperandType))
+            if ((EnumOperandTypes.DataRegister==a_eOperandType)
+            ||(EnumOperandTypes.SpecialDataRegister==a_eOperandType)
+            ||(EnumOperandTypes.LinkRegisterBit == a_eOperandType)
+            ||(EnumOperandTypes.LinkRegister == a_eOperandType))
             {
                 // The bit offset may run past one word. For example, offset 21 gives word +1, bit
                 // 5.
@@ -286,7 +286,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             Device oDevice;
             // Double-word preset writes are refused for the Decimal preset type with no IsFc5aBook
             // exception, unlike WriteWord.
-            if (a_eOperandType == EnumOperandTypes.TIMER_PRESET || a_eOperandType == EnumOperandTypes.COUNTER_PRESET)   
+            if (a_eOperandType == EnumOperandTypes.TimerPreset || a_eOperandType == EnumOperandTypes.CounterPreset)   
             {
                 if (Convert.ToInt16(EnumTimerCounterType.Decimal) ==  m_TimerCounterDevice.GetPresetType(a_eOperandType, a_iAllocationNumber))
                 {
@@ -294,12 +294,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return;
                 }
                 else
-                    this.WriteBit(EnumOperandTypes.INTERNAL_RELAY, TimerCounterChangeFlag, true);//Timer/Counter Preset Reflection Information Rewrite Flag
+                    this.WriteBit(EnumOperandTypes.InternalRelay, TimerCounterChangeFlag, true);//Timer/Counter Preset Reflection Information Rewrite Flag
             }
 
-            if (a_eOperandType == EnumOperandTypes.TIMER_PRESET || a_eOperandType == EnumOperandTypes.COUNTER_PRESET)
+            if (a_eOperandType == EnumOperandTypes.TimerPreset || a_eOperandType == EnumOperandTypes.CounterPreset)
             {
-                this.WriteBit(EnumOperandTypes.INTERNAL_RELAY,TimerCounterChangeFlag,true);//Timer/Counter Preset Reflection Information Rewrite Flag
+                this.WriteBit(EnumOperandTypes.InternalRelay,TimerCounterChangeFlag,true);//Timer/Counter Preset Reflection Information Rewrite Flag
             }
 
             oDevice = GetDevice(a_eOperandType,ref a_iAllocationNumber);
@@ -315,8 +315,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <param name="a_lstData">Data to write</param>
         public void WriteNByte(EnumOperandTypes a_eOperandType, int a_iAllocationNumber, int a_iDataSize, List<byte> a_lstData)
         {
-            if ((EnumOperandTypes.TIMER_PRESET == a_eOperandType) || (EnumOperandTypes.COUNTER_PRESET == a_eOperandType))
-                this.WriteBit(EnumOperandTypes.INTERNAL_RELAY,TimerCounterChangeFlag,true);//Timer/Counter Preset Reflection Information Rewrite Flag
+            if ((EnumOperandTypes.TimerPreset == a_eOperandType) || (EnumOperandTypes.CounterPreset == a_eOperandType))
+                this.WriteBit(EnumOperandTypes.InternalRelay,TimerCounterChangeFlag,true);//Timer/Counter Preset Reflection Information Rewrite Flag
 
             Device oDevice = GetDevice(a_eOperandType, ref a_iAllocationNumber);
             if (!GlobalFunctions.IsBitTypeOperand(a_eOperandType))
@@ -400,10 +400,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool bRet = false;
             Device oDevice = GetDevice(a_eOperandType,ref a_iAllocationNumber);
 
-            if ((EnumOperandTypes.DATA_REGISTER==a_eOperandType)
-                ||(EnumOperandTypes.SPECIAL_DATA_REGISTER==a_eOperandType)
-                ||(EnumOperandTypes.LINK_RELAY==a_eOperandType)
-                ||(EnumOperandTypes.LINK_REGISTER==a_eOperandType)
+            if ((EnumOperandTypes.DataRegister==a_eOperandType)
+                ||(EnumOperandTypes.SpecialDataRegister==a_eOperandType)
+                ||(EnumOperandTypes.LinkRegisterBit==a_eOperandType)
+                ||(EnumOperandTypes.LinkRegister==a_eOperandType)
                 )
             {
                 int iAllocation = a_iOffset / 16;
@@ -487,23 +487,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             for (int iIndex = 0; iIndex < 300; iIndex++)
             {
-                ushort usData = m_TimerCounterDevice.ReadWord(EnumOperandTypes.TIMER_PRESET, iIndex);
+                ushort usData = m_TimerCounterDevice.ReadWord(EnumOperandTypes.TimerPreset, iIndex);
                 // The stored word passes through GetWordValue with the "T" prefix before it goes
                 // back to the live device; the counter loop uses "C".
                 usData = GlobalFunctions.GetWordValue(usData,"T");
-                Device DeviceInstance = GetDevice(EnumOperandTypes.TIMER_PRESET,ref iIndex); 
+                Device DeviceInstance = GetDevice(EnumOperandTypes.TimerPreset,ref iIndex); 
                 DeviceInstance.WriteWord(iIndex,usData);
             }
 
             for (int iIndex = 0; iIndex < 300; iIndex++)
             {
-                ushort usData = m_TimerCounterDevice.ReadWord(EnumOperandTypes.COUNTER_PRESET, iIndex);
+                ushort usData = m_TimerCounterDevice.ReadWord(EnumOperandTypes.CounterPreset, iIndex);
                 usData = GlobalFunctions.GetWordValue(usData, "C");
-                Device DeviceInstance = GetDevice(EnumOperandTypes.COUNTER_PRESET, ref iIndex);
+                Device DeviceInstance = GetDevice(EnumOperandTypes.CounterPreset, ref iIndex);
                 DeviceInstance.WriteWord(iIndex, usData);
             }
 
-            this.WriteBit(EnumOperandTypes.INTERNAL_RELAY, TimerCounterChangeFlag, false);//Timer/Counter Preset Reflection Information Rewrite Flag
+            this.WriteBit(EnumOperandTypes.InternalRelay, TimerCounterChangeFlag, false);//Timer/Counter Preset Reflection Information Rewrite Flag
 
         }
 
@@ -520,24 +520,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             for (int iIndex = 0; iIndex < 300; iIndex++)
             {
-                Device DeviceInstance = GetDevice(EnumOperandTypes.TIMER_PRESET,ref iIndex);
+                Device DeviceInstance = GetDevice(EnumOperandTypes.TimerPreset,ref iIndex);
                 ushort usData = DeviceInstance.ReadWord(iIndex);
                 usData = GlobalFunctions.GetWordValue(usData,"T");
                 DeviceInstance.WriteWord(iIndex, usData);
 
-                m_TimerCounterDevice.WriteWord(EnumOperandTypes.TIMER_PRESET, iIndex, usData);
+                m_TimerCounterDevice.WriteWord(EnumOperandTypes.TimerPreset, iIndex, usData);
             }
 
             for (int iIndex = 0; iIndex < 300; iIndex++)
             {
-                Device DeviceInstance = GetDevice(EnumOperandTypes.COUNTER_PRESET, ref iIndex);
+                Device DeviceInstance = GetDevice(EnumOperandTypes.CounterPreset, ref iIndex);
                 ushort usData = DeviceInstance.ReadWord(iIndex);
                 usData = GlobalFunctions.GetWordValue(usData, "C");
                 DeviceInstance.WriteWord(iIndex, usData);
 
-                m_TimerCounterDevice.WriteWord(EnumOperandTypes.COUNTER_PRESET, iIndex, usData);
+                m_TimerCounterDevice.WriteWord(EnumOperandTypes.CounterPreset, iIndex, usData);
             }
-            this.WriteBit(EnumOperandTypes.INTERNAL_RELAY, TimerCounterChangeFlag, false);//Timer/Counter Preset Reflection Information Rewrite Flag
+            this.WriteBit(EnumOperandTypes.InternalRelay, TimerCounterChangeFlag, false);//Timer/Counter Preset Reflection Information Rewrite Flag
         }
 
         /// <summary>
@@ -573,10 +573,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public void InputRefresh()
         {
             int iAllocationNumber = 0;
-            Device oRealInputDevice = GetDevice(EnumOperandTypes.REAL_INPUT_RELAY,ref iAllocationNumber);
-            Device oInputDevice = GetDevice(EnumOperandTypes.INPUT_RELAY,ref iAllocationNumber);
-            Device settingInput = GetDevice(EnumOperandTypes.INPUT_SETTING_DATA, ref iAllocationNumber);
-            Device inputStatus = GetDevice(EnumOperandTypes.INPUT_DATA_STATUS, ref iAllocationNumber);
+            Device oRealInputDevice = GetDevice(EnumOperandTypes.InputRelayReal,ref iAllocationNumber);
+            Device oInputDevice = GetDevice(EnumOperandTypes.InputRelay,ref iAllocationNumber);
+            Device settingInput = GetDevice(EnumOperandTypes.ForceInputSetting, ref iAllocationNumber);
+            Device inputStatus = GetDevice(EnumOperandTypes.ForceInputStatus, ref iAllocationNumber);
 
             // One shared index serves all four devices, which is why their sizes must all be
             // InputRelays.
@@ -602,10 +602,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public void OutputRefresh()
         {
             int iAllocationNumber = 0;
-            Device oRealOutputDevice = GetDevice(EnumOperandTypes.REAL_OUTPUT_RELAY,ref iAllocationNumber);
-            Device oOutputDevice = GetDevice(EnumOperandTypes.OUTPUT_RELAY, ref iAllocationNumber);
-            Device settingOutput = GetDevice(EnumOperandTypes.OUTPUT_SETTING_DATA, ref iAllocationNumber);
-            Device outputStatus = GetDevice(EnumOperandTypes.OUTPUT_DATA_STATUS, ref iAllocationNumber);
+            Device oRealOutputDevice = GetDevice(EnumOperandTypes.OutputRelayReal,ref iAllocationNumber);
+            Device oOutputDevice = GetDevice(EnumOperandTypes.OutputRelay, ref iAllocationNumber);
+            Device settingOutput = GetDevice(EnumOperandTypes.ForceOutputSetting, ref iAllocationNumber);
+            Device outputStatus = GetDevice(EnumOperandTypes.ForceOutputStatus, ref iAllocationNumber);
 
             for (int iIndex = 0; iIndex < OutputRelays; iIndex++)
             {
@@ -628,24 +628,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             int iAllocationNumber = 0;
             
-            GetDevice(EnumOperandTypes.INPUT_RELAY, ref iAllocationNumber).ClearData();
-            GetDevice(EnumOperandTypes.OUTPUT_RELAY, ref iAllocationNumber).ClearData();
+            GetDevice(EnumOperandTypes.InputRelay, ref iAllocationNumber).ClearData();
+            GetDevice(EnumOperandTypes.OutputRelay, ref iAllocationNumber).ClearData();
 
-            GetDevice(EnumOperandTypes.INTERNAL_RELAY, ref iAllocationNumber).ClearData();           
-            GetDevice(EnumOperandTypes.SHIFT_REGISTER, ref iAllocationNumber).ClearData();
+            GetDevice(EnumOperandTypes.InternalRelay, ref iAllocationNumber).ClearData();           
+            GetDevice(EnumOperandTypes.ShiftRegister, ref iAllocationNumber).ClearData();
 
-            GetDevice(EnumOperandTypes.TIMER, ref iAllocationNumber).ClearData();
-            GetDevice(EnumOperandTypes.TIMER_CURRENT, ref iAllocationNumber).ClearData();
+            GetDevice(EnumOperandTypes.Timer, ref iAllocationNumber).ClearData();
+            GetDevice(EnumOperandTypes.TimerCurrent, ref iAllocationNumber).ClearData();
 
-            GetDevice(EnumOperandTypes.COUNTER, ref iAllocationNumber).ClearData();
-            GetDevice(EnumOperandTypes.COUNTER_CURRENT, ref iAllocationNumber).ClearData();                       
+            GetDevice(EnumOperandTypes.Counter, ref iAllocationNumber).ClearData();
+            GetDevice(EnumOperandTypes.CounterCurrent, ref iAllocationNumber).ClearData();                       
 
             // Data registers 8000 to 9999 are left as they are. Those words include the range that
             // SPECIAL_DATA_REGISTER_R maps onto from 8008.
-            this.ClearOperandData(EnumOperandTypes.DATA_REGISTER,0,7999);
-            this.ClearOperandData(EnumOperandTypes.DATA_REGISTER, 10000, 49999);
+            this.ClearOperandData(EnumOperandTypes.DataRegister,0,7999);
+            this.ClearOperandData(EnumOperandTypes.DataRegister, 10000, 49999);
             
-            GetDevice(EnumOperandTypes.LINK_RELAY, ref iAllocationNumber).ClearData();                     
+            GetDevice(EnumOperandTypes.LinkRegisterBit, ref iAllocationNumber).ClearData();                     
         }
     }
 
@@ -729,8 +729,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             counterInstCode.AddRange(new int[300]);
 
             
-            m_TimerPreset = new Device(EnumOperandTypes.TIMER_PRESET, 300);
-            m_CounterPreset = new Device(EnumOperandTypes.COUNTER_PRESET, 300);
+            m_TimerPreset = new Device(EnumOperandTypes.TimerPreset, 300);
+            m_CounterPreset = new Device(EnumOperandTypes.CounterPreset, 300);
             for (int iIndex = 0; iIndex < m_iTimer; iIndex++)
             {
                 m_TimerPresetType.Add(EnumTimerCounterType.Low_Speed);
@@ -750,7 +750,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public ushort ReadWord(EnumOperandTypes a_eEnumOperandTypes, int a_iAllocationNumber)
         {
             ushort usData;
-            if (a_eEnumOperandTypes == EnumOperandTypes.TIMER_PRESET)
+            if (a_eEnumOperandTypes == EnumOperandTypes.TimerPreset)
             {
                 usData = m_TimerPreset.ReadWord(a_iAllocationNumber); ;
             }
@@ -769,7 +769,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <param name="a_uNewValue">Word data to be overwritten</param>
         public void WriteWord(EnumOperandTypes a_eEnumOperandTypes, int a_iAllocationNumber, ushort a_uNewValue)
         {
-            if (a_eEnumOperandTypes == EnumOperandTypes.TIMER_PRESET)
+            if (a_eEnumOperandTypes == EnumOperandTypes.TimerPreset)
             {
                 m_TimerPreset.WriteWord(a_iAllocationNumber, a_uNewValue);
             }
@@ -787,7 +787,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public int GetPresetType(EnumOperandTypes a_eEnumOperandTypes, int a_iAllocationNumber)
         {
             int ushData;
-            if (a_eEnumOperandTypes == EnumOperandTypes.TIMER_PRESET)
+            if (a_eEnumOperandTypes == EnumOperandTypes.TimerPreset)
             {
                 ushData = Convert.ToInt16(m_TimerPresetType[a_iAllocationNumber]);
             }
@@ -808,7 +808,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <param name="coilType">Coil type</param>
         public void WriteTimCntTableData(EnumOperandTypes a_eEnumOperandTypes, int a_iAllocationNumber, ushort a_uData,EnumTimerCounterType a_eTimerCounterType,int coilType)
         {
-            if (a_eEnumOperandTypes == EnumOperandTypes.TIMER_PRESET)
+            if (a_eEnumOperandTypes == EnumOperandTypes.TimerPreset)
             {
                 m_TimerPreset.WriteWord(a_iAllocationNumber, a_uData);
                 m_TimerPresetType[a_iAllocationNumber] = a_eTimerCounterType;
@@ -827,8 +827,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public void ClearTimCntTableData()
         {
-            m_TimerPreset = new Device(EnumOperandTypes.TIMER_PRESET, 300);
-            m_CounterPreset = new Device(EnumOperandTypes.COUNTER_PRESET, 300);
+            m_TimerPreset = new Device(EnumOperandTypes.TimerPreset, 300);
+            m_CounterPreset = new Device(EnumOperandTypes.CounterPreset, 300);
             m_TimerPresetType = new List<EnumTimerCounterType>(300);
             m_CounterPresetType = new List<EnumTimerCounterType>(300);
 
@@ -856,7 +856,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <param name="coilType">Coil type</param>
         public void WriteTimCntTable32BitData(EnumOperandTypes operandType, int allocationNumber, uint data, EnumTimerCounterType timerCounterType, int coilType)
         {
-            if (operandType == EnumOperandTypes.TIMER_PRESET)
+            if (operandType == EnumOperandTypes.TimerPreset)
             {
                 m_TimerPreset.WriteDouble(allocationNumber, data);
                 m_TimerPresetType[allocationNumber] = timerCounterType;
@@ -880,7 +880,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <param name="coilType">Coil type</param>
         public void ReadTimCntTableData(EnumOperandTypes operandType, int allocationNumber, ref ushort presetVal, ref EnumTimerCounterType presetType, ref int coilType)
         {
-            if (operandType == EnumOperandTypes.TIMER_PRESET)
+            if (operandType == EnumOperandTypes.TimerPreset)
             {
                 presetVal = m_TimerPreset.ReadWord(allocationNumber);
                 presetType = m_TimerPresetType[allocationNumber];

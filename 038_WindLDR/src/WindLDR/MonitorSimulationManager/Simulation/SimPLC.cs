@@ -240,7 +240,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             InitializePLC();
             watchDogTimer = new Timer(3000);
 
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8000, true);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8000, true);
 
             timerForProcessCommunication = new Timer(250);
 
@@ -308,7 +308,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public void InitializePLC()
         {
-            m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8005, m_GeneralError.GetBinaryData());
+            m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8005, m_GeneralError.GetBinaryData());
             userError = 0;
 
             m_bRunLED = false;
@@ -342,11 +342,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             ushort lastkeepOperandNum;
 
-            lastkeepOperandNum = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.INPUT_RELAY);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.INPUT_RELAY, 0, lastkeepOperandNum);
+            lastkeepOperandNum = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.InputRelay);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.InputRelay, 0, lastkeepOperandNum);
 
-            lastkeepOperandNum = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OUTPUT_RELAY);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUT_RELAY, 0, lastkeepOperandNum);
+            lastkeepOperandNum = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OutputRelay);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay, 0, lastkeepOperandNum);
 
             if (m_IPLC.IsFT1A())
             {
@@ -361,12 +361,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 for (int adress = 8037; adress <= 8044; adress++)
                 {
-                    m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, adress, 0);
+                    m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, adress, 0);
                 }
 
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8007, 0);
-                lastkeepOperandNum = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.LINK_REGISTER);
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.LINK_REGISTER, 0, lastkeepOperandNum);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8007, 0);
+                lastkeepOperandNum = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.LinkRegister);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.LinkRegister, 0, lastkeepOperandNum);
             }
         }
 
@@ -390,7 +390,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         iExceptIndex++;
                         continue;
                     }
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, adress, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, adress, false);
                 }
             }
             else
@@ -411,7 +411,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 continue;
                             if (adress == 8124)
                                 continue;
-                            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, adress, false);
+                            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, adress, false);
                             break;
                     }
                 }
@@ -439,10 +439,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public void PrepareForExecution()
         {
             m_DeviceMemory.ClearTimCntChanges();
-            m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8006, 0);
+            m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8006, 0);
             if (PLCState == EnumPLCState.Stop)
             {
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INPUT_RELAY, 8000, true);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InputRelay, 8000, true);
             }
             else
             {
@@ -473,7 +473,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
             m_bInterruptsEnabled[group] = true;
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, SimulationGlobals.InterruptInputStatusBase + group, true);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, SimulationGlobals.InterruptInputStatusBase + group, true);
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
             m_bInterruptsEnabled[group] = false;
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, SimulationGlobals.InterruptInputStatusBase + group, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, SimulationGlobals.InterruptInputStatusBase + group, false);
         }
 
         /// <summary>
@@ -503,7 +503,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
             m_pTimerForTimerInterrupt.Enable();
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8144, true);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8144, true);
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
             m_pTimerForTimerInterrupt.Disable();
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8144, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8144, false);
         }
 
         public CalcRegister GetCalcRegister()
@@ -549,9 +549,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <param name="a_iErrorCode">ErrorCode</param>
         public void UserProgramExecutionEror(int a_iErrorCode)
         {
-            WriteOneBitOperand(EnumOperandTypes.INTERNAL_RELAY, 8004, true);
+            WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8004, true);
             userError = (ushort)a_iErrorCode;
-            WriteWordOperand(EnumOperandTypes.DATA_REGISTER, 8006, userError);
+            WriteWordOperand(EnumOperandTypes.DataRegister, 8006, userError);
 
             // To add special relay relating to USER PROGRAM EXECUTION ERROR,
             // SetUserExecutionError() is called here.
@@ -679,7 +679,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             lock (syncObjectExecution)
             {
                 // Special operation
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8125, true);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8125, true);
 
                 // Timer current value set
                 InitializeTimerCurrentValues();
@@ -690,25 +690,25 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // Clear operation on special IR
                 if (m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a() || m_IPLC.IsFT1A() == true)
                 {
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8025, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8025, false);
                 }
                 else
                 {
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8011, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8011, false);
                 }
 
                 // Initialize FIFO
                 InitializeFIFOInformation();
 
                 //  On operation on special IR
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8120, true);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8120, true);
 
                 // Initialize the interrupt inputs
                 for (int i = 0; i < m_FunctionAreaSettings.GetSpecialInputGroupCount(); i++)
                 {
                     m_bInterruptInputs[i] = false;
                     m_bInterruptsEnabled[i] = m_IPLC.GetFunctionAreaSettings().IsInterruptInput(i);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, SimulationGlobals.InterruptInputStatusBase + i, m_bInterruptsEnabled[i]);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, SimulationGlobals.InterruptInputStatusBase + i, m_bInterruptsEnabled[i]);
                 }
 
                 // Initialize the Timer Interrupt
@@ -722,7 +722,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     m_pTimerForTimerInterrupt.SetPreset(totalTime);
                     m_pTimerForTimerInterrupt.Reset();
                     m_pTimerForTimerInterrupt.Enable();
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8144, true);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8144, true);
                 }
 
                 // Block relay clear
@@ -739,9 +739,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             for (int i = 0; i < m_FunctionAreaSettings.GetSpecialInputGroupCount(); i++)
             {
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, SimulationGlobals.InterruptInputStatusBase + i, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, SimulationGlobals.InterruptInputStatusBase + i, false);
             }
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8144, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8144, false);
 
             m_ePLCState = EnumPLCState.Stop;
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == true)
@@ -755,9 +755,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             for (int i = 0; i < 300; i++)
             {
-                ushort timerPresetValue = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.TIMER_PRESET,
+                ushort timerPresetValue = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.TimerPreset,
                                             i), "T000");
-                m_DeviceMemory.WriteWord(EnumOperandTypes.TIMER_CURRENT, i, timerPresetValue);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.TimerCurrent, i, timerPresetValue);
                 m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER_CONTACT);
             }
         }
@@ -780,11 +780,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             ushort startInternalRelay = m_FunctionAreaSettings.GetKeepIRFrom();
             ushort endInternalRelay = m_FunctionAreaSettings.GetKeepIRTo();
-            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNAL_RELAY);
+            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay);
 
             if (startInternalRelay == ushort.MaxValue && endInternalRelay == ushort.MaxValue)
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY, 0, lastOperandNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, lastOperandNo);
                 return;
             }
 
@@ -795,7 +795,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     startInternalRelay -= 2;
                 }
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY, 0, startInternalRelay);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, startInternalRelay);
             }
             if (endInternalRelay < lastOperandNo)
             {
@@ -804,7 +804,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     endInternalRelay += 2;
                 }
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY, endInternalRelay, lastOperandNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, endInternalRelay, lastOperandNo);
             }
         }
 
@@ -815,21 +815,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             ushort startShiftReg = m_FunctionAreaSettings.GetKeepSFRFrom();
             ushort endShiftReg = m_FunctionAreaSettings.GetKeepSFRTo();
-            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.SHIFT_REGISTER);
+            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister);
 
             if (startShiftReg == ushort.MaxValue && endShiftReg == ushort.MaxValue)
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFT_REGISTER, 0, lastOperandNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, lastOperandNo);
                 return;
             }
 
             if (startShiftReg != 0)
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFT_REGISTER, 0, startShiftReg - 1);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, startShiftReg - 1);
             }
             if (endShiftReg < lastOperandNo)
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFT_REGISTER, endShiftReg + 1, lastOperandNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, endShiftReg + 1, lastOperandNo);
             }
         }
 
@@ -848,7 +848,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     endCounter = lastOperandNo;
                 }
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_CURRENT,
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent,
                                                 startCounter, endCounter);
                 m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_CONTACT,
                                                 startCounter, endCounter);
@@ -862,7 +862,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             ushort startDataReg = m_FunctionAreaSettings.GetClearDRFrom();
             ushort endDataReg = m_FunctionAreaSettings.GetClearDRTo();
-            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.DATA_REGISTER);
+            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister);
 
             if (startDataReg != ushort.MaxValue && endDataReg != ushort.MaxValue)
             {
@@ -870,7 +870,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     endDataReg = lastOperandNo;
                 }
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER,
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister,
                                                 startDataReg, endDataReg);
             }
         }
@@ -879,7 +879,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if (m_IPLC.IsFT1A() == true)
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER, 1000, 1999);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister, 1000, 1999);
             }
         }
 
@@ -915,7 +915,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         public bool RunStartCheck()
         {
-            if ((ResetInputExe() == EnumResetInput.OFF) || (StopInputExe() == EnumStopInput.OFF) || (ReadBitOperand(EnumOperandTypes.INTERNAL_RELAY, 8000) == false))
+            if ((ResetInputExe() == EnumResetInput.OFF) || (StopInputExe() == EnumStopInput.OFF) || (ReadBitOperand(EnumOperandTypes.InternalRelay, 8000) == false))
             {
                 return false;
             }
@@ -928,7 +928,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         public bool RunStopCheck()
         {
-            if ((ResetInputExe() == EnumResetInput.OFF) || (StopInputExe() == EnumStopInput.OFF) || ((StopInputExe() == EnumStopInput.EXTERNAL_CONTACT_POINT) && (ReadBitOperand(EnumOperandTypes.INTERNAL_RELAY, 8000) == false)))
+            if ((ResetInputExe() == EnumResetInput.OFF) || (StopInputExe() == EnumStopInput.OFF) || ((StopInputExe() == EnumStopInput.EXTERNAL_CONTACT_POINT) && (ReadBitOperand(EnumOperandTypes.InternalRelay, 8000) == false)))
             {
                 return true;
             }
@@ -955,7 +955,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (resetInput != 0xff)
             {
                 // True or false whether the reset input is  
-                if (m_DeviceMemory.ReadBit(EnumOperandTypes.INPUT_RELAY, resetInput))
+                if (m_DeviceMemory.ReadBit(EnumOperandTypes.InputRelay, resetInput))
                 {
                     ResetInputDataClear();
                     return EnumResetInput.OFF;
@@ -978,7 +978,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (stopInput != 0xff)
             {
-                if (m_DeviceMemory.ReadBit(EnumOperandTypes.INPUT_RELAY, stopInput))
+                if (m_DeviceMemory.ReadBit(EnumOperandTypes.InputRelay, stopInput))
                 {
                     return EnumStopInput.OFF;
                 }
@@ -995,28 +995,28 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         private void ResetInputDataClear()
         {
-            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNAL_RELAY);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY, 0, lastOperandNo);
-            lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.SHIFT_REGISTER);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFT_REGISTER, 0, lastOperandNo);
-            lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.DATA_REGISTER);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER, 0, lastOperandNo);
+            ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, lastOperandNo);
+            lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, lastOperandNo);
+            lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister, 0, lastOperandNo);
 
             if (m_IPLC.IsFc4a() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc5aBook())
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER, 2000, 7999);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister, 2000, 7999);
             }
 
             if (IsFc5aBook())
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER, 10000, 49999);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister, 10000, 49999);
             }
 
             lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.TIMER_CONTACT);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER_CURRENT, 0, lastOperandNo);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrent, 0, lastOperandNo);
             m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER_CONTACT, 0, lastOperandNo);
             lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.COUNTER_CONTACT);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_CURRENT, 0, lastOperandNo);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent, 0, lastOperandNo);
             m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_CONTACT, 0, lastOperandNo);
         }
 
@@ -1033,7 +1033,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     m_DeviceMemory.InputRefresh();
                 }
 
-                if ((ReadBitOperand(EnumOperandTypes.INTERNAL_RELAY, 8004) == true) && (userError != 0))
+                if ((ReadBitOperand(EnumOperandTypes.InternalRelay, 8004) == true) && (userError != 0))
                 {
                     m_bErrorLED = true;
                 }
@@ -1053,11 +1053,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
                 m_bRunLED = true;
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8125, true);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8125, true);
 
                 if (m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a())
                 {
-                    if (m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8010) == true)  //battery alarm
+                    if (m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8010) == true)  //battery alarm
                         m_bStatusLED = true;
                     else
                         m_bStatusLED = false;
@@ -1077,10 +1077,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 exDataRegisterPresetRange1.ExecuteRelaysOperation(this);
                 exDataRegisterPresetRange2.ExecuteRelaysOperation(this);
 
-                if (ReadBitOperand(EnumOperandTypes.INTERNAL_RELAY, 8002))
+                if (ReadBitOperand(EnumOperandTypes.InternalRelay, 8002))
                 {
-                    ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OUTPUT_RELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUT_RELAY, 0, lastOperandNo);
+                    ushort lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OutputRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay, 0, lastOperandNo);
                 }
 
                 lock (syncObjectIO)
@@ -1091,7 +1091,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 ProcessCommunication(true);
 
                 UpdateClockStates();
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8120, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8120, false);
                 if (GlobalFunctions.ProgramType == FT1AProgramType.Analog)
                     CopyToDeviceFromTemporary();
             }
@@ -1143,19 +1143,19 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 m_pTimerForUpdateClock.Reset();
             }
 
-            ushort year = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8015), ("D8015"));
-            ushort month = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8016), ("D8016"));
-            ushort day = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8017), ("D8017"));
-            ushort dayOfTheWeek = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8018), ("D8018"));
-            ushort hour = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8019), ("D8019"));
-            ushort minute = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8020), ("D8020"));
-            ushort second = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8021), ("D8021"));
+            ushort year = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8015), ("D8015"));
+            ushort month = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8016), ("D8016"));
+            ushort day = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8017), ("D8017"));
+            ushort dayOfTheWeek = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8018), ("D8018"));
+            ushort hour = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8019), ("D8019"));
+            ushort minute = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8020), ("D8020"));
+            ushort second = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8021), ("D8021"));
 
             bool m_M8016, m_M8017;
             if (m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a() || m_IPLC.IsFT1A() == true)
             {
-                m_M8016 = m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8016);
-                m_M8017 = m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8017);
+                m_M8016 = m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8016);
+                m_M8017 = m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8017);
             }
             else
             {
@@ -1163,7 +1163,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 m_M8017 = false;
             }
 
-            bool m_M8020 = m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8020);
+            bool m_M8020 = m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8020);
 
             if ((m_bM8016 == false && m_M8016 != false) || (m_bM8020 == false && m_M8020 != false))
             {
@@ -1183,13 +1183,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
             {
                 #region Daylight Saving Time
-                ushort nYear = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8008), ("D8008"));
-                ushort nMonth = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8009), ("D8009"));
-                ushort nDay = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8010), ("D8010"));
-                ushort nDayOfTheWeek = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8011), ("D8011"));
-                ushort nHour = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8012), ("D8012"));
-                ushort nMinute = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8013), ("D8013"));
-                ushort nSecond = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8014), ("D8014"));
+                ushort nYear = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8008), ("D8008"));
+                ushort nMonth = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8009), ("D8009"));
+                ushort nDay = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8010), ("D8010"));
+                ushort nDayOfTheWeek = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8011), ("D8011"));
+                ushort nHour = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8012), ("D8012"));
+                ushort nMinute = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8013), ("D8013"));
+                ushort nSecond = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8014), ("D8014"));
 
                 if (nYear != 0 || nMonth != 0 || nDay != 0 || nDayOfTheWeek != 0 || nMinute != 0 || nSecond != 0)
                 {
@@ -1235,7 +1235,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             for (int i = 0; i < 7; i++)
             {
                 ushort temp = m_pRTC.GetData(i);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8008 + i, temp);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8008 + i, temp);
             }
         }
 
@@ -1285,9 +1285,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     data = 110;
                     break;
             }
-            m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8029, data);
+            m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8029, data);
 
-            m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8005, m_GeneralError.GetBinaryData());
+            m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8005, m_GeneralError.GetBinaryData());
 
             if (m_IPLC.IsFc4a() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc5aBook() || m_IPLC.IsFT1A() == true)
             {
@@ -1339,16 +1339,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         data = 0;
                         break;
                 }
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8002, data);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8002, data);
 
                 uint aValue = (uint)(SimulationGlobals.MemoryCartridgeValue);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8003, aValue);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8003, aValue);
 
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8031, 1);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8026, 0);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8028, 0);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8031, 1);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8026, 0);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8028, 0);
             }
-            m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8027, 0);    //device memory type code
+            m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8027, 0);    //device memory type code
         }
 
         /// <summary>
@@ -1356,13 +1356,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         private void ScanTimeMeasure()
         {
-            if (m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8120))
+            if (m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8120))
             {
                 API.QueryPerformanceCounter(out m_ScanTimeCounter);
 
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8023, 0);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8024, 0);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8025, 0);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8023, 0);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8024, 0);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8025, 0);
                 return;
             }
 
@@ -1374,7 +1374,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             API.QueryPerformanceFrequency(out freq);
 
             ushort scanTime = (ushort)Math.Max(1, ((counter - m_ScanTimeCounter) * 1000 / freq));
-            ushort tmp = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8022), ("D8022"));
+            ushort tmp = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8022), ("D8022"));
             tmp = tmp > 1000 ? (ushort)1000 : tmp;
             while (scanTime <= tmp)
             {
@@ -1384,18 +1384,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             m_ScanTimeCounter = counter;
 
-            ushort currentScanTime = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8024), ("D8024"));
-            ushort minScanTime = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8025), ("D8025"));
+            ushort currentScanTime = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8024), ("D8024"));
+            ushort minScanTime = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8025), ("D8025"));
 
-            m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8023, scanTime);
+            m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8023, scanTime);
 
             if (currentScanTime < scanTime)
             {
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8024, scanTime);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8024, scanTime);
             }
             if (scanTime < minScanTime || minScanTime == 0)
             {
-                m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8025, scanTime);
+                m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8025, scanTime);
             }
         }
 
@@ -1412,7 +1412,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (m_pTimerForTimerInterrupt.IsTimeUp())
             {
                 m_bInterruptProg = true;
-                ushort labelNo = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8036), "D8036");
+                ushort labelNo = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8036), "D8036");
                 int address = GetLabelAddress(labelNo);
 
                 if (address == -1)
@@ -1443,7 +1443,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             for (int i = 0; i < m_FunctionAreaSettings.GetSpecialInputGroupCount(); i++)
             {
                 bool prevInput = m_bInterruptInputs[i];
-                bool currentInput = m_DeviceMemory.ReadBit(EnumOperandTypes.INPUT_RELAY, i + 2);
+                bool currentInput = m_DeviceMemory.ReadBit(EnumOperandTypes.InputRelay, i + 2);
 
                 m_bInterruptInputs[i] = currentInput;
 
@@ -1472,7 +1472,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     int interruptLabelArrayNumber = ((i + 8032) == 8036) ? 8037 : //Two timer interrupts
                                                      ((i + 8032) == 8037) ? 8038 : i + 8032;
 
-                    ushort labelNo = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, interruptLabelArrayNumber), "D8032");
+                    ushort labelNo = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, interruptLabelArrayNumber), "D8032");
                     int address = GetLabelAddress(labelNo);
                     if (address == -1)
                     {
@@ -1540,11 +1540,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             ClearSpecialRelay();
 
             // The output relays are cleared unless a Switch To Stop keeps them intact.
-            if ((m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a() || m_IPLC.IsFT1A() == true) && m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8025) == false || m_IPLC.IsFc3a() && m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8011) == false)
+            if ((m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a() || m_IPLC.IsFT1A() == true) && m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8025) == false || m_IPLC.IsFc3a() && m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8011) == false)
             {
                 ushort lastOperandNo;
-                lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OUTPUT_RELAY);
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUT_RELAY, 0, lastOperandNo);
+                lastOperandNo = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OutputRelay);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay, 0, lastOperandNo);
             }
 
             lock (syncObjectIO)
@@ -1555,13 +1555,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a())
             {
-                if (m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8010) == true)  //battery alarm
+                if (m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8010) == true)  //battery alarm
                     m_bStatusLED = true;
                 else
                     m_bStatusLED = false;
             }
 
-            if ((m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8004) == true) && (userError != 0))
+            if ((m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8004) == true) && (userError != 0))
             {
                 m_bErrorLED = true;
             }
@@ -1617,37 +1617,37 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             lock (syncObjectExecution)
             {
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8001, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8002, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8003, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8004, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8007, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8022, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8023, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8001, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8002, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8003, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8004, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8007, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8022, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8023, false);
                 if (IsFc5aBook() || IsFc5aBrick() || IsFc4a())
                 {
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8030, false);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8034, false);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8040, false);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8044, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8030, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8034, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8040, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8044, false);
                 }
                 else if (IsFT1A() == true)
                 {
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8030, false);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8040, false);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8045, false);
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8055, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8030, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8040, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8045, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8055, false);
                 }
                 else
                 {
-                    m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8010, false);
+                    m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8010, false);
                 }
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8120, false);
-                m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8125, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8120, false);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8125, false);
 
                 if (m_IPLC.IsFc5aBook() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc4a())
                 {
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY, 8140, 8147);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 8140, 8147);
                 }
 
 
@@ -1662,27 +1662,27 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         private void ClearInterruptInputStartusInSpecialReray()
         {
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8070, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8071, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8072, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8073, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8074, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8075, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8070, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8071, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8072, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8073, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8074, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8075, false);
         }
 
         private void ClearInterruptInputEdgeInSpecialReray()
         {
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8080, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8081, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8082, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8083, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8084, false);
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8085, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8080, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8081, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8082, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8083, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8084, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8085, false);
         }
 
         private void ClearTimerInterruptStatusInSpecialReray()
         {
-            m_DeviceMemory.WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8144, false);
+            m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8144, false);
         }
 
         private void CopyToDeviceFromTemporary()
@@ -1710,11 +1710,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             case FBD.CommonEnumerations.FBType.VARIABLE_DATA:
                                 sourceOperandType = EnumOperandTypes.ADO_OUTPUT_RELAY;
-                                targetOperandType = EnumOperandTypes.OUTPUT_RELAY;
+                                targetOperandType = EnumOperandTypes.OutputRelay;
                                 break;
                             case FBD.CommonEnumerations.FBType.DIGITAL_INPUT:
                                 sourceOperandType = EnumOperandTypes.ADI_INTERNAL_RELAY;
-                                targetOperandType = EnumOperandTypes.INTERNAL_RELAY;
+                                targetOperandType = EnumOperandTypes.InternalRelay;
                                 break;
                         }
                         int allocationNumber = instImpl.FunctionBlock.BlockNumber;
@@ -1988,23 +1988,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 // D8104 (Port 1 to Port 5)
                 string qualifier = "D8104";
-                ushort D8104 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DATA_REGISTER, 8104), qualifier);
+                ushort D8104 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DataRegister, 8104), qualifier);
                 ushort data = (ushort)((D8104 >> (shiftCount * 2)) & 3);
                 DSR = ((data & 1) != 0);
 
                 // D8105 (Port 1 to Port 5)
                 qualifier = "D8105";
-                ushort D8105 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DATA_REGISTER, 8105), qualifier);
+                ushort D8105 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DataRegister, 8105), qualifier);
                 dsrSetting = (ushort)((D8105 >> (shiftCount * 3)) & 7);
             }
             else if (simulatePortNo == 6)
             {
                 // D8204   (Port 6)
-                ushort D8204 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DATA_REGISTER, 8204), "D8204");
+                ushort D8204 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DataRegister, 8204), "D8204");
                 DSR = ((D8204 & 1) != 0);
 
                 // D8205  (Port 6)
-                dsrSetting = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DATA_REGISTER, 8205), "D8205");
+                dsrSetting = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DataRegister, 8205), "D8205");
             }
             else
             {
@@ -2025,7 +2025,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int shiftCount = simulatePortNo - 1; // Port numbers start with 1.
                 // D8106 (Port 1 to Port 5)
                 string qualifier = "D8106";
-                dtrSetting = (ushort)((GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DATA_REGISTER, 8106),
+                dtrSetting = (ushort)((GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DataRegister, 8106),
                                                         qualifier) >> shiftCount * 2) & 3);
             }
             else if (simulatePortNo == 6)
@@ -2033,7 +2033,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 string qualifier = "D8206";
                 // D8206   (Port 6)
-                dtrSetting = (ushort)(GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DATA_REGISTER, 8206),
+                dtrSetting = (ushort)(GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.DataRegister, 8206),
                                                         qualifier) & 3);
             }
             else
@@ -2169,7 +2169,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (0 <= destinationAddress)
             {
-                WriteWordOperand(EnumOperandTypes.DATA_REGISTER, destinationAddress, data);
+                WriteWordOperand(EnumOperandTypes.DataRegister, destinationAddress, data);
             }
         }
         #endregion
@@ -2434,7 +2434,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     if (edits == null)
                                     {
                                         int iData = Convert.ToInt32(GlobalFunctions.ByteArrayToString(opeBytes));
-                                        if (monOperand.OperandType == EnumOperandTypes.LINK_RELAY)
+                                        if (monOperand.OperandType == EnumOperandTypes.LinkRegisterBit)
                                             WriteOneBitOperand(monOperand.GetTimCntType(EnumOperandTypes.TIMER_COUNTER_PRESET), monOperand.AllocationNumber,
                                                 (iData != 0) ? true : false, monOperand.BitNumber);
                                         else
@@ -2499,7 +2499,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             if (edits == null)
                                             {
                                                 int iData = Convert.ToInt32(GlobalFunctions.ByteArrayToString(opeBytes));
-                                                WriteOneBitOperand(EnumOperandTypes.DATA_REGISTER, monOperand.AllocationNumber,
+                                                WriteOneBitOperand(EnumOperandTypes.DataRegister, monOperand.AllocationNumber,
                                                     (iData != 0) ? true : false, monOperand.BitNumber);
 
                                                 int j = 0;
@@ -3508,36 +3508,36 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch ((char)rcvBuff[5])
             {
                 case 'X':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INPUT_RELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InputRelay);
                     break;
                 case 'Y':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUT_RELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay);
                     break;
                 case 'M':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay);
                     break;
                 case 'R':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFT_REGISTER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister);
                     break;
                 case 'T':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER_PRESET);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerPreset);
                     break;
                 case 't':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER_CURRENT);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrent);
                     break;
                 case 'C':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_PRESET);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterPreset);
                     break;
                 case 'c':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_CURRENT);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent);
                     break;
                 case 'D':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister);
                     break;
                 case 'L':
                     if (IsFc3a())
                     {
-                        m_DeviceMemory.ClearOperandData(EnumOperandTypes.LINK_REGISTER);
+                        m_DeviceMemory.ClearOperandData(EnumOperandTypes.LinkRegister);
                         break;
                     }
                     else
@@ -3553,14 +3553,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     edits = null;
                     break;
                 case 'Z':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INPUT_RELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUT_RELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNAL_RELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFT_REGISTER);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER_CURRENT);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER_CURRENT);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA_REGISTER);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.LINK_REGISTER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InputRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrent);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.LinkRegister);
                     break;
                 default:
                     return SetCommandError(revDevNo);
@@ -3970,7 +3970,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     GetTxdRxdControlStatus() != DISABLE_TXD)
                 {
                     string qualifier = "D" + aTxd.CounterDR.ToString();
-                    if (GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.DATA_REGISTER, aTxd.CounterDR), qualifier) == 0)
+                    if (GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.DataRegister, aTxd.CounterDR), qualifier) == 0)
                     {
                         int aTxdLeng = aTxd.GetDataLength();
                         List<byte> t = new List<byte>();//final Data
@@ -3982,7 +3982,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             simSerialConnection.Write(t.ToArray(), aTxdLeng);
                         }
-                        WriteWordOperand(EnumOperandTypes.DATA_REGISTER, aTxd.CounterDR, (ushort)aTxdLeng);
+                        WriteWordOperand(EnumOperandTypes.DataRegister, aTxd.CounterDR, (ushort)aTxdLeng);
                         aTxd.Status = 0x40; // sending in progress
                         if (loggingEnabled)
                             PutCommunicationLogData(new SerialData(SerialData.Type.Sent, aTxdLeng, t));
@@ -4003,7 +4003,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (pActiveRxd.Status == 0x10) // error on sending
                 {
                     pActiveRxd.Status = 0x20;
-                    WriteWordOperand(EnumOperandTypes.DATA_REGISTER,
+                    WriteWordOperand(EnumOperandTypes.DataRegister,
                                                 pActiveRxd.StatusDR,
                                                 (ushort)(pActiveRxd.ErrorStatus | 0x20));
                 }
@@ -4056,7 +4056,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 pActiveRxd.ErrorStatus = USER_COM_ERR_11;
                                 pActiveRxd.Status = 0x30;
 
-                                WriteWordOperand(EnumOperandTypes.DATA_REGISTER, pActiveRxd.StatusDR,
+                                WriteWordOperand(EnumOperandTypes.DataRegister, pActiveRxd.StatusDR,
                                     (ushort)(pActiveRxd.ErrorStatus | 0x30));
 
                             }
@@ -4065,11 +4065,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 // set flag for execution end
                                 WriteOneBitOperand(pActiveRxd.CompletionOutType, pActiveRxd.CompletionOutNo, true);
 
-                                WriteWordOperand(EnumOperandTypes.DATA_REGISTER,
+                                WriteWordOperand(EnumOperandTypes.DataRegister,
                                                     pActiveRxd.StatusDR,
                                                     75);
 
-                                WriteWordOperand(EnumOperandTypes.DATA_REGISTER,
+                                WriteWordOperand(EnumOperandTypes.DataRegister,
                                                     pActiveRxd.CounterDR,
                                                     (ushort)(receivedData.Count));
                             }
@@ -4143,7 +4143,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 if (pActiveRxd.StartDelimiter[sizeOfSTXD++] != receivedData[i])
                                 {
                                     pActiveRxd.ErrorStatus = USER_COM_ERR_7;
-                                    WriteWordOperand(EnumOperandTypes.DATA_REGISTER, pActiveRxd.StatusDR, USER_COM_ERR_7);
+                                    WriteWordOperand(EnumOperandTypes.DataRegister, pActiveRxd.StatusDR, USER_COM_ERR_7);
                                     pActiveRxd.StartDelimiterStatus = 2;
                                     ++numOfInactiveRxd;
                                 }
@@ -4162,7 +4162,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         primaryRxd = pActiveRxd;
                                     }
 
-                                    WriteWordOperand(EnumOperandTypes.DATA_REGISTER,
+                                    WriteWordOperand(EnumOperandTypes.DataRegister,
                                                         pActiveRxd.CounterDR,
                                                         (ushort)sizeOfSTXD);
                                 }
@@ -4241,13 +4241,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 previousReceivedDataSize = (uint)receivedData.Count;
                 // Write currently received data
-                WriteWordOperand(EnumOperandTypes.DATA_REGISTER, primaryRxd.CounterDR, (ushort)primaryRxd.GetDataLength());
+                WriteWordOperand(EnumOperandTypes.DataRegister, primaryRxd.CounterDR, (ushort)primaryRxd.GetDataLength());
                 if (primaryRxd.remainingDataBytes == 0 && primaryRxd.Status != 0x30)
                 {
                     // Normal end
                     primaryRxd.Status = 0x30;
                     // Write status Data
-                    WriteWordOperand(EnumOperandTypes.DATA_REGISTER, primaryRxd.StatusDR, (ushort)(primaryRxd.ErrorStatus | 0x30));
+                    WriteWordOperand(EnumOperandTypes.DataRegister, primaryRxd.StatusDR, (ushort)(primaryRxd.ErrorStatus | 0x30));
 
                     if (loggingEnabled)
                         PutCommunicationLogData(new SerialData(SerialData.Type.Recieved, primaryRxd.GetDataLength(), primaryRxd.serialPortData));
@@ -4749,20 +4749,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 lock (syncObjectIO)
                 {
-                    if (a_eOperandType == EnumOperandTypes.INPUT_RELAY)
+                    if (a_eOperandType == EnumOperandTypes.InputRelay)
                     {
                         // X0-X15 sets X0.0-X15.7, also X0.0-X0.7 sets X0,offset0--,X15.0-8 sets X15,offset15
                         m_DeviceMemory.WriteBit(EnumOperandTypes.ONE_BIT_INPUT_RELAY, a_iAllocationNumber, a_bData);
                         m_DeviceMemory.WriteBit(a_eOperandType, a_iAllocationNumber, a_bData);
                         return true;
                     }
-                    if (a_eOperandType == EnumOperandTypes.OUTPUT_RELAY)
+                    if (a_eOperandType == EnumOperandTypes.OutputRelay)
                     {	// Y0-Y15 sets y0.0-Y15.7, also Y0.0-Y0.7
-                        m_DeviceMemory.WriteBit(EnumOperandTypes.OUTPUT_RELAY, a_iAllocationNumber, a_bData);
+                        m_DeviceMemory.WriteBit(EnumOperandTypes.OutputRelay, a_iAllocationNumber, a_bData);
                         m_DeviceMemory.WriteBit(EnumOperandTypes.ONE_BIT_OUTPUT_RELAY, a_iAllocationNumber, a_bData);
                         return true;
                     }
-                    if ((a_eOperandType == EnumOperandTypes.INTERNAL_RELAY) && (m_IPLC.IsFc4a() && (8080 <= a_iAllocationNumber)))
+                    if ((a_eOperandType == EnumOperandTypes.InternalRelay) && (m_IPLC.IsFc4a() && (8080 <= a_iAllocationNumber)))
                     {
                         return false;
                     }
@@ -4790,17 +4790,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             try
             {
-                if (a_eOperandType == EnumOperandTypes.INPUT_RELAY)
+                if (a_eOperandType == EnumOperandTypes.InputRelay)
                 {	// X0--X15 sets X0.0-15.7
                     // also X0.0-X0.7 sets X0--OFFSET0-and X15.0-8 sets X15--OFFSET15
                     m_DeviceMemory.WriteWord(EnumOperandTypes.ONE_BIT_INPUT_RELAY, a_iAllocationNumber, a_nData);
                 }
-                else if (a_eOperandType == EnumOperandTypes.OUTPUT_RELAY)
+                else if (a_eOperandType == EnumOperandTypes.OutputRelay)
                 {	// Y0-Y15 sets Y0.0-Y15.7
                     // also Y0.0-Y0.7 sets Y0,offset0--,Y15.0-8 sets Y15--offset15
                     m_DeviceMemory.WriteWord(EnumOperandTypes.ONE_BIT_OUTPUT_RELAY, a_iAllocationNumber, a_nData);
                 }
-                else if ((a_eOperandType == EnumOperandTypes.INTERNAL_RELAY) && (m_IPLC.IsFc4a() && (8080 <= a_iAllocationNumber)))
+                else if ((a_eOperandType == EnumOperandTypes.InternalRelay) && (m_IPLC.IsFc4a() && (8080 <= a_iAllocationNumber)))
                 {
                     return;
                 }
@@ -4815,17 +4815,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             try
             {
-                if (a_eOperandType == EnumOperandTypes.INPUT_RELAY)
+                if (a_eOperandType == EnumOperandTypes.InputRelay)
                 {	// X0--X15 sets X0.0-15.7  also X0.0-X0.7 sets X0,
                     // --OFFSET0-and X15.0-8 sets X15--OFFSET15
                     m_DeviceMemory.WriteDouble(EnumOperandTypes.ONE_BIT_INPUT_RELAY, a_iAllocationNumber, a_nData);
                 }
-                else if (a_eOperandType == EnumOperandTypes.OUTPUT_RELAY)
+                else if (a_eOperandType == EnumOperandTypes.OutputRelay)
                 {	// Y0-Y15 sets Y0.0-Y15.7
                     // also Y0.0-Y0.7 sets Y0,offset0--,Y15.0-8 sets Y15--offset15
                     m_DeviceMemory.WriteDouble(EnumOperandTypes.ONE_BIT_OUTPUT_RELAY, a_iAllocationNumber, a_nData);
                 }
-                else if ((a_eOperandType == EnumOperandTypes.INTERNAL_RELAY) && (m_IPLC.IsFc4a() && (8080 <= a_iAllocationNumber)))
+                else if ((a_eOperandType == EnumOperandTypes.InternalRelay) && (m_IPLC.IsFc4a() && (8080 <= a_iAllocationNumber)))
                 {
                     return;
                 }
@@ -4843,7 +4843,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             lock (syncObjectExecution)
             {
                 m_DeviceMemory.WriteNByte(a_MonitorOperand.OperandType, a_MonitorOperand.AllocationNumber, a_iDataSize, a_lstData);
-                if (a_MonitorOperand.OperandType == EnumOperandTypes.CALENDER_CLOCK_DATA)
+                if (a_MonitorOperand.OperandType == EnumOperandTypes.CalendarClock)
                 {
                     byte[] tmp = new byte[a_lstData.Count];
                     a_lstData.CopyTo(tmp);
@@ -4895,7 +4895,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 for (int iTemp = 8107; iTemp < 8110; iTemp++)
                 {
                     string OPERAND = "D" + iTemp.ToString();
-                    ushort data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, iTemp), OPERAND);
+                    ushort data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, iTemp), OPERAND);
                     networkConnectionSettingData.ClientServerMixedCommunicationMode.Add(data);
                     if ((1 <= data) && (data <= 8))
                     {
@@ -4919,7 +4919,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 networkConnectionSettingData.NetIPAddressSettings.Clear();
                 networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(
-                        EnumOperandTypes.DATA_REGISTER, 8303), ("D8303"));
+                        EnumOperandTypes.DataRegister, 8303), ("D8303"));
                 GetIPAddressFromRangeOfDR(8324, 8329, networkConnectionSettingData.NetIPAddressSettings);
                 GetIPAddressFromRangeOfDR(8330, 8333, networkConnectionSettingData.NetIPAddressSettings);
                 GetIPAddressFromRangeOfDR(8334, 8337, networkConnectionSettingData.NetIPAddressSettings);
@@ -4932,7 +4932,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 for (nAddress = 8212; nAddress <= 8214; nAddress++)
                 {
                     networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Add(
-                            m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, nAddress));
+                            m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, nAddress));
                 }
 
                 //Maintenance Server IP Address settings
@@ -4945,14 +4945,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
                 //Server Connection Settings
-                networkConnectionSettingData.ServerCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER
+                networkConnectionSettingData.ServerCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister
                                                                        , 8279), ("D8279"));
                 //PLC TCP/IP Initialization settings Server Connection IP Address status
                 networkConnectionSettingData.IsIPAddressUsedForServerConnection.Clear();
                 for (nAddress = 8220; nAddress <= 8227; nAddress++)
                 {
                     networkConnectionSettingData.IsIPAddressUsedForServerConnection.Add(
-                            m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, nAddress));
+                            m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, nAddress));
                 }
 
 
@@ -4961,7 +4961,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 networkConnectionSettingData.ServerConnectionIPAddressSettigns.Clear();
 
                 networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(
-                    EnumOperandTypes.DATA_REGISTER, 8278), ("D8278"));//Client Connection Settting Type(D8278)
+                    EnumOperandTypes.DataRegister, 8278), ("D8278"));//Client Connection Settting Type(D8278)
 
                 for (int iLoopCount = 1; iLoopCount <= 8; iLoopCount++)
                 {
@@ -4971,7 +4971,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 //Server-Client Connection Settings
                 //Client Connection Settting Type(D8278)
-                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8278)
+                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8278)
                                                                         , ("D8278"));
 
                 //PLC TCP/IP Initialization settings Client Connection IP Address status
@@ -4979,7 +4979,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 for (nAddress = 8215; nAddress <= 8217; nAddress++)
                 {
                     networkConnectionSettingData.IsIPAddressUsedForClientConnection.Add(
-                            m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, nAddress));
+                            m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, nAddress));
                 }
 
                 //Client Connection Settings
@@ -5004,7 +5004,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             for (int nIndex = startAddress; nIndex <= endAddress; nIndex++)
             {
                 OPERAND = "D" + nIndex.ToString();
-                data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, nIndex), OPERAND);
+                data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, nIndex), OPERAND);
                 ipAddressList.Add(data);
             }
         }
@@ -5096,13 +5096,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     EnumOperandTypes curType, prsType;
                     if (operandType == EnumOperandTypes.TIMER_CONTACT)
                     {
-                        curType = EnumOperandTypes.TIMER_CURRENT;
-                        prsType = EnumOperandTypes.TIMER_PRESET;
+                        curType = EnumOperandTypes.TimerCurrent;
+                        prsType = EnumOperandTypes.TimerPreset;
                     }
                     else
                     {
-                        curType = EnumOperandTypes.COUNTER_CURRENT;
-                        prsType = EnumOperandTypes.COUNTER_PRESET;
+                        curType = EnumOperandTypes.CounterCurrent;
+                        prsType = EnumOperandTypes.CounterPreset;
                     }
                     isCountUp = m_DeviceMemory.ReadBit(operandType, allocNum);
                     current = m_DeviceMemory.ReadWord(curType, allocNum);
@@ -5131,7 +5131,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             lock (syncObjectExecution)
             {
-                return m_DeviceMemory.ReadBit(EnumOperandTypes.INTERNAL_RELAY, 8124);
+                return m_DeviceMemory.ReadBit(EnumOperandTypes.InternalRelay, 8124);
             }
         }
         /// <summary>
@@ -5177,7 +5177,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     userError = 0;
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     {
-                        m_DeviceMemory.WriteWord(EnumOperandTypes.DATA_REGISTER, 8006, userError);
+                        m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8006, userError);
                     }
                     status = true;
 
@@ -5211,7 +5211,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             List<byte> clockData = new List<byte>();
             dateTime = string.Empty;
-            if (m_DeviceMemory.ReadNWord(EnumOperandTypes.CALENDER_CLOCK_DATA, 0, 7, clockData))
+            if (m_DeviceMemory.ReadNWord(EnumOperandTypes.CalendarClock, 0, 7, clockData))
             {
                 string dateString;
                 string timePart = " " + clockData[4].ToString() + ":" + clockData[5].ToString() + ":" + clockData[6].ToString();
@@ -5255,8 +5255,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 bool status;
                 try
                 {
-                    a_current = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8023), ("D8023"));
-                    a_max = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DATA_REGISTER, 8024), ("D8024"));
+                    a_current = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8023), ("D8023"));
+                    a_max = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8024), ("D8024"));
                     status = true;
                 }
                 catch

@@ -24,7 +24,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperat
 
             // On the first scan the memory is cleared, so an input already false cannot produce a
             // pulse.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, (int)8120)) // 8120 is "First program execution" relay
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SpecialInternalRelay, (int)8120)) // 8120 is "First program execution" relay
             {
                 prevInput = false;
             }

@@ -23,7 +23,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperat
         {
             // Clearing the memory on the first scan makes an input that is already true at
             // start-up give one pulse.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, (int)8120)) // 8120 is "First program execution" relay
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SpecialInternalRelay, (int)8120)) // 8120 is "First program execution" relay
             {
                 prevInput = false;
             }

@@ -26,7 +26,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ShiftRegister
         //1 Bit Number
         public override void Execute(SimPLC simPLC)
         {
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, (int)8120)) // 8120 is "First program execution" relay
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SpecialInternalRelay, (int)8120)) // 8120 is "First program execution" relay
             {
                 PrevInput = false;
             }

@@ -27,7 +27,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.SpecialFuncti
             Boolean set = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
             Boolean reset = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[1], false);
 
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, (int)8120)) // 8120 is "First program execution" relay
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SpecialInternalRelay, (int)8120)) // 8120 is "First program execution" relay
             {
                 // On the first scan the stored state is taken from the block's bit, so a retained
                 // value carries over.

@@ -29,7 +29,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Terminals
                     result = GetStateOfSourceConnector(simPLC,inputConnector,false);
                     // With several connected inputs each one writes in turn, and the last
                     // connected input wins.
-                    simPLC.WriteOneBitOperand(EnumOperandTypes.INTERNAL_RELAY,
+                    simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay,
                         functionBlock.BlockNumber, result);
                 }
             }

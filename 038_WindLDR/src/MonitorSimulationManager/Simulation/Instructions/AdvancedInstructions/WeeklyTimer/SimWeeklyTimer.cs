@@ -112,8 +112,8 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                     {
                         // When initialization is requested, the registers are rewritten with the
                         // fixed values parsed from arr[1]. This replaces the invalid times.
-                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.SPECIALDATAREG);
-                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.SPECIALDATAREG);
+                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.SpecialDataRegister);
+                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.SpecialDataRegister);
                         SetOneBitValue(opeD1, false, simulatorPLC);
                     }
                 }
@@ -136,8 +136,8 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                     SetOneBitValue(opeD1, false, simulatorPLC);
                     if (isInitilizeInputSet)
                     {
-                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.SPECIALDATAREG);
-                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.SPECIALDATAREG);
+                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.SpecialDataRegister);
+                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.SpecialDataRegister);
                         SetOneBitValue(opeD1, false,simulatorPLC);
                     }
                 }
@@ -570,7 +570,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
 
                         // Data register 3 gives the current day, with 0 as Sunday. The previous
                         // day supplies the state that is in force before today's first event.
-                        int dayIndex = (int)GlobalFunctions.GetWordValue((uint)simulatorPLC.ReadWordOperand(EnumOperandTypes.DATAREGISTER, 3), "D2");
+                        int dayIndex = (int)GlobalFunctions.GetWordValue((uint)simulatorPLC.ReadWordOperand(EnumOperandTypes.DataRegister, 3), "D2");
                         if (last_ON_OFFSettings.Count > 0)
                         {
                             if (dayIndex > 0)
