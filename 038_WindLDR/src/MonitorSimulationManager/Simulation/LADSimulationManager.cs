@@ -12,6 +12,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MonitorSimulationManager;
 using WindLDR.MonitorSimulationManager.Simulation;
+using Constants = WindLDR.Globals.Constants;
 namespace MonitorSimulationManager.Simulation
 {
     /// <summary>

@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 		/// Returns a 32-bit value from a constant or by reading the device; the operand type is
 		/// mapped through GetTimCntType first.
 		/// </summary>
-		public UInt32 Get32BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType)
+		public UInt32 Get32BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
 		{
 			UInt32 data;
 			if (monitorOperand.OperandType == EnumOperandTypes.Constant)
@@ -53,7 +53,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			return data;
 		}
 
-		public void Set32BitValue(MonitorOperand monitorOperand, UInt32 data, SimPLC simPLC, EnumOperandTypes operandType)
+		public void Set32BitValue(MonitorOperand monitorOperand, UInt32 data, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
 		{
             // Any write here also clears the ladder error data.
             simPLC.WriteDoubleWordOperand(monitorOperand.GetTimCntType(operandType), monitorOperand.AllocationNumber, data);
@@ -61,7 +61,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			simPLC.ClearErrorDataWithLadder();
 		}
 
-		public UInt16 Get16BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType)
+		public UInt16 Get16BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
 		{
 			UInt16 data;
 			if (monitorOperand.OperandType == EnumOperandTypes.Constant)
@@ -75,7 +75,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			return data;
 		}
 
-		public void Set16BitValue(MonitorOperand monitorOperand, UInt16 data, SimPLC simPLC, EnumOperandTypes operandType)
+		public void Set16BitValue(MonitorOperand monitorOperand, UInt16 data, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
 		{
 			simPLC.WriteWordOperand(monitorOperand.GetTimCntType(operandType), monitorOperand.AllocationNumber, data);
 			simPLC.ClearErrorDataWithLadder();
