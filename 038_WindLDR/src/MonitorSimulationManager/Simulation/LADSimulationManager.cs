@@ -1,5 +1,4 @@
 using MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.WeeklyTimer;
-using MonitorSimulationManager.Simulation.Instructions.HighPerformance;
 using System;
 using System.Media;
 using WindLDR.CommonInterfaces;

@@ -18,7 +18,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.TagManager;
 using FBCommonInterfaces;
-using WindLDR.CommonInterfaces.TagManager.AddressTag;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using System.Windows.Forms;
 

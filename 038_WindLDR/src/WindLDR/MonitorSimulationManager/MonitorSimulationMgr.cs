@@ -12,7 +12,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.MessageHandler;
 using WindLDR.TagManager;
-using WindLDR.Globals.Collections;
 using System.Linq;
 
 namespace WindLDR.MonitorSimulationManager

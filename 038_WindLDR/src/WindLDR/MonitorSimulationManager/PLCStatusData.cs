@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
-using WindLDR.Globals.Data;
 
 namespace WindLDR.MonitorSimulationManager
 {

@@ -9,7 +9,6 @@ using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using System.Collections.Generic;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Data;
 
 namespace WindLDR.MonitorSimulationManager
 {

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using CommonInterfaces;
 using FBCommonInterfaces;
-using FBD.STD.FunctionBlocks;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.Online;
@@ -15,7 +14,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 using WindLDR.PLCCommunication;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Models;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

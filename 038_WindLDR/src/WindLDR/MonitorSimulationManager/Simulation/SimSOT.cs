@@ -1,5 +1,4 @@
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.ParameterInfo;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -4,7 +4,6 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.MessageHandler;
 using WindLDR.Globals.Functions;
-using WindLDR.ExceptionManager;
 using WindLDR.TagManager;
 using ScriptManager.ScriptInterfaces;
 

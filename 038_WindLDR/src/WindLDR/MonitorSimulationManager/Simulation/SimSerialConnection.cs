@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using static WindLDR.MonitorSimulationManager.Simulation.SimulationGlobals;
+using static WindLDR.MonitorSimulationManager.SimulationGlobals;
 using System.Runtime.InteropServices;
 using System.Threading;
 using WindLDR.PLCCommunication;

@@ -1,6 +1,5 @@
 using System.Linq;
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.ParameterInfo;
 using WindLDR.Globals.APIS;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;

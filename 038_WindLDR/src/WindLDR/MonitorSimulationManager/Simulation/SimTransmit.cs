@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Online.GlobalImplementation;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -1,5 +1,4 @@
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.ParameterInfo;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;
 

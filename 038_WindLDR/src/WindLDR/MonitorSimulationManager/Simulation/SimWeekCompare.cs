@@ -1,7 +1,5 @@
-using WindLDR.DataClasses.ParameterInfo;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Online;
-using WindLDR.Globals.Summary;
 using WindLDR.Globals.Functions;
 
 namespace WindLDR.MonitorSimulationManager.Simulation

@@ -1,6 +1,5 @@
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.ParameterInfo;
 using WindLDR.Globals.Functions;
 
 namespace WindLDR.MonitorSimulationManager.Simulation

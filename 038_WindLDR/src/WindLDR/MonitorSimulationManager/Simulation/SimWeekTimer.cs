@@ -1,8 +1,6 @@
-using WindLDR.DataClasses.ParameterInfo;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Summary;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -1,4 +1,3 @@
-using WindLDR.DataClasses.ParameterInfo;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Online;
 

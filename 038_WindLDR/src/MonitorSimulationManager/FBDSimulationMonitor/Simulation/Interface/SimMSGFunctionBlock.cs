@@ -1,6 +1,5 @@
 using System;
 using FBCommonInterfaces;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.WriteFunctionalBlocks;
 using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FBCommonInterfaces;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.WriteFunctionalBlocks;
 using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 using WindLDR.DataClasses.Online;

@@ -1,5 +1,4 @@
 using FBCommonInterfaces;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.WriteFunctionalBlocks;
 using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 

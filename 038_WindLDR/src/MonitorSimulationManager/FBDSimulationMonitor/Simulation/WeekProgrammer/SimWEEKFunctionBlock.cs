@@ -1,6 +1,5 @@
 using System;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.WriteFunctionalBlocks;
 using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 using MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.WeeklyTimer;
