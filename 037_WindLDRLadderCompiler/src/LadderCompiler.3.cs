@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using WindLDR.CommonInterfaces.DataAccessManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.ApplicationManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
 

@@ -2,33 +2,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WindLDR.CommonClasses.DataClasses;
-using WindLDR.CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
-using WindLDR.CommonExceptions.CustomExceptions.Library;
-using WindLDR.CommonInterfaces.DataLinking;
-using WindLDR.CommonInterfaces.DeviceManagement;
-using WindLDR.CommonInterfaces.ILMatrix;
+using CommonClasses.DataClasses;
+using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.MessageHandler;
-using WindLDR.CommonInterfaces.ProjectManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.CoreInstructions;
-using WindLDR.DataClasses.Instructions.SpecialInstructions;
-using WindLDR.DataClasses.Operands;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
-using DataClasses.Operands;
-using MessageHandler;
-using DataLinking;
-using WindLDR.CommonClasses.DataClasses.Validations;
-using WindLDR.CommonClasses.DataClasses.Instructions.SpecialInstructions.SerialCommunication.Protocols;
-using WindLDR.CommonClasses.DataClasses.Instructions.SpecialInstructions;
-using WindLDR.CommonClasses.DataClasses.Instructions.AdvancedInstructions;
 #endregion
 
 namespace WindLDR.LadderCompiler

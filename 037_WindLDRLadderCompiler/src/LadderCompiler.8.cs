@@ -7,10 +7,8 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.RungManagement;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.DataClasses.Instructions.Base;
 
 namespace WindLDR.LadderCompiler
 {
