@@ -211,25 +211,25 @@ namespace WindLDR.LadderCompiler
                         symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.OR;
                         break;
                     case "READ":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.FROM;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.WordRead;
                         break;
                     case "WRITE":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.TO;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.WordWrite;
                         break;
                     case "XOR":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.XOR;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.Xor;
                         break;
                     case "ADD":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.ADD;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.Add;
                         break;
                     case "BCD":
                         symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.BCD;
                         break;
                     case "BIN":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.BIN;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.Bin;
                         break;
                     case "LEVEL":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.LEVEL;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.Level;
                         break;
                     case "SOT":
                         symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.SOT;
@@ -250,7 +250,7 @@ namespace WindLDR.LadderCompiler
                         symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.PRESET;
                         break;
                     case "":
-                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.NA;
+                        symbolType = WindLDR.Globals.Enums.EnumOperandFieldType.EmptyField;
                         break;
                     default:
                         symbolType = symbol.GetSymbolType();
@@ -336,25 +336,25 @@ namespace WindLDR.LadderCompiler
                                 operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.OR);
                                 break;
                             case "READ":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.FROM);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.WordRead);
                                 break;
                             case "WRITE":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.TO);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.WordWrite);
                                 break;
                             case "XOR":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.XOR);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.Xor);
                                 break;
                             case "ADD":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.ADD);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.Add);
                                 break;
                             case "BCD":
                                 operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.BCD);
                                 break;
                             case "BIN":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.BIN);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.Bin);
                                 break;
                             case "LEVEL":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.LEVEL);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.Level);
                                 break;
                             case "SOT":
                                 operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.SOT);
@@ -373,7 +373,7 @@ namespace WindLDR.LadderCompiler
                                 operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.PRESET);
                                 break;
                             case "":
-                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.NA);
+                                operandSymbol.SetSymbolType(WindLDR.Globals.Enums.EnumOperandFieldType.EmptyField);
                                 break;
                             // Unrecognised text becomes a SYM symbol.
                             default:

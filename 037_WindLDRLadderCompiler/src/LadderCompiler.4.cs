@@ -267,7 +267,7 @@ namespace WindLDR.LadderCompiler
                 {
                     //set the data type if the mnemonic carries one
                     EnumDataTypes dataType = GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(mnemonicIndex).MnemonicCommand);
-                    if(dataType != EnumDataTypes.NONE)
+                    if(dataType != EnumDataTypes.NoDataType)
                         ((AdvancedInstruction)element).SetDataType(dataType);
                 }
                 

@@ -267,7 +267,7 @@ namespace WindLDR.LadderCompiler
             switch (dataType)
             {
                 case "DEC(D)":
-                    type = EnumDataTypes.DecimalDoubleWord;
+                    type = EnumDataTypes.DECD;
                     break;
 
                 case "DEC(F)":
@@ -283,15 +283,15 @@ namespace WindLDR.LadderCompiler
                     break;
 
                 case "DEC(W)":
-                    type = EnumDataTypes.DecimalWord;
+                    type = EnumDataTypes.DECW;
                     break;
 
                 case "HEX(D)":
-                    type = EnumDataTypes.HexaDecimalDoubleWord;
+                    type = EnumDataTypes.HEXD;
                     break;
 
                 default:
-                    type = EnumDataTypes.HexaDecimalWord;
+                    type = EnumDataTypes.HEXW;
                     break;
             }
 
@@ -638,7 +638,7 @@ namespace WindLDR.LadderCompiler
                 dotPosition = 0;
 
             if (dotPosition == 0)
-                return EnumDataTypes.DataType_None;
+                return EnumDataTypes.NoDataType;
 
             int xtraBytesToRemove = dotPosition;
             dotPosition = 0;
@@ -654,17 +654,17 @@ namespace WindLDR.LadderCompiler
             string subString = strMnemonic.Substring(dotPosition, strMnemonic.Length - dotPosition);
 
             if (string.Equals(subString, "(W)"))
-                return EnumDataTypes.DataType_W;
+                return EnumDataTypes.Word;
             else if (string.Equals(subString, "(I)"))
-                return EnumDataTypes.DataType_I;
+                return EnumDataTypes.Integer;
             else if (string.Equals(subString, "(D)"))
-                return EnumDataTypes.DataType_D;
+                return EnumDataTypes.Double;
             else if (string.Equals(subString, "(L)"))
-                return EnumDataTypes.DataType_L;
+                return EnumDataTypes.Long;
             else if (string.Equals(subString, "(F)"))
-                return EnumDataTypes.DataType_F;
+                return EnumDataTypes.Float;
             else
-                return EnumDataTypes.DataType_None;
+                return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

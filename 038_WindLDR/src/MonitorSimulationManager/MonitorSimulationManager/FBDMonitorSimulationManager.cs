@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using FBCommonInterfaces;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Online;
+using Enums = WindLDR.Globals.Enums;
 
 namespace MonitorSimulationManager.MonitorSimulationManager
 {
@@ -245,15 +246,15 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
                                 // An INT data type is monitored as a single counter word. Any
                                 // other data type uses the DINT variant.
-                                actualMonitortype = (blockElement.DataType == Enums.EnumDataTypes.INT) ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator_DINT;
+                                actualMonitortype = (blockElement.DataType == Enums.EnumDataTypes.Integer) ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator_DINT;
                                 break;
 
                             case FBD.CommonEnumerations.FBType.Counter:
                                 strAllocationnumber = GetConsecutiveDeviceAdress("CP", blockElement.BlockNumber + consecutiveBlockFactor);
-                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.INT ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator_DINT;
+                                actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_Operator_DINT;
                                 // A non-INT counter takes two consecutive CP numbers, so this
                                 // extra step and the increment further down move the offset by 2.
-                                if (blockElement.DataType != Enums.EnumDataTypes.INT) consecutiveBlockFactor++;
+                                if (blockElement.DataType != Enums.EnumDataTypes.Integer) consecutiveBlockFactor++;
                                 break;
 
                             case FBD.CommonEnumerations.FBType.Up_Down_Counter:
@@ -289,7 +290,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     {
                         // Counter and FREQUENCYMEASURE keep the allocation as given, but read it
                         // as a word or a double word depending on the data type.
-                        actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.INT ? (int)WindLDR.MonitorSimulationManager.MonitorType.Word_Register : (int)WindLDR.MonitorSimulationManager.MonitorType.DWord;
+                        actualMonitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? (int)WindLDR.MonitorSimulationManager.MonitorType.Word_Register : (int)WindLDR.MonitorSimulationManager.MonitorType.DWord;
                     }
                     else
                     {
@@ -343,7 +344,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 // Counters and frequency blocks add one CC counter register at the block number.
                 // It is read as a DINT when the data type is not INT.
                 string strAllocationRelay = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber);
-                int monitortype = blockElement.DataType == Enums.EnumDataTypes.INT ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register_dint;
+                int monitortype = blockElement.DataType == Enums.EnumDataTypes.Integer ? (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register : (int)WindLDR.MonitorSimulationManager.MonitorType.Counter_register_dint;
                 MonitorOperand objMonitorOperand = GetOperandToMonitor(strAllocationRelay, monitortype);
                 WindLDR.MonitorSimulationManager.MonitorItem blockBitAddress = new WindLDR.MonitorSimulationManager.MonitorItem(++operandIndex, objMonitorOperand, blockElement);
                 listVisibleMonitorItems.Add(blockBitAddress);

@@ -4,6 +4,7 @@ using System.Linq;
 
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Online;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals;
 
 using WindLDR.Globals.Functions;

@@ -425,7 +425,7 @@ namespace MonitorSimulationManager.Simulation
             }
             else
             {
-                this.simPLC.WriteTimCntTableData(l_operandType, (short)l_Operand.AllocationNumber, l_Preset.Get16bitBinaryConstantData(EnumDataTypes.Int16), EnumTimerCounterType.Constant, a_CoilType);
+                this.simPLC.WriteTimCntTableData(l_operandType, (short)l_Operand.AllocationNumber, l_Preset.Get16bitBinaryConstantData(EnumDataTypes.Integer), EnumTimerCounterType.Constant, a_CoilType);
             }
             this.simPLC.AddInstruction(l_Instr);
 
@@ -465,7 +465,7 @@ namespace MonitorSimulationManager.Simulation
             }
             else
             {
-                uint l_PresetValue = l_Preset.Get32bitBinaryConstantData(EnumDataTypes.Int16);
+                uint l_PresetValue = l_Preset.Get32bitBinaryConstantData(EnumDataTypes.Integer);
                 this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.C, (short)l_Operand.AllocationNumber, l_PresetValue, EnumTimerCounterType.Constant, a_CoilType);
 
             }

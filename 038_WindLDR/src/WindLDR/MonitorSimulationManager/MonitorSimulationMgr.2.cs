@@ -1897,7 +1897,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             else if (GlobalFunctions.IsBitDevice(operandString))
             {
-                if (TagValidator.Instance.OperandRangeCheck(monitorOperand.OperandString, EnumDataTypes.None, 8))
+                if (TagValidator.Instance.OperandRangeCheck(monitorOperand.OperandString, EnumDataTypes.NoDataType, 8))
                 {
                     return Constants.TOTAL_BITS_IN_BYTE;
                 }

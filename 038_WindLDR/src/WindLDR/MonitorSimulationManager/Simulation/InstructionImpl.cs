@@ -91,7 +91,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 			if (EnumOperandTypes.Constant == m_Parameter.GetOperand(0).OperandType)
 			{
-				data = m_Parameter.GetOperand(0).Get16bitBinaryConstantData(EnumDataTypes.None) >= 1 ? true : false;
+				data = m_Parameter.GetOperand(0).Get16bitBinaryConstantData(EnumDataTypes.NoDataType) >= 1 ? true : false;
 			}
 			else if (EnumOperandTypes.ForcedOutputY == m_Parameter.GetOperand(0).OperandType)
 			{
@@ -118,7 +118,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (EnumOperandTypes.Constant == operand.OperandType)
             {
-                data = operand.Get16bitBinaryConstantData(EnumDataTypes.None) >= 1 ? true : false;
+                data = operand.Get16bitBinaryConstantData(EnumDataTypes.NoDataType) >= 1 ? true : false;
             }
             else if ((EnumOperandTypes.ForcedOutputY == operand.OperandType) || (EnumOperandTypes.ForcedM == operand.OperandType))
             {
@@ -273,7 +273,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			// ID itself.
 			if (GlobalFunctions.IsInteger(allocationNumber) == false)
 			{
-				scriptID = this.Get16BitValue(new MonitorOperand(allocationNumber), EnumDataTypes.UInt16, simulatorPLC, EnumOperandTypes.Script);
+				scriptID = this.Get16BitValue(new MonitorOperand(allocationNumber), EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Script);
 			}
 			else
 			{
@@ -502,7 +502,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 eot = EnumOperandTypes.TimerCounterPreset;
             }
 
-            if (dataType == EnumDataTypes.UInt16)
+            if (dataType == EnumDataTypes.Word)
             {
                 retValue = this.Get16BitValue(new MonitorOperand(allocNum), dataType, simPLC, eot);
             }
@@ -541,22 +541,22 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes eot = GlobalFunctions.GetOperandType(allocationNumber);
             long retValue = 0;
             
-            if (dataType == EnumDataTypes.UInt16)
+            if (dataType == EnumDataTypes.Word)
             {
                 retValue = this.Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
                 retValue = BitConverter.ToUInt16(BitConverter.GetBytes(retValue), 0);
             }
-            else if (dataType == EnumDataTypes.Int16)
+            else if (dataType == EnumDataTypes.Integer)
             {
                 retValue = this.Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
                 retValue = BitConverter.ToInt16(BitConverter.GetBytes(retValue), 0);
             }
-            else if (dataType == EnumDataTypes.UInt32)
+            else if (dataType == EnumDataTypes.Double)
             {
                 retValue = this.Get32BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
                 retValue = BitConverter.ToUInt32(BitConverter.GetBytes(retValue), 0);
             }
-            else if (dataType == EnumDataTypes.Int32)
+            else if (dataType == EnumDataTypes.Long)
             {
                 retValue = this.Get32BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, eot);
                 retValue = BitConverter.ToInt32(BitConverter.GetBytes(retValue), 0);
@@ -572,11 +572,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumDataTypes edt =  (EnumDataTypes)(-1);
             switch (option & 0x7)
             {
-                case 0: edt = EnumDataTypes.UInt16; break;
-                case 1: edt = EnumDataTypes.Int16; break;
-                case 2: edt = EnumDataTypes.UInt32; break;
-                case 3: edt = EnumDataTypes.Int32; break;
-                default: edt = EnumDataTypes.Int16; break;
+                case 0: edt = EnumDataTypes.Word; break;
+                case 1: edt = EnumDataTypes.Integer; break;
+                case 2: edt = EnumDataTypes.Double; break;
+                case 3: edt = EnumDataTypes.Long; break;
+                default: edt = EnumDataTypes.Integer; break;
             }
             return edt;
         }
@@ -584,7 +584,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         protected void SetOperandValue(SimPLC simPLC, long value, EnumDataTypes dataType, string operand)
         {
             // 32-bit types write the value truncated to 32 bits; 16-bit types truncate to 16 bits.
-            if ((dataType == EnumDataTypes.UInt16) || (dataType == EnumDataTypes.Int16))
+            if ((dataType == EnumDataTypes.Word) || (dataType == EnumDataTypes.Integer))
             {
                 Set16BitValue(new MonitorOperand(operand), (UInt16)value, simPLC, EnumOperandTypes.Script);
             }

@@ -44,7 +44,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public override int Execute(SimPLC simulatorPLC, int indexOfList)
         {
             // ThrowCalcError always throws, so everything below runs only for REAL.
-            if (this.DataType != EnumDataTypes.REAL)
+            if (this.DataType != EnumDataTypes.Float)
             {
                 // Only Real(Float) is supported for arithmentic function.
                 this.ThrowCalcError();

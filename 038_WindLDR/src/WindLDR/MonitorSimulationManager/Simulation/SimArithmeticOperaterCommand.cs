@@ -87,7 +87,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     break;
             }
 
-            if (this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Float)
             {
                 // When the format is REAL, the result is put as the format.
                 this.PushToScriptStackAsDouble(simulatorPLC, calcResult);

@@ -34,7 +34,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public override int Execute(SimPLC simulatorPLC, int indexOfList)
         {
             // The error throws, so no REAL value reaches the switch below.
-            if (this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Float)
             {
                 // It doesn't support REAL(float).
                 this.ThrowCalcError();
@@ -47,8 +47,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int convertedValue = 0;
             switch (this.DataType)
             {
-                case EnumDataTypes.INT:
-                case EnumDataTypes.UINT:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Word:
                     // Every nibble must be 0 to 9 before conversion, so something like 0x12A4 is
                     // rejected rather than converted to an odd number.
                     if (this.IsValidData(this.DataType, valueToBeConverted))
@@ -63,8 +63,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.DINT:
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Double:
                     if (this.IsValidData(this.DataType, valueToBeConverted))
                     {
                             convertedValue = GlobalFunctions.BCDToHex((uint)valueToBeConverted, 8);
@@ -90,8 +90,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch (dataType)
             {
-                case EnumDataTypes.INT:
-                case EnumDataTypes.UINT:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Word:
                     for (int digit = 0; digit < 4; digit++)
                     {
                         // Examines the low nibble of each digit in turn; nibbles above the 4 or 8
@@ -106,8 +106,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.DINT:
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Double:
                     for (int digit = 0; digit < 8; digit++)
                     {
                         // The second mask has no effect; this is the same low-nibble test as

@@ -52,7 +52,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // digits (over 9999) stops the instruction with error 4.
             for (i = 0; i < 2; i++)
             {
-                if (-1 == (tmp = GlobalFunctions.HexToBCD((UInt32)Get16BitValue(opnrd1, EnumDataTypes.UINT, a_SimPLC, EnumOperandTypes.UserLink), 4)))
+                if (-1 == (tmp = GlobalFunctions.HexToBCD((UInt32)Get16BitValue(opnrd1, EnumDataTypes.Word, a_SimPLC, EnumOperandTypes.UserLink), 4)))
                 {
                     a_SimPLC.UserProgramExecutionEror(4);
                     return;
@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 UINT32BCDAccum |= (UInt32)tmp;
                 opnrd1.IncrementWordAdress(1);
             }
-            UInt16BCDDigits = Get16BitValue(opnrd2, EnumDataTypes.UINT, a_SimPLC, EnumOperandTypes.UserLink);
+            UInt16BCDDigits = Get16BitValue(opnrd2, EnumDataTypes.Word, a_SimPLC, EnumOperandTypes.UserLink);
             if (BCDLS_DIGITS_MIN > UInt16BCDDigits || BCDLS_DIGITS_MAX < UInt16BCDDigits)
             {
                 a_SimPLC.UserProgramExecutionEror(25);

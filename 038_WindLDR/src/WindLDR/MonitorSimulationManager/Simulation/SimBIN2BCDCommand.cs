@@ -35,7 +35,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// so this method returns 0.</returns>
         public override int Execute(SimPLC simulatorPLC, int indexOfList)
         {
-            if (this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Float)
             {
                 // It doesn't support REAL(float).
                 this.ThrowCalcError();
@@ -50,8 +50,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int convertedValue = 0;
             switch (this.DataType)
             {
-                case EnumDataTypes.INT:
-                case EnumDataTypes.UINT:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Word:
                     if (this.IsValidData(this.DataType, valueToBeConverted))
                     {
                         // Example: 1234 becomes 0x1234, which is 4660 as an integer.
@@ -64,8 +64,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.DINT:
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Double:
                     if (this.IsValidData(this.DataType, valueToBeConverted))
                     {
                         convertedValue = GlobalFunctions.HexToBCD((uint)valueToBeConverted, 8);
@@ -92,8 +92,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool retValue = true;
             switch (dataType)
             {
-                case EnumDataTypes.INT:
-                case EnumDataTypes.UINT:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Word:
                     // Negative values fail the range check, and anything from 10000 up cannot fit
                     // in 4 BCD digits.
                     if (0 <= value && value <= UpperBCDLimitForWord)
@@ -107,8 +107,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.DINT:
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Double:
                     if (0 <= value && value <= UpperBCDLimitForDoubleWord)
                     {
                         retValue = true;

@@ -32,9 +32,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public override int Execute(SimPLC simulatorPLC, int indexOfList)
         {
             // Only DINT and UDINT get past this check; all three excluded types throw.
-            if (this.DataType == EnumDataTypes.INT
-                || this.DataType == EnumDataTypes.UINT
-                || this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Integer
+                || this.DataType == EnumDataTypes.Word
+                || this.DataType == EnumDataTypes.Float)
             {
                 // Only for the formats, "DIN", "DIN16", "REAL"
                 this.ThrowCalcError();

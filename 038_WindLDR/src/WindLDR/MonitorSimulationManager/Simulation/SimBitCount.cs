@@ -30,7 +30,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand searchingCountOp = m_Parameter.GetOperand(1);
             MonitorOperand searchingDOp = m_Parameter.GetOperand(2);
 
-            UInt16 count = Get16BitValue(searchingCountOp, EnumDataTypes.OperandDataTypeWord, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
+            UInt16 count = Get16BitValue(searchingCountOp, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
 
             // Check bit device count is valid
             if (count < BCNT_S2_MIN || BCNT_S2_MAX < count)
@@ -40,7 +40,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             // Check inputted bit device count is within device value range
-            if (!searchingSOp.IsValidOperandRange(EnumDataTypes.OperandDataTypeBit, count - 1))
+            if (!searchingSOp.IsValidOperandRange(EnumDataTypes.Bit, count - 1))
             {
                 simulatorPLC.UserProgramExecutionEror((int)ErrorCodes.UPE.OperationErrorInvalidOperandRange);
                 return;

@@ -48,7 +48,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (this.Command)
             {
                 case 0x0e:
-                    if (this.DataType == EnumDataTypes.REAL)
+                    if (this.DataType == EnumDataTypes.Float)
                     {
                         // Real is not supported for ShiftLeft(<<).
                         this.ThrowCalcError();
@@ -58,7 +58,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     calcResult = op1 << (ushort)op2;
                     break;
                 case 0x0f:
-                    if (this.DataType == EnumDataTypes.REAL)
+                    if (this.DataType == EnumDataTypes.Float)
                     {
                         // Real is not supported for ShiftRight(>>).
                         this.ThrowCalcError();

@@ -64,14 +64,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int increment = 0;
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.INT:
+                    case EnumDataTypes.Integer:
                         increment = 1;
                         ushort sourceValue = Get16BitValue(opds1, m_Parameter.DataType, simulatorPLC);
                         ushort testValue   = Get16BitValue(opds2, m_Parameter.DataType, simulatorPLC);
                         ushort result      = WordLogicalOperations(sourceValue, testValue, m_Parameter.CoilType);
                         Set16BitValue(opdd1, result, simulatorPLC);
                         break;
-                    case EnumDataTypes.DINT:
+                    case EnumDataTypes.Long:
                         increment = 2;
                         uint sourceValue32 = Get32BitValue(opds1, m_Parameter.DataType, simulatorPLC);
                         uint testValue32   = Get32BitValue(opds2, m_Parameter.DataType, simulatorPLC);

@@ -94,7 +94,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // For REAL the 1 or 0 is stored as float bits, so a later REAL pop reads it back as
             // 1.0 or 0.0 rather than as a tiny denormal.
-            if (this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Float)
             {
                 // Changes the format of the compare results from long to float(Real).
                 this.PushToScriptStackAsDouble(simulatorPLC, calcResult);

@@ -154,8 +154,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.InWord:                    
-                    case EnumDataTypes.InShortInt:
+                    case EnumDataTypes.Word:                    
+                    case EnumDataTypes.Integer:
                         Incs1 = Incs2 = 1;
                         Incd1 = 1;
                         // The WX fallback operand type differs from the Register type used by the
@@ -163,7 +163,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         ushort unSignedLeft = Get16BitValue(s1, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.WX);
                         ushort unSignedRight = Get16BitValue(s2, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.WX);
                         bool tmpRc;
-                        if (m_Parameter.DataType == EnumDataTypes.InWord)
+                        if (m_Parameter.DataType == EnumDataTypes.Word)
                         {
                             tmpRc = Compare<ushort>(unSignedLeft, unSignedRight, m_Parameter.CoilType, a_SimPLC);
                         }
@@ -196,14 +196,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         a_SimPLC.WriteOneBitOperand(d1.OperandType, d1.AllocationNumber, tmpRc);
 
                         break;
-                    case EnumDataTypes.InDWord:
-                    case EnumDataTypes.InDint:
+                    case EnumDataTypes.Double:
+                    case EnumDataTypes.Long:
                         Incs1 = Incs2 = 2;
                         Incd1 = 1;
                         uint unLSignedLeft = Get32BitValue(s1, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.WX);
                         uint unLSignedRight = Get32BitValue(s2, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.WX);
                         bool tmpLRc;
-                        if (m_Parameter.DataType == EnumDataTypes.InDWord)
+                        if (m_Parameter.DataType == EnumDataTypes.Double)
                         {
                             tmpLRc = Compare<uint>(unLSignedLeft, unLSignedRight, m_Parameter.CoilType, a_SimPLC);
                         }

@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                presetWordData = presetOperands[0].Get16bitBinaryConstantData(EnumDataTypes.IntegerType);
+                presetWordData = presetOperands[0].Get16bitBinaryConstantData(EnumDataTypes.Integer);
             }
 
             isMatch = false;

@@ -49,17 +49,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.WORD:
+                    case EnumDataTypes.Word:
                         {
                             sourceIncrement = 1;
                             ushort wordValue = Get16BitValue(operandS, m_Parameter.DataType, simulatorPLC);
                             switch (convertToDataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, wordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.INTEGER:
+                                case EnumDataTypes.Integer:
                                     // Values above 32767 would turn negative when stored as a
                                     // signed 16 bit integer, so they are saturated instead; for
                                     // example 40000 becomes 32767.
@@ -70,17 +70,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, wordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.DWORD:
+                                case EnumDataTypes.Double:
                                     destinationIncrement = 2;
                                     // A 16 bit unsigned value always fits in 32 bits, so no
                                     // clamping is needed for DWORD or LONG.
                                     Set32BitValue(operandD, wordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.LONG:
+                                case EnumDataTypes.Long:
                                     destinationIncrement = 2;
                                     Set32BitValue(operandD, wordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.FLOAT:
+                                case EnumDataTypes.Float:
                                     destinationIncrement = 2;
                                     WriteFloatValue(operandD, Convert.ToSingle(wordValue), simulatorPLC);
                                     break;
@@ -88,14 +88,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             break;
                         }
 
-                    case EnumDataTypes.INTEGER:
+                    case EnumDataTypes.Integer:
                         {
                             sourceIncrement = 1;
                             // The raw word is reinterpreted as signed, so 0xFFFF reads as -1.
                             short integerValue = (short)Get16BitValue(operandS, m_Parameter.DataType, simulatorPLC);
                             switch (convertToDataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     // Negative integers have no unsigned form and are clamped to 0
                                     // rather than wrapped; -1 would otherwise become 65535.
                                     if (integerValue < 0)
@@ -105,11 +105,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, (ushort)integerValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.INTEGER:
+                                case EnumDataTypes.Integer:
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, (ushort)integerValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.DWORD:
+                                case EnumDataTypes.Double:
                                     if (integerValue < 0)
                                     {
                                         integerValue = 0;
@@ -117,14 +117,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 2;
                                     Set32BitValue(operandD, (uint)integerValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.LONG:
+                                case EnumDataTypes.Long:
                                     destinationIncrement = 2;
                                     // The cast to uint sign-extends, so -1 is stored as
                                     // 0xFFFFFFFF, which is the two's complement LONG pattern for
                                     // -1.
                                     Set32BitValue(operandD, (uint)integerValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.FLOAT:
+                                case EnumDataTypes.Float:
                                     destinationIncrement = 2;
                                     WriteFloatValue(operandD, Convert.ToSingle(integerValue), simulatorPLC);
                                     break;
@@ -132,13 +132,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             break;
                         }
 
-                    case EnumDataTypes.DWORD:
+                    case EnumDataTypes.Double:
                         {
                             sourceIncrement = 2;
                             uint dwordValue = Get32BitValue(operandS, m_Parameter.DataType, simulatorPLC);
                             switch (convertToDataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     if (dwordValue > 65535u)
                                     {
                                         dwordValue = 65535u;
@@ -146,7 +146,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, (ushort)dwordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.INTEGER:
+                                case EnumDataTypes.Integer:
                                     if (dwordValue > 32767u)
                                     {
                                         dwordValue = 32767u;
@@ -154,11 +154,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, (ushort)dwordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.DWORD:
+                                case EnumDataTypes.Double:
                                     destinationIncrement = 2;
                                     Set32BitValue(operandD, dwordValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.LONG:
+                                case EnumDataTypes.Long:
                                     // Values above int.MaxValue are saturated so that
                                     // Convert.ToInt32 cannot throw an overflow exception.
                                     if (dwordValue > 2147483647u)
@@ -168,7 +168,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 2;
                                     Set32BitValue(operandD, (uint)Convert.ToInt32(dwordValue), simulatorPLC);
                                     break;
-                                case EnumDataTypes.FLOAT:
+                                case EnumDataTypes.Float:
                                     destinationIncrement = 2;
                                     WriteFloatValue(operandD, Convert.ToSingle(dwordValue), simulatorPLC);
                                     break;
@@ -176,7 +176,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             break;
                         }
 
-                    case EnumDataTypes.LONG:
+                    case EnumDataTypes.Long:
                         {
                             sourceIncrement = 2;
                             // The 32 bit pattern is reinterpreted as signed before clamping into
@@ -184,7 +184,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             int longValue = (int)Get32BitValue(operandS, m_Parameter.DataType, simulatorPLC);
                             switch (convertToDataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     if (longValue < 0)
                                     {
                                         longValue = 0;
@@ -196,7 +196,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 1;
                                     Set16BitValue(operandD, (ushort)longValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.INTEGER:
+                                case EnumDataTypes.Integer:
                                     if (longValue < -32768)
                                     {
                                         longValue = -32768;
@@ -211,7 +211,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     // keeps the two's complement bits.
                                     Set16BitValue(operandD, (ushort)Convert.ToInt16(longValue), simulatorPLC);
                                     break;
-                                case EnumDataTypes.DWORD:
+                                case EnumDataTypes.Double:
                                     if (longValue < 0)
                                     {
                                         longValue = 0;
@@ -219,11 +219,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     destinationIncrement = 2;
                                     Set32BitValue(operandD, (uint)longValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.LONG:
+                                case EnumDataTypes.Long:
                                     destinationIncrement = 2;
                                     Set32BitValue(operandD, (uint)longValue, simulatorPLC);
                                     break;
-                                case EnumDataTypes.FLOAT:
+                                case EnumDataTypes.Float:
                                     destinationIncrement = 2;
                                     WriteFloatValue(operandD, Convert.ToSingle(longValue), simulatorPLC);
                                     break;
@@ -231,7 +231,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             break;
                         }
 
-                    case EnumDataTypes.FLOAT:
+                    case EnumDataTypes.Float:
                         {
                             sourceIncrement = 2;
                             uint floatBits = Get32BitValue(operandS, m_Parameter.DataType, simulatorPLC);
@@ -248,7 +248,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                             switch (convertToDataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     {
                                         ushort wordResult;
                                         if (floatValue < 0f)
@@ -269,7 +269,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         Set16BitValue(operandD, wordResult, simulatorPLC);
                                         break;
                                     }
-                                case EnumDataTypes.INTEGER:
+                                case EnumDataTypes.Integer:
                                     {
                                         short integerResult;
                                         if (floatValue < -32768f)
@@ -288,7 +288,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         Set16BitValue(operandD, (ushort)integerResult, simulatorPLC);
                                         break;
                                     }
-                                case EnumDataTypes.DWORD:
+                                case EnumDataTypes.Double:
                                     {
                                         uint dwordResult;
                                         if (floatValue < 0f)
@@ -307,7 +307,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         Set32BitValue(operandD, dwordResult, simulatorPLC);
                                         break;
                                     }
-                                case EnumDataTypes.LONG:
+                                case EnumDataTypes.Long:
                                     {
                                         int longResult;
                                         if (floatValue < -2147483648.0)
@@ -326,7 +326,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         Set32BitValue(operandD, (uint)longResult, simulatorPLC);
                                         break;
                                     }
-                                case EnumDataTypes.FLOAT:
+                                case EnumDataTypes.Float:
                                     destinationIncrement = 2;
                                     // FLOAT to FLOAT copies the original bits unchanged, without
                                     // going back through the float value.

@@ -74,7 +74,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (m_Parameter.m_RepD1)
             {
-                if (m_Parameter.DataType == EnumDataTypes.INT || m_Parameter.DataType == EnumDataTypes.UINT)
+                if (m_Parameter.DataType == EnumDataTypes.Integer || m_Parameter.DataType == EnumDataTypes.Word)
                 {
                     opdd2.IncrementWordAdress(m_Parameter.m_RepCnt);
                 }
@@ -85,7 +85,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                if (m_Parameter.DataType == EnumDataTypes.INT || m_Parameter.DataType == EnumDataTypes.UINT)
+                if (m_Parameter.DataType == EnumDataTypes.Integer || m_Parameter.DataType == EnumDataTypes.Word)
                 {
                     opdd2.IncrementWordAdress(1);
                 }
@@ -115,8 +115,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.INT:
-                    case EnumDataTypes.UINT:
+                    case EnumDataTypes.Integer:
+                    case EnumDataTypes.Word:
                         nd = ns1 = ns2 = 1;
 
                         ushort v1_16bit = Get16BitValue(opds1, m_Parameter.DataType, a_SimPLC);
@@ -133,7 +133,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             // Despite the names, INT is divided unsigned and the other 16-bit type
                             // as signed.
-                            if (m_Parameter.DataType == EnumDataTypes.INT)
+                            if (m_Parameter.DataType == EnumDataTypes.Integer)
                             {
                                 v.ll64BitValue = (ushort)(v1_16bit / v2_16bit);
                                 r.ll64BitValue = (ushort)(v1_16bit % v2_16bit);
@@ -158,8 +158,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(opdd1, v.value16Bit.usLowLow16Bit, a_SimPLC);
                         Set16BitValue(opdd2, r.value16Bit.usLowLow16Bit, a_SimPLC);
                         break;
-                    case EnumDataTypes.DINT:
-                    case EnumDataTypes.UDINT:
+                    case EnumDataTypes.Long:
+                    case EnumDataTypes.Double:
                         nd = ns1 = ns2 = 2;
 
                         uint V1_32bit = Get32BitValue(opds1, m_Parameter.DataType, a_SimPLC);
@@ -172,7 +172,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         else
                         {
-                            if (m_Parameter.DataType == EnumDataTypes.DINT)
+                            if (m_Parameter.DataType == EnumDataTypes.Long)
                             {
                                 v.ll64BitValue = V1_32bit / V2_32bit;
                                 // The ulong cast keeps the remainder unsigned; a negative int
@@ -199,7 +199,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(opdd1, v.value32Bit.uiLow32Bit, a_SimPLC);
                         Set32BitValue(opdd2, r.value32Bit.uiLow32Bit, a_SimPLC);
                         break;
-                    case EnumDataTypes.REAL:
+                    case EnumDataTypes.Float:
                         nd = ns1 = ns2 = 2;
 
                         uint v1_32bits = Get32BitValue(opds1, m_Parameter.DataType, a_SimPLC);

@@ -34,7 +34,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (m_Parameter.CoilType)
             {
                 case (int)EnumInstructionName.DTCB:
-                    ushort sourceValue = Get16BitValue(opds, EnumDataTypes.INT, a_SimPLC);
+                    ushort sourceValue = Get16BitValue(opds, EnumDataTypes.Integer, a_SimPLC);
 
                     ushort highByteValue;
                     ushort lowByteValue;
@@ -58,10 +58,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     Set16BitValue(opdd1, highByteValue, a_SimPLC);
                     break;
                 case (int)EnumInstructionName.DTDV:
-                    ushort sourceValue16 = Get16BitValue(opds, EnumDataTypes.INT, a_SimPLC);
+                    ushort sourceValue16 = Get16BitValue(opds, EnumDataTypes.Integer, a_SimPLC);
 
                     opds.IncrementWordAdress(1);
-                    ushort sourceValue1 = Get16BitValue(opds, EnumDataTypes.INT, a_SimPLC);
+                    ushort sourceValue1 = Get16BitValue(opds, EnumDataTypes.Integer, a_SimPLC);
 
                     ushort highByteValue2;
                     ushort lowByteValue2;

@@ -32,7 +32,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             MonitorOperand operandS = m_Parameter.GetOperand(0);
             MonitorOperand operandD = m_Parameter.GetOperand(1);
-            ushort offset = Get16BitValue(operandS, EnumDataTypes.WORD, simulatorPLC);
+            ushort offset = Get16BitValue(operandS, EnumDataTypes.Word, simulatorPLC);
 
             // Offsets above 255 raise execution error 21, and the destination is not written.
             if (DECO_OFFSET_MAX < offset)

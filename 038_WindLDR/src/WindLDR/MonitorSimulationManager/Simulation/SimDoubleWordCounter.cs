@@ -43,16 +43,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (presetOperands[0].OperandType == EnumOperandTypes.LogicalBlock)
             {
-                presetValue = Get32BitValue(presetOperands[0], EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilDR);
+                presetValue = Get32BitValue(presetOperands[0], EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
             }
             else
             {
                 // When the preset is not a register, it is read from the CoilDR area of the
                 // counter operand itself.
-                presetValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilDR);
+                presetValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
             }
 
-            uint countValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilSR);
+            uint countValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
             bool outputContactValue = simulatorPLC.ReadBitOperand(EnumOperandTypes.ContactOutput, operandAllocationNumber);
 
             if (resetInputFlag)

@@ -45,7 +45,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (downInputFlag && prevDownInput == false)
             {
-                counterValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilSR);
+                counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
                 // Decrementing from 0 wraps to 0xFFFFFFFF.
                 Set32BitValue(operand, counterValue - 1, simulatorPLC, EnumOperandTypes.CoilSR);
             }
@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (upInputFlag && prevUpInput == false)
             {
-                counterValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilSR);
+                counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
                 Set32BitValue(operand, counterValue + 1, simulatorPLC, EnumOperandTypes.CoilSR);
             }
 
@@ -67,16 +67,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 if (presetOperands[0].OperandType == EnumOperandTypes.LogicalBlock)
                 {
-                    presetValue = Get32BitValue(presetOperands[0], EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilDR);
+                    presetValue = Get32BitValue(presetOperands[0], EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
                 }
                 else
                 {
-                    presetValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilDR);
+                    presetValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
                 }
                 Set32BitValue(operand, presetValue, simulatorPLC, EnumOperandTypes.CoilSR);
             }
 
-            counterValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilSR);
+            counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
 
             if (counterValue == 0)
             {

@@ -46,7 +46,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (clockInputFlag && prevClockInput == false)
             {
-                counterValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilSR);
+                counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
 
                 if (upDownInputFlag)
                 {
@@ -68,16 +68,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 if (presetOperands[0].OperandType == EnumOperandTypes.LogicalBlock)
                 {
-                    presetValue = Get32BitValue(presetOperands[0], EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilDR);
+                    presetValue = Get32BitValue(presetOperands[0], EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
                 }
                 else
                 {
-                    presetValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilDR);
+                    presetValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilDR);
                 }
                 Set32BitValue(operand, presetValue, simulatorPLC, EnumOperandTypes.CoilSR);
             }
 
-            counterValue = Get32BitValue(operand, EnumDataTypes.DoubleWord, simulatorPLC, EnumOperandTypes.CoilSR);
+            counterValue = Get32BitValue(operand, EnumDataTypes.Double, simulatorPLC, EnumOperandTypes.CoilSR);
 
             if (counterValue == 0)
             {

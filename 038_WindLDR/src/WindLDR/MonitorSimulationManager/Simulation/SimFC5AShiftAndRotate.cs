@@ -42,13 +42,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool   shiftValue      = GetOneBitValue(shiftInput, simulatorPLC);
             // Bit count of the target run; the check below treats it as the number of bits
             // starting at the target.
-            ushort targetBitsValue = Get16BitValue(targetBits, EnumDataTypes.INT, simulatorPLC);
-            ushort shiftBitsValue  = Get16BitValue(shiftBits, EnumDataTypes.INT, simulatorPLC);
+            ushort targetBitsValue = Get16BitValue(targetBits, EnumDataTypes.Integer, simulatorPLC);
+            ushort shiftBitsValue  = Get16BitValue(shiftBits, EnumDataTypes.Integer, simulatorPLC);
 
             bool isBitDevice = GlobalFunctions.IsBitDevice(target.OperandString);
             // Validates the last bit of the run, so targetBitsValue - 1 is the highest offset
             // touched; a count of zero gives -1 here before the contents check rejects it.
-            if (!target.IsValidOperandRange(EnumDataTypes.BIT, targetBitsValue - 1))
+            if (!target.IsValidOperandRange(EnumDataTypes.Bit, targetBitsValue - 1))
             {
                 simulatorPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
                 return;

@@ -32,9 +32,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns>There are not any jump commands in FLOAT2BIN instruction, and returns 0.</returns>
         public override int Execute(SimPLC simulatorPLC, int indexOfList)
         {
-            if (this.DataType == EnumDataTypes.INT
-                || this.DataType == EnumDataTypes.UINT
-                || this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Integer
+                || this.DataType == EnumDataTypes.Word
+                || this.DataType == EnumDataTypes.Float)
             {
                 // Only for the formats, "DIN", "DIN16", "REAL"
                 this.ThrowCalcError();

@@ -24,7 +24,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				return;
 
 			MonitorOperand contactOperand = m_Parameter.GetOperand(0);
-			if(m_Parameter.DataType == EnumDataTypes.WORD)
+			if(m_Parameter.DataType == EnumDataTypes.Word)
 			{
 				// formatOption selects which table, set up earlier, is used; a table without D1
 				// turns on the 8004 flag and raises error 31.

@@ -33,7 +33,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int transferValue = 0;
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Integer:
                     ushort sourceValue = Get16BitValue(opds, m_Parameter.DataType, a_SimPLC);
                     // A -1 result means the value does not fit; the error is raised and the
                     // destination is left unchanged.
@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     break;
                 // Results come back as an int, so eight-digit BCD or binary values with the top
                 // bit set cannot be told apart from the -1 error marker.
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Long:
                     uint sourceValue32 = Get32BitValue(opds, m_Parameter.DataType, a_SimPLC);
                     if (m_Parameter.CoilType == (int)EnumInstructionName.HTOB)
                     {

@@ -45,12 +45,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // Error check
             if (opds1.OperandType != EnumOperandTypes.Imidiate &&
-                !opds1.IsValidOperandRange(EnumDataTypes.BIT, s2))
+                !opds1.IsValidOperandRange(EnumDataTypes.Bit, s2))
             {
                 a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
                 return;
             }
-            if (!opdd1.IsValidOperandRange(EnumDataTypes.BIT, d2))
+            if (!opdd1.IsValidOperandRange(EnumDataTypes.Bit, d2))
             {
                 a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
                 return;
@@ -69,7 +69,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // again, stopping at the first bit out of range.
                     if (m_Parameter.m_RepS1)
                     {
-                        if (!opds1.IsValidOperandRange(EnumDataTypes.BIT, s2 + cnt))
+                        if (!opds1.IsValidOperandRange(EnumDataTypes.Bit, s2 + cnt))
                         {
                             a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
                             return;
@@ -105,7 +105,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // passes stay written.
                 if (m_Parameter.m_RepD1)
                 {
-                    if (!opdd1.IsValidOperandRange(EnumDataTypes.BIT, d2 + cnt))
+                    if (!opdd1.IsValidOperandRange(EnumDataTypes.Bit, d2 + cnt))
                     {
                         a_SimPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
                         return;

@@ -35,14 +35,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			MonitorOperand operand3 = m_Parameter.GetOperand(3);
 			switch (m_Parameter.DataType)
 			{
-			case EnumDataTypes.InWord:
-			case EnumDataTypes.InShortInt:
+			case EnumDataTypes.Word:
+			case EnumDataTypes.Integer:
 			{
 				ushort value = Get16BitValue(operand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Register);
 				ushort value2 = Get16BitValue(monitorOperand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Register);
 				ushort value3 = Get16BitValue(operand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Register);
 				bool isVal;
-				if (m_Parameter.DataType == EnumDataTypes.InWord)
+				if (m_Parameter.DataType == EnumDataTypes.Word)
 				{
 					isVal = IntervalCompare(value, value2, value3, simulatorPLC);
 				}
@@ -55,14 +55,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				simulatorPLC.WriteOneBitOperand(operand3.OperandType, operand3.AllocationNumber, isVal);
 				break;
 			}
-			case EnumDataTypes.InDWord:
-			case EnumDataTypes.InDint:
+			case EnumDataTypes.Double:
+			case EnumDataTypes.Long:
 			{
 				uint value6 = Get32BitValue(operand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Register);
 				uint value7 = Get32BitValue(monitorOperand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Register);
 				uint value8 = Get32BitValue(operand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Register);
 				bool isVal;
-				if (EnumDataTypes.InDWord == m_Parameter.DataType)
+				if (EnumDataTypes.Double == m_Parameter.DataType)
 				{
 					isVal = IntervalCompare(value6, value7, value8, simulatorPLC);
 				}

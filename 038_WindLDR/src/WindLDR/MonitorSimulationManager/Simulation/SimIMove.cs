@@ -121,7 +121,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         break;
 
-                    case EnumDataTypes.FLOAT32BIT:
+                    case EnumDataTypes.Float:
                         {
                             incrementValue = 2;
                             UInt32 src = Get32BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);

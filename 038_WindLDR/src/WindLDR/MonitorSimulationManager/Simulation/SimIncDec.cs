@@ -61,7 +61,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.OperandDataTypeWord:
+                case EnumDataTypes.Word:
                     {
                         // Word range is 0 to 0xFFFF. Incrementing 0xFFFF stores 0 and decrementing
                         // 0 stores 0xFFFF, each setting bit 8003.
@@ -98,7 +98,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(searchingOp, mathResult.value16Bit.usLowLow16Bit, a_SimPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDWord:
+                case EnumDataTypes.Double:
                     {
                         // Dword range is 0 to 0xFFFFFFFF, with the same wrap rules as the word
                         // case.
@@ -133,7 +133,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(searchingOp, mathResult.value32Bit.uiLow32Bit, a_SimPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeInt:
+                case EnumDataTypes.Integer:
                     {
                         // The raw 16-bit value is reinterpreted as signed, so 0xFFFF reads as -1.
                         Int16 value = (Int16)Get16BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
@@ -174,7 +174,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(searchingOp, mathResult.value16Bit.usLowLow16Bit, a_SimPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDInt:
+                case EnumDataTypes.Long:
                     {
                         Int32 value = (Int32)Get32BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();

@@ -42,7 +42,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 WindLDR.DataClasses.Online.MonitorOperand opLabel = m_Parameter.GetOperand(0);                
                 // The label operand is read as an unsigned word and resolved to a mnemonic
                 // address. A result of -1 means the label was not found.
-                int iLabelAllocNum = Get16BitValue(opLabel, EnumDataTypes.InWord, a_SimPLC, EnumOperandTypes.Register);
+                int iLabelAllocNum = Get16BitValue(opLabel, EnumDataTypes.Word, a_SimPLC, EnumOperandTypes.Register);
                 int iLCALabelAddr = a_SimPLC.GetLabelAddress(iLabelAllocNum);
                 if (iLCALabelAddr == -1)
                 {

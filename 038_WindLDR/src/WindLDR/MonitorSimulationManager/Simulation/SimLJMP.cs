@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 //Get Label Allocation number
                 WindLDR.DataClasses.Online.MonitorOperand opLabel = m_Parameter.GetOperand(0);
                 
-                int iLabelAllocNum = Get16BitValue(opLabel, EnumDataTypes.InWord, a_SimPLC,EnumOperandTypes.Register);
+                int iLabelAllocNum = Get16BitValue(opLabel, EnumDataTypes.Word, a_SimPLC,EnumOperandTypes.Register);
                 int iLJMPLabelAddr=a_SimPLC.GetLabelAddress(iLabelAllocNum);
                 // A missing label raises error 14 and falls through to the next mnemonic rather
                 // than halting.

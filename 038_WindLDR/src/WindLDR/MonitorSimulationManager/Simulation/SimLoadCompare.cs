@@ -69,13 +69,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.OperandDataTypeWord:
-                case EnumDataTypes.OperandDataTypeInt:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     {
                         UInt16 op1A = Get16BitValue(SOperand, m_Parameter.DataType, simPLC, EnumOperandTypes.Operand);
                         UInt16 op1B = Get16BitValue(tableNumber, m_Parameter.DataType, simPLC, EnumOperandTypes.Operand);
 
-                        if (m_Parameter.DataType == EnumDataTypes.OperandDataTypeWord)
+                        if (m_Parameter.DataType == EnumDataTypes.Word)
                         {
                             result = Compare<UInt16>(op1A, op1B, m_Parameter.CoilType, simPLC);
                         }
@@ -87,13 +87,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDWord:
-                case EnumDataTypes.OperandDataTypeDInt:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                     {
                         UInt32 op2A = Get32BitValue(SOperand, m_Parameter.DataType, simPLC, EnumOperandTypes.Operand);
                         UInt32 op2B = Get32BitValue(tableNumber, m_Parameter.DataType, simPLC, EnumOperandTypes.Operand);
 
-                        if (m_Parameter.DataType == EnumDataTypes.OperandDataTypeDWord)
+                        if (m_Parameter.DataType == EnumDataTypes.Double)
                         {
                             result = Compare<UInt32>(op2A, op2B, m_Parameter.CoilType, simPLC);
                         }
@@ -104,7 +104,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     break;
 
-                case EnumDataTypes.OperandDataTypeFloat:
+                case EnumDataTypes.Float:
                     {
                         UInt32 sValue = Get32BitValue(SOperand, m_Parameter.DataType, simPLC, EnumOperandTypes.Operand);
                         UInt32 tableValue = Get32BitValue(tableNumber, m_Parameter.DataType, simPLC, EnumOperandTypes.Operand);

@@ -31,7 +31,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             MonitorOperand source1 = m_Parameter.GetOperand(0);
             MonitorOperand dest1 = m_Parameter.GetOperand(1);
-            float src = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(source1, EnumDataTypes.FLOAT32BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE)), 0);
+            float src = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(source1, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.EVALUESOURCE)), 0);
 
             if (!GlobalFunctions.IsValidFloatValue(src))
             {

@@ -72,7 +72,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                 }
 
-                if (this.DataType == EnumDataTypes.REAL)
+                if (this.DataType == EnumDataTypes.Float)
                 {
                     this.PushToScriptStackAsDouble(simulatorPLC, maxOrMin);
                 }

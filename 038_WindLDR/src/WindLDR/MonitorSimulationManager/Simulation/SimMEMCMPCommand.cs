@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             // It checks a data type, and push a value to script stack depend on that.
-            if (this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Float)
             {
                 this.PushToScriptStackAsDouble(simulatorPLC, resultValue);
             }

@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.InWord:
+                    case EnumDataTypes.Word:
                         s1inc = s2inc = 1;
                         // Two 16-bit sources produce a result up to 32 bits wide, so D1 occupies
                         // two words.
@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         Set32BitValue(d1, m_result.value32Bit.uiLow32Bit, a_SimPLC, EnumOperandTypes.DRegister);
                         break;
-                    case EnumDataTypes.InShortInt:
+                    case EnumDataTypes.Integer:
                         s1inc = s2inc = 1;
                         d1inc = 2;
                         short shortInt1 = (short)(Get16BitValue(s1, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Register));
@@ -83,7 +83,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         Set32BitValue(d1, m_result.value32Bit.uiLow32Bit, a_SimPLC, EnumOperandTypes.DRegister);
                         break;
-                    case EnumDataTypes.InDWord:
+                    case EnumDataTypes.Double:
                         d1inc = s1inc = s2inc = 2;
                         uint inDWord1 = Get32BitValue(s1, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Register);
                         uint inDWord2 = Get32BitValue(s2, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Register);
@@ -99,7 +99,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set32BitValue(d1, m_result.value32Bit.uiLow32Bit, a_SimPLC, EnumOperandTypes.DRegister);
                         }
                         break;
-                    case EnumDataTypes.InDint:
+                    case EnumDataTypes.Long:
                         d1inc = s1inc = s2inc = 2;
                         int inDint1 = (int)(Get32BitValue(s1, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Register));
                         int inDint2 = (int)(Get32BitValue(s2, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Register));

@@ -72,8 +72,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int IncrementSize = 0;
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.InWord:
-                    case EnumDataTypes.InShortInt:
+                    case EnumDataTypes.Word:
+                    case EnumDataTypes.Integer:
                         {
                             IncrementSize = 1;
                             ushort Value = Get16BitValue(SourceOperand, m_Parameter.DataType, 
@@ -88,8 +88,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set16BitValue(DestOperand, Value, simulatorPLC,EnumOperandTypes.DRegister);
                             break;
                         }
-                    case EnumDataTypes.InDWord:
-                    case EnumDataTypes.InDint:
+                    case EnumDataTypes.Double:
+                    case EnumDataTypes.Long:
                         {
                             IncrementSize = 2;
                             uint Value = Get32BitValue(SourceOperand, m_Parameter.DataType, 

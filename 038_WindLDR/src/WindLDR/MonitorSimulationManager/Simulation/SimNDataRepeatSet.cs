@@ -45,15 +45,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand SetDataOperand = m_Parameter.GetOperand(1);
             MonitorOperand DestOperand = m_Parameter.GetOperand(2);
             // The count is always read as an unsigned word, whatever the instruction's data type.
-            ushort Size = Get16BitValue(SizeOperand, EnumDataTypes.InWord, a_SimPLC, EnumOperandTypes.Register);
+            ushort Size = Get16BitValue(SizeOperand, EnumDataTypes.Word, a_SimPLC, EnumOperandTypes.Register);
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.InWord:
-                case EnumDataTypes.InShortInt:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     {
                         // The whole destination span is range-checked before any write. Out of
                         // range raises error 1 and nothing is written.
-                        if (!DestOperand.IsValidOperandRange(EnumDataTypes.InWord, Size - 1))
+                        if (!DestOperand.IsValidOperandRange(EnumDataTypes.Word, Size - 1))
                         {
                             //Error: out of range
                             a_SimPLC.UserProgramExecutionEror(1);
@@ -73,12 +73,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         break;
                     }
-                case EnumDataTypes.InDWord:
-                case EnumDataTypes.InDint:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                     {
                         // 32-bit fills check the range as double words, and each element then
                         // advances two words.
-                        if (!DestOperand.IsValidOperandRange(EnumDataTypes.InDWord, Size - 1))
+                        if (!DestOperand.IsValidOperandRange(EnumDataTypes.Double, Size - 1))
                         {
                             //Error: out of range
                             a_SimPLC.UserProgramExecutionEror(1);
@@ -96,7 +96,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 case EnumDataTypes.Float:
                     {
-                        if (!DestOperand.IsValidOperandRange(EnumDataTypes.InDWord, Size - 1))
+                        if (!DestOperand.IsValidOperandRange(EnumDataTypes.Double, Size - 1))
                         {
                             //Error: out of range
                             a_SimPLC.UserProgramExecutionEror(1);

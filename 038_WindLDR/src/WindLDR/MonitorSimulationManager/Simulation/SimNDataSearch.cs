@@ -80,7 +80,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         nOperandCount = 2;
                         break;
 
-                    case EnumDataTypes.FLOAT32BIT:
+                    case EnumDataTypes.Float:
                         nValue1 = Get32BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                         nValue2 = Get32BitValue(sourceOperand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
 

@@ -75,7 +75,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }                    
                     break;
 
-                case EnumDataTypes.FLOAT32BIT:
+                case EnumDataTypes.Float:
                     if (!operand.IsValidOperandRange(EnumDataTypes.DATA32BIT, (nSourceCount - 1)))
                     {
                         simulaterPLC.UserProgramExecutionEror(1);

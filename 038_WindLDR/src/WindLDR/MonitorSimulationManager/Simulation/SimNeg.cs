@@ -52,7 +52,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.OperandDataTypeInt:
+                case EnumDataTypes.Integer:
                     {
                         UInt16 value = Get16BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();
@@ -64,7 +64,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(searchingOp, mathResult.value16Bit.usLowLow16Bit, a_SimPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDInt:
+                case EnumDataTypes.Long:
                     {
                         UInt32 value = Get32BitValue(searchingOp, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.MonitorValuesOperand);
                         MathResult mathResult = new MathResult();

@@ -2417,7 +2417,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 char opType = Convert.ToChar(rcvBuff[5]);
                                 char opNo = Convert.ToChar(rcvBuff[9]);
 
-                                if (!monOperand.IsValidOperandRange(EnumDataTypes.BIT, 0, EnumPLCTypes.FT1A_40RH_E) ||
+                                if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_40RH_E) ||
                                     ((opType.Equals(InternalDataType.OneBitInputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitOutputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitInternalRelay) && opNo >= '8') ||
@@ -2486,7 +2486,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         uint bitNo = Convert.ToUInt32(GlobalFunctions.ByteArrayToString(bitData), 16);
 
                                         MonitorOperand monOperand = new MonitorOperand(string.Format("D{0:d5}.{1}", allocNo, bitNo));
-                                        if (!monOperand.IsValidOperandRange(EnumDataTypes.BIT, 0, EnumPLCTypes.FT1A_40RH_E))
+                                        if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_40RH_E))
                                         {
                                             edits = SetOperandVailedError(revDevNo);
                                         }
@@ -2585,7 +2585,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
-                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.BOOLEAN, temp - 1, EnumPLCTypes.FT1A_40RH_E))
+                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_40RH_E))
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
@@ -2871,7 +2871,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 char opType = Convert.ToChar(rcvBuff[5]);
                                 char opNo = Convert.ToChar(rcvBuff[9]);
 
-                                if (!monOperand.IsValidOperandRange(EnumDataTypes.BIT, 0, EnumPLCTypes.FT1A_40RH_E) ||
+                                if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_40RH_E) ||
                                     ((opType.Equals(InternalDataType.OneBitInputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitOutputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitInternalRelay) && opNo >= '8') ||
@@ -2971,7 +2971,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
-                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.BOOLEAN, temp - 1, EnumPLCTypes.FT1A_40RH_E))
+                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_40RH_E))
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }

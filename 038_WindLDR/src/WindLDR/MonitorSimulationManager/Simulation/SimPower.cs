@@ -32,8 +32,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand operand2 = m_Parameter.GetOperand(1);
             MonitorOperand operand3 = m_Parameter.GetOperand(2);
 
-            float src1 = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(operand1, EnumDataTypes.FLOAT32BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE)), 0);
-            float src2 = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(operand2, EnumDataTypes.FLOAT32BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE)), 0);
+            float src1 = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(operand1, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.EVALUESOURCE)), 0);
+            float src2 = BitConverter.ToSingle(BitConverter.GetBytes(Get32BitValue(operand2, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.EVALUESOURCE)), 0);
 
             if (!GlobalFunctions.IsValidFloatValue(src1) || !GlobalFunctions.IsValidFloatValue(src2))
             {

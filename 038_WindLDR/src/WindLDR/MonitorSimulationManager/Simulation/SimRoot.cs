@@ -41,7 +41,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.OperandDataTypeWord:
+                case EnumDataTypes.Word:
                     {
                         // The integer result is scaled by 100 and truncated. For example, sqrt(2)
                         // * 100 = 141.42, which stores 141.
@@ -49,7 +49,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(searchingDest, value, simulatorPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDWord:
+                case EnumDataTypes.Double:
                     {
                         // The dword result is scaled by 10000. For example, sqrt(2) * 10000 stores
                         // 14142.
@@ -57,7 +57,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(searchingDest, value, simulatorPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeFloat:
+                case EnumDataTypes.Float:
                     {
                         // The 32-bit word is reinterpreted as IEEE-754 single bits, not converted
                         // numerically.

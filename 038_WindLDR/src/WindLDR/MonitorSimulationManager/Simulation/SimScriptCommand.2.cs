@@ -111,7 +111,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (this.DataType)
             {
-                case EnumDataTypes.UINT:
+                case EnumDataTypes.Word:
                     // Only the low bytes of the 64-bit value are reinterpreted, so 65535 read as
                     // INT gives -1 and as UINT gives 65535.
                     retValue
@@ -121,7 +121,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Integer:
                     retValue
                         = System.BitConverter.ToInt16(
                             System.BitConverter.GetBytes(
@@ -129,7 +129,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Long:
                     retValue
                         = System.BitConverter.ToInt32(
                             System.BitConverter.GetBytes(
@@ -137,7 +137,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Double:
                     retValue
                         = System.BitConverter.ToUInt32(
                             System.BitConverter.GetBytes(
@@ -145,7 +145,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     break;
 
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Float:
                     // Reads the low 4 bytes as an IEEE float, which is the inverse of the REAL
                     // push.
                     retValue
@@ -199,7 +199,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool retValue = true;
 
             // The parse used depends on DataType: float text for REAL, integer text otherwise.
-            if (this.DataType == EnumDataTypes.REAL)
+            if (this.DataType == EnumDataTypes.Float)
             {
                 float tempValue = 0;
                 if (!float.TryParse(input, out tempValue))
@@ -236,7 +236,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 byte[] convertedFloat = BitConverter.GetBytes((float)value);
                 // UDINT reads the bits unsigned, so negative floats stay positive; other types
                 // sign-extend.
-                if (this.DataType == EnumDataTypes.UDINT)
+                if (this.DataType == EnumDataTypes.Double)
                 {
                     // Bytes is converted to UInt.
                     retValue = BitConverter.ToUInt32(convertedFloat, 0);

@@ -56,7 +56,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 // On other models S2 holds the count as a value, which must be at least 1 and must
                 // keep the whole list inside the device range.
-                listCount = Get16BitValue(searchingListCount, EnumDataTypes.OperandDataTypeWord, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
+                listCount = Get16BitValue(searchingListCount, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
 
                 if (listCount < SUM_S2_MIN)
                 {
@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.OperandDataTypeWord:
+                case EnumDataTypes.Word:
                     {
                         // The 32-bit accumulator means a word addition does not wrap: 0xFFFF + 1
                         // stores 0x10000 into a 32-bit destination. The XOR result is written as
@@ -106,7 +106,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeInt:
+                case EnumDataTypes.Integer:
                     {
                         // The Int16 accumulator wraps silently with no status flag, and the value
                         // stored through the cast is sign-extended to 32 bits.
@@ -120,7 +120,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(searchingDestination, (UInt32)addition, simulatorPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDWord:
+                case EnumDataTypes.Double:
                     {
                         // An Int64 accumulator lets overflow past uint be detected after the loop.
                         // Only the low 32 bits are stored even when bit 8003 is set.
@@ -144,7 +144,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(searchingDestination, (UInt32)addition, simulatorPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeDInt:
+                case EnumDataTypes.Long:
                     {
                         Int64 addition = 0;
                         for (int i = 0; i < listCount; ++i)
@@ -168,7 +168,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(searchingDestination, (UInt32)addition, simulatorPLC, EnumOperandTypes.MonitorValuesResult);
                     }
                     break;
-                case EnumDataTypes.OperandDataTypeFloat:
+                case EnumDataTypes.Float:
                     {
                         float addition = 0;
                         for (int i = 0; i < listCount; ++i)

@@ -59,7 +59,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.WORD:
+                    case EnumDataTypes.Word:
                         {
                             increment = 1;
 
@@ -70,7 +70,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             break;
                         }
 
-                    case EnumDataTypes.DWORD:
+                    case EnumDataTypes.Double:
                         {
                             increment = 2;
 

@@ -205,7 +205,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 byte[] buffer = new byte[5];
 
-                ushort data = Get16BitValue(currentOperand, EnumDataTypes.IntegerType, simPLC, EnumOperandTypes.CoilSR);
+                ushort data = Get16BitValue(currentOperand, EnumDataTypes.Integer, simPLC, EnumOperandTypes.CoilSR);
                 // An unknown conversion nibble leaves the buffer all zero, so zero bytes are sent.
                 int dataValue = (dataBytes[index + 1] & USER_PROTOCOL_QUEUE_STATUS);
                 switch (dataValue)

@@ -40,7 +40,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The raw 32 bits of the source are reinterpreted as a float, with no numeric
             // conversion.
-            byte[] a_Bytes = BitConverter.GetBytes(Get32BitValue(a_SourceWord, EnumDataTypes.REAL, simulatorPLC, EnumOperandTypes.CALNT));
+            byte[] a_Bytes = BitConverter.GetBytes(Get32BitValue(a_SourceWord, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.CALNT));
             float a_Value = BitConverter.ToSingle(a_Bytes, 0);
 
             // An invalid source raises the operation error and leaves both the destination and the

@@ -29,11 +29,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand n      = m_Parameter.GetOperand(1);
             MonitorOperand target = m_Parameter.GetOperand(2);
 
-            ushort s = Get16BitValue(S, EnumDataTypes.INT, simulatorPLC);
-            ushort N = Get16BitValue(n, EnumDataTypes.INT, simulatorPLC);
+            ushort s = Get16BitValue(S, EnumDataTypes.Integer, simulatorPLC);
+            ushort N = Get16BitValue(n, EnumDataTypes.Integer, simulatorPLC);
 
             // Checks the target range at word offset N, the highest word written by the shift.
-            if (!target.IsValidOperandRange(EnumDataTypes.INT, N))
+            if (!target.IsValidOperandRange(EnumDataTypes.Integer, N))
             {
                 simulatorPLC.UserProgramExecutionEror((int)EnumErrorInstruction.ILLEGAL_OperandS);
                 return;
@@ -45,7 +45,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             for (ushort i = 0; i < N; i++)
             {
                 target.DecrementWordAddress(1);
-                ushort result = Get16BitValue(target, EnumDataTypes.INT, simulatorPLC);
+                ushort result = Get16BitValue(target, EnumDataTypes.Integer, simulatorPLC);
 
                 target.IncrementWordAdress(1);
                 Set16BitValue(target, result, simulatorPLC);

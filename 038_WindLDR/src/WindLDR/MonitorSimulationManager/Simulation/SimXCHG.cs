@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(SourceOperand, DestinationValue, a_SimPLC, EnumOperandTypes.Keep);
                     }
                     break;
-                case EnumDataTypes.RealNumber:
+                case EnumDataTypes.Float:
                     // A real number is swapped as its raw 32 bits, without conversion.
                     uint DestinationValue32 = Get32BitValue(DestinationOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.T);
                     uint SourceValue32 = Get32BitValue(SourceOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.T);

@@ -38,7 +38,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The table number is always read as an unsigned word, whatever the instruction's data
             // type.
-            UInt16 tableNumber = Get16BitValue(S1Operand, EnumDataTypes.OperandDataTypeWord, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
+            UInt16 tableNumber = Get16BitValue(S1Operand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
 
             // Verify if the table was set up beforehand to simulate error
             if (!simulatorPLC.IsXYFSExecuted(tableNumber))
@@ -68,7 +68,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     break;
                 case (int)CoilTypes.XYConversion.S2isXValue:
                     {
-                        if (m_Parameter.DataType == EnumDataTypes.OperandDataTypeWord)
+                        if (m_Parameter.DataType == EnumDataTypes.Word)
                         {
                             foundValue = (int)Get16BitValue(S2Operand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
                         }

@@ -33,7 +33,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             MonitorOperand tableNumberOperand = m_Parameter.GetOperand(0);
-            UInt16 tableNumber = Get16BitValue(tableNumberOperand, EnumDataTypes.OperandDataTypeWord, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
+            UInt16 tableNumber = Get16BitValue(tableNumberOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
             // Reinitializing first means a rerun replaces the points rather than appending to
             // them. XYFormatTable caps the table at 32 points and drops any extras.
             simulatorPLC.InitializeXYFSTable(tableNumber);
@@ -45,10 +45,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 MonitorOperand YOperand = m_Parameter.GetOperand(i + 1);
 
                 // X is always read as an unsigned word; only Y takes the instruction's signedness.
-                int X = Get16BitValue(XOperand, EnumDataTypes.OperandDataTypeWord, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
+                int X = Get16BitValue(XOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
                 int Y;
 
-                if (m_Parameter.DataType == EnumDataTypes.OperandDataTypeWord)
+                if (m_Parameter.DataType == EnumDataTypes.Word)
                 {
                     Y = Get16BitValue(YOperand, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.MonitorValuesOperand);
                 }

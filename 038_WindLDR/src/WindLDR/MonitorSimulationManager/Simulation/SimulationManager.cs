@@ -64,12 +64,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             //if Int
             else if (mnemonicCommand.IndexOf("(I)") >= 0)
             {
-                dataType = EnumDataTypes.Int;
+                dataType = EnumDataTypes.Integer;
             }
             //If Dint
             else if (mnemonicCommand.IndexOf("(D)") >= 0)
             {
-                dataType = EnumDataTypes.DoubleInt;
+                dataType = EnumDataTypes.Long;
             }
             //If Long word
             else if (mnemonicCommand.IndexOf("(L)") >= 0)
@@ -79,7 +79,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             //If Real
             else if (mnemonicCommand.IndexOf("(F)") >= 0)
             {
-                dataType = EnumDataTypes.Real;
+                dataType = EnumDataTypes.Float;
             }
             return dataType;
         }
@@ -96,16 +96,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     dataType = EnumDataTypes.Word;
                     break;
                 case 'I':
-                    dataType = EnumDataTypes.Int;
+                    dataType = EnumDataTypes.Integer;
                     break;
                 case 'D':
-                    dataType = EnumDataTypes.DoubleInt;
+                    dataType = EnumDataTypes.Long;
                     break;
                 case 'L':
                     dataType = EnumDataTypes.LongWord;
                     break;
                 case 'F':
-                    dataType = EnumDataTypes.Real;
+                    dataType = EnumDataTypes.Float;
                     break;
             }
             return dataType;

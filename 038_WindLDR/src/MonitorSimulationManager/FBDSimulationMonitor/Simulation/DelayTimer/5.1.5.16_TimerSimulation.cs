@@ -25,7 +25,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int TimerCounterNumber = functionBlock.BlockNumber;
             bool InputState = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
             bool ResetState = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[1], false);// SB. This function block has reset input.
-            UInt16 PresetValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.WORD, TimerCounterNumber); //SV. PT has only 1 parameter
+            UInt16 PresetValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, TimerCounterNumber); //SV. PT has only 1 parameter
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBSPULS)functionBlock).TimeUnit);                                         
             OperationModeEnum eOperationMode = (OperationModeEnum)((FBSPULS)functionBlock).OperationMode;             
             // When SB 8120 is read as true, the edge history and the current value are cleared
@@ -131,8 +131,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             // This block uses two consecutive timer numbers: the block number for the on delay and
             // number+1 for the off delay.
             int iOFFDelayTimCounterNumber = iONDelayTimCounterNumber + 1;
-            int iONPreSetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock,0), functionBlock, EnumDataTypes.WORD, iONDelayTimCounterNumber); //SV.
-            int iOFFPreSetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.WORD, iOFFDelayTimCounterNumber); //SV.
+            int iONPreSetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock,0), functionBlock, EnumDataTypes.Word, iONDelayTimCounterNumber); //SV.
+            int iOFFPreSetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.Word, iOFFDelayTimCounterNumber); //SV.
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);            
             bool ONInputState = GetStateOfSourceConnector(a_SimPLC, (functionBlock).InputConnectors[0], false);
             bool ResetInputState = GetStateOfSourceConnector(a_SimPLC, (functionBlock).InputConnectors[1], false);
@@ -249,7 +249,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         public override void Execute(SimPLC a_SimPLC)
         {                         
             int iTimerCounterNumber = functionBlock.BlockNumber;           
-            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.WORD, iTimerCounterNumber); //SV.
+            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, iTimerCounterNumber); //SV.
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);
              bool bInputState =  GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             //Execute this, it will handle rising, falling and ON and OFF operations
@@ -287,7 +287,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         public override void Execute(SimPLC a_SimPLC)
         {
             int iTimerCounterNumber = functionBlock.BlockNumber;
-            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.WORD, iTimerCounterNumber); //SV.
+            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, iTimerCounterNumber); //SV.
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);
             bool bInputState = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             bool bReset = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[1], false);
@@ -368,7 +368,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         public override void Execute(SimPLC a_SimPLC)
         {
             int iTimerCounterNumber = functionBlock.BlockNumber;
-            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.WORD, iTimerCounterNumber); //SV.
+            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, iTimerCounterNumber); //SV.
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);
             bool bInputState = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             bool bReset = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[1], false);
@@ -446,7 +446,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         public override void Execute(SimPLC a_SimPLC)
         {           
             int iTimerCounterNumber = functionBlock.BlockNumber;
-            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.WORD, iTimerCounterNumber); //SV.
+            int iPresetValue = (int)GetPresetValue(a_SimPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, iTimerCounterNumber); //SV.
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDelayTimers)functionBlock).TimeUnit);
             bool bInputState =  GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             //Execute this, it will handle rising, falling and ON and OFF operations
@@ -497,9 +497,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int intervalTimerNumber = randomValueStorageNumber + 1;
             int onTimerNumber=randomValueStorageNumber +2;
            
-            UInt16 UpperValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.WORD, randomValueStorageNumber); //SV.
-            UInt16 LowerValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.WORD, intervalTimerNumber); //SV.
-            UInt16 IntervalValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.WORD, onTimerNumber); //SV.
+            UInt16 UpperValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, randomValueStorageNumber); //SV.
+            UInt16 LowerValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.Word, intervalTimerNumber); //SV.
+            UInt16 IntervalValue = (UInt16)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.Word, onTimerNumber); //SV.
 
             OperationModeEnumForRPULS eOperationMode =(OperationModeEnumForRPULS)((FBRPULS)functionBlock).OperationMode;
             int iTimeUnit = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBRPULS)functionBlock).TimeUnit);

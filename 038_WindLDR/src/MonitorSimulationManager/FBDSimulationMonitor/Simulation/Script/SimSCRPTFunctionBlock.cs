@@ -56,7 +56,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Script
                 }
                 // Operand 0 holds the script number, read as an INT. Operand 1, when set, names
                 // the device that receives the run or status code.
-                int nScriptNumber = (int)this.GetOperandValue(simPLC, this.GetOperandStruct(functionBlock, 0), EnumDataTypes.INT);
+                int nScriptNumber = (int)this.GetOperandValue(simPLC, this.GetOperandStruct(functionBlock, 0), EnumDataTypes.Integer);
                 //Get scriptID
                 List<SimScriptCommand> a_SimScriptList = this.GetScriptCommandList(simPLC, nScriptNumber);
                 //Set run flag
