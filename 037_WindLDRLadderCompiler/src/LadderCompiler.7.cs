@@ -1,23 +1,14 @@
 using CommonInterfaces;
-using CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.DataClasses.CommonFunctions;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.AdvancedInstructions.SpecialFunctionInstructions;
-using WindLDR.DataClasses.Instructions.TimerInstruction;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.RungElement;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.LadderCompiler.Messages;
 using WindLDR.MessageHandler;
-using WindLDR.TagCollector;
-using WindLDR.TagmanagerCore.DataTypes;
-using WindLDR.TagmanagerCommon.DataStore;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +56,7 @@ namespace WindLDR.LadderCompiler
                 switch (operand)
                 {
                     case "Text":
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         string text = mnemonicList.GetMnemonic(address + 1).Operand;
@@ -80,7 +71,7 @@ namespace WindLDR.LadderCompiler
                             // parameter type is switched from TEXT to SPECIAL_CHARACTER. Whatever
                             // the regex extracted on line 64 is then dropped.
                             plainTextParameter.SpecialCharacter = specialCharBytes;
-                            msgParameter.ParaType.ParameterTypeID = MSGInstructionParametersType.SPECIAL_CHARACTER;
+                            msgParameter.ParaType.ParameterTypeID = MSGInstructionParametersType.SpecialCharacter;
                         }
                         else
                         {
@@ -100,12 +91,12 @@ namespace WindLDR.LadderCompiler
                         // The four date and time kinds carry only coordinates and no further data
                         // lines.
                         MSGInstructionParametersType paramType = operand == "Current Time"
-                            ? MSGInstructionParametersType.CURRENT_TIME
+                            ? MSGInstructionParametersType.CurrentTime
                             : operand == "Current Date"
-                                ? MSGInstructionParametersType.CURRENT_DATE
+                                ? MSGInstructionParametersType.CurrentDate
                                 : operand == "Activated Time"
-                                    ? MSGInstructionParametersType.ACTIVATED_TIME
-                                    : MSGInstructionParametersType.ACTIVATED_DATE;
+                                    ? MSGInstructionParametersType.ActivatedTime
+                                    : MSGInstructionParametersType.ActivitedDate;
                         msgParameter.ParaType = new ParameterType(paramType);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
@@ -114,7 +105,7 @@ namespace WindLDR.LadderCompiler
                     }
 
                     case "Bar Graph":
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BAR_GRAPH);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BarGraph);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         BarGraphParameter barGraph = new BarGraphParameter();
@@ -138,7 +129,7 @@ namespace WindLDR.LadderCompiler
 
                     case "Text with Effect":
                         char[] charQuote = { '\"' };
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT_WITH_EFFECT);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.FormattedText);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         FormattedTextParameter formatTextParameters = new FormattedTextParameter();
@@ -166,7 +157,7 @@ namespace WindLDR.LadderCompiler
                         {
                             formatTextParameters.FormattedTextID = 0;
                             var tempMsgParameter = new MSGParameter();
-                            tempMsgParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                            tempMsgParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                             tempMsgParameter.ParameterData = new PlainTextParameter();
                             (tempMsgParameter.ParameterData as PlainTextParameter).SpecialCharacter = mnemonicList.GetMnemonic(address + 3).SpecialCharacterBytes;
                             string directText = mnemonicList.GetMnemonic(address + 3).Operand;
@@ -191,7 +182,7 @@ namespace WindLDR.LadderCompiler
                         break;
 
                     case "Word Device":
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.WORD_DEVICE);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.WordDevice);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         WordDeviceParameter wordDevice = new WordDeviceParameter();
@@ -216,7 +207,7 @@ namespace WindLDR.LadderCompiler
 
                     case "Bit Device":
                         char[] charQuote2 = { '\"' };
-                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BIT_DEVICE);
+                        msgParameter.ParaType = new ParameterType(MSGInstructionParametersType.BitDevice);
                         address = address + 1;
                         ProcessBasicParamForMSG(mnemonicList, ref address, ref msgParameter);
                         BitDeviceParameter bitDevice = new BitDeviceParameter();
@@ -232,7 +223,7 @@ namespace WindLDR.LadderCompiler
                         bitDevice.SizeOfONText = int.Parse(mnemonicList.GetMnemonic(address + 3).Operand);
 
                         var msParOn = new MSGParameter();
-                        msParOn.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                        msParOn.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         msParOn.ParameterData = new PlainTextParameter();
                         (msParOn.ParameterData as PlainTextParameter).SpecialCharacter = mnemonicList.GetMnemonic(address + 4).SpecialCharacterBytes;
                         string text_on = mnemonicList.GetMnemonic(address + 4).Operand;
@@ -242,7 +233,7 @@ namespace WindLDR.LadderCompiler
                         bitDevice.OnTextParameterList.Add(msParOn);
 
                         var msParOff = new MSGParameter();
-                        msParOff.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                        msParOff.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         msParOff.ParameterData = new PlainTextParameter();
                         (msParOff.ParameterData as PlainTextParameter).SpecialCharacter = mnemonicList.GetMnemonic(address + 5).SpecialCharacterBytes;
                         string text_off = mnemonicList.GetMnemonic(address + 5).Operand;
@@ -276,7 +267,7 @@ namespace WindLDR.LadderCompiler
             switch (dataType)
             {
                 case "DEC(D)":
-                    type = EnumDataTypes.DecimalDoubleWord;
+                    type = EnumDataTypes.DECD;
                     break;
 
                 case "DEC(F)":
@@ -292,15 +283,15 @@ namespace WindLDR.LadderCompiler
                     break;
 
                 case "DEC(W)":
-                    type = EnumDataTypes.DecimalWord;
+                    type = EnumDataTypes.DECW;
                     break;
 
                 case "HEX(D)":
-                    type = EnumDataTypes.HexaDecimalDoubleWord;
+                    type = EnumDataTypes.HEXD;
                     break;
 
                 default:
-                    type = EnumDataTypes.HexaDecimalWord;
+                    type = EnumDataTypes.HEXW;
                     break;
             }
 
@@ -647,7 +638,7 @@ namespace WindLDR.LadderCompiler
                 dotPosition = 0;
 
             if (dotPosition == 0)
-                return EnumDataTypes.DataType_None;
+                return EnumDataTypes.NoDataType;
 
             int xtraBytesToRemove = dotPosition;
             dotPosition = 0;
@@ -663,17 +654,17 @@ namespace WindLDR.LadderCompiler
             string subString = strMnemonic.Substring(dotPosition, strMnemonic.Length - dotPosition);
 
             if (string.Equals(subString, "(W)"))
-                return EnumDataTypes.DataType_W;
+                return EnumDataTypes.Word;
             else if (string.Equals(subString, "(I)"))
-                return EnumDataTypes.DataType_I;
+                return EnumDataTypes.Integer;
             else if (string.Equals(subString, "(D)"))
-                return EnumDataTypes.DataType_D;
+                return EnumDataTypes.Double;
             else if (string.Equals(subString, "(L)"))
-                return EnumDataTypes.DataType_L;
+                return EnumDataTypes.Long;
             else if (string.Equals(subString, "(F)"))
-                return EnumDataTypes.DataType_F;
+                return EnumDataTypes.Float;
             else
-                return EnumDataTypes.DataType_None;
+                return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
