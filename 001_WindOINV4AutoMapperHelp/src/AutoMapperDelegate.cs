@@ -47,7 +47,7 @@ namespace WindOINV4.AutoMapperHelp
         Action<Exception> ExceptionOutput = delegate (Exception ex)
         {
             // Records the message and stack trace as an Error entry.
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         };
     }
 }

@@ -66,7 +66,7 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
             // This assumes ExceptionObject is an Exception and logs it regardless of
             // IsShowExceptionLog.
             var errorLog = new ErrorLog(((Exception)e.ExceptionObject).Message, ((Exception)e.ExceptionObject).StackTrace,
-    ErrorType.Fatal);
+    ErrorType.Exception);
 
             AddErrorLog(errorLog);
         }
@@ -75,7 +75,7 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
         {
             if (IsShowExceptionLog)
             {
-                var ErrorLog = new ErrorLog(e.Exception.Message, e.Exception.StackTrace, ErrorType.Fatal);
+                var ErrorLog = new ErrorLog(e.Exception.Message, e.Exception.StackTrace, ErrorType.Exception);
 
                 AddErrorLog(ErrorLog);
             }

@@ -723,7 +723,7 @@ namespace WindOINV3.Drawing
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.SDKDLL), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

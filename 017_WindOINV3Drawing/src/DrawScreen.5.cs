@@ -665,7 +665,7 @@ namespace WindOINV3.Drawing
                     catch (Exception ex)
                     {
                         ErrorLogHandler.Instance.AddErrorLog(
-                            new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                            new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                     }
 
                     // The canvas is redrawn even after a logged error, so a failed step still
@@ -701,7 +701,7 @@ namespace WindOINV3.Drawing
             catch (Exception emx)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(emx.Message, emx.StackTrace, ErrorType.Error));
+                    new ErrorLog(emx.Message, emx.StackTrace, ErrorType.Exception));
             }
         }
 

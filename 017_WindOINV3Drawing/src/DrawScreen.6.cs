@@ -468,7 +468,7 @@ namespace WindOINV3.Drawing
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 
 		}

@@ -372,7 +372,7 @@ namespace WindOINV3.RepManager
                 // Any exception, including one from a single bad number in one file, ends the
                 // loop. The remaining files and the picture data are then not read, and the error
                 // is only logged.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

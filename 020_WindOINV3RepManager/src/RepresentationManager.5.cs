@@ -252,7 +252,7 @@ namespace WindOINV3.RepManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return returnVal;
         }

@@ -653,7 +653,7 @@ namespace WindOINV3.RepManager
                 ErrorLogHandler.Instance.AddErrorLog(
                             new ErrorLog(ex.Message,
                                 ex.StackTrace,
-                                WindLDR.Globals.Enums.ErrorType.VERBOSE), null);
+                                WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -46,7 +46,7 @@ namespace WindOINV3.Serialization484
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ErrorLog));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -129,7 +129,7 @@ namespace WindOINV3.Serialization484
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ErrorLog));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

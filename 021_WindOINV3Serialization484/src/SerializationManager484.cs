@@ -708,7 +708,7 @@ namespace WindOINV3.Serialization484
                 }
                 catch (Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
                 }
             }
         }
@@ -1155,7 +1155,7 @@ namespace WindOINV3.Serialization484
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
             }
             finally
             {
@@ -1168,7 +1168,7 @@ namespace WindOINV3.Serialization484
                 }
                 catch (Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
                 }
             }
         }

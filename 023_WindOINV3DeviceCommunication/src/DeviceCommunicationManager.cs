@@ -1194,7 +1194,7 @@ namespace WindOINV3.DeviceCommunication
 			}
 			catch (Exception e)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.NormalError), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), null);
 			}
 		}
 
@@ -1255,12 +1255,12 @@ namespace WindOINV3.DeviceCommunication
 				// logged.
 				if (ex.SocketErrorCode != SocketError.TimedOut)
 				{
-					ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.NormalError), null);
+					ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 				}
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.NormalError), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 			finally
 			{

@@ -77,7 +77,7 @@ namespace WindOINV3.DeviceCommunication
             }
             catch (Exception excpn)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excpn.Message, excpn.StackTrace, ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excpn.Message, excpn.StackTrace, ErrorType.Exception));
             }
             return result;
         }
@@ -103,7 +103,7 @@ namespace WindOINV3.DeviceCommunication
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -267,7 +267,7 @@ namespace WindOINV3.DeviceCommunication
                 }
                 catch (Exception exception)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Critical));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
                 }
             }
             ppNumberOfBytesWritten = (uint)iBytesWritten;

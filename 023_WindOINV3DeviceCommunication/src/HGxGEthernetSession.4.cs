@@ -333,7 +333,7 @@ namespace WindOINV3.DeviceCommunication
                 catch (Exception ex)
                 {
                     bStatus = false;
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 }
 
 
@@ -472,7 +472,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 bStatus = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
 
@@ -710,7 +710,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 bStatus = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
             if (bStatus == false)

@@ -256,7 +256,7 @@ namespace WindOINV3.DeviceCommunication
 			{
 				// An exception is only logged. bSuccess keeps its last value, so the method can
 				// still return true if the exception came after a file succeeded.
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 			return bSuccess;
 		}

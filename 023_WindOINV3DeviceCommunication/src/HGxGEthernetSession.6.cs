@@ -329,7 +329,7 @@ namespace WindOINV3.DeviceCommunication
                 // The LD step is attempted after an exception too, so the device connection is not
                 // left open.
                 SendLDIfNecessary();
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return isSucceeded;
         }
@@ -412,7 +412,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 isSucceeded = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -515,7 +515,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 isSucceeded = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -585,7 +585,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 isSucceeded = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return isSucceeded;
         }

@@ -1122,7 +1122,7 @@ namespace WindOINV3.DialogManager
                 {
                     // Any failure while importing is only logged, with no message box. The finally
                     // block still drops the INI file reference.
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex1.Message, ex1.StackTrace, ErrorType.AsIs));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex1.Message, ex1.StackTrace, ErrorType.Exception));
                 }
                 finally
                 {

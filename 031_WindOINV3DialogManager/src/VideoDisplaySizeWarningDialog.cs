@@ -23,7 +23,7 @@ namespace WindOINV3.DialogManager
             catch (Exception ex)
             {
                 // A load failure is only logged; the dialog still shows.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -42,7 +42,7 @@ namespace WindOINV3.DialogManager
             catch (Exception ex)
             {
                 // On failure the dialog stays open, since Close is never reached.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
     }

@@ -76,7 +76,7 @@ namespace WindOINV4.SimulatorUtility
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                              ex.StackTrace,
-                                                             WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                             WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -108,7 +108,7 @@ namespace WindOINV4.SimulatorUtility
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                              ex.StackTrace,
-                                                             WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                             WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
     }

@@ -42,7 +42,7 @@ namespace WindOINV4.SimulatorUtility
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                              ex.StackTrace,
-                                                             WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                             WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
             return _565_bitmap;
@@ -86,7 +86,7 @@ namespace WindOINV4.SimulatorUtility
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                              ex.StackTrace,
-                                                             WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                             WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
             return img24;

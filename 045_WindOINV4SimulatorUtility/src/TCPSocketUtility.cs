@@ -136,7 +136,7 @@ namespace WindOINV4.SimulatorUtility
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                                ex.StackTrace,
-                                                               WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                               WindLDR.Globals.Enums.ErrorType.Exception));
                 }
                 finally
                 {
@@ -172,7 +172,7 @@ namespace WindOINV4.SimulatorUtility
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                                ex.StackTrace,
-                                                               WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                               WindLDR.Globals.Enums.ErrorType.Exception));
                 }
             }
         }
@@ -223,7 +223,7 @@ namespace WindOINV4.SimulatorUtility
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                                ex.StackTrace,
-                                                               WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                               WindLDR.Globals.Enums.ErrorType.Exception));
                 }
             }
             finally
@@ -272,7 +272,7 @@ namespace WindOINV4.SimulatorUtility
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                                ex.StackTrace,
-                                                               WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                               WindLDR.Globals.Enums.ErrorType.Exception));
                 }
             }
         }
@@ -306,7 +306,7 @@ namespace WindOINV4.SimulatorUtility
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
                                                                ex.StackTrace,
-                                                               WindLDR.Globals.Enums.ErrorType.WARNING));
+                                                               WindLDR.Globals.Enums.ErrorType.Exception));
                 }
             }
         }

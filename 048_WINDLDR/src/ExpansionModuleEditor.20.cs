@@ -419,7 +419,7 @@ namespace WINDLDR
             catch (Exception x)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.
-                    AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(x.Message, x.StackTrace, Common.Enums.ErrorType.Assert));
+                    AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(x.Message, x.StackTrace, Common.Enums.ErrorType.Exception));
             }
         }
     }

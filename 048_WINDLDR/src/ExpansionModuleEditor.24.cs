@@ -69,7 +69,7 @@ namespace WINDLDR
             }
             else
             {
-                ErrorLog errorLog = new ErrorLog("ExpansionModuleDeepClone : unknown module", "Info", ErrorType.Error);
+                ErrorLog errorLog = new ErrorLog("ExpansionModuleDeepClone : unknown module", "Info", ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog);
             }
 
@@ -181,7 +181,7 @@ namespace WINDLDR
                 {
                     string errLog =
                         string.Format("AddListOfConfiguredModules : node index error ({0}/{1})", nodeIndex, listOfConfiguredModules.Count);
-                    ErrorLog errorLog = new ErrorLog(errLog, "Info", ErrorType.Error);
+                    ErrorLog errorLog = new ErrorLog(errLog, "Info", ErrorType.Exception);
                     CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(errorLog);
                     return false;
                 }

@@ -265,7 +265,7 @@ namespace WINDLDR
 				} catch (Exception ex) {
 					// There is no selected module or and error has occured
 					CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-						new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Runtime)
+						new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)
 					);
 				}
 			}

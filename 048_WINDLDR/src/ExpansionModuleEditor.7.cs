@@ -189,7 +189,7 @@ namespace WINDLDR
 			}
 			catch (Exception ee)
 			{
-				CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ee.Message, ee.StackTrace, WindLDR.Globals.Enums.ErrorType.UnknownError));
+				CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ee.Message, ee.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
 			}
 			// 9999 is kept when no topic matched or an exception occurred, and opens the default
 			// help file. Every other id opens the FC6A module help file.

@@ -114,7 +114,7 @@ namespace WINDLDR
 			{
 				// Failures are only logged as warnings, so a failed copy may leave the clipboard
 				// unchanged.
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -765,7 +765,7 @@ namespace WINDLDR
 			catch(Exception ex)
 			{
 				Console.WriteLine(ex.ToString());
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 

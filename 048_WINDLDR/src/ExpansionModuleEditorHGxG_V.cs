@@ -1152,7 +1152,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, ErrorType.Program));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, ErrorType.Exception));
                 return;
             }
             base.PasteSelection();

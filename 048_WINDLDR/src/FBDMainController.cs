@@ -731,7 +731,7 @@ namespace WINDLDR
                         }
                         catch (Exception ex)
                         {
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                             return false;
                         }
 
@@ -2035,7 +2035,7 @@ namespace WINDLDR
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                     return false;
                 }
 

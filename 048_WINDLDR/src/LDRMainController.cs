@@ -410,7 +410,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.FATAL));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 
                 Console.WriteLine(exception.Message);
             }
@@ -513,7 +513,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.FATAL));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 
                 Console.WriteLine(exception.Message);
             }
@@ -837,14 +837,14 @@ namespace WINDLDR
                         keepLoop = true;
                         MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         dialog.FileName = fileName;
-                        ErrorLog log = new ErrorLog("Path is Too Long ", exception.StackTrace, ErrorType.ERROR);
+                        ErrorLog log = new ErrorLog("Path is Too Long ", exception.StackTrace, ErrorType.Exception);
                         ErrorLogHandler.Instance.AddErrorLog(log);
                     }
                     catch (Exception exp)
                     {
                         keepLoop = false;
                         MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        ErrorLog log = new ErrorLog("Save File ", exp.StackTrace, ErrorType.ERROR);
+                        ErrorLog log = new ErrorLog("Save File ", exp.StackTrace, ErrorType.Exception);
                         ErrorLogHandler.Instance.AddErrorLog(log);
                     }
                 }

@@ -461,7 +461,7 @@ namespace WINDLDR
 
                 if (imodule == null)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("IModule Type received from WNV is null.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Information));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("IModule Type received from WNV is null.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Exception));
                     return false;
                 }
                 // The converted Key is unused, but a Key that is not a number still throws here.
@@ -485,7 +485,7 @@ namespace WINDLDR
 
                     default:
                         Globals.Functions.GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected = false;
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Incorrect Model type received.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Information));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Incorrect Model type received.' - WM_CHANGED_TYPE", "Info", Globals.Enums.ErrorType.Exception));
                         break;
                 }
 
@@ -516,7 +516,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Issue with received Model type - WM_CHANGED_TYPE " + ex.Message, "Info", Globals.Enums.ErrorType.Information));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Issue with received Model type - WM_CHANGED_TYPE " + ex.Message, "Info", Globals.Enums.ErrorType.Exception));
             }
 
             // True is returned even after an exception was caught and logged.
@@ -582,7 +582,7 @@ namespace WINDLDR
             if (!canConvert)
             {
                 string errMsg = string.Format("nv4Timer_Elapsed : handle Error = '{0}'", CommunicationManager.TCE.NV4Communicator.Instance.NV4Handler);
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(errMsg, String.Empty, Globals.Enums.ErrorType.Information));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(errMsg, String.Empty, Globals.Enums.ErrorType.Exception));
                 // The form must be closed on its own thread, so the shutdown is marshalled with
                 // Invoke.
                 mainForm.Invoke(new MethodInvoker(() =>
@@ -599,7 +599,7 @@ namespace WINDLDR
             if ((System.Diagnostics.Process.GetProcessById((Int32)ProcessID) == null) || (ProcessID == 0))
             {
                 string commErrMsg = "Since the process of NV4 does not exist, this application is terminated.";
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(commErrMsg, String.Empty, Globals.Enums.ErrorType.Information));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(commErrMsg, String.Empty, Globals.Enums.ErrorType.Exception));
                 mainForm.Invoke(new MethodInvoker(() =>
          {
              KillWindLDRProcess();
@@ -626,7 +626,7 @@ namespace WINDLDR
             }
             catch (Exception deleteFailureException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(deleteFailureException.Message, deleteFailureException.StackTrace, Globals.Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(deleteFailureException.Message, deleteFailureException.StackTrace, Globals.Enums.ErrorType.Exception));
                 // A failed cleanup returns before Close, so the window stays open.
                 return;
             }
@@ -640,7 +640,7 @@ namespace WINDLDR
             }
             catch (Exception forceCloseException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(forceCloseException.Message, forceCloseException.StackTrace, Globals.Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(forceCloseException.Message, forceCloseException.StackTrace, Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -658,7 +658,7 @@ namespace WINDLDR
 
             if (tempFolderPath == null)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank - WM_TEMP_FOLDER_PATH", "Info", Globals.Enums.ErrorType.Information));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank - WM_TEMP_FOLDER_PATH", "Info", Globals.Enums.ErrorType.Exception));
                 return false;
             }
             else
@@ -755,7 +755,7 @@ namespace WINDLDR
                     }
                     if (files.Length <= 0)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 is empty. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Information));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 is empty. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Exception));
                         return false;
                     }
 
@@ -785,20 +785,20 @@ namespace WINDLDR
                     else
                     {
                         mainForm.HideMainForm();
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 not with correct Extension. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Information));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Project file received from WNV2 not with correct Extension. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Exception));
                         return false;
                     }
                     return true;
                 }
                 else
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Information));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Temporary folder path received from WNV2 is either null or blank. - WM_OPEN_PROJECT ", "Info", Globals.Enums.ErrorType.Exception));
                     return false;
                 }
             }
             catch (Exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Error while opening project when WLR launched from WNV2", "Info", Globals.Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Error while opening project when WLR launched from WNV2", "Info", Globals.Enums.ErrorType.Exception));
                 return false;
             }
             finally

@@ -578,7 +578,7 @@ namespace WINDLDR
                 // Communication data errors are logged before a message is shown, and a version
                 // mismatch gets its own message.
                 string ex = string.Format("ErrorType({0}) {1}", e.ErrorType.ToString(), e.ErrorMessage);
-                ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex, e.StackTrace, ErrorType.ApplicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex, e.StackTrace, ErrorType.Exception));
                 string title = XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR");
                 if (e.ErrorType == CommnetDataExceptions.EnumErrorTypes.PLCVersionMismatch)
                 {

@@ -83,7 +83,7 @@ namespace WINDLDR
                 // Any failure is logged and reported with a generic message; the exception does
                 // not propagate.
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                    new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                    new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -88,7 +88,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.InternalError));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
                 result = false;
             }
 
@@ -179,7 +179,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.InternalError));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
                 return false;
             }
 
@@ -340,7 +340,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.InternalError));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
             }
         }
         #endregion

@@ -661,7 +661,7 @@ namespace WINDLDR
 
         private static void AddErrorLog(string errMsg, string errStackTrace)
         {
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(errMsg, errStackTrace, ErrorType.Error));
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(errMsg, errStackTrace, ErrorType.Exception));
         }
 
         #endregion
@@ -733,7 +733,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 shutdown = true;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {

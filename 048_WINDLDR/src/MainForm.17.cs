@@ -130,7 +130,7 @@ namespace WINDLDR
                             string msg = String.Format("Error arguments from NV4 : count:{0}, command : {1}", commandLineArguments.Length, string.Join("\r\n", commandLineArguments));
 
                             CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                                new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(msg, string.Empty, Globals.Enums.ErrorType.NONE));
+                                new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(msg, string.Empty, Globals.Enums.ErrorType.Exception));
                         }
                         // Called on failure too, after the error code is set, like every NV4 error
                         // path below.
@@ -756,7 +756,7 @@ namespace WINDLDR
                 catch (Exception exp)
                 {
                     CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                               new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, Globals.Enums.ErrorType.Error));
+                               new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, Globals.Enums.ErrorType.Exception));
                 }
                 finally
                 {

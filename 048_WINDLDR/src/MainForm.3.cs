@@ -764,7 +764,7 @@ namespace WINDLDR
                                     new ErrorLog(
                                         e.Message,
                                         e.StackTrace,
-                                        Enums.ErrorType.ExceptionErrorType
+                                        Enums.ErrorType.Exception
                                         )
                                     );
                 res.errcode = NV4IFReturnValue.UnknownError;
@@ -802,7 +802,7 @@ namespace WINDLDR
                 if (tagInfo == null || !CommunicationManager.VELRELIN.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.NormalLog));
+                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.Exception));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -851,7 +851,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.ExceptionErrorType));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception));
 
                 retnum = NV4IFReturnValue.UnknownError;
                 return retnum;
@@ -879,7 +879,7 @@ namespace WINDLDR
                 if (tagInfo == null || !CommunicationManager.VELRELIN.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.NormalLog));
+                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.Exception));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -893,7 +893,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.ExceptionErrorType));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception));
 
                 retnum = NV4IFReturnValue.UnknownError;
                 return retnum;

@@ -59,7 +59,7 @@ namespace WINDLDR
                 // into UnknownError, and so does a path that names a file instead of a folder.
                 if ((FileAttributes.Directory & File.GetAttributes(pathName)) != FileAttributes.Directory)
                 {
-                    ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog("The file name is set in the file path.", string.Empty, ErrorType.Error));
+                    ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog("The file name is set in the file path.", string.Empty, ErrorType.Exception));
                     return retVal = NV4IFReturnValue.UnknownError;
                 }
 

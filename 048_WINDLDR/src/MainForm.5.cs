@@ -207,7 +207,7 @@ namespace WINDLDR
             catch (Exception exp)
             {
                 result.errcode = Constants.NV4IFReturnValue.UnknownError;
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.EXCEPTION));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
             }
 
             // Every path that did not reach Success, including exceptions, undoes the start: the
@@ -243,7 +243,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.EXCEPTION));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -460,7 +460,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.EXCEPTION));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
                 Console.WriteLine("Error in MainForm load: " + exp.Message);
             }
             finally

@@ -537,7 +537,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.LowPriority));
+                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
             return status;
         }
@@ -582,7 +582,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.LowPriority));             
+                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));             
             }
             // The component is returned even when loading failed or the file is missing. Callers
             // must check result.

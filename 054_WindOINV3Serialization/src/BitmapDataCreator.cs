@@ -222,7 +222,7 @@ namespace WindOINV3.Serialization
                 }
                 catch (Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), exp);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), exp);
                 }
                 finally
                 {

@@ -676,7 +676,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.ERROR), e);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), e);
             }
 
         }

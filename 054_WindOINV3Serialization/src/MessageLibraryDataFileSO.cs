@@ -385,7 +385,7 @@ namespace WindOINV3.Serialization
                 // remain on disk.
                 writer.Close();
                 filestream.Close();
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, (WindLDR.Globals.Enums.ErrorType)ErrorType.Application), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, (WindLDR.Globals.Enums.ErrorType)ErrorType.Exception), ex);
             }
         }
         /// <summary>

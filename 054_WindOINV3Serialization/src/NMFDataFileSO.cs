@@ -305,7 +305,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UnExpected), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
 
                 if (ex.Message == "WNV_VERSION_INVALID_NMF")
                     throw ex;

@@ -297,7 +297,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
 
@@ -535,7 +535,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
 
         }
@@ -602,7 +602,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
 
         }
@@ -654,7 +654,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
         #endregion
@@ -747,7 +747,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -778,7 +778,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -809,7 +809,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -852,7 +852,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return ftpServerManagerStruct;
         }
@@ -903,7 +903,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -957,7 +957,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -2569,7 +2569,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
 

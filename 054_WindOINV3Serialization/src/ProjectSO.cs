@@ -1643,7 +1643,7 @@ namespace WindOINV3.Serialization
                 isSuccess = false;
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                                                      exception.Message,
-                                                     exception.StackTrace, Enums.ErrorType.Error), null);
+                                                     exception.StackTrace, Enums.ErrorType.Exception), null);
             }
             finally
             {

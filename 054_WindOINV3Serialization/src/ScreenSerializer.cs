@@ -2070,7 +2070,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.WNV);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog);
             }
             finally

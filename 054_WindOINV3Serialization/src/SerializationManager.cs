@@ -703,7 +703,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
                 success = false;
             }
 
@@ -810,7 +810,7 @@ namespace WindOINV3.Serialization
             }
             catch(Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
 
             return result;
@@ -892,7 +892,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
             return objFilteredDevicesList;
@@ -1089,11 +1089,11 @@ namespace WindOINV3.Serialization
                 {
                     this.NMFFileVersionInvalid = true;
                     String strErrorMsg = String.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString(ex.Message), String.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_VERSION_INVALID_NMF_NAME"), ex.Source));
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(strErrorMsg, ex.StackTrace, ErrorType.Warning), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(strErrorMsg, ex.StackTrace, ErrorType.Exception), null);
                 }
                 else
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
                 }
 
                 // Any failure returns null rather than a partial list.
@@ -1129,11 +1129,11 @@ namespace WindOINV3.Serialization
                 {
                     this.NMFFileVersionInvalid = true;
                     String strErrorMsg = String.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString(ex.Message), String.Format(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_VERSION_INVALID_NMF_NAME"), ex.Source));
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(strErrorMsg, ex.StackTrace, ErrorType.Warning), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(strErrorMsg, ex.StackTrace, ErrorType.Exception), null);
                 }
                 else
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
                 }
             }
         }
@@ -1395,7 +1395,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Warning), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), ex);
             }
         }
 
@@ -1456,7 +1456,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
             finally
             {

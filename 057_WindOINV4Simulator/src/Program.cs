@@ -38,7 +38,7 @@ namespace WindOINV4.Simulator
             // Only message and stack trace are logged under D5000; the exception is otherwise
             // swallowed.
             ErrorLogHandler.Instance.AddErrorLog(
-                        new ErrorLog(e.Exception.Message, e.Exception.StackTrace, ErrorType.D5000), null);
+                        new ErrorLog(e.Exception.Message, e.Exception.StackTrace, ErrorType.Exception), null);
         }
     }
 }

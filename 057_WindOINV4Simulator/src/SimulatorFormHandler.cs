@@ -309,7 +309,7 @@ namespace WindOINV4.Simulator
             catch (Exception exMonitor)
             {
                 isMonitorError = true;                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMonitor.Message, exMonitor.StackTrace, ErrorType.StackTrace), null);                
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMonitor.Message, exMonitor.StackTrace, ErrorType.Exception), null);                
             }            
         }
 
@@ -516,7 +516,7 @@ namespace WindOINV4.Simulator
             catch (Exception exmsg)
             {
 
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -576,7 +576,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -616,7 +616,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
 
 
@@ -814,13 +814,13 @@ namespace WindOINV4.Simulator
                     }
                     else
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Picture size is not correct.", "Simulator screen picture error", ErrorType.StackTrace), null);
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Picture size is not correct.", "Simulator screen picture error", ErrorType.Exception), null);
                     }
                 }
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -870,7 +870,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1017,7 +1017,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
        
@@ -1288,7 +1288,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1315,7 +1315,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1477,7 +1477,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1505,7 +1505,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -2093,7 +2093,7 @@ namespace WindOINV4.Simulator
                         {
                             CloseAssociationProcessDialog();
                             StopAssociationWCFService();
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
                             MessageBox.Show(simulatorWindow_, XMLResourceManager.Default.GetMLString("WNV_SIMULATOR_ERROR_MSG8_50"), messageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -2134,7 +2134,7 @@ namespace WindOINV4.Simulator
             catch (Exception exmsg)
             {
                 installationPath = string.Empty;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
             return installationPath;
         }
@@ -2212,7 +2212,7 @@ namespace WindOINV4.Simulator
                         }
                         catch (Exception exmsg)
                         {
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
                         }
                         finally
                         {
@@ -2254,7 +2254,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2272,7 +2272,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }            
             finally
             {                
@@ -2298,7 +2298,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
         public List<SimulatorStationSelectorCDC> GetCommunicationDriver()
@@ -2386,7 +2386,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2436,7 +2436,7 @@ namespace WindOINV4.Simulator
                 }
                 catch (Exception exmsg)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
                 }
                 finally
                 {
@@ -2455,7 +2455,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
             return result;
         }
@@ -2538,7 +2538,7 @@ namespace WindOINV4.Simulator
                     }
                     catch (Exception exmsg)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
                     }
                     finally
                     {
@@ -2610,7 +2610,7 @@ namespace WindOINV4.Simulator
             }
             catch (Exception exmsg)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.StackTrace), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exmsg.Message, exmsg.StackTrace, ErrorType.Exception), null);
             }
             return result;
         }

@@ -299,7 +299,7 @@ namespace WindOINV4.TagManager
             catch (Exception ex)
             {
                 IsBit = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
             return IsBit;

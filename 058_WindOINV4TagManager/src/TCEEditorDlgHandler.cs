@@ -67,7 +67,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -80,7 +80,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -94,7 +94,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -107,7 +107,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -121,7 +121,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -393,7 +393,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -469,7 +469,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -96,7 +96,7 @@ namespace WindOINV4.WebPageEditor
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
             return isSuccess;
@@ -139,7 +139,7 @@ namespace WindOINV4.WebPageEditor
                 else
                 {
                     result = ResultCode.UnknownError;
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("When executing HttpIOServer.exe, unknow error occurred", string.Empty, ErrorType.Error), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("When executing HttpIOServer.exe, unknow error occurred", string.Empty, ErrorType.Exception), null);
                 }
             }
 

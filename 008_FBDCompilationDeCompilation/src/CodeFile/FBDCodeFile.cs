@@ -1699,7 +1699,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			}
 			catch (Exception exp)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, "FBD", ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, "FBD", ErrorType.Exception));
 			}
 		}
 

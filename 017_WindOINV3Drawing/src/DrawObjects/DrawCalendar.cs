@@ -286,7 +286,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
                             new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message,
                                 ex.StackTrace,
-                                WindLDR.Globals.Enums.ErrorType.Error));
+                                WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                 }
             }

@@ -377,7 +377,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     // A failed text draw is logged as a warning so that painting the rest of the
                     // canvas carries on.
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.WARNING));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                 }
             }
         }

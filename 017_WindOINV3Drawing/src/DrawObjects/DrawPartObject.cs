@@ -250,7 +250,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -477,7 +477,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2851,7 +2851,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         }
                         catch (Exception ex)
                         {
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
                         }
                     }
                 }
@@ -3001,7 +3001,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     catch (Exception ex)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
                     }
                 }
             }
@@ -3208,7 +3208,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

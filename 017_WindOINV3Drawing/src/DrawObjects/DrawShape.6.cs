@@ -245,7 +245,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             catch (Exception ex)
             {
-                var errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNDEFINED);
+                var errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errlog);
             }
         }

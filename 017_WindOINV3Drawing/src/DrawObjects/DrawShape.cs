@@ -788,7 +788,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // Paint failures are logged as warnings and swallowed so one bad shape does not
                 // stop the rest of the canvas from painting.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARN), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 
             }
         }

@@ -179,7 +179,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -326,7 +326,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -389,7 +389,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -441,7 +441,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -535,7 +535,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -571,7 +571,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -623,7 +623,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -640,7 +640,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -655,7 +655,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -715,7 +715,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -739,7 +739,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -803,7 +803,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -908,7 +908,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -170,7 +170,7 @@ namespace WindOINV3.Serialization484.Tools
                 // Any failure is logged as a warning, and the original address is returned
                 // unchanged.
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.WARNING), null);
+                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
             return replacedDeviceAddress;

@@ -63,7 +63,7 @@ namespace WindOINV3.Serialization484.Tools
             {
                 // On a read error the devices gathered so far are still returned, and the error is
                 // logged as a warning.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.WARNING), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
             return devicePropertyList;

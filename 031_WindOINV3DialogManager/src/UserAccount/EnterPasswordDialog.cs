@@ -147,7 +147,7 @@ namespace WindOINV3.DialogManager.UserAccount
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.PMException), null);
+                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -165,7 +165,7 @@ namespace WindOINV3.DialogManager.UserAccount
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.PMException), null);
+                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -219,7 +219,7 @@ namespace WindOINV3.DialogManager.UserAccount
                 canClose = false;
                 isAuthority = canClose;
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.PMException), null);
+                    new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

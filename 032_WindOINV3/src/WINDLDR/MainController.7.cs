@@ -663,7 +663,7 @@ namespace WINDLDR
                 MessageBox.Show(
                     xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 

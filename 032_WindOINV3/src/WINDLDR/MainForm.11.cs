@@ -186,7 +186,7 @@ namespace WINDLDR
 				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
 						   ex.Message,
 						   ex.StackTrace,
-						   ErrorType.UnhandledException), null);
+						   ErrorType.Exception), null);
 			}
 		}
 
@@ -318,7 +318,7 @@ namespace WINDLDR
 						ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
 								   ex.Message,
 								   ex.StackTrace,
-								   ErrorType.UnhandledException), null);
+								   ErrorType.Exception), null);
 						Console.WriteLine("Error in MainForm load: " + ex.Message);
 					}
 				}

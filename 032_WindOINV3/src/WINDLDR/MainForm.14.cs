@@ -297,7 +297,7 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 			finally
 			{
@@ -370,7 +370,7 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 		}
 
@@ -444,7 +444,7 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 		}
 
@@ -571,7 +571,7 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 		}
 
@@ -602,7 +602,7 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 				WNVManager.Default.IfPrintInProgress = false;
 				this.Cursor = Cursors.Default;
 			}
@@ -645,7 +645,7 @@ namespace WINDLDR
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 		}
 		#endregion

@@ -114,7 +114,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -138,7 +138,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -286,7 +286,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -872,7 +872,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
                 Console.WriteLine("Error in MainForm load: " + exception.Message);
             }
         }

@@ -126,7 +126,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -150,7 +150,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -175,7 +175,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -200,7 +200,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -252,7 +252,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -269,7 +269,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -286,7 +286,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
 
 
@@ -304,7 +304,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -343,7 +343,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -414,7 +414,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -452,7 +452,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -479,7 +479,7 @@ namespace WINDLDR
             }
             catch (Exception Ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -624,7 +624,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }

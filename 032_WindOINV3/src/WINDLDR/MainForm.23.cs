@@ -266,7 +266,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog lErrorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.IDE_02);
+                ErrorLog lErrorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(lErrorLog, null);
             }
         }
@@ -299,7 +299,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog lErrorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.IDE_02);
+                ErrorLog lErrorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(lErrorLog, null);
             }
         }
@@ -754,7 +754,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLog lErrorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.IDE_02);
+                ErrorLog lErrorLog = new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(lErrorLog, null);
             }
         }

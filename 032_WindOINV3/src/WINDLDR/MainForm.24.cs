@@ -82,7 +82,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -166,7 +166,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -265,7 +265,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -455,7 +455,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -484,7 +484,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -558,7 +558,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -579,7 +579,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -600,7 +600,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -621,7 +621,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -642,7 +642,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -663,7 +663,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -706,7 +706,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -742,7 +742,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
     }

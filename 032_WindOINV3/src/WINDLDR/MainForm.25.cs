@@ -104,7 +104,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -298,7 +298,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -325,7 +325,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -353,7 +353,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -381,7 +381,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -406,7 +406,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -428,7 +428,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -467,7 +467,7 @@ namespace WINDLDR
 
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -623,7 +623,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -636,7 +636,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -652,7 +652,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -668,7 +668,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -684,7 +684,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -700,7 +700,7 @@ namespace WINDLDR
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 

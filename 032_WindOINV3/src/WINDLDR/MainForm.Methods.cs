@@ -196,7 +196,7 @@ namespace WINDLDR
             {
                 // Any exception is logged and swallowed. Every step after the failing one is
                 // skipped, so the editor can be left only partly initialized.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.SystemException), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

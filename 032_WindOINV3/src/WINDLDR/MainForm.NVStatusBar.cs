@@ -42,7 +42,7 @@ namespace WINDLDR {
             }
             catch( Exception ex ) {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog( ex.Message , ex.StackTrace , ErrorType.System ) );
+                    new ErrorLog( ex.Message , ex.StackTrace , ErrorType.Exception ) );
             }
         }
 
@@ -56,7 +56,7 @@ namespace WINDLDR {
             }
             catch( Exception ex ) {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog( ex.Message , ex.StackTrace , ErrorType.System ) );
+                    new ErrorLog( ex.Message , ex.StackTrace , ErrorType.Exception ) );
             }
         }
 
@@ -69,7 +69,7 @@ namespace WINDLDR {
             }
             catch( Exception ex ) {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog( ex.Message , ex.StackTrace , ErrorType.System ) );
+                    new ErrorLog( ex.Message , ex.StackTrace , ErrorType.Exception ) );
             }
         }
 

@@ -279,7 +279,7 @@ namespace WindOINV3
                 {
                     // Errors are written to the log instead of rethrown, so a failure here leaves
                     // the height unchanged and the dialog stays open.
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Bug), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e1.Message, e1.StackTrace, ErrorType.Exception), null);
                 }
             }
 

@@ -100,7 +100,7 @@ namespace WindOINV3
                     }
                     catch (Exception ex)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CManagerError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 
                     }
                     // Converts the millimetre size back to pixels at 90 DPI; for 127x76 mm that

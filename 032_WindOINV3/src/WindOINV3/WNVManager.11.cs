@@ -55,10 +55,10 @@ namespace WindOINV3
                 {
                     string msgText = string.Format(XMLResourceManager.Default.GetMLString(ex.Message), ex.Source);
 
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(msgText, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(msgText, ex.StackTrace, ErrorType.Exception));
                 }
                 else
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -188,7 +188,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             // This runs even when closing failed, so the open-project list is always refreshed
             // before returning.
@@ -528,7 +528,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

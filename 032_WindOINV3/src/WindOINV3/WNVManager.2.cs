@@ -259,7 +259,7 @@ namespace WindOINV3
                         }
                         catch (Exception ex)
                         {
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.SystemError), ex);
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), ex);
                         }
                     }
                 }
@@ -315,7 +315,7 @@ namespace WindOINV3
                     else if (ret >= 0)
                     {
                         //Show valid error message instead of wind ldr error code
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(AccessToMLString.Default.GetMLString("WNV_NV_WINDLDR_INTERFACE_ERROR_MSG6_50"), string.Empty, WindLDR.Globals.Enums.ErrorType.SystemError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(AccessToMLString.Default.GetMLString("WNV_NV_WINDLDR_INTERFACE_ERROR_MSG6_50"), string.Empty, WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                 }
 
@@ -327,7 +327,7 @@ namespace WindOINV3
                         // for the current action; other failures show the generic interface
                         // message.
                         string message = ((ret == (int)WindLDRConstants.WLRCommunicationError.StartUpTimeOut || ret == (int)WindLDRConstants.WLRCommunicationError.CommunicationError) ? ret.ToString() + " " + GetErrorMessageByAction() : AccessToMLString.Default.GetMLString("WNV_NV_WINDLDR_INTERFACE_ERROR_MSG6_50"));
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, string.Empty, WindLDR.Globals.Enums.ErrorType.SystemError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, string.Empty, WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                 }
                 else
@@ -408,7 +408,7 @@ namespace WindOINV3
                         }
                         catch (Exception ex)
                         {
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.SystemError), ex);
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), ex);
                             isError = true;
                         }
                     }
@@ -427,7 +427,7 @@ namespace WindOINV3
                 {
                     if (isAutoSave)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(AccessToMLString.Default.GetMLString("WNV_AUTO_SAVE_ERROR_50"), string.Empty, WindLDR.Globals.Enums.ErrorType.SystemError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(AccessToMLString.Default.GetMLString("WNV_AUTO_SAVE_ERROR_50"), string.Empty, WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                     else
                     {
@@ -572,7 +572,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -612,7 +612,7 @@ namespace WindOINV3
                     {
                         // When the message must not be shown, the not-ready code is only logged
                         // with the current action's message.
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(IsReady.ToString() + " " + GetErrorMessageByAction(), string.Empty, WindLDR.Globals.Enums.ErrorType.SystemError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(IsReady.ToString() + " " + GetErrorMessageByAction(), string.Empty, WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                 }
             }

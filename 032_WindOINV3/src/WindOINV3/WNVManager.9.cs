@@ -378,7 +378,7 @@ namespace WindOINV3
                     result = OpenProjectResult.Fail;
                     TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
                         new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message,
-                        ex.StackTrace, WindLDR.Globals.Enums.ErrorType.EngineError), null);
+                        ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
                 }
                 finally
                 {

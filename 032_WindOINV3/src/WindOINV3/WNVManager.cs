@@ -297,7 +297,7 @@ namespace WindOINV3
         {
             if (Helper.Instance.IsShowExceptionLog)
             {
-                Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -360,7 +360,7 @@ namespace WindOINV3
                     }
                     catch (Exception ex)
                     {
-                        Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                        Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                         CommunicationErrorType = WindLDRConstants.CommunicationErrorType.StartProjectFailed;
                         // A startup failure is recorded as StartProjectFailed before leaving the
                         // project, so the exit handler can report it.
@@ -607,7 +607,7 @@ namespace WindOINV3
                 }
                 catch (Exception ex)
                 {
-                    Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                    Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 }
             }
             // Cleared on every path, so each request runs at most one queued update until the flag
@@ -811,7 +811,7 @@ namespace WindOINV3
             catch (Exception ex)
             {
                 hasException = true;
-                Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                Helper.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 // On failure both lists come back empty rather than null, so the caller can still
                 // read them.
                 return new Tuple<List<WindOINV4.WCFNetNamedPipeService.TagInfo>, List<string>>(new List<WindOINV4.WCFNetNamedPipeService.TagInfo>(), new List<string>());

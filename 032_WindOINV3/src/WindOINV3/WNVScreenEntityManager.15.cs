@@ -489,7 +489,7 @@ namespace WindOINV3
             catch (Exception ex)
             {
                 ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                    new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }

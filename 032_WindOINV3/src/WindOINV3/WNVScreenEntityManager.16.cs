@@ -339,7 +339,7 @@ public partial class WNVScreenEntityManager
         catch (Exception ex)
         {
             // Failures are logged and not rethrown, so the menu action fails quietly.
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         }
     }
 
@@ -357,7 +357,7 @@ public partial class WNVScreenEntityManager
         }
         catch (Exception ex)
         {
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         }
     }
 
@@ -373,7 +373,7 @@ public partial class WNVScreenEntityManager
         }
         catch (Exception ex)
         {
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         }
     }
 
@@ -491,7 +491,7 @@ public partial class WNVScreenEntityManager
         }
         catch (Exception ex)
         {
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         }
     }
 
@@ -515,7 +515,7 @@ public partial class WNVScreenEntityManager
         }
         catch (Exception ex)
         {
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         }
     }
 
@@ -569,7 +569,7 @@ public partial class WNVScreenEntityManager
         }
         catch (Exception ex)
         {
-            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
         }
     }
 

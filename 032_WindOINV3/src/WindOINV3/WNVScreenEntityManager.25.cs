@@ -123,7 +123,7 @@ namespace WindOINV3
             }
             catch (Exception es)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(es.Message + "Error in ShowScreen", es.StackTrace, ErrorType.Basic));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(es.Message + "Error in ShowScreen", es.StackTrace, ErrorType.Exception));
             }
 
             // This must be read before ActiveScreen is assigned below. It is true only when no

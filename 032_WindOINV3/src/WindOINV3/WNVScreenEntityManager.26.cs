@@ -257,7 +257,7 @@ namespace WindOINV3
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 }
             }
             // The popup frame is hidden before the screen leaves the list, while its number and

@@ -254,7 +254,7 @@ namespace WindOINV3
                                 // leaves the editor running.
                                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                              ex.Message, ex.StackTrace,
-                             WindLDR.Globals.Enums.ErrorType.Internal), null);
+                             WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -599,7 +599,7 @@ namespace WindOINV3
                 
                                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                              ex.Message, ex.StackTrace,
-                             WindLDR.Globals.Enums.ErrorType.Internal), null);
+                             WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         #endregion

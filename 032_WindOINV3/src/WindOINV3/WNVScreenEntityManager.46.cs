@@ -700,7 +700,7 @@ namespace WindOINV3
                     }
                     catch (OverflowException ex)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Unexpected), null);
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
                     }
 
                 }

@@ -194,7 +194,7 @@ namespace WindOINV3
                     {
                         // Any failure is logged, not rethrown. The finally block still restores
                         // handlers and refreshes the list.
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                     finally
                     {

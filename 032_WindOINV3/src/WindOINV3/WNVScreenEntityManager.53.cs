@@ -79,7 +79,7 @@ namespace WindOINV3
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.CORE), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
             return strResult;
         }

@@ -232,7 +232,7 @@ namespace WindOINV3
             {
                 // Any exception ends the whole copy and is only written to the error log, with no
                 // message to the user.
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(err.Message, err.StackTrace, WindLDR.Globals.Enums.ErrorType.wNVScreenManage));
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(err.Message, err.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         /// <summary>
@@ -434,7 +434,7 @@ namespace WindOINV3
             }
             catch (Exception err)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(err.Message, err.StackTrace, WindLDR.Globals.Enums.ErrorType.wNVScreenManage));
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(err.Message, err.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 

@@ -994,7 +994,7 @@ namespace WindOINV3
             {
                 // Any exception is logged and swallowed. Callers learn the outcome only through
                 // okScreenCreation, which may be stale if the failure came before it was assigned.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -106,7 +106,7 @@ namespace WindLDR.Globals.Functions
 				symbolRefSource.Add(new OperandStruct());
 				// Every id in this group gets the same two fields: a default operand followed by
 				// an empty allocation field.
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1198:
@@ -123,18 +123,18 @@ namespace WindLDR.Globals.Functions
 			case 1206:
 				symbolRefSource.Add(new OperandStruct());
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1124:
 			case 1125:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "0"));
 				symbolRefSource.Add(new OperandStruct());
 				result = true;
 				break;
 			case 1250:
 			case 1275:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
 				result = true;
 				break;
 			case 1267:
@@ -146,7 +146,7 @@ namespace WindLDR.Globals.Functions
 				break;
 			case 1224:
 			case 1225:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
 				symbolRefSource.Add(new OperandStruct());
 				symbolRefSource.Add(new OperandStruct());
 				symbolRefSource.Add(new OperandStruct());
@@ -154,7 +154,7 @@ namespace WindLDR.Globals.Functions
 				break;
 			case 1299:
 			case 1300:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
 				symbolRefSource.Add(new OperandStruct());
 				symbolRefSource.Add(new OperandStruct());
 				symbolRefSource.Add(new OperandStruct());
@@ -164,12 +164,12 @@ namespace WindLDR.Globals.Functions
 			case 1252:
 				// Six fields: a write-mode field preset to "WRITE", two allocation fields, then
 				// constants preset to "1", "0" and "1" in that order.
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.WordWrite, is_TopRichEdit: false, "WRITE"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "0"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.WordWrite, hasRepeatCount: false, "WRITE"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
 				result = true;
 				break;
 			case 1239:
@@ -185,12 +185,12 @@ namespace WindLDR.Globals.Functions
 					if (PLCType == EnumPLCTypes.FC5A_C24R2 || PLCType == EnumPLCTypes.FC5A_D16R || PLCType == EnumPLCTypes.FC5A_D32 || PLCType == EnumPLCTypes.FC5A_D12)
 					{
 						a_sDataType = EnumDataTypes.Integer;
-						symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, Constant.ZeroTo4095));
+						symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, Constant.ZeroTo4095));
 					}
 					else
 					{
 						a_sDataType = EnumDataTypes.NoDataType;
-						symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, ""));
+						symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, ""));
 					}
 				}
 				else
@@ -208,32 +208,32 @@ namespace WindLDR.Globals.Functions
 				break;
 			case 1194:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "0"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				// The preset text holds several spaces in a row; that spacing is part of the value
 				// and has to match wherever this text is compared or parsed.
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, is_TopRichEdit: false, "L    L"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, hasRepeatCount: false, "L    L"));
 				result = true;
 				break;
 			case 1301:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, "S1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, "S1"));
 				symbolRefSource.Add(new OperandStruct());
 				result = true;
 				break;
 			case 1302:
 			case 1303:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.FolderName, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.FolderName, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1226:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.BCD, is_TopRichEdit: false, "BCD4"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, is_TopRichEdit: false, "L    L"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.BCD, hasRepeatCount: false, "BCD4"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, hasRepeatCount: false, "L    L"));
 				result = true;
 				break;
 			case 1173:
@@ -260,27 +260,27 @@ namespace WindLDR.Globals.Functions
 			case 1265:
 			case 1291:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1193:
 				// The first field's text comes from the localized string table, so it follows the
 				// UI language rather than being fixed text.
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.Add, is_TopRichEdit: false, @default.GetMLString("IDS_ADD")));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.Add, hasRepeatCount: false, @default.GetMLString("IDS_ADD")));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1227:
 				// The localized BCD label has "4" appended, while 1226 uses the fixed text "BCD4";
 				// the two can differ when the UI language is not the default.
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.BCD, is_TopRichEdit: false, @default.GetMLString("IDS_BCD") + "4"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.BCD, hasRepeatCount: false, @default.GetMLString("IDS_BCD") + "4"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1244:
@@ -290,18 +290,18 @@ namespace WindLDR.Globals.Functions
 				// allocation fields, four in all.
 				if (CurrentPLC.Equals("FT1A-40") || CurrentPLC.Equals("FT1A-48"))
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, "1"));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
 				}
 				else
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, is_TopRichEdit: false, "1"));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, hasRepeatCount: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				}
 				result = true;
 				break;
@@ -312,36 +312,36 @@ namespace WindLDR.Globals.Functions
 				// while others get three fields, the first an allocation field preset to "1".
 				if (CurrentPLC.Equals("FT1A-40") || CurrentPLC.Equals("FT1A-48"))
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, "1"));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
 				}
 				else
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, "1"));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConnectionType, hasRepeatCount: false, ""));
 				}
 				result = true;
 				break;
 			case 1292:
 			case 1293:
 				// The first field is an empty-field kind that still carries the preset text "0".
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, is_TopRichEdit: false, "0"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, hasRepeatCount: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1237:
 			case 1238:
 			case 1297:
 			case 1298:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1174:
@@ -351,25 +351,25 @@ namespace WindLDR.Globals.Functions
 				// sits between the first operand and the shared last field.
 				if (instructionId == 1174)
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				}
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1223:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, is_TopRichEdit: false, "ON"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, hasRepeatCount: false, "ON"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1222:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, is_TopRichEdit: false, "0"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, hasRepeatCount: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1120:
@@ -380,33 +380,33 @@ namespace WindLDR.Globals.Functions
 			case 1248:
 			case 1294:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1201:
 			case 1202:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				// Two more allocation fields appear only on FC5A or FT1A models, so the constant
 				// field ends up fourth or sixth depending on the model; code that reads the
 				// constant by position has to follow the same model test.
 				if (IsFC5A(PLCType) || IsFT1A(PLCType))
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				}
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1123:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "0"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1171:
@@ -414,15 +414,15 @@ namespace WindLDR.Globals.Functions
 			case 1176:
 			case 1177:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				// On every model but OpenNet a repeat-count field is appended as the sixth field;
 				// the OpenNet comparison is an exact text match on CurrentPLC.
 				if (!CurrentPLC.Equals("OpenNet"))
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.RepeatCountType, is_TopRichEdit: false, ""));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.RepeatCountType, hasRepeatCount: false, ""));
 				}
 				result = true;
 				break;
@@ -431,18 +431,18 @@ namespace WindLDR.Globals.Functions
 				// models included, gets "1". The six fields after it are the same on every model.
 				if (PLCType == EnumPLCTypes.FC5A_D12)
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.SOT, is_TopRichEdit: false, "2"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.SOT, hasRepeatCount: false, "2"));
 				}
 				else
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.SOT, is_TopRichEdit: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.SOT, hasRepeatCount: false, "1"));
 				}
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.WordRead, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.WordRead, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1217:
@@ -451,70 +451,70 @@ namespace WindLDR.Globals.Functions
 				// preset it to "1".
 				if (instructionId == 1217)
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
 				}
 				else
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, is_TopRichEdit: false, "1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, hasRepeatCount: false, "1"));
 				}
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				// Returns directly rather than breaking out of the switch; the result is the same
 				// true that the shared return would give.
 				return true;
 			case 1274:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
 				// Brick FC4A and FC5A models get four module fields after the first operand, all
 				// other models get seven, so the list holds five or eight entries.
 				if (!IsFC4ABrick(PLCType) && !IsFC5ABrick(PLCType))
 				{
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
-					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, is_TopRichEdit: false, "L03A1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
+					symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ModuleType, hasRepeatCount: false, "L03A1"));
 				}
 				result = true;
 				break;
 			case 1273:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1403:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1236:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1253:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, is_TopRichEdit: false, "WTOW"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.DataType, hasRepeatCount: false, "WTOW"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1304:
 			case 1305:
 				symbolRefSource.Add(new OperandStruct());
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "1"));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "1"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			case 1306:
@@ -526,17 +526,17 @@ namespace WindLDR.Globals.Functions
 					AllocationNumber = 1.ToString()
 				});
 				symbolRefSource.Add(item);
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
 				result = true;
 				break;
 			}
 			case 1307:
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, is_TopRichEdit: false, ""));
-				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, is_TopRichEdit: false, "0"));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.AllocationNumberType, hasRepeatCount: false, ""));
+				symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.ConstantType, hasRepeatCount: false, "0"));
 				result = true;
 				break;
 			}

@@ -113,7 +113,7 @@ namespace PLCDataFileManager.Protocol
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.WARNING));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.Exception));
                     return new SDCardDataSettings();
                 }
                 finally
@@ -201,7 +201,7 @@ namespace PLCDataFileManager.Protocol
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.WARNING));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.Exception));
                     return dataSettings;
                 }
                 finally
@@ -279,7 +279,7 @@ namespace PLCDataFileManager.Protocol
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.WARNING));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, string.Empty, ErrorType.Exception));
                     return false;
                 }
                 finally
@@ -634,7 +634,7 @@ namespace PLCDataFileManager.Protocol
                             {
                                 dataSettings.FileFailedCount++;
                                 dataSettings.ListFailedFolderFiles.Add(tempFolderInfo.FileFullPath);
-                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Info", ErrorType.WARNING));
+                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Info", ErrorType.Exception));
                                 continue;
                             }
 
@@ -661,7 +661,7 @@ namespace PLCDataFileManager.Protocol
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Exception", ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Exception", ErrorType.Exception));
                 return dataSettings;
             }
             finally
@@ -766,7 +766,7 @@ namespace PLCDataFileManager.Protocol
                             {
                                 dataSettings.FileFailedCount++;
                                 dataSettings.ListFailedFolderFiles.Add(uploadFolderInfo.FileFullPath);
-                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Info", ErrorType.WARNING));
+                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, "Info", ErrorType.Exception));
                                 continue;
                             }
                                 if (!UploadFolders(uploadFilePath, dataSettings, settings.ListFoldersFiles))
@@ -1413,7 +1413,7 @@ namespace PLCDataFileManager.Protocol
             if (currnetInterval >= maxTimeIntervalForFormat)
             {
                 formatTimer.Stop();
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("[After 5 min] formatingIsInProgress set to Falase", "Info", ErrorType.INFO));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("[After 5 min] formatingIsInProgress set to Falase", "Info", ErrorType.Exception));
                 formatingIsInProgress = false;
                 cardFormatState = SDCardFormatState.FORMAT_ERR;
                 return;

@@ -445,7 +445,7 @@ namespace WindOINV3.PictureManager.Handlers
             {
                 MessageBox.Show(ex.Message);
 
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
             finally
@@ -696,7 +696,7 @@ namespace WindOINV3.PictureManager.Handlers
                 }
                 catch (Exception ex)
                 {
-                    ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                    ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                     ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
                 }
             }
@@ -995,7 +995,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1013,7 +1013,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
 
@@ -1053,7 +1053,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1069,7 +1069,7 @@ namespace WindOINV3.PictureManager.Handlers
 
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1084,7 +1084,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1187,7 +1187,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1212,7 +1212,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1248,7 +1248,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1292,7 +1292,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1490,7 +1490,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1588,7 +1588,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1727,7 +1727,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -1806,7 +1806,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2005,7 +2005,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2096,7 +2096,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2116,7 +2116,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2220,7 +2220,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2276,7 +2276,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2290,7 +2290,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2489,7 +2489,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2738,7 +2738,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2751,7 +2751,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2774,7 +2774,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -2793,7 +2793,7 @@ namespace WindOINV3.PictureManager.Handlers
             }
             catch (Exception ex)
             {
-                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.FileError);
+                ErrorLog newErrorLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }

@@ -112,7 +112,7 @@ namespace WindOINV3.PictureManager.ImageCompression
             {
                 // Load and save failures are logged and not rethrown, so callers cannot tell the
                 // file was not written.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         #endregion

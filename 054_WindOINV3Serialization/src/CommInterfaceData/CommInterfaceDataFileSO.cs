@@ -1102,7 +1102,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 }
                 catch (Exception ex)
                 {
-                    ErrorLog objErrorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNEXPECTED_ERROR);
+                    ErrorLog objErrorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                     ErrorLogHandler.Instance.AddErrorLog(objErrorLog, ex);
                 }
             }

@@ -185,7 +185,7 @@ namespace WindOINV3.Serialization.DataSetting
                 // On a parse failure the error is logged as a warning and byArray keeps whatever
                 // it held at that point.
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog
-                    (ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Warning), null);
+                    (ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
     }

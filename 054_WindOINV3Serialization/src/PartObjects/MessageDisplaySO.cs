@@ -214,7 +214,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ScriptCompilation), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
                 throw;
             }
         }

@@ -778,7 +778,7 @@ namespace WindOINV4.MonitorManager
             {
                 // Errors are logged and not rethrown, so a failed hover does not interrupt
                 // editing.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>

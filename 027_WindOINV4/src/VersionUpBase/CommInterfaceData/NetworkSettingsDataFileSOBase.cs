@@ -98,7 +98,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
             finally
             {
@@ -132,7 +132,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -206,7 +206,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

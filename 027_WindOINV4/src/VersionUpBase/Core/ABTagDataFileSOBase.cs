@@ -140,7 +140,7 @@ namespace WindOINV4.VersionUpBase.Core
             {
                 // Any failure is logged as critical and the method returns false. The finally
                 // block closes whichever stream is still open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Critical), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception), null);
             }
             finally
             {

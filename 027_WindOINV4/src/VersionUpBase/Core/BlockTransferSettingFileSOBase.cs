@@ -64,7 +64,7 @@ namespace WindOINV4.VersionUpBase.Core
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WNV_EXCEPTION), (Exception)null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), (Exception)null);
             }
             finally
             {
@@ -116,7 +116,7 @@ namespace WindOINV4.VersionUpBase.Core
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WNV_EXCEPTION), (Exception)null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), (Exception)null);
             }
         }
 

@@ -368,7 +368,7 @@ namespace WindOINV4.VersionUpBase.Core
             }
             catch (Exception e)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.PROJECT), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception), null);
             }
             finally
             {

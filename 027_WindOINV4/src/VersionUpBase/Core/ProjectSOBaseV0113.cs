@@ -109,7 +109,7 @@ namespace WindOINV4.VersionUpBase.Core
             {
                 // Any open or read failure is logged and the method returns false, which cannot be
                 // told apart from a project without the flag.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.ERR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
             return hasCodepage1252;
         }

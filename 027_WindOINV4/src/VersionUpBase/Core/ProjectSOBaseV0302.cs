@@ -112,7 +112,7 @@ namespace WindOINV4.VersionUpBase.Core
                 // Any failure to open or parse the file is logged, and the method returns false
                 // rather than throwing.
                 ErrorLogHandler.Instance.AddErrorLog(
-                        new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                        new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
             return bResult;

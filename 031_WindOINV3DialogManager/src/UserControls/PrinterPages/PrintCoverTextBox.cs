@@ -180,7 +180,7 @@ namespace WindOINV3.DialogManager.UserControls.PrinterPages
             catch (Exception ex)
             {
                 // Errors are logged, not rethrown; the text is left as it was at the failure.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Program_error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -255,7 +255,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             catch (Exception ex)
             {
                 // An exception here is only logged, and the control may be left partly set up.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.E_ERROR_USER), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -402,7 +402,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.E_ERROR_USER), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

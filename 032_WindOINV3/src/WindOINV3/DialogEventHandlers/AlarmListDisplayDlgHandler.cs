@@ -590,7 +590,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -674,7 +674,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -824,7 +824,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -842,7 +842,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -903,7 +903,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -916,7 +916,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -937,7 +937,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -1077,7 +1077,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1335,7 +1335,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
 
@@ -1371,7 +1371,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1388,7 +1388,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -1417,7 +1417,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1481,7 +1481,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1510,7 +1510,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1523,7 +1523,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1576,7 +1576,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1865,7 +1865,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2037,7 +2037,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2103,7 +2103,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2367,7 +2367,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -2490,7 +2490,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2520,7 +2520,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2727,7 +2727,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2841,7 +2841,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2913,7 +2913,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // log error
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -3127,7 +3127,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -3140,7 +3140,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.EXCEPTION), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -285,7 +285,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void PopulatePrintTab(bool state)
@@ -338,7 +338,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -363,7 +363,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace,
-                ErrorType.CS_EXCEPTION), null);
+                ErrorType.Exception), null);
             }
         }
         private void btnSpecifyFileNameByValueOfDevice_Click(object sender, EventArgs e)
@@ -382,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace,
-                ErrorType.CS_EXCEPTION), null);
+                ErrorType.Exception), null);
             }
         }
         private void chkRealTimeOutput_CheckedChanged(object sender, EventArgs e)
@@ -669,7 +669,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnRealTimeFileNameDevice_Click(object sender, EventArgs e)
@@ -680,7 +680,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void FileNameTextBox_ValueChanged(object sender, EventArgs e)
@@ -696,7 +696,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnFileNameDevice_Click(object sender, EventArgs e)
@@ -707,7 +707,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnTriggerDevice_Click(object sender, EventArgs e)
@@ -718,7 +718,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnActiveAlarm_Click(object sender, EventArgs e)
@@ -729,7 +729,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnAccumulatedAlarm_Click(object sender, EventArgs e)
@@ -740,7 +740,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnRecoveredAlarm_Click(object sender, EventArgs e)
@@ -751,7 +751,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void btnStatusAlarm_Click(object sender, EventArgs e)
@@ -762,7 +762,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1299,7 +1299,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1313,7 +1313,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1525,7 +1525,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         private void numberOfBloacks_Leave(object sender, EventArgs e)
@@ -1539,7 +1539,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1784,7 +1784,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -3508,7 +3508,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CS_EXCEPTION), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>

@@ -220,7 +220,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception error)
             {
                 // Any exception is logged and the dialog stays open with its edits.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(error.Message, error.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(error.Message, error.StackTrace, ErrorType.Exception), null);
             }
 
         }

@@ -240,7 +240,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // An error is logged and the dialog keeps running, so a failed update does not
                 // close the properties window.
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

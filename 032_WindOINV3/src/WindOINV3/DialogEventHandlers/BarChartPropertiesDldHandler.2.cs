@@ -209,7 +209,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any exception during save is logged as critical and swallowed, so the dialog
                 // stays open with whatever partial changes were made to the local copy.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Critical), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>

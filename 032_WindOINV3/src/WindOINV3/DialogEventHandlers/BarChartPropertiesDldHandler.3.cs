@@ -60,7 +60,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -160,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -214,7 +214,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }             
           }
           private void cmbDataType_SelectedIndexChanged(object sender, EventArgs e)
@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -510,7 +510,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }         
           }
 

@@ -172,7 +172,7 @@ namespace WindOINV3.DialogEventHandlers
          }
          catch (Exception ex)
          {
-           ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.eError), null);
+           ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
          }
        }
 

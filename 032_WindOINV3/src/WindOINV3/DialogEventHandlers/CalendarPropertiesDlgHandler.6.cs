@@ -317,7 +317,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Exceptions are logged and swallowed so the dialog stays open. A failure partway
                 // leaves some panels updated and the example text stale.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.BUG), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }
@@ -363,7 +363,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // As above, a failure here leaves the date layout and example text partly updated.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.BUG), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -480,7 +480,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.BUG), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

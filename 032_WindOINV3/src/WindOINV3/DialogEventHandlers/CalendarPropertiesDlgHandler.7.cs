@@ -175,7 +175,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Failures are logged as fatal but not rethrown, so a failing picker leaves the
                 // dialog open and the text box unchanged.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -290,7 +290,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception generalException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -320,7 +320,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A failure while moving focus is logged as Information and swallowed, so the
                 // dialog stays open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }
@@ -361,7 +361,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A failure here is logged as Information and swallowed, the same as in the
                 // date-panel handler.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }

@@ -911,7 +911,7 @@ namespace WindOINV3.DialogEventHandlers
         // still close the dialog.
         this.SetControlEnable(this.changeProcessDialog.CancelCloseButton, true);
         this.setControlStateFlag.WaitOne(ONE_SECOND);
-        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.ERROR), null);
+        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
       }
       finally
       {

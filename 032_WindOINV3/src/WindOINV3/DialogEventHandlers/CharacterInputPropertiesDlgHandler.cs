@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exePcrInputDigitsValueChanged.Message
                                   , exePcrInputDigitsValueChanged.StackTrace
-                                  , ErrorType.ExceptionLog)
+                                  , ErrorType.Exception)
                                   , null);
             }
 
@@ -455,7 +455,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exeTxtDestinationDevice_TextChanged.Message
                                   , exeTxtDestinationDevice_TextChanged.StackTrace
-                                  , ErrorType.ExceptionLog)
+                                  , ErrorType.Exception)
                                   , null);
             }
         }
@@ -538,7 +538,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exeBtnDestinationDevice_Click.Message
                                                            , exeBtnDestinationDevice_Click.StackTrace
-                                                           , ErrorType.ExceptionLog)
+                                                           , ErrorType.Exception)
                                                            , null);
             }
         }
@@ -584,7 +584,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exe.Message
                                   , exe.StackTrace
-                                  , ErrorType.ExceptionLog)
+                                  , ErrorType.Exception)
                                   , null);
             }
         }
@@ -697,7 +697,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(eCmbMethodOfCharacterInput_SelectedIndexChanged.Message
                                                         , eCmbMethodOfCharacterInput_SelectedIndexChanged.StackTrace
-                                                        , ErrorType.ExceptionLog)
+                                                        , ErrorType.Exception)
                                                         , null);
             }
         }
@@ -894,7 +894,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(eBtnOk_Click.Message
                                                         , eBtnOk_Click.StackTrace
-                                                        , ErrorType.ExceptionLog)
+                                                        , ErrorType.Exception)
                                                         , null);
             }
         }

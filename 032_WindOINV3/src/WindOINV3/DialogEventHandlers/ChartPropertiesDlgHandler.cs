@@ -184,7 +184,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exQ)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                   new ErrorLog(exQ.Message, exQ.StackTrace, ErrorType.Critical),
+                   new ErrorLog(exQ.Message, exQ.StackTrace, ErrorType.Exception),
                    null);
             }
         }

@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // On failure the error is only logged and the dialog stays open, so the user can
                 // correct the input and press OK again.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         private void NumericUpDown_Leave(object sender, EventArgs e)

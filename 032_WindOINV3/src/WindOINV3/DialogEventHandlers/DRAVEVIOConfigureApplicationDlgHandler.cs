@@ -174,7 +174,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
             finally
             {
@@ -257,7 +257,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -274,7 +274,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -315,7 +315,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -470,7 +470,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -695,7 +695,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -718,7 +718,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -769,7 +769,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -855,7 +855,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -932,7 +932,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.INFO), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
     }

@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 // Errors are logged and swallowed so that a failing handler does not close the
                 // dialog. The same pattern repeats in every handler below.
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
@@ -182,7 +182,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -237,7 +237,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -454,7 +454,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -486,7 +486,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -542,7 +542,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -572,7 +572,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -610,7 +610,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -628,7 +628,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -640,7 +640,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }

@@ -366,7 +366,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, ErrorType.Exception), null);
             }
 
         }

@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
             
 
@@ -184,7 +184,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
             
         }
@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
 
@@ -624,7 +624,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
 
@@ -638,7 +638,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
 
@@ -652,7 +652,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
         #endregion Methods for functionality not created till date

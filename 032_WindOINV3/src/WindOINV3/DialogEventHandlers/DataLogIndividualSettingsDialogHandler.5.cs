@@ -31,7 +31,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -118,7 +118,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -136,7 +136,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -166,7 +166,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -660,7 +660,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -685,7 +685,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 
@@ -755,7 +755,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Handle Exceptions                
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR)); 
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception)); 
             }
         }
 

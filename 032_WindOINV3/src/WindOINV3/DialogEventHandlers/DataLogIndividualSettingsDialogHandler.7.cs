@@ -516,7 +516,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Errors are only logged; the dialog stays open with channelDataCDC possibly
                 // part-written up to the step that failed.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -445,7 +445,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Errors are logged as warnings and the dialog stays open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));                
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));                
             }
             
         }
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -536,7 +536,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         void ShowUploadFromPCCFProgressDialog()
@@ -562,7 +562,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                  //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -633,7 +633,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
             finally
             {
@@ -751,7 +751,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -776,7 +776,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -801,7 +801,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -826,7 +826,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -851,7 +851,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -876,7 +876,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                  //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -905,7 +905,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (System.Exception exc)
             {
                 //#####{[LOGERROR IN ERRORLOGHANDLER]}#####
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.WinDiaplayOIError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
 
             }
             finally

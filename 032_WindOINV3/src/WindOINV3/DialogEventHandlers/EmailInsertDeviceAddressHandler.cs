@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -258,7 +258,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -281,7 +281,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -389,7 +389,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -446,7 +446,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -567,7 +567,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 
@@ -588,7 +588,7 @@ namespace WindOINV3.DialogEventHandlers
                     (
                    ex.Message,
                    ex.StackTrace,
-                   ErrorType.Warning));
+                   ErrorType.Exception));
             }
         }
 

@@ -437,7 +437,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -461,7 +461,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -485,7 +485,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -507,7 +507,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -541,7 +541,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -565,7 +565,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -587,7 +587,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -617,7 +617,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -641,7 +641,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -663,7 +663,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -689,7 +689,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -712,7 +712,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -761,7 +761,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -956,7 +956,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -977,7 +977,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion

@@ -391,7 +391,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The exception is only logged. The dialog stays open and the component may be
                 // partly updated.
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                 new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+                 new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         //BUG#8920 - added param e

@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -43,7 +43,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Exceptions are logged and not rethrown, so a failure here leaves the dialog open
                 // and usable.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Error), null);                    
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);                    
             }
         }
 
@@ -64,7 +64,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Exception), null);
             }
         }
 
@@ -90,7 +90,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Exception), null);
             }
         }
 
@@ -109,7 +109,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Exception), null);
             }
         }
 
@@ -154,7 +154,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Exception), null);
             }
         }
 
@@ -271,7 +271,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Error), null);                    
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Exception), null);                    
             }
         }
 
@@ -375,7 +375,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace,ErrorType.Exception), null);
             }
         }
 
@@ -555,7 +555,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -573,7 +573,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -136,7 +136,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 string message = ee.Message;
                 string stackTrace = ee.StackTrace;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, WindLDR.Globals.Enums.ErrorType.Handle), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         private void IndividualSettings_FormLoad(object sender, EventArgs e)

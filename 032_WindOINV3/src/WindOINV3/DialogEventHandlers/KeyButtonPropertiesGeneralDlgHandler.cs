@@ -397,7 +397,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1136,7 +1136,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1153,7 +1153,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1170,7 +1170,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1187,7 +1187,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1432,7 +1432,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1457,7 +1457,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1469,7 +1469,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1481,7 +1481,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1493,7 +1493,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1505,7 +1505,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1676,7 +1676,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception expPopup)
 			      {
-			          ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(expPopup.Message, expPopup.StackTrace, ErrorType.ERROR), null);
+			          ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(expPopup.Message, expPopup.StackTrace, ErrorType.Exception), null);
 			      }
 			  }
 		
@@ -1717,7 +1717,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1743,7 +1743,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1890,7 +1890,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2030,7 +2030,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2050,7 +2050,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2599,7 +2599,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -2623,7 +2623,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2647,7 +2647,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -2659,7 +2659,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2761,7 +2761,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2806,7 +2806,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		

@@ -47,7 +47,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -79,7 +79,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -137,7 +137,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -182,7 +182,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -225,7 +225,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -255,7 +255,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -275,7 +275,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -293,7 +293,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         /// <summary>
@@ -310,7 +310,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -328,7 +328,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -380,7 +380,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -429,7 +429,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -487,7 +487,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -530,7 +530,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -578,7 +578,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -618,7 +618,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -686,7 +686,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UIError));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         #endregion // Ch 1 - 10 Button

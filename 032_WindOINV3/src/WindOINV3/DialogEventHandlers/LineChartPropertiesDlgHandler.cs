@@ -191,7 +191,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog currentException = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog currentException = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(currentException, null);
             }
 

@@ -70,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -961,7 +961,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -1091,7 +1091,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -1109,7 +1109,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1188,7 +1188,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1538,7 +1538,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1567,7 +1567,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1585,7 +1585,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1616,7 +1616,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1654,7 +1654,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1687,7 +1687,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1699,7 +1699,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1711,7 +1711,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -1789,7 +1789,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -1850,7 +1850,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1873,7 +1873,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1896,7 +1896,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1919,7 +1919,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1940,7 +1940,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1960,7 +1960,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2028,7 +2028,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2067,7 +2067,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2106,7 +2106,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2145,7 +2145,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2157,7 +2157,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2169,7 +2169,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2181,7 +2181,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2193,7 +2193,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2827,7 +2827,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
 
         }

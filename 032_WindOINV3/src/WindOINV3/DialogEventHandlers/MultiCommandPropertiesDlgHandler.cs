@@ -221,7 +221,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error);
+                ErrorLog errorLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorLog, null);
             }
             

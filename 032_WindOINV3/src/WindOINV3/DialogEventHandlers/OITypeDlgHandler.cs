@@ -342,7 +342,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -401,7 +401,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -740,7 +740,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception er)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -897,7 +897,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception er)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -934,7 +934,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception er)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -962,7 +962,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception er)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -1050,7 +1050,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception er)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Critical));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
 			}
 		}
 

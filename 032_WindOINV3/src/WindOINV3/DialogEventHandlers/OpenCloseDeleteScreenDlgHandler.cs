@@ -570,7 +570,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -595,7 +595,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -623,7 +623,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Errors are logged rather than shown, so a failed double-click leaves the dialog
                 // open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -649,7 +649,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -721,7 +721,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any failure during the OK action is logged. The remaining steps of the method
                 // are then skipped.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -970,7 +970,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
         }
@@ -2774,7 +2774,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -2805,7 +2805,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 

@@ -466,7 +466,7 @@ Helper.FormatLinuxFileName(sender as TextBox, "[\"-$]|[&-*]|[/]|[:-<]|[>-?]|[\\x
 }
 catch (Exception Ex)
 {
-ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.ERR_INFORMATION));
+ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception));
 }
 }
 // PRQA S 3251 L1
@@ -691,7 +691,7 @@ NV3HelperFunctions.ShowTCEDialogForAll(operationLogSettingDialog.txtClearLogData
 }
 catch (Exception Ex)
 {
-ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.ERR_INFORMATION));
+ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception));
 }
 }
 public void btnTriggerConditionDevice_Click(object sender, EventArgs e)
@@ -702,7 +702,7 @@ NV3HelperFunctions.ShowTCEDialogForInternal(operationLogSettingDialog.txtTrigger
 }
 catch (Exception Ex)
 {
-ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.ERR_INFORMATION));
+ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(Ex.Message, Ex.StackTrace, ErrorType.Exception));
 }
 }
 

@@ -43,7 +43,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError);
+				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errLog, null);
 			}
 		}
@@ -56,7 +56,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError);
+				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errLog, null);
 			}
 		}
@@ -84,7 +84,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError);
+				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errLog, null);
 			}
 		}
@@ -108,7 +108,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError);
+				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errLog, null);
 			}
 		}
@@ -191,7 +191,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError);
+				ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errLog, null);
 			}
 		}

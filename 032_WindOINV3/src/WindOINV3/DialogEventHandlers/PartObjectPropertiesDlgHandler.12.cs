@@ -316,7 +316,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace,
-                    WindLDR.Globals.Enums.ErrorType.Error), null);
+                    WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace,
-                    WindLDR.Globals.Enums.ErrorType.Error), null);
+                    WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

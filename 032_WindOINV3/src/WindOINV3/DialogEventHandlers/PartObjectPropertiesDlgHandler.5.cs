@@ -563,7 +563,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Paint errors are logged and swallowed, so a failed preview never breaks the
                 // dialog.
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, WindLDR.Globals.Enums.ErrorType.E), null);
+                    ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -318,7 +318,7 @@ namespace WindOINV3.DialogEventHandlers {
                 }
             }
             catch (Exception exec) {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -720,7 +720,7 @@ namespace WindOINV3.DialogEventHandlers {
                 }
             }
             catch (Exception exec) {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -729,7 +729,7 @@ namespace WindOINV3.DialogEventHandlers {
                 pictureDisplayGeneralTabPage.btnEdit.Enabled = pictureDisplayGeneralTabPage.chkDynamicRotation.Checked;
             }
             catch (Exception exec) {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Exception));
             }
         }
         private void BtnEdit_Click(object sender, EventArgs e) {
@@ -750,7 +750,7 @@ namespace WindOINV3.DialogEventHandlers {
                 new PictureDisplayDynamicRotationDlgHandler(pictureDisplayCDC_LocalCopy, pictureInformation);
             }
             catch (Exception exec) {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exec.Message, exec.StackTrace, ErrorType.Exception));
             }
         }
 

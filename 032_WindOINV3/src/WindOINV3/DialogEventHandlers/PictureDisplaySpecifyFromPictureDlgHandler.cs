@@ -76,7 +76,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         #endregion
@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -199,7 +199,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -215,7 +215,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -231,7 +231,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -251,7 +251,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -299,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception excp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(excp.Message, excp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -187,7 +187,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -209,7 +209,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -252,7 +252,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -371,7 +371,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -848,7 +848,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1417,7 +1417,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1469,7 +1469,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1500,7 +1500,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         //Enable Disable Up and Down Buttons
@@ -1752,7 +1752,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -2279,7 +2279,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 

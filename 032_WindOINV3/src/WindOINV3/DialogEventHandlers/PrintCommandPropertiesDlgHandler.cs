@@ -224,7 +224,7 @@ namespace WindOINV3.DialogEventHandlers
                 // not closed.
                 string message = ee.Message;
                 string stackTrace = ee.StackTrace;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, WindLDR.Globals.Enums.ErrorType.Handle), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -54,7 +54,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -79,7 +79,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         /// <summary>
@@ -103,7 +103,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -128,7 +128,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         /// <summary>
@@ -152,7 +152,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         /// <summary>
@@ -174,7 +174,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -197,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.
-                    Message, ex.StackTrace, ErrorType.Error));
+                    Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -476,7 +476,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -511,7 +511,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -527,7 +527,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -546,7 +546,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         #region Update Protocol (OK, Cancel and Clear)
@@ -774,7 +774,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         #endregion
@@ -796,7 +796,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         #endregion

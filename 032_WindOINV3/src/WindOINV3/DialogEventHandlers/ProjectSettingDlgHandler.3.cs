@@ -188,7 +188,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -225,7 +225,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -238,7 +238,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -275,7 +275,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -293,7 +293,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -306,7 +306,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -540,7 +540,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

@@ -281,7 +281,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -296,7 +296,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -308,7 +308,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -320,7 +320,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }      
@@ -783,7 +783,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }

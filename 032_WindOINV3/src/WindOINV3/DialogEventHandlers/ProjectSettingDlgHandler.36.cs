@@ -47,7 +47,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         #endregion
@@ -83,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         private void CboTimeZone_SelectedIndexChanged(object sender, EventArgs e)
@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
             {
 
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             } 
         }
 
@@ -123,7 +123,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -287,7 +287,7 @@ namespace WindOINV3.DialogEventHandlers
             {
             
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
                 
             }
         }
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
             {
 
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         private void BtnEIPSetting_Click(object sender, EventArgs e)
@@ -367,7 +367,7 @@ namespace WindOINV3.DialogEventHandlers
             {
 
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 

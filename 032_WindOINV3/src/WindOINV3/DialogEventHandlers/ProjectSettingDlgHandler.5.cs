@@ -668,7 +668,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Errors from the trigger dialog are only logged. The text box keeps its previous
                 // value.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -511,7 +511,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
             }
-            catch (Exception exe) { ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exe.Message, exe.StackTrace, ErrorType.Serious), null); }
+            catch (Exception exe) { ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exe.Message, exe.StackTrace, ErrorType.Exception), null); }
         }
         /// <summary>
         /// Refreshes the protocol combo for the first selected interface entry; nothing happens

@@ -279,7 +279,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -382,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -404,7 +404,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -421,7 +421,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -469,7 +469,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -520,7 +520,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }

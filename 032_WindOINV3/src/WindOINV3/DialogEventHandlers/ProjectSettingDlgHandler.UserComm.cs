@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -279,7 +279,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion user communication button event
@@ -612,7 +612,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -630,7 +630,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion  Data List View Event Handler
@@ -652,7 +652,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -676,7 +676,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion  Command List View Event Handler
@@ -736,7 +736,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception exception)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                    new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -757,7 +757,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.MEDIUM), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion

@@ -392,7 +392,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Any failure in setup, display or teardown ends up here and is only logged.
                 // Nothing is rethrown, so the caller still gets an instance, possibly only partly
                 // set up.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Program), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
     }

@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception err)
             {
                 // Any failure during setup is only logged; the dialog may then never be shown.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -567,7 +567,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -600,7 +600,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -623,7 +623,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -643,7 +643,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -665,7 +665,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -781,7 +781,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -805,7 +805,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -829,7 +829,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
 
         }
@@ -854,7 +854,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -878,7 +878,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -902,7 +902,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -926,7 +926,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1173,7 +1173,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1190,7 +1190,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1242,7 +1242,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1287,7 +1287,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1448,7 +1448,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1476,7 +1476,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1657,7 +1657,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1675,7 +1675,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1965,7 +1965,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1982,7 +1982,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
 
         }
@@ -2000,7 +2000,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -2019,7 +2019,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 

@@ -786,7 +786,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -871,7 +871,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -890,7 +890,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -908,7 +908,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

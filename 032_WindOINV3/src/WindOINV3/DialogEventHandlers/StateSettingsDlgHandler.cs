@@ -337,7 +337,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Errors during painting are logged and not rethrown, so a failed draw does not
                 // stop the dialog.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         

@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
 
             }
@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }

@@ -272,7 +272,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }
@@ -380,7 +380,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }

@@ -231,7 +231,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Copy or delete failures are logged as warnings and not rethrown, so the caller
                 // still goes on.
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
             // This runs even when the copy failed, so later steps always work in the old project's
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -444,7 +444,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 }
             }
         }
@@ -520,7 +520,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return result;
         }
@@ -561,7 +561,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -659,7 +659,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {

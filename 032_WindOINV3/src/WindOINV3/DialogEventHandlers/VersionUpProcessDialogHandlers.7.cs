@@ -304,7 +304,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion

@@ -61,7 +61,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -90,7 +90,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -152,7 +152,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -211,7 +211,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -406,7 +406,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -457,7 +457,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -552,7 +552,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -604,7 +604,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }
@@ -685,7 +685,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.FATAL);
+                ErrorLog errorObject = new ErrorLog(ex.Message, ex.StackTrace, Globals.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errorObject);
             }
         }

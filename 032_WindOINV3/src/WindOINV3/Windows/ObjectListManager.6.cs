@@ -396,7 +396,7 @@ namespace WindOINV3.Windows
 			}
 			catch (Exception exp)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -430,7 +430,7 @@ namespace WindOINV3.Windows
 			}
 			catch (Exception exp)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
 			}
 		}
 

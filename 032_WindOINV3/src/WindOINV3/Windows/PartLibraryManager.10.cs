@@ -194,7 +194,7 @@ namespace WindOINV3.Windows
 			{
 				// Any failure stops the rest of the cleanup and is only logged as a warning, so
 				// some folders may be left behind.
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.APP_WARNING), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), null);
 			}
 		}
 

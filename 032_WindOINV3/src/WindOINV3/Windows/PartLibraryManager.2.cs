@@ -82,7 +82,7 @@ namespace WindOINV3.Windows
             {
                 // Any drawing failure is logged instead of thrown, so one bad item does not stop
                 // the rest of the list from painting.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.FatalError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 		}
 

@@ -470,7 +470,7 @@ namespace WindOINV3.Windows
             catch (Exception ex)
             {
                 MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_PART_LIBRARY_DATA_CORRUPTED"), "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);				 
-                ExceptionManager.ErrorLogHandler.Instance.AddErrorLog(new ExceptionManager.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ExceptionManager.ErrorLogHandler.Instance.AddErrorLog(new ExceptionManager.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return isSuccess;
         }
@@ -516,7 +516,7 @@ namespace WindOINV3.Windows
                 {
                     this.OpenStandardLibrary(eEntityType.Bit_Button, defaultStandardLibName, defaultStandardLibName);
                 }
-                ExceptionManager.ErrorLogHandler.Instance.AddErrorLog(new ExceptionManager.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ExceptionManager.ErrorLogHandler.Instance.AddErrorLog(new ExceptionManager.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }            
 			//296979_12177584_009
             if (flagSuccess)

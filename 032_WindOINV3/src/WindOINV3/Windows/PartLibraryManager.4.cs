@@ -67,7 +67,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -127,7 +127,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -236,7 +236,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -569,7 +569,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -648,7 +648,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -788,7 +788,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -833,7 +833,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
     }

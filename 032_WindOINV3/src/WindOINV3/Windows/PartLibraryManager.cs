@@ -604,7 +604,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.OtherUnhandledException));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         /// <summary>
@@ -623,7 +623,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.OtherUnhandledException));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -700,7 +700,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.OtherUnhandledException));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         #endregion

@@ -1295,7 +1295,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }
@@ -1315,7 +1315,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }
@@ -1345,7 +1345,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }

@@ -163,7 +163,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 			}
 			catch (Exception ex)
 			{
-				ErrorLog errorLog = new ErrorLog("Draw problem for input meaning character, TwoInputElementsView.cs", ex.StackTrace, ErrorType.Error);
+				ErrorLog errorLog = new ErrorLog("Draw problem for input meaning character, TwoInputElementsView.cs", ex.StackTrace, ErrorType.Exception);
 				ErrorLogHandler.Instance.AddErrorLog(errorLog);
 			}
 		}

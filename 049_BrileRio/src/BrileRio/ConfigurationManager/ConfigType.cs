@@ -1,4 +1,4 @@
-namespace BrileRio.ConfigurationManager
+namespace WindOINV3.ConfigurationManager
 {
     /// <summary>
     /// Configuration file type 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-namespace BrileRio.ConfigurationManager
+namespace WindOINV3.ConfigurationManager
 {
     /// <summary>
     /// Process-wide registry of settings profiles keyed by file name; all static helpers act on

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Globals;
 using zlib;
 
-namespace BrileRio.ConfigurationManager
+namespace WindOINV3.ConfigurationManager
 {
     /// <summary>
     /// Interface for the profile services for LanroTor.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace BrileRio.ConfigurationManager
+namespace WindOINV3.ConfigurationManager
 {
     /// <summary>
     /// One INI section: a name plus its key/value pairs.

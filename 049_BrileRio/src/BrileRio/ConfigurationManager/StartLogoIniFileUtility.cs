@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace BrileRio.ConfigurationManager
+namespace WindOINV3.ConfigurationManager
 {
     /// <summary>
     /// Handles flat key=value lines with no sections.

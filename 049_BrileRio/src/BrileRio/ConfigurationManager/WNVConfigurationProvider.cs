@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 
 
-namespace BrileRio.ConfigurationManager
+namespace WindOINV3.ConfigurationManager
 {
     public class WNVConfigurationProvider
     {

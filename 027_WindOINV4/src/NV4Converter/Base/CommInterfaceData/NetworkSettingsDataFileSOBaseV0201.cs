@@ -1139,7 +1139,7 @@ namespace WindOINV4.NV4Converter.Base.CommInterfaceData
             {
                 // Write Log 
                 ErrorLogHandler.Instance.AddErrorLog(
-                     new ErrorLog(e.Message, e.StackTrace, ErrorType.ERROR_LOG), null);
+                     new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1337,7 +1337,7 @@ namespace WindOINV4.NV4Converter.Base.CommInterfaceData
             {
                 // Write Log 
                 ErrorLogHandler.Instance.AddErrorLog(
-                     new ErrorLog(e.Message, e.StackTrace, ErrorType.ERROR_LOG), null);
+                     new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), null);
             }
         }
 

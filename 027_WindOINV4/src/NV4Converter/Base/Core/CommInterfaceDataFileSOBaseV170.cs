@@ -145,7 +145,7 @@ namespace WindOINV4.NV4Converter.Base.Core
                           new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(
                           ex.Message,
                           ex.StackTrace,
-                          ErrorType.Error), null);
+                          ErrorType.Exception), null);
             }
             finally
             {

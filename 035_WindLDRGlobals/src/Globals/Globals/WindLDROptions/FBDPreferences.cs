@@ -247,7 +247,7 @@ namespace Globals.Globals.WindLDROptions
             GridSize = new Size(width, height);
             // The style is stored as its integer enum value. 0 is the default when the key is
             // missing, and the cast performs no range check.
-            GridStyle = (CommonEnumerations.GridStyle)windLDRIniFile.ReadValue(FBDINIConstants.FBDSettings, FBDINIConstants.GridStyle, 0);
+            GridStyle = (global::FBD.CommonEnumerations.GridStyle)windLDRIniFile.ReadValue(FBDINIConstants.FBDSettings, FBDINIConstants.GridStyle, 0);
             GridColor = Color.FromArgb(windLDRIniFile.ReadValue(FBDINIConstants.FBDSettings, FBDINIConstants.GridColor, this.GridColor.ToArgb()));
         }
 

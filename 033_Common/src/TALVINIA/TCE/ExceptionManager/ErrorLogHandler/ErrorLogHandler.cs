@@ -128,7 +128,7 @@ namespace TALVINIA.TCE.ExceptionManager.ErrorLogHandler
             return;
         }
 
-        static string profileInfo = Multilang.ResourceManager.Instance.GetString("TCEPREFERENCE.ini");
+        static string profileInfo = Common.Multilang.ResourceManager.Instance.GetString("TCEPREFERENCE.ini");
         static object synchronized = new object();
         public void AddErrorLog(ErrorLog errorLog, Exception ex = null)
         {
