@@ -1294,7 +1294,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }
@@ -1314,7 +1314,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }
@@ -1344,7 +1344,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             catch (Exception ex)
             {
-                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error);
+                ErrorLog errLog = new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(errLog, null);
             }
         }
