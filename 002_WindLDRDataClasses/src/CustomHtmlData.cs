@@ -14,7 +14,6 @@ namespace WindLDR.DataClasses
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.MessageHandler;
-    using WindLDR.SystemHtml;
 
     public class CustomHtmlData
     {

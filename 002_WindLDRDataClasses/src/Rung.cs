@@ -97,7 +97,7 @@ namespace WindLDR.DataClasses
             isModified = true;
         }
 
-        void IRung.SetInstruction(int ladderLine, int column, IInstruction instruction)
+        void IRung.SetInstruction(int ladderLine, int column, IRungElement instruction)
         {
             throw new Exception("The method or operation is not implemented.");
         }

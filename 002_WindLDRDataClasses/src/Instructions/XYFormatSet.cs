@@ -14,9 +14,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.Online;
 
-using WindLDR.DataClasses.Rungs;
-using WindLDR.DataClasses.Languages;
-using WindLDR.DataClasses.TripleIndexLists;
 
 namespace WindLDR.DataClasses.Instructions
 {

@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using WindLDR.CommonInterfaces.Managers;
-using WindLDR.CommonInterfaces.Settings;
-using WindLDR.CommonInterfaces.DataManagers;
-using WindLDR.CommonInterfaces.UndefinedRegisterChangedProcessors;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;

@@ -1,12 +1,6 @@
 using System;
 using System.Windows.Forms;
-using WindLDR.CommonInterfaces.Message;
-using WindLDR.CommonInterfaces.Modbus;
-using WindLDR.CommonInterfaces.Managers;
-using WindLDR.CommonInterfaces.Settings;
-using WindLDR.CommonInterfaces.DataManagers;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.UndefinedRegisterChangedProcessors;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.SecondEdition.Enums;

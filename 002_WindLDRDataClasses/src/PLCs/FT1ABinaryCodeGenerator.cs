@@ -6,14 +6,11 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using WindLDR.BaseClasses;
-using WindLDR.QuickGraph;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.WindLDRComponents;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.LadderCompiler;
 

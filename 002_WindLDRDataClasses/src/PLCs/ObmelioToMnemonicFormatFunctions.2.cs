@@ -16,7 +16,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using CommonClasses.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.UserControls.Delegates;
 #endregion
 
 namespace WindLDR.DataClasses.PLCs

@@ -3,17 +3,13 @@ using System.Drawing;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonExceptions.Base;
 using WindLDR.CommonExceptions.PLCExceptions;
-using WindLDR.CommonInterfaces.ConfigurationManagement;
-using WindLDR.CommonInterfaces.FBD;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.PLCExceptions;
 using WindLDR.Globals.Base;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
-using WindLDR.ComInterface;
 
 
 namespace WindLDR.DataClasses.PLCs

@@ -1,16 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AutomationUserControls;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.FBDProgramming;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.ConfigurationManagement.StubClasses;
-using WindLDR.DataClasses.ConfigurationWizard;
-using WindLDR.DataClasses.MiscellaneousStuff;
-using WindLDR.DataClasses.MonitorPages;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.ProjectDiagram;
 using WindLDR.Globals.Enumerations;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCHardwareDetails;

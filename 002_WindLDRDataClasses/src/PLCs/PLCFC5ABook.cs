@@ -9,8 +9,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.DataClasses.Instructions.DataConversion;
-using WindLDR.DataClasses.Instructions.DataMovement;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;

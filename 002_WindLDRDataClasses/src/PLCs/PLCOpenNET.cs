@@ -7,7 +7,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.Utils;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals;

@@ -5,7 +5,6 @@ using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.MessageHandler;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DataClasses.LadderProgram;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;

@@ -3,7 +3,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
-using WindLDR.BaseClasses;
 
 namespace WindLDR.DataClasses.PLCs
 {

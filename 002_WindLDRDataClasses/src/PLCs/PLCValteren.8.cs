@@ -6,8 +6,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DataClasses.Globals.Structures;
-using WindLDR.DataClasses.Instructions.CoilInstructions;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals;

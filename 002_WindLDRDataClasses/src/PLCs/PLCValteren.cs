@@ -3,10 +3,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.UserControls;
-using WindLDR.DataClasses.TagManager;
 using WindLDR.Globals.Functions;
-using ExceptionMgt;
 
 namespace WindLDR.DataClasses.PLCs
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.WindLdrCore;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
@@ -116,7 +115,7 @@ namespace WindLDR.CommonInterfaces.RungManagement
         /// This addresses a cell by ladder line and column rather than by the Point positions used
         /// elsewhere on this interface.
         /// </summary>
-        void SetInstruction(int ladderLine, int column, IInstruction instruction);
+        void SetInstruction(int ladderLine, int column, IRungElement instruction);
 
         Point GetRightPowerRailPosition();
         bool AddRungElement(IRungElement rungElementToAdd);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.WindLdrCore;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.WindLdrCore;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using CommonInterfaces;

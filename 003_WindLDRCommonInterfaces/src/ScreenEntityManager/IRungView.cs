@@ -3,7 +3,6 @@ using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
-using WindLDR.CommonInterfaces.WindLdrCore;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using CommonInterfaces;

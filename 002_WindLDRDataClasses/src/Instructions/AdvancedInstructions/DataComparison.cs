@@ -12,9 +12,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.Online;
 
-using WindLDR.DataClasses.Rungs;
-using WindLDR.DataClasses.Languages;
-using WindLDR.DataClasses.TripleIndexLists;
 
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -5,7 +5,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Constants;
-using WindLDR.CommonInterfaces.DataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 
 

@@ -5,10 +5,8 @@ using System.Security.Permissions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.CommonInterfaces.DataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -3,7 +3,6 @@ using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Exceptions;

@@ -1,15 +1,12 @@
 using System;
 using System.Drawing;
-using WindLDR.CommonInterfaces.JumpCall;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.InOutParameters;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.UserControls.OperandEditor;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -3,7 +3,6 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
 using System.Drawing;
 using WindLDR.Globals.Constants;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Exceptions;
 using WindLDR.CommonInterfaces.TagManager;

@@ -5,7 +5,6 @@ using System.Security.Permissions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.CommonInterfaces.DataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -1,7 +1,6 @@
 using System;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Exceptions;

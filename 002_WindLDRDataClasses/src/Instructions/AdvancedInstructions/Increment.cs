@@ -4,12 +4,9 @@ using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Functions;
-using WindLDR.UserControls.OperandEditor;
-using WindLDR.DataClasses.InOutParameters;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.JumpCall;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

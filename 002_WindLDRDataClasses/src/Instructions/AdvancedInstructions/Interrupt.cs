@@ -3,7 +3,6 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using System.Drawing;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -2,7 +2,6 @@ using System;
 using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.TagManager;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using CommonInterfaces;
-using WindLDR.CommonInterfaces.Factories;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
@@ -11,7 +10,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.UserControls.CustomUserControls;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -9,24 +9,11 @@ using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Messaging;
 using WindLDR.Globals.Structures;
 
-using WindLDR.CommonInterfaces.ApplicationFramework;
-using WindLDR.CommonInterfaces.CommonServices;
-using WindLDR.CommonInterfaces.ConfigurationManagement;
-using WindLDR.CommonInterfaces.CustomControls;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.LOD;
-using WindLDR.CommonInterfaces.MessageHandling;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.ScriptManagerBase;
 using WindLDR.CommonInterfaces.TagManager;
 
-using WindLDR.CommonInterface.ApplicationFramework;
-using WindLDR.CommonInterface.CommonServices;
-using WindLDR.CommonInterface.ConfigurationManagement;
-using WindLDR.CommonInterface.CustomControls;
-using WindLDR.CommonInterface.MessageHandling;
 
-using WindLDR.DataClasses.WindLDRMessaging;
 
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

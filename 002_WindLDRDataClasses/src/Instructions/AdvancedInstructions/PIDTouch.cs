@@ -2,7 +2,6 @@ using System;
 using WindLDR.DataClasses;
 using System.Windows.Forms;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.LogicalLadderDiagram;
 using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.Enums;
@@ -10,7 +9,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.DataClasses.Instructions.GeneralInstructions;
 using WindLDR.Globals.Functions;
 using System.Globalization;
 

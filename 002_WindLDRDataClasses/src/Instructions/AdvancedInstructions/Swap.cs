@@ -3,23 +3,12 @@ using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.Instructions.InstructionsInterfaces;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.Globals.Constants;
-using WindLDR.DataClasses.Instructions.Arguements;
-using WindLDR.DataClasses.Globals;
-using WindLDR.DataClasses.RungManagement;
-using WindLDR.DataClasses.TagManager;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.DataClasses.Network;
-using WindLDR.DataClasses.Instructions.SpecialInstructions;
-using WindLDR.DataClasses.Instructions.BasicInstructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.Tools;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Enums;
-using BelteTix.CommonProjectExceptions;
 using WindLDR.Globals.Functions;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -4,7 +4,6 @@ using WindLDR.Globals.Enums;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Exceptions;
 using WindLDR.CommonInterfaces.TagManager;

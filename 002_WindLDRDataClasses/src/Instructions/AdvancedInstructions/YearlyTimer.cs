@@ -3,17 +3,13 @@ using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using WindLDR.CommonInterfaces.DeviceInformation.EventArgs;
-using WindLDR.CommonInterfaces.JumpCall;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.InOutParameters;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.UserControls.OperandEditor;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -10,7 +10,6 @@ using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.RungManagement;
 using WindLDR.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions

@@ -13,7 +13,6 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.RungManagement;
 using WindLDR.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions

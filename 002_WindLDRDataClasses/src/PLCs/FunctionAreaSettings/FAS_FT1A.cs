@@ -9,7 +9,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonExceptions;
-using WindLDR.Controls;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;

@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using WindLDR.CommonExceptions;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.MessageHandler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.Globals.Enums;
+
+namespace WindLDR.MessageHandler
+{
+    /// <summary>
+    /// Keeps the message lists (one per ladder diagram, keyed by its id) and shows messages and
+    /// errors to the user.
+    /// </summary>
+    public class MessageHandler : IMessageHandler
+    {
+        private static readonly Dictionary<int, IMessageList> messageLists = new Dictionary<int, IMessageList>();
+
+        public static string ApplicationPath { get; set; }
+
+        /// <summary>
+        /// Id of the list that GetCurrentMessageList returns.
+        /// </summary>
+        public static int CurrentErrorListID { get; set; } = -1;
+
+        public static void AddMessageList(IMessageList messageList)
+        {
+            messageLists[messageList.ErrorListId] = messageList;
+        }
+
+        public static void RemoveMessageList(int errorListId)
+        {
+            messageLists.Remove(errorListId);
+        }
+
+        /// <summary>
+        /// The list of the current id; one is made when there is none yet.
+        /// </summary>
+        public static IMessageList GetCurrentMessageList()
+        {
+            IMessageList messageList;
+            if (!messageLists.TryGetValue(CurrentErrorListID, out messageList))
+            {
+                messageList = new MessageList(CurrentErrorListID);
+                messageLists[CurrentErrorListID] = messageList;
+            }
+            return messageList;
+        }
+
+        public static void SetListType(ListType listType)
+        {
+            GetCurrentMessageList().MessageListType = listType;
+        }
+
+        public static List<IError> ErrorList
+        {
+            get { return GetCurrentMessageList().GetErrorList(); }
+        }
+
+        /// <summary>
+        /// Shows the messages of the current list in one box.
+        /// </summary>
+        public static void ShowMessages()
+        {
+            IMessageList messageList = GetCurrentMessageList();
+            if (messageList.Count() == 0)
+            {
+                return;
+            }
+            StringBuilder text = new StringBuilder();
+            foreach (IError error in messageList.GetErrorList())
+            {
+                text.AppendLine(error.SeverityTypeDisplay + ": " + error.ErrorMessage);
+            }
+            MessageBoxIcon icon = messageList.Count(Severity.Error) > 0 ? MessageBoxIcon.Error : MessageBoxIcon.Information;
+            MessageBox.Show(text.ToString(), Application.ProductName, MessageBoxButtons.OK, icon);
+        }
+
+        public static void AddMessageBoxItem(string message, string title, Severity severity)
+        {
+            MessageBox.Show(message, title, MessageBoxButtons.OK, GetIcon(severity));
+        }
+
+        /// <summary>
+        /// Drops the messages that point at rungs the ladder no longer has, after rungs were
+        /// rebuilt.
+        /// </summary>
+        public static void SynchronizeMessageList(ILadder ladder)
+        {
+            if (ladder == null)
+            {
+                return;
+            }
+            int rungCount = ladder.GetRungCount();
+            GetCurrentMessageList().GetErrorList().RemoveAll(error => error.RungIndex >= rungCount && error.ProgramID == ladder.ID);
+        }
+
+        public DialogResult ErrorHandler(int moduleId, int ErrorId, BaseException baseException)
+        {
+            string text = string.Format("{0} ({1}-{2})", baseException.Message, baseException.Facility, baseException.ErrorNo);
+            if (!string.IsNullOrEmpty(baseException.Context))
+            {
+                text += "\n" + baseException.Context;
+            }
+            MessageBoxIcon icon = moduleId == (int)BaseException.Severities.Critical ? MessageBoxIcon.Error : MessageBoxIcon.Information;
+            return MessageBox.Show(text, Application.ProductName, MessageBoxButtons.OK, icon);
+        }
+
+        private static MessageBoxIcon GetIcon(Severity severity)
+        {
+            switch (severity)
+            {
+                case Severity.Error:
+                case Severity.CriticalError:
+                    return MessageBoxIcon.Error;
+                case Severity.Warning:
+                case Severity.AlertWarning:
+                    return MessageBoxIcon.Warning;
+                default:
+                    return MessageBoxIcon.Information;
+            }
+        }
+    }
+}
