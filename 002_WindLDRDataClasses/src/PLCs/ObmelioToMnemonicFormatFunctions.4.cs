@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using WindLDR.CommonExceptions;
-using WindLDR.CommonExceptions.Base;
-using WindLDR.CommonExceptions.PLCExceptions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Base;
@@ -75,7 +73,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -101,7 +99,7 @@ namespace WindLDR.DataClasses.PLCs
             //Add slave number to mnemonic list
             for (counter = 0; counter < 3; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = 3;
@@ -124,7 +122,7 @@ namespace WindLDR.DataClasses.PLCs
                 //Added Byte Address Start Address
                 for (length = 0; length < numOfBytesForAddress; length++)
                 {
-                    mnemonic.SetMachineCode(length, (int)machineCode[codeIndex + length]);
+                    mnemonic.SetMachineCode(length, machineCode[codeIndex + length]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -159,7 +157,7 @@ namespace WindLDR.DataClasses.PLCs
                 // new tempoffset, but MachineCodeBytes is set to 2 whatever that length is.
                 for (length = 0; length < tempoffset + 2 - initTempOffset; length++)
                 {
-                    mnemonic.SetMachineCode(length, (int)machineCode[codeIndex + initTempOffset + length]);
+                    mnemonic.SetMachineCode(length, machineCode[codeIndex + initTempOffset + length]);
                 }
 
                 mnemonic.MachineCodeBytes = 2;
@@ -194,7 +192,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, plc.SymbolTable.CheckAndAdd(mChannel.ToString()));
             for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -223,7 +221,7 @@ namespace WindLDR.DataClasses.PLCs
 
 	    for (int i = 0; i < instruction.MachineCodeSize; i++)
             {
-                mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+                mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
 	    mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -245,7 +243,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName);
             for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -271,7 +269,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + i + 1, 0), string.Empty, operand);
                 for (int j = 0; j < numOfBytesForAddress; j++)
                 {
-                    mnemonic.SetMachineCode(j, (int)machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -295,7 +293,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName, plc.SymbolTable.CheckAndAdd(regNo.ToString()));
             for (counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -313,7 +311,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1 + counter, 0), string.Empty, operand);
                 for (int i = 0; i < numOfBytesForAddress; i++)
                 {
-                    mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+                    mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -337,7 +335,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName);
             for (counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -362,7 +360,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1 + i, 0), string.Empty, operand);
                 for (int j = 0; j < numOfBytesForAddress; j++)
                 {
-                    mnemonic.SetMachineCode(j, (int)machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -387,7 +385,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName, plc.SymbolTable.CheckAndAdd(regNo.ToString()));
             for (counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -405,7 +403,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1 + counter, 0), string.Empty, operand);
                 for (int i = 0; i < numOfBytesForAddress; i++)
                 {
-                    mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+                    mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -451,7 +449,7 @@ namespace WindLDR.DataClasses.PLCs
 		   
             for (int counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[index + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[index + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -465,7 +463,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName);
             for (int counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[index + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[index + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -495,7 +493,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumOperandTypes typenu;
             for (int counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[index + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[index + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -570,7 +568,7 @@ namespace WindLDR.DataClasses.PLCs
 
 	    for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
 	    mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -588,7 +586,7 @@ namespace WindLDR.DataClasses.PLCs
 	    mnemonic = new Mnemonic(new Point(programAddress + 1 + counter, 0), string.Empty, operand);
 	    for (int i = 0; i < numOfBytesForAddress; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 
 	    mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -691,7 +689,7 @@ namespace WindLDR.DataClasses.PLCs
 	    // 4-byte value below sets it to 4 explicitly.
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -709,7 +707,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(preDefinedTarget.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -727,7 +725,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(accTime.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -745,7 +743,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(decTime.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -781,7 +779,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(fRQEncValue.ToString());
 	    for (int i = 0; i < 4; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 4;
@@ -820,7 +818,7 @@ namespace WindLDR.DataClasses.PLCs
 	    // The mode mnemonic copies both the mode byte and the padding byte that follows it.
 	    for (int i = 0; i < 2; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 
@@ -841,7 +839,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(frqNo.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 
@@ -860,7 +858,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(onTimeValue.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 
@@ -894,7 +892,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(cycPulseValue.ToString());
 	    for (int i = 0; i < 4; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 4;

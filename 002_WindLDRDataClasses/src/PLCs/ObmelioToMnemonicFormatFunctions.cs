@@ -11,7 +11,7 @@ using CommonInterfaces;
 
 namespace WindLDR.DataClasses.PLCs
 {
-    class ObmelioToMnemonicFormatFunctions
+    partial class ObmelioToMnemonicFormatFunctions
     {
         const ushort WordType = 0x0000;
         const ushort IntegerType = 0x0010;
