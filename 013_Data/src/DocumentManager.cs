@@ -557,7 +557,7 @@ namespace Data
             }
         }
 
-        public void RemoveCrossRef(Device device, CrossReference oldCrossReference)
+        public void RemoveCrossRef(Device device, TCE.ICore.Data.CrossReference oldCrossReference)
         {
              
             foreach (System.Collections.Generic.KeyValuePair<String, Document> pair in Documents)
@@ -570,7 +570,7 @@ namespace Data
             }
         }
 
-        public void UpdateCrossRef(Device device, CrossReference oldCrossRef)
+        public void UpdateCrossRef(Device device, TCE.ICore.Data.CrossReference oldCrossRef)
         {
             foreach (System.Collections.Generic.KeyValuePair<String, Document> pair in Documents)
             {

@@ -167,15 +167,15 @@ namespace Config
                 destIniFile.Name = destFile;
                 destIniFile.Read();
 
-                Section currentSection = null;
+                Common.ConfigurationReader.Section currentSection = null;
                 // Get the enumerator.
-                foreach (KeyValuePair<String, Section> kvp in sourceIniFile.Sections)
+                foreach (KeyValuePair<String, Common.ConfigurationReader.Section> kvp in sourceIniFile.Sections)
                 {
                     // Access the key and value objects.
                     string section = kvp.Key;
                     if (!destIniFile.Sections.ContainsKey(section))
                     {
-                        currentSection = new Section(section);
+                        currentSection = new Common.ConfigurationReader.Section(section);
                         destIniFile.Sections.Add(section, currentSection);
                     }
                     else

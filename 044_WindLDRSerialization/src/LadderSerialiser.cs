@@ -2902,7 +2902,7 @@ namespace WindLDR.Serialization
             {
                 foreach (IProgram program in ((ILadder)programEditor).AllPrograms)
                 {
-                    CrossReference crossReference = new CrossReference();
+                    WindLDR.DataClasses.Online.CrossReference crossReference = new WindLDR.DataClasses.Online.CrossReference();
                     crossReference.ProcessSymbol(program, symbolTable);
                     ICrossReferenceInformation programCrossReferenceInformation = crossReference.GetCrossReferenceData;
                     crossReferenceDataInfoList.Add(programCrossReferenceInformation);

@@ -241,7 +241,7 @@ namespace WINDLDR
         /// <summary>
         /// Method to update the CRW data to fc6aModulesInfo
         /// </summary>
-        public void UpdateCRWDataToEMEditor(List<DeviceInfoV2> crwDataList)
+        public void UpdateCRWDataToEMEditor(List<DeviceInfo> crwDataList)
         {
             // The editor and ladder.FC6AExpansionModulesInfo keep the same list reference, so a
             // change to one list is seen by both.

@@ -163,7 +163,7 @@ namespace WINDLDR
         /// its initialiser.
         /// </summary>
         private const int COMPORT_NUM = 33;
-        List<DeviceInfoV2> crwData;
+        List<DeviceInfo> crwData;
         private IProtocol protocol = null;
         private Timer monitorTimer;
 

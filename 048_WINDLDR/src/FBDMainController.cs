@@ -1833,7 +1833,7 @@ namespace WINDLDR
         /// Save the Cross reference for FBD
         /// </summary>
         /// <returns></returns>
-        public override List<TCE.ICore.Data.DeviceInfoV2> SaveCrossReferenceFile()
+        public override List<TCE.ICore.Data.DeviceInfo> SaveCrossReferenceFile()
         {
             ICircuitDiagram circuitDiagram = mainForm.FBDScreenManager.GetMainCircuitDaigram();
             // The path is rebuilt from its directory and file name, which gives the same FileName

@@ -744,7 +744,7 @@ namespace WINDLDR
                                     // serialization. The same list is passed to
                                     // UpdateTCEProgramFile after the save, so both see one
                                     // snapshot.
-                                    System.Collections.Generic.List<DeviceInfoV2> crwList = ExportCRWData();
+                                    System.Collections.Generic.List<DeviceInfo> crwList = ExportCRWData();
                                     TCEManager.Instance.RefreshCRWData(crwList);
 
                                     fileSavePath = dialog.FileName;
@@ -1739,7 +1739,7 @@ namespace WINDLDR
         /// <summary>
         /// Creates cross reference file with all operands found in the program file
         /// </summary>
-        public override System.Collections.Generic.List<DeviceInfoV2> SaveCrossReferenceFile()
+        public override System.Collections.Generic.List<DeviceInfo> SaveCrossReferenceFile()
         {
             ILadder ladderProgram = mainForm.ScreenManager.GetMainProgram();
             string directoryName = Path.GetDirectoryName(ladderProgram.FileName);
@@ -1753,7 +1753,7 @@ namespace WINDLDR
             ISerializer serializer = new LadderSerialiser();
             ladderProgram.IsCRDataUpdateRequired = false;
             
-            System.Collections.Generic.List<DeviceInfoV2> crossReferenceList = serializer.WriteCrossReferenceFile(fileName, symbolTable, crossReferenceInfoList);
+            System.Collections.Generic.List<DeviceInfo> crossReferenceList = serializer.WriteCrossReferenceFile(fileName, symbolTable, crossReferenceInfoList);
             
 
             int diagramID = mainForm.GetActiveDocument() is LadderEditorPage ? ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID : -1;
@@ -2246,7 +2246,7 @@ namespace WINDLDR
             return isRet;
         }
 
-        public override void UpdateCRWDataToEMEditor(System.Collections.Generic.List<DeviceInfoV2> crwDataList)
+        public override void UpdateCRWDataToEMEditor(System.Collections.Generic.List<DeviceInfo> crwDataList)
         {
             if (PLCTypeDependentFunctionality.Instance.GetModuleConfigurationMode() == EnumModuleConfigurationMode.L3)
             {

@@ -736,7 +736,7 @@
       /// </summary>
       protected void RefreshCrossReferenceData()
       {
-          List<TCE.ICore.Data.DeviceInfoV2> deviceList = ExportCRWData();
+          List<TCE.ICore.Data.DeviceInfo> deviceList = ExportCRWData();
           var tcePublisherClient = TCE.TCEManager.Instance;
           tcePublisherClient.RefreshCRWData(deviceList);
           ShowCrossReferenceDialog(string.Empty, false);

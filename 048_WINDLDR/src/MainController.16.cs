@@ -801,7 +801,7 @@ namespace WINDLDR
         /// Updates the CRW data to em editor.
         /// </summary>
         /// <param name="crwDataList">The CRW data list.</param>
-        public virtual void UpdateCRWDataToEMEditor(List<DeviceInfoV2> crwDataList)
+        public virtual void UpdateCRWDataToEMEditor(List<DeviceInfo> crwDataList)
         {
 
         }

@@ -336,7 +336,7 @@ namespace WINDLDR
                     }
                     MainController.mainForm.pictureBox1.Image = WINDLDR.Properties.Resources.connect;
                     MainController.mainForm.controlContainerPictureBox.Visible = true;
-                    List<DeviceInfoV2> crwData = ExportCRWData();
+                    List<DeviceInfo> crwData = ExportCRWData();
                     TCEManager.Instance.RefreshCRWData(crwData);
                     ShowCrossReferenceDialog(string.Empty, false);
                     if (GlobalFunctions.ProgramType == FT1AProgramType.ExpansionCassette)
@@ -656,7 +656,7 @@ namespace WINDLDR
                 if (!isAutoBackup)
                 {
                     //update the CRW representation for tag editor
-                    List<DeviceInfoV2> tempData = ExportCRWData();
+                    List<DeviceInfo> tempData = ExportCRWData();
                     WindLDR.TagManager.TagFileSerializer tagFileSerializer = new WindLDR.TagManager.TagFileSerializer();
                     //serialize the data so that the currently stored operands are made available to the WCF for further use (as IPCUtility not accessible in WINDLDR)
                     xRefFolderFileName = Path.ChangeExtension(tempDocument.FilePath, ".XRF");

@@ -802,7 +802,7 @@ namespace WINDLDR
             }
         }
 
-        protected void UpdateTCEProgramFile(CommonInterfaces.IProgramEditor mainProgram, List<DeviceInfoV2> crwData = null, params Enum[] AutoCommentImportOptions)
+        protected void UpdateTCEProgramFile(CommonInterfaces.IProgramEditor mainProgram, List<DeviceInfo> crwData = null, params Enum[] AutoCommentImportOptions)
         {
             // Any exception ends the update silently, and the remaining steps are skipped.
             // constProjectFileName then keeps its previous value.

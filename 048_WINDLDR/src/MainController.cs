@@ -1125,7 +1125,7 @@ namespace WINDLDR
                         {
                             if (mainForm.FBDScreenManager.GetMainCircuitDaigram() != null)
                             {
-                                List<DeviceInfoV2> iCrossRefList = ExportCRWData();
+                                List<DeviceInfo> iCrossRefList = ExportCRWData();
                                 TCEManager.Instance.RefreshCRWData(iCrossRefList);
                             }
                         }
@@ -1134,7 +1134,7 @@ namespace WINDLDR
                             ILadder ldr = mainForm.ScreenManager.GetMainProgram();
                             if (ldr != null && ldr.IsCRDataUpdateRequired == true)
                             {
-                                List<DeviceInfoV2> iCrossRefList = this.ExportCRWData();
+                                List<DeviceInfo> iCrossRefList = this.ExportCRWData();
 
                                 TCEManager.Instance.RefreshCRWData(iCrossRefList);
                             }
@@ -1802,7 +1802,7 @@ namespace WINDLDR
 
                 case 3010:
                     IFBEntityView fbCircuitBlock = mainForm.FBDScreenManager.GetSelectedCircuitElement(this.mainForm.GetActiveDocument().DiagramID);
-                    List<DeviceInfoV2> iCrossRefData = ExportCRWData();
+                    List<DeviceInfo> iCrossRefData = ExportCRWData();
                     TCEManager.Instance.RefreshCRWData(iCrossRefData);
 
                     string psOperandSymbol = string.Empty;

@@ -632,12 +632,12 @@ namespace WINDLDR
             // so that every exit, including the ArgumentError returns and the catch, reports this
             // process ID and handler.
             res.processID = Process.GetCurrentProcess().Id;
-            res.handle = CommunicationManager.VELRELIN.NV4Communicator.Instance.WindLDRHandler;
+            res.handle = CommunicationManager.TCE.NV4Communicator.Instance.WindLDRHandler;
             res.errcode = NV4IFReturnValue.Success;
 
             try
             {
-                string memberfield_PLCType = CommunicationManager.VELRELIN.NV4Communicator.Instance.GetPLCName(plcType);
+                string memberfield_PLCType = CommunicationManager.TCE.NV4Communicator.Instance.GetPLCName(plcType);
                 if (string.IsNullOrEmpty(memberfield_PLCType))
                 {
                     res.errcode = NV4IFReturnValue.ArgumentError;
@@ -708,7 +708,7 @@ namespace WINDLDR
 
                 // Stored before any PLC branch runs. An empty fileName leaves this path empty, and
                 // it is set even when the PLC name matches none of the branches below.
-                CommunicationManager.VELRELIN.NV4Communicator.Instance.OpenFileName = projectPath;
+                CommunicationManager.TCE.NV4Communicator.Instance.OpenFileName = projectPath;
 
                 // Names are compared as exact, case-sensitive strings returned by GetPLCName. A
                 // failed close does not stop the open; either failure leaves UnknownError, and a
@@ -742,7 +742,7 @@ namespace WINDLDR
                     ILadder mainLadder = null;
                     mainLadder = (MainController.Instance as LDRHGxGMainController).GetMainProgram() as ILadder;
 
-                    if (!CommunicationManager.VELRELIN.NV4Communicator.Instance.ChangePLCTypeForHGxGV(plcType, mainLadder))
+                    if (!CommunicationManager.TCE.NV4Communicator.Instance.ChangePLCTypeForHGxGV(plcType, mainLadder))
                     {
                         res.errcode = NV4IFReturnValue.ArgumentError;
                         return res;
@@ -799,7 +799,7 @@ namespace WINDLDR
                 GartaVan.BACNet.Dialog.BACnetIPSettingDialog bacnetIPSettingDialog = null;
                 // The panel editor's tags are loaded into the tag manager before the dialog opens.
                 // A null list or a failed load returns UnknownError without showing the dialog.
-                if (tagInfo == null || !CommunicationManager.VELRELIN.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
+                if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                         "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.NormalLog));
@@ -876,7 +876,7 @@ namespace WINDLDR
                 // Same precondition as ShowBACnetDialog: the panel's tags must load into the tag
                 // manager before the editor opens; otherwise the result is UnknownError and no
                 // dialog is shown.
-                if (tagInfo == null || !CommunicationManager.VELRELIN.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
+                if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                         "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.NormalLog));

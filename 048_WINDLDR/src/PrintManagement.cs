@@ -187,7 +187,7 @@ namespace WINDLDR
         int FC6A_RowNo = 0;
         int HMICount, CPUCount, CartridgeCount, SlotCount;
         int[] Cartridge_Page;
-        List<TCE.ICore.Data.DeviceInfoV2> crwData;
+        List<TCE.ICore.Data.DeviceInfo> crwData;
 
         byte[] arrCommSelectInput = new byte[33];
         byte[] arrCommTimeOver = new byte[33];
@@ -326,7 +326,7 @@ namespace WINDLDR
         {
             ILadder ladder = mainForm.ScreenManager.GetMainProgram();
             ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladder.ID);
-            List<ICrossReferenceInformation> crossReferenceData = new CrossReference().ProcessSymbolAll(ladder, symbolTable);
+            List<ICrossReferenceInformation> crossReferenceData = new WindLDR.DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, symbolTable);
             ISerializer serialiser = new LadderSerialiser();
             // The listing is written to an .XRF file beside the program and then read back line by
             // line. The file is left in place.

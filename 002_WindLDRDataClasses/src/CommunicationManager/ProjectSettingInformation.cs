@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Interfaces;
 
 namespace WindLDR.DataClasses.CommunicationManager
 {

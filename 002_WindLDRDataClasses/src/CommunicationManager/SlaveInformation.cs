@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Interfaces;
 
 namespace WindLDR.DataClasses.CommunicationManager
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using CommonInterfaces;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Interfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 

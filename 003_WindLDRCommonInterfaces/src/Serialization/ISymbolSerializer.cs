@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using WindLDR.CommonInterfaces.TagManager;
-using VELRELIN.ICore.Data;
+using TCE.ICore.Data;
 using WindLDR.CommonInterfaces.RungManagement;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using VELRELIN.ICore.Data;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;

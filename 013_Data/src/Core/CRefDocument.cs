@@ -6,8 +6,8 @@ using System.Diagnostics;
 using Common;
 using Common.Defines;
 using Data.Validation;
-using VELRELIN.ICore.Data;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
 using Common.Multilang;
 using Configuration.Actions;
 using VELRELIN.Configuration;
@@ -166,7 +166,7 @@ namespace Data.Core
       int index = 0;
       // Each cross reference becomes one row. Type 2 goes to the ladder table and every other type
       // goes to the screen table.
-      foreach (CrossReference crossRef in activeDevice.CrossRefList)
+      foreach (TCE.ICore.Data.CrossReference crossRef in activeDevice.CrossRefList)
       {
         index = 0;
         if (crossRef.Type == 2)
@@ -393,13 +393,13 @@ namespace Data.Core
       AddCrossReference(Addeddevice);
     }
 
-    public override void UpdateCrossRef(Device Addeddevice, CrossReference oldCrossRef)
+    public override void UpdateCrossRef(Device Addeddevice, TCE.ICore.Data.CrossReference oldCrossRef)
     {
       base.UpdateCrossRef(Addeddevice, oldCrossRef);
       UpdateDevice(Addeddevice);
     }
 
-    public override void RemoveCrossRef(Device Addeddevice, CrossReference oldCrossRef)
+    public override void RemoveCrossRef(Device Addeddevice, TCE.ICore.Data.CrossReference oldCrossRef)
     {
       base.RemoveCrossRef(Addeddevice, oldCrossRef);
       UpdateDevice(Addeddevice);
@@ -569,7 +569,7 @@ namespace Data.Core
           objDevice.TagFileName = this.DocMgr.ActiveDocument.PrgFile.TagFileName;
           objDevice.DevProp = objDevice.DevProp;
         }
-        return ((VELRELIN.ICore.Data.Device)objDevice);
+        return ((TCE.ICore.Data.Device)objDevice);
       }
       catch (Exception ex)
       {

@@ -431,7 +431,7 @@ namespace Data.Core
         {
             IDevice Tdev = null;
 
-            foreach (CrossReference importedxRef in Addeddevice.CrossRefList)
+            foreach (TCE.ICore.Data.CrossReference importedxRef in Addeddevice.CrossRefList)
             {
                 // Lookup uses the address without spaces, but a new device is added under the
                 // unspaced-as-given AllocationNo. If that key differs from the stripped form, Add
@@ -450,7 +450,7 @@ namespace Data.Core
             UpdateTable(Tdev);
         }
 
-        public virtual void RemoveCrossRef(Device Addeddevice, CrossReference oldCrossRef)
+        public virtual void RemoveCrossRef(Device Addeddevice, TCE.ICore.Data.CrossReference oldCrossRef)
         {
             bool isFound = false;
             IDevice RemoveDev = null;
@@ -459,7 +459,7 @@ namespace Data.Core
             {
                 // The first cross reference equal to oldCrossRef is removed. Returning right after
                 // Remove keeps the enumerator from being used once the list has changed.
-                foreach (CrossReference xRef in RemoveDev.CrossRefList)
+                foreach (TCE.ICore.Data.CrossReference xRef in RemoveDev.CrossRefList)
                 {
                     if (xRef.Equals(oldCrossRef))
                     {
@@ -475,18 +475,18 @@ namespace Data.Core
             }
         }
 
-        public virtual void UpdateCrossRef(Device Updateddevice, CrossReference oldCrossRef)
+        public virtual void UpdateCrossRef(Device Updateddevice, TCE.ICore.Data.CrossReference oldCrossRef)
         {
             bool isFound = false;
 
-            foreach (CrossReference xRef in Updateddevice.CrossRefList)
+            foreach (TCE.ICore.Data.CrossReference xRef in Updateddevice.CrossRefList)
             {
                 IDevice UpdateDev = null;
                 if (Devices.TryGetValue(Updateddevice.AllocationNo.Replace(" ", ""), out UpdateDev) && (UpdateDev.CrossRefList != null))
                 {
                     // Only the first existing cross reference is compared. Either way the loop
                     // breaks at once, which keeps the modified list from being enumerated again.
-                    foreach (CrossReference Cref in UpdateDev.CrossRefList)
+                    foreach (TCE.ICore.Data.CrossReference Cref in UpdateDev.CrossRefList)
                     {
                         if (Cref.Equals(oldCrossRef))
                         {
@@ -738,8 +738,8 @@ namespace Data.Core
             }
             catch (Exception ex)
             {
-                Acme.TCE.ExceptionManager.ErrorLogHandler.ErrorLog errorLog = new Acme.TCE.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace);
-                Acme.TCE.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(errorLog, ex);
+                TALVINIA.TCE.ExceptionManager.ErrorLogHandler.ErrorLog errorLog = new TALVINIA.TCE.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace);
+                TALVINIA.TCE.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(errorLog, ex);
             }
             return deviceProperty;
         }
@@ -800,7 +800,7 @@ namespace Data.Core
             }
             catch (Exception exception)
             {
-                Acme.TCE.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new Acme.TCE.ExceptionManager.ErrorLogHandler.ErrorLog(exception.Message, exception.StackTrace), null);
+                TALVINIA.TCE.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.TCE.ExceptionManager.ErrorLogHandler.ErrorLog(exception.Message, exception.StackTrace), null);
             }
             return deviceProperty;
         }
@@ -1072,7 +1072,7 @@ namespace Data.Core
                     Dev.Bit);
 
                 // Gather all related CR in stRead using serialize() method
-                foreach (CrossReference cr in mypair.Value.CrossRefList)
+                foreach (TCE.ICore.Data.CrossReference cr in mypair.Value.CrossRefList)
                 {
                     // Only cross references belonging to this tag file, compared by file name
                     // without extension, are written under each device.

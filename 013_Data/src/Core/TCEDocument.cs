@@ -314,7 +314,7 @@ namespace Data.Core
 		/// </summary>
 		/// <param name="Addeddevice"></param>
 		/// <param name="oldCrossRef"></param>
-		public override void RemoveCrossRef(Device Addeddevice, CrossReference oldCrossRef)
+		public override void RemoveCrossRef(Device Addeddevice, TCE.ICore.Data.CrossReference oldCrossRef)
 		{
 			// Removes only the first cross-reference equal to oldCrossRef and decrements Used
 			// once.
@@ -322,7 +322,7 @@ namespace Data.Core
 			IDevice device = null;
 			if (Devices.TryGetValue(Addeddevice.AllocationNo.Replace(" ", ""), out device) == true && device.CrossRefList != null)
 			{
-				foreach (CrossReference crossref in device.CrossRefList)
+				foreach (TCE.ICore.Data.CrossReference crossref in device.CrossRefList)
 				{
 					if (crossref.Equals(oldCrossRef))
 					{
@@ -344,19 +344,19 @@ namespace Data.Core
 		/// </summary>
 		/// <param name="Updateddevice"></param>
 		/// <param name="oldCrossRef"></param>
-		public override void UpdateCrossRef(Device Updateddevice, CrossReference oldCrossRef)
+		public override void UpdateCrossRef(Device Updateddevice, TCE.ICore.Data.CrossReference oldCrossRef)
 		{
 			// For each cross-reference of the updated device, only the first entry of the stored
 			// list is examined. If it matches oldCrossRef it is replaced; otherwise the new
 			// cross-reference is appended and Used is incremented. The loop stops after the first
 			// replacement.
 			bool bFound = false;
-			foreach (CrossReference crossref in Updateddevice.CrossRefList)
+			foreach (TCE.ICore.Data.CrossReference crossref in Updateddevice.CrossRefList)
 			{
 				IDevice device = null;
 				if (Devices.TryGetValue(Updateddevice.AllocationNo.Replace(" ", ""), out device) == true && device.CrossRefList != null)
 				{
-					foreach (CrossReference deviceCrossRef in device.CrossRefList)
+					foreach (TCE.ICore.Data.CrossReference deviceCrossRef in device.CrossRefList)
 					{
 						if (deviceCrossRef.Equals(oldCrossRef))
 						{
@@ -402,7 +402,7 @@ namespace Data.Core
 
 		}
 
-		public void UpdateDeviceUsedColor(Device device, CrossReference CrossRefObj)
+		public void UpdateDeviceUsedColor(Device device, TCE.ICore.Data.CrossReference CrossRefObj)
 		{
 			switch (device.ColorCode)
 			{

@@ -181,7 +181,7 @@ namespace Data.Core
 					XPathNodeIterator crossreferenceiterator = deviceNode.SelectChildren(CONST.CROSSREFERENCE, string.Empty);
 					while (crossreferenceiterator.MoveNext())
 					{
-						CrossReference crossRef = new CrossReference();
+						TCE.ICore.Data.CrossReference crossRef = new TCE.ICore.Data.CrossReference();
 						XPathNodeIterator AttrCoordinateItr = crossreferenceiterator.Current.SelectDescendants(string.Empty, string.Empty, false);
 						// Every cross-reference takes the reader's device type, which is also
 						// OR-ed into ColorCode below, so ColorCode collects one bit set per source
@@ -397,7 +397,7 @@ namespace Data.Core
 
 					while (crossreferenceiterator.MoveNext())
 					{
-						CrossReference crossRef = new CrossReference();
+						TCE.ICore.Data.CrossReference crossRef = new TCE.ICore.Data.CrossReference();
 						crossRef.Type = (uint)DevType;
 						XPathNodeIterator AttrCoordinateItr = crossreferenceiterator.Current.SelectDescendants(string.Empty, string.Empty, false);
 						while (AttrCoordinateItr.MoveNext())
@@ -498,7 +498,7 @@ namespace Data.Core
 							for (int count = 0; count < device.lstCrossReferenceData.Count; count++)
 							{
 								crossRefData = device.lstCrossReferenceData[count];
-								CrossReference crossRef = new CrossReference();
+								TCE.ICore.Data.CrossReference crossRef = new TCE.ICore.Data.CrossReference();
 								crossRef.Type = (uint)DevType;
 								crossRef.Set(NVCROSSSECTION.SCREENTYPE, crossRefData.ScreenType);
 								crossRef.Set(NVCROSSSECTION.SCREENNO, crossRefData.ScreenNumber);
@@ -620,7 +620,7 @@ namespace Data.Core
 					for (int count = 0; count < devCRW.lstCrossReferenceData.Count; count++)
 					{
 						crossrefData = devCRW.lstCrossReferenceData[count];
-						CrossReference crossRef = new CrossReference();
+						TCE.ICore.Data.CrossReference crossRef = new TCE.ICore.Data.CrossReference();
 						crossRef.Type = (uint)DevType;
 						// Every field is stored with a trailing "~", matching the "value~id"
 						// layout of tag-file cross-references with an empty id.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using VELRELIN.ICore;
-using VELRELIN.ICore.Interfaces;
-using VELRELIN.ICore.Data;
+using TCE.ICore;
+using TCE.ICore.Interfaces;
+using TCE.ICore.Data;
 using Common.Utility;
 using Common.Defines;
 

@@ -4,8 +4,8 @@ using System.Data;
 using Common;
 using Common.Utility;
 using Common.Defines;
-using VELRELIN.ICore.Interfaces;
-using VELRELIN.ICore.Data;
+using TCE.ICore.Interfaces;
+using TCE.ICore.Data;
 using System.Windows.Forms;
 
 namespace Data.Gradual

@@ -1,4 +1,4 @@
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Interfaces;
 
 namespace Data.Gradual
 {

@@ -732,7 +732,7 @@ namespace Config.Core
                     // A range no wider than INTERVAL becomes one section.
                     if (range.Max - range.Min <= ConfigManager.Instance.TceDispSettting.INTERVAL)
                     {
-                        device.Sections.Add(new Section(device.Sections.Count, Convert.ToUInt64(range.Min), Convert.ToUInt64(range.Max)));
+                        device.Sections.Add(new TCE.ICore.Data.Section(device.Sections.Count, Convert.ToUInt64(range.Min), Convert.ToUInt64(range.Max)));
                     }
                     else
                     {
@@ -753,7 +753,7 @@ namespace Config.Core
                             {
                                 right = tmpRight + ConfigManager.Instance.TceDispSettting.INTERVAL;
                             }
-                            device.Sections.Add(new Section(device.Sections.Count, Convert.ToUInt64(left), Convert.ToUInt64(right)));
+                            device.Sections.Add(new TCE.ICore.Data.Section(device.Sections.Count, Convert.ToUInt64(left), Convert.ToUInt64(right)));
                             tmpRight = right;
                             left = right;
                         }

@@ -776,7 +776,7 @@ namespace WindOINV3
                                     //update the cross reference data
                                     if (informationForClipboard.ProcessID != System.Diagnostics.Process.GetCurrentProcess().Id)
                                     {
-                                        VELRELINManager.Instance.RefreshNVCRWData(WNVManager.Default.GetNVFilteredCrossReferenceData());
+                                        TCEManager.Instance.RefreshNVCRWData(WNVManager.Default.GetNVFilteredCrossReferenceData());
                                     }
                                 }
                             }

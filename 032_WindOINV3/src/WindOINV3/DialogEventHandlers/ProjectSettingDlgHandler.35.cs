@@ -478,7 +478,7 @@ namespace WindOINV3.DialogEventHandlers
                                 IDevice oldDevice = oldDoc.Devices[key];
                                 IDevice newDevice = new Device();
                                 CopyDeviceProperty(oldDevice as Device, newDevice as Device);
-                                newDevice.CrossRefList = new List<CrossReference>();
+                                newDevice.CrossRefList = new List<TCE.ICore.Data.CrossReference>();
                                 oldDevice.CrossRefList.ForEach(newDevice.CrossRefList.Add);
                                 newDevice.Key = strOutKey.Replace(" ", string.Empty);
                                 newDevice.AllocationNo = allocationNumber;
