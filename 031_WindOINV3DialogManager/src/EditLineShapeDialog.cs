@@ -88,7 +88,7 @@ namespace WindOINV3.DialogManager
             // InitializeComponent sets HelpButton, which shows this title-bar button only because
             // MaximizeBox and MinimizeBox are false.
             this.HelpButtonClicked +=
-                new System.ComponentModel.CancelEventHandler(DALRIVIK.Helper.HelpBtnClicked);
+                new System.ComponentModel.CancelEventHandler(CDC.Helper.HelpBtnClicked);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -99,7 +99,7 @@ namespace WindOINV3.DialogManager
             // as the title-bar help button; returning true ends further processing of the key.
             if (keyData == Keys.F1)
             {
-                DALRIVIK.Helper.HelpBtnClicked(this, null);
+                CDC.Helper.HelpBtnClicked(this, null);
             }
             else
             {

@@ -156,7 +156,7 @@ namespace WindOINV3.DialogManager
             InitializeComponent();
             // The title-bar help button shows only because HelpButton is true with both
             // MaximizeBox and MinimizeBox false.
-            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(DALRIVIK.Helper.HelpBtnClicked);
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(CDC.Helper.HelpBtnClicked);
         }
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -165,7 +165,7 @@ namespace WindOINV3.DialogManager
             if (keyData == Keys.F1)
             {
                 // Null is passed as the event args, so the help handler must not depend on them.
-                DALRIVIK.Helper.HelpBtnClicked(this, null);
+                CDC.Helper.HelpBtnClicked(this, null);
             }
             else
             {

@@ -12,7 +12,7 @@ using WindLDR.Globals.WindLDROptions;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindLDR.Globals.CommonGUIs.Constants;
 
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     public static partial class Helper
     {
@@ -177,18 +177,18 @@ namespace WindOINV3.DALRIVIK
             return calucationType;
         }
 
-        public static string GetFormatCommandForVariableDeviceDALRIVIK(DataSettingVariableDeviceDALRIVIK dataSettingVariableDeviceDALRIVIK, string destinationDevice, string useRefrenceDevice, string variableDevice)
+        public static string GetFormatCommandForVariableDeviceCDC(DataSettingVariableDeviceCDC dataSettingVariableDeviceCDC, string destinationDevice, string useRefrenceDevice, string variableDevice)
         {
-            string conversionType = GetConversionType(dataSettingVariableDeviceDALRIVIK.DataSettingConversionType);
-            string variableCheck = dataSettingVariableDeviceDALRIVIK.CheckVariable == eCheckState.E_CHECKED ? "V" : string.Empty;
+            string conversionType = GetConversionType(dataSettingVariableDeviceCDC.DataSettingConversionType);
+            string variableCheck = dataSettingVariableDeviceCDC.CheckVariable == eCheckState.E_CHECKED ? "V" : string.Empty;
             string dataSetting = string.Empty;
             string variableDeviceResult = string.Empty;
 
             // The variable part is used only for standard and inching commands with the variable
             // option checked.
-            if (dataSettingVariableDeviceDALRIVIK.CheckVariable == eCheckState.E_CHECKED && (dataSettingVariableDeviceDALRIVIK.CommandType == eCommandType.E_COMMAND_TYPE_STANDARD || eCommandType.E_COMMAND_TYPE_INCHING == dataSettingVariableDeviceDALRIVIK.CommandType))
+            if (dataSettingVariableDeviceCDC.CheckVariable == eCheckState.E_CHECKED && (dataSettingVariableDeviceCDC.CommandType == eCommandType.E_COMMAND_TYPE_STANDARD || eCommandType.E_COMMAND_TYPE_INCHING == dataSettingVariableDeviceCDC.CommandType))
             {
-                if (eVariableType.E_VARIABLE_TYPE_DEVICE == dataSettingVariableDeviceDALRIVIK.VariableType)
+                if (eVariableType.E_VARIABLE_TYPE_DEVICE == dataSettingVariableDeviceCDC.VariableType)
                 {
                     variableDeviceResult = "[" + variableDevice + "]";
                 }
@@ -200,14 +200,14 @@ namespace WindOINV3.DALRIVIK
             }
 
             // Low storage byte writes "U" and anything else writes "L".
-            string storageByte = (dataSettingVariableDeviceDALRIVIK.StorageByte == eStorageByteType.E_STORAGE_BYTE_LOW ? "U" : "L");
+            string storageByte = (dataSettingVariableDeviceCDC.StorageByte == eStorageByteType.E_STORAGE_BYTE_LOW ? "U" : "L");
 
             //Data settings
             dataSetting = "<";
 
             // The choice between OFFSET and the plain device depends on the setting's own
             // reference field. The useRefrenceDevice argument only supplies the text.
-            if (!string.IsNullOrEmpty(dataSettingVariableDeviceDALRIVIK.strUseRefrenceDevice))
+            if (!string.IsNullOrEmpty(dataSettingVariableDeviceCDC.strUseRefrenceDevice))
             {
                 dataSetting = dataSetting + "OFFSET([" + destinationDevice + "] ,[" + useRefrenceDevice + "])";
             }
@@ -218,27 +218,27 @@ namespace WindOINV3.DALRIVIK
 
             // Example: with device D0, conversion "HEX-A", 4 digits, variable off, repeat 1 and
             // low byte, the result is "<[D0] HEX-A 4 1 U>".
-            dataSetting = dataSetting + " " + conversionType + " " + dataSettingVariableDeviceDALRIVIK.Digits.ToString();
+            dataSetting = dataSetting + " " + conversionType + " " + dataSettingVariableDeviceCDC.Digits.ToString();
 
             if (!string.IsNullOrEmpty(variableCheck))
             {
                 dataSetting = dataSetting + variableCheck.Trim() + variableDeviceResult;
             }
 
-            dataSetting = dataSetting + " " + dataSettingVariableDeviceDALRIVIK.Repeat.ToString() + " " + storageByte + ">";
+            dataSetting = dataSetting + " " + dataSettingVariableDeviceCDC.Repeat.ToString() + " " + storageByte + ">";
 
             return dataSetting;
         }
 
-        public static string GetFormatCommandForSubCommandCharDALRIVIK(DataSettingSubCommandCharDALRIVIK dataSettingSubCommandCharDALRIVIK, string indexDevice)
+        public static string GetFormatCommandForSubCommandCharCDC(DataSettingSubCommandCharCDC dataSettingSubCommandCharCDC, string indexDevice)
         {
             //Sub-Commmands
             string subCommands = string.Empty;
 
             //Create sub-commands
-            for (int i = 0; i < dataSettingSubCommandCharDALRIVIK.SubCommandsArray.Count; i++)
+            for (int i = 0; i < dataSettingSubCommandCharCDC.SubCommandsArray.Count; i++)
             {
-                subCommands = subCommands + dataSettingSubCommandCharDALRIVIK.SubCommandsArray[i].Index.ToString() + ":\"" + dataSettingSubCommandCharDALRIVIK.SubCommandsArray[i].Data + "\" ";
+                subCommands = subCommands + dataSettingSubCommandCharCDC.SubCommandsArray[i].Index.ToString() + ":\"" + dataSettingSubCommandCharCDC.SubCommandsArray[i].Data + "\" ";
             }
             // Example: one sub-command with index 0 and data "AB" on device D10 gives "<<0:\"AB\"
             // [D10]>>". Each entry keeps a trailing space.
@@ -331,7 +331,7 @@ namespace WindOINV3.DALRIVIK
 
         //Calculate the longer length betwwen label and example
 
-        public static int CompareLabelExampleLength(ChannelDataDALRIVIK channelDataDALRIVIK, MessageBrowserDALRIVIK messageBrowserDALRIVIK, int advancedArrayIndex, int fontIndex = 0, bool isLonger = true)
+        public static int CompareLabelExampleLength(ChannelDataCDC channelDataCDC, MessageBrowserCDC messageBrowserCDC, int advancedArrayIndex, int fontIndex = 0, bool isLonger = true)
         {
             int width = 0;
             // When advancedArrayIndex is past the end of the array, width stays 0.
@@ -339,9 +339,9 @@ namespace WindOINV3.DALRIVIK
 
             Advanced_Channel_Range advRange = new Advanced_Channel_Range();
 
-            if (advancedArrayIndex < channelDataDALRIVIK.AdvancedChannelSettingArray.Count)
+            if (advancedArrayIndex < channelDataCDC.AdvancedChannelSettingArray.Count)
             {
-                advRange = channelDataDALRIVIK.AdvancedChannelSettingArray[advancedArrayIndex];
+                advRange = channelDataCDC.AdvancedChannelSettingArray[advancedArrayIndex];
                 //Get Example Width
                 int exampleLength = advRange.OutputSample.Length;
                 //If data type  is string it always in word
@@ -352,14 +352,14 @@ namespace WindOINV3.DALRIVIK
                     exampleLength = advRange.Words * 2;
                 }
                 //Get Label Width
-                if (channelDataDALRIVIK.UseTextManager == eCheckState.E_UNCHECKED)
+                if (channelDataCDC.UseTextManager == eCheckState.E_UNCHECKED)
                 {
                     labelLength = Helper.ConvertStringToByteArray(advRange.Label, fontIndex).Length;
                 }
                 else
                 {
                     int textID = (int)advRange.TextID;
-                    labelLength = GetLongestStringForMessageGroup(messageBrowserDALRIVIK, textID);
+                    labelLength = GetLongestStringForMessageGroup(messageBrowserCDC, textID);
                 }
 
                 // isLonger picks the wider of label and example. Otherwise the narrower one is
@@ -373,24 +373,24 @@ namespace WindOINV3.DALRIVIK
             return width;
         }
 
-        public static int GetSamplingDefaultWidth(ChannelDataDALRIVIK channelDataDALRIVIK, MessageBrowserDALRIVIK messageBrowserDALRIVIK, eTime time, eDateType date, ref string samplingString, int fontIndex = 0, bool isLonger = true)
+        public static int GetSamplingDefaultWidth(ChannelDataCDC channelDataCDC, MessageBrowserCDC messageBrowserCDC, eTime time, eDateType date, ref string samplingString, int fontIndex = 0, bool isLonger = true)
         {
             int width = 0;
 
 
             //Get Title width
-            if (channelDataDALRIVIK.UseTextManager == eCheckState.E_UNCHECKED)
+            if (channelDataCDC.UseTextManager == eCheckState.E_UNCHECKED)
             {
-                width = Helper.ConvertStringToByteArray(channelDataDALRIVIK.TitleString, fontIndex).Length;
-                samplingString = channelDataDALRIVIK.TitleString;
+                width = Helper.ConvertStringToByteArray(channelDataCDC.TitleString, fontIndex).Length;
+                samplingString = channelDataCDC.TitleString;
             }
             else
             {
-                int titleTextID = (int)channelDataDALRIVIK.TitleTextID;
-                width = GetLongestStringForMessageGroup(messageBrowserDALRIVIK, titleTextID);
+                int titleTextID = (int)channelDataCDC.TitleTextID;
+                width = GetLongestStringForMessageGroup(messageBrowserCDC, titleTextID);
                 // The title text is read from the display text group with an index of ID minus 1.
                 // The width, however, is measured across all groups.
-                samplingString = GlobalMessageBrowserDALRIVIK.GetMessageString(GlobalMessageBrowserDALRIVIK.DisplayTextGroupIndex, titleTextID - 1);
+                samplingString = GlobalMessageBrowserCDC.GetMessageString(GlobalMessageBrowserCDC.DisplayTextGroupIndex, titleTextID - 1);
             }
 
             //Get 'date' and 'time' width
@@ -427,24 +427,24 @@ namespace WindOINV3.DALRIVIK
             return width;
         }
 
-        private static int GetLongestStringForMessageGroup(MessageBrowserDALRIVIK messageBrowserDALRIVIK, int textId)
+        private static int GetLongestStringForMessageGroup(MessageBrowserCDC messageBrowserCDC, int textId)
         {
             int label = 0;
             int length = 0;
             const int textFontWidth = 3;
 
-            for (int groupIndex = 0; groupIndex < GlobalMessageBrowserDALRIVIK.NumberOfTextGroups; groupIndex++)
+            for (int groupIndex = 0; groupIndex < GlobalMessageBrowserCDC.NumberOfTextGroups; groupIndex++)
             {
                 // Text IDs are 1-based while dictionary keys are 0-based, hence textId - 1. The
                 // widest entry across every text group wins, and an ID found in no group gives 0.
-                if (GlobalMessageBrowserDALRIVIK.MessageRefDic.ContainsKey(Tuple.Create(groupIndex, textId - 1)))
+                if (GlobalMessageBrowserCDC.MessageRefDic.ContainsKey(Tuple.Create(groupIndex, textId - 1)))
                 {
                     // Messages using font index 8 are not measured by bytes. They count as a fixed
                     // width of 3.
-                    if (GlobalMessageBrowserDALRIVIK.MessageRefDic[Tuple.Create(groupIndex, textId - 1)].FontIndex != 8)
+                    if (GlobalMessageBrowserCDC.MessageRefDic[Tuple.Create(groupIndex, textId - 1)].FontIndex != 8)
                     {
-                        string text = GlobalMessageBrowserDALRIVIK.GetMessageString(groupIndex, textId - 1);
-                        var encoding = Helper.GetEncodingForTextID(GlobalMessageBrowserDALRIVIK, textId, groupIndex, false);
+                        string text = GlobalMessageBrowserCDC.GetMessageString(groupIndex, textId - 1);
+                        var encoding = Helper.GetEncodingForTextID(GlobalMessageBrowserCDC, textId, groupIndex, false);
 
                         if (text.Contains("\n"))
                         {
@@ -536,10 +536,10 @@ namespace WindOINV3.DALRIVIK
 
         #region DataSetting DefautWidth
 
-        public static void SetDefatulWidth(int channleNo, List<DataLogDisplayDALRIVIK.DataSetting> listDataSettings, ChannelDataDALRIVIK channelDataDALRIVIK, int fontIndex)
+        public static void SetDefatulWidth(int channleNo, List<DataLogDisplayCDC.DataSetting> listDataSettings, ChannelDataCDC channelDataCDC, int fontIndex)
         {
             //Channel information of the source and target does not match
-            if (channleNo != channelDataDALRIVIK.ChannelNo)
+            if (channleNo != channelDataCDC.ChannelNo)
             {
                 return;
             }
@@ -547,19 +547,19 @@ namespace WindOINV3.DALRIVIK
             if (listDataSettings.Count <= 0)
             {
                 // With an empty view, one default setting is built for every channel entry.
-                Helper.AddDefautValue(channelDataDALRIVIK, ref listDataSettings, 0, channelDataDALRIVIK.AdvancedChannelSettingArray.Count, fontIndex);
+                Helper.AddDefautValue(channelDataCDC, ref listDataSettings, 0, channelDataCDC.AdvancedChannelSettingArray.Count, fontIndex);
                 return;
             }
 
             // Compares the number of column settings in the view with the number of channel
             // entries. Positive means the view has extra rows, and negative means it is missing
             // some.
-            int viewCount = listDataSettings.Count - channelDataDALRIVIK.AdvancedChannelSettingArray.Count;
+            int viewCount = listDataSettings.Count - channelDataCDC.AdvancedChannelSettingArray.Count;
 
             //Equal between view and rung
             if (viewCount == 0)
             {
-                Helper.UpdateDefautValue(channelDataDALRIVIK, ref listDataSettings, listDataSettings.Count, fontIndex);
+                Helper.UpdateDefautValue(channelDataCDC, ref listDataSettings, listDataSettings.Count, fontIndex);
                 return;
             }
             //view > rung  delete rung count
@@ -567,28 +567,28 @@ namespace WindOINV3.DALRIVIK
             {
                 // Widths are updated only for rows that have a channel entry, and then the extra
                 // trailing rows are removed.
-                Helper.UpdateDefautValue(channelDataDALRIVIK, ref listDataSettings, channelDataDALRIVIK.AdvancedChannelSettingArray.Count, fontIndex);
-                listDataSettings.RemoveRange(channelDataDALRIVIK.AdvancedChannelSettingArray.Count, viewCount);
+                Helper.UpdateDefautValue(channelDataCDC, ref listDataSettings, channelDataCDC.AdvancedChannelSettingArray.Count, fontIndex);
+                listDataSettings.RemoveRange(channelDataCDC.AdvancedChannelSettingArray.Count, viewCount);
                 return;
             }
             //view < rung  add viewCount
             if (viewCount < 0)
             {
-                Helper.UpdateDefautValue(channelDataDALRIVIK, ref listDataSettings, listDataSettings.Count, fontIndex);
+                Helper.UpdateDefautValue(channelDataCDC, ref listDataSettings, listDataSettings.Count, fontIndex);
                 int index = listDataSettings.Count;
                 // New rows are appended after the existing ones. AddDefautValue loops up to the
                 // channel array count, not up to count, so it fills every missing row.
-                Helper.AddDefautValue(channelDataDALRIVIK, ref listDataSettings, index, Math.Abs(viewCount), fontIndex);
+                Helper.AddDefautValue(channelDataCDC, ref listDataSettings, index, Math.Abs(viewCount), fontIndex);
                 return;
             }
 
         }
 
-        public static void UpdateDefautValue(ChannelDataDALRIVIK channelDataDALRIVIK, ref List<DataLogDisplayDALRIVIK.DataSetting> dataSettingsList, int count, int fontIndex)
+        public static void UpdateDefautValue(ChannelDataCDC channelDataCDC, ref List<DataLogDisplayCDC.DataSetting> dataSettingsList, int count, int fontIndex)
         {
             for (int i = 0; i < count; i++)         //labels and data settings count are equal
             {
-                int width = Helper.CompareLabelExampleLength(channelDataDALRIVIK, GlobalMessageBrowserDALRIVIK, i, fontIndex);
+                int width = Helper.CompareLabelExampleLength(channelDataCDC, GlobalMessageBrowserCDC, i, fontIndex);
                 width = Math.Min(40, width);
                 // A width is only ever raised to fit, never lowered, so a column the user widened
                 // keeps its width.
@@ -599,14 +599,14 @@ namespace WindOINV3.DALRIVIK
             }
         }
 
-        public static void AddDefautValue(ChannelDataDALRIVIK channelDataDALRIVIK, ref List<DataLogDisplayDALRIVIK.DataSetting> dataSettingsList, int startIndex, int count, int fontIndex)
+        public static void AddDefautValue(ChannelDataCDC channelDataCDC, ref List<DataLogDisplayCDC.DataSetting> dataSettingsList, int startIndex, int count, int fontIndex)
         {
             // Adds one setting for every channel entry from startIndex to the end. The count
             // argument does not limit this loop.
-            for (int i = startIndex; i < channelDataDALRIVIK.AdvancedChannelSettingArray.Count; i++)
+            for (int i = startIndex; i < channelDataCDC.AdvancedChannelSettingArray.Count; i++)
             {
-                DataLogDisplayDALRIVIK.DataSetting dataSetting = new DataLogDisplayDALRIVIK.DataSetting();
-                int width = Helper.CompareLabelExampleLength(channelDataDALRIVIK, GlobalMessageBrowserDALRIVIK, i, fontIndex);
+                DataLogDisplayCDC.DataSetting dataSetting = new DataLogDisplayCDC.DataSetting();
+                int width = Helper.CompareLabelExampleLength(channelDataCDC, GlobalMessageBrowserCDC, i, fontIndex);
                 width = Math.Min(40, width);
                 dataSetting.columnWidth = width;
                 dataSetting.showCondition = true;
@@ -772,9 +772,9 @@ namespace WindOINV3.DALRIVIK
 
         #region Expansion Module
 
-        public static ExpansionModuleSoftwareDataDALRIVIK GetExpansionModuleSoftwareInfo(ExpansionModuleDALRIVIK dalrivik, PLCTypeCode type)
+        public static ExpansionModuleSoftwareDataCDC GetExpansionModuleSoftwareInfo(ExpansionModuleCDC dalrivik, PLCTypeCode type)
         {
-            ExpansionModuleSoftwareDataDALRIVIK item = null;
+            ExpansionModuleSoftwareDataCDC item = null;
             // Module types other than analog and digital return null.
             if (type == PLCTypeCode.AnalogModule)
             {

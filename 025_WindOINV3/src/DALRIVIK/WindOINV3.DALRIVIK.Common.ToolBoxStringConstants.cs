@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Toolbox item keys. Each is a PARENT key for a group or a CHILDS key for an item in that

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Pasv is 0 and is therefore the default value of this type.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Unchecked is -1, so the default value of this type is None (0), not Unchecked.

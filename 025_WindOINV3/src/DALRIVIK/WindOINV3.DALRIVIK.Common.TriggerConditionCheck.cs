@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// These are names compared as strings. Their casing differs: the script entry starts with a

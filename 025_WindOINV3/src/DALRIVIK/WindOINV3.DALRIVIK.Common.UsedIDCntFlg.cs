@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// IncrementAndDecrement is 0, so it is the default value of this type.

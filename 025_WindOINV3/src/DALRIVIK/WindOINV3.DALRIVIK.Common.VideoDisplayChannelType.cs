@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Channel1 is 0, so the channel numbers are one higher than the stored values. AVI is 2.

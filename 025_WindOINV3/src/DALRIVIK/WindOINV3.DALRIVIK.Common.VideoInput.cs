@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// NTSC is 0 and is the default value of this type.

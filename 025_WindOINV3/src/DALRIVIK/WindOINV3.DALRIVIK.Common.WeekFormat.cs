@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// WeekJap is 0 and is the default value. Customize is 4 and is the last member.

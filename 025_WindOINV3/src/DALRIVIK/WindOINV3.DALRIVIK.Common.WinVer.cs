@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Only Notknown is explicit (0). The rest count up from it, so Win31 is 1 and WinXP is 8.

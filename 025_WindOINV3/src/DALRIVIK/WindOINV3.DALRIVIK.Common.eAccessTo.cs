@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_CF is 0 and E_MEM is 1. -1 marks an invalid access.

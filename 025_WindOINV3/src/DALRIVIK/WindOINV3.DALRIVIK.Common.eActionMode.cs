@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Starts at -1, so the implicit values begin at 0. E_SET is 0, E_MOVE is 5 and E_XOR is 12.

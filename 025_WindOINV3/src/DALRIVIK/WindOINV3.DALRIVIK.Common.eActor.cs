@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Only E_ACTOR_NONE is given a value (0). Every other member is numbered implicitly by

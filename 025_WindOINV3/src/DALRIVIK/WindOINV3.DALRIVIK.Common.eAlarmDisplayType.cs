@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_ALARM_VALUE is 0 and E_ALARM_DEVICE is 1. -1 marks an invalid type.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_ALWAYS is 0 and E_SPECIFY_TIME is 1. -1 marks an invalid mode.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// The values are positions, not rates: E_128KBPS is 0 and E_32KBPS is 3. Higher values mean

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_UNCHECKED is 0, so it is the default value. E_CHECKED is 1.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Starts at 1: E_WHITE is 1, E_RED is 2, E_PINK is 3 and E_INVALID_BACKLIGHT_COLOR is 4. No

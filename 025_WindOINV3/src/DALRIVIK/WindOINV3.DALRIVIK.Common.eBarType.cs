@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_OBJECT_LIST is 0 and E_TOOL_BOX is 4, following the order listed.

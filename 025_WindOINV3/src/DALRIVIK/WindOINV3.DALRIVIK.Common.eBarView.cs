@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_ALL_VIEW is 0 and E_COMPARETREE_VIEW is 6. The leading-comma layout below does not change

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// Unlike eBaudRate, these values are positions, not speeds. E_78K is 0 and E_10M is 9.

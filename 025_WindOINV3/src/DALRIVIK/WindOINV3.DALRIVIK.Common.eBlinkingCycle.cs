@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_NONE is 0, E_1_0_SEC is 1, E_0_5_SEC is 2 and E_BACKLIGHT_OFF is 3.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// All values are explicit. Text uses 1 to 3 and font uses 4 to 6, each as a plain, OFF and ON

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_UNCHECKED is 0, E_CHECKED is 1 and E_DIMMED_CHECKED is 2.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_CLIPBOARD_TAB_TO_SCREEN is 0 and E_CLIPBOARD_SCREEN_TO_SCREEN is 1.

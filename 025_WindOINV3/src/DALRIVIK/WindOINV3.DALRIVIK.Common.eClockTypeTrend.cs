@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_TIME_TREND is 0, E_DATE_TREND is 1 and E_DATEANDTIME_TREND is 2.

@@ -1,4 +1,4 @@
-namespace WindOINV3.DALRIVIK
+namespace WindOINV3.CDC
 {
     /// <summary>
     /// E_COMMAND_TYPE_TXD is set to 0 explicitly. RXD and INCHING follow as 1 and 2.

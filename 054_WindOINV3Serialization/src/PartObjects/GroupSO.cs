@@ -120,7 +120,7 @@ namespace WindOINV3.Serialization.PartObjects
             // padding. Moving a byte after an int would add padding, and then this size would stop
             // matching the bytes Write emits. Only the header and the name are counted; the parts
             // held in partsDataSOContainer are not included.
-            return (uint)(System.Runtime.InteropServices.Marshal.SizeOf(this.m_HeaderRangeStruct) + DALRIVIK.Helper.Get4nAlignedTextLength(m_sGroupName));
+            return (uint)(System.Runtime.InteropServices.Marshal.SizeOf(this.m_HeaderRangeStruct) + CDC.Helper.Get4nAlignedTextLength(m_sGroupName));
         }
         #endregion
 
