@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using WindOINV3.Common.CommonForUIComponent;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.Common.CommonUtility;
-using WindOINV3.IProject;
-using WindLDR.Globals.Properties;
 using WindLDR.Globals.ResourceManagement;
-using WLTRNCommon.MemberConstants;
 using ProgramColor = System.Drawing.Color;
 
 namespace WindOINV3.CDC

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using GartaVan.NV4Device;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.ConfigurationManager.Parts;
 
 namespace WindOINV3.CDC
 {

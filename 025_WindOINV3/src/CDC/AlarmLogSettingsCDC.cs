@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WindOINV3.Global;
-using WindOINV3.DevComponents.Helper;
 using GartaVan.NV4Device;
 using TCE;
 using Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using WindOINV3.DevComponents.Helper;
 
 namespace WindOINV3.CDC
 {

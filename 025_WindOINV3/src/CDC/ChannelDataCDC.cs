@@ -2,15 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using WindLDR.ConfigurationManager;
-using WindLDR.Globals.Localization;
-using WindLDR.Common.Helper;
-using WindLDR.Globals.Utility;
 using System.Xml.Serialization;
-using WindLDR.Globals.Compression;
-using WindLDR.WindEdit.localization;
-using WindOIN.Runtime;
-using GartaVan.ImportDevice;
 using GartaVan.NV4Device;
 
 namespace WindOINV3.CDC

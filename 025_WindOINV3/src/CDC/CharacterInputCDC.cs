@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Globals;
 using GartaVan.NV4Device;
 using WindLDR.Globals;
-using WindOINV3.ObjectDefinition;
 
 namespace WindOINV3.CDC
 {

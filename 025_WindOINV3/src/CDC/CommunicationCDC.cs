@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WindLDR.Globals.ResourceManagement;
-using static WindOINV3.Helper;
 
 namespace WindOINV3.CDC
 {

@@ -1,13 +1,7 @@
-using Common.CommonDataType;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using WindOINV3.Common.CACommon.DataTypes;
-using WindOINV3.Common.CommonClasses;
-using WindOINV3.Common.CommonDataType;
-using WindOINV3.Common.CommonUtility;
 using WindLDR.Globals;
-using WLTRNCommon.MemberConstants;
 
 namespace WindOINV3.CDC
 {

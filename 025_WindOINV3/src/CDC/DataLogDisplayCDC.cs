@@ -7,7 +7,6 @@ namespace WindOINV3.CDC
     using System.Globalization;
     using System.Security.Cryptography;
     using WindOINV3.Common.MultiOIType;
-    using WindOINV3.Language;
     using GartaVan.NV4Device;
 
     /// <summary>

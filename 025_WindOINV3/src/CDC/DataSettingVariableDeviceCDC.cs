@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GartaVan.NV4Device;
-using WindOINV3.Common.Helper;
 
 namespace WindOINV3.CDC
 {

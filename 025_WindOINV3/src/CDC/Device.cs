@@ -1,4 +1,3 @@
-using WindOINV3.MatrixHardwareManager;
 
 namespace WindOINV3.CDC
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GartaVan.NV4Device;
-using WindOINV3.ConfigurationManager.LocalWindowDeviceType;
 
 namespace WindOINV3.CDC
 {

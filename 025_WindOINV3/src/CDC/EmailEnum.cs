@@ -1,5 +1,4 @@
 using System;
-using WindOINV3.MatrixHardwareManager;
 
 namespace WindOINV3.CDC
 {

@@ -2,7 +2,6 @@ using System;
 using WindOINV3.Global;
 using GartaVan.NV4Device;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.CDM;
 
 namespace WindOINV3.CDC
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using WindOINV3.ConfigurationManager;
 using GartaVan.NV4Device;
 using WindOINV3.Global;
-using WindOINV3.CDM;
 
 namespace WindOINV3.CDC
 {

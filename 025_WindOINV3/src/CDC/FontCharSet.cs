@@ -20,5 +20,7 @@ namespace WindOINV3.CDC
         CenterEuropean = 238,
         Thai = 222,
         Arabic = 178,
+        // Not a Windows code page character set: the text keeps the default encoding.
+        NVSeries = 1,
     }
 }

@@ -3,7 +3,6 @@ namespace WindOINV3.CDC
     using System;
     using System.Collections.Generic;
     using WindLDR.Globals.ResourceManagement;
-    using WindOINV3.CDCHelper;
     using GartaVan.NV4Device;
 
     /// <summary>

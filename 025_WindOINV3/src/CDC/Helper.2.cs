@@ -549,52 +549,52 @@ namespace WindOINV3.CDC
 
             switch (_CharSet)
             {
-                case ((int)WindFontCharacterset.ANSI):                 
+                case ((int)FontCharSet.Western):                 
                     strCharSetName = "ANSI";
                     break;
-               case ((int)WindFontCharacterset.SHIFT_JIS):
+               case ((int)FontCharSet.Japanese):
                     strCharSetName = "Shift-JIS";
                     break;
-                case ((int)WindFontCharacterset.HANGUL):               
+                case ((int)FontCharSet.Hangul):               
                     strCharSetName = "Hangul";
                     break;
-                case ((int)WindFontCharacterset.JOHAB):
+                case ((int)FontCharSet.NorthKorea):
                     strCharSetName = "Johab";
                     break;
-                case ((int)WindFontCharacterset.GB2312):
+                case ((int)FontCharSet.SimplifiedChinese):
                     strCharSetName = "GB2312";
                     break;
-                case ((int)WindFontCharacterset.CHINESEBIG5):                 
+                case ((int)FontCharSet.TraditionalChinese):                 
                     strCharSetName = "Big5-Chinese";
                     break;
-                case ((int)WindFontCharacterset.GREEK):
+                case ((int)FontCharSet.Greek):
                     strCharSetName = "Greek";
                     break;
-                case ((int)WindFontCharacterset.TURKISH):                 
+                case ((int)FontCharSet.Turkish):                 
                     strCharSetName = "Turkish";
                     break;
-                case ((int)WindFontCharacterset.HEBREW):
+                case ((int)FontCharSet.Hebrew):
                     strCharSetName = "Hebrew";
                     break;
-                case ((int)WindFontCharacterset.ARABIC):
+                case ((int)FontCharSet.Arabic):
                     strCharSetName = "Arabic";
                     break;
-                case ((int)WindFontCharacterset.BALTIC):
+                case ((int)FontCharSet.Baltic):
                     strCharSetName = "Baltic";
                     break;
-                case ((int)WindFontCharacterset.RUSSIAN):                 
+                case ((int)FontCharSet.Cyrillic):                 
                     strCharSetName = "Russian";
                     break;
-                case ((int)WindFontCharacterset.THAI):                    
+                case ((int)FontCharSet.Thai):                    
                     strCharSetName = "Thai";
                     break;
-                case ((int)WindFontCharacterset.EASTEUROPE):
+                case ((int)FontCharSet.CenterEuropean):
                     strCharSetName = "Easteurope";
                     break;
-                case (int)WindFontCharacterset.VIETNAMESE:
+                case (int)FontCharSet.Vietnamese:
                     strCharSetName = "Vietnamese";
                     break;
-                case ((int)WindFontCharacterset.NVSERIES):                   
+                case ((int)FontCharSet.NVSeries):                   
                     // NVSERIES maps to an empty name. GetEncodingNameFromCharacterSetString then
                     // sends that to its default, Encoding.Default.
                     strCharSetName = string.Empty;
@@ -621,54 +621,54 @@ namespace WindOINV3.CDC
             switch (_CharSetString)
             { 
                 case("ANSI"):
-                    _bCharSetName = (byte)WindFontCharacterset.ANSI;
+                    _bCharSetName = (byte)FontCharSet.Western;
                     break;
                  case("Shift-JIS"):                  
-                    _bCharSetName = (byte)WindFontCharacterset.SHIFT_JIS;
+                    _bCharSetName = (byte)FontCharSet.Japanese;
                     break;
                 case("Hangul"):
-                    _bCharSetName = (byte)WindFontCharacterset.HANGUL;
+                    _bCharSetName = (byte)FontCharSet.Hangul;
                     break;
                 case("Johab"):                
-                    _bCharSetName = (byte)WindFontCharacterset.JOHAB;
+                    _bCharSetName = (byte)FontCharSet.NorthKorea;
                     break;
                 case("GB2312"):
-                    _bCharSetName = (byte)WindFontCharacterset.GB2312;
+                    _bCharSetName = (byte)FontCharSet.SimplifiedChinese;
                     break;
                 case("Big5-Chinese"): 
-                    _bCharSetName = (byte)WindFontCharacterset.CHINESEBIG5;
+                    _bCharSetName = (byte)FontCharSet.TraditionalChinese;
                     break;
                 case("Greek"): 
-                    _bCharSetName = (byte)WindFontCharacterset.GREEK;
+                    _bCharSetName = (byte)FontCharSet.Greek;
                     break;
                 case("Turkish")://Turkish 
-                    _bCharSetName = (byte)WindFontCharacterset.TURKISH;
+                    _bCharSetName = (byte)FontCharSet.Turkish;
                     break;
                 case("Hebrew"): 
-                    _bCharSetName = (byte)WindFontCharacterset.HEBREW;
+                    _bCharSetName = (byte)FontCharSet.Hebrew;
                     break;
                 case("Arabic")://RTL
-                    _bCharSetName = (byte)WindFontCharacterset.ARABIC;
+                    _bCharSetName = (byte)FontCharSet.Arabic;
                     break;
                 case("Baltic")://Baltic 
-                    _bCharSetName = (byte)WindFontCharacterset.BALTIC;
+                    _bCharSetName = (byte)FontCharSet.Baltic;
                     break;
                 case("Russian")://Russian 
-                    _bCharSetName = (byte)WindFontCharacterset.RUSSIAN;
+                    _bCharSetName = (byte)FontCharSet.Cyrillic;
                     break;
                 case("Thai")://Thai 
-                    _bCharSetName = (byte)WindFontCharacterset.THAI;
+                    _bCharSetName = (byte)FontCharSet.Thai;
                     break;
                 case("Easteurope")://Easteurope 
-                    _bCharSetName = (byte)WindFontCharacterset.EASTEUROPE;
+                    _bCharSetName = (byte)FontCharSet.CenterEuropean;
                     break;
                 case ("Vietnamese")://Vietnamese 
-                    _bCharSetName = (byte)WindFontCharacterset.VIETNAMESE;
+                    _bCharSetName = (byte)FontCharSet.Vietnamese;
                     break;
                 // "Western", an empty string and any unknown name all map to ANSI. The lookup is
                 // case-sensitive, so "ansi" also falls here.
                 default://Western
-                    _bCharSetName = (byte)WindFontCharacterset.ANSI;
+                    _bCharSetName = (byte)FontCharSet.Western;
                     break;
             }
 
@@ -1309,7 +1309,7 @@ namespace WindOINV3.CDC
             // unlisted index leaves fontName empty.
             if (fontIndex != ((int)FontIndex.E_Tahoma))
             {
-                sysFont = new System.Drawing.Font(fontName, 10 * scaleZoom, fontstyle, GraphicsUnit.Point, (byte)WindFontCharacterset.ANSI);
+                sysFont = new System.Drawing.Font(fontName, 10 * scaleZoom, fontstyle, GraphicsUnit.Point, (byte)FontCharSet.Western);
             }
             return sysFont;
         }

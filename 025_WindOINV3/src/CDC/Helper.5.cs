@@ -9,13 +9,11 @@ using System.Drawing;
 using WindLDR.Globals.Functions;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
-using WindOINV3.Common.Enum;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV3.Global;
 using static WindOINV3.Common.CDC.DataDisplayCDC.MessageDisplayCDC;
 using WindLDR.Globals.ResourceManagement;
-using EntityCommonLib;
 
 namespace WindOINV3.CDC
 {

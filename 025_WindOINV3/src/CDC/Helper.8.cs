@@ -15,10 +15,8 @@ using QRCoder;
 using System.Drawing;
 using WindOINV3.Common.MultiOIType;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Helper;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.HelperClasses;
-using WindLDR.Globals.ConstantEnum;
 
 namespace WindOINV3.CDC
 {

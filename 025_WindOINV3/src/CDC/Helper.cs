@@ -17,27 +17,13 @@ using System.Globalization;
 using TCE;
 using TCE.MLIntegration;
 using WindLDR;
-using WindLDR.CustomControls;
 
-using WindLDR.CDC;
-using WindLDR.LadderDraw.CDC;
-using WindLDR.CXMT.CDC;
-using WindLDR.RungMonitorAndEditing;
-using WindLDR.RungMonitorAndEditing.CDC;
 
-using WindLDR.Properties;
-using WindLDR.FileTransfer.CDC;
 
 using WindLDR.Globals;
-using WindLDR.Globals.FileName;
-using WindLDR.Globals.Font;
-using WindLDR.Globals.LimitConstant;
-using WindLDR.Globals.Lrt;
-using WindLDR.Globals.Utility;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using Common = WindOINV3.Global.Model;
-using DRType = WindLDR.Globals.CPUDRDataType;
 using MultiOIType = WindOINV3.Common.MultiOIType;
 using BitOperations = WindOINV3.Common.BitOperations;
 using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;

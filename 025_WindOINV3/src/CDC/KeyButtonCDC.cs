@@ -2,7 +2,6 @@ namespace WindOINV3.CDC {
     #region Using Directives		
     using System;
     using System.Collections.Generic;
-    using LisoDataContracts.Globals;
     using WindLDR.Globals.ResourceManagement;
     #endregion
     

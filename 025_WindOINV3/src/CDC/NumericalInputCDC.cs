@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Globals;
 using GartaVan.NV4Device;
 
-using WindOINV3.ObjectDefinition;
 
 
 namespace WindOINV3.CDC

@@ -1,7 +1,6 @@
 namespace WindOINV3.CDC
 {
     using System.Collections.Generic;
-    using WindOINV3.Language;
 
     /// <summary>
     /// Print model for the data-copy summary. It holds the per-job rows plus the localized column

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using GartaVan.CommonControl;
 
 using WindOINV3.Global;
 

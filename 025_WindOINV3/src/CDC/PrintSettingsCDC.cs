@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using WindOINV3.Common.CDC;
-using static WindOINV3.Common.Common.Enum;
 
 namespace WindOINV3.CDC
 {

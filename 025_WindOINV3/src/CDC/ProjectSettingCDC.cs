@@ -5,7 +5,6 @@ using WindOINV3.Common.CDC;
 using WindLDR.Globals;
 using System.Linq;
 using WindOINV3.Common.MultiOIType;
-using GartaVan.EIP.Helper;
 #endregion // Using Directives
 
 namespace WindOINV3.CDC

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GartaVan.NV4Device;
-using WindOINV3.ConfigurationManager.Parts;
 
 namespace WindOINV3.CDC
 {

@@ -10,7 +10,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindLDR.Globals.CommonGUIs.Constants;
 
 namespace WindOINV3.CDC
 {

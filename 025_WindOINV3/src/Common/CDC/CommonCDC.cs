@@ -10,7 +10,6 @@ using DevComponents.DotNetBar;
 using GartaVan.NV4Device;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.Common.Properties;
 
 namespace WindOINV3.Common.CDC
 {

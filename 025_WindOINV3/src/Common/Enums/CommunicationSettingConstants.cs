@@ -1,6 +1,4 @@
 using System.Resources;
-using WindOINV3.CDCLIB;
-using WindOINV3.Common.Resources;
 
 namespace WindOINV3.Common.Enums
 {

@@ -2,7 +2,6 @@ namespace WindOINV3.Common.Enums
 {
     using System.Resources;
     using System.Windows.Forms;
-    using WindOINV3.Common.Resources;
 
     /// <summary>
     /// Constants for convert color setting in favorites

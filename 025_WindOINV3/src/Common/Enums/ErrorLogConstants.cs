@@ -1,5 +1,4 @@
 using System.Resources;
-using WindOINV3.Common.Resources;
 
 namespace WindOINV3.Common.Enums
 {

@@ -1,7 +1,6 @@
 namespace WindOINV3.Common.Enums
 {
     using System.Resources;
-    using WindOINV3.Common.Resources;
 
     /// <summary>
     /// Constants for Grid Setting

@@ -231,10 +231,10 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial1
         /// </summary>
         /// <returns>PortArray of Serial1</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial1()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial1()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
-            tempResult.Add(CDC.ePort.E_RS232C);
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS232C);
 
             return tempResult;
         }
@@ -243,11 +243,11 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial2
         /// </summary>
         /// <returns>PortArray of Serial2</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial2()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial2()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
-            tempResult.Add(CDC.ePort.E_RS485_422_2WIRE);
-            tempResult.Add(CDC.ePort.E_RS485_422_4WIRE);
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_2WIRE);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_4WIRE);
 
             return tempResult;
         }
@@ -256,12 +256,12 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial3
         /// </summary>
         /// <returns>PortArray of Serial3</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial3()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial3()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
             // One E_INVALID_PORT entry instead of an empty list, so callers taking the first entry
             // get a defined value.
-            tempResult.Add(CDC.ePort.E_INVALID_PORT);
+            tempResult.Add(WindOINV3.CDC.ePort.E_INVALID_PORT);
             return tempResult;
         }
 
@@ -372,22 +372,22 @@ namespace WindOINV3.Common.MultiOIType
         /// GetDefaultSerialInterface
         /// </summary>
         /// <returns>Default Serial Interface type</returns>
-        public override CDC.ePort GetDefaultSerialInterface()
+        public override WindOINV3.CDC.ePort GetDefaultSerialInterface()
         {
             // The default is 2-wire even though Serial 1 offers only RS232C, so this default
             // applies to the RS422/485 connector.
-            return CDC.ePort.E_RS485_422_2WIRE;
+            return WindOINV3.CDC.ePort.E_RS485_422_2WIRE;
         }
 
         /// <summary>
         /// GetDefaultSerialInterfaceCom422
         /// </summary>
         /// <returns>Default Serial Interface type for 422</returns>
-        public override CDC.ePort GetDefaultSerialInterfaceCom422()
+        public override WindOINV3.CDC.ePort GetDefaultSerialInterfaceCom422()
         {
             // With no separate 422 side, this returns E_INVALID_PORT, the same marker used in the
             // Serial 3 port list.
-            return CDC.ePort.E_INVALID_PORT;
+            return WindOINV3.CDC.ePort.E_INVALID_PORT;
         }
 
         /// <summary>

@@ -252,16 +252,16 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial1
         /// </summary>
         /// <returns>PortArray of Serial1</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial1()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial1()
         {
             // A new list is built on every call, so a caller may change the result without
             // affecting later calls.
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
             // Index 0 is RS232C, the same port GetDefaultSerialInterface returns, so the default
             // is also the first entry.
-            tempResult.Add(CDC.ePort.E_RS232C);
-            tempResult.Add(CDC.ePort.E_RS485_422_2WIRE);
-            tempResult.Add(CDC.ePort.E_RS485_422_4WIRE);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS232C);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_2WIRE);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_4WIRE);
 
             return tempResult;
         }
@@ -270,12 +270,12 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial2
         /// </summary>
         /// <returns>PortArray of Serial2</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial2()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial2()
         {
             // Serial 2 has a single port, so no choice is needed. This fits the null interface
             // list above.
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
-            tempResult.Add(CDC.ePort.E_RS232C);
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS232C);
 
             return tempResult;
         }
@@ -284,13 +284,13 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial3
         /// </summary>
         /// <returns>PortArray of Serial3</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial3()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial3()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
             // 2-wire comes first, and GetDefaultSerialInterfaceCom422 returns it as the default
             // for this connector.
-            tempResult.Add(CDC.ePort.E_RS485_422_2WIRE);
-            tempResult.Add(CDC.ePort.E_RS485_422_4WIRE);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_2WIRE);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_4WIRE);
 
             return tempResult;
         }
@@ -409,22 +409,22 @@ namespace WindOINV3.Common.MultiOIType
         /// GetDefaultSerialInterface
         /// </summary>
         /// <returns>Default Serial Interface type</returns>
-        public override CDC.ePort GetDefaultSerialInterface()
+        public override WindOINV3.CDC.ePort GetDefaultSerialInterface()
         {
             // The default must be one of the ports in GetPortArrayForSerial1. RS232C is that
             // list's first entry.
-            return CDC.ePort.E_RS232C;
+            return WindOINV3.CDC.ePort.E_RS232C;
         }
 
         /// <summary>
         /// GetDefaultSerialInterfaceCom422
         /// </summary>
         /// <returns>Default Serial Interface type for 422</returns>
-        public override CDC.ePort GetDefaultSerialInterfaceCom422()
+        public override WindOINV3.CDC.ePort GetDefaultSerialInterfaceCom422()
         {
             // The default for the RS422 side must come from GetPortArrayForSerial3. 2-wire is that
             // list's first entry.
-            return CDC.ePort.E_RS485_422_2WIRE;
+            return WindOINV3.CDC.ePort.E_RS485_422_2WIRE;
         }
 
         /// <summary>

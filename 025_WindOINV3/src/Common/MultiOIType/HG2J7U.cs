@@ -216,10 +216,10 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial1
         /// </summary>
         /// <returns>PortArray of Serial1</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial1()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial1()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
-            tempResult.Add(CDC.ePort.E_RS232C);
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS232C);
 
             return tempResult;
         }
@@ -228,11 +228,11 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial2
         /// </summary>
         /// <returns>PortArray of Serial2</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial2()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial2()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
-            tempResult.Add(CDC.ePort.E_RS485_422_2WIRE);
-            tempResult.Add(CDC.ePort.E_RS485_422_4WIRE);
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_2WIRE);
+            tempResult.Add(WindOINV3.CDC.ePort.E_RS485_422_4WIRE);
 
             return tempResult;
         }
@@ -241,11 +241,11 @@ namespace WindOINV3.Common.MultiOIType
         /// GetPortArrayForSerial3
         /// </summary>
         /// <returns>PortArray of Serial3</returns>
-        public override System.Collections.Generic.List<CDC.ePort> GetPortArrayForSerial3()
+        public override System.Collections.Generic.List<WindOINV3.CDC.ePort> GetPortArrayForSerial3()
         {
-            System.Collections.Generic.List<CDC.ePort> tempResult = new System.Collections.Generic.List<CDC.ePort>();
+            System.Collections.Generic.List<WindOINV3.CDC.ePort> tempResult = new System.Collections.Generic.List<WindOINV3.CDC.ePort>();
             // One invalid-port entry instead of an empty list, the same as HG1J-4F.
-            tempResult.Add(CDC.ePort.E_INVALID_PORT);
+            tempResult.Add(WindOINV3.CDC.ePort.E_INVALID_PORT);
             return tempResult;
         }
 
@@ -354,20 +354,20 @@ namespace WindOINV3.Common.MultiOIType
         /// GetDefaultSerialInterface
         /// </summary>
         /// <returns>Default Serial Interface type</returns>
-        public override CDC.ePort GetDefaultSerialInterface()
+        public override WindOINV3.CDC.ePort GetDefaultSerialInterface()
         {
             // 2-wire is the default, and it is the first entry of GetPortArrayForSerial2.
-            return CDC.ePort.E_RS485_422_2WIRE;
+            return WindOINV3.CDC.ePort.E_RS485_422_2WIRE;
         }
 
         /// <summary>
         /// GetDefaultSerialInterfaceCom422
         /// </summary>
         /// <returns>Default Serial Interface type for 422</returns>
-        public override CDC.ePort GetDefaultSerialInterfaceCom422()
+        public override WindOINV3.CDC.ePort GetDefaultSerialInterfaceCom422()
         {
             // E_INVALID_PORT because this model has no separate 422 side.
-            return CDC.ePort.E_INVALID_PORT;
+            return WindOINV3.CDC.ePort.E_INVALID_PORT;
         }
 
         /// <summary>

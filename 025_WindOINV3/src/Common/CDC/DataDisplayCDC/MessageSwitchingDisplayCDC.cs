@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
 using GartaVan.NV4Device;
 
 namespace WindOINV3.Common.CDC.DataDisplayCDC

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
 using GartaVan.NV4Device;
 
 namespace WindOINV3.Common.CDC.DataDisplayCDC
