@@ -1,0 +1,28 @@
+using WindOINV3.CDC;
+using WindOINV3.Common.CDC;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class Part025Tests
+    {
+        [Fact]
+        public void UserPassword_CopyHoldsItsOwnGroupsAndListsTheirNames()
+        {
+            var user = new UserPasswordCDC { UserID = 3, UserName = "Op", UserPassword = "pw", GroupMembershipInfo = 5 };
+            user.GroupPassword.Add(new GroupPasswordCDC { GroupID = 1, GroupName = "Administrator", GroupAuthority = 131071 });
+            user.GroupPassword.Add(new GroupPasswordCDC { GroupID = 2, GroupName = "Operator", GroupAuthority = 120928 });
+
+            var copy = (UserPasswordCDC)user.Clone();
+
+            Assert.Equal(user.UserName, copy.UserName);
+            Assert.Equal(user.GroupMembershipInfo, copy.GroupMembershipInfo);
+            Assert.Equal("Administrator, Operator", copy.AssignedGroups);
+            Assert.Equal(120928, copy.GroupPassword[1].GroupAuthority);
+
+            copy.GroupPassword[0].GroupName = "Reader";
+            Assert.Equal("Administrator", user.GroupPassword[0].GroupName);
+            Assert.Equal(-1, new UserPasswordCDC().UserID);
+        }
+    }
+}
