@@ -291,7 +291,7 @@ namespace WindOINV3.Drawing
                 if (selectedComponents.Count == 1 && selectedComponents[0] is DrawDrawingText)
                 {
                     var drawingText = selectedComponents[0].GetComponent() as TextComponent;
-                    textAreaCheck = drawingText != null && drawingText.TextCDC.UseTextArea == eCheckState.OFF;
+                    textAreaCheck = drawingText != null && drawingText.TextCDC.UseTextArea == eCheckState.E_UNCHECKED;
                 }
 
                 //this statement is used for Horizontal, Vertical scrollBars, frame disappear while clicking
@@ -388,7 +388,7 @@ namespace WindOINV3.Drawing
                                     isResizeComponent = false;
                                     break;
                                 case "TEXTCOMPONENT":
-                                    if (((TextComponent)SelectedComponents[0].GetComponent()).TextCDC.UseTextArea == eCheckState.OFF)
+                                    if (((TextComponent)SelectedComponents[0].GetComponent()).TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
                                         isResizeComponent = false;
                                     else
                                         isResizeComponent = true;
@@ -501,7 +501,7 @@ namespace WindOINV3.Drawing
                                                 // pointer is inside it and the reference-device
                                                 // option is OFF.
                                                 if (((PopUpScreenFrame)SelectedEntity).Hit(tempPoint) &&
-                                                    ((GotoScreenButtonCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).CheckUseRefDeviceX == eCheckState.OFF)
+                                                    ((GotoScreenButtonCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).CheckUseRefDeviceX == eCheckState.E_UNCHECKED)
                                                 {
                                                     ((PopUpScreenFrame)SelectedEntity).IsMoving = true;
                                                 }
@@ -671,7 +671,7 @@ namespace WindOINV3.Drawing
 
                     // The go-to-screen frame is movable only when the reference-device option is
                     // OFF; keypad frames are always movable.
-                    foundHit = SetSelectionForPopupFrame(drawComponent, compPartObject, e, ((GotoScreenButtonCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).CheckUseRefDeviceX == eCheckState.OFF);
+                    foundHit = SetSelectionForPopupFrame(drawComponent, compPartObject, e, ((GotoScreenButtonCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).CheckUseRefDeviceX == eCheckState.E_UNCHECKED);
                     selectionUpdated = this.DrawingPanel.SelectedComponentsUpdated ? true : selectionUpdated;
                 }
             }

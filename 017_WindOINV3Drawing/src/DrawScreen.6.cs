@@ -156,7 +156,7 @@ namespace WindOINV3.Drawing
 			if (SelectedComponents.Count == 1
 				&& selectedComponents[0] is DrawDrawingText
 				&& ((DrawDrawingText)SelectedComponents[0]).TextComponent != null
-				&& ((DrawDrawingText)SelectedComponents[0]).TextComponent.TextCDC.UseTextArea == eCheckState.UnChecked)
+				&& ((DrawDrawingText)SelectedComponents[0]).TextComponent.TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
 			{
 				isComponentShapeResizable = false;
 			}

@@ -27,9 +27,9 @@ namespace WindOINV3.DeviceCommunication
             this.m_DeviceCDC.m_TargetCFInfoCDC = this.m_pCommunicationCDC.m_TargetCFInfoCDC;
 
             // 2. Set DownloadCFCard
-            this.m_pCommunicationCDC.m_eDownloadCFRecipeData = WindOINV3.CDC.eCheckState.CHECKED;
-            this.m_pCommunicationCDC.m_eDownloadCFPictureData = WindOINV3.CDC.eCheckState.CHECKED;
-            this.m_pCommunicationCDC.m_eDownloadCFSoundData = WindOINV3.CDC.eCheckState.CHECKED;
+            this.m_pCommunicationCDC.m_eDownloadCFRecipeData = WindOINV3.CDC.eCheckState.E_CHECKED;
+            this.m_pCommunicationCDC.m_eDownloadCFPictureData = WindOINV3.CDC.eCheckState.E_CHECKED;
+            this.m_pCommunicationCDC.m_eDownloadCFSoundData = WindOINV3.CDC.eCheckState.E_CHECKED;
 
             this.m_DeviceCDC.m_dwEthernetPlusTime = this.m_pCommunicationCDC.m_dwEthernetPlusTime;
 

@@ -550,15 +550,15 @@ namespace WindOINV3.DeviceCommunication
                     // empty string, Remove then throws, and the catch below ends the whole loop
                     // with failure.
                     extension = Path.GetExtension(localFilePath).Remove(0, 1);
-                    if (m_pCommunicationCDC.m_eDownloadCFRecipeData == eCheckState.Checked && "CSV".Equals(extension.ToUpperInvariant()))
+                    if (m_pCommunicationCDC.m_eDownloadCFRecipeData == eCheckState.E_CHECKED && "CSV".Equals(extension.ToUpperInvariant()))
                     {
                         remoteFolder = "RECIPE";
                     }
-                    else if (m_pCommunicationCDC.m_eDownloadCFPictureData == eCheckState.Checked && "bmp,jpg,jpeg,jpe,jfif".Contains(extension.ToLowerInvariant()))
+                    else if (m_pCommunicationCDC.m_eDownloadCFPictureData == eCheckState.E_CHECKED && "bmp,jpg,jpeg,jpe,jfif".Contains(extension.ToLowerInvariant()))
                     {
                         remoteFolder = "PICTURE";
                     }
-                    else if (m_pCommunicationCDC.m_eDownloadCFSoundData == eCheckState.Checked && "wav".Contains(extension.ToLowerInvariant()) && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
+                    else if (m_pCommunicationCDC.m_eDownloadCFSoundData == eCheckState.E_CHECKED && "wav".Contains(extension.ToLowerInvariant()) && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
                     {
                         remoteFolder = "SOUND";
                     }

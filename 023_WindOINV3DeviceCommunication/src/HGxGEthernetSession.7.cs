@@ -149,7 +149,7 @@ namespace WindOINV3.DeviceCommunication
             string externalRootFolder = m_DeviceCDC.ExternalFolderPath + "/";
             string tempFolder = m_pCommunicationCDC.UploadTemporaryFolderPath;
             //下載Recipe資料
-            if (m_pCommunicationCDC.UploadCFRecipeData == eCheckState.BChecked)
+            if (m_pCommunicationCDC.UploadCFRecipeData == eCheckState.E_CHECKED)
             {
                 remoteFolder = externalRootFolder + "RECIPE";
                 // Only .CSV files are taken from RECIPE; the extension is compared without regard
@@ -157,20 +157,20 @@ namespace WindOINV3.DeviceCommunication
                 UploadAllFileByFolder(remoteFolder, tempFolder + Path.DirectorySeparatorChar, new string[] { ".CSV" });
             }
             //下載Picture資料
-            if (m_pCommunicationCDC.UploadCFPictureData == eCheckState.BChecked)
+            if (m_pCommunicationCDC.UploadCFPictureData == eCheckState.E_CHECKED)
             {
                 remoteFolder = externalRootFolder + "PICTURE";
                 UploadAllFileByFolder(remoteFolder, tempFolder + Path.DirectorySeparatorChar + "Lib");
             }
             //下載Sound資料
-            if (CDC.Helper.GetOIType(m_pCommunicationCDC.m_eOIType).IsSoundFileAvailable() && m_pCommunicationCDC.UploadCFSoundData == eCheckState.BChecked)
+            if (CDC.Helper.GetOIType(m_pCommunicationCDC.m_eOIType).IsSoundFileAvailable() && m_pCommunicationCDC.UploadCFSoundData == eCheckState.E_CHECKED)
             {
                 remoteFolder = externalRootFolder + "SOUND";
                 UploadAllFileByFolder(remoteFolder, tempFolder + Path.DirectorySeparatorChar + "SLib", new string[] { ".wav" });
             }
 
             //下載Web內容
-            if (m_pCommunicationCDC.UploadWebPageDataFromExternalMemory == eCheckState.BChecked)
+            if (m_pCommunicationCDC.UploadWebPageDataFromExternalMemory == eCheckState.E_CHECKED)
             {
                 GetWebPageDataFromLinux();
             }

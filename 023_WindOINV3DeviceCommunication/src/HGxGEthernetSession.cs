@@ -409,16 +409,16 @@ namespace WindOINV3.DeviceCommunication
                             // Recipe upload is attempted first regardless of the incoming bRetVal.
                             // Each later transfer needs the previous one to have succeeded.
                             bRetVal = (!isAbort && 
-                                m_pCommunicationCDC.UploadCFRecipeData == eCheckState.Checked) ? 
+                                m_pCommunicationCDC.UploadCFRecipeData == eCheckState.E_CHECKED) ? 
                                 CMD_GH(3) : bRetVal;
                             bRetVal = (!isAbort && (bRetVal) && 
-                                m_pCommunicationCDC.UploadCFPictureData == eCheckState.Checked) ? 
+                                m_pCommunicationCDC.UploadCFPictureData == eCheckState.E_CHECKED) ? 
                                 CMD_GH(6) : bRetVal;
 
                             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
                             {
                                 bRetVal = (!isAbort && (bRetVal) && 
-                                    m_pCommunicationCDC.UploadCFSoundData == eCheckState.Checked) ? 
+                                    m_pCommunicationCDC.UploadCFSoundData == eCheckState.E_CHECKED) ? 
                                     CMD_GH(9) : bRetVal;
                             }
 
@@ -429,7 +429,7 @@ namespace WindOINV3.DeviceCommunication
 								bRetVal = (!isAbort && (bRetVal)) ? CMD_GH(128) : bRetVal;
 							}
 
-                            if (!isAbort && m_pCommunicationCDC.UploadWebPageDataFromExternalMemory == eCheckState.Checked)
+                            if (!isAbort && m_pCommunicationCDC.UploadWebPageDataFromExternalMemory == eCheckState.E_CHECKED)
                             {
                                 // The result of the web-page upload is ignored and never changes
                                 // bRetVal.

@@ -333,10 +333,10 @@ namespace WindOINV3.DeviceCommunication
                 this.CommunicationCDC.m_sOriginalProjectPath = UploadProjectDialog.txtPath.Text.Trim();
                 this.CommunicationCDC.m_sProjectPath = UploadProjectDialog.txtPath.Text.Trim();
                 this.CommunicationCDC.m_sProjectName = UploadProjectDialog.txtProjectName.Text.Trim();
-                this.CommunicationCDC.UploadCFPictureData = UploadProjectDialog.chkUploadPictureFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                this.CommunicationCDC.UploadCFRecipeData = UploadProjectDialog.chkUploadRecipeFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                this.CommunicationCDC.UploadCFSoundData = UploadProjectDialog.chkUploadSoundFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                this.CommunicationCDC.UploadWebPageDataFromExternalMemory = UploadProjectDialog.chkUploadWebPageFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                this.CommunicationCDC.UploadCFPictureData = UploadProjectDialog.chkUploadPictureFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                this.CommunicationCDC.UploadCFRecipeData = UploadProjectDialog.chkUploadRecipeFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                this.CommunicationCDC.UploadCFSoundData = UploadProjectDialog.chkUploadSoundFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                this.CommunicationCDC.UploadWebPageDataFromExternalMemory = UploadProjectDialog.chkUploadWebPageFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 this.CommunicationCDC.m_byOption = 5;
                 // Preferences are saved only when the options were user-editable, so locked or
                 // forced values never overwrite the stored choices.

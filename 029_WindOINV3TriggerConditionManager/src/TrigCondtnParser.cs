@@ -541,7 +541,7 @@ namespace WindOINV3.TriggerConditionManager
             // only m_sVal, so the flag is kept. If the slot already exists, it is returned
             // unchanged.
             objTriggerOperandInfo = new sTriggerOperandInfo();
-            objTriggerOperandInfo.m_eNotOperator = eCheckState.NotOperator;
+            objTriggerOperandInfo.m_eNotOperator = eCheckState.E_CHECKED;
             objTriggerOperandInfo.m_sVal = string.Empty;
             if (IsVisibleCondition)
             {

@@ -417,7 +417,7 @@ namespace WindOINV3.TriggerConditionManager
 
                             // "~" marks a checked NOT on the operand.
                             condtion +=
-                                ((eCheckState.Checked == objTriggerOperandInfo.m_eNotOperator) ? szNotOperator : string.Empty) + strData;
+                                ((eCheckState.E_CHECKED == objTriggerOperandInfo.m_eNotOperator) ? szNotOperator : string.Empty) + strData;
 
                             continue;
                         }
@@ -524,7 +524,7 @@ namespace WindOINV3.TriggerConditionManager
                             }
 
                             condtion +=
-                                ((eCheckState.Checked == objTriggerOperandInfo.m_eNotOperator) ? szNotOperator : string.Empty) + strData;
+                                ((eCheckState.E_CHECKED == objTriggerOperandInfo.m_eNotOperator) ? szNotOperator : string.Empty) + strData;
 
                             continue;
                         }

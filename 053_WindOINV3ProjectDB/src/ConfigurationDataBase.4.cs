@@ -400,9 +400,9 @@ namespace WindOINV3.ProjectDB
             keyvalue.Add("OFF_FOREGROUND_COLOR", ColorTranslator.ToHtml(((PartImageCDC)pilotLampCDC).OffOrFlangeForeColor));
             keyvalue.Add("OFF_BACKGROUND_COLOR", ColorTranslator.ToHtml(((PartImageCDC)pilotLampCDC).OffOrFlangeBackColor));
             keyvalue.Add("OFF_PATTERN", ((int)((PartImageCDC)pilotLampCDC).OffOrFlangePattern).ToString());
-            // Only eCheckState.Unchecked gives "0". Every other check state, including any
+            // Only eCheckState.E_UNCHECKED gives "0". Every other check state, including any
             // indeterminate one, is stored as "1".
-            keyvalue.Add("NOT_DISPLAY_IMAGE", ((PartDataCDC)pilotLampCDC).NotDisplayImage == eCheckState.Unchecked ? "0" : "1");
+            keyvalue.Add("NOT_DISPLAY_IMAGE", ((PartDataCDC)pilotLampCDC).NotDisplayImage == eCheckState.E_UNCHECKED ? "0" : "1");
             keyvalue.Add("ON_FOREGROUND_COLOR", ColorTranslator.ToHtml(((PartImageCDC)pilotLampCDC).OnOrSwitchForeColor));
             keyvalue.Add("ON_BACKGROUND_COLOR", ColorTranslator.ToHtml(((PartImageCDC)pilotLampCDC).OnOrSwitchBackColor));
             keyvalue.Add("ON_PATTERN", ((int)((PartImageCDC)pilotLampCDC).OnOrSwitchPattern).ToString());

@@ -61,7 +61,7 @@ namespace WindOINV3.ProjectDB
                     keyValueDic.Add("ON_PATTERN", ((int)((PartImageCDC)partCDC).OnOrSwitchPattern).ToString());
                     // Blink is written as "0" only when it is Un_Checked; any other check state is
                     // stored as "1".
-                    keyValueDic.Add("ON_FLASH", ((PartImageCDC)partCDC).IsBlink == eCheckState.Un_Checked? "0": "1");
+                    keyValueDic.Add("ON_FLASH", ((PartImageCDC)partCDC).IsBlink == eCheckState.E_UNCHECKED? "0": "1");
                     keyValueDic.Add("FONT", ((PartDataCDC)partCDC).FontName); break;
                 case "KEYPAD":
                     SetKeypadKeyValue(keyValueDic, partCDC); break;
@@ -86,7 +86,7 @@ namespace WindOINV3.ProjectDB
                     SetDisplayButtonKeyValue(keyValueDic, partCDC);
                     break;
                 case "ALARMLOGDISPLAY":
-                    keyValueDic.Add("LINE_COLOR_ONOFF", ((AlarmLogDisplayCDC)partCDC).ChkLineColor == eCheckState.Un_Checked ? "0" : "1");
+                    keyValueDic.Add("LINE_COLOR_ONOFF", ((AlarmLogDisplayCDC)partCDC).ChkLineColor == eCheckState.E_UNCHECKED ? "0" : "1");
                     keyValueDic.Add("LINE_COLOR", ColorTranslator.ToHtml(((AlarmLogDisplayCDC)partCDC).LineColor));
                     SetDisplayFlangeKeyValue(keyValueDic, partCDC);
                     SetDisplayButtonKeyValue(keyValueDic, partCDC);
@@ -95,13 +95,13 @@ namespace WindOINV3.ProjectDB
                 case "ALARMLISTDISPLAY":
                     // For the alarm list the check state is the LineColor property and the colour
                     // is ClrlineColor, the reverse of the names the alarm log and data log use.
-                    keyValueDic.Add("LINE_COLOR_ONOFF", ((AlarmListDisplayCDC)partCDC).LineColor == eCheckState.Un_Checked ? "0" : "1");
+                    keyValueDic.Add("LINE_COLOR_ONOFF", ((AlarmListDisplayCDC)partCDC).LineColor == eCheckState.E_UNCHECKED ? "0" : "1");
                     keyValueDic.Add("LINE_COLOR", ColorTranslator.ToHtml(((AlarmListDisplayCDC)partCDC).ClrlineColor));
                     SetDisplayFlangeKeyValue(keyValueDic, partCDC);
                     SetDisplayButtonKeyValue(keyValueDic, partCDC);
                     break;
                 case "DATALOGDISPLAY":
-                    keyValueDic.Add("LINE_COLOR_ONOFF", ((DataLogDisplayCDC)partCDC).UseLineColor == eCheckState.Un_Checked ? "0" : "1");
+                    keyValueDic.Add("LINE_COLOR_ONOFF", ((DataLogDisplayCDC)partCDC).UseLineColor == eCheckState.E_UNCHECKED ? "0" : "1");
                     keyValueDic.Add("LINE_COLOR", ColorTranslator.ToHtml(((DataLogDisplayCDC)partCDC).LineColor));
                     SetDisplayFlangeKeyValue(keyValueDic, partCDC);
                     SetDisplayButtonKeyValue(keyValueDic, partCDC);

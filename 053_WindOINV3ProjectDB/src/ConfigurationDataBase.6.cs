@@ -535,7 +535,7 @@ namespace WindOINV3.ProjectDB
         {
             qrCodeCDC.OffOrFlangeForeColor = this.GetColorFromPreIni(section, "OFF_FOREGROUND_COLOR", "#000000");
             qrCodeCDC.OffOrFlangeBackColor = this.GetColorFromPreIni(section, "OFF_BACKGROUND_COLOR", "#FFFFFF");
-            (qrCodeCDC as QRCodeDisplayCDC).IfUseMargin = (this.GetCheckStateFromPreIni(section, "QRCODE_ADD_MARGION", 0) == eCheckState.CHECK);
+            (qrCodeCDC as QRCodeDisplayCDC).IfUseMargin = (this.GetCheckStateFromPreIni(section, "QRCODE_ADD_MARGION", 0) == eCheckState.E_CHECKED);
             // The margin is read only when the margin box is checked, with a fallback of 8. When
             // it is unchecked, the margin is forced to 0 regardless of any QRCODE_MARGION value in
             // the file.

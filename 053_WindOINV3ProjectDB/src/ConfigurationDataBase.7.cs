@@ -299,9 +299,9 @@ namespace WindOINV3.ProjectDB
             // Any non-zero number counts as checked, so 2 or -1 in the file give Checked just as 1
             // does.
             if (getvalue == 0)
-                return eCheckState.Unchecked;
+                return eCheckState.E_UNCHECKED;
             else
-                return eCheckState.Checked;
+                return eCheckState.E_CHECKED;
         }
 
         public bool GetboolFromPreIni(string section, string key, int defvalue)

@@ -1610,7 +1610,7 @@ namespace WindOINV3.ProjectDB
         /// <param name="objProjectSettingCDC"></param>
         public void SetDefaultPrinterProtocolCDC(bool isPrinterEnable, ref ProjectSettingCDC objProjectSettingCDC)
         {
-            objProjectSettingCDC.EReverseColor = eCheckState.UNCHECKED;
+            objProjectSettingCDC.EReverseColor = eCheckState.E_UNCHECKED;
             objProjectSettingCDC.EPaperForm = ePaperForm.A4LANDSCAPE;
         }
 
@@ -1662,7 +1662,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol1 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol1 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol1 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol2:
@@ -1671,7 +1671,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol2 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol2 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol2 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol3:
@@ -1680,7 +1680,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol3 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol3 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol3 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol4:
@@ -1689,7 +1689,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol4 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol4 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol4 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol5:
@@ -1698,7 +1698,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol5 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol5 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol5 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol6:
@@ -1707,7 +1707,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol6 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol6 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol6 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol7:
@@ -1716,7 +1716,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol7 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol7 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol7 = string.Empty;
                     break;
             }

@@ -68,7 +68,7 @@ namespace WindOINV3.Serialization
             // The layout is rebuilt at once so that the size measured in GetBitmapSize matches
             // what DrawTextOn1bppBitmap draws later, since that method rebuilds the same layout
             // from textCDC.Text.
-            if (textCDC.VerticalWriting == eCheckState.Checked)
+            if (textCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
                 // Validate the new line and new line feed, length of each line and Text.
                 string[] lineArray = Helper.GetLineArray(textToBeDrawn);
@@ -162,7 +162,7 @@ namespace WindOINV3.Serialization
             int fontIndex = isStartByTextManager ? textManagerInfo.FontIndex : textCDC.FontIndex;
             LOGFONT logFontOnCDC = isStartByTextManager ? textManagerInfo.WinFontCDC.WinLogFont : textCDC.WinFontCDC.WinLogFont;
 
-            if (!isStartByTextManager && textCDC.VerticalWriting == eCheckState.Checked)
+            if (!isStartByTextManager && textCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
                 // Validate the new line and new line feed, length of each line and Text.
                 string[] lineArrayOnCDC = Helper.GetLineArray(textOnCdc);
@@ -253,7 +253,7 @@ namespace WindOINV3.Serialization
                                     string originalText,
                                     System.Text.Encoding textEnc)
         {
-            bool isVerticalWritingOnCDC = !isStartByTextManager && textCDC.VerticalWriting == eCheckState.Checked;
+            bool isVerticalWritingOnCDC = !isStartByTextManager && textCDC.VerticalWriting == eCheckState.E_CHECKED;
             float posX = 0.0f;
             float posY = 0.0f;
 
@@ -407,7 +407,7 @@ namespace WindOINV3.Serialization
 
             if (!isStartByTextManager)
             {
-                if (textCDC.VerticalWriting == eCheckState.Checked)
+                if (textCDC.VerticalWriting == eCheckState.E_CHECKED)
                 {
                     verticalMaxCharSize = new Size();
                     Fonts.WNV3WindowsStrokeFont.GetAbsoluteRectangleForVerticalWriting(winFontObj, lineArray, textCDC.Text, ref textRect,

@@ -322,7 +322,7 @@ namespace WindOINV3.Serialization
 		/// </summary>
 		private void SetRxDOption(CommandSettingCDC commandSettingCDC)
 		{
-			if (commandSettingCDC.eCheckClearCompletedDeviceAuto == eCheckState.Checked)
+			if (commandSettingCDC.eCheckClearCompletedDeviceAuto == eCheckState.E_CHECKED)
 			{
 				BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 4, a_btest: true);
 			}
@@ -415,7 +415,7 @@ namespace WindOINV3.Serialization
 						}
 					}
 				}
-				else if (eDataSettingType.VariableDevice == dataSettingBaseCDC.DataSettingType && eCheckState.Checked == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
+				else if (eDataSettingType.VariableDevice == dataSettingBaseCDC.DataSettingType && eCheckState.E_CHECKED == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
 				{
 					flag = true;
 				}
@@ -533,11 +533,11 @@ namespace WindOINV3.Serialization
 				commandSettingCDC.CommandType = (eCommandType)mIndexTableRangeStruct.m_nTxDRxDType;
 				if (BitOperations.GetBitAtPosition(mConfigurationDataRangeStruct.m_byRxDOption, 4))
 				{
-					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.Checked;
+					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.E_CHECKED;
 				}
 				else
 				{
-					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.UnChecked;
+					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.E_UNCHECKED;
 				}
 
 				commandSettingCDC.strCompletedDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(mCompletedDevice);

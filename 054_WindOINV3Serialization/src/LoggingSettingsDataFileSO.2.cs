@@ -29,17 +29,17 @@ namespace WindOINV3.Serialization
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 0,
                 alarmLogSettingsCDC.StorageMethod == eStorageMethod.ON_PLC ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 1,
-                alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 2,
-                alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 3,
-                alarmLogSettingsCDC.CheckCallPopupScreen == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckCallPopupScreen == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 5,
-                alarmLogSettingsCDC.TriggerBuzzer == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.TriggerBuzzer == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 6,
                 alarmLogSettingsCDC.DeviceType == eDeviceType.BIT ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 7,
-                alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED ? true : false);
 
             alarmConfgRange1Struct.PopupScreenNo = alarmLogSettingsCDC.PopupScreenNo;
             alarmConfgRange1Struct.CordinateX = alarmLogSettingsCDC.CoordinateX;
@@ -49,59 +49,59 @@ namespace WindOINV3.Serialization
             alarmConfgRange1Struct.TextBrowserSetting = 0;
             alarmConfgRange1Struct.BlinkBacklight = 0;
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.BlinkBacklight, 0,
-                alarmLogSettingsCDC.ScreenFlashing == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.ScreenFlashing == eCheckState.E_CHECKED ? true : false);
 
             alarmConfgRange1Struct.MonitoringPeriod = alarmLogSettingsCDC.MonitorPeriod;
 
             // Device structs are looked up only when their option is checked. Otherwise they keep
             // whatever value they already held.
-            if (alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.E_CHECKED)
             {
 
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.MonitorDeviceName,
                     ref this.loggingStatusDeviceStruct);
             }
-            if (alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.E_CHECKED)
             {
 
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.EraseLogDataDeviceName,
                     ref this.eraceTriggerDeviceStruct);
             }
-            if (alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.MonitorNoOfAccumulatedAlarmsDeviceName,
                     ref this.monitorAccumulatedAlarmStruct);
             }
-            if (alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.AlarmStatusDeviceName,
                     ref this.alarmStatusDeviceStruct);
             }
 
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.BuzzerOption, 0,
-                alarmLogSettingsCDC.CheckEveryWhereInScreen == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckEveryWhereInScreen == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.BuzzerOption, 1,
-                alarmLogSettingsCDC.PressCheckOrAll == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.PressCheckOrAll == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.BuzzerOption, 2,
-                alarmLogSettingsCDC.AllAlarmRecovered == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.AllAlarmRecovered == eCheckState.E_CHECKED ? true : false);
 
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.HistMode2, 0,
-                alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.E_CHECKED ? true : false);
 
             alarmConfgRange2Struct.RefScreenType = GetRefScreenType(alarmLogSettingsCDC.RefScreenType);
 
             alarmConfgRange2Struct.CurrentMode = 0;
             // The checks run in priority order: all alarms, then specified level, then first alarm
             // only. If none is checked, BuzzerFlashing keeps its previous value.
-            if (alarmLogSettingsCDC.CheckAllAlarm == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckAllAlarm == eCheckState.E_CHECKED)
             {
                 alarmConfgRange2Struct.BuzzerFlashing = 0;
             }
-            else if (alarmLogSettingsCDC.AlarmSpecifiedLevel == eCheckState.CHECKED)
+            else if (alarmLogSettingsCDC.AlarmSpecifiedLevel == eCheckState.E_CHECKED)
             {
                 alarmConfgRange2Struct.BuzzerFlashing = 1;
             }
-            else if (alarmLogSettingsCDC.OnlyFirstAlarm == eCheckState.CHECKED)
+            else if (alarmLogSettingsCDC.OnlyFirstAlarm == eCheckState.E_CHECKED)
             {
                 alarmConfgRange2Struct.BuzzerFlashing = 2;
             }
@@ -127,7 +127,7 @@ namespace WindOINV3.Serialization
             {
                 alarmConfgRangePrintOut.PrintOption = 0x0;
             }
-            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.E_CHECKED)
             {
                 alarmConfgRangePrintOut.Outputform = 1;
             }
@@ -135,7 +135,7 @@ namespace WindOINV3.Serialization
             {
                 alarmConfgRangePrintOut.Outputform = 0;
             }
-            if (alarmLogSettingsCDC.PrintSecond == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.PrintSecond == eCheckState.E_CHECKED)
             {
                 // 0x3F and 0x3B differ only in bit 2, so PrintSecond toggles that single item bit.
                 alarmConfgRangePrintOut.PrintItem = 0x3F;
@@ -144,7 +144,7 @@ namespace WindOINV3.Serialization
             {
                 alarmConfgRangePrintOut.PrintItem = 0x3B;
             }
-            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.PrintBatchDeviceName,
                     ref this.printingTriggerDeviceStruct);
@@ -160,7 +160,7 @@ namespace WindOINV3.Serialization
             this.printingAlarmConfgRange.UseFileNameDeviceRealTimeFlag = 0;
             this.printingAlarmConfgRange.AddDateTimeSettingRealTime = 0;
 
-            if (alarmLogSettingsCDC.CheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED)
             {
                 alarmConfgRange4ForCFOut.BatchFileName = alarmLogSettingsCDC.BatchFileName + ".CSV";
                 // The file name gains ".CSV" before its size is measured, so the recorded size
@@ -169,7 +169,7 @@ namespace WindOINV3.Serialization
                 alarmConfgRange4ForCFOut.BatchFileSize = (short)Helper.Get4nAlignedTextLength(
                     alarmConfgRange4ForCFOut.BatchFileName);
             }
-            if (alarmLogSettingsCDC.CheckRealTime == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckRealTime == eCheckState.E_CHECKED)
             {
                 alarmConfgRange4ForCFOut.RealTimeFileName = alarmLogSettingsCDC.RealTimeFileName + ".CSV";
                 alarmConfgRange4ForCFOut.RealTimeFileSize = (short)Helper.Get4nAlignedTextLength(
@@ -191,25 +191,25 @@ namespace WindOINV3.Serialization
             }
 
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Outputform, 0,
-                alarmLogSettingsCDC.CheckBatch == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Outputform, 1,
-                alarmLogSettingsCDC.CheckRealTime == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckRealTime == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 0,
-                alarmLogSettingsCDC.CheckOccurrence == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckOccurrence == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 1,
-                alarmLogSettingsCDC.CheckRcovery == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckRcovery == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 2,
-                alarmLogSettingsCDC.CheckConfirmation == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckConfirmation == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 3,
-                alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 4,
-                alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 5,
-                alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Addtionaltrigger2, 0,
-                alarmLogSettingsCDC.OutputAlarmLevelForBatch == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.OutputAlarmLevelForBatch == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Addtionaltrigger2, 1,
-                alarmLogSettingsCDC.OutputAlarmLevelForReal == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.OutputAlarmLevelForReal == eCheckState.E_CHECKED ? true : false);
             // The CF output always sets item bit 2, the one the print output clears.
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.PrintItem, 2, true);
             alarmConfgRangeCFOut.PrintOption = 0;
@@ -217,38 +217,38 @@ namespace WindOINV3.Serialization
                 (short)alarmLogSettingsCDC.MaximumOfFileNumberBatch;
             alarmConfgRangeCFOut.LimitaionOfFileNumberRealTime =
                 (short)alarmLogSettingsCDC.MaximumOfFileNumberRealTime;
-            if (alarmLogSettingsCDC.CheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.CFOutputDeviceAddresDeviceName,
                     ref this.cFOutputTriggerDeviceStruct);
             }
-            if (alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.RealTimeOutputDevice,
                     ref this.realTimeTriggerDeviceStruct);
             }
 
-            if (alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.CFFileNameDeviceBatchDeviceName,
                     ref this.cFAddFileNameDeviceBatch);
             }
 
-            if (alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.CFFileNameDeviceRealTimeDeviceName,
                     ref this.cFAddFileNameDeviceRealTime);
             }
 
 
-            this.alarmConfgRange1.UseFileNameDeviceBatchFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.CHECKED ? 1 : 0);
+            this.alarmConfgRange1.UseFileNameDeviceBatchFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED ? 1 : 0);
             this.alarmConfgRange1.AddDateTimeSettingBatch = SetTimeStamp(alarmLogSettingsCDC.TimestampBatch);
 
             // This lookup runs even when the flag is unchecked, so a device name is resolved
             // regardless of the flag's state.
             SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceBatch, ref this.alarmConfgRange1.FileNameDeviceBatch);
 
-            this.alarmConfgRange1.UseFileNameDeviceRealTimeFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.CHECKED ? 1 : 0);
+            this.alarmConfgRange1.UseFileNameDeviceRealTimeFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED ? 1 : 0);
             this.alarmConfgRange1.AddDateTimeSettingRealTime = SetTimeStamp(alarmLogSettingsCDC.TimeStampRealTime);
 
             SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceRealTime, ref this.alarmConfgRange1.FileNameDeviceRealTime);
@@ -385,7 +385,7 @@ namespace WindOINV3.Serialization
             string insertBlanks;
             // When CSV blank-insertion is on, an extra CRLF appears as an empty line after the
             // file-type row.
-            insertBlanks = projectSettingCDC.InsertBlankForCSV == eCheckState.CHECKED ? "\r\n" : "";
+            insertBlanks = projectSettingCDC.InsertBlankForCSV == eCheckState.E_CHECKED ? "\r\n" : "";
 
             Configuration.RemoveProfileFromPath(fileName);
 

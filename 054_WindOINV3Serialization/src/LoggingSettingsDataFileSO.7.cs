@@ -38,22 +38,22 @@ namespace WindOINV3.Serialization
             bool bClearLogData = BitOperations.GetBitAtPosition(loggingDataRangeStruct.LoggingOption, 1);
             if (bClearLogData)
             {
-                projectCDC.ChannelDataSettingCDC.ClearLogDataCheck = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                projectCDC.ChannelDataSettingCDC.ClearLogDataCheck = WindOINV3.CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                projectCDC.ChannelDataSettingCDC.ClearLogDataCheck = WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                projectCDC.ChannelDataSettingCDC.ClearLogDataCheck = WindOINV3.CDC.eCheckState.E_UNCHECKED;
             }
 
             // The same local is reused for each bit test; its name only fits the first flag.
             bClearLogData = BitOperations.GetBitAtPosition(loggingDataRangeStruct.LoggingOption, 2);
             if (bClearLogData)
             {
-                operationLogDataCDC.EraseOperationLogData = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                operationLogDataCDC.EraseOperationLogData = WindOINV3.CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                operationLogDataCDC.EraseOperationLogData = WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.EraseOperationLogData = WindOINV3.CDC.eCheckState.E_UNCHECKED;
             }
 
             // This flag has to be set before the event texts below are copied, because the text-ID
@@ -61,11 +61,11 @@ namespace WindOINV3.Serialization
             bClearLogData = BitOperations.GetBitAtPosition(loggingDataRangeStruct.LoggingOption, 3);
             if (bClearLogData)
             {
-                operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName = WindOINV3.CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName = WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName = WindOINV3.CDC.eCheckState.E_UNCHECKED;
             }
 
             // Bit 4 is inverted relative to the others: a cleared bit selects individual-device
@@ -97,7 +97,7 @@ namespace WindOINV3.Serialization
             // When the text browser is off, every event text ID is forced to 1 regardless of what
             // the file holds. When it is on, the IDs come from the TextID members and are narrowed
             // to Int16, so any value beyond 32767 changes when cast.
-            if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == WindOINV3.CDC.eCheckState.CHECK_STATE_OFF)
+            if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == WindOINV3.CDC.eCheckState.E_UNCHECKED)
             {
                 operationLogDataCDC.TextSettingCDC.TextIDPowerON = 1;
                 operationLogDataCDC.TextSettingCDC.TextIDChangeOperationMode = 1;
@@ -142,36 +142,36 @@ namespace WindOINV3.Serialization
                     channelDataCDC.AdvancedChannelSettingArray.Clear();
                     // clearLogData holds one bit per channel, indexed by the channel number, with
                     // bit 0 for channel 0.
-                    channelDataCDC.ClearLogDataCheckState = BitOperations.GetBitAtPosition(loggingDataRangeStruct.clearLogData, nLoop) ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.ClearLogDataCheckState = BitOperations.GetBitAtPosition(loggingDataRangeStruct.clearLogData, nLoop) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     channelDataCDC.LogFunction = GetDeviceLogging(channelHeaderStruct[nLoop].DevLogging);
                     // Per-channel option bits: 1 monitors stored count, 2 monitors space used, 3
                     // reports on stored count, 4 reports on space used, 5 enables the text
                     // manager, 6 the header, 7 the label, 8 the sampling time, 9 the reading
                     // status, and 10 the web page editor output.
                     bool blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 1);
-                    channelDataCDC.MonitorNoOfStoredData = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.MonitorNoOfStoredData = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 2);
-                    channelDataCDC.MonitorSpaceUsed = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.MonitorSpaceUsed = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     // Bit 3 is read twice. ReportWhenSpaceUsed is taken from bit 3 first and then
                     // overwritten from bit 4 two lines down, so bit 4 decides its final value.
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 3);
-                    channelDataCDC.ReportWhenNumberOfStoredData = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.ReportWhenNumberOfStoredData = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 3);
-                    channelDataCDC.ReportWhenSpaceUsed = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.ReportWhenSpaceUsed = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 4);
-                    channelDataCDC.ReportWhenSpaceUsed = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.ReportWhenSpaceUsed = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 5);
-                    channelDataCDC.UseTextManager = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.UseTextManager = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 6);
-                    channelDataCDC.Header = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.Header = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 7); ;
-                    channelDataCDC.Label = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.Label = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 8);
-                    channelDataCDC.SamplingTime = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.SamplingTime = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 9);
-                    channelDataCDC.ReadingStatusCheckState = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.ReadingStatusCheckState = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelDataStructArray[nLoop].option, 10);
-                    channelDataCDC.DisplayOutputDataInWebPageEditorCheckState = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.DisplayOutputDataInWebPageEditorCheckState = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     // The sampling-method bits are tested in order 0, 1, 2 and the last set bit
                     // wins. If none is set, SamplingMethod keeps the value copied from the
                     // existing channel entry.
@@ -213,52 +213,52 @@ namespace WindOINV3.Serialization
 
                     // A device name is resolved only when its check is ON. A channel with the
                     // check off keeps whatever name it already had.
-                    if (channelDataCDC.MonitorNoOfStoredData == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                    if (channelDataCDC.MonitorNoOfStoredData == WindOINV3.CDC.eCheckState.E_CHECKED)
                     {
                         channelDataCDC.MonitorNoOfStoredDataDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(destinationDeviceLoggingData[nLoop], "ALL");
                     }
                     // The space-used report shares its order with the overwrite from bit 4 above,
                     // so this test follows bit 4 and not bit 3.
-                    if (channelDataCDC.ReportWhenSpaceUsed == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                    if (channelDataCDC.ReportWhenSpaceUsed == WindOINV3.CDC.eCheckState.E_CHECKED)
                     {
                         channelDataCDC.ReportSpaceUsedThreshold = (Int32)channelDataStructArray[nLoop].noticePercentage;
                         channelDataCDC.ReportWhenSpaceUsedDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(threshHoldLimitDeviceStruct[nLoop], "ALL");
                     }
-                    if (channelDataCDC.MonitorSpaceUsed == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                    if (channelDataCDC.MonitorSpaceUsed == WindOINV3.CDC.eCheckState.E_CHECKED)
                     {
                         channelDataCDC.MonitorSpaceUsedDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(usedCapacityDeviceStruct[nLoop], "ALL");
                     }
-                    if (channelDataCDC.ReportWhenNumberOfStoredData == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                    if (channelDataCDC.ReportWhenNumberOfStoredData == WindOINV3.CDC.eCheckState.E_CHECKED)
                     {
                         channelDataCDC.ReportWhenNoOfStoredDataThreshold = (Int32)channelDataStructArray[nLoop].noticePercentage2;
                         channelDataCDC.ReportWhenNumberOfStoredDataDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(specificValueDeviceStruct[nLoop], "ALL");
                     }
-                    if (WindOINV3.CDC.eCheckState.CHECK_STATE_ON == channelDataCDC.ClearLogDataCheckState)
+                    if (WindOINV3.CDC.eCheckState.E_CHECKED == channelDataCDC.ClearLogDataCheckState)
                     {
                         channelDataCDC.ClearLogDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(clearLogDataDeviceStruct[nLoop], "ALL");
                     }
-                    if (WindOINV3.CDC.eCheckState.CHECK_STATE_ON == channelDataCDC.ReadingStatusCheckState)
+                    if (WindOINV3.CDC.eCheckState.E_CHECKED == channelDataCDC.ReadingStatusCheckState)
                     {
                         channelDataCDC.ReadingStatusDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(monitorStateDeviceArray[nLoop], "ALL");
                     }
                     // outputform bit 0 selects batch output, bit 1 real-time output, and bit 2
                     // line chart data. The additiontrigger flags start at bit 3.
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].outputform, 0);
-                    channelDataCDC.Batch = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.Batch = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].outputform, 1);
-                    channelDataCDC.RealTime = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.RealTime = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].outputform, 2);
-                    channelDataCDC.CheckGenerateLinechartData = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.CheckGenerateLinechartData = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].additiontrigger, 3);
-                    channelDataCDC.CheckAddDeviceDataToFileNameRealTime = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.CheckAddDeviceDataToFileNameRealTime = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].additiontrigger, 4);
-                    channelDataCDC.CheckAddDeviceDataToFileNameBatch = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.CheckAddDeviceDataToFileNameBatch = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].additiontrigger, 5);
-                    channelDataCDC.CheckRealTimeOutput = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.CheckRealTimeOutput = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].additiontrigger, 6);
-                    channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     blnOptions = BitOperations.GetBitAtPosition(channelCFDataStructArray[nLoop].additiontrigger, 7);
-                    channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                    channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
                     // A file name is converted only when the stored size is non-zero. An empty
                     // name leaves the previous value in place.
@@ -276,11 +276,11 @@ namespace WindOINV3.Serialization
                     channelDataCDC.MaximumOfFileNumberRealTime = (Int32)channelCFDataStructArray[nLoop].LimitaionOfFileNumberRealTime;
                     if (channelDataCDC.MaximumOfFileNumberBatch != 0)
                     {
-                        channelDataCDC.CheckMaximumOfFileNumberBatch = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                        channelDataCDC.CheckMaximumOfFileNumberBatch = WindOINV3.CDC.eCheckState.E_CHECKED;
                     }
                     if (channelDataCDC.MaximumOfFileNumberRealTime != 0)
                     {
-                        channelDataCDC.CheckMaximumOfFileNumberRealTime = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                        channelDataCDC.CheckMaximumOfFileNumberRealTime = WindOINV3.CDC.eCheckState.E_CHECKED;
                     }
                     channelDataCDC.BatchTriggerDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cFCardTriggerDeviceStruct[nLoop], "ALL");
                     channelDataCDC.RealTimeOutputDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(realTimeTriggerDeviceStructArray[nLoop], "ALL");
@@ -298,7 +298,7 @@ namespace WindOINV3.Serialization
                     channelDataCDC.SpecifyFileNamebyValueOfDeviceRealTime = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cFCardChannelActionDataRangeStructArray[nLoop].FileNameDeviceRealTime, "ALL");
                     // Any non-zero copySetting counts as ON.
                     channelDataCDC.CopyDataLogData = copyDetailsStruct[nLoop].copySetting == 0 ?
-                                                    WindOINV3.CDC.eCheckState.CHECK_STATE_OFF : WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                                                    WindOINV3.CDC.eCheckState.E_UNCHECKED : WindOINV3.CDC.eCheckState.E_CHECKED;
                     channelDataCDC.CopyStartingPointMode = GetCopyStartingPointState(copyDetailsStruct[nLoop].copyStartingPoint);
 
                     // copyOptionsSetting bit 0 chooses the stored order, bit 1 a variable or
@@ -324,19 +324,19 @@ namespace WindOINV3.Serialization
                     blnOptions = BitOperations.GetBitAtPosition(copyDetailsStruct[nLoop].copyDataSetting,
                                                                                     0);
                     channelDataCDC.SamplyingTime = blnOptions ?
-                                  WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                                  WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
                     blnOptions = BitOperations.GetBitAtPosition(copyDetailsStruct[nLoop].copyDataSetting,
                                                                             1);
                     channelDataCDC.ValueOfDevice = blnOptions ?
-                                 WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                                 WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
                     blnOptions = BitOperations.GetBitAtPosition(copyDetailsStruct[nLoop].copyDataSetting,
                                                                             2);
                     channelDataCDC.TargetDataDataNo = blnOptions ?
                           WindOINV3.CDC.eCopyDataValue.VARIABLE : WindOINV3.CDC.eCopyDataValue.CONSTANT;
 
-                    if (WindOINV3.CDC.eCheckState.CHECK_STATE_ON == channelDataCDC.CopyDataLogData)
+                    if (WindOINV3.CDC.eCheckState.E_CHECKED == channelDataCDC.CopyDataLogData)
                     {
                         channelDataCDC.DestinationDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(copyDestnDeviceStruct[nLoop], "ALL");
                     }
@@ -426,7 +426,7 @@ namespace WindOINV3.Serialization
                         advancedChannelRange.Digits = arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].Digits;
                         blnOptions = BitOperations.GetBitAtPosition(arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].options,
                                                                    0);
-                        advancedChannelRange.FloatingPoints = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                        advancedChannelRange.FloatingPoints = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                         advancedChannelRange.FloatingDigits = arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].FloatingDigits;
                         advancedChannelRange.FloatingSymbol = GetSymbolFromFloatingCharacter(arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].FloatingSymbol);
                         advancedChannelRange.TextID = (UInt64)arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].TextID;
@@ -453,7 +453,7 @@ namespace WindOINV3.Serialization
             // unchanged.
             if (operationLogDataHeader.DevLogging != 0)
             {
-                operationLogDataCDC.EnableOperationLogSettings = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                operationLogDataCDC.EnableOperationLogSettings = WindOINV3.CDC.eCheckState.E_CHECKED;
 
                 if (operationLogDataHeader.DevLogging == 1)
                 {
@@ -467,32 +467,32 @@ namespace WindOINV3.Serialization
                 // These option bits use the same layout as the channel options: 1 monitor, 2 used
                 // capacity, 3 specified value, 4 threshold, and 5 title text browser.
                 bool blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.option, 1);
-                operationLogDataCDC.MonitorLoggingData = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.MonitorLoggingData = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.option, 2);
-                operationLogDataCDC.UsedCapacityCheck = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.UsedCapacityCheck = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.option, 3);
-                operationLogDataCDC.SpecifiedValueCheck = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.SpecifiedValueCheck = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.option, 4);
-                operationLogDataCDC.ThresholdLimitCheck = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.ThresholdLimitCheck = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.option, 5);
-                operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 operationLogDataCDC.ThresholdLimitNo = (Int32)operationLogDataSettingChannel.noticePercentage;
 
 
                 // The operation-log event flags sit in samplingMethod bits 3 to 8, in the order
                 // power on, mode change, screen switch, buttons, users, and device write.
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.samplingMethod, 3);
-                operationLogDataCDC.PowerOn = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.PowerOn = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.samplingMethod, 4);
-                operationLogDataCDC.ChangeOperatingMode = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.ChangeOperatingMode = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.samplingMethod, 5);
-                operationLogDataCDC.SwitchBaseScreens = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.SwitchBaseScreens = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.samplingMethod, 6);
-                operationLogDataCDC.PressButtons = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.PressButtons = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.samplingMethod, 7);
-                operationLogDataCDC.ChangeUsers = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.ChangeUsers = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataSettingChannel.samplingMethod, 8);
-                operationLogDataCDC.WriteToAnyDevice = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.WriteToAnyDevice = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
                 operationLogDataCDC.TriggerConditionDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(operationLogTriggerDevice, "ALL");
 
@@ -500,7 +500,7 @@ namespace WindOINV3.Serialization
                 if (operationLogDataCDC.TriggerConditionDeviceName != "" && operationLogDataCDC.TriggerCondition == WindOINV3.CDC.eTriggerConditionForOperationLogData.DEVICE_IS_ON)
                 {
                     operationLogDataCDC.TriggerCondition = WindOINV3.CDC.eTriggerConditionForOperationLogData.DEVICE_IS_ON;
-                    operationLogDataCDC.EnableOperationLogSettings = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.EnableOperationLogSettings = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
 
                 // A non-empty resolved device name forces the matching check ON, even if its
@@ -509,28 +509,28 @@ namespace WindOINV3.Serialization
 
                 if (operationLogDataCDC.MonitorLoggingDeviceName != "")
                 {
-                    operationLogDataCDC.MonitorLoggingData = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.MonitorLoggingData = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
 
                 operationLogDataCDC.UsedCapacityDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(operationLogDestinationRateOfUseDevice, "ALL");
 
                 if (operationLogDataCDC.UsedCapacityDeviceName != "")
                 {
-                    operationLogDataCDC.UsedCapacityCheck = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.UsedCapacityCheck = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
 
                 operationLogDataCDC.SpecifiedValueDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(operationLogDestinationNoOfLoggingDataOverDevice, "ALL");
 
                 if (operationLogDataCDC.SpecifiedValueDeviceName != "")
                 {
-                    operationLogDataCDC.SpecifiedValueCheck = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.SpecifiedValueCheck = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
 
                 operationLogDataCDC.ThreshHoldLimitDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(operationLogDestinationRateOfUseOverDevice, "ALL");
 
                 if (operationLogDataCDC.ThreshHoldLimitDeviceName != "")
                 {
-                    operationLogDataCDC.ThresholdLimitCheck = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.ThresholdLimitCheck = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
 
                 operationLogDataCDC.SpecifiedValueNo = (Int32)operationLogDataSettingChannel.noticePercentage2;
@@ -551,7 +551,7 @@ namespace WindOINV3.Serialization
 
                 // As with the event texts, the title text IDs become 1 unless the title text
                 // browser is ON.
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle != WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle != WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     operationLogDataCDC.TextSettingCDC.TextIDSamplingTime = 1;
                     operationLogDataCDC.TextSettingCDC.TextIDUser = 1;
@@ -564,45 +564,45 @@ namespace WindOINV3.Serialization
 
                 //for storage format settings
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataCFOutput.outputform, 0);
-                operationLogDataCDC.Batch = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.Batch = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataCFOutput.outputform, 1);
-                operationLogDataCDC.RealTime = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.RealTime = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataCFOutput.additiontrigger, 3);
-                operationLogDataCDC.CheckAddFileToDeviceRT = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.CheckAddFileToDeviceRT = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataCFOutput.additiontrigger, 4);
-                operationLogDataCDC.CheckAddFileToDeviceBatch = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.CheckAddFileToDeviceBatch = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(operationLogDataCFOutput.additiontrigger, 5);
-                operationLogDataCDC.CheckRealTimeOutput = blnOptions ? WindOINV3.CDC.eCheckState.CHECK_STATE_ON : WindOINV3.CDC.eCheckState.CHECK_STATE_OFF;
+                operationLogDataCDC.CheckRealTimeOutput = blnOptions ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 operationLogDataCDC.MaximumOfFileNumberBatch = (Int32)operationLogDataCFOutput.LimitationOfFileNumberBatch;
                 operationLogDataCDC.MaximumOfFileNumberRealTime = (Int32)operationLogDataCFOutput.LimitaionOfFileNumberRealTime;
                 if (operationLogDataCDC.MaximumOfFileNumberBatch != 0)
                 {
-                    operationLogDataCDC.CheckMaximumOfFileNumberBatch = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.CheckMaximumOfFileNumberBatch = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
                 if (operationLogDataCDC.MaximumOfFileNumberRealTime != 0)
                 {
-                    operationLogDataCDC.CheckMaximumOfFileNumberRealTime = WindOINV3.CDC.eCheckState.CHECK_STATE_ON;
+                    operationLogDataCDC.CheckMaximumOfFileNumberRealTime = WindOINV3.CDC.eCheckState.E_CHECKED;
                 }
                 // File names and devices are only resolved when their output or check is ON.
                 // Otherwise they keep their earlier values.
-                if (operationLogDataCDC.Batch == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                if (operationLogDataCDC.Batch == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     operationLogDataCDC.CFBatchTriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cFCardTriggerDeviceStructForOperationLog, "ALL");
                     operationLogDataCDC.BatchFileName = GetCSVFileNameWithoutExtention(operationLogFileNameData.BatchFileName);
                 }
-                if (operationLogDataCDC.RealTime == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                if (operationLogDataCDC.RealTime == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     operationLogDataCDC.RealTimeFileName = GetCSVFileNameWithoutExtention(operationLogFileNameData.RealTimeFileName);
                 }
-                if (operationLogDataCDC.CheckRealTimeOutput == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                if (operationLogDataCDC.CheckRealTimeOutput == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     operationLogDataCDC.RealTimeOutputDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(realTimeTriggerDeviceOperationLog, "ALL");
                 }
-                if (operationLogDataCDC.CheckAddFileToDeviceBatch == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                if (operationLogDataCDC.CheckAddFileToDeviceBatch == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     operationLogDataCDC.AddFileToDeviceBatch = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(deviceBatchForOperationLog, "ALL");
                 }
-                if (operationLogDataCDC.CheckAddFileToDeviceRT == WindOINV3.CDC.eCheckState.CHECK_STATE_ON)
+                if (operationLogDataCDC.CheckAddFileToDeviceRT == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     operationLogDataCDC.AddFileToDeviceRT = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(deviceRealTimeForOperationLog, "ALL");
                 }
@@ -654,21 +654,21 @@ namespace WindOINV3.Serialization
                 PREVENTIVE_MAINTENANCE_STRUCT PMSData = preventiveMaintenanceForOperatingTime[i];
 
                 // Only a flag value of exactly 1 counts as ON.
-                individualPMSCDC.eOTMeasureOperatingTimee = (PMSData.m_bySettingFlag == 1) ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOTMeasureOperatingTimee = (PMSData.m_bySettingFlag == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 // m_byOption bit 0 reports at the threshold, and bit 1 takes the threshold from a
                 // device instead of a constant. m_byUseLevel bits 1 and 2 enable levels 2 and 3;
                 // level 1 has no flag.
                 bool blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 0);
-                individualPMSCDC.eOTReportOnThresholdValuee = blnOptions ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOTReportOnThresholdValuee = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 1);
                 individualPMSCDC.eOTThresholde = blnOptions ? eThreshold.THRESHOLD_DEVICE : eThreshold.THRESHOLD_CONSTANT;
                 individualPMSCDC.eOTDataTypee = GetDataType(PMSData.m_byDataType);
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byUseLevel, 1);
-                individualPMSCDC.eOTThresholdLvl2e = blnOptions ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOTThresholdLvl2e = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byUseLevel, 2);
-                individualPMSCDC.eOTThresholdLvl3e = blnOptions ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOTThresholdLvl3e = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 individualPMSCDC.stringOTTimeDataStoringDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_CurrentValueDeviceStruct, "ALL");
                 individualPMSCDC.stringOTReportDeviceLvl1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ReportDeviceLV1DeviceStruct, "ALL");
@@ -738,10 +738,10 @@ namespace WindOINV3.Serialization
 
                 PMSData = preventiveMaintenanceForOperationCount[i];
 
-                individualPMSCDC.eOCMeasureOperatingCounte = (PMSData.m_bySettingFlag == 1) ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOCMeasureOperatingCounte = (PMSData.m_bySettingFlag == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 0);
-                individualPMSCDC.eOCReportOnThresholdValuee = blnOptions ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOCReportOnThresholdValuee = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 1);
                 individualPMSCDC.eOCThresholde = blnOptions ? eThreshold.THRESHOLD_DEVICE : eThreshold.THRESHOLD_CONSTANT;
@@ -749,10 +749,10 @@ namespace WindOINV3.Serialization
                 individualPMSCDC.eOCDataTypee = GetDataType(PMSData.m_byDataType);
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byUseLevel, 1);
-                individualPMSCDC.eOCThresholdLvl2e = blnOptions ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOCThresholdLvl2e = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byUseLevel, 2);
-                individualPMSCDC.eOCThresholdLvl3e = blnOptions ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF;
+                individualPMSCDC.eOCThresholdLvl3e = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 individualPMSCDC.stringOCCountDataStoringDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_CurrentValueDeviceStruct, "ALL");
                 individualPMSCDC.stringOCReportDeviceLvl1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ReportDeviceLV1DeviceStruct, "ALL");

@@ -25,16 +25,16 @@ namespace WindOINV3.Serialization
                     alarmLogSettingsCDC.StorageMethod = isBitSet ? eStorageMethod.System : eStorageMethod.Continue;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 1);
-                    alarmLogSettingsCDC.CheckMonitorNoDevice = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckMonitorNoDevice = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 2);
-                    alarmLogSettingsCDC.CheckEraseLogDataDevice = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckEraseLogDataDevice = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 3);
-                    alarmLogSettingsCDC.CheckCallPopupScreen = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckCallPopupScreen = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 5);
-                    alarmLogSettingsCDC.TriggerBuzzer = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.TriggerBuzzer = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 6);
                     // Bit 6 also decides, in the block loop, whether source devices are read per
@@ -42,7 +42,7 @@ namespace WindOINV3.Serialization
                     alarmLogSettingsCDC.DeviceType = isBitSet ? eDeviceType.OINAddress : eDeviceType.DeviceAddress;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 7);
-                    alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     alarmLogSettingsCDC.PopupScreenNo = alarmConfgRange1Struct.PopupScreenNo;
 
@@ -50,13 +50,13 @@ namespace WindOINV3.Serialization
 
                     alarmLogSettingsCDC.CoordinateY = alarmConfgRange1Struct.CordinateY;
 
-                    alarmLogSettingsCDC.ScreenFlashing = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.BlinkBacklight, 0) ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.ScreenFlashing = BitOperations.GetBitAtPosition(alarmConfgRange1Struct.BlinkBacklight, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     alarmLogSettingsCDC.MonitorPeriod = alarmConfgRange1Struct.MonitoringPeriod;
 
                     // A device name is read only when its option bit is set. Otherwise the CDC
                     // property keeps whatever value it held before.
-                    if (alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.MonitorDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(loggingStatusDeviceStruct);                        
                         // An empty resolved name marks a checked option with no usable device. The
@@ -67,7 +67,7 @@ namespace WindOINV3.Serialization
                         }
                     }
 
-                    if (alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.EraseLogDataDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(eraceTriggerDeviceStruct);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.EraseLogDataDeviceName == string.Empty)
@@ -76,7 +76,7 @@ namespace WindOINV3.Serialization
                         }
                     }
 
-                    if (alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.MonitorNoOfAccumulatedAlarmsDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(monitorAccumulatedAlarmStruct);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.MonitorNoOfAccumulatedAlarmsDeviceName == string.Empty)
@@ -86,9 +86,9 @@ namespace WindOINV3.Serialization
                     }
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange2Struct.HistMode2, 0);
-                    alarmLogSettingsCDC.CheckAlarmStatusDevice = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckAlarmStatusDevice = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-                    if (alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.AlarmStatusDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(alarmStatusDeviceStruct);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.AlarmStatusDeviceName == string.Empty)
@@ -98,13 +98,13 @@ namespace WindOINV3.Serialization
                     }
                     
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange2Struct.BuzzerOption, 0);
-                    alarmLogSettingsCDC.CheckEveryWhereInScreen = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckEveryWhereInScreen = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange2Struct.BuzzerOption, 1);
-                    alarmLogSettingsCDC.PressCheckOrAll = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.PressCheckOrAll = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRange2Struct.BuzzerOption, 2);
-                    alarmLogSettingsCDC.AllAlarmRecovered = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.AllAlarmRecovered = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     alarmLogSettingsCDC.RefScreenType = GetRefScreenType(alarmConfgRange2Struct.RefScreenType);
 
@@ -113,12 +113,12 @@ namespace WindOINV3.Serialization
                     alarmLogSettingsCDC.CurrentMode = (1 == alarmConfgRange2Struct.CurrentMode) ? eCurrentMode.Basic : eCurrentMode.Advanced;                   
 
                     // Alarm Buzzer State Conditions                    
-                    alarmLogSettingsCDC.CheckAllAlarm = (0 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.Checked : eCheckState.Unchecked);
+                    alarmLogSettingsCDC.CheckAllAlarm = (0 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                     // BuzzerFlashing is a selector value, not a bit mask. 0, 1 and 2 each check
                     // exactly one of the three options, and any other value leaves all three
                     // unchecked.
-                    alarmLogSettingsCDC.AlarmSpecifiedLevel = (1 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.Checked : eCheckState.Unchecked);
-                    alarmLogSettingsCDC.OnlyFirstAlarm = (2 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.Checked : eCheckState.Unchecked);
+                    alarmLogSettingsCDC.AlarmSpecifiedLevel = (1 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+                    alarmLogSettingsCDC.OnlyFirstAlarm = (2 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                     alarmLogSettingsCDC.SpecifiedLevel = alarmConfgRange2Struct.BuzzerFlashingLevel;
 
                     string deviceName = "";
@@ -191,17 +191,17 @@ namespace WindOINV3.Serialization
                     }
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangePrintOut.Outputform, 0);
-                    alarmLogSettingsCDC.PrintCheckBatch = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.PrintCheckBatch = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangePrintOut.PrintItem, 2);
-                    alarmLogSettingsCDC.PrintSecond = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.PrintSecond = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangePrintOut.PrintOption, 0);
                     alarmLogSettingsCDC.PaperDirection = isBitSet ? ePaperDirection.Side : ePaperDirection.Top;
 
                     // Unlike the other device options, an unchecked batch print explicitly clears
                     // the device name.
-                    if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.PrintBatchDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(printingTriggerDeviceStruct);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.PrintBatchDeviceName == string.Empty)
@@ -215,34 +215,34 @@ namespace WindOINV3.Serialization
                     }
                                         
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Outputform, 0);
-                    alarmLogSettingsCDC.CheckBatch = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckBatch = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Outputform, 1);
-                    alarmLogSettingsCDC.CheckRealTime = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckRealTime = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Additiontrigger, 0);
-                    alarmLogSettingsCDC.CheckOccurrence = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckOccurrence = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Additiontrigger, 1);
-                    alarmLogSettingsCDC.CheckRcovery = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckRcovery = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Additiontrigger, 2);
-                    alarmLogSettingsCDC.CheckConfirmation = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckConfirmation = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Additiontrigger, 3);
-                    alarmLogSettingsCDC.AddDevicetoFileNameRealTime = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.AddDevicetoFileNameRealTime = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Additiontrigger, 4);
-                    alarmLogSettingsCDC.AddDevicetoFileNameBatch = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.AddDevicetoFileNameBatch = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Additiontrigger, 5);
-                    alarmLogSettingsCDC.CheckRealTimeOutput = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.CheckRealTimeOutput = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Addtionaltrigger2, 0);
-                    alarmLogSettingsCDC.OutputAlarmLevelForBatch = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.OutputAlarmLevelForBatch = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     isBitSet = BitOperations.GetBitAtPosition(alarmConfgRangeCFOut.Addtionaltrigger2, 1);
-                    alarmLogSettingsCDC.OutputAlarmLevelForReal = isBitSet ? eCheckState.Checked : eCheckState.Unchecked;
+                    alarmLogSettingsCDC.OutputAlarmLevelForReal = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     // A nonzero limit also ticks the matching limit checkbox. A zero limit leaves
                     // the checkbox as it was instead of unchecking it.
@@ -252,15 +252,15 @@ namespace WindOINV3.Serialization
 
                     if (alarmLogSettingsCDC.MaximumOfFileNumberBatch != 0)
                     {
-                        alarmLogSettingsCDC.CheckMaximumOfFileNumberBatch = eCheckState.Checked;
+                        alarmLogSettingsCDC.CheckMaximumOfFileNumberBatch = eCheckState.E_CHECKED;
                     }
 
                     if (alarmLogSettingsCDC.MaximumOfFileNumberRealTime != 0)
                     {
-                        alarmLogSettingsCDC.CheckMaximumOfFileNumberRealTime = eCheckState.Checked;
+                        alarmLogSettingsCDC.CheckMaximumOfFileNumberRealTime = eCheckState.E_CHECKED;
                     }
 
-                    if (alarmLogSettingsCDC.CheckBatch == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED)
                     {                        
                         alarmLogSettingsCDC.CFOutputDeviceAddresDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cFOutputTriggerDeviceStruct);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.CFOutputDeviceAddresDeviceName == string.Empty)
@@ -269,7 +269,7 @@ namespace WindOINV3.Serialization
                         }
                     }
 
-                    if (alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.RealTimeOutputDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(realTimeTriggerDeviceStruct);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.RealTimeOutputDevice == string.Empty)
@@ -278,7 +278,7 @@ namespace WindOINV3.Serialization
                         }
                     }
 
-                    if (alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.CFFileNameDeviceBatchDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cFAddFileNameDeviceBatch);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.CFFileNameDeviceBatchDeviceName == string.Empty)
@@ -287,7 +287,7 @@ namespace WindOINV3.Serialization
                         }
                     }
 
-                    if (alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.CFFileNameDeviceRealTimeDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cFAddFileNameDeviceRealTime);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.CFFileNameDeviceRealTimeDeviceName == string.Empty)
@@ -316,7 +316,7 @@ namespace WindOINV3.Serialization
                     // date and time parts.
                     alarmLogSettingsCDC.TimestampBatch = GetTimeStampString((byte)alarmConfgRange1.AddDateTimeSettingBatch);
 
-                    if (alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceBatch = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(alarmConfgRange1.FileNameDeviceBatch);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceBatch == string.Empty)
@@ -329,7 +329,7 @@ namespace WindOINV3.Serialization
 
                     alarmLogSettingsCDC.TimeStampRealTime = GetTimeStampString((byte)alarmConfgRange1.AddDateTimeSettingRealTime);
 
-                    if (alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Checked)
+                    if (alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED)
                     {
                         alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceRealTime = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(alarmConfgRange1.FileNameDeviceRealTime);
                         if (!isNotJudgeDeviceOrBlankDeviceExisted && alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceRealTime == string.Empty)

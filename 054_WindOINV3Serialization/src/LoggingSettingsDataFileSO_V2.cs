@@ -41,9 +41,9 @@ namespace WindOINV3.Serialization
             loggingDataRangeStruct.CurrentMode = 0;
             loggingDataRangeStruct.LoggingOption = 0;
             BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 0, true);
-            BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 1, (projectCDC.ChannelDataSettingCDC.ClearLogDataCheck == eCheckState.Yes));
-            BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 2, (operationLogDataCDC.EraseOperationLogData == eCheckState.Yes));
-            BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 3, (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes));
+            BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 1, (projectCDC.ChannelDataSettingCDC.ClearLogDataCheck == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 2, (operationLogDataCDC.EraseOperationLogData == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.LoggingOption, 3, (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED));
             // Bit 4 is off only for the Sixteenbitswordtime sampling method and on for every other
             // method.
             if (projectCDC.ChannelDataSettingCDC.SamplingMethod == DataLogSamplingMethod.Sixteenbitswordtime)
@@ -61,14 +61,14 @@ namespace WindOINV3.Serialization
             // therefore fit within the bit field.
             foreach (ChannelDataCDC channelData in channelDataSettingCDC.ChannelDataArray)
             {
-                BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.clearLogData, channelData.Id, (channelData.ClearLogDataCheckState == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref loggingDataRangeStruct.clearLogData, channelData.Id, (channelData.ClearLogDataCheckState == eCheckState.E_CHECKED));
             }
 
             // Event name texts are filled only for the events that are checked. The text browser
             // switch decides whether an ID or an inline string is stored.
-            if (operationLogDataCDC.PowerOn == eCheckState.Yes)
+            if (operationLogDataCDC.PowerOn == eCheckState.E_CHECKED)
             {
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
                 {
                     powerOnStruct.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDPowerON;
                 }
@@ -78,9 +78,9 @@ namespace WindOINV3.Serialization
                     powerOnStruct.m_sString = operationLogDataCDC.TextSettingCDC.TextPowerOn;
                 }
             }
-            if (operationLogDataCDC.ChangeOperatingMode == eCheckState.Yes)
+            if (operationLogDataCDC.ChangeOperatingMode == eCheckState.E_CHECKED)
             {
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
                 {
                     changeModeStruct.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDChangeOperationMode;
                 }
@@ -90,9 +90,9 @@ namespace WindOINV3.Serialization
                     changeModeStruct.m_sString = operationLogDataCDC.TextSettingCDC.ChangeOperationMode;
                 }
             }
-            if (operationLogDataCDC.SwitchBaseScreens == eCheckState.Yes)
+            if (operationLogDataCDC.SwitchBaseScreens == eCheckState.E_CHECKED)
             {
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
                 {
                     changeScreenStruct.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDSwitchBaseScreen;
                 }
@@ -102,9 +102,9 @@ namespace WindOINV3.Serialization
                     changeScreenStruct.m_sString = operationLogDataCDC.TextSettingCDC.SwitchBaseScreen;
                 }
             }
-            if (operationLogDataCDC.PressButtons == eCheckState.Yes)
+            if (operationLogDataCDC.PressButtons == eCheckState.E_CHECKED)
             {
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
                 {
                     pushSwitchesStruct.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDPressButtons;
                 }
@@ -114,9 +114,9 @@ namespace WindOINV3.Serialization
                     pushSwitchesStruct.m_sString = operationLogDataCDC.TextSettingCDC.PressButtons;
                 }
             }
-            if (operationLogDataCDC.ChangeUsers == eCheckState.Yes)
+            if (operationLogDataCDC.ChangeUsers == eCheckState.E_CHECKED)
             {
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
                 {
                     changeUserStruct.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDChangeUsers;
                 }
@@ -126,9 +126,9 @@ namespace WindOINV3.Serialization
                     changeUserStruct.m_sString = operationLogDataCDC.TextSettingCDC.ChangeUsers;
                 }
             }
-            if (operationLogDataCDC.WriteToAnyDevice == eCheckState.Yes)
+            if (operationLogDataCDC.WriteToAnyDevice == eCheckState.E_CHECKED)
             {
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
                 {
                     writeDeviceStruct.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDWriteToAnyDevice;
                 }
@@ -156,7 +156,7 @@ namespace WindOINV3.Serialization
                     channelDataHeader = new CHANNELDATA_HEADER_STRUCT(false);
                     channelDataHeader.DevLogging = GetDeviceLogging(channelDataCDC.LogFunction);
                     channelDataHeader.Dummy = 0;
-                    if (channelDataCDC.SamplingTime == eCheckState.Yes)
+                    if (channelDataCDC.SamplingTime == eCheckState.E_CHECKED)
                     {
                         // The sampling time takes a column of its own ahead of the device ranges.
                         // For example, 3 advanced ranges with sampling time on gives NoOfData 4,
@@ -177,16 +177,16 @@ namespace WindOINV3.Serialization
                     channelData1 = channelDataStructArray[channelDataCDC.Id];
 
                     BitOperations.SetBitAtPosition(ref channelData1.option, 0, false);
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 1, (channelDataCDC.MonitorNoOfStoredData == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 2, (channelDataCDC.MonitorSpaceUsed == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 3, (channelDataCDC.ReportWhenNumberOfStoredData == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 4, (channelDataCDC.ReportWhenSpaceUsed == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 5, (channelDataCDC.UseTextManager == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 6, (channelDataCDC.Header == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 7, (channelDataCDC.Label == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 8, (channelDataCDC.SamplingTime == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 9, (channelDataCDC.ReadingStatusCheckState == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData1.option, 10, (channelDataCDC.DisplayOutputDataInWebPageEditorCheckState == eCheckState.Yes));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 1, (channelDataCDC.MonitorNoOfStoredData == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 2, (channelDataCDC.MonitorSpaceUsed == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 3, (channelDataCDC.ReportWhenNumberOfStoredData == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 4, (channelDataCDC.ReportWhenSpaceUsed == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 5, (channelDataCDC.UseTextManager == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 6, (channelDataCDC.Header == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 7, (channelDataCDC.Label == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 8, (channelDataCDC.SamplingTime == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 9, (channelDataCDC.ReadingStatusCheckState == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData1.option, 10, (channelDataCDC.DisplayOutputDataInWebPageEditorCheckState == eCheckState.E_CHECKED));
                     channelData1.dummy = 0;
                     channelData1.noticePercentage = (short)channelDataCDC.ReportSpaceUsedThreshold;
                     channelData1.noticePercentage2 = (ushort)channelDataCDC.ReportWhenNoOfStoredDataThreshold;
@@ -240,37 +240,37 @@ namespace WindOINV3.Serialization
 
                     // Each optional monitor or report device is resolved only when its option is
                     // checked. Otherwise the array slot keeps whatever it already held.
-                    if (eCheckState.Yes == channelDataCDC.MonitorNoOfStoredData)
+                    if (eCheckState.E_CHECKED == channelDataCDC.MonitorNoOfStoredData)
                     {
                         DEVICE_STRUCT m_DeviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.MonitorNoOfStoredDataDeviceName, ref m_DeviceStruct);
                         destinationDeviceLoggingData[channelDataCDC.Id] = m_DeviceStruct;
                     }
-                    if (eCheckState.Yes == channelDataCDC.MonitorSpaceUsed)
+                    if (eCheckState.E_CHECKED == channelDataCDC.MonitorSpaceUsed)
                     {
                         DEVICE_STRUCT m_DeviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.MonitorSpaceUsedDeviceName, ref m_DeviceStruct);
                         usedCapacityDeviceStruct[channelDataCDC.Id] = m_DeviceStruct;
                     }
-                    if (eCheckState.Yes == channelDataCDC.ReportWhenSpaceUsed)
+                    if (eCheckState.E_CHECKED == channelDataCDC.ReportWhenSpaceUsed)
                     {
                         DEVICE_STRUCT m_DeviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.ReportWhenSpaceUsedDeviceName, ref m_DeviceStruct);
                         threshHoldLimitDeviceStruct[channelDataCDC.Id] = m_DeviceStruct;
                     }
-                    if (eCheckState.Yes == channelDataCDC.ReportWhenNumberOfStoredData)
+                    if (eCheckState.E_CHECKED == channelDataCDC.ReportWhenNumberOfStoredData)
                     {
                         DEVICE_STRUCT m_DeviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.ReportWhenNumberOfStoredDataDeviceName, ref m_DeviceStruct);
                         specificValueDeviceStruct[channelDataCDC.Id] = m_DeviceStruct;
                     }
-                    if (eCheckState.Yes == channelDataCDC.ClearLogDataCheckState)
+                    if (eCheckState.E_CHECKED == channelDataCDC.ClearLogDataCheckState)
                     {
                         DEVICE_STRUCT m_DeviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.ClearLogDataDevice, ref m_DeviceStruct);
                         clearLogDataDeviceStruct[channelDataCDC.Id] = m_DeviceStruct;
                     }
-                    if (eCheckState.Yes == channelDataCDC.ReadingStatusCheckState)
+                    if (eCheckState.E_CHECKED == channelDataCDC.ReadingStatusCheckState)
                     {
                         DEVICE_STRUCT m_DeviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.ReadingStatusDeviceName, ref m_DeviceStruct);
@@ -283,7 +283,7 @@ namespace WindOINV3.Serialization
                     printDataFileNameData.BatchFileSize = 0;
                     printDataFileNameData.RealTimeFileSize = 0;
 
-                    if (channelDataCDC.Batch == eCheckState.Yes)
+                    if (channelDataCDC.Batch == eCheckState.E_CHECKED)
                     {
                         // The ".CSV" extension is added before the length is measured, so the
                         // stored size includes it.
@@ -291,7 +291,7 @@ namespace WindOINV3.Serialization
                         printDataFileNameData.BatchFileSize = (short)(Helper.Get4nAlignedTextLength(printDataFileNameData.BatchFileName));
                     }
 
-                    if (channelDataCDC.RealTime == eCheckState.Yes)
+                    if (channelDataCDC.RealTime == eCheckState.E_CHECKED)
                     {
                         printDataFileNameData.RealTimeFileName = channelDataCDC.RealTimeFileName;
                         // The extension is appended before measuring, the same as for the batch
@@ -319,17 +319,17 @@ namespace WindOINV3.Serialization
                     {
                         channelData2.size = channelData2.size + (uint)(Helper.Get4nAlignedTextLength(channelCFFileNameData[channelDataCDC.Id].RealTimeFileName));
                     }
-                    BitOperations.SetBitAtPosition(ref channelData2.outputform, 0, (channelDataCDC.Batch == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData2.outputform, 1, (channelDataCDC.RealTime == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData2.outputform, 2, (channelDataCDC.CheckGenerateLinechartData == eCheckState.Yes));
+                    BitOperations.SetBitAtPosition(ref channelData2.outputform, 0, (channelDataCDC.Batch == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData2.outputform, 1, (channelDataCDC.RealTime == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData2.outputform, 2, (channelDataCDC.CheckGenerateLinechartData == eCheckState.E_CHECKED));
 
                     // Bits 0 to 2 of additiontrigger are not set here. Only bits 3 to 7 carry
                     // these options.
-                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 3, (channelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 4, (channelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 5, (channelDataCDC.CheckRealTimeOutput == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 6, (channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 7, (channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.Yes));
+                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 3, (channelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 4, (channelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 5, (channelDataCDC.CheckRealTimeOutput == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 6, (channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref channelData2.additiontrigger, 7, (channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.E_CHECKED));
 
                     channelData2.LimitationOfFileNumberBatch = (short)channelDataCDC.MaximumOfFileNumberBatch;
                     channelData2.LimitaionOfFileNumberRealTime = (short)channelDataCDC.MaximumOfFileNumberRealTime;
@@ -362,11 +362,11 @@ namespace WindOINV3.Serialization
 
                     // These settings are read through the CommonLogCDC view of the channel, which
                     // the operation log shares below.
-                    printData.UseFileNameDeviceBatchFlag = ((byte)((channelDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Yes ? 1 : 0));
+                    printData.UseFileNameDeviceBatchFlag = ((byte)((channelDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED ? 1 : 0));
                     printData.AddDateTimeSettingBatch = SetTimeStamp((channelDataCDC as CommonLogCDC).TimestampBatch);
                     SerializationManager.Default.GetDeviceInfo((channelDataCDC as CommonLogCDC).SpecifyFileNamebyValueOfDeviceBatch, ref printData.FileNameDeviceBatch);
 
-                    printData.UseFileNameDeviceRealTimeFlag = ((byte)((channelDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Yes ? 1 : 0));
+                    printData.UseFileNameDeviceRealTimeFlag = ((byte)((channelDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED ? 1 : 0));
                     printData.AddDateTimeSettingRealTime = SetTimeStamp((channelDataCDC as CommonLogCDC).TimeStampRealTime);
                     SerializationManager.Default.GetDeviceInfo((channelDataCDC as CommonLogCDC).SpecifyFileNamebyValueOfDeviceRealTime, ref printData.FileNameDeviceRealTime);
 
@@ -375,13 +375,13 @@ namespace WindOINV3.Serialization
                     // copySetting holds the on/off flag as 0 or 1. The option and data bits are
                     // kept in separate fields.
                     COPY_DETAILS_STRUCT copyData = new COPY_DETAILS_STRUCT(false);
-                    copyData.copySetting = ((byte)(channelDataCDC.CopyDataLogData == eCheckState.Yes ? 1 : 0));
+                    copyData.copySetting = ((byte)(channelDataCDC.CopyDataLogData == eCheckState.E_CHECKED ? 1 : 0));
                     BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 0, (channelDataCDC.StoredOrderOfData == eOrderData.NewOrder));
                     BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 1, (channelDataCDC.NumberOfData == eCopyRangeValue.UseDevice));
                     BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 2, ((channelDataCDC.CopyTriggerConditionValue == eCopyTriggerCondition.Copy)));
                     copyData.copyStartingPoint = GetCopyStartingPointState(channelDataCDC.CopyStartingPointMode);
-                    BitOperations.SetBitAtPosition(ref copyData.copyDataSetting, 0, (channelDataCDC.SamplyingTime == eCheckState.Yes));
-                    BitOperations.SetBitAtPosition(ref copyData.copyDataSetting, 1, (channelDataCDC.ValueOfDevice == eCheckState.Yes));
+                    BitOperations.SetBitAtPosition(ref copyData.copyDataSetting, 0, (channelDataCDC.SamplyingTime == eCheckState.E_CHECKED));
+                    BitOperations.SetBitAtPosition(ref copyData.copyDataSetting, 1, (channelDataCDC.ValueOfDevice == eCheckState.E_CHECKED));
                     BitOperations.SetBitAtPosition(ref copyData.copyDataSetting, 2, (channelDataCDC.TargetDataDataNo == eCopyDataValue.UseDevice));
 
                     copyDetailsStruct[channelDataCDC.Id] = copyData;
@@ -392,7 +392,7 @@ namespace WindOINV3.Serialization
                     channelNamesStruct.sizeOfChannelName = (byte)Helper.Get4nAlignedTextLength((System.Text.Encoding.UTF8.GetByteCount(channelDataCDC.ChannelName)));
                     channelNamesStructArray[channelDataCDC.Id] = channelNamesStruct;
                     // The copy destination is resolved only when copying is enabled.
-                    if (channelDataCDC.CopyDataLogData == eCheckState.Yes)
+                    if (channelDataCDC.CopyDataLogData == eCheckState.E_CHECKED)
                     {
                         deviceStruct = new DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(channelDataCDC.DestinationDeviceName, ref deviceStruct);
@@ -427,7 +427,7 @@ namespace WindOINV3.Serialization
                         // In device mode, a device name is used only when sampling time is off.
                         // With sampling time on, the fixed start value is written even though
                         // device mode is selected.
-                        if (channelDataCDC.SamplyingTime == eCheckState.No)
+                        if (channelDataCDC.SamplyingTime == eCheckState.E_UNCHECKED)
                         {
                             SerializationManager.Default.GetDeviceInfo(channelDataCDC.TargetDataStartNoDeviceName, ref deviceStruct);
                         }
@@ -476,7 +476,7 @@ namespace WindOINV3.Serialization
                     // The title is always the first entry in this channel's string list. The
                     // header labels follow in range order, then an empty entry closes the list.
                     // Readers of the list depend on that order.
-                    if (eCheckState.Yes == channelDataCDC.UseTextManager)
+                    if (eCheckState.E_CHECKED == channelDataCDC.UseTextManager)
                     {
                         channelTitle.m_nTextID = (short)channelDataCDC.TitleTextID;
                         arrStringSetForLoggingSettings[channelDataCDC.Id].m_arrStringSet.Add(channelTitle);
@@ -509,10 +509,10 @@ namespace WindOINV3.Serialization
                         if (headerLabel.m_byDataType != (byte)eDispDataType.Bit && headerLabel.m_byDataType != (byte)eDispDataType.String)
                         {
                             headerLabel.Digits = advanceSetting.Digits;
-                            BitOperations.SetBitAtPosition(ref headerLabel.options, 0, advanceSetting.FloatingPoints == eCheckState.Yes);
+                            BitOperations.SetBitAtPosition(ref headerLabel.options, 0, advanceSetting.FloatingPoints == eCheckState.E_CHECKED);
                             // FloatingDigits is forced to 0 when floating point is off, so a stale
                             // value from the settings is not written.
-                            if (advanceSetting.FloatingPoints == eCheckState.Yes)
+                            if (advanceSetting.FloatingPoints == eCheckState.E_CHECKED)
                             {
                                 headerLabel.FloatingDigits = advanceSetting.FloatingDigits;
                             }
@@ -528,7 +528,7 @@ namespace WindOINV3.Serialization
                         }
                         // A label is either a text ID or an inline string with its padded size,
                         // never both. This follows the channel's text manager check.
-                        if (eCheckState.Yes == channelDataCDC.UseTextManager)
+                        if (eCheckState.E_CHECKED == channelDataCDC.UseTextManager)
                         {
                             headerLabel.m_nTextID = (short)advanceSetting.TextID;
                         }
@@ -562,7 +562,7 @@ namespace WindOINV3.Serialization
 
             // When the operation log is off, only a zeroed header is written. None of the
             // operation log device or text records is touched.
-            if (operationLogDataCDC.EnableOperationLogSettings == eCheckState.Yes)
+            if (operationLogDataCDC.EnableOperationLogSettings == eCheckState.E_CHECKED)
             {
                 // Raise maps to 1 and Input to 2. Any other trigger condition leaves DevLogging
                 // unchanged.
@@ -585,18 +585,18 @@ namespace WindOINV3.Serialization
 
                 // Bit 0 is always on for the operation log, while the channel records clear it.
                 BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 0, true);
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 1, (operationLogDataCDC.MonitorLoggingData == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 2, (operationLogDataCDC.UsedCapacityCheck == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 3, (operationLogDataCDC.SpecifiedValueCheck == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 4, (operationLogDataCDC.ThresholdLimitCheck == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 5, (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 1, (operationLogDataCDC.MonitorLoggingData == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 2, (operationLogDataCDC.UsedCapacityCheck == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 3, (operationLogDataCDC.SpecifiedValueCheck == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 4, (operationLogDataCDC.ThresholdLimitCheck == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.option, 5, (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED));
                 // Each threshold is written only when its check is on. Otherwise the field keeps
                 // the value the new struct gave it.
-                if (operationLogDataCDC.ThresholdLimitCheck == eCheckState.Yes)
+                if (operationLogDataCDC.ThresholdLimitCheck == eCheckState.E_CHECKED)
                 {
                     operationLogDataSettingChannel.noticePercentage = (short)operationLogDataCDC.ThresholdLimitNo;
                 }
-                if (operationLogDataCDC.SpecifiedValueCheck == eCheckState.Yes)
+                if (operationLogDataCDC.SpecifiedValueCheck == eCheckState.E_CHECKED)
                 {
                     operationLogDataSettingChannel.noticePercentage2 = (ushort)operationLogDataCDC.SpecifiedValueNo;
                 }
@@ -606,12 +606,12 @@ namespace WindOINV3.Serialization
                 BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 0, false);
                 BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 1, false);
                 BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 2, false);
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 3, (operationLogDataCDC.PowerOn == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 4, (operationLogDataCDC.ChangeOperatingMode == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 5, (operationLogDataCDC.SwitchBaseScreens == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 6, (operationLogDataCDC.PressButtons == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 7, (operationLogDataCDC.ChangeUsers == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 8, (operationLogDataCDC.WriteToAnyDevice == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 3, (operationLogDataCDC.PowerOn == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 4, (operationLogDataCDC.ChangeOperatingMode == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 5, (operationLogDataCDC.SwitchBaseScreens == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 6, (operationLogDataCDC.PressButtons == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 7, (operationLogDataCDC.ChangeUsers == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataSettingChannel.samplingMethod, 8, (operationLogDataCDC.WriteToAnyDevice == eCheckState.E_CHECKED));
 
                 SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.TriggerConditionDeviceName, ref operationLogTriggerDevice);
 
@@ -622,30 +622,30 @@ namespace WindOINV3.Serialization
                 SerializationManager.Default.GetDeviceInfo("", ref operationLogMonitorDevice);
                 SerializationManager.Default.GetDeviceInfo("", ref operationLogSamplingPeriodDevice);
 
-                if (operationLogDataCDC.MonitorLoggingData == eCheckState.Yes)
+                if (operationLogDataCDC.MonitorLoggingData == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.MonitorLoggingDeviceName, ref operationLogDestinationNoOfLoggingDataDevice);
                 }
-                if (operationLogDataCDC.UsedCapacityCheck == eCheckState.Yes)
+                if (operationLogDataCDC.UsedCapacityCheck == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.UsedCapacityDeviceName, ref operationLogDestinationRateOfUseDevice);
                 }
-                if (operationLogDataCDC.SpecifiedValueCheck == eCheckState.Yes)
+                if (operationLogDataCDC.SpecifiedValueCheck == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.SpecifiedValueDeviceName, ref operationLogDestinationNoOfLoggingDataOverDevice);
                 }
-                if (operationLogDataCDC.ThresholdLimitCheck == eCheckState.Yes)
+                if (operationLogDataCDC.ThresholdLimitCheck == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.ThreshHoldLimitDeviceName, ref operationLogDestinationRateOfUseOverDevice);
                 }
-                if (operationLogDataCDC.Batch == eCheckState.Yes)
+                if (operationLogDataCDC.Batch == eCheckState.E_CHECKED)
                 {
                     operationLogFileNameData.BatchFileName = operationLogDataCDC.BatchFileName;
                     // The stored name and its padded size both include the ".CSV" extension.
                     operationLogFileNameData.BatchFileName = operationLogFileNameData.BatchFileName + ".CSV";
                     operationLogFileNameData.BatchFileSize = (short)(Helper.Get4nAlignedTextLength(operationLogFileNameData.BatchFileName));
                 }
-                if (operationLogDataCDC.RealTime == eCheckState.Yes)
+                if (operationLogDataCDC.RealTime == eCheckState.E_CHECKED)
                 {
                     operationLogFileNameData.RealTimeFileName = operationLogDataCDC.RealTimeFileName;
                     operationLogFileNameData.RealTimeFileName = operationLogFileNameData.RealTimeFileName + ".CSV";
@@ -664,14 +664,14 @@ namespace WindOINV3.Serialization
                 {
                     operationLogDataCFOutput.size = operationLogDataCFOutput.size + (uint)(Helper.Get4nAlignedTextLength(operationLogFileNameData.RealTimeFileName));
                 }
-                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.outputform, 0, (operationLogDataCDC.Batch == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.outputform, 1, (operationLogDataCDC.RealTime == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.outputform, 0, (operationLogDataCDC.Batch == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.outputform, 1, (operationLogDataCDC.RealTime == eCheckState.E_CHECKED));
 
                 // Bit 4 is batch and bit 3 is real time, the same positions as the channel
                 // records, even though here they are set in the opposite order.
-                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.additiontrigger, 4, (operationLogDataCDC.CheckAddFileToDeviceBatch == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.additiontrigger, 3, (operationLogDataCDC.CheckAddFileToDeviceRT == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.additiontrigger, 5, (operationLogDataCDC.CheckRealTimeOutput == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.additiontrigger, 4, (operationLogDataCDC.CheckAddFileToDeviceBatch == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.additiontrigger, 3, (operationLogDataCDC.CheckAddFileToDeviceRT == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref operationLogDataCFOutput.additiontrigger, 5, (operationLogDataCDC.CheckRealTimeOutput == eCheckState.E_CHECKED));
 
                 operationLogDataCFOutput.LimitationOfFileNumberBatch = (short)operationLogDataCDC.MaximumOfFileNumberBatch;
                 operationLogDataCFOutput.LimitaionOfFileNumberRealTime = (short)operationLogDataCDC.MaximumOfFileNumberRealTime;
@@ -679,28 +679,28 @@ namespace WindOINV3.Serialization
                 operationLogDataCFOutput.dummy = 0;
 
                 // Each trigger and file name device is resolved only when its option is checked.
-                if (operationLogDataCDC.Batch == eCheckState.Yes)
+                if (operationLogDataCDC.Batch == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.CFBatchTriggerDevice, ref cFCardTriggerDeviceStructForOperationLog);
                 }
-                if (operationLogDataCDC.CheckRealTimeOutput == eCheckState.Yes)
+                if (operationLogDataCDC.CheckRealTimeOutput == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.RealTimeOutputDevice, ref realTimeTriggerDeviceOperationLog);
                 }
-                if (operationLogDataCDC.CheckAddFileToDeviceBatch == eCheckState.Yes)
+                if (operationLogDataCDC.CheckAddFileToDeviceBatch == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.AddFileToDeviceBatch, ref deviceBatchForOperationLog);
                 }
-                if (operationLogDataCDC.CheckAddFileToDeviceRT == eCheckState.Yes)
+                if (operationLogDataCDC.CheckAddFileToDeviceRT == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(operationLogDataCDC.AddFileToDeviceRT, ref deviceRealTimeForOperationLog);
                 }
 
-                operationLogConfgRange.UseFileNameDeviceBatchFlag = ((byte)((operationLogDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Yes ? 1 : 0));
+                operationLogConfgRange.UseFileNameDeviceBatchFlag = ((byte)((operationLogDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED ? 1 : 0));
                 operationLogConfgRange.AddDateTimeSettingBatch = SetTimeStamp((operationLogDataCDC as CommonLogCDC).TimestampBatch);
                 SerializationManager.Default.GetDeviceInfo((operationLogDataCDC as CommonLogCDC).SpecifyFileNamebyValueOfDeviceBatch, ref operationLogConfgRange.FileNameDeviceBatch);
 
-                operationLogConfgRange.UseFileNameDeviceRealTimeFlag = ((byte)((operationLogDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Yes ? 1 : 0));
+                operationLogConfgRange.UseFileNameDeviceRealTimeFlag = ((byte)((operationLogDataCDC as CommonLogCDC).CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED ? 1 : 0));
                 operationLogConfgRange.AddDateTimeSettingRealTime = SetTimeStamp((operationLogDataCDC as CommonLogCDC).TimeStampRealTime);
                 SerializationManager.Default.GetDeviceInfo((operationLogDataCDC as CommonLogCDC).SpecifyFileNamebyValueOfDeviceRealTime, ref operationLogConfgRange.FileNameDeviceRealTime);
 
@@ -712,7 +712,7 @@ namespace WindOINV3.Serialization
 
                 // Like the event names, each header text is either a text ID or an inline string
                 // with its padded size, chosen by the same title switch.
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     samplingTime.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDSamplingTime;
                 }
@@ -721,7 +721,7 @@ namespace WindOINV3.Serialization
                     samplingTime.m_bySizeOfString = (byte)Helper.Get4nAlignedTextLength(operationLogDataCDC.TextSettingCDC.SamplingTime);
                     samplingTime.m_sString = operationLogDataCDC.TextSettingCDC.SamplingTime;
                 }
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     user.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDUser;
                 }
@@ -730,7 +730,7 @@ namespace WindOINV3.Serialization
                     user.m_bySizeOfString = (byte)Helper.Get4nAlignedTextLength(operationLogDataCDC.TextSettingCDC.User);
                     user.m_sString = operationLogDataCDC.TextSettingCDC.User;
                 }
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     screenNo.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDScreenNo;
                 }
@@ -739,7 +739,7 @@ namespace WindOINV3.Serialization
                     screenNo.m_bySizeOfString = (byte)Helper.Get4nAlignedTextLength(operationLogDataCDC.TextSettingCDC.ScreenNo);
                     screenNo.m_sString = operationLogDataCDC.TextSettingCDC.ScreenNo;
                 }
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     eventName.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDEventName;
                 }
@@ -748,7 +748,7 @@ namespace WindOINV3.Serialization
                     eventName.m_bySizeOfString = (byte)Helper.Get4nAlignedTextLength(operationLogDataCDC.TextSettingCDC.EventName);
                     eventName.m_sString = operationLogDataCDC.TextSettingCDC.EventName;
                 }
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     partName.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDPartname;
                 }
@@ -758,7 +758,7 @@ namespace WindOINV3.Serialization
                     partName.m_bySizeOfString = (byte)Helper.Get4nAlignedTextLength(operationLogDataCDC.TextSettingCDC.PartName);
                     partName.m_sString = operationLogDataCDC.TextSettingCDC.PartName;
                 }
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     device.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDDevice;
                 }
@@ -768,7 +768,7 @@ namespace WindOINV3.Serialization
                     device.m_sString = operationLogDataCDC.TextSettingCDC.Device;
                 }
 
-                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Yes)
+                if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
                 {
                     changedTo.m_nTextID = (short)operationLogDataCDC.TextSettingCDC.TextIDChangedTo;
                 }
@@ -810,14 +810,14 @@ namespace WindOINV3.Serialization
                 SerializationManager.Default.GetDeviceInfo(individualPMS.StringMonitoringDevice, ref monitoringDevice);
                 monitorDeviceStruct.Add(monitoringDevice);
 
-                preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOTMeasureOperatingTimee == eCheckState.Yes ? 1 : 0);
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOTReportOnThresholdValuee == eCheckState.Yes));
+                preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOTMeasureOperatingTimee == eCheckState.E_CHECKED ? 1 : 0);
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOTReportOnThresholdValuee == eCheckState.E_CHECKED));
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOTThresholde == eThreshold.Fixedvalue));
                 preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOTDataTypee);
                 // Level 1 is always in use. Levels 2 and 3 depend on their check boxes.
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 0, true);
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOTThresholdLvl2e == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 2, (individualPMS.eOTThresholdLvl3e == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOTThresholdLvl2e == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 2, (individualPMS.eOTThresholdLvl3e == eCheckState.E_CHECKED));
 
                 SerializationManager.Default.GetDeviceInfo(individualPMS.stringOTTimeDataStoringDevice, ref preventiveMaintenance.m_CurrentValueDeviceStruct);
                 SerializationManager.Default.GetDeviceInfo(individualPMS.stringOTReportDeviceLvl1, ref preventiveMaintenance.m_ReportDeviceLV1DeviceStruct);
@@ -857,13 +857,13 @@ namespace WindOINV3.Serialization
                 // A fresh struct is needed for the operation count record so that no operating
                 // time values carry over into it.
                 preventiveMaintenance = new PREVENTIVE_MAINTENANCE_STRUCT(false);
-                preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOCMeasureOperatingCounte == eCheckState.Yes ? 1 : 0);
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOCReportOnThresholdValuee == eCheckState.Yes));
+                preventiveMaintenance.m_bySettingFlag = Convert.ToByte(individualPMS.eOCMeasureOperatingCounte == eCheckState.E_CHECKED ? 1 : 0);
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 0, (individualPMS.eOCReportOnThresholdValuee == eCheckState.E_CHECKED));
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byOption, 1, (individualPMS.eOCThresholde == eThreshold.Fixedvalue));
                 preventiveMaintenance.m_byDataType = GetDataType(individualPMS.eOCDataTypee);
                 BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 0, true);
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOCThresholdLvl2e == eCheckState.Yes));
-                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 2, (individualPMS.eOCThresholdLvl3e == eCheckState.Yes));
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 1, (individualPMS.eOCThresholdLvl2e == eCheckState.E_CHECKED));
+                BitOperations.SetBitAtPosition(ref preventiveMaintenance.m_byUseLevel, 2, (individualPMS.eOCThresholdLvl3e == eCheckState.E_CHECKED));
 
                 SerializationManager.Default.GetDeviceInfo(individualPMS.stringOCCountDataStoringDevice, ref preventiveMaintenance.m_CurrentValueDeviceStruct);
                 SerializationManager.Default.GetDeviceInfo(individualPMS.stringOCReportDeviceLvl1, ref preventiveMaintenance.m_ReportDeviceLV1DeviceStruct);

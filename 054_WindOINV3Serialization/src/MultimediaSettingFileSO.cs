@@ -65,10 +65,10 @@ namespace WindOINV3.Serialization
             // the trigger device come from the CDC.
             audioVideoDataSize = 128;
             version = new MULTIMEDIA_VERSION(false);
-            movieVideoEnable = (Byte)eCheckState.CHECK_STATE_ON;
-            eventRecordEnable = (Byte)eCheckState.CHECK_STATE_OFF;
-            eventRecordAutoRestart = (Byte)eCheckState.CHECK_STATE_OFF;
-            eventRecordInterruptEnable = (Byte)eCheckState.CHECK_STATE_OFF;
+            movieVideoEnable = (Byte)eCheckState.E_CHECKED;
+            eventRecordEnable = (Byte)eCheckState.E_UNCHECKED;
+            eventRecordAutoRestart = (Byte)eCheckState.E_UNCHECKED;
+            eventRecordInterruptEnable = (Byte)eCheckState.E_UNCHECKED;
             recordInputSource = (Byte)RecordingChannel.RECCHANNEL_USB;
             recordOutput = (Byte)eMultimediaOutput.OUT_NONE;
             recordImageQuality = (Byte)eQuation.Q_HIGH;
@@ -144,7 +144,7 @@ namespace WindOINV3.Serialization
         {
             // Event movie/video recording as per UI control settings
             eventRecordEnable = (Byte)(multimediaCDC.UseEventRecording ==
-                                       eCheckState.CHECK_STATE_ON ? (Byte)multimediaCDC.RecTarget : 0);
+                                       eCheckState.E_CHECKED ? (Byte)multimediaCDC.RecTarget : 0);
 
             // Setting the value to be set for control 'Pre-trigger rec. time (Duration)'
             eventRecordTimeBeforeTrigger = (UInt16)multimediaCDC.RecTimeBefore;
@@ -321,17 +321,17 @@ namespace WindOINV3.Serialization
                 // Any byte other than 0, 1 or 3, including the 2 listed in the field comment,
                 // leaves UseEventRecording and RecTarget unchanged on the CDC.
                 case 0: // Both OFF
-                    multimediaCDC.UseEventRecording = eCheckState.CHECK_STATE_OFF;
+                    multimediaCDC.UseEventRecording = eCheckState.E_UNCHECKED;
                     multimediaCDC.RecTarget = RecordingTarget.RECTARGET_SD;
                     break;
                 // Byte 0 is read back with the SD target, so the target chosen before recording
                 // was turned off is not kept.
                 case 1: // USB ON
-                    multimediaCDC.UseEventRecording = eCheckState.CHECK_STATE_ON;
+                    multimediaCDC.UseEventRecording = eCheckState.E_CHECKED;
                     multimediaCDC.RecTarget = RecordingTarget.RECTARGET_USB;
                     break;
                 case 3: // SD Card ON
-                    multimediaCDC.UseEventRecording = eCheckState.CHECK_STATE_ON;
+                    multimediaCDC.UseEventRecording = eCheckState.E_CHECKED;
                     multimediaCDC.RecTarget = RecordingTarget.RECTARGET_SD;
                     break;
             }

@@ -325,7 +325,7 @@ namespace WindOINV3.Serialization
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 1, ftpServerManagerCDC.FTPServerList[i].TransferMode == TransferMode.Passive);
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 2, ftpServerManagerCDC.FTPServerList[i].IsSettingFor);
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 3, ftpServerManagerCDC.FTPServerList[i].IsCopyTo);
-                if (ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked == eCheckState.Check)
+                if (ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked == eCheckState.E_CHECKED)
                 {
                     BitOperations.SetBitAtPosition(ref ftpclientflag, 4, true);
                 }
@@ -385,7 +385,7 @@ namespace WindOINV3.Serialization
         private void SetDataForFTPSeverFunction(FTPServerCDC ftpServerCDC)
         {
             ftpSeverFunctionRangeStruct.enableFunction = (byte)(
-                 ftpServerCDC.EnableFunction == eCheckState.Check ? 1 : 0);
+                 ftpServerCDC.EnableFunction == eCheckState.E_CHECKED ? 1 : 0);
             byte option = ftpSeverFunctionRangeStruct.Option;
             BitOperations.SetBitAtPosition(ref option, 0, ftpServerCDC.ChkSpecifyTarget);
             // Bit 1 is set when the timeout comes from a device, that is when Value is false.
@@ -436,9 +436,9 @@ namespace WindOINV3.Serialization
             // SMTP flag bits: 0 is secure connection, 1 is host name selected.
             // GetDataForEmailServerFunction reads the same positions.
             BitOperations.SetBitAtPosition(ref smtpServer, 0,
-                emailServerFunctionCDC.IsUseSecureConnection == eCheckState.Check);
+                emailServerFunctionCDC.IsUseSecureConnection == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref smtpServer, 1,
-                emailServerFunctionCDC.IsHostNameChecked == eCheckState.Check);
+                emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED);
             emailServerFunctionRangeStruct.SMTPServer = smtpServer;
             emailServerFunctionRangeStruct.SMTPServerPort = (ushort)emailServerFunctionCDC.SMTPServerPort;
             for (int i = 0; i < emailServerFunctionCDC.HostName.Length; i++)
@@ -464,11 +464,11 @@ namespace WindOINV3.Serialization
             // default value.
             byte settingOptionFlags = emailServerFunctionRangeStruct.SettingOptionFlags;
             BitOperations.SetBitAtPosition(ref settingOptionFlags, 0,
-                emailServerFunctionCDC.IsAuthenticated == eCheckState.Check);
+                emailServerFunctionCDC.IsAuthenticated == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref settingOptionFlags, 1,
-                emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.Check);
+                emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref settingOptionFlags, 2,
-                emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.Check);
+                emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.E_CHECKED);
             emailServerFunctionRangeStruct.SettingOptionFlags = settingOptionFlags;
             for (int i = 0; i < emailServerFunctionCDC.AccountName.Length; i++)
             {
@@ -964,7 +964,7 @@ namespace WindOINV3.Serialization
         private void GetDataForFTPSeverFunction(FTPServerCDC ftpServerCDC)
         {
             // Only the value 1 means enabled; any other byte reads as unchecked.
-            ftpServerCDC.EnableFunction = ftpSeverFunctionRangeStruct.enableFunction == 1 ? eCheckState.Check : eCheckState.Uncheck;
+            ftpServerCDC.EnableFunction = ftpSeverFunctionRangeStruct.enableFunction == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             ftpServerCDC.PortNo = (int)ftpSeverFunctionRangeStruct.PortNumber;
             ftpServerCDC.ChkSpecifyTarget = BitOperations.GetBitAtPosition(ftpSeverFunctionRangeStruct.Option, 0);
             var isMinutes = BitOperations.GetBitAtPosition(ftpSeverFunctionRangeStruct.Option, 1);
@@ -998,7 +998,7 @@ namespace WindOINV3.Serialization
                 ftpServerManagerCDC.FTPServerList[i].TransferMode = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 1) ? TransferMode.Passive : TransferMode.Explicit;
                 ftpServerManagerCDC.FTPServerList[i].IsSettingFor = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 2);
                 ftpServerManagerCDC.FTPServerList[i].IsCopyTo = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 3);
-                ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 4) ? eCheckState.Check : eCheckState.Uncheck;
+                ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 ftpServerManagerCDC.FTPServerList[i].PortNumber = (int)ftpClientFunctionRangeStruct.FTPServers[i].PortNumber;
                 ftpServerManagerCDC.FTPServerList[i].HostName = CharacterArrayToString(ftpClientFunctionRangeStruct.FTPServers[i].IPAddressForDNS);
@@ -1025,8 +1025,8 @@ namespace WindOINV3.Serialization
         /// </summary>
         private void GetDataForEmailServerFunction(EmailServerFunctionCDC emailServerFunctionCDC)
         {
-            emailServerFunctionCDC.IsUseSecureConnection = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 0) ? eCheckState.Check : eCheckState.Uncheck;
-            emailServerFunctionCDC.IsHostNameChecked = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 1) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsUseSecureConnection = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            emailServerFunctionCDC.IsHostNameChecked = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.HostName = CharacterArrayToString(emailServerFunctionRangeStruct.SMTPServerName);
             emailServerFunctionCDC.SMTPServerAddress = string.Format("{0}.{1}.{2}.{3}", emailServerFunctionRangeStruct.SMTPServerAddress[0],
                 emailServerFunctionRangeStruct.SMTPServerAddress[1],
@@ -1035,12 +1035,12 @@ namespace WindOINV3.Serialization
             emailServerFunctionCDC.SMTPServerPort = (int)emailServerFunctionRangeStruct.SMTPServerPort;
             emailServerFunctionCDC.SenderEmailAddress = CharacterArrayToString(emailServerFunctionRangeStruct.SenderEmailAddress);
             emailServerFunctionCDC.SenderName = CharacterArrayToString(emailServerFunctionRangeStruct.SenderName);
-            emailServerFunctionCDC.IsAuthenticated = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 0) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsAuthenticated = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.AccountName = CharacterArrayToString(emailServerFunctionRangeStruct.SMTPAccountName);
             emailServerFunctionCDC.Password = CharacterArrayToString(emailServerFunctionRangeStruct.SMTPAccountPassword);
-            emailServerFunctionCDC.IsSettingByValueOfDeviceAddress = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 1) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsSettingByValueOfDeviceAddress = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.TopDeviceAddress = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(emailServerFunctionRangeStruct.TopDeviceAddress);
-            emailServerFunctionCDC.IsCopyAsTheDefaultValue = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 2) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsCopyAsTheDefaultValue = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.CopyAsTheDefaultValue = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(emailServerFunctionRangeStruct.CopyAsTheDefaultValue);
         }
 
@@ -1053,8 +1053,8 @@ namespace WindOINV3.Serialization
             WebPageCDC webPageCDC = null;
             // Bit 0 set means communication is allowed, so it maps to Forbid unchecked. Saving
             // clears bit 0 when Forbid is checked.
-            ethernetInterfaceCDC.ForbidWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 0) == true ? eCheckState.Uncheck : eCheckState.Check);
-            ethernetInterfaceCDC.CustomWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 1) == true ? eCheckState.Check : eCheckState.Uncheck);
+            ethernetInterfaceCDC.ForbidWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 0) == true ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
+            ethernetInterfaceCDC.CustomWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 1) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             // 2 maps to remote control and monitoring and 1 to monitor only. Any value other than
             // 0, 1 or 2 leaves all three model flags unchanged.
             if (webServerFunctionStruct.AllowRemoteControlFunction == const_UseSystemWebPage)
@@ -1088,7 +1088,7 @@ namespace WindOINV3.Serialization
                 ethernetInterfaceCDC.DeviceAddressName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(webServerFunctionStruct.ParameterOfTerminatingRemoteFunction);
             }
             ethernetInterfaceCDC.ShowGotoScreenTool = BitOperations.GetBitAtPosition(webServerFunctionStruct.RemoteFunctionOptions, 2) ?
-                eCheckState.Check : eCheckState.Uncheck;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             ethernetInterfaceCDC.DefaultShowingPageName = webServerFunctionStruct.DefaultShowingPageFileName;
 
             foreach (WEB_SERVER_FILE webServerFile in webServerFunctionStruct.WebServerFileTable)
@@ -1500,13 +1500,13 @@ namespace WindOINV3.Serialization
                 emailTableRangeStruct.EmailSettingListRangePointer + GetTotalSizeOfEmailSettingListRange();
             WEB_SERVER_FILE webServerFile;
             int webServerFunctionOption = const_webServerFunctionOption;
-            if (ethernetInterfaceCDC.ForbidWebServerFunctionCommunication == eCheckState.Check)
+            if (ethernetInterfaceCDC.ForbidWebServerFunctionCommunication == eCheckState.E_CHECKED)
             {
                 // Masking with 2 clears bit 0 and keeps bit 1.
                 webServerFunctionOption &= 2;
             }
             // Masking with 1 clears bit 1 and keeps bit 0.
-            if (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == eCheckState.Uncheck)
+            if (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == eCheckState.E_UNCHECKED)
             {
                 webServerFunctionOption &= 1;
             }
@@ -1531,7 +1531,7 @@ namespace WindOINV3.Serialization
             var remoteOption = webServerFunctionStruct.RemoteFunctionOptions;
             BitOperations.SetBitAtPosition(ref remoteOption, 0, ethernetInterfaceCDC.GoBackToHomepage);
             BitOperations.SetBitAtPosition(ref remoteOption, 1, ethernetInterfaceCDC.DeviceAddress);
-            if (ethernetInterfaceCDC.ShowGotoScreenTool == eCheckState.Check)
+            if (ethernetInterfaceCDC.ShowGotoScreenTool == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref remoteOption, 2, true);
             }

@@ -250,17 +250,17 @@ namespace WindOINV3.Serialization
             // Device-controlled touch sound is stored as 0x40, which replaces 0x01. Reading back
             // maps 0x01 and 0x40 to these two check states, and every other byte reads as sound
             // off.
-            if (projectSettingCDC.TouchSound == eCheckState.Checked)
+            if (projectSettingCDC.TouchSound == eCheckState.E_CHECKED)
             {
                 m_SystemRangeStruct.TouchSound = 0x01;
-                if (eCheckState.Checked == projectSettingCDC.TouchSoundControlByDevice)
+                if (eCheckState.E_CHECKED == projectSettingCDC.TouchSoundControlByDevice)
                 {
                     m_SystemRangeStruct.TouchSound = 0x40;
                 }
             }
             // Any TouchSound state other than Checked or UnChecked leaves the previous byte
             // unchanged.
-            if (projectSettingCDC.TouchSound == eCheckState.UnChecked)
+            if (projectSettingCDC.TouchSound == eCheckState.E_UNCHECKED)
             {
                 this.m_SystemRangeStruct.TouchSound = 0x00;
             }
@@ -285,14 +285,14 @@ namespace WindOINV3.Serialization
             //Marine models has no Battery, thus set it to false.
             if ( ! CurrentOITypeHelper.Instance.CurrentOIType.IsBatteryLowCheckOrInitClockDataExists() )
             {
-                projectSettingCDC.BatteryWarning = eCheckState.UnChecked;
+                projectSettingCDC.BatteryWarning = eCheckState.E_UNCHECKED;
             }
             this.m_SystemRangeStruct.BatteryMessage = GetCheckState(projectSettingCDC.BatteryWarning);
 
             this.m_SystemRangeStruct.HalveBackLightTime = projectSettingCDC.HalveBackLightTime;
             
             // set data for HG4G unit/WLDR supported models
-            if (eCheckState.Checked == projectSettingCDC.WriteValueFixPeriod)
+            if (eCheckState.E_CHECKED == projectSettingCDC.WriteValueFixPeriod)
             {
                 this.m_SystemRangeStruct.WatchTime = projectSettingCDC.WriteValueFixPeriodTime;
                 SerializationManager.Default.GetDeviceInfo(projectSettingCDC.WatchDevice, 
@@ -342,7 +342,7 @@ namespace WindOINV3.Serialization
             }
 
             //Display of script error
-            if (projectSettingCDC.EnableScriptErrorCheck == eCheckState.Checked)
+            if (projectSettingCDC.EnableScriptErrorCheck == eCheckState.E_CHECKED)
             {
                 this.m_SerialPortConfgRangeStruct.ShowScriptError = 0x01;
             }
@@ -367,39 +367,39 @@ namespace WindOINV3.Serialization
             object ObjOldVersionCompatible = (object)this.m_ExtendedRangeStruct1.OldVersionCompatible;
             
              //Transfer Control Bits
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 0, (projectSettingCDC.StartZeroEntryMode == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 0, (projectSettingCDC.StartZeroEntryMode == eCheckState.E_CHECKED));
             //Data Part 1
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 1, (projectSettingCDC.Calculate16bit == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 2, (projectSettingCDC.HandleLogicalOperations == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 3, (projectSettingCDC.UseTheSameOILinkCommunication == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 4, (projectSettingCDC.AlignTheTextArea == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 5, (projectSettingCDC.WriteNULLAsEndWhenDigitsMax == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 6, (projectSettingCDC.ExpandDisplayAreaForPartsOnTop == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 7, (projectSettingCDC.ShowProcessingError == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 1, (projectSettingCDC.Calculate16bit == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 2, (projectSettingCDC.HandleLogicalOperations == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 3, (projectSettingCDC.UseTheSameOILinkCommunication == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 4, (projectSettingCDC.AlignTheTextArea == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 5, (projectSettingCDC.WriteNULLAsEndWhenDigitsMax == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 6, (projectSettingCDC.ExpandDisplayAreaForPartsOnTop == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 7, (projectSettingCDC.ShowProcessingError == eCheckState.E_CHECKED));
             //Data Part 2
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 8, (projectSettingCDC.UseWindows1252ForANSI == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 9, (projectSettingCDC.KeepWinFontLeft == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 10, (projectSettingCDC.InsertBlankForCSV == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 11, (projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 12, (projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 8, (projectSettingCDC.UseWindows1252ForANSI == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 9, (projectSettingCDC.KeepWinFontLeft == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 10, (projectSettingCDC.InsertBlankForCSV == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 11, (projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjOldVersionCompatible, 12, (projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir == eCheckState.E_CHECKED));
             this.m_ExtendedRangeStruct1.OldVersionCompatible = (short)ObjOldVersionCompatible;
 
 
             //Transfer Control Bits
             object ObjHG1BCompatible = (object)this.m_ExtendedRangeStruct1.HG1BCompatible;
-            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 6, (projectSettingCDC.KeepTimerStatus == eCheckState.Checked)); 
-            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 5, (projectSettingCDC.CompatibleWithHG1B == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 4, (projectSettingCDC.DivideFloatingData == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 2, (projectSettingCDC.AlwaysUpdate == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 1, (projectSettingCDC.ConvertNullCode == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 0, (projectSettingCDC.IgnoreLFCode == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 6, (projectSettingCDC.KeepTimerStatus == eCheckState.E_CHECKED)); 
+            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 5, (projectSettingCDC.CompatibleWithHG1B == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 4, (projectSettingCDC.DivideFloatingData == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 2, (projectSettingCDC.AlwaysUpdate == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 1, (projectSettingCDC.ConvertNullCode == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref ObjHG1BCompatible, 0, (projectSettingCDC.IgnoreLFCode == eCheckState.E_CHECKED));
             this.m_ExtendedRangeStruct1.HG1BCompatible = (short)ObjHG1BCompatible;
 
             //0:Use device cache 1:Use device cache 2:Receive command DATAmation start one platform synchronization data quantity 3:Automatically clear switch(KPD)bits in system area,4,6:?,5:FEP Hexadecimal display format
-            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 0, (projectSettingCDC.UseDeviceCache == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 1, (projectSettingCDC.UseDeviceCache == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 2, (projectSettingCDC.StartPartWithSynchromous == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 3, (projectSettingCDC.ClearKpdBitInSysAreaAutomatically == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 0, (projectSettingCDC.UseDeviceCache == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 1, (projectSettingCDC.UseDeviceCache == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 2, (projectSettingCDC.StartPartWithSynchromous == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 3, (projectSettingCDC.ClearKpdBitInSysAreaAutomatically == eCheckState.E_CHECKED));
             BitOperations.SetBitAtPosition(ref this.m_ExtendedRangeStruct1.Miscellany, 4, false);
 
             //switching processing of string type number acquisition 0:Conventional method 1:32 float is fixed point number ,
@@ -454,14 +454,14 @@ namespace WindOINV3.Serialization
             //------------- CF Range Struct--------------
 
             object ObjCFOption = (object)CFRangeStruct.CFOption;
-            BitOperations.SetBitAtPosition(ref ObjCFOption, 0, (projectSettingCDC.UseEraseFunction == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjCFOption, 0, (projectSettingCDC.UseEraseFunction == eCheckState.E_CHECKED));
             this.m_CFRangeStruct.CFOption = (byte)ObjCFOption;
 
 
             object ObjEraseFiles2 = (object)CFRangeStruct.EraseFiles[0];
-            BitOperations.SetBitAtPosition(ref ObjEraseFiles2, 0, (projectSettingCDC.EraseAllCaptureFile == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjEraseFiles2, 0, (projectSettingCDC.EraseAllCaptureFile == eCheckState.E_CHECKED));
             this.m_CFRangeStruct.EraseFiles[0] = (byte)ObjEraseFiles2;
-            BitOperations.SetBitAtPosition(ref ObjEraseFiles2, 1, (projectSettingCDC.EraseAllAlarmLogFiles == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjEraseFiles2, 1, (projectSettingCDC.EraseAllAlarmLogFiles == eCheckState.E_CHECKED));
             this.m_CFRangeStruct.EraseFiles[0] = (byte)ObjEraseFiles2; 
 
 
@@ -470,7 +470,7 @@ namespace WindOINV3.Serialization
             // + 8 + 6 = 20 flags.
             int indx = 0;
 
-            if (eCheckState.Checked == projectSettingCDC.EraseAllLoggingFiles)
+            if (eCheckState.E_CHECKED == projectSettingCDC.EraseAllLoggingFiles)
             {
                 for ( indx = 2; indx < 8; indx++)
                 {
@@ -506,7 +506,7 @@ namespace WindOINV3.Serialization
             // EraseFiles[2] is reloaded here so that bit 6 (operation logs) and bit 7 are set on
             // top of the logging bits written above.
             object ObjOperationLog = (object)CFRangeStruct.EraseFiles[2];
-            BitOperations.SetBitAtPosition(ref ObjOperationLog, 6, (projectSettingCDC.EraseAllOperationLogFiles == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjOperationLog, 6, (projectSettingCDC.EraseAllOperationLogFiles == eCheckState.E_CHECKED));
             this.m_CFRangeStruct.EraseFiles[2] = (byte)ObjOperationLog;
             BitOperations.SetBitAtPosition(ref ObjOperationLog, 7, (false));
             this.m_CFRangeStruct.EraseFiles[2] = (byte)ObjOperationLog;
@@ -530,9 +530,9 @@ namespace WindOINV3.Serialization
 
 
             object ObjUsbSettings = (object)CFRangeStruct.USBSettings;
-            BitOperations.SetBitAtPosition(ref ObjUsbSettings, 0, (projectSettingCDC.AutoRun == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjUsbSettings, 0, (projectSettingCDC.AutoRun == eCheckState.E_CHECKED));
             this.m_CFRangeStruct.USBSettings = (byte)ObjUsbSettings;
-            BitOperations.SetBitAtPosition(ref ObjUsbSettings, 1, (projectSettingCDC.ShowPopUp == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjUsbSettings, 1, (projectSettingCDC.ShowPopUp == eCheckState.E_CHECKED));
             this.m_CFRangeStruct.USBSettings = (byte)ObjUsbSettings;
 
             this.m_CFRangeStruct.Dummy1 = 0x00;
@@ -581,7 +581,7 @@ namespace WindOINV3.Serialization
             for (int index = 0; index < 16; index++)
             {
                 arrProjectScriptRangeStruct2[index].scriptID = (short)projectSettingCDC.MultipleProjectScriptCDC[index].ScriptID;
-                arrProjectScriptRangeStruct2[index].scriptFlag = (short)(projectSettingCDC.MultipleProjectScriptCDC[index].CheckUseProjectScript == eCheckState.Checked ? 1 : 0);
+                arrProjectScriptRangeStruct2[index].scriptFlag = (short)(projectSettingCDC.MultipleProjectScriptCDC[index].CheckUseProjectScript == eCheckState.E_CHECKED ? 1 : 0);
             }
 
             
@@ -627,7 +627,7 @@ namespace WindOINV3.Serialization
                     ref this.passWordStruct.ReportDevice);
 
             object ObjUserPasswdOprtn2 = (object)PasswordStruct.Option2;
-            BitOperations.SetBitAtPosition(ref ObjUserPasswdOprtn2, 0, (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.Checked));
+            BitOperations.SetBitAtPosition(ref ObjUserPasswdOprtn2, 0, (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.E_CHECKED));
             BitOperations.SetBitAtPosition(ref ObjUserPasswdOprtn2, 1, UserManagerCDC.Instance.OperatePartObject);
             BitOperations.SetBitAtPosition(ref ObjUserPasswdOprtn2, 2, UserManagerCDC.Instance.ChangeScreenAutoAfterPWD);
             BitOperations.SetBitAtPosition(ref ObjUserPasswdOprtn2, 3, UserManagerCDC.Instance.ChkReportWhenNotAuthorized);
@@ -836,11 +836,11 @@ namespace WindOINV3.Serialization
 
             switch (a_eCheckState)
             {
-                case eCheckState.Checked:
+                case eCheckState.E_CHECKED:
                     Temp = 0x01;
                     break;
 
-                case eCheckState.UnChecked:
+                case eCheckState.E_UNCHECKED:
                     Temp = 0x00;
                     break;
             }
@@ -857,10 +857,10 @@ namespace WindOINV3.Serialization
             switch (byCheckState)
             {
                 case 0x01:
-                    Temp = eCheckState.Checked;
+                    Temp = eCheckState.E_CHECKED;
                     break;
                 case 0x00:
-                    Temp = eCheckState.UnChecked;
+                    Temp = eCheckState.E_UNCHECKED;
                     break;
             }
 
@@ -1939,21 +1939,21 @@ namespace WindOINV3.Serialization
             switch (m_SystemRangeStruct.TouchSound)
             {
                 case 0x01:
-                    projectSettingCDC.TouchSound = eCheckState.Checked;
-                    projectSettingCDC.TouchSoundControlByDevice = eCheckState.UnChecked;
+                    projectSettingCDC.TouchSound = eCheckState.E_CHECKED;
+                    projectSettingCDC.TouchSoundControlByDevice = eCheckState.E_UNCHECKED;
                     break;
 
                 case 0x40:
-                    projectSettingCDC.TouchSound = eCheckState.Checked;
-                    projectSettingCDC.TouchSoundControlByDevice = eCheckState.Checked;
+                    projectSettingCDC.TouchSound = eCheckState.E_CHECKED;
+                    projectSettingCDC.TouchSoundControlByDevice = eCheckState.E_CHECKED;
                     break;
                 default:
-                    projectSettingCDC.TouchSound = eCheckState.UnChecked;
-                    projectSettingCDC.TouchSoundControlByDevice = eCheckState.UnChecked;
+                    projectSettingCDC.TouchSound = eCheckState.E_UNCHECKED;
+                    projectSettingCDC.TouchSoundControlByDevice = eCheckState.E_UNCHECKED;
                     break;
             }
 
-            if (projectSettingCDC.TouchSoundControlByDevice == eCheckState.Checked)
+            if (projectSettingCDC.TouchSoundControlByDevice == eCheckState.E_CHECKED)
             {
                 projectSettingCDC.touchSoundControlDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                     m_SystemRangeStruct.TouchSoundControlDevice, Enums.AddressTypes.ALL.ToString());
@@ -1964,7 +1964,7 @@ namespace WindOINV3.Serialization
 
             // The file has no separate flag for this option. It counts as enabled exactly when a
             // watch device address can be decoded.
-            projectSettingCDC.WriteValueFixPeriod = string.IsNullOrEmpty(projectSettingCDC.WatchDevice) ? eCheckState.UnChecked : eCheckState.Checked;
+            projectSettingCDC.WriteValueFixPeriod = string.IsNullOrEmpty(projectSettingCDC.WatchDevice) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
 
             projectSettingCDC.WriteValueFixPeriodTime = (ushort)m_SystemRangeStruct.WatchTime;
 
@@ -1981,7 +1981,7 @@ namespace WindOINV3.Serialization
             projectSettingCDC.FontInformation = m_ExtendedRangeStruct1.FontInformation;
 
             // set data if project contains a disableDevice name
-            if (projectSettingCDC.DisableDevice == eCheckState.Checked)
+            if (projectSettingCDC.DisableDevice == eCheckState.E_CHECKED)
             {
                 projectSettingCDC.disableDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                     m_ExtendedRangeStruct1.DisableSwitchDevice, Enums.AddressTypes.ALL.ToString());
@@ -2004,7 +2004,7 @@ namespace WindOINV3.Serialization
             }
             else
             {
-                projectSettingCDC.EnableGloveMode = eCheckState.UnChecked;
+                projectSettingCDC.EnableGloveMode = eCheckState.E_UNCHECKED;
             }
 
             //Sound type of touch panel
@@ -2022,18 +2022,18 @@ namespace WindOINV3.Serialization
             //Display of script error
             if (m_SerialPortConfgRangeStruct.ShowScriptError == 0x01)
             {
-                projectSettingCDC.EnableScriptErrorCheck = eCheckState.Checked;
+                projectSettingCDC.EnableScriptErrorCheck = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.EnableScriptErrorCheck = eCheckState.UnChecked;
+                projectSettingCDC.EnableScriptErrorCheck = eCheckState.E_UNCHECKED;
             }
 
             projectSettingCDC.UseStartLogoPicture = GetCheckState(m_SerialPortConfgRangeStruct.UseLogoPicture);
 
             projectSettingCDC.UseSystemArea = GetCheckState(m_SystemAreaOffSetAddressRangeStruct.UseSystemArea);
             projectSettingCDC.UseSystemArea3_4 = GetCheckState(m_SystemAreaOffSetAddressRangeStruct.SetArea3);
-            if (projectSettingCDC.UseSystemArea == eCheckState.Checked)
+            if (projectSettingCDC.UseSystemArea == eCheckState.E_CHECKED)
             {
                 projectSettingCDC.systemAreaDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                     m_SystemAreaOffSetAddressRangeStruct.DeviceArea1Add, Enums.AddressTypes.ALL.ToString());
@@ -2069,16 +2069,16 @@ namespace WindOINV3.Serialization
             // CF Settings.
 
             bool isBitSet = BitOperations.GetBitAtPosition(m_CFRangeStruct.CFOption, 0);
-            projectSettingCDC.UseEraseFunction = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.UseEraseFunction = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_CFRangeStruct.EraseFiles[0], 0);
-            projectSettingCDC.EraseAllCaptureFile = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.EraseAllCaptureFile = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_CFRangeStruct.EraseFiles[0], 1);
-            projectSettingCDC.EraseAllAlarmLogFiles = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.EraseAllAlarmLogFiles = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_CFRangeStruct.EraseFiles[2], 6);
-            projectSettingCDC.EraseAllOperationLogFiles = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.EraseAllOperationLogFiles = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             // EraseAllLoggingFiles reads back as checked only when all 20 logging bits are set.
             // Any single clear bit makes it unchecked.
@@ -2101,7 +2101,7 @@ namespace WindOINV3.Serialization
             }
 
 
-            projectSettingCDC.EraseAllLoggingFiles = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.EraseAllLoggingFiles = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             projectSettingCDC.EraseTriggerDeviceCFCard =
                     SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
@@ -2110,10 +2110,10 @@ namespace WindOINV3.Serialization
             projectSettingCDC.CFAccessFolder = (Helper.ConvertByteArrayToString(m_CFRangeStruct.CFAceessFolderArr)).TrimEnd('\0');
 
             isBitSet = BitOperations.GetBitAtPosition(m_CFRangeStruct.USBSettings, 0);
-            projectSettingCDC.AutoRun = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.AutoRun = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_CFRangeStruct.USBSettings, 1);
-            projectSettingCDC.ShowPopUp = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.ShowPopUp = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             projectSettingCDC.PopupScreenNo = m_CFRangeStruct.PopupScreenNo;
             projectSettingCDC.CordinateX = m_CFRangeStruct.CordinateX;
@@ -2141,7 +2141,7 @@ namespace WindOINV3.Serialization
             for (int index = 0; index < 16; index++)
             {
                 projectSettingCDC.MultipleProjectScriptCDC[index].CheckUseProjectScript = 
-                             (arrProjectScriptRangeStruct2[index].scriptFlag == 1) ? eCheckState.Checked : eCheckState.UnChecked;
+                             (arrProjectScriptRangeStruct2[index].scriptFlag == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                
                 projectSettingCDC.MultipleProjectScriptCDC[index].ScriptID = (ulong)arrProjectScriptRangeStruct2[index].scriptID;
                 projectSettingCDC.MultipleProjectScriptCDC[index].GlobalScriptNumber = index + 1;
@@ -2217,7 +2217,7 @@ namespace WindOINV3.Serialization
                 SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                 passWordStruct.ReportDevice, Enums.AddressTypes.ALL.ToString());
             UserManagerCDC.Instance.DefaultUserID = (Int16)passWordStruct.DefaultUser;
-            UserManagerCDC.Instance.UsePasswordToOpenProject = BitOperations.GetBitAtPosition(passWordStruct.Option2, 0) ? eCheckState.Checked : eCheckState.UnChecked;
+            UserManagerCDC.Instance.UsePasswordToOpenProject = BitOperations.GetBitAtPosition(passWordStruct.Option2, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             UserManagerCDC.Instance.OperatePartObject = BitOperations.GetBitAtPosition(passWordStruct.Option2, 1);
             UserManagerCDC.Instance.ChangeScreenAutoAfterPWD = BitOperations.GetBitAtPosition(passWordStruct.Option2, 2);
             UserManagerCDC.Instance.ChkReportWhenNotAuthorized = BitOperations.GetBitAtPosition(passWordStruct.Option2, 3);
@@ -2289,15 +2289,15 @@ namespace WindOINV3.Serialization
             projectSettingCDC.OptionSettings = m_ExpansionUnitIndexRange.OptionSettings;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.Miscellany, 0);
-            projectSettingCDC.UseDeviceCache = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.UseDeviceCache = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.Miscellany, 2);
-            projectSettingCDC.StartPartWithSynchromous = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.StartPartWithSynchromous = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.Miscellany, 3);
             //Bug 143894: Clear Kpd in SysarValue is 0 - read back
             //  - Instead of KPD control system area into ID number control system area default value, read the same value from project file.
-            projectSettingCDC.ClearKpdBitInSysAreaAutomatically = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.ClearKpdBitInSysAreaAutomatically = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.Miscellany, 5);
             if (!isBitSet)
@@ -2310,49 +2310,49 @@ namespace WindOINV3.Serialization
             }
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 0);
-            projectSettingCDC.StartZeroEntryMode = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.StartZeroEntryMode = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 1);
-            projectSettingCDC.Calculate16bit = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.Calculate16bit = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 2);
-            projectSettingCDC.HandleLogicalOperations = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.HandleLogicalOperations = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             projectSettingCDC.HandleLogicalOperationsAtLastSave = projectSettingCDC.HandleLogicalOperations;
-            ScriptHandler.Instance.IsLogicalAsBit = (projectSettingCDC.HandleLogicalOperations == eCheckState.Checked);
+            ScriptHandler.Instance.IsLogicalAsBit = (projectSettingCDC.HandleLogicalOperations == eCheckState.E_CHECKED);
             
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 3);
-            projectSettingCDC.UseTheSameOILinkCommunication = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.UseTheSameOILinkCommunication = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 4);
-            projectSettingCDC.AlignTheTextArea = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.AlignTheTextArea = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 5);
-            projectSettingCDC.WriteNULLAsEndWhenDigitsMax = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.WriteNULLAsEndWhenDigitsMax = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 6);
-            projectSettingCDC.ExpandDisplayAreaForPartsOnTop = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.ExpandDisplayAreaForPartsOnTop = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 7);
-            projectSettingCDC.ShowProcessingError = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.ShowProcessingError = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 8);
-            projectSettingCDC.UseWindows1252ForANSI = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.UseWindows1252ForANSI = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (!GlobalFunctions.IsReuseScreen)
             {
-                GlobalFunctions.IsUseWindows1252InsteadOfANSI = (projectSettingCDC.UseWindows1252ForANSI == eCheckState.Checked);
+                GlobalFunctions.IsUseWindows1252InsteadOfANSI = (projectSettingCDC.UseWindows1252ForANSI == eCheckState.E_CHECKED);
             }
             
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 9);
-            projectSettingCDC.KeepWinFontLeft = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.KeepWinFontLeft = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 10);
-            projectSettingCDC.InsertBlankForCSV = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.InsertBlankForCSV = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 11);
-            projectSettingCDC.UseWindows1258ForVietnamese = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.UseWindows1258ForVietnamese = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.OldVersionCompatible, 12);
-            projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             // The reuse flag is reset on every read. It is set again below only in the reuse
             // branch.
@@ -2362,32 +2362,32 @@ namespace WindOINV3.Serialization
                 // The minor-version helper can force Windows-1258 on, whatever the file says.
                 if (CurrentMinorVersionUpgradeHelper.Instance.MinorVersionUpgradeHelper.IsForcedToUseWindows1258ForVietnamese())
                 {
-                    projectSettingCDC.UseWindows1258ForVietnamese = eCheckState.Checked;
+                    projectSettingCDC.UseWindows1258ForVietnamese = eCheckState.E_CHECKED;
                 }
-                GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8 = projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.Checked;
+                GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8 = projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.E_CHECKED;
             }
             else
             {
-                GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8WhenReuseScreen = projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.Checked;
+                GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8WhenReuseScreen = projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.E_CHECKED;
             }
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.HG1BCompatible, 6);
-            projectSettingCDC.KeepTimerStatus = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.KeepTimerStatus = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.HG1BCompatible, 5);
-            projectSettingCDC.CompatibleWithHG1B = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.CompatibleWithHG1B = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.HG1BCompatible, 4);
-            projectSettingCDC.DivideFloatingData = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.DivideFloatingData = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.HG1BCompatible, 2);
-            projectSettingCDC.AlwaysUpdate = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.AlwaysUpdate = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.HG1BCompatible, 1);
-            projectSettingCDC.ConvertNullCode = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.ConvertNullCode = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             isBitSet = BitOperations.GetBitAtPosition(m_ExtendedRangeStruct1.HG1BCompatible, 0);
-            projectSettingCDC.IgnoreLFCode = isBitSet ? eCheckState.Checked : eCheckState.UnChecked;
+            projectSettingCDC.IgnoreLFCode = isBitSet ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
         }
 
         private static void AddToSecurityGroupForReuse(GroupPasswordCDC grpObj)

@@ -207,7 +207,7 @@ namespace WindOINV3.Serialization
                     }
                     // Only the project's active script, and only when the project script option is
                     // checked, gets the in-use text; all others get the not-in-use text.
-                    if (eCheckState.CHECKED.Equals(useProjectScript) && script.ScriptId == projectScriptId)
+                    if (eCheckState.E_CHECKED.Equals(useProjectScript) && script.ScriptId == projectScriptId)
                     {
                         script.IsUsed = inUseMessage;
                     }

@@ -99,8 +99,8 @@ namespace WindOINV3.Serialization
             headerRangeStruct.SoundLibraryDataRangePointer = headerRangeStruct.TriggerConditionDataRangePointer +
                 GetTriggerConditionDataRangeSize();
 
-            BitOperations.SetBitAtPosition(ref headerRangeStruct.SoundOptionFlags, 0, soundSettingsCDC.IsChangeVolumeLevel == CDC.eCheckState.Checked);
-            BitOperations.SetBitAtPosition(ref headerRangeStruct.SoundOptionFlags, 1, soundSettingsCDC.IsEnableMute == CDC.eCheckState.Checked);
+            BitOperations.SetBitAtPosition(ref headerRangeStruct.SoundOptionFlags, 0, soundSettingsCDC.IsChangeVolumeLevel == CDC.eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref headerRangeStruct.SoundOptionFlags, 1, soundSettingsCDC.IsEnableMute == CDC.eCheckState.E_CHECKED);
 
             SerializationManager.Default.GetDeviceInfo(soundSettingsCDC.ChangeVolumeLevel, ref headerRangeStruct.SoundVolumeReferenceDevice);
             SerializationManager.Default.GetDeviceInfo(soundSettingsCDC.EnableMute, ref headerRangeStruct.SoundMuteReferenceDevice);
@@ -118,7 +118,7 @@ namespace WindOINV3.Serialization
                     structSound = new SOUNDDATA_STRUCT(true);
                     structSound.SoundID = (short)sound.ID;
                     structSound.Storage = (byte)sound.SaveTo;
-                    BitOperations.SetBitAtPosition(ref structSound.OtherSettings, 0, sound.Repeat == CDC.eCheckState.Checked);
+                    BitOperations.SetBitAtPosition(ref structSound.OtherSettings, 0, sound.Repeat == CDC.eCheckState.E_CHECKED);
                     BitOperations.SetBitAtPosition(ref structSound.OtherSettings, 1, sound.TriggerCondition == CDC.TriggerCondition.Change);
                     structSound.TriggerPointer = (uint)(indexTableRangeStruct.NumberOfSetting * 16);
                     for (int i = 0; i < soundLibraryDataStructList.Count; i++)
@@ -151,7 +151,7 @@ namespace WindOINV3.Serialization
                     }
                     else
                     {
-                        if (sound.Repeat == CDC.eCheckState.Unchecked)
+                        if (sound.Repeat == CDC.eCheckState.E_UNCHECKED)
                         {
                             structTriggerAttribute.TriggerType = 0;
                         }
@@ -391,8 +391,8 @@ namespace WindOINV3.Serialization
 
         private void GetHeaderRangeData(CDC.SoundSettingsCDC soundSettingsCDC)
         {
-            soundSettingsCDC.IsChangeVolumeLevel = BitOperations.GetBitAtPosition(headerRangeStruct.SoundOptionFlags, 0) ? CDC.eCheckState.Checked : CDC.eCheckState.Unchecked;
-            soundSettingsCDC.IsEnableMute = BitOperations.GetBitAtPosition(headerRangeStruct.SoundOptionFlags, 1) ? CDC.eCheckState.Checked : CDC.eCheckState.Unchecked;
+            soundSettingsCDC.IsChangeVolumeLevel = BitOperations.GetBitAtPosition(headerRangeStruct.SoundOptionFlags, 0) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
+            soundSettingsCDC.IsEnableMute = BitOperations.GetBitAtPosition(headerRangeStruct.SoundOptionFlags, 1) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
             soundSettingsCDC.ChangeVolumeLevel = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(headerRangeStruct.SoundVolumeReferenceDevice, "WORD_R_RW");
             soundSettingsCDC.EnableMute = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(headerRangeStruct.SoundMuteReferenceDevice, "BIT_R_RW");
         }
@@ -406,7 +406,7 @@ namespace WindOINV3.Serialization
                 soundStruct = indexTableRangeStruct.SoundDataList[i];
                 soundSettingsStruct = new CDC.SoundSettingsCDC.SOUNDSETTINGS_STRUCT(soundStruct.SoundID);
                 soundSettingsStruct.SaveTo = (soundStruct.Storage == 0) ? CDC.SaveTo.ProgramRAM : CDC.SaveTo.UnitMemory;
-                soundSettingsStruct.Repeat = BitOperations.GetBitAtPosition(soundStruct.OtherSettings, 0) ? CDC.eCheckState.Checked : CDC.eCheckState.Unchecked;
+                soundSettingsStruct.Repeat = BitOperations.GetBitAtPosition(soundStruct.OtherSettings, 0) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
                 soundSettingsStruct.TriggerCondition = BitOperations.GetBitAtPosition(soundStruct.OtherSettings, 1) ? CDC.TriggerCondition.Change : CDC.TriggerCondition.None;
 
                 TRIGGERATR_STRUCT triggerStruct = triggerAtrStructList[i];

@@ -489,7 +489,7 @@ namespace WindOINV4.TagManager
         {            
             int maxLength = 1;
 
-            if (WriteNULLAsEndWhenDigitsMax == WindOINV3.CDC.eCheckState.Checked)
+            if (WriteNULLAsEndWhenDigitsMax == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (inputDigits % 2 == 0)
                 {

@@ -159,7 +159,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         xMagnification = magnificationX,
                         yMagnification = magnificationY,
                         textStyle = alarmListDisplayCDC.TextStyle,                
-                        textColor = (alarmListDisplayCDC.DispWithSameTextColor == eCheckState.Check) ? alarmListDisplayCDC.ClrTextColor : fontColor,
+                        textColor = (alarmListDisplayCDC.DispWithSameTextColor == eCheckState.E_CHECKED) ? alarmListDisplayCDC.ClrTextColor : fontColor,
                         backgroundColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                         shadowColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                     };
@@ -175,7 +175,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // The outline is two pixels narrower than the active box so it sits inside its
                     // edges.
                     float lineWidth = rectActBox.Width - 2;
-                    fontColor = (alarmListDisplayCDC.DispWithSameTextColor == eCheckState.Check) ? alarmListDisplayCDC.ClrTextColor : fontColor;
+                    fontColor = (alarmListDisplayCDC.DispWithSameTextColor == eCheckState.E_CHECKED) ? alarmListDisplayCDC.ClrTextColor : fontColor;
                     IntPtr outlinePen = IntPtr.Zero;
                     IntPtr hBrush = IntPtr.Zero;
                     // The pen and brush made here are native handles and must be released after
@@ -311,7 +311,7 @@ namespace WindOINV3.Drawing.DrawObjects
             Pen linePen = new Pen(alarmListDisplayCDC.ClrlineColor);
             int initialX, finalX, initialY;
 
-            if (alarmListDisplayCDC.LineColor == eCheckState.Check)
+            if (alarmListDisplayCDC.LineColor == eCheckState.E_CHECKED)
             {
                 // Lines are drawn only between rows, so none goes above the first row; at 20 pixel
                 // rows they fall at Top+20, Top+41 and so on.

@@ -250,7 +250,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
 
             // Separator lines are drawn last so they lie on top of the row backgrounds and text.
-            if (eCheckState.Checked == alarmLogDisplayCDC.ChkLineColor)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.ChkLineColor)
             {
                 DrawLines(graphics, alarmLogDisplayCDC, intuitiveDetailsStruct, alarmLogDisplayCDC.LineColor);
             }
@@ -270,19 +270,19 @@ namespace WindOINV3.Drawing.DrawObjects
             switch (colName)
             {
                 case "Occurrence Time":
-                    if (eCheckState.Checked == ((AlarmLogDisplayCDC)partLableCDC).OccurenceTime)
+                    if (eCheckState.E_CHECKED == ((AlarmLogDisplayCDC)partLableCDC).OccurenceTime)
                     {
                         result = true;
                     }
                     break;
                 case "Recovery Time":
-                    if (eCheckState.Checked == ((AlarmLogDisplayCDC)partLableCDC).RecoveryTime)
+                    if (eCheckState.E_CHECKED == ((AlarmLogDisplayCDC)partLableCDC).RecoveryTime)
                     {
                         result = true;
                     }
                     break;
                 case "Confirmation Time":
-                    if (eCheckState.Checked == ((AlarmLogDisplayCDC)partLableCDC).ConfirmationTime)
+                    if (eCheckState.E_CHECKED == ((AlarmLogDisplayCDC)partLableCDC).ConfirmationTime)
                     {
                         result = true;
                     }
@@ -332,10 +332,10 @@ namespace WindOINV3.Drawing.DrawObjects
             // 1-pixel separator. With the title on, its fixed band is taken off the plate height
             // first. For example, a plate height of 100, bitmap font at ×1 (band 16 + 1 = 17) and
             // LineHeightOfList 14 give nCharHeight 16, and (100 − 17) / 17 truncates to 4 rows.
-            var nMsgCount = alarmLogDisplayCDC.Title == eCheckState.Checked ? (int)(Math.Abs(rcBoundPlate.Height - fixRectHeight) / (nCharHeight + 1)) : (int)(rcBoundPlate.Height / (nCharHeight + 1));
+            var nMsgCount = alarmLogDisplayCDC.Title == eCheckState.E_CHECKED ? (int)(Math.Abs(rcBoundPlate.Height - fixRectHeight) / (nCharHeight + 1)) : (int)(rcBoundPlate.Height / (nCharHeight + 1));
             // The dotted box height is rebuilt from whole rows, so it can come out shorter than
             // the plate. In the example above it is 4 × 16 + 17 + 4 = 85.
-            var rectHeight = alarmLogDisplayCDC.Title == eCheckState.Checked ? (int)((nMsgCount * nCharHeight) + fixRectHeight + nMsgCount) : (int)((nMsgCount * nCharHeight) + nMsgCount);
+            var rectHeight = alarmLogDisplayCDC.Title == eCheckState.E_CHECKED ? (int)((nMsgCount * nCharHeight) + fixRectHeight + nMsgCount) : (int)((nMsgCount * nCharHeight) + nMsgCount);
 
             var numOfLetterVisible = 0;
             var columnSpace = GetColumnSpace(alarmLogDisplayCDC, 3, ref numOfLetterVisible);
@@ -369,15 +369,15 @@ namespace WindOINV3.Drawing.DrawObjects
         private int GetColumnCount(AlarmLogDisplayCDC alarmLogDisplayCDC)
         {
             var numberOfColumns = 1;
-            if (eCheckState.Checked == alarmLogDisplayCDC.OccurenceTime)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.OccurenceTime)
             {
                 numberOfColumns++;
             }
-            if (eCheckState.Checked == alarmLogDisplayCDC.RecoveryTime)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.RecoveryTime)
             {
                 numberOfColumns++;
             }
-            if (eCheckState.Checked == alarmLogDisplayCDC.ConfirmationTime)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.ConfirmationTime)
             {
                 numberOfColumns++;
             }
@@ -444,7 +444,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     sText = string.Format("{0}{1}", date, time);
                 }
 
-                if (eCheckState.Checked == alarmLogDisplayCDC.UseTextBrowser)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.UseTextBrowser)
                 {
                     windowsTextDisplayCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID, ref textFont, ref fontIndex, alarmLogDisplayCDC.TextStyle, ref windowsTextDisplayCDC);
@@ -536,16 +536,16 @@ namespace WindOINV3.Drawing.DrawObjects
             var textStyle = (eTextStyle)(-1);
             if (alarmLogDisplayCDC.ItemDataStruct[1].widthOfColumn != 0)
             {
-                if (eCheckState.Checked == alarmLogDisplayCDC.OccurenceTime)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.OccurenceTime)
                 {
                     numOfLetterVisible = numOfLetterVisible + alarmLogDisplayCDC.ItemDataStruct[0].widthOfColumn;
                 }
                 numOfLetterVisible = numOfLetterVisible + alarmLogDisplayCDC.ItemDataStruct[1].widthOfColumn;
-                if (eCheckState.Checked == alarmLogDisplayCDC.RecoveryTime)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.RecoveryTime)
                 {
                     numOfLetterVisible = numOfLetterVisible + alarmLogDisplayCDC.ItemDataStruct[2].widthOfColumn;
                 }
-                if (eCheckState.Checked == alarmLogDisplayCDC.ConfirmationTime)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.ConfirmationTime)
                 {
                     numOfLetterVisible = numOfLetterVisible + alarmLogDisplayCDC.ItemDataStruct[3].widthOfColumn;
                 }
@@ -559,7 +559,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 var fontIndex = 0;
                 string sTitle = string.Empty;
                 string messText = string.Empty;
-                if (eCheckState.Checked == alarmLogDisplayCDC.UseTextBrowser)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.UseTextBrowser)
                 {
                     windowsTextDisplayCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID, ref textFont, ref fontIndex, alarmLogDisplayCDC.TextStyle, ref windowsTextDisplayCDC);
@@ -605,7 +605,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 var fontIndex = 0;
                 string sTitle = string.Empty;
                 string messText = string.Empty;
-                if (eCheckState.Checked == alarmLogDisplayCDC.UseTextBrowser)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.UseTextBrowser)
                 {
                     windowsTextDisplayCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(alarmLogDisplayCDC.ItemDataStruct[ColIndex].TextID, ref textFont, ref fontIndex, alarmLogDisplayCDC.TextStyle, ref windowsTextDisplayCDC);
@@ -693,7 +693,7 @@ namespace WindOINV3.Drawing.DrawObjects
             eTextStyle textStyle = (eTextStyle)(-1);
             if (alarmLogDisplayCDC.ItemDataStruct[3].widthOfColumn != 0)
             {
-                if (eCheckState.Checked == alarmLogDisplayCDC.UseTextBrowser)
+                if (eCheckState.E_CHECKED == alarmLogDisplayCDC.UseTextBrowser)
                 {
                     windowsTextDisplayCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(alarmLogDisplayCDC.ItemDataStruct[colIndex].TextID, ref textFont, ref fontIndex, alarmLogDisplayCDC.TextStyle, ref windowsTextDisplayCDC);
@@ -1007,7 +1007,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="alarmLogDisplayCDC"></param> 
         private void DrawAlarmLogDisplayTitle(Graphics graphics, AlarmLogDisplayCDC alarmLogDisplayCDC, Color titleColor, string titleText, float xMagnification, float yMagnification, int fontIndex, uint fontInfo, Font textFont, WindowsFontCDC winFontCDC, IntuitiveDetailsStruct intuitiveDetailsStruct, ref Point ptStart, int colIndex, eTextStyle textStyle)
         {
-            if (eCheckState.Checked == alarmLogDisplayCDC.Title)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.Title)
             {
                 if (!string.IsNullOrEmpty(titleText))
                 {
@@ -1084,7 +1084,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
 
             //If change color of first alarm is enabled then instead of checking the level of first alarm just draw using first alarm color 
-            if (rowIndex == 0 && alarmLogDisplayCDC.ChangeColorOfFirstAlarm == eCheckState.Checked)
+            if (rowIndex == 0 && alarmLogDisplayCDC.ChangeColorOfFirstAlarm == eCheckState.E_CHECKED)
             {
                 textColor = IdentifyTMCColor(alarmLogDisplayCDC.FirstAlarmColor, alarmLogDisplayCDC.ItemDataStruct[colIndex].TextID);
                 backColor = alarmLogDisplayCDC.FirstAlarmBgColor;
@@ -1181,23 +1181,23 @@ namespace WindOINV3.Drawing.DrawObjects
             // The fallback at the end means the list always holds at least one entry, and callers
             // index it with i % Count.
             intuitiveDetailsStruct.AlarmLineRegionDisplayList = new List<DrawPartObject.AlarmLineRegionDisplayStruct>();
-            if (alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm == eCheckState.Checked)
+            if (alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm == eCheckState.E_CHECKED)
             {
                 //Show Occurrence time Show Message, Chk Not recovered and Confirmed, Chk Recovered and unconfirmed  
                 intuitiveDetailsStruct.AlarmLineRegionDisplayList.Add(new DrawPartObject.AlarmLineRegionDisplayStruct(true, true, false, false));
             }
-            if (alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm == eCheckState.Checked)
+            if (alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm == eCheckState.E_CHECKED)
             {
                 //Show Occurrence time Show Message,Chk Not Recovered and Confirmed 
                 intuitiveDetailsStruct.AlarmLineRegionDisplayList.Add(new DrawPartObject.AlarmLineRegionDisplayStruct(true, true, false, true));
             }
-            if (alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm == eCheckState.Checked)
+            if (alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm == eCheckState.E_CHECKED)
             {
                 //Show Occurrence time Show Message,Chk Recovered and Unconfirmed 
                 intuitiveDetailsStruct.AlarmLineRegionDisplayList.Add(new DrawPartObject.AlarmLineRegionDisplayStruct(true, true, true, false));
             }
 
-            if (alarmLogDisplayCDC.RecoveredAndConfirmedAlarm == eCheckState.Checked)
+            if (alarmLogDisplayCDC.RecoveredAndConfirmedAlarm == eCheckState.E_CHECKED)
             {
                 //Show Occurrence time Show Message, Chk Recovered and Confirmed  
                 intuitiveDetailsStruct.AlarmLineRegionDisplayList.Add(new DrawPartObject.AlarmLineRegionDisplayStruct(true, true, true, true));
@@ -1205,8 +1205,8 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // When no region box is checked, one all-false entry stands in. Rows are then still
             // laid out and coloured, but no time or message text is drawn on them.
-            if (alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm != eCheckState.Checked && alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm != eCheckState.Checked &&
-                alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm != eCheckState.Checked && alarmLogDisplayCDC.RecoveredAndConfirmedAlarm != eCheckState.Checked)
+            if (alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm != eCheckState.E_CHECKED && alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm != eCheckState.E_CHECKED &&
+                alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm != eCheckState.E_CHECKED && alarmLogDisplayCDC.RecoveredAndConfirmedAlarm != eCheckState.E_CHECKED)
             {
                 intuitiveDetailsStruct.AlarmLineRegionDisplayList.Add(new DrawPartObject.AlarmLineRegionDisplayStruct(false, false, false, false));
             }
@@ -1223,7 +1223,7 @@ namespace WindOINV3.Drawing.DrawObjects
             intuitiveDetailsStruct.AlarmLevelDisplayList = new List<int>();
             for (int i = 0; i < alarmLogDisplayCDC.LevelColorLst.Count; i++)
             {
-                if (alarmLogDisplayCDC.LevelColorLst[i].ShowLevel == eCheckState.Checked)
+                if (alarmLogDisplayCDC.LevelColorLst[i].ShowLevel == eCheckState.E_CHECKED)
                 {
                     intuitiveDetailsStruct.AlarmLevelDisplayList.Add(i);
                 }
@@ -1269,7 +1269,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // With the title on, one line is drawn under the title and one under each row except
             // the last, which makes m_nMsgCount lines. Without it, one fewer is drawn. Lines are
             // nCharHeight + 1 apart and span the plate width, not the dotted box.
-            var count = alarmLogDisplayCDC.Title == eCheckState.Checked ? intuitiveDetailsStruct.m_nMsgCount : intuitiveDetailsStruct.m_nMsgCount - 1;
+            var count = alarmLogDisplayCDC.Title == eCheckState.E_CHECKED ? intuitiveDetailsStruct.m_nMsgCount : intuitiveDetailsStruct.m_nMsgCount - 1;
             for (var i = 0; i <= count - 1; i++)
             {
                 graphics.DrawLine(pen2, start, end);

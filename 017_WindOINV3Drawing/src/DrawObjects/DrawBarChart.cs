@@ -56,7 +56,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 IsSelected = false;
                 return;
             }
-            isReversed = barChartCDC.IsReverseAxis == eCheckState.Check;
+            isReversed = barChartCDC.IsReverseAxis == eCheckState.E_CHECKED;
             base.Paint(graphics, barChartCDC);
 
             DrawGraphsOnScreen(graphics, barChartCDC);
@@ -137,23 +137,23 @@ namespace WindOINV3.Drawing.DrawObjects
             var axisArea_rect = new Rectangle(rectPlateRect.X, rectPlateRect.Y, rectPlateRect.Width, rectPlateRect.Height);
             var barRegion_rect = new Rectangle(rectPlateRect.X, rectPlateRect.Y, rectPlateRect.Width, rectPlateRect.Height);
             double bottomEdge = this.axisScaleRect.X + (this.axisScaleRect.Width - 1);
-            if (barChartCDC.AxisData.XScalePageStr.ShowTicksCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED)
             {
                 DrawXAxisTicks(graphics, barChartCDC, ref bottomEdge);
             }
-            else if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Check)
+            else if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 barRegion_rect.Height -= 18;
             }
 
             DrawBarRegionRectangle(graphics, barChartCDC, totalDeviceCount, bottomEdge);
 
-            if (barChartCDC.AxisData.XScalePageStr.ShowGridCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.XScalePageStr.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 DrawXAxisGrid(graphics, barChartCDC, bottomEdge);
             }
 
-            if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 DrawXAxisLabel(graphics, barChartCDC, ref rectPlateRect);
             }
@@ -164,23 +164,23 @@ namespace WindOINV3.Drawing.DrawObjects
             var axisArea_rect = new Rectangle(rectPlateRect.X, rectPlateRect.Y, rectPlateRect.Width, rectPlateRect.Height);
             var barRegion_rect = new Rectangle(axisArea_rect.X, axisArea_rect.Y, axisArea_rect.Width, axisArea_rect.Height);
             double bottomEdge = this.axisScaleRect.X + (this.axisScaleRect.Width - 1);
-            if (barChartCDC.AxisData.XScalePageStr.ShowTicksCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED)
             {
                 DrawXAxisTicks(graphics, barChartCDC, ref bottomEdge);
                 barRegion_rect = barRegionRect;
             }
-            else if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Check)
+            else if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 barRegion_rect.Height -= 18;
             }
             DrawBarRegionRectangle(graphics, barChartCDC, totalDeviceCount, bottomEdge);
 
 
-            if (barChartCDC.AxisData.XScalePageStr.ShowGridCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.XScalePageStr.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 DrawXAxisGrid(graphics, barChartCDC, bottomEdge);
             }
-            if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 DrawXAxisLabel(graphics, barChartCDC, ref rectPlateRect);
             }
@@ -193,12 +193,12 @@ namespace WindOINV3.Drawing.DrawObjects
             var axisArea_rect = new Rectangle(rectPlateRect.X, rectPlateRect.Y, rectPlateRect.Width, rectPlateRect.Height);
             var barRegion_rect = new Rectangle(axisArea_rect.X, axisArea_rect.Y, axisArea_rect.Width, axisArea_rect.Height);
             double bottomEdge = this.axisScaleRect.Y + (this.axisScaleRect.Height - 1);
-            if (barChartCDC.AxisData.YScalePageStr.ShowTicksCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED)
             {
                 DrawYAxisTicks(graphics, barChartCDC, ref bottomEdge);
                 barRegion_rect = barRegionRect;
             }
-            else if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Check)
+            else if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 barRegion_rect.X += 18;
                 barRegion_rect.Width -= 18;
@@ -207,12 +207,12 @@ namespace WindOINV3.Drawing.DrawObjects
 
             DrawBarRegionRectangle(graphics, barChartCDC, totalDeviceCount);
 
-            if (barChartCDC.AxisData.YScalePageStr.ShowGridCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.YScalePageStr.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 DrawYAxisGrid(graphics, barChartCDC, bottomEdge);
             }
 
-            if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 DrawYAxisLabel(graphics, barChartCDC, ref rectPlateRect);
             }
@@ -223,12 +223,12 @@ namespace WindOINV3.Drawing.DrawObjects
             var axisArea_rect = new Rectangle(rectPlateRect.X, rectPlateRect.Y, rectPlateRect.Width, rectPlateRect.Height);
             var barRegion_rect = new Rectangle(axisArea_rect.X, axisArea_rect.Y, axisArea_rect.Width, axisArea_rect.Height);
             double bottomEdge = this.axisScaleRect.Y + (this.axisScaleRect.Height - 1);
-            if (barChartCDC.AxisData.YScalePageStr.ShowTicksCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED)
             {
                 DrawYAxisTicks(graphics, barChartCDC, ref bottomEdge);
                 barRegion_rect = barRegionRect;
             }
-            else if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Check)
+            else if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 barRegion_rect.X += 18;
                 barRegion_rect.Width -= 18;
@@ -237,12 +237,12 @@ namespace WindOINV3.Drawing.DrawObjects
 
             DrawBarRegionRectangle(graphics, barChartCDC, totalDeviceCount);
 
-            if (barChartCDC.AxisData.YScalePageStr.ShowGridCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.YScalePageStr.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 DrawYAxisGrid(graphics, barChartCDC, bottomEdge);
             }
 
-            if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Check)
+            if (barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 DrawYAxisLabel(graphics, barChartCDC, ref rectPlateRect);
             }
@@ -327,7 +327,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.Check)
+                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             // Interior ticks split the range linearly. For example, Min 0, Max 100
                             // and 4 divisions give 25, 50 and 75.
@@ -425,7 +425,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.Check)
+                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             // The scale counts down from Max as the tick index rises, because
                             // screen Y grows downward.
@@ -479,13 +479,13 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         void GetShowCheckValues(BarChartCDC barChartCDC, out int showYLable, out int showYTicks, out int showYNumber, out int showXTicks, out int showXLable, out int showXNumber)
         {
-            showXLable = (eCheckState.Check == barChartCDC.AxisData.XScalePageStr.ShowLableCheck) ? 1 : 0;
-            showXTicks = (eCheckState.Check == barChartCDC.AxisData.XScalePageStr.ShowTicksCheck) ? 1 : 0;
-            showXNumber = (eCheckState.Check == barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck) ? 1 : 0;
+            showXLable = (eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck) ? 1 : 0;
+            showXTicks = (eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowTicksCheck) ? 1 : 0;
+            showXNumber = (eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck) ? 1 : 0;
 
-            showYLable = (eCheckState.Check == barChartCDC.AxisData.YScalePageStr.ShowLableCheck) ? 1 : 0;
-            showYTicks = (eCheckState.Check == barChartCDC.AxisData.YScalePageStr.ShowTicksCheck) ? 1 : 0;
-            showYNumber = (eCheckState.Check == barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck) ? 1 : 0;
+            showYLable = (eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck) ? 1 : 0;
+            showYTicks = (eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowTicksCheck) ? 1 : 0;
+            showYNumber = (eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck) ? 1 : 0;
         }
         /// <summary>
         /// Reads only the flags of the axis in use: X for the horizontal types and Y for the
@@ -494,9 +494,9 @@ namespace WindOINV3.Drawing.DrawObjects
         void GetShowCheckValues(BarChartCDC barChartCDC, ref TickSectionInfo tickInfo)
         {
             var isXAxis = IsHorizontalAxis(barChartCDC);
-            tickInfo.isShowTickAxis = isXAxis ? barChartCDC.AxisData.XScalePageStr.ShowTicksCheck == eCheckState.Check : barChartCDC.AxisData.YScalePageStr.ShowTicksCheck == eCheckState.Check;
-            tickInfo.isShowTickLabel = isXAxis ? barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Check : barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Check;
-            tickInfo.isShowTickNumber = isXAxis ? barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck == eCheckState.Check : barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck == eCheckState.Check;
+            tickInfo.isShowTickAxis = isXAxis ? barChartCDC.AxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED : barChartCDC.AxisData.YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED;
+            tickInfo.isShowTickLabel = isXAxis ? barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED : barChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED;
+            tickInfo.isShowTickNumber = isXAxis ? barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED : barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED;
         }
 
         /// <summary>
@@ -722,9 +722,9 @@ namespace WindOINV3.Drawing.DrawObjects
             drawOriginValue = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.Constant && barChartCDC.MinMaxMode_Origin == eMinMaxMode.Constant;
             // Both drawMin and drawMax test whether dMin lies within the range from Min to Max.
             drawMin = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.Constant && barChartCDC.ObjCommomDataOverStruct.eMinMaxMode == eMinMaxMode.Constant &&
-                barChartCDC.ObjCommomDataOverStruct.eMin == eCheckState.Check && barChartCDC.Min <= barChartCDC.commonDataOverStruct.dMin && barChartCDC.commonDataOverStruct.dMin <= barChartCDC.Max;
+                barChartCDC.ObjCommomDataOverStruct.eMin == eCheckState.E_CHECKED && barChartCDC.Min <= barChartCDC.commonDataOverStruct.dMin && barChartCDC.commonDataOverStruct.dMin <= barChartCDC.Max;
             drawMax = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.Constant && barChartCDC.ObjCommomDataOverStruct.eMinMaxMode == eMinMaxMode.Constant &&
-                barChartCDC.ObjCommomDataOverStruct.eMax == eCheckState.Check && barChartCDC.Min <= barChartCDC.commonDataOverStruct.dMin && barChartCDC.commonDataOverStruct.dMin <= barChartCDC.Max;
+                barChartCDC.ObjCommomDataOverStruct.eMax == eCheckState.E_CHECKED && barChartCDC.Min <= barChartCDC.commonDataOverStruct.dMin && barChartCDC.commonDataOverStruct.dMin <= barChartCDC.Max;
             // The values are clamped so that a line never falls outside the scale.
             minDataOver = barChartCDC.Min > barChartCDC.commonDataOverStruct.dMin ? barChartCDC.Min : barChartCDC.commonDataOverStruct.dMin;
             maxDataOver = barChartCDC.Max < barChartCDC.commonDataOverStruct.dMax ? barChartCDC.Max : barChartCDC.commonDataOverStruct.dMax;
@@ -733,7 +733,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawXAxisLabel(Graphics graphics, BarChartCDC barChartCDC, ref Rectangle boundary)
         {
-            if (eCheckState.Check == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+            if (eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
             {
                 Font ft = null;
                 var fontIndex = 0;
@@ -750,7 +750,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 // The font info is taken from the text browser font when one is in use, and from
                 // the part defaults otherwise.
-                if (eCheckState.Check == barChartCDC.UseTextBrowser)
+                if (eCheckState.E_CHECKED == barChartCDC.UseTextBrowser)
                 {
                     objFont = new WindowsFontCDC();
 
@@ -797,7 +797,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawYAxisLabel(Graphics graphics, BarChartCDC barChartCDC, ref Rectangle boundary)
         {
-            if (eCheckState.Check == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+            if (eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
             {
                 Font ft = null;
                 var fontIndex = 0;
@@ -806,7 +806,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 string mrText = barChartCDC.AxisData.YScalePageStr.Text;
 
-                if (eCheckState.Check == barChartCDC.YUseTextBrowser)
+                if (eCheckState.E_CHECKED == barChartCDC.YUseTextBrowser)
                 {
                     objFont = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(barChartCDC.AxisData.YScalePageStr.TextID, ref ft, ref fontIndex,
@@ -1033,13 +1033,13 @@ namespace WindOINV3.Drawing.DrawObjects
 
             if (this.IsHorizontalAxis(barChartCDC))
             {
-                tickInfo.totalDigit = barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck == eCheckState.Check ? (int)barChartCDC.AxisData.XScalePageStr.Digits : 0;
-                tickInfo.floatDigit = barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.Check ? (int)barChartCDC.AxisData.XScalePageStr.FloatingDigit : 0;
+                tickInfo.totalDigit = barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED ? (int)barChartCDC.AxisData.XScalePageStr.Digits : 0;
+                tickInfo.floatDigit = barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED ? (int)barChartCDC.AxisData.XScalePageStr.FloatingDigit : 0;
             }
             else
             {
-                tickInfo.totalDigit = barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck == eCheckState.Check ? (int)barChartCDC.AxisData.YScalePageStr.Digits : 0;
-                tickInfo.floatDigit = barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.Check ? (int)barChartCDC.AxisData.YScalePageStr.FloatingDigit : 0;
+                tickInfo.totalDigit = barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED ? (int)barChartCDC.AxisData.YScalePageStr.Digits : 0;
+                tickInfo.floatDigit = barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED ? (int)barChartCDC.AxisData.YScalePageStr.FloatingDigit : 0;
             }
             tickInfo.minValueLength = GetTickValueFormatStringAndDigit(barChartCDC.MinMaxMode_Minimum, barChartCDC.DataType, (float)barChartCDC.Min, tickInfo, ref tickInfo.formatMinValue);
             tickInfo.maxValueLength = GetTickValueFormatStringAndDigit(barChartCDC.MinMaxMode_Maximum, barChartCDC.DataType, (float)barChartCDC.Max, tickInfo, ref tickInfo.formatMaxValue);

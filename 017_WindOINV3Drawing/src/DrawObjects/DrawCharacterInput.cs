@@ -189,7 +189,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // the part is not marked as overlaid.
             return (ShowPopupScreenFrame() &&
                 (characterInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.PopUpScreen) &&
-                (characterInputCDC.IsPopupScreenExist == true) && (characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.NotChecked) &&
+                (characterInputCDC.IsPopupScreenExist == true) && (characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_UNCHECKED) &&
                 (characterInputCDC.IsOverLay == false));
         }
 

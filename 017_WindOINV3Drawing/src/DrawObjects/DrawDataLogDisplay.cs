@@ -104,7 +104,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             float headerTextHeight = 0;
             int rowNumber = 0;
-            if (dataLogDisplayCDC.UseLabel == eCheckState.CHECKED)
+            if (dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED)
             {
                 if (dataLogDisplayCDC.AdjustHeightManually == eLineHeight.AUTO)
                 {
@@ -132,7 +132,7 @@ namespace WindOINV3.Drawing.DrawObjects
             float dataHeight = isOutlineFont ? singleLineHeight + lineSeperator + spaceSeperator : ((16 * yMagnification) + lineSeperator + spaceSeperator);
             int rowCount = 0;
 
-            if (dataLogDisplayCDC.UseLabel == eCheckState.CHECKED)
+            if (dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED)
             {
                 if (partRect.Height > headerTextHeight)
                 {
@@ -151,7 +151,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // The height matches the rowCount formula: every row adds dataHeight and one line
             // pixel, and the header height is added only when labels are used. The dashed outline
             // therefore ends just below the last whole row and can be shorter than the part.
-            int wholeHeight = dataLogDisplayCDC.UseLabel == eCheckState.CHECKED ? (int)(rowCount * dataHeight + headerTextHeight + rowCount) : (int)(rowCount * dataHeight + rowCount);
+            int wholeHeight = dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED ? (int)(rowCount * dataHeight + headerTextHeight + rowCount) : (int)(rowCount * dataHeight + rowCount);
 
             int wholeWidth = 0;
             int totalWidthCount = 0;
@@ -324,7 +324,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 cell.Width = ((dataDisplayLogCDC.SamplingWidth != 0) && (i == 0)) ? listColumnWidthWidthRatio[i] - lineSeperator : listColumnWidthWidthRatio[i] - columnSeperator;
                 cell.Height = (int)(dataDisplayLogCDC.DotsNumber * yMagnification);
 
-                if (dataDisplayLogCDC.UseLabel == eCheckState.CHECKED)
+                if (dataDisplayLogCDC.UseLabel == eCheckState.E_CHECKED)
                 {
                     this.DrawLabelLogDisplayLabel(graphics, dataDisplayLogCDC, dataDisplayLogCDC.LabelColor, dataString, fontIndex, fontInfo, tempFont, winFontCDC, textStyle, cell, dataDisplayLogCDC.LabelAlignCombobox, true);
                     // The data cell starts below the header, past the header height plus the line
@@ -346,7 +346,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
 
             // draw lines
-            if (dataDisplayLogCDC.UseLineColor == eCheckState.CHECKED)
+            if (dataDisplayLogCDC.UseLineColor == eCheckState.E_CHECKED)
             {
                 DrawLines(graphics, intuitiveDetails, dataDisplayLogCDC, dataDisplayLogCDC.UseLabel);
             }
@@ -364,7 +364,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // Horizontal lines span the plate's full width, not just the outline's width, so they
             // can reach past the last column shown.
             endPoint.X = intuitiveDetails.rcDotted.X + intuitiveDetails.rcPlate.Width;
-            if (isLabelchecked == eCheckState.CHECKED)
+            if (isLabelchecked == eCheckState.E_CHECKED)
             {
                 // Horizontal
                 startPoint.Y = (int)(startPoint.Y + intuitiveDetails.headerHeight);
@@ -425,7 +425,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ref uint fontInfo, int settingWidth)
         {
             string dataLogString = string.Empty;
-            if (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].UseTextManager == eCheckState.CHECKED)
+            if (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].UseTextManager == eCheckState.E_CHECKED)
             {
                 DrawingSite.DrawObject.GetFont((int)ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].TitleTextID, ref tempFont, ref fontIndex, datalogCDC.TextStyle, ref windowsFontCDC);
                 DrawingSite.DrawObject.GetText((int)ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].TitleTextID, ref dataLogString);
@@ -453,7 +453,7 @@ namespace WindOINV3.Drawing.DrawObjects
             string dataLogString = string.Empty;
             if ((index >= 0) && (index < ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].AdvancedChannelSettingArray.Count))
             {
-                if (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].UseTextManager == eCheckState.CHECKED)
+                if (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].UseTextManager == eCheckState.E_CHECKED)
                 {
                     int textId = (int)ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[channelNumber].AdvancedChannelSettingArray[index].TextID;
                     DrawingSite.DrawObject.GetFont(textId, ref tempFont, ref fontIndex, datalogCDC.TextStyle, ref windowsFontCDC);

@@ -171,7 +171,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         public bool CheckPopupFrameDisplay(GotoScreenButtonCDC gotoScreenButtonCDC)
         {
-            return (ShowPopupScreenFrame() && gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenButtonCDC.IsPopupScreenExist && gotoScreenButtonCDC.CheckUseRefDevice == eCheckState.UnChecked && gotoScreenButtonCDC.IsOverLay == false);
+            return (ShowPopupScreenFrame() && gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenButtonCDC.IsPopupScreenExist && gotoScreenButtonCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenButtonCDC.IsOverLay == false);
         }
         public override void DrawPopUpFrameGhostShapeWhileMoving(Graphics graphics)
         {

@@ -155,7 +155,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         public bool CheckPopupFrameDisplay(GotoScreenButtonCDC gotoScreenCDC)
         {
-            return (ShowPopupScreenFrame() && gotoScreenCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenCDC.IsPopupScreenExist && gotoScreenCDC.CheckUseRefDevice == eCheckState.UnChecked && gotoScreenCDC.IsOverLay == false);
+            return (ShowPopupScreenFrame() && gotoScreenCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenCDC.IsPopupScreenExist && gotoScreenCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenCDC.IsOverLay == false);
         }
         public override void DrawPopUpFrameGhostShapeWhileMoving(Graphics graphics)
         {

@@ -329,7 +329,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawCursorDateAndTime(Graphics graphics, LineChartCDC lineChartCDC, Rectangle boundary)
         {
-            if (lineChartCDC.LineChartType != eLineChartType.GroupingChart && lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.On && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.On)
+            if (lineChartCDC.LineChartType != eLineChartType.GroupingChart && lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.E_CHECKED)
             {
                 int fontWidth = GetFontWidth(lineChartCDC.FontType, lineChartCDC.CursorInfoCDC);
                 int lengthOfTime = GetCharacterCountForTime(lineChartCDC.CursorInfoCDC);
@@ -356,7 +356,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawDateAndTimeDataStamp(Graphics graphics, LineChartCDC lineChartCDC, Rectangle boundary)
         {
-            if (lineChartCDC.LineChartType != eLineChartType.GroupingChart && lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.On && lineChartCDC.ShowDateAndTimeStamp == eCheckState.On)
+            if (lineChartCDC.LineChartType != eLineChartType.GroupingChart && lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeStamp == eCheckState.E_CHECKED)
             {
                 int fontWidth = GetFontWidth(lineChartCDC.FontType, lineChartCDC.DateAndTimeDataInfoCDC);
                 int lengthOfTime = GetCharacterCountForTime(lineChartCDC.DateAndTimeDataInfoCDC);
@@ -392,7 +392,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // side and the stamp is drawn at the axis, since both would share the left
                     // corner. The last stamp follows the same rule for scale 2 at lines 356 to
                     // 359.
-                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 0 && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTicksCheck == eCheckState.On && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTickNumberCheck == eCheckState.On && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
+                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 0 && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
                     {
                         flag = false;
                     }
@@ -400,7 +400,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 else if (i == tickTimeStampList.Count - 1)
                 {
                     sort = DateAndTimeDataStampSort.Right;
-                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 1 && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTicksCheck == eCheckState.On && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTickNumberCheck == eCheckState.On && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
+                    if (lineChartCDC.AxisData.YAxisData.YAxisCount > 1 && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.LstYScaleData[1].YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.YAxisData.NumericalPosition == eScaleType.Internal && lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition == eAxisDisplayPosition.Axis)
                     {
                         flag = false;
                     }
@@ -755,7 +755,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             int heigthOfDateAndTimeDataStamp = 0;
             bool isDrawOutlineFont = IsDrawOutlineFont(Helper.IsOutLineFont(lineChartCDC.FontType));
-            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.On && lineChartCDC.ShowDateAndTimeStamp == eCheckState.On)
+            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeStamp == eCheckState.E_CHECKED)
             {
                 heigthOfDateAndTimeDataStamp = GetHeightOfDateAndTime(isDrawOutlineFont, lineChartCDC.DateAndTimeDataInfoCDC, isNetHeight);
                 // Date and time are stacked in two rows, so the height doubles.
@@ -768,7 +768,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             int heigthOfCursor = 0;
             bool isDrawOutlineFont = IsDrawOutlineFont(Helper.IsOutLineFont(lineChartCDC.FontType));
-            if (lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.On && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.On)
+            if (lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.E_CHECKED)
             {
                 heigthOfCursor = GetHeightOfDateAndTime(isDrawOutlineFont, lineChartCDC.CursorInfoCDC, isNetHeight);
                 heigthOfCursor = lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.DateAndTime ? heigthOfCursor * 2 : heigthOfCursor;
@@ -794,15 +794,15 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void GetXAxisShowCheckValues(LineChartCDC lineChartCDC, out int stx, out int slx)
         {
-            slx = (eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck) ? 1 : 0;
-            stx = (eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck) ? 1 : 0;
+            slx = (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck) ? 1 : 0;
+            stx = (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck) ? 1 : 0;
         }
 
         private void GetYAxisShowCheckValues(Y_SCALE_DATA_STRUCT scaleInfo, out int sly, out int sty, out int sny)
         {
-            sly = (eCheckState.On == scaleInfo.YScalePageStr.ShowLableCheck) ? 1 : 0;
-            sty = (eCheckState.On == scaleInfo.YScalePageStr.ShowTicksCheck) ? 1 : 0;
-            sny = (eCheckState.On == scaleInfo.YScalePageStr.ShowTickNumberCheck) ? 1 : 0;
+            sly = (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowLableCheck) ? 1 : 0;
+            sty = (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowTicksCheck) ? 1 : 0;
+            sny = (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowTickNumberCheck) ? 1 : 0;
         }
 
         private int GetCharacterCountForTime(LineChartFontAndTimeDateCDC cdc)
@@ -857,7 +857,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawCursor(Graphics graphics, LineChartCDC lineChartCDC)
         {
-            if (lineChartCDC.LineChartType != eLineChartType.GroupingChart && lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.On)
+            if (lineChartCDC.LineChartType != eLineChartType.GroupingChart && lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED)
             {
                 brushForCursor = new SolidBrush(lineChartCDC.CursorLineColor);
                 penForCursor = new Pen(brushForCursor, (int)lineChartCDC.LineSize);
@@ -875,7 +875,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawYAxisGrid(Graphics graphics, Y_SCALE_DATA_STRUCT scaleInfo)
         {
-            if (eCheckState.On == scaleInfo.YScalePageStr.ShowGridCheck)
+            if (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowGridCheck)
             {
                 mjr_div_y = scaleInfo.YScalePageStr.MajorDivisions;
                 sub_div_y = scaleInfo.YScalePageStr.MinorDivisions;
@@ -935,7 +935,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // the way up.
                     y1 = y3 + y4 - (y3 + ((y4 - y3) * scale));
                     y2 = y1;
-                    if (scaleInfo.MaxChecked == eCheckState.On)
+                    if (scaleInfo.MaxChecked == eCheckState.E_CHECKED)
                     {
                         graphics.DrawLine(penForYGridLine, new Point((int)x3, (int)y1), new Point((int)x2, (int)y2));
                     }
@@ -943,7 +943,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         / (double)Math.Abs((int)maxValue - (int)minValue));
                     y1 = y3 + y4 - (y3 + ((y4 - y3) * scale));
                     y2 = y1;
-                    if (scaleInfo.MinChecked == eCheckState.On)
+                    if (scaleInfo.MinChecked == eCheckState.E_CHECKED)
                     {
                         graphics.DrawLine(penForYGridLine, new Point((int)x3, (int)y1), new Point((int)x2, (int)y2));
                     }
@@ -953,7 +953,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawXAxisGrid(Graphics graphics, LineChartCDC lineChartCDC)
         {
-            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.On && lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck == eCheckState.On)
+            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 double wmjy = channelRegion.Width / (double)mjr_div_x;
                 brushForXGridColor = new SolidBrush(lineChartCDC.AxisData.XAxisData.XScalePageStr.GridColor);
@@ -980,7 +980,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawXAxisLabel(Graphics graphics, LineChartCDC lineChartCDC, Rectangle boundary)
         {
-            if (eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+            if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
             {
                 Font tempFont = null;
                 int fontIndex = 0;
@@ -989,7 +989,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 WindowsFontCDC winFontCDC = null;
                 Color xLabelColor = IdentifyTMCColor(lineChartCDC.AxisData.XAxisData.XScalePageStr.LabelColor, lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID);
                 drawingText = lineChartCDC.AxisData.XAxisData.XScalePageStr.Text;
-                if (eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart)
                 {
                     winFontCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID, ref tempFont, ref fontIndex,
@@ -1059,7 +1059,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawYAxisLabel(Graphics graphics, Y_SCALE_DATA_STRUCT scaleInfo, LineChartCDC lineChartCDC, ref Rectangle tempRegion)
         {
-            if (eCheckState.On == scaleInfo.YScalePageStr.ShowLableCheck)
+            if (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowLableCheck)
             {
                 Font tempFont = null;
                 int fontIndex = 0;
@@ -1104,7 +1104,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
                 Color yLabelColor = IdentifyTMCColor(scaleInfo.YScalePageStr.LabelColor, scaleInfo.YScalePageStr.TextID);
                 drawingText = scaleInfo.YScalePageStr.Text;
-                if (eCheckState.On == scaleInfo.YScalePageStr.UseTextManagerForLineChart)
+                if (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.UseTextManagerForLineChart)
                 {
                     winFontCDC = new WindowsFontCDC();
                     DrawingSite.DrawObject.GetFont(scaleInfo.YScalePageStr.TextID, ref tempFont, ref fontIndex,
@@ -1160,12 +1160,12 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawXAxisTicks(Graphics graphics, LineChartCDC lineChartCDC, Rectangle boundary)
         {
-            if (eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck)
+            if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck)
             {
                 // The list is rebuilt on every paint that shows ticks, so stamps never use tick
                 // positions from an earlier layout.
                 tickTimeStampList.Clear();
-                bool isDateTimeStampOn = lineChartCDC.ShowDateAndTimeStamp == eCheckState.On;
+                bool isDateTimeStampOn = lineChartCDC.ShowDateAndTimeStamp == eCheckState.E_CHECKED;
                 // True when the X scale type is External. In that case major ticks reach 10 px and
                 // minor ticks 5 px below the axis; otherwise they point up into the channel.
                 bool scaleInternal = lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType == eScaleType.External;
@@ -1241,7 +1241,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void GetDateAndTimeTextLines(LineChartCDC lineChartCDC, ref int curosr_dt_lines, ref int stamp_dt_lines)
         {
-            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.On && lineChartCDC.ShowDateAndTimeStamp == eCheckState.On)
+            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeStamp == eCheckState.E_CHECKED)
             {
                 // One text row for time-only or date-only, two for date and time. The value is 0
                 // when that text is off.
@@ -1251,7 +1251,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 stamp_dt_lines = 0;
             }
-            if (lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.On && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.On)
+            if (lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.E_CHECKED)
             {
                 curosr_dt_lines = (lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.Time || lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.Date) ? 1 : 2;
             }
@@ -1263,7 +1263,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawYAxisTicks(Graphics graphics, Y_SCALE_DATA_STRUCT scaleInfo, LineChartCDC lineChartCDC, ref Rectangle tempRegion)
         {
-            if (eCheckState.On == scaleInfo.YScalePageStr.ShowTicksCheck)
+            if (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowTicksCheck)
             {
                 mjr_div_y = scaleInfo.YScalePageStr.MajorDivisions;
                 sub_div_y = scaleInfo.YScalePageStr.MinorDivisions;
@@ -1502,7 +1502,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void DrawYAxisTickNumber(Graphics graphics, Y_SCALE_DATA_STRUCT scaleInfo, LineChartCDC lineChartCDC, List<double> parameters, bool isTickNumberInward, bool isTickInward, int majorDivIndex, double scaleMax, double scaleMin, Font tempFont, ref double maxLNumber, ref double maxRNumber, ref double tickNumberValue, ref double tickFloorNumberValue)
         {
-            if (eCheckState.On == scaleInfo.YScalePageStr.ShowTickNumberCheck)
+            if (eCheckState.E_CHECKED == scaleInfo.YScalePageStr.ShowTickNumberCheck)
             {
                 double x1 = parameters[0];
                 double y1 = parameters[1];
@@ -2091,10 +2091,10 @@ namespace WindOINV3.Drawing.DrawObjects
             // the axis for both.
             hdx = GetDateTimeRegionHeight(lineChartCDC);
             if (yAxisCheck ||
-                eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck ||
-                eCheckState.On == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck ||
-                (eCheckState.On == lineChartCDC.AxisData.XAxisData.ShowCursor &&
-                eCheckState.On == lineChartCDC.ShowDateAndTimeUnderCursor))
+                eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck ||
+                eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck ||
+                (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.ShowCursor &&
+                eCheckState.E_CHECKED == lineChartCDC.ShowDateAndTimeUnderCursor))
             {
                 yAxisCheck = true;
                 GetXAxisShowCheckValues(lineChartCDC, out stx, out slx);
@@ -2145,8 +2145,8 @@ namespace WindOINV3.Drawing.DrawObjects
             bool isDrawYAre = false;
             if (cdc.AxisData.YAxisData.LstYScaleData.Count > yIndex)
             {
-                isDrawYAre = cdc.AxisData.YAxisData.LstYScaleData[yIndex].YScalePageStr.ShowTicksCheck == eCheckState.On
-                    || cdc.AxisData.YAxisData.LstYScaleData[yIndex].YScalePageStr.ShowLableCheck == eCheckState.On;
+                isDrawYAre = cdc.AxisData.YAxisData.LstYScaleData[yIndex].YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED
+                    || cdc.AxisData.YAxisData.LstYScaleData[yIndex].YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED;
             }
             return isDrawYAre;
         }
@@ -2156,12 +2156,12 @@ namespace WindOINV3.Drawing.DrawObjects
             int additionalSpace = 0;
             if ((scaleInfo.No == 1 && lineChartCDC.AxisData.YAxisData.YAxisCount < 3)
                     || (scaleInfo.No == 1 && lineChartCDC.AxisData.YAxisData.YAxisCount > 2
-                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[2].YScalePageStr.ShowTicksCheck == eCheckState.Off
-                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[2].YScalePageStr.ShowLableCheck == eCheckState.Off)
+                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[2].YScalePageStr.ShowTicksCheck == eCheckState.E_UNCHECKED
+                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[2].YScalePageStr.ShowLableCheck == eCheckState.E_UNCHECKED)
                     || scaleInfo.No == 3 || (scaleInfo.No == 2 && lineChartCDC.AxisData.YAxisData.YAxisCount < 4)
                     || (scaleInfo.No == 2 && lineChartCDC.AxisData.YAxisData.YAxisCount == 4
-                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[3].YScalePageStr.ShowTicksCheck == eCheckState.Off
-                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[3].YScalePageStr.ShowLableCheck == eCheckState.Off)
+                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[3].YScalePageStr.ShowTicksCheck == eCheckState.E_UNCHECKED
+                    && lineChartCDC.AxisData.YAxisData.LstYScaleData[3].YScalePageStr.ShowLableCheck == eCheckState.E_UNCHECKED)
                     || scaleInfo.No == 4)
             {
                 // 3 px more per shown label on the outermost scale of each side. When nothing is
@@ -2261,7 +2261,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 if (eDataType.RefreshedFloat == yScaleInfo.DataType)
                 {
-                    if (yScaleInfo.YScalePageStr.EDisplayFloatingPoint == eCheckState.Off)
+                    if (yScaleInfo.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_UNCHECKED)
                     {
                         if (value.ToString("0", CultureInfo.InvariantCulture).Length > digits)
                         {

@@ -75,7 +75,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // line layout, longest-line lookup and drawing below still index into bitmapList.
             List<List<System.Drawing.Bitmap>> bitmapList = GetBitmapListAndLines(bitmapFontParam, isOutlineFont, partLabelCDC.OutlineFontSize, out string[] lines);
             //if it is streamlined method the bitmaplist is ignored
-            if (partLabelCDC.UseTextBrowser == eCheckState.Checked || ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.StreamlineMethod)
+            if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED || ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.StreamlineMethod)
             {
                 ((IGetTextSize)partLabelCDC).CalculateMultiStateTotalSizeByTextManager(DrawingSite.ScaleZoom, ref messageSwitchingTextLongestWidth, ref messageSwitchingTextHeight, DrawingSite.IsPartLibScreenPanel);
             }
@@ -84,7 +84,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 ((IMultiStateTextSizeCalculation)partLabelCDC).CalculateMultiStateBitmapFontTotalSize(bitmapFontParam, ref messageSwitchingTextLongestWidth, ref messageSwitchingTextHeight, partLabelCDC.OutlineFontSize, partLabelCDC.LineSpacing);
             }
 
-            Helper.GetLongestLineInfo(bitmapList, bitmapFontParam.fontIndex, bitmapFontParam.xMagnification, ref longestLineIndex, ref longestLineWidth, partLabelCDC.VerticalWriting == eCheckState.Checked);
+            Helper.GetLongestLineInfo(bitmapList, bitmapFontParam.fontIndex, bitmapFontParam.xMagnification, ref longestLineIndex, ref longestLineWidth, partLabelCDC.VerticalWriting == eCheckState.E_CHECKED);
             // Height is the line count times the tallest glyph of the longest line, so it assumes
             // every line is as tall as that one. For example, 3 lines with 16 px glyphs give 48
             // px. Outline fonts then add LineSpacing between lines, so a spacing of 4 makes it 56.
@@ -167,9 +167,9 @@ namespace WindOINV3.Drawing.DrawObjects
                     UpdateDrawingTextYpos(partLabelCDC.TextAlignVertical, messageSwitchingTextHeight, rectActBox, ref dashRectangeY);
                     // Vertical columns start at the aligned x of the first line. For horizontal
                     // text this value is 0 and unused.
-                    xStartPosition = partLabelCDC.VerticalWriting == eCheckState.Checked ? x : 0;
+                    xStartPosition = partLabelCDC.VerticalWriting == eCheckState.E_CHECKED ? x : 0;
                 }
-                if (partLabelCDC.VerticalWriting == eCheckState.Checked)
+                if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                 {
                     if (isDrawTextContent)
                         DrawVerticalTextImageByLine(graphics, bitmapList[i], xStartPosition, y, bitmapFontParam.fontIndex,

@@ -209,10 +209,10 @@ namespace WindOINV3.Drawing.DrawObjects
             // that caller always gets "0." followed by FloatingDigit zeros. For example, a
             // FloatingDigit of 2 gives "0.00", which renders 12.5 as "12.50".
             string formatString = "000000"; //Default format for 6 digits
-            if (meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.ShowTickNumberCheck == eCheckState.Checked)
+            if (meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 formatString = string.Empty;
-                if (meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.Checked)
+                if (meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                 {
                     formatString += "0.";
                     for (int _index = 0; _index < meterCDC.XScalePageStr.FloatingDigit; _index++)
@@ -248,7 +248,7 @@ namespace WindOINV3.Drawing.DrawObjects
             double tickLabel;
             var decimalPlaceStr = string.Empty;
             var isMultipleDigitToBeShown = false;
-            if (meterCDC.CurrentMode == eCurrentMode.Operate && meterCDC.XScalePageStr.ShowTicksCheck == eCheckState.Checked) //Draw Major and Minor Ticks only when current mode is Operate and ShowTicksCheck is Checked
+            if (meterCDC.CurrentMode == eCurrentMode.Operate && meterCDC.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED) //Draw Major and Minor Ticks only when current mode is Operate and ShowTicksCheck is Checked
             {
                 // Loops from 0 to MajorDivisions inclusive, so N divisions draw N+1 major ticks. A
                 // MajorDivisions value of 0 makes the angle expression divide zero by zero.
@@ -270,7 +270,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     
 
                     //Show Tick Number and different Tick colors for Major Divisions (for first and lst ticks in Selection area) at label points according to the meterType
-                    if (meterCDC.XScalePageStr.ShowTickNumberCheck == eCheckState.Checked)
+                    if (meterCDC.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
                     {
                         if (_j == 0)
                         {
@@ -288,7 +288,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         // rendered later from bitmap or outline fonts, so its real width can
                         // differ from this size.
                         SizeF tickNumberSize = graphics.MeasureString(((int)tickLabel).ToString(), new Font(System.Drawing.FontFamily.GenericSansSerif, 10));
-                        if (meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.Checked)
+                        if (meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             decimalPlaceStr = CreateFormatStringForDecimalPlaces(meterCDC);
                             tickNumberSize = graphics.MeasureString(tickLabel.ToString(decimalPlaceStr, CultureInfo.InvariantCulture), new Font(System.Drawing.FontFamily.GenericSansSerif, 10));
@@ -359,7 +359,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         {
                             this.DrawTextForMeter(graphics, "***", meterCDC.XScalePageStr.TickNumberColor, labelPoint, Helper.IsOutLineFont(meterCDC.FontType));
                         }
-                        else if(meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.Checked)
+                        else if(meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             this.DrawTextForMeter(graphics, tickLabel.ToString(decimalPlaceStr, CultureInfo.InvariantCulture), meterCDC.XScalePageStr.TickNumberColor, labelPoint, Helper.IsOutLineFont(meterCDC.FontType));
                         }
@@ -497,7 +497,7 @@ namespace WindOINV3.Drawing.DrawObjects
         private void DrawPlate(Graphics graphics, MeterCDC meterCDC)
         {
             this.brushForPlate = new SolidBrush(meterCDC.PlateColor);
-            if (meterCDC.ShowRange == eCheckState.Checked)
+            if (meterCDC.ShowRange == eCheckState.E_CHECKED)
             {
                 // This shrinks the plate to 4/5 of its edge and keeps it centred, so the range
                 // ring drawn before it stays visible as a band. For example, an edge of 100 gives
@@ -578,7 +578,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="meterCDC">Meter CDC</param>
         private void DrawRanges(Graphics graphics, MeterCDC meterCDC)
         {
-            if (meterCDC.ShowRange == eCheckState.Checked)
+            if (meterCDC.ShowRange == eCheckState.E_CHECKED)
             {
                 this.startAngleForRange = this.startAngleForPlate;
                 this.diffInRangesTotal = Convert.ToSingle(meterCDC.Max - meterCDC.Min);

@@ -147,7 +147,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 imgListByLine = WNV3FontManager.GetBitmapList(bitmapFontParam);
             }
-            if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 ((IGetTextSize)partLabelCDC).CalculateMultiStateTotalSizeByTextManager(DrawingSite.ScaleZoom, ref textSizeX, ref textSizeY, false);
             }

@@ -169,7 +169,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // that screen exists, automatic placement is off, and the part is not overlaid.
             return (ShowPopupScreenFrame() &&
                 (numericalInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.PopUpScreen) &&
-                (numericalInputCDC.IsPopupScreenExist == true) && (numericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.NotChecked) &&
+                (numericalInputCDC.IsPopupScreenExist == true) && (numericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_UNCHECKED) &&
                 (numericalInputCDC.IsOverLay == false));
         }
 

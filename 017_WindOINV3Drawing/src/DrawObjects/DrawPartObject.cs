@@ -170,13 +170,13 @@ namespace WindOINV3.Drawing.DrawObjects
                             this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.Image_OFF, ePictureFileType.NoFile);
                         }
                     }
-                    else if (((partLabelCDC.NotDisplayImage == eCheckState.Checked && partLabelCDC.Image == eImage.Image_OFF) || (partLabelCDC.Image == eImage.Image_EMPTY)) && !this.PreviewMode)
+                    else if (((partLabelCDC.NotDisplayImage == eCheckState.E_CHECKED && partLabelCDC.Image == eImage.Image_OFF) || (partLabelCDC.Image == eImage.Image_EMPTY)) && !this.PreviewMode)
                     {
                         Pen dashPen = new Pen(Color.White);
                         dashPen.DashStyle = DashStyle.Dash;
                         graphics.DrawRectangle(dashPen, SelectionRectangle);
                     }
-                    else if ((partLabelCDC.NotDisplayImage == eCheckState.Unchecked && partLabelCDC.Image == eImage.Image_OFF) || (partLabelCDC.Image == eImage.Image_EMPTY))
+                    else if ((partLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED && partLabelCDC.Image == eImage.Image_OFF) || (partLabelCDC.Image == eImage.Image_EMPTY))
                     {
                         ePictureFileType pictureFileType = ePictureFileType.Bmp;
 
@@ -330,7 +330,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 for (int loop = 0; loop < notchCount; loop++)
                 {
-                    if (tempSelectorObj.UseTextBrowser == eCheckState.Checked)
+                    if (tempSelectorObj.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         windowsFontCDC = new WindowsFontCDC();
                         DrawingSite.DrawObject.GetFont((int)tempSelectorObj.NotchList[loop].TextID, ref textFont, ref fontIndex, partLabelCDC.TextStyle, ref windowsFontCDC);
@@ -344,7 +344,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
 
                     textBrush = new SolidBrush(this.IdentifyTMCColor(tempSelectorObj.NotchList[loop].TextColor, (int)tempSelectorObj.NotchList[loop].TextID));
-                    if (tempSelectorObj.UseTextBrowser == eCheckState.Checked)
+                    if (tempSelectorObj.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         DrawingSite.DrawObject.GetText((int)tempSelectorObj.NotchList[loop].TextID, ref textToBeDrawn);
                     }
@@ -384,7 +384,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             {
                                 textToBeDrawn = textToBeDrawn,
                                 fontIndex = fontIndex,
-                                fontInfo = tempSelectorObj.UseTextBrowser == eCheckState.Checked ? windowsFontCDC.FontInfo : PartDataCDC.FontInfo,
+                                fontInfo = tempSelectorObj.UseTextBrowser == eCheckState.E_CHECKED ? windowsFontCDC.FontInfo : PartDataCDC.FontInfo,
                                 xMagnification = xMagnification,
                                 yMagnification = yMagnification,
                                 textStyle = partLabelCDC.TextStyle,
@@ -395,7 +395,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                             this.DrawTextImageForSelectorSwitch(graphics, drawTextParameter, partLabelCDC, textAlignHorizontal, textAlignVertical);
                         }
-                        else if (fontIndex == 8 && tempSelectorObj.UseTextBrowser == eCheckState.Checked)
+                        else if (fontIndex == 8 && tempSelectorObj.UseTextBrowser == eCheckState.E_CHECKED)
                         {
                             string[] lineArray = Helper.GetLineArray(textToBeDrawn);
                             nint winFont = IntPtr.Zero;
@@ -729,40 +729,40 @@ namespace WindOINV3.Drawing.DrawObjects
                     case "Occurrence Time":
                         if (index < colIndex)
                         {
-                            columnSpace += alarmLogDisplayCDC.OccurenceTime == eCheckState.Checked ? 3 : 0;
+                            columnSpace += alarmLogDisplayCDC.OccurenceTime == eCheckState.E_CHECKED ? 3 : 0;
                         }
                         else
                         {
-                            columnSpace -= alarmLogDisplayCDC.OccurenceTime == eCheckState.Unchecked ? 3 : 0;
+                            columnSpace -= alarmLogDisplayCDC.OccurenceTime == eCheckState.E_UNCHECKED ? 3 : 0;
                         }
 
-                        colWidth += alarmLogDisplayCDC.OccurenceTime == eCheckState.Checked ? alarmLogDisplayCDC.ItemDataStruct[index].widthOfColumn : 0;
+                        colWidth += alarmLogDisplayCDC.OccurenceTime == eCheckState.E_CHECKED ? alarmLogDisplayCDC.ItemDataStruct[index].widthOfColumn : 0;
                         break;
 
                     case "Recovery Time":
                         if (index < colIndex)
                         {
-                            columnSpace += alarmLogDisplayCDC.RecoveryTime == eCheckState.Checked ? 3 : 0;
+                            columnSpace += alarmLogDisplayCDC.RecoveryTime == eCheckState.E_CHECKED ? 3 : 0;
                         }
                         else
                         {
-                            columnSpace -= alarmLogDisplayCDC.RecoveryTime == eCheckState.Unchecked ? 3 : 0;
+                            columnSpace -= alarmLogDisplayCDC.RecoveryTime == eCheckState.E_UNCHECKED ? 3 : 0;
                         }
 
-                        colWidth += alarmLogDisplayCDC.RecoveryTime == eCheckState.Checked ? alarmLogDisplayCDC.ItemDataStruct[index].widthOfColumn : 0;
+                        colWidth += alarmLogDisplayCDC.RecoveryTime == eCheckState.E_CHECKED ? alarmLogDisplayCDC.ItemDataStruct[index].widthOfColumn : 0;
                         break;
 
                     case "Confirmation Time":
                         if (index < colIndex)
                         {
-                            columnSpace += alarmLogDisplayCDC.ConfirmationTime == eCheckState.Checked ? 3 : 0;
+                            columnSpace += alarmLogDisplayCDC.ConfirmationTime == eCheckState.E_CHECKED ? 3 : 0;
                         }
                         else
                         {
-                            columnSpace -= alarmLogDisplayCDC.ConfirmationTime == eCheckState.Unchecked ? 3 : 0;
+                            columnSpace -= alarmLogDisplayCDC.ConfirmationTime == eCheckState.E_UNCHECKED ? 3 : 0;
                         }
 
-                        colWidth += alarmLogDisplayCDC.ConfirmationTime == eCheckState.Checked ? alarmLogDisplayCDC.ItemDataStruct[index].widthOfColumn : 0;
+                        colWidth += alarmLogDisplayCDC.ConfirmationTime == eCheckState.E_CHECKED ? alarmLogDisplayCDC.ItemDataStruct[index].widthOfColumn : 0;
                         break;
 
                     case "Message":
@@ -859,11 +859,11 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             string displayText = string.Empty;
             string floatingSymbol = this.GetSelectedFloatingSymbol(numericDisplayObj.FloatingSymbol);
-            if (eCheckState.Checked == numericDisplayObj.DisplayPositiveSign)
+            if (eCheckState.E_CHECKED == numericDisplayObj.DisplayPositiveSign)
             {
                 displayText += "+";
             }
-            else if (eCheckState.Checked == numericDisplayObj.DisplayNegativeSign)
+            else if (eCheckState.E_CHECKED == numericDisplayObj.DisplayNegativeSign)
             {
                 if (eDataType.Integer == numericDisplayObj.DataType || eDataType.Float == numericDisplayObj.DataType || eDataType.Double == numericDisplayObj.DataType
                     || eDataType.Long == numericDisplayObj.DataType || eDataType.LongLong == numericDisplayObj.DataType)
@@ -911,11 +911,11 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             string displayText = string.Empty;
             string floatingSymbol = this.GetSelectedFloatingSymbol(numericInputObj.FloatingSymbol);
-            if (eCheckState.Checked == numericInputObj.DisplayPlusSign)
+            if (eCheckState.E_CHECKED == numericInputObj.DisplayPlusSign)
             {
                 displayText += "+";
             }
-            else if (eCheckState.Checked == numericInputObj.DisplayMinusSign)
+            else if (eCheckState.E_CHECKED == numericInputObj.DisplayMinusSign)
             {
                 if (eDataType.Integer == numericInputObj.DataType || eDataType.Float == numericInputObj.DataType || eDataType.Double == numericInputObj.DataType
                     || eDataType.Long == numericInputObj.DataType || eDataType.LongLong == numericInputObj.DataType)
@@ -949,7 +949,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
             }
 
-            if (eCheckState.Checked == numericInputObj.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
+            if (eCheckState.E_CHECKED == numericInputObj.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
             {
                 for (int index = 0; index < displayText.Length; index++)
                 {
@@ -1009,7 +1009,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 remainingDigits -= alphabetLength;
             }
 
-            if (eCheckState.Checked == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
+            if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
             {
                 string passwordText = string.Empty;
                 for (int index = 0; index < displayText.Length; index++)
@@ -1389,7 +1389,7 @@ namespace WindOINV3.Drawing.DrawObjects
             if (((ScreenEntityCDC)partLabelCDCCopy).Image == eImage.Image_ON)
             {
                 textBrush = new SolidBrush(onLabelColor);
-                if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.Checked)
+                if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     text = partLabelCDCCopy.ONLabel;
                     winFontCDC = new WindowsFontCDC();
@@ -1404,7 +1404,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 // Font type 16 without the text browser takes its Windows font settings from the
                 // part's own ON font record, because no text ID is looked up in that case.
-                if (partLabelCDCCopy.FontType == 16 && partLabelCDCCopy.UseTextBrowser == eCheckState.Unchecked)
+                if (partLabelCDCCopy.FontType == 16 && partLabelCDCCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     winFontCDC = partLabelCDCCopy.WinFontONCDC;
                 }
@@ -1412,7 +1412,7 @@ namespace WindOINV3.Drawing.DrawObjects
             else
             {
                 textBrush = new SolidBrush(ofLableColor);
-                if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.Checked)
+                if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     text = partLabelCDCCopy.OFFLabel;
                     winFontCDC = new WindowsFontCDC();
@@ -1426,7 +1426,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
 
                 // Same rule as the ON branch, using the OFF font record.
-                if (partLabelCDCCopy.FontType == 16 && partLabelCDCCopy.UseTextBrowser == eCheckState.Unchecked)
+                if (partLabelCDCCopy.FontType == 16 && partLabelCDCCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     winFontCDC = partLabelCDCCopy.WinFontOFFCDC;
                 }
@@ -1445,7 +1445,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         textToBeDrawn = text,
                         fontIndex = fontIndex,
-                        fontInfo = partLabelCDCCopy.UseTextBrowser == eCheckState.Checked ? winFontCDC.FontInfo : PartDataCDC.FontInfo,
+                        fontInfo = partLabelCDCCopy.UseTextBrowser == eCheckState.E_CHECKED ? winFontCDC.FontInfo : PartDataCDC.FontInfo,
                         xMagnification = xMagnification,
                         yMagnification = yMagnification,
                         textStyle = partLabelCDCCopy.TextStyle,
@@ -1506,7 +1506,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     // An out-of-range state number falls back to message 0.
                     currentMessageSwitchDisplayState = objMessageSwitchDisplay.messagelist.Count > objMessageSwitchDisplay.CurrentStateNumber
                                                                         ? objMessageSwitchDisplay.CurrentStateNumber : 0;
-                    if (((MessageDisplayCDC)objMessageSwitchDisplay).UseTextBrowser == eCheckState.Checked)
+                    if (((MessageDisplayCDC)objMessageSwitchDisplay).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         if (objMessageSwitchDisplay.messagelist[currentMessageSwitchDisplayState].changeColor == XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_Y_50"))
                         {
@@ -1557,7 +1557,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             WindowsFontCDC winFontCDC = null;
             //when switching method is Display later, just use the current after script run state's notch as text font
-            if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.Checked && textID > 0)
+            if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.E_CHECKED && textID > 0)
             {
                 winFontCDC = new WindowsFontCDC();
                 this.DrawingSite.DrawObject.GetFont(textID, ref textFont, ref fontIndex, partLabelCDCCopy.TextStyle, ref winFontCDC);
@@ -1601,7 +1601,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // Vertical writing is honored for message parts, except for a Windows font (index
                 // 8) taken from the text browser.
-                bool isVertical = (partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY || partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY) && (partLabelCDC.VerticalWriting == eCheckState.Checked && (partLabelCDC.UseTextBrowser != eCheckState.Checked || fontIndex != 8));
+                bool isVertical = (partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY || partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY) && (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED && (partLabelCDC.UseTextBrowser != eCheckState.E_CHECKED || fontIndex != 8));
                 Helper.GetMagnification(ref xMagnification, ref yMagnification, partLabelCDC);
                 if (!string.IsNullOrEmpty(textToBeDrawn))
                 {
@@ -1609,7 +1609,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         textToBeDrawn = textToBeDrawn,
                         fontIndex = fontIndex,
-                        fontInfo = ((((PartLabelCDC)partLabelCDC).UseTextBrowser == eCheckState.Checked)) && (textID > 0) ? winFontCDC.FontInfo : PartDataCDC.FontInfo,
+                        fontInfo = ((((PartLabelCDC)partLabelCDC).UseTextBrowser == eCheckState.E_CHECKED)) && (textID > 0) ? winFontCDC.FontInfo : PartDataCDC.FontInfo,
                         xMagnification = xMagnification,
                         yMagnification = yMagnification,
                         textStyle = partLabelCDC.TextStyle,
@@ -1751,11 +1751,11 @@ namespace WindOINV3.Drawing.DrawObjects
             // Refresh longest line width, height and string length.
             int longestLineIndex = 0;
             int longestLineWidth = 0;
-            Helper.GetLongestLineInfo(bitmapList, bitmapFontParam.fontIndex, bitmapFontParam.xMagnification, ref longestLineIndex, ref longestLineWidth, partLabelCDC.VerticalWriting == eCheckState.Checked);
+            Helper.GetLongestLineInfo(bitmapList, bitmapFontParam.fontIndex, bitmapFontParam.xMagnification, ref longestLineIndex, ref longestLineWidth, partLabelCDC.VerticalWriting == eCheckState.E_CHECKED);
 
             // In vertical writing the width is one outline 'A' cell times the longest column. For
             // example, a 12 px cell and 5 characters give 60 px.
-            if (partLabelCDC.VerticalWriting == eCheckState.Checked && isOutlineFont)
+            if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED && isOutlineFont)
             {
                 var outlineCharWidth = WNV4OutlineFont.GetOutlineTextSize('A'.ToString(), partLabelCDC.OutlineFontSize, bitmapFontParam.fontIndex, true, false).Width;
                 longestLineWidth = outlineCharWidth * bitmapList.Max(list => list.Count);
@@ -1845,7 +1845,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // lines keep a common left edge; otherwise each line is aligned by its own width.
                 if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut
                     || partLabelCDC.TextAlignHorizontal == eTextAlign.Right_Under_Line_Cut
-                    || partLabelCDC.VerticalWriting == eCheckState.Checked)
+                    || partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                 {
                     this.UpdateDrawingTextXpos(partLabelCDC.TextAlignHorizontal, longestLineWidth, rectActBox, ref lineX);
                 }
@@ -1863,14 +1863,14 @@ namespace WindOINV3.Drawing.DrawObjects
 
                     // Vertical columns all start from the first line's X position; the horizontal
                     // layout ignores this value.
-                    xStartPosition = partLabelCDC.VerticalWriting == eCheckState.Checked ? lineX : 0;
+                    xStartPosition = partLabelCDC.VerticalWriting == eCheckState.E_CHECKED ? lineX : 0;
                 }
 
                 // The dash rectangle's X is taken from the longest line, because that line defines
                 // the rectangle's width.
                 dashRectangeX = j == longestLineIndex ? lineX : dashRectangeX;
 
-                if (partLabelCDC.VerticalWriting == eCheckState.Checked)
+                if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                 {
                     if (isDrawTextContent)
                     {
@@ -2445,7 +2445,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 var unitMaxByteLength = this.DrawingSite.DrawObject.RaiseGetLongestLengthFromTextManager((int)partLabelCDC.UnitTextID, true);
                 // The unit is used only when the text manager reports a nonzero length, units are
                 // enabled and a unit text ID is set. Otherwise unitText stays as it was.
-                if (unitMaxByteLength > 0 && partLabelCDC.WithUnit == eCheckState.Checked && partLabelCDC.UnitTextID > 0)
+                if (unitMaxByteLength > 0 && partLabelCDC.WithUnit == eCheckState.E_CHECKED && partLabelCDC.UnitTextID > 0)
                 {
                     this.DrawingSite.DrawObject.GetFont((int)partLabelCDC.UnitTextID, ref textFont, ref fontIndex, partLabelCDC.TextStyle, ref textFontCDC);
                     if (fontIndex != 8)
@@ -2557,9 +2557,9 @@ namespace WindOINV3.Drawing.DrawObjects
             string text = textToBeDrawn;
             if (partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY || partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY)
             {
-                if (((partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY ? ((MessageDisplayCDC)partLabelCDC).VerticalWriting : ((MessageSwitchingDisplayCDC)partLabelCDC).VerticalWriting) == eCheckState.Checked))
+                if (((partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY ? ((MessageDisplayCDC)partLabelCDC).VerticalWriting : ((MessageSwitchingDisplayCDC)partLabelCDC).VerticalWriting) == eCheckState.E_CHECKED))
                 {
-                    if (partLabelCDC.UseTextBrowser != eCheckState.Checked || FontIndex != 8)
+                    if (partLabelCDC.UseTextBrowser != eCheckState.E_CHECKED || FontIndex != 8)
                     {
                         text = Helper.GetStringInVeticalWrittingFormat(textLines);
                     }
@@ -2619,7 +2619,7 @@ namespace WindOINV3.Drawing.DrawObjects
             RectangleF dashRect = new RectangleF();
             int unitWidth = 0;
             int textFontSize = partLabelCDC.OutlineFontSize;
-            if (partLabelCDC.WithUnit == eCheckState.Checked && partLabelCDC.UnitTextID > 0 && !string.IsNullOrEmpty(unitText))
+            if (partLabelCDC.WithUnit == eCheckState.E_CHECKED && partLabelCDC.UnitTextID > 0 && !string.IsNullOrEmpty(unitText))
             {
                 float xMagnification = Helper.CheckAndGetMagnification(partLabelCDC.WidthMagnification);
                 float yMagnification = Helper.CheckAndGetMagnification(partLabelCDC.HeightMagnification);
@@ -2742,7 +2742,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     this.DrawTextImageByLine(graphics, bitmapList.FirstOrDefault(), textX, textY, ref lineHeight);
                     // With an outline font and a visible unit, the Y used for the dash rectangle
                     // is recomputed from the taller of the number and unit heights.
-                    if (this.IsDrawOutlineFont(Helper.IsOutLineFont(partLabelCDC.FontType)) && partLabelCDC.WithUnit == eCheckState.Checked && partLabelCDC.UnitTextID > 0 && !string.IsNullOrEmpty(unitTextParameter.textToBeDrawn))
+                    if (this.IsDrawOutlineFont(Helper.IsOutLineFont(partLabelCDC.FontType)) && partLabelCDC.WithUnit == eCheckState.E_CHECKED && partLabelCDC.UnitTextID > 0 && !string.IsNullOrEmpty(unitTextParameter.textToBeDrawn))
                     {
                         textY = this.GetStartYWhenUnitON(graphics, partLabelCDC, winfontCDC, unitTextParameter.fontIndex, actBoxRectangle, lineHeight);
                     }
@@ -2807,7 +2807,7 @@ namespace WindOINV3.Drawing.DrawObjects
                                     int lineHeight = 0;
                                     this.DrawTextImageByLine(graphics, stroke7SegBitmapList[0], textX, textY, ref lineHeight);
 
-                                    if (partLabelCDC.WithUnit == eCheckState.Checked && partLabelCDC.UnitTextID > 0 && !string.IsNullOrEmpty(unitTextParameter.textToBeDrawn))
+                                    if (partLabelCDC.WithUnit == eCheckState.E_CHECKED && partLabelCDC.UnitTextID > 0 && !string.IsNullOrEmpty(unitTextParameter.textToBeDrawn))
                                     {
                                         textY = this.GetStartYWhenUnitON(graphics, partLabelCDC, winfontCDC, unitTextParameter.fontIndex, actBoxRectangle, textHeight);
                                     }
@@ -3380,7 +3380,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 WNV3WindowsStrokeFont.DrawWinFontText(winFont, lineArray, partLabelCDC.TextAlignHorizontal, partLabelCDC.TextAlignVertical, rectActBox,
                     (int)winFontCDC.CharacterPitch, (int)winFontCDC.SpaceBetweenLines, DrawingSite.ScaleZoom, ref posXY, ref temp, ref drawnSize,
                     DrawingSite.AutoScrollPosition.X + DrawingSite.OverlayOffsetX, DrawingSite.AutoScrollPosition.Y + DrawingSite.OverlayOffsetY, objCalculatePositionX, objCalculatePositionY,
-                    backgroundOption, winFontCDC, partLabelCDC.UseTextBrowser == eCheckState.Checked, out posXYPic, DrawingSite.IsPartLibScreenPanel, true
+                    backgroundOption, winFontCDC, partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED, out posXYPic, DrawingSite.IsPartLibScreenPanel, true
                 );
             }
             else
@@ -3388,7 +3388,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 WNV3WindowsStrokeFont.DrawWinFontText(winFont, lineArray, partLabelCDC.TextAlignHorizontal, partLabelCDC.TextAlignVertical, rectActBox,
                     (int)winFontCDC.CharacterPitch, (int)winFontCDC.SpaceBetweenLines, DrawingSite.ScaleZoom, ref posXY, ref temp, ref drawnSize,
                     DrawingSite.AutoScrollPosition.X + DrawingSite.OverlayOffsetX, DrawingSite.AutoScrollPosition.Y + DrawingSite.OverlayOffsetY, objCalculatePositionX, objCalculatePositionY,
-                    backgroundOption, winFontCDC, partLabelCDC.UseTextBrowser == eCheckState.Checked, out posXYPic, DrawingSite.IsPartLibScreenPanel, false
+                    backgroundOption, winFontCDC, partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED, out posXYPic, DrawingSite.IsPartLibScreenPanel, false
                 );
             }
 
@@ -3418,7 +3418,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             float magnification = DrawingSite.ScaleZoom;
 
-            if (partLabelCDC.UseTextBrowser == eCheckState.Checked || partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY && ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Mode)
+            if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED || partLabelCDC.EntityType == EntityType.MESSAGESWITCHINGDISPLAY && ((MessageSwitchingDisplayCDC)partLabelCDC).SwitchingMethod == eSwitchingMethod.Mode)
             {
                 ((IGetTextSize)partLabelCDC).CalculateMultiStateTotalSizeByTextManager(magnification, ref mulStateWidth, ref mulStateHeight, DrawingSite.IsPartLibScreenPanel);
             }
@@ -3498,7 +3498,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
                 else
                 {
-                    if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+                    if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         if (Helper.CheckDisplayObject(partLabelCDC))
                         {
@@ -3752,21 +3752,21 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 Font infoFont = new Font(SystemFonts.DefaultFont.Name, (printSettings.ChangeSize ? 14f : 10f) * DrawingSite.ScaleZoom);
 
-                if (printSettings.ShowObjectListNo == eCheckState.Checked)
+                if (printSettings.ShowObjectListNo == eCheckState.E_CHECKED)
                 {
                     partNoRect = new Rectangle(new Point(SelectionRectangle.Left + 1, SelectionRectangle.Top + 1), Size.Ceiling(graphics.MeasureString(partNo.ToString(), infoFont)));
                     graphics.FillRectangle(new SolidBrush(Color.Black), partNoRect);
                     graphics.DrawString(partNo.ToString(), infoFont, this.SolidBrush, partNoRect);
                 }
 
-                if (printSettings.ShowPartName == eCheckState.Checked)
+                if (printSettings.ShowPartName == eCheckState.E_CHECKED)
                 {
                     partNameRect = new Rectangle(new Point(SelectionRectangle.Left + 1, SelectionRectangle.Top + 1 + partNoRect.Height), Size.Ceiling(graphics.MeasureString(partName, infoFont)));
                     graphics.FillRectangle(new SolidBrush(Color.Black), partNameRect);
                     graphics.DrawString(partName, infoFont, this.SolidBrush, partNameRect);
                 }
 
-                if (printSettings.ShowDeviceAddress == eCheckState.Checked && isForDisplayDevice)
+                if (printSettings.ShowDeviceAddress == eCheckState.E_CHECKED && isForDisplayDevice)
                 {
                     string deviceAddress = string.Empty;
                     if (string.IsNullOrEmpty(DeviceName) && datacomponent.ComponentType != "PILOTLAMP")

@@ -26,9 +26,9 @@ namespace WindOINV3.CDC
             set { m_ulScriptID = value; }
         }
 
-        private GartaVan.eCheckState m_eCheckUseProjectScript;
+        private eCheckState m_eCheckUseProjectScript;
 
-        public GartaVan.eCheckState CheckUseProjectScript
+        public eCheckState CheckUseProjectScript
         {
             get { return m_eCheckUseProjectScript; }
             set { m_eCheckUseProjectScript = value; }
@@ -52,7 +52,7 @@ namespace WindOINV3.CDC
         {
             this.m_objTriggerConditionCDC = new TriggerConditionCDC();
             this.m_ulScriptID = 0;
-            this.m_eCheckUseProjectScript = GartaVan.eCheckState.E_UNCHECKED;
+            this.m_eCheckUseProjectScript = eCheckState.E_UNCHECKED;
             this.m_objTriggerConditionCDC.InputSelectedTriggerType = eTriggerType.E_RISING_EDGE;
             this.globalScriptNumber = 0;
         }

@@ -236,7 +236,7 @@ namespace WINDLDR
             // returns true at the first expression that fails to compile.
             if (partCommandDataCDC is NumericalInputCDC)
             {
-                if (partCommandDataCDC.InputArithmatic == eCheckState.TICKED)
+                if (partCommandDataCDC.InputArithmatic == eCheckState.E_CHECKED)
                 {
                     if (CheckValidDeviceAddress(partCommandDataCDC.Input_Arithmatic, partCommandDataCDC.DataType))
                     {
@@ -247,7 +247,7 @@ namespace WINDLDR
                         return invalidOptionTab = true;
                     }
                 }
-                if (partCommandDataCDC.DisplayArithmatic == eCheckState.TICKED)
+                if (partCommandDataCDC.DisplayArithmatic == eCheckState.E_CHECKED)
                 {
                     if (CheckValidDeviceAddress(partCommandDataCDC.Display_Arithmatic, partCommandDataCDC.DataType))
                     {
@@ -261,7 +261,7 @@ namespace WINDLDR
             }
             if (partCommandDataCDC is NumericDisplayCDC)
             {
-                if (partCommandDataCDC.DisplayArithmatic == eCheckState.TICKED)
+                if (partCommandDataCDC.DisplayArithmatic == eCheckState.E_CHECKED)
                 {
                     if (CheckValidDeviceAddress(partCommandDataCDC.Display_Arithmatic, partCommandDataCDC.DataType))
                     {
@@ -542,7 +542,7 @@ namespace WINDLDR
             // The full-screen device is checked only on panel types where IsDualChannelAndAVIMovie
             // holds and the option is ticked.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie() &&
-                videoDisplayCDC.FullScreenDeviceCheck == eCheckState.TICKED)
+                videoDisplayCDC.FullScreenDeviceCheck == eCheckState.E_CHECKED)
             {
                 if (IsInvalidDeviceAddress(videoDisplayCDC.FullScreenDevice, "BIT_R_RW", true))
                 {

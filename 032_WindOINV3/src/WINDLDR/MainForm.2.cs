@@ -506,12 +506,12 @@ namespace WINDLDR
             const string filter = "WORD_RW";
             string deviceRange = string.Empty;
             string fileName = objChannelDataCDC.BatchFileName;
-            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.True);
-            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.True);
+            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED);
+            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.E_CHECKED);
             int addTimeStamp = Helper.GetTimeStampIndex(objChannelDataCDC.TimestampBatch);
             string topDeviceAddress = objChannelDataCDC.StoreFilePathOfCsvFileForBatch;
 
-            if (objChannelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.True)
+            if (objChannelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.E_CHECKED)
             {
                 //Validate user input device for "Store File Path of CSV File for Batch" text box
                 result = !(IsInvalidDeviceAddress(topDeviceAddress, filter, true));
@@ -532,12 +532,12 @@ namespace WINDLDR
             const string filter = "WORD_RW";
             string deviceRange = string.Empty;
             string fileName = objChannelDataCDC.RealTimeFileName;
-            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.True);
-            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.True);
+            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED);
+            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.E_CHECKED);
             int addTimeStamp = Helper.GetTimeStampIndex(objChannelDataCDC.TimeStampRealTime);
             string topDeviceAddress = objChannelDataCDC.StoreFilePathOfCsvFileForRealTime;
 
-            if (objChannelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.True)
+            if (objChannelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.E_CHECKED)
             {
                 //Validate user input device for "Store File Path of CSV File for Real Time" text box
                 result = !(IsInvalidDeviceAddress(topDeviceAddress, filter, true));
@@ -775,7 +775,7 @@ namespace WINDLDR
             for (int i = 0; i < 16; i++)
             {
                 projectScriptCdc = WindOINV3.WNVManager.Default.MultipleProjectScriptCDC[i];
-                if (projectScriptCdc.CheckUseProjectScript == eCheckState.True)
+                if (projectScriptCdc.CheckUseProjectScript == eCheckState.E_CHECKED)
                 {
                     returnResult = this.IsInValidTriggerCondition(projectScriptCdc.TriggerConditionCDC);
 
@@ -807,13 +807,13 @@ namespace WINDLDR
                 }
             }
 
-            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsChangeVolumeLevel == eCheckState.True &&
+            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsChangeVolumeLevel == eCheckState.E_CHECKED &&
                 this.IsInvalidDeviceAddress(WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.ChangeVolumeLevel, "WORD_R_RW", true))
             {
                 returnResult = false;
             }
 
-            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsEnableMute == eCheckState.True &&
+            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsEnableMute == eCheckState.E_CHECKED &&
                 this.IsInvalidDeviceAddress(WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.EnableMute, "BIT_R_RW", true))
             {
                 returnResult = false;

@@ -86,13 +86,13 @@ namespace WINDLDR
         private void GetCFDownloadFiles()
         {
             commCDC.m_arrCFFileNames.Clear();
-            if (commCDC.m_eDownloadCFRecipeData == WindOINV3.CDC.eCheckState.eDIRECTLY_DOWNLOAD_DATA)
+            if (commCDC.m_eDownloadCFRecipeData == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetFileExtensionAddFileToCFDownloadList("CSV", true);
-            if (commCDC.m_eDownloadCFPictureData == WindOINV3.CDC.eCheckState.eDIRECTLY_DOWNLOAD_DATA)
+            if (commCDC.m_eDownloadCFPictureData == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetFileExtensionAddFileToCFDownloadList("bmp,jpg,jpeg,jpe,jfif");
-            if (commCDC.m_eDownloadCFSoundData == WindOINV3.CDC.eCheckState.eDIRECTLY_DOWNLOAD_DATA)
+            if (commCDC.m_eDownloadCFSoundData == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetFileExtensionAddFileToCFDownloadList("wav");
-            if (commCDC.DownloadWebPageDataToExternalMemory == WindOINV3.CDC.eCheckState.eDIRECTLY_DOWNLOAD_DATA)
+            if (commCDC.DownloadWebPageDataToExternalMemory == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 // Web-page files go into ConprosysFileList and DownloadFileList, not into
                 // m_arrCFFileNames.
@@ -109,7 +109,7 @@ namespace WINDLDR
         private void GetDownloadStartLogoFiles()
         {
             commCDC.LogoPictureFiles.Clear();
-            if (CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible() && WNVManager.Default.projectSettingCDC.UseStartLogoPicture == WindOINV3.CDC.eCheckState.eDIRECTLY_DOWNLOAD_DATA)
+            if (CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible() && WNVManager.Default.projectSettingCDC.UseStartLogoPicture == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 string logoFolderPath = WindOINV3.CDC.Helper.GetStartLogoFolderPath(WNVManager.Default.TemporaryFolderPath);
                 string bmpPath = logoFolderPath + "logo.bmp";

@@ -400,7 +400,7 @@ namespace WINDLDR
 
             // textID counts from 1, while GetMessageString takes an index that counts from 0,
             // hence the minus 1.
-            string text = (messageSwitchingCDC as WindOINV3.CDC.PartDataCDC).UseTextBrowser == WindOINV3.CDC.eCheckState.CHECKED ?
+            string text = (messageSwitchingCDC as WindOINV3.CDC.PartDataCDC).UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED ?
                 WindOINV3.WNVManager.Default.MessageBrowserCDC.GetMessageString(WindOINV3.WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (item.textID - 1))
                 : item.message;
 

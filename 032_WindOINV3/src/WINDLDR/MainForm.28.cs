@@ -130,7 +130,7 @@ namespace WINDLDR
                         WNVScreenEntityManager.Default.disablePatternValue = ((selectedComType == "LINE" || selectedComType == "POLYLINE" || selectedComType == "ARC") && WNVScreenEntityManager.Default.disablePatternValue) ? true : false;
                         WNVScreenEntityManager.Default.disableBaColValue = ((selectedComType == "LINE" || selectedComType == "POLYLINE" || selectedComType == "ARC") && WNVScreenEntityManager.Default.disableBaColValue) ? true : false;
                     }
-                    else if ((selectedComType == "TEXTCOMPONENT") && ((TextComponent)tempIComponent).TextCDC.UseTextBrowser == eCheckState.Checked)
+                    else if ((selectedComType == "TEXTCOMPONENT") && ((TextComponent)tempIComponent).TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         WNVScreenEntityManager.Default.enableTMCValue = true;
                     }
@@ -584,7 +584,7 @@ namespace WINDLDR
             }
             else if (comp.ObjectType == ".TextComponent")
             {
-                if (((TextComponent)comp).TextCDC.UseTextArea == eCheckState.Checked)
+                if (((TextComponent)comp).TextCDC.UseTextArea == eCheckState.E_CHECKED)
                 {
                     size = new Size(5, 5);
                 }

@@ -169,7 +169,7 @@ namespace WINDLDR
                 {
                     // A text object has an editable size only when its text area is in use;
                     // otherwise flag stays true and minimums stay 0.
-                    if (((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.Checked && flag)
+                    if (((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && flag)
                     {
                         flag = false;
                         GetMinSize(WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent(), ref minimumWidth, ref minimumHeight);
@@ -223,7 +223,7 @@ namespace WINDLDR
                     {
                         flag = false;
                     }
-                    else if (cmp.ComponentType == "TEXTCOMPONENT" && ((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.Checked && flag)
+                    else if (cmp.ComponentType == "TEXTCOMPONENT" && ((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && flag)
                     {
                         flag = false;
                     }

@@ -367,7 +367,7 @@ namespace WINDLDR
             WindOINV3.CDC.MultimediaSettingsCDC multimediaSettingsCDC = WindOINV3.WNVManager.Default.MultimediaCDC;
 
             // The trigger device is checked only when event recording is on.
-            if (multimediaSettingsCDC.UseEventRecording == WindOINV3.CDC.eCheckState.Checked
+            if (multimediaSettingsCDC.UseEventRecording == WindOINV3.CDC.eCheckState.E_CHECKED
                 && this.IsInvalidDeviceAddress(multimediaSettingsCDC.TriggerDeviceName, "BIT_R_RW", true, false))
             {
                 result = false;
@@ -391,13 +391,13 @@ namespace WINDLDR
 
                 // The storing devices are not validated as addresses. They only have to contain
                 // the text "LKR" when their measurement is on.
-                if (individualPMS.eOTMeasureOperatingTimee == WindOINV3.CDC.eCheckState.Checked
+                if (individualPMS.eOTMeasureOperatingTimee == WindOINV3.CDC.eCheckState.E_CHECKED
                     && (!individualPMS.stringOTTimeDataStoringDevice.Contains("LKR")))
                 {
                     return false;
                 }
 
-                if (individualPMS.eOCMeasureOperatingCounte == WindOINV3.CDC.eCheckState.Checked
+                if (individualPMS.eOCMeasureOperatingCounte == WindOINV3.CDC.eCheckState.E_CHECKED
                     && (!individualPMS.stringOCCountDataStoringDevice.Contains("LKR")))
                 {
                     return false;
@@ -406,11 +406,11 @@ namespace WINDLDR
                 // Level 1 devices are always required when reporting is on. Levels 2 and 3 are
                 // checked only when those levels are enabled. These report and threshold devices
                 // pass isInternalOnly as true.
-                if (individualPMS.eOTReportOnThresholdValuee == WindOINV3.CDC.eCheckState.Checked)
+                if (individualPMS.eOTReportOnThresholdValuee == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     if (this.IsInvalidDeviceAddress(individualPMS.stringOTReportDeviceLvl1, "BIT_RW", true, true)
-                        || (individualPMS.eOTThresholdLvl2e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOTReportDeviceLvl2, "BIT_RW", true, true))
-                        || (individualPMS.eOTThresholdLvl3e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOTReportDeviceLvl3, "BIT_RW", true, true)))
+                        || (individualPMS.eOTThresholdLvl2e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOTReportDeviceLvl2, "BIT_RW", true, true))
+                        || (individualPMS.eOTThresholdLvl3e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOTReportDeviceLvl3, "BIT_RW", true, true)))
                     {
                         return false;
                     }
@@ -420,19 +420,19 @@ namespace WINDLDR
                     if (individualPMS.eOTThresholde == WindOINV3.CDC.eThreshold.Value)
                     {
                         if (this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl1, "WORD_R_RW", true, true)
-                            || (individualPMS.eOTThresholdLvl2e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl2, "WORD_R_RW", true, true))
-                            || (individualPMS.eOTThresholdLvl3e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl3, "WORD_R_RW", true, true)))
+                            || (individualPMS.eOTThresholdLvl2e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl2, "WORD_R_RW", true, true))
+                            || (individualPMS.eOTThresholdLvl3e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl3, "WORD_R_RW", true, true)))
                         {
                             return false;
                         }
                     }
                 }
 
-                if (individualPMS.eOCReportOnThresholdValuee == WindOINV3.CDC.eCheckState.Checked)
+                if (individualPMS.eOCReportOnThresholdValuee == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     if (this.IsInvalidDeviceAddress(individualPMS.stringOCReportDeviceLvl1, "BIT_RW", true, true)
-                        || (individualPMS.eOCThresholdLvl2e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOCReportDeviceLvl2, "BIT_RW", true, true))
-                        || (individualPMS.eOCThresholdLvl3e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOCReportDeviceLvl3, "BIT_RW", true, true)))
+                        || (individualPMS.eOCThresholdLvl2e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOCReportDeviceLvl2, "BIT_RW", true, true))
+                        || (individualPMS.eOCThresholdLvl3e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOCReportDeviceLvl3, "BIT_RW", true, true)))
                     {
                         return false;
                     }
@@ -440,8 +440,8 @@ namespace WINDLDR
                     if (individualPMS.eOCThresholde == WindOINV3.CDC.eThreshold.Value)
                     {
                         if (this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl1, "WORD_R_RW", true, true)
-                            || (individualPMS.eOCThresholdLvl2e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl2, "WORD_R_RW", true, true))
-                            || (individualPMS.eOCThresholdLvl3e == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl3, "WORD_R_RW", true, true)))
+                            || (individualPMS.eOCThresholdLvl2e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl2, "WORD_R_RW", true, true))
+                            || (individualPMS.eOCThresholdLvl3e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl3, "WORD_R_RW", true, true)))
                         {
                             return false;
                         }
@@ -457,25 +457,25 @@ namespace WINDLDR
             WindOINV3.CDC.OperationLogDataCDC operationLogDataCDC = WindOINV3.WNVManager.Default.operationLogDataCDC;
             // Nothing is checked while operation logging is off. Each device is checked only when
             // its own option is selected.
-            if (operationLogDataCDC.EnableOperationLogSettings == WindOINV3.CDC.eCheckState.Checked)
+            if (operationLogDataCDC.EnableOperationLogSettings == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
-                if ((operationLogDataCDC.MonitorLoggingData == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.MonitorLoggingDeviceName, "WORD_RW", true, false))
-                 || (operationLogDataCDC.UsedCapacityCheck == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.UsedCapacityDeviceName, "WORD_RW", true, false))
-                 || (operationLogDataCDC.SpecifiedValueCheck == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.SpecifiedValueDeviceName, "BIT_RW", true, false))
-                 || (operationLogDataCDC.ThresholdLimitCheck == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.ThreshHoldLimitDeviceName, "BIT_RW", true, false))
-                 || (operationLogDataCDC.EraseOperationLogData == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.EraseOperationLogDataDeviceName, "BIT_R_RW", true, false))
+                if ((operationLogDataCDC.MonitorLoggingData == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.MonitorLoggingDeviceName, "WORD_RW", true, false))
+                 || (operationLogDataCDC.UsedCapacityCheck == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.UsedCapacityDeviceName, "WORD_RW", true, false))
+                 || (operationLogDataCDC.SpecifiedValueCheck == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.SpecifiedValueDeviceName, "BIT_RW", true, false))
+                 || (operationLogDataCDC.ThresholdLimitCheck == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.ThreshHoldLimitDeviceName, "BIT_RW", true, false))
+                 || (operationLogDataCDC.EraseOperationLogData == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.EraseOperationLogDataDeviceName, "BIT_R_RW", true, false))
                  || (operationLogDataCDC.TriggerCondition == WindOINV3.CDC.eTriggerConditionForOperationLogData.Device && this.IsInvalidDeviceAddress(operationLogDataCDC.TriggerConditionDeviceName, "BIT_RW", true, true)))
                 {
                     return false;
                 }
 
                 //CF
-                if ((operationLogDataCDC.Batch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.CFBatchTriggerDevice, "BIT_R_RW", true, false))
-                 || (operationLogDataCDC.CheckAddFileToDeviceBatch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.AddFileToDeviceBatch, "WORD_R_RW", true, false))
-                 || (operationLogDataCDC.CheckAddFileToDeviceRT == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.AddFileToDeviceRT, "WORD_R_RW", true, false))
-                 || (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
-                 || (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.SpecifyFileNamebyValueOfDeviceRealTime, "WORD_R_RW", true, true))
-                 || (operationLogDataCDC.CheckRealTimeOutput == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(operationLogDataCDC.RealTimeOutputDevice, "BIT_R_RW", true, true)))
+                if ((operationLogDataCDC.Batch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.CFBatchTriggerDevice, "BIT_R_RW", true, false))
+                 || (operationLogDataCDC.CheckAddFileToDeviceBatch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.AddFileToDeviceBatch, "WORD_R_RW", true, false))
+                 || (operationLogDataCDC.CheckAddFileToDeviceRT == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.AddFileToDeviceRT, "WORD_R_RW", true, false))
+                 || (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
+                 || (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.SpecifyFileNamebyValueOfDeviceRealTime, "WORD_R_RW", true, true))
+                 || (operationLogDataCDC.CheckRealTimeOutput == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(operationLogDataCDC.RealTimeOutputDevice, "BIT_R_RW", true, true)))
                 {
                     return false;
                 }
@@ -489,7 +489,7 @@ namespace WINDLDR
 
             // The global clear device is checked before any channel. A failure here skips all
             // per-channel checks.
-            if (channelDataCDC.ClearLogDataCheck == WindOINV3.CDC.eCheckState.Checked
+            if (channelDataCDC.ClearLogDataCheck == WindOINV3.CDC.eCheckState.E_CHECKED
                 && this.IsInvalidDeviceAddress(channelDataCDC.ClearLogDataDeviceName, "BIT_R_RW", true, false))
             {
                 return false;
@@ -507,12 +507,12 @@ namespace WINDLDR
                     //Log Operation Setting
                     if ((channelDataSetting.SamplingMethod == WindOINV3.CDC.eSamplingMethod.logTriggerDevice && this.IsInvalidDeviceAddress(channelDataSetting.DeviceName, "BIT_R_RW", true, false))
                      || (channelDataSetting.SamplingMethod == WindOINV3.CDC.eSamplingMethod.logTriggerCondition && this.IsInvalidDeviceAddress(channelDataSetting.DeviceName, "WORD_R_RW", true, false))
-                     || (channelDataSetting.MonitorNoOfStoredData == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.MonitorNoOfStoredDataDeviceName, "WORD_RW", true, false))
-                     || (channelDataSetting.ReportWhenNumberOfStoredData == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.ReportWhenNumberOfStoredDataDeviceName, "BIT_RW", true, false))
-                     || (channelDataSetting.MonitorSpaceUsed == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.MonitorSpaceUsedDeviceName, "WORD_RW", true, false))
-                     || (channelDataSetting.ReportWhenSpaceUsed == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.ReportWhenSpaceUsedDeviceName, "BIT_RW", true, false))
-                     || (channelDataSetting.ClearLogDataCheckState == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.ClearLogDataDevice, "BIT_R_RW", true, false))
-                     || (channelDataSetting.ReadingStatusCheckState == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.ReadingStatusDeviceName, "WORD_RW", true, false))
+                     || (channelDataSetting.MonitorNoOfStoredData == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.MonitorNoOfStoredDataDeviceName, "WORD_RW", true, false))
+                     || (channelDataSetting.ReportWhenNumberOfStoredData == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.ReportWhenNumberOfStoredDataDeviceName, "BIT_RW", true, false))
+                     || (channelDataSetting.MonitorSpaceUsed == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.MonitorSpaceUsedDeviceName, "WORD_RW", true, false))
+                     || (channelDataSetting.ReportWhenSpaceUsed == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.ReportWhenSpaceUsedDeviceName, "BIT_RW", true, false))
+                     || (channelDataSetting.ClearLogDataCheckState == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.ClearLogDataDevice, "BIT_R_RW", true, false))
+                     || (channelDataSetting.ReadingStatusCheckState == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.ReadingStatusDeviceName, "WORD_RW", true, false))
                      || (!this.IsVaildDeviceAddressForStoreFilePathOfCsvFileForBatch(channelDataSetting))
                      || (!this.IsVaildDeviceAddressForStoreFilePathOfCsvFileForRealTime(channelDataSetting)))
                     {
@@ -520,12 +520,12 @@ namespace WINDLDR
                     }
 
                     //CF
-                    if ((channelDataSetting.Batch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.BatchTriggerDeviceName, "BIT_R_RW", true, false))
-                     || (channelDataSetting.CheckAddDeviceDataToFileNameBatch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.FileNameDeviceBatch, "WORD_R_RW", true, false))
-                     || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
-                     || (channelDataSetting.CheckAddDeviceDataToFileNameRealTime == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.FileNameDevicerealTime, "WORD_R_RW", true, false))
-                     || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceRealTime == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceRealTime, "WORD_R_RW", true, true))
-                     || (channelDataSetting.CheckRealTimeOutput == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.RealTimeOutputDevice, "BIT_R_RW", true, true)))
+                    if ((channelDataSetting.Batch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.BatchTriggerDeviceName, "BIT_R_RW", true, false))
+                     || (channelDataSetting.CheckAddDeviceDataToFileNameBatch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.FileNameDeviceBatch, "WORD_R_RW", true, false))
+                     || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
+                     || (channelDataSetting.CheckAddDeviceDataToFileNameRealTime == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.FileNameDevicerealTime, "WORD_R_RW", true, false))
+                     || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceRealTime == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceRealTime, "WORD_R_RW", true, true))
+                     || (channelDataSetting.CheckRealTimeOutput == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.RealTimeOutputDevice, "BIT_R_RW", true, true)))
                     {
                         return false;
                     }
@@ -551,8 +551,8 @@ namespace WINDLDR
                     }
 
                     // Data Copy Setting
-                    if ((channelDataSetting.CopyDataLogData == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.DestinationDeviceName, "WORD_RW", true, true))
-                     || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.Checked && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
+                    if ((channelDataSetting.CopyDataLogData == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.DestinationDeviceName, "WORD_RW", true, true))
+                     || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
                      || (channelDataSetting.NumberOfData == WindOINV3.CDC.eCopyRangeValue.Device && this.IsInvalidDeviceAddress(channelDataSetting.NumberOfDataDeviceName, "WORD_R_RW", true, true))
                      || (channelDataSetting.CopyTriggerConditionValue == WindOINV3.CDC.eCopyTriggerCondition.Device && this.IsInvalidDeviceAddress(channelDataSetting.TriggerConditionDeviceName, "BIT_R_RW", true, false)))
                     {
@@ -568,7 +568,7 @@ namespace WINDLDR
                             return false;
                         }
 
-                        if (channelDataSetting.SamplyingTime == WindOINV3.CDC.eCheckState.Unchecked
+                        if (channelDataSetting.SamplyingTime == WindOINV3.CDC.eCheckState.E_UNCHECKED
                             && this.IsInvalidDeviceAddress(channelDataSetting.TargetDataStartNoDeviceName, "WORD_R_RW", true, true))
                         {
                             return false;

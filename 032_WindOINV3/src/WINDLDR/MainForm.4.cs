@@ -65,7 +65,7 @@ namespace WINDLDR
 
             //Device settings
             // Device 1 
-            if (tmpAlarmCDC.CheckMonitorNoDevice == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.MonitorDeviceName, "WORD_RW", true, false))
+            if (tmpAlarmCDC.CheckMonitorNoDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.MonitorDeviceName, "WORD_RW", true, false))
             {
                 // The default call is a pure check, so leave here before any field is changed.
                 if (!isSetBlankDevice)
@@ -78,7 +78,7 @@ namespace WINDLDR
             }
 
             // Device 2 
-            if (tmpAlarmCDC.CheckMonitorAccumulatedAlarms == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.MonitorNoOfAccumulatedAlarmsDeviceName, "WORD_RW", true, true))
+            if (tmpAlarmCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.MonitorNoOfAccumulatedAlarmsDeviceName, "WORD_RW", true, true))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -88,7 +88,7 @@ namespace WINDLDR
             }
 
             // Device 3 
-            if (tmpAlarmCDC.CheckEraseLogDataDevice == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.EraseLogDataDeviceName, "BIT_R_RW", true, false))
+            if (tmpAlarmCDC.CheckEraseLogDataDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.EraseLogDataDeviceName, "BIT_R_RW", true, false))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -98,7 +98,7 @@ namespace WINDLDR
             }
 
             // Device 4 
-            if (tmpAlarmCDC.CheckAlarmStatusDevice == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.AlarmStatusDeviceName, "WORD_RW", true, true))
+            if (tmpAlarmCDC.CheckAlarmStatusDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.AlarmStatusDeviceName, "WORD_RW", true, true))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -162,7 +162,7 @@ namespace WINDLDR
             }
 
             // Device 133 
-            if (tmpAlarmCDC.CheckBatch == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.CFOutputDeviceAddresDeviceName, "BIT_R_RW", true, false))
+            if (tmpAlarmCDC.CheckBatch == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.CFOutputDeviceAddresDeviceName, "BIT_R_RW", true, false))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -172,7 +172,7 @@ namespace WINDLDR
             }
 
             // Device 134 
-            if (tmpAlarmCDC.AddDevicetoFileNameBatch == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.CFFileNameDeviceBatchDeviceName, "WORD_R_RW", true, false))
+            if (tmpAlarmCDC.AddDevicetoFileNameBatch == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.CFFileNameDeviceBatchDeviceName, "WORD_R_RW", true, false))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -182,7 +182,7 @@ namespace WINDLDR
             }
 
             // Device 135
-            if (tmpAlarmCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
+            if (tmpAlarmCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -192,7 +192,7 @@ namespace WINDLDR
             }
 
             // Device 136
-            if (tmpAlarmCDC.AddDevicetoFileNameRealTime == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.CFFileNameDeviceRealTimeDeviceName, "WORD_R_RW", true, false))
+            if (tmpAlarmCDC.AddDevicetoFileNameRealTime == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.CFFileNameDeviceRealTimeDeviceName, "WORD_R_RW", true, false))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -202,7 +202,7 @@ namespace WINDLDR
             }
 
             // Device 137
-            if (tmpAlarmCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.SpecifyFileNamebyValueOfDeviceRealTime, "WORD_R_RW", true, true))
+            if (tmpAlarmCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.SpecifyFileNamebyValueOfDeviceRealTime, "WORD_R_RW", true, true))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -212,7 +212,7 @@ namespace WINDLDR
             }
 
             // Device 138
-            if (tmpAlarmCDC.CheckRealTimeOutput == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.RealTimeOutputDevice, "BIT_R_RW", true, true))
+            if (tmpAlarmCDC.CheckRealTimeOutput == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.RealTimeOutputDevice, "BIT_R_RW", true, true))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -222,7 +222,7 @@ namespace WINDLDR
             }
 
             // Device 139 
-            if (tmpAlarmCDC.PrintCheckBatch == eCheckState.Checked && IsInvalidDeviceAddress(tmpAlarmCDC.PrintBatchDeviceName, "BIT_R_RW", true, false))
+            if (tmpAlarmCDC.PrintCheckBatch == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpAlarmCDC.PrintBatchDeviceName, "BIT_R_RW", true, false))
             {
                 if (!isSetBlankDevice)
                     return false;
@@ -512,7 +512,7 @@ namespace WINDLDR
                         break;
                     }
 
-                    if (caster.CustomWebServerFunctionCommunication == eCheckState.Checked && string.IsNullOrEmpty(caster.DefaultShowingPageName))
+                    if (caster.CustomWebServerFunctionCommunication == eCheckState.E_CHECKED && string.IsNullOrEmpty(caster.DefaultShowingPageName))
                     {
                         this.AddDialogMessage(XMLResourceManager.Default.GetMLString("WNV_WEB_SERVER_DEFAULT_SHOW_PAGE_NOT_EXIST_FRO_DOWNLOAD_50"), ProjectDialog.None);
 
@@ -543,19 +543,19 @@ namespace WINDLDR
 
             ProjectSettingCDC tmpCDC = WNVManager.Default.projectSettingCDC;
 
-            if (tmpCDC.TouchSoundControlByDevice == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.touchSoundControlDeviceName, "WORD_R_RW", true, false))
+            if (tmpCDC.TouchSoundControlByDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.touchSoundControlDeviceName, "WORD_R_RW", true, false))
             {
                 return false;
             }
-            else if (tmpCDC.WriteValueFixPeriod == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.WatchDevice, "WORD_RW", true, false))
+            else if (tmpCDC.WriteValueFixPeriod == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.WatchDevice, "WORD_RW", true, false))
             {
                 return false;
             }
-            else if (tmpCDC.UseSystemArea == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.SystemAreaDevice, "WORD_RW", true, false))
+            else if (tmpCDC.UseSystemArea == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.SystemAreaDevice, "WORD_RW", true, false))
             {
                 return false;
             }
-            else if (tmpCDC.DisableDevice == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.DisableDeviceName, "BIT_R_RW", true, false))
+            else if (tmpCDC.DisableDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.DisableDeviceName, "BIT_R_RW", true, false))
             {
                 return false;
             }
@@ -580,49 +580,49 @@ namespace WINDLDR
                 // checks.
                 if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol1InterfaceCDC)
                 {
-                    if (((EthernetProtocol1InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol1 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol1InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol1, "WORD_RW", true, true))
+                    if (((EthernetProtocol1InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol1 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol1InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol1, "WORD_RW", true, true))
                     {
                         return false;
                     }
                 }
                 else if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol2InterfaceCDC)
                 {
-                    if (((EthernetProtocol2InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol2 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol2InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol2, "WORD_RW", true, true))
+                    if (((EthernetProtocol2InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol2 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol2InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol2, "WORD_RW", true, true))
                     {
                         return false;
                     }
                 }
                 else if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol3InterfaceCDC)
                 {
-                    if (((EthernetProtocol3InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol3 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol3InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol3, "WORD_RW", true, true))
+                    if (((EthernetProtocol3InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol3 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol3InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol3, "WORD_RW", true, true))
                     {
                         return false;
                     }
                 }
                 else if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol4InterfaceCDC)
                 {
-                    if (((EthernetProtocol4InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol4 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol4InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol4, "WORD_RW", true, true))
+                    if (((EthernetProtocol4InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol4 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol4InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol4, "WORD_RW", true, true))
                     {
                         return false;
                     }
                 }
                 else if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol5InterfaceCDC)
                 {
-                    if (((EthernetProtocol5InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol5 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol5InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol5, "WORD_RW", true, true))
+                    if (((EthernetProtocol5InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol5 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol5InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol5, "WORD_RW", true, true))
                     {
                         return false;
                     }
                 }
                 else if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol6InterfaceCDC)
                 {
-                    if (((EthernetProtocol6InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol6 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol6InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol6, "WORD_RW", true, true))
+                    if (((EthernetProtocol6InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol6 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol6InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol6, "WORD_RW", true, true))
                     {
                         return false;
                     }
                 }
                 else if (tmpCDC.CommunicationInterface.InterfaceBaseCDC[i] is EthernetProtocol7InterfaceCDC)
                 {
-                    if (((EthernetProtocol7InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol7 == eCheckState.Checked && IsInvalidDeviceAddress(((EthernetProtocol7InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol7, "WORD_RW", true, true))
+                    if (((EthernetProtocol7InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceCheckProtocol7 == eCheckState.E_CHECKED && IsInvalidDeviceAddress(((EthernetProtocol7InterfaceCDC)(tmpCDC.CommunicationInterface.InterfaceBaseCDC[i])).ChangeIPAddressAndPortNoDeviceProtocol7, "WORD_RW", true, true))
                     {
                         return false;
                     }
@@ -634,7 +634,7 @@ namespace WINDLDR
 
                     // The home page device only matters when the web server is allowed, the
                     // interface is enabled, and remote monitoring returns to the home page.
-                    if (caster.ForbidWebServerFunctionCommunication == eCheckState.Unchecked && !caster.Disable)
+                    if (caster.ForbidWebServerFunctionCommunication == eCheckState.E_UNCHECKED && !caster.Disable)
                     {
 
                         if ((caster.RemoteControlAndMonitor || caster.RemoteMonitorOnly) && caster.GoBackToHomepage)
@@ -656,22 +656,22 @@ namespace WINDLDR
                 // The status area is 10 words plus 4 per connection, and the range check advances
                 // by that count minus one. Example: 8 connections need 10 + 32 = 42 words, an
                 // offset of 41.
-                if (tmpCDC.LstCommunicationDriver[i].MonitorConnectStatusCheck == eCheckState.Checked && !CheckDeviceValid(tmpCDC.LstCommunicationDriver[i].MonitorConnectStatusDevice, "WORD_RW", 10 + numberOfMaxConnection * 4 - 1, true, false, true))
+                if (tmpCDC.LstCommunicationDriver[i].MonitorConnectStatusCheck == eCheckState.E_CHECKED && !CheckDeviceValid(tmpCDC.LstCommunicationDriver[i].MonitorConnectStatusDevice, "WORD_RW", 10 + numberOfMaxConnection * 4 - 1, true, false, true))
                 {
                     return false;
                 }
-                else if (tmpCDC.LstCommunicationDriver[i].ContinueCommunicationCheck == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.LstCommunicationDriver[i].MonitorAllDevice, "WORD_RW", true, true))
+                else if (tmpCDC.LstCommunicationDriver[i].ContinueCommunicationCheck == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.LstCommunicationDriver[i].MonitorAllDevice, "WORD_RW", true, true))
                 {
                     return false;
                 }
-                else if (tmpCDC.LstCommunicationDriver[i].MonitorEachStationCheck == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.LstCommunicationDriver[i].TopDevice, "WORD_RW", true, true))
+                else if (tmpCDC.LstCommunicationDriver[i].MonitorEachStationCheck == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.LstCommunicationDriver[i].TopDevice, "WORD_RW", true, true))
                 {
                     return false;
                 }
             }
 
             //Host interface settings
-            if (tmpCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck == eCheckState.Checked && !CheckDeviceValid(tmpCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceAddress, "WORD_R_RW", 31, true, false, true))
+            if (tmpCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck == eCheckState.E_CHECKED && !CheckDeviceValid(tmpCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceAddress, "WORD_R_RW", 31, true, false, true))
             {
                 return false;
             }
@@ -680,7 +680,7 @@ namespace WINDLDR
             {
                 return false;
             }
-            else if (tmpCDC.FTPServerCDC.EnableFunction == eCheckState.Checked)
+            else if (tmpCDC.FTPServerCDC.EnableFunction == eCheckState.E_CHECKED)
             {
                 // The device name is only checked when Value is false.
                 if (!tmpCDC.FTPServerCDC.Value && IsInvalidDeviceAddress(tmpCDC.FTPServerCDC.DeviceAddressName, "WORD_R_RW", true, true))
@@ -693,7 +693,7 @@ namespace WINDLDR
             {
                 return false;
             }
-            else if (tmpCDC.UseEraseFunction == eCheckState.Checked && IsInvalidDeviceAddress(tmpCDC.EraseTriggerDeviceCFCard, "BIT_R_RW", true, false))
+            else if (tmpCDC.UseEraseFunction == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tmpCDC.EraseTriggerDeviceCFCard, "BIT_R_RW", true, false))
             {
                 return false;
             }
@@ -718,7 +718,7 @@ namespace WINDLDR
             errorMessage = string.Empty;
             controllerName = string.Empty;
 
-            if (emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.Checked)
+            if (emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.E_CHECKED)
             {
 
                 controllerName = "TOP_DEVICE_ADDRESS";
@@ -746,7 +746,7 @@ namespace WINDLDR
 
             // The default value bit is only checked when the top device check passed, so
             // errorMessage always describes the first failure.
-            if (value && emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.Checked)
+            if (value && emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.E_CHECKED)
             {
 
                 controllerName = "COPY_AS_THE_DEFAULT_VALUE";
@@ -784,7 +784,7 @@ namespace WINDLDR
                 {
                     isInValidDevice = true;
                 }
-                else if (projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.Checked && IsInvalidDeviceAddress(projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNo, "WORD_RW", true, true))
+                else if (projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED && IsInvalidDeviceAddress(projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNo, "WORD_RW", true, true))
                 {
                     isInValidDevice = true;
                 }

@@ -83,7 +83,7 @@ namespace WINDLDR
                 }
                 // The reference device is checked only when its checkbox is set, so a stale
                 // address left behind while the box is unchecked is ignored.
-                if (tmpVariableCDC.CheckUseReferenceDevice == eCheckState.CHECKED)
+                if (tmpVariableCDC.CheckUseReferenceDevice == eCheckState.E_CHECKED)
                 {
                     var UseReferenceDevice = tmpVariableCDC.strUseRefrenceDevice;
                     if (IsInvalidDeviceAddress(UseReferenceDevice, "WORD_R_RW", true, true))
@@ -177,7 +177,7 @@ namespace WINDLDR
             // Ethernet interface (index -1), the check passes.
             if (indexForIP != -1 && ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).DHCPSetting == eDHCPSetting.UNCHECKED)
             {
-                bool IsUseLineGateWay = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).IsUseLineGateWay == eCheckState.CHECKED;
+                bool IsUseLineGateWay = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).IsUseLineGateWay == eCheckState.E_CHECKED;
                 ulong iPAddress = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).IPAddress;
                 ulong subnetMask = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).SubNetMask;
                 ulong defaultGateway = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexForIP]).DefaultGateway;

@@ -126,7 +126,7 @@ namespace WINDLDR
             {
                 WindOINV3.CDC.ProjectScriptCDC projectScriptCDC = WindOINV3.WNVManager.Default.MultipleProjectScriptCDC[scriptCounter];
                 int scriptId = (int)projectScriptCDC.ScriptID;
-                if ((scriptId != 0) && (projectScriptCDC.CheckUseProjectScript == WindOINV3.CDC.eCheckState.Check))
+                if ((scriptId != 0) && (projectScriptCDC.CheckUseProjectScript == WindOINV3.CDC.eCheckState.E_CHECKED))
                 {
                     Script script = (Script)this.WNVManager.ScriptListWNV[scriptId];
                     if (!allScriptListForValidation.Contains(script))
@@ -285,7 +285,7 @@ namespace WINDLDR
                             // device. When a reference device is set, the position is not a fixed
                             // coordinate held here, so it is skipped.
                             WindOINV3.CDC.GotoScreenButtonCDC gotoScreenButtonCdc = (((c as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC) as WindOINV3.CDC.GotoScreenButtonCDC);
-                            if (gotoScreenButtonCdc.ScreenCommand == WindOINV3.CDC.eScreenCommand.POPUP && gotoScreenButtonCdc.CheckUseRefDevice == WindOINV3.CDC.eCheckState.UnCheck)
+                            if (gotoScreenButtonCdc.ScreenCommand == WindOINV3.CDC.eScreenCommand.POPUP && gotoScreenButtonCdc.CheckUseRefDevice == WindOINV3.CDC.eCheckState.E_UNCHECKED)
                             {
                                 // Popup origins are compared against the base screen size, not
                                 // this screen's own size. Both sides of the comparison are cast to
@@ -302,7 +302,7 @@ namespace WINDLDR
                             // Only a free-placed keypad with automatic adjustment turned off is
                             // checked. Any other location type, or auto-adjust, lets the keypad be
                             // moved into range, so no error is raised.
-                            if (numericalInputCdc.StNumericalCharacterInputFormatPageStruct.eLocationType == WindOINV3.CDC.eKeyPadLocationType.FREE && numericalInputCdc.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == WindOINV3.CDC.eCheckState.UnCheck)
+                            if (numericalInputCdc.StNumericalCharacterInputFormatPageStruct.eLocationType == WindOINV3.CDC.eKeyPadLocationType.FREE && numericalInputCdc.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == WindOINV3.CDC.eCheckState.E_UNCHECKED)
                             {
                                 if ((numericalInputCdc.CoordX > (short)(screenWidth - 1)) || (numericalInputCdc.CoordY > (short)(screenHeight - 1)))
                                 {
@@ -313,7 +313,7 @@ namespace WINDLDR
 
                         case "CHARACTERINPUT":
                             WindOINV3.CDC.CharacterInputCDC characterInputCdc = (((c as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC) as WindOINV3.CDC.CharacterInputCDC);
-                            if (characterInputCdc.StNumericalCharacterInputFormatPageStruct.eLocationType == WindOINV3.CDC.eKeyPadLocationType.FREE && characterInputCdc.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == WindOINV3.CDC.eCheckState.UnCheck)
+                            if (characterInputCdc.StNumericalCharacterInputFormatPageStruct.eLocationType == WindOINV3.CDC.eKeyPadLocationType.FREE && characterInputCdc.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == WindOINV3.CDC.eCheckState.E_UNCHECKED)
                             {
                                 if ((characterInputCdc.CoordX > (short)(screenWidth - 1)) || (characterInputCdc.CoordY > (short)(screenHeight - 1)))
                                 {
@@ -331,7 +331,7 @@ namespace WINDLDR
                                 // Each command in the list is checked on its own, so several
                                 // out-of-range popup commands in one button each add a message
                                 // naming the same part.
-                                if ((cdc is WindOINV3.CDC.GotoScreenButtonCDC) && ((cdc as WindOINV3.CDC.GotoScreenButtonCDC).ScreenCommand == WindOINV3.CDC.eScreenCommand.POPUP && (cdc as WindOINV3.CDC.GotoScreenButtonCDC).CheckUseRefDevice == WindOINV3.CDC.eCheckState.UnCheck))
+                                if ((cdc is WindOINV3.CDC.GotoScreenButtonCDC) && ((cdc as WindOINV3.CDC.GotoScreenButtonCDC).ScreenCommand == WindOINV3.CDC.eScreenCommand.POPUP && (cdc as WindOINV3.CDC.GotoScreenButtonCDC).CheckUseRefDevice == WindOINV3.CDC.eCheckState.E_UNCHECKED))
                                 {
                                     if (((cdc as WindOINV3.CDC.GotoScreenButtonCDC).CoordX > (short)(screenWidth - 1)) || ((cdc as WindOINV3.CDC.GotoScreenButtonCDC).CoordY > (short)(screenHeight - 1)))
                                     {
@@ -422,7 +422,7 @@ namespace WINDLDR
         private bool IsInvalidNumericalInput(WindOINV3.CDC.NumericalInputCDC numericalInputButtonCDC)
         {
             if ((numericalInputButtonCDC != null)
-                && numericalInputButtonCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == WindOINV3.CDC.eCheckState.Check)
+                && numericalInputButtonCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 return true;
             }
@@ -437,7 +437,7 @@ namespace WINDLDR
         private bool IsInvalidCharacterInput(WindOINV3.CDC.CharacterInputCDC characterInputButtonCDC)
         {
             if ((characterInputButtonCDC != null)
-                && (characterInputButtonCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == WindOINV3.CDC.eCheckState.Check) && (characterInputButtonCDC.CurrentMode == WindOINV3.CDC.eCurrentMode.Word))
+                && (characterInputButtonCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == WindOINV3.CDC.eCheckState.E_CHECKED) && (characterInputButtonCDC.CurrentMode == WindOINV3.CDC.eCurrentMode.Word))
             {
                 return true;
             }

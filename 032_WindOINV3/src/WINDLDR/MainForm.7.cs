@@ -225,7 +225,7 @@ namespace WINDLDR
             if (lineChartData.LineChartType == eLineChartType.LINE ||
                 lineChartData.LineChartType == eLineChartType.BAR)
             {
-                if (lineChartData.AxisData.XAxisData.ControlGraphDisplay == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.ControlGraphDisplay == eCheckState.E_CHECKED)
                 {
                     if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ControlDisplayDevice, GlobalSettings.DEVICE_C_BIT_FLAG) ||
                         IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.LeftScrollDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
@@ -235,13 +235,13 @@ namespace WINDLDR
                     }
                 }
 
-                if (lineChartData.AxisData.XAxisData.SetScrollNumberByDevice == eCheckState.Checked &&
+                if (lineChartData.AxisData.XAxisData.SetScrollNumberByDevice == eCheckState.E_CHECKED &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollNumberDevice, GlobalSettings.C_WORD_RW_FLAG))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDate == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDate == eCheckState.E_CHECKED)
                 {
                     if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDateDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
                         IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.StartDateDevice, GlobalSettings.C_WORD_R_RW_FLAG))
@@ -255,7 +255,7 @@ namespace WINDLDR
 
                     // The display-period devices are only checked when display-from-specified-date
                     // is on, because this block is nested inside that check.
-                    if (lineChartData.AxisData.XAxisData.SetDisplayPeriod == eCheckState.Checked)
+                    if (lineChartData.AxisData.XAxisData.SetDisplayPeriod == eCheckState.E_CHECKED)
                     {
                         if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPeriodDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
                             IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.EndDateDevice, GlobalSettings.C_WORD_R_RW_FLAG))
@@ -269,7 +269,7 @@ namespace WINDLDR
                     }
                 }
 
-                if (lineChartData.AxisData.XAxisData.DisplayDataAtCenter == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.DisplayDataAtCenter == eCheckState.E_CHECKED)
                 {
                     if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayDataAtCenterDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
                         IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DateTimeAtCenterDevice, GlobalSettings.C_WORD_R_RW_FLAG))
@@ -282,13 +282,13 @@ namespace WINDLDR
                     }
                 }
 
-                if (lineChartData.AxisData.XAxisData.ShowCursor == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED)
                 {
-                    if ((lineChartData.AxisData.XAxisData.SpecifyCursorDisplayPosition == eCheckState.Checked &&
+                    if ((lineChartData.AxisData.XAxisData.SpecifyCursorDisplayPosition == eCheckState.E_CHECKED &&
                         IsInvalidDeviceAddress(lineChartData.CursorPositionControlDevice, GlobalSettings.C_WORD_RW_FLAG)) ||
-                        (lineChartData.IsDataLogDataCheck == eCheckState.Checked &&
+                        (lineChartData.IsDataLogDataCheck == eCheckState.E_CHECKED &&
                         IsInvalidDeviceAddress(lineChartData.DataLogDataDevice, GlobalSettings.C_WORD_RW_FLAG, true, true)) ||
-                        (lineChartData.IsDateAndTimeCheck == eCheckState.Checked &&
+                        (lineChartData.IsDateAndTimeCheck == eCheckState.E_CHECKED &&
                         IsInvalidDeviceAddress(lineChartData.DateAndTimeDevice, GlobalSettings.C_WORD_RW_FLAG, true, true)))
                     {
                         emptyDeviceFound = true;
@@ -378,8 +378,8 @@ namespace WINDLDR
             // This check only applies to non-XY charts that show both ticks and date and time
             // stamps. It reports through AddPartObjectMessage instead of returning a message, so
             // it works independently of the empty-device flags.
-            if (lineChartData.LineChartType != eLineChartType.XY && ((WindOINV3.Common.CommonMemberClasses.ScalePageStruct)lineChartData.AxisData.XAxisData.XScalePageStr).ShowTicksCheck == eCheckState.Checked &&
-                    lineChartData.ShowDateAndTimeStamp == eCheckState.Checked &&
+            if (lineChartData.LineChartType != eLineChartType.XY && ((WindOINV3.Common.CommonMemberClasses.ScalePageStruct)lineChartData.AxisData.XAxisData.XScalePageStr).ShowTicksCheck == eCheckState.E_CHECKED &&
+                    lineChartData.ShowDateAndTimeStamp == eCheckState.E_CHECKED &&
                         (WindOINV3.WNVManager.Default.projectSettingCDC.LoggingSettingPerDevice < (((WindOINV3.Common.CommonMemberClasses.ScalePageStruct)lineChartData.AxisData.XAxisData.XScalePageStr).MajorDivisions + 1)))
             {
                 string errorMessage = XMLResourceManager.Default.GetMLString("WNV_LINECHART_DATE_TIME_DATA_DISPLAY_COUNT_ERROR");
@@ -414,17 +414,17 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if (pictureDisplayCDC.DynamicPosition == eCheckState.Checked &&
+            else if (pictureDisplayCDC.DynamicPosition == eCheckState.E_CHECKED &&
                 (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionXDevice, GlobalSettings.C_WORD_R_RW_FLAG) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionYDevice, GlobalSettings.C_WORD_R_RW_FLAG)))
             {
                 emptyDeviceFound = true;
             }
-            else if (pictureDisplayCDC.DynamicSize == eCheckState.Checked &&
+            else if (pictureDisplayCDC.DynamicSize == eCheckState.E_CHECKED &&
                 (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeHDevice, GlobalSettings.C_WORD_R_RW_FLAG) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeWDevice, GlobalSettings.C_WORD_R_RW_FLAG)))
             {
                 emptyDeviceFound = true;
             }
-            else if (pictureDisplayCDC.DynamicRotation == eCheckState.Checked)
+            else if (pictureDisplayCDC.DynamicRotation == eCheckState.E_CHECKED)
             {
                 // The custom range, angle and center settings are only checked when the rotation
                 // source device itself is valid.
@@ -432,7 +432,7 @@ namespace WINDLDR
                 {
                     emptyDeviceFound = true;
                 }
-                else if (pictureDisplayCDC.UseCustomSettings == eCheckState.Checked)
+                else if (pictureDisplayCDC.UseCustomSettings == eCheckState.E_CHECKED)
                 {
                     if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.Device &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMinDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||

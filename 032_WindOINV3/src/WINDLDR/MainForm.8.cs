@@ -67,12 +67,12 @@ namespace WINDLDR
                 // Because of the else-if chain, only the first failing group sets the flag, and
                 // the later groups are not evaluated.
                 if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE &&
-                    ((oldCDC.commonDataOverStruct.eMin == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || 
-                     (oldCDC.commonDataOverStruct.eMax == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
+                    ((oldCDC.commonDataOverStruct.eMin == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || 
+                     (oldCDC.commonDataOverStruct.eMax == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;
                 }
-                else if (oldCDC.commonDataOverStruct.eReport == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.ReportDevice, "BIT_RW"))
+                else if (oldCDC.commonDataOverStruct.eReport == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.ReportDevice, "BIT_RW"))
                 {
                     emptyDeviceFound = true;
                 }
@@ -139,25 +139,25 @@ namespace WINDLDR
                     {
                         // Each date or time unit needs an on-time device only if that unit's
                         // checkbox is set.
-                        if ((oldCDC.YearCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.YearOnTimeText, "WORD_R_RW")) ||
-                            (oldCDC.MonthCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.MonthOnTimeText, "WORD_R_RW")) ||
-                            (oldCDC.DayCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.DayOnTimeText, "WORD_R_RW")) ||
-                            (oldCDC.DayoftheWeekCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.DayOftheWeekOnTimeText, "WORD_R_RW")) ||
-                            (oldCDC.HourCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.HourOnTimeText, "WORD_R_RW")) ||
-                            (oldCDC.MinuteCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.MinuteOnTimeText, "WORD_R_RW")) ||
-                            (oldCDC.SecondCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.SecondOnTimeText, "WORD_R_RW")))
+                        if ((oldCDC.YearCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.YearOnTimeText, "WORD_R_RW")) ||
+                            (oldCDC.MonthCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.MonthOnTimeText, "WORD_R_RW")) ||
+                            (oldCDC.DayCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.DayOnTimeText, "WORD_R_RW")) ||
+                            (oldCDC.DayoftheWeekCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.DayOftheWeekOnTimeText, "WORD_R_RW")) ||
+                            (oldCDC.HourCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.HourOnTimeText, "WORD_R_RW")) ||
+                            (oldCDC.MinuteCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.MinuteOnTimeText, "WORD_R_RW")) ||
+                            (oldCDC.SecondCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.SecondOnTimeText, "WORD_R_RW")))
                         {
                             emptyDeviceFound = true;
                         }
-                        else if (oldCDC.OffTimeCk == eCheckState.CHECKED)
+                        else if (oldCDC.OffTimeCk == eCheckState.E_CHECKED)
                         {
-                            if ((oldCDC.YearCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.YearOffTimeText, "WORD_R_RW")) ||
-                                (oldCDC.MonthCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.MonthOffTimeText, "WORD_R_RW")) ||
-                                (oldCDC.DayCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.DayOffTimeText, "WORD_R_RW")) ||
-                                (oldCDC.DayoftheWeekCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.DayOftheWeekOffTimeText, "WORD_R_RW")) ||
-                                (oldCDC.HourCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.HourOffTimeText, "WORD_R_RW")) ||
-                                (oldCDC.MinuteCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.MinuteOffTimeText, "WORD_R_RW")) ||
-                                (oldCDC.SecondCk == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.SecondOffTimeText, "WORD_R_RW")))
+                            if ((oldCDC.YearCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.YearOffTimeText, "WORD_R_RW")) ||
+                                (oldCDC.MonthCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.MonthOffTimeText, "WORD_R_RW")) ||
+                                (oldCDC.DayCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.DayOffTimeText, "WORD_R_RW")) ||
+                                (oldCDC.DayoftheWeekCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.DayOftheWeekOffTimeText, "WORD_R_RW")) ||
+                                (oldCDC.HourCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.HourOffTimeText, "WORD_R_RW")) ||
+                                (oldCDC.MinuteCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.MinuteOffTimeText, "WORD_R_RW")) ||
+                                (oldCDC.SecondCk == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.SecondOffTimeText, "WORD_R_RW")))
                             {
                                 emptyDeviceFound = true;
                             }
@@ -184,7 +184,7 @@ namespace WINDLDR
 
             // The reference device is required only when the keypad display mode is NODISPLAY and
             // the reference device option is checked.
-            if ((oldCDC.UseRefDevice == eCheckState.CHECKED && oldCDC.KPDDisplayMode == eKPDDisplayMode.NODISPLAY)
+            if ((oldCDC.UseRefDevice == eCheckState.E_CHECKED && oldCDC.KPDDisplayMode == eKPDDisplayMode.NODISPLAY)
                 && IsInvalidDeviceAddress(oldCDC.StrReferenceDevice, "WORD_R_RW"))
             {
                 emptyDeviceFound = true;
@@ -193,26 +193,26 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if ((oldCDC.CheckChangeColor == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || (oldCDC.CheckBlink == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
+            else if ((oldCDC.CheckChangeColor == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || (oldCDC.CheckBlink == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
             {
                 emptyDeviceFound = true;
             }
             else
             {
                 if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE &&
-                    ((oldCDC.commonDataOverStruct.eMin == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || (oldCDC.commonDataOverStruct.eMax == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
+                    ((oldCDC.commonDataOverStruct.eMin == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || (oldCDC.commonDataOverStruct.eMax == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;
                 }
-                else if (oldCDC.commonDataOverStruct.eReport == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.ReportDevice, "BIT_RW"))
+                else if (oldCDC.commonDataOverStruct.eReport == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.ReportDevice, "BIT_RW"))
                 {
                     emptyDeviceFound = true;
                 }
-                else if (oldCDC.DisplayArithmatic == eCheckState.CHECKED && IsInvalidSatisfyCondition(oldCDC.Display_Arithmatic, true))
+                else if (oldCDC.DisplayArithmatic == eCheckState.E_CHECKED && IsInvalidSatisfyCondition(oldCDC.Display_Arithmatic, true))
                 {
                     emptyDeviceFound = true;
                 }
-                else if (oldCDC.InputArithmatic == eCheckState.CHECKED && IsInvalidSatisfyCondition(oldCDC.Input_Arithmatic, true))
+                else if (oldCDC.InputArithmatic == eCheckState.E_CHECKED && IsInvalidSatisfyCondition(oldCDC.Input_Arithmatic, true))
                 {
                     emptyDeviceFound = true;
                 }
@@ -235,26 +235,26 @@ namespace WINDLDR
 
             // The display device is always required. The reference device is required only when
             // UseReferenceDevice is checked.
-            if (IsInvalidDeviceAddress(oldCDC.DisplayDeviceAddr, "WORD_R_RW") || (oldCDC.UseReferenceDevice == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.ReferenceDeviceAddr, "WORD_R_RW")))
+            if (IsInvalidDeviceAddress(oldCDC.DisplayDeviceAddr, "WORD_R_RW") || (oldCDC.UseReferenceDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.ReferenceDeviceAddr, "WORD_R_RW")))
             {
                 emptyDeviceFound = true;
             }
-            else if ((oldCDC.CheckChangeColor == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || (oldCDC.CheckBlink == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
+            else if ((oldCDC.CheckChangeColor == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || (oldCDC.CheckBlink == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
             {
                 emptyDeviceFound = true;
             }
             else
             {
                 if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE &&
-                    ((oldCDC.commonDataOverStruct.eMin == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || (oldCDC.commonDataOverStruct.eMax == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
+                    ((oldCDC.commonDataOverStruct.eMin == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || (oldCDC.commonDataOverStruct.eMax == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;
                 }
-                else if (oldCDC.commonDataOverStruct.eReport == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.ReportDevice, "BIT_RW"))
+                else if (oldCDC.commonDataOverStruct.eReport == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.ReportDevice, "BIT_RW"))
                 {
                     emptyDeviceFound = true;
                 }
-                else if (oldCDC.DisplayArithmatic == eCheckState.CHECKED && IsInvalidSatisfyCondition(oldCDC.Display_Arithmatic, true))
+                else if (oldCDC.DisplayArithmatic == eCheckState.E_CHECKED && IsInvalidSatisfyCondition(oldCDC.Display_Arithmatic, true))
                 {
                     emptyDeviceFound = true;
                 }
@@ -280,7 +280,7 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if ((oldCDC.CheckChangeColor == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || (oldCDC.CheckBlink == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
+            else if ((oldCDC.CheckChangeColor == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || (oldCDC.CheckBlink == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
             {
                 emptyDeviceFound = true;
             }
@@ -315,9 +315,9 @@ namespace WINDLDR
 
             // Colour by device uses Device2 as a word. Fixed colour uses Device1 as a bit. Each is
             // checked only under its own sub-option of CheckChangeColor.
-            if ((oldCDC.CheckChangeColor == eCheckState.CHECKED && oldCDC.CheckSpecifyColor == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) ||
-                (oldCDC.CheckChangeColor == eCheckState.CHECKED && oldCDC.CheckSpecifyColorByDevice == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device2, "WORD_R_RW")) ||
-                (oldCDC.CheckBlink == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
+            if ((oldCDC.CheckChangeColor == eCheckState.E_CHECKED && oldCDC.CheckSpecifyColor == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) ||
+                (oldCDC.CheckChangeColor == eCheckState.E_CHECKED && oldCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device2, "WORD_R_RW")) ||
+                (oldCDC.CheckBlink == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
             {
                 emptyDeviceFound = true;
             }
@@ -342,7 +342,7 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if (oldCDC.CharacterInputMethod == CharacterInputMethodType.NO_CONDITION_INPUT && oldCDC.UseRefDevice == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.SReferenceOrTriggerDevice, "WORD_R_RW"))
+            else if (oldCDC.CharacterInputMethod == CharacterInputMethodType.NO_CONDITION_INPUT && oldCDC.UseRefDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.SReferenceOrTriggerDevice, "WORD_R_RW"))
             {
                 emptyDeviceFound = true;
             }
@@ -350,13 +350,13 @@ namespace WINDLDR
             {
                 // A font-change trigger device is needed only when eChangeFontWithDevice is
                 // checked.
-                if (oldCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.CHECKED &&
+                if (oldCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.E_CHECKED &&
                     IsInvalidDeviceAddress(oldCDC.StNumericalCharacterInputFormatPageStruct.TriggerDevice, "WORD_R_RW"))
                 {
                     emptyDeviceFound = true;
                 }
-                else if ((oldCDC.CheckChangeColor == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || 
-                    (oldCDC.CheckBlink == eCheckState.CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
+                else if ((oldCDC.CheckChangeColor == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device1, "BIT_R_RW")) || 
+                    (oldCDC.CheckBlink == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.Device3, "BIT_R_RW")))
                 {
                     emptyDeviceFound = true;
                 }
@@ -414,7 +414,7 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if (oldCDC.ShowRange == eCheckState.CHECKED)
+            else if (oldCDC.ShowRange == eCheckState.E_CHECKED)
             {
                 if ((oldCDC.ValueDeviceMode_Limit1 == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.Limit1Device, "WORD_R_RW")) ||
                     (oldCDC.ValueDeviceMode_Limit2 == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.Limit2Device, "WORD_R_RW")) ||

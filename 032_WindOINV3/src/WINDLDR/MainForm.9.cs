@@ -60,7 +60,7 @@ namespace WINDLDR
 
                     // The single reference word device and the X/Y pair are checked independently,
                     // so a command can fail on either setting.
-                    if (tempCDC.CheckUseRefDevice == eCheckState.Enable)
+                    if (tempCDC.CheckUseRefDevice == eCheckState.E_CHECKED)
                     {
                         if (IsInvalidDeviceAddress(tempCDC.SUseRefDevice, "WORD_R_RW"))
                         {
@@ -68,7 +68,7 @@ namespace WINDLDR
                             break;
                         }
                     }
-                    if (tempCDC.CheckUseRefDeviceX == eCheckState.Enable)
+                    if (tempCDC.CheckUseRefDeviceX == eCheckState.E_CHECKED)
                     {
                         // Both X and Y must be valid word devices; either one alone being invalid
                         // marks the command.
@@ -117,8 +117,8 @@ namespace WINDLDR
                         if (tempCDC.ActionMode == eActionMode.Copy)
                         {
                             if ((IsInvalidDeviceAddress(tempCDC.SSourceDataDevice, "WORD_R_RW")) ||
-                                (tempCDC.EUseRefDestDevice == eCheckState.Enable && IsInvalidDeviceAddress(tempCDC.SUseRefDestDevice, "WORD_R_RW")) ||
-                                (tempCDC.EUseRefDevice == eCheckState.Enable && IsInvalidDeviceAddress(tempCDC.SUseRefDevice, "WORD_R_RW")))
+                                (tempCDC.EUseRefDestDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tempCDC.SUseRefDestDevice, "WORD_R_RW")) ||
+                                (tempCDC.EUseRefDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(tempCDC.SUseRefDevice, "WORD_R_RW")))
                             {
                                 emptyDeviceFound = true;
                                 break;
@@ -237,8 +237,8 @@ namespace WINDLDR
                 if (thisObj.ActionMode == eActionMode.Copy)
                 {
                     if ((IsInvalidDeviceAddress(thisObj.SSourceDataDevice, "WORD_R_RW")) ||
-                        (thisObj.EUseRefDestDevice == eCheckState.Enable && IsInvalidDeviceAddress(thisObj.SUseRefDestDevice, "WORD_R_RW")) ||
-                        (thisObj.EUseRefDevice == eCheckState.Enable && IsInvalidDeviceAddress(thisObj.SUseRefDevice, "WORD_R_RW")))
+                        (thisObj.EUseRefDestDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(thisObj.SUseRefDestDevice, "WORD_R_RW")) ||
+                        (thisObj.EUseRefDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(thisObj.SUseRefDevice, "WORD_R_RW")))
                     {
                         emptyDeviceFound = true;
                     }
@@ -325,12 +325,12 @@ namespace WINDLDR
                                                                 ref string invalidConditionMessage)
         {
             var thisObj = ((PartObjectComponent)com).partDataCDC as GotoScreenButtonCDC;
-            if (thisObj.CheckUseRefDevice == eCheckState.Enable &&
+            if (thisObj.CheckUseRefDevice == eCheckState.E_CHECKED &&
                 IsInvalidDeviceAddress(thisObj.SUseRefDevice, "WORD_R_RW"))
             {
                 emptyDeviceFound = true;
             }
-            else if (thisObj.CheckUseRefDeviceX == eCheckState.Enable &&
+            else if (thisObj.CheckUseRefDeviceX == eCheckState.E_CHECKED &&
                 (IsInvalidDeviceAddress(thisObj.SUseRefDeviceX, "WORD_R_RW") ||
                 IsInvalidDeviceAddress(thisObj.SUseRefDeviceY, "WORD_R_RW")))
             {
@@ -380,8 +380,8 @@ namespace WINDLDR
                 // view-mode check.
                 if (thisObj.ActionMode == eActionMode.Copy &&
                     ((IsInvalidDeviceAddress(thisObj.SSourceDataDevice, "WORD_R_RW")) ||
-                    (thisObj.EUseRefDestDevice == eCheckState.Enable && IsInvalidDeviceAddress(thisObj.SUseRefDestDevice, "WORD_R_RW")) ||
-                    (thisObj.EUseRefDevice == eCheckState.Enable && IsInvalidDeviceAddress(thisObj.SUseRefDevice, "WORD_R_RW"))))
+                    (thisObj.EUseRefDestDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(thisObj.SUseRefDestDevice, "WORD_R_RW")) ||
+                    (thisObj.EUseRefDevice == eCheckState.E_CHECKED && IsInvalidDeviceAddress(thisObj.SUseRefDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;
                 }
@@ -471,7 +471,7 @@ namespace WINDLDR
 
             // The special-date bit device and the start-date word device are required only when
             // the special-date option is enabled.
-            if (partData.UseSpecialDate == eCheckState.Enable)
+            if (partData.UseSpecialDate == eCheckState.E_CHECKED)
             {
                 if (IsInvalidDeviceAddress(partData.SpecialDateDevice, "BIT_R_RW") ||
                     IsInvalidDeviceAddress(partData.StartDateDevice, "WORD_R_RW"))
@@ -505,7 +505,7 @@ namespace WINDLDR
             AlarmListDisplayCDC partData = (comp as PartObjectComponent).partDataCDC as AlarmListDisplayCDC;
 
             // The destination word device is required only when register number output is enabled.
-            if (partData.RegisterNo == eCheckState.Enable)
+            if (partData.RegisterNo == eCheckState.E_CHECKED)
             {
                 if (IsInvalidDeviceAddress(partData.DestinationDevice, "WORD_RW"))
                 {

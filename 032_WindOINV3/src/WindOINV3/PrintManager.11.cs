@@ -111,7 +111,7 @@ namespace WindOINV3
 
                     // Inversion is applied to the full-size capture before scaling, so the scaled
                     // image is interpolated from already inverted pixels.
-                    if (printsettingCDC.ChkInvert == eCheckState.Checked)
+                    if (printsettingCDC.ChkInvert == eCheckState.E_CHECKED)
                     {
                         BitmapConverter.WhiteBlackInvert(destinationImage);
                     }

@@ -237,81 +237,81 @@ namespace WindOINV3
             proSettingCDC.EtherNetIP = printsettingCDC.EtherNetIP;
 
             // SYSTEM SETTING
-            if (proSettingCDC.SystemSetting == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.SystemSetting == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingSystemData(proSettingCDC);
 
             // COMM INTERFACE
-            if (proSettingCDC.CommInterface == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.CommInterface == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingCommInterfaceData(proSettingCDC);
             else
                 GetProSettingCommInterfaceComData(proSettingCDC);
 
             // COMM DRIVER 
-            if (proSettingCDC.CommDriver == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.CommDriver == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingCommDriverData(proSettingCDC);
 
             // COMM NETWORK DRIVER 
-            if (proSettingCDC.CommDriverNetwork == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.CommDriverNetwork == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingCommDriverNetworkData(proSettingCDC);
 
             // USER COMMUNICATION
-            if (proSettingCDC.UserCommunication == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.UserCommunication == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingUserCommData(proSettingCDC);
 
             // AUTO RUN SETTING
-            if (proSettingCDC.Autorun == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.Autorun == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingAutorunData(proSettingCDC);
 
             // WEB SERVER
-            if (proSettingCDC.WebServer == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.WebServer == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingWebServerData(proSettingCDC);
 
             // FTP SERVER
-            if (proSettingCDC.FtpServer == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.FtpServer == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingFTPServerData(proSettingCDC);
 
             // EXTENSION MODULE
-            if (proSettingCDC.ExpansionModule == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.ExpansionModule == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingExpansionModData(proSettingCDC);
 
             // EXTERNAL MEMORY
-            if (proSettingCDC.ExternalMemory == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.ExternalMemory == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingExternalMemoryData(proSettingCDC);
 
             // EMAIL VIA SMTP SERVER
-            if (proSettingCDC.Email == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.Email == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingEmailData(proSettingCDC);
 
             // SUB-HOST IF
-            if (proSettingCDC.SubHost == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.SubHost == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingSubHostData(proSettingCDC);
 
             // OI-LINK(MASTER)
-            if (proSettingCDC.OILink == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.OILink == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingOLinkData(proSettingCDC);
 
             // FONT SETTING 
-            if (proSettingCDC.FontSetting == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.FontSetting == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingFontSettingData(proSettingCDC);
 
             // PRINTER
-            if (proSettingCDC.Printer == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.Printer == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingPrinterData(proSettingCDC);
 
             // BACNET
-            if (proSettingCDC.BACnet == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.BACnet == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingBACnetData(proSettingCDC);
 
             // INTERNAL CLOCK
-            if (proSettingCDC.InternalClock == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.InternalClock == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingInternalClockData(proSettingCDC);
 
             // Mqtt
-            if (proSettingCDC.MqttSettings == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.MqttSettings == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingMQTT(proSettingCDC);
 
             // EtherNet/IP
-            if (proSettingCDC.EtherNetIP == WindOINV3.CDC.eCheckState.CHECKED)
+            if (proSettingCDC.EtherNetIP == WindOINV3.CDC.eCheckState.E_CHECKED)
                 GetProSettingEtherNetIPData(proSettingCDC);
 
             // The fallback labels are set after every section, whether or not any section was
@@ -329,7 +329,7 @@ namespace WindOINV3
             proSettingCDC.IsLogoPictureEnable = WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible();
             // The start logo checkbox text reads the live project setting rather than the mapped
             // copy, and the same holds for the other ProjectSettingCDC lookups in this method.
-            proSettingCDC.DisplayLogoPicture = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.UseStartLogoPicture == WindOINV3.CDC.eCheckState.CHECKED, "WNV_STARTPICTURE_LABEL_50");
+            proSettingCDC.DisplayLogoPicture = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.UseStartLogoPicture == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_STARTPICTURE_LABEL_50");
             // The logo file name is read from logo.ini in the start logo folder under the
             // temporary folder, so it reflects whatever that folder holds at print time.
             proSettingCDC.LogoPictureName = WindOINV3.CDC.Helper.GetStartLogoBmpFileName(WindOINV3.CDC.Helper.GetStartLogoFolderPath(WNVManager.Default.TemporaryFolderPath) + "logo.ini");
@@ -353,49 +353,49 @@ namespace WindOINV3
             // This uses the same rule as the auto off box: the box is checked only when
             // HalveBackLightTime > 0.
             proSettingCDC.HalveBackLightStr = this.GetOutputCheckboxString(proSettingCDC.HalveBackLightTime > 0, "WNV_PROJECT_SETTINGS_SYSTEM_HALVEBRIGHTNESS_50");
-            proSettingCDC.LightOnScrChangeStr = this.GetOutputCheckboxString(proSettingCDC.LightOnWithScreenChanging == WindOINV3.CDC.eCheckState.CHECKED, "WNV_LIGHTON_SCRCHANGE_50");
+            proSettingCDC.LightOnScrChangeStr = this.GetOutputCheckboxString(proSettingCDC.LightOnWithScreenChanging == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_LIGHTON_SCRCHANGE_50");
 
-            proSettingCDC.TouchSoundStr = this.GetOutputCheckboxString(proSettingCDC.TouchSound == WindOINV3.CDC.eCheckState.CHECKED, "WNV_TOUCH_SOUND_50");
+            proSettingCDC.TouchSoundStr = this.GetOutputCheckboxString(proSettingCDC.TouchSound == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_TOUCH_SOUND_50");
             proSettingCDC.BeepSoundStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.SoundType == WindOINV3.CDC.SoundType.Beep, "WNV_PROJECT_SETTINGS_SYSTEM_BEEP_SOUND_50");
             proSettingCDC.SoundFileStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.SoundType == WindOINV3.CDC.SoundType.SoundFile, "WNV_PROJECT_SETTINGS_SYSTEM_SOUND_FILE_50");
             proSettingCDC.SoundIDLabel = RemoveSuffix("WNV_PROJECT_SETTINGS_SYSTEM_SOUND_ID_50");
-            proSettingCDC.ControlByDeviceStr = this.GetOutputCheckboxString(proSettingCDC.TouchSoundControlByDevice == WindOINV3.CDC.eCheckState.CHECKED, "WNV_CONTROLBY_DEVICE_50");
+            proSettingCDC.ControlByDeviceStr = this.GetOutputCheckboxString(proSettingCDC.TouchSoundControlByDevice == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_CONTROLBY_DEVICE_50");
             // The raw device value is replaced in place by its display address, so this method
             // must run at most once per CDC. A second run would convert text that has already been
             // converted.
             proSettingCDC.TouchSoundControlDeviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(proSettingCDC.TouchSoundControlDeviceName, true);
 
-            proSettingCDC.EnableMaintenceStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableMaintenance == WindOINV3.CDC.eCheckState.CHECKED,
+            proSettingCDC.EnableMaintenceStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableMaintenance == WindOINV3.CDC.eCheckState.E_CHECKED,
                 "WNV_ENABLE_MAIN_50");
-            proSettingCDC.UseLargeFontStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.UseLargeFont == WindOINV3.CDC.eCheckState.CHECKED, "WNV_USE_LARGEFONT_50");
-            proSettingCDC.EnableTwoPtPushStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableTwoPtPush == WindOINV3.CDC.eCheckState.CHECKED, "WNV_ENABLE_PUSH_50");
+            proSettingCDC.UseLargeFontStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.UseLargeFont == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_USE_LARGEFONT_50");
+            proSettingCDC.EnableTwoPtPushStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableTwoPtPush == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_ENABLE_PUSH_50");
             proSettingCDC.IsShowBattery = WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsBatteryLowCheckOrInitClockDataExists();
             // Depending on the touch-panel type, the same BatteryWarning flag is printed under
             // either the "initialize clock data" label or the "battery warning" label.
             if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsDisplayInitClockData())
             {
-                proSettingCDC.BatteryWarningStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.BatteryWarning == WindOINV3.CDC.eCheckState.CHECKED, "WNV_NOTIFY_INITIALIZE_CLOCK_DATA");
+                proSettingCDC.BatteryWarningStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.BatteryWarning == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_NOTIFY_INITIALIZE_CLOCK_DATA");
             }
             else
             {
-                proSettingCDC.BatteryWarningStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.BatteryWarning == WindOINV3.CDC.eCheckState.CHECKED, "WNV_ENABLE_BATTERY_WAR_50");
+                proSettingCDC.BatteryWarningStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.BatteryWarning == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_ENABLE_BATTERY_WAR_50");
             }
-            proSettingCDC.EnableScriptErrorStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableScriptErrorCheck == WindOINV3.CDC.eCheckState.CHECKED, "WNV_PROJECT_SETTINGS_SYSTEM_SHOW_SCRIPT_ERROR_50");
+            proSettingCDC.EnableScriptErrorStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableScriptErrorCheck == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_PROJECT_SETTINGS_SYSTEM_SHOW_SCRIPT_ERROR_50");
 
             proSettingCDC.SystemLanguageLabel = RemoveSuffix("WNV_SY_LANG_50");
             // Every value other than English prints as Japanese.
             proSettingCDC.SystemLanguage = (WNVManager.Default.projectCDC.ProjectSettingCDC.SystemLanguageAndDateFormat == WindOINV3.CDC.eSystemLanguageAndDateFormat.English) ? XMLResourceManager.Default.GetMLString("WNV_LANG_ENGLISH_50") : XMLResourceManager.Default.GetMLString("WNV_LANG_JAPANESE_50");
 
-            proSettingCDC.UseSystemAreaStr = this.GetOutputCheckboxString(proSettingCDC.UseSystemArea == WindOINV3.CDC.eCheckState.CHECKED, "WNV_USE_SYS_AREA_50");
+            proSettingCDC.UseSystemAreaStr = this.GetOutputCheckboxString(proSettingCDC.UseSystemArea == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_USE_SYS_AREA_50");
 
             // The system area device is converted in place to its display form, the same as the
             // other device fields in this method.
             proSettingCDC.SystemAreaDevice = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(proSettingCDC.SystemAreaDevice, true);
             proSettingCDC.SystemAreaDeviceLabel = RemoveSuffix("WNV_DEVICE1_50");
 
-            proSettingCDC.UseSystemArea3_4Str = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.UseSystemArea3_4 == WindOINV3.CDC.eCheckState.CHECKED, "WNV_USE_SYSAREA_3_4_50");
+            proSettingCDC.UseSystemArea3_4Str = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.UseSystemArea3_4 == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_USE_SYSAREA_3_4_50");
 
-            proSettingCDC.ClearKpdBitStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.ClearKpdBitInSysAreaAutomatically == WindOINV3.CDC.eCheckState.CHECKED, "WNV_CLEAR_KEYPAD_BIT_50");
+            proSettingCDC.ClearKpdBitStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.ClearKpdBitInSysAreaAutomatically == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_CLEAR_KEYPAD_BIT_50");
 
             proSettingCDC.FlashingCycleLabel = XMLResourceManager.Default.GetMLString("WNV_BLINNK_CYCLE_50");
             proSettingCDC.OneSecStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.BlinkingCycle == WindOINV3.CDC.eBlinkingCycle.Sec1, "WNV_1_SEC_50");
@@ -407,15 +407,15 @@ namespace WindOINV3
             proSettingCDC.WriteFixPeriodDeviceLabel = RemoveSuffix("WNV_DEVICE2_50");
             proSettingCDC.TimeSecLabel = RemoveSuffix("WNV_TIME_SEC_50");
 
-            proSettingCDC.DisableSwitchStr = this.GetOutputCheckboxString(proSettingCDC.DisableDevice == WindOINV3.CDC.eCheckState.CHECKED, "WNV_DISABLE_SWITCH_50");
+            proSettingCDC.DisableSwitchStr = this.GetOutputCheckboxString(proSettingCDC.DisableDevice == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_DISABLE_SWITCH_50");
             proSettingCDC.DisableSwitchDeviceLabel = RemoveSuffix("WNV_DEVICE3_50");
             proSettingCDC.DisableDeviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(proSettingCDC.DisableDeviceName, true);
 
             proSettingCDC.UseDeviceCacheStr = this.GetOutputCheckboxString(
-                WNVManager.Default.projectCDC.ProjectSettingCDC.UseDeviceCache == WindOINV3.CDC.eCheckState.CHECKED, "WNV_USE_DEV_CACHE_50");
+                WNVManager.Default.projectCDC.ProjectSettingCDC.UseDeviceCache == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_USE_DEV_CACHE_50");
 
-            proSettingCDC.StartPartWithSyncStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.StartPartWithSynchromous == WindOINV3.CDC.eCheckState.CHECKED, "WNV_START_PART_SYNC_50");
-            proSettingCDC.StartZeroEntryModeStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.StartZeroEntryMode == WindOINV3.CDC.eCheckState.CHECKED, "WNV_START_FRM_0_50");
+            proSettingCDC.StartPartWithSyncStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.StartPartWithSynchromous == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_START_PART_SYNC_50");
+            proSettingCDC.StartZeroEntryModeStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.StartZeroEntryMode == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_START_FRM_0_50");
 
             proSettingCDC.StorageStrDataLabel = RemoveSuffix("WNV_STORAGE_TRING_50");
             // Any value other than UpperByte prints as "from lower byte".
@@ -428,7 +428,7 @@ namespace WindOINV3
 
             // Enable Glove Mode
             proSettingCDC.IsGloveModeEnable = WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsEnableGloveModeSupport();
-            proSettingCDC.EnableGloveModeStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableGloveMode == WindOINV3.CDC.eCheckState.CHECKED, "WNV_ENABLE_GLOVE_MODE");
+            proSettingCDC.EnableGloveModeStr = this.GetOutputCheckboxString(WNVManager.Default.projectCDC.ProjectSettingCDC.EnableGloveMode == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_ENABLE_GLOVE_MODE");
 
         }
 

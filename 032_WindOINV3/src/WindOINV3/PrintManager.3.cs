@@ -92,7 +92,7 @@ namespace WindOINV3
                             //Default gateway
                             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
                             {
-                                case2Str.DefaultGatewayLabel = GetOutputCheckboxString(in1.IsUseLineGateWay == eCheckState.CHECKED, "WNV_DEFAULTGATEWAY_50");
+                                case2Str.DefaultGatewayLabel = GetOutputCheckboxString(in1.IsUseLineGateWay == eCheckState.E_CHECKED, "WNV_DEFAULTGATEWAY_50");
                             }
                             else
                             {
@@ -101,7 +101,7 @@ namespace WindOINV3
                             case2Str.DefaultGateway = GetIPAddressString(in1.DefaultGateway);
                             case2Str.PortNumberLabel = RemoveSuffix("WNV_HOSTPORT_NO_50");
                             case2Str.PortNo = in1.MaintenancePortNumber;
-                            case2Str.ForbidMaintenenceStr = GetOutputCheckboxString(in1.ForbidMaintenanceCommunication == eCheckState.CHECKED, "WNV_FORBIDMAINTENANCE_50");
+                            case2Str.ForbidMaintenenceStr = GetOutputCheckboxString(in1.ForbidMaintenanceCommunication == eCheckState.E_CHECKED, "WNV_FORBIDMAINTENANCE_50");
                             case2Str.DNSLabel = RemoveSuffix("WNV_ETHERNET_DNS_SETTINGS_50");
                             case2Str.DHCPDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.OBTAIN_ADDRESS_AUTOMATICALLY, "WNV_ETHERNET_DNS_DHCP_50");
                             case2Str.UseDNSStr = GetOutputRadioString(in1.DNSServerDHCP == eDHCPSetting.USE_THE_FOLLOWING_ADDRESSES, "WNV_ETHERNET_USE_DNS_50");
@@ -183,7 +183,7 @@ namespace WindOINV3
                             // USB1 and USB2 both write this same flag from the Ethernet interface,
                             // so whichever is visited last wins. Both read the same Ethernet
                             // value, so the result is the same either way.
-                            proSettingCDC.IsUseWireDefaultGateway = (in1.IsUseLineGateWay == eCheckState.CHECKED);
+                            proSettingCDC.IsUseWireDefaultGateway = (in1.IsUseLineGateWay == eCheckState.E_CHECKED);
                             if (proSettingCDC.IsShowWifiInUsb2)
                             {
                                 
@@ -202,7 +202,7 @@ namespace WindOINV3
                             case5Str.FunctionLabel = RemoveSuffix("WNV_COMMFUNCTION_50");
                             case5Str.SelectableProtocol = Helper.GetProtocolString(usb1Interface.SelectableProtocol);
                             proSettingCDC.IsShowWifiInUsb1 = CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB() && (usb1Interface.SelectableProtocol == eSelectableProtocol.Wireless);
-                            proSettingCDC.IsUseWireDefaultGateway = (in1.IsUseLineGateWay == eCheckState.CHECKED);
+                            proSettingCDC.IsUseWireDefaultGateway = (in1.IsUseLineGateWay == eCheckState.E_CHECKED);
                             if (proSettingCDC.IsShowWifiInUsb1)
                             {
                                 
@@ -256,7 +256,7 @@ namespace WindOINV3
             case5Str.WifiDefaultGateway = GetIPAddressString(wifiInterface.DefaultGateway);
             case5Str.WifiPortLabel = RemoveSuffix("WNV_MAINTENANCE_PORT_NUMBER_50");
             case5Str.WifiPort = wifiInterface.MaintenancePortNumber.ToString();
-            case5Str.WifiForbidMaintenance = GetOutputCheckboxString(wifiInterface.ForbidMaintenanceCommunication == eCheckState.CHECKED, "WNV_FORBIDMAINTENANCE_50");
+            case5Str.WifiForbidMaintenance = GetOutputCheckboxString(wifiInterface.ForbidMaintenanceCommunication == eCheckState.E_CHECKED, "WNV_FORBIDMAINTENANCE_50");
          
         }
 

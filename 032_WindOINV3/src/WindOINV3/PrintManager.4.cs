@@ -83,7 +83,7 @@ namespace WindOINV3
                                     // The printed checkbox text comes from the check state, while
                                     // the stored value is copied separately from the per-protocol
                                     // property.
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol1 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol1 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol1;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -96,7 +96,7 @@ namespace WindOINV3
                                     protocolCase3.OperationModeText = Helper.GetStringForOperationMode(interfaceCDC.OperationMode);
                                     protocolCase3.IPAddress = GetIPAddressString(interfaceCDC.IPAddressOperationMode);
                                     protocolCase3.PortNoTCP = interfaceCDC.PortNoTCP;
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol2 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol2 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol2;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -109,7 +109,7 @@ namespace WindOINV3
                                     protocolCase3.OperationModeText = Helper.GetStringForOperationMode(interfaceCDC.OperationMode);
                                     protocolCase3.IPAddress = GetIPAddressString(interfaceCDC.IPAddressOperationMode);
                                     protocolCase3.PortNoTCP = interfaceCDC.PortNoTCP;
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol3 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol3 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol3;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -122,7 +122,7 @@ namespace WindOINV3
                                     protocolCase3.OperationModeText = Helper.GetStringForOperationMode(interfaceCDC.OperationMode);
                                     protocolCase3.IPAddress = GetIPAddressString(interfaceCDC.IPAddressOperationMode);
                                     protocolCase3.PortNoTCP = interfaceCDC.PortNoTCP;
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol4 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol4 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol4;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -135,7 +135,7 @@ namespace WindOINV3
                                     protocolCase3.OperationModeText = Helper.GetStringForOperationMode(interfaceCDC.OperationMode);
                                     protocolCase3.IPAddress = GetIPAddressString(interfaceCDC.IPAddressOperationMode);
                                     protocolCase3.PortNoTCP = interfaceCDC.PortNoTCP;
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol5 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol5 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol5;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -148,7 +148,7 @@ namespace WindOINV3
                                     protocolCase3.OperationModeText = Helper.GetStringForOperationMode(interfaceCDC.OperationMode);
                                     protocolCase3.IPAddress = GetIPAddressString(interfaceCDC.IPAddressOperationMode);
                                     protocolCase3.PortNoTCP = interfaceCDC.PortNoTCP;
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol6 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol6 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol6;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -161,7 +161,7 @@ namespace WindOINV3
                                     protocolCase3.OperationModeText = Helper.GetStringForOperationMode(interfaceCDC.OperationMode);
                                     protocolCase3.IPAddress = GetIPAddressString(interfaceCDC.IPAddressOperationMode);
                                     protocolCase3.PortNoTCP = interfaceCDC.PortNoTCP;
-                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol7 == eCheckState.CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
+                                    protocolCase3.ChangeIPByDeviceStr = GetOutputCheckboxString(interfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol7 == eCheckState.E_CHECKED, "WNV_COMM_TARGET_CHANGE_IPPORT_50");
                                     protocolCase3.ChangeIPByDevice = interfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol7;
                                     protocolCase3.PortNoUDP = interfaceCDC.PortNoUDP;
                                     projectCDC.ProtocolList.Add(protocolCases);
@@ -319,8 +319,8 @@ namespace WindOINV3
         private void GetProSettingAutorunData(PrintProjectSettingCDC proSettingCDC)
         {
             proSettingCDC.AutoRunLabel = XMLResourceManager.Default.GetMLString("WNV_USB_FLASH_DRIVE_50");
-            proSettingCDC.EnableUSBAutorunStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.AutoRun == eCheckState.CHECKED, "WNV_ENABLE_USB_AUTO_RUN_50");
-            proSettingCDC.OpenPopupScreenStr = GetOutputCheckboxString(proSettingCDC.ShowPopUp == eCheckState.CHECKED, "WNV_OPEN_POPUP_WHEN_USB_50");
+            proSettingCDC.EnableUSBAutorunStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.AutoRun == eCheckState.E_CHECKED, "WNV_ENABLE_USB_AUTO_RUN_50");
+            proSettingCDC.OpenPopupScreenStr = GetOutputCheckboxString(proSettingCDC.ShowPopUp == eCheckState.E_CHECKED, "WNV_OPEN_POPUP_WHEN_USB_50");
             proSettingCDC.PopupScreenNoLabel = RemoveSuffix("WNV_USB_SCREEN_NO_50");
             proSettingCDC.CordinateLabel =RemoveSuffix("WNV_COORDINATES_50") ;
             proSettingCDC.CordinateXLabel = RemoveSuffix("WNV_GOTOBUTTON_PROPERTIES_X_50");
@@ -334,7 +334,7 @@ namespace WindOINV3
             proSettingCDC.WebServerLabel = XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_WEBSERVER_50");
             // The system web page is shown as used when the forbid flag is unchecked, so the
             // printed check is the inverse of the stored state.
-            proSettingCDC.UseSystemWebPageStr = GetOutputCheckboxString(proSettingCDC.ForbidWebServerFunctionCommunication == eCheckState.UNCHECKED, "WNV_PROJECT_SETTINGS_WEBSERVER_USE_SYSTEM_WEB_PAGE_50");
+            proSettingCDC.UseSystemWebPageStr = GetOutputCheckboxString(proSettingCDC.ForbidWebServerFunctionCommunication == eCheckState.E_UNCHECKED, "WNV_PROJECT_SETTINGS_WEBSERVER_USE_SYSTEM_WEB_PAGE_50");
             proSettingCDC.EnableConMonStr = GetOutputRadioString(proSettingCDC.RemoteControlAndMonitor, "WNV_PROJECT_SETTINGS_WEBSERVER_ENABLEREMOTECONTROL_50");
             proSettingCDC.EnabelMonOnlyStr = GetOutputRadioString(proSettingCDC.RemoteMonitorOnly, "WNV_PROJECT_SETTINGS_WEBSERVER_ENABLEREMOTEMONITOR_50");
             proSettingCDC.DisableConMonStr = GetOutputRadioString(interfaceCdc.Disable, "WNV_PROJECT_SETTINGS_WEBSERVER_DISABLE_50");
@@ -343,8 +343,8 @@ namespace WindOINV3
             proSettingCDC.SysInfoMinLabel = XMLResourceManager.Default.GetMLString("WNV_PROJECT_SETTINGS_WEBSERVER_MINUTES_50");
             proSettingCDC.SysInfoDeviceStr = GetOutputRadioString(proSettingCDC.SysInfoDevice, "WNV_PROJECT_SETTINGS_WEBSERVER_DEVICEADDRESS_50");
             proSettingCDC.SysInfoDeviceValue = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(interfaceCdc.DeviceAddressName, true);
-            proSettingCDC.UseGotoScreenToolStr = GetOutputCheckboxString(proSettingCDC.ShowGotoScreenTool == eCheckState.CHECKED, "WNV_PROJECT_SETTINGS_WEBSERVER_DISPLAY_GOTOSCREEN_MENU_50");
-            proSettingCDC.UseCusWebPageStr = GetOutputCheckboxString(interfaceCdc.CustomWebServerFunctionCommunication == eCheckState.CHECKED, "WNV_PROJECT_SETTINGS_WEBSERVER_USE_CUSTOM_WEB_PAGE_50");
+            proSettingCDC.UseGotoScreenToolStr = GetOutputCheckboxString(proSettingCDC.ShowGotoScreenTool == eCheckState.E_CHECKED, "WNV_PROJECT_SETTINGS_WEBSERVER_DISPLAY_GOTOSCREEN_MENU_50");
+            proSettingCDC.UseCusWebPageStr = GetOutputCheckboxString(interfaceCdc.CustomWebServerFunctionCommunication == eCheckState.E_CHECKED, "WNV_PROJECT_SETTINGS_WEBSERVER_USE_CUSTOM_WEB_PAGE_50");
             proSettingCDC.ExecutionIntervalLabel =RemoveSuffix("WNV_PROJECT_SETTINGS_WEBSERVER_EXECUTIONINTERVAL_50");
             proSettingCDC.WebPortNoLabel = RemoveSuffix("WNV_PROJECT_SETTINGS_WEBSERVER_PORTNO_50");
             proSettingCDC.DefaultShowPageLabel = RemoveSuffix("WNV_PROJECT_SETTINGS_WEBSERVER_DEFAULT_SHOWING_PAGE_50");
@@ -373,7 +373,7 @@ namespace WindOINV3
         private void GetProSettingFTPServerData(PrintProjectSettingCDC proSettingCDC)
         {
             proSettingCDC.FtpServerLabel = XMLResourceManager.Default.GetMLString("WNV_FTP_SERVER_TAB_50");
-            proSettingCDC.EnableFTPServerStr = GetOutputCheckboxString(proSettingCDC.EnableFTPSever == eCheckState.CHECKED, "WNV_ENABLED_FTP_SERVER_FUNCTION_50");
+            proSettingCDC.EnableFTPServerStr = GetOutputCheckboxString(proSettingCDC.EnableFTPSever == eCheckState.E_CHECKED, "WNV_ENABLED_FTP_SERVER_FUNCTION_50");
             proSettingCDC.FtpPortNoLabel = RemoveSuffix("WNV_PORT_NUMBER_FTP_SERVER_FUNCTION_50");
             proSettingCDC.InacTimeoutLabel = RemoveSuffix("WNV_INACTIVITY_TIMEOUT_FTP_SERVER_FUNCTION_50");
             // The raw device name is replaced by its display form in place, so this conversion
@@ -423,11 +423,11 @@ namespace WindOINV3
         {
             proSettingCDC.ExternalMemoryLabel = XMLResourceManager.Default.GetMLString("WNV_MEMCARD_MEMCARDTITLE_50");
             proSettingCDC.ExternalFolderLabel = RemoveSuffix("WNV_MEMCARD_MEMCARDFOLDER_50");
-            proSettingCDC.RemoveFileStr = GetOutputCheckboxString(proSettingCDC.UseEraseFunction == eCheckState.CHECKED, "WNV_MEMCARD_REMOVEFILE_STOREDMEM_50");
-            proSettingCDC.AllScreenShotStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllCaptureFile == eCheckState.CHECKED, "WNV_MEMCARD_ALL_SCREENSHOT_50");
-            proSettingCDC.AllAlarmLogFileStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllAlarmLogFiles == eCheckState.CHECKED, "WNV_MEMCARD_ALL_ALARMLOG_50");
-            proSettingCDC.AllDataLogFileStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllLoggingFiles == eCheckState.CHECKED, "WNV_MEMCARD_ALL_DATALOG_50");
-            proSettingCDC.AllOperaLogFileStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllOperationLogFiles == eCheckState.CHECKED, "WNV_MEMCARD_ALL_OPLOG_50");
+            proSettingCDC.RemoveFileStr = GetOutputCheckboxString(proSettingCDC.UseEraseFunction == eCheckState.E_CHECKED, "WNV_MEMCARD_REMOVEFILE_STOREDMEM_50");
+            proSettingCDC.AllScreenShotStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllCaptureFile == eCheckState.E_CHECKED, "WNV_MEMCARD_ALL_SCREENSHOT_50");
+            proSettingCDC.AllAlarmLogFileStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllAlarmLogFiles == eCheckState.E_CHECKED, "WNV_MEMCARD_ALL_ALARMLOG_50");
+            proSettingCDC.AllDataLogFileStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllLoggingFiles == eCheckState.E_CHECKED, "WNV_MEMCARD_ALL_DATALOG_50");
+            proSettingCDC.AllOperaLogFileStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EraseAllOperationLogFiles == eCheckState.E_CHECKED, "WNV_MEMCARD_ALL_OPLOG_50");
             proSettingCDC.ExtDeviceLabel = RemoveSuffix("WNV_MEMCARD_TRIGGER_DEVICE_50");
             // The trigger device is converted to its display address in place, so this runs once
             // per report.

@@ -33,17 +33,17 @@ namespace WindOINV3
 
             // The two options are exclusive: IP address is shown as selected whenever host name is
             // not checked.
-            proSettingCDC.HostNameStr = GetOutputRadioString(proSettingCDC.IsHostNameChecked == eCheckState.CHECKED, "WNV_EMAIL_TAB_HOST_NAME_50");
-            proSettingCDC.IpAddressEStr = GetOutputRadioString(proSettingCDC.IsHostNameChecked != eCheckState.CHECKED, "WNV_EMAIL_TAB_IP_ADDRESS_50");
+            proSettingCDC.HostNameStr = GetOutputRadioString(proSettingCDC.IsHostNameChecked == eCheckState.E_CHECKED, "WNV_EMAIL_TAB_HOST_NAME_50");
+            proSettingCDC.IpAddressEStr = GetOutputRadioString(proSettingCDC.IsHostNameChecked != eCheckState.E_CHECKED, "WNV_EMAIL_TAB_IP_ADDRESS_50");
             proSettingCDC.OutgoingMailSerPortNoLabel = RemoveSuffix("WNV_EMAIL_TAB_SMTP_SERVER_PORT_50");
             proSettingCDC.SenderEmailAddressLabel = RemoveSuffix("WNV_EMAIL_TAB_SENDER_EMAIL_ADDRESS_50");
             proSettingCDC.SenderNameLabel = RemoveSuffix("WNV_EMAIL_TAB_SENDER_NAME_50");
-            proSettingCDC.UseSecureConnectionStr = GetOutputCheckboxString(emailCDC.IsUseSecureConnection == eCheckState.CHECKED, "WNV_EMAIL_TAB_USE_SECURE_CONNECTION_50");
+            proSettingCDC.UseSecureConnectionStr = GetOutputCheckboxString(emailCDC.IsUseSecureConnection == eCheckState.E_CHECKED, "WNV_EMAIL_TAB_USE_SECURE_CONNECTION_50");
 
 
             proSettingCDC.AuthenticationSettingLabel = XMLResourceManager.Default.GetMLString("WNV_EMAIL_TAB_AUTHENTICATION_SETTING_50");
 
-            proSettingCDC.RequireAuthSendMailStr = GetOutputCheckboxString(proSettingCDC.IsAuthenticated == eCheckState.CHECKED, "WNV_EMAIL_TAB_AUTHENTICATION_50");
+            proSettingCDC.RequireAuthSendMailStr = GetOutputCheckboxString(proSettingCDC.IsAuthenticated == eCheckState.E_CHECKED, "WNV_EMAIL_TAB_AUTHENTICATION_50");
             proSettingCDC.AccountNameLabel = RemoveSuffix("WNV_EMAIL_TAB_ACCOUNT_NAME_50");
             proSettingCDC.PasswordLabel = RemoveSuffix("WNV_EMAIL_TAB_PASSWORD_50");
 
@@ -55,12 +55,12 @@ namespace WindOINV3
 
             proSettingCDC.AdvancedSettingLabel = XMLResourceManager.Default.GetMLString("WNV_EMAIL_TAB_ADVANCED_SETTING_50");
 
-            proSettingCDC.SpecifyGeneralAndAuthStr = GetOutputCheckboxString(proSettingCDC.IsSettingByValueOfDeviceAddress == eCheckState.CHECKED, "WNV_EMAIL_TAB_SETTING_BY_VALUE_OF_DEVICE_ADDRESS_50");
+            proSettingCDC.SpecifyGeneralAndAuthStr = GetOutputCheckboxString(proSettingCDC.IsSettingByValueOfDeviceAddress == eCheckState.E_CHECKED, "WNV_EMAIL_TAB_SETTING_BY_VALUE_OF_DEVICE_ADDRESS_50");
             proSettingCDC.SpecifyDeviceLabel = RemoveSuffix("WNV_EMAIL_TAB_TOP_DEVICE_ADDRESS_50");
             // The stored address is replaced in place with its display form, so this must run only
             // once per fill.
             proSettingCDC.SpecifyDevice = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(proSettingCDC.SpecifyDevice, true);
-            proSettingCDC.CopyAsDefaultStr = GetOutputCheckboxString(proSettingCDC.IsCopyAsTheDefaultValue == eCheckState.CHECKED, "WNV_EMAIL_TAB_COPY_AS_THE_DEFAULT_VALUE_50");
+            proSettingCDC.CopyAsDefaultStr = GetOutputCheckboxString(proSettingCDC.IsCopyAsTheDefaultValue == eCheckState.E_CHECKED, "WNV_EMAIL_TAB_COPY_AS_THE_DEFAULT_VALUE_50");
             proSettingCDC.CopyAsDefaultDevice = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(proSettingCDC.CopyAsDefaultDevice, true);
 
 
@@ -128,9 +128,9 @@ namespace WindOINV3
             // Recorded after filtering, so the count is of non-empty addresses only.
             proSettingCDC.SettingListCount = proSettingCDC.SettingList.Count;
 
-            proSettingCDC.MonitorAllSlaveNoStr = GetOutputCheckboxString(proSettingCDC.MonitorOfAllStationNoCheckState == eCheckState.CHECKED, "WNV_SHCTAB_ALL_STATION_NUMBER");
-            proSettingCDC.MonitorEachSlaveNoStr = GetOutputCheckboxString(proSettingCDC.MonitorOfEachStationNoCheckState == eCheckState.CHECKED, "WNV_SHCTAB_EACH_STATION_NUMBER");
-            proSettingCDC.KeepSlaveNoStr = GetOutputCheckboxString(proSettingCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.CHECKED, "WNV_SHCTAB_STATION_NUMBER_WITH_COMMUNICATION_ERROR");
+            proSettingCDC.MonitorAllSlaveNoStr = GetOutputCheckboxString(proSettingCDC.MonitorOfAllStationNoCheckState == eCheckState.E_CHECKED, "WNV_SHCTAB_ALL_STATION_NUMBER");
+            proSettingCDC.MonitorEachSlaveNoStr = GetOutputCheckboxString(proSettingCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED, "WNV_SHCTAB_EACH_STATION_NUMBER");
+            proSettingCDC.KeepSlaveNoStr = GetOutputCheckboxString(proSettingCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.E_CHECKED, "WNV_SHCTAB_STATION_NUMBER_WITH_COMMUNICATION_ERROR");
 
             // Both station addresses are overwritten with their display form, and the
             // IsSetSubhostData test below compares the converted value against empty.
@@ -140,9 +140,9 @@ namespace WindOINV3
             // The sub-host section is marked as having data when any monitoring option is set, any
             // address is listed, or the protocol is Modbus RTU Master, which counts even with
             // nothing else set.
-            proSettingCDC.IsSetSubhostData = (proSettingCDC.MonitorOfAllStationNoCheckState == eCheckState.CHECKED && proSettingCDC.MonitorOfAllStationNo != string.Empty)
-                || proSettingCDC.SubHostProtocolName == "Modbus RTU Master" || proSettingCDC.MonitorOfEachStationNoCheckState == eCheckState.CHECKED
-                || proSettingCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.CHECKED
+            proSettingCDC.IsSetSubhostData = (proSettingCDC.MonitorOfAllStationNoCheckState == eCheckState.E_CHECKED && proSettingCDC.MonitorOfAllStationNo != string.Empty)
+                || proSettingCDC.SubHostProtocolName == "Modbus RTU Master" || proSettingCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED
+                || proSettingCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.E_CHECKED
                 || proSettingCDC.SettingList.Count > 0;
 
         }
@@ -274,7 +274,7 @@ namespace WindOINV3
             {
                 proSettingCDC.PaperSize = XMLResourceManager.Default.GetMLString("WNV_PRINTER_FORM_A4_50");
             }
-            proSettingCDC.ReverseModeStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EReverseColor == eCheckState.CHECKED, "WNV_PRINTER_REVERSE_50");
+            proSettingCDC.ReverseModeStr = GetOutputCheckboxString(WNVManager.Default.projectSettingCDC.EReverseColor == eCheckState.E_CHECKED, "WNV_PRINTER_REVERSE_50");
             // Reset first, then set only if some communication interface has the Printer protocol
             // selected.
             proSettingCDC.IsUsePrinter = false;

@@ -192,51 +192,51 @@ namespace WindOINV3
                 = RemoveSuffix("WNV_ADD_TIME_STAMP_REAL_TIME_50");
 
             alarmLogSetting.CheckBatchLabel
-               = GetOutputCheckboxString(alarmLogSetting.CheckBatch == eCheckState.Checked, "WNV_BATCH_50");
+               = GetOutputCheckboxString(alarmLogSetting.CheckBatch == eCheckState.E_CHECKED, "WNV_BATCH_50");
             // The batch file name caption depends on whether the device address is added to the
             // file name, switching between the two CSV caption strings.
             alarmLogSetting.BatchCSVLabel
-                = alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Checked
+                = alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED
                 ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
 
             // The batch checkbox uses the real-time caption key for the specify-file-name option,
             // so both checkboxes print the same caption.
             alarmLogSetting.CheckSpecifyFileNameBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Checked, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
 
             alarmLogSetting.SpecifyFileNamebyValueOfDeviceBatchDisplay
                 = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.SpecifyFileNamebyValueOfDeviceBatch, true);
 
             alarmLogSetting.CheckAddDeviceAddresstoFileNameBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Checked, "WNV_ADD_DEVICE_DATA_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_50");
 
             alarmLogSetting.AddDeviceAddresstoFileNameBatchDisplay
             = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.AddDeviceAddresstoFileNameBatch, true);
 
             alarmLogSetting.CheckOutputLevelForBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForBatch == eCheckState.Checked, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
+                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForBatch == eCheckState.E_CHECKED, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
 
             alarmLogSetting.CheckRealTimeLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckRealTime == eCheckState.Checked, "WNV_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckRealTime == eCheckState.E_CHECKED, "WNV_REAL_TIME_50");
             // Same rule as the batch caption, but driven by the real-time add-device setting.
             alarmLogSetting.RealTimeCSVLabel
-                = alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Checked
+                = alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED
                 ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
 
             alarmLogSetting.CheckSpecifyFileNameRealTimeLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Checked, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
 
             alarmLogSetting.SpecifyFileNamebyValueOfDeviceRealTimeDisplay
                 = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.SpecifyFileNamebyValueOfDeviceRealTime, true);
 
             alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTimeLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Checked, "WNV_ADD_DEVICE_DATA_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_REAL_TIME_50");
 
             alarmLogSetting.AddDeviceAddresstoFileNameRealTimeDisplay
             = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.AddDeviceAddresstoFileNameRealTime, true);
 
             alarmLogSetting.CheckOutputLevelForRealLabel
-                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForReal == eCheckState.Checked, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
+                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForReal == eCheckState.E_CHECKED, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
 
             // Whether printing settings are shown depends on the current OI type, not on the saved
             // alarm log settings.
@@ -252,13 +252,13 @@ namespace WindOINV3
                 = RemoveSuffix("WNV_ALARM_LOG_DIRECTION_PAPER_50");
 
             alarmLogSetting.PrintCheckBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.PrintCheckBatch == eCheckState.Checked, "WNV_ALARM_LOG_BATCH_50");
+                = GetOutputCheckboxString(alarmLogSetting.PrintCheckBatch == eCheckState.E_CHECKED, "WNV_ALARM_LOG_BATCH_50");
 
             alarmLogSetting.PrintBatchDeviceNameDisplay
                 = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.PrintBatchDeviceName, true);
 
             alarmLogSetting.PrintSecondLabel
-                = GetOutputCheckboxString(alarmLogSetting.PrintSecond == eCheckState.Checked, "WNV_ALARM_LOG_PRINT_SECOND_50");
+                = GetOutputCheckboxString(alarmLogSetting.PrintSecond == eCheckState.E_CHECKED, "WNV_ALARM_LOG_PRINT_SECOND_50");
 
             // Vertical and horizontal paper direction form a radio pair keyed on PaperDirection;
             // any other value leaves both unmarked.
@@ -274,23 +274,23 @@ namespace WindOINV3
             alarmLogSetting.StopBuzzerFlashingLabel
                 = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_StopSoundOfBuzzerAndScreen");
             alarmLogSetting.TriggerBuzzerLabel
-                = GetOutputCheckboxString(alarmLogSetting.TriggerBuzzer == eCheckState.Checked, "WNV_ALARM_LOG_TriggerBuzzerWhenAlram");
+                = GetOutputCheckboxString(alarmLogSetting.TriggerBuzzer == eCheckState.E_CHECKED, "WNV_ALARM_LOG_TriggerBuzzerWhenAlram");
             alarmLogSetting.ScreenFlashingLabel
-               = GetOutputCheckboxString(alarmLogSetting.ScreenFlashing == eCheckState.Checked, "WNV_ALARM_LOG_ScreenFlashWhenAlarm");
+               = GetOutputCheckboxString(alarmLogSetting.ScreenFlashing == eCheckState.E_CHECKED, "WNV_ALARM_LOG_ScreenFlashWhenAlarm");
             // These three options are printed as radio marks, each driven by its own check state,
             // so more than one or none can appear marked if the saved states allow it.
             alarmLogSetting.CheckAllAlarmLabel
-                = GetOutputRadioString(alarmLogSetting.CheckAllAlarm == eCheckState.Checked, "WNV_ALARM_LOG_AllAlarm");
+                = GetOutputRadioString(alarmLogSetting.CheckAllAlarm == eCheckState.E_CHECKED, "WNV_ALARM_LOG_AllAlarm");
             alarmLogSetting.AlarmSpecifiedLevelLabel
-                = GetOutputRadioString(alarmLogSetting.AlarmSpecifiedLevel == eCheckState.Checked, "WNV_ALARMLOG_SPECIFIED_LEVEL_50");
+                = GetOutputRadioString(alarmLogSetting.AlarmSpecifiedLevel == eCheckState.E_CHECKED, "WNV_ALARMLOG_SPECIFIED_LEVEL_50");
             alarmLogSetting.OnlyFirstAlarmLabel
-                = GetOutputRadioString(alarmLogSetting.OnlyFirstAlarm == eCheckState.Checked, "WNV_ALARM_LOG_OnlyFirstAlarm");
+                = GetOutputRadioString(alarmLogSetting.OnlyFirstAlarm == eCheckState.E_CHECKED, "WNV_ALARM_LOG_OnlyFirstAlarm");
             alarmLogSetting.CheckEveryWhereInScreenLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckEveryWhereInScreen == eCheckState.Checked, "WNV_ALARM_LOG_TouchEverywherInScreen");
+                = GetOutputCheckboxString(alarmLogSetting.CheckEveryWhereInScreen == eCheckState.E_CHECKED, "WNV_ALARM_LOG_TouchEverywherInScreen");
             alarmLogSetting.PressCheckOrAllLabel
-                = GetOutputCheckboxString(alarmLogSetting.PressCheckOrAll == eCheckState.Checked, "WNV_ALARM_LOG_PressCheckAllButton");
+                = GetOutputCheckboxString(alarmLogSetting.PressCheckOrAll == eCheckState.E_CHECKED, "WNV_ALARM_LOG_PressCheckAllButton");
             alarmLogSetting.AllAlarmRecoveredLabel
-                = GetOutputCheckboxString(alarmLogSetting.AllAlarmRecovered == eCheckState.Checked, "WNV_ALARM_LOG_AllAlarmRecovered");
+                = GetOutputCheckboxString(alarmLogSetting.AllAlarmRecovered == eCheckState.E_CHECKED, "WNV_ALARM_LOG_AllAlarmRecovered");
 
             return alarmLogSetting;
             #endregion

@@ -119,7 +119,7 @@ namespace WindOINV3
 
                     // Unchecked options print the "no" text rather than an empty cell, so every
                     // enabled channel row has a value in each column.
-                    if (channelData.MonitorNoOfStoredData == eCheckState.Check)
+                    if (channelData.MonitorNoOfStoredData == eCheckState.E_CHECKED)
                     {
                         channelData.MonitorDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.MonitorNoOfStoredDataDeviceName, true);
                     }
@@ -128,7 +128,7 @@ namespace WindOINV3
                         channelData.MonitorDisplay = noDataLog;
                     }
 
-                    if (channelData.CheckBatch == eCheckState.Check)
+                    if (channelData.CheckBatch == eCheckState.E_CHECKED)
                     {
                         channelData.BatchDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.BatchTriggerDeviceName, true);
                     }
@@ -137,7 +137,7 @@ namespace WindOINV3
                         channelData.BatchDisplay = noDataLog;
                     }
 
-                    if (channelData.CheckRealTime == eCheckState.Check)
+                    if (channelData.CheckRealTime == eCheckState.E_CHECKED)
                     {
                         channelData.RealTimeDisplay = yesDataLog;
                     }
@@ -181,29 +181,29 @@ namespace WindOINV3
                 channelData.RealTimeFileNameLabel = this.RemoveSuffix("WNV_DATA_LOG_FILE_NAME_REAL_TIME_50");
                 channelData.TimeStampRealTimeLabel = this.RemoveSuffix("WNV_DATA_LOG_ADD_TIME_STAMP_REAL_TIME_50");
 
-                channelData.DataLogDataForLineChartLabel = this.GetOutputCheckboxString(channelData.SaveDataLogForLinechart == eCheckState.Check, "WNV_WNV_DATA_LOG_GENERATE_DATA_OF_LINECHART_50");
+                channelData.DataLogDataForLineChartLabel = this.GetOutputCheckboxString(channelData.SaveDataLogForLinechart == eCheckState.E_CHECKED, "WNV_WNV_DATA_LOG_GENERATE_DATA_OF_LINECHART_50");
                 // The line-chart file name is derived from the real-time file name. For example,
                 // "RT01" gives "RT01.BIN". It is filled in whether or not the line-chart box is
                 // checked.
                 channelData.DataLogDataForLineChartFileName = channelData.RealTimeFileName + ".BIN";
 
-                channelData.CheckBatchLabel = this.GetOutputCheckboxString(channelData.CheckBatch == eCheckState.Check, "WNV_BATCH_50");
+                channelData.CheckBatchLabel = this.GetOutputCheckboxString(channelData.CheckBatch == eCheckState.E_CHECKED, "WNV_BATCH_50");
                 // With the add-device-data option on, the CSV suffix caption switches to the
                 // numbered "###" form. Otherwise the plain CSV caption is used. The same rule is
                 // applied for real time on line 166 and for the operation log.
-                channelData.BatchCSVLabel = channelData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Check ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
-                channelData.CheckSpecifyFileNameBatchLabel = this.GetOutputCheckboxString(channelData.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Check, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_BATCH_50");
+                channelData.BatchCSVLabel = channelData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
+                channelData.CheckSpecifyFileNameBatchLabel = this.GetOutputCheckboxString(channelData.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_BATCH_50");
                 // Device address displays are filled in even when their checkbox is off. The
                 // checkbox caption printed next to them shows whether the option is in use.
                 channelData.SpecifyFileNamebyValueOfDeviceBatchDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.SpecifyFileNamebyValueOfDeviceBatch, true);
-                channelData.CheckAddDeviceAddresstoFileNameBatchLabel = this.GetOutputCheckboxString(channelData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Check, "WNV_ADD_DEVICE_DATA_50");
+                channelData.CheckAddDeviceAddresstoFileNameBatchLabel = this.GetOutputCheckboxString(channelData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_50");
                 channelData.AddDeviceAddresstoFileNameBatchDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.AddDeviceAddresstoFileNameBatch, true);
 
-                channelData.CheckRealTimeLabel = this.GetOutputCheckboxString(channelData.CheckRealTime == eCheckState.Check, "WNV_REAL_TIME_50");
-                channelData.RealTimeCSVLabel = channelData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Check ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
-                channelData.CheckSpecifyFileNameRealTimeLabel = this.GetOutputCheckboxString(channelData.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Check, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
+                channelData.CheckRealTimeLabel = this.GetOutputCheckboxString(channelData.CheckRealTime == eCheckState.E_CHECKED, "WNV_REAL_TIME_50");
+                channelData.RealTimeCSVLabel = channelData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
+                channelData.CheckSpecifyFileNameRealTimeLabel = this.GetOutputCheckboxString(channelData.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
                 channelData.SpecifyFileNamebyValueOfDeviceRealTimeDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.SpecifyFileNamebyValueOfDeviceRealTime, true);
-                channelData.CheckAddDeviceAddresstoFileNameRealTimeLabel = this.GetOutputCheckboxString(channelData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Check, "WNV_ADD_DEVICE_DATA_REAL_TIME_50");
+                channelData.CheckAddDeviceAddresstoFileNameRealTimeLabel = this.GetOutputCheckboxString(channelData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_REAL_TIME_50");
                 channelData.AddDeviceAddresstoFileNameRealTimeDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.AddDeviceAddresstoFileNameRealTime, true);
                 #endregion
             }
@@ -226,32 +226,32 @@ namespace WindOINV3
             #region Set display label and value
             operationLogData.TitleLabel = XMLResourceManager.Default.GetMLString("WNV_OPLOG_SETTINGS_50");
             operationLogData.TargetEventsLabel = XMLResourceManager.Default.GetMLString("WNV_TARGETEVENTS_50");
-            operationLogData.PowerOnLabel = this.GetOutputCheckboxString(operationLogData.PowerOn == eCheckState.Check, "WNV_POWERON_50");
-            operationLogData.SwitchBaseScreensLabel = this.GetOutputCheckboxString(operationLogData.SwitchBaseScreens == eCheckState.Check, "WNV_SWITCHTOBASE_50");
-            operationLogData.ChangeUsersLabel = this.GetOutputCheckboxString(operationLogData.ChangeUsers == eCheckState.Check, "WNV_CHANGEUSERS_50");
-            operationLogData.ChangeOperatingModeLabel = this.GetOutputCheckboxString(operationLogData.ChangeOperatingMode == eCheckState.Check, "WNV_CHANGE_OPMODES_50");
-            operationLogData.PressButtonsLabel = this.GetOutputCheckboxString(operationLogData.PressButtons == eCheckState.Check, "WNV_PRESS_BUTTONS_50");
-            operationLogData.WriteToAnyDeviceLabel = this.GetOutputCheckboxString(operationLogData.WriteToAnyDevice == eCheckState.Check, "WNV_WRITEDATA_TODEVICE_50");
+            operationLogData.PowerOnLabel = this.GetOutputCheckboxString(operationLogData.PowerOn == eCheckState.E_CHECKED, "WNV_POWERON_50");
+            operationLogData.SwitchBaseScreensLabel = this.GetOutputCheckboxString(operationLogData.SwitchBaseScreens == eCheckState.E_CHECKED, "WNV_SWITCHTOBASE_50");
+            operationLogData.ChangeUsersLabel = this.GetOutputCheckboxString(operationLogData.ChangeUsers == eCheckState.E_CHECKED, "WNV_CHANGEUSERS_50");
+            operationLogData.ChangeOperatingModeLabel = this.GetOutputCheckboxString(operationLogData.ChangeOperatingMode == eCheckState.E_CHECKED, "WNV_CHANGE_OPMODES_50");
+            operationLogData.PressButtonsLabel = this.GetOutputCheckboxString(operationLogData.PressButtons == eCheckState.E_CHECKED, "WNV_PRESS_BUTTONS_50");
+            operationLogData.WriteToAnyDeviceLabel = this.GetOutputCheckboxString(operationLogData.WriteToAnyDevice == eCheckState.E_CHECKED, "WNV_WRITEDATA_TODEVICE_50");
 
             operationLogData.BatchFileNameLabel = this.RemoveSuffix("WNV_DATA_LOG_FILE_NAME_BATCH_50");
             operationLogData.TimeStampBatchLabel = this.RemoveSuffix("WNV_DATA_LOG_ADD_TIME_STAMP_50");
             operationLogData.RealTimeFileNameLabel = this.RemoveSuffix("WNV_DATA_LOG_FILE_NAME_REAL_TIME_50");
             operationLogData.TimeStampRealTimeLabel = this.RemoveSuffix("WNV_DATA_LOG_ADD_TIME_STAMP_REAL_TIME_50");
 
-            operationLogData.CheckBatchLabel = this.GetOutputCheckboxString(operationLogData.CheckBatch == eCheckState.Check, "WNV_BATCH_50");
-            operationLogData.BatchCSVLabel = operationLogData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Check ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
-            operationLogData.CheckSpecifyFileNameBatchLabel = this.GetOutputCheckboxString(operationLogData.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Check, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_BATCH_50");
+            operationLogData.CheckBatchLabel = this.GetOutputCheckboxString(operationLogData.CheckBatch == eCheckState.E_CHECKED, "WNV_BATCH_50");
+            operationLogData.BatchCSVLabel = operationLogData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
+            operationLogData.CheckSpecifyFileNameBatchLabel = this.GetOutputCheckboxString(operationLogData.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_BATCH_50");
             operationLogData.SpecifyFileNamebyValueOfDeviceBatchDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(operationLogData.SpecifyFileNamebyValueOfDeviceBatch, true);
-            operationLogData.CheckAddDeviceAddresstoFileNameBatchLabel = this.GetOutputCheckboxString(operationLogData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Check, "WNV_ADD_DEVICE_DATA_50");
+            operationLogData.CheckAddDeviceAddresstoFileNameBatchLabel = this.GetOutputCheckboxString(operationLogData.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_50");
             operationLogData.AddDeviceAddresstoFileNameBatchDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(operationLogData.AddDeviceAddresstoFileNameBatch, true);
 
-            operationLogData.CheckRealTimeLabel = this.GetOutputCheckboxString(operationLogData.CheckRealTime == eCheckState.Check, "WNV_REAL_TIME_50");
-            operationLogData.RealTimeCSVLabel = operationLogData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Check ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
-            operationLogData.CheckSpecifyFileNameRealTimeLabel = this.GetOutputCheckboxString(operationLogData.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Check, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
+            operationLogData.CheckRealTimeLabel = this.GetOutputCheckboxString(operationLogData.CheckRealTime == eCheckState.E_CHECKED, "WNV_REAL_TIME_50");
+            operationLogData.RealTimeCSVLabel = operationLogData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
+            operationLogData.CheckSpecifyFileNameRealTimeLabel = this.GetOutputCheckboxString(operationLogData.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED, "WNV_DATA_LOG_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
             operationLogData.SpecifyFileNamebyValueOfDeviceRealTimeDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(operationLogData.SpecifyFileNamebyValueOfDeviceRealTime, true);
             // The real-time add-device caption uses a resource key specific to the operation log.
             // The batch caption on line 204 uses the key shared with the data log.
-            operationLogData.CheckAddDeviceAddresstoFileNameRealTimeLabel = this.GetOutputCheckboxString(operationLogData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Check, "WNV_OPERATION_LOG_ADD_DEVICE_DATA_REAL_TIME_50");
+            operationLogData.CheckAddDeviceAddresstoFileNameRealTimeLabel = this.GetOutputCheckboxString(operationLogData.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED, "WNV_OPERATION_LOG_ADD_DEVICE_DATA_REAL_TIME_50");
             operationLogData.AddDeviceAddresstoFileNameRealTimeDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(operationLogData.AddDeviceAddresstoFileNameRealTime, true);
             #endregion
 
@@ -351,7 +351,7 @@ namespace WindOINV3
 
                 // When operating-time measurement is off, both display fields are set to empty.
                 // This keeps mapped or earlier text from being printed for an unused option.
-                if (preventive.OTMeasureOperatingTime == eCheckState.Check)
+                if (preventive.OTMeasureOperatingTime == eCheckState.E_CHECKED)
                 {
                     preventive.OTTimeDataStoringDeviceDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(preventive.OTTimeDataStoringDevice, true);
                     preventive.OTDataTypeDisplay = Helper.GetDataTypeString(preventive.OTDataType);
@@ -364,7 +364,7 @@ namespace WindOINV3
 
                 // The operating-count columns follow the same rule. They are filled only when
                 // count measurement is checked and are emptied otherwise.
-                if (preventive.OCMeasureOperatingCount == eCheckState.Check)
+                if (preventive.OCMeasureOperatingCount == eCheckState.E_CHECKED)
                 {
                     preventive.OCCountDataStoringDeviceDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(preventive.OCCountDataStoringDevice, true);
                     preventive.OCDataTypeDisplay = Helper.GetDataTypeString(preventive.OCDataType);

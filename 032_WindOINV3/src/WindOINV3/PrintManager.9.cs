@@ -50,7 +50,7 @@ namespace WindOINV3
             // Only project scripts marked as used are printed. Their names come from
             // ScriptListWNV, indexed by ScriptID, so each used script's ID must exist there or the
             // indexer throws.
-            foreach (var item in GartaVan.AutoMapperHelpCommon.AutoMapperManager.Mapping<List<ProjectScriptCDC>, List<PrintProjectScriptCDC>>(WNVManager.Default.MultipleProjectScriptCDC).Where(item => item.CheckUseProjectScript == eCheckState.Checked))
+            foreach (var item in GartaVan.AutoMapperHelpCommon.AutoMapperManager.Mapping<List<ProjectScriptCDC>, List<PrintProjectScriptCDC>>(WNVManager.Default.MultipleProjectScriptCDC).Where(item => item.CheckUseProjectScript == eCheckState.E_CHECKED))
             {
                 var scriptid = (int)item.ScriptID;
                 item.ScriptName = WNVManager.Default.ScriptListWNV[scriptid].ScriptName;
@@ -179,7 +179,7 @@ namespace WindOINV3
 
                 item.TriggerDeviceAddressDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(item.TriggerDeviceAddress);
 
-                if (item.Repeat == eCheckState.Checked)
+                if (item.Repeat == eCheckState.E_CHECKED)
                 {
                     item.RepeatDisplay = "☑";
                 }
@@ -225,7 +225,7 @@ namespace WindOINV3
             }
             multiMediaSetting.FilePathListCount = multiMediaSetting.MultiFilePathList.Count();
 
-            multiMediaSetting.UseEventRecordingDisplay = GetOutputCheckboxString(multiMediaSetting.UseEventRecording == eCheckState.Checked, "WNV_MULTIMEDIA_USE_EVENT_RECORDING_50");
+            multiMediaSetting.UseEventRecordingDisplay = GetOutputCheckboxString(multiMediaSetting.UseEventRecording == eCheckState.E_CHECKED, "WNV_MULTIMEDIA_USE_EVENT_RECORDING_50");
 
             // The same two radio fields carry either Input1/Input2 or video-and-audio/video-only,
             // depending on the model. The model check here must agree with the one used for

@@ -251,29 +251,29 @@ namespace WindOINV3
 
             List<int> checkboxStates = new List<int>();
 
-            if (printsettingCDC.Cover == eCheckState.Checked) checkboxStates.Add(0);//Cover
-            if (printsettingCDC.ProjectSetting == eCheckState.Checked) checkboxStates.Add(1);//ProjectSetting
-            if (printsettingCDC.AlarmLogSetting == eCheckState.Checked) checkboxStates.Add(2);//AlarmLogSetting
-            if (printsettingCDC.DataLogSetting == eCheckState.Checked) checkboxStates.Add(3);//DataLogSetting
-            if (printsettingCDC.OperationLogSetting == eCheckState.Checked) checkboxStates.Add(4);//OperationLogSetting
-            if (printsettingCDC.RecipeSetting == eCheckState.Checked) checkboxStates.Add(5);//RecipeSetting
+            if (printsettingCDC.Cover == eCheckState.E_CHECKED) checkboxStates.Add(0);//Cover
+            if (printsettingCDC.ProjectSetting == eCheckState.E_CHECKED) checkboxStates.Add(1);//ProjectSetting
+            if (printsettingCDC.AlarmLogSetting == eCheckState.E_CHECKED) checkboxStates.Add(2);//AlarmLogSetting
+            if (printsettingCDC.DataLogSetting == eCheckState.E_CHECKED) checkboxStates.Add(3);//DataLogSetting
+            if (printsettingCDC.OperationLogSetting == eCheckState.E_CHECKED) checkboxStates.Add(4);//OperationLogSetting
+            if (printsettingCDC.RecipeSetting == eCheckState.E_CHECKED) checkboxStates.Add(5);//RecipeSetting
             // Data copy, SNS, sound and multimedia sections are printed only when the current OI
             // type supports them, even if they are checked.
-            if (printsettingCDC.DataCopySetting == eCheckState.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsDataCopyEnabled()) checkboxStates.Add(6);//DataCopySetting
-            if (printsettingCDC.PreventiveMaintenanceSettings == eCheckState.Checked) checkboxStates.Add(7);//PreventiveMaintenanceSetting
-            if (printsettingCDC.EmailSetting == eCheckState.Checked) checkboxStates.Add(8);//EmailSetting
-            if (printsettingCDC.SNSSetting == eCheckState.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSNSEnabled()) checkboxStates.Add(9);//SNSSetting
-            if (printsettingCDC.FileTransfer == eCheckState.Checked) checkboxStates.Add(10);//FileTransfer
-            if (printsettingCDC.FtpServerManager == eCheckState.Checked) checkboxStates.Add(11);//FtpServerManager
-            if (printsettingCDC.SoundSettings == eCheckState.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable()) checkboxStates.Add(12);//SoundSettings
-            if (printsettingCDC.MultimediaSettings == eCheckState.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable()) checkboxStates.Add(13);//MultimediaSettings
-            if (printsettingCDC.UserAccount == eCheckState.Checked) checkboxStates.Add(14);//UserAccount
-            if (printsettingCDC.SecuritySetting == eCheckState.Checked) checkboxStates.Add(15);//SecuritySetting
-            if (printsettingCDC.GlobalScript == eCheckState.Checked) checkboxStates.Add(16);//GlobalScript
-            if (printsettingCDC.ScriptManager == eCheckState.Checked) checkboxStates.Add(17);//ScriptManager
-            if (printsettingCDC.TextManager == eCheckState.Checked) checkboxStates.Add(18);//TextManager
-            if (printsettingCDC.TagEditor == eCheckState.Checked) checkboxStates.Add(19);//TagEditor
-            if (printsettingCDC.Screens == eCheckState.Checked) checkboxStates.Add(20);//Screen
+            if (printsettingCDC.DataCopySetting == eCheckState.E_CHECKED && CurrentOITypeHelper.Instance.CurrentOIType.IsDataCopyEnabled()) checkboxStates.Add(6);//DataCopySetting
+            if (printsettingCDC.PreventiveMaintenanceSettings == eCheckState.E_CHECKED) checkboxStates.Add(7);//PreventiveMaintenanceSetting
+            if (printsettingCDC.EmailSetting == eCheckState.E_CHECKED) checkboxStates.Add(8);//EmailSetting
+            if (printsettingCDC.SNSSetting == eCheckState.E_CHECKED && CurrentOITypeHelper.Instance.CurrentOIType.IsSNSEnabled()) checkboxStates.Add(9);//SNSSetting
+            if (printsettingCDC.FileTransfer == eCheckState.E_CHECKED) checkboxStates.Add(10);//FileTransfer
+            if (printsettingCDC.FtpServerManager == eCheckState.E_CHECKED) checkboxStates.Add(11);//FtpServerManager
+            if (printsettingCDC.SoundSettings == eCheckState.E_CHECKED && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable()) checkboxStates.Add(12);//SoundSettings
+            if (printsettingCDC.MultimediaSettings == eCheckState.E_CHECKED && CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable()) checkboxStates.Add(13);//MultimediaSettings
+            if (printsettingCDC.UserAccount == eCheckState.E_CHECKED) checkboxStates.Add(14);//UserAccount
+            if (printsettingCDC.SecuritySetting == eCheckState.E_CHECKED) checkboxStates.Add(15);//SecuritySetting
+            if (printsettingCDC.GlobalScript == eCheckState.E_CHECKED) checkboxStates.Add(16);//GlobalScript
+            if (printsettingCDC.ScriptManager == eCheckState.E_CHECKED) checkboxStates.Add(17);//ScriptManager
+            if (printsettingCDC.TextManager == eCheckState.E_CHECKED) checkboxStates.Add(18);//TextManager
+            if (printsettingCDC.TagEditor == eCheckState.E_CHECKED) checkboxStates.Add(19);//TagEditor
+            if (printsettingCDC.Screens == eCheckState.E_CHECKED) checkboxStates.Add(20);//Screen
 
             htmlStr = string.Empty;
 
@@ -555,7 +555,7 @@ namespace WindOINV3
                 int sectionsCount = doc.Sections.Count;
                 // A cover with nothing after it leaves a single section, so no header or page
                 // numbers are added.
-                if (printsettingCDC.Cover == eCheckState.Checked && sectionsCount == 1)
+                if (printsettingCDC.Cover == eCheckState.E_CHECKED && sectionsCount == 1)
                 {
                     //if there is only 1 section then only the cover page is printed no need to set the header and footer
                 }

@@ -444,7 +444,7 @@ namespace WindOINV3
             Default.CommunicationCDC.m_dwFontInformation = Default.projectSettingCDC.FontInformation;
             // The font information is applied to parts only when large font is checked. Otherwise
             // the value is 0.
-            PartDataCDC.FontInfo = (Default.projectSettingCDC.UseLargeFont == eCheckState.Checked) ? Default.CommunicationCDC.m_dwFontInformation : 0 ;
+            PartDataCDC.FontInfo = (Default.projectSettingCDC.UseLargeFont == eCheckState.E_CHECKED) ? Default.CommunicationCDC.m_dwFontInformation : 0 ;
             Default.CommunicationCDC.FontSettingInfo = 0;
 
             ((ProjectSettingCDC)Default.objProjectSurrogateCDC).Protocol = Default.projectSettingCDC.Protocol;

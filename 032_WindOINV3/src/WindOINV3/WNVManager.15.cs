@@ -454,7 +454,7 @@ namespace WindOINV3
                             {
                                 Directory.CreateDirectory(internalOrCFRecipePath);
                             }
-                            if (eCheckState.Checked == communicationCDC.m_eDownloadCFRecipeData)
+                            if (eCheckState.E_CHECKED == communicationCDC.m_eDownloadCFRecipeData)
                             {
                                 DownloadRecipeDataToCFCard(internalOrCFRecipePath, ref strFileName);
                             }
@@ -467,7 +467,7 @@ namespace WindOINV3
                                 Directory.CreateDirectory(internalOrCFRecipePath);
                             }
 
-                            if (eCheckState.Checked == communicationCDC.m_eDownloadCFPictureData)
+                            if (eCheckState.E_CHECKED == communicationCDC.m_eDownloadCFPictureData)
                             {
                                 DownloadPictureFilesToCFCard(communicationCDC, internalOrCFRecipePath, ref displayMessage, ref pictureFolderInfo);
                             }
@@ -480,7 +480,7 @@ namespace WindOINV3
                             {
                                 Directory.CreateDirectory(internalOrCFRecipePath);
                             }
-                            if (eCheckState.Checked == communicationCDC.m_eDownloadCFSoundData)
+                            if (eCheckState.E_CHECKED == communicationCDC.m_eDownloadCFSoundData)
                             {
                                 DownloadSoundFilesToCFCard(communicationCDC, internalOrCFRecipePath);
                             }
@@ -492,7 +492,7 @@ namespace WindOINV3
                             {
                                 Directory.CreateDirectory(internalOrCFRecipePath);
                             }
-                            if (eCheckState.Checked == communicationCDC.DownloadWebPageDataToExternalMemory)
+                            if (eCheckState.E_CHECKED == communicationCDC.DownloadWebPageDataToExternalMemory)
                             {
                                 DownloadWebPageDataToCFCard(communicationCDC, internalOrCFRecipePath);
                             }

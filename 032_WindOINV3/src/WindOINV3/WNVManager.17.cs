@@ -519,7 +519,7 @@ namespace WindOINV3
 
             var ethernetInterfaceCDC = (CDC.EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[ethernetInterfaceCDCIndex];
 
-            return (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == CDC.eCheckState.Checked) && (Default.projectCDC.WebPageCDCList.Count() > 0);
+            return (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == CDC.eCheckState.E_CHECKED) && (Default.projectCDC.WebPageCDCList.Count() > 0);
         }
 
         public bool IsRecipeFilesSetForExternalMemory()

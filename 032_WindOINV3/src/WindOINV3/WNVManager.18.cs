@@ -460,7 +460,7 @@ namespace WindOINV3
                     // Text IDs are 1-based and the message table index is 0-based, hence every "-
                     // 1" below. For example, text ID 5 reads message 4.
                     partLabelCDC = (PartLabelCDC)((ShapeComponent)component).partDataCDC;
-                    if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+                    if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         (((ShapeComponent)component).partDataCDC as WindOINV3.CDC.PartLabelCDC).OFFLabel = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex,
                            (int)(((ShapeComponent)component).partDataCDC as WindOINV3.CDC.PartLabelCDC).OFFTextID - 1);
@@ -469,7 +469,7 @@ namespace WindOINV3
                     break;
                 case "NUMERICALINPUT":
                     partLabelCDC = ((WindOINV3.CDC.NumericalInputCDC)((ShapeComponent)component).partDataCDC);
-                    if (partLabelCDC.WithUnit == eCheckState.Checked)
+                    if (partLabelCDC.WithUnit == eCheckState.E_CHECKED)
                     {
                         (partLabelCDC as WindOINV3.CDC.NumericalInputCDC).TextMessage = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex,
                             (int)(partLabelCDC as WindOINV3.CDC.NumericalInputCDC).UnitTextID - 1);
@@ -477,7 +477,7 @@ namespace WindOINV3
                     break;
                 case "NUMERICALDISPLAY":
                     partLabelCDC = ((WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)((ShapeComponent)component).partDataCDC);
-                    if (partLabelCDC.WithUnit == eCheckState.Checked)
+                    if (partLabelCDC.WithUnit == eCheckState.E_CHECKED)
                     {
                         (partLabelCDC as WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC).TextMessage = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex,
                             (int)(partLabelCDC as WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC).UnitTextID - 1);
@@ -485,7 +485,7 @@ namespace WindOINV3
                     break;
                 case "MESSAGEDISPLAY":
                     partLabelCDC = ((WindOINV3.Common.CDC.DataDisplayCDC.MessageDisplayCDC)((ShapeComponent)component).partDataCDC);
-                    if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+                    if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         (partLabelCDC as WindOINV3.Common.CDC.DataDisplayCDC
                             .MessageDisplayCDC).TextMessage = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex, (partLabelCDC as WindOINV3.Common.CDC.DataDisplayCDC.MessageDisplayCDC).TextID - 1);
@@ -493,7 +493,7 @@ namespace WindOINV3
                     break;
                 case "MESSAGESWITCHINGDISPLAY":
                     partLabelCDC = ((WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)((ShapeComponent)component).partDataCDC);
-                    if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+                    if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         int pos;
                         // Only the first message of the list is shown. For an empty or null list,
@@ -524,20 +524,20 @@ namespace WindOINV3
                     break;
                 case "BARCHART":
                     partLabelCDC = ((WindOINV3.CDC.BarChartCDC)((ShapeComponent)component).partDataCDC);
-                    if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+                    if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         (partLabelCDC as BarChartCDC).AxisData.XScalePageStr.Text = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex, (partLabelCDC as BarChartCDC).AxisData.XScalePageStr.TextID - 1);
                     }
-                    if (partLabelCDC.YUseTextBrowser == eCheckState.Checked)
+                    if (partLabelCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         (partLabelCDC as BarChartCDC).AxisData.YScalePageStr.Text = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex, (partLabelCDC as BarChartCDC).AxisData.YScalePageStr.TextID - 1);
                     }
                     break;
                 case "LINECHART":
                     partLabelCDC = ((WindOINV3.Common.CDC.LineChartCDC)((ShapeComponent)component).partDataCDC);
-                    if ((partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                    if ((partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
-                        if ((partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+                        if ((partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                         {
                             (partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.XAxisData.XScalePageStr.Text = MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex, (partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.XAxisData.XScalePageStr.TextID - 1);
                         }
@@ -546,9 +546,9 @@ namespace WindOINV3
                     // manager.
                     foreach (var yScaleData in (partLabelCDC as WindOINV3.Common.CDC.LineChartCDC).AxisData.YAxisData.LstYScaleData)
                     {
-                        if (yScaleData.YScalePageStr.ShowLableCheck == eCheckState.Checked)
+                        if (yScaleData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                         {
-                            if (yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                            if (yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                             {
                                 yScaleData.YScalePageStr.Text = MessageBrowserCDC.GetMessageString(Default.MessageBrowserCDC.DisplayTextGroupIndex, yScaleData.YScalePageStr.TextID - 1);
                             }
@@ -556,7 +556,7 @@ namespace WindOINV3
                     }
                     break;
                 case "TEXTCOMPONENT":
-                    if (((TextComponent)component).TextCDC.UseTextBrowser == eCheckState.Checked)
+                    if (((TextComponent)component).TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         ((TextComponent)component).TextCDC.Text = Default.MessageBrowserCDC.GetMessageString(MessageBrowserCDC.DisplayTextGroupIndex, (int)((TextComponent)component).TextCDC.TextID - 1);
                     }
@@ -754,7 +754,7 @@ namespace WindOINV3
                     // Only a copy of the variable-device setting is inspected. The first one that
                     // is checked ends the search.
                     DataSettingVariableDeviceCDC cdc = new DataSettingVariableDeviceCDC(dataSettingBaseCDC as DataSettingVariableDeviceCDC);
-                    if (eCheckState.Checked == cdc.CheckVariable)
+                    if (eCheckState.E_CHECKED == cdc.CheckVariable)
                     {
                         isVariableDeviceSelected = true;
                         break;

@@ -470,7 +470,7 @@ namespace WindOINV3
                         CDC.DataSettingVariableDeviceCDC dataSettingVariableDevice = new CDC.DataSettingVariableDeviceCDC();
                         dataSettingVariableDevice = (CDC.DataSettingVariableDeviceCDC)command.arrDataSettingCDC[index];
                         CDC.eDataSettingType nextCommandType = command.arrDataSettingCDC[index + 1].DataSettingType;
-                        if (CDC.eCheckState.Check == dataSettingVariableDevice.CheckVariable && nextCommandType != CDC.eDataSettingType.TEXT_STRING && nextCommandType != CDC.eDataSettingType.INVARIABLE_LENGTH)
+                        if (CDC.eCheckState.E_CHECKED == dataSettingVariableDevice.CheckVariable && nextCommandType != CDC.eDataSettingType.TEXT_STRING && nextCommandType != CDC.eDataSettingType.INVARIABLE_LENGTH)
                         {
                             errorIndex = index;
                             isValid = false;

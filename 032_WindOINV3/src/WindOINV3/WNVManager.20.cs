@@ -519,7 +519,7 @@ namespace WindOINV3
             // empty when it is forbidden.
             if (string.IsNullOrEmpty(fileName) || fileName.Equals(objEthCDC.DefaultShowingPageName))
             {
-                if (objEthCDC.ForbidWebServerFunctionCommunication == CDC.eCheckState.CS_UNCHECKED)
+                if (objEthCDC.ForbidWebServerFunctionCommunication == CDC.eCheckState.E_UNCHECKED)
                 {
                     objEthCDC.DefaultShowingPageName = "top.html";
                 }

@@ -718,7 +718,7 @@ namespace WindOINV3
                 commDrivers[0].Parameter3 = (short)(parameters[2].Default);
                 // The fourth parameter counts as checked when its default is 1 or 2; any other
                 // value leaves it unchecked.
-                commDrivers[0].Parameter4 = ((parameters[3].Default == 1) || (parameters[3].Default == 2)) ? eCheckState.Checked : eCheckState.UnChecked;
+                commDrivers[0].Parameter4 = ((parameters[3].Default == 1) || (parameters[3].Default == 2)) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
 
             // These port extension defaults apply only when the protocol shows that extension: a 2

@@ -61,7 +61,7 @@ namespace WindOINV3
             projectSettingCDC.MultipleProjectScriptCDC = multipleProjectScriptCDC;
             // Large font or an outline-font-capable OI type uses the combined fixed font flags;
             // otherwise the communication font settings are kept.
-            projectSettingCDC.FontInformation = projectSettingCDC.UseLargeFont == eCheckState.On
+            projectSettingCDC.FontInformation = projectSettingCDC.UseLargeFont == eCheckState.E_CHECKED
                 || CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ?
                 CommunicationCDC.m_dwFontInformation | PartDataCDC.FontInfo :
                 communicationCDC.FontSettingInfo;

@@ -264,7 +264,7 @@ namespace WindOINV3
             bool usePasswordToOpen;
             // The open password counts only when the option is enabled and a password is actually
             // set. An enabled option with an empty password does not prompt.
-            if (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.Enable &&
+            if (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.E_CHECKED &&
                 UserManagerCDC.Instance.ProjectOpenUserPassword != string.Empty)
             {
                 usePasswordToOpen = true;
@@ -376,7 +376,7 @@ namespace WindOINV3
 
             // The event-name text IDs are checked only when the text browser is used for event
             // names.
-            if (projectCDC.OperationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Enable)
+            if (projectCDC.OperationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(projectCDC.OperationLogDataCDC.TextSettingCDC.TextIDPowerON, 0, UsedIDCntFlg.Check);
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(projectCDC.OperationLogDataCDC.TextSettingCDC.TextIDSwitchBaseScreen, 0, UsedIDCntFlg.Check);

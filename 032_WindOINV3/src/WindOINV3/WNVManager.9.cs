@@ -517,7 +517,7 @@ namespace WindOINV3
                     // Fonts are checked only when the text browser is unchecked and FontIndex is
                     // 8. The OFF and ON fonts are checked independently, so one part can add up to
                     // two warnings.
-                    if ((WindOINV3.CDC.eCheckState.Checked != partCDC.UseTextBrowser) &&
+                    if ((WindOINV3.CDC.eCheckState.E_CHECKED != partCDC.UseTextBrowser) &&
                         (8 == partCDC.FontIndex))
                     {
                         lfFont = new LOGFONT(partCDC.WinFontOFFCDC.WinLogFont);
@@ -561,7 +561,7 @@ namespace WindOINV3
                     CDC.MultiStateLampCDC multiStateCDC =
                         ((WindOINV3.CDC.MultiStateLampCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)component).partDataCDC);
 
-                    if ((WindOINV3.CDC.eCheckState.Checked != multiStateCDC.UseTextBrowser) &&
+                    if ((WindOINV3.CDC.eCheckState.E_CHECKED != multiStateCDC.UseTextBrowser) &&
                         (8 == multiStateCDC.FontIndex))
                     {
                         // Each state's FontData is a struct copy, so the edited copy must be
@@ -643,7 +643,7 @@ namespace WindOINV3
 
                     // A text's font is checked only when it is not taken from the text browser and
                     // is flagged as a Windows font.
-                    if ((WindOINV3.CDC.eCheckState.Checked != textCDC.UseTextBrowser) && ((true == textCDC.IsWindowsFont)))
+                    if ((WindOINV3.CDC.eCheckState.E_CHECKED != textCDC.UseTextBrowser) && ((true == textCDC.IsWindowsFont)))
                     {
                         lfFont = new LOGFONT(textCDC.WinFontCDC.WinLogFont);
                         if (!Helper.CheckFontInstalledAndUpdateFontNameByOS(ref lfFont))

@@ -220,13 +220,13 @@ namespace WindOINV3
                     // new settings, the type-specific helper swaps old IDs for new ones. When it
                     // was on and is now off, every old ID is released with new ID 0. When it was
                     // off and stays off, nothing is counted.
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
 
                         GetTextIdCountForSelectorSwitch(newPartDataCDC, oldPartDataCDC);
 
                     }
-                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         int maxNumOfNotch;
 
@@ -248,11 +248,11 @@ namespace WindOINV3
                     }
                     break;
                 case eEntityType.MULTI_STATE_LAMP:
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         GetTextIdCoutForMutistateLamp(newPartDataCDC, oldPartDataCDC);
                     }
-                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         for (int i = 0; i < ((MultiStateLampCDC)(oldPartDataCDC)).StateDataArray.Count; ++i)
                         {
@@ -261,7 +261,7 @@ namespace WindOINV3
                     }
                     break;
                 case eEntityType.MESSAGE_DISPLAY: 
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // An unchanged ID ends the case early, so the count is not bumped again on
                         // a redo that changes nothing.
@@ -281,17 +281,17 @@ namespace WindOINV3
 
                         UpdateTextIdUsedDictionary(((MessageDisplayCDC)(newPartDataCDC)).TextID, ((MessageDisplayCDC)(oldPartDataCDC)).TextID, addSubUse);
                     }
-                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         UpdateTextIdUsedDictionary(0, ((MessageDisplayCDC)(oldPartDataCDC)).TextID, UsedIDCntFlg.WithoutUse);
                     }
                     break;
                 case eEntityType.MESSAGE_SWITCH:
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         GetTextIdCountForMessageSwitchingDisplay(newPartDataCDC, oldPartDataCDC);
                     }
-                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         for (int i = 0; i < ((MessageSwitchingDisplayCDC)(oldPartDataCDC)).MessageListID.Count; ++i)
                         {
@@ -311,7 +311,7 @@ namespace WindOINV3
                     GetTextIdCountForNumaricalDisplay(newPartDataCDC, oldPartDataCDC);
                     break;
                 case eEntityType.ALARM_LOG_DISPLAY:
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // Items are paired by index, so the old ItemDataStruct must be at least as
                         // long as the new one.
@@ -331,7 +331,7 @@ namespace WindOINV3
                             }
                         }
                     }
-                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         for (int i = 0; i < ((AlarmLogDisplayCDC)(oldPartDataCDC)).ItemDataStruct.Count; i++)
                         {
@@ -356,7 +356,7 @@ namespace WindOINV3
                 case eEntityType.TARGET_WINDOW_OPEN:
                 case eEntityType.SINGLE_STATE_LAMP:
                 case eEntityType.TREND_GRAPH:
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // OFF and ON texts are compared on their own, so a part that changes only
                         // one of them adjusts only that one count.
@@ -370,7 +370,7 @@ namespace WindOINV3
                             UpdateTextIdUsedDictionary((int)newPartDataCDC.ONTextID, (int)oldPartDataCDC.ONTextID, UsedIDCntFlg.WithUse);
                         }
                     }
-                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                    else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         // Both IDs are released even when they are equal, so a shared OFF/ON ID is
                         // decremented twice.
@@ -394,7 +394,7 @@ namespace WindOINV3
         {
             UsedIDCntFlg addSubUse = UsedIDCntFlg.WithUse;
 
-            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.LabelShapedChart_V || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.LabelShapedChart_H) && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.LabelShapedChart_V || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.LabelShapedChart_H) && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
             {
                 if (((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.XScalePageStr)).TextID != ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.XScalePageStr)).TextID)
                 {
@@ -413,12 +413,12 @@ namespace WindOINV3
                 }
                 else if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.LabelShapedChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.LabelShapedChart_V) || (((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.LabelShapedChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.LabelShapedChart_H))
                 {
-                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         UpdateTextIdUsedDictionary(((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.XScalePageStr)).TextID, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.XScalePageStr)).TextID, UsedIDCntFlg.UnUsed);
                     }
                 }
-                else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     UpdateTextIdUsedDictionary(0, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.XScalePageStr)).TextID, UsedIDCntFlg.WithoutUse);
                 }
@@ -430,12 +430,12 @@ namespace WindOINV3
                 // checkbox was on. This runs even when the new settings still hold the same ID.
                 if ((((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.LabelShapedChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.LabelShapedChart_V) || (((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.LabelShapedChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.LabelShapedChart_H))
                 {
-                    if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         UpdateTextIdUsedDictionary(0, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.XScalePageStr)).TextID, UsedIDCntFlg.WithoutUse);
                     }
                 }
-                else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.STATE_UNCHECKED)
+                else if (((PartDataCDC)(oldPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     UpdateTextIdUsedDictionary(0, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.XScalePageStr)).TextID, UsedIDCntFlg.WithoutUse);
                 }
@@ -443,7 +443,7 @@ namespace WindOINV3
 
             // The Y axis follows the same rules as the X axis, using YUseTextBrowser and the
             // horizontal and vertical bar types.
-            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V) && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.STATE_CHECKED)
+            if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H || ((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V) && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
             {
                 if (((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.YScalePageStr)).TextID != ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID)
                 {
@@ -460,12 +460,12 @@ namespace WindOINV3
                 }
                 else if ((((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.BarChart_H) || (((BarChartCDC)(newPartDataCDC)).GraphType == eGraphType.BarChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType != eGraphType.BarChart_V))
                 {
-                    if (((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         UpdateTextIdUsedDictionary(((ScalePageStruct)(((BarChartCDC)(newPartDataCDC)).AxisData.YScalePageStr)).TextID, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID, UsedIDCntFlg.UnUsed);
                     }
                 }
-                else if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.STATE_UNCHECKED)
+                else if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     UpdateTextIdUsedDictionary(0, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID, UsedIDCntFlg.WithoutUse);
                 }
@@ -476,12 +476,12 @@ namespace WindOINV3
                 // checkbox was on.
                 if ((((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.BarChart_H && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.BarChart_H) || (((BarChartCDC)(newPartDataCDC)).GraphType != eGraphType.BarChart_V && ((BarChartCDC)(oldPartDataCDC)).GraphType == eGraphType.BarChart_V))
                 {
-                    if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.STATE_CHECKED)
+                    if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         UpdateTextIdUsedDictionary(0, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID, UsedIDCntFlg.WithoutUse);
                     }
                 }
-                else if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.STATE_CHECKED && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.STATE_UNCHECKED)
+                else if (((PartDataCDC)(oldPartDataCDC)).YUseTextBrowser == eCheckState.E_CHECKED && ((PartDataCDC)(newPartDataCDC)).YUseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     UpdateTextIdUsedDictionary(0, ((ScalePageStruct)(((BarChartCDC)(oldPartDataCDC)).AxisData.YScalePageStr)).TextID, UsedIDCntFlg.WithoutUse);
                 }

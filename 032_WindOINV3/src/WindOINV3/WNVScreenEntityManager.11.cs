@@ -98,7 +98,7 @@ namespace WindOINV3
         private void GetTextIdCountForNumaricalInput(PartLabelCDC newPartDataCDC, PartLabelCDC oldPartDataCDC)
         {
             
-            if ((newPartDataCDC).WithUnit == eCheckState._CHECKED)
+            if ((newPartDataCDC).WithUnit == eCheckState.E_CHECKED)
             {
                 if ((((NumericalInputCDC)newPartDataCDC).UnitTextID != ((NumericalInputCDC)oldPartDataCDC).UnitTextID) || (newPartDataCDC).WithUnit != (oldPartDataCDC).WithUnit)
                 {
@@ -113,7 +113,7 @@ namespace WindOINV3
 
                 }
             }
-            else if ((oldPartDataCDC).WithUnit == eCheckState._CHECKED && (newPartDataCDC).WithUnit == eCheckState._NOTCHECKED)
+            else if ((oldPartDataCDC).WithUnit == eCheckState.E_CHECKED && (newPartDataCDC).WithUnit == eCheckState.E_UNCHECKED)
             {
                 UpdateTextIdUsedDictionary(0, (int)((NumericalInputCDC)oldPartDataCDC).UnitTextID, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
             }
@@ -242,20 +242,20 @@ namespace WindOINV3
         private void UpdateTextIdUsedDictionaryForLineChart(PartLabelCDC newPartDataCDC, PartLabelCDC oldPartDataCDC)
         {
             //X axis
-            if (((LineChartCDC)newPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED)
+            if (((LineChartCDC)newPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
             {
                 // The X axis ID is swapped only when the text manager stays on and the ID changed;
                 // turning it on counts the new ID alone.
-                if (((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED && ((LineChartCDC)newPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID != ((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID)
+                if (((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED && ((LineChartCDC)newPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID != ((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID)
                 {
                     UpdateTextIdUsedDictionary(((LineChartCDC)newPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID, ((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID, UsedIDCntFlg._INITIALIZE);
                 }
-                else if(((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState._NOTCHECKED)
+                else if(((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
                 {
                     UpdateTextIdUsedDictionary(((LineChartCDC)newPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID, ((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID, UsedIDCntFlg._TEXTIDNOTUSED);
                 }
             }
-            else if (((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED)
+            else if (((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
             {              
                 UpdateTextIdUsedDictionary(0, ((LineChartCDC)oldPartDataCDC).AxisData.XAxisData.XScalePageStr.TextID, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
             }
@@ -265,16 +265,16 @@ namespace WindOINV3
             {
                 Y_SCALE_DATA_STRUCT yScale = ((LineChartCDC)newPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount];
                
-                if (yScale.YScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED)
+                if (yScale.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                 {
                     // A Y scale with no matching old scale is new, so only its ID is counted.
                     if (((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData.Count > iCount)
                     {
-                        if (((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED && yScale.YScalePageStr.TextID != ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.TextID)
+                        if (((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED && yScale.YScalePageStr.TextID != ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.TextID)
                         {
                             UpdateTextIdUsedDictionary(yScale.YScalePageStr.TextID, ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.TextID, UsedIDCntFlg._INITIALIZE);
                         }
-                        else if(((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.UseTextManagerForLineChart == eCheckState._NOTCHECKED)
+                        else if(((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
                         {
                             UpdateTextIdUsedDictionary(yScale.YScalePageStr.TextID, ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.TextID, UsedIDCntFlg._TEXTIDNOTUSED);
                         }
@@ -284,7 +284,7 @@ namespace WindOINV3
                         UpdateTextIdUsedDictionary(yScale.YScalePageStr.TextID, 0, UsedIDCntFlg._TEXTIDNOTUSED);
                     }
                 }
-                else if (((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData.Count > iCount && ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED)
+                else if (((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData.Count > iCount && ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                 {
                     UpdateTextIdUsedDictionary(0, ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iCount].YScalePageStr.TextID, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
                 }
@@ -296,7 +296,7 @@ namespace WindOINV3
                 for (int iYScaleDataCount = ((LineChartCDC)newPartDataCDC).AxisData.YAxisData.LstYScaleData.Count; iYScaleDataCount < ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData.Count; iYScaleDataCount++)
                 {
                     Y_SCALE_DATA_STRUCT yScale = ((LineChartCDC)oldPartDataCDC).AxisData.YAxisData.LstYScaleData[iYScaleDataCount];
-                    if (yScale.YScalePageStr.UseTextManagerForLineChart == eCheckState._CHECKED && yScale.YScalePageStr.ShowLableCheck == eCheckState._CHECKED)
+                    if (yScale.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED && yScale.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                     {
                         UpdateTextIdUsedDictionary(0, yScale.YScalePageStr.TextID, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
                     }
@@ -310,7 +310,7 @@ namespace WindOINV3
         private void GetTextIdCountForNumaricalDisplay(PartLabelCDC newPartDataCDC, PartLabelCDC oldPartDataCDC)
         {   
             // Same rules as numerical input: the unit ID counts only while WithUnit is checked.
-            if ((newPartDataCDC).WithUnit == eCheckState._CHECKED)
+            if ((newPartDataCDC).WithUnit == eCheckState.E_CHECKED)
             {
                 if ((((NumericDisplayCDC)newPartDataCDC).UnitTextID != ((NumericDisplayCDC)oldPartDataCDC).UnitTextID) || (newPartDataCDC).WithUnit != (oldPartDataCDC).WithUnit)
                 {
@@ -323,7 +323,7 @@ namespace WindOINV3
                 }
 
             }
-            else if ((oldPartDataCDC).WithUnit == eCheckState._CHECKED && (newPartDataCDC).WithUnit == eCheckState._NOTCHECKED)
+            else if ((oldPartDataCDC).WithUnit == eCheckState.E_CHECKED && (newPartDataCDC).WithUnit == eCheckState.E_UNCHECKED)
             {
                 UpdateTextIdUsedDictionary(0, (int)((NumericDisplayCDC)oldPartDataCDC).UnitTextID, UsedIDCntFlg._TEXTIDNOTUSEDPREVIOUS);
 

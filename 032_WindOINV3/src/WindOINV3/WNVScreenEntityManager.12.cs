@@ -57,7 +57,7 @@ namespace WindOINV3
                 {
                     // Unchecked means the text no longer comes from the browser, so the old ID's
                     // count goes down and nothing is added.
-                    if (((TextComponent)NewComponent).TextCDC.UseTextBrowser == eCheckState.CheckState_Unchecked)
+                    if (((TextComponent)NewComponent).TextCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         UpdateTextIdUsedDictionary((int)0, (int)((TextComponent)oldComponent.GetComponent()).TextCDC.TextID, UsedIDCntFlg.Dictionary_Remove);
                         return;

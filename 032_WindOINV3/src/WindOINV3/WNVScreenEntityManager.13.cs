@@ -281,7 +281,7 @@ namespace WindOINV3
             {
                 // A text component is grouped with these types only when it does not use a text
                 // area.
-                isFill = (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.UseTextArea == eCheckState.Off;
+                isFill = (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.UseTextArea == eCheckState.E_UNCHECKED;
             }
             else
             {

@@ -672,7 +672,7 @@ public partial class WNVScreenEntityManager
                     // enabled take the color. The others keep their color.
                     if (colorPickerDlgHandler.IsTMCButtonClicked())
                     {
-                        if (textComponent.TextCDC.UseTextBrowser == eCheckState.Enabled)
+                        if (textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         {
                             textComponent.TextCDC.ClrText = colorPickerDlgHandler.SelectedColor;
                         }

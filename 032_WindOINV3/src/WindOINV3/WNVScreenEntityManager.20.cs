@@ -30,7 +30,7 @@ namespace WindOINV3
                 #region Text Component
                 // Every lookup below subtracts 1 from the stored text ID because the message table
                 // is zero-based, so text ID 5 reads entry 4 of the display-text group.
-                if (comp is WindOINV3.Data.DataObjects.ShapeComponents.TextComponent && (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.UseTextBrowser == eCheckState.Checked)
+                if (comp is WindOINV3.Data.DataObjects.ShapeComponents.TextComponent && (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.Text =
                         WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
@@ -42,7 +42,7 @@ namespace WindOINV3
                 // The as-cast to PartLabelCDC yields null for other part data, and the property
                 // access then throws; this branch assumes every PartObjectComponent reaching it
                 // carries label data.
-                if (comp is PartObjectComponent && (((comp as PartObjectComponent).partDataCDC as PartLabelCDC).UseTextBrowser == eCheckState.Checked))
+                if (comp is PartObjectComponent && (((comp as PartObjectComponent).partDataCDC as PartLabelCDC).UseTextBrowser == eCheckState.E_CHECKED))
                 {
                     ((comp as PartObjectComponent).partDataCDC as PartLabelCDC).OFFLabel =
                       WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
@@ -62,7 +62,7 @@ namespace WindOINV3
                     Common.CDC.DataDisplayCDC.NumericDisplayCDC numericDisplayCDC = (comp as PartObjectComponent).partDataCDC as
                         Common.CDC.DataDisplayCDC.NumericDisplayCDC;
 
-                    if (numericDisplayCDC.WithUnit == eCheckState.Checked)
+                    if (numericDisplayCDC.WithUnit == eCheckState.E_CHECKED)
                     {
                         string unitString = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)numericDisplayCDC.UnitTextID - 1);
                         numericDisplayCDC.TextMessage = unitString;
@@ -76,7 +76,7 @@ namespace WindOINV3
                 {
                     NumericalInputCDC numericalInputCDC = (comp as PartObjectComponent).partDataCDC as
                         NumericalInputCDC;
-                    if (numericalInputCDC.WithUnit == eCheckState.Checked)
+                    if (numericalInputCDC.WithUnit == eCheckState.E_CHECKED)
                     {
                         string unitString = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (int)numericalInputCDC.UnitTextID - 1);
                         numericalInputCDC.TextMessage = unitString;
@@ -120,13 +120,13 @@ namespace WindOINV3
                     BarChartCDC barChartCDC = (comp as PartObjectComponent).partDataCDC as
                         BarChartCDC;
 
-                    if (barChartCDC.UseTextBrowser == eCheckState.Checked)
+                    if (barChartCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         barChartCDC.AxisData.XScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                               (int)barChartCDC.AxisData.XScalePageStr.TextID - 1);
                     }
 
-                    if (barChartCDC.YUseTextBrowser == eCheckState.Checked)
+                    if (barChartCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         barChartCDC.AxisData.YScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                               (int)barChartCDC.AxisData.YScalePageStr.TextID - 1);
@@ -140,7 +140,7 @@ namespace WindOINV3
                     Common.CDC.LineChartCDC lineChartCDC = (comp as PartObjectComponent).partDataCDC as
                         Common.CDC.LineChartCDC;
 
-                    if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                    if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         lineChartCDC.AxisData.XAxisData.XScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                               (int)lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID - 1);
@@ -148,7 +148,7 @@ namespace WindOINV3
 
                     foreach (Common.CDC.Y_SCALE_DATA_STRUCT lstYAxisData in lineChartCDC.AxisData.YAxisData.LstYScaleData)
                     {
-                        if (lstYAxisData.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                        if (lstYAxisData.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             lstYAxisData.YScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                               (int)lstYAxisData.YScalePageStr.TextID - 1);
@@ -163,7 +163,7 @@ namespace WindOINV3
                     Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC messageSwitchingDisplayCDC = (comp as PartObjectComponent).partDataCDC as
                         Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC;
 
-                    if (messageSwitchingDisplayCDC.UseTextBrowser == eCheckState.Checked)
+                    if (messageSwitchingDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         if (messageSwitchingDisplayCDC.messagelist != null && messageSwitchingDisplayCDC.messagelist.Count > 0)
                         {
@@ -200,7 +200,7 @@ namespace WindOINV3
                     Common.CDC.DataDisplayCDC.MessageDisplayCDC messageDisplayCDC = (comp as PartObjectComponent).partDataCDC as
                         Common.CDC.DataDisplayCDC.MessageDisplayCDC;
 
-                    if (messageDisplayCDC.UseTextBrowser == eCheckState.Checked)
+                    if (messageDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         messageDisplayCDC.TextMessage = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                             (int)messageDisplayCDC.TextID - 1);
@@ -238,7 +238,7 @@ namespace WindOINV3
                     {
                         MultiStateLampCDC.STATEDATA_STRUCT StateDataStructCDC = multiStateLampCDC.StateDataArray[i];
 
-                        if (multiStateLampCDC.UseTextBrowser == eCheckState.Checked)
+                        if (multiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         {
                             messageString = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                             (int)multiStateLampCDC.StateDataArray[i].TextID - 1);

@@ -51,7 +51,7 @@ namespace WindOINV3
                 var objMessageSwitchingDisplayCDC = objPartObjectComponent.partDataCDC as MessageSwitchingDisplayCDC;
 
 
-                if (objPartObjectComponent.partDataCDC.UseTextBrowser == eCheckState.Checked)
+                if (objPartObjectComponent.partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     // MultiStateLamp and MessageSwitchingDisplay have no ON/OFF label ids; the
                     // cast to PartLabelCDC below is valid only for the other part types.
@@ -76,7 +76,7 @@ namespace WindOINV3
                     if (objPartObjectComponent.partDataCDC is MultiStateLampCDC)
                     {
                         var multiStateLampCDC = objPartObjectComponent.partDataCDC as MultiStateLampCDC;
-                        if (multiStateLampCDC.UseTextBrowser == eCheckState.Checked)
+                        if (multiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         {
                             for (int index = 0; index < multiStateLampCDC.StateDataArray.Count; index++)
                             {
@@ -144,13 +144,13 @@ namespace WindOINV3
                     var objBarChartCDC = objPartObjectComponent.partDataCDC as BarChartCDC;
                     // Each axis label has its own browser switch: the X label follows
                     // UseTextBrowser and the Y label follows YUseTextBrowser.
-                    if (objBarChartCDC.AxisData.XScalePageStr.IsTextIDUpdated == false && objBarChartCDC.UseTextBrowser == eCheckState.Checked && objBarChartCDC.AxisData.XScalePageStr.TextID == textId)
+                    if (objBarChartCDC.AxisData.XScalePageStr.IsTextIDUpdated == false && objBarChartCDC.UseTextBrowser == eCheckState.E_CHECKED && objBarChartCDC.AxisData.XScalePageStr.TextID == textId)
                     {
                         objBarChartCDC.AxisData.XScalePageStr.TextID = currentTextId;
                         objBarChartCDC.AxisData.XScalePageStr.IsTextIDUpdated = true;
                     }
 
-                    if (objBarChartCDC.AxisData.YScalePageStr.IsTextIDUpdated == false && objBarChartCDC.YUseTextBrowser == eCheckState.Checked && objBarChartCDC.AxisData.YScalePageStr.TextID == textId)
+                    if (objBarChartCDC.AxisData.YScalePageStr.IsTextIDUpdated == false && objBarChartCDC.YUseTextBrowser == eCheckState.E_CHECKED && objBarChartCDC.AxisData.YScalePageStr.TextID == textId)
                     {
                         objBarChartCDC.AxisData.YScalePageStr.TextID = currentTextId;
                         objBarChartCDC.AxisData.YScalePageStr.IsTextIDUpdated = true;
@@ -161,7 +161,7 @@ namespace WindOINV3
                 if (objPartObjectComponent.partDataCDC is LineChartCDC)
                 {
                     var objLineChartCDC = objPartObjectComponent.partDataCDC as LineChartCDC;
-                    if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated == false && objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked && objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID == textId)
+                    if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated == false && objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED && objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID == textId)
                     {
                         objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID = currentTextId;
                         objLineChartCDC.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated = true;
@@ -171,7 +171,7 @@ namespace WindOINV3
                     // persist only while LstYScaleData holds reference-type items.
                     foreach (var yScaleData in objLineChartCDC.AxisData.YAxisData.LstYScaleData)
                     {
-                        if (yScaleData.YScalePageStr.IsTextIDUpdated == false && yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked && yScaleData.YScalePageStr.TextID == textId)
+                        if (yScaleData.YScalePageStr.IsTextIDUpdated == false && yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED && yScaleData.YScalePageStr.TextID == textId)
                         {
                             yScaleData.YScalePageStr.TextID = currentTextId;
                             yScaleData.YScalePageStr.IsTextIDUpdated = true;
@@ -181,7 +181,7 @@ namespace WindOINV3
 
                 // Unit text ids are remapped even when UseTextBrowser is off, and without an
                 // update flag, so they can be moved more than once in one pass.
-                if (objPartObjectComponent.partDataCDC.WithUnit == eCheckState.Checked)
+                if (objPartObjectComponent.partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
                     switch ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType)
                     {
@@ -207,7 +207,7 @@ namespace WindOINV3
             if (com is TextComponent)
             {
                 TextComponent objTextComponent = (TextComponent)com;
-                if (objTextComponent.TextCDC.UseTextBrowser == eCheckState.Checked && (int)objTextComponent.TextCDC.TextID == textId)
+                if (objTextComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED && (int)objTextComponent.TextCDC.TextID == textId)
                 {
                     //for static text property sheet
                     objTextComponent.TextCDC.TextID = (ulong)currentTextId;
@@ -236,7 +236,7 @@ namespace WindOINV3
                     {
                         var alarmLogDisplayCDC = (objAlarmLogDisplayComponent as PartObjectComponent).partDataCDC as AlarmLogDisplayCDC;
 
-                        if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.Checked)
+                        if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         {
                             for (int idx = 0; idx < alarmLogDisplayCDC.ItemDataStruct.Count; idx++)
                             {
@@ -260,7 +260,7 @@ namespace WindOINV3
                     // expected to have at least one child holding a SelectorSwitchCDC.
                     var selectorSwitchCDC = ((grpComponent.ComponentList[0] as PartObjectComponent).partDataCDC as SelectorSwitchCDC);
 
-                    if (selectorSwitchCDC.UseTextBrowser == eCheckState.Checked)
+                    if (selectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
 
                         // Momentary switch types use three notches and the others use two, so only
@@ -325,7 +325,7 @@ namespace WindOINV3
 
                 var objMessageSwitchingDisplayCDC = objPartObjectComponent.partDataCDC as MessageSwitchingDisplayCDC;
 
-                if (objPartObjectComponent.partDataCDC.UseTextBrowser == eCheckState.Checked)
+                if (objPartObjectComponent.partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     // MessageDisplay is left out here as well as in the update method, because its
                     // single id is collected separately below.
@@ -388,13 +388,13 @@ namespace WindOINV3
                     var objBarChartCDC = (BarChartCDC)objPartObjectComponent.partDataCDC;
                     // Axis labels are collected only when the label is shown and the browser
                     // switch for that axis is on.
-                    if (objBarChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked && objBarChartCDC.UseTextBrowser == eCheckState.Checked)
+                    if (objBarChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && objBarChartCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         objBarChartCDC.AxisData.XScalePageStr.IsTextIDUpdated = false;
                         AddTextIDToList(objBarChartCDC.AxisData.XScalePageStr.TextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                     }
 
-                    if (objBarChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Checked && objBarChartCDC.YUseTextBrowser == eCheckState.Checked)
+                    if (objBarChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && objBarChartCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         objBarChartCDC.AxisData.YScalePageStr.IsTextIDUpdated = false;
                         AddTextIDToList(objBarChartCDC.AxisData.YScalePageStr.TextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
@@ -404,7 +404,7 @@ namespace WindOINV3
                 if ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType == eEntityType.LineChart)
                 {
                     var objLineChartCDC = (LineChartCDC)objPartObjectComponent.partDataCDC;
-                    if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                    if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         objLineChartCDC.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated = false;
                         AddTextIDToList(objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
@@ -412,7 +412,7 @@ namespace WindOINV3
 
                     foreach (var yScaleData in objLineChartCDC.AxisData.YAxisData.LstYScaleData)
                     {
-                        if (yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                        if (yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             yScaleData.YScalePageStr.IsTextIDUpdated = false;
                             AddTextIDToList(yScaleData.YScalePageStr.TextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
@@ -420,7 +420,7 @@ namespace WindOINV3
                     }
                 }
 
-                if (objPartObjectComponent.partDataCDC.WithUnit == eCheckState.Checked)
+                if (objPartObjectComponent.partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
                     switch ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType)
                     {
@@ -438,7 +438,7 @@ namespace WindOINV3
             if (com is TextComponent)
             {
                 TextComponent objTextComponent = (TextComponent)com;
-                if (objTextComponent.TextCDC.UseTextBrowser == eCheckState.Checked)
+                if (objTextComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     AddTextIDToList((int)objTextComponent.TextCDC.TextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                 }
@@ -457,7 +457,7 @@ namespace WindOINV3
                     case eEntityType.SelectorSwitch:
                         {
                             var selectorSwitchCDC = ((grpComponent.ComponentList[0] as PartObjectComponent).partDataCDC as SelectorSwitchCDC);
-                            if (selectorSwitchCDC.UseTextBrowser == eCheckState.Checked)
+                            if (selectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED)
                             {
                                 int noOfNotch = (int)((selectorSwitchCDC.SwitchType == eSwitchType.Momentary || selectorSwitchCDC.SwitchType == eSwitchType.Momentary_3State) ? SELECTORSWITCH_NO_OF_NOTCH.THREE : SELECTORSWITCH_NO_OF_NOTCH.TWO);
 

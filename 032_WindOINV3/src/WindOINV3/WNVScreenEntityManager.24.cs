@@ -39,7 +39,7 @@ namespace WindOINV3
                 {
                     AlarmLogDisplayCDC alarmLogDisplayCDC = ((ShapeComponent)(PartObjectComponent)comp).partDataCDC as AlarmLogDisplayCDC;
                     // Text IDs are collected only when the display uses the text browser.
-                    if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHECKED)
+                    if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         for (int itemDataStructIndex = 0; itemDataStructIndex < alarmLogDisplayCDC.ItemDataStruct.Count; itemDataStructIndex++)
                         {

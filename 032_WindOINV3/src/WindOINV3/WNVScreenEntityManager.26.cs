@@ -324,19 +324,19 @@ namespace WindOINV3
                 // only for the first matching condition below, so a part releases through one
                 // branch at most.
                 Default.UnregisterImageProperties((component as PartObjectComponent).partDataCDC as PartLabelCDC);
-                if ((component as PartObjectComponent).partDataCDC.UseTextBrowser == eCheckState.Checked)
+                if ((component as PartObjectComponent).partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     Default.UnRegisterTextID(component);
                 }
                 else if ((component.ComponentType == "NUMERICALINPUT") || (component.ComponentType == "NUMERICALDISPLAY"))
                 {
                     // Numerical parts hold a text ID only when a unit is shown.
-                    if ((component as PartObjectComponent).partDataCDC.WithUnit == eCheckState.Checked)
+                    if ((component as PartObjectComponent).partDataCDC.WithUnit == eCheckState.E_CHECKED)
                     {
                         Default.UnRegisterTextID(component);
                     }
                 }
-                else if ((component.ComponentType == "BARCHART") && ((component as PartObjectComponent).partDataCDC.YUseTextBrowser == eCheckState.Checked))
+                else if ((component.ComponentType == "BARCHART") && ((component as PartObjectComponent).partDataCDC.YUseTextBrowser == eCheckState.E_CHECKED))
                 {
                     Default.UnRegisterTextID(component);
                 }
@@ -390,7 +390,7 @@ namespace WindOINV3
             if (component is TextComponent)
             {
                 TextCDC item = (component as TextComponent).TextCDC;
-                if ((component as TextComponent).TextCDC.UseTextBrowser == eCheckState.Checked)
+                if ((component as TextComponent).TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     int textID = Convert.ToInt32(item.TextID);
                     UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
@@ -448,7 +448,7 @@ namespace WindOINV3
                     {
                         swno = (int)SelectorSwitchCDC.eSwichCount.S2;
                     }
-                    if (objScCDC.UseTextBrowser == eCheckState.Checked)
+                    if (objScCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         for (int i = 0; i < swno; i++)
                         {
@@ -460,7 +460,7 @@ namespace WindOINV3
                 else if ((component as PartObjectComponent).partDataCDC is AlarmLogDisplayCDC)
                 {
                     AlarmLogDisplayCDC cdc = (AlarmLogDisplayCDC)(component as PartObjectComponent).partDataCDC;
-                    if (cdc.UseTextBrowser == eCheckState.Checked)
+                    if (cdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         int textID;
                         for (int i = 0; i < cdc.ItemDataStruct.Count; i++)
@@ -474,7 +474,7 @@ namespace WindOINV3
                 {
                     int textID;
                     BarChartCDC objCDC = (BarChartCDC)(component as PartObjectComponent).partDataCDC;
-                    if (objCDC.UseTextBrowser == eCheckState.Checked)
+                    if (objCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // The X and Y scale texts of a bar chart have separate flags and are
                         // released independently.
@@ -484,7 +484,7 @@ namespace WindOINV3
 
 
                     }
-                    if (objCDC.YUseTextBrowser == eCheckState.Checked)
+                    if (objCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         textID = objCDC.AxisData.YScalePageStr.TextID;
                         UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
@@ -494,7 +494,7 @@ namespace WindOINV3
                 {
                     int textID;
                     LineChartCDC cdc = (LineChartCDC)(component as PartObjectComponent).partDataCDC;
-                    if (cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                    if (cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         textID = cdc.AxisData.XAxisData.XScalePageStr.TextID;
                         UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
@@ -503,7 +503,7 @@ namespace WindOINV3
                     // scales may hold a text ID.
                     for (int no = 0; no < cdc.AxisData.YAxisData.LstYScaleData.Count; no++)
                     {
-                        if (cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                        if (cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             textID = cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.TextID;
                             UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
@@ -514,7 +514,7 @@ namespace WindOINV3
                 {
                     int textID;
                     MultiStateLampCDC cdc = (MultiStateLampCDC)(component as PartObjectComponent).partDataCDC;
-                    if (cdc.UseTextBrowser == eCheckState.Checked)
+                    if (cdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         for (int i = 0; i < cdc.StateDataArray.Count; i++)
                         {

@@ -157,7 +157,7 @@ namespace WindOINV3
                     PartDataCDC partData = ((PartObjectComponent)WNVManager.Default.ActiveScreen.componentview.GetComponent()).partDataCDC;
                     // The colours are only changed when text comes from the part's own labels and
                     // not from the text browser.
-                    if (partData.UseTextBrowser == eCheckState.UNCHECK)
+                    if (partData.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         if (((PartLabelCDC)partData).OFFLabelColor.Equals(WindOINV3.ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorTMC().RGBClr))
                         {
@@ -171,7 +171,7 @@ namespace WindOINV3
                     break;
                 case "MULTISTATELAMP":
                     PartDataCDC partData1 = ((PartObjectComponent)WNVManager.Default.ActiveScreen.componentview.GetComponent()).partDataCDC;
-                    if (partData1.UseTextBrowser == eCheckState.UNCHECK)
+                    if (partData1.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         // Only state 1 of a multi-state lamp is checked; a text colour that equals
                         // the TMC colour becomes black. The struct is copied, edited and written
@@ -187,7 +187,7 @@ namespace WindOINV3
                 case "MESSAGEDISPLAY":
                 case "MESSAGESWITCHINGDISPLAY":
                     PartDataCDC partData2 = ((PartObjectComponent)WNVManager.Default.ActiveScreen.componentview.GetComponent()).partDataCDC;
-                    if (partData2.UseTextBrowser == eCheckState.UNCHECK)
+                    if (partData2.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         // Message displays only check the ON label colour, which becomes black
                         // when it equals the TMC colour.

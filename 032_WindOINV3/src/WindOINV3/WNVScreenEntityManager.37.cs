@@ -429,7 +429,7 @@ namespace WindOINV3
             GetSetLastSelectedPropertiesForText(textCDC, m_defaultPropertiesContainerCDC.TextCDC);
             // Shared part font defaults follow a text object only when it does not use the text
             // browser.
-            if (textCDC.UseTextBrowser == eCheckState.Unchecked)
+            if (textCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 SetFontSettingsDafaultValueForPartObjects(textCDC.FontIndex,
                     WNVManager.Default.CommunicationCDC);

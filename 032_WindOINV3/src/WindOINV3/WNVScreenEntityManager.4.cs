@@ -251,7 +251,7 @@ namespace WindOINV3 {
 			if (com is PartObjectComponent){
 				PartObjectComponent targetComponent = (PartObjectComponent)com;
 				// verify if TEXTID is used or not
-				if (targetComponent.partDataCDC.WithUnit == eCheckState.Enabled){
+				if (targetComponent.partDataCDC.WithUnit == eCheckState.E_CHECKED){
 					switch (((ScreenEntityCDC)(targetComponent.partDataCDC as PartLabelCDC)).EntityType){
 						case eEntityType.NVNUMERICALINPUT:
 							tempList.Add((int)(targetComponent.partDataCDC as NumericalInputCDC).UnitTextID);
@@ -263,20 +263,20 @@ namespace WindOINV3 {
 				}
 				else if (((ScreenEntityCDC)(targetComponent.partDataCDC as PartLabelCDC)).EntityType == eEntityType.NVBARCHART){
 					BarChartCDC objBarChartCDC = targetComponent.partDataCDC as BarChartCDC;
-					if (objBarChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Enabled && objBarChartCDC.UseTextBrowser == eCheckState.Enabled){
+					if (objBarChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && objBarChartCDC.UseTextBrowser == eCheckState.E_CHECKED){
 						tempList.Add(objBarChartCDC.AxisData.XScalePageStr.TextID);
 					}
-					if (objBarChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Enabled && objBarChartCDC.YUseTextBrowser == eCheckState.Enabled){
+					if (objBarChartCDC.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && objBarChartCDC.YUseTextBrowser == eCheckState.E_CHECKED){
 						tempList.Add(objBarChartCDC.AxisData.YScalePageStr.TextID);
 					}
 				}
 				else if (((ScreenEntityCDC)(targetComponent.partDataCDC as PartLabelCDC)).EntityType == eEntityType.NVLINECHART){
 					Common.CDC.LineChartCDC objLineChartCDC = targetComponent.partDataCDC as Common.CDC.LineChartCDC;
-					if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Enabled && objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Enabled){
+					if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED){
 						tempList.Add(objLineChartCDC.AxisData.XAxisData.XScalePageStr.TextID);
 					}
 					foreach (Common.CDC.Y_SCALE_DATA_STRUCT yScaleData in objLineChartCDC.AxisData.YAxisData.LstYScaleData){
-						if (yScaleData.YScalePageStr.ShowLableCheck == eCheckState.Enabled && yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.Enabled){
+						if (yScaleData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED){
 							tempList.Add(yScaleData.YScalePageStr.TextID);
 						} 
 					}
@@ -295,7 +295,7 @@ namespace WindOINV3 {
 						}
 					}					
 				}
-				else if (targetComponent.partDataCDC.UseTextBrowser == eCheckState.Enabled){
+				else if (targetComponent.partDataCDC.UseTextBrowser == eCheckState.E_CHECKED){
 					if (targetComponent is AlarmLogDisplayComponent){
 						AlarmLogDisplayCDC tempDataCDC = targetComponent.partDataCDC as AlarmLogDisplayCDC;
 						for (int index = 0; index < tempDataCDC.ItemDataStruct.Count; index++){
@@ -333,7 +333,7 @@ namespace WindOINV3 {
 			//if targetComponent is TextComponent
 			else if (com is TextComponent){
 				TextComponent targetComponent = (TextComponent)com;
-				if (targetComponent.TextCDC.UseTextBrowser == eCheckState.Enabled){
+				if (targetComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED){
 					tempList.Add((int)targetComponent.TextCDC.TextID);
 				}
 			}
@@ -345,7 +345,7 @@ namespace WindOINV3 {
 					case eEntityType.NVSELECTORSWITCH:
 						//expecting group of component					
 						SelectorSwitchCDC targetCompCDC = (targetComponent.ComponentList[0] as PartObjectComponent).partDataCDC as SelectorSwitchCDC;
-						if (targetCompCDC.UseTextBrowser == eCheckState.Enabled){
+						if (targetCompCDC.UseTextBrowser == eCheckState.E_CHECKED){
 							// Types at eSW3PST or above have three notches; the rest have two.
 							// NotchList must hold at least that many entries.
 							int numOfState = targetCompCDC.SwitchType >= SelectorSwitchCDC.eSW3PST ? 3 : 2;

@@ -323,15 +323,15 @@ namespace WindOINV3
                 axisDataCDC.YScalePageStr.Tick_byFontType = Tick_byFontType;
             }
 
-            axisDataCDC.YScalePageStr.ShowTicksCheck = eCheckState.SELECTED;
+            axisDataCDC.YScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
             // Five major divisions each split in two give ten minor intervals per axis.
             axisDataCDC.YScalePageStr.MajorDivisions = 5;
             axisDataCDC.YScalePageStr.MinorDivisions = 2;
-            axisDataCDC.YScalePageStr.ShowTickNumberCheck = eCheckState.SELECTED;
-            axisDataCDC.XScalePageStr.ShowTicksCheck = eCheckState.SELECTED;
+            axisDataCDC.YScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
+            axisDataCDC.XScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
             axisDataCDC.XScalePageStr.MajorDivisions = 5;
             axisDataCDC.XScalePageStr.MinorDivisions = 2;
-            axisDataCDC.XScalePageStr.ShowTickNumberCheck = eCheckState.SELECTED;
+            axisDataCDC.XScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
             // Grid, label, tick and tick-number colours are white on both axes, whatever the panel
             // colour type.
             axisDataCDC.YScalePageStr.GridColor = Color.White;

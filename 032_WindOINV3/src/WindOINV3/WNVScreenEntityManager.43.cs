@@ -161,7 +161,7 @@ namespace WindOINV3
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
                 meterCDC.SReferenceOrTriggerDevice = WindOINV4.TagManager.NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000", null);
             }
-            meterCDC.ShowRange = eCheckState.CHECKED;
+            meterCDC.ShowRange = eCheckState.E_CHECKED;
             // There are two ranges. Range 0 is grey, and range 1 starts at Limit1 120 and is red
             // on colour devices or white on mono. RangeColors must already have room for two
             // entries.
@@ -178,12 +178,12 @@ namespace WindOINV3
                 //Colord for Mono Device - actual and higher range
                 meterCDC.RangeColors[1] = ColorTranslator.FromHtml("#FFFFFF");
             }
-            meterCDC.XScalePageStr.ShowTicksCheck = eCheckState.CHECKED;
+            meterCDC.XScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
             // There are 18 major divisions, each split into 5 minor ones, giving 90 minor steps
             // across the scale.
             meterCDC.XScalePageStr.MajorDivisions = 18;
             meterCDC.XScalePageStr.MinorDivisions = 5;
-            meterCDC.XScalePageStr.ShowTickNumberCheck = eCheckState.CHECKED;
+            meterCDC.XScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
             meterCDC.XScalePageStr.TickColor = Color.White;
             meterCDC.XScalePageStr.TickNumberColor = Color.White;
         }

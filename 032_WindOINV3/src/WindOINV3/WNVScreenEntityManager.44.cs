@@ -202,7 +202,7 @@ namespace WindOINV3
                 Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC messageCDC = ((Data.DataObjects.ShapeComponents.ShapeComponent)com).partDataCDC as Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC;
                 // Labels, message-switching text and message display text are filled only when the
                 // part is set to use the text browser.
-                if (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UseTextBrowser == CDC.eCheckState.CHECKED)
+                if (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
                     (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).OFFLabel = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).OFFTextID - 1);
                     (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).ONLabel = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).ONTextID - 1);
@@ -233,7 +233,7 @@ namespace WindOINV3
                 }
                 // Unit text applies only to numeric input and numeric display parts; other entity
                 // types with a unit are left as they are.
-                if (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.WithUnit == CDC.eCheckState.CHECKED)
+                if (((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC.WithUnit == CDC.eCheckState.E_CHECKED)
                 {
                     var type = ((CDC.ScreenEntityCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC as CDC.PartLabelCDC).EntityType;
                     switch (type)
@@ -259,11 +259,11 @@ namespace WindOINV3
                 if (((CDC.PartLabelCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC).EntityType == CDC.eEntityType.BARCHART)
                 {
                     CDC.BarChartCDC barCDC = (CDC.BarChartCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC;
-                    if (barCDC.AxisData.XScalePageStr.ShowLableCheck == CDC.eCheckState.CHECKED && barCDC.UseTextBrowser == CDC.eCheckState.CHECKED)
+                    if (barCDC.AxisData.XScalePageStr.ShowLableCheck == CDC.eCheckState.E_CHECKED && barCDC.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                     {
                         barCDC.AxisData.XScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, barCDC.AxisData.XScalePageStr.TextID - 1);
                     }
-                    if (barCDC.AxisData.YScalePageStr.ShowLableCheck == CDC.eCheckState.CHECKED && barCDC.YUseTextBrowser == CDC.eCheckState.CHECKED)
+                    if (barCDC.AxisData.YScalePageStr.ShowLableCheck == CDC.eCheckState.E_CHECKED && barCDC.YUseTextBrowser == CDC.eCheckState.E_CHECKED)
                     {
                         barCDC.AxisData.YScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, barCDC.AxisData.YScalePageStr.TextID - 1);
                     }
@@ -271,7 +271,7 @@ namespace WindOINV3
                 if (((CDC.PartLabelCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC).EntityType == CDC.eEntityType.LINECHART)
                 {
                     Common.CDC.LineChartCDC lineCDC = (Common.CDC.LineChartCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC;
-                    if (lineCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == CDC.eCheckState.CHECKED && lineCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == CDC.eCheckState.CHECKED)
+                    if (lineCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == CDC.eCheckState.E_CHECKED && lineCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == CDC.eCheckState.E_CHECKED)
                     {
                         lineCDC.AxisData.XAxisData.XScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, lineCDC.AxisData.XAxisData.XScalePageStr.TextID - 1);
                     }
@@ -279,7 +279,7 @@ namespace WindOINV3
                     // several.
                     foreach (var item in lineCDC.AxisData.YAxisData.LstYScaleData)
                     {
-                        if (item.YScalePageStr.ShowLableCheck == CDC.eCheckState.CHECKED && item.YScalePageStr.UseTextManagerForLineChart == CDC.eCheckState.CHECKED)
+                        if (item.YScalePageStr.ShowLableCheck == CDC.eCheckState.E_CHECKED && item.YScalePageStr.UseTextManagerForLineChart == CDC.eCheckState.E_CHECKED)
                         {
                             item.YScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, item.YScalePageStr.TextID - 1);
                         }
@@ -299,7 +299,7 @@ namespace WindOINV3
             if (com is Data.DataObjects.ShapeComponents.TextComponent)
             {
                 Data.DataObjects.ShapeComponents.TextComponent txtcom = (Data.DataObjects.ShapeComponents.TextComponent)com;
-                if (txtcom.TextCDC.UseTextBrowser == CDC.eCheckState.CHECKED)
+                if (txtcom.TextCDC.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
                     txtcom.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, txtcom.TextCDC.TextID - 1);
                     hasUsingTextManager = true;
@@ -356,7 +356,7 @@ namespace WindOINV3
             GetSetLastSelectedPropertiesForText(m_defaultPropertiesContainerCDC.TextCDC, textCDC);
             // Only manually entered text is checked for a colour equal to the configured colour,
             // and that colour is then replaced with white.
-            if (textCDC.UseTextBrowser == CDC.eCheckState.UNCHECKED)
+            if (textCDC.UseTextBrowser == CDC.eCheckState.E_UNCHECKED)
             {
                 if (textCDC.ClrText.Equals(ProjectDB.ConfigurationDataBase.Default.OItypeData.GetColorTMC().RGBClr))
                 {

@@ -46,7 +46,7 @@ namespace WindOINV3
                         // The character-input font is recorded only when focus is not moved by the
                         // ENT button. Its index uses the character-input bit mapping, not the
                         // general part mapping.
-                        if (((PartCommonDataCDC)objCharacterinputCDC).StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton == eCheckState.UnChecked)
+                        if (((PartCommonDataCDC)objCharacterinputCDC).StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton == eCheckState.E_UNCHECKED)
                         {
                             SetFontSettingsDefaultValueForCharacterInput(partLabelCDC.FontIndex, commCDC);
                         }
@@ -55,7 +55,7 @@ namespace WindOINV3
                 case eEntityType.BARCHART_ELEM:
                     {
                         // X-axis label fonts count only when the labels are shown.
-                        if (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+                        if (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                         {
                             SetFontSettingsDafaultValueForPartObjects(((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.FontIndex, commCDC);
                         }
@@ -63,14 +63,14 @@ namespace WindOINV3
                     break;
                 case eEntityType.LINECHART_ELEM:
                     {
-                        if (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+                        if (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                         {
                             SetFontSettingsDafaultValueForPartObjects(((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.FontIndex, commCDC);
                         }
 
                         // Only the first Y scale's label font is checked. Indexing [0] assumes the
                         // line chart always has at least one Y scale.
-                        if (((LineChartCDC)partLabelCDC).AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowLableCheck == eCheckState.Checked)
+                        if (((LineChartCDC)partLabelCDC).AxisData.YAxisData.LstYScaleData[0].YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
                         {
                             SetFontSettingsDafaultValueForPartObjects(((LineChartCDC)partLabelCDC).AxisData.YAxisData.LstYScaleData[0].YScalePageStr.FontIndex, commCDC);
                         }
@@ -106,7 +106,7 @@ namespace WindOINV3
                 default:
                     // A part that uses the text browser takes its font from there, so its own
                     // FontIndex is not recorded.
-                    if (partLabelCDC.UseTextBrowser == eCheckState.UnChecked)
+                    if (partLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         SetFontSettingsDafaultValueForPartObjects(partLabelCDC.FontIndex, commCDC);
                     }

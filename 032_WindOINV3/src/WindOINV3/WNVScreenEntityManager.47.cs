@@ -173,13 +173,13 @@ namespace WindOINV3
                 //Fonts
                 System.Drawing.Size bitmapHGFontOriginalSize = new System.Drawing.Size(8, 16);
 
-                bool isVerticalWriting = (textCDC.VerticalWriting == eCheckState.Enabled);
+                bool isVerticalWriting = (textCDC.VerticalWriting == eCheckState.E_CHECKED);
 
                 // Text items without a text area keep their font; only area-bounded text is
                 // refitted.
-                if (textCDC.UseTextArea == eCheckState.Enabled)
+                if (textCDC.UseTextArea == eCheckState.E_CHECKED)
                 {
-                    if (textCDC.UseTextBrowser == eCheckState.Enabled)
+                    if (textCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         AutoResizeTextForTextUseTextBrowser(component, textCDC, boundaryArea, bitmapHGFontOriginalSize, isVerticalWriting);
                     }
@@ -316,11 +316,11 @@ namespace WindOINV3
                 }
                 System.Drawing.Size boundaryArea = GetBoundaryArea(rectangle, componentType);
                 System.Drawing.Size bitmapHGFontOriginalSize = GetOriginalSize(partObjectCDC, componentType);  //Origianl Font size
-                bool isVerticalWriting = (partObjectCDC.VerticalWriting == eCheckState.Enabled);
+                bool isVerticalWriting = (partObjectCDC.VerticalWriting == eCheckState.E_CHECKED);
 
                 // Numerical display and input always size from their formatted value, even when
                 // the text browser flag is set.
-                if (partObjectCDC.UseTextBrowser == eCheckState.Enabled && componentType != "NUMERICALDISPLAY" &&
+                if (partObjectCDC.UseTextBrowser == eCheckState.E_CHECKED && componentType != "NUMERICALDISPLAY" &&
                     componentType != "NUMERICALINPUT")
                 {
                     AutoResizeTextForPartObjectsUseTextBrowser(component, partObjectCDC, boundaryArea, bitmapHGFontOriginalSize, isVerticalWriting);
@@ -637,7 +637,7 @@ namespace WindOINV3
                     GetLongestLineByteCount(partLabelCDC.OFFLabel, encoding, ref biggestCountAndLine);
                     // The ON label counts only when labels are set by state and it is not empty;
                     // otherwise the OFF label alone sets the size.
-                    if ((partLabelCDC.SetByState == eCheckState.Enabled) && (!string.IsNullOrEmpty(partLabelCDC.ONLabel)))
+                    if ((partLabelCDC.SetByState == eCheckState.E_CHECKED) && (!string.IsNullOrEmpty(partLabelCDC.ONLabel)))
                     {
                         GetLongestLineByteCount(partLabelCDC.ONLabel, encoding, ref biggestCountAndLine);
                     }
@@ -714,7 +714,7 @@ namespace WindOINV3
                     break;
             }
 
-            if (partLabelCDC.VerticalWriting == eCheckState.Enabled)
+            if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
                 // For vertical writing, columns run across and characters run down, so the byte
                 // count and line count swap roles before being compared with the area.

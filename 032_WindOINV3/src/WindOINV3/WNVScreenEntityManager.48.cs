@@ -614,7 +614,7 @@ namespace WindOINV3
 						biggestOutlineFontSize = SatisfyOutlineFontSize(boundaryArea, partDataCDC.OFFLabel, partDataCDC.FontIndex, partDataCDC.OutlineFontSize, lineSpacingSizeRatio, component.GetComponent().ComponentType, is7Seg);
 					}
 					// The ON label is considered only when the ON state has its own label setting.
-					if (partDataCDC.SetByState == eCheckState.Checked && !string.IsNullOrEmpty(partDataCDC.ONLabel))
+					if (partDataCDC.SetByState == eCheckState.E_CHECKED && !string.IsNullOrEmpty(partDataCDC.ONLabel))
 					{
 						Tuple<int, int> outlineSizeFromONState = SatisfyOutlineFontSize(boundaryArea, partDataCDC.ONLabel, partDataCDC.FontIndex, partDataCDC.OutlineFontSize, lineSpacingSizeRatio, component.GetComponent().ComponentType, is7Seg);
 						// The earlier size is kept when it is set and smaller than the new one.
@@ -684,7 +684,7 @@ namespace WindOINV3
 					MessageDisplayCDC tmcMsgDisp = (component.GetComponent() as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as MessageDisplayCDC;
 					// Vertical text is turned into its column form before measuring, so the fit
 					// covers the shape that is actually drawn.
-					calculatedLabelText = tmcMsgDisp.VerticalWriting == eCheckState.Checked ? WindOINV3.CDC.Helper.GetStringInVeticalWrittingFormat(tmcMsgDisp.TextMessage.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None)) : tmcMsgDisp.TextMessage;
+					calculatedLabelText = tmcMsgDisp.VerticalWriting == eCheckState.E_CHECKED ? WindOINV3.CDC.Helper.GetStringInVeticalWrittingFormat(tmcMsgDisp.TextMessage.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None)) : tmcMsgDisp.TextMessage;
 					if (!string.IsNullOrEmpty(calculatedLabelText))
 					{
 						biggestOutlineFontSize = SatisfyOutlineFontSize(boundaryArea, calculatedLabelText, tmcMsgDisp.FontIndex, tmcMsgDisp.OutlineFontSize, lineSpacingSizeRatio, component.GetComponent().ComponentType, is7Seg);
@@ -696,7 +696,7 @@ namespace WindOINV3
 					// them is kept.
 					if (messageSwitchingDisplayCDC.messagelist != null && messageSwitchingDisplayCDC.messagelist.Count > 0)
 					{
-						calculatedLabelText = messageSwitchingDisplayCDC.VerticalWriting == eCheckState.Checked ? WindOINV3.CDC.Helper.GetStringInVeticalWrittingFormat(messageSwitchingDisplayCDC.messagelist[0].message.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None)) : messageSwitchingDisplayCDC.messagelist[0].message;
+						calculatedLabelText = messageSwitchingDisplayCDC.VerticalWriting == eCheckState.E_CHECKED ? WindOINV3.CDC.Helper.GetStringInVeticalWrittingFormat(messageSwitchingDisplayCDC.messagelist[0].message.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None)) : messageSwitchingDisplayCDC.messagelist[0].message;
 						if (!string.IsNullOrEmpty(calculatedLabelText))
 						{
 							biggestOutlineFontSize = SatisfyOutlineFontSize(boundaryArea, calculatedLabelText, messageSwitchingDisplayCDC.FontIndex, messageSwitchingDisplayCDC.OutlineFontSize, lineSpacingSizeRatio, component.GetComponent().ComponentType, is7Seg);
@@ -705,7 +705,7 @@ namespace WindOINV3
 						{
 							if (!string.IsNullOrEmpty(messageSwitchingDisplayCDC.messagelist[i].message))
 							{
-								calculatedLabelText = messageSwitchingDisplayCDC.VerticalWriting == eCheckState.Checked ? WindOINV3.CDC.Helper.GetStringInVeticalWrittingFormat(messageSwitchingDisplayCDC.messagelist[i].message.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None)) : messageSwitchingDisplayCDC.messagelist[i].message;
+								calculatedLabelText = messageSwitchingDisplayCDC.VerticalWriting == eCheckState.E_CHECKED ? WindOINV3.CDC.Helper.GetStringInVeticalWrittingFormat(messageSwitchingDisplayCDC.messagelist[i].message.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None)) : messageSwitchingDisplayCDC.messagelist[i].message;
 								Tuple<int, int> outlineSizeFromEachState = SatisfyOutlineFontSize(boundaryArea, calculatedLabelText, messageSwitchingDisplayCDC.FontIndex, messageSwitchingDisplayCDC.OutlineFontSize, lineSpacingSizeRatio, component.GetComponent().ComponentType, is7Seg);
 								biggestOutlineFontSize = biggestOutlineFontSize.Item1 > 0 && biggestOutlineFontSize.Item1 < outlineSizeFromEachState.Item1 ? biggestOutlineFontSize : outlineSizeFromEachState;
 							}

@@ -457,7 +457,7 @@ namespace WindOINV3
             bool isDeviceFounded = false;
             foreach (ProjectScriptCDC ObjProjectScriptCDC in WNVManager.Default.MultipleProjectScriptCDC)
             {
-                if (ObjProjectScriptCDC.CheckUseProjectScript == WindOINV3.CDC.eCheckState.Check)
+                if (ObjProjectScriptCDC.CheckUseProjectScript == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     // In exit mode the trigger condition of each enabled project script is
                     // searched, stopping at the first match.

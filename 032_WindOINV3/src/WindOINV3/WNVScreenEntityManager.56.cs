@@ -483,13 +483,13 @@ namespace WindOINV3
             bool bExceedScreenRange = false;
             // The box is refitted to its text only when the text area is off. With the text area
             // on, nothing here changes.
-            if(comp.TextCDC.UseTextArea == eCheckState.OFF)
+            if(comp.TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
             {
                 comp.TextCDC.ptStart = comp.StartPoint;
                 // The 1 x 1 bitmap only supplies a Graphics object for measuring. This Graphics
                 // object is disposed at the end of the block.
                 Graphics _graphics = Graphics.FromImage(new Bitmap(1, 1));
-                Size txtSize = WNVScreenEntityManager.Default.GetTextSize(_graphics, comp.TextCDC, WNVManager.Default.MessageBrowserCDC, comp.TextCDC.UseTextBrowser == eCheckState.ON, comp.TextCDC.VerticalWriting == eCheckState.ON, ref bExceedScreenRange);
+                Size txtSize = WNVScreenEntityManager.Default.GetTextSize(_graphics, comp.TextCDC, WNVManager.Default.MessageBrowserCDC, comp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED, comp.TextCDC.VerticalWriting == eCheckState.E_CHECKED, ref bExceedScreenRange);
                 // When the text fits the screen, one pixel is added to each side because the end
                 // point is inclusive. A 40 x 12 text gives 41 x 13, and the end point becomes
                 // start + 40, start + 12. When the screen range is exceeded, the measured size is

@@ -365,7 +365,7 @@ namespace WindOINV3
                 case eScreenCommand.MScreenNoSpecifyByWord:
                     // The reference device is used only when it is both checked and non-empty. In
                     // every other case the fixed screen number is returned.
-                    if (gotoScreenCDC.CheckUseRefDevice == eCheckState.Checked && !string.IsNullOrEmpty(gotoScreenCDC.SUseRefDevice))
+                    if (gotoScreenCDC.CheckUseRefDevice == eCheckState.E_CHECKED && !string.IsNullOrEmpty(gotoScreenCDC.SUseRefDevice))
                     {
                         sDeviceName = gotoScreenCDC.SUseRefDevice;
                     }
@@ -416,11 +416,11 @@ namespace WindOINV3
                 AlarmLogDisplayCDC alarmCDC = (AlarmLogDisplayCDC)cdc;
                 // Only entry 1 of ItemDataStruct supplies the label, so the list is expected to
                 // hold at least two items.
-                textID = cdc.UseTextBrowser == eCheckState.Checked ? (alarmCDC.ItemDataStruct[1].TextID).ToString() : string.Empty;
+                textID = cdc.UseTextBrowser == eCheckState.E_CHECKED ? (alarmCDC.ItemDataStruct[1].TextID).ToString() : string.Empty;
                 // Text IDs are 1-based while the message lookup index is 0-based, hence the "- 1".
                 // Example: text ID 5 reads message index 4. Convert.ToInt16 throws if the ID does
                 // not fit in a short.
-                text = (cdc.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : alarmCDC.ItemDataStruct[1].sTitle;
+                text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : alarmCDC.ItemDataStruct[1].sTitle;
             }
             else if (comp.ComponentType.ToUpperInvariant() == "DATALOGDISPLAY")
             {
@@ -455,24 +455,24 @@ namespace WindOINV3
             }
             else if ((comp.ComponentType.ToUpperInvariant() == "NUMERICALINPUT") || (comp.ComponentType.ToUpperInvariant() == "NUMERICALDISPLAY"))
             {
-                textID = (cdc.WithUnit == eCheckState.Checked) ? (cdc.UnitTextID).ToString() : string.Empty;
-                text = (cdc.WithUnit == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : string.Empty;
+                textID = (cdc.WithUnit == eCheckState.E_CHECKED) ? (cdc.UnitTextID).ToString() : string.Empty;
+                text = (cdc.WithUnit == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : string.Empty;
             }
             else if (comp.ComponentType.ToUpperInvariant() == "MESSAGEDISPLAY")
             {
                 MessageDisplayCDC messageCDC = (MessageDisplayCDC)cdc;
-                textID = (cdc.UseTextBrowser == eCheckState.Checked) ? (messageCDC.TextID).ToString() : string.Empty;
-                text = (cdc.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : messageCDC.TextMessage;
+                textID = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? (messageCDC.TextID).ToString() : string.Empty;
+                text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : messageCDC.TextMessage;
             }
             else if (cdc.Image == eImage.ONIMAGE)
             {
-                textID = cdc.UseTextBrowser == eCheckState.Checked ? (cdc.ONTextID).ToString() : string.Empty;
-                text = (cdc.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : cdc.ONLabel;
+                textID = cdc.UseTextBrowser == eCheckState.E_CHECKED ? (cdc.ONTextID).ToString() : string.Empty;
+                text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : cdc.ONLabel;
             }
             else
             {
-                textID = cdc.UseTextBrowser == eCheckState.Checked ? (cdc.OFFTextID).ToString() : string.Empty;
-                text = (cdc.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : (cdc.OFFLabel);
+                textID = cdc.UseTextBrowser == eCheckState.E_CHECKED ? (cdc.OFFTextID).ToString() : string.Empty;
+                text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : (cdc.OFFLabel);
             }
         }
 
@@ -487,9 +487,9 @@ namespace WindOINV3
             BarChartCDC barCDC = (BarChartCDC)cdc;
             // The label is reported only when the X-scale label is shown. A hidden label clears
             // both outputs, whatever the text browser setting is.
-            if (barCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+            if (barCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
-                if (barCDC.UseTextBrowser == eCheckState.Checked)
+                if (barCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     textId = barCDC.AxisData.XScalePageStr.TextID.ToString();
                     text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1);
@@ -516,11 +516,11 @@ namespace WindOINV3
         public void SetLocalVariblesForLineChart(PartLabelCDC cdc, ref string text, ref string textId)
         {
             LineChartCDC lineCDC = (LineChartCDC)cdc;
-            if (lineCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+            if (lineCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 // The line chart decides between a text ID and plain text with its own flag,
                 // UseTextManagerForLineChart, not the shared UseTextBrowser flag.
-                if (lineCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                if (lineCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                 {
                     textId = lineCDC.AxisData.XAxisData.XScalePageStr.TextID.ToString();
                     text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1);
@@ -555,8 +555,8 @@ namespace WindOINV3
                 return;
             }
 
-            textId = cdc.UseTextBrowser == eCheckState.Checked ? selectCDC.NotchList[0].TextID.ToString() : string.Empty;
-            text = (cdc.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1) : selectCDC.NotchList[0].Text;
+            textId = cdc.UseTextBrowser == eCheckState.E_CHECKED ? selectCDC.NotchList[0].TextID.ToString() : string.Empty;
+            text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1) : selectCDC.NotchList[0].Text;
         }
 
         /// <summary>
@@ -586,8 +586,8 @@ namespace WindOINV3
                 ++iVal;
             MultiStateLampCDC.STATEDATA_STRUCT MultiStructure = multiCDC.StateDataArray[iVal];
 
-            textId = cdc.UseTextBrowser == eCheckState.Checked ? (MultiStructure.TextID).ToString() : string.Empty;
-            text = (cdc.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1) : MultiStructure.TextString;
+            textId = cdc.UseTextBrowser == eCheckState.E_CHECKED ? (MultiStructure.TextID).ToString() : string.Empty;
+            text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1) : MultiStructure.TextString;
         }
 
 
@@ -614,10 +614,10 @@ namespace WindOINV3
 
             // A text ID of 0 is treated as "no text", so no lookup is made for it. This keeps the
             // lookup below from being called with index -1.
-            textId = (cdc.UseTextBrowser == eCheckState.Checked && MultiStructure.textID != 0) ? (MultiStructure.textID).ToString() : string.Empty;
+            textId = (cdc.UseTextBrowser == eCheckState.E_CHECKED && MultiStructure.textID != 0) ? (MultiStructure.textID).ToString() : string.Empty;
             // The empty-textId check is needed because textId can be blank even when the text
             // browser is on, namely when the stored ID is 0.
-            text = (cdc.UseTextBrowser == eCheckState.Checked) ? (string.IsNullOrEmpty(textId) ? string.Empty : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1)) : MultiStructure.message;
+            text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? (string.IsNullOrEmpty(textId) ? string.Empty : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textId) - 1)) : MultiStructure.message;
         }
     }
 }

@@ -464,12 +464,12 @@ namespace WindOINV3
                         }
 
                         // A file holding a single text component without text area is sized to just cover its text
-                        if (isNotZoomingInConvert && oldComListCount == 1 && objTextComponent.TextCDC.UseTextArea == eCheckState.Disable)
+                        if (isNotZoomingInConvert && oldComListCount == 1 && objTextComponent.TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
                         {
                             bool returnWordBrowserMessage = false;
                             Graphics graphics = Graphics.FromImage(new Bitmap(1, 1));
                             Size textSize = Default.GetTextSize(graphics, objTextComponent.TextCDC, WNVManager.Default.MessageBrowserCDC,
-                                                        objTextComponent.TextCDC.UseTextBrowser == eCheckState.Enable, objTextComponent.TextCDC.VerticalWriting == eCheckState.Enable,
+                                                        objTextComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED, objTextComponent.TextCDC.VerticalWriting == eCheckState.E_CHECKED,
                                                         ref returnWordBrowserMessage, isPartLib);
                             // The part's canvas becomes the measured text size, and the end point
                             // is moved so the text box matches it.

@@ -346,9 +346,9 @@ namespace WindOINV3
                     if ((dc is DrawDrawingText) && (calculateTextArea == true))
                     {
                         TextComponent textC = (TextComponent)dc.GetComponent();
-                        if (textC.TextCDC.UseTextBrowser == eCheckState.True)
+                        if (textC.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         { textC.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textC.TextCDC.TextID - 1); }
-                        if (textC.TextCDC.UseTextArea == eCheckState.True)
+                        if (textC.TextCDC.UseTextArea == eCheckState.E_CHECKED)
                         {
                             // Painting computes AllTextRectangle, so this call must come before
                             // that rectangle is read. It can extend the box beyond the shape's own
@@ -607,7 +607,7 @@ namespace WindOINV3
                         TextComponent textComponent = drawComp.GetComponent() as TextComponent;
                         // Browser-linked text is replaced by the message string from the current
                         // display group before painting. TextID is 1-based, hence the minus one.
-                        if (textComponent != null && textComponent.TextCDC.UseTextBrowser == eCheckState.True)
+                        if (textComponent != null && textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         { textComponent.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textComponent.TextCDC.TextID - 1);}
                     }
                     drawComp.Paint(g, true, LayerOrderFrontBack.FRONT, true);

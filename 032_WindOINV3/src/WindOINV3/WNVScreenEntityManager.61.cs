@@ -133,7 +133,7 @@ namespace WindOINV3
                 // browser is also skipped, because its font comes from the message instead.
                 if (textCDC.FontType != (byte)BitmapFontType.QRCodeFont)
                 {
-                    if (textCDC.UseTextBrowser != eCheckState.On)
+                    if (textCDC.UseTextBrowser != eCheckState.E_CHECKED)
                     {
                         if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() != Helper.IsOutLineFont(textCDC.FontType))
                         {
@@ -162,7 +162,7 @@ namespace WindOINV3
                     {
                         isNeedToChangeFont = true;
                     }
-                    else if (partDataCDC.FontType != (byte)BitmapFontType.QRCodeFont && partDataCDC.UseTextBrowser != eCheckState.On && CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() != Helper.IsOutLineFont(partDataCDC.FontType))
+                    else if (partDataCDC.FontType != (byte)BitmapFontType.QRCodeFont && partDataCDC.UseTextBrowser != eCheckState.E_CHECKED && CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() != Helper.IsOutLineFont(partDataCDC.FontType))
                     {
                         isNeedToChangeFont = true;
                     }

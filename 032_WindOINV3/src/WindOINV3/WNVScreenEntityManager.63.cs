@@ -24,7 +24,7 @@ namespace WindOINV3
                 MessageSwitchingDisplayCDC messageSwitchCDC = po.partDataCDC as MessageSwitchingDisplayCDC;
                 // Captions stored as text IDs are replaced by the current string from the shared
                 // text list. IDs are one-based, so one is subtracted to get the list index.
-                if (po.partDataCDC.UseTextBrowser == eCheckState.Yes)
+                if (po.partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     (po.partDataCDC as PartLabelCDC).OFFLabel = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as PartLabelCDC).OFFTextID - 1);
                     (po.partDataCDC as PartLabelCDC).ONLabel = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (po.partDataCDC as PartLabelCDC).ONTextID - 1);
@@ -54,7 +54,7 @@ namespace WindOINV3
 
                 // Units are filled only for numerical input and numeric display objects. Other
                 // entity types with units enabled are left unchanged.
-                if (po.partDataCDC.WithUnit == eCheckState.Yes)
+                if (po.partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
                     switch (po.partDataCDC.EntityType)
                     {
@@ -74,11 +74,11 @@ namespace WindOINV3
                 if (po.partDataCDC.EntityType == eEntityType.BarChart)
                 {
                     BarChartCDC cdc = (BarChartCDC)po.partDataCDC;
-                    if (cdc.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Yes && cdc.UseTextBrowser == eCheckState.Yes)
+                    if (cdc.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && cdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         cdc.AxisData.XScalePageStr.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, cdc.AxisData.XScalePageStr.TextID - 1);
                     }
-                    if (cdc.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Yes && cdc.YUseTextBrowser == eCheckState.Yes)
+                    if (cdc.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && cdc.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         cdc.AxisData.YScalePageStr.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, cdc.AxisData.YScalePageStr.TextID - 1);
                     }
@@ -86,13 +86,13 @@ namespace WindOINV3
                 else if (po.partDataCDC.EntityType == eEntityType.LineChart)
                 {
                     LineChartCDC cdc = (LineChartCDC)po.partDataCDC;
-                    if (cdc.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Yes && cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Yes)
+                    if (cdc.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         cdc.AxisData.XAxisData.XScalePageStr.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, cdc.AxisData.XAxisData.XScalePageStr.TextID - 1);
                     }
                     foreach (var item in cdc.AxisData.YAxisData.LstYScaleData)
                     {
-                        if (item.YScalePageStr.ShowLableCheck == eCheckState.Yes && item.YScalePageStr.UseTextManagerForLineChart == eCheckState.Yes)
+                        if (item.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && item.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             item.YScalePageStr.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, item.YScalePageStr.TextID - 1);
                         }
@@ -114,7 +114,7 @@ namespace WindOINV3
             {
                 TextComponent textComp = (TextComponent)com;
 
-                if (textComp.TextCDC.UseTextBrowser == eCheckState.Yes)
+                if (textComp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     textComp.TextCDC.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textComp.TextCDC.TextID - 1);
                     hasUsingTextManager = true;
@@ -305,7 +305,7 @@ namespace WindOINV3
                         {
                             VideoDisplayComponent currentComp = comp as VideoDisplayComponent;
                             VideoDisplayCDC cdc = (VideoDisplayCDC)currentComp.partDataCDC;
-                            cdc.FullScreenDeviceCheck = eCheckState.No;
+                            cdc.FullScreenDeviceCheck = eCheckState.E_UNCHECKED;
                             cdc.SelectedChannel = 0;
                             cdc.FullScreenDevice = string.Empty;
                             return;
@@ -364,7 +364,7 @@ namespace WindOINV3
                     var outlineFontSize = WindOINV3.CDC.Helper.IsOutLineFont(cdc.FontType) ? cdc.OutlineFontSize : 16;
 
                     //通过サンプリング
-                    if (cdc.UseSampling == eCheckState.Yes)
+                    if (cdc.UseSampling == eCheckState.E_CHECKED)
                     {
                         // A sampling width is computed only when the date and time format differs
                         // from the TYPE_5 and HHMMSS pair. That pair, and sampling turned off,

@@ -356,7 +356,7 @@ namespace WindOINV3
                     TextComponent textComponent = (TextComponent)selectedComponent;
                     // A text component counts its text ID only when that text comes from the text
                     // browser. Literal text has no ID.
-                    if (textComponent.TextCDC.UseTextBrowser == eCheckState.Checked)
+                    if (textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         this.UpdateTextIdUsedDictionary((int)textComponent.TextCDC.TextID, 0, UsedIDCntFlg.Increment);
                     }
@@ -448,7 +448,7 @@ namespace WindOINV3
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
             LineChartCDC lineChartCDC = (LineChartCDC)newPartLabelCDC;
 
-            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+            if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
             {
                 Default.UpdateTextIdUsedDictionary(lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID, 0, UsedIDCntFlg.Increment);
             }
@@ -456,7 +456,7 @@ namespace WindOINV3
             for (int index = 0; index < lineChartCDC.AxisData.YAxisData.LstYScaleData.Count; index++)
             {
                 Y_SCALE_DATA_STRUCT yScaleData = lineChartCDC.AxisData.YAxisData.LstYScaleData[index];
-                if (yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                if (yScaleData.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                 {
                     Default.UpdateTextIdUsedDictionary(yScaleData.YScalePageStr.TextID, 0, UsedIDCntFlg.Increment);
                 }
@@ -472,12 +472,12 @@ namespace WindOINV3
         {
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
 
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 Default.UpdateTextIdUsedDictionary(((BarChartCDC)newPartLabelCDC).AxisData.XScalePageStr.TextID, 0, UsedIDCntFlg.Increment);
             }
 
-            if (newPartLabelCDC.YUseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.YUseTextBrowser == eCheckState.E_CHECKED)
             {
                 Default.UpdateTextIdUsedDictionary(((BarChartCDC)newPartLabelCDC).AxisData.YScalePageStr.TextID, 0, UsedIDCntFlg.Increment);
             }
@@ -534,7 +534,7 @@ namespace WindOINV3
             {
                 newPartLabelCDC = (PartLabelCDC)((ShapeComponent)AlarmLog).partDataCDC;
 
-                if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+                if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     for (int index = 0; index < ((AlarmLogDisplayCDC)newPartLabelCDC).ItemDataStruct.Count; index++)
                     {
@@ -577,7 +577,7 @@ namespace WindOINV3
                 notchCount = 2;
             }
 
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 for (int index = 0; index < notchCount; index++)
                 {
@@ -595,7 +595,7 @@ namespace WindOINV3
         {
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
 
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 for (int index = 0; index < ((MultiStateLampCDC)newPartLabelCDC).StateDataArray.Count; index++)
                 {
@@ -613,7 +613,7 @@ namespace WindOINV3
         {
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
 
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 for (int index = 0; index < ((MessageSwitchingDisplayCDC)newPartLabelCDC).messagelist.Count; index++)
                 {
@@ -635,7 +635,7 @@ namespace WindOINV3
         {
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
 
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 Default.UpdateTextIdUsedDictionary(((MessageDisplayCDC)newPartLabelCDC).TextID, 0, UsedIDCntFlg.Increment);
             }
@@ -651,7 +651,7 @@ namespace WindOINV3
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
 
             // Only the unit label uses a text ID. When no unit is set, nothing is counted.
-            if (newPartLabelCDC.WithUnit == eCheckState.Checked)
+            if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.UnitTextID, 0, UsedIDCntFlg.Increment);
             }
@@ -666,7 +666,7 @@ namespace WindOINV3
         {
             newPartLabelCDC = (PartLabelCDC)((ShapeComponent)selectedComponent).partDataCDC;
 
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 // A button uses two text IDs, so both are counted. If ON and OFF share the same
                 // ID, it is counted twice.

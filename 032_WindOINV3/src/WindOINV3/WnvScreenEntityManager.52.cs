@@ -734,14 +734,14 @@ namespace WindOINV3
             // assigned back to the CDC.
             List<string> deviceAddressArrayForNVS = new List<string>();
             // Only arithmetic that is turned on and has a non-empty expression is processed.
-            if (cdc.DisplayArithmatic == eCheckState.Checked && (!string.IsNullOrEmpty(cdc.Display_Arithmatic)))
+            if (cdc.DisplayArithmatic == eCheckState.E_CHECKED && (!string.IsNullOrEmpty(cdc.Display_Arithmatic)))
             {
                 deviceAddressArrayForNVS = cdc.DisplayDeviceIDArr;
                 cdc.Display_Arithmatic = ValidateAndReplaceDeviceAddressForArithmaticOperation(validateInfo, cdc.Display_Arithmatic, dataType, deviceAddressArrayForNVS);
                 cdc.DisplayDeviceIDArr = deviceAddressArrayForNVS;
             }
 
-            if (cdc.InputArithmatic == eCheckState.Checked && (!string.IsNullOrEmpty(cdc.Input_Arithmatic)))
+            if (cdc.InputArithmatic == eCheckState.E_CHECKED && (!string.IsNullOrEmpty(cdc.Input_Arithmatic)))
             {
                 deviceAddressArrayForNVS = cdc.InputDeviceIDArr;
                 cdc.Input_Arithmatic = ValidateAndReplaceDeviceAddressForArithmaticOperation(validateInfo, cdc.Input_Arithmatic, dataType, deviceAddressArrayForNVS);

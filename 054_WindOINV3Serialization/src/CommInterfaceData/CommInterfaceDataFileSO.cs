@@ -501,7 +501,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     // Casts the project's Ethernet entry. The result is dereferenced with no null
                     // check.
                     EthernetInterfaceCDC objEthInterfaceCDC = (EthernetInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.Ethernet);
-                    iProtocol = (byte)(eCheckState.CheckedEnabled == objEthInterfaceCDC.ForbidMaintenanceCommunication ? 0x01 : 0x00);
+                    iProtocol = (byte)(eCheckState.E_CHECKED == objEthInterfaceCDC.ForbidMaintenanceCommunication ? 0x01 : 0x00);
                     break;
 
                 case eCommunicationInterfaceType.WiFi:
@@ -551,7 +551,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     iProtocol = 0x00;
                     if (objWifiInterfaceCDC != null)
                     {
-                        if(eCheckState.CheckedEnabled == objWifiInterfaceCDC.ForbidMaintenanceCommunication)
+                        if(eCheckState.E_CHECKED == objWifiInterfaceCDC.ForbidMaintenanceCommunication)
                         {
                             iProtocol = 0x01;
                         }
@@ -914,13 +914,13 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     {
                         return;
                     }
-                    objEthInterfaceCDC.ForbidMaintenanceCommunication = (0x01 == selectedProtocol) ? eCheckState.CheckedEnabled : eCheckState.CheckedDisabled;
+                    objEthInterfaceCDC.ForbidMaintenanceCommunication = (0x01 == selectedProtocol) ? eCheckState.E_CHECKED : eCheckState.E_DIMMED_CHECKED;
                     break;
                 case eCommunicationInterfaceType.Ethernet_Protocol7_HostComm:
                     WifiInterfaceCDC objWifiInterfaceCDC = (WifiInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.Ethernet_Protocol7_HostComm);
                     if (objWifiInterfaceCDC != null)
                     {
-                        objWifiInterfaceCDC.ForbidMaintenanceCommunication = (0x01 == selectedProtocol) ? eCheckState.CheckedEnabled : eCheckState.CheckedDisabled;
+                        objWifiInterfaceCDC.ForbidMaintenanceCommunication = (0x01 == selectedProtocol) ? eCheckState.E_CHECKED : eCheckState.E_DIMMED_CHECKED;
                     }             
                     break;
 

@@ -212,7 +212,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 ethernetInterfaceCDC.SubNetMask = interfaceDataStruct.subnetMask;
                 ethernetInterfaceCDC.DefaultGateway = interfaceDataStruct.defaultGateway;
                 // Only bit 0 of each flag byte is meaningful here; any other bits are ignored.
-                ethernetInterfaceCDC.IsUseLineGateWay = BitOperations.GetBitAtPosition(interfaceDataStruct.IsUseLineGateway, 0) ? eCheckState.eON : eCheckState.eOFF;
+                ethernetInterfaceCDC.IsUseLineGateWay = BitOperations.GetBitAtPosition(interfaceDataStruct.IsUseLineGateway, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 ethernetInterfaceCDC.DHCPSetting = BitOperations.GetBitAtPosition(interfaceDataStruct.DHCP, 0) ? eDHCPSetting.eUsingDHCP : eDHCPSetting.eNotUsingDHCP;
                 // Bit 0 set means 100 and clear means 10, so every other speed value reads back as
                 // eSpeed10.
@@ -238,7 +238,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 interfaceDataStruct.subnetMask = (uint)ethernetInterfaceCDC.SubNetMask;
                 interfaceDataStruct.defaultGateway = (uint)ethernetInterfaceCDC.DefaultGateway;
                 // Changes only bit 0 and leaves the other bits of the loaded byte as they were.
-                BitOperations.SetBitAtPosition(ref interfaceDataStruct.IsUseLineGateway, 0, ethernetInterfaceCDC.IsUseLineGateWay == eCheckState.eON);
+                BitOperations.SetBitAtPosition(ref interfaceDataStruct.IsUseLineGateway, 0, ethernetInterfaceCDC.IsUseLineGateWay == eCheckState.E_CHECKED);
                 // The DHCP byte is rebuilt from zero, so any bit other than 0 and 1 is cleared on
                 // save. For example, both DHCP options on gives 0x03.
                 byte DHCP = 0;

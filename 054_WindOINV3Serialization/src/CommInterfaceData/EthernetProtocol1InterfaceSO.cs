@@ -57,7 +57,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // An empty result means no device is assigned, and the check state below is
                 // derived from that.
                 ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
-                ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol1 = String.IsNullOrEmpty(ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol1) ? eCheckState.eOFF : eCheckState.eON;
+                ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol1 = String.IsNullOrEmpty(ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol1) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
                 ethernetProtocol1InterfaceCDC.PortNoUDP = (int)interfaceDataStruct.localPort;
             }
         }

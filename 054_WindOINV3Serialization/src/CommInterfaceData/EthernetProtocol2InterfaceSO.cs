@@ -61,7 +61,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // An empty result means no device is assigned, and the check state below is
                 // derived from that.
                 ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol2 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
-                ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol2 = String.IsNullOrEmpty(ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol2) ? eCheckState.eOFF : eCheckState.eON;
+                ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol2 = String.IsNullOrEmpty(ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol2) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
                 ethernetProtocol123InterfaceCDC.PortNoUDP = (int)interfaceDataStruct.localPort;
             }
         }

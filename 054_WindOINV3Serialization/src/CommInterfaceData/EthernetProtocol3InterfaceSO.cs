@@ -58,7 +58,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // An empty result means no device is assigned, and the check state below follows
                 // from that.
                 ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol3 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
-                ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol3 = String.IsNullOrEmpty(ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol3) ? eCheckState.eOFF : eCheckState.eON;
+                ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol3 = String.IsNullOrEmpty(ethernetProtocol123InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol3) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
                 ethernetProtocol123InterfaceCDC.PortNoUDP = (int)interfaceDataStruct.localPort;
             }
         }

@@ -42,7 +42,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 EthernetProtocol4InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol4 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
                 // The check box state is derived from the address text: an empty or null result
                 // means unchecked, and any text means checked.
-                EthernetProtocol4InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol4 = !string.IsNullOrEmpty(EthernetProtocol4InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol4) ? eCheckState.Checked : eCheckState.UnChecked;
+                EthernetProtocol4InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol4 = !string.IsNullOrEmpty(EthernetProtocol4InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 EthernetProtocol4InterfaceCDCObj.PortNoUDP                  = (int)interfaceDataStruct.localPort;
             }
         }
@@ -121,7 +121,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 EthernetProtocol5InterfaceCDCObj.IPAddressOperationMode     = interfaceDataStruct.IPAddress;
                 EthernetProtocol5InterfaceCDCObj.PortNoTCP                  = (int)interfaceDataStruct.port;
                 EthernetProtocol5InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol5 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
-                EthernetProtocol5InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol5 = !string.IsNullOrEmpty(EthernetProtocol5InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol5) ? eCheckState.Checked : eCheckState.UnChecked;
+                EthernetProtocol5InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol5 = !string.IsNullOrEmpty(EthernetProtocol5InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol5) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 EthernetProtocol5InterfaceCDCObj.PortNoUDP                  = (int)interfaceDataStruct.localPort;
             }
         }
@@ -191,7 +191,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 EthernetProtocol6InterfaceCDCObj.IPAddressOperationMode = interfaceDataStruct.IPAddress;
                 EthernetProtocol6InterfaceCDCObj.PortNoTCP              = (int)interfaceDataStruct.port;
                 EthernetProtocol6InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol6 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
-                EthernetProtocol6InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol6 = !string.IsNullOrEmpty(EthernetProtocol6InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol6) ? eCheckState.Checked : eCheckState.UnChecked;
+                EthernetProtocol6InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol6 = !string.IsNullOrEmpty(EthernetProtocol6InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol6) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 EthernetProtocol6InterfaceCDCObj.PortNoUDP              = (int)interfaceDataStruct.localPort;
             }
         }
@@ -261,7 +261,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 EthernetProtocol7InterfaceCDCObj.IPAddressOperationMode = interfaceDataStruct.IPAddress;
                 EthernetProtocol7InterfaceCDCObj.PortNoTCP              = (int)interfaceDataStruct.port;
                 EthernetProtocol7InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol7 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(interfaceDataStruct.deviceStruct, "ALL");
-                EthernetProtocol7InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol7 = !string.IsNullOrEmpty(EthernetProtocol7InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol7) ? eCheckState.Checked : eCheckState.UnChecked;
+                EthernetProtocol7InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceCheckProtocol7 = !string.IsNullOrEmpty(EthernetProtocol7InterfaceCDCObj.ChangeIPAddressAndPortNoDeviceProtocol7) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 EthernetProtocol7InterfaceCDCObj.PortNoUDP              = (int)interfaceDataStruct.localPort;
             }
         }

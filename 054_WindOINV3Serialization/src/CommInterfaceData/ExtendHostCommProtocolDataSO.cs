@@ -199,9 +199,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Option bits 0, 1 and 2 hold the three check boxes; SetProtocolData writes them to
             // the same positions.
-            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 0) == true) ? eCheckState.Checked : eCheckState.NotChecked;
-            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 1) == true) ? eCheckState.Checked : eCheckState.NotChecked;
-            objProjectSettingCDC.ExtendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 2) == true) ? eCheckState.Checked : eCheckState.NotChecked;
+            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 0) == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 1) == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.ExtendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 2) == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             var tempDeviceAddress = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(monitorOutputAllErrorinformationStruct, "ALL");
             objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNo = tempDeviceAddress;

@@ -294,10 +294,10 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
     objProjectSettingCDC.LstCommunicationDriver[0].Parameter4 = GetCheckState(protocolDataStruct.parameter4);
     // Each checkbox is one bit of mode1N: bit 0 continue, 1 show error, 2 auto retry, 3 monitor
     // each station.
-    objProjectSettingCDC.LstCommunicationDriver[0].ContinueCommunicationCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 0) ? WindOINV3.CDC.eCheckState.CheckStateChecked : WindOINV3.CDC.eCheckState.CheckStateUnChecked;
-    objProjectSettingCDC.LstCommunicationDriver[0].ShowCommunicationErrorCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 1) ? WindOINV3.CDC.eCheckState.CheckStateChecked : WindOINV3.CDC.eCheckState.CheckStateUnChecked;
-    objProjectSettingCDC.LstCommunicationDriver[0].RetryAutomaticallyCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 2) ? WindOINV3.CDC.eCheckState.CheckStateChecked : WindOINV3.CDC.eCheckState.CheckStateUnChecked;
-    objProjectSettingCDC.LstCommunicationDriver[0].MonitorEachStationCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 3) ? WindOINV3.CDC.eCheckState.CheckStateChecked : WindOINV3.CDC.eCheckState.CheckStateUnChecked;
+    objProjectSettingCDC.LstCommunicationDriver[0].ContinueCommunicationCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 0) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
+    objProjectSettingCDC.LstCommunicationDriver[0].ShowCommunicationErrorCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 1) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
+    objProjectSettingCDC.LstCommunicationDriver[0].RetryAutomaticallyCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 2) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
+    objProjectSettingCDC.LstCommunicationDriver[0].MonitorEachStationCheck = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)protocolDataStruct.mode1N, 3) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
     objProjectSettingCDC.LstCommunicationDriver[0].MonitorAllDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.errorInfoDevice1N, "ALL");
     objProjectSettingCDC.LstCommunicationDriver[0].TopDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.stationErrorInfoDevice1N, "ALL");
     objProjectSettingCDC.LstCommunicationDriver[0].OccupiedDevices = protocolDataStruct.maxDev1N;
@@ -307,7 +307,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
     GetDriverExtension(objProjectSettingCDC);
     GetIPAddressAndParameterInfo(objProjectSettingCDC);
 
-    objProjectSettingCDC.LstCommunicationDriver[0].MonitorConnectStatusCheck = (protocolDataStruct.useConnectionInfo == 1) ? WindOINV3.CDC.eCheckState.CheckStateChecked : WindOINV3.CDC.eCheckState.CheckStateUnChecked;
+    objProjectSettingCDC.LstCommunicationDriver[0].MonitorConnectStatusCheck = (protocolDataStruct.useConnectionInfo == 1) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
     objProjectSettingCDC.LstCommunicationDriver[0].NumberOfMaxConnections = (int)protocolDataStruct.numberofMaxConnction;
     objProjectSettingCDC.LstCommunicationDriver[0].MonitorConnectStatusDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.topDeviceofConnecInfo, "ALL");
   }
@@ -319,7 +319,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
     objProjectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo.Clear();
     objProjectSettingCDC.objHostIFNetworkCDC.NetworkList.Clear();
 
-    objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck = (IPAddressInfoStruct.specifySlaveNoByDeviceAddress == 1) ? WindOINV3.CDC.eCheckState.CheckStateChecked : WindOINV3.CDC.eCheckState.CheckStateUnChecked;
+    objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck = (IPAddressInfoStruct.specifySlaveNoByDeviceAddress == 1) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
     objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceAddress = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(IPAddressInfoStruct.topDeviceAddressSlaveNo, "ALL");
 
     // Only as many devices as were read are shown; an empty IPAddressList leaves both lists empty.
@@ -436,10 +436,10 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
     protocolDataStruct.parameter4 = GetCheckState(objProjectSettingCDC.LstCommunicationDriver[0].Parameter4);
     // Bits 0-3 of mode1N hold the four communication checkboxes; GetProtocolData reads the same
     // bit positions, so they must stay in step.
-    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 0, objProjectSettingCDC.LstCommunicationDriver[0].ContinueCommunicationCheck == WindOINV3.CDC.eCheckState.CheckStateChecked);
-    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 1, objProjectSettingCDC.LstCommunicationDriver[0].ShowCommunicationErrorCheck == WindOINV3.CDC.eCheckState.CheckStateChecked);
-    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 2, objProjectSettingCDC.LstCommunicationDriver[0].RetryAutomaticallyCheck == WindOINV3.CDC.eCheckState.CheckStateChecked);
-    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 3, objProjectSettingCDC.LstCommunicationDriver[0].MonitorEachStationCheck == WindOINV3.CDC.eCheckState.CheckStateChecked);
+    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 0, objProjectSettingCDC.LstCommunicationDriver[0].ContinueCommunicationCheck == WindOINV3.CDC.eCheckState.E_CHECKED);
+    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 1, objProjectSettingCDC.LstCommunicationDriver[0].ShowCommunicationErrorCheck == WindOINV3.CDC.eCheckState.E_CHECKED);
+    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 2, objProjectSettingCDC.LstCommunicationDriver[0].RetryAutomaticallyCheck == WindOINV3.CDC.eCheckState.E_CHECKED);
+    WindOINV3.Common.BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 3, objProjectSettingCDC.LstCommunicationDriver[0].MonitorEachStationCheck == WindOINV3.CDC.eCheckState.E_CHECKED);
     SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[0].MonitorAllDevice, ref protocolDataStruct.errorInfoDevice1N);
     SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[0].TopDevice, ref protocolDataStruct.stationErrorInfoDevice1N);
     protocolDataStruct.maxDev1N = objProjectSettingCDC.LstCommunicationDriver[0].OccupiedDevices;
@@ -458,7 +458,7 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
 
   private void SetIPAddressAndParameterInfo(WindOINV3.CDC.ProjectSettingCDC objProjectSettingCDC)
   {
-    IPAddressInfoStruct.specifySlaveNoByDeviceAddress = (byte)((objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck == WindOINV3.CDC.eCheckState.CheckStateChecked) ? 1 : 0);
+    IPAddressInfoStruct.specifySlaveNoByDeviceAddress = (byte)((objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceCheck == WindOINV3.CDC.eCheckState.E_CHECKED) ? 1 : 0);
     SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.objHostIFNetworkCDC.SpecifySlaveNobyDeviceAddress, ref IPAddressInfoStruct.topDeviceAddressSlaveNo);
 
     for (int ii = 0; ii < 32; ii++)

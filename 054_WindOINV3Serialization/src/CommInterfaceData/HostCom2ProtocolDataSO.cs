@@ -192,10 +192,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
             objProjectSettingCDC.LstCommunicationDriver[1].Parameter4 = GetCheckState(protocolDataStruct.parameter4); 
             // Bits 0 to 3 of mode1N map to continue communication, show error, retry automatically
             // and monitor each station. A set bit means Checked.
-            objProjectSettingCDC.LstCommunicationDriver[1].ContinueCommunicationCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 0) ? eCheckState.Checked : eCheckState.Unchecked;
-            objProjectSettingCDC.LstCommunicationDriver[1].ShowCommunicationErrorCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 1) ? eCheckState.Checked : eCheckState.Unchecked;
-            objProjectSettingCDC.LstCommunicationDriver[1].RetryAutomaticallyCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 2) ? eCheckState.Checked : eCheckState.Unchecked;
-            objProjectSettingCDC.LstCommunicationDriver[1].MonitorEachStationCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 3)? eCheckState.Checked : eCheckState.Unchecked;
+            objProjectSettingCDC.LstCommunicationDriver[1].ContinueCommunicationCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[1].ShowCommunicationErrorCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[1].RetryAutomaticallyCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[1].MonitorEachStationCheck = BitOperations.GetBitAtPosition(protocolDataStruct.mode1N, 3)? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             objProjectSettingCDC.LstCommunicationDriver[1].MonitorAllDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( protocolDataStruct.errorInfoDevice1N, "ALL");
             objProjectSettingCDC.LstCommunicationDriver[1].TopDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.stationErrorInfoDevice1N, "ALL");
             objProjectSettingCDC.LstCommunicationDriver[1].OccupiedDevices = protocolDataStruct.maxDev1N;
@@ -205,7 +205,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             objProjectSettingCDC.LstCommunicationDriver[1].DeviceAddressFormat = (eDeviceAddressFormat)protocolDataStruct.deviceStatement;
             GetDriverExtension(objProjectSettingCDC);
             // Only the value 1 counts as Checked; any other byte reads as Unchecked.
-            objProjectSettingCDC.LstCommunicationDriver[1].MonitorConnectStatusCheck = (protocolDataStruct.useConnectionInfo == 1) ?  eCheckState.Checked :  eCheckState.Unchecked;
+            objProjectSettingCDC.LstCommunicationDriver[1].MonitorConnectStatusCheck = (protocolDataStruct.useConnectionInfo == 1) ?  eCheckState.E_CHECKED :  eCheckState.E_UNCHECKED;
             objProjectSettingCDC.LstCommunicationDriver[1].NumberOfMaxConnections = protocolDataStruct.numberofMaxConnction;
             objProjectSettingCDC.LstCommunicationDriver[1].MonitorConnectStatusDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.topDeviceofConnecInfo, "ALL");
         }
@@ -257,10 +257,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
            
             // Rebuilds bits 0 to 3 of mode1N from the four check boxes; the order must match
             // GetProtocolData.
-            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 0, (objProjectSettingCDC.LstCommunicationDriver[1].ContinueCommunicationCheck == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 1, (objProjectSettingCDC.LstCommunicationDriver[1].ShowCommunicationErrorCheck == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 2, (objProjectSettingCDC.LstCommunicationDriver[1].RetryAutomaticallyCheck == eCheckState.Checked));
-            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 3, objProjectSettingCDC.LstCommunicationDriver[1].MonitorEachStationCheck == eCheckState.Checked);
+            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 0, (objProjectSettingCDC.LstCommunicationDriver[1].ContinueCommunicationCheck == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 1, (objProjectSettingCDC.LstCommunicationDriver[1].ShowCommunicationErrorCheck == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 2, (objProjectSettingCDC.LstCommunicationDriver[1].RetryAutomaticallyCheck == eCheckState.E_CHECKED));
+            BitOperations.SetBitAtPosition(ref protocolDataStruct.mode1N, 3, objProjectSettingCDC.LstCommunicationDriver[1].MonitorEachStationCheck == eCheckState.E_CHECKED);
           
             SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[1].MonitorAllDevice, ref protocolDataStruct.errorInfoDevice1N);
             SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[1].TopDevice, ref protocolDataStruct.stationErrorInfoDevice1N);

@@ -215,10 +215,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
             // Bit 0 maps to continue communication, bit 1 to show communication error, bit 2 to
             // retry automatically and bit 3 to monitor each station. For example, mode1N = 5
             // (binary 0101) checks continue communication and retry automatically.
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ContinueCommunicationCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 0) ? eCheckState.Checked : eCheckState.UnChecked;
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ShowCommunicationErrorCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 1) ? eCheckState.Checked : eCheckState.UnChecked;
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].RetryAutomaticallyCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 2) ? eCheckState.Checked : eCheckState.UnChecked;
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorEachStationCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 3) ? eCheckState.Checked : eCheckState.UnChecked;
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ContinueCommunicationCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ShowCommunicationErrorCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].RetryAutomaticallyCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorEachStationCheck = BitOperations.GetBitAtPosition((ushort)this.protocolDataStruct.mode1N, 3) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorAllDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.protocolDataStruct.errorInfoDevice1N, "ALL");
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].TopDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.protocolDataStruct.stationErrorInfoDevice1N, "ALL");
@@ -232,7 +232,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Only the value 1 counts as checked; 0 and any other byte read from the file show as
             // unchecked.
-            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorConnectStatusCheck = (this.protocolDataStruct.useConnectionInfo == 1 ? eCheckState.Checked : eCheckState.UnChecked);
+            objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorConnectStatusCheck = (this.protocolDataStruct.useConnectionInfo == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].NumberOfMaxConnections = (int)this.protocolDataStruct.numberofMaxConnction;
             objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorConnectStatusDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.protocolDataStruct.topDeviceofConnecInfo, "ALL");
         }
@@ -280,10 +280,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
             // Bits 0 to 3 of mode1N map to the four check boxes, in the same positions that
             // GetProtocolData reads. Each bit is set or cleared on its own, so the other bits of
             // mode1N keep their current value.
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 0, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ContinueCommunicationCheck == eCheckState.Checked) ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 1, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ShowCommunicationErrorCheck == eCheckState.Checked) ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 2, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].RetryAutomaticallyCheck == eCheckState.Checked) ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 3, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorEachStationCheck == eCheckState.Checked) ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 0, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ContinueCommunicationCheck == eCheckState.E_CHECKED) ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 1, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].ShowCommunicationErrorCheck == eCheckState.E_CHECKED) ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 2, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].RetryAutomaticallyCheck == eCheckState.E_CHECKED) ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, 3, (objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorEachStationCheck == eCheckState.E_CHECKED) ? true : false);
 
             SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].MonitorAllDevice, ref this.protocolDataStruct.errorInfoDevice1N);
             SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[(int)eCommDriverIndex.HostCommunication3].TopDevice, ref this.protocolDataStruct.stationErrorInfoDevice1N);

@@ -226,10 +226,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
             
             // The four check boxes are packed as single bits of mode1N at the positions named by
             // CommonConstants; SetProtocolData writes the same positions.
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ContinueCommunicationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ShowCommunicationErrorCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryAutomaticallyCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorEachStationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ContinueCommunicationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ShowCommunicationErrorCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryAutomaticallyCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
+            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorEachStationCheck = (BitOperations.GetBitAtPosition(this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED);
             objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorAllDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.errorInfoDevice1N, "");
             objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TopDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.stationErrorInfoDevice1N, "");
             objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].OccupiedDevices = this.protocolDataStruct.maxDev1N;
@@ -238,7 +238,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             // and every other format to 0, so other formats do not round-trip.
             objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].DeviceAddressFormat = (CDC.eDeviceAddressFormat)this.protocolDataStruct.deviceStatement;
             this.GetDriverExtension(objProjectSettingCDC);
-            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusCheck = this.protocolDataStruct.useConnectionInfo == Constants.NUM_01 ? WindOINV3.CDC.eCheckState.CHECKED : WindOINV3.CDC.eCheckState.UNCHECKED;
+            objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusCheck = this.protocolDataStruct.useConnectionInfo == Constants.NUM_01 ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
             objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].NumberOfMaxConnections = (int)this.protocolDataStruct.numberofMaxConnction;
             objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorConnectStatusDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(protocolDataStruct.topDeviceofConnecInfo, "");
 
@@ -299,10 +299,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Sets or clears each flag bit in place; bits of mode1N not named here keep whatever
             // value was read or defaulted.
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ContinueCommunicationCheck == CDC.eCheckState.CHECKED ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ShowCommunicationErrorCheck == CDC.eCheckState.CHECKED ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryAutomaticallyCheck == CDC.eCheckState.CHECKED ? true : false);
-            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorEachStationCheck == CDC.eCheckState.CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.CONT_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ContinueCommunicationCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.SHOW_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].ShowCommunicationErrorCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.RETRY_COMM, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].RetryAutomaticallyCheck == CDC.eCheckState.E_CHECKED ? true : false);
+            BitOperations.SetBitAtPosition(ref this.protocolDataStruct.mode1N, CDC.CommonConstants.MONITOR_STN_EBL, objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorEachStationCheck == CDC.eCheckState.E_CHECKED ? true : false);
             SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].MonitorAllDevice, ref this.protocolDataStruct.errorInfoDevice1N);
             SerializationManager.Default.GetDeviceInfo(objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].TopDevice, ref this.protocolDataStruct.stationErrorInfoDevice1N);
             this.protocolDataStruct.maxDev1N = objProjectSettingCDC.LstCommunicationDriver[Constants.NUM_03].OccupiedDevices;

@@ -432,11 +432,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
 		{
 			byte checkState = 0;
 
-			if (checkStateType == eCheckState.OFF)
+			if (checkStateType == eCheckState.E_UNCHECKED)
 			{
 				checkState = 0;
 			}
-			else if (checkStateType == eCheckState.ON)
+			else if (checkStateType == eCheckState.E_CHECKED)
 			{
 				checkState = 1;
 			}

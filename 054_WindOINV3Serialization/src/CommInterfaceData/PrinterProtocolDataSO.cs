@@ -230,10 +230,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
             byte reverseColor = 0;
             switch (reverseColorCheck)
             {
-                case eCheckState.NOT_CHECKED:
+                case eCheckState.E_UNCHECKED:
                     reverseColor = 0;
                     break;
-                case eCheckState.CHECKED:
+                case eCheckState.E_CHECKED:
                     reverseColor = 1;
                     break;
             }

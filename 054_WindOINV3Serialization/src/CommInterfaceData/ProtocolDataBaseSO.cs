@@ -61,10 +61,10 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             switch (checkStateType)
             {
-                case eCheckState.NOT_CHECKED:
+                case eCheckState.E_UNCHECKED:
                     checkState = 0;
                     break;
-                case eCheckState.CHECKED:
+                case eCheckState.E_CHECKED:
                     checkState = 1;
                     break;
             }
@@ -94,7 +94,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         {
             byte checkState;
 
-            if (connectInfo == eCheckState.CHECKED)
+            if (connectInfo == eCheckState.E_CHECKED)
                 checkState = 1;
             else
                 checkState = 0;
@@ -106,15 +106,15 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// </summary>
         public eCheckState GetCheckState(byte checkState)
         {
-            eCheckState checkStateType = eCheckState.NOT_CHECKED;
+            eCheckState checkStateType = eCheckState.E_UNCHECKED;
 
             switch (checkState)
             {
                 case 0:
-                    checkStateType = eCheckState.NOT_CHECKED;
+                    checkStateType = eCheckState.E_UNCHECKED;
                     break;
                 case 1:
-                    checkStateType = eCheckState.CHECKED;
+                    checkStateType = eCheckState.E_CHECKED;
                     break;
             }
 

@@ -145,7 +145,7 @@ namespace WindOINV3.Serialization.DataSetting
             // storage byte, and 3 an indirect variable type.
             byDataType = GetDataSettingConversionType(a_pDataSettingVariableDeviceCDC.DataSettingConversionType);
             byDigits = (byte)a_pDataSettingVariableDeviceCDC.Digits;
-            if(CDC.eCheckState.CheckOn == a_pDataSettingVariableDeviceCDC.CheckVariable)
+            if(CDC.eCheckState.E_CHECKED == a_pDataSettingVariableDeviceCDC.CheckVariable)
             {
                 BitOperations.SetBitAtPosition(ref byOption, 0, true);
             }
@@ -153,7 +153,7 @@ namespace WindOINV3.Serialization.DataSetting
             {
                 BitOperations.SetBitAtPosition(ref byOption, 0, false);
             }
-            if(CDC.eCheckState.CheckOn == a_pDataSettingVariableDeviceCDC.CheckUseReferenceDevice)
+            if(CDC.eCheckState.E_CHECKED == a_pDataSettingVariableDeviceCDC.CheckUseReferenceDevice)
             {
                 BitOperations.SetBitAtPosition(ref byOption, 1, true);
             }
@@ -207,19 +207,19 @@ namespace WindOINV3.Serialization.DataSetting
             a_pDataSettingVariableDeviceCDC.Digits = byDigits;
             if (true == BitOperations.GetBitAtPosition(byOption, 0))
             {
-                a_pDataSettingVariableDeviceCDC.CheckVariable = CDC.eCheckState.CheckOn;
+                a_pDataSettingVariableDeviceCDC.CheckVariable = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                a_pDataSettingVariableDeviceCDC.CheckVariable = CDC.eCheckState.CheckOff;
+                a_pDataSettingVariableDeviceCDC.CheckVariable = CDC.eCheckState.E_UNCHECKED;
             }
             if (true == BitOperations.GetBitAtPosition(byOption, 1))
             {
-                a_pDataSettingVariableDeviceCDC.CheckUseReferenceDevice = CDC.eCheckState.CheckOn;
+                a_pDataSettingVariableDeviceCDC.CheckUseReferenceDevice = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                a_pDataSettingVariableDeviceCDC.CheckUseReferenceDevice = CDC.eCheckState.CheckOff;
+                a_pDataSettingVariableDeviceCDC.CheckUseReferenceDevice = CDC.eCheckState.E_UNCHECKED;
             }
             //Set this bit in case of insert/delete need to get latest StorageByte data with adjusted shadow devices
                 if (true == BitOperations.GetBitAtPosition(byOption, 6))

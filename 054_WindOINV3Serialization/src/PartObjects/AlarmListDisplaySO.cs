@@ -583,7 +583,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Any view type other than HORIZONTAL is stored as 1; GetPrimaryData2Range maps 1 back
             // to VERTICAL.
             primaryDataRange2Struct.viewType = (byte)(AlarmListDisplayCDC.ViewType != eViewType.HORIZONTAL ? 1 : 0);
-            primaryDataRange2Struct.registerOccured = (byte)(AlarmListDisplayCDC.RegisterNo == eCheckState.ON ? 1 : 0);
+            primaryDataRange2Struct.registerOccured = (byte)(AlarmListDisplayCDC.RegisterNo == eCheckState.E_CHECKED ? 1 : 0);
             // Sort codes: 0 by default, 1 ascending, 2 descending by build order, 3 descending by
             // recovery order; on read, any other value becomes CONAPPTIME.
             primaryDataRange2Struct.sort = (byte)(0);
@@ -604,7 +604,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Any method other than DIRECT is stored as 1 and read back as INDIRECT.
             primaryDataRange2Struct.deviceSettingMethod = (byte)(AlarmListDisplayCDC.DeviceSettingMethod != eSettingMethod.DIRECT ? 1 : 0);
             primaryDataRange2Struct.messageSetting = (byte)(AlarmListDisplayCDC.MessageSetting != eMessageSetting.OFF ? 1 : 0);
-            primaryDataRange2Struct.chkdispWithSameTextColor = (byte)(AlarmListDisplayCDC.DispWithSameTextColor == eCheckState.ON ? 1 : 0);
+            primaryDataRange2Struct.chkdispWithSameTextColor = (byte)(AlarmListDisplayCDC.DispWithSameTextColor == eCheckState.E_CHECKED ? 1 : 0);
         }
 
 
@@ -647,10 +647,10 @@ namespace WindOINV3.Serialization.PartObjects
             // is manual line height.
             primaryDataRange1Struct.option = (byte)0;
 
-            if (AlarmListDisplayCDC.LineColor == eCheckState.ON)
+            if (AlarmListDisplayCDC.LineColor == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 0,
-                    (AlarmListDisplayCDC.LineColor == eCheckState.ON));
+                    (AlarmListDisplayCDC.LineColor == eCheckState.E_CHECKED));
             }
 
             BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 1,
@@ -662,7 +662,7 @@ namespace WindOINV3.Serialization.PartObjects
             primaryDataRange1Struct.plateColor1 = byPlateColorValue;
 
             // The line colour is stored only when line colour is on; otherwise it is stored as 0.
-            if (AlarmListDisplayCDC.LineColor == eCheckState.ON)
+            if (AlarmListDisplayCDC.LineColor == eCheckState.E_CHECKED)
             {
                 byPlateColorValue =
                     ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(AlarmListDisplayCDC.ClrlineColor);
@@ -678,7 +678,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // When the flag is off, dispWithSameTextColor keeps its earlier value, which is 0 in a
             // freshly built struct.
-            if (AlarmListDisplayCDC.DispWithSameTextColor == eCheckState.ON)
+            if (AlarmListDisplayCDC.DispWithSameTextColor == eCheckState.E_CHECKED)
             {
                 byPlateColorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(AlarmListDisplayCDC.ClrTextColor);
                 primaryDataRange1Struct.dispWithSameTextColor = byPlateColorValue;
@@ -732,9 +732,9 @@ namespace WindOINV3.Serialization.PartObjects
             // Direction bit 1 holds scroll and bit 2 holds start scroll; GetPrimaryData1Range
             // reads back the same bits.
             BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.direction, 1,
-                            partDataCDC.Scroll == eCheckState.ON);
+                            partDataCDC.Scroll == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.direction, 2,
-                 partDataCDC.StartScroll == eCheckState.ON);
+                 partDataCDC.StartScroll == eCheckState.E_CHECKED);
             SerializationManager.Default.GetDeviceInfo(AlarmListDisplayCDC.DestinationDevice, ref primaryDataRange1Struct.referenceDeviceobj);
             byPlateColorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(AlarmListDisplayCDC.PlateColor);
             primaryDataRange1Struct.plateColor2 = byPlateColorValue;
@@ -1152,7 +1152,7 @@ namespace WindOINV3.Serialization.PartObjects
         private void GetPrimaryData2Range(ref AlarmListDisplayCDC AlarmListDisplayCDC)
         {
             // Only a stored 1 counts as on.
-            AlarmListDisplayCDC.RegisterNo = primaryDataRange2Struct.registerOccured == 1 ? eCheckState.ON : eCheckState.OFF;
+            AlarmListDisplayCDC.RegisterNo = primaryDataRange2Struct.registerOccured == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             if (primaryDataRange2Struct.sort == 1)
             {
@@ -1185,7 +1185,7 @@ namespace WindOINV3.Serialization.PartObjects
             alarmListDisplayCDC.LineHeightOfList = primaryDataRange1Struct.lineHeightOfList;
             alarmListDisplayCDC.MessageSetting = primaryDataRange2Struct.messageSetting == 0 ? eMessageSetting.OFF : eMessageSetting.ON;
             alarmListDisplayCDC.MessageBlockNo = primaryDataRange1Struct.messageBlockNo;
-            alarmListDisplayCDC.LineColor = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 0) ? eCheckState.ON : eCheckState.OFF);
+            alarmListDisplayCDC.LineColor = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             if (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 1))
             {
                 alarmListDisplayCDC.AdjustHeightManually = eLineHeight.MANUAL;
@@ -1202,7 +1202,7 @@ namespace WindOINV3.Serialization.PartObjects
                 alarmListDisplayCDC.ClrTextColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.dispWithSameTextColor);
             }
 
-            alarmListDisplayCDC.LineColor = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 0) ? eCheckState.ON : eCheckState.OFF);
+            alarmListDisplayCDC.LineColor = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             if (BitOperations.GetBitAtPosition(primaryDataRange1Struct.option, 1))
             {
                 alarmListDisplayCDC.AdjustHeightManually = eLineHeight.MANUAL;
@@ -1215,7 +1215,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             alarmListDisplayCDC.ClrlineColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.lineColor2);
 
-            alarmListDisplayCDC.DispWithSameTextColor = (primaryDataRange2Struct.chkdispWithSameTextColor == 1 ? eCheckState.ON : eCheckState.OFF);
+            alarmListDisplayCDC.DispWithSameTextColor = (primaryDataRange2Struct.chkdispWithSameTextColor == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
 
             alarmListDisplayCDC.TextStyle = GetFontStyle(primaryDataRange1Struct.styleByte);
 
@@ -1232,9 +1232,9 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             alarmListDisplayCDC.Scroll =
-                (BitOperations.GetBitAtPosition(primaryDataRange1Struct.direction, 1) ? eCheckState.ON : eCheckState.OFF);
+                (BitOperations.GetBitAtPosition(primaryDataRange1Struct.direction, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
 
-            alarmListDisplayCDC.StartScroll = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.direction, 2) ? eCheckState.ON : eCheckState.OFF);
+            alarmListDisplayCDC.StartScroll = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.direction, 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             alarmListDisplayCDC.DestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(primaryDataRange1Struct.referenceDeviceobj, "WORD_RW");
             alarmListDisplayCDC.LineSpacing = primaryDataRange1Struct.lineSpace;
 

@@ -283,7 +283,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             alarmLogDisplayCDC.ONImageID = alarmLogDisplayCDC.OFFImageID = (ushort)primaryDataRange1Struct.complexID;
 
-            alarmLogDisplayCDC.ChkLineColor = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), ((byte)0)) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.ChkLineColor = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), ((byte)0)) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Bit 1 set means automatic line height, and clear means fixed. SetData uses the same
             // mapping.
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), ((byte)1)))
@@ -291,11 +291,11 @@ namespace WindOINV3.Serialization.PartObjects
             else
                 alarmLogDisplayCDC.AdjustHeightManually = eLineHeight.LINEHEIGHT_FIX;
 
-            alarmLogDisplayCDC.ChangeColorOfFirstAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)2) ? eCheckState.CHKON : eCheckState.CHKOFF;
-            alarmLogDisplayCDC.DisplayFirstAlarmToFirstLine = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)3) ? eCheckState.CHKON : eCheckState.CHKOFF;
-            alarmLogDisplayCDC.OperateAlarmOnTheListDirectly = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)4) ? eCheckState.CHKON : eCheckState.CHKOFF;
-            alarmLogDisplayCDC.DisplayFocusOnTheList = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)5) ? eCheckState.CHKON : eCheckState.CHKOFF;
-            alarmLogDisplayCDC.DisplayReferenceScreen = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)6) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.ChangeColorOfFirstAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            alarmLogDisplayCDC.DisplayFirstAlarmToFirstLine = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)3) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            alarmLogDisplayCDC.OperateAlarmOnTheListDirectly = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            alarmLogDisplayCDC.DisplayFocusOnTheList = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)5) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            alarmLogDisplayCDC.DisplayReferenceScreen = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.option), (byte)6) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             LayerDataCDC _LayerData = new LayerDataCDC();
             RepresentationManager.Default.OnGetFlangeLayerdata(partLabelCDC, ref _LayerData);
@@ -314,7 +314,7 @@ namespace WindOINV3.Serialization.PartObjects
             // showLevel is one byte, one bit per level, with bit i matching LevelColorLst[i].
             for (int i = 0; i < alarmLogDisplayCDC.LevelColorLst.Count; i++)
             {
-                alarmLogDisplayCDC.LevelColorLst[i].ShowLevel = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.showLevel), i) ? eCheckState.CHKON : eCheckState.CHKOFF;
+                alarmLogDisplayCDC.LevelColorLst[i].ShowLevel = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange1Struct.showLevel), i) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
 
             // level is declared outside the loop because its final value is used after it. The
@@ -344,7 +344,7 @@ namespace WindOINV3.Serialization.PartObjects
             alarmLogDisplayCDC.FirstAlarmBgColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.colorFlashLst[primaryDataRange1Struct.colorFlashLst.Length - 1].backColor);
             // At this point level equals Length - 1, so this reads the first-alarm entry, where
             // flash 1 means on.
-            alarmLogDisplayCDC.FlashForFirstAlarmColor = (primaryDataRange1Struct.colorFlashLst[level].flash == 1) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.FlashForFirstAlarmColor = (primaryDataRange1Struct.colorFlashLst[level].flash == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             alarmLogDisplayCDC.FocusType = (primaryDataRange1Struct.focusType == 1) ? WindOINV3.CDC.FocusType.LINEUP : WindOINV3.CDC.FocusType.LINEDOWN;
             alarmLogDisplayCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.plateColor1);
@@ -384,24 +384,24 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            alarmLogDisplayCDC.OccurenceTime = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showItems), 0) ? WindOINV3.CDC.eCheckState.CHKON : WindOINV3.CDC.eCheckState.CHKOFF;
+            alarmLogDisplayCDC.OccurenceTime = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showItems), 0) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showItems), 1))
-                alarmLogDisplayCDC.RecoveryTime = WindOINV3.CDC.eCheckState.CHKON;
+                alarmLogDisplayCDC.RecoveryTime = WindOINV3.CDC.eCheckState.E_CHECKED;
             else
-                alarmLogDisplayCDC.RecoveryTime = WindOINV3.CDC.eCheckState.CHKOFF;
+                alarmLogDisplayCDC.RecoveryTime = WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showItems), 2))
-                alarmLogDisplayCDC.ConfirmationTime = WindOINV3.CDC.eCheckState.CHKON;
+                alarmLogDisplayCDC.ConfirmationTime = WindOINV3.CDC.eCheckState.E_CHECKED;
             else
-                alarmLogDisplayCDC.ConfirmationTime = WindOINV3.CDC.eCheckState.CHKOFF;
+                alarmLogDisplayCDC.ConfirmationTime = WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
-            alarmLogDisplayCDC.Title = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showItems), 5) ? WindOINV3.CDC.eCheckState.CHKON : WindOINV3.CDC.eCheckState.CHKOFF;
+            alarmLogDisplayCDC.Title = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showItems), 5) ? WindOINV3.CDC.eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
 
             if (primaryDataRange3Struct.switchLanguage == 1)
-                partDataCDC.UseTextBrowser = eCheckState.CHKON;
+                partDataCDC.UseTextBrowser = eCheckState.E_CHECKED;
             else
-                partDataCDC.UseTextBrowser = eCheckState.CHKOFF;
+                partDataCDC.UseTextBrowser = eCheckState.E_UNCHECKED;
 
             // A stored group of 65535 is passed as the second argument, which is also the
             // constructor default for both password fields.
@@ -411,13 +411,13 @@ namespace WindOINV3.Serialization.PartObjects
             alarmLogDisplayCDC.CoordinateX = primaryDataRange3Struct.coordinateX;
             alarmLogDisplayCDC.CoordinateY = primaryDataRange3Struct.coordinateY;
 
-            alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 0) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 1) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 2) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            alarmLogDisplayCDC.RecoveredAndConfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 3) ? eCheckState.CHKON : eCheckState.CHKOFF;
+            alarmLogDisplayCDC.RecoveredAndConfirmedAlarm = BitOperations.GetBitAtPosition(Convert.ToUInt16(primaryDataRange3Struct.showLine), 3) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             // A flag of 0 means all blocks (AllOrBlockSetting 1). The stored mask is copied back
             // in both cases.
@@ -1092,18 +1092,18 @@ namespace WindOINV3.Serialization.PartObjects
             // Reset before setting bits 0 to 6 so that no stale option bits survive. Bit 1 set
             // means automatic line height.
             primaryDataRange1Struct.option = 0;
-            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 0, alarmLogDisplayCDC.ChkLineColor == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 0, alarmLogDisplayCDC.ChkLineColor == eCheckState.E_CHECKED);
 
             if (alarmLogDisplayCDC.AdjustHeightManually == eLineHeight.LINEHEIGHT_AUTO)
                 BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 1, true);
             else
                 BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 1, false);
 
-            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 2, alarmLogDisplayCDC.ChangeColorOfFirstAlarm == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 3, alarmLogDisplayCDC.DisplayFirstAlarmToFirstLine == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 4, alarmLogDisplayCDC.OperateAlarmOnTheListDirectly == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 5, alarmLogDisplayCDC.DisplayFocusOnTheList == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 6, alarmLogDisplayCDC.DisplayReferenceScreen == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 2, alarmLogDisplayCDC.ChangeColorOfFirstAlarm == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 3, alarmLogDisplayCDC.DisplayFirstAlarmToFirstLine == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 4, alarmLogDisplayCDC.OperateAlarmOnTheListDirectly == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 5, alarmLogDisplayCDC.DisplayFocusOnTheList == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.option, 6, alarmLogDisplayCDC.DisplayReferenceScreen == eCheckState.E_CHECKED);
 
             // Cleared first because the bits below are set one by one. A level turned off must not
             // keep a bit from earlier data.
@@ -1113,7 +1113,7 @@ namespace WindOINV3.Serialization.PartObjects
             // so only levels 0 to 7 fit.
             for (int i = 0; i < alarmLogDisplayCDC.LevelColorLst.Count; i++)
             {
-                BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.showLevel, i, alarmLogDisplayCDC.LevelColorLst[i].ShowLevel == eCheckState.CHKON);
+                BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.showLevel, i, alarmLogDisplayCDC.LevelColorLst[i].ShowLevel == eCheckState.E_CHECKED);
             }
 
             primaryDataRange1Struct.focusType = (byte)((alarmLogDisplayCDC.FocusType == WindOINV3.CDC.FocusType.LINEUP) ? 1 : 0);
@@ -1150,13 +1150,13 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The last entry holds the first-alarm colours. Unlike the level entries, its flash
             // byte is 1 for flashing.
-            if (eCheckState.CHKON == alarmLogDisplayCDC.ChangeColorOfFirstAlarm)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.ChangeColorOfFirstAlarm)
             {
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.FirstAlarmColor);
                 primaryDataRange1Struct.colorFlashLst[primaryDataRange1Struct.colorFlashLst.Length - 1].textColor = colorValue;
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.FirstAlarmBgColor);
                 primaryDataRange1Struct.colorFlashLst[primaryDataRange1Struct.colorFlashLst.Length - 1].backColor = colorValue;
-                primaryDataRange1Struct.colorFlashLst[primaryDataRange1Struct.colorFlashLst.Length - 1].flash = (byte)((alarmLogDisplayCDC.FlashForFirstAlarmColor == eCheckState.CHKON) ? 1 : 0);
+                primaryDataRange1Struct.colorFlashLst[primaryDataRange1Struct.colorFlashLst.Length - 1].flash = (byte)((alarmLogDisplayCDC.FlashForFirstAlarmColor == eCheckState.E_CHECKED) ? 1 : 0);
             }
             else
             {
@@ -1173,7 +1173,7 @@ namespace WindOINV3.Serialization.PartObjects
             colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.PlateColor);
             primaryDataRange1Struct.plateColor1 = colorValue;
 
-            if (eCheckState.CHKON == alarmLogDisplayCDC.ChkLineColor)
+            if (eCheckState.E_CHECKED == alarmLogDisplayCDC.ChkLineColor)
             {
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.LineColor);
                 primaryDataRange1Struct.lineColor2 = colorValue;
@@ -1216,10 +1216,10 @@ namespace WindOINV3.Serialization.PartObjects
             // The number of whole rows that fit in the frame, after the title row is removed when
             // titles are shown. For example, frame height 200, title 17 and line height 20 give
             // ttly 22 and 183 / 23 = 7 rows.
-            int eleNos = alarmLogDisplayCDC.Title == eCheckState.CHKON ? (int)(Math.Abs(pr.Height - ttlh) / (ttly + 1)) : (int)(pr.Height / (ttly + 1));
+            int eleNos = alarmLogDisplayCDC.Title == eCheckState.E_CHECKED ? (int)(Math.Abs(pr.Height - ttlh) / (ttly + 1)) : (int)(pr.Height / (ttly + 1));
             // The height actually used. In the same example it is 7 × 22 + 17 + 7 = 178, so
             // point2Y lands 178 below point1Y rather than at the frame's bottom edge.
-            int h1 = alarmLogDisplayCDC.Title == eCheckState.CHKON ? (int)(eleNos * ttly + ttlh + eleNos) : (int)(eleNos * ttly + eleNos);
+            int h1 = alarmLogDisplayCDC.Title == eCheckState.E_CHECKED ? (int)(eleNos * ttly + ttlh + eleNos) : (int)(eleNos * ttly + eleNos);
 
             primaryDataRange1Struct.point2X = (short)pr.Right;
             primaryDataRange1Struct.point2Y = (short)(primaryDataRange1Struct.point1Y + h1);
@@ -1258,12 +1258,12 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 0, alarmLogDisplayCDC.OccurenceTime == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 1, alarmLogDisplayCDC.RecoveryTime == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 2, alarmLogDisplayCDC.ConfirmationTime == eCheckState.CHKON);
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 5, alarmLogDisplayCDC.Title == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 0, alarmLogDisplayCDC.OccurenceTime == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 1, alarmLogDisplayCDC.RecoveryTime == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 2, alarmLogDisplayCDC.ConfirmationTime == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showItems, 5, alarmLogDisplayCDC.Title == eCheckState.E_CHECKED);
 
-            primaryDataRange3Struct.switchLanguage = (byte)((partLabelCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.CHKON) ? 1 : 0);
+            primaryDataRange3Struct.switchLanguage = (byte)((partLabelCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED) ? 1 : 0);
             // The design security groups are converted with 0 as the second argument, unlike the
             // 65535 used when reading.
             primaryDataRange3Struct.passwordDisplay = (ushort)Helper.GetSecurityGroup(partLabelCDC.DisplaySecurity, (ushort)0);
@@ -1272,13 +1272,13 @@ namespace WindOINV3.Serialization.PartObjects
             primaryDataRange3Struct.coordinateX = alarmLogDisplayCDC.CoordinateX;
             primaryDataRange3Struct.coordinateY = alarmLogDisplayCDC.CoordinateY;
 
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 0, alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 0, alarmLogDisplayCDC.NotRecoveredAndUnconfirmedAlarm == eCheckState.E_CHECKED);
 
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 1, alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 1, alarmLogDisplayCDC.NotRecoveredAndConfirmedAlarm == eCheckState.E_CHECKED);
 
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 2, alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 2, alarmLogDisplayCDC.RecoveredAndUnConfirmedAlarm == eCheckState.E_CHECKED);
 
-            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 3, alarmLogDisplayCDC.RecoveredAndConfirmedAlarm == eCheckState.CHKON);
+            BitOperations.SetBitAtPosition(ref primaryDataRange3Struct.showLine, 3, alarmLogDisplayCDC.RecoveredAndConfirmedAlarm == eCheckState.E_CHECKED);
 
             // blockRangeFlag is the inverse of AllOrBlockSetting: 0 means all blocks. For "all",
             // every bit of the 64-bit mask is set (-1), whatever BlockSettings holds.
@@ -1361,7 +1361,7 @@ namespace WindOINV3.Serialization.PartObjects
             // When the text browser is used, titles are left empty and the column takes its text
             // from textId. Otherwise the title string is stored and textId is 0. The title length,
             // and so byteNoOfStruct, depends on this choice.
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKOFF)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 this.occurredTimeTitle = alarmLogDisplayCDC.ItemDataStruct[occuranceColIndex].sTitle;
             }
@@ -1382,7 +1382,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             this.occurredTimeStruct.widthOfColumn = alarmLogDisplayCDC.ItemDataStruct[occuranceColIndex].widthOfColumn;
 
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKON)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 this.occurredTimeStruct.textId = (short)alarmLogDisplayCDC.ItemDataStruct[occuranceColIndex].TextID;
             else
                 this.occurredTimeStruct.textId = 0;
@@ -1445,7 +1445,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKOFF)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 this.messageTitle = alarmLogDisplayCDC.ItemDataStruct[messageColIndex].sTitle;
             }
@@ -1464,7 +1464,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             this.messageStruct.widthOfColumn = alarmLogDisplayCDC.ItemDataStruct[messageColIndex].widthOfColumn;
 
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKON)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 this.messageStruct.textId = (short)alarmLogDisplayCDC.ItemDataStruct[messageColIndex].TextID;
             else
                 this.messageStruct.textId = 0;
@@ -1472,7 +1472,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The message column has no date or time, so its format byte is always 0.
             this.messageStruct.date = 0;
 
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKOFF)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 this.repairTimeTitle = alarmLogDisplayCDC.ItemDataStruct[RecoveryColIndex].sTitle;
             }
@@ -1491,7 +1491,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             this.repairTimeStruct.widthOfColumn = alarmLogDisplayCDC.ItemDataStruct[RecoveryColIndex].widthOfColumn;
 
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKON)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 this.repairTimeStruct.textId = (short)alarmLogDisplayCDC.ItemDataStruct[RecoveryColIndex].TextID;
             else
                 this.repairTimeStruct.textId = 0;
@@ -1547,7 +1547,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKOFF)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 this.confirmTimeTitle = alarmLogDisplayCDC.ItemDataStruct[ConfirmColIndex].sTitle;
             }
@@ -1565,7 +1565,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.confirmTimeStruct.itemColumn = 4;
 
             this.confirmTimeStruct.widthOfColumn = alarmLogDisplayCDC.ItemDataStruct[ConfirmColIndex].widthOfColumn;
-            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.CHKON)
+            if (alarmLogDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 this.confirmTimeStruct.textId = (short)alarmLogDisplayCDC.ItemDataStruct[ConfirmColIndex].TextID;
             else
                 this.confirmTimeStruct.textId = 0;

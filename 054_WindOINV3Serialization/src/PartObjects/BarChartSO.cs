@@ -1149,7 +1149,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             cmp.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
 
-            barChartCDC.IsReverseAxis = this.actionDataRange1Struct.ReverseAxis == 1 ? eCheckState.CHECK : eCheckState.UNCHECK;
+            barChartCDC.IsReverseAxis = this.actionDataRange1Struct.ReverseAxis == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             this.GetGraphType(ref barChartCDC);
             this.GetDataType(barChartCDC);
@@ -1164,7 +1164,7 @@ namespace WindOINV3.Serialization.PartObjects
             barChartCDC.DisplaySecurity = Helper.GetSecurityGroup(this.actionDataRange1Struct.passwordDisplay, 65535);
 
             // GetMaxMinRptBlink must come first, because it sets eReport from bit 3.
-            if(barChartCDC.commonDataOverStruct.eReport == eCheckState.CHECK)
+            if(barChartCDC.commonDataOverStruct.eReport == eCheckState.E_CHECKED)
             {
                 barChartCDC.commonDataOverStruct.ReportDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.reportDeviceStruct, "WORD_RW");
             }
@@ -1294,7 +1294,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.actionDataRange1Struct.PlateColor = 248;
             }
 
-            this.actionDataRange1Struct.ReverseAxis = barChartCDC.IsReverseAxis == eCheckState.CHECK ? (byte)1 : (byte)0;
+            this.actionDataRange1Struct.ReverseAxis = barChartCDC.IsReverseAxis == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
             this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.Front ? (byte)1 : (byte)0;
             this.SetMinimum(barChartCDC);
             this.SetMaximum(barChartCDC);
@@ -1580,41 +1580,41 @@ namespace WindOINV3.Serialization.PartObjects
             bool eMin = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 0);
             if(eMin)
             {
-                barChartCDC.commonDataOverStruct.eMin = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eMin = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eMin = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eMin = eCheckState.E_UNCHECKED;
             }
 
             bool eMax = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 1);
             if(eMax)
             {
-                barChartCDC.commonDataOverStruct.eMax = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eMax = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eMax = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eMax = eCheckState.E_UNCHECKED;
             }
 
             bool eReport = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 3);
             if(eReport)
             {
-                barChartCDC.commonDataOverStruct.eReport = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eReport = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eReport = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eReport = eCheckState.E_UNCHECKED;
             }
 
             bool eBlink = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 4);
             if(eBlink)
             {
-                barChartCDC.commonDataOverStruct.eBlink = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eBlink = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eBlink = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eBlink = eCheckState.E_UNCHECKED;
             }
 
             bool eMinMax = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 2);
@@ -1686,20 +1686,20 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.commonDataOverStruct.eReport)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 3, false);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 3, true);
                     break;
             }
 
             switch(barChartCDC.commonDataOverStruct.eBlink)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 4, false);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 4, true);
                     break;
             }
@@ -1716,7 +1716,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.commonDataOverStruct.eMax)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 1, false);
                     if(eDataType.FLOAT == barChartCDC.DataType)
                     {
@@ -1730,7 +1730,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
                     this.actionDataRange1Struct.MaxUnion.MaxDeviceInfo = new WindLDR.Globals.DEVICE_STRUCT(true);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 1, true);
                     switch(barChartCDC.commonDataOverStruct.eMinMaxMode)
                     {
@@ -1759,7 +1759,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.commonDataOverStruct.eMin)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 0, false);
                     this.actionDataRange1Struct.MinUnion.FloatMinVal[0] = 0;
                     this.actionDataRange1Struct.MinUnion.FloatMinVal[1] = 0;
@@ -1767,7 +1767,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.actionDataRange1Struct.MinUnion.NonFloatMinVal[1] = 0;
                     this.actionDataRange1Struct.MinUnion.MinDeviceInfo = new WindLDR.Globals.DEVICE_STRUCT(true);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 0, true);
                     switch(barChartCDC.commonDataOverStruct.eMinMaxMode)
                     {
@@ -1973,29 +1973,29 @@ namespace WindOINV3.Serialization.PartObjects
                 // graphs to the Y scale.
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 0))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 1))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 2))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 3))
@@ -2009,11 +2009,11 @@ namespace WindOINV3.Serialization.PartObjects
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 4))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.E_UNCHECKED;
                 }
 
                 barChartCDC.AxisData.XScalePageStr.MajorDivisions = this.scaleDataStruct.NoOfMajorDivision;
@@ -2027,12 +2027,12 @@ namespace WindOINV3.Serialization.PartObjects
                 // its default digit count.
                 if(0 == this.scaleData2Struct.FloatingDigits)
                 {
-                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.E_UNCHECKED;
                     barChartCDC.AxisData.XScalePageStr.FloatingDigit = 3;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.CHECK;                    
+                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.E_CHECKED;                    
                     barChartCDC.AxisData.XScalePageStr.FloatingDigit = this.scaleData2Struct.FloatingDigits;
                 }
 
@@ -2065,29 +2065,29 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 0))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 1))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 2))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 3))
@@ -2101,11 +2101,11 @@ namespace WindOINV3.Serialization.PartObjects
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 4))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.E_UNCHECKED;
                 }
 
                 barChartCDC.AxisData.YScalePageStr.MajorDivisions = this.scaleDataStruct.NoOfMajorDivision;
@@ -2117,12 +2117,12 @@ namespace WindOINV3.Serialization.PartObjects
 
                 if(0 == this.scaleData2Struct.FloatingDigits)
                 {
-                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.E_UNCHECKED;
                     barChartCDC.AxisData.YScalePageStr.FloatingDigit = 3;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                     barChartCDC.AxisData.YScalePageStr.FloatingDigit = this.scaleData2Struct.FloatingDigits;
                 }
                 barChartCDC.AxisData.YScalePageStr.Tick_byFontType = this.GetStandartStrokeOr7SegmentFontIndex(this.scaleData2Struct.fontType);
@@ -2190,24 +2190,24 @@ namespace WindOINV3.Serialization.PartObjects
 
             if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
                     // Label text counts toward the scale size only when the label is shown and
                     // typed in directly. With the text browser its length is 0.
-                    textLen = barChartCDC.UseTextBrowser == eCheckState.UNCHECK ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.XScalePageStr.Text, barChartCDC.AxisData.XScalePageStr.FontIndex).Length : 0;
+                    textLen = barChartCDC.UseTextBrowser == eCheckState.E_UNCHECKED ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.XScalePageStr.Text, barChartCDC.AxisData.XScalePageStr.FontIndex).Length : 0;
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowTicksCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowTicksCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 0, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 1, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowGridCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowGridCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 2, true);
                 }
@@ -2221,7 +2221,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 3, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 4, true);
                 }
@@ -2233,7 +2233,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.GridColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.XScalePageStr.GridColor);
                 this.scaleData2Struct.ColorId = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.XScalePageStr.TickNumberColor);
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint)
                 {
                     this.scaleData2Struct.FloatingDigits = barChartCDC.AxisData.XScalePageStr.FloatingDigit;
                 }
@@ -2266,22 +2266,22 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
-                    textLen = barChartCDC.YUseTextBrowser == eCheckState.UNCHECK ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.YScalePageStr.Text, barChartCDC.AxisData.YScalePageStr.FontIndex).Length : 0;
+                    textLen = barChartCDC.YUseTextBrowser == eCheckState.E_UNCHECKED ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.YScalePageStr.Text, barChartCDC.AxisData.YScalePageStr.FontIndex).Length : 0;
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowTicksCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowTicksCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 0, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 1, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowGridCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowGridCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 2, true);
                 }
@@ -2295,7 +2295,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 3, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 4, true);
                 }
@@ -2307,7 +2307,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.GridColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.YScalePageStr.GridColor);
                 this.scaleData2Struct.ColorId = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.YScalePageStr.TickNumberColor);
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint)
                 {
                     this.scaleData2Struct.FloatingDigits = barChartCDC.AxisData.YScalePageStr.FloatingDigit;
                 }
@@ -2353,7 +2353,7 @@ namespace WindOINV3.Serialization.PartObjects
             if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 barChartCDC.AxisData.XScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.labelDataStruct.LabelColor);
-                barChartCDC.UseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.CHECK : eCheckState.UNCHECK);
+                barChartCDC.UseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                 barChartCDC.AxisData.XScalePageStr.FontIndex = Helper.GetFontIndexByFontType(this.labelDataStruct.FontType);
                 barChartCDC.AxisData.XScalePageStr.TextID = this.labelDataStruct.TextID;
                 barChartCDC.AxisData.XScalePageStr.Text = this.labelText;
@@ -2361,7 +2361,7 @@ namespace WindOINV3.Serialization.PartObjects
             else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 barChartCDC.AxisData.YScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.labelDataStruct.LabelColor);
-                barChartCDC.YUseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.CHECK : eCheckState.UNCHECK);
+                barChartCDC.YUseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                 barChartCDC.AxisData.YScalePageStr.FontIndex = Helper.GetFontIndexByFontType(this.labelDataStruct.FontType);
                 barChartCDC.AxisData.YScalePageStr.TextID = this.labelDataStruct.TextID;
                 barChartCDC.AxisData.YScalePageStr.Text = this.labelText;
@@ -2375,15 +2375,15 @@ namespace WindOINV3.Serialization.PartObjects
             // LABELDATA_STRUCT is a class, so temp is the same object as labelDataStruct and the
             // SwitchLanguage change below applies to it.
             LABELDATA_STRUCT temp = this.labelDataStruct;
-            temp.SwitchLanguage = (byte)((barChartCDC.UseTextBrowser == eCheckState.CHECK || barChartCDC.YUseTextBrowser == eCheckState.CHECK) ? 1 : 0);
+            temp.SwitchLanguage = (byte)((barChartCDC.UseTextBrowser == eCheckState.E_CHECKED || barChartCDC.YUseTextBrowser == eCheckState.E_CHECKED) ? 1 : 0);
             int textLen = 0;
             int spaceFillerDummyByte = 0;
 
             if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
-                    if(barChartCDC.UseTextBrowser == eCheckState.UNCHECK)
+                    if(barChartCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         textLen = Helper.ConvertStringToByteArray(barChartCDC.AxisData.XScalePageStr.Text, barChartCDC.AxisData.XScalePageStr.FontIndex).Length;
                         // The encoding chosen here is the one Write later uses for labelText.
@@ -2402,7 +2402,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.labelDataStruct.DisplayPosition, 0, false);
                 this.labelDataStruct.Rotation = 0;
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
                     this.labelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.XScalePageStr.LabelColor);
 
@@ -2420,7 +2420,7 @@ namespace WindOINV3.Serialization.PartObjects
                             : (byte)(ConfigurationDataBase.Default.ProjectData.QueryCountryCode() == eCountryCode.US ? 2 : 1);
                     }
 
-                    if(barChartCDC.UseTextBrowser == eCheckState.CHECK)
+                    if(barChartCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // With the text browser the text is looked up by TextID, so no string is
                         // stored.
@@ -2440,9 +2440,9 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
-                    if(barChartCDC.YUseTextBrowser == eCheckState.UNCHECK)
+                    if(barChartCDC.YUseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         textLen = Helper.ConvertStringToByteArray(barChartCDC.AxisData.YScalePageStr.Text, barChartCDC.AxisData.YScalePageStr.FontIndex).Length;
                         this.enc = System.Text.Encoding.GetEncoding(Helper.GetEncodingNameByLanguage(barChartCDC.AxisData.YScalePageStr.FontIndex));
@@ -2458,7 +2458,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.labelDataStruct.DisplayPosition, 0, true);
                 this.labelDataStruct.Rotation = 1;
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
                     this.labelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.YScalePageStr.LabelColor);
 
@@ -2473,7 +2473,7 @@ namespace WindOINV3.Serialization.PartObjects
                             : (byte)(ConfigurationDataBase.Default.ProjectData.QueryCountryCode() == eCountryCode.US ? 2 : 1);
                     }
 
-                    if(barChartCDC.YUseTextBrowser == eCheckState.CHECK)
+                    if(barChartCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         this.labelText = string.Empty;
                     }

@@ -712,23 +712,23 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Bit layout of alarmCheck: 0 year, 1 month, 2 day, 3 hour, 4 minute, 5 second, 6 day
             // of week. Keep it identical to SetPrimaryDataRange2Struct.
-            calendarCDC.YearCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 0) == true ? eCheckState.checkOn : eCheckState.checkOff;
-            calendarCDC.MonthCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 1) == true ? eCheckState.checkOn : eCheckState.checkOff;
-            calendarCDC.DayCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 2) == true ? eCheckState.checkOn : eCheckState.checkOff;
-            calendarCDC.DayoftheWeekCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 6) == true ? eCheckState.checkOn : eCheckState.checkOff;
-            calendarCDC.HourCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 3) == true ? eCheckState.checkOn : eCheckState.checkOff;
-            calendarCDC.MinuteCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 4) == true ? eCheckState.checkOn : eCheckState.checkOff;
-            calendarCDC.SecondCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 5) == true ? eCheckState.checkOn : eCheckState.checkOff;
+            calendarCDC.YearCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 0) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            calendarCDC.MonthCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 1) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            calendarCDC.DayCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 2) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            calendarCDC.DayoftheWeekCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 6) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            calendarCDC.HourCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 3) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            calendarCDC.MinuteCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 4) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            calendarCDC.SecondCk = BitOperations.GetBitAtPosition(actionDataRange2Struct.alarmCheck, 5) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             // Any non-zero value means indirect, although the writer only ever stores 0x00 or
             // 0xFF.
             calendarCDC.AlarmDisplayType = actionDataRange2Struct.alarmTimeSetting == 0 ? eAlarmDisplayType.direct_input : eAlarmDisplayType.indirect_input;
 
             //Set a check in the text box or radio control.
-            calendarCDC.OffTimeCk = actionDataRange2Struct.alarmType == 0 ? eCheckState.checkOff : eCheckState.checkOn;
+            calendarCDC.OffTimeCk = actionDataRange2Struct.alarmType == 0 ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
             // The writer stores 2 for "do not show calendar", and any non-zero value reads back as
             // checked.
-            calendarCDC.NotShowCalendar = actionDataRange2Struct.behaviorDisplay == 0 ? eCheckState.checkOff : eCheckState.checkOn;
+            calendarCDC.NotShowCalendar = actionDataRange2Struct.behaviorDisplay == 0 ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
             if (calendarCDC.AlarmDisplayType == eAlarmDisplayType.direct_input)
             {
                 // Direct alarm values are stored as hexadecimal digits that spell the decimal
@@ -1322,19 +1322,19 @@ namespace WindOINV3.Serialization.PartObjects
         {
             #region for Alarm check
 
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 0, calendarCDC.YearCk == eCheckState.checkOn);
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 1, calendarCDC.MonthCk == eCheckState.checkOn);
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 2, calendarCDC.DayCk == eCheckState.checkOn);
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 3, calendarCDC.HourCk == eCheckState.checkOn);
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 4, calendarCDC.MinuteCk == eCheckState.checkOn);
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 5, calendarCDC.SecondCk == eCheckState.checkOn);
-            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 6, calendarCDC.DayoftheWeekCk == eCheckState.checkOn);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 0, calendarCDC.YearCk == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 1, calendarCDC.MonthCk == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 2, calendarCDC.DayCk == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 3, calendarCDC.HourCk == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 4, calendarCDC.MinuteCk == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 5, calendarCDC.SecondCk == eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref actionDataRange2Struct.alarmCheck, 6, calendarCDC.DayoftheWeekCk == eCheckState.E_CHECKED);
 
             // Indirect input is written as 0xFF. The reader tests only for zero.
             actionDataRange2Struct.alarmTimeSetting = calendarCDC.AlarmDisplayType == eAlarmDisplayType.indirect_input ? (byte)(0xFF) : (byte)0x00;
 
-            actionDataRange2Struct.alarmType = (byte)(calendarCDC.OffTimeCk == eCheckState.checkOff ? 0 : 1);
-            actionDataRange2Struct.behaviorDisplay = calendarCDC.NotShowCalendar == eCheckState.checkOff ? (byte)0 : (byte)2;
+            actionDataRange2Struct.alarmType = (byte)(calendarCDC.OffTimeCk == eCheckState.E_UNCHECKED ? 0 : 1);
+            actionDataRange2Struct.behaviorDisplay = calendarCDC.NotShowCalendar == eCheckState.E_UNCHECKED ? (byte)0 : (byte)2;
             if (calendarCDC.AlarmDisplayType == eAlarmDisplayType.direct_input)
             {
                 // Each decimal field is reinterpreted as hexadecimal digits, so minute 45 is
@@ -1368,7 +1368,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Off-time devices are filled only when the off time is checked. Otherwise they
                 // keep their current values and are still written, since the writer always emits
                 // all 14 devices in indirect mode.
-                if (calendarCDC.OffTimeCk == eCheckState.checkOn)
+                if (calendarCDC.OffTimeCk == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(calendarCDC.MonthOffTimeText, ref actionDataRange2Struct.alarmMonthOffDev);
                     SerializationManager.Default.GetDeviceInfo(calendarCDC.YearOffTimeText, ref actionDataRange2Struct.alarmYearOffDev);

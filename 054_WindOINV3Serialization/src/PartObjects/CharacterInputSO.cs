@@ -750,7 +750,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// three-state check also counts as set. Bit 3 changes the font from a device, bit 4 is
 			// the password display check, bit 5 disables the touch sound and bit 6 writes a null
 			// after the string. Bits 2 and 7 keep their prior value, which is 66 by default.
-			if (eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton)
+			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton)
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, value: true);
 			}
@@ -758,7 +758,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 0, value: false);
 			}
-			if (eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton || eCheckState.THREE_D == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton)
+			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton || eCheckState.THREE_D == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton)
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, value: true);
 			}
@@ -766,7 +766,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 1, value: false);
 			}
-			if (eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice)
+			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice)
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, value: true);
 			}
@@ -774,7 +774,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 3, value: false);
 			}
-			if (eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
+			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd)
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, value: true);
 			}
@@ -782,7 +782,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 4, value: false);
 			}
-			if (eCheckState.CHECKED == characterInputCDC.NoTouchSound)
+			if (eCheckState.E_CHECKED == characterInputCDC.NoTouchSound)
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, value: true);
 			}
@@ -790,8 +790,8 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 5, value: false);
 			}
-			BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 6, characterInputCDC.WriteNULLAfterString == eCheckState.CHECKED);
-			advanceDataRangeStruct.alwaysEntryMode = (byte)((eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode) ? 1 : 0);
+			BitOperations.SetBitAtPosition(ref advanceDataRangeStruct.actionOption, 6, characterInputCDC.WriteNULLAfterString == eCheckState.E_CHECKED);
+			advanceDataRangeStruct.alwaysEntryMode = (byte)((eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode) ? 1 : 0);
 			advanceDataRangeStruct.indirectDevice = (byte)characterInputCDC.UseRefDevice;
 			// The reference device is resolved only for indirect addressing; otherwise it keeps
 			// its default or previous value.
@@ -801,7 +801,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			// The trigger device is resolved only when the font changes with a device. GetData
 			// likewise reads it back only when bit 3 is set.
-			if (eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice)
+			if (eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice)
 			{
 				SerializationManager.Default.GetDeviceInfo(characterInputCDC.StNumericalCharacterInputFormatPageStruct.TriggerDevice, ref advanceDataRangeStruct.triggerDeviceStruct);
 			}
@@ -815,7 +815,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// The reverse flag is kept only for non-library images and is forced to 0 otherwise.
 			if (eImageType.NONLIBRARY == characterInputCDC.ImageType)
 			{
-				primaryDataRange3Struct.textColorReverse = (byte)((eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eReverse) ? 1 : 0);
+				primaryDataRange3Struct.textColorReverse = (byte)((eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputFormatPageStruct.eReverse) ? 1 : 0);
 			}
 			else
 			{
@@ -919,7 +919,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			// Bit 0 holds automatic location adjustment. The input method is OR'ed into the upper
 			// four bits, and the default displOpt of 1 already has bit 0 set before this call.
-			BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.displOpt, 0, eCheckState.CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically);
+			BitOperations.SetBitAtPosition(ref primaryDataRange1Struct.displOpt, 0, eCheckState.E_CHECKED == characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically);
 			primaryDataRange1Struct.displOpt |= (byte)((uint)characterInputCDC.CharacterInputMethod << 4);
 			primaryDataRange1Struct.keyPadType = (byte)characterInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType;
 			primaryDataRange1Struct.keyScreen = characterInputCDC.ScreenNo;
@@ -1125,14 +1125,14 @@ namespace WindOINV3.Serialization.PartObjects
 			characterInputCDC.CharacterInputMethod = (CharacterInputMethodType)(primaryDataRange1Struct.displOpt >> 4);
 			if (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 5))
 			{
-				characterInputCDC.NoTouchSound = eCheckState.CHECKED;
+				characterInputCDC.NoTouchSound = eCheckState.E_CHECKED;
 			}
 			else
 			{
-				characterInputCDC.NoTouchSound = eCheckState.UNCHECKED;
+				characterInputCDC.NoTouchSound = eCheckState.E_UNCHECKED;
 			}
-			characterInputCDC.WriteNULLAfterString = ((!BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 6)) ? eCheckState.UNCHECKED : eCheckState.CHECKED);
-			characterInputCDC.UseRefDevice = ((advanceDataRangeStruct.indirectDevice == 1) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
+			characterInputCDC.WriteNULLAfterString = ((!BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 6)) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
+			characterInputCDC.UseRefDevice = ((advanceDataRangeStruct.indirectDevice == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
 			if (advanceDataRangeStruct.indirectDevice == 1)
 			{
 				characterInputCDC.SReferenceOrTriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(advanceDataRangeStruct.referenceDeviceStruct, "WORD_R_RW");
@@ -1176,10 +1176,10 @@ namespace WindOINV3.Serialization.PartObjects
 
 		private void GetCharacterInputGenaralPageData(ref PartCommonDataCDC.NumericalCharacterInputGeneralPageStruct tempNumericalCharacterInputGeneralPageStruct)
 		{
-			tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.displOpt, 0) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
-			tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = ((advanceDataRangeStruct.alwaysEntryMode == 1) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
-			tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 0) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
-			tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 1) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
+			tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = (BitOperations.GetBitAtPosition(primaryDataRange1Struct.displOpt, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+			tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = ((advanceDataRangeStruct.alwaysEntryMode == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+			tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+			tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
 		}
 
 		private void GetCharacterInputFormatPageData(ref PartCommonDataCDC.NumericalCharacterInputFormatPageStruct tempNumericalCharacterInputFormatPageStruct)
@@ -1188,9 +1188,9 @@ namespace WindOINV3.Serialization.PartObjects
 			tempNumericalCharacterInputFormatPageStruct.eLocationType = (eKeyPadLocationType)primaryDataRange1Struct.keyPadType;
 			tempNumericalCharacterInputFormatPageStruct.byCharacterInputFontType = primaryDataRange2Struct.fontType;
 			tempNumericalCharacterInputFormatPageStruct.clrEntryMode = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange3Struct.textColorEntryMode);
-			tempNumericalCharacterInputFormatPageStruct.eReverse = ((primaryDataRange3Struct.textColorReverse != 0) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
-			tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 3) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
-			tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 4) ? eCheckState.CHECKED : eCheckState.UNCHECKED);
+			tempNumericalCharacterInputFormatPageStruct.eReverse = ((primaryDataRange3Struct.textColorReverse != 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+			tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 3) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+			tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
 			if (BitOperations.GetBitAtPosition(advanceDataRangeStruct.actionOption, 3))
 			{
 				tempNumericalCharacterInputFormatPageStruct.TriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(advanceDataRangeStruct.triggerDeviceStruct, "WORD_R_RW");

@@ -300,7 +300,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected void SetCheckState(eCheckState eCheckState, int bit, ref byte byteToWrite, bool reverseCheck)
         {
-            if (eCheckState == eCheckState.CheckState_BitON)
+            if (eCheckState == eCheckState.E_CHECKED)
             {
                 if (reverseCheck)
                 {
@@ -311,7 +311,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref byteToWrite, bit, true);
                 }
             }
-            else if (eCheckState == eCheckState.CheckState_BitOFF)
+            else if (eCheckState == eCheckState.E_UNCHECKED)
             {
                 if (reverseCheck)
                 {
@@ -325,27 +325,27 @@ namespace WindOINV3.Serialization.PartObjects
         }
         protected eCheckState GetCheckState(bool checkedState, bool reverseCheck)
         {
-            eCheckState eCheckState = eCheckState.CheckState_BitOFF;
+            eCheckState eCheckState = eCheckState.E_UNCHECKED;
             if (checkedState == true)
             {
                 if (reverseCheck)
                 {
-                    eCheckState = eCheckState.CheckState_BitOFF;
+                    eCheckState = eCheckState.E_UNCHECKED;
                 }
                 else
                 {
-                   eCheckState = eCheckState.CheckState_BitON;
+                   eCheckState = eCheckState.E_CHECKED;
                 }
             }
             else
             {
                 if (reverseCheck)
                 {
-                    eCheckState = eCheckState.CheckState_BitON;
+                    eCheckState = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                   eCheckState = eCheckState.CheckState_BitOFF;
+                   eCheckState = eCheckState.E_UNCHECKED;
                 }
             }
             return eCheckState;
@@ -386,7 +386,7 @@ namespace WindOINV3.Serialization.PartObjects
                                     ref appearanceDataRangeStruct.platePoint2X,
                                     ref appearanceDataRangeStruct.platePoint2Y, rectActBox);
 
-            appearanceDataRangeStruct.enableChangeColor = partCommonDataCDC.CheckChangeColor == eCheckState.CheckState_BitON ? (byte)1 : (byte)0;
+            appearanceDataRangeStruct.enableChangeColor = partCommonDataCDC.CheckChangeColor == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
             byte byteRetVal = 0;
             byteRetVal = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(partCommonDataCDC.TextColor2);
             appearanceDataRangeStruct.textColor = byteRetVal;
@@ -394,7 +394,7 @@ namespace WindOINV3.Serialization.PartObjects
             appearanceDataRangeStruct.plateColor = byteRetVal;
 
             SerializationManager.Default.GetDeviceInfo(partCommonDataCDC.Device1, ref appearanceDataRangeStruct.changeColorTriggerDevice);
-            appearanceDataRangeStruct.enableBlink = partCommonDataCDC.CheckBlink == eCheckState.CheckState_BitON ? (byte)1 : (byte)0;
+            appearanceDataRangeStruct.enableBlink = partCommonDataCDC.CheckBlink == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
             byteRetVal = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(partCommonDataCDC.TextColor3);
             appearanceDataRangeStruct.blinkTextColor = byteRetVal;
             byteRetVal = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(partCommonDataCDC.PlateColor2);
@@ -403,7 +403,7 @@ namespace WindOINV3.Serialization.PartObjects
             SerializationManager.Default.GetDeviceInfo(partCommonDataCDC.Device3, ref appearanceDataRangeStruct.blinkTriggerDevice);
             // The byte is cleared first so only bit 1 can be set.
             appearanceDataRangeStruct.enableChangeColorDevice = Convert.ToByte(0);
-            if (partCommonDataCDC.CheckSpecifyColorByDevice == eCheckState.CheckState_BitON)
+            if (partCommonDataCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref appearanceDataRangeStruct.enableChangeColorDevice, 1, true);
             }
@@ -833,19 +833,19 @@ namespace WindOINV3.Serialization.PartObjects
         protected void GetAppearanceDataRangeStruct(ref PartCommonDataCDC partCommonDataCDC)
         {
             // Only the value 1 counts as on. Any other byte reads back as off.
-            partCommonDataCDC.CheckChangeColor = appearanceDataRangeStruct.enableChangeColor == 1 ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
+            partCommonDataCDC.CheckChangeColor = appearanceDataRangeStruct.enableChangeColor == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             partCommonDataCDC.TextColor2 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.textColor);
             partCommonDataCDC.PlateColor1 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.plateColor);
             partCommonDataCDC.Device1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(appearanceDataRangeStruct.changeColorTriggerDevice, "BIT_R_RW");
 
-            partCommonDataCDC.CheckBlink = appearanceDataRangeStruct.enableBlink == 1 ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
+            partCommonDataCDC.CheckBlink = appearanceDataRangeStruct.enableBlink == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             partCommonDataCDC.TextColor3 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.blinkTextColor);
             partCommonDataCDC.PlateColor2 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.blinkPlateColor);
             partCommonDataCDC.Device3 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(appearanceDataRangeStruct.blinkTriggerDevice, "BIT_R_RW");
             // Bit 1 of enableChangeColorDevice picks device-specified colour. When it is clear,
             // the fixed colour is selected.
-            partCommonDataCDC.CheckSpecifyColor = !BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
-            partCommonDataCDC.CheckSpecifyColorByDevice = BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
+            partCommonDataCDC.CheckSpecifyColor = !BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            partCommonDataCDC.CheckSpecifyColorByDevice = BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             partCommonDataCDC.Device2 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(appearanceDataRangeStruct.colorDevice, "WORD_R_RW");
         }
         protected void SetDisplayDeviceDataForReadTable(uint deviceCount, ref ReadTableSO readTableSO)
@@ -924,7 +924,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected void SetDisplayArithmeticCalculatingDataRange(eCheckState displayArithmeticChecked, eDataType dataType, string displayArithmeticString)
         {
-            if (eCheckState.CheckState_BitON == displayArithmeticChecked)
+            if (eCheckState.E_CHECKED == displayArithmeticChecked)
             {
                 IScript myScript;
                 ConfigManager cfgManager;
@@ -1026,7 +1026,7 @@ namespace WindOINV3.Serialization.PartObjects
         protected short GetDisplayTriggerObjectSize(eCheckState displayAritmeticChecked)
         {
             short retVal = 0;
-            if (displayAritmeticChecked == eCheckState.CheckState_BitON)
+            if (displayAritmeticChecked == eCheckState.E_CHECKED)
             {
                 // Adds the byte code, the two short size fields, and the padded text and comment
                 // areas. Then adds the 4 + 4 + 1 + 1 + 2 bytes of trigger data. With 16 code
@@ -1091,7 +1091,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected void SetInputArithmeticCalculatingDataRange(eCheckState inputArithmeticChecked, eDataType dataType, string inputArithmeticString)
         {
-            if (eCheckState.CheckState_BitON == inputArithmeticChecked)
+            if (eCheckState.E_CHECKED == inputArithmeticChecked)
             {
                 IScript myScript;
                 ConfigManager cfgManager;
@@ -1160,7 +1160,7 @@ namespace WindOINV3.Serialization.PartObjects
         protected short GetInputTriggerObjectSize(eCheckState inputAritmeticChecked)
         {
             short retVal = 0;
-            if (inputAritmeticChecked == eCheckState.CheckState_BitON)
+            if (inputAritmeticChecked == eCheckState.E_CHECKED)
             {
                 // Uses the same layout as the display size. The result is cast to short, so very
                 // large code or text would wrap.
@@ -1449,7 +1449,7 @@ namespace WindOINV3.Serialization.PartObjects
             bmpSizeList.Clear();
          // The conditions for storing glyphs must match the flags later passed to the read, write
          // and size methods, or the stream will not line up.
-         if (displayMode != 0 || partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.CheckState_BitON)
+         if (displayMode != 0 || partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_CHECKED)
          {
             for (int i = 0; i < deImageDatas.Length; i++)
             {
@@ -1460,7 +1460,7 @@ namespace WindOINV3.Serialization.PartObjects
                winFontPtrTable.DeNumChaPtrs[i] = tempSize;
             }
          }
-         if (displayMode != 0 || (partCommCDC.DisplayType == eDisplayType.Hex && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.CheckState_BitON))
+         if (displayMode != 0 || (partCommCDC.DisplayType == eDisplayType.Hex && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_CHECKED))
          {
             // The index matches the HeNumChaPtrs order A to F.
             string[] hex = { "A", "B", "C", "D", "E", "F" };
@@ -1473,19 +1473,19 @@ namespace WindOINV3.Serialization.PartObjects
          }
          // The as-casts depend on EntityType. Each cast is only evaluated after its EntityType
          // check passes.
-         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayPlusSign == eCheckState.CheckState_BitON) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayPositiveSign == eCheckState.CheckState_BitON)))
+         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayPlusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayPositiveSign == eCheckState.E_CHECKED)))
          {
             plusImageData = SetWindowsFontImageData(partCommCDC, "+", bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(plusImageData.fontStructData) + plusImageData.fontStructData.BitmapDataSize) / 4);
             winFontPtrTable.PlusChaPtr = tempSize;
          }
-         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayMinusSign == eCheckState.CheckState_BitON) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayNegativeSign == eCheckState.CheckState_BitON)))
+         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayMinusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayNegativeSign == eCheckState.E_CHECKED)))
          {
             minusImageData = SetWindowsFontImageData(partCommCDC, '-'.ToString(), bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(minusImageData.fontStructData) + minusImageData.fontStructData.BitmapDataSize) / 4);
             winFontPtrTable.MinusChaPtr = tempSize;
          }
-         if (displayMode == 1 || (displayMode == 0 && partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.CheckState_BitON))
+         if (displayMode == 1 || (displayMode == 0 && partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.E_CHECKED))
          {
             asteriskImageData = SetWindowsFontImageData(partCommCDC, "*", bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(asteriskImageData.fontStructData) + asteriskImageData.fontStructData.BitmapDataSize) / 4);
@@ -1495,7 +1495,7 @@ namespace WindOINV3.Serialization.PartObjects
          // goes in the slot that GetFloatSymbolPoint picks for that symbol.
          if (displayMode == 0)
          {
-            if ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).FloatingPoints == eCheckState.CheckState_BitON) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).FloatingPoints == eCheckState.CheckState_BitON))
+            if ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).FloatingPoints == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).FloatingPoints == eCheckState.E_CHECKED))
             {
                floatPointDotImageData = SetWindowsFontImageData(partCommCDC, floatingSymbol, bmpSizeList);
                tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(floatPointDotImageData.fontStructData) + floatPointDotImageData.fontStructData.BitmapDataSize) / 4);

@@ -138,15 +138,15 @@ namespace WindOINV3.Serialization.PartObjects
             // The option word is cleared first, so bits from an earlier call cannot survive.
             this.primaryDataRange1Struct.option = 0;
 
-            if (dataLogDisplayCDC.UseLineColor == eCheckState.Checked)
+            if (dataLogDisplayCDC.UseLineColor == eCheckState.E_CHECKED)
             {
-                BitOperations.SetBitAtPosition(ref this.primaryDataRange1Struct.option, 0, dataLogDisplayCDC.UseLineColor == eCheckState.Checked);
+                BitOperations.SetBitAtPosition(ref this.primaryDataRange1Struct.option, 0, dataLogDisplayCDC.UseLineColor == eCheckState.E_CHECKED);
             }
 
             BitOperations.SetBitAtPosition(ref this.primaryDataRange1Struct.option, 1, dataLogDisplayCDC.AdjustHeightManually == eLineHeight.On);
             byte colorInBytes = 0;
             // With the line colour off, 0 is stored instead of a looked-up colour.
-            if (dataLogDisplayCDC.UseLineColor == eCheckState.Checked)
+            if (dataLogDisplayCDC.UseLineColor == eCheckState.E_CHECKED)
             {
                 colorInBytes = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(dataLogDisplayCDC.LineColor);
                 this.primaryDataRange1Struct.lineColor = colorInBytes;
@@ -228,11 +228,11 @@ namespace WindOINV3.Serialization.PartObjects
             // 1 spacing dot, and with the label on, the label row (predictHeightNew) comes off
             // first. Example: bitmap font at magnification 1 gives 18; with DotsNumber 16 the
             // label row is 18; a 100-dot frame gives (100-18)/19 = 4 lines.
-            int NumberOfLines = dataLogDisplayCDC.UseLabel == eCheckState.Checked ? (int)(Math.Abs(rect.Height - predictHeightNew) / (predictHeightOld + 1)) : (int)(rect.Height / (predictHeightOld + 1));
+            int NumberOfLines = dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED ? (int)(Math.Abs(rect.Height - predictHeightNew) / (predictHeightOld + 1)) : (int)(rect.Height / (predictHeightOld + 1));
             // This is the height actually used by those lines, so the frame is trimmed to whole
             // lines. Example from above: 4*18 + 18 + 4 = 94 with the label, and 5*18 + 5 = 95
             // without it for a 100-dot frame.
-            int actHeight = dataLogDisplayCDC.UseLabel == eCheckState.Checked ? (int)(NumberOfLines * predictHeightOld + (predictHeightNew) + NumberOfLines) : (int)(NumberOfLines * predictHeightOld + NumberOfLines);
+            int actHeight = dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED ? (int)(NumberOfLines * predictHeightOld + (predictHeightNew) + NumberOfLines) : (int)(NumberOfLines * predictHeightOld + NumberOfLines);
 
             this.primaryDataRange1Struct.point2X = (short)rect.Right;
             // The bottom edge is recomputed from the trimmed height and replaces the rect.Bottom
@@ -282,7 +282,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The devices are filled only when the special date is checked; otherwise they keep
             // the values set by the constructor. checkCondition is set to 1, and GetData reads its
             // bit 0.
-            if (dataLogDisplayCDC.UseSpecialDate == eCheckState.Checked)
+            if (dataLogDisplayCDC.UseSpecialDate == eCheckState.E_CHECKED)
             {
                 this.primaryDataRange3Struct.checkCondition = 1;
                 SerializationManager.Default.GetDeviceInfo(dataLogDisplayCDC.SpecialDateDevice, ref this.primaryDataRange3Struct.speciDateDevice);
@@ -294,10 +294,10 @@ namespace WindOINV3.Serialization.PartObjects
             this.primaryDataRange3Struct.sortType = (byte)((dataLogDisplayCDC.SortOrder != eSortOrder.Descending) ? 1 : 0);
 
             // Label Visibility
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange3Struct.showItems, 0, dataLogDisplayCDC.UseLabel == eCheckState.Checked);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange3Struct.showItems, 0, dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED);
 
             // Sampling date & time Visibility
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange3Struct.showItems, 1, dataLogDisplayCDC.UseSampling == eCheckState.Checked);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange3Struct.showItems, 1, dataLogDisplayCDC.UseSampling == eCheckState.E_CHECKED);
 
             byte datetype = 0;
             this.SetDateValue(dataLogDisplayCDC.SamplingDateType, ref datetype);
@@ -1089,7 +1089,7 @@ namespace WindOINV3.Serialization.PartObjects
             dataLogDisplayComponent.LayerOrder = this.primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.Upper : LayerOrderFrontBack.Lower;
             // One complex ID is stored, so the ON and OFF images are both restored from it.
             dataLogDisplayCDC.ONImageID = dataLogDisplayCDC.OFFImageID = (ushort)this.primaryDataRange1Struct.complexID;
-            dataLogDisplayCDC.UseLineColor = BitOperations.GetBitAtPosition(this.primaryDataRange1Struct.option, 0) ? eCheckState.Checked : eCheckState.Unchecked;
+            dataLogDisplayCDC.UseLineColor = BitOperations.GetBitAtPosition(this.primaryDataRange1Struct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             dataLogDisplayCDC.AdjustHeightManually = BitOperations.GetBitAtPosition(this.primaryDataRange1Struct.option, 1) ? eLineHeight.On : eLineHeight.Off;
             // Only the label line height is restored. The data line height in the file is always
             // 16 and is not read back.
@@ -1143,13 +1143,13 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Only bit 0 of checkCondition is tested, which matches the value 1 written in
             // SetPrimaryRange3StructData.
-            dataLogDisplayCDC.UseSpecialDate = BitOperations.GetBitAtPosition(this.primaryDataRange3Struct.checkCondition, 0) ? eCheckState.Checked : eCheckState.Unchecked;
+            dataLogDisplayCDC.UseSpecialDate = BitOperations.GetBitAtPosition(this.primaryDataRange3Struct.checkCondition, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             dataLogDisplayCDC.SpecialDateDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.primaryDataRange3Struct.speciDateDevice, "BIT_R_RW");
             dataLogDisplayCDC.StartDateDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.primaryDataRange3Struct.dateDevice, "WORD_R_RW");
 
             // Label
-            dataLogDisplayCDC.UseLabel = BitOperations.GetBitAtPosition(this.primaryDataRange3Struct.showItems, 0) ? eCheckState.Checked : eCheckState.Unchecked;
-            dataLogDisplayCDC.UseSampling = BitOperations.GetBitAtPosition(this.primaryDataRange3Struct.showItems, 1) ? eCheckState.Checked : eCheckState.Unchecked;
+            dataLogDisplayCDC.UseLabel = BitOperations.GetBitAtPosition(this.primaryDataRange3Struct.showItems, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            dataLogDisplayCDC.UseSampling = BitOperations.GetBitAtPosition(this.primaryDataRange3Struct.showItems, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             dataLogDisplayCDC.ChannelNo = this.primaryDataRange3Struct.channelNo;
             dataLogDisplayCDC.SamplingDateType = this.GetDate(this.primaryDataRange3Struct.date1);
             dataLogDisplayCDC.SamplingTimeData = this.GetTime(this.primaryDataRange3Struct.date1);

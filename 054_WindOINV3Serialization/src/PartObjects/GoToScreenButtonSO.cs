@@ -226,11 +226,11 @@ namespace WindOINV3.Serialization.PartObjects
             // Device info is filled only for checked boxes; unchecked device structs keep their
             // previous contents. The Y device is read under the X check state, so X and Y always
             // go together.
-            if ( (eCheckState)SymbolData.CheckUseRefDevice == eCheckState.CHECK_STATE_ON )
+            if ( (eCheckState)SymbolData.CheckUseRefDevice == eCheckState.E_CHECKED )
             {
                 SerializationManager.Default.GetDeviceInfo( SymbolData.SUseRefDevice, ref m_UseReferenceDeviceStruct );
             }
-            if ( (eCheckState)SymbolData.CheckUseRefDeviceX == eCheckState.CHECK_STATE_ON )
+            if ( (eCheckState)SymbolData.CheckUseRefDeviceX == eCheckState.E_CHECKED )
             {
                 SerializationManager.Default.GetDeviceInfo( SymbolData.SUseRefDeviceX, ref m_UseReferenceDeviceXStruct );
                 SerializationManager.Default.GetDeviceInfo( SymbolData.SUseRefDeviceY, ref m_UseReferenceDeviceYStruct );
@@ -262,9 +262,9 @@ namespace WindOINV3.Serialization.PartObjects
                     m_OpenScreenActionDataRangeStruct.m_unScreenNo = SymbolData.ScreenNo;
                     // Both mode bits are written from the check states, so unchecking a box clears
                     // its bit.
-                    bool bitValue = (eCheckState)SymbolData.CheckUseRefDevice == eCheckState.CHECK_STATE_ON;
+                    bool bitValue = (eCheckState)SymbolData.CheckUseRefDevice == eCheckState.E_CHECKED;
                     BitOperations.SetBitAtPosition( ref m_OpenScreenActionDataRangeStruct.m_byMode, (byte)OpenScreenActionDataModeFlag.USE_REFERENCE_DEVICE, bitValue );
-                    bitValue = (eCheckState)SymbolData.CheckUseRefDeviceX == eCheckState.CHECK_STATE_ON;
+                    bitValue = (eCheckState)SymbolData.CheckUseRefDeviceX == eCheckState.E_CHECKED;
                     BitOperations.SetBitAtPosition( ref m_OpenScreenActionDataRangeStruct.m_byMode, (byte)OpenScreenActionDataModeFlag.USE_REFERENCE_DEVICE_X, bitValue );
                     break;
                 case eScreenCommand.SCREEN_COMMAND_OPEN_PREVIOUS:
@@ -280,7 +280,7 @@ namespace WindOINV3.Serialization.PartObjects
                     m_CloseScreenActionDataRangeStruct.m_unScreenNo = SymbolData.ScreenNo;
                     // Close mode is a whole value, not a bit field. GetData treats 1 as "use
                     // reference device".
-                    if ( (eCheckState)SymbolData.CheckUseRefDevice == eCheckState.CHECK_STATE_ON )
+                    if ( (eCheckState)SymbolData.CheckUseRefDevice == eCheckState.E_CHECKED )
                     {
                         m_CloseScreenActionDataRangeStruct.m_byMode = (byte)eCloseScreenActionDataMode.USE_REFERENCE_DEVICE;
                     }
@@ -497,19 +497,19 @@ namespace WindOINV3.Serialization.PartObjects
 
                     if ( BitOperations.GetBitAtPosition( m_OpenScreenActionDataRangeStruct.m_byMode, (byte)OpenScreenActionDataModeFlag.USE_REFERENCE_DEVICE ) == true )
                     {
-                        SymbolData.CheckUseRefDevice = eCheckState.CHECK_STATE_ON;
+                        SymbolData.CheckUseRefDevice = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        SymbolData.CheckUseRefDevice = eCheckState.CHECK_STATE_OFF;
+                        SymbolData.CheckUseRefDevice = eCheckState.E_UNCHECKED;
                     }
                     if ( BitOperations.GetBitAtPosition( m_OpenScreenActionDataRangeStruct.m_byMode, (byte)OpenScreenActionDataModeFlag.USE_REFERENCE_DEVICE_X ) == true )
                     {
-                        SymbolData.CheckUseRefDeviceX = eCheckState.CHECK_STATE_ON;
+                        SymbolData.CheckUseRefDeviceX = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        SymbolData.CheckUseRefDeviceX = eCheckState.CHECK_STATE_OFF;
+                        SymbolData.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                     }
                     break;
                 case ePartID.ePART_GOTOSCREEN_CLOSESCREEN:
@@ -546,7 +546,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // keeps the CDC's current value.
                     if ( 1 == m_CloseScreenActionDataRangeStruct.m_byMode )
                     {
-                        SymbolData.CheckUseRefDevice = eCheckState.CHECK_STATE_ON;
+                        SymbolData.CheckUseRefDevice = eCheckState.E_CHECKED;
                     }
                     break;
                 default:
@@ -555,11 +555,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The device address is rebuilt only for checked boxes. The Y device shares the X
             // check state.
-            if ( eCheckState.CHECK_STATE_ON == SymbolData.CheckUseRefDevice )
+            if ( eCheckState.E_CHECKED == SymbolData.CheckUseRefDevice )
             {
                 SymbolData.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( m_UseReferenceDeviceStruct, "WORD_R_RW" );
             }
-            if ( eCheckState.CHECK_STATE_ON == SymbolData.CheckUseRefDeviceX )
+            if ( eCheckState.E_CHECKED == SymbolData.CheckUseRefDeviceX )
             {
                 SymbolData.SUseRefDeviceX = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( m_UseReferenceDeviceXStruct, "WORD_R_RW" );
                 SymbolData.SUseRefDeviceY = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( m_UseReferenceDeviceYStruct, "WORD_R_RW" );
@@ -819,19 +819,19 @@ namespace WindOINV3.Serialization.PartObjects
 
                     if ( BitOperations.GetBitAtPosition( m_OpenScreenActionDataRangeStruct.m_byMode, (byte)OpenScreenActionDataModeFlag.USE_REFERENCE_DEVICE ) == true )
                     {
-                        SymbolData.CheckUseRefDevice = eCheckState.CHECK_STATE_ON;
+                        SymbolData.CheckUseRefDevice = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        SymbolData.CheckUseRefDevice = eCheckState.CHECK_STATE_OFF;
+                        SymbolData.CheckUseRefDevice = eCheckState.E_UNCHECKED;
                     }
                     if ( BitOperations.GetBitAtPosition( m_OpenScreenActionDataRangeStruct.m_byMode, (byte)OpenScreenActionDataModeFlag.USE_REFERENCE_DEVICE_X ) == true )
                     {
-                        SymbolData.CheckUseRefDeviceX = eCheckState.CHECK_STATE_ON;
+                        SymbolData.CheckUseRefDeviceX = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        SymbolData.CheckUseRefDeviceX = eCheckState.CHECK_STATE_OFF;
+                        SymbolData.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                     }
                     break;
                 case ePartID.ePART_GOTOSCREEN_CLOSESCREEN:
@@ -864,18 +864,18 @@ namespace WindOINV3.Serialization.PartObjects
 
                     if ( 1 == m_CloseScreenActionDataRangeStruct.m_byMode )
                     {
-                        SymbolData.CheckUseRefDevice = eCheckState.CHECK_STATE_ON;
+                        SymbolData.CheckUseRefDevice = eCheckState.E_CHECKED;
                     }
                     break;
                 default:
                     break;
             }
 
-            if ( eCheckState.CHECK_STATE_ON == SymbolData.CheckUseRefDevice )
+            if ( eCheckState.E_CHECKED == SymbolData.CheckUseRefDevice )
             {
                 SymbolData.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( m_UseReferenceDeviceStruct, "WORD_R_RW" );
             }
-            if ( eCheckState.CHECK_STATE_ON == SymbolData.CheckUseRefDeviceX )
+            if ( eCheckState.E_CHECKED == SymbolData.CheckUseRefDeviceX )
             {
                 SymbolData.SUseRefDeviceX = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( m_UseReferenceDeviceXStruct, "WORD_R_RW" );
                 SymbolData.SUseRefDeviceY = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( m_UseReferenceDeviceYStruct, "WORD_R_RW" );

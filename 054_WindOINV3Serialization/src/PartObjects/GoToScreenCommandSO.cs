@@ -306,12 +306,12 @@ namespace WindOINV3.Serialization.PartObjects
             m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) +
                 Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment));
 
-            if (eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice)
+            if (eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice)
             {
                 SerializationManager.Default.GetDeviceInfo(gotoScreenButtonCDC.SUseRefDevice, ref m_UseReferenceDeviceStruct);
             }
 
-            if (eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDeviceX)
+            if (eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDeviceX)
             {
                 SerializationManager.Default.GetDeviceInfo(gotoScreenButtonCDC.SUseRefDeviceX, ref m_UseReferenceDeviceXStruct);
                 SerializationManager.Default.GetDeviceInfo(gotoScreenButtonCDC.SUseRefDeviceY, ref m_UseReferenceDeviceYStruct);
@@ -344,11 +344,11 @@ namespace WindOINV3.Serialization.PartObjects
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                         m_OpenScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
-                        var isPopupRef = eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice;
+                        var isPopupRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice;
                         // Bit 0 of the mode byte holds the popup reference-device flag, and bit 1
                         // holds the X/Y reference flag. GetData reads the same bits back.
                         BitOperations.SetBitAtPosition(ref m_OpenScreenActionDataRangeStruct.m_byMode, 0, isPopupRef);
-                        var isScrollRef = eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDeviceX;
+                        var isScrollRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDeviceX;
                         BitOperations.SetBitAtPosition(ref m_OpenScreenActionDataRangeStruct.m_byMode, 1, isScrollRef);
                         break;
                     }
@@ -366,7 +366,7 @@ namespace WindOINV3.Serialization.PartObjects
                     {
                         m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
                         m_CloseScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
-                        var isPopupRef = eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice;
+                        var isPopupRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice;
                         // The close command stores the flag as the whole mode byte, 1 or 0, not as
                         // a single bit. GetData tests for exactly 0x01.
                         m_CloseScreenActionDataRangeStruct.m_byMode = isPopupRef ? (byte)0x01 : (byte)0x00;
@@ -554,20 +554,20 @@ namespace WindOINV3.Serialization.PartObjects
                     gotoScreenButtonCDC.ScreenNo = m_OpenScreenActionDataRangeStruct.m_unScreenNo;
                     if (BitOperations.GetBitAtPosition(m_OpenScreenActionDataRangeStruct.m_byMode, 0))
                     {
-                        gotoScreenButtonCDC.CheckUseRefDevice = eCheckState.Checked;
+                        gotoScreenButtonCDC.CheckUseRefDevice = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        gotoScreenButtonCDC.CheckUseRefDevice = eCheckState.UnChecked;
+                        gotoScreenButtonCDC.CheckUseRefDevice = eCheckState.E_UNCHECKED;
                     }
 
                     if (BitOperations.GetBitAtPosition(m_OpenScreenActionDataRangeStruct.m_byMode, 1))
                     {
-                        gotoScreenButtonCDC.CheckUseRefDeviceX = eCheckState.Checked;
+                        gotoScreenButtonCDC.CheckUseRefDeviceX = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        gotoScreenButtonCDC.CheckUseRefDeviceX = eCheckState.UnChecked;
+                        gotoScreenButtonCDC.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                     }
                     break;
                 case (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND:
@@ -601,7 +601,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // component's default instead of clearing it.
                     if (m_CloseScreenActionDataRangeStruct.m_byMode == 0x01)
                     {
-                        gotoScreenButtonCDC.CheckUseRefDevice = eCheckState.Checked;
+                        gotoScreenButtonCDC.CheckUseRefDevice = eCheckState.E_CHECKED;
                     }
                     
                     break;
@@ -611,12 +611,12 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Device addresses are rebuilt only for the checkboxes that are set, so device records
             // read for cleared flags are ignored.
-            if (eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice)
+            if (eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice)
             {
                 gotoScreenButtonCDC.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_UseReferenceDeviceStruct, "WORD_R_RW");
             }
 
-            if (eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDeviceX)
+            if (eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDeviceX)
             {
                 gotoScreenButtonCDC.SUseRefDeviceX = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_UseReferenceDeviceXStruct, "WORD_R_RW");
                 gotoScreenButtonCDC.SUseRefDeviceY = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_UseReferenceDeviceYStruct, "WORD_R_RW");
@@ -710,12 +710,12 @@ namespace WindOINV3.Serialization.PartObjects
             m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) +
                 Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment));
 
-            if (eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice)
+            if (eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice)
             {
                 SerializationManager.Default.GetDeviceInfo(gotoScreenButtonCDC.SUseRefDevice, ref m_UseReferenceDeviceStruct);
             }
 
-            if (eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDeviceX)
+            if (eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDeviceX)
             {
                 SerializationManager.Default.GetDeviceInfo(gotoScreenButtonCDC.SUseRefDeviceX, ref m_UseReferenceDeviceXStruct);
                 SerializationManager.Default.GetDeviceInfo(gotoScreenButtonCDC.SUseRefDeviceY, ref m_UseReferenceDeviceYStruct);
@@ -740,9 +740,9 @@ namespace WindOINV3.Serialization.PartObjects
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_X = gotoScreenButtonCDC.CoordX;
                         m_OpenScreenActionDataRangeStruct.m_nDisplayPoint_Y = gotoScreenButtonCDC.CoordY;
                         m_OpenScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
-                        var isPopupRef = eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice;
+                        var isPopupRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice;
                         BitOperations.SetBitAtPosition(ref m_OpenScreenActionDataRangeStruct.m_byMode, 0, isPopupRef);
-                        var isScrollRef = eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDeviceX;
+                        var isScrollRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDeviceX;
                         BitOperations.SetBitAtPosition(ref m_OpenScreenActionDataRangeStruct.m_byMode, 1, isScrollRef);
                         break;
                     }
@@ -757,7 +757,7 @@ namespace WindOINV3.Serialization.PartObjects
                     {
                         m_HeaderRangeStruct.m_byPartID = (byte)Globals.eGlobalObjectType.CLOSE_SCREEN_COMMAND;
                         m_CloseScreenActionDataRangeStruct.m_unScreenNo = gotoScreenButtonCDC.ScreenNo;
-                        var isPopupRef = eCheckState.Checked == gotoScreenButtonCDC.CheckUseRefDevice;
+                        var isPopupRef = eCheckState.E_CHECKED == gotoScreenButtonCDC.CheckUseRefDevice;
                         m_CloseScreenActionDataRangeStruct.m_byMode = isPopupRef ? (byte)0x01 : (byte)0x00;
                         break;
                     }

@@ -427,12 +427,12 @@ namespace WindOINV3.Serialization.PartObjects
             // password value.
             lineChartCDC.DisplaySecurity = Helper.GetSecurityGroup((int)this.primaryDataRange2Struct.PasswordDisplay, 65535);
             lineChartCDC.AxisData.XAxisData.ScrollNumber = this.scrollNumber;
-            lineChartCDC.AxisData.XAxisData.ControlGraphDisplay = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 0) ? eCheckState.CHECK : eCheckState.NOCHECK;
-            lineChartCDC.AxisData.XAxisData.ShowCursor = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 1) ? eCheckState.CHECK : eCheckState.NOCHECK;
-            lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 2) ? eCheckState.CHECK : eCheckState.NOCHECK;
-            lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 3) ? eCheckState.CHECK : eCheckState.NOCHECK;
-            lineChartCDC.AxisData.XAxisData.SetDisplayPeriod = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 4) ? eCheckState.CHECK : eCheckState.NOCHECK;
-            lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 5) ? eCheckState.CHECK : eCheckState.NOCHECK;
+            lineChartCDC.AxisData.XAxisData.ControlGraphDisplay = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.ShowCursor = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 3) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.SetDisplayPeriod = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter = BitOperations.GetBitAtPosition(this.primaryDataRange2Struct.FlagCheckState, 5) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             lineChartCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.primaryDataRange1Struct.PlateColor);
 
             // Display data is applied to screenPart after the X-axis options have been set.
@@ -458,12 +458,12 @@ namespace WindOINV3.Serialization.PartObjects
                 // turned on.
                 if (this.fontInfoYStruct[i].FloatingDigits == 0)
                 {
-                    lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint = eCheckState.NOCHECK;
+                    lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint = eCheckState.E_UNCHECKED;
                     lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.FloatingDigit = 3;
                 }
                 else
                 {
-                    lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint = eCheckState.CHECK;
+                    lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                     lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.FloatingDigit = this.fontInfoYStruct[i].FloatingDigits;
                 }
 
@@ -486,14 +486,14 @@ namespace WindOINV3.Serialization.PartObjects
                 yAxisCDC.No = (int)yAxisStruct.AxisNo;
                 yAxisCDC.DataType = this.GetLineChartDataType(yAxisStruct);
                 this.GetMaxMinData(yAxisStruct, yAxisCDC);
-                yAxisCDC.MinChecked = BitOperations.GetBitAtPosition(yAxisStruct.DataOverFlag, 0) ? eCheckState.CHECK : eCheckState.NOCHECK;
-                yAxisCDC.MaxChecked = BitOperations.GetBitAtPosition(yAxisStruct.DataOverFlag, 1) ? eCheckState.CHECK : eCheckState.NOCHECK;
+                yAxisCDC.MinChecked = BitOperations.GetBitAtPosition(yAxisStruct.DataOverFlag, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                yAxisCDC.MaxChecked = BitOperations.GetBitAtPosition(yAxisStruct.DataOverFlag, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 // The data-over limits are formatted according to the axis data type. Floats use
                 // invariant culture so the decimal separator does not depend on the machine. Time
                 // data prints the unsigned word as is, and every other type reinterprets the word
                 // as a signed int. For example, 0xFFFFFFFF prints as "-1".
-                if (yAxisCDC.MinChecked == eCheckState.CHECK)
+                if (yAxisCDC.MinChecked == eCheckState.E_CHECKED)
                 {
                     if (yAxisCDC.DataType == eDataType.FloatNumeric)
                     {
@@ -509,7 +509,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
                 }
 
-                if (yAxisCDC.MaxChecked == eCheckState.CHECK)
+                if (yAxisCDC.MaxChecked == eCheckState.E_CHECKED)
                 {
                     if (yAxisCDC.DataType == eDataType.FloatNumeric)
                     {

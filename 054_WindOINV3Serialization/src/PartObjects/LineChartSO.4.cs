@@ -256,7 +256,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Bit 0 of ShowDateAndTimeUnderCursor is the on/off flag, and bit 1 puts the text on
             // the right when set, otherwise on the left.
-            lineChartCDC.ShowDateAndTimeUnderCursor = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.ShowDateAndTimeUnderCursor, 0) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+            lineChartCDC.ShowDateAndTimeUnderCursor = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.ShowDateAndTimeUnderCursor, 0) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             lineChartCDC.CursorInfoCDC.DisplayPosition = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.ShowDateAndTimeUnderCursor, 1) == true ? eAxisDisplayPosition.RIGHT : eAxisDisplayPosition.LEFT;
             // Which font fields are meaningful depends on whether the part's own font is an
             // outline font, not on the cursor's stored font type.
@@ -307,10 +307,10 @@ namespace WindOINV3.Serialization.PartObjects
             // decodes its own formats separately.
             GetDateAndTimeFormatInfo(lineChartCDC.CursorInfoCDC, cursorDateAndTimeDataStruct.TimeFormat, cursorDateAndTimeDataStruct.DateFormat);
             // Bits 0 to 3 of StoreDataAndDateCheck are four independent check boxes.
-            lineChartCDC.IsDataLogDataCheck = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 0) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
-            lineChartCDC.IsDateAndTimeCheck = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 1) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
-            lineChartCDC.AxisData.XAxisData.SpecifyCursorDisplayPosition = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 2) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
-            lineChartCDC.AxisData.XAxisData.CursorTouch = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 3) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+            lineChartCDC.IsDataLogDataCheck = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 0) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.IsDateAndTimeCheck = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 1) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.SpecifyCursorDisplayPosition = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 2) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.CursorTouch = BitOperations.GetBitAtPosition(cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 3) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // These three word devices are loaded unconditionally, whether or not their check
             // boxes are set.
             lineChartCDC.CursorPositionControlDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(cursorDateAndTimeDataStruct.CursorPositionControlDevice, eCompTypeNumerics.WORD_RW.ToString());
@@ -473,7 +473,7 @@ namespace WindOINV3.Serialization.PartObjects
             yScaleStr.YScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(yAxisStr.yAxisLabelDataStruct.LabelColor);
             // Only a stored value of exactly 1 enables the text manager. Any other value leaves it
             // unchecked.
-            yScaleStr.YScalePageStr.UseTextManagerForLineChart = yAxisStr.yAxisLabelDataStruct.SwitchLanguage == 1 ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+            yScaleStr.YScalePageStr.UseTextManagerForLineChart = yAxisStr.yAxisLabelDataStruct.SwitchLanguage == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             yScaleStr.YScalePageStr.FontIndex = Helper.GetFontIndexByFontType(yAxisStr.yAxisLabelDataStruct.FontType);
             // The stored TextID is cast to int. Text is copied as well, so both the ID and the
             // literal label are kept.
@@ -493,12 +493,12 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Bits 0 to 6 of DisplayScale are independent. Bits 5 and 6 set axis-level options on
             // yAxisData, not on the scale page.
-            scalePage.ShowTicksCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 0) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
-            scalePage.ShowTickNumberCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 1) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
-            scalePage.ShowGridCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 2) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+            scalePage.ShowTicksCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 0) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            scalePage.ShowTickNumberCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 1) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            scalePage.ShowGridCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 2) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Bit 3 chooses the grid style: DECO when set, PARALLEL otherwise.
             scalePage.GridType = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 3) == true ? eGridStyle.DECO : eGridStyle.PARALLEL;
-            scalePage.ShowLableCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 4) == true ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+            scalePage.ShowLableCheck = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 4) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             yAxisData.ScaleType = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 5) == true ? eScaleType.ALT : eScaleType.NORMAL;
             yAxisData.NumericalPosition = BitOperations.GetBitAtPosition(scaleStr.DisplayScale, 6) == true ? eScaleType.ALT : eScaleType.NORMAL;
             // The division counts are cast to short.
@@ -541,7 +541,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             lineChartCDC.AxisData.XAxisData.XScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(xAxisLabelDataStruct.LabelColor);
             // As with the Y-axis label, only a value of exactly 1 enables the text manager.
-            lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart = xAxisLabelDataStruct.SwitchLanguage == 1 ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart = xAxisLabelDataStruct.SwitchLanguage == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.FontIndex = Helper.GetFontIndexByFontType(xAxisLabelDataStruct.FontType);
             lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID = (int)xAxisLabelDataStruct.TextID;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.Text = xAxisLabelText;

@@ -28,11 +28,11 @@ namespace WindOINV3.Serialization.PartObjects
             // DisplayScale bits: 0 ticks, 1 date and time stamp, 2 grid, 3 dotted grid (otherwise
             // a solid line), 4 labels, 5 logarithmic (otherwise linear), 6 stamp drawn on the axis
             // (otherwise at the bottom).
-            lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 0) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED;
-            lineChartCDC.ShowDateAndTimeStamp = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 1) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED;
-            lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 2) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 0) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
+            lineChartCDC.ShowDateAndTimeStamp = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 1) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 2) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.GridType = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 3) ? CDC.eGridStyle.DOT : CDC.eGridStyle.LINE;
-            lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 4) ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED;
+            lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 4) ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.ScaleType = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 5) ? CDC.eScaleType.LOGARITHMIC : CDC.eScaleType.LINEAR;
             lineChartCDC.DateAndTimeDataInfoCDC.DisplayPosition = BitOperations.GetBitAtPosition((ushort)this.xAxisScaleDataStruct.DisplayScale, 6) ? CDC.eAxisDisplayPosition.ON : CDC.eAxisDisplayPosition.BOTTOM;
             lineChartCDC.AxisData.XAxisData.XScalePageStr.MajorDivisions = (short)this.xAxisScaleDataStruct.NoOfMajorDivision;
@@ -46,7 +46,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Only a value of exactly 1 turns on chart restart. Any other value reads as
             // unchecked.
-            lineChartCDC.RestartChart = 1 == this.advancedDataRangeStruct.ResetAction ? CDC.eCheckState.CHECKED : CDC.eCheckState.UNCHECKED;
+            lineChartCDC.RestartChart = 1 == this.advancedDataRangeStruct.ResetAction ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
             lineChartCDC.AxisData.YAxisData.YAxisCount = (int)this.advancedDataRangeStruct.YAxisCount;
         }
 
@@ -297,12 +297,12 @@ namespace WindOINV3.Serialization.PartObjects
 
             // FlagCheckState bits: 0 graph control display, 1 cursor, 2 scroll number by device, 3
             // display from a specified date, 4 display period, 5 data at centre.
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 0, CDC.eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.ControlGraphDisplay);
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 1, CDC.eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.ShowCursor);
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 2, CDC.eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice);
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 3, CDC.eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate);
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 4, CDC.eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.SetDisplayPeriod);
-            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 5, CDC.eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 0, CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.ControlGraphDisplay);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 1, CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.ShowCursor);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 2, CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 3, CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 4, CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.SetDisplayPeriod);
+            BitOperations.SetBitAtPosition(ref this.primaryDataRange2Struct.FlagCheckState, 5, CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter);
 
             // The number of date and time displays follows the cursor setting.
             this.advancedDataRangeStruct.NoOfDisplayDateAndTime = GetCheckState(lineChartCDC.AxisData.XAxisData.ShowCursor);
@@ -319,7 +319,7 @@ namespace WindOINV3.Serialization.PartObjects
             byte dataByte = 0;
             // Bit 0 shows the date and time under the cursor, and bit 1 draws it on the axis
             // instead of at its default position.
-            BitOperations.SetBitAtPosition(ref dataByte, 0, lineChartCDC.ShowDateAndTimeUnderCursor == CDC.eCheckState.CHECKED);
+            BitOperations.SetBitAtPosition(ref dataByte, 0, lineChartCDC.ShowDateAndTimeUnderCursor == CDC.eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref dataByte, 1, lineChartCDC.CursorInfoCDC.DisplayPosition == CDC.eAxisDisplayPosition.ON);
             this.cursorDateAndTimeDataStruct.ShowDateAndTimeUnderCursor = dataByte;
 
@@ -342,7 +342,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.cursorDateAndTimeDataStruct.DateFormat = dateFormat;
             this.cursorDateAndTimeDataStruct.TimeFormat = timeFormat;
 
-            if(lineChartCDC.IsDataLogDataCheck == CDC.eCheckState.CHECKED)
+            if(lineChartCDC.IsDataLogDataCheck == CDC.eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 0, true);
             }
@@ -351,7 +351,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 0, false);
             }
 
-            if(lineChartCDC.IsDateAndTimeCheck == CDC.eCheckState.CHECKED)
+            if(lineChartCDC.IsDateAndTimeCheck == CDC.eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 1, true);
             }
@@ -362,8 +362,8 @@ namespace WindOINV3.Serialization.PartObjects
 
             // StoreDataAndDateCheck bits: 0 stored log data, 1 date and time, 2 specified cursor
             // position, 3 cursor touch.
-            BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 2, lineChartCDC.AxisData.XAxisData.SpecifyCursorDisplayPosition == CDC.eCheckState.CHECKED);
-            BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 3, lineChartCDC.AxisData.XAxisData.CursorTouch == CDC.eCheckState.CHECKED);
+            BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 2, lineChartCDC.AxisData.XAxisData.SpecifyCursorDisplayPosition == CDC.eCheckState.E_CHECKED);
+            BitOperations.SetBitAtPosition(ref this.cursorDateAndTimeDataStruct.StoreDataAndDateCheck, 3, lineChartCDC.AxisData.XAxisData.CursorTouch == CDC.eCheckState.E_CHECKED);
             //set CursorPositionControlDevice
             SerializationManager.Default.GetDeviceInfo(lineChartCDC.CursorPositionControlDevice, ref this.cursorDateAndTimeDataStruct.CursorPositionControlDevice);
             //set DataLogDataDevice
@@ -467,7 +467,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                 // Bit 0 of DataOverFlag turns on the lower data-overflow limit and bit 1 the upper
                 // one. A cleared flag leaves the stored limit value untouched.
-                if (CDC.eCheckState.CHECKED == yScaleStr.MinChecked)
+                if (CDC.eCheckState.E_CHECKED == yScaleStr.MinChecked)
                 {
                     BitOperations.SetBitAtPosition(ref yAxisInfo.DataOverFlag, 0, true);
 
@@ -489,7 +489,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref yAxisInfo.DataOverFlag, 0, false);
                 }
 
-                if (CDC.eCheckState.CHECKED == yScaleStr.MaxChecked)
+                if (CDC.eCheckState.E_CHECKED == yScaleStr.MaxChecked)
                 {
                     BitOperations.SetBitAtPosition(ref yAxisInfo.DataOverFlag, 1, true);
 

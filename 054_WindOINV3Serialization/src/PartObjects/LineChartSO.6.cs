@@ -297,7 +297,7 @@ namespace WindOINV3.Serialization.PartObjects
             SCALEDATA2_STRUCT scaleData2Struct = new SCALEDATA2_STRUCT(true);
             for (int i = 0; i < lineChartCDC.AxisData.YAxisData.YAxisCount; i++)
             {
-                if (WindOINV3.CDC.eCheckState.CHECKED == lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint)
+                if (WindOINV3.CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint)
                 {
                     scaleData2Struct.FloatingDigits = lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.FloatingDigit;
                 }
@@ -347,26 +347,26 @@ namespace WindOINV3.Serialization.PartObjects
             // require DisplayFromSpecifiedDate to be checked.
             if (lineChartCDC.LineChartType == eLineChartType.Revolution || lineChartCDC.LineChartType == eLineChartType.Roll)
             {
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.ScrollNumberDevice, ref setScrollNumberByDevice);
                 }
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDateDevice, ref displaySpecifiedDateDevice);
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.StartDateDevice, ref startDateDevice);
-                    if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.SetDisplayPeriod)
+                    if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.SetDisplayPeriod)
                     {
                         SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DisplayPeriodDevice, ref specifyDisplayingPeriodDevice);
                         SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.EndDateDevice, ref endDateDevice);
                     }
                 }
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DisplayDataAtCenterDevice, ref displayDataAtCenterDevice);
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DateTimeAtCenterDevice, ref dateTimeAtCenterDevice);
                 }
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.ControlGraphDisplay)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.ControlGraphDisplay)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, ref usableScrollDeviceStruct);
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.LeftScrollDevice, ref leftScrollDeviceStruct);

@@ -135,13 +135,13 @@ namespace WindOINV3.Serialization.PartObjects
 
 			// SwitchLanguage is set whether or not the label is shown, and it alone decides which
 			// font-type branch runs below.
-			structure.yAxisLabelDataStruct.SwitchLanguage = (byte)(yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked ? 1 : 0);
+			structure.yAxisLabelDataStruct.SwitchLanguage = (byte)(yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED ? 1 : 0);
 			int len = 0;
 			// A hidden label, or one taken from the text manager, adds no text bytes, but it still
 			// takes the padding and the trailing byte.
-			if (eCheckState.Checked == yScaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == yScaleStr.YScalePageStr.ShowLableCheck)
 			{
-				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(yScaleStr.YScalePageStr.Text, yScaleStr.YScalePageStr.FontIndex).Length;
 				}
@@ -165,12 +165,12 @@ namespace WindOINV3.Serialization.PartObjects
 
 			// Colour, text ID and text are written only for a shown label. A hidden label keeps
 			// the values already in the struct it was given.
-			if (eCheckState.Checked == yScaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == yScaleStr.YScalePageStr.ShowLableCheck)
 			{
 				structure.yAxisLabelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(yScaleStr.YScalePageStr.LabelColor);
 				structure.yAxisLabelDataStruct.TextID = (short)yScaleStr.YScalePageStr.TextID;
 
-				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					structure.yAxisLabelText = yScaleStr.YScalePageStr.Text;
 				}
@@ -201,9 +201,9 @@ namespace WindOINV3.Serialization.PartObjects
 			var structure = yAxisData;
 
 			int len = 0;
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowLableCheck)
 			{
-				if (scaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (scaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(scaleStr.YScalePageStr.Text, scaleStr.YScalePageStr.FontIndex).Length;
 				}
@@ -244,15 +244,15 @@ namespace WindOINV3.Serialization.PartObjects
 				structure.yAxisScaleDataStruct.MinStruct.MinUnionData = new MIN_UNION_DATA(true);
 			}
 
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowTicksCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowTicksCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 0, true);
 			}
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowTickNumberCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowTickNumberCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 1, true);
 			}
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowGridCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowGridCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 2, true);
 			}
@@ -265,7 +265,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 3, true);
 			}
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowLableCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 4, true);
 			}
@@ -361,11 +361,11 @@ namespace WindOINV3.Serialization.PartObjects
 		}
 		private void SetXAxisLabelData(LineChartCDC lineChartCDC)
 		{
-			xAxisLabelDataStruct.SwitchLanguage = (byte)(lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked ? 1 : 0);
+			xAxisLabelDataStruct.SwitchLanguage = (byte)(lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED ? 1 : 0);
 			int len = 0;
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(lineChartCDC.AxisData.XAxisData.XScalePageStr.Text, lineChartCDC.AxisData.XAxisData.XScalePageStr.FontIndex).Length;
 					// The encoding is only stored when literal text is sent. Otherwise xEnc keeps
@@ -380,12 +380,12 @@ namespace WindOINV3.Serialization.PartObjects
 			var dummy6 = 3 - (len % 4);
 			xAxisLabelDataStruct.TotalByte = (byte)(GetLabelStructSize() + len + dummy6 + 1);
 			BitOperations.SetBitAtPosition(ref xAxisLabelDataStruct.DisplayPosition, 0, false);
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
 				xAxisLabelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(lineChartCDC.AxisData.XAxisData.XScalePageStr.LabelColor);
 				xAxisLabelDataStruct.TextID = (short)lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID;
 
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					xAxisLabelText = lineChartCDC.AxisData.XAxisData.XScalePageStr.Text;
 				}
@@ -409,9 +409,9 @@ namespace WindOINV3.Serialization.PartObjects
 		private void SetXAxisScaleData(LineChartCDC lineChartCDC)
 		{
 			int len = 0;
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(lineChartCDC.AxisData.XAxisData.XScalePageStr.Text, lineChartCDC.AxisData.XAxisData.XScalePageStr.FontIndex).Length;
 				}
@@ -430,21 +430,21 @@ namespace WindOINV3.Serialization.PartObjects
 			xAxisScaleDataStruct.MaxStruct = new MAX_STRUCT(true);
 			xAxisScaleDataStruct.MinStruct.MinUnionData = new MIN_UNION_DATA(true);
 
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 0, true);
 			}
 			// On the X axis, bit 1 follows the date and time stamp setting, where the Y axis uses
 			// tick numbers. Bit 3 is never set on the X axis.
-			if (eCheckState.Checked == lineChartCDC.ShowDateAndTimeStamp)
+			if (eCheckState.E_CHECKED == lineChartCDC.ShowDateAndTimeStamp)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 1, true);
 			}
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 2, true);
 			}
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 4, true);
 			}

@@ -528,7 +528,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 messageDisplayCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.Clear;
             }
-            messageDisplayCDC.UseTextBrowser = actionDataRangeStruct.switchLanguage == 1 ? eCheckState.Clicked : eCheckState.NotClicked;
+            messageDisplayCDC.UseTextBrowser = actionDataRangeStruct.switchLanguage == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             SetTextAlignment(ref partLabelCDC, actionDataRangeStruct.alignText);
             messageDisplayCDC.DisplaySecurity = Helper.GetSecurityGroup(actionDataRangeStruct.passwordDisplay, ushort.MaxValue);
             messageDisplayCDC.TextID = actionDataRangeStruct.textID;
@@ -556,11 +556,11 @@ namespace WindOINV3.Serialization.PartObjects
             messageDisplayCDC.LineSpacing = actionDataRangeStruct.lineSpace;
             // The direction byte packs three flags: bit 0 is vertical writing, bit 1 is scroll,
             // and bit 2 is start scroll.
-            messageDisplayCDC.VerticalWriting = BitOperations.GetBitAtPosition(actionDataRangeStruct.direction, 0) ? eCheckState.Clicked : eCheckState.NotClicked;
-            partCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage = BitOperations.GetBitAtPosition(actionDataRangeStruct.option, 0) ? eCheckState.Clicked : eCheckState.NotClicked;
+            messageDisplayCDC.VerticalWriting = BitOperations.GetBitAtPosition(actionDataRangeStruct.direction, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            partCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage = BitOperations.GetBitAtPosition(actionDataRangeStruct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            messageDisplayCDC.Scroll = BitOperations.GetBitAtPosition(actionDataRangeStruct.direction, 1)? eCheckState.Clicked: eCheckState.NotClicked;
-            messageDisplayCDC.StartScroll = BitOperations.GetBitAtPosition(actionDataRangeStruct.direction, 2)? eCheckState.Clicked : eCheckState.NotClicked;
+            messageDisplayCDC.Scroll = BitOperations.GetBitAtPosition(actionDataRangeStruct.direction, 1)? eCheckState.E_CHECKED: eCheckState.E_UNCHECKED;
+            messageDisplayCDC.StartScroll = BitOperations.GetBitAtPosition(actionDataRangeStruct.direction, 2)? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             talviniaComponent.StartPoint = new Point(partLabelCDC.ptStart.X, partLabelCDC.ptStart.Y);
             talviniaComponent.EndPoint = new Point(partLabelCDC.ptEnd.X, partLabelCDC.ptEnd.Y);
@@ -685,7 +685,7 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRangeStruct.alignText = GetTextAlignment(objMessageDisplayCDC);
             actionDataRangeStruct.textID = (short)objMessageDisplayCDC.TextID;
 
-            if (objMessageDisplayCDC.UseTextBrowser == eCheckState.Clicked)
+            if (objMessageDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 actionDataRangeStruct.switchLanguage = 1;
             else
                 actionDataRangeStruct.switchLanguage = 0;
@@ -710,7 +710,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRangeStruct.displayMode = 0;
             }
             actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.Top ? 1 : 0);
-            if (objMessageDisplayCDC.AlignTextDependingOnLengthOfVariableMessage == eCheckState.Clicked)
+            if (objMessageDisplayCDC.AlignTextDependingOnLengthOfVariableMessage == eCheckState.E_CHECKED)
             {
                 actionDataRangeStruct.option = 1;
             }
@@ -796,7 +796,7 @@ namespace WindOINV3.Serialization.PartObjects
                 (objMessageDisplayCDC.DisplaySecurity, ushort.MinValue);
             actionDataRangeStruct.lineSpace = (sbyte)partDataCDC.LineSpacing;
 
-            if(eCheckState.Clicked == objMessageDisplayCDC.VerticalWriting)
+            if(eCheckState.E_CHECKED == objMessageDisplayCDC.VerticalWriting)
             {
                 BitOperations.SetBitAtPosition(ref actionDataRangeStruct.direction, 0, true);
             }
@@ -804,7 +804,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 BitOperations.SetBitAtPosition(ref actionDataRangeStruct.direction, 0, false);
             }
-            if (objMessageDisplayCDC.Scroll == eCheckState.Clicked)
+            if (objMessageDisplayCDC.Scroll == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref actionDataRangeStruct.direction, 1, true);
             }
@@ -812,7 +812,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 BitOperations.SetBitAtPosition(ref actionDataRangeStruct.direction, 1, false);
             }
-            BitOperations.SetBitAtPosition(ref actionDataRangeStruct.direction, 2, (objMessageDisplayCDC.StartScroll == eCheckState.Clicked));
+            BitOperations.SetBitAtPosition(ref actionDataRangeStruct.direction, 2, (objMessageDisplayCDC.StartScroll == eCheckState.E_CHECKED));
 
             // The width and height are taken before conversion from the corner points, then
             // converted, and then 1 is added. SetLayerData below recomputes them from the
@@ -865,7 +865,7 @@ namespace WindOINV3.Serialization.PartObjects
             // When the text browser is used the message comes from the text manager, so an empty
             // string is stored. This happens after SetTextPoint measured the inline text and
             // before the pointer is sized.
-            if (objMessageDisplayCDC.UseTextBrowser == eCheckState.Clicked)
+            if (objMessageDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 sMessage = string.Empty;
             // This must follow the final sMessage assignment and SetLayerData, because the pointer
             // depends on both.
@@ -888,7 +888,7 @@ namespace WindOINV3.Serialization.PartObjects
             float flXMagnification = 0, flYMagnification = 0;
             Helper.GetMagnification(ref flXMagnification, ref flYMagnification, objMessageDisplayCDC);
 
-            if (eCheckState.NotClicked == objMessageDisplayCDC.UseTextBrowser)
+            if (eCheckState.E_UNCHECKED == objMessageDisplayCDC.UseTextBrowser)
             {
                 string messageToBeDrawn = sMessage;
                 messageToBeDrawn = messageToBeDrawn.Replace("\\\\", "\\");
@@ -907,7 +907,7 @@ namespace WindOINV3.Serialization.PartObjects
                         textColor = System.Drawing.Color.Black,
                         backgroundColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                         shadowColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
-                        isVertical = objMessageDisplayCDC.VerticalWriting == eCheckState.Clicked
+                        isVertical = objMessageDisplayCDC.VerticalWriting == eCheckState.E_CHECKED
                     };
 
                     if (Helper.IsOutLineFont(objMessageDisplayCDC.FontType))
@@ -922,7 +922,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 textInformation.textToBeDrawn
                                 , objMessageDisplayCDC.OutlineFontSize
                                 , textInformation.fontIndex
-                                , objMessageDisplayCDC.VerticalWriting == eCheckState.Clicked
+                                , objMessageDisplayCDC.VerticalWriting == eCheckState.E_CHECKED
                                 , false
                                 , objMessageDisplayCDC.LineSpacing
                             );

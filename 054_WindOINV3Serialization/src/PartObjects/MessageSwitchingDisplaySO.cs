@@ -420,7 +420,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // message data size agrees with the index table pointers.
                 for(int messageIndex = objMessageSwitchingDisplayCDC.messagelist.Count - 1; messageIndex >= 0; messageIndex--)
                 {
-                    if( objMessageSwitchingDisplayCDC.UseTextBrowser == eCheckState.Enabled )
+                    if( objMessageSwitchingDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED )
                     {
                         if( objMessageSwitchingDisplayCDC.messagelist[ messageIndex ].textID == 0 )
                         {
@@ -630,7 +630,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // count is 0.
                 for( int messageIndex = objMessageSwitchingDisplayCDC.messagelist.Count - 1; messageIndex >= 0; messageIndex-- )
                 {
-                    if( objMessageSwitchingDisplayCDC.UseTextBrowser == eCheckState.Enabled )
+                    if( objMessageSwitchingDisplayCDC.UseTextBrowser == eCheckState.E_CHECKED )
                     {
                         if(objMessageSwitchingDisplayCDC.messagelist[ messageIndex ].textID == 0)
                         {
@@ -863,7 +863,7 @@ namespace WindOINV3.Serialization.PartObjects
             // placed as for zero-sized text.
             if( ( ( IMultiStateTextSizeCalculation )objMessageSwitchingDisplayCDC ).IsNeedCalculateTextSize() )
             {
-                if( objMessageSwitchingDisplayCDC.UseTextBrowser == eCheckState.Disabled )
+                if( objMessageSwitchingDisplayCDC.UseTextBrowser == eCheckState.E_UNCHECKED )
                 {
                     if( Helper.isBitMapFont( fontIndex ) )
                     {
@@ -878,7 +878,7 @@ namespace WindOINV3.Serialization.PartObjects
                             textColor = Color.Black,
                             backgroundColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                             shadowColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
-                            isVertical = objMessageSwitchingDisplayCDC.VerticalWriting == eCheckState.Enabled,
+                            isVertical = objMessageSwitchingDisplayCDC.VerticalWriting == eCheckState.E_CHECKED,
                         };
 
                         ( ( IMultiStateTextSizeCalculation )objMessageSwitchingDisplayCDC ).CalculateMultiStateBitmapFontTotalSize( drawBitmapFontStruct, ref textWidth, ref textHeight, objMessageSwitchingDisplayCDC.OutlineFontSize, objMessageSwitchingDisplayCDC.LineSpacing );
@@ -932,7 +932,7 @@ namespace WindOINV3.Serialization.PartObjects
                 objMessageSwitchingDisplayCDC.WidthMagnification = GetMagnification( actionDataRange.arrMagnify[ 1 ] );
                 objMessageSwitchingDisplayCDC.FontSizeIndex = Convert.ToInt32( actionDataRange.fontSize );
             }
-            objMessageSwitchingDisplayCDC.VerticalWriting = BitOperations.GetBitAtPosition( actionDataRange.direction, 0 ) ? eCheckState.Enabled : eCheckState.Disabled;
+            objMessageSwitchingDisplayCDC.VerticalWriting = BitOperations.GetBitAtPosition( actionDataRange.direction, 0 ) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             GetPlateAndTextColor( ref objMessageSwitchingDisplayCDC );
             objMessageSwitchingDisplayCDC.FontIndex = Helper.GetMesssageObjAndSelectorSwitchFontIndexByFontType( actionDataRange.fontType );
             objMessageSwitchingDisplayCDC.FontType = actionDataRange.fontType;
@@ -955,25 +955,25 @@ namespace WindOINV3.Serialization.PartObjects
             objMessageSwitchingDisplayCDC.DisplaySecurity = ( int )( ushort )Helper.GetSecurityGroup( ( int )actionDataRange.passwordDisplay, 65535 );
             if( actionDataRange.switchMethod == 2 )
             {
-                objMessageSwitchingDisplayCDC.UseTextBrowser = eCheckState.Disabled;
+                objMessageSwitchingDisplayCDC.UseTextBrowser = eCheckState.E_UNCHECKED;
             }
             else
             {
-                objMessageSwitchingDisplayCDC.UseTextBrowser = actionDataRange.switchLanguage == 1 ? eCheckState.Enabled : eCheckState.Disabled;
+                objMessageSwitchingDisplayCDC.UseTextBrowser = actionDataRange.switchLanguage == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             objMessageSwitchingDisplayCDC.ScrollSpeed = actionDataRange.speedScroll;
 
             //os serialization
             if( BitOperations.GetBitAtPosition( actionDataRange.direction, 1 ) )
             {
-                objMessageSwitchingDisplayCDC.Scroll = eCheckState.Enabled;
+                objMessageSwitchingDisplayCDC.Scroll = eCheckState.E_CHECKED;
             }
             else
             {
-                objMessageSwitchingDisplayCDC.Scroll = eCheckState.Disabled;
+                objMessageSwitchingDisplayCDC.Scroll = eCheckState.E_UNCHECKED;
             }
 
-            objMessageSwitchingDisplayCDC.StartScroll = BitOperations.GetBitAtPosition( actionDataRange.direction, 2 ) ? eCheckState.Enabled : eCheckState.Disabled;
+            objMessageSwitchingDisplayCDC.StartScroll = BitOperations.GetBitAtPosition( actionDataRange.direction, 2 ) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             objMessageSwitchingDisplayCDC.ptStart = new Point( partLabelCDC.ptStart.X, partLabelCDC.ptStart.Y );
             objMessageSwitchingDisplayCDC.ptEnd = new Point( partLabelCDC.ptEnd.X, partLabelCDC.ptEnd.Y );
@@ -1000,7 +1000,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Direction byte bits: bit 0 is vertical writing, bit 1 is scroll, and bit 2 is start
             // scroll. The other bits are left as they were.
-            if( eCheckState.Enabled == objMessageDisplayCDC.VerticalWriting )
+            if( eCheckState.E_CHECKED == objMessageDisplayCDC.VerticalWriting )
             {
                 BitOperations.SetBitAtPosition( ref actionDataRange.direction, 0, true );
             }
@@ -1009,7 +1009,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition( ref actionDataRange.direction, 0, false );
             }
             //os serialization
-            if( eCheckState.Enabled == objMessageDisplayCDC.Scroll )
+            if( eCheckState.E_CHECKED == objMessageDisplayCDC.Scroll )
             {
                 BitOperations.SetBitAtPosition( ref actionDataRange.direction, 1, true );
             }
@@ -1018,7 +1018,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition( ref actionDataRange.direction, 1, false );
             }
 
-            BitOperations.SetBitAtPosition( ref actionDataRange.direction, 2, objMessageDisplayCDC.StartScroll == eCheckState.Enabled );
+            BitOperations.SetBitAtPosition( ref actionDataRange.direction, 2, objMessageDisplayCDC.StartScroll == eCheckState.E_CHECKED );
         }
 
         /// <summary>

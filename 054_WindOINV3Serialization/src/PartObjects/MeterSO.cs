@@ -2531,14 +2531,14 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.MinStruct.MinData = new MIN_UNION_DATA(true);
             }
 
-            if (eCheckState.Checked == ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTicksCheck)
+            if (eCheckState.E_CHECKED == ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTicksCheck)
             {
                 // DisplayScale bit 0 shows ticks and bit 1 shows tick numbers. The bits are only
                 // set here, never cleared.
                 BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 0, true);
             }
 
-            if (eCheckState.Checked == ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTickNumberCheck)
+            if (eCheckState.E_CHECKED == ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTickNumberCheck)
             {
                 BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 1, true);
             }
@@ -2547,7 +2547,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.scaleDataStruct.NoOfSubDivision = (byte)((ScalePageStruct)(meterCDC.XScalePageStr)).MinorDivisions;
             this.scaleDataStruct.ScaleColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(((ScalePageStruct)(meterCDC.XScalePageStr)).TickColor);
             this.scaleDataStruct.RevisionNo = 1;
-            if (((ScalePageStruct)(meterCDC.XScalePageStr)).EDisplayFloatingPoint == eCheckState.Checked)
+            if (((ScalePageStruct)(meterCDC.XScalePageStr)).EDisplayFloatingPoint == eCheckState.E_CHECKED)
             {
                 this.scaleData2Struct.FloatingDigits = ((ScalePageStruct)(meterCDC.XScalePageStr)).FloatingDigit;
             }
@@ -2653,12 +2653,12 @@ namespace WindOINV3.Serialization.PartObjects
             // is unchecked here.
             if (BitOperations.GetBitAtPosition(this.scaleDataStruct.DisplayScale, 0))
             {
-                ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTicksCheck = eCheckState.Checked;
+                ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTicksCheck = eCheckState.E_CHECKED;
             }
 
             if (BitOperations.GetBitAtPosition(this.scaleDataStruct.DisplayScale, 1))
             {
-                ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTickNumberCheck = eCheckState.Checked;
+                ((ScalePageStruct)(meterCDC.XScalePageStr)).ShowTickNumberCheck = eCheckState.E_CHECKED;
             }
 
             ((ScalePageStruct)(meterCDC.XScalePageStr)).MajorDivisions = (short)this.scaleDataStruct.NoOfMajorDivision;
@@ -2671,12 +2671,12 @@ namespace WindOINV3.Serialization.PartObjects
             // back to 3 digits for when the option is turned on.
             if (this.scaleData2Struct.FloatingDigits != 0)
             {
-                ((ScalePageStruct)(meterCDC.XScalePageStr)).EDisplayFloatingPoint = eCheckState.Checked;
+                ((ScalePageStruct)(meterCDC.XScalePageStr)).EDisplayFloatingPoint = eCheckState.E_CHECKED;
                 ((ScalePageStruct)(meterCDC.XScalePageStr)).FloatingDigit = this.scaleData2Struct.FloatingDigits;
             }
             else
             {
-                ((ScalePageStruct)(meterCDC.XScalePageStr)).EDisplayFloatingPoint = eCheckState.Unchecked;
+                ((ScalePageStruct)(meterCDC.XScalePageStr)).EDisplayFloatingPoint = eCheckState.E_UNCHECKED;
                 ((ScalePageStruct)(meterCDC.XScalePageStr)).FloatingDigit = 3;
             }
         }
@@ -2693,7 +2693,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The range block is a 4-byte header plus 12 bytes per division: 4 for the colour and
             // pad, and 8 for the boundary. For example, 3 ranges give 40 bytes.
             this.rangeDataStruct.TotalByte = (short)(4 + (meterCDC.NoOfRanges * 12));
-            this.rangeDataStruct.DisplayRange = (meterCDC.ShowRange == eCheckState.Checked) ? (byte)1 : (byte)0;
+            this.rangeDataStruct.DisplayRange = (meterCDC.ShowRange == eCheckState.E_CHECKED) ? (byte)1 : (byte)0;
             this.rangeDataStruct.NoOfDivision = (byte)(meterCDC.NoOfRanges);
             this.arrRangeData = new List<RANGEDATA_STRUCT2>();
             for (int iCounter = 1; iCounter <= meterCDC.NoOfRanges; iCounter++)
@@ -2988,7 +2988,7 @@ namespace WindOINV3.Serialization.PartObjects
             MeterCDC meterCDC = (component as PartObjectComponent).partDataCDC as MeterCDC;
             PartDataCDC PartDataCDC = (component as PartObjectComponent).partDataCDC;
 
-            meterCDC.ShowRange = (this.rangeDataStruct.DisplayRange == 1) ? eCheckState.Checked : eCheckState.Unchecked;
+            meterCDC.ShowRange = (this.rangeDataStruct.DisplayRange == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Limits are read only for boundaries before the last one. For example, NoOfDivision 3
             // fills Limit1 and Limit2, and the last boundary is the maximum.
             meterCDC.NoOfRanges = this.rangeDataStruct.NoOfDivision;

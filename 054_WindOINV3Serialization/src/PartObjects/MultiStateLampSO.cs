@@ -318,7 +318,7 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRange1Struct.widthOfShape = (short)(Math.Abs(multiStateLampCDC.ptEnd.X - multiStateLampCDC.ptStart.X) + 1);
             actionDataRange1Struct.heightOfShape = (short)(Math.Abs(multiStateLampCDC.ptEnd.Y - multiStateLampCDC.ptStart.Y) + 1);
             // With the text browser on, fontSize is written as 0 regardless of font type.
-            if (multiStateLampCDC.UseTextBrowser == eCheckState.On)//If Text Browser then Font Size is 0.
+            if (multiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED)//If Text Browser then Font Size is 0.
             {
                 actionDataRange2Struct.fontSize = 0;
             }
@@ -370,7 +370,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             multiStateLampCDC.TextAlignVertical = align;
             string offLabel;
-            if (multiStateLampCDC.UseTextBrowser == eCheckState.On)
+            if (multiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 offLabel = string.Empty;
             }
@@ -412,7 +412,7 @@ namespace WindOINV3.Serialization.PartObjects
                 int iTextDataLength = 0;
                 int iWindowsFontDataSize = 0;
 
-                if (multiStateLampCDC.UseTextBrowser == eCheckState.Off)
+                if (multiStateLampCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     WindowsFontCDC winFont = (WindowsFontCDC)multiStateLampCDC.WinFontOFFCDC.Clone();
                     if (m_bIsWindowsFont)
@@ -539,7 +539,7 @@ namespace WindOINV3.Serialization.PartObjects
             Helper.GetMagnification(ref xMagnification, ref yMagnification, multiStateLampCDC);
             if (multiStateLampCDC.IsNeedCalculateTextSize())
             {
-                if (multiStateLampCDC.UseTextBrowser == eCheckState.Off)
+                if (multiStateLampCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     if (Helper.isBitMapFont(outLineFontIndex))
                     {
@@ -849,7 +849,7 @@ namespace WindOINV3.Serialization.PartObjects
             multiStatCDC.STriggerDeviceID = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(actionDataRange1Struct.triggerDevice, "WORD_R_RW");
 
             ConfigurationDataBase.Default.GetCurrentOIType();
-            multiStatCDC.RecoverBackground = eCheckState.On;
+            multiStatCDC.RecoverBackground = eCheckState.E_CHECKED;
             multiStatCDC.SetByState = GetCheckState(actionDataRange1Struct.setByState);
 
             partDataCDC.FontType = actionDataRange2Struct.fontType;
@@ -957,7 +957,7 @@ namespace WindOINV3.Serialization.PartObjects
                     stateData.ImageName = pictureCDC.PictureName;
                 }
 
-                if (multiStatCDC.UseTextBrowser == eCheckState.On)
+                if (multiStatCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     stateData.TextID = (ulong)lstPictureIndexTableRange2Struct[iOffIndex].textID;
                     stateData.FontName = string.Empty;
@@ -1000,7 +1000,7 @@ namespace WindOINV3.Serialization.PartObjects
                 multiStatCDC.OffOrFlangeBackColor = multiStatCDC.StateDataArray[1].BgColor;
                 multiStatCDC.OffOrFlangePattern = multiStatCDC.StateDataArray[1].Pattern;
             }
-            if (multiStatCDC.UseTextBrowser == eCheckState.Off)
+            if (multiStatCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 multiStatCDC.OFFLabel = multiStatCDC.StateDataArray[1].TextString;
             }

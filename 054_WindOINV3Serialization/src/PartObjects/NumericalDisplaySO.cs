@@ -564,9 +564,9 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.setMaxMinRptBlink, 2, false);
 
                     eCheckState value = objNumericalDisplayCDC.ObjCommomDataOverStruct.eMin;
-                    if (value != eCheckState.NOT_CHECKED)
+                    if (value != eCheckState.E_UNCHECKED)
                     {
-                        if (value == eCheckState.CHECKED)
+                        if (value == eCheckState.E_CHECKED)
                         {
                             if (eDataType.EXP_REAL == objNumericalDisplayCDC.DataType)
                             {
@@ -593,10 +593,10 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                     value = objNumericalDisplayCDC.ObjCommomDataOverStruct.eMax;
-                    if (value != eCheckState.NOT_CHECKED)
+                    if (value != eCheckState.E_UNCHECKED)
                     {
                         // Any state that is neither checked nor not-checked leaves max unchanged.
-                        if (value != eCheckState.CHECKED)
+                        if (value != eCheckState.E_CHECKED)
                             break;
                         if (eDataType.EXP_REAL == objNumericalDisplayCDC.DataType)
                         {
@@ -764,11 +764,11 @@ namespace WindOINV3.Serialization.PartObjects
             if (bit)
             {
                 numericalDisplayCDC.DisplayMethod = eDisplayMethod.LEADING_ZERO;
-                numericalDisplayCDC.UseReferenceDevice = eCheckState.CHECKED;
+                numericalDisplayCDC.UseReferenceDevice = eCheckState.E_CHECKED;
                 return displayMethod;
             }
             numericalDisplayCDC.DisplayMethod = eDisplayMethod.BLANK_IF_ZERO;
-            numericalDisplayCDC.UseReferenceDevice = eCheckState.NOT_CHECKED;
+            numericalDisplayCDC.UseReferenceDevice = eCheckState.E_UNCHECKED;
             return displayMethod;
         }
 
@@ -1678,11 +1678,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (this.actionDataRange1Struct.floatingDigits == 0)
             {
-                numericalDisplayCDC.FloatingPoints = eCheckState.NOT_CHECKED;
+                numericalDisplayCDC.FloatingPoints = eCheckState.E_UNCHECKED;
             }
             else
             {
-                numericalDisplayCDC.FloatingPoints = eCheckState.CHECKED;
+                numericalDisplayCDC.FloatingPoints = eCheckState.E_CHECKED;
             }
 
             numericalDisplayCDC.ByFloatingDigits = (int)actionDataRange1Struct.floatingDigits;

@@ -1034,29 +1034,29 @@ namespace WindOINV3.Serialization.PartObjects
             //------------------------------------------ Parsing Action Structure---------------------------------------------//
             if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.actionOption, 4 ) == true )
             {
-                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.CHECK_STATE_ON;
+                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.CHECK_STATE_OFF;
+                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.E_UNCHECKED;
             }
 
             if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.actionOption, 5 ) == true )
             {
-                tempNonNumericalInputCDC.NoTouchSound = eCheckState.CHECK_STATE_ON;
+                tempNonNumericalInputCDC.NoTouchSound = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNonNumericalInputCDC.NoTouchSound = eCheckState.CHECK_STATE_OFF;
+                tempNonNumericalInputCDC.NoTouchSound = eCheckState.E_UNCHECKED;
             }
 
             if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.actionOption, 6 ) == true )
             {
-                tempNonNumericalInputCDC.ChkShowMaxOrMinAutomatically = eCheckState.CHECK_STATE_ON;
+                tempNonNumericalInputCDC.ChkShowMaxOrMinAutomatically = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNonNumericalInputCDC.ChkShowMaxOrMinAutomatically = eCheckState.CHECK_STATE_OFF;
+                tempNonNumericalInputCDC.ChkShowMaxOrMinAutomatically = eCheckState.E_UNCHECKED;
             }
 
             tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = GetCheckState(advanceDataRangeStruct.alwaysEntryMode);
@@ -1071,7 +1071,7 @@ namespace WindOINV3.Serialization.PartObjects
             objTriggerConditionManagerSO.GetVisibleTriggerData(tempPartDataCDC.TriggerConditionCDC);
             //------------------------------------------- Get Advanced Data Structure---------------------------------------------//
 
-            tempNonNumericalInputCDC.WithUnit = ( advanceDataRange1Struct.withUnit == 1 ? eCheckState.CHECK_STATE_ON : eCheckState.CHECK_STATE_OFF );
+            tempNonNumericalInputCDC.WithUnit = ( advanceDataRange1Struct.withUnit == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED );
             tempNonNumericalInputCDC.UnitDigits = advanceDataRange1Struct.unitDigit;
             tempNonNumericalInputCDC.UnitTextID = (ulong)advanceDataRange1Struct.unitTextID;
 
@@ -1108,11 +1108,11 @@ namespace WindOINV3.Serialization.PartObjects
             // A set bit 1 means zeros are not suppressed.
             if ( BitOperations.GetBitAtPosition( (ushort)primaryDataRangeStruct.displayOption, 1 ) )
             {
-                numericalInputCDC.SuppresZeros = eCheckState.CHECK_STATE_OFF;
+                numericalInputCDC.SuppresZeros = eCheckState.E_UNCHECKED;
             }
             else
             {
-                numericalInputCDC.SuppresZeros = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.SuppresZeros = eCheckState.E_CHECKED;
             }
 
         }//**		End of functions GetSuppresZero  **//
@@ -1133,19 +1133,19 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (BitOperations.GetBitAtPosition((ushort)advanceDataRangeStruct.alarm, 7))
             {
-                numericalInputCDC.InputArithmatic = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.InputArithmatic = eCheckState.E_CHECKED;
             }
             else
             {
-                numericalInputCDC.InputArithmatic = eCheckState.CHECK_STATE_OFF;
+                numericalInputCDC.InputArithmatic = eCheckState.E_UNCHECKED;
             }
             if (BitOperations.GetBitAtPosition((ushort)advanceDataRangeStruct.alarm, 6))
             {
-                numericalInputCDC.DisplayArithmatic = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.DisplayArithmatic = eCheckState.E_CHECKED;
             }
             else
             {
-                numericalInputCDC.DisplayArithmatic = eCheckState.CHECK_STATE_OFF;
+                numericalInputCDC.DisplayArithmatic = eCheckState.E_UNCHECKED;
             }
 
             comp.LayerOrder = primaryDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.front : LayerOrderFrontBack.back;
@@ -1155,7 +1155,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (BitOperations.GetBitAtPosition((ushort)advanceDataRangeStruct.alarm, 0))
             {
-                numericalInputCDC.commonDataOverStruct.eMin = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.commonDataOverStruct.eMin = eCheckState.E_CHECKED;
 				if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.alarm, 2 ) )
 				{
 					numericalInputCDC.commonDataOverStruct.MinDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( minimumUnion.minDeviceInfo, "WORD_R_RW" );
@@ -1179,12 +1179,12 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			else
 			{
-				numericalInputCDC.commonDataOverStruct.eMin = eCheckState.CHECK_STATE_OFF;
+				numericalInputCDC.commonDataOverStruct.eMin = eCheckState.E_UNCHECKED;
 			}
 
 			if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.alarm, 1 ) )
 			{
-				numericalInputCDC.commonDataOverStruct.eMax = eCheckState.CHECK_STATE_ON;
+				numericalInputCDC.commonDataOverStruct.eMax = eCheckState.E_CHECKED;
 				if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.alarm, 2 ) )
 				{
 					numericalInputCDC.commonDataOverStruct.MaxDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( maximumUnion.maxDeviceInfo, "WORD_R_RW" );
@@ -1204,7 +1204,7 @@ namespace WindOINV3.Serialization.PartObjects
 			}
 			else
 			{
-				numericalInputCDC.commonDataOverStruct.eMax = eCheckState.CHECK_STATE_OFF;
+				numericalInputCDC.commonDataOverStruct.eMax = eCheckState.E_UNCHECKED;
 			}
 
 			// Alarm bit 2 applies to both limits at once.
@@ -1219,11 +1219,11 @@ namespace WindOINV3.Serialization.PartObjects
 
 			if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.alarm, 3 ) )
 			{
-				numericalInputCDC.commonDataOverStruct.eReport = eCheckState.CHECK_STATE_ON;
+				numericalInputCDC.commonDataOverStruct.eReport = eCheckState.E_CHECKED;
 			}
 			else
 			{
-				numericalInputCDC.commonDataOverStruct.eReport = eCheckState.CHECK_STATE_OFF;
+				numericalInputCDC.commonDataOverStruct.eReport = eCheckState.E_UNCHECKED;
 			}
             // The report device is converted even when reporting is off, so the editor keeps the
             // address.
@@ -1237,39 +1237,39 @@ namespace WindOINV3.Serialization.PartObjects
             // displayOption bit 2 selects the reference device.
             if ( BitOperations.GetBitAtPosition( (ushort) primaryDataRangeStruct.displayOption, 2 ) )
             {
-                numericalInputCDC.UseRefDevice = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.UseRefDevice = eCheckState.E_CHECKED;
                 numericalInputCDC.StrReferenceDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( referenceDeviceStruct, "WORD_R_RW" );
             }
             else
             {
-                numericalInputCDC.UseRefDevice = eCheckState.CHECK_STATE_OFF;
+                numericalInputCDC.UseRefDevice = eCheckState.E_UNCHECKED;
             }
 
             if ( BitOperations.GetBitAtPosition( (ushort) primaryDataRangeStruct.displayOption, 3 ) )
             {
-                numericalInputCDC.DisplayMinusSign = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.DisplayMinusSign = eCheckState.E_CHECKED;
             }
             else
             {
-                numericalInputCDC.DisplayMinusSign = eCheckState.CHECK_STATE_OFF;
+                numericalInputCDC.DisplayMinusSign = eCheckState.E_UNCHECKED;
             }
 			
 			if ( BitOperations.GetBitAtPosition( (ushort) primaryDataRangeStruct.displayOption, 5 ) )
 			{
-				numericalInputCDC.DisplayPlusSign = eCheckState.CHECK_STATE_ON;
+				numericalInputCDC.DisplayPlusSign = eCheckState.E_CHECKED;
 			}
 			else
 			{
-				numericalInputCDC.DisplayPlusSign = eCheckState.CHECK_STATE_OFF;
+				numericalInputCDC.DisplayPlusSign = eCheckState.E_UNCHECKED;
 			}
 
 			if ( BitOperations.GetBitAtPosition( (ushort) primaryDataRangeStruct.displayOption, 6 ) )
 			{
-				numericalInputCDC.NotDisplayZero = eCheckState.CHECK_STATE_ON;
+				numericalInputCDC.NotDisplayZero = eCheckState.E_CHECKED;
 			}
 			else
 			{
-				numericalInputCDC.NotDisplayZero = eCheckState.CHECK_STATE_OFF;
+				numericalInputCDC.NotDisplayZero = eCheckState.E_UNCHECKED;
 			}
 
             PartCommonDataCDC.NumericalCharacterInputGeneralPageStruct tempNumericalCharacterInputGeneralPageStruct =
@@ -1277,29 +1277,29 @@ namespace WindOINV3.Serialization.PartObjects
             // displayOption bit 4 is the automatic location adjustment flag.
             if ( BitOperations.GetBitAtPosition( (ushort) primaryDataRangeStruct.displayOption, 4 ) )
             {
-                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.CHECK_STATE_ON;
+                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.CHECK_STATE_OFF;
+                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.E_UNCHECKED;
             }
             // actionOption bit 0 means ENT moves focus, and bit 1 means ENT updates the display.
             if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.actionOption, 0 ) )
             {
-                tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = eCheckState.CHECK_STATE_ON;
+                tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = eCheckState.CHECK_STATE_OFF;
+                tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = eCheckState.E_UNCHECKED;
             }
 
             if ( BitOperations.GetBitAtPosition( (ushort)advanceDataRangeStruct.actionOption, 1 ) )
             {
-                tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = eCheckState.CHECK_STATE_ON;
+                tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = eCheckState.CHECK_STATE_OFF;
+                tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = eCheckState.E_UNCHECKED;
             }
 
             return tempNumericalCharacterInputGeneralPageStruct;
@@ -1381,10 +1381,10 @@ namespace WindOINV3.Serialization.PartObjects
             switch (primaryDataRangeStruct.textColorReverse)
             {
                 case REVERSE_UNCHECKED_DS:
-                    tempNumericalCharacterInputFormatPageStruct.eReverse = eCheckState.CHECK_STATE_OFF;
+                    tempNumericalCharacterInputFormatPageStruct.eReverse = eCheckState.E_UNCHECKED;
                     break;
                 case REVERSE_CHECKED_DS:
-                    tempNumericalCharacterInputFormatPageStruct.eReverse = eCheckState.CHECK_STATE_ON;
+                    tempNumericalCharacterInputFormatPageStruct.eReverse = eCheckState.E_CHECKED;
                     break;
             }
             return tempNumericalCharacterInputFormatPageStruct;
@@ -1488,12 +1488,12 @@ namespace WindOINV3.Serialization.PartObjects
 
             if ( primaryDataRangeStruct.floatingDigits != 0 )
             {
-                numericalInputCDC.FloatingPoints = eCheckState.CHECK_STATE_ON;
+                numericalInputCDC.FloatingPoints = eCheckState.E_CHECKED;
                 numericalInputCDC.FloatingDigits = primaryDataRangeStruct.floatingDigits;
             }
             else
             {
-                numericalInputCDC.FloatingPoints = eCheckState.CHECK_STATE_OFF;
+                numericalInputCDC.FloatingPoints = eCheckState.E_UNCHECKED;
             }
             numericalInputCDC.Digits = primaryDataRangeStruct.digits;
         }
@@ -1726,7 +1726,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         private void SetAdvanceDataRangeStructAlarm( NumericalInputCDC objNumericalInputCDC )
         {
-			if ( objNumericalInputCDC.InputArithmatic == eCheckState.CHECK_STATE_ON )
+			if ( objNumericalInputCDC.InputArithmatic == eCheckState.E_CHECKED )
 			{
 				BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 7, true );
 			}
@@ -1734,7 +1734,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 7, false );
 			}
-			if ( objNumericalInputCDC.DisplayArithmatic == eCheckState.CHECK_STATE_ON )
+			if ( objNumericalInputCDC.DisplayArithmatic == eCheckState.E_CHECKED )
 			{
 				BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 6, true );
 			}
@@ -1746,7 +1746,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         private void SetAdvanceDataRange1Struct( NumericalInputCDC objNumericalInputCDC )
         {
-            advanceDataRange1Struct.withUnit = (Byte)( ( objNumericalInputCDC.WithUnit == eCheckState.CHECK_STATE_ON ) ? 1 : 0 );
+            advanceDataRange1Struct.withUnit = (Byte)( ( objNumericalInputCDC.WithUnit == eCheckState.E_CHECKED ) ? 1 : 0 );
             advanceDataRange1Struct.unitDigit = objNumericalInputCDC.UnitDigits;
             advanceDataRange1Struct.unitTextID = (Int16)( objNumericalInputCDC.UnitTextID );
         }
@@ -1763,49 +1763,49 @@ namespace WindOINV3.Serialization.PartObjects
             // /**	Option	**/
             switch ( objNumericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 0, false );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 0, true );
                     break;
             }
             switch ( objNumericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 1, false );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 1, true );
                     break;
             }
 
             switch ( objNumericalInputCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 4, false );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 4, true );
                     break;
             }
 
             switch ( objNumericalInputCDC.NoTouchSound )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 5, false );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 5, true );
                     break;
             }
 
             switch ( objNumericalInputCDC.ChkShowMaxOrMinAutomatically )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 6, false );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.actionOption, 6, true );
                     break;
             }
@@ -1826,17 +1826,17 @@ namespace WindOINV3.Serialization.PartObjects
 			// 4 indicate Adjust Location To Fixed Value
 			switch ( objNumericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 4, false );
 					break;
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 4, true );
 					break;
 			}
 
 			switch ( objNumericalInputCDC.commonDataOverStruct.eMax )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					if ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE_ADDRESS )
 					{
 						// /**	Device Structure	**/
@@ -1859,7 +1859,7 @@ namespace WindOINV3.Serialization.PartObjects
 					BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 1, false );
 					break;
 
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 
 					BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 1, true );
 					switch ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode )
@@ -1889,7 +1889,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch ( objNumericalInputCDC.commonDataOverStruct.eMin )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					if ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE_ADDRESS )
 					{
 						//**		Device Structure		**//
@@ -1898,7 +1898,7 @@ namespace WindOINV3.Serialization.PartObjects
 					BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 0, false );
 					break;
 
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 					BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 0, true );
 
 					switch ( objNumericalInputCDC.commonDataOverStruct.eMinMaxMode )
@@ -1924,7 +1924,7 @@ namespace WindOINV3.Serialization.PartObjects
 					break;
 			}
 
-			if ( objNumericalInputCDC.commonDataOverStruct.eReport == eCheckState.CHECK_STATE_ON )
+			if ( objNumericalInputCDC.commonDataOverStruct.eReport == eCheckState.E_CHECKED )
 			{
 				BitOperations.SetBitAtPosition( ref advanceDataRangeStruct.alarm, 3, true );
 			}
@@ -1958,40 +1958,40 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch ( objNumericalInputCDC.UseRefDevice )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 2, false );
 					break;
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 2, true );
 					break;
 			}
 
 			switch ( objNumericalInputCDC.DisplayMinusSign )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 3, false );
 					break;
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 3, true );
 					break;
 			}
 
 			switch ( objNumericalInputCDC.DisplayPlusSign )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 5, false );
 					break;
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 5, true );
 					break;
 			}
 
 			switch ( objNumericalInputCDC.NotDisplayZero )
 			{
-				case eCheckState.CHECK_STATE_OFF:
+				case eCheckState.E_UNCHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 6, false );
 					break;
-				case eCheckState.CHECK_STATE_ON:
+				case eCheckState.E_CHECKED:
 					BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 6, true );
 					break;
 			}
@@ -2195,10 +2195,10 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch ( objNumericalInputCDC.StNumericalCharacterInputFormatPageStruct.eReverse )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     primaryDataRangeStruct.textColorReverse = REVERSE_UNCHECKED_DS;
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     primaryDataRangeStruct.textColorReverse = REVERSE_CHECKED_DS;
                     break;
             }
@@ -2234,12 +2234,12 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch ( objNumericalInputCDC.SuppresZeros )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     // Bit 1 is inverted: set means zero suppression is off. GetSuppresZero reads
                     // it the same way.
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 1, true );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayOption, 1, false );
                     break;
             }
@@ -2312,10 +2312,10 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch ( objNumericalInputCDC.FloatingPoints )
             {
-                case eCheckState.CHECK_STATE_OFF:
+                case eCheckState.E_UNCHECKED:
                     primaryDataRangeStruct.floatingDigits = (Byte)( 0 );
                     break;
-                case eCheckState.CHECK_STATE_ON:
+                case eCheckState.E_CHECKED:
                     primaryDataRangeStruct.floatingDigits = objNumericalInputCDC.FloatingDigits;
                     break;
             }
@@ -2393,7 +2393,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The reference device is filled only when it is in use. Otherwise it keeps its
             // constructor defaults.
-            if ( eCheckState.CHECK_STATE_ON == tempNonNumericalInputCDC.UseRefDevice )
+            if ( eCheckState.E_CHECKED == tempNonNumericalInputCDC.UseRefDevice )
             {
                 SerializationManager.Default.GetDeviceInfo( tempNonNumericalInputCDC.StrReferenceDevice, ref referenceDeviceStruct );
             }

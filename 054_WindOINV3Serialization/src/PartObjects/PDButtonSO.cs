@@ -873,22 +873,22 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 0))
             {
-                objPartLabelCDC.IsONDelay = eCheckState.True;
+                objPartLabelCDC.IsONDelay = eCheckState.E_CHECKED;
             }
             else
             {
-                objPartLabelCDC.IsONDelay = eCheckState.False;
+                objPartLabelCDC.IsONDelay = eCheckState.E_UNCHECKED;
             }
 
             //Normal, Quiet
             //Local Lampに対応したとき
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 6))
             {
-                objPartLabelCDC.NoTouchSound = eCheckState.True;
+                objPartLabelCDC.NoTouchSound = eCheckState.E_CHECKED;
             }
             else
             {
-                objPartLabelCDC.NoTouchSound = eCheckState.False;
+                objPartLabelCDC.NoTouchSound = eCheckState.E_UNCHECKED;
             }
             //Multi, Toggle, Semi-permanent
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 2))
@@ -918,11 +918,11 @@ namespace WindOINV3.Serialization.PartObjects
             //Blink
             if (BitOperations.GetBitAtPosition(this.aa.m_byLibrary_ON, 7))
             {
-                objPartLabelCDC.IsBlink = eCheckState.True;
+                objPartLabelCDC.IsBlink = eCheckState.E_CHECKED;
             }
             else
             {
-                objPartLabelCDC.IsBlink = eCheckState.False;
+                objPartLabelCDC.IsBlink = eCheckState.E_UNCHECKED;
             }
 
             {
@@ -1145,7 +1145,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.z.m_nPoint2X = (short)(objPartLabelCDC.ptEnd.X - objPartLabelCDC.ptStart.X);
             this.z.m_nPoint2Y = (short)(objPartLabelCDC.ptEnd.Y - objPartLabelCDC.ptStart.Y);
 
-            if (objPartLabelCDC.IsONDelay == eCheckState.True)
+            if (objPartLabelCDC.IsONDelay == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 0, true);
             }
@@ -1156,7 +1156,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             //Normal, Quiet
             //Local Lampに対応したとき
-            if (objPartLabelCDC.NoTouchSound == eCheckState.True)
+            if (objPartLabelCDC.NoTouchSound == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 6, true);
             }
@@ -1214,7 +1214,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The blink bit is set after the library byte is assigned above, or the assignment
             // would clear it.
-            if (objPartLabelCDC.IsBlink == eCheckState.True)
+            if (objPartLabelCDC.IsBlink == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref this.aa.m_byLibrary_ON, 7, true);
             }
@@ -1232,11 +1232,11 @@ namespace WindOINV3.Serialization.PartObjects
             
             this.ab.m_byONTextColor = oi;
 
-            if (objPartLabelCDC.UseTextBrowser == eCheckState.False)
+            if (objPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 this.ab.m_byFontType = objPartLabelCDC.FontType;
             }
-            else if (objPartLabelCDC.UseTextBrowser == eCheckState.True)
+            else if (objPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 // When a text browser is used, the font type is forced to 0x32 for outline fonts
                 // and to 0x02 otherwise.
@@ -1324,7 +1324,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // When the text comes from the browser, both stored labels are empty. Otherwise the ON
             // label is the OFF label unless SetByState is True.
-            if ((int)eCheckState.True == ab.m_bySwitchLanguage)//If switch, then string is empty.
+            if ((int)eCheckState.E_CHECKED == ab.m_bySwitchLanguage)//If switch, then string is empty.
             {
                 strOffLabel = String.Empty;
                 strOnLabel = String.Empty;
@@ -1332,14 +1332,14 @@ namespace WindOINV3.Serialization.PartObjects
             else
             {
                 strOffLabel = objPartLabelCDC.OFFLabel;
-                strOnLabel = objPartLabelCDC.SetByState == eCheckState.True ? objPartLabelCDC.ONLabel : objPartLabelCDC.OFFLabel;
+                strOnLabel = objPartLabelCDC.SetByState == eCheckState.E_CHECKED ? objPartLabelCDC.ONLabel : objPartLabelCDC.OFFLabel;
             }
 
             this.ab.passwordDisplay = (ushort)Helper.GetSecurityGroup(objPartLabelCDC.DisplaySecurity, (ushort)0);
             this.ab.passwordInput = (ushort)Helper.GetSecurityGroup(objPartLabelCDC.InputSecurity, (ushort)0);
                        
             m_bIsWindowsFont = ((PartDataCDC)objPartLabelCDC).IsWindowsFont;
-            if (((PartDataCDC)objPartLabelCDC).UseTextBrowser == eCheckState.True)
+            if (((PartDataCDC)objPartLabelCDC).UseTextBrowser == eCheckState.E_CHECKED)
             {
                 this.ab.m_byFontSize = 2;
             }
@@ -1499,7 +1499,7 @@ namespace WindOINV3.Serialization.PartObjects
            
             if (((IMultiStateTextSizeCalculation)partLabelCDC).IsNeedCalculateTextSize())
             {
-                if (partLabelCDC.UseTextBrowser == eCheckState.False)
+                if (partLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     if (Helper.isBitMapFont(fontIndex))
                     {
@@ -1521,7 +1521,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                         if (Helper.IsOutLineFont(partLabelCDC.FontType))
                         {
-                            if (partLabelCDC.VerticalWriting == eCheckState.True)
+                            if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                             {
                                 objDrawBitmapFontStruct.textToBeDrawn = Helper.ConvertStringToVertical(objDrawBitmapFontStruct.textToBeDrawn);
                             }
@@ -1529,7 +1529,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 objDrawBitmapFontStruct.textToBeDrawn,
                                 partLabelCDC.OutlineFontSize,
                                 objDrawBitmapFontStruct.fontIndex,
-                                partLabelCDC.VerticalWriting == eCheckState.True,
+                                partLabelCDC.VerticalWriting == eCheckState.E_CHECKED,
                                 false,
                                 partLabelCDC.LineSpacing);
                         }
@@ -1753,22 +1753,22 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 0))
             {
-                objParam.IsONDelay = eCheckState.True;
+                objParam.IsONDelay = eCheckState.E_CHECKED;
             }
             else
             {
-                objParam.IsONDelay = eCheckState.False;
+                objParam.IsONDelay = eCheckState.E_UNCHECKED;
             }
 
             //Normal, Quiet
             //Local Lampに対応したとき
             if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 6))
             {
-                objParam.NoTouchSound = eCheckState.True;
+                objParam.NoTouchSound = eCheckState.E_CHECKED;
             }
             else
             {
-                objParam.NoTouchSound = eCheckState.False;
+                objParam.NoTouchSound = eCheckState.E_UNCHECKED;
             }
 
             //VIEWMODEの設定を行っている場合
@@ -1789,11 +1789,11 @@ namespace WindOINV3.Serialization.PartObjects
             //Blink
             if (BitOperations.GetBitAtPosition(this.aa.m_byLibrary_ON, 7))
             {
-                objParam.IsBlink = eCheckState.True;
+                objParam.IsBlink = eCheckState.E_CHECKED;
             }
             else
             {
-                objParam.IsBlink = eCheckState.False;
+                objParam.IsBlink = eCheckState.E_UNCHECKED;
             }
 
             {

@@ -174,10 +174,10 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (a_eCheckState)
             {
-                case eCheckState.Unchecked:
+                case eCheckState.E_UNCHECKED:
                     byCheckState = 0;
                     break;
-                case eCheckState.Checked:
+                case eCheckState.E_CHECKED:
                     byCheckState = 1;
                     break;
                 default:
@@ -198,13 +198,13 @@ namespace WindOINV3.Serialization.PartObjects
             switch (a_byCheckState)
             {
                 case 0:
-                    eCheckState = eCheckState.Unchecked;
+                    eCheckState = eCheckState.E_UNCHECKED;
                     break;
                 case 1:
-                    eCheckState = eCheckState.Checked;
+                    eCheckState = eCheckState.E_CHECKED;
                     break;
                 default:
-                    eCheckState = eCheckState.Unchecked;
+                    eCheckState = eCheckState.E_UNCHECKED;
                     break;
             }
 
@@ -221,9 +221,9 @@ namespace WindOINV3.Serialization.PartObjects
             eCheckState eCheckState;
 
             if (isChecked)
-                eCheckState = eCheckState.Checked;
+                eCheckState = eCheckState.E_CHECKED;
             else
-                eCheckState = eCheckState.Unchecked;
+                eCheckState = eCheckState.E_UNCHECKED;
 
             return eCheckState;
         }

@@ -1072,21 +1072,21 @@ namespace WindOINV3.Serialization.PartObjects
 
             byte dynamicMoving = 0x00;
             Byte optionSetting = 0x00;
-            if (pictureDisplayCDC.DynamicPosition == eCheckState.Checked)
+            if (pictureDisplayCDC.DynamicPosition == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref dynamicMoving, 0, true);
             }
-            if (pictureDisplayCDC.DynamicSize == eCheckState.Checked)
+            if (pictureDisplayCDC.DynamicSize == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref dynamicMoving, 1, true);
             }
-            if (pictureDisplayCDC.DynamicRotation == eCheckState.Checked)
+            if (pictureDisplayCDC.DynamicRotation == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref dynamicMoving, 2, true);
             }
             pictureDisplayActionDataRangeStruct.DynamicMoving = dynamicMoving;
 
-            if (pictureDisplayCDC.Repeat == eCheckState.Checked)
+            if (pictureDisplayCDC.Repeat == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref optionSetting, 0, true);
             }
@@ -1109,7 +1109,7 @@ namespace WindOINV3.Serialization.PartObjects
             pictureDisplayActionDataRangeStruct.DynamicHeightDevice = GetDeviceStruct(pictureDisplayCDC.DynamicSizeHDevice);
 
             //Move or resize or rotate
-            if (pictureDisplayCDC.DynamicRotation == eCheckState.Checked)
+            if (pictureDisplayCDC.DynamicRotation == eCheckState.E_CHECKED)
             {
                 pictureDisplayActionDataRangeStruct.DynamicSourceDevice = GetDeviceStruct(pictureDisplayCDC.SourceDeviceName);
                 SetRotationDataType(pictureDisplayCDC.DataType);
@@ -1125,7 +1125,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref dynamicSpecifyMethod, 2, isDevice);
 
                 pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod = dynamicSpecifyMethod;
-                pictureDisplayActionDataRangeStruct.DynamicUseCustomSettings = (byte)((pictureDisplayCDC.UseCustomSettings == eCheckState.Checked) ? (1) : (0));
+                pictureDisplayActionDataRangeStruct.DynamicUseCustomSettings = (byte)((pictureDisplayCDC.UseCustomSettings == eCheckState.E_CHECKED) ? (1) : (0));
 
                 // Only the value range keeps an unsigned form; angles and centre points pass false
                 // for isUBin32 and are stored as signed or float.
@@ -1449,7 +1449,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Must run before the value-range branches below, which test DataType to pick the
             // float, unsigned or signed field.
             GetRotationDataType(pictureDisplayCDC);
-            pictureDisplayCDC.UseCustomSettings = pictureDisplayActionDataRangeStruct.DynamicUseCustomSettings == 1 ? (eCheckState.Checked) : (eCheckState.Unchecked);
+            pictureDisplayCDC.UseCustomSettings = pictureDisplayActionDataRangeStruct.DynamicUseCustomSettings == 1 ? (eCheckState.E_CHECKED) : (eCheckState.E_UNCHECKED);
 
             pictureDisplayCDC.ValueRangeMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 0) ? (eMinMaxMode.Device) : (eMinMaxMode.Fixed);
             if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.Device)
@@ -1540,7 +1540,7 @@ namespace WindOINV3.Serialization.PartObjects
                 pictureDisplayCDC.SettingsPictureIDList.Add((ushort)pictureDataStructs[i].PartsLibraryID);
                 if (Common.BitOperations.GetBitAtPosition(pictureDataStructs[i].KindOfLibrary, 7))
                 {
-                    pictureDisplayCDC.Flash = eCheckState.Checked;
+                    pictureDisplayCDC.Flash = eCheckState.E_CHECKED;
                 }
             }
             // Pads the editor list with zero IDs up to the switch method's maximum. With four
@@ -1623,7 +1623,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Bits 0 and 1 set; bit 7 is added below for flashing, and GetData reads bit 7 of
                 // each record back into Flash.
                 byte libraryKind = 0b00000011;
-                if (pictureDisplayCDC.Flash == eCheckState.Checked)
+                if (pictureDisplayCDC.Flash == eCheckState.E_CHECKED)
                 {
                     BitOperations.SetBitAtPosition(ref libraryKind, 7, true);
                 }

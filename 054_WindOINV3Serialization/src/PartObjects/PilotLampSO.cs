@@ -308,7 +308,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Bit 2 holds the recover-background flag and bit 3 holds the not-display-image flag;
             // both are written on every call so a reused object drops its old state.
-            if (eCheckState.CHECKED == l_pPilotLampCDC.RecoverBackground)
+            if (eCheckState.E_CHECKED == l_pPilotLampCDC.RecoverBackground)
             {
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 2, true);
             }
@@ -317,7 +317,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 2, false);
             }
 
-            if (eCheckState.CHECKED == l_pPilotLampCDC.NotDisplayImage)
+            if (eCheckState.E_CHECKED == l_pPilotLampCDC.NotDisplayImage)
             {
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 3, true);
             }
@@ -352,7 +352,7 @@ namespace WindOINV3.Serialization.PartObjects
                         m_ActionDataRange1Struct.m_byLibraryOfOFF = 3;
                         m_ActionDataRange1Struct.m_byLibraryOfON = 3;
 
-                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.CHECKED)
+                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.E_CHECKED)
                         {
                             m_ActionDataRange1Struct.m_nPartsLibraryIDOFF = 0;
                         }
@@ -466,7 +466,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // With the text browser on, the font-size byte is 0 whatever font is chosen; an index
             // not listed below keeps the earlier value.
-            if (l_pPilotLampCDC.UseTextBrowser == eCheckState.CHECKED)
+            if (l_pPilotLampCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 m_ActionDataRange2Struct.m_byFontSize = (byte)0;
             }
@@ -615,7 +615,7 @@ namespace WindOINV3.Serialization.PartObjects
             // helpers work from the button box alone.
             if (((IMultiStateTextSizeCalculation)partLabelCDC).IsNeedCalculateTextSize())
             {
-                if (partLabelCDC.UseTextBrowser == eCheckState.UN_CHECKED)
+                if (partLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
 
                     if (Helper.isBitMapFont(fontIndex))
@@ -635,7 +635,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                         if (Helper.IsOutLineFont(partLabelCDC.FontType))
                         {
-                            if (partLabelCDC.VerticalWriting == eCheckState.CHECKED)
+                            if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                             {
                                 // Vertical writing turns the string into its vertical form before
                                 // measuring, so the size reflects the stacked layout.
@@ -645,7 +645,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 TextStructInfo.textToBeDrawn,
                                 partLabelCDC.OutlineFontSize,
                                 TextStructInfo.fontIndex,
-                                partLabelCDC.VerticalWriting == eCheckState.CHECKED,
+                                partLabelCDC.VerticalWriting == eCheckState.E_CHECKED,
                                 false,
                                 partLabelCDC.LineSpacing);
                         }
@@ -773,20 +773,20 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 2))
             {
-                l_pPilotLampCDC.RecoverBackground = eCheckState.CHECKED;
+                l_pPilotLampCDC.RecoverBackground = eCheckState.E_CHECKED;
             }
             else
             {
-                l_pPilotLampCDC.RecoverBackground = eCheckState.UN_CHECKED;
+                l_pPilotLampCDC.RecoverBackground = eCheckState.E_UNCHECKED;
             }
 
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 3))
             {
-                l_pPilotLampCDC.NotDisplayImage = eCheckState.CHECKED;
+                l_pPilotLampCDC.NotDisplayImage = eCheckState.E_CHECKED;
             }
             else
             {
-                l_pPilotLampCDC.NotDisplayImage = eCheckState.UN_CHECKED;
+                l_pPilotLampCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
             }
 
             l_pPilotLampCDC.SetByState = GetCheckState(m_ActionDataRange1Struct.m_bySetbyState);
@@ -798,7 +798,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case 1:
                     {
                         l_pPilotLampCDC.ImageType = eImageType.BUILT_IN;
-                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.CHECKED)
+                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.E_CHECKED)
                         {
                             l_pPilotLampCDC.OFFImageID = 0;
                         }

@@ -491,7 +491,7 @@ namespace WindOINV3.Serialization.PartObjects
             //Potentiometer/Limit Selector.
             BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOption, 0, IsAnalogPotentiometer);
             //No Touch Sound
-            if (objPotentiometerCDC.NoTouchSound == eCheckState.CHECKED)
+            if (objPotentiometerCDC.NoTouchSound == eCheckState.E_CHECKED)
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOption, 1, true);
             else
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOption, 1, false);
@@ -692,11 +692,11 @@ namespace WindOINV3.Serialization.PartObjects
             objPotentiometerCDC.VolumeType = (IsAnalogPotentiometer == true) ? eVolumeType.ANALOG_POTENTIOMETER : eVolumeType.LIMIT_SELECTOR;
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOption, 1) == true)
             {
-                objPotentiometerCDC.NoTouchSound = eCheckState.CHECKED;
+                objPotentiometerCDC.NoTouchSound = eCheckState.E_CHECKED;
             }
             else
             {
-                objPotentiometerCDC.NoTouchSound = eCheckState.UNCHECKED;
+                objPotentiometerCDC.NoTouchSound = eCheckState.E_UNCHECKED;
             }
             GetDataType(objPotentiometerCDC);
             objPotentiometerCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(m_ActionDataRange1Struct.m_byPlateColor);

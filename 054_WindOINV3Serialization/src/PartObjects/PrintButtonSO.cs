@@ -271,7 +271,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Text printing is 0x00 and every other mode is 0x80; on read, any nonzero value
             // becomes XML_PDF.
             ActionDataRangeStruct.byPrintType = (byte)(objPrintButtonShapeComponent.PrintMode == PrintActionMode.TEXT_PRINT ? 0x00 : 0x80);
-            ActionDataRangeStruct.byDate = (byte)(objPrintButtonShapeComponent.PrintTimeStamp == eCheckState.ON ? 1 : 0);
+            ActionDataRangeStruct.byDate = (byte)(objPrintButtonShapeComponent.PrintTimeStamp == eCheckState.E_CHECKED ? 1 : 0);
 
             //trigger operations
             objTriggerConditionManagerSO.SetInputTriggerData(partLabelCDC.TriggerConditionCDC, "");
@@ -365,7 +365,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             printButtonCDC.PrintMode = (ActionDataRangeStruct.byPrintType == 0x00 ? PrintActionMode.TEXT_PRINT : PrintActionMode.XML_PDF);
             printButtonCDC.PrintOutputTo = (ActionDataRangeStruct.byPrintDevice == 0 ? PrintDevice.LocalPrinter : PrintDevice.ExternalDevice);
-            printButtonCDC.PrintTimeStamp = (ActionDataRangeStruct.byDate == 0 ? eCheckState.OFF : eCheckState.ON);
+            printButtonCDC.PrintTimeStamp = (ActionDataRangeStruct.byDate == 0 ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
             printButtonCDC.CurrentMode = this.GetCurrentMode((Int16)HeaderRangeStruct.iCurrentMode);
             // Bit 2 of the action/view mode picks base-screen action when set and multi-screen
             // action when clear; the else-if test is always true when reached.

@@ -208,7 +208,7 @@ namespace WindOINV3.Serialization.PartObjects
             // START is stored as 0 and anything else as 128; when reading, any nonzero value is
             // taken as END.
             this.ActionDataRangeStruct.byPrintType = printCommandCDC.PrintMode == PrintActionMode.START ? (byte)0 : (byte)128;
-            this.ActionDataRangeStruct.byDate = printCommandCDC.PrintTimeStamp == eCheckState.CHECKED ? (byte)1 : (byte)0;
+            this.ActionDataRangeStruct.byDate = printCommandCDC.PrintTimeStamp == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
 
             this.objTriggerConditionManagerSO.SetInputTriggerData(partDataCDC.TriggerConditionCDC);
             this.SetBackupDeviceDataForPartLibrary(partDataCDC);
@@ -252,7 +252,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.HeaderRangeStruct.iCurrentMode = 0;
             this.ActionDataRangeStruct.byPrintDevice = printCommandCDC.PrintOutputTo == PrintDevice.LOCAL ? (byte)0 : (byte)1;
             this.ActionDataRangeStruct.byPrintType = printCommandCDC.PrintMode == PrintActionMode.START ? (byte)0 : (byte)128;
-            this.ActionDataRangeStruct.byDate = printCommandCDC.PrintTimeStamp == eCheckState.CHECKED ? (byte)1 : (byte)0;
+            this.ActionDataRangeStruct.byDate = printCommandCDC.PrintTimeStamp == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
 
             this.objTriggerConditionManagerSO.SetInputTriggerData(objPartDataCDC.TriggerConditionCDC);
             this.SetBackupDeviceDataForPartLibrary(objPartDataCDC);
@@ -261,7 +261,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             printCommandCDC.PrintMode = this.ActionDataRangeStruct.byPrintType == 0 ? PrintActionMode.START : PrintActionMode.END;
             printCommandCDC.PrintOutputTo = this.ActionDataRangeStruct.byPrintDevice == 0 ? PrintDevice.LOCAL : PrintDevice.SERVER;
-            printCommandCDC.PrintTimeStamp = this.ActionDataRangeStruct.byDate == 0 ? eCheckState.UNCHECKED : eCheckState.CHECKED;
+            printCommandCDC.PrintTimeStamp = this.ActionDataRangeStruct.byDate == 0 ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
             printCommandCDC.CurrentMode = GetCurrentMode((short)this.HeaderRangeStruct.iCurrentMode);
         }
 

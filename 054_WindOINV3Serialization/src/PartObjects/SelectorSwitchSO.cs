@@ -124,8 +124,8 @@ namespace WindOINV3.Serialization.PartObjects
 				float hRatio = (float)toolSize.Height / partLibrarySize.Height;
 				this.actionDataRangeStruct.type = (byte)selectorSwitchCDC.SwitchType;
 				this.actionDataRangeStruct.switchLanguage = (byte)selectorSwitchCDC.UseTextBrowser;
-				BitOperations.SetBitAtPosition(ref this.actionDataRangeStruct.option, 0, selectorSwitchCDC.NoTouchSound == eCheckState.Checked);
-				BitOperations.SetBitAtPosition(ref this.actionDataRangeStruct.option, 1, selectorSwitchCDC.AlwaysUpdateStatus == eCheckState.Checked);
+				BitOperations.SetBitAtPosition(ref this.actionDataRangeStruct.option, 0, selectorSwitchCDC.NoTouchSound == eCheckState.E_CHECKED);
+				BitOperations.SetBitAtPosition(ref this.actionDataRangeStruct.option, 1, selectorSwitchCDC.AlwaysUpdateStatus == eCheckState.E_CHECKED);
 				this.actionDataRangeStruct.passwordDisplay = (ushort)Helper.GetSecurityGroup(selectorSwitchCDC.DisplaySecurity, 0);
 				this.actionDataRangeStruct.passwordInput = (ushort)Helper.GetSecurityGroup(selectorSwitchCDC.InputSecurity, 0);
 				this.actionDataRangeStruct.layer = (byte)((Component)(GroupComponent)component).LayerOrder;
@@ -256,7 +256,7 @@ namespace WindOINV3.Serialization.PartObjects
 				this.SetTextDataStruct(selectorSwitchCDC, 1, ref rightTextDataStruct);
 				rightTextDataStruct.align = 2;
 				this.textDataArr[1] = string.Empty;
-				if (selectorSwitchCDC.UseTextBrowser == eCheckState.Checked)
+				if (selectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED)
 				{
 					this.textDataArr[2] = string.Empty;
 				}
@@ -387,7 +387,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 			// When the text browser is on, only the text ID is stored and the literal text is
 			// blanked. Otherwise the text ID is 0 and the literal text is written.
-			if (selectorSwitchCDC.UseTextBrowser == eCheckState.Checked)
+			if (selectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED)
 			{
 				textDataStruct.textID = (short)selectorSwitchCDC.NotchList[notchListIndex].TextID;
 				this.textDataArr[notchListIndex] = string.Empty;
@@ -899,8 +899,8 @@ namespace WindOINV3.Serialization.PartObjects
 			var componentList = ((GroupComponent)selectorSwitchComponent).ComponentList;
 			selectorSwitchCDC.SwitchType = (eSwitchType)this.actionDataRangeStruct.type;
 			selectorSwitchCDC.UseTextBrowser = (eCheckState)this.actionDataRangeStruct.switchLanguage;
-			selectorSwitchCDC.NoTouchSound = BitOperations.GetBitAtPosition((ushort)this.actionDataRangeStruct.option, 0) ? eCheckState.Checked : eCheckState.Unchecked;
-			selectorSwitchCDC.AlwaysUpdateStatus = BitOperations.GetBitAtPosition((ushort)this.actionDataRangeStruct.option, 1) ? eCheckState.Checked : eCheckState.Unchecked;
+			selectorSwitchCDC.NoTouchSound = BitOperations.GetBitAtPosition((ushort)this.actionDataRangeStruct.option, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			selectorSwitchCDC.AlwaysUpdateStatus = BitOperations.GetBitAtPosition((ushort)this.actionDataRangeStruct.option, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			foreach (IComponent subComp in componentList)
 			{
 				((PartObjectComponent)subComp).partDataCDC.DisplaySecurity = (int)(ushort)Helper.GetSecurityGroup(this.actionDataRangeStruct.passwordDisplay, 65535);
@@ -1048,7 +1048,7 @@ namespace WindOINV3.Serialization.PartObjects
 			selectorSwitchCDC.FontIndex = Helper.GetMesssageObjAndSelectorSwitchFontIndexByFontType(textDataStruct.fontType);
 			selectorSwitchCDC.FontType = textDataStruct.fontType;
 			selectorSwitchCDC.FontName = Helper.GetFontNameByFontType(textDataStruct.fontType);
-			if (selectorSwitchCDC.UseTextBrowser == eCheckState.Unchecked)
+			if (selectorSwitchCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
 			{
 				if (selectorSwitchCDC.FontIndex == 8)
 				{

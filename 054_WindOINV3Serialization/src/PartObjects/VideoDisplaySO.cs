@@ -658,7 +658,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.primaryDataRangeStruct.displayInput = (byte)videoDisplayCDC.DisplayInput;
             // The file stores soundEnable, which is the inverse of the editor's NoAudio checkbox.
             // Checked writes 0.
-            this.primaryDataRangeStruct.soundEnable = (byte)(videoDisplayCDC.NoAudio == eCheckState.Checked ? 0 : 1);
+            this.primaryDataRangeStruct.soundEnable = (byte)(videoDisplayCDC.NoAudio == eCheckState.E_CHECKED ? 0 : 1);
             this.primaryDataRangeStruct.loopEnable = (byte)videoDisplayCDC.Repeat;
             this.primaryDataRangeStruct.autoPlayEnable = (byte)videoDisplayCDC.Autoplay;
 
@@ -670,14 +670,14 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
                 {
-                    WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 0, videoDisplayCDC.FullScreenAsDefault == eCheckState.Checked);
-                    WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 1, videoDisplayCDC.FullScreenDeviceCheck == eCheckState.Checked);
+                    WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 0, videoDisplayCDC.FullScreenAsDefault == eCheckState.E_CHECKED);
+                    WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 1, videoDisplayCDC.FullScreenDeviceCheck == eCheckState.E_CHECKED);
                     if (videoDisplayCDC.PlayMode == PlayMode.VideoCapture && videoDisplayCDC.DisplayInput == DisplayInput.ValidForCapture)
                     {
                         primaryDataRangeStruct.recordingChannel = (byte)videoDisplayCDC.SelectedChannel;
                     }
 
-                    if (videoDisplayCDC.FullScreenDeviceCheck == eCheckState.Checked)
+                    if (videoDisplayCDC.FullScreenDeviceCheck == eCheckState.E_CHECKED)
                     {
                         SerializationManager.Default.GetDeviceInfo(videoDisplayCDC.FullScreenDevice, ref this.primaryDataRangeStruct.fullScreenDevice);
                     }
@@ -691,15 +691,15 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Part-library parts merge both full-screen options into bit 0, because the target
                 // panel type is not known when the part is saved.
-                bool fullScreenAsDefault = videoDisplayCDC.FullScreen == eCheckState.Checked || videoDisplayCDC.FullScreenAsDefault == eCheckState.Checked;
+                bool fullScreenAsDefault = videoDisplayCDC.FullScreen == eCheckState.E_CHECKED || videoDisplayCDC.FullScreenAsDefault == eCheckState.E_CHECKED;
                 WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 0, fullScreenAsDefault);
-                WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 1, videoDisplayCDC.FullScreenDeviceCheck == eCheckState.Checked);
+                WindOINV3.Common.BitOperations.SetBitAtPosition(ref this.primaryDataRangeStruct.fullScreenEnable, 1, videoDisplayCDC.FullScreenDeviceCheck == eCheckState.E_CHECKED);
                 if (videoDisplayCDC.PlayMode == PlayMode.VideoCapture && videoDisplayCDC.DisplayInput == DisplayInput.ValidForCapture)
                 {
                     primaryDataRangeStruct.recordingChannel = (byte)videoDisplayCDC.SelectedChannel;
                 }
 
-                if (videoDisplayCDC.FullScreenDeviceCheck == eCheckState.Checked)
+                if (videoDisplayCDC.FullScreenDeviceCheck == eCheckState.E_CHECKED)
                 {
                     SerializationManager.Default.GetDeviceInfo(videoDisplayCDC.FullScreenDevice, ref this.primaryDataRangeStruct.fullScreenDevice);
                 }
@@ -868,28 +868,28 @@ namespace WindOINV3.Serialization.PartObjects
             videoDisplayCDC.OFFImageID = (ushort)primaryDataRangeStruct.complexID;
             videoDisplayCDC.PlayMode = (PlayMode)primaryDataRangeStruct.playMode;
             videoDisplayCDC.DisplayInput = (primaryDataRangeStruct.displayInput == 1) ? DisplayInput.ValidForCapture : DisplayInput.NotValidForCapture;
-            videoDisplayCDC.NoAudio = (primaryDataRangeStruct.soundEnable == 1) ? eCheckState.Unchecked : eCheckState.Checked;
-            videoDisplayCDC.Repeat = (primaryDataRangeStruct.loopEnable == 1) ? eCheckState.Checked : eCheckState.Unchecked;
-            videoDisplayCDC.Autoplay = (primaryDataRangeStruct.autoPlayEnable == 1) ? eCheckState.Checked : eCheckState.Unchecked;
+            videoDisplayCDC.NoAudio = (primaryDataRangeStruct.soundEnable == 1) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
+            videoDisplayCDC.Repeat = (primaryDataRangeStruct.loopEnable == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            videoDisplayCDC.Autoplay = (primaryDataRangeStruct.autoPlayEnable == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (!IsPartLibrary)
             {
                 if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
                 {
-                    videoDisplayCDC.FullScreenAsDefault = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.Checked : eCheckState.Unchecked);
-                    videoDisplayCDC.FullScreenDeviceCheck = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 1) ? eCheckState.Checked : eCheckState.Unchecked);
+                    videoDisplayCDC.FullScreenAsDefault = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+                    videoDisplayCDC.FullScreenDeviceCheck = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                 }
                 else
                 {
                     // On panel types without the dual-channel AVI feature, only bit 0 is tested
                     // here, although Write stored the whole FullScreen value as a byte.
-                    videoDisplayCDC.FullScreen = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.Checked : eCheckState.Unchecked);
+                    videoDisplayCDC.FullScreen = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                 }                
             }
             else
             {
-                videoDisplayCDC.FullScreenAsDefault = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.Checked : eCheckState.Unchecked);
-                videoDisplayCDC.FullScreenDeviceCheck = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 1) ? eCheckState.Checked : eCheckState.Unchecked);
-                videoDisplayCDC.FullScreen = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.Checked : eCheckState.Unchecked);
+                videoDisplayCDC.FullScreenAsDefault = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+                videoDisplayCDC.FullScreenDeviceCheck = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+                videoDisplayCDC.FullScreen = (WindOINV3.Common.BitOperations.GetBitAtPosition(primaryDataRangeStruct.fullScreenEnable, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             }
             videoDisplayCDC.SelectedChannel = (int)primaryDataRangeStruct.recordingChannel;
             videoDisplayCDC.DefaultID = (short)primaryDataRangeStruct.initPlayListNum;

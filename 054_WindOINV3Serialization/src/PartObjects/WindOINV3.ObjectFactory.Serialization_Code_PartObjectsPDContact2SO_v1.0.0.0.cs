@@ -172,7 +172,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
 			Byte iByteVal = 0x00;
 
-			if(objPartDataCDC.UseTextBrowser == eCheckState.CHECKED)
+			if(objPartDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
 				if(objPartDataCDC.EntityType == WindowsEntitesType.WINDOWS_BUTTON_OBJECT)
                 {

@@ -691,7 +691,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             int l_iValueTransfer = 0;
 
-            if (eCheckState.Checked == l_pWordButtonCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.Hexadecimal)
             {
                 this.m_WriteCommandActionDataRange1Struct.m_byDisplayType = 1;
             }
@@ -850,13 +850,13 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if ((int)eCheckState.Checked == this.m_WriteCommandActionDataRange1Struct.m_byDisplayType)
+            if ((int)eCheckState.E_CHECKED == this.m_WriteCommandActionDataRange1Struct.m_byDisplayType)
             {
-                pWordButtonCDC.Hexadecimal = eCheckState.Checked;
+                pWordButtonCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
-            else if (this.m_WriteCommandActionDataRange1Struct.m_byDisplayType == (int)eCheckState.Unchecked)
+            else if (this.m_WriteCommandActionDataRange1Struct.m_byDisplayType == (int)eCheckState.E_UNCHECKED)
             {
-                pWordButtonCDC.Hexadecimal = eCheckState.Unchecked;
+                pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             // Bit 5 marks the ON/OFF (operation or setting) write mode. The common header's bit 2
@@ -952,12 +952,12 @@ namespace WindOINV3.Serialization.PartObjects
             // Action mode bit 1 means the destination address comes from a reference device, and
             // bit 0 means the source address does. GetData uses these bits to decide which devices
             // to read.
-            if (eCheckState.Checked == l_pWordButtonCDC.EUseRefDestDevice)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.EUseRefDestDevice)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 1, true);
             }
 
-            if (eCheckState.Checked == l_pWordButtonCDC.EUseRefDevice)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.EUseRefDevice)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 0, true);
             }
@@ -980,11 +980,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (BitOperations.GetBitAtPosition((ushort)this.m_MoveCommandActionDataRangeStruct.m_byActionMode, 0))
             {
-                l_pWordButtonCDC.EUseRefDevice = eCheckState.Checked;
+                l_pWordButtonCDC.EUseRefDevice = eCheckState.E_CHECKED;
             }
             if (BitOperations.GetBitAtPosition(this.m_MoveCommandActionDataRangeStruct.m_byActionMode, 1))
             {
-                l_pWordButtonCDC.EUseRefDestDevice = eCheckState.Checked;
+                l_pWordButtonCDC.EUseRefDestDevice = eCheckState.E_CHECKED;
             }
 
             // In window-open mode, only the destination count is used, to infer WORD (1) or BIT
@@ -1100,12 +1100,12 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (eCheckState.Checked == l_pWordButtonCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.Hexadecimal)
             {
                 this.m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = 1;
             }
             else
-                if (l_pWordButtonCDC.Hexadecimal == eCheckState.Unchecked)
+                if (l_pWordButtonCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 this.m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = 0;
             }
@@ -1149,12 +1149,12 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (1 == m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Checked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else
                 if (m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Unchecked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             // An unknown type code falls back to WORD, as in the write command.
@@ -1319,12 +1319,12 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (eCheckState.Checked == l_pWordButtonCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.Hexadecimal)
             {
                 this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType = 1;
             }
             else
-                if (l_pWordButtonCDC.Hexadecimal == eCheckState.Unchecked)
+                if (l_pWordButtonCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType = 0;
             }
@@ -1362,12 +1362,12 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (1 == this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Checked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else
                 if (this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Unchecked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             byte l_iActionMode_DataType_WriteData = 0;

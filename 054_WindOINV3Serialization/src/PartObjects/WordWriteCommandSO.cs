@@ -719,7 +719,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         private void SetWriteCommandData(ref WordWriteCommandCDC l_pWordWriteCommandCDC)
         {
-            if (eCheckState.CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
             {
                 m_WriteCommandActionDataRange1Struct.m_byDisplayType = 1;
             }
@@ -859,11 +859,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (1 == m_WriteCommandActionDataRange1Struct.m_byDisplayType)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else if (m_WriteCommandActionDataRange1Struct.m_byDisplayType == 0)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.UNCHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
             // Only bit 5 is checked, so a stored bit action always comes back as BIT_ON_WORD.
             if (BitOperations.GetBitAtPosition(m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 5))
@@ -934,11 +934,11 @@ namespace WindOINV3.Serialization.PartObjects
                 m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer = (byte)(l_pWordWriteCommandCDC.ValueTransfer * l_pWordWriteCommandCDC.ValueWriter);
             }
 
-            if (l_pWordWriteCommandCDC.EUseRefDestDevice == eCheckState.CHECKED)
+            if (l_pWordWriteCommandCDC.EUseRefDestDevice == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 1, true);
             }
-            if (l_pWordWriteCommandCDC.EUseRefDevice == eCheckState.CHECKED)
+            if (l_pWordWriteCommandCDC.EUseRefDevice == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 0, true);
             }
@@ -957,11 +957,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (BitOperations.GetBitAtPosition(m_MoveCommandActionDataRangeStruct.m_byActionMode, 0))
             {
-                l_pWordWriteCommandCDC.EUseRefDevice = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.EUseRefDevice = eCheckState.E_CHECKED;
             }
             if (BitOperations.GetBitAtPosition(m_MoveCommandActionDataRangeStruct.m_byActionMode, 1))
             {
-                l_pWordWriteCommandCDC.EUseRefDestDevice = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.EUseRefDestDevice = eCheckState.E_CHECKED;
             }
             // In QnA mode, the data type comes from the destination size: 1 gives Hexadecimal and
             // 2 gives Long. Any other value leaves the type unchanged.
@@ -1057,11 +1057,11 @@ namespace WindOINV3.Serialization.PartObjects
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 5;
                     break;
             }
-            if (eCheckState.CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
             {
                 m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = (1);
             }
-            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.UNCHECKED)
+            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = (0);
             }
@@ -1100,11 +1100,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (1 == m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else if (m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.UNCHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             switch (l_byDataTransfer)
@@ -1247,11 +1247,11 @@ namespace WindOINV3.Serialization.PartObjects
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 3;
                     break;
             }
-            if (eCheckState.CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
             {
                 m_LogicalCommandActionDataRangeStruct.m_byDisplayType = (1);
             }
-            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.UNCHECKED)
+            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 m_LogicalCommandActionDataRangeStruct.m_byDisplayType = (0);
             }
@@ -1286,11 +1286,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (1 == m_LogicalCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else if (m_LogicalCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.UNCHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             byte l_byDataTransfer = 0;

@@ -217,7 +217,7 @@ namespace WindOINV3.Serialization.Shapes
 			BitOperations.SetBitAtPosition(ref m_BitmapStruct.m_byBlink, 4, false);
 			BitOperations.SetBitAtPosition(ref m_BitmapStruct.m_byBlink, 5, false);
 			BitOperations.SetBitAtPosition(ref m_BitmapStruct.m_byBlink, 6, false);
-			if (pdbitmapCDC.CheckBlink == eCheckState.Checked)
+			if (pdbitmapCDC.CheckBlink == eCheckState.E_CHECKED)
 				BitOperations.SetBitAtPosition(ref m_BitmapStruct.m_byBlink, 7, true);
 			else
 				BitOperations.SetBitAtPosition(ref m_BitmapStruct.m_byBlink, 7, false);
@@ -241,9 +241,9 @@ namespace WindOINV3.Serialization.Shapes
 			PDBitmapCDC pDBitmapCDC = new PDBitmapCDC();
 			pDBitmapCDC.EntityType = eEntityType.USER_PICTURE;
 			if (BitOperations.GetBitAtPosition((ushort)m_BitmapStruct.m_byBlink, 7))
-				pDBitmapCDC.CheckBlink = eCheckState.Checked;
+				pDBitmapCDC.CheckBlink = eCheckState.E_CHECKED;
 			else
-				pDBitmapCDC.CheckBlink = eCheckState.UnChecked;
+				pDBitmapCDC.CheckBlink = eCheckState.E_UNCHECKED;
 			// Part-library pictures keep their stored number; screen pictures may be renumbered by
 			// the picture manager, and the struct keeps the new number.
 			if (!IsPartLibrary)

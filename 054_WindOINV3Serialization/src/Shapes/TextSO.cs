@@ -520,7 +520,7 @@ namespace WindOINV3.Serialization.Shapes
                 cdcData.HeightMagnification = GetMagnification(m_TextStruct.m_byHeightMagnify);
             }
             cdcData.VerticalWriting = (m_TextStruct.m_byDirection == (int)eDirection.Vertical) ?
-                                                        eCheckState.eChecked : eCheckState.eUnchecked;
+                                                        eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             
             cdcData.ClrText = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(m_TextStruct.m_byTextColor); // get text color from table.
             cdcData.ClrBackground = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(m_TextStruct.m_byBackColor); // get background color from table.
@@ -530,13 +530,13 @@ namespace WindOINV3.Serialization.Shapes
             cdcData.UseTextBrowser = (eCheckState)m_TextStruct.m_bySwitchLanguage;
             // Without language switching, the stored ID is ignored and set to 1, the same value
             // SetData writes in that case.
-            cdcData.TextID = (cdcData.UseTextBrowser != eCheckState.eChecked) ? 1 : (uint)m_TextStruct.m_nTextID;
+            cdcData.TextID = (cdcData.UseTextBrowser != eCheckState.E_CHECKED) ? 1 : (uint)m_TextStruct.m_nTextID;
             // Only 1 means animation. SetData writes 3 for no animation, and that reads back as no
             // animation here.
             cdcData.Animation = (m_TextStruct.m_byAnimation == 1) ?
                                                         eTextAnimation.TextAnimation : eTextAnimation.TextNoAnimation;
             cdcData.UseTextArea = (m_TextStruct.m_byUseTextArea == (int)eChecking.UseTextArea) ?
-                                                        eCheckState.eChecked : eCheckState.eUnchecked;
+                                                        eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             
             cdcData.ptStart = new Point((int)m_TextStruct.m_nDisplayPointX1, (int)m_TextStruct.m_nDisplayPointY1);
             cdcData.PtTextPoint = new Point((int)m_TextStruct.m_nTextPointX, (int)m_TextStruct.m_nTextPointY); // text position may differ from bidingbox position         
@@ -578,7 +578,7 @@ namespace WindOINV3.Serialization.Shapes
             // Font size codes are set only when language switching is off. With switching on, a
             // fixed code and a type chosen only by outline versus not are used, and the text is
             // cleared.
-            if (cdcData.UseTextBrowser == eCheckState.eUnchecked)
+            if (cdcData.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 switch (cdcData.FontIndex)
                 {
@@ -649,17 +649,17 @@ namespace WindOINV3.Serialization.Shapes
                 m_TextStruct.m_byHeightMagnify = SetMagnification(cdcData.HeightMagnification);
             }
             m_TextStruct.m_byAllignText = GetTextAlignment(ref cdcData);
-            m_TextStruct.m_bySwitchLanguage = (byte)(cdcData.UseTextBrowser == eCheckState.eChecked ? 1 : 0);
-            m_TextStruct.m_nTextID = (short)(cdcData.UseTextBrowser == eCheckState.eChecked ? cdcData.TextID : 1);
+            m_TextStruct.m_bySwitchLanguage = (byte)(cdcData.UseTextBrowser == eCheckState.E_CHECKED ? 1 : 0);
+            m_TextStruct.m_nTextID = (short)(cdcData.UseTextBrowser == eCheckState.E_CHECKED ? cdcData.TextID : 1);
             // No animation is written as 3 and animation as 1. Read treats any value other than 1
             // as no animation.
             m_TextStruct.m_byAnimation = (cdcData.Animation == eTextAnimation.TextNoAnimation ? (byte)3 : (byte)1);
-            m_TextStruct.m_byUseTextArea = (byte)(cdcData.UseTextArea == eCheckState.eChecked ? 1 : 0);
+            m_TextStruct.m_byUseTextArea = (byte)(cdcData.UseTextArea == eCheckState.E_CHECKED ? 1 : 0);
 
             m_TextStruct.m_byTextColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cdcData.ClrText); // get text color from table.
             m_TextStruct.m_byBackColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cdcData.ClrBackground); // get background color from table.		
             m_TextStruct.m_byShadowColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cdcData.ClrShadow); // get shadow color from table.		
-            m_TextStruct.m_byDirection = (byte)(cdcData.VerticalWriting == eCheckState.eChecked ? 0x01 : 0x00);
+            m_TextStruct.m_byDirection = (byte)(cdcData.VerticalWriting == eCheckState.E_CHECKED ? 0x01 : 0x00);
 
             if (m_bIsWindowsFont)
             {
@@ -727,7 +727,7 @@ namespace WindOINV3.Serialization.Shapes
                     // pixel right. Outline fonts that are not Windows fonts keep the plain centre.
                     if (!Helper.IsOutLineFont(cdcData.FontType) || m_bIsWindowsFont)
                     {
-                        if (cdcData.VerticalWriting == eCheckState.eChecked)
+                        if (cdcData.VerticalWriting == eCheckState.E_CHECKED)
                         {
                             pt.X += 1;//Heuristic result                                      
                         }

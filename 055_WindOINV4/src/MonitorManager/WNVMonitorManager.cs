@@ -3558,7 +3558,7 @@ namespace WindOINV4.MonitorManager
 
             foreach (ProjectScriptCDC projectScript in MonitorDelegate.Instance.ToGetMultipleProjectScriptCDC())
             {
-                if (projectScript.CheckUseProjectScript == eCheckState.Checked && projectScript.ScriptID == scriptId)
+                if (projectScript.CheckUseProjectScript == eCheckState.E_CHECKED && projectScript.ScriptID == scriptId)
                 {
                     result = true;
                     break;

@@ -169,7 +169,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
 
             // Setting Checked raises chkStationNoCommError_CheckedChanged, which writes the same
             // state back.
-            this.chkStationNoCommError.Checked = this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.Checked;
+            this.chkStationNoCommError.Checked = this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState == eCheckState.E_CHECKED;
         }
 
         public void UpdateSubHostData(ProjectSettingCDC projectSettingCDC, bool isProtocolChanged)
@@ -179,26 +179,26 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
                 // With the name cleared, InitializeControl falls back to the first protocol and
                 // recomputes the protocol codes for it.
                 this.extendHostCommunicationCDC.ProtocolName = string.Empty;
-                this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState = eCheckState.Unchecked;
+                this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState = eCheckState.E_UNCHECKED;
                 this.extendHostCommunicationCDC.MonitorOfAllStationNo = string.Empty;
-                this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState = eCheckState.Unchecked;
+                this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState = eCheckState.E_UNCHECKED;
                 this.extendHostCommunicationCDC.MonitorOfEachStationNo = string.Empty;
-                this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = eCheckState.Unchecked;
+                this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = eCheckState.E_UNCHECKED;
             }
             InitializeControl();
         }
 
         private void chkEachStationNo_CheckedChanged(object sender, EventArgs e)
         {
-            this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState = this.chkEachStationNo.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState = this.chkEachStationNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // The per-station button and text box are usable only while the option is checked.
-            this.btnEachStationNo.Enabled = this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.Checked;
-            this.txtEachStationNo.Enabled = this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.Checked;
+            this.btnEachStationNo.Enabled = this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED;
+            this.txtEachStationNo.Enabled = this.extendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED;
         }
 
         private void chkStationNoCommError_CheckedChanged(object sender, EventArgs e)
         {
-            this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = this.chkStationNoCommError.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            this.extendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = this.chkStationNoCommError.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
         }
 
         /// <summary> 

@@ -202,7 +202,7 @@ namespace WindOINV3.Command
                 TextCDC textCDC = (component as TextComponent).TextCDC as TextCDC;
                 // Only a text browser text ID is counted down, by one use. Other text is not
                 // touched here.
-                if((component as TextComponent).TextCDC.UseTextBrowser== eCheckState.CHECK)
+                if((component as TextComponent).TextCDC.UseTextBrowser== eCheckState.E_CHECKED)
                 {
                     //Remove text id from TextIdList is remaining for text id used for text browser
                     int textId = Convert.ToInt32(textCDC.TextID);
@@ -220,13 +220,13 @@ namespace WindOINV3.Command
                 if(component.ComponentType == "LINECHART")
                 {
                     //If for any of X/Y scales TextManager selected, then only call text unregistration for LINECHART.
-                    if(((LineChartCDC)partDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.CHECK ||
-                        ((LineChartCDC)partDataCDC).AxisData.YAxisData.LstYScaleData.FindIndex(u=>u.YScalePageStr.UseTextManagerForLineChart == eCheckState.CHECK) >=0)
+                    if(((LineChartCDC)partDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED ||
+                        ((LineChartCDC)partDataCDC).AxisData.YAxisData.LstYScaleData.FindIndex(u=>u.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED) >=0)
                         {
                             WNVScreenEntityManager.Default.UnRegisterTextID(component);
                         }
                 }
-                else if ((component as PartObjectComponent).partDataCDC.UseTextBrowser == eCheckState.CHECK)
+                else if ((component as PartObjectComponent).partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     WNVScreenEntityManager.Default.UnRegisterTextID(component);
                 }

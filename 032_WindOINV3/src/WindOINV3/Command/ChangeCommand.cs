@@ -325,8 +325,8 @@ namespace WindOINV3.Command
             // The entry colour falls back to the default when it is empty or has the name "0";
             // otherwise it is kept.
             numericalCharacterInputFormatPageStruct.clrEntryMode = CheckColorIsNull(numericalCharacterInputFormatPageStruct.clrEntryMode) ? defaulttime_sp.clrEntryMode : numericalCharacterInputFormatPageStruct.clrEntryMode;
-            numericalCharacterInputFormatPageStruct.eReverse = eCheckState.STATE_CHECK;
-            numericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.STATE_UNCHECK;
+            numericalCharacterInputFormatPageStruct.eReverse = eCheckState.E_CHECKED;
+            numericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.E_UNCHECKED;
             numericalInputCDC.StNumericalCharacterInputFormatPageStruct = numericalCharacterInputFormatPageStruct;
 
             // Resets the option flags and the visibility trigger before the numeric settings are
@@ -366,7 +366,7 @@ namespace WindOINV3.Command
             }
             else
             {
-                numericalInputCDC.UseRefDevice = eCheckState.STATE_UNCHECK;
+                numericalInputCDC.UseRefDevice = eCheckState.E_UNCHECKED;
                 numericalInputCDC.StrReferenceDevice = string.Empty;
             }
 
@@ -386,8 +386,8 @@ namespace WindOINV3.Command
             // from the source input.
             numericDisplayCDC.TextColor = numericalCharacterInputFormatPageStruct.clrDisplayMode;
             numericalCharacterInputFormatPageStruct.clrEntryMode = defaulttime_sp.clrEntryMode;
-            numericalCharacterInputFormatPageStruct.eReverse = eCheckState.STATE_CHECK;
-            numericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.STATE_UNCHECK;
+            numericalCharacterInputFormatPageStruct.eReverse = eCheckState.E_CHECKED;
+            numericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.E_UNCHECKED;
             numericDisplayCDC.StNumericalCharacterInputFormatPageStruct = numericalCharacterInputFormatPageStruct;
 
             ResetOptionAndTriggerCondition(numericDisplayCDC);
@@ -432,8 +432,8 @@ namespace WindOINV3.Command
             triggerConditionSettingCDC.arrVisibleOperators.Clear();
             triggerConditionSettingCDC.arrVisibleParentheses.Clear();
 
-            partCommonDataCDC.NoTouchSound = eCheckState.STATE_UNCHECK;
-            partCommonDataCDC.InputArithmatic = eCheckState.STATE_UNCHECK;
+            partCommonDataCDC.NoTouchSound = eCheckState.E_UNCHECKED;
+            partCommonDataCDC.InputArithmatic = eCheckState.E_UNCHECKED;
             partCommonDataCDC.Input_Arithmatic = string.Empty;
             partCommonDataCDC.InputSecurityGroupID = 0;
         }

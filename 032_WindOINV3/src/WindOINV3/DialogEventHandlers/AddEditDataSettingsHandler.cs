@@ -512,7 +512,7 @@ namespace WindOINV3.DialogEventHandlers
             ReadDisplayType(advRangeCopy);
 
             addEditDataSettingsDlg.inputDigit.Value = advRangeCopy.Digits;
-            addEditDataSettingsDlg.ckxFloating.Checked = advRangeCopy.FloatingPoints == eCheckState.CHECKED;
+            addEditDataSettingsDlg.ckxFloating.Checked = advRangeCopy.FloatingPoints == eCheckState.E_CHECKED;
             addEditDataSettingsDlg.inputFloating.Value = advRangeCopy.FloatingDigits;
             addEditDataSettingsDlg.intInputwWords.Value = advRangeCopy.Words;
             // The separator enum value is used directly as the combo index, so the item order in
@@ -752,7 +752,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void OnUseTextManager()
         {
-            if (advRangeCopy.UseTextManager == eCheckState.CHECKED)
+            if (advRangeCopy.UseTextManager == eCheckState.E_CHECKED)
             {
                 addEditDataSettingsDlg.lblLabel.Visible = false;
                 addEditDataSettingsDlg.txtBoxText.Visible = false;                
@@ -933,7 +933,7 @@ namespace WindOINV3.DialogEventHandlers
                             addEditDataSettingsDlg.lblFloatingSymbol.Visible = true;
                             addEditDataSettingsDlg.cmbFloatingSymbol.Visible = true;
 
-                            addEditDataSettingsDlg.ckxFloating.Checked = advRangeCopy.FloatingPoints == eCheckState.CHECKED;
+                            addEditDataSettingsDlg.ckxFloating.Checked = advRangeCopy.FloatingPoints == eCheckState.E_CHECKED;
 
                             // Index 3 flags differing decimal places.
                             if (checkMultiDataArray[3])/*Floating point digits pass*/
@@ -1026,11 +1026,11 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             if (addEditDataSettingsDlg.ckxFloating.Checked)
                             {
-                                advRangeCopy.FloatingPoints = eCheckState.CHECKED;
+                                advRangeCopy.FloatingPoints = eCheckState.E_CHECKED;
                             }
                             else if (!addEditDataSettingsDlg.ckxFloating.Checked)
                             {
-                                advRangeCopy.FloatingPoints = eCheckState.UNCHECKED;
+                                advRangeCopy.FloatingPoints = eCheckState.E_UNCHECKED;
                             }
                             else
                             {
@@ -1170,7 +1170,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 advRangeCopy.NumberOfData = addEditDataSettingsDlg.intInputNumberOfData.Value;
             }
-            if (advRangeCopy.UseTextManager == eCheckState.CHECKED)
+            if (advRangeCopy.UseTextManager == eCheckState.E_CHECKED)
             {
                 advRangeCopy.TextID = Convert.ToUInt64(addEditDataSettingsDlg.intInputTextID.Value);
                 advRangeCopy.Text = addEditDataSettingsDlg.txtBoxTitleReadonly.Text;

@@ -769,7 +769,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     IsValidAll = true;
                     // for basic mode
-                    ((PartLabelCDC)this.newPartLabelCDC).Scroll = eCheckState.UNCHECKED;
+                    ((PartLabelCDC)this.newPartLabelCDC).Scroll = eCheckState.E_UNCHECKED;
                     ((PartLabelCDC)this.newPartLabelCDC).ScrollSpeed = 3;
                     this.IsAdvancedPropVisited = false;
                     this.oq.chkdisplaywithsametextandColr.Checked = false;
@@ -1343,7 +1343,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void VisibilityOfDisplaywithSameTextColorbutton()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor == eCheckState.CHECKED)
+            if (this.alarmListDisplayCDC_LocalCopy.DispWithSameTextColor == eCheckState.E_CHECKED)
             {
                 this.oq.clrdisplaywithsametextandcolor.Enabled = true;
             }

@@ -103,7 +103,7 @@ namespace WindOINV3.DialogEventHandlers
             // A false flag means the selected levels hold different values. The control is then
             // shown as undetermined rather than taking the value from the first level.
             if (IsSameLst_Clone[0])
-                alarmLogEditDialog.chkDisplay.CheckState = AlarmLevelCDC_Clone.ShowLevel == eCheckState.Checked ? CheckState.Checked : CheckState.Unchecked;
+                alarmLogEditDialog.chkDisplay.CheckState = AlarmLevelCDC_Clone.ShowLevel == eCheckState.E_CHECKED ? CheckState.Checked : CheckState.Unchecked;
             else
                 alarmLogEditDialog.chkDisplay.CheckState = CheckState.Indeterminate;
 
@@ -267,7 +267,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                AlarmLevelCDC_Clone.ShowLevel = alarmLogEditDialog.chkDisplay.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                AlarmLevelCDC_Clone.ShowLevel = alarmLogEditDialog.chkDisplay.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // Once the user changes the value, it is set for every selected level, so the
                 // value is no longer undetermined.
                 IsSameLst_Clone[0] = true;

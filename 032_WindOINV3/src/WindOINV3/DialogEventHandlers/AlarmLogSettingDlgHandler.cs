@@ -906,55 +906,55 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (alarmLogSettingDlg.chkBoxActiveAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxActiveAlarm.Text);
                     alarmLogSettingCDC.MonitorDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxActiveAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.MonitorDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkBoxAccumulatedAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxAccumulatedAlarm.Text);
                     alarmLogSettingCDC.MonitorNoOfAccumulatedAlarmsDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxAccumulatedAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.MonitorNoOfAccumulatedAlarmsDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkBoxRecoveredAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxRecoveredAlarm.Text);
                     alarmLogSettingCDC.EraseLogDataDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxRecoveredAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.EraseLogDataDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkBoxStatusAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxStatusAlarm.Text);
                     alarmLogSettingCDC.AlarmStatusDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxStatusAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.AlarmStatusDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkboxCallPopupScreen.Checked)
                 {
-                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.E_UNCHECKED;
                 }
                 alarmLogSettingCDC.PopupScreenNo = (short)alarmLogSettingDlg.intInputScreenNo.Value;
                 alarmLogSettingCDC.CoordinateX = (short)alarmLogSettingDlg.intInputX.Value;
@@ -1168,41 +1168,41 @@ namespace WindOINV3.DialogEventHandlers
                 //batch
                 if (alarmLogSettingDlg.chkBoxBatch.Checked)
                 {
-                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxTriggerDevice.Text);
                     alarmLogSettingCDC.CFOutputDeviceAddresDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxTriggerDevice.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.CFOutputDeviceAddresDeviceName = string.Empty;
                 }
                 alarmLogSettingCDC.BatchFileName = alarmLogSettingDlg.txtBatchFileName.Text;
                 if (alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked)
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch.Text);
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch = string.Empty;
                 }
                 //Checking max file number batch
                 alarmLogSettingCDC.CheckMaximumOfFileNumberBatch = alarmLogSettingDlg.chkMaximumOfFileNumberBatch.CheckState;
                 alarmLogSettingCDC.MaximumOfFileNumberBatch = alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value;
                 //Output alarm level for batch
-                alarmLogSettingCDC.OutputAlarmLevelForBatch = alarmLogSettingDlg.chkOutLevelB.Checked ? CDC.eCheckState.CHECK : CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.OutputAlarmLevelForBatch = alarmLogSettingDlg.chkOutLevelB.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
                 if (alarmLogSettingDlg.chkBoxAddDeviceData.Checked)
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxFileNameDevice.Text);
                     alarmLogSettingCDC.CFFileNameDeviceBatchDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxFileNameDevice.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.CFFileNameDeviceBatchDeviceName = string.Empty;
                 }
                 alarmLogSettingCDC.TimestampBatch = GetTimeStamp(alarmLogSettingDlg.cmbAddTimeStampBatch.SelectedIndex);
@@ -1210,71 +1210,71 @@ namespace WindOINV3.DialogEventHandlers
                 // Realtime
                 if (alarmLogSettingDlg.chkBoxRealTime.Checked)
                 {
-                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.E_UNCHECKED;
                 }
                 if (alarmLogSettingDlg.chkBoxOccurrence.Checked)
                 {
-                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.E_UNCHECKED;
                 }
                 if (alarmLogSettingDlg.chkBoxRecovery.Checked)
                 {
-                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.E_UNCHECKED;
                 }
                 if (alarmLogSettingDlg.chkBoxConfirmation.Checked)
                 {
-                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.E_UNCHECKED;
                 }
                 alarmLogSettingCDC.RealTimeFileName = alarmLogSettingDlg.txtRealTimeFileName.Text;
                 if (alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked)
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime.Text);
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime = string.Empty;
                 }
                 alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime = alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.CheckState;
                 alarmLogSettingCDC.MaximumOfFileNumberRealTime = alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value;
                 if (alarmLogSettingDlg.chkRealTimeOutput.Checked)
                 {
-                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtRealTimeOutput.Text);
                     alarmLogSettingCDC.RealTimeOutputDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtRealTimeOutput.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.RealTimeOutputDevice = string.Empty;
                 }
-                alarmLogSettingCDC.OutputAlarmLevelForReal = alarmLogSettingDlg.chkOutLevelR.Checked ? CDC.eCheckState.CHECK : CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.OutputAlarmLevelForReal = alarmLogSettingDlg.chkOutLevelR.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
                 if (alarmLogSettingDlg.chkBoxRealTimeAddDeviceData.Checked)
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxRealTimeFileNameDevice.Text);
                     alarmLogSettingCDC.CFFileNameDeviceRealTimeDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxRealTimeFileNameDevice.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.CFFileNameDeviceRealTimeDeviceName = string.Empty;
                 }
                 alarmLogSettingCDC.TimeStampRealTime = GetTimeStamp(alarmLogSettingDlg.cmbAddTimeStampRealTime.SelectedIndex);
@@ -1321,7 +1321,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (alarmLogSettingDlg.chkprintTabBatch.Checked)
             {
-                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.E_CHECKED;
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtTriggerDevice.Text);
                 alarmLogSettingCDC.PrintBatchDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtTriggerDevice.Text);
                 if (alarmLogSettingDlg.printVerticalradio.Checked)
@@ -1334,17 +1334,17 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (alarmLogSettingDlg.printSecondchk.Checked)
                 {
-                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_UNCHECKED;
                 }
             }
             else
             {
-                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.NO_CHECK;
-                alarmLogSettingCDC.PrintSecond = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.E_UNCHECKED;
+                alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_UNCHECKED;
                 alarmLogSettingCDC.PrintBatchDeviceName = string.Empty;
                 alarmLogSettingCDC.PaperDirection = CDC.ePaperDirection.VERTICAL;
             }
@@ -1424,70 +1424,70 @@ namespace WindOINV3.DialogEventHandlers
             #region option
             if (alarmLogSettingDlg.chkTriggerBuzzerAlarmOccurs.Checked.Equals(true))
             {
-                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkScreenFlashingAlramOccurs.Checked.Equals(true))
             {
-                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkAllAlarms.Checked.Equals(true))
             {
-                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkAlarmSpecifyLevel.Checked)
             {
-                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.CHECK;
+                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.E_CHECKED;
                 alarmLogSettingCDC.SpecifiedLevel = alarmLogSettingDlg.integerAlarmSpecifyLevel.Value;
             }
             else
             {
-                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.NO_CHECK;
+                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.E_UNCHECKED;
                 // When no level is specified, the level is saved as 2.
                 alarmLogSettingCDC.SpecifiedLevel = 2;
             }
             if (alarmLogSettingDlg.chkOnlyFirstAlarm.Checked.Equals(true))
             {
-                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkTouchEveryWhereOnScreen.Checked.Equals(true))
             {
-                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkPressCheckOrCheckAll.Checked.Equals(true))
             {
-                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkAllAlarmsRecovered.Checked.Equals(true))
             {
-                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.E_UNCHECKED;
             }
             #endregion
         }
@@ -1827,7 +1827,7 @@ namespace WindOINV3.DialogEventHandlers
             alarmLogSettingDlg.intInputMonitoringPeriod.Value = alarmLogSettingCDC.MonitorPeriod;
 
 
-            if (alarmLogSettingCDC.CheckMonitorNoDevice == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckMonitorNoDevice == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxActiveAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxActiveAlarm, alarmLogSettingCDC.MonitorDeviceName);
@@ -1837,7 +1837,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.chkBoxActiveAlarm.Checked = false;
             }
 
-            if (alarmLogSettingCDC.CheckMonitorAccumulatedAlarms == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckMonitorAccumulatedAlarms == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxAccumulatedAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxAccumulatedAlarm, alarmLogSettingCDC.MonitorNoOfAccumulatedAlarmsDeviceName);
@@ -1846,7 +1846,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 alarmLogSettingDlg.chkBoxAccumulatedAlarm.Checked = false;
             }
-            if (alarmLogSettingCDC.CheckEraseLogDataDevice == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckEraseLogDataDevice == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxRecoveredAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxRecoveredAlarm, alarmLogSettingCDC.EraseLogDataDeviceName);
@@ -1855,7 +1855,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 alarmLogSettingDlg.chkBoxRecoveredAlarm.Checked = false;
             }
-            if (alarmLogSettingCDC.CheckAlarmStatusDevice == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckAlarmStatusDevice == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxStatusAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxStatusAlarm, alarmLogSettingCDC.AlarmStatusDeviceName);
@@ -1882,7 +1882,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.intInputX.MaxValue = (ProjectDB.ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen").Width) - 1;
                 alarmLogSettingDlg.intInputY.MaxValue = (ProjectDB.ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen").Height) - 1;
             }
-            if (alarmLogSettingCDC.CheckCallPopupScreen == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckCallPopupScreen == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkboxCallPopupScreen.Checked = true;
             }
@@ -1915,11 +1915,11 @@ namespace WindOINV3.DialogEventHandlers
         private void InitMemoryCardOutputPage()
         {
             //batch
-            if (alarmLogSettingCDC.CheckBatch == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckBatch == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxBatch.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxTriggerDevice, alarmLogSettingCDC.CFOutputDeviceAddresDeviceName);
-                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch, alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch);
@@ -1928,7 +1928,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckMaximumOfFileNumberBatch == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckMaximumOfFileNumberBatch == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkMaximumOfFileNumberBatch.Checked = true;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value = alarmLogSettingCDC.MaximumOfFileNumberBatch;
@@ -1938,8 +1938,8 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingDlg.chkMaximumOfFileNumberBatch.Checked = false;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value = 0;
                 }
-                alarmLogSettingDlg.chkOutLevelB.Checked = alarmLogSettingCDC.OutputAlarmLevelForBatch == CDC.eCheckState.CHECK ? true : false;
-                if (alarmLogSettingCDC.AddDevicetoFileNameBatch == CDC.eCheckState.CHECK)
+                alarmLogSettingDlg.chkOutLevelB.Checked = alarmLogSettingCDC.OutputAlarmLevelForBatch == CDC.eCheckState.E_CHECKED ? true : false;
+                if (alarmLogSettingCDC.AddDevicetoFileNameBatch == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxAddDeviceData.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxFileNameDevice, alarmLogSettingCDC.CFFileNameDeviceBatchDeviceName);
@@ -1951,10 +1951,10 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.chkBoxBatch.Checked = false;
             }
             //realtime
-            if (alarmLogSettingCDC.CheckRealTime == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckRealTime == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxRealTime.Checked = true;
-                if (alarmLogSettingCDC.CheckOccurrence == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckOccurrence == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxOccurrence.Checked = true;
                 }
@@ -1962,7 +1962,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkBoxOccurrence.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckRcovery == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckRcovery == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxRecovery.Checked = true;
                 }
@@ -1970,7 +1970,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkBoxRecovery.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckConfirmation == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckConfirmation == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxConfirmation.Checked = true;
                 }
@@ -1978,7 +1978,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkBoxConfirmation.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime, alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime);
@@ -1987,7 +1987,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.Checked = true;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value = alarmLogSettingCDC.MaximumOfFileNumberRealTime;
@@ -1997,13 +1997,13 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.Checked = false;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value = 0;
                 }
-                alarmLogSettingDlg.chkOutLevelR.Checked = alarmLogSettingCDC.OutputAlarmLevelForReal == CDC.eCheckState.CHECK ? true : false;
-                if (alarmLogSettingCDC.AddDevicetoFileNameRealTime == CDC.eCheckState.CHECK)
+                alarmLogSettingDlg.chkOutLevelR.Checked = alarmLogSettingCDC.OutputAlarmLevelForReal == CDC.eCheckState.E_CHECKED ? true : false;
+                if (alarmLogSettingCDC.AddDevicetoFileNameRealTime == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxRealTimeAddDeviceData.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxRealTimeFileNameDevice, alarmLogSettingCDC.CFFileNameDeviceRealTimeDeviceName);
                 }
-                if (alarmLogSettingCDC.CheckRealTimeOutput == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckRealTimeOutput == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkRealTimeOutput.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtRealTimeOutput, alarmLogSettingCDC.RealTimeOutputDevice);
@@ -2027,7 +2027,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.tabPrint.Visible = false;
                 return;
             }
-            if (CDC.eCheckState.CHECK == alarmLogSettingCDC.PrintCheckBatch)
+            if (CDC.eCheckState.E_CHECKED == alarmLogSettingCDC.PrintCheckBatch)
             {
                 alarmLogSettingDlg.chkprintTabBatch.Checked = true;
                 this.PopulatePrintTab(true);
@@ -2042,7 +2042,7 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingDlg.printHorizontalradio.Checked = true;
                 }
 
-                if (CDC.eCheckState.CHECK == alarmLogSettingCDC.PrintSecond)
+                if (CDC.eCheckState.E_CHECKED == alarmLogSettingCDC.PrintSecond)
                 {
                     alarmLogSettingDlg.printSecondchk.Checked = true;
                 }
@@ -2088,38 +2088,38 @@ namespace WindOINV3.DialogEventHandlers
 
         private void InitOptionPage()
         {
-            if (alarmLogSettingCDC.TriggerBuzzer == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.TriggerBuzzer == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkTriggerBuzzerAlarmOccurs.Checked = true;
             }
-            if (alarmLogSettingCDC.ScreenFlashing == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.ScreenFlashing == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkScreenFlashingAlramOccurs.Checked = true;
             }
-            if (alarmLogSettingCDC.CheckAllAlarm == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckAllAlarm == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkAllAlarms.Checked = true;
             }
 
-            if (alarmLogSettingCDC.AlarmSpecifiedLevel == eCheckState.CHECK)
+            if (alarmLogSettingCDC.AlarmSpecifiedLevel == eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkAlarmSpecifyLevel.Checked = true;
                 alarmLogSettingDlg.integerAlarmSpecifyLevel.Value = alarmLogSettingCDC.SpecifiedLevel;
             }
 
-            if (alarmLogSettingCDC.OnlyFirstAlarm == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.OnlyFirstAlarm == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkOnlyFirstAlarm.Checked = true;
             }
-            if (alarmLogSettingCDC.CheckEveryWhereInScreen == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckEveryWhereInScreen == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkTouchEveryWhereOnScreen.Checked = true;
             }
-            if (alarmLogSettingCDC.PressCheckOrAll == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.PressCheckOrAll == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkPressCheckOrCheckAll.Checked = true;
             }
-            if (alarmLogSettingCDC.AllAlarmRecovered == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.AllAlarmRecovered == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkAllAlarmsRecovered.Checked = true;
             }

@@ -267,12 +267,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (alarmLogTabPage.chkUseTextManeger.Checked)
             {
-                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.Checked;
+                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_CHECKED;
             }
             else
             {
 
-                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.UnChecked;
+                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_UNCHECKED;
             }
             int colindexvalue = 0;
 
@@ -524,7 +524,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     //the following lines will be execute if OK button is selected.
                     isValid = true;
-                    newPartLabelCDC.Scroll = eCheckState.UnChecked;
+                    newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
                     // Basic mode turns scrolling off and sets the scroll speed to 3.
                     newPartLabelCDC.ScrollSpeed = 3;
 

@@ -227,7 +227,7 @@ namespace WindOINV3.DialogEventHandlers
                 alramLogDisplayCDC_LocalCopy.ChangeColorOfFirstAlarm = GetCheckedStatusofCheckboxControl(formatPropertiesTabPage.chkChangeColorOffFirstAlarm);
 
                 // The first-alarm colour panel can be edited only while the option is checked.
-                if (alramLogDisplayCDC_LocalCopy.ChangeColorOfFirstAlarm == eCheckState.CHECKED)
+                if (alramLogDisplayCDC_LocalCopy.ChangeColorOfFirstAlarm == eCheckState.E_CHECKED)
                 {
                     formatPropertiesTabPage.pnlFirstAlarm.Enabled = true;
                 }
@@ -317,7 +317,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (j == 0)     // Check for title check
                     {
-                        if (alramLogDisplayCDC_LocalCopy.Title == eCheckState.CHECKED)
+                        if (alramLogDisplayCDC_LocalCopy.Title == eCheckState.E_CHECKED)
                             setCellForeColor(j, coulmnNo, foreColor);
                         else
                             setCellForeColor(j, coulmnNo, Color.LightGray);
@@ -344,21 +344,21 @@ namespace WindOINV3.DialogEventHandlers
             switch(ColumnName)
             {
                 case "Occurrence Time":
-                    if(alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.UNCHECKED)
+                    if(alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.E_UNCHECKED)
                     {
                         columnWisecolor = Color.LightGray;
                     }
                     break;
 
                 case "Recovery Time":
-                        if (alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.UNCHECKED)
+                        if (alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.E_UNCHECKED)
                         {
                             columnWisecolor = Color.LightGray;
                         }
                         break;
 
                 case "Confirmation Time":
-                        if (alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.UNCHECKED)
+                        if (alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.E_UNCHECKED)
                         {
                             columnWisecolor = Color.LightGray;
                         }
@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetTitleColor()
         {
-            if (alramLogDisplayCDC_LocalCopy.Title != eCheckState.CHECKED)
+            if (alramLogDisplayCDC_LocalCopy.Title != eCheckState.E_CHECKED)
             {
                 alarmLogTabPage.dgvShowItemsDetails.Rows[0].Cells[0].Style.ForeColor = Color.LightGray;
                 alarmLogTabPage.dgvShowItemsDetails.Rows[0].Cells[1].Style.ForeColor = Color.LightGray;
@@ -516,7 +516,7 @@ namespace WindOINV3.DialogEventHandlers
         private void setFontTitleVisibility()
         {           
             // While titles come from the text table, the font combo is disabled.
-            if(alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.CHECKED)                                                              
+            if(alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)                                                              
                 formatPropertiesTabPage.FontCmbBx.Enabled = false;                                                                              
             else
                 formatPropertiesTabPage.FontCmbBx.Enabled = true;
@@ -526,7 +526,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetTextManegerValue()
         {
-            if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.CHECKED)
+            if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 // Updating the data source on the base of data grid view coloums.
                 if (isInitializedDialog)
@@ -592,7 +592,7 @@ namespace WindOINV3.DialogEventHandlers
             // The ID inputs, their browse buttons and their labels are shown only while the text
             // table is in use.
             bool bstatus;
-            if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.CHECKED)
+            if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 bstatus = true;
             }
@@ -726,7 +726,7 @@ namespace WindOINV3.DialogEventHandlers
             // because otherwise the title comes from a text ID.
             if (dgvitem.SelectedCells[0].OwningColumn.Name == "Occurrence Time")
             {
-                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.UNCHECKED)
+                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     // Updating the data source on the base of data grid view coloums.
                     lstSettinglistView[0].STitle = alarmLogTabPage.txtgrid.Text;
@@ -734,7 +734,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (dgvitem.SelectedCells[0].OwningColumn.Name == "Message")
             {
-                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.UNCHECKED)
+                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     // Updating the data source on the base of data grid view coloums.
                     lstSettinglistView[1].STitle = alarmLogTabPage.txtgrid.Text;
@@ -743,7 +743,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (dgvitem.SelectedCells[0].OwningColumn.Name == "Recovery Time")
             {
-                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.UNCHECKED)
+                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     // Updating the data source on the base of data grid view coloums.
                     lstSettinglistView[2].STitle = alarmLogTabPage.txtgrid.Text;
@@ -751,7 +751,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (dgvitem.SelectedCells[0].OwningColumn.Name == "Confirmation Time")
             {
-                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.UNCHECKED)
+                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     // Updating the data source on the base of data grid view coloums.
                     lstSettinglistView[3].STitle = alarmLogTabPage.txtgrid.Text;

@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
                         switch (col.Name)
                         {
                             case "Occurrence Time":
-                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.Unchecked)
+                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                                 {
                                     FillDataInCell(dgvTemp.Rows[0], lstSettinglistView[0].STitle, "Occurrence Time");
                                 }
@@ -118,7 +118,7 @@ namespace WindOINV3.DialogEventHandlers
                             case "Message":
                                 // The test is inverted compared with the other columns, but the
                                 // branches are swapped too, so the outcome matches them.
-                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser != eCheckState.Unchecked)
+                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser != eCheckState.E_UNCHECKED)
                                 {
                                     FillDataInCell(dgvTemp.Rows[0], WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (alarmLogTabPage.intMessage.Value - 1)), "Message");
                                 }
@@ -134,7 +134,7 @@ namespace WindOINV3.DialogEventHandlers
                                 break;
 
                             case "Recovery Time":
-                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.Unchecked)
+                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                                 {
                                     // The title index comes from
                                     // GetColumnIndexAsPerDefaultColumnsSequence, while width, date
@@ -154,7 +154,7 @@ namespace WindOINV3.DialogEventHandlers
                                 break;
 
                             case "Confirmation Time":
-                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.Unchecked)
+                                if (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                                 {
                                     FillDataInCell(dgvTemp.Rows[0], lstSettinglistView[3].STitle, "Confirmation Time");
                                 }
@@ -490,17 +490,17 @@ namespace WindOINV3.DialogEventHandlers
                         // Titles are editable only when titles are shown and the text browser is
                         // off. Message has no own visibility check box, so its title is always
                         // editable in that case.
-                        if ((alramLogDisplayCDC_LocalCopy.Title == eCheckState.Checked) && (!string.IsNullOrEmpty(colName)) && alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.Unchecked)
+                        if ((alramLogDisplayCDC_LocalCopy.Title == eCheckState.E_CHECKED) && (!string.IsNullOrEmpty(colName)) && alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
                         {
-                            if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.Checked) && (colName == "Occurrence Time"))
+                            if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.E_CHECKED) && (colName == "Occurrence Time"))
                             {
                                 AddControlTitle(e, colName);
                             }
-                            else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.Checked) && (colName == "Recovery Time"))
+                            else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.E_CHECKED) && (colName == "Recovery Time"))
                             {
                                 AddControlTitle(e, colName);
                             }
-                            else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.Checked) && (colName == "Confirmation Time"))
+                            else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.E_CHECKED) && (colName == "Confirmation Time"))
                             {
                                 AddControlTitle(e, colName);
                             }
@@ -513,16 +513,16 @@ namespace WindOINV3.DialogEventHandlers
 
                         break;
                     case 1:
-                        if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.Checked) && (colName == "Occurrence Time"))
+                        if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.E_CHECKED) && (colName == "Occurrence Time"))
                         {
                             AddControlsExceptSeletedCell(e, colName);
 
                         }
-                        else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.Checked) && (colName == "Recovery Time"))
+                        else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.E_CHECKED) && (colName == "Recovery Time"))
                         {
                             AddControlsExceptSeletedCell(e, colName);
                         }
-                        else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.Checked) && (colName == "Confirmation Time"))
+                        else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.E_CHECKED) && (colName == "Confirmation Time"))
                         {
                             AddControlsExceptSeletedCell(e, colName);
                         }
@@ -539,15 +539,15 @@ namespace WindOINV3.DialogEventHandlers
                     // Message has no date or time editor; a double click there only focuses
                     // whatever combo is already placed.
                     case 2:
-                        if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.Checked) && (colName == "Occurrence Time"))
+                        if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.E_CHECKED) && (colName == "Occurrence Time"))
                         {
                             AddControl_Cmbgrid(e, colName);
                         }
-                        else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.Checked) && (colName == "Recovery Time"))
+                        else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.E_CHECKED) && (colName == "Recovery Time"))
                         {
                             AddControl_Cmbgrid(e, colName);
                         }
-                        else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.Checked) && (colName == "Confirmation Time"))
+                        else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.E_CHECKED) && (colName == "Confirmation Time"))
                         {
                             AddControl_Cmbgrid(e, colName);
                         }
@@ -555,15 +555,15 @@ namespace WindOINV3.DialogEventHandlers
                         alarmLogTabPage.cmbgrid.Focus();
                         break;
                     case 3:
-                        if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.Checked) && (colName == "Occurrence Time"))
+                        if ((alramLogDisplayCDC_LocalCopy.OccurenceTime == eCheckState.E_CHECKED) && (colName == "Occurrence Time"))
                         {
                             AddControl_CombTime(e, colName);
                         }
-                        else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.Checked) && (colName == "Recovery Time"))
+                        else if ((alramLogDisplayCDC_LocalCopy.RecoveryTime == eCheckState.E_CHECKED) && (colName == "Recovery Time"))
                         {
                             AddControl_CombTime(e, colName);
                         }
-                        else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.Checked) && (colName == "Confirmation Time"))
+                        else if ((alramLogDisplayCDC_LocalCopy.ConfirmationTime == eCheckState.E_CHECKED) && (colName == "Confirmation Time"))
                         {
                             AddControl_CombTime(e, colName);
                         }

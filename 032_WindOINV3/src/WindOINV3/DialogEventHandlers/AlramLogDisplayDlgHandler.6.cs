@@ -130,7 +130,7 @@ namespace WindOINV3.DialogEventHandlers
                 alramLogDisplayCDC_LocalCopy.ChangeColorOfFirstAlarm);
             // The first-alarm color panel is editable only while its check box state is Checked.
             this.formatPropertiesTabPage.pnlFirstAlarm.Enabled =
-                (alramLogDisplayCDC_LocalCopy.ChangeColorOfFirstAlarm == eCheckState.Checked);
+                (alramLogDisplayCDC_LocalCopy.ChangeColorOfFirstAlarm == eCheckState.E_CHECKED);
 
             SetFirstAlarmData();
         }
@@ -571,7 +571,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.formatPropertiesTabPage.clrFirstBack.SelectedColor = this.alramLogDisplayCDC_LocalCopy.FirstAlarmBgColor;
             }
-            if(this.alramLogDisplayCDC_LocalCopy.FlashForFirstAlarmColor == eCheckState.Checked)
+            if(this.alramLogDisplayCDC_LocalCopy.FlashForFirstAlarmColor == eCheckState.E_CHECKED)
             {
                 this.formatPropertiesTabPage.rbFirstFlashY.Checked = true;
 
@@ -603,7 +603,7 @@ namespace WindOINV3.DialogEventHandlers
 
             DataGridViewRow row = this.formatPropertiesTabPage.dgViewAlarmLevel.Rows[level];
 
-            levCDC.ShowLevel = Convert.ToBoolean(row.Cells[1].Value) ? eCheckState.Checked : eCheckState.Unchecked;
+            levCDC.ShowLevel = Convert.ToBoolean(row.Cells[1].Value) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             // Picker names are 1-based ("clrLevel1OccTxt" for row 0), while the level argument is
             // a 0-based row index.
@@ -649,7 +649,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.alramLogDisplayCDC_LocalCopy.FirstAlarmColor = this.formatPropertiesTabPage.clrFirstText.SelectedColor;
                 this.alramLogDisplayCDC_LocalCopy.FirstAlarmBgColor = this.formatPropertiesTabPage.clrFirstBack.SelectedColor;
                 this.alramLogDisplayCDC_LocalCopy.FlashForFirstAlarmColor =
-                    this.formatPropertiesTabPage.rbFirstFlashY.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    this.formatPropertiesTabPage.rbFirstFlashY.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
@@ -657,7 +657,7 @@ namespace WindOINV3.DialogEventHandlers
                      "FF000000", NumberStyles.HexNumber));
                 this.alramLogDisplayCDC_LocalCopy.FirstAlarmBgColor = System.Drawing.Color.FromArgb(int.Parse(
                    "ff99ccff", NumberStyles.HexNumber));
-                this.alramLogDisplayCDC_LocalCopy.FlashForFirstAlarmColor = eCheckState.Unchecked;
+                this.alramLogDisplayCDC_LocalCopy.FlashForFirstAlarmColor = eCheckState.E_UNCHECKED;
 
             }
         }

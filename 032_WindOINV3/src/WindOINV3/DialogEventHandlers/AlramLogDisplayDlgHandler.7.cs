@@ -25,7 +25,7 @@ namespace WindOINV3.DialogEventHandlers
             for (int i = 0; i < 8; i++)
             {
                 // Column 1 is the show-level check box.
-                formatPropertiesTabPage.dgViewAlarmLevel.Rows[i].Cells[1].Value = (alramLogDisplayCDC_LocalCopy.LevelColorLst[i].ShowLevel == eCheckState.On) ? true : false;
+                formatPropertiesTabPage.dgViewAlarmLevel.Rows[i].Cells[1].Value = (alramLogDisplayCDC_LocalCopy.LevelColorLst[i].ShowLevel == eCheckState.E_CHECKED) ? true : false;
                 CustomColorPicker clrPickerRef = null;
                 string tempStr = (i + 1).ToString();
                 for (int j = 2; j < formatPropertiesTabPage.dgViewAlarmLevel.ColumnCount; j++)
@@ -191,7 +191,7 @@ namespace WindOINV3.DialogEventHandlers
                     // differs from the reference. Once false, it stays false.
                     for (int i = 1; i < formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows.Count; ++i)
                     {
-                        eCheckState tempEcheckstate = Convert.ToBoolean(formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value) ? eCheckState.On : eCheckState.Off;
+                        eCheckState tempEcheckstate = Convert.ToBoolean(formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                         isSameLevelShowLevelOfCDCExceptSelectedLevel = (tempEcheckstate != alarmLogDisplayLevelCDC.ShowLevel) ? false : isSameLevelShowLevelOfCDCExceptSelectedLevel;
 
                         AlarmFlash tempFlash = new AlarmFlash();
@@ -241,7 +241,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // The results are read back from AlarmLevelCDC_Original and IsSameLst_Original
                 // once the constructor returns.
-                AlarmLogDisplayLevelEditDlgHandler AlarmLogDisplayLevelEditDlgHandler = new AlarmLogDisplayLevelEditDlgHandler(alarmLogDisplayLevelCDC, selectedLevel, isSameLstOfCDCExceptSelectedLevel, alramLogDisplayCDC_LocalCopy.PlateColor, (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.On) ? true : false, propertiesItemInfo);
+                AlarmLogDisplayLevelEditDlgHandler AlarmLogDisplayLevelEditDlgHandler = new AlarmLogDisplayLevelEditDlgHandler(alarmLogDisplayLevelCDC, selectedLevel, isSameLstOfCDCExceptSelectedLevel, alramLogDisplayCDC_LocalCopy.PlateColor, (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED) ? true : false, propertiesItemInfo);
                 alarmLogDisplayLevelCDC = AlarmLogDisplayLevelEditDlgHandler.AlarmLevelCDC_Original;
                 isSameLstOfCDCExceptSelectedLevel = AlarmLogDisplayLevelEditDlgHandler.IsSameLst_Original;
                 #endregion
@@ -254,7 +254,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     string tempStr = (formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Index + 1).ToString();
                     if (isSameLstOfCDCExceptSelectedLevel[0])
-                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value = (alarmLogDisplayLevelCDC.ShowLevel == eCheckState.On) ? true : false;
+                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value = (alarmLogDisplayLevelCDC.ShowLevel == eCheckState.E_CHECKED) ? true : false;
                     if (isSameLstOfCDCExceptSelectedLevel[1])
                         GetColorPicker("clrLevel" + tempStr + "OccTxt").SelectedColor = alarmLogDisplayLevelCDC.OccTextColor;
                     if (isSameLstOfCDCExceptSelectedLevel[2])

@@ -164,7 +164,7 @@ namespace WindOINV3.DialogEventHandlers
                             BarChartCDC_LocalCopy.MaxDevice = GetDeviceAddressForCDCValues(barChartPropertiesgeneraltabpage.txtMaximumDisplayDevice);
 
                         BarChartCDC_LocalCopy.PartName = barChartPropertiesgeneraltabpage.txtPartName.Text;
-                        BarChartCDC_LocalCopy.IsReverseAxis = barChartPropertiesgeneraltabpage.chkReverseAxis.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+                        BarChartCDC_LocalCopy.IsReverseAxis = barChartPropertiesgeneraltabpage.chkReverseAxis.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                         AddDevicesToSymbolTable();
                         // The part takes the local copy only after every validation has passed.
@@ -225,8 +225,8 @@ namespace WindOINV3.DialogEventHandlers
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
                     isvalid = true;
-                    newPartLabelCDC.Scroll = eCheckState.UnChecked;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.UnChecked;
+                    newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
+                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     // After the user confirms, the advanced-only label settings go back to their
                     // basic defaults, with a scroll speed of 3, and every advanced tab is reset.
                     // IsAdvancedPropVisited is cleared so that a later OK does not prompt again.

@@ -395,7 +395,7 @@ namespace WindOINV3.DialogEventHandlers
               bool txtMinDevicebtn = true;
               bool txtMaxDevicebtn = true;
 
-              GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, BarChartCDC_LocalCopy.DataType, eCheckState.UnChecked);
+              GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, BarChartCDC_LocalCopy.DataType, eCheckState.E_UNCHECKED);
               // When leaving Float32, the cached text is parsed as a whole number after commas are
               // removed. For example, "1,000" becomes 1000. "12.5" fails TryParse, and so does a
               // null cache, which makes that field fall back to its default below.

@@ -150,7 +150,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The reverse-axis box is ticked only for eChecked. Any other state leaves it
             // unticked.
-            barChartPropertiesgeneraltabpage.chkReverseAxis.Checked = (BarChartCDC_LocalCopy.IsReverseAxis == eCheckState.eChecked) ? true : false;
+            barChartPropertiesgeneraltabpage.chkReverseAxis.Checked = (BarChartCDC_LocalCopy.IsReverseAxis == eCheckState.E_CHECKED) ? true : false;
 
             // The data tab is set up after the general tab so that the grid fills from the same
             // local copy.

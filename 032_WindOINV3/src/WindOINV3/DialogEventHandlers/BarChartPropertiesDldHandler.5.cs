@@ -291,11 +291,11 @@ namespace WindOINV3.DialogEventHandlers
 
             // The text ID controls for an axis are used only when that axis's label is shown and
             // its own text browser flag is on.
-            xUseTextManagerChecked = BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck == eCheckState.ON &&
-                                     BarChartCDC_LocalCopy.UseTextBrowser == eCheckState.ON;
+            xUseTextManagerChecked = BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED &&
+                                     BarChartCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED;
 
-            yUseTextManagerChecked = BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck == eCheckState.ON &&
-                                     BarChartCDC_LocalCopy.YUseTextBrowser == eCheckState.ON;
+            yUseTextManagerChecked = BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED &&
+                                     BarChartCDC_LocalCopy.YUseTextBrowser == eCheckState.E_CHECKED;
 
             labelPropertiesTabPage.colorPickerXAxis.ShowTMCBtn = xUseTextManagerChecked;
             labelPropertiesTabPage.colorPickerYAxis.ShowTMCBtn = yUseTextManagerChecked;
@@ -358,8 +358,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The single Use Text Manager box is checked when either axis has its text browser
             // flag on.
-            labelPropertiesTabPage.chkUseTextManager.Checked = BarChartCDC_LocalCopy.UseTextBrowser == eCheckState.ON||
-                                                               BarChartCDC_LocalCopy.YUseTextBrowser == eCheckState.ON ? true : false;
+            labelPropertiesTabPage.chkUseTextManager.Checked = BarChartCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED||
+                                                               BarChartCDC_LocalCopy.YUseTextBrowser == eCheckState.E_CHECKED ? true : false;
 
             labelPropertiesTabPage.colorPickerXAxis.SelectedColor =
                 BarChartCDC_LocalCopy.AxisData.XScalePageStr.LabelColor;
@@ -367,8 +367,8 @@ namespace WindOINV3.DialogEventHandlers
             labelPropertiesTabPage.colorPickerYAxis.SelectedColor =
                 BarChartCDC_LocalCopy.AxisData.YScalePageStr.LabelColor;
 
-            labelPropertiesTabPage.chkXAxis.Checked = BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck == eCheckState.ON ? true : false;
-            labelPropertiesTabPage.chkYAxis.Checked = BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck == eCheckState.ON ? true : false;
+            labelPropertiesTabPage.chkXAxis.Checked = BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED ? true : false;
+            labelPropertiesTabPage.chkYAxis.Checked = BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED ? true : false;
            
             //If both the boxes are unchecked than disable the checkbox of usetextmanager
             if(!labelPropertiesTabPage.chkXAxis.Checked && !labelPropertiesTabPage.chkYAxis.Checked)
@@ -384,14 +384,14 @@ namespace WindOINV3.DialogEventHandlers
 
             // When the text browser is in use the stored text is replaced by the message string;
             // text IDs start at 1 while the message index starts at 0, so ID 5 reads entry 4.
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.ON &&BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck == eCheckState.ON)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED &&BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 labelPropertiesTabPage.txtTextXAxis.Text =
                     WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
                     (BarChartCDC_LocalCopy.AxisData.XScalePageStr.TextID - 1));
             }
 
-            if (newPartLabelCDC.YUseTextBrowser == eCheckState.ON && BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck == eCheckState.ON)
+            if (newPartLabelCDC.YUseTextBrowser == eCheckState.E_CHECKED && BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 labelPropertiesTabPage.txtTextYAxis.Text =
                     WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex,
@@ -617,15 +617,15 @@ namespace WindOINV3.DialogEventHandlers
                 labelPropertiesTabPage.colorPickerYAxis.SelectedColor;
 
             BarChartCDC_LocalCopy.AxisData.XScalePageStr.ShowLableCheck =
-                labelPropertiesTabPage.chkXAxis.Checked ? eCheckState.ON : eCheckState.OFF;
+                labelPropertiesTabPage.chkXAxis.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             BarChartCDC_LocalCopy.AxisData.YScalePageStr.ShowLableCheck =
-                labelPropertiesTabPage.chkYAxis.Checked ? eCheckState.ON : eCheckState.OFF;
+                labelPropertiesTabPage.chkYAxis.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             newPartLabelCDC.UseTextBrowser =
-                xUseTextManagerChecked ? eCheckState.ON : eCheckState.OFF;
+                xUseTextManagerChecked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             newPartLabelCDC.YUseTextBrowser =
-                yUseTextManagerChecked ? eCheckState.ON : eCheckState.OFF;  
+                yUseTextManagerChecked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;  
 
             BarChartCDC_LocalCopy.AxisData.XScalePageStr.TextID = labelPropertiesTabPage.numTextIdXAxis.Value;
             BarChartCDC_LocalCopy.AxisData.YScalePageStr.TextID = labelPropertiesTabPage.numTextIdYAxis.Value;

@@ -452,7 +452,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableOnShowYGridControls()
         {
-            if (tempYScalePageStruct.ShowGridCheck == eCheckState.Check)
+            if (tempYScalePageStruct.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.yLblGridType.Enabled = true;
                 scaleTabPage.yCmbBxGridType.Enabled = true;
@@ -487,7 +487,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableOnShowXGridControls()
         {
-            if (tempXScalePageStruct.ShowGridCheck == eCheckState.Check)
+            if (tempXScalePageStruct.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.xLblGridType.Enabled = true;
                 scaleTabPage.xCmbBxGridType.Enabled = true;

@@ -30,7 +30,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableControlsOnYShowTicks()
         {
-            if (tempYScalePageStruct.ShowTicksCheck == eCheckState.Checked)
+            if (tempYScalePageStruct.ShowTicksCheck == eCheckState.E_CHECKED)
             {
                 this.scaleTabPage.yLblMajorDiv.Enabled = true;
                 this.scaleTabPage.ylblMinorDiv.Enabled = true;
@@ -58,7 +58,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The grid type list is rebuilt only while the grid is shown. It gets the tick state
             // because the choices offered depend on it.
-            if (tempYScalePageStruct.ShowGridCheck == eCheckState.Checked)
+            if (tempYScalePageStruct.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 PopulateYGridTypeCmbBx(ref this.scaleTabPage.yCmbBxGridType, tempYScalePageStruct.GridType,
                                        tempYScalePageStruct.ShowTicksCheck);
@@ -70,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableOnYShowTickNumbers()
         {
-            if (tempYScalePageStruct.ShowTickNumberCheck == eCheckState.Checked)
+            if (tempYScalePageStruct.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 this.scaleTabPage.yLblDigits.Enabled = true;
                 this.scaleTabPage.yIntInptDigits.Enabled = true;
@@ -115,7 +115,7 @@ namespace WindOINV3.DialogEventHandlers
                 // decimals.
                 tempYScalePageStruct.TickNumberColor = Color.Black;
                 this.scaleTabPage.yShowTickNumColorPicker.SelectedColor = tempYScalePageStruct.TickNumberColor;
-                tempYScalePageStruct.EDisplayFloatingPoint = eCheckState.Checked;
+                tempYScalePageStruct.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                 this.scaleTabPage.yChkBxFloatingPoints.Checked = true;
                 tempYScalePageStruct.Digits = 6;
                 this.scaleTabPage.yIntInptDigits.Value = tempYScalePageStruct.Digits;

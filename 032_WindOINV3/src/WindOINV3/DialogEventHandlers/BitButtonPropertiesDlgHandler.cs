@@ -730,13 +730,13 @@ namespace WindOINV3.DialogEventHandlers
                 // text needs the set-by-state option and both need a part name.
                 switch (this.bitButtonCDC_LocalCopy.UseTextBrowser)
                 {
-                    case eCheckState.Uncheck:
+                    case eCheckState.E_UNCHECKED:
                         switch (this.bitButtonCDC_LocalCopy.SetByState)
                         {
-                            case eCheckState.Uncheck:
+                            case eCheckState.E_UNCHECKED:
                                 this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                                 break;
-                            case eCheckState.Check:
+                            case eCheckState.E_CHECKED:
                                 if (string.IsNullOrEmpty(this.bitButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
                                     this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                                 else
@@ -750,7 +750,7 @@ namespace WindOINV3.DialogEventHandlers
                             this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = true;
 
                         break;
-                    case eCheckState.Check:
+                    case eCheckState.E_CHECKED:
                         this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                         this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                         break;
@@ -1010,13 +1010,13 @@ namespace WindOINV3.DialogEventHandlers
                 // and never disables them for an empty name.
                 switch (this.bitButtonCDC_LocalCopy.UseTextBrowser)
                 {
-                    case eCheckState.Uncheck:
+                    case eCheckState.E_UNCHECKED:
                         switch (this.bitButtonCDC_LocalCopy.SetByState)
                         {
-                            case eCheckState.Uncheck:
+                            case eCheckState.E_UNCHECKED:
                                 this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                                 break;
-                            case eCheckState.Check:
+                            case eCheckState.E_CHECKED:
                                 if (!string.IsNullOrEmpty(this.bitButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
                                     this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = true;
                                 break;
@@ -1026,7 +1026,7 @@ namespace WindOINV3.DialogEventHandlers
                             this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = true;
 
                         break;
-                    case eCheckState.Check:
+                    case eCheckState.E_CHECKED:
                         this.bitButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                         this.bitButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                         break;

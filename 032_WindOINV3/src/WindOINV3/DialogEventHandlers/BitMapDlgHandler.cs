@@ -107,7 +107,7 @@ namespace WindOINV3.DialogEventHandlers
             // frontLayer below also runs their handlers and keeps the local copy in step.
             SubscribeEvents();
             SetProperRanges();
-            if (pDBitmapCDC_LocalCopy.CheckBlink == eCheckState.CHECK)
+            if (pDBitmapCDC_LocalCopy.CheckBlink == eCheckState.E_CHECKED)
             {
                 picturePropertyDialog.chkBlink.Checked = true;
 
@@ -241,7 +241,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Blink state is written to the local copy at once and applied to the component only
             // through SetDialogInformation.
-            pDBitmapCDC_LocalCopy.CheckBlink = picturePropertyDialog.chkBlink.Checked == true ? eCheckState.CHECK : eCheckState.UNCHECK;
+            pDBitmapCDC_LocalCopy.CheckBlink = picturePropertyDialog.chkBlink.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
         }
         private void btnOK_Click(object sender, EventArgs e)

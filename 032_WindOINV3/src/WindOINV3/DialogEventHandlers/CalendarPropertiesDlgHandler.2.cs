@@ -75,8 +75,8 @@ namespace WindOINV3.DialogEventHandlers
 
             calendarPropertiesAlarmTabPage.valueRadioBtn.Checked = calendarCDC_LocalCopy.AlarmDisplayType == WindOINV3.CDC.eAlarmDisplayType.CONSTANT_VALUE;
             calendarPropertiesAlarmTabPage.deviceRadioBtn.Checked = calendarCDC_LocalCopy.AlarmDisplayType == WindOINV3.CDC.eAlarmDisplayType.DVICE_ADDRESS;
-            calendarPropertiesAlarmTabPage.offTimeCk.Checked = calendarCDC_LocalCopy.OffTimeCk == eCheckState.Checked;
-            calendarPropertiesAlarmTabPage.yearCk.Checked = calendarCDC_LocalCopy.YearCk == eCheckState.Checked;;
+            calendarPropertiesAlarmTabPage.offTimeCk.Checked = calendarCDC_LocalCopy.OffTimeCk == eCheckState.E_CHECKED;
+            calendarPropertiesAlarmTabPage.yearCk.Checked = calendarCDC_LocalCopy.YearCk == eCheckState.E_CHECKED;;
             calendarPropertiesAlarmTabPage.yearOnTimeInput.Text = calendarCDC_LocalCopy.YearOnTimeInput.ToString();
             calendarPropertiesAlarmTabPage.yearOnTimeInput.Value = calendarCDC_LocalCopy.YearOnTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.yearOnTimeText, calendarCDC_LocalCopy.YearOnTimeText);
@@ -84,7 +84,7 @@ namespace WindOINV3.DialogEventHandlers
             calendarPropertiesAlarmTabPage.yearOffTimeInput.Value = calendarCDC_LocalCopy.YearOffTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.yearOffTimeText, calendarCDC_LocalCopy.YearOffTimeText);
 
-            calendarPropertiesAlarmTabPage.monthCk.Checked = calendarCDC_LocalCopy.MonthCk == eCheckState.Checked;
+            calendarPropertiesAlarmTabPage.monthCk.Checked = calendarCDC_LocalCopy.MonthCk == eCheckState.E_CHECKED;
             calendarPropertiesAlarmTabPage.monthOnTimeInput.Text = calendarCDC_LocalCopy.MonthOnTimeInput.ToString();
             calendarPropertiesAlarmTabPage.monthOnTimeInput.Value = calendarCDC_LocalCopy.MonthOnTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.monthOnTimeText, calendarCDC_LocalCopy.MonthOnTimeText);
@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
             calendarPropertiesAlarmTabPage.monthOffTimeInput.Value = calendarCDC_LocalCopy.MonthOffTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.monthOffTimeText, calendarCDC_LocalCopy.MonthOffTimeText);
 
-            calendarPropertiesAlarmTabPage.dayCk.Checked = calendarCDC_LocalCopy.DayCk == eCheckState.Checked;
+            calendarPropertiesAlarmTabPage.dayCk.Checked = calendarCDC_LocalCopy.DayCk == eCheckState.E_CHECKED;
             calendarPropertiesAlarmTabPage.dayOnTimeInput.Text = calendarCDC_LocalCopy.DayOnTimeInput.ToString();
             calendarPropertiesAlarmTabPage.dayOnTimeInput.Value = calendarCDC_LocalCopy.DayOnTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.dayOnTimeText, calendarCDC_LocalCopy.DayOnTimeText);
@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
             calendarPropertiesAlarmTabPage.dayOffTimeInput.Value = calendarCDC_LocalCopy.DayOffTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.dayOffTimeText, calendarCDC_LocalCopy.DayOffTimeText);
 
-            calendarPropertiesAlarmTabPage.dayOftheWeekCk.Checked = calendarCDC_LocalCopy.DayoftheWeekCk == eCheckState.Checked;
+            calendarPropertiesAlarmTabPage.dayOftheWeekCk.Checked = calendarCDC_LocalCopy.DayoftheWeekCk == eCheckState.E_CHECKED;
             // The weekday list is filled after its check box is set and before both weekday
             // indexes are assigned.
             FillDayoftheWeek();
@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.dayOftheWeekOnTimeText, calendarCDC_LocalCopy.DayOftheWeekOnTimeText);
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.dayOftheWeekOffTimeText, calendarCDC_LocalCopy.DayOftheWeekOffTimeText);
 
-            calendarPropertiesAlarmTabPage.hourCk.Checked = calendarCDC_LocalCopy.HourCk == eCheckState.Checked;
+            calendarPropertiesAlarmTabPage.hourCk.Checked = calendarCDC_LocalCopy.HourCk == eCheckState.E_CHECKED;
             calendarPropertiesAlarmTabPage.hourOnTimeInput.Text = calendarCDC_LocalCopy.HourOnTimeInput.ToString();
             calendarPropertiesAlarmTabPage.hourOnTimeInput.Value = calendarCDC_LocalCopy.HourOnTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.hourOnTimeText, calendarCDC_LocalCopy.HourOnTimeText);
@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
             calendarPropertiesAlarmTabPage.hourOffTimeInput.Value = calendarCDC_LocalCopy.HourOffTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.hourOffTimeText, calendarCDC_LocalCopy.HourOffTimeText);
 
-            calendarPropertiesAlarmTabPage.minuteCk.Checked = calendarCDC_LocalCopy.MinuteCk == eCheckState.Checked;
+            calendarPropertiesAlarmTabPage.minuteCk.Checked = calendarCDC_LocalCopy.MinuteCk == eCheckState.E_CHECKED;
             calendarPropertiesAlarmTabPage.minuteOnTimeInput.Text = calendarCDC_LocalCopy.MinuteOnTimeInput.ToString();
             calendarPropertiesAlarmTabPage.minuteOnTimeInput.Value = calendarCDC_LocalCopy.MinuteOnTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.minuteOnTimeText, calendarCDC_LocalCopy.MinuteOnTimeText);
@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
             calendarPropertiesAlarmTabPage.minuteOffTimeInput.Value = calendarCDC_LocalCopy.MinuteOffTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.minuteOffTimeText, calendarCDC_LocalCopy.MinuteOffTimeText);
 
-            calendarPropertiesAlarmTabPage.secondCk.Checked = calendarCDC_LocalCopy.SecondCk == eCheckState.Checked;
+            calendarPropertiesAlarmTabPage.secondCk.Checked = calendarCDC_LocalCopy.SecondCk == eCheckState.E_CHECKED;
             calendarPropertiesAlarmTabPage.secondOnTimeInput.Text = calendarCDC_LocalCopy.SecondOnTimeInput.ToString();
             calendarPropertiesAlarmTabPage.secondOnTimeInput.Value = calendarCDC_LocalCopy.SecondOnTimeInput;
             UpdateTextBoxValues(calendarPropertiesAlarmTabPage.secondOnTimeText, calendarCDC_LocalCopy.SecondOnTimeText);
@@ -186,7 +186,7 @@ namespace WindOINV3.DialogEventHandlers
             // Alignment is forced to Middle on the local copy every time the dialog loads,
             // whatever was stored.
             calendarCDC_LocalCopy.Align = eTextAlign.Middle;
-            triggerConditionPropertiesTabPage.notShowCalendar.Checked = calendarCDC_LocalCopy.NotShowCalendar == CDC.eCheckState.Checked;
+            triggerConditionPropertiesTabPage.notShowCalendar.Checked = calendarCDC_LocalCopy.NotShowCalendar == CDC.eCheckState.E_CHECKED;
             SetCurrentModeOnUI();
         }
 

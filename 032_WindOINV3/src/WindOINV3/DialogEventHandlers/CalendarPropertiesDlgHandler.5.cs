@@ -157,7 +157,7 @@ namespace WindOINV3.DialogEventHandlers
             newPartLabelCDC.FontIndex = initialPartLabelCDC.FontIndex == -1 ? 0 : initialPartLabelCDC.FontIndex;
             base.SetFormatPageInformation();
             
-            formatPage.chkWithUnit.Checked = newPartLabelCDC.WithUnit == eCheckState.CHECKED;
+            formatPage.chkWithUnit.Checked = newPartLabelCDC.WithUnit == eCheckState.E_CHECKED;
             formatPage.FontCmbBx.SelectedIndex = newPartLabelCDC.FontIndex;
             // Called directly so the control layout for the restored font is applied even when
             // SelectedIndex did not change and the event did not fire.

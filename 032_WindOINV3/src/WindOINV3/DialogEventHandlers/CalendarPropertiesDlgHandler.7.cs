@@ -345,21 +345,21 @@ namespace WindOINV3.DialogEventHandlers
             calendarCDC_LocalCopy.AlarmDisplayType = calendarPropertiesAlarmTabPage.valueRadioBtn.Checked ?
                 eAlarmDisplayType.Value : eAlarmDisplayType.DeviceAddress;
             calendarCDC_LocalCopy.OffTimeCk = calendarPropertiesAlarmTabPage.offTimeCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.YearCk = calendarPropertiesAlarmTabPage.yearCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.MonthCk = calendarPropertiesAlarmTabPage.monthCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.DayCk = calendarPropertiesAlarmTabPage.dayCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.DayoftheWeekCk = calendarPropertiesAlarmTabPage.dayOftheWeekCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.HourCk = calendarPropertiesAlarmTabPage.hourCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.MinuteCk = calendarPropertiesAlarmTabPage.minuteCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.SecondCk = calendarPropertiesAlarmTabPage.secondCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // A value is copied only from an enabled input; otherwise the part keeps its previous
             // value for that field, while the device text is always overwritten, emptied by the
             // check-change handlers when disabled.

@@ -559,7 +559,7 @@ namespace WindOINV3.DialogEventHandlers
                 ValidateTriggerConditionTab();
                 // ValidateTriggerConditionTab may clear m_ValidateChild. NotShowCalendar is still
                 // stored once this block has been entered.
-                calendarCDC_LocalCopy.NotShowCalendar = triggerConditionPropertiesTabPage.notShowCalendar.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                calendarCDC_LocalCopy.NotShowCalendar = triggerConditionPropertiesTabPage.notShowCalendar.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // m_ValidateChild is checked again here because the trigger-tab validation just
                 // above can set it to false.
                 if (this.m_ValidateChild && WindOINV4.TagManager.NV3HelperFunctions.IsVisibilityConditionApply(newPartLabelCDC.EntityType))

@@ -301,7 +301,7 @@ namespace WindOINV3.DialogEventHandlers
                      ConvertCoordinateAndSizeForPartComponent(components[index], convertingScreen);
                   }
                }
-               else if (components[index].ComponentType == "TEXTCOMPONENT" && ((TextComponent)components[index]).TextCDC.UseTextArea == eCheckState.OFF)
+               else if (components[index].ComponentType == "TEXTCOMPONENT" && ((TextComponent)components[index]).TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
                {
                   WNVScreenEntityManager.Default.ConvertTextCoordinateUseTextAreaOFF((TextComponent)components[index]);
                }
@@ -434,7 +434,7 @@ namespace WindOINV3.DialogEventHandlers
                else if ((isOldAudioInputEnabled) && (videoDisplayCDC != null) && (videoDisplayCDC.PlayMode == PlayMode.OnCondition)
                            && (videoDisplayCDC.DisplayInput == DisplayInput.InputWithBuiltInCameraAndAudio))
                {
-                  videoDisplayCDC.NoAudio = eCheckState.ON;
+                  videoDisplayCDC.NoAudio = eCheckState.E_CHECKED;
                }
                break;
             case "QRCODEDISPLAY":
@@ -576,7 +576,7 @@ namespace WindOINV3.DialogEventHandlers
          else
          {
             MultimediaSettingsCDC multimediaCDC = WNVManager.Default.MultimediaCDC;
-            if ((isOldAudioInputEnabled) && (multimediaCDC.UseEventRecording == eCheckState.ON))
+            if ((isOldAudioInputEnabled) && (multimediaCDC.UseEventRecording == eCheckState.E_CHECKED))
             {
                multimediaCDC.RecTarget = RecordingTarget.EventOnly;
             }

@@ -154,7 +154,7 @@ namespace WindOINV3.DialogEventHandlers
             var operationLogDataCDC = WNVManager.Default.projectCDC.OperationLogDataCDC;
             if (!this.isOldLinuxOIType
                 && CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries()
-                && operationLogDataCDC.EnableOperationLogSettings == eCheckState.CHECKED)
+                && operationLogDataCDC.EnableOperationLogSettings == eCheckState.E_CHECKED)
             {
                 // No operation log number is only on 'Oplog' operation log settings.
                 this.ConvertLogSettingInvalidName(operationLogDataCDC, ProjectDialog.ProjectDialog_OperationLog, 0);
@@ -174,8 +174,8 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetDefaultPrinterForAlarmLogSettingsCDC()
         {
-            WNVManager.Default.projectCDC.AlarmLogSettingsCDC.PrintCheckBatch = eCheckState.NOT_CHECKED;
-            WNVManager.Default.projectCDC.AlarmLogSettingsCDC.PrintSecond = eCheckState.NOT_CHECKED;
+            WNVManager.Default.projectCDC.AlarmLogSettingsCDC.PrintCheckBatch = eCheckState.E_UNCHECKED;
+            WNVManager.Default.projectCDC.AlarmLogSettingsCDC.PrintSecond = eCheckState.E_UNCHECKED;
             WNVManager.Default.projectCDC.AlarmLogSettingsCDC.PaperDirection = ePaperDirection.VERTICALWRITING_LEFT;
             WNVManager.Default.projectCDC.AlarmLogSettingsCDC.PrintBatchDeviceName = string.Empty;
         }
@@ -184,10 +184,10 @@ namespace WindOINV3.DialogEventHandlers
         ///change windows font type depend on by page unit or dot unit
         ///</sumamry>
         private void ConvertWindowsFont(WindowsFontCDC cdc, string text, bool isUseTextManager,
-            eCheckState verticalWriting = eCheckState.NOT_CHECKED)
+            eCheckState verticalWriting = eCheckState.E_UNCHECKED)
         {
 
-            bool isVerticalWriting = verticalWriting == eCheckState.CHECKED;
+            bool isVerticalWriting = verticalWriting == eCheckState.E_CHECKED;
             int minSize = this.CalaculateMinLength(Convert.ToInt32(cdc.Size));
 
             uint spaceBetweenLines = cdc.SpaceBetweenLines;
@@ -409,7 +409,7 @@ namespace WindOINV3.DialogEventHandlers
         ///change multi lamp stateData windows font and size with zooming
         ///</sumamry>
         private MultiStateLampCDC.STATEDATA_STRUCT ConvertWindowsFontSizeForMultiLamp(
-            MultiStateLampCDC.STATEDATA_STRUCT stateDataStruct, bool isUseTextManager, eCheckState verticalWriting = eCheckState.NOT_CHECKED)
+            MultiStateLampCDC.STATEDATA_STRUCT stateDataStruct, bool isUseTextManager, eCheckState verticalWriting = eCheckState.E_UNCHECKED)
         {
             // Multi-state lamp states hold their font fields flat, so a temporary WindowsFontCDC
             // is built from them. This lets the shared font-size conversion run on it, and only
@@ -434,7 +434,7 @@ namespace WindOINV3.DialogEventHandlers
             cdc.WinLogFont.lfWeight = lfWeight;
             cdc.WinLogFont.lfItalic = (byte)lfItalic;
 
-            bool isVerticalWriting = verticalWriting == eCheckState.CHECKED;
+            bool isVerticalWriting = verticalWriting == eCheckState.E_CHECKED;
             this.ConvertWindowsFontSize(cdc, minSize, stateDataStruct.TextString, isVerticalWriting, isUseTextManager);
 
             stateDataStruct.FontSize = int.Parse(cdc.Size);

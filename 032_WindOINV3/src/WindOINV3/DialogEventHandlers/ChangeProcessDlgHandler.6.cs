@@ -392,7 +392,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible()
-                    && projectSettingCDC.UseStartLogoPicture == eCheckState.Checked)
+                    && projectSettingCDC.UseStartLogoPicture == eCheckState.E_CHECKED)
             {
                 // On the same panel type the logo is kept and transformed to the new installation.
                 // On a different type it is switched off and its temporary folder is deleted along
@@ -407,7 +407,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    projectSettingCDC.UseStartLogoPicture = eCheckState.UnChecked;
+                    projectSettingCDC.UseStartLogoPicture = eCheckState.E_UNCHECKED;
                     string sTempDir = WNVManager.GetStartLogoFolderPath(WNVManager.Default.TemporaryFolderPath);
                     if (Directory.Exists(sTempDir))
                     {
@@ -442,7 +442,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A user sound is replaced by predefined sound 0 only when the touch sound is on.
                 // Otherwise the user sound setting is left as it is.
-                if (projectSettingCDC.TouchSound == eCheckState.Checked)
+                if (projectSettingCDC.TouchSound == eCheckState.E_CHECKED)
                 {
                     projectSettingCDC.SoundType = SoundType.PredefinedSound;
                     projectSettingCDC.SoundID = 0;
@@ -488,11 +488,11 @@ namespace WindOINV3.DialogEventHandlers
             // is kept.
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsBatteryLowCheckOrInitClockDataExists())
             {
-                projectSettingCDC.BatteryWarning = eCheckState.UnChecked;
+                projectSettingCDC.BatteryWarning = eCheckState.E_UNCHECKED;
             }
             else if (!oldSupportBatteryLowCheckOrGetClock && CurrentOITypeHelper.Instance.CurrentOIType.IsBatteryLowCheckOrInitClockDataExists())
             {
-                projectSettingCDC.BatteryWarning = eCheckState.Checked;
+                projectSettingCDC.BatteryWarning = eCheckState.E_CHECKED;
             }
 
             // Bits 19 to 23 of the font information are cleared when the hiragana keyboard is
@@ -510,12 +510,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                projectSettingCDC.UseLargeFont = eCheckState.UnChecked;
+                projectSettingCDC.UseLargeFont = eCheckState.E_UNCHECKED;
             }
 
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsStartLogoVisible())
             {
-                projectSettingCDC.UseStartLogoPicture = eCheckState.UnChecked;
+                projectSettingCDC.UseStartLogoPicture = eCheckState.E_UNCHECKED;
             }
 
             // Covers user IDs 1 to 15. Every leading '#' is removed, so a name made only of '#'
@@ -546,11 +546,11 @@ namespace WindOINV3.DialogEventHandlers
 
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsEnableGloveModeSupport())
             {
-                projectSettingCDC.EnableGloveMode = eCheckState.UnChecked;
+                projectSettingCDC.EnableGloveMode = eCheckState.E_UNCHECKED;
             }
             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsTranFilesToSubfoDirAftCreSubfoDirSupport())
             {
-                projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir = eCheckState.UnChecked;
+                projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir = eCheckState.E_UNCHECKED;
             }
         }
         /// <summary>
@@ -596,7 +596,7 @@ namespace WindOINV3.DialogEventHandlers
             // Inside this block, a false isOldLinuxOIType therefore means the new panel is Linux.
             if (this.isOldLinuxOIType != CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries())
             {
-                if (WNVManager.Default.projectSettingCDC.FTPServerCDC.EnableFunction == eCheckState.Checked
+                if (WNVManager.Default.projectSettingCDC.FTPServerCDC.EnableFunction == eCheckState.E_CHECKED
                     && WNVManager.Default.projectSettingCDC.FTPServerCDC.ChkSpecifyTarget
                     && !string.IsNullOrEmpty(WNVManager.Default.projectSettingCDC.FTPServerCDC.Location)
                     && !this.isOldLinuxOIType

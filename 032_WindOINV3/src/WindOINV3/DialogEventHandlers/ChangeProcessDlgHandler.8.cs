@@ -199,31 +199,31 @@ namespace WindOINV3.DialogEventHandlers
         case ProjectDialog.DATALOGSETTINGS:
           str = XMLResourceManager.Default.GetMLString("WNV_DATA_LOG_SETTINGS_50");
           ChannelDataCDC channelDataCdc = logCDC as ChannelDataCDC;
-          if (channelDataCdc.Batch == eCheckState.ON && !string.IsNullOrEmpty(channelDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.BatchFileName, false))
+          if (channelDataCdc.Batch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(channelDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.BatchFileName, false))
           {
             // The replacement name carries a two-digit channel number, e.g. channel 5 gives
             // "LOGO05".
             channelDataCdc.BatchFileName = string.Format("LOGO{0}", (object) string.Format("{0:D2}", (object) channelNo));
             flag1 = true;
           }
-          if (channelDataCdc.RealTime == eCheckState.ON && !string.IsNullOrEmpty(channelDataCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.RealTimeFileName, false))
+          if (channelDataCdc.RealTime == eCheckState.E_CHECKED && !string.IsNullOrEmpty(channelDataCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.RealTimeFileName, false))
           {
             channelDataCdc.RealTimeFileName = string.Format("LOGA{0}", (object) string.Format("{0:D2}", (object) channelNo));
             flag2 = true;
             // Line-chart generation adds a third warning for the same real-time rename.
-            if (channelDataCdc.CheckGenerateLinechartData == eCheckState.ON)
+            if (channelDataCdc.CheckGenerateLinechartData == eCheckState.E_CHECKED)
               flag3 = true;
           }
           break;
         case ProjectDialog.OPERATIONLOGSETTINGS:
           str = XMLResourceManager.Default.GetMLString("WNV_OPLOG_SETTINGS_50");
           OperationLogDataCDC operationLogDataCdc = logCDC as OperationLogDataCDC;
-          if (operationLogDataCdc.Batch == eCheckState.ON && !string.IsNullOrEmpty(operationLogDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.BatchFileName, false))
+          if (operationLogDataCdc.Batch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(operationLogDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.BatchFileName, false))
           {
             operationLogDataCdc.BatchFileName = "OPLOGO";
             flag1 = true;
           }
-          if (operationLogDataCdc.RealTime == eCheckState.ON && !string.IsNullOrEmpty(operationLogDataCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.RealTimeFileName, false))
+          if (operationLogDataCdc.RealTime == eCheckState.E_CHECKED && !string.IsNullOrEmpty(operationLogDataCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.RealTimeFileName, false))
           {
             operationLogDataCdc.RealTimeFileName = "OPLOGA";
             flag2 = true;
@@ -233,12 +233,12 @@ namespace WindOINV3.DialogEventHandlers
         case ProjectDialog.ALARMSETTINGS:
           str = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_SETTING_DIALOG_50");
           AlarmLogSettingsCDC alarmLogSettingsCdc = logCDC as AlarmLogSettingsCDC;
-          if (alarmLogSettingsCdc.CheckBatch == eCheckState.ON && !string.IsNullOrEmpty(alarmLogSettingsCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.BatchFileName, false))
+          if (alarmLogSettingsCdc.CheckBatch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(alarmLogSettingsCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.BatchFileName, false))
           {
             alarmLogSettingsCdc.BatchFileName = "ALMHTO";
             flag1 = true;
           }
-          if (alarmLogSettingsCdc.CheckRealTime == eCheckState.ON && !string.IsNullOrEmpty(alarmLogSettingsCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.RealTimeFileName, false))
+          if (alarmLogSettingsCdc.CheckRealTime == eCheckState.E_CHECKED && !string.IsNullOrEmpty(alarmLogSettingsCdc.RealTimeFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(alarmLogSettingsCdc.RealTimeFileName, false))
           {
             alarmLogSettingsCdc.RealTimeFileName = "ALMHTA";
             flag2 = true;
@@ -396,7 +396,7 @@ namespace WindOINV3.DialogEventHandlers
               textComponent.TextCDC.LineSpacing = 0;
             else if (this.isOldSupportFreeFont && CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() && this.diffOutlineSize && !this.diffLineSpacing)
               textComponent.TextCDC.LineSpacing = num;
-            if (textComponent.TextCDC.UseTextArea == eCheckState.OFF)
+            if (textComponent.TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
             {
               WNVScreenEntityManager.Default.ConvertTextCoordinateUseTextAreaOFF(textComponent);
               break;

@@ -235,7 +235,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isMultipleByte = false;
             // Text without a text area is positioned by the screen entity manager, and the
             // minimum-size and centering steps below are skipped.
-            if (textComp.TextCDC.UseTextArea == eCheckState.DISABLED)
+            if (textComp.TextCDC.UseTextArea == eCheckState.E_UNCHECKED)
             {
                 ((WNVScreenEntityManager)WNVScreenEntityManager.Default)
                     .ConvertTextCoordinateUseTextAreaOFF(textComp);
@@ -264,8 +264,8 @@ namespace WindOINV3.DialogEventHandlers
                     g,
                     textComp.TextCDC,
                     WNVManager.Default.MessageBrowserCDC,
-                    textComp.TextCDC.UseTextBrowser == eCheckState.ENABLED,
-                    textComp.TextCDC.VerticalWriting == eCheckState.ENABLED,
+                    textComp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED,
+                    textComp.TextCDC.VerticalWriting == eCheckState.E_CHECKED,
                     ref isMultipleByte,
                     false);
                 // Centering uses integer halves, e.g. a width of 101 and text of 40 give an offset

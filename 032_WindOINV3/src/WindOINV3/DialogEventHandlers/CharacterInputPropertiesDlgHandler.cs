@@ -197,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
             this.InitTypeCombo();
             this.SetScreenIntegerInput();
             this.OnTypeComboSelectedIndexChanged();
-            this.characterInputPropertiesGeneralTabPage.chkAdjustLocAuto.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.ON;
+            this.characterInputPropertiesGeneralTabPage.chkAdjustLocAuto.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_CHECKED;
             this.OnAdjustLocationAutoCheckChanged();
             this.InitCoordXAndY();
             this.InitInputAndDisplayDigits();
@@ -209,8 +209,8 @@ namespace WindOINV3.DialogEventHandlers
                 this.characterInputPropertiesGeneralTabPage.txtDestinationDevice.Text = string.Empty;
             }
 
-            this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Checked = this.CharacterInputCDC_LocalCopy.UseRefDevice == eCheckState.ON;
-            this.characterInputPropertiesGeneralTabPage.txtReferenceDevice.Text = this.CharacterInputCDC_LocalCopy.UseRefDevice == eCheckState.ON ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(CharacterInputCDC_LocalCopy.SReferenceOrTriggerDevice, true) : string.Empty;
+            this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Checked = this.CharacterInputCDC_LocalCopy.UseRefDevice == eCheckState.E_CHECKED;
+            this.characterInputPropertiesGeneralTabPage.txtReferenceDevice.Text = this.CharacterInputCDC_LocalCopy.UseRefDevice == eCheckState.E_CHECKED ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(CharacterInputCDC_LocalCopy.SReferenceOrTriggerDevice, true) : string.Empty;
             // The reference device is likewise blank for display-only methods, whatever was
             // stored.
             if (IsCharacterInputUseAsDisplay())
@@ -218,11 +218,11 @@ namespace WindOINV3.DialogEventHandlers
                 this.characterInputPropertiesGeneralTabPage.txtReferenceDevice.Text = string.Empty;
             }
             OnUseReferenceDeviceCheckedChanged();
-            this.characterInputPropertiesGeneralTabPage.chkWriteNullAfterString.Checked = this.CharacterInputCDC_LocalCopy.WriteNULLAfterString == eCheckState.ON;
-            this.characterInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == eCheckState.ON;
+            this.characterInputPropertiesGeneralTabPage.chkWriteNullAfterString.Checked = this.CharacterInputCDC_LocalCopy.WriteNULLAfterString == eCheckState.E_CHECKED;
+            this.characterInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == eCheckState.E_CHECKED;
             this.OnAlwaysEntryModeCheckedChanges();
-            this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton == eCheckState.ON;
-            this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton == eCheckState.ON;
+            this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton == eCheckState.E_CHECKED;
+            this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Checked = this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton == eCheckState.E_CHECKED;
             this.OnUseAsDispalyForKeypadCheckedChange();
         }
 
@@ -1092,7 +1092,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             this.CharacterInputCDC_LocalCopy.PartName = this.characterInputPropertiesGeneralTabPage.txtPartName.Text;
             this.CharacterInputCDC_LocalCopy.CharacterInputMethod = (CharacterInputMethodType)this.characterInputPropertiesGeneralTabPage.cmbMethodOfCharacterInput.SelectedValue;
-            this.tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = this.characterInputPropertiesGeneralTabPage.chkAdjustLocAuto.Checked ? eCheckState.ON : eCheckState.OFF;
+            this.tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = this.characterInputPropertiesGeneralTabPage.chkAdjustLocAuto.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.tempNumericalCharacterInputFormatPageStruct.eLocationType = this.SetLocationType();
             // The casts cannot overflow because the control ranges already cap screen number at
             // 3015, input digits at 127 and display digits at 100.
@@ -1103,16 +1103,16 @@ namespace WindOINV3.DialogEventHandlers
             this.CharacterInputCDC_LocalCopy.InputDigits = (byte)this.characterInputPropertiesGeneralTabPage.intipInputDigits.Value;
             this.CharacterInputCDC_LocalCopy.DisplayDigits = (byte)this.characterInputPropertiesGeneralTabPage.intipDisplayDigits.Value;
             this.CharacterInputCDC_LocalCopy.DestinationDevice = this.IsCharacterInputUseAsDisplay() ? string.Empty : GetDeviceAddressForCDCValues(this.characterInputPropertiesGeneralTabPage.txtDestinationDevice);
-            this.CharacterInputCDC_LocalCopy.UseRefDevice = this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Checked ? eCheckState.ON : eCheckState.OFF;
+            this.CharacterInputCDC_LocalCopy.UseRefDevice = this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // The reference device is stored only when its box is checked and the method is not
             // display-only; otherwise it is stored empty.
             this.CharacterInputCDC_LocalCopy.SReferenceOrTriggerDevice = this.characterInputPropertiesGeneralTabPage.chkUseReferenceDevice.Checked && !this.IsCharacterInputUseAsDisplay() ? GetDeviceAddressForCDCValues(this.characterInputPropertiesGeneralTabPage.txtReferenceDevice) : string.Empty;
-            this.CharacterInputCDC_LocalCopy.WriteNULLAfterString = this.characterInputPropertiesGeneralTabPage.chkWriteNullAfterString.Checked ? eCheckState.ON : eCheckState.OFF;
-            this.tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = this.characterInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked ? eCheckState.ON : eCheckState.OFF;
+            this.CharacterInputCDC_LocalCopy.WriteNULLAfterString = this.characterInputPropertiesGeneralTabPage.chkWriteNullAfterString.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = this.characterInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // The always-entry state is stored twice, in the struct and in the CDC's own property.
             this.CharacterInputCDC_LocalCopy.ChkAlwaysEntryModeCharacterInput = this.tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode;
-            this.tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Checked ? eCheckState.ON : eCheckState.OFF;
-            this.tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Checked ? eCheckState.ON : eCheckState.OFF;
+            this.tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = this.characterInputPropertiesGeneralTabPage.chkFocusMovedByENT.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = this.characterInputPropertiesGeneralTabPage.chkUpdateDisplayByENT.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.CharacterInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct = this.tempNumericalCharacterInputGeneralPageStruct;
 
         }

@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableOnXShowTickNumbers()
         {
-            if (tempXScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Enabled)
+            if (tempXScalePageStruct.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.xLblDigits.Enabled = true;
                 scaleTabPage.xIntInptDigits.Enabled = true;
@@ -558,7 +558,7 @@ namespace WindOINV3.DialogEventHandlers
                 // write back the same value.
                 tempXScalePageStruct.TickNumberColor = Color.Black;
                 scaleTabPage.xShowTickNumColorPicker.SelectedColor = tempXScalePageStruct.TickNumberColor;
-                tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.eChecked_Enabled;
+                tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                 scaleTabPage.xChkBxFloatingPoints.Checked = true;
                 tempXScalePageStruct.Digits = 6;
                 scaleTabPage.xIntInptDigits.Value = (int)tempXScalePageStruct.Digits;
@@ -680,7 +680,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableControlsOnXShowTicks()
         {
-            if (tempXScalePageStruct.ShowTicksCheck == eCheckState.eChecked_Enabled)
+            if (tempXScalePageStruct.ShowTicksCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.xLblMajorDiv.Enabled = true;
                 scaleTabPage.xlblMinorDiv.Enabled = true;
@@ -726,7 +726,7 @@ namespace WindOINV3.DialogEventHandlers
             // Runs after the tick-number box may have been unchecked above, so tick-number
             // controls follow the new state.
             EnableDisableOnXShowTickNumbers();
-            if (tempXScalePageStruct.ShowGridCheck == eCheckState.eChecked_Enabled)
+            if (tempXScalePageStruct.ShowGridCheck == eCheckState.E_CHECKED)
             {
                 PopulateXGridTypeCmbBx(ref scaleTabPage.xCmbBxGridType, tempXScalePageStruct.GridType,
                      tempXScalePageStruct.ShowTicksCheck);
@@ -773,7 +773,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableXFloatingPointControls()
         {
-            if (tempXScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Enabled)
+            if (tempXScalePageStruct.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.xChkBxFloatingPoints.Enabled = true;
                 scaleTabPage.xLblDigits.Enabled = true;
@@ -787,8 +787,8 @@ namespace WindOINV3.DialogEventHandlers
                 scaleTabPage.xIntInptDigits.Enabled = false;
             }
 
-            if (tempXScalePageStruct.EDisplayFloatingPoint == eCheckState.eChecked_Enabled
-                && tempXScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Enabled)
+            if (tempXScalePageStruct.EDisplayFloatingPoint == eCheckState.E_CHECKED
+                && tempXScalePageStruct.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.xLblFloatingPoints.Enabled = true;
                 scaleTabPage.xIntInptFloatingPoints.Enabled = true;
@@ -808,7 +808,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableYFloatingPointControls()
         {
-            if (tempYScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Enabled)
+            if (tempYScalePageStruct.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.yChkBxFloatingPoints.Enabled = true;
                 scaleTabPage.yLblDigits.Enabled = true;
@@ -822,8 +822,8 @@ namespace WindOINV3.DialogEventHandlers
                 scaleTabPage.yIntInptDigits.Enabled = false;
             }
 
-            if (tempYScalePageStruct.EDisplayFloatingPoint == eCheckState.eChecked_Enabled
-                && tempYScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Enabled)
+            if (tempYScalePageStruct.EDisplayFloatingPoint == eCheckState.E_CHECKED
+                && tempYScalePageStruct.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 scaleTabPage.yLblFloatingPoints.Enabled = true;
                 scaleTabPage.yIntInptFloatingPoints.Enabled = true;
@@ -921,7 +921,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
             }
             // Runs after the switch so hidden tick numbers always win over the font-type rule.
-            if (tempXScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Disabled)
+            if (tempXScalePageStruct.ShowTickNumberCheck == eCheckState.E_DIMMED_CHECKED)
             {
                 scaleTabPage.xStyleLbl.Enabled =
                     scaleTabPage.xStyleCmbBx.Enabled = false;
@@ -970,7 +970,7 @@ namespace WindOINV3.DialogEventHandlers
                 default:
                     break;
             }
-            if (tempYScalePageStruct.ShowTickNumberCheck == eCheckState.eChecked_Disabled)
+            if (tempYScalePageStruct.ShowTickNumberCheck == eCheckState.E_DIMMED_CHECKED)
             {
                 scaleTabPage.yStyleLbl.Enabled =
                     scaleTabPage.yStyleCmbBx.Enabled = false;
@@ -987,7 +987,7 @@ namespace WindOINV3.DialogEventHandlers
             // Clearing first keeps repeated calls from duplicating entries.
             gridTypeCmbBx.Items.Clear();
 
-            if (showTickCheckState == eCheckState.eChecked_Enabled)
+            if (showTickCheckState == eCheckState.E_CHECKED)
             {
                 gridTypeCmbBx.Items.Add(gridStyleScale);
                 gridTypeCmbBx.Items.Add(gridStyleDataOver);
@@ -1016,7 +1016,7 @@ namespace WindOINV3.DialogEventHandlers
             eGridStyle gridStyle, eCheckState showTickCheckState)
         {
             gridTypeCmbBx.Items.Clear();
-            if (showTickCheckState == eCheckState.eChecked_Enabled)
+            if (showTickCheckState == eCheckState.E_CHECKED)
             {
                 // The type test on this makes the base class behave differently for the bar chart
                 // subclass.
@@ -1057,7 +1057,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // With ticks hidden the grid style is forced to the data-over position regardless of
             // the stored style.
-            if (showTickCheckState == eCheckState.eChecked_Disabled)
+            if (showTickCheckState == eCheckState.E_DIMMED_CHECKED)
             {
                 gridTypeCmbBx.SelectedIndex = 1;
                 return;

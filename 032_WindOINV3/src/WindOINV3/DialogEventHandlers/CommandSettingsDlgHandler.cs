@@ -645,7 +645,7 @@ namespace WindOINV3.DialogEventHandlers
         #endregion
         private void UpdateCommandCDC()
         {
-            ResultCommandCDC.eCheckClearCompletedDeviceAuto = CommandSettingsDialog.ckhCompleteDeviceAuto.Checked ? eCheckState.STATE_CHECKED : eCheckState.STATE_UNCHECKED;
+            ResultCommandCDC.eCheckClearCompletedDeviceAuto = CommandSettingsDialog.ckhCompleteDeviceAuto.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
         }
 
         private void btnDown_Click(object sender, EventArgs e)
@@ -1033,7 +1033,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Auto-clear is enabled and checked only when it was stored as checked. Otherwise it
             // starts disabled. EnableDisableControls re-enables it for RXD.
-            if (eCheckState.STATE_CHECKED == ResultCommandCDC.eCheckClearCompletedDeviceAuto)
+            if (eCheckState.E_CHECKED == ResultCommandCDC.eCheckClearCompletedDeviceAuto)
             {
                 CheckCompletedDevice(true, true);
             }

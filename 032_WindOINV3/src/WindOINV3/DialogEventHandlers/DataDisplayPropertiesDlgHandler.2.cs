@@ -103,7 +103,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (newPartLabelCDC.EntityType == eEntityType.IntegerDispDataDisp || newPartLabelCDC.EntityType == eEntityType.MessageDataDisp )
                 {
                     _dataDisplayTabProperty.SizeIntegerInput.MaxValue = 150;
-                    if (newPartLabelCDC.VerticalWriting == eCheckState.On)
+                    if (newPartLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                     {
                         _dataDisplayTabProperty.lblCharacterSpacing.Visible = true;
                     }
@@ -227,11 +227,11 @@ namespace WindOINV3.DialogEventHandlers
 
             // Reverse maps onto three states, with NotSupported shown as Indeterminate. Any other
             // value leaves the checkbox as it was.
-            if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.On)
+            if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.E_CHECKED)
             {
                 _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Checked;
             }
-            else if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.Off)
+            else if (this.tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.E_UNCHECKED)
             {
                 _dataDisplayTabProperty.chkReverse.CheckState = System.Windows.Forms.CheckState.Unchecked;
             }
@@ -246,7 +246,7 @@ namespace WindOINV3.DialogEventHandlers
             this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkChangeFontWith, tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice);
             // The trigger device is only shown while change-font-with-device is on. Otherwise the
             // box is emptied.
-            _dataDisplayTabProperty.txtTriggerDevice.Text = tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.On ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempNumericalCharacterInputFormatPageStruct.TriggerDevice, true) : string.Empty;
+            _dataDisplayTabProperty.txtTriggerDevice.Text = tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.E_CHECKED ? NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempNumericalCharacterInputFormatPageStruct.TriggerDevice, true) : string.Empty;
 
             // Integer data display uses its own change-colour checkbox. Both checkboxes read the
             // same CheckChangeColor value.
@@ -262,11 +262,11 @@ namespace WindOINV3.DialogEventHandlers
             // enables its dependent controls from the state just loaded. Change-colour is
             // evaluated after both radio buttons are set, and blink is evaluated after its
             // checkbox.
-            _dataDisplayTabProperty.radSpecifyColor.Checked = (newPartLabelCDC.CheckSpecifyColor == eCheckState.On); 
+            _dataDisplayTabProperty.radSpecifyColor.Checked = (newPartLabelCDC.CheckSpecifyColor == eCheckState.E_CHECKED); 
             OnSpecifyColorCheckedChanged();
             _dataDisplayTabProperty.btnTextColor2.SelectedColor = newPartLabelCDC.TextColor2;
             _dataDisplayTabProperty.btnPlateColor1.SelectedColor = newPartLabelCDC.PlateColor1;
-            _dataDisplayTabProperty.radSpecifyColorByDevice.Checked = (newPartLabelCDC.CheckSpecifyColorByDevice == eCheckState.On);
+            _dataDisplayTabProperty.radSpecifyColorByDevice.Checked = (newPartLabelCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED);
             OnSpecifyColorByDeviceCheckedChanged();
             OnChangeColorCheckedChanged();
             this.SetCheckedStatusofCheckboxControl(_dataDisplayTabProperty.chkBlink, newPartLabelCDC.CheckBlink);
@@ -476,7 +476,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The align-with-message option also needs the project-wide align setting turned on.
             // It is always hidden for message data display parts.
-            _dataDisplayTabProperty.chkAligntextWithMessage.Visible = isVisible && WNVManager.Default.projectSettingCDC.AlignTheTextArea == eCheckState.On;
+            _dataDisplayTabProperty.chkAligntextWithMessage.Visible = isVisible && WNVManager.Default.projectSettingCDC.AlignTheTextArea == eCheckState.E_CHECKED;
             ShowHideScrollFormatTabControls(isVisible);
 
             if(this.newPartLabelCDC.EntityType == eEntityType.MessageDataDisp)
@@ -578,12 +578,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 LoadAligntextVerticalCbmBx(ref alignTextVerticalCmbBX);
             }
-            if (newPartLabelCDC.VerticalWriting == eCheckState.Off)
+            if (newPartLabelCDC.VerticalWriting == eCheckState.E_UNCHECKED)
             {
                 // With horizontal writing and the text browser on, Center vertical alignment is
                 // replaced by Left. The horizontal list is then reloaded, because its entries
                 // depend on the vertical alignment.
-                if (newPartLabelCDC.TextAlignVertical == eTextAlign.Center && newPartLabelCDC.UseTextBrowser == eCheckState.On)
+                if (newPartLabelCDC.TextAlignVertical == eTextAlign.Center && newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     newPartLabelCDC.TextAlignVertical = eTextAlign.Left;
                     LoadAlignTexthorizontalcmbBx(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);

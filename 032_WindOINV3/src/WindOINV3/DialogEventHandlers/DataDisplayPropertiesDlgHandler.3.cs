@@ -48,8 +48,8 @@ namespace WindOINV3.DialogEventHandlers
             // browser, and for switching displays only when the method is not Slide.
             // SetAlignTextVerticalCmbBXSelection maps CenterTop to index 3, so if this item is
             // missing that index is out of range.
-            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
-                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && 
+            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
+                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && 
                     ((WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)(object)this.newPartLabelCDC).SwitchingMethod != eSwitchingMethod.Slide))
 
             {
@@ -68,7 +68,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The box is only ever enabled here, never disabled, so any disabling for vertical
             // writing has to come from somewhere else.
-            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.Unchecked)
+            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.E_UNCHECKED)
             {
                 alignTextVerticalCmbBX.Enabled = true;
             }
@@ -526,12 +526,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (oq.chkWithUnit.CheckState == CheckState.Checked)
                 {
-                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Checked;
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_CHECKED;
                     EnableDisableWithUnitGroupControls(true);
                 }
                 else if (oq.chkWithUnit.CheckState == CheckState.Unchecked)
                 {
-                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Unchecked;
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_UNCHECKED;
                     EnableDisableWithUnitGroupControls(false);
                 }
                 else if (oq.chkWithUnit.CheckState == CheckState.Indeterminate)

@@ -92,10 +92,10 @@ namespace WindOINV3.DialogEventHandlers
             // by message length, scrolling is off, speed is 3 and start-scroll is on.
             if (newPartLabelCDC.CurrentMode == eCurrentMode.ONLY_VARIABLEMESSAGE)
             {
-                m_PartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.STATE_ON;
+                m_PartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_CHECKED;
                 newPartLabelCDC.ScrollSpeed = 3;
-                newPartLabelCDC.Scroll = eCheckState.STATE_OFF;
-                newPartLabelCDC.StartScroll = eCheckState.STATE_ON;
+                newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
+                newPartLabelCDC.StartScroll = eCheckState.E_CHECKED;
             }
             else
             {
@@ -105,15 +105,15 @@ namespace WindOINV3.DialogEventHandlers
                 newPartLabelCDC.Scroll = GetCheckedStatusofCheckboxControl(formatTabPage.chkScroll);
                 // A disabled start-scroll box counts as on, so the stored value keeps its default
                 // whenever Scroll is unchecked.
-                newPartLabelCDC.StartScroll = formatTabPage.chkStartScroll.Enabled ? GetCheckedStatusofCheckboxControl(formatTabPage.chkStartScroll) : eCheckState.STATE_ON;
+                newPartLabelCDC.StartScroll = formatTabPage.chkStartScroll.Enabled ? GetCheckedStatusofCheckboxControl(formatTabPage.chkStartScroll) : eCheckState.E_CHECKED;
             }
             this.tempNumericalCharacterInputFormatPageStruct.clrDisplayMode = formatTabPage.clrPcrDisplayMode.SelectedColor;
             // sTriggerDevice and TriggerDevice both get the same address from the one trigger text
             // box.
             this.tempNumericalCharacterInputFormatPageStruct.sTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtTriggerDevice.Text);
-            this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayCharactervalue.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
-            this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = formatTabPage.chkChangeFontWith.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
-            this.tempNumericalCharacterInputFormatPageStruct.eReverse = formatTabPage.chkReverse.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            this.tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayCharactervalue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = formatTabPage.chkChangeFontWith.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.tempNumericalCharacterInputFormatPageStruct.eReverse = formatTabPage.chkReverse.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.tempNumericalCharacterInputFormatPageStruct.clrEntryMode = formatTabPage.clrPcrEntryMode.SelectedColor;
             this.tempNumericalCharacterInputFormatPageStruct.TriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtTriggerDevice.Text);
             // The struct is stored here. The numeric-input password flag set further down goes
@@ -122,7 +122,7 @@ namespace WindOINV3.DialogEventHandlers
             m_PartLabelCDC.StNumericalCharacterInputFormatPageStruct = tempNumericalCharacterInputFormatPageStruct;
 
             // With Unit
-            if (newPartLabelCDC.WithUnit == eCheckState.STATE_ON)
+            if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 //Assigning Unit TextID to CDC
                 newPartLabelCDC.UnitTextID = (ulong)formatTabPage.TextIdIntegerInput.Value;
@@ -146,26 +146,26 @@ namespace WindOINV3.DialogEventHandlers
             // Change Color
             if (newPartLabelCDC.EntityType == eEntityType.EDT_M_OBJ_NUMERIC_INPUT)
             {
-                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayNumericValue.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+                tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = formatTabPage.chkDisplayNumericValue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
 
             // Message display with message has its own change-colour checkbox. All other parts use
             // chkChangeColor.
             if (newPartLabelCDC.EntityType != eEntityType.EDT_M_OBJ_MESSAGE_DISPLAY_WITH_MESSAGE)
             {
-                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkChangeColor.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkChangeColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
-                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkMessageDisplayChangeColor.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+                m_PartLabelCDC.CheckChangeColor = formatTabPage.chkMessageDisplayChangeColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
-            m_PartLabelCDC.CheckSpecifyColor = formatTabPage.radSpecifyColor.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            m_PartLabelCDC.CheckSpecifyColor = formatTabPage.radSpecifyColor.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             m_PartLabelCDC.Device1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtDevice1.Text);
             m_PartLabelCDC.TextColor2 = formatTabPage.btnTextColor2.SelectedColor;
             m_PartLabelCDC.PlateColor1 = formatTabPage.btnPlateColor1.SelectedColor;
-            m_PartLabelCDC.CheckSpecifyColorByDevice = formatTabPage.radSpecifyColorByDevice.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            m_PartLabelCDC.CheckSpecifyColorByDevice = formatTabPage.radSpecifyColorByDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             m_PartLabelCDC.Device2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtdevice2.Text);
-            m_PartLabelCDC.CheckBlink = formatTabPage.chkBlink.Checked ? eCheckState.STATE_ON : eCheckState.STATE_OFF;
+            m_PartLabelCDC.CheckBlink = formatTabPage.chkBlink.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             m_PartLabelCDC.Device3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(formatTabPage.txtdevice3.Text);
             m_PartLabelCDC.TextColor3 = formatTabPage.btnTextColor3.SelectedColor;
             m_PartLabelCDC.PlateColor2 = formatTabPage.btnPlateColor2.SelectedColor;
@@ -468,7 +468,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (newPartLabelCDC.IsGroupObjectProperty)
             {
-                if (newPartLabelCDC.UseTextBrowser == eCheckState.STATE_ON)
+                if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     formatTabPage.customClrPkrTextColorF.ShowTMCBtn = true;
                     formatTabPage.lblFont.Enabled = false;
@@ -478,7 +478,7 @@ namespace WindOINV3.DialogEventHandlers
                     formatTabPage.lblAligntextVertical.Enabled = true;
                 }
 
-                else if (newPartLabelCDC.UseTextBrowser == eCheckState.STATE_OFF)
+                else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     formatTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
                     formatTabPage.lblFont.Enabled = true;
@@ -488,7 +488,7 @@ namespace WindOINV3.DialogEventHandlers
                     formatTabPage.lblAligntextVertical.Enabled = true;
                 }
 
-                else if (newPartLabelCDC.UseTextBrowser == eCheckState.NOT_DEFINED)
+                else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_INVALID_CHECK)
                 {
                     formatTabPage.customClrPkrTextColorF.ShowTMCBtn = false;
                     formatTabPage.lblFont.Enabled = false;
@@ -614,7 +614,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Vertical writing forces center / upper-of-center, then reloads both combos and
             // reselects them to match.
-            if (newPartLabelCDC.VerticalWriting == eCheckState.STATE_ON)
+            if (newPartLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
                 newPartLabelCDC.TextAlignHorizontal = eTextAlign.CENTER_ALIGN;
                 newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;

@@ -266,7 +266,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Part types other than the three below stay Unchecked, which disables the line-colour
             // picker.
-            CDC.eCheckState CheckedMode = CDC.eCheckState.Unchecked;
+            CDC.eCheckState CheckedMode = CDC.eCheckState.E_UNCHECKED;
 
             if (newPartLabelCDC.EntityType == CDC.eEntityType.AlarmLogDisplay)
             {
@@ -281,7 +281,7 @@ namespace WindOINV3.DialogEventHandlers
                 CheckedMode = (newPartLabelCDC as CDC.DataLogDisplayCDC).UseLineColor;
             }
 
-            if (CheckedMode == CDC.eCheckState.Checked)
+            if (CheckedMode == CDC.eCheckState.E_CHECKED)
             {
                 this.viewPropertiesTabPage.sliderColor.Enabled = true;
             }

@@ -93,10 +93,10 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The reverse setting is merged into the temporary format-page struct as well, not
             // into commonPartCommonDataCDC.
-            if ((tempNumericalCharacterInputFormatPageStruct.eReverse != individualPartCommonDataCDC.StNumericalCharacterInputFormatPageStruct.eReverse && tempNumericalCharacterInputFormatPageStruct.eReverse != eCheckState.IndeterminateState) ||
-                tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.IndeterminateState)
+            if ((tempNumericalCharacterInputFormatPageStruct.eReverse != individualPartCommonDataCDC.StNumericalCharacterInputFormatPageStruct.eReverse && tempNumericalCharacterInputFormatPageStruct.eReverse != eCheckState.E_DIMMED_CHECKED) ||
+                tempNumericalCharacterInputFormatPageStruct.eReverse == eCheckState.E_DIMMED_CHECKED)
             {
-                tempNumericalCharacterInputFormatPageStruct.eReverse = eCheckState.IndeterminateState;
+                tempNumericalCharacterInputFormatPageStruct.eReverse = eCheckState.E_DIMMED_CHECKED;
             }
             if (((PartDataCDC)commonPartCommonDataCDC).TextAlignHorizontal != ((PartDataCDC)individualPartCommonDataCDC).TextAlignHorizontal && (int)((PartDataCDC)commonPartCommonDataCDC).TextAlignHorizontal != -1 ||
                 (int)((PartDataCDC)commonPartCommonDataCDC).TextAlignHorizontal == -1)
@@ -114,10 +114,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ((PartDataCDC)commonPartCommonDataCDC).TextAlignVertical = (eTextAlign)(-1);
             }
-            if ((((PartDataCDC)commonPartCommonDataCDC).VerticalWriting != ((PartDataCDC)individualPartCommonDataCDC).VerticalWriting && ((PartDataCDC)commonPartCommonDataCDC).VerticalWriting != eCheckState.IndeterminateState) ||
-                 ((PartDataCDC)commonPartCommonDataCDC).VerticalWriting == eCheckState.IndeterminateState)
+            if ((((PartDataCDC)commonPartCommonDataCDC).VerticalWriting != ((PartDataCDC)individualPartCommonDataCDC).VerticalWriting && ((PartDataCDC)commonPartCommonDataCDC).VerticalWriting != eCheckState.E_DIMMED_CHECKED) ||
+                 ((PartDataCDC)commonPartCommonDataCDC).VerticalWriting == eCheckState.E_DIMMED_CHECKED)
             {
-                ((PartDataCDC)commonPartCommonDataCDC).VerticalWriting = eCheckState.IndeterminateState;
+                ((PartDataCDC)commonPartCommonDataCDC).VerticalWriting = eCheckState.E_DIMMED_CHECKED;
             }
             // The cast to PartLabelCDC assumes every part passed to this handler also derives from
             // PartLabelCDC. Any other type throws InvalidCastException.
@@ -133,10 +133,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The text browser setting only exists for the two text message kinds.
                 if ((((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser != ((PartDataCDC)individualPartCommonDataCDC).UseTextBrowser &&
-                 ((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser != eCheckState.IndeterminateState) ||
-                     ((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser == eCheckState.IndeterminateState)
+                 ((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser != eCheckState.E_DIMMED_CHECKED) ||
+                     ((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser == eCheckState.E_DIMMED_CHECKED)
                 {
-                    ((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser = eCheckState.IndeterminateState;
+                    ((PartDataCDC)commonPartCommonDataCDC).UseTextBrowser = eCheckState.E_DIMMED_CHECKED;
                 }
             }
             if (((ScreenEntityCDC)commonPartCommonDataCDC).EntityType == eEntityType.PT_NUMERIC_INPUT ||
@@ -161,16 +161,16 @@ namespace WindOINV3.DialogEventHandlers
                 // The password display, font-with-device and trigger device settings all go into
                 // the temporary format-page struct.
                 if ((tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != individualPartCommonDataCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd &&
-                    tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.IndeterminateState) ||
-                    tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.IndeterminateState)
+                    tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_DIMMED_CHECKED) ||
+                    tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.E_DIMMED_CHECKED)
                 {
-                    tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.IndeterminateState;
+                    tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd = eCheckState.E_DIMMED_CHECKED;
                 }
                 if ((tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice != individualPartCommonDataCDC.StNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice &&
-                    tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice != eCheckState.IndeterminateState) ||
-                    tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.IndeterminateState)
+                    tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice != eCheckState.E_DIMMED_CHECKED) ||
+                    tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice == eCheckState.E_DIMMED_CHECKED)
                 {
-                    tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = eCheckState.IndeterminateState;
+                    tempNumericalCharacterInputFormatPageStruct.eChangeFontWithDevice = eCheckState.E_DIMMED_CHECKED;
                 }
                 // An empty string stands for an undetermined trigger device. An empty device on
                 // the first part is therefore indistinguishable from a mismatch.
@@ -182,10 +182,10 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
             if ((((PartDataCDC)commonPartCommonDataCDC).WithUnit != ((PartDataCDC)individualPartCommonDataCDC).WithUnit &&
-               ((PartDataCDC)commonPartCommonDataCDC).WithUnit != eCheckState.IndeterminateState) ||
-                ((PartDataCDC)commonPartCommonDataCDC).WithUnit == eCheckState.IndeterminateState)
+               ((PartDataCDC)commonPartCommonDataCDC).WithUnit != eCheckState.E_DIMMED_CHECKED) ||
+                ((PartDataCDC)commonPartCommonDataCDC).WithUnit == eCheckState.E_DIMMED_CHECKED)
             {
-                ((PartDataCDC)commonPartCommonDataCDC).WithUnit = eCheckState.IndeterminateState;
+                ((PartDataCDC)commonPartCommonDataCDC).WithUnit = eCheckState.E_DIMMED_CHECKED;
             }
             // 32001 is the unit text id used as both the default and the undetermined marker.
             if (((PartDataCDC)commonPartCommonDataCDC).UnitTextID != ((PartDataCDC)individualPartCommonDataCDC).UnitTextID && ((PartDataCDC)commonPartCommonDataCDC).UnitTextID != 32001 ||
@@ -228,15 +228,15 @@ namespace WindOINV3.DialogEventHandlers
             // This is read from the base type without a cast, so it is merged for every entity
             // type.
             if ((commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage != individualPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage &&
-                commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage != eCheckState.IndeterminateState) ||
-                commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage == eCheckState.IndeterminateState)
+                commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage != eCheckState.E_DIMMED_CHECKED) ||
+                commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage == eCheckState.E_DIMMED_CHECKED)
             {
-                commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.IndeterminateState;
+                commonPartCommonDataCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_DIMMED_CHECKED;
             }
-            if ((((PartDataCDC)commonPartCommonDataCDC).Scroll != ((PartDataCDC)individualPartCommonDataCDC).Scroll && ((PartDataCDC)commonPartCommonDataCDC).Scroll != eCheckState.IndeterminateState) ||
-                ((PartDataCDC)commonPartCommonDataCDC).Scroll == eCheckState.IndeterminateState)
+            if ((((PartDataCDC)commonPartCommonDataCDC).Scroll != ((PartDataCDC)individualPartCommonDataCDC).Scroll && ((PartDataCDC)commonPartCommonDataCDC).Scroll != eCheckState.E_DIMMED_CHECKED) ||
+                ((PartDataCDC)commonPartCommonDataCDC).Scroll == eCheckState.E_DIMMED_CHECKED)
             {
-                ((PartDataCDC)commonPartCommonDataCDC).Scroll = eCheckState.IndeterminateState;
+                ((PartDataCDC)commonPartCommonDataCDC).Scroll = eCheckState.E_DIMMED_CHECKED;
             }
             // A scroll speed of zero is the undetermined marker, so a common speed of zero is
             // counted as undetermined.
@@ -247,10 +247,10 @@ namespace WindOINV3.DialogEventHandlers
             }
             // Blink is merged last, like the other check-state flags, and becomes
             // IndeterminateState if any two parts disagree.
-            if ((commonPartCommonDataCDC.CheckBlink != individualPartCommonDataCDC.CheckBlink && commonPartCommonDataCDC.CheckBlink != eCheckState.IndeterminateState) ||
-                commonPartCommonDataCDC.CheckBlink == eCheckState.IndeterminateState)
+            if ((commonPartCommonDataCDC.CheckBlink != individualPartCommonDataCDC.CheckBlink && commonPartCommonDataCDC.CheckBlink != eCheckState.E_DIMMED_CHECKED) ||
+                commonPartCommonDataCDC.CheckBlink == eCheckState.E_DIMMED_CHECKED)
             {
-                commonPartCommonDataCDC.CheckBlink = eCheckState.IndeterminateState;
+                commonPartCommonDataCDC.CheckBlink = eCheckState.E_DIMMED_CHECKED;
             }
         }
         /// <summary>

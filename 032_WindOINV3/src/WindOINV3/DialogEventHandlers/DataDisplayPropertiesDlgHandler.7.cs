@@ -280,7 +280,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    ((ShapeComponent)com).partDataCDC.StartScroll = eCheckState.eCheckState_Checked;
+                    ((ShapeComponent)com).partDataCDC.StartScroll = eCheckState.E_CHECKED;
                 }
             }
         }
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void CheckTextManagerTextIdForGroupProperties(WindOINV3.CDC.PartDataCDC OldpartDataCDC, WindOINV3.CDC.PartLabelCDC newPartLabelCDC, int textID)
         {
-            if (OldpartDataCDC.WithUnit == eCheckState.eCheckState_Checked && newPartLabelCDC.WithUnit == eCheckState.eCheckState_Checked)
+            if (OldpartDataCDC.WithUnit == eCheckState.E_CHECKED && newPartLabelCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 // The cast to long lets the unsigned ID be compared with the signed textID without
                 // a narrowing cast.
@@ -300,11 +300,11 @@ namespace WindOINV3.DialogEventHandlers
                     WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(textID, (int)OldpartDataCDC.UnitTextID, UsedIDCntFlg.eUsedIDCNTFlg_Changed);
                 }
             }
-            else if (newPartLabelCDC.WithUnit == eCheckState.eCheckState_Checked && OldpartDataCDC.WithUnit == eCheckState.eCheckState_Unchecked)
+            else if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED && OldpartDataCDC.WithUnit == eCheckState.E_UNCHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(textID, 0, UsedIDCntFlg.eUsedIDCNTFlg_Increment);
             }
-            else if (newPartLabelCDC.WithUnit == eCheckState.eCheckState_Unchecked && OldpartDataCDC.WithUnit == eCheckState.eCheckState_Checked)
+            else if (newPartLabelCDC.WithUnit == eCheckState.E_UNCHECKED && OldpartDataCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.eUsedIDCNTFlg_Decrement);
             }
@@ -414,7 +414,7 @@ namespace WindOINV3.DialogEventHandlers
                 CPropPageFormatData.SizeIntegerInput.Value,
                 CPropPageFormatData.FontCmbBx.SelectedIndex,
                 CPropPageFormatData.integerLineSpacing.Value,
-                newPartLabelCDC.VerticalWriting == eCheckState.eCheckState_Checked,
+                newPartLabelCDC.VerticalWriting == eCheckState.E_CHECKED,
                 WNV4OutlineFont.GetOutlineTextSize))
             {
                 // On failure the format tab is brought forward and the spacing input is focused so

@@ -376,7 +376,7 @@ namespace WindOINV3.DialogEventHandlers
 				SetFontInfo(base.oq.FontCmbBx.SelectedItem);
 				// The widths are adjusted only for a channel whose log function is OFF and that
 				// uses plain labels.
-				if (selectedChannelCDC.LogFunction == eEnableStatus.OFF && selectedChannelCDC.UseTextManager == eCheckState.OFF)
+				if (selectedChannelCDC.LogFunction == eEnableStatus.OFF && selectedChannelCDC.UseTextManager == eCheckState.E_UNCHECKED)
 				{
 					for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 					{
@@ -605,7 +605,7 @@ namespace WindOINV3.DialogEventHandlers
 			string result = string.Empty;
 			if (selectedChannelCDC.LogFunction == eEnableStatus.OFF)
 			{
-				if (selectedChannelCDC.UseTextManager == eCheckState.OFF)
+				if (selectedChannelCDC.UseTextManager == eCheckState.E_UNCHECKED)
 				{
 					result = selectedChannelCDC.AdvancedChannelSettingArray[columnIndex].Label;
 				}
@@ -982,10 +982,10 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			SetSortCDCToUI();
 			dataLogDisplayLogTabPage.numChannelNo.Value = dataLogDisplayCDC_LocalCopy.ChannelNo;
-			dataLogDisplayLogTabPage.chkLabel.Checked = ((dataLogDisplayCDC_LocalCopy.UseLabel == eCheckState.ON) ? true : false);
-			dataLogDisplayLogTabPage.chkSampling.Checked = ((dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.ON) ? true : false);
+			dataLogDisplayLogTabPage.chkLabel.Checked = ((dataLogDisplayCDC_LocalCopy.UseLabel == eCheckState.E_CHECKED) ? true : false);
+			dataLogDisplayLogTabPage.chkSampling.Checked = ((dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED) ? true : false);
 			// With sampling off, both combo boxes show their first item, whatever is stored.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.OFF)
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_UNCHECKED)
 			{
 				dataLogDisplayLogTabPage.cmbTime.Enabled = false;
 				dataLogDisplayLogTabPage.cmbDate.Enabled = false;
@@ -1003,7 +1003,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (selectedChannelCDC.LogFunction == eEnableStatus.OFF)
 			{
-				if (selectedChannelCDC.UseTextManager == eCheckState.ON)
+				if (selectedChannelCDC.UseTextManager == eCheckState.E_CHECKED)
 				{
 					int textID = (int)selectedChannelCDC.TitleTextID;
 					string messageString = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textID - 1);
@@ -1066,7 +1066,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[1].Cells[columnIdex].Value = labelCell;
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[columnIdex].Value = defaultColumnWidth;
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[3].Cells[columnIdex].Value = ((!data) ? hide : show);
-			if (selectedChannelCDC.UseTextManager != eCheckState.ON)
+			if (selectedChannelCDC.UseTextManager != eCheckState.E_CHECKED)
 			{
 				return;
 			}
@@ -1165,7 +1165,7 @@ namespace WindOINV3.DialogEventHandlers
 		private void SetGeneralTabInfo()
 		{
 			dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Enabled = true;
-			dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked = ((dataLogDisplayCDC_LocalCopy.UseSpecialDate == eCheckState.ON) ? true : false);
+			dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked = ((dataLogDisplayCDC_LocalCopy.UseSpecialDate == eCheckState.E_CHECKED) ? true : false);
 			if (dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked)
 			{
 				UpdateTextBoxValues(dataLogDisplaynPropertiesGeneralTabPage.txtDisplaySpecialDate, dataLogDisplayCDC_LocalCopy.SpecialDateDevice);
@@ -1362,14 +1362,14 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.PartName = dataLogDisplaynPropertiesGeneralTabPage.txtPartName.Text;
 			if (dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked)
 			{
-				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.ON;
+				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.E_CHECKED;
 				dataLogDisplayCDC_LocalCopy.SpecialDateDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogDisplaynPropertiesGeneralTabPage.txtDisplaySpecialDate.Text, null);
 				dataLogDisplayCDC_LocalCopy.StartDateDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogDisplaynPropertiesGeneralTabPage.txtStartDateTime.Text, null);
 				AddDevicesToSymbolTable();
 			}
 			else
 			{
-				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.OFF;
+				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.E_UNCHECKED;
 				dataLogDisplayCDC_LocalCopy.SpecialDateDevice = string.Empty;
 				dataLogDisplayCDC_LocalCopy.StartDateDevice = string.Empty;
 			}
@@ -1382,8 +1382,8 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			dataLogDisplayCDC_LocalCopy.ChannelNo = (byte)dataLogDisplayLogTabPage.numChannelNo.Value;
 			SetSortUIToCDC();
-			dataLogDisplayCDC_LocalCopy.UseLabel = ((!dataLogDisplayLogTabPage.chkLabel.Checked) ? eCheckState.OFF : eCheckState.ON);
-			dataLogDisplayCDC_LocalCopy.UseSampling = ((!dataLogDisplayLogTabPage.chkSampling.Checked) ? eCheckState.OFF : eCheckState.ON);
+			dataLogDisplayCDC_LocalCopy.UseLabel = ((!dataLogDisplayLogTabPage.chkLabel.Checked) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
+			dataLogDisplayCDC_LocalCopy.UseSampling = ((!dataLogDisplayLogTabPage.chkSampling.Checked) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
 			dataLogDisplayCDC_LocalCopy.SamplingDateType = SetSelectedDateType(dataLogDisplayLogTabPage.cmbDate.SelectedIndex);
 			dataLogDisplayCDC_LocalCopy.SamplingTimeData = SetSlectedTimeType(dataLogDisplayLogTabPage.cmbTime.SelectedIndex);
 			// Width and visibility are saved only for a channel whose log function is OFF; they
@@ -1401,7 +1401,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.DataSettings = lstDataSetting;
 			// A sampling column gets a width only if sampling is on and the date or the time is
 			// visible; otherwise its width is 0.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.ON && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.DATE_HIDE || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.DATE_HIDE || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
 			{
 				string title = string.Empty;
 				dataLogDisplayCDC_LocalCopy.SamplingWidth = Helper.GetSamplingDefaultWidth(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, dataLogDisplayCDC_LocalCopy.SamplingTimeData, dataLogDisplayCDC_LocalCopy.SamplingDateType, ref title, newPartLabelCDC.FontIndex, true);

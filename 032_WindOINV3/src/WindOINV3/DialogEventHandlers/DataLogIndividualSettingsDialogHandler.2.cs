@@ -30,12 +30,12 @@ namespace WindOINV3.DialogEventHandlers
                 InitFileName();
             }
 
-            if (channelDataCDC.Batch == eCheckState.Checked)
+            if (channelDataCDC.Batch == eCheckState.E_CHECKED)
             {
                 dataLogIndividualSettingDlg.chkBoxBatch.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxTriggerDevice, channelDataCDC.BatchTriggerDeviceName);
 
-                if (channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Checked)
+                if (channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch, channelDataCDC.SpecifyFileNamebyValueOfDeviceBatch);
@@ -45,7 +45,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked = false;
                 }
 
-                if (channelDataCDC.CheckMaximumOfFileNumberBatch == eCheckState.Checked)
+                if (channelDataCDC.CheckMaximumOfFileNumberBatch == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkMaximumOfFileNumberBatch.Checked = true;
                     dataLogIndividualSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value = channelDataCDC.MaximumOfFileNumberBatch;
@@ -61,7 +61,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // There is no else branch here. When the option is off, the check box and device
                 // text keep whatever state they had before this call.
-                if (channelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.Checked)
+                if (channelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkBoxAddDeviceData.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxFileNameDevice, channelDataCDC.FileNameDeviceBatch);
@@ -70,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The selected index comes from the same list that fills the combo box. If the
                 // list changes, previously stored timestamps map to different or default entries.
                 dataLogIndividualSettingDlg.cmbAddTimeStampBatch.SelectedIndex = GetTimeStampIndex(channelDataCDC.TimestampBatch);
-                dataLogIndividualSettingDlg.chkStoreFilePathOfCsvFileForBatch.Checked = channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.Checked ? true : false;
+                dataLogIndividualSettingDlg.chkStoreFilePathOfCsvFileForBatch.Checked = channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.E_CHECKED ? true : false;
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtStoreFilePathOfCsvFileForBatch, channelDataCDC.StoreFilePathOfCsvFileForBatch);
             }
             else
@@ -78,11 +78,11 @@ namespace WindOINV3.DialogEventHandlers
                 dataLogIndividualSettingDlg.chkBoxBatch.Checked = false;
             }
 
-            if (channelDataCDC.RealTime == eCheckState.Checked)
+            if (channelDataCDC.RealTime == eCheckState.E_CHECKED)
             {
                 dataLogIndividualSettingDlg.chkBoxRealTime.Checked = true;
 
-                if (channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Checked)
+                if (channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime, channelDataCDC.SpecifyFileNamebyValueOfDeviceRealTime);
@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = false;
                 }
 
-                if (channelDataCDC.CheckMaximumOfFileNumberRealTime == eCheckState.Checked)
+                if (channelDataCDC.CheckMaximumOfFileNumberRealTime == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkMaximumOfFileNumberRealTime.Checked = true;
                     dataLogIndividualSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value = channelDataCDC.MaximumOfFileNumberRealTime;
@@ -107,13 +107,13 @@ namespace WindOINV3.DialogEventHandlers
 
                 // As with batch, there is no branch that clears the real-time device-data check
                 // box or text.
-                if (channelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.Checked)
+                if (channelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkBoxRealTimeAddDeviceData.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxRealTimeFileNameDevice, channelDataCDC.FileNameDevicerealTime);
                 }
 
-                if (channelDataCDC.CheckRealTimeOutput == eCheckState.Checked)
+                if (channelDataCDC.CheckRealTimeOutput == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.chkRealTimeOutput.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtRealTimeOutput, channelDataCDC.RealTimeOutputDevice);
@@ -127,8 +127,8 @@ namespace WindOINV3.DialogEventHandlers
                 // Real-time also looks up its index in the batch timestamp list, so both combo
                 // boxes must hold the same options in the same order.
                 dataLogIndividualSettingDlg.cmbAddTimeStampRealTime.SelectedIndex = GetTimeStampIndex(channelDataCDC.TimeStampRealTime);
-                dataLogIndividualSettingDlg.chkLineChartData.Checked = channelDataCDC.CheckGenerateLinechartData == eCheckState.Checked;
-                dataLogIndividualSettingDlg.chkStoreFilePathOfCsvFileForRealTime.Checked = channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.Checked ? true : false;
+                dataLogIndividualSettingDlg.chkLineChartData.Checked = channelDataCDC.CheckGenerateLinechartData == eCheckState.E_CHECKED;
+                dataLogIndividualSettingDlg.chkStoreFilePathOfCsvFileForRealTime.Checked = channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.E_CHECKED ? true : false;
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtStoreFilePathOfCsvFileForRealTime, channelDataCDC.StoreFilePathOfCsvFileForRealTime);
             }
             else

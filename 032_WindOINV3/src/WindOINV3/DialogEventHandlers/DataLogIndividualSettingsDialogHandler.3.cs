@@ -531,11 +531,11 @@ namespace WindOINV3.DialogEventHandlers
                 advRange.DataNo = nrOfRows + 1;
                 if (dataLogIndividualSettingDlg.chkBoxUseTextManager.Checked)
                 {
-                    advRange.UseTextManager = eCheckState.CheckedOn;
+                    advRange.UseTextManager = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    advRange.UseTextManager = eCheckState.CheckedOff;
+                    advRange.UseTextManager = eCheckState.E_UNCHECKED;
                 }
 
 

@@ -460,11 +460,11 @@ namespace WindOINV3.DialogEventHandlers
             // choice.
             if (this.dataLogIndividualSettingDlg.chkBoxUseTextManager.Checked)
             {
-                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.CHECKED;
+                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.UNCHECKED;
+                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.E_UNCHECKED;
             }
             AddEditDataSettingsHandler addEditDataSettingsHnd = new AddEditDataSettingsHandler(selectedRange, checkMultiDataArray, this.isMultiFlag, isSameDeviceType);
             if (addEditDataSettingsHnd.AddEditDataSettingsDlg.DialogResult == DialogResult.OK)

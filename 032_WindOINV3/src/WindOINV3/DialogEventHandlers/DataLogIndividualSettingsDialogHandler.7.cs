@@ -88,24 +88,24 @@ namespace WindOINV3.DialogEventHandlers
                     channelDataCDC.DeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxDevice.Text);
 
                     //Monitor No. of stored data
-                    channelDataCDC.MonitorNoOfStoredData = dataLogIndividualSettingDlg.chkBoxMonitorNoOfStoredData.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.MonitorNoOfStoredData = dataLogIndividualSettingDlg.chkBoxMonitorNoOfStoredData.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxMonitorNoOfStoredData.Text);
                     channelDataCDC.MonitorNoOfStoredDataDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxMonitorNoOfStoredData.Text);
 
                     //Report when No. of stored data areaches threshold value
-                    channelDataCDC.ReportWhenNumberOfStoredData = dataLogIndividualSettingDlg.chkBoxReportWhenNoOFData.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.ReportWhenNumberOfStoredData = dataLogIndividualSettingDlg.chkBoxReportWhenNoOFData.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     channelDataCDC.ReportWhenNoOfStoredDataThreshold = dataLogIndividualSettingDlg.intInputThreshold1.Value;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxReportDevice1.Text);
                     channelDataCDC.ReportWhenNumberOfStoredDataDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxReportDevice1.Text);
 
                     //Monitor space used
-                    channelDataCDC.MonitorSpaceUsed = dataLogIndividualSettingDlg.chkBoxMonitorSpaceUsed.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.MonitorSpaceUsed = dataLogIndividualSettingDlg.chkBoxMonitorSpaceUsed.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxMonitorSpaceUsed.Text);
                     channelDataCDC.MonitorSpaceUsedDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxMonitorSpaceUsed.Text);
 
                     //Report when space used reaches threshold value
-                    channelDataCDC.ReportWhenSpaceUsed = dataLogIndividualSettingDlg.chkBoxReportWhenSpaceUsed.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                    if (channelDataCDC.ReportWhenSpaceUsed == eCheckState.Unchecked)
+                    channelDataCDC.ReportWhenSpaceUsed = dataLogIndividualSettingDlg.chkBoxReportWhenSpaceUsed.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                    if (channelDataCDC.ReportWhenSpaceUsed == eCheckState.E_UNCHECKED)
                     {
                         // With the report unchecked the space threshold is stored as 0 rather than
                         // the value left in the input box; the stored-data threshold above gets no
@@ -120,12 +120,12 @@ namespace WindOINV3.DialogEventHandlers
                     channelDataCDC.ReportWhenSpaceUsedDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxReportDevice2.Text);
 
                     //Clear Data Log data
-                    channelDataCDC.ClearLogDataCheckState = dataLogIndividualSettingDlg.chkBoxClearLogData.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.ClearLogDataCheckState = dataLogIndividualSettingDlg.chkBoxClearLogData.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtClearLogData.Text);
                     channelDataCDC.ClearLogDataDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtClearLogData.Text);
 
                     //Reading status
-                    channelDataCDC.ReadingStatusCheckState = dataLogIndividualSettingDlg.chkBoxReadingStatus.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.ReadingStatusCheckState = dataLogIndividualSettingDlg.chkBoxReadingStatus.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtReadingStatus.Text);
                     channelDataCDC.ReadingStatusDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtReadingStatus.Text);
 
@@ -135,7 +135,7 @@ namespace WindOINV3.DialogEventHandlers
                     // device names or limits remain from a previous edit.
                     if (dataLogIndividualSettingDlg.chkBoxBatch.Checked)
                     {
-                        channelDataCDC.Batch = eCheckState.Checked;
+                        channelDataCDC.Batch = eCheckState.E_CHECKED;
 
                         //Trigger Device
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxTriggerDevice.Text);
@@ -147,7 +147,7 @@ namespace WindOINV3.DialogEventHandlers
                         //Specify File Name by Value of Device
                         if (dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked)
                         {
-                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.Checked;
+                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch.Text);
                             channelDataCDC.SpecifyFileNamebyValueOfDeviceBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch.Text);
                         }
@@ -156,7 +156,7 @@ namespace WindOINV3.DialogEventHandlers
                             // The device address for the file name is left as it was when
                             // unchecked, unlike the add-device-data and CSV-path options, which
                             // are cleared.
-                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.Unchecked;
+                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.E_UNCHECKED;
                         }
 
                         //Maximum No. of Generated Files
@@ -169,26 +169,26 @@ namespace WindOINV3.DialogEventHandlers
                         //Add Device Data to File Name
                         if (dataLogIndividualSettingDlg.chkBoxAddDeviceData.Checked)
                         {
-                            channelDataCDC.CheckAddDeviceDataToFileNameBatch = eCheckState.Checked;
+                            channelDataCDC.CheckAddDeviceDataToFileNameBatch = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxFileNameDevice.Text);
                             channelDataCDC.FileNameDeviceBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxFileNameDevice.Text);
                         }
                         else
                         {
-                            channelDataCDC.CheckAddDeviceDataToFileNameBatch = eCheckState.Unchecked;
+                            channelDataCDC.CheckAddDeviceDataToFileNameBatch = eCheckState.E_UNCHECKED;
                             channelDataCDC.FileNameDeviceBatch = string.Empty;
                         }
 
                         //Store File Path of CSV file
                         if (dataLogIndividualSettingDlg.chkStoreFilePathOfCsvFileForBatch.Checked)
                         {
-                            channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = eCheckState.Checked;
+                            channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtStoreFilePathOfCsvFileForBatch.Text);
                             channelDataCDC.StoreFilePathOfCsvFileForBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtStoreFilePathOfCsvFileForBatch.Text);
                         }
                         else
                         {
-                            channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = eCheckState.Unchecked;
+                            channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = eCheckState.E_UNCHECKED;
                             channelDataCDC.StoreFilePathOfCsvFileForBatch = string.Empty;
                         }
 
@@ -197,11 +197,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        channelDataCDC.Batch = eCheckState.Unchecked;
+                        channelDataCDC.Batch = eCheckState.E_UNCHECKED;
 
-                        channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.Unchecked;
-                        channelDataCDC.CheckMaximumOfFileNumberBatch = eCheckState.Unchecked;
-                        channelDataCDC.CheckAddDeviceDataToFileNameBatch = eCheckState.Unchecked;
+                        channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.E_UNCHECKED;
+                        channelDataCDC.CheckMaximumOfFileNumberBatch = eCheckState.E_UNCHECKED;
+                        channelDataCDC.CheckAddDeviceDataToFileNameBatch = eCheckState.E_UNCHECKED;
 
                         channelDataCDC.BatchTriggerDeviceName = string.Empty;
                         channelDataCDC.SpecifyFileNamebyValueOfDeviceBatch = string.Empty;
@@ -210,7 +210,7 @@ namespace WindOINV3.DialogEventHandlers
                         channelDataCDC.BatchFileName = "LOGO" + string.Format("{0:D2}", channelDataCDC.ChannelNo);
                         channelDataCDC.MaximumOfFileNumberBatch = 0;
                         channelDataCDC.StoreFilePathOfCsvFileForBatch = string.Empty;
-                        channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = eCheckState.Unchecked;
+                        channelDataCDC.StoreFilePathOfCsvFileForBatchCheckState = eCheckState.E_UNCHECKED;
 
                         // Index 0 is used as the default timestamp selection when batch output is
                         // off.
@@ -224,7 +224,7 @@ namespace WindOINV3.DialogEventHandlers
                     // checked, reset every field when not.
                     if (dataLogIndividualSettingDlg.chkBoxRealTime.Checked)
                     {
-                        channelDataCDC.RealTime = eCheckState.Checked;
+                        channelDataCDC.RealTime = eCheckState.E_CHECKED;
 
                         //File Name
                         channelDataCDC.RealTimeFileName = dataLogIndividualSettingDlg.txtRealTimeFileName.Text;
@@ -232,13 +232,13 @@ namespace WindOINV3.DialogEventHandlers
                         //Specify File Name by Value of Device
                         if (dataLogIndividualSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked)
                         {
-                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.Checked;
+                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime.Text);
                             channelDataCDC.SpecifyFileNamebyValueOfDeviceRealTime = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime.Text);
                         }
                         else
                         {
-                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.Unchecked;
+                            channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.E_UNCHECKED;
                         }
 
                         //Maximum No. of Generated Files
@@ -248,25 +248,25 @@ namespace WindOINV3.DialogEventHandlers
                         //Real-time Output
                         if (dataLogIndividualSettingDlg.chkRealTimeOutput.Checked)
                         {
-                            channelDataCDC.CheckRealTimeOutput = eCheckState.Checked;
+                            channelDataCDC.CheckRealTimeOutput = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtRealTimeOutput.Text);
                             channelDataCDC.RealTimeOutputDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtRealTimeOutput.Text);
                         }
                         else
                         {
-                            channelDataCDC.CheckRealTimeOutput = eCheckState.Unchecked;
+                            channelDataCDC.CheckRealTimeOutput = eCheckState.E_UNCHECKED;
                         }
 
                         //Add Device Data to File Name
                         if (dataLogIndividualSettingDlg.chkBoxRealTimeAddDeviceData.Checked)
                         {
-                            channelDataCDC.CheckAddDeviceDataToFileNameRealTime = eCheckState.Checked;
+                            channelDataCDC.CheckAddDeviceDataToFileNameRealTime = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxRealTimeFileNameDevice.Text);
                             channelDataCDC.FileNameDevicerealTime = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxRealTimeFileNameDevice.Text);
                         }
                         else
                         {
-                            channelDataCDC.CheckAddDeviceDataToFileNameRealTime = eCheckState.Unchecked;
+                            channelDataCDC.CheckAddDeviceDataToFileNameRealTime = eCheckState.E_UNCHECKED;
                             channelDataCDC.FileNameDevicerealTime = string.Empty;
                         }
 
@@ -274,28 +274,28 @@ namespace WindOINV3.DialogEventHandlers
                         channelDataCDC.TimeStampRealTime = Helper.GetTimeStamp(dataLogIndividualSettingDlg.cmbAddTimeStampRealTime.SelectedIndex);
 
                         //Generate Linechart data
-                        channelDataCDC.CheckGenerateLinechartData = dataLogIndividualSettingDlg.chkLineChartData.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                        channelDataCDC.CheckGenerateLinechartData = dataLogIndividualSettingDlg.chkLineChartData.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                         //Store File Path of CSV file
                         if (dataLogIndividualSettingDlg.chkStoreFilePathOfCsvFileForRealTime.Checked)
                         {
-                            channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = eCheckState.Checked;
+                            channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = eCheckState.E_CHECKED;
                             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtStoreFilePathOfCsvFileForRealTime.Text);
                             channelDataCDC.StoreFilePathOfCsvFileForRealTime = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtStoreFilePathOfCsvFileForRealTime.Text);
                         }
                         else
                         {
-                            channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = eCheckState.Unchecked;
+                            channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = eCheckState.E_UNCHECKED;
                             channelDataCDC.StoreFilePathOfCsvFileForRealTime = string.Empty;
                         }
                     }
                     else
                     {
-                        channelDataCDC.RealTime = eCheckState.Unchecked;
-                        channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.Unchecked;
-                        channelDataCDC.CheckMaximumOfFileNumberRealTime = eCheckState.Unchecked;
-                        channelDataCDC.CheckRealTimeOutput = eCheckState.Unchecked;
-                        channelDataCDC.CheckAddDeviceDataToFileNameRealTime = eCheckState.Unchecked;
+                        channelDataCDC.RealTime = eCheckState.E_UNCHECKED;
+                        channelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.E_UNCHECKED;
+                        channelDataCDC.CheckMaximumOfFileNumberRealTime = eCheckState.E_UNCHECKED;
+                        channelDataCDC.CheckRealTimeOutput = eCheckState.E_UNCHECKED;
+                        channelDataCDC.CheckAddDeviceDataToFileNameRealTime = eCheckState.E_UNCHECKED;
                         //FileName = LOGA + zz (OCDC)/FileName = LOGA + x + y (CCDC)
                         channelDataCDC.RealTimeFileName = "LOGA" + string.Format("{0:D2}", channelDataCDC.ChannelNo);
                         channelDataCDC.FileNameDevicerealTime = string.Empty;
@@ -304,9 +304,9 @@ namespace WindOINV3.DialogEventHandlers
                         channelDataCDC.FileNameDevicerealTime = string.Empty;
                         channelDataCDC.MaximumOfFileNumberRealTime = 0;
                         channelDataCDC.TimeStampRealTime = Helper.GetTimeStamp(0);
-                        channelDataCDC.CheckGenerateLinechartData = eCheckState.Unchecked;
+                        channelDataCDC.CheckGenerateLinechartData = eCheckState.E_UNCHECKED;
                         channelDataCDC.StoreFilePathOfCsvFileForRealTime = string.Empty;
-                        channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = eCheckState.Unchecked;
+                        channelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState = eCheckState.E_UNCHECKED;
                     }
                     #endregion
 
@@ -318,11 +318,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (dataLogIndividualSettingDlg.chkWebpage.Checked)
                     {
-                        channelDataCDC.DisplayOutputDataInWebPageEditorCheckState = eCheckState.Checked;
+                        channelDataCDC.DisplayOutputDataInWebPageEditorCheckState = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        channelDataCDC.DisplayOutputDataInWebPageEditorCheckState = eCheckState.Unchecked;
+                        channelDataCDC.DisplayOutputDataInWebPageEditorCheckState = eCheckState.E_UNCHECKED;
                     }
 
                     //Title text
@@ -343,11 +343,11 @@ namespace WindOINV3.DialogEventHandlers
                     //Use Text Manager
                     if (dataLogIndividualSettingDlg.chkBoxUseTextManager.Checked)
                     {
-                        channelDataCDC.UseTextManager = eCheckState.Checked;
+                        channelDataCDC.UseTextManager = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        channelDataCDC.UseTextManager = eCheckState.Unchecked;
+                        channelDataCDC.UseTextManager = eCheckState.E_UNCHECKED;
                     }
 
                     //Header
@@ -355,37 +355,37 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // Showing data on the web page forces header, label and sampling time on,
                         // whatever their own checkboxes say.
-                        channelDataCDC.Header = eCheckState.Checked;
+                        channelDataCDC.Header = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        channelDataCDC.Header = eCheckState.Unchecked;
+                        channelDataCDC.Header = eCheckState.E_UNCHECKED;
                     }
 
                     //Label
                     if (dataLogIndividualSettingDlg.chkLable.Checked || dataLogIndividualSettingDlg.chkWebpage.Checked)
                     {
-                        channelDataCDC.Label = eCheckState.Checked;
+                        channelDataCDC.Label = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        channelDataCDC.Label = eCheckState.Unchecked;
+                        channelDataCDC.Label = eCheckState.E_UNCHECKED;
                     }
 
                     //Sampling time
                     if (dataLogIndividualSettingDlg.chkSamplingTime.Checked || dataLogIndividualSettingDlg.chkWebpage.Checked)
                     {
-                        channelDataCDC.SamplingTime = eCheckState.Checked;
+                        channelDataCDC.SamplingTime = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        channelDataCDC.SamplingTime = eCheckState.Unchecked;
+                        channelDataCDC.SamplingTime = eCheckState.E_UNCHECKED;
                     }
 
                     #endregion
                     #region Copy Data Log Data to Device
                     //Copy Data Log Data to Device
-                    channelDataCDC.CopyDataLogData = dataLogIndividualSettingDlg.chkBoxCopyDataLogData.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.CopyDataLogData = dataLogIndividualSettingDlg.chkBoxCopyDataLogData.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxDestinationDevice.Text);
                     channelDataCDC.DestinationDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxDestinationDevice.Text);
 
@@ -435,10 +435,10 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     //Sampling time
-                    channelDataCDC.SamplyingTime = dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.SamplyingTime = dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     //Value of device
-                    channelDataCDC.ValueOfDevice = dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    channelDataCDC.ValueOfDevice = dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     //Target
                     if (dataLogIndividualSettingDlg.radioValue_TargetData.Checked)
                     {

@@ -37,11 +37,11 @@ namespace WindOINV3.DialogEventHandlers
                 // Copy Logged Data at Batch Trigger radio button check and assign value
                 if (dataLogIndividualSettingDlg.chkBoxCopyDataLogData.Checked == true)
                 {
-                    channelDataCDC.CopyDataLogData = eCheckState.Checked;
+                    channelDataCDC.CopyDataLogData = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    channelDataCDC.CopyDataLogData = eCheckState.Unchecked;
+                    channelDataCDC.CopyDataLogData = eCheckState.E_UNCHECKED;
                 }
 
                 // Destination text box
@@ -105,21 +105,21 @@ namespace WindOINV3.DialogEventHandlers
                 // Sampling time checkbox check/uncheck
                 if (dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked == true)
                 {
-                    channelDataCDC.SamplyingTime = eCheckState.Checked;
+                    channelDataCDC.SamplyingTime = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    channelDataCDC.SamplyingTime = eCheckState.Unchecked;
+                    channelDataCDC.SamplyingTime = eCheckState.E_UNCHECKED;
                 }
 
                 // Value of device checkbox check/uncheck
                 if (dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked == true)
                 {
-                    channelDataCDC.ValueOfDevice = eCheckState.Checked;
+                    channelDataCDC.ValueOfDevice = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    channelDataCDC.ValueOfDevice = eCheckState.Unchecked;
+                    channelDataCDC.ValueOfDevice = eCheckState.E_UNCHECKED;
                 }
 
 

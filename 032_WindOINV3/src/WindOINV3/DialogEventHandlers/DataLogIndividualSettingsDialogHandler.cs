@@ -196,7 +196,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The stored copy state is applied after the enable check above, and it decides the
             // checked state and the tab's control enabling.
-            if (eCheckState.CHECKED == channelDataCDC.CopyDataLogData)
+            if (eCheckState.E_CHECKED == channelDataCDC.CopyDataLogData)
             {
                 dataLogIndividualSettingDlg.chkBoxCopyDataLogData.Checked = true;
                 EnableDisableControlsOnOptionsTab(true);
@@ -258,7 +258,7 @@ namespace WindOINV3.DialogEventHandlers
                 dataLogIndividualSettingDlg.radioValue_TargetData.Checked = true;
                 // When sampling time is checked, the start number is forced to 1 and the stored
                 // start value is ignored.
-                if (channelDataCDC.SamplyingTime == eCheckState.CHECKED)
+                if (channelDataCDC.SamplyingTime == eCheckState.E_CHECKED)
                 {
                     dataLogIndividualSettingDlg.intInputStartNo.Value = 1;
                 }
@@ -274,7 +274,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // In device mode, the start device is loaded only when sampling time is unchecked,
                 // matching the forced start of 1 in value mode.
-                if (channelDataCDC.SamplyingTime == eCheckState.UNCHECKED)
+                if (channelDataCDC.SamplyingTime == eCheckState.E_UNCHECKED)
                 {
                     NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxStartNo, channelDataCDC.TargetDataStartNoDeviceName);
                 }
@@ -282,7 +282,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
 
-            if (channelDataCDC.SamplyingTime == eCheckState.CHECKED)
+            if (channelDataCDC.SamplyingTime == eCheckState.E_CHECKED)
             {
                 // ShowHideTargetDataControls runs in both branches so the target data controls
                 // always match the checkbox after loading.
@@ -294,7 +294,7 @@ namespace WindOINV3.DialogEventHandlers
                 ShowHideTargetDataControls();
             }
 
-            if (channelDataCDC.ValueOfDevice == eCheckState.CHECKED)
+            if (channelDataCDC.ValueOfDevice == eCheckState.E_CHECKED)
             {
                 dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked = true; ShowHideValuOfDeviceControls(true);
             }
@@ -381,15 +381,15 @@ namespace WindOINV3.DialogEventHandlers
             dataLogIndividualSettingDlg.chkBoxUseTextManager.CheckedChanged -= chkBoxUseTextManager_CheckedChanged;
             // If UseTextManager is neither CHECKED nor UNCHECKED, the checkbox keeps its current
             // state.
-            if (channelDataCDC.UseTextManager == eCheckState.CHECKED)
+            if (channelDataCDC.UseTextManager == eCheckState.E_CHECKED)
             {
                 dataLogIndividualSettingDlg.chkBoxUseTextManager.Checked = true;
             }
-            else if (channelDataCDC.UseTextManager == eCheckState.UNCHECKED)
+            else if (channelDataCDC.UseTextManager == eCheckState.E_UNCHECKED)
             {
                 dataLogIndividualSettingDlg.chkBoxUseTextManager.Checked = false;
             }
-            dataLogIndividualSettingDlg.chkWebpage.Checked = channelDataCDC.DisplayOutputDataInWebPageEditorCheckState == eCheckState.CHECKED;
+            dataLogIndividualSettingDlg.chkWebpage.Checked = channelDataCDC.DisplayOutputDataInWebPageEditorCheckState == eCheckState.E_CHECKED;
 
             SetColumnHeaderText();
             UpdateSamplingTimeGrpPnlOnUseTxtMgrChkChanged();
@@ -397,9 +397,9 @@ namespace WindOINV3.DialogEventHandlers
             // state. Moving this line above the explicit calls would make them run twice.
             dataLogIndividualSettingDlg.chkBoxUseTextManager.CheckedChanged += chkBoxUseTextManager_CheckedChanged;
 
-            dataLogIndividualSettingDlg.chkHeader.Checked = channelDataCDC.Header == eCheckState.CHECKED;
-            dataLogIndividualSettingDlg.chkLable.Checked = channelDataCDC.Label == eCheckState.CHECKED;
-            dataLogIndividualSettingDlg.chkSamplingTime.Checked = channelDataCDC.SamplingTime == eCheckState.CHECKED;
+            dataLogIndividualSettingDlg.chkHeader.Checked = channelDataCDC.Header == eCheckState.E_CHECKED;
+            dataLogIndividualSettingDlg.chkLable.Checked = channelDataCDC.Label == eCheckState.E_CHECKED;
+            dataLogIndividualSettingDlg.chkSamplingTime.Checked = channelDataCDC.SamplingTime == eCheckState.E_CHECKED;
             // Both editors are added to the grid's own Controls collection, so they are positioned
             // relative to the grid and drawn inside it.
             dataLogIndividualSettingDlg.dataSettingsDataGridView.Controls.Add(dataLogIndividualSettingDlg.nudTextId);
@@ -514,11 +514,11 @@ namespace WindOINV3.DialogEventHandlers
                 dataLogIndividualSettingDlg.txtChannelName.Text = channelDataCDC.ChannelName;
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxDevice, channelDataCDC.DeviceName);
 
-                dataLogIndividualSettingDlg.chkBoxMonitorNoOfStoredData.Checked = channelDataCDC.MonitorNoOfStoredData == eCheckState.CHECKED;
+                dataLogIndividualSettingDlg.chkBoxMonitorNoOfStoredData.Checked = channelDataCDC.MonitorNoOfStoredData == eCheckState.E_CHECKED;
                 EnableDisableMonitorNumberOfUsedData(dataLogIndividualSettingDlg.chkBoxMonitorNoOfStoredData.Checked);
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxMonitorNoOfStoredData, channelDataCDC.MonitorNoOfStoredDataDeviceName);
 
-                dataLogIndividualSettingDlg.chkBoxReportWhenNoOFData.Checked = channelDataCDC.ReportWhenNumberOfStoredData == eCheckState.CHECKED;
+                dataLogIndividualSettingDlg.chkBoxReportWhenNoOFData.Checked = channelDataCDC.ReportWhenNumberOfStoredData == eCheckState.E_CHECKED;
                 EnableDisableReportWhenNoOfStored(dataLogIndividualSettingDlg.chkBoxReportWhenNoOFData.Checked);
                 if (dataLogIndividualSettingDlg.chkBoxReportWhenNoOFData.Checked)
                 {
@@ -533,11 +533,11 @@ namespace WindOINV3.DialogEventHandlers
 
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxReportDevice1, channelDataCDC.ReportWhenNumberOfStoredDataDeviceName);
 
-                dataLogIndividualSettingDlg.chkBoxMonitorSpaceUsed.Checked = channelDataCDC.MonitorSpaceUsed == eCheckState.CHECKED;
+                dataLogIndividualSettingDlg.chkBoxMonitorSpaceUsed.Checked = channelDataCDC.MonitorSpaceUsed == eCheckState.E_CHECKED;
                 EnableDisableMonitorSpaceUsed(dataLogIndividualSettingDlg.chkBoxMonitorSpaceUsed.Checked);
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxMonitorSpaceUsed, channelDataCDC.MonitorSpaceUsedDeviceName);
 
-                dataLogIndividualSettingDlg.chkBoxReportWhenSpaceUsed.Checked = channelDataCDC.ReportWhenSpaceUsed == eCheckState.CHECKED;
+                dataLogIndividualSettingDlg.chkBoxReportWhenSpaceUsed.Checked = channelDataCDC.ReportWhenSpaceUsed == eCheckState.E_CHECKED;
                 EnableDisableReportWhenSpaceUsed(dataLogIndividualSettingDlg.chkBoxReportWhenSpaceUsed.Checked);
                 if (dataLogIndividualSettingDlg.chkBoxReportWhenSpaceUsed.Checked)
                 {
@@ -549,7 +549,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxReportDevice2, channelDataCDC.ReportWhenSpaceUsedDeviceName);
 
-                dataLogIndividualSettingDlg.chkBoxClearLogData.Checked = channelDataCDC.ClearLogDataCheckState == eCheckState.CHECKED;
+                dataLogIndividualSettingDlg.chkBoxClearLogData.Checked = channelDataCDC.ClearLogDataCheckState == eCheckState.E_CHECKED;
                 EnableDisableClearLogData(dataLogIndividualSettingDlg.chkBoxClearLogData.Checked);
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtClearLogData, channelDataCDC.ClearLogDataDevice);
                 // SIXTYFOUR_BIT selects index 10 / 10 = 1, the second entry; every other size
@@ -557,7 +557,7 @@ namespace WindOINV3.DialogEventHandlers
                 // index.
                 dataLogIndividualSettingDlg.cbDataSizeTwo.SelectedIndex = channelDataCDC.DataSizeTwo == eDataSize.SIXTYFOUR_BIT ? MAX_COUNT_OF_DATA_SETTINGS_FOR_WEB_PAGE / WNVOI3Consts.TEN : WNVOI3Consts.ZERO;
 
-                dataLogIndividualSettingDlg.chkBoxReadingStatus.Checked = channelDataCDC.ReadingStatusCheckState == eCheckState.CHECKED;
+                dataLogIndividualSettingDlg.chkBoxReadingStatus.Checked = channelDataCDC.ReadingStatusCheckState == eCheckState.E_CHECKED;
                 EnableDisableReadingStatus();
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtReadingStatus, channelDataCDC.ReadingStatusDeviceName);
             }

@@ -754,13 +754,13 @@ namespace WindOINV3.DialogEventHandlers
                 communicationCDC.LKRCapacity = WNVManager.Default.projectCDC.ProjectSettingCDC.MaxLKRAddress;
                 communicationCDC.HashCode = SerializationManager.Default.HashCodeForL2f;
                 communicationCDC.m_eDownloadCFPictureData =
-                    downloadDialog.chDownloadPictureFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    downloadDialog.chDownloadPictureFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 communicationCDC.m_eDownloadCFRecipeData =
-                    downloadDialog.chDownloadRecipeFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    downloadDialog.chDownloadRecipeFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 communicationCDC.m_eDownloadCFSoundData =
-                    downloadDialog.chDownloadSoundFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    downloadDialog.chDownloadSoundFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 communicationCDC.DownloadWebPageDataToExternalMemory =
-                    downloadDialog.chkDownloadWebPageFiles.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    downloadDialog.chkDownloadWebPageFiles.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 communicationCDC.CFAccessFolder = WNVManager.Default.projectSettingCDC.CFAccessFolder;
 
                 // The Kanji dictionary authentication dialog appears only when dictionary fonts
@@ -1024,9 +1024,9 @@ namespace WindOINV3.DialogEventHandlers
             communicationCDC.m_dwFontLoadSize = 458752;
             communicationCDC.m_iPortNo = 2101;
 
-            communicationCDC.m_eDownloadCFRecipeData = eCheckState.Unchecked;
-            communicationCDC.m_eDownloadCFSoundData = eCheckState.Checked;
-            communicationCDC.m_eDownloadCFPictureData = eCheckState.Checked;
+            communicationCDC.m_eDownloadCFRecipeData = eCheckState.E_UNCHECKED;
+            communicationCDC.m_eDownloadCFSoundData = eCheckState.E_CHECKED;
+            communicationCDC.m_eDownloadCFPictureData = eCheckState.E_CHECKED;
             communicationCDC.m_eActor = CDC.eActor.NO_ACTOR;
             communicationCDC.m_eShowMessageMode = CDC.eShowMessageMode.SHOW_AFTER_ALL_DOWNLOAD;
             communicationCDC.m_eLoginActor = CDC.eActor.NO_ACTOR;

@@ -615,7 +615,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // The RECIPE folder under the project path is removed only when CF recipe data was
                 // chosen for download.
-                if (communicationCDC.m_eDownloadCFRecipeData == eCheckState.Checked)
+                if (communicationCDC.m_eDownloadCFRecipeData == eCheckState.E_CHECKED)
                 {
                     Helper.RemoveFolder(communicationCDC.m_sProjectPath + @"RECIPE");
                 }

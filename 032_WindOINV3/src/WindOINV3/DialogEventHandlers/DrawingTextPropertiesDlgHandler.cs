@@ -138,7 +138,7 @@ namespace WindOINV3.DialogEventHandlers
 			drawingTextPropertiesDialog.verticalWritingChkBx.CheckedChanged -=
 				verticalWritingChkBx_CheckedChanged;
 			//verticalWritingChkBx
-			if (textCDC_LocalCopy.VerticalWriting == eCheckState.ON)
+			if (textCDC_LocalCopy.VerticalWriting == eCheckState.E_CHECKED)
 			{
 				drawingTextPropertiesDialog.verticalWritingChkBx.Checked = true;
 				drawingTextPropertiesDialog.alignTextVerticalCmbBx.SelectedIndex = 0;
@@ -149,7 +149,7 @@ namespace WindOINV3.DialogEventHandlers
                     drawingTextPropertiesDialog.lblLineSpacing.Visible = false;
                 }
             }
-			else if (textCDC_LocalCopy.VerticalWriting == eCheckState.OFF)
+			else if (textCDC_LocalCopy.VerticalWriting == eCheckState.E_UNCHECKED)
 			{
 				drawingTextPropertiesDialog.verticalWritingChkBx.Checked = false;
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
@@ -167,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
 			drawingTextPropertiesDialog.TextIdIntInput.ValueChanged -= TextIdIntInput_ValueChanged;
 
 			//useTextManagerChkBx
-			if (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON)
+			if (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
 			{
 				drawingTextPropertiesDialog.useTextManagerChkBx.Checked = true;
 
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogEventHandlers
 				drawingTextPropertiesDialog.fontCmbBx.Enabled = false;
 				ShowHideOnUseTextManager(true);
 			}
-			else if (textCDC_LocalCopy.UseTextBrowser == eCheckState.OFF)
+			else if (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
 			{
 				drawingTextPropertiesDialog.useTextManagerChkBx.Checked = false;
 				ShowHideOnUseTextManager(false);
@@ -211,7 +211,7 @@ namespace WindOINV3.DialogEventHandlers
 
 			drawingTextPropertiesDialog.textAndTextIDTxtBx.Text = textCDC_LocalCopy.Text;
 			drawingTextPropertiesDialog.textClrPckr.SelectedColor = textCDC_LocalCopy.ClrText;
-			drawingTextPropertiesDialog.textClrPckr.ShowTMCBtn = (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON);
+			drawingTextPropertiesDialog.textClrPckr.ShowTMCBtn = (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED);
 
 			drawingTextPropertiesDialog
 			   .windowsFontSpaceBetweenLinesIntInput.Value = Convert.ToInt32(textCDC_LocalCopy.WinFontCDC.SpaceBetweenLines);
@@ -261,11 +261,11 @@ namespace WindOINV3.DialogEventHandlers
 			drawingTextPropertiesDialog.useTextAreaWIntInput.MinValue = 5;
 			drawingTextPropertiesDialog.useTextAreaHIntInput.MinValue = 5;
 
-			if (textCDC_LocalCopy.UseTextArea == eCheckState.ON)
+			if (textCDC_LocalCopy.UseTextArea == eCheckState.E_CHECKED)
 			{
 				drawingTextPropertiesDialog.useTextAreaChkBx.Checked = true;
 			}
-			else if (textCDC_LocalCopy.UseTextArea == eCheckState.OFF)
+			else if (textCDC_LocalCopy.UseTextArea == eCheckState.E_UNCHECKED)
 			{
 				drawingTextPropertiesDialog.useTextAreaChkBx.Checked = false;
 			}
@@ -273,7 +273,7 @@ namespace WindOINV3.DialogEventHandlers
 
 
 			// if WS2 1106 verion, the textAreaWidth and textAreaHeight should set init value with the size of text.
-			if (!string.IsNullOrEmpty(textCDC_LocalCopy.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON))
+			if (!string.IsNullOrEmpty(textCDC_LocalCopy.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED))
 			{
 				// The points are read from selectedComponent.TextCDC, not from the local copy. For
 				// a handler made from a TextCDC reference, that is the new default component's
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 
 			drawingTextPropertiesDialog.btnOk.Enabled = (!string.IsNullOrEmpty(drawingTextPropertiesDialog.
-				textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON));
+				textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED));
 
 			drawingTextPropertiesDialog.frontLayer.Checked = (this.layerOrder == LayerOrderFrontBack.FRONT);
 			UpdateWindowsFontInformation();
@@ -629,7 +629,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (drawingTextPropertiesDialog.verticalWritingChkBx.Checked)
 			{
-				textCDC_LocalCopy.VerticalWriting = eCheckState.ON;
+				textCDC_LocalCopy.VerticalWriting = eCheckState.E_CHECKED;
 				// Vertical writing forces horizontal index 1 and vertical index 0 and locks the
 				// vertical alignment until the box is cleared.
 				drawingTextPropertiesDialog.alignTextHorizontalCmbBx.SelectedIndex = 1;
@@ -644,7 +644,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
 			{
-				textCDC_LocalCopy.VerticalWriting = eCheckState.OFF;
+				textCDC_LocalCopy.VerticalWriting = eCheckState.E_UNCHECKED;
                 drawingTextPropertiesDialog.alignTextVerticalCmbBx.Enabled = true;
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
                 {
@@ -664,12 +664,12 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (drawingTextPropertiesDialog.useTextManagerChkBx.Checked)
 			{
-				textCDC_LocalCopy.UseTextBrowser = eCheckState.ON;
+				textCDC_LocalCopy.UseTextBrowser = eCheckState.E_CHECKED;
 				drawingTextPropertiesDialog.textClrPckr.ShowTMCBtn = true;
 			}
 			else
 			{
-				textCDC_LocalCopy.UseTextBrowser = eCheckState.OFF;
+				textCDC_LocalCopy.UseTextBrowser = eCheckState.E_UNCHECKED;
 				drawingTextPropertiesDialog.textClrPckr.ShowTMCBtn = false;
 				// A text-manager colour has no meaning without the text manager, so it is replaced
 				// by white and stored through the colour handler.
@@ -683,9 +683,9 @@ namespace WindOINV3.DialogEventHandlers
 			}
 
             drawingTextPropertiesDialog.btnOk.Enabled = (!string.IsNullOrEmpty(
-            	drawingTextPropertiesDialog.textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON));
+            	drawingTextPropertiesDialog.textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED));
 
-			if (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON)
+			if (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
 			{
 				string currentLanguage = string.Empty;
 				if (WNVManager.Default.IsWNV4)
@@ -734,7 +734,7 @@ namespace WindOINV3.DialogEventHandlers
 				drawingTextPropertiesDialog.styleCmbBx.Enabled = true;
 				EnableDisableShadowColor(true);
 			}
-			else if (textCDC_LocalCopy.UseTextBrowser == eCheckState.OFF)
+			else if (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
 			{
 				drawingTextPropertiesDialog.fontLbl.Enabled = true;
 				drawingTextPropertiesDialog.fontCmbBx.Enabled = true;
@@ -852,7 +852,7 @@ namespace WindOINV3.DialogEventHandlers
 			drawingTextPropertiesDialog.textAndTextIDTxtBx.ScrollToCaret();
 			// OK needs some text unless the text manager is used, where an empty ID is allowed.
 			drawingTextPropertiesDialog.btnOk.Enabled = (!string.IsNullOrEmpty(drawingTextPropertiesDialog.
-				textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON));
+				textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED));
 		}
 
 		private void textClrPckr_SelectedColorChanged(object sender, EventArgs e)
@@ -958,13 +958,13 @@ namespace WindOINV3.DialogEventHandlers
 
 			if (drawingTextPropertiesDialog.useTextAreaChkBx.Checked)
 			{
-				textCDC_LocalCopy.UseTextArea = eCheckState.ON;
+				textCDC_LocalCopy.UseTextArea = eCheckState.E_CHECKED;
 				drawingTextPropertiesDialog.useTextAreaWIntInput.MinValue = 5;
 				drawingTextPropertiesDialog.useTextAreaHIntInput.MinValue = 5;
 			}
 			else
 			{
-				textCDC_LocalCopy.UseTextArea = eCheckState.OFF;
+				textCDC_LocalCopy.UseTextArea = eCheckState.E_UNCHECKED;
 				// Without a user area the inputs are reset to 61 x 21 and the minimum drops to 1;
 				// the real size is measured on OK by SetTextAreaWH.
 				drawingTextPropertiesDialog.useTextAreaWIntInput.Value = 61;
@@ -1032,7 +1032,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     // With no text and no text manager the dialog stays open even after all checks
                     // pass.
-                    if (!string.IsNullOrEmpty(textCDC_LocalCopy.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON))
+                    if (!string.IsNullOrEmpty(textCDC_LocalCopy.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED))
                     {
                         drawingTextPropertiesDialog.DialogResult = DialogResult.OK;
                         drawingTextPropertiesDialog.Close();
@@ -1054,7 +1054,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValid = true;
             // The outline font size function is passed in so the helper can measure the text when
             // checking the line spacing limit.
-            if(!Helper.VerifyLineSpacingValue(CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled(), this.textCDC_LocalCopy.FontSizeIndex, this.textCDC_LocalCopy.FontIndex, this.textCDC_LocalCopy.LineSpacing, this.textCDC_LocalCopy.VerticalWriting == eCheckState.ON, WindOINV3.FontManager.Fonts.WNV4OutlineFont.GetOutlineTextSize))
+            if(!Helper.VerifyLineSpacingValue(CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled(), this.textCDC_LocalCopy.FontSizeIndex, this.textCDC_LocalCopy.FontIndex, this.textCDC_LocalCopy.LineSpacing, this.textCDC_LocalCopy.VerticalWriting == eCheckState.E_CHECKED, WindOINV3.FontManager.Fonts.WNV4OutlineFont.GetOutlineTextSize))
             {
                 this.drawingTextPropertiesDialog.integerLineSpacing.Focus();
                 isValid = false;
@@ -1119,7 +1119,7 @@ namespace WindOINV3.DialogEventHandlers
 		protected void UpdateTextIdUsedDictionaryForDrawingText()
 		{
 			UsedIDCntFlg flag = UsedIDCntFlg.TYPE_USED;
-			if (textCDC_LocalCopy.UseTextBrowser == eCheckState.ON)
+			if (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
 			{
 				// The shared used-ID count changes only when the ID differs. When the old ID is 0
 				// nothing is released, so only the new ID is counted as used.
@@ -1134,8 +1134,8 @@ namespace WindOINV3.DialogEventHandlers
 						(int)textCDC_LocalCopy.TextID, (int)textCDC_ActualCopy.TextID, flag);
 				}
 			}
-			else if ((textCDC_ActualCopy.UseTextBrowser == eCheckState.ON) &&
-				(textCDC_LocalCopy.UseTextBrowser == eCheckState.OFF))
+			else if ((textCDC_ActualCopy.UseTextBrowser == eCheckState.E_CHECKED) &&
+				(textCDC_LocalCopy.UseTextBrowser == eCheckState.E_UNCHECKED))
 			{
 				WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0,
 					(int)textCDC_ActualCopy.TextID, UsedIDCntFlg.TYPE_RELEASE);

@@ -23,13 +23,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (optionPropertiesTabPage.chkOnDelay.Checked)
                     {
-                        newPartLabelCDC.IsONDelay = CDC.eCheckState.BST_CHECKED;
+                        newPartLabelCDC.IsONDelay = CDC.eCheckState.E_CHECKED;
                         // The spin value is narrowed to short for TimeSec.
                         newPartLabelCDC.TimeSec = (short)optionPropertiesTabPage.ipTimeSec.Value;
                     }
                     else
                     {
-                        newPartLabelCDC.IsONDelay = CDC.eCheckState.BST_UNCHECKED;
+                        newPartLabelCDC.IsONDelay = CDC.eCheckState.E_UNCHECKED;
                         // TimeSec is zeroed whenever on-delay is off, so no stale delay is kept.
                         newPartLabelCDC.TimeSec = 0;
                     }
@@ -41,11 +41,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (optionPropertiesTabPage.chkNoCheckSound.Checked)
                     {
-                        newPartLabelCDC.NoTouchSound = CDC.eCheckState.BST_CHECKED;
+                        newPartLabelCDC.NoTouchSound = CDC.eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        newPartLabelCDC.NoTouchSound = CDC.eCheckState.BST_UNCHECKED;
+                        newPartLabelCDC.NoTouchSound = CDC.eCheckState.E_UNCHECKED;
                     }
                 }
 
@@ -55,7 +55,7 @@ namespace WindOINV3.DialogEventHandlers
                     //Arithmatic operation
                     if (optionPropertiesTabPage.chkArithmeticOperation.Checked)
                     {
-                        newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.BST_CHECKED;
+                        newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.E_CHECKED;
                         // The expression is stored in CDC address form; the box holds display
                         // form.
                         newPartLabelCDC.Display_Arithmatic = WindOINV4.TagManager.NV3HelperFunctions.ConvertDeviceAddressFromDisplayToCDC(optionPropertiesTabPage.textArithmeticOperation.Text);
@@ -65,18 +65,18 @@ namespace WindOINV3.DialogEventHandlers
                         // The text is cleared whenever the option is unchecked so a disabled
                         // expression is never saved.
                         newPartLabelCDC.Display_Arithmatic = System.String.Empty;
-                        newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.BST_UNCHECKED;
+                        newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.E_UNCHECKED;
                     }
 
                     if (optionPropertiesTabPage.chkInputArithmatic.Checked)
                     {
-                        newPartLabelCDC.InputArithmatic = CDC.eCheckState.BST_CHECKED;
+                        newPartLabelCDC.InputArithmatic = CDC.eCheckState.E_CHECKED;
                         newPartLabelCDC.Input_Arithmatic = WindOINV4.TagManager.NV3HelperFunctions.ConvertDeviceAddressFromDisplayToCDC(optionPropertiesTabPage.txtInputArithmatic.Text);
                     }
                     else
                     {
                         newPartLabelCDC.Input_Arithmatic = System.String.Empty;
-                        newPartLabelCDC.InputArithmatic = CDC.eCheckState.BST_UNCHECKED;
+                        newPartLabelCDC.InputArithmatic = CDC.eCheckState.E_UNCHECKED;
                     }
                 }
                 // Front Layer
@@ -85,15 +85,15 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 // OnDelay
-                newPartLabelCDC.IsONDelay = CDC.eCheckState.BST_UNCHECKED;
+                newPartLabelCDC.IsONDelay = CDC.eCheckState.E_UNCHECKED;
                 newPartLabelCDC.TimeSec = 0;
 
                 //NoTouchSound    
-                newPartLabelCDC.NoTouchSound = CDC.eCheckState.BST_UNCHECKED;
+                newPartLabelCDC.NoTouchSound = CDC.eCheckState.E_UNCHECKED;
 
                 //Arithmatic operation    
                 newPartLabelCDC.Display_Arithmatic = System.String.Empty;
-                newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.BST_UNCHECKED;
+                newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.E_UNCHECKED;
 
                 ////SecurityDevice// reset the display security
                 newPartLabelCDC.DisplaySecurityGroupID = 0;
@@ -176,22 +176,22 @@ namespace WindOINV3.DialogEventHandlers
 
             //Arithmatic operation
             newPartLabelCDC.Display_Arithmatic = System.String.Empty;
-            newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.BST_UNCHECKED;
+            newPartLabelCDC.DisplayArithmatic = CDC.eCheckState.E_UNCHECKED;
 
             //Input Arithmatic operation
             newPartLabelCDC.Input_Arithmatic = System.String.Empty;
-            newPartLabelCDC.InputArithmatic = CDC.eCheckState.BST_UNCHECKED;
+            newPartLabelCDC.InputArithmatic = CDC.eCheckState.E_UNCHECKED;
 
             //SecurityDevice
             newPartLabelCDC.DisplaySecurityGroupID = 0;
             newPartLabelCDC.InputSecurityGroupID = 0;
 
             //On Delay
-            newPartLabelCDC.IsONDelay = CDC.eCheckState.BST_UNCHECKED;
+            newPartLabelCDC.IsONDelay = CDC.eCheckState.E_UNCHECKED;
             newPartLabelCDC.TimeSec = 0;
 
             // No Check Sound
-            newPartLabelCDC.NoTouchSound = CDC.eCheckState.BST_UNCHECKED;
+            newPartLabelCDC.NoTouchSound = CDC.eCheckState.E_UNCHECKED;
 
             //Front Layer
             os = CDC.LayerOrderFrontBack.LayerNone;
@@ -240,22 +240,22 @@ namespace WindOINV3.DialogEventHandlers
 
             // Display Arithmatic operation
             keyButtonCDC.Display_Arithmatic = System.String.Empty;
-            keyButtonCDC.DisplayArithmatic = CDC.eCheckState.BST_UNCHECKED;
+            keyButtonCDC.DisplayArithmatic = CDC.eCheckState.E_UNCHECKED;
 
             // Input Arithmatic operation
             keyButtonCDC.Input_Arithmatic = System.String.Empty;
-            keyButtonCDC.InputArithmatic = CDC.eCheckState.BST_UNCHECKED;
+            keyButtonCDC.InputArithmatic = CDC.eCheckState.E_UNCHECKED;
 
             //SecurityDevice
             keyButtonCDC.DisplaySecurityGroupID = 0;
             keyButtonCDC.InputSecurityGroupID = 0;
 
             //On Delay
-            keyButtonCDC.IsONDelay = CDC.eCheckState.BST_UNCHECKED;
+            keyButtonCDC.IsONDelay = CDC.eCheckState.E_UNCHECKED;
             keyButtonCDC.TimeSec = 0;
 
             // No Check Sound
-            keyButtonCDC.NoTouchSound = CDC.eCheckState.BST_UNCHECKED;
+            keyButtonCDC.NoTouchSound = CDC.eCheckState.E_UNCHECKED;
 
             // Trigger section
             keyButtonCDC.TriggerConditionCDC.InputSelectedTriggerType = CDC.eTriggerType.Trigger_None;

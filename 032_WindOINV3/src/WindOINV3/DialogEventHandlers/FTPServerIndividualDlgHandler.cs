@@ -505,7 +505,7 @@ namespace WindOINV3.DialogEventHandlers
                             ftpServerInfoCDC.IPAddress = ftpServerIndividualDlg.ipIPAddress.Text;
                         }
 
-                        ftpServerInfoCDC.IsHostNameChecked = ftpServerIndividualDlg.rdoHostName.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+                        ftpServerInfoCDC.IsHostNameChecked = ftpServerIndividualDlg.rdoHostName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                         ftpServerInfoCDC.UserName = ftpServerIndividualDlg.txtUserName.Text;
                         ftpServerInfoCDC.Password = ftpServerIndividualDlg.txtPassword.Text;
                         ftpServerInfoCDC.PortNumber = ftpServerIndividualDlg.intPortNumber.Value;
@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers
             // the required server name check passes when OK is pressed without edits.
             ftpServerIndividualDlg.txtServerName.Text = string.IsNullOrEmpty(ftpServerInfoCDC.ServerName) ? string.Format("FTPServer{0}", ftpServerInfoCDC.Number) : ftpServerInfoCDC.ServerName; ;
 
-            if (ftpServerInfoCDC.IsHostNameChecked == eCheckState.Checked)
+            if (ftpServerInfoCDC.IsHostNameChecked == eCheckState.E_CHECKED)
             {
                 ftpServerIndividualDlg.txtHostName.Text = ftpServerInfoCDC.HostName;
                 ftpServerIndividualDlg.ipIPAddress.Text = "0.0.0.0";
@@ -564,8 +564,8 @@ namespace WindOINV3.DialogEventHandlers
 
             // Both radios are set from the one stored state, so exactly one is checked only when
             // IsHostNameChecked is Checked or UnChecked.
-            ftpServerIndividualDlg.rdoHostName.Checked = ftpServerInfoCDC.IsHostNameChecked == eCheckState.Checked;
-            ftpServerIndividualDlg.rdoIPAddress.Checked = ftpServerInfoCDC.IsHostNameChecked == eCheckState.UnChecked;
+            ftpServerIndividualDlg.rdoHostName.Checked = ftpServerInfoCDC.IsHostNameChecked == eCheckState.E_CHECKED;
+            ftpServerIndividualDlg.rdoIPAddress.Checked = ftpServerInfoCDC.IsHostNameChecked == eCheckState.E_UNCHECKED;
             ftpServerIndividualDlg.txtUserName.Text = ftpServerInfoCDC.UserName;
             ftpServerIndividualDlg.txtPassword.Text = ftpServerInfoCDC.Password;
             ftpServerIndividualDlg.intPortNumber.Value = ftpServerInfoCDC.PortNumber;

@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The single address column shows the host name when that option is checked,
                 // otherwise the IP address, and is set by hand because it does not follow either
                 // property alone.
-                if (newFTPServerInfoCDC.IsHostNameChecked == eCheckState.Checked)
+                if (newFTPServerInfoCDC.IsHostNameChecked == eCheckState.E_CHECKED)
                 {
                     ftpServerManagerDlg.dgvFTPServerManager.Rows[indexOfEdit].Cells["IPAddress"].Value = newFTPServerInfoCDC.HostName;
                 }
@@ -340,7 +340,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     for (int index = 0; index < ftpServerManagerCDC.FTPServerList.Count; index++)
                     {
-                        if (ftpServerManagerCDC.FTPServerList[index].IsHostNameChecked == eCheckState.Checked)
+                        if (ftpServerManagerCDC.FTPServerList[index].IsHostNameChecked == eCheckState.E_CHECKED)
                         {
                             ftpServerManagerCDC.FTPServerList[index].IPAddress = "0.0.0.0";
                         }
@@ -469,7 +469,7 @@ namespace WindOINV3.DialogEventHandlers
 
             for (int index = 0; index < ftpServerManagerCDC.FTPServerList.Count; index++)
             {
-                if (ftpServerManagerCDC.FTPServerList[index].IsHostNameChecked == eCheckState.Checked)
+                if (ftpServerManagerCDC.FTPServerList[index].IsHostNameChecked == eCheckState.E_CHECKED)
                 {
                     ftpServerManagerDlg.dgvFTPServerManager.Rows[index].Cells["IPAddress"].Value = ftpServerManagerCDC.FTPServerList[index].HostName;
                 }

@@ -169,7 +169,7 @@ namespace WindOINV3.DialogEventHandlers
             generalTabPage.actionModeCmbBx.SelectedIndexChanged += this.actionModeCmbBx_SelectedIndexChanged;
 
 
-            if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.enChecked)
+            if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.E_CHECKED)
             {
                 generalTabPage.chkUseReferenceDevice.Checked = true;
             }
@@ -177,7 +177,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 generalTabPage.chkUseReferenceDevice.Checked = false;
             }
-            if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.enChecked)
+            if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.E_CHECKED)
             {
                 generalTabPage.chkUseRefDeviceCoordinateXY.Checked = true;
             }
@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
                 generalTabPage.txtUseRefDeviceX.Text = string.Empty;
                 generalTabPage.txtUseRefDeviceY.Text = string.Empty;
 
-                if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.enChecked)
+                if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.E_CHECKED)
                 {
                     generalTabPage.chkUseReferenceDevice.Checked = true;
                 }
@@ -270,7 +270,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     generalTabPage.chkUseReferenceDevice.Checked = false;
                 }
-                if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.enChecked)
+                if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.E_CHECKED)
                 {
                     generalTabPage.chkUseRefDeviceCoordinateXY.Checked = true;
                 }
@@ -402,14 +402,14 @@ namespace WindOINV3.DialogEventHandlers
             // needs "set by state".
             switch (cdc_LocalCopy.UseTextBrowser)
             {
-                case eCheckState.enUnChecked:
+                case eCheckState.E_UNCHECKED:
                           switch (cdc_LocalCopy.SetByState)
                           {
-                              case eCheckState.enUnChecked:
+                              case eCheckState.E_UNCHECKED:
                                   generalTabPage.onTextBtn.Enabled = false;
                                   break;
 
-                              case eCheckState.enChecked:
+                              case eCheckState.E_CHECKED:
                                   if (!string.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                                   {
                                       generalTabPage.onTextBtn.Enabled = true;
@@ -424,7 +424,7 @@ namespace WindOINV3.DialogEventHandlers
                           }
                           break;
 
-                case eCheckState.enChecked:
+                case eCheckState.E_CHECKED:
                           generalTabPage.onTextBtn.Enabled = false;
                           generalTabPage.offTextBtn.Enabled = false;
                           break;
@@ -439,7 +439,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (generalTabPage.chkUseRefDeviceCoordinateXY.Checked)
             {
-                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enChecked;
+                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_CHECKED;
                 generalTabPage.btnUseRefDeviceX.Enabled = true;
                 generalTabPage.btnUseRefDeviceY.Enabled = true;
                 generalTabPage.txtUseRefDeviceX.Enabled = true;
@@ -452,7 +452,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 //if unchecked populate empty string to Destination device name.
-                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enUnChecked;
+                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                 generalTabPage.btnUseRefDeviceX.Enabled = false;
                 generalTabPage.btnUseRefDeviceY.Enabled = false;
                 generalTabPage.txtUseRefDeviceX.Enabled = false;
@@ -481,7 +481,7 @@ namespace WindOINV3.DialogEventHandlers
         { 
             if (generalTabPage.chkUseReferenceDevice.Checked)
             {
-                cdc_LocalCopy.CheckUseRefDevice = eCheckState.enChecked;
+                cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_CHECKED;
                 generalTabPage.btnReferenceDevice.Enabled = true;
                 generalTabPage.txtReferenceDevice.Enabled = true;
                 generalTabPage.ipScreenNoInput.Enabled = false;
@@ -490,7 +490,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 //if unchecked populate empty string to Destination device name.
-                cdc_LocalCopy.CheckUseRefDevice = eCheckState.enUnChecked;
+                cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_UNCHECKED;
                 generalTabPage.btnReferenceDevice.Enabled = false;
                 generalTabPage.txtReferenceDevice.Enabled = false;
                 generalTabPage.txtReferenceDevice.Text = string.Empty;
@@ -782,8 +782,8 @@ namespace WindOINV3.DialogEventHandlers
                         cdc_LocalCopy.ViewMode = eViewMode.enIndirectOperation;
                         this.generalTabPage.viewSwitchingMethodButtonRb.Checked = true;
                         cdc_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
-                        cdc_LocalCopy.CheckUseRefDevice = eCheckState.enUnChecked;
-                        cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enUnChecked;
+                        cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_UNCHECKED;
+                        cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                         cdc_LocalCopy.SUseRefDevice = string.Empty;
                         cdc_LocalCopy.SUseRefDeviceX = string.Empty;
                         cdc_LocalCopy.SUseRefDeviceY = string.Empty;
@@ -810,8 +810,8 @@ namespace WindOINV3.DialogEventHandlers
                     // asking.
                     cdc_LocalCopy.ViewMode = eViewMode.enIndirectOperation;
                     cdc_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
-                    cdc_LocalCopy.CheckUseRefDevice = eCheckState.enUnChecked;
-                    cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enUnChecked;
+                    cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_UNCHECKED;
+                    cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                     cdc_LocalCopy.SUseRefDevice = string.Empty;
                     cdc_LocalCopy.SUseRefDeviceX = string.Empty;
                     cdc_LocalCopy.SUseRefDeviceY = string.Empty;
@@ -837,14 +837,14 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (cdc_LocalCopy.UseTextBrowser)
             {
-                case eCheckState.enUnChecked:
+                case eCheckState.E_UNCHECKED:
             switch (cdc_LocalCopy.SetByState)
             {
-                case eCheckState.enUnChecked:
+                case eCheckState.E_UNCHECKED:
                             generalTabPage.onTextBtn.Enabled = false;
                     break;
 
-                case eCheckState.enChecked:
+                case eCheckState.E_CHECKED:
                             if (string.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                     {
                                 generalTabPage.onTextBtn.Enabled = false;
@@ -867,7 +867,7 @@ namespace WindOINV3.DialogEventHandlers
             }
                     break;
 
-                case eCheckState.enChecked:
+                case eCheckState.E_CHECKED:
                     generalTabPage.onTextBtn.Enabled = false;
                     generalTabPage.offTextBtn.Enabled = false;
                     break;

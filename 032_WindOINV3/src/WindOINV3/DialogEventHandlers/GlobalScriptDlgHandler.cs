@@ -289,7 +289,7 @@ namespace WindOINV3.DialogEventHandlers
             // The combo must be filled before EnableDisableControlsByUseProjectScript runs,
             // because that path reads SelectedItem and would fail with no selection.
             AddTriggerStringToTriggerCombo();
-            globalScriptDialog.chkBoxUseGlobalScript.Checked = this.projectScriptCDC.CheckUseProjectScript == eCheckState.Yes ? true : false;
+            globalScriptDialog.chkBoxUseGlobalScript.Checked = this.projectScriptCDC.CheckUseProjectScript == eCheckState.E_CHECKED ? true : false;
             this.scriptList = WNVManager.Default.ScriptListWNV;
             this.PopulateScriptData();
 
@@ -679,7 +679,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else 
                 {
-                    this.projectScriptCDC.CheckUseProjectScript = eCheckState.No;
+                    this.projectScriptCDC.CheckUseProjectScript = eCheckState.E_UNCHECKED;
                     this.globalScriptDialog.DialogResult = DialogResult.OK;
                     this.globalScriptDialog.Close();
                 }
@@ -699,7 +699,7 @@ namespace WindOINV3.DialogEventHandlers
 			this.globalScriptDialog.txtDevice.Text = objTriggerConditionSettingCDC.InputCondition;
 			// The int ID is widened to ulong. Its range of 1 to 32000 keeps it positive.
 			this.projectScriptCDC.ScriptID = (ulong)globalScriptDialog.intInputScriptId.Value;
-			this.projectScriptCDC.CheckUseProjectScript = this.globalScriptDialog.chkBoxUseGlobalScript.Checked ? eCheckState.Yes : eCheckState.No;
+			this.projectScriptCDC.CheckUseProjectScript = this.globalScriptDialog.chkBoxUseGlobalScript.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			// This branches on the trigger type already copied into TriggerConditionCDC by
 			// ValidateTriggerCondition, not on the combo.
 			if (projectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.Period)
@@ -824,7 +824,7 @@ namespace WindOINV3.DialogEventHandlers
             // Only the first operand's device is counted, and only for edge triggers on a script
             // that is in use.
             TriggerConditionSettingCDC triggerCondition = WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(objProjectScriptCDC.TriggerConditionCDC);
-            if (objProjectScriptCDC.CheckUseProjectScript == eCheckState.Yes)
+            if (objProjectScriptCDC.CheckUseProjectScript == eCheckState.E_CHECKED)
             {
                 DEVICE_STRUCT deviceTriggerCondiiton = new DEVICE_STRUCT(true);
                 if (objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.FallingEdge || objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.RisingEdge)

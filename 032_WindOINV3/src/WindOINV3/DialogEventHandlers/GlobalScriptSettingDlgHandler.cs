@@ -81,7 +81,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             for (int i = 0; i < 16; i++)
             {
-                string isGlobalScriptUsed = (this.globalScriptSettingCDC[i].CheckUseProjectScript == eCheckState.Checked) ?
+                string isGlobalScriptUsed = (this.globalScriptSettingCDC[i].CheckUseProjectScript == eCheckState.E_CHECKED) ?
                     XMLResourceManager.Default.GetMLString("WNV_GLOBAL_SCRIPT_SETTINGS_SCRIPT_ENABLE_50") :
                     XMLResourceManager.Default.GetMLString("WNV_GLOBAL_SCRIPT_SETTINGS_SCRIPT_DISABLE_50");
                 this.globalScriptSettingDialog.listViewSettings.Items[i].SubItems.Add(isGlobalScriptUsed);
@@ -210,11 +210,11 @@ namespace WindOINV3.DialogEventHandlers
             if (currentCol == 1)
             {
                 this.globalScriptSettingCDC[currentRow].CheckUseProjectScript =
-                    this.globalScriptSettingCDC[currentRow].CheckUseProjectScript == eCheckState.Checked ?
-                    eCheckState.Unchecked : eCheckState.Checked;
+                    this.globalScriptSettingCDC[currentRow].CheckUseProjectScript == eCheckState.E_CHECKED ?
+                    eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
 
                 this.globalScriptSettingDialog.listViewSettings.Items[currentRow].SubItems[1].Text =
-                    this.globalScriptSettingCDC[currentRow].CheckUseProjectScript == eCheckState.Checked ?
+                    this.globalScriptSettingCDC[currentRow].CheckUseProjectScript == eCheckState.E_CHECKED ?
                     XMLResourceManager.Default.GetMLString("WNV_GLOBAL_SCRIPT_SETTINGS_SCRIPT_ENABLE_50") :
                     XMLResourceManager.Default.GetMLString("WNV_GLOBAL_SCRIPT_SETTINGS_SCRIPT_DISABLE_50");
             }
@@ -505,7 +505,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.globalScriptSettingCDC[rowNumber - 1] = tempProjectScriptCDC;
 
                     string isGlobalScriptUsed =
-                        (this.globalScriptSettingCDC[rowNumber - 1].CheckUseProjectScript == eCheckState.Checked) ?
+                        (this.globalScriptSettingCDC[rowNumber - 1].CheckUseProjectScript == eCheckState.E_CHECKED) ?
                     XMLResourceManager.Default.GetMLString("WNV_GLOBAL_SCRIPT_SETTINGS_SCRIPT_ENABLE_50") :
                     XMLResourceManager.Default.GetMLString("WNV_GLOBAL_SCRIPT_SETTINGS_SCRIPT_DISABLE_50");
                     this.globalScriptSettingDialog.listViewSettings.Items[rowNumber - 1].SubItems[1].Text =

@@ -130,7 +130,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The symbol is registered from the text as typed, while the stored string is the
                 // address converted for the project data.
-                individualPMSCDC.eOTMeasureOperatingTimee = eCheckState.Check;
+                individualPMSCDC.eOTMeasureOperatingTimee = eCheckState.E_CHECKED;
                 CheckAndAddNewSymbol(IndividualPMSDialog.txtMeasureOperationTime.Text);
                 individualPMSCDC.stringOTTimeDataStoringDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtMeasureOperationTime.Text);
 
@@ -144,7 +144,7 @@ namespace WindOINV3.DialogEventHandlers
                 // store either values or devices, depending on the mode.
                 if (IndividualPMSDialog.chkCheckForReportThershold.Checked == true)
                 {
-                    individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.Check;
+                    individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.E_CHECKED;
 
                     // The threshold kind is saved before the level data so that it is stored even
                     // when neither radio button is checked. In that case no level fields are
@@ -170,14 +170,14 @@ namespace WindOINV3.DialogEventHandlers
                         // level are never saved.
                         if (IndividualPMSDialog.ckhLevel2.Checked)
                         {
-                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.Check;
+                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.E_CHECKED;
                             individualPMSCDC.OTThresholdValueLvl2 = Convert.ToUInt32(IndividualPMSDialog.ipOTThersholdLV2.Value);
                             individualPMSCDC.stringOTReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtReportDevice2.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtReportDevice2.Text);
                         }
                         else
                         {
-                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.NotCheck;
+                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.OTThresholdValueLvl2 = 0;
                             individualPMSCDC.stringOTReportDeviceLvl2 = string.Empty;
                         }
@@ -186,14 +186,14 @@ namespace WindOINV3.DialogEventHandlers
                         // dialog enables it only when level 2 is checked.
                         if (IndividualPMSDialog.chkLevel3.Checked)
                         {
-                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.Check;
+                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.E_CHECKED;
                             individualPMSCDC.OTThresholdValueLvl3 = Convert.ToUInt32(IndividualPMSDialog.ipOTThersholdLV3.Value);
                             individualPMSCDC.stringOTReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtReportDevice3.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtReportDevice3.Text);
                         }
                         else
                         {
-                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.NotCheck;
+                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.OTThresholdValueLvl3 = 0;
                             individualPMSCDC.stringOTReportDeviceLvl3 = string.Empty;
                         }
@@ -209,7 +209,7 @@ namespace WindOINV3.DialogEventHandlers
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtReportDevice1.Text);
                         if (IndividualPMSDialog.ckhLevel2.Checked)
                         {
-                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.Check;
+                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.E_CHECKED;
                             individualPMSCDC.stringOTThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOTThersholdLV2.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtOTThersholdLV2.Text);
                             individualPMSCDC.stringOTReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtReportDevice2.Text);
@@ -217,14 +217,14 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.NotCheck;
+                            individualPMSCDC.eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.stringOTThresholdDeviceLvl2 = string.Empty;
                             individualPMSCDC.stringOTReportDeviceLvl2 = string.Empty;
                         }
 
                         if (IndividualPMSDialog.chkLevel3.Checked)
                         {
-                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.Check;
+                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.E_CHECKED;
                             individualPMSCDC.stringOTThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOTThersholdLV3.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtOTThersholdLV3.Text);
                             individualPMSCDC.stringOTReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtReportDevice3.Text);
@@ -232,7 +232,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.NotCheck;
+                            individualPMSCDC.eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.stringOTThresholdDeviceLvl3 = string.Empty;
                             individualPMSCDC.stringOTReportDeviceLvl3 = string.Empty;
                         }
@@ -242,13 +242,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // With threshold reporting off, every level field is reset. The threshold kind
                     // goes back to Value, the same default used when measuring is off.
-                    individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.NotCheck;
+                    individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                     individualPMSCDC.eOTThresholde = eThreshold.Value;
                     individualPMSCDC.OTThresholdValueLvl1 = 0;
                     individualPMSCDC.OTThresholdValueLvl2 = 0;
                     individualPMSCDC.OTThresholdValueLvl3 = 0;
-                    individualPMSCDC.eOTThresholdLvl2e = eCheckState.NotCheck;
-                    individualPMSCDC.eOTThresholdLvl3e = eCheckState.NotCheck;
+                    individualPMSCDC.eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
+                    individualPMSCDC.eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
 
                     individualPMSCDC.stringOTThresholdDeviceLvl1 = string.Empty;
                     individualPMSCDC.stringOTThresholdDeviceLvl2 = string.Empty;
@@ -263,17 +263,17 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Unmeasured operating time is stored with its defaults: data type INT, threshold
                 // kind Value, all levels zero or empty.
-                individualPMSCDC.eOTMeasureOperatingTimee = eCheckState.NotCheck;
+                individualPMSCDC.eOTMeasureOperatingTimee = eCheckState.E_UNCHECKED;
                 individualPMSCDC.stringOTTimeDataStoringDevice = string.Empty;
                 individualPMSCDC.eOTDataTypee = eDataType.INT;
 
-                individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.NotCheck;
+                individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 individualPMSCDC.eOTThresholde = eThreshold.Value;
                 individualPMSCDC.OTThresholdValueLvl1 = 0;
                 individualPMSCDC.OTThresholdValueLvl2 = 0;
                 individualPMSCDC.OTThresholdValueLvl3 = 0;
-                individualPMSCDC.eOTThresholdLvl2e = eCheckState.NotCheck;
-                individualPMSCDC.eOTThresholdLvl3e = eCheckState.NotCheck;
+                individualPMSCDC.eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
+                individualPMSCDC.eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
 
                 individualPMSCDC.stringOTThresholdDeviceLvl1 = string.Empty;
                 individualPMSCDC.stringOTThresholdDeviceLvl2 = string.Empty;
@@ -289,7 +289,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // This mirrors the operating time section for the operation count controls. Note
                 // that the enable check box for this section is chkMeasureOCTime.
-                individualPMSCDC.eOCMeasureOperatingCounte = eCheckState.Check;
+                individualPMSCDC.eOCMeasureOperatingCounte = eCheckState.E_CHECKED;
                 CheckAndAddNewSymbol(IndividualPMSDialog.txtMeasureOperationCount.Text);
                 individualPMSCDC.stringOCCountDataStoringDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtMeasureOperationCount.Text);
 
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
                 // the operating time section.
                 if (IndividualPMSDialog.chkOCCheckForReportThershold.Checked == true)
                 {
-                    individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.Check;
+                    individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_CHECKED;
 
                     if (IndividualPMSDialog.radioOCDevice.Checked)
                         individualPMSCDC.eOCThresholde = eThreshold.Device;
@@ -323,14 +323,14 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (IndividualPMSDialog.ckhOCLevel2.Checked)
                         {
-                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.Check;
+                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_CHECKED;
                             individualPMSCDC.OCThresholdValueLvl2 = Convert.ToUInt32(IndividualPMSDialog.ipOCThersholdLV2.Value);
                             individualPMSCDC.stringOCReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCReportDevice2.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtOCReportDevice2.Text);
                         }
                         else
                         {
-                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.NotCheck;
+                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.OCThresholdValueLvl2 = 0;
                             individualPMSCDC.stringOCReportDeviceLvl2 = string.Empty;
                         }
@@ -338,14 +338,14 @@ namespace WindOINV3.DialogEventHandlers
                         // Level 3 is read on its own check box here too, without checking level 2.
                         if (IndividualPMSDialog.ckhOCLevel3.Checked)
                         {
-                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.Check;
+                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_CHECKED;
                             individualPMSCDC.OCThresholdValueLvl3 = Convert.ToUInt32(IndividualPMSDialog.ipOCThersholdLV3.Value);
                             individualPMSCDC.stringOCReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCReportDevice3.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtOCReportDevice3.Text);
                         }
                         else
                         {
-                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.NotCheck;
+                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.OCThresholdValueLvl3 = 0;
                             individualPMSCDC.stringOCReportDeviceLvl3 = string.Empty;
                         }
@@ -365,7 +365,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (IndividualPMSDialog.ckhOCLevel2.Checked)
                         {
-                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.Check;
+                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_CHECKED;
                             individualPMSCDC.stringOCThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCThersholdLV2.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtOCThersholdLV2.Text);
                             individualPMSCDC.stringOCReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCReportDevice2.Text);
@@ -373,14 +373,14 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.NotCheck;
+                            individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.stringOCThresholdDeviceLvl2 = string.Empty;
                             individualPMSCDC.stringOCReportDeviceLvl2 = string.Empty;
                         }
 
                         if (IndividualPMSDialog.ckhOCLevel3.Checked)
                         {
-                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.Check;
+                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_CHECKED;
                             individualPMSCDC.stringOCThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCThersholdLV3.Text);
                             CheckAndAddNewSymbol(IndividualPMSDialog.txtOCThersholdLV3.Text);
                             individualPMSCDC.stringOCReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCReportDevice3.Text);
@@ -388,7 +388,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.NotCheck;
+                            individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
                             individualPMSCDC.stringOCThresholdDeviceLvl3 = string.Empty;
                             individualPMSCDC.stringOCReportDeviceLvl3 = string.Empty;
                         }
@@ -399,10 +399,10 @@ namespace WindOINV3.DialogEventHandlers
                     // Unlike the operating time section, this reset leaves the numeric
                     // OCThresholdValueLvl1 to Lvl3 as they were. Only the check states, the kind
                     // and the device strings are reset.
-                    individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.NotCheck;
+                    individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                     individualPMSCDC.eOCThresholde = eThreshold.Value;
-                    individualPMSCDC.eOCThresholdLvl2e = eCheckState.NotCheck;
-                    individualPMSCDC.eOCThresholdLvl3e = eCheckState.NotCheck;
+                    individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
+                    individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
 
                     individualPMSCDC.stringOCThresholdDeviceLvl1 = string.Empty;
                     individualPMSCDC.stringOCThresholdDeviceLvl2 = string.Empty;
@@ -417,17 +417,17 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // When counting is off the whole operation count group goes back to its defaults,
                 // including the numeric threshold values.
-                individualPMSCDC.eOCMeasureOperatingCounte = eCheckState.NotCheck;
+                individualPMSCDC.eOCMeasureOperatingCounte = eCheckState.E_UNCHECKED;
                 individualPMSCDC.eOCDataTypee = eDataType.INT;
-                individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.NotCheck;
+                individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 individualPMSCDC.eOCThresholde = eThreshold.Value;
 
                 individualPMSCDC.stringOCCountDataStoringDevice = string.Empty;
                 individualPMSCDC.OCThresholdValueLvl1 = 0;
                 individualPMSCDC.OCThresholdValueLvl2 = 0;
                 individualPMSCDC.OCThresholdValueLvl3 = 0;
-                individualPMSCDC.eOCThresholdLvl2e = eCheckState.NotCheck;
-                individualPMSCDC.eOCThresholdLvl3e = eCheckState.NotCheck;
+                individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
+                individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
 
                 individualPMSCDC.stringOCThresholdDeviceLvl1 = string.Empty;
                 individualPMSCDC.stringOCThresholdDeviceLvl2 = string.Empty;

@@ -29,8 +29,8 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // Both flags are read from the row as it is now. If the checkbox updates run
                     // first, the values written by them decide which rows are changed here.
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e == eCheckState.Checked &&
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e == eCheckState.E_CHECKED &&
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // This runs once for every row with the same text. The symbol check is
                         // repeated for each row but the input does not change.
@@ -69,7 +69,7 @@ namespace WindOINV3.DialogEventHandlers
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
                     // A row whose report flag is Unchecked or mixed keeps its old level 1 device.
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // The text is resolved through GetDeviceAddressForCDCValues, so a tag name
                         // is stored as its device address and not as the typed name.
@@ -107,8 +107,8 @@ namespace WindOINV3.DialogEventHandlers
                 //Update the selected rows
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e == eCheckState.Checked &&
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e == eCheckState.E_CHECKED &&
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
 
                     {
                         // Convert.ToUInt32 on a decimal rounds to the nearest whole number, with
@@ -146,13 +146,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // An Indeterminate checkbox matches neither branch, so the row's level 3 state
                     // is left as it was. This keeps the mix when several rows were shown together.
-                    if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.Checked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.E_CHECKED;
                     }
-                    else if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Unchecked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    else if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Unchecked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.Unchecked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -165,11 +165,11 @@ namespace WindOINV3.DialogEventHandlers
                     // Checked or Unchecked changes a row.
                     if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Checked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.Checked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.E_CHECKED;
                     }
                     else if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Unchecked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.Unchecked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -189,8 +189,8 @@ namespace WindOINV3.DialogEventHandlers
                 //Update the selected rows
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e == eCheckState.Checked &&
-                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e == eCheckState.E_CHECKED &&
+                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // Same rounding and overflow behaviour as the level 3 value: half goes to
                         // even, and negative input throws.
@@ -225,13 +225,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The dialog checkbox state is read again on each loop pass, but it does not
                     // change during the loop.
-                    if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.Checked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.E_CHECKED;
                     }
-                    else if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Unchecked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    else if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Unchecked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.Unchecked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -244,11 +244,11 @@ namespace WindOINV3.DialogEventHandlers
                     // rows alone.
                     if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Checked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.Checked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.E_CHECKED;
                     }
                     else if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Unchecked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.Unchecked;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -268,7 +268,7 @@ namespace WindOINV3.DialogEventHandlers
                 //Update the selected rows
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // Same rounding and overflow behaviour as the other threshold values.
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].OTThresholdValueLvl1 = Convert.ToUInt32(IndividualPMSDialog.ipOTThersholdLV1.Value);
@@ -300,11 +300,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // Value is tested first, so if both radio buttons somehow read Checked, Value
                     // wins.
-                    if (IndividualPMSDialog.radioValue.Checked == true && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if (IndividualPMSDialog.radioValue.Checked == true && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.Value;
                     }
-                    else if (IndividualPMSDialog.radioDevice.Checked == true && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    else if (IndividualPMSDialog.radioDevice.Checked == true && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.Tag;
                     }
@@ -342,11 +342,11 @@ namespace WindOINV3.DialogEventHandlers
                 // report flag.
                 if (IndividualPMSDialog.chkCheckForReportThershold.CheckState == CheckState.Checked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.E_CHECKED;
                 }
                 else if (IndividualPMSDialog.chkCheckForReportThershold.CheckState == CheckState.Unchecked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.Unchecked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 }
             }
         }
@@ -378,7 +378,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee == eCheckState.Checked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee == eCheckState.E_CHECKED)
                     {
                         // Each row resolves the same text again, turning a tag into its device
                         // address.
@@ -413,11 +413,11 @@ namespace WindOINV3.DialogEventHandlers
                 // An Indeterminate checkbox leaves each row's measure flag unchanged.
                 if (IndividualPMSDialog.chkMeasureOpTime.CheckState == CheckState.Checked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee = eCheckState.E_CHECKED;
                 }
                 else if (IndividualPMSDialog.chkMeasureOpTime.CheckState == CheckState.Unchecked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee = eCheckState.Unchecked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee = eCheckState.E_UNCHECKED;
                 }
             }
         }      
@@ -435,14 +435,14 @@ namespace WindOINV3.DialogEventHandlers
                 // After it runs, no row is left Unchecked for this flag.
                 if (IndividualPMSDialog.chkMeasureOpTime.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTMeasureOperatingTimee = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTMeasureOperatingTimee = eCheckState.E_CHECKED;
                 }
 
                 // The operating-count flag is handled independently of the time flag, in the same
                 // loop.
                 if (IndividualPMSDialog.chkMeasureOCTime.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCMeasureOperatingCounte = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCMeasureOperatingCounte = eCheckState.E_CHECKED;
                 }
             }
         }
@@ -460,13 +460,13 @@ namespace WindOINV3.DialogEventHandlers
                 // rows pass the report-flag tests in the update methods above.
                 if (IndividualPMSDialog.chkCheckForReportThershold.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTReportOnThresholdValuee = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTReportOnThresholdValuee = eCheckState.E_CHECKED;
                 }
 
                 // The OC report flag follows the same rule, independently of the OT flag.
                 if (IndividualPMSDialog.chkOCCheckForReportThershold.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCReportOnThresholdValuee = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCReportOnThresholdValuee = eCheckState.E_CHECKED;
                 }
 
             }
@@ -485,12 +485,12 @@ namespace WindOINV3.DialogEventHandlers
                 // it off are switched on.
                 if (IndividualPMSDialog.ckhLevel2.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTThresholdLvl2e = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTThresholdLvl2e = eCheckState.E_CHECKED;
                 }
                 // The OC level 2 flag is converted by the same rule, checked separately.
                 if (IndividualPMSDialog.ckhOCLevel2.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCThresholdLvl2e = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCThresholdLvl2e = eCheckState.E_CHECKED;
                 }
             }
         }
@@ -507,12 +507,12 @@ namespace WindOINV3.DialogEventHandlers
                 // A mixed level 3 checkbox forces level 3 on for every selected row.
                 if (IndividualPMSDialog.chkLevel3.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTThresholdLvl3e = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOTThresholdLvl3e = eCheckState.E_CHECKED;
                 }
                 // The OC level 3 flag follows the same rule on its own checkbox.
                 if (IndividualPMSDialog.ckhOCLevel3.CheckState == CheckState.Indeterminate)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCThresholdLvl3e = eCheckState.Checked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowIndexes[i]].eOCThresholdLvl3e = eCheckState.E_CHECKED;
                 }
             }
         }
@@ -528,8 +528,8 @@ namespace WindOINV3.DialogEventHandlers
             for (int i = 0; i < listSelectedRowindexes.Count; i++)
             {
                 // Rows measuring neither keep their old monitoring device.
-                if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte == eCheckState.Checked ||
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee == eCheckState.Checked)
+                if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte == eCheckState.E_CHECKED ||
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTMeasureOperatingTimee == eCheckState.E_CHECKED)
                 {
                     // The typed text is passed to CheckAndAddNewSymbol before it is resolved to an
                     // address, for each qualifying row.
@@ -827,7 +827,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
             // Any stored state other than Checked is shown as Unchecked.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTThresholdLvl3e == eCheckState.Checked)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTThresholdLvl3e == eCheckState.E_CHECKED)
                 return CheckState.Checked;
             else
                 return CheckState.Unchecked;

@@ -84,7 +84,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // All rows agree at this point. Only eChecked maps to Checked, and every other stored
             // state maps to Unchecked.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTThresholdLvl2e == eCheckState.eChecked)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTThresholdLvl2e == eCheckState.E_CHECKED)
                 return System.Windows.Forms.CheckState.Checked;
             return System.Windows.Forms.CheckState.Unchecked;
         }
@@ -191,7 +191,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTReportOnThresholdValuee == eCheckState.eChecked)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                 return System.Windows.Forms.CheckState.Checked;
             return System.Windows.Forms.CheckState.Unchecked;
         }
@@ -240,7 +240,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTMeasureOperatingTimee == eCheckState.eChecked)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTMeasureOperatingTimee == eCheckState.E_CHECKED)
                 return System.Windows.Forms.CheckState.Checked;
             return System.Windows.Forms.CheckState.Unchecked;
         }
@@ -298,13 +298,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOCCountDataStoringDevice = String.Empty;
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCDataTypee = eDataType.eWord;
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = eCheckState.eUnChecked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 }
 
                 //Threshold
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = eThreshold.eValue;
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = eCheckState.eUnChecked;
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = eCheckState.eUnChecked;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
                 // A value of 0 is the blank marker that
                 // OCNumericUpDownValuesChangedFromBlankToValue and the blank validation look for.
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].OCThresholdValueLvl1 = 0;
@@ -566,8 +566,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int k = 0; k < listSelectedRowindexes.Count; k++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl3e == eCheckState.eChecked &&
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.eChecked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl3e == eCheckState.E_CHECKED &&
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // The symbol check runs once per matching row, with the same text each
                         // time, before the address is converted for storage.
@@ -597,8 +597,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int k = 0; k < listSelectedRowindexes.Count; k++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl2e == eCheckState.eChecked &&
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.eChecked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl2e == eCheckState.E_CHECKED &&
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtOCReportDevice2.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].stringOCReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCReportDevice2.Text, null);
@@ -624,7 +624,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // Level 1 has no separate enable flag, so only report-on-threshold decides
                     // whether the row is updated when updateAll is false.
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.eChecked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtOCReportDevice1.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].stringOCReportDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCReportDevice1.Text, null);
@@ -649,8 +649,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int k = 0; k < listSelectedRowindexes.Count; k++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl3e == eCheckState.eChecked &&
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.eChecked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl3e == eCheckState.E_CHECKED &&
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtOCThersholdLV3.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].stringOCThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCThersholdLV3.Text, null);
@@ -675,8 +675,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int k = 0; k < listSelectedRowindexes.Count; k++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl2e == eCheckState.eChecked &&
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.eChecked)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCThresholdLvl2e == eCheckState.E_CHECKED &&
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtOCThersholdLV2.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[k]].stringOCThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOCThersholdLV2.Text, null);

@@ -21,7 +21,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // The symbol is registered before the text is turned into a device
                         // address. It runs once per selected row with the same text.
@@ -51,8 +51,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e == CDC.eCheckState.CHECKED
-                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e == CDC.eCheckState.E_CHECKED
+                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // Convert.ToUInt32 on the decimal control value rounds to the nearest
                         // integer, with halves going to the even one. It throws OverflowException
@@ -86,14 +86,14 @@ namespace WindOINV3.DialogEventHandlers
                     // In partial mode a row whose report flag is not CHECKED is never changed,
                     // whatever the checkbox shows.
                     if (IndividualPMSDialog.ckhOCLevel3.CheckState == CheckState.Checked
-                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.CHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.E_CHECKED;
                     }
                     else if (IndividualPMSDialog.ckhOCLevel3.CheckState == CheckState.Unchecked
-                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.UNCHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -105,11 +105,11 @@ namespace WindOINV3.DialogEventHandlers
                     // the row untouched.
                     if (IndividualPMSDialog.ckhOCLevel3.CheckState == CheckState.Checked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.CHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.E_CHECKED;
                     }
                     else if (IndividualPMSDialog.ckhOCLevel3.CheckState == CheckState.Unchecked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.UNCHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = CDC.eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -124,8 +124,8 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e == CDC.eCheckState.CHECKED
-                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e == CDC.eCheckState.E_CHECKED
+                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].OCThresholdValueLvl2 = Convert.ToUInt32(
                             IndividualPMSDialog.ipOCThersholdLV2.Value);
@@ -152,14 +152,14 @@ namespace WindOINV3.DialogEventHandlers
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
                     if (IndividualPMSDialog.ckhOCLevel2.CheckState == CheckState.Checked
-                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.CHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.E_CHECKED;
                     }
                     else if (IndividualPMSDialog.ckhOCLevel2.CheckState == CheckState.Unchecked
-                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                        && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.UNCHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -169,11 +169,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (IndividualPMSDialog.ckhOCLevel2.CheckState == CheckState.Checked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.CHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.E_CHECKED;
                     }
                     else if (IndividualPMSDialog.ckhOCLevel2.CheckState == CheckState.Unchecked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.UNCHECKED;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = CDC.eCheckState.E_UNCHECKED;
                     }
                 }
             }
@@ -187,7 +187,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].OCThresholdValueLvl1 = Convert.ToUInt32(
                             IndividualPMSDialog.ipOCThersholdLV1.Value);
@@ -213,11 +213,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if (IndividualPMSDialog.radioOCValue.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                    if (IndividualPMSDialog.radioOCValue.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.VALUE;
                     }
-                    else if (IndividualPMSDialog.radioOCDevice.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.CHECKED)
+                    else if (IndividualPMSDialog.radioOCDevice.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.DEVICE;
                     }
@@ -248,11 +248,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (IndividualPMSDialog.chkOCCheckForReportThershold.CheckState == CheckState.Checked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = CDC.eCheckState.CHECKED;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = CDC.eCheckState.E_CHECKED;
                 }
                 else if (IndividualPMSDialog.chkOCCheckForReportThershold.CheckState == CheckState.Unchecked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = CDC.eCheckState.UNCHECKED;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = CDC.eCheckState.E_UNCHECKED;
                 }
             }
         }
@@ -280,7 +280,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // This reads the row's stored measure flag, so the measure checkbox state is
                     // applied through the method below.
-                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte == eCheckState.CHECKED)
+                    if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtMeasureOperationCount.Text);
 
@@ -309,11 +309,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (IndividualPMSDialog.chkMeasureOCTime.CheckState == CheckState.Checked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte = CDC.eCheckState.CHECKED;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte = CDC.eCheckState.E_CHECKED;
                 }
                 else if (IndividualPMSDialog.chkMeasureOCTime.CheckState == CheckState.Unchecked)
                 {
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte = CDC.eCheckState.UNCHECKED;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCMeasureOperatingCounte = CDC.eCheckState.E_UNCHECKED;
                 }
             }
         }
@@ -550,7 +550,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
             // Every value other than CHECKED, not just UNCHECKED, maps to Unchecked.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCThresholdLvl3e == CDC.eCheckState.CHECKED)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCThresholdLvl3e == CDC.eCheckState.E_CHECKED)
             {
                 return CheckState.Checked;
             }
@@ -609,7 +609,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCThresholdLvl2e == CDC.eCheckState.CHECKED)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCThresholdLvl2e == CDC.eCheckState.E_CHECKED)
             {
                 return CheckState.Checked;
             }

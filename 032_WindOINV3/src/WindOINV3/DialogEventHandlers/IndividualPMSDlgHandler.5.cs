@@ -40,7 +40,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Reached only when all selected rows agree, so row 0 stands for the whole selection.
             if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCReportOnThresholdValuee ==
-                WindOINV3.CDC.eCheckState.Checked)
+                WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 return CheckState.Checked;
             }
@@ -101,7 +101,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCMeasureOperatingCounte == eCheckState.Checked)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCMeasureOperatingCounte == eCheckState.E_CHECKED)
             {
                 return CheckState.Checked;
             }

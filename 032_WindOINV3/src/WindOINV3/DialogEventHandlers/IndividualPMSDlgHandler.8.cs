@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
                         for (int rowNumber = 0; rowNumber < preventiveMaintananceCDC.MultiSelectedRowNumber.Count; rowNumber++)
                         {
                             int row = preventiveMaintananceCDC.MultiSelectedRowNumber[rowNumber];
-                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOCMeasureOperatingCounte = eCheckState.Check;
+                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOCMeasureOperatingCounte = eCheckState.E_CHECKED;
                         }
                     }
 
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
                         for (int rowNumber = 0; rowNumber < preventiveMaintananceCDC.MultiSelectedRowNumber.Count; rowNumber++)
                         {
                             int row = preventiveMaintananceCDC.MultiSelectedRowNumber[rowNumber];
-                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOTMeasureOperatingTimee = eCheckState.Check;
+                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOTMeasureOperatingTimee = eCheckState.E_CHECKED;
                         }
                     }
 

@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
             CDC.IndividualPMSCDC lindividualPMSCDC = new CDC.IndividualPMSCDC(lIndividualPMSCDC);
             // The checkbox and the group enabling are set together so the controls match the
             // stored state.
-            if (lindividualPMSCDC.eOTMeasureOperatingTimee == CDC.eCheckState.eChecked)
+            if (lindividualPMSCDC.eOTMeasureOperatingTimee == CDC.eCheckState.E_CHECKED)
             {
                 IndividualPMSDialog.chkMeasureOpTime.Checked = true;
                 SetMeasureOperationTime(true);
@@ -288,7 +288,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // When reporting on threshold is off, none of the threshold controls are touched. They
             // keep whatever state the dialog already had.
-            if (lindividualPMSCDC.eOTReportOnThresholdValuee == CDC.eCheckState.eChecked)
+            if (lindividualPMSCDC.eOTReportOnThresholdValuee == CDC.eCheckState.E_CHECKED)
             {
                 IndividualPMSDialog.chkCheckForReportThershold.Checked = true;
                 IndividualPMSDialog.radioDevice.Visible = true;
@@ -308,7 +308,7 @@ namespace WindOINV3.DialogEventHandlers
                         IndividualPMSDialog.ipOTThersholdLV1.Text= lindividualPMSCDC.OTThresholdValueLvl1.ToString();
                         // Level 2 being on is what enables the level 3 checkbox. When level 2 is
                         // off, level 3 is disabled along with the level 2 inputs.
-                        if (lindividualPMSCDC.eOTThresholdLvl2e == CDC.eCheckState.eChecked)
+                        if (lindividualPMSCDC.eOTThresholdLvl2e == CDC.eCheckState.E_CHECKED)
                         {
                             IndividualPMSDialog.ckhLevel2.Checked = true;
                             IndividualPMSDialog.chkLevel3.Enabled = true;
@@ -331,7 +331,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         // Level 3 is loaded from its own flag, independent of level 2. Its
                         // controls end up enabled only when the stored flag is on.
-                        if (lindividualPMSCDC.eOTThresholdLvl3e == CDC.eCheckState.eChecked)
+                        if (lindividualPMSCDC.eOTThresholdLvl3e == CDC.eCheckState.E_CHECKED)
                         {
                             IndividualPMSDialog.chkLevel3.Checked = true;
                             IndividualPMSDialog.ipOTThersholdLV3.Enabled = true;
@@ -360,7 +360,7 @@ namespace WindOINV3.DialogEventHandlers
                     // In device mode the thresholds are device addresses, shown through
                     // getDeviceString in place of numbers.
                     IndividualPMSDialog.txtOTThersholdLV1.Text= getDeviceString(lindividualPMSCDC.stringOTThresholdDeviceLvl1);
-                    if (lindividualPMSCDC.eOTThresholdLvl2e == CDC.eCheckState.eChecked)
+                    if (lindividualPMSCDC.eOTThresholdLvl2e == CDC.eCheckState.E_CHECKED)
                     {
                         IndividualPMSDialog.ckhLevel2.Checked = true;
                         IndividualPMSDialog.chkLevel3.Enabled = true;
@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
                         IndividualPMSDialog.txtReportDevice2.Enabled = false;
                         IndividualPMSDialog.btnValueOTReportDevice2.Enabled = false;
                     }
-                    if (lindividualPMSCDC.eOTThresholdLvl3e == CDC.eCheckState.eChecked)
+                    if (lindividualPMSCDC.eOTThresholdLvl3e == CDC.eCheckState.E_CHECKED)
                     {
                         IndividualPMSDialog.chkLevel3.Checked = true;
                         IndividualPMSDialog.txtOTThersholdLV3.Enabled = true;
@@ -414,7 +414,7 @@ namespace WindOINV3.DialogEventHandlers
         private void SetCDCInOPCount(CDC.IndividualPMSCDC lIndividualPMSCDC)
         {
             CDC.IndividualPMSCDC lindividualPMSCDC = new CDC.IndividualPMSCDC(lIndividualPMSCDC);
-            if (lindividualPMSCDC.eOCMeasureOperatingCounte == CDC.eCheckState.eChecked)
+            if (lindividualPMSCDC.eOCMeasureOperatingCounte == CDC.eCheckState.E_CHECKED)
             {
                 IndividualPMSDialog.chkMeasureOCTime.Checked = true;
                 SetMeasureOperationCount(true);
@@ -434,7 +434,7 @@ namespace WindOINV3.DialogEventHandlers
                 IndividualPMSDialog.cmbOCDataType.SelectedItem = "UBIN32(D)";
             }
             // When reporting on threshold is off, the threshold controls are left as they were.
-            if (lindividualPMSCDC.eOCReportOnThresholdValuee == CDC.eCheckState.eChecked)
+            if (lindividualPMSCDC.eOCReportOnThresholdValuee == CDC.eCheckState.E_CHECKED)
             {
                 IndividualPMSDialog.chkOCCheckForReportThershold.Checked = true;
                 IndividualPMSDialog.radioOCDevice.Visible = true;
@@ -452,7 +452,7 @@ namespace WindOINV3.DialogEventHandlers
                         IndividualPMSDialog.grpOCDevice.Visible = false;
                         IndividualPMSDialog.ipOCThersholdLV1.Text = lindividualPMSCDC.OCThresholdValueLvl1.ToString();
                         // Level 2 gates the level 3 checkbox, as on the operating-time tab.
-                        if (lindividualPMSCDC.eOCThresholdLvl2e == CDC.eCheckState.eChecked)
+                        if (lindividualPMSCDC.eOCThresholdLvl2e == CDC.eCheckState.E_CHECKED)
                         {
                             IndividualPMSDialog.ckhOCLevel2.Checked = true;
                             IndividualPMSDialog.ckhOCLevel3.Enabled = true;
@@ -471,7 +471,7 @@ namespace WindOINV3.DialogEventHandlers
                             IndividualPMSDialog.txtOCReportDevice2.Enabled = false;
                             IndividualPMSDialog.btnValueOcReportDevice2.Enabled = false;
                         }
-                        if (lindividualPMSCDC.eOCThresholdLvl3e == CDC.eCheckState.eChecked)
+                        if (lindividualPMSCDC.eOCThresholdLvl3e == CDC.eCheckState.E_CHECKED)
                         {
                             IndividualPMSDialog.ckhOCLevel3.Checked = true;
                             IndividualPMSDialog.ipOCThersholdLV3.Enabled = true;
@@ -498,7 +498,7 @@ namespace WindOINV3.DialogEventHandlers
                     IndividualPMSDialog.grpOCDevice.Visible = true;
                     IndividualPMSDialog.grpOCValue.Visible = false;
                     IndividualPMSDialog.txtOCThersholdLV1.Text = getDeviceString(lindividualPMSCDC.stringOCThresholdDeviceLvl1);
-                    if (lindividualPMSCDC.eOCThresholdLvl2e == CDC.eCheckState.eChecked)
+                    if (lindividualPMSCDC.eOCThresholdLvl2e == CDC.eCheckState.E_CHECKED)
                     {
                         IndividualPMSDialog.ckhOCLevel2.Checked = true;
                         IndividualPMSDialog.ckhOCLevel3.Enabled = true;
@@ -517,7 +517,7 @@ namespace WindOINV3.DialogEventHandlers
                         IndividualPMSDialog.txtOCReportDevice2.Enabled = false;
                         IndividualPMSDialog.btnValueOcReportDevice2.Enabled = false;
                     }
-                    if (lindividualPMSCDC.eOCThresholdLvl3e == CDC.eCheckState.eChecked)
+                    if (lindividualPMSCDC.eOCThresholdLvl3e == CDC.eCheckState.E_CHECKED)
                     {
                         IndividualPMSDialog.ckhOCLevel3.Checked = true;
                         IndividualPMSDialog.txtOCThersholdLV3.Enabled = true;

@@ -25,7 +25,7 @@ namespace WindOINV3.DialogEventHandlers
         IndividualPMSCDC individualPMSCDC;
         bool updateOTCmbDataType = false;
         bool updateOCCmbDataType = false;
-        int levelFlag = (int)eCheckState.Unchecked;
+        int levelFlag = (int)eCheckState.E_UNCHECKED;
         bool level2OTFlag = false;
         bool level2OCFlag = false;
 
@@ -346,11 +346,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTTimeDataStoringDevice = string.Empty;
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = eDataType.DINT;
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.Unchecked;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 }
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.Value;
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.Unchecked;
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.Unchecked;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
 
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].OTThresholdValueLvl1 = 0;
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].OTThresholdValueLvl2 = 0;
@@ -689,7 +689,7 @@ namespace WindOINV3.DialogEventHandlers
                 ///check each selected rows.
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e == eCheckState.Checked && (eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e == eCheckState.E_CHECKED && (eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         // The symbol is registered before the address is converted, so a new
                         // symbol name typed in the box resolves when it is stored.
@@ -720,7 +720,7 @@ namespace WindOINV3.DialogEventHandlers
                 ///check each selected rows.
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e == eCheckState.Checked && (eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e == eCheckState.E_CHECKED && (eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtReportDevice2.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtReportDevice2.Text, (Core.Document)null);
@@ -749,7 +749,7 @@ namespace WindOINV3.DialogEventHandlers
                 ///check each selected rows.
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtReportDevice1.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTReportDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtReportDevice1.Text, (Core.Document)null);
@@ -778,7 +778,7 @@ namespace WindOINV3.DialogEventHandlers
                 ///check each selected rows.
                 for (int i = 0; i < listSelectedRowindexes.Count; i++)
                 {
-                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e == eCheckState.Checked && (eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.Checked)
+                    if ((eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e == eCheckState.E_CHECKED && (eCheckState)preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         CheckAndAddNewSymbol(IndividualPMSDialog.txtOTThersholdLV3.Text);
                         preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOTThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(IndividualPMSDialog.txtOTThersholdLV3.Text, (Core.Document)null);

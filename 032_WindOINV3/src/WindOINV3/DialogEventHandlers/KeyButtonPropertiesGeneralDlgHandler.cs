@@ -513,7 +513,7 @@ namespace WindOINV3.DialogEventHandlers
 			      // Only when the text browser is off: if either label already holds text, the
 			      // user is asked before both are overwritten with the key label. If both are
 			      // empty, they are filled without asking.
-			      if (newPartLabelCDC.UseTextBrowser == eCheckState.WNV_OFF)
+			      if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
 			      {
 				        if (!AreBothOFFONTextEmptyOrNull())
 				        {
@@ -2541,14 +2541,14 @@ namespace WindOINV3.DialogEventHandlers
 			      {
 				        switch (((PartDataCDC)KeyButtonCDC_LocalCopy).UseTextBrowser)
 				        {
-					          case eCheckState.WNV_OFF:
+					          case eCheckState.E_UNCHECKED:
 						            switch (((PartLabelCDC)KeyButtonCDC_LocalCopy).SetByState)
 						            {
-							              case eCheckState.WNV_OFF:
+							              case eCheckState.E_UNCHECKED:
 								                keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 								                break;
 							
-							              case eCheckState.WNV_ON:
+							              case eCheckState.E_CHECKED:
 							                  if (string.IsNullOrEmpty(keyButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
 							                  {
 							                      keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -2569,7 +2569,7 @@ namespace WindOINV3.DialogEventHandlers
 						            }
 						            break;
 					
-					          case eCheckState.WNV_ON:
+					          case eCheckState.E_CHECKED:
 						            keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 						            keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 						            break;
@@ -2703,14 +2703,14 @@ namespace WindOINV3.DialogEventHandlers
 				
 				        switch (((PartDataCDC)KeyButtonCDC_LocalCopy).UseTextBrowser)
 				        {
-					          case eCheckState.WNV_OFF:
+					          case eCheckState.E_UNCHECKED:
 						            switch (((PartLabelCDC)KeyButtonCDC_LocalCopy).SetByState)
 						            {
-							              case eCheckState.WNV_OFF:
+							              case eCheckState.E_UNCHECKED:
 								                keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 								                break;
 							
-							              case eCheckState.WNV_ON:
+							              case eCheckState.E_CHECKED:
 								                if (!string.IsNullOrEmpty(keyButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
 								                {
 									                  keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = true;
@@ -2723,7 +2723,7 @@ namespace WindOINV3.DialogEventHandlers
 						            }
 						            break;
 					
-					          case eCheckState.WNV_ON:
+					          case eCheckState.E_CHECKED:
 						            keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 						            keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 						            break;

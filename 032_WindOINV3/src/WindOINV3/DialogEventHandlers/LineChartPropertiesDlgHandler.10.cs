@@ -423,9 +423,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool valid = true;
             bool isFloatingDataType = yScale.DataType == eDataType.FLOATING_POINT ? true : false;
-            bool isShowTicks = yScale.YScalePageStr.ShowTicksCheck == eCheckState.CHECKED_STATE ? true : false;
-            bool isShowTickNumber = yScale.YScalePageStr.ShowTickNumberCheck == eCheckState.CHECKED_STATE ? true : false;
-            bool isDisplayFloatingPoint = yScale.YScalePageStr.EDisplayFloatingPoint == eCheckState.CHECKED_STATE ? true : false;
+            bool isShowTicks = yScale.YScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED ? true : false;
+            bool isShowTickNumber = yScale.YScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED ? true : false;
+            bool isDisplayFloatingPoint = yScale.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED ? true : false;
 
             // Applies only when ticks, tick numbers and floating-point display are all on for a
             // floating-point scale. For example, Digits 5 with FloatingDigit 6 is rejected.
@@ -454,8 +454,8 @@ namespace WindOINV3.DialogEventHandlers
             double dblMinimum = double.NaN;
             double dblMaximum = double.NaN;
 
-            bool minimumChecked = yScale.MinChecked == eCheckState.CHECKED_STATE;
-            bool maximumChecked = yScale.MaxChecked == eCheckState.CHECKED_STATE;
+            bool minimumChecked = yScale.MinChecked == eCheckState.E_CHECKED;
+            bool maximumChecked = yScale.MaxChecked == eCheckState.E_CHECKED;
 
             blnValidYAxisSide = ValidateValue(
                 minimumChecked,

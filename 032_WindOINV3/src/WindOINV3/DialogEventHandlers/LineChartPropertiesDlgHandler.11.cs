@@ -74,7 +74,7 @@ namespace WindOINV3.DialogEventHandlers
             // The local copy is marked PendingModify, so edits made in this dialog are handled as
             // changes to an existing part.
             LineChartCDC_LocalCopy.CurrentMode = eCurrentMode.PendingModify;
-            if (LineChartCDC_LocalCopy.RestartChart == eCheckState.Checked)
+            if (LineChartCDC_LocalCopy.RestartChart == eCheckState.E_CHECKED)
             {
                 lineChartPropertiesGeneralTabPage.cbRestartChart.Checked = true;
             }
@@ -247,13 +247,13 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            lineChartPropertyYAxisTabPage.chkMinimum.Checked = yData.MinChecked == eCheckState.Checked;
-            lineChartPropertyYAxisTabPage.chkMaximum.Checked = yData.MaxChecked == eCheckState.Checked;
+            lineChartPropertyYAxisTabPage.chkMinimum.Checked = yData.MinChecked == eCheckState.E_CHECKED;
+            lineChartPropertyYAxisTabPage.chkMaximum.Checked = yData.MaxChecked == eCheckState.E_CHECKED;
 
             // The data-over ranges for this data type are applied before ipMinimum and ipMaximum
             // are assigned, for the same reason.
             SetDataOverRanges(yData.DataType);
-            if (yData.MinChecked == eCheckState.Checked)
+            if (yData.MinChecked == eCheckState.E_CHECKED)
             {
                 if (yData.DataType == eDataType.FLOAT)
                 {
@@ -289,7 +289,7 @@ namespace WindOINV3.DialogEventHandlers
                 lineChartPropertyYAxisTabPage.ipMinimum.Value = 0;
             }
 
-            if (yData.MaxChecked == eCheckState.Checked)
+            if (yData.MaxChecked == eCheckState.E_CHECKED)
             {
                 if (yData.DataType == eDataType.FLOAT)
                 {
@@ -378,19 +378,19 @@ namespace WindOINV3.DialogEventHandlers
             PopulateScaleLineTypeCmbBx(ref lineChartPropertyYAxisTabPage.yCmbBxLineType, yscalePage.LineType);
 
             // Label
-            lineChartPropertyYAxisTabPage.chkYAxis.Checked = (yscalePage.ShowLableCheck == eCheckState.Checked);
+            lineChartPropertyYAxisTabPage.chkYAxis.Checked = (yscalePage.ShowLableCheck == eCheckState.E_CHECKED);
             
             SetItemsOfFontCombo(lineChartPropertyYAxisTabPage.cmbFontYAxis);
             lineChartPropertyYAxisTabPage.cmbFontYAxis.SelectedIndexChanged -= CmbFontYAxis_SelectedIndexChanged;
             lineChartPropertyYAxisTabPage.cmbFontYAxis.SelectedIndex = yscalePage.FontIndex;
             lineChartPropertyYAxisTabPage.cmbFontYAxis.SelectedIndexChanged += CmbFontYAxis_SelectedIndexChanged;
-            lineChartPropertyYAxisTabPage.chkYUseTextManager.Checked = (yscalePage.UseTextManagerForLineChart == eCheckState.Checked);
+            lineChartPropertyYAxisTabPage.chkYUseTextManager.Checked = (yscalePage.UseTextManagerForLineChart == eCheckState.E_CHECKED);
             lineChartPropertyYAxisTabPage.colorPickerYAxis.SelectedColor = yscalePage.LabelColor;
 
-            lineChartPropertyYAxisTabPage.chkYAxis.Checked = (yscalePage.ShowLableCheck == eCheckState.Checked);
+            lineChartPropertyYAxisTabPage.chkYAxis.Checked = (yscalePage.ShowLableCheck == eCheckState.E_CHECKED);
             lineChartPropertyYAxisTabPage.numTextIdYAxis.Value = yscalePage.TextID;
             lineChartPropertyYAxisTabPage.txtTextYAxis.Text = yscalePage.Text;
-            if (yscalePage.UseTextManagerForLineChart == eCheckState.Checked && yscalePage.ShowLableCheck == eCheckState.Checked)
+            if (yscalePage.UseTextManagerForLineChart == eCheckState.E_CHECKED && yscalePage.ShowLableCheck == eCheckState.E_CHECKED)
             {
                 // When the text manager supplies the label, the text is looked up by TextID - 1,
                 // which treats TextID as 1-based. This replaces the literal text assigned just

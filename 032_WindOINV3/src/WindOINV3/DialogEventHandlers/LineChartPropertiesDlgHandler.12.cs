@@ -351,7 +351,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The scroll number device is only loaded when scrolling by device is checked.
             if (LineChartCDC_LocalCopy.AxisData.XAxisData.SetScrollNumberByDevice ==
-                WindOINV3.CDC.eCheckState.CHECKED)
+                WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 UpdateTextBoxValues(this.lineChartPropertyXAxisTabPage.txtScrollNumberDevice,
                                     LineChartCDC_LocalCopy.AxisData.XAxisData.ScrollNumberDevice);
@@ -362,7 +362,7 @@ namespace WindOINV3.DialogEventHandlers
             // period and end date are nested inside, so they are only loaded when both options are
             // checked.
             if (LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayFromSpecifiedDate ==
-                WindOINV3.CDC.eCheckState.CHECKED)
+                WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 UpdateTextBoxValues(this.lineChartPropertyXAxisTabPage.txtDisplaySpecifiedDate,
                                     LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayFromSpecifiedDateDevice);
@@ -374,7 +374,7 @@ namespace WindOINV3.DialogEventHandlers
                                     this.lineChartPropertyXAxisTabPage.lblSDate);
 
                 if (LineChartCDC_LocalCopy.AxisData.XAxisData.SetDisplayPeriod ==
-                    WindOINV3.CDC.eCheckState.CHECKED)
+                    WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     UpdateTextBoxValues(this.lineChartPropertyXAxisTabPage.txtSpecifyPeriod,
                                         LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayPeriodDevice);
@@ -388,7 +388,7 @@ namespace WindOINV3.DialogEventHandlers
             SetCheckedStatusofCheckboxControl(this.lineChartPropertyXAxisTabPage.chkDisplayDataAtCenter, LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayDataAtCenter);
             // The center date and time fields are only filled when displaying data at the center
             // is checked.
-            if (this.LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayDataAtCenter == WindOINV3.CDC.eCheckState.CHECKED)
+            if (this.LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayDataAtCenter == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 this.UpdateTextBoxValues(this.lineChartPropertyXAxisTabPage.txtDisplayDataAtCenter, this.LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayDataAtCenterDevice);
                 this.UpdateTextBoxValues(this.lineChartPropertyXAxisTabPage.txtDateTimeAtCenter, this.LineChartCDC_LocalCopy.AxisData.XAxisData.DateTimeAtCenterDevice);
@@ -397,7 +397,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The left scroll, right scroll and display control devices only apply when graph
             // display control is checked.
-            if (LineChartCDC_LocalCopy.AxisData.XAxisData.ControlGraphDisplay == WindOINV3.CDC.eCheckState.CHECKED)
+            if (LineChartCDC_LocalCopy.AxisData.XAxisData.ControlGraphDisplay == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 UpdateTextBoxValues(lineChartPropertyXAxisTabPage.txtLeftScrollDevice,LineChartCDC_LocalCopy.AxisData.XAxisData.LeftScrollDevice);
                 UpdateTextBoxValues(lineChartPropertyXAxisTabPage.txtRightScrollDevice, LineChartCDC_LocalCopy.AxisData.XAxisData.RightScrollDevice);
@@ -434,7 +434,7 @@ namespace WindOINV3.DialogEventHandlers
             // The CheckedChanged handler is detached above, so this assignment only reflects the
             // stored setting and does not fire the user edit path. EnableDisableDivisionControls
             // then runs against the new check state.
-            lineChartPropertyXAxisTabPage.chkShowDateAndTimeStamp.Checked = (LineChartCDC_LocalCopy.ShowDateAndTimeStamp == WindOINV3.CDC.eCheckState.CHECKED);
+            lineChartPropertyXAxisTabPage.chkShowDateAndTimeStamp.Checked = (LineChartCDC_LocalCopy.ShowDateAndTimeStamp == WindOINV3.CDC.eCheckState.E_CHECKED);
             EnableDisableDivisionControls();
 
             bool chkShowDateAndTimeStamp = lineChartPropertyXAxisTabPage.chkShowDateAndTimeStamp.Checked;
@@ -488,9 +488,9 @@ namespace WindOINV3.DialogEventHandlers
 
             #region xAxis
 
-            lineChartPropertyXAxisTabPage.chkXAxis.Checked = structX.ShowLableCheck == WindOINV3.CDC.eCheckState.CHECKED;
+            lineChartPropertyXAxisTabPage.chkXAxis.Checked = structX.ShowLableCheck == WindOINV3.CDC.eCheckState.E_CHECKED;
             lineChartPropertyXAxisTabPage.chkXUseTextManager.Checked = (structX.UseTextManagerForLineChart
-                                                                        == WindOINV3.CDC.eCheckState.CHECKED);
+                                                                        == WindOINV3.CDC.eCheckState.E_CHECKED);
             // The handler is detached while the font is loaded, so that selecting the stored font
             // does not count as a user change.
             this.lineChartPropertyXAxisTabPage.cmbFontXAxis.SelectedIndexChanged -= this.CmbFontXAxis_SelectedIndexChanged;
@@ -511,8 +511,8 @@ namespace WindOINV3.DialogEventHandlers
             // The text is only taken from the text manager when both the text manager and the
             // label are turned on. Otherwise the literal structX.Text loaded above stays in the
             // box.
-            if (structX.UseTextManagerForLineChart == WindOINV3.CDC.eCheckState.CHECKED
-                && structX.ShowLableCheck == WindOINV3.CDC.eCheckState.CHECKED)
+            if (structX.UseTextManagerForLineChart == WindOINV3.CDC.eCheckState.E_CHECKED
+                && structX.ShowLableCheck == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 this.lineChartPropertyXAxisTabPage.txtTextXAxis.Text =
                     WNVManager.Default.MessageBrowserCDC.GetMessageString(
@@ -632,7 +632,7 @@ namespace WindOINV3.DialogEventHandlers
 
             WindOINV3.CDC.eDataType dataType = GetDataType(this.lineChartPropertyYAxisTabPage.cmbDataType.SelectedIndex);
             // The limits follow the selected data type and are passed in as UNCHECKED.
-            GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, dataType, WindOINV3.CDC.eCheckState.UNCHECKED);
+            GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, dataType, WindOINV3.CDC.eCheckState.E_UNCHECKED);
 
             System.Drawing.Size screenSize = WindOINV3.ProjectDB.ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen");
 

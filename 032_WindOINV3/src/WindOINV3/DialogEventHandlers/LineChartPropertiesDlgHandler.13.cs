@@ -197,17 +197,17 @@ namespace WindOINV3.DialogEventHandlers
       bool isDisplayCursorChecked = lineChartPropertyXAxisTabPage.chkDisplayCursor.Checked;
       if (!isDisplayCursorChecked)
       {
-        LineChartCDC_LocalCopy.AxisData.XAxisData.CursorTouch = eCheckState.Checked;
-        LineChartCDC_LocalCopy.AxisData.XAxisData.SpecifyCursorDisplayPosition = eCheckState.UnChecked;
+        LineChartCDC_LocalCopy.AxisData.XAxisData.CursorTouch = eCheckState.E_CHECKED;
+        LineChartCDC_LocalCopy.AxisData.XAxisData.SpecifyCursorDisplayPosition = eCheckState.E_UNCHECKED;
         LineChartCDC_LocalCopy.CursorPositionControlDevice = string.Empty;
-        LineChartCDC_LocalCopy.IsDataLogDataCheck = eCheckState.UnChecked;
+        LineChartCDC_LocalCopy.IsDataLogDataCheck = eCheckState.E_UNCHECKED;
         LineChartCDC_LocalCopy.DataLogDataDevice = string.Empty;
-        LineChartCDC_LocalCopy.IsDateAndTimeCheck = eCheckState.UnChecked;
+        LineChartCDC_LocalCopy.IsDateAndTimeCheck = eCheckState.E_UNCHECKED;
         LineChartCDC_LocalCopy.DateAndTimeDevice = string.Empty;
         LineChartCDC_LocalCopy.LineType = eLineStyle.SolidLine;
         LineChartCDC_LocalCopy.LineSize = eLineSize.NormalLine;
         LineChartCDC_LocalCopy.CursorLineColor = Helper.GetDefaultLineChartCursorRelatedColor();
-        LineChartCDC_LocalCopy.ShowDateAndTimeUnderCursor = eCheckState.Checked;
+        LineChartCDC_LocalCopy.ShowDateAndTimeUnderCursor = eCheckState.E_CHECKED;
       }
 
       // The cursor date/time text is reset when the cursor is off or when its date/time display is

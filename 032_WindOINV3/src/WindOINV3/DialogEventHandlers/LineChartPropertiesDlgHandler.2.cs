@@ -156,7 +156,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                eCheckState showTicks = lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked == true ? eCheckState.eCheckState_ON : eCheckState.eCheckState_OFF;
+                eCheckState showTicks = lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // The show-tick state is kept per Y-axis row in yScaleCheckStates. The row must be
                 // selected and the list must be at least as long as the grid, or the indexer
                 // throws into the catch below.
@@ -189,7 +189,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                eCheckState showTickNo = ((CheckBoxX)sender).Checked == true ? eCheckState.eCheckState_ON : eCheckState.eCheckState_OFF;
+                eCheckState showTickNo = ((CheckBoxX)sender).Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 // Same per-row rule as the show-tick handler. The state is stored first, and then
                 // the dependent controls are refreshed from it.

@@ -470,13 +470,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (lineChartPropertyXAxisTabPage.chkStoreNumaricalData.Checked)
                 {
-                    LineChartCDC_LocalCopy.IsDataLogDataCheck=eCheckState.Checked;
+                    LineChartCDC_LocalCopy.IsDataLogDataCheck=eCheckState.E_CHECKED;
                     lineChartPropertyXAxisTabPage.txtStoreNumaricalData.Enabled = true;
                     lineChartPropertyXAxisTabPage.btnStoreNumaricalData.Enabled = true;
                 }
                 else
                 {
-                    LineChartCDC_LocalCopy.IsDataLogDataCheck=eCheckState.UnChecked;
+                    LineChartCDC_LocalCopy.IsDataLogDataCheck=eCheckState.E_UNCHECKED;
                     lineChartPropertyXAxisTabPage.txtStoreNumaricalData.Enabled = false;
                     // When the box is unchecked, the address text is cleared so that no stale
                     // value stays with a disabled control.
@@ -497,13 +497,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (lineChartPropertyXAxisTabPage.chkStoreDataAndTimeData.Checked)
                 {
-                    LineChartCDC_LocalCopy.IsDateAndTimeCheck=eCheckState.Checked;
+                    LineChartCDC_LocalCopy.IsDateAndTimeCheck=eCheckState.E_CHECKED;
                     lineChartPropertyXAxisTabPage.txtStoreDataAndTimeData.Enabled = true;
                     lineChartPropertyXAxisTabPage.btnStoreDataAndTimeData.Enabled = true;
                 }
                 else
                 {
-                    LineChartCDC_LocalCopy.IsDateAndTimeCheck=eCheckState.UnChecked;
+                    LineChartCDC_LocalCopy.IsDateAndTimeCheck=eCheckState.E_UNCHECKED;
                     lineChartPropertyXAxisTabPage.txtStoreDataAndTimeData.Enabled = false;
                     // When the box is unchecked, the date-and-time address text is cleared and its
                     // controls are disabled, in the same way as the numerical-data option.

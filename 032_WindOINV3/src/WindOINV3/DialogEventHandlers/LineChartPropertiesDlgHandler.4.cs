@@ -189,8 +189,8 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // Tick states of removed scales are reset, so a scale added back later
                         // starts from its stored page settings, not stale check states.
-                        yScaleCheckStates[preRowCount - i - 1].ShowTick = eCheckState.Unchecked;
-                        yScaleCheckStates[preRowCount - i - 1].ShowTickNumber = eCheckState.Unchecked;
+                        yScaleCheckStates[preRowCount - i - 1].ShowTick = eCheckState.E_UNCHECKED;
+                        yScaleCheckStates[preRowCount - i - 1].ShowTickNumber = eCheckState.E_UNCHECKED;
                         lineChartPropertyYAxisTabPage.grdYAxisList.Rows[preRowCount - i - 1].Selected = true;
                         lineChartPropertyYAxisTabPage.grdYAxisList.Rows.RemoveAt(preRowCount - i - 1);
                     }
@@ -215,8 +215,8 @@ namespace WindOINV3.DialogEventHandlers
                     // scale are captured.
                     if (preSelectedRow < lineChartPropertyYAxisTabPage.grdYAxisList.Rows.Count)
                     {
-                        yScaleCheckStates[preSelectedRow].ShowTick = lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                        yScaleCheckStates[preSelectedRow].ShowTickNumber = lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                        yScaleCheckStates[preSelectedRow].ShowTick = lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                        yScaleCheckStates[preSelectedRow].ShowTickNumber = lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     }
                 }
 
@@ -263,9 +263,9 @@ namespace WindOINV3.DialogEventHandlers
                 // Reversing this order would overwrite the edits.
                 SaveYAxisData(preYNo);
 
-                yScaleCheckStates[preYNo - 1].ShowTick = lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                yScaleCheckStates[preYNo - 1].ShowTick = lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // Tick numbers count as shown only when ticks are shown as well.
-                yScaleCheckStates[preYNo - 1].ShowTickNumber = (lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked && lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked) ? eCheckState.Checked : eCheckState.Unchecked;
+                yScaleCheckStates[preYNo - 1].ShowTickNumber = (lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked && lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 SetYAxisInfo(lineChartPropertyYAxisTabPage.grdYAxisList.SelectedRows[0].Index + 1);
                 EnableDisableYAxisUpDown();
                 preYNo = lineChartPropertyYAxisTabPage.grdYAxisList.SelectedRows[0].Index + 1;

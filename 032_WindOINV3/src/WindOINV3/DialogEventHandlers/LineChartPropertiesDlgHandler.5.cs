@@ -108,8 +108,8 @@ namespace WindOINV3.DialogEventHandlers
                 LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct = barChartInformation;
             }
 
-            yAxisData.MinChecked = (lineChartPropertyYAxisTabPage.chkMinimum.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
-            yAxisData.MaxChecked = (lineChartPropertyYAxisTabPage.chkMaximum.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+            yAxisData.MinChecked = (lineChartPropertyYAxisTabPage.chkMinimum.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            yAxisData.MaxChecked = (lineChartPropertyYAxisTabPage.chkMaximum.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             // Alphabet data keeps the raw text of the over-range limits. Numeric types format the
             // input value with the invariant culture, so a decimal point is stored as "." whatever
@@ -131,7 +131,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Each section below stores its check state first and fills its details only when
             // checked. Unchecked sections keep the defaults of the new YScalePageStruct.
-            yScalePageStruct.ShowTicksCheck = (lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+            yScalePageStruct.ShowTicksCheck = (lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (lineChartPropertyYAxisTabPage.yChkOnShowTicks.Checked)
             {
                 // The casts go through byte, so a spinner value above 255 wraps. For example, 300
@@ -139,7 +139,7 @@ namespace WindOINV3.DialogEventHandlers
                 yScalePageStruct.MajorDivisions = (short)(byte)this.lineChartPropertyYAxisTabPage.yNumMajorDiv.Value;
                 yScalePageStruct.MinorDivisions = (short)(byte)this.lineChartPropertyYAxisTabPage.yNumMinorDiv.Value;
                 yScalePageStruct.TickColor = this.lineChartPropertyYAxisTabPage.yShowTicksColorPicker.SelectedColor;
-                yScalePageStruct.ShowTickNumberCheck = (lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+                yScalePageStruct.ShowTickNumberCheck = (lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 if (lineChartPropertyYAxisTabPage.yChkOnShowTickNo.Checked)
                 {
                     // Digits and floating point digits are saved only for Alphabet data. Other
@@ -147,7 +147,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (yAxisData.DataType == eDataType.Alphabet)
                     {
                         yScalePageStruct.Digits = (byte)this.lineChartPropertyYAxisTabPage.yIntInptDigits.Value;
-                        yScalePageStruct.EDisplayFloatingPoint = (lineChartPropertyYAxisTabPage.yChkBxFloatingPoints.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+                        yScalePageStruct.EDisplayFloatingPoint = (lineChartPropertyYAxisTabPage.yChkBxFloatingPoints.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                         if (lineChartPropertyYAxisTabPage.yChkBxFloatingPoints.Checked)
                         {
                             yScalePageStruct.FloatingDigit = (byte)this.lineChartPropertyYAxisTabPage.yIntInptFloatingPoints.Value;
@@ -186,7 +186,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            yScalePageStruct.ShowGridCheck = (lineChartPropertyYAxisTabPage.yChkOnShowGrid.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+            yScalePageStruct.ShowGridCheck = (lineChartPropertyYAxisTabPage.yChkOnShowGrid.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (lineChartPropertyYAxisTabPage.yChkOnShowGrid.Checked)
             {
                 yScalePageStruct.GridColor = this.lineChartPropertyYAxisTabPage.yShowGridColorPicker.SelectedColor;
@@ -194,10 +194,10 @@ namespace WindOINV3.DialogEventHandlers
                 yScalePageStruct.LineType = GetLineType(lineChartPropertyYAxisTabPage.yCmbBxLineType);
             }
 
-            yScalePageStruct.ShowLableCheck = (lineChartPropertyYAxisTabPage.chkYAxis.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+            yScalePageStruct.ShowLableCheck = (lineChartPropertyYAxisTabPage.chkYAxis.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (lineChartPropertyYAxisTabPage.chkYAxis.Checked)
             {
-                yScalePageStruct.UseTextManagerForLineChart = (lineChartPropertyYAxisTabPage.chkYUseTextManager.Checked) ? eCheckState.Enabled : eCheckState.Disabled;
+                yScalePageStruct.UseTextManagerForLineChart = (lineChartPropertyYAxisTabPage.chkYUseTextManager.Checked) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // With the text manager in use, the font text stays Standard, so FontName becomes
                 // "Western". FontIndex is then not saved, and TextID is saved instead.
                 String selectedFontText = Standard;

@@ -95,8 +95,8 @@ namespace WindOINV3.DialogEventHandlers
                         for (int i = 1; i < lineChartPropertyYAxisTabPage.grdYAxisList.RowCount; i--, i++)
                         {
                             lineChartPropertyYAxisTabPage.grdYAxisList.Rows.RemoveAt(i);
-                            yScaleCheckStates[k].ShowTick = eCheckState.CHECK_FALSE;
-                            yScaleCheckStates[k].ShowTickNumber = eCheckState.CHECK_FALSE;
+                            yScaleCheckStates[k].ShowTick = eCheckState.E_UNCHECKED;
+                            yScaleCheckStates[k].ShowTickNumber = eCheckState.E_UNCHECKED;
                             k++;
                         }
                         lineChartPropertyYAxisTabPage.intNumber.Value = 1;
@@ -202,8 +202,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Scale type is enabled if any scale shows ticks. Numeric position also needs that
             // same scale to show tick numbers.
-            bool enabled = yScaleCheckStates.Any(scale => scale.ShowTick == eCheckState.CHECK_TRUE);
-            bool showPositionsEnabled = yScaleCheckStates.Any(scale => scale.ShowTick == eCheckState.CHECK_TRUE && scale.ShowTickNumber == eCheckState.CHECK_TRUE);
+            bool enabled = yScaleCheckStates.Any(scale => scale.ShowTick == eCheckState.E_CHECKED);
+            bool showPositionsEnabled = yScaleCheckStates.Any(scale => scale.ShowTick == eCheckState.E_CHECKED && scale.ShowTickNumber == eCheckState.E_CHECKED);
             lineChartPropertyYAxisTabPage.lblScaleType.Enabled = enabled;
             lineChartPropertyYAxisTabPage.cmbScaleType.Enabled = enabled;
             lineChartPropertyYAxisTabPage.lblNumericPosition.Enabled = showPositionsEnabled;
@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
         private void CheckAndAddCursorDevices()
         {
             // Store devices are added only when cursor display is on and their own box is checked.
-            if (LineChartCDC_LocalCopy.AxisData.XAxisData.ShowCursor == eCheckState.CHECK_TRUE)
+            if (LineChartCDC_LocalCopy.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(lineChartPropertyXAxisTabPage.txtCursorDisplayPosition.Text);
                 if (lineChartPropertyXAxisTabPage.chkStoreNumaricalData.Checked)

@@ -43,7 +43,7 @@ namespace WindOINV3.DialogEventHandlers
             // The flag is computed once and drives both the text box and its browse button, so the
             // pair is always enabled together. The device text is filled even when disabled, so a
             // stored device survives toggling the checkbox.
-            bool isDataLogDataCheck = (LineChartCDC_LocalCopy.IsDataLogDataCheck == eCheckState.CHECK_ENABLE);
+            bool isDataLogDataCheck = (LineChartCDC_LocalCopy.IsDataLogDataCheck == eCheckState.E_CHECKED);
             SetCheckedStatusofCheckboxControl(lineChartPropertyXAxisTabPage.chkStoreNumaricalData,
                 LineChartCDC_LocalCopy.IsDataLogDataCheck);
             lineChartPropertyXAxisTabPage.txtStoreNumaricalData.Enabled = isDataLogDataCheck;
@@ -53,7 +53,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The same rule as the numerical data store: the text box and button follow the check
             // state, and the device text is always loaded.
-            bool isDateAndTimeCheck = (LineChartCDC_LocalCopy.IsDateAndTimeCheck == eCheckState.CHECK_ENABLE);
+            bool isDateAndTimeCheck = (LineChartCDC_LocalCopy.IsDateAndTimeCheck == eCheckState.E_CHECKED);
             SetCheckedStatusofCheckboxControl(lineChartPropertyXAxisTabPage.chkStoreDataAndTimeData,
                 LineChartCDC_LocalCopy.IsDateAndTimeCheck);
             lineChartPropertyXAxisTabPage.txtStoreDataAndTimeData.Enabled = isDateAndTimeCheck;

@@ -226,7 +226,7 @@ namespace WindOINV3.DialogEventHandlers
                 /* Set the maximum length of the text message to 610. To allow the user to enter the device word variables as /Dn along with the fixed text message of 300 characters. */
                 messageDisplayPropertiesgeneraltabpage.txtMessage.MaxByteLength = 610u;
                 /* Initialise the TextID UI elements. */
-                if (MessageDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.CheckedOrTrue)
+                if (MessageDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     this.messageDisplayPropertiesgeneraltabpage.txtMessage.Text = MessageDisplayCDC_LocalCopy.TextMessage;
                     this.messageDisplayPropertiesgeneraltabpage.TextIDintegerinput.Value = MessageDisplayCDC_LocalCopy.TextID;
@@ -1300,8 +1300,8 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     performValidation = true;
                     //reset to default values for advanced.
-                    this.newPartLabelCDC.Scroll = eCheckState.Unchecked;
-                    this.newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.Unchecked;
+                    this.newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
+                    this.newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     this.newPartLabelCDC.ScrollSpeed = 3;
                     ResetTriggerConditionSettings();
                     ResetColorAndBlinkSettings();
@@ -1364,12 +1364,12 @@ namespace WindOINV3.DialogEventHandlers
             this.MessageDisplayCDC_LocalCopy.TextID = this.messageDisplayPropertiesgeneraltabpage.TextIDintegerinput.Value;
             if (this.messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked)
             {
-                this.newPartLabelCDC.UseTextBrowser = eCheckState.CheckedOrTrue;
+                this.newPartLabelCDC.UseTextBrowser = eCheckState.E_CHECKED;
                 this.MessageDisplayCDC_LocalCopy.TextID = this.messageDisplayPropertiesgeneraltabpage.TextIDintegerinput.Value;
             }
             else
             {
-                this.newPartLabelCDC.UseTextBrowser = eCheckState.Unchecked;
+                this.newPartLabelCDC.UseTextBrowser = eCheckState.E_UNCHECKED;
                 this.MessageDisplayCDC_LocalCopy.TextID = 0;
             }
 

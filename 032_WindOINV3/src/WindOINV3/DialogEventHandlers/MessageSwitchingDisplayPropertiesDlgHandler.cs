@@ -162,7 +162,7 @@ namespace WindOINV3.DialogEventHandlers
             MessageSwitchingDisplayPropertiesgeneraltabpage.txtPartName.Text              = MessageSwitchingDisplayCDC_LocalCopy.PartName;
 
             //////Setting for TextManager CheckBox
-            if (MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.CHECKED)
+            if (MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked = true;
                 // The grid is reset here as well, so a part saved with the text manager starts
@@ -755,8 +755,8 @@ namespace WindOINV3.DialogEventHandlers
                 if (MessageBox.Show(this.errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
                     returnValue = true;
-                    newPartLabelCDC.Scroll = eCheckState.UNCHECKED;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.UNCHECKED;
+                    newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
+                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     // 3 is the scroll speed the reset returns to.
                     newPartLabelCDC.ScrollSpeed = 3;
                     ResetVisibleTriggerConditionSettings();
@@ -1067,18 +1067,18 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (MessageSwitchingDisplayPropertiesmessagetabpage.chkTextManager.Checked)
                 {
-                    MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.CHECKED;
+                    MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.UNCHECKED;
+                    MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_UNCHECKED;
                 }
             }
             else
             {
                 // In text-ID mode no message list is kept, and the text manager is forced off.
                 MessageSwitchingDisplayCDC_LocalCopy.messagelist.Clear();
-                MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.UNCHECKED;
+                MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -2148,7 +2148,7 @@ namespace WindOINV3.DialogEventHandlers
                     dgvSetting.Rows[i].Cells[ColNameNo].Value = messagePrefix + i.ToString();
                     // With the text manager on, the cell shows the text looked up by ID, not the
                     // stored message.
-                    if(MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.CHECKED)
+                    if(MessageSwitchingDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         UInt16 textId = list[i].textID;                      
                        string message = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textId - 1);

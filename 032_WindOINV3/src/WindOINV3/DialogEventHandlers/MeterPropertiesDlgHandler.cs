@@ -759,7 +759,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
                     {
                         isValid = true;
-                        this.meterCDC_LocalCopy.ShowRange = eCheckState.UNCHECKED;
+                        this.meterCDC_LocalCopy.ShowRange = eCheckState.E_UNCHECKED;
                         this.meterCDC_LocalCopy.NoOfRanges = 1;
                         this.meterCDC_LocalCopy.Limit1 = string.Empty;
                         this.meterCDC_LocalCopy.Limit2 = string.Empty;
@@ -885,7 +885,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidatScaleTabPageFloatingDigits()
         {
             bool isValid = true;
-            if (this.meterCDC_LocalCopy.XScalePageStr.ShowTicksCheck == eCheckState.CHECKED && this.meterCDC_LocalCopy.XScalePageStr.ShowTickNumberCheck == eCheckState.CHECKED)
+            if (this.meterCDC_LocalCopy.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && this.meterCDC_LocalCopy.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 isValid = CheckScaleDigitsAndFloatingDigits(meterCDC_LocalCopy.DataType == eDataType.FLOAT32, true);
 
@@ -896,7 +896,7 @@ namespace WindOINV3.DialogEventHandlers
                     /* max&min in CDC */
                     int digitsToDisp = scaleTabPage.xIntInptDigits.Value - 
                         (
-                        (meterCDC_LocalCopy.XScalePageStr.EDisplayFloatingPoint == eCheckState.CHECKED) ? scaleTabPage.xIntInptFloatingPoints.Value : 0
+                        (meterCDC_LocalCopy.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED) ? scaleTabPage.xIntInptFloatingPoints.Value : 0
                         );
                     // The "#" format gives the integer digits plus any minus sign. The sign counts
                     // toward the length, so -999 is 4 characters.
@@ -1163,7 +1163,7 @@ namespace WindOINV3.DialogEventHandlers
                     case 6:
                         {
                             meterCDC_LocalCopy.DataType = eDataType.FLOAT32;
-                            tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.CHECKED;
+                            tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                             meterCDC_LocalCopy.XScalePageStr.Digits = 6;
                             meterCDC_LocalCopy.XScalePageStr.FloatingDigit = 3;
                             this.newPartLabelCDC.DataType = eDataType.FLOAT32;
@@ -1240,7 +1240,7 @@ namespace WindOINV3.DialogEventHandlers
                 scaleTabPage.xLblFloatingPoints.Visible = true;
                 scaleTabPage.xIntInptFloatingPoints.Visible = true;
 
-                if (((MeterCDC)this.newPartLabelCDC).XScalePageStr.ShowTickNumberCheck == eCheckState.CHECKED)
+                if (((MeterCDC)this.newPartLabelCDC).XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
                 {
                     this.scaleTabPage.xLblDigits.Enabled = true;
                     this.scaleTabPage.xIntInptDigits.Enabled = true;

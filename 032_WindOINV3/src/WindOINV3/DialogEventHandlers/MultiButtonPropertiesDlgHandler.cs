@@ -503,15 +503,15 @@ namespace WindOINV3.DialogEventHandlers
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ViewMode = eViewMode.BUTTON;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ValueWriter = 1;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ValueTransfer = 1;
-                            ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).EUseRefDevice = eCheckState.UNCHECKED;
-                            ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).EUseRefDestDevice = eCheckState.UNCHECKED;
+                            ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).EUseRefDevice = eCheckState.E_UNCHECKED;
+                            ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).EUseRefDestDevice = eCheckState.E_UNCHECKED;
                         }
                         else if (mulFuncBtnAdvBas.LstCommandType[i] is GotoScreenButtonCDC)
                         {
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).ViewMode = eViewMode.BUTTON;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).SReferenceOrTriggerDevice = string.Empty;
-                            ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).CheckUseRefDevice = eCheckState.UNCHECKED;
-                            ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).CheckUseRefDeviceX = eCheckState.UNCHECKED;
+                            ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).CheckUseRefDevice = eCheckState.E_UNCHECKED;
+                            ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).SUseRefDevice = string.Empty;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).SUseRefDeviceX = string.Empty;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).SUseRefDeviceY = string.Empty;
@@ -706,11 +706,11 @@ namespace WindOINV3.DialogEventHandlers
                 // need a part name, and the ON button also needs "set by state".
                 switch (this.mulFuncBtnAdvBas.UseTextBrowser)
                 {
-                    case eCheckState.UNCHECKED:
+                    case eCheckState.E_UNCHECKED:
                         {
                             switch (this.mulFuncBtnAdvBas.SetByState)
                             {
-                                case eCheckState.CHECKED:
+                                case eCheckState.E_CHECKED:
                                     {
                                         if (!string.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                                         {
@@ -719,7 +719,7 @@ namespace WindOINV3.DialogEventHandlers
                                         break;
                                     }
 
-                                case eCheckState.UNCHECKED:
+                                case eCheckState.E_UNCHECKED:
                                     {
                                         generalTabPage.onTextBtn.Enabled = false;
                                         break;
@@ -733,7 +733,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                         }
 
-                    case eCheckState.CHECKED:
+                    case eCheckState.E_CHECKED:
                         {
                             generalTabPage.onTextBtn.Enabled = false;
                             generalTabPage.offTextBtn.Enabled = false;
@@ -922,11 +922,11 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (this.mulFuncBtnAdvBas.UseTextBrowser)
             {
-                case eCheckState.UNCHECKED:
+                case eCheckState.E_UNCHECKED:
                     {
                         switch (this.mulFuncBtnAdvBas.SetByState)
                         {
-                            case eCheckState.CHECKED:
+                            case eCheckState.E_CHECKED:
                                 {
                                     if (string.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                                     {
@@ -939,7 +939,7 @@ namespace WindOINV3.DialogEventHandlers
                                     break;
                                 }
 
-                            case eCheckState.UNCHECKED:
+                            case eCheckState.E_UNCHECKED:
                                 {
                                     generalTabPage.onTextBtn.Enabled = false;
                                     break;
@@ -954,7 +954,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCheckState.CHECKED:
+                case eCheckState.E_CHECKED:
                     {
                         generalTabPage.offTextBtn.Enabled = false;
                         generalTabPage.onTextBtn.Enabled = false;
@@ -1094,7 +1094,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.GotoScreenButtonCategory:
                 case eEntityType.GotoScreenCommand:
                     {
-                        if (((GotoScreenButtonCDC)objPartDataCDC).CheckUseRefDevice == eCheckState.CHECKED)
+                        if (((GotoScreenButtonCDC)objPartDataCDC).CheckUseRefDevice == eCheckState.E_CHECKED)
                         {
                             deviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(((GotoScreenButtonCDC)objPartDataCDC).SUseRefDevice, true);
                         }
@@ -1498,7 +1498,7 @@ namespace WindOINV3.DialogEventHandlers
                                                 case eScreenCommand.POPUP:
                                                     {
                                                         //Use ref device based on value 
-                                                        if (((GotoScreenButtonCDC)objParDataCDC).CheckUseRefDevice == eCheckState.CHECKED)
+                                                        if (((GotoScreenButtonCDC)objParDataCDC).CheckUseRefDevice == eCheckState.E_CHECKED)
                                                         {
                                                             deviceName = WindOINV4.TagManager.NV3HelperFunctions.ShowTCEDialogForAll(deviceName, "WORD_R_RW", false, false);
 
@@ -1750,12 +1750,12 @@ namespace WindOINV3.DialogEventHandlers
         private void AddGotoScreenCommandDevicesToSymbolTable(PartDataCDC commandCDC)
         {
             GotoScreenButtonCDC gotoScreenCDC = (GotoScreenButtonCDC)commandCDC;
-            if (gotoScreenCDC.CheckUseRefDevice == eCheckState.CHECKED)
+            if (gotoScreenCDC.CheckUseRefDevice == eCheckState.E_CHECKED)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(gotoScreenCDC.SUseRefDevice);
             }
 
-            if (gotoScreenCDC.CheckUseRefDeviceX == eCheckState.CHECKED)
+            if (gotoScreenCDC.CheckUseRefDeviceX == eCheckState.E_CHECKED)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(gotoScreenCDC.SUseRefDeviceX);
                 WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(gotoScreenCDC.SUseRefDeviceY);
@@ -1779,12 +1779,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(wordWriteCommandCDC.SSourceDataDevice);
 
-                if ((wordWriteCommandCDC.EUseRefDestDevice == eCheckState.CHECKED))
+                if ((wordWriteCommandCDC.EUseRefDestDevice == eCheckState.E_CHECKED))
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(wordWriteCommandCDC.SUseRefDestDevice);
                 }
 
-                if (wordWriteCommandCDC.EUseRefDevice == eCheckState.CHECKED)
+                if (wordWriteCommandCDC.EUseRefDevice == eCheckState.E_CHECKED)
                 {
                     WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(wordWriteCommandCDC.SUseRefDevice);
                 }

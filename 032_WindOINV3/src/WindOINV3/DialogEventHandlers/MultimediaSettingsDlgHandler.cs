@@ -124,7 +124,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isDualCHAVI = CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie();
             multimediaSettingsDlg.panelChannel.Visible = isDualCHAVI;
             multimediaSettingsDlg.panelAudio.Visible = !isDualCHAVI;
-            SetRecordTabStatus(multimediaCDC.UseEventRecording == eCheckState.CHECKED);
+            SetRecordTabStatus(multimediaCDC.UseEventRecording == eCheckState.E_CHECKED);
             SetRecordTabValues();
         }
 
@@ -215,7 +215,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetRecordTabValues()
         {
-            multimediaSettingsDlg.chkBoxUseEventRecording.Checked = multimediaCDC.UseEventRecording == eCheckState.CHECKED;
+            multimediaSettingsDlg.chkBoxUseEventRecording.Checked = multimediaCDC.UseEventRecording == eCheckState.E_CHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
             {
                 if (multimediaCDC.RecordInputChannel == RecordingChannel.CH1)
@@ -807,14 +807,14 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         return;
                     }
-                    multimediaCDC.UseEventRecording = eCheckState.CHECKED;
+                    multimediaCDC.UseEventRecording = eCheckState.E_CHECKED;
                     multimediaCDC.TriggerDeviceName = multimediaSettingsDlg.txtBoxTriggerDevice.Text.GetDeviceAddressForCDCValues();
                     multimediaCDC.RecTimeBefore = Convert.ToInt16(multimediaSettingsDlg.intInputEventBefore.Text);
                     multimediaCDC.RectTimeAfter = Convert.ToInt16(multimediaSettingsDlg.intInputEventAfter.Text);
                 }
                 else
                 {
-                    multimediaCDC.UseEventRecording = eCheckState.UNCHECKED;
+                    multimediaCDC.UseEventRecording = eCheckState.E_UNCHECKED;
                     multimediaCDC.TriggerDeviceName = string.Empty;
                     multimediaCDC.RecTimeBefore = 15;
                     multimediaCDC.RectTimeAfter = 15;

@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // In text-library mode the label comes from a text ID and the text box only displays
             // it, so typing is disabled.
-            if (CDC.eCheckState.Checked == this.selectorSwitchCDC.UseTextBrowser)
+            if (CDC.eCheckState.E_CHECKED == this.selectorSwitchCDC.UseTextBrowser)
             {
                 this.EnableDisableControls(true, XMLResourceManager.Default.GetMLString("WNV_NOTCH_SETTINGS_TEXT_ID_LABEL_50"));
                 this.notchSettingsDlg.clrPkrTextColor.ShowTMCBtn = true;
@@ -106,7 +106,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             this.notchSettingsDlg.txtDestinationDevice.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.notchStruct.StrDestDevice, true);
 
-            if (CDC.eCheckState.Checked == this.selectorSwitchCDC.UseTextBrowser)
+            if (CDC.eCheckState.E_CHECKED == this.selectorSwitchCDC.UseTextBrowser)
             {
                 CDC.Helper.UpdateEncoding(this.notchSettingsDlg.txtText, this.selectorSwitchCDC.FontIndex, true, null);
                 this.notchSettingsDlg.ipTextID.Value = Convert.ToInt32(this.notchStruct.TextID);

@@ -175,7 +175,7 @@ namespace WindOINV3.DialogEventHandlers
             // Turning the floating controls off also resets the decimal count to its minimum, so
             // the stored value is restored only in the ON branch and again at the end of this
             // method.
-            if (NumericalDisplayCDC_Original.FloatingPoints == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.FloatingPoints == eCheckState.E_UNCHECKED)
             {
                 this.SetStateForFloatingPointControls(false);
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayFloatingPoints.Checked = false;
@@ -216,7 +216,7 @@ namespace WindOINV3.DialogEventHandlers
             numericalDisplayPropertiesgeneraltabpage.cmbErrorSign.SelectedIndex = (int)NumericalDisplayCDC_Original.ErrorSign;
 
             //Surpress Zero
-            if (NumericalDisplayCDC_LocalCopy.SuppresZeros == eCheckState.ON)
+            if (NumericalDisplayCDC_LocalCopy.SuppresZeros == eCheckState.E_CHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbSurpressZero.Checked = true;
             }
@@ -234,7 +234,7 @@ namespace WindOINV3.DialogEventHandlers
             NumericalDisplayCDC_LocalCopy.TextAlign = eTextAlign.RIGHT;
 
             //Display positive sign
-            if (NumericalDisplayCDC_Original.DisplayPositiveSign == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.DisplayPositiveSign == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayPositiveSign.Checked = false;
             }
@@ -244,7 +244,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             //Display negative sign
-            if (NumericalDisplayCDC_Original.DisplayNegativeSign == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.DisplayNegativeSign == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayNegativeSign.Checked = false;
             }
@@ -257,7 +257,7 @@ namespace WindOINV3.DialogEventHandlers
             NumericalDisplayCDC_LocalCopy.DestinationDevice = string.Empty;
 
             //Not Display Zero
-            if (NumericalDisplayCDC_Original.DisplayZeros == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.DisplayZeros == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbNotDisplayZero.Checked = false;
             }
@@ -267,7 +267,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             //Use reference device
-            if (NumericalDisplayCDC_Original.UseReferenceDevice == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.UseReferenceDevice == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbUseReferenceDevice.Checked = false;
                 numericalDisplayPropertiesgeneraltabpage.txtReferenceDevice.Enabled = false;
@@ -727,14 +727,14 @@ namespace WindOINV3.DialogEventHandlers
             if (numericalDisplayPropertiesgeneraltabpage.cbUseReferenceDevice.Checked)
             {
                 this.SetStateForReferenceDeviceControls(true);
-                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.E_CHECKED;
             }
             else
             {
                 // Clearing the text means a disabled reference device is never validated or saved.
                 numericalDisplayPropertiesgeneraltabpage.txtReferenceDevice.Clear();
                 this.SetStateForReferenceDeviceControls(false);
-                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.E_UNCHECKED;
             }
 
         }
@@ -757,11 +757,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.cbDisplayPositiveSign.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -774,11 +774,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.cbDisplayNegativeSign.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -793,11 +793,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The stored flag follows the checkbox directly; ON here means the "not display
                 // zero" option is checked.
-                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -810,11 +810,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.cbSurpressZero.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -831,13 +831,13 @@ namespace WindOINV3.DialogEventHandlers
                 // Enabling the controls fires the symbol combo's EnabledChanged, which refills it
                 // and selects index 0. The previous index is saved here and restored afterwards.
                 int Selectedindex = numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex;
-                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.E_CHECKED;
                 this.SetStateForFloatingPointControls(true);
                 numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = Selectedindex;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.E_UNCHECKED;
                 this.SetStateForFloatingPointControls(false);
             }
 
@@ -1317,8 +1317,8 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     isValidForAdvancedAndBasicMode = true;
                     //CDC to default for advanced tab and trigger tab and for format tab(with unit) is checked.s
-                    newPartLabelCDC.Scroll = eCheckState.OFF;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.OFF;
+                    newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
+                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     this.oq.chkWithUnit.Checked = false;
                     // The unit text ID default is 1; 0 is treated as "no text" by
                     // getStringForTextID.
@@ -1513,7 +1513,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             String concatenatedMessageString = string.Empty;
             // Without a unit, the text message is stored as an empty string.
-            if (newPartLabelCDC.WithUnit == eCheckState.ON)
+            if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 string strMessage = getStringForTextID();
                 concatenatedMessageString += strMessage;

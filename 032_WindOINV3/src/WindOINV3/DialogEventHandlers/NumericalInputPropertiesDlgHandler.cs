@@ -214,9 +214,9 @@ namespace WindOINV3.DialogEventHandlers
         private void chkNotDisplayZero_CheckedChanged(object sender, EventArgs e)
         {
             if (numericalInputPropertiesGeneralTabPage.chkNotDisplayZero.Checked)
-                NumericalInputCDC_LocalCopy.NotDisplayZero = eCheckState.Checked;
+                NumericalInputCDC_LocalCopy.NotDisplayZero = eCheckState.E_CHECKED;
             else
-                NumericalInputCDC_LocalCopy.NotDisplayZero = eCheckState.UnChecked;
+                NumericalInputCDC_LocalCopy.NotDisplayZero = eCheckState.E_UNCHECKED;
         }
 
         #endregion
@@ -336,15 +336,15 @@ namespace WindOINV3.DialogEventHandlers
                     numericalInputPropertiesGeneralTabPage.chkUseRefDevice.Checked = false;
                     numericalInputPropertiesGeneralTabPage.txtUseRefDevice.Text = string.Empty;
                     NumericalInputCDC_LocalCopy.StrReferenceDevice = string.Empty;
-                    NumericalInputCDC_LocalCopy.UseRefDevice = WindOINV3.CDC.eCheckState.UnChecked;
+                    NumericalInputCDC_LocalCopy.UseRefDevice = WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked = false;
-                    tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = WindOINV3.CDC.eCheckState.UnChecked;
+                    tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Checked = false;
-                    tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = WindOINV3.CDC.eCheckState.UnChecked;
+                    tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     numericalInputPropertiesGeneralTabPage.chkUpdateDispayENT.Checked = true;
-                    tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = WindOINV3.CDC.eCheckState.Checked;
+                    tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = WindOINV3.CDC.eCheckState.E_CHECKED;
                     numericalInputPropertiesGeneralTabPage.chkAutomatically.Checked = false;
-                    NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically = WindOINV3.CDC.eCheckState.UnChecked;
+                    NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically = WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     oq.chkWithUnit.Checked = false;
                     oq.TextIdIntegerInput.Text = "1";
                     oq.chkDisplayNumericValue.Checked = false;
@@ -627,9 +627,9 @@ namespace WindOINV3.DialogEventHandlers
             // The keypad location is always read from the combo, whatever is held in the format
             // struct.
             tempNumericalCharacterInputFormatPageStruct.eLocationType = GetKpdTypeFormSelection();
-            tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Checked ? eCheckState.Checked : eCheckState.UnChecked;
-            NumericalInputCDC_LocalCopy.DisplayPlusSign = numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Checked ? eCheckState.Checked : eCheckState.UnChecked;
-            NumericalInputCDC_LocalCopy.DisplayMinusSign = numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+            tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            NumericalInputCDC_LocalCopy.DisplayPlusSign = numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            NumericalInputCDC_LocalCopy.DisplayMinusSign = numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // The spin values are narrowed to short. Their ranges are set in SetSpinControl from
             // the screen limits.
             NumericalInputCDC_LocalCopy.ScreenNo = (short)numericalInputPropertiesGeneralTabPage.screenNoIntegerInput.Value;
@@ -645,17 +645,17 @@ namespace WindOINV3.DialogEventHandlers
             // decimal display in DataOutput with floating point checked, and are set to 0 at the
             // end if floating point is unchecked.
             NumericalInputCDC_LocalCopy.FloatingDigits = (byte)1;
-            NumericalInputCDC_LocalCopy.FloatingPoints = eCheckState.UnChecked;
+            NumericalInputCDC_LocalCopy.FloatingPoints = eCheckState.E_UNCHECKED;
             if (!numericalInputPropertiesGeneralTabPage.HexDisplayButtonRdo.Checked && numericalInputPropertiesGeneralTabPage.chkDisplayFloatingPoint.Checked &&
                 NumericalInputCDC_LocalCopy.KPDDisplayMode == eKPDDisplayMode.DataOutput)
             {
                 NumericalInputCDC_LocalCopy.FloatingDigits = (byte)numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.Value;
-                NumericalInputCDC_LocalCopy.FloatingPoints = eCheckState.Checked;
+                NumericalInputCDC_LocalCopy.FloatingPoints = eCheckState.E_CHECKED;
             }
             if (!numericalInputPropertiesGeneralTabPage.chkSupressZero.Checked)
-                NumericalInputCDC_LocalCopy.SuppresZeros = eCheckState.UnChecked;
+                NumericalInputCDC_LocalCopy.SuppresZeros = eCheckState.E_UNCHECKED;
             else
-                NumericalInputCDC_LocalCopy.SuppresZeros = eCheckState.Checked;
+                NumericalInputCDC_LocalCopy.SuppresZeros = eCheckState.E_CHECKED;
             //Save UsgeMethod in CDC
             if (eKPDDisplayMode.DataOutput.Equals(kPDDisplayMode))
             {
@@ -671,24 +671,24 @@ namespace WindOINV3.DialogEventHandlers
                 // DataOutput. Otherwise both the flag and the address are cleared.
                 if (numericalInputPropertiesGeneralTabPage.chkUseRefDevice.Checked && (eKPDDisplayMode.DataOutput).Equals(NumericalInputCDC_LocalCopy.KPDDisplayMode))
                 {
-                    NumericalInputCDC_LocalCopy.UseRefDevice = numericalInputPropertiesGeneralTabPage.chkUseRefDevice.Checked ? eCheckState.Checked : WindOINV3.CDC.eCheckState.UnChecked;
+                    NumericalInputCDC_LocalCopy.UseRefDevice = numericalInputPropertiesGeneralTabPage.chkUseRefDevice.Checked ? eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                     NumericalInputCDC_LocalCopy.StrReferenceDevice = GetDeviceAddressForCDCValues(numericalInputPropertiesGeneralTabPage.txtUseRefDevice);
                 }
                 else
                 {
-                    NumericalInputCDC_LocalCopy.UseRefDevice = eCheckState.UnChecked;
+                    NumericalInputCDC_LocalCopy.UseRefDevice = eCheckState.E_UNCHECKED;
                     NumericalInputCDC_LocalCopy.StrReferenceDevice = string.Empty;
                 }
-                tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked ? eCheckState.Checked : WindOINV3.CDC.eCheckState.UnChecked;
+                tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode = numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked ? eCheckState.E_CHECKED : WindOINV3.CDC.eCheckState.E_UNCHECKED;
                 NumericalInputCDC_LocalCopy.ChkAlwaysEntryMode = tempNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode;
-                tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Checked ? eCheckState.Checked : eCheckState.UnChecked;
-                tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = numericalInputPropertiesGeneralTabPage.chkUpdateDispayENT.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+                tempNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton = numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                tempNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton = numericalInputPropertiesGeneralTabPage.chkUpdateDispayENT.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 // The general struct is assigned to the local copy here only in advanced mode.
                 // btnOk_Click assigns it again afterwards in both modes.
                 NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct = tempNumericalCharacterInputGeneralPageStruct;
                 NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Advanced;
-                NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically = numericalInputPropertiesGeneralTabPage.chkAutomatically.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+                NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically = numericalInputPropertiesGeneralTabPage.chkAutomatically.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
@@ -1045,11 +1045,11 @@ namespace WindOINV3.DialogEventHandlers
             bool bEnable = !numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Checked;
             if (numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Checked)
             {
-                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.Checked;
+                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.E_CHECKED;
             }
             else
             {
-                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.UnChecked;
+                tempNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically = eCheckState.E_UNCHECKED;
             }
             EnableDisableCoorrdinatesGroup(bEnable);
         }
@@ -1364,14 +1364,14 @@ namespace WindOINV3.DialogEventHandlers
         private void SetDisplayText()
         {
             StringBuilder str = new StringBuilder();
-            if (tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.Checked)
+            if (tempNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.E_CHECKED)
             {
                 for (int i = 0; i < str.Length; i++)
                 {
                     str.Replace(str[i], '*');
                 }
             }
-            if (NumericalInputCDC_LocalCopy.WithUnit == eCheckState.Checked)
+            if (NumericalInputCDC_LocalCopy.WithUnit == eCheckState.E_CHECKED)
             {
                 string strTID = getStringForTextID();
                 str.Append(strTID);
@@ -1509,7 +1509,7 @@ namespace WindOINV3.DialogEventHandlers
                 
                 // A saved minus sign is shown only for types other than Int16_W and Int32_DW. The
                 // later block at 1439 then sets the box from the saved value alone.
-                if (NumericalInputCDC_LocalCopy.DisplayMinusSign == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.DisplayMinusSign == eCheckState.E_CHECKED)
                 {
                     if (NumericalInputCDC_LocalCopy.DataType != eDataType.Int16_W &&
                         NumericalInputCDC_LocalCopy.DataType != eDataType.Int32_DW)
@@ -1522,7 +1522,7 @@ namespace WindOINV3.DialogEventHandlers
                     numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Checked = false;
                 }
                 PopulateKeyPadTypeCombo();
-                if (NumericalInputCDC_LocalCopy.FloatingPoints == eCheckState.UnChecked)
+                if (NumericalInputCDC_LocalCopy.FloatingPoints == eCheckState.E_UNCHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayFloatingPoint.Checked = false;
                     numericalInputPropertiesGeneralTabPage.lblFloatingPoint.Enabled = false;
@@ -1537,7 +1537,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.MaxValue = 2;
                 numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.MaxValue = 2;
                 floatingDigit = NumericalInputCDC_LocalCopy.FloatingDigits;
-                if (NumericalInputCDC_LocalCopy.SuppresZeros == eCheckState.UnChecked)
+                if (NumericalInputCDC_LocalCopy.SuppresZeros == eCheckState.E_UNCHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkSupressZero.Checked = false;
                 }
@@ -1545,7 +1545,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkSupressZero.Checked = true;
                 }
-                if (NumericalInputCDC_LocalCopy.UseRefDevice == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.UseRefDevice == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkUseRefDevice.Checked = true;
                     UpdateTextBoxValues(numericalInputPropertiesGeneralTabPage.txtUseRefDevice, NumericalInputCDC_LocalCopy.StrReferenceDevice);
@@ -1575,7 +1575,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 // The starting display mode is remembered here.
                 m_ePreviousKPDMode = NumericalInputCDC_LocalCopy.KPDDisplayMode;
-                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == WindOINV3.CDC.eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Checked = true;
                 }
@@ -1583,7 +1583,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Checked = false;
                 }
-                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eAlwaysEntryMode == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked = true;
                 }
@@ -1591,7 +1591,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked = false;
                 }
-                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eFocusIsMovedByENTButton == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Checked = true;
                 }
@@ -1599,7 +1599,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Checked = false;
                 }
-                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct.eUpdateDisplayByENTButton == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkUpdateDispayENT.Checked = true;
                 }
@@ -1607,7 +1607,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkUpdateDispayENT.Checked = false;
                 }
-                if (NumericalInputCDC_LocalCopy.DisplayPlusSign == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.DisplayPlusSign == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Checked = true;
                 }
@@ -1615,7 +1615,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Checked = false;
                 }
-                if (NumericalInputCDC_LocalCopy.DisplayMinusSign == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.DisplayMinusSign == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Checked = true;
                 }
@@ -1633,7 +1633,7 @@ namespace WindOINV3.DialogEventHandlers
                 // handlers.
                 numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value = NumericalInputCDC_LocalCopy.Digits;
                 UpdateTextBoxValues(numericalInputPropertiesGeneralTabPage.txtDestinationDevice, NumericalInputCDC_LocalCopy.StrDestinationDevice);
-                if (NumericalInputCDC_LocalCopy.NotDisplayZero == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.NotDisplayZero == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkNotDisplayZero.Checked = true;
                 }
@@ -1641,7 +1641,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.chkNotDisplayZero.Checked = false;
                 }
-                if (NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically == eCheckState.Checked)
+                if (NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically == eCheckState.E_CHECKED)
                 {
                     numericalInputPropertiesGeneralTabPage.chkAutomatically.Checked = true;
                 }
@@ -2018,7 +2018,7 @@ namespace WindOINV3.DialogEventHandlers
                             PartCommonDataCDC.NumericalCharacterInputFormatPageStruct st1;
                             st1 = new PartCommonDataCDC.NumericalCharacterInputFormatPageStruct();
                             st1 = NumericalInputCDC_LocalCopy.StNumericalCharacterInputFormatPageStruct;
-                            st1.eReverse = WindOINV3.CDC.eCheckState.Checked;
+                            st1.eReverse = WindOINV3.CDC.eCheckState.E_CHECKED;
                             NumericalInputCDC_LocalCopy.StNumericalCharacterInputFormatPageStruct = st1;
 
                         }

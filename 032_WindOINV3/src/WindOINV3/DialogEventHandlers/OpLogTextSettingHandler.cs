@@ -153,7 +153,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void LoadDialogInfo()
         {
-            if (textSettingCDC.UseTextBrowserForTitle == eCheckState.bChecked)
+            if (textSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
             {
                 opLogTextSettingDialog.chkUseTextManagerforTitle.Checked = true;
             }
@@ -162,7 +162,7 @@ namespace WindOINV3.DialogEventHandlers
                 opLogTextSettingDialog.chkUseTextManagerforTitle.Checked = false;
             }
 
-            if (textSettingCDC.UseTextBrowserForEventName == eCheckState.bChecked)
+            if (textSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
             {
                 opLogTextSettingDialog.chkUseTextManagerforEvent.Checked = true;
             }
@@ -372,11 +372,11 @@ namespace WindOINV3.DialogEventHandlers
 
             if (this.opLogTextSettingDialog.chkUseTextManagerforTitle.Checked == true)
             {
-                textSettingCDC.UseTextBrowserForTitle = eCheckState.bChecked;
+                textSettingCDC.UseTextBrowserForTitle = eCheckState.E_CHECKED;
             }
             else
             {
-                textSettingCDC.UseTextBrowserForTitle = eCheckState.bUnchecked;
+                textSettingCDC.UseTextBrowserForTitle = eCheckState.E_UNCHECKED;
             }
             // Row 0 of the title grid holds the display text and row 1 holds the text ID. Subitems
             // 1..7 follow the column order built in InitialiseGrid.
@@ -401,11 +401,11 @@ namespace WindOINV3.DialogEventHandlers
 
             if (this.opLogTextSettingDialog.chkUseTextManagerforEvent.Checked == true)
             {
-                textSettingCDC.UseTextBrowserForEventName = eCheckState.bChecked;
+                textSettingCDC.UseTextBrowserForEventName = eCheckState.E_CHECKED;
             }
             else
             {
-                textSettingCDC.UseTextBrowserForEventName = eCheckState.bUnchecked;
+                textSettingCDC.UseTextBrowserForEventName = eCheckState.E_UNCHECKED;
             }
 
             int colCount = this.opLogTextSettingDialog.lstEventList.Columns.Count;
@@ -988,7 +988,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // When the text manager is off for events, the ID cells are left empty. OK
                     // then saves each of them as 1.
-                    if (textSettingCDC.UseTextBrowserForEventName == eCheckState.bUnchecked)
+                    if (textSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
                     {
                         item = new ListViewItem(XMLResourceManager.Default.GetMLString("WNV_OPTEXTID_50"));
                         if (operationLogSettingDialog.chkPowerOn.Checked == true)
@@ -1166,7 +1166,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // An empty ID row goes with typed texts. Otherwise the stored IDs are shown
                     // and later resolved when LoadDialogInfo ticks the box.
-                    if (textSettingCDC.UseTextBrowserForTitle == eCheckState.bUnchecked)
+                    if (textSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
                     {
                         item = new ListViewItem(XMLResourceManager.Default.GetMLString("WNV_OPTEXTID_50"));
 

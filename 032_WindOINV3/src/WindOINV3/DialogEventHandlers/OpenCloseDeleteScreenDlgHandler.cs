@@ -1425,7 +1425,7 @@ namespace WindOINV3.DialogEventHandlers
                 // A part with no CDC data is not counted.
                 if (numericalInput != null)
                 {
-                    if (numericalInput.ChkAlwaysEntryMode == eCheckState.Checked)
+                    if (numericalInput.ChkAlwaysEntryMode == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1437,7 +1437,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (characterInput != null)
                 {
-                    if (characterInput.ChkAlwaysEntryModeCharacterInput == eCheckState.Checked)
+                    if (characterInput.ChkAlwaysEntryModeCharacterInput == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1818,7 +1818,7 @@ namespace WindOINV3.DialogEventHandlers
                 NumericalInputCDC numericalInput = (NumericalInputCDC)((PartObjectComponent)component).partDataCDC;
                 if (numericalInput != null)
                 {
-                    if (numericalInput.UseRefDevice == eCheckState.Checked)
+                    if (numericalInput.UseRefDevice == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1830,7 +1830,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (characterInput != null)
                 {
-                    if (characterInput.UseRefDevice == eCheckState.Checked)
+                    if (characterInput.UseRefDevice == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1842,7 +1842,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (numericalDisplay != null)
                 {
-                    if (numericalDisplay.UseReferenceDevice == eCheckState.Checked)
+                    if (numericalDisplay.UseReferenceDevice == eCheckState.E_CHECKED)
                     {
                         count++;
                     }

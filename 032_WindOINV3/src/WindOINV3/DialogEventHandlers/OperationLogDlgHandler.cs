@@ -122,8 +122,8 @@ operationLogSettingDialog.txtBoxReportDevice1.ImeMode = ImeMode.Disable;
 
 // SetCheck fires CheckedChanged, so the dependent controls are enabled or disabled as each check
 // box is restored.
-this.SetCheck(operationLogSettingDialog.chkEnableOpLogSetting, operationLogDataCDC.EnableOperationLogSettings == eCheckState.Checked);
-this.SetCheck(operationLogSettingDialog.chkBoxMonitorNoOfStoredData, operationLogDataCDC.MonitorLoggingData == eCheckState.Checked);
+this.SetCheck(operationLogSettingDialog.chkEnableOpLogSetting, operationLogDataCDC.EnableOperationLogSettings == eCheckState.E_CHECKED);
+this.SetCheck(operationLogSettingDialog.chkBoxMonitorNoOfStoredData, operationLogDataCDC.MonitorLoggingData == eCheckState.E_CHECKED);
 // A device name is filled in only when its option is checked, so unchecked options show an empty
 // box.
 if (operationLogSettingDialog.chkBoxMonitorNoOfStoredData.Checked)
@@ -131,7 +131,7 @@ if (operationLogSettingDialog.chkBoxMonitorNoOfStoredData.Checked)
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtBoxMonitorNoOfStoredData, operationLogDataCDC.MonitorLoggingDeviceName);
 }
 
-this.SetCheck(operationLogSettingDialog.chkBoxReportWhenNoOFData, operationLogDataCDC.SpecifiedValueCheck == eCheckState.Checked);
+this.SetCheck(operationLogSettingDialog.chkBoxReportWhenNoOFData, operationLogDataCDC.SpecifiedValueCheck == eCheckState.E_CHECKED);
 
 if (operationLogSettingDialog.chkBoxReportWhenNoOFData.Checked)
 {
@@ -143,12 +143,12 @@ else
 // With the option off, the threshold is shown as empty rather than as a stale number.
 operationLogSettingDialog.intInputThreshold1.IsEmpty = true;
 }
-this.SetCheck(operationLogSettingDialog.chkBoxMonitorSpaceUsed, operationLogDataCDC.UsedCapacityCheck == eCheckState.Checked);
+this.SetCheck(operationLogSettingDialog.chkBoxMonitorSpaceUsed, operationLogDataCDC.UsedCapacityCheck == eCheckState.E_CHECKED);
 if (operationLogSettingDialog.chkBoxMonitorSpaceUsed.Checked)
 {
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtBoxMonitorSpaceUsed, operationLogDataCDC.UsedCapacityDeviceName);
 }
-this.SetCheck(operationLogSettingDialog.chkBoxReportWhenSpaceUsed, operationLogDataCDC.ThresholdLimitCheck == eCheckState.Checked);
+this.SetCheck(operationLogSettingDialog.chkBoxReportWhenSpaceUsed, operationLogDataCDC.ThresholdLimitCheck == eCheckState.E_CHECKED);
 if (operationLogSettingDialog.chkBoxReportWhenSpaceUsed.Checked)
 {
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtBoxReportDevice2, operationLogDataCDC.ThreshHoldLimitDeviceName);
@@ -158,7 +158,7 @@ else
 {
 operationLogSettingDialog.intInputThreshold2.IsEmpty = true;
 }
-this.SetCheck(operationLogSettingDialog.chkClearLogData, operationLogDataCDC.EraseOperationLogData == eCheckState.Checked);
+this.SetCheck(operationLogSettingDialog.chkClearLogData, operationLogDataCDC.EraseOperationLogData == eCheckState.E_CHECKED);
 if (operationLogSettingDialog.chkClearLogData.Checked)
 {
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtClearLogData, operationLogDataCDC.EraseOperationLogDataDeviceName);
@@ -166,12 +166,12 @@ NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtClearLogData
 // The minimum is set after the value is loaded. A saved value below 1 is therefore not clamped
 // while loading.
 operationLogSettingDialog.intInputThreshold1.MinValue = 1;
-this.SetCheck(operationLogSettingDialog.chkPowerOn, operationLogDataCDC.PowerOn == eCheckState.Checked);
-this.SetCheck(operationLogSettingDialog.chkSwitchtoBaseScr, operationLogDataCDC.SwitchBaseScreens == eCheckState.Checked);
-this.SetCheck(operationLogSettingDialog.chkChangeUsers, operationLogDataCDC.ChangeUsers == eCheckState.Checked);
-this.SetCheck(operationLogSettingDialog.chkOpModes, operationLogDataCDC.ChangeOperatingMode == eCheckState.Checked);
-this.SetCheck(operationLogSettingDialog.chkPressButtons, operationLogDataCDC.PressButtons == eCheckState.Checked);
-this.SetCheck(operationLogSettingDialog.chkWriteDatatoDevice, operationLogDataCDC.WriteToAnyDevice == eCheckState.Checked);
+this.SetCheck(operationLogSettingDialog.chkPowerOn, operationLogDataCDC.PowerOn == eCheckState.E_CHECKED);
+this.SetCheck(operationLogSettingDialog.chkSwitchtoBaseScr, operationLogDataCDC.SwitchBaseScreens == eCheckState.E_CHECKED);
+this.SetCheck(operationLogSettingDialog.chkChangeUsers, operationLogDataCDC.ChangeUsers == eCheckState.E_CHECKED);
+this.SetCheck(operationLogSettingDialog.chkOpModes, operationLogDataCDC.ChangeOperatingMode == eCheckState.E_CHECKED);
+this.SetCheck(operationLogSettingDialog.chkPressButtons, operationLogDataCDC.PressButtons == eCheckState.E_CHECKED);
+this.SetCheck(operationLogSettingDialog.chkWriteDatatoDevice, operationLogDataCDC.WriteToAnyDevice == eCheckState.E_CHECKED);
 // A trigger condition of -1 means none is stored. In that case the radio buttons keep their
 // current state and the trigger device controls are not changed.
 if (operationLogDataCDC.TriggerCondition != (eTriggerConditionForOperationLogData)(-1))
@@ -192,11 +192,11 @@ this.operationLogSettingDialog.txtNoOfStoredDevice.Text = Convert.ToString(WNVMa
 operationLogSettingDialog.txtBatchFileName.Text = operationLogDataCDC.BatchFileName;
 operationLogSettingDialog.txtRealTimeFileName.Text = operationLogDataCDC.RealTimeFileName;
 //Adding support for Batch
-if (operationLogDataCDC.Batch == eCheckState.Checked)
+if (operationLogDataCDC.Batch == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkBoxBatch.Checked = true;
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtBoxTriggerDevice, operationLogDataCDC.CFBatchTriggerDevice);
-if (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Checked)
+if (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkSpecifyFileNameByValueOfDeviceBatch.Checked = true;
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtSpecifyFileNameByValueOfDeviceBatch, operationLogDataCDC.SpecifyFileNamebyValueOfDeviceBatch);
@@ -206,7 +206,7 @@ else
 operationLogSettingDialog.chkSpecifyFileNameByValueOfDeviceBatch.Checked = false;
 }
 
-if (operationLogDataCDC.CheckMaximumOfFileNumberBatch == eCheckState.Checked)
+if (operationLogDataCDC.CheckMaximumOfFileNumberBatch == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkMaximumOfFileNumberBatch.Checked = true;
 operationLogSettingDialog.intInputCheckMaximumOfFileNumberBatch.Value = operationLogDataCDC.MaximumOfFileNumberBatch;
@@ -218,7 +218,7 @@ operationLogSettingDialog.chkMaximumOfFileNumberBatch.Checked = false;
 operationLogSettingDialog.intInputCheckMaximumOfFileNumberBatch.Value = 0;
 }
 
-if (operationLogDataCDC.CheckAddFileToDeviceBatch == eCheckState.Checked)
+if (operationLogDataCDC.CheckAddFileToDeviceBatch == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkBoxAddDeviceData.Checked = true;
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtBoxFileNameDevice, operationLogDataCDC.AddFileToDeviceBatch);
@@ -233,11 +233,11 @@ else
 operationLogSettingDialog.chkBoxBatch.Checked = false;
 }
 
-if (operationLogDataCDC.RealTime == eCheckState.Checked)
+if (operationLogDataCDC.RealTime == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkBoxRealTime.Checked = true;
 
-if (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Checked)
+if (operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = true;
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtSpecifyFileNameByValueOfDeviceRealTime, operationLogDataCDC.SpecifyFileNamebyValueOfDeviceRealTime);
@@ -247,7 +247,7 @@ else
 operationLogSettingDialog.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = false;
 }
 
-if (operationLogDataCDC.CheckMaximumOfFileNumberRealTime == eCheckState.Checked)
+if (operationLogDataCDC.CheckMaximumOfFileNumberRealTime == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkMaximumOfFileNumberRealTime.Checked = true;
 operationLogSettingDialog.intInputCheckMaximumOfFileNumberRealTime.Value = operationLogDataCDC.MaximumOfFileNumberRealTime;
@@ -258,13 +258,13 @@ operationLogSettingDialog.chkMaximumOfFileNumberRealTime.Checked = false;
 operationLogSettingDialog.intInputCheckMaximumOfFileNumberRealTime.Value = 0;
 }
 
-if (operationLogDataCDC.CheckAddFileToDeviceRT == eCheckState.Checked)
+if (operationLogDataCDC.CheckAddFileToDeviceRT == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkBoxRealTimeAddDeviceData.Checked = true;
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtBoxRealTimeFileNameDevice, operationLogDataCDC.AddFileToDeviceRT);
 }
 
-if (operationLogDataCDC.CheckRealTimeOutput == eCheckState.Checked)
+if (operationLogDataCDC.CheckRealTimeOutput == eCheckState.E_CHECKED)
 {
 operationLogSettingDialog.chkRealTimeOutput.Checked = true;
 NV3HelperFunctions.UpdateTextBoxValues(operationLogSettingDialog.txtRealTimeOutput, operationLogDataCDC.RealTimeOutputDevice);
@@ -860,27 +860,27 @@ textSettingCDC_localCopy.WriteToAnyDevice = XMLResourceManager.Default.GetMLStri
 private bool IsNeedSetDefaultValue(bool isModeChecked, string value)
 {
 return isModeChecked && String.IsNullOrEmpty(value) &&
-textSettingCDC_localCopy.UseTextBrowserForEventName == eCheckState.Unchecked;
+textSettingCDC_localCopy.UseTextBrowserForEventName == eCheckState.E_UNCHECKED;
 }
 
 private void SetOperationLogSettings()
 {
 if (operationLogSettingDialog.chkEnableOpLogSetting.Checked)
 {
-operationLogDataCDC.EnableOperationLogSettings = eCheckState.Checked;
+operationLogDataCDC.EnableOperationLogSettings = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.EnableOperationLogSettings = eCheckState.Unchecked;
+operationLogDataCDC.EnableOperationLogSettings = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.chkClearLogData.Checked)
 {
-operationLogDataCDC.EraseOperationLogData = eCheckState.Checked;
+operationLogDataCDC.EraseOperationLogData = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.EraseOperationLogData = eCheckState.Unchecked;
+operationLogDataCDC.EraseOperationLogData = eCheckState.E_UNCHECKED;
 }
 
 // The device trigger is applied below. If neither radio button is checked, the previous trigger
@@ -902,81 +902,81 @@ WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialo
 
 if (operationLogSettingDialog.chkPowerOn.Checked)
 {
-operationLogDataCDC.PowerOn = eCheckState.Checked;
+operationLogDataCDC.PowerOn = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.PowerOn = eCheckState.Unchecked;
+operationLogDataCDC.PowerOn = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.chkSwitchtoBaseScr.Checked)
 {
-operationLogDataCDC.SwitchBaseScreens = eCheckState.Checked;
+operationLogDataCDC.SwitchBaseScreens = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.SwitchBaseScreens = eCheckState.Unchecked;
+operationLogDataCDC.SwitchBaseScreens = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.chkChangeUsers.Checked)
 {
-operationLogDataCDC.ChangeUsers = eCheckState.Checked;
+operationLogDataCDC.ChangeUsers = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.ChangeUsers = eCheckState.Unchecked;
+operationLogDataCDC.ChangeUsers = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.chkOpModes.Checked)
 {
-operationLogDataCDC.ChangeOperatingMode = eCheckState.Checked;
+operationLogDataCDC.ChangeOperatingMode = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.ChangeOperatingMode = eCheckState.Unchecked;
+operationLogDataCDC.ChangeOperatingMode = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.chkPressButtons.Checked)
 {
-operationLogDataCDC.PressButtons = eCheckState.Checked;
+operationLogDataCDC.PressButtons = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.PressButtons = eCheckState.Unchecked;
+operationLogDataCDC.PressButtons = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.chkWriteDatatoDevice.Checked)
 {
-operationLogDataCDC.WriteToAnyDevice = eCheckState.Checked;
+operationLogDataCDC.WriteToAnyDevice = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.WriteToAnyDevice = eCheckState.Unchecked;
+operationLogDataCDC.WriteToAnyDevice = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.MonitorLoggingDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtBoxMonitorNoOfStoredData.Text, null);
 
 if (operationLogSettingDialog.chkBoxMonitorNoOfStoredData.Checked)
 {
-operationLogDataCDC.MonitorLoggingData = eCheckState.Checked;
+operationLogDataCDC.MonitorLoggingData = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxMonitorNoOfStoredData.Text);
 
 }
 else
 {
-operationLogDataCDC.MonitorLoggingData = eCheckState.Unchecked;
+operationLogDataCDC.MonitorLoggingData = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.SpecifiedValueDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtBoxReportDevice1.Text, null);
 
 if (operationLogSettingDialog.chkBoxReportWhenNoOFData.Checked)
 {
-operationLogDataCDC.SpecifiedValueCheck = eCheckState.Checked;
+operationLogDataCDC.SpecifiedValueCheck = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxReportDevice1.Text);
 }
 else
 {
-operationLogDataCDC.SpecifiedValueCheck = eCheckState.Unchecked;
+operationLogDataCDC.SpecifiedValueCheck = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.SpecifiedValueNo = operationLogSettingDialog.intInputThreshold1.Value;
@@ -985,37 +985,37 @@ operationLogDataCDC.UsedCapacityDeviceName = NV3HelperFunctions.GetDeviceAddress
 
 if (operationLogSettingDialog.chkBoxMonitorSpaceUsed.Checked)
 {
-operationLogDataCDC.UsedCapacityCheck = eCheckState.Checked;
+operationLogDataCDC.UsedCapacityCheck = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxMonitorSpaceUsed.Text);
 
 }
 else
 {
-operationLogDataCDC.UsedCapacityCheck = eCheckState.Unchecked;
+operationLogDataCDC.UsedCapacityCheck = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.ThreshHoldLimitDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtBoxReportDevice2.Text, null);
 
 if (operationLogSettingDialog.chkBoxReportWhenSpaceUsed.Checked)
 {
-operationLogDataCDC.ThresholdLimitCheck = eCheckState.Checked;
+operationLogDataCDC.ThresholdLimitCheck = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxReportDevice2.Text);
 }
 else
 {
-operationLogDataCDC.ThresholdLimitCheck = eCheckState.Unchecked;
+operationLogDataCDC.ThresholdLimitCheck = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.EraseOperationLogDataDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtClearLogData.Text, null);
 
 if (operationLogSettingDialog.chkClearLogData.Checked)
 {
-operationLogDataCDC.EraseOperationLogData = eCheckState.Checked;
+operationLogDataCDC.EraseOperationLogData = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtClearLogData.Text);
 }
 else
 {
-operationLogDataCDC.EraseOperationLogData = eCheckState.Unchecked;
+operationLogDataCDC.EraseOperationLogData = eCheckState.E_UNCHECKED;
 }
 
 // Throws if the count box does not hold an unsigned number. The box is filled only from the
@@ -1026,13 +1026,13 @@ operationLogDataCDC.CFBatchTriggerDevice = NV3HelperFunctions.GetDeviceAddressFo
 
 if (operationLogSettingDialog.chkBoxBatch.Checked)
 {
-operationLogDataCDC.Batch = eCheckState.Checked;
+operationLogDataCDC.Batch = eCheckState.E_CHECKED;
 
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxTriggerDevice.Text);
 }
 else
 {
-operationLogDataCDC.Batch = eCheckState.Unchecked;
+operationLogDataCDC.Batch = eCheckState.E_UNCHECKED;
 }
 
 // A disabled name box means that output type is off, so the default name is saved in its place.
@@ -1048,12 +1048,12 @@ operationLogDataCDC.BatchFileName = "OPLOGO";
 operationLogDataCDC.SpecifyFileNamebyValueOfDeviceBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtSpecifyFileNameByValueOfDeviceBatch.Text, null);
 if (operationLogSettingDialog.chkSpecifyFileNameByValueOfDeviceBatch.Checked)
 {
-operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.Checked;
+operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtSpecifyFileNameByValueOfDeviceBatch.Text);
 }
 else
 {
-operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.Unchecked;
+operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = eCheckState.E_UNCHECKED;
 }
 
 // The raw CheckState is stored directly, so this assignment relies on eCheckState and the
@@ -1065,23 +1065,23 @@ operationLogDataCDC.AddFileToDeviceBatch = NV3HelperFunctions.GetDeviceAddressFo
 
 if (operationLogSettingDialog.chkBoxAddDeviceData.Checked)
 {
-operationLogDataCDC.CheckAddFileToDeviceBatch = eCheckState.Checked;
+operationLogDataCDC.CheckAddFileToDeviceBatch = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxFileNameDevice.Text);
 }
 else
 {
-operationLogDataCDC.CheckAddFileToDeviceBatch = eCheckState.Unchecked;
+operationLogDataCDC.CheckAddFileToDeviceBatch = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.TimestampBatch = Helper.GetTimeStamp(operationLogSettingDialog.cmbAddTimeStampBatch.SelectedIndex);
 
 if (operationLogSettingDialog.chkBoxRealTime.Checked)
 {
-operationLogDataCDC.RealTime = eCheckState.Checked;
+operationLogDataCDC.RealTime = eCheckState.E_CHECKED;
 }
 else
 {
-operationLogDataCDC.RealTime = eCheckState.Unchecked;
+operationLogDataCDC.RealTime = eCheckState.E_UNCHECKED;
 }
 
 if (operationLogSettingDialog.txtRealTimeFileName.Enabled)
@@ -1096,12 +1096,12 @@ operationLogDataCDC.RealTimeFileName = "OPLOGA";
 operationLogDataCDC.SpecifyFileNamebyValueOfDeviceRealTime = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtSpecifyFileNameByValueOfDeviceRealTime.Text, null);
 if (operationLogSettingDialog.chkSpecifyFileNameByValueOfDeviceRealTime.Checked)
 {
-operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.Checked;
+operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtSpecifyFileNameByValueOfDeviceRealTime .Text);
 }
 else
 {
-operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.Unchecked;
+operationLogDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.CheckMaximumOfFileNumberRealTime = operationLogSettingDialog.chkMaximumOfFileNumberRealTime.CheckState;
@@ -1112,24 +1112,24 @@ operationLogDataCDC.RealTimeOutputDevice = NV3HelperFunctions.GetDeviceAddressFo
 
 if (operationLogSettingDialog.chkRealTimeOutput.Checked)
 {
-operationLogDataCDC.CheckRealTimeOutput = eCheckState.Checked;
+operationLogDataCDC.CheckRealTimeOutput = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtRealTimeOutput.Text);
 }
 else
 {
-operationLogDataCDC.CheckRealTimeOutput = eCheckState.Unchecked;
+operationLogDataCDC.CheckRealTimeOutput = eCheckState.E_UNCHECKED;
 }
 
 operationLogDataCDC.AddFileToDeviceRT = NV3HelperFunctions.GetDeviceAddressForCDCValues(operationLogSettingDialog.txtBoxRealTimeFileNameDevice.Text, null);
 
 if (operationLogSettingDialog.chkBoxRealTimeAddDeviceData.Checked)
 {
-operationLogDataCDC.CheckAddFileToDeviceRT = eCheckState.Checked;
+operationLogDataCDC.CheckAddFileToDeviceRT = eCheckState.E_CHECKED;
 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(operationLogSettingDialog.txtBoxRealTimeFileNameDevice.Text);
 }
 else
 {
-operationLogDataCDC.CheckAddFileToDeviceRT = eCheckState.Unchecked;
+operationLogDataCDC.CheckAddFileToDeviceRT = eCheckState.E_UNCHECKED;
 }
 operationLogDataCDC.TimeStampRealTime = Helper.GetTimeStamp(operationLogSettingDialog.cmbAddTimeStampRealTime.SelectedIndex);
 
@@ -1256,7 +1256,7 @@ return result;
 /// </summary>
 private void DecrementUsedCountForPreviousTextIDInTitles()
 {
-if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Checked)
+if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED)
 {
 //clearing Sampling Title related registration of ID and Usecount of text
 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, operationLogDataCDC.TextSettingCDC.TextIDSamplingTime, UsedIDCntFlg.Decrement);
@@ -1274,7 +1274,7 @@ WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, operationLogDataCDC
 /// </summary>
 private void DecrementUsedCountForPreviousTextIDInEvents()
 {
-if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Checked)
+if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
 {
 //clearing Event Title related registration of ID and Usecount of text
 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, operationLogDataCDC.TextSettingCDC.TextIDPowerON, UsedIDCntFlg.Decrement);
@@ -1295,7 +1295,7 @@ private void UpdateTextIdUsedDictionaryOperationLog()
 UsedIDCntFlg usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogSettingDialog.chkEnableOpLogSetting.Checked)
 {
-if (textSettingCDC_localCopy.UseTextBrowserForTitle == eCheckState.Checked)
+if (textSettingCDC_localCopy.UseTextBrowserForTitle == eCheckState.E_CHECKED)
 {
 if (textSettingCDC_localCopy.TextIDSamplingTime != operationLogDataCDC.TextSettingCDC.TextIDSamplingTime)
 {
@@ -1303,7 +1303,7 @@ usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 // Register is used when the stored settings held no ID (0) or did not use the browser, because
 // there is no previous ID to release. Otherwise the call swaps the old ID for the new one.
 if (operationLogDataCDC.TextSettingCDC.TextIDSamplingTime == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1316,7 +1316,7 @@ if (textSettingCDC_localCopy.TextIDUser != operationLogDataCDC.TextSettingCDC.Te
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDUser == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1329,7 +1329,7 @@ if (textSettingCDC_localCopy.TextIDScreenNo != operationLogDataCDC.TextSettingCD
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDScreenNo == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1342,7 +1342,7 @@ if (textSettingCDC_localCopy.TextIDEventName != operationLogDataCDC.TextSettingC
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDEventName == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1355,7 +1355,7 @@ if (textSettingCDC_localCopy.TextIDPartname != operationLogDataCDC.TextSettingCD
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDPartname == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1368,7 +1368,7 @@ if (textSettingCDC_localCopy.TextIDDevice != operationLogDataCDC.TextSettingCDC.
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDDevice == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1381,7 +1381,7 @@ if (textSettingCDC_localCopy.TextIDChangedTo != operationLogDataCDC.TextSettingC
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDChangedTo == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1390,19 +1390,19 @@ operationLogDataCDC.TextSettingCDC.TextIDChangedTo,
 usedIDCntFlg);
 }
 }
-else if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.Checked &&
-textSettingCDC_localCopy.UseTextBrowserForTitle == eCheckState.Unchecked)
+else if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForTitle == eCheckState.E_CHECKED &&
+textSettingCDC_localCopy.UseTextBrowserForTitle == eCheckState.E_UNCHECKED)
 {
 DecrementUsedCountForPreviousTextIDInTitles();
 }
 
-if (textSettingCDC_localCopy.UseTextBrowserForEventName == eCheckState.Checked)
+if (textSettingCDC_localCopy.UseTextBrowserForEventName == eCheckState.E_CHECKED)
 {
 if (textSettingCDC_localCopy.TextIDPowerON != operationLogDataCDC.TextSettingCDC.TextIDPowerON)
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDPowerON == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1415,7 +1415,7 @@ if (textSettingCDC_localCopy.TextIDSwitchBaseScreen != operationLogDataCDC.TextS
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDSwitchBaseScreen == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1428,7 +1428,7 @@ if (textSettingCDC_localCopy.TextIDChangeUsers != operationLogDataCDC.TextSettin
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDChangeUsers == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1441,7 +1441,7 @@ if (textSettingCDC_localCopy.TextIDChangeOperationMode != operationLogDataCDC.Te
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDChangeOperationMode == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1454,7 +1454,7 @@ if (textSettingCDC_localCopy.TextIDPressButtons != operationLogDataCDC.TextSetti
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDPressButtons == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1467,7 +1467,7 @@ if (textSettingCDC_localCopy.TextIDWriteToAnyDevice != operationLogDataCDC.TextS
 {
 usedIDCntFlg = UsedIDCntFlg.UnRegistered;
 if (operationLogDataCDC.TextSettingCDC.TextIDWriteToAnyDevice == 0 ||
-operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Unchecked)
+operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 usedIDCntFlg = UsedIDCntFlg.Register;
 }
@@ -1476,13 +1476,13 @@ operationLogDataCDC.TextSettingCDC.TextIDWriteToAnyDevice,
 usedIDCntFlg);
 }
 }
-else if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Checked &&
-textSettingCDC_localCopy.UseTextBrowserForEventName == eCheckState.Unchecked)
+else if (operationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED &&
+textSettingCDC_localCopy.UseTextBrowserForEventName == eCheckState.E_UNCHECKED)
 {
 DecrementUsedCountForPreviousTextIDInEvents();
 }
 }
-else if (!operationLogSettingDialog.chkEnableOpLogSetting.Checked && operationLogDataCDC.EnableOperationLogSettings == eCheckState.Checked)
+else if (!operationLogSettingDialog.chkEnableOpLogSetting.Checked && operationLogDataCDC.EnableOperationLogSettings == eCheckState.E_CHECKED)
 {
 DecrementUsedCountForPreviousTextIDInTitles();
 DecrementUsedCountForPreviousTextIDInEvents();

@@ -444,15 +444,15 @@ namespace WindOINV3.DialogEventHandlers
                     optionPropertiesTabPage.txtInputArithmatic.Text.Replace(";", string.Empty);
                 optionPropertiesTabPage.txtInputArithmatic.MaxLength = 120;
                 // Mixed is shown as Indeterminate. Any other state leaves the checkbox as it was.
-                if (this.newPartLabelCDC.NoTouchSound == eCheckState.Checked)
+                if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = true;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Unchecked)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_UNCHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = false;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Mixed)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_DIMMED_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.CheckState = CheckState.Indeterminate;
                 }
@@ -461,15 +461,15 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any IsONDelay value other than the three handled here leaves the on-delay
                 // controls untouched.
-                if (this.newPartLabelCDC.IsONDelay == eCheckState.Checked)
+                if (this.newPartLabelCDC.IsONDelay == eCheckState.E_CHECKED)
                 {
                     SetOnDelay(true);
                 }
-                else if (this.newPartLabelCDC.IsONDelay == eCheckState.Unchecked)
+                else if (this.newPartLabelCDC.IsONDelay == eCheckState.E_UNCHECKED)
                 {
                     SetOnDelay(false);
                 }
-                else if (this.newPartLabelCDC.IsONDelay == eCheckState.Mixed)
+                else if (this.newPartLabelCDC.IsONDelay == eCheckState.E_DIMMED_CHECKED)
                 {
                     // SetOnDelay must come first. It sets Checked to false and disables the time
                     // controls. The Indeterminate state set next would be overwritten if the order
@@ -491,15 +491,15 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
                 // Mixed is shown as Indeterminate. Any other state leaves the checkbox as it was.
-                if (this.newPartLabelCDC.NoTouchSound == eCheckState.Checked)
+                if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = true;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Unchecked)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_UNCHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = false;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Mixed)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_DIMMED_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.CheckState = CheckState.Indeterminate;
                 }

@@ -486,13 +486,13 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The report device and the flash option are restored only when they are checked.
             // Unchecked states rely on the controls' existing defaults.
-            if (eCheckState.CHECKED == commDataOverStruct.eReport)
+            if (eCheckState.E_CHECKED == commDataOverStruct.eReport)
             {
                 dataOverPropertiesTabPage.chkReport.Checked = true;
                 this.UpdateTextBoxValues(dataOverPropertiesTabPage.txtReportDevice, commDataOverStruct.ReportDevice);
             }
 
-            if (eCheckState.CHECKED == commDataOverStruct.eBlink)
+            if (eCheckState.E_CHECKED == commDataOverStruct.eBlink)
             {
                 dataOverPropertiesTabPage.chkFlash.Checked = true;
             }
@@ -515,7 +515,7 @@ namespace WindOINV3.DialogEventHandlers
                 commdataoverstruct.eMinMaxMode = eMinMaxMode.MODE_VALUE;
                 if (dataOverPropertiesTabPage.chkMinimum.Checked)
                 {
-                    commdataoverstruct.eMin = eCheckState.CHECKED;
+                    commdataoverstruct.eMin = eCheckState.E_CHECKED;
                     // Float limits are parsed from the text boxes, and other types are read from
                     // the numeric inputs. CurrentDataType must therefore match the controls that
                     // were filled by DisplayMinMaxValuesFromCDC.
@@ -535,12 +535,12 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // An unchecked limit is saved with its default value, 0 for the minimum and
                     // 100 for the maximum, not with whatever the box currently shows.
-                    commdataoverstruct.eMin = eCheckState.UNCHECKED;
+                    commdataoverstruct.eMin = eCheckState.E_UNCHECKED;
                     commdataoverstruct.dMin = 0;
                 }
                 if (dataOverPropertiesTabPage.chkMaximum.Checked)
                 {
-                    commdataoverstruct.eMax = eCheckState.CHECKED;
+                    commdataoverstruct.eMax = eCheckState.E_CHECKED;
                     if (CurrentDataType == eDataType.FLOAT)
                     {
                         commdataoverstruct.dMax = double.Parse(dataOverPropertiesTabPage.txtMaximum.Text,
@@ -553,7 +553,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    commdataoverstruct.eMax = eCheckState.UNCHECKED;
+                    commdataoverstruct.eMax = eCheckState.E_UNCHECKED;
                     commdataoverstruct.dMax = 100;
                 }
             }
@@ -563,44 +563,44 @@ namespace WindOINV3.DialogEventHandlers
                 commdataoverstruct.eMinMaxMode = eMinMaxMode.MODE_DEVICE;
                 if (dataOverPropertiesTabPage.chkMinimum.Checked)
                 {
-                    commdataoverstruct.eMin = eCheckState.CHECKED;
+                    commdataoverstruct.eMin = eCheckState.E_CHECKED;
                     commdataoverstruct.MinDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataOverPropertiesTabPage.txtMinimum.Text, null);
                 }
                 else
                 {
-                    commdataoverstruct.eMin = eCheckState.UNCHECKED;
+                    commdataoverstruct.eMin = eCheckState.E_UNCHECKED;
                     commdataoverstruct.MinDevice = string.Empty;
                 }
                 if (dataOverPropertiesTabPage.chkMaximum.Checked)
                 {
-                    commdataoverstruct.eMax = eCheckState.CHECKED;
+                    commdataoverstruct.eMax = eCheckState.E_CHECKED;
                     commdataoverstruct.MaxDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataOverPropertiesTabPage.txtMaximum.Text, null);
                 }
                 else
                 {
-                    commdataoverstruct.eMax = eCheckState.UNCHECKED;
+                    commdataoverstruct.eMax = eCheckState.E_UNCHECKED;
                     commdataoverstruct.MaxDevice = string.Empty;
                 }
             }
             if (dataOverPropertiesTabPage.chkReport.Checked)
             {
 
-                commdataoverstruct.eReport = eCheckState.CHECKED;
+                commdataoverstruct.eReport = eCheckState.E_CHECKED;
                 commdataoverstruct.ReportDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataOverPropertiesTabPage.txtReportDevice.Text, null);
             }
             else
             {
-                commdataoverstruct.eReport = eCheckState.UNCHECKED;
+                commdataoverstruct.eReport = eCheckState.E_UNCHECKED;
                 commdataoverstruct.ReportDevice = string.Empty;
             }
 
             if (dataOverPropertiesTabPage.chkFlash.Checked)
             {
-                commdataoverstruct.eBlink = eCheckState.CHECKED;
+                commdataoverstruct.eBlink = eCheckState.E_CHECKED;
             }
             else
             {
-                commdataoverstruct.eBlink = eCheckState.UNCHECKED;
+                commdataoverstruct.eBlink = eCheckState.E_UNCHECKED;
             }
             ((CDC.PartCommonDataCDC)(object)this.newPartLabelCDC).commonDataOverStruct = commdataoverstruct;
         }
@@ -707,7 +707,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             CDC.PartCommonDataCDC.CommonDataOverStruct commdataoverstruct = ((CDC.PartCommonDataCDC)(object)this.newPartLabelCDC).commonDataOverStruct;
 
-            if (commdataoverstruct.eMax == eCheckState.CHECKED)
+            if (commdataoverstruct.eMax == eCheckState.E_CHECKED)
             {
                 dataOverPropertiesTabPage.chkMaximum.Checked = true;
                 if (CurrentDataType == eDataType.FLOAT)
@@ -743,7 +743,7 @@ namespace WindOINV3.DialogEventHandlers
                 EnableDisableMaxControls(false);
                 this.SetDefaultDataForMaximum();
             }
-            if (commdataoverstruct.eMin == eCheckState.CHECKED)
+            if (commdataoverstruct.eMin == eCheckState.E_CHECKED)
             {
                 dataOverPropertiesTabPage.chkMinimum.Checked = true;
                 if (CurrentDataType == eDataType.FLOAT)
@@ -808,7 +808,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             CDC.PartCommonDataCDC.CommonDataOverStruct commdataoverstruct = ((CDC.PartCommonDataCDC)(object)this.newPartLabelCDC).commonDataOverStruct;
 
-            if (commdataoverstruct.eMax == eCheckState.CHECKED)
+            if (commdataoverstruct.eMax == eCheckState.E_CHECKED)
             {
                 this.dataOverPropertiesTabPage.chkMaximum.Checked = true;
                 this.UpdateTextBoxValues(dataOverPropertiesTabPage.txtMaximum, commdataoverstruct.MaxDevice);
@@ -819,7 +819,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.dataOverPropertiesTabPage.chkMaximum.Checked = false;
                 this.EnableDisableMaxControls(false);
             }
-            if (commdataoverstruct.eMin == eCheckState.CHECKED)
+            if (commdataoverstruct.eMin == eCheckState.E_CHECKED)
             {
                 this.dataOverPropertiesTabPage.chkMinimum.Checked = true;
                 this.UpdateTextBoxValues(dataOverPropertiesTabPage.txtMinimum, commdataoverstruct.MinDevice);

@@ -626,12 +626,12 @@ namespace WindOINV3.DialogEventHandlers
             // end, or the reset is lost.
             PartCommonDataCDC.CommonDataOverStruct cDataOverStruct = ((PartCommonDataCDC)newPartLabelCDC).commonDataOverStruct;
             cDataOverStruct.eMinMaxMode = eMinMaxMode.With_Value;
-            cDataOverStruct.eMin = eCheckState.UnChecked;
-            cDataOverStruct.eMax = eCheckState.UnChecked;
+            cDataOverStruct.eMin = eCheckState.E_UNCHECKED;
+            cDataOverStruct.eMax = eCheckState.E_UNCHECKED;
             cDataOverStruct.dMin = 0;
             cDataOverStruct.dMax = 100;
-            cDataOverStruct.eBlink = eCheckState.UnChecked;
-            cDataOverStruct.eReport = eCheckState.UnChecked;
+            cDataOverStruct.eBlink = eCheckState.E_UNCHECKED;
+            cDataOverStruct.eReport = eCheckState.E_UNCHECKED;
             cDataOverStruct.MinDevice = string.Empty;
             cDataOverStruct.MaxDevice = string.Empty;
             cDataOverStruct.ReportDevice = string.Empty;

@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
             // Indeterminate check state means the selection disagreed, so the flag is left
             // unchanged.
             if (this.newPartLabelCDC.EntityType == eEntityType.FLANGEDRAW
-                && this.newPartLabelCDC.NotDisplayImage != eCheckState.Indeterminate)
+                && this.newPartLabelCDC.NotDisplayImage != eCheckState.E_DIMMED_CHECKED)
             {
                 ((PartObjectComponent)com).partDataCDC.NotDisplayImage = this.newPartLabelCDC.NotDisplayImage;
                 ((PartDataCDC)defaultPropertyContainerCDC).NotDisplayImage = this.newPartLabelCDC.NotDisplayImage;
@@ -141,7 +141,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // An Indeterminate check state means the selected parts disagree on blinking, so it is
             // left as is.
-            if (this.newPartLabelCDC.IsBlink != eCheckState.Indeterminate)
+            if (this.newPartLabelCDC.IsBlink != eCheckState.E_DIMMED_CHECKED)
             {
                 ((PartImageCDC)((PartObjectComponent)com).partDataCDC).IsBlink = this.newPartLabelCDC.IsBlink;
                 ((PartImageCDC)defaultPropertyContainerCDC).IsBlink = this.newPartLabelCDC.IsBlink;
@@ -226,10 +226,10 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             if (this.newPartLabelCDC.NotDisplayImage != ((PartDataCDC)partObjectCDC).NotDisplayImage
-                && this.newPartLabelCDC.NotDisplayImage != eCheckState.Indeterminate
-                || this.newPartLabelCDC.NotDisplayImage == eCheckState.Indeterminate)
+                && this.newPartLabelCDC.NotDisplayImage != eCheckState.E_DIMMED_CHECKED
+                || this.newPartLabelCDC.NotDisplayImage == eCheckState.E_DIMMED_CHECKED)
             {
-                this.newPartLabelCDC.NotDisplayImage = eCheckState.Indeterminate;
+                this.newPartLabelCDC.NotDisplayImage = eCheckState.E_DIMMED_CHECKED;
             }
 
             if (this.newPartLabelCDC.OnOrSwitchPattern != ((PartImageCDC)partObjectCDC).OnOrSwitchPattern
@@ -284,10 +284,10 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             if (this.newPartLabelCDC.IsBlink != ((PartImageCDC)partObjectCDC).IsBlink
-                && this.newPartLabelCDC.IsBlink != eCheckState.Indeterminate
-                || this.newPartLabelCDC.IsBlink == eCheckState.Indeterminate)
+                && this.newPartLabelCDC.IsBlink != eCheckState.E_DIMMED_CHECKED
+                || this.newPartLabelCDC.IsBlink == eCheckState.E_DIMMED_CHECKED)
             {
-                this.newPartLabelCDC.IsBlink = eCheckState.Indeterminate;
+                this.newPartLabelCDC.IsBlink = eCheckState.E_DIMMED_CHECKED;
             }
 
             if (this.newPartLabelCDC.PlateColor != ((PartImageCDC)partObjectCDC).PlateColor

@@ -409,12 +409,12 @@ namespace WindOINV3.DialogEventHandlers
 
             // The X/Y reference devices are checked only when the single reference device is not
             // in use, because of the else-if.
-            if (gotoScreenCDC.CheckUseRefDevice == eCheckState.CHECKED &&
+            if (gotoScreenCDC.CheckUseRefDevice == eCheckState.E_CHECKED &&
                 !NV3HelperFunctions.ValidateDeviceAddress(gotoScreenCDC.SUseRefDevice, "WORD_R_RW", true))
             {
                 isValid = false;
             }
-            else if (gotoScreenCDC.CheckUseRefDeviceX == eCheckState.CHECKED)
+            else if (gotoScreenCDC.CheckUseRefDeviceX == eCheckState.E_CHECKED)
             {
                 if (!NV3HelperFunctions.ValidateDeviceAddress(gotoScreenCDC.SUseRefDeviceX, "WORD_R_RW", true) ||
                     !NV3HelperFunctions.ValidateDeviceAddress(gotoScreenCDC.SUseRefDeviceY, "WORD_R_RW", true))
@@ -470,10 +470,10 @@ namespace WindOINV3.DialogEventHandlers
                     // checked.
                     if (!NV3HelperFunctions.ValidateDeviceAddress(wordWriteCDC.SSourceDataDevice, 
                         "WORD_R_RW", true) ||
-                        ((wordWriteCDC.EUseRefDestDevice == eCheckState.CHECKED) && 
+                        ((wordWriteCDC.EUseRefDestDevice == eCheckState.E_CHECKED) && 
                         (!NV3HelperFunctions.ValidateDeviceAddress(wordWriteCDC.SUseRefDestDevice, 
                         "WORD_R_RW", true))) ||
-                        ((wordWriteCDC.EUseRefDevice == eCheckState.CHECKED) && 
+                        ((wordWriteCDC.EUseRefDevice == eCheckState.E_CHECKED) && 
                         (!NV3HelperFunctions.ValidateDeviceAddress(wordWriteCDC.SUseRefDevice, 
                         "WORD_R_RW", true))))
                     {
@@ -507,19 +507,19 @@ namespace WindOINV3.DialogEventHandlers
             // Any state other than Checked or Unchecked maps to UNKNOWN, and UNKNOWN maps back to
             // Indeterminate below.
             if (chkControl.CheckState == CheckState.Checked)
-                return eCheckState.CHECKED;
+                return eCheckState.E_CHECKED;
             else if (chkControl.CheckState == CheckState.Unchecked)
-                return eCheckState.UNCHECKED;
+                return eCheckState.E_UNCHECKED;
             else
-                return eCheckState.UNKNOWN;
+                return eCheckState.E_INVALID_CHECK;
 
         }
 
         protected void SetCheckedStatusofCheckboxControl(CheckBoxX chkControl, eCheckState isChecked)
         {
-            if (isChecked == eCheckState.CHECKED)
+            if (isChecked == eCheckState.E_CHECKED)
                 chkControl.CheckState = CheckState.Checked;
-            else if (isChecked == eCheckState.UNCHECKED)
+            else if (isChecked == eCheckState.E_UNCHECKED)
                 chkControl.CheckState = CheckState.Unchecked;
             else
                 chkControl.CheckState = CheckState.Indeterminate;
@@ -722,7 +722,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (dataType)
             {
                 case eDataType.UINT16:
-                    if (hexadecimalChkState == eCheckState.CHECKED)
+                    if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
                         // Hex and decimal give the same limit, 0xFFFF = 65535; for UINT32 both
@@ -740,7 +740,7 @@ namespace WindOINV3.DialogEventHandlers
                     maxLimitForValue = 32767;
                     break;
                 case eDataType.UINT32:
-                    if (hexadecimalChkState == eCheckState.CHECKED)
+                    if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
                         maxLimitForValue = 4294967295;

@@ -206,15 +206,15 @@ namespace WindOINV3.DialogEventHandlers
             
             // A tri-state value maps one to one onto the checkbox, so mixed selections can show
             // Indeterminate.
-            if (newPartLabelCDC.IsBlink == eCheckState.Checked)
+            if (newPartLabelCDC.IsBlink == eCheckState.E_CHECKED)
             {
                 viewPropertiesTabPage.chkBlink.CheckState = System.Windows.Forms.CheckState.Checked;
             }
-            else if (newPartLabelCDC.IsBlink == eCheckState.Unchecked)
+            else if (newPartLabelCDC.IsBlink == eCheckState.E_UNCHECKED)
             {
                 viewPropertiesTabPage.chkBlink.CheckState = System.Windows.Forms.CheckState.Unchecked;
             }
-            else if (newPartLabelCDC.IsBlink == eCheckState.Indeterminate)
+            else if (newPartLabelCDC.IsBlink == eCheckState.E_DIMMED_CHECKED)
             {
                 viewPropertiesTabPage.chkBlink.CheckState = System.Windows.Forms.CheckState.Indeterminate;
             }

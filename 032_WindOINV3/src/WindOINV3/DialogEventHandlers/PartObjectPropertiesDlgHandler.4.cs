@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (viewPropertiesTabPage.rdoOff.Checked)
                         viewPropertiesTabPage.pBoxIcon.Visible = false;
                     registrationTextPropertiesTabPage.setByStateChkBx.Checked = true;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Checked;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_CHECKED;
                 }
                 else if (viewPropertiesTabPage.chkNotDisplayImage.CheckState == CheckState.Unchecked)
                 {
@@ -135,7 +135,7 @@ namespace WindOINV3.DialogEventHandlers
                         viewPropertiesTabPage.offPatternPicker.Enabled = true;
                     }
                     viewPropertiesTabPage.pBoxIcon.Visible = true;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Unchecked;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
                 }
                 else if (viewPropertiesTabPage.chkNotDisplayImage.CheckState == CheckState.Indeterminate)
                 {
@@ -145,7 +145,7 @@ namespace WindOINV3.DialogEventHandlers
                     viewPropertiesTabPage.foreColorOff.Enabled = false;
                     viewPropertiesTabPage.lblOffPattern.Enabled = false;
                     viewPropertiesTabPage.offPatternPicker.Enabled = false;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Indeterminate;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_DIMMED_CHECKED;
                 }
                 // Marks the advanced properties as touched, whichever check state was reached.
                 IsAdvancedPropVisited = true;
@@ -223,7 +223,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A two-state checkbox, so IsBlink is only ever set to Checked or Unchecked from
                 // here.
-                newPartLabelCDC.IsBlink = viewPropertiesTabPage.chkBlink.Checked == false ? eCheckState.Unchecked : eCheckState.Checked;
+                newPartLabelCDC.IsBlink = viewPropertiesTabPage.chkBlink.Checked == false ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
             }
             catch (Exception ex)
             {

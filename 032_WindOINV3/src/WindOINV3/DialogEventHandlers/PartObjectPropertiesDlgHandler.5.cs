@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
 
 
                     //Check box value -- Display Image
-                    newPartLabelCDC.NotDisplayImage = viewPropertiesTabPage.chkNotDisplayImage.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    newPartLabelCDC.NotDisplayImage = viewPropertiesTabPage.chkNotDisplayImage.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 }
             }
         }
@@ -429,7 +429,7 @@ namespace WindOINV3.DialogEventHandlers
                 (newPartLabelCDC.IsGroupObjectProperty && initialPartLabelCDC.ImageType != eImageType.ONOFF))
             {
                 // An OFF picture is mandatory unless the user chose not to display an image.
-                if (newPartLabelCDC.OFFImageID == 0 && newPartLabelCDC.NotDisplayImage == eCheckState.Unchecked)
+                if (newPartLabelCDC.OFFImageID == 0 && newPartLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED)
                 {
                     // Set focus on View tab
                     partObjectPropertiesDialog.tabControl1.SelectedTab = viewTbItem;

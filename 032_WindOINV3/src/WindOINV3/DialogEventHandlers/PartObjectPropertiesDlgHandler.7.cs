@@ -39,31 +39,31 @@ namespace WindOINV3.DialogEventHandlers
 			if (this.registrationTextPropertiesTabPage != null)
 			{
 				this.LoadMagnificationCmbBoxes();
-				if (((PartDataCDC)this.newPartLabelCDC).UseTextBrowser == eCheckState.CKB_CHECKED)
+				if (((PartDataCDC)this.newPartLabelCDC).UseTextBrowser == eCheckState.E_CHECKED)
 				{
 					this.registrationTextPropertiesTabPage.useTextManagerChkBx.Checked = true;
 					this.registrationTextPropertiesTabPage.offTextClrPckr.ShowTMCBtn = true;
 					this.registrationTextPropertiesTabPage.onTextClrPckr.ShowTMCBtn = true;
 				}
-				else if (((PartDataCDC)this.newPartLabelCDC).UseTextBrowser == eCheckState.CKB_UNCHECKED)
+				else if (((PartDataCDC)this.newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED)
 				{
 					this.registrationTextPropertiesTabPage.useTextManagerChkBx.Checked = false;
 					this.registrationTextPropertiesTabPage.offTextClrPckr.ShowTMCBtn = false;
 					this.registrationTextPropertiesTabPage.onTextClrPckr.ShowTMCBtn = false;
 				}
-				else if (((PartDataCDC)this.newPartLabelCDC).UseTextBrowser == eCheckState.CKB_INDETERMINATE)
+				else if (((PartDataCDC)this.newPartLabelCDC).UseTextBrowser == eCheckState.E_DIMMED_CHECKED)
 				{
 					this.registrationTextPropertiesTabPage.useTextManagerChkBx.CheckState = System.Windows.Forms.CheckState.Indeterminate;
 				}
-				if (this.newPartLabelCDC.SetByState == eCheckState.CKB_CHECKED)
+				if (this.newPartLabelCDC.SetByState == eCheckState.E_CHECKED)
 				{
 					this.registrationTextPropertiesTabPage.setByStateChkBx.CheckState = System.Windows.Forms.CheckState.Checked;
 				}
-				else if (this.newPartLabelCDC.SetByState == eCheckState.CKB_UNCHECKED)
+				else if (this.newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED)
 				{
 					this.registrationTextPropertiesTabPage.setByStateChkBx.CheckState = System.Windows.Forms.CheckState.Unchecked;
 				}
-				else if (this.newPartLabelCDC.SetByState == eCheckState.CKB_INDETERMINATE)
+				else if (this.newPartLabelCDC.SetByState == eCheckState.E_DIMMED_CHECKED)
 				{
 					this.registrationTextPropertiesTabPage.setByStateChkBx.CheckState = System.Windows.Forms.CheckState.Indeterminate;
 				}

@@ -223,7 +223,7 @@ namespace WindOINV3.DialogEventHandlers
             // Text browser mode: the label text comes from stored message IDs rather than typed
             // text. The font is fixed from the application language, and typed-text and Windows
             // font controls are locked.
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.CHECKED)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 registrationTextPropertiesTabPage.fontLbl.Enabled = false;
 
@@ -328,13 +328,13 @@ namespace WindOINV3.DialogEventHandlers
                 // The ON ID controls stay visible but are usable only when text is set per state.
                 // An unchecked or undefined state keeps them greyed out, since the OFF text then
                 // applies to both states.
-                if (this.newPartLabelCDC.SetByState == eCheckState.CHECKED)
+                if (this.newPartLabelCDC.SetByState == eCheckState.E_CHECKED)
                 {
                     registrationTextPropertiesTabPage.onTextIdLbl.Enabled = true;
                     registrationTextPropertiesTabPage.onTextIdIntInput.Enabled = true;
                     registrationTextPropertiesTabPage.onTextTextIdBtn.Enabled = true;
                 }
-                else if (this.newPartLabelCDC.SetByState == eCheckState.UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.UNDEFINED)
+                else if (this.newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.E_INVALID_CHECK)
                 {
                     registrationTextPropertiesTabPage.onTextIdLbl.Enabled = false;
                     registrationTextPropertiesTabPage.onTextIdIntInput.Enabled = false;
@@ -350,7 +350,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
 
-            else if (newPartLabelCDC.UseTextBrowser == eCheckState.UNCHECKED)
+            else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 registrationTextPropertiesTabPage.fontLbl.Enabled = true;
                 registrationTextPropertiesTabPage.fontCmbBx.Enabled = true;
@@ -364,7 +364,7 @@ namespace WindOINV3.DialogEventHandlers
                         // Without per-state text, the ON state must look like the OFF state. Every
                         // OFF Windows font field is therefore mirrored into the ON font before the
                         // ON labels and inputs are refreshed.
-                        if (this.newPartLabelCDC.SetByState == eCheckState.UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.UNDEFINED)
+                        if (this.newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.E_INVALID_CHECK)
                         {
                             this.newPartLabelCDC.WinFontONCDC.FaceName = this.newPartLabelCDC.WinFontOFFCDC.FaceName;
                             this.newPartLabelCDC.WinFontONCDC.Size = this.newPartLabelCDC.WinFontOFFCDC.Size;
@@ -419,7 +419,7 @@ namespace WindOINV3.DialogEventHandlers
                 // In typed-text mode the ON text box shows the stored ON label, replacing any
                 // message string put there in browser mode.
                 registrationTextPropertiesTabPage.onTextTextIDTxtBx.Text = this.newPartLabelCDC.ONLabel;
-                if (this.newPartLabelCDC.SetByState == eCheckState.CHECKED)
+                if (this.newPartLabelCDC.SetByState == eCheckState.E_CHECKED)
                 {
                     registrationTextPropertiesTabPage.onTextLbl.Enabled = true;
                     registrationTextPropertiesTabPage.onTextTextIDTxtBx.Enabled = true;
@@ -430,14 +430,14 @@ namespace WindOINV3.DialogEventHandlers
                         EnableDisableWindowsFontONGroup(true);
                     }
                 }
-                else if (this.newPartLabelCDC.SetByState == eCheckState.UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.UNDEFINED)
+                else if (this.newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.E_INVALID_CHECK)
                 {
                     registrationTextPropertiesTabPage.onTextLbl.Enabled = false;
                     registrationTextPropertiesTabPage.onTextTextIDTxtBx.Enabled = false;
                     EnableDisableWindowsFontONGroup(false);
                 }
             }
-            else if(newPartLabelCDC.UseTextBrowser == eCheckState.UNDEFINED)
+            else if(newPartLabelCDC.UseTextBrowser == eCheckState.E_INVALID_CHECK)
             {
                 registrationTextPropertiesTabPage.fontLbl.Enabled = false;
                 registrationTextPropertiesTabPage.fontCmbBx.Enabled = false;
@@ -463,7 +463,7 @@ namespace WindOINV3.DialogEventHandlers
                 EnableDisableWindowsFontONGroup(false);
                 // Only the ON label's enabled state depends on SetByState here. With SetByState
                 // CHECKED it keeps whatever state it had before.
-                if (this.newPartLabelCDC.SetByState == eCheckState.UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.UNDEFINED)
+                if (this.newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || this.newPartLabelCDC.SetByState == eCheckState.E_INVALID_CHECK)
                 {
                     registrationTextPropertiesTabPage.onTextLbl.Enabled = false;
                 }

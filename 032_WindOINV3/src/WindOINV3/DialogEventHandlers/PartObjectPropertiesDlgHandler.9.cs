@@ -110,14 +110,14 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         this.ShowHideSizeControl(false);
                     }
-                    if (newPartLabelCDC.SetByState == eCheckState.Checked)
+                    if (newPartLabelCDC.SetByState == eCheckState.E_CHECKED)
                     {
                         EnableDisableWindowsFontONGroup(true);
                     }
 
                     // With ON/OFF not set separately, the ON Windows font is a fresh copy of the
                     // OFF font, so later edits to one LOGFONT do not change the other.
-                    if (newPartLabelCDC.SetByState == eCheckState.Unchecked || newPartLabelCDC.SetByState == eCheckState.CheckedGrayed)
+                    if (newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || newPartLabelCDC.SetByState == eCheckState.E_DIMMED_CHECKED)
                     {
                         newPartLabelCDC.WinFontONCDC.WinLogFont = new LOGFONT(newPartLabelCDC.WinFontOFFCDC.WinLogFont);
                     }
@@ -138,12 +138,12 @@ namespace WindOINV3.DialogEventHandlers
                     registrationTextPropertiesTabPage.SizeIntegerInput.Location = registrationTextPropertiesTabPage.magnificationWCmbBx.Location;
                     registrationTextPropertiesTabPage.SizeIntegerInput.Location = new Point(
                     registrationTextPropertiesTabPage.SizeIntegerInput.Location.X - 85, registrationTextPropertiesTabPage.SizeIntegerInput.Location.Y);
-                    if (newPartLabelCDC.SetByState == eCheckState.Checked)
+                    if (newPartLabelCDC.SetByState == eCheckState.E_CHECKED)
                     {
                         EnableDisableWindowsFontONGroup(false);
                     }
 
-                    if (newPartLabelCDC.SetByState == eCheckState.Unchecked || newPartLabelCDC.SetByState == eCheckState.CheckedGrayed)
+                    if (newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || newPartLabelCDC.SetByState == eCheckState.E_DIMMED_CHECKED)
                     {
                         newPartLabelCDC.WinFontONCDC.WinLogFont = new LOGFONT(newPartLabelCDC.WinFontOFFCDC.WinLogFont);
                     }
@@ -253,7 +253,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // With large fonts on, this part's font-setting bits are ORed into the shared font
             // information and written back, so bits only build up and are never cleared here.
-            if (WNVManager.Default.projectSettingCDC.UseLargeFont == eCheckState.Checked)
+            if (WNVManager.Default.projectSettingCDC.UseLargeFont == eCheckState.E_CHECKED)
             {
                 PartDataCDC.FontInfo = WNVManager.Default.CommunicationCDC.m_dwFontInformation | WNVManager.Default.CommunicationCDC.FontSettingInfo;
                 WNVManager.Default.CommunicationCDC.m_dwFontInformation = PartDataCDC.FontInfo;
@@ -426,14 +426,14 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (registrationTextPropertiesTabPage.setByStateChkBx.Checked)
                 {
-                    newPartLabelCDC.SetByState = eCheckState.Checked;
+                    newPartLabelCDC.SetByState = eCheckState.E_CHECKED;
                 }
                 else
                 {
                     // Turning off ON/OFF state copies the OFF value to ON: the text ID when the
                     // text manager is used, otherwise the free label text.
-                    newPartLabelCDC.SetByState = eCheckState.Unchecked;
-                    if (newPartLabelCDC.UseTextBrowser == eCheckState.Checked)
+                    newPartLabelCDC.SetByState = eCheckState.E_UNCHECKED;
+                    if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         newPartLabelCDC.ONTextID = newPartLabelCDC.OFFTextID;
                     }
@@ -462,13 +462,13 @@ namespace WindOINV3.DialogEventHandlers
             if (registrationTextPropertiesTabPage.useTextManagerChkBx.Checked)
             {
                 // // no need to reset off text id as it will hold same textid
-                newPartLabelCDC.UseTextBrowser = eCheckState.Checked;
+                newPartLabelCDC.UseTextBrowser = eCheckState.E_CHECKED;
                 registrationTextPropertiesTabPage.offTextClrPckr.ShowTMCBtn = true;
                 registrationTextPropertiesTabPage.onTextClrPckr.ShowTMCBtn = true;
             }
             else
             {
-                newPartLabelCDC.UseTextBrowser = eCheckState.Unchecked;
+                newPartLabelCDC.UseTextBrowser = eCheckState.E_UNCHECKED;
                 // Leaving text-manager mode clears both IDs because they mean nothing for free
                 // text.
                 newPartLabelCDC.OFFTextID = 0;
@@ -499,7 +499,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Setting the index to 8 raises fontCmbBx_SelectedIndexChanged, which applies the
             // Windows-font layout.
-            if (newPartLabelCDC.UseTextBrowser == eCheckState.Unchecked)
+            if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 registrationTextPropertiesTabPage.fontCmbBx.SelectedIndex = 8;
             }
@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
 
             newPartLabelCDC.OFFLabel = registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text;
 
-            if (newPartLabelCDC.SetByState == eCheckState.Unchecked || newPartLabelCDC.SetByState == eCheckState.CheckedGrayed)
+            if (newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || newPartLabelCDC.SetByState == eCheckState.E_DIMMED_CHECKED)
             {
                 // The ON handler is detached while the OFF text is mirrored into the ON box, so
                 // the mirrored change does not run the ON logic again; it is attached again
@@ -550,7 +550,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // ON text is stored only when ON/OFF state is set separately; otherwise the OFF
             // handler owns the ON label.
-            if (newPartLabelCDC.SetByState == eCheckState.Checked)
+            if (newPartLabelCDC.SetByState == eCheckState.E_CHECKED)
             {
                 GetEncoding(registrationTextPropertiesTabPage.onTextTextIDTxtBx,
                 registrationTextPropertiesTabPage.fontCmbBx.SelectedIndex,
@@ -589,7 +589,7 @@ namespace WindOINV3.DialogEventHandlers
                     newPartLabelCDC.OFFTextID = 0;
                 }
 
-                if (newPartLabelCDC.SetByState == eCheckState.Unchecked || newPartLabelCDC.SetByState == eCheckState.CheckedGrayed)
+                if (newPartLabelCDC.SetByState == eCheckState.E_UNCHECKED || newPartLabelCDC.SetByState == eCheckState.E_DIMMED_CHECKED)
                 {
                     // The ON handler is detached so that copying the OFF ID into the ON input does
                     // not trigger a second lookup; the text and ID are copied directly instead.

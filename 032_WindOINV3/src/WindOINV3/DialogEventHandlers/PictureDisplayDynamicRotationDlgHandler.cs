@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             // The numeric bounds must be set before the saved values are put into the controls.
             // Otherwise a value outside the previous bounds would not fit.
             SetMinMaxValue(dynamicRotationDialog.cmbDataType.SelectedIndex);
-            dynamicRotationDialog.chkUseCustomSettings.Checked = (dynamicCDC_LocalCopy.UseCustomSettings == eCheckState.Checked);
+            dynamicRotationDialog.chkUseCustomSettings.Checked = (dynamicCDC_LocalCopy.UseCustomSettings == eCheckState.E_CHECKED);
 
             //value range
             if (dynamicCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.Value)
@@ -946,7 +946,7 @@ namespace WindOINV3.DialogEventHandlers
                           dynamicRotationDialog.txtSourceDevice.Text, "WORD_R_RW", false, false);
 
                     dynamicCDC_LocalCopy.DataType = dataTypeList[dynamicRotationDialog.cmbDataType.SelectedIndex].DataType;
-                    dynamicCDC_LocalCopy.UseCustomSettings = dynamicRotationDialog.chkUseCustomSettings.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    dynamicCDC_LocalCopy.UseCustomSettings = dynamicRotationDialog.chkUseCustomSettings.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                     // Each group writes its chosen mode and sets the other mode's fields to 0 or
                     // empty. Only one form is left filled in the settings.

@@ -342,10 +342,10 @@ namespace WindOINV3.DialogEventHandlers {
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK) {
                     retVal = true;
                     //Temp values to false
-                    pictureDisplayCDC_LocalCopy.DynamicPosition = eCheckState.Unchecked;
+                    pictureDisplayCDC_LocalCopy.DynamicPosition = eCheckState.E_UNCHECKED;
                     pictureDisplayCDC_LocalCopy.DynamicPostionXDevice = string.Empty;
                     pictureDisplayCDC_LocalCopy.DynamicPostionYDevice = string.Empty;
-                    pictureDisplayCDC_LocalCopy.DynamicSize = eCheckState.Unchecked;
+                    pictureDisplayCDC_LocalCopy.DynamicSize = eCheckState.E_UNCHECKED;
                     pictureDisplayCDC_LocalCopy.DynamicSizeWDevice = string.Empty;
                     pictureDisplayCDC_LocalCopy.DynamicSizeHDevice = string.Empty;
                     pictureDisplayGeneralTabPage.dynamicPositionChkBx.Checked = false;
@@ -539,11 +539,11 @@ namespace WindOINV3.DialogEventHandlers {
             // Turning rotation off puts every rotation setting back to its default: a value range
             // of 0 to 360, an angle range of 0 to 360 and a fixed center at 0,0. No stale rotation
             // devices stay on the part.
-            if(pictureDisplayCDC_LocalCopy.DynamicRotation == eCheckState.Unchecked) {
-                pictureDisplayCDC_LocalCopy.DynamicRotation = eCheckState.Unchecked;
+            if(pictureDisplayCDC_LocalCopy.DynamicRotation == eCheckState.E_UNCHECKED) {
+                pictureDisplayCDC_LocalCopy.DynamicRotation = eCheckState.E_UNCHECKED;
                 pictureDisplayCDC_LocalCopy.SourceDeviceName = string.Empty;
                 pictureDisplayCDC_LocalCopy.DataType =  eDataType.s_WORD;
-                pictureDisplayCDC_LocalCopy.UseCustomSettings = eCheckState.Unchecked;
+                pictureDisplayCDC_LocalCopy.UseCustomSettings = eCheckState.E_UNCHECKED;
                 pictureDisplayCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.Fixed;
                 pictureDisplayCDC_LocalCopy.ValueRangeMin = 0;
                 pictureDisplayCDC_LocalCopy.ValueRangeMax = 360;

@@ -404,9 +404,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // When UseTextBrowser is Checked, both label buttons are disabled. When it is
                 // Indeterminate, the buttons are left in whatever state they are in.
-                if (pilotLampCDC_LocalCopy.UseTextBrowser != eCheckState.Unchecked)
+                if (pilotLampCDC_LocalCopy.UseTextBrowser != eCheckState.E_UNCHECKED)
                 {
-                    if (pilotLampCDC_LocalCopy.UseTextBrowser == eCheckState.Checked)
+                    if (pilotLampCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         pilotLampPropertiesGeneralTabPage.btnOffText.Enabled = false;
                         pilotLampPropertiesGeneralTabPage.btnOnText.Enabled = false;
@@ -418,11 +418,11 @@ namespace WindOINV3.DialogEventHandlers
                     // SetByState, and other state values leave it unchanged.
                     switch (pilotLampCDC_LocalCopy.SetByState)
                     {
-                        case eCheckState.Unchecked:
+                        case eCheckState.E_UNCHECKED:
                             pilotLampPropertiesGeneralTabPage.btnOnText.Enabled = false;
                             break;
 
-                        case eCheckState.Checked:
+                        case eCheckState.E_CHECKED:
                             pilotLampPropertiesGeneralTabPage.btnOnText.Enabled = true;
                             break;
                     }
@@ -486,7 +486,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 this.viewPropertiesTabPage.chkNotDisplayImage.Visible = true;
-                if (pilotLampCDC_LocalCopy.NotDisplayImage == eCheckState.Checked)
+                if (pilotLampCDC_LocalCopy.NotDisplayImage == eCheckState.E_CHECKED)
                 {
                     this.viewPropertiesTabPage.chkNotDisplayImage.Checked = true;
                 }

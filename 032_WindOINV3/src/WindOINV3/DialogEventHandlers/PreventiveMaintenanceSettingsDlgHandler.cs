@@ -393,14 +393,14 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     result = false;
                 }
-                else if (individualPMSCDC.eOTMeasureOperatingTimee == eCheckState.Checked)
+                else if (individualPMSCDC.eOTMeasureOperatingTimee == eCheckState.E_CHECKED)
                 {
                     //Operation Time
                     if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTTimeDataStoringDevice, "WORD_RW", ref error, true, true))
                     {
                         result = false;
                     }
-                    else if (individualPMSCDC.eOTReportOnThresholdValuee == eCheckState.Checked)
+                    else if (individualPMSCDC.eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         //Report device OT Level1
                         if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTReportDeviceLvl1, "BIT_RW", ref error, true, true))
@@ -415,14 +415,14 @@ namespace WindOINV3.DialogEventHandlers
                         else
                         {
                             //Report device OT Level2
-                            if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.Checked
+                            if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.E_CHECKED
                                 && (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTReportDeviceLvl2, "BIT_RW", ref error, true, true)
                                 || individualPMSCDC.eOTThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTThresholdDeviceLvl2, "WORD_R_RW", ref error, true, true)))
                             {
                                 result = false;
                             }
                             //Report device OT Level3
-                            else if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.Checked)
+                            else if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.E_CHECKED)
                             {
                                 if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTReportDeviceLvl3, "BIT_RW", ref error, true, true)
                                     || individualPMSCDC.eOTThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTThresholdDeviceLvl3, "WORD_R_RW", ref error, true, true))
@@ -434,13 +434,13 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
                 //Operation Count
-                if (individualPMSCDC.eOCMeasureOperatingCounte == eCheckState.Checked)
+                if (individualPMSCDC.eOCMeasureOperatingCounte == eCheckState.E_CHECKED)
                 {
                     if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCCountDataStoringDevice, "WORD_RW", ref error, true, true))
                     {
                         result = false;
                     }
-                    else if (individualPMSCDC.eOCReportOnThresholdValuee == eCheckState.Checked)
+                    else if (individualPMSCDC.eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         //Report device OC Level1
                         if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCReportDeviceLvl1, "BIT_RW", ref error, true, true))
@@ -455,14 +455,14 @@ namespace WindOINV3.DialogEventHandlers
                         else
                         {
                             //Report device OC Level2
-                            if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.Checked
+                            if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.E_CHECKED
                                 && (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCReportDeviceLvl2, "BIT_RW", ref error, true, true)
                                 || individualPMSCDC.eOCThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCThresholdDeviceLvl2, "WORD_R_RW", ref error, true, true)))
                             {
                                 result = false;
                             }
                             //Report device OC Level3
-                            else if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.Checked)
+                            else if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.E_CHECKED)
                             {
                                 if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCReportDeviceLvl3, "BIT_RW", ref error, true, true)
                                     || individualPMSCDC.eOCThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCThresholdDeviceLvl3, "WORD_R_RW", ref error, true, true))
@@ -505,12 +505,12 @@ namespace WindOINV3.DialogEventHandlers
                     if (individualPMSCDC.eOTThresholde == eThreshold.Internal)
                     {
                         //Operation time
-                        if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.Checked && individualPMSCDC.OTThresholdValueLvl1 >= individualPMSCDC.OTThresholdValueLvl2)
+                        if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.E_CHECKED && individualPMSCDC.OTThresholdValueLvl1 >= individualPMSCDC.OTThresholdValueLvl2)
                         {
                             showThresholdErrorMessage(i, 0);
                             return false;
                         }
-                        if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.Checked && individualPMSCDC.OTThresholdValueLvl2 >= individualPMSCDC.OTThresholdValueLvl3)
+                        if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.E_CHECKED && individualPMSCDC.OTThresholdValueLvl2 >= individualPMSCDC.OTThresholdValueLvl3)
                         {
                             showThresholdErrorMessage(i, 1);
                             return false;
@@ -519,12 +519,12 @@ namespace WindOINV3.DialogEventHandlers
                     if (individualPMSCDC.eOCThresholde == eThreshold.Internal)
                     {
                         //Operation count threshold
-                        if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.Checked && individualPMSCDC.OCThresholdValueLvl1 >= individualPMSCDC.OCThresholdValueLvl2)
+                        if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.E_CHECKED && individualPMSCDC.OCThresholdValueLvl1 >= individualPMSCDC.OCThresholdValueLvl2)
                         {
                             showThresholdErrorMessage(i, 0);
                             return false;
                         }
-                        if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.Checked && individualPMSCDC.OCThresholdValueLvl2 >= individualPMSCDC.OCThresholdValueLvl3)
+                        if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.E_CHECKED && individualPMSCDC.OCThresholdValueLvl2 >= individualPMSCDC.OCThresholdValueLvl3)
                         {
                             showThresholdErrorMessage(i, 1);
                             return false;

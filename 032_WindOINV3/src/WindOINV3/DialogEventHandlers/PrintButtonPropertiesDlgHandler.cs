@@ -495,15 +495,15 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // With the text browser off, the ON text needs Set By State and a part name,
                     // while the OFF text needs only a part name.
-                    case eCheckState.UnChecked:
+                    case eCheckState.E_UNCHECKED:
                         {
                             switch (printButtonCDC_LocalCopy.SetByState)
                             {
-                                case eCheckState.UnChecked:
+                                case eCheckState.E_UNCHECKED:
                                     printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                                     break;
 
-                                case eCheckState.Checked:
+                                case eCheckState.E_CHECKED:
                                     if (String.IsNullOrEmpty(printButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
                                     {
                                         printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -527,7 +527,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                         }
                     // Using the text browser replaces both label buttons.
-                    case eCheckState.Checked:
+                    case eCheckState.E_CHECKED:
                         {
                             printButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
                             printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -653,15 +653,15 @@ namespace WindOINV3.DialogEventHandlers
                 // that case.
                 switch (printButtonCDC_LocalCopy.UseTextBrowser)
                 {
-                    case eCheckState.UnChecked:
+                    case eCheckState.E_UNCHECKED:
                         {
                             switch (printButtonCDC_LocalCopy.SetByState)
                             {
-                                case eCheckState.UnChecked:
+                                case eCheckState.E_UNCHECKED:
                                     printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                                     break;
 
-                                case eCheckState.Checked:
+                                case eCheckState.E_CHECKED:
                                     if (!String.IsNullOrEmpty(printButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
                                     {
                                         printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = true;
@@ -677,7 +677,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                         }
 
-                    case eCheckState.Checked:
+                    case eCheckState.E_CHECKED:
                         {
                             printButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
                             printButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
@@ -838,7 +838,7 @@ namespace WindOINV3.DialogEventHandlers
                         printButtonPropertiesGeneralTabPage.actionModecmb.Visible = false;
                         printButtonPropertiesGeneralTabPage.actionModelbx.Visible = false;
                         printButtonPropertiesGeneralTabPage.printTimeStampChkBx.Checked = false;
-                        this.printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.UnChecked;
+                        this.printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.E_UNCHECKED;
                         this.printButtonCDC_LocalCopy.PrintMode = PrintActionMode.StartPrint;
                         // The Tag holds the resource key used for multi-language updates of the
                         // selected item.
@@ -905,11 +905,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (printButtonPropertiesGeneralTabPage.printTimeStampChkBx.Checked == true)
             {
-                this.printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.Checked;
+                this.printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.E_CHECKED;
             }
             else
             {
-                this.printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.UnChecked;
+                this.printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.E_UNCHECKED;
             }
         }
         /// <summary>
@@ -926,7 +926,7 @@ namespace WindOINV3.DialogEventHandlers
                 printButtonPropertiesGeneralTabPage.printTimeStampChkBx.Visible = false;
                 printButtonPropertiesGeneralTabPage.actionModecmb.Visible = false;
                 printButtonPropertiesGeneralTabPage.actionModelbx.Visible = false;
-                printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.UnChecked;
+                printButtonCDC_LocalCopy.PrintTimeStamp = eCheckState.E_UNCHECKED;
                 printButtonCDC_LocalCopy.PrintMode = PrintActionMode.StartPrint;
                 printButtonCDC_LocalCopy.PrintOutputTo = PrintDevice.ExternalMemory;
             }
@@ -963,7 +963,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 printButtonPropertiesGeneralTabPage.actionModecmb.SelectedIndex = 0;
             }
-            if (this.printButtonCDC_LocalCopy.PrintTimeStamp == eCheckState.Checked)
+            if (this.printButtonCDC_LocalCopy.PrintTimeStamp == eCheckState.E_CHECKED)
             {
                 printButtonPropertiesGeneralTabPage.printTimeStampChkBx.Checked = true;
             }

@@ -263,87 +263,87 @@ namespace WindOINV3.DialogEventHandlers
                 // InitTreeView.
                 if (node.Text == printItems[0])
                 {
-                    node.Checked = (printCDC.Cover == eCheckState.Check);
+                    node.Checked = (printCDC.Cover == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[1])
                 {
-                    node.Checked = (printCDC.ProjectSetting == eCheckState.Check);
+                    node.Checked = (printCDC.ProjectSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[2])
                 {
-                    node.Checked = (printCDC.AlarmLogSetting == eCheckState.Check);
+                    node.Checked = (printCDC.AlarmLogSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[3])
                 {
-                    node.Checked = (printCDC.DataLogSetting == eCheckState.Check);
+                    node.Checked = (printCDC.DataLogSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[4])
                 {
-                    node.Checked = (printCDC.OperationLogSetting == eCheckState.Check);
+                    node.Checked = (printCDC.OperationLogSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[5])
                 {
-                    node.Checked = (printCDC.RecipeSetting == eCheckState.Check);
+                    node.Checked = (printCDC.RecipeSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[6])
                 {
-                    node.Checked = (printCDC.DataCopySetting == eCheckState.Check);
+                    node.Checked = (printCDC.DataCopySetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[7])
                 {
-                    node.Checked = (printCDC.PreventiveMaintenanceSettings == eCheckState.Check);
+                    node.Checked = (printCDC.PreventiveMaintenanceSettings == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[8])
                 {
-                    node.Checked = (printCDC.EmailSetting == eCheckState.Check);
+                    node.Checked = (printCDC.EmailSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[9])
                 {
-                    node.Checked = (printCDC.SNSSetting == eCheckState.Check);
+                    node.Checked = (printCDC.SNSSetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[10])
                 {
-                    node.Checked = (printCDC.FileTransfer == eCheckState.Check);
+                    node.Checked = (printCDC.FileTransfer == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[11])
                 {
-                    node.Checked = (printCDC.FtpServerManager == eCheckState.Check);
+                    node.Checked = (printCDC.FtpServerManager == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[12])
                 {
-                    node.Checked = (printCDC.SoundSettings == eCheckState.Check);
+                    node.Checked = (printCDC.SoundSettings == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[13])
                 {
-                    node.Checked = (printCDC.MultimediaSettings == eCheckState.Check);
+                    node.Checked = (printCDC.MultimediaSettings == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[14])
                 {
-                    node.Checked = (printCDC.UserAccount == eCheckState.Check);
+                    node.Checked = (printCDC.UserAccount == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[15])
                 {
-                    node.Checked = (printCDC.SecuritySetting == eCheckState.Check);
+                    node.Checked = (printCDC.SecuritySetting == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[16])
                 {
-                    node.Checked = (printCDC.GlobalScript == eCheckState.Check);
+                    node.Checked = (printCDC.GlobalScript == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[17])
                 {
-                    node.Checked = (printCDC.ScriptManager == eCheckState.Check);
+                    node.Checked = (printCDC.ScriptManager == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[18])
                 {
-                    node.Checked = (printCDC.TextManager == eCheckState.Check);
+                    node.Checked = (printCDC.TextManager == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[19])
                 {
-                    node.Checked = (printCDC.TagEditor == eCheckState.Check);
+                    node.Checked = (printCDC.TagEditor == eCheckState.E_CHECKED);
                 }
                 else if (node.Text == printItems[20])
                 {
-                    node.Checked = (printCDC.Screens == eCheckState.Check);
+                    node.Checked = (printCDC.Screens == eCheckState.E_CHECKED);
                 }
             }
             this.printSettingDig.treeViewPrintItems.AfterCheck += TreeViewPrintItems_AfterCheck;
@@ -407,18 +407,18 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void InitCoverPage()
         {
-            this.coverPg.chkTitle.Checked = printCDC.ChkTitle == eCheckState.Check;
-            this.coverPg.chkCreateDate.Checked = printCDC.ChkCreateDate == eCheckState.Check;
-            this.coverPg.chkDelivery.Checked = printCDC.ChkDeliveryDate == eCheckState.Check;
-            this.coverPg.chkControlNo.Checked = printCDC.ChkControlNumber == eCheckState.Check;
-            this.coverPg.chkVersionNo.Checked = printCDC.ChkVersionNumber == eCheckState.Check;
-            this.coverPg.chkCompanyName.Checked = printCDC.ChkCompanyName == eCheckState.Check;
-            this.coverPg.chkAddress.Checked = printCDC.ChkAddress == eCheckState.Check;
-            this.coverPg.chkDepartment.Checked = printCDC.ChkDepartment == eCheckState.Check;
-            this.coverPg.chkName.Checked = printCDC.ChkCreatorName == eCheckState.Check;
-            this.coverPg.chkPhoneNo.Checked = printCDC.ChkPhoneNumber == eCheckState.Check;
-            this.coverPg.chkFAX.Checked = printCDC.ChkFaxNumber == eCheckState.Check;
-            this.coverPg.chkComment.Checked = printCDC.ChkComment == eCheckState.Check;
+            this.coverPg.chkTitle.Checked = printCDC.ChkTitle == eCheckState.E_CHECKED;
+            this.coverPg.chkCreateDate.Checked = printCDC.ChkCreateDate == eCheckState.E_CHECKED;
+            this.coverPg.chkDelivery.Checked = printCDC.ChkDeliveryDate == eCheckState.E_CHECKED;
+            this.coverPg.chkControlNo.Checked = printCDC.ChkControlNumber == eCheckState.E_CHECKED;
+            this.coverPg.chkVersionNo.Checked = printCDC.ChkVersionNumber == eCheckState.E_CHECKED;
+            this.coverPg.chkCompanyName.Checked = printCDC.ChkCompanyName == eCheckState.E_CHECKED;
+            this.coverPg.chkAddress.Checked = printCDC.ChkAddress == eCheckState.E_CHECKED;
+            this.coverPg.chkDepartment.Checked = printCDC.ChkDepartment == eCheckState.E_CHECKED;
+            this.coverPg.chkName.Checked = printCDC.ChkCreatorName == eCheckState.E_CHECKED;
+            this.coverPg.chkPhoneNo.Checked = printCDC.ChkPhoneNumber == eCheckState.E_CHECKED;
+            this.coverPg.chkFAX.Checked = printCDC.ChkFaxNumber == eCheckState.E_CHECKED;
+            this.coverPg.chkComment.Checked = printCDC.ChkComment == eCheckState.E_CHECKED;
 
             // An empty saved title falls back to the project name, and an empty creator falls back
             // to the project user.
@@ -441,22 +441,22 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void InitProjectSettingPage()
         {
-            this.projectSettingPg.chkSystemSetting.Checked = printCDC.SystemSetting == eCheckState.Check;
-            this.projectSettingPg.chkCommInterface.Checked = printCDC.CommInterface == eCheckState.Check;
-            this.projectSettingPg.chkCommDrive.Checked = printCDC.CommDriver == eCheckState.Check;
-            this.projectSettingPg.chkCommDriverNet.Checked = printCDC.CommDriverNetwork == eCheckState.Check;
-            this.projectSettingPg.chkUserComm.Checked = printCDC.UserCommunication == eCheckState.Check;
-            this.projectSettingPg.chkAutofun.Checked = printCDC.Autorun == eCheckState.Check;
-            this.projectSettingPg.chkWebServer.Checked = printCDC.WebServer == eCheckState.Check;
-            this.projectSettingPg.chkFtpServer.Checked = printCDC.FtpServer == eCheckState.Check;
+            this.projectSettingPg.chkSystemSetting.Checked = printCDC.SystemSetting == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkCommInterface.Checked = printCDC.CommInterface == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkCommDrive.Checked = printCDC.CommDriver == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkCommDriverNet.Checked = printCDC.CommDriverNetwork == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkUserComm.Checked = printCDC.UserCommunication == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkAutofun.Checked = printCDC.Autorun == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkWebServer.Checked = printCDC.WebServer == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkFtpServer.Checked = printCDC.FtpServer == eCheckState.E_CHECKED;
             //*Warning CG#08785_WNV40.0.2_4> Added call to isExpansionModuleVisible function for NV4C.
             this.projectSettingPg.chkExpansionMod.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsExpansionModuleVisible();
-            this.projectSettingPg.chkExpansionMod.Checked = printCDC.ExpansionModule == eCheckState.Check;
-            this.projectSettingPg.chkExternalMemory.Checked = printCDC.ExternalMemory == eCheckState.Check;
-            this.projectSettingPg.chkEmail.Checked = printCDC.Email == eCheckState.Check;
+            this.projectSettingPg.chkExpansionMod.Checked = printCDC.ExpansionModule == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkExternalMemory.Checked = printCDC.ExternalMemory == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkEmail.Checked = printCDC.Email == eCheckState.E_CHECKED;
             this.projectSettingPg.chkSubHost.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsSupportSubHost();
-            this.projectSettingPg.chkSubHost.Checked = printCDC.SubHost == eCheckState.Check;
-            this.projectSettingPg.chkOILink.Checked = printCDC.OILink == eCheckState.Check;
+            this.projectSettingPg.chkSubHost.Checked = printCDC.SubHost == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkOILink.Checked = printCDC.OILink == eCheckState.E_CHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsFontDictionaryEnabled())
             {
                 // The checkbox text is chosen by resource key through the Tag. UpdateStrings
@@ -468,20 +468,20 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingPg.chkFontSetting.Tag = "TXT=WNV_PRINT_PROJECTSETTING_FONT_50";
             }
             this.projectSettingPg.chkFontSetting.Visible = !CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled();
-            this.projectSettingPg.chkFontSetting.Checked = printCDC.FontSetting == eCheckState.Check;
+            this.projectSettingPg.chkFontSetting.Checked = printCDC.FontSetting == eCheckState.E_CHECKED;
             this.projectSettingPg.chkPrinter.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsPrintEnable();
-            this.projectSettingPg.chkPrinter.Checked = printCDC.Printer == eCheckState.Check;
+            this.projectSettingPg.chkPrinter.Checked = printCDC.Printer == eCheckState.E_CHECKED;
 
             /*Warning CG #08619/CG#08689_WNV4.0.2_1 > Show Bacnet checkbox for BACnet OI models */
             this.projectSettingPg.chkBACnet.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled();
-            this.projectSettingPg.chkBACnet.Checked = printCDC.BACnet == eCheckState.Check;
+            this.projectSettingPg.chkBACnet.Checked = printCDC.BACnet == eCheckState.E_CHECKED;
             //Waring CG#08541_WNV4.0.3- Added for MQTT Settings project setting print option
             this.projectSettingPg.chkMQTT.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled();
             this.projectSettingPg.chkEtherNetIP.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled();
-            this.projectSettingPg.chkEtherNetIP.Checked = printCDC.EtherNetIP == eCheckState.Check;
-            this.projectSettingPg.chkInternalClock.Checked = printCDC.InternalClock == eCheckState.Check;
+            this.projectSettingPg.chkEtherNetIP.Checked = printCDC.EtherNetIP == eCheckState.E_CHECKED;
+            this.projectSettingPg.chkInternalClock.Checked = printCDC.InternalClock == eCheckState.E_CHECKED;
             this.projectSettingPg.chkInternalClock.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsSNTPSupported();
-            this.projectSettingPg.chkMQTT.Checked = printCDC.MqttSettings == eCheckState.Check;
+            this.projectSettingPg.chkMQTT.Checked = printCDC.MqttSettings == eCheckState.E_CHECKED;
 
 
         }
@@ -644,19 +644,19 @@ namespace WindOINV3.DialogEventHandlers
             // The reverse of the cast in SetPrintSettingCDC. The State value must be a valid combo
             // index (0–2).
             this.screenSettingPg.cmbState.SelectedIndex = (int)printCDC.ImageState;
-            this.screenSettingPg.chkPrintObjectList.Checked = printCDC.ChkPrintObjectList == eCheckState.Check;
-            this.screenSettingPg.chkName.Checked = printCDC.ChkName == eCheckState.Check;
-            this.screenSettingPg.chkType.Checked = printCDC.ChkType == eCheckState.Check;
-            this.screenSettingPg.chkTextID.Checked = printCDC.ChkTextID == eCheckState.Check;
-            this.screenSettingPg.chkText.Checked = printCDC.ChkText == eCheckState.Check;
-            this.screenSettingPg.chkDeviceAddress.Checked = printCDC.ChkDeviceAddress == eCheckState.Check;
-            this.screenSettingPg.chkTypeCondition.Checked = printCDC.ChkTypeCondition == eCheckState.Check;
-            this.screenSettingPg.chkTypeConditionVisible.Checked = printCDC.ChkTypeConditionVisible == eCheckState.Check;
-            this.screenSettingPg.chkInvert.Checked = printCDC.ChkInvert == eCheckState.Check;
+            this.screenSettingPg.chkPrintObjectList.Checked = printCDC.ChkPrintObjectList == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkName.Checked = printCDC.ChkName == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkType.Checked = printCDC.ChkType == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkTextID.Checked = printCDC.ChkTextID == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkText.Checked = printCDC.ChkText == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkDeviceAddress.Checked = printCDC.ChkDeviceAddress == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkTypeCondition.Checked = printCDC.ChkTypeCondition == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkTypeConditionVisible.Checked = printCDC.ChkTypeConditionVisible == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkInvert.Checked = printCDC.ChkInvert == eCheckState.E_CHECKED;
 
-            this.screenSettingPg.chkObjectNo.Checked = printCDC.ShowObjectListNo == eCheckState.Check;
-            this.screenSettingPg.chkShowPartName.Checked = printCDC.ShowPartName == eCheckState.Check;
-            this.screenSettingPg.chkShowDevice.Checked = printCDC.ShowDeviceAddress == eCheckState.Check;
+            this.screenSettingPg.chkObjectNo.Checked = printCDC.ShowObjectListNo == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkShowPartName.Checked = printCDC.ShowPartName == eCheckState.E_CHECKED;
+            this.screenSettingPg.chkShowDevice.Checked = printCDC.ShowDeviceAddress == eCheckState.E_CHECKED;
             EnablePrintObjectListColumns();
         }
 
@@ -1630,72 +1630,72 @@ namespace WindOINV3.DialogEventHandlers
             // InitTreeView exactly.
             int nodeIndex = 0;
 
-            this.printCDC.Cover = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ProjectSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.AlarmLogSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.DataLogSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.OperationLogSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.RecipeSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.Cover = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ProjectSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.AlarmLogSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.DataLogSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.OperationLogSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.RecipeSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDataCopyEnabled())
             {
-                this.printCDC.DataCopySetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+                this.printCDC.DataCopySetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
                 // A feature missing from the tree is always stored as unchecked, whatever an
                 // earlier saved state held.
-                this.printCDC.DataCopySetting = eCheckState.Uncheck;
+                this.printCDC.DataCopySetting = eCheckState.E_UNCHECKED;
             }
-            this.printCDC.PreventiveMaintenanceSettings = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.EmailSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.PreventiveMaintenanceSettings = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.EmailSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSNSEnabled())
             {
-                this.printCDC.SNSSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+                this.printCDC.SNSSetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
-                this.printCDC.SNSSetting = eCheckState.Uncheck;
+                this.printCDC.SNSSetting = eCheckState.E_UNCHECKED;
             }
-            this.printCDC.FileTransfer = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.FtpServerManager = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.FileTransfer = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.FtpServerManager = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
             {
-                this.printCDC.SoundSettings = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+                this.printCDC.SoundSettings = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
-                this.printCDC.SoundSettings = eCheckState.Uncheck;
+                this.printCDC.SoundSettings = eCheckState.E_UNCHECKED;
             }
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
             {
-                this.printCDC.MultimediaSettings = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+                this.printCDC.MultimediaSettings = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
             {
-                this.printCDC.MultimediaSettings = eCheckState.Uncheck;
+                this.printCDC.MultimediaSettings = eCheckState.E_UNCHECKED;
             }
-            this.printCDC.UserAccount = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.SecuritySetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.GlobalScript = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ScriptManager = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.TextManager = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.TagEditor = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.UserAccount = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.SecuritySetting = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.GlobalScript = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ScriptManager = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.TextManager = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.TagEditor = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Screens is the last node. Reading one node too many here would throw.
-            this.printCDC.Screens = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.Screens = this.printSettingDig.treeViewPrintItems.Nodes[nodeIndex++].Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             //Warning--CG#08611_WNV4.0.3-To edit the login name in print settings cover page
-            this.printCDC.ChkTitle = this.coverPg.chkTitle.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkCreateDate = this.coverPg.chkCreateDate.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkDeliveryDate = this.coverPg.chkDelivery.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkControlNumber = this.coverPg.chkControlNo.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkVersionNumber = this.coverPg.chkVersionNo.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkCompanyName = this.coverPg.chkCompanyName.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkAddress = this.coverPg.chkAddress.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkDepartment = this.coverPg.chkDepartment.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkCreatorName = this.coverPg.chkName.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkPhoneNumber = this.coverPg.chkPhoneNo.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkFaxNumber = this.coverPg.chkFAX.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkComment = this.coverPg.chkComment.Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.ChkTitle = this.coverPg.chkTitle.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkCreateDate = this.coverPg.chkCreateDate.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkDeliveryDate = this.coverPg.chkDelivery.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkControlNumber = this.coverPg.chkControlNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkVersionNumber = this.coverPg.chkVersionNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkCompanyName = this.coverPg.chkCompanyName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkAddress = this.coverPg.chkAddress.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkDepartment = this.coverPg.chkDepartment.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkCreatorName = this.coverPg.chkName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkPhoneNumber = this.coverPg.chkPhoneNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkFaxNumber = this.coverPg.chkFAX.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkComment = this.coverPg.chkComment.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             //Warning--CG#08611_WNV4.0.3-To edit the login name in print settings cover page
             this.printCDC.Title = this.coverPg.txtTilte.Text;
@@ -1712,30 +1712,30 @@ namespace WindOINV3.DialogEventHandlers
             this.printCDC.FaxNumber = this.coverPg.txtFAX.Text;
             this.printCDC.Comment = this.coverPg.txtComment.Text;
 
-            this.printCDC.SystemSetting = this.projectSettingPg.chkSystemSetting.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.CommInterface = this.projectSettingPg.chkCommInterface.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.CommDriver = this.projectSettingPg.chkCommDrive.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.CommDriverNetwork = this.projectSettingPg.chkCommDriverNet.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.UserCommunication = this.projectSettingPg.chkUserComm.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.Autorun = this.projectSettingPg.chkAutofun.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.WebServer = this.projectSettingPg.chkWebServer.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.FtpServer = this.projectSettingPg.chkFtpServer.Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.SystemSetting = this.projectSettingPg.chkSystemSetting.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.CommInterface = this.projectSettingPg.chkCommInterface.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.CommDriver = this.projectSettingPg.chkCommDrive.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.CommDriverNetwork = this.projectSettingPg.chkCommDriverNet.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.UserCommunication = this.projectSettingPg.chkUserComm.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.Autorun = this.projectSettingPg.chkAutofun.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.WebServer = this.projectSettingPg.chkWebServer.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.FtpServer = this.projectSettingPg.chkFtpServer.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             //*Warning CG#08785_WNV40.0.2_4> Added call to isExpansionModuleVisible function for NV4C.
-            this.printCDC.ExpansionModule = this.projectSettingPg.chkExpansionMod.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsExpansionModuleVisible() ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ExternalMemory = this.projectSettingPg.chkExternalMemory.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.Email = this.projectSettingPg.chkEmail.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.SubHost = this.projectSettingPg.chkSubHost.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSupportSubHost() ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.OILink = this.projectSettingPg.chkOILink.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.FontSetting = this.projectSettingPg.chkFontSetting.Checked && !CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.Printer = this.projectSettingPg.chkPrinter.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsPrintEnable() ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.ExpansionModule = this.projectSettingPg.chkExpansionMod.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsExpansionModuleVisible() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ExternalMemory = this.projectSettingPg.chkExternalMemory.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.Email = this.projectSettingPg.chkEmail.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.SubHost = this.projectSettingPg.chkSubHost.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSupportSubHost() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.OILink = this.projectSettingPg.chkOILink.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.FontSetting = this.projectSettingPg.chkFontSetting.Checked && !CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.Printer = this.projectSettingPg.chkPrinter.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsPrintEnable() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             //Warning CG#08244_WNV4.0.2 : Added for BACnet
-            this.printCDC.BACnet = this.projectSettingPg.chkBACnet.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled() ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.BACnet = this.projectSettingPg.chkBACnet.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsBacnetEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Ether IP
-            this.printCDC.EtherNetIP = this.projectSettingPg.chkEtherNetIP.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled() ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.EtherNetIP = this.projectSettingPg.chkEtherNetIP.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsEtherNetIPEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             /* Warning CG #08730_WNV4.0.2_1 */
-            this.printCDC.InternalClock = (this.projectSettingPg.chkInternalClock.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSNTPSupported()) ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.InternalClock = (this.projectSettingPg.chkInternalClock.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsSNTPSupported()) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             //Warning CG#08541_WNV4.0.3-MQTT Settings project setting print option
-            this.printCDC.MqttSettings = this.projectSettingPg.chkMQTT.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled() ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.MqttSettings = this.projectSettingPg.chkMQTT.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
 
             this.printCDC.AlarmLogSettingMode = this.alarmLogSettingPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
@@ -1748,22 +1748,22 @@ namespace WindOINV3.DialogEventHandlers
             // after a successful validation, which Print, Preview and OK all do.
             this.printCDC.PrintTextGroupForChecked = this.printTextGroupIndexList;
             this.printCDC.CurrentMode = this.screenSettingPg.rbnBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
-            this.printCDC.ChkPrintObjectList = this.screenSettingPg.chkPrintObjectList.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkName = this.screenSettingPg.chkName.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkType = this.screenSettingPg.chkType.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkTextID = this.screenSettingPg.chkTextID.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkText = this.screenSettingPg.chkText.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkDeviceAddress = this.screenSettingPg.chkDeviceAddress.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkTypeCondition = this.screenSettingPg.chkTypeCondition.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ChkTypeConditionVisible = this.screenSettingPg.chkTypeConditionVisible.Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.ChkPrintObjectList = this.screenSettingPg.chkPrintObjectList.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkName = this.screenSettingPg.chkName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkType = this.screenSettingPg.chkType.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkTextID = this.screenSettingPg.chkTextID.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkText = this.screenSettingPg.chkText.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkDeviceAddress = this.screenSettingPg.chkDeviceAddress.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkTypeCondition = this.screenSettingPg.chkTypeCondition.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ChkTypeConditionVisible = this.screenSettingPg.chkTypeConditionVisible.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // The combo's item order (Off, On, On/Off) is cast directly to State. Adding or
             // reordering items in InitScreenSettingPage changes what is saved.
             this.printCDC.ImageState = (State)this.screenSettingPg.cmbState.SelectedIndex;
-            this.printCDC.ChkInvert = this.screenSettingPg.chkInvert.Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.ChkInvert = this.screenSettingPg.chkInvert.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            this.printCDC.ShowObjectListNo = this.screenSettingPg.chkObjectNo.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ShowPartName = this.screenSettingPg.chkShowPartName.Checked ? eCheckState.Check : eCheckState.Uncheck;
-            this.printCDC.ShowDeviceAddress = this.screenSettingPg.chkShowDevice.Checked ? eCheckState.Check : eCheckState.Uncheck;
+            this.printCDC.ShowObjectListNo = this.screenSettingPg.chkObjectNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ShowPartName = this.screenSettingPg.chkShowPartName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            this.printCDC.ShowDeviceAddress = this.screenSettingPg.chkShowDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // Only screens in the list currently shown by the type filter are collected. Checked
             // screens of the other type are not included.
             this.printCDC.PrintScreenCDCListForChecked = new List<PrintScreenCDC>();

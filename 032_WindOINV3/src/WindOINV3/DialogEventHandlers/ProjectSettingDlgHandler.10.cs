@@ -249,13 +249,13 @@ namespace WindOINV3.DialogEventHandlers
             objLocalEthernetInterface.IpAddress = 0;
             objLocalEthernetInterface.SubnetMask = 0;
             objLocalEthernetInterface.DefaultGateway = 0;
-            objLocalEthernetInterface.IsUseLineGateWay = eCheckState.ON;
+            objLocalEthernetInterface.IsUseLineGateWay = eCheckState.E_CHECKED;
             // Default maintenance port 2537 and web port 80 apply when the project holds no
             // Ethernet setting.
             objLocalEthernetInterface.MaintenancePortNumber = 2537;
-            objLocalEthernetInterface.ForbidMaintenanceCommunication = eCheckState.OFF;
-            objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.OFF;
-            objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.ON;
+            objLocalEthernetInterface.ForbidMaintenanceCommunication = eCheckState.E_UNCHECKED;
+            objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.E_UNCHECKED;
+            objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.E_CHECKED;
             objLocalEthernetInterface.DefaultShowingPageName = "top.html";
             objLocalEthernetInterface.RemoteControlAndMonitor = false;
             objLocalEthernetInterface.RemoteMonitorOnly = false;

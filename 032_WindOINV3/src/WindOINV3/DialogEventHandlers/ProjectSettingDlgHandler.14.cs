@@ -63,11 +63,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (chkUseCustomWebPage.Checked)
                 {
-                    objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.Checked;
+                    objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.Unchecked;
+                    objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.E_UNCHECKED;
                 }
 
                 // The list is rebuilt after the common settings are updated because custom pages
@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
                     // to disabled. The radio button, the go-back option, the minutes and the
                     // device address are reset to match, so the dialog cannot show a remote mode
                     // that is no longer stored.
-                    objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.Checked;
+                    objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.E_CHECKED;
                     objLocalEthernetInterface.Disable = true;
                     objLocalEthernetInterface.RemoteControlAndMonitor = false;
                     objLocalEthernetInterface.RemoteMonitorOnly = false;
@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {                    
-                    objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.Unchecked;
+                    objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.E_UNCHECKED;
                     EnableDisableWebServer(true);
                 }
                 // The start-page list is rebuilt on both branches because the set of system pages
@@ -189,11 +189,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (chkHandleLogicOptions.Checked)
                 {
-                    projectSettingCDC.HandleLogicalOperationsAtLastSave = eCheckState.Unchecked;                    
+                    projectSettingCDC.HandleLogicalOperationsAtLastSave = eCheckState.E_UNCHECKED;                    
                 }
                 else
                 {
-                    projectSettingCDC.HandleLogicalOperationsAtLastSave = eCheckState.Checked;
+                    projectSettingCDC.HandleLogicalOperationsAtLastSave = eCheckState.E_CHECKED;
                 }
             }
             catch (Exception ex)
@@ -242,7 +242,7 @@ namespace WindOINV3.DialogEventHandlers
             // selected item. With nothing selected the change is not stored.
             if (this.projectSettingDialog.lstExternalCommunication.SelectedItems.Count > 0)
             {
-                this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].RetryAutomaticallyCheck = this.projectSettingDialog.chkAutoRetry.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
+                this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].RetryAutomaticallyCheck = this.projectSettingDialog.chkAutoRetry.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
         }
 
@@ -255,7 +255,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (this.projectSettingDialog.lstExternalCommunication.SelectedItems.Count > 0)
             {
-                this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].ShowCommunicationErrorCheck = this.projectSettingDialog.chkDisplayErrorMsg.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
+                this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].ShowCommunicationErrorCheck = this.projectSettingDialog.chkDisplayErrorMsg.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
         }
 
@@ -479,7 +479,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             //For Parameter4
-            if (tempCommunicationDriverCDCList[index].Parameter4 == eCheckState.Checked)
+            if (tempCommunicationDriverCDCList[index].Parameter4 == eCheckState.E_CHECKED)
             {
                 projectSettingDialog.chkParameter4.Checked = true;
             }
@@ -493,16 +493,16 @@ namespace WindOINV3.DialogEventHandlers
             // on which row is selected.
             this.UpadatePassThroughMaskState();
 
-            projectSettingDialog.chkMonitoringError.Checked = tempCommunicationDriverCDCList[index].MonitorEachStationCheck == eCheckState.Checked ? true : false;//Monitor each station
-            projectSettingDialog.chkIgnoreCommunication.Checked = tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.Checked ? true : false; //Ignore communication error/continue communication
-            projectSettingDialog.chkDisplayErrorMsg.Checked = tempCommunicationDriverCDCList[index].ShowCommunicationErrorCheck == eCheckState.Checked ? true : false;//Display Error Message
-            projectSettingDialog.chkAutoRetry.Checked = tempCommunicationDriverCDCList[index].RetryAutomaticallyCheck == eCheckState.Checked ? true : false;//Retry automatically
+            projectSettingDialog.chkMonitoringError.Checked = tempCommunicationDriverCDCList[index].MonitorEachStationCheck == eCheckState.E_CHECKED ? true : false;//Monitor each station
+            projectSettingDialog.chkIgnoreCommunication.Checked = tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.E_CHECKED ? true : false; //Ignore communication error/continue communication
+            projectSettingDialog.chkDisplayErrorMsg.Checked = tempCommunicationDriverCDCList[index].ShowCommunicationErrorCheck == eCheckState.E_CHECKED ? true : false;//Display Error Message
+            projectSettingDialog.chkAutoRetry.Checked = tempCommunicationDriverCDCList[index].RetryAutomaticallyCheck == eCheckState.E_CHECKED ? true : false;//Retry automatically
 
-            projectSettingDialog.chkMonitorConnectionStatus.Checked = tempCommunicationDriverCDCList[index].MonitorConnectStatusCheck == eCheckState.Checked ? true : false;
+            projectSettingDialog.chkMonitorConnectionStatus.Checked = tempCommunicationDriverCDCList[index].MonitorConnectStatusCheck == eCheckState.E_CHECKED ? true : false;
 
             // The address is shown only while connection monitoring is on. Otherwise the box is
             // blank.
-            if (tempCommunicationDriverCDCList[index].MonitorConnectStatusCheck == eCheckState.Checked)
+            if (tempCommunicationDriverCDCList[index].MonitorConnectStatusCheck == eCheckState.E_CHECKED)
             {
                 projectSettingDialog.txtMonitorConnectionStatus.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempCommunicationDriverCDCList[index].MonitorConnectStatusDevice, true);
             }

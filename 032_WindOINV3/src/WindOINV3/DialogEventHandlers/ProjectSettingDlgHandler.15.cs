@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				// The check state is saved only for the selected driver. With no selection only
 				// the controls change.
-				tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].MonitorEachStationCheck = ((projectSettingDialog.chkMonitoringError.Checked != true) ? eCheckState.Uncheck : eCheckState.Check);
+				tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].MonitorEachStationCheck = ((projectSettingDialog.chkMonitoringError.Checked != true) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
 			if (projectSettingDialog.lstExternalCommunication.SelectedItems.Count > 0)
 			{
 				// As with monitoring, the check state is stored only when a driver is selected.
-				tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].ContinueCommunicationCheck = ((projectSettingDialog.chkIgnoreCommunication.Checked != true) ? eCheckState.Uncheck : eCheckState.Check);
+				tempCommunicationDriverCDCList[projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].ContinueCommunicationCheck = ((projectSettingDialog.chkIgnoreCommunication.Checked != true) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
 			}
 		}
 
@@ -188,8 +188,8 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void SetUSBFlashDriveInfoInCDC()
 		{
-			projectSettingCDC.AutoRun = ((projectSettingDialog.chkEnableUSBAutoRun.Checked == true) ? eCheckState.Check : eCheckState.Uncheck);
-			projectSettingCDC.ShowPopUp = ((projectSettingDialog.chkOpenPopupWhenUSB.Checked == true) ? eCheckState.Check : eCheckState.Uncheck);
+			projectSettingCDC.AutoRun = ((projectSettingDialog.chkEnableUSBAutoRun.Checked == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
+			projectSettingCDC.ShowPopUp = ((projectSettingDialog.chkOpenPopupWhenUSB.Checked == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
 			// The integer values are narrowed to short when stored in the project settings.
 			projectSettingCDC.PopupScreenNo = (short)projectSettingDialog.ipScreenNo.Value;
 			projectSettingCDC.CordinateX = (short)projectSettingDialog.ipXCordinate.Value;
@@ -296,14 +296,14 @@ namespace WindOINV3.DialogEventHandlers
 					// handler, and converted back to bytes here for display.
 					projectSettingDialog.ipAddressTarget.SetAddressBytes(Helper.GetAddressFromNetworkbyte(localEthernetProtocolInterface.iPAddressOperationMode));
 					projectSettingDialog.ipTargetPortNo.Value = localEthernetProtocolInterface.portNoTCP;
-					projectSettingDialog.chkTargetChangeIPPort.Checked = localEthernetProtocolInterface.changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Check;
+					projectSettingDialog.chkTargetChangeIPPort.Checked = localEthernetProtocolInterface.changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED;
 					projectSettingDialog.ipMicroOIPortNo.Value = localEthernetProtocolInterface.portNoUDP;
 					// The change-device text is read from the slot of the interface currently
 					// selected in the list, not the one given by the row index.
 					int currentKey = PROTOCOL_INDEX[GetCurrentSelectedInterface()];
 					NV3HelperFunctions.UpdateTextBoxValues(projectSettingDialog.txtTargetChangeIPPort, objLocalEthernetProtocolInterface[currentKey].changeIPAddressAndPortNoDeviceProtocol);
 					ShowHideEthernetUserCommControlsAccordingToOperationType(localEthernetProtocolInterface.operationMode);
-					EnableDisableChangeIPAddressAndPortByDeviceControls(localEthernetProtocolInterface.changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Check);
+					EnableDisableChangeIPAddressAndPortByDeviceControls(localEthernetProtocolInterface.changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED);
 				}
 			}
 		}
@@ -441,7 +441,7 @@ namespace WindOINV3.DialogEventHandlers
 				objLocalEthernetProtocolInterface[num].iPAddressOperationMode = 0uL;
 				objLocalEthernetProtocolInterface[num].portNoTCP = 0;
 				objLocalEthernetProtocolInterface[num].portNoUDP = 0;
-				objLocalEthernetProtocolInterface[num].changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.Uncheck;
+				objLocalEthernetProtocolInterface[num].changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.E_UNCHECKED;
 				objLocalEthernetProtocolInterface[num].changeIPAddressAndPortNoDeviceProtocol = string.Empty;
 				// The stored values were reset above, and the visible controls are cleared here to
 				// match them.
@@ -552,7 +552,7 @@ namespace WindOINV3.DialogEventHandlers
 			if (IsProtocolType(eCommunicationInterfaceType))
 			{
 				int key = PROTOCOL_INDEX[eCommunicationInterfaceType];
-				objLocalEthernetProtocolInterface[key].changeIPAddressAndPortNoDeviceCheckProtocol = ((projectSettingDialog.chkTargetChangeIPPort.Checked != true) ? eCheckState.Uncheck : eCheckState.Check);
+				objLocalEthernetProtocolInterface[key].changeIPAddressAndPortNoDeviceCheckProtocol = ((projectSettingDialog.chkTargetChangeIPPort.Checked != true) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
 				EnableDisableChangeIPAddressAndPortByDeviceControls(projectSettingDialog.chkTargetChangeIPPort.Checked);
 			}
 		}

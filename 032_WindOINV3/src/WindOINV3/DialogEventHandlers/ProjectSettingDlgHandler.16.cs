@@ -153,7 +153,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetLineAndWifiGatewayControls()
         {
-            objLocalEthernetInterface.IsUseLineGateWay = projectSettingDialog.checkboxGateway.Checked ? eCheckState.ENABLED : eCheckState.DISABLED;
+            objLocalEthernetInterface.IsUseLineGateWay = projectSettingDialog.checkboxGateway.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (projectSettingDialog.checkboxGateway.Checked)
             {
                 projectSettingDialog.ipDefaultGateway.Enabled = true;
@@ -304,7 +304,7 @@ namespace WindOINV3.DialogEventHandlers
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsEnableGloveModeSupport())
             {
                 projectSettingDialog.chkEnableGloveMode.Visible = true;
-                projectSettingDialog.chkEnableGloveMode.Checked = projectSettingCDC.EnableGloveMode == eCheckState.ENABLED;
+                projectSettingDialog.chkEnableGloveMode.Checked = projectSettingCDC.EnableGloveMode == eCheckState.E_CHECKED;
             }
             else
             {
@@ -370,7 +370,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.ipDefaultScreen.MaxValue = ConfigurationDataBase.Default.ScreeenData.QueryMaxScreens("Base Screen");
             projectSettingDialog.ipStartTime.Value = (int)projectSettingCDC.StartTime;
 
-            if (this.projectSettingCDC.StartPartWithSynchromous == eCheckState.ENABLED)
+            if (this.projectSettingCDC.StartPartWithSynchromous == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkStartPartSync.Checked = true;
             }
@@ -378,9 +378,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.projectSettingDialog.chkStartPartSync.Checked = false;
             }
-            this.projectSettingDialog.chkShowScriptError.Checked = this.projectSettingCDC.EnableScriptErrorCheck == eCheckState.ENABLED;
+            this.projectSettingDialog.chkShowScriptError.Checked = this.projectSettingCDC.EnableScriptErrorCheck == eCheckState.E_CHECKED;
 
-            if (this.projectSettingCDC.EnableMaintenance == eCheckState.ENABLED)
+            if (this.projectSettingCDC.EnableMaintenance == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkEnableMaintence.Checked = true;
             }
@@ -398,10 +398,10 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                this.projectSettingDialog.chkLargeFont.Checked = this.projectSettingCDC.UseLargeFont == eCheckState.ENABLED;
+                this.projectSettingDialog.chkLargeFont.Checked = this.projectSettingCDC.UseLargeFont == eCheckState.E_CHECKED;
             }
 
-            if (this.projectSettingCDC.EnableTwoPtPush == eCheckState.ENABLED)
+            if (this.projectSettingCDC.EnableTwoPtPush == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkEnable2PtPush.Checked = true;
             }
@@ -412,7 +412,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsBatteryLowCheckOrInitClockDataExists())
             {
-                this.projectSettingDialog.chkBatteryLow.Checked = this.projectSettingCDC.BatteryWarning == eCheckState.ENABLED;
+                this.projectSettingDialog.chkBatteryLow.Checked = this.projectSettingCDC.BatteryWarning == eCheckState.E_CHECKED;
             }
             else
             {
@@ -420,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.chkBatteryLow.Visible = false;
             }
 
-            if (this.projectSettingCDC.StartZeroEntryMode == eCheckState.ENABLED)
+            if (this.projectSettingCDC.StartZeroEntryMode == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkStartFrmZero.Checked = true;
             }
@@ -456,7 +456,7 @@ namespace WindOINV3.DialogEventHandlers
             // checkbox again, so that later result is the one the dialog shows.
             projectSettingDialog.chkAutoOFF.Checked = (uint)(int)projectSettingCDC.AutoBackLightOff != 0U;
 
-            if (this.projectSettingCDC.LightOnWithScreenChanging == eCheckState.DISABLED)
+            if (this.projectSettingCDC.LightOnWithScreenChanging == eCheckState.E_UNCHECKED)
             {
                 this.projectSettingDialog.chkLightOnScrChange.Checked = false;
             }
@@ -508,7 +508,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             #endregion
 
-            if (projectSettingCDC.TouchSound == eCheckState.ENABLED)
+            if (projectSettingCDC.TouchSound == eCheckState.E_CHECKED)
             {
                 projectSettingDialog.chkTouchSound.Checked = true;
             }
@@ -521,7 +521,7 @@ namespace WindOINV3.DialogEventHandlers
             // control-by-device setting.
             InitSoundControls();
 
-            if (projectSettingCDC.TouchSoundControlByDevice == eCheckState.ENABLED)
+            if (projectSettingCDC.TouchSoundControlByDevice == eCheckState.E_CHECKED)
             {
                 projectSettingDialog.chkControlByDevice.Checked = true;
                 this.projectSettingDialog.txtControlByDevice.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(projectSettingCDC.touchSoundControlDeviceName, true);
@@ -531,7 +531,7 @@ namespace WindOINV3.DialogEventHandlers
                 projectSettingDialog.chkControlByDevice.Checked = false;
             }
 
-            if (this.projectSettingCDC.TouchSoundForMechSwitchofHG2S == eCheckState.ENABLED)
+            if (this.projectSettingCDC.TouchSoundForMechSwitchofHG2S == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkTouchSoundForMech.Checked = true;
             }
@@ -539,7 +539,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.projectSettingDialog.chkTouchSoundForMech.Checked = false;
             }
-            if (this.projectSettingCDC.UseSystemArea == eCheckState.ENABLED)
+            if (this.projectSettingCDC.UseSystemArea == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkUseSystemArea.Checked = true;
 
@@ -550,7 +550,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.chkUseSystemArea.Checked = false;
             }
 
-            if (this.projectSettingCDC.UseSystemArea3_4 == eCheckState.ENABLED)
+            if (this.projectSettingCDC.UseSystemArea3_4 == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkUseSysArea3_4.Checked = true;
             }
@@ -559,7 +559,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.chkUseSysArea3_4.Checked = false;
             }
 
-            if (this.projectSettingCDC.ClearKpdBitInSysAreaAutomatically == eCheckState.ENABLED)
+            if (this.projectSettingCDC.ClearKpdBitInSysAreaAutomatically == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkClearKeypadBit.Checked = true;
             }
@@ -568,7 +568,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.chkClearKeypadBit.Checked = false;
             }
 
-            if (this.projectSettingCDC.DisableDevice == eCheckState.ENABLED)
+            if (this.projectSettingCDC.DisableDevice == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkDisableSwitch.Checked = true;
 
@@ -579,7 +579,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.chkDisableSwitch.Checked = false;
             }
 
-            if (this.projectSettingCDC.UseDeviceCache == eCheckState.ENABLED)
+            if (this.projectSettingCDC.UseDeviceCache == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkUseDeviceCache.Checked = true;
             }
@@ -669,7 +669,7 @@ namespace WindOINV3.DialogEventHandlers
 
             EnablePassThroughCheckbox(selectedExtDeviceComm);
 
-            if (tempCommunicationDriverCDCList[0].Parameter4 == eCheckState.ENABLED)
+            if (tempCommunicationDriverCDCList[0].Parameter4 == eCheckState.E_CHECKED)
             {
                 this.projectSettingDialog.chkParameter4.Checked = true;
             }
@@ -714,7 +714,7 @@ namespace WindOINV3.DialogEventHandlers
                 logoPicturePosY = 0;
                 oldPicName = String.Empty;
                 logoPictureChanged = false;
-                if (projectSettingCDC.UseStartLogoPicture == eCheckState.ENABLED)
+                if (projectSettingCDC.UseStartLogoPicture == eCheckState.E_CHECKED)
                 {
                     useStartPic_org = true;
                     projectSettingDialog.chkLogoPicture.Checked = true;

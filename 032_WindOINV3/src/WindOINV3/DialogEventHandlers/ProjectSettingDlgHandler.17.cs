@@ -200,7 +200,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The device address is validated only when slot-number-by-device is checked. When it
             // is unchecked, the stored address is cleared so a stale value is not saved.
-            if (tempSpecifySlaveNobyDeviceCheck == eCheckState.CHECKED)
+            if (tempSpecifySlaveNobyDeviceCheck == eCheckState.E_CHECKED)
             {
                 global::Data.Core.Document document = null;
                 string fullAddress = tempSpecifySlaveNobyDeviceAddress;

@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         // For Fill Front End with 0.0.0.0 if Line Gateway is used.
 
-                        if (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.On)
+                        if (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.E_CHECKED)
                         {
                             // With line gateway on, the Wi-Fi gateway field is forced to 0.0.0.0.
                             this.projectSettingDialog.wifiControlForUSBA.ipWifiGateway.Text = "0.0.0.0";
@@ -353,7 +353,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         // For Fill Front End with 0.0.0.0 if Line Gateway is used.
 
-                        if (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.On)
+                        if (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.E_CHECKED)
                         {
                             this.projectSettingDialog.wifiControlForUSBB.ipWifiGateway.Text = "0.0.0.0";
                         }
@@ -374,7 +374,7 @@ namespace WindOINV3.DialogEventHandlers
                 //Fix #66.12 Default GateWay has issues   with IP:
 
                 if ((MultiOITypeCurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB() &&
-                        (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.Off)) ||
+                        (this.objLocalEthernetInterface.IsUseLineGateWay == CDC.eCheckState.E_UNCHECKED)) ||
                          (this.projectSettingDialog.rdUseIPAddress.Checked == false))
                 {
                     // Set before SetDialogInformation so the zeroed gateway is the one that gets
@@ -865,7 +865,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (this.IsCommValid && this.isHostDriverValid && isValidSettings && isValid1 && isValidCommInterface && isValidMemoryCard)
                 {
                     this.projectSettingCDC.EPaperForm = this.printerTabTabPage.cmbFormCombo.SelectedIndex == 0 ? CDC.ePaperForm.Book : CDC.ePaperForm.Landscape;
-                    this.projectSettingCDC.EReverseColor = this.printerTabTabPage.chkReverse.Checked ? CDC.eCheckState.On : CDC.eCheckState.Off;
+                    this.projectSettingCDC.EReverseColor = this.printerTabTabPage.chkReverse.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
 
                     //for Host IF Setting Buttons Set Text
                     string tempTooltip = string.Empty;
@@ -1087,7 +1087,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             string oldFilePath = logoPicturePath + this.oldPicName;
 
-                            this.projectSettingCDC.UseStartLogoPicture = CDC.eCheckState.On;
+                            this.projectSettingCDC.UseStartLogoPicture = CDC.eCheckState.E_CHECKED;
 
                             if (File.Exists(oldFilePath))
                             {
@@ -1115,7 +1115,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        this.projectSettingCDC.UseStartLogoPicture = CDC.eCheckState.Off;
+                        this.projectSettingCDC.UseStartLogoPicture = CDC.eCheckState.E_UNCHECKED;
 
                         // Unchecking the logo deletes the whole logo folder.
                         if (Directory.Exists(logoPicturePath))

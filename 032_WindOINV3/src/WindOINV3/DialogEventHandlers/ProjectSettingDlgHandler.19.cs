@@ -67,7 +67,7 @@ namespace WindOINV3.DialogEventHandlers
                     wifi.SubNetMask = Helper.FormatAddressToNetworkbyte(projectSettingDialog.wifiControlForUSBA.ipWifiSubnet.Text);
                     wifi.DefaultGateway = Helper.FormatAddressToNetworkbyte(projectSettingDialog.wifiControlForUSBA.ipWifiGateway.Text);
                     wifi.MaintenancePortNumber = projectSettingDialog.wifiControlForUSBA.inputWifiPort.Value;
-                    wifi.ForbidMaintenanceCommunication = projectSettingDialog.wifiControlForUSBA.chkWifiForbidMaintenance.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    wifi.ForbidMaintenanceCommunication = projectSettingDialog.wifiControlForUSBA.chkWifiForbidMaintenance.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 }
                 else if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(usb => usb.CommunicationInterfaceType == eCommunicationInterfaceType.USB_B && usb.SelectableProtocol == eCommunicationDriverType.Wifi))
                 {
@@ -77,7 +77,7 @@ namespace WindOINV3.DialogEventHandlers
                     wifi.SubNetMask = Helper.FormatAddressToNetworkbyte(projectSettingDialog.wifiControlForUSBB.ipWifiSubnet.Text);
                     wifi.DefaultGateway = Helper.FormatAddressToNetworkbyte(projectSettingDialog.wifiControlForUSBB.ipWifiGateway.Text);
                     wifi.MaintenancePortNumber = projectSettingDialog.wifiControlForUSBB.inputWifiPort.Value;
-                    wifi.ForbidMaintenanceCommunication = projectSettingDialog.wifiControlForUSBB.chkWifiForbidMaintenance.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                    wifi.ForbidMaintenanceCommunication = projectSettingDialog.wifiControlForUSBB.chkWifiForbidMaintenance.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 }
                 // The Wi-Fi settings are always inserted at position 5 when Wi-Fi USB is
                 // supported, even when neither USB port uses Wi-Fi, in which case an empty object

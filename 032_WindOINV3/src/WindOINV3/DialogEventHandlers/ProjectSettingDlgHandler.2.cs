@@ -95,10 +95,10 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.btnCommDriverExtSetting.Visible = isCommDriver ? true : false;
             }
 
-            this.projectSettingDialog.chkIgnoreCommunication.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].ContinueCommunicationCheck == eCheckState.Checked;
-            this.projectSettingDialog.chkDisplayErrorMsg.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].ShowCommunicationErrorCheck == eCheckState.Checked;
-            this.projectSettingDialog.chkAutoRetry.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].RetryAutomaticallyCheck == eCheckState.Checked;
-            this.projectSettingDialog.chkMonitoringError.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorEachStationCheck == eCheckState.Checked;
+            this.projectSettingDialog.chkIgnoreCommunication.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].ContinueCommunicationCheck == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkDisplayErrorMsg.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].ShowCommunicationErrorCheck == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkAutoRetry.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].RetryAutomaticallyCheck == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkMonitoringError.Checked = this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorEachStationCheck == eCheckState.E_CHECKED;
             // Only a one-to-many driver monitors several stations; any other connection type is
             // fixed at one station.
             this.projectSettingDialog.ipNoMonitoredStation.Value = (eDriverConnectionType.OneToManyCommunication ==
@@ -341,7 +341,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.txtMonitorConnectionStatus.Visible = false;
                 this.projectSettingDialog.btnMonitorConnectionStatus.Visible = false;
             }
-            this.projectSettingDialog.chkMonitorConnectionStatus.Checked = WNVManager.Default.IsMonitorConnecStatusShow && this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorConnectStatusCheck == eCheckState.Checked;
+            this.projectSettingDialog.chkMonitorConnectionStatus.Checked = WNVManager.Default.IsMonitorConnecStatusShow && this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorConnectStatusCheck == eCheckState.E_CHECKED;
             this.projectSettingDialog.txtMonitorConnectionStatus.Enabled = this.projectSettingDialog.chkMonitorConnectionStatus.Checked;
             this.projectSettingDialog.btnMonitorConnectionStatus.Enabled = this.projectSettingDialog.chkMonitorConnectionStatus.Checked;
             this.projectSettingDialog.txtMonitorConnectionStatus.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.tempCommunicationDriverCDCList[this.selectedExtDeviceComm].MonitorConnectStatusDevice, true);
@@ -433,42 +433,42 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void InitCompatibleTab()
         {
-            this.projectSettingDialog.chkHandleLogicOptions.Checked = this.projectSettingCDC.HandleLogicalOperations == eCheckState.Checked;
-            this.projectSettingDialog.chkCalculate16Bit.Checked = this.projectSettingCDC.Calculate16bit == eCheckState.Checked;
-            this.projectSettingDialog.chkUseTheSameOILinkCommunication.Checked = this.projectSettingCDC.UseTheSameOILinkCommunication == eCheckState.Checked;
-            this.projectSettingDialog.chkAlignTheTextArea.Checked = this.projectSettingCDC.AlignTheTextArea == eCheckState.Checked;
+            this.projectSettingDialog.chkHandleLogicOptions.Checked = this.projectSettingCDC.HandleLogicalOperations == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkCalculate16Bit.Checked = this.projectSettingCDC.Calculate16bit == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkUseTheSameOILinkCommunication.Checked = this.projectSettingCDC.UseTheSameOILinkCommunication == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkAlignTheTextArea.Checked = this.projectSettingCDC.AlignTheTextArea == eCheckState.E_CHECKED;
             // Add For Requirement: 020- Enhancement to the Replacement function
-            this.projectSettingDialog.chkWriteNullAsEndWhenDigitsMax.Checked = this.projectSettingCDC.WriteNULLAsEndWhenDigitsMax == eCheckState.Checked;
+            this.projectSettingDialog.chkWriteNullAsEndWhenDigitsMax.Checked = this.projectSettingCDC.WriteNULLAsEndWhenDigitsMax == eCheckState.E_CHECKED;
             //Added For Requirement 128
-            this.projectSettingDialog.chkExpandDisplayAreaForPartOnTop.Checked = this.projectSettingCDC.ExpandDisplayAreaForPartsOnTop == eCheckState.Checked;
+            this.projectSettingDialog.chkExpandDisplayAreaForPartOnTop.Checked = this.projectSettingCDC.ExpandDisplayAreaForPartsOnTop == eCheckState.E_CHECKED;
             // Add END
             // #100172 (3750144) HG2G not display "DEVICE CONTROL" and "CLOCK INITIALIZE" battery warning
-            this.projectSettingDialog.chkCompatibleWithHG1B.Checked = this.projectSettingCDC.CompatibleWithHG1B == eCheckState.Checked;
+            this.projectSettingDialog.chkCompatibleWithHG1B.Checked = this.projectSettingCDC.CompatibleWithHG1B == eCheckState.E_CHECKED;
             //Added For Requirement 136
-            this.projectSettingDialog.chkDivideFloatingData.Checked = this.projectSettingCDC.DivideFloatingData == eCheckState.Checked;
+            this.projectSettingDialog.chkDivideFloatingData.Checked = this.projectSettingCDC.DivideFloatingData == eCheckState.E_CHECKED;
 
             //Added For Requirement 133
-            this.projectSettingDialog.chkIgnoreLFCode.Checked = this.projectSettingCDC.IgnoreLFCode == eCheckState.Checked;
+            this.projectSettingDialog.chkIgnoreLFCode.Checked = this.projectSettingCDC.IgnoreLFCode == eCheckState.E_CHECKED;
             //Added For Requirement 146
-            this.projectSettingDialog.chkConvertNullCode.Checked = this.projectSettingCDC.ConvertNullCode == eCheckState.Checked;
+            this.projectSettingDialog.chkConvertNullCode.Checked = this.projectSettingCDC.ConvertNullCode == eCheckState.E_CHECKED;
             //Added For Requirement 145 : WPLSoft CR for Time object
-            this.projectSettingDialog.chkKeepTimerStatus.Checked = this.projectSettingCDC.KeepTimerStatus == eCheckState.Checked;
-            this.projectSettingDialog.chkOnShowProcessError.Checked = this.projectSettingCDC.ShowProcessingError == eCheckState.Checked;
+            this.projectSettingDialog.chkKeepTimerStatus.Checked = this.projectSettingCDC.KeepTimerStatus == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkOnShowProcessError.Checked = this.projectSettingCDC.ShowProcessingError == eCheckState.E_CHECKED;
 
             // Added For Requirement 185 : For  Vietnamese  & ANSI encoding
-            this.projectSettingDialog.chkUseWindows1258ForVietnamese.Checked = this.projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.Checked;
-            this.projectSettingDialog.chkUseWindows1252ForANSI.Checked = this.projectSettingCDC.UseWindows1252ForANSI == eCheckState.Checked;
+            this.projectSettingDialog.chkUseWindows1258ForVietnamese.Checked = this.projectSettingCDC.UseWindows1258ForVietnamese == eCheckState.E_CHECKED;
+            this.projectSettingDialog.chkUseWindows1252ForANSI.Checked = this.projectSettingCDC.UseWindows1252ForANSI == eCheckState.E_CHECKED;
              // Added For Requirement 186 : to Align TXT and Mana on Left edge custom setting
-            this.projectSettingDialog.chkTXTManaAlign.Checked = this.projectSettingCDC.KeepWinFontLeft == eCheckState.Checked;
+            this.projectSettingDialog.chkTXTManaAlign.Checked = this.projectSettingCDC.KeepWinFontLeft == eCheckState.E_CHECKED;
             // Add For 193
-            this.projectSettingDialog.chkInsertBlankRowForCSVFile.Checked = this.projectSettingCDC.InsertBlankForCSV == eCheckState.Checked;
+            this.projectSettingDialog.chkInsertBlankRowForCSVFile.Checked = this.projectSettingCDC.InsertBlankForCSV == eCheckState.E_CHECKED;
 
             //check support for "transfer files to sub-folder after creating the sub-folder" or not.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsTranFilesToSubfoDirAftCreSubfoDirSupport()) //hg2g not support this setting
             {
                 this.projectSettingDialog.lblFTPServer.Visible = true;
                 this.projectSettingDialog.chkTranFilesToSubfoDirAftCreSubfoDir.Visible = true;
-                this.projectSettingDialog.chkTranFilesToSubfoDirAftCreSubfoDir.Checked = this.projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir == eCheckState.Checked;
+                this.projectSettingDialog.chkTranFilesToSubfoDirAftCreSubfoDir.Checked = this.projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir == eCheckState.E_CHECKED;
             }
             else
             {
@@ -500,10 +500,10 @@ namespace WindOINV3.DialogEventHandlers
 
             // The checkbox is the inverse of the forbid flag: unchecked forbid means the system
             // web page is in use.
-            this.projectSettingDialog.chkUseSystemWebPage.Checked       = this.objLocalEthernetInterface.ForbidWebServerFunctionCommunication  == eCheckState.Unchecked;
-            this.projectSettingDialog.chkUseCustomWebPage.Checked       = this.objLocalEthernetInterface.CustomWebServerFunctionCommunication == eCheckState.Checked;
+            this.projectSettingDialog.chkUseSystemWebPage.Checked       = this.objLocalEthernetInterface.ForbidWebServerFunctionCommunication  == eCheckState.E_UNCHECKED;
+            this.projectSettingDialog.chkUseCustomWebPage.Checked       = this.objLocalEthernetInterface.CustomWebServerFunctionCommunication == eCheckState.E_CHECKED;
             this.projectSettingDialog.rbRemoteMonitorOnly.Checked       = this.objLocalEthernetInterface.RemoteMonitorOnly;
-            this.projectSettingDialog.chkShowGotoScreenTool.Checked     = ethernetInterfaceCDC.ShowGotoScreenTool == eCheckState.Checked;
+            this.projectSettingDialog.chkShowGotoScreenTool.Checked     = ethernetInterfaceCDC.ShowGotoScreenTool == eCheckState.E_CHECKED;
 
             // The three radio buttons are set from separate flags; when more than one is true, the
             // last one set here wins, with Disable taking priority.

@@ -446,35 +446,35 @@ namespace WindOINV3.DialogEventHandlers
 
 		void UpdateValueInCompatibleTab()
 		{
-			projectSettingCDC.Calculate16bit = projectSettingDialog.chkCalculate16Bit.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.HandleLogicalOperations = projectSettingDialog.chkHandleLogicOptions.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
+			projectSettingCDC.Calculate16bit = projectSettingDialog.chkCalculate16Bit.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.HandleLogicalOperations = projectSettingDialog.chkHandleLogicOptions.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			// The script handler reads this setting globally, so it is applied straight away
 			// rather than only when the CDC is saved.
-			ScriptHandler.Instance.IsLogicalAsBit = (projectSettingCDC.HandleLogicalOperations == eCheckState.CHECK);
-            projectSettingCDC.UseTheSameOILinkCommunication = projectSettingDialog.chkUseTheSameOILinkCommunication.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.ExpandDisplayAreaForPartsOnTop = projectSettingDialog.chkExpandDisplayAreaForPartOnTop.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.AlignTheTextArea = projectSettingDialog.chkAlignTheTextArea.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.WriteNULLAsEndWhenDigitsMax = projectSettingDialog.chkWriteNullAsEndWhenDigitsMax.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.ShowProcessingError = projectSettingDialog.chkOnShowProcessError.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.UseWindows1258ForVietnamese = projectSettingDialog.chkUseWindows1258ForVietnamese.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
+			ScriptHandler.Instance.IsLogicalAsBit = (projectSettingCDC.HandleLogicalOperations == eCheckState.E_CHECKED);
+            projectSettingCDC.UseTheSameOILinkCommunication = projectSettingDialog.chkUseTheSameOILinkCommunication.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.ExpandDisplayAreaForPartsOnTop = projectSettingDialog.chkExpandDisplayAreaForPartOnTop.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.AlignTheTextArea = projectSettingDialog.chkAlignTheTextArea.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.WriteNULLAsEndWhenDigitsMax = projectSettingDialog.chkWriteNullAsEndWhenDigitsMax.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.ShowProcessingError = projectSettingDialog.chkOnShowProcessError.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.UseWindows1258ForVietnamese = projectSettingDialog.chkUseWindows1258ForVietnamese.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			// The encoding choices are also stored in global flags so text conversion uses them
 			// before the project is reloaded.
 			GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8 = projectSettingDialog.chkUseWindows1258ForVietnamese.Checked;
-			projectSettingCDC.UseWindows1252ForANSI = projectSettingDialog.chkUseWindows1252ForANSI.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
+			projectSettingCDC.UseWindows1252ForANSI = projectSettingDialog.chkUseWindows1252ForANSI.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			GlobalFunctions.IsUseWindows1252InsteadOfANSI = projectSettingDialog.chkUseWindows1252ForANSI.Checked;
 
-			projectSettingCDC.KeepWinFontLeft = projectSettingDialog.chkTXTManaAlign.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.CompatibleWithHG1B = projectSettingDialog.chkCompatibleWithHG1B.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.DivideFloatingData = projectSettingDialog.chkDivideFloatingData.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.IgnoreLFCode = projectSettingDialog.chkIgnoreLFCode.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.ConvertNullCode = projectSettingDialog.chkConvertNullCode.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.KeepTimerStatus = projectSettingDialog.chkKeepTimerStatus.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
-			projectSettingCDC.InsertBlankForCSV = projectSettingDialog.chkInsertBlankRowForCSVFile.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
+			projectSettingCDC.KeepWinFontLeft = projectSettingDialog.chkTXTManaAlign.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.CompatibleWithHG1B = projectSettingDialog.chkCompatibleWithHG1B.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.DivideFloatingData = projectSettingDialog.chkDivideFloatingData.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.IgnoreLFCode = projectSettingDialog.chkIgnoreLFCode.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.ConvertNullCode = projectSettingDialog.chkConvertNullCode.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.KeepTimerStatus = projectSettingDialog.chkKeepTimerStatus.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+			projectSettingCDC.InsertBlankForCSV = projectSettingDialog.chkInsertBlankRowForCSVFile.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
 			//Check if the target OIType supports "chkTranFilesToSubfoDirAftCreSubfoDir" checkbox
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsTranFilesToSubfoDirAftCreSubfoDirSupport())
 			{
-				projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir = projectSettingDialog.chkTranFilesToSubfoDirAftCreSubfoDir.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
+				projectSettingCDC.TranFilesToSubfoDirAftCreSubfoDir = projectSettingDialog.chkTranFilesToSubfoDirAftCreSubfoDir.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			}
 		}
 
@@ -495,7 +495,7 @@ namespace WindOINV3.DialogEventHandlers
 				projectSettingCDC.ExtendHostCommunicationCDC.ProtocolName = string.Empty;
 			}
 
-			this.subHostTabControl.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = subHostTabControl.chkAllStationNo.Checked ? eCheckState.CHECK : eCheckState.UNCHECK;
+			this.subHostTabControl.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = subHostTabControl.chkAllStationNo.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = subHostTabControl.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState;
 			// The symbol is registered before the device address is copied into the project
 			// settings.

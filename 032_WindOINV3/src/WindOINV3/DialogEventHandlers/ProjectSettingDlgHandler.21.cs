@@ -208,7 +208,7 @@ namespace WindOINV3.DialogEventHandlers
                     // only checked when the box below is CheckedState.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceProtocol, true);
 
-                    if (objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {             
                         // The tab's caption and the "WORD_RW" key are passed along for the
                         // validator to use. interfaceCount is passed through unchanged.
@@ -240,7 +240,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Same address handling as ENET1, for entry 1.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceProtocol, true);
 
-                    if (objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         if (ValidatetxtTargetChangeIPPort(txtTargetChangeIPPort, projectSettingDialog.tabCommInterface.Text, "WORD_RW" ,interfaceCount ) == false)
                         {
@@ -269,7 +269,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Same address handling as ENET1, for entry 2.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceProtocol, true);
 
-                    if (objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         if (ValidatetxtTargetChangeIPPort(txtTargetChangeIPPort, projectSettingDialog.tabCommInterface.Text, "WORD_RW",interfaceCount) == false)
                         {
@@ -299,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Same address handling as ENET1, for entry 3.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceProtocol, true);
 
-                    if (objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         if (ValidatetxtTargetChangeIPPort(txtTargetChangeIPPort, projectSettingDialog.tabCommInterface.Text, "WORD_RW",interfaceCount) == false)
                         {
@@ -329,7 +329,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Same address handling as ENET1, for entry 4.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceProtocol, true);
 
-                    if (objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         if (ValidatetxtTargetChangeIPPort(txtTargetChangeIPPort, projectSettingDialog.tabCommInterface.Text, "WORD_RW",interfaceCount) == false)
                         {
@@ -359,7 +359,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Same address handling as ENET1, for entry 5.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceProtocol, true);
 
-                    if (objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         if (ValidatetxtTargetChangeIPPort(txtTargetChangeIPPort, projectSettingDialog.tabCommInterface.Text, "WORD_RW",interfaceCount) == false)
                         {
@@ -389,7 +389,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Same address handling as ENET1, for entry 6.
                     txtTargetChangeIPPort.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceProtocol,true);
 
-                    if (objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.CheckedState)
+                    if (objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         if (ValidatetxtTargetChangeIPPort(txtTargetChangeIPPort, projectSettingDialog.tabCommInterface.Text, "WORD_RW",interfaceCount) == false)
                         {

@@ -667,20 +667,20 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
                 //When Monitor Connection status is disable
-                if (tempCommunicationDriverCDCList[i].MonitorConnectStatusCheck == eCheckState.Disable)
+                if (tempCommunicationDriverCDCList[i].MonitorConnectStatusCheck == eCheckState.E_UNCHECKED)
                 {
                     // The monitor device is only kept while connection-status monitoring is
                     // enabled.
                     tempCommunicationDriverCDCList[i].MonitorConnectStatusDevice = string.Empty;
                 }
                 //When continue communication Enable
-                if (tempCommunicationDriverCDCList[i].ContinueCommunicationCheck == eCheckState.Enable)
+                if (tempCommunicationDriverCDCList[i].ContinueCommunicationCheck == eCheckState.E_CHECKED)
                 {
                     // With continued communication enabled, symbols are registered for the monitor
                     // devices. The top device is added only when per-station monitoring is also
                     // enabled.
                     WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(tempCommunicationDriverCDCList[i].MonitorAllDevice);
-                    if (tempCommunicationDriverCDCList[i].MonitorEachStationCheck == eCheckState.Enable)
+                    if (tempCommunicationDriverCDCList[i].MonitorEachStationCheck == eCheckState.E_CHECKED)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(tempCommunicationDriverCDCList[i].TopDevice);
                     }

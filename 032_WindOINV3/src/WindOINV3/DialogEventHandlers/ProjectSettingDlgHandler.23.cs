@@ -61,29 +61,29 @@ namespace WindOINV3.DialogEventHandlers
 
             if (projectSettingDialog.chkAutoOFF.Checked)
             {
-                projectSettingCDC.AutoBackLightOff = eCheckState.Checked;
+                projectSettingCDC.AutoBackLightOff = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.AutoBackLightOff = eCheckState.Unchecked;
+                projectSettingCDC.AutoBackLightOff = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkLightOnScrChange.Checked)
             {
-                projectSettingCDC.LightOnWithScreenChanging = eCheckState.Checked;
+                projectSettingCDC.LightOnWithScreenChanging = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.LightOnWithScreenChanging = eCheckState.Unchecked;
+                projectSettingCDC.LightOnWithScreenChanging = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkTouchSound.Checked)
             {
-                projectSettingCDC.TouchSound = eCheckState.Checked;
+                projectSettingCDC.TouchSound = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.TouchSound = eCheckState.Unchecked;
+                projectSettingCDC.TouchSound = eCheckState.E_UNCHECKED;
             }
 
             // Sound type and sound ID are written only for panel types that support sound files;
@@ -105,59 +105,59 @@ namespace WindOINV3.DialogEventHandlers
             // the user exists as a symbol when the project references it.
             if (projectSettingDialog.chkControlByDevice.Checked)
             {
-                projectSettingCDC.TouchSoundControlByDevice = eCheckState.Checked;
+                projectSettingCDC.TouchSoundControlByDevice = eCheckState.E_CHECKED;
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(projectSettingDialog.txtControlByDevice.Text);
                 projectSettingCDC.TouchSoundControlDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(projectSettingDialog.txtControlByDevice.Text);
             }
             else
             {
-                projectSettingCDC.TouchSoundControlByDevice = eCheckState.Unchecked;
+                projectSettingCDC.TouchSoundControlByDevice = eCheckState.E_UNCHECKED;
                 projectSettingCDC.touchSoundControlDeviceName = string.Empty;
             }
 
             if (projectSettingDialog.chkTouchSoundForMech.Checked)
             {
-                projectSettingCDC.TouchSoundForMechSwitchofHG2S = eCheckState.Checked;
+                projectSettingCDC.TouchSoundForMechSwitchofHG2S = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.TouchSoundForMechSwitchofHG2S = eCheckState.Unchecked;
+                projectSettingCDC.TouchSoundForMechSwitchofHG2S = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkEnableMaintence.Checked)
             {
-                projectSettingCDC.EnableMaintenance = eCheckState.Checked;
+                projectSettingCDC.EnableMaintenance = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.EnableMaintenance = eCheckState.Unchecked;
+                projectSettingCDC.EnableMaintenance = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkLargeFont.Checked)
             {
-                projectSettingCDC.UseLargeFont = eCheckState.Checked;
+                projectSettingCDC.UseLargeFont = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.UseLargeFont = eCheckState.Unchecked;
+                projectSettingCDC.UseLargeFont = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkEnable2PtPush.Checked)
             {
-                projectSettingCDC.EnableTwoPtPush = eCheckState.Checked;
+                projectSettingCDC.EnableTwoPtPush = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.EnableTwoPtPush = eCheckState.Unchecked;
+                projectSettingCDC.EnableTwoPtPush = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkBatteryLow.Checked)
             {
-                projectSettingCDC.BatteryWarning = eCheckState.Checked;
+                projectSettingCDC.BatteryWarning = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.BatteryWarning = eCheckState.Unchecked;
+                projectSettingCDC.BatteryWarning = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.cboLanguage.SelectedIndex == 0)
@@ -171,11 +171,11 @@ namespace WindOINV3.DialogEventHandlers
 
             if (projectSettingDialog.chkStartFrmZero.Checked)
             {
-                projectSettingCDC.StartZeroEntryMode = eCheckState.Checked;
+                projectSettingCDC.StartZeroEntryMode = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.StartZeroEntryMode = eCheckState.Unchecked;
+                projectSettingCDC.StartZeroEntryMode = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.cboStorageForString.SelectedIndex == 0)
@@ -207,42 +207,42 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (projectSettingDialog.chkEnableGloveMode.Checked)
                 {
-                    projectSettingCDC.EnableGloveMode = eCheckState.Checked;
+                    projectSettingCDC.EnableGloveMode = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    projectSettingCDC.EnableGloveMode = eCheckState.Unchecked;
+                    projectSettingCDC.EnableGloveMode = eCheckState.E_UNCHECKED;
                 }
             }
 
             if (projectSettingDialog.chkUseSystemArea.Checked)
             {
-                projectSettingCDC.UseSystemArea = eCheckState.Checked;
+                projectSettingCDC.UseSystemArea = eCheckState.E_CHECKED;
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(projectSettingDialog.txtUseSysAreaDevice.Text);
                 projectSettingCDC.SystemAreaDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(projectSettingDialog.txtUseSysAreaDevice.Text);
             }
             else
             {
-                projectSettingCDC.UseSystemArea = eCheckState.Unchecked;
+                projectSettingCDC.UseSystemArea = eCheckState.E_UNCHECKED;
                 projectSettingCDC.systemAreaDevice = string.Empty;
             }
 
             if (projectSettingDialog.chkUseSysArea3_4.Checked)
             {
-                projectSettingCDC.UseSystemArea3_4 = eCheckState.Checked;
+                projectSettingCDC.UseSystemArea3_4 = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.UseSystemArea3_4 = eCheckState.Unchecked;
+                projectSettingCDC.UseSystemArea3_4 = eCheckState.E_UNCHECKED;
             }
 
             if (projectSettingDialog.chkClearKeypadBit.Checked)
             {
-                projectSettingCDC.ClearKpdBitInSysAreaAutomatically = eCheckState.Checked;
+                projectSettingCDC.ClearKpdBitInSysAreaAutomatically = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.ClearKpdBitInSysAreaAutomatically = eCheckState.Unchecked;
+                projectSettingCDC.ClearKpdBitInSysAreaAutomatically = eCheckState.E_UNCHECKED;
             }
 
             // Any choice other than rdo1_0 is stored as the other blinking cycle.
@@ -257,13 +257,13 @@ namespace WindOINV3.DialogEventHandlers
 
             if (projectSettingDialog.chkWriteValueFixPeriod.Checked)
             {
-                projectSettingCDC.WriteValueFixPeriod = eCheckState.Checked;
+                projectSettingCDC.WriteValueFixPeriod = eCheckState.E_CHECKED;
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(projectSettingDialog.txtFixPeriodDevice.Text); 
                 projectSettingCDC.WatchDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(projectSettingDialog.txtFixPeriodDevice.Text);
             }
             else
             {
-                projectSettingCDC.WriteValueFixPeriod = eCheckState.Unchecked;
+                projectSettingCDC.WriteValueFixPeriod = eCheckState.E_UNCHECKED;
                 projectSettingCDC.WatchDevice = string.Empty;
             }
 
@@ -272,32 +272,32 @@ namespace WindOINV3.DialogEventHandlers
 
             if (projectSettingDialog.chkUseDeviceCache.Checked)
             {
-                projectSettingCDC.UseDeviceCache = eCheckState.Checked;
+                projectSettingCDC.UseDeviceCache = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.UseDeviceCache = eCheckState.Unchecked;
+                projectSettingCDC.UseDeviceCache = eCheckState.E_UNCHECKED;
             }
             if (projectSettingDialog.chkStartPartSync.Checked)
             {
-                projectSettingCDC.StartPartWithSynchromous = eCheckState.Checked;
+                projectSettingCDC.StartPartWithSynchromous = eCheckState.E_CHECKED;
             }
             else
             {
-                projectSettingCDC.StartPartWithSynchromous = eCheckState.Unchecked;
+                projectSettingCDC.StartPartWithSynchromous = eCheckState.E_UNCHECKED;
             }
 
-            projectSettingCDC.EnableScriptErrorCheck = projectSettingDialog.chkShowScriptError.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            projectSettingCDC.EnableScriptErrorCheck = projectSettingDialog.chkShowScriptError.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             if (projectSettingDialog.chkDisableSwitch.Checked)
             {
-                projectSettingCDC.DisableDevice = eCheckState.Checked;
+                projectSettingCDC.DisableDevice = eCheckState.E_CHECKED;
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(projectSettingDialog.txtDisableDevice.Text);
                 projectSettingCDC.DisableDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(projectSettingDialog.txtDisableDevice.Text);
             }
             else
             {
-                projectSettingCDC.DisableDevice = eCheckState.Unchecked;
+                projectSettingCDC.DisableDevice = eCheckState.E_UNCHECKED;
                 projectSettingCDC.disableDeviceName = string.Empty;
             }
             // The execution period is written only when the panel type supports it; otherwise the
@@ -377,7 +377,7 @@ namespace WindOINV3.DialogEventHandlers
             // connections need 10 + 3 * 4 = 22 words. The first failing row stops validation.
             for (int i = 0; i < tempCommunicationDriverCDCList.Count; i++)
             {
-                if (tempCommunicationDriverCDCList[i].MonitorConnectStatusCheck == eCheckState.Checked)
+                if (tempCommunicationDriverCDCList[i].MonitorConnectStatusCheck == eCheckState.E_CHECKED)
                 {
                     string connectStatusDevice = string.Empty;
                     int maximumConnection = tempCommunicationDriverCDCList[i].NumberOfMaxConnections;
@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Rows whose protocol belongs to the default manufacturer skip device validation
                 // entirely, even when continued communication is checked.
-                if ((eCheckState.Checked == tempCommunicationDriverCDCList[i].ContinueCommunicationCheck) && (tempCommunicationDriverCDCList[i].Protocol != ConfigurationDataBase.Default.OItypeData.QueryDefaultManufacturer()))
+                if ((eCheckState.E_CHECKED == tempCommunicationDriverCDCList[i].ContinueCommunicationCheck) && (tempCommunicationDriverCDCList[i].Protocol != ConfigurationDataBase.Default.OItypeData.QueryDefaultManufacturer()))
                 {
                     // A throwaway TextBox carries the stored device into the shared validator. It
                     // borrows the name of the real dialog control so the validator treats it as
@@ -430,7 +430,7 @@ namespace WindOINV3.DialogEventHandlers
                     // keeps the address as the validator may have left it in the box.
                     tempCommunicationDriverCDCList[i].MonitorAllDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(tempMonitorAllDevice.Text);
 
-                    if (tempCommunicationDriverCDCList[i].MonitorEachStationCheck == eCheckState.Checked)
+                    if (tempCommunicationDriverCDCList[i].MonitorEachStationCheck == eCheckState.E_CHECKED)
                     {
                         tempMonitorAllDevice.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(tempCommunicationDriverCDCList[i].TopDevice, true);
                         tempMonitorAllDevice.Name = projectSettingDialog.txtStatusDevice.Name;

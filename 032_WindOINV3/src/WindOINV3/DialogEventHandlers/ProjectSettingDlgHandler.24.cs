@@ -355,7 +355,7 @@ namespace WindOINV3.DialogEventHandlers
                     (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).DeviceAddress = projectSettingDialog.rbDeviceAddress.Checked;
                     (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).Minutes = projectSettingDialog.numMinutes.Value;
                     (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).DeviceAddressName = NV3HelperFunctions.GetDeviceAddressForCDCValues(projectSettingDialog.txtDeviceAddress.Text, (Document)null);
-                    (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).ShowGotoScreenTool = projectSettingDialog.chkShowGotoScreenTool.Checked == true ? eCheckState.Checked : eCheckState.NotChecked;
+                    (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).ShowGotoScreenTool = projectSettingDialog.chkShowGotoScreenTool.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).PortNo = objLocalEthernetInterface.PortNo;
                     (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).ProcessingInterval = objLocalEthernetInterface.ProcessingInterval;
                     (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).DHCPSetting = objLocalEthernetInterface.DHCPSetting;

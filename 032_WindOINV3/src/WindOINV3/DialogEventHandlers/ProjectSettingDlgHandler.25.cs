@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
                     // The device symbol is registered only when the change box is checked. The
                     // device value itself is copied to the project in either case, on the line
                     // after this block.
-                    if (this.objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceProtocol;
                         // The symbol is registered before the device value is stored on the
@@ -70,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
                     ((EthernetProtocol2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[counter]).ChangeIPAddressAndPortNoDeviceCheckProtocol2 = this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceCheckProtocol;
                     // The device symbol is registered only when checked for protocol 2; the device
                     // value is copied regardless.
-                    if (this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceProtocol;
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceProtocol);
@@ -88,7 +88,7 @@ namespace WindOINV3.DialogEventHandlers
                     ((EthernetProtocol3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[counter]).ChangeIPAddressAndPortNoDeviceCheckProtocol3 = this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceCheckProtocol;
                     // The device symbol is registered only when checked for protocol 3; the device
                     // value is copied regardless.
-                    if (this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceProtocol;
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceProtocol);
@@ -106,7 +106,7 @@ namespace WindOINV3.DialogEventHandlers
                     ((EthernetProtocol4InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[counter]).ChangeIPAddressAndPortNoDeviceCheckProtocol4 = this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceCheckProtocol;
                     // The device symbol is registered only when checked for protocol 4; the device
                     // value is copied regardless.
-                    if (this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceProtocol;
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceProtocol);
@@ -124,7 +124,7 @@ namespace WindOINV3.DialogEventHandlers
                     ((EthernetProtocol5InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[counter]).ChangeIPAddressAndPortNoDeviceCheckProtocol5 = this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceCheckProtocol;
                     // The device symbol is registered only when checked for protocol 5; the device
                     // value is copied regardless.
-                    if (this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceProtocol;
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceProtocol);
@@ -142,7 +142,7 @@ namespace WindOINV3.DialogEventHandlers
                     ((EthernetProtocol6InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[counter]).ChangeIPAddressAndPortNoDeviceCheckProtocol6 = this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceCheckProtocol;
                     // The device symbol is registered only when checked for protocol 6; the device
                     // value is copied regardless.
-                    if (this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceProtocol;
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceProtocol);
@@ -160,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
                     ((EthernetProtocol7InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[counter]).ChangeIPAddressAndPortNoDeviceCheckProtocol7 = this.objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceCheckProtocol;
                     // The device symbol is registered only when checked for protocol 7; the device
                     // value is copied regardless.
-                    if (this.objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.Checked)
+                    if (this.objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceCheckProtocol == eCheckState.E_CHECKED)
                     {
                         this.objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceProtocol = this.objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceProtocol;
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(this.objLocalEthernetProtocolInterface[6].changeIPAddressAndPortNoDeviceProtocol);
@@ -189,7 +189,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The first selected item's index must line up with the position in the
                     // temporary driver list.
-                    this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].Parameter4 = eCheckState.Checked;
+                    this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].Parameter4 = eCheckState.E_CHECKED;
                 }
             }
             else //Toggle the dependant controls off and save the information
@@ -197,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
                 ToggleControls(sender, false); // To included eneable of devicecopy check box
                 if (this.projectSettingDialog.lstExternalCommunication.SelectedItems.Count > 0)
                 {
-                    this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].Parameter4 = eCheckState.NonChecked;
+                    this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].Parameter4 = eCheckState.E_UNCHECKED;
                 }
             }
         }
@@ -287,7 +287,7 @@ namespace WindOINV3.DialogEventHandlers
                     // The check box is mapped onto the two-state enum; the UnChecked state is not
                     // used here.
                     this.tempCommunicationDriverCDCList[this.projectSettingDialog.lstExternalCommunication.SelectedItems[0].Index].MonitorConnectStatusCheck =
-                        this.projectSettingDialog.chkMonitorConnectionStatus.Checked ? eCheckState.Checked : eCheckState.NonChecked;
+                        this.projectSettingDialog.chkMonitorConnectionStatus.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 }
             }
             catch (Exception ex)

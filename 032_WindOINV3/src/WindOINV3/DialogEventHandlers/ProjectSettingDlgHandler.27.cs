@@ -604,7 +604,7 @@ namespace WindOINV3.DialogEventHandlers
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].iPAddressOperationMode = 0;
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].portNoTCP = 0;
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].portNoUDP = 0;
-                    objLocalEthernetProtocolInterface[currentIndexForEthernetPN].changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.UNCHECKED;
+                    objLocalEthernetProtocolInterface[currentIndexForEthernetPN].changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.E_UNCHECKED;
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].changeIPAddressAndPortNoDeviceProtocol = string.Empty;
                     SetEthernetProtocol123ControlSettingsToDefault();
                 }

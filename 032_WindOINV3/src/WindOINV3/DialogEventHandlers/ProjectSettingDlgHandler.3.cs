@@ -43,7 +43,7 @@ namespace WindOINV3.DialogEventHandlers
             // Works on a clone, so the project's settings stay unchanged until they are written
             // back.
             ftpServerCDC = (FTPServerCDC)projectSettingCDC.FTPServerCDC.Clone();
-            projectSettingDialog.chkenableFunction.Checked = this.ftpServerCDC.EnableFunction == eCheckState.Checked;
+            projectSettingDialog.chkenableFunction.Checked = this.ftpServerCDC.EnableFunction == eCheckState.E_CHECKED;
             projectSettingDialog.numPortNoForFtpServer.Value = this.ftpServerCDC.PortNo;
             if (this.ftpServerCDC.Value)
                 projectSettingDialog.rbValueFtpServer.Checked = true;
@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
             emailServerFunctionCDC = (EmailServerFunctionCDC)projectSettingCDC.EmailServerFunctionCDC.Clone();
 
             // If Host Name option was selected, enable text box of Host Name; disable text box of IP Address, and vice versa.
-            emailTabTabPage.rdoHostName.Checked = emailServerFunctionCDC.IsHostNameChecked == eCheckState.Checked;
+            emailTabTabPage.rdoHostName.Checked = emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED;
 
             emailTabTabPage.txtHostName.Text    = emailServerFunctionCDC.HostName;
             emailTabTabPage.txtSMTPServer.Text  = emailServerFunctionCDC.SMTPServerAddress;
@@ -105,16 +105,16 @@ namespace WindOINV3.DialogEventHandlers
             emailTabTabPage.txtSenderEmailAddress.Text = emailServerFunctionCDC.SenderEmailAddress;
             emailTabTabPage.txtSenderName.Text  = emailServerFunctionCDC.SenderName;
 
-            emailTabTabPage.chkAuthentication.Checked = emailServerFunctionCDC.IsAuthenticated == eCheckState.Checked;
+            emailTabTabPage.chkAuthentication.Checked = emailServerFunctionCDC.IsAuthenticated == eCheckState.E_CHECKED;
 
             emailTabTabPage.txtAccountName.Text = emailServerFunctionCDC.AccountName;
             emailTabTabPage.txtPassword.Text    = emailServerFunctionCDC.Password;
-            emailTabTabPage.chkUseSecureConnection.Checked = emailServerFunctionCDC.IsUseSecureConnection == eCheckState.Checked;
+            emailTabTabPage.chkUseSecureConnection.Checked = emailServerFunctionCDC.IsUseSecureConnection == eCheckState.E_CHECKED;
 
-            emailTabTabPage.chkSettingByValueOfDeviceAddress.Checked = emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.Checked;
+            emailTabTabPage.chkSettingByValueOfDeviceAddress.Checked = emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.E_CHECKED;
             NV3HelperFunctions.UpdateTextBoxValues(emailTabTabPage.txtTopDeviceAddress, emailServerFunctionCDC.TopDeviceAddress);
 
-            emailTabTabPage.chkCopyAsTheDefaultValue.Checked = emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.Checked;
+            emailTabTabPage.chkCopyAsTheDefaultValue.Checked = emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.E_CHECKED;
             NV3HelperFunctions.UpdateTextBoxValues(this.emailTabTabPage.txtCopyAsTheDefaultValue, emailServerFunctionCDC.CopyAsTheDefaultValue);
             // Masking runs after all values are loaded because it reads the check box states set
             // above.
@@ -131,9 +131,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Disabled controls are saved as empty strings, unchecked states or defaults, so
             // values hidden by the masking are not kept in the settings.
-            emailServerFunctionCDC.IsHostNameChecked = this.emailTabTabPage.rdoHostName.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            emailServerFunctionCDC.IsHostNameChecked = this.emailTabTabPage.rdoHostName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
-            emailServerFunctionCDC.IsUseSecureConnection = emailTabTabPage.chkUseSecureConnection.Enabled ? (this.emailTabTabPage.chkUseSecureConnection.Checked ? eCheckState.Checked : eCheckState.Unchecked) : eCheckState.Unchecked;
+            emailServerFunctionCDC.IsUseSecureConnection = emailTabTabPage.chkUseSecureConnection.Enabled ? (this.emailTabTabPage.chkUseSecureConnection.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED) : eCheckState.E_UNCHECKED;
             
             emailServerFunctionCDC.HostName = emailTabTabPage.txtHostName.Enabled ? this.emailTabTabPage.txtHostName.Text : string.Empty;
             string smtpIPAddress = string.Empty;
@@ -159,15 +159,15 @@ namespace WindOINV3.DialogEventHandlers
             emailServerFunctionCDC.SenderEmailAddress  = emailTabTabPage.txtSenderEmailAddress.Enabled ? emailTabTabPage.txtSenderEmailAddress.Text : string.Empty;
             emailServerFunctionCDC.SenderName = emailTabTabPage.txtSenderName.Enabled ? emailTabTabPage.txtSenderName.Text : string.Empty;
 
-            emailServerFunctionCDC.IsAuthenticated = this.emailTabTabPage.chkAuthentication.Enabled ? (emailTabTabPage.chkAuthentication.Checked ? eCheckState.Checked : eCheckState.Unchecked) : eCheckState.Unchecked  ;
+            emailServerFunctionCDC.IsAuthenticated = this.emailTabTabPage.chkAuthentication.Enabled ? (emailTabTabPage.chkAuthentication.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED) : eCheckState.E_UNCHECKED  ;
 
             emailServerFunctionCDC.AccountName = emailTabTabPage.txtAccountName.Enabled ? emailTabTabPage.txtAccountName.Text : string.Empty;
             emailServerFunctionCDC.Password    = emailTabTabPage.txtPassword.Enabled ? emailTabTabPage.txtPassword.Text : string.Empty;
-            emailServerFunctionCDC.IsSettingByValueOfDeviceAddress = this.emailTabTabPage.chkSettingByValueOfDeviceAddress.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            emailServerFunctionCDC.IsSettingByValueOfDeviceAddress = this.emailTabTabPage.chkSettingByValueOfDeviceAddress.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             emailServerFunctionCDC.TopDeviceAddress = this.emailTabTabPage.txtTopDeviceAddress.Enabled ? NV3HelperFunctions.GetDeviceAddressForCDCValues(this.emailTabTabPage.txtTopDeviceAddress.Text) : string.Empty;
 
-            emailServerFunctionCDC.IsCopyAsTheDefaultValue = emailTabTabPage.chkCopyAsTheDefaultValue.Enabled ? (this.emailTabTabPage.chkCopyAsTheDefaultValue.Checked ? eCheckState.Checked : eCheckState.Unchecked) : eCheckState.Unchecked;
+            emailServerFunctionCDC.IsCopyAsTheDefaultValue = emailTabTabPage.chkCopyAsTheDefaultValue.Enabled ? (this.emailTabTabPage.chkCopyAsTheDefaultValue.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED) : eCheckState.E_UNCHECKED;
 
             emailServerFunctionCDC.CopyAsTheDefaultValue = emailTabTabPage.txtCopyAsTheDefaultValue.Enabled ? NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(this.emailTabTabPage.txtCopyAsTheDefaultValue.Text, "BIT_R_RW", false, false) : string.Empty;
         }

@@ -497,12 +497,12 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         projectSettingDialog.wifiControlForUSBA.Visible = true;
                         // The Wi-Fi gateway field is disabled while the line gateway is in use.
-                        projectSettingDialog.wifiControlForUSBA.ipWifiGateway.Enabled = !(objLocalEthernetInterface.IsUseLineGateWay == eCheckState.Checked);
+                        projectSettingDialog.wifiControlForUSBA.ipWifiGateway.Enabled = !(objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED);
                     }
                     else if (eCommunicationInterfaceType.USBHost2 == a_eSelectedInterfaceType)
                     {
                         projectSettingDialog.wifiControlForUSBB.Visible = true;
-                        projectSettingDialog.wifiControlForUSBB.ipWifiGateway.Enabled = !(objLocalEthernetInterface.IsUseLineGateWay == eCheckState.Checked);
+                        projectSettingDialog.wifiControlForUSBB.ipWifiGateway.Enabled = !(objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED);
                     }
                     // Hiding all controls comes after the panel is shown; this assumes
                     // SetAllControlStatusInvisible does not touch the USB Wi-Fi panels.

@@ -273,11 +273,11 @@ namespace WindOINV3.DialogEventHandlers
             // Checked and Unchecked are ever stored.
             if (projectSettingDialog.chkForbidMaintenence.Checked)
             {
-                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.Checked;
+                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.Unchecked;
+                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.E_UNCHECKED;
             }
 
         }

@@ -101,7 +101,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (communicationInterfaceType != eCommunicationInterfaceType.NONE && communicationInterfaceType == eCommunicationInterfaceType.ETHERNET)
                 {
                     // Update Gateway checkbox control
-                    this.projectSettingDialog.checkboxGateway.Checked = this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.ON;
+                    this.projectSettingDialog.checkboxGateway.Checked = this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED;
 
                     // Update IP address controls
                     this.projectSettingDialog.ipAddress.SetAddressBytes(Helper.GetAddressFromNetworkbyte(this.objLocalEthernetInterface.IpAddress));
@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.projectSettingDialog.ipAlternateDNSServer.SetAddressBytes(Helper.GetAddressFromNetworkbyte(this.objLocalEthernetInterface.AlternateDNSServer));
                     this.projectSettingDialog.ipPreferredDNSServer.SetAddressBytes(Helper.GetAddressFromNetworkbyte(this.objLocalEthernetInterface.PreferredDNSServer));
                     this.projectSettingDialog.inputMaintenancePortNumber.Value = this.objLocalEthernetInterface.MaintenancePortNumber;
-                    if (this.objLocalEthernetInterface.ForbidMaintenanceCommunication == eCheckState.ON)
+                    if (this.objLocalEthernetInterface.ForbidMaintenanceCommunication == eCheckState.E_CHECKED)
                     {
                         this.projectSettingDialog.chkForbidMaintenence.Checked = true;
                     }
@@ -141,7 +141,7 @@ namespace WindOINV3.DialogEventHandlers
                         // With rdUseIPAddress checked, the default gateway box is editable only
                         // while the line gateway option is ON.
                         this.projectSettingDialog.ipDefaultGateway.Enabled =
-                           (this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.ON) ? true : false;
+                           (this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED) ? true : false;
 
                     }
                     else
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.wifiControlForUSBA.ipWifiSubnet.SetAddressBytes(Helper.GetAddressFromNetworkbyte(wifiDataUSBA.SubNetMask));
             projectSettingDialog.wifiControlForUSBA.ipWifiGateway.SetAddressBytes(Helper.GetAddressFromNetworkbyte(wifiDataUSBA.DefaultGateway));
             projectSettingDialog.wifiControlForUSBA.inputWifiPort.Value = wifiDataUSBA.MaintenancePortNumber;
-            projectSettingDialog.wifiControlForUSBA.chkWifiForbidMaintenance.Checked = wifiDataUSBA.ForbidMaintenanceCommunication == eCheckState.ON;
+            projectSettingDialog.wifiControlForUSBA.chkWifiForbidMaintenance.Checked = wifiDataUSBA.ForbidMaintenanceCommunication == eCheckState.E_CHECKED;
 
             this.projectSettingDialog.wifiControlForUSBB.txtWifiSSID.Text = wifiDataUSBB.SSID;
             this.projectSettingDialog.wifiControlForUSBB.txtWifiPassword.Text = wifiDataUSBB.WifiPassword;
@@ -226,7 +226,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.wifiControlForUSBB.ipWifiSubnet.SetAddressBytes(Helper.GetAddressFromNetworkbyte(wifiDataUSBB.SubNetMask));
             projectSettingDialog.wifiControlForUSBB.ipWifiGateway.SetAddressBytes(Helper.GetAddressFromNetworkbyte(wifiDataUSBB.DefaultGateway));
             projectSettingDialog.wifiControlForUSBB.inputWifiPort.Value = wifiDataUSBB.MaintenancePortNumber;
-            projectSettingDialog.wifiControlForUSBB.chkWifiForbidMaintenance.Checked = wifiDataUSBB.ForbidMaintenanceCommunication == eCheckState.ON;
+            projectSettingDialog.wifiControlForUSBB.chkWifiForbidMaintenance.Checked = wifiDataUSBB.ForbidMaintenanceCommunication == eCheckState.E_CHECKED;
 
         }
         /// <summary>

@@ -309,12 +309,12 @@ namespace WindOINV3.DialogEventHandlers
                             // line gateway is in use.
                             objLocalEthernetInterface.SubnetMask = Helper.FormatAddressToNetworkbyte("255.255.255.0");
                             objLocalEthernetInterface.DefaultGateway = 0;
-                            objLocalEthernetInterface.IsUseLineGateWay = eCheckState.Checked;
+                            objLocalEthernetInterface.IsUseLineGateWay = eCheckState.E_CHECKED;
                             //Default download setting                           
                             objLocalEthernetInterface.MaintenancePortNumber = 2537;
-                            objLocalEthernetInterface.ForbidMaintenanceCommunication = eCheckState.Unchecked;
-                            objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.Unchecked;
-                            objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.Checked;
+                            objLocalEthernetInterface.ForbidMaintenanceCommunication = eCheckState.E_UNCHECKED;
+                            objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.E_UNCHECKED;
+                            objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.E_CHECKED;
                             objLocalEthernetInterface.DHCPSetting = eDHCPSetting.UseDNSForWebPageBrowsingOnly;
 
                             objLocalEthernetInterface.AlternateDNSServer = Helper.FormatAddressToNetworkbyte("0.0.0.0");
@@ -447,31 +447,31 @@ namespace WindOINV3.DialogEventHandlers
 
             // When the address comes from a device value, the server, sender and host checks are
             // skipped entirely. The authentication and e-mail format checks below still run.
-            if (emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.Unchecked)
+            if (emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.E_UNCHECKED)
             {
                 //If the SMTPServerAddress(to address) is not default value, likely the user not forget to set the email name (setting),
                 //So we need to make sure the settings are against the valid.
-                if (((emailServerFunctionCDC.IsHostNameChecked == eCheckState.Unchecked) && emailServerFunctionCDC.SMTPServerAddress != "0.0.0.0")
-                    || ((emailServerFunctionCDC.IsHostNameChecked == eCheckState.Checked) && !string.IsNullOrEmpty(emailServerFunctionCDC.HostName))
+                if (((emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_UNCHECKED) && emailServerFunctionCDC.SMTPServerAddress != "0.0.0.0")
+                    || ((emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED) && !string.IsNullOrEmpty(emailServerFunctionCDC.HostName))
                     || (!string.IsNullOrEmpty(emailServerFunctionCDC.SenderEmailAddress))
                     || (!string.IsNullOrEmpty(emailServerFunctionCDC.SenderName))
-                    || (emailServerFunctionCDC.IsAuthenticated == eCheckState.Checked))
+                    || (emailServerFunctionCDC.IsAuthenticated == eCheckState.E_CHECKED))
                 {
                     // The checks are ordered, and only the first failure is reported. Its
                     // controllerName decides which text box gets focus in ValidateEmailTab.
-                    if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.Unchecked && emailServerFunctionCDC.SMTPServerAddress == "0.0.0.0")
+                    if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_UNCHECKED && emailServerFunctionCDC.SMTPServerAddress == "0.0.0.0")
                     {
                         controllerName = "SMTP_SERVER";
                         errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG3_50");
                         isValid = false;
                     }
-                    else if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.Checked && string.IsNullOrEmpty(emailServerFunctionCDC.HostName))
+                    else if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED && string.IsNullOrEmpty(emailServerFunctionCDC.HostName))
                     {
                         controllerName = "HOST_NAME";
                         errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_ERROR_MSG3_50");
                         isValid = false;
                     }
-                    else if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.Checked && !string.IsNullOrEmpty(emailServerFunctionCDC.HostName) && !regex.IsMatch(emailServerFunctionCDC.HostName))
+                    else if (emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED && !string.IsNullOrEmpty(emailServerFunctionCDC.HostName) && !regex.IsMatch(emailServerFunctionCDC.HostName))
                     {
                         controllerName = "HOST_NAME";
                         errorMessage = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_TAB_INVALID_HOST_NAME_50");
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Account and password are needed only when authentication is on and the default value
             // is not copied. This block runs only if everything before it passed.
-            if (isValid && emailServerFunctionCDC.IsAuthenticated == eCheckState.Checked && emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.Unchecked)
+            if (isValid && emailServerFunctionCDC.IsAuthenticated == eCheckState.E_CHECKED && emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.E_UNCHECKED)
             {
                 if (string.IsNullOrEmpty(emailServerFunctionCDC.AccountName))
                 {
@@ -663,7 +663,7 @@ namespace WindOINV3.DialogEventHandlers
                 projectSettingCDC.FTPServerCDC.IsSDSelected = false;
             }
 
-            projectSettingCDC.FTPServerCDC.EnableFunction = projectSettingDialog.chkenableFunction.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
+            projectSettingCDC.FTPServerCDC.EnableFunction = projectSettingDialog.chkenableFunction.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             projectSettingCDC.FTPServerCDC.PortNo = projectSettingDialog.numPortNoForFtpServer.Value;
             projectSettingCDC.FTPServerCDC.Value = projectSettingDialog.rbValueFtpServer.Checked;
             projectSettingCDC.FTPServerCDC.Minutes = projectSettingDialog.numMinutesFtpServer.Value;
@@ -677,11 +677,11 @@ namespace WindOINV3.DialogEventHandlers
         public void SetMemoryCardInfo()
         {
             projectSettingCDC.CFAccessFolder = MemoryCardTabTabPage.txtFolderName.Text;
-            projectSettingCDC.UseEraseFunction = MemoryCardTabTabPage.chkUseEraseFunction.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
-            projectSettingCDC.EraseAllAlarmLogFiles = MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
-            projectSettingCDC.EraseAllLoggingFiles = MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
-            projectSettingCDC.EraseAllOperationLogFiles = MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
-            projectSettingCDC.EraseAllCaptureFile = MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked == true ? eCheckState.Checked : eCheckState.Unchecked;
+            projectSettingCDC.UseEraseFunction = MemoryCardTabTabPage.chkUseEraseFunction.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            projectSettingCDC.EraseAllAlarmLogFiles = MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            projectSettingCDC.EraseAllLoggingFiles = MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            projectSettingCDC.EraseAllOperationLogFiles = MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            projectSettingCDC.EraseAllCaptureFile = MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // The trigger device text is converted to the CDC device address form before storing.
             projectSettingCDC.EraseTriggerDeviceCFCard = NV3HelperFunctions.GetDeviceAddressForCDCValues(MemoryCardTabTabPage.txtTriggerDevice.Text,
                 null);

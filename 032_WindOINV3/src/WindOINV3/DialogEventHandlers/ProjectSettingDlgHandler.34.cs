@@ -387,11 +387,11 @@ namespace WindOINV3.DialogEventHandlers
                             // value, including 0, maps to Unchecked.
                             if (parameters[3].Default == 1 || parameters[3].Default == 2)
                             {                                           
-                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.Checked;
+                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.E_CHECKED;
                             }
                             else
                             {                                              
-                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.Unchecked;
+                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.E_UNCHECKED;
                             }
 
                             // Protocol is assigned last among the resets, and InterfaceType is

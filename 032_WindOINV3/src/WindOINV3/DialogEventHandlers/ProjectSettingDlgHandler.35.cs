@@ -178,7 +178,7 @@ namespace WindOINV3.DialogEventHandlers
 						tempCommunicationDriverCDCList[index].MinSlaveNo = minNo;
 						tempCommunicationDriverCDCList[index].MaxSlaveNo = maxNo;
 						projectSettingDialog.ipNoMonitoredStation.MinValue = 1;
-                        if (tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.BOTH_UNCHECKED)
+                        if (tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.E_UNCHECKED)
 						{
 							// With both continue checks cleared, all slave numbers in range are
 							// counted; for example minimum 1 and maximum 32 give 32 devices.

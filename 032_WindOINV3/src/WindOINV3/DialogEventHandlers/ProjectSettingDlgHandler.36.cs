@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
                 operationMode = eOperationModeType.OperationModeType_IPAddress;
                 portNoTCP = 0;
                 portNoUDP = 0;
-                changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.CheckStateStatus_Off;
+                changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.E_UNCHECKED;
                 changeIPAddressAndPortNoDeviceProtocol = string.Empty;
             }
         }
@@ -528,7 +528,7 @@ namespace WindOINV3.DialogEventHandlers
             // not known at design time.
             if (objLocalEthernetInterface.DHCPSetting == eDHCPSetting.DHCPSetting_Invalid)
             {
-                bool isUseLineGateWay = this.objLocalEthernetInterface.IsUseLineGateWay ==  eCheckState.CheckStateStatus_On;
+                bool isUseLineGateWay = this.objLocalEthernetInterface.IsUseLineGateWay ==  eCheckState.E_CHECKED;
                 string ipAddress = WindOINV3.Common.EthernetCheckUtility.FormatToIP(CDC.Helper.GetAddressFromNetworkbyte(objLocalEthernetInterface.IpAddress));
                 string subnetMask = WindOINV3.Common.EthernetCheckUtility.FormatToIP(CDC.Helper.GetAddressFromNetworkbyte(objLocalEthernetInterface.SubnetMask));
                 // When the line gateway is not used, an empty string is passed so the gateway is

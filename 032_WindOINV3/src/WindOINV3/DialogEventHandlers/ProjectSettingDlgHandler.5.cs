@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
             if (projectSettingCDC.EPaperForm == ePaperForm.PAPER_FORM_LETTER)
                 printerTabTabPage.cmbFormCombo.SelectedIndex = 0;
 
-            printerTabTabPage.chkReverse.Checked = projectSettingCDC.EReverseColor == eCheckState.STATE_CHECKED ? true : false;
+            printerTabTabPage.chkReverse.Checked = projectSettingCDC.EReverseColor == eCheckState.E_CHECKED ? true : false;
         }
         #endregion
 
@@ -517,17 +517,17 @@ namespace WindOINV3.DialogEventHandlers
             MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsEraseAllScreenshotFilesEnable();
 
             MemoryCardTabTabPage.txtFolderName.Text = projectSettingCDC.CFAccessFolder;
-            MemoryCardTabTabPage.chkUseEraseFunction.Checked = projectSettingCDC.UseEraseFunction == eCheckState.STATE_CHECKED ? true : false;
+            MemoryCardTabTabPage.chkUseEraseFunction.Checked = projectSettingCDC.UseEraseFunction == eCheckState.E_CHECKED ? true : false;
             // Runs before the checkboxes below are loaded because it forces every erase checkbox
             // on or off. Lines 483-486 then put back the stored values, so the order matters.
             OnSelectUseEraseFunction(MemoryCardTabTabPage.chkUseEraseFunction.Checked);
 
             // These must come after OnSelectUseEraseFunction, or the values it forces would
             // overwrite the project's saved choices.
-            MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked = projectSettingCDC.EraseAllAlarmLogFiles == eCheckState.STATE_CHECKED ? true : false;
-            MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked = projectSettingCDC.EraseAllLoggingFiles == eCheckState.STATE_CHECKED ? true : false;
-            MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked = projectSettingCDC.EraseAllOperationLogFiles == eCheckState.STATE_CHECKED ? true : false;
-            MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked = projectSettingCDC.EraseAllCaptureFile == eCheckState.STATE_CHECKED ? true : false;
+            MemoryCardTabTabPage.chkEraseAllAlarmLogFile.Checked = projectSettingCDC.EraseAllAlarmLogFiles == eCheckState.E_CHECKED ? true : false;
+            MemoryCardTabTabPage.chkEraseAllDataLogFile.Checked = projectSettingCDC.EraseAllLoggingFiles == eCheckState.E_CHECKED ? true : false;
+            MemoryCardTabTabPage.chkEraseAllOperationLogFile.Checked = projectSettingCDC.EraseAllOperationLogFiles == eCheckState.E_CHECKED ? true : false;
+            MemoryCardTabTabPage.chkEraseAllScreenshotFiles.Checked = projectSettingCDC.EraseAllCaptureFile == eCheckState.E_CHECKED ? true : false;
             MemoryCardTabTabPage.Refresh();
         }
         #endregion
@@ -560,13 +560,13 @@ namespace WindOINV3.DialogEventHandlers
             // communication.
             subHostTabItem.Visible = CurrentOITypeHelper.Instance.CurrentOIType.IsSupportSubHost();//OS support should be validate, so set initial visible state 
 
-            if (projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState == eCheckState.STATE_CHECKED)
+            if (projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState == eCheckState.E_CHECKED)
             {
                 subHostTabControl.chkAllStationNo.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(subHostTabControl.txtAllStationNo, projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNo);
             }
 
-            if (projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.STATE_CHECKED)
+            if (projectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState == eCheckState.E_CHECKED)
             {
                 subHostTabControl.chkEachStationNo.Checked = true;
                 subHostTabControl.btnEachStationNo.Enabled = true;
@@ -682,8 +682,8 @@ namespace WindOINV3.DialogEventHandlers
 
         private void InitializeUSBFlashDriveTab()
         {
-            projectSettingDialog.chkEnableUSBAutoRun.Checked = projectSettingCDC.AutoRun == eCheckState.STATE_CHECKED ? true : false;
-            projectSettingDialog.chkOpenPopupWhenUSB.Checked = projectSettingCDC.ShowPopUp == eCheckState.STATE_CHECKED ? true : false;
+            projectSettingDialog.chkEnableUSBAutoRun.Checked = projectSettingCDC.AutoRun == eCheckState.E_CHECKED ? true : false;
+            projectSettingDialog.chkOpenPopupWhenUSB.Checked = projectSettingCDC.ShowPopUp == eCheckState.E_CHECKED ? true : false;
 
             EnableDisablePopupScreenWhenUSBControls(projectSettingDialog.chkOpenPopupWhenUSB.Checked);
             // The popup screen number is limited to 1-3015. Limits are set before Value so the

@@ -78,7 +78,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.checkboxSpcifySlaveNoByDevice.Visible = IsVisibleOfSpcifySlaveNo;
             // The saved check state applies only while a Modbus RTU Master device exists.
             // Otherwise the box is forced unchecked, so a hidden option can never stay active.
-            projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked = IsVisibleOfSpcifySlaveNo ? tempSpecifySlaveNobyDeviceCheck == eCheckState.Checked ? true : false : false;
+            projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked = IsVisibleOfSpcifySlaveNo ? tempSpecifySlaveNobyDeviceCheck == eCheckState.E_CHECKED ? true : false : false;
             // The range label shows only when the option is both visible and checked. The text box
             // and button stay visible but are disabled while the box is unchecked.
             projectSettingDialog.labelSlaveNoDeviceRange.Visible = IsVisibleOfSpcifySlaveNo && projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;

@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
                 projectSettingDialog.textboxSpcifySlaveNoByDevice.Enabled = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
                 projectSettingDialog.buttonSpcifySlaveNoByDevice.Enabled = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
                 projectSettingDialog.labelSlaveNoDeviceRange.Visible = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
-                tempSpecifySlaveNobyDeviceCheck = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+                tempSpecifySlaveNobyDeviceCheck = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             catch (Exception ex)
             {

@@ -75,7 +75,7 @@ namespace WindOINV3.DialogEventHandlers
             alignTextHorizontalCmbBx.Items.Add(str);
             // The centre-left entry is offered only when vertical writing is not checked. Its
             // index is valid only while this fourth item is present.
-            if(eCheckState.CHECK != verticalWriting)
+            if(eCheckState.E_CHECKED != verticalWriting)
             {
                 str = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_CENTER_LEFT_50");
                 alignTextHorizontalCmbBx.Items.Add(str);

@@ -125,8 +125,8 @@ namespace WindOINV3.DialogEventHandlers
             // This must follow LoadSwitchTypeComboBox, because the enable rule reads the
             // SwitchType the combo was just set from.
             EnableDisableAlwaysUpdateKnob();
-            selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Checked = (selectorSwitchCDCLocalCopy.AlwaysUpdateStatus == CDC.eCheckState.Checked) ? true : false;
-            selectorSwitchPropertiesGeneralTabPage.chkUseTextManager.Checked = (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked) ? true : false;
+            selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Checked = (selectorSwitchCDCLocalCopy.AlwaysUpdateStatus == CDC.eCheckState.E_CHECKED) ? true : false;
+            selectorSwitchPropertiesGeneralTabPage.chkUseTextManager.Checked = (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED) ? true : false;
             InitListview();
             // This runs after InitListview so that the switch-type index has already decided
             // whether a Ch3 entry exists.
@@ -134,7 +134,7 @@ namespace WindOINV3.DialogEventHandlers
             EnableDisableControlsForGeneralTab();
 
             //Add color picker
-            colorPickerObj.ShowTMCBtn = selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked ? true : false;
+            colorPickerObj.ShowTMCBtn = selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED ? true : false;
             // The colour picker and the text box are hosted inside the list view. They stay hidden
             // until a double-click on a cell shows one over that cell through DisplayControl.
             selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Controls.AddRange(new Control[] { colorPickerObj });
@@ -271,7 +271,7 @@ namespace WindOINV3.DialogEventHandlers
             selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_SELECTOR_SWITCH_PROPERTIES_GENERAL_LISTVIEW_DEVICE_50"));
             selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Columns[1].Width = selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.ColumnWidth[1];
             // Text Manager
-            if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+            if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_SELECTOR_SWITCH_PROPERTIES_GENERAL_LISTVIEW_TEXT_ID_50"));
             else
                 selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_SELECTOR_SWITCH_PROPERTIES_GENERAL_LISTVIEW_TEXT_50"));
@@ -314,7 +314,7 @@ namespace WindOINV3.DialogEventHandlers
                 else
                     item.SubItems.Add(WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(notchSetting.StrDestDevice, true));
 
-                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
                     // GetEncoding sets up the shared text box for the current font. Literal text
                     // is then passed through the box so the list shows it as the box holds it for
@@ -374,7 +374,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
                     case 2:
-                        if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+                        if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                         {
                             int rowNumber = selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.GetRowNumber();
                             int columnNumer = selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.GetColumnNumber();
@@ -464,7 +464,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // In text-manager mode the box content must be an unsigned number; Convert.ToUInt64
             // throws on anything else.
-            if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+            if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 notchObject.TextID = Convert.ToUInt64(this.textBoxObj.Text);
             else
                 notchObject.Text = this.textBoxObj.Text;
@@ -547,7 +547,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetOptionTabData()
         {
-            optionPropertiesTabPage.chkNoCheckSound.Checked = (selectorSwitchCDCLocalCopy.NoTouchSound == CDC.eCheckState.Checked) ? true : false;
+            optionPropertiesTabPage.chkNoCheckSound.Checked = (selectorSwitchCDCLocalCopy.NoTouchSound == CDC.eCheckState.E_CHECKED) ? true : false;
             // The current layer order is kept in os and written back to the group and every child
             // in SetLayerOrder on OK.
             this.os = selectedComponent.LayerOrder;
@@ -591,7 +591,7 @@ namespace WindOINV3.DialogEventHandlers
             // again, because a font change on the format tab may have changed the encoding.
             if (this.generalTabTitleString.Equals(this.partObjectPropertiesDialog.tabControl1.SelectedTab.Text))
             {
-                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
                     this.GetEncoding(textBoxObj, selectorSwitchCDCLocalCopy.FontIndex, true, null);
                 }
@@ -650,7 +650,7 @@ namespace WindOINV3.DialogEventHandlers
         private void checkboxAlwaysUpdateStatus_CheckedChanged(object sender, EventArgs e)
         {
             this.selectorSwitchPropertiesGeneralTabPage.cmbDefaultPosition.Enabled = !this.selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Checked;
-            this.selectorSwitchCDCLocalCopy.AlwaysUpdateStatus = this.selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Checked ? CDC.eCheckState.Checked : CDC.eCheckState.UnChecked;
+            this.selectorSwitchCDCLocalCopy.AlwaysUpdateStatus = this.selectorSwitchPropertiesGeneralTabPage.checkboxAlwaysUpdateStatus.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
             // When always-update turns on, the default position is reset to 0 instead of keeping
             // the combo's selection.
             this.selectorSwitchCDCLocalCopy.DefaultPosition = this.selectorSwitchPropertiesGeneralTabPage.cmbDefaultPosition.Enabled ? (uint) this.selectorSwitchPropertiesGeneralTabPage.cmbDefaultPosition.SelectedIndex : 0; // WIN-4290 --> set default position to 0 when checkbox is change
@@ -679,14 +679,14 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (this.selectorSwitchPropertiesGeneralTabPage.chkUseTextManager.Checked)
             {
-                selectorSwitchCDCLocalCopy.UseTextBrowser = CDC.eCheckState.Checked;
+                selectorSwitchCDCLocalCopy.UseTextBrowser = CDC.eCheckState.E_CHECKED;
                 // set default font to Stroke font
                 this.SetDefaultFont(selectorSwitchPropertiesFormatTabPage.cmbFont);
                 selectorSwitchPropertiesFormatTabPage.cmbFont.Enabled = false;
             }
             else
             {
-                selectorSwitchCDCLocalCopy.UseTextBrowser = CDC.eCheckState.UnChecked;
+                selectorSwitchCDCLocalCopy.UseTextBrowser = CDC.eCheckState.E_UNCHECKED;
                 selectorSwitchPropertiesFormatTabPage.cmbFont.Enabled = true;
             }
             // Switching text mode clears every notch's text and sets every text ID to 1, including
@@ -775,7 +775,7 @@ namespace WindOINV3.DialogEventHandlers
         private void LimitMessageMaxByteLength()
         {
             // Only literal texts are limited; text IDs have no byte length here.
-            if (this.selectorSwitchCDCLocalCopy.UseTextBrowser != CDC.eCheckState.Checked)
+            if (this.selectorSwitchCDCLocalCopy.UseTextBrowser != CDC.eCheckState.E_CHECKED)
             {
                 // The row numbers and texts are parallel lists, with empty rows skipped, so each
                 // shortened text can be written back to its own row.
@@ -889,7 +889,7 @@ namespace WindOINV3.DialogEventHandlers
             // Text
             if (columnIndex == 0 || columnIndex == 2)
             {
-                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                     this.selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Items[rowIndex].SubItems[2].Text = notchObject.TextID.ToString();
                 else
                     this.selectorSwitchPropertiesGeneralTabPage.lstListOfNotchSettings.Items[rowIndex].SubItems[2].Text = notchObject.Text;
@@ -921,7 +921,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (m_ValidateChild)
                     ValidateViewTab();
 
-                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.Checked)
+                if (selectorSwitchCDCLocalCopy.UseTextBrowser == CDC.eCheckState.E_CHECKED)
                 {
                     GetEncoding(this.textBoxObj, selectorSwitchCDCLocalCopy.FontIndex, true, null);
                 }

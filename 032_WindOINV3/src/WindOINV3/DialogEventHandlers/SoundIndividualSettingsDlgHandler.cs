@@ -768,13 +768,13 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 this.dataGridViewLocalCopy.Rows[rangeToChange].Cells[(int)SoundSettingsColumns.Repeat].Value = this.individualSettingsDialog.chkRepeat.Checked;
                                 this.delegateModifyStructProperty.Invoke(this.soundSettingsCDCLocalCopy.SoundSettingsList, rangeToChange,
-                                    SoundSettingsColumns.Repeat, this.individualSettingsDialog.chkRepeat.Checked ? eCheckState.Checked : eCheckState.Unchecked);
+                                    SoundSettingsColumns.Repeat, this.individualSettingsDialog.chkRepeat.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                             }
                             else
                             {
                                 this.dataGridViewLocalCopy.Rows[rangeToChange].Cells[(int)SoundSettingsColumns.Repeat].Value = false;
                                 this.delegateModifyStructProperty.Invoke(this.soundSettingsCDCLocalCopy.SoundSettingsList, rangeToChange,
-                                    SoundSettingsColumns.Repeat, eCheckState.Unchecked);
+                                    SoundSettingsColumns.Repeat, eCheckState.E_UNCHECKED);
                             }
                         }
                     }

@@ -150,14 +150,14 @@ namespace WindOINV3.DialogEventHandlers
             // from a cell display rectangle in grid coordinates.
             soundSettingsDialog.dgvSoundSettings.Controls.Add(btnTriggerDeviceAddress);
             InitDataGridView();
-            soundSettingsDialog.chkChangeVolumeLevel.Checked = soundSettingsCDCLocalCopy.IsChangeVolumeLevel == eCheckState.CHECKED;
-            soundSettingsDialog.chkEnableMute.Checked = soundSettingsCDCLocalCopy.IsEnableMute == eCheckState.CHECKED;
-            if (soundSettingsCDCLocalCopy.IsChangeVolumeLevel == eCheckState.CHECKED)
+            soundSettingsDialog.chkChangeVolumeLevel.Checked = soundSettingsCDCLocalCopy.IsChangeVolumeLevel == eCheckState.E_CHECKED;
+            soundSettingsDialog.chkEnableMute.Checked = soundSettingsCDCLocalCopy.IsEnableMute == eCheckState.E_CHECKED;
+            if (soundSettingsCDCLocalCopy.IsChangeVolumeLevel == eCheckState.E_CHECKED)
             {
                 soundSettingsDialog.txtChangeVolumeLevel.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(soundSettingsCDCLocalCopy.ChangeVolumeLevel);
             }
 
-            if (soundSettingsCDCLocalCopy.IsEnableMute == eCheckState.CHECKED)
+            if (soundSettingsCDCLocalCopy.IsEnableMute == eCheckState.E_CHECKED)
             {
                 soundSettingsDialog.txtEnableMute.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(soundSettingsCDCLocalCopy.EnableMute);
             }
@@ -273,7 +273,7 @@ namespace WindOINV3.DialogEventHandlers
                 row.Cells[2].Value = soundSetting.SaveTo == SaveTo.INTERNAL_MEMORY ? saveToInternalMemory : saveToExternalMemoryDevice;//Save To
                 row.Cells[3].Value = soundSetting.TriggerCondition == TriggerCondition.NONE ? triggerConditionNone : triggerConditionDeviceAddress;//TriggerCondition
                 row.Cells[4].Value = soundSetting.TriggerCondition == TriggerCondition.NONE ? string.Empty : NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(soundSetting.TriggerDeviceAddress);//TriggerDeviceAddress
-                row.Cells[5].Value = soundSetting.Repeat == eCheckState.CHECKED;//Repeat         
+                row.Cells[5].Value = soundSetting.Repeat == eCheckState.E_CHECKED;//Repeat         
                 // Repeat is only editable when the sound is triggered by a device address.
                 row.Cells[5].ReadOnly = soundSetting.TriggerCondition == TriggerCondition.DEVICE_ADDRESS ? false : true;
             }
@@ -581,7 +581,7 @@ namespace WindOINV3.DialogEventHandlers
                             soundSetting.SaveTo = SaveTo.INTERNAL_MEMORY;
                             soundSetting.TriggerCondition = TriggerCondition.NONE;
                             soundSetting.TriggerDeviceAddress = string.Empty;
-                            soundSetting.Repeat = eCheckState.UNCHECKED;
+                            soundSetting.Repeat = eCheckState.E_UNCHECKED;
                         }
                         soundSettingsCDCLocalCopy.SoundSettingsList[index] = soundSetting;
 
@@ -1715,7 +1715,7 @@ namespace WindOINV3.DialogEventHandlers
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[4].Value = string.Empty;
                                 ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.TRIGGER_CONDITION, TriggerCondition.NONE);
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[5].Value = false;
-                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.REPEAT, eCheckState.UNCHECKED);
+                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.REPEAT, eCheckState.E_UNCHECKED);
                             }
                         }
                         break;
@@ -1749,7 +1749,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (e.ColumnIndex == 5)
                 {
-                    eCheckState repeat = (bool)soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+                    eCheckState repeat = (bool)soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                     ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.REPEAT, repeat);
                 }
             }
@@ -1784,7 +1784,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 EnableDisableChangeVolumeLevelControls();
-                soundSettingsCDCLocalCopy.IsChangeVolumeLevel = soundSettingsDialog.chkChangeVolumeLevel.Checked ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+                soundSettingsCDCLocalCopy.IsChangeVolumeLevel = soundSettingsDialog.chkChangeVolumeLevel.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             catch (Exception ex)
             { ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace), null); }
@@ -1810,7 +1810,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 EnableDisableEnableMuteControls();
-                soundSettingsCDCLocalCopy.IsEnableMute = soundSettingsDialog.chkEnableMute.Checked ? eCheckState.CHECKED : eCheckState.UNCHECKED;
+                soundSettingsCDCLocalCopy.IsEnableMute = soundSettingsDialog.chkEnableMute.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             catch (Exception ex)
             { ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace), null); }

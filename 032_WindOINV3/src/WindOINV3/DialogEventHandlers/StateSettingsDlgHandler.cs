@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
             this.stateSettingsDialog.ipSpaceBetweenLines.Value = Convert.ToInt32(this.stateDataStruct.SpaceBetweenLines);
             this.stateSettingsDialog.ipCharacterPitch.Value = Convert.ToInt32(this.stateDataStruct.CharacterPitch);
 
-            if (multiStateLampCDCCopy.UseTextBrowser == eCheckState.Checked)
+            if (multiStateLampCDCCopy.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 // In text browser mode the box shows the text of the selected text ID. It uses the
                 // lamp's FontIndex as it is, without the correction applied in the other branch.
@@ -158,7 +158,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void EnableDisableControls()
         {
-            if (multiStateLampCDCCopy.UseTextBrowser == eCheckState.Checked)
+            if (multiStateLampCDCCopy.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 this.stateSettingsDialog.lblText.Text = XMLResourceManager.Default.GetMLString("WNV_STATE_SETTINGS_TEXT_ID_50");
                 this.stateSettingsDialog.ipTextID.Visible = true;
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The Windows font group can be used only when the lamp uses a Windows font and takes
             // its text directly rather than by text ID.
-            if (multiStateLampCDCCopy.IsWindowsFont && multiStateLampCDCCopy.UseTextBrowser == eCheckState.Unchecked)
+            if (multiStateLampCDCCopy.IsWindowsFont && multiStateLampCDCCopy.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 this.stateSettingsDialog.grpPanelWindowsFont.Enabled = true;
                 this.stateSettingsDialog.lblFont.Enabled = true;
@@ -558,7 +558,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             MultiStateLampCDC.STATEDATA_STRUCT OverWritedMultiStateLampCDC = multiStateLampCDCOriginal.StateDataArray[CurrentSelectedRow];
             // Overwrite the Label/TextID
-            if (multiStateLampCDCOriginal.UseTextBrowser == eCheckState.Unchecked)
+            if (multiStateLampCDCOriginal.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 multiStateLampCDCOriginal.OFFLabel = OverWritedMultiStateLampCDC.TextString;
             }

@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
                 || TargetIPAddressSettingsDialog.chkChangeSubnetMask.Checked || TargetIPAddressSettingsDialog.chkChangeDefaultGateway.Checked)
                 && indexOfInterface != -1 && ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).DHCPSetting == eDHCPSetting.DHCP)
             {
-                var isUseLineGateway = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).IsUseLineGateWay == eCheckState.Checked;
+                var isUseLineGateway = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).IsUseLineGateWay == eCheckState.E_CHECKED;
                 var communicationIPAddress = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).IPAddress;
                 var communicationSubnetMask = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).SubNetMask;
                 var communicationDefaultGateway = ((EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfInterface]).DefaultGateway;
@@ -463,14 +463,14 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            if (ethernetProtocol.CustomWebServerFunctionCommunication == eCheckState.Checked
-                || ethernetProtocol.ForbidWebServerFunctionCommunication == eCheckState.Checked)
+            if (ethernetProtocol.CustomWebServerFunctionCommunication == eCheckState.E_CHECKED
+                || ethernetProtocol.ForbidWebServerFunctionCommunication == eCheckState.E_CHECKED)
             {
                 assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 3, portNumber: ethernetProtocol.PortNo,
                     iTabIndex: -1, owner: AssignedPortNumber.PortOwner.MonitorSetting));
             }
 
-            if (WNVManager.Default.projectSettingCDC.FTPServerCDC.EnableFunction == eCheckState.Checked)
+            if (WNVManager.Default.projectSettingCDC.FTPServerCDC.EnableFunction == eCheckState.E_CHECKED)
             {
                 assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 4,
                     portNumber: WNVManager.Default.projectSettingCDC.FTPServerCDC.PortNo, iTabIndex: -1,

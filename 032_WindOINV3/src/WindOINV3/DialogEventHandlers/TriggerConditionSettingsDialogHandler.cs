@@ -411,11 +411,11 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (triggerConditionSettingDialog.chkNot_1.Checked)
                 {
-                    operand_1.m_eNotOperator = eCheckState.Checked;
+                    operand_1.m_eNotOperator = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    operand_1.m_eNotOperator = eCheckState.Unchecked;
+                    operand_1.m_eNotOperator = eCheckState.E_UNCHECKED;
                 }
                 // Operator 1 is always stored, because its combo has no "nothing" item. The lists
                 // therefore always hold at least two operands and one operator.
@@ -476,11 +476,11 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (triggerConditionSettingDialog.chkNot_2.Checked)
                 {
-                    operand_2.m_eNotOperator = eCheckState.Checked;
+                    operand_2.m_eNotOperator = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    operand_2.m_eNotOperator = eCheckState.Unchecked;
+                    operand_2.m_eNotOperator = eCheckState.E_UNCHECKED;
                 }
 
                 if (isFromVisibleCondition)
@@ -547,11 +547,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (triggerConditionSettingDialog.chkNot_3.Checked)
                     {
-                        operand_3.m_eNotOperator = eCheckState.Checked;
+                        operand_3.m_eNotOperator = eCheckState.E_CHECKED;
                     }
                     else
                     {
-                        operand_3.m_eNotOperator = eCheckState.Unchecked;
+                        operand_3.m_eNotOperator = eCheckState.E_UNCHECKED;
                     }
                     if (isFromVisibleCondition)
                         objTriggerConditionSettingsCDC.arrVisibleOperands.Add(operand_3);
@@ -613,11 +613,11 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         if (triggerConditionSettingDialog.chkNot_4.Checked)
                         {
-                            operand_4.m_eNotOperator = eCheckState.Checked;
+                            operand_4.m_eNotOperator = eCheckState.E_CHECKED;
                         }
                         else
                         {
-                            operand_4.m_eNotOperator = eCheckState.Unchecked;
+                            operand_4.m_eNotOperator = eCheckState.E_UNCHECKED;
                         }
                         if (isFromVisibleCondition)
                             objTriggerConditionSettingsCDC.arrVisibleOperands.Add(operand_4);
@@ -679,11 +679,11 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             if (triggerConditionSettingDialog.chkNot_5.Checked)
                             {
-                                operand_5.m_eNotOperator = eCheckState.Checked;
+                                operand_5.m_eNotOperator = eCheckState.E_CHECKED;
                             }
                             else
                             {
-                                operand_5.m_eNotOperator = eCheckState.Unchecked;
+                                operand_5.m_eNotOperator = eCheckState.E_UNCHECKED;
                             }
                             if (isFromVisibleCondition)
                                 objTriggerConditionSettingsCDC.arrVisibleOperands.Add(operand_5);
@@ -1256,7 +1256,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             setOperand(objOperand.strDeviceID, i + 1, false);
                         }
-                        if (objOperand.m_eNotOperator == eCheckState.Checked)
+                        if (objOperand.m_eNotOperator == eCheckState.E_CHECKED)
                         {
                             setNotValue(i + 1, true);
                         }

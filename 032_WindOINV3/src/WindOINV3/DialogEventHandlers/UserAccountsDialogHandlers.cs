@@ -35,7 +35,7 @@ namespace WindOINV3.DialogEventHandlers
         List<GroupPasswordCDC> localAllSecurityGroupsArry = new List<GroupPasswordCDC>();
         bool isShowPassword;
         short defaultUserID;
-        eCheckState isUseProjectOpenPsw = eCheckState.Unchecked;
+        eCheckState isUseProjectOpenPsw = eCheckState.E_UNCHECKED;
         short newlyAddedUserId;
         string errorBoxCaption = XMLResourceManager.Default.GetMLString("WNV_USER_ACCOUNTS_MESSAGE_TITLE_50");
 
@@ -745,11 +745,11 @@ namespace WindOINV3.DialogEventHandlers
 
                 // An eCheckState value other than Checked or Unchecked leaves the checkbox at its
                 // designer default.
-                if (this.isUseProjectOpenPsw == eCheckState.Checked)
+                if (this.isUseProjectOpenPsw == eCheckState.E_CHECKED)
                 {
                     userAccountsDialog.chkUsePasswordToOpenProject.Checked = true;
                 }
-                else if(this.isUseProjectOpenPsw == eCheckState.Unchecked)
+                else if(this.isUseProjectOpenPsw == eCheckState.E_UNCHECKED)
                 {
                     userAccountsDialog.chkUsePasswordToOpenProject.Checked = false;
                 }
@@ -1580,13 +1580,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The project-open choice is tracked in isUseProjectOpenPsw, and btnOK_Click saves
                 // that field rather than the checkbox.
-                this.isUseProjectOpenPsw = eCheckState.Checked;
+                this.isUseProjectOpenPsw = eCheckState.E_CHECKED;
                 this.userAccountsDialog.txtOpenProjectPassword.Enabled = true;
                 this.userAccountsDialog.txtConfirmOpenProjectPassword.Enabled = true;
             }
             else
             {
-                this.isUseProjectOpenPsw = eCheckState.Unchecked;
+                this.isUseProjectOpenPsw = eCheckState.E_UNCHECKED;
                 this.userAccountsDialog.txtOpenProjectPassword.Enabled = false;
                 this.userAccountsDialog.txtConfirmOpenProjectPassword.Enabled = false;
             }

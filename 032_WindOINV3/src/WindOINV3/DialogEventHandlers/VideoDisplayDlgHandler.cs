@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
             }
 
-            if (this.videoDisplayCDCLocalCopy.NoAudio == eCheckState.Checked)
+            if (this.videoDisplayCDCLocalCopy.NoAudio == eCheckState.E_CHECKED)
             {
                 videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked = true;
             }
@@ -418,9 +418,9 @@ namespace WindOINV3.DialogEventHandlers
                     videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked = true;
                 }
             }
-            videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked = (this.videoDisplayCDCLocalCopy.Repeat == eCheckState.Checked);
+            videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked = (this.videoDisplayCDCLocalCopy.Repeat == eCheckState.E_CHECKED);
 
-            videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked = (this.videoDisplayCDCLocalCopy.Autoplay == eCheckState.Checked);
+            videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked = (this.videoDisplayCDCLocalCopy.Autoplay == eCheckState.E_CHECKED);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
             {
                 // The channel items are added by SetChannelControlSettings at the start of
@@ -429,14 +429,14 @@ namespace WindOINV3.DialogEventHandlers
                 // Channel selection applies only to live video input.
                 videoDisplayPropertiesGeneralTabPage.cmbChannel.Enabled = (this.videoDisplayCDCLocalCopy.PlayMode == PlayMode.VideoInput);
 
-                videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked = (this.videoDisplayCDCLocalCopy.FullScreenAsDefault == eCheckState.Checked);
-                videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked = (this.videoDisplayCDCLocalCopy.FullScreenDeviceCheck == eCheckState.Checked);
+                videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked = (this.videoDisplayCDCLocalCopy.FullScreenAsDefault == eCheckState.E_CHECKED);
+                videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked = (this.videoDisplayCDCLocalCopy.FullScreenDeviceCheck == eCheckState.E_CHECKED);
                 videoDisplayPropertiesGeneralTabPage.txtFullScreenDevice.Enabled = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked;
                 videoDisplayPropertiesGeneralTabPage.txtFullScreenDevice.txtInput.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.videoDisplayCDCLocalCopy.FullScreenDevice, true);
             }
             else
             {
-                videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked = (this.videoDisplayCDCLocalCopy.FullScreen == eCheckState.Checked);
+                videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked = (this.videoDisplayCDCLocalCopy.FullScreen == eCheckState.E_CHECKED);
             }
         }
 
@@ -752,20 +752,20 @@ namespace WindOINV3.DialogEventHandlers
 
         private void UpdateShowAndPlayDataInCDC()
         {
-            videoDisplayCDCLocalCopy.NoAudio = videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-            videoDisplayCDCLocalCopy.Repeat = videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-            videoDisplayCDCLocalCopy.Autoplay = videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            videoDisplayCDCLocalCopy.NoAudio = videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            videoDisplayCDCLocalCopy.Repeat = videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            videoDisplayCDCLocalCopy.Autoplay = videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
             {
-                videoDisplayCDCLocalCopy.FullScreenAsDefault = videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                videoDisplayCDCLocalCopy.FullScreenDeviceCheck = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                videoDisplayCDCLocalCopy.FullScreenAsDefault = videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                videoDisplayCDCLocalCopy.FullScreenDeviceCheck = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // Unchecking the device option stores an empty address rather than keeping the old
                 // one.
                 videoDisplayCDCLocalCopy.FullScreenDevice = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked ? NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(videoDisplayPropertiesGeneralTabPage.txtFullScreenDevice.txtInput.Text, "BIT_R_RW", false, false) : String.Empty;
             }
             else
             {
-                videoDisplayCDCLocalCopy.FullScreen = videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                videoDisplayCDCLocalCopy.FullScreen = videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
 
         }

@@ -620,7 +620,7 @@ namespace WindOINV3.DialogEventHandlers
             buttonCDC.OnOrSwitchForeColor = ColorTranslator.FromHtml("#666666");
             buttonCDC.OnOrSwitchBackColor = ColorTranslator.FromHtml("#CCCCCC");
             buttonCDC.OnOrSwitchPattern = ePattern.BD_MODEL4;
-            buttonCDC.IsBlink = eCheckState.STATUS_UNCHECK;
+            buttonCDC.IsBlink = eCheckState.E_UNCHECKED;
             buttonCDC.FontName = "Windows";
             // The font index is looked up from the entity type and the font name just set.
             // FontName must therefore be assigned before this line, and the same pairing applies
@@ -659,7 +659,7 @@ namespace WindOINV3.DialogEventHandlers
             pilotLampCDC.OnOrSwitchForeColor = ColorTranslator.FromHtml(switchbackcolor);
             pilotLampCDC.OnOrSwitchBackColor = ColorTranslator.FromHtml(switchforecolor);
             pilotLampCDC.OnOrSwitchPattern = ePattern.BD_MODEL5;
-            pilotLampCDC.NotDisplayImage = eCheckState.STATUS_UNCHECK;
+            pilotLampCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
             pilotLampCDC.FontName = "Windows";
             pilotLampCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(pilotLampCDC.EntityType, pilotLampCDC.FontName);
         }
@@ -926,7 +926,7 @@ namespace WindOINV3.DialogEventHandlers
             alarmListDisplayCDC.OFFImageID = (ushort)6103;
             SetDisplayFlangeToDefault(alarmListDisplayCDC, "#FFFFFF");
             SetDisplayButtonToDefault(alarmListDisplayCDC);
-            alarmListDisplayCDC.LineColor = eCheckState.STATUS_UNCHECK;
+            alarmListDisplayCDC.LineColor = eCheckState.E_UNCHECKED;
             alarmListDisplayCDC.ClrlineColor = ColorTranslator.FromHtml("#000000");
             alarmListDisplayCDC.FontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
             alarmListDisplayCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(alarmListDisplayCDC.EntityType, alarmListDisplayCDC.FontName);
@@ -941,7 +941,7 @@ namespace WindOINV3.DialogEventHandlers
             alarmLogDisplayCDC.OFFImageID = (ushort)6203;
             SetDisplayFlangeToDefault(alarmLogDisplayCDC, "#FFFFFF");
             SetDisplayButtonToDefault(alarmLogDisplayCDC);
-            alarmLogDisplayCDC.ChkLineColor = eCheckState.STATUS_UNCHECK;
+            alarmLogDisplayCDC.ChkLineColor = eCheckState.E_UNCHECKED;
             alarmLogDisplayCDC.LineColor = ColorTranslator.FromHtml("#000000");
             alarmLogDisplayCDC.FontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
             alarmLogDisplayCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(alarmLogDisplayCDC.EntityType, alarmLogDisplayCDC.FontName);
@@ -956,7 +956,7 @@ namespace WindOINV3.DialogEventHandlers
             dataLogDisplayCDC.OFFImageID = (ushort)6301;
             SetDisplayFlangeToDefault(dataLogDisplayCDC, "#FFFFFF");
             SetDisplayButtonToDefault(dataLogDisplayCDC);
-            dataLogDisplayCDC.UseLineColor = eCheckState.STATUS_CHECK;
+            dataLogDisplayCDC.UseLineColor = eCheckState.E_CHECKED;
             dataLogDisplayCDC.LineColor = ColorTranslator.FromHtml("#666666");
             dataLogDisplayCDC.FontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
             dataLogDisplayCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(dataLogDisplayCDC.EntityType, dataLogDisplayCDC.FontName);

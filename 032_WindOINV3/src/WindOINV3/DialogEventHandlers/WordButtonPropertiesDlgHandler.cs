@@ -264,7 +264,7 @@ namespace WindOINV3.DialogEventHandlers
             #region SourceDataOrSource2HexChkBx and SourceDataOrSource2ValueIntInpt
             // The hex check is applied before the numeric values are set. The check handler
             // switches the inputs into hexadecimal display.
-            if (cdc_LocalCopy.Hexadecimal == eCheckState.CHECKED)
+            if (cdc_LocalCopy.Hexadecimal == eCheckState.E_CHECKED)
             {
                 generalTabPage.sourceDataOrSource2HexChkBx.Checked = true;
             }
@@ -299,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
             #endregion //SourceDataOrSource2HexChkBx and SourceDataOrSource2ValueIntInpt
 
             #region useRefDevChkBx and SourceDataOrSource2UseRefDevtxtBx
-            if (cdc_LocalCopy.EUseRefDevice == eCheckState.CHECKED)
+            if (cdc_LocalCopy.EUseRefDevice == eCheckState.E_CHECKED)
             {
                 generalTabPage.sourceDataOrSource2UseRefDevChkBx.Checked = true;
             }
@@ -914,7 +914,7 @@ namespace WindOINV3.DialogEventHandlers
                 
                 // Reads the clone instead of the check box, because this can run before the check
                 // box is synced from the clone.
-                if ((cdc_LocalCopy.EUseRefDevice == eCheckState.CHECKED))
+                if ((cdc_LocalCopy.EUseRefDevice == eCheckState.E_CHECKED))
                 {
                     this.generalTabPage.sourceDataOrSource2UseRefDevtxtBx.Enabled = true;
                     this.generalTabPage.sourceDataOrSource2UseRefDevBtn.Enabled = true;
@@ -1304,7 +1304,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidate = false;
             if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED
                 && this.cdc_LocalCopy.ActionMode == eActionMode.COMPARE
-                && this.cdc_LocalCopy.EUseRefDevice == eCheckState.CHECKED)
+                && this.cdc_LocalCopy.EUseRefDevice == eCheckState.E_CHECKED)
             {
                 isValidate = true;
             }
@@ -1376,7 +1376,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidate = false;
             if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED
                 && this.cdc_LocalCopy.ActionMode == eActionMode.COMPARE
-                && this.cdc_LocalCopy.EUseRefDestDevice == eCheckState.CHECKED)
+                && this.cdc_LocalCopy.EUseRefDestDevice == eCheckState.E_CHECKED)
             {
                 isValidate = true;
             }
@@ -1663,13 +1663,13 @@ namespace WindOINV3.DialogEventHandlers
                 // needs only a part name.
                 switch (this.cdc_LocalCopy.UseTextBrowser)
                 {
-                    case eCheckState.UNCHECKED:
+                    case eCheckState.E_UNCHECKED:
                         switch (this.cdc_LocalCopy.SetByState)
                         {
-                            case eCheckState.UNCHECKED:
+                            case eCheckState.E_UNCHECKED:
                                 this.generalTabPage.onTextBtn.Enabled = false;
                                 break;
-                            case eCheckState.CHECKED:
+                            case eCheckState.E_CHECKED:
                                 if (String.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                                 {
                                     this.generalTabPage.onTextBtn.Enabled = false;
@@ -1692,7 +1692,7 @@ namespace WindOINV3.DialogEventHandlers
                             this.generalTabPage.offTextBtn.Enabled = true;
                         }                        
                         break;
-                    case eCheckState.CHECKED:
+                    case eCheckState.E_CHECKED:
                         this.generalTabPage.offTextBtn.Enabled = false;
                         this.generalTabPage.onTextBtn.Enabled = false;
                         break;
@@ -2759,7 +2759,7 @@ namespace WindOINV3.DialogEventHandlers
                             this.generalTabPage.destinationDeviceUseRefDevChkBx.Enabled = false;
                             this.generalTabPage.destinationDeviceUseRefDevChkBx.Checked = false;
                         }
-                        if (cdc_LocalCopy.EUseRefDestDevice == eCheckState.CHECKED)
+                        if (cdc_LocalCopy.EUseRefDestDevice == eCheckState.E_CHECKED)
                         {
                             this.generalTabPage.destinationDeviceUseRefDevChkBx.Checked = true;
                             UpdateTextBoxValues(generalTabPage.destinationDeviceUseRefDevTxtBx, cdc_LocalCopy.SUseRefDestDevice);
@@ -2823,14 +2823,14 @@ namespace WindOINV3.DialogEventHandlers
             // The hex setting applies to all three integer inputs so they display alike.
             if (this.generalTabPage.sourceDataOrSource2HexChkBx.Checked == true)
             {
-                this.cdc_LocalCopy.Hexadecimal = eCheckState.CHECKED;
+                this.cdc_LocalCopy.Hexadecimal = eCheckState.E_CHECKED;
                 this.generalTabPage.sourceDataOrSource2ValueIntInpt.Hexadecimal = true;
                 this.generalTabPage.sourceDataOrSource2OffDataIntInpt.Hexadecimal = true;
                 this.generalTabPage.sourceDataOrSource2OnDataIntInpt.Hexadecimal = true;
             }
             else
             {
-                this.cdc_LocalCopy.Hexadecimal = eCheckState.UNCHECKED;
+                this.cdc_LocalCopy.Hexadecimal = eCheckState.E_UNCHECKED;
                 this.generalTabPage.sourceDataOrSource2ValueIntInpt.Hexadecimal = false;
                 this.generalTabPage.sourceDataOrSource2OffDataIntInpt.Hexadecimal = false;
                 this.generalTabPage.sourceDataOrSource2OnDataIntInpt.Hexadecimal = false;
@@ -2880,11 +2880,11 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (this.generalTabPage.sourceDataOrSource2UseRefDevChkBx.Checked == true)
                 {
-                    this.cdc_LocalCopy.EUseRefDevice = eCheckState.CHECKED;
+                    this.cdc_LocalCopy.EUseRefDevice = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    this.cdc_LocalCopy.EUseRefDevice = eCheckState.UNCHECKED;
+                    this.cdc_LocalCopy.EUseRefDevice = eCheckState.E_UNCHECKED;
                 }            
             }
             if (string.Equals(checkBoxFromEvent.Name, this.generalTabPage.destinationDeviceUseRefDevChkBx.Name))
@@ -2897,11 +2897,11 @@ namespace WindOINV3.DialogEventHandlers
                 this.generalTabPage.destinationDeviceUseRefDevBtn.Enabled = this.generalTabPage.destinationDeviceUseRefDevChkBx.Checked;
                 if (this.generalTabPage.destinationDeviceUseRefDevChkBx.Checked == true)
                 {
-                    this.cdc_LocalCopy.EUseRefDestDevice = eCheckState.CHECKED;
+                    this.cdc_LocalCopy.EUseRefDestDevice = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    this.cdc_LocalCopy.EUseRefDestDevice = eCheckState.UNCHECKED;
+                    this.cdc_LocalCopy.EUseRefDestDevice = eCheckState.E_UNCHECKED;
                 }
             }
 
@@ -2972,13 +2972,13 @@ namespace WindOINV3.DialogEventHandlers
 
                 switch (this.cdc_LocalCopy.UseTextBrowser)
                 {
-                    case eCheckState.UNCHECKED:
+                    case eCheckState.E_UNCHECKED:
                         switch (this.cdc_LocalCopy.SetByState)
                         {
-                            case eCheckState.UNCHECKED:
+                            case eCheckState.E_UNCHECKED:
                                 this.generalTabPage.onTextBtn.Enabled = false;
                                 break;
-                            case eCheckState.CHECKED:
+                            case eCheckState.E_CHECKED:
                                 if (!String.IsNullOrEmpty(this.generalTabPage.partNameTxtBx.Text))
                                 {
                                     this.generalTabPage.onTextBtn.Enabled = true;
@@ -2990,7 +2990,7 @@ namespace WindOINV3.DialogEventHandlers
                             this.generalTabPage.offTextBtn.Enabled = true;
                         }
                         break;
-                    case eCheckState.CHECKED:
+                    case eCheckState.E_CHECKED:
                         this.generalTabPage.offTextBtn.Enabled = false;
                         this.generalTabPage.onTextBtn.Enabled = false;
                         break;

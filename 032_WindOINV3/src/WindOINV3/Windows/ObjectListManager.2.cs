@@ -245,9 +245,9 @@ namespace WindOINV3.Windows
             var currentComponent = (TextComponent)comp;
             this.componentName = this.type;
             var cdc = currentComponent.TextCDC;
-            this.textId = cdc.UseTextBrowser != eCheckState.Checked ? string.Empty : currentComponent.TextCDC.TextID.ToString();
+            this.textId = cdc.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : currentComponent.TextCDC.TextID.ToString();
             // Browser ids are 1-based, so id 1 reads message index 0 of the display text group.
-            this.text = cdc.UseTextBrowser == eCheckState.Checked ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cdc.TextID) - 1) : cdc.Text;
+            this.text = cdc.UseTextBrowser == eCheckState.E_CHECKED ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cdc.TextID) - 1) : cdc.Text;
         }
 
         /// <param name="comp"></param>
@@ -362,8 +362,8 @@ namespace WindOINV3.Windows
                 // Index is offset by one from the state number to skip the leading entry of the
                 // state array.
                 var selectedStruct = multiLampCDC.StateDataArray[stateNumber + 1];
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.Checked ? string.Empty : selectedStruct.TextID.ToString());
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.Checked ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.TextID.ToString());
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
 
                 #region set cdc
 
@@ -399,10 +399,10 @@ namespace WindOINV3.Windows
 
                 MessageSwitchingDisplayCDC.MESSAGELISTSTRUCT selectedStruct = msgSwitchCDC.messagelist[stateNumber];
                 // A text id of zero shows as an empty cell rather than "0".
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, msgSwitchCDC.UseTextBrowser != eCheckState.Checked ? string.Empty : selectedStruct.textID == 0 ? string.Empty : selectedStruct.textID.ToString());
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.textID == 0 ? string.Empty : selectedStruct.textID.ToString());
                 // Message browser ids are 1-based here, hence the - 1 when reading the display
                 // text group.
-                var text = msgSwitchCDC.UseTextBrowser != eCheckState.Checked ? selectedStruct.message : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, selectedStruct.textID - 1);
+                var text = msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.message : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, selectedStruct.textID - 1);
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, text);
                 if (selectedStruct.changeColor == XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_Y_50"))
                 {
@@ -501,7 +501,7 @@ namespace WindOINV3.Windows
                 multiLampCDC.OffOrFlangePattern = struc.Pattern;
             }
 
-            if (multiLampCDC.UseTextBrowser == eCheckState.Unchecked)
+            if (multiLampCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 multiLampCDC.OFFLabel = struc.TextString;
             }

@@ -495,7 +495,7 @@ namespace WindOINV3.Windows
             {
                 if ("MESSAGESWITCHINGDISPLAY".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.SubType.ToString()].Value))
                 {
-                    if (((MessageSwitchingDisplayCDC)(this.GetComponentByIndex(rowIndex, false) as ShapeComponent).partDataCDC).UseTextBrowser != eCheckState.CHECKED)
+                    if (((MessageSwitchingDisplayCDC)(this.GetComponentByIndex(rowIndex, false) as ShapeComponent).partDataCDC).UseTextBrowser != eCheckState.E_CHECKED)
                     {
                         return;
                     }

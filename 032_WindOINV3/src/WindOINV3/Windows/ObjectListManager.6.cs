@@ -131,7 +131,7 @@ namespace WindOINV3.Windows
 				// When the label does not depend on state, both ON and OFF IDs are set. The old
 				// pair is kept so the used ID dictionary can drop them. When it does depend on
 				// state, only the ID for the image now shown changes, and oldID stays empty.
-				if (partLabelCDC.SetByState != eCheckState.Checked)
+				if (partLabelCDC.SetByState != eCheckState.E_CHECKED)
 				{
 					oldID.Add(partLabelCDC.ONTextID);
 					oldID.Add(partLabelCDC.OFFTextID);
@@ -319,7 +319,7 @@ namespace WindOINV3.Windows
 				else
 				{
 					TextComponent textComp = ((TextComponent)comp);
-					if (textComp.TextCDC.UseTextBrowser == eCheckState.Checked)
+					if (textComp.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
 					{
 						flag = false;
 					}
@@ -338,13 +338,13 @@ namespace WindOINV3.Windows
 				// label, so they are checked apart from other parts.
 				if (!comp.ComponentType.ToUpperInvariant().Equals("LINECHART"))
 				{
-					if (partLabelCDC.UseTextBrowser == eCheckState.Checked)
+					if (partLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
 					{
 						flag = false;
 						return flag;
 					}
 				}
-				else if (((LineChartCDC)((PartObjectComponent)comp).partDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+				else if (((LineChartCDC)((PartObjectComponent)comp).partDataCDC).AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
 				{
 					flag = false;
 					return flag;
@@ -366,10 +366,10 @@ namespace WindOINV3.Windows
 						flag = true;
 						break;
 					case "BARCHART":
-						flag = (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked);
+						flag = (((BarChartCDC)partLabelCDC).AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED);
 						break;
 					case "LINECHART":
-						flag = (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked);
+						flag = (((LineChartCDC)partLabelCDC).AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED);
 						break;
 					case "MESSAGESWITCHINGDISPLAY":
 						// Free text editing is allowed for every switching method except Forbid.
@@ -507,7 +507,7 @@ namespace WindOINV3.Windows
 			if (comp.ComponentType.ToUpperInvariant().Equals("BARCHART"))
 			{
 				BarChartCDC barChartCDC = (BarChartCDC)((PartObjectComponent)comp).partDataCDC;
-				if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+				if (barChartCDC.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
 				{
 					barChartCDC.AxisData.XScalePageStr.Text = setText;
 					return;
@@ -516,7 +516,7 @@ namespace WindOINV3.Windows
 			else if (comp.ComponentType.ToUpperInvariant().Equals("LINECHART"))
 			{
 				LineChartCDC lineChartCDC = (LineChartCDC)((PartObjectComponent)comp).partDataCDC;
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.Checked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED)
 				{
 					lineChartCDC.AxisData.XAxisData.XScalePageStr.Text = setText;
 					return;
@@ -546,7 +546,7 @@ namespace WindOINV3.Windows
 		private void UpdateTextForOther(WindOINV3.Common.IComponent comp, string setText)
 		{
 			PartLabelCDC partLabelCDC = ((PartLabelCDC)((PartObjectComponent)comp).partDataCDC);
-			if (partLabelCDC.SetByState != eCheckState.Checked)
+			if (partLabelCDC.SetByState != eCheckState.E_CHECKED)
 			{
 				partLabelCDC.ONLabel = setText;
 				partLabelCDC.OFFLabel = setText;

@@ -561,7 +561,7 @@ namespace WindOINV3.Windows
                 // When texts are not set by state, ON and OFF both take the new ID, and both old
                 // IDs are recorded so their counts can move. When texts are set by state, only the
                 // side of the current image changes, and no old ID is recorded.
-                if (partDataObj.SetByState != eCheckState.Checked)
+                if (partDataObj.SetByState != eCheckState.E_CHECKED)
                 {
                     textIdLst.Add(partDataObj.ONTextID);
                     textIdLst.Add(partDataObj.OFFTextID);
@@ -655,8 +655,8 @@ namespace WindOINV3.Windows
                     int rowNum = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
                     // When the text browser is used, the row shows the OFF text ID and its message
                     // at ID minus 1. Otherwise, the Text ID is blank and the OFF label is shown.
-                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.Checked) ? tempMultiStateLampCDC.OFFTextID.ToString() : string.Empty);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempMultiStateLampCDC.OFFTextID) - 1) : tempMultiStateLampCDC.OFFLabel);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempMultiStateLampCDC.OFFTextID.ToString() : string.Empty);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempMultiStateLampCDC.OFFTextID) - 1) : tempMultiStateLampCDC.OFFLabel);
                 }
             }
             private void OpenNotchDialog(IComponent comp)
@@ -669,8 +669,8 @@ namespace WindOINV3.Windows
                 {
                     int rowNum = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
                     SetValueToCellByColumnName(ObjectListDisplayItem.Address.ToString(), rowNum, tempSelectorSwitchCDC.NotchList[0].StrDestDevice);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.Checked) ? tempSelectorSwitchCDC.NotchList[0].TextID.ToString() : string.Empty);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.Checked) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempSelectorSwitchCDC.NotchList[0].TextID) - 1) : tempSelectorSwitchCDC.NotchList[0].Text);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempSelectorSwitchCDC.NotchList[0].TextID.ToString() : string.Empty);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempSelectorSwitchCDC.NotchList[0].TextID) - 1) : tempSelectorSwitchCDC.NotchList[0].Text);
 
                     // The device list is refreshed because the notch dialog can change the
                     // destination device shown in the Address column.

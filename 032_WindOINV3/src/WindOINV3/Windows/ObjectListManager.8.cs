@@ -644,7 +644,7 @@ namespace WindOINV3.Windows
 
                     // A picture display counts as a layer unless it is in picture mode with
                     // dynamic size unchecked.
-                    if (picCDC.CurrentMode == eCurrentMode.PICTURE && picCDC.DynamicSize == eCheckState.UNCHECK)
+                    if (picCDC.CurrentMode == eCurrentMode.PICTURE && picCDC.DynamicSize == eCheckState.E_UNCHECKED)
                     {
                         isLayer = false;
                     }

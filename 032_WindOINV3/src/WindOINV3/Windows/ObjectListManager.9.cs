@@ -519,7 +519,7 @@ namespace WindOINV3.Windows
                         // reset to 0 and the device is used instead. Otherwise the reference
                         // device is cleared and the value is parsed as a screen number, so only
                         // one of the two stays set.
-                        if (gotoScreenCDC.CheckUseRefDevice == eCheckState.On)
+                        if (gotoScreenCDC.CheckUseRefDevice == eCheckState.E_CHECKED)
                         {
                             gotoScreenCDC.ScreenNo = 0;
                             gotoScreenCDC.SUseRefDevice = deviceAdd;

@@ -409,7 +409,7 @@ namespace WindOINV3.Windows
                     partDataCDC = (PartLabelCDC)shapeComponentLamp.partDataCDC;
                     // Text taken from the text browser, or a FontIndex other than 8, means no
                     // Windows font is used, so nothing is checked.
-                    if ((eCheckState.CHECKED == partDataCDC.UseTextBrowser)
+                    if ((eCheckState.E_CHECKED == partDataCDC.UseTextBrowser)
                         || (8 != partDataCDC.FontIndex))
                     {
                         break;
@@ -436,7 +436,7 @@ namespace WindOINV3.Windows
                 case "MULTISTATELAMP":
                     ShapeComponent multiStateLampComp = (ShapeComponent)component;
                     MultiStateLampCDC multiStateLampCDC = (MultiStateLampCDC)multiStateLampComp.partDataCDC;
-                    if ((eCheckState.CHECKED == multiStateLampCDC.UseTextBrowser)
+                    if ((eCheckState.E_CHECKED == multiStateLampCDC.UseTextBrowser)
                         || (8 != multiStateLampCDC.FontIndex))
                     {
                         break;
@@ -495,7 +495,7 @@ namespace WindOINV3.Windows
                 case "TEXTCOMPONENT":
                     TextComponent textComponent = (TextComponent)component;
                     TextCDC textCDC = textComponent.TextCDC;
-                    if ((eCheckState.CHECKED == textCDC.UseTextBrowser)
+                    if ((eCheckState.E_CHECKED == textCDC.UseTextBrowser)
                         || (!textCDC.IsWindowsFont))
                     {
                         break;

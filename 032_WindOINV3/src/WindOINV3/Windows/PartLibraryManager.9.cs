@@ -26,7 +26,7 @@ namespace WindOINV3.Windows
                 {
                     case eEntityType.SelectorSwitch:
                         SelectorSwitchCDC partDataCdc = ((ShapeComponent)(PartObjectComponent)groupComponent.ComponentList[0]).partDataCDC as SelectorSwitchCDC;
-                        if (partDataCdc.UseTextBrowser == eCheckState.Check)
+                        if (partDataCdc.UseTextBrowser == eCheckState.E_CHECKED)
                         {
                             // A 3-state switch or any later SwitchType value rewrites three
                             // notches. Every other type rewrites two.
@@ -68,13 +68,13 @@ namespace WindOINV3.Windows
                 if (partObjectComponent.ComponentType == "BARCHART")
                 {
                     BarChartCDC partDataCdc = ((ShapeComponent)partObjectComponent).partDataCDC as BarChartCDC;
-                    if (partDataCdc.AxisData.XScalePageStr.ShowLableCheck == eCheckState.Check && partDataCdc.UseTextBrowser == eCheckState.Check)
+                    if (partDataCdc.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && partDataCdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         partDataCdc.AxisData.XScalePageStr.IsTextIDUpdated = false;
                         int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.XScalePageStr.TextID)))[0].Item2;
                         partDataCdc.AxisData.XScalePageStr.TextID = num;
                     }
-                    if (partDataCdc.AxisData.YScalePageStr.ShowLableCheck == eCheckState.Check && partDataCdc.YUseTextBrowser == eCheckState.Check)
+                    if (partDataCdc.AxisData.YScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && partDataCdc.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         partDataCdc.AxisData.YScalePageStr.IsTextIDUpdated = false;
                         int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.YScalePageStr.TextID)))[0].Item2;
@@ -87,7 +87,7 @@ namespace WindOINV3.Windows
                     // Only the line chart's X axis needs its text-manager check. The bar chart
                     // above also needs the axis label shown and the matching UseTextBrowser or
                     // YUseTextBrowser flag.
-                    if (partDataCdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Check)
+                    if (partDataCdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         partDataCdc.AxisData.XAxisData.XScalePageStr.IsTextIDUpdated = false;
                         int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == partDataCdc.AxisData.XAxisData.XScalePageStr.TextID)))[0].Item2;
@@ -98,7 +98,7 @@ namespace WindOINV3.Windows
                         // scaleInfo is a copy taken from the foreach variable. The new TextID is
                         // set on that copy and is not written back into LstYScaleData here.
                         Y_SCALE_DATA_STRUCT scaleInfo = yScaleData;
-                        if (scaleInfo.YScalePageStr.UseTextManagerForLineChart == eCheckState.Check)
+                        if (scaleInfo.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             scaleInfo.YScalePageStr.IsTextIDUpdated = false;
                             int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == scaleInfo.YScalePageStr.TextID)))[0].Item2;
@@ -106,12 +106,12 @@ namespace WindOINV3.Windows
                         }
                     }
                 }
-                else if (partObjectComponent.ComponentType == "NUMERICALDISPLAY" && ((ShapeComponent)partObjectComponent).partDataCDC.WithUnit == eCheckState.Check)
+                else if (partObjectComponent.ComponentType == "NUMERICALDISPLAY" && ((ShapeComponent)partObjectComponent).partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
                     int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID)))[0].Item2;
                     (((ShapeComponent)partObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID = (ulong)num;
                 }
-                else if (partObjectComponent.ComponentType == "NUMERICALINPUT" && ((ShapeComponent)partObjectComponent).partDataCDC.WithUnit == eCheckState.Check)
+                else if (partObjectComponent.ComponentType == "NUMERICALINPUT" && ((ShapeComponent)partObjectComponent).partDataCDC.WithUnit == eCheckState.E_CHECKED)
                 {
                     int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)(((ShapeComponent)partObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID)))[0].Item2;
                     (((ShapeComponent)partObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID = (ulong)num;
@@ -135,7 +135,7 @@ namespace WindOINV3.Windows
                         }
                     }
                 }
-                else if (((ShapeComponent)partObjectComponent).partDataCDC.UseTextBrowser == eCheckState.Check)
+                else if (((ShapeComponent)partObjectComponent).partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     if (partObjectComponent.ComponentType == "MESSAGESWITCHINGDISPLAY")
                     {
@@ -205,7 +205,7 @@ namespace WindOINV3.Windows
             else if (com is TextComponent)
             {
                 TextComponent textComponent = (TextComponent)com;
-                if (textComponent.TextCDC.UseTextBrowser == eCheckState.Check)
+                if (textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     int num = Enumerable.ToArray<Tuple<int, int>>(Enumerable.Where<Tuple<int, int>>(replaceLst, (t => t.Item1 == (int)textComponent.TextCDC.TextID)))[0].Item2;
                     textComponent.TextCDC.TextID = (ulong)num;

@@ -802,7 +802,7 @@ namespace WindOINV3.Windows
                 WindOINV3.CDC.ChannelDataCDC tempChCDC = WNVManager.Default.ChannelDataSettingsCDC.ChannelDataArray[i];
                 // Only channels that use the text manager are searched. A disabled channel gives
                 // no rows, even if it still stores matching IDs.
-                if (tempChCDC.UseTextManager == WindOINV3.CDC.eCheckState.Checked)
+                if (tempChCDC.UseTextManager == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
 
                     // The object text is "<channel label>: n", with n one-based. The double-click
@@ -833,7 +833,7 @@ namespace WindOINV3.Windows
         private void FindTextIDInOperationLogSettings()
         {
             // With operation logging off, nothing in these settings is searched.
-            if (WNVManager.Default.operationLogDataCDC.EnableOperationLogSettings == WindOINV3.CDC.eCheckState.Checked)
+            if (WNVManager.Default.operationLogDataCDC.EnableOperationLogSettings == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 tempResultOrder = SystemOrder + (uint)SystemFuncOrder.OpLog;
 
@@ -844,7 +844,7 @@ namespace WindOINV3.Windows
                 WindOINV3.CDC.TextSettingCDC textSettingCDC = WNVManager.Default.operationLogDataCDC.TextSettingCDC;
                 // Title IDs and event name IDs are gated by separate flags. Each field is checked
                 // on its own, so one ID used in several fields gives one row per field.
-                if (textSettingCDC.UseTextBrowserForTitle == WindOINV3.CDC.eCheckState.Checked)
+                if (textSettingCDC.UseTextBrowserForTitle == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     if (textSettingCDC.TextIDSamplingTime == (long)searchTextID)
                     {
@@ -889,7 +889,7 @@ namespace WindOINV3.Windows
                     }
                 }
 
-                if (textSettingCDC.UseTextBrowserForEventName == WindOINV3.CDC.eCheckState.Checked)
+                if (textSettingCDC.UseTextBrowserForEventName == WindOINV3.CDC.eCheckState.E_CHECKED)
                 {
                     if (textSettingCDC.TextIDPowerON == (long)searchTextID)
                     {
@@ -950,7 +950,7 @@ namespace WindOINV3.Windows
             WindOINV3.CDC.TextCDC txtCDC = textComp.TextCDC;
             // Text objects count only when they use the text browser. Literal text is never
             // matched.
-            if (txtCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (txtCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (txtCDC.TextID == searchTextID)
                 {
@@ -974,7 +974,7 @@ namespace WindOINV3.Windows
             // are both checked. One part may give two rows when both use the searched ID.
             WindOINV3.CDC.PartLabelCDC btnLblCDC = (WindOINV3.CDC.PartLabelCDC)btnComp.partDataCDC;
 
-            if (btnLblCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (btnLblCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (btnLblCDC.OFFTextID == searchTextID)
                 {
@@ -1010,7 +1010,7 @@ namespace WindOINV3.Windows
             WindOINV3.Data.DataObjects.PartObjectComponent ssPart = ssGroup.ComponentList[0] as WindOINV3.Data.DataObjects.PartObjectComponent;
             WindOINV3.CDC.SelectorSwitchCDC ssCDC = (WindOINV3.CDC.SelectorSwitchCDC)ssPart.partDataCDC;
 
-            if (ssCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (ssCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 // The notch count depends only on the switch type. Types ordered at or after
                 // W3_199 have 3 notches, the others 2. Entries in NotchList beyond that count are
@@ -1047,7 +1047,7 @@ namespace WindOINV3.Windows
         {
             WindOINV3.CDC.MultiStateLampCDC multiLampCDC = (WindOINV3.CDC.MultiStateLampCDC)multiLampComp.partDataCDC;
 
-            if (multiLampCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (multiLampCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 for (int i = 0; i < multiLampCDC.StateDataArray.Count; i++)
                 {
@@ -1086,7 +1086,7 @@ namespace WindOINV3.Windows
             WindOINV3.CDC.NumericalInputCDC numInputCDC = (WindOINV3.CDC.NumericalInputCDC)numComp.partDataCDC;
 
             // Unit text IDs count only when a unit is shown.
-            if (numInputCDC.WithUnit == WindOINV3.CDC.eCheckState.Checked)
+            if (numInputCDC.WithUnit == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (numInputCDC.UnitTextID == searchTextID)
                 {
@@ -1108,7 +1108,7 @@ namespace WindOINV3.Windows
         {
             WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC numDispCDC = (WindOINV3.Common.CDC.DataDisplayCDC.NumericDisplayCDC)numComp.partDataCDC;
 
-            if (numDispCDC.WithUnit == WindOINV3.CDC.eCheckState.Checked)
+            if (numDispCDC.WithUnit == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (numDispCDC.UnitTextID == searchTextID)
                 {
@@ -1130,7 +1130,7 @@ namespace WindOINV3.Windows
         {
             WindOINV3.Common.CDC.DataDisplayCDC.MessageDisplayCDC msgDispCDC = (WindOINV3.Common.CDC.DataDisplayCDC.MessageDisplayCDC)msgComp.partDataCDC;
 
-            if (msgDispCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (msgDispCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (msgDispCDC.TextID == (long)searchTextID)
                 {
@@ -1152,7 +1152,7 @@ namespace WindOINV3.Windows
         {
             WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC msgSwtchCDC = (WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)msgSwitchComp.partDataCDC;
 
-            if (msgSwtchCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (msgSwtchCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 for (int i = 0; i < msgSwtchCDC.MessageListID.Count; i++)
                 {
@@ -1214,7 +1214,7 @@ namespace WindOINV3.Windows
         {
             WindOINV3.CDC.AlarmLogDisplayCDC alarmLogCDC = (WindOINV3.CDC.AlarmLogDisplayCDC)alarmLogComp.partDataCDC;
 
-            if (alarmLogCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked)
+            if (alarmLogCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 for (int j = 0; j < alarmLogCDC.ItemDataStruct.Count; j++)
                 {
@@ -1270,7 +1270,7 @@ namespace WindOINV3.Windows
             {
                 WindOINV3.Common.CommonMemberClasses.XScalePageStruct xPage = barCDC.AxisData.XScalePageStr;
 
-                if (xPage.ShowLableCheck == WindOINV3.CDC.eCheckState.Checked && barCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.Checked && xPage.TextID == (long)searchTextID)
+                if (xPage.ShowLableCheck == WindOINV3.CDC.eCheckState.E_CHECKED && barCDC.UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED && xPage.TextID == (long)searchTextID)
                 {
                     tempObject = BARCHART;
                     tempName = barCDC.PartName;
@@ -1288,7 +1288,7 @@ namespace WindOINV3.Windows
             {
                 WindOINV3.Common.CommonMemberClasses.YScalePageStruct yPage = barCDC.AxisData.YScalePageStr;
 
-                if (yPage.ShowLableCheck == WindOINV3.CDC.eCheckState.Checked && barCDC.YUseTextBrowser == WindOINV3.CDC.eCheckState.Checked && yPage.TextID == (long)searchTextID)
+                if (yPage.ShowLableCheck == WindOINV3.CDC.eCheckState.E_CHECKED && barCDC.YUseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED && yPage.TextID == (long)searchTextID)
                 {
                     tempObject = BARCHART;
                     tempName = barCDC.PartName;
@@ -1312,8 +1312,8 @@ namespace WindOINV3.Windows
             WindOINV3.Common.CommonMemberClasses.XScalePageStruct xPage = lineCDC.AxisData.XAxisData.XScalePageStr;
             // A label counts only when it is shown and set to use the text manager. A stale ID in
             // a disabled label is not reported.
-            if (xPage.ShowLableCheck == WindOINV3.CDC.eCheckState.Checked 
-                 && xPage.UseTextManagerForLineChart == WindOINV3.CDC.eCheckState.Checked
+            if (xPage.ShowLableCheck == WindOINV3.CDC.eCheckState.E_CHECKED 
+                 && xPage.UseTextManagerForLineChart == WindOINV3.CDC.eCheckState.E_CHECKED
                  && xPage.TextID == (long)searchTextID)
             {
                 tempObject = LINECHART;
@@ -1332,8 +1332,8 @@ namespace WindOINV3.Windows
             foreach (WindOINV3.Common.CDC.Y_SCALE_DATA_STRUCT page in lineCDC.AxisData.YAxisData.LstYScaleData)
             {
                 WindOINV3.Common.CommonMemberClasses.YScalePageStruct yPage = page.YScalePageStr;
-                if (yPage.ShowLableCheck == WindOINV3.CDC.eCheckState.Checked
-                     && yPage.UseTextManagerForLineChart == WindOINV3.CDC.eCheckState.Checked
+                if (yPage.ShowLableCheck == WindOINV3.CDC.eCheckState.E_CHECKED
+                     && yPage.UseTextManagerForLineChart == WindOINV3.CDC.eCheckState.E_CHECKED
                      && yPage.TextID == (long)searchTextID)
                 {
                     tempObject = LINECHART;

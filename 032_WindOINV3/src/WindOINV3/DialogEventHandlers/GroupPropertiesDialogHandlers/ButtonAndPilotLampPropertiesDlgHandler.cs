@@ -96,15 +96,15 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 		// other value, it keeps its initial state.
 		if (this.newPartLabelCDC.EntityType == eEntityType.AlarmSummaryComponent)
 		{
-			if (this.newPartLabelCDC.NotDisplayImage == eCheckState.True)
+			if (this.newPartLabelCDC.NotDisplayImage == eCheckState.E_CHECKED)
 	        {
 	            this.viewPropertiesTabPage.chkNotDisplayImage.CheckState = System.Windows.Forms.CheckState.Checked;
 	        }
-	        else if (this.newPartLabelCDC.NotDisplayImage == eCheckState.False)
+	        else if (this.newPartLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED)
 	        {
 	            this.viewPropertiesTabPage.chkNotDisplayImage.CheckState = System.Windows.Forms.CheckState.Unchecked;
 	        }
-	        else if (this.newPartLabelCDC.NotDisplayImage == eCheckState.Indeterminate)
+	        else if (this.newPartLabelCDC.NotDisplayImage == eCheckState.E_DIMMED_CHECKED)
 	        {
 	            this.viewPropertiesTabPage.chkNotDisplayImage.CheckState = System.Windows.Forms.CheckState.Indeterminate;
 	        }
@@ -225,9 +225,9 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 			// from any earlier part it is set to its mixed marker, and the trailing "== marker"
 			// test keeps it there for every later part. For example, delays True, True, False end
 			// as Indeterminate, and a later True cannot bring it back.
-			if (this.newPartLabelCDC.IsONDelay != buttonCDC.IsONDelay && this.newPartLabelCDC.IsONDelay != eCheckState.Indeterminate || this.newPartLabelCDC.IsONDelay == eCheckState.Indeterminate)
+			if (this.newPartLabelCDC.IsONDelay != buttonCDC.IsONDelay && this.newPartLabelCDC.IsONDelay != eCheckState.E_DIMMED_CHECKED || this.newPartLabelCDC.IsONDelay == eCheckState.E_DIMMED_CHECKED)
 			{
-				this.newPartLabelCDC.IsONDelay = eCheckState.Indeterminate;
+				this.newPartLabelCDC.IsONDelay = eCheckState.E_DIMMED_CHECKED;
 			}
 			// -1 is the mixed marker for numeric fields here. If the first part has 5 s and the
 			// second 3 s, TimeSec becomes -1 and the option tab shows it as mixed.
@@ -243,9 +243,9 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 			{
 				this.newPartLabelCDC.InputSecurityGroupID = -1;
 			}
-			if (this.newPartLabelCDC.NoTouchSound != buttonCDC.NoTouchSound && this.newPartLabelCDC.NoTouchSound != eCheckState.Indeterminate || this.newPartLabelCDC.NoTouchSound == eCheckState.Indeterminate)
+			if (this.newPartLabelCDC.NoTouchSound != buttonCDC.NoTouchSound && this.newPartLabelCDC.NoTouchSound != eCheckState.E_DIMMED_CHECKED || this.newPartLabelCDC.NoTouchSound == eCheckState.E_DIMMED_CHECKED)
 			{
-				this.newPartLabelCDC.NoTouchSound = eCheckState.Indeterminate;
+				this.newPartLabelCDC.NoTouchSound = eCheckState.E_DIMMED_CHECKED;
 			}
 		}
 
@@ -302,13 +302,13 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 					this.newPartLabelCDC.LineSpacing = -128;
 				}
 			}
-			if (this.newPartLabelCDC.SetByState != buttonCDC.SetByState && this.newPartLabelCDC.SetByState != eCheckState.Indeterminate || this.newPartLabelCDC.SetByState == eCheckState.Indeterminate)
+			if (this.newPartLabelCDC.SetByState != buttonCDC.SetByState && this.newPartLabelCDC.SetByState != eCheckState.E_DIMMED_CHECKED || this.newPartLabelCDC.SetByState == eCheckState.E_DIMMED_CHECKED)
 			{
-				this.newPartLabelCDC.SetByState = eCheckState.Indeterminate;
+				this.newPartLabelCDC.SetByState = eCheckState.E_DIMMED_CHECKED;
 			}
-			if (this.newPartLabelCDC.UseTextBrowser != buttonCDC.UseTextBrowser && this.newPartLabelCDC.UseTextBrowser != eCheckState.Indeterminate || this.newPartLabelCDC.UseTextBrowser == eCheckState.Indeterminate)
+			if (this.newPartLabelCDC.UseTextBrowser != buttonCDC.UseTextBrowser && this.newPartLabelCDC.UseTextBrowser != eCheckState.E_DIMMED_CHECKED || this.newPartLabelCDC.UseTextBrowser == eCheckState.E_DIMMED_CHECKED)
 			{
-				this.newPartLabelCDC.UseTextBrowser = eCheckState.Indeterminate;
+				this.newPartLabelCDC.UseTextBrowser = eCheckState.E_DIMMED_CHECKED;
 			}
 			// 32001 is used as the mixed marker for text IDs, in the same way that -1 is used for
 			// numbers. The apply step below skips any ID still equal to it.
@@ -479,11 +479,11 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 			{
 				if (this.optionPropertiesTabPage.chkOnDelay.CheckState == System.Windows.Forms.CheckState.Checked)
 				{
-					((PartObjectComponent)com).partDataCDC.IsONDelay = eCheckState.True;
+					((PartObjectComponent)com).partDataCDC.IsONDelay = eCheckState.E_CHECKED;
 				}
 				else if (this.optionPropertiesTabPage.chkOnDelay.CheckState == System.Windows.Forms.CheckState.Unchecked)
 				{
-					((PartObjectComponent)com).partDataCDC.IsONDelay = eCheckState.False;
+					((PartObjectComponent)com).partDataCDC.IsONDelay = eCheckState.E_UNCHECKED;
 				}
 			}
 			// An empty time box means the value was left as mixed, so each part keeps its own
@@ -497,11 +497,11 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 			{
 				if (this.optionPropertiesTabPage.chkNoCheckSound.CheckState == System.Windows.Forms.CheckState.Checked)
 				{
-					((PartObjectComponent)com).partDataCDC.NoTouchSound = eCheckState.True;
+					((PartObjectComponent)com).partDataCDC.NoTouchSound = eCheckState.E_CHECKED;
 				}
 				else if (this.optionPropertiesTabPage.chkNoCheckSound.CheckState == System.Windows.Forms.CheckState.Unchecked)
 				{
-					((PartObjectComponent)com).partDataCDC.NoTouchSound = eCheckState.False;
+					((PartObjectComponent)com).partDataCDC.NoTouchSound = eCheckState.E_UNCHECKED;
 				}
 			}
 			if (this.optionPropertiesTabPage.frontLayer.CheckState != System.Windows.Forms.CheckState.Indeterminate)
@@ -567,11 +567,11 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 				((PartObjectComponent)com).partDataCDC.LineSpacing = this.registrationTextPropertiesTabPage.integerLineSpacing.Value;
 				defaultPropertyContainerCDC.LineSpacing = this.registrationTextPropertiesTabPage.integerLineSpacing.Value;
 			}
-			if (this.newPartLabelCDC.SetByState != eCheckState.Indeterminate)
+			if (this.newPartLabelCDC.SetByState != eCheckState.E_DIMMED_CHECKED)
 			{
 				((PartLabelCDC)((PartObjectComponent)com).partDataCDC).SetByState = this.newPartLabelCDC.SetByState;
 			}
-			if (this.newPartLabelCDC.UseTextBrowser != eCheckState.Indeterminate)
+			if (this.newPartLabelCDC.UseTextBrowser != eCheckState.E_DIMMED_CHECKED)
 			{
                 // The text ID usage counts must be adjusted before UseTextBrowser is overwritten,
                 // because the check compares the part's old state with the new one.
@@ -684,7 +684,7 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
         /// </summary>
         private void CheckTextManagerTextIdForGroupProperties(PartDataCDC OldpartDataCDC, PartLabelCDC newPartLabelCDC)
         {
-            if (OldpartDataCDC.UseTextBrowser == eCheckState.True && newPartLabelCDC.UseTextBrowser == eCheckState.True)
+            if (OldpartDataCDC.UseTextBrowser == eCheckState.E_CHECKED && newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 if (((PartLabelCDC)OldpartDataCDC).OFFTextID != newPartLabelCDC.OFFTextID)
                 {
@@ -696,12 +696,12 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
                     WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.ONTextID, (int)((PartLabelCDC)OldpartDataCDC).ONTextID, UsedIDCntFlg.DELETE_REPLACE);
                 }
             }
-            else if (newPartLabelCDC.UseTextBrowser == eCheckState.True && OldpartDataCDC.UseTextBrowser == eCheckState.False)
+            else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED && OldpartDataCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.OFFTextID, 0, UsedIDCntFlg.INCREMENT);
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.ONTextID, 0, UsedIDCntFlg.INCREMENT);
             }
-            else if (newPartLabelCDC.UseTextBrowser == eCheckState.False && OldpartDataCDC.UseTextBrowser == eCheckState.True)
+            else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED && OldpartDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.OFFTextID, UsedIDCntFlg.DECREMENT);
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.ONTextID, UsedIDCntFlg.DECREMENT);

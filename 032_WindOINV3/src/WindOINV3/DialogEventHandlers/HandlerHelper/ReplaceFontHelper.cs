@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             bool result = true;
             // Components that use a text browser are never targets, even when their font matches.
             if (component.TextCDC.FontType == this.baseCDC.FontType &&
-                component.TextCDC.UseTextBrowser != eCheckState.CheckStateChecked)
+                component.TextCDC.UseTextBrowser != eCheckState.E_CHECKED)
             {
                 if (this.baseCDC.FontType != 16)
                 {
@@ -645,7 +645,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
 
             PartLabelCDC partLabelCDC = component.partDataCDC as PartLabelCDC;
             if (partLabelCDC.FontType == this.baseCDC.FontType &&
-                partLabelCDC.UseTextBrowser != eCheckState.CheckStateChecked)
+                partLabelCDC.UseTextBrowser != eCheckState.E_CHECKED)
             {
                 if (this.baseCDC.FontType != 16)
                 {
@@ -767,7 +767,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             needReplaceIndex = new List<int>();
             MultiStateLampCDC multiStateLampCDC = component.partDataCDC as MultiStateLampCDC;
             if (multiStateLampCDC.FontType == this.baseCDC.FontType &&
-                multiStateLampCDC.UseTextBrowser != eCheckState.CheckStateChecked)
+                multiStateLampCDC.UseTextBrowser != eCheckState.E_CHECKED)
             {
                 if (this.baseCDC.FontType != 16)
                 {

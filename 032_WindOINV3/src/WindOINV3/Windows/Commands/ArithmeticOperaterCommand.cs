@@ -120,7 +120,7 @@ namespace WindOINV3.Windows.Commands
                 // With 16-bit calculation checked, 16-bit types are truncated to their low 16
                 // bits. Bin16 and Oda are pushed unsigned and the rest as signed short, so an
                 // overflow wraps. For example, Int16 32767+1 becomes -32768.
-                if (WNVManager.Default.projectSettingCDC.Calculate16bit == eCheckState.Check && !Helper.IsBit32(this.dataType))
+                if (WNVManager.Default.projectSettingCDC.Calculate16bit == eCheckState.E_CHECKED && !Helper.IsBit32(this.dataType))
                 {
                     if (this.dataType == eDataType.Bin16)
                     {
