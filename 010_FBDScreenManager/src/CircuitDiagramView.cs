@@ -98,11 +98,11 @@ namespace FBDScreenManager
                     Rectangle rect;
                     switch (ele.AsFunctionBlock.FunctionBlockType)
                     {
-                        case FBType.Input:
-                        case FBType.Output:
-                        case FBType.AnalogInput:
-                        case FBType.ShiftRegisterTerminal:
-                        case FBType.SpecialInternalRelayInputTerminal:
+                        case FBType.INPUT:
+                        case FBType.OUTPUT:
+                        case FBType.ANALOGINPUT:
+                        case FBType.SFRT:
+                        case FBType.SPIR:
                         case FBType.InternalRelay:
                             rect = new Rectangle(currentPosition.X - 6,
                                 currentPosition.Y + 17,
@@ -160,7 +160,7 @@ namespace FBDScreenManager
             {
                 if (elementView.IsWire == false)
                 {
-                    if (elementView.AsFunctionBlock.FunctionBlockType != FBType.UDFB_IN && elementView.AsFunctionBlock.FunctionBlockType != FBType.UDFB_OUT)
+                    if (elementView.AsFunctionBlock.FunctionBlockType != FBType.PLUG && elementView.AsFunctionBlock.FunctionBlockType != FBType.SOCKET)
                         elementView.DrawFunctionBlockSpecificIformationData(FBDGraphicsSettings.Settings);
                 }
                 else
@@ -525,8 +525,8 @@ namespace FBDScreenManager
         {
             switch (selectionCriteria)
             {
-                case EnumEntitySelectionCriteria.NormalSelectDoubleClickOnBlock:
-                case EnumEntitySelectionCriteria.NormalSelectModeDoubleClickCopy:
+                case EnumEntitySelectionCriteria.JumpToFunctionBlock:
+                case EnumEntitySelectionCriteria.CrossReferenceSelection:
                     ClearSelection();
                     // The list is searched from the end because later views are drawn on top, so
                     // the topmost element wins. Only an exact match between the block's top-left
@@ -546,8 +546,8 @@ namespace FBDScreenManager
                     }
                     break;
 
-                case EnumEntitySelectionCriteria.NormalSelect:
-                case EnumEntitySelectionCriteria.NormalSelectSingleCopy:
+                case EnumEntitySelectionCriteria.SelectEntity:
+                case EnumEntitySelectionCriteria.SelectForPropertyUpdation:
                     ClearSelection();
                     for (int i = elementViewList.Count - 1; i >= 0; i--)
                     {
@@ -585,7 +585,7 @@ namespace FBDScreenManager
 
                 // Toggles the topmost hit element without clearing the others, which supports
                 // adding to or removing from a multi-selection.
-                case EnumEntitySelectionCriteria.IsSelected:
+                case EnumEntitySelectionCriteria.SelectMultipleEntity:
                     for (int i = elementViewList.Count - 1; i >= 0; i--)
                     {
                         var ele = (DrawingView)elementViewList[i];
@@ -615,8 +615,8 @@ namespace FBDScreenManager
             if (view is FunctionalBlockView)
             {
                 IFunctionBlock functionBlock = (view as FunctionalBlockView).FunctionBlock;
-                if ((functionBlock.FunctionBlockType == FBType.Input) || ((int)functionBlock.FunctionBlockType == 1013) ||
-                    functionBlock.FunctionBlockType == FBType.Output || (int)functionBlock.FunctionBlockType == 1011 || (int)functionBlock.FunctionBlockType == 1012)
+                if ((functionBlock.FunctionBlockType == FBType.INPUT) || ((int)functionBlock.FunctionBlockType == 1013) ||
+                    functionBlock.FunctionBlockType == FBType.OUTPUT || (int)functionBlock.FunctionBlockType == 1011 || (int)functionBlock.FunctionBlockType == 1012)
                 {
                     FunctionBlockStateEventArg arg = new FunctionBlockStateEventArg(functionBlock, !functionBlock.IsFunctionBlockBitOn);
                     if (OnFunctionBlockStateChanged != null)
@@ -642,7 +642,7 @@ namespace FBDScreenManager
                     // For terminal-like blocks only the top third of the block must lie inside the
                     // rectangle. For example, a block 60 px tall needs only its top 20 px
                     // enclosed.
-                    if (bt == FBType.Input || bt == FBType.Output || bt == FBType.AnalogInput || bt == FBType.ShiftRegisterTerminal || bt == FBType.SpecialInternalRelayInputTerminal || bt == FBType.InternalRelay)
+                    if (bt == FBType.INPUT || bt == FBType.OUTPUT || bt == FBType.ANALOGINPUT || bt == FBType.SFRT || bt == FBType.SPIR || bt == FBType.InternalRelay)
                     {
                         rect.Height = rect.Height / 3;
                     }
@@ -834,7 +834,7 @@ namespace FBDScreenManager
                         deletedElementList.Add(element.DrawEntity);
                         if (element.IsFunctionBlock)
                         {
-                            if (element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_OUT || element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_IN)
+                            if (element.AsFunctionBlock.FunctionBlockType == FBType.SOCKET || element.AsFunctionBlock.FunctionBlockType == FBType.PLUG)
                             {
                                 // A UDFB_IN or UDFB_OUT block is always removed together with the
                                 // block found under its partner's allocation number, and with both
@@ -843,17 +843,17 @@ namespace FBDScreenManager
                                 if (plug != null)
                                 {
 
-                                    if (element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_OUT || element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_IN)
+                                    if (element.AsFunctionBlock.FunctionBlockType == FBType.SOCKET || element.AsFunctionBlock.FunctionBlockType == FBType.PLUG)
                                     {
                                         deletedElementList.Add(plug);
                                     }
                                     UpdateDeletedEntityList(ref deletedElementList, element.AsFunctionBlock);
-                                    if (element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_OUT || element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_IN)
+                                    if (element.AsFunctionBlock.FunctionBlockType == FBType.SOCKET || element.AsFunctionBlock.FunctionBlockType == FBType.PLUG)
                                     {
                                         UpdateDeletedEntityList(ref deletedElementList, plug);
                                     }
 
-                                    if (element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_OUT || element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_IN)
+                                    if (element.AsFunctionBlock.FunctionBlockType == FBType.SOCKET || element.AsFunctionBlock.FunctionBlockType == FBType.PLUG)
                                     {
                                         circuitDiagram.DeleteSelectedEntity(plug);
                                     }
@@ -871,7 +871,7 @@ namespace FBDScreenManager
                                         // Plug/socket pairs feeding this block's inputs, or fed by
                                         // its outputs, are removed along with it, so no half of a
                                         // pair is left behind.
-                                        if (fbType.Equals(FBType.UDFB_OUT))
+                                        if (fbType.Equals(FBType.SOCKET))
                                         {
                                             var plug =
                                                 CircuitDiagram.GetFunctionBlockForDeviceAddress(
@@ -896,7 +896,7 @@ namespace FBDScreenManager
                                     foreach (IWire wire in ((OutputConnector)connector).ConnectedWireList)
                                     {
                                         FBType fbType = wire.EndConnector.FunctionBlock.FunctionBlockType;
-                                        if (fbType.Equals(FBType.UDFB_IN))
+                                        if (fbType.Equals(FBType.PLUG))
                                         {
                                             var plug =
                                                 CircuitDiagram.GetFunctionBlockForDeviceAddress(
@@ -921,7 +921,7 @@ namespace FBDScreenManager
 
                             // Deleting a wire that touches a plug or socket also removes that
                             // block, its partner and their wires.
-                            if ((element.DrawEntity as IWire).SourceConnector.FunctionBlockType == FBType.UDFB_OUT)
+                            if ((element.DrawEntity as IWire).SourceConnector.FunctionBlockType == FBType.SOCKET)
                             {
                                 var en = (element.DrawEntity as IWire).SourceConnector.FunctionBlock;
                                 if (en != null)
@@ -935,7 +935,7 @@ namespace FBDScreenManager
                                 }
                             }
 
-                            if ((element.DrawEntity as IWire).EndConnector.FunctionBlockType == FBType.UDFB_IN)
+                            if ((element.DrawEntity as IWire).EndConnector.FunctionBlockType == FBType.PLUG)
                             {
                                 var white = (element.DrawEntity as IWire).EndConnector.FunctionBlock;
                                 if (white != null)
@@ -949,11 +949,11 @@ namespace FBDScreenManager
                                 }
                             }
 
-                            bool sourceconnector = (element.DrawEntity as IWire).SourceConnector.FunctionBlock.FunctionBlockType == FBType.UDFB_OUT;
+                            bool sourceconnector = (element.DrawEntity as IWire).SourceConnector.FunctionBlock.FunctionBlockType == FBType.SOCKET;
                             IFunctionBlock sourceSecondconnector = null;
                             IFunctionBlock sourceFirstConnector = null;
                             IFunctionBlock endconnector = null;
-                            bool endconnvalue = (element.DrawEntity as IWire).EndConnector.FunctionBlock.FunctionBlockType == FBType.UDFB_IN;
+                            bool endconnvalue = (element.DrawEntity as IWire).EndConnector.FunctionBlock.FunctionBlockType == FBType.PLUG;
                             if (sourceconnector || endconnvalue)
                             {
                                 IFunctionBlock conconnector = null;
@@ -1019,14 +1019,14 @@ namespace FBDScreenManager
             // end blocks again.
             foreach (IFBEntity entity in actionDataListDeletedEntity)
             {
-                if (entity.FunctionBlockType != FBType.Wire)
+                if (entity.FunctionBlockType != FBType.LINE)
                 {
                     actionFBEntity.Add(entity);
                 }
             }
             foreach (IFBEntity entity in actionDataListDeletedEntity)
             {
-                if (entity.FunctionBlockType == FBType.Wire)
+                if (entity.FunctionBlockType == FBType.LINE)
                 {
                     actionFBEntity.Add(entity);
                 }
@@ -1035,12 +1035,12 @@ namespace FBDScreenManager
             if (actionDataListDeletedEntity.Count > 0)
             {
                 IActionData actionData = new ActionData(actionDataListDeletedEntity);
-                circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.DeleteControlsAction_Undo, actionData);
+                circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityDelete, actionData);
             }
             if (deletedTextObjectList.Count > 0)
             {
                 IActionData actionData = new ActionData(deletedTextObjectList);
-                circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectDeleted_Undo, actionData);
+                circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectEntityDelete, actionData);
             }
             return true;
         }
@@ -1720,7 +1720,7 @@ namespace FBDScreenManager
                 if (elementViewList.Count > 0)
                 {
                     var actionData = new ActionData(availEntity, functionalBlockDictionary, deletedFBDictionary);
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.BlockPositionChanged_Undo, actionData);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBMoved, actionData);
                 }
                 foreach (ITextObject textObject in textElementList)
                 {
@@ -1730,7 +1730,7 @@ namespace FBDScreenManager
                 if (newTextElementList.Count > 0 && newArrageTextElementList.Count > 0)
                 {
                     var actionData = new ActionData(circuitDiagram.DeepCloneTextObject(newTextElementList), circuitDiagram.DeepCloneTextObject(newArrageTextElementList));
-                    circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectContentChanged_Undo, actionData);
+                    circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectEntityModified, actionData);
                 }
                 return true;
             }
@@ -1806,7 +1806,7 @@ namespace FBDScreenManager
                     if (fbConnector.ConnectedWireList.Count > 0)
                     {
                         IWire iWire = fbConnector.ConnectedWireList[0] as IWire;
-                        if (!(iWire.SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBType.UDFB_OUT)))
+                        if (!(iWire.SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBType.SOCKET)))
                         {
                             lstDeletedElements.Add(iWire);
                         }
@@ -1822,7 +1822,7 @@ namespace FBDScreenManager
                 {
                     foreach (IWire currentWire in fbConnector.ConnectedWireList)
                     {
-                        if (!(currentWire.EndConnector.FunctionBlock.FunctionBlockType.Equals(FBType.UDFB_IN)))
+                        if (!(currentWire.EndConnector.FunctionBlock.FunctionBlockType.Equals(FBType.PLUG)))
                         {
                             lstDeletedElements.Add(currentWire);
                         }
@@ -1840,13 +1840,13 @@ namespace FBDScreenManager
             IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(fbInfo, location);
             if (block != null)
             {
-                if (circuitDiagram.AddEntity(block, EnumEntityAddAction.FreeHandedAdding))
+                if (circuitDiagram.AddEntity(block, EnumEntityAddAction.NewlyCreatedEntity))
                 {
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.ControlAdded_Undo, block);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, block);
                     CreateDrawingViews();
                     OnDiagramRefresh(this, null);
                     ChangeSelectionArea(new Point(block.BlockRectangle.X, block.BlockRectangle.Y),
-                        EnumEntitySelectionCriteria.NormalSelect);
+                        EnumEntitySelectionCriteria.SelectEntity);
                     return;
                 }
                 string mlString1 =
@@ -1954,7 +1954,7 @@ namespace FBDScreenManager
                 {
                     var plugFB = new List<IFBEntity>();
                     IWire wire = new FBDDataClasses.Wire.Wire(lsourceConnector, lEndConnector);
-                    circuitDiagram.AddEntity(wire, EnumEntityAddAction.FreeHandedAdding);
+                    circuitDiagram.AddEntity(wire, EnumEntityAddAction.NewlyCreatedEntity);
                     CreateDrawingViews();
                     OnDiagramRefresh(this, null);
                     IFBEntity changedFBNew =
@@ -1966,14 +1966,14 @@ namespace FBDScreenManager
                         plugFB.Add(circuitDiagram.GetFunctionBlock(((IFunctionBlock)changedFB.ActiveDrawingEntity).OperandStructure.AllocationNumber).DeepClone());
                     }
                     var arreDeleted = new ActionData(deletedControlsData, plugFB);
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.WireMoved_Undo, arreDeleted);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.WireEntityConnect, arreDeleted);
                 }
                 else if (SelectedCircuitElement == null || !(SelectedCircuitElement.DrawEntity is IWire) ||
                          !SelectedCircuitElement.IsWireEndRectConnectorHovered)
                 {
                     IWire wire = new FBDDataClasses.Wire.Wire(lsourceConnector, lEndConnector);
-                    circuitDiagram.AddEntity(wire, EnumEntityAddAction.FreeHandedAdding);
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.ControlAdded_Undo, wire);
+                    circuitDiagram.AddEntity(wire, EnumEntityAddAction.NewlyCreatedEntity);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, wire);
                 }
                 ClearHoveredSelection();
                 CreateDrawingViews();
@@ -2151,8 +2151,8 @@ namespace FBDScreenManager
                 {
                     if (element.IsFunctionBlock)
                     {
-                        if (!(element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_IN ||
-                              element.AsFunctionBlock.FunctionBlockType == FBType.UDFB_OUT)
+                        if (!(element.AsFunctionBlock.FunctionBlockType == FBType.PLUG ||
+                              element.AsFunctionBlock.FunctionBlockType == FBType.SOCKET)
                             && (!entityToMontior.Contains((element.AsFunctionBlock))
                              && element.AsFunctionBlock.IsValidParameterInSimulation))
                         {
@@ -2162,7 +2162,7 @@ namespace FBDScreenManager
                     else if (element.IsWire)
                     {
                         IFunctionBlock functionBlock = element.AsWire.SourceConnector.FunctionBlock;
-                        if (functionBlock.FunctionBlockType == FBType.UDFB_IN || functionBlock.FunctionBlockType == FBType.UDFB_OUT)
+                        if (functionBlock.FunctionBlockType == FBType.PLUG || functionBlock.FunctionBlockType == FBType.SOCKET)
                         {
                             functionBlock = ((PlugSocketEntity)element.AsWire.SourceConnector.FunctionBlock).SourceFB;
                         }
@@ -2208,8 +2208,8 @@ namespace FBDScreenManager
                 {
                     canFBConnect = false;
                 }
-                else if (!(endConnector.FunctionBlock.FunctionBlockType == FBType.AndBlock || endConnector.FunctionBlock.FunctionBlockType == FBType.OrBlock ||
-                          endConnector.FunctionBlock.FunctionBlockType == FBType.XorBlock))
+                else if (!(endConnector.FunctionBlock.FunctionBlockType == FBType.AND || endConnector.FunctionBlock.FunctionBlockType == FBType.OR ||
+                          endConnector.FunctionBlock.FunctionBlockType == FBType.XOR))
                 {
                     canFBConnect = false;
                 }
@@ -2247,16 +2247,16 @@ namespace FBDScreenManager
 
             // For AND, OR and XOR blocks, any input other than the first accepts only an analog
             // input. That slot must also be free unless a wire is being moved.
-            if ((conFB.FunctionBlockType == FBType.AndBlock || conFB.FunctionBlockType == FBType.OrBlock ||
-                      conFB.FunctionBlockType == FBType.XorBlock) &&
+            if ((conFB.FunctionBlockType == FBType.AND || conFB.FunctionBlockType == FBType.OR ||
+                      conFB.FunctionBlockType == FBType.XOR) &&
                 inputConnector.ConnectorNumber != 0)
             {
                 bool localReturnType = false;
-                if (outFB.FunctionBlockType == FBType.AnalogInput)
+                if (outFB.FunctionBlockType == FBType.ANALOGINPUT)
                 {
 
-                    if ((conFB.FunctionBlockType == FBType.AndBlock || conFB.FunctionBlockType == FBType.OrBlock ||
-                      conFB.FunctionBlockType == FBType.XorBlock))
+                    if ((conFB.FunctionBlockType == FBType.AND || conFB.FunctionBlockType == FBType.OR ||
+                      conFB.FunctionBlockType == FBType.XOR))
                     {
                         if ((conFB.DataType != EnumDataTypes.EngineeringUnit && conFB.DataType != EnumDataTypes.Temperature) || inputConnector.ConnectorNumber == 0)
                         {
@@ -2313,7 +2313,7 @@ namespace FBDScreenManager
                 case FBType.TimerDwnBlock:
                 case FBType.CounterUpBlock:
                 case FBType.CounterDwnBlock:
-                    if (outFB.FunctionBlockType == FBType.Input || outFB.FunctionBlockType == FBType.SpecialInternalRelayInputTerminal || outFB.FunctionBlockType == FBType.InternalRelay)
+                    if (outFB.FunctionBlockType == FBType.INPUT || outFB.FunctionBlockType == FBType.SPIR || outFB.FunctionBlockType == FBType.InternalRelay)
                     {
                         break;
                     }
@@ -2324,7 +2324,7 @@ namespace FBDScreenManager
                     break;
                 case FBType.CmpBlock:
                 case FBType.Dif:
-                    if (outFB.FunctionBlockType == FBType.Input || outFB.FunctionBlockType == FBType.SpecialInternalRelayInputTerminal || outFB.FunctionBlockType == FBType.InternalRelay)
+                    if (outFB.FunctionBlockType == FBType.INPUT || outFB.FunctionBlockType == FBType.SPIR || outFB.FunctionBlockType == FBType.InternalRelay)
                     {
                         break;
                     }
@@ -2361,7 +2361,7 @@ namespace FBDScreenManager
             var sourceFB = outputConnector.FunctionBlock;
             var conectorFB = inputConnector.FunctionBlock;
             var conOutput = conectorFB.OutputConnectors[0];
-            if (sourceFB.FunctionBlockType == FBType.Output || sourceFB.FunctionBlockType == FBType.InternalRelay)
+            if (sourceFB.FunctionBlockType == FBType.OUTPUT || sourceFB.FunctionBlockType == FBType.InternalRelay)
             {
                 return false;
             }

@@ -217,15 +217,15 @@ namespace FBDScreenManager
             // This pen is used only when the mode is neither EDIT, SIMULATION nor MONITOR. Every
             // other path replaces it with a shared pen.
             Pen penColor = new Pen(Brushes.Black);
-            if (functionBlock.FunctionBlockType == FBType.AnalogTag)
+            if (functionBlock.FunctionBlockType == FBType.ANALOGINPUT)
             {
                 penColor = normalPen;
             }
-            else if (functionBlock.FunctionBlockType == FBType.FunctionBlockOutputPlug || functionBlock.FunctionBlockType == FBType.PageOutputPlug)
+            else if (functionBlock.FunctionBlockType == FBType.SOCKET || functionBlock.FunctionBlockType == FBType.PLUG)
             {
                 // The cast assumes every output plug block is a PlugSocketEntity with a non-null
                 // SourceFB. If it is not, this throws.
-                if (((PlugSocketEntity)functionBlock).SourceFB.FunctionBlockType == FBType.AnalogTag)
+                if (((PlugSocketEntity)functionBlock).SourceFB.FunctionBlockType == FBType.ANALOGINPUT)
                 {
                     penColor = normalPen;
                 }
@@ -271,7 +271,7 @@ namespace FBDScreenManager
             penColor.EndCap = LineCap.Round;
             // Only the AnalogTag block itself gets the analog width. A plug fed from an analog tag
             // takes its colour from normalPen but still gets the digital width.
-            penColor.Width = functionBlock.FunctionBlockType == FBType.AnalogTag ? AnalogLineWidth : LineWidth;
+            penColor.Width = functionBlock.FunctionBlockType == FBType.ANALOGINPUT ? AnalogLineWidth : LineWidth;
             return penColor;
         }
 
@@ -289,13 +289,13 @@ namespace FBDScreenManager
         public Brush GetBrushes(FBCommonInterfaces.IFBConnector connector)
         {
             Brush brush = Brushes.Black;
-            if (connector.FunctionBlock.FunctionBlockType == FBType.AnalogTag)
+            if (connector.FunctionBlock.FunctionBlockType == FBType.ANALOGINPUT)
             {
                 brush = normalPen.Brush;
             }
-            else if (connector.FunctionBlock.FunctionBlockType == FBType.FunctionBlockOutputPlug || connector.FunctionBlock.FunctionBlockType == FBType.PageOutputPlug)
+            else if (connector.FunctionBlock.FunctionBlockType == FBType.SOCKET || connector.FunctionBlock.FunctionBlockType == FBType.PLUG)
             {
-                if (((PlugSocketEntity)connector.FunctionBlock).SourceFB.FunctionBlockType == FBType.AnalogTag)
+                if (((PlugSocketEntity)connector.FunctionBlock).SourceFB.FunctionBlockType == FBType.ANALOGINPUT)
                 {
                     brush = normalPen.Brush;
                 }

@@ -109,7 +109,7 @@ namespace FBDScreenManager
                 view.DeleteSelection();
                 // Resets the selection area once the items are gone, so no stale selection
                 // rectangle stays on screen.
-                view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.None);
+                view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.Undefined);
 
             }
         }
@@ -356,7 +356,7 @@ namespace FBDScreenManager
                     {
                         // Plugs and sockets are left out of the pivot and the block list. Paste
                         // rebuilds them from the wires that connect them.
-                        if (entity.FunctionBlockType != FBD.CommonEnumerations.FBType.Plug && entity.FunctionBlockType != FBD.CommonEnumerations.FBType.Socket)
+                        if (entity.FunctionBlockType != FBD.CommonEnumerations.FBType.PLUG && entity.FunctionBlockType != FBD.CommonEnumerations.FBType.SOCKET)
                         {
                             IFunctionBlock fb = entity as IFunctionBlock;
                             Point fbPosition = fb.StartPosition;
@@ -379,7 +379,7 @@ namespace FBDScreenManager
                     {
                         // Wires into a plug or out of a socket are not put on the wire list. Paste
                         // still traces them through the clipboard blocks' connectors.
-                        if ((entity as IWire).EndConnector.FunctionBlockType != FBD.CommonEnumerations.FBType.Plug && (entity as IWire).SourceConnector.FunctionBlockType != FBD.CommonEnumerations.FBType.Socket)
+                        if ((entity as IWire).EndConnector.FunctionBlockType != FBD.CommonEnumerations.FBType.PLUG && (entity as IWire).SourceConnector.FunctionBlockType != FBD.CommonEnumerations.FBType.SOCKET)
                         {
                             data.Wires.Add(entity as IWire);
                         }
@@ -463,7 +463,7 @@ namespace FBDScreenManager
             {
                 if (cvEntity.IsFunctionBlock)
                 {
-                    if (cvEntity.AsFunctionBlock.FunctionBlockType != FBType.Plug && cvEntity.AsFunctionBlock.FunctionBlockType != FBType.Socket)
+                    if (cvEntity.AsFunctionBlock.FunctionBlockType != FBType.PLUG && cvEntity.AsFunctionBlock.FunctionBlockType != FBType.SOCKET)
                     {
                         __selectedEntitiesNotLineSnap.Add(cvEntity);
                     }
@@ -472,7 +472,7 @@ namespace FBDScreenManager
                 else if (cvEntity.IsWire)
                 {
                     var cvWire = cvEntity.AsWire;
-                    if ((cvWire.EndConnector as IFBConnector).FunctionBlockType != FBType.Plug && (cvWire.SourceConnector as IFBConnector).FunctionBlockType != FBType.Socket)
+                    if ((cvWire.EndConnector as IFBConnector).FunctionBlockType != FBType.PLUG && (cvWire.SourceConnector as IFBConnector).FunctionBlockType != FBType.SOCKET)
                     {
                         __selectedEntitiesNotLineSnap.Add(cvEntity);
                     }
@@ -484,14 +484,14 @@ namespace FBDScreenManager
                 // Plugs and sockets from the clipboard are never pasted as they are. They are
                 // rebuilt below from the surviving pairs, and they fall outside this branch, so
                 // they are not added to the removal list.
-                if (entity is IFunctionBlock && (entity as IFunctionBlock).FunctionBlockType != FBType.Plug && (entity as IFunctionBlock).FunctionBlockType != FBType.Socket)
+                if (entity is IFunctionBlock && (entity as IFunctionBlock).FunctionBlockType != FBType.PLUG && (entity as IFunctionBlock).FunctionBlockType != FBType.SOCKET)
                 {
                     IFunctionBlock functionBlock = entity as IFunctionBlock;
                     string __tempAlloNumber = functionBlock.OperandStructure.AllocationNumber;
 
                     if (diagram.IsFunctionBlockValidForSelectedPlc(functionBlock.FunctionBlockType))
                     {
-                        bool result = diagram.AddEntity(functionBlock, EnumEntityAddAction.FreeFb);
+                        bool result = diagram.AddEntity(functionBlock, EnumEntityAddAction.NewlyCreatedEntity);
                         if (!result)
                         {
                             // If we are unable to paste then we are breaking the paste operation and displaying the error message
@@ -570,7 +570,7 @@ namespace FBDScreenManager
                             {
                                 foreach (IWire wire in item.ConnectedWireList)
                                 {
-                                    if (wire.EndConnector.FunctionBlockType == FBType.Plug)
+                                    if (wire.EndConnector.FunctionBlockType == FBType.PLUG)
                                     {
                                         var __fbOfconnectorAtPlugEnd = wire.EndConnector.FunctionBlock;
                                         var __partnerFBAtPlugEnd = ((Plug)__fbOfconnectorAtPlugEnd).PartnerFB;
@@ -591,7 +591,7 @@ namespace FBDScreenManager
                             {
                                 foreach (IWire wire in item.ConnectedWireList)
                                 {
-                                    if (wire.SourceConnector.FunctionBlockType == FBType.Socket)
+                                    if (wire.SourceConnector.FunctionBlockType == FBType.SOCKET)
                                     {
                                         var __fbOfconnectorAtSocketEnd = wire.SourceConnector.FunctionBlock;
                                         var __partnerFBAtSocketEnd = ((Socket)__fbOfconnectorAtSocketEnd).PartnerFB;
@@ -624,7 +624,7 @@ namespace FBDScreenManager
 
                     if (!__lineSnapFunctionBlocksToRemove.Contains(wire.EndConnector.ConnectedFunctionBlock()) && !__lineSnapFunctionBlocksToRemove.Contains(wire.SourceConnector.ConnectedFunctionBlock()))
                     {
-                        diagram.AddEntity(wire, EnumEntityAddAction.None);
+                        diagram.AddEntity(wire, EnumEntityAddAction.NewlyCreatedEntity);
                         distributedEntities.Add(wire.DeepClone());
                     }
                 }
@@ -649,11 +649,11 @@ namespace FBDScreenManager
                     // negative, which one parsed character cannot be.
                     int __yComponentOfFBLocation = __connectorNumber > 0 ? (__connectorNumber > 1 ? (__connectorNumber * (__connectorNumber > 2 ? 10 : 5) + 10) * -1 : __connectorNumber * (__connectorNumber == 0 ? 15 : 10) + 10) : 40;
 
-                    FBConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.Plug);
+                    FBConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.PLUG);
                     Point plugLocation = partnerPlugFB.BlockRectangle.Location;
                     plugLocation = new Point(plugLocation.X + 50, plugLocation.Y - 15 - __yComponentOfFBLocation);
 
-                    IFunctionBlock plugFB = FBProvider.Instance.GetFBFunctionBlock(FBType.Plug, plugLocation);
+                    IFunctionBlock plugFB = FBProvider.Instance.GetFBFunctionBlock(FBType.PLUG, plugLocation);
                     plugFB.OperandStructure.AllocationNumber = string.Format("{0}{1}{2}", "P", partnerPlugFB.OperandStructure.AllocationNumber, tempStr.Substring(tempStr.Length - 1));
                     Plug _newPlug = (Plug)plugFB;
                     _newPlug.SourceFB = partnerPlugFB;
@@ -661,11 +661,11 @@ namespace FBDScreenManager
                     _newPlug.ConnectorNumber = Convert.ToInt32(tempStr.Substring(tempStr.Length - 1));
                     UpdateLocation(view, plugFB);
 
-                    FBConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.Socket);
+                    FBConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.SOCKET);
                     Point socketLocation = fbSocket.BlockRectangle.Location;
                     socketLocation = new Point(socketLocation.X - 60, socketLocation.Y - 10 - __yComponentOfFBLocation);
                     //create a new Socket instance
-                    IFunctionBlock socketFB = FBProvider.Instance.GetFBFunctionBlock(FBType.Socket, socketLocation);
+                    IFunctionBlock socketFB = FBProvider.Instance.GetFBFunctionBlock(FBType.SOCKET, socketLocation);
                     socketFB.OperandStructure.AllocationNumber = string.Format("{0}{1}{2}", "S", fbSocket.OperandStructure.AllocationNumber, fbSocketAllocNumber.Substring(fbSocketAllocNumber.Length - 1));
                     Socket newSocket = (Socket)socketFB;
                     newSocket.SourceFB = partnerPlugFB;
@@ -677,15 +677,15 @@ namespace FBDScreenManager
                     // only after UpdateLocation has placed both blocks, and before either block is
                     // added to the diagram.
                     plugFB.OperandStructure.AllocationNumber = plugFB.OperandStructure.AllocationNumber + socketFB.OperandStructure.AllocationNumber;
-                    view.CircuitDiagram.AddEntity(plugFB, EnumEntityAddAction.FreeFb);
-                    view.CircuitDiagram.AddEntity(socketFB, EnumEntityAddAction.FreeFb);
+                    view.CircuitDiagram.AddEntity(plugFB, EnumEntityAddAction.NewlyCreatedEntity);
+                    view.CircuitDiagram.AddEntity(socketFB, EnumEntityAddAction.NewlyCreatedEntity);
 
                     //create and add a new wire for Plug
                     IWire plugWire = AddWireForPlugAndSocket(view.CircuitDiagram, partnerPlugFB, plugFB, 0);
-                    view.CircuitDiagram.AddEntity(plugWire, EnumEntityAddAction.None);
+                    view.CircuitDiagram.AddEntity(plugWire, EnumEntityAddAction.NewlyCreatedEntity);
                     //create and add a new wire for Socket
                     IWire socketWire = AddWireForPlugAndSocket(view.CircuitDiagram, newSocket, fbSocket, newSocket.ConnectorNumber);
-                    view.CircuitDiagram.AddEntity(socketWire, EnumEntityAddAction.None);
+                    view.CircuitDiagram.AddEntity(socketWire, EnumEntityAddAction.NewlyCreatedEntity);
 
                     // The partners are linked only after both blocks and both wires exist, so each
                     // new plug points to the new socket and the reverse.
@@ -768,7 +768,7 @@ namespace FBDScreenManager
                 // The diagram stores a further clone, so changes to __textObject after this point
                 // do not reach the pasted item.
                 ITextObject __clonedTextObjectItem = __textObject.DeepClone();
-                diagram.AddTextObjectEntity(__clonedTextObjectItem, EnumEntityAddAction.FreeFb);
+                diagram.AddTextObjectEntity(__clonedTextObjectItem, EnumEntityAddAction.NewlyCreatedEntity);
                 __pastedTextObjectList.Add(__clonedTextObjectItem);
             }
             view.TextObjectViewInstance.UnselectAllTextObject();
@@ -776,7 +776,7 @@ namespace FBDScreenManager
             {
                 //add action type for undo redo entity
                 IActionData actionData = new ActionData(diagram.DeepCloneTextObject(__pastedTextObjectList));
-                diagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.AddTextObject, actionData);
+                diagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectEntityAdd, actionData);
                 // Copies each note's selection state back by index. This relies on the pasted list
                 // and the cloned list having the same order and length, which holds because every
                 // clone is pasted.
@@ -805,7 +805,7 @@ namespace FBDScreenManager
                 // All pasted blocks, wires and links go into one undo step. Notes were recorded in
                 // their own step above, so undoing a mixed paste takes two undos.
                 IActionData actionData = new ActionData(distributedEntities);
-                view.CircuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.AddFB, actionData);
+                view.CircuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, actionData);
             }
 
             __status = true;
@@ -838,13 +838,13 @@ namespace FBDScreenManager
             int deltaXForSameLocation = 25;
             bool currentPlugSameLocation = false;
             List<IFBEntity> tempFBList = view.CircuitDiagram.FBPElements;
-            if (fbblock.FunctionBlockType == FBType.Plug)
+            if (fbblock.FunctionBlockType == FBType.PLUG)
             {
                 foreach (var tempFB in tempFBList)
                 {
                     if (tempFB != null)
                     {
-                        if (tempFB.FunctionBlockType != FBType.InvalidFBType && tempFB.FunctionBlockType == FBType.Plug)
+                        if (tempFB.FunctionBlockType != FBType.NONE && tempFB.FunctionBlockType == FBType.PLUG)
                         {
                             if ((fbblock as Plug).SourceFB.StartPosition == (tempFB as Plug).SourceFB.StartPosition)
                             {
@@ -859,7 +859,7 @@ namespace FBDScreenManager
             // Moves a plug 25 units below the last plug whose source block has the same start
             // position. The search stops at the first list entry that is not a valid plug; the
             // loop also ends only after such an entry is seen.
-            if (fbblock.FunctionBlockType == FBType.Plug & currentPlugSameLocation)
+            if (fbblock.FunctionBlockType == FBType.PLUG & currentPlugSameLocation)
             {
                 currentPlugSameLocation = false;
                 fbblock.StartPosition = new Point(fbblock.StartPosition.X, fbblock.StartPosition.Y);
@@ -869,7 +869,7 @@ namespace FBDScreenManager
                     tempFBList = view.CircuitDiagram.FBPElements;
                     foreach (var tempFB in tempFBList)
                     {
-                        if (tempFB != null && tempFB.FunctionBlockType != FBType.InvalidFBType && tempFB.FunctionBlockType == FBType.Plug)
+                        if (tempFB != null && tempFB.FunctionBlockType != FBType.NONE && tempFB.FunctionBlockType == FBType.PLUG)
                         {
                             if ((fbblock as Plug).SourceFB.StartPosition == (tempFB as Plug).SourceFB.StartPosition)
                             {
@@ -887,7 +887,7 @@ namespace FBDScreenManager
             // If the stacked plug runs below the page limit, it is put 25 units to the left of its
             // source block, or up and left of whatever it overlaps. It returns early only when it
             // ended at positive coordinates.
-            if (fbblock.FunctionBlockType == FBType.Plug & currentPlugSameLocation)
+            if (fbblock.FunctionBlockType == FBType.PLUG & currentPlugSameLocation)
             {
                 if (fbblock.StartPosition.Y > limit_yCoordinate)
                 {
@@ -907,13 +907,13 @@ namespace FBDScreenManager
             }
             // currentPlugSameLocation is reused here as the flag for sockets. A plug that fell
             // through from the block above can carry a true value.
-            if (fbblock.FunctionBlockType == FBType.Socket)
+            if (fbblock.FunctionBlockType == FBType.SOCKET)
             {
                 foreach (var tempFB in tempFBList)
                 {
                     if (tempFB != null)
                     {
-                        if (tempFB.FunctionBlockType == FBType.Socket)
+                        if (tempFB.FunctionBlockType == FBType.SOCKET)
                         {
                             if ((fbblock as Socket).DestinationFB.StartPosition == (tempFB as Socket).DestinationFB.StartPosition)
                             {
@@ -924,7 +924,7 @@ namespace FBDScreenManager
                     }
                 }
             }
-            if (fbblock.FunctionBlockType == FBType.Socket & currentPlugSameLocation)
+            if (fbblock.FunctionBlockType == FBType.SOCKET & currentPlugSameLocation)
             {
                 currentPlugSameLocation = false;
                 fbblock.StartPosition = new Point(fbblock.StartPosition.X, fbblock.StartPosition.Y);
@@ -934,7 +934,7 @@ namespace FBDScreenManager
                     tempFBList = view.CircuitDiagram.FBPElements;
                     foreach (var tempFB in tempFBList)
                     {
-                        if (tempFB != null && tempFB.FunctionBlockType == FBType.Socket)
+                        if (tempFB != null && tempFB.FunctionBlockType == FBType.SOCKET)
                         {
                             if ((fbblock as Socket).DestinationFB.StartPosition == (tempFB as Socket).DestinationFB.StartPosition)
                             {
@@ -949,7 +949,7 @@ namespace FBDScreenManager
                     }
                 }
             }
-            if (fbblock.FunctionBlockType == FBType.Socket & currentPlugSameLocation)
+            if (fbblock.FunctionBlockType == FBType.SOCKET & currentPlugSameLocation)
             {
                 if (fbblock.StartPosition.Y > limit_yCoordinate)
                 {
@@ -1152,7 +1152,7 @@ namespace FBDScreenManager
 
             if (view5.CircuitDiagram.UndoRedoObject.IsUndoPossible())
             {
-                view5.CircuitDiagram.CompleteUndoRedo(ActionType.UNDO);
+                view5.CircuitDiagram.CompleteUndoRedo(ActionType.UndoAction);
                 view5.CreateDrawingViews();
                 UpdateSelectionArea(view5);
             }
@@ -1166,7 +1166,7 @@ namespace FBDScreenManager
                 return;
             if (view5.CircuitDiagram.UndoRedoObject.IsRedoPossible())
             {
-                view5.CircuitDiagram.CompleteUndoRedo(ActionType.REDO);
+                view5.CircuitDiagram.CompleteUndoRedo(ActionType.RedoAction);
                 view5.CreateDrawingViews();
                 UpdateSelectionArea(view5);
             }
@@ -1180,16 +1180,16 @@ namespace FBDScreenManager
         {
             switch (view.CircuitDiagram.UndoRedoActionCommand)
             {
-                case UndoRedoCommandActionType.AddActionType:
-                    view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.None);
+                case UndoRedoCommandActionType.Add:
+                    view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.Undefined);
                     break;
 
-                case UndoRedoCommandActionType.DeleteActionType:
-                    view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.AddToSelectedArea);
+                case UndoRedoCommandActionType.Delete:
+                    view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.SelectCircuit);
                     break;
 
                 default:
-                    view.ChangeSelectionArea(new Point(0, 0), EnumEntitySelectionCriteria.None);
+                    view.ChangeSelectionArea(new Point(0, 0), EnumEntitySelectionCriteria.Undefined);
                     break;
             }
         }

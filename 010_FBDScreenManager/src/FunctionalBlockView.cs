@@ -80,7 +80,7 @@ namespace FBDScreenManager
 
             // A plug has no input connectors drawn and a socket has no output connectors drawn;
             // every other type draws both sides.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_PLUG)
+            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 // Connectors are drawn before the body so the body shape is painted over their
                 // inner ends.
@@ -89,7 +89,7 @@ namespace FBDScreenManager
                     tempConnector.Draw(gs);
                 }
             }
-            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_SOCKET)
+            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.SOCKET)
             {
                 foreach (Wire.OutputConnectorView tempConnector in outputConnector)
                 {
@@ -99,11 +99,11 @@ namespace FBDScreenManager
 
             switch (((IFBEntity)FunctionBlock).FunctionBlockType)
             {
-                case FBType.BLK_CON:
-                case FBType.BLK_NC:
-                case FBType.BLK_SOCKET:
-                case FBType.BLK_CONV:
-                case FBType.BLK_NCONV:
+                case FBType.INPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.SOCKET:
+                case FBType.SPIR:
+                case FBType.SFRT:
                     // The field rectBlock is set only for terminals, sockets and plugs.
                     // DrawComment, DrawDeviceAddress and DrawSelectedMarks read it for those
                     // types, so this switch must run before them.
@@ -111,9 +111,9 @@ namespace FBDScreenManager
                     FunctionBlock.BlockRectangle = new Rectangle(this.rectBlock.X, this.rectBlock.Y, this.rectBlock.Width, this.rectBlock.Height);
                     break;
                
-                case FBType.BLK_COIL:
-                case FBType.BLK_PLUG:
-                case FBType.BLK_COILS:
+                case FBType.OUTPUT:
+                case FBType.PLUG:
+                case FBType.InternalRelay:
                     this.rectBlock = DrawOutputBlock(gs, clientRectangle, currentPosition);
                     FunctionBlock.BlockRectangle = this.rectBlock;
                     break;
@@ -148,8 +148,8 @@ namespace FBDScreenManager
             // Outside simulation, block specific information is drawn here. In simulation it is
             // drawn through DrawFunctionBlockSpecificIformationData, and only when the block data
             // passes validation.
-            if (aa.IsValidParameterInSimulation && GlobalFunctions.EditorMode != EnumEditorMode.SIMULATION && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_SOCKET
-                && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_PLUG)
+            if (aa.IsValidParameterInSimulation && GlobalFunctions.EditorMode != EnumEditorMode.SIMULATION && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.SOCKET
+                && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 DrawFunctionBlockSpecificIformation(gs);
             }
@@ -169,7 +169,7 @@ namespace FBDScreenManager
             {
                 switch (((IFBEntity)aa).FunctionBlockType)
                 {
-                    case FBType.BLK_WIRE:
+                    case FBType.LINE:
                     case FBType.BLK_BOXBOTTOM:
                     case FBType.BLK_BOXLEFT:
                     case FBType.BLK_BOXRIGHT:
@@ -229,7 +229,7 @@ namespace FBDScreenManager
         public bool ValidateFunctionBlockData(IFunctionBlock functionBlock)
         {
             bool isValid = true;
-            if (((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.BLK_SOCKET && ((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.BLK_PLUG)
+            if (((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.SOCKET && ((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 isValid = functionBlock.ValidateFBConnectors();
             }
@@ -261,7 +261,7 @@ namespace FBDScreenManager
 
             // A socket gets the divider colour and is inset by 5 px on each side and 3 px at the
             // top and bottom, so it draws as a smaller shape inside the terminal area.
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_SOCKET)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.SOCKET)
             {
                 brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
                 int constant = 0;
@@ -288,7 +288,7 @@ namespace FBDScreenManager
 
             
             //Add combined rect for socket for mousehover
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_SOCKET)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.SOCKET)
             {
                 int w = width + 5;
                 int h = height;
@@ -339,7 +339,7 @@ namespace FBDScreenManager
             Point p6 = new Point(rect.Left + 7, rect.Bottom - ((rect.Height / 3) - 0) - arrowConst);
 
 
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_PLUG)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.PLUG)
             {
                 brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
                 int constant = 0;
@@ -362,7 +362,7 @@ namespace FBDScreenManager
             gs.Graphics.DrawPolygon(gs.GetDrawingPen(FunctionBlock), ptsArrow);
             gs.Graphics.FillPolygon(brush, ptsArrow);
 
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_PLUG)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.PLUG)
             {
                 return new Rectangle(p1.X - 10, p2.Y, width + 10, height);
             }
@@ -406,8 +406,8 @@ namespace FBDScreenManager
         {
 
             // Sockets and plugs never show a tooltip.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET)
-                || ((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_PLUG))
+            if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET)
+                || ((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
             {
                 return;
             }
@@ -553,12 +553,12 @@ namespace FBDScreenManager
             bool isTerminalVar = false;
             switch (((IFBEntity)FunctionBlock).FunctionBlockType)
             {
-                case FBType.BLK_CON:
-                case FBType.BLK_NC:
-                case FBType.BLK_COIL:
-                case FBType.BLK_CONV:
-                case FBType.BLK_NCONV:
-                case FBType.BLK_COILS:
+                case FBType.INPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.OUTPUT:
+                case FBType.SPIR:
+                case FBType.SFRT:
+                case FBType.InternalRelay:
                     isTerminalVar = true;
                     break;
             }
@@ -587,14 +587,14 @@ namespace FBDScreenManager
 
             Rectangle deviceAddressRectangle;
 
-            if ((((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET))
-                || (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_PLUG)))
+            if ((((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
+                || (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.PLUG)))
             {
                 // Margins for a one line label. When a tag name is shown, the label becomes two
                 // lines and the margins change to 3 and 2.
                 int topMargin = 7;
                 int bottom = 0;
-                if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET))
+                if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
                 {
                     string connectorTagName = String.Empty;
                     string connectorOperand = String.Empty;
@@ -650,7 +650,7 @@ namespace FBDScreenManager
 
         public virtual void DrawBlockSymbols(FBDGraphicsSettings gs)
         {
-            if (IsFBTypeTerminal() || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.BLK_SOCKET || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.BLK_PLUG)
+            if (IsFBTypeTerminal() || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.SOCKET || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.PLUG)
             {
                 return;
             }
@@ -681,7 +681,7 @@ namespace FBDScreenManager
             Rectangle tempRectangle = new Rectangle();
 
             //Terminals, sockets and plugs use the drawn connector rectangle
-            if (!IsFBTypeTerminal() && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET) && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_PLUG))
+            if (!IsFBTypeTerminal() && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET) && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
             {
                 tempRectangle = FunctionBlock.BlockRectangle;
             }
@@ -730,7 +730,7 @@ namespace FBDScreenManager
             foreach (InputConnector inputConnector in aa.InputConnectors)
             {
                 //No Rectangle is drawn for Sockets and Plugs
-                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_PLUG))
+                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.PLUG))
                 {
                     this.isAnyConnectorHovered = false;
                     return;
@@ -756,7 +756,7 @@ namespace FBDScreenManager
             foreach (OutputConnector outputConnector in aa.OutputConnectors)
             {
                 //No Rectangle is drawn for Sockets and Plugs
-                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_PLUG))
+                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.PLUG))
                 {
                     this.isAnyConnectorHovered = false;
                     return;

@@ -315,21 +315,21 @@ namespace FBDScreenManager
         {
             switch (p)
             {
-                case SizableRectThumbs.TopLeft:
+                case SizableRectThumbs.LeftUp:
                     return System.Windows.Forms.Cursors.SizeNWSE;
-                case SizableRectThumbs.Left:
+                case SizableRectThumbs.LeftMiddle:
                     return System.Windows.Forms.Cursors.SizeWE;
-                case SizableRectThumbs.BottomLeft:
+                case SizableRectThumbs.LeftBottom:
                     return System.Windows.Forms.Cursors.SizeNESW;
-                case SizableRectThumbs.Bottom:
+                case SizableRectThumbs.BottomMiddle:
                     return System.Windows.Forms.Cursors.SizeNS;
-                case SizableRectThumbs.TopRight:
+                case SizableRectThumbs.RightUp:
                     return System.Windows.Forms.Cursors.SizeNESW;
-                case SizableRectThumbs.BottomRight:
+                case SizableRectThumbs.RightBottom:
                     return System.Windows.Forms.Cursors.SizeNWSE;
-                case SizableRectThumbs.Right:
+                case SizableRectThumbs.RightMiddle:
                     return System.Windows.Forms.Cursors.SizeWE;
-                case SizableRectThumbs.Top:
+                case SizableRectThumbs.UpMiddle:
                     return System.Windows.Forms.Cursors.SizeNS;
                 default:
                     return System.Windows.Forms.Cursors.Arrow;
@@ -349,21 +349,21 @@ namespace FBDScreenManager
             int addValue = 2;
             switch (p)
             {
-                case SizableRectThumbs.TopLeft:
+                case SizableRectThumbs.LeftUp:
                     return CreateRectSizableThumbs(rect.X + addValue, rect.Y + addValue);
-                case SizableRectThumbs.Left:
+                case SizableRectThumbs.LeftMiddle:
                     return CreateRectSizableThumbs(rect.X + addValue, rect.Y + rect.Height / 2);
-                case SizableRectThumbs.BottomLeft:
+                case SizableRectThumbs.LeftBottom:
                     return CreateRectSizableThumbs(rect.X + addValue, rect.Y + rect.Height - addValue);
-                case SizableRectThumbs.Bottom:
+                case SizableRectThumbs.BottomMiddle:
                     return CreateRectSizableThumbs(rect.X + rect.Width / 2, rect.Y + rect.Height - addValue);
-                case SizableRectThumbs.TopRight:
+                case SizableRectThumbs.RightUp:
                     return CreateRectSizableThumbs(rect.X + rect.Width - addValue, rect.Y + addValue);
-                case SizableRectThumbs.BottomRight:
+                case SizableRectThumbs.RightBottom:
                     return CreateRectSizableThumbs(rect.X + rect.Width - addValue, rect.Y + rect.Height - addValue);
-                case SizableRectThumbs.Right:
+                case SizableRectThumbs.RightMiddle:
                     return CreateRectSizableThumbs(rect.X + rect.Width - addValue, rect.Y + rect.Height / 2);
-                case SizableRectThumbs.Top:
+                case SizableRectThumbs.UpMiddle:
                     return CreateRectSizableThumbs(rect.X + rect.Width / 2, rect.Y + addValue);
                 default:
                     return new Rectangle();
@@ -473,7 +473,7 @@ namespace FBDScreenManager
                 bool needToCheckheight = false, needToCheckWidth = false;
                 switch (this.selectedThumb)
                 {
-                    case SizableRectThumbs.TopLeft:
+                    case SizableRectThumbs.LeftUp:
                         // Dragging a left or top edge moves the origin by the mouse offset and
                         // shrinks the size by the same amount, so the opposite edge stays put.
                         originalRect.X = originalRect.X + (mousePoint.X - mouseDownPoint.X);
@@ -482,39 +482,39 @@ namespace FBDScreenManager
                         originalRect.Height = originalRect.Height - (mousePoint.Y - mouseDownPoint.Y);
                         break;
 
-                    case SizableRectThumbs.Left:
+                    case SizableRectThumbs.LeftMiddle:
                         originalRect.X = originalRect.X + (mousePoint.X - mouseDownPoint.X);
                         originalRect.Width = originalRect.Width - (mousePoint.X - mouseDownPoint.X);
                         break;
 
-                    case SizableRectThumbs.BottomLeft:
+                    case SizableRectThumbs.LeftBottom:
                         originalRect.Width = originalRect.Width - (mousePoint.X - mouseDownPoint.X);
                         originalRect.X = originalRect.X + (mousePoint.X - mouseDownPoint.X);
                         originalRect.Height = originalRect.Height + (mousePoint.Y - mouseDownPoint.Y);
                         needToCheckheight = true;
                         break;
-                    case SizableRectThumbs.Bottom:
+                    case SizableRectThumbs.BottomMiddle:
                         originalRect.Height = originalRect.Height + (mousePoint.Y - mouseDownPoint.Y);
                         needToCheckheight = true;
                         break;
 
-                    case SizableRectThumbs.TopRight:
+                    case SizableRectThumbs.RightUp:
                         originalRect.Width = originalRect.Width + (mousePoint.X - mouseDownPoint.X);
                         originalRect.Y = originalRect.Y + (mousePoint.Y - mouseDownPoint.Y);
                         originalRect.Height = originalRect.Height - (mousePoint.Y - mouseDownPoint.Y);
                         needToCheckWidth = true;
                         break;
-                    case SizableRectThumbs.BottomRight:
+                    case SizableRectThumbs.RightBottom:
                         originalRect.Width = originalRect.Width + (mousePoint.X - mouseDownPoint.X);
                         originalRect.Height = originalRect.Height + (mousePoint.Y - mouseDownPoint.Y);
                         needToCheckheight = true;
                         break;
 
-                    case SizableRectThumbs.Right:
+                    case SizableRectThumbs.RightMiddle:
                         originalRect.Width = originalRect.Width + (mousePoint.X - mouseDownPoint.X);
                         needToCheckWidth = true;
                         break;
-                    case SizableRectThumbs.Top:
+                    case SizableRectThumbs.UpMiddle:
                         originalRect.Y = originalRect.Y + (mousePoint.Y - mouseDownPoint.Y);
                         originalRect.Height = originalRect.Height - (mousePoint.Y - mouseDownPoint.Y);
                         break;

@@ -77,9 +77,9 @@ namespace FBDSerialization
             // As there are many blocks where the IO mapping is based on the position of the IO,
             // we are adding a condition so that the selection will be saved only for blocks where
             // positions of the IO remains fixed.
-            if (blockType == FBType.Nor || blockType == FBType.Nand || 
-                blockType == FBType.Or || blockType == FBType.Xor || 
-                blockType == FBType.And || blockType == FBType.Xnor || 
+            if (blockType == FBType.NOR || blockType == FBType.NAND || 
+                blockType == FBType.OR || blockType == FBType.XOR || 
+                blockType == FBType.AND || blockType == FBType.XNOR || 
                 blockType == FBType.Loard || blockType == FBType.Lxorrd || 
                 blockType == FBType.Landrd || blockType == FBType.Hlt ||
                 blockType == FBType.Lnor || blockType == FBType.Lnand ||
@@ -157,9 +157,9 @@ namespace FBDSerialization
             // As there are many blocks where the IO mapping is based on the position of the IO,
             // we are adding a condition so that the selection will be saved only for blocks where
             // positions of the IO remains fixed.
-            if (blockType == FBType.Nor || blockType == FBType.Nand || 
-                blockType == FBType.Or || blockType == FBType.Xor || 
-                blockType == FBType.And || blockType == FBType.Xnor || 
+            if (blockType == FBType.NOR || blockType == FBType.NAND || 
+                blockType == FBType.OR || blockType == FBType.XOR || 
+                blockType == FBType.AND || blockType == FBType.XNOR || 
                 blockType == FBType.Loard || blockType == FBType.Lxorrd || 
                 blockType == FBType.Landrd || blockType == FBType.Hlt ||
                 blockType == FBType.Lnor || blockType == FBType.Lnand || blockType == FBType.Lxor || 

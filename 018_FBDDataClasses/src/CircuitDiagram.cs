@@ -293,9 +293,9 @@ namespace FBDDataClasses
             {
                 // Ports and message objects show their display text, because their block name is
                 // not distinctive.
-                case FBType.InPort:
-                case FBType.OutPort:
-                case FBType.MessageObject:
+                case FBType.INPUT:
+                case FBType.OUTPUT:
+                case FBType.ANALOGINPUT:
                     functionBlockName = windLDRBlock.FunctionBlockDisplayText.ToString();
                     break;
                 default:
@@ -640,12 +640,12 @@ namespace FBDDataClasses
         {
             switch (undoRedoAction)
             {
-                case ActionType.Undo:
+                case ActionType.UndoAction:
                     {
                         undoRedoObj.UndoAction();
                         break;
                     }
-                case ActionType.Redo:
+                case ActionType.RedoAction:
                     {
                         undoRedoObj.RedoAction();
                         break;
@@ -673,8 +673,8 @@ namespace FBDDataClasses
             {
                 switch (action)
                 {
-                    case EnumEntityAddAction.WireInsert:
-                    case EnumEntityAddAction.FunctionalBlockInsert:
+                    case EnumEntityAddAction.PastedEntity:
+                    case EnumEntityAddAction.ReadFromCodeFile:
                         {
                             // Under the insert actions only wires are stored here.
                             if (!(fbEntity is IFunctionBlock) && fbEntity is IWire)
@@ -683,8 +683,8 @@ namespace FBDDataClasses
                             }
                             break;
                         }
-                    case EnumEntityAddAction.UndoDeleteFunctionalBlock:
-                    case EnumEntityAddAction.UndoDeleteWire:
+                    case EnumEntityAddAction.NewlyCreatedEntity:
+                    case EnumEntityAddAction.RedoneEntity:
                         {
                             fbEntities.Add(fbEntity);
                             // A circuit read back for program compare does not mark its addresses
@@ -693,7 +693,7 @@ namespace FBDDataClasses
                             if (!IsUploadedCircuitForProgramCompare && fbEntity is IFunctionBlock)
                             {
                                 IFunctionBlock block = fbEntity as IFunctionBlock;
-                                if (block.FunctionBlockType != FBType.PlugIn && block.FunctionBlockType != FBType.PlugOut)
+                                if (block.FunctionBlockType != FBType.PLUG && block.FunctionBlockType != FBType.SOCKET)
                                 {
                                     block.UpdateDeviceAddressUsedInformation(block.OperandStructure.AllocationNumber, true);
                                 }
@@ -718,7 +718,7 @@ namespace FBDDataClasses
                 // deleted.
                 if (!fbEntities.Contains(fbEntity))
                 {
-                    if (fbEntity.FunctionBlockType.Equals(FBType.PlugOut) || fbEntity.FunctionBlockType.Equals(FBType.PlugIn))
+                    if (fbEntity.FunctionBlockType.Equals(FBType.SOCKET) || fbEntity.FunctionBlockType.Equals(FBType.PLUG))
                     {
                         IFunctionBlock plugBlock = GetFunctionBlockForDeviceAddress(((FunctionBlock)fbEntity).OperandStructure.AllocationNumber);
                         if (plugBlock != null && fbEntities.Contains(plugBlock))
@@ -760,12 +760,12 @@ namespace FBDDataClasses
         {
             switch (fbEntity.FunctionBlockType)
             {
-                case FBType.NConnector:
-                case FBType.InPort:
-                case FBType.OutPort:
-                case FBType.HarmonyDevice:
-                case FBType.HarmonyRegister:
-                case FBType.MessageObject:
+                case FBType.SFRT:
+                case FBType.INPUT:
+                case FBType.OUTPUT:
+                case FBType.SPIR:
+                case FBType.InternalRelay:
+                case FBType.ANALOGINPUT:
                     return true;
 
                 default:
@@ -821,7 +821,7 @@ namespace FBDDataClasses
                         maxLimit = 0;
                         break;
                     }
-                case FBType.HighSpeedCounter:
+                case FBType.HSC:
                     {
                         if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_12))
                         {
@@ -837,18 +837,18 @@ namespace FBDDataClasses
                         }
                         break;
                     }
-                case FBType.WeeklyTimer:
+                case FBType.WEEKTIMER:
                     {
                         maxLimit = 48;
                         break;
                     }
-                case FBType.YearlyTimer:
+                case FBType.YEARTIMER:
                     {
                         maxLimit = 3;
                         break;
                     }
-                case FBType.DataLog:
-                case FBType.TraceLog:
+                case FBType.DLOG:
+                case FBType.DTrace:
                     {
                         maxLimit = 10;
                         break;
@@ -863,7 +863,7 @@ namespace FBDDataClasses
                         maxLimit = 0;
                         break;
                     }
-                case FBType.Script:
+                case FBType.SCRPT:
                     {
                         if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType))
                         {
@@ -878,7 +878,7 @@ namespace FBDDataClasses
                 default:
                     {
                         // Plugs are never limited by type.
-                        if (FBType.PlugOut == fbEntity.FunctionBlockType || fbEntity.FunctionBlockType == FBType.PlugIn)
+                        if (FBType.SOCKET == fbEntity.FunctionBlockType || fbEntity.FunctionBlockType == FBType.PLUG)
                         {
                             return false;
                         }
@@ -932,7 +932,7 @@ namespace FBDDataClasses
             {
                 switch (wire.EndConnector.FunctionBlock.FunctionBlockType)
                 {
-                    case FBType.Output:
+                    case FBType.OUTPUT:
                     case FBType.Timer:
                     case FBType.Counter:
                         {
@@ -995,11 +995,11 @@ namespace FBDDataClasses
                                 {
                                     switch (wire.EndConnector.FunctionBlock.FunctionBlockType)
                                     {
-                                        case FBType.Output:
+                                        case FBType.OUTPUT:
                                         case FBType.Timer:
                                         case FBType.Counter:
                                             {
-                                                if (block.FunctionBlockType != FBType.PlugIn)
+                                                if (block.FunctionBlockType != FBType.PLUG)
                                                 {
                                                     wire.EndConnector.FunctionBlock.SetOperandStructValue(wire.EndConnector.ConnectorNumber, string.Empty);
                                                 }
@@ -1018,7 +1018,7 @@ namespace FBDDataClasses
                 }
                 // The address is released before the block leaves the list. Plugs are skipped here
                 // too.
-                if (block.FunctionBlockType != FBType.PlugIn && block.FunctionBlockType != FBType.PlugOut)
+                if (block.FunctionBlockType != FBType.PLUG && block.FunctionBlockType != FBType.SOCKET)
                 {
                     block.UpdateDeviceAddressUsedInformation(string.Empty, false);
                 }
@@ -1063,7 +1063,7 @@ namespace FBDDataClasses
                     foreach (IWire item in (connector as FBDDataClasses.Wire.InputConnector).ConnectedWireList)
                     {
                         if (
-((item.SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PlugIn)))
+((item.SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PLUG)))
                         {
 
                             IFunctionBlock plugSocketEntity = GetFunctionBlockForDeviceAddress(item.SourceConnector.FunctionBlock.OperandStructure.AllocationNumber);
@@ -1091,7 +1091,7 @@ namespace FBDDataClasses
                             // If the source block's first output wire also ends at a PlugOut, that
                             // plug must point at the restored block as well. Otherwise it would
                             // still point at the block that is deleted below.
-                            if ((((plugSocketEntity as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList[0] as Wire.Wire).EndConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PlugOut))
+                            if ((((plugSocketEntity as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList[0] as Wire.Wire).EndConnector.FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
                             {
                                 ((((plugSocketEntity as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList[0] as Wire.Wire).EndConnector.FunctionBlock) as PlugSocketEntity).DestinationFB = fbEntityForUndoRedo;
                             }
@@ -1104,7 +1104,7 @@ namespace FBDDataClasses
                 {
                     foreach (IWire item in (connector as FBDDataClasses.Wire.OutputConnector).ConnectedWireList)
                     {
-                        if (item.EndConnector.FunctionBlock.FunctionBlockType.Equals(FBType.PlugOut))
+                        if (item.EndConnector.FunctionBlock.FunctionBlockType.Equals(FBType.SOCKET))
                         {
                             IFunctionBlock plugSocketEntity = GetFunctionBlockForDeviceAddress((item.EndConnector.FunctionBlock as IFunctionBlock).OperandStructure.AllocationNumber);
                             
@@ -1121,7 +1121,7 @@ namespace FBDDataClasses
                             // Mirrors the input-side case. If the destination input is fed from a
                             // PlugIn, that PlugIn's source is redirected to the restored block so
                             // both halves of the link agree.
-                            if ((((plugSocketEntity as PlugSocketEntity).DestinationFB.InputConnectors[(plugSocketEntity as PlugSocketEntity).ConnectorNumber].ConnectedWireList[0] as Wire.Wire).SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PlugIn))
+                            if ((((plugSocketEntity as PlugSocketEntity).DestinationFB.InputConnectors[(plugSocketEntity as PlugSocketEntity).ConnectorNumber].ConnectedWireList[0] as Wire.Wire).SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
                             {
                                 ((((plugSocketEntity as PlugSocketEntity).DestinationFB.InputConnectors[(plugSocketEntity as PlugSocketEntity).ConnectorNumber].ConnectedWireList[0] as Wire.Wire).SourceConnector.FunctionBlock) as PlugSocketEntity).SourceFB = fbEntityForUndoRedo;
                             }
@@ -1139,7 +1139,7 @@ namespace FBDDataClasses
                 DeleteFunctionalBlock(FBtoModify);
                 // UndoDeleteFunctionalBlock is used because that branch of AddEntity adds blocks
                 // and marks their address as used. The insert branch adds only wires.
-                AddEntity(fbEntityForUndoRedo, EnumEntityAddAction.UndoDeleteFunctionalBlock);
+                AddEntity(fbEntityForUndoRedo, EnumEntityAddAction.NewlyCreatedEntity);
 
                 foreach (FBDDataClasses.Wire.InputConnector connector in fbEntityForUndoRedo.InputConnectors)
                 {
@@ -1155,7 +1155,7 @@ namespace FBDDataClasses
                         if (outputBlock != null)
                         {
                             IWire wireEntity = new Wire.Wire(outputBlock.OutputConnectors[Convert.ToInt16(data[1])], connector);
-                            this.AddEntity(wireEntity, EnumEntityAddAction.WireInsert);
+                            this.AddEntity(wireEntity, EnumEntityAddAction.PastedEntity);
                         }
                     }
                 }
@@ -1171,7 +1171,7 @@ namespace FBDDataClasses
                         if (outputBlock != null)
                         {
                             IWire wireEntity = new Wire.Wire(connector, outputBlock.InputConnectors[Convert.ToInt16(data[1])]);
-                            this.AddEntity(wireEntity, EnumEntityAddAction.WireInsert);
+                            this.AddEntity(wireEntity, EnumEntityAddAction.PastedEntity);
                         }
                     }
                 }
@@ -1443,8 +1443,8 @@ namespace FBDDataClasses
             {
                 switch (action)
                 {
-                    case EnumEntityAddAction.FunctionalBlockInsert:
-                    case EnumEntityAddAction.WireInsert:
+                    case EnumEntityAddAction.ReadFromCodeFile:
+                    case EnumEntityAddAction.PastedEntity:
                         {
                             if (textObjectEntities.Count() > 0)
                             {
@@ -1457,8 +1457,8 @@ namespace FBDDataClasses
                             }
                             break;
                         }
-                    case EnumEntityAddAction.UndoDeleteFunctionalBlock:
-                    case EnumEntityAddAction.UndoDeleteWire:
+                    case EnumEntityAddAction.NewlyCreatedEntity:
+                    case EnumEntityAddAction.RedoneEntity:
                         {
                             if (textObjectEntities.Count() > 0)
                             {
@@ -1656,37 +1656,37 @@ namespace FBDDataClasses
             ActionData actionData = (ActionData)data;
             switch (dataActionType)
             {
-                case FBDUndoRedoActionType.FunctionBlockInsert:
-                case FBDUndoRedoActionType.WireInsert:
+                case FBDUndoRedoActionType.FBEntityAdd:
+                case FBDUndoRedoActionType.FBEntityArrayAdd:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandAddFBEntity(actionData);
                         break;
                     }
-                case FBDUndoRedoActionType.FunctionBlockDelete:
-                case FBDUndoRedoActionType.WireDelete:
+                case FBDUndoRedoActionType.FBEntityDelete:
+                case FBDUndoRedoActionType.FBEntityArrayDelete:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandDeleteFBEntity(actionData);
                         break;
                     }
-                case FBDUndoRedoActionType.FunctionBlockMove:
-                case FBDUndoRedoActionType.Cut:
+                case FBDUndoRedoActionType.FBMoved:
+                case FBDUndoRedoActionType.FBArrayMoved:
                     {
                         // The move command also receives this circuit, so it can look up the live
                         // blocks.
                         newUndoRedoActionData = new UndoRedoCommand.CommandMoveFunctionBlocks(actionData, this);
                         break;
                     }
-                case FBDUndoRedoActionType.FunctionBlockModification:
+                case FBDUndoRedoActionType.FBEntityModified:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandModifyProperties(actionData);
                         break;
                     }
-                case FBDUndoRedoActionType.WireDivision:
+                case FBDUndoRedoActionType.WireEntityDivide:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandDivideWire(actionData);
                         break;
                     }
-                case FBDUndoRedoActionType.WireConnection:
+                case FBDUndoRedoActionType.WireEntityConnect:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandConnectWire(actionData);
                         break;
@@ -1732,24 +1732,24 @@ namespace FBDDataClasses
             ActionData actionData = (ActionData)data;
             switch (dataActionType)
             {
-                case FBDUndoRedoActionType.TextObjectInsert:
-                case FBDUndoRedoActionType.UndoTextObjectDelete:
+                case FBDUndoRedoActionType.TextObjectEntityAdd:
+                case FBDUndoRedoActionType.TextObjectEntityArrayAdd:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandAddTextObjectEntity(actionData);
                         break;
                     }
-                case FBDUndoRedoActionType.TextObjectDelete:
-                case FBDUndoRedoActionType.UndoTextObjectInsert:
+                case FBDUndoRedoActionType.TextObjectEntityDelete:
+                case FBDUndoRedoActionType.TextObjectEntityArrayDelete:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandDeleteTextObjectEntity(actionData);
                         break;
                     }
-                case FBDUndoRedoActionType.TextObjectModification:
+                case FBDUndoRedoActionType.TextObjectMoved:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandModifyTextObject(actionData, true);
                         break;
                     }
-                case FBDUndoRedoActionType.TextObjectModificationWithoutMove:
+                case FBDUndoRedoActionType.TextObjectEntityModified:
                     {
                         newUndoRedoActionData = new UndoRedoCommand.CommandModifyTextObject(actionData, false);
                         break;
@@ -1800,13 +1800,13 @@ namespace FBDDataClasses
         {
             switch (e.UndoRedoExecuteCommandAction)
             {
-                case UndoRedoCommandActionType.AddEntity:
+                case UndoRedoCommandActionType.Add:
                     {
                         if (e.FBEntity != null)
                         {
                             if (e.FBEntity is IFunctionBlock)
                             {
-                                AddEntity(e.FBEntity, EnumEntityAddAction.UndoDeleteFunctionalBlock);
+                                AddEntity(e.FBEntity, EnumEntityAddAction.NewlyCreatedEntity);
                             }
                             else if (e.FBEntity is IWire)
                             {
@@ -1816,12 +1816,12 @@ namespace FBDDataClasses
                         if (e.TextObjEntity != null)
                         {
                             ITextObject textObj = e.TextObjEntity;
-                            this.UpdateTextObjectInfo(UndoRedoCommandActionType.AddEntity, textObj);
+                            this.UpdateTextObjectInfo(UndoRedoCommandActionType.Add, textObj);
                         }
 
                         break;
                     }
-                case UndoRedoCommandActionType.RemoveEntity:
+                case UndoRedoCommandActionType.Delete:
                     {
                         if (e.FBEntity != null)
                         {
@@ -1857,12 +1857,12 @@ namespace FBDDataClasses
                         if (e.TextObjEntity != null)
                         {
                             ITextObject textObj = e.TextObjEntity;
-                            UpdateTextObjectInfo(UndoRedoCommandActionType.RemoveEntity, textObj);
+                            UpdateTextObjectInfo(UndoRedoCommandActionType.Delete, textObj);
                         }
 
                         break;
                     }
-                case UndoRedoCommandActionType.ModifyEntity:
+                case UndoRedoCommandActionType.Update:
                     {
                         if (e.FBEntity != null)
                         {
@@ -1874,7 +1874,7 @@ namespace FBDDataClasses
                             // The sender is cast to the text-modify command. This is the only
                             // command type that sends a text object with ModifyEntity.
                             var textobjectMove = (sender as UndoRedoCommand.CommandModifyTextObject).Transformable;
-                            UpdateTextObjectInfo(UndoRedoCommandActionType.ModifyEntity, textObj, textobjectMove);
+                            UpdateTextObjectInfo(UndoRedoCommandActionType.Update, textObj, textobjectMove);
                         }
 
                         break;
@@ -1895,31 +1895,31 @@ namespace FBDDataClasses
         {
             switch (undoRedoCommandActionType)
             {
-                case UndoRedoCommandActionType.AddEntity:
+                case UndoRedoCommandActionType.Add:
                     {
                         // Restored text objects go to the front of the list, the same as new
                         // inserts in AddTextObjectEntity.
                         textObjectEntities.Insert(0, (ITextObject)txtObj);
                         return;
                     }
-                case UndoRedoCommandActionType.RemoveEntity:
+                case UndoRedoCommandActionType.Delete:
                     {
-                        txtObj = FindTextObject(txtObj, TextObjectCompareCondition.RemoveEntity);
+                        txtObj = FindTextObject(txtObj, TextObjectCompareCondition.All);
                         if (textObjectEntities.Contains(txtObj))
                         {
                             textObjectEntities.Remove((ITextObject)txtObj);
                         }
                         return;
                     }
-                case UndoRedoCommandActionType.ModifyEntity:
+                case UndoRedoCommandActionType.Update:
                     {
                         if (canMove.Count() > 0 && canMove[0] == true)
                         {
-                            txtObj = FindTextObject(txtObj, TextObjectCompareCondition.ModifyItemWithMove);
+                            txtObj = FindTextObject(txtObj, TextObjectCompareCondition.Text);
                         }
                         else
                         {
-                            txtObj = FindTextObject(txtObj, TextObjectCompareCondition.ModifyItem);
+                            txtObj = FindTextObject(txtObj, TextObjectCompareCondition.Location);
                         }
                         return;
                     }
@@ -1942,7 +1942,7 @@ namespace FBDDataClasses
 
             switch (compareCondition)
             {
-                case TextObjectCompareCondition.RemoveEntity:
+                case TextObjectCompareCondition.All:
                     {
                         // The length is reset to the text's length before the search. Text objects
                         // are matched only by TextObjectID.
@@ -1954,7 +1954,7 @@ namespace FBDDataClasses
                         }
                         break;
                     }
-                case TextObjectCompareCondition.ModifyItem:
+                case TextObjectCompareCondition.Location:
                     {
                         lstTemp = textObjectEntities.Select(a => a).Where(a => a.TextObjectID.Equals(txtObj.TextObjectID)).ToList();
                         if (lstTemp.Count() > 0)
@@ -1968,7 +1968,7 @@ namespace FBDDataClasses
                         }
                         break;
                     }
-                case TextObjectCompareCondition.ModifyItemWithMove:
+                case TextObjectCompareCondition.Text:
                     {
                         lstTemp = textObjectEntities.Select(a => a).Where(a => a.TextObjectID.Equals(txtObj.TextObjectID)).ToList();
                         if (lstTemp.Count() > 0)
@@ -2024,7 +2024,7 @@ namespace FBDDataClasses
                 // When the source is a PlugIn, the new wire is also registered on the real
                 // destination input behind the plug pair. The partner is pointed back at this
                 // plug, and the destination takes the end block's operand.
-                if (source.FunctionBlockType.Equals(FBType.PlugIn))
+                if (source.FunctionBlockType.Equals(FBType.PLUG))
                 {
                     ((source as PlugSocketEntity).DestinationFB).InputConnectors[(source as PlugSocketEntity).ConnectorNumber].ConnectedWireList.Add(newWire);
                     ((source as PlugSocketEntity).PartnerFB as PlugSocketEntity).PartnerFB = source;
@@ -2032,7 +2032,7 @@ namespace FBDDataClasses
                 }
                 // When the end is a PlugOut, the new wire is added to the real source output and
                 // the plug's links are pointed at the restored source.
-                if (end.FunctionBlockType.Equals(FBType.PlugOut))
+                if (end.FunctionBlockType.Equals(FBType.SOCKET))
                 {
                     (end as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList.Add(newWire);
                     ((end as PlugSocketEntity).PartnerFB as PlugSocketEntity).PartnerFB = end;

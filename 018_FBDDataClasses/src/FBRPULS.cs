@@ -74,13 +74,13 @@ namespace FBDDataClasses
         {
             switch (timeUnit)
             {
-                case (int)TimeUnitEnum.SECOND:
+                case (int)TimeUnitEnum._1sec:
                     return "1sec";
-                case (int)TimeUnitEnum.HUNDRED_MS:
+                case (int)TimeUnitEnum._100ms:
                     return "100ms";
-                case (int)TimeUnitEnum.TEN_MS:
+                case (int)TimeUnitEnum._10ms:
                     return "10ms";
-                case (int)TimeUnitEnum.ONE_MS:
+                case (int)TimeUnitEnum._1ms:
                     return "1ms";
             }
             // A time unit outside the four known values gives null, so callers must handle no
@@ -112,22 +112,22 @@ namespace FBDDataClasses
             TimeUnitEnum tempTimeUnit = (TimeUnitEnum)(timeUnit);
             switch ((TimeUnitEnum)tempTimeUnit)
             {
-                case TimeUnitEnum.SECOND:
+                case TimeUnitEnum._1sec:
                     {
                         lowerByte |= 0x00;
                         break;
                     }
-                case TimeUnitEnum.HUNDRED_MS:
+                case TimeUnitEnum._100ms:
                     {
                         lowerByte |= 0x01;
                         break;
                     }
-                case TimeUnitEnum.TEN_MS:
+                case TimeUnitEnum._10ms:
                     {
                         lowerByte |= 0x02;
                         break;
                     }
-                case TimeUnitEnum.ONE_MS:
+                case TimeUnitEnum._1ms:
                     {
                         lowerByte |= 0x03;
                         break;
@@ -139,12 +139,12 @@ namespace FBDDataClasses
             byte higherByte = 0x00;
             switch (operationMode)
             {
-                case (int)OperationModeEnumForRPULS.PULSE:
+                case (int)OperationModeEnumForRPULS._OnePulse:
                     {
                         higherByte |= 0x00;
                         break;
                     }
-                case (int)OperationModeEnumForRPULS.CONTINUOUS:
+                case (int)OperationModeEnumForRPULS._Continuous:
                     {
                         higherByte |= 0x80;
                         break;
@@ -252,11 +252,11 @@ namespace FBDDataClasses
             {
                 // Only an exact 0x80 in this byte selects continuous mode; any other value falls
                 // back to pulse.
-                operationMode = (int)OperationModeEnumForRPULS.CONTINUOUS;
+                operationMode = (int)OperationModeEnumForRPULS._Continuous;
             }
             else
             {
-                operationMode = (int)OperationModeEnumForRPULS.PULSE;
+                operationMode = (int)OperationModeEnumForRPULS._OnePulse;
             }
             // The block number is taken from byte 1 alone.
             BlockNumber = codeFileData[1];
@@ -447,7 +447,7 @@ namespace FBDDataClasses
                 propertyName = paramInfo.ParameterDisplayName;
 
                 // Do not check for empty operand if operateMode is pulse and this is CuP parameter
-                if (this.OperationMode.Equals((int)OperationModeEnumForRPULS.PULSE) && propertyName.StartsWith(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("RPULS_CYCLE", "Cycle")))
+                if (this.OperationMode.Equals((int)OperationModeEnumForRPULS._OnePulse) && propertyName.StartsWith(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("RPULS_CYCLE", "Cycle")))
                 {
                     continue;
                 }
@@ -586,19 +586,19 @@ namespace FBDDataClasses
 
             switch ((TimeUnitEnum)nodeBlock.TimeUnit)
             {
-                case TimeUnitEnum.SECOND:
+                case TimeUnitEnum._1sec:
                     tempData = (OP_COUNT_ONE) + " " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
 
-                case TimeUnitEnum.HUNDRED_MS:
+                case TimeUnitEnum._100ms:
                     tempData = OP_COUNT_HUNDRED + " " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
-                case TimeUnitEnum.TEN_MS:
+                case TimeUnitEnum._10ms:
                     tempData = OP_COUNT_TEN + " " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
-                case TimeUnitEnum.ONE_MS:
+                case TimeUnitEnum._1ms:
                     tempData = (OP_COUNT_ONE) + " " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
@@ -615,12 +615,12 @@ namespace FBDDataClasses
 
             switch ((OperationModeEnumForRPULS)nodeBlock.operationMode)
             {
-                case OperationModeEnumForRPULS.PULSE:
+                case OperationModeEnumForRPULS._OnePulse:
                     {
                         tempData = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                         break;
                     }
-                case OperationModeEnumForRPULS.CONTINUOUS:
+                case OperationModeEnumForRPULS._Continuous:
                     {
                         tempData = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
                         break;

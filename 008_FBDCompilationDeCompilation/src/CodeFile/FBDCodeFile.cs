@@ -825,7 +825,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
 		private void AddEntityToCircuitDiagram(IFBEntity entity)
 		{
-			circuitDiagram.AddEntity(entity, EnumEntityAddAction.AddWithoutUINotification);
+			circuitDiagram.AddEntity(entity, EnumEntityAddAction.NewlyCreatedEntity);
 		}
 
 		/// <summary>
@@ -1182,7 +1182,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 				mapDeviceAddressTableInformation = new Dictionary<int, byte[]>();
 				switch (((IFBEntity)value).FunctionBlockType)
 				{
-				case FBType.FB_ON_DELAY_TIMER:
+				case FBType.DTIM:
 				{
 					FBDTIM fBDTIM = (FBDTIM)value;
 					int startAdrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(text);
@@ -1207,7 +1207,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					mapAllDeviceAddressInfo.Add(text, mapDeviceAddressTableInformation);
 					break;
 				}
-				case FBType.FB_ONE_SHOT:
+				case FBType.SPULS:
 				{
 					FBSPULS fBSPULS = (FBSPULS)value;
 					int startAdrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(text);
@@ -1230,7 +1230,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					mapAllDeviceAddressInfo.Add(text, mapDeviceAddressTableInformation);
 					break;
 				}
-				case FBType.FB_FIXED_RESET_TIMER:
+				case FBType.RPULS:
 				{
 					FBRPULS fBRPULS = (FBRPULS)value;
 					int startAdrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(text);
@@ -1255,11 +1255,11 @@ namespace FBDCompilationDeCompilation.CodeFile
 					mapAllDeviceAddressInfo.Add(text, mapDeviceAddressTableInformation);
 					break;
 				}
-				case FBType.FB_EXTENDED_ON_DELAY_TIMER:
-				case FBType.FB_EXTENDED_OFF_DELAY_TIMER:
-				case FBType.FB_ASTABLE_TIMER:
-				case FBType.FB_FIXED_ON_DELAY_TIMER:
-				case FBType.FB_COMMERCIAL_ON_DELAY_TIMER:
+				case FBType.TIMOU:
+				case FBType.TIMOD:
+				case FBType.TIMU:
+				case FBType.TIMD:
+				case FBType.TIMCU:
 				{
 					FBDelayTimers fBDelayTimers = (FBDelayTimers)value;
 					int num = GetStartAdrresForTimerDeviceAddress(text);
@@ -1330,8 +1330,8 @@ namespace FBDCompilationDeCompilation.CodeFile
 					int num = GetStartAdrresForCounterDeviceAddress(text);
 					switch (((IFBEntity)value).FunctionBlockType)
 					{
-					case FBType.FB_UP_COUNTER:
-					case FBType.FB_UP_DOWN_COUNTER:
+					case FBType.CNT:
+					case FBType.CUD:
 					{
 						// num2 tracks the register index for the tag. It advances by 1 per UINT
 						// operand and by 2 per ULONG operand, even for operands that are neither
@@ -1400,7 +1400,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 						mapAllDeviceAddressInfo.Add(text, mapDeviceAddressTableInformation);
 						break;
 					}
-					case FBType.FB_H_METER_COUNTER:
+					case FBType.HOURMETER:
 					{
 						// An hour meter that uses a data register setting gets no table entry.
 						// Otherwise the operands from index 1 onward fill consecutive 2-byte
@@ -1443,7 +1443,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		private void WriteAnalogInputSettingsToCodeFile(DataBuffer buffer)
 		{
 			IEnumerable<IFunctionBlock> enumerable = from element in executionOrderList
-				where element.FunctionBlockType == FBType.FB_ANALOG_INPUT
+				where element.FunctionBlockType == FBType.ANALOGINPUT
 				select element;
 			Dictionary<string, IFunctionBlock> dictionary = new Dictionary<string, IFunctionBlock>();
 			foreach (IFunctionBlock item in enumerable)
@@ -1552,7 +1552,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			int startAdressForOutPutFBTable;
 			foreach (IFunctionBlock item in fbExecutionOrderList)
 			{
-				if (((IFBEntity)item).FunctionBlockType != FBType.FB_OUTPUT)
+				if (((IFBEntity)item).FunctionBlockType != FBType.OUTPUT)
 				{
 					continue;
 				}
@@ -1561,7 +1561,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 				{
 					continue;
 				}
-				if (((IFBEntity)functionBlockForInputConnector).FunctionBlockType.Equals(FBType.FB_PLUGSOCKET))
+				if (((IFBEntity)functionBlockForInputConnector).FunctionBlockType.Equals(FBType.SOCKET))
 				{
 					dictionary.Add(item.OperandStructure.AllocationNumber, ((PlugSocketEntity)functionBlockForInputConnector).SourceFB.OperandStructure);
 				}
@@ -1627,7 +1627,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 				ushort b = 0;
 				foreach (IFunctionBlock item in fbExecutionOrderList)
 				{
-					if (!((IFBEntity)item).FunctionBlockType.Equals(FBType.FB_PLUGSOCKET) && !((IFBEntity)item).FunctionBlockType.Equals(FBType.FB_HORIZAONTAL_LINE))
+					if (!((IFBEntity)item).FunctionBlockType.Equals(FBType.SOCKET) && !((IFBEntity)item).FunctionBlockType.Equals(FBType.LINE))
 					{
 						GlobalFunctions.SetNumberOfInstructionIndex((int)((IFBEntity)item).FunctionBlockType);
 					}
@@ -1673,7 +1673,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					string characterSetString = GlobalFunctions.CharacterSetString(((FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings()).LCDSetting.CharacterSetting);
 					// The data-display block takes the LCD character set; every other block takes
 					// the timer and counter tag map.
-					if (((IFBEntity)item2).FunctionBlockType == FBType.FB_DATA_DISPLAY_32B)
+					if (((IFBEntity)item2).FunctionBlockType == FBType.MSG)
 					{
 						array = item2.GetFunctionBlockSpecificBinaryData(characterSetString);
 					}
@@ -1749,14 +1749,14 @@ namespace FBDCompilationDeCompilation.CodeFile
 			bool result;
 			switch (blockType)
 			{
-			case FBType.FB_INPUT:
-			case FBType.FB_OUTPUT:
-			case FBType.FB_ANALOG_INPUT:
-			case FBType.FB_HORIZAONTAL_LINE:
-			case FBType.FB_PLUGSOCKET:
-			case FBType.FB_REMOTE_OUTPUT_16B:
-			case FBType.FB_REMOTE_INPUT_16B:
-			case FBType.FB_INTERNAL_RELAY:
+			case FBType.INPUT:
+			case FBType.OUTPUT:
+			case FBType.ANALOGINPUT:
+			case FBType.LINE:
+			case FBType.SOCKET:
+			case FBType.SFRT:
+			case FBType.SPIR:
+			case FBType.InternalRelay:
 				result = false;
 				break;
 			default:
@@ -1930,7 +1930,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			IFunctionBlock functionBlockForInputConnector = GetFunctionBlockForInputConnector(inputConnector);
 			if (functionBlockForInputConnector != null)
 			{
-				if (((IFBEntity)functionBlockForInputConnector).FunctionBlockType.Equals(FBType.FB_PLUGSOCKET))
+				if (((IFBEntity)functionBlockForInputConnector).FunctionBlockType.Equals(FBType.SOCKET))
 				{
 					return ((PlugSocketEntity)functionBlockForInputConnector).SourceFB.OperandStructure;
 				}
@@ -1978,22 +1978,22 @@ namespace FBDCompilationDeCompilation.CodeFile
 			switch (operandType)
 			{
 			case EnumOperandTypes.X:
-				result = FBType.FB_INPUT;
+				result = FBType.INPUT;
 				break;
 			case EnumOperandTypes.Y:
-				result = FBType.FB_OUTPUT;
+				result = FBType.OUTPUT;
 				break;
 			case EnumOperandTypes.M:
-				result = FBType.FB_INTERNAL_RELAY;
+				result = FBType.InternalRelay;
 				break;
 			case EnumOperandTypes.SX:
-				result = FBType.FB_REMOTE_INPUT_16B;
+				result = FBType.SPIR;
 				break;
 			case EnumOperandTypes.SY:
-				result = FBType.FB_REMOTE_OUTPUT_16B;
+				result = FBType.SFRT;
 				break;
 			case EnumOperandTypes.AI:
-				result = FBType.FB_ANALOG_INPUT;
+				result = FBType.ANALOGINPUT;
 				break;
 			default:
 				result = default(FBType);
@@ -2020,7 +2020,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					functionBlock = FBProvider.Instance.GetFBFunctionBlock(fBTerminalTypeFromOperand, new Point(0, 0));
 					functionBlock.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
 					functionBlock.BlockNumber = GlobalFunctions.GetAllocationNumberValue(operand);
-					if (fBTerminalTypeFromOperand == FBType.FB_ANALOG_INPUT)
+					if (fBTerminalTypeFromOperand == FBType.ANALOGINPUT)
 					{
 						int allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(operand);
 						int index = (int)GlobalFunctions.TalviniaOctalToInteger((uint)allocationNumberValue);
@@ -2040,7 +2040,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		/// </summary>
 		private IFunctionBlock CreateOutputFromCodeFileData(int index)
 		{
-			IFunctionBlock fBFunctionBlock = FBProvider.Instance.GetFBFunctionBlock(FBType.FB_OUTPUT, new Point(0, 0));
+			IFunctionBlock fBFunctionBlock = FBProvider.Instance.GetFBFunctionBlock(FBType.OUTPUT, new Point(0, 0));
 			int num = index / 18 * 40;
 			int num2 = index % 18;
 			int index2 = num + num2 / 8 * 10 + num2 % 8;
@@ -2059,7 +2059,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
 		private IFunctionBlock CreateInternalRelayFromCodeFileData(int index)
 		{
-			IFunctionBlock fBFunctionBlock = FBProvider.Instance.GetFBFunctionBlock(FBType.FB_INTERNAL_RELAY, new Point(0, 0));
+			IFunctionBlock fBFunctionBlock = FBProvider.Instance.GetFBFunctionBlock(FBType.InternalRelay, new Point(0, 0));
 			// Relay numbers skip digits 8 and 9: index 9 gives 11.
 			int index2 = index / 8 * 10 + index % 8;
 			return CreateOutputTerminalBlock(index2, fBFunctionBlock);

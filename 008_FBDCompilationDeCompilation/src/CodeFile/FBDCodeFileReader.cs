@@ -18,7 +18,8 @@ namespace FBDCompilationDeCompilation.CodeFile
     {
         /// <summary>
         /// Turns a block code read from controller code back into its diagram block type. Each
-        /// listed code maps to exactly one type; for example, 0x18 gives JMP and 0x1B gives JMPLBL.
+        /// listed code is a block code of FBConstants and maps to exactly one type; for example,
+        /// 0x18 gives RPULS and 0x1B gives CMP.
         /// </summary>
         public static FBType GetBlockType(byte blockCode)
         {
@@ -32,200 +33,197 @@ namespace FBDCompilationDeCompilation.CodeFile
             {
                 case 0x01:
                     {
-                        fbType = FBType.TIME;
+                        fbType = FBType.AND;
                         break;
                     }
-                // TIME and EXTTIME are separate codes: 0x01 gives TIME and 0x03 gives EXTTIME.
                 case 0x03:
                     {
-                        fbType = FBType.EXTTIME;
+                        fbType = FBType.NAND;
                         break;
                     }
                 case 0x02:
                     {
-                        fbType = FBType.EVERYSCAN;
+                        fbType = FBType.OR;
                         break;
                     }
                 case 0x04:
                     {
-                        fbType = FBType.COUNT;
+                        fbType = FBType.NOR;
                         break;
                     }
                 case 0x05:
                     {
-                        fbType = FBType.AND;
+                        fbType = FBType.XOR;
                         break;
                     }
                 case 0x06:
                     {
-                        fbType = FBType.OR;
+                        fbType = FBType.XNOR;
                         break;
                     }
                 case 0x0F:
                     {
-                        fbType = FBType.TOF;
+                        fbType = FBType.ALT;
                         break;
                     }
                 case 0x0A:
                     {
-                        fbType = FBType.SUB;
+                        fbType = FBType.TRUTHTABLE;
                         break;
                     }
                 case 0x19:
                     {
-                        fbType = FBType.MA;
+                        fbType = FBType.RSFF;
                         break;
                     }
                 case 0x24:
                     {
-                        fbType = FBType.OB;
+                        fbType = FBType.HSC;
                         break;
                     }
                 case 0x07:
                     {
-                        fbType = FBType.DIV;
+                        fbType = FBType.NOT;
                         break;
                     }
                 case 0x08:
                     {
-                        fbType = FBType.MOD;
+                        fbType = FBType.SOTU;
                         break;
                     }
                 case 0x09:
                     {
-                        fbType = FBType.MUL;
+                        fbType = FBType.SOTD;
                         break;
                     }
                 case 0x10:
                     {
-                        fbType = FBType.MMOV;
+                        fbType = FBType.CNT;
                         break;
                     }
                 case 0x12:
                     {
-                        fbType = FBType.ADD;
+                        fbType = FBType.CUD;
                         break;
                     }
                 case 0x0E:
                     {
-                        fbType = FBType.CMOV;
+                        fbType = FBType.STTG;
                         break;
                     }
                 case 0x1B:
                     {
-                        fbType = FBType.JMPLBL;
+                        fbType = FBType.CMP;
                         break;
                     }
                 case 0x1A:
                     {
-                        fbType = FBType.LBL;
+                        fbType = FBType.RCMP;
                         break;
                     }
                 case 0x1D:
                     {
-                        fbType = FBType.LBLEND;
+                        fbType = FBType.SCRPT;
                         break;
                     }
                 case 0x1E:
                     {
-                        fbType = FBType.RET;
+                        fbType = FBType.SFR;
                         break;
                     }
                 case 0x18:
                     {
-                        fbType = FBType.JMP;
+                        fbType = FBType.RPULS;
                         break;
                     }
                 case 0x16:
                     {
-                        fbType = FBType.BDCNT;
+                        fbType = FBType.SPULS;
                         break;
                     }
                 case 0x26:
                     {
-                        fbType = FBType.SOF;
+                        fbType = FBType.DLOG;
                         break;
                     }
                 case 0x27:
                     {
-                        fbType = FBType.EOF;
+                        fbType = FBType.DTrace;
                         break;
                     }
                 case 0x0C:
                     {
-                        fbType = FBType.MCS;
+                        fbType = FBType.WEEKTIMER;
                         break;
                     }
                 case 0x0D:
                     {
-                        fbType = FBType.MCSCLR;
+                        fbType = FBType.YEARTIMER;
                         break;
                     }
                 case 0x0B:
                     {
-                        fbType = FBType.SCALE;
+                        fbType = FBType.HOURMETER;
                         break;
                     }
                 case 0x1C:
                     {
-                        fbType = FBType.RETNZ;
+                        fbType = FBType.MSG;
                         break;
                     }
-                // The scale variants do not follow code order: 0x21 gives SCALE1, 0x20 gives
-                // SCALE2, 0x22 gives SCALE3 and 0x1F gives SCALE4.
                 case 0x1F:
                     {
-                        fbType = FBType.SCALE4;
+                        fbType = FBType.PULS;
                         break;
                     }
                 case 0x20:
                     {
-                        fbType = FBType.SCALE2;
+                        fbType = FBType.PWM;
                         break;
                     }
                 case 0x22:
                     {
-                        fbType = FBType.SCALE3;
+                        fbType = FBType.RAMP;
                         break;
                     }
                 case 0x21:
                     {
-                        fbType = FBType.SCALE1;
+                        fbType = FBType.ZRN;
                         break;
                     }
                 case 0x17:
                     {
-                        fbType = FBType.COM;
+                        fbType = FBType.DTIM;
                         break;
                     }
                 case 0x14:
                     {
-                        fbType = FBType.PIDAT;
+                        fbType = FBType.TIMOD;
                         break;
                     }
                 case 0x29:
                     {
-                        fbType = FBType.PID;
+                        fbType = FBType.TIMOU;
                         break;
                     }
                 case 0x13:
                     {
-                        fbType = FBType.PIDRUN;
+                        fbType = FBType.TIMD;
                         break;
                     }
                 case 0x28:
                     {
-                        fbType = FBType.PWM;
+                        fbType = FBType.TIMU;
                         break;
                     }
                 case 0x15:
                     {
-                        fbType = FBType.PIDTUNE;
+                        fbType = FBType.TIMCU;
                         break;
                     }
                 case 0x23:
                     {
-                        fbType = FBType.ROUTE;
+                        fbType = FBType.ARAMP;
                         break;
                     }
             }

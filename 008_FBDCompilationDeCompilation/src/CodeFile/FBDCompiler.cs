@@ -88,7 +88,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     IFunctionBlock fbFrom = fbHeadNode.InputConnectors[i].ConnectedWireList[0].SourceConnector.FunctionBlock;
                     // A plug socket is resolved to the block it stands for, and that block is
                     // added instead of the socket.
-                    if (fbFrom.FunctionBlockType.Equals(CommonEnumerations.FBType.PLUGSOCKET))
+                    if (fbFrom.FunctionBlockType.Equals(CommonEnumerations.FBType.SOCKET))
                     {
                         fbFrom = ((PlugSocketEntity)fbHeadNode.InputConnectors[i].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB;
                     }
@@ -106,8 +106,8 @@ namespace FBDCompilationDeCompilation.CodeFile
         public bool IsInputTypeTerminal(CommonEnumerations.FBType type)
         {
             bool status = false;
-            if (type == CommonEnumerations.FBType.TerminalInput ||
-                type == CommonEnumerations.FBType.TERMINAL)
+            if (type == CommonEnumerations.FBType.INPUT ||
+                type == CommonEnumerations.FBType.ANALOGINPUT)
             {
                 status = true;
             }
@@ -118,8 +118,8 @@ namespace FBDCompilationDeCompilation.CodeFile
         public bool IsOutputTypeTerminal(CommonEnumerations.FBType type)
         {
             bool status = false;
-            if (type == CommonEnumerations.FBType.TerminalOutput ||
-                type == CommonEnumerations.FBType.TX)
+            if (type == CommonEnumerations.FBType.OUTPUT ||
+                type == CommonEnumerations.FBType.InternalRelay)
             {
                 status = true;
             }

@@ -40,7 +40,7 @@ namespace FBDScreenManager.BasicFunctions
             {
                 if (gs.EditMode != EnumEditorMode.EDIT_MODE)
                 {
-                    if((this.FBWithView as PlugSocketEntity).SourceFB.FunctionBlockType.Equals(FBType.AI))
+                    if((this.FBWithView as PlugSocketEntity).SourceFB.FunctionBlockType.Equals(FBType.ANALOGINPUT))
                     {
                         if (GlobalObjects.IsOperandValuesInDec)
                         {

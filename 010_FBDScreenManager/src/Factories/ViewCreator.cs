@@ -104,60 +104,60 @@ namespace FBDScreenManager.Factories
         /// </summary>
         private void BuildViewCollection()
         {
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.Input, new delFunctionBlockProvider(GetInputView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.Output, new delFunctionBlockProvider(GetOutPutView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBAND, new delFunctionBlockProvider(GetANDView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBND, new delFunctionBlockProvider(GetNANDView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FOR, new delFunctionBlockProvider(GetORView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBNOR, new delFunctionBlockProvider(GetNORView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBXOR, new delFunctionBlockProvider(GetXORView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBXNOR, new delFunctionBlockProvider(GetXNORView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBNOT, new delFunctionBlockProvider(GetNotView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBSOTD, new delFunctionBlockProvider(GetSOTDView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBSOTU, new delFunctionBlockProvider(GetSOTUView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.UpDownCounter, new delFunctionBlockProvider(GetUpDownCounterView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.INPUT, new delFunctionBlockProvider(GetInputView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.OUTPUT, new delFunctionBlockProvider(GetOutPutView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.AND, new delFunctionBlockProvider(GetANDView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.NAND, new delFunctionBlockProvider(GetNANDView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.OR, new delFunctionBlockProvider(GetORView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.NOR, new delFunctionBlockProvider(GetNORView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.XOR, new delFunctionBlockProvider(GetXORView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.XNOR, new delFunctionBlockProvider(GetXNORView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.NOT, new delFunctionBlockProvider(GetNotView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SOTD, new delFunctionBlockProvider(GetSOTDView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SOTU, new delFunctionBlockProvider(GetSOTUView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.CUD, new delFunctionBlockProvider(GetUpDownCounterView));
             // Wires are looked up through the same table as function blocks, under the WIREE type.
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.WIREE, new delFunctionBlockProvider(GetLineView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TruthTable, new delFunctionBlockProvider(GetTruthTableView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.DayTimeMeter, new delFunctionBlockProvider(GetDTIMView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.AlternateSwitch, new delFunctionBlockProvider(GetALTView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.LINE, new delFunctionBlockProvider(GetLineView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TRUTHTABLE, new delFunctionBlockProvider(GetTruthTableView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.DTIM, new delFunctionBlockProvider(GetDTIMView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.ALT, new delFunctionBlockProvider(GetALTView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.MSG, new delFunctionBlockProvider(GetMSGView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBDLOG, new delFunctionBlockProvider(GetDLOGView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.DLOG, new delFunctionBlockProvider(GetDLOGView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.DTrace, new delFunctionBlockProvider(GetDTraceView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.AnalogInput, new delFunctionBlockProvider(GetAnalogInputView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.ANALOGINPUT, new delFunctionBlockProvider(GetAnalogInputView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.STTG, new delFunctionBlockProvider(GetSTTGView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBSFR, new delFunctionBlockProvider(GetSFRView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SFR, new delFunctionBlockProvider(GetSFRView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.RSFF, new delFunctionBlockProvider(GetFBRSFFView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.HighSpeedCounter, new delFunctionBlockProvider(GetHSCView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBSPULS, new delFunctionBlockProvider(GetSPULSView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.HSC, new delFunctionBlockProvider(GetHSCView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SPULS, new delFunctionBlockProvider(GetSPULSView));
             // The random-pulse timer entity is handed to RPULSView, whose constructor takes it
             // typed as FBRPULS.
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBRPULS, new delFunctionBlockProvider(GetRPULSView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBTIMOU, new delFunctionBlockProvider(GetTIMOUView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBTIMOD, new delFunctionBlockProvider(GetTIMODView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBTIMU, new delFunctionBlockProvider(GetTIMUView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBTIMD, new delFunctionBlockProvider(GetTIMDView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBTIMCU, new delFunctionBlockProvider(GetTIMCUView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBRAMP, new delFunctionBlockProvider(GetRAMPView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBZRN, new delFunctionBlockProvider(GetZRNView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.RPULS, new delFunctionBlockProvider(GetRPULSView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TIMOU, new delFunctionBlockProvider(GetTIMOUView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TIMOD, new delFunctionBlockProvider(GetTIMODView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TIMU, new delFunctionBlockProvider(GetTIMUView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TIMD, new delFunctionBlockProvider(GetTIMDView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.TIMCU, new delFunctionBlockProvider(GetTIMCUView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.RAMP, new delFunctionBlockProvider(GetRAMPView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.ZRN, new delFunctionBlockProvider(GetZRNView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.SCRPT, new delFunctionBlockProvider(GetSCRPTView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBCMP, new delFunctionBlockProvider(GetFBCMPView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBRCMP, new delFunctionBlockProvider(GetFBRCMPView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.CMP, new delFunctionBlockProvider(GetFBCMPView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.RCMP, new delFunctionBlockProvider(GetFBRCMPView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.ARAMP, new delFunctionBlockProvider(GetARAMPView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.PluseOutput, new delFunctionBlockProvider(GetPluseOutputView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.FBPWM, new delFunctionBlockProvider(GetPWMView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.PULS, new delFunctionBlockProvider(GetPluseOutputView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.PWM, new delFunctionBlockProvider(GetPWMView));
             this.viewCreatorCollection.Add(CommonEnumerations.FBType.CNT, new delFunctionBlockProvider(GetCNTView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.ShiftRegisterTerminal, new delFunctionBlockProvider(GetShiftRegisterTerminalView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SpecialInternalRelayInputTerminal, new delFunctionBlockProvider(GetSpecialInternalRelayInputTerminalView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.HourMeter, new delFunctionBlockProvider(GetHOURView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.InternalRelayOutputTerminal, new delFunctionBlockProvider(GetInternalRelayOutputTerminalView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.YeraTimer, new delFunctionBlockProvider(GetYearView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.WeekTimer, new delFunctionBlockProvider(GetWeekView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SFRT, new delFunctionBlockProvider(GetShiftRegisterTerminalView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SPIR, new delFunctionBlockProvider(GetSpecialInternalRelayInputTerminalView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.HOURMETER, new delFunctionBlockProvider(GetHOURView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.InternalRelay, new delFunctionBlockProvider(GetInternalRelayOutputTerminalView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.YEARTIMER, new delFunctionBlockProvider(GetYearView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.WEEKTIMER, new delFunctionBlockProvider(GetWeekView));
 
             // Plug and Socket are registered like the blocks above, and their views come from
             // BasicFunctions.
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.Plug, new delFunctionBlockProvider(GetPlugView));
-            this.viewCreatorCollection.Add(CommonEnumerations.FBType.Socket, new delFunctionBlockProvider(GetSocketView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.PLUG, new delFunctionBlockProvider(GetPlugView));
+            this.viewCreatorCollection.Add(CommonEnumerations.FBType.SOCKET, new delFunctionBlockProvider(GetSocketView));
         }
 
         /// <summary>

@@ -108,7 +108,7 @@ namespace FBDSerialization.Factory
             serializerCollection.Add(FBType.XNOR, new delSerializer(GetNORSerializer));
             serializerCollection.Add(FBType.NOT, new delSerializer(GetNOTSerializer));
             serializerCollection.Add(FBType.CUD, new delSerializer(GetUpDownCounterSerializer));
-            serializerCollection.Add(FBType.TT, new delSerializer(GetTruthTableSerializer));
+            serializerCollection.Add(FBType.TRUTHTABLE, new delSerializer(GetTruthTableSerializer));
             serializerCollection.Add(FBType.SOTD, new delSerializer(GetSOTDSerializer));
             serializerCollection.Add(FBType.SOTU, new delSerializer(GetSOTUSerializer));
             serializerCollection.Add(FBType.DTIM, new delSerializer(GetDTIMSerializer));
@@ -120,9 +120,9 @@ namespace FBDSerialization.Factory
             serializerCollection.Add(FBType.DLOG, new delSerializer(GetDLOGSerializer));
             // DLOGR uses the same serializer as DLOG, so both kinds share one layout for their
             // specific data.
-            serializerCollection.Add(FBType.DLOGR, new delSerializer(GetDLOGSerializer));
-            serializerCollection.Add(FBType.ALTS, new delSerializer(GetALTSerializer));
-            serializerCollection.Add(FBType.ANAIP, new delSerializer(GetAnalogInputSerializer));
+            serializerCollection.Add(FBType.DLOG, new delSerializer(GetDLOGSerializer));
+            serializerCollection.Add(FBType.ALT, new delSerializer(GetALTSerializer));
+            serializerCollection.Add(FBType.ANALOGINPUT, new delSerializer(GetAnalogInputSerializer));
             serializerCollection.Add(FBType.STTG, new delSerializer(GetSTTGSerializer));
             serializerCollection.Add(FBType.SFR, new delSerializer(GetSFRSerializer));
             serializerCollection.Add(FBType.RSFF, new delSerializer(GetRSFFSerializer));
@@ -131,7 +131,7 @@ namespace FBDSerialization.Factory
             serializerCollection.Add(FBType.HSC, new delSerializer(GetHSCSerializer));
             serializerCollection.Add(FBType.RAMP, new delSerializer(GetRAMPSerializer));
             serializerCollection.Add(FBType.ZRN, new delSerializer(GetZRNSerializer));
-            serializerCollection.Add(FBType.PULSE, new delSerializer(GetPulseOutputSerializer));
+            serializerCollection.Add(FBType.PULS, new delSerializer(GetPulseOutputSerializer));
             serializerCollection.Add(FBType.PWM, new delSerializer(GetPWMSerializer));
             serializerCollection.Add(FBType.RCMP, new delSerializer(GetRCMPSerializer));
             serializerCollection.Add(FBType.CMP, new delSerializer(GetCMPSerializer));
@@ -139,12 +139,12 @@ namespace FBDSerialization.Factory
             serializerCollection.Add(FBType.ARAMP, new delSerializer(GetARAMPSerializer));
             serializerCollection.Add(FBType.SCRPT, new delSerializer(GetSCRPTSerializer));
             serializerCollection.Add(FBType.CNT, new delSerializer(GetCNTSerializer));
-            serializerCollection.Add(FBType.SRFT, new delSerializer(GetSRFTSerializer));
+            serializerCollection.Add(FBType.SFRT, new delSerializer(GetSRFTSerializer));
             serializerCollection.Add(FBType.SPIR, new delSerializer(GetSPIRSerializer));
-            serializerCollection.Add(FBType.HOUR, new delSerializer(GetHOURSerializer));
-            serializerCollection.Add(FBType.IR, new delSerializer(GetInternalRelayOutputTerminalSerializer));
-            serializerCollection.Add(FBType.W_TMR, new delSerializer(GetWeeklyTimerSerailizer));
-            serializerCollection.Add(FBType.Y_TMR, new delSerializer(GetYearlyTimerSerializer));
+            serializerCollection.Add(FBType.HOURMETER, new delSerializer(GetHOURSerializer));
+            serializerCollection.Add(FBType.InternalRelay, new delSerializer(GetInternalRelayOutputTerminalSerializer));
+            serializerCollection.Add(FBType.WEEKTIMER, new delSerializer(GetWeeklyTimerSerailizer));
+            serializerCollection.Add(FBType.YEARTIMER, new delSerializer(GetYearlyTimerSerializer));
             serializerCollection.Add(FBType.PLUG, new delSerializer(GetPlugSerailizer));
             serializerCollection.Add(FBType.SOCKET, new delSerializer(GetSocketSerailizer));
         }

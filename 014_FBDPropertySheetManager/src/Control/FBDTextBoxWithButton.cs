@@ -264,8 +264,8 @@ namespace FBDPropertySheetManager.Control
                         
                     }
                     break;
-                case FBType.LOG:
-                case FBType.ARCHIVE:
+                case FBType.DLOG:
+                case FBType.DTrace:
                     {
                         string msg = resourceInstance.GetMLString("FBD_LOGGING_DATASETTINGS_0", "Data Settings");
                         if (propertyName.Trim() == msg.Trim())
@@ -279,7 +279,7 @@ namespace FBDPropertySheetManager.Control
                     
                     }
                     break;
-                case FBType.SCRIPT:
+                case FBType.SCRPT:
                 case FBType.GENERIC_COMPARE:
                     // These blocks match the language-independent internal property name rather
                     // than the localized display name.

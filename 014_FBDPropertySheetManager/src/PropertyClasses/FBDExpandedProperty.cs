@@ -79,7 +79,7 @@ namespace FBDPropertySheetManager.PropertyClasses
                 {
                     // A plug socket carries no address of its own, so the address of the block
                     // behind it is shown instead.
-                    if ((PropertyInfo as FBDPropertyGridItem).FunctionBlock.InputConnectors[operandNumber].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBType.FBD_PLUG_SOCKET)
+                    if ((PropertyInfo as FBDPropertyGridItem).FunctionBlock.InputConnectors[operandNumber].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBType.SOCKET)
                         allocationNumber = ((PlugSocketEntity)(PropertyInfo as FBDPropertyGridItem).FunctionBlock.InputConnectors[operandNumber].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB.OperandStructure.AllocationNumber;
                     else
                         allocationNumber = (PropertyInfo as FBDPropertyGridItem).FunctionBlock.InputConnectors[operandNumber].ConnectedWireList[0].SourceConnector.FunctionBlock.OperandStructure.AllocationNumber;
@@ -90,8 +90,8 @@ namespace FBDPropertySheetManager.PropertyClasses
                 // Only these block types fall back to their own secondary operand when the input
                 // is unwired; for other types an unwired input reaches the switch below with an
                 // empty address.
-                if (functionBlock.FunctionBlockType == FBType.FBD_SRMD || functionBlock.FunctionBlockType == FBType.FBD_MOV ||
-                    functionBlock.FunctionBlockType == FBType.FBD_COMPARE)
+                if (functionBlock.FunctionBlockType == FBType.RCMP || functionBlock.FunctionBlockType == FBType.STTG ||
+                    functionBlock.FunctionBlockType == FBType.CMP)
                 {
                     if ((PropertyInfo as FBDPropertyGridItem).FunctionBlock.ListOfSecondryOperands.Count > 0)
                     {
@@ -110,7 +110,7 @@ namespace FBDPropertySheetManager.PropertyClasses
             // is added back.
             switch (((PropertyInfo as FBDPropertyGridItem).FunctionBlock).FunctionBlockType)
             {
-                case FBType.FBD_TRACE:
+                case FBType.DLOG:
                     {
                         operandNumber++;
                         // The cast is to FBDLOG while the case is FBD_TRACE; when the block is not
@@ -121,7 +121,7 @@ namespace FBDPropertySheetManager.PropertyClasses
                                                 
                     }
                     break;
-                case FBType.FBD_LOGTRG:
+                case FBType.DTrace:
                     {
                         operandNumber++;
                         // The cast is to FBDTRACE while the case is FBD_LOGTRG; when the block is

@@ -941,7 +941,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             if (con.ConnectedWireList.Count > 0)
             {
                 IFunctionBlock fb = null; 
-                if(((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock)).FunctionBlockType == FBType.PLUG_SOCKET)
+                if(((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock)).FunctionBlockType == FBType.SOCKET)
                 {
                     fb = ((PlugSocketEntity)((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock))).SourceFB;
                 }
@@ -1167,25 +1167,25 @@ namespace FBDPropertySheetManager.PropertyClassess
                             switch (operandType)
                             {
                                 case EnumOperandTypes.X:
-                                    fBType = FBType.FBD_INPUT;
+                                    fBType = FBType.INPUT;
                                     break;
                                 case EnumOperandTypes.Y:
-                                    fBType = FBType.FBD_OUTPUT;
+                                    fBType = FBType.OUTPUT;
                                     break;
                                 case EnumOperandTypes.Input:
-                                    fBType = FBType.FBD_INPUTCONTACT;
+                                    fBType = FBType.ANALOGINPUT;
                                     break;
                                 case EnumOperandTypes.Output:
-                                    fBType = FBType.FBD_OUTPUTCOIL;
+                                    fBType = FBType.InternalRelay;
                                     break;
                                 case EnumOperandTypes.C:
-                                    fBType = FBType.FBD_RELAY;
+                                    fBType = FBType.SPIR;
                                     break;
                                 case EnumOperandTypes.U_SYMBOL:
-                                    fBType = FBType.FBD_SYMBOLS;
+                                    fBType = FBType.SFRT;
                                     break;
                                 default:
-                                    fBType = FBType.UNKNOWN;
+                                    fBType = FBType.NONE;
                                     break;
                             }
                             functionBlock = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(fBType, new System.Drawing.Point(0, 0));

@@ -100,13 +100,13 @@ namespace FBDPropertySheetManager.PropertyClassess
                 case FBType.OUTPUT:
                     strVal = XMLResourceManager.Default.GetMLString("OUTPUT_0");
                     break;
-                case FBType.SPECIAL_INTERNAL_RELAY_INPUT_TERMINAL:
+                case FBType.SPIR:
                     strVal = XMLResourceManager.Default.GetMLString("SPECIAL_INTERNAL_RELAY_INPUT_TERMINAL");
                     break;
-                case FBType.SHIFT_REGISTER_INPUT_TERMINAL:
+                case FBType.SFRT:
                     strVal = XMLResourceManager.Default.GetMLString("SHIFT_REGISTER_INPUT_TERMINAL");
                     break;
-                case FBType.DEVICE_TYPE_INTERNAL_RELAY:
+                case FBType.InternalRelay:
                     {
                         strVal = XMLResourceManager.Default.GetMLString("DEVICE_TYPE_INTERNAL_RELAY");
                     }

@@ -86,7 +86,7 @@ namespace FBDDataClasses.Counters
             {
                 blockCRObmelio = parameters[0] as Dictionary<string, Dictionary<int, byte[]>>;
             }
-            if (FunctionBlockType == FBD.CommonEnumerations.FBType.FBTypeCounter)
+            if (FunctionBlockType == FBD.CommonEnumerations.FBType.CNT)
                 lengbytes = new byte[2];
             else if (FunctionBlockType == FBD.CommonEnumerations.FBType.FBTypeParallelCounter)
                 lengbytes = new byte[6];
@@ -141,7 +141,7 @@ namespace FBDDataClasses.Counters
                 case FBD.CommonEnumerations.FBType.FBTypeRetentiveParallelCounter:
                     count = 3;
                     break;
-                case FBD.CommonEnumerations.FBType.FBTypeCounter: 
+                case FBD.CommonEnumerations.FBType.CNT: 
                     count = DataType == EnumDataTypes.DT_Bit ? 1 : 2;
                     break;
             }
@@ -199,7 +199,7 @@ namespace FBDDataClasses.Counters
         public override int GetConsecutiveDeviceAddressCount()
         {
             int no = 0;
-            if (FunctionBlockType == FBD.CommonEnumerations.FBType.FBTypeCounter)
+            if (FunctionBlockType == FBD.CommonEnumerations.FBType.CNT)
             {
                 if (DataType == EnumDataTypes.DT_Bit)
                     no = 1;
@@ -237,7 +237,7 @@ namespace FBDDataClasses.Counters
                     parameterInfoList.Add(CreateParameterInfo(3, onThresHold, GetOperand(1)));
                     parameterInfoList.Add(CreateParameterInfo(4, offThresHold, GetOperand(2)));
                     break;
-                case FBD.CommonEnumerations.FBType.FBTypeCounter:
+                case FBD.CommonEnumerations.FBType.CNT:
                     parameterInfoList.Add(CreateParameterInfo(2, presetValue, GetOperand(0)));                  
                     break;
             }

@@ -358,7 +358,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
             // Operand slot n is reported as parameter position n+1; slot 0 is not checked here.
             switch (this.FunctionBlockType)
             {
-                case CommonEnumerations.FBType.D_WINDOW:  //window comparator - dWindow
+                case CommonEnumerations.FBType.RCMP:  //window comparator - dWindow
                     //Pos 1 - DAT - Data to Compare
                     if (this.GetOperand(1).AllocationNumber != string.Empty)
                         parameterInfoList.Add(this.CreateParameterInfo(2, dataToCompare, this.GetOperand(1)));
@@ -369,7 +369,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
                     if (this.GetOperand(3).AllocationNumber != string.Empty)
                         parameterInfoList.Add(this.CreateParameterInfo(4, lowerLimit, this.GetOperand(3)));
                     break;
-                case CommonEnumerations.FBType.HYS: //Hysteresis comparator - Hys 
+                case CommonEnumerations.FBType.STTG: //Hysteresis comparator - Hys 
                     //Pos 1 - DAT - Data to Compare
                     if (this.GetOperand(1).AllocationNumber != string.Empty)
                         parameterInfoList.Add(this.CreateParameterInfo(2, dataToCompare, this.GetOperand(1)));

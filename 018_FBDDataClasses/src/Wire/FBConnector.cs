@@ -306,7 +306,7 @@ namespace FBDDataClasses.Wire
             {
                 var sourceFB = this.ConnectedWireList[0].SourceConnector.FunctionBlock;
                 //#113889
-                if (sourceFB.FunctionBlockType.Equals(FBType.InputSocket))
+                if (sourceFB.FunctionBlockType.Equals(FBType.SOCKET))
                 {
                     // An input socket stands in for a block elsewhere, so the real source block
                     // behind the socket is returned.
@@ -362,7 +362,7 @@ namespace FBDDataClasses.Wire
                 IFunctionBlock outboundFB = wire.EndConnector.FunctionBlock;
 
                 //// CNS#113344	[Unintegrated][UFO-4][FBD]: The FBD application hangs, while building the FBD code, in the extended project.
-                if (outboundFB.FunctionBlockType.Equals(FBType.OutputSocket))
+                if (outboundFB.FunctionBlockType.Equals(FBType.PLUG))
                 {
                     outboundFB = (wire.EndConnector.FunctionBlock as PlugSocketEntity).DestinationFB;
                 }

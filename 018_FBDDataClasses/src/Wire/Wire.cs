@@ -197,7 +197,7 @@ namespace FBDDataClasses.Wire
         {
             get
             {
-                return CommonEnumerations.FBType.WIRE;
+                return CommonEnumerations.FBType.LINE;
             }
         }
 

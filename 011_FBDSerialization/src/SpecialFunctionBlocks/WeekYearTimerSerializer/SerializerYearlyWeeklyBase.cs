@@ -64,10 +64,10 @@ namespace FBDSerialization.SpecialFunctionBlocks.WeekYearTimerSerializer
             // nothing from the stream.
             switch (block.FunctionBlockType)
             {
-                case FBD.CommonEnumerations.FBType.YEAR:
+                case FBD.CommonEnumerations.FBType.YEARTIMER:
                     configurationData = new CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer.YearlyTimerConfiguration();
                     break;
-                case FBD.CommonEnumerations.FBType.WEEK:
+                case FBD.CommonEnumerations.FBType.WEEKTIMER:
                     configurationData = new CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer.WeeklyTimerConfiguration();
                     break;
             }

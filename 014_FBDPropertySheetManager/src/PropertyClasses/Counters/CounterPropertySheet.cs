@@ -341,7 +341,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 FBType fbType = blockBase.FunctionBlockType;
                 // Only up and down counters write the tag into operand slot propertyIndex - 1,
                 // e.g. TagName_1 goes to slot 0, and show it as both tag and device address.
-                if (fbType == FBType.UP_COUNTER || fbType == FBType.DOWN_COUNTER)
+                if (fbType == FBType.CNT || fbType == FBType.CUD)
                 {
                     blockBase.SetOperandStructValue(propertyIndex - 1, e.Value.ToString());
 

@@ -102,7 +102,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)FBType.HOUR_METER)
+            if (commandID == (int)FBType.HOURMETER)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.FunctionBlockName, (int)FunctionBlock.FunctionBlockType);
             }

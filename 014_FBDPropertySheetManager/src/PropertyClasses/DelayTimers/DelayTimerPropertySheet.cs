@@ -87,10 +87,10 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
             switch (blockType)
             {
-                case FBType.Block_25_On_Timer_with_Reset:
-                case FBType.Block_26_Off_Timer_with_Reset:
-                case FBType.Block_27_On_Timer_with_ResetPulse:
-                case FBType.Block_28_Off_Timer_with_ResetPulse:
+                case FBType.TIMOU:
+                case FBType.TIMOD:
+                case FBType.TIMU:
+                case FBType.TIMD:
 
                     // Both labels map to the same block type value. The default "Type" chosen
                     // later depends on their order: First() gives the on-delay label and Last()
@@ -98,7 +98,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                     propertyInfo.Instrutions.Add(strOnDelayPulse, (int)base.FunctionBlock.FunctionBlockType);
                     propertyInfo.Instrutions.Add(strOffDelayPulse, (int)base.FunctionBlock.FunctionBlockType);
                     break;
-                case FBType.Block_29_Electronic_Timer_with_Reset:
+                case FBType.TIMCU:
                     // The electronic timer offers only its own block symbol as an instruction
                     // choice.
                     propertyInfo.Instrutions.Add(base.FunctionBlock.BlockSymbol, (int)base.FunctionBlock.FunctionBlockType);
@@ -135,7 +135,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             
             // The electronic timer has no count direction, so it gets no Count Type row. Its
             // ListOfDataTypes is also left untouched further down.
-            if (!blockType.Equals( FBType.Block_29_Electronic_Timer_with_Reset))
+            if (!blockType.Equals( FBType.TIMCU))
 			{
                 //counttype property
                 AddProperty("DataType", "COUNT_TYPE_0", "Count Type", typeof(DataTypeDropDownList));
@@ -181,20 +181,20 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             switch (blockType)
             {
                 
-                case FBType.Block_27_On_Timer_with_ResetPulse:
-                case FBType.Block_28_Off_Timer_with_ResetPulse:
+                case FBType.TIMU:
+                case FBType.TIMD:
                     temp = sPresetValue;
                     propertyName = "On-Delay Setting";
                     CreateCustomProperties(temp, "TagName_", iCategoryIndex, categoryParameters);
                     break;
-                case FBType.Block_25_On_Timer_with_Reset:
-                case FBType.Block_26_Off_Timer_with_Reset:
+                case FBType.TIMOU:
+                case FBType.TIMOD:
                     temp = sPresetValue;
                     propertyName = "Off-Delay Setting";
                     CreateCustomProperties(temp, "TagName_", iCategoryIndex, categoryParameters);
                     break;
 
-                case FBType.Block_29_Electronic_Timer_with_Reset:
+                case FBType.TIMCU:
                     temp = sOnDelay;
                     propertyName = "On-Delay Setting";
                     CreateCustomProperties(temp, "TagName_", iCategoryIndex, categoryParameters);
@@ -222,7 +222,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             FBType blockType = (FBType)commandID;
 
 
-            if (!blockType.Equals(FBType.Block_29_Electronic_Timer_with_Reset))
+            if (!blockType.Equals(FBType.TIMCU))
             {
                 // The ComboBox only serves as a temporary list of labels copied into
                 // ListOfDataTypes. Clearing first stops the labels doubling when defaults are set
@@ -233,10 +233,10 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
                 switch (blockType)
                 {
-                    case FBType.Block_25_On_Timer_with_Reset:
-                    case FBType.Block_26_Off_Timer_with_Reset:
-                    case FBType.Block_27_On_Timer_with_ResetPulse:
-                    case FBType.Block_28_Off_Timer_with_ResetPulse:                        
+                    case FBType.TIMOU:
+                    case FBType.TIMOD:
+                    case FBType.TIMU:
+                    case FBType.TIMD:                        
 
                         comboBoxOnOff.Items.Add(XMLResourceManager.Default.GetMLString("UP_COUNT_0", "Up Count"));
                         comboBoxOnOff.Items.Add(XMLResourceManager.Default.GetMLString("DOWN_COUNT_0", "Down Count"));
@@ -252,7 +252,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
             switch (blockType)
             {
-                case FBType.Block_25_On_Timer_with_Reset:
+                case FBType.TIMOU:
                     // First() is "Up Count" and Last() is "Down Count", following the insertion
                     // order above. Blocks 25 and 27 default to up, and 26 and 28 default to down.
                     mapPropertyValue["DataType"] = this.propertyInfo.ListOfDataTypes.First();
@@ -265,7 +265,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                                       select p.Key).Last();
                     break;
 
-                case FBType.Block_26_Off_Timer_with_Reset:
+                case FBType.TIMOD:
                     mapPropertyValue["DataType"] = this.propertyInfo.ListOfDataTypes.Last();
 
                     mapPropertyValue["Type"] = (from KeyValuePair<string, int> p in
@@ -274,7 +274,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                                       select p.Key).Last();
 					break;
 
-				case FBType.Block_27_On_Timer_with_ResetPulse:
+				case FBType.TIMU:
 					mapPropertyValue["DataType"] = this.propertyInfo.ListOfDataTypes.First();
 
 					mapPropertyValue["Type"] = (from KeyValuePair<string, int> p in  
@@ -283,7 +283,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                                       select p.Key).First();
                     break;
 
-                case FBType.Block_28_Off_Timer_with_ResetPulse:
+                case FBType.TIMD:
                     mapPropertyValue["DataType"] = this.propertyInfo.ListOfDataTypes.Last();
 
                     mapPropertyValue["Type"] = (from KeyValuePair<string, int> p in
@@ -350,11 +350,11 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
             switch (delayTimers.FunctionBlockType)
             {
-                case FBType.Block_25_On_Timer_with_Reset:
-                case FBType.Block_26_Off_Timer_with_Reset:
-                case FBType.Block_27_On_Timer_with_ResetPulse:
-                case FBType.Block_28_Off_Timer_with_ResetPulse:
-                case FBType.Block_29_Electronic_Timer_with_Reset:
+                case FBType.TIMOU:
+                case FBType.TIMOD:
+                case FBType.TIMU:
+                case FBType.TIMD:
+                case FBType.TIMCU:
                     // Loop i is zero-based, but varIndex is one-based, so operand 0 fills
                     // "DeviceAddress_1", "TagName_1" and "Comment_1".
                     for (int i = 0; i < delayTimers.ListOfSecondryOperands.Count; ++i)
@@ -478,8 +478,8 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
 				switch (delayTimers.FunctionBlockType)
 				{
-					case FBType.Block_25_On_Timer_with_Reset:
-					case FBType.Block_26_Off_Timer_with_Reset:
+					case FBType.TIMOU:
+					case FBType.TIMOD:
 						// varIndex is one-based in property names and zero-based in the block's
 						// operand list, so "TagName_1" writes operand 0.
 						delayTimers.SetOperandStructValue((varIndex - 1), e.Value.ToString());
@@ -491,8 +491,8 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 						UpdateTagNameChangeFlag(varIndex, isTagSymbol);
 						break;
 
-					case FBType.Block_27_On_Timer_with_ResetPulse:
-					case FBType.Block_28_Off_Timer_with_ResetPulse:
+					case FBType.TIMU:
+					case FBType.TIMD:
 						delayTimers.SetOperandStructValue((varIndex - 1), e.Value.ToString());
 
 						mapPropertyValue["TagName_" + varIndex.ToString()] = e.Value;
@@ -502,7 +502,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 						break;
 
 					//Electronic Timer
-					case FBType.Block_29_Electronic_Timer_with_Reset:
+					case FBType.TIMCU:
 						delayTimers.SetOperandStructValue((varIndex - 1), e.Value.ToString());
 
 						mapPropertyValue["TagName_" + varIndex.ToString()] = e.Value;
@@ -583,16 +583,16 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
                         switch (item)
                         {
-                            case TimeUnitEnum.SEC:
+                            case TimeUnitEnum._1sec:
                                 unitString = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                 break;
-                            case TimeUnitEnum.MS_100:
+                            case TimeUnitEnum._100ms:
                                 unitString = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
-                            case TimeUnitEnum.MS_10:
+                            case TimeUnitEnum._10ms:
                                 unitString = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
-                            case TimeUnitEnum.MS_1:
+                            case TimeUnitEnum._1ms:
                                 unitString = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
                             default:

@@ -61,7 +61,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
         public override void CreateListOfInstructionDropDownItems()
         {
             FBType ftype = (FBType)commandID;
-            if (ftype == FBType.FBD_DLOG_W_TIME || ftype == FBType.FBD_TRACE)
+            if (ftype == FBType.DLOG || ftype == FBType.DTrace)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.FunctionBlockName, (int)FunctionBlock.FunctionBlockType);
             }
@@ -92,7 +92,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             catetgoryDeviceSetting = XMLResourceManager.Default.GetMLString("PARAMETERS_2", "Parameters");
             // The folder, status and Data Settings rows exist only for the data-log-with-time and
             // trace block types.
-            if (FunctionBlock.FunctionBlockType == FBType.FBD_DLOG_W_TIME || FunctionBlock.FunctionBlockType == FBType.FBD_TRACE)
+            if (FunctionBlock.FunctionBlockType == FBType.DLOG || FunctionBlock.FunctionBlockType == FBType.DTrace)
             {
                 for (int i = 1; i <= 3; i++)
                 {

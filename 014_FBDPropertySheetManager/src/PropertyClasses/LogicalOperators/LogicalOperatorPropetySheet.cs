@@ -63,37 +63,37 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             FBType blockType = (FBType)commandID;
             switch (blockType)
             {
-                case FBType.FB_AND:
-                case FBType.FB_NAND:
-                case FBType.FB_OR:
-                case FBType.FB_NOR:
-                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_AND , FBD.CommonEnumerations.FBType.FB_NAND,
-                                                                     FBD.CommonEnumerations.FBType.FB_OR , FBD.CommonEnumerations.FBType.FB_NOR});
+                case FBType.AND:
+                case FBType.NAND:
+                case FBType.OR:
+                case FBType.NOR:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.AND , FBD.CommonEnumerations.FBType.NAND,
+                                                                     FBD.CommonEnumerations.FBType.OR , FBD.CommonEnumerations.FBType.NOR});
 
-                    propertyInfo.CombineValueForInstrutions.Add("AND", (int)FBType.FB_AND);
-                    propertyInfo.CombineValueForInstrutions.Add("NAND", (int)FBType.FB_NAND);
-                    propertyInfo.CombineValueForInstrutions.Add("OR", (int)FBType.FB_OR);
-                    propertyInfo.CombineValueForInstrutions.Add("NOR", (int)FBType.FB_NOR);
+                    propertyInfo.CombineValueForInstrutions.Add("AND", (int)FBType.AND);
+                    propertyInfo.CombineValueForInstrutions.Add("NAND", (int)FBType.NAND);
+                    propertyInfo.CombineValueForInstrutions.Add("OR", (int)FBType.OR);
+                    propertyInfo.CombineValueForInstrutions.Add("NOR", (int)FBType.NOR);
                     break;
 
-                case FBType.FB_XOR:
-                case FBType.FB_XNOR:
-                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_XOR ,FBD.CommonEnumerations.FBType.FB_XNOR});
-                    propertyInfo.CombineValueForInstrutions.Add("XOR", (int)FBType.FB_XOR);
-                    propertyInfo.CombineValueForInstrutions.Add("XNOR", (int)FBType.FB_XNOR);
+                case FBType.XOR:
+                case FBType.XNOR:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.XOR ,FBD.CommonEnumerations.FBType.XNOR});
+                    propertyInfo.CombineValueForInstrutions.Add("XOR", (int)FBType.XOR);
+                    propertyInfo.CombineValueForInstrutions.Add("XNOR", (int)FBType.XNOR);
                     break;
 
-                case FBType.FB_NOT:
+                case FBType.NOT:
                     // NOT has no partner type, so it adds no entries to
                     // CombineValueForInstrutions.
-                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_NOT});
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.NOT});
                     break;
 
-                case FBType.FB_SOTU:
-                case FBType.FB_SOTD:
-                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.FB_SOTU , FBD.CommonEnumerations.FBType.FB_SOTD});
-                    propertyInfo.CombineValueForInstrutions.Add("SOTU", (int)FBType.FB_SOTU);
-                    propertyInfo.CombineValueForInstrutions.Add("SOTD", (int)FBType.FB_SOTD);
+                case FBType.SOTU:
+                case FBType.SOTD:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[]{FBD.CommonEnumerations.FBType.SOTU , FBD.CommonEnumerations.FBType.SOTD});
+                    propertyInfo.CombineValueForInstrutions.Add("SOTU", (int)FBType.SOTU);
+                    propertyInfo.CombineValueForInstrutions.Add("SOTD", (int)FBType.SOTD);
                     break;
             }
         }
@@ -111,11 +111,11 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             catetgoryDeviceSetting = XMLResourceManager.Default.GetMLString("INPUT_SETTINGS_1", "Input Settings");
             // NOT gets only an Input_0 row with no inversion option. SOTU and SOTD get a single
             // input with inversion. Every other gate gets one row pair for each input.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_NOT)
+            if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.NOT)
             {
                 CreateInputSettingsForNOT();
             }
-            else if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_SOTU || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_SOTD)
+            else if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.SOTU || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.SOTD)
             {
                 CreateInputSettingsForSOTD();
             }

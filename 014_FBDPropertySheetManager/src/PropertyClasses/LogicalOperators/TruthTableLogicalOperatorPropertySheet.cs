@@ -41,7 +41,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
         }
         public override void CreateListOfInstructionDropDownItems()
         {
-            SetDropDownFunctionBlockItems(new FBType[] {FBType.FBD_TRUTHTABLE_BLOCK});
+            SetDropDownFunctionBlockItems(new FBType[] {FBType.TRUTHTABLE});
         }
         public override void CreateProperties()
         {

@@ -84,7 +84,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 		{
 			// CMP and RCMP have a fixed comparison, so only FBCMP gets an operator choice.
 			FBType fbType = (FBType)commandID;
-			if (fbType == FBType.CMPFB || fbType == FBType.RCMPFB)//There will be no operand type for CMP and RCMP
+			if (fbType == FBType.CMP || fbType == FBType.RCMP)//There will be no operand type for CMP and RCMP
 			{
 				return;
 			}
@@ -110,14 +110,14 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 		{
 			switch((FBType)commandID)
 			{
-				case FBType.CMPFB:
-					SetDropDownFunctionBlockItems( FBType.CMPFB );
+				case FBType.CMP:
+					SetDropDownFunctionBlockItems( FBType.CMP );
 					break;
-				case FBType.RCMPFB:
-					SetDropDownFunctionBlockItems(  FBType.RCMPFB );
+				case FBType.RCMP:
+					SetDropDownFunctionBlockItems(  FBType.RCMP );
 					break;					   
-				case FBType.FBCMPFB:
-					SetDropDownFunctionBlockItems(  FBType.FBCMPFB );
+				case FBType.STTG:
+					SetDropDownFunctionBlockItems(  FBType.STTG );
 					break;
 			}
 		}
@@ -180,7 +180,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 		   SetDefualtValuesOfBasicSettingProperties();
 		 
 			mapPropertyValue["DataType"] = HelperFunctions.SelectDataType(functionBlock.DataType);
-			if(((IFBEntity)functionBlock).FunctionBlockType == FBType.FBCMPFB)
+			if(((IFBEntity)functionBlock).FunctionBlockType == FBType.STTG)
 			{
 				FBCMP fbcmp = (FBCMP)functionBlock;
 				mapPropertyValue["OperationType"] = fbcmp.OperatorMode;
@@ -398,7 +398,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 							 operandType == EnumOperandTypes.CTAI ||
 							 operandType == EnumOperandTypes.T)
 						{
-							FBType tempFunctionBlockType = FBType.EMPTYFB;
+							FBType tempFunctionBlockType = FBType.NONE;
 							// Each listed operand kind maps to its own output block type. INVALID
 							// maps to the generic output block.
 							switch(operandType)

@@ -67,8 +67,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             FBType type = (FBType)commandID;
             switch (type)
             {
-                case FBType.FB_BasePulse:
-                case FBType.FB_PWMPulse:
+                case FBType.PULS:
+                case FBType.PWM:
                     propertyInfo.Instrutions.Add(this.FunctionBlock.BlockSymbol,
                         (int)this.FunctionBlock.FunctionBlockType);
                     break;
@@ -108,8 +108,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             string categoryOfOS = XMLResourceManager.Default.GetMLString("OPERATION_STATUS_01", "Operation Status");
             switch (type)
             {
-                case FBType.FB_BasePulse:
-                case FBType.FB_PWMPulse:
+                case FBType.PULS:
+                case FBType.PWM:
                     categoryWithText = categoryOfCR;
                     CreateCustomProperties(categoryWithText, "TagName_", i, categoryParameters);
                     i += 1;
@@ -136,7 +136,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             ComboBox cmbprsetType = new ComboBox();
             switch (type)
             {
-                case FBType.FB_BasePulse:
+                case FBType.PULS:
                     strinputtext = stringResource.GetMLString("Cmb_InstType_PULS1");
                     // Each resource string is split on spaces and its second and third words are
                     // kept as the item text, so every string must have at least three
@@ -149,7 +149,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     strinputMPortText = stringResource.GetMLString("Cmb_InstType_PULS4");
                     cmbprsetType.Items.Add(strinputMPortText.Split(new[] { ' ', ' ' })[1] + " " + strinputMPortText.Split(new[] { ' ', ' ' })[2]);
                     break;
-                case FBType.FB_PWMPulse:
+                case FBType.PWM:
                     strinputtext = stringResource.GetMLString("Cmb_InstType_PWM1");
                     cmbprsetType.Items.Add(strinputtext.Split(new[] { ' ', ' ' })[1] + " " + strinputtext.Split(new[] { ' ', ' ' })[2]);
                     strinputExttext = stringResource.GetMLString("Cmb_InstType_PWM2");
@@ -193,8 +193,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             switch (fbBlock.FunctionBlockType)
             {
-                case FBType.FB_BasePulse:
-                case FBType.FB_PWMPulse:
+                case FBType.PULS:
+                case FBType.PWM:
                     for (int i = 0; i < fbBlock.ListOfSecondryOperands.Count; i++)
                     {
                         List<System.Windows.Forms.Control> columnControlList = new List<System.Windows.Forms.Control>();

@@ -48,7 +48,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             // other command it is left as it is.
             if (commandID == (int)WindLDR.Globals.Enums.EnumInstructionCommandID.eDSCRIPT)
             {
-                SetDropDownFunctionBlockItems(FBType.FBSCRIPT);
+                SetDropDownFunctionBlockItems(FBType.SCRPT);
             }
         }
 

@@ -177,9 +177,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)FBD.CommonEnumerations.FBType.ShiftRegister)
+            if (commandID == (int)FBD.CommonEnumerations.FBType.SFR)
             {
-                SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.ShiftRegister });
+                SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.SFR });
             }
         }
 

@@ -267,16 +267,16 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             string timeunit = string.Empty;
                             switch ((TimeUnitEnum)unit)
                             {
-                                case TimeUnitEnum.UnitOne:
+                                case TimeUnitEnum._1sec:
                                     timeunit = (1).ToString() + " " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
-                                case TimeUnitEnum.UnitTwo:
+                                case TimeUnitEnum._100ms:
                                     timeunit = (100).ToString() + " " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.UnitThree:
+                                case TimeUnitEnum._10ms:
                                     timeunit = (10).ToString() + " " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.UnitFour:
+                                case TimeUnitEnum._1ms:
                                     timeunit = (1).ToString() + " " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
                                 default:
@@ -300,10 +300,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             string formula = string.Empty;
                             switch ((OperationModeEnum)mode)
                             {
-                                case OperationModeEnum.ResultDisabled:
+                                case OperationModeEnum._Input:
                                     formula = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE");
                                     break;
-                                case OperationModeEnum.ResultEnabled:
+                                case OperationModeEnum._Time:
                                     formula = XMLResourceManager.Default.GetMLString("RPULS_TIME_PRECEDENCE");
                                     break;
                                 default:

@@ -65,7 +65,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
         *******************************************************************************/
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)FBType.DUAL_TIMER)
+            if (commandID == (int)FBType.DTIM)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol, (int)FunctionBlock.FunctionBlockType);
             }
@@ -382,22 +382,22 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                             string description = string.Empty;
                             switch (value)
                             {
-                                case FBD.CommonEnumerations.TimeUnit1.sec_1:
+                                case FBD.CommonEnumerations.TimeUnit1._1sec:
                                     {
                                         description = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.TimeUnit1.ms_100:
+                                case FBD.CommonEnumerations.TimeUnit1._100msec:
                                     {
                                         description = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.TimeUnit1.ms_10:
+                                case FBD.CommonEnumerations.TimeUnit1._10msec:
                                     {
                                         description = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.TimeUnit1.ms_1:
+                                case FBD.CommonEnumerations.TimeUnit1._1msec:
                                     {
                                         description = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                         break;
@@ -425,17 +425,17 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                             string description = string.Empty;
                             switch (value)
                             {
-                                case FBD.CommonEnumerations.OperationMode1.ON_OFF_Cont:
+                                case FBD.CommonEnumerations.OperationMode1._Continuous:
                                     {
                                         description = XMLResourceManager.Default.GetMLString("DUAL_TIMER_CONTINUOUS_01");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.OperationMode1.ON_OFF_Quant:
+                                case FBD.CommonEnumerations.OperationMode1._Quantity:
                                     {
                                         description = XMLResourceManager.Default.GetMLString("DUAL_TIMER_QUANTITY");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.OperationMode1.ON_OFF_Output:
+                                case FBD.CommonEnumerations.OperationMode1._Time:
                                     {
                                         description = XMLResourceManager.Default.GetMLString("DUAL_TIMER_OUTPUT_TIME_01");
                                         break;

@@ -322,16 +322,16 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
             string value =string.Empty;
             switch ((TimeUnitEnum)item1)
             {
-              case TimeUnitEnum.Sec:
+              case TimeUnitEnum._1sec:
                 value = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                 break;
-              case TimeUnitEnum.MilliSec100:
+              case TimeUnitEnum._100ms:
                 value = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                 break;
-              case TimeUnitEnum.MilliSec10:
+              case TimeUnitEnum._10ms:
                 value = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                 break;
-              case TimeUnitEnum.MilliSec1:
+              case TimeUnitEnum._1ms:
                 value = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                 break;
               default:
@@ -356,10 +356,10 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
 						string value = string.Empty;
 						switch ((OperationModeEnumForRPULS)item1)
 						{
-              case OperationModeEnumForRPULS.Pulse:
+              case OperationModeEnumForRPULS._OnePulse:
                 value = XMLResourceManager.Default.GetMLString( "RPULS_PULSE" );
 							  break;
-							case OperationModeEnumForRPULS.Continuous:
+							case OperationModeEnumForRPULS._Continuous:
                 value = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
 							  break;
 							default:

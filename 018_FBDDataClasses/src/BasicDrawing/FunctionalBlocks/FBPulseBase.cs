@@ -70,11 +70,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 				bool ret = true;
 				inputInfoList.Add(CreateInputInfoList("EN", 1, false));
 				inputInfoList.Add(CreateInputInfoList("INI", 2, false));
-				if (FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.COLINE))
+				if (FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.RAMP))
 				{
 					inputInfoList.Add(CreateInputInfoList("DIR", 3, true));
 				}
-				if (FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.DSPLS))
+				if (FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.ZRN))
 				{
 					inputInfoList.Add(CreateInputInfoList("DE", 3, false));
 				}
@@ -144,10 +144,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 				}
 				switch (FunctionBlockType)
 				{
-					case FBD.CommonEnumerations.FBType.DC_PULS:
-					case FBD.CommonEnumerations.FBType.DSPLS:
-					case FBD.CommonEnumerations.FBType.COLINE:
-					case FBD.CommonEnumerations.FBType.OFFLD:
+					case FBD.CommonEnumerations.FBType.PWM:
+					case FBD.CommonEnumerations.FBType.ZRN:
+					case FBD.CommonEnumerations.FBType.RAMP:
+					case FBD.CommonEnumerations.FBType.ARAMP:
 						parameterInfoList.Add(CreateParameterInfo(2, strControlRegister, GetOperand(0)));
 						parameterInfoList.Add(CreateParameterInfo(3, strOperationStatus, GetOperand(1)));
 						break;
@@ -162,10 +162,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 				{
 					switch (FunctionBlockType)
 					{
-						case FBD.CommonEnumerations.FBType.DC_PULS:
-						case FBD.CommonEnumerations.FBType.DSPLS:
-						case FBD.CommonEnumerations.FBType.COLINE:
-						case FBD.CommonEnumerations.FBType.OFFLD:
+						case FBD.CommonEnumerations.FBType.PWM:
+						case FBD.CommonEnumerations.FBType.ZRN:
+						case FBD.CommonEnumerations.FBType.RAMP:
+						case FBD.CommonEnumerations.FBType.ARAMP:
 							CheckForLeastDigitAllocationForOperationStatus(GetOperand(1).AllocationNumber, strOperationStatus);
 							int key = GlobalFunctions.GetCoilTypeFromCursorID(FBtypeID);
 							// outputNumber is zero-based, so this compares it directly against the

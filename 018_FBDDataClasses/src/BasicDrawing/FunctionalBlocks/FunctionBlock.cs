@@ -29,7 +29,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.MessageHandler;
 using WindLDR.TagManager;
-using static FBD.FBDGlobal;
+using FBD.FBDGlobal;
 using FBDDataClasses.Wire;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Conversions;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Timers;
@@ -305,7 +305,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             int OffsetY = 16;
             // Output terminals and plug-ins draw their input 16 pixels higher than ordinary
             // blocks.
-            if (IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.PlugIn)
+            if (IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.PLUG)
             {
                 // Inputs are spaced evenly down the block at the centres of Inputs equal bands,
                 // each half band = Height / (2 * Inputs). For example, Height 64 with 2 inputs
@@ -314,7 +314,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 // in AllignConnectorPosition never runs for zero inputs.
                 toReturn = new Rectangle(new Point(blockPosition.Left - (int)FBD.FBDGlobal.ScreenConstants.BlockOffset, blockPosition.Top + (blockPosition.Height / (2 * this.Inputs) * (2 * index + 1)) - OffsetY),
                 new Size((int)FBD.FBDGlobal.ScreenConstants.BlockOffset, (int)FBD.FBDGlobal.ScreenConstants.BlockOffset));
-                if (FunctionBlockType == FBType.PlugIn)
+                if (FunctionBlockType == FBType.PLUG)
                 {
                     // Plug-in inputs are pushed 4 pixels further right than output terminals.
                     toReturn = new Rectangle((toReturn.X + 4), toReturn.Y, toReturn.Width, toReturn.Height);
@@ -336,9 +336,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // Terminal and plug-out outputs sit 16 pixels above the vertical centre of the block.
             // Other blocks use the exact centre. Every output shares one rectangle, so blocks with
             // several outputs stack them on the same spot.
-            if (IsInputTypeTerminal(FunctionBlockType) || IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.PlugOut)
+            if (IsInputTypeTerminal(FunctionBlockType) || IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.SOCKET)
             {
-                if (FunctionBlockType == FBType.PlugOut)
+                if (FunctionBlockType == FBType.SOCKET)
                 {
                     // A plug-out's output starts 5 pixels inside the right edge.
                     width = 5;
@@ -388,7 +388,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 // Plug sockets always use the stored number. Other blocks derive it from their
                 // allocation number whenever one is set, so the setter has no effect on them until
                 // the allocation is cleared.
-                if (this.FunctionBlockType.Equals(FBType.PlugIn) || this.FunctionBlockType.Equals(FBType.PlugOut) )
+                if (this.FunctionBlockType.Equals(FBType.PLUG) || this.FunctionBlockType.Equals(FBType.SOCKET) )
                 {
                     return blockNumber;
                 }
@@ -724,9 +724,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 // Output, analog-input and output-module rows are labelled by their display text.
                 // Every other type is labelled by its block name.
-                case FBType.Output:
-                case FBType.AnalogInput:
-                case FBType.OUTPUT_MODULE:
+                case FBType.OUTPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.InternalRelay:
                     fbRow = new CompareResultRow(GetDeviceAddress(), displayString.ToString(), uplodedBlock.FunctionBlockDisplayText.ToString());
                     break;
                 default:
@@ -772,22 +772,22 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Pulse-output family blocks first compare only their output number here. Their full
             // parameter set is compared after the secondary operands, near the end of this method.
-            if (this.FunctionBlockType == FBType.PULS || this.FunctionBlockType == FBType.ACCEL_DECEL_RAMP ||
+            if (this.FunctionBlockType == FBType.PULS || this.FunctionBlockType == FBType.ARAMP ||
                 this.FunctionBlockType == FBType.PWM || this.FunctionBlockType == FBType.RAMP ||
                 this.FunctionBlockType == FBType.ZRN)
             {
                 GetParameterDataForProgramComparison(uplodedBlock, fbRow, false);
             }
-            else if (this.FunctionBlockType != FBType.MessageDisplay && this.FunctionBlockType != FBType.HourMeterCounter &&
-                this.FunctionBlockType != FBType.YearMonth && this.FunctionBlockType != FBType.WeekTable &&
-                this.FunctionBlockType != FBType.DataLogging && this.FunctionBlockType != FBType.DataLoggingAndTrace)
+            else if (this.FunctionBlockType != FBType.MSG && this.FunctionBlockType != FBType.HOURMETER &&
+                this.FunctionBlockType != FBType.YEARTIMER && this.FunctionBlockType != FBType.WEEKTIMER &&
+                this.FunctionBlockType != FBType.DLOG && this.FunctionBlockType != FBType.DTrace)
             {
                 GetParameterDataForProgramComparison(uplodedBlock, fbRow, true);
             }
 
             // Comparison blocks list their inputs through the secondary-operand loop below
             // instead, so they are skipped here.
-            if (FunctionBlockType != FBType.Compare && FunctionBlockType != FBType.DataRankComparison && FunctionBlockType != FBType.DataComparison)
+            if (FunctionBlockType != FBType.STTG && FunctionBlockType != FBType.RCMP && FunctionBlockType != FBType.CMP)
             {
                 foreach (IFBConnector inputConnector in this.InputConnectors)
                 {
@@ -803,7 +803,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     // For week and year-month tables, an unwired second input shows "-" rather
                     // than blank. The "-" also suppresses the inverted child row's
                     // enabled/disabled text below.
-                    if (uplodedBlock.FunctionBlockType == FBType.WeekTable || uplodedBlock.FunctionBlockType == FBType.YearMonth)
+                    if (uplodedBlock.FunctionBlockType == FBType.WEEKTIMER || uplodedBlock.FunctionBlockType == FBType.YEARTIMER)
                     {
                         if (inputConnector.ConnectorNumber == 1 && string.IsNullOrEmpty(plcInputDeviceAddress))
                         {
@@ -813,7 +813,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             }
                         }
                     }
-                    if (FunctionBlockType == FBType.WeekTable || FunctionBlockType == FBType.YearMonth)
+                    if (FunctionBlockType == FBType.WEEKTIMER || FunctionBlockType == FBType.YEARTIMER)
                     {
                         if (inputConnector.ConnectorNumber == 1 && string.IsNullOrEmpty(circuitInputDeviceAddress))
                         {
@@ -842,9 +842,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     // inputs.
                     switch (FunctionBlockType)
                     {
-                        case FBType.Output:
-                        case FBType.UpCounter:
-                        case FBType.OUTPUT_MODULE:
+                        case FBType.OUTPUT:
+                        case FBType.CNT:
+                        case FBType.InternalRelay:
                             break;
 
                         default:
@@ -862,18 +862,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 switch (FunctionBlockType)
                 {
                     case FBType.OnDelayTimer:
-                    case FBType.Compare:
+                    case FBType.STTG:
                     case FBType.WatchdogTimer:
                     case FBType.HighSpeedCounterComparison:
-                    case FBType.AlternateSwitch:
-                    case FBType.GroupScale:
-                    case FBType.DataRankComparison:
-                    case FBType.DataComparison:
+                    case FBType.ALT:
+                    case FBType.HSC:
+                    case FBType.RCMP:
+                    case FBType.CMP:
                     case FBType.PULS:
                     case FBType.PWM:
                     case FBType.RAMP:
                     case FBType.ZRN:
-                    case FBType.ACCEL_DECEL_RAMP:
+                    case FBType.ARAMP:
                         string outputConnectorDisplayString_MessageDisplayFB = uplodedBlock.GetOutputConnectortDisplayString(ouputConnector.ConnectorNumber);
                         circuitInputDeviceAddress = isCircuitNull ? (this.outputConnector[0].IsInverted ? enabledString : disabledString) : string.Empty;
                         plcInputDeviceAddress = isPLCNull ? (uplodedBlock.OutputConnectors[0].IsInverted ? enabledString : disabledString) : string.Empty;
@@ -888,18 +888,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (FunctionBlockType)
             {
-                case FBType.HourMeterCounter:
-                case FBType.DataLogging:
-                case FBType.DataLoggingAndTrace:
-                case FBType.WeekTable:
-                case FBType.YearMonth:
-                case FBType.MessageDisplay:
+                case FBType.HOURMETER:
+                case FBType.DLOG:
+                case FBType.DTrace:
+                case FBType.WEEKTIMER:
+                case FBType.YEARTIMER:
+                case FBType.MSG:
                     GetParameterDataForProgramComparison(uplodedBlock, fbRow, true);
                     break;
 
                 // Dual timer and RPULS show "-" for an empty operand only on their output-duration
                 // and cycle rows; other rows show the raw allocation.
-                case FBType.DualTimer:
+                case FBType.DTIM:
                 case FBType.RPULS:
                     ICompareResultRow OFBRow_MELSECCommunication = null;
                     for (int i = 0; i < secondryOperandList.Count; i++)
@@ -921,9 +921,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     break;
 
-                case FBType.Compare:
-                case FBType.DataRankComparison:
-                case FBType.DataComparison:
+                case FBType.STTG:
+                case FBType.RCMP:
+                case FBType.CMP:
 
                     // Starts at 1 because operand 0 is shown inside
                     // GetParameterDataForProgramComparison. An empty operand falls back to the
@@ -942,7 +942,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 case FBType.PWM:
                 case FBType.RAMP:
                 case FBType.ZRN:
-                case FBType.ACCEL_DECEL_RAMP:
+                case FBType.ARAMP:
                     for (int i = 0; i < secondryOperandList.Count; i++)
                     {
                         OFBRow_MELSECCommunication = new CompareResultRow(uplodedBlock.GetParameterDisplayString(i), isCircuitNull ? secondryOperandList[i].AllocationNumber : "", isPLCNull ? uplodedBlock.ListOfSecondryOperands[i].AllocationNumber : "");
@@ -957,8 +957,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         // These three types compare their settings through
                         // GetParameterDataForProgramComparison, so their raw operands are not
                         // listed.
-                        if (this.FunctionBlockType != FBType.GroupScale && this.FunctionBlockType != FBType.WatchdogTimer &&
-                            this.FunctionBlockType != FBType.AlternateSwitch)
+                        if (this.FunctionBlockType != FBType.HSC && this.FunctionBlockType != FBType.WatchdogTimer &&
+                            this.FunctionBlockType != FBType.ALT)
                         {
                             OFBRow_MELSECCommunication = new CompareResultRow(uplodedBlock.GetParameterDisplayString(i), isCircuitNull ? secondryOperandList[i].AllocationNumber : "", isPLCNull ? uplodedBlock.ListOfSecondryOperands[i].AllocationNumber : "");
                             fbRow.AddChildNode(OFBRow_MELSECCommunication);
@@ -1014,7 +1014,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (this.FunctionBlockType)
             {
-                case FBType.MessageDisplay:
+                case FBType.MSG:
                     // Operand 1 is shown as the priority row, so a message-display block must have
                     // at least two operands.
                     inputRow = new CompareResultRow(XMLResourceManager.Default.GetMLString("PRIORITY_1").ToString(), isCircuitNull ? secondryOperandList[1].AllocationNumber : "",
@@ -1031,15 +1031,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                     inputRow = GetCompareResultRowDataMSG(parentRow, inputRow, uploadedCompareColumnsNames, uploadedCompareData, fbdCompareColumnsNames, fbdCompareData);
                     break;
-                case FBType.DataLogging:
-                case FBType.DataLoggingAndTrace:
+                case FBType.DLOG:
+                case FBType.DTrace:
                     GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                     GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
 
                     inputRow = GetCompareResultRowDataDLOGAndTrace(parentRow, inputRow, uploadedCompareColumnsNames, uploadedCompareData, fbdCompareColumnsNames, fbdCompareData);
                     break;
-                case FBType.AnalogInput:
-                case FBType.DualTimer:
+                case FBType.ANALOGINPUT:
+                case FBType.DTIM:
                 case FBType.CalendarTimer:
                 case FBType.RevisedTask:
                 case FBType.StopWatch:
@@ -1057,8 +1057,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         parentRow.AddChildNode(inputRow);
                     }
                     break;
-                case FBType.WeekTable:
-                case FBType.YearMonth:
+                case FBType.WEEKTIMER:
+                case FBType.YEARTIMER:
                     GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                     GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
 
@@ -1068,7 +1068,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 case FBType.PWM:
                 case FBType.RAMP:
                 case FBType.ZRN:
-                case FBType.ACCEL_DECEL_RAMP:
+                case FBType.ARAMP:
                     if (isParameters)
                     {
                         GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
@@ -1083,9 +1083,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     break;
 
-                case FBType.Compare:
-                case FBType.DataRankComparison:
-                case FBType.DataComparison:
+                case FBType.STTG:
+                case FBType.RCMP:
+                case FBType.CMP:
                     // For Compare, DataRankComparison and DataComparison, builds only the first
                     // input's row; the remaining inputs come from the caller's operand loop.
                     string inputConnectorDisplayString1 = uplodedBlock.GetConnectortDisplayString(0);
@@ -1096,7 +1096,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     List<bool> invertedComparisonForCircuitInputConnectors1 = this.InvertedComparisonValuesForInputConnectors();
                     List<bool> invertedComparisonForPLCInputConnectors1 = uplodedBlock.InvertedComparisonValuesForInputConnectors();
 
-                    if (this.FunctionBlockType == FBType.DataComparison)
+                    if (this.FunctionBlockType == FBType.CMP)
                     {
                         GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                         GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
@@ -1110,7 +1110,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         inputRow.AddChildNode(new CompareResultRow(invertedLabel, invertedComparisonForCircuitInputConnectors1[0] ? enabledString : disabledString, invertedComparisonForPLCInputConnectors1[0] ? enabledString : disabledString));
                     }
 
-                    if (this.FunctionBlockType == FBType.Compare)
+                    if (this.FunctionBlockType == FBType.STTG)
                     {
                         inputConnectorDisplayString1 = uplodedBlock.GetConnectortDisplayString(0);
                         // Compare prefers operand 0 and falls back to the wired address when the
@@ -1120,7 +1120,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         inputRow.AddChildNode(new CompareResultRow(invertedLabel, inputConnectors[0].IsInverted ? enabledString : disabledString, uplodedBlock.InputConnectors[0].IsInverted ? enabledString : disabledString));
 
                     }
-                    if (this.FunctionBlockType == FBType.DataRankComparison)
+                    if (this.FunctionBlockType == FBType.RCMP)
                     {
                         inputRow = new CompareResultRow(inputConnectorDisplayString1, deviceAddressesForCircuitInputConnectors1[0], deviceAddressesForPlcInputConnectors1[0]);
                         invertedComparisonForCircuitInputConnectors1 = this.InvertedComparisonValuesForInputConnectors();
@@ -1133,7 +1133,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(inputRow);
                     break;
 
-                case FBType.HourMeterCounter:
+                case FBType.HOURMETER:
                     enableString = XMLResourceManager.Default.GetMLString("YES_1");
                     disableString = XMLResourceManager.Default.GetMLString("NO_4");
 
@@ -1164,7 +1164,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(inputRow);
                     break;
 
-                case FBType.AlternateSwitch:
+                case FBType.ALT:
                     AlternateSwitch alternateSwitchInstanceOfCircuit = (AlternateSwitch)this;
                     AlternateSwitch alternateSwitchInstanceOfProject = (AlternateSwitch)uplodedBlock;
 
@@ -1177,7 +1177,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(inputRow);
                     break;
 
-                case FBType.GroupScale:
+                case FBType.HSC:
                     GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                     GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
 
@@ -1217,7 +1217,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 SpecialFunctionBlocks.FBZRN plcInstance = (SpecialFunctionBlocks.FBZRN)uplodedBlock;
                 inputRow = new CompareResultRow(XMLResourceManager.Default.GetMLString("PULSE_OUTPUT_02"), isCircuitNull ? (circuitInstance.OutputNumber + 1).ToString() : "", isPLCNull ? (plcInstance.OutputNumber + 1).ToString() : "");
             }
-            if (this.FunctionBlockType == FBType.ACCEL_DECEL_RAMP)
+            if (this.FunctionBlockType == FBType.ARAMP)
             {
                 SpecialFunctionBlocks.FBARAMP circuitInstance = (SpecialFunctionBlocks.FBARAMP)this;
                 SpecialFunctionBlocks.FBARAMP plcInstance = (SpecialFunctionBlocks.FBARAMP)uplodedBlock;
@@ -1641,7 +1641,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 }
                 // The accel/decel ramp leaves its last group to be added after the padding loop,
                 // which avoids adding it twice.
-                if (this.fbType != FBType.ACCEL_DECEL_RAMP)
+                if (this.fbType != FBType.ARAMP)
                 {
                     parentRow.AddChildNode(temproryChildRow);
                 }
@@ -1689,21 +1689,21 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             string str = string.Empty;
             switch (fbType)
             {
-                case FBType.GroupScale:
+                case FBType.HSC:
                     str = XMLResourceManager.Default.GetMLString("GROUP_NUMBER");
                     break;
-                case FBType.DataLogging:
-                case FBType.DataLoggingAndTrace:
+                case FBType.DLOG:
+                case FBType.DTrace:
                     str = XMLResourceManager.Default.GetMLString("DATA_0");
                     break;
                 case FBType.PULS:
                 case FBType.PWM:
                 case FBType.RAMP:
                 case FBType.ZRN:
-                case FBType.ACCEL_DECEL_RAMP:
+                case FBType.ARAMP:
                     str = XMLResourceManager.Default.GetMLString("DATA_SETTINGS_01");
                     break;
-                case FBType.MessageDisplay:
+                case FBType.MSG:
                     str = XMLResourceManager.Default.GetMLString("SET_COORDINATE_1");
                     break;
             }
@@ -1720,12 +1720,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Year-month groups hold two on/off rows, and the week table holds three. A group is
             // closed only when it has exactly that many.
-            int itr = this.fbType == FBType.YearMonth ? 2 : 3;
+            int itr = this.fbType == FBType.YEARTIMER ? 2 : 3;
             int num = 1;
 
             if (fbdCompareData.Count == uploadedCompareData.Count)
             {
-                if (this.fbType == FBType.WeekTable)
+                if (this.fbType == FBType.WEEKTIMER)
                 {
                     for (int i = 3; i < fbdCompareColumnsNames.Count; i++)
                     {
@@ -1766,7 +1766,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 {
                     inputRow = new CompareResultRow(fbdCompareColumnsNames.Count > uploadedCompareColumnsNames.Count ? fbdCompareColumnsNames[i].ToString() : uploadedCompareColumnsNames[i].ToString(), fbdCompareData.Count == 0 ? "" : fbdCompareData[i].ToString(), uploadedCompareData.Count == 0 ? "" : uploadedCompareData[i].ToString());
                     tempCompareColumnsNames = (uploadedCompareColumnsNames.Count < fbdCompareData.Count ? fbdCompareColumnsNames : uploadedCompareColumnsNames);
-                    if (this.fbType == FBType.WeekTable)
+                    if (this.fbType == FBType.WEEKTIMER)
                     {
                         if ((tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("YEARLY_0")) || (tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("MONTHLY_0")))
                         {
@@ -1777,7 +1777,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                         }
                     }
-                    if (this.fbType == FBType.YearMonth)
+                    if (this.fbType == FBType.YEARTIMER)
                     {
                         GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                     }
@@ -1796,7 +1796,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     inputRow = new CompareResultRow(fbdCompareColumnsNames.Count > uploadedCompareColumnsNames.Count ? fbdCompareColumnsNames[i].ToString() : uploadedCompareColumnsNames[i].ToString(), fbdCompareData.Count == 0 ? "" : fbdCompareData[i].ToString(), uploadedCompareData.Count == 0 ? "" : uploadedCompareData[i].ToString());
                     tempCompareColumnsNames = (uploadedCompareColumnsNames.Count < fbdCompareData.Count ? fbdCompareColumnsNames : uploadedCompareColumnsNames);
-                    if (this.fbType == FBType.WeekTable)
+                    if (this.fbType == FBType.WEEKTIMER)
                     {
                         if ((tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("YEARLY_0")) || (tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("MONTHLY_0")))
                         {
@@ -1807,7 +1807,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                         }
                     }
-                    else if (this.fbType == FBType.YearMonth)
+                    else if (this.fbType == FBType.YEARTIMER)
                     {
                         GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                     }
@@ -1829,7 +1829,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// </summary>
         private void GetYearData(ICompareResultRow parentRow, ICompareResultRow inputRow, ref ICompareResultRow childRow, ref ICompareResultRow parentChildRow, List<string> tempCompareColumnsNames, ref int num, int j)
         {
-            int itr = this.fbType == FBType.YearMonth ? 2 : 3;
+            int itr = this.fbType == FBType.YEARTIMER ? 2 : 3;
             if (tempCompareColumnsNames[j].ToString() != XMLResourceManager.Default.GetMLString("SET_ON_SETTINGS_1")
                 && tempCompareColumnsNames[j].ToString() != XMLResourceManager.Default.GetMLString("SET_OFF_SETTINGS_1")
                 && tempCompareColumnsNames[j].ToString() == string.Format(XMLResourceManager.Default.GetMLString("PARAMETER_TABS_01"), num))
@@ -2555,7 +2555,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                 // For a plug-in, the parameter name uses the socket's connector number instead of
                 // the plug's own number.
-                if (outputFBConnectorPair.Value.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PlugIn))
+                if (outputFBConnectorPair.Value.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG))
                 {
                     crwData.Parameter = connectedBlock.GetParameterNameForInputConnector(((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)outputFBConnectorPair.Value.FunctionBlock).ConnectorNumber + 1);
                 }
@@ -3029,8 +3029,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 switch (block.FunctionBlockType)
                 {
                     case FBType.OffDelayTimer:
-                    case FBType.OneShotPulse:
-                    case FBType.UpCounter:
+                    case FBType.SPULS:
+                    case FBType.CNT:
                         ConnectionError(block, XMLResourceManager.Default.GetMLString("ERROR_INPUT_CONNECTOR_MUST_BE_CONNECTED"));
                         break;
                     default:
@@ -3111,9 +3111,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     {
                         if (isDatatypeDifferent == false)
                         {
-                            if (((wire.SourceConnector.FunctionBlockType.Equals(FBType.PlugOut) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB.FunctionBlockType : wire.SourceConnector.FunctionBlockType) == FBType.AnalogInput))
+                            if (((wire.SourceConnector.FunctionBlockType.Equals(FBType.SOCKET) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB.FunctionBlockType : wire.SourceConnector.FunctionBlockType) == FBType.ANALOGINPUT))
                             {
-                                var FB = wire.SourceConnector.FunctionBlockType.Equals(FBType.PlugOut) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB : wire.SourceConnector.FunctionBlock;
+                                var FB = wire.SourceConnector.FunctionBlockType.Equals(FBType.SOCKET) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB : wire.SourceConnector.FunctionBlock;
                                 isDatatypeDifferent = FB.DataType == this.DataType ? false : true;
                                 if (isDatatypeDifferent == false)
                                 {
@@ -3136,7 +3136,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     this.IsValidParameterInSimulation = false;
                     if (InputConnectors[0].ConnectedWireList.Count > 0)
                     {
-                        ((InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlockType.Equals(FBType.PlugOut) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB : (InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock))).IsValidParameterInSimulation = false;
+                        ((InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlockType.Equals(FBType.SOCKET) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB : (InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock))).IsValidParameterInSimulation = false;
                     }
                 }
             }
@@ -3155,7 +3155,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool ValidateAnalogInputFbForDataType(ICircuitDiagram circuitDiagram)
         {
             bool result = true;
-            if (this.FunctionBlockType == FBType.AnalogInput)
+            if (this.FunctionBlockType == FBType.ANALOGINPUT)
             {
                 IFunctionAreaSettings fas = (FAS_FT1A)((CommonInterfaces.IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
                 string cartridgeDataType = string.Empty;
@@ -3168,9 +3168,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         bool isComparisonFBConnected = false;
                         EnumDataTypes connectedCompareFBDatatype = EnumDataTypes.INTEGER_16_Bit;
                         FBD.CommonEnumerations.FBType type;
-                        type = (wire.EndConnector.FunctionBlockType == FBType.PlugIn) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB.FunctionBlockType : wire.EndConnector.FunctionBlockType;
-                        var FB = (wire.EndConnector.FunctionBlockType == FBType.PlugIn) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB : wire.EndConnector.FunctionBlock;
-                        if (type == FBType.Compare || type == FBType.DataRankComparison || type == FBType.DataComparison)
+                        type = (wire.EndConnector.FunctionBlockType == FBType.PLUG) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB.FunctionBlockType : wire.EndConnector.FunctionBlockType;
+                        var FB = (wire.EndConnector.FunctionBlockType == FBType.PLUG) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB : wire.EndConnector.FunctionBlock;
+                        if (type == FBType.STTG || type == FBType.RCMP || type == FBType.CMP)
                         {
                             isComparisonFBConnected = true;
                             connectedCompareFBDatatype = ((ComparisonFB)FB).DataType;
@@ -3292,7 +3292,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // Terminal blocks skip connector checks here because ValidateFBConnectors already
             // covers them. This always returns true and reports only through
             // IsValidParameterInSimulation.
-            if ((FBType.Input != FunctionBlockType) && (FBType.OUTPUT_MODULE != FunctionBlockType) && (FBType.Output != FunctionBlockType) && (FBType.AnalogInput != FunctionBlockType) && (FBType.INPUT_MODULE != FunctionBlockType) && (FBType.ANALOGINPUT_MODULE != FunctionBlockType))
+            if ((FBType.INPUT != FunctionBlockType) && (FBType.InternalRelay != FunctionBlockType) && (FBType.OUTPUT != FunctionBlockType) && (FBType.ANALOGINPUT != FunctionBlockType) && (FBType.SPIR != FunctionBlockType) && (FBType.SFRT != FunctionBlockType))
             {
                 IsValidParameterInSimulation=ValidateFBConnectorsIfNotConnected();
             }
@@ -3487,10 +3487,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (type)
             {
-                case FBType.Input:
-                case FBType.AnalogInput:
-                case FBType.INPUT_MODULE:
-                case FBType.ANALOGINPUT_MODULE:
+                case FBType.INPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.SPIR:
+                case FBType.SFRT:
                     isInputTerminal = true;
                     break;
             }
@@ -3501,7 +3501,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             bool isOutputTerminal = false;
 
-            if ((type == FBType.Output) || (type == FBType.OUTPUT_MODULE))
+            if ((type == FBType.OUTPUT) || (type == FBType.InternalRelay))
             {
                 isOutputTerminal = true;
             }

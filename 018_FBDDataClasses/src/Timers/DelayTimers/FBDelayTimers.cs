@@ -74,19 +74,19 @@ namespace FBDDataClasses.Timers.DelayTimers
             // back as 1 second.
             switch ((FBD.CommonEnumerations.TimeUnitEnum)this.timeunit)
             {
-                case FBD.CommonEnumerations.TimeUnitEnum._1_Sec:
+                case FBD.CommonEnumerations.TimeUnitEnum._1sec:
                     fbCustomCode |= 0;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._100_ms:
+                case FBD.CommonEnumerations.TimeUnitEnum._100ms:
                     fbCustomCode |= 1;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._10_ms:
+                case FBD.CommonEnumerations.TimeUnitEnum._10ms:
                     fbCustomCode |= 2;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._1_ms:
+                case FBD.CommonEnumerations.TimeUnitEnum._1ms:
                     fbCustomCode |= 3;
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._0_1_ms:
+                case FBD.CommonEnumerations.TimeUnitEnum._1min:
                     fbCustomCode |= 4;
                     break;
                 default:
@@ -506,16 +506,16 @@ namespace FBDDataClasses.Timers.DelayTimers
 
             switch ((FBD.CommonEnumerations.TimeUnitEnum)timeUnit)
             {
-                case FBD.CommonEnumerations.TimeUnitEnum._1_Sec:
+                case FBD.CommonEnumerations.TimeUnitEnum._1sec:
                     temp = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._100_ms:
+                case FBD.CommonEnumerations.TimeUnitEnum._100ms:
                     temp = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._10_ms:                  
+                case FBD.CommonEnumerations.TimeUnitEnum._10ms:                  
                     temp = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                case FBD.CommonEnumerations.TimeUnitEnum._1_ms:
+                case FBD.CommonEnumerations.TimeUnitEnum._1ms:
                     temp = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
                 // Unknown units, including 0.1 ms, display as 1 second in the comparison view.

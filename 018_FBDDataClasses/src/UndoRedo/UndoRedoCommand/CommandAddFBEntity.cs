@@ -20,7 +20,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             foreach (FBCommonInterfaces.IFBEntity entity in UndoRedoData.FbEntities)
             {
                 // Undoing an add deletes the same instances that were recorded, without cloning.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
             }
         }
 
@@ -35,11 +35,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 // deep-cloned before being sent.
                 if (entity.FunctionBlockType == FBD.CommonEnumerations.FBType.OUTPUT)
                 {
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Redo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.RedoAction);
                 }
                 else
                 {
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.Redo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.RedoAction);
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         {
             foreach (ITextObject txtObj in UndoRedoData.TextObjectEntityList)
             {
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.PROCESS_REMOVE, txtObj, Enums.ActionType.Undo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, txtObj, Enums.ActionType.UndoAction);
             }
         }
 
@@ -28,7 +28,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Adds a deep clone on each redo, so the stored objects are never handed to the
                 // add handler and every redo adds fresh copies.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.PROCESS_ADD, txtObj.DeepClone(), Enums.ActionType.Redo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, txtObj.DeepClone(), Enums.ActionType.RedoAction);
             }
         }
     }

@@ -27,21 +27,21 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     // Wires from an OFFPAGEIN source or to an OFFPAGEOUT end are re-added on undo
                     // and deleted on redo, the reverse of other wires. This relies on every IWire
                     // being a Wire.Wire whose connectors both have a block.
-                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEOUT) ||
-                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEIN))
+                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG) ||
+                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                     }
                     else
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                     }
                 }
                 else
                 {
                     // Undoing a connect brings back non-wire entities, and redo removes them
                     // again.
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                 }
             }
         }
@@ -55,21 +55,21 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 if (entity is FBCommonInterfaces.IWire)
                 {
-                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEOUT) ||
-                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEIN))
+                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG) ||
+                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                     {
-                        // This event is tagged with ActionType.Undo, while the other two branches
+                        // This event is tagged with ActionType.UndoAction, while the other two branches
                         // are tagged with Redo.
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                     }
                     else
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Redo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.RedoAction);
                     }
                 }
                 else
                 {
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Redo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.RedoAction);
                 }
             }
         }

@@ -24,11 +24,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 // this path.
                 if(entity.FunctionBlockType == FBD.CommonEnumerations.FBType.OUTPUT)
                 {
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                 }
                 else
                 {
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                 }
             }
         }
@@ -39,7 +39,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         public override void ExecuteRedoAction()
         {
             foreach (IFBEntity entity in UndoRedoData.FbEntities)
-            {   RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.Redo);
+            {   RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.RedoAction);
             }
         }
     }

@@ -29,21 +29,21 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     // block is handled opposite to other wires: undo deletes it rather than
                     // re-adding it. The casts require every IWire here to be a Wire.Wire with both
                     // connectors attached to a block.
-                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEOUT) ||
-                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEIN))
+                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG) ||
+                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                     }
                     else
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                     }
                 }
                 else
                 {
                     // Entities that are not wires are deleted on undo, the reverse of redo, which
                     // adds them.
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                 }
             }
         }
@@ -59,21 +59,21 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 if (entity is IWire)
                 {
-                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEOUT) ||
-                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.OFFPAGEIN))
+                    if (((Wire.Wire)entity).EndConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG) ||
+                        ((Wire.Wire)entity).SourceConnector.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                     {
-                        // This event is tagged with ActionType.Undo, while the other two branches
+                        // This event is tagged with ActionType.UndoAction, while the other two branches
                         // are tagged with Redo.
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
                     }
                     else
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.Redo);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, entity, WindLDR.Globals.Enums.ActionType.RedoAction);
                     }
                 }
                 else
                 {
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.Redo);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity, WindLDR.Globals.Enums.ActionType.RedoAction);
                 }
             }
         }

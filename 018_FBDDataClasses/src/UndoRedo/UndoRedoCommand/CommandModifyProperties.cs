@@ -21,7 +21,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             // Undo sends the entities held in FbEntities as they are, without cloning them.
             foreach (IFBEntity entity in UndoRedoData.FbEntities)
             {
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
             }
         }
 
@@ -35,7 +35,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             // still sees unchanged data.
             foreach (IFBEntity entity in UndoRedoData.ModifiedDrawingEntityObj)
             {
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.Redo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.RedoAction);
             }
         }
     }

@@ -28,7 +28,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             // ModifiedTextObjectEntityList. The two lists may differ in length.
             foreach (ITextObject entity in UndoRedoData.TextObjectEntityList)
             {
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, entity, WindLDR.Globals.Enums.ActionType.Undo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, entity, WindLDR.Globals.Enums.ActionType.UndoAction);
             }
         }
         
@@ -41,7 +41,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // The clone keeps the stored object unchanged if the editor edits what it
                 // receives, so redo can be repeated.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.Redo);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, entity.DeepClone(), WindLDR.Globals.Enums.ActionType.RedoAction);
             }
         }
 

@@ -114,7 +114,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             // Only the yearly and weekly timers put their own symbol into the instruction
             // drop-down, so a block of any other type shows an empty list.
             FBType blockType = (FBType)commandID;
-            if (blockType == FBType.FB_YEARLY_TIMER || blockType == FBType.FB_WEEKLY_TIMER)
+            if (blockType == FBType.YEARTIMER || blockType == FBType.WEEKTIMER)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol,
                                              (int)((IFBEntity)FunctionBlock).FunctionBlockType);
@@ -498,7 +498,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 // The block is cast to its exact timer class. Any type other than weekly is
                 // assumed to be FBYearlyTimer.
-                if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_WEEKLY_TIMER)
+                if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.WEEKTIMER)
                 {
                     FBWeeklyTimer funBlock = (FBWeeklyTimer)FunctionBlock;
                     if (funBlock.ListOfSecondryOperands.Count > 0)

@@ -214,13 +214,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         {
             switch (timeUnit)
             {
-                case (int)TimeUnit1.One_Sec: return "1sec";
+                case (int)TimeUnit1._1sec: return "1sec";
 
-                case (int)TimeUnit1.Hun_ms: return "100ms";
+                case (int)TimeUnit1._100msec: return "100ms";
 
-                case (int)TimeUnit1.Ten_ms: return "10ms";
+                case (int)TimeUnit1._10msec: return "10ms";
 
-                case (int)TimeUnit1.One_ms: return "1ms";
+                case (int)TimeUnit1._1msec: return "1ms";
 
             }
 
@@ -296,19 +296,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             //Timing unit
             if (recievedOption.Equals((byte)0))
             {
-                timeUnit = (int)TimeUnit1.One_Sec;
+                timeUnit = (int)TimeUnit1._1sec;
             }
             else if (recievedOption.Equals((byte)1))
             {
-                timeUnit = (int)TimeUnit1.Hun_ms;
+                timeUnit = (int)TimeUnit1._100msec;
             }
             else if (recievedOption.Equals((byte)2))
             {
-                timeUnit = (int)TimeUnit1.Ten_ms;
+                timeUnit = (int)TimeUnit1._10msec;
             }
             else if (recievedOption.Equals((byte)3))
             {
-                timeUnit = (int)TimeUnit1.One_ms;
+                timeUnit = (int)TimeUnit1._1msec;
             }
 
 
@@ -355,19 +355,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             switch (unit)
             {
-                case TimeUnit1.One_Sec:
+                case TimeUnit1._1sec:
                     byteOption |= 0;
                     break;
 
-                case TimeUnit1.Hun_ms:
+                case TimeUnit1._100msec:
                     byteOption |= 1;
                     break;
 
-                case TimeUnit1.Ten_ms:
+                case TimeUnit1._10msec:
                     byteOption |= 2;
                     break;
 
-                case TimeUnit1.One_ms:
+                case TimeUnit1._1msec:
                     byteOption |= 3;
                     break;
                 default:
@@ -553,19 +553,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             switch ((TimeUnitEnum)fbDTim.TimeUnit)
             {
-                case TimeUnitEnum.One_Sec:
+                case TimeUnitEnum._1sec:
                     parameterData = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
 
-                case TimeUnitEnum.Hun_ms:
+                case TimeUnitEnum._100ms:
                     parameterData = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
-                case TimeUnitEnum.Ten_ms:
+                case TimeUnitEnum._10ms:
                     parameterData = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
-                case TimeUnitEnum.One_ms:
+                case TimeUnitEnum._1ms:
                     parameterData = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
@@ -583,15 +583,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             switch ((OperationMode1)fbDTim.operationMode)
             {
-                case OperationMode1.Continuous:
+                case OperationMode1._Continuous:
                     parameterData = XMLResourceManager.Default.GetMLString("DUAL_TIMER_CONTINUOUS_01");
                     break;
 
-                case OperationMode1.Quantity:
+                case OperationMode1._Quantity:
                     parameterData = XMLResourceManager.Default.GetMLString("DUAL_TIMER_QUANTITY");
                     break;
 
-                case OperationMode1.OutputTime:
+                case OperationMode1._Time:
                     parameterData = XMLResourceManager.Default.GetMLString("DUAL_TIMER_OUTPUT_TIME_01");
                     break;
 

@@ -99,7 +99,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             this.secondryOperandList.Clear();
             this.secondryOperandList.Add(new OperandStruct());
             this.secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.CONSTANT_OPERAND_FIELD, false, "0"));
-            this.fbType = FBD.CommonEnumerations.FBType.Fblock_MSG;
+            this.fbType = FBD.CommonEnumerations.FBType.MSG;
             this.fbElementConfiguration = new MSGParameters();
 
             this.InputConnectors[0].IsInversionPossible = true;

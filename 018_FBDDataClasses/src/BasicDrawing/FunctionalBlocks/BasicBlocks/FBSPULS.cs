@@ -48,13 +48,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         {
             switch (timeUnit)
             {
-                case (int)TimeUnitEnum.Seconds:
+                case (int)TimeUnitEnum._1sec:
                     return "1sec";
-                case (int)TimeUnitEnum.HundredMilli:
+                case (int)TimeUnitEnum._100ms:
                     return "100ms";
-                case (int)TimeUnitEnum.TenMilli:
+                case (int)TimeUnitEnum._10ms:
                     return "10ms";
-                case (int)TimeUnitEnum.OneMilli:
+                case (int)TimeUnitEnum._1ms:
                     return "1ms";
             }
 
@@ -79,10 +79,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             OperationModeEnum opmode = (OperationModeEnum)operationMode;
             switch (opmode)
             {
-                case OperationModeEnum.InputPrecedance:
+                case OperationModeEnum._Input:
                     option |= 0;
                     break;
-                case OperationModeEnum.TimePrecedance:
+                case OperationModeEnum._Time:
                     option |= 8;
                     break;
                 default:
@@ -93,16 +93,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             TimeUnitEnum timeUnitEnum = (TimeUnitEnum)timeUnit;
             switch (timeUnitEnum)
             {
-                case TimeUnitEnum.Seconds:
+                case TimeUnitEnum._1sec:
                     option |= 0;//00000
                     break;
-                case TimeUnitEnum.HundredMilli:
+                case TimeUnitEnum._100ms:
                     option |= 1;//0000 1
                     break;
-                case TimeUnitEnum.TenMilli:
+                case TimeUnitEnum._10ms:
                     option |= 2;//0001 0
                     break;
-                case TimeUnitEnum.OneMilli:
+                case TimeUnitEnum._1ms:
                     option |= 3; //0001 1
                     break;
             }
@@ -350,13 +350,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             // defaults the encoder treats as zero bits.
             switch ((TimeUnitEnum)tempFunctionBlock.TimeUnit)
             {
-                case TimeUnitEnum.Seconds:
+                case TimeUnitEnum._1sec:
                     displayedContent = "1 " + XMLResourceManager.Default.GetMLString("SEC_0"); break;
-                case TimeUnitEnum.HundredMilli:
+                case TimeUnitEnum._100ms:
                     displayedContent = "100 " + XMLResourceManager.Default.GetMLString("MS_0"); break;
-                case TimeUnitEnum.TenMilli:
+                case TimeUnitEnum._10ms:
                     displayedContent = "10 " + XMLResourceManager.Default.GetMLString("MS_0"); break;
-                case TimeUnitEnum.OneMilli:
+                case TimeUnitEnum._1ms:
                     displayedContent = "1 " + XMLResourceManager.Default.GetMLString("MS_0"); break;
                 default:
                     displayedContent = "1 " + XMLResourceManager.Default.GetMLString("SEC_0"); break;
@@ -366,9 +366,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("PULSST_OPEMODE"));
             switch ((OperationModeEnum)(tempFunctionBlock).operationMode)
             {
-                case OperationModeEnum.InputPrecedance:
+                case OperationModeEnum._Input:
                     displayedContent = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE"); break;
-                case OperationModeEnum.TimePrecedance:
+                case OperationModeEnum._Time:
                     displayedContent = XMLResourceManager.Default.GetMLString("RPULS_TIME_PRECEDENCE"); break;
                 default:
                     displayedContent = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE"); break;

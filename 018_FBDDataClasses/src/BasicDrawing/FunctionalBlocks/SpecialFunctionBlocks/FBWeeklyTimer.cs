@@ -41,7 +41,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 		public FBWeeklyTimer(Point startPos, IFunctionBlockInfo fbInfo)
 			: base(startPos, fbInfo)
 		{
-			fbType = FBType.FB1305_FBWeeklyTimer;
+			fbType = FBType.WEEKTIMER;
 			weekParameterList = new List<WeeklyParameter>();
 			
 			this.fbElementConfiguration = new WeeklyTimerConfiguration();

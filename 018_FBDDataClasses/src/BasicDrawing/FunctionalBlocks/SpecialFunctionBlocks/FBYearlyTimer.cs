@@ -18,7 +18,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         public FBYearlyTimer(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            this.fbType = FBType.YearlyTimer;
+            this.fbType = FBType.YEARTIMER;
             this.yearParameterList = new List<CommonClasses.DataClasses.YearParameters>();
             this.fbElementConfiguration = new YearlyTimerConfiguration();
         }
@@ -65,7 +65,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             int numberOfBytes = 0;
 
             this.GetFBSpecificBinaryData(ref parameters);
-            if ((int)this.FunctionBlockType == (int)FBType.YearlyTimer)
+            if ((int)this.FunctionBlockType == (int)FBType.YEARTIMER)
             {
                 YearlyTimerConfiguration yearlyTimerConfig = this.fbElementConfiguration as YearlyTimerConfiguration;
                 if (yearlyTimerConfig.IsDataRegisterCheck)

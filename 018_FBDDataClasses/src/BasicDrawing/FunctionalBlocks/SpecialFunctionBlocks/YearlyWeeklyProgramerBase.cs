@@ -338,7 +338,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         {
             switch (fbType)
             {
-                case FBType.YEARLYTIMER:
+                case FBType.YEARTIMER:
                     {
                         if (this.fbElementConfiguration as YearlyTimerConfiguration == null)
                         {
@@ -348,7 +348,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                         break;
                     }
 
-                case FBType.WEEKLYTIMER:
+                case FBType.WEEKTIMER:
                     {
                         WeeklyTimerConfiguration weeklytimerconfig = this.fbElementConfiguration as WeeklyTimerConfiguration;
                         if (weeklytimerconfig != null)
