@@ -29,13 +29,13 @@ namespace FBDCompilationDeCompilation
         /// </summary>
         private void BuildObjectCreationCollection()
         {
-            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1AController12, new delFbdCodeFileProvider(GetCodeFileObjectForFT1AController12));
+            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1A_X12, new delFbdCodeFileProvider(GetCodeFileObjectForFT1AController12));
             // The S14x, S16x and S24x models share one builder. Only FT1AController12 and
             // FT1ATouch have their own code file types.
-            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1AControllerS14x, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ControllerOthers));
-            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1AControllerS16x, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ControllerOthers));
-            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1AControllerS24x, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ControllerOthers));
-            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1ATouch, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ATouch));
+            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1A_X24, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ControllerOthers));
+            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1A_X40, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ControllerOthers));
+            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1A_X48, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ControllerOthers));
+            this.codeFileCreatorCollection.Add(EnumPLCTypes.FT1A_TOUCH, new delFbdCodeFileProvider(GetCodeFileObjectForFT1ATouch));
         }
 
         /// <summary>

@@ -557,7 +557,7 @@ namespace FBDScreenManager
                             // In SL edit mode a hit also requests an input toggle when
                             // CanFBStateChanged is set. The refresh is raised before the selection
                             // toggles.
-                            if (ele.IsHit(location.X, location.Y) && FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.SL)
+                            if (ele.IsHit(location.X, location.Y) && FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Simulation)
                             {
                                 if (CanFBStateChanged)
                                 {
@@ -2208,14 +2208,14 @@ namespace FBDScreenManager
                 {
                     canFBConnect = false;
                 }
-                else if (!(endConnector.FunctionBlock.FunctionBlockType == FBType.AND || endConnector.FunctionBlock.FunctionBlockType == FBType.OR ||
-                          endConnector.FunctionBlock.FunctionBlockType == FBType.XOR))
+                else if (!(endConnector.FunctionBlock.FunctionBlockType == FBType.CMP || endConnector.FunctionBlock.FunctionBlockType == FBType.RCMP ||
+                          endConnector.FunctionBlock.FunctionBlockType == FBType.STTG))
                 {
                     canFBConnect = false;
                 }
                 else if (endConnector.ConnectorNumber > 0 &&
-                         endConnector.FunctionBlock.DataType != EnumDataTypes.EngineeringUnit &&
-                         endConnector.FunctionBlock.DataType != EnumDataTypes.Temperature)
+                         endConnector.FunctionBlock.DataType != EnumDataTypes.Word &&
+                         endConnector.FunctionBlock.DataType != EnumDataTypes.Integer)
                 {
                     canFBConnect = false;
                 }
@@ -2247,18 +2247,18 @@ namespace FBDScreenManager
 
             // For AND, OR and XOR blocks, any input other than the first accepts only an analog
             // input. That slot must also be free unless a wire is being moved.
-            if ((conFB.FunctionBlockType == FBType.AND || conFB.FunctionBlockType == FBType.OR ||
-                      conFB.FunctionBlockType == FBType.XOR) &&
+            if ((conFB.FunctionBlockType == FBType.CMP || conFB.FunctionBlockType == FBType.RCMP ||
+                      conFB.FunctionBlockType == FBType.STTG) &&
                 inputConnector.ConnectorNumber != 0)
             {
                 bool localReturnType = false;
                 if (outFB.FunctionBlockType == FBType.ANALOGINPUT)
                 {
 
-                    if ((conFB.FunctionBlockType == FBType.AND || conFB.FunctionBlockType == FBType.OR ||
-                      conFB.FunctionBlockType == FBType.XOR))
+                    if ((conFB.FunctionBlockType == FBType.CMP || conFB.FunctionBlockType == FBType.RCMP ||
+                      conFB.FunctionBlockType == FBType.STTG))
                     {
-                        if ((conFB.DataType != EnumDataTypes.EngineeringUnit && conFB.DataType != EnumDataTypes.Temperature) || inputConnector.ConnectorNumber == 0)
+                        if ((conFB.DataType != EnumDataTypes.Word && conFB.DataType != EnumDataTypes.Integer) || inputConnector.ConnectorNumber == 0)
                         {
                             localReturnType = false;
                         }

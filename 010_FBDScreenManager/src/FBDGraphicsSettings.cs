@@ -229,11 +229,11 @@ namespace FBDScreenManager
                 {
                     penColor = normalPen;
                 }
-                else if (editMode == EnumEditorMode.EDIT)
+                else if (editMode == EnumEditorMode.Edit)
                 {
                     penColor = normalPen;
                 }
-                else if (editMode == EnumEditorMode.SIMULATION || editMode == EnumEditorMode.MONITOR)
+                else if (editMode == EnumEditorMode.Simulation || editMode == EnumEditorMode.Monitor)
                 {
                     if (functionBlock.IsFunctionBlockBitOn)
                     {
@@ -247,11 +247,11 @@ namespace FBDScreenManager
             }
             else
             {
-                if (editMode == EnumEditorMode.EDIT)
+                if (editMode == EnumEditorMode.Edit)
                 {
                     penColor = normalPen;
                 }
-                else if (editMode == EnumEditorMode.SIMULATION || editMode == EnumEditorMode.MONITOR)
+                else if (editMode == EnumEditorMode.Simulation || editMode == EnumEditorMode.Monitor)
                 {
                     if (functionBlock.IsFunctionBlockBitOn)
                     {
@@ -299,11 +299,11 @@ namespace FBDScreenManager
                 {
                     brush = normalPen.Brush;
                 }
-                else if (editMode == EnumEditorMode.EDIT)
+                else if (editMode == EnumEditorMode.Edit)
                 {
                     brush = normalPen.Brush;
                 }
-                else if (editMode == EnumEditorMode.SIMULATION || editMode == EnumEditorMode.MONITOR)
+                else if (editMode == EnumEditorMode.Simulation || editMode == EnumEditorMode.Monitor)
                 {
                     if (connector.FunctionBlock.IsFunctionBlockBitOn)
                     {
@@ -317,11 +317,11 @@ namespace FBDScreenManager
             }
             else
             {
-                if (editMode == EnumEditorMode.EDIT)
+                if (editMode == EnumEditorMode.Edit)
                 {
                     brush = normalPen.Brush;
                 }
-                else if (editMode == EnumEditorMode.SIMULATION || editMode == EnumEditorMode.MONITOR)
+                else if (editMode == EnumEditorMode.Simulation || editMode == EnumEditorMode.Monitor)
                 {
                     if (connector.FunctionBlock.IsFunctionBlockBitOn)
                     {

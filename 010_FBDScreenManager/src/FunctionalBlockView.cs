@@ -138,7 +138,7 @@ namespace FBDScreenManager
 
             DrawMonitoredValue(gs);
 
-            if (gs.EditMode.Equals(EnumEditorMode.EDIT))
+            if (gs.EditMode.Equals(EnumEditorMode.Edit))
             {
                 // Hover frames are drawn only while editing, which also keeps the hovered
                 // connector state current for tooltips.
@@ -148,7 +148,7 @@ namespace FBDScreenManager
             // Outside simulation, block specific information is drawn here. In simulation it is
             // drawn through DrawFunctionBlockSpecificIformationData, and only when the block data
             // passes validation.
-            if (aa.IsValidParameterInSimulation && GlobalFunctions.EditorMode != EnumEditorMode.SIMULATION && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.SOCKET
+            if (aa.IsValidParameterInSimulation && GlobalFunctions.EditorMode != EnumEditorMode.Simulation && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.SOCKET
                 && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 DrawFunctionBlockSpecificIformation(gs);
@@ -215,7 +215,7 @@ namespace FBDScreenManager
         {
             if (aa.IsValidParameterInSimulation)
             {
-                if (GlobalFunctions.EditorMode.Equals(EnumEditorMode.SIMULATION) && ValidateFunctionBlockData(aa))
+                if (GlobalFunctions.EditorMode.Equals(EnumEditorMode.Simulation) && ValidateFunctionBlockData(aa))
                 {
                     DrawFunctionBlockSpecificIformation(gs);
                 }

@@ -171,7 +171,7 @@ namespace FBDScreenManager
 
                 // Border and sizing thumbs are drawn only in editor mode, but in any mode only
                 // selected notes are kept in the selection list.
-                if (textObject.IsTextSelected && (FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Editor))
+                if (textObject.IsTextSelected && (FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit))
                 {
                     System.Windows.Forms.ControlPaint.DrawBorder(gs, rectTextObject, Color.Black, ButtonBorderStyle.Solid);
 

@@ -233,25 +233,25 @@ namespace FBDSerialization
         {
             switch (dataType)
             {
-                case EnumDataTypes.None:
+                case EnumDataTypes.NoDataType:
                     return 0;
 
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Word:
                     return 1;
 
-                case EnumDataTypes.LINT:
+                case EnumDataTypes.Integer:
                     return 2;
 
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Double:
                     return 3;
 
-                case EnumDataTypes.LREAL:
+                case EnumDataTypes.Long:
                     return 4;
 
-                case EnumDataTypes.TIME:
+                case EnumDataTypes.Float:
                     return 5;
 
-                case EnumDataTypes.TIME32:
+                case EnumDataTypes.Bit:
                     return 6;
             }
             return 0;
@@ -277,27 +277,27 @@ namespace FBDSerialization
             switch (dataType)
             {
                 case 0 :
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
 
                 case 1:
-                    return EnumDataTypes.DINT;
+                    return EnumDataTypes.Word;
 
                 case 2:
-                    return EnumDataTypes.LINT;
+                    return EnumDataTypes.Integer;
 
                 case 3:
-                    return EnumDataTypes.REAL;
+                    return EnumDataTypes.Double;
 
                 case 4:
-                    return EnumDataTypes.LREAL;
+                    return EnumDataTypes.Long;
 
                 case 5:
-                    return EnumDataTypes.TIME;
+                    return EnumDataTypes.Float;
 
                 case 6:
-                    return EnumDataTypes.TIME32;
+                    return EnumDataTypes.Bit;
             }
-            return EnumDataTypes.Invalid;
+            return EnumDataTypes.NoDataType;
         }
     }
 }

@@ -802,7 +802,7 @@ namespace FBDDataClasses
                 case FBType.ModbusRead:
                 case FBType.ModbusWrite:
                     {
-                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_40) || GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_48))
+                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X40) || GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X48))
                         {
                             maxLimit = 2;
                             break;
@@ -813,7 +813,7 @@ namespace FBDDataClasses
                 case FBType.NetworkRead:
                 case FBType.NetworkWrite:
                     {
-                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_40) || GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_48))
+                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X40) || GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X48))
                         {
                             maxLimit = 4;
                             break;
@@ -823,11 +823,11 @@ namespace FBDDataClasses
                     }
                 case FBType.HSC:
                     {
-                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_12))
+                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X12))
                         {
                             maxLimit = 4;
                         }
-                        else if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType) && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_12)
+                        else if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType) && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12)
                         {
                             maxLimit = 6;
                         }
@@ -855,7 +855,7 @@ namespace FBDDataClasses
                     }
                 case FBType.EmailSend:
                     {
-                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_40) || GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_48))
+                        if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X40) || GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X48))
                         {
                             maxLimit = 2;
                             break;

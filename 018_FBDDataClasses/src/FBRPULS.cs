@@ -423,7 +423,7 @@ namespace FBDDataClasses
                 result = false;
                 // In the simulator the count is restored, so errors found here do not add to the
                 // total while the block still reports invalid.
-                if ((errorCount > OP_COUNT_ZERO) && (GlobalFunctions.EditorMode == EnumEditorMode.SIMULATOR))
+                if ((errorCount > OP_COUNT_ZERO) && (GlobalFunctions.EditorMode == EnumEditorMode.Monitor))
                 {
                     errorCount = intTmp;
                 }
@@ -500,12 +500,12 @@ namespace FBDDataClasses
                 bool bitvalue = false;
 
                 // Outside simulator and debug modes the block always reads as off.
-                if (GlobalFunctions.EditorMode == EnumEditorMode.SIMULATOR)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     // An empty value list reads as off, not as an error.
                     bitvalue = ((CurrentValue.Count != 0) && (CurrentValue[0] == OP_COUNT_ONE)) ? true : false;
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.DEBUG)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Simulation)
                 {
                     if ((CurrentValue.Count != 0) && (CurrentValue[0] == OP_COUNT_ONE))
                     {

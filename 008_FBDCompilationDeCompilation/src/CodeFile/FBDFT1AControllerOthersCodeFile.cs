@@ -61,18 +61,18 @@ namespace FBDCompilationDeCompilation.CodeFile
             switch (currentPLC.GetPLCType())
             {
 
-                case EnumPLCTypes.FT1A24:
+                case EnumPLCTypes.FT1A_X24:
                     {
                         // FT1A24 allows 28 analog inputs, FT1A30 allows 30 and FT1A40 allows 32.
                         totalAnalogInputSupported = 28;
                         break;
                     }
-                case EnumPLCTypes.FT1A30:
+                case EnumPLCTypes.FT1A_X40:
                     {
                         totalAnalogInputSupported = 30;
                         break;
                     }
-                case EnumPLCTypes.FT1A40:
+                case EnumPLCTypes.FT1A_X48:
                     {
                         totalAnalogInputSupported = 32;
                         break;

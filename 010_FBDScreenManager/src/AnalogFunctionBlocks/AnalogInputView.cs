@@ -29,7 +29,7 @@ namespace FBDScreenManager.AnalogFunctionBlocks
         public override void DrawMonitoredValue(FBDGraphicsSettings gs)
         {
             // Monitored values are meaningless while editing, so nothing is drawn.
-            if (gs.EditMode == EnumEditorMode.EDIT_MODE)
+            if (gs.EditMode == EnumEditorMode.Edit)
             {
                 return;
             }            

@@ -29,7 +29,7 @@ namespace FBDScreenManager.BasicFunctions
             stringList.Add("Interval: ");
             // Outside simulation or debugging nothing extra is drawn, since CurrentValue only
             // holds live values then.
-            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.SimulateEditor || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Debugging)
+            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Monitor)
             {
                 var selectedRext = FunctionBlock.BlockRectangle;
                 // Halving the height keeps the text origin in the block's upper part; only X and Y
@@ -55,7 +55,7 @@ namespace FBDScreenManager.BasicFunctions
                     gs.Graphics.DrawString(presetstring + FunctionBlock.CurrentValue[2].ToString(), font,
                         System.Drawing.Brushes.Red, selectedRext.X + 30, selectedRext.Y + 45 + 10, format);
                 }
-                else if (FunctionBlock.DataType == WindLDR.Globals.Enums.EnumDataTypes.DirectWord)
+                else if (FunctionBlock.DataType == WindLDR.Globals.Enums.EnumDataTypes.Word)
                 {
                     // A DirectWord block shows four hex digits, e.g. 255 as 00FF.
                     gs.Graphics.DrawString(curretString + GlobalFunctions.ConvertUIntToHex(FunctionBlock.CurrentValue[3], "X4"), font,

@@ -49,7 +49,7 @@ namespace FBDScreenManager.BasicFunctions
 
             gs.Graphics.DrawString(((FBDTIM)FunctionBlock).GetTimeUnitForDisplay(), fn, gs.NormalTextColorBrush, drawingRectangle, format);
 
-            if (FunctionBlock.DataType != WindLDR.Globals.Enums.EnumDataTypes.None)
+            if (FunctionBlock.DataType != WindLDR.Globals.Enums.EnumDataTypes.NoDataType)
             {
                 drawingRectangle.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), fn, gs.NormalTextColorBrush, drawingRectangle, format);
@@ -69,7 +69,7 @@ namespace FBDScreenManager.BasicFunctions
                 XMLResourceManager.Default.GetMLString("DTIM_PULSE_CURRENT")+": ",
                 XMLResourceManager.Default.GetMLString("DTIM_PULSE")+": "
             };
-            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.SimulateEditor || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Debugging)
+            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Monitor)
             {
                 var selectedRext = FunctionBlock.BlockRectangle;
                 selectedRext.Height /= 2;

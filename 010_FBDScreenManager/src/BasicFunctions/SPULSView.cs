@@ -40,7 +40,7 @@ namespace FBDScreenManager.BasicFunctions
 
             gs.Graphics.DrawString(((FBSPULS)FunctionBlock).GetTimeUnitForDisplay(), fn, gs.NormalTextColorBrush, drawingRectangle, format);
 
-            if (FunctionBlock.DataType != WindLDR.Globals.Enums.EnumDataTypes.None)
+            if (FunctionBlock.DataType != WindLDR.Globals.Enums.EnumDataTypes.NoDataType)
             {
                 drawingRectangle.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), fn, gs.NormalTextColorBrush, drawingRectangle, format);
@@ -51,7 +51,7 @@ namespace FBDScreenManager.BasicFunctions
             // Index 1 holds the current value, and the presets follow from index 2 in operand
             // order.
             var i = 1;
-            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.SimulateEditor || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Debugging)
+            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Monitor)
             {
                 // Unlike the other views, the height is not halved, but only X and Y are read, so
                 // the text lands in the same place.

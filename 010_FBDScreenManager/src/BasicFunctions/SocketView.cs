@@ -38,7 +38,7 @@ namespace FBDScreenManager.BasicFunctions
 
             if (this.FBWithView.CurrentValue.Count > 0)
             {
-                if (gs.EditMode != EnumEditorMode.EDIT_MODE)
+                if (gs.EditMode != EnumEditorMode.Edit)
                 {
                     if((this.FBWithView as PlugSocketEntity).SourceFB.FunctionBlockType.Equals(FBType.ANALOGINPUT))
                     {

@@ -32,8 +32,8 @@ namespace FBDScreenManager.Counters
         */
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
-            if (gs.EditMode == EnumEditorMode.PROGRAM_MODE
-                || gs.EditMode == EnumEditorMode.ONLINE_MODE)
+            if (gs.EditMode == EnumEditorMode.Simulation
+                || gs.EditMode == EnumEditorMode.Monitor)
             {
                 Rectangle MyRect1 = FunctionBlock.BlockRectangle;
 
@@ -62,7 +62,7 @@ namespace FBDScreenManager.Counters
                 else
                 {
                     // INT values get four hex digits; every other data type gets eight.
-                    if(FunctionBlock.DataType == EnumDataTypes.INT)
+                    if(FunctionBlock.DataType == EnumDataTypes.Integer)
 
                     { 
                         gs.Graphics.DrawString(Current + GlobalFunctions.ConvertUIntToHex(FunctionBlock.CurrentValue[5],

@@ -51,7 +51,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
             Font MyFont = new Font("Calibri", 5.0f * gs.Graphics.PageScale, FontStyle.Regular);
             StringFormat MyFormat = FBDGraphicsSettings.Settings.GetStringFormat();
             gs.Graphics.DrawString(FunctionBlock.BlockSymbol, MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
-            if (FunctionBlock.DataType != EnumDataTypes.VOID)
+            if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
             {
                 // The data type goes one 10-unit line below the symbol and is left out for VOID
                 // blocks.

@@ -71,7 +71,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
             {
                 // Because non-Symbol operands always return here, the hex branch below is reached
                 // only for a Symbol operand in hex mode outside edit mode.
-                if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.EDIT_MODE || operandType != EnumOperandTypes.Symbol)
+                if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit || operandType != EnumOperandTypes.Symbol)
                 {
                     gs.Graphics.DrawString(sizeString, MyFont, gs.NormalTextColorBrush, actualdrawingRect, MyFormat);
                     return;
@@ -84,16 +84,16 @@ namespace FBDScreenManager.SpecialFunctionBlock
                     // or a negative value for INT. Data types not listed leave stringData empty.
                     switch (FunctionBlock.DataType)
                     {
-                        case EnumDataTypes.INT:
+                        case EnumDataTypes.Integer:
                             stringData = string.Format("{0:X4}", Convert.ToUInt16(sizeString));
                             break;
-                        case EnumDataTypes.DINT:
+                        case EnumDataTypes.Long:
                             stringData = string.Format("{0:X4}", Convert.ToInt32(sizeString));
                             break;
-                        case EnumDataTypes.DWORD:
+                        case EnumDataTypes.Double:
                             stringData = string.Format("{0:X8}", Convert.ToUInt32(sizeString));
                             break;
-                        case EnumDataTypes.REAL:
+                        case EnumDataTypes.Float:
                             stringData = string.Format("{0:X8}", Convert.ToInt32(sizeString));
                             break;
                     }

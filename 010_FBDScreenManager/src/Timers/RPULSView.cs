@@ -75,7 +75,7 @@ namespace FBDScreenManager.Timers
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
             // In any other editor mode nothing is drawn here.
-            if ((EnumEditorMode.OFFLINE == gs.EditMode)||(EnumEditorMode.ONLINE == gs.EditMode))
+            if ((EnumEditorMode.Simulation == gs.EditMode)||(EnumEditorMode.Monitor == gs.EditMode))
             {
                 Rectangle rect = this.FunctionBlock.BlockRectangle;
 

@@ -149,7 +149,7 @@ namespace FBDScreenManager.Wire
             Pen tmpTagLinePen = graphicsObject.GetDrawingPen(this.DrawEntity as IWire);
             tmpTagLinePen.Width = GetLineWidth(graphicsObject);
             if (FBDGraphicsSettings.Settings.EditMode ==
-                EnumEditorMode.EDIT)
+                EnumEditorMode.Edit)
             {
                 if (IsSelected)
                 {
@@ -177,20 +177,20 @@ namespace FBDScreenManager.Wire
                 if (IsSelected)
                 {
                     if (FBDGraphicsSettings.Settings.EditMode ==
-                        EnumEditorMode.EDIT)
+                        EnumEditorMode.Edit)
                     {
                         DrawSelectedMarks(graphicsObject.Graphics, clientRectangle, currentPosition, ref wire);
                     }
                 }
             }
             if (FBDGraphicsSettings.Settings.EditMode ==
-                EnumEditorMode.EDIT)
+                EnumEditorMode.Edit)
             {
                 tmpTagLinePen.Color = Color.Black;
             }
             else if (FBDGraphicsSettings.Settings.EditMode ==
-                EnumEditorMode.MONITOR || FBDGraphicsSettings.Settings.EditMode ==
-                EnumEditorMode.SIMULATION
+                EnumEditorMode.Monitor || FBDGraphicsSettings.Settings.EditMode ==
+                EnumEditorMode.Simulation
                 )
             {
                 // New pens replace the shared ones, which undoes the width and cap changes

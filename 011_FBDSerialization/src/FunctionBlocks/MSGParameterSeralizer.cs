@@ -103,8 +103,8 @@ namespace FBDSerialization.FunctionBlocks
             // The data type goes into the file as a small code: S_INT becomes 1, S_DINT 2, U_DINT
             // 3 and FLOAT 4, and any other type is written as its enum value. On reading, 1 to 4
             // map back and every other code becomes BIT.
-            int dataType = barGraph.DataType == EnumDataTypes.S_INT ? 1 : barGraph.DataType == EnumDataTypes.S_DINT ? 2 :
-                barGraph.DataType == EnumDataTypes.U_DINT ? 3 : barGraph.DataType == EnumDataTypes.FLOAT ? 4 : (int)barGraph.DataType;
+            int dataType = barGraph.DataType == EnumDataTypes.Integer ? 1 : barGraph.DataType == EnumDataTypes.Long ? 2 :
+                barGraph.DataType == EnumDataTypes.Double ? 3 : barGraph.DataType == EnumDataTypes.Float ? 4 : (int)barGraph.DataType;
 
             buffer.Add(dataType);
             // Each limit is an 8-byte double, written in this order: max, min, origin, upper,
@@ -260,7 +260,7 @@ namespace FBDSerialization.FunctionBlocks
                 for (indexCounter = 0; indexCounter < nCount; ++indexCounter)
                 {
                     MSGParameter onParamter = new MSGParameter();
-                    onParamter.ParaType = new ParameterType(MSGInstructionParametersType.PLAIN_TEXT);
+                    onParamter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                     onParamter.ParameterData = new PlainTextParameter();
 
                     int onLabelLength = binaryReader.ReadInt32();
@@ -279,7 +279,7 @@ namespace FBDSerialization.FunctionBlocks
                 for (indexCounter = 0; indexCounter < nCount; ++indexCounter)
                 {
                     MSGParameter offParamter = new MSGParameter();
-                    offParamter.ParaType = new ParameterType(MSGInstructionParametersType.PLAIN_TEXT);
+                    offParamter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                     offParamter.ParameterData = new PlainTextParameter();
 
                     int offLabelLength = binaryReader.ReadInt32();
@@ -320,7 +320,7 @@ namespace FBDSerialization.FunctionBlocks
                 for (int indexCounter = 0; indexCounter < nCount; ++indexCounter)
                 {
                     MSGParameter formattedTextParamter = new MSGParameter();
-                    formattedTextParamter.ParaType = new ParameterType(MSGInstructionParametersType.PLAIN_TEXT);
+                    formattedTextParamter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                     formattedTextParamter.ParameterData = new PlainTextParameter();
 
                     int labelLength = binaryReader.ReadInt32();
@@ -384,8 +384,8 @@ namespace FBDSerialization.FunctionBlocks
 
             barGraphData.AlarmSettingEnabled = binaryReader.ReadBoolean();
             int intDataType = binaryReader.ReadInt32();
-            barGraphData.DataType = intDataType == 4 ? EnumDataTypes.FLOAT : intDataType == 3 ? EnumDataTypes.U_DINT :
-                        intDataType == 2 ? EnumDataTypes.S_DINT : intDataType == 1 ? EnumDataTypes.S_INT : EnumDataTypes.BIT;
+            barGraphData.DataType = intDataType == 4 ? EnumDataTypes.Float : intDataType == 3 ? EnumDataTypes.Double :
+                        intDataType == 2 ? EnumDataTypes.Long : intDataType == 1 ? EnumDataTypes.Integer : EnumDataTypes.Word;
 
             barGraphData.MaxValue = binaryReader.ReadDouble();
             barGraphData.MinValue = binaryReader.ReadDouble();

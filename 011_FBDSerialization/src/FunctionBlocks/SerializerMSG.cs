@@ -63,26 +63,26 @@ namespace FBDSerialization.FunctionBlocks
                     // above still includes it, so the reader would go out of step.
                     switch (parameter.ParaType.ParameterTypeID)
                     {
-                        case MSGInstructionParametersType.PLAIN_TEXT:
-                        case MSGInstructionParametersType.PLACEHOLDER_TEXT:
+                        case MSGInstructionParametersType.PlainText:
+                        case MSGInstructionParametersType.SpecialCharacter:
                             msgParameterSeralizer.WritePlainTextParameter(buffer, parameter);
                             break;
-                        case MSGInstructionParametersType.WORLD_DATE_TIME:
-                        case MSGInstructionParametersType.WORLD_DATE:
-                        case MSGInstructionParametersType.SHORT_DATE:
-                        case MSGInstructionParametersType.WORLD_TIME:
+                        case MSGInstructionParametersType.CurrentTime:
+                        case MSGInstructionParametersType.CurrentDate:
+                        case MSGInstructionParametersType.ActivitedDate:
+                        case MSGInstructionParametersType.ActivatedTime:
                             msgParameterSeralizer.WriteDateTimeParameter(buffer, parameter);
                             break;
-                        case MSGInstructionParametersType.BAR_GRAPH:
+                        case MSGInstructionParametersType.BarGraph:
                             msgParameterSeralizer.WriteBarGraphParameter(buffer, parameter);
                             break;
-                        case MSGInstructionParametersType.BIT_DEVICE:
+                        case MSGInstructionParametersType.BitDevice:
                             msgParameterSeralizer.WriteBitDeviceParameter(buffer, parameter);
                             break;
-                        case MSGInstructionParametersType.FORMATTED_TEXT:
+                        case MSGInstructionParametersType.FormattedText:
                             msgParameterSeralizer.WriteFormattedTextParameter(buffer, parameter);
                             break;
-                        case MSGInstructionParametersType.WORD_DEVICE:
+                        case MSGInstructionParametersType.WordDevice:
                             msgParameterSeralizer.WriteWordDeviceParameter(buffer, parameter);
                             break;
                     }
@@ -141,47 +141,47 @@ namespace FBDSerialization.FunctionBlocks
 
                 switch ((MSGInstructionParametersType)type)
                 {
-                    case MSGInstructionParametersType.PLAIN_TEXT:
-                    case MSGInstructionParametersType.PLACEHOLDER_TEXT:
+                    case MSGInstructionParametersType.PlainText:
+                    case MSGInstructionParametersType.SpecialCharacter:
                         {
                             parameter.ParameterData = msgParameterSeralizer.ReadPlainTextParameter(binaryReader, parameterType.ParameterSize);
                         }
                         break;
-                    case MSGInstructionParametersType.WORLD_DATE_TIME:
-                    case MSGInstructionParametersType.WORLD_DATE:
-                    case MSGInstructionParametersType.SHORT_DATE:
-                    case MSGInstructionParametersType.WORLD_TIME:
+                    case MSGInstructionParametersType.CurrentTime:
+                    case MSGInstructionParametersType.CurrentDate:
+                    case MSGInstructionParametersType.ActivitedDate:
+                    case MSGInstructionParametersType.ActivatedTime:
                         {
                             parameter.ParameterData = msgParameterSeralizer.ReadDateTimeParameter(binaryReader, parameterType.ParameterSize);
                         }
                         break;
-                    case MSGInstructionParametersType.BAR_GRAPH:
+                    case MSGInstructionParametersType.BarGraph:
                         {
                             // Device items are read in two steps: ReadString creates the right
                             // data object holding the device name, and the matching reader then
                             // fills in the rest of that same object.
-                            parameter.ParameterData = ReadString(binaryReader, parameterType.ParameterSize, MSGInstructionParametersType.BAR_GRAPH);
+                            parameter.ParameterData = ReadString(binaryReader, parameterType.ParameterSize, MSGInstructionParametersType.BarGraph);
                             parameterData = parameter.ParameterData;
                             parameter.ParameterData = msgParameterSeralizer.ReadBarGraphParameter(binaryReader, parameterType.ParameterSize, ref parameterData);
                             parameter.ParameterData = parameterData;
                         }
                         break;
-                    case MSGInstructionParametersType.BIT_DEVICE:
+                    case MSGInstructionParametersType.BitDevice:
                         {
-                            parameter.ParameterData = ReadString(binaryReader, parameterType.ParameterSize, MSGInstructionParametersType.BIT_DEVICE);
+                            parameter.ParameterData = ReadString(binaryReader, parameterType.ParameterSize, MSGInstructionParametersType.BitDevice);
                             parameterData = parameter.ParameterData;
                             parameter.ParameterData = msgParameterSeralizer.ReadBitDeviceParameter(binaryReader, parameterType.ParameterSize, ref parameterData);
                             parameter.ParameterData = parameterData;
                         }
                         break;
-                    case MSGInstructionParametersType.FORMATTED_TEXT:
+                    case MSGInstructionParametersType.FormattedText:
                         {
                             parameter.ParameterData = msgParameterSeralizer.ReadFormattedTextParameter(binaryReader, parameterType.ParameterSize);
                         }
                         break;
-                    case MSGInstructionParametersType.WORD_DEVICE:
+                    case MSGInstructionParametersType.WordDevice:
                         {
-                            parameter.ParameterData = ReadString(binaryReader, parameterType.ParameterSize, MSGInstructionParametersType.WORD_DEVICE);
+                            parameter.ParameterData = ReadString(binaryReader, parameterType.ParameterSize, MSGInstructionParametersType.WordDevice);
                             parameterData = parameter.ParameterData;
                             // The return value is not needed here, because the word device object
                             // is updated through the reference.
@@ -205,21 +205,21 @@ namespace FBDSerialization.FunctionBlocks
             // The length of the device name is read before the type is checked. A type not listed
             // below still uses up this int and returns null.
             int countString = binaryReader.ReadInt32();
-            if (msgInstructionParametersType == MSGInstructionParametersType.WORD_DEVICE)
+            if (msgInstructionParametersType == MSGInstructionParametersType.WordDevice)
             {                
                 return new WordDeviceParameter()
                 {
                     Device = ReadString(binaryReader, countString)
                 };
             }
-            else if (msgInstructionParametersType == MSGInstructionParametersType.BIT_DEVICE)
+            else if (msgInstructionParametersType == MSGInstructionParametersType.BitDevice)
             {
                 return new BitDeviceParameter()
                 {
                     Device = ReadString(binaryReader, countString)
                 };
             }
-            else if (msgInstructionParametersType == MSGInstructionParametersType.BAR_GRAPH)
+            else if (msgInstructionParametersType == MSGInstructionParametersType.BarGraph)
             {
                 return new BarGraphParameter()
                 {

@@ -60,7 +60,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
 	                    // An empty address writes nothing for this operand, not even a length
 	                    // prefix.
 	                    if (operand.AllocationNumber == "")
-                            operandSettingType = EnumOperandSettingDataType.NONE.ToString();
+                            operandSettingType = EnumOperandSettingDataType.EmptyField.ToString();
                         else
                         {
                             operandSettingType = ((OperandSetting)operand).OperandDataType.ToString();

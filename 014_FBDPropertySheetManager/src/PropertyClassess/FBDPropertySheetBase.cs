@@ -1193,7 +1193,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                             TagOperand tagOperand = default(TagOperand);
                             tagOperand.AllocationNumber = allocationNumber;
                             tagOperand.OperandNumber = 1;
-                            if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NONE, false, tagOperand))
+                            if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, false, tagOperand))
                             {
                                 return false;
                             }

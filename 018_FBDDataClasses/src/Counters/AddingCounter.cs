@@ -24,7 +24,7 @@ namespace FBDDataClasses.Counters
         public CounterFB(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.DT_Bit;
+            dataType = EnumDataTypes.Word;
 
             foreach (IFBConnector connector in InputConnectors)
             {
@@ -49,11 +49,11 @@ namespace FBDDataClasses.Counters
                 option = (byte)(option | 0x80);
             }
 
-            if (DataType == EnumDataTypes.DT_Bit)
+            if (DataType == EnumDataTypes.Word)
             {
                 option = (byte)(option | 0x00);
             }
-            else if (DataType == EnumDataTypes.DT_DWord)
+            else if (DataType == EnumDataTypes.Double)
             {
                 option = (byte)(option | 0x01);
             }
@@ -136,13 +136,13 @@ namespace FBDDataClasses.Counters
             switch (FunctionBlockType)
             {
                 case FBD.CommonEnumerations.FBType.FBTypeParallelCounter:
-                    count = DataType == EnumDataTypes.DT_Bit ? 3 : 6;
+                    count = DataType == EnumDataTypes.Word ? 3 : 6;
                     break;
                 case FBD.CommonEnumerations.FBType.FBTypeRetentiveParallelCounter:
                     count = 3;
                     break;
                 case FBD.CommonEnumerations.FBType.CNT: 
-                    count = DataType == EnumDataTypes.DT_Bit ? 1 : 2;
+                    count = DataType == EnumDataTypes.Word ? 1 : 2;
                     break;
             }
             return count;
@@ -176,10 +176,10 @@ namespace FBDDataClasses.Counters
 
             if ((byte)(codeFileData[0] & 1) == 0)
             {
-                DataType = EnumDataTypes.DT_Bit;
+                DataType = EnumDataTypes.Word;
             }
             else
-                DataType = EnumDataTypes.DT_DWord;
+                DataType = EnumDataTypes.Double;
 
             BlockNumber = codeFileData[1];
 
@@ -201,16 +201,16 @@ namespace FBDDataClasses.Counters
             int no = 0;
             if (FunctionBlockType == FBD.CommonEnumerations.FBType.CNT)
             {
-                if (DataType == EnumDataTypes.DT_Bit)
+                if (DataType == EnumDataTypes.Word)
                     no = 1;
-                else if (DataType == EnumDataTypes.DT_DWord)
+                else if (DataType == EnumDataTypes.Double)
                     no = 2;
             }
             else if (FunctionBlockType == FBD.CommonEnumerations.FBType.FBTypeParallelCounter)
             {
-                if (DataType == EnumDataTypes.DT_Bit)
+                if (DataType == EnumDataTypes.Word)
                     no = 3;
-                else if (DataType == EnumDataTypes.DT_DWord)
+                else if (DataType == EnumDataTypes.Double)
                     no = 6;
             }
             return no;
@@ -249,7 +249,7 @@ namespace FBDDataClasses.Counters
                 isValid = false;
                 // In force-modify mode, errors from this block are rolled back from the shared
                 // count, but the block still reports itself as invalid.
-                if (errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.ForceModifyDataTypesMode)
+                if (errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     errorCount = iCounterError;
                 }

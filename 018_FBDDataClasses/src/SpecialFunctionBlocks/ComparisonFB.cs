@@ -31,7 +31,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
         public ComparisonFB(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.INT;
+            dataType = EnumDataTypes.Integer;
             // Four secondary operand slots: slot 0 plus the three operands whose constant flags
             // are encoded in the option byte.
             this.InitSecondryOperandList(4);
@@ -127,19 +127,19 @@ namespace FBDDataClasses.SpecialFunctionBlocks
             // 0x80|0x20|0x03 = 0xA3.
             switch (DataType)
             {
-                case EnumDataTypes.UINT:
+                case EnumDataTypes.Word:
                     typeOption |= 0x00;
                     break;
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Integer:
                     typeOption |= 0x01;
                     break;
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Double:
                     typeOption |= 0x02;
                     break;
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Long:
                     typeOption |= 0x03;
                     break;
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Float:
                     typeOption |= 0x04;
                     break;
                 default:
@@ -204,20 +204,20 @@ namespace FBDDataClasses.SpecialFunctionBlocks
                     // that is not a number or is out of range.
                     switch (dataType)
                     {
-                        case EnumDataTypes.INT:
+                        case EnumDataTypes.Integer:
                             byte[] tmpBytes = BitConverter.GetBytes(Convert.ToInt16(data));
                             operandData[0] = tmpBytes[0];
                             operandData[1] = tmpBytes[1];
                             break;
-                        case EnumDataTypes.UINT:
+                        case EnumDataTypes.Word:
                             tmpBytes = BitConverter.GetBytes(Convert.ToUInt16(data));
                             operandData[0] = tmpBytes[0];
                             operandData[1] = tmpBytes[1];
                             break;
-                        case EnumDataTypes.UDINT:
+                        case EnumDataTypes.Double:
                             return BitConverter.GetBytes(Convert.ToUInt32(data));
 
-                        case EnumDataTypes.DINT:
+                        case EnumDataTypes.Long:
                             return BitConverter.GetBytes(Convert.ToInt32(data));
                     }
 
@@ -278,27 +278,27 @@ namespace FBDDataClasses.SpecialFunctionBlocks
             int dataTypeOpt = (int)(codeFileData[0] & 0x07);
             if (dataTypeOpt == 0)
             {
-                DataType = EnumDataTypes.UINT;
+                DataType = EnumDataTypes.Word;
             }
             else if (dataTypeOpt == 1)
             {
-                DataType = EnumDataTypes.INT;
+                DataType = EnumDataTypes.Integer;
             }
             else if (dataTypeOpt == 2)
             {
-                DataType = EnumDataTypes.UDINT;
+                DataType = EnumDataTypes.Double;
             }
             else if (dataTypeOpt == 3)
             {
-                DataType = EnumDataTypes.DINT;
+                DataType = EnumDataTypes.Long;
             }
             else if (dataTypeOpt == 4)
             {
-                DataType = EnumDataTypes.REAL;
+                DataType = EnumDataTypes.Float;
             }
             else
             {
-                DataType = EnumDataTypes.INT;
+                DataType = EnumDataTypes.Integer;
             }
 
             // Reading the Bloc number

@@ -29,7 +29,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
         public FBCMP(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.INT;
+            dataType = EnumDataTypes.Integer;
             // This replaces the four slots set up by the base constructor with three: slot 0 and
             // DAT1/DAT2.
             this.InitSecondryOperandList(3);                      

@@ -21,7 +21,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
         public FBRCMP(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.DT_Word;
+            dataType = EnumDataTypes.Word;
             // Four secondary operand slots are reserved. GetParameterNameForSecondaryOperands
             // names slots 1 to 3 and shows "-" for any other slot.
             InitSecondryOperandList(4);

@@ -22,7 +22,7 @@ namespace FBDScreenManager.BasicFunctions.Counters
             ValidateFunctionBlockData(this);
             
             // Live values appear only while simulating or debugging.
-            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.SimulateEditor || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Debugging)
+            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Monitor)
             {
                 var selectedRext = FunctionBlock.BlockRectangle;
                 selectedRext.Height /= 2;

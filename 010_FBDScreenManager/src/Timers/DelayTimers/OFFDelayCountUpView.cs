@@ -63,7 +63,7 @@ namespace FBDScreenManager.Timers.DelayTimers
             // type when there is one.
             MyRect.Offset(0, 10);
             gs.Graphics.DrawString(timeinfo, MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
-            if (FunctionBlock.DataType != EnumDataTypes.VOID)
+            if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
             {
                 MyRect.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
@@ -96,8 +96,8 @@ namespace FBDScreenManager.Timers.DelayTimers
             {
                 // Values are drawn only in program or online mode, so nothing appears while
                 // editing.
-                if (gs.EditMode == EnumEditorMode.PROGRAM_MODE
-                    || gs.EditMode == EnumEditorMode.ONLINE_MODE)
+                if (gs.EditMode == EnumEditorMode.Simulation
+                    || gs.EditMode == EnumEditorMode.Monitor)
                 {
                     Rectangle MyRect1 = FunctionBlock.BlockRectangle;
 

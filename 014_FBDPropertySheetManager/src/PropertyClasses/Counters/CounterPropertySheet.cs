@@ -245,7 +245,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     // Only a change away from WORD gets this check: the old word-sized addresses
                     // are released and the new size must still fit without overlapping other
                     // blocks; on failure the old type and its reservation are restored.
-                    if (oldDataType == EnumDataTypes.WORD)
+                    if (oldDataType == EnumDataTypes.Word)
                     {
                         functionBlock.DataType = oldDataType;
                         functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, false);

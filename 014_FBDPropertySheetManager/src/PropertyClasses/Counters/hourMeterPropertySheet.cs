@@ -357,7 +357,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 propertyIndex = Convert.ToInt32(arPropName[1]);
             }
 
-            EnumDataTypes dataType = EnumDataTypes.UNKNOWN;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> inputGroups = null;
 
             if (strpropertyName.StartsWith("TagName_"))

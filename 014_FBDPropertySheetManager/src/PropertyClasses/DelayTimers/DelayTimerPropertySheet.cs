@@ -461,7 +461,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                 varIndex = Convert.ToInt32(nameOfTheProp[1]);
             }
 
-            EnumDataTypes dataType = EnumDataTypes.NOT_KNOWN;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             bool retVal = true;
 
 			// Operand edits need varIndex > 0. Index 0 means the property is not one of the

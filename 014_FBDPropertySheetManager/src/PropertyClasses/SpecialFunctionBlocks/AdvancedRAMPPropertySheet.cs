@@ -195,7 +195,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             #endregion
 
             //holds the data type used for validation
-            EnumDataTypes dataType = EnumDataTypes.None;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
             //holds the return value
             bool returnValue = true;

@@ -431,7 +431,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 							tempOperand.AllocationNumber = pAllocationNumber;
 							tempOperand.OperandNumber = 1;
 							if(	!HelperFunctions.ValidateOperands(tempFunctionBlock.FunctionBlockName, ((int)((IFBEntity)tempFunctionBlock).FunctionBlockType).ToString(),
-																   EnumDataTypes.INVALID, true, tempOperand))
+																   EnumDataTypes.NoDataType, true, tempOperand))
 							{
 								flag = false;
 								// A failed check here rejects the edit even though the operand
@@ -595,12 +595,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     {
                         switch (functionBlock.DataType)
                         {
-                            case EnumDataTypes.WORD:
-                            case EnumDataTypes.INTEGER:
+                            case EnumDataTypes.Word:
+                            case EnumDataTypes.Integer:
                                 flag = true;
                                 break;
-                            case EnumDataTypes.DOUBLE:
-                            case EnumDataTypes.LONG:
+                            case EnumDataTypes.Double:
+                            case EnumDataTypes.Long:
                                 flag = false;
                                 // flag1 marks that a specific error has already been shown, so the
                                 // generic one below is skipped.
@@ -628,7 +628,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 			// Sized to the input count; every slot is filled before validation, so no entry stays
 			// null.
 			TagOperand[] operandAray =new TagOperand[FunctionBlock.Inputs];
-			EnumDataTypes dataType =  EnumDataTypes.INVALID;
+			EnumDataTypes dataType =  EnumDataTypes.NoDataType;
 
 			for(int index = 0;index < FunctionBlock.Inputs;index++)
 			{

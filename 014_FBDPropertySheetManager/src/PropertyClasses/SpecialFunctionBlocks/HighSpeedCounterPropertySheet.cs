@@ -73,7 +73,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             int statusCount = 4;
             // Group count depends on the controller: 6 for FT1A controllers other than
             // FT1A_48MR_T0_E, 5 for FT1A displays and 4 for everything else.
-            if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType) && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_48MR_T0_E)
+            if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType) && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X48)
             {
                 statusCount = 6;
             }

@@ -258,7 +258,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             string propertyName = e.Property.Name;
             int propertyIndex = 0;
             FBRAMP FBRamp = (FBRAMP)FunctionBlock;
-            EnumDataTypes dataType = EnumDataTypes.NONE;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
             //return status
             bool returnStatus = true;

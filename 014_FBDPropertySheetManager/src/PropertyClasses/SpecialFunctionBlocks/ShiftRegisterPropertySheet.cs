@@ -263,7 +263,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 pIndex = Convert.ToInt32(ProertyNameParts[1]);
             }
 
-            EnumDataTypes dataType = EnumDataTypes.NULL;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> indexes = null;
             switch (e.Property.Name)
             {                

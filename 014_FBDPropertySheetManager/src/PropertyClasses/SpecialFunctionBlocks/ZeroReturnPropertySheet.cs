@@ -261,7 +261,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 id++;
             }
 
-            EnumDataTypes enumDataType = EnumDataTypes.INSTRUCTION;
+            EnumDataTypes enumDataType = EnumDataTypes.NoDataType;
             bool isValid = true;
             if (e.Property.Name.StartsWith("DataSettings") || e.Property.Name.StartsWith("TagName_"))
             {

@@ -346,7 +346,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                 index = Convert.ToInt32(splitArr[1]);
             }
 
-            WindLDR.Globals.Enums.EnumDataTypes operandDataType = WindLDR.Globals.Enums.EnumDataTypes.UNKNOWN;
+            WindLDR.Globals.Enums.EnumDataTypes operandDataType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             System.Collections.Generic.List<int> deviceAddressWord2Info = null;
             // fun used to validate the Operand value - checks for Operand overlap, Immediate and Indirect overlap etc.
 
@@ -489,7 +489,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                     string strAllocationNumber = functionBlock.GetOperandStruct(index - 1).AllocationNumber;
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, strAllocationNumber, string.Empty, strAllocationNumber, true, (byte)(WindLDR.Globals.Enums.EnumDataTypes.BOOL), (WindLDR.Globals.Enums.EnumOperandFieldType)EnumOperandFieldType.BIT);
+                        tagManager.AddNewSymbol(-1, strAllocationNumber, string.Empty, strAllocationNumber, true, (byte)(WindLDR.Globals.Enums.EnumDataTypes.Bit), (WindLDR.Globals.Enums.EnumOperandFieldType)EnumOperandFieldType.BIT);
                     }
                     ISymbol symbol = symbolTable.GetSymbolFromTagName(strAllocationNumber);
                     comment = mapPropertyValue["Comment_" + index.ToString()].ToString();

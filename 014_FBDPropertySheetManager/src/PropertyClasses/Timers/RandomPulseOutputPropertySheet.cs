@@ -292,7 +292,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
           startIndex = Convert.ToInt32(arr[1]);
       }
 
-      EnumDataTypes dataType = EnumDataTypes.Invalid;
+      EnumDataTypes dataType = EnumDataTypes.NoDataType;
       List<int> validErrorIndex = null;
       switch (e.Property.Name)
       {

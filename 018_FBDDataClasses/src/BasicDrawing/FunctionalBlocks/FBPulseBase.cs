@@ -225,7 +225,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
 					int noOfSteps = ((FBARAMP)this).ARAMPConfigurationData.NoOfSteps;
 					uint tempCount = (uint)(2 + (6 * noOfSteps));
-					if (tagValidator.OperandRangeCheck(allocationNumber, WindLDR.Globals.Enums.EnumDataTypes.NONE, tempCount) == false)
+					if (tagValidator.OperandRangeCheck(allocationNumber, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, tempCount) == false)
 					{
 						errorMessage = xmlResourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC");
 						errorMessage = errorMessage.Replace("%s", allocationNumber);

@@ -63,7 +63,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 					tempArray = new byte[2];
 					EnumDataTypes dataType = GlobalFunctions.GetOperandType(GetOperandStruct(Index).AllocationNumber);
 
-					ProcessAllocationNumber(GetOperandStruct(Index), 0, (int)EnumDataTypes.NONE, ref tempArray);
+					ProcessAllocationNumber(GetOperandStruct(Index), 0, (int)EnumDataTypes.NoDataType, ref tempArray);
 
 					ltempOption[addIndex] = tempArray[0];
 					addIndex++;
@@ -331,11 +331,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 				switch (operandIndex)
 				{
 					case 0:
-						return EnumDataTypes.BIT;
+						return EnumDataTypes.Bit;
 					case 1:
-						return EnumDataTypes.UNDEFINED;
+						return EnumDataTypes.NoDataType;
 					default:
-						return EnumDataTypes.NONE;
+						return EnumDataTypes.NoDataType;
 				}
 			}
 

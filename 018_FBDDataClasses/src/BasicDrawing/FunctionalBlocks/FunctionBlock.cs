@@ -95,7 +95,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private List<uint> currentValue = new List<uint>();
         [NonSerialized]
         protected ICrossReferenceInformation crossReferenceInfo;
-        protected EnumDataTypes dataType = EnumDataTypes.NOT_APPLICABLE;
+        protected EnumDataTypes dataType = EnumDataTypes.NoDataType;
         private int helpID;
         private int cursorID;
         private string functionBlockName = string.Empty;
@@ -549,7 +549,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             get
             {
                 bool bitStatus = false;
-                if (GlobalFunctions.EditorMode == EnumEditorMode.ONLINE)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     // Online, the bit counts as on when either of the first two monitored words
                     // equals 1. Count is 100 after initialisation, so index 1 exists unless
@@ -559,7 +559,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         bitStatus = true;
                     }
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.CIRCUIT_DESIGN)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Simulation)
                 {
                     // In circuit design, any non-zero first word counts as on.
                     if (((currentValue.Count != 0) && currentValue[0] != 0))
@@ -665,15 +665,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (dataType)
             {
-                case EnumDataTypes.MODBUS_16_Bit:
+                case EnumDataTypes.Word:
                     return "(W)";
-                case EnumDataTypes.INTEGER_32_Bit:
+                case EnumDataTypes.Double:
                     return "(D)";
-                case EnumDataTypes.INTEGER_16_Bit:
+                case EnumDataTypes.Integer:
                     return "(I)";
-                case EnumDataTypes.LONG_64_Bit:
+                case EnumDataTypes.Long:
                     return "(L)";
-                case EnumDataTypes.FLOAT_32_Bit:
+                case EnumDataTypes.Float:
                     return "(F)";
                 default:
                     return string.Empty;
@@ -758,7 +758,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             string invertedLabel = XMLResourceManager.Default.GetMLString("INVERTED_0");
 
             // A data-type row is added only for blocks that have a data type.
-            if (this.DataType != EnumDataTypes.NOT_APPLICABLE)
+            if (this.DataType != EnumDataTypes.NoDataType)
             {
                 string circuitDataType = string.Empty;
                 string plcDataType = string.Empty;
@@ -975,15 +975,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (dataType)
             {
-                case EnumDataTypes.MODBUS_16_Bit:
+                case EnumDataTypes.Word:
                     return XMLResourceManager.Default.GetMLString("IDS_WORD_Modbus");
-                case EnumDataTypes.INTEGER_32_Bit:
+                case EnumDataTypes.Double:
                     return XMLResourceManager.Default.GetMLString("DOUBLE");
-                case EnumDataTypes.INTEGER_16_Bit:
+                case EnumDataTypes.Integer:
                     return XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
-                case EnumDataTypes.LONG_64_Bit:
+                case EnumDataTypes.Long:
                     return XMLResourceManager.Default.GetMLString("LONG");
-                case EnumDataTypes.FLOAT_32_Bit:
+                case EnumDataTypes.Float:
                     return XMLResourceManager.Default.GetMLString("FLOAT");
             }
             return "";
@@ -2250,9 +2250,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         public virtual EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             // Blocks with no data type report their operands as 16-bit words.
-            if (this.dataType == EnumDataTypes.NOT_APPLICABLE)
+            if (this.dataType == EnumDataTypes.NoDataType)
             {
-                return EnumDataTypes.MODBUS_16_Bit;
+                return EnumDataTypes.Word;
             }
 
             return this.dataType;
@@ -2265,7 +2265,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         public virtual EnumDataTypes GetOperandFieldDataType(int operandIndex)
         {
-            return EnumDataTypes.NOT_APPLICABLE;
+            return EnumDataTypes.NoDataType;
         }
 
         public virtual void ProcessSecondaryOperandList(ISymbolTable symbolTable)
@@ -2326,16 +2326,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             bool isBitType = GlobalFunctions.IsBitDevice(operand);
             switch (dataType)
             {
-                case EnumDataTypes.MODBUS_16_Bit:
-                case EnumDataTypes.INTEGER_16_Bit:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     if (isBitType)
                     {
                         repeat *= 16;
                     }
                     break;
-                case EnumDataTypes.INTEGER_32_Bit:
-                case EnumDataTypes.LONG_64_Bit:
-                case EnumDataTypes.FLOAT_32_Bit:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Float:
                     if (isBitType)
                     {
                         repeat *= 32;
@@ -2345,7 +2345,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         repeat *= 2;
                     }
                     break;
-                case EnumDataTypes.INDEX_OFFSET:
+                case EnumDataTypes.Address:
                     {
                         if (isBitType == false)
                         {
@@ -2416,7 +2416,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 eOP = GlobalFunctions.GetTimerCounterType(operand);
             }
 
-            if (GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NOT_APPLICABLE)
+            if (GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataType)
             {
                 crwData.FBDDataType = "-";
             }
@@ -2432,16 +2432,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 switch (GetDataTypeOfEachOperand(operandNumber))
                 {
-                    case EnumDataTypes.INTEGER_32_Bit:
+                    case EnumDataTypes.Double:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DOUBLE");
                         break;
-                    case EnumDataTypes.INTEGER_16_Bit:
+                    case EnumDataTypes.Integer:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                         break;
-                    case EnumDataTypes.LONG_64_Bit:
+                    case EnumDataTypes.Long:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("LONG");
                         break;
-                    case EnumDataTypes.FLOAT_32_Bit:
+                    case EnumDataTypes.Float:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("FLOAT");
                         break;
                     default:
@@ -2483,11 +2483,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 {
                     UpdateDataTypeOfAnalogInput(circuitDiagram, connectedBlock);
 
-                    if (connectedBlock.DataType == EnumDataTypes.MODBUS_16_Bit)
+                    if (connectedBlock.DataType == EnumDataTypes.Word)
                     {
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_WORD_Modbus");
                     }
-                    else if (connectedBlock.DataType == EnumDataTypes.INTEGER_16_Bit)
+                    else if (connectedBlock.DataType == EnumDataTypes.Integer)
                     {
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                     }
@@ -2530,19 +2530,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 {
                     switch (connectedBlock.DataType)
                     {
-                        case EnumDataTypes.INTEGER_32_Bit:
+                        case EnumDataTypes.Double:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DOUBLE");
                             break;
 
-                        case EnumDataTypes.INTEGER_16_Bit:
+                        case EnumDataTypes.Integer:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                             break;
 
-                        case EnumDataTypes.LONG_64_Bit:
+                        case EnumDataTypes.Long:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("LONG");
                             break;
 
-                        case EnumDataTypes.FLOAT_32_Bit:
+                        case EnumDataTypes.Float:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("FLOAT");
                             break;
                         default:
@@ -2643,16 +2643,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 switch (DataType)
                 {
-                    case EnumDataTypes.INTEGER_32_Bit:
+                    case EnumDataTypes.Double:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DOUBLE");
                         break;
-                    case EnumDataTypes.INTEGER_16_Bit:
+                    case EnumDataTypes.Integer:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                         break;
-                    case EnumDataTypes.LONG_64_Bit:
+                    case EnumDataTypes.Long:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("LONG");
                         break;
-                    case EnumDataTypes.FLOAT_32_Bit:
+                    case EnumDataTypes.Float:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("FLOAT");
                         break;
                     default:
@@ -2665,11 +2665,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 UpdateDataTypeOfAnalogInput(circuitDiagram, this);
 
-                if (DataType == EnumDataTypes.MODBUS_16_Bit)
+                if (DataType == EnumDataTypes.Word)
                 {
                     crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_WORD_Modbus");
                 }
-                else if (DataType == EnumDataTypes.INTEGER_16_Bit)
+                else if (DataType == EnumDataTypes.Integer)
                 {
                     crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                 }
@@ -2703,7 +2703,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool UpdateDataTypeOfAnalogInput(ICircuitDiagram circuitDiagram, IFunctionBlock block)
         {
             IFunctionAreaSettings fas = (FAS_FT1A)((CommonInterfaces.IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
-            EnumDataTypes dataType = EnumDataTypes.INTEGER_16_Bit;
+            EnumDataTypes dataType = EnumDataTypes.Integer;
             string cartridgeDataType = string.Empty;
             bool result = false;
 
@@ -2761,7 +2761,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     break;
                 default:
-                    dataType = EnumDataTypes.INTEGER_16_Bit;
+                    dataType = EnumDataTypes.Integer;
                     result = true;
                     break;
             }
@@ -3166,7 +3166,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     foreach (IWire wire in outputConnector.ConnectedWireList)
                     {
                         bool isComparisonFBConnected = false;
-                        EnumDataTypes connectedCompareFBDatatype = EnumDataTypes.INTEGER_16_Bit;
+                        EnumDataTypes connectedCompareFBDatatype = EnumDataTypes.Integer;
                         FBD.CommonEnumerations.FBType type;
                         type = (wire.EndConnector.FunctionBlockType == FBType.PLUG) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB.FunctionBlockType : wire.EndConnector.FunctionBlockType;
                         var FB = (wire.EndConnector.FunctionBlockType == FBType.PLUG) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB : wire.EndConnector.FunctionBlock;
@@ -3204,7 +3204,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         private EnumDataTypes CheckForRangeAnddecideDataType(int minAnalogCartridgeValue, int maxAnalogCartridgeValue)
         {
-            EnumDataTypes dataType = EnumDataTypes.INTEGER_16_Bit;
+            EnumDataTypes dataType = EnumDataTypes.Integer;
             int _minValue = -32768;
             int _maxValue = 32767;
             int _minValueUnsigned = 0;
@@ -3212,11 +3212,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             if (minAnalogCartridgeValue >= _minValue && maxAnalogCartridgeValue <= _maxValue)
             {
-                dataType = EnumDataTypes.INTEGER_16_Bit;
+                dataType = EnumDataTypes.Integer;
             }
             else if (minAnalogCartridgeValue >= _minValueUnsigned || maxAnalogCartridgeValue <= _maxValueUnsigned)
             {
-                dataType = EnumDataTypes.MODBUS_16_Bit;
+                dataType = EnumDataTypes.Word;
             }
             return dataType;
         }
@@ -3277,7 +3277,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private void SetErrorCount()
         {
             // Count was set to zero because, it was asserting    
-            if (GlobalFunctions.EditorMode != EnumEditorMode.ONLINE)
+            if (GlobalFunctions.EditorMode != EnumEditorMode.Monitor)
             {
                 this.errorCount++;
             }
@@ -3674,7 +3674,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 result = false;
                 // Online, errors found here are undone in the count, but the method still returns
                 // false.
-                if (((errorCount > 0)) && (WindLDR.Globals.Functions.GlobalFunctions.EditorMode == EnumEditorMode.ONLINE))
+                if (((errorCount > 0)) && (WindLDR.Globals.Functions.GlobalFunctions.EditorMode == EnumEditorMode.Monitor))
                 {
                     errorCount = errorCountLocal;
                 }

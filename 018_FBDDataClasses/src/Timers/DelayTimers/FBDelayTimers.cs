@@ -159,7 +159,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             if (this.errorCount > 0)
             {
                 isValid = false;
-                if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.FBDCircuit)
+                if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     // CNS#104522	[UFO-6] The import was successful, even if the plc code for timer FB has invalid operand. 
                     this.errorCount = oldErrorCount;

@@ -287,7 +287,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 index = Convert.ToInt32(propNameSplit[1]);
             }
 
-            EnumDataTypes dataTypeOfOperand = EnumDataTypes.UNKNOWN_DATA_TYPE;
+            EnumDataTypes dataTypeOfOperand = EnumDataTypes.NoDataType;
             List<int> validatedSymbolRefs = null;
             if (e.Property.Name.StartsWith("DataSettings"))
             {

@@ -78,29 +78,29 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 // Types not listed here leave the code at 0.
                 switch (opDataType)
                 {
-                    case EnumOperandSettingDataType.BIT:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_BIT;
+                    case EnumOperandSettingDataType.BINB:
+                        opDataTypeCode = (byte)EnumDataTypes.BINB;
                         break;
-                    case EnumOperandSettingDataType.BYTE:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_BYTE;
+                    case EnumOperandSettingDataType.HEXD:
+                        opDataTypeCode = (byte)EnumDataTypes.HEXD;
                         break;
-                    case EnumOperandSettingDataType.WORD:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_WORD;
+                    case EnumOperandSettingDataType.DECW:
+                        opDataTypeCode = (byte)EnumDataTypes.DECW;
                         break;
-                    case EnumOperandSettingDataType.DWORD:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_DWORD;
+                    case EnumOperandSettingDataType.DECD:
+                        opDataTypeCode = (byte)EnumDataTypes.DECD;
                         break;
-                    case EnumOperandSettingDataType.DWORDLONG:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_DWORDLONG;
+                    case EnumOperandSettingDataType.DECL:
+                        opDataTypeCode = (byte)EnumDataTypes.DECL;
                         break;
-                    case EnumOperandSettingDataType.REAL:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_REAL;
+                    case EnumOperandSettingDataType.DECF:
+                        opDataTypeCode = (byte)EnumDataTypes.DECF;
                         break;
-                    case EnumOperandSettingDataType.INTEGER:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_INT;
+                    case EnumOperandSettingDataType.DECI:
+                        opDataTypeCode = (byte)EnumDataTypes.DECI;
                         break;
-                    case EnumOperandSettingDataType.UI64:
-                        opDataTypeCode = (byte)EnumDataTypes.BASIC_UI64;
+                    case EnumOperandSettingDataType.HEXW:
+                        opDataTypeCode = (byte)EnumDataTypes.HEXW;
                         break;
                 }
                 index++;
@@ -248,24 +248,24 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             switch ((EnumDataTypes)codeIndex)
             {
-                case EnumDataTypes.BASIC_BIT:
-                    return EnumOperandSettingDataType.BIT;
-                case EnumDataTypes.BASIC_BYTE:
-                    return EnumOperandSettingDataType.BYTE;
-                case EnumDataTypes.BASIC_WORD:
-                    return EnumOperandSettingDataType.WORD;
-                case EnumDataTypes.BASIC_DWORD:
-                    return EnumOperandSettingDataType.DWORD;
-                case EnumDataTypes.BASIC_DWORDLONG:
-                    return EnumOperandSettingDataType.DWORDLONG;
-                case EnumDataTypes.BASIC_UI64:
-                    return EnumOperandSettingDataType.UI64;
-                case EnumDataTypes.BASIC_INT:
-                    return EnumOperandSettingDataType.INTEGER;
-                case EnumDataTypes.BASIC_REAL:
-                    return EnumOperandSettingDataType.REAL;
+                case EnumDataTypes.BINB:
+                    return EnumOperandSettingDataType.BINB;
+                case EnumDataTypes.HEXD:
+                    return EnumOperandSettingDataType.HEXD;
+                case EnumDataTypes.DECW:
+                    return EnumOperandSettingDataType.DECW;
+                case EnumDataTypes.DECD:
+                    return EnumOperandSettingDataType.DECD;
+                case EnumDataTypes.DECL:
+                    return EnumOperandSettingDataType.DECL;
+                case EnumDataTypes.HEXW:
+                    return EnumOperandSettingDataType.HEXW;
+                case EnumDataTypes.DECI:
+                    return EnumOperandSettingDataType.DECI;
+                case EnumDataTypes.DECF:
+                    return EnumOperandSettingDataType.DECF;
                 default:
-                    return EnumOperandSettingDataType.UNKNOWN;
+                    return EnumOperandSettingDataType.EmptyField;
             }
         }
 
@@ -291,7 +291,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             int index = 2;
             string allocation = GetOperand(index).AllocationNumber;
 
-            ProcessOperand(index, 1, 1, EnumDataTypes.USHOT, allocation, symbolTable);
+            ProcessOperand(index, 1, 1, EnumDataTypes.Word, allocation, symbolTable);
             // The loop variable also advances inside the body, so each pass handles one operand
             // plus its repeat entry.
             for (int operandIndex = 4; operandIndex < secondryOperandList.Count; operandIndex++)
@@ -312,31 +312,31 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             EnumDataTypes dataType = (EnumDataTypes)(-1);
             if (operandIndex < 4)
             {
-                dataType = EnumDataTypes.USHOT;
+                dataType = EnumDataTypes.Word;
             }
             else if (operandIndex < secondryOperandList.Count)
             {
                 switch (((OperandSetting)GetOperand(operandIndex)).OperandDataType)
                 {
-                    case EnumOperandSettingDataType.BIT:
-                    case EnumOperandSettingDataType.REAL:
-                        dataType = EnumDataTypes.USHOT;
+                    case EnumOperandSettingDataType.BINB:
+                    case EnumOperandSettingDataType.DECF:
+                        dataType = EnumDataTypes.Word;
                         break;
-                    case EnumOperandSettingDataType.BYTE:
-                        dataType = EnumDataTypes.SHOT;
+                    case EnumOperandSettingDataType.HEXD:
+                        dataType = EnumDataTypes.Byte;
                         break;
-                    case EnumOperandSettingDataType.WORD:
-                    case EnumOperandSettingDataType.UI64:
-                        dataType = EnumDataTypes.INT;
+                    case EnumOperandSettingDataType.DECW:
+                    case EnumOperandSettingDataType.HEXW:
+                        dataType = EnumDataTypes.Integer;
                         break;
-                    case EnumOperandSettingDataType.DWORD:
-                        dataType = EnumDataTypes.UINT;
+                    case EnumOperandSettingDataType.DECD:
+                        dataType = EnumDataTypes.Word;
                         break;
-                    case EnumOperandSettingDataType.DWORDLONG:
-                        dataType = EnumDataTypes.LONG;
+                    case EnumOperandSettingDataType.DECL:
+                        dataType = EnumDataTypes.Long;
                         break;
-                    case EnumOperandSettingDataType.INTEGER:
-                        dataType = EnumDataTypes.BASIC_INT;
+                    case EnumOperandSettingDataType.DECI:
+                        dataType = EnumDataTypes.DECI;
                         break;
                 }
             }

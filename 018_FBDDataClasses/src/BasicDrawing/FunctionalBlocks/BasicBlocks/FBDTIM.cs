@@ -473,7 +473,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         /// <returns></returns>
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
-            return EnumDataTypes.Nothing;
+            return EnumDataTypes.NoDataType;
         }
 
 

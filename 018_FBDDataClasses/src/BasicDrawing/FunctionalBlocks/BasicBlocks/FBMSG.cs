@@ -343,8 +343,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 // 4-byte boundary.
                 switch (subParameter.ParaType.ParameterTypeID)
                 {
-                    case MSGInstructionParametersType.TEXT:
-                    case MSGInstructionParametersType.SPECIAL_CHARACTERS:
+                    case MSGInstructionParametersType.PlainText:
+                    case MSGInstructionParametersType.SpecialCharacter:
                         int countBytes = this.ProcessPlainTextParameter(subParameter, ref startIndex, encoding);
                         // Example: the text "ABC" becomes 4 bytes with its terminator, so 4 + 8 =
                         // 12 bytes, and 3 is written as the size.
@@ -352,27 +352,27 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                         byteData = BitConverter.GetBytes((countBytes + 8) / 4);
                         this.byteBinaryparameters[subParameterStart] = byteData[0];
                         break;
-                    case MSGInstructionParametersType.TEXT_WIH_EXTENSION:
+                    case MSGInstructionParametersType.FormattedText:
                         int countTextBytes = this.ProcessTextWithEffectParameter(subParameter, ref startIndex, encoding);
                         dataSizeList.Insert(index, countTextBytes + 8);
                         byteData = BitConverter.GetBytes((countTextBytes + 8) / 4);
                         this.byteBinaryparameters[subParameterStart] = byteData[0];
                         break;
-                    case MSGInstructionParametersType.BAR_GRAPH:
+                    case MSGInstructionParametersType.BarGraph:
                         this.ProcessBarGraphParameter(subParameter, ref startIndex);
                         // A bar graph always takes 36 bytes, which is 9 units.
                         dataSizeList.Insert(index, 36);
                         byteData = BitConverter.GetBytes(9);
                         this.byteBinaryparameters[subParameterStart] = byteData[0];
                         break;
-                    case MSGInstructionParametersType.WORD_DEVICE:
+                    case MSGInstructionParametersType.WordDevice:
                         this.ProcessWordDeviceParameter(subParameter, ref startIndex);
                         // A word device always takes 16 bytes, which is 4 units.
                         dataSizeList.Insert(index, 16);
                         byteData = BitConverter.GetBytes(4);
                         this.byteBinaryparameters[subParameterStart] = byteData[0];
                         break;
-                    case MSGInstructionParametersType.BIT_DEVICE:
+                    case MSGInstructionParametersType.BitDevice:
                         int countBitDeviceBytes = this.ProcessBitDeviceParameter(subParameter, ref startIndex, encoding);
                         dataSizeList.Insert(index, countBitDeviceBytes + 8);
                         byteData = BitConverter.GetBytes((countBitDeviceBytes + 8) / 4);
@@ -735,7 +735,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             // Only DOUBLE and LONG keep the upper two bytes. For every other type those bytes are
             // written as zero, so only 16 bits survive.
-            if (dataType == EnumDataTypes.DOUBLE || dataType == EnumDataTypes.LONG)
+            if (dataType == EnumDataTypes.Double || dataType == EnumDataTypes.Long)
             {
                 this.SetByteMachineCode(startIndex, maxbyte[2]);
                 startIndex = startIndex + 1;
@@ -784,9 +784,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             this.SetByteMachineCode(startIndex, wordDeviceSetting);
             startIndex = startIndex + 1;
-            EnumDataTypes enumDataType = EnumDataTypes.WORD;
+            EnumDataTypes enumDataType = EnumDataTypes.Word;
 
-            ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.REGISTER;
+            ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.Decimal;
             // Maps the stored type (including the _J and HEX kinds) to the base type written into
             // the code.
             this.GetDataType(wordDeviceParameters.DataType.ToString(), out enumDataType, out decimalType);
@@ -809,48 +809,48 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         private void GetDataType(string dataType, out EnumDataTypes enumDataType, out ExpansionDataRegDataType decimalType)
         {
             // Unknown names fall back to WORD with REGISTER.
-            decimalType = ExpansionDataRegDataType.REGISTER;
+            decimalType = ExpansionDataRegDataType.Decimal;
 
-            if (dataType == EnumDataTypes.INTEGER_J.ToString() || dataType == EnumDataTypes.INTEGER.ToString())
+            if (dataType == EnumDataTypes.DECI.ToString() || dataType == EnumDataTypes.Integer.ToString())
             {
-                enumDataType = EnumDataTypes.INTEGER;
+                enumDataType = EnumDataTypes.Integer;
                 return;
             }
 
-            if (dataType == EnumDataTypes.DOUBLE_J.ToString() || dataType == EnumDataTypes.DOUBLE.ToString())
+            if (dataType == EnumDataTypes.DECD.ToString() || dataType == EnumDataTypes.Double.ToString())
             {
-                enumDataType = EnumDataTypes.DOUBLE;
+                enumDataType = EnumDataTypes.Double;
                 return;
             }
 
-            if (dataType == EnumDataTypes.LONG_J.ToString() || dataType == EnumDataTypes.LONG.ToString())
+            if (dataType == EnumDataTypes.DECL.ToString() || dataType == EnumDataTypes.Long.ToString())
             {
-                enumDataType = EnumDataTypes.LONG;
+                enumDataType = EnumDataTypes.Long;
                 return;
             }
 
-            if (dataType == EnumDataTypes.FLOAT_J.ToString() || dataType == EnumDataTypes.FLOAT.ToString())
+            if (dataType == EnumDataTypes.DECF.ToString() || dataType == EnumDataTypes.Float.ToString())
             {
-                enumDataType = EnumDataTypes.FLOAT;
+                enumDataType = EnumDataTypes.Float;
                 return;
             }
 
-            if (dataType == EnumDataTypes.HEX_WORD.ToString())
+            if (dataType == EnumDataTypes.HEXW.ToString())
             {
-                enumDataType = EnumDataTypes.WORD;
-                decimalType = ExpansionDataRegDataType.REGISTER;
+                enumDataType = EnumDataTypes.Word;
+                decimalType = ExpansionDataRegDataType.Decimal;
                 return;
             }
 
             // Only HEX_DOUBLE selects DATA_REGISTER. HEX_WORD keeps REGISTER.
-            if (dataType == EnumDataTypes.HEX_DOUBLE.ToString())
+            if (dataType == EnumDataTypes.HEXD.ToString())
             {
-                enumDataType = EnumDataTypes.DOUBLE;
-                decimalType = ExpansionDataRegDataType.DATA_REGISTER;
+                enumDataType = EnumDataTypes.Double;
+                decimalType = ExpansionDataRegDataType.Hexadecimal;
                 return;
             }
 
-            enumDataType = EnumDataTypes.WORD;
+            enumDataType = EnumDataTypes.Word;
         }
 
         /// <summary>
@@ -1159,49 +1159,49 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 // bytes.
                 switch (parameterType)
                 {
-                    case (int)MSGInstructionParametersType.TEXT:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+                    case (int)MSGInstructionParametersType.PlainText:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
                         PlainTextParameter(ref codeFileData, ref subParameter, parameterType, encoding);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
 
-                    case (int)MSGInstructionParametersType.DATE:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.DATE);
+                    case (int)MSGInstructionParametersType.ActivitedDate:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.ActivitedDate);
                         DateTimeParameter(ref codeFileData, ref subParameter);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.TIME:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.TIME);
+                    case (int)MSGInstructionParametersType.ActivatedTime:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.ActivatedTime);
                         DateTimeParameter(ref codeFileData, ref subParameter);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.PC_CURRENT_DATE:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.PC_CURRENT_DATE);
+                    case (int)MSGInstructionParametersType.CurrentDate:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.CurrentDate);
                         DateTimeParameter(ref codeFileData, ref subParameter);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.PC_CURRENT_TIME:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.PC_CURRENT_TIME);
+                    case (int)MSGInstructionParametersType.CurrentTime:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.CurrentTime);
                         DateTimeParameter(ref codeFileData, ref subParameter);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.BAR_GRAPH:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.BAR_GRAPH);
+                    case (int)MSGInstructionParametersType.BarGraph:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.BarGraph);
                         BarGraphParameter(ref codeFileData, ref subParameter, symboltable);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.WORD_DEVICE:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.WORD_DEVICE);
+                    case (int)MSGInstructionParametersType.WordDevice:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.WordDevice);
                         WordDeviceParameter(ref codeFileData, ref subParameter, symboltable);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.BIT_DEVICE:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.BIT_DEVICE);
+                    case (int)MSGInstructionParametersType.BitDevice:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.BitDevice);
                         BitDeviceParameter(ref codeFileData, ref subParameter, symboltable, encoding);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
-                    case (int)MSGInstructionParametersType.TEXT_WIH_EXTENSION:
-                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT_WIH_EXTENSION);
+                    case (int)MSGInstructionParametersType.FormattedText:
+                        subParameter.ParaType = new ParameterType(MSGInstructionParametersType.FormattedText);
                         FormattedTextParameter(ref codeFileData, ref subParameter, symboltable, encoding);
                         ((MSGParameters)block.IElementConfiguration).ParameterList.Add(subParameter);
                         break;
@@ -1237,7 +1237,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             if (GlobalFunctions.IsSpecialCharacter(byteParameter[1], byteParameter[0]))
             {
                 plainTextParameter.SpecialCharacter = byteParameter;
-                parameter.ParaType.ParameterTypeID = MSGInstructionParametersType.SPECIAL_CHARACTERS;
+                parameter.ParaType.ParameterTypeID = MSGInstructionParametersType.SpecialCharacter;
                 return;
             }
 
@@ -1246,7 +1246,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             resultText = resultText.TrimEnd(new char[] { '\0' });
             plainTextParameter.PlainText = resultText;
 
-            parameter.ParaType.ParameterTypeID = MSGInstructionParametersType.TEXT;
+            parameter.ParaType.ParameterTypeID = MSGInstructionParametersType.PlainText;
         }
 
         /// <summary>
@@ -1270,7 +1270,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             BarGraphParameter barGraphParameter = new BarGraphParameter();
             parameter.ParameterData = barGraphParameter;
 
-            parameter.ParaType = new ParameterType(MSGInstructionParametersType.BAR_GRAPH);
+            parameter.ParaType = new ParameterType(MSGInstructionParametersType.BarGraph);
 
             SetBasicParametersForMSG(ref parameter, "Text", ref codeFileData);
 
@@ -1302,13 +1302,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             // value is read as long.
             switch (dataType)
             {
-                case ((int)EnumDataTypes.DOUBLE):
+                case ((int)EnumDataTypes.Double):
                     type = "DEC(D)";
                     break;
-                case ((int)EnumDataTypes.INTEGER):
+                case ((int)EnumDataTypes.Integer):
                     type = "DEC(I)";
                     break;
-                case ((int)EnumDataTypes.WORD):
+                case ((int)EnumDataTypes.Word):
                     type = "DEC(W)";
                     break;
                 default:
@@ -1344,19 +1344,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             switch (dataType)
             {
                 case "DEC(W)":
-                    return EnumDataTypes.WORD_J;
+                    return EnumDataTypes.DECW;
                 case "DEC(I)":
-                    return EnumDataTypes.INTEGER_J;
+                    return EnumDataTypes.DECI;
                 case "DEC(D)":
-                    return EnumDataTypes.DOUBLE_J;
+                    return EnumDataTypes.DECD;
                 case "DEC(L)":
-                    return EnumDataTypes.LONG_J;
+                    return EnumDataTypes.DECL;
                 case "DEC(F)":
-                    return EnumDataTypes.FLOAT_J;
+                    return EnumDataTypes.DECF;
                 case "HEX(D)":
-                    return EnumDataTypes.HEX_DOUBLE;
+                    return EnumDataTypes.HEXD;
                 default:
-                    return EnumDataTypes.HEX_WORD;
+                    return EnumDataTypes.HEXW;
             }
         }
 
@@ -1378,15 +1378,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             buffer[2] = codeFileData[2];
             buffer[3] = codeFileData[3];
             string barGraphValue = string.Empty;
-            if (dataType == (int)EnumDataTypes.WORD)
+            if (dataType == (int)EnumDataTypes.Word)
             {
                 barGraphValue = BitConverter.ToUInt16(buffer, 0).ToString();
             }
-            else if (dataType == (int)EnumDataTypes.INTEGER)
+            else if (dataType == (int)EnumDataTypes.Integer)
             {
                 barGraphValue = BitConverter.ToInt16(buffer, 0).ToString();
             }
-            else if (dataType == (int)EnumDataTypes.DOUBLE)
+            else if (dataType == (int)EnumDataTypes.Double)
             {
                 barGraphValue = BitConverter.ToUInt32(buffer, 0).ToString();
             }
@@ -1450,7 +1450,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         {
             WordDeviceParameter wordDeviceParameter = new WordDeviceParameter();
             parameter.ParameterData = wordDeviceParameter;
-            parameter.ParaType = new ParameterType(MSGInstructionParametersType.WORD_DEVICE);
+            parameter.ParaType = new ParameterType(MSGInstructionParametersType.WordDevice);
 
             SetBasicParametersForMSG(ref parameter, "Word Device", ref codeFileData);
             BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
@@ -1483,16 +1483,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             {
                 switch (reserved)
                 {
-                    case ((int)EnumDataTypes.DOUBLE):
+                    case ((int)EnumDataTypes.Double):
                         type = "DEC(D)";
                         break;
-                    case ((int)EnumDataTypes.INTEGER):
+                    case ((int)EnumDataTypes.Integer):
                         type = "DEC(I)";
                         break;
-                    case ((int)EnumDataTypes.LONG):
+                    case ((int)EnumDataTypes.Long):
                         type = "DEC(L)";
                         break;
-                    case ((int)EnumDataTypes.WORD):
+                    case ((int)EnumDataTypes.Word):
                         type = "DEC(W)";
                         break;
                     default:
@@ -1502,7 +1502,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             }
             else
             {
-                type = reserved == (int)EnumDataTypes.WORD ? "HEX(W)" : "HEX(D)";
+                type = reserved == (int)EnumDataTypes.Word ? "HEX(W)" : "HEX(D)";
             }
 
             wordDeviceParameter.DataType = GetEnumDataType(type);
@@ -1525,7 +1525,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             BitDeviceParameter bitDeviceParameter = new BitDeviceParameter();
             parameter.ParameterData = bitDeviceParameter;
 
-            parameter.ParaType = new ParameterType(MSGInstructionParametersType.BIT_DEVICE);
+            parameter.ParaType = new ParameterType(MSGInstructionParametersType.BitDevice);
             int paraSize = SetBasicParametersForMSG(ref parameter, "Word Device", ref codeFileData);
 
             BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
@@ -1591,7 +1591,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             MSGParameter subParameter = new MSGParameter();
 
-            subParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+            subParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
             subParameter.ParameterData = new PlainTextParameter() as IMSGInstructionParaData;
             ((PlainTextParameter)subParameter.ParameterData).SpecialCharacter = byspecialChar;
             string plainText = encoding.GetString(buffer);
@@ -1637,7 +1637,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             string plainText1 = encoding.GetString(byonText);
             MSGParameter subParameter1 = new MSGParameter();
 
-            subParameter1.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+            subParameter1.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
             subParameter1.ParameterData = new PlainTextParameter() as IMSGInstructionParaData;
             ((PlainTextParameter)subParameter1.ParameterData).SpecialCharacter = byspecialChar;
             ((PlainTextParameter)subParameter1.ParameterData).PlainText = plainText1;
@@ -1657,7 +1657,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             FormattedTextParameter formattedParameter = new FormattedTextParameter();
             parameter.ParameterData = formattedParameter; 
 
-            parameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT_WIH_EXTENSION);
+            parameter.ParaType = new ParameterType(MSGInstructionParametersType.FormattedText);
             // The text length is the size minus the 8-byte header and the 8 fixed body bytes.
             int testSize = SetBasicParametersForMSG(ref parameter, "Text with Effect", ref codeFileData) * 4 - (8 + 8);
             // Skips the four leading zero bytes.
@@ -1727,7 +1727,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             MSGParameter subParameter = new MSGParameter();
 
-            subParameter.ParaType = new ParameterType(MSGInstructionParametersType.TEXT);
+            subParameter.ParaType = new ParameterType(MSGInstructionParametersType.PlainText);
             subParameter.ParameterData = new PlainTextParameter() as IMSGInstructionParaData;
             ((PlainTextParameter)subParameter.ParameterData).SpecialCharacter = byspecialChar;
             string plainText = encoding.GetString(bytemessagetext);
@@ -1759,40 +1759,40 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             {
                 switch (enumDataType)
                 {
-                    case EnumDataTypes.FLOAT:
+                    case EnumDataTypes.Float:
                         data = "DEC(F)";
                         break;
-                    case EnumDataTypes.DOUBLE:
+                    case EnumDataTypes.Double:
                         data = "DEC(D)";
                         break;
-                    case EnumDataTypes.LONG:
+                    case EnumDataTypes.Long:
                         data = "DEC(L)";
                         break;
-                    case EnumDataTypes.INTEGER:
+                    case EnumDataTypes.Integer:
                         data = "DEC(I)";
                         break;
-                    case EnumDataTypes.HEX_DOUBLE:
+                    case EnumDataTypes.HEXD:
                         data = "HEX(D)";
                         break;
-                    case EnumDataTypes.WORD:
+                    case EnumDataTypes.Word:
                         data = "DEC(W)";
                         break;
-                    case EnumDataTypes.HEX_WORD:
+                    case EnumDataTypes.HEXW:
                         data = "HEX(W)";
                         break;
-                    case EnumDataTypes.FLOAT_J:
+                    case EnumDataTypes.DECF:
                         data = "DEC(F)";
                         break;
-                    case EnumDataTypes.DOUBLE_J:
+                    case EnumDataTypes.DECD:
                         data = "DEC(D)";
                         break;
-                    case EnumDataTypes.LONG_J:
+                    case EnumDataTypes.DECL:
                         data = "DEC(L)";
                         break;
-                    case EnumDataTypes.INTEGER_J:
+                    case EnumDataTypes.DECI:
                         data = "DEC(I)";
                         break;
-                    case EnumDataTypes.WORD_J:
+                    case EnumDataTypes.DECW:
                         data = "DEC(W)";
                         break;
                     default:
@@ -1804,16 +1804,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             {
                 switch (enumDataType)
                 {
-                    case EnumDataTypes.HEX_DOUBLE:                        
+                    case EnumDataTypes.HEXD:                        
                         data = "HEX(D)";
                         break;
-                    case EnumDataTypes.WORD:
+                    case EnumDataTypes.Word:
                         data = "HEX(W)";
                         break;
-                    case EnumDataTypes.WORD_J:
+                    case EnumDataTypes.DECW:
                         data = "HEX(W)";
                         break;
-                    case EnumDataTypes.HEX_WORD:
+                    case EnumDataTypes.HEXW:
                         data = "HEX(W)";
                         break;
                     default:
@@ -1898,12 +1898,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
                 switch (singleParameter.ParaType.ParameterTypeID)
                 {
-                    case MSGInstructionParametersType.TEXT:
-                    case MSGInstructionParametersType.SPECIAL_CHARACTERS:
+                    case MSGInstructionParametersType.PlainText:
+                    case MSGInstructionParametersType.SpecialCharacter:
 
                         byte[] byteMessage = null;
                         string specialCharacter = string.Empty;
-                        if ((singleParameter.ParaType.ParameterTypeID == MSGInstructionParametersType.TEXT))
+                        if ((singleParameter.ParaType.ParameterTypeID == MSGInstructionParametersType.PlainText))
                         {
                             compareData.Add(XMLResourceManager.Default.GetMLString("PLAINTEXT"));
                         }
@@ -1943,19 +1943,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                         compareData.Add(specialCharacter);
 
                         break;
-                    case MSGInstructionParametersType.DATE:
+                    case MSGInstructionParametersType.ActivitedDate:
                         compareData.Add(XMLResourceManager.Default.GetMLString("ACTIVATED_TIME_1"));
                         break;
-                    case MSGInstructionParametersType.TIME:
+                    case MSGInstructionParametersType.ActivatedTime:
                         compareData.Add(XMLResourceManager.Default.GetMLString("ACTIVATED_DATE_1"));
                         break;
-                    case MSGInstructionParametersType.PC_CURRENT_DATE:
+                    case MSGInstructionParametersType.CurrentDate:
                         compareData.Add(XMLResourceManager.Default.GetMLString("MSG_PC_CURRENT_DATE"));
                         break;
-                    case MSGInstructionParametersType.PC_CURRENT_TIME:
+                    case MSGInstructionParametersType.CurrentTime:
                         compareData.Add(XMLResourceManager.Default.GetMLString("MSG_PC_CURRENT_TIME"));
                         break;
-                    case MSGInstructionParametersType.BAR_GRAPH:
+                    case MSGInstructionParametersType.BarGraph:
                         compareData.Add(XMLResourceManager.Default.GetMLString("BAR_GRAPH_1"));
                         BarGraphParameter barParameter = (BarGraphParameter)singleParameter.ParameterData;
                         compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("OPERAND_0"));                                                           
@@ -1984,7 +1984,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                         compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("SET_LOWERLIMIT_1"));                      
                         compareData.Add(barParameter.AlarmSettingEnabled ? barParameter.LowerLimitValue.ToString() : " - ");
                         break;
-                    case MSGInstructionParametersType.WORD_DEVICE:
+                    case MSGInstructionParametersType.WordDevice:
                         compareData.Add(XMLResourceManager.Default.GetMLString("WORD_DEVICE_EXPECTED_0"));
                         WordDeviceParameter wordDeviceParameter = (WordDeviceParameter)singleParameter.ParameterData;
                         compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("OPERAND_0"));                        
@@ -1999,7 +1999,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                         compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("SWITCH_0"));                       
                         compareData.Add(wordDeviceParameter.InvertSelected ? enabled : disabled);
                         break;
-                    case MSGInstructionParametersType.BIT_DEVICE:
+                    case MSGInstructionParametersType.BitDevice:
                         compareData.Add(XMLResourceManager.Default.GetMLString("BIT_DEVICE_1"));
                         BitDeviceParameter bitDeviceParameter = singleParameter.ParameterData as BitDeviceParameter;
                         compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("OPERAND_0"));                        
@@ -2030,7 +2030,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                         }
 
                         break;
-                    case MSGInstructionParametersType.TEXT_WIH_EXTENSION:
+                    case MSGInstructionParametersType.FormattedText:
                         FormattedTextParameter formattedParameter = (FormattedTextParameter)singleParameter.ParameterData;
                         compareData.Add(XMLResourceManager.Default.GetMLString("TEXT_WITH_EFFECT_1"));
                         
@@ -2113,40 +2113,40 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             string data = string.Empty;
             switch (dataType)
             {
-                case EnumDataTypes.FLOAT:
+                case EnumDataTypes.Float:
                     data = resourceManager.GetMLString("IDS_Float");
                     break;
-                case EnumDataTypes.FLOAT_J:
+                case EnumDataTypes.DECF:
                     data = resourceManager.GetMLString("IDS_Float");
                     break;
-                case EnumDataTypes.DOUBLE:
+                case EnumDataTypes.Double:
                     data = resourceManager.GetMLString("IDS_Double");
                     break;
-                case EnumDataTypes.DOUBLE_J:
+                case EnumDataTypes.DECD:
                     data = resourceManager.GetMLString("IDS_Double");
                     break;
-                case EnumDataTypes.LONG:
+                case EnumDataTypes.Long:
                     data = resourceManager.GetMLString("IDS_Long");
                     break;
-                case EnumDataTypes.LONG_J:
+                case EnumDataTypes.DECL:
                     data = resourceManager.GetMLString("IDS_Long");
                     break;
-                case EnumDataTypes.INTEGER:
+                case EnumDataTypes.Integer:
                     data = resourceManager.GetMLString("IDS_Integer");
                     break;
-                case EnumDataTypes.INTEGER_J:
+                case EnumDataTypes.DECI:
                     data = resourceManager.GetMLString("IDS_Integer");
                     break;
-                case EnumDataTypes.HEX_DOUBLE:
+                case EnumDataTypes.HEXD:
                     data = resourceManager.GetMLString("IDS_Double");
                     break;
-                case EnumDataTypes.WORD:
+                case EnumDataTypes.Word:
                     data = resourceManager.GetMLString("IDS_Word");
                     break;
-                case EnumDataTypes.WORD_J:
+                case EnumDataTypes.DECW:
                     data = resourceManager.GetMLString("IDS_Word");
                     break;
-                case EnumDataTypes.HEX_WORD:
+                case EnumDataTypes.HEXW:
                     data = resourceManager.GetMLString("IDS_Word");
                     break;
                 default:
@@ -2238,7 +2238,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             if (errorCount > 0)
             {
                 isvalid = false;
-                if (errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.EDITOR_OPERATING_MODE)
+                if (errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     errorCount = tempErrCount;
                 }
@@ -2261,7 +2261,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             List<MSGParameter> mSGParameters = (this.fbElementConfiguration as MSGParameters).ParameterList;
             for (int i = 0; i < mSGParameters.Count; i++)
             {
-                if (mSGParameters[i].ParaType.ParameterTypeID == MSGInstructionParametersType.TEXT_WIH_EXTENSION)
+                if (mSGParameters[i].ParaType.ParameterTypeID == MSGInstructionParametersType.FormattedText)
                 {
                     FormattedTextParameter message = (FormattedTextParameter)mSGParameters[i].ParameterData;
                     // Only text-manager texts are checked. A missing ID in the program's text list
@@ -2299,9 +2299,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         {
             int parameterType = 0;
 
-            if (type == MSGInstructionParametersType.SPECIAL_CHARACTERS)
+            if (type == MSGInstructionParametersType.SpecialCharacter)
             {
-                parameterType = (int)MSGInstructionParametersType.TEXT;
+                parameterType = (int)MSGInstructionParametersType.PlainText;
             }
             else
             {

@@ -297,7 +297,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     // CurrentValue[0] directly and needs at least one value.
                     isBitOn = CurrentValue.Count != 0 && CurrentValue[0] == 1;
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.OnlineMonitor)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     if (CurrentValue[0] != 1)
                     {

@@ -479,13 +479,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.BINARY;
+                    return EnumDataTypes.Word;
                 case 1:
-                    return EnumDataTypes.BINARY;
+                    return EnumDataTypes.Word;
                 case 2:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
             }
         }
         /// <summary>

@@ -466,15 +466,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             {
                 case 0:
                     {
-                        return EnumDataTypes.WORD;
+                        return EnumDataTypes.Word;
                     }
                 case 1:
                     {
-                        return EnumDataTypes.BIT;
+                        return EnumDataTypes.Bit;
                     }
                 default:
                     {
-                        return EnumDataTypes.UNTYPED;
+                        return EnumDataTypes.NoDataType;
                     }
             }
         }

@@ -632,11 +632,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             switch ((int)operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DEVICE_BZBIT;
+                    return EnumDataTypes.Word;
                 case 1:
-                    return EnumDataTypes.ANY32;
+                    return EnumDataTypes.Double;
             }
-            return EnumDataTypes.DATA_TYPE_UNSET;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

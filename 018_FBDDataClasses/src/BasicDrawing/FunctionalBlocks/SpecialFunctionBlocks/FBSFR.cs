@@ -235,7 +235,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             if (errorCount > 0)
             {
                 validationResult = false;
-                if (errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Offline)
+                if (errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     errorCount = errorCountBackup;
                 }
@@ -253,11 +253,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 
                 case 0:
                     {
-                        return EnumDataTypes.BIT;
+                        return EnumDataTypes.Bit;
                     }
                 default:
                     {
-                        return EnumDataTypes.UNTYPED;
+                        return EnumDataTypes.NoDataType;
                     }
             }
         }

@@ -22,7 +22,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         public FBSTTG(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.DWORD;
+            dataType = EnumDataTypes.Double;
             InitSecondryOperandList(4);
             foreach (IFBConnector connector in InputConnectors)
             {

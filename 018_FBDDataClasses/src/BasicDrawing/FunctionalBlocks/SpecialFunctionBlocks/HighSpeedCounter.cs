@@ -115,7 +115,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         {
             // Group limits apply only to FC6A and FT1A display models; other models skip this
             // check.
-            if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A) || GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
+            if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16) || GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
             {
                 // Group 5 is rejected only on FC6A, while group 6 is rejected on both model
                 // families.
