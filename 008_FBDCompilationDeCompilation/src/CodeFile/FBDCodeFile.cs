@@ -1188,7 +1188,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					int startAdrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(text);
 					for (int j = 0; j < fBDTIM.ListOfSecondryOperands.Count; j++)
 					{
-						if (GlobalFunctions.GetOperandType(fBDTIM.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.AR)
+						if (GlobalFunctions.GetOperandType(fBDTIM.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.DataRegister)
 						{
 							int allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(fBDTIM.GetOperandStruct(j).AllocationNumber);
 							byte b = Convert.ToByte(GlobalFunctions.GetAllocationNumberValue(text.ToString()) + j);
@@ -1213,7 +1213,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					int startAdrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(text);
 					for (int j = 0; j < fBSPULS.ListOfSecondryOperands.Count; j++)
 					{
-						if (GlobalFunctions.GetOperandType(fBSPULS.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.AR)
+						if (GlobalFunctions.GetOperandType(fBSPULS.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.DataRegister)
 						{
 							int allocationNumberValue2 = GlobalFunctions.GetAllocationNumberValue(fBSPULS.GetOperandStruct(j).AllocationNumber);
 							// For one-shot timers, the second operand's tag is offset by 2 rather
@@ -1236,7 +1236,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					int startAdrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(text);
 					for (int j = 0; j < fBRPULS.ListOfSecondryOperands.Count; j++)
 					{
-						if (GlobalFunctions.GetOperandType(fBRPULS.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.AR)
+						if (GlobalFunctions.GetOperandType(fBRPULS.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.DataRegister)
 						{
 							int allocationNumberValue3 = GlobalFunctions.GetAllocationNumberValue(fBRPULS.GetOperandStruct(j).AllocationNumber);
 							byte b = Convert.ToByte(GlobalFunctions.GetAllocationNumberValue(text.ToString()) + j);
@@ -1269,7 +1269,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					mapDeviceAddressTableInformation = new Dictionary<int, byte[]>();
 					for (int j = 0; j < fBDelayTimers.ListOfSecondryOperands.Count; j++)
 					{
-						if (GlobalFunctions.GetOperandType(fBDelayTimers.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.AR)
+						if (GlobalFunctions.GetOperandType(fBDelayTimers.GetOperandStruct(j).AllocationNumber) == EnumOperandTypes.DataRegister)
 						{
 							byte[] bytes4 = BitConverter.GetBytes((ushort)GlobalFunctions.GetAllocationNumberValue(fBDelayTimers.GetOperandStruct(j).AllocationNumber));
 							byte[] array4 = new byte[2];
@@ -1340,7 +1340,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 						for (int j = 0; j < value.ListOfSecondryOperands.Count; j++)
 						{
 							EnumOperandTypes operandType = GlobalFunctions.GetOperandType(value.GetOperandStruct(j).AllocationNumber);
-							if (operandType == EnumOperandTypes.AR)
+							if (operandType == EnumOperandTypes.DataRegister)
 							{
 								int allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(value.ListOfSecondryOperands[j].AllocationNumber);
 								byte[] array = null;
@@ -1977,22 +1977,22 @@ namespace FBDCompilationDeCompilation.CodeFile
 			FBType result;
 			switch (operandType)
 			{
-			case EnumOperandTypes.X:
+			case EnumOperandTypes.InputRelay:
 				result = FBType.INPUT;
 				break;
-			case EnumOperandTypes.Y:
+			case EnumOperandTypes.OutputRelay:
 				result = FBType.OUTPUT;
 				break;
-			case EnumOperandTypes.M:
+			case EnumOperandTypes.InternalRelay:
 				result = FBType.InternalRelay;
 				break;
-			case EnumOperandTypes.SX:
+			case EnumOperandTypes.SpecialInternalRelay:
 				result = FBType.SPIR;
 				break;
-			case EnumOperandTypes.SY:
+			case EnumOperandTypes.ShiftRegister:
 				result = FBType.SFRT;
 				break;
-			case EnumOperandTypes.AI:
+			case EnumOperandTypes.AnalogInput:
 				result = FBType.ANALOGINPUT;
 				break;
 			default:
@@ -2011,10 +2011,10 @@ namespace FBDCompilationDeCompilation.CodeFile
 		{
 			IFunctionBlock functionBlock = null;
 			EnumOperandTypes operandTypeFromAllocationNumber = GlobalFunctions.GetOperandTypeFromAllocationNumber(operand);
-			if (operand.Length != 0 && operandTypeFromAllocationNumber != EnumOperandTypes.C)
+			if (operand.Length != 0 && operandTypeFromAllocationNumber != EnumOperandTypes.Counter)
 			{
 				functionBlock = circuitDiagram.GetFunctionBlock(operand);
-				if (functionBlock == null && operandTypeFromAllocationNumber != EnumOperandTypes.RELAY)
+				if (functionBlock == null && operandTypeFromAllocationNumber != EnumOperandTypes.InternalRelay)
 				{
 					FBType fBTerminalTypeFromOperand = GetFBTerminalTypeFromOperand(operandTypeFromAllocationNumber);
 					functionBlock = FBProvider.Instance.GetFBFunctionBlock(fBTerminalTypeFromOperand, new Point(0, 0));
@@ -2089,7 +2089,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		{
 			EnumOperandTypes operandType = GlobalFunctions.GetOperandType(value);
 			bool result = false;
-			if (operandType == EnumOperandTypes.X || operandType == EnumOperandTypes.Y || operandType == EnumOperandTypes.M || operandType == EnumOperandTypes.SX || operandType == EnumOperandTypes.SY || operandType == EnumOperandTypes.AI)
+			if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.OutputRelay || operandType == EnumOperandTypes.InternalRelay || operandType == EnumOperandTypes.SpecialInternalRelay || operandType == EnumOperandTypes.ShiftRegister || operandType == EnumOperandTypes.AnalogInput)
 			{
 				result = true;
 			}

@@ -19,7 +19,7 @@ namespace FBDConfigurationManagement
             bool isLimitExceed = false;
             switch (operandType)
             {
-                case WindLDR.Globals.Enums.EnumOperandTypes.Input:
+                case WindLDR.Globals.Enums.EnumOperandTypes.InputRelay:
                     // The comparison is >=, so reaching the limit counts as exceeded. With input
                     // at 128, address 127 passes and 128 fails.
                     if (currentDeviceAddrNum >= input)
@@ -27,19 +27,19 @@ namespace FBDConfigurationManagement
                         isLimitExceed = true;
                     }
                     break;
-                case WindLDR.Globals.Enums.EnumOperandTypes.Output:
+                case WindLDR.Globals.Enums.EnumOperandTypes.OutputRelay:
                     if (currentDeviceAddrNum >= output)
                     {
                         isLimitExceed = true;
                     }
                     break;
-                case WindLDR.Globals.Enums.EnumOperandTypes.Counter_Timer:
+                case WindLDR.Globals.Enums.EnumOperandTypes.Counter:
                     if (currentDeviceAddrNum >= counter)
                     {
                         isLimitExceed = true;
                     }
                     break;
-                case WindLDR.Globals.Enums.EnumOperandTypes.BlockAddress:
+                case WindLDR.Globals.Enums.EnumOperandTypes.BlockRelay:
                     if (currentDeviceAddrNum >= block)
                     {
                         isLimitExceed = true;

@@ -51,7 +51,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
             // (Symbol = 20) in EnumOperandTypes
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandStruct.AllocationNumber);
             // Symbol operands keep the text as it is.
-            if (operandType != EnumOperandTypes.Symbol)
+            if (operandType != EnumOperandTypes.SpecialType)
             {
                 // Every non-Symbol operand is turned into a display string here.
                 sizeString = GetOperandString(operandStruct.AllocationNumber);
@@ -71,7 +71,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
             {
                 // Because non-Symbol operands always return here, the hex branch below is reached
                 // only for a Symbol operand in hex mode outside edit mode.
-                if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit || operandType != EnumOperandTypes.Symbol)
+                if (GlobalObjects.IsOperandValuesInDec || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Edit || operandType != EnumOperandTypes.SpecialType)
                 {
                     gs.Graphics.DrawString(sizeString, MyFont, gs.NormalTextColorBrush, actualdrawingRect, MyFormat);
                     return;

@@ -55,7 +55,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 else if (i > 3)
                 {
 		            if (operand.EnumOperandFieldType != EnumOperandFieldType.CONSTANT_LABEL
-				        && operand.EnumOperandFieldType != EnumOperandFieldType.CONSTANT)
+				        && operand.EnumOperandFieldType != EnumOperandFieldType.ConstantType)
 		            {
 	                    // An empty address writes nothing for this operand, not even a length
 	                    // prefix.
@@ -207,7 +207,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 }
                 else if (i > 3)
                 {
-                    if (op.EnumOperandFieldType != EnumOperandFieldType.CONSTANT &&
+                    if (op.EnumOperandFieldType != EnumOperandFieldType.ConstantType &&
                         op.EnumOperandFieldType != EnumOperandFieldType.CONSTANT_LABEL)
                     {
                         // The writer adds a data-type string only for non-empty addresses, so a

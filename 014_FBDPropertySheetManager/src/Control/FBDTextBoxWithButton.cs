@@ -142,7 +142,7 @@ namespace FBDPropertySheetManager.Control
             string propertyValue = GlobalFunctions.ConvertToCultureInvariantString(value.ToString());
             // A lookup is done only when the value is neither a symbol operand nor a name found in
             // the symbol table.
-            if ((GlobalFunctions.GetOperandType(value.ToString()) != EnumOperandTypes.SYMBOL)
+            if ((GlobalFunctions.GetOperandType(value.ToString()) != EnumOperandTypes.SpecialType)
                 && (sheetObj.SymbolTable.Find(propertyValue) == null))
             {
                 //// If the value is empty, give it the allocation number of blank data type.
@@ -300,7 +300,7 @@ namespace FBDPropertySheetManager.Control
                         {
                             // The script-ID dialog opens only when operand 0 is a symbol or empty;
                             // a device address opens the tag editor.
-                            if ((GlobalFunctions.GetOperandType(selectedFunctionBlock.GetOperandStruct(0).AllocationNumber)) == EnumOperandTypes.SYMBOL ||
+                            if ((GlobalFunctions.GetOperandType(selectedFunctionBlock.GetOperandStruct(0).AllocationNumber)) == EnumOperandTypes.SpecialType ||
                                 selectedFunctionBlock.GetOperandStruct((short)0).AllocationNumber.Equals(string.Empty))
                             {
                                

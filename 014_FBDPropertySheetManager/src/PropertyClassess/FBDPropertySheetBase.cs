@@ -1039,7 +1039,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             }
             if (!this.isTagSymbol)
             {
-                tagManager.AddNewSymbol(-1, tagName.Text, string.Empty, allocationNumber, true, (byte)EnumOperandTypes.Input, EnumOperandFieldType.BOOL);
+                tagManager.AddNewSymbol(-1, tagName.Text, string.Empty, allocationNumber, true, (byte)EnumOperandTypes.AnalogInput, EnumOperandFieldType.BOOL);
             }
             else
             {
@@ -1159,29 +1159,29 @@ namespace FBDPropertySheetManager.PropertyClassess
                 if (GlobalFunctions.IsValidAllocationNumber(allocationNumber))
                 {
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
-                    if (allocationNumber.Length != 0 && operandType != EnumOperandTypes.Blank)
+                    if (allocationNumber.Length != 0 && operandType != EnumOperandTypes.Undefined)
                     {
-                        if (operandType == EnumOperandTypes.U_SYMBOL || operandType == EnumOperandTypes.Y || operandType == EnumOperandTypes.Input || operandType == EnumOperandTypes.Output || operandType == EnumOperandTypes.X || operandType == EnumOperandTypes.C)
+                        if (operandType == EnumOperandTypes.SpecialType || operandType == EnumOperandTypes.OutputRelay || operandType == EnumOperandTypes.AnalogInput || operandType == EnumOperandTypes.InternalRelay || operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.Counter)
                         {
                             FBType fBType;
                             switch (operandType)
                             {
-                                case EnumOperandTypes.X:
+                                case EnumOperandTypes.InputRelay:
                                     fBType = FBType.INPUT;
                                     break;
-                                case EnumOperandTypes.Y:
+                                case EnumOperandTypes.OutputRelay:
                                     fBType = FBType.OUTPUT;
                                     break;
-                                case EnumOperandTypes.Input:
+                                case EnumOperandTypes.AnalogInput:
                                     fBType = FBType.ANALOGINPUT;
                                     break;
-                                case EnumOperandTypes.Output:
+                                case EnumOperandTypes.InternalRelay:
                                     fBType = FBType.InternalRelay;
                                     break;
-                                case EnumOperandTypes.C:
+                                case EnumOperandTypes.Counter:
                                     fBType = FBType.SPIR;
                                     break;
-                                case EnumOperandTypes.U_SYMBOL:
+                                case EnumOperandTypes.SpecialType:
                                     fBType = FBType.SFRT;
                                     break;
                                 default:

@@ -518,9 +518,9 @@ namespace FBDDataClasses.SpecialFunctionBlocks
                         EnumOperandTypes operandType = GlobalFunctions.GetOperandType(os.AllocationNumber);
                         switch (operandType)
                         {
-                            case EnumOperandTypes.X:
-                            case EnumOperandTypes.Y:
-                            case EnumOperandTypes.M:
+                            case EnumOperandTypes.InputRelay:
+                            case EnumOperandTypes.OutputRelay:
+                            case EnumOperandTypes.InternalRelay:
                             case EnumOperandTypes.IN:
                             case EnumOperandTypes.OUT:
                             case EnumOperandTypes.WL:

@@ -138,9 +138,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 CreateTextBoxControlAndSetPropertyValue(strPropertyName, strComment, listControls);
 
                 mapColControls.Add(iSecondryOptIndex, listControls);
-                EnumOperandTypes type = operand.AllocationNumber == string.Empty ? EnumOperandTypes.SPECIAL_ADDRESS : GlobalFunctions.GetOperandType(operand.AllocationNumber);
+                EnumOperandTypes type = operand.AllocationNumber == string.Empty ? EnumOperandTypes.Constant : GlobalFunctions.GetOperandType(operand.AllocationNumber);
 
-                if (operand.AllocationNumber == string.Empty || type == EnumOperandTypes.SPECIAL_ADDRESS)
+                if (operand.AllocationNumber == string.Empty || type == EnumOperandTypes.Constant)
                 {
                     SetPropertiesReadOnly(true, strPropertyName);
                 }
@@ -287,7 +287,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandName1);
                     // An input is accepted only when the connection check passes and the operand
                     // type is not OTHERS; otherwise an error is shown and false is returned.
-                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.OTHERS)
+                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Invalid)
                     {
                         mapPropertyValue[e.Property.Name] = operandName1;
                         status = true;
@@ -417,7 +417,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
             switch (type)
             {
-                case EnumOperandTypes.X_CONTACT:
+                case EnumOperandTypes.DataRegister:
                     if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                     {
                         status = true;
@@ -427,7 +427,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
                 // Constants return directly, so an out-of-range constant shows no error message
                 // here.
-                case EnumOperandTypes.SPECIAL_ADDRESS:
+                case EnumOperandTypes.Constant:
                     if (GlobalFunctions.IsValidConstantRange(allocationNumber, functionBlock.DataType))
                     {
                         return true;

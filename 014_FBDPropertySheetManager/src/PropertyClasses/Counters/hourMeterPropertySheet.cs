@@ -316,7 +316,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 {
                     string operandName1 = e.Value.ToString();
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandName1);
-                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.OTHERS)
+                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Invalid)
                     {
                         mapPropertyValue[e.Property.Name] = operandName1;
                         status = true;
@@ -388,7 +388,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 EnumOperandTypes type = GlobalFunctions.GetOperandType(strDeviceAddress);
                 // The comment stays read-only for an empty or special address since it cannot
                 // carry a symbol.
-                if (strDeviceAddress == string.Empty || type == EnumOperandTypes.SPECIAL_ADDRESS)
+                if (strDeviceAddress == string.Empty || type == EnumOperandTypes.Constant)
                 {
                     SetPropertiesReadOnly(true, strpropertyName);
                 }
@@ -478,7 +478,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 SetPropertiesReadOnly(false, arrayDataRegisterProperties);
 
                 string operandName1 = mapPropertyValue[arrayDataRegisterProperties[0]].ToString();
-                if (GlobalFunctions.GetOperandType(operandName1) == EnumOperandTypes.SPECIAL_ADDRESS
+                if (GlobalFunctions.GetOperandType(operandName1) == EnumOperandTypes.Constant
                     || string.IsNullOrEmpty(operandName1))
                 {
                     SetPropertiesReadOnly(true, "Comment_1");

@@ -428,7 +428,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             else if (key.StartsWith(Input))
             {
                 EnumOperandTypes operandEnumType = GlobalFunctions.GetOperandType(e.Value.ToString());
-                if (!UpdatedAndValidatedInputOutput(e) || operandEnumType == EnumOperandTypes.NotKnown)
+                if (!UpdatedAndValidatedInputOutput(e) || operandEnumType == EnumOperandTypes.Invalid)
                 {
 
                     // On an invalid input address the error is shown and false is returned before

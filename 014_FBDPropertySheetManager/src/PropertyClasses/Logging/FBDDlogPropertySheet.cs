@@ -175,7 +175,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                     {
                         string st = e.Value.ToString();
                         EnumOperandTypes opType = GlobalFunctions.GetOperandType(st);
-                        if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.CONSTANT)
+                        if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.Constant)
                         {
                             mapPropertyValue[e.Property.Name] = st;
                             retVal = true;
@@ -257,7 +257,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             {
                 foreach (System.Windows.Forms.Control c in k.Value)
                 {
-                    if (GlobalFunctions.GetOperandType(temFBDLog.GetOperandStruct(2).AllocationNumber.ToString()) != EnumOperandTypes.CONSTANT &&
+                    if (GlobalFunctions.GetOperandType(temFBDLog.GetOperandStruct(2).AllocationNumber.ToString()) != EnumOperandTypes.Constant &&
                         !string.IsNullOrEmpty(temFBDLog.GetOperandStruct(2).AllocationNumber.ToString()) &&
                         k.Key == 2 && c.Name.Contains("Comment_"))
                     {

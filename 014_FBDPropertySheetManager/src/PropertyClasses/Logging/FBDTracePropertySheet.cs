@@ -169,7 +169,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                     {
                         string st = e.Value.ToString();
                         EnumOperandTypes opType = GlobalFunctions.GetOperandType(st);
-                        if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.CONSTANT)
+                        if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.Constant)
                         {
                             mapPropertyValue[e.Property.Name] = st;
                             retVal = true;
@@ -251,7 +251,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             {
                 foreach (System.Windows.Forms.Control c in k.Value)
                 {
-                    if (GlobalFunctions.GetOperandType(temFBDTrace.GetOperandStruct(2).AllocationNumber.ToString()) != EnumOperandTypes.CONSTANT &&
+                    if (GlobalFunctions.GetOperandType(temFBDTrace.GetOperandStruct(2).AllocationNumber.ToString()) != EnumOperandTypes.Constant &&
                         !string.IsNullOrEmpty(temFBDTrace.GetOperandStruct(2).AllocationNumber.ToString()) &&
                         k.Key == 2 && c.Name.Contains("Comment_"))
                     {

@@ -148,7 +148,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
                     EnumOperandTypes opType = GlobalFunctions.GetOperandType(st);
                     // A constant is refused as an input address even when the operand passes
                     // validation, and an error is shown naming the block.
-                    if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.CONSTANT)
+                    if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.Constant)
                     {
                         mapPropertyValue[e.Property.Name] = st;
                         retVal = true;

@@ -229,7 +229,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
 					// An empty input counts as CONSTANT, so its comment is read-only, as it is for
 					// real constants.
-					EnumOperandTypes enumOperandType = pAllocationNumber != string.Empty ? GlobalFunctions.GetOperandType(pAllocationNumber) : EnumOperandTypes.CONSTANT;
+					EnumOperandTypes enumOperandType = pAllocationNumber != string.Empty ? GlobalFunctions.GetOperandType(pAllocationNumber) : EnumOperandTypes.Constant;
 
 					//TextBoxControl   
 					CreateTextBoxControlAndSetPropertyValue(pName, pAllocationNumber, collConrols);
@@ -250,7 +250,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 					mapPropertyValue[pName] = pComment;
 					CreateTextBoxControlAndSetPropertyValue(pName, pComment, collConrols);
 
-					if( pAllocationNumber == string.Empty || enumOperandType == EnumOperandTypes.CONSTANT)
+					if( pAllocationNumber == string.Empty || enumOperandType == EnumOperandTypes.Constant)
 					{
 						SetPropertiesReadOnly(true, pName);
 					}
@@ -364,7 +364,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 				if (pIndex == 0)
 				{
                     EnumOperandTypes enumOperandType = GlobalFunctions.GetOperandType(pAllocationNumber);
-                    if (UpdatedAndValidatedInputOutput(e) && enumOperandType != EnumOperandTypes.INVALID)
+                    if (UpdatedAndValidatedInputOutput(e) && enumOperandType != EnumOperandTypes.Invalid)
 					{
 						mapPropertyValue[e.Property.Name] = pAllocationNumber;
 						flag = true;
@@ -391,19 +391,19 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 					EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(pAllocationNumber);
 					if (pAllocationNumber.Length != 0 && operandType != EnumOperandTypes.BLACKBOX)
 					{
-						if (operandType == EnumOperandTypes.INVALID ||
-							 operandType == EnumOperandTypes.C ||
+						if (operandType == EnumOperandTypes.Invalid ||
+							 operandType == EnumOperandTypes.Counter ||
 							 operandType == EnumOperandTypes.CT ||
 							 operandType == EnumOperandTypes.CTSTATUS ||
 							 operandType == EnumOperandTypes.CTAI ||
-							 operandType == EnumOperandTypes.T)
+							 operandType == EnumOperandTypes.Timer)
 						{
 							FBType tempFunctionBlockType = FBType.NONE;
 							// Each listed operand kind maps to its own output block type. INVALID
 							// maps to the generic output block.
 							switch(operandType)
 							{
-								case EnumOperandTypes.C:
+								case EnumOperandTypes.Counter:
 									tempFunctionBlockType = FBType.OUTPUTCFB;
 									break;
 								case EnumOperandTypes.CT:
@@ -415,10 +415,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 								case EnumOperandTypes.CTAI:
 									tempFunctionBlockType = FBType.OUTPUTCTAIFB;
 									break;
-								case EnumOperandTypes.T:
+								case EnumOperandTypes.Timer:
 									tempFunctionBlockType = FBType.OUTPUTTFB;
 									break;
-								case EnumOperandTypes.INVALID:
+								case EnumOperandTypes.Invalid:
 									tempFunctionBlockType = FBType.OUTPUTFB;
 									break;
 							}
@@ -450,7 +450,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 					string pTagName = pAllocationNumber;
 					// True when the input is empty or a constant. Such inputs have no symbol to
 					// comment, so their comment field is made read-only below.
-					bool enumOperandType = (pAllocationNumber == string.Empty) ? true : (GlobalFunctions.GetOperandType(pAllocationNumber) == EnumOperandTypes.CONSTANT) ? true : false;
+					bool enumOperandType = (pAllocationNumber == string.Empty) ? true : (GlobalFunctions.GetOperandType(pAllocationNumber) == EnumOperandTypes.Constant) ? true : false;
 					// A tag name resolves to its device address. If there is none, the entered
 					// text is used as the address, so the comment lookup always has a key.
 					string pDevAddress = GetAllocationNumber(pAllocationNumber);
@@ -560,21 +560,21 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     break;
                 }
                  
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.Constant:
                 {
                     // Constants return directly and skip the shared error message at the end; any
                     // message is left to the range check.
                     return GlobalFunctions.IsValidConstantRange(allocationNumber, functionBlock.DataType);
                 }
                   
-                case EnumOperandTypes.TIMERWORD:
-                case EnumOperandTypes.COUNTERWORD:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                 {
                     EnumOperandTypes timerCounterType = GlobalFunctions.GetTimerCounterType(allocationNumber);
-                    if (timerCounterType == EnumOperandTypes.TIMERPRESET ||
-                        timerCounterType == EnumOperandTypes.TIMERCURRENT ||
-                        timerCounterType == EnumOperandTypes.COUNTERPRESET ||
-                        timerCounterType == EnumOperandTypes.COUNTERCURRENT)
+                    if (timerCounterType == EnumOperandTypes.TimerPreset ||
+                        timerCounterType == EnumOperandTypes.TimerCurrent ||
+                        timerCounterType == EnumOperandTypes.CounterPreset ||
+                        timerCounterType == EnumOperandTypes.CounterCurrent)
                     {
                         if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                         {
@@ -586,7 +586,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 }
 
                   
-                case EnumOperandTypes.INVALID:
+                case EnumOperandTypes.Invalid:
                 {
                     // Here INVALID means the text is not a device address, so it is treated as a
                     // tag name. Tags are accepted only for WORD and INTEGER. Other data types,

@@ -357,9 +357,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 switch (operandType)
                 {
-                    case EnumOperandTypes.Y:
-                    case EnumOperandTypes.M:
-                    case EnumOperandTypes.M8000:
+                    case EnumOperandTypes.OutputRelay:
+                    case EnumOperandTypes.InternalRelay:
+                    case EnumOperandTypes.SpecialInternalRelay:
                         return true;
                     default:
                         HelperFunctions.ShowError(Errors.OnlyXYMnD, allocationNumber, instructionName);

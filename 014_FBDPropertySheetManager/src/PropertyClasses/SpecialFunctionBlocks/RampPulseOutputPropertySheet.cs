@@ -491,7 +491,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     // The comment cell in row 1 becomes editable only when operand 0 is non-empty
                     // and is a valid operand type.
-                    if (!GlobalFunctions.GetOperandType(block.GetOperandStruct(0).AllocationNumber.ToString()).Equals(EnumOperandTypes.OT_INVALID) &&
+                    if (!GlobalFunctions.GetOperandType(block.GetOperandStruct(0).AllocationNumber.ToString()).Equals(EnumOperandTypes.Invalid) &&
                         !string.IsNullOrEmpty(block.GetOperandStruct(0).AllocationNumber.ToString()) && itemValue.Key == 1 && colValue.Name.Contains("Comment_"))
                     {
                         SetPropertiesReadOnly(false, colValue.Name);
@@ -513,7 +513,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 foreach (System.Windows.Forms.Control colValue in itemValue.Value)
                 {
                     // This is the same rule as for row 1, applied to row 2 and operand 1.
-                    if (!GlobalFunctions.GetOperandType(block.GetOperandStruct(1).AllocationNumber.ToString()).Equals(EnumOperandTypes.OT_INVALID) &&
+                    if (!GlobalFunctions.GetOperandType(block.GetOperandStruct(1).AllocationNumber.ToString()).Equals(EnumOperandTypes.Invalid) &&
                         !string.IsNullOrEmpty(block.GetOperandStruct(1).AllocationNumber.ToString()) && itemValue.Key == 2 && colValue.Name.Contains("Comment_"))
                     {
                         SetPropertiesReadOnly(false, colValue.Name);
@@ -655,7 +655,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 // Check that the connecting block is either STEP5 analog block or
                 // other RAMP OPERATION block
-                if ((enumType == EnumOperandTypes.OT_AI) || 
+                if ((enumType == EnumOperandTypes.AnalogInput) || 
                     (enumType == EnumOperandTypes.OT_AENO) || 
                     (enumType == EnumOperandTypes.OT_RAMP))
                 {

@@ -227,7 +227,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 foreach (Control control in kvp.Value)
                 {
                     // Operand index 1 is the execution-result operand, the one shown as row 2.
-                    if (!(GlobalFunctions.GetOperandType(fbSCRIPT.GetOperandStruct(2 - 1).AllocationNumber)).Equals(EnumOperandTypes.eCONSTANT))
+                    if (!(GlobalFunctions.GetOperandType(fbSCRIPT.GetOperandStruct(2 - 1).AllocationNumber)).Equals(EnumOperandTypes.Constant))
                     {
                         if (!string.IsNullOrEmpty(fbSCRIPT.GetOperandStruct(2 - 1).AllocationNumber))
                         {

@@ -468,7 +468,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     // The condition depends only on row 1 and operand 0, so every control name is
                     // checked but only row 1 comments change.
-                    if (!GlobalFunctions.GetOperandType(fbBlockZRN.GetOperandStruct(0).AllocationNumber.ToString()).Equals(EnumOperandTypes.CONSTANT) && !string.IsNullOrEmpty(fbBlockZRN.GetOperandStruct(0).AllocationNumber.ToString()) && item.Key == (int)1)
+                    if (!GlobalFunctions.GetOperandType(fbBlockZRN.GetOperandStruct(0).AllocationNumber.ToString()).Equals(EnumOperandTypes.Constant) && !string.IsNullOrEmpty(fbBlockZRN.GetOperandStruct(0).AllocationNumber.ToString()) && item.Key == (int)1)
                     {
                         if (control.Name.Contains("Comment_"))
                         {
@@ -493,7 +493,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 foreach (System.Windows.Forms.Control control in item.Value)
                 {
-                    if (!GlobalFunctions.GetOperandType(fbBlockZRN.GetOperandStruct(1).AllocationNumber.ToString()).Equals(EnumOperandTypes.CONSTANT) && !string.IsNullOrEmpty(fbBlockZRN.GetOperandStruct(1).AllocationNumber.ToString()) && item.Key == (int)2)
+                    if (!GlobalFunctions.GetOperandType(fbBlockZRN.GetOperandStruct(1).AllocationNumber.ToString()).Equals(EnumOperandTypes.Constant) && !string.IsNullOrEmpty(fbBlockZRN.GetOperandStruct(1).AllocationNumber.ToString()) && item.Key == (int)2)
                     {
                         if (control.Name.Contains("Comment_"))
                         {
@@ -620,7 +620,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     // Input 1 accepts inputs, internal relays or the always-on status.
                     case 1:
-                        if (enumType == EnumOperandTypes.INPUT || enumType == EnumOperandTypes.INTERNAL_RELAY
+                        if (enumType == EnumOperandTypes.InputRelay || enumType == EnumOperandTypes.InternalRelay
                             || enumType == EnumOperandTypes.Status_ON)
                         {
                             return true;
@@ -632,7 +632,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         }
                     // Input 2 accepts inputs or internal relays only.
                     case 2:
-                        if (enumType == EnumOperandTypes.INPUT || enumType == EnumOperandTypes.INTERNAL_RELAY)
+                        if (enumType == EnumOperandTypes.InputRelay || enumType == EnumOperandTypes.InternalRelay)
                         {
                             return true;
                         }

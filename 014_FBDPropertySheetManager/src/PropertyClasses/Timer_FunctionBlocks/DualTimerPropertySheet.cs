@@ -316,7 +316,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                 WindLDR.Globals.Enums.EnumOperandTypes operandType = WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(e.Value.ToString());
                 // A typed input is rejected both when the base input check fails and when the text
                 // is not a valid operand.
-                if (!UpdatedAndValidatedInputOutput(e) || (operandType == WindLDR.Globals.Enums.EnumOperandTypes.OP_INVALID))
+                if (!UpdatedAndValidatedInputOutput(e) || (operandType == WindLDR.Globals.Enums.EnumOperandTypes.Invalid))
                 {
                     HelperFunctions.ShowError((int)ERROR_TYPE.ERR_THE_OPERAND_IS_INVALID, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;

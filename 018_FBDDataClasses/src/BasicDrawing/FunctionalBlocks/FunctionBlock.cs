@@ -2011,15 +2011,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 if (string.IsNullOrEmpty(value))
                 {
-                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.DEFAULT_BLANK;
+                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.EmptyField;
                 }
-                else if (GlobalFunctions.GetOperandType(value) == EnumOperandTypes.FIXED_INTEGER)
+                else if (GlobalFunctions.GetOperandType(value) == EnumOperandTypes.Constant)
                 {
-                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.CONTENT_ADDRESS;
+                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                 }
                 else
                 {
-                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.DEFAULT_OPERAND;
+                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.AllocationNumberType;
                 }
             }
         }
@@ -2080,7 +2080,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Timers and counters are narrowed to their specific type before their consecutive
             // addresses are marked.
-            if (oPerandType == EnumOperandTypes.TIMER || oPerandType == EnumOperandTypes.COUNTER)
+            if (oPerandType == EnumOperandTypes.Timer || oPerandType == EnumOperandTypes.Counter)
             {
                 oPerandType = GlobalFunctions.GetTimerCounterType(deviceAddress);
             }
@@ -2133,7 +2133,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             EnumOperandTypes eOperandType = FBDDeviceValidation.Instance.GetOperandType(deviceAddress);
 
-            if (eOperandType == EnumOperandTypes.COUNTER)
+            if (eOperandType == EnumOperandTypes.Counter)
             {
                 for (int i = 0; i < count; i++)
                 {
@@ -2141,7 +2141,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     allocationNumber++;
                 }
             }
-            else if (eOperandType == EnumOperandTypes.TIMER)
+            else if (eOperandType == EnumOperandTypes.Timer)
             {
                 for (int i = 0; i < count; i++)
                 {
@@ -2218,7 +2218,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Timer and counter blocks list their own address across consecutive T/TC/TP or
             // C/CC/CP entries instead of as one entry.
-            if (oprandType == EnumOperandTypes.TIMER || oprandType == EnumOperandTypes.COUNTER)
+            if (oprandType == EnumOperandTypes.Timer || oprandType == EnumOperandTypes.Counter)
             {
                 isConsecutiveAddressAllocated = true;
             }
@@ -2280,7 +2280,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 operandNumber++;
 
-                if (eachOperand.EnumOperandFieldType != EnumOperandFieldType.DEFAULT_BLANK)
+                if (eachOperand.EnumOperandFieldType != EnumOperandFieldType.EmptyField)
                 {
                     operand = eachOperand.AllocationNumber;
                     ProcessOperand(operandNumber, GetNumberOfOcupiedOperands(operandNumber), repeats, GetDataTypeOfEachOperand(operandNumber), operand, symbolTable);
@@ -2300,7 +2300,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             OperandStruct eachOperand = operandNumber >= 0 ? this.secondryOperandList[operandNumber] : null;
             if (eachOperand != null)
             {
-                if (eachOperand.EnumOperandFieldType == EnumOperandFieldType.DEFAULT_BLANK || (eachOperand.EnumOperandFieldType == EnumOperandFieldType.DEFAULT_OPERAND && eachOperand.AllocationNumber == string.Empty))
+                if (eachOperand.EnumOperandFieldType == EnumOperandFieldType.EmptyField || (eachOperand.EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType && eachOperand.AllocationNumber == string.Empty))
                 {
                     return;
                 }
@@ -2318,7 +2318,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 return;
             }
 
-            if (temp.OperandType == EnumOperandTypes.FIXED_INTEGER)
+            if (temp.OperandType == EnumOperandTypes.Constant)
             {
                 return;
             }
@@ -2411,7 +2411,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             ICrossReferenceData crwData = new CrossReferenceData();
 
             EnumOperandTypes eOP = GlobalFunctions.GetOperandTypeFromAllocationNumber(operand);
-            if ((eOP == EnumOperandTypes.TIMER) || (eOP == EnumOperandTypes.COUNTER))
+            if ((eOP == EnumOperandTypes.Timer) || (eOP == EnumOperandTypes.Counter))
             {
                 eOP = GlobalFunctions.GetTimerCounterType(operand);
             }
@@ -2424,7 +2424,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_BIT");
             }
-            else if (eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit)
+            else if (eOP == EnumOperandTypes.AnalogInput)
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
             }
@@ -2479,7 +2479,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                 // Analog inputs 2 to 5 on the enhanced touch model take their data type from the
                 // cartridge settings, and this updates the connected block's DataType.
-                if ((eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (connectedBlock.BlockNumber >= 2 && connectedBlock.BlockNumber <= 5))
+                if ((eOP == EnumOperandTypes.AnalogInput) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (connectedBlock.BlockNumber >= 2 && connectedBlock.BlockNumber <= 5))
                 {
                     UpdateDataTypeOfAnalogInput(circuitDiagram, connectedBlock);
 
@@ -2586,19 +2586,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (operandType)
             {
-                case EnumOperandTypes.INPUT:
+                case EnumOperandTypes.InputRelay:
                     data.BlockType = "I";
                     break;
-                case EnumOperandTypes.OUTPUT:
+                case EnumOperandTypes.OutputRelay:
                     data.BlockType = "Q";
                     break;
-                case EnumOperandTypes.MEMORY:
+                case EnumOperandTypes.InternalRelay:
                     data.BlockType = "M";
                     break;
-                case EnumOperandTypes.SM:
+                case EnumOperandTypes.SpecialInternalRelay:
                     data.BlockType = "SM";
                     break;
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.Constant:
                     data.BlockType = "R";
                     break;
                 default:
@@ -2613,11 +2613,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (operand)
             {
-                case EnumOperandTypes.INPUT:
-                case EnumOperandTypes.OUTPUT:
-                case EnumOperandTypes.MEMORY:
-                case EnumOperandTypes.SM:
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
+                case EnumOperandTypes.Constant:
                     terminalTypeOperand = true;
                     break;
             }
@@ -2635,7 +2635,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_BIT");
             }
-            else if (eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit)
+            else if (eOP == EnumOperandTypes.AnalogInput)
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
             }
@@ -2661,7 +2661,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 }
             }
 
-            if ((eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (BlockNumber >= 2 && BlockNumber <= 5))
+            if ((eOP == EnumOperandTypes.AnalogInput) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (BlockNumber >= 2 && BlockNumber <= 5))
             {
                 UpdateDataTypeOfAnalogInput(circuitDiagram, this);
 
@@ -2677,7 +2677,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             if (IsTerminalTypeOperand(eOP))
             {
-                crwData.BlockType = eOP == EnumOperandTypes.SM ? "SM" : this.operandSymbol;
+                crwData.BlockType = eOP == EnumOperandTypes.SpecialInternalRelay ? "SM" : this.operandSymbol;
             }
             else
             {
@@ -2783,20 +2783,20 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 switch (GlobalFunctions.GetOperandType(allocationNumber))
                 {
-                    case EnumOperandTypes.FIXED_INTEGER:
+                    case EnumOperandTypes.Constant:
                     case EnumOperandTypes.INDIRECT_ADDRESS:
                         retVal = 0;
                         break;
 
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                     case EnumOperandTypes.HSC_TIMER:
                     case EnumOperandTypes.HSC_COUNTER:
                         retVal = 6;
                         break;
 
                     case EnumOperandTypes.MODBUS_16_Bit:
-                    case EnumOperandTypes.ANALOG_INPUT_16_Bit:
+                    case EnumOperandTypes.AnalogInput:
                         retVal = 3;
                         break;
                 }
@@ -2904,7 +2904,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         public virtual EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.DEFAULT_OPERAND;
+            return EnumOperandFieldType.AllocationNumberType;
         }
 
         public bool GetRepeatFlag(int operandIndex)
@@ -3692,7 +3692,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             for (int i = 0; i < consectiveCount; i++)
             {
-                if (operandType == EnumOperandTypes.TIMER)
+                if (operandType == EnumOperandTypes.Timer)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForInputConnector(conenctor, crwData, connectedBlock, GetConsecutiveDeviceAdress("T", cnt));
@@ -3704,7 +3704,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     cnt++;
 
                 }
-                else if (operandType == EnumOperandTypes.COUNTER)
+                else if (operandType == EnumOperandTypes.Counter)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForInputConnector(conenctor, crwData, connectedBlock, GetConsecutiveDeviceAdress("C", cnt));
@@ -3753,7 +3753,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                 for (int i = 0; i < consectiveCount; i++)
                 {
-                    if (operandType == EnumOperandTypes.TIMER)
+                    if (operandType == EnumOperandTypes.Timer)
                     {
                         crwData = new CrossReferenceData();
                         AddCRWDataForOutPutConnector(crwData, connectedBlock, GetConsecutiveDeviceAdress("T", cnt));
@@ -3763,7 +3763,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         AddCRWDataForOutPutConnector(crwData, connectedBlock, GetConsecutiveDeviceAdress("TP", cnt));
                         cnt++;
                     }
-                    else if (operandType == EnumOperandTypes.COUNTER)
+                    else if (operandType == EnumOperandTypes.Counter)
                     {
                         crwData = new CrossReferenceData();
                         AddCRWDataForOutPutConnector(crwData, connectedBlock, GetConsecutiveDeviceAdress("C", cnt));
@@ -3812,7 +3812,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             int cnt = this.BlockNumber;
             for (int i = 0; i < consectveCount; i++)
             {
-                if (operandType == EnumOperandTypes.TIMER)
+                if (operandType == EnumOperandTypes.Timer)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForSelfReference(symbolTable, crwData, GetConsecutiveDeviceAdress("T", cnt));
@@ -3822,7 +3822,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     AddCRWDataForSelfReference(symbolTable, crwData, GetConsecutiveDeviceAdress("TP", cnt));
                     cnt++;
                 }
-                else if (operandType == EnumOperandTypes.COUNTER)
+                else if (operandType == EnumOperandTypes.Counter)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForSelfReference(symbolTable, crwData, GetConsecutiveDeviceAdress("C", cnt));
@@ -3840,11 +3840,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             EnumOperandTypes oprandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
 
             // Timers are listed as bits even though IsBitTypeOperand already covers them.
-            if (IsBitTypeOperand(oprandType) || (oprandType.Equals(EnumOperandTypes.TIMER)))
+            if (IsBitTypeOperand(oprandType) || (oprandType.Equals(EnumOperandTypes.Timer)))
             {
                 data.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_BIT");
             }
-            else if (oprandType == EnumOperandTypes.ANALOG_INPUT_16_Bit)
+            else if (oprandType == EnumOperandTypes.AnalogInput)
             {
                 data.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_Integer");
             }
@@ -3855,7 +3855,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             if (IsTerminalTypeOperand(oprandType))
             {
-                data.BlockType = oprandType == EnumOperandTypes.SM ? "SM" : this.OperandSymBol;
+                data.BlockType = oprandType == EnumOperandTypes.SpecialInternalRelay ? "SM" : this.OperandSymBol;
             }
             else
             {
@@ -3885,14 +3885,14 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (operandType)
             {
-                case EnumOperandTypes.INPUT:
-                case EnumOperandTypes.OUTPUT:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
                 case EnumOperandTypes.OUTPUT_CONTACT:
-                case EnumOperandTypes.MEMORY:
-                case EnumOperandTypes.SM:
-                case EnumOperandTypes.TIMER:
-                case EnumOperandTypes.COUNTER:
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
+                case EnumOperandTypes.Constant:
                 case EnumOperandTypes.COUNTER_CONTACT:
                 case EnumOperandTypes.HSC_TIMER_CONTACT:
                 case EnumOperandTypes.HSC_COUNTER_CONTACT:

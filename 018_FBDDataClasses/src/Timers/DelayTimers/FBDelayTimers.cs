@@ -339,10 +339,10 @@ namespace FBDDataClasses.Timers.DelayTimers
                         switch (secondaryOpType)
                         {
                             case EnumOperandTypes.CNSubFormat:
-                            case EnumOperandTypes.CounterPresetValue:
+                            case EnumOperandTypes.CounterPreset:
                             case EnumOperandTypes.DataRegister:
-                            case EnumOperandTypes.DecimalConstant:
-                            case EnumOperandTypes.RealNumberConstant:
+                            case EnumOperandTypes.Constant:
+                            case EnumOperandTypes.ConstantFloat:
                             case EnumOperandTypes.IntegerConstant:
                             case EnumOperandTypes.LD_MemoryInformation:
                             case EnumOperandTypes.ST_MemoryInformation:

@@ -609,9 +609,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 {
                     switch (operandType)
                     {
-                        case EnumOperandTypes.M:
-                        case EnumOperandTypes.Register:
-                        case EnumOperandTypes.SD:
+                        case EnumOperandTypes.InternalRelay:
+                        case EnumOperandTypes.DataRegister:
+                        case EnumOperandTypes.SpecialDataRegister:
                             {
                                 return true;
                             }

@@ -159,7 +159,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 block.ListOfSecondryOperands.Add(tempObj);
 
                 globalOperand = new OperandStruct();
-                globalOperand.EnumOperandFieldType = EnumOperandFieldType.Repeate;
+                globalOperand.EnumOperandFieldType = EnumOperandFieldType.RepeatCountType;
                 globalOperand.AllocationNumber = codeFileData[0].ToString();
                 block.ListOfSecondryOperands.Add(globalOperand);
                 codeFileData.RemoveAt(0);

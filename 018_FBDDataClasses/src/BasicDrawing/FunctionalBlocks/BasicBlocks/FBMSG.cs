@@ -98,7 +98,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             this.displayString = XMLResourceManager.Default.GetMLString("MSG_0", "MSG");
             this.secondryOperandList.Clear();
             this.secondryOperandList.Add(new OperandStruct());
-            this.secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.CONSTANT_OPERAND_FIELD, false, "0"));
+            this.secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, "0"));
             this.fbType = FBD.CommonEnumerations.FBType.MSG;
             this.fbElementConfiguration = new MSGParameters();
 

@@ -137,7 +137,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 #region Allocation Number
 
                 #region K DWORD
-                if (GlobalFunctions.GetOperandType(GetOperandStruct(paramCnt).AllocationNumber) == EnumOperandTypes.Kvalue)
+                if (GlobalFunctions.GetOperandType(GetOperandStruct(paramCnt).AllocationNumber) == EnumOperandTypes.Constant)
                 {
                     // For a constant operand the bytes come from the retention dictionary passed
                     // as the first parameter, keyed by this block's allocation number and then by

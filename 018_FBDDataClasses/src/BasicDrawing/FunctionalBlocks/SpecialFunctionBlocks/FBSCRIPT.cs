@@ -120,7 +120,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 
             // Bit 5 (0x20) of the option byte is set when S1 is not a constant; a constant leaves
             // the byte 0.
-            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == WindLDR.Globals.Enums.EnumOperandTypes.ConstantType)
+            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == WindLDR.Globals.Enums.EnumOperandTypes.Constant)
             {
                 commonData = (byte)((int)commonData | 0x00);
             }
@@ -155,7 +155,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             // A constant S1 is written as its 16-bit value, little-endian; otherwise the operand
             // encoder overwrites these bytes.
             byte[] tmp = BitConverter.GetBytes((ushort)operandValue);
-            if (operandType != WindLDR.Globals.Enums.EnumOperandTypes.ConstantType)
+            if (operandType != WindLDR.Globals.Enums.EnumOperandTypes.Constant)
             {
                 // Data type -1 and type 0 are passed to the encoder for both operands.
                 this.ProcessAllocationNumber(this.GetOperandStruct(index), 0, -1, ref tmp);

@@ -55,7 +55,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             // position, so their order must not change.
             secondryOperandList.Clear();
             secondryOperandList.Add(new OperandStruct());
-            secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.K, false, "1"));
+            secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, "1"));
             foreach (IFBConnector connector in InputConnectors)
             {
                 connector.IsInversionPossible = true;
