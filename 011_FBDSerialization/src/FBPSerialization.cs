@@ -6,10 +6,9 @@ using System.Text;
 using WindLDR.CommonInterfaces.TagManager;
 using System.Drawing;
 using WindLDR.Globals;
-using WindLDR.Devices;
 using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
-using WindLDR.ProjectManager;
 using FBCommonInterfaces;
 using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.ScriptManager.Interfaces;
@@ -218,7 +217,7 @@ namespace FBDSerialization
         public void SaveScriptFilesForFBD(IProgramEditor programEditor, string workingDirectory)
         {
             var scriptTable = programEditor.ScriptTable.GetScriptList;
-            IPLC plc = programEditor.GetPlc();
+            IPlc plc = programEditor.GetPlc();
 
             foreach (KeyValuePair<int, IScript> entry in programEditor.ScriptTable.GetScriptList)
             {

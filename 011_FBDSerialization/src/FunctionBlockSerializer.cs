@@ -6,16 +6,13 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
-using WindLDR.Devices;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces;
 using CommonInterfaces;
 using FBDDataClasses.Wire;
 using FBDDataClasses;
-using FBDDataClasses.Delegates;
 using FBD.CommonEnumerations;
-using WindLDR.Globals.Operands;
 
 namespace FBDSerialization
 {

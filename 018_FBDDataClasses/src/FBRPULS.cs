@@ -8,28 +8,18 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.EventArguments;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.GlobalInterfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.UIComponents;
-using WindLDR.Globals.UIComponents.MessageBoxComponent;
-using WindLDR.Globals.UIComponents.ProjectExplorerControl;
-using WindLDR.Globals.Collections;
-using WindLDR.Globals.SerializationHelper;
 
 using FBCommonInterfaces;
 using FBDValidation;
-using FBDValidation.Interface;
 using FBDConfigurationManagement;
 
 using FBD.CommonEnumerations;
 
 using System.Runtime.Remoting.Messaging;
-using MessageHandler;
 
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using WindLDR.CommonInterfaces.TagManager;

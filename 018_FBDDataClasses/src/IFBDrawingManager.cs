@@ -2,9 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using FBCommonInterfaces;
-using FBDCommonClasses;
-using FBDDataClasses.BasicDrawing.Misc;
-using WindLDR.CommonClasses.BaseClasses;
 using WindLDR.Globals.Enums;
 
 namespace FBDDataClasses

@@ -1,10 +1,7 @@
 using FBCommonInterfaces;
-using FBD.CommonDataClasses;
 using FBD.CommonEnumerations;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.ExceptionDispatcher.CommonException;
-using WindLDR.Globals.ExceptionDispatcher;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals;
 using WindLDR.CommonInterfaces.TagManager;

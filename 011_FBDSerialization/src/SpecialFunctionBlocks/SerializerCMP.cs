@@ -47,7 +47,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
             }
             else
             {
-                string OperationMode = BaseSerializer.ReadString(reader, length);
+                string OperationMode = ReadString(reader, length);
                 ((FBDDataClasses.SpecialFunctionBlocks.FBCMP)block).OperatorMode = OperationMode;
             }
 

@@ -29,7 +29,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
             foreach (OperandStruct tFus in listOfSecondryOperand)
             {
                 string operand = tFus.AllocationNumber;
-                ISymbol tag = currentSymbolTable.Find(operand);
+                ISymbol tag = symbolTable.Find(operand);
                 if (tag != null)
                 {
                     operand = tag.GetLanguageIndependentAllocationNumber();
@@ -77,7 +77,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 {
                     string deviceName = ReadString(binaryReader, sizeOfString);
 
-                    operandStruct = SerializationUtility.AddNewDeviceAddressToSymbolTable(currentSymbolTable, deviceName);                   
+                    operandStruct = SerializationUtility.AddNewDeviceAddressToSymbolTable(symbolTable, deviceName);                   
                 }
                 operands.Add(operandStruct);
             }

@@ -1,4 +1,5 @@
 using FBCommonInterfaces;
+using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using System;
 using System.IO;
@@ -166,7 +167,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
 
             // Any block type other than FBLOG is cast to FBDTRACE, and the cast throws if it is
             // neither.
-            if (block.FunctionBlockType == EnumFBTypes.FBLOG)
+            if (block.FunctionBlockType == FBType.DLOG)
                 fblog = (FBDLOG)block;
             else
                 fbtrace = (FBDTRACE)block;

@@ -46,7 +46,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 // symbol table.
                 if (!string.IsNullOrEmpty(deviceName))
                 {
-                    SerializationUtility.AddNewDeviceAddressToSymbolTable(currentSymbolTable, deviceName);
+                    SerializationUtility.AddNewDeviceAddressToSymbolTable(symbolTable, deviceName);
                 }
                 currentBlock.SetOperandStructValue(OperandIndex, deviceName);
             }

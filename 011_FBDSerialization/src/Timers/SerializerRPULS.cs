@@ -5,12 +5,8 @@ using System.IO;
 
 using FBD.CommonEnumerations;
 using FBCommonInterfaces;
-using FBD.CommonFunctions;
 using FBDDataClasses;
-using FBDDataClasses.Serialization;
-using FBDDataClasses.Serialization.FileFormat9x;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using FBD.BasicExpressionClasses;
 using WindLDR.CommonInterfaces.TagManager;
 
 

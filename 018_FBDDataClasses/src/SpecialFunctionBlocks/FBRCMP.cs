@@ -6,7 +6,6 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBCommonInterfaces;
 using System.Drawing;
 using WindLDR.CommonInterfaces.RungManagement;
-using FBDDataClasses.CrossReferenceBuilder;
 using WindLDR.Globals.ResourceManagement;
 
 namespace FBDDataClasses.SpecialFunctionBlocks

@@ -1,7 +1,5 @@
 using FBCommonInterfaces;
 using FBDDataClasses;
-using FBDDataClasses.Serialization;
-using FBDDataClasses.Serialization.FileFormat9x;
 using FBDDataClasses.Timers.DelayTimers;
 using System;
 using System.IO;

@@ -1,12 +1,7 @@
 using FBCommonInterfaces;
 using FBDConfigurationManagement;
-using FBDConfigurationManagement.PLC;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Calendar;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Communication;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.DataControls;
-using FBDDataClasses.SpecialBasicDrawing.FunctionalBlocks;
 using FBDValidation;
 using System;
 using System.Collections.Generic;
@@ -20,35 +15,22 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.Types;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.MessageHandler;
 using WindLDR.TagManager;
 using FBD.FBDGlobal;
 using FBDDataClasses.Wire;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Conversions;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Timers;
 
 using FBDDataClasses.SpecialFunctionBlocks;
-using FBDDataClasses.SpecialFunctionBlocks.TeachingPendants;
 using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.DataShifts;
-using FBDDataClasses.SpecialBasicDrawing.FunctionalBlocks.SpecialFunctionBlocks.ModbusServer.FunctionBlocks;
-using WindLDR.DataClasses.PLCs.FT1A;
-using WindLDR.DataClasses.PLCs.FT1A.SpecialDataRegisterArea;
-using WindLDR.DataClasses.Online.PLCComunication;
 
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Cams;
 using static FBD.CommonEnumerations.FBType;
-using WindLDR.ConfigurationManagement.Model;
-using WindLDR.ConfigurationManagement.Controller;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 {

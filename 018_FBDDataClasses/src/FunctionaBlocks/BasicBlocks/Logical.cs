@@ -5,7 +5,6 @@ using System.Drawing;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.CommonUIFunctions;
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using FBCommonInterfaces;
-using FBDCommonInterfaces;
 using FBDDataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;

@@ -1,5 +1,4 @@
 using FBCommonInterfaces;
-using FBDCommonInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

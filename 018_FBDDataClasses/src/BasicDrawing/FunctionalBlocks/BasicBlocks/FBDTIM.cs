@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDCommonInterfaces;
 using FBDDataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs;

@@ -2,10 +2,6 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 {
     using CommonInterfaces;
     using FBCommonInterfaces;
-    using FBDCommonClasses.BasicDrawing.CommonCircuit;
-    using FBDDataClasses.BasicDrawing.CommonCircuit;
-    using FBDValidation.FunctionalBlocks;
-    using Globals.ResourceManagement;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDCommonClasses;
 using FBDValidation;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
 using WindLDR.CommonInterfaces.TagManager;

@@ -9,7 +9,6 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Properties;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using WindLDR.DataClasses.PLCs;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using FBCommonInterfaces;
 using CommonInterfaces;
-using Globals.ResourceManagement;
-using Globals.Interfaces;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
@@ -14,8 +12,6 @@ using WindLDR.CommonInterfaces.BinaryCodeGenerator;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals;
-using CommonClasses.AdditionalDetails;
-using MessageHandler;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 {

@@ -12,14 +12,8 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
-using WindLDR.DataClasses.SymbolTable;
-using WindLDR.BitDevices.UI;
-using WindLDR.WordDevices.XG5000Devices;
-using WindLDR.BitDevices.XG5000Devices;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.WordDevices.UI;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Controls.Devices;
 
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks

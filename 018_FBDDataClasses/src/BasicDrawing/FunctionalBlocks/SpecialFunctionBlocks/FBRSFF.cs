@@ -5,11 +5,8 @@ using FBCommonInterfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
-using WindLDR.DataClasses.SymbolTable;
-using WindLDR.BitDevices.XG5000Devices;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Controls.Devices;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 {

@@ -1,9 +1,5 @@
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using FBDDataClasses.Communication;
-using FBDDataClasses.Communication.Encoding;
-using FBDDataClasses.Helper;
-using FBDDataClasses.Helper.KeywordHelpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,17 +7,14 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using FBDValidation;
-using FBDValidation.ValidationObject;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using System.Security.Cryptography;
 using WindLDR.CommonInterfaces.TagManager;
 
-using static WindLDR.Globals.Constants.ErrorWarningMessages;
 
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals;
-using static WindLDR.Globals.Constants.GeneralManager;
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 {
     /// <summary>

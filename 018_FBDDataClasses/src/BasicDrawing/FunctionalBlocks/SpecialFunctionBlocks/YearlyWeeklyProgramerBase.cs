@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using FBCommonInterfaces;
 using CommonInterfaces;
-using Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using FBD.CommonEnumerations;
-using ValidationIDs;
 using WindLDR.DataClasses.PLCs;
-using ErrorManagementIDs;
-using MessageHandler;
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.PLCs.SpecificPLCs;
 using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
