@@ -16,8 +16,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using ICircuitDiagram = FBCommonInterfaces.ICircuitDiagram;
 using IFBEntity = FBCommonInterfaces.IFBEntity;
-using IFBLine = FBCommonInterfaces.IFBLine;
-using IFBRectangle = FBCommonInterfaces.IFBRectangle;
 using IFunctionBlock = FBCommonInterfaces.IFunctionBlock;
 using ITextObject = FBCommonInterfaces.ITextObject;
 using IUndoRedo = FBCommonInterfaces.IUndoRedo;
@@ -778,7 +776,7 @@ namespace FBDDataClasses
         /// <returns></returns>
         public bool IsFunctionBlockValidForSelectedPlc(FBType fbType)
         {
-            FBInfo fbInfoObj = FBConfigurationDataHandler.Instance.GetInstructionInfo(fbType);
+            IFunctionBlockInfo fbInfoObj = FBConfigurationDataHandler.Instance.GetInstructionInfo(fbType);
             if (fbInfoObj == null)
             {
                 return false;

@@ -37,6 +37,11 @@ namespace FBDDataClasses
     [Serializable]
     public class FBRPULS : FunctionBlock
     {
+        private const int OP_COUNT_ZERO = 0;
+        private const int OP_COUNT_ONE = 1;
+        private const int OP_COUNT_TWO = 2;
+        private const int OP_COUNT_TEN = 10;
+        private const int OP_COUNT_HUNDRED = 100;
         private int timeUnit;
         private int operationMode;
         private object onTimeUpperLimit ;
@@ -256,7 +261,7 @@ namespace FBDDataClasses
         {
             BinaryCodeGenerator binCodeobj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
 
-            return binCodeobj.GetMnemonicOperand(bytArray, 0, ref addSize);
+            return binCodeobj.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
         }
 
         /// <summary>
@@ -477,7 +482,7 @@ namespace FBDDataClasses
             string allocNumber = OperandStructure.AllocationNumber;
             int monitorType = this.GetBlockMonitorType(0, allocNumber);
             // The block is always monitored as a bit whatever monitor type is computed above.
-            return (int)EnumOperandDataTypes.BIT;
+            return (int)EnumOperandTypes.Bit;
         }
 
         /// <summary>

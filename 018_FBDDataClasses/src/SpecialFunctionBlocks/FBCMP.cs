@@ -9,7 +9,6 @@ using WindLDR.Globals.Enums;
 using CommontInterfaces = CommonInterfaces;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using WindLDR.CommonInterfaces.RungManagement;
-using CommonDefnsData = CommonClasses.CommonDefinations;
 using WindLDR.DataClasses.PLCs;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;

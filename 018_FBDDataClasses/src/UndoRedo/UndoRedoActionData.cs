@@ -37,12 +37,12 @@ namespace FBDDataClasses.UndoRedo
         {
             return new FBDDataClasses.Wire.Wire(entity.SourceConnector, entity.EndConnector);
         }
-        protected void RaiseExcuteCommandEvent(UndoRedoCommandActionType actionType, IFBEntity entity, Enums.ActionType undoRedoAction)
+        protected void RaiseExcuteCommandEvent(UndoRedoCommandActionType actionType, IFBEntity entity, WindLDR.Globals.Enums.ActionType undoRedoAction)
         {
             UndoRedoActionArgs arg = new UndoRedoActionArgs(actionType, entity, undoRedoAction);
             OnExecuteCommand.Invoke(this, arg);
         }
-        protected void RaiseExcuteCommandEvent(UndoRedoCommandActionType actionType, ITextObject txtobj, Enums.ActionType undoRedoAction)
+        protected void RaiseExcuteCommandEvent(UndoRedoCommandActionType actionType, ITextObject txtobj, WindLDR.Globals.Enums.ActionType undoRedoAction)
         {
             UndoRedoActionArgs arg = new UndoRedoActionArgs(actionType, txtobj, undoRedoAction);
             OnExecuteCommand.Invoke(this, arg);

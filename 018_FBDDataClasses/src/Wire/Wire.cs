@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using FBCommonInterfaces;
 using CommonEnumerations = FBD.CommonEnumerations;
-using CommonDefnsData = CommonClasses.CommonDefinations;
-using CommonAlloclibrary = CommonClasses.InstructionAlloc;
 using System.Drawing;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using FBDDataClasses.BasicDrawing;
-using CommonDefinations = CommonClasses.CommonDefinations;
 
 namespace FBDDataClasses.Wire
 {

@@ -61,7 +61,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 				for (Index = 0; Index < ListOfSecondryOperands.Count; Index++)
 				{
 					tempArray = new byte[2];
-					EnumDataTypes dataType = GlobalFunctions.GetOperandType(GetOperandStruct(Index).AllocationNumber);
+					EnumOperandTypes dataType = GlobalFunctions.GetOperandType(GetOperandStruct(Index).AllocationNumber);
 
 					ProcessAllocationNumber(GetOperandStruct(Index), 0, (int)EnumDataTypes.NoDataType, ref tempArray);
 

@@ -18,7 +18,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         {
             foreach (ITextObject txtObj in UndoRedoData.TextObjectEntityList)
             {
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, txtObj, Enums.ActionType.UndoAction);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, txtObj, WindLDR.Globals.Enums.ActionType.UndoAction);
             }
         }
 
@@ -28,7 +28,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Adds a deep clone on each redo, so the stored objects are never handed to the
                 // add handler and every redo adds fresh copies.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, txtObj.DeepClone(), Enums.ActionType.RedoAction);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, txtObj.DeepClone(), WindLDR.Globals.Enums.ActionType.RedoAction);
             }
         }
     }

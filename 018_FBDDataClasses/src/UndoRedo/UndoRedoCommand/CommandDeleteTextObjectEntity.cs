@@ -20,7 +20,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             foreach (ITextObject txtObj in UndoRedoData.TextObjectEntityList)
             {
                 // The stored objects themselves are re-added, not copies of them.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, txtObj, Enums.ActionType.UndoAction);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, txtObj, WindLDR.Globals.Enums.ActionType.UndoAction);
             }
         }
 
@@ -30,7 +30,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Passes a deep clone rather than the stored object, so the remove handler never
                 // receives the entries kept for the next undo.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, txtObj.DeepClone(), Enums.ActionType.RedoAction);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, txtObj.DeepClone(), WindLDR.Globals.Enums.ActionType.RedoAction);
             }
         }
     }

@@ -1,4 +1,5 @@
 using FBCommonInterfaces;
+using FBD.CommonEnumerations;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -390,7 +391,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 for (int index = 1; index < numberOfSecondryOperands; index++)
                 {
                     operandStruct = ListOfSecondryOperands[index];
-                    if (operandStruct.EnumOperandFieldType == EnumOperandFieldType.CONSTANTDATASTRING || (operandStruct.EnumOperandFieldType == EnumOperandFieldType.CONSTANTDATA && (FunctionBlockType == EnumFunctionBlockType.DLOG || FunctionBlockType == EnumFunctionBlockType.TRACE)))
+                    if (operandStruct.EnumOperandFieldType == EnumOperandFieldType.CONSTANTDATASTRING || (operandStruct.EnumOperandFieldType == EnumOperandFieldType.CONSTANTDATA && (FunctionBlockType == FBType.DLOG || FunctionBlockType == FBType.DTrace)))
                     {
                         // Index 3 is exempt because it holds the log count rather than a user
                         // string.
@@ -406,7 +407,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     }
                     else
                     {
-                        if (FunctionBlockType == EnumFunctionBlockType.DLOG || FunctionBlockType == EnumFunctionBlockType.TRACE)
+                        if (FunctionBlockType == FBType.DLOG || FunctionBlockType == FBType.DTrace)
                         {
                             // Index 4 is the first logged operand and is not checked by this test;
                             // from 5 on, constant repeat counts hit the first branch instead.
@@ -415,7 +416,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
                                 if (string.IsNullOrEmpty(operandStruct.AllocationNumber) || operandStruct.AllocationNumber.Equals("0"))
                                 {
-                                    if (FunctionBlockType == EnumFunctionBlockType.DLOG)
+                                    if (FunctionBlockType == FBType.DLOG)
                                     {
                                         errorMessage = string.Format(xmlResourceManager.GetMLString("LoggingSettingValidationError_DLOG"), propertyName);
                                     }
@@ -449,7 +450,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             if (numberOfSecondryOperands < 5)
             {
                 propertyName = "";
-                if (FunctionBlockType == EnumFunctionBlockType.DLOG)
+                if (FunctionBlockType == FBType.DLOG)
                 {
                     errorMessage = xmlResourceManager.GetMLString("LoggingSettingValidationError_DLOG");
                 }

@@ -1,4 +1,5 @@
 using FBCommonInterfaces;
+using FBD.CommonEnumerations;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -55,7 +56,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             // secondaryoperandIndex comes back as 4, so the log loop begins at the first operand
             // pair.
             byte[] parameterArray = GetCommonBinaryData(ref jump_size, ref noOfOperands, ref secondaryoperandIndex, parameters);
-            binaryData.Add(byte.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)EnumFunctionBlockType.TRACE)));
+            binaryData.Add(byte.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)FBType.DTrace)));
 
             ProceessLoggingSetting(secondryOperandList, ref jump_size, noOfOperands, ref secondaryoperandIndex);
 

@@ -1274,7 +1274,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             int len = 0;
             // Decodes the operand from the front of the buffer without consuming it; the four
             // removals below do that.
-            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, out len, 255);
+            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
             if (operand1 != string.Empty)
             {
                 symboltable.CheckAndAdd(operand1);
@@ -1451,7 +1451,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             SetBasicParametersForMSG(ref parameter, "Word Device", ref codeFileData);
             BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             int len = 0;
-            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, out len, 255);
+            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
             if (operand1 != string.Empty)
             {
                 operand1 = symboltable.CheckAndAdd(operand1);
@@ -1526,7 +1526,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             BinaryCodeGenerator obj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
             int len = 0;
-            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, out len, 255);
+            string operand1 = obj.GetMnemonicOperand(codeFileData.GetDataBuffer(), 0, ref len, 255);
 
             if (operand1 != string.Empty)
             {
@@ -1870,7 +1870,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         /// <param name="compareData">
         /// The compare data.
         /// </param>
-        public override void GetParameterDataSpecificToFB(IFunctionBlock functionBlock, out List<string> compareColumnsNames, out List<string> compareData)
+        public override void GetParameterDataSpecificToFB(IFunctionBlock functionBlock, ref List<string> compareColumnsNames, ref List<string> compareData)
         {
             string enabled = XMLResourceManager.Default.GetMLString("IDS_ENABLED");
             string disabled = XMLResourceManager.Default.GetMLString("IDS_DISABLED");

@@ -173,7 +173,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             // TRG is required and RST optional; the entries are appended to inputInfoList on every
             // call.
             inputInfoList.Add(CreateInputInfoList("TRG", 1, false));
-            inputInfoList.Add(CreateInputInfoList("RST", 2, isOptional: true));
+            inputInfoList.Add(CreateInputInfoList("RST", 2, unconnectedAllowed: true));
             ValidateInputConnectorsUnconnectedState(block, ref isValid, inputInfoList);
 
 

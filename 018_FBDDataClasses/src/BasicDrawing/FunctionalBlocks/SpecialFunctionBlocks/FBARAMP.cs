@@ -35,7 +35,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             : base(startPos, fbInfo)
         {
             InitSecondryOperandList(3);
-            BlockType = (int)EnumBlockType.ARAMP;
+            BlockType = (int)BlockTypeName.ARAMP;
             foreach (IFBConnector connector in InputConnectors)
             {
                 connector.IsInversionPossible = true;

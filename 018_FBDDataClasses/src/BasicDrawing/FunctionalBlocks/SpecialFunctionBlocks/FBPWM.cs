@@ -41,7 +41,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             : base(startPos, fbInfo)
         {
             InitSecondryOperandList(2);
-            BlockType = (int)EnumTreeCategories.SpecialFunctionBlock;
+            BlockType = (int)BlockTypeName.PWM;
 
             outputPulseFrequency = 100; //100 Hz
             pulseWithRadio = 50;

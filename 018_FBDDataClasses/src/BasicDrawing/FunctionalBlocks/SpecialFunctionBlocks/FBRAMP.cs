@@ -268,7 +268,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                 baTempBinaryData = new byte[2];
 
                 // The operand type is computed here but not used when filling the buffer.
-                UInt32 _operandType = WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(this.GetOperandStruct(i).AllocationNumber);
+                UInt32 _operandType = (UInt32)WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(this.GetOperandStruct(i).AllocationNumber);
                 ProcessAllocationNumber(GetOperandStruct(i), 0, -1, ref baTempBinaryData);
                 baBinaryData[index] = baTempBinaryData[0];
                 index++;
