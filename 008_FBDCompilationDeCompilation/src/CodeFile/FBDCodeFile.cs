@@ -658,7 +658,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		private void AddToOutputTerminalList(DataBuffer codefile, IFunctionBlock outputBlock)
 		{
 			int length = 0;
-			string mnemonicOperand = codeGeneratorFT1A.GetMnemonicOperand(codefile.GetDataBuffer(), 0, ref length);
+			string mnemonicOperand = codeGeneratorFT1A.GetMnemonicOperand(codefile.GetDataBuffer(), 0, ref length, 0);
 			for (int i = 0; i < length; i++)
 			{
 				codefile.RemoveAt(0);
@@ -742,7 +742,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					inputConnector.IsInverted = true;
 					dataBuffer[1] = (byte)(b ^ 0x20);
 				}
-				string mnemonicOperand = codeGeneratorFT1A.GetMnemonicOperand(dataBuffer.GetDataBuffer(), 0, ref length);
+				string mnemonicOperand = codeGeneratorFT1A.GetMnemonicOperand(dataBuffer.GetDataBuffer(), 0, ref length, 0);
 				for (int i = 0; i < 4; i++)
 				{
 					dataBuffer.RemoveAt(0);
@@ -805,7 +805,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					inputConnector.IsInverted = true;
 					dataBuffer[1] = (byte)(b ^ 0x20);
 				}
-				string mnemonicOperand = codeGeneratorFT1A.GetMnemonicOperand(dataBuffer.GetDataBuffer(), 0, ref length);
+				string mnemonicOperand = codeGeneratorFT1A.GetMnemonicOperand(dataBuffer.GetDataBuffer(), 0, ref length, 0);
 				for (int i = 0; i < length; i++)
 				{
 					dataBuffer.RemoveAt(0);
@@ -858,9 +858,9 @@ namespace FBDCompilationDeCompilation.CodeFile
 			{
 				return;
 			}
-			((IProgramEditor)circuitDiagram).SetCommentDownloadSetting(0, isEnabled: true);
-			((IProgramEditor)circuitDiagram).SetCommentDownloadSetting(4, isEnabled: false);
-			((IProgramEditor)circuitDiagram).SetCommentDownloadSetting(7, isEnabled: true);
+			((IProgramEditor)circuitDiagram).SetCommentDownloadSetting(0, newSetting: true);
+			((IProgramEditor)circuitDiagram).SetCommentDownloadSetting(4, newSetting: false);
+			((IProgramEditor)circuitDiagram).SetCommentDownloadSetting(7, newSetting: true);
 			ArrayList arrayList = ((IProgramEditor)circuitDiagram).GenerateBinaryDataForCommentDownload(convertWithComments: true);
 			DataBuffer dataBuffer = new DataBuffer();
 			if (arrayList != null)
@@ -1173,7 +1173,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			for (int i = 0; i < totalTimersSupported; i++)
 			{
 				string text = string.Format("{0}{1}", "T", i.ToString());
-				text = GlobalFunctions.IncrementOperand(text);
+				text = GlobalFunctions.IncrementOperand(text, 0);
 				if (!dictionary.ContainsKey(text))
 				{
 					continue;
@@ -1322,7 +1322,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			for (int i = 0; i < totalCountersSuported; i++)
 			{
 				string text = string.Format("{0}{1}", "C", i.ToString());
-				text = GlobalFunctions.IncrementOperand(text);
+				text = GlobalFunctions.IncrementOperand(text, 0);
 				if (dictionary.ContainsKey(text))
 				{
 					dictionary.TryGetValue(text, out var value);
@@ -1455,7 +1455,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			{
 				int num2 = i / 8 * 10 + i % 8;
 				string text = string.Format("{0}{1}", "AI", num2.ToString());
-				text = GlobalFunctions.IncrementOperand(text);
+				text = GlobalFunctions.IncrementOperand(text, 0);
 				if (dictionary.ContainsKey(text))
 				{
 					dictionary.TryGetValue(text, out var value);
@@ -1485,7 +1485,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			for (int i = 0; i < totalFunctonBlockSupported; i++)
 			{
 				string text = string.Format("{0}{1}", "B", i.ToString());
-				text = GlobalFunctions.IncrementOperand(text);
+				text = GlobalFunctions.IncrementOperand(text, 0);
 				if (mapFunctionBlockDeviceAddress.ContainsKey(text))
 				{
 					mapFunctionBlockDeviceAddress.TryGetValue(text, out var value);
@@ -1498,7 +1498,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			for (int i = 0; i < totalTimersSupported; i++)
 			{
 				string text = string.Format("{0}{1}", "T", i.ToString());
-				text = GlobalFunctions.IncrementOperand(text);
+				text = GlobalFunctions.IncrementOperand(text, 0);
 				if (mapFunctionBlockDeviceAddress.ContainsKey(text))
 				{
 					mapFunctionBlockDeviceAddress.TryGetValue(text, out var value2);
@@ -1511,7 +1511,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 			for (int i = 0; i < totalCountersSuported; i++)
 			{
 				string text = string.Format("{0}{1}", "C", i.ToString());
-				text = GlobalFunctions.IncrementOperand(text);
+				text = GlobalFunctions.IncrementOperand(text, 0);
 				if (mapFunctionBlockDeviceAddress.ContainsKey(text))
 				{
 					mapFunctionBlockDeviceAddress.TryGetValue(text, out var value3);
@@ -1598,7 +1598,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 				{
 					int num = j / 8 * 10 + j % 8 + 40 * i;
 					string text = string.Format("{0}{1}", "Q", num.ToString());
-					text = GlobalFunctions.IncrementOperand(text);
+					text = GlobalFunctions.IncrementOperand(text, 0);
 					if (!list.Contains(text))
 					{
 						list.Add(text);
@@ -1646,7 +1646,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					{
 						dataBuffer.Add(data);
 					}
-					for (int i = 0; i < item2.InputConnectors.Count; i++)
+					for (int i = 0; i < item2.InputConnectors.Length; i++)
 					{
 						IFBConnector inputConnector = item2.InputConnectors[i];
 						if (inputConnector.IsConnectedToBlock)
@@ -2050,7 +2050,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		private IFunctionBlock CreateOutputTerminalBlock(int index, IFunctionBlock outputBlock)
 		{
 			string text = outputBlock.OperandSymBol + index.ToString("0000");
-			text = GlobalFunctions.IncrementOperand(text);
+			text = GlobalFunctions.IncrementOperand(text, 0);
 			outputBlock.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, text);
 			outputBlock.BlockNumber = index;
 			AddEntityToCircuitDiagram(outputBlock);

@@ -15,11 +15,55 @@ namespace FBConfigurationManagement
 
     /// <summary>
     /// Function blocks the current controller supports, read from its FT1AInsInfo_X...FBD.xml:
-    /// one row per block, holding the block's ID.
+    /// one FunctionBlock row per block, holding the block's ID.
     /// </summary>
     [Serializable]
     public class PLCFunctionBlock : DataSet
     {
+        public PLCFunctionBlock()
+        {
+            DataSetName = "PLCFunctionBlock";
+            Tables.Add(new FunctionBlockDataTable());
+        }
+
+        public FunctionBlockDataTable FunctionBlock
+        {
+            get { return (FunctionBlockDataTable)Tables["FunctionBlock"]; }
+        }
+
+        [Serializable]
+        public class FunctionBlockDataTable : DataTable
+        {
+            public FunctionBlockDataTable()
+                : base("FunctionBlock")
+            {
+                Columns.Add("ID", typeof(string));
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(FunctionBlockRow);
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new FunctionBlockRow(builder);
+            }
+        }
+
+        public class FunctionBlockRow : DataRow
+        {
+            internal FunctionBlockRow(DataRowBuilder builder)
+                : base(builder)
+            {
+            }
+
+            public string ID
+            {
+                get { return (string)this["ID"]; }
+                set { this["ID"] = value; }
+            }
+        }
     }
 
     /// <summary>
