@@ -22,7 +22,7 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.TagManager;
-using FBD.FBDGlobal;
+using static FBD.FBDGlobal;
 using FBDDataClasses.Wire;
 
 using FBDDataClasses.SpecialFunctionBlocks;
