@@ -6,16 +6,13 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
-using WindLDR.Devices;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces;
 using CommonInterfaces;
 using FBDDataClasses.Wire;
 using FBDDataClasses;
-using FBDDataClasses.Delegates;
 using FBD.CommonEnumerations;
-using WindLDR.Globals.Operands;
 
 namespace FBDSerialization
 {
@@ -77,9 +74,9 @@ namespace FBDSerialization
             // As there are many blocks where the IO mapping is based on the position of the IO,
             // we are adding a condition so that the selection will be saved only for blocks where
             // positions of the IO remains fixed.
-            if (blockType == FBType.Nor || blockType == FBType.Nand || 
-                blockType == FBType.Or || blockType == FBType.Xor || 
-                blockType == FBType.And || blockType == FBType.Xnor || 
+            if (blockType == FBType.NOR || blockType == FBType.NAND || 
+                blockType == FBType.OR || blockType == FBType.XOR || 
+                blockType == FBType.AND || blockType == FBType.XNOR || 
                 blockType == FBType.Loard || blockType == FBType.Lxorrd || 
                 blockType == FBType.Landrd || blockType == FBType.Hlt ||
                 blockType == FBType.Lnor || blockType == FBType.Lnand ||
@@ -157,9 +154,9 @@ namespace FBDSerialization
             // As there are many blocks where the IO mapping is based on the position of the IO,
             // we are adding a condition so that the selection will be saved only for blocks where
             // positions of the IO remains fixed.
-            if (blockType == FBType.Nor || blockType == FBType.Nand || 
-                blockType == FBType.Or || blockType == FBType.Xor || 
-                blockType == FBType.And || blockType == FBType.Xnor || 
+            if (blockType == FBType.NOR || blockType == FBType.NAND || 
+                blockType == FBType.OR || blockType == FBType.XOR || 
+                blockType == FBType.AND || blockType == FBType.XNOR || 
                 blockType == FBType.Loard || blockType == FBType.Lxorrd || 
                 blockType == FBType.Landrd || blockType == FBType.Hlt ||
                 blockType == FBType.Lnor || blockType == FBType.Lnand || blockType == FBType.Lxor || 
@@ -233,25 +230,25 @@ namespace FBDSerialization
         {
             switch (dataType)
             {
-                case EnumDataTypes.None:
+                case EnumDataTypes.NoDataType:
                     return 0;
 
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Word:
                     return 1;
 
-                case EnumDataTypes.LINT:
+                case EnumDataTypes.Integer:
                     return 2;
 
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Double:
                     return 3;
 
-                case EnumDataTypes.LREAL:
+                case EnumDataTypes.Long:
                     return 4;
 
-                case EnumDataTypes.TIME:
+                case EnumDataTypes.Float:
                     return 5;
 
-                case EnumDataTypes.TIME32:
+                case EnumDataTypes.Bit:
                     return 6;
             }
             return 0;
@@ -277,27 +274,27 @@ namespace FBDSerialization
             switch (dataType)
             {
                 case 0 :
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
 
                 case 1:
-                    return EnumDataTypes.DINT;
+                    return EnumDataTypes.Word;
 
                 case 2:
-                    return EnumDataTypes.LINT;
+                    return EnumDataTypes.Integer;
 
                 case 3:
-                    return EnumDataTypes.REAL;
+                    return EnumDataTypes.Double;
 
                 case 4:
-                    return EnumDataTypes.LREAL;
+                    return EnumDataTypes.Long;
 
                 case 5:
-                    return EnumDataTypes.TIME;
+                    return EnumDataTypes.Float;
 
                 case 6:
-                    return EnumDataTypes.TIME32;
+                    return EnumDataTypes.Bit;
             }
-            return EnumDataTypes.Invalid;
+            return EnumDataTypes.NoDataType;
         }
     }
 }

@@ -138,9 +138,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 CreateTextBoxControlAndSetPropertyValue(strPropertyName, strComment, listControls);
 
                 mapColControls.Add(iSecondryOptIndex, listControls);
-                EnumOperandTypes type = operand.AllocationNumber == string.Empty ? EnumOperandTypes.SPECIAL_ADDRESS : GlobalFunctions.GetOperandType(operand.AllocationNumber);
+                EnumOperandTypes type = operand.AllocationNumber == string.Empty ? EnumOperandTypes.Constant : GlobalFunctions.GetOperandType(operand.AllocationNumber);
 
-                if (operand.AllocationNumber == string.Empty || type == EnumOperandTypes.SPECIAL_ADDRESS)
+                if (operand.AllocationNumber == string.Empty || type == EnumOperandTypes.Constant)
                 {
                     SetPropertiesReadOnly(true, strPropertyName);
                 }
@@ -245,7 +245,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     // Only a change away from WORD gets this check: the old word-sized addresses
                     // are released and the new size must still fit without overlapping other
                     // blocks; on failure the old type and its reservation are restored.
-                    if (oldDataType == EnumDataTypes.WORD)
+                    if (oldDataType == EnumDataTypes.Word)
                     {
                         functionBlock.DataType = oldDataType;
                         functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, false);
@@ -287,7 +287,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandName1);
                     // An input is accepted only when the connection check passes and the operand
                     // type is not OTHERS; otherwise an error is shown and false is returned.
-                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.OTHERS)
+                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Invalid)
                     {
                         mapPropertyValue[e.Property.Name] = operandName1;
                         status = true;
@@ -341,7 +341,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 FBType fbType = blockBase.FunctionBlockType;
                 // Only up and down counters write the tag into operand slot propertyIndex - 1,
                 // e.g. TagName_1 goes to slot 0, and show it as both tag and device address.
-                if (fbType == FBType.UP_COUNTER || fbType == FBType.DOWN_COUNTER)
+                if (fbType == FBType.CNT || fbType == FBType.CUD)
                 {
                     blockBase.SetOperandStructValue(propertyIndex - 1, e.Value.ToString());
 
@@ -417,7 +417,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
             switch (type)
             {
-                case EnumOperandTypes.X_CONTACT:
+                case EnumOperandTypes.DataRegister:
                     if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                     {
                         status = true;
@@ -427,7 +427,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
                 // Constants return directly, so an out-of-range constant shows no error message
                 // here.
-                case EnumOperandTypes.SPECIAL_ADDRESS:
+                case EnumOperandTypes.Constant:
                     if (GlobalFunctions.IsValidConstantRange(allocationNumber, functionBlock.DataType))
                     {
                         return true;
