@@ -30,7 +30,7 @@ namespace WindOINV4.AutoMapperHelp
                     {
                         // Channels that are not enabled produce no row but still belong to their
                         // block's number.
-                        if (blockitem.EnableStatus == eEnableStatus.Enable)
+                        if (blockitem.EnableStatus == eEnableStatus.E_ENABLE)
                         {
                             PrintRecipeChannelCDC printRecipe= AutoMapper.Mapper.Map<PrintRecipeChannelCDC>(blockitem); 
                             printRecipe.AccessTo = item.AccessTo;

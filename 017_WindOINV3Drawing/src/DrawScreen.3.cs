@@ -825,43 +825,43 @@ namespace WindOINV3.Drawing
             switch (selectedComponentType.ToUpperInvariant())
             {
                 case "BITBUTTON":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.BitButton);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_BITBUTTON);
                     representationConstantValue = 1;
                     break;
                 case "WORDBUTTON":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.WordButton);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_WORDBUTTON);
 
                     representationConstantValue = 1;
                     break;
                 case "KEYBUTTON":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.KeyButton);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYBUTTON);
 
                     representationConstantValue = 1;
                     break;
                 case "MULTISTATELAMP":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.MultiStateLamp);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_MULTISTATE_LAMP);
 
                     representationConstantValue = 1;
                     break;
                 case "GOTOSCREENBUTTON":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.GotoScreenButton);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_GOTOSCREENBUTTON);
                     representationConstantValue = 1;
                     break;
                 case "MESSAGEDISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.MessageDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_MESSAGEDISPLAY);
 
                     representationConstantValue = 4;
                     break;
                 case "MESSAGESWITCHINGDISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.MessageSwitchingDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_MESSAGESWITCHINGDISPLAY);
                     representationConstantValue = 4;
                     break;
                 case "NUMERICALDISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.NumericalDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_NUMERICALDISPLAY);
                     representationConstantValue = 4;
                     break;
                 case "PILOTLAMP":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.PilotLamp);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_PILOTLAMP);
 
                     representationConstantValue = 1;
                     break;
@@ -871,13 +871,13 @@ namespace WindOINV3.Drawing
                     representationConstantValue = 1;
                     break;
                 case "KEYPAD":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.KeyPad);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYPAD);
 
                     representationConstantValue = 8;
                     isComplexRepresentation = true;
                     break;
                 case "CHARACTERINPUT":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.CharacterInput);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_CHARACTERINPUT);
                     representationConstantValue = 4;
                     break;
                 case "NUMERICALINPUT":
@@ -885,11 +885,11 @@ namespace WindOINV3.Drawing
                     representationConstantValue = 4;
                     break;
                 case "METER":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.Meter);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_METER);
                     representationConstantValue = 4;
                     break;
                 case "ALARMLOGDISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.AlarmLogDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_ALARMLOGDISPLAY);
                     representationConstantValue = 4;
                     isComplexRepresentation = true;
                     break;
@@ -898,29 +898,29 @@ namespace WindOINV3.Drawing
                     representationConstantValue = 4;
                     break;
                 case "PRINTBUTTON":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.PrintButton);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_PRINTBUTTON);
                     representationConstantValue = 1;
                     break;
                 case "PIECHART":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.PieChart);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_PIECHART);
                     representationConstantValue = 4;
                     break;
                 case "BARCHART":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.BarChart);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_BARCHART);
                     representationConstantValue = 4;
                     break;
                 case "POTENTIOMETER":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.Potentiometer);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
                     representationConstantValue = 6;
                     isComplexRepresentation = true;
                     break;
                 case "LINECHART":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.LineChart);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_LINECHART);
                     representationConstantValue = 4;
                     isComplexRepresentation = true;
                     break;
                 case "ALARMLISTDISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.AlarmListDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_ALARMLISTDISPLAY);
                     representationConstantValue = 4;
                     isComplexRepresentation = true;
                     break;
@@ -931,12 +931,12 @@ namespace WindOINV3.Drawing
                     break;
 
                 case "VIDEODISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.VideoDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_VIDEODISPLAY);
                     representationConstantValue = 4;
                     isComplexRepresentation = true;
                     break;
                 case "DATALOGDISPLAY":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.DataLogDisplay);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_DATALOGDISPLAY);
                     representationConstantValue = 4;
                     isComplexRepresentation = true;
                     break;

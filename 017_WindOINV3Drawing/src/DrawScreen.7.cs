@@ -699,7 +699,7 @@ namespace WindOINV3.Drawing
                 // before display security is checked.
                 if (!screenraccdc.IsFrontLayerSelected &&
                        ((WindOINV3.Data.DataObjects.Component)(WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)component).LayerOrder ==
-                                                        WindOINV3.CDC.LayerOrderFrontBack.FrontLayer)
+                                                        WindOINV3.CDC.LayerOrderFrontBack.FRONT_LAYER)
                 {
                     // Component Layer Security
                     isVisible = false;
@@ -740,7 +740,7 @@ namespace WindOINV3.Drawing
 
             for (int i = 0; i < Components.Count; i++)
             {
-                if ((int)Components[i].GetComponent().LayerOrder == (int)CDC.LayerOrderFrontBack.FrontLayer)
+                if ((int)Components[i].GetComponent().LayerOrder == (int)CDC.LayerOrderFrontBack.FRONT_LAYER)
                 {
                     sortedList.Add(Components[i]);
                 }

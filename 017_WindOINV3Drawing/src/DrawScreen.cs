@@ -41,31 +41,31 @@ namespace WindOINV3.Drawing
                 case eEntityType.BUTTON:
                     componentType = "BITBUTTON";
                     break;
-                case eEntityType.WORDBUTTON:
+                case eEntityType.E_WORDBUTTON:
                     componentType = "WORDBUTTON";
                     break;
-                case eEntityType.GOTOSCREENBUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                     componentType = "GOTOSCREENBUTTON";
                     break;
-                case eEntityType.PILOTLAMP:
+                case eEntityType.E_PILOTLAMP:
                     componentType = "PILOTLAMP";
                     break;
-                case eEntityType.KEYBUTTON:
+                case eEntityType.E_KEYBUTTON:
                     componentType = "KEYBUTTON";
                     break;
                 case eEntityType.MULTIBUTTON:
                     componentType = "MULTIBUTTON";
                     break;
-                case eEntityType.CHARACTERINPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     componentType = "CHARACTERINPUT";
                     break;
-                case eEntityType.KEYPAD:
+                case eEntityType.E_KEYPAD:
                     componentType = "KEYPAD";
                     break;
-                case eEntityType.SELECTORSWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     componentType = "SELECTORSWITCH";
                     break;
-                case eEntityType.MULTISTATELAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     componentType = "MULTISTATELAMP";
                     break;
                 case eEntityType.NUMERICALINPUT:
@@ -74,40 +74,40 @@ namespace WindOINV3.Drawing
                 case eEntityType.ALARMLOGDISPALY:
                     componentType = "ALARMLOGDISPLAY";
                     break;
-                case eEntityType.ALARMLISTDISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     componentType = "ALARMLISTDISPLAY";
                     break;
                 case eEntityType.PRINTSCREEN:
                     componentType = "PRINTBUTTON";
                     break;
-                case eEntityType.POTENTIOMETER:
+                case eEntityType.E_POTENTIOMETER:
                     componentType = "POTENTIOMETER";
                     break;
-                case eEntityType.MESSAGEDISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                     componentType = "MESSAGEDISPLAY";
                     break;
-                case eEntityType.MESSAGESWITCHINGDISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     componentType = "MESSAGESWITCHINGDISPLAY";
                     break;
-                case eEntityType.NUMERICALDISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     componentType = "NUMERICALDISPLAY";
                     break;
-                case eEntityType.CALENDAR:
+                case eEntityType.E_CALENDAR:
                     componentType = "CALENDAR";
                     break;
-                case eEntityType.BARCHART:
+                case eEntityType.E_BARCHART:
                     componentType = "BARCHART";
                     break;
-                case eEntityType.LINECHART:
+                case eEntityType.E_LINECHART:
                     componentType = "LINECHART";
                     break;
-                case eEntityType.PIECHART:
+                case eEntityType.E_PIECHART:
                     componentType = "PIECHART";
                     break;
-                case eEntityType.METER:
+                case eEntityType.E_METER:
                     componentType = "METER";
                     break;
-                case eEntityType.VIDEODISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
                     componentType = "VIDEODISPLAY";
                     break;
                 case eEntityType.DATALOG:

@@ -109,7 +109,7 @@ namespace WindOINV3.Drawing
             this.Width = SelectionRectangle.Width;
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             graphics.SmoothingMode = SmoothingMode.None;
             this.DefaultFont = DrawingSite.font;

@@ -432,23 +432,23 @@ namespace WindOINV3.RepManager
         {
             switch (partType)
             {
-                case eEntityType.BIT_BUTTON:
-                case eEntityType.WORD_BUTTON:
-                case eEntityType.PRINT_BUTTON:
+                case eEntityType.E_BITBUTTON:
+                case eEntityType.E_WORDBUTTON:
+                case eEntityType.E_PRINTBUTTON:
                 case eEntityType.GOTO_BUTTON:
                 case eEntityType.GROUPBOX:
                 case eEntityType.PASSWORD_BUTTON:
                 case eEntityType.WORDSET_BUTTON:
                     filePath = "mbtn_vw2f.ini";
                     break;
-                case eEntityType.MULTISTATE_LAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     filePath = "mmlmp_vw2f.ini";
                     break;
-                case eEntityType.MESSAGE_DISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.MESSAGE_LIST:
                     filePath = "mmsg_vw2f.ini";
                     break;
-                case eEntityType.NUMERICAL_DISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     filePath = "mnum_vw2f.ini";
                     break;
                 case eEntityType.ALARM_DISPLAY:
@@ -457,40 +457,40 @@ namespace WindOINV3.RepManager
                 case eEntityType.POLIT_LAMP:
                     filePath = "mlmp_vw2f.ini";
                     break;
-                case eEntityType.KEYPAD:
+                case eEntityType.E_KEYPAD:
                     filePath = "mkpd_vw2f.ini";
                     break;
-                case eEntityType.CHARACTER_INPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     filePath = "mcin_vw2f.ini";
                     break;
                 case eEntityType.NUMERICAL_INPUT:
                     filePath = "mnin_vw2f.ini";
                     break;
-                case eEntityType.METER:
+                case eEntityType.E_METER:
                     filePath = "mmet_vw2f.ini";
                     break;
-                case eEntityType.ALARM_LOGDISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     filePath = "malg_vw2f.ini";
                     break;
-                case eEntityType.ALARM_LISTDISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     filePath = "malt_vw2f.ini";
                     break;
-                case eEntityType.PIE_CHART:
+                case eEntityType.E_PIECHART:
                     filePath = "mpie_vw2f.ini";
                     break;
-                case eEntityType.BAR_CHART:
+                case eEntityType.E_BARCHART:
                     filePath = "mgph_vw2f.ini";
                     break;
-                case eEntityType.POTENTIOMETER:
+                case eEntityType.E_POTENTIOMETER:
                     filePath = "mvlm_vw2f.ini";
                     break;
-                case eEntityType.LINE_CHART:
+                case eEntityType.E_LINECHART:
                     filePath = "mtrd_vw2f.ini";
                     break;
                 case eEntityType.SLIDE_SWITCH:
                     filePath = "mssw_vw2f.ini";
                     break;
-                case eEntityType.DATALOG_DISPLAY:
+                case eEntityType.E_DATALOGDISPLAY:
                     filePath = "mdat_vw2f.ini";
                     break;
             }
@@ -504,23 +504,23 @@ namespace WindOINV3.RepManager
         {
             switch (partType)
             {
-                case eEntityType.BIT_BUTTON:
-                case eEntityType.WORD_BUTTON:
-                case eEntityType.PRINT_BUTTON:
+                case eEntityType.E_BITBUTTON:
+                case eEntityType.E_WORDBUTTON:
+                case eEntityType.E_PRINTBUTTON:
                 case eEntityType.GOTO_BUTTON:
                 case eEntityType.GROUPBOX:
                 case eEntityType.PASSWORD_BUTTON:
                 case eEntityType.WORDSET_BUTTON:
                     filePath = "cbtn_vw2f.ini";
                     break;
-                case eEntityType.MULTISTATE_LAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     filePath = "cmlmp_vw2f.ini";
                     break;
-                case eEntityType.MESSAGE_DISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.MESSAGE_LIST:
                     filePath = "cmsg_vw2f.ini";
                     break;
-                case eEntityType.NUMERICAL_DISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     filePath = "cnum_vw2f.ini";
                     break;
                 case eEntityType.ALARM_DISPLAY:
@@ -529,43 +529,43 @@ namespace WindOINV3.RepManager
                 case eEntityType.POLIT_LAMP:
                     filePath = "clmp_vw2f.ini";
                     break;
-                case eEntityType.KEYPAD:
+                case eEntityType.E_KEYPAD:
                     filePath = "ckpd_vw2f.ini";
                     break;
-                case eEntityType.CHARACTER_INPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     filePath = "ccin_vw2f.ini";
                     break;
                 case eEntityType.NUMERICAL_INPUT:
                     filePath = "cnin_vw2f.ini";
                     break;
-                case eEntityType.METER:
+                case eEntityType.E_METER:
                     filePath = "cmet_vw2f.ini";
                     break;
-                case eEntityType.ALARM_LOGDISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     filePath = "calg_vw2f.ini";
                     break;
-                case eEntityType.PIE_CHART:
+                case eEntityType.E_PIECHART:
                     filePath = "cpie_vw2f.ini";
                     break;
-                case eEntityType.BAR_CHART:
+                case eEntityType.E_BARCHART:
                     filePath = "cgph_vw2f.ini";
                     break;
-                case eEntityType.POTENTIOMETER:
+                case eEntityType.E_POTENTIOMETER:
                     filePath = "cvlm_vw2f.ini";
                     break;
-                case eEntityType.ALARM_LISTDISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     filePath = "calt_vw2f.ini";
                     break;
-                case eEntityType.LINE_CHART:
+                case eEntityType.E_LINECHART:
                     filePath = "CTRD_VW2F";
                     break;
                 case eEntityType.SLIDE_SWITCH:
                     filePath = "cssw_vw2f.ini";
                     break;
-                case eEntityType.VIDEO_DISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
                     filePath = "cvid_vw3gm.ini";
                     break;
-                case eEntityType.DATALOG_DISPLAY:
+                case eEntityType.E_DATALOGDISPLAY:
                     filePath = "cdat_vw2f.ini";
                     break;
 

@@ -546,7 +546,7 @@ namespace WindOINV3.RepManager
                 case 2:
                     return eEntityType.CIRCLE_FIX;
                 case 3:
-                    return eEntityType.RECTANGLE;
+                    return eEntityType.E_RECTANGLE;
                 case 4:
                     return eEntityType.RECTANGLE_FIXED;
                 default:
@@ -761,13 +761,13 @@ namespace WindOINV3.RepManager
             {
                 switch (align)
                 {
-                    case eTextAlign.LEFT:
+                    case eTextAlign.E_ALIGN_LEFT:
                         posX = switchRect.X + 2;
                         break;
-                    case eTextAlign.RIGHT:
+                    case eTextAlign.E_ALIGN_RIGHT:
                         posX = switchRect.X + switchRect.Width - lineWidth - 1;
                         break;
-                    case eTextAlign.CENTER:
+                    case eTextAlign.E_ALIGN_CENTER:
                         // Integer division: with width 101 and line 40, posX is X + 30.
                         posX = switchRect.X + (switchRect.Width - lineWidth) / 2;
                         break;
@@ -783,13 +783,13 @@ namespace WindOINV3.RepManager
             {
                 switch (align)
                 {
-                    case eTextAlign.LEFT:
+                    case eTextAlign.E_ALIGN_LEFT:
                         posX = switchRect.X + 2;
                         break;
-                    case eTextAlign.RIGHT:
+                    case eTextAlign.E_ALIGN_RIGHT:
                         posX = switchRect.X + switchRect.Width - 1 - lineWidth;
                         break;
-                    case eTextAlign.CENTER:
+                    case eTextAlign.E_ALIGN_CENTER:
                         // Each half is truncated on its own, so odd sizes can shift by a pixel
                         // compared with the outline branch.
                         posX = switchRect.X + ((switchRect.Width / 2) - lineWidth / 2);
@@ -806,13 +806,13 @@ namespace WindOINV3.RepManager
             
             switch (textAlignHorizontal)
             {
-                case eTextAlign.LEFT:
+                case eTextAlign.E_ALIGN_LEFT:
                     posX = switchRect.X + offSet;
                     break;
-                case eTextAlign.RIGHT:
+                case eTextAlign.E_ALIGN_RIGHT:
                     posX = switchRect.X + switchRect.Width - offSet - lineLength;
                     break;
-                case eTextAlign.CENTER:
+                case eTextAlign.E_ALIGN_CENTER:
                     // switchRect.Width / 2 is integer division before the float line length is
                     // subtracted. Example: width 101 gives 50.
                     posX = switchRect.X + (switchRect.Width / 2 - lineLength / 2);
@@ -826,10 +826,10 @@ namespace WindOINV3.RepManager
         {
             switch (textAlignVertical)
             {
-                case eTextAlign.TOP:
+                case eTextAlign.E_ALIGN_TOP:
                     posY = swRect.Y + offSet;
                     break;
-                case eTextAlign.BOTTOM:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     posY = swRect.Y + swRect.Height - offSet - heightOfTextToBeDrawn;
                     break;
                 case eTextAlign.MIDDLE:

@@ -68,7 +68,7 @@ namespace WindOINV3.RepManager
             float length = 0;
             // Calendar parts return the raw width, so any doubling applied above has no effect on
             // them.
-            if ((int)partLabelCDC.EntityType != (int)eEntityType.etCALENDAR)
+            if ((int)partLabelCDC.EntityType != (int)eEntityType.E_CALENDAR)
             {
                 length = ((float)sizeChar.Width) * widthMag;
             }
@@ -125,7 +125,7 @@ namespace WindOINV3.RepManager
                     // multiplies the height, except for calendars, which take the plain height.
                     if ((int)heightMag == (int)eMagnification.offset) // eMagnification offset = 0
                         calcHeight = calcHeight + Convert.ToSingle((((float)sizeChar.Height) * 0.5f));
-                    else if ((int)partLabelCDC.EntityType != (int)eEntityType.etCALENDAR)
+                    else if ((int)partLabelCDC.EntityType != (int)eEntityType.E_CALENDAR)
                         calcHeight = calcHeight + (((float)sizeChar.Height) * (int)heightMag);
                     else
                         calcHeight = calcHeight + (float)sizeChar.Height;
@@ -165,11 +165,11 @@ namespace WindOINV3.RepManager
             {
                 switch (align)
                 {
-                    case eTextAlign.alignTop:
+                    case eTextAlign.E_ALIGN_TOP:
                         posY = swRect.Y + 2;  // +2 : For Margin
                         break;
 
-                    case eTextAlign.alignBottom:
+                    case eTextAlign.E_ALIGN_BOTTOM:
                         posY = swRect.Y + swRect.Height - lineHeight - 1;
                         break;
 
@@ -188,11 +188,11 @@ namespace WindOINV3.RepManager
             {
                 switch (align)
                 {
-                    case eTextAlign.alignTop:
+                    case eTextAlign.E_ALIGN_TOP:
                         posY = swRect.Y + 2;  // +2 : For Margin
                         break;
 
-                    case eTextAlign.alignBottom:
+                    case eTextAlign.E_ALIGN_BOTTOM:
                         posY = swRect.Y + swRect.Height - 1 - lineHeight;
                         break;
 

@@ -219,7 +219,7 @@ namespace WindOINV3.Data.DataObjects
          //Fix Issue-2114 "按鈕元件" Part Label 長度是30 chars, Doc是15 chars
          partDataCDC.PartName = Name;
          // New parts always start in the OFF image state.
-         partDataCDC.Image = eImage.OFF;
+         partDataCDC.Image = eImage.E_OFF_IMAGE;
 
          // The font is chosen last, after the name and image state are set.
          SetPartDataCDCInitFontType();
@@ -404,9 +404,9 @@ namespace WindOINV3.Data.DataObjects
          partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;  //--- fix trace 9567
 
          // A dropped part always starts in the OFF image state, whatever its source showed.
-         partDataCDC.Image = eImage.OFF;
+         partDataCDC.Image = eImage.E_OFF_IMAGE;
 
-         if (partDataCDC.ImageType == eImageType.Picture)
+         if (partDataCDC.ImageType == eImageType.E_PICTURE_IMAGE)
          {
             // The end point is inclusive, hence the minus one. A start of (10,20) with a 100x40
             // image gives an end of (109,59).
@@ -417,8 +417,8 @@ namespace WindOINV3.Data.DataObjects
             ImportPicturesForDragDrop(partDataCDC, dragDropCDC.ImageSize);
 
             // Text on picture parts is centred both ways.
-            partDataCDC.TextAlignHorizontal = eTextAlign.CENTER;
-            partDataCDC.TextAlignVertical = eTextAlign.CENTER;
+            partDataCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
+            partDataCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
          }
          else
          {

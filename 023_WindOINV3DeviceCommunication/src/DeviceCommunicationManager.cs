@@ -1084,7 +1084,7 @@ namespace WindOINV3.DeviceCommunication
 		public bool StartAssocitationSimulation(int stationNumber, string PLCSendServerName, string PLCReceiveServerName)
 		{
 			bool isSuccess = false;
-			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.StartAssociation, stationNumber, PLCSendServerName, PLCReceiveServerName))
+			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.Start, stationNumber, PLCSendServerName, PLCReceiveServerName))
 			{
 				isSuccess = true;
 			}
@@ -1094,7 +1094,7 @@ namespace WindOINV3.DeviceCommunication
 		public bool StopAssocitationSimulation(int stationNumber)
 		{
 			bool isSuccess = false;
-			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.StopAssociation, stationNumber, "", ""))
+			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.Stop, stationNumber, "", ""))
 			{
 				isSuccess = true;
 			}

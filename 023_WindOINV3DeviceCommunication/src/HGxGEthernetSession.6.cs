@@ -56,14 +56,14 @@ namespace WindOINV3.DeviceCommunication
                     // and only the progress bar moves.
                     if (item.PLCCode == 255)
                     {
-                        ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.SKIP, item.SlotNumber);
+                        ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.Skip, item.SlotNumber);
                     }
                     else if (item.PLCCode != 0)
                     {
                         // A GDM module reporting version "0" is skipped rather than flashed.
                         if (item.Version == "0" && item.PLCTypeCode == PLCTypeCode.PLC_GDM)
                         {
-                            ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.SKIP, item.SlotNumber);
+                            ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.Skip, item.SlotNumber);
                         }
                         else
                         {
@@ -75,7 +75,7 @@ namespace WindOINV3.DeviceCommunication
                             }
                             else if (expansionModuleSoftwareDataCDC.Version.CompareTo(item.Version) <= 0 || (!expansionModuleDataSetting.IsDigitalUpdated && item.PLCTypeCode == PLCTypeCode.PLC_GDM) || (!expansionModuleDataSetting.IsAnalogUpdated && item.PLCTypeCode == PLCTypeCode.PLC_GAM))
                             {
-                                ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.SKIP, item.SlotNumber);
+                                ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.Skip, item.SlotNumber);
                             }
                             else
                             {

@@ -190,7 +190,7 @@ namespace WindOINV3.TriggerConditionManager
             // Invariant culture, so "1.5" is read as one and a half whatever the machine locale.
             // Text that is not a number throws FormatException rather than returning false.
             triggerOperandInfo.m_dValue = Convert.ToDouble(timerPerioValue, System.Globalization.CultureInfo.InvariantCulture);
-            triggerOperandInfo.m_eTriggerOperand = eTriggerOperandType.Value;
+            triggerOperandInfo.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
             if (isVisibleCondition)
             {
                 // The period is appended without clearing the operand list. Repeated calls add one
@@ -288,7 +288,7 @@ namespace WindOINV3.TriggerConditionManager
                 tempDeviceName = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(deviceAddress, true);
                 sTriggerOperandInfo triggerOperandInfo = new sTriggerOperandInfo();
                 triggerOperandInfo.m_sVal = tempDeviceName;
-                triggerOperandInfo.m_eTriggerOperand = eTriggerOperandType.Device;
+                triggerOperandInfo.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                 triggerOperandInfo.strDeviceID = deviceAddress;
                 sFormatInfo formatInfo = new sFormatInfo();
                 // Initialize the tokens with a constant index
@@ -839,7 +839,7 @@ namespace WindOINV3.TriggerConditionManager
                 ArrIndex = triggerConditionSettingCDC.arrInputParentheses.IndexOf(objSTrigForParenthesis);
             }
             sFormatInfo objFormtInfo = new sFormatInfo();
-            objFormtInfo.m_eTokenType = eTokenType.ParenthesesToken;
+            objFormtInfo.m_eTokenType = eTokenType.E_PARENTHESES;
             objFormtInfo.m_iIndex = ArrIndex;
             // To check if it is in visible condition
             if (isVisibleCondition)
@@ -891,16 +891,16 @@ namespace WindOINV3.TriggerConditionManager
                     operatorEnum = eOperator.LessThanComparison;
                     break;
                 case "+":
-                    operatorEnum = eOperator.PlusOperator;
+                    operatorEnum = eOperator.E_PLUS;
                     break;
                 case "-":
-                    operatorEnum = eOperator.MinusOperator;
+                    operatorEnum = eOperator.E_MINUS;
                     break;
                 case "*":
-                    operatorEnum = eOperator.MultiplyOperator;
+                    operatorEnum = eOperator.E_MULTIPLY;
                     break;
                 case "/":
-                    operatorEnum = eOperator.DivideOperator;
+                    operatorEnum = eOperator.E_DIVIDE;
                     break;
                 case "%":
                     operatorEnum = eOperator.ModuloOperator;
@@ -918,7 +918,7 @@ namespace WindOINV3.TriggerConditionManager
                     operatorEnum = eOperator.TildOperator;
                     break;
                 case "!":
-                    operatorEnum = eOperator.LogicalNOTOperator;
+                    operatorEnum = eOperator.E_LOGICAL_NOT;
                     break;
             }
             return operatorEnum;
@@ -985,7 +985,7 @@ namespace WindOINV3.TriggerConditionManager
                             // kept as the device ID.
                             refOperandInfo.m_sVal = WindOINV4.TagManager.NV3HelperFunctions.GetDeviceAddressForCDCValues(operand);
                             refOperandInfo.strDeviceID = refOperandInfo.m_sVal;
-                            refOperandInfo.m_eTriggerOperand = eTriggerOperandType.Device;
+                            refOperandInfo.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                             SetOperandValue(IsVisibleCondition, ref refOperandInfo, currFormatInfo.m_iIndex);
                         }
 
@@ -1147,14 +1147,14 @@ namespace WindOINV3.TriggerConditionManager
             {
                 if (isVisibleCondition)
                 {
-                    if (triggerConditionSettingCDC.arrVisibleOperands[iIndex].m_eTriggerOperand == eTriggerOperandType.Device)
+                    if (triggerConditionSettingCDC.arrVisibleOperands[iIndex].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE)
                     {
                         deviceCount++;
                     }
                 }
                 else
                 {
-                    if (triggerConditionSettingCDC.arrInputOperands[iIndex].m_eTriggerOperand == eTriggerOperandType.Device)
+                    if (triggerConditionSettingCDC.arrInputOperands[iIndex].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE)
                     {
                         deviceCount++;
                     }
@@ -1172,10 +1172,10 @@ namespace WindOINV3.TriggerConditionManager
             // True for comparison operators and NoOperator, false for every arithmetic, bitwise
             // and logical operator.
             bool isTrue = false;
-            if (eOperator.PlusOperator != operatorValue &&
-                eOperator.MinusOperator != operatorValue &&
-                eOperator.MultiplyOperator != operatorValue &&
-                eOperator.DivideOperator != operatorValue &&
+            if (eOperator.E_PLUS != operatorValue &&
+                eOperator.E_MINUS != operatorValue &&
+                eOperator.E_MULTIPLY != operatorValue &&
+                eOperator.E_DIVIDE != operatorValue &&
                 eOperator.ModuloOperator != operatorValue &&
                 eOperator.BitwiseANDOperator != operatorValue &&
                 eOperator.BitwiseOperator != operatorValue &&
@@ -1185,7 +1185,7 @@ namespace WindOINV3.TriggerConditionManager
                 eOperator.BitwiseNOTOperator != operatorValue &&
                 eOperator.LogicalANDOperator != operatorValue &&
                 eOperator.LogicalOROperator != operatorValue &&
-                eOperator.LogicalNOTOperator != operatorValue)
+                eOperator.E_LOGICAL_NOT != operatorValue)
             {
                 isTrue = true;
             }

@@ -268,11 +268,11 @@ namespace WindOINV3.TriggerConditionManager
                     strType = XMLResourceManager.Default.GetMLString("WNV_ALWAYS_ENABLE_50");
                     break;
 
-                case eTriggerType.eWhileOn:
+                case eTriggerType.E_WHILE_ON:
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_ON_50");
                     break;
 
-                case eTriggerType.eWhileOff:
+                case eTriggerType.E_WHILE_OFF:
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50");
                     break;
 
@@ -280,11 +280,11 @@ namespace WindOINV3.TriggerConditionManager
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50");
                     break;
 
-                case eTriggerType.eRisingEdge:
+                case eTriggerType.E_RISING_EDGE:
                     strType = XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50");
                     break;
 
-                case eTriggerType.eFallingEdge:
+                case eTriggerType.E_FALLING_EDGE:
                     strType = XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50");
                     break;
 
@@ -360,7 +360,7 @@ namespace WindOINV3.TriggerConditionManager
                             if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_Const || 
                                 objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_VCSELC)
                             {
-                                if (eDataType.EDT_FLOAT32 == objTriggerConditionSettingCDC.InputDataType)
+                                if (eDataType.E_DT_FLOAT32 == objTriggerConditionSettingCDC.InputDataType)
                                 {
                                     // Invariant culture keeps '.' as the decimal point whatever
                                     // the UI locale is.
@@ -429,7 +429,7 @@ namespace WindOINV3.TriggerConditionManager
                             sTriggerOperatorInfo objTriggerOperatorInfo = objTriggerConditionSettingCDC.arrInputOperators[objFormatInfo.m_iIndex];
 
                             // Placeholder operators produce no text.
-                            if (eOperator.eNone == objTriggerOperatorInfo.m_eOperator || eOperator.eNothing == objTriggerOperatorInfo.m_eOperator)
+                            if (eOperator.eNone == objTriggerOperatorInfo.m_eOperator || eOperator.E_NOTHING == objTriggerOperatorInfo.m_eOperator)
                                 continue;
 
                             condtion += objTriggerOperatorInfo.m_sOperator;
@@ -484,7 +484,7 @@ namespace WindOINV3.TriggerConditionManager
                             if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_Const ||
                                 objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_VCSELC)
                             {
-                                if (eDataType.EDT_FLOAT32 == objTriggerConditionSettingCDC.VisibleDataType)
+                                if (eDataType.E_DT_FLOAT32 == objTriggerConditionSettingCDC.VisibleDataType)
                                 {
                                     strData = objTriggerOperandInfo.m_dValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     Helper.FormTextForFloat32(ref strData, "0");
@@ -537,7 +537,7 @@ namespace WindOINV3.TriggerConditionManager
                             sTriggerOperatorInfo objTriggerOperatorInfo = objTriggerConditionSettingCDC.arrVisibleOperators[objFormatInfo.m_iIndex];
 
                             if (eOperator.eNone == objTriggerOperatorInfo.m_eOperator || 
-                                eOperator.eNothing == objTriggerOperatorInfo.m_eOperator)
+                                eOperator.E_NOTHING == objTriggerOperatorInfo.m_eOperator)
                                 continue;
 
                             condtion += objTriggerOperatorInfo.m_sOperator;
@@ -713,24 +713,24 @@ namespace WindOINV3.TriggerConditionManager
             OperatorToEnumMap.Add("==", eOperator.eEqual);
             OperatorToEnumMap.Add(">=", eOperator.eGreaterThanOrEqual);
             OperatorToEnumMap.Add("<=", eOperator.eLessThanOrEqual);
-            OperatorToEnumMap.Add(">", eOperator.eGreaterThan);
-            OperatorToEnumMap.Add("<", eOperator.eLessThan);
+            OperatorToEnumMap.Add(">", eOperator.E_GREATER_THAN);
+            OperatorToEnumMap.Add("<", eOperator.E_LESS_THAN);
             OperatorToEnumMap.Add("!=", eOperator.eNotEqual);
             OperatorToEnumMap.Add("+", eOperator.eAdd);
             OperatorToEnumMap.Add("-", eOperator.eSub);
             OperatorToEnumMap.Add("*", eOperator.eMult);
             OperatorToEnumMap.Add("/", eOperator.eDiv);
             OperatorToEnumMap.Add("%", eOperator.eMod);
-            OperatorToEnumMap.Add("&", eOperator.eAND);
-            OperatorToEnumMap.Add("|", eOperator.eOR);
+            OperatorToEnumMap.Add("&", eOperator.E_AND);
+            OperatorToEnumMap.Add("|", eOperator.E_OR);
             OperatorToEnumMap.Add("^", eOperator.eXOR);
-            OperatorToEnumMap.Add("Nothing", eOperator.eNothing);
-            OperatorToEnumMap.Add(">>", eOperator.eRightShift);
-            OperatorToEnumMap.Add("<<", eOperator.eLeftShift);
+            OperatorToEnumMap.Add("Nothing", eOperator.E_NOTHING);
+            OperatorToEnumMap.Add(">>", eOperator.E_RIGHT_SHIFT);
+            OperatorToEnumMap.Add("<<", eOperator.E_LEFT_SHIFT);
             OperatorToEnumMap.Add("@", eOperator.eCharMatch);
             OperatorToEnumMap.Add("&&", eOperator.eLogicalAND);
             OperatorToEnumMap.Add("||", eOperator.eLogicalOR);
-            OperatorToEnumMap.Add("!", eOperator.eLogicalNOT);
+            OperatorToEnumMap.Add("!", eOperator.E_LOGICAL_NOT);
         }
 
         /// <summary>

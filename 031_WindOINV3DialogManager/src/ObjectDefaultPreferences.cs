@@ -375,8 +375,8 @@ namespace WindOINV3.DialogManager
             this.OnPatternPicker.Margin = new System.Windows.Forms.Padding(4);
             this.OnPatternPicker.Name = "OnPatternPicker";
             this.OnPatternPicker.SelectedComponent = null;
-            this.OnPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.None;
-            this.OnPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.None;
+            this.OnPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.E_NONE;
+            this.OnPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.E_NONE;
             this.OnPatternPicker.Size = new System.Drawing.Size(45, 26);
             this.OnPatternPicker.TabIndex = 2;
             // 
@@ -477,8 +477,8 @@ namespace WindOINV3.DialogManager
             this.OffPatternPicker.Margin = new System.Windows.Forms.Padding(4);
             this.OffPatternPicker.Name = "OffPatternPicker";
             this.OffPatternPicker.SelectedComponent = null;
-            this.OffPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.None;
-            this.OffPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.None;
+            this.OffPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.E_NONE;
+            this.OffPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.E_NONE;
             this.OffPatternPicker.Size = new System.Drawing.Size(45, 26);
             this.OffPatternPicker.TabIndex = 2;
             // 

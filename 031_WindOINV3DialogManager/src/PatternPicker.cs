@@ -158,10 +158,10 @@ namespace WindOINV3.DialogManager
                 switch (((ButtonItem)sender).Name)
                 {
                     case "btnPatternNone":
-                        SelectedPattern=ePattern.None;
+                        SelectedPattern=ePattern.E_NONE;
                         break;
                     case "btnPatternFore100":
-                        SelectedPattern=ePattern.Fore100;
+                        SelectedPattern=ePattern.E_FORE100;
                         break;
                     case "btnPatternPercent25":
                         SelectedPattern=ePattern.Percent25;
@@ -170,7 +170,7 @@ namespace WindOINV3.DialogManager
                         SelectedPattern=ePattern.Percent50;
                         break;
                     case "btnPatternBack100":
-                        SelectedPattern=ePattern.Back100;
+                        SelectedPattern=ePattern.E_BACK100;
                         break;
                     case "btnPatternHorizontal":
                         SelectedPattern=ePattern.Horizontal;
@@ -179,16 +179,16 @@ namespace WindOINV3.DialogManager
                         SelectedPattern=ePattern.Vertical;
                         break;
                     case "btnPatternSlantUp":
-                        SelectedPattern=ePattern.SlantUp;
+                        SelectedPattern=ePattern.E_SLANT_UP;
                         break;
                     case "btnPatternSlantDown":
-                        SelectedPattern=ePattern.SlantDown;
+                        SelectedPattern=ePattern.E_SLANT_DOWN;
                         break;
                     case "btnPatternCrossHutch":
                         SelectedPattern=ePattern.CrossHutch;
                         break;
                     case "btnPatternTint":
-                        SelectedPattern=ePattern.Tint;
+                        SelectedPattern=ePattern.E_TINT;
 					    break;
 				    case "btnTopLeftToBottomRight":
 					    SelectedPattern = ePattern.Gradation_TopLeftToBottomRight;
@@ -261,13 +261,13 @@ namespace WindOINV3.DialogManager
             {
 				switch (selectedPattern)
 				{
-					case ePattern.None:
+					case ePattern.E_NONE:
 						// The resource keys must equal the designer's "<Name>.Image" keys. Those
 						// keys come from the same PatternPicker resources.
 						image1 = (Image)resources.GetObject("btnPatternNone.Image");
 						btnPatternNone.Checked = true;
 						break;
-					case ePattern.Fore100:
+					case ePattern.E_FORE100:
 						image1 = (Image)resources.GetObject("btnPatternFore100.Image");
 						btnPatternFore100.Checked = true;
 						break;
@@ -279,7 +279,7 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternPercent50.Image");
 						btnPatternPercent50.Checked = true;
 						break;
-					case ePattern.Back100:
+					case ePattern.E_BACK100:
 						image1 = (Image)resources.GetObject("btnPatternBack100.Image");
 						btnPatternBack100.Checked = true;
 						break;
@@ -291,11 +291,11 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternVertical.Image");
 						btnPatternVertical.Checked = true;
 						break;
-					case ePattern.SlantUp:
+					case ePattern.E_SLANT_UP:
 						image1 = (Image)resources.GetObject("btnPatternSlantUp.Image");
 						btnPatternSlantUp.Checked = true;
 						break;
-					case ePattern.SlantDown:
+					case ePattern.E_SLANT_DOWN:
 						image1 = (Image)resources.GetObject("btnPatternSlantDown.Image");
 						btnPatternSlantDown.Checked = true;
 						break;
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternCrossHutch.Image");
 						btnPatternCrossHutch.Checked = true;
 						break;
-					case ePattern.Tint:
+					case ePattern.E_TINT:
 						image1 = (Image)resources.GetObject("btnPatternTint.Image");
 						btnPatternTint.Checked = true;
 						break;

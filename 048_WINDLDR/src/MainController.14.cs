@@ -133,7 +133,7 @@
           switch (scriptDataType)
           {
               // Invalid maps to Bit, not Undefined. Any type not listed yields Undefined.
-              case eDataType.Invalid:
+              case eDataType.E_INVALID_DATATYPE:
                   dataType = EnumDataTypes.Bit;
                   break;
               case eDataType.UInt:

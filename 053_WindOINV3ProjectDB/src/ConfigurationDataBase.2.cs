@@ -810,15 +810,15 @@ namespace WindOINV3.ProjectDB
                         retFontIndex = Helper.GetNumericalFontIndexByFontType(fontType);
                     }
                     break;
-                case eEntityType.MESSAGE_DISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.ALARM_DISPLAY:
-                case eEntityType.SELECTOR_SWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     retFontIndex = Helper.GetMesssageObjAndSelectorSwitchFontIndexByFontType(fontType);
                     break;
                 case eEntityType.CHAR_INPUT:
                     retFontIndex = Helper.GetCharacterInputFontIndexByFontType(fontType);
                     break;
-                case eEntityType.CALENDAR:
+                case eEntityType.E_CALENDAR:
                     retFontIndex = Helper.GetCalendarFontIndexByFontTypeWhenLoad(fontType);
                     break;
                 default:

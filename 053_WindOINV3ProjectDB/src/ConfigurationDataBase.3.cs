@@ -103,7 +103,7 @@ namespace WindOINV3.ProjectDB {
             ignoreFontInformations.Add("Traditional Chinese", new List<eEntityType> { eEntityType.ET_SCROLLING_MESSAGE });
             ignoreFontInformations.Add("Hangul", new List<eEntityType> { eEntityType.ET_SCROLLING_MESSAGE });
             ignoreFontInformations.Add("Windows", new List<eEntityType> {
-                eEntityType.ET_RECTANGLE,
+                eEntityType.E_RECTANGLE,
                 eEntityType.ET_ROUNDED_RECTANGLE,
                 eEntityType.ET_BUTTONWITHPARTSTATE,
                 eEntityType.ET_PUSH_BUTTON_OUTLINE,
@@ -118,17 +118,17 @@ namespace WindOINV3.ProjectDB {
 
             ignoreFontInformations.Add("7-Segment",
                 new List<eEntityType> {
-                    eEntityType.ET_ARC, // Ark
+                    eEntityType.E_ARC, // Ark
                     eEntityType.ET_SHAPE_MATRIX, // DotMatrix
-                    eEntityType.ET_POLYGON, // Polygon
+                    eEntityType.E_POLYGON, // Polygon
                     eEntityType.ET_LINE_MATRIX, // lineMatrix
-                    eEntityType.ET_POLYLINE, // Polyline
-                    eEntityType.ET_ELLIPSE, // Ellipse
+                    eEntityType.E_POLYLINE, // Polyline
+                    eEntityType.E_ELLIPSE, // Ellipse
                     eEntityType.ET_VECTOR0, // Vector
                     eEntityType.ET_CIRCLE, // Circle
-                    eEntityType.ET_POTENTIO_METER, // PotentioMeter
+                    eEntityType.E_POTENTIOMETER, // PotentioMeter
                     eEntityType.ET_BUTTONWITHPARTSTATE, // Button
-                    eEntityType.ET_RECTANGLE, // Rectangle
+                    eEntityType.E_RECTANGLE, // Rectangle
                     eEntityType.ET_ROUNDED_RECTANGLE, // Roundrect
                     eEntityType.ET_PUSH_BUTTON_OUTLINE, // Push button outline
                     eEntityType.ET_CONTROL_COMPONENT_OUTLINE,
@@ -240,7 +240,7 @@ namespace WindOINV3.ProjectDB {
             ignoreFontInformations.Add("Traditional Chinese", new List<eEntityType> { eEntityType.ET_SCROLLING_MESSAGE });
             ignoreFontInformations.Add("Hangul", new List<eEntityType> { eEntityType.ET_SCROLLING_MESSAGE });
             ignoreFontInformations.Add("Windows", new List<eEntityType> {
-                eEntityType.ET_RECTANGLE,
+                eEntityType.E_RECTANGLE,
                 eEntityType.ET_ROUNDED_RECTANGLE,
                 eEntityType.ET_BUTTONWITHPARTSTATE,
                 eEntityType.ET_PUSH_BUTTON_OUTLINE,
@@ -257,17 +257,17 @@ namespace WindOINV3.ProjectDB {
 
             ignoreFontInformations.Add("7-Segment",
                 new List<eEntityType> {
-                    eEntityType.ET_ARC, // Ark
+                    eEntityType.E_ARC, // Ark
                     eEntityType.ET_SHAPE_MATRIX, // DotMatrix
-                    eEntityType.ET_POLYGON, // Polygon
+                    eEntityType.E_POLYGON, // Polygon
                     eEntityType.ET_LINE_MATRIX, // lineMatrix
-                    eEntityType.ET_POLYLINE, // Polyline
-                    eEntityType.ET_ELLIPSE, // Ellipse
+                    eEntityType.E_POLYLINE, // Polyline
+                    eEntityType.E_ELLIPSE, // Ellipse
                     eEntityType.ET_VECTOR0, // Vector
                     eEntityType.ET_CIRCLE, // Circle
-                    eEntityType.ET_POTENTIO_METER, // PotentioMeter
+                    eEntityType.E_POTENTIOMETER, // PotentioMeter
                     eEntityType.ET_BUTTONWITHPARTSTATE, // Button
-                    eEntityType.ET_RECTANGLE, // Rectangle
+                    eEntityType.E_RECTANGLE, // Rectangle
                     eEntityType.ET_ROUNDED_RECTANGLE, // Roundrect
                     eEntityType.ET_PUSH_BUTTON_OUTLINE, // Push button outline
                     eEntityType.ET_CONTROL_COMPONENT_OUTLINE,

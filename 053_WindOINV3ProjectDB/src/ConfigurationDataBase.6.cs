@@ -268,7 +268,7 @@ namespace WindOINV3.ProjectDB
             this.DisplayFlangePreFromIni(section, messageDisplayCDC, "#000000");
             // This must follow DisplayFlangePreFromIni, which sets PlateColor. Only parts whose
             // entity type is MESSAGE_DISPLAY copy it to the view-tab plate.
-            if (messageDisplayCDC.EntityType == eEntityType.MESSAGE_DISPLAY)
+            if (messageDisplayCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
             { messageDisplayCDC.ViewTabPlateClr = messageDisplayCDC.PlateColor; }
 
             messageDisplayCDC.FontName = this.GetFontnameFromPreIni(section, "FONT", WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont);

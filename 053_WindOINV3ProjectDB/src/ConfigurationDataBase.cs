@@ -407,23 +407,23 @@ namespace WindOINV3.ProjectDB
                 Configuration.AddProfile(sNVHG3GMMIniFilePath);
 
             }
-            else if (eCurrentOIType == eOIType.HG2G5T)
+            else if (eCurrentOIType == eOIType.E_HG2G_5T)
             {
                 Configuration.RemoveProfileFromPath(sHG2G5TIniFilePath);
                 Configuration.AddProfile(sHG2G5TIniFilePath);
 
             }
-            else if (eCurrentOIType == eOIType.HG2G5F)
+            else if (eCurrentOIType == eOIType.E_HG2G_5F)
             {
                 Configuration.RemoveProfileFromPath(sHG2G5FIniFilePath);
                 Configuration.AddProfile(sHG2G5FIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.HG1G)
+            else if (eCurrentOIType == eOIType.E_HG1G)
             {
                 Configuration.RemoveProfileFromPath(sHG1GIniFilePath);
                 Configuration.AddProfile(sHG1GIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.HG2GV)
+            else if (eCurrentOIType == eOIType.E_HG2GV)
             {
                 Configuration.RemoveProfileFromPath(sHG2GVIniFilePath);
                 Configuration.AddProfile(sHG2GVIniFilePath);
@@ -435,37 +435,37 @@ namespace WindOINV3.ProjectDB
                 Configuration.AddProfile(sHG5G4G3GVIniFilePath);
 
             }
-            else if (eCurrentOIType == eOIType.HG1P)
+            else if (eCurrentOIType == eOIType.E_HG1P)
             {
                 Configuration.RemoveProfileFromPath(sHG1PIniFilePath);
                 Configuration.AddProfile(sHG1PIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.HG2J7U)
+            else if (eCurrentOIType == eOIType.E_HG2J_7U)
             {
                 Configuration.RemoveProfileFromPath(sHG2J7UIniFilePath);
                 Configuration.AddProfile(sHG2J7UIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.HG1GRZ)
+            else if (eCurrentOIType == eOIType.E_HG1G_RZ)
             {
                 Configuration.RemoveProfileFromPath(HG1GRZIniFilePath);
                 Configuration.AddProfile(HG1GRZIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.HG1PRZ)
+            else if (eCurrentOIType == eOIType.E_HG1P_RZ)
             {
                 Configuration.RemoveProfileFromPath(HG1PRZIniFilePath);
                 Configuration.AddProfile(HG1PRZIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.FT2J7U)
+            else if (eCurrentOIType == eOIType.E_FT2J_7U)
             {
                 Configuration.RemoveProfileFromPath(sFT2JIniFilePath);
                 Configuration.AddProfile(sFT2JIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.HG1J4F)
+            else if (eCurrentOIType == eOIType.E_HG1J_4F)
             {
                 Configuration.RemoveProfileFromPath(sHG1J4FIniFilePath);
                 Configuration.AddProfile(sHG1J4FIniFilePath);
             }
-            else if (eCurrentOIType == eOIType.FT1J4F)
+            else if (eCurrentOIType == eOIType.E_FT1J_4F)
             {
                 Configuration.RemoveProfileFromPath(sFT1JIniFilePath);
                 Configuration.AddProfile(sFT1JIniFilePath);
@@ -588,7 +588,7 @@ namespace WindOINV3.ProjectDB
             switch (oIType)
             {
 
-                case eOIType.FT1A:
+                case eOIType.E_FT1A:
                     sOItype = "FT1A";
                     break;
                 case eOIType.HG4G3GSG:
@@ -597,40 +597,40 @@ namespace WindOINV3.ProjectDB
                 case eOIType.HG3GigabyteModel:
                     sOItype = "HG4G/3G(Multimedia)";
                     break;
-                case eOIType.HG2G5F:
+                case eOIType.E_HG2G_5F:
                     sOItype = "HG2G-5F";
                     break;
-                case eOIType.HG2G5T:
+                case eOIType.E_HG2G_5T:
                     sOItype = "HG2G-5T";
                     break;
-                case eOIType.HG1G:
+                case eOIType.E_HG1G:
                     sOItype = "HG1G";
                     break;
                 case eOIType.HG430GV:
                     sOItype = "HG5G/4G/3G-V";
                     break;
-                case eOIType.HG2GV:
+                case eOIType.E_HG2GV:
                     sOItype = "HG2G-V";
                     break;
-                case eOIType.HG1P:
+                case eOIType.E_HG1P:
                     sOItype = "HG1P";
                     break;
-                case eOIType.HG2J7U:
+                case eOIType.E_HG2J_7U:
                     sOItype = "HG2J-7U";
                     break;
-                case eOIType.HG1GRZ:
+                case eOIType.E_HG1G_RZ:
                     sOItype = "HG1G-RZ";
                     break;
-                case eOIType.HG1PRZ:
+                case eOIType.E_HG1P_RZ:
                     sOItype = "HG1P-RZ";
                     break;
-                case eOIType.FT2J7U:
+                case eOIType.E_FT2J_7U:
                     sOItype = "FT2J-7U";
                     break;
-                case eOIType.HG1J4F:
+                case eOIType.E_HG1J_4F:
                     sOItype = "HG1J-4F";
                     break;
-                case eOIType.FT1J4F:
+                case eOIType.E_FT1J_4F:
                     sOItype = "FT1J-4F";
                     break;
                 default:
@@ -654,38 +654,38 @@ namespace WindOINV3.ProjectDB
             switch (oIType)
             {
 
-                case eOIType.HG2G5F:
+                case eOIType.E_HG2G_5F:
                 case eOIType.HG4G3GSG:
                 case eOIType.HG3GigabyteModel:
                     configOIType =  "HG4G3G2G-5F";
                     break;
 
-                case eOIType.HG2G5T:
-                case eOIType.HG1G:
-                case eOIType.HG1GRZ:
+                case eOIType.E_HG2G_5T:
+                case eOIType.E_HG1G:
+                case eOIType.E_HG1G_RZ:
                     configOIType = "HG2G-5T";
                     break;
 
-                case eOIType.HG1P:
-                case eOIType.HG1PRZ:
+                case eOIType.E_HG1P:
+                case eOIType.E_HG1P_RZ:
                     configOIType = "HG1P";
                     break;
 
                 case eOIType.HG430GV:
-                case eOIType.HG2GV:
+                case eOIType.E_HG2GV:
                     configOIType = "HG5G4G3G2G-V";
                     break;
 
-                case eOIType.HG2J7U:
+                case eOIType.E_HG2J_7U:
                     configOIType = "HG2J-7U";
                     break;
-                case eOIType.FT2J7U:
+                case eOIType.E_FT2J_7U:
                     configOIType = "FT2J-7U";
                     break;
-                case eOIType.HG1J4F:
+                case eOIType.E_HG1J_4F:
                     configOIType = "HG1J-4F";
                     break;
-                case eOIType.FT1J4F:
+                case eOIType.E_FT1J_4F:
                     configOIType = "FT1J-4F";
                     break;
 
@@ -707,7 +707,7 @@ namespace WindOINV3.ProjectDB
             switch (oIType)
             {
 
-                case eOIType.FT1A:
+                case eOIType.E_FT1A:
                     strFilePath = m_strFT1AIniFilePath;
                     break;
                 case eOIType.HG4G3GSG:
@@ -716,46 +716,46 @@ namespace WindOINV3.ProjectDB
                 case eOIType.HG3GigabyteModel:
                     strFilePath = sNVHG3GMMIniFilePath;
                     break;
-                case eOIType.HG2G5T:
+                case eOIType.E_HG2G_5T:
                     strFilePath = sHG2G5TIniFilePath;
                     break;
-                case eOIType.HG2G5F:
+                case eOIType.E_HG2G_5F:
                     strFilePath = sHG2G5FIniFilePath;
                     break;
 
-                case eOIType.HG1G:
+                case eOIType.E_HG1G:
                     strFilePath = sHG1GIniFilePath;
                     break;
 
                 case eOIType.HG430GV:
                     strFilePath = sHG5G4G3GVIniFilePath;
                     break;
-                case eOIType.HG2GV:
+                case eOIType.E_HG2GV:
                     strFilePath = sHG2GVIniFilePath;
                     break;
 
-                case eOIType.HG1P:
+                case eOIType.E_HG1P:
                     strFilePath = sHG1PIniFilePath;
                     break;
 
-                case eOIType.HG2J7U:
+                case eOIType.E_HG2J_7U:
                     strFilePath = sHG2J7UIniFilePath;
                     break;
 
-                case eOIType.HG1GRZ:
+                case eOIType.E_HG1G_RZ:
                     strFilePath = HG1GRZIniFilePath;
                     break;
-                case eOIType.HG1PRZ:
+                case eOIType.E_HG1P_RZ:
                     strFilePath = HG1PRZIniFilePath;
                     break;
 
-                case eOIType.FT2J7U:
+                case eOIType.E_FT2J_7U:
                     strFilePath = sFT2JIniFilePath;
                     break;
-                case eOIType.HG1J4F:
+                case eOIType.E_HG1J_4F:
                     strFilePath = sHG1J4FIniFilePath;
                     break;
-                case eOIType.FT1J4F:
+                case eOIType.E_FT1J_4F:
                     strFilePath = sFT1JIniFilePath;
                     break;
 
@@ -778,7 +778,7 @@ namespace WindOINV3.ProjectDB
 
             switch (m_eCurrentOIType)
             {
-                case eOIType.HG2G5F:
+                case eOIType.E_HG2G_5F:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG2G5F();
                     break;
 
@@ -790,11 +790,11 @@ namespace WindOINV3.ProjectDB
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG3GM();
                     break;
 
-                case eOIType.HG2G5T:
+                case eOIType.E_HG2G_5T:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG2G5T();
                     break;
 
-                case eOIType.HG1G:
+                case eOIType.E_HG1G:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG1G();
                     break;
 
@@ -802,33 +802,33 @@ namespace WindOINV3.ProjectDB
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG5G4G3GV();
                     break;
 
-                case eOIType.HG2GV:
+                case eOIType.E_HG2GV:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG2GV();
                     break;
 
-                case eOIType.HG1P:
+                case eOIType.E_HG1P:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG1P();
                     break;
 
-                case eOIType.HG2J7U:
+                case eOIType.E_HG2J_7U:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG2J7U();
                     break;
 
-                case eOIType.HG1GRZ:
+                case eOIType.E_HG1G_RZ:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG1GRZ();
                     break;
 
-                case eOIType.HG1PRZ:
+                case eOIType.E_HG1P_RZ:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG1PRZ();
                     break;
 
-                case eOIType.FT2J7U:
+                case eOIType.E_FT2J_7U:
                     CurrentOITypeHelper.Instance.CurrentOIType = new FT2J7U();
                     break;                
-                case eOIType.HG1J4F:
+                case eOIType.E_HG1J_4F:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG1J4F();
                     break;                
-                case eOIType.FT1J4F:
+                case eOIType.E_FT1J_4F:
                     CurrentOITypeHelper.Instance.CurrentOIType = new FT1J4F();
                     break;
             }
@@ -846,7 +846,7 @@ namespace WindOINV3.ProjectDB
             {
 
                 case "FT1A":
-                    eRetVal = eOIType.FT1A;
+                    eRetVal = eOIType.E_FT1A;
                     break;
                 case "HG4G/3G":
                     eRetVal = eOIType.HG4G3GSG;
@@ -855,40 +855,40 @@ namespace WindOINV3.ProjectDB
                     eRetVal = eOIType.HG3GigabyteModel;
                     break;
                 case "HG2G-5T":
-                    eRetVal = eOIType.HG2G5T;
+                    eRetVal = eOIType.E_HG2G_5T;
                     break;
                 case "HG2G-5F":
-                    eRetVal = eOIType.HG2G5F;
+                    eRetVal = eOIType.E_HG2G_5F;
                     break;
                 case "HG1G":
-                    eRetVal = eOIType.HG1G;
+                    eRetVal = eOIType.E_HG1G;
                     break;
                 case "HG5G/4G/3G-V":
                     eRetVal = eOIType.HG430GV;
                     break;
                 case "HG2G-V":
-                    eRetVal = eOIType.HG2GV;
+                    eRetVal = eOIType.E_HG2GV;
                     break;
                 case "HG1P":
-                    eRetVal = eOIType.HG1P;
+                    eRetVal = eOIType.E_HG1P;
                     break;
                 case "HG2J-7U":
-                    eRetVal = eOIType.HG2J7U;
+                    eRetVal = eOIType.E_HG2J_7U;
                     break;
                 case "HG1G-RZ":
-                    eRetVal = eOIType.HG1GRZ;
+                    eRetVal = eOIType.E_HG1G_RZ;
                     break;
                 case "HG1P-RZ":
-                    eRetVal = eOIType.HG1PRZ;
+                    eRetVal = eOIType.E_HG1P_RZ;
                     break;
                 case "FT2J-7U":
-                    eRetVal = eOIType.FT2J7U;
+                    eRetVal = eOIType.E_FT2J_7U;
                     break;
                 case "HG1J-4F":
-                    eRetVal = eOIType.HG1J4F;
+                    eRetVal = eOIType.E_HG1J_4F;
                     break;
                 case "FT1J-4F":
-                    eRetVal = eOIType.FT1J4F;
+                    eRetVal = eOIType.E_FT1J_4F;
                     break;
 
                 default:

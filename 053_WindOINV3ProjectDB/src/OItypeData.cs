@@ -1825,15 +1825,15 @@ namespace WindOINV3.ProjectDB
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_PARITY, "");
             if (strValue == Constants.PARITY_NONE)
             {
-                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.NONE;
+                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_NONE_PARITY;
             }
             else if (strValue == Constants.PARITY_ODD)
             {
-                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.ODD;
+                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_ODD_PARITY;
             }
             else if (strValue == Constants.PARITY_EVEN)
             {
-                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.EVEN;
+                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_EVEN_PARITY;
             }
             //flow
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_ER_CONTROL, "");
@@ -1941,15 +1941,15 @@ namespace WindOINV3.ProjectDB
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_PARITY, "");
             if (strValue == Constants.PARITY_NONE)
             {
-                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.NONE;
+                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_NONE_PARITY;
             }
             else if (strValue == Constants.PARITY_ODD)
             {
-                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.ODD;
+                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_ODD_PARITY;
             }
             else if (strValue == Constants.PARITY_EVEN)
             {
-                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.EVEN;
+                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_EVEN_PARITY;
             }
             //flow
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_ER_CONTROL, "");
@@ -2054,15 +2054,15 @@ namespace WindOINV3.ProjectDB
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_PARITY, "");
             if (strValue == Constants.PARITY_NONE)
             {
-                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.NONE;
+                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_NONE_PARITY;
             }
             else if (strValue == Constants.PARITY_ODD)
             {
-                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.ODD;
+                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_ODD_PARITY;
             }
             else if (strValue == Constants.PARITY_EVEN)
             {
-                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.EVEN;
+                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_EVEN_PARITY;
             }
             //flow
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_ER_CONTROL, "");
@@ -2138,7 +2138,7 @@ namespace WindOINV3.ProjectDB
 
         private ePort GetDefaultPortForSerial2(string data)
         {
-            ePort port = ePort.Invalid;
+            ePort port = ePort.E_INVALID_PORT;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsIgnorePort0ForSerial2())
             {
                 // With COM3 enabled, serial 2 is always COM3. Otherwise the first '1' or '2' in
@@ -2172,7 +2172,7 @@ namespace WindOINV3.ProjectDB
 
         private ePort GetDefaultPortForSerial3(string data)
         {
-            ePort port = ePort.Invalid;
+            ePort port = ePort.E_INVALID_PORT;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsIgnorePort0ForSerial3())
             {
                 port = ePort.COM1;
@@ -2197,7 +2197,7 @@ namespace WindOINV3.ProjectDB
 
         private ePort GetDefaultPortNotIgnore0(string data)
         {
-            ePort port = ePort.Invalid;
+            ePort port = ePort.E_INVALID_PORT;
             // Scans characters in order and takes the first '0', '1' or '2', so "COM2" gives COM2.
             // A value with none of these gives Invalid.
             foreach (var ch in data.ToCharArray())
@@ -2523,7 +2523,7 @@ namespace WindOINV3.ProjectDB
                                     //"COMBO"
                                     if (string.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.COMBO) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.ComboBox;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_COMBOBOX;
 
                                         string[] strInfo = strArray[(int)eEtherParam.RADIX].Split('=');
                                         if (strInfo.Length > 1)
@@ -2568,7 +2568,7 @@ namespace WindOINV3.ProjectDB
 
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.CheckBox) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.CheckBox;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_CHECKBOX;
                                         if (strArray.Length > 3)
                                         {
                                             string[] strInfo = strArray[(int)eEtherParam.DEFAULT].Split('=');
@@ -2592,29 +2592,29 @@ namespace WindOINV3.ProjectDB
 
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.TAGFILE) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.TagFile;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_TAGFILE;
                                     }
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.LABEL) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.Label;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_LABEL;
                                     }
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.TEXTBOX) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.TextBox;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_TEXTBOX;
                                         if (strArray.Length > 6)
                                         {
                                             switch (strArray[(int)eEtherParam.TEXTFORMAT].Trim())
                                             {
                                                 case Constants.NUMERICALONLY:
-                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.NumericalOnly;
+                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.NUMERICALONLY;
                                                     break;
 
                                                 case Constants.ASCII:
-                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.Ascii;
+                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.ASCII;
                                                     break;
 
                                                 case Constants.NORMAL:
-                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.Normal;
+                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.NORMAL;
                                                     break;
 
                                                 case Constants.NUMERICALPHABET:

@@ -761,12 +761,12 @@ namespace WindOINV3.ProjectDB
             switch (ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "CCODE", "CCode", 0))
             {
                 case 0:
-                    return eCountryCode.COUNTRY_CODE_EUROPE;
+                    return eCountryCode.E_EUROPE;
 
                 case 1:
                     return eCountryCode.COUNTRY_CODE_JAPAN;
                 default:
-                    return eCountryCode.COUNTRY_CODE_EUROPE;
+                    return eCountryCode.E_EUROPE;
             }
 
         }
@@ -929,12 +929,12 @@ namespace WindOINV3.ProjectDB
             string sKey = "";
             switch (m_ConfigurationDataBase.GetCurrentOIType())
             {
-                case eOIType.HG1F:
+                case eOIType.E_HG1F:
                     sKey = "RUNTIME1F_VER";
                     break;
 
-                case eOIType.HG3F:
-                case eOIType.HG4F:
+                case eOIType.E_HG3F:
+                case eOIType.E_HG4F:
                     sKey = "RUNTIME3F_VER";
                     break;
 
@@ -942,7 +942,7 @@ namespace WindOINV3.ProjectDB
                     sKey = "RUNTIMEHG2G5T_VER";
                     break;
 
-                case eOIType.HG2G_T_F_T:
+                case eOIType.E_HG2GTFT:
                     sKey = "RUNTIME2GTFT_VER";
                     break;
 
@@ -1072,11 +1072,11 @@ namespace WindOINV3.ProjectDB
                     sKey = "CHARACTERTABLE";
                     break;
 
-                case eHelpFileType.INSTRUCTIONMANUAL:
+                case eHelpFileType.E_INSTRUCTION_MANUAL:
                     sKey = "INSTRUCTIONMANUAL";
                     break;
 
-                case eHelpFileType.HOSTIFMANUAL:
+                case eHelpFileType.E_HOSTIF_MANUAL:
                     sKey = "HOSTIFMANUAL";
                     break;
 
@@ -1682,34 +1682,34 @@ namespace WindOINV3.ProjectDB
             {
                 case eOIType.HG1F_I:
                 case eOIType.HG2F_I:
-                case eOIType.HG2F:
+                case eOIType.E_HG2F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2F", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
-                case eOIType.HG2S:
+                case eOIType.E_HG2S:
                 case eOIType.HG2S_I:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2S", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
-                case eOIType.HG3F:
+                case eOIType.E_HG3F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG3F", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
-                case eOIType.HG4F:
+                case eOIType.E_HG4F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG4F", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
-                case eOIType.HG1F:
+                case eOIType.E_HG1F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG1F", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
-                case eOIType.HG2G_E_T:
-                case eOIType.HG2G_T_F_T:
+                case eOIType.E_HG2GET:
+                case eOIType.E_HG2GTFT:
                 case eOIType.HG2G_E_T_ET:
                 case eOIType.HG2G_T_E_T_ET:
                 case eOIType.HG2G5F_I:
@@ -1751,14 +1751,14 @@ namespace WindOINV3.ProjectDB
 
                 case eOIType.HG1F_I:
                 case eOIType.HG2F_I:
-                case eOIType.HG2F:
+                case eOIType.E_HG2F:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2F", string.Empty);
                         zipExtList.Add(sKey);
                     }
                     break;
 
-                case eOIType.HG2S:
+                case eOIType.E_HG2S:
                 case eOIType.HG2S_I:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2S", string.Empty);
@@ -1766,8 +1766,8 @@ namespace WindOINV3.ProjectDB
                     }
                     break;
 
-                case eOIType.HG2G_E_T:
-                case eOIType.HG2G_T_F_T:
+                case eOIType.E_HG2GET:
+                case eOIType.E_HG2GTFT:
                 case eOIType.HG2G_T_E_T_ET:
                 case eOIType.HG2G5F_I:
                 case eOIType.HG2G_E_T_ET:
@@ -1785,21 +1785,21 @@ namespace WindOINV3.ProjectDB
                     }
                     break;
 
-                case eOIType.HG3F:
+                case eOIType.E_HG3F:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG3F", string.Empty);
                         zipExtList.Add(sKey);
                     }
                     break;
 
-                case eOIType.HG4F:
+                case eOIType.E_HG4F:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG4F", string.Empty);
                         zipExtList.Add(sKey);
                     }
                     break;
 
-                case eOIType.HG1F:
+                case eOIType.E_HG1F:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG1F", string.Empty);
                         zipExtList.Add(sKey);
@@ -1866,19 +1866,19 @@ namespace WindOINV3.ProjectDB
         {
             // Names are compared ordinally and case-sensitively; an unknown name or a different
             // case falls back to the standard template.
-            eTemplateType a_eTemplateType = eTemplateType.BARCODE_VERIFIER_STANDARD;
+            eTemplateType a_eTemplateType = eTemplateType.E_TEMPLATE_BARCODE_VERIFIER_STANDARD;
             // A null name throws NullReferenceException here.
             if (a_sTemplateName.CompareTo("BARCODE_VERIFIER_STANDARD") == 0)
             {
-                a_eTemplateType = eTemplateType.BARCODE_VERIFIER_STANDARD;
+                a_eTemplateType = eTemplateType.E_TEMPLATE_BARCODE_VERIFIER_STANDARD;
             }
             else if (a_sTemplateName.CompareTo("BARCODE_VERIFIER_PLC") == 0)
             {
-                a_eTemplateType = eTemplateType.BARCODE_VERIFIER_PLC;
+                a_eTemplateType = eTemplateType.E_TEMPLATE_BARCODE_VERIFIER_PLC;
             }
             else if (a_sTemplateName.CompareTo("BARCODE_VERIFIER_1F") == 0)
             {
-                a_eTemplateType = eTemplateType.BARCODE_VERIFIER_1F;
+                a_eTemplateType = eTemplateType.E_TEMPLATE_BARCODE_VERIFIER_1F;
             }
 
             return a_eTemplateType;
@@ -1893,8 +1893,8 @@ namespace WindOINV3.ProjectDB
 
             switch (m_ConfigurationDataBase.GetCurrentOIType())
             {
-                case eOIType.HG2G_E_T:
-                case eOIType.HG2G_T_F_T:
+                case eOIType.E_HG2GET:
+                case eOIType.E_HG2GTFT:
                 case eOIType.HG2G_E_T_ET:
                 case eOIType.HG2G_T_E_T_ET:
                 case eOIType.HG2G5F_I:
@@ -1906,20 +1906,20 @@ namespace WindOINV3.ProjectDB
                     break;
                 case eOIType.HG1F_I:
                 case eOIType.HG2F_I:
-                case eOIType.HG2F:
+                case eOIType.E_HG2F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2F", string.Empty);
                     break;
-                case eOIType.HG2S:
+                case eOIType.E_HG2S:
                 case eOIType.HG2S_I:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2S", string.Empty);
                     break;
-                case eOIType.HG3F:
+                case eOIType.E_HG3F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG3F", string.Empty);
                     break;
-                case eOIType.HG4F:
+                case eOIType.E_HG4F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG4F", string.Empty);
                     break;
-                case eOIType.HG1F:
+                case eOIType.E_HG1F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG1F", string.Empty);
                     break;
                 // No type or an unlisted type yields an empty string.
@@ -1967,7 +1967,7 @@ namespace WindOINV3.ProjectDB
 
             // An actor other than these two leaves the key empty, and the lookup then uses the
             // default 0, giving false.
-            if (eActor.OPEN_PROJECT == eActor)
+            if (eActor.E_ACTOR_OPEN_PROJECT == eActor)
                 key = "OPEN_PROJECT";
 
             else if (eActor.OPEN_LOAD_OLD_PROJECT == eActor)

@@ -604,7 +604,7 @@ namespace WindOINV3.Serialization
             // to change together. Any other enum value leaves byBlink unchanged.
             switch (screenComponent.Blink)
             {
-                case eBlinkingCycle.None:
+                case eBlinkingCycle.E_NONE:
                     headerRangeStuct.byBlink = 0;
                     break;
                 case eBlinkingCycle.CycleA:
@@ -678,7 +678,7 @@ namespace WindOINV3.Serialization
             switch (this.headerRangeStuct.byBlink)
             {
                 case 0:
-                    this.screenComponent.Blink = eBlinkingCycle.None;
+                    this.screenComponent.Blink = eBlinkingCycle.E_NONE;
                     break;
                 case 1:
                     this.screenComponent.Blink = eBlinkingCycle.CycleB;

@@ -86,16 +86,16 @@ namespace WindOINV3.Serialization
         {
             switch (align)
             {
-                case eTextAlign.Left:
+                case eTextAlign.E_ALIGN_LEFT:
                     posX = rectActBox.Left;
                     break;
 
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                 case eTextAlign.BottomRight:
                     posX = rectActBox.Right - lineLength;
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 case eTextAlign.CenterCenter:
                     posX = (rectActBox.Left + rectActBox.Right - lineLength) / 2;
                     break;
@@ -119,11 +119,11 @@ namespace WindOINV3.Serialization
         {
             switch (align)
             {
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_TOP:
                     posY = rectActBox.Top;
                     break;
 
-                case eTextAlign.Bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     posY = rectActBox.Bottom - lineHeight;
                     break;
 
@@ -131,7 +131,7 @@ namespace WindOINV3.Serialization
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
 

@@ -273,12 +273,12 @@ namespace WindOINV3.Serialization
                     {
                         case 1:
                             {
-                                pictureRefCDC.PictureFileType = ePictureFileType.NMF;
+                                pictureRefCDC.PictureFileType = ePictureFileType.E_NMF;
                                 break;
                             }
                         case 2:
                             {
-                                pictureRefCDC.PictureFileType = ePictureFileType.BMP;
+                                pictureRefCDC.PictureFileType = ePictureFileType.E_BMP;
                                 break;
                             }
                         case 3:
@@ -427,16 +427,16 @@ namespace WindOINV3.Serialization
             string fileExtension = string.Empty;
             switch (pictureFileType)
             {
-                case ePictureFileType.NMF:
+                case ePictureFileType.E_NMF:
                     fileExtension = ".nmf";
                     break;
-                case ePictureFileType.BMP:
+                case ePictureFileType.E_BMP:
                     fileExtension = ".bmp";
                     break;
-                case ePictureFileType.JPG:
+                case ePictureFileType.E_JPG:
                     fileExtension = ".jpg";
                     break;
-                case ePictureFileType.JPEG:
+                case ePictureFileType.E_JPEG:
                     fileExtension = ".jpeg";
                     break;
                 case ePictureFileType.DEFAULT:
@@ -590,7 +590,7 @@ namespace WindOINV3.Serialization
             }
             else
             {
-                if (pictureRefCDC.PictureFileType == ePictureFileType.NMF)
+                if (pictureRefCDC.PictureFileType == ePictureFileType.E_NMF)
                 {
                     if (File.Exists(pictureRefCDC.PictureFilePath))
                     {
@@ -634,14 +634,14 @@ namespace WindOINV3.Serialization
 
             switch (pictureRefCDC.PictureFileType)
             {
-                case ePictureFileType.BMP:
-                case ePictureFileType.NMF:
+                case ePictureFileType.E_BMP:
+                case ePictureFileType.E_NMF:
                     {
                         tempMyBitmapDataStruct.nPictureKind = 2;
                         break;
                     }
-                case ePictureFileType.JPEG:
-                case ePictureFileType.JPG:
+                case ePictureFileType.E_JPEG:
+                case ePictureFileType.E_JPG:
                     {
                         tempMyBitmapDataStruct.nPictureKind = 3;
                         break;
@@ -658,10 +658,10 @@ namespace WindOINV3.Serialization
                 tempMyBitmapDataStruct.nBitmapSizeX = (short)bitmap.Width;
                 tempMyBitmapDataStruct.nBitmapSizeY = (short)bitmap.Height;
                 PictureCDC tempPictureCDC = isPartLibrary ? WindOINV3.PictureManager.PictureManager.Default.ToGetPartLibPicturePool()[pictureRefCDC.PictureID] : WindOINV3.PictureManager.PictureManager.Default.PictureDataPool[pictureRefCDC.PictureID];
-                if (pictureRefCDC.PictureFileType == ePictureFileType.NMF)
+                if (pictureRefCDC.PictureFileType == ePictureFileType.E_NMF)
                 {
 
-                    pictureRefCDC.PictureFileType = ePictureFileType.BMP;
+                    pictureRefCDC.PictureFileType = ePictureFileType.E_BMP;
                     pictureRefCDC.PictureFilePath = pictureRefCDC.PictureFilePath.Substring(0, pictureRefCDC.PictureFilePath.Length - ".NMF".Length) + ".BMP";
                     l_sPictureFilePath = m_sProjectPath + "LIB\\" + pictureRefCDC.PictureName + System.IO.Path.GetExtension(pictureRefCDC.PictureFilePath);
                     tempPictureCDC.PictureFileType = pictureRefCDC.PictureFileType;

@@ -293,7 +293,7 @@ namespace WindOINV3.Serialization
             // list was empty when the loop began.
             for (int i = 0; i < t_RecipeChannelCDC.NoofDevices; i++)
             {
-                if (t_RecipeChannelCDC.DisplayType == eDisplayType.DECIMAL)
+                if (t_RecipeChannelCDC.DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
                 {
                     switch (t_RecipeChannelCDC.DataType)
                     {
@@ -331,7 +331,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.BCD4:
+                        case eDataType.E_DT_BCD4:
                             {
                                 short t_BCDFourData = 0;
                                 nBCDFourData.Add(t_BCDFourData);
@@ -339,7 +339,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.BCD8:
+                        case eDataType.E_DT_BCD8:
                             {
                                 int t_BCDEightData = 0;
                                 nBCDEightData.Add(t_BCDEightData);
@@ -347,7 +347,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.FLOAT32:
+                        case eDataType.E_DT_FLOAT32:
                             {
                                 float t_Float32Data = 0;
                                 Float32Data.Add(t_Float32Data);
@@ -400,7 +400,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.BCD4:
+                        case eDataType.E_DT_BCD4:
                             {
                                 short t_BCDFourData = 0;
                                 nBCDFourData.Add(t_BCDFourData);
@@ -408,7 +408,7 @@ namespace WindOINV3.Serialization
                             }
                             break;
 
-                        case eDataType.BCD8:
+                        case eDataType.E_DT_BCD8:
                             {
                                 int t_BCDEightData = 0;
                                 nBCDEightData.Add(t_BCDEightData);
@@ -453,15 +453,15 @@ namespace WindOINV3.Serialization
                         br.Write(m_iSThirtyTwoData[i]);
                         break;
 
-                    case eDataType.BCD4:
+                    case eDataType.E_DT_BCD4:
                         br.Write(m_nBCDFourData[i]);
                         break;
 
-                    case eDataType.BCD8:
+                    case eDataType.E_DT_BCD8:
                         br.Write(m_nBCDEightData[i]);
                         break;
 
-                    case eDataType.FLOAT32:
+                    case eDataType.E_DT_FLOAT32:
                         // FLOAT32 is written through WriteFloat, unlike the other types, which use
                         // the Write overload for their own width.
                         br.WriteFloat(float32Data[i]);
@@ -474,7 +474,7 @@ namespace WindOINV3.Serialization
             // 16-bit channels with an odd device count get one extra zero short, so the data
             // always ends on a 4-byte boundary. Example: 3 devices give 6 bytes plus 2 bytes of
             // padding, 8 in total. 32-bit types are already aligned.
-            if (m_eDatatype == eDataType.UNSIGNED_16BIT || eDataType.SIGNED_16BIT == m_eDatatype || eDataType.BCD4 == m_eDatatype)
+            if (m_eDatatype == eDataType.UNSIGNED_16BIT || eDataType.SIGNED_16BIT == m_eDatatype || eDataType.E_DT_BCD4 == m_eDatatype)
             {
                 short Flag = 0;
                 if (m_iNoofDevices % 2 > 0)
@@ -575,7 +575,7 @@ namespace WindOINV3.Serialization
                             iSThirtyTwoData[i] = br.ReadInt32();
                         }
                         break;
-                    case eDataType.BCD4:
+                    case eDataType.E_DT_BCD4:
                         {
                             short t_BCD4Data = 0;
                             nBCDFourData.Add(t_BCD4Data);
@@ -583,7 +583,7 @@ namespace WindOINV3.Serialization
                         }
                         break;
 
-                    case eDataType.BCD8:
+                    case eDataType.E_DT_BCD8:
                         {
                             int t_BCD8Data = 0;
                             nBCDEightData.Add(t_BCD8Data);
@@ -591,7 +591,7 @@ namespace WindOINV3.Serialization
                         }
                         break;
 
-                    case eDataType.FLOAT32:
+                    case eDataType.E_DT_FLOAT32:
                         {
                             float t_Float32Data = 0;
                             Float32Data.Add(t_Float32Data);

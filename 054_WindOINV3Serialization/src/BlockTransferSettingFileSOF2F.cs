@@ -97,7 +97,7 @@ namespace WindOINV3.Serialization
             // device for the handled types.
             for (int i = 0; i < a_RecipeChannelCDC.NoofDevices; i++)
             {
-                if (a_RecipeChannelCDC.DisplayType == eDisplayType.DECIMAL)
+                if (a_RecipeChannelCDC.DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
                 {
                     switch (a_RecipeChannelCDC.DataType)
                     {
@@ -117,15 +117,15 @@ namespace WindOINV3.Serialization
                             a_RecipeChannelCDC.RecipeDataArr.Add(iSThirtyTwoData[i].ToString());
                             break;
 
-                        case eDataType.BCD4:
+                        case eDataType.E_DT_BCD4:
                             a_RecipeChannelCDC.RecipeDataArr.Add(nBCDFourData[i].ToString());
                             break;
 
-                        case eDataType.BCD8:
+                        case eDataType.E_DT_BCD8:
                             a_RecipeChannelCDC.RecipeDataArr.Add(nBCDEightData[i].ToString());
                             break;
 
-                        case eDataType.FLOAT32:
+                        case eDataType.E_DT_FLOAT32:
                             // Going through the float's own string before converting to double
                             // keeps the short form. Example: 0.1f shows as "0.1" rather than the
                             // widened 0.100000001490116.
@@ -158,11 +158,11 @@ namespace WindOINV3.Serialization
                             a_RecipeChannelCDC.RecipeDataArr.Add(iSThirtyTwoData[i].ToString("X"));
                             break;
 
-                        case eDataType.BCD4:
+                        case eDataType.E_DT_BCD4:
                             a_RecipeChannelCDC.RecipeDataArr.Add(nBCDFourData[i].ToString("X"));
                             break;
 
-                        case eDataType.BCD8:
+                        case eDataType.E_DT_BCD8:
                             a_RecipeChannelCDC.RecipeDataArr.Add(nBCDEightData[i].ToString("X"));
                             break;
 

@@ -109,13 +109,13 @@ namespace WindOINV3.Serialization
 				default:
 					result = null;
 					break;
-				case eDataSettingType.ConstChar:
+				case eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR:
 					result = new DataSettingConstCharSO();
 					break;
-				case eDataSettingType.ConstHex:
+				case eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX:
 					result = new DataSettingConstHexSO();
 					break;
-				case eDataSettingType.VariableDevice:
+				case eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE:
 					result = new DataSettingVariableDeviceSO();
 					break;
 				case eDataSettingType.SubCommandChar:
@@ -124,10 +124,10 @@ namespace WindOINV3.Serialization
 				case eDataSettingType.SubCommandHex:
 					result = new DataSettingSubCommandHexSO();
 					break;
-				case eDataSettingType.BCC:
+				case eDataSettingType.E_DATA_SETTING_TYPE_BCC:
 					result = new DataSettingBCCSO();
 					break;
-				case eDataSettingType.Skip:
+				case eDataSettingType.E_DATA_SETTING_TYPE_SKIP:
 					result = new DataSettingSkipSO();
 					break;
 			}
@@ -340,16 +340,16 @@ namespace WindOINV3.Serialization
 				dataSettingBaseCDC = commandSettingCDC.arrDataSettingCDC[i];
 				// Only constant fields at the first or last position supply delimiters. A single
 				// constant field sets both delimiters from the same data.
-				if (eDataSettingType.ConstChar == dataSettingBaseCDC.DataSettingType || eDataSettingType.ConstHex == dataSettingBaseCDC.DataSettingType)
+				if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC.DataSettingType || eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC.DataSettingType)
 				{
 					if (i == 0)
 					{
 						BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 0, a_btest: true);
-						if (eDataSettingType.ConstChar == dataSettingBaseCDC.DataSettingType)
+						if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC.DataSettingType)
 						{
 							text = ((DataSettingConstCharCDC)dataSettingBaseCDC).Data;
 						}
-						else if (eDataSettingType.ConstHex == dataSettingBaseCDC.DataSettingType)
+						else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC.DataSettingType)
 						{
 							text = ((DataSettingConstHexCDC)dataSettingBaseCDC).Data;
 						}
@@ -364,11 +364,11 @@ namespace WindOINV3.Serialization
 					if (i == count - 1)
 					{
 						BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_btest: true);
-						if (eDataSettingType.ConstChar == dataSettingBaseCDC.DataSettingType)
+						if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC.DataSettingType)
 						{
 							text = ((DataSettingConstCharCDC)dataSettingBaseCDC).Data;
 						}
-						else if (eDataSettingType.ConstHex == dataSettingBaseCDC.DataSettingType)
+						else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC.DataSettingType)
 						{
 							text = ((DataSettingConstHexCDC)dataSettingBaseCDC).Data;
 						}
@@ -379,7 +379,7 @@ namespace WindOINV3.Serialization
 						}
 					}
 				}
-				else if (eDataSettingType.BCC == dataSettingBaseCDC.DataSettingType)
+				else if (eDataSettingType.E_DATA_SETTING_TYPE_BCC == dataSettingBaseCDC.DataSettingType)
 				{
 					// When several BCC fields exist, the last one's digit count is kept.
 					mConfigurationDataRangeStruct.m_byBCCDigit = (byte)((DataSettingBCCCDC)dataSettingBaseCDC).Digits;
@@ -395,15 +395,15 @@ namespace WindOINV3.Serialization
 							dataSettingBaseCDC2 = commandSettingCDC.arrDataSettingCDC[num];
 						}
 
-						if (dataSettingBaseCDC2 != null && (eDataSettingType.ConstChar == dataSettingBaseCDC2.DataSettingType || eDataSettingType.ConstHex == dataSettingBaseCDC2.DataSettingType))
+						if (dataSettingBaseCDC2 != null && (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC2.DataSettingType || eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC2.DataSettingType))
 						{
 							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 1, a_btest: true);
 							BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 2, a_btest: true);
-							if (eDataSettingType.ConstChar == dataSettingBaseCDC2.DataSettingType)
+							if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR == dataSettingBaseCDC2.DataSettingType)
 							{
 								text = ((DataSettingConstCharCDC)dataSettingBaseCDC2).Data;
 							}
-							else if (eDataSettingType.ConstHex == dataSettingBaseCDC2.DataSettingType)
+							else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == dataSettingBaseCDC2.DataSettingType)
 							{
 								text = ((DataSettingConstHexCDC)dataSettingBaseCDC2).Data;
 							}
@@ -415,7 +415,7 @@ namespace WindOINV3.Serialization
 						}
 					}
 				}
-				else if (eDataSettingType.VariableDevice == dataSettingBaseCDC.DataSettingType && eCheckState.E_CHECKED == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
+				else if (eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE == dataSettingBaseCDC.DataSettingType && eCheckState.E_CHECKED == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
 				{
 					flag = true;
 				}
@@ -436,13 +436,13 @@ namespace WindOINV3.Serialization
 			{
 				switch (a_eDataSettingType)
 				{
-					case eDataSettingType.ConstChar:
+					case eDataSettingType.E_DATA_SETTING_TYPE_CONST_CHAR:
 					{
 						int index = (a_bStarDelimeter ? 0 : (a_sData.Length - 1));
 						result = (byte)a_sData.ToCharArray()[index];
 						break;
 					}
-					case eDataSettingType.ConstHex:
+					case eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX:
 					{
 						List<byte> list = new List<byte>();
 						string text = a_sData;

@@ -330,10 +330,10 @@ namespace WindOINV3.Serialization
             byte l_byEnableStatus = 0;
             switch (_eEnableStatus)
             {
-                case eEnableStatus.Enable:
+                case eEnableStatus.E_ENABLE:
                     l_byEnableStatus = 1;
                     break;
-                case eEnableStatus.Disable:
+                case eEnableStatus.E_DISABLE:
                     l_byEnableStatus = 0;
                     break;
                 case eEnableStatus.Forbid:
@@ -351,10 +351,10 @@ namespace WindOINV3.Serialization
             switch (_EnableStatus)
             {
                 case 0x01:
-                    l_oEnableStatus = eEnableStatus.Enable;
+                    l_oEnableStatus = eEnableStatus.E_ENABLE;
                     break;
                 case 0x00:
-                    l_oEnableStatus = eEnableStatus.Disable;
+                    l_oEnableStatus = eEnableStatus.E_DISABLE;
                     break;
                 case 0x02:
                     l_oEnableStatus = eEnableStatus.Forbid;
@@ -502,7 +502,7 @@ namespace WindOINV3.Serialization
                             BitOperations.SetBitAtPosition(ref l_DataType, 4, false);
                     }
                     break;
-                case eDisplayType.HEX:
+                case eDisplayType.E_HEX_DISPLAY:
                     {
                         BitOperations.SetBitAtPosition(ref l_DataType, 4, true);
                     }
@@ -563,16 +563,16 @@ namespace WindOINV3.Serialization
             byte floatingChar = 0;
             switch (eFloatingSymbol)
             {
-                case eFloatingSymbol.Period:
+                case eFloatingSymbol.E_PERIOD_SYMBOL:
                     floatingChar = (byte)'.';
                     break;
-                case eFloatingSymbol.Colon:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     floatingChar = (byte)':';
                     break;
                 case eFloatingSymbol.SemiColon:
                     floatingChar = (byte)';';
                     break;
-                case eFloatingSymbol.Comma:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     floatingChar = (byte)',';
                     break;
                 case eFloatingSymbol.Slash:
@@ -586,20 +586,20 @@ namespace WindOINV3.Serialization
         {
             // Any unknown byte, including '-', falls back to Period, so decoding is lossy for
             // unmapped separators.
-            eFloatingSymbol l_eFloatingSymbol = eFloatingSymbol.Period;
+            eFloatingSymbol l_eFloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
             switch (floatingChar)
             {
                 case (byte)'.':
-                    l_eFloatingSymbol = eFloatingSymbol.Period;
+                    l_eFloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
                     break;
                 case (byte)':':
-                    l_eFloatingSymbol = eFloatingSymbol.Colon;
+                    l_eFloatingSymbol = eFloatingSymbol.E_COLON_SYMBOL;
                     break;
                 case (byte)';':
                     l_eFloatingSymbol = eFloatingSymbol.SemiColon;
                     break;
                 case (byte)',':
-                    l_eFloatingSymbol = eFloatingSymbol.Comma;
+                    l_eFloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
                 case (byte)'/':
                     l_eFloatingSymbol = eFloatingSymbol.Slash;

@@ -37,7 +37,7 @@ namespace WindOINV3.Serialization
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 5,
                 alarmLogSettingsCDC.TriggerBuzzer == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 6,
-                alarmLogSettingsCDC.DeviceType == eDeviceType.BIT ? true : false);
+                alarmLogSettingsCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 7,
                 alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED ? true : false);
 
@@ -286,7 +286,7 @@ namespace WindOINV3.Serialization
                 // For word devices, one source address per block is stored at the block's first
                 // channel slot, and the other slots of the block keep their empty entries. For bit
                 // devices, the inner loop further down fills every channel slot instead.
-                if (eDeviceType.WORD == alarmLogSettingsCDC.DeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingsCDC.DeviceType)
                 {
                     WindLDR.Globals.DEVICE_STRUCT deviceStruct = new WindLDR.Globals.DEVICE_STRUCT(false);
                     SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.AlarmLogChannelArray[settingStartIndex].SourceDeviceName,
@@ -303,11 +303,11 @@ namespace WindOINV3.Serialization
                 {
                     //each block having 16 alarms
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.Enable, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].EnableStatus == eEnableStatus.ENABLE ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].EnableStatus == eEnableStatus.E_ENABLE ? true : false);
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.State, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].NoNcStatus == eNoNcStatus.NO ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].NoNcStatus == eNoNcStatus.E_NO_STATE ? true : false);
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.Lock, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].LockState == eLockState.LOCK ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].LockState == eLockState.E_LOCK ? true : false);
                     // index % 16 equals valueIndex, so Level follows the same per-block slot order
                     // as the Enable, State and Lock bits.
                     alarmDataStruct.Level[index % 16] =
@@ -327,7 +327,7 @@ namespace WindOINV3.Serialization
                 {
                     MESSAGEDATA_STRUCT messageStruct = new MESSAGEDATA_STRUCT(false);
 
-                    if (alarmLogSettingsCDC.DeviceType == eDeviceType.BIT)
+                    if (alarmLogSettingsCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT)
                     {
                         WindLDR.Globals.DEVICE_STRUCT deviceStruct = new WindLDR.Globals.DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(

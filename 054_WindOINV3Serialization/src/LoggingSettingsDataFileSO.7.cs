@@ -408,7 +408,7 @@ namespace WindOINV3.Serialization
                     {
                         Advanced_Channel_Range advancedChannelRange = new Advanced_Channel_Range();
                         advancedChannelRange.Datatype = GetDataType(arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].m_byDataType);
-                        advancedChannelRange.DisplayType = BitOperations.GetBitAtPosition(arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].DataType, 4) ? WindOINV3.CDC.eDisplayType.DISPLAY_HEX : WindOINV3.CDC.eDisplayType.DISPLAY_DECIMAL;
+                        advancedChannelRange.DisplayType = BitOperations.GetBitAtPosition(arrStringSetForLoggingSettings[nLoop].m_arrStringSet[sStrtMemIndx + nDataSetLoop].DataType, 4) ? WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY : WindOINV3.CDC.eDisplayType.E_DECIMAL_DISPLAY;
                         // The version is read from the INI file on every item of every channel. If
                         // it is missing, the empty default is what gets compared.
                         string compareString = ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "VERSION_NUMBER", "Version", string.Empty);
@@ -418,7 +418,7 @@ namespace WindOINV3.Serialization
                         if (Helper.CompareVersion(compareString, "1.11.1") == WNVManagerConstants.VersionCompareResult.RESULT_LESS_THAN
                             || Helper.CompareVersion(compareString, "1.11.2") == WNVManagerConstants.VersionCompareResult.RESULT_LESS_THAN)
                         {
-                            if (advancedChannelRange.DisplayType == WindOINV3.CDC.eDisplayType.DISPLAY_HEX && (int)advancedChannelRange.Datatype == -1)
+                            if (advancedChannelRange.DisplayType == WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY && (int)advancedChannelRange.Datatype == -1)
                             {
                                 advancedChannelRange.Datatype = WindOINV3.CDC.eDataType.DATATYPE_WH_BIN;
                             }
@@ -662,7 +662,7 @@ namespace WindOINV3.Serialization
                 bool blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 0);
                 individualPMSCDC.eOTReportOnThresholdValuee = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 1);
-                individualPMSCDC.eOTThresholde = blnOptions ? eThreshold.THRESHOLD_DEVICE : eThreshold.THRESHOLD_CONSTANT;
+                individualPMSCDC.eOTThresholde = blnOptions ? eThreshold.E_THRESHOLD_DEVICE : eThreshold.THRESHOLD_CONSTANT;
                 individualPMSCDC.eOTDataTypee = GetDataType(PMSData.m_byDataType);
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byUseLevel, 1);
@@ -678,7 +678,7 @@ namespace WindOINV3.Serialization
                 // In constant mode, the threshold device struct holds a 32-bit value packed as
                 // Dummy<<24 | Bit<<16 | PortNo<<8 | DeviceID. For example, Dummy 0, Bit 1, PortNo
                 // 0 and DeviceID 5 give 65541.
-                if (individualPMSCDC.eOTThresholde == eThreshold.THRESHOLD_DEVICE)
+                if (individualPMSCDC.eOTThresholde == eThreshold.E_THRESHOLD_DEVICE)
                 {
                     individualPMSCDC.stringOTThresholdDeviceLvl1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ThresholdValueOrDeviceLV1DeviceStruct, "ALL");
                     individualPMSCDC.stringOTThresholdDeviceLvl2 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ThresholdValueOrDeviceLV2DeviceStruct, "ALL");
@@ -744,7 +744,7 @@ namespace WindOINV3.Serialization
                 individualPMSCDC.eOCReportOnThresholdValuee = blnOptions ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 blnOptions = BitOperations.GetBitAtPosition(PMSData.m_byOption, 1);
-                individualPMSCDC.eOCThresholde = blnOptions ? eThreshold.THRESHOLD_DEVICE : eThreshold.THRESHOLD_CONSTANT;
+                individualPMSCDC.eOCThresholde = blnOptions ? eThreshold.E_THRESHOLD_DEVICE : eThreshold.THRESHOLD_CONSTANT;
 
                 individualPMSCDC.eOCDataTypee = GetDataType(PMSData.m_byDataType);
 
@@ -759,7 +759,7 @@ namespace WindOINV3.Serialization
                 individualPMSCDC.stringOCReportDeviceLvl2 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ReportDeviceLV2DeviceStruct, "ALL");
                 individualPMSCDC.stringOCReportDeviceLvl3 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ReportDeviceLV3DeviceStruct, "ALL");
 
-                if (individualPMSCDC.eOCThresholde == eThreshold.THRESHOLD_DEVICE)
+                if (individualPMSCDC.eOCThresholde == eThreshold.E_THRESHOLD_DEVICE)
                 {
                     individualPMSCDC.stringOCThresholdDeviceLvl1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ThresholdValueOrDeviceLV1DeviceStruct, "ALL");
                     individualPMSCDC.stringOCThresholdDeviceLvl2 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(PMSData.m_ThresholdValueOrDeviceLV2DeviceStruct, "ALL");

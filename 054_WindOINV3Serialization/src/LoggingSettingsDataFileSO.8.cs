@@ -110,7 +110,7 @@ namespace WindOINV3.Serialization
 
                     // Only the value 1 means Basic; every other stored value, including 0, maps to
                     // Advanced.
-                    alarmLogSettingsCDC.CurrentMode = (1 == alarmConfgRange2Struct.CurrentMode) ? eCurrentMode.Basic : eCurrentMode.Advanced;                   
+                    alarmLogSettingsCDC.CurrentMode = (1 == alarmConfgRange2Struct.CurrentMode) ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;                   
 
                     // Alarm Buzzer State Conditions                    
                     alarmLogSettingsCDC.CheckAllAlarm = (0 == alarmConfgRange2Struct.BuzzerFlashing ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
@@ -148,13 +148,13 @@ namespace WindOINV3.Serialization
                             isBitSet = BitOperations.GetBitAtPosition(alarmDataStruct[logBlockIndex].Enable, logBitPos);
                             // A set Enable bit means Disable; the mapping is inverted compared
                             // with the other flags.
-                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].EnableStatus = isBitSet ? eEnableStatus.Disable : eEnableStatus.Enable;
+                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].EnableStatus = isBitSet ? eEnableStatus.E_DISABLE : eEnableStatus.E_ENABLE;
 
                             isBitSet = BitOperations.GetBitAtPosition(alarmDataStruct[logBlockIndex].State, logBitPos);
-                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].NoNcStatus = isBitSet ? eNoNcStatus.NC : eNoNcStatus.NO;
+                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].NoNcStatus = isBitSet ? eNoNcStatus.E_NC_STATE : eNoNcStatus.E_NO_STATE;
 
                             isBitSet = BitOperations.GetBitAtPosition(alarmDataStruct[logBlockIndex].Lock, logBitPos);
-                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].LockState = isBitSet ? eLockState.Lock : eLockState.Unlock;
+                            alarmLogSettingsCDC.AlarmLogChannelArray[loop].LockState = isBitSet ? eLockState.E_LOCK : eLockState.E_UNLOCK;
 
                             // loop % 16 equals logBitPos here, indexing the block's per-channel
                             // level table.

@@ -149,7 +149,7 @@ namespace WindOINV3.Serialization
             foreach (ChannelDataCDC channelData in projectCDC.ChannelDataSettingCDC.ChannelDataArray)
             {
                 ChannelDataCDC channelDataCDC = new ChannelDataCDC(channelData);
-                if (channelDataCDC.LogFunction == eEnableStatus.Enable)
+                if (channelDataCDC.LogFunction == eEnableStatus.E_ENABLE)
                 {
                     // A new header is built for every channel so that no values from the previous
                     // channel remain.
@@ -376,7 +376,7 @@ namespace WindOINV3.Serialization
                     // kept in separate fields.
                     COPY_DETAILS_STRUCT copyData = new COPY_DETAILS_STRUCT(false);
                     copyData.copySetting = ((byte)(channelDataCDC.CopyDataLogData == eCheckState.E_CHECKED ? 1 : 0));
-                    BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 0, (channelDataCDC.StoredOrderOfData == eOrderData.NewOrder));
+                    BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 0, (channelDataCDC.StoredOrderOfData == eOrderData.E_ORDER_NEW_DATA));
                     BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 1, (channelDataCDC.NumberOfData == eCopyRangeValue.UseDevice));
                     BitOperations.SetBitAtPosition(ref copyData.copyOptionsSetting, 2, ((channelDataCDC.CopyTriggerConditionValue == eCopyTriggerCondition.Copy)));
                     copyData.copyStartingPoint = GetCopyStartingPointState(channelDataCDC.CopyStartingPointMode);

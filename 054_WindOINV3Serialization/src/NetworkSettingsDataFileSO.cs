@@ -1170,7 +1170,7 @@ namespace WindOINV3.Serialization
                         emailAddressStruct.EmailAddress = emailAddressDeviceStruct;
                         emailAddressBaseSize += GetEmailAddressDeviceSize(emailAddressStruct, emailAddressDeviceStruct);
                         break;
-                    case EmailType.Group:
+                    case EmailType.EmailGroup:
                         BitOperations.SetBitAtPosition(ref emailAddressStruct.EmailAttribute, 0, false);
                         BitOperations.SetBitAtPosition(ref emailAddressStruct.EmailAttribute, 1, true);
                         EMAILADDRESSGROUP_STRUCT emailAddressGroupStruct = new EMAILADDRESSGROUP_STRUCT(true);
@@ -1395,7 +1395,7 @@ namespace WindOINV3.Serialization
                 else
                 {
                     EMAILADDRESSGROUP_STRUCT emailAddressGroupStruct = (EMAILADDRESSGROUP_STRUCT)emailAddressStruct.EmailAddress;
-                    emailAddressCDC.EmailType = EmailType.Group;
+                    emailAddressCDC.EmailType = EmailType.EmailGroup;
                     emailAddressCDC.EmailGroupCDC.GroupName = emailAddressGroupStruct.EmailGroupName;
                     emailAddressCDC.EmailGroupCDC.EmailGroupComment = emailAddressGroupStruct.EmailGroupComment;
                     emailAddressCDC.EmailAddress = emailAddressGroupStruct.EmailGroupName;
@@ -1752,7 +1752,7 @@ namespace WindOINV3.Serialization
         {
             switch (cdcDataType)
             {
-                case eDataType.Bit: //000
+                case eDataType.E_DT_BIT: //000
                     break;
                 case eDataType.BCD:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
@@ -2337,13 +2337,13 @@ namespace WindOINV3.Serialization
         /// </summary>
         private eDataType GetInsertDeviceDataType(byte dataType)
         {
-            eDataType edataType = eDataType.Bit;
+            eDataType edataType = eDataType.E_DT_BIT;
             bool bBit0 = BitOperations.GetBitAtPosition(dataType, 0);
             bool bBit1 = BitOperations.GetBitAtPosition(dataType, 1);
             bool bBit2 = BitOperations.GetBitAtPosition(dataType, 2);
             if (bBit0 == false && bBit1 == false && bBit2 == false)
             {
-                edataType = eDataType.Bit;
+                edataType = eDataType.E_DT_BIT;
             }
             else if (bBit0 == true && bBit1 == false && bBit2 == false)
             {
@@ -2497,7 +2497,7 @@ namespace WindOINV3.Serialization
             // Unused slots are saved with no trigger.
             if (ftpDetailData.IsDataSetting == false) //We need to use 'transfer immediately' for file type trigger condition.
             {
-                ftpDetailData.FTPTriggerConditionCDC.InputSelectedTriggerType = eTriggerType.INVALID;
+                ftpDetailData.FTPTriggerConditionCDC.InputSelectedTriggerType = eTriggerType.E_INVALID_TRIGGER_TYPE;
             }
             ftpTransferSetting.objTriggerConditionManagerSO.SetInputTriggerData(ftpDetailData.FTPTriggerConditionCDC);
             ftpTransferSetting.TriggerInfo.m_nSizeOfTriggerCondition = (short)ftpTransferSetting.objTriggerConditionManagerSO.GetTriggerObjectSize();

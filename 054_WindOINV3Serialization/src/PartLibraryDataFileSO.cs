@@ -234,12 +234,12 @@ namespace WindOINV3.Serialization
                 {
                     switch (entityType)
                     {
-                        case WindOINV3.CDC.eEntityType.LINE:
+                        case WindOINV3.CDC.eEntityType.E_LINE:
                             WindOINV3.CDC.DrawObjectCDC objectLine = new WindOINV3.CDC.DrawObjectCDC();
                             partLibCDC.OffLayerDataArray.Add(objectLine);
                             break;
 
-                        case WindOINV3.CDC.eEntityType.POLYLINE:
+                        case WindOINV3.CDC.eEntityType.E_POLYLINE:
                             WindOINV3.CDC.MultiApexCDC objectPolyLine = new WindOINV3.CDC.MultiApexCDC();
                             partLibCDC.OffLayerDataArray.Add(objectPolyLine);
                             break;
@@ -249,7 +249,7 @@ namespace WindOINV3.Serialization
                             partLibCDC.OffLayerDataArray.Add(RectangleObj);
                             break;
 
-                        case WindOINV3.CDC.eEntityType.ELLIPSE:
+                        case WindOINV3.CDC.eEntityType.E_ELLIPSE:
                             WindOINV3.CDC.EllipseCDC ellipseObj = new WindOINV3.CDC.EllipseCDC();
                             partLibCDC.OffLayerDataArray.Add(ellipseObj);
                             break;
@@ -265,12 +265,12 @@ namespace WindOINV3.Serialization
                 {
                     switch (entityType)
                     {
-                        case WindOINV3.CDC.eEntityType.LINE:
+                        case WindOINV3.CDC.eEntityType.E_LINE:
                             WindOINV3.CDC.DrawObjectCDC objectLine = new WindOINV3.CDC.DrawObjectCDC();
                             partLibCDC.OnLayerDataArray.Add(objectLine);
                             break;
 
-                        case WindOINV3.CDC.eEntityType.POLYLINE:
+                        case WindOINV3.CDC.eEntityType.E_POLYLINE:
                             WindOINV3.CDC.MultiApexCDC objectPolyLine = new WindOINV3.CDC.MultiApexCDC();
                             partLibCDC.OnLayerDataArray.Add(objectPolyLine);
                             break;
@@ -280,7 +280,7 @@ namespace WindOINV3.Serialization
                             partLibCDC.OnLayerDataArray.Add(RectangleObj);
                             break;
 
-                        case WindOINV3.CDC.eEntityType.ELLIPSE:
+                        case WindOINV3.CDC.eEntityType.E_ELLIPSE:
                             WindOINV3.CDC.EllipseCDC ellipseObj = new WindOINV3.CDC.EllipseCDC();
                             partLibCDC.OnLayerDataArray.Add(ellipseObj);
                             break;

@@ -135,16 +135,16 @@ namespace WindOINV3.Serialization
                     case WindOINV3.CDC.eEntityType.BOX:
                         layerData = new BoxLibrarySO();
                         break;
-                    case WindOINV3.CDC.eEntityType.ELLIPSE:
+                    case WindOINV3.CDC.eEntityType.E_ELLIPSE:
                         layerData = new EllipseLibrarySO();
                         break;
                     case WindOINV3.CDC.eEntityType.FAN:
                         layerData = new FanLibrarySO();
                         break;
-                    case WindOINV3.CDC.eEntityType.LINE:
+                    case WindOINV3.CDC.eEntityType.E_LINE:
                         layerData = new LineLibrarySO();
                         break;
-                    case WindOINV3.CDC.eEntityType.POLYLINE:
+                    case WindOINV3.CDC.eEntityType.E_POLYLINE:
                         layerData = new PolyLineLibrarySO();
                         break;
                     default:

@@ -212,14 +212,14 @@ namespace WindOINV3.Serialization
 
           switch (projectSettingCDC.InstallationType)
             {
-                case eInstallationType.Horizontal:
-                    this.m_ProjectConfgRangeStruct.ScreenDirection = (byte)eInstallationType.Horizontal;
+                case eInstallationType.E_HORIZONTAL_INSTALLATION:
+                    this.m_ProjectConfgRangeStruct.ScreenDirection = (byte)eInstallationType.E_HORIZONTAL_INSTALLATION;
                     break;
                 case eInstallationType.Entry:
                     this.m_ProjectConfgRangeStruct.ScreenDirection = (byte)eInstallationType.Entry;
                     break;
-                case eInstallationType.Vertical:
-                    this.m_ProjectConfgRangeStruct.ScreenDirection = (byte)eInstallationType.Vertical;
+                case eInstallationType.E_VERTICAL_INSTALLATION:
+                    this.m_ProjectConfgRangeStruct.ScreenDirection = (byte)eInstallationType.E_VERTICAL_INSTALLATION;
                     break;
                 case eInstallationType.Reverse:
                     this.m_ProjectConfgRangeStruct.ScreenDirection = (byte)eInstallationType.Reverse;
@@ -796,7 +796,7 @@ namespace WindOINV3.Serialization
 
         public eBlinkingCycle GetBlinkingCycle(byte a_BlinkingCycle)
         {
-            eBlinkingCycle Temp = eBlinkingCycle.Invalid;
+            eBlinkingCycle Temp = eBlinkingCycle.E_INVALID_BLINKING_CYCLE;
 
             switch (a_BlinkingCycle)
             {
@@ -879,7 +879,7 @@ namespace WindOINV3.Serialization
 
         public eSystemLanguageAndDateFormat GetSystemLangAndDateFormat(byte a_SystemLangDataFormat)
         {
-            eSystemLanguageAndDateFormat Temp = eSystemLanguageAndDateFormat.Invalid;
+            eSystemLanguageAndDateFormat Temp = eSystemLanguageAndDateFormat.E_INVALID_FORMAT;
 
             switch (a_SystemLangDataFormat)
             {
@@ -1144,7 +1144,7 @@ namespace WindOINV3.Serialization
                     break;
 
                 case 0x0D:
-                    Temp = eDataType.Integer;
+                    Temp = eDataType.E_DT_INTEGER;
                     break;
             }
 

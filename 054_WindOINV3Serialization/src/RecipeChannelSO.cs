@@ -87,7 +87,7 @@ namespace WindOINV3.Serialization
 
             switch (a_eDataType)
             {
-                case WindOINV3.CDC.eDataType.BIN16_PLUS:
+                case WindOINV3.CDC.eDataType.E_DT_BIN16_PLUS:
                     nDataType = BIN16_PLUS;
                     break;
 
@@ -95,7 +95,7 @@ namespace WindOINV3.Serialization
                     nDataType = BIN16_PLUS_MIN;
                     break;
 
-                case WindOINV3.CDC.eDataType.BIN32_PLUS:
+                case WindOINV3.CDC.eDataType.E_DT_BIN32_PLUS:
                     nDataType = BIN32_PLUS;
                     break;
 
@@ -103,14 +103,14 @@ namespace WindOINV3.Serialization
                     nDataType = BIN32_PLUS_MIN;
                     break;
 
-                case WindOINV3.CDC.eDataType.BCD4:
+                case WindOINV3.CDC.eDataType.E_DT_BCD4:
                     nDataType = BCD4;
                     break;
 
-                case WindOINV3.CDC.eDataType.BCD8:
+                case WindOINV3.CDC.eDataType.E_DT_BCD8:
                     nDataType = BCD8;
                     break;
-                case WindOINV3.CDC.eDataType.FLOAT32:
+                case WindOINV3.CDC.eDataType.E_DT_FLOAT32:
                     nDataType = FLOAT32;
                     break;
                 // Unknown types are stored as BIN16_PLUS. The reverse mapping also falls back to
@@ -131,11 +131,11 @@ namespace WindOINV3.Serialization
 
             switch(a_eDisplayType)
             {
-                case WindOINV3.CDC.eDisplayType.Hex:
+                case WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY:
                     eDisplayType = 0;
                     break;
 
-                case WindOINV3.CDC.eDisplayType.Decimal:
+                case WindOINV3.CDC.eDisplayType.E_DECIMAL_DISPLAY:
                     eDisplayType = 1;
                     break;
             }
@@ -231,7 +231,7 @@ namespace WindOINV3.Serialization
              m_pRecipeChannelCDC.DataType = GetDataType(m_RecipeChannelStruct.m_nDataType);
              // Any nonzero byte maps to Decimal here. This differs from GetDisplayType(Int16),
              // which leaves values other than 0 and 1 as Hex.
-             m_pRecipeChannelCDC.DisplayType = (m_RecipeChannelStruct.m_byDisplayType == 0) ? WindOINV3.CDC.eDisplayType.Hex : WindOINV3.CDC.eDisplayType.Decimal;
+             m_pRecipeChannelCDC.DisplayType = (m_RecipeChannelStruct.m_byDisplayType == 0) ? WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY : WindOINV3.CDC.eDisplayType.E_DECIMAL_DISPLAY;
 
             if (m_RecipeChannelStruct.m_nCSVFileSize > 0)//if CSVFileName exists
              {
@@ -260,12 +260,12 @@ namespace WindOINV3.Serialization
          /// </summary>
          private WindOINV3.CDC.eDataType GetDataType(Int16 a_byDataType)
          {
-             WindOINV3.CDC.eDataType eDataType = WindOINV3.CDC.eDataType.BIN16_PLUS;
+             WindOINV3.CDC.eDataType eDataType = WindOINV3.CDC.eDataType.E_DT_BIN16_PLUS;
 
              switch (a_byDataType)
              {
                  case 2:
-                     eDataType = WindOINV3.CDC.eDataType.BIN16_PLUS;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BIN16_PLUS;
                      break;
 
                  case 3:
@@ -273,7 +273,7 @@ namespace WindOINV3.Serialization
                      break;
 
                  case 10:
-                     eDataType = WindOINV3.CDC.eDataType.BIN32_PLUS;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BIN32_PLUS;
                      break;
 
                  case 11:
@@ -281,17 +281,17 @@ namespace WindOINV3.Serialization
                      break;
 
                  case 1:
-                     eDataType = WindOINV3.CDC.eDataType.BCD4;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BCD4;
                      break;
 
                  case 9:
-                     eDataType = WindOINV3.CDC.eDataType.BCD8;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BCD8;
                      break;
                 case 13:
-                     eDataType = WindOINV3.CDC.eDataType.FLOAT32;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_FLOAT32;
                      break;
                  default:
-                     eDataType = WindOINV3.CDC.eDataType.BIN16_PLUS;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BIN16_PLUS;
                      break;
              }
              return eDataType;
@@ -302,16 +302,16 @@ namespace WindOINV3.Serialization
          /// </summary>
          private WindOINV3.CDC.eDisplayType GetDisplayType(Int16 a_byDisplayType)
          {
-             WindOINV3.CDC.eDisplayType eDataDisplayType = WindOINV3.CDC.eDisplayType.Hex;
+             WindOINV3.CDC.eDisplayType eDataDisplayType = WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY;
 
              switch (a_byDisplayType)
              {
                  case 0:
-                     eDataDisplayType = WindOINV3.CDC.eDisplayType.Hex;
+                     eDataDisplayType = WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY;
                      break;
 
                  case 1:
-                     eDataDisplayType = WindOINV3.CDC.eDisplayType.Decimal;
+                     eDataDisplayType = WindOINV3.CDC.eDisplayType.E_DECIMAL_DISPLAY;
                      break;
              }
              return eDataDisplayType;

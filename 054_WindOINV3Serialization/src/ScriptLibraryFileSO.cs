@@ -359,10 +359,10 @@ namespace WindOINV3.Serialization
             switch (strDataType)
             {
                 case "UBIN16(W)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.WORD;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_WORD;
                     break;
                 case "BIN16(I)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.INTEGER;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_INTEGER;
                     break;
                 case "UBIN32(D)":
                     eDatatype = WindLDR.ScriptManager.Enums.eDataType.DOUBLE;
@@ -374,10 +374,10 @@ namespace WindOINV3.Serialization
                     eDatatype = WindLDR.ScriptManager.Enums.eDataType.FLOAT;
                     break;
                 case "BCD4(B)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.BCD4;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_BCD4;
                     break;
                 case "BCD8(EB)":
-                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.BCD8;
+                    eDatatype = WindLDR.ScriptManager.Enums.eDataType.E_DT_BCD8;
                     break;
             }
             return eDatatype;
@@ -394,10 +394,10 @@ namespace WindOINV3.Serialization
 
             switch (a_eDataType)
             {
-                case WindLDR.ScriptManager.Enums.eDataType.WORD:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, true);
                     break;
-                case WindLDR.ScriptManager.Enums.eDataType.INTEGER:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_INTEGER:
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, true);
                     break;
@@ -410,10 +410,10 @@ namespace WindOINV3.Serialization
                     BitOperations.SetBitAtPosition(ref sDatatype, 1, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 3, true);
                     break;
-                case WindLDR.ScriptManager.Enums.eDataType.BCD4:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     break;
-                case WindLDR.ScriptManager.Enums.eDataType.BCD8:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_BCD8:
                     BitOperations.SetBitAtPosition(ref sDatatype, 0, true);
                     BitOperations.SetBitAtPosition(ref sDatatype, 3, true);
                     break;
@@ -438,16 +438,16 @@ namespace WindOINV3.Serialization
             switch (a_nDataType)
             {
                 case 0x01:
-                    eDatatype = eDataType.BCD4;
+                    eDatatype = eDataType.E_DT_BCD4;
                     break;
                 case 0x02:
-                    eDatatype = eDataType.WORD;
+                    eDatatype = eDataType.E_DT_WORD;
                     break;
                 case 0x03:
-                    eDatatype = eDataType.INTEGER;
+                    eDatatype = eDataType.E_DT_INTEGER;
                     break;
                 case 0x9:
-                    eDatatype = eDataType.BCD8;
+                    eDatatype = eDataType.E_DT_BCD8;
                     break;
                 case 0xA:
                     eDatatype = eDataType.DOUBLE;
@@ -683,10 +683,10 @@ namespace WindOINV3.Serialization
             string strDataType = string.Empty;
             switch (a_eDataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     strDataType = xmlResourceManager.GetMLString("IDS_Word", "Word");
                     break;
-                case eDataType.INTEGER:
+                case eDataType.E_DT_INTEGER:
                     strDataType = xmlResourceManager.GetMLString("IDS_Integer", "Integer");
                     break;
                 case eDataType.DOUBLE:
@@ -698,10 +698,10 @@ namespace WindOINV3.Serialization
                 case eDataType.FLOAT:
                     strDataType = xmlResourceManager.GetMLString("IDS_Float", "Float");
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     strDataType = xmlResourceManager.GetMLString("IDS_BCD4", "BCD4");
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     strDataType = xmlResourceManager.GetMLString("IDS_BCD8", "BCD8");
                     break;
             }

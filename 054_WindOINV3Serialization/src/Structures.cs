@@ -488,7 +488,7 @@ namespace WindOINV3.Serialization
             // channel i.
             for (int i = 0; i < 16; i++)
             {
-                bool bEnableChannelBit = (recipeBlockCDC.RecipeChannelArray[i].EnableStatus == CDC.eEnableStatus.Enable);
+                bool bEnableChannelBit = (recipeBlockCDC.RecipeChannelArray[i].EnableStatus == CDC.eEnableStatus.E_ENABLE);
                 Common.BitOperations.SetBitAtPosition(ref m_RECIPEBLOCK_STRUCT.m_nEnableChannel, i, bEnableChannelBit);
 
                 RecipeChannelSO objRecipeChannelSO = new RecipeChannelSO();
@@ -603,12 +603,12 @@ namespace WindOINV3.Serialization
             {
                 CDC.RecipeChannelCDC objRecipeChannel = m_pRecipeBlockCDC.RecipeChannelArray[iCounter];
                 bool bEnable = Common.BitOperations.GetBitAtPosition(m_RECIPEBLOCK_STRUCT.m_nEnableChannel, iCounter);
-                m_pRecipeBlockCDC.RecipeChannelArray[iCounter].EnableStatus = bEnable == true ? CDC.eEnableStatus.Enable : CDC.eEnableStatus.Disable;           
+                m_pRecipeBlockCDC.RecipeChannelArray[iCounter].EnableStatus = bEnable == true ? CDC.eEnableStatus.E_ENABLE : CDC.eEnableStatus.E_DISABLE;           
 				objRecipeChannel.ChannelIndex = iCounter;
                 objRecipeChannel.BlockIndex = m_pRecipeBlockCDC.BlockIndex;
 
                 // Disabled channels keep whatever settings the CDC already holds.
-                if (objRecipeChannel.EnableStatus == CDC.eEnableStatus.Enable)
+                if (objRecipeChannel.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                     m_RecipeChannelSOArray[iCounter].GetData(ref objRecipeChannel);
             }
         }

@@ -389,7 +389,7 @@ namespace WindOINV3.Serialization
         /// <returns></returns>
         public eTriggerType GetTriggerType(byte a_byTriggerType, bool IsvisibleCondition)
         {
-            eTriggerType TriggType = eTriggerType.eInvalidTrigger;
+            eTriggerType TriggType = eTriggerType.E_INVALID_TRIGGER_TYPE;
             switch (a_byTriggerType)
             {
                 // Code 3 is shared: it is read as eVisibleSatisfted for a visible condition and as
@@ -445,7 +445,7 @@ namespace WindOINV3.Serialization
                 case eDataType.eByte:
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     break;
-                case eDataType.eWord:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref iDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     break;
@@ -761,7 +761,7 @@ namespace WindOINV3.Serialization
         /// <returns></returns>
         public eDataType GetDataType(short a_nDataType)
         {
-            eDataType eDataType = eDataType.eInvalid;
+            eDataType eDataType = eDataType.E_INVALID_DATATYPE;
             // Only the low 4 bits carry the data type, so higher bits are ignored. Example: 0x1D &
             // 15 = 13, which is eScript.
             short tempData = System.Convert.ToInt16((a_nDataType & 15));
@@ -774,7 +774,7 @@ namespace WindOINV3.Serialization
                     eDataType = eDataType.eByte;
                     break;
                 case 3:
-                    eDataType = eDataType.eWord;
+                    eDataType = eDataType.E_DT_WORD;
                     break;
                 case 9:
                     eDataType = eDataType.eDouble;
@@ -1172,7 +1172,7 @@ namespace WindOINV3.Serialization
                 for (int i = 0; i < objTriggerConditionSettingsCDC.arrInputOperands.Count; i++)
                 {
                     // for only operands
-                    if (eTriggerOperandType.eDevice == objTriggerConditionSettingsCDC.arrInputOperands[i].m_eTriggerOperand)
+                    if (eTriggerOperandType.E_OPERAND_DEVICE == objTriggerConditionSettingsCDC.arrInputOperands[i].m_eTriggerOperand)
                     {
                         WindLDR.Globals.DEVICE_STRUCT deviceData = new WindLDR.Globals.DEVICE_STRUCT();
                         string operandValue = objTriggerConditionSettingsCDC.arrInputOperands[i].strDeviceID;
@@ -1209,7 +1209,7 @@ namespace WindOINV3.Serialization
                 for (int i = 0; i < objTriggerConditionSettingsCDC.arrVisibleOperands.Count; i++)
                 {
                     // for only operands
-                    if (eTriggerOperandType.eDevice == objTriggerConditionSettingsCDC.arrVisibleOperands[i].m_eTriggerOperand)
+                    if (eTriggerOperandType.E_OPERAND_DEVICE == objTriggerConditionSettingsCDC.arrVisibleOperands[i].m_eTriggerOperand)
                     {
                         WindLDR.Globals.DEVICE_STRUCT deviceData = new WindLDR.Globals.DEVICE_STRUCT();
                         string operandValue = objTriggerConditionSettingsCDC.arrVisibleOperands[i].strDeviceID;

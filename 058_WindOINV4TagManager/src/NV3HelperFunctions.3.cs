@@ -1181,7 +1181,7 @@ namespace WindOINV4.TagManager
 
                         if (!string.IsNullOrEmpty(line[0]))
                         {
-                            if (displayType == WindOINV3.CDC.eDisplayType.Hex)
+                            if (displayType == WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY)
                             {
                                 // In hex mode, decimal values are stored as uppercase hex, for
                                 // example "255" becomes "FF". A parse failure stops reading and
@@ -1236,7 +1236,7 @@ namespace WindOINV4.TagManager
                     string formattedData = string.Empty;
                     foreach (string line in updatedContent)
                     {
-                        if (displayType == WindOINV3.CDC.eDisplayType.Hex)
+                        if (displayType == WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY)
                         {
                             // Hex values are written back as decimal, for example "FF" becomes
                             // "255". A bad value stops the write after the lines already written.

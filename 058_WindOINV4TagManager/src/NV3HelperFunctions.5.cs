@@ -756,10 +756,10 @@ namespace WindOINV4.TagManager
             // Data types not listed here give an empty string.
             switch (a_eDataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     returnData = mlManager.GetMLString("IDS_Word", "Word");
                     break;
-                case eDataType.INTEGER:
+                case eDataType.E_DT_INTEGER:
                     returnData = mlManager.GetMLString("IDS_Integer", "Integer");
                     break;
                 case eDataType.DOUBLE:
@@ -771,10 +771,10 @@ namespace WindOINV4.TagManager
                 case eDataType.REAL:
                     returnData = mlManager.GetMLString("IDS_Float", "Float");
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     returnData = mlManager.GetMLString("IDS_BCD4", "BCD4");
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     returnData = mlManager.GetMLString("IDS_BCD8", "BCD8");
                     break;
             }

@@ -726,14 +726,14 @@ namespace WindOINV4.TagManager
                         {
                             deviceStr = TCE.TCEManager.Instance.IncrementDeviceAddressForConvert(deviceStr, 32);
                         }
-                        else if (!dataType.Equals(eDataType.STRING))
+                        else if (!dataType.Equals(eDataType.E_DT_STRING))
                         {
                             deviceStr = TCE.TCEManager.Instance.IncrementDeviceAddressForConvert(deviceStr, 16);
                         }
                     }
                     return;
                 }
-                else if (dataType == eDataType.STRING)
+                else if (dataType == eDataType.E_DT_STRING)
                 {
                     for (int loop = 0; loop < words; loop++)
                     {

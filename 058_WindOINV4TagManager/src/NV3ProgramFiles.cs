@@ -79,8 +79,8 @@ namespace WindOINV4.TagManager
         private void CreateTCEProgramFileInformationForFT1ATouch(int stationNumbers, string projectName, string protocol)
         {
             string headProgramFileName = projectName + ".HG.XRF";
-            string sifNode = GetSIFNodeID(eOIType.FT1A, protocol, true);
-            string sifNodeForPLCExp = GetSIFNodeID(eOIType.FT1A, protocol);
+            string sifNode = GetSIFNodeID(eOIType.E_FT1A, protocol, true);
+            string sifNodeForPLCExp = GetSIFNodeID(eOIType.E_FT1A, protocol);
             programFilesForAll.Add(TCEHelper.CreatProgramFile(TCEProgramFilesInfoForWNV.Instance.HgProgramFileDisplayText, "HG.tag", protocol, TCEProgramFilesInfoForWNV.Instance.HGSectionName, headProgramFileName, 1, sifNode));
             #region For 1st
             string channelName = string.Empty;

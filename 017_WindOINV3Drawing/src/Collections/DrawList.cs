@@ -210,9 +210,9 @@ namespace WindOINV3.Drawing.Collections
             for (int i = 0; i < list.Count; i++)
             {
                 if (((IDrawComponent)list[i]).GetComponent() is GroupComponent ||
-                    (((IDrawComponent)list[i]).GetComponent() is ShapeComponent && ((IDrawComponent)list[i]).GetComponent().LayerOrder == LayerOrderFrontBack.Front))
+                    (((IDrawComponent)list[i]).GetComponent() is ShapeComponent && ((IDrawComponent)list[i]).GetComponent().LayerOrder == LayerOrderFrontBack.FRONT_LAYER))
                 {
-                    PaintLayer(g, i, LayerOrderFrontBack.Front);
+                    PaintLayer(g, i, LayerOrderFrontBack.FRONT_LAYER);
                 }
             }
             // Cleared only after both passes, so every part painted in this call sees the flag

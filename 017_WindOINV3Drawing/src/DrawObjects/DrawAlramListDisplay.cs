@@ -124,7 +124,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 for (int b = 0; b < ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray.Count; b++)
                 {
-                    if (ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray[b].EnableStatus == CDC.eEnableStatus.Enable && ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray[b].TextID > 0)
+                    if (ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray[b].EnableStatus == CDC.eEnableStatus.E_ENABLE && ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray[b].TextID > 0)
                     {
                         text = Helper.GlobalMessageBrowserCDC.GetMessageString(Helper.GlobalMessageBrowserCDC.DisplayTextGroupIndex, (ProjectCDC.Instance.AlarmLogSettingsCDC.AlarmLogChannelArray[b].TextID - 1));
                         if (!string.IsNullOrEmpty(text))
@@ -140,8 +140,8 @@ namespace WindOINV3.Drawing.DrawObjects
             fontInfo = winLogFont.FontInfo;
             fontColor = winLogFont.FontColor;
             // Alarm text is always laid out from the top left, whatever the stored alignment was.
-            alarmListDisplayCDC.TextAlignHorizontal = eTextAlign.TEXT_ALIGN_LEFT;
-            alarmListDisplayCDC.TextAlignVertical = eTextAlign.TEXT_ALIGN_TOP;
+            alarmListDisplayCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
+            alarmListDisplayCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
 
             if (!string.IsNullOrEmpty(text))
             {
@@ -261,7 +261,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     lineWidth += item.Width;
                 }
-                if (partLabelCDC.TextAlignHorizontal == eTextAlign.TEXT_ALIGN_RIGHT)
+                if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_RIGHT)
                 {
                     UpdateDrawingTextXpos(partLabelCDC.TextAlignHorizontal, remainingHeight, rectActBox, ref xPos);
                 }

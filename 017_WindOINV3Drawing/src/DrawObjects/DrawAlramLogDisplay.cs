@@ -39,7 +39,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         #region
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             alramLogDisplayComponent = (WindOINV3.Data.DataObjects.PartObjectComponent)datacomponent;
             AlarmLogDisplayCDC alarmLogDisplayCDC = alramLogDisplayComponent.partDataCDC as AlarmLogDisplayCDC;
@@ -47,7 +47,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // && binds tighter than ||. The part is hidden either when the back layer is being
             // edited while it sits on the back, or when the display authority fails outside the
             // parts library panel. Clearing IsSelected stops a hidden part from staying selected.
-            if (DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && alramLogDisplayComponent.LayerOrder == LayerOrderFrontBack.Back || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(alarmLogDisplayCDC.DisplaySecurity)))
+            if (DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && alramLogDisplayComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(alarmLogDisplayCDC.DisplaySecurity)))
             {
                 IsSelected = false;
                 return;

@@ -42,7 +42,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FrontLayer, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             barChartComponent = (PartObjectComponent)base.datacomponent;
             BarChartCDC barChartCDC = (BarChartCDC)barChartComponent.partDataCDC;
@@ -50,7 +50,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // Back-layer parts are hidden while the front layer is being edited, and components
             // with no display authority are hidden outside the part library. Both are deselected.
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && barChartComponent.LayerOrder == LayerOrderFrontBack.BackLayer)
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && barChartComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                 || (!DrawingSite.IsPartLibScreenPanel && !barChartCDC.DisplaySecurity.GetDisplayAuthorityForComponant()))
             {
                 IsSelected = false;
@@ -74,10 +74,10 @@ namespace WindOINV3.Drawing.DrawObjects
             int deviceCount = 0;
             if (IsDrawOutlineFont(barChartCDC.FontType.IsOutLineFont()))
             {
-                if (barChartCDC.GraphType == eGraphType.Horizontal || barChartCDC.GraphType == eGraphType.HorizontalPeak)
+                if (barChartCDC.GraphType == eGraphType.Horizontal || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK)
                     OutlineTickSize = WNV4OutlineFont.GetOutlineTextSize(Convert.ToString('A'), barChartCDC.OutlineFontSize, 1, false,
                         barChartCDC.AxisData.XScalePageStr.Tick_byFontType == 1, 0);
-                else if (barChartCDC.GraphType == eGraphType.Vertical || barChartCDC.GraphType == eGraphType.VerticalPeak)
+                else if (barChartCDC.GraphType == eGraphType.Vertical || barChartCDC.GraphType == eGraphType.E_VERTICAL_PEAK)
                     OutlineTickSize = WNV4OutlineFont.GetOutlineTextSize(Convert.ToString('A'), barChartCDC.OutlineFontSize, 1, false,
                         barChartCDC.AxisData.YScalePageStr.Tick_byFontType == 1, 0);
             }
@@ -119,10 +119,10 @@ namespace WindOINV3.Drawing.DrawObjects
                     case eGraphType.Vertical:
                         DrawVerticalBarGraph(graphics, barChartCDC, actBox, deviceCount);
                         break;
-                    case eGraphType.HorizontalPeak:
+                    case eGraphType.E_HORIZONTAL_PEAK:
                         DrawHorizontalPeakBarGraph(graphics, barChartCDC, actBox, deviceCount);
                         break;
-                    case eGraphType.VerticalPeak:
+                    case eGraphType.E_VERTICAL_PEAK:
                         DrawVerticalPeakBarGraph(graphics, barChartCDC, actBox, deviceCount);
                         break;
                 }
@@ -536,7 +536,7 @@ namespace WindOINV3.Drawing.DrawObjects
             Pen p = new Pen(new SolidBrush(barChartCDC.AxisData.XScalePageStr.GridColor), 1);
             switch (barChartCDC.AxisData.XScalePageStr.LineType)
             {
-                case eLineStyle.Solid:
+                case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
                 case eLineStyle.Dot:
@@ -631,7 +631,7 @@ namespace WindOINV3.Drawing.DrawObjects
             Pen p = new Pen(new SolidBrush(barChartCDC.AxisData.YScalePageStr.GridColor));
             switch (barChartCDC.AxisData.YScalePageStr.LineType)
             {
-                case eLineStyle.Solid:
+                case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
                 case eLineStyle.Dot:
@@ -1426,7 +1426,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         bool IsHorizontalAxis(BarChartCDC barChartCDC)
         {
-            return (barChartCDC.GraphType == eGraphType.Horizontal || barChartCDC.GraphType == eGraphType.HorizontalPeak) ? true : false;
+            return (barChartCDC.GraphType == eGraphType.Horizontal || barChartCDC.GraphType == eGraphType.E_HORIZONTAL_PEAK) ? true : false;
         }
 
         #endregion [Horizontal / Vertical Devision]

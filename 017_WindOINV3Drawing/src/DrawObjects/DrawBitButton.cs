@@ -39,7 +39,7 @@ namespace WindOINV3.Drawing.DrawObjects
             bitButtonComponent = (PartObjectComponent)datacomponent;
             BitButtonCDC bitButtonCDC = (BitButtonCDC)bitButtonComponent.partDataCDC;
             //Return if draw from other instance is not allowed.
-            if (DrawingSite.DrawObject.raccdc != null && !(DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && bitButtonComponent.LayerOrder == LayerOrderFrontBack.Front ||
+            if (DrawingSite.DrawObject.raccdc != null && !(DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && bitButtonComponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ||
                 (!DrawingSite.IsPartLibScreenPanel
                 && CDC.Helper.GetDisplayAuthorityForComponant(bitButtonCDC.DisplaySecurity) == false))
             {

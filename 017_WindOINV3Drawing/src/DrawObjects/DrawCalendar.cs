@@ -40,7 +40,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// Draws the calendar only when the lock-layer rule and the display-security rule both
         /// allow it; otherwise the object is deselected and nothing is drawn.
         /// </summary>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, CDC.LayerOrderFrontBack layer = CDC.LayerOrderFrontBack.Back, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, CDC.LayerOrderFrontBack layer = CDC.LayerOrderFrontBack.BACK_LAYER, bool isDrawingOnNMF = false)
         {
             // Refreshes CalendarComponent on every paint so that ProcessResize and the drawing
             // helpers read the current component.
@@ -49,7 +49,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // Journal #387149 - Lock security should not allow the user at that security level to bypass the Lock object
             if ((!(this.DrawingSite.DrawObject.raccdc != null)
                 || this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected
-                || (!(this.CalendarComponent.LayerOrder == (CDC.LayerOrderFrontBack.Front))))
+                || (!(this.CalendarComponent.LayerOrder == (CDC.LayerOrderFrontBack.FRONT_LAYER))))
                 && ((this.DrawingSite.IsPartLibScreenPanel)
                 || (CDC.Helper.GetDisplayAuthorityForComponant(_calendarCDC.DisplaySecurity))))
             {
@@ -90,7 +90,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             (calendarCDCInfo).ReportDeviceText, true, true, true);
                     }
                     break;
-                case CDC.CalendarType.ClockMode:
+                case CDC.CalendarType.Clock:
                     {
                         // The device name is shown only when the clock reads its value from a
                         // device; otherwise the info is drawn without one.
@@ -555,7 +555,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         string s = string.Empty;
                         // Clock-based types show the live value. IntegerValue shows fixed sample
                         // digits. Any other type leaves the value empty but keeps the separator.
-                        if (caledarType == CDC.CalendarType.ClockMode
+                        if (caledarType == CDC.CalendarType.Clock
                             || caledarType == CDC.CalendarType.ParameterLinkedTemplate)
                         {
                             s = time.Hour.ToString();
@@ -611,7 +611,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case "m0":
                     {
                         string s = string.Empty;
-                        if (caledarType == CDC.CalendarType.ClockMode
+                        if (caledarType == CDC.CalendarType.Clock
                             || caledarType == CDC.CalendarType.ParameterLinkedTemplate)
                         {
                             s = time.Minute.ToString();
@@ -629,7 +629,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case "s0":
                     {
                         string s = string.Empty;
-                        if (caledarType == CDC.CalendarType.ClockMode
+                        if (caledarType == CDC.CalendarType.Clock
                             || caledarType == CDC.CalendarType.ParameterLinkedTemplate)
                         {
                             s = time.Second.ToString();

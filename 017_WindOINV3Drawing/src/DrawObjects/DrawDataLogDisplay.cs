@@ -46,7 +46,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             dataLogDisplay = (PartObjectComponent)datacomponent;
 
@@ -54,7 +54,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // Display / not display
             if ((DrawingSite.DrawObject.raccdc != null) && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected &&
-                    (dataLogDisplay.LayerOrder == LayerOrderFrontBack.BACK) ||
+                    (dataLogDisplay.LayerOrder == LayerOrderFrontBack.BACK_LAYER) ||
                         (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(dataLogDisplayCDC.DisplaySecurity)))
             {
                 IsSelected = false;
@@ -81,7 +81,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // ChannelNo is 1-based and 0 means no channel. The table is drawn only when that
                 // channel's log function is enabled.
                 if ((dataDisplayLogCDC.ChannelNo != 0) &&
-                    (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[dataDisplayLogCDC.ChannelNo - 1].LogFunction == eEnableStatus.ENABLE))
+                    (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[dataDisplayLogCDC.ChannelNo - 1].LogFunction == eEnableStatus.E_ENABLE))
                 {
                     DrawTextAndLine(graphics, dataDisplayLogCDC);
                 }
@@ -257,7 +257,7 @@ namespace WindOINV3.Drawing.DrawObjects
             WindowsFontCDC winFontCDC = null;
             string samplingDate = Helper.GetDate(dataDisplayLogCDC.SamplingDateType);
             string samplingTime = Helper.GetTime(dataDisplayLogCDC.SamplingTimeData);
-            eTextStyle textStyle = eTextStyle.INVALID;
+            eTextStyle textStyle = eTextStyle.E_INVALID_STYLE;
             int fontIndex = 0;
             uint fontInfo = 0;
             Rectangle channelRect = new Rectangle(0, 0, 0, 0);
@@ -615,15 +615,15 @@ namespace WindOINV3.Drawing.DrawObjects
             switch (align)
             {
                 default:
-                case eTextAlign.LEFT:
+                case eTextAlign.E_ALIGN_LEFT:
                     posX = switchRect.X;
                     break;
 
-                case eTextAlign.RIGHT:
+                case eTextAlign.E_ALIGN_RIGHT:
                     posX = switchRect.Right - lineWidth;
                     break;
 
-                case eTextAlign.CENTER:
+                case eTextAlign.E_ALIGN_CENTER:
                     // Integer halving can place centred text one pixel left of the exact centre.
                     posX = switchRect.X + ((switchRect.Width / 2) - (lineWidth / 2));
                     break;

@@ -379,7 +379,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 UpdateHatchBrush(HatchStyle.Percent50, component);
 
             }
-            else if (component.SelectedFillPattern == ePattern.PatternCrossHatch)
+            else if (component.SelectedFillPattern == ePattern.E_CROSS_HATCH)
             {
 
                 UpdateHatchBrush(HatchStyle.LightHorizontal, component);
@@ -689,7 +689,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             }
                             patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).BackgroundColor);
                             continue;
-                        case ePattern.PatternCrossHatch:
+                        case ePattern.E_CROSS_HATCH:
                             if(y % 4 == 0)
                             {
                                 patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).ForegroundColor);

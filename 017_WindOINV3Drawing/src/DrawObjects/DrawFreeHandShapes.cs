@@ -84,7 +84,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary> 
         /// <param name="isDrawingOnNMF">Determines whether painting is done on permanent canvas or not</param>
         /// <param name="isConnectionPointCorrect">bool if valid con pt</param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             ///this component is from rear canvas and hence should not be drawn when front canvas is selected.
             ///To avoid this the component is no longer painted whenever front canvas is selected
@@ -184,7 +184,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         // before painting and put back afterwards; the two calls must stay paired
                         // or the zoom is lost for the rest of the paint.
                         graphics.ScaleTransform(1 / graphics.PageScale, 1 / graphics.PageScale);
-                        cp.Paint(graphics, true, LayerOrderFrontBack.Front);
+                        cp.Paint(graphics, true, LayerOrderFrontBack.FRONT_LAYER);
                         graphics.ScaleTransform(graphics.PageScale, graphics.PageScale);
                     }
                 }
@@ -210,7 +210,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         ConnectionPoint cp = new ConnectionPoint(arrayForReshapePoints[1]);
                         cp.IsSelected = true;
                         graphics.ScaleTransform(1 / graphics.PageScale, 1 / graphics.PageScale);
-                        cp.Paint(graphics, true, LayerOrderFrontBack.Front);
+                        cp.Paint(graphics, true, LayerOrderFrontBack.FRONT_LAYER);
                         graphics.ScaleTransform(graphics.PageScale, graphics.PageScale);
                     }
                 }

@@ -56,7 +56,7 @@ namespace WindOINV3.Drawing.DrawObjects
 		/// </summary>
 		/// <param name="graphics"></param>
 		/// <param name="isConnectionPointCorrect"> bool </param>
-		public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK, bool isDrawingOnNMF = false)
+		public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER, bool isDrawingOnNMF = false)
 		{
 			// A group the user has no display rights for is deselected and not painted at all, so
 			// it cannot stay selected while invisible.
@@ -110,7 +110,7 @@ namespace WindOINV3.Drawing.DrawObjects
 					else
 					{
 						if (layer == drawComponent.GetComponent().LayerOrder)
-							drawComponent.Paint(graphics, true, LayerOrderFrontBack.BACK);
+							drawComponent.Paint(graphics, true, LayerOrderFrontBack.BACK_LAYER);
 					}
 				}
 				// The reset runs on every non-reshape paint, including when this group is nested.
@@ -141,7 +141,7 @@ namespace WindOINV3.Drawing.DrawObjects
 				});
 
 				if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected
-					 && datacomponent.LayerOrder == LayerOrderFrontBack.FRONT) ||
+					 && datacomponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ||
 					(!DrawingSite.IsPartLibScreenPanel && Helper.GetDisplayAuthorityForComponant(((ShapeComponent)potSwitch).partDataCDC.DisplaySecurity) == false))
 				{
 					this.IsSelected = false;
@@ -243,7 +243,7 @@ namespace WindOINV3.Drawing.DrawObjects
 		/// <param name="graphics"></param>
 		/// <param name="isConnectionPointCorrect"></param>
 		/// <param name="layer"></param>
-		public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK)
+		public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER)
 		{
 			foreach (IDrawComponent drawComponent in drawComponentList)
 			{
@@ -307,7 +307,7 @@ namespace WindOINV3.Drawing.DrawObjects
 			return doesUserHaveAuthority;
 		}
 
-		private void PaintReshapeComponent(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK)
+		private void PaintReshapeComponent(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER)
 		{
 			GroupComponent gc = (GroupComponent)this.datacomponent;
 
@@ -319,7 +319,7 @@ namespace WindOINV3.Drawing.DrawObjects
 			});
 
 			if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected
-				 && gc.LayerOrder == LayerOrderFrontBack.FRONT) ||
+				 && gc.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ||
 				(!DrawingSite.IsPartLibScreenPanel && Helper.GetDisplayAuthorityForComponant(((ShapeComponent)potSwitch).partDataCDC.DisplaySecurity) == false))
 			{
 				this.IsSelected = false;

@@ -251,7 +251,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             switch (lineType)
             {
-                case eLineStyle.Solid:
+                case eLineStyle.E_SOLID:
                     pen.DashStyle = DashStyle.Solid;
                     break;
                 case eLineStyle.Dot:
@@ -260,7 +260,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.BroadDash:
                     pen.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dashed:
+                case eLineStyle.E_DASHED:
                     pen.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.AlternateLongShrot:
@@ -596,7 +596,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 timeToFormat = dateTime.ToString("mm:ss");
             }
-            if (cdc.ClockType == eClockTypeTrend.Time || cdc.ClockType == eClockTypeTrend.DateAndTime)
+            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND || cdc.ClockType == eClockTypeTrend.DateAndTime)
             {
                 formattedTime = timeToFormat;
             }
@@ -708,7 +708,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 backGroundInfo = new WNV3WindowsStrokeFont.DrawBackGround() { isDrawBackGround = true, backGroundColor = cdc.BackGroundColor };
             }
-            if (cdc.ClockType == eClockTypeTrend.Time)
+            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND)
             {
                 if (cdc.DateFontType == 1 || cdc.DateFontType == 50)
                 {
@@ -719,7 +719,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     DrawStrokeOrSevenSegmentText(graphics, drawFont, formattedTime, brushForTextColor, isDrawOutlineFont ? cdc.OutlineFontSize : cdc.DateFontWidth, Xtx, Ytx, lineChartCDC.FontType, true, 0, false, false, backGroundInfo);
                 }
             }
-            else if (cdc.ClockType == eClockTypeTrend.Date)
+            else if (cdc.ClockType == eClockTypeTrend.E_DATE_TREND)
             {
                 if (cdc.DateFontType == 1 || cdc.DateFontType == 50)
                 {
@@ -808,7 +808,7 @@ namespace WindOINV3.Drawing.DrawObjects
         private int GetCharacterCountForTime(LineChartFontAndTimeDateCDC cdc)
         {
             int lengthOfTimeText = 0;
-            if (cdc.ClockType == eClockTypeTrend.Time || cdc.ClockType == eClockTypeTrend.DateAndTime)
+            if (cdc.ClockType == eClockTypeTrend.E_TIME_TREND || cdc.ClockType == eClockTypeTrend.DateAndTime)
             {
                 // "HH:mm" and "mm:ss" are 5 characters. "HH:mm:ss" adds 3 to make 8.
                 lengthOfTimeText = 5;
@@ -825,7 +825,7 @@ namespace WindOINV3.Drawing.DrawObjects
             int lengthOfDateText = 0;
             switch (cdc.ClockType)
             {
-                case eClockTypeTrend.Date:
+                case eClockTypeTrend.E_DATE_TREND:
                 case eClockTypeTrend.DateAndTime:
                     if (eDateType.MonthDateYear == cdc.DateType || eDateType.DateMonthDateYear == cdc.DateType)
                     {
@@ -1245,7 +1245,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // One text row for time-only or date-only, two for date and time. The value is 0
                 // when that text is off.
-                stamp_dt_lines = (lineChartCDC.DateAndTimeDataInfoCDC.ClockType == eClockTypeTrend.Time || lineChartCDC.DateAndTimeDataInfoCDC.ClockType == eClockTypeTrend.Date) ? 1 : 2;
+                stamp_dt_lines = (lineChartCDC.DateAndTimeDataInfoCDC.ClockType == eClockTypeTrend.E_TIME_TREND || lineChartCDC.DateAndTimeDataInfoCDC.ClockType == eClockTypeTrend.E_DATE_TREND) ? 1 : 2;
             }
             else
             {
@@ -1253,7 +1253,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             if (lineChartCDC.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED && lineChartCDC.ShowDateAndTimeUnderCursor == eCheckState.E_CHECKED)
             {
-                curosr_dt_lines = (lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.Time || lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.Date) ? 1 : 2;
+                curosr_dt_lines = (lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.E_TIME_TREND || lineChartCDC.CursorInfoCDC.ClockType == eClockTypeTrend.E_DATE_TREND) ? 1 : 2;
             }
             else
             {

@@ -30,7 +30,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ProcessResize(endpt, refpoint, partLabelCDC);
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Back, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER, bool isDrawingOnNMF = false)
         {
             // The component is refreshed on every paint. ProcessResize reads this field without
             // assigning it, so it relies on Paint or ResizeEntity having run first.
@@ -39,7 +39,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // Front-layer parts are hidden while the back layer is being edited, and parts the
             // current user may not view are hidden outside the part-library panel. Deselecting
             // them keeps a hidden part from staying selectable.
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && MessageSwitchingDisplayComponent.LayerOrder == LayerOrderFrontBack.Front) ||
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && MessageSwitchingDisplayComponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ||
                 (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(messageSwitchingDisplayCDC.DisplaySecurity)))
             {
                 IsSelected = false;

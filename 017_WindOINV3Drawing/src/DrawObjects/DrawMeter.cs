@@ -87,7 +87,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="isConnectionPointCorrect">bool to check connection point</param>
         /// <param name="layer">Layer order for component</param>
         /// <param name="isDrawingOnNMF">true when drawing on Nomenclature Memo Frame</param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             //Get the Meter Component
             this.meterComponent = (Data.DataObjects.PartObjectComponent)this.datacomponent;
@@ -96,7 +96,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // The meter is skipped and deselected when it sits on the back layer while the front
             // layer is selected, or when display authority is denied outside the part library
             // screen.
-            if(((this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && (this.meterComponent).LayerOrder == LayerOrderFrontBack.Back)
+            if(((this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && (this.meterComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                 || (!this.DrawingSite.IsPartLibScreenPanel && !meterCDC.DisplaySecurity.GetDisplayAuthorityForComponant()))
             {
                 this.IsSelected = false;

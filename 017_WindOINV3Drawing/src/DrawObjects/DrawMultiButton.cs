@@ -41,7 +41,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// This function draws multi function button on the screen
         /// </summary>
         /// <param name="graphics"></param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             mutliButtonComponent = (PartObjectComponent)datacomponent;
             MultiFunctionButtonCDC multiButtonCDC = (MultiFunctionButtonCDC)(mutliButtonComponent.partDataCDC);
@@ -50,7 +50,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // while the back-layer test needs raccdc to be set.
             if ((DrawingSite.DrawObject.raccdc != null) &&
                 (!DrawingSite.DrawObject.raccdc.IsFrontLayerSelected &&
-                    mutliButtonComponent.LayerOrder == LayerOrderFrontBack.Back) ||
+                    mutliButtonComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER) ||
                 (!DrawingSite.IsPartLibScreenPanel &&
                  !Helper.GetDisplayAuthorityForComponant(multiButtonCDC.DisplaySecurity)))
             {

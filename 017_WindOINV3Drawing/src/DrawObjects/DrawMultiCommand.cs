@@ -35,7 +35,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// There is no null check on raccdc here, unlike the lamp and button; painting needs
         /// DrawingSite.DrawObject.raccdc to be set.
         /// </summary>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             objRACCDC = DrawingSite.DrawObject.raccdc;
             if (objRACCDC.DrawCommandObject)

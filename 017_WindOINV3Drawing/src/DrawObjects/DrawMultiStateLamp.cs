@@ -61,7 +61,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// This function draws the Multi state Lamp (MSL) on the Screen
         /// </summary>
         /// <param name="graphics">handle to the graphics</param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Front, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             multiStateLampComponent = (PartObjectComponent)datacomponent;
             MultiStateLampCDC multiStateLampCDC = (MultiStateLampCDC)(multiStateLampComponent.partDataCDC);
@@ -70,7 +70,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // security part applies even when raccdc is null.
             if ((DrawingSite.DrawObject.raccdc != null) &&
                 (!DrawingSite.DrawObject.raccdc.IsFrontLayerSelected &&
-                    multiStateLampComponent.LayerOrder == LayerOrderFrontBack.Back) ||
+                    multiStateLampComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER) ||
                 (!DrawingSite.IsPartLibScreenPanel &&
                  !Helper.GetDisplayAuthorityForComponant(multiStateLampCDC.DisplaySecurity)))
             {

@@ -144,11 +144,11 @@ namespace WindOINV3.Drawing.DrawObjects
                     RepManager.RepresentationManager.Default.SetPartCurrentName(partLabelCDC.EntityType);
                 }
 
-                if (partLabelCDC.ImageType == eImageType.Picture_Type)
+                if (partLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                 {
-                    if (partLabelCDC.Image == eImage.Image_ON)
+                    if (partLabelCDC.Image == eImage.E_ON_IMAGE)
                     {
-                        ePictureFileType pictureFileType = ePictureFileType.Bmp;
+                        ePictureFileType pictureFileType = ePictureFileType.E_BMP;
 
                         if (!this.DrawingSite.IsPartLibScreenPanel)
                         {
@@ -167,18 +167,18 @@ namespace WindOINV3.Drawing.DrawObjects
                         {
                             // After drawing ON, the OFF picture is registered as well, so
                             // switching state finds it loaded.
-                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.Image_OFF, ePictureFileType.NoFile);
+                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.E_OFF_IMAGE, ePictureFileType.NoFile);
                         }
                     }
-                    else if (((partLabelCDC.NotDisplayImage == eCheckState.E_CHECKED && partLabelCDC.Image == eImage.Image_OFF) || (partLabelCDC.Image == eImage.Image_EMPTY)) && !this.PreviewMode)
+                    else if (((partLabelCDC.NotDisplayImage == eCheckState.E_CHECKED && partLabelCDC.Image == eImage.E_OFF_IMAGE) || (partLabelCDC.Image == eImage.Image_EMPTY)) && !this.PreviewMode)
                     {
                         Pen dashPen = new Pen(Color.White);
                         dashPen.DashStyle = DashStyle.Dash;
                         graphics.DrawRectangle(dashPen, SelectionRectangle);
                     }
-                    else if ((partLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED && partLabelCDC.Image == eImage.Image_OFF) || (partLabelCDC.Image == eImage.Image_EMPTY))
+                    else if ((partLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED && partLabelCDC.Image == eImage.E_OFF_IMAGE) || (partLabelCDC.Image == eImage.Image_EMPTY))
                     {
-                        ePictureFileType pictureFileType = ePictureFileType.Bmp;
+                        ePictureFileType pictureFileType = ePictureFileType.E_BMP;
 
                         if (!this.DrawingSite.IsPartLibScreenPanel)
                         {
@@ -195,7 +195,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                         if (!this.DrawingSite.IsPartLibScreenPanel)
                         {
-                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.Image_ON, ePictureFileType.NoFile);
+                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.E_ON_IMAGE, ePictureFileType.NoFile);
                         }
                     }
                 }
@@ -317,8 +317,8 @@ namespace WindOINV3.Drawing.DrawObjects
 
             Font textFont = null;
 
-            eTextAlign textAlignHorizontal = eTextAlign.Left;
-            eTextAlign textAlignVertical = eTextAlign.Top;
+            eTextAlign textAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
+            eTextAlign textAlignVertical = eTextAlign.E_ALIGN_TOP;
 
             SelectorSwitchCDC tempSelectorObj = (SelectorSwitchCDC)partLabelCDC;
             WindowsFontCDC windowsFontCDC = null;
@@ -356,7 +356,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     switch (loop)
                     {
                         case 0:
-                            textAlignHorizontal = eTextAlign.Left;
+                            textAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
                             break;
 
                         case 1:
@@ -364,16 +364,16 @@ namespace WindOINV3.Drawing.DrawObjects
                             // right-aligned.
                             if (notchCount == 3)
                             {
-                                textAlignHorizontal = eTextAlign.Center;
+                                textAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                             }
                             else
                             {
-                                textAlignHorizontal = eTextAlign.Right;
+                                textAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                             }
                             break;
 
                         case 2:
-                            textAlignHorizontal = eTextAlign.Right;
+                            textAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                             break;
                     }
                     if (!string.IsNullOrEmpty(textToBeDrawn))
@@ -865,7 +865,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eCheckState.E_CHECKED == numericDisplayObj.DisplayNegativeSign)
             {
-                if (eDataType.Integer == numericDisplayObj.DataType || eDataType.Float == numericDisplayObj.DataType || eDataType.Double == numericDisplayObj.DataType
+                if (eDataType.E_DT_INTEGER == numericDisplayObj.DataType || eDataType.Float == numericDisplayObj.DataType || eDataType.Double == numericDisplayObj.DataType
                     || eDataType.Long == numericDisplayObj.DataType || eDataType.LongLong == numericDisplayObj.DataType)
                 {
                     displayText += "-";
@@ -917,7 +917,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eCheckState.E_CHECKED == numericInputObj.DisplayMinusSign)
             {
-                if (eDataType.Integer == numericInputObj.DataType || eDataType.Float == numericInputObj.DataType || eDataType.Double == numericInputObj.DataType
+                if (eDataType.E_DT_INTEGER == numericInputObj.DataType || eDataType.Float == numericInputObj.DataType || eDataType.Double == numericInputObj.DataType
                     || eDataType.Long == numericInputObj.DataType || eDataType.LongLong == numericInputObj.DataType)
                 {
                     displayText += "-";
@@ -970,19 +970,19 @@ namespace WindOINV3.Drawing.DrawObjects
             string symbolText = string.Empty;
             switch (Symbol)
             {
-                case eFloatingSymbol.Period:
+                case eFloatingSymbol.E_PERIOD_SYMBOL:
                     symbolText = ".";
                     break;
                 case eFloatingSymbol.Slash:
                     symbolText = "/";
                     break;
-                case eFloatingSymbol.Colon:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     symbolText = ":";
                     break;
-                case eFloatingSymbol.Comma:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     symbolText = ",";
                     break;
-                case eFloatingSymbol.Semicolon:
+                case eFloatingSymbol.E_SEMICOLON_SYMBOL:
                     symbolText = ";";
                     break;
             }
@@ -1114,7 +1114,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     minSize = new Size(20, 20);
                 }
             }
-            else if (partLabelCDC.ImageType == eImageType.Picture_Type || partLabelCDC.ImageType == eImageType.None_Type)
+            else if (partLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE || partLabelCDC.ImageType == eImageType.None_Type)
             {
                 Helper.GetMinSizeForPicAndNone(partLabelCDC.EntityType, ref minSize);
             }
@@ -1331,7 +1331,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             switch (partLabelCDC.TextAlignVertical)
             {
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_TOP:
                     Y1 = (actBox.Top + 1);
                     Y2 = (actBox.Top + actuallyHeight);
                     break;
@@ -1341,12 +1341,12 @@ namespace WindOINV3.Drawing.DrawObjects
                     Y2 = ((actBox.Top + actBox.Bottom + actuallyHeight) / 2);
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     Y1 = ((actBox.Top + actBox.Bottom - actuallyHeight) / 2);
                     Y2 = ((actBox.Top + actBox.Bottom + actuallyHeight) / 2);
                     break;
 
-                case eTextAlign.Bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     // Bottom alignment leaves a 6 px margin above the bottom edge for the text
                     // start.
                     Y1 = (actBox.Bottom - actuallyHeight - 6);
@@ -1386,7 +1386,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // The ON image state selects the ON label, ON text ID and ON color; every other state
             // uses the OFF set.
-            if (((ScreenEntityCDC)partLabelCDCCopy).Image == eImage.Image_ON)
+            if (((ScreenEntityCDC)partLabelCDCCopy).Image == eImage.E_ON_IMAGE)
             {
                 textBrush = new SolidBrush(onLabelColor);
                 if (((PartLabelCDC)partLabelCDCCopy).UseTextBrowser == eCheckState.E_CHECKED)
@@ -1706,16 +1706,16 @@ namespace WindOINV3.Drawing.DrawObjects
 
             switch (partLabelCDC.TextAlignHorizontal)
             {
-                case eTextAlign.Left:
+                case eTextAlign.E_ALIGN_LEFT:
                     X1 = actBox1.Left + 1;
                     X2 = (actBox1.Left + 1 + lineActuallyWidth);
                     break;
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                 case eTextAlign.Right_Under_Line_Cut:
                     X1 = actBox1.Right - lineActuallyWidth - 6;
                     X2 = actBox1.Right - 6;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 case eTextAlign.Center_Cut:
                     X1 = (actBox1.Left + actBox1.Right  - lineActuallyWidth) / 2;
                     X2 = (actBox1.Left + actBox1.Right + lineActuallyWidth) / 2;
@@ -2235,16 +2235,16 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 switch (align)
                 {
-                    case eTextAlign.Left:
+                    case eTextAlign.E_ALIGN_LEFT:
                         posX = rectActBox.Left + 1;
                         break;
 
-                    case eTextAlign.Right:
+                    case eTextAlign.E_ALIGN_RIGHT:
                     case eTextAlign.Right_Under_Line_Cut:
                         posX = rectActBox.Right - lineLength;
                         break;
 
-                    case eTextAlign.Center:
+                    case eTextAlign.E_ALIGN_CENTER:
                     case eTextAlign.Center_Cut:
                         // With outline fonts enabled, centering rounds toward the right. For
                         // example, left 0, right 100 and line 41 give 50 - 20 = 30.
@@ -2264,16 +2264,16 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 switch (align)
                 {
-                    case eTextAlign.Left:
+                    case eTextAlign.E_ALIGN_LEFT:
                         posX = rectActBox.Left + 1;
                         break;
 
-                    case eTextAlign.Right:
+                    case eTextAlign.E_ALIGN_RIGHT:
                     case eTextAlign.Right_Under_Line_Cut:
                         posX = rectActBox.Right - lineLength;
                         break;
 
-                    case eTextAlign.Center:
+                    case eTextAlign.E_ALIGN_CENTER:
                     case eTextAlign.Center_Cut:
                         // Without outline fonts, the same case gives (0 + 100 - 41) / 2 + 1 = 30
                         // (integer division), so the two formulas can differ by a pixel for other
@@ -2304,18 +2304,18 @@ namespace WindOINV3.Drawing.DrawObjects
             float temp = DrawingSite.ScaleZoom;
             switch (align)
             {
-                case eTextAlign.Left:
+                case eTextAlign.E_ALIGN_LEFT:
                     // The 1 px left margin is scaled with the zoom, because these rectangles are
                     // already in zoomed pixels.
                     posX = rectActBox.Left + 1 * temp;
                     break;
 
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                 case eTextAlign.Right_Under_Line_Cut:
                     posX = rectActBox.Right - lineLength;
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 case eTextAlign.Center_Cut:
                     // The width-based centering here has no extra pixel, unlike the unzoomed
                     // variants.
@@ -2345,16 +2345,16 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 switch (align)
                 {
-                    case eTextAlign.Top:
+                    case eTextAlign.E_ALIGN_TOP:
                         posY = rectActBox.Top + 1;
                         break;
 
-                    case eTextAlign.Bottom:
+                    case eTextAlign.E_ALIGN_BOTTOM:
                         posY = rectActBox.Bottom - lineHeight;
                         break;
 
                     case eTextAlign.Middle_vertical:
-                    case eTextAlign.Center:
+                    case eTextAlign.E_ALIGN_CENTER:
                         // Vertical centering follows the same rounding rule as the horizontal case
                         // with outline fonts enabled.
                         posY = (rectActBox.Top + rectActBox.Bottom + 1) / 2 - (lineHeight - 1) / 2;
@@ -2362,7 +2362,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                     // Right is not a vertical alignment, so posY is left as passed in; the same
                     // applies to any value not listed.
-                    case eTextAlign.Right:
+                    case eTextAlign.E_ALIGN_RIGHT:
                         break;
                 }
             }
@@ -2370,11 +2370,11 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 switch (align)
                 {
-                    case eTextAlign.Top:
+                    case eTextAlign.E_ALIGN_TOP:
                         posY = rectActBox.Top + 1;
                         break;
 
-                    case eTextAlign.Bottom:
+                    case eTextAlign.E_ALIGN_BOTTOM:
                         posY = rectActBox.Bottom - lineHeight;
                         break;
 
@@ -2382,11 +2382,11 @@ namespace WindOINV3.Drawing.DrawObjects
                         posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                         break;
 
-                    case eTextAlign.Center:
+                    case eTextAlign.E_ALIGN_CENTER:
                         posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2 + 1;
                         break;
 
-                    case eTextAlign.Right:
+                    case eTextAlign.E_ALIGN_RIGHT:
                         break;
                 }
             }
@@ -2404,20 +2404,20 @@ namespace WindOINV3.Drawing.DrawObjects
             float temp = DrawingSite.ScaleZoom;
             switch (align)
             {
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_TOP:
                     posY = rectActBox.Top + 1 * temp;
                     break;
 
-                case eTextAlign.Bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     posY = rectActBox.Bottom - lineHeight;
                     break;
 
                 case eTextAlign.Middle_vertical:
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
 
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                     break;
             }
         }
@@ -2758,14 +2758,14 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         string[] lineArray = Helper.GetLineArray(drawTextParameter.textToBeDrawn);
                         Rectangle dashRect = new Rectangle();
-                        if (partLabelCDC.TextAlignHorizontal == eTextAlign.Right)
+                        if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_RIGHT)
                         {
                             // For right and center alignment, the Windows-font number box is moved
                             // left by the unit width (or half of it) to leave room for the unit
                             // drawn after it.
                             actBoxRectangle.X = actBoxRectangle.X - unitWidth;
                         }
-                        else if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center)
+                        else if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER)
                         {
                             actBoxRectangle.X = actBoxRectangle.X - (unitWidth / 2);
                         }
@@ -2916,7 +2916,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             PartLabelCDC unitPartLabel = new PartLabelCDC()
             {
-                TextAlignVertical = eTextAlign.Center
+                TextAlignVertical = eTextAlign.E_ALIGN_CENTER
             };
 
             // The unit starts right after the number's dash rectangle, so DrawNumericalText must
@@ -3941,7 +3941,7 @@ namespace WindOINV3.Drawing.DrawObjects
             var retValue = pictureFileType;
             switch (image)
             {
-                case eImage.Image_ON:
+                case eImage.E_ON_IMAGE:
                     if (!PictureManager.Default.IsPictureExists(partLabelCDC.ONImageID)
                         && !string.IsNullOrEmpty(partLabelCDC.OnPicturePath))
                     {
@@ -3965,7 +3965,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     break;
 
-                case eImage.Image_OFF:
+                case eImage.E_OFF_IMAGE:
                 case eImage.Image_EMPTY:
                     if (!PictureManager.Default.IsPictureExists(partLabelCDC.OFFImageID)
                         && !string.IsNullOrEmpty(partLabelCDC.OffPicturePath))

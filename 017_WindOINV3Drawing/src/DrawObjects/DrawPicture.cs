@@ -72,7 +72,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // skip the name label.
                 if (!this.DrawingSite.IsPartLibScreenPanel)
                 {
-                    this.CheckAndAddPicturesToPictureManager(this.pictureComponent.PDBitmapCDC, eImage.Off, ePictureFileType.BMP);
+                    this.CheckAndAddPicturesToPictureManager(this.pictureComponent.PDBitmapCDC, eImage.E_OFF_IMAGE, ePictureFileType.E_BMP);
                 }
 
                 // Raster pictures are rendered one pixel wider and taller to cover the right and

@@ -69,7 +69,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
 
             // Return if draw from other instance is not allowed.
-            if (DrawingSite.DrawObject.raccdc != null && !(DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && pictureDisplayComponent.LayerOrder == LayerOrderFrontBack.Front ||
+            if (DrawingSite.DrawObject.raccdc != null && !(DrawingSite.DrawObject.raccdc.IsFrontLayerSelected) && pictureDisplayComponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ||
                 (!DrawingSite.IsPartLibScreenPanel && Helper.GetDisplayAuthorityForComponant(pictureDisplayCDC.DisplaySecurity) == false))
             {
                 // Resetting isFirstRefresh means the cache is checked again when the object
@@ -163,7 +163,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// Keeps the name and library lists in step with the ID list. Only runs when the picture
         /// manager reports a change or on the first refresh, to avoid this work on every paint.
         /// </summary>
-        protected override ePictureFileType CheckAndAddPicturesToPictureManager(PartLabelCDC partLabelCDC, eImage image = eImage.ESettings, ePictureFileType pictureFileType = ePictureFileType.Png)
+        protected override ePictureFileType CheckAndAddPicturesToPictureManager(PartLabelCDC partLabelCDC, eImage image = eImage.ESettings, ePictureFileType pictureFileType = ePictureFileType.E_PNG)
         {
             var selectedPictureFileType = pictureFileType;
             bool checkPicturesCached = (PictureManager.PictureManager.Default.IsModifiedForPictureDisplay) || isFirstRefresh;

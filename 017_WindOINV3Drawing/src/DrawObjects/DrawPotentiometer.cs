@@ -40,7 +40,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             // Set the current part name to potentiometer so the lookup below searches
             // potentiometer representations.
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.Potentiometer);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
             int Left, Top, Right, Bottom;
 
             Left = Top = Right = Bottom = 0;

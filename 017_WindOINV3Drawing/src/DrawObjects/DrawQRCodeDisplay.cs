@@ -103,7 +103,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // is selected, and, outside the part library panel, a part the display security rule
             // hides.
             if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)qrcodeDisplayComponent).LayerOrder ==                      
-                LayerOrderFrontBack.Back) || !DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(qrcodeDisplayCDCInstance.DisplaySecurity))
+                LayerOrderFrontBack.BACK_LAYER) || !DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(qrcodeDisplayCDCInstance.DisplaySecurity))
             {
                 IsSelected = false;
                 return;

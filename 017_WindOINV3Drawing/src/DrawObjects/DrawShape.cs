@@ -538,7 +538,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// Paint the Shape (Arc,Pie,Triangle,Pentagon,Polygon,HexaGon etc)
         /// </summary>
         /// <param name="graphics"></param>
-        public override void Paint(Graphics graphics, bool isConnectionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Back, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER, bool isDrawingOnNMF = false)
         {
             try
             {
@@ -556,7 +556,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     if (!this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected)
                     {
-                        if (((ShapeComponent)this.datacomponent).LayerOrder == LayerOrderFrontBack.Front)
+                        if (((ShapeComponent)this.datacomponent).LayerOrder == LayerOrderFrontBack.FRONT_LAYER)
                         {
                             this.IsSelected = false;
                             return;

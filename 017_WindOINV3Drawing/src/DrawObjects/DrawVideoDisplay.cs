@@ -38,7 +38,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // By operator precedence, this hides the part if it is on the back layer while the
             // front layer is selected, or if display security denies it outside the part library
             // panel. A hidden part is also deselected.
-            if (DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.datacomponent.LayerOrder == LayerOrderFrontBack.Back || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(localVideoDisplayCDC.DisplaySecurity)))
+            if (DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.datacomponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(localVideoDisplayCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
             }

@@ -44,7 +44,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // The visibility rule matches the video display: parts on the back layer while the
             // front layer is selected, and parts whose display security is denied, are deselected
             // and not painted.
-            if (DrawingSite.DrawObject.raccdc!=null&&!DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.datacomponent.LayerOrder == LayerOrderFrontBack.Back || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(localWordButtonCDC.DisplaySecurity)))
+            if (DrawingSite.DrawObject.raccdc!=null&&!DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.datacomponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(localWordButtonCDC.DisplaySecurity)))
             {                
                 this.IsSelected = false;
                 return;

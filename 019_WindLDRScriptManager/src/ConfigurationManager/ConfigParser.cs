@@ -69,10 +69,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                         switch (dataType)
                         {
                             
-                                case Enums.eDataType.WORD:
+                                case Enums.eDataType.E_DT_WORD:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Word");
                                     break;
-                                case Enums.eDataType.INTEGER:
+                                case Enums.eDataType.E_DT_INTEGER:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Integer");
                                     break;
                                 case Enums.eDataType.DOUBLE:
@@ -92,10 +92,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                         switch (dataType)
                         {
                             
-                                case Enums.eDataType.WORD:
+                                case Enums.eDataType.E_DT_WORD:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Word");
                                     break;
-                                case Enums.eDataType.INTEGER:
+                                case Enums.eDataType.E_DT_INTEGER:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Integer");
                                     break;
                                 case Enums.eDataType.DOUBLE:
@@ -104,10 +104,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 case Enums.eDataType.LONG:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_Long");
                                     break;
-                                case Enums.eDataType.BCD4:
+                                case Enums.eDataType.E_DT_BCD4:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_BCD4");
                                     break;
-                                case Enums.eDataType.BCD8:
+                                case Enums.eDataType.E_DT_BCD8:
                                     datatypeName = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_BCD8");
                                     break;
                             case Enums.eDataType.FLOAT:
@@ -146,10 +146,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                     {
                         
                             case "UBIN16(W)":
-                                result = Enums.eDataType.WORD;
+                                result = Enums.eDataType.E_DT_WORD;
                                 break;
                             case "BIN16(I)":
-                                result = Enums.eDataType.INTEGER;
+                                result = Enums.eDataType.E_DT_INTEGER;
                                 break;
                             case "UBIN32(D)":
                                 result = Enums.eDataType.DOUBLE;
@@ -162,7 +162,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 break;
                             // WLR does not accept the BCD codes, so "BCD4(B)" falls to WORD here.
                             default:
-                                result = Enums.eDataType.WORD;
+                                result = Enums.eDataType.E_DT_WORD;
                                 break;
                         
                     }
@@ -173,10 +173,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                     {
                         
                             case "UBIN16(W)":
-                                result = Enums.eDataType.WORD;
+                                result = Enums.eDataType.E_DT_WORD;
                                 break;
                             case "BIN16(I)":
-                                result = Enums.eDataType.INTEGER;
+                                result = Enums.eDataType.E_DT_INTEGER;
                                 break;
                             case "UBIN32(D)":
                                 result = Enums.eDataType.DOUBLE;
@@ -185,28 +185,28 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                 result = Enums.eDataType.LONG;
                                 break;
                             case "BCD4(B)":
-                                result = Enums.eDataType.BCD4;
+                                result = Enums.eDataType.E_DT_BCD4;
                                 break;
                             case "BCD8(EB)":
-                                result = Enums.eDataType.BCD8;
+                                result = Enums.eDataType.E_DT_BCD8;
                                 break;
                             case "Float32(F)":
                                 result = Enums.eDataType.FLOAT;
                                 break;
                             default:
-                                result = Enums.eDataType.WORD;
+                                result = Enums.eDataType.E_DT_WORD;
                                 break;
                         
                     }
                 }
                 else
                 {
-                    result = Enums.eDataType.INVALID;
+                    result = Enums.eDataType.E_INVALID_DATATYPE;
                 }
             }
             else
             {
-                result = Enums.eDataType.INVALID;
+                result = Enums.eDataType.E_INVALID_DATATYPE;
             }
             return result;
         }

@@ -893,9 +893,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 // The address is checked as a word, so m_eDataType is switched to
                                 // eWord for the call and then restored to the caller's value.
                                 eDataType sourceType = m_eDataType;
-                                if (m_eDataType != eDataType.eWord)
+                                if (m_eDataType != eDataType.E_DT_WORD)
                                 {
-                                    m_eDataType = eDataType.eWord;
+                                    m_eDataType = eDataType.E_DT_WORD;
                                 }
                                 isSourceValidationSuccess = ValidateDeviceAddress(destinationString);
                                 m_eDataType = sourceType;
@@ -929,9 +929,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (-1 == IsBitDeviceForWLR(deviceString))
                         {
                             eDataType sourceType = m_eDataType;
-                            if (m_eDataType != eDataType.eWord)
+                            if (m_eDataType != eDataType.E_DT_WORD)
                             {
-                                m_eDataType = eDataType.eWord;
+                                m_eDataType = eDataType.E_DT_WORD;
                             }
                             isSourceValidationSuccess = ValidateDeviceAddress(deviceString);
                             m_eDataType = sourceType;

@@ -81,13 +81,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bIsBitValue = (Int32)eNumericValues.ONE;
                         if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.NULL)
                         {
-                            type.m_eDeviceType = eDeviceType.WORD;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
                     }
                     else
                     {
                         type.m_bIsBitValue = (Int32)eNumericValues.ZERO;
-                        type.m_eDeviceType = eDeviceType.WORD;
+                        type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     }
                     //Generates Code
                     GenerateCode((Byte)eInstrOpCode.NULL, ref stackEntry);
@@ -108,19 +108,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bIsBitValue = (Int32)eNumericValues.ONE;
                         if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.NULL)
                         {
-                            type.m_eDeviceType = eDeviceType.WORD;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
                     }
                     else
                     {
                         type.m_bIsBitValue = (Int32)eNumericValues.ZERO;
-                        type.m_eDeviceType = eDeviceType.WORD;
+                        type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     }
 
                     //If data type is not selected, then eDeviceType = eDeviceType.WORD.
                     if (this.launcher.Equals(ScriptLauncher.SCRIPT_FUNCTION) && type.m_eDeviceType == eDeviceType.NULL)
                     {
-                        type.m_eDeviceType = eDeviceType.WORD;
+                        type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     }
 
                     // For decimal literals the range check runs after the attributes are set.
@@ -149,13 +149,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bIsBitValue = (Int32)eNumericValues.ONE;
                         if ((Int32)type.m_eDeviceType == (Int32)eDeviceType.NULL)
                         {
-                            type.m_eDeviceType = eDeviceType.WORD;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
                     }
                     else
                     {
                         type.m_bIsBitValue = (Int32)eNumericValues.ZERO;
-                        type.m_eDeviceType = eDeviceType.WORD;
+                        type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     }
                     // Real literals are checked against the selected data type just like integers,
                     // so a real value outside that range is rejected.
@@ -263,7 +263,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     InstrMAX();
                     // MAX also forces the result to WORD, which overrides any bit device type left
                     // by its arguments.
-                    type.m_eDeviceType = eDeviceType.WORD;
+                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     PushBack();
                     break;
 
@@ -322,7 +322,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     type.m_nAtribTip = (Int32)StackEntryType.DECNUMBER;
                     InstrEXP();
                     // EXP forces a WORD device type in the same way MAX does.
-                    type.m_eDeviceType = eDeviceType.WORD;
+                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     PushBack();
                     break;
 
@@ -538,7 +538,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // Negative constants are refused outright for unsigned targets (UINT, WORD), even
                 // "-0".
                 if (eDataType.UINT == m_pCode.m_eDataType ||
-                    eDataType.WORD == m_pCode.m_eDataType)
+                    eDataType.E_DT_WORD == m_pCode.m_eDataType)
                 {
                     strErrMsg = xmlResourceManager.GetMLString(
                                 "NEGATIVE_VALUE_IS_NOT_AVAILABL_0",
@@ -567,7 +567,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ThrowNewError((Int32)ERROR_IDS.ERR_TYPE_MISMATCH, strErrMsg);
                 }
 
-                type.m_eDeviceType = eDeviceType.WORD;
+                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                 GenerateCode((Byte)eInstrOpCode.NULL, ref stackEntry); //Pushes the number passed in the stack by creating a stackEntry
             }
             else if (tok == (Int32)ePatternTypes.ADD)
@@ -669,7 +669,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             // Arithmetic is refused if either side is a bit device, so "M0 * 2"
                             // fails even though 2 alone would be accepted.
-                            if ((type.m_eDeviceType == eDeviceType.BIT) || (type1.m_eDeviceType == eDeviceType.BIT))
+                            if ((type.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT) || (type1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
                             {
                                 strErrMsg = xmlResourceManager.GetMLString(
                                     "IN_CASE_OF_BIT_DEVICE_ARITHME_0",
@@ -712,7 +712,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         {
-                            if ((type.m_eDeviceType == eDeviceType.BIT) || (type1.m_eDeviceType == eDeviceType.BIT))
+                            if ((type.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT) || (type1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
                             {
                                 strErrMsg = xmlResourceManager.GetMLString(
                                     "IN_CASE_OF_BIT_DEVICE_ARITHME_0",
@@ -824,7 +824,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         {
-                            if ((type.m_eDeviceType == eDeviceType.BIT) || (type1.m_eDeviceType == eDeviceType.BIT))
+                            if ((type.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT) || (type1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
                             {
                                 strErrMsg = xmlResourceManager.GetMLString(
                                     "IN_CASE_OF_BIT_DEVICE_ARITHME_0",
@@ -867,7 +867,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         {
-                            if ((type.m_eDeviceType == eDeviceType.BIT) || (type1.m_eDeviceType == eDeviceType.BIT))
+                            if ((type.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT) || (type1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
                             {
                                 strErrMsg = xmlResourceManager.GetMLString(
                                     "IN_CASE_OF_BIT_DEVICE_ARITHME_0",
@@ -917,7 +917,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             this.RefreshDeviceIndexDict(devicePrefixToConsider, type);
                         }
                         {
-                            if ((type.m_eDeviceType == eDeviceType.BIT) || (type1.m_eDeviceType == eDeviceType.BIT))
+                            if ((type.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT) || (type1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
                             {
                                 strErrMsg = xmlResourceManager.GetMLString(
                                     "IN_CASE_OF_BIT_DEVICE_ARITHME_0",
@@ -1291,7 +1291,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         {
                             // Bit devices cannot be compared on either side.
-                            if ((type1.m_eDeviceType == eDeviceType.BIT) || (type.m_eDeviceType == eDeviceType.BIT))
+                            if ((type1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT) || (type.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
                             {
                                 strErrMsg = xmlResourceManager.GetMLString(
                                     "IN_CASE_OF_BIT_DEVICE_THESE_OP_0",

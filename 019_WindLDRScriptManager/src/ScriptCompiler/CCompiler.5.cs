@@ -313,7 +313,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // word, without temporary-device validation.
                             if (calledFunction != WindOINV3.CDC.CalledFunction.None && deviceString.Equals("@") && launcher.Equals(ScriptLauncher.WNVScript_Compiler))
                             {
-                                type.m_eDeviceType = eDeviceType.WORD;
+                                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                                 DeviceInfo pTempDeviceInfo = new DeviceInfo();
                                 pTempDeviceInfo.m_sDevice = sName;
                                 m_pCode.GenerateCode((byte)ASC_CODES.CODEPUSHDATA, 0, pTempDeviceInfo, false);
@@ -326,7 +326,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     ThrowNewError(CMP_ERRORS.INVALID_DEVICE, strBuf);
                                 } else
                                     {
-                                        type.m_eDeviceType = eDeviceType.WORD;
+                                        type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                                         DeviceInfo pDevInfo = new DeviceInfo();
                                         pDevInfo.m_sDevice = sName;
                                         m_pCode.GenerateCode((byte)ASC_CODES.CODEPUSHDATA, 0, pDevInfo, false);
@@ -340,7 +340,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else 
                             {
-                                type.m_eDeviceType = eDeviceType.WORD;
+                                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                                 DeviceInfo pDevInfo = new DeviceInfo();
                                 pDevInfo.m_sDevice = sName;
                             }
@@ -496,7 +496,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // any symbol lookup, so no symbol named RETURN is needed.
             if (sName.CompareTo("RETURN") == 0)
             {
-                type.m_eDeviceType = eDeviceType.WORD;
+                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                 return;
             }
 
@@ -504,7 +504,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // RETURN, it still goes through the symbol lookup below.
             if (sName.ToUpperInvariant() == "TRUEFLAG")
             {
-                type.m_eDeviceType = eDeviceType.WORD;
+                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                 type.m_bIsBitValue = 1;
             }
 
@@ -591,7 +591,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            type.m_eDeviceType = eDeviceType.WORD;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                             DeviceInfo pDevInfo = new DeviceInfo();
                             pDevInfo.m_sDevice = sName;
                         }
@@ -623,11 +623,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string bitOrWord = TCE.TCEManager.Instance.TceEditorForVelledexDlgHandler.BitOrWord(sDevice);
                 if (CONST.BIT.Equals(bitOrWord))
                 {
-                    type.m_eDeviceType = eDeviceType.BIT;
+                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
                 }
                 else if ("Word".Equals(bitOrWord))
                 {
-                    type.m_eDeviceType = eDeviceType.WORD;
+                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                 }
             }
             return bIsVelledex;
@@ -691,7 +691,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (delegateValidateDeviceAddress(deviceString, eFilterType.WORD_RW.ToString()))
                             {
                                 bValidated = true;
-                                type.m_eDeviceType = eDeviceType.WORD;
+                                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                             }
                         }
                     }
@@ -708,7 +708,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 bValidated = ValidateDeviceAddress(deviceString);
 
-                                type.m_eDeviceType = eDeviceType.WORD;
+                                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                             }
                         }
                         else if (delegateValidateDeviceAddress != null)
@@ -716,7 +716,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (delegateValidateDeviceAddress(deviceString, eFilterType.WORD_R.ToString()))
                             {
                                 bValidated = true;
-                                type.m_eDeviceType = eDeviceType.WORD;
+                                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                             }
                         }
                     }
@@ -761,7 +761,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            type.m_eDeviceType = eDeviceType.WORD;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
                     }
             }
@@ -812,7 +812,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             sName = GetStrValue();
             if (sName.CompareTo("RETURN") == 0)
             {
-                type.m_eDeviceType = eDeviceType.WORD;
+                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                 return;
             }
 
@@ -893,7 +893,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            type.m_eDeviceType = eDeviceType.WORD;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         }
                     }
             }
@@ -983,7 +983,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            type.m_eDeviceType = eDeviceType.BIT;
+                            type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
                         }
                     }
             }
@@ -1061,7 +1061,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 strBuf = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
 
-                if (eDeviceType.WORD == t1.m_eDeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == t1.m_eDeviceType)
                 {
                     if (t2.m_nAtribLValue != EXPR_ATRIB_LVALUE.RVALUE)
                     {
@@ -1069,7 +1069,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                 }
                 else
-                    if (t1.m_eDeviceType == eDeviceType.BIT)
+                    if (t1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT)
                     {
                         if (t2.m_nAtribLValue == EXPR_ATRIB_LVALUE.RVALUE)
                         {
@@ -1124,9 +1124,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strBuf = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
             if (t1.m_eDeviceType != t2.m_eDeviceType)
             {
-                if (eDeviceType.WORD == t1.m_eDeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == t1.m_eDeviceType)
                 {
-                    if (eDeviceType.WORD != t2.m_eDeviceType)
+                    if (eDeviceType.E_DEVICETYPE_WORD != t2.m_eDeviceType)
                     {
                         ThrowNewError(CMP_ERRORS.INVALID_ASSIGNMENT, strBuf);
                     } else
@@ -1142,9 +1142,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // If the right side is not a word when the types differ, the assignment is
                 // reported as being between incompatible types.
-                if (eDeviceType.WORD == t2.m_eDeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == t2.m_eDeviceType)
                 {
-                    if (eDeviceType.WORD != t1.m_eDeviceType)
+                    if (eDeviceType.E_DEVICETYPE_WORD != t1.m_eDeviceType)
                     {
                         ThrowNewError(CMP_ERRORS.INVALID_ASSIGNMENT, strBuf);
                     }
@@ -1167,7 +1167,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // A bit OFFSETDEV target takes a word-like value only when that value is a bit value
             // or is not an RVALUE. Anything else must be a bit or have the device type -1.
-            if ((EXPR_ATRIB_LVALUE.OFFDEV == t1.m_nAtribLValue) && (eDeviceType.BIT == t1.m_eDeviceType))
+            if ((EXPR_ATRIB_LVALUE.OFFDEV == t1.m_nAtribLValue) && (eDeviceType.E_DEVICETYPE_BIT == t1.m_eDeviceType))
             {
                 if ((EXPR_ATRIB_TIP.WORD == t2.m_nAtribTip) || (EXPR_ATRIB_TIP.LIN_TIMER_WORD == t2.m_nAtribTip) || (EXPR_ATRIB_TIP.LIN_COUNTER_WORD == t2.m_nAtribTip))
                 {
@@ -1176,7 +1176,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         ThrowNewError(CMP_ERRORS.INVALID_ASSIGNMENT, strBuf);
                     }
                 } else
-                    if (-1 != (int)(t2.m_eDeviceType) && eDeviceType.BIT != t2.m_eDeviceType)
+                    if (-1 != (int)(t2.m_eDeviceType) && eDeviceType.E_DEVICETYPE_BIT != t2.m_eDeviceType)
                     {
                         ThrowNewError(CMP_ERRORS.INVALID_ASSIGNMENT, strBuf);
                     }
@@ -1184,7 +1184,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // A bit OFFSETDEV on the right side requires a word-like target to carry a bit value;
             // any other target must be a bit or have the device type -1.
-            if ((EXPR_ATRIB_LVALUE.OFFDEV == t2.m_nAtribLValue) && (eDeviceType.BIT == t2.m_eDeviceType))
+            if ((EXPR_ATRIB_LVALUE.OFFDEV == t2.m_nAtribLValue) && (eDeviceType.E_DEVICETYPE_BIT == t2.m_eDeviceType))
             {
                 if ((EXPR_ATRIB_TIP.WORD == t1.m_nAtribTip) || (EXPR_ATRIB_TIP.LIN_TIMER_WORD == t1.m_nAtribTip) || (EXPR_ATRIB_TIP.LIN_COUNTER_WORD == t1.m_nAtribTip))
                 {
@@ -1193,7 +1193,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         ThrowNewError(CMP_ERRORS.INVALID_ASSIGNMENT, strBuf);
                     }
                 } else
-                    if (-1 != (int)(t1.m_eDeviceType) && eDeviceType.BIT != t1.m_eDeviceType)
+                    if (-1 != (int)(t1.m_eDeviceType) && eDeviceType.E_DEVICETYPE_BIT != t1.m_eDeviceType)
                     {
                         ThrowNewError(CMP_ERRORS.INVALID_ASSIGNMENT, strBuf);
                     }

@@ -752,7 +752,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     else
                     {
-                        type.m_eDeviceType = eDeviceType.WORD_DEVICE;
+                        type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     }
                 }
             }

@@ -205,7 +205,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         // A hex constant is allowed only with the word, double-word and unsigned
                         // hex types.
-                        if (m_pCode.m_eDataType != eDataType.eWORD && eDataType.eUNSIGNED_HEX_INT_1Bytes != m_pCode.m_eDataType &&
+                        if (m_pCode.m_eDataType != eDataType.E_DT_WORD && eDataType.eUNSIGNED_HEX_INT_1Bytes != m_pCode.m_eDataType &&
                             eDataType.eDWORD != m_pCode.m_eDataType && eDataType.eUNSIGNED_HEX_INT_1Words != m_pCode.m_eDataType)
                         {
                             l_strErrMssg = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value must be not available for BCD and float data type.");
@@ -528,7 +528,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int m_bIsValid = (int)eIsValid.eInValid;
             switch (a_eDataType)
             {
-                case eDataType.eWORD:
+                case eDataType.E_DT_WORD:
                     if (0 <= a_dValue && System.UInt16.MaxValue >= a_dValue)
                         m_bIsValid = (int)eIsValid.eValid;
                     break;
@@ -834,7 +834,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (!deviceProperty.IsBit || ((deviceProperty.IsBit) && cdcDeviceAddress.Contains(".")))
                                     type.m_eDeviceType = eDeviceType.eDeviceInt;
                                 else
-                                    type.m_eDeviceType = eDeviceType.eDeviceBit;
+                                    type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
                             }
 
                             validation = true;
@@ -870,7 +870,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string[] tmpSplit = displayDeviceAddress.Split(".".ToCharArray()[0]);
             if (int.TryParse(tmpSplit[tmpSplit.Length - 1], out int index))
             {
-                type.m_eDeviceType = eDeviceType.eDeviceBit;
+                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
                 return;
             }
 
@@ -889,7 +889,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // set by one of the helpers above before this line is reached.
             if (string.Equals(userTagName.DataType, "BOOL"))
             {
-                type.m_eDeviceType = eDeviceType.eDeviceBit;
+                type.m_eDeviceType = eDeviceType.E_DEVICETYPE_BIT;
                 return;
             }
 
@@ -901,7 +901,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (TCE.Core.DRAVEVIOTotalFlowHelper.ValidateDRAVEVIOTotalDevice(doc, ref displayDeviceAddress, deviceType))
             {
                 var currentDRAVEVIOFormat = TCE.Core.DRAVEVIOTotalFlowHelper.SplitDevcie(displayDeviceAddress);
-                type.m_eDeviceType = currentDRAVEVIOFormat.IsBit ? eDeviceType.eDeviceBit : eDeviceType.eDeviceInt;
+                type.m_eDeviceType = currentDRAVEVIOFormat.IsBit ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.eDeviceInt;
             }
         }
     }

@@ -465,12 +465,12 @@ namespace WindOINV3.RepManager.RepresentationClasses
                     if (id1 != null)
                     {
                         viewBrowserCDC.IsRenderingOnDialog = true;
-                        RepresentationManager.Default.SetRACForOFFOrONImageRendering(eImage.eOn);
+                        RepresentationManager.Default.SetRACForOFFOrONImageRendering(eImage.E_ON_IMAGE);
                         // Each rendered image is copied into a new Bitmap before it is added to
                         // the list.
                         Bitmap bitImage = new Bitmap(id1.GetImageOfRepresentation(viewBrowserCDC));
                         imageData.m_ImageListOfOnState.Images.Add(bitImage);
-                        RepresentationManager.Default.SetRACForOFFOrONImageRendering(eImage.eOff);
+                        RepresentationManager.Default.SetRACForOFFOrONImageRendering(eImage.E_OFF_IMAGE);
                         bitImage = new Bitmap(id1.GetImageOfRepresentation(viewBrowserCDC));
                         imageData.m_ImageListOfOffState.Images.Add(bitImage);
                     }

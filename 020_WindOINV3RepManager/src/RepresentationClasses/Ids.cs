@@ -99,7 +99,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             if (m_Representation != null)
             {
                 m_Representation.OffShapes = offShapesNo;
-                m_Representation.Image = eImage.eOff;
+                m_Representation.Image = eImage.E_OFF_IMAGE;
                 m_Representation.ShapeIndexOff = 0;
                 // new RMShape[n] throws for a negative count.
                 m_Representation.OffShapeArray = new RMShape[offShapesNo];
@@ -140,7 +140,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             if (m_Representation != null)
             {
                 m_Representation.OnShapes = onShapesNo;
-                m_Representation.Image = eImage.eOn;
+                m_Representation.Image = eImage.E_ON_IMAGE;
                 m_Representation.ShapeIndexOn = 0;
                 m_Representation.OnShapeArray = new RMShape[onShapesNo];
             }

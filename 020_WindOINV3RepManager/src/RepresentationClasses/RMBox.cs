@@ -73,13 +73,13 @@ namespace WindOINV3.RepManager.RepresentationClasses
         /// <param name="ptLT">The pt LT.</param>
         /// <param name="ptBR">The pt BR.</param>
         public RMBox(Point ptLT, Point ptBR)
-            : base((int)eRMShapeType.BOX)
+            : base((int)eRMShapeType.E_RMBox)
         {
             m_ptLeftTop = ptLT;
             m_ptRightBottom = ptBR;
             m_ptSwitchIniLeftTop = ptLT;
             m_ptSwitchIniRightBottom = ptBR;
-            RMShapeType = eRMShapeType.BOX;
+            RMShapeType = eRMShapeType.E_RMBox;
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
         /// </summary>
         /// <param name="rmBox">The rm box.</param>
         public RMBox(RMBox rmBox)
-            : base((int)eRMShapeType.BOX)
+            : base((int)eRMShapeType.E_RMBox)
         {
             m_ptLeftTop = rmBox.m_ptLeftTop;
             m_ptRightBottom = rmBox.m_ptRightBottom;
@@ -96,7 +96,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             m_iShadow = rmBox.m_iShadow;
             m_Color  = rmBox.m_Color;
 
-             RMShapeType = eRMShapeType.BOX;
+             RMShapeType = eRMShapeType.E_RMBox;
         }
         #endregion
 

@@ -48,7 +48,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
         #region Constructor
         public RMEllipse(Point a_ptCenter, Size a_szRB)
-            : base((int)eRMShapeType.ELLIPSE)
+            : base((int)eRMShapeType.E_RMEllipse)
         {
             m_ptCenter = a_ptCenter;
             int a_width = a_szRB.Width;
@@ -62,12 +62,12 @@ namespace WindOINV3.RepManager.RepresentationClasses
             m_ptRightBottom.Y = m_ptCenter.Y + a_height / 2;
             m_ptIniLT = m_ptLeftTop;
             m_ptIniRB = m_ptRightBottom;
-             RMShapeType =  eRMShapeType.ELLIPSE;
+             RMShapeType =  eRMShapeType.E_RMEllipse;
         }
 
 
         public RMEllipse(RMEllipse a_RMEllipse)
-            : base((int)eRMShapeType.ELLIPSE)
+            : base((int)eRMShapeType.E_RMEllipse)
         {
             m_ptCenter = a_RMEllipse.m_ptCenter;
             m_ptLeftTop = a_RMEllipse.m_ptLeftTop;
@@ -76,7 +76,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             // so a copy resets to the state the source was in at copy time.
             m_ptIniLT = a_RMEllipse.m_ptLeftTop;
             m_ptIniRB = a_RMEllipse.m_ptRightBottom;
-             RMShapeType =  eRMShapeType.ELLIPSE;
+             RMShapeType =  eRMShapeType.E_RMEllipse;
         }
         #endregion
 

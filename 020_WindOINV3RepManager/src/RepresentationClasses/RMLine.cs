@@ -33,7 +33,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
         /// <param name="pointTo">The point to.</param>
         public RMLine(int pcolor, Point pointFrom, Point pointTo):base(3)
         {
-             RMShapeType = eRMShapeType.LINE;
+             RMShapeType = eRMShapeType.E_RMLine;
              m_iColor = pcolor;
              m_ptFrom = pointFrom;
              m_ptTo = pointTo;
@@ -50,7 +50,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             m_ptSwitchIniFrom = a_RMLine.m_ptSwitchIniFrom;
             m_ptSwitchIniTo = a_RMLine.m_ptSwitchIniTo;
 
-            RMShapeType = eRMShapeType.LINE;
+            RMShapeType = eRMShapeType.E_RMLine;
         }
         #endregion
 

@@ -239,15 +239,15 @@ namespace WindOINV3.RepManager.RepresentationClasses
         {
             clrFore = new Color();
             clrBack = new Color();
-            pattern = ePattern.eNonePattern;
+            pattern = ePattern.E_NONE;
             eImage eImage = RepresentationManager.Default.PartRAC.EImage;
             if (DoesShapeContainVarForeGroundColor())
             {
-                if (eImage == eImage.eImageTypeOff)
+                if (eImage == eImage.E_OFF_IMAGE)
                 {
                     clrFore = partImageCDC.OffOrFlangeForeColor;
                 }
-                else if (eImage == eImage.eImageTypeOn)
+                else if (eImage == eImage.E_ON_IMAGE)
                 {
                     clrFore = partImageCDC.OnOrSwitchForeColor;
                 }
@@ -263,11 +263,11 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
             if (DoesShapeContainVarBackGroundColor())
             {
-                if (eImage == eImage.eImageTypeOff)
+                if (eImage == eImage.E_OFF_IMAGE)
                 {
                     clrBack = partImageCDC.OffOrFlangeBackColor;
                 }
-                else if (eImage == eImage.eImageTypeOn)
+                else if (eImage == eImage.E_ON_IMAGE)
                 {
                     clrBack = partImageCDC.OnOrSwitchBackColor;
                 }
@@ -284,11 +284,11 @@ namespace WindOINV3.RepManager.RepresentationClasses
             // Gets the pattern accoring to the eimage type of the partimage.
             if (DoesShapeContainVarPattern())
             {
-                if (eImage == eImage.eImageTypeOff)
+                if (eImage == eImage.E_OFF_IMAGE)
                 {
                     pattern = partImageCDC.OffOrFlangePattern;
                 }
-                else if (eImage == eImage.eImageTypeOn)
+                else if (eImage == eImage.E_ON_IMAGE)
                 {
                     pattern = partImageCDC.OnOrSwitchPattern;
                 }
@@ -494,7 +494,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 case eRMShapeType.eRectangle:
                     GrpPath.AddRectangle(compRect);
                     break;
-                case eRMShapeType.eEllipse:
+                case eRMShapeType.E_RMEllipse:
                     GrpPath.AddEllipse(compRect);
                     break;
                 default:

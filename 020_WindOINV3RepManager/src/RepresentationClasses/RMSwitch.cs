@@ -289,8 +289,8 @@ namespace WindOINV3.RepManager.RepresentationClasses {
 
 					// Both positions are centred within the switch rectangle built from the
 					// representation's bounding box.
-					RepresentationManager.Default.UpdateDrawRegistrationTextXpos(eTextAlign.Center, drawnLineWidth, switchRect, ref x);
-					RepresentationManager.Default.UpdateDrawRegistrationTextYpos(eTextAlign.Center, computedHeight, switchRect, ref y);
+					RepresentationManager.Default.UpdateDrawRegistrationTextXpos(eTextAlign.E_ALIGN_CENTER, drawnLineWidth, switchRect, ref x);
+					RepresentationManager.Default.UpdateDrawRegistrationTextYpos(eTextAlign.E_ALIGN_CENTER, computedHeight, switchRect, ref y);
 
 					DrawTextImageByLine(g, combinedBitmapList[0], x, y, ref drawnLineHeight);
 				}

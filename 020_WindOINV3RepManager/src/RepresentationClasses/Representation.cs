@@ -203,7 +203,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                         represenation.m_pOffArray[i] as RMPolyLine);
                     }
                     else if (represenation.m_pOffArray[i].RMShapeType ==
-                             WindOINV3.CDC.eRMShapeType.Line)
+                             WindOINV3.CDC.eRMShapeType.E_RMLine)
                     {
                         m_pOffArray[i] = new RMLine(
                         represenation.m_pOffArray[i] as RMLine);
@@ -264,7 +264,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                         represenation.m_pOnArray[i] as RMPolyLine);
                     }
                     else if (represenation.m_pOnArray[i].RMShapeType ==
-                             WindOINV3.CDC.eRMShapeType.Line)
+                             WindOINV3.CDC.eRMShapeType.E_RMLine)
                     {
                         m_pOnArray[i] = new RMLine(
                         represenation.m_pOnArray[i] as RMLine);
@@ -479,7 +479,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 // Each shape gets its plate, knob and flange triplets before being stored, plus
                 // the off or on outline triplet for its image. The flange always uses the flange
                 // color's off triplet, even for the on image.
-                if (m_eImage == WindOINV3.CDC.eImage.Off)
+                if (m_eImage == WindOINV3.CDC.eImage.E_OFF_IMAGE)
                 {
                     rmShapeCDC.SetVariableTripletToDefaultTripletToAppropriateVarStringForPlate(m_Plate);
                     rmShapeCDC.SetVariableTripletToDefaultTripletToAppropriateVarStringForKnob(m_KnobColor);
@@ -493,7 +493,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                     m_uiShapeIndexOff++;
                 }
                 else
-                    if (m_eImage == WindOINV3.CDC.eImage.On)
+                    if (m_eImage == WindOINV3.CDC.eImage.E_ON_IMAGE)
                 {
                     rmShapeCDC.SetVariableTripletToDefaultTripletToAppropriateVarStringForPlate(m_Plate);
                     rmShapeCDC.SetVariableTripletToDefaultTripletToAppropriateVarStringForKnob(m_KnobColor);
@@ -595,7 +595,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             WindOINV3.CDC.RACCDC partRAC = RepresentationManager.Default.PartRAC;
 
             // if ON image
-            if (partRAC.EImage == WindOINV3.CDC.eImage.On)
+            if (partRAC.EImage == WindOINV3.CDC.eImage.E_ON_IMAGE)
             {
                 foreach (RMShape shape in this.OnShapeArray)
                 {
@@ -612,7 +612,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 }
             }
             // if OFF image
-            else if (WindOINV3.CDC.eImage.Off == partRAC.EImage)
+            else if (WindOINV3.CDC.eImage.E_OFF_IMAGE == partRAC.EImage)
             {
                 foreach (RMShape shape in this.OffShapeArray)
                 {
@@ -665,7 +665,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             float heightScale = (float)selectionRect.Height / (float)boundingRectSize.Height;
 
             // if ON image
-            if (partRAC.EImage == WindOINV3.CDC.eImage.On)
+            if (partRAC.EImage == WindOINV3.CDC.eImage.E_ON_IMAGE)
             {
                 foreach (RMShape shape in this.OnShapeArray)
                 {
@@ -680,7 +680,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 }
             }
             // if OFF image
-            else if (WindOINV3.CDC.eImage.Off == partRAC.EImage ||
+            else if (WindOINV3.CDC.eImage.E_OFF_IMAGE == partRAC.EImage ||
                 WindOINV3.CDC.eImage.OffOnUncommanded == partRAC.EImage)
             {
                 // Only the first non-null off shape supplies the plate ratios.
@@ -804,7 +804,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             WindOINV3.CDC.RACCDC partRAC = RepresentationManager.Default.PartRAC;
 
             // if ON image
-            if (partRAC.EImage == WindOINV3.CDC.eImage.On)
+            if (partRAC.EImage == WindOINV3.CDC.eImage.E_ON_IMAGE)
             {
                 // The On branch iterates OffShapeArray, the same array as the Off branch below.
                 foreach (RMShape shape in this.OffShapeArray)
@@ -820,7 +820,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 return;
             }
             // if OFF image
-            if (WindOINV3.CDC.eImage.Off == partRAC.EImage)
+            if (WindOINV3.CDC.eImage.E_OFF_IMAGE == partRAC.EImage)
             {
                 foreach (RMShape shape in this.OffShapeArray)
                 {
@@ -845,7 +845,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
             WindOINV3.CDC.RACCDC partRAC = RepresentationManager.Default.PartRAC;
 
             // if ON image
-            if (partRAC.EImage == WindOINV3.CDC.eImage.On)
+            if (partRAC.EImage == WindOINV3.CDC.eImage.E_ON_IMAGE)
             {
                 shapeCount = m_iOnShapes;
                 for (int i = 0; i < shapeCount; i++)
@@ -859,7 +859,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
                 return;
             }
             // if OFF image
-            if (WindOINV3.CDC.eImage.Off == partRAC.EImage)
+            if (WindOINV3.CDC.eImage.E_OFF_IMAGE == partRAC.EImage)
             {
                 shapeCount = m_iOffShapes;
                 for (int i = 0; i < shapeCount; i++)

@@ -139,16 +139,16 @@ namespace WindOINV3.Serialization484.MultiOIType
             {
                 switch (oiType)
                 {
-                    case eOIType.HG2G5_F:
+                    case eOIType.E_HG2G_5F:
                         currentOITypeHelper = new HG2G5F484();
                         break;
-                    case eOIType.HG3G:
+                    case eOIType.E_HG3G:
                         currentOITypeHelper = new HG3G484();
                         break;
-                    case eOIType.HG3GM:
+                    case eOIType.E_HG3GM:
                         currentOITypeHelper = new HG3GM484();
                         break;
-                    case eOIType.HG2G5_T:
+                    case eOIType.E_HG2G_5T:
                         {
                             if (GlobalFunctions.IsConvertingOldProjectFromNV3)
                             {

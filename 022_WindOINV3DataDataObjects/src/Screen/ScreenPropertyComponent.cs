@@ -49,7 +49,7 @@ namespace WindOINV3.Data.DataObjects.Screen
 
         private Color backColor = Color.Black;
 
-        private eBackLightColor eBackLightColor = eBackLightColor.White;
+        private eBackLightColor eBackLightColor = eBackLightColor.E_WHITE;
 
         private eFocusOrder focusOrder;
 
@@ -637,7 +637,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                     int buttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int keypadID = GetFirstOrNextPartButtonID("KEYPAD");
                     int keybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(buttonGroupID, keypadID, keybuttonID, startLocation, endLocation,"KEYPAD", eEntityType.KEYPAD);
+                    componentObject = new GroupComponent(buttonGroupID, keypadID, keybuttonID, startLocation, endLocation,"KEYPAD", eEntityType.E_KEYPAD);
                     break;
                 case "CHARACTERINPUT":
                     var charInputPartObject = new PartObjectComponent(PartObjectID, "CHARACTERINPUT");
@@ -658,19 +658,19 @@ namespace WindOINV3.Data.DataObjects.Screen
                     int alarmlogbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int alarmlogID = GetFirstOrNextPartButtonID("ALARMLOGDISPLAY");
                     int alarmlogkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(alarmlogbuttonGroupID, alarmlogID, alarmlogkeybuttonID, startLocation, endLocation, "ALARMLOGDISPLAY", eEntityType.ALARMLOGDISPLAY);
+                    componentObject = new GroupComponent(alarmlogbuttonGroupID, alarmlogID, alarmlogkeybuttonID, startLocation, endLocation, "ALARMLOGDISPLAY", eEntityType.E_ALARMLOGDISPLAY);
                     break;
                 case "DATALOGDISPLAY":
                     int datalogbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int datalogID = GetFirstOrNextPartButtonID("DATALOGDISPLAY");
                     int datalogkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(datalogbuttonGroupID, datalogID, datalogkeybuttonID, startLocation, endLocation, "DATALOGDISPLAY", eEntityType.DATALOGDISPLAY);
+                    componentObject = new GroupComponent(datalogbuttonGroupID, datalogID, datalogkeybuttonID, startLocation, endLocation, "DATALOGDISPLAY", eEntityType.E_DATALOGDISPLAY);
                     break;
                 case "ALARMLISTDISPLAY":
                     int alarmListbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int alarmListID = GetFirstOrNextPartButtonID("ALARMLISTDISPLAY");
                     int alarmListkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(alarmListbuttonGroupID, alarmListID, alarmListkeybuttonID, startLocation, endLocation,"ALARMLISTDISPLAY", eEntityType.ALARMLISTDISPLAY);
+                    componentObject = new GroupComponent(alarmListbuttonGroupID, alarmListID, alarmListkeybuttonID, startLocation, endLocation,"ALARMLISTDISPLAY", eEntityType.E_ALARMLISTDISPLAY);
                     break;
                 case "PRINTBUTTON":
                     componentObject = new PartObjectComponent(PartObjectID, "PRINTBUTTON");
@@ -685,7 +685,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                     int buttonVideoGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int videoID = GetFirstOrNextPartButtonID("VIDEODISPLAY");
                     int keyBtnID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(buttonVideoGroupID, videoID, keyBtnID, startLocation, endLocation, "VIDEODISPLAY", eEntityType.VIDEODISPLAY);
+                    componentObject = new GroupComponent(buttonVideoGroupID, videoID, keyBtnID, startLocation, endLocation, "VIDEODISPLAY", eEntityType.E_VIDEODISPLAY);
                     break;
                 case "BARCHART":
                     componentObject = new PartObjectComponent(PartObjectID, "BARCHART");
@@ -696,19 +696,19 @@ namespace WindOINV3.Data.DataObjects.Screen
                     // Potentiometers and selector switches have no embedded key button id, so -2
                     // is passed in its place.
                     int potkeybuttonID = -2;
-                    componentObject = new GroupComponent(potbuttonGroupID, potptmID, potkeybuttonID, startLocation, endLocation, "POTENTIOMETER", eEntityType.POTENTIOMETER);
+                    componentObject = new GroupComponent(potbuttonGroupID, potptmID, potkeybuttonID, startLocation, endLocation, "POTENTIOMETER", eEntityType.E_POTENTIOMETER);
                     break;
                 case "LINECHART":
                     int linechartbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int linechartID = GetFirstOrNextPartButtonID("LINECHART");
                     int linechartkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(linechartbuttonGroupID, linechartID, linechartkeybuttonID, startLocation, endLocation,"LINECHART", eEntityType.LINECHART);
+                    componentObject = new GroupComponent(linechartbuttonGroupID, linechartID, linechartkeybuttonID, startLocation, endLocation,"LINECHART", eEntityType.E_LINECHART);
                     break;
                 case "SELECTORSWITCH":
                     int buttonGroupID_ss = GetFirstOrNextPartButtonID("GROUP");
                     int sswitchID = GetFirstOrNextPartButtonID("SELECTORSWITCH");
                     int potkeybuttonID_ss = -2;
-                    componentObject =new GroupComponent(buttonGroupID_ss, sswitchID, potkeybuttonID_ss, startLocation, endLocation, "SELECTORSWITCH", eEntityType.SELECTORSWITCH);
+                    componentObject =new GroupComponent(buttonGroupID_ss, sswitchID, potkeybuttonID_ss, startLocation, endLocation, "SELECTORSWITCH", eEntityType.E_SELECTORSWITCH);
                     break;
                 case "QRCODEDISPLAY":
                     componentObject = new PartObjectComponent(PartObjectID, "QRCODEDISPLAY");
@@ -779,16 +779,16 @@ namespace WindOINV3.Data.DataObjects.Screen
                     GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.WORDCOMMAND, ref LastPartButtonID, componentList);
                     break;
                 case "GOTOSCREENCOMMAND":
-                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.GOTOSCREENCOMMAND, ref LastPartButtonID, componentList);
+                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_GOTOSCREENCOMMAND, ref LastPartButtonID, componentList);
                     break;
                 case "KEYBUTTON":
-                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.KEYBUTTON, ref LastPartButtonID, componentList);
+                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_KEYBUTTON, ref LastPartButtonID, componentList);
                     break;
                 case "SCRIPTCOMMAND":
-                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.SCRIPTCOMMAND, ref LastPartButtonID, componentList);
+                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_SCRIPTCOMMAND, ref LastPartButtonID, componentList);
                     break;
                 case "PRINTCOMMAND":
-                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.PRINTCOMMAND, ref LastPartButtonID, componentList);
+                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_PRINTCOMMAND, ref LastPartButtonID, componentList);
                     break;
             }
             return LastPartButtonID;
@@ -951,78 +951,78 @@ namespace WindOINV3.Data.DataObjects.Screen
            
             switch (dragDropCDC.EntityType)
             {
-                case eEntityType.BITBUTTON:
+                case eEntityType.E_BITBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("BITBUTTON"), "BITBUTTON", dragDropCDC);
                     break;
-                case eEntityType.WORDBUTTON:
+                case eEntityType.E_WORDBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("WORDBUTTON"), "WORDBUTTON", dragDropCDC);
                     break;
-                case eEntityType.GOTOSCREENBUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("GOTOSCREENBUTTON"), "GOTOSCREENBUTTON", dragDropCDC);
                     break;
-                case eEntityType.PILOTLAMP:
+                case eEntityType.E_PILOTLAMP:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("PILOTLAMP"), "PILOTLAMP", dragDropCDC);
                     break;
-                case eEntityType.MULTISTATELAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("MULTISTATELAMP"), "MULTISTATELAMP", dragDropCDC);
                     break;
-                case eEntityType.KEYBUTTON:
+                case eEntityType.E_KEYBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("KEYBUTTON"), "KEYBUTTON", dragDropCDC);
                     break;
                 case eEntityType.MULTIBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("MULTIBUTTON"), "MULTIBUTTON", dragDropCDC);
                     break;              
-                case eEntityType.CHARACTERINPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("CHARACTERINPUT"), "CHARACTERINPUT", dragDropCDC);
                     ((CharacterInputCDC)((PartObjectComponent)componentObject).partDataCDC).SerialId = characterInputSerialID++;
                     break;
-                case eEntityType.KEYPAD:
+                case eEntityType.E_KEYPAD:
                     int buttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int keypadID = GetFirstOrNextPartButtonID("KEYPAD");
                     int keybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(buttonGroupID, keypadID, keybuttonID, startLocation, endLocation, "KEYPAD", eEntityType.KEYPAD, dragDropCDC);
+                    componentObject = new GroupComponent(buttonGroupID, keypadID, keybuttonID, startLocation, endLocation, "KEYPAD", eEntityType.E_KEYPAD, dragDropCDC);
                     break;                  
-                case eEntityType.PRINTBUTTON:
+                case eEntityType.E_PRINTBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("PRINTBUTTON"), "PRINTBUTTON", dragDropCDC);
                     break;
-                case eEntityType.POTENTIOMETER:
+                case eEntityType.E_POTENTIOMETER:
                     int potbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int potID = GetFirstOrNextPartButtonID("POTENTIOMETER");
                     int potkeybuttonID = -2;
-                    componentObject = new GroupComponent(potbuttonGroupID, potID, potkeybuttonID, startLocation, endLocation, "POTENTIOMETER", eEntityType.POTENTIOMETER, dragDropCDC);
+                    componentObject = new GroupComponent(potbuttonGroupID, potID, potkeybuttonID, startLocation, endLocation, "POTENTIOMETER", eEntityType.E_POTENTIOMETER, dragDropCDC);
                     break;
                 case eEntityType.NUMERICALINPUT:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("NUMERICALINPUT"), "NUMERICALINPUT", dragDropCDC);
                     ((NumericalInputCDC)((PartObjectComponent)componentObject).partDataCDC).SerialId = numericalInputSerialID++;
                     break;
-                case eEntityType.MESSAGEDISPLAY:
+                case eEntityType.E_MESSAGEDISPLAY:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("MESSAGEDISPLAY"), "MESSAGEDISPLAY", dragDropCDC);
                     break;
-                case eEntityType.MESSAGESWITCHINGDISPLAY:
+                case eEntityType.E_MESSAGESWITCHINGDISPLAY:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("MESSAGESWITCHINGDISPLAY"), "MESSAGESWITCHINGDISPLAY", dragDropCDC);
                     break;
-                case eEntityType.ALARMLISTDISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     int alarmListbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int alarmListID = GetFirstOrNextPartButtonID("ALARMLISTDISPLAY");
                     int alarmListkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(alarmListbuttonGroupID, alarmListID, alarmListkeybuttonID, startLocation, endLocation, "ALARMLISTDISPLAY", eEntityType.ALARMLISTDISPLAY, dragDropCDC);
+                    componentObject = new GroupComponent(alarmListbuttonGroupID, alarmListID, alarmListkeybuttonID, startLocation, endLocation, "ALARMLISTDISPLAY", eEntityType.E_ALARMLISTDISPLAY, dragDropCDC);
                     break;
-                case eEntityType.ALARMLOGDISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     int alarmlogbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int alarmlogID = GetFirstOrNextPartButtonID("ALARMLOGDISPLAY");
                     int alarmlogkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(alarmlogbuttonGroupID, alarmlogID, alarmlogkeybuttonID, startLocation, endLocation, "ALARMLOGDISPLAY", eEntityType.ALARMLOGDISPLAY, dragDropCDC);
+                    componentObject = new GroupComponent(alarmlogbuttonGroupID, alarmlogID, alarmlogkeybuttonID, startLocation, endLocation, "ALARMLOGDISPLAY", eEntityType.E_ALARMLOGDISPLAY, dragDropCDC);
                     break;
-                case eEntityType.SELECTORSWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     int buttonGroupID_ss = GetFirstOrNextPartButtonID("GROUP");
                     int sswitchID = GetFirstOrNextPartButtonID("SELECTORSWITCH");
                     int potkeybuttonID_ss = -2;
-                    componentObject = new GroupComponent(buttonGroupID_ss, sswitchID, potkeybuttonID_ss, startLocation, endLocation, "SELECTORSWITCH", eEntityType.SELECTORSWITCH, dragDropCDC);
+                    componentObject = new GroupComponent(buttonGroupID_ss, sswitchID, potkeybuttonID_ss, startLocation, endLocation, "SELECTORSWITCH", eEntityType.E_SELECTORSWITCH, dragDropCDC);
                     break;
-                case eEntityType.NUMERICALDISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("NUMERICALDISPLAY"), "NUMERICALDISPLAY", dragDropCDC);
                     break;
-                case eEntityType.CALENDAR:
+                case eEntityType.E_CALENDAR:
                     // Calendars dropped by drag are numbered from the last calendar in the
                     // top-level list plus one, not by the full screen-wide search. With none
                     // present, the first one gets 1.
@@ -1040,32 +1040,32 @@ namespace WindOINV3.Data.DataObjects.Screen
                     lastCalNumber++;
                     componentObject = new PartObjectComponent(lastCalNumber, "CALENDAR", dragDropCDC);
                     break;
-                case eEntityType.BARCHART:
+                case eEntityType.E_BARCHART:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("BARCHART"), "BARCHART", dragDropCDC);
                     break;
-                case eEntityType.LINECHART:
+                case eEntityType.E_LINECHART:
                     int linechartbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int linechartID = GetFirstOrNextPartButtonID("LINECHART");
                     int linechartkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(linechartbuttonGroupID, linechartID, linechartkeybuttonID, startLocation, endLocation, "LINECHART", eEntityType.LINECHART, dragDropCDC);
+                    componentObject = new GroupComponent(linechartbuttonGroupID, linechartID, linechartkeybuttonID, startLocation, endLocation, "LINECHART", eEntityType.E_LINECHART, dragDropCDC);
                     break;
-                case eEntityType.PIECHART:
+                case eEntityType.E_PIECHART:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("PIECHART"), "PIECHART", dragDropCDC);
                     break;
-                case eEntityType.METER:
+                case eEntityType.E_METER:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("METER"), "METER", dragDropCDC);
                     break;
-                case eEntityType.VIDEODISPLAY:
+                case eEntityType.E_VIDEODISPLAY:
                     int buttonVideoGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int videoID = GetFirstOrNextPartButtonID("VIDEODISPLAY");
                     int keyBtnID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(buttonVideoGroupID, videoID, keyBtnID, startLocation, endLocation, "VIDEODISPLAY", eEntityType.VIDEODISPLAY, dragDropCDC);
+                    componentObject = new GroupComponent(buttonVideoGroupID, videoID, keyBtnID, startLocation, endLocation, "VIDEODISPLAY", eEntityType.E_VIDEODISPLAY, dragDropCDC);
                     break;
-                case eEntityType.DATALOGDISPLAY:
+                case eEntityType.E_DATALOGDISPLAY:
                     int datalogbuttonGroupID = GetFirstOrNextPartButtonID("GROUP");
                     int datalogID = GetFirstOrNextPartButtonID("DATALOGDISPLAY");
                     int datalogkeybuttonID = GetFirstOrNextPartButtonID("KEYBUTTON");
-                    componentObject = new GroupComponent(datalogbuttonGroupID, datalogID, datalogkeybuttonID, startLocation, endLocation, "DATALOGDISPLAY", eEntityType.DATALOGDISPLAY, dragDropCDC);
+                    componentObject = new GroupComponent(datalogbuttonGroupID, datalogID, datalogkeybuttonID, startLocation, endLocation, "DATALOGDISPLAY", eEntityType.E_DATALOGDISPLAY, dragDropCDC);
                     break;
             }
             return componentObject;

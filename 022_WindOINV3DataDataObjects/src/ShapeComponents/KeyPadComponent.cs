@@ -64,7 +64,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         {
             this.partDataCDC = new KeypadCDC();
 
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.KEYPAD);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYPAD);
             // Design id 8 is the default keypad design; GetDefaultRepresentation below uses the
             // same id, so change both together.
             Int32 iRepresentationId = 8;
@@ -77,7 +77,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         {
             this.partDataCDC = new KeypadCDC();
 
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.KEYPAD);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYPAD);
 
             Representation swRep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation
                         (RepresentationManager.Default.GetPartCurrentName(), SelRepID);
@@ -164,7 +164,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                 
                 // Set again inside the loop because the library-id lookup below depends on the
                 // current part name.
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.KEYPAD);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYPAD);
                 Int32 keyPadButtonLibId = RepresentationManager.Default.GetLibIdFromSwitchId(item.ComponentID);
                 (partObjComp.partDataCDC as PartImageCDC).ONImageID =
                     (partObjComp.partDataCDC as PartImageCDC).OFFImageID = (UInt16)keyPadButtonLibId;
@@ -291,7 +291,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
 
         public Representation GetDefaultRepresentation()
         {
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.KEYPAD);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYPAD);
             Int32 iRepresentationId = 8;
             return RepresentationManager.Default.GetDefaultRepresentation(iRepresentationId);
         }
@@ -364,7 +364,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         /// </summary>
         public void SetDefaultCoordsToSubComponentListAndResize(Rectangle snapRect)
         {           
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.KEYPAD);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_KEYPAD);
             Representation swRep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation
                         (RepresentationManager.Default.GetPartCurrentName(), (int)this.partDataCDC.OFFImageID);
             RMSwitch[] switchArray = (swRep as ComplexRepresentation).SwitchArray;

@@ -134,7 +134,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
 		{
 			this.partDataCDC = new LineChartCDC();
 
-			RepresentationManager.Default.SetPartCurrentName(eEntityType.LINECHART);
+			RepresentationManager.Default.SetPartCurrentName(eEntityType.E_LINECHART);
 			// Design id 4 is the default line-chart design; only the flange id is kept from it.
 			int repId = 4;
 			Representation swRep = RepresentationManager.Default.GetDefaultRepresentation(repId);

@@ -262,7 +262,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             // Styles outside these cases leave the pen unchanged.
             switch (lineStyle)
             {
-                case eLineStyle.eLineStyleSolid:  //Continuous
+                case eLineStyle.E_SOLID:  //Continuous
                     linePen.DashStyle = DashStyle.Solid;
                     break;
                 case eLineStyle.eLineStyleDot: //Dot

@@ -129,7 +129,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         {
             partDataCDC = new VideoDisplayCDC();
             // The current part name has to be set before the default representation is looked up.
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.VideoDisplay);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_VIDEODISPLAY);
             int videoDisplayComplexRep = (int)eShapeIDs.VID_DIS;
             Representation repRef = RepresentationManager.Default.GetDefaultRepresentation(videoDisplayComplexRep);
             // Only FlangeID is set here; start point, end point and colours are not worked out by

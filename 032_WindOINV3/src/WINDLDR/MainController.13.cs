@@ -121,7 +121,7 @@ namespace WINDLDR
 
             switch (scriptDataType)
             {
-                case WindLDR.ScriptManager.Enums.eDataType.WORD:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_WORD:
                     wlrDataType = EnumDataTypes.WORD;
                     break;
 
@@ -133,7 +133,7 @@ namespace WINDLDR
                     wlrDataType = EnumDataTypes.REAL;
                     break;
 
-                case WindLDR.ScriptManager.Enums.eDataType.BIT:
+                case WindLDR.ScriptManager.Enums.eDataType.E_DT_BIT:
                     wlrDataType = EnumDataTypes.BIT;
                     break;
 

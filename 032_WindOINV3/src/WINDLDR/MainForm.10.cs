@@ -200,7 +200,7 @@ namespace WINDLDR
                                 // Only device operands are checked. Any device type ("ALL") is
                                 // accepted.
                                 if (triggerOperands[triggerOperandCount].m_eTriggerOperand ==
-                                    eTriggerOperandType.TYPE_DEVICE)
+                                    eTriggerOperandType.E_OPERAND_DEVICE)
                                 {
                                     if (IsInvalidDeviceAddress(triggerOperands[triggerOperandCount].strDeviceID, "ALL",
                                         true, isInternalOnly))
@@ -343,7 +343,7 @@ namespace WINDLDR
 
             if (invalidCount > 0)
             {
-                AddDialogMessage(strErrorMsg, ProjectDialog.ScriptManager);
+                AddDialogMessage(strErrorMsg, ProjectDialog.SCRIPT_MANAGER);
                 return false;
             }
 

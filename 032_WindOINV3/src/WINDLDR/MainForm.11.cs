@@ -479,7 +479,7 @@ namespace WINDLDR
 				});
 		EventHandler lineTypeSolidEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.Solid, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_SOLID, false);
 				});
 		EventHandler lineTypeLongDashEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
@@ -487,11 +487,11 @@ namespace WINDLDR
 				});
 		EventHandler lineTypeLongDashDotEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.LongDashDot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_LONGDASHDOT, false);
 				});
 		EventHandler lineTypeLongDashDotDotEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.LongDashDotDot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_LONGDASHDOTDOT, false);
 				});
 		EventHandler lineWidth1Dot = new EventHandler(delegate (object sender, EventArgs e)
 				{

@@ -35,7 +35,7 @@ namespace WINDLDR
             bool isError = false;
             if (!ValidateProjectSettingsDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.ProjectSettings;
+                ProjectDialog dialogCategory = ProjectDialog.PROJECT_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -76,7 +76,7 @@ namespace WINDLDR
             // Data Logging Settings
             if (!ValidateDataLogSettingDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.DataLogSettings;
+                ProjectDialog dialogCategory = ProjectDialog.DATA_LOG_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -129,7 +129,7 @@ namespace WINDLDR
             // Recipe Settings
             if (!ValidateRecipeSettingDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.RecipeSettings;
+                ProjectDialog dialogCategory = ProjectDialog.RECIPE_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -166,7 +166,7 @@ namespace WINDLDR
             // Movie Settings
             if (!this.ValidateMultimediaSettingsDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.MultimediaSettings;
+                ProjectDialog dialogCategory = ProjectDialog.MULTIMEDIA_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -183,7 +183,7 @@ namespace WINDLDR
             // Project Window : Global Script Management
             if (this.ValidateGlobalScriptDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.GlobalScript;
+                ProjectDialog dialogCategory = ProjectDialog.GLOBAL_SCRIPT;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -210,7 +210,7 @@ namespace WINDLDR
             // Sound Settings
             if (!this.ValidateSoundSettingsDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.SoundSettings;
+                ProjectDialog dialogCategory = ProjectDialog.SOUND_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -258,7 +258,7 @@ namespace WINDLDR
             // Text Manager
             if (!this.ValidateTextManagerDevice())
             {
-                ProjectDialog dialogCategory = ProjectDialog.TextManager;
+                ProjectDialog dialogCategory = ProjectDialog.TEXT_MANAGER;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -352,7 +352,7 @@ namespace WINDLDR
             if (!ValidateEmailSettingsDevice(deviceStructList, WindOINV3.WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList) ||
                 !ValidateEmailSettingsEmailAddress())
             {
-                ProjectDialog dialogCategory = ProjectDialog.EmailSettings;
+                ProjectDialog dialogCategory = ProjectDialog.EMAIL_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -398,7 +398,7 @@ namespace WINDLDR
                 // again because it was set earlier from the email result alone.
                 if (emailDeviceListCount != 0 && !hasEmailActErrors)
                 {
-                    ProjectDialog emailDialogCategory = ProjectDialog.EmailSettings;
+                    ProjectDialog emailDialogCategory = ProjectDialog.EMAIL_SETTINGS;
                     AddDialogMessage(XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50"), emailDialogCategory);
                     WNVManager.ProjectWindowTreeManager.UpdateNodeImageForError("WNV_EMAIL_SETTING_DIALOG_50", isError);
                 }
@@ -492,7 +492,7 @@ namespace WINDLDR
 
                 if (!isValid)
                 {
-                    AddDialogMessage(errorMessage, ProjectDialog.ProjectSettings);
+                    AddDialogMessage(errorMessage, ProjectDialog.PROJECT_SETTINGS);
                 }
             }
 

@@ -162,7 +162,7 @@ namespace WINDLDR
                 if (PrepareMemoryCardDownloadData())
                 {
                     commCDC.m_byOption = 18;
-                    commCDC.m_eActor = WindOINV3.CDC.eActor.eNONE;
+                    commCDC.m_eActor = WindOINV3.CDC.eActor.E_ACTOR_NONE;
                     commCDC.WorkItem = 16;
                     // The dialog handler is created on a new thread so this handler returns at
                     // once; the thread gets a converted culture for its UI text.
@@ -185,7 +185,7 @@ namespace WINDLDR
                 if (PrepareMemoryCardDownloadData())
                 {
                     commCDC.m_byOption = 19;
-                    commCDC.m_eActor = WindOINV3.CDC.eActor.eNONE;
+                    commCDC.m_eActor = WindOINV3.CDC.eActor.E_ACTOR_NONE;
                     commCDC.WorkItem = 64;
                     thread = new Thread(new ThreadStart(ShowDownloadCFProgressDialog));
                     thread.CurrentCulture = GlobalFunctions.ConvertCurrentCulture(thread);
@@ -223,7 +223,7 @@ namespace WINDLDR
             // than "0" selects channel 1.
             communicationCDC.m_eMultiDrop = WindOINV3.CDC.e_MultiDrop.MULTIDROP_CHANNEL_0;
             communicationCDC.m_eShowMessageMode = WindOINV3.CDC.eShowMessageMode.eGENERAL_MODE;
-            communicationCDC.m_eActor = WindOINV3.CDC.eActor.eNONE;
+            communicationCDC.m_eActor = WindOINV3.CDC.eActor.E_ACTOR_NONE;
             communicationCDC.m_eOIType = ConfigurationDataBase.Default.GetCurrentOIType();
             communicationCDC.m_sProjectPath = WNVManager.Default.TemporaryFolderPath + Path.DirectorySeparatorChar;
             communicationCDC.m_sPortName = WindOINV3.CDC.Helper.GetCommunicationPortName(DeviceCommunicationManager.Default.isProjectClosed || !CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries(), ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "COMMUNICATIONSETTINGS", "Port Name", string.Empty));
@@ -485,7 +485,7 @@ namespace WINDLDR
                 {
                     foreach (var rcpChannel in rcpBlock.RecipeChannelArray)
                     {
-                        if (rcpChannel.EnableStatus == WindOINV3.CDC.eEnableStatus.eDisable)
+                        if (rcpChannel.EnableStatus == WindOINV3.CDC.eEnableStatus.E_DISABLE)
                         {
                             f2fList.Add(WindOINV3.CDC.Helper.FormatF2FName(rcpBlock.BlockIndex, rcpChannel.ChannelIndex));
                         }

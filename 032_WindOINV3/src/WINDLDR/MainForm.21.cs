@@ -115,7 +115,7 @@ namespace WINDLDR
 					RecipeChannelCDC recipeChannelCDC = recipeBlockCDC.RecipeChannelArray[j];
 					// With option 2, only channels marked modified are written. With any other
 					// option, every enabled channel is written.
-					if (recipeChannelCDC.EnableStatus == eEnableStatus.ENABLE && (commCDC.m_byOption != 2 || recipeChannelCDC.IsModified))
+					if (recipeChannelCDC.EnableStatus == eEnableStatus.E_ENABLE && (commCDC.m_byOption != 2 || recipeChannelCDC.IsModified))
 					{
 						text = GetRecipeCSVFileName(savingPath, recipeChannelCDC.CSVFileName, i, j);
 						NV3HelperFunctions.WriteCSVFile(recipeChannelCDC.RecipeDataArr, text, recipeChannelCDC.DisplayType);

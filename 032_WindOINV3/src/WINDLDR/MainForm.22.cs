@@ -248,7 +248,7 @@ namespace WINDLDR
         {
             try
             {
-                new EmailSNSSettingsDlgHandler(EmailOrSNS.Email);
+                new EmailSNSSettingsDlgHandler(EmailOrSNS.EmailSetting);
             }
             catch (Exception Ex)
             {
@@ -265,7 +265,7 @@ namespace WINDLDR
         {
             try
             {
-                new EmailSNSSettingsDlgHandler(EmailOrSNS.SNS);
+                new EmailSNSSettingsDlgHandler(EmailOrSNS.SNSSetting);
             }
             catch (Exception Ex)
             {

@@ -31,12 +31,12 @@ namespace WINDLDR
                 if (WindOINV3.WNVManager.Default.OnOffButtonStatus == "ON")
                 {
                     nvScreens.ButtonON.Image = Properties.Resources.Off16;
-                    onOffButtonImage = WindOINV3.CDC.eImage.OFF;
+                    onOffButtonImage = WindOINV3.CDC.eImage.E_OFF_IMAGE;
                 }
                 else
                 {
                     nvScreens.ButtonON.Image = Properties.Resources.On16;
-                    onOffButtonImage = WindOINV3.CDC.eImage.ON;
+                    onOffButtonImage = WindOINV3.CDC.eImage.E_ON_IMAGE;
                 }
                 
                 // The quick access toolbar keeps its own copy of the button image, so it is synced
@@ -111,7 +111,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.ON;
+                    ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.E_ON_IMAGE;
                 }
             }
             else if (com is WindOINV3.Data.DataObjects.ShapeComponents.GroupComponent)
@@ -240,7 +240,7 @@ namespace WINDLDR
                  + "_" + comp.EndPoint.X.ToString()
                  + "_" + comp.EndPoint.Y.ToString();
 
-                    WindOINV3.Data.UndoRedoManager.Default.AddOnOffImage(WindOINV3.WNVManager.Default.GetUndoRedoManagerkey(null), key, WindOINV3.CDC.eImage.ON);
+                    WindOINV3.Data.UndoRedoManager.Default.AddOnOffImage(WindOINV3.WNVManager.Default.GetUndoRedoManagerkey(null), key, WindOINV3.CDC.eImage.E_ON_IMAGE);
                 }
                 WindOINV3.WNVManager.Default.OnOffButtonStatus = "ON";
                 nvScreens.ButtonON.Image = Properties.Resources.On16;
@@ -284,7 +284,7 @@ namespace WINDLDR
             else if (com is WindOINV3.Data.DataObjects.PartObjectComponent)
             {
 
-                ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.ON;
+                ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.E_ON_IMAGE;
             }
         }
 

@@ -78,7 +78,7 @@ namespace WINDLDR
                         {
                             // Only FRONT components are deselected; back-layer selections are kept
                             // as they are.
-                            if (component.GetComponent().LayerOrder == WindOINV3.CDC.LayerOrderFrontBack.FRONT)
+                            if (component.GetComponent().LayerOrder == WindOINV3.CDC.LayerOrderFrontBack.FRONT_LAYER)
                             {
                                 component.SetSelected(false);
                             }

@@ -115,7 +115,7 @@ namespace WINDLDR
                             WNVScreenEntityManager.Default.isLineTypeBlank = temporaryLineType != ((ShapeComponent)tempIComponent).LineStyle ? true : WNVScreenEntityManager.Default.isLineTypeBlank;
                             // Three and five dot widths stay disabled only while every
                             // line-bearing shape is non-solid. One solid shape enables them.
-                            WNVScreenEntityManager.Default.disableThreeAndFiveDot = (((ShapeComponent)tempIComponent).LineStyle != eLineStyle.Solid && WNVScreenEntityManager.Default.disableThreeAndFiveDot) ? true : false;
+                            WNVScreenEntityManager.Default.disableThreeAndFiveDot = (((ShapeComponent)tempIComponent).LineStyle != eLineStyle.E_SOLID && WNVScreenEntityManager.Default.disableThreeAndFiveDot) ? true : false;
                             // The two dot width stays disabled only while every line-bearing shape
                             // is a rectangle, circle, arc or pie.
                             WNVScreenEntityManager.Default.disableTwoDot = ((selectedComType == "RECTANGLE" || selectedComType == "CIRCLE" || selectedComType == "ARC" || selectedComType == "PIE") && WNVScreenEntityManager.Default.disableTwoDot) ? true : false;
@@ -187,7 +187,7 @@ namespace WINDLDR
             {
                 switch (lineType)
                 {
-                    case eLineStyle.Solid:
+                    case eLineStyle.E_SOLID:
                         nvShapeStyle.btnLineTypeSolid.Checked = true;
                         break;
                     case eLineStyle.Dot:
@@ -199,10 +199,10 @@ namespace WINDLDR
                     case eLineStyle.LongDash:
                         nvShapeStyle.btnLineTypeLongDash.Checked = true;
                         break;
-                    case eLineStyle.LongDashDot:
+                    case eLineStyle.E_LONGDASHDOT:
                         nvShapeStyle.btnLineTypeLongDashDot.Checked = true;
                         break;
-                    case eLineStyle.LongDashDotDot:
+                    case eLineStyle.E_LONGDASHDOTDOT:
                         nvShapeStyle.btnLineTypeLongDashDotDot.Checked = true;
                         break;
                     default:

@@ -126,7 +126,7 @@ namespace WINDLDR
 						break;
 				}
 			}
-			else if (symbol.ImageType == eImageType.PICTURE || symbol.ImageType == eImageType.NONE)
+			else if (symbol.ImageType == eImageType.E_PICTURE_IMAGE || symbol.ImageType == eImageType.NONE)
 			{
 				// Pictures and objects with no image take their minimum from the entity type
 				// alone.

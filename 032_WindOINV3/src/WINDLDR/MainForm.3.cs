@@ -225,7 +225,7 @@ namespace WINDLDR
                 // a valid top device.
                 for (int Channel = 0; Channel < recipeSettingCDC.MaxChannels; Channel++)
                 {
-                    if (recipeSettingCDC.RecipeBlockArray[blockCount].RecipeChannelArray[Channel].EnableStatus == WindOINV3.CDC.eEnableStatus.Enable
+                    if (recipeSettingCDC.RecipeBlockArray[blockCount].RecipeChannelArray[Channel].EnableStatus == WindOINV3.CDC.eEnableStatus.E_ENABLE
                         && this.IsInvalidDeviceAddress(recipeSettingCDC.RecipeBlockArray[blockCount].RecipeChannelArray[Channel].TargetTopDevice, "WORD_RW", true, false))
                     {
                         return false;
@@ -417,7 +417,7 @@ namespace WINDLDR
 
                     // Threshold devices are needed only when the threshold comes from a device
                     // value.
-                    if (individualPMS.eOTThresholde == WindOINV3.CDC.eThreshold.Value)
+                    if (individualPMS.eOTThresholde == WindOINV3.CDC.eThreshold.E_THRESHOLD_VALUE)
                     {
                         if (this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl1, "WORD_R_RW", true, true)
                             || (individualPMS.eOTThresholdLvl2e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOTThresholdDeviceLvl2, "WORD_R_RW", true, true))
@@ -437,7 +437,7 @@ namespace WINDLDR
                         return false;
                     }
 
-                    if (individualPMS.eOCThresholde == WindOINV3.CDC.eThreshold.Value)
+                    if (individualPMS.eOCThresholde == WindOINV3.CDC.eThreshold.E_THRESHOLD_VALUE)
                     {
                         if (this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl1, "WORD_R_RW", true, true)
                             || (individualPMS.eOCThresholdLvl2e == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(individualPMS.stringOCThresholdDeviceLvl2, "WORD_R_RW", true, true))
@@ -500,7 +500,7 @@ namespace WINDLDR
             {
                 // Only channels with logging enabled are validated. The first failure returns
                 // false.
-                if (channelDataCDC.ChannelDataArray[Channels].LogFunction == WindOINV3.CDC.eEnableStatus.Enable)
+                if (channelDataCDC.ChannelDataArray[Channels].LogFunction == WindOINV3.CDC.eEnableStatus.E_ENABLE)
                 {
                     channelDataSetting = channelDataCDC.ChannelDataArray[Channels];
 
@@ -534,7 +534,7 @@ namespace WINDLDR
                     // device.
                     for (int AdvSettings = 0; AdvSettings < channelDataCDC.ChannelDataArray[Channels].AdvancedChannelSettingArray.Count; AdvSettings++)
                     {
-                        if (channelDataCDC.ChannelDataArray[Channels].AdvancedChannelSettingArray[AdvSettings].Datatype == WindOINV3.CDC.eDataType.BIT)
+                        if (channelDataCDC.ChannelDataArray[Channels].AdvancedChannelSettingArray[AdvSettings].Datatype == WindOINV3.CDC.eDataType.E_DT_BIT)
                         {
                             if (this.IsInvalidDeviceAddress(channelDataCDC.ChannelDataArray[Channels].AdvancedChannelSettingArray[AdvSettings].TopDeviceAddressName, "BIT_R_RW", true, false))
                             {
@@ -561,7 +561,7 @@ namespace WINDLDR
 
                     // Target data Setting
                     //Data No & Target Block Selection
-                    if (channelDataSetting.TargetDataDataNo == WindOINV3.CDC.eCopyDataValue.Device)
+                    if (channelDataSetting.TargetDataDataNo == WindOINV3.CDC.eCopyDataValue.E_COPY_DATA_DEVICE)
                     {
                         if (this.IsInvalidDeviceAddress(channelDataSetting.TargetDataEndNoDeviceName, "WORD_R_RW", true, true))
                         {

@@ -63,7 +63,7 @@ namespace WINDLDR
         {
             DataSettingVariableDeviceCDC tmpVariableCDC = null;
             var isIvalid = false;
-            if (tmpDataSettingCDC.DataSettingType == eDataSettingType.VARIABLE_DEVICE_SETTING)
+            if (tmpDataSettingCDC.DataSettingType == eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE)
             {
                 tmpVariableCDC = (DataSettingVariableDeviceCDC)tmpDataSettingCDC;
                 var DestinationDevice = tmpVariableCDC.strDestinationDevice;

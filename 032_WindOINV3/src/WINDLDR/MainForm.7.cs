@@ -213,9 +213,9 @@ namespace WINDLDR
             WindOINV3.Common.CDC.LineChartCDC lineChartData = ((PartObjectComponent)com).partDataCDC as WindOINV3.Common.CDC.LineChartCDC;
             // Because && binds tighter than ||, each mode test pairs with the address check that
             // follows it. A device is only required for the settings whose mode is Device.
-            if (lineChartData.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.Device &&
+            if (lineChartData.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.E_DEVICE_MINMAX &&
                 IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPointDevice, GlobalSettings.C_WORD_RW_FLAG) ||
-                lineChartData.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.Device &&
+                lineChartData.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.E_DEVICE_MINMAX &&
                 IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollSizeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
             {
                 emptyDeviceFound = true;
@@ -300,9 +300,9 @@ namespace WINDLDR
             {
                 // XY charts only check the first Y scale, so LstYScaleData must hold at least one
                 // entry.
-                if (lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Min == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MinDevice, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                    lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Max == eMinMaxMode.Device &&
+                    lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MaxDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
@@ -313,19 +313,19 @@ namespace WINDLDR
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
@@ -338,9 +338,9 @@ namespace WINDLDR
                 // later scales are still checked. The flag result is the same either way.
                 foreach (WindOINV3.Common.CDC.Y_SCALE_DATA_STRUCT yScaleData in lineChartData.AxisData.YAxisData.LstYScaleData)
                 {
-                    if (yScaleData.ValueDeviceMode_Min == eMinMaxMode.Device &&
+                    if (yScaleData.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX &&
                         IsInvalidDeviceAddress(yScaleData.MinDevice, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                        yScaleData.ValueDeviceMode_Max == eMinMaxMode.Device &&
+                        yScaleData.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX &&
                         IsInvalidDeviceAddress(yScaleData.MaxDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                     {
                         emptyDeviceFound = true;
@@ -434,7 +434,7 @@ namespace WINDLDR
                 }
                 else if (pictureDisplayCDC.UseCustomSettings == eCheckState.E_CHECKED)
                 {
-                    if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.Device &&
+                    if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMinDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
                          IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMaxDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
                         )
@@ -442,7 +442,7 @@ namespace WINDLDR
                     {
                         emptyDeviceFound = true;
                     }
-                    else if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.Device &&
+                    else if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeStartDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
                          IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeEndDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
                         )
@@ -450,7 +450,7 @@ namespace WINDLDR
                     {
                         emptyDeviceFound = true;
                     }
-                    else if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.Device &&
+                    else if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtXDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
                          IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtYDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
                         )

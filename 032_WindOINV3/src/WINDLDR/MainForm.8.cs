@@ -53,9 +53,9 @@ namespace WINDLDR
             BarChartCDC oldCDC = ((com as PartObjectComponent).partDataCDC as BarChartCDC);
             // The origin, minimum and maximum devices are required only when their mode is DEVICE.
             // A constant-mode value needs no address.
-            if ((oldCDC.MinMaxMode_Origin == eMinMaxMode.DEVICE) && IsInvalidDeviceAddress(oldCDC.OriginDevice, "WORD_R_RW") ||
-                (oldCDC.MinMaxMode_Minimum == eMinMaxMode.DEVICE) && IsInvalidDeviceAddress(oldCDC.MinDevice, "WORD_R_RW") ||
-                (oldCDC.MinMaxMode_Maximum == eMinMaxMode.DEVICE) && IsInvalidDeviceAddress(oldCDC.MaxDevice, "WORD_R_RW"))
+            if ((oldCDC.MinMaxMode_Origin == eMinMaxMode.E_DEVICE_MINMAX) && IsInvalidDeviceAddress(oldCDC.OriginDevice, "WORD_R_RW") ||
+                (oldCDC.MinMaxMode_Minimum == eMinMaxMode.E_DEVICE_MINMAX) && IsInvalidDeviceAddress(oldCDC.MinDevice, "WORD_R_RW") ||
+                (oldCDC.MinMaxMode_Maximum == eMinMaxMode.E_DEVICE_MINMAX) && IsInvalidDeviceAddress(oldCDC.MaxDevice, "WORD_R_RW"))
             {
                 // The flags are only ever set to true here, never reset. A true value passed in by
                 // the caller stays true, and the message below is still built from it.
@@ -66,7 +66,7 @@ namespace WINDLDR
                 // The shared min/max check runs only when the origin, min and max devices passed.
                 // Because of the else-if chain, only the first failing group sets the flag, and
                 // the later groups are not evaluated.
-                if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE &&
+                if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.E_DEVICE_MINMAX &&
                     ((oldCDC.commonDataOverStruct.eMin == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || 
                      (oldCDC.commonDataOverStruct.eMax == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
                 {
@@ -199,7 +199,7 @@ namespace WINDLDR
             }
             else
             {
-                if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE &&
+                if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.E_DEVICE_MINMAX &&
                     ((oldCDC.commonDataOverStruct.eMin == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || (oldCDC.commonDataOverStruct.eMax == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;
@@ -245,7 +245,7 @@ namespace WINDLDR
             }
             else
             {
-                if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.DEVICE &&
+                if (oldCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.E_DEVICE_MINMAX &&
                     ((oldCDC.commonDataOverStruct.eMin == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.minDevice, "WORD_R_RW")) || (oldCDC.commonDataOverStruct.eMax == eCheckState.E_CHECKED && IsInvalidDeviceAddress(oldCDC.commonDataOverStruct.MaxDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;
@@ -409,17 +409,17 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if ((oldCDC.ValueDeviceMode_Min == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.MinDevice, "WORD_R_RW")) || 
-                     (oldCDC.ValueDeviceMode_Max == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.MaxDevice, "WORD_R_RW")))
+            else if ((oldCDC.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX && IsInvalidDeviceAddress(oldCDC.MinDevice, "WORD_R_RW")) || 
+                     (oldCDC.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX && IsInvalidDeviceAddress(oldCDC.MaxDevice, "WORD_R_RW")))
             {
                 emptyDeviceFound = true;
             }
             else if (oldCDC.ShowRange == eCheckState.E_CHECKED)
             {
-                if ((oldCDC.ValueDeviceMode_Limit1 == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.Limit1Device, "WORD_R_RW")) ||
-                    (oldCDC.ValueDeviceMode_Limit2 == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.Limit2Device, "WORD_R_RW")) ||
-                     (oldCDC.ValueDeviceMode_Limit3 == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.Limit3Device, "WORD_R_RW")) || 
-                     (oldCDC.ValueDeviceMode_Limit4 == eMinMaxMode.DEVICE && IsInvalidDeviceAddress(oldCDC.Limit4Device, "WORD_R_RW")))
+                if ((oldCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_DEVICE_MINMAX && IsInvalidDeviceAddress(oldCDC.Limit1Device, "WORD_R_RW")) ||
+                    (oldCDC.ValueDeviceMode_Limit2 == eMinMaxMode.E_DEVICE_MINMAX && IsInvalidDeviceAddress(oldCDC.Limit2Device, "WORD_R_RW")) ||
+                     (oldCDC.ValueDeviceMode_Limit3 == eMinMaxMode.E_DEVICE_MINMAX && IsInvalidDeviceAddress(oldCDC.Limit3Device, "WORD_R_RW")) || 
+                     (oldCDC.ValueDeviceMode_Limit4 == eMinMaxMode.E_DEVICE_MINMAX && IsInvalidDeviceAddress(oldCDC.Limit4Device, "WORD_R_RW")))
                 {
                     emptyDeviceFound = true;
                 }

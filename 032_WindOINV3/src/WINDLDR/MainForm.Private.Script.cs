@@ -637,7 +637,7 @@ namespace WINDLDR
             count = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count();
             for (int Loop = 0; Loop < count; Loop++)
             {
-                if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Loop].SelectableProtocol == eSelectableProtocol.OILinkSlave)
+                if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Loop].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                 {
                     if (keyButtonCDC.KeyCode == 65474 || keyButtonCDC.KeyCode == 65475)
                     {

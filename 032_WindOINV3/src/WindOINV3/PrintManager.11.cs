@@ -53,7 +53,7 @@ namespace WindOINV3
             // it, and the Restore calls below pop in reverse order, so the set and restore
             // sequences must stay mirrored.
             onOFFStack = new Stack<eImage>();
-            var onOffButtonImage = onState ? eImage.ON : eImage.OFF;
+            var onOffButtonImage = onState ? eImage.E_ON_IMAGE : eImage.E_OFF_IMAGE;
             SetONOFFStateForPrintScreen(screen, onOffButtonImage);
             // Overlay screens are set after the base screen, so at the end they are restored
             // first; reversing this order would pop states onto the wrong components.

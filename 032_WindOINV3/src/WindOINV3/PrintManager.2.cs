@@ -70,7 +70,7 @@ namespace WindOINV3
             // falls through every case and returns the placeholder object.
             switch ((WindOINV3.CDC.PrintItems)itemIndex)
             {
-                case WindOINV3.CDC.PrintItems.COVER:
+                case WindOINV3.CDC.PrintItems.Cover:
                     objNew = GetCoverCDC();
                     break;
                 case WindOINV3.CDC.PrintItems.PRJSET:
@@ -85,7 +85,7 @@ namespace WindOINV3
                 case WindOINV3.CDC.PrintItems.OPERATE:
                     objNew = GetOperationLogDataCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.RECIPE:
+                case WindOINV3.CDC.PrintItems.RecipeSetting:
                     objNew = GetRecipeSettingCDC();
                     break;
                 case WindOINV3.CDC.PrintItems.DC:
@@ -94,16 +94,16 @@ namespace WindOINV3
                 case WindOINV3.CDC.PrintItems.PM:
                     objNew = GetPreventiveMaintenanceCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.EMAIL:
+                case WindOINV3.CDC.PrintItems.EmailSetting:
                     objNew = GetEmailSettingCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.SNS:
+                case WindOINV3.CDC.PrintItems.SNSSetting:
                     objNew = GetSNSSettingCDC();
                     break;
                 case WindOINV3.CDC.PrintItems.FTP:
                     objNew = GetFtpFileTransferCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.FTPSERVERMANAGER:
+                case WindOINV3.CDC.PrintItems.FtpServerManager:
                     objNew = GetPrintFTPServerManagerCDC();
                     break;
                 case WindOINV3.CDC.PrintItems.SOUND_SETTING:
@@ -112,22 +112,22 @@ namespace WindOINV3
                 case WindOINV3.CDC.PrintItems.MULTIMEDIA_SETTING:
                     objNew = GetMultimediaSettingsCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.USER_ACCOUNT:
+                case WindOINV3.CDC.PrintItems.UserAccount:
                     objNew = GetUserAccountSettingCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.SECURITY_SETTING:
+                case WindOINV3.CDC.PrintItems.SecuritySetting:
                     objNew = GetSecuritySettingCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.GLOBAL_SCRIPT_SETTING:
+                case WindOINV3.CDC.PrintItems.GlobalScript:
                     objNew = GetGlobalScriptSettingCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.SCRIPT_MANAGER:
+                case WindOINV3.CDC.PrintItems.ScriptManager:
                     objNew = GetScriptManagerCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.TEXT_MANAGER:
+                case WindOINV3.CDC.PrintItems.TextManager:
                     objNew = GetTextManagerCDC();
                     break;
-                case WindOINV3.CDC.PrintItems.TAG_EDITOR:
+                case WindOINV3.CDC.PrintItems.TagEditor:
                     objNew = GetTagEditorCDC();
                     break;
                 case WindOINV3.CDC.PrintItems.SCREEN_SETTING:
@@ -338,8 +338,8 @@ namespace WindOINV3
             proSettingCDC.ScrNumFormatLabel = XMLResourceManager.Default.GetMLString("WNV_SYSSCREEN_NO_50");
             // BCD and BIN are rendered as two radio lines, and exactly one of them is marked for
             // any single ScreenNoForm value.
-            proSettingCDC.ScrNumFormatBCDStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.ScreenNoForm == WindOINV3.CDC.eScreenNoForm.BCD, "WNV_BCD_50");
-            proSettingCDC.ScrNumFormatBINStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.ScreenNoForm == WindOINV3.CDC.eScreenNoForm.Bin, "WNV_BIN_50");
+            proSettingCDC.ScrNumFormatBCDStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.ScreenNoForm == WindOINV3.CDC.eScreenNoForm.E_BCD, "WNV_BCD_50");
+            proSettingCDC.ScrNumFormatBINStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.ScreenNoForm == WindOINV3.CDC.eScreenNoForm.E_BIN, "WNV_BIN_50");
 
             proSettingCDC.DefaultScrNumLabel = RemoveSuffix("WNV_DEFAULT_SCR_50");
 
@@ -356,7 +356,7 @@ namespace WindOINV3
             proSettingCDC.LightOnScrChangeStr = this.GetOutputCheckboxString(proSettingCDC.LightOnWithScreenChanging == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_LIGHTON_SCRCHANGE_50");
 
             proSettingCDC.TouchSoundStr = this.GetOutputCheckboxString(proSettingCDC.TouchSound == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_TOUCH_SOUND_50");
-            proSettingCDC.BeepSoundStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.SoundType == WindOINV3.CDC.SoundType.Beep, "WNV_PROJECT_SETTINGS_SYSTEM_BEEP_SOUND_50");
+            proSettingCDC.BeepSoundStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.SoundType == WindOINV3.CDC.SoundType.BeepSound, "WNV_PROJECT_SETTINGS_SYSTEM_BEEP_SOUND_50");
             proSettingCDC.SoundFileStr = this.GetOutputRadioString(WNVManager.Default.projectCDC.ProjectSettingCDC.SoundType == WindOINV3.CDC.SoundType.SoundFile, "WNV_PROJECT_SETTINGS_SYSTEM_SOUND_FILE_50");
             proSettingCDC.SoundIDLabel = RemoveSuffix("WNV_PROJECT_SETTINGS_SYSTEM_SOUND_ID_50");
             proSettingCDC.ControlByDeviceStr = this.GetOutputCheckboxString(proSettingCDC.TouchSoundControlByDevice == WindOINV3.CDC.eCheckState.E_CHECKED, "WNV_CONTROLBY_DEVICE_50");

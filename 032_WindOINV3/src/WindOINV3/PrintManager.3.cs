@@ -321,7 +321,7 @@ namespace WindOINV3
                 case eSelectableProtocol.NotUsed:
                 case eSelectableProtocol.MewTowerProtocol:
                 case eSelectableProtocol.MonitorDisplay:
-                case eSelectableProtocol.Printer:
+                case eSelectableProtocol.E_PROTOCOL_PRINTER:
                 case eSelectableProtocol.BarcodeReader:
                     {
                         PrintProjectSettingCDC.InterfaceTypeCase1 case1Str = new PrintProjectSettingCDC.InterfaceTypeCase1();

@@ -156,7 +156,7 @@ namespace WindOINV3
             // slave texts stay as they were.
             if (proSettingCDC.OILinkType != eOILinkType.None)
             {
-                if (proSettingCDC.OILinkType == eOILinkType.Master)
+                if (proSettingCDC.OILinkType == eOILinkType.E_MASTER)
                 {
                     proSettingCDC.OILinkTypeStr = XMLResourceManager.Default.GetMLString("WNV_O_I_LINK_TYPE_CMBVALUEMASTER");
                     proSettingCDC.SlaveSettingLabel = XMLResourceManager.Default.GetMLString("WNV_O_I_LINK_SLAVESETTINGS");
@@ -266,7 +266,7 @@ namespace WindOINV3
             proSettingCDC.PrinterLabel = XMLResourceManager.Default.GetMLString("WNV_PRINTER_PRINTERTITLE_50");
             proSettingCDC.PaperSizeLabel = RemoveSuffix("WNV_PRINTER_FORM_50");
             // Any paper form other than LETTER prints as A4.
-            if (WNVManager.Default.projectSettingCDC.EPaperForm == ePaperForm.LETTER)
+            if (WNVManager.Default.projectSettingCDC.EPaperForm == ePaperForm.E_LETTER)
             {
                 proSettingCDC.PaperSize = XMLResourceManager.Default.GetMLString("WNV_PRINTER_FORM_LETTER_50");
             }
@@ -281,7 +281,7 @@ namespace WindOINV3
 
             foreach (var item in WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC)
             {
-                if (item.SelectableProtocol == eSelectableProtocol.Printer)
+                if (item.SelectableProtocol == eSelectableProtocol.E_PROTOCOL_PRINTER)
                 {
                     proSettingCDC.IsUsePrinter = true;
                     break;

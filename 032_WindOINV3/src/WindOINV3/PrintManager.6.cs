@@ -84,9 +84,9 @@ namespace WindOINV3
             // Fixed and Rotate are rendered as a radio pair; each mark depends only on whether
             // StorageMethod equals that value, so any other value leaves both unmarked.
             alarmLogSetting.StorageMethodFixed 
-                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.Fixed, "WNV_FIXED_50");
+                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.E_STORAGE_FIXED, "WNV_FIXED_50");
             alarmLogSetting.StorageMethodRotate 
-                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.Rotate, "WNV_ROTATE_50");
+                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.E_STORAGE_ROTATE, "WNV_ROTATE_50");
             // The mapped channel array is kept aside and the property is replaced with an empty
             // list, so the printed table lists only the channels added in the loop below.
             var alarmLogChannelArray = alarmLogSetting.AlarmLogChannelArray;
@@ -105,7 +105,7 @@ namespace WindOINV3
                     //Number
                     cDC.Number = i + 1 + "-" + j;
                     //問題番号1040011：アラームログ設定、進捗率の各文言を設定 change start
-                    if (cDC.EnableStatus == eEnableStatus.Enable)
+                    if (cDC.EnableStatus == eEnableStatus.E_ENABLE)
                     {
                     //問題番号1040011：アラームログ設定、進捗率の各文言を設定 change end
                         //Source DeviceName
@@ -113,7 +113,7 @@ namespace WindOINV3
                         // The per-channel bit suffix is added only for word devices with a
                         // non-empty display address; bit devices and empty sources keep the
                         // address as shown.
-                        if (alarmLogSetting.DeviceType == eDeviceType.Word && !string.IsNullOrEmpty(cDC.SourceDeviceNameDispaly))
+                        if (alarmLogSetting.DeviceType == eDeviceType.E_DEVICETYPE_WORD && !string.IsNullOrEmpty(cDC.SourceDeviceNameDispaly))
                         {
 
                             // Addresses that IsDRAVEVIOString accepts are split into an external ID and
@@ -141,19 +141,19 @@ namespace WindOINV3
                                 // FA-378491 End
                         }
                         //Store Status
-                        if (cDC.StoreStatus == eStoreStatus.Store)
+                        if (cDC.StoreStatus == eStoreStatus.E_STORE)
                             cDC.StoreStatusDisplay = locStore;
                         else
                             cDC.StoreStatusDisplay = locNotStore;
 
                         //Nonc Status
-                        if (cDC.NoNcStatus == eNoNcStatus.NC)
+                        if (cDC.NoNcStatus == eNoNcStatus.E_NC_STATE)
                             cDC.NoNcStatusDisplay = locNC;
                         else
                             cDC.NoNcStatusDisplay = locNo;
 
                         //Lock State
-                        if (cDC.LockState == eLockState.Lock)
+                        if (cDC.LockState == eLockState.E_LOCK)
                             cDC.LockStateDisplay = locLocked;
                         else
                             cDC.LockStateDisplay = locUnLocked;
@@ -263,7 +263,7 @@ namespace WindOINV3
             // Vertical and horizontal paper direction form a radio pair keyed on PaperDirection;
             // any other value leaves both unmarked.
             alarmLogSetting.DirectionVertical
-                = GetOutputRadioString(alarmLogSetting.PaperDirection == ePaperDirection.Vertical, "WNV_ALARM_LOG_DIRECTION_VERTICAL_50");
+                = GetOutputRadioString(alarmLogSetting.PaperDirection == ePaperDirection.E_VERTICAL, "WNV_ALARM_LOG_DIRECTION_VERTICAL_50");
             alarmLogSetting.DirectionHorizantal
                 = GetOutputRadioString(alarmLogSetting.PaperDirection == ePaperDirection.Horizon, "WNV_ALARM_LOG_DIRECTION_HORIZON_50");
 

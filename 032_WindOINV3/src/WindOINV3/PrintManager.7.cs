@@ -79,7 +79,7 @@ namespace WindOINV3
                 // Only channels with logging enabled get sampling, monitor, batch and detail text,
                 // and only they are added to the printed list. Disabled channels are skipped for
                 // print but still numbered.
-                if (channelData.LogFunction == eEnableStatus.Enable)
+                if (channelData.LogFunction == eEnableStatus.E_ENABLE)
                 {
                     #region Set display label of sampling method and datalog state and value of datagrid
 
@@ -88,7 +88,7 @@ namespace WindOINV3
                     // Any value other than the two event methods prints as fixed period.
                     switch ((eSamplingMethod)channelData.SamplingMethod)
                     {
-                        case eSamplingMethod.EventBit:
+                        case eSamplingMethod.E_EVENT_BIT:
                             channelData.SamplingMethodDisplay = eventBit;
                             // For event sampling, the time column shows the trigger device address
                             // instead of a period value.
@@ -97,7 +97,7 @@ namespace WindOINV3
                             channelData.BitLabel = this.GetOutputRadioString(true, "WNV_EVENT_BIT_50");
                             channelData.WordLabel = this.GetOutputRadioString(false, "WNV_EVENT_WORD_50");
                             break;
-                        case eSamplingMethod.EventWord:
+                        case eSamplingMethod.E_EVENT_WORD:
                             channelData.SamplingMethodDisplay = eventWord;
                             channelData.TimeDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(channelData.DeviceName, true);
                             channelData.DataSizeDisplay = ((channelData.DataSizeTwo == eDataSize.Double) ? "16" : "32") + XMLResourceManager.Default.GetMLString("WNV_BIT_FOR_DATA_SIZE_50");

@@ -310,7 +310,7 @@ namespace WindOINV3
                 setting.TargetTopDeviceDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(setting.TargetTopDevice, true);
                 setting.DataTypeDisplay = Helper.GetScriptDataType(setting.DataType);
                 // Any display type other than HEX is printed as decimal.
-                setting.DisplayTypeDisplay = setting.DisplayType == eDisplayType.HEX ? displayTypeHex : displayTypeDec;
+                setting.DisplayTypeDisplay = setting.DisplayType == eDisplayType.E_HEX_DISPLAY ? displayTypeHex : displayTypeDec;
                 recipeSetting.RecipeBlockArray.Add(setting);
             }
             // This counts only channels inside the configured blocks.

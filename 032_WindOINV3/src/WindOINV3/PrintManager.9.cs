@@ -158,7 +158,7 @@ namespace WindOINV3
 
                 // Any save location other than the external memory device is shown as internal
                 // memory.
-                if (item.SaveTo == SaveTo.External_Memory_Device)
+                if (item.SaveTo == SaveTo.ExternalMemoryDevice)
                 {
                     item.SaveToDisplay = saveToExternal;
                 }
@@ -168,7 +168,7 @@ namespace WindOINV3
                 }
 
                 // Any trigger condition other than a device address is shown as "none".
-                if (item.TriggerCondition == TriggerCondition.Device_Address)
+                if (item.TriggerCondition == TriggerCondition.DeviceAddress)
                 {
                     item.TriggerConditionDisplay = triggerCondition;
                 }

@@ -412,7 +412,7 @@ namespace WindOINV3
             bool flag = true;
 
             // Actor is reset before the path is built, whether or not the save goes ahead.
-            protocolCDC.Actor = eActor.NONE;
+            protocolCDC.Actor = eActor.E_ACTOR_NONE;
 
             // The path comes from the protocol name alone, so the same name always maps to the
             // same file.

@@ -155,7 +155,7 @@ namespace WindOINV3
                     for (int j = 0; j < recipeSettings.RecipeBlockArray[i].RecipeChannelArray.Count; j++)
                     {
                         RecipeChannelCDC recipeChannel = recipeSettings.RecipeBlockArray[i].RecipeChannelArray[j];
-                        if (recipeChannel.EnableStatus == eEnableStatus.Enable)
+                        if (recipeChannel.EnableStatus == eEnableStatus.E_ENABLE)
                         {
                             // A missing or unmatched CSV file leaves the enabled channel with
                             // freshly initialised recipe data instead of failing.

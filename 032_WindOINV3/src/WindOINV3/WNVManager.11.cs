@@ -202,11 +202,11 @@ namespace WindOINV3
 
             // The prefix check ignores case. A name matching neither prefix returns "Invalid
             // Screen".
-            if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.BASESCREEN), System.StringComparison.InvariantCultureIgnoreCase))
+            if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.E_BASE_SCREEN), System.StringComparison.InvariantCultureIgnoreCase))
             {
                 screenType = "Base Screen";
             }
-            else if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.POPUPSCREEN), System.StringComparison.InvariantCultureIgnoreCase))
+            else if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.E_POPUP_SCREEN), System.StringComparison.InvariantCultureIgnoreCase))
             {
                 screenType = "Popup Screen";
             }

@@ -89,16 +89,16 @@ namespace WindOINV3
             // nothing.
             switch ((ProjectDialog)target)
             {
-                case ProjectDialog.ProjectSettings:
+                case ProjectDialog.PROJECT_SETTINGS:
                     OpenProjectSetting(false, 0, false, false);
                     break;
 
-                case ProjectDialog.AlarmLogSettings:
+                case ProjectDialog.ALARM_LOG_SETTINGS:
                     // Shows Alarm Log Settings Dialog.
                     new DialogEventHandlers.AlarmLogSettingDlgHandler(new CDC.AlarmLogSettingsCDC(Default.alarmlogSettingsCDC));
                     break;
 
-                case ProjectDialog.DataLogSettings:
+                case ProjectDialog.DATA_LOG_SETTINGS:
                     new DialogEventHandlers.DataLogSettingDlgHandler(Default.ChannelDataSettingsCDC, 0);
                     break;
 
@@ -110,19 +110,19 @@ namespace WindOINV3
                     OpenPreventiveMaintenanceSettings();
                     break;
 
-                case ProjectDialog.RecipeSettings:
+                case ProjectDialog.RECIPE_SETTINGS:
                     // The recipe monitor period is copied from the alarm log settings before the
                     // dialog opens, so the recipe dialog shows the same value.
                     Default.recipeSettingsCDC.MonitorPeriod = Default.alarmlogSettingsCDC.MonitorPeriod;
                     new DialogEventHandlers.ReceipeSettingDlgHandler(new CDC.RecipeDataSettingCDC(Default.recipeSettingsCDC));
                     break;
 
-                case ProjectDialog.MultimediaSettings:
+                case ProjectDialog.MULTIMEDIA_SETTINGS:
                     Default.MultimediaCDC.DialogLaunchFrom = CDC.DialogLaunchFrom.ProjectWindow;
                     new DialogEventHandlers.MultimediaSettingsDlgHandler();
                     break;
 
-                case ProjectDialog.ScriptManager:
+                case ProjectDialog.SCRIPT_MANAGER:
                     OpenGlobalScript();
                     break;
 
@@ -134,15 +134,15 @@ namespace WindOINV3
                     OpenUserAccounts();
                     break;
 
-                case ProjectDialog.TextManager:
+                case ProjectDialog.TEXT_MANAGER:
                     new DialogEventHandlers.TextBrowserDialogHandler(Default.MessageBrowserCDC);
                     break;
 
-                case ProjectDialog.EmailAddressBook:
+                case ProjectDialog.EMAIL_ADDRESS_BOOK:
                     new DialogEventHandlers.EMailAddressBookDlgHandler(null, null);
                     break;
 
-                case ProjectDialog.FTPServerManager:
+                case ProjectDialog.FTP_SERVER_MANAGER:
                     new DialogEventHandlers.FTPServerManagerDlgHandler(0, false);
                     break;
 
@@ -154,19 +154,19 @@ namespace WindOINV3
                     ProjectWindowTreeManager.ShowScriptManagerDialog(-1, false, true);
                     break;
 
-                case ProjectDialog.EmailSettings:
-                    new DialogEventHandlers.EmailSNSSettingsDlgHandler(CDC.EmailOrSNS.Email);
+                case ProjectDialog.EMAIL_SETTINGS:
+                    new DialogEventHandlers.EmailSNSSettingsDlgHandler(CDC.EmailOrSNS.EmailSetting);
                     break;
 
                 case ProjectDialog.SNSSettings:
-                    new DialogEventHandlers.EmailSNSSettingsDlgHandler(CDC.EmailOrSNS.SNS);
+                    new DialogEventHandlers.EmailSNSSettingsDlgHandler(CDC.EmailOrSNS.SNSSetting);
                     break;
 
-                case ProjectDialog.DataCopySettings:
+                case ProjectDialog.DATA_COPY_SETTINGS:
                     new DialogEventHandlers.DataCopyDlgHandler();
                     break;
 
-                case ProjectDialog.PictureManager:
+                case ProjectDialog.PICTURE_MANAGER:
                     new PictureManager.Handlers.PictureManagerDlgHandler(PictureManager.PictureManager.Default.PictureBrowserCDC, false, true, null);
                     break;
             }

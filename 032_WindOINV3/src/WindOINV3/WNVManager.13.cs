@@ -295,18 +295,18 @@ namespace WindOINV3
                 // addresses.
                 switch (((com as PartObjectComponent).partDataCDC as ScreenEntityCDC).EntityType)
                 {
-                    case eEntityType.BIT_BUTTON:
+                    case eEntityType.E_BITBUTTON:
                         {
                             ForeachClassProperties<BitButtonCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as BitButtonCDC);
                             break;
                         }
 
-                    case eEntityType.WORD_BUTTON:
+                    case eEntityType.E_WORDBUTTON:
                         {
                             ForeachClassProperties<WordButtonCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as WordButtonCDC);
                             break;
                         }
-                    case eEntityType.CHARACTER_INPUT:
+                    case eEntityType.E_CHARACTERINPUT:
                         {
                             ForeachClassProperties<CharacterInputCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as CharacterInputCDC);
                             break;
@@ -329,7 +329,7 @@ namespace WindOINV3
                         }
 
                     // Buttons and switches share the same part data class.
-                    case eEntityType.MULTI_FUNCTION_BUTTON:
+                    case eEntityType.E_MULTIFUNCTION_BUTTON:
                     case eEntityType.MULTI_FUNCTION_SWITCH:
                         {
                             ForeachClassProperties<MultiFunctionButtonCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as MultiFunctionButtonCDC);
@@ -452,7 +452,7 @@ namespace WindOINV3
                 {
                     // Only device operands carry an address. Constant and other operand kinds are
                     // left untouched.
-                    if (arrOperands[count].m_eTriggerOperand == eTriggerOperandType.TriggerOperandDevice)
+                    if (arrOperands[count].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE)
                     {
                         // As in ForeachClassProperties, the first old address found as a substring
                         // decides the replacement.

@@ -418,7 +418,7 @@ namespace WindOINV3
         {
             prtName = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_SETTING_DIALOG_50");
             ScrrenName = string.Empty;
-            if (projectCDC.AlarmLogSettingsCDC.DeviceType == eDeviceType.Bit)
+            if (projectCDC.AlarmLogSettingsCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT)
             {
                 int startIndex = 0;
                 int channel = 0;

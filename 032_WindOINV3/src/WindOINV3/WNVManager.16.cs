@@ -298,7 +298,7 @@ namespace WindOINV3
 				}
 				for (int j = 0; j < recipeSettingsCDC.RecipeBlockArray[i].RecipeChannelArray.Count; j++)
 				{
-					if (recipeSettingsCDC.RecipeBlockArray[i].RecipeChannelArray[j].EnableStatus == eEnableStatus.Enable)
+					if (recipeSettingsCDC.RecipeBlockArray[i].RecipeChannelArray[j].EnableStatus == eEnableStatus.E_ENABLE)
 					{
 						filePath = path + "\\" + recipeSettingsCDC.RecipeBlockArray[i].RecipeChannelArray[j].CSVFileName + ".CSV";
 						NV3HelperFunctions.WriteCSVFile(recipeSettingsCDC.RecipeBlockArray[i].RecipeChannelArray[j].RecipeDataArr, filePath, recipeSettingsCDC.RecipeBlockArray[i].RecipeChannelArray[j].DisplayType);

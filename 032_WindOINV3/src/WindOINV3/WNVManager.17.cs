@@ -531,7 +531,7 @@ namespace WindOINV3
                 {
                     for (int j = 0; j < recipeSettings.RecipeBlockArray[i].RecipeChannelArray.Count; j++)
                     {
-                        if (recipeSettings.RecipeBlockArray[i].RecipeChannelArray[j].EnableStatus == CDC.eEnableStatus.Enable)
+                        if (recipeSettings.RecipeBlockArray[i].RecipeChannelArray[j].EnableStatus == CDC.eEnableStatus.E_ENABLE)
                         {
                             return true;
                         }

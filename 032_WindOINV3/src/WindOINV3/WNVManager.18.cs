@@ -628,7 +628,7 @@ namespace WindOINV3
             // The warning applies only when the preference is "0" (not suppressed), and only for a
             // looping video-input display on a dual-channel AVI type.
             if (cdc != null && iniContent == "0" && CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie() && (cdc.PlayMode == PlayMode.Loop) 
-                && cdc.DisplayInput == DisplayInput.Video)
+                && cdc.DisplayInput == DisplayInput.VIDEO_INPUT)
             {
                 // Bounds are inclusive, hence "+ 1". For example, a start X of 0 and an end X of
                 // 367 gives a width of 368, which just passes.
@@ -749,7 +749,7 @@ namespace WindOINV3
             for (int i = 0; i < flagNumber; i++)
             {
                 DataSettingBaseCDC dataSettingBaseCDC = commandSettingCDC.arrDataSettingCDC[i];
-                if (eDataSettingType.VariableDevice == dataSettingBaseCDC.DataSettingType)
+                if (eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE == dataSettingBaseCDC.DataSettingType)
                 {
                     // Only a copy of the variable-device setting is inspected. The first one that
                     // is checked ends the search.

@@ -444,7 +444,7 @@ namespace WindOINV3
         {
             bool isValid = true;
             if (command.arrDataSettingCDC.Count > 0 &&
-                command.arrDataSettingCDC[0].DataSettingType == CDC.eDataSettingType.BCC)
+                command.arrDataSettingCDC[0].DataSettingType == CDC.eDataSettingType.E_DATA_SETTING_TYPE_BCC)
             {
                 isValid = false;
                 MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_DATA_BCC_INVALID_ERROR_50"), XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_50"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -465,7 +465,7 @@ namespace WindOINV3
                     //Rule1:only effect by RXD command
                     //Rule2.the next command is vailid : but not TXD constant or variableDevice size
                     CDC.DataSettingBaseCDC dataSetting = command.arrDataSettingCDC[index];
-                    if (CDC.eDataSettingType.VARIABLE_DEVICE == dataSetting.DataSettingType)
+                    if (CDC.eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE == dataSetting.DataSettingType)
                     {
                         CDC.DataSettingVariableDeviceCDC dataSettingVariableDevice = new CDC.DataSettingVariableDeviceCDC();
                         dataSettingVariableDevice = (CDC.DataSettingVariableDeviceCDC)command.arrDataSettingCDC[index];
@@ -529,10 +529,10 @@ namespace WindOINV3
             List<CDC.CommandSettingCDC> updateList = new List<CDC.CommandSettingCDC>();
             WNVManager.Default.GetUpdateCommandListAndIndex(protocolCDC, ref updateList, selectCommandIndex, ref realIndex, isInchingChecked, isAlwaysShowInching);
 
-            int changeIndex = (moveAction == FTPMoveAction.UP) ? realIndex - 1 : realIndex + 1;
+            int changeIndex = (moveAction == FTPMoveAction.MoveUp) ? realIndex - 1 : realIndex + 1;
             // The display row moves by one, the same as the backing index, because both rows are
             // in the same list.
-            selectCommandIndex = (moveAction == FTPMoveAction.UP) ? selectCommandIndex - 1 : selectCommandIndex + 1;
+            selectCommandIndex = (moveAction == FTPMoveAction.MoveUp) ? selectCommandIndex - 1 : selectCommandIndex + 1;
 
             // The swap uses clones, so afterwards each list slot holds a new object.
             CDC.CommandSettingCDC tmpCommand = (CDC.CommandSettingCDC)updateList[realIndex].Clone();
@@ -556,7 +556,7 @@ namespace WindOINV3
 
             CDC.CommandSettingCDC commandCDC = updateList[realIndex];
 
-            int changeIndex = (moveAction == FTPMoveAction.UP) ? selectDataIndex - 1 : selectDataIndex + 1;
+            int changeIndex = (moveAction == FTPMoveAction.MoveUp) ? selectDataIndex - 1 : selectDataIndex + 1;
 
             DataSettingBaseCDC tmpDataSettingBaseCDC = (DataSettingBaseCDC)commandCDC.arrDataSettingCDC[selectDataIndex].Clone();
             commandCDC.arrDataSettingCDC[selectDataIndex] = (DataSettingBaseCDC)commandCDC.arrDataSettingCDC[changeIndex].Clone();

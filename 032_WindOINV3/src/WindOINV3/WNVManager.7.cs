@@ -161,7 +161,7 @@ namespace WindOINV3
             {
                 foreach (RecipeChannelCDC channelCDC in blockCDC.RecipeChannelArray)
                 {
-                    if (channelCDC.EnableStatus == eEnableStatus.Enable)
+                    if (channelCDC.EnableStatus == eEnableStatus.E_ENABLE)
                     {
                         recipeCSVFileNameList.Add(Helper.FormatF2FName(blockCDC.BlockIndex, channelCDC.ChannelIndex));
                     }

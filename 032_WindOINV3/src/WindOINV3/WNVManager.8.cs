@@ -312,7 +312,7 @@ namespace WindOINV3
             {
                 // The first dialog form applies when the open password is in use. Otherwise it is
                 // replaced by the user-password form.
-                EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.None, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
+                EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.NONE, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
                 if (!usePasswordToOpen)
                 {
                     enterPasswordDialog = new EnterPasswordDialog(false, 1, (CommandAO)null, UserManagerCDC.Instance.UserPasswordCDCArry);

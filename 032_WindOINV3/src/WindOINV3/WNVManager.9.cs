@@ -264,7 +264,7 @@ namespace WindOINV3
                                 // Declining the font replacement cancels the open. The return
                                 // still passes through finally, but IsLoaded is set false here
                                 // directly because the code after the try block is skipped.
-                                result = WindOINV3.CDC.OpenProjectResult.Cancel;
+                                result = WindOINV3.CDC.OpenProjectResult.CancelOpen;
                                 this.oldProjectConverting = false;
                                 this.IsLoaded = false;
                                 this.isProjectOpenable = false;
@@ -284,7 +284,7 @@ namespace WindOINV3
                             var error = new WindLDR.MessageHandler.Error(XMLResourceManager.Default.GetMLString("WNV_INFO_SKIP_UNRECOVERABLE_TEXTDATA_TEXTMANAGER_50"), 
                                 WindLDR.CommonExceptions.Severity.Warning, 
                                 WindLDR.CommonExceptions.ErrorCategory.GENERAL,
-                                ProjectDialog.TextManager);
+                                ProjectDialog.TEXT_MANAGER);
                             WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error, true);
                             WNVScreenEntityManager.Default.MainForm.NV3InfoWindow.ShowProjectErrorMessages();
                         }
@@ -366,7 +366,7 @@ namespace WindOINV3
                         this.ResetModifyFlags(true);
                         this.oldProjectConverting = false;
                         this.isProjectOpenable = false;
-                        result = WindOINV3.CDC.OpenProjectResult.Cancel;
+                        result = WindOINV3.CDC.OpenProjectResult.CancelOpen;
                         this.isNewProject = true;
                     }
                 }
@@ -460,7 +460,7 @@ namespace WindOINV3
                             System.Drawing.SystemFonts.DefaultFont.Name),
                             WindLDR.CommonExceptions.Severity.Warning, 
                             WindLDR.CommonExceptions.ErrorCategory.GENERAL,
-                            ProjectDialog.TextManager);
+                            ProjectDialog.TEXT_MANAGER);
                         WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error, true);
                         this.ResetWindowsFontCDC(windowsFontCDC);
                         this.oldProjectConverting = true;

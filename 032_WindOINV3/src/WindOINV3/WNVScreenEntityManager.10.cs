@@ -215,7 +215,7 @@ namespace WindOINV3
 
             switch (newPartDataCDC.EntityType)
             {
-                case eEntityType.SELECTOR_SWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     // The same pattern repeats in most cases. When the text browser is on in the
                     // new settings, the type-specific helper swaps old IDs for new ones. When it
                     // was on and is now off, every old ID is released with new ID 0. When it was
@@ -247,7 +247,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.MULTI_STATE_LAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                     if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         GetTextIdCoutForMutistateLamp(newPartDataCDC, oldPartDataCDC);
@@ -260,7 +260,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.MESSAGE_DISPLAY: 
+                case eEntityType.E_MESSAGEDISPLAY: 
                     if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // An unchanged ID ends the case early, so the count is not bumped again on
@@ -307,10 +307,10 @@ namespace WindOINV3
                 case eEntityType.NUMERICAL_INPUT:
                     GetTextIdCountForNumaricalInput(newPartDataCDC, oldPartDataCDC);
                     break;
-                case eEntityType.NUMERICAL_DISPLAY:
+                case eEntityType.E_NUMERICALDISPLAY:
                     GetTextIdCountForNumaricalDisplay(newPartDataCDC, oldPartDataCDC);
                     break;
-                case eEntityType.ALARM_LOG_DISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // Items are paired by index, so the old ItemDataStruct must be at least as
@@ -339,13 +339,13 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.ALARM_LIST_DISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     GetTextIdCountForAlarmListDisplay(newPartDataCDC, oldPartDataCDC);
                     break;
-                case eEntityType.BAR_CHART:
+                case eEntityType.E_BARCHART:
                     GetTextIdCountForBarchart(newPartDataCDC, oldPartDataCDC);
                     break;
-                case eEntityType.LINE_CHART:
+                case eEntityType.E_LINECHART:
                     UpdateTextIdUsedDictionaryForLineChart(newPartDataCDC, oldPartDataCDC);
                     break;
                 case eEntityType.ALARM_ACK:

@@ -270,10 +270,10 @@ namespace WindOINV3
                         case eEntityType.NONE:
                         case eEntityType.BUTTON:
                         case eEntityType.LAMP:
-                        case eEntityType.NUMERICALDISPLAY:
+                        case eEntityType.E_NUMERICALDISPLAY:
                         case eEntityType.NUMERICALINPUT:
-                        case eEntityType.MESSAGEDISPLAY:
-                        case eEntityType.MULTISTATELAMP:
+                        case eEntityType.E_MESSAGEDISPLAY:
+                        case eEntityType.E_MULTISTATE_LAMP:
                             SetDataForTextAndPicMgr(groupComponent.ComponentList);
                             break;
                         default:

@@ -75,7 +75,7 @@ namespace WindOINV3
                         // The lamp is only handled when its image type is picture. It is read
                         // through the PartImageCDC cast, so the same partDataCDC must be both a
                         // PartImageCDC and a MultiStateLampCDC.
-                        if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.PictureTypeImage)
+                        if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.E_PICTURE_IMAGE)
                         {
                             WindOINV3.CDC.MultiStateLampCDC settings = (WindOINV3.CDC.MultiStateLampCDC)partObject.partDataCDC;
                             UInt16 nImgID = 0;
@@ -137,7 +137,7 @@ namespace WindOINV3
                             }
                         }
                     }
-                    else if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.PictureTypeImage)
+                    else if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.E_PICTURE_IMAGE)
                     {
                         // This is the general case for any other part whose image type is picture:
                         // the OFF and ON IDs are remapped, and their display names and library
@@ -264,7 +264,7 @@ namespace WindOINV3
 
                     if (partObject.ComponentType == "MULTISTATELAMP")
                     {
-                        if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.PictureTypeImage)
+                        if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.E_PICTURE_IMAGE)
                         {
                             settingsLamp = (WindOINV3.CDC.MultiStateLampCDC)partObject.partDataCDC;
                             for (int i = 0; i < settingsLamp.StateDataArray.Count; i++)
@@ -277,7 +277,7 @@ namespace WindOINV3
                             }
                         }
                     }
-                    else if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.PictureTypeImage)
+                    else if (((WindOINV3.CDC.PartImageCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)(partObject)).partDataCDC).ImageType == WindOINV3.CDC.eImageType.E_PICTURE_IMAGE)
                     {
                         // The OFF path and library are set from the pool only when the OFF ID is
                         // present in it. Otherwise the previous values are kept.

@@ -185,7 +185,7 @@ namespace WindOINV3
                 {
                     switch ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType)
                     {
-                        case eEntityType.NumericInput:
+                        case eEntityType.E_NUMERICINPUT:
                             if ((int)(objPartObjectComponent.partDataCDC as NumericalInputCDC).UnitTextID == textId)
                             {
                                 (objPartObjectComponent.partDataCDC as NumericalInputCDC).UnitTextID = (ulong)currentTextId;
@@ -254,7 +254,7 @@ namespace WindOINV3
                     }
                 }
 
-                if (grpComponent.partDataCDC.EntityType == eEntityType.SelectorSwitch)
+                if (grpComponent.partDataCDC.EntityType == eEntityType.E_SELECTORSWITCH)
                 {
                     // A selector switch group keeps its settings on its first child; the group is
                     // expected to have at least one child holding a SelectorSwitchCDC.
@@ -383,7 +383,7 @@ namespace WindOINV3
 
                 // The EntityType check needs partDataCDC to be a PartLabelCDC, and the direct cast
                 // below needs a BarChartCDC whenever the type is BarChart.
-                if ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType == eEntityType.BarChart)
+                if ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType == eEntityType.E_BARCHART)
                 {
                     var objBarChartCDC = (BarChartCDC)objPartObjectComponent.partDataCDC;
                     // Axis labels are collected only when the label is shown and the browser
@@ -401,7 +401,7 @@ namespace WindOINV3
                     }
                 }
 
-                if ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType == eEntityType.LineChart)
+                if ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType == eEntityType.E_LINECHART)
                 {
                     var objLineChartCDC = (LineChartCDC)objPartObjectComponent.partDataCDC;
                     if (objLineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
@@ -424,7 +424,7 @@ namespace WindOINV3
                 {
                     switch ((objPartObjectComponent.partDataCDC as PartLabelCDC).EntityType)
                     {
-                        case eEntityType.NumericInput:
+                        case eEntityType.E_NUMERICINPUT:
                             AddTextIDToList((int)(objPartObjectComponent.partDataCDC as NumericalInputCDC).UnitTextID, tempMessageBrawserCDC.DisplayTextGroupIndex, ref idList, tempMessageBrawserCDC, messageBrowserCDCFromCopyInst, displayGrp, isPartLib);
                             break;
                         case eEntityType.NumericDisplay:
@@ -454,7 +454,7 @@ namespace WindOINV3
                 // read only their notches.
                 switch (grpComponent.partDataCDC.EntityType)
                 {
-                    case eEntityType.SelectorSwitch:
+                    case eEntityType.E_SELECTORSWITCH:
                         {
                             var selectorSwitchCDC = ((grpComponent.ComponentList[0] as PartObjectComponent).partDataCDC as SelectorSwitchCDC);
                             if (selectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED)
@@ -474,9 +474,9 @@ namespace WindOINV3
                         }
                         break;
                     case eEntityType.Unknown:
-                    case eEntityType.AlarmListDisplay:
-                    case eEntityType.AlarmLogDisplay:
-                    case eEntityType.LineChart:
+                    case eEntityType.E_ALARMLISTDISPLAY:
+                    case eEntityType.E_ALARMLOGDISPLAY:
+                    case eEntityType.E_LINECHART:
                     case eEntityType.Reports:
                     case eEntityType.LogicalOR:
                         // Both alarm helpers check the group type themselves, so calling both on

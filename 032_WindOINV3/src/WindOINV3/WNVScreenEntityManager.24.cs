@@ -101,7 +101,7 @@ namespace WindOINV3
                 sTriggerOperandInfo item = arrInputOperands[indexInputOperand];
                 // Only device-type operands whose device ID matches exactly are replaced; constant
                 // or other operands that have the same text stay as they are.
-                if (arrInputOperands[indexInputOperand].m_eTriggerOperand == eTriggerOperandType.TRIGGER_OPERAND_TYPE_DEVICE && arrInputOperands[indexInputOperand].strDeviceID.Equals(addressDevice))
+                if (arrInputOperands[indexInputOperand].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE && arrInputOperands[indexInputOperand].strDeviceID.Equals(addressDevice))
                 {
                     item.strDeviceID = changeToDevice;
                     item.m_sVal = changeToDevice;
@@ -124,7 +124,7 @@ namespace WindOINV3
                 // The visible operands are handled the same way as the input operands: the copy is
                 // changed and then stored back into the list.
                 sTriggerOperandInfo item = arrVisibleOperands[indexVisibleOperand];
-                if (arrVisibleOperands[indexVisibleOperand].m_eTriggerOperand == eTriggerOperandType.TRIGGER_OPERAND_TYPE_DEVICE && arrVisibleOperands[indexVisibleOperand].strDeviceID.Equals(addressDevice))
+                if (arrVisibleOperands[indexVisibleOperand].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE && arrVisibleOperands[indexVisibleOperand].strDeviceID.Equals(addressDevice))
                 {
                     item.strDeviceID = changeToDevice;
                     item.m_sVal = changeToDevice;
@@ -181,7 +181,7 @@ namespace WindOINV3
                     TriggerConditionSettingCDC oldTrigCondtnSettingCDC = (TriggerConditionSettingCDC)oldRegCondtnOccuranceData.m_TriggerCondtnSettingCDC.Clone();
                     // Registration happens only when an input or visible trigger is actually
                     // configured. A data type of -1 is treated the same as empty.
-                    if (oldTrigCondtnSettingCDC.InputTriggerType != eTriggerType.TRIGGER_TYPE_EMPTY ||
+                    if (oldTrigCondtnSettingCDC.InputTriggerType != eTriggerType.E_EMPTY ||
                         (oldTrigCondtnSettingCDC.InputDataType != eDataType.DATATYPE_EMPTY && (int)oldTrigCondtnSettingCDC.InputDataType != -1) ||
                         ((oldTrigCondtnSettingCDC.VisibleTriggerType != eTriggerType.TRIGGER_TYPE_EXTERNAL) ||
                         (oldTrigCondtnSettingCDC.VisibleDataType != eDataType.DATATYPE_EMPTY && (int)oldTrigCondtnSettingCDC.VisibleDataType != -1)))

@@ -239,7 +239,7 @@ namespace WindOINV3
             if ((screentype == "Popup Screen") && screen.GetComponent().UseTextManager)
             {
                 int textID = screen.GetComponent().TextID;
-                UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
             }
             screen.GetComponent().IsUserClosing = true;
             // The picture manager is pointed at this screen before pictures are unregistered, so
@@ -285,11 +285,11 @@ namespace WindOINV3
             {
                 if ((component as GroupComponent).SpecialGroupComponentType == "POTENTIOMETER")
                 {
-                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.POTENTIOMETER);
+                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.E_POTENTIOMETER);
                 }
                 else if ((component as GroupComponent).SpecialGroupComponentType == "SELECTORSWITCH")
                 {
-                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.SELECTORSWITCH);
+                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.E_SELECTORSWITCH);
                     // A selector switch group also holds text IDs in its child selector switch
                     // parts, and those are released here as well.
                     foreach (IComponent comp in (component as GroupComponent).ComponentList)
@@ -352,7 +352,7 @@ namespace WindOINV3
             }
             else if (component is TextComponent)
             {
-                UpdateTextIdUsedDictionary(0, (int)((TextComponent)component).TextCDC.TextID, UsedIDCntFlg.DECREMENT);
+                UpdateTextIdUsedDictionary(0, (int)((TextComponent)component).TextCDC.TextID, UsedIDCntFlg.Decrement);
             }
         }
         /// <summary>
@@ -393,7 +393,7 @@ namespace WindOINV3
                 if ((component as TextComponent).TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     int textID = Convert.ToInt32(item.TextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                 }
             }
             else if (component is PartObjectComponent)
@@ -401,7 +401,7 @@ namespace WindOINV3
                 if ((component as PartObjectComponent).partDataCDC is MessageDisplayCDC)
                 {
                     int textID = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as MessageDisplayCDC).TextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                 }
                 else if ((component as PartObjectComponent).partDataCDC is AlarmListDisplayCDC)
                 {
@@ -416,7 +416,7 @@ namespace WindOINV3
                         {
                             foreach (AlarmListDisplayCDC.ALARM_LIST_CHANNEL_DATA_STRUCT id in ch.objAlarmChannelList)
                             {
-                                UpdateTextIdUsedDictionary(0, textID1++, UsedIDCntFlg.DECREMENT);
+                                UpdateTextIdUsedDictionary(0, textID1++, UsedIDCntFlg.Decrement);
                             }
                         }
                     }
@@ -425,13 +425,13 @@ namespace WindOINV3
                 {
                     NumericalInputCDC objniCDC = ((component as PartObjectComponent).partDataCDC as NumericalInputCDC);
                     int textID1 = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID);
-                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.Decrement);
                 }
                 else if ((component as PartObjectComponent).partDataCDC is NumericDisplayCDC)
                 {
                     NumericDisplayCDC objndCDC = ((component as PartObjectComponent).partDataCDC as NumericDisplayCDC);
                     int textID1 = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID);
-                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.Decrement);
                 }
                 else if ((component as PartObjectComponent).partDataCDC is SelectorSwitchCDC)
                 {
@@ -453,7 +453,7 @@ namespace WindOINV3
                         for (int i = 0; i < swno; i++)
                         {
                             textID = Convert.ToInt32(objScCDC.NotchList[i].TextID);
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -466,7 +466,7 @@ namespace WindOINV3
                         for (int i = 0; i < cdc.ItemDataStruct.Count; i++)
                         {
                             textID = Convert.ToInt32(cdc.ItemDataStruct[i].TextID);
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -479,7 +479,7 @@ namespace WindOINV3
                         // The X and Y scale texts of a bar chart have separate flags and are
                         // released independently.
                         textID = objCDC.AxisData.XScalePageStr.TextID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
 
 
 
@@ -487,7 +487,7 @@ namespace WindOINV3
                     if (objCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         textID = objCDC.AxisData.YScalePageStr.TextID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                 }
                 else if ((component as PartObjectComponent).partDataCDC is LineChartCDC)
@@ -497,7 +497,7 @@ namespace WindOINV3
                     if (cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         textID = cdc.AxisData.XAxisData.XScalePageStr.TextID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                     // Each Y scale of a line chart is released on its own flag, so only some
                     // scales may hold a text ID.
@@ -506,7 +506,7 @@ namespace WindOINV3
                         if (cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             textID = cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.TextID;
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -519,7 +519,7 @@ namespace WindOINV3
                         for (int i = 0; i < cdc.StateDataArray.Count; i++)
                         {
                             textID = (int)cdc.StateDataArray[i].TextID;
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -531,7 +531,7 @@ namespace WindOINV3
                     for (int i = 0; i < cdc.messagelist.Count; i++)
                     {
                         int textID = cdc.messagelist[i].textID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                 }
                 else
@@ -539,9 +539,9 @@ namespace WindOINV3
                     // Any other part is treated as a label with an OFF and an ON text ID, and both
                     // are released.
                     int textID = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as PartLabelCDC).OFFTextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     textID = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as PartLabelCDC).ONTextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                 }
             }
         }

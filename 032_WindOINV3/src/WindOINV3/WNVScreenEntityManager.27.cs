@@ -209,7 +209,7 @@ namespace WindOINV3
             if (scr.Type == "Base Screen")
                 temp = eScreenType.BasicScreen;
             else if (scr.Type == "Popup Screen")
-                temp = eScreenType.PopupScreen;
+                temp = eScreenType.E_POPUP_SCREEN;
             strPath += ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(temp);
             strPath += String.Format("{0:D4}", scr.Number);
             strPath = strPath + "." + ConfigurationDataBase.Default.ProjectData.QueryScreendataFileExtn();

@@ -55,7 +55,7 @@ namespace WindOINV3
                 isImageModified = false;
                 // A multi-state lamp keeps its images per state, not in OFF/ON, so it is handled
                 // in a separate method.
-                if (newPartLabelCDC.EntityType != eEntityType.MULTI_STATE_LAMP)
+                if (newPartLabelCDC.EntityType != eEntityType.E_MULTISTATE_LAMP)
                 {
                     switch (initialPartLabelCDC.ImageType)
                     {
@@ -75,7 +75,7 @@ namespace WindOINV3
                                 if (newPartLabelCDC.OFFImageID > 0)
                                     RepresentationManager.Default.RegisterRepresentation(newPartLabelCDC.OFFImageID, newPartLabelCDC.EntityType);
                             }
-                            else if (newPartLabelCDC.EntityType == eEntityType.PICTURE)
+                            else if (newPartLabelCDC.EntityType == eEntityType.E_PICTURE)
                             {
                                 DataDisplayCDC.PictureDisplayCDC partDataCDC = (DataDisplayCDC.PictureDisplayCDC)newPartLabelCDC;
                                 DataDisplayCDC.PictureDisplayCDC OldDataCDC = null;
@@ -275,7 +275,7 @@ namespace WindOINV3
                             // The PICTURE and QR code branches run before the general branch
                             // below. Those parts also release their OFF representation, because
                             // they are not multi-state lamps.
-                            if (partLabelCDC.EntityType == eEntityType.PICTURE)
+                            if (partLabelCDC.EntityType == eEntityType.E_PICTURE)
                             {
                                 DataDisplayCDC.PictureDisplayCDC picCDC = (DataDisplayCDC.PictureDisplayCDC)partLabelCDC;
                                 // Unlike SetImageProperties, there is no null check on
@@ -296,7 +296,7 @@ namespace WindOINV3
                                 PictureManager.PictureManager.Default.UnRegisterPicture(picCDC, picCDC.IconImageID);
                             }
 
-                            if (partLabelCDC.EntityType != eEntityType.MULTI_STATE_LAMP)
+                            if (partLabelCDC.EntityType != eEntityType.E_MULTISTATE_LAMP)
 							{
                                 // OFFImageID is released with no check for zero or less, while the
                                 // per-state loop below skips IDs of zero or less.
@@ -317,7 +317,7 @@ namespace WindOINV3
                         }
                     case eImageType.EXIST:
                         {
-                            if (partLabelCDC.EntityType == eEntityType.MULTI_STATE_LAMP)
+                            if (partLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP)
                             {
                                 for (int index = 0; index < ((MultiStateLampCDC)partLabelCDC).StateDataArray.Count; index++)
                                 {
@@ -328,7 +328,7 @@ namespace WindOINV3
                                     }
                                 }
                             }
-                            else if (partLabelCDC.EntityType == eEntityType.PICTURE)
+                            else if (partLabelCDC.EntityType == eEntityType.E_PICTURE)
                             {
                                 DataDisplayCDC.PictureDisplayCDC picCDC = (DataDisplayCDC.PictureDisplayCDC)partLabelCDC;
                                 for (int i = 0; i < picCDC.SettingsPictureIDList.Count; i++)
@@ -368,7 +368,7 @@ namespace WindOINV3
                 {
                     case eImageType.NOTEXIST:
                         {
-                            if(partLabelCDC.EntityType != eEntityType.MULTI_STATE_LAMP)
+                            if(partLabelCDC.EntityType != eEntityType.E_MULTISTATE_LAMP)
 							{
                                 // This mirrors the release side: one representation per OFF image
                                 // for ordinary parts, and one for each lamp state above zero.
@@ -388,7 +388,7 @@ namespace WindOINV3
                         }
                     case eImageType.EXIST:
                         {
-                            if (partLabelCDC.EntityType != eEntityType.MULTI_STATE_LAMP)
+                            if (partLabelCDC.EntityType != eEntityType.E_MULTISTATE_LAMP)
 							{
                                 // ON is registered before OFF. The release side handles them the
                                 // other way round, which means the order is not tied to which
@@ -431,8 +431,8 @@ namespace WindOINV3
             }
             // Potentiometer and selector switch defaults get their representations before the
             // colours below are applied.
-            RepresentationManager.Default.SetDefaultRepresentationForGroupComponent(m_defaultPropertiesContainerCDC.PotentiometerCDCList, eEntityType.POTENTIOMETER);
-            RepresentationManager.Default.SetDefaultRepresentationForGroupComponent(m_defaultPropertiesContainerCDC.SelectorSwitchCDCList, eEntityType.SELECTOR_SWITCH);
+            RepresentationManager.Default.SetDefaultRepresentationForGroupComponent(m_defaultPropertiesContainerCDC.PotentiometerCDCList, eEntityType.E_POTENTIOMETER);
+            RepresentationManager.Default.SetDefaultRepresentationForGroupComponent(m_defaultPropertiesContainerCDC.SelectorSwitchCDCList, eEntityType.E_SELECTORSWITCH);
             // Only this exact model string picks the monochrome option set. Every other model,
             // unknown ones included, uses the colour set.
             if (modelString != "HG2G-5TN22TF-*")

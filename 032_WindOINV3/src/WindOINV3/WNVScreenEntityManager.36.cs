@@ -97,11 +97,11 @@ namespace WindOINV3
             // The representation style is a single shared setting; it is changed here so the
             // representation matches the chart type just applied. Segmented bars map to the same
             // HORIZONTAL or VERTICAL style as plain bars.
-            if (((BarChartCDC)destCDC).GraphType == eGraphType.HorizontalBar)
+            if (((BarChartCDC)destCDC).GraphType == eGraphType.E_HORIZONTAL_BAR)
             {
                 WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "HORIZONTAL";
             }
-            else if (((BarChartCDC)destCDC).GraphType == eGraphType.VerticalBar)
+            else if (((BarChartCDC)destCDC).GraphType == eGraphType.E_VERTICAL_BAR)
             {
                 WindOINV3.RepManager.RepresentationManager.Default.PStyleString = "VERTICAL";
             }

@@ -16,12 +16,12 @@ namespace WindOINV3
             switch (entityType)
             {
                 #region 控制項目標籤屬性
-                case eEntityType.BitButton:
-                case eEntityType.WordButton:
-                case eEntityType.KeyButton:
+                case eEntityType.E_BITBUTTON:
+                case eEntityType.E_WORDBUTTON:
+                case eEntityType.E_KEYBUTTON:
                 case eEntityType.GotoButton:
                 case eEntityType.MultiButton:
-                case eEntityType.PrintButton:
+                case eEntityType.E_PRINTBUTTON:
                     SetLastSelectedPropertiesForButtons(m_defaultPropertiesContainerCDC.BitButtonObjectCDC, partLabelCDC);
                     SetLastSelectedPropertiesForButtons(m_defaultPropertiesContainerCDC.WordButtonObjectCDC, partLabelCDC);
                     SetLastSelectedPropertiesForButtons(m_defaultPropertiesContainerCDC.KeyButtonObjectCDC, partLabelCDC);
@@ -31,23 +31,23 @@ namespace WindOINV3
 
                     // Choosing any one button kind copies its settings into all six button
                     // defaults, so each button kind stops using the options defaults together.
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.BitButton] = false;
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.WordButton] = false;
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.KeyButton] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_BITBUTTON] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_WORDBUTTON] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_KEYBUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.GotoButton] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.MultiButton] = false;
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.PrintButton] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_PRINTBUTTON] = false;
                     break;
                 #endregion
 
                 #region 多狀態燈標籤屬性
-                case eEntityType.MultiStateLamp:
+                case eEntityType.E_MULTISTATE_LAMP:
                     SetLastSelectedPropertiesForMultiStateLamp(partLabelCDC);
                     break;
                 #endregion
 
                 #region 指示燈標籤屬性
-                case eEntityType.PilotLamp:
+                case eEntityType.E_PILOTLAMP:
                     m_defaultPropertiesContainerCDC.PilotLampCDC.ImageType = partLabelCDC.ImageType;
                     m_defaultPropertiesContainerCDC.PilotLampCDC.OFFImageID = partLabelCDC.OFFImageID;
                     m_defaultPropertiesContainerCDC.PilotLampCDC.ONImageID = partLabelCDC.ONImageID;
@@ -107,17 +107,17 @@ namespace WindOINV3
 
                 #region 資料顯示標籤屬性
                 case eEntityType.ASCIIDisplay:
-                case eEntityType.NumericalDisplay:
+                case eEntityType.E_NUMERICALDISPLAY:
                 case eEntityType.DateTimeDisplay:
                     SetLastSelectedPropertiesForDataDisplay(partLabelCDC);
                     break;
                 #endregion
 
                 #region 資料輸入標籤屬性
-                case eEntityType.CharacterInput:
+                case eEntityType.E_CHARACTERINPUT:
                     GetSetLastSelectedPropetiesForDataInput(partLabelCDC, m_defaultPropertiesContainerCDC.CharacterInputCDC);
                     break;
-                case eEntityType.Meter:
+                case eEntityType.E_METER:
                     // The part is cast with as, so anything that is not a MeterCDC arrives as
                     // null.
                     GetSetLastSelectedPropetiesForMeter(partLabelCDC as MeterCDC, m_defaultPropertiesContainerCDC.MeterCDC);
@@ -125,46 +125,46 @@ namespace WindOINV3
                 case eEntityType.NumericalInput:
                     GetSetLastSelectedPropetiesForDataInput(partLabelCDC, m_defaultPropertiesContainerCDC.NumericalInputCDC);
                     break;
-                case eEntityType.Keypad:
+                case eEntityType.E_KEYPAD:
                     GetSetLastSelectedPropertiesForKeypad(partLabelCDC, m_defaultPropertiesContainerCDC.KeypadCDC);
                     break;
-                case eEntityType.Calendar:
+                case eEntityType.E_CALENDAR:
                     GetSetLastSelectedPropetiesForCalendar(partLabelCDC, m_defaultPropertiesContainerCDC.CalendarCDC);
                     break;
                 #endregion
 
                 #region 資料記錄顯示標籤屬性
-                case eEntityType.DataLogDisplay:
+                case eEntityType.E_DATALOGDISPLAY:
                     GetSetLastSelectedPropetiesForDataLogDisplay(partLabelCDC, m_defaultPropertiesContainerCDC.DataLogDisplayCDC);
                     break;
                 #endregion
 
                 #region 警報記錄顯示標籤屬性
-                case eEntityType.AlarmLogDisplay:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     GetSetLastSelectedPropetiesForAlarmLogDisplay(partLabelCDC, m_defaultPropertiesContainerCDC.AlarmLogDisplayCDC);
                     break;
                 #endregion
 
                 #region 圖表標籤屬性
-                case eEntityType.PieChart:
+                case eEntityType.E_PIECHART:
                     GetSetLastSelectedPropetiesForPieChart(partLabelCDC, m_defaultPropertiesContainerCDC.PieChartCDC);
                     break;
                 #endregion
 
                 #region 警報清單顯示標籤屬性
-                case eEntityType.AlarmListDisplay:
+                case eEntityType.E_ALARMLISTDISPLAY:
                     GetSetLastSelectedPropetiesForAlarmListDisplay(partLabelCDC, m_defaultPropertiesContainerCDC.AlarmListDisplayCDC);
                     break;
                 #endregion
 
                 #region 棒形圖標籤屬性
-                case eEntityType.BarChart:
+                case eEntityType.E_BARCHART:
                     GetSetLastSelectedPropetiesForBarChart(partLabelCDC, m_defaultPropertiesContainerCDC.BarChartCDC);
                     break;
                 #endregion
 
                 #region 減速開闋標籤屬性
-                case eEntityType.Potentiometer:
+                case eEntityType.E_POTENTIOMETER:
                     // Potentiometer and ManualSwitch do not pass the placed part; their helpers
                     // are called with true only.
                     GetSetLastSelectedPropetiesForPotentiometer(true);
@@ -172,7 +172,7 @@ namespace WindOINV3
                 #endregion
 
                 #region 折線圖標籤屬性
-                case eEntityType.LineChart:
+                case eEntityType.E_LINECHART:
                     GetSetLastSelectedPropetiesForLineChart(partLabelCDC, m_defaultPropertiesContainerCDC.LineChartCDC);
                     break;
                 #endregion
@@ -184,13 +184,13 @@ namespace WindOINV3
                 #endregion //ManualSwitch
 
                 #region 影像顯示器標籤屬性
-                case eEntityType.VideoDisplay:
+                case eEntityType.E_VIDEODISPLAY:
                     GetSetLastSelectedPropetiesForVideoDisplay(partLabelCDC, m_defaultPropertiesContainerCDC.VideoDisplayCDC);
                     break;
                 #endregion
 
                 #region QRCode_Display
-                case eEntityType.QRCodeDisplay:
+                case eEntityType.E_QRCODEDISPLAY:
                     GetSetLastSelectedPropetiesForQRCodeDisplay(partLabelCDC, m_defaultPropertiesContainerCDC.QRCodeDisplayCDC);
                     break;
                     #endregion

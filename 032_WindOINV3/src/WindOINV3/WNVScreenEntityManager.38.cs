@@ -81,15 +81,15 @@ namespace WindOINV3
             
             // Sets the shared representation style string for the meter type. Any other meter type
             // leaves the previous string in place.
-            if (((MeterCDC)destCDC).MeterType == eMeterType.E_90Degree)
+            if (((MeterCDC)destCDC).MeterType == eMeterType.E_90_DEGREE)
             {
                 RepManager.RepresentationManager.Default.PStyleString = "90 DEGREE METER";
             }
-            else if (((MeterCDC)destCDC).MeterType == eMeterType.E_180Degree)
+            else if (((MeterCDC)destCDC).MeterType == eMeterType.E_180_DEGREE)
             {
                 RepManager.RepresentationManager.Default.PStyleString = "180 DEGREE METER";
             }
-            else if (((MeterCDC)destCDC).MeterType == eMeterType.E_270Degree)
+            else if (((MeterCDC)destCDC).MeterType == eMeterType.E_270_DEGREE)
             {
                 RepManager.RepresentationManager.Default.PStyleString = "270 DEGREE METER";
             }
@@ -137,11 +137,11 @@ namespace WindOINV3
         {
             PartLabelCDC srcDataDispCDC;
 
-            if (partLabelCDC.EntityType == eEntityType.NUMERICAL_DISPLAY)
+            if (partLabelCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
             {
                 srcDataDispCDC = m_defaultPropertiesContainerCDC.NumericalDisplayCDC;
             }
-            else if (partLabelCDC.EntityType == eEntityType.MESSAGE_DISPLAY)
+            else if (partLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
             {
                 srcDataDispCDC = m_defaultPropertiesContainerCDC.MessageDisplayCDC;
             }
@@ -202,7 +202,7 @@ namespace WindOINV3
             // exactly "Windows". A new WindowsFontCDC is built from the part's, so the stored
             // default is a separate instance. When the font is not Windows, the earlier
             // WinFontOFFCDC is kept.
-            if (srcDataDispCDC.EntityType == eEntityType.NUMERICAL_DISPLAY)
+            if (srcDataDispCDC.EntityType == eEntityType.E_NUMERICALDISPLAY)
             {
                 srcDataDispCDC.IsWindowsFont = partLabelCDC.FontName == "Windows" ? true : false;
                 if (srcDataDispCDC.IsWindowsFont)

@@ -240,7 +240,7 @@ namespace WindOINV3
             // The dictionary indexer throws if the Potentiometer key is absent. Child 0 of the
             // group gets the full OFF/ON colour set. Children 1 and 2 get the ON/switch colours
             // placed into their OFF/flange fields, so the ON colours show on those parts.
-            if (WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.Potentiometer])
+            if (WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_POTENTIOMETER])
             {
                 PartLabelCDC defaultCDC;
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsCurrentTypeColor())

@@ -24,7 +24,7 @@ namespace WindOINV3
         {
             // Options defaults are applied only when the options flag for selector switches is
             // set. Otherwise the group keeps the values copied in from the last-used list.
-            if (WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.SELECTORSWITCH])
+            if (WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_SELECTORSWITCH])
             {
                 WindOINV3.CDC.PartLabelCDC globalPartLabelPropertiesOptions;
                 // Colour and mono panels keep separate option sets, so the source depends on the
@@ -202,7 +202,7 @@ namespace WindOINV3
             destPartDataCDC.SliderColor = srcPartDataCDC.SliderColor;
             // This runs once per copied entry, so the current part name is set to potentiometer
             // for every entry.
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.POTENTIOMETER);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
             destPartDataCDC.VolumeType = srcPartDataCDC.VolumeType;
             if (index == 0 || index == 1)
             {
@@ -283,7 +283,7 @@ namespace WindOINV3
                 {
                     // With no image, or a composite image, both IDs are set to the same reset
                     // representation ID for the entity type, so OFF and ON never differ.
-                    case eImageType.NO_IMAGE:
+                    case eImageType.E_NO_IMAGE:
                     case eImageType.COMPOSITE_IMAGE:
                         {
                             destCDC.ImageType = defaultSrcCDC.ImageType;

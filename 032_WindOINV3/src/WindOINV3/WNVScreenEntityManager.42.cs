@@ -71,7 +71,7 @@ namespace WindOINV3
                 case eEntityType.BAR_GRAPH:
                     this.SetBarChartDefaultSettings(partLabelCDC as BarChartCDC);
                     break;
-                case eEntityType.CHARACTER_INPUT:
+                case eEntityType.E_CHARACTERINPUT:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
@@ -83,7 +83,7 @@ namespace WindOINV3
                 case eEntityType.WL_MESSAGESWITCH:
                     SetMessageSwitchDisplayDefaultSettings(partLabelCDC as MessageSwitchingDisplayCDC);
                     break;
-                case eEntityType.NUMERIC_INPUT:
+                case eEntityType.E_NUMERICINPUT:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");
@@ -102,7 +102,7 @@ namespace WindOINV3
                 case eEntityType.PICTDISPLAY:
                     SetPictureDisplayDefaultSettings(partLabelCDC as PictureDisplayCDC);
                     break;
-                case eEntityType.METER:
+                case eEntityType.E_METER:
                     SetMeterDefaultSettings(partLabelCDC as MeterCDC);
                     break;
                 case eEntityType.TRICOLORBAR:
@@ -117,7 +117,7 @@ namespace WindOINV3
                 case eEntityType.PIE_GRAPH:
                     SetPieChartDefaultSettings(partLabelCDC as PieChartCDC);
                     break;
-                case eEntityType.PILOTLAMP:
+                case eEntityType.E_PILOTLAMP:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LM 0000");
@@ -150,7 +150,7 @@ namespace WindOINV3
                             NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000");
                     }
                     break;
-                case eEntityType.SELECTOR_SWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LM 0000");
@@ -179,10 +179,10 @@ namespace WindOINV3
                     }
                     break;
                 case eEntityType.WL_LOGDISPLAY:
-                    (partLabelCDC as AlarmLogDisplayCDC).SortType = eSortOrder.ASCENDING;
+                    (partLabelCDC as AlarmLogDisplayCDC).SortType = eSortOrder.E_SORT_ASCENDING;
                     break;
                 case eEntityType.WL_DATALOG:
-                    (partLabelCDC as DataLogDisplayCDC).SortOrder = eSortOrder.ASCENDING;
+                    (partLabelCDC as DataLogDisplayCDC).SortOrder = eSortOrder.E_SORT_ASCENDING;
                     break;
                 case eEntityType.ASCIIDISPLAY:
                     (partLabelCDC as MessageDisplayCDC).TextMessage = "TALVINIA";

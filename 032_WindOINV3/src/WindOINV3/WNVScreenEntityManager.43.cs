@@ -342,7 +342,7 @@ namespace WindOINV3
             // alignment.
             decCDC.HeightMagnification = srcCDC.HeightMagnification;
             decCDC.WidthMagnification = srcCDC.WidthMagnification;
-            if (decCDC.ImageType != eImageType.STANDARD)
+            if (decCDC.ImageType != eImageType.E_STANDARD_IMAGE)
             {
                 decCDC.TextAlignHorizontal = srcCDC.TextAlignHorizontal;
                 decCDC.TextAlignVertical = srcCDC.TextAlignVertical;

@@ -59,7 +59,7 @@ namespace WindOINV3
         /// <param name="srcCDC">The source CDC.</param>
         private void SetGraphTypeToPartLableCDC(ref CDC.PartLabelCDC decCDC, ref CDC.PartLabelCDC srcCDC)
         {
-            if (decCDC.EntityType == CDC.eEntityType.BARCHART)
+            if (decCDC.EntityType == CDC.eEntityType.E_BARCHART)
             {
                 ((CDC.BarChartCDC)decCDC).GraphType = ((CDC.BarChartCDC)srcCDC).GraphType;
             }
@@ -71,7 +71,7 @@ namespace WindOINV3
         /// <param name="srcCDC">The source CDC.</param>
         private void SetPieChartTypeToPartLableCDC(ref CDC.PartLabelCDC decCDC, ref CDC.PartLabelCDC srcCDC)
         {
-            if (decCDC.EntityType == CDC.eEntityType.PIECHART)
+            if (decCDC.EntityType == CDC.eEntityType.E_PIECHART)
             {
                 ((CDC.PieChartCDC)decCDC).PieChartType = ((CDC.PieChartCDC)srcCDC).PieChartType;
             }
@@ -83,11 +83,11 @@ namespace WindOINV3
         /// <param name="srcCDC">The source CDC.</param>
         private void SetBarChartLineChartFontType(ref CDC.PartLabelCDC decCDC, ref CDC.PartLabelCDC srcCDC)
         {
-            if (decCDC.EntityType == CDC.eEntityType.BARCHART)
+            if (decCDC.EntityType == CDC.eEntityType.E_BARCHART)
             {
                 ((CDC.BarChartCDC)decCDC).FontType = ((CDC.BarChartCDC)srcCDC).FontType;
             }
-            if (decCDC.EntityType == CDC.eEntityType.LINECHART)
+            if (decCDC.EntityType == CDC.eEntityType.E_LINECHART)
             {
                 ((Common.CDC.LineChartCDC)decCDC).FontType = ((Common.CDC.LineChartCDC)srcCDC).FontType;
             }
@@ -99,7 +99,7 @@ namespace WindOINV3
         /// <param name="srcCDC">The source CDC.</param>
         private void SetMeterTypeToPartLableCDC(ref CDC.PartLabelCDC decCDC, ref CDC.PartLabelCDC srcCDC)
         {
-            if (decCDC.EntityType == CDC.eEntityType.METER)
+            if (decCDC.EntityType == CDC.eEntityType.E_METER)
             {
                 // Appearance style 5 and non-list images keep the source meter type; only list
                 // images derive the type from the shape name.
@@ -256,7 +256,7 @@ namespace WindOINV3
                 }
                 // Bar chart X and Y axis labels have separate text-browser switches, and each
                 // label is refreshed only when shown and switched on.
-                if (((CDC.PartLabelCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC).EntityType == CDC.eEntityType.BARCHART)
+                if (((CDC.PartLabelCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC).EntityType == CDC.eEntityType.E_BARCHART)
                 {
                     CDC.BarChartCDC barCDC = (CDC.BarChartCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC;
                     if (barCDC.AxisData.XScalePageStr.ShowLableCheck == CDC.eCheckState.E_CHECKED && barCDC.UseTextBrowser == CDC.eCheckState.E_CHECKED)
@@ -268,7 +268,7 @@ namespace WindOINV3
                         barCDC.AxisData.YScalePageStr.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, barCDC.AxisData.YScalePageStr.TextID - 1);
                     }
                 }
-                if (((CDC.PartLabelCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC).EntityType == CDC.eEntityType.LINECHART)
+                if (((CDC.PartLabelCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC).EntityType == CDC.eEntityType.E_LINECHART)
                 {
                     Common.CDC.LineChartCDC lineCDC = (Common.CDC.LineChartCDC)((Data.DataObjects.ShapeComponents.ShapeComponent)part).partDataCDC;
                     if (lineCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck == CDC.eCheckState.E_CHECKED && lineCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == CDC.eCheckState.E_CHECKED)

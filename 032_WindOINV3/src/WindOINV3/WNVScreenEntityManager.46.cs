@@ -485,7 +485,7 @@ namespace WindOINV3
                         for (int i = 0; i < tr.Count; i++)
                         {
                             WindOINV3.CDC.sTriggerOperandInfo aOperand = tr[i];
-                            if (tr[i].m_eTriggerOperand == WindOINV3.CDC.eTriggerOperandType.DEVICE && !string.IsNullOrEmpty(tr[i].strDeviceID))
+                            if (tr[i].m_eTriggerOperand == WindOINV3.CDC.eTriggerOperandType.E_OPERAND_DEVICE && !string.IsNullOrEmpty(tr[i].strDeviceID))
                             {
                                 strFinalInput = tr[i].strDeviceID;
                                 Document cst;
@@ -581,7 +581,7 @@ namespace WindOINV3
                         for (int i = 0; i < tr.Count; i++)
                         {
                             WindOINV3.CDC.sTriggerOperandInfo aOperand = tr[i];
-                            if (tr[i].m_eTriggerOperand == WindOINV3.CDC.eTriggerOperandType.DEVICE && !string.IsNullOrEmpty(tr[i].strDeviceID))
+                            if (tr[i].m_eTriggerOperand == WindOINV3.CDC.eTriggerOperandType.E_OPERAND_DEVICE && !string.IsNullOrEmpty(tr[i].strDeviceID))
                             {
                                 strFinalInput = tr[i].strDeviceID;
                                 Document cst;

@@ -483,7 +483,7 @@ namespace WindOINV3
                 if (part != null)
                 {
                     // When EntityType is LineChart, The PartData must be LineChartCDC type to get LStartAddress
-                    if ((part.partDataCDC as ScreenEntityCDC).EntityType == eEntityType.LineChart)
+                    if ((part.partDataCDC as ScreenEntityCDC).EntityType == eEntityType.E_LINECHART)
                     {
                         // Passed as LineChartCDC so the line chart's own scan can read its extra
                         // address properties.

@@ -152,7 +152,7 @@ public bool IsPartObjectCommand(PartLabelCDC partLabelCDC)
 {
     bool retVal = false;
 
-    if (partLabelCDC.EntityType == eEntityType.BitCommand || partLabelCDC.EntityType == eEntityType.WordCommand || partLabelCDC.EntityType == eEntityType.GotoScreenCommand || partLabelCDC.EntityType == eEntityType.PrintCommand || partLabelCDC.EntityType == eEntityType.ScriptCommand || partLabelCDC.EntityType == eEntityType.MultiCommand || partLabelCDC.EntityType == eEntityType.Timer)
+    if (partLabelCDC.EntityType == eEntityType.BitCommand || partLabelCDC.EntityType == eEntityType.WordCommand || partLabelCDC.EntityType == eEntityType.E_GOTOSCREENCOMMAND || partLabelCDC.EntityType == eEntityType.E_PRINTCOMMAND || partLabelCDC.EntityType == eEntityType.E_SCRIPTCOMMAND || partLabelCDC.EntityType == eEntityType.MultiCommand || partLabelCDC.EntityType == eEntityType.E_TIMER)
     {
         retVal = true;
     }

@@ -564,7 +564,7 @@ namespace WindOINV3
                             else
                                 RepresentationManager.Default.UnregisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, partLabelCDC.EntityType);
                         }
-                        else if (partLabelCDC.ImageType == eImageType.Picture)
+                        else if (partLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                         {
                             if (isRegister)
                             {

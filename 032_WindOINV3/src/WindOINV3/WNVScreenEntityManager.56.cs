@@ -190,7 +190,7 @@ namespace WindOINV3
                 {
                     // Only device operands are collected. Other operand types are ignored. An
                     // empty operand list adds nothing.
-                    if (constOperand[i].m_eTriggerOperand == eTriggerOperandType.Device)
+                    if (constOperand[i].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE)
                     {
                         device = constOperand[i].strDeviceID;
                         if (Default.GetFoundDeviceIndex(device, ref lstFoundDeviceIndex, ref findDeviceStruct))

@@ -177,7 +177,7 @@ namespace WindOINV3
             switch (pictureDisplayCDC.SwitchingMethod)
             {
                 // INVALID and any method not listed here give an empty string.
-                case eSwitchingMethod.INVALID:
+                case eSwitchingMethod.E_INVALID_SWITCHING_METHOD:
                     break;
                 case eSwitchingMethod.DESIGNATED_DEVICE:
                 case eSwitchingMethod.CONSECUTIVE:
@@ -317,22 +317,22 @@ namespace WindOINV3
                     case eEntityType.TOUCHMOVE:
                     case eEntityType.MULTITOUCHMOVE:
                         break;
-                    case eEntityType.BITBUTTON:
+                    case eEntityType.E_BITBUTTON:
                     // BUZZER shares the bit-command path, so its entry must be a
                     // BitWriteCommandCDC for the cast in GetDeviceName to succeed. ENERGYSAVING
                     // likewise relies on WordButtonCDC.
                     case eEntityType.BUZZER:
                         sDeviceName = GetDeviceName(multiFunctionButtonCDC.LstCommandType[0], "BITCOMMAND");
                         break;
-                    case eEntityType.WORDBUTTON:
+                    case eEntityType.E_WORDBUTTON:
                     case eEntityType.ENERGYSAVING:
                         sDeviceName = GetDeviceName(multiFunctionButtonCDC.LstCommandType[0], "WORDCOMMAND");
                         break;
-                    case eEntityType.GOTOSCREENBUTTON:
+                    case eEntityType.E_GOTOSCREENBUTTON:
                     case eEntityType.DISPLAYSCREENBUTTON:
                         sDeviceName = GetDeviceName(multiFunctionButtonCDC.LstCommandType[0], "GOTOSCREENCOMMAND");
                         break;
-                    case eEntityType.SCRIPTCOMMAND:
+                    case eEntityType.E_SCRIPTCOMMAND:
                     case eEntityType.WINDOINSCRIPTCOMMAND:
                         sDeviceName = GetDeviceName(multiFunctionButtonCDC.LstCommandType[0], "SCRIPTCOMMAND");
                         break;
@@ -464,7 +464,7 @@ namespace WindOINV3
                 textID = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? (messageCDC.TextID).ToString() : string.Empty;
                 text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : messageCDC.TextMessage;
             }
-            else if (cdc.Image == eImage.ONIMAGE)
+            else if (cdc.Image == eImage.E_ON_IMAGE)
             {
                 textID = cdc.UseTextBrowser == eCheckState.E_CHECKED ? (cdc.ONTextID).ToString() : string.Empty;
                 text = (cdc.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(textID) - 1) : cdc.ONLabel;

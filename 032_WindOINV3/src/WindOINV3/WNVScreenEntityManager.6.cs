@@ -353,7 +353,7 @@ namespace WindOINV3
                             // Painting computes AllTextRectangle, so this call must come before
                             // that rectangle is read. It can extend the box beyond the shape's own
                             // points.
-                            dc.Paint(g, true, LayerOrderFrontBack.FRONT, false);
+                            dc.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, false);
                             Rectangle allTextRect = ((DrawDrawingText)dc).AllTextRectangle;
                             bmpXMin = Math.Min(bmpXMin, allTextRect.X);
                             bmpYMin = Math.Min(bmpYMin, allTextRect.Y);
@@ -579,7 +579,7 @@ namespace WindOINV3
                     drawComp.ToPoint.PointY = drawComp.ToPoint.PointY + shiftPoint.Y;
                     // Lines are moved through their end points rather than Shift. The undo must
                     // subtract the same shiftPoint, or the line stays displaced.
-                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT, true);
+                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, true);
                     drawComp.FromPoint.PointX = drawComp.FromPoint.PointX - shiftPoint.X;
                     drawComp.FromPoint.PointY = drawComp.FromPoint.PointY - shiftPoint.Y;
                     drawComp.ToPoint.PointX = drawComp.ToPoint.PointX - shiftPoint.X;
@@ -610,7 +610,7 @@ namespace WindOINV3
                         if (textComponent != null && textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         { textComponent.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textComponent.TextCDC.TextID - 1);}
                     }
-                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT, true);
+                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, true);
                     ((DrawShape)drawComp).ShiftSelectionRect(-shiftPoint.X, -shiftPoint.Y, 0, 0);
                 }
             }

@@ -375,7 +375,7 @@ namespace WindOINV3
                                         ObjectListManager.Default.AddRow(comp, false, 0, "");
                                         //#205.10 - We have to add proper security control for the new component
                                         SetSecurityToDefault(comp);
-                                        Windows.PartLibraryManager.Default.SetOnOffImageToPartObject(comp, CDC.eImage.ON);
+                                        Windows.PartLibraryManager.Default.SetOnOffImageToPartObject(comp, CDC.eImage.E_ON_IMAGE);
                                         RegisterRepresentationForComponent(comp);
                                     }
                                     // return selection and add UndoRedo 

@@ -464,7 +464,7 @@ namespace WindOINV3
                     List<ushort> IDs = (dataCDC as PictureDisplayCDC).SettingsPictureIDList;
                     foreach (ushort item in IDs)
                     {
-                        if (picPool.TryGetValue((int)item, out picCDC) && picCDC.PictureFileType == ePictureFileType.PICTURE_NMF)
+                        if (picPool.TryGetValue((int)item, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                         {
                             b = true;
                             break;
@@ -475,18 +475,18 @@ namespace WindOINV3
                 {
                     QRCodeDisplayCDC tempCDC = dataCDC as QRCodeDisplayCDC;
                     uint id= tempCDC.IconImageID;
-                    if (picPool.TryGetValue((int)id, out picCDC) && picCDC.PictureFileType == ePictureFileType.PICTURE_NMF)
+                    if (picPool.TryGetValue((int)id, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                     {
                         b = true;
                     }
                 }
                 else if (dataCDC.ImageType == eImageType.IMAGE_ONOFF_FORMING)
                 {
-                    if (picPool.TryGetValue((int)dataCDC.ONImageID, out picCDC) && picCDC.PictureFileType == ePictureFileType.PICTURE_NMF)
+                    if (picPool.TryGetValue((int)dataCDC.ONImageID, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                     {
                         b = true;
                     }
-                    if (picPool.TryGetValue((int)dataCDC.OFFImageID, out picCDC) && picCDC.PictureFileType == ePictureFileType.PICTURE_NMF)
+                    if (picPool.TryGetValue((int)dataCDC.OFFImageID, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                     {
                         b = true;
                     }
@@ -497,7 +497,7 @@ namespace WindOINV3
                 PDBitmapCDC pdbcdc = (comp as PictureComponent).PDBitmapCDC;
                 // Casting through ushort keeps only the low 16 bits of PictureID before the pool
                 // lookup.
-                if (picPool.TryGetValue((int)(ushort)pdbcdc.PictureID, out picCDC) && picCDC.PictureFileType == ePictureFileType.PICTURE_NMF)
+                if (picPool.TryGetValue((int)(ushort)pdbcdc.PictureID, out picCDC) && picCDC.PictureFileType == ePictureFileType.E_NMF)
                 {
                     b = true;
                 }

@@ -71,7 +71,7 @@ namespace WindOINV3
                 // Axis labels are replaced only when the label is shown and its own text-browser
                 // flag is set. The bar chart uses separate flags for the X and Y axes, and the
                 // line chart uses a flag per scale.
-                if (po.partDataCDC.EntityType == eEntityType.BarChart)
+                if (po.partDataCDC.EntityType == eEntityType.E_BARCHART)
                 {
                     BarChartCDC cdc = (BarChartCDC)po.partDataCDC;
                     if (cdc.AxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && cdc.UseTextBrowser == eCheckState.E_CHECKED)
@@ -83,7 +83,7 @@ namespace WindOINV3
                         cdc.AxisData.YScalePageStr.Text = Windows.PartLibraryManager.Default.PartLibMessageBrowser.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, cdc.AxisData.YScalePageStr.TextID - 1);
                     }
                 }
-                else if (po.partDataCDC.EntityType == eEntityType.LineChart)
+                else if (po.partDataCDC.EntityType == eEntityType.E_LINECHART)
                 {
                     LineChartCDC cdc = (LineChartCDC)po.partDataCDC;
                     if (cdc.AxisData.XAxisData.XScalePageStr.ShowLableCheck == eCheckState.E_CHECKED && cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)

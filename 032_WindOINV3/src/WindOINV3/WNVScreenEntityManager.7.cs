@@ -177,7 +177,7 @@ namespace WindOINV3
         /// <param name="list"></param>
         private void EnableTextStyleOnTextObject(ref ButtonItem menuItem, ref System.ComponentModel.ComponentResourceManager resources, List<IDrawComponent> list)
         {
-            eTextStyle checkedState = eTextStyle.Invalid;
+            eTextStyle checkedState = eTextStyle.E_INVALID_STYLE;
             ButtonItem mainMenu50 = new ButtonItem(); // Text Style item
 
             resources = new System.ComponentModel.ComponentResourceManager(typeof(TextStyle));
@@ -218,7 +218,7 @@ namespace WindOINV3
                     TextComponent textComponent = (TextComponent)component.GetComponent();
                     // The first text object sets the expected style. When a later text object has
                     // a different style, the method returns with no item checked.
-                    checkedState = (checkedState == eTextStyle.Invalid) ? textComponent.TextCDC.TextStyle : checkedState;
+                    checkedState = (checkedState == eTextStyle.E_INVALID_STYLE) ? textComponent.TextCDC.TextStyle : checkedState;
 
                     if (checkedState != textComponent.TextCDC.TextStyle)
                     {
@@ -704,7 +704,7 @@ namespace WindOINV3
                                 changedLineChartsWhenGroup[index] = oldComponent;
                             }
 
-                            cdc.ImageType = eImageType.Standard;
+                            cdc.ImageType = eImageType.E_STANDARD_IMAGE;
                             cdc.OFFImageID = 6604;
                             cdc.ONImageID = 6604;
                             cdc.PlateColor = System.Drawing.Color.Black;

@@ -660,13 +660,13 @@ namespace WindOINV3
 				// the same way.
 				switch (drawingLineStyle)
 				{
-					case eLineStyle.Solid:
+					case eLineStyle.E_SOLID:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[0];
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.Dashed:
+					case eLineStyle.E_DASHED:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[1];
 							btnItem.Checked = true;

@@ -199,7 +199,7 @@ namespace WindOINV3
                 bool findDevicesInSubComponentResult = false;
                 // Line charts take a separate search path; every other part goes through the
                 // general CDC search.
-                if (partDataCDC.EntityType == eEntityType.LINE_CHART)
+                if (partDataCDC.EntityType == eEntityType.E_LINECHART)
                 {
                     findDevicesInSubComponentResult = this.GetFoundDeviceDictInLineChartCDC(partDataCDC as WindOINV3.Common.CDC.LineChartCDC, ref newFindDeviceStruct);
                 }

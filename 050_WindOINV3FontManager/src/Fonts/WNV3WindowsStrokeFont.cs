@@ -367,7 +367,7 @@ namespace WindOINV3.FontManager.Fonts
                 // Left-bottom and right alignment, and text-manager drawing with a compatible
                 // font, place every line by the block width. Other alignments place each line by
                 // its own width.
-                if ((alignX == eTextAlign.LEFT_BOTTOM || alignX == eTextAlign.RIGHT) | isStartBy2AndUseFont)
+                if ((alignX == eTextAlign.LEFT_BOTTOM || alignX == eTextAlign.E_ALIGN_RIGHT) | isStartBy2AndUseFont)
                 {
                     calculatePosX(alignX, textRect.Width, selectionAreaForGDI, ref currentPosX);
                 }

@@ -1119,7 +1119,7 @@ namespace WindOINV3.PictureManager.Handlers
             {
                 // NMF pictures cannot be marked for memory-card copy, so the check is undone right
                 // away.
-                if (m_PictureBrowserCDC.PicNameToPicture[e.Item.Text].PictureFileType == ePictureFileType.NMF)
+                if (m_PictureBrowserCDC.PicNameToPicture[e.Item.Text].PictureFileType == ePictureFileType.E_NMF)
                 {
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_NMF_WRITE_TO_MEMORY_CARD_ERROR_MSG"), XMLResourceManager.Default.GetMLString("WNV_PM_TITLE_50"),
                          MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1173,7 +1173,7 @@ namespace WindOINV3.PictureManager.Handlers
             {               
                 foreach (ListViewItem listViewItem in virtualListViewItems)
                 {
-                    if (this.m_PictureBrowserCDC.PicNameToPicture[listViewItem.Text].PictureFileType != ePictureFileType.NMF)
+                    if (this.m_PictureBrowserCDC.PicNameToPicture[listViewItem.Text].PictureFileType != ePictureFileType.E_NMF)
                     {
                         listViewItem.Checked = true;
                         ItemCheckedEventArgs eventArg = new ItemCheckedEventArgs(listViewItem);

@@ -132,7 +132,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.None;
                     break;
                 case 7:
-                    objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.MicroSmart;
+                    objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.E_MICROSMART;
                     break;
                 case 28:
                     objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.ModbusRTUMaster;
@@ -145,7 +145,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 case eProtocolName.None:
                     protocolName = string.Empty;
                     break;
-                case eProtocolName.MicroSmart: // MicroSmart
+                case eProtocolName.E_MICROSMART: // MicroSmart
                     protocolName = MICROSMART;
                     tempIndex = 0;
                     break;
@@ -246,7 +246,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             Int32 index = 0;
 
             // set protocol index;
-            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.MicroSmart)
+            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.E_MICROSMART)
             {
                 // With no protocol the index stays 0, so the first entry of each list and of the
                 // program files is used.

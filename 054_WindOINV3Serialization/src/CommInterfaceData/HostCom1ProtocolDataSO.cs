@@ -595,27 +595,27 @@ public class HostCom1ProtocolDataSO : ProtocolDataBaseSO
           extensionBaseSO = new IPV4AddressSO();
           this.extensionBaseClassArray.Insert(ii, (IPV4AddressSO)extensionBaseSO);
           break;
-        case WindOINV3.CDC.eExtensionDataType.EXTENSION_DATA_TYPE_INT16:
+        case WindOINV3.CDC.eExtensionDataType.E_INT16:
           extensionBaseSO = new INT16SO();
           this.extensionBaseClassArray.Insert(ii, (INT16SO)extensionBaseSO);
           break;
-        case WindOINV3.CDC.eExtensionDataType.EXTENSION_DATA_TYPE_INT32:
+        case WindOINV3.CDC.eExtensionDataType.E_INT32:
           extensionBaseSO = new INT32SO();
           this.extensionBaseClassArray.Insert(ii, (INT32SO)extensionBaseSO);
           break;
-        case WindOINV3.CDC.eExtensionDataType.EXTENSION_DATA_TYPE_UINT16:
+        case WindOINV3.CDC.eExtensionDataType.E_UINT16:
           extensionBaseSO = new UINT16SO();
           this.extensionBaseClassArray.Insert(ii, (UINT16SO)extensionBaseSO);
           break;
-        case WindOINV3.CDC.eExtensionDataType.EXTENSION_DATA_TYPE_UINT32:
+        case WindOINV3.CDC.eExtensionDataType.E_UINT32:
           extensionBaseSO = new UINT32SO();
           this.extensionBaseClassArray.Insert(ii, (UINT32SO)extensionBaseSO);
           break;
-        case WindOINV3.CDC.eExtensionDataType.EXTENSION_DATA_TYPE_BOOL:
+        case WindOINV3.CDC.eExtensionDataType.E_BOOL:
           extensionBaseSO = new BOOLSO();
           this.extensionBaseClassArray.Insert(ii, (BOOLSO)extensionBaseSO);
           break;
-        case WindOINV3.CDC.eExtensionDataType.EXTENSION_DATA_TYPE_CHAR:
+        case WindOINV3.CDC.eExtensionDataType.E_CHAR:
           extensionBaseSO = new CharSO();
           ((CharSO)extensionBaseSO).maxTextLength = ((WindOINV3.CDC.CharCDC)extensionBase).MaxTextLength;
           this.extensionBaseClassArray.Insert(ii, (CharSO)extensionBaseSO);

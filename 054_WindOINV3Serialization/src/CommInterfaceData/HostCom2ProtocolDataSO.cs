@@ -346,23 +346,23 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
                 switch (extensionItem.ExtensionDataType)
                 {
-                    case eExtensionDataType.IPv4Address:
+                    case eExtensionDataType.E_IPV4ADDRESS:
                         extensionItemSO = new IPV4AddressSO();
                         extensionBaseClassArray.Insert(i, (IPV4AddressSO)extensionItemSO);
                         break;
-                    case eExtensionDataType.INT16:
+                    case eExtensionDataType.E_INT16:
                         extensionItemSO = new INT16SO();
                         extensionBaseClassArray.Insert(i, (INT16SO)extensionItemSO);
                         break;
-                    case eExtensionDataType.INT32:
+                    case eExtensionDataType.E_INT32:
                         extensionItemSO = new INT32SO();
                         extensionBaseClassArray.Insert(i, (INT32SO)extensionItemSO);
                         break;
-                    case eExtensionDataType.UINT16:
+                    case eExtensionDataType.E_UINT16:
                         extensionItemSO = new UINT16SO();
                         extensionBaseClassArray.Insert(i, (UINT16SO)extensionItemSO);
                         break;
-                    case eExtensionDataType.UINT32:
+                    case eExtensionDataType.E_UINT32:
                         extensionItemSO = new UINT32SO();
                         extensionBaseClassArray.Insert(i, (UINT32SO)extensionItemSO);
                         break;
@@ -370,7 +370,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                         extensionItemSO = new BOOLSO();
                         extensionBaseClassArray.Insert(i, (BOOLSO)extensionItemSO);
                         break;
-                    case eExtensionDataType.CHAR:
+                    case eExtensionDataType.E_CHAR:
                         // CHAR items also need their max text length carried over from the editor
                         // item.
                         extensionItemSO = new CharSO();

@@ -377,7 +377,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                         objExtensionBaseSO = new UINT32SO();
                         this.extensionBaseClassArray.Insert(noOfExtension, objExtensionBaseSO);
                         break;
-                    case eExtensionDataType.Bool:
+                    case eExtensionDataType.E_BOOL:
                         objExtensionBaseSO = new BOOLSO();
                         this.extensionBaseClassArray.Insert(noOfExtension, objExtensionBaseSO);
                         break;

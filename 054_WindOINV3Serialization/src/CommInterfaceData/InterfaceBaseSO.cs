@@ -200,11 +200,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (bitRate)
 			{
 				case 0:
-					bitRateType = eBitRate.BITRATE_7;
+					bitRateType = eBitRate.E_7_BIT;
 					break;
 
 				case 1:
-					bitRateType = eBitRate.BITRATE_8;
+					bitRateType = eBitRate.E_8_BIT;
 					break;
 			}
 
@@ -221,11 +221,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (bitRateType)
 			{
-				case eBitRate.BITRATE_7:
+				case eBitRate.E_7_BIT:
 					bitRate = 0;
 					break;
 
-				case eBitRate.BITRATE_8:
+				case eBitRate.E_8_BIT:
 					bitRate = 1;
 					break;
 			}
@@ -243,11 +243,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (stopBit)
 			{
 				case 0:
-					stopBitType = eStopBit.STOPBIT_1;
+					stopBitType = eStopBit.E_1_BIT;
 					break;
 
 				case 1:
-					stopBitType = eStopBit.STOPBIT_2;
+					stopBitType = eStopBit.E_2_BIT;
 					break;
 			}
 
@@ -263,11 +263,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (stopBitType)
 			{
-				case eStopBit.STOPBIT_1:
+				case eStopBit.E_1_BIT:
 					stopBit = 0;
 					break;
 
-				case eStopBit.STOPBIT_2:
+				case eStopBit.E_2_BIT:
 					stopBit = 1;
 					break;
 			}
@@ -285,15 +285,15 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (parityBit)
 			{
 				case 0:
-					parityBitType = eParityBit.PARITY_NONE;
+					parityBitType = eParityBit.E_NONE_PARITY;
 					break;
 
 				case 1:
-					parityBitType = eParityBit.PARITY_ODD;
+					parityBitType = eParityBit.E_ODD_PARITY;
 					break;
 
 				case 2:
-					parityBitType = eParityBit.PARITY_EVEN;
+					parityBitType = eParityBit.E_EVEN_PARITY;
 					break;
 			}
 
@@ -309,15 +309,15 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (parityBitType)
 			{
-				case eParityBit.PARITY_NONE:
+				case eParityBit.E_NONE_PARITY:
 					parityBit = 0;
 					break;
 
-				case eParityBit.PARITY_ODD:
+				case eParityBit.E_ODD_PARITY:
 					parityBit = 1;
 					break;
 
-				case eParityBit.PARITY_EVEN:
+				case eParityBit.E_EVEN_PARITY:
 					parityBit = 2;
 					break;
 			}
@@ -335,7 +335,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (flowControl)
 			{
 				case 0:
-					flowControlType = eFlowControl.NONE;
+					flowControlType = eFlowControl.E_FLOW_CONTROL_NONE;
 					break;
 
 				case 1:
@@ -355,7 +355,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (flowControlType)
 			{
-				case eFlowControl.NONE:
+				case eFlowControl.E_FLOW_CONTROL_NONE:
 					flowControl = 0;
 					break;
 

@@ -46,9 +46,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // back to the editor object too, so it shows the values that are stored.
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
                 {
-                    objSerial3InterfaceCDC.BaudRate    = eBaudRate.baudRate_375000;
-                    objSerial3InterfaceCDC.BitRate     = eBitRate.bitRate_8;
-                    objSerial3InterfaceCDC.StopBit     = eStopBit.stopBit_1;
+                    objSerial3InterfaceCDC.BaudRate    = eBaudRate.E_375000;
+                    objSerial3InterfaceCDC.BitRate     = eBitRate.E_8_BIT;
+                    objSerial3InterfaceCDC.StopBit     = eStopBit.E_1_BIT;
                     objSerial3InterfaceCDC.ParityBit   = eParityBit.parityBit_non;
                     objSerial3InterfaceCDC.FlowControl = eFlowControl.flowRTS_OFF;
                     objSerial3InterfaceCDC.Port        = ePort.port_Serial3Port;

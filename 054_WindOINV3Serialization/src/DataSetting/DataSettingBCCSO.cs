@@ -72,7 +72,7 @@ namespace WindOINV3.Serialization.DataSetting
         public override void GetData(eCommandType a_eCommandType, ref DataSettingBaseCDC a_DataSettingBaseCDC)
         {
             DataSettingBCCCDC l_pCommandSettingCDC = (DataSettingBCCCDC)a_DataSettingBaseCDC;
-            l_pCommandSettingCDC.DataSettingType = eDataSettingType.BCC;
+            l_pCommandSettingCDC.DataSettingType = eDataSettingType.E_DATA_SETTING_TYPE_BCC;
             l_pCommandSettingCDC.CalculationStartPosition = byStartingPosition;
             // The stored byte is cast straight to the enum, so it must keep the same numbering as
             // eDataSettingCalculationType.
@@ -129,7 +129,7 @@ namespace WindOINV3.Serialization.DataSetting
             {
                 case eDataSettingCalculationType.addition:
                 case eDataSettingCalculationType.Subtraction:
-                case eDataSettingCalculationType.xor:
+                case eDataSettingCalculationType.E_CALCULATION_XOR:
                     byDataType = GetDataSettingConversionType(l_pCommandSettingCDC.DataSettingConversionType);
                     byDigits = Convert.ToByte(l_pCommandSettingCDC.Digits);
                     break;

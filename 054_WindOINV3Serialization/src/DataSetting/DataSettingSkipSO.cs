@@ -81,7 +81,7 @@ namespace WindOINV3.Serialization.DataSetting
         public override void GetData(WindOINV3.CDC.eCommandType a_eCommandType, ref WindOINV3.CDC.DataSettingBaseCDC a_DataSettingBaseCDC)
         {
             WindOINV3.CDC.DataSettingSkipCDC l_pDataSettingSkipCDC = (WindOINV3.CDC.DataSettingSkipCDC)a_DataSettingBaseCDC;
-            l_pDataSettingSkipCDC.DataSettingType = WindOINV3.CDC.eDataSettingType.SKIP;
+            l_pDataSettingSkipCDC.DataSettingType = WindOINV3.CDC.eDataSettingType.E_DATA_SETTING_TYPE_SKIP;
             // The byte widens to int, so the model sees 0 to 255.
             l_pDataSettingSkipCDC.SkipDigits = (int)this.byDigits;
             FormatCommand(l_pDataSettingSkipCDC);

@@ -107,7 +107,7 @@ namespace WindOINV3.Serialization.DataSetting
         {
             // The cast throws if the caller passes a CDC of another data-setting kind.
             CDC.DataSettingVariableDeviceCDC pDataSettingVariableDeviceCDC = (CDC.DataSettingVariableDeviceCDC)dataSettingBaseCDC;
-            dataSettingBaseCDC.DataSettingType = CDC.eDataSettingType.VariableDevice;
+            dataSettingBaseCDC.DataSettingType = CDC.eDataSettingType.E_DATA_SETTING_TYPE_VARIABLE_DEVICE;
             dataSettingBaseCDC.CommandType = commandType;
             GetDeviceData(pDataSettingVariableDeviceCDC);
 

@@ -90,7 +90,7 @@ namespace WindOINV3.Serialization.PartLibraryData
         {
             
             base.GetData(drawObjectCDC);
-                    drawObjectCDC.EntityType = eEntityType.Rectangle;
+                    drawObjectCDC.EntityType = eEntityType.E_RECTANGLE;
                     // Points are returned as stored, with no reverse of the conversion applied in
                     // SetData.
                     drawObjectCDC.ptStart = new Point(m_RectangleStruct.Point1X, m_RectangleStruct.Point1Y);
@@ -113,7 +113,7 @@ namespace WindOINV3.Serialization.PartLibraryData
 
         public override eEntityType GetEntityType()
         {
-            return eEntityType.Rectangle;
+            return eEntityType.E_RECTANGLE;
         }
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace WindOINV3.Serialization.PartLibraryData
         }
         public override eEntityType GetEntityType()
         {
-            return eEntityType.Ellipse;
+            return eEntityType.E_ELLIPSE;
         }
         /// <summary>
         /// The field order must match Write, including the four trailing padding shorts.

@@ -853,14 +853,14 @@ namespace WindOINV3.Serialization.PartLibraryData
 			// that SetData applied.
 			base.GetData(drawObjectCDC);
 
-			((ScreenEntityCDC)drawObjectCDC).EntityType = eEntityType.LINE;
+			((ScreenEntityCDC)drawObjectCDC).EntityType = eEntityType.E_LINE;
 			((ScreenEntityCDC)drawObjectCDC).ptStart = new Point(m_LineDataStruct.Point1X, m_LineDataStruct.Point1Y);
 			((ScreenEntityCDC)drawObjectCDC).ptEnd = new Point(m_LineDataStruct.Point2X, m_LineDataStruct.Point2Y);
 		}
 
 		public override eEntityType GetEntityType()
 		{
-			return eEntityType.LINE;
+			return eEntityType.E_LINE;
 		}
 
 		public override int GetObjectSize()
@@ -1010,7 +1010,7 @@ namespace WindOINV3.Serialization.PartLibraryData
 		{
 			base.GetData(drawObjectCDC);
 
-			((MultiApexCDC)drawObjectCDC).EntityType = eEntityType.POLY_LINE;
+			((MultiApexCDC)drawObjectCDC).EntityType = eEntityType.E_POLYLINE;
 			((MultiApexCDC)drawObjectCDC).ApexCount = (uint)m_nNumberOfLines;
 
 			// The loop runs ApexCount times and indexes m_arrPointStruct, so the list must hold at
@@ -1024,7 +1024,7 @@ namespace WindOINV3.Serialization.PartLibraryData
 
 		public override eEntityType GetEntityType()
 		{
-			return eEntityType.POLY_LINE;
+			return eEntityType.E_POLYLINE;
 		}
 
 		public override int GetObjectSize()

@@ -556,7 +556,7 @@ namespace WindOINV3.Serialization.PartObjects
             SetHeaderRangeStruct(alarmLogDisplayCDC);
             SetPrimaryDataRange1StructData(alarmLogDisplayCDC, partLabelCDC);
             // 1 marks a front layer and 0 a back layer; GetData reads it back the same way.
-            primaryDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT ? 1 : 0);
+            primaryDataRange1Struct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
             SetPrimaryDataRange2StructData(alarmLogDisplayCDC);
             advanceDataRangeStruct.passwordDisplay = (ushort)WindOINV3.CDC.Helper.GetSecurityGroup(alarmLogDisplayCDC.DisplaySecurity, 0);
             advanceDataRangeStruct.passwordInput = (ushort)WindOINV3.CDC.Helper.GetSecurityGroup(alarmLogDisplayCDC.InputSecurity, 0);
@@ -588,7 +588,7 @@ namespace WindOINV3.Serialization.PartObjects
             // recovery order; on read, any other value becomes CONAPPTIME.
             primaryDataRange2Struct.sort = (byte)(0);
 
-            if (AlarmListDisplayCDC.SortType == eSortOrder.ASCENDING)
+            if (AlarmListDisplayCDC.SortType == eSortOrder.E_SORT_ASCENDING)
             {
                 primaryDataRange2Struct.sort = (byte)1;
             }
@@ -1076,7 +1076,7 @@ namespace WindOINV3.Serialization.PartObjects
             EntityId = ++screenCountManager.AlarmListDisplayCounter;
             AlarmListDisplayComponent alarmlogDispDataCDCComponent = new AlarmListDisplayComponent(EntityId, "ALARMLISTDISPLAY");
 
-            alarmlogDispDataCDCComponent.LayerOrder = primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK;
+            alarmlogDispDataCDCComponent.LayerOrder = primaryDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             alarmlogDispDataCDCComponent.EntityID = EntityId;
             alarmlogDispDataCDCComponent.ComponentType = "ALARMLISTDISPLAY";
 
@@ -1156,7 +1156,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (primaryDataRange2Struct.sort == 1)
             {
-                AlarmListDisplayCDC.SortType = eSortOrder.ASCENDING;
+                AlarmListDisplayCDC.SortType = eSortOrder.E_SORT_ASCENDING;
             }
             else if (primaryDataRange2Struct.sort == 2)
             {

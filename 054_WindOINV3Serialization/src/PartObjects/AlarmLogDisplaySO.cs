@@ -279,7 +279,7 @@ namespace WindOINV3.Serialization.PartObjects
             alarmLogDisplayCDC.Comment = m_sComment;
             alarmLogDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);
 
-            objAlarmLogDisplayComponent.LayerOrder = (primaryDataRange1Struct.layerFlg == 1) ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK;
+            objAlarmLogDisplayComponent.LayerOrder = (primaryDataRange1Struct.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             alarmLogDisplayCDC.ONImageID = alarmLogDisplayCDC.OFFImageID = (ushort)primaryDataRange1Struct.complexID;
 
@@ -1068,7 +1068,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             SetHeaderRangeStruct(alarmLogDisplayCDC);
 
-            primaryDataRange1Struct.layerFlg = (byte)((component.LayerOrder == LayerOrderFrontBack.FRONT) ? 1 : 0);
+            primaryDataRange1Struct.layerFlg = (byte)((component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ? 1 : 0);
             primaryDataRange1Struct.complexID = (short)alarmLogDisplayCDC.OFFImageID;
             primaryDataRange1Struct.lineHeightOfList = alarmLogDisplayCDC.LineHeightOfList;
 
@@ -1402,16 +1402,16 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 3, true);
                     break;
-                case eDateType.YYMMDD:
+                case eDateType.E_YYMMDD:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 4, true);
                     break;
-                case eDateType.MMDDYY:
+                case eDateType.E_MMDDYY:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 3, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 4, true);
                     break;
-                case eDateType.MMDD:
+                case eDateType.E_MMDD:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 5, true);
                     break;
@@ -1506,16 +1506,16 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 3, true);
                     break;
-                case eDateType.YYMMDD:
+                case eDateType.E_YYMMDD:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 4, true);
                     break;
-                case eDateType.MMDDYY:
+                case eDateType.E_MMDDYY:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 3, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 4, true);
                     break;
-                case eDateType.MMDD:
+                case eDateType.E_MMDD:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 5, true);
                     break;
@@ -1580,16 +1580,16 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 3, true);
                     break;
-                case eDateType.YYMMDD:
+                case eDateType.E_YYMMDD:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 4, true);
                     break;
-                case eDateType.MMDDYY:
+                case eDateType.E_MMDDYY:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 3, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 4, true);
                     break;
-                case eDateType.MMDD:
+                case eDateType.E_MMDD:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 0, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 5, true);
                     break;
@@ -1764,13 +1764,13 @@ namespace WindOINV3.Serialization.PartObjects
                         occurredTimeItem.dateType = eDateType.MMDDYYYY;
                         break;
                     case 2:
-                        occurredTimeItem.dateType = eDateType.YYMMDD;
+                        occurredTimeItem.dateType = eDateType.E_YYMMDD;
                         break;
                     case 3:
-                        occurredTimeItem.dateType = eDateType.MMDDYY;
+                        occurredTimeItem.dateType = eDateType.E_MMDDYY;
                         break;
                     case 4:
-                        occurredTimeItem.dateType = eDateType.MMDD;
+                        occurredTimeItem.dateType = eDateType.E_MMDD;
                         break;
                 }
             }
@@ -1811,13 +1811,13 @@ namespace WindOINV3.Serialization.PartObjects
                         repairTimeItem.dateType = eDateType.MMDDYYYY;
                         break;
                     case 2:
-                        repairTimeItem.dateType = eDateType.YYMMDD;
+                        repairTimeItem.dateType = eDateType.E_YYMMDD;
                         break;
                     case 3:
-                        repairTimeItem.dateType = eDateType.MMDDYY;
+                        repairTimeItem.dateType = eDateType.E_MMDDYY;
                         break;
                     case 4:
-                        repairTimeItem.dateType = eDateType.MMDD;
+                        repairTimeItem.dateType = eDateType.E_MMDD;
                         break;
                 }
             }
@@ -1849,13 +1849,13 @@ namespace WindOINV3.Serialization.PartObjects
                         confirmTimeItem.dateType = eDateType.MMDDYYYY;
                         break;
                     case 2:
-                        confirmTimeItem.dateType = eDateType.YYMMDD;
+                        confirmTimeItem.dateType = eDateType.E_YYMMDD;
                         break;
                     case 3:
-                        confirmTimeItem.dateType = eDateType.MMDDYY;
+                        confirmTimeItem.dateType = eDateType.E_MMDDYY;
                         break;
                     case 4:
-                        confirmTimeItem.dateType = eDateType.MMDD;
+                        confirmTimeItem.dateType = eDateType.E_MMDD;
                         break;
                 }
             }

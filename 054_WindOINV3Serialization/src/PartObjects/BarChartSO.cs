@@ -992,10 +992,10 @@ namespace WindOINV3.Serialization.PartObjects
             switch(dataType)
             {
                 case GRAPH_TYPE_HORIZONTAL_BAR_DS:
-                    barChartCDC.DataType = eDataType.BCD4;
+                    barChartCDC.DataType = eDataType.E_DT_BCD4;
                     break;
                 case GRAPH_TYPE_VERTICAL_BAR_DS:
-                    barChartCDC.DataType = eDataType.INTEGER;
+                    barChartCDC.DataType = eDataType.E_DT_INTEGER;
                     break;
                 case GRAPH_TYPE_HORIZONTAL_PEAK_DS:
                     barChartCDC.DataType = eDataType.UNSIGNED_SHORT;
@@ -1027,7 +1027,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.DataType)
             {
-                case eDataType.INTEGER:
+                case eDataType.E_DT_INTEGER:
                     BitOperations.SetBitAtPosition(ref data, 1, true);
                     BitOperations.SetBitAtPosition(ref data, 2, false);
                     break;
@@ -1048,7 +1048,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref data, 3, true);
                     break;
 
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref data, 0, true);
                     break;
 
@@ -1076,16 +1076,16 @@ namespace WindOINV3.Serialization.PartObjects
             switch(this.actionDataRange1Struct.GraphType)
             {
                 case GRAPH_TYPE_HORIZONTAL_BAR_DS:
-                    barChartCDC.GraphType = eGraphType.HORIZONTAL_BAR;
+                    barChartCDC.GraphType = eGraphType.E_HORIZONTAL_BAR;
                     break;
                 case GRAPH_TYPE_VERTICAL_BAR_DS:
-                    barChartCDC.GraphType = eGraphType.VERTICAL_BAR;
+                    barChartCDC.GraphType = eGraphType.E_VERTICAL_BAR;
                     break;
                 case GRAPH_TYPE_HORIZONTAL_PEAK_DS:
-                    barChartCDC.GraphType = eGraphType.HORIZONTAL_PEAK;
+                    barChartCDC.GraphType = eGraphType.E_HORIZONTAL_PEAK;
                     break;
                 case GRAPH_TYPE_VERTICAL_PEAK_DS:
-                    barChartCDC.GraphType = eGraphType.VERTICAL_PEAK;
+                    barChartCDC.GraphType = eGraphType.E_VERTICAL_PEAK;
                     break;
                 default:
                     break;
@@ -1096,16 +1096,16 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch(barChartCDC.GraphType)
             {
-                case eGraphType.HORIZONTAL_BAR:
+                case eGraphType.E_HORIZONTAL_BAR:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_HORIZONTAL_BAR_DS;
                     break;
-                case eGraphType.VERTICAL_BAR:
+                case eGraphType.E_VERTICAL_BAR:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_VERTICAL_BAR_DS;
                     break;
-                case eGraphType.HORIZONTAL_PEAK:
+                case eGraphType.E_HORIZONTAL_PEAK:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_HORIZONTAL_PEAK_DS;
                     break;
-                case eGraphType.VERTICAL_PEAK:
+                case eGraphType.E_VERTICAL_PEAK:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_VERTICAL_PEAK_DS;
                     break;
                 default:
@@ -1147,7 +1147,7 @@ namespace WindOINV3.Serialization.PartObjects
             // derives from the stored width and height.
             cmp.EndPoint = new Point(this.m_ptLeftTop.X + 20, this.m_ptLeftTop.Y + 20);
 
-            cmp.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            cmp.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             barChartCDC.IsReverseAxis = this.actionDataRange1Struct.ReverseAxis == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
@@ -1295,7 +1295,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             this.actionDataRange1Struct.ReverseAxis = barChartCDC.IsReverseAxis == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
-            this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.Front ? (byte)1 : (byte)0;
+            this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? (byte)1 : (byte)0;
             this.SetMinimum(barChartCDC);
             this.SetMaximum(barChartCDC);
             this.SetOrigin(barChartCDC);
@@ -1966,7 +1966,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             BarChartCDC barChartCDC = (((component as PartObjectComponent).partDataCDC) as BarChartCDC);
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 // DisplayScale bits: 0 ticks, 1 tick numbers, 2 grid, 3 dotted grid (clear means
                 // straight lines), 4 label. Horizontal graphs map them to the X scale and vertical
@@ -2061,7 +2061,7 @@ namespace WindOINV3.Serialization.PartObjects
                     barChartCDC.AxisData.XScalePageStr.TickTextStyle = this.scaleData2Struct.Style == 0 ? eTextStyle.BOLD : eTextStyle.ITALIC;
             }
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 0))
                 {
@@ -2188,7 +2188,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.MinStruct.MinData = new MIN_UNION_DATA(true);
             }
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
@@ -2264,7 +2264,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.scaleData2Struct.Style = this.GetFontStyle(barChartCDC.AxisData.XScalePageStr.TickTextStyle);
             }
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
@@ -2350,7 +2350,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             BarChartCDC barChartCDC = (((component as PartObjectComponent).partDataCDC) as BarChartCDC);
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 barChartCDC.AxisData.XScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.labelDataStruct.LabelColor);
                 barChartCDC.UseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
@@ -2358,7 +2358,7 @@ namespace WindOINV3.Serialization.PartObjects
                 barChartCDC.AxisData.XScalePageStr.TextID = this.labelDataStruct.TextID;
                 barChartCDC.AxisData.XScalePageStr.Text = this.labelText;
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 barChartCDC.AxisData.YScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.labelDataStruct.LabelColor);
                 barChartCDC.YUseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
@@ -2379,7 +2379,7 @@ namespace WindOINV3.Serialization.PartObjects
             int textLen = 0;
             int spaceFillerDummyByte = 0;
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
@@ -2438,7 +2438,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.labelDataStruct.FontType = Helper.GetChartTypeByFontIndex(barChartCDC.AxisData.XScalePageStr.FontIndex, barChartCDC.FontType);
                 }
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {

@@ -565,7 +565,7 @@ namespace WindOINV3.Serialization.PartObjects
             if ((0 == this.m_ActionDataRange1Struct.m_iOnData) &&
                 (false == BitOperations.GetBitAtPosition((ushort)this.m_ActionDataRange1Struct.m_byActionMode, 5)))
             {
-                bitButtonCDC.ActionMode = eActionMode.MOMENTARY;
+                bitButtonCDC.ActionMode = eActionMode.E_MOMENTARY;
             }
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
                 (false == BitOperations.GetBitAtPosition((ushort)this.m_ActionDataRange1Struct.m_byActionMode, 5)) &&
@@ -625,7 +625,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.BIT_ON:
                 case eActionMode.BIT_ON_2:
                 case eActionMode.BIT_INVERSE:
-                case eActionMode.MOMENTARY:
+                case eActionMode.E_MOMENTARY:
                 case eActionMode.TOOGLE:
                     // 4 matches the int m_iCurrentMode that WriteBitCommandData puts right after
                     // the header.
@@ -702,7 +702,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_ActionDataRange1Struct.m_iOnData = 1;
                     this.m_ActionDataRange1Struct.m_byToggle = 1;
                     break;
-                case eActionMode.MOMENTARY:
+                case eActionMode.E_MOMENTARY:
                     BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 5, false);
                     this.m_ActionDataRange1Struct.m_iOnData = 0;
                     break;
@@ -722,7 +722,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (l_pBitButtonCDC.ActionMode)
             {
                 case eActionMode.BIT_ON:
-                case eActionMode.MOMENTARY:
+                case eActionMode.E_MOMENTARY:
                 case eActionMode.TOOGLE:
                 case eActionMode.BIT_ON_2:
                 case eActionMode.DATA_MOVE:
@@ -866,7 +866,7 @@ namespace WindOINV3.Serialization.PartObjects
             lineComponent.StartPoint = new Point(pPartDataCDC.ptStart.X, pPartDataCDC.ptStart.Y);
             lineComponent.EndPoint = new Point(pPartDataCDC.ptEnd.X, pPartDataCDC.ptEnd.Y);
             // Layer flag 1 means front, and any other value means back.
-            lineComponent.LayerOrder = (this.m_PDButtonDataRange.layerFlg == 1 ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK);
+            lineComponent.LayerOrder = (this.m_PDButtonDataRange.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER);
 
             return lineComponent;
         }

@@ -633,7 +633,7 @@ namespace WindOINV3.Serialization.PartObjects
             partComponent.StartPoint = new Point(labelCDC.ptStart.X, labelCDC.ptStart.Y);
             partComponent.EndPoint = new Point(labelCDC.ptEnd.X, labelCDC.ptEnd.Y);
             // Layer 1 means front, and any other value means back.
-            partComponent.LayerOrder = (actionDataRange1Struct.Layer == 1) ? LayerOrderFrontBack.front : LayerOrderFrontBack.back;
+            partComponent.LayerOrder = (actionDataRange1Struct.Layer == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             calendarCDC.EntityType = (eEntityType.ENT_PART_CALENDAR);
             m_sPartsName = calendarCDC.PartName;
@@ -1229,7 +1229,7 @@ namespace WindOINV3.Serialization.PartObjects
             // SetPrimaryDataRange1Struct. The BlockSize sum below depends on them, so this call
             // must come first.
             SetPrimaryDataRange1Struct(calendarCDC, cdc);
-            actionDataRange1Struct.Layer = component.LayerOrder == LayerOrderFrontBack.front ? (byte)1 : ((byte)0);
+            actionDataRange1Struct.Layer = component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? (byte)1 : ((byte)0);
             // StringSize is the example text length rounded up to a multiple of 4, and BlockSize
             // then adds the optional fixed blocks. For example, text of 18 bytes gives 20, plus 24
             // for AM/PM, plus 84 for custom weekdays (7 x 12), plus 144 for custom months (12 x
@@ -1422,10 +1422,10 @@ namespace WindOINV3.Serialization.PartObjects
                 {
                     case TDWEnabled.TDWEnabled_TimeDateWeek: SetTimeSettings(calendarCDC); SetDateSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
                     case TDWEnabled.TDWEnabled_JustDate: SetDateSettings(calendarCDC); break;
-                    case TDWEnabled.TDWEnabled_DateWeek: SetDateSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
+                    case TDWEnabled.DateWeek: SetDateSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
                     case TDWEnabled.TDWEnabled_JustTime: SetTimeSettings(calendarCDC); break;
-                    case TDWEnabled.TDWEnabled_TimeDate: SetTimeSettings(calendarCDC); SetDateSettings(calendarCDC); break;
-                    case TDWEnabled.TDWEnabled_TimeWeek: SetTimeSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
+                    case TDWEnabled.TimeDate: SetTimeSettings(calendarCDC); SetDateSettings(calendarCDC); break;
+                    case TDWEnabled.TimeWeek: SetTimeSettings(calendarCDC); SetWeekSettings(calendarCDC); break;
                     case TDWEnabled.TDWEnabled_JustWeek: SetWeekSettings(calendarCDC); break;
                 }
             }
@@ -1585,17 +1585,17 @@ namespace WindOINV3.Serialization.PartObjects
             Int16 u_sTextPtX = 0;
             switch (calendarCDC.TextAlignHorizontal)
             {
-                case eTextAlign.left:
+                case eTextAlign.E_ALIGN_LEFT:
                     // Left and top alignment start one pixel inside the action box. Right and
                     // bottom end one pixel inside it.
                     u_sTextPtX = (Int16)(a_rectActBox.Left + 1);
                     break;
-                case eTextAlign.center:
+                case eTextAlign.E_ALIGN_CENTER:
                     // The centre is the integer mean of the edges, so Left 10 and Right 61 give
                     // 35.
                     u_sTextPtX = (Int16)((a_rectActBox.Left + a_rectActBox.Right) / 2);
                     break;
-                case eTextAlign.right:
+                case eTextAlign.E_ALIGN_RIGHT:
                     u_sTextPtX = (Int16)(a_rectActBox.Right - 1); /*To align correctly at right a character in bitmap*/
                     break;
                 default:
@@ -1610,13 +1610,13 @@ namespace WindOINV3.Serialization.PartObjects
             Int16 u_sTextPtY = 0;
             switch (calendarCDC.TextAlignVertical)
             {
-                case eTextAlign.top:
+                case eTextAlign.E_ALIGN_TOP:
                     u_sTextPtY = (Int16)(a_rectActBox.Top + 1);
                     break;
                 case eTextAlign.middle:
                     u_sTextPtY = (Int16)((a_rectActBox.Top + a_rectActBox.Bottom) / 2);
                     break;
-                case eTextAlign.bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     u_sTextPtY = (Int16)(a_rectActBox.Bottom - 1); /*To align correctly at bottom a character in bitmap*/
                     break;
                 default:

@@ -894,7 +894,7 @@ namespace WindOINV3.Serialization.PartObjects
 
 		private void SetPrimaryDataRange1Struct(CharacterInputCDC characterInputCDC, LayerOrderFrontBack layer)
 		{
-			primaryDataRange1Struct.layerFlg = (byte)((layer == LayerOrderFrontBack.FRONT) ? 1u : 0u);
+			primaryDataRange1Struct.layerFlg = (byte)((layer == LayerOrderFrontBack.FRONT_LAYER) ? 1u : 0u);
 			primaryDataRange1Struct.point1X = 0;
 			primaryDataRange1Struct.point1Y = 0;
 			// Stored as the span between the corners with the origin at 0,0. Unlike the display
@@ -980,7 +980,7 @@ namespace WindOINV3.Serialization.PartObjects
 			case eTextAlign.SET_LEFT:
 				result = (short)(rectActBox.Left + 1);
 				break;
-			case eTextAlign.CENTER:
+			case eTextAlign.E_ALIGN_CENTER:
 				result = (short)((rectActBox.Left + rectActBox.Right) / 2);
 				break;
 			case eTextAlign.SET_RIGHT:
@@ -998,7 +998,7 @@ namespace WindOINV3.Serialization.PartObjects
 			case eTextAlign.SET_TOP:
 				result = (short)(rectActBox.Top + 1);
 				break;
-			case eTextAlign.CENTER:
+			case eTextAlign.E_ALIGN_CENTER:
 				result = (short)((rectActBox.Top + rectActBox.Bottom) / 2);
 				break;
 			case eTextAlign.SET_BOTTOM:
@@ -1059,7 +1059,7 @@ namespace WindOINV3.Serialization.PartObjects
 			ScreenCountManager = screenCountManager;
 			EntityId = ++screenCountManager.CharacterInputCounter;
 			PartObjectComponent partObjectComponent = new PartObjectComponent(EntityId, "CHARACTERINPUT");
-			partObjectComponent.LayerOrder = ((primaryDataRange1Struct.layerFlg == 1) ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK);
+			partObjectComponent.LayerOrder = ((primaryDataRange1Struct.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER);
 			PartLabelCDC partLabelCDC = ((ShapeComponent)partObjectComponent).partDataCDC as PartLabelCDC;
 			PartDataCDC partDataCDC = ((ShapeComponent)partObjectComponent).partDataCDC;
 			CharacterInputCDC characterInputCDC = ((ShapeComponent)partObjectComponent).partDataCDC as CharacterInputCDC;

@@ -1327,26 +1327,26 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Unknown characters map to Question. The quote, ampersand, apostrophe, brackets and
             // comma leave it as Question.
-            eErrorSign eDataRangeSymbol = eErrorSign.Question;
+            eErrorSign eDataRangeSymbol = eErrorSign.E_QUESTION;
             switch (eErrorSignChar)
             {
                 case (byte)' ':
-                    eDataRangeSymbol = eErrorSign.Space;
+                    eDataRangeSymbol = eErrorSign.E_SPACE;
                     break;
                 case (byte)'#':
                     eDataRangeSymbol = eErrorSign.Pound;
                     break;
                 case (byte)'%':
-                    eDataRangeSymbol = eErrorSign.Percent;
+                    eDataRangeSymbol = eErrorSign.E_PERCENT;
                     break;
                 case (byte)'$':
-                    eDataRangeSymbol = eErrorSign.Dollar;
+                    eDataRangeSymbol = eErrorSign.E_DOLLAR;
                     break;
                 case (byte)'-':
-                    eDataRangeSymbol = eErrorSign.Minus;
+                    eDataRangeSymbol = eErrorSign.E_MINUS;
                     break;
                 case (byte)'@':
-                    eDataRangeSymbol = eErrorSign.At;
+                    eDataRangeSymbol = eErrorSign.E_AT;
                     break;
                 case (byte)'*':
                     eDataRangeSymbol = eErrorSign.Asterisk;
@@ -1355,7 +1355,7 @@ namespace WindOINV3.Serialization.PartObjects
                     eDataRangeSymbol = eErrorSign.Exclamation;
                     break;
                 case (byte)'+':
-                    eDataRangeSymbol = eErrorSign.Plus;
+                    eDataRangeSymbol = eErrorSign.E_PLUS;
                     break;
                 case (byte)'"':
                 case (byte)'&':
@@ -1366,7 +1366,7 @@ namespace WindOINV3.Serialization.PartObjects
                     //>These characters are not handled.
                     break;
                 default:
-                    eDataRangeSymbol = eErrorSign.Question;
+                    eDataRangeSymbol = eErrorSign.E_QUESTION;
                     break;
             }
             return eDataRangeSymbol;
@@ -1376,25 +1376,25 @@ namespace WindOINV3.Serialization.PartObjects
             byte errorCharacterValue = (byte)'?';
             switch (eErrorSign)
             {
-                case eErrorSign.Question:
+                case eErrorSign.E_QUESTION:
                     errorCharacterValue = (byte)'?';
                     break;
-                case eErrorSign.Space:
+                case eErrorSign.E_SPACE:
                     errorCharacterValue = (byte)' ';
                     break;
                 case eErrorSign.Pound:
                     errorCharacterValue = (byte)'#';
                     break;
-                case eErrorSign.Percent:
+                case eErrorSign.E_PERCENT:
                     errorCharacterValue = (byte)'%';
                     break;
-                case eErrorSign.Dollar:
+                case eErrorSign.E_DOLLAR:
                     errorCharacterValue = (byte)'$';
                     break;
-                case eErrorSign.Minus:
+                case eErrorSign.E_MINUS:
                     errorCharacterValue = (byte)'-';
                     break;
-                case eErrorSign.At:
+                case eErrorSign.E_AT:
                     errorCharacterValue = (byte)'@';
                     break;
                 case eErrorSign.Asterisk:
@@ -1403,7 +1403,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eErrorSign.Exclamation:
                     errorCharacterValue = (byte)'!';
                     break;
-                case eErrorSign.Plus:
+                case eErrorSign.E_PLUS:
                     errorCharacterValue = (byte)'+';
                     break;
                 default:
@@ -1460,7 +1460,7 @@ namespace WindOINV3.Serialization.PartObjects
                winFontPtrTable.DeNumChaPtrs[i] = tempSize;
             }
          }
-         if (displayMode != 0 || (partCommCDC.DisplayType == eDisplayType.Hex && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_CHECKED))
+         if (displayMode != 0 || (partCommCDC.DisplayType == eDisplayType.E_HEX_DISPLAY && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_CHECKED))
          {
             // The index matches the HeNumChaPtrs order A to F.
             string[] hex = { "A", "B", "C", "D", "E", "F" };
@@ -1643,13 +1643,13 @@ namespace WindOINV3.Serialization.PartObjects
                 case eFloatingSymbol.Dot:
                     floatStr = ".";
                     break;
-                case eFloatingSymbol.Colon:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     floatStr = ":";
                     break;
                 case eFloatingSymbol.SemiColon:
                     floatStr = ";";
                     break;
-                case eFloatingSymbol.Comma:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     floatStr = ",";
                     break;
                 case eFloatingSymbol.BackSlash:
@@ -1686,25 +1686,25 @@ namespace WindOINV3.Serialization.PartObjects
             string errorChar = string.Empty;
             switch (errorSign)
             {
-                case eErrorSign.Question:
+                case eErrorSign.E_QUESTION:
                     errorChar = "?";
                     break;
-                case eErrorSign.Space:
+                case eErrorSign.E_SPACE:
                     errorChar = ' '.ToString();
                     break;
                 case eErrorSign.Pound:
                     errorChar = "#";
                     break;
-                case eErrorSign.Percent:
+                case eErrorSign.E_PERCENT:
                     errorChar = "%";
                     break;
-                case eErrorSign.Dollar:
+                case eErrorSign.E_DOLLAR:
                     errorChar = '$'.ToString();
                     break;
-                case eErrorSign.Minus:
+                case eErrorSign.E_MINUS:
                     errorChar = '-'.ToString();
                     break;
-                case eErrorSign.At:
+                case eErrorSign.E_AT:
                     errorChar = "@";
                     break;
                 case eErrorSign.Asterisk:
@@ -1713,7 +1713,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eErrorSign.Exclamation:
                     errorChar = "!";
                     break;
-                case eErrorSign.Plus:
+                case eErrorSign.E_PLUS:
                     errorChar = "+";
                     break;
             }

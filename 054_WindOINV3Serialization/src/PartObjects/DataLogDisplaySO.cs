@@ -291,7 +291,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Every order other than Descending is written as 1 (ascending). On read, any value
             // other than 0 or 1 leaves SortOrder as it is.
-            this.primaryDataRange3Struct.sortType = (byte)((dataLogDisplayCDC.SortOrder != eSortOrder.Descending) ? 1 : 0);
+            this.primaryDataRange3Struct.sortType = (byte)((dataLogDisplayCDC.SortOrder != eSortOrder.E_SORT_DESCENDING) ? 1 : 0);
 
             // Label Visibility
             BitOperations.SetBitAtPosition(ref this.primaryDataRange3Struct.showItems, 0, dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED);
@@ -502,15 +502,15 @@ namespace WindOINV3.Serialization.PartObjects
             byte alignByte = 0;
             switch (textAlign)
             {
-                case eTextAlign.Left:
+                case eTextAlign.E_ALIGN_LEFT:
                     alignByte = 1;
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     alignByte = 2;
                     break;
 
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                     alignByte = 3;
                     break;
 
@@ -1134,10 +1134,10 @@ namespace WindOINV3.Serialization.PartObjects
             switch (this.primaryDataRange3Struct.sortType)
             {
                 case 0:
-                    dataLogDisplayCDC.SortOrder = eSortOrder.Descending;
+                    dataLogDisplayCDC.SortOrder = eSortOrder.E_SORT_DESCENDING;
                     break;
                 case 1:
-                    dataLogDisplayCDC.SortOrder = eSortOrder.Ascending;
+                    dataLogDisplayCDC.SortOrder = eSortOrder.E_SORT_ASCENDING;
                     break;
             }
 
@@ -1190,7 +1190,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                 // ChannelNo is used as 1-based here. A channel number of 0 would index -1 and
                 // throw.
-                if (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[dataLogdisplayCDC.ChannelNo - 1].LogFunction == eEnableStatus.Disable)
+                if (ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[dataLogdisplayCDC.ChannelNo - 1].LogFunction == eEnableStatus.E_DISABLE)
                 {
                     Helper.SetDefatulWidth(dataLogdisplayCDC.ChannelNo, dataSettings, ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[dataLogdisplayCDC.ChannelNo - 1], dataLogdisplayCDC.FontIndex);
                     dataLogdisplayCDC.DataSettings = dataSettings;
@@ -1330,20 +1330,20 @@ namespace WindOINV3.Serialization.PartObjects
         /// <returns>The eTextAlign enum.</returns>
         private eTextAlign GetAlignData(byte alignType)
         {
-            eTextAlign textAlign = eTextAlign.Left;
+            eTextAlign textAlign = eTextAlign.E_ALIGN_LEFT;
             switch (alignType)
             {
                 case 1:
-                    textAlign = eTextAlign.Left;
+                    textAlign = eTextAlign.E_ALIGN_LEFT;
                     break;
                 case 2:
-                    textAlign = eTextAlign.Center;
+                    textAlign = eTextAlign.E_ALIGN_CENTER;
                     break;
                 case 3:
-                    textAlign = eTextAlign.Right;
+                    textAlign = eTextAlign.E_ALIGN_RIGHT;
                     break;
                 default:
-                    textAlign = eTextAlign.Left;
+                    textAlign = eTextAlign.E_ALIGN_LEFT;
                     break;
             }
 

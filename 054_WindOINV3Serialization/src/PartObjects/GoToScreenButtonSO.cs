@@ -894,7 +894,7 @@ namespace WindOINV3.Serialization.PartObjects
             component.StartPoint = new System.Drawing.Point( ShapeData.ptStart.X, ShapeData.ptStart.Y );
             component.EndPoint = new System.Drawing.Point( ShapeData.ptEnd.X, ShapeData.ptEnd.Y );
             // The layer comes from the stored flag: 1 means front, anything else means back.
-            component.LayerOrder = ( m_ShapeData.layerFlg == 1 ) ? LayerOrderFrontBack.eLayerFront : LayerOrderFrontBack.eLayerBack;
+            component.LayerOrder = ( m_ShapeData.layerFlg == 1 ) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             return component;
         }
 

@@ -496,7 +496,7 @@ namespace WindOINV3.Serialization.PartObjects
             component.EndPoint = new Point(partDataCDC.ptEnd.X, partDataCDC.ptEnd.Y);
 
             gotoScreenButtonCDC.Comment = m_sComment;
-            gotoScreenButtonCDC.EntityType = eEntityType.GoToScreenButton;
+            gotoScreenButtonCDC.EntityType = eEntityType.E_GOTOSCREENBUTTON;
 
             switch (m_HeaderRangeStruct.m_byPartID)
             {

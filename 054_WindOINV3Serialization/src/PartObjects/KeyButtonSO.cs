@@ -660,7 +660,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetData(ref tmpPartLabelCDC, out layerType);
 
 			comp.LayerOrder =layerType;
-            tmpKeyBtnCDC.EntityType = eEntityType.KEYBUTTON;
+            tmpKeyBtnCDC.EntityType = eEntityType.E_KEYBUTTON;
 
             // The stored mode value is narrowed to short before it is converted back.
             tmpKeyBtnCDC.CurrentMode = GetCurrentMode((short)m_HeaderRangeStruct.m_iCurrentMode);
@@ -674,7 +674,7 @@ namespace WindOINV3.Serialization.PartObjects
             //Action_Multiの場合設定
             if (z.m_byActionOrViewMode.GetBitAtPosition(2))
             {
-                tmpKeyBtnCDC.ActionModeForMultiFunction = eActionMode.Multi;
+                tmpKeyBtnCDC.ActionModeForMultiFunction = eActionMode.E_MULTI;
             }
             else if (!z.m_byActionOrViewMode.GetBitAtPosition(2))
             {
@@ -755,7 +755,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             GetDataForMultiFunctionButton(ref tmpPartLabelCDC);
 
-            tmpKeyBtnCDC.EntityType = eEntityType.KEYBUTTON;
+            tmpKeyBtnCDC.EntityType = eEntityType.E_KEYBUTTON;
 
             tmpKeyBtnCDC.CurrentMode = GetCurrentMode((short)m_HeaderRangeStruct.m_iCurrentMode);
 
@@ -766,7 +766,7 @@ namespace WindOINV3.Serialization.PartObjects
             //Action_Multiの場合設定
             if (z.m_byActionOrViewMode.GetBitAtPosition(2))
             {
-                tmpKeyBtnCDC.ActionModeForMultiFunction = eActionMode.Multi;
+                tmpKeyBtnCDC.ActionModeForMultiFunction = eActionMode.E_MULTI;
             }
             else if (!z.m_byActionOrViewMode.GetBitAtPosition(2))
             {
@@ -821,7 +821,7 @@ namespace WindOINV3.Serialization.PartObjects
             comp.EndPoint = new Point(tmpPartLabelCDC.ptEnd.X, tmpPartLabelCDC.ptEnd.Y);
 
             // Any layer flag other than 1 maps to back.
-            comp.LayerOrder = z.layerFlg == 1 ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK;
+            comp.LayerOrder = z.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             return comp;
         }
@@ -911,7 +911,7 @@ namespace WindOINV3.Serialization.PartObjects
                     case eActionMode.Normal:
                         z.m_byActionOrViewMode.SetBitAtPosition(2, false);
                        break;
-                    case eActionMode.Multi:
+                    case eActionMode.E_MULTI:
                         z.m_byActionOrViewMode.SetBitAtPosition(2, true);
                         break;
                 } 

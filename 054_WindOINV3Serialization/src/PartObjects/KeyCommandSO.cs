@@ -164,7 +164,7 @@ namespace WindOINV3.Serialization.PartObjects
             // The part-library backup is restored before the general part data is filled in.
             this.GetBackupDeviceDataForPartLibrary(partDataCdc);
             this.GetData(ref partDataCdc);
-            keyCommandCdc.EntityType = eEntityType.KEY_COMMAND;
+            keyCommandCdc.EntityType = eEntityType.E_KEYCOMMAND;
             keyCommandCdc.Comment = this.m_sComment;
             keyCommandCdc.CurrentMode = this.GetCurrentMode((short)this.m_HeaderRangeStruct.m_iCurrentMode);
             keyCommandCdc.KeyCode = this.m_ActionDataRange1Struct.m_iOnData;

@@ -399,7 +399,7 @@ namespace WindOINV3.Serialization.PartObjects
             screenPart.ptEnd = new Point(this.m_ptLeftTop.X + this.displayDataRangeStruct.Width - 1, this.m_ptLeftTop.Y + this.displayDataRangeStruct.Height - 1);
             lineChartComponent.StartPoint = new Point(screenPart.ptStart.X, screenPart.ptStart.Y);
             lineChartComponent.EndPoint = new Point(screenPart.ptEnd.X, screenPart.ptEnd.Y);
-            lineChartComponent.LayerOrder = this.primaryDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            lineChartComponent.LayerOrder = this.primaryDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             lineChartCDC.ImageType = eImageType.Off;
             lineChartCDC.CurrentMode = this.headerRangeStruct.CurrentMode == 1 ? eCurrentMode.TouchTest : eCurrentMode.RunMode;
 

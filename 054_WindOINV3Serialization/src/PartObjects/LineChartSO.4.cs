@@ -95,19 +95,19 @@ namespace WindOINV3.Serialization.PartObjects
             // maps to REAL.
             byte byDataType = (byte)((byte)yStr.DataType & 0x0F);
             // Codes with no case below, including 0x00, fall back to WORD.
-            eDataType enumDataType = eDataType.WORD;
+            eDataType enumDataType = eDataType.E_DT_WORD;
             switch (byDataType)
             {
                 case 0x01:
-                    enumDataType = eDataType.BIT;
+                    enumDataType = eDataType.E_DT_BIT;
                     break;
 
                 case 0x02:
-                    enumDataType = eDataType.WORD;
+                    enumDataType = eDataType.E_DT_WORD;
                     break;
 
                 case 0x03:
-                    enumDataType = eDataType.INTEGER;
+                    enumDataType = eDataType.E_DT_INTEGER;
                     break;
 
                 case 0x09:
@@ -379,7 +379,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Time format 0 sets only ClockType and leaves Time unchanged. Codes above 3
                 // change nothing.
                 case 0:
-                    cdc.ClockType = eClockTypeTrend.Time;
+                    cdc.ClockType = eClockTypeTrend.E_TIME_TREND;
                     break;
 
                 case 1:

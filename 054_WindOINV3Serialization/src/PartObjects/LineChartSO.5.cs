@@ -220,7 +220,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Primary Data Range1
             this.SetPrimaryDataRange1Struct(lineChartCDC);
             // The layer flag is 1 for the front layer and 0 for the back layer.
-            this.primaryDataRange1Struct.LayerFlg = (byte)(component.LayerOrder == CDC.LayerOrderFrontBack.FRONT ? 1 : 0);
+            this.primaryDataRange1Struct.LayerFlg = (byte)(component.LayerOrder == CDC.LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
 
             // The scroll number is only taken for historical and fixed-date charts. For other
             // chart types the previous value of scrollNumber is kept.

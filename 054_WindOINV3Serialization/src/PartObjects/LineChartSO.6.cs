@@ -43,7 +43,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 4, false);
                 }
-                else if (eDateType.eMMDDYY == cdc.DateType)
+                else if (eDateType.E_MMDDYY == cdc.DateType)
                 {
                     BitOperations.SetBitAtPosition(ref dateFormat, 2, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, true);
@@ -55,7 +55,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, false);
                     BitOperations.SetBitAtPosition(ref dateFormat, 4, true);
                 }
-                else if (eDateType.eDDMMYY == cdc.DateType)
+                else if (eDateType.E_DDMMYY == cdc.DateType)
                 {
                     BitOperations.SetBitAtPosition(ref dateFormat, 2, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, false);
@@ -423,7 +423,7 @@ namespace WindOINV3.Serialization.PartObjects
             if (objLineChartCDC.LineChartType == eLineChartType.Revolution ||
                 objLineChartCDC.LineChartType == eLineChartType.Roll)
             {
-                if (eMinMaxMode.Device == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint)
+                if (eMinMaxMode.E_DEVICE_MINMAX == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint)
                 {
                     SerializationManager.Default.GetDeviceInfo(objLineChartCDC.AxisData.XAxisData.DisplayPointDevice,
                             ref this.primaryDataRange2Struct.DisplayPoint.DeviceInfo);
@@ -435,7 +435,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             if (objLineChartCDC.LineChartType == eLineChartType.Roll)
             {
-                if (eMinMaxMode.Device == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize)
+                if (eMinMaxMode.E_DEVICE_MINMAX == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize)
                 {
                     SerializationManager.Default.GetDeviceInfo(objLineChartCDC.AxisData.XAxisData.ScrollSizeDevice,
                             ref this.primaryDataRange2Struct.ScrollSize.DeviceInfo);
@@ -536,7 +536,7 @@ namespace WindOINV3.Serialization.PartObjects
                         yStruct.maximumStruct.MaxUnionData.NonFloatMaxVal[0] = (UInt32)Convert.ToDouble(yScaleStr.Max, CultureInfo.InvariantCulture);
                     }
                     break;
-                case eMinMaxMode.Device:
+                case eMinMaxMode.E_DEVICE_MINMAX:
                     BitOperations.SetBitAtPosition(ref yStruct.DeviceFlag, 1, true);
                     SerializationManager.Default.GetDeviceInfo(yScaleStr.MaxDevice, ref yStruct.maximumStruct.MaxUnionData.MaxDeviceInfo);
                     break;

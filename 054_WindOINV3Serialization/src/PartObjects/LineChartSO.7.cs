@@ -34,7 +34,7 @@ namespace WindOINV3.Serialization.PartObjects
 			var structure = yAxisStr;
 			switch (yScaleStr.ValueDeviceMode_Min)
 			{
-				case eMinMaxMode.ValueType:
+				case eMinMaxMode.E_VALUE_MINMAX:
 					BitOperations.SetBitAtPosition(ref structure.DeviceFlag, 0, false);
 					// Only ASCII_F stores a float. Every other data type truncates the parsed
 					// double into a UInt32. A negative value, or one above UInt32.MaxValue, gives
@@ -45,7 +45,7 @@ namespace WindOINV3.Serialization.PartObjects
 						structure.minimumStruct.MinUnionData.NonFloatMinVal[0] = (System.UInt32)Convert.ToDouble(yScaleStr.Min, CultureInfo.InvariantCulture);
 					break;
 
-				case eMinMaxMode.DeviceMode:
+				case eMinMaxMode.E_DEVICE_MINMAX:
 					BitOperations.SetBitAtPosition(ref structure.DeviceFlag, 0, true);
 					SerializationManager.Default.GetDeviceInfo(yScaleStr.MinDevice, ref structure.minimumStruct.MinUnionData.MinDeviceInfo);
 					break;
@@ -79,7 +79,7 @@ namespace WindOINV3.Serialization.PartObjects
 					BitOperations.SetBitAtPosition(ref structure.DataType, 1, true);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 3, true);
 					break;
-				case eDataType.INTEGER:
+				case eDataType.E_DT_INTEGER:
 					BitOperations.SetBitAtPosition(ref structure.DataType, 0, true);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 1, false);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 2, false);
@@ -218,7 +218,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// The scale block total counts the scale fields, a whole label block, the padded text
 			// and the font block. Its cast to byte wraps above 255 just like the label total.
 			structure.yAxisScaleDataStruct.TotalByte = (byte)(GetScaleStructSize() + GetLabelStructSize() + len + dummy6 + 1 + GetScaleDataStruct2Size());
-			if (scaleStr.ValueDeviceMode_Max == eMinMaxMode.ValueType)
+			if (scaleStr.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
 			{
 				if (eDataType.ASCII_F == scaleStr.DataType)
 					structure.yAxisScaleDataStruct.MaxStruct.MaxUnionData.FloatMaxValue[0] = (System.Single)Convert.ToDouble(scaleStr.Max, CultureInfo.InvariantCulture);
@@ -232,7 +232,7 @@ namespace WindOINV3.Serialization.PartObjects
 				// SetDataForMinimum.
 				structure.yAxisScaleDataStruct.MaxStruct = new MAX_STRUCT(true);
 			}
-			if (scaleStr.ValueDeviceMode_Min == eMinMaxMode.ValueType)
+			if (scaleStr.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
 			{
 				if (eDataType.ASCII_F == scaleStr.DataType)
 					structure.yAxisScaleDataStruct.MinStruct.MinUnionData.FloatMinValue[0] = (System.Single)Convert.ToDouble(scaleStr.Min, CultureInfo.InvariantCulture);
@@ -469,14 +469,14 @@ namespace WindOINV3.Serialization.PartObjects
 		/// </summary>
 		private eLineStyle GetGridType(byte a_GridType)
 		{
-			eLineStyle gridType = eLineStyle.Solid;
+			eLineStyle gridType = eLineStyle.E_SOLID;
 			switch (a_GridType)
 			{
 				case (byte)GridTypeValue.SOLID:
-					gridType = eLineStyle.Solid;
+					gridType = eLineStyle.E_SOLID;
 					break;
 				case (byte)GridTypeValue.DOTTED:
-					gridType = eLineStyle.Dotted;
+					gridType = eLineStyle.E_DOTTED;
 					break;
 				case (byte)GridTypeValue.DOT_DASH:
 					gridType = eLineStyle.Dash_Dotted;

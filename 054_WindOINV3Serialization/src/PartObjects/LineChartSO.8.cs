@@ -621,7 +621,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eLineStyle.Line_Dot_L:
                     returnValue = 5;
                     break;
-                case eLineStyle.Solid_Line:
+                case eLineStyle.E_SOLID:
                     returnValue = 6;
                     break;
             }
@@ -667,17 +667,17 @@ namespace WindOINV3.Serialization.PartObjects
         {
             byte lineStyleValue = 0;
 
-            if (penData.LineColorValue == eMinMaxMode.Device)
+            if (penData.LineColorValue == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref lineStyleValue, 0, true);
 
             }
-            if (penData.LineTypeValue == eMinMaxMode.Device)
+            if (penData.LineTypeValue == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref lineStyleValue, 1, true);
 
             }
-            if (penData.LineSizeValue == eMinMaxMode.Device)
+            if (penData.LineSizeValue == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref lineStyleValue, 2, true);
 

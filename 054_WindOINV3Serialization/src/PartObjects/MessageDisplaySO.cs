@@ -642,7 +642,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                partLabelCDC.ImageType = eImageType.Picture;
+                partLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
             }
         }
 

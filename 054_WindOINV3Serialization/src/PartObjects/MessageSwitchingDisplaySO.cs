@@ -769,7 +769,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             // The layer flag is 1 for front and 0 for back.
-            actionDataRange.layerFlg = ( byte )( layerOrder == LayerOrderFrontBack.Front ? 1 : 0 );
+            actionDataRange.layerFlg = ( byte )( layerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0 );
             SetTriggerDeviceData( objMessageSwitchingDisplayCDC );
 
             SetTextPoint( objMessageSwitchingDisplayCDC, rectActBox );
@@ -920,7 +920,7 @@ namespace WindOINV3.Serialization.PartObjects
                 objMessageSwitchingDisplayCDC.SwitchingMethod = eSwitchingMethod.TagValueSetting;
             }
 
-            layer = actionDataRange.layerFlg == 1 ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            layer = actionDataRange.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             objMessageSwitchingDisplayCDC.TriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct( actionDataRange.objtriggerDevice, "WORD_R_RW" );
             if( Helper.IsOutLineFont( actionDataRange.fontType ) )
             {
@@ -1644,7 +1644,7 @@ namespace WindOINV3.Serialization.PartObjects
                 m_sPartsName = objMessageSwitchingDisplayCDC.PartName;
                 objMessageSwitchingDisplayCDC.CurrentMode = GetCurrentMode( ( short )headerRangeStruct.currentMode );
                 objMessageSwitchingDisplayCDC.Comment = m_sComment;
-                LayerOrderFrontBack layer = LayerOrderFrontBack.Back;
+                LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER;
                 GetActionDataRangeStruct( ref objMessageSwitchingDisplayCDC, ref partLabelCDC, out layer );
                 GetSettingsGridData( ref objMessageSwitchingDisplayCDC );
                 GetAppearanceDataRangeStruct( ref partCommonDataCDC );

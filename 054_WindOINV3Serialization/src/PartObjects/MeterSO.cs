@@ -1933,7 +1933,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Only the mode and the device address are set here; Max keeps whatever value it
                 // already had.
-                meterCDC.ValueDeviceMode_Max = eMinMaxMode.Device;
+                meterCDC.ValueDeviceMode_Max = eMinMaxMode.E_DEVICE_MINMAX;
                 meterCDC.MaxDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 this.actionDataRange1Struct.Maximum.MaxData.MaxDeviceInfo,
                                 "WORD_R_RW");
@@ -1956,7 +1956,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                meterCDC.ValueDeviceMode_Min = eMinMaxMode.Device;
+                meterCDC.ValueDeviceMode_Min = eMinMaxMode.E_DEVICE_MINMAX;
                 meterCDC.MinDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 this.actionDataRange1Struct.Minimum.MinData.MinDeviceInfo,
                                 "WORD_R_RW");
@@ -2145,7 +2145,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (meterCDC.ValueDeviceMode_Max)
             {
-                case eMinMaxMode.Value:
+                case eMinMaxMode.E_VALUE_MINMAX:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 1, false);
                     // Only slot [0] is filled; the float and integer forms are chosen by DataType.
                     // A negative Max cast to uint wraps, for example -1 becomes 0xFFFFFFFF, which
@@ -2160,7 +2160,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                     break;
-                case eMinMaxMode.Device:
+                case eMinMaxMode.E_DEVICE_MINMAX:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 1, true);
                     WindLDR.Globals.DEVICE_STRUCT deviceMax = new WindLDR.Globals.DEVICE_STRUCT();
                     SerializationManager.Default.GetDeviceInfo(
@@ -2179,7 +2179,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (meterCDC.ValueDeviceMode_Min)
             {
-                case eMinMaxMode.Value:
+                case eMinMaxMode.E_VALUE_MINMAX:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 0, false);
                     if (eDataType.FLOAT == meterCDC.DataType)
                     {
@@ -2191,7 +2191,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
 
                     break;
-                case eMinMaxMode.Device:
+                case eMinMaxMode.E_DEVICE_MINMAX:
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 0, true);
                     WindLDR.Globals.DEVICE_STRUCT deviceMin = new WindLDR.Globals.DEVICE_STRUCT();
                     SerializationManager.Default.GetDeviceInfo(
@@ -2499,7 +2499,7 @@ namespace WindOINV3.Serialization.PartObjects
             int iPad1 = 3 - (iLength % 4);
             this.scaleDataStruct.TotalByte = (byte)(80 + iLength + iPad1 + 1);
 
-            if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Value)
+            if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
             {
                 if (eDataType.FLOAT == meterCDC.DataType)
                 {
@@ -2515,7 +2515,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.MaxStruct = new MAX_STRUCT(true);
             }
 
-            if (meterCDC.ValueDeviceMode_Min == eMinMaxMode.Value)
+            if (meterCDC.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
             {
                 if (eDataType.FLOAT == meterCDC.DataType)
                 {
@@ -2709,7 +2709,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Bits 2 to 5 mark limits 1 to 4 as device sourced. They are set for all four limits,
             // even those beyond NoOfRanges.
-            if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.Value)
+            if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 2, false);
             }
@@ -2718,7 +2718,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 2, true);
             }
 
-            if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.Value)
+            if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 3, false);
             }
@@ -2727,7 +2727,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 3, true);
             }
 
-            if (meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.Value)
+            if (meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.E_VALUE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 4, false);
             }
@@ -2736,7 +2736,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 4, true);
             }
 
-            if (meterCDC.ValueDeviceMode_Limit4 == eMinMaxMode.Value)
+            if (meterCDC.ValueDeviceMode_Limit4 == eMinMaxMode.E_VALUE_MINMAX)
             {
                 BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.MeterCondition, 5, false);
             }
@@ -2751,7 +2751,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (meterCDC.NoOfRanges)
             {
                 case 1:
-                    if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Value)
+                    if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                     {
                         this.arrRangeData[0].BoundryValue.MinData.NonFloatMinVal[0] = (uint)meterCDC.Max;
                         this.arrRangeData[0].BoundryValue.MinData.FloatMinValue[0] = (float)meterCDC.Max;
@@ -2767,7 +2767,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                     break;
                 case 2:
-                    if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Value)
+                    if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                     {
                         this.arrRangeData[1].BoundryValue.MinData.NonFloatMinVal[0] = (uint)meterCDC.Max;
                         this.arrRangeData[1].BoundryValue.MinData.FloatMinValue[0] = (float)meterCDC.Max;
@@ -2781,7 +2781,7 @@ namespace WindOINV3.Serialization.PartObjects
                         this.arrRangeData[1].BoundryValue.MinData.MinDeviceInfo = deviceMax;
                     }
 
-                    if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.Value)
+                    if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX)
                     {
                         this.arrRangeData[0].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
                         this.arrRangeData[0].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
@@ -2798,7 +2798,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
                 case 3:
                     {
-                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[2].BoundryValue.MinData.NonFloatMinVal[0] = (uint)meterCDC.Max;
                             this.arrRangeData[2].BoundryValue.MinData.FloatMinValue[0] = (float)meterCDC.Max;
@@ -2812,7 +2812,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[2].BoundryValue.MinData.MinDeviceInfo = deviceMax;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[0].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
                             this.arrRangeData[0].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
@@ -2826,7 +2826,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[0].BoundryValue.MinData.MinDeviceInfo = deviceMin;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[1].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit2, CultureInfo.InvariantCulture);
                             this.arrRangeData[1].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit2, CultureInfo.InvariantCulture);
@@ -2844,7 +2844,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
                 case 4:
                     {
-                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[3].BoundryValue.MinData.NonFloatMinVal[0] = (uint)meterCDC.Max;
                             this.arrRangeData[3].BoundryValue.MinData.FloatMinValue[0] = (float)meterCDC.Max;
@@ -2858,7 +2858,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[3].BoundryValue.MinData.MinDeviceInfo = deviceMax;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[0].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
                             this.arrRangeData[0].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
@@ -2872,7 +2872,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[0].BoundryValue.MinData.MinDeviceInfo = deviceMin;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[1].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit2, CultureInfo.InvariantCulture);
                             this.arrRangeData[1].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit2, CultureInfo.InvariantCulture);
@@ -2886,7 +2886,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[1].BoundryValue.MinData.MinDeviceInfo = deviceMin;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[2].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit3, CultureInfo.InvariantCulture);
                             this.arrRangeData[2].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit3, CultureInfo.InvariantCulture);
@@ -2904,7 +2904,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
                 case 5:
                     {
-                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[4].BoundryValue.MinData.NonFloatMinVal[0] = (uint)meterCDC.Max;
                             this.arrRangeData[4].BoundryValue.MinData.FloatMinValue[0] = (float)meterCDC.Max;
@@ -2918,7 +2918,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[4].BoundryValue.MinData.MinDeviceInfo = deviceMax;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[0].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
                             this.arrRangeData[0].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit1, CultureInfo.InvariantCulture);
@@ -2932,7 +2932,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[0].BoundryValue.MinData.MinDeviceInfo = deviceMin;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[1].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit2, CultureInfo.InvariantCulture);
                             this.arrRangeData[1].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit2, CultureInfo.InvariantCulture);
@@ -2946,7 +2946,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[1].BoundryValue.MinData.MinDeviceInfo = deviceMin;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[2].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit3, CultureInfo.InvariantCulture);
                             this.arrRangeData[2].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit3, CultureInfo.InvariantCulture);
@@ -2960,7 +2960,7 @@ namespace WindOINV3.Serialization.PartObjects
                             this.arrRangeData[2].BoundryValue.MinData.MinDeviceInfo = deviceMin;
                         }
 
-                        if (meterCDC.ValueDeviceMode_Limit4 == eMinMaxMode.Value)
+                        if (meterCDC.ValueDeviceMode_Limit4 == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             this.arrRangeData[3].BoundryValue.MinData.NonFloatMinVal[0] = (uint)Convert.ToDouble(meterCDC.Limit4, CultureInfo.InvariantCulture);
                             this.arrRangeData[3].BoundryValue.MinData.FloatMinValue[0] = (float)Convert.ToDouble(meterCDC.Limit4, CultureInfo.InvariantCulture);
@@ -3002,7 +3002,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 2))
                 {
-                    meterCDC.ValueDeviceMode_Limit1 = eMinMaxMode.Value;
+                    meterCDC.ValueDeviceMode_Limit1 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
                         if (meterCDC.DataType == eDataType.BIN16)
@@ -3026,7 +3026,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
                 else
                 {
-                    meterCDC.ValueDeviceMode_Limit1 = eMinMaxMode.Device;
+                    meterCDC.ValueDeviceMode_Limit1 = eMinMaxMode.E_DEVICE_MINMAX;
                     meterCDC.Limit1Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 this.arrRangeData[0].BoundryValue.MinData.MinDeviceInfo,
                                 "WORD_R_RW");
@@ -3037,7 +3037,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 3))
                 {
-                    meterCDC.ValueDeviceMode_Limit2 = eMinMaxMode.Value;
+                    meterCDC.ValueDeviceMode_Limit2 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
                         if (meterCDC.DataType == eDataType.BIN16)
@@ -3057,7 +3057,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
                 else
                 {
-                    meterCDC.ValueDeviceMode_Limit2 = eMinMaxMode.Device;
+                    meterCDC.ValueDeviceMode_Limit2 = eMinMaxMode.E_DEVICE_MINMAX;
                     meterCDC.Limit2Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 this.arrRangeData[1].BoundryValue.MinData.MinDeviceInfo,
                                 "WORD_R_RW");
@@ -3068,7 +3068,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 4))
                 {
-                    meterCDC.ValueDeviceMode_Limit3 = eMinMaxMode.Value;
+                    meterCDC.ValueDeviceMode_Limit3 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
                         if (meterCDC.DataType == eDataType.BIN16)
@@ -3088,7 +3088,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
                 else
                 {
-                    meterCDC.ValueDeviceMode_Limit3 = eMinMaxMode.Device;
+                    meterCDC.ValueDeviceMode_Limit3 = eMinMaxMode.E_DEVICE_MINMAX;
                     meterCDC.Limit3Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 this.arrRangeData[2].BoundryValue.MinData.MinDeviceInfo,
                                 "WORD_R_RW");
@@ -3099,7 +3099,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.MeterCondition, 5))
                 {
-                    meterCDC.ValueDeviceMode_Limit4 = eMinMaxMode.Value;
+                    meterCDC.ValueDeviceMode_Limit4 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
                         if (meterCDC.DataType == eDataType.BIN16)
@@ -3119,7 +3119,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
                 else
                 {
-                    meterCDC.ValueDeviceMode_Limit4 = eMinMaxMode.Device;
+                    meterCDC.ValueDeviceMode_Limit4 = eMinMaxMode.E_DEVICE_MINMAX;
                     meterCDC.Limit4Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
                                 this.arrRangeData[3].BoundryValue.MinData.MinDeviceInfo,
                                 "WORD_R_RW");

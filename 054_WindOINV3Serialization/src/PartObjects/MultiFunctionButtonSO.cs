@@ -311,7 +311,7 @@ namespace WindOINV3.Serialization.PartObjects
                             break;
                         // A BitButton entry holds a BitWriteCommandCDC. The cast below expects
                         // that command type rather than BitButtonCDC.
-                        case eEntityType.BitButton:
+                        case eEntityType.E_BITBUTTON:
 
                             BitButtonCDC bitButtonCDC = new BitButtonCDC();
 
@@ -384,7 +384,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // The first cast is to WordWriteCommandCDC, while the remaining fields are
                         // read through WordButtonCDC. The entry must therefore be usable as both
                         // types.
-                        case eEntityType.WordButton:
+                        case eEntityType.E_WORDBUTTON:
 
                             WordButtonCDC wordButtonCDC = new WordButtonCDC();
                             wordButtonCDC.IsPartLibFirstSave = partLabelCDC.IsPartLibFirstSave;
@@ -464,7 +464,7 @@ namespace WindOINV3.Serialization.PartObjects
                         // A GotoScreenButton entry is rebuilt as a GotoScreenButtonCDC constructed
                         // with (0, 0), and the command's screen and position fields are then
                         // copied over.
-                        case eEntityType.GotoScreenButton:
+                        case eEntityType.E_GOTOSCREENBUTTON:
 
                             GotoScreenButtonCDC gotoScreenButtonCDC = new GotoScreenButtonCDC(0, 0);
                            
@@ -599,7 +599,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                         // Print buttons go through SetPrintCommandData, which follows the same
                         // sequence and replaces slot i.
-                        case eEntityType.PrintButton:
+                        case eEntityType.E_PRINTBUTTON:
 
                             SetPrintCommandData(component, partDataCDC, multiFunctionButtonCDC, i);
                             break;
@@ -614,7 +614,7 @@ namespace WindOINV3.Serialization.PartObjects
                 {                    
                     // Entries after the first are stored as command parts. They take their
                     // position from the multifunction button and are given a fixed OFF trigger.
-                    if (((ScreenEntityCDC)partDataCDC).EntityType == eEntityType.KeyCommand)
+                    if (((ScreenEntityCDC)partDataCDC).EntityType == eEntityType.E_KEYCOMMAND)
                     {
                         // KeyCommand entries are stored in the CDC list as KeyButtonCDC, which is
                         // why the fields are read through that type.
@@ -1329,7 +1329,7 @@ namespace WindOINV3.Serialization.PartObjects
                 bitWriteCommandCDC.PartName = bitButtonCDC.PartName;
                 // The Toggle action becomes Set in the command form. Every other mode is kept
                 // unchanged.
-                bitWriteCommandCDC.ActionMode = bitButtonCDC.ActionMode == eActionMode.Toggle ? eActionMode.Set : bitButtonCDC.ActionMode;
+                bitWriteCommandCDC.ActionMode = bitButtonCDC.ActionMode == eActionMode.E_TOGGLE ? eActionMode.E_SET : bitButtonCDC.ActionMode;
 
                 bitWriteCommandCDC.SDestinationDevice = bitButtonCDC.SDestinationDevice;
                 bitWriteCommandCDC.DestinationDevice = bitButtonCDC.DestinationDevice;
@@ -1354,7 +1354,7 @@ namespace WindOINV3.Serialization.PartObjects
                 WordWriteCommandCDC wordWriteCommandCDC = new WordWriteCommandCDC();
                 WordButtonCDC wordButtonCDC = (WordButtonCDC)partObjectComponent.partDataCDC;
                 wordWriteCommandCDC.PartName = wordButtonCDC.PartName;
-                wordWriteCommandCDC.ActionMode = wordButtonCDC.ActionMode == eActionMode.Toggle ? eActionMode.Set : wordButtonCDC.ActionMode;
+                wordWriteCommandCDC.ActionMode = wordButtonCDC.ActionMode == eActionMode.E_TOGGLE ? eActionMode.E_SET : wordButtonCDC.ActionMode;
                 wordWriteCommandCDC.DataType = wordButtonCDC.DataType;
                 wordWriteCommandCDC.SourceData = wordButtonCDC.SourceData;
                 wordWriteCommandCDC.CurrentMode = wordButtonCDC.CurrentMode;
@@ -1393,7 +1393,7 @@ namespace WindOINV3.Serialization.PartObjects
                 GotoScreenButtonCDC gotoScreenButtonCDC = new GotoScreenButtonCDC();
                 GotoScreenButtonCDC goToScreenButtonCDC = (GotoScreenButtonCDC)partObjectComponent.partDataCDC;
                 gotoScreenButtonCDC.PartName = goToScreenButtonCDC.PartName;
-                gotoScreenButtonCDC.ActionMode = goToScreenButtonCDC.ActionMode == eActionMode.Toggle ? eActionMode.Set : goToScreenButtonCDC.ActionMode;
+                gotoScreenButtonCDC.ActionMode = goToScreenButtonCDC.ActionMode == eActionMode.E_TOGGLE ? eActionMode.E_SET : goToScreenButtonCDC.ActionMode;
                 gotoScreenButtonCDC.ScreenCommand = goToScreenButtonCDC.ScreenCommand;
                 gotoScreenButtonCDC.ScreenNo = goToScreenButtonCDC.ScreenNo;
                 gotoScreenButtonCDC.CoordX = goToScreenButtonCDC.CoordX;
@@ -1762,20 +1762,20 @@ namespace WindOINV3.Serialization.PartObjects
                     case eEntityType.NarrowBitButton:
                         serializationObject = new KeyButtonSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.BitButton:
+                    case eEntityType.E_BITBUTTON:
                         serializationObject = new BitButtonSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.WordButton:
+                    case eEntityType.E_WORDBUTTON:
                         serializationObject = new WordButtonSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.GotoScreenButton:
+                    case eEntityType.E_GOTOSCREENBUTTON:
                         serializationObject = new GoToScreenButtonSO(this.ScreenCountManager);
                         break;
                     case eEntityType.Script:
                     case eEntityType.ScriptNarrow:
                         serializationObject = new ScriptButtonSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.PrintButton:
+                    case eEntityType.E_PRINTBUTTON:
                         serializationObject = new PrintButtonSO(this.ScreenCountManager);
                         break;
                 }
@@ -1790,7 +1790,7 @@ namespace WindOINV3.Serialization.PartObjects
                 serializationObject = null;
                 switch (mtCDC.LstCommandType[i].EntityType)
                 {
-                    case eEntityType.KeyCommand:
+                    case eEntityType.E_KEYCOMMAND:
                         serializationObject = new KeyCommandSO(this.ScreenCountManager);
                         break;
                     case eEntityType.BitWrite:

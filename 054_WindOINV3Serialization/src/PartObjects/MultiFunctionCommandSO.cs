@@ -514,7 +514,7 @@ namespace WindOINV3.Serialization.PartObjects
             component.StartPoint = new Point(this.m_ptLeftTop.X, this.m_ptLeftTop.Y);
             component.EndPoint = new Point(this.m_ptLeftTop.X + DEFAULT_COMMAND_WIDTH_AND_HEIGHT, this.m_ptLeftTop.Y + DEFAULT_COMMAND_WIDTH_AND_HEIGHT);
 
-            multiFunctionButtonCDC.EntityType = eEntityType.MULTIFUNCTION_COMMAND;
+            multiFunctionButtonCDC.EntityType = eEntityType.E_MULTIFUNCTION_COMMAND;
             multiFunctionButtonCDC.PartName = this.m_sPartsName;
             multiFunctionButtonCDC.Comment = this.m_sComment;
             multiFunctionButtonCDC.CurrentMode = GetCurrentMode(multiFunctionCommandDataStruct.currentMode);
@@ -839,7 +839,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         public override eEntityType GetEntityType()
         {
-            return eEntityType.MULTIFUNCTION_COMMAND;
+            return eEntityType.E_MULTIFUNCTION_COMMAND;
         }
 
         /// <summary>

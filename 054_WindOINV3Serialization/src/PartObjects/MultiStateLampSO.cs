@@ -289,7 +289,7 @@ namespace WindOINV3.Serialization.PartObjects
             headerRangeStruct.headerSize = (byte)GetHeaderSize();
             headerRangeStruct.currentMode = GetCurrentMode(multiStateLampCDC.CurrentMode);
 
-            actionDataRange1Struct.layer = (byte)(component.LayerOrder == LayerOrderFrontBack.Back ? 1 : 0);
+            actionDataRange1Struct.layer = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0);
 
             // State 0 whose image name equals the resource string for the "none" choice disables
             // the OFF state. GetData restores that name for state 0 when its image ID is 0.
@@ -399,7 +399,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Each state works on its own clone of the CDC. Per-state colours and the image ID
                 // set below then do not change the lamp's shared settings.
                 PartLabelCDC partLabelCDC = (PartLabelCDC)multiStateLampCDC.Clone();
-                Encoding encod = Helper.GetEncoding(partLabelCDC.FontIndex, eEntityType.MultiStateLamp, Convert.ToInt32(stateData.CodePage), isPartLibrary);
+                Encoding encod = Helper.GetEncoding(partLabelCDC.FontIndex, eEntityType.E_MULTISTATE_LAMP, Convert.ToInt32(stateData.CodePage), isPartLibrary);
                 lstEncoding.Add(encod);
                 PICTUREINDEXTABLERANGE1_STRUCT pictureIndexTableRange1Struct = new PICTUREINDEXTABLERANGE1_STRUCT(true);
                 PICTUREINDEXTABLERANGE2_STRUCT pictureIndexTableRange2Struct = new PICTUREINDEXTABLERANGE2_STRUCT(true);
@@ -828,7 +828,7 @@ namespace WindOINV3.Serialization.PartObjects
             EntityId = ++screenCountManager.MultiStateLampCounter;
 
             PartObjectComponent multiStateLampComponent = new PartObjectComponent(EntityId, "MULTISTATELAMP");
-            multiStateLampComponent.LayerOrder = (actionDataRange1Struct.layer == 1) ? LayerOrderFrontBack.Back : LayerOrderFrontBack.Front;
+            multiStateLampComponent.LayerOrder = (actionDataRange1Struct.layer == 1) ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             PartLabelCDC multiStateLampCDC = (multiStateLampComponent.partDataCDC as PartLabelCDC);
             PartDataCDC partDataCDC = multiStateLampComponent.partDataCDC;
             MultiStateLampCDC multiStatCDC = (multiStateLampComponent.partDataCDC as MultiStateLampCDC);
@@ -838,7 +838,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             GetData(ref partDataCDC);
 
-            multiStatCDC.EntityType = eEntityType.MultiStateLamp;
+            multiStatCDC.EntityType = eEntityType.E_MULTISTATE_LAMP;
             multiStatCDC.Comment = m_sComment;
             multiStateLampComponent.EntityID = (int)headerRangeStruct.partNo;
             multiStatCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
@@ -1235,7 +1235,7 @@ namespace WindOINV3.Serialization.PartObjects
                         lstFontDataStruct.Add(fontDataStruct);
                     }
                     int fontIndex = Helper.GetFontIndexByFontType(actionDataRange2Struct.fontType);
-                    Encoding encoding = Helper.GetEncoding(fontIndex, eEntityType.MultiStateLamp, Convert.ToInt32(cData), isPartLibrary);
+                    Encoding encoding = Helper.GetEncoding(fontIndex, eEntityType.E_MULTISTATE_LAMP, Convert.ToInt32(cData), isPartLibrary);
 
                     lstTextData.Add(br.ReadString(encoding));
 

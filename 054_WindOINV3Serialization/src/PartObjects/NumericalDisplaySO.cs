@@ -510,7 +510,7 @@ namespace WindOINV3.Serialization.PartObjects
             
             // Only the front layer maps to 1. Every other layer order is written as 0 and is read
             // back as BACK.
-            actionDataRange1Struct.layerFlg = (byte)(layer == LayerOrderFrontBack.FRONT ? 1 : 0);
+            actionDataRange1Struct.layerFlg = (byte)(layer == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
         }
         
         private void SetHeaderRangeStruct(NumericDisplayCDC objNumericalDisplayCDC)
@@ -622,7 +622,7 @@ namespace WindOINV3.Serialization.PartObjects
                         this.maxStruct.nonFloatVal[1] = 0;
                     }
                     break; 
-                case eMinMaxMode.DEVICE:
+                case eMinMaxMode.E_DEVICE_MINMAX:
                     {
                         BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.setMaxMinRptBlink, 2, true);
                         SerializationManager.Default.GetDeviceInfo(objNumericalDisplayCDC.commonDataOverStruct.MinDevice, ref minStruct.deviceData);
@@ -902,19 +902,19 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (eFloatingSymbol)
             {
-                case eFloatingSymbol.PERIOD:
+                case eFloatingSymbol.E_PERIOD_SYMBOL:
                     byFloatingChar = (byte)'.';
                     break;
 
-                case eFloatingSymbol.COLON:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     byFloatingChar = (byte)':';
                     break;
 
-                case eFloatingSymbol.SEMICOLON:
+                case eFloatingSymbol.E_SEMICOLON_SYMBOL:
                     byFloatingChar = (byte)';';
                     break;
 
-                case eFloatingSymbol.COMMA:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     byFloatingChar = (byte)',';
                     break;
 
@@ -928,23 +928,23 @@ namespace WindOINV3.Serialization.PartObjects
 
         private eFloatingSymbol GetSymbolFromFloatingCharacter(byte floatingChar)
         {
-            eFloatingSymbol eFloatingSymbol = eFloatingSymbol.PERIOD;
+            eFloatingSymbol eFloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
             switch (floatingChar)
             {
                 case (byte)'.':
-                    eFloatingSymbol = eFloatingSymbol.PERIOD;
+                    eFloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
                     break;
 
                 case (byte)':':
-                    eFloatingSymbol = eFloatingSymbol.COLON;
+                    eFloatingSymbol = eFloatingSymbol.E_COLON_SYMBOL;
                     break;
 
                 case (byte)';':
-                    eFloatingSymbol = eFloatingSymbol.SEMICOLON;
+                    eFloatingSymbol = eFloatingSymbol.E_SEMICOLON_SYMBOL;
                     break;
 
                 case (byte)',':
-                    eFloatingSymbol = eFloatingSymbol.COMMA;
+                    eFloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
 
                 case (byte)'/':
@@ -1007,7 +1007,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.isHex = BitOperations.GetBitAtPosition(this.actionDataRange1Struct.dispOrDataType, 4);
                 this.ReadWindowsFontDataRangeStruct(ref rw, this.displayAst, this.isHex, this.displayPlus, this.displayMinus, this.displayFloat, 0);
                 int fontIndex = Helper.GetFontIndexByFontType(actionDataRange1Struct.fontType);
-                this.txtEncoding = Helper.GetEncoding(fontIndex, eEntityType.NUMERICAL_DISPLAY, (int)this.m_FontOFFData.CharSet, this.isPartLibrary);
+                this.txtEncoding = Helper.GetEncoding(fontIndex, eEntityType.E_NUMERICALDISPLAY, (int)this.m_FontOFFData.CharSet, this.isPartLibrary);
                 // The first string is read and discarded. Write always emits an empty string here.
                 rw.ReadString(this.txtEncoding);
                 this.faceName = rw.ReadString(Helper.GetEncodingForFontName(true));
@@ -1215,7 +1215,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 this.WriteWindowsFontDataRangeStruct(ref bw, this.displayAst, this.isHex, this.displayPlus, this.displayMinus, this.displayFloat, 0);
                 int num = Helper.GetFontIndexByFontType(this.actionDataRange1Struct.fontType);
-                this.txtEncoding = Helper.GetEncoding(num, eEntityType.NUMERICAL_DISPLAY, (int)this.m_FontOFFData.CharSet, this.isPartLibrary);
+                this.txtEncoding = Helper.GetEncoding(num, eEntityType.E_NUMERICALDISPLAY, (int)this.m_FontOFFData.CharSet, this.isPartLibrary);
                 // An empty placeholder string is written before the face name. Read skips it.
                 bw.WriteString(string.Empty, this.txtEncoding, num, false);
                 bw.WriteString(this.faceName, Helper.GetEncodingForFontName(true), num, false);
@@ -1556,7 +1556,7 @@ namespace WindOINV3.Serialization.PartObjects
             cast_partLabel.ptEnd = new Point(m_ptLeftTop.X + actionDataRange2Struct.width - 1, m_ptLeftTop.Y + actionDataRange2Struct.height - 1);
             partObjectComponent.StartPoint = new Point(cast_partLabel.ptStart.X, cast_partLabel.ptStart.Y);
             partObjectComponent.EndPoint = new Point(cast_partLabel.ptEnd.X, cast_partLabel.ptEnd.Y);
-            numericalDisplayCDC.EntityType = eEntityType.NUMERICAL_DISPLAY;
+            numericalDisplayCDC.EntityType = eEntityType.E_NUMERICALDISPLAY;
             m_sPartsName = numericalDisplayCDC.PartName;
             numericalDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
             numericalDisplayCDC.Comment = this.m_sComment;
@@ -1688,7 +1688,7 @@ namespace WindOINV3.Serialization.PartObjects
             numericalDisplayCDC.ByFloatingDigits = (int)actionDataRange1Struct.floatingDigits;
             numericalDisplayCDC.ByDigits = (int)actionDataRange1Struct.digits;
 
-            layerOrder = this.actionDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK;
+            layerOrder = this.actionDataRange1Struct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             
         }
 
@@ -1738,7 +1738,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                numericalDisplayCDC.commonDataOverStruct.eMinMaxMode = eMinMaxMode.DEVICE;
+                numericalDisplayCDC.commonDataOverStruct.eMinMaxMode = eMinMaxMode.E_DEVICE_MINMAX;
                 CRegisteredDeviceCDC objRegisteredDeviceCDC = new CRegisteredDeviceCDC();
 
                 numericalDisplayCDC.commonDataOverStruct.MaxDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(maxStruct.deviceData, "WORD_R_RW");

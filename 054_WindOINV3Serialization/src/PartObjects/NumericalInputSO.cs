@@ -1125,7 +1125,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                numericalInputCDC.DisplayType = eDisplayType.DECIMAL;
+                numericalInputCDC.DisplayType = eDisplayType.E_DECIMAL_DISPLAY;
             }
         }
 
@@ -1148,7 +1148,7 @@ namespace WindOINV3.Serialization.PartObjects
                 numericalInputCDC.DisplayArithmatic = eCheckState.E_UNCHECKED;
             }
 
-            comp.LayerOrder = primaryDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.front : LayerOrderFrontBack.back;
+            comp.LayerOrder = primaryDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
         }
 
         private void GetDataOverTabInfo(NumericalInputCDC numericalInputCDC)
@@ -1422,19 +1422,19 @@ namespace WindOINV3.Serialization.PartObjects
             switch ( primaryDataRangeStruct.floatingSymbol )
             {
                 case (Byte) '.' :
-                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.ePERIOD;
+                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.E_PERIOD_SYMBOL;
                     break;
 
                 case (Byte) ':' :
-                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.eCOLON;
+                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.E_COLON_SYMBOL;
                     break;
 
                 case (Byte) ';' :
-                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.eSEMICOLON;
+                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.E_SEMICOLON_SYMBOL;
                     break;
 
                 case (Byte) ',' :
-                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.eCOMMA;
+                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
 
                 case (Byte) '/' :
@@ -2119,7 +2119,7 @@ namespace WindOINV3.Serialization.PartObjects
         private void SetPrimaryDataRangeStruct( NumericalInputCDC objNumericalInputCDC, PartDataCDC objPartDataCDC, LayerOrderFrontBack layer )
         {
             // 1 means front and 0 means back. GetOptionTabInfo decodes it the same way.
-            primaryDataRangeStruct.layerFlg = (byte)( layer == LayerOrderFrontBack.front ? 0x01 : 0x00 );
+            primaryDataRangeStruct.layerFlg = (byte)( layer == LayerOrderFrontBack.FRONT_LAYER ? 0x01 : 0x00 );
             SetPrimartDataRangePoints( objNumericalInputCDC );
             SetPrimaryDataRangeFloatingDigits( objNumericalInputCDC );
 
@@ -2209,16 +2209,16 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch ( objNumericalInputCDC.FloatingSymbol )
             {
-                case eFloatingSymbol.ePERIOD:
+                case eFloatingSymbol.E_PERIOD_SYMBOL:
                     primaryDataRangeStruct.floatingSymbol = (byte)( '.' );
                     break;
-                case eFloatingSymbol.eCOLON:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     primaryDataRangeStruct.floatingSymbol = (byte)( ':' );
                     break;
-                case eFloatingSymbol.eSEMICOLON:
+                case eFloatingSymbol.E_SEMICOLON_SYMBOL:
                     primaryDataRangeStruct.floatingSymbol = (byte)( ';' );
                     break;
-                case eFloatingSymbol.eCOMMA:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     primaryDataRangeStruct.floatingSymbol = (byte)( ',' );
                     break;
                 case eFloatingSymbol.eSLASH:
@@ -2250,7 +2250,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch ( objNumericalInputCDC.DisplayType )
             {
-                case eDisplayType.DECIMAL:
+                case eDisplayType.E_DECIMAL_DISPLAY:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 4, false );
                     break;
 

@@ -897,7 +897,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                objPartLabelCDC.ActionModeForMultiFunction = eActionMode.Toggle;
+                objPartLabelCDC.ActionModeForMultiFunction = eActionMode.E_TOGGLE;
             }
 
             //VIEWMODEの設定を行っている場合
@@ -1126,7 +1126,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_sPartsNameForPartsData2 = objPartLabelCDC.PartName;// Text2
                     switch (objPartLabelCDC.ActionModeForMultiFunction)
                     {
-                        case eActionMode.Toggle:
+                        case eActionMode.E_TOGGLE:
                             BitOperations.SetBitAtPosition(ref this.z.m_byActionOrViewMode, 2, false);
                             break;
                         case eActionMode.Semi_Permanent:
@@ -1592,13 +1592,13 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch (a_rPartLabelCDC.TextAlignHorizontal)
 			{
-				case eTextAlign.Left:
+				case eTextAlign.E_ALIGN_LEFT:
 					BitOperations.SetBitAtPosition(ref byTemp, 0, false);
 					break;
-				case eTextAlign.Center:
+				case eTextAlign.E_ALIGN_CENTER:
 					BitOperations.SetBitAtPosition(ref byTemp, 0, true);
 					break;
-				case eTextAlign.Right:
+				case eTextAlign.E_ALIGN_RIGHT:
 					BitOperations.SetBitAtPosition(ref byTemp, 1, true);
 					break;
 				case eTextAlign.Center_Character_Spaced:
@@ -1609,13 +1609,13 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch (a_rPartLabelCDC.TextAlignVertical)
 			{
-				case eTextAlign.Top:
+				case eTextAlign.E_ALIGN_TOP:
 					BitOperations.SetBitAtPosition(ref byTemp, 4, false);
 					break;
-				case eTextAlign.Center:
+				case eTextAlign.E_ALIGN_CENTER:
 					BitOperations.SetBitAtPosition(ref byTemp, 4, true);
 					break;
-				case eTextAlign.Bottom:
+				case eTextAlign.E_ALIGN_BOTTOM:
 					BitOperations.SetBitAtPosition(ref byTemp, 5, true);
 					break;
 				case eTextAlign.Character_Spaced:
@@ -1633,28 +1633,28 @@ namespace WindOINV3.Serialization.PartObjects
 		public void SetTextAlignment(ref PartLabelCDC a_rPartLabelCDC, byte a_byAlignText)
 		{
 
-			a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.Left;
+			a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
 			if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
 			{
 				a_rPartLabelCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ?
-					eTextAlign.Center_Character_Spaced : eTextAlign.Center;
+					eTextAlign.Center_Character_Spaced : eTextAlign.E_ALIGN_CENTER;
 			}
 			else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
 			{
-				a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.Right;
+				a_rPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
 			}
 
 			//８の位置が１になったとき
-			a_rPartLabelCDC.TextAlignVertical = eTextAlign.Top;
+			a_rPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
 			if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
 			{
 				a_rPartLabelCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ?
-					eTextAlign.Character_Spaced : eTextAlign.Center;
+					eTextAlign.Character_Spaced : eTextAlign.E_ALIGN_CENTER;
 				//５の位置が１になったとき
 			}
 			else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
 			{
-				a_rPartLabelCDC.TextAlignVertical = eTextAlign.Bottom;
+				a_rPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
 			}
 		}
 

@@ -627,17 +627,17 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (partObject.TextAlignHorizontal)
             {
-                case eTextAlign.TextLeft:
+                case eTextAlign.E_ALIGN_LEFT:
                     x1Point = (short)(rectActBox.Left + 1);
                     x2Point = (short)(rectActBox.Left + 1 + (textWidth - 1));
                     break;
-                case eTextAlign.TextCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     // The integer division rounds toward zero, e.g. Left 0, Right 100, width 20
                     // gives 40 to 60.
                     x1Point = (short)((rectActBox.Left + rectActBox.Right - (textWidth - 1)) / 2);
                     x2Point = (short)((rectActBox.Left + rectActBox.Right + textWidth) / 2);
                     break;
-                case eTextAlign.TextRight:
+                case eTextAlign.E_ALIGN_RIGHT:
                     x1Point = (short)(rectActBox.Right - (textWidth - 1));
                     x2Point = (short)(rectActBox.Right - 1);
                     break;
@@ -668,7 +668,7 @@ namespace WindOINV3.Serialization.PartObjects
                     y1Point = (short)(rectActBox.Top + 1);
                     y2Point = (short)(rectActBox.Top + 1 + (textHeight - 1));
                     break;
-                case eTextAlign.TextCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     y1Point = (short)((rectActBox.Top + rectActBox.Bottom - (textHeight - 1)) / 2);
                     y2Point = (short)((rectActBox.Top + rectActBox.Bottom + textHeight) / 2);
                     break;
@@ -694,13 +694,13 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (partObject.TextAlignHorizontal)
             {
-                case eTextAlign.TextLeft:
+                case eTextAlign.E_ALIGN_LEFT:
                     textPointX = (short)(rectActBox.Left + 1);
                     break;
-                case eTextAlign.TextCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     textPointX = (short)((rectActBox.Left + rectActBox.Right) / 2);
                     break;
-                case eTextAlign.TextRight:
+                case eTextAlign.E_ALIGN_RIGHT:
                     textPointX = (short)(rectActBox.Right - 1);
                     break;
                 case eTextAlign.TextMiddle:
@@ -724,7 +724,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eTextAlign.TextUp:
                     textPointY = (short)(rectActBox.Top + 1);
                     break;
-                case eTextAlign.TextCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     textPointY = (short)((rectActBox.Top + rectActBox.Bottom) / 2);
                     break;
                 case eTextAlign.TextDown:
@@ -744,13 +744,13 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (partObject.TextAlignHorizontal)
             {
-                case eTextAlign.TextLeft:
+                case eTextAlign.E_ALIGN_LEFT:
                     xPoint = (short)(rectActBox.point1X + 2);
                     break;
-                case eTextAlign.TextCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     xPoint = (short)((rectActBox.point1X + rectActBox.point2X) / 2);
                     break;
-                case eTextAlign.TextRight:
+                case eTextAlign.E_ALIGN_RIGHT:
                     xPoint = (short)(rectActBox.point2X - 2);
                     break;
                 case eTextAlign.TextMiddle:
@@ -770,7 +770,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eTextAlign.TextUp:
                     yPoint = (short)(rectActBox.point1Y + 2);
                     break;
-                case eTextAlign.TextCenter:
+                case eTextAlign.E_ALIGN_CENTER:
                     yPoint = (short)((rectActBox.point1Y + rectActBox.point2Y) / 2);
                     break;
                 case eTextAlign.TextDown:

@@ -1115,13 +1115,13 @@ namespace WindOINV3.Serialization.PartObjects
                 SetRotationDataType(pictureDisplayCDC.DataType);
 
                 byte dynamicSpecifyMethod = 0;
-                bool isDevice = (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.Device);
+                bool isDevice = (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX);
                 BitOperations.SetBitAtPosition(ref dynamicSpecifyMethod, 0, isDevice);
 
-                isDevice = (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.Device);
+                isDevice = (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX);
                 BitOperations.SetBitAtPosition(ref dynamicSpecifyMethod, 1, isDevice);
 
-                isDevice = (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.Device);
+                isDevice = (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX);
                 BitOperations.SetBitAtPosition(ref dynamicSpecifyMethod, 2, isDevice);
 
                 pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod = dynamicSpecifyMethod;
@@ -1153,7 +1153,7 @@ namespace WindOINV3.Serialization.PartObjects
                 pictureDisplayActionDataRangeStruct.YCenterPoint = SetMaxMinStruct(pictureDisplayCDC.CenterPointMethod, pictureDisplayCDC.CenterPtY,
                     pictureDisplayCDC.CenterPtYDeviceName, pictureDisplayCDC.CenterPtY, 0, isFloat, false);
             }
-            pictureDisplayActionDataRangeStruct.Layer = (byte)(component.LayerOrder == LayerOrderFrontBack.Front ? (1) : (0));
+            pictureDisplayActionDataRangeStruct.Layer = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? (1) : (0));
             // Display security is mapped to a password group; 0 is the fallback passed for this
             // direction, while GetData uses ushort.MaxValue, which also matches the constructor
             // default.
@@ -1432,7 +1432,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 pictureDisplayCDC.TriggerConditionCDC.WhileNotSatisfyingCondition = eWhileNotSatisfyingCondition.Hide;
             }
-            if (pictureDisplayCDC.SwitchingMethod != eSwitchingMethod.FixedPeriod)
+            if (pictureDisplayCDC.SwitchingMethod != eSwitchingMethod.E_FIXED_PERIOD_SWITCHING_METHOD)
             {
                 pictureDisplayCDC.TriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.TriggerDevice, "WORD_R_RW");
             }
@@ -1451,8 +1451,8 @@ namespace WindOINV3.Serialization.PartObjects
             GetRotationDataType(pictureDisplayCDC);
             pictureDisplayCDC.UseCustomSettings = pictureDisplayActionDataRangeStruct.DynamicUseCustomSettings == 1 ? (eCheckState.E_CHECKED) : (eCheckState.E_UNCHECKED);
 
-            pictureDisplayCDC.ValueRangeMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 0) ? (eMinMaxMode.Device) : (eMinMaxMode.Fixed);
-            if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.Device)
+            pictureDisplayCDC.ValueRangeMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 0) ? (eMinMaxMode.E_DEVICE_MINMAX) : (eMinMaxMode.Fixed);
+            if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 pictureDisplayCDC.ValueRangeMinDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.MinValueRange.DeviceInfo, "ALL");
                 pictureDisplayCDC.ValueRangeMaxDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.MaxValueRange.DeviceInfo, "ALL");
@@ -1476,8 +1476,8 @@ namespace WindOINV3.Serialization.PartObjects
                 }
             }
 
-            pictureDisplayCDC.AngleRangeMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 1) ? (eMinMaxMode.Device) : (eMinMaxMode.Fixed);
-            if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.Device)
+            pictureDisplayCDC.AngleRangeMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 1) ? (eMinMaxMode.E_DEVICE_MINMAX) : (eMinMaxMode.Fixed);
+            if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 pictureDisplayCDC.AngleRangeStartDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.StartAngleRange.DeviceInfo, "ALL");
                 pictureDisplayCDC.AngleRangeEndDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.EndAngleRange.DeviceInfo, "ALL");
@@ -1498,8 +1498,8 @@ namespace WindOINV3.Serialization.PartObjects
                 }
             }
 
-            pictureDisplayCDC.CenterPointMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 2) ? (eMinMaxMode.Device) : (eMinMaxMode.Fixed);
-            if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.Device)
+            pictureDisplayCDC.CenterPointMethod = Common.BitOperations.GetBitAtPosition(pictureDisplayActionDataRangeStruct.DynamicSpecifyMethod, 2) ? (eMinMaxMode.E_DEVICE_MINMAX) : (eMinMaxMode.Fixed);
+            if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 pictureDisplayCDC.CenterPtXDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.XCenterPoint.DeviceInfo, "ALL");
                 pictureDisplayCDC.CenterPtYDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(pictureDisplayActionDataRangeStruct.YCenterPoint.DeviceInfo, "ALL");
@@ -1522,7 +1522,7 @@ namespace WindOINV3.Serialization.PartObjects
             pictureDisplayCDC.ptEnd = new Point(m_ptLeftTop.X + pictureDisplayActionDataRangeStruct.Width - 1, m_ptLeftTop.Y + pictureDisplayActionDataRangeStruct.Height - 1);
             partObjectComponent.StartPoint = pictureDisplayCDC.ptStart;
             partObjectComponent.EndPoint = pictureDisplayCDC.ptEnd;
-            partObjectComponent.LayerOrder = pictureDisplayActionDataRangeStruct.Layer == 1 ? (LayerOrderFrontBack.Front) : (LayerOrderFrontBack.Back);
+            partObjectComponent.LayerOrder = pictureDisplayActionDataRangeStruct.Layer == 1 ? (LayerOrderFrontBack.FRONT_LAYER) : (LayerOrderFrontBack.BACK_LAYER);
             // Starts at 1 because entry 0 is the leading slot and carries no picture ID for the
             // editor list.
             for (int i = 1; i < pictureDataStructs.Count; i++)
@@ -1667,11 +1667,11 @@ namespace WindOINV3.Serialization.PartObjects
                 case eSwitchingMethod.OnBit:
                     pictureDisplayActionDataRangeStruct.SwicthMethod = SWITCHMETHOD_BIT;
                     break;
-                case eSwitchingMethod.Value:
+                case eSwitchingMethod.E_VALUE:
                     pictureDisplayActionDataRangeStruct.SwicthMethod = SWITCHMETHOD_VALUE;
                     break;
 
-                case eSwitchingMethod.FixedPeriod:
+                case eSwitchingMethod.E_FIXED_PERIOD_SWITCHING_METHOD:
                     pictureDisplayActionDataRangeStruct.SwicthMethod = SWITCHMETHOD_FIXEDPERIOD;
                     break;
 
@@ -1699,11 +1699,11 @@ namespace WindOINV3.Serialization.PartObjects
 
                 case SWITCHMETHOD_VALUE:
                     maxLength = 200;
-                    return eSwitchingMethod.Value;
+                    return eSwitchingMethod.E_VALUE;
 
                 case SWITCHMETHOD_FIXEDPERIOD:
                     maxLength = 200;
-                    return eSwitchingMethod.FixedPeriod;
+                    return eSwitchingMethod.E_FIXED_PERIOD_SWITCHING_METHOD;
 
                 // Unknown codes load as bit switching with 16 slots, matching the default used in
                 // SetSwitchMethod.
@@ -1727,7 +1727,7 @@ namespace WindOINV3.Serialization.PartObjects
         private MAXMIN_UNION_DATA SetMaxMinStruct(eMinMaxMode method, int rangeValue, string deviceName, float rangeValueF = 0.00f, uint rangeValueU = 0, bool isFloat = false, bool isUBin32 = false)
         {
             MAXMIN_UNION_DATA maxMin = new MAXMIN_UNION_DATA(true);
-            if (method == eMinMaxMode.Device)
+            if (method == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 DEVICE_STRUCT device = new DEVICE_STRUCT();
                 SerializationManager.Default.GetDeviceInfo(deviceName, ref device);

@@ -271,7 +271,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // 1 marks the part as drawn behind the others and 0 in front. GetData reads it back
             // the same way.
-            this.actionDataRangeStructure.layerFlg = (Byte)(component.LayerOrder == LayerOrderFrontBack.Back ? 1 : 0); 
+            this.actionDataRangeStructure.layerFlg = (Byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0); 
 
             this.SetFlangeData(pieChartCDC); 
             this.SetChartData(pieChartCDC);
@@ -662,7 +662,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.GetBackupDeviceDataForPartLibrary(partObjectCDC);
 
             this.GetData(ref partObjectCDC);
-            pieChartCDC.EntityType = eEntityType.PieChart;                
+            pieChartCDC.EntityType = eEntityType.E_PIECHART;                
             pieChartCDC.Comment = this.m_sComment;
             pieChartCDC.PartName = this.m_sPartsName;
             pieChartCDC.CurrentMode = this.GetCurrentMode((short)this.headerRangeStructure.currentMode); 
@@ -672,7 +672,7 @@ namespace WindOINV3.Serialization.PartObjects
             pieChartCDC.ptEnd = new Point(this.m_ptLeftTop.X + this.flangeDataStruct.width - 1, this.m_ptLeftTop.Y + this.flangeDataStruct.height - 1);
             pierChartComponent.StartPoint = new Point(pieChartCDC.ptStart.X, pieChartCDC.ptStart.Y); 
             pierChartComponent.EndPoint = new Point(pieChartCDC.ptEnd.X, pieChartCDC.ptEnd.Y); 
-            pierChartComponent.LayerOrder = this.actionDataRangeStructure.layerFlg == 1 ? LayerOrderFrontBack.Back : LayerOrderFrontBack.Front;
+            pierChartComponent.LayerOrder = this.actionDataRangeStructure.layerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             this.GetChartType(ref pieChartCDC);
             this.GetDataType(ref pieChartCDC);
             pieChartCDC.DisplaySecurity = Helper.GetSecurityGroup((int)this.actionDataRangeStructure.passwordDisplay, (ushort)65535); 

@@ -289,7 +289,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Bit 0 marks the lamp as driven by a device, and bit 1 picks blink over plain
                 // ON/OFF; GetData decodes the same two bits, so both switches must change
                 // together.
-                case eOperationMode.OFF:
+                case eOperationMode.E_OFF_MODE:
                     {
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 0, true);
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 1, false);
@@ -298,7 +298,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // struct they keep the constructor value 1 (bit 0 set, bit 1 clear).
                     break;
 
-                case eOperationMode.BLINK:
+                case eOperationMode.E_BLINK_MODE:
                     {
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 0, true);
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 1, true);
@@ -763,12 +763,12 @@ namespace WindOINV3.Serialization.PartObjects
             // part's default.
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 0) && !BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 1))
             {
-                l_pPilotLampCDC.OperationMode = eOperationMode.OFF;
+                l_pPilotLampCDC.OperationMode = eOperationMode.E_OFF_MODE;
             }
             else if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 0)
                             && BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 1))
             {
-                l_pPilotLampCDC.OperationMode = eOperationMode.BLINK;
+                l_pPilotLampCDC.OperationMode = eOperationMode.E_BLINK_MODE;
             }
 
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 2))
@@ -902,7 +902,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The device address is read back only in blink mode; the device slot is still read in
             // other modes but not shown.
-            if (l_pPilotLampCDC.OperationMode == eOperationMode.BLINK)
+            if (l_pPilotLampCDC.OperationMode == eOperationMode.E_BLINK_MODE)
             {
                 string l_sBIT_R_RW = "BIT_R_RW";
                 l_pPilotLampCDC.SReferenceOrTriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
@@ -1522,21 +1522,21 @@ namespace WindOINV3.Serialization.PartObjects
             a_pilotLampCDC.TextAlignHorizontal = eTextAlign.NOT_USED;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
             {
-                a_pilotLampCDC.TextAlignHorizontal = (BitOperations.GetBitAtPosition(a_byAlignText, 3)) ? (eTextAlign.START) : (eTextAlign.LEFT);
+                a_pilotLampCDC.TextAlignHorizontal = (BitOperations.GetBitAtPosition(a_byAlignText, 3)) ? (eTextAlign.START) : (eTextAlign.E_ALIGN_LEFT);
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
             {
-                a_pilotLampCDC.TextAlignHorizontal = (eTextAlign.RIGHT);
+                a_pilotLampCDC.TextAlignHorizontal = (eTextAlign.E_ALIGN_RIGHT);
             }
 
-            a_pilotLampCDC.TextAlignVertical = eTextAlign.CENTER;
+            a_pilotLampCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
             {
-                a_pilotLampCDC.TextAlignVertical = (BitOperations.GetBitAtPosition(a_byAlignText, 7)) ? (eTextAlign.END) : (eTextAlign.TOP);
+                a_pilotLampCDC.TextAlignVertical = (BitOperations.GetBitAtPosition(a_byAlignText, 7)) ? (eTextAlign.END) : (eTextAlign.E_ALIGN_TOP);
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
             {
-                a_pilotLampCDC.TextAlignVertical = (eTextAlign.BOTTOM);
+                a_pilotLampCDC.TextAlignVertical = (eTextAlign.E_ALIGN_BOTTOM);
             }
         }
 

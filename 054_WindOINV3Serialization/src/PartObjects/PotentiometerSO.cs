@@ -161,7 +161,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             m_ActionDataRange3Struct.m_bySlideColor = slideColorIndex;
             //SOM_v4.0 START
-            m_ActionDataRange3Struct.layerFlg = (byte)((component as GroupComponent).LayerOrder == LayerOrderFrontBack.BACK ? 1 : 0);
+            m_ActionDataRange3Struct.layerFlg = (byte)((component as GroupComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0);
             //SOM_v4.0 END
 
             SetSwitchData(component, (component as GroupComponent).partDataCDC);
@@ -726,7 +726,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetFlangeData(objPotentiometerCDC, groupComponentList, gComponent);
 
             objPotentiometerCDC.SliderColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(m_ActionDataRange3Struct.m_bySlideColor);
-            (gComponent as GroupComponent).LayerOrder = m_ActionDataRange3Struct.layerFlg == 1 ? LayerOrderFrontBack.BACK : LayerOrderFrontBack.FRONT;
+            (gComponent as GroupComponent).LayerOrder = m_ActionDataRange3Struct.layerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             foreach (IComponent component in (gComponent as GroupComponent).ComponentList)
             {
                 component.LayerOrder = (gComponent as GroupComponent).LayerOrder;
@@ -1093,7 +1093,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Only library screens carry the extra display and input group block, which adds 8
             // bytes for the two ints.
-            if (eScreenType.LIBRARY_SCREEN.ToString() == GetScreenType())//SOM_V4.0
+            if (eScreenType.E_LIBRARY_SCREEN.ToString() == GetScreenType())//SOM_V4.0
             {
                 uiSize = (uint)(uiSize + Marshal.SizeOf(m_LibScreenGroupDataStruct));
             }

@@ -224,7 +224,7 @@ namespace WindOINV3.Serialization.PartObjects
             // padded to 8 and an empty comment give 16 when Get4nAlignedTextLength pads an empty
             // string to 0. The cast to byte keeps only the low 8 bits of anything above 255.
             this.headerRangeStruct.headerSize = (byte)(Marshal.SizeOf<HEADERRANGE_STRUCT>(headerRangeStruct) + Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment));
-            this.actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.Front ? 1 : 0);
+            this.actionDataRangeStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? 1 : 0);
             // This must run before SetActionDataRangeGeneralStruct, because the appearance pointer
             // depends on sMessage and variableStringNo, which are set here.
             SetActionDataRangeStruct(objQRCodeDisplayCDC);
@@ -612,7 +612,7 @@ namespace WindOINV3.Serialization.PartObjects
             // the serial numbers used in SetData.
             EntityId = ++screenCounter.QRCodeDisplayCounter;
             PartObjectComponent objPartObjCmp = new PartObjectComponent(EntityId, "QRCODEDISPLAY");
-            objPartObjCmp.LayerOrder = (this.actionDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back);
+            objPartObjCmp.LayerOrder = (this.actionDataRangeStruct.layerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER);
             PartDataCDC partDataCDC = objPartObjCmp.partDataCDC;
             PartLabelCDC objPartLabelCDC = objPartObjCmp.partDataCDC as PartLabelCDC;
             QRCodeDisplayCDC objQRCodeDisplayCDC = objPartObjCmp.partDataCDC as QRCodeDisplayCDC;

@@ -203,7 +203,7 @@ namespace WindOINV3.Serialization.PartObjects
         public void SetData(PartDataCDC objPartDataCDC)
         {
             PartLabelCDC objPartLabelCDC = objPartDataCDC as PartLabelCDC;
-            SetData(ref objPartLabelCDC, LayerOrderFrontBack.FRONT);
+            SetData(ref objPartLabelCDC, LayerOrderFrontBack.FRONT_LAYER);
             // Each SetData call takes the next script serial number, so calling it twice on one
             // object consumes two numbers.
             m_HeaderRangeStruct.partNo = (short)++ScreenCountManager.ScriptSerialNo;
@@ -258,7 +258,7 @@ namespace WindOINV3.Serialization.PartObjects
             objPartComponent.StartPoint = new Point(objPartDataCDC.ptStart.X, objPartDataCDC.ptStart.Y);
             objPartComponent.EndPoint = new Point(objPartDataCDC.ptEnd.X, objPartDataCDC.ptEnd.Y);
             // layerFlg 1 means back layer; any other value is treated as front.
-            objPartComponent.LayerOrder = z.layerFlg == 1 ? LayerOrderFrontBack.BACK : LayerOrderFrontBack.FRONT;
+            objPartComponent.LayerOrder = z.layerFlg == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             return objPartComponent;
         }
 

@@ -628,7 +628,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.SetPrimaryDataRangeStruct(videoDisplayCDC, partLabelCDC);
             // This runs after SetPrimaryDataRangeStruct, so it sets the layer field on its own.
             // Back maps to 1 and Front to 0, and GetData reverses this mapping.
-            this.primaryDataRangeStruct.layer = (byte)(component.LayerOrder == LayerOrderFrontBack.Back ? 1 : 0);
+            this.primaryDataRangeStruct.layer = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0);
             this.SetActionDataRangeStruct();
             this.SetAdvanceDataRangeStruct();
             this.SetDisplayDataRangeStruct(videoDisplayCDC);
@@ -826,7 +826,7 @@ namespace WindOINV3.Serialization.PartObjects
             this.EntityId = ++screenCountManager.VideoDisplayCounter;
             VideoDisplayComponent c = new VideoDisplayComponent(this.EntityId, "VIDEODISPLAY")
             {
-                LayerOrder = primaryDataRangeStruct.layer == 1 ? LayerOrderFrontBack.Back : LayerOrderFrontBack.Front,
+                LayerOrder = primaryDataRangeStruct.layer == 1 ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER,
                 EntityID = this.EntityId,
                 ComponentType = "VIDEODISPLAY"
             };
@@ -840,7 +840,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             this.GetData(ref partDataCDC);
             videoDisplayCDC.ImageType = WindOINV3.CDC.eImageType.BitMap;
-            videoDisplayCDC.EntityType = WindOINV3.CDC.eEntityType.VideoDisplay;
+            videoDisplayCDC.EntityType = WindOINV3.CDC.eEntityType.E_VIDEODISPLAY;
             videoDisplayCDC.Comment = this.m_sComment;
             videoDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);
             this.GetPrimaryDataRange(ref videoDisplayCDC);

@@ -100,19 +100,19 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch(a_rPartLabelCDC.TextAlignHorizontal)
             {
-				case eTextAlign.LEFT:
+				case eTextAlign.E_ALIGN_LEFT:
 					{
 						// Clearing bit 0 on a zero byte leaves 0, so LEFT encodes as 0; TOP below
 						// does the same for the upper half.
 						BitOperations.SetBitAtPosition(ref iByteVal, 0, false);
 					}
 					break;
-				case eTextAlign.CENTER:
+				case eTextAlign.E_ALIGN_CENTER:
 					{
 						BitOperations.SetBitAtPosition(ref iByteVal, 0, true);
 					}
 					break;
-				case eTextAlign.RIGHT:
+				case eTextAlign.E_ALIGN_RIGHT:
 					{
 						BitOperations.SetBitAtPosition(ref iByteVal, 1, true);
 					}
@@ -137,17 +137,17 @@ namespace WindOINV3.Serialization.PartObjects
 			// Values not listed in either switch add no bits, so they encode like LEFT or TOP.
 			switch(a_rPartLabelCDC.TextAlignVertical)
             {
-				case eTextAlign.TOP:
+				case eTextAlign.E_ALIGN_TOP:
 					{
 						BitOperations.SetBitAtPosition(ref iByteVal, 4, false);
 					}
 					break;
-				case eTextAlign.CENTER:
+				case eTextAlign.E_ALIGN_CENTER:
 					{
 						BitOperations.SetBitAtPosition(ref iByteVal, 4, true);
 					}
 					break;
-				case eTextAlign.BOTTOM:
+				case eTextAlign.E_ALIGN_BOTTOM:
 					{
 						BitOperations.SetBitAtPosition(ref iByteVal, 5, true);
 					}

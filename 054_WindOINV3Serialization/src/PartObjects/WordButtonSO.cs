@@ -722,7 +722,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (l_pWordButtonCDC.DataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iValueTransfer = 1;
                     break;
@@ -731,7 +731,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iValueTransfer = 1;
                     break;
-                case eDataType.BIT:
+                case eDataType.E_DT_BIT:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iValueTransfer = 2;
@@ -821,7 +821,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 1;
                     break;
                 case 2:
-                    pWordButtonCDC.DataType = eDataType.WORD;
+                    pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     l_iMulticandData1 = 1;
                     break;
                 case 3:
@@ -833,7 +833,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 2;
                     break;
                 case 10:
-                    pWordButtonCDC.DataType = eDataType.BIT;
+                    pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                     l_iMulticandData1 = 2;
                     break;
                 case 11:
@@ -845,7 +845,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 2;
                     break;
                 default:
-                    pWordButtonCDC.DataType = eDataType.WORD;
+                    pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     l_iMulticandData1 = 1;
                     break;
             }
@@ -891,7 +891,7 @@ namespace WindOINV3.Serialization.PartObjects
                     pWordButtonCDC.ValueOffData = Convert.ToDouble(this.m_WriteCommandActionDataRange1Struct.m_unionOffData.m_fData.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
-            else if (pWordButtonCDC.DataType == eDataType.BIT)
+            else if (pWordButtonCDC.DataType == eDataType.E_DT_BIT)
             {
                 pWordButtonCDC.Value = Convert.ToDouble(this.m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 if (pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE ||
@@ -932,12 +932,12 @@ namespace WindOINV3.Serialization.PartObjects
             // with ValueWriter 4 gives 2 and 8.
             if (l_pWordButtonCDC.CurrentMode == eCurrentMode.WindowOpen)
             {
-                if (l_pWordButtonCDC.DataType == eDataType.WORD)
+                if (l_pWordButtonCDC.DataType == eDataType.E_DT_WORD)
                 {
                     this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer = this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer = 1;
                 }
                 else
-                    if (eDataType.BIT == l_pWordButtonCDC.DataType)
+                    if (eDataType.E_DT_BIT == l_pWordButtonCDC.DataType)
                 {
                     this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer = this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer = 2;
                 }
@@ -993,12 +993,12 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (1 == this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer)
                 {
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                 }
                 else
                     if (2 == this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer)
                 {
-                    l_pWordButtonCDC.DataType = eDataType.BIT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                 }
             }
             else
@@ -1032,14 +1032,14 @@ namespace WindOINV3.Serialization.PartObjects
             BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 7, true);
             switch (l_pWordButtonCDC.DataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
                 case eDataType.DWORD:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.BIT:
+                case eDataType.E_DT_BIT:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1164,7 +1164,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LWORD;
                     break;
                 case 2:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
                 case 3:
                     l_pWordButtonCDC.DataType = eDataType.DWORD;
@@ -1173,7 +1173,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LBIT;
                     break;
                 case 10:
-                    l_pWordButtonCDC.DataType = eDataType.BIT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                     break;
                 case 11:
                     l_pWordButtonCDC.DataType = eDataType.DBIT;
@@ -1182,7 +1182,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.FLOAT;
                     break;
                 default:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
             }
 
@@ -1234,7 +1234,7 @@ namespace WindOINV3.Serialization.PartObjects
                         l_pWordButtonCDC.Value = this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                     }
                 }
-                else if (l_pWordButtonCDC.DataType == eDataType.BIT)
+                else if (l_pWordButtonCDC.DataType == eDataType.E_DT_BIT)
                 {
                     if (this.m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2 != null)
                     {
@@ -1267,14 +1267,14 @@ namespace WindOINV3.Serialization.PartObjects
             // low-nibble data, and its type reads back as WORD.
             switch (l_pWordButtonCDC.DataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
                 case eDataType.DWORD:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.BIT:
+                case eDataType.E_DT_BIT:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1380,7 +1380,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LWORD;
                     break;
                 case 2:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
                 case 3:
                     l_pWordButtonCDC.DataType = eDataType.DWORD;
@@ -1389,13 +1389,13 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LBIT;
                     break;
                 case 10:
-                    l_pWordButtonCDC.DataType = eDataType.BIT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                     break;
                 case 11:
                     l_pWordButtonCDC.DataType = eDataType.DBIT;
                     break;
                 default:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
             }
 
@@ -2012,7 +2012,7 @@ namespace WindOINV3.Serialization.PartObjects
             partObjectComponent.EndPoint = new Point(partDataCDC.ptEnd.X, partDataCDC.ptEnd.Y);
             // Here the layer comes straight from the common header flag: 1 is front, and anything
             // else is back.
-            partObjectComponent.LayerOrder = (this.m_CommonHeaderStruct.layerFlg == 1) ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            partObjectComponent.LayerOrder = (this.m_CommonHeaderStruct.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             return partObjectComponent;
         }

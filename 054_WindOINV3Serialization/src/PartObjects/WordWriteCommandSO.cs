@@ -656,7 +656,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // numeric mode.
                     m_iCurrentMode = (l_pWordWriteCommandCDC.CurrentMode).GetHashCode();
                     break;
-                case eActionMode.MOVE:
+                case eActionMode.E_MOVE:
                     // The move header uses the 4-byte mode and revision struct in place of the
                     // 4-byte int.
                     m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) + Marshal.SizeOf(m_HeaderRangeForMoveStruct) + 
@@ -667,7 +667,7 @@ namespace WindOINV3.Serialization.PartObjects
                     m_HeaderRangeForMoveStruct.m_nCurrentMode = (short)l_pWordWriteCommandCDC.CurrentMode.GetHashCode();
                     break;
 
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.SUBTRACT:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DIVIDE:
@@ -680,9 +680,9 @@ namespace WindOINV3.Serialization.PartObjects
                     m_iCurrentMode = (l_pWordWriteCommandCDC.CurrentMode).GetHashCode();
                     break;
 
-                case eActionMode.AND_:
-                case eActionMode.OR:
-                case eActionMode.XOR:
+                case eActionMode.E_AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
                     m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) + 4 +
                                                Helper.Get4nAlignedTextLength(m_sPartsName) + 
                                                Helper.Get4nAlignedTextLength(m_sComment));
@@ -983,7 +983,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // transfer of 0 makes this integer division throw.
                 l_pWordWriteCommandCDC.ValueWriter = ((m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer) / (l_pWordWriteCommandCDC.ValueTransfer));
             }
-            l_pWordWriteCommandCDC.ActionMode = eActionMode.MOVE;   
+            l_pWordWriteCommandCDC.ActionMode = eActionMode.E_MOVE;   
             l_pWordWriteCommandCDC.SSourceDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");
             l_pWordWriteCommandCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_DestinationDeviceStruct, "WORD_RW");
             l_pWordWriteCommandCDC.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_ReferenceDeviceSourceStruct, "WORD_R_RW");
@@ -1041,7 +1041,7 @@ namespace WindOINV3.Serialization.PartObjects
             // unlisted action keeps the previous code, which is 1 after construction.
             switch (l_pWordWriteCommandCDC.ActionMode)
             {
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
                 case eActionMode.SUBTRACT:
@@ -1139,7 +1139,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (m_ArithmeticCommandActionDataRangeStruct.m_byOperator)
             {
                 case (int)WORDARITHLOGICALOPERATOR.ADD:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.ADD;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_ADD;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.SUBTRACT:
                     l_pWordWriteCommandCDC.ActionMode = eActionMode.SUBTRACT;
@@ -1237,13 +1237,13 @@ namespace WindOINV3.Serialization.PartObjects
             // Logical operator codes are 1 for OR, 2 for AND and 3 for XOR.
             switch (l_pWordWriteCommandCDC.ActionMode)
             {
-                case eActionMode.AND_:
+                case eActionMode.E_AND:
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 2;   
                     break;
-                case eActionMode.OR:
+                case eActionMode.E_OR:
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
-                case eActionMode.XOR:
+                case eActionMode.E_XOR:
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 3;
                     break;
             }
@@ -1324,13 +1324,13 @@ namespace WindOINV3.Serialization.PartObjects
             switch (m_LogicalCommandActionDataRangeStruct.m_byOperator)
             {
                 case (int)WORDARITHLOGICALOPERATOR.OR:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.OR;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_OR;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.AND:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.AND_;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_AND;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.XOR:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.XOR;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_XOR;
                     break;
             }
             l_pWordWriteCommandCDC.SSource1Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");

@@ -229,7 +229,7 @@ namespace WindOINV3.Serialization.Shapes
 			m_ActionDataRangeStruct.Height = (short)(pdbitmapCDC.ptEnd.Y - pdbitmapCDC.ptStart.Y + 1);
 			// Any layer order other than Front is stored as 0, and on read only a value of exactly
 			// 1 maps back to Front.
-			m_ActionDataRangeStruct.LayerFlg = (byte)((component.LayerOrder == LayerOrderFrontBack.Front) ? 1 : 0);
+			m_ActionDataRangeStruct.LayerFlg = (byte)((component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ? 1 : 0);
 		}
 		public override IComponent GetData(ScreenCountManager screenCountManager)
 		{
@@ -255,7 +255,7 @@ namespace WindOINV3.Serialization.Shapes
 			pDBitmapCDC.PictureID = (ulong)m_BitmapStruct.PictureNo;
 			pDBitmapCDC.ptStart = new Point((int)m_ActionDataRangeStruct.DisplyPtX, (int)m_ActionDataRangeStruct.DisplyPtY);
 			pDBitmapCDC.ptEnd = new Point((int)(m_ActionDataRangeStruct.DisplyPtX + m_ActionDataRangeStruct.Width - 1), (int)(m_ActionDataRangeStruct.DisplyPtY + m_ActionDataRangeStruct.Height - 1));
-			pdBitmapComponent.LayerOrder = ((m_ActionDataRangeStruct.LayerFlg == 1) ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back);
+			pdBitmapComponent.LayerOrder = ((m_ActionDataRangeStruct.LayerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER);
 			pdBitmapComponent.PDBitmapCDC = pDBitmapCDC;
 			pdBitmapComponent.StartPoint = pDBitmapCDC.ptStart;
 			pdBitmapComponent.EndPoint = pDBitmapCDC.ptEnd;

@@ -547,7 +547,7 @@ namespace WindOINV3.Serialization.Shapes
             textComponent.EndPoint = new Point(cdcData.ptEnd.X, cdcData.ptEnd.Y);
             // A layer flag of 0 means front. Any nonzero value is read as back, and SetData writes
             // only 0 or 1.
-            textComponent.LayerOrder = (m_TextStruct.layerFlg == 0) ? LayerOrderFrontBack.eFront : LayerOrderFrontBack.eBack;
+            textComponent.LayerOrder = (m_TextStruct.layerFlg == 0) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             return textComponent;
         }
@@ -573,7 +573,7 @@ namespace WindOINV3.Serialization.Shapes
 
             SetTextStyle(cdcData.TextStyle);
 
-            m_TextStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.eBack ? 1 : 0);
+            m_TextStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0);
 
             // Font size codes are set only when language switching is off. With switching on, a
             // fixed code and a type chosen only by outline versus not are used, and the text is
@@ -721,7 +721,7 @@ namespace WindOINV3.Serialization.Shapes
                         pt.X = (UInt16.MaxValue + (cdcData.PtTextPoint.X - 1));
                     }
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     pt.X = (textHorztlength / 2) + cdcData.ptStart.X; //center
                     // For bitmap fonts and Windows fonts in vertical writing, the centre moves one
                     // pixel right. Outline fonts that are not Windows fonts keep the plain centre.
@@ -743,7 +743,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eTextAlign.TopAlignment:
                     pt.Y = cdcData.ptStart.Y;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     pt.Y =(textVerticallength / 2)+ cdcData.ptStart.Y; //center                       
                     break;
                 case eTextAlign.OriginalPtVerticalAlignment:
@@ -873,7 +873,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eTextAlign.TopLeftAlignment:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, false);
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, true);
                     break;
                 case eTextAlign.RightAlignment:
@@ -892,7 +892,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eTextAlign.TopAlignment:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, false);
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, true);
                     break;
                 case eTextAlign.BottomAlignment:
@@ -919,7 +919,7 @@ namespace WindOINV3.Serialization.Shapes
             textCDC.TextAlignHorizontal = eTextAlign.TopLeftAlignment;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
             {
-                textCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ? eTextAlign.OriginalPtAlignment : eTextAlign.Center;
+                textCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ? eTextAlign.OriginalPtAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
             {
@@ -929,7 +929,7 @@ namespace WindOINV3.Serialization.Shapes
             textCDC.TextAlignVertical = eTextAlign.TopAlignment;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
             {
-                textCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ? eTextAlign.OriginalPtVerticalAlignment : eTextAlign.Center;
+                textCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ? eTextAlign.OriginalPtVerticalAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
             {

@@ -190,7 +190,7 @@ namespace WindOINV3.Serialization.Shapes
                 vectorData.SetPattern(lineComponent.SpeclPattern);
                 // Only Front is stored as 1; every other layer order is saved as 0 and reads back
                 // as Back.
-                vectorData.layerFlg = (Byte)((lineComponent.LayerOrder == LayerOrderFrontBack.Front) ? 1 : 0);
+                vectorData.layerFlg = (Byte)((lineComponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ? 1 : 0);
             }
             else if (component.ComponentType == "FILL")
             {
@@ -219,7 +219,7 @@ namespace WindOINV3.Serialization.Shapes
                 vectorData.byFgColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cShapeComponent.LinePen.Color);
                 vectorData.byBgColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cShapeComponent.BackColor);
                 vectorData.SetPattern((ePattern)cShapeComponent.SpeclPattern);
-                vectorData.layerFlg = (Byte)((cShapeComponent.LayerOrder == LayerOrderFrontBack.Front) ? 1 : 0);
+                vectorData.layerFlg = (Byte)((cShapeComponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER) ? 1 : 0);
             }
         }
 
@@ -255,7 +255,7 @@ namespace WindOINV3.Serialization.Shapes
                 // LineStyle must be assigned first, since the pen's dash setting is derived from
                 // it.
                 SetLineStyleToLinePen(component);
-                component.LayerOrder = (vectorData.layerFlg == 1) ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+                component.LayerOrder = (vectorData.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
                 shapeComponent = component;
             }
             else if (vectorData.byShapeType == 7)
@@ -292,7 +292,7 @@ namespace WindOINV3.Serialization.Shapes
                 component.PenColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(vectorData.byFgColor).ToArgb();
                 component.BackColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(vectorData.byBgColor);
                 component.SpeclPattern = (int)vectorData.GetPatternType();
-                component.LayerOrder = (vectorData.layerFlg == 1) ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+                component.LayerOrder = (vectorData.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
                 shapeComponent = component;
             }
 
@@ -308,7 +308,7 @@ namespace WindOINV3.Serialization.Shapes
             // Styles not listed leave the pen's dash settings unchanged.
             switch (shape.LineStyle)
             {
-                case eLineStyle.Solid:
+                case eLineStyle.E_SOLID:
                     shape.LinePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     break;
                 case eLineStyle.Dot:
@@ -321,7 +321,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eLineStyle.LineDot:
                     shape.LinePen.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
-                case eLineStyle.LongDashDot:
+                case eLineStyle.E_LONGDASHDOT:
                     shape.LinePen.DashPattern = new float[] { 11, 2, 1, 2 };
                     break;
                 case eLineStyle.LongDashTwodot:

@@ -540,10 +540,10 @@ namespace WindOINV4.MonitorEventHandlers
                     // value is the parsed int.
                     enteredValue = BitConverter.ToInt32(BitConverter.GetBytes(bin32value), 0);
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     isSucceed = ConvertBCD4ToInt(value, ref enteredValue);
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     isSucceed = ConvertBCD8ToInt(value, ref enteredValue);
                     break;
                 default:
@@ -613,8 +613,8 @@ namespace WindOINV4.MonitorEventHandlers
                 cdcdeviceaddress = this.GetDeviceAddressInDataSource(cdcdeviceaddress);
 
                 //Cho phep nhap gia tri am cho kieu BCD4 va BCD8
-                if (DataSource[cdcdeviceaddress].DataTypeValue == eDataType.BCD8
-                    || DataSource[cdcdeviceaddress].DataTypeValue == eDataType.BCD4)
+                if (DataSource[cdcdeviceaddress].DataTypeValue == eDataType.E_DT_BCD8
+                    || DataSource[cdcdeviceaddress].DataTypeValue == eDataType.E_DT_BCD4)
                 {
                     if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == '-' || e.KeyChar == (char)Keys.Back)
                     {
@@ -1065,11 +1065,11 @@ namespace WindOINV4.MonitorEventHandlers
                     break;
                 // Float32 changes only the decimal limits. The float value is edited in its own
                 // text box, and hex and binary editing is not offered for it.
-                case eDataType.Float32:
+                case eDataType.E_DT_FLOAT32:
                     monitorDataGridView.numericUpDownValue.Minimum = -9999999;
                     monitorDataGridView.numericUpDownValue.Maximum = 99999999;
                     break;
-                case eDataType.BCD4: //Binary Coded Decimal (-999 ~ +9999)
+                case eDataType.E_DT_BCD4: //Binary Coded Decimal (-999 ~ +9999)
                     monitorDataGridView.numericUpDownValue.Minimum = -999;
                     monitorDataGridView.numericUpDownValue.Maximum = 9999;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1077,7 +1077,7 @@ namespace WindOINV4.MonitorEventHandlers
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Minimum = 0;
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Maximum = 65535;
                     break;
-                case eDataType.BCD8: //Binary Coded Decimal (-9999999 ~ +99999999)
+                case eDataType.E_DT_BCD8: //Binary Coded Decimal (-9999999 ~ +99999999)
                     monitorDataGridView.numericUpDownValue.Minimum = -9999999;
                     monitorDataGridView.numericUpDownValue.Maximum = 99999999;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1324,7 +1324,7 @@ namespace WindOINV4.MonitorEventHandlers
                     // The value column is rebuilt from IntValue as plain decimal.
                     cdc.DeviceValue = cdc.IntValue.ToString();
 
-                    if (cdc.DeviceType == DeviceType.Word)
+                    if (cdc.DeviceType == DeviceType.WORD_DEVICE)
                     {
                         cdc.DataType = MonitorManagerCDC.Instance.GetDataTypeString(cdc.DataTypeValue);
                     }
@@ -1558,7 +1558,7 @@ namespace WindOINV4.MonitorEventHandlers
                     // Values of rows that are not monitored show "-" and cannot be edited.
                     if (!isEmptyRow && isMonitor)
                     {
-                        if (dataSource[deviceAddress].DataTypeValue == eDataType.Float32)
+                        if (dataSource[deviceAddress].DataTypeValue == eDataType.E_DT_FLOAT32)
                         {
                             this.SetFloat32TextBoxToCell(monitorDataGridView, rowIndex, columnIndex);
                         }
@@ -1575,19 +1575,19 @@ namespace WindOINV4.MonitorEventHandlers
 
                 case ColNameHexadecimal:
                     // "----" marks a cell with no hex or binary form, so no editor opens for it.
-                    if (!isEmptyRow && this.DataSource[deviceAddress].DataTypeValue != eDataType.Float32 && dgvMonitors.Rows[rowIndex].Cells[ColNameHexadecimal].Value.ToString() != "----" && isMonitor)
+                    if (!isEmptyRow && this.DataSource[deviceAddress].DataTypeValue != eDataType.E_DT_FLOAT32 && dgvMonitors.Rows[rowIndex].Cells[ColNameHexadecimal].Value.ToString() != "----" && isMonitor)
                     {
                         this.SetHexValueNumericUpDownToCell(monitorDataGridView, rowIndex, columnIndex);
                     }
                     break;
                 case ColNameBinary:
-                    if (!isEmptyRow && this.DataSource[deviceAddress].DataTypeValue != eDataType.Float32 && isMonitor && dgvMonitors.Rows[rowIndex].Cells[ColNameBinary].Value.ToString() != "----")
+                    if (!isEmptyRow && this.DataSource[deviceAddress].DataTypeValue != eDataType.E_DT_FLOAT32 && isMonitor && dgvMonitors.Rows[rowIndex].Cells[ColNameBinary].Value.ToString() != "----")
                     {
                         this.SetMonitorValueNumericUpDownToCell(monitorDataGridView, rowIndex, columnIndex);
                     }
                     break;
                 case ColNameDataType:
-                    if (!isEmptyRow && dataSource[deviceAddress].DeviceType == DeviceType.Word)
+                    if (!isEmptyRow && dataSource[deviceAddress].DeviceType == DeviceType.WORD_DEVICE)
                     {
                         this.SetDataTypeComboBoxToCell(monitorDataGridView, rowIndex, columnIndex);
                     }
@@ -1861,7 +1861,7 @@ namespace WindOINV4.MonitorEventHandlers
                 eDataType dataType = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 int basenumber;
                 // 16-bit types give a 16-digit binary string. Every other type uses 32 digits.
-                if (dataType == eDataType.UBin16 || dataType == eDataType.Bin16 || dataType == eDataType.BCD4)
+                if (dataType == eDataType.UBin16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
                 {
                     basenumber = 16;
                 }
@@ -1897,7 +1897,7 @@ namespace WindOINV4.MonitorEventHandlers
                 cdcdeviceaddress = this.GetDeviceAddressInDataSource(cdcdeviceaddress);
                 eDataType dataType = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 int basenumber;
-                if (dataType == eDataType.UBin16 || dataType == eDataType.Bin16 || dataType == eDataType.BCD4)
+                if (dataType == eDataType.UBin16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
                 {
                     basenumber = 16;
                 }
@@ -2261,10 +2261,10 @@ namespace WindOINV4.MonitorEventHandlers
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Bin16));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBin32));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Bin32));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.BCD4));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.BCD8));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Float32));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.String));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BCD4));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BCD8));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_FLOAT32));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_STRING));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.AsciiString));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.EBCDIC));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.EUROPEAN_String));
@@ -2299,16 +2299,16 @@ namespace WindOINV4.MonitorEventHandlers
                     type = eDataType.Bin32;
                     break;
                 case 4:
-                    type = eDataType.BCD4;
+                    type = eDataType.E_DT_BCD4;
                     break;
                 case 5:
-                    type = eDataType.BCD8;
+                    type = eDataType.E_DT_BCD8;
                     break;
                 case 6:
-                    type = eDataType.Float32;
+                    type = eDataType.E_DT_FLOAT32;
                     break;
                 case 7:
-                    type = eDataType.String;
+                    type = eDataType.E_DT_STRING;
                     break;
                 case 8:
                     type = eDataType.AsciiString;
@@ -2372,19 +2372,19 @@ namespace WindOINV4.MonitorEventHandlers
             }
             else if (dataTypeString == "BCD4(B)")
             {
-                type = eDataType.BCD4;
+                type = eDataType.E_DT_BCD4;
             }
             else if (dataTypeString == "BCD8(EB)")
             {
-                type = eDataType.BCD8;
+                type = eDataType.E_DT_BCD8;
             }
             else if (dataTypeString == "Float32(F)")
             {
-                type = eDataType.Float32;
+                type = eDataType.E_DT_FLOAT32;
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeEUROPEAN)
             {
-                type = eDataType.String;
+                type = eDataType.E_DT_STRING;
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeJAPANESE)
             {

@@ -218,7 +218,7 @@ namespace WindOINV4.MonitorEventHandlers
                 if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UInt ||
                     scriptDataType == eDataType.Int || scriptDataType == eDataType.DInt))
                     || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.Bool || 
-                        scriptDataType == eDataType.String)))
+                        scriptDataType == eDataType.E_DT_STRING)))
                 {
                     //Close monitor for all devices
                     foreach (MonitorCDC monitorCDC in monitorCDClist.Values)
@@ -595,7 +595,7 @@ namespace WindOINV4.MonitorEventHandlers
                     if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UInt ||
                         scriptDataType == eDataType.Int || scriptDataType == eDataType.DInt))
                         || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.Bool ||
-                            scriptDataType == eDataType.String)))
+                            scriptDataType == eDataType.E_DT_STRING)))
                     {
                         int modifiedLineCount;
                         int storeLineCount;

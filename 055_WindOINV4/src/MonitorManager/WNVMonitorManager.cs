@@ -238,7 +238,7 @@ namespace WindOINV4.MonitorManager
         /// Starts as Monitor, so a restart after a download with no saved mode opens a device
         /// session.
         /// </summary>
-        private MonitorMode previousMonitorMode = MonitorMode.Monitor;
+        private MonitorMode previousMonitorMode = MonitorMode.MONITOR_MODE;
 
         //For bindding the PopupScreenMonitor information with the BaseScreen overlayScreen.
         private IScreen changedScreen;
@@ -798,7 +798,7 @@ namespace WindOINV4.MonitorManager
                     if (monitorCDClist[deviceAddress].IsBitOfWord == false && monitorCDClist[deviceAddress].DeviceProperty.IsBit == true)
                     {
                         if (monitorCDClist[deviceAddress].DataTypeValue == eDataType.Real ||
-                            monitorCDClist[deviceAddress].DataTypeValue == eDataType.BCD8 ||
+                            monitorCDClist[deviceAddress].DataTypeValue == eDataType.E_DT_BCD8 ||
                             monitorCDClist[deviceAddress].DataTypeValue == eDataType.DInt ||
                             monitorCDClist[deviceAddress].DataTypeValue == eDataType.UDInt)
                         {
@@ -1083,7 +1083,7 @@ namespace WindOINV4.MonitorManager
                 this.InitTimer();
                 // Timer ticks run on the UI thread, so no tick runs before this method returns and
                 // the mode is set.
-                this.MonitorMode = MonitorMode.Monitor;
+                this.MonitorMode = MonitorMode.MONITOR_MODE;
                 this.activeBaseScreen = new MonitorScreenCDC();
                 this.IsDownloadEnd = false;
                 result = true;
@@ -1135,7 +1135,7 @@ namespace WindOINV4.MonitorManager
             if (DeviceCommunicationManager.Default.StartSimulation(communicationCDC) == true)
             {
                 this.InitTimer();
-                this.MonitorMode = MonitorMode.Simulation;
+                this.MonitorMode = MonitorMode.SIMULATION_MODE;
                 this.activeBaseScreen = new MonitorScreenCDC();
                 result = true;
             }
@@ -1252,7 +1252,7 @@ namespace WindOINV4.MonitorManager
 
             if (DeviceCommunicationManager.Default.ChangeToSimulation())
             {
-                this.MonitorMode = MonitorMode.Simulation;
+                this.MonitorMode = MonitorMode.SIMULATION_MODE;
                 // Every open monitor is marked changed so the next tick registers its devices
                 // again in the new mode.
                 this.UpdateDeviceChangedFlag();
@@ -1314,7 +1314,7 @@ namespace WindOINV4.MonitorManager
 
             if (DeviceCommunicationManager.Default.ChangeToMonitor())
             {
-                this.MonitorMode = MonitorMode.Monitor;
+                this.MonitorMode = MonitorMode.MONITOR_MODE;
                 this.UpdateDeviceChangedFlag();
                 this.StartTimer();
                 result = true;
@@ -1882,13 +1882,13 @@ namespace WindOINV4.MonitorManager
             tempCommunicationCDC.m_sTimeStamp = MonitorDelegate.Instance.ToGetModifiedStamp();
             this.communicationCDC = tempCommunicationCDC;
 
-            if (this.previousMonitorMode == MonitorMode.Monitor)
+            if (this.previousMonitorMode == MonitorMode.MONITOR_MODE)
             {
                 // previousMonitorMode decides how to restart. Monitor restarts a device session,
                 // and any other mode restarts a simulation.
                 if (DeviceCommunicationManager.Default.StartMonitor(tempCommunicationCDC))
                 {
-                    this.MonitorMode = MonitorMode.Monitor;
+                    this.MonitorMode = MonitorMode.MONITOR_MODE;
                     this.activeBaseScreen = new MonitorScreenCDC();
 
                     // Base, custom and batch devices are registered again on the next tick.
@@ -1905,7 +1905,7 @@ namespace WindOINV4.MonitorManager
             {
                 if (DeviceCommunicationManager.Default.StartSimulation(tempCommunicationCDC))
                 {
-                    this.MonitorMode = MonitorMode.Simulation;
+                    this.MonitorMode = MonitorMode.SIMULATION_MODE;
                     this.activeBaseScreen = new MonitorScreenCDC();
 
                     this.isBaseScreenDeviceChanged = true;
@@ -2379,7 +2379,7 @@ namespace WindOINV4.MonitorManager
                 if (programDoc == null ||
                     (!programDoc.PrgFile.IsABNativeTag() && !programDoc.PrgFile.IsABMicro800ControllerTag() && !programDoc.PrgFile.IsDRAVEVIOProtocol()))
                 {
-                    monitorCDC = MakeNewMonitorCDC(deviceAddress, eDataType.Word, false);
+                    monitorCDC = MakeNewMonitorCDC(deviceAddress, eDataType.E_DT_WORD, false);
 
                     // Invalid addresses, for which MakeNewMonitorCDC gives null, are dropped, and
                     // of repeated addresses the first is kept.
@@ -2526,7 +2526,7 @@ namespace WindOINV4.MonitorManager
                 (monitorCDCList[deviceAddress].DataTypeValue == eDataType.DInt ||
                 monitorCDCList[deviceAddress].DataTypeValue == eDataType.UDInt ||
                 monitorCDCList[deviceAddress].DataTypeValue == eDataType.Real ||
-                monitorCDCList[deviceAddress].DataTypeValue == eDataType.BCD8))
+                monitorCDCList[deviceAddress].DataTypeValue == eDataType.E_DT_BCD8))
             {
                 MonitorDeviceStruct deviceStructLowerBit = new MonitorDeviceStruct();
                 MonitorDeviceStruct deviceStructUpperBit = new MonitorDeviceStruct();
@@ -2612,7 +2612,7 @@ namespace WindOINV4.MonitorManager
             MonitorValue valueForMonitor = new MonitorValue();
             // 32-bit types are split into two words. Other types write deviceValue to a single
             // device struct.
-            if (dataType == eDataType.DInt || dataType == eDataType.UDInt || dataType == eDataType.Real || dataType == eDataType.BCD8)
+            if (dataType == eDataType.DInt || dataType == eDataType.UDInt || dataType == eDataType.Real || dataType == eDataType.E_DT_BCD8)
             {
                 writtenDeviceList = GetWrittenDeviceListAsStorageMethodOfNumericData(monitorCDC, deviceValue);
             }
@@ -3205,7 +3205,7 @@ namespace WindOINV4.MonitorManager
             {
                 switch (dataType)
                 {
-                    case eDataType.Word:
+                    case eDataType.E_DT_WORD:
                         // Takes the low 16 bits as unsigned. Example: -1 gives 65535 and 70000
                         // gives 4464.
                         ushort word = BitConverter.ToUInt16(BitConverter.GetBytes(value), 0);
@@ -3265,11 +3265,11 @@ namespace WindOINV4.MonitorManager
 
                         break;
 
-                    case eDataType.BCD4:
+                    case eDataType.E_DT_BCD4:
                         result = ConvertIntValueToBCD4(value);
                         break;
 
-                    case eDataType.BCD8:
+                    case eDataType.E_DT_BCD8:
                         result = ConvertIntValueToBCD8(value);
                         break;
 
@@ -3689,7 +3689,7 @@ namespace WindOINV4.MonitorManager
                         while (!reader.EndOfStream)
                         {
                             // Only the first column of each line is read as a device address.
-                            monitorCDC = MakeNewMonitorCDC(reader.ReadLine().Split(new char[] { ',' })[0], eDataType.Word, false);
+                            monitorCDC = MakeNewMonitorCDC(reader.ReadLine().Split(new char[] { ',' })[0], eDataType.E_DT_WORD, false);
 
                             if (monitorCDC != null)
                             {
@@ -3731,7 +3731,7 @@ namespace WindOINV4.MonitorManager
         /// <param name="dataType">Data type of the device</param>
         /// <param name="isBatch">Whether the device is for the batch monitor (the station number is not displayed)</param>
         /// <returns>The monitor device, or null if the device is invalid</returns>
-        public static MonitorCDC MakeNewMonitorCDC(string cdcStoreDevice, eDataType dataType = eDataType.Word, bool isBatch = false)
+        public static MonitorCDC MakeNewMonitorCDC(string cdcStoreDevice, eDataType dataType = eDataType.E_DT_WORD, bool isBatch = false)
         {
             string displayDeviceAddress = string.Empty;
             string comment = string.Empty;
@@ -3830,7 +3830,7 @@ namespace WindOINV4.MonitorManager
         /// <returns>the boolean value that whether the data type uses two words</returns>
         public bool Is32BitDataType(eDataType dataType)
         {
-            return dataType == eDataType.DInt || dataType == eDataType.UDInt || dataType == eDataType.Real || dataType == eDataType.BCD8;
+            return dataType == eDataType.DInt || dataType == eDataType.UDInt || dataType == eDataType.Real || dataType == eDataType.E_DT_BCD8;
         }
 
         /// <summary>

@@ -351,31 +351,31 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             byte retByte = 0;
             switch (baudRateType)
             {
-                case WindOINV3.CDC.eBaudRate.BaudRate_1200:
+                case WindOINV3.CDC.eBaudRate.E_1200:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_1200;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_2400:
+                case WindOINV3.CDC.eBaudRate.E_2400:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_2400;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_4800:
+                case WindOINV3.CDC.eBaudRate.E_4800:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_4800;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_9600:
+                case WindOINV3.CDC.eBaudRate.E_9600:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_9600;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_19200:
+                case WindOINV3.CDC.eBaudRate.E_19200:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_19200;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_38400:
+                case WindOINV3.CDC.eBaudRate.E_38400:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_38400;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_57600:
+                case WindOINV3.CDC.eBaudRate.E_57600:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_57600;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_115200:
+                case WindOINV3.CDC.eBaudRate.E_115200:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_115200;
                     break;
-                case WindOINV3.CDC.eBaudRate.BaudRate_187500:
+                case WindOINV3.CDC.eBaudRate.E_187500:
                     retByte = (byte)VersionUpBase.Enum.BAUD_RATE.BAUD_RATE_187500;
                     break;
             }
@@ -392,10 +392,10 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             byte retByte = (byte)VersionUpBase.Enum.BIT_RATE.BIT_RATE_7;
             switch (bitRateType)
             {
-                case WindOINV3.CDC.eBitRate.BitRate_7:
+                case WindOINV3.CDC.eBitRate.E_7_BIT:
                     retByte = (byte)VersionUpBase.Enum.BIT_RATE.BIT_RATE_7;
                     break;
-                case WindOINV3.CDC.eBitRate.BitRate_8:
+                case WindOINV3.CDC.eBitRate.E_8_BIT:
                     retByte = (byte)VersionUpBase.Enum.BIT_RATE.BIT_RATE_8;
                     break;
             }
@@ -412,10 +412,10 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             byte retByte = (byte)VersionUpBase.Enum.STOP_BIT.STOP_BIT_1;
             switch (stopBitType)
             {
-                case WindOINV3.CDC.eStopBit.StopBit_1:
+                case WindOINV3.CDC.eStopBit.E_1_BIT:
                     retByte = (byte)VersionUpBase.Enum.STOP_BIT.STOP_BIT_1;
                     break;
-                case WindOINV3.CDC.eStopBit.StopBit_2:
+                case WindOINV3.CDC.eStopBit.E_2_BIT:
                     retByte = (byte)VersionUpBase.Enum.STOP_BIT.STOP_BIT_2;
                     break;
             }
@@ -432,13 +432,13 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             byte retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_NON;
             switch (parityBitType)
             {
-                case WindOINV3.CDC.eParityBit.None:
+                case WindOINV3.CDC.eParityBit.E_NONE_PARITY:
                     retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_NON;
                     break;
-                case WindOINV3.CDC.eParityBit.Even:
+                case WindOINV3.CDC.eParityBit.E_EVEN_PARITY:
                     retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_EVEN;
                     break;
-                case WindOINV3.CDC.eParityBit.Odd:
+                case WindOINV3.CDC.eParityBit.E_ODD_PARITY:
                     retByte = (byte)VersionUpBase.Enum.PARITY_BIT.PARITY_BIT_ODD;
                     break;
             }
@@ -455,10 +455,10 @@ namespace WindOINV4.SerializationNV3Ver578.Core
             byte retByte = (byte)VersionUpBase.Enum.FLOW_CONTROL.FLOW_CONTROL_NON;
             switch (flowControlType)
             {
-                case WindOINV3.CDC.eFlowControl.None:
+                case WindOINV3.CDC.eFlowControl.E_FLOW_CONTROL_NONE:
                     retByte = (byte)VersionUpBase.Enum.FLOW_CONTROL.FLOW_CONTROL_NON;
                     break;
-                case WindOINV3.CDC.eFlowControl.Xon_Xoff:
+                case WindOINV3.CDC.eFlowControl.E_XON_XOFF:
                     retByte = (byte)VersionUpBase.Enum.FLOW_CONTROL.FLOW_CONTROL_XON_XOFF;
                     break;
             }

@@ -113,7 +113,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // than at beforeObjectSO. So once any of them holds, the button moves on its first
                 // overlap with any earlier item. A visible trigger type other than 3 also counts.
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || buttonSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
-                    || (serialCDC.ImageType == eImageType.Picture && (SerializationManager484.Default.TransparentPictureNoList.Contains(serialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(serialCDC.ONImageID))))
+                    || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (SerializationManager484.Default.TransparentPictureNoList.Contains(serialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(serialCDC.ONImageID))))
                 {
                     rv = true;
                 }
@@ -126,7 +126,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 var isNMFFilePicture = SerializationManager484.Default.NMFFilePictureNoList.Contains(serialCDC.OFFImageID) || SerializationManager484.Default.NMFFilePictureNoList.Contains(serialCDC.ONImageID);
                 // Transparent or NMF images count only when the image type is Picture, so image
                 // IDs in those lists are ignored for other image types.
-                if (serialCDC.ImageType == eImageType.Picture && (isTransparentPicture || isNMFFilePicture))
+                if (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (isTransparentPicture || isNMFFilePicture))
                 {
                     rv = true;
                 }
@@ -184,7 +184,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // ON/OFF pictures.
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || pilotLampSO.SerialCDC.OperationMode == eOperationMode.Test
                     || pilotLampSO.SerialCDC.IsNotDisplayImage || pilotLampSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
-                    || (pilotLampSO.SerialCDC.ImageType == eImageType.Picture && (SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.ONImageID))))
+                    || (pilotLampSO.SerialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.ONImageID))))
                 {
                     rv = true;
                 }
@@ -195,7 +195,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 bool rv = false;
                 var isTransparentPicture = SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.ONImageID);
                 var isNMFFilePicture = SerializationManager484.Default.NMFFilePictureNoList.Contains(pilotLampSO.SerialCDC.OFFImageID) || SerializationManager484.Default.NMFFilePictureNoList.Contains(pilotLampSO.SerialCDC.ONImageID);
-                if (pilotLampSO.SerialCDC.ImageType == eImageType.Picture && (isTransparentPicture || isNMFFilePicture))
+                if (pilotLampSO.SerialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (isTransparentPicture || isNMFFilePicture))
                 {
                     rv = true;
                 }
@@ -222,7 +222,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || (multiStateLampSO.SerialCDC.ImageType == eImageType.ColorChange && multiStateLampSO.SerialCDC.ImageIDList[0] == 0)
                     || multiStateLampSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
                     || multiStateLampSO.SerialCDC.BlinkList.Any(item => item)
-                    || (multiStateLampSO.SerialCDC.ImageType == eImageType.Picture && multiStateLampSO.SerialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
+                    || (multiStateLampSO.SerialCDC.ImageType == eImageType.E_PICTURE_IMAGE && multiStateLampSO.SerialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
                     rv = true;
                 }
@@ -235,7 +235,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // still gated by the Picture image type below.
                 var isTransparentPicture = multiStateLampSO.SerialCDC.ImageIDList.Any(subitem => SerializationManager484.Default.TransparentPictureNoList.Contains(subitem));
                 var isNMFFilePicture = multiStateLampSO.SerialCDC.ImageIDList.Any(item => SerializationManager484.Default.NMFFilePictureNoList.Contains(item));
-                if (multiStateLampSO.SerialCDC.ImageType == eImageType.Picture && (isTransparentPicture || isNMFFilePicture))
+                if (multiStateLampSO.SerialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (isTransparentPicture || isNMFFilePicture))
                 {
                     rv = true;
                 }
@@ -265,7 +265,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // Notdisplayed image type counts in the same way as a transparent picture.
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || dataDisplaySO.TriggerConditionSerialCDC.VisibleTriggerType != 3
                     || serialCDC.ImageType == eImageType.Notdisplayed
-                    || (serialCDC.ImageType == eImageType.Picture && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
+                    || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
                     rv = true;
                 }
@@ -333,7 +333,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // Hiding the display through its own flag takes the place of that test.
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || serialCDC.ImageType == eImageType.Notdisplayed
                     || messageDisplaySO.IsNotDisplayMessageDisplay
-                    || (serialCDC.ImageType == eImageType.Picture && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
+                    || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
                     rv = true;
                 }
@@ -355,7 +355,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // display's own hidden flag.
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || serialCDC.ImageType == eImageType.Notdisplayed
                     || numericalDisplaySO.IsNotDisplayNumericalDisplay
-                    || (serialCDC.ImageType == eImageType.Picture && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
+                    || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
                     rv = true;
                 }
@@ -377,7 +377,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // hidden flag.
                 if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || serialCDC.ImageType == eImageType.Notdisplayed
                     || calendarSOBase.IsNotShowCalendar
-                    || (serialCDC.ImageType == eImageType.Picture && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
+                    || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
                     rv = true;
                 }

@@ -544,7 +544,7 @@ namespace WindOINV3.Data
                                     // change reaches the stored list even when the element is a
                                     // value type.
                                     sTriggerOperandInfo info = InputCDC.arrInputOperands[i];
-                                    if (InputCDC.arrInputOperands[i].m_eTriggerOperand == eTriggerOperandType.Device && InputCDC.arrInputOperands[i].strDeviceID.Equals(strInvalidDeviceNum))
+                                    if (InputCDC.arrInputOperands[i].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE && InputCDC.arrInputOperands[i].strDeviceID.Equals(strInvalidDeviceNum))
                                     {
                                         info.strDeviceID = string.Empty;
                                         info.m_sVal = string.Empty;
@@ -598,7 +598,7 @@ namespace WindOINV3.Data
                                 for (int i = 0; i < InputCDC.arrVisibleOperands.Count; i++)
                                 {
                                     sTriggerOperandInfo info = InputCDC.arrVisibleOperands[i];
-                                    if (InputCDC.arrVisibleOperands[i].m_eTriggerOperand == eTriggerOperandType.Device && InputCDC.arrVisibleOperands[i].strDeviceID.Equals(strInvalidDeviceNum))
+                                    if (InputCDC.arrVisibleOperands[i].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE && InputCDC.arrVisibleOperands[i].strDeviceID.Equals(strInvalidDeviceNum))
                                     {
                                         info.strDeviceID = string.Empty;
                                         info.m_sVal = string.Empty;

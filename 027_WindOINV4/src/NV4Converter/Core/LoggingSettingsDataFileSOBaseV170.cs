@@ -891,7 +891,7 @@ namespace WindOINV4.NV4Converter.Core
                 {
                     // StringNoSpace and TimeNoSpace are converted before the switch, so the switch
                     // sees the new type.
-                    arrStringSetForLoggingSettings[index].StringSetList[idx].DataType = (byte)eDataType.String;
+                    arrStringSetForLoggingSettings[index].StringSetList[idx].DataType = (byte)eDataType.E_DT_STRING;
                 }
                 else if (arrStringSetForLoggingSettings[index].StringSetList[idx].DataType == (int)eDataType.TimeNoSpace) //Time-Only No Space
                 {
@@ -916,7 +916,7 @@ namespace WindOINV4.NV4Converter.Core
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_10;
                         break;
 
-                    case (int)eDataType.Word:
+                    case (int)eDataType.E_DT_WORD:
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_4;
                         break;
 
@@ -928,7 +928,7 @@ namespace WindOINV4.NV4Converter.Core
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_10;
                         break;
 
-                    case (int)eDataType.String:
+                    case (int)eDataType.E_DT_STRING:
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_4;
                         break;
 
@@ -939,7 +939,7 @@ namespace WindOINV4.NV4Converter.Core
                     case (int)eDataType.BCD:
                     case (int)eDataType.Date:
                     case (int)eDataType.Time:
-                    case (int)eDataType.Bit:
+                    case (int)eDataType.E_DT_BIT:
                     case (int)eDataType.RandomBIN:
                     case (int)eDataType.RandomFloat:
                     default:
@@ -960,7 +960,7 @@ namespace WindOINV4.NV4Converter.Core
             switch (arrStringSetForLoggingSettings[index].StringSetList[iIndex + 1].DataType)
             {
                 case (int)eDataType.BIN:
-                case (int)eDataType.String:
+                case (int)eDataType.E_DT_STRING:
                     numberOfWordsValue = (int)NUMBER_OF_WORDS_IS_1;//1
                     break;
 
@@ -977,7 +977,7 @@ namespace WindOINV4.NV4Converter.Core
                     numberOfWordsValue = NUMBER_OF_WORDS_IS_2; //2
                     break;
 
-                case (int)eDataType.Word:
+                case (int)eDataType.E_DT_WORD:
                     numberOfWordsValue = NUMBER_OF_WORDS_IS_1; //1
                     break;
 
@@ -992,7 +992,7 @@ namespace WindOINV4.NV4Converter.Core
                 case (int)eDataType.BCD:
                 case (int)eDataType.Date:
                 case (int)eDataType.Time:
-                case (int)eDataType.Bit:
+                case (int)eDataType.E_DT_BIT:
                 case (int)eDataType.RandomBIN:
                 case (int)eDataType.RandomFloat:
                 default:

@@ -155,13 +155,13 @@ namespace WindOINV4.VersionUpBase.Core
                 base.ReadPartsLinkData(headerRangeStruct.PartsLinkDataPtr,
                                         headerRangeStruct.ReadTablePtr,
                                         br,
-                                        eScreenType.BaseScreen);
+                                        eScreenType.E_BASE_SCREEN);
                 return;
             }
             base.ReadPartsLinkData(headerRangeStructNew.PartsLinkDataPtr,
                                         headerRangeStructNew.ReadTablePtr,
                                         br,
-                                        eScreenType.BaseScreen);
+                                        eScreenType.E_BASE_SCREEN);
         }
 
         protected override void ReadPartsData(BinaryReaderEx br)

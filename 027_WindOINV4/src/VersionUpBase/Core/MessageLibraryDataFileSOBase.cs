@@ -175,7 +175,7 @@ namespace WindOINV4.VersionUpBase.Core
 
                     // The text encoding depends on the font's character set, which is why the
                     // metrics are read before the text.
-                    encoding = WindOINV3.CDC.Helper.GetEncoding(fontIndex, eEntityType.TEXT, fontData.CharSet, GlobalFunctions.IsPartLibraryVerisonUP);
+                    encoding = WindOINV3.CDC.Helper.GetEncoding(fontIndex, eEntityType.E_TEXT, fontData.CharSet, GlobalFunctions.IsPartLibraryVerisonUP);
                     name = br.ReadString(encoding);
                     faceName = br.ReadString(WindOINV3.CDC.Helper.GetEncodingForFontName(false));
                     faceTypeNameDict.Add(ii, faceName);
@@ -208,7 +208,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected virtual int GetFontIndex(int index)
         {
-            return ConfigurationDataBase.Default.GetFontIndex(indexTextInfoList[index].Attribute, eEntityType.TEXT);
+            return ConfigurationDataBase.Default.GetFontIndex(indexTextInfoList[index].Attribute, eEntityType.E_TEXT);
         }
 
         protected virtual void ReadHeader(BinaryReaderEx br)

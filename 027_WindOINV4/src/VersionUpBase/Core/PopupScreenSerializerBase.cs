@@ -170,7 +170,7 @@ namespace WindOINV4.VersionUpBase.Core
         /// <param name="br">Binary reader extended class object, initialized to oi4Filestream</param>
         protected virtual void ReadPartsLinkData(BinaryReaderEx br)
         {
-            base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.Popup);
+            base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.E_POPUP_SCREEN);
 
         }
 

@@ -510,7 +510,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             this.WriteOccuredTimeStruct(ref bw);
 
             //Font - which depends project configuration
-            int nFontIndex = ConfigurationDataBase.Default.GetFontIndex(primaryDataRange2Struct.titleFont, eEntityType.ALARMLOGDISPLAY);
+            int nFontIndex = ConfigurationDataBase.Default.GetFontIndex(primaryDataRange2Struct.titleFont, eEntityType.E_ALARMLOGDISPLAY);
 
             encoding = Encoding.GetEncoding(Helper.GetEncodingNameByLanguage(nFontIndex));
 
@@ -755,7 +755,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // The title encoding can only be chosen after range 2 is read, because it depends on
             // titleFont. All titles after this point are decoded with it, so this step cannot move
             // earlier.
-            int nFontIndex = ConfigurationDataBase.Default.GetFontIndex(primaryDataRange2Struct.titleFont, eEntityType.ALARMLOGDISPLAY);
+            int nFontIndex = ConfigurationDataBase.Default.GetFontIndex(primaryDataRange2Struct.titleFont, eEntityType.E_ALARMLOGDISPLAY);
 
             encoding = Encoding.GetEncoding(Helper.GetEncodingNameByLanguage(nFontIndex));
 
@@ -997,7 +997,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override uint GetSize()
         {
             //get font index
-            int nFontIndex = ConfigurationDataBase.Default.GetFontIndex(this.primaryDataRange2Struct.titleFont, eEntityType.ALARMLOGDISPLAY);
+            int nFontIndex = ConfigurationDataBase.Default.GetFontIndex(this.primaryDataRange2Struct.titleFont, eEntityType.E_ALARMLOGDISPLAY);
 
             //get size of item titles, convert to encoded byte arrays / file sizes will be different
             int occurredTimeSize = Helper.ConvertStringToByteArray(this.occurredTimeTitle, nFontIndex).Length;

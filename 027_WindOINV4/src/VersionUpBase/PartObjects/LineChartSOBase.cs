@@ -275,7 +275,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteString(
                 this.yAxisLabelText, yEnc,
                 ConfigurationDataBase.Default.GetFontIndex(this.yAxisLabelDataStruct.FontType,
-                eEntityType.LINE_CHART), false);
+                eEntityType.E_LINECHART), false);
             // fontInfoStruct follows the Y label text directly; the byte order here must match
             // ReadYAxisLabelData field for field.
             bw.WriteShort((short)this.fontInfoStruct.Dummy1);
@@ -359,7 +359,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteString(
                 this.xAxisLabelText, enc,
                 ConfigurationDataBase.Default.GetFontIndex(this.xAxisLabelDataStruct.FontType,
-                eEntityType.LINE_CHART), false);
+                eEntityType.E_LINECHART), false);
 
             // The X axis font block uses its own struct, fontInfoXAxisStruct, separate from the Y
             // axis fontInfoStruct.
@@ -710,7 +710,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 // The encoding for the label text depends on FontType read a few fields earlier,
                 // so FontType must be read before the string. The chosen encoding is kept in yEnc
                 // so the same encoding is used when the label is written back.
-                Int32 encoding2 = ConfigurationDataBase.Default.GetFontIndex(this.yAxisLabelDataStruct.FontType, eEntityType.LINE_CHART);
+                Int32 encoding2 = ConfigurationDataBase.Default.GetFontIndex(this.yAxisLabelDataStruct.FontType, eEntityType.E_LINECHART);
                 yEnc = Encoding.GetEncoding(WindOINV3.CDC.Helper.GetEncodingNameByLanguage(encoding2));
                 this.yAxisLabelText = rw.ReadString(yEnc); // Reading Label Text
                 this.fontInfoStruct.Dummy1 = rw.ReadShort();
@@ -792,7 +792,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 // The X label encoding is derived from its own FontType and stored in enc,
                 // separate from the Y label's yEnc, so the two labels can use different encodings
                 // on a round trip.
-                var encoding = ConfigurationDataBase.Default.GetFontIndex(this.xAxisLabelDataStruct.FontType, eEntityType.LINE_CHART);
+                var encoding = ConfigurationDataBase.Default.GetFontIndex(this.xAxisLabelDataStruct.FontType, eEntityType.E_LINECHART);
                 enc = Encoding.GetEncoding(WindOINV3.CDC.Helper.GetEncodingNameByLanguage(encoding));
                 this.xAxisLabelText = rw.ReadString(enc); // Reading Label Text
                 this.fontInfoXAxisStruct.Dummy1 = rw.ReadShort();

@@ -907,7 +907,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             yAxis.yAxisLabelDataStruct.Dummy11 = rw.ReadByte();
             yAxis.yAxisLabelDataStruct.TextID = rw.ReadShort();
 
-            int fontIndex = DEVCONF.Default.GetFontIndex(yAxis.yAxisLabelDataStruct.FontType, eEntityType.LINECHART);
+            int fontIndex = DEVCONF.Default.GetFontIndex(yAxis.yAxisLabelDataStruct.FontType, eEntityType.E_LINECHART);
             // yEnc is shared state. It keeps the encoding of the last label read and is reused by
             // WriteYAxisLabelData for every axis.
             yEnc = Encoding.GetEncoding(Helper.GetEncodingNameByLanguage(fontIndex));
@@ -1280,7 +1280,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             bw.WriteByte(yAxisLabelDataStruct.Dummy11);
             bw.WriteShort(yAxisLabelDataStruct.TextID);
 
-            int fontIndex = DEVCONF.Default.GetFontIndex(yAxisLabelDataStruct.FontType, eEntityType.LINECHART);
+            int fontIndex = DEVCONF.Default.GetFontIndex(yAxisLabelDataStruct.FontType, eEntityType.E_LINECHART);
             bw.WriteString(text, yEnc, fontIndex, false);
 
             bw.WriteShort(fontInfoStruct.Dummy1);

@@ -718,7 +718,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 case 0x03:
                     {
 
-                        buttonSerial.ImageType = eImageType.PICTURE_IMAGE;
+                        buttonSerial.ImageType = eImageType.E_PICTURE_IMAGE;
                         break;
                     }
 

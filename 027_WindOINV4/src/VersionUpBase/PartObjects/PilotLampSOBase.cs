@@ -461,7 +461,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             // The OFF and ON strings are written with the same noOfItems, taken from FontType. The
             // readers derive their encodings from the same value.
-            int noOfItems = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.FontType, eEntityType.PilotLamp);
+            int noOfItems = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.FontType, eEntityType.E_PILOTLAMP);
 
             //WRITE OFFTEXTDATA
             bw.WriteString(m_sOffTextData, m_OFFEncoding, noOfItems , false);
@@ -674,10 +674,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 m_FontOFFData.Dummy3                        = Convert.ToChar(br.ReadByte());
             }
 
-            int noOfItems = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.FontType, eEntityType.PilotLamp);
+            int noOfItems = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.FontType, eEntityType.E_PILOTLAMP);
             // The encoding depends on the character set from the font metrics. For non-Windows
             // fonts that character set is whatever m_FontOFFData already holds.
-            m_OFFEncoding = Helper.GetEncoding(noOfItems, eEntityType.PilotLamp, m_FontOFFData.CharSet, CurrentVersion.IsPartLibraryVerisonUP);
+            m_OFFEncoding = Helper.GetEncoding(noOfItems, eEntityType.E_PILOTLAMP, m_FontOFFData.CharSet, CurrentVersion.IsPartLibraryVerisonUP);
             m_sOffTextData = br.ReadString(m_OFFEncoding);
 
             if (m_bIsWindowsFont == true)
@@ -716,8 +716,8 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 m_FontONData.Dummy3                         = Convert.ToChar(br.ReadByte());
             }
 
-            int noOfItems = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.FontType, eEntityType.PilotLamp);
-            m_ONEncoding = Helper.GetEncoding(noOfItems, eEntityType.PilotLamp, m_FontONData.CharSet, CurrentVersion.IsPartLibraryVerisonUP);
+            int noOfItems = ConfigurationDataBase.Default.GetFontIndex(m_ActionDataRange2Struct.FontType, eEntityType.E_PILOTLAMP);
+            m_ONEncoding = Helper.GetEncoding(noOfItems, eEntityType.E_PILOTLAMP, m_FontONData.CharSet, CurrentVersion.IsPartLibraryVerisonUP);
             m_sOnTextData = br.ReadString(m_ONEncoding);
 
             if (m_bIsWindowsFont == true)

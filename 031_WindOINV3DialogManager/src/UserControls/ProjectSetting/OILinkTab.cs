@@ -165,11 +165,11 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
         /// <summary>
         /// The OI link type slave
         /// </summary>
-        private WindOINV3.CDC.eOILinkType selectedOILinkTypeSlave = WindOINV3.CDC.eOILinkType.Invalid;
+        private WindOINV3.CDC.eOILinkType selectedOILinkTypeSlave = WindOINV3.CDC.eOILinkType.E_INVALID_OILINK_TYPE;
         /// <summary>
         /// The OI link type master
         /// </summary>
-        private WindOINV3.CDC.eOILinkType selectedOILinkTypeMaster = WindOINV3.CDC.eOILinkType.Invalid;
+        private WindOINV3.CDC.eOILinkType selectedOILinkTypeMaster = WindOINV3.CDC.eOILinkType.E_INVALID_OILINK_TYPE;
         #endregion
 
         #region public methods
@@ -385,7 +385,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
 
                 // Both Invalid and E_Invalid mean no slave number is stored, so the first slave is
                 // selected.
-                if (projectSettingCDC.OILinkType != WindOINV3.CDC.eOILinkType.Invalid && projectSettingCDC.OILinkType != WindOINV3.CDC.eOILinkType.E_Invalid)
+                if (projectSettingCDC.OILinkType != WindOINV3.CDC.eOILinkType.E_INVALID_OILINK_TYPE && projectSettingCDC.OILinkType != WindOINV3.CDC.eOILinkType.E_INVALID_OILINK_TYPE)
                 {
                     // Expects a name of the form "E_Slave" followed by digits. For example,
                     // "E_Slave12" gives index 11. Any other name makes Convert throw, and the

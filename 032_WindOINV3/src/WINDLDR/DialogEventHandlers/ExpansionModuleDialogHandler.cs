@@ -179,7 +179,7 @@ namespace WINDLDR.DialogEventHandlers
         {
             try
             {
-                ((DialogFactory)DialogFactory.Default).DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.eExpansionModuleDownloadDialog;
+                ((DialogFactory)DialogFactory.Default).DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.ExpansionModuleDownloadDialog;
                 // DialogType is set on the shared factory just before CreateDialog, so these two
                 // lines must stay together and in this order.
                 expansionModuleDownloadDialog = DialogFactory.Default.CreateDialog() as ExpansionModuleDownloadDialog;

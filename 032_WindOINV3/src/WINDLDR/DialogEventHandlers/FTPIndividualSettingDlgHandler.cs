@@ -954,8 +954,8 @@ namespace WINDLDR.DialogEventHandlers
                     //if controls set to device, the location value needn't be assigned
                     UpdateFixedLocationData();
                     // Copy checked gives COPY. Anything else gives MOVE.
-                    ftpFileTransferDataCopy.TransferMovement = (ftpIndividualSettingGeneralTabPage.chkBoxCopy.Checked == true ? FTPTransferMovement.COPY : FTPTransferMovement.MOVE);
-                    ftpFileTransferDataCopy.OverwriteOption = Convert.ToString(ftpIndividualSettingGeneralTabPage.cmbBoxSameFile.SelectedItem) == this.comboItemCancelSameFile ? FTPOverwriteOption.NoOverWrite : FTPOverwriteOption.OverWrite;
+                    ftpFileTransferDataCopy.TransferMovement = (ftpIndividualSettingGeneralTabPage.chkBoxCopy.Checked == true ? FTPTransferMovement.Copy : FTPTransferMovement.Move);
+                    ftpFileTransferDataCopy.OverwriteOption = Convert.ToString(ftpIndividualSettingGeneralTabPage.cmbBoxSameFile.SelectedItem) == this.comboItemCancelSameFile ? FTPOverwriteOption.NoOverWrite : FTPOverwriteOption.Overwrite;
                     ftpFileTransferDataCopy.IsStroeErrorInfo = ftpIndividualSettingGeneralTabPage.chkBoxTransferFailedInfo.Checked;
                     // When the option is off, the address is stored as empty rather than keeping
                     // the old value. The finish alarm below follows the same rule.
@@ -1095,7 +1095,7 @@ namespace WINDLDR.DialogEventHandlers
                 ftpFileTransferDataCopy.SourceFTPID = Convert.ToInt16(ftpFileTransferDataCopy.FtpTransferSource.Split('.').FirstOrDefault());
             }
             ftpFileTransferDataCopy.SourceLocationOption = this.GetLocationOption(ftpIndividualSettingGeneralTabPage.chkBoxSourceFixed);
-            if (FTPLocationOption.FIXED == ftpFileTransferDataCopy.SourceLocationOption)
+            if (FTPLocationOption.Fixed == ftpFileTransferDataCopy.SourceLocationOption)
             {
                 // Only the field for the chosen option is kept. The other one is cleared, so fixed
                 // and device locations never both hold a value.
@@ -1115,7 +1115,7 @@ namespace WINDLDR.DialogEventHandlers
                 ftpFileTransferDataCopy.DestinationFTPID = Convert.ToInt16(ftpFileTransferDataCopy.FtpTransferDestination.Split('.').FirstOrDefault());
             }
             ftpFileTransferDataCopy.DestinationLocationOption = this.GetLocationOption(ftpIndividualSettingGeneralTabPage.chkBoxDestinationFixed);
-            if (FTPLocationOption.FIXED == ftpFileTransferDataCopy.DestinationLocationOption)
+            if (FTPLocationOption.Fixed == ftpFileTransferDataCopy.DestinationLocationOption)
             {
                 ftpFileTransferDataCopy.DestinationLocation = ftpIndividualSettingGeneralTabPage.txtDestinationFixed.Text;
                 ftpFileTransferDataCopy.DestinationDevice = string.Empty;
@@ -1149,7 +1149,7 @@ namespace WINDLDR.DialogEventHandlers
 
         private FTPLocationOption GetLocationOption(DevComponents.DotNetBar.Controls.CheckBoxX chkBoxFix)
         {
-            FTPLocationOption locationOption = FTPLocationOption.FIXED;
+            FTPLocationOption locationOption = FTPLocationOption.Fixed;
             // An unchecked "fixed" box means the path comes from a device address.
             if (!chkBoxFix.Checked)
             {
@@ -1163,12 +1163,12 @@ namespace WINDLDR.DialogEventHandlers
         /// </summary>
         private void UpdateFixedLocationData()
         {
-            if (this.ftpFileTransferDataCopy.SourceLocationOption == FTPLocationOption.FIXED)
+            if (this.ftpFileTransferDataCopy.SourceLocationOption == FTPLocationOption.Fixed)
             {
                 ftpFileTransferDataCopy.SourceLocation = this.ConvertAndFormatTextForLocationPath(ftpFileTransferDataCopy.SourceExternalMemoryType, ftpFileTransferDataCopy.SourceLocation);
             }
 
-            if (this.ftpFileTransferDataCopy.DestinationLocationOption == FTPLocationOption.FIXED)
+            if (this.ftpFileTransferDataCopy.DestinationLocationOption == FTPLocationOption.Fixed)
             {
                 ftpFileTransferDataCopy.DestinationLocation = this.ConvertAndFormatTextForLocationPath(ftpFileTransferDataCopy.DestinationExternalMemoryType, ftpFileTransferDataCopy.DestinationLocation);
             }

@@ -276,7 +276,7 @@ namespace WindOINV3.Command
             Representation representation = null;
             // The part name must be set first, because the lookup below reads it through
             // GetPartCurrentName.
-            RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.POTENTIOMETER);
+            RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
             representation = RepManager.RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepManager.RepresentationManager.Default.GetPartCurrentName(), (int)(component as PartObjectComponent).partDataCDC.OFFImageID);
             if (representation != null)
             {
@@ -284,13 +284,13 @@ namespace WindOINV3.Command
                 {
                     if ((representation as ComplexRepresentation).FlangeRepresentation != null)
                     {
-                        RepManager.RepresentationManager.Default.UnregisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.POTENTIOMETER);
+                        RepManager.RepresentationManager.Default.UnregisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.E_POTENTIOMETER);
                     }
                     if ((representation as ComplexRepresentation).SwitchArray.Length != 0)
                     {
                         foreach (RMSwitch value in (representation as ComplexRepresentation).SwitchArray)
                         {
-                            RepManager.RepresentationManager.Default.UnregisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.POTENTIOMETER);
+                            RepManager.RepresentationManager.Default.UnregisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.E_POTENTIOMETER);
                         }
                     }
                 }
@@ -337,7 +337,7 @@ namespace WindOINV3.Command
                                     {
                                         RepManager.RepresentationManager.Default.UnregisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, partCDC.EntityType);
                                     }
-                                    else if (partCDC.ImageType == eImageType.PICTURE)
+                                    else if (partCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                                     {
                                         PictureManager.PictureManager.Default.UnRegisterPicture(partCDC, (UInt16)partCDC.OFFImageID);
                                         PictureManager.PictureManager.Default.UnRegisterPicture(partCDC, (UInt16)partCDC.ONImageID);
@@ -473,7 +473,7 @@ namespace WindOINV3.Command
                         // the part to be treated as a first add next time.
                         if (!(component as PartObjectComponent).partDataCDC.IsInitialized)
                         {
-                            WNVScreenEntityManager.Default.PreCreateEntity((component as PartObjectComponent).partDataCDC as PartLabelCDC, eActor.USER);
+                            WNVScreenEntityManager.Default.PreCreateEntity((component as PartObjectComponent).partDataCDC as PartLabelCDC, eActor.E_USER);
 
                             if (component.ComponentType != "POTENTIOMETER")
                             {
@@ -497,7 +497,7 @@ namespace WindOINV3.Command
                     {
                         if (!(component as KeyPadComponent).partDataCDC.IsInitialized)
                         {
-                            WNVScreenEntityManager.Default.PreCreateEntity((component as KeyPadComponent).partDataCDC as PartLabelCDC, eActor.USER);
+                            WNVScreenEntityManager.Default.PreCreateEntity((component as KeyPadComponent).partDataCDC as PartLabelCDC, eActor.E_USER);
                             foreach (IComponent comp in (component as KeyPadComponent).subComponentsList)
                             {
                                 // Each sub-button's image is registered from a clone, so the
@@ -631,7 +631,7 @@ namespace WindOINV3.Command
                             {
                                 if (!WNVScreenEntityManager.Default.IsUserGrouped)
                                 {
-                                    WNVScreenEntityManager.Default.PreCreateEntity((component as PartObjectComponent).partDataCDC as PartLabelCDC, eActor.USER);
+                                    WNVScreenEntityManager.Default.PreCreateEntity((component as PartObjectComponent).partDataCDC as PartLabelCDC, eActor.E_USER);
                                 }
                                 if (component.ComponentType != "POTENTIOMETER")
                                 {
@@ -664,7 +664,7 @@ namespace WindOINV3.Command
                             {
                                 if (!WNVScreenEntityManager.Default.IsUserGrouped)
                                 {
-                                    WNVScreenEntityManager.Default.PreCreateEntity((component as KeyPadComponent).partDataCDC as PartLabelCDC, eActor.USER);
+                                    WNVScreenEntityManager.Default.PreCreateEntity((component as KeyPadComponent).partDataCDC as PartLabelCDC, eActor.E_USER);
                                 }
                                 foreach (IComponent comp in (component as KeyPadComponent).subComponentsList)
                                 {
@@ -742,7 +742,7 @@ namespace WindOINV3.Command
             foreach (IComponent component in state.List)
             {
                 Representation representation = null;
-                RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.POTENTIOMETER);
+                RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
                 representation = RepManager.RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepManager.RepresentationManager.Default.GetPartCurrentName(), (int)(component as PartObjectComponent).partDataCDC.OFFImageID);
                 if (representation != null)
                 {
@@ -750,13 +750,13 @@ namespace WindOINV3.Command
                     {
                         if ((representation as ComplexRepresentation).FlangeRepresentation != null)
                         {
-                            RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.POTENTIOMETER);
+                            RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.E_POTENTIOMETER);
                         }
                         if ((representation as ComplexRepresentation).SwitchArray.Length != 0)
                         {
                             foreach (RMSwitch value in (representation as ComplexRepresentation).SwitchArray)
                             {
-                                RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.POTENTIOMETER);
+                                RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.E_POTENTIOMETER);
                             }
                         }
                     }
@@ -803,7 +803,7 @@ namespace WindOINV3.Command
                     }
                 }
             }
-            else if((component as GroupComponent).partDataCDC.EntityType== eEntityType.KEYPAD)
+            else if((component as GroupComponent).partDataCDC.EntityType== eEntityType.E_KEYPAD)
             {
                 SetKeypadPropertiesToSubKeyButtons(component);
             }
@@ -845,7 +845,7 @@ namespace WindOINV3.Command
         private void RegisterImageForPotentiometerForGroupComponent()
         {
             Representation representation = null;
-            RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.POTENTIOMETER);
+            RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
             representation = RepManager.RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepManager.RepresentationManager.Default.GetPartCurrentName(), (int)(component as PartObjectComponent).partDataCDC.OFFImageID);
             if (representation != null)
             {
@@ -853,13 +853,13 @@ namespace WindOINV3.Command
                 {
                     if ((representation as ComplexRepresentation).FlangeRepresentation != null)
                     {
-                        RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.POTENTIOMETER);
+                        RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, eEntityType.E_POTENTIOMETER);
                     }
                     if ((representation as ComplexRepresentation).SwitchArray.Length != 0)
                     {
                         foreach (RMSwitch value in (representation as ComplexRepresentation).SwitchArray)
                         {
-                            RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.POTENTIOMETER);
+                            RepManager.RepresentationManager.Default.RegisterRepresentation((ushort)value.SwitchRepresentation.Id, eEntityType.E_POTENTIOMETER);
                         }
                     }
                 }

@@ -424,7 +424,7 @@ namespace WindOINV3.Command
             TriggerConditionSettingCDC triggerConditionSettingCDC = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionSettingCDC(partCommonDataCDC.TriggerConditionCDC.DeviceORTriggerCondtnID);
 
             triggerConditionSettingCDC.VisibleTriggerType = eTriggerType.TRIGGER_BIT;
-            triggerConditionSettingCDC.VisibleDataType = eDataType.TYPE_WORD;
+            triggerConditionSettingCDC.VisibleDataType = eDataType.E_DT_WORD;
             triggerConditionSettingCDC.VisibleCondition = string.Empty;
             triggerConditionSettingCDC.ArrVisibleByteCode.Clear();
             triggerConditionSettingCDC.arrVisibleFormatInfo.Clear();

@@ -540,7 +540,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ReadDisplayType(Advanced_Channel_Range advRangeCopy)
         {
-            if (advRangeCopy.DisplayType == eDisplayType.Decimal)
+            if (advRangeCopy.DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
             {
                 addEditDataSettingsDlg.radioDecimal.Checked = true;
             }
@@ -560,7 +560,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // If the display type is neither decimal nor hexadecimal, no list is bound and index 0
             // is still applied.
-            if (advRangeCopy.DisplayType == eDisplayType.Decimal)
+            if (advRangeCopy.DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
             {
                 addEditDataSettingsDlg.cmBoxDataType.DataSource = decDataSettingsCDCList;
 
@@ -616,14 +616,14 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "BCD4(B)",
                 MaxValue = 4,
                 MinValue = 1,
-                DataType = eDataType.BCD4
+                DataType = eDataType.E_DT_BCD4
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "BCD8(EB)",
                 MaxValue = 8,
                 MinValue = 1,
-                DataType = eDataType.BCD8
+                DataType = eDataType.E_DT_BCD8
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
@@ -635,12 +635,12 @@ namespace WindOINV3.DialogEventHandlers
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "String(S)",
-                DataType = eDataType.String
+                DataType = eDataType.E_DT_STRING
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
                 DisplayText = "Bit",
-                DataType = eDataType.Bit
+                DataType = eDataType.E_DT_BIT
             });
 
             hexDataSettingsCDCList = new List<DeviceDataTypeCDCForDataSetting>();
@@ -683,19 +683,19 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BIN32;
                     break;
                 case "BCD4(B)":
-                    dataType = eDataType.BCD4;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
                 case "BCD8(EB)":
-                    dataType = eDataType.BCD8;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case "Float32(F)":
                     dataType = eDataType.Float;
                     break;
                 case "String(S)":
-                    dataType = eDataType.String;
+                    dataType = eDataType.E_DT_STRING;
                     break;
                 case "Bit":
-                    dataType = eDataType.Bit;
+                    dataType = eDataType.E_DT_BIT;
                     break;
                 default:
                     dataType = eDataType.UBIN16;
@@ -736,13 +736,13 @@ namespace WindOINV3.DialogEventHandlers
                 addEditDataSettingsDlg.lblDataNoValue.Text = advRangeCopy.DataNo.ToString();
             }
 
-            if (advRangeCopy.Datatype == eDataType.String)
+            if (advRangeCopy.Datatype == eDataType.E_DT_STRING)
             {
                 ShowHiddenControlsForChangeDataType(true /*show*/);
             }
             else
             {
-                ShowHiddenControlsForChangeDataType(false /*don't show*/, advRangeCopy.Datatype == eDataType.Bit);
+                ShowHiddenControlsForChangeDataType(false /*don't show*/, advRangeCopy.Datatype == eDataType.E_DT_BIT);
             }
         }
 
@@ -856,11 +856,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ReadDataType(advRangeCopy);
                 
-                if (advRangeCopy.Datatype == eDataType.Bit)
+                if (advRangeCopy.Datatype == eDataType.E_DT_BIT)
                 {
                     ShowHiddenControlsForChangeDataType(false /*show*/, true /*bit type*/);
                 }
-                else if (advRangeCopy.Datatype == eDataType.String)
+                else if (advRangeCopy.Datatype == eDataType.E_DT_STRING)
                 {
                     ShowHiddenControlsForChangeDataType(true /*show*/);
 
@@ -1002,7 +1002,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         advRangeCopy.Datatype = GetDataType(addEditDataSettingsDlg.cmBoxDataType.Text);
 
-                        if (advRangeCopy.Datatype == eDataType.String)
+                        if (advRangeCopy.Datatype == eDataType.E_DT_STRING)
                         {
                             // A blank word count is stored as 0.
                             if (addEditDataSettingsDlg.intInputwWords.Text != null)
@@ -1049,11 +1049,11 @@ namespace WindOINV3.DialogEventHandlers
 
                             // Word count follows the data type: 32-bit, BCD8 and float use 2
                             // words; 16-bit, BCD4 and bit use 1.
-                            if (advRangeCopy.Datatype == eDataType.UBIN32 || advRangeCopy.Datatype == eDataType.BIN32 || advRangeCopy.Datatype == eDataType.BCD8 || advRangeCopy.Datatype == eDataType.Float)
+                            if (advRangeCopy.Datatype == eDataType.UBIN32 || advRangeCopy.Datatype == eDataType.BIN32 || advRangeCopy.Datatype == eDataType.E_DT_BCD8 || advRangeCopy.Datatype == eDataType.Float)
                             {
                                 advRangeCopy.Words = 2;
                             }
-                            else if (advRangeCopy.Datatype == eDataType.UBIN16 || advRangeCopy.Datatype == eDataType.BIN16 || advRangeCopy.Datatype == eDataType.BCD4 || advRangeCopy.Datatype == eDataType.Bit)
+                            else if (advRangeCopy.Datatype == eDataType.UBIN16 || advRangeCopy.Datatype == eDataType.BIN16 || advRangeCopy.Datatype == eDataType.E_DT_BCD4 || advRangeCopy.Datatype == eDataType.E_DT_BIT)
                             {
                                 advRangeCopy.Words = 1;
                             }
@@ -1065,7 +1065,7 @@ namespace WindOINV3.DialogEventHandlers
                             // With neither radio checked (differing display types) -1 is stored.
                             if (addEditDataSettingsDlg.radioDecimal.Checked)
                             {
-                                advRangeCopy.DisplayType = eDisplayType.Decimal;
+                                advRangeCopy.DisplayType = eDisplayType.E_DECIMAL_DISPLAY;
                             }
                             else if (addEditDataSettingsDlg.radioHexadecimal.Checked)
                             {

@@ -165,7 +165,7 @@ namespace WindOINV3.DialogEventHandlers
 
             newPartLabelCDC.InputSecurity = 0;
 
-            newPartLabelCDC.EntityType = eEntityType.ALARMLIST_DISPLAY;
+            newPartLabelCDC.EntityType = eEntityType.E_ALARMLISTDISPLAY;
 
 
 
@@ -446,7 +446,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (IsValid && IsAllValid)
                     {
-                        if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.NEW_MESSAGE_LIST)
+                        if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.E_NEW_MESSAGE_LIST)
                         {
                             // Text IDs are 1-based while the message table is 0-based, hence the
                             // minus 1.
@@ -460,7 +460,7 @@ namespace WindOINV3.DialogEventHandlers
                         if (this.selectedComponent is GroupComponent)
                         {
                             UpdateGroupComponent(this.selectedComponent, this.alarmListDisplayCDC_LocalCopy);
-                            this.SetDisplayImage(this.initialPartLabelCDC.OFFImageID, eEntityType.ALARMLIST_DISPLAY, oldGroupComponent, this.selectedComponent);
+                            this.SetDisplayImage(this.initialPartLabelCDC.OFFImageID, eEntityType.E_ALARMLISTDISPLAY, oldGroupComponent, this.selectedComponent);
                         }
                         else
                         {
@@ -529,7 +529,7 @@ namespace WindOINV3.DialogEventHandlers
                                         // -1 is rejected as well as NONE, so a pattern outside the
                                         // enum never reaches the sub-part.
                                         if ((Int32)(alarmListDisplayCDC_LocalCopy as PartImageCDC).OnOrSwitchPattern != -1 && 
-                                            (alarmListDisplayCDC_LocalCopy as PartImageCDC).OnOrSwitchPattern != ePattern.NONE
+                                            (alarmListDisplayCDC_LocalCopy as PartImageCDC).OnOrSwitchPattern != ePattern.E_NONE
                                             )
                                         {
                                             ((PartImageCDC)((ShapeComponent)(objSubComponent as PartObjectComponent)).partDataCDC).OffOrFlangePattern = (alarmListDisplayCDC_LocalCopy as PartImageCDC).OnOrSwitchPattern;
@@ -660,14 +660,14 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // IsAdvancedPropVisited records that advanced mode was opened, which makes OK run
                 // the advanced/basic checks.
-                if (alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+                if (alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 {
                     IsAdvancedPropVisited = true;
-                    alarmListDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                    alarmListDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 }
-                else if (alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                else if (alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
-                    alarmListDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                    alarmListDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 }
                 SetCurrentModeOnUI();
             }
@@ -696,7 +696,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = this.advancedBtnText;
                 ShowHindCantrolOnAdvanceandBasicMode(false);
@@ -707,7 +707,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.partObjectPropertiesDialog.tabControl1.Refresh();
                 }
             }
-            else if (this.alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (this.alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = this.basicBtnText;
                 ShowHindCantrolOnAdvanceandBasicMode(true);
@@ -741,8 +741,8 @@ namespace WindOINV3.DialogEventHandlers
             Boolean IsValid = true;
             // Checks run if advanced was visited or the part was saved in advanced mode and is now
             // basic, where advanced settings must be reset.
-            if(this.IsAdvancedPropVisited || (this.alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC &&
-                this.alarmListDisplayCDC_Original.CurrentMode == eCurrentMode.ADVANCED))
+            if(this.IsAdvancedPropVisited || (this.alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE &&
+                this.alarmListDisplayCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
             {
                 IsValid = this.ValidationsForAdvancedAndBasicMode();
             }
@@ -756,7 +756,7 @@ namespace WindOINV3.DialogEventHandlers
         private Boolean ValidationsForAdvancedAndBasicMode()
         {
             Boolean IsValidAll = true;
-            if (alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (alarmListDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 DialogResult result;
 
@@ -870,7 +870,7 @@ namespace WindOINV3.DialogEventHandlers
             this.alarmListPropertiesGeneralTabPage.sortCmbBx.Items.Add(sortDescendingSet);
             // Old/New sort entries exist only with the alarm log setting; the list view offers
             // only Ascending/Descending, indices 0 and 1.
-            if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.USE_ALARM_LOG_SETTING)
+            if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.E_USE_ALARM_LOG)
             {
                 this.alarmListPropertiesGeneralTabPage.sortCmbBx.Items.Add(sortOldSet);
                 this.alarmListPropertiesGeneralTabPage.sortCmbBx.Items.Add(sortNewSet);
@@ -883,14 +883,14 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (this.alarmListPropertiesGeneralTabPage.rdoNewMessageList.Checked)
                 {
-                    this.alarmListDisplayCDC_LocalCopy.MessageSetting = eMessageSetting.NEW_MESSAGE_LIST;
+                    this.alarmListDisplayCDC_LocalCopy.MessageSetting = eMessageSetting.E_NEW_MESSAGE_LIST;
                     // Both branches go back to index 0 because the combobox items change with the
                     // mode.
                     this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 0;
                 }
                 else
                 {
-                    this.alarmListDisplayCDC_LocalCopy.MessageSetting = eMessageSetting.USE_ALARM_LOG_SETTING;
+                    this.alarmListDisplayCDC_LocalCopy.MessageSetting = eMessageSetting.E_USE_ALARM_LOG;
                     this.alarmListPropertiesGeneralTabPage.sortCmbBx.SelectedIndex = 0;
                 }
                 // During Init GernaralTabInfo sets the tabs itself; this handler only updates them
@@ -927,11 +927,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (this.alarmListPropertiesGeneralTabPage.rdoList.Checked)
                 {
-                    this.alarmListDisplayCDC_LocalCopy.ViewType = eViewType.LIST;
+                    this.alarmListDisplayCDC_LocalCopy.ViewType = eViewType.E_LIST;
                 }
                 else
                 {
-                    this.alarmListDisplayCDC_LocalCopy.ViewType = eViewType.ONE_LINE;
+                    this.alarmListDisplayCDC_LocalCopy.ViewType = eViewType.E_ONE_LINE;
                 }
                 this.SetDisplayTypeValue();
             }
@@ -944,7 +944,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetDisplayTypeValue()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.ViewType == eViewType.LIST)
+            if (this.alarmListDisplayCDC_LocalCopy.ViewType == eViewType.E_LIST)
             {
                 this.alarmListPropertiesGeneralTabPage.rdoList.Checked = true;
                 this.alarmListPropertiesGeneralTabPage.sortCmbBx.Enabled = true;
@@ -965,7 +965,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void setVisibilityofGeranarTabControl()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.USE_ALARM_LOG_SETTING)
+            if (this.alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.E_USE_ALARM_LOG)
             {
                 this.alarmListPropertiesGeneralTabPage.btnLogSetting.Enabled = true;
                 this.alarmListPropertiesGeneralTabPage.chkregisterOccurrdNo.Enabled = false;
@@ -1093,7 +1093,7 @@ namespace WindOINV3.DialogEventHandlers
             // Unhooked while the radios are set so the change does not reset the sort combobox or
             // rebuild the tabs.
             this.alarmListPropertiesGeneralTabPage.rdoUseAlarmLogSetting.CheckedChanged -= new System.EventHandler(this.rdoUseAlarmLogSetting_CheckedChanged);
-            if (alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.USE_ALARM_LOG_SETTING)
+            if (alarmListDisplayCDC_LocalCopy.MessageSetting == eMessageSetting.E_USE_ALARM_LOG)
             {
                 this.alarmListPropertiesGeneralTabPage.rdoNewMessageList.Checked = false;
                 this.alarmListPropertiesGeneralTabPage.rdoUseAlarmLogSetting.Checked = true;
@@ -1620,7 +1620,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetListTabInfo()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.DeviceSettingMethod == eSettingMethod.SERIAL)
+            if (this.alarmListDisplayCDC_LocalCopy.DeviceSettingMethod == eSettingMethod.E_SERIAL_SETTING_METHOD)
             {
                 this.alarmListPropertiesListTabPage.rdoSerial.Checked = true;
             }
@@ -1650,11 +1650,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (this.alarmListPropertiesListTabPage.rdoSerial.Checked)
                 {
-                    this.alarmListDisplayCDC_LocalCopy.DeviceSettingMethod = eSettingMethod.SERIAL;
+                    this.alarmListDisplayCDC_LocalCopy.DeviceSettingMethod = eSettingMethod.E_SERIAL_SETTING_METHOD;
                 }
                 else
                 {
-                    this.alarmListDisplayCDC_LocalCopy.DeviceSettingMethod = eSettingMethod.RANDOM;
+                    this.alarmListDisplayCDC_LocalCopy.DeviceSettingMethod = eSettingMethod.E_RANDOM_SETTING_METHOD;
                 }
 
                 this.alarmListDisplayCDC_LocalCopy.MessageBlockNo = this.alarmListPropertiesListTabPage.numNOofBlocks.Value;
@@ -2480,11 +2480,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (this.optionPropertiesTabPage.rbSerial.Checked)
                 {
-                    this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod = eSettingMethod.SERIAL;
+                    this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod = eSettingMethod.E_SERIAL_SETTING_METHOD;
                 }
                 else
                 {
-                    this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod = eSettingMethod.RANDOM;
+                    this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod = eSettingMethod.E_RANDOM_SETTING_METHOD;
                 }
                 this.SetScreenNoSettingMethodValue();
             }
@@ -2592,7 +2592,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetScreenNoSettingMethodValue()
         {
-            if (this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod == eSettingMethod.SERIAL)
+            if (this.alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod == eSettingMethod.E_SERIAL_SETTING_METHOD)
             {
                 this.optionPropertiesTabPage.rbSerial.Checked = true;
             }
@@ -2935,7 +2935,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // In serial mode the number fills the selected row and the rows below it, rising
                 // by one per row.
-                if (alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod == eSettingMethod.SERIAL)
+                if (alarmListDisplayCDC_LocalCopy.ScreenNoSettingMethod == eSettingMethod.E_SERIAL_SETTING_METHOD)
                 {
                     for (int rowindex = rowIndex; rowindex < this.optionPropertiesTabPage.dgvSetting.RowCount; rowindex++)
                     {

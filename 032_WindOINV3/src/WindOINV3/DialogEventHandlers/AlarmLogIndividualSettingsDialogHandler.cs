@@ -158,7 +158,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Word devices may be stored with a bit suffix. Only the word part is shown,
                 // unless the device or the block's first device is an DRAVEVIO or Micro800 name, which
                 // have their own handling.
-                if (alarmLogChannelCDC.DeviceType == eDeviceType.Word)
+                if (alarmLogChannelCDC.DeviceType == eDeviceType.E_DEVICETYPE_WORD)
                 {
                     string selectedDeviceName = string.Empty;
                     if ((alarmLogChannelCDC.Device.Contains(global::Common.Defines.StaticVariables.CURRENT_BIT_SEPERATOR))
@@ -238,11 +238,11 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             // Store status
-            if (eStoreStatus.Store == alarmLogChannelCDC.StoreStatus)
+            if (eStoreStatus.E_STORE == alarmLogChannelCDC.StoreStatus)
             {
                 individualSettingsAlarmLogDialog.radioStore.Checked = true;
             }
-            else if (alarmLogChannelCDC.StoreStatus == eStoreStatus.NoStore)
+            else if (alarmLogChannelCDC.StoreStatus == eStoreStatus.E_NO_STORE)
             {
                 individualSettingsAlarmLogDialog.radioNoStore.Checked = true;
             }
@@ -252,7 +252,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             // Enable status
-            if (alarmLogChannelCDC.EnableStatus == eEnableStatus.Enable)
+            if (alarmLogChannelCDC.EnableStatus == eEnableStatus.E_ENABLE)
             {
                 individualSettingsAlarmLogDialog.radioEnable.Checked = true;
                 // Loading the enable state also updates the dependent controls. disableFlag true
@@ -260,7 +260,7 @@ namespace WindOINV3.DialogEventHandlers
                 // state is treated as disabled.
                 EnableDisableControls(true, true);
             }
-            else if (eEnableStatus.Disable == alarmLogChannelCDC.EnableStatus)
+            else if (eEnableStatus.E_DISABLE == alarmLogChannelCDC.EnableStatus)
             {
                 individualSettingsAlarmLogDialog.radioDisable.Checked = true;
                 EnableDisableControls(false, true);
@@ -285,11 +285,11 @@ namespace WindOINV3.DialogEventHandlers
             this.isLevelBlank = (-1 == alarmLogChannelCDC.AlarmLevel) ? true : false;
 
             // NONC Status
-            if (alarmLogChannelCDC.NoNcStatus == eNoNcStatus.No)
+            if (alarmLogChannelCDC.NoNcStatus == eNoNcStatus.E_NO_STATE)
             {
                 individualSettingsAlarmLogDialog.radioNO.Checked = true;
             }
-            else if (eNoNcStatus.Nc == alarmLogChannelCDC.NoNcStatus)
+            else if (eNoNcStatus.E_NC_STATE == alarmLogChannelCDC.NoNcStatus)
             {
                 individualSettingsAlarmLogDialog.radioNC.Checked = true;
             }
@@ -299,11 +299,11 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             // LockUnlock
-            if (alarmLogChannelCDC.LockState == eLockState.Lock)
+            if (alarmLogChannelCDC.LockState == eLockState.E_LOCK)
             {
                 individualSettingsAlarmLogDialog.radioLock.Checked = true;
             }
-            else if (eLockState.Unlock == alarmLogChannelCDC.LockState)
+            else if (eLockState.E_UNLOCK == alarmLogChannelCDC.LockState)
             {
                 individualSettingsAlarmLogDialog.radioUnlock.Checked = true;
             }
@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers
                 string selectedString = string.Empty;
                 // The access type must match the one btnSource_Click passes to the device browser,
                 // so that typed names are validated the same way as browsed ones.
-                if (alarmLogChannelCDC.DeviceType == eDeviceType.Bit)
+                if (alarmLogChannelCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT)
                 {
                     selectedString = "BIT_R_RW";
                 }
@@ -622,11 +622,11 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (individualSettingsAlarmLogDialog.radioStore.Checked)
                 {
-                    alarmLogChannelCDC.StoreStatus = eStoreStatus.Store;
+                    alarmLogChannelCDC.StoreStatus = eStoreStatus.E_STORE;
                 }
                 else if (individualSettingsAlarmLogDialog.radioNoStore.Checked)
                 {
-                    alarmLogChannelCDC.StoreStatus = eStoreStatus.NoStore;
+                    alarmLogChannelCDC.StoreStatus = eStoreStatus.E_NO_STORE;
                 }
                 else
                 {
@@ -638,11 +638,11 @@ namespace WindOINV3.DialogEventHandlers
                 // Enable status
                 if (individualSettingsAlarmLogDialog.radioEnable.Checked)
                 {
-                    alarmLogChannelCDC.EnableStatus = eEnableStatus.Enable;
+                    alarmLogChannelCDC.EnableStatus = eEnableStatus.E_ENABLE;
                 }
                 else if (individualSettingsAlarmLogDialog.radioDisable.Checked)
                 {
-                    alarmLogChannelCDC.EnableStatus = eEnableStatus.Disable;
+                    alarmLogChannelCDC.EnableStatus = eEnableStatus.E_DISABLE;
                 }
                 else
                 {
@@ -662,11 +662,11 @@ namespace WindOINV3.DialogEventHandlers
                 // NONC Status
                 if (individualSettingsAlarmLogDialog.radioNO.Checked)
                 {
-                    alarmLogChannelCDC.NoNcStatus = eNoNcStatus.No;
+                    alarmLogChannelCDC.NoNcStatus = eNoNcStatus.E_NO_STATE;
                 }
                 else if (individualSettingsAlarmLogDialog.radioNC.Checked)
                 {
-                    alarmLogChannelCDC.NoNcStatus = eNoNcStatus.Nc;
+                    alarmLogChannelCDC.NoNcStatus = eNoNcStatus.E_NC_STATE;
                 }
                 else
                 {
@@ -676,11 +676,11 @@ namespace WindOINV3.DialogEventHandlers
                 // LockUnlock
                 if (individualSettingsAlarmLogDialog.radioLock.Checked)
                 {
-                    alarmLogChannelCDC.LockState = eLockState.Lock;
+                    alarmLogChannelCDC.LockState = eLockState.E_LOCK;
                 }
                 else if (individualSettingsAlarmLogDialog.radioUnlock.Checked)
                 {
-                    alarmLogChannelCDC.LockState = eLockState.Unlock;
+                    alarmLogChannelCDC.LockState = eLockState.E_UNLOCK;
                 }
                 else
                 {
@@ -794,7 +794,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (alarmLogChannelCDC.DeviceType == eDeviceType.Bit)
+                if (alarmLogChannelCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT)
                 {
                     NV3HelperFunctions.ShowTCEDialogForAll(individualSettingsAlarmLogDialog.txtBoxSource, "BIT_R_RW");
                 }

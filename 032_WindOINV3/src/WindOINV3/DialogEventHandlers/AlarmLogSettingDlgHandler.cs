@@ -524,15 +524,15 @@ namespace WindOINV3.DialogEventHandlers
                     #region create cdc with default values
                     AlarmLogChannelCDC autoAlarmLogChannelCDC = new AlarmLogChannelCDC();
                     autoAlarmLogChannelCDC.SourceDevice = 0;
-                    autoAlarmLogChannelCDC.StoreStatus = eStoreStatus.STORE;
-                    autoAlarmLogChannelCDC.EnableStatus = eEnableStatus.ENABLE;
+                    autoAlarmLogChannelCDC.StoreStatus = eStoreStatus.E_STORE;
+                    autoAlarmLogChannelCDC.EnableStatus = eEnableStatus.E_ENABLE;
                     autoAlarmLogChannelCDC.AlarmLevel = 1;
-                    autoAlarmLogChannelCDC.NoNcStatus = eNoNcStatus.NO;
-                    autoAlarmLogChannelCDC.LockState = eLockState.UNLOCK;
+                    autoAlarmLogChannelCDC.NoNcStatus = eNoNcStatus.E_NO_STATE;
+                    autoAlarmLogChannelCDC.LockState = eLockState.E_UNLOCK;
                     autoAlarmLogChannelCDC.TextID = 1;
                     autoAlarmLogChannelCDC.ScreenMode = ScreenMode.AUTO;
                     autoAlarmLogChannelCDC.RefScreenType = GetRefScreenType(index);
-                    autoAlarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.BIT_TYPE : eDeviceType.WORD_TYPE;
+                    autoAlarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
                     #endregion
 
                     AlarmLogChannelCDC autoAlarmLogChannelCDCRes;
@@ -615,12 +615,12 @@ namespace WindOINV3.DialogEventHandlers
                                     // without a device.
                                     if (alarmLogSettingDlg.radioWord.Checked && j >= 8)
                                     {
-                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.DISABLE;
+                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.E_DISABLE;
                                         autoAlarmLogChannelCDCRes.Device = string.Empty;
                                     }
                                     else if (alarmLogSettingDlg.radioBit.Checked && j != 0)
                                     {
-                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.ENABLE;
+                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.E_ENABLE;
                                         autoAlarmLogChannelCDCRes.Device = string.Empty;
                                     }
                                 }
@@ -640,7 +640,7 @@ namespace WindOINV3.DialogEventHandlers
                                 autoAlarmLogChannelCDCRes.TextID = (short)(autoAlarmLogChannelCDC.TextID + tableIndex <= 32000 ?
                                     autoAlarmLogChannelCDC.TextID == 0 ? 0 : (short)(autoAlarmLogChannelCDC.TextID + tableIndex) : 32000);
                                 autoAlarmLogChannelCDCRes.Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceNameList[tableIndex], null);
-                                if (autoAlarmLogChannelCDC.RefScreenType != eRefScreenType.NOT_USE)
+                                if (autoAlarmLogChannelCDC.RefScreenType != eRefScreenType.E_REF_NOT_USE)
                                 {
                                     autoAlarmLogChannelCDCRes.ReferenceScreenNo = autoAlarmLogChannelCDC.ReferenceScreenNo;
                                     if (autoAlarmLogChannelCDCRes.ReferenceScreenNo > 0 && autoAlarmLogChannelCDCRes.ReferenceScreenNo < 3001)
@@ -832,7 +832,7 @@ namespace WindOINV3.DialogEventHandlers
                             alarmLogSettingDlg.listViewSettings.Items[j].SubItems[1].Text = string.Empty;
                             alarmLogSettingDlg.listViewSettings.Items[j].SubItems[3].Text = disable;
                             alarmLogSettingDlg.listViewSettings.DisableRow(true);
-                            alarmLogChannelCDC_LocalCopy[j].EnableStatus = eEnableStatus.DISABLE;
+                            alarmLogChannelCDC_LocalCopy[j].EnableStatus = eEnableStatus.E_DISABLE;
 
                             // Un Select the listview item
                             alarmLogSettingDlg.listViewSettings.Items[j].Selected = false;
@@ -894,11 +894,11 @@ namespace WindOINV3.DialogEventHandlers
                 #region general
                 if (alarmLogSettingDlg.radioFixed.Checked)
                 {
-                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.FIXED;
+                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.E_STORAGE_FIXED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.ROTATE;
+                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.E_STORAGE_ROTATE;
                 }
 
 
@@ -964,11 +964,11 @@ namespace WindOINV3.DialogEventHandlers
                 #region channel
                 if (alarmLogSettingDlg.radioBit.Checked)
                 {
-                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.BIT_TYPE;
+                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.E_DEVICETYPE_BIT;
                 }
                 else
                 {
-                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.WORD_TYPE;
+                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.E_DEVICETYPE_WORD;
                 }
                 int index = alarmLogSettingDlg.cmbReferenceScreen.SelectedIndex;
                 alarmLogSettingCDC.RefScreenType = GetRefScreenType(index);
@@ -1047,8 +1047,8 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].TextID != alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].TextID)
                                 {
-                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.DISABLE
-                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.ENABLE)
+                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_DISABLE
+                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_ENABLE)
                                     {
                                         //If textid changed inbetween the process then
                                         referenceScreenDevice = false;
@@ -1071,8 +1071,8 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 else
                                 {
-                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.DISABLE
-                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.ENABLE)
+                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_DISABLE
+                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_ENABLE)
                                     {
                                         //Used textId If Disable to enable then textID used count
                                         referenceScreenDevice = false;
@@ -1095,7 +1095,7 @@ namespace WindOINV3.DialogEventHandlers
                             case true:
                                 //change in enablestatus 
                                 //enable to disabled or vice versa
-                                if (alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.ENABLE && alarmLogChannelCDC_LocalCopy[currentAlarmLog].EnableStatus == eEnableStatus.DISABLE)
+                                if (alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_ENABLE && alarmLogChannelCDC_LocalCopy[currentAlarmLog].EnableStatus == eEnableStatus.E_DISABLE)
                                 {
                                     referenceScreenDevice = true;
                                 }
@@ -1147,7 +1147,7 @@ namespace WindOINV3.DialogEventHandlers
                                 if ((NV3HelperFunctions.IsDRAVEVIOString(device) && DRAVEVIOTotalFlowHelper.JudgeDRAVEVIOByteType(device)) ||
                                     (NV3HelperFunctions.IsABMicro800TagName(device) && NV3HelperFunctions.JudgeABMicro800ByteType(device)))
                                 {
-                                    if (alarmLogSettingCDC.DeviceType == CDC.eDeviceType.WORD_TYPE)
+                                    if (alarmLogSettingCDC.DeviceType == CDC.eDeviceType.E_DEVICETYPE_WORD)
                                     {
                                         if (blockChannels >= 8)
                                         {
@@ -1326,7 +1326,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingCDC.PrintBatchDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtTriggerDevice.Text);
                 if (alarmLogSettingDlg.printVerticalradio.Checked)
                 {
-                    alarmLogSettingCDC.PaperDirection = ePaperDirection.VERTICAL;
+                    alarmLogSettingCDC.PaperDirection = ePaperDirection.E_VERTICAL;
                 }
                 else
                 {
@@ -1346,7 +1346,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.E_UNCHECKED;
                 alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_UNCHECKED;
                 alarmLogSettingCDC.PrintBatchDeviceName = string.Empty;
-                alarmLogSettingCDC.PaperDirection = CDC.ePaperDirection.VERTICAL;
+                alarmLogSettingCDC.PaperDirection = CDC.ePaperDirection.E_VERTICAL;
             }
         }
 
@@ -1609,7 +1609,7 @@ namespace WindOINV3.DialogEventHandlers
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].SubItems[3].Text = disable;
                                     this.alarmLogSettingDlg.listViewSettings.DisableRow(true);
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].Selected = false;
-                                    channelCdc.EnableStatus = eEnableStatus.DISABLE;
+                                    channelCdc.EnableStatus = eEnableStatus.E_DISABLE;
                                     channelCdc.Device = string.Empty;
                                 }
                                 else
@@ -1618,7 +1618,7 @@ namespace WindOINV3.DialogEventHandlers
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].SubItems[3].Text = enable;
                                     this.alarmLogSettingDlg.listViewSettings.DisableRow(false);
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].Selected = false;
-                                    channelCdc.EnableStatus = eEnableStatus.ENABLE;
+                                    channelCdc.EnableStatus = eEnableStatus.E_ENABLE;
                                     channelCdc.Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceValue);
                                 }
                                 this.alarmLogChannelCDC_LocalCopy[mastRowIndex] = channelCdc;
@@ -1644,8 +1644,8 @@ namespace WindOINV3.DialogEventHandlers
                                 // Each row of the block flips its own store status. Rows that
                                 // started out different stay different.
                                 AlarmLogChannelCDC channelCdc = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[mastRowIndexStore]);
-                                channelCdc.StoreStatus = channelCdc.StoreStatus == CDC.eStoreStatus.STORE ? CDC.eStoreStatus.NO_STORE : CDC.eStoreStatus.STORE;
-                                result = channelCdc.StoreStatus == CDC.eStoreStatus.STORE ? store : noStore;
+                                channelCdc.StoreStatus = channelCdc.StoreStatus == CDC.eStoreStatus.E_STORE ? CDC.eStoreStatus.E_NO_STORE : CDC.eStoreStatus.E_STORE;
+                                result = channelCdc.StoreStatus == CDC.eStoreStatus.E_STORE ? store : noStore;
                                 this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndexStore].SubItems[index].Text = result;
                                 this.alarmLogChannelCDC_LocalCopy[mastRowIndexStore] = channelCdc;
                                 mastRowIndexStore++;
@@ -1666,17 +1666,17 @@ namespace WindOINV3.DialogEventHandlers
                             (NV3HelperFunctions.IsABMicro800TagName(tempDevice) && NV3HelperFunctions.JudgeABMicro800ByteType(tempDevice) &&
                             string.IsNullOrEmpty(tempDeviceAddress) && alarmLogSettingDlg.radioWord.Checked))
                             {
-                                if (cdcdata.EnableStatus == eEnableStatus.DISABLE)
+                                if (cdcdata.EnableStatus == eEnableStatus.E_DISABLE)
                                 {
                                     isEnable = false;
                                 }
                             }
                             if (isEnable)
                             {
-                                cdcdata.EnableStatus = cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE ? CDC.eEnableStatus.DISABLE : CDC.eEnableStatus.ENABLE;
-                                result = cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE ? enable : disable;
+                                cdcdata.EnableStatus = cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE ? CDC.eEnableStatus.E_DISABLE : CDC.eEnableStatus.E_ENABLE;
+                                result = cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE ? enable : disable;
                                 this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text = result;
-                                if (CDC.eEnableStatus.DISABLE == cdcdata.EnableStatus)
+                                if (CDC.eEnableStatus.E_DISABLE == cdcdata.EnableStatus)
                                 {
                                     this.alarmLogSettingDlg.listViewSettings.DisableRow(true);
                                 }
@@ -1689,7 +1689,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
                     case 4:
-                        if ((new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex])).EnableStatus == CDC.eEnableStatus.ENABLE)
+                        if ((new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex])).EnableStatus == CDC.eEnableStatus.E_ENABLE)
                         {
                             alarmLogSettingDlg.ingLevel.Location = new Point(alarmLogSettingDlg.listViewSettings.Location.X + this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Bounds.Location.X,
                                 alarmLogSettingDlg.listViewSettings.Location.Y + this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Bounds.Location.Y);
@@ -1707,10 +1707,10 @@ namespace WindOINV3.DialogEventHandlers
                     case 5:
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
-                                cdcdata.NoNcStatus = cdcdata.NoNcStatus == CDC.eNoNcStatus.NO ? CDC.eNoNcStatus.NC : CDC.eNoNcStatus.NO;
-                                result = cdcdata.NoNcStatus == CDC.eNoNcStatus.NO ? NO : NC;
+                                cdcdata.NoNcStatus = cdcdata.NoNcStatus == CDC.eNoNcStatus.E_NO_STATE ? CDC.eNoNcStatus.E_NC_STATE : CDC.eNoNcStatus.E_NO_STATE;
+                                result = cdcdata.NoNcStatus == CDC.eNoNcStatus.E_NO_STATE ? NO : NC;
                                 this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text = result;
                                 this.alarmLogChannelCDC_LocalCopy[rowIndex] = cdcdata;
                             }
@@ -1719,10 +1719,10 @@ namespace WindOINV3.DialogEventHandlers
                     case 6:
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
-                                cdcdata.LockState = cdcdata.LockState == CDC.eLockState.LOCK ? CDC.eLockState.UNLOCK : CDC.eLockState.LOCK;
-                                result = cdcdata.LockState == CDC.eLockState.LOCK ? Lock : unlock;
+                                cdcdata.LockState = cdcdata.LockState == CDC.eLockState.E_LOCK ? CDC.eLockState.E_UNLOCK : CDC.eLockState.E_LOCK;
+                                result = cdcdata.LockState == CDC.eLockState.E_LOCK ? Lock : unlock;
                                 this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text = result;
                                 this.alarmLogChannelCDC_LocalCopy[rowIndex] = cdcdata;
                             }
@@ -1731,7 +1731,7 @@ namespace WindOINV3.DialogEventHandlers
                     case 7:
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
                                 this.alarmLogSettingDlg.listViewSettings.DisplayAlarmLogNumericUpDown(
                                     1, 32000, ePortNoGradual.TEXT,
@@ -1745,7 +1745,7 @@ namespace WindOINV3.DialogEventHandlers
                     case 8://message browse button
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
                                 int selectedID = 1;
                                 if (this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index - 1].Text == string.Empty)
@@ -1775,7 +1775,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
                     case 9:
-                        if (this.alarmLogChannelCDC_LocalCopy[rowIndex].EnableStatus == CDC.eEnableStatus.ENABLE)
+                        if (this.alarmLogChannelCDC_LocalCopy[rowIndex].EnableStatus == CDC.eEnableStatus.E_ENABLE)
                         {
                             OpenIndividualAlarmLogSettingsDialog(new int[] { rowIndex });
                         }
@@ -1805,7 +1805,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e">Event Arguments</param>
         public void storageMethod_CheckedChanged(object sender, EventArgs e)
         {
-            alarmLogSettingDlg.cmbReferenceScreen.SelectedText = CDC.eRefScreenType.NOT_USE.ToString();
+            alarmLogSettingDlg.cmbReferenceScreen.SelectedText = CDC.eRefScreenType.E_REF_NOT_USE.ToString();
         }
 
         #region private_helper_methods
@@ -1813,7 +1813,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void InitGeneralPage()
         {
-            if (alarmLogSettingCDC.StorageMethod == CDC.eStorageMethod.FIXED)
+            if (alarmLogSettingCDC.StorageMethod == CDC.eStorageMethod.E_STORAGE_FIXED)
             {
                 alarmLogSettingDlg.radioFixed.Checked = true;
             }
@@ -2033,7 +2033,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.PopulatePrintTab(true);
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtTriggerDevice, alarmLogSettingCDC.PrintBatchDeviceName);
 
-                if (alarmLogSettingCDC.PaperDirection == ePaperDirection.VERTICAL)
+                if (alarmLogSettingCDC.PaperDirection == ePaperDirection.E_VERTICAL)
                 {
                     alarmLogSettingDlg.printVerticalradio.Checked = true;
                 }
@@ -2138,7 +2138,7 @@ namespace WindOINV3.DialogEventHandlers
         private void InitChannelPage()
         {
 
-            if (eDeviceType.WORD_TYPE == alarmLogSettingCDC.DeviceType)
+            if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingCDC.DeviceType)
             {
                 alarmLogSettingDlg.radioWord.Checked = true;
                 alarmLogSettingDlg.intInputNumberofBlocks.MaxValue = 128;
@@ -2178,7 +2178,7 @@ namespace WindOINV3.DialogEventHandlers
             int currentLog = 0;
             for (int blocks = 0; blocks < alarmLogSettingCDC.MaxAlarmChannels; blocks++)
             {
-                if (eDeviceType.WORD_TYPE == alarmLogSettingCDC.DeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingCDC.DeviceType)
                 {
                     currentLog = blocks * alarmLogSettingCDC.MaxAlarmSubChannels;
                     AlarmLogChannelCDC alarmLogChannelCDC = alarmLogSettingCDC.AlarmLogChannelArray[currentLog];
@@ -2407,7 +2407,7 @@ namespace WindOINV3.DialogEventHandlers
                         AlarmLogChannelCDC alarmLogChannelCDCTmp = alarmLogChannelCDC_LocalCopy[tableIndex];
                         // Disabled channels may have no device. Every enabled channel in the used
                         // blocks must have a valid one.
-                        if (eEnableStatus.DISABLE != alarmLogChannelCDCTmp.EnableStatus)
+                        if (eEnableStatus.E_DISABLE != alarmLogChannelCDCTmp.EnableStatus)
                         {
                             if (string.IsNullOrEmpty(deviceNameList[tableIndex]))
                             {
@@ -2620,7 +2620,7 @@ namespace WindOINV3.DialogEventHandlers
                     setDisableDevice = false;
                     tableIndex = (rowIndex * alarmLogSettingCDC.MaxAlarmSubChannels) + columnIndex;
                     cdc = new AlarmLogChannelCDC(alarmLogChannelCDC_LocalCopy[tableIndex]);
-                    itemColor = cdc.EnableStatus == CDC.eEnableStatus.ENABLE ? System.Drawing.Color.Black
+                    itemColor = cdc.EnableStatus == CDC.eEnableStatus.E_ENABLE ? System.Drawing.Color.Black
                                                                      : System.Drawing.Color.Gray;
                     // The number column reads "block-sub". Blocks are 1-based and sub-channels
                     // 0-based, so index 37 shows as "3-5".
@@ -2753,7 +2753,7 @@ namespace WindOINV3.DialogEventHandlers
                         itemColor = System.Drawing.Color.Gray;
                         // This only changes what the row shows. The local copy keeps its own
                         // enable status.
-                        cdc.EnableStatus = CDC.eEnableStatus.DISABLE;
+                        cdc.EnableStatus = CDC.eEnableStatus.E_DISABLE;
                         ConfigListViewItem(row, 1, string.Empty, itemColor);
                     }
                     else
@@ -2762,11 +2762,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     #endregion
                     #region StorageMethod
-                    listData = cdc.StoreStatus == CDC.eStoreStatus.STORE ? store : noStore;
+                    listData = cdc.StoreStatus == CDC.eStoreStatus.E_STORE ? store : noStore;
                     ConfigListViewItem(row, 2, listData, itemColor);
                     #endregion
                     #region EnableStatus
-                    listData = cdc.EnableStatus == CDC.eEnableStatus.ENABLE ? enable : disable;
+                    listData = cdc.EnableStatus == CDC.eEnableStatus.E_ENABLE ? enable : disable;
                     ConfigListViewItem(row, 3, listData, itemColor);
                     #endregion
                     #region AlarmLevel
@@ -2774,11 +2774,11 @@ namespace WindOINV3.DialogEventHandlers
                     ConfigListViewItem(row, 4, listData, itemColor);
                     #endregion
                     #region NONC status
-                    listData = cdc.NoNcStatus == CDC.eNoNcStatus.NC ? NC : NO;
+                    listData = cdc.NoNcStatus == CDC.eNoNcStatus.E_NC_STATE ? NC : NO;
                     ConfigListViewItem(row, 5, listData, itemColor);
                     #endregion
                     #region Lock status
-                    listData = cdc.LockState == CDC.eLockState.LOCK ? Lock : unlock;
+                    listData = cdc.LockState == CDC.eLockState.E_LOCK ? Lock : unlock;
                     ConfigListViewItem(row, 6, listData, itemColor);
                     #endregion
                     #region TextID
@@ -2905,7 +2905,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             alarmLogChannelCDC.RefScreenType = GetRefScreenType(alarmLogSettingDlg.cmbReferenceScreen.SelectedIndex);
             alarmLogChannelCDC.ScreenMode = ScreenMode.EDIT;
-            alarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.BIT_TYPE : eDeviceType.WORD_TYPE;
+            alarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
             AlarmLogIndividualSettingsDialogHandler alarmLogIndividualSettingsDialog =
                 new AlarmLogIndividualSettingsDialogHandler(alarmLogChannelCDC, device);
             if (DialogResult.OK == alarmLogIndividualSettingsDialog.IndividualSettingsAlarmLogDialog.DialogResult)
@@ -3015,11 +3015,11 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         if (-1 != _alarmLogChannelCDC.ReferenceScreenNo)
                         {
-                            if (_alarmLogChannelCDC.RefScreenType != eRefScreenType.NOT_USE)
+                            if (_alarmLogChannelCDC.RefScreenType != eRefScreenType.E_REF_NOT_USE)
                             {
                                 tCDC.ReferenceScreenNo = _alarmLogChannelCDC.ReferenceScreenNo;
                             }
-                            else if (_alarmLogChannelCDC.RefScreenType == eRefScreenType.NOT_USE)
+                            else if (_alarmLogChannelCDC.RefScreenType == eRefScreenType.E_REF_NOT_USE)
                             {
                                 tCDC.ReferenceScreenNo = 0;
                             }
@@ -3036,7 +3036,7 @@ namespace WindOINV3.DialogEventHandlers
                             if (alarmLogSettingDlg.radioWord.Checked && j >= 8)
                             {
                                 tCDC.Device = string.Empty;
-                                tCDC.EnableStatus = eEnableStatus.DISABLE;
+                                tCDC.EnableStatus = eEnableStatus.E_DISABLE;
                             }
                             else if (alarmLogSettingDlg.radioBit.Checked && j == _alarmLogChannelCDC.ChannelNo && rows.Count() == 1)
                             {
@@ -3169,7 +3169,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (selectedIndex)
             {
                 case 0:
-                    r = eRefScreenType.NOT_USE;
+                    r = eRefScreenType.E_REF_NOT_USE;
                     break;
                 case 1:
                     r = eRefScreenType.SCREEN;

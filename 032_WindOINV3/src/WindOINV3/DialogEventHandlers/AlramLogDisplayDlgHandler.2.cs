@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
                                                 ((PartImageCDC)((PartObjectComponent)component).partDataCDC).OffOrFlangeForeColor = alramLogDisplayCDC_LocalCopy.OnOrSwitchForeColor;
                                                 ((PartImageCDC)((PartObjectComponent)component).partDataCDC).OnOrSwitchForeColor = alramLogDisplayCDC_LocalCopy.OnOrSwitchForeColor;
                                             }
-                                            if (alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.None && alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.Mesh)
+                                            if (alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.E_NONE && alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.Mesh)
                                             {
                                                 ((PartImageCDC)((PartObjectComponent)component).partDataCDC).OffOrFlangePattern = alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
                                                 ((PartImageCDC)((PartObjectComponent)component).partDataCDC).OnOrSwitchPattern = alramLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValid = true;
             // The Basic/Advanced check runs if the advanced view was opened or if the part is
             // being switched from Detail back to Basic.
-            if ((IsAdvancedPropVisited) || ((alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic) && (alramLogDisplay_Original.CurrentMode == eCurrentMode.Detail)))
+            if ((IsAdvancedPropVisited) || ((alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) && (alramLogDisplay_Original.CurrentMode == eCurrentMode.Detail)))
             {
                 isValid = ValidationsForAdvancedAndBasicMode();
             }
@@ -440,7 +440,7 @@ namespace WindOINV3.DialogEventHandlers
         private void BtnAdvancedBasic_Click(object sender, EventArgs e)
         {
 
-            if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 IsAdvancedPropVisited = true;
                 alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.Detail;
@@ -468,7 +468,7 @@ namespace WindOINV3.DialogEventHandlers
                     partObjectPropertiesDialog.tabControl1.Tabs.Remove(this.optionTbItem);
                     partObjectPropertiesDialog.tabControl1.Refresh();
                 }
-                alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                alramLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             SetCurrentModeOnUI();
@@ -517,7 +517,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValid = true;
             // Only the return to Basic asks for confirmation. Cancel returns false and blocks OK.
-            if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
 
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, this.dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -552,7 +552,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (alramLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 //On General Tab Page
                 this.alarmLogDisplaynPropertiesGeneralTabPage.grpDisplayingAlarm.Visible = false;

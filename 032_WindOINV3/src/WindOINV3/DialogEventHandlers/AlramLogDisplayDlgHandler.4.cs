@@ -296,11 +296,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (oitype == eOIType.Insight)
                 {
-                    lstSettinglistView[0].DateType = eDateType.MM_DD;
+                    lstSettinglistView[0].DateType = eDateType.E_MMDD;
                 }
                 else
                 {
-                    lstSettinglistView[0].DateType = eDateType.MM_DD;
+                    lstSettinglistView[0].DateType = eDateType.E_MMDD;
                 }
             }
         }
@@ -423,7 +423,7 @@ namespace WindOINV3.DialogEventHandlers
             string dateString = string.Empty;
             switch (dateType)
             {
-                case eDateType.DD_MM:
+                case eDateType.E_DDMM:
                     dateString = sortdateDM;
                     break;
                 case eDateType.DD_MM_YYYY:
@@ -432,7 +432,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eDateType.None:
                     dateString = sortdateNone;
                     break;
-                case eDateType.MM_DD:
+                case eDateType.E_MMDD:
                     dateString = sortdateMD;
                     break;
                 case eDateType.MM_DD_YYYY:

@@ -235,8 +235,8 @@ namespace WindOINV3.DialogEventHandlers
 
                 #region -Construct property dialog
                 Dictionary<AlarmLogDisplayItemForTMC, int> propertiesItemInfo = new Dictionary<AlarmLogDisplayItemForTMC, int>();
-                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Occurrence, alarmLogTabPage.intOccurence.Value);
-                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Recovery, alarmLogTabPage.intRecoveryTime.Value);
+                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Occurrence_TMC, alarmLogTabPage.intOccurence.Value);
+                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Recovery_TMC, alarmLogTabPage.intRecoveryTime.Value);
                 propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Confirmation, alarmLogTabPage.intConfirmation.Value);
 
                 // The results are read back from AlarmLevelCDC_Original and IsSameLst_Original

@@ -138,7 +138,7 @@ namespace WindOINV3.DialogEventHandlers
             //set the default inputsecurity for data object
             this.newPartLabelCDC.InputSecurity = 0;
             
-            this.newPartLabelCDC.EntityType = eEntityType.AlarmLogDisplay;
+            this.newPartLabelCDC.EntityType = eEntityType.E_ALARMLOGDISPLAY;
 
             this.Init(component);
         }

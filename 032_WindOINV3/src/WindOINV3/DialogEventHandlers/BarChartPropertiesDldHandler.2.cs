@@ -32,8 +32,8 @@ namespace WindOINV3.DialogEventHandlers
                 // session, or when the chart was saved in advanced mode and is now being saved in
                 // basic mode. In the second case the user must confirm that the advanced settings
                 // are reset. Cancelling that prompt aborts the save and leaves the dialog open.
-                if (IsAdvancedPropVisited || (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic &&
-                                             BarChartCDC_Original.CurrentMode == eCurrentMode.Advanced))
+                if (IsAdvancedPropVisited || (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE &&
+                                             BarChartCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
                 {
                     if (!ValidationsForAdvancedAndBasicMode())
                         return;
@@ -77,7 +77,7 @@ namespace WindOINV3.DialogEventHandlers
                     OnOkSaveDataInDataOverTab();
                     // Basic mode saves empty scale-page structures, so any scale settings edited
                     // earlier in this dialog are dropped rather than kept on the part.
-                    if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+                    if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                     {
                         SetXTickColor();
                         SetYTickColor();
@@ -105,21 +105,21 @@ namespace WindOINV3.DialogEventHandlers
                     if (isValid && m_ValidateChild)
                     {
                         if (barChartPropertiesgeneraltabpage.rbOriginValue.Checked)
-                            BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.Value;
+                            BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.E_VALUE_MINMAX;
                         else
-                            BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.Device;
+                            BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.E_DEVICE_MINMAX;
 
                         if (barChartPropertiesgeneraltabpage.rbMinimumValue.Checked)
-                            BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.Value;
+                            BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.E_VALUE_MINMAX;
                         else
-                            BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.Device;
+                            BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.E_DEVICE_MINMAX;
 
                         if (barChartPropertiesgeneraltabpage.rbMaximumValue.Checked)
-                            BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.Value;
+                            BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.E_VALUE_MINMAX;
                         else
-                            BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.Device;
+                            BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.E_DEVICE_MINMAX;
 
-                        if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.Value)
+                        if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             // A Float value is read from the text box, which holds the literal
                             // number. Other data types come from the numeric spinner. Value mode
@@ -133,10 +133,10 @@ namespace WindOINV3.DialogEventHandlers
                             BarChartCDC_LocalCopy.OriginDevice = string.Empty;
                         }
                         else
-                            if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.Device)
+                            if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.E_DEVICE_MINMAX)
                             BarChartCDC_LocalCopy.OriginDevice = GetDeviceAddressForCDCValues(barChartPropertiesgeneraltabpage.txtOriginDisplayDevice);
 
-                        if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.Value)
+                        if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
                                 BarChartCDC_LocalCopy.Min = double.Parse(barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice.Text, CultureInfo.InvariantCulture);
@@ -146,10 +146,10 @@ namespace WindOINV3.DialogEventHandlers
                             BarChartCDC_LocalCopy.MinDevice = string.Empty;
                         }
                         else
-                            if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.Device)
+                            if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.E_DEVICE_MINMAX)
                             BarChartCDC_LocalCopy.MinDevice = GetDeviceAddressForCDCValues(barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice);
 
-                        if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.Value)
+                        if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.E_VALUE_MINMAX)
                         {
 
                             if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
@@ -160,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
                             BarChartCDC_LocalCopy.MaxDevice = string.Empty;
                         }
                         else
-                            if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.Device)
+                            if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.E_DEVICE_MINMAX)
                             BarChartCDC_LocalCopy.MaxDevice = GetDeviceAddressForCDCValues(barChartPropertiesgeneraltabpage.txtMaximumDisplayDevice);
 
                         BarChartCDC_LocalCopy.PartName = barChartPropertiesgeneraltabpage.txtPartName.Text;
@@ -220,7 +220,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isvalid = true;
             // Only the basic-mode case is checked here. If the chart is in advanced mode, this
             // method always returns true without prompting.
-            if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
@@ -498,10 +498,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void btnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 IsAdvancedPropVisited = true;
-                BarChartCDC_LocalCopy.CurrentMode = eCurrentMode.Advanced;
+                BarChartCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 partObjectPropertiesDialog.tabControl1.Refresh();
                 MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 // The comment tab is removed and added again last, so it stays the final tab after
@@ -537,9 +537,9 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.tabControl1.Tabs.Add(commentTbItem);
             }
 
-            else if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
-                BarChartCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                BarChartCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // Returning to basic mode forces all three bounds to Value mode, because basic
                 // mode hides the Device radio buttons.
                 barChartPropertiesgeneraltabpage.rbOriginValue.Checked = true;
@@ -575,7 +575,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (BarChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 ShowHideControlsOnModeChange(false);
@@ -628,7 +628,7 @@ namespace WindOINV3.DialogEventHandlers
             ChangeTextBoxPosition(barChartPropertiesgeneraltabpage.txtMaximumDisplayDevice, false);
             // Checking the Device radio button updates the mode on the local copy immediately,
             // before OK is clicked.
-            BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.Device;
+            BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.E_DEVICE_MINMAX;
         }
         #endregion
     }

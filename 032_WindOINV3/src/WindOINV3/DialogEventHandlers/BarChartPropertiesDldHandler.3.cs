@@ -49,7 +49,7 @@ namespace WindOINV3.DialogEventHandlers
                           barChartPropertiesgeneraltabpage.numInputMaximum.Value = 100;
                           barChartPropertiesgeneraltabpage.txtMaximumDisplayDevice.Text = string.Empty;
                       }
-                      BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.Value;
+                      BarChartCDC_LocalCopy.MinMaxMode_Maximum = eMinMaxMode.E_VALUE_MINMAX;
                   }
                   else
                   {
@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
           {
               ShowHideControls(barChartPropertiesgeneraltabpage.numInputMinimum, barChartPropertiesgeneraltabpage.btnMinimumDisplayDevice, barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice, false, true, true);
               ChangeTextBoxPosition(barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice, false);
-              BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.Device;
+              BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.E_DEVICE_MINMAX;
           }
 
           /// <summary>
@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
                           barChartPropertiesgeneraltabpage.numInputMinimum.Value = 0;
                           barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice.Text = string.Empty;
                       }
-                      BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.Value;
+                      BarChartCDC_LocalCopy.MinMaxMode_Minimum = eMinMaxMode.E_VALUE_MINMAX;
                   }
                   else
                   {
@@ -123,7 +123,7 @@ namespace WindOINV3.DialogEventHandlers
           {
               ShowHideControls(barChartPropertiesgeneraltabpage.numInputOrigin, barChartPropertiesgeneraltabpage.btnOriginDisplayDevice, barChartPropertiesgeneraltabpage.txtOriginDisplayDevice, false, true, true);
               ChangeTextBoxPosition(barChartPropertiesgeneraltabpage.txtOriginDisplayDevice, false);
-              BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.Device;
+              BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.E_DEVICE_MINMAX;
           }
           
           /// <summary>
@@ -149,7 +149,7 @@ namespace WindOINV3.DialogEventHandlers
                           barChartPropertiesgeneraltabpage.numInputOrigin.Value = 0;
                           barChartPropertiesgeneraltabpage.txtOriginDisplayDevice.Text = string.Empty;
                       }
-                      BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.Value;
+                      BarChartCDC_LocalCopy.MinMaxMode_Origin = eMinMaxMode.E_VALUE_MINMAX;
                   }
                   else
                   {
@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
                           BarChartCDC_LocalCopy.DataType = eDataType.UInt64;
                           break;
                       case 6:
-                          BarChartCDC_LocalCopy.DataType = eDataType.Float32;
+                          BarChartCDC_LocalCopy.DataType = eDataType.E_DT_FLOAT32;
                           break;
                   }
                  
@@ -338,14 +338,14 @@ namespace WindOINV3.DialogEventHandlers
 
           private void SetValuesOnDataTypeChangeForGeneralTab()
           {
-              if (BarChartCDC_LocalCopy.DataType == eDataType.Float32)
+              if (BarChartCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
               {
                   // Text is rebuilt only when switching from a non-float type into Float32. The
                   // first Text assignment runs with the handler attached, so the cache gets the
                   // plain invariant number, for example "100". The formatted text from
                   // Helper.FormTextForFloat32 is then written with the handler detached, so the
                   // cache keeps the unformatted value.
-                  if (preDataType != eDataType.Float32)
+                  if (preDataType != eDataType.E_DT_FLOAT32)
                   {
                       if (barChartPropertiesgeneraltabpage.rbOriginValue.Checked)
                       {
@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
               // When leaving Float32, the cached text is parsed as a whole number after commas are
               // removed. For example, "1,000" becomes 1000. "12.5" fails TryParse, and so does a
               // null cache, which makes that field fall back to its default below.
-              if (preDataType == eDataType.Float32)
+              if (preDataType == eDataType.E_DT_FLOAT32)
               {
                   if (floatOrginValue != null) {
                       txtOriginSucceded = long.TryParse(floatOrginValue.Replace(",",string.Empty), out txtOrginValue);

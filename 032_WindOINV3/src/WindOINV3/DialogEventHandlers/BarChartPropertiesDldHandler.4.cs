@@ -46,7 +46,7 @@ namespace WindOINV3.DialogEventHandlers
             preDataType = BarChartCDC_LocalCopy.DataType;
 
             barChartPropertiesgeneraltabpage.txtPartName.Text = BarChartCDC_LocalCopy.PartName;
-            if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.eMinMaxValue)
+            if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.E_VALUE_MINMAX)
             {
                 barChartPropertiesgeneraltabpage.rbOriginValue.Checked = true;
 
@@ -77,14 +77,14 @@ namespace WindOINV3.DialogEventHandlers
                     barChartPropertiesgeneraltabpage.numInputOrigin.Value = (decimal)BarChartCDC_LocalCopy.Origin;
                 }
             }
-            else if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.eMinMaxDevice)
+            else if (BarChartCDC_LocalCopy.MinMaxMode_Origin == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 barChartPropertiesgeneraltabpage.rbOriginDevice.Checked = true;
                 // In device mode the origin text box shows a device address instead of a number.
                 UpdateTextBoxValues(barChartPropertiesgeneraltabpage.txtOriginDisplayDevice, BarChartCDC_LocalCopy.OriginDevice);
             }
 
-            if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.eMinMaxValue)
+            if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.E_VALUE_MINMAX)
             {
                 barChartPropertiesgeneraltabpage.rbMinimumValue.Checked = true;
                 if (barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex == 6)
@@ -106,13 +106,13 @@ namespace WindOINV3.DialogEventHandlers
                     barChartPropertiesgeneraltabpage.numInputMinimum.Value = (decimal)BarChartCDC_LocalCopy.Min;
                 }
             }
-            else if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.eMinMaxDevice)
+            else if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 barChartPropertiesgeneraltabpage.rbMinimumDevice.Checked = true;
                 UpdateTextBoxValues(barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice, BarChartCDC_LocalCopy.MinDevice);
             }
 
-            if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.eMinMaxValue)
+            if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.E_VALUE_MINMAX)
             {
                 barChartPropertiesgeneraltabpage.rbMaximumValue.Checked = true;
                 if (barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex == 6)
@@ -142,7 +142,7 @@ namespace WindOINV3.DialogEventHandlers
                     barChartPropertiesgeneraltabpage.numInputMaximum.Value = (decimal)BarChartCDC_LocalCopy.Max;
                 }
             }
-            else if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.eMinMaxDevice)
+            else if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 barChartPropertiesgeneraltabpage.rbMaximumDevice.Checked = true;
                 UpdateTextBoxValues(barChartPropertiesgeneraltabpage.txtMaximumDisplayDevice, BarChartCDC_LocalCopy.MaxDevice);
@@ -227,10 +227,10 @@ namespace WindOINV3.DialogEventHandlers
             // listed here leaves the default selection of index 0 (UBIN16) in place.
             switch (BarChartCDC_Original.DataType)
             {
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 4;
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 5;
                     break;
                 case eDataType.Bin16:
@@ -255,20 +255,20 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (BarChartCDC_Original.GraphType)
             {
-                case eGraphType.eHorizontalBar:
+                case eGraphType.E_HORIZONTAL_BAR:
                     // This casts the enum straight to a combo index. It relies on the eGraphType
                     // values matching the item order in FillChartTypeCombo: horizontal bar,
                     // vertical bar, horizontal peak, vertical peak.
-                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.eHorizontalBar;
+                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.E_HORIZONTAL_BAR;
                     break;
-                case eGraphType.eVerticalBar:
-                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.eVerticalBar;
+                case eGraphType.E_VERTICAL_BAR:
+                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.E_VERTICAL_BAR;
                     break;
-                case eGraphType.eHorizontalPeak:
-                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.eHorizontalPeak;
+                case eGraphType.E_HORIZONTAL_PEAK:
+                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.E_HORIZONTAL_PEAK;
                     break;
-                case eGraphType.eVerticalPeak:
-                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.eVerticalPeak;
+                case eGraphType.E_VERTICAL_PEAK:
+                    barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex = (int)eGraphType.E_VERTICAL_PEAK;
                     break;
             }
         }
@@ -284,8 +284,8 @@ namespace WindOINV3.DialogEventHandlers
             // Y-axis controls. A graph type outside these four cases leaves the flags unchanged.
             switch (BarChartCDC_LocalCopy.GraphType)
             {
-                case eGraphType.eHorizontalBar:
-                case eGraphType.eHorizontalPeak:
+                case eGraphType.E_HORIZONTAL_BAR:
+                case eGraphType.E_HORIZONTAL_PEAK:
                     ShowXAxisGrpBx = true;
                     ShowXShowTicksGrpBx = true;
                     ShowXShowTickNumGrpBx = true;
@@ -299,8 +299,8 @@ namespace WindOINV3.DialogEventHandlers
                     ShowXFontCtrls1 = true;
                     ShowYFontCtrls1 = false;
                     break;
-                case eGraphType.eVerticalBar:
-                case eGraphType.eVerticalPeak:
+                case eGraphType.E_VERTICAL_BAR:
+                case eGraphType.E_VERTICAL_PEAK:
                     ShowXAxisGrpBx = false;
                     ShowXShowTicksGrpBx = false;
                     ShowXShowTickNumGrpBx = false;
@@ -583,7 +583,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // A pattern of eNone is drawn as a solid swatch 3 pixels smaller than the cell, using
             // black and white, instead of going through the pattern picker.
-            if (BarChartCDC_LocalCopy.BarGraphDataList[rowIndex].EPattern == ePattern.eNone)
+            if (BarChartCDC_LocalCopy.BarGraphDataList[rowIndex].EPattern == ePattern.E_NONE)
             {
 
                 Bitmap bmp = new Bitmap((dgvSettings.Rows[rowIndex].Cells["Pattern"].Size.Width) - 3, (dgvSettings.Rows[rowIndex].Cells["Pattern"].Size.Height) - 3);

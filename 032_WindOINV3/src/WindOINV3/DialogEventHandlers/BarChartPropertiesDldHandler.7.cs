@@ -272,7 +272,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.scaleTabPage.xCmbBxGridType.Text =  gridStyleDataOver;
             }
-            else if (tempXScalePageStruct2.GridType == eGridStyle.Scale)
+            else if (tempXScalePageStruct2.GridType == eGridStyle.E_GRID_SCALE)
             {
                 this.scaleTabPage.xCmbBxGridType.Text =  gridStyleScale;
             }
@@ -285,7 +285,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.scaleTabPage.yCmbBxGridType.Text = gridStyleDataOver;
             }
-            else if (tempYScalePageStruct2.GridType == eGridStyle.Scale)
+            else if (tempYScalePageStruct2.GridType == eGridStyle.E_GRID_SCALE)
             {
                 this.scaleTabPage.yCmbBxGridType.Text = gridStyleScale;
             }

@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC and bitButtonCDC_LocalCopy are the same object, so edits made
             // through either name land in the copy that is written back on OK.
             this.newPartLabelCDC = this.bitButtonCDC_LocalCopy;
-            this.newPartLabelCDC.EntityType = CDC.eEntityType.eBit_Button;
+            this.newPartLabelCDC.EntityType = CDC.eEntityType.E_BITBUTTON;
 
             Init();
         }
@@ -167,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Write only applies to Set and Reset; for other modes it is forced to the minimum of
             // 1 so a stale value never fails the 1 to 64 check.
-            if ((this.bitButtonCDC_LocalCopy.ActionMode == eActionMode.Set) || (this.bitButtonCDC_LocalCopy.ActionMode == eActionMode.Reset))
+            if ((this.bitButtonCDC_LocalCopy.ActionMode == eActionMode.E_SET) || (this.bitButtonCDC_LocalCopy.ActionMode == eActionMode.E_RESET))
                 this.bitButtonPropertiesGeneralTabPage.writeIntegerInput.Value = Convert.ToInt32(this.bitButtonCDC_LocalCopy.Write);
             else
             {
@@ -182,17 +182,17 @@ namespace WindOINV3.DialogEventHandlers
 
             // A CurrentMode of -1 marks an unset mode, which is treated as Basic.
             if ((int)this.bitButtonCDC_LocalCopy.CurrentMode == -1)
-                this.bitButtonCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                this.bitButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                      
             SetCurrentModeOnUI();
 
             // Any ViewMode other than NoImage or Device selects the button radio option.
             switch (this.bitButtonCDC_LocalCopy.ViewMode)
             {
-                case eViewMode.NoImage:
+                case eViewMode.E_NOIMAGE:
                     this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodNoImageRb.Checked = true;
                     break;
-                case eViewMode.Device:
+                case eViewMode.E_DEVICE:
                     this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceRb.Checked = true;
                     break;
                 default:
@@ -277,7 +277,7 @@ namespace WindOINV3.DialogEventHandlers
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(this.newPartLabelCDC.EntityType, this.newPartLabelCDC);
 
                         // The part list is refreshed only for standard images.
-                        if (((PartImageCDC)this.newPartLabelCDC).ImageType == CDC.eImageType.Standard)
+                        if (((PartImageCDC)this.newPartLabelCDC).ImageType == CDC.eImageType.E_STANDARD_IMAGE)
                             UpdatePartList();
 
                         if (this.newPartLabelCDC.WinFontOFFCDC.IsModified == true)
@@ -348,7 +348,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Trigger condition devices exist only in Advanced mode, so they are registered only
             // then.
-            if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.CheckAndAddTrigerConditionDevices();
                 this.CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Switching modes restores Write and SourceDataTransfer from the original part,
             // discarding edits made in the other mode.
-            if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 
@@ -398,7 +398,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 this.bitButtonPropertiesGeneralTabPage.sourceDataTransferIntegerInput.Value = Convert.ToInt32(this.bitButtonCDC_LocalCopy.SourceDataTransfer);
             }
-            else if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 
@@ -424,9 +424,9 @@ namespace WindOINV3.DialogEventHandlers
         private void BtnAdvancedBasic_Click(object sender, EventArgs e)
         {
             //Case-When user clicks on ADVANCED button
-            if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                this.bitButtonCDC_LocalCopy.CurrentMode = eCurrentMode.Advanced;
+                this.bitButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 
                 // The trigger condition and option tabs are inserted at fixed positions 3 and 4,
                 // which assumes at least three tabs already exist.
@@ -447,7 +447,7 @@ namespace WindOINV3.DialogEventHandlers
                     WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(this.partObjectPropertiesDialog);
                 }
             }
-            else if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (this.bitButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {//Case-When user clicks on BASIC button
                 IsAdvancedPropVisited = true;
                 // Before the advanced tabs are removed, a selection on either of them moves to the
@@ -457,7 +457,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.partObjectPropertiesDialog.tabControl1.SelectedTab = this.registrationTextTbItem;
                 }
 
-                this.bitButtonCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                this.bitButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
 
                 this.bitButtonPropertiesGeneralTabPage.writeIntegerInput.Value = Convert.ToInt32(this.bitButtonCDC_LocalCopy.Write);
 
@@ -485,7 +485,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         IsAdvancedPropVisited = true;
                     }
-                    if (this.objTriggerConditionSettingCDC.InputDataType != eDataType.Bit)
+                    if (this.objTriggerConditionSettingCDC.InputDataType != eDataType.E_DT_BIT)
                     {
                         IsAdvancedPropVisited = true;
                     }
@@ -503,7 +503,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The reset prompt appears when Advanced settings were touched or when a part saved as
             // Advanced is now being saved as Basic.
-            if (IsAdvancedPropVisited || (this.bitButtonCDC_LocalCopy.CurrentMode == CDC.eCurrentMode.Basic && this.bitButtonCDC_Original.CurrentMode == CDC.eCurrentMode.Advanced))
+            if (IsAdvancedPropVisited || (this.bitButtonCDC_LocalCopy.CurrentMode == CDC.eCurrentMode.E_BASIC_MODE && this.bitButtonCDC_Original.CurrentMode == CDC.eCurrentMode.E_ADVANCED_MODE))
             {
                 isValidationSuccess = ValidationsForAdvancedAndBasicMode();
             }
@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidationSuccess = true;
 
-            if (this.bitButtonCDC_LocalCopy.CurrentMode == CDC.eCurrentMode.Basic)
+            if (this.bitButtonCDC_LocalCopy.CurrentMode == CDC.eCurrentMode.E_BASIC_MODE)
             {
                 // Confirming resets Write, view mode, reference device, trigger conditions and
                 // option settings to Basic defaults; cancelling aborts OK.
@@ -580,7 +580,7 @@ namespace WindOINV3.DialogEventHandlers
             SetDeviceAddressValuesFromTextBoxToCDC();
 
             // Write is stored only for Set and Reset; other modes get the minimum value 1.
-            if (this.bitButtonCDC_LocalCopy.ActionMode != eActionMode.Set && this.bitButtonCDC_LocalCopy.ActionMode != eActionMode.Reset)
+            if (this.bitButtonCDC_LocalCopy.ActionMode != eActionMode.E_SET && this.bitButtonCDC_LocalCopy.ActionMode != eActionMode.E_RESET)
             {
                 this.bitButtonCDC_LocalCopy.Write = (byte)this.minValueForWriteOrSourceDataTransfer; ;
             }
@@ -593,7 +593,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             // The reference device is kept only when view switching is by device.
-            if (this.bitButtonCDC_LocalCopy.ViewMode != eViewMode.Device)     
+            if (this.bitButtonCDC_LocalCopy.ViewMode != eViewMode.E_DEVICE)     
             {
                 this.bitButtonCDC_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
             }
@@ -833,19 +833,19 @@ namespace WindOINV3.DialogEventHandlers
             // unknown mode is shown as Set.
             switch (this.bitButtonCDC_LocalCopy.ActionMode)
             {
-                case eActionMode.Set:
+                case eActionMode.E_SET:
                     this.bitButtonPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 0;
                     break;
-                case eActionMode.Reset:
+                case eActionMode.E_RESET:
                     this.bitButtonPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 1;
                     break;
-                case eActionMode.Momentary:
+                case eActionMode.E_MOMENTARY:
                     this.bitButtonPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 2;
                     break;
-                case eActionMode.Alternate:
+                case eActionMode.E_ALTERNATE:
                     this.bitButtonPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 3;
                     break;
-                case eActionMode.Toggle:
+                case eActionMode.E_TOGGLE:
                     this.bitButtonPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 4;
                     break;
                 case eActionMode.W_R:
@@ -867,25 +867,25 @@ namespace WindOINV3.DialogEventHandlers
             switch (this.bitButtonPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex)
             {
                 case 0:
-                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.Set;
+                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.E_SET;
                     break;
                 case 1:
-                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.Reset;
+                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.E_RESET;
                     break;
                 case 2:
-                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.Momentary;
+                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.E_MOMENTARY;
                     break;
                 case 3:
-                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.Alternate;
+                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.E_ALTERNATE;
                     break;
                 case 4:
-                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.Toggle;
+                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.E_TOGGLE;
                     break;
                 case 5:
                     this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.W_R;
                     break;
                 default:
-                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.Set;
+                    this.bitButtonCDC_LocalCopy.ActionMode = eActionMode.E_SET;
                     break;
             }
         }
@@ -902,15 +902,15 @@ namespace WindOINV3.DialogEventHandlers
                 this.bitButtonPropertiesGeneralTabPage.writeIntegerInput.Enabled = false;
                 this.bitButtonPropertiesGeneralTabPage.SourceDataGroupPanel.Enabled = true;
             }
-            else if (this.bitButtonCDC_LocalCopy.ActionMode == eActionMode.Set || (eActionMode.Reset == this.bitButtonCDC_LocalCopy.ActionMode) )
+            else if (this.bitButtonCDC_LocalCopy.ActionMode == eActionMode.E_SET || (eActionMode.E_RESET == this.bitButtonCDC_LocalCopy.ActionMode) )
             {
                 this.bitButtonPropertiesGeneralTabPage.writeLbl.Enabled = true;
                 this.bitButtonPropertiesGeneralTabPage.writeIntegerInput.Enabled = true;
                 this.bitButtonPropertiesGeneralTabPage.SourceDataGroupPanel.Enabled = false;
             }
-            else if ((eActionMode.Momentary == this.bitButtonCDC_LocalCopy.ActionMode) ||
-                (eActionMode.Alternate == this.bitButtonCDC_LocalCopy.ActionMode) ||
-                (eActionMode.Toggle == this.bitButtonCDC_LocalCopy.ActionMode)) 
+            else if ((eActionMode.E_MOMENTARY == this.bitButtonCDC_LocalCopy.ActionMode) ||
+                (eActionMode.E_ALTERNATE == this.bitButtonCDC_LocalCopy.ActionMode) ||
+                (eActionMode.E_TOGGLE == this.bitButtonCDC_LocalCopy.ActionMode)) 
                 {
                     this.bitButtonPropertiesGeneralTabPage.writeLbl.Enabled = false;
                     this.bitButtonPropertiesGeneralTabPage.writeIntegerInput.Enabled = false;
@@ -996,7 +996,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 this.EnableDisableControl(true);
-                if (this.bitButtonCDC_LocalCopy.ImageType == eImageType.Standard)
+                if (this.bitButtonCDC_LocalCopy.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     this.EnableDisableOffOnControls(true);
                     viewPropertiesTabPage.rdoStandard.Checked = true;
@@ -1052,7 +1052,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         void SetNoImageState()
         {
-            bitButtonCDC_LocalCopy.ViewMode = eViewMode.NoImage;
+            bitButtonCDC_LocalCopy.ViewMode = eViewMode.E_NOIMAGE;
 
             this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
@@ -1066,7 +1066,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         void SetDeviceState()
         {
-            bitButtonCDC_LocalCopy.ViewMode = eViewMode.Device;
+            bitButtonCDC_LocalCopy.ViewMode = eViewMode.E_DEVICE;
 
             if (this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Enabled == false)
             {
@@ -1087,7 +1087,7 @@ namespace WindOINV3.DialogEventHandlers
                 SetButtonState();
                 // A user-defined image is kept; any other image type, including Device left by No
                 // Image, becomes Standard.
-                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.UserDefine == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.UserDefine : CDC.eImageType.Standard;
+                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.UserDefine == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.UserDefine : CDC.eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
             else if (checkBoxX.Name == this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodNoImageRb.Name)
@@ -1102,7 +1102,7 @@ namespace WindOINV3.DialogEventHandlers
             else if (checkBoxX.Name == this.bitButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceRb.Name)
             {
                 SetDeviceState();
-                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.UserDefine == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.UserDefine : CDC.eImageType.Standard;
+                bitButtonCDC_LocalCopy.ImageType = CDC.eImageType.UserDefine == bitButtonCDC_LocalCopy.ImageType ? CDC.eImageType.UserDefine : CDC.eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
         }
@@ -1119,7 +1119,7 @@ namespace WindOINV3.DialogEventHandlers
                     EnabledDisableOnOffTextBtn();
                     break;
                 case 2:
-                    if (bitButtonCDC_LocalCopy.ViewMode == CDC.eViewMode.NoImage)
+                    if (bitButtonCDC_LocalCopy.ViewMode == CDC.eViewMode.E_NOIMAGE)
                     {
                         this.registrationTextPropertiesTabPage.Enabled = false;
 

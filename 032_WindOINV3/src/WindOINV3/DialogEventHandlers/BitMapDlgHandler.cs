@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PICTURE_PROPERTY_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PicturePropertyDialog;
             picturePropertyDialog = DialogFactory.Default.CreateDialog() as PicturePropertyDialog;
             ResourceManagement.MultiLanguage.Default.UpdateStrings(picturePropertyDialog);
             // Events are wired before the initial values are set, so setting chkBlink and
@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 picturePropertyDialog.chkBlink.Checked = false;
             }
-            picturePropertyDialog.frontLayer.Checked = (layerOrder == LayerOrderFrontBack.FRONT) ? true : false;
+            picturePropertyDialog.frontLayer.Checked = (layerOrder == LayerOrderFrontBack.FRONT_LAYER) ? true : false;
             // Modal call; the constructor does not return until the dialog closes.
             this.picturePropertyDialog.ShowDialog();
 
@@ -271,9 +271,9 @@ namespace WindOINV3.DialogEventHandlers
         private void frontLayer_CheckChanged(object sender, System.EventArgs e)
         {
             if (picturePropertyDialog.frontLayer.Checked)
-                layerOrder = LayerOrderFrontBack.FRONT;
+                layerOrder = LayerOrderFrontBack.FRONT_LAYER;
             else
-                layerOrder = LayerOrderFrontBack.BACK;
+                layerOrder = LayerOrderFrontBack.BACK_LAYER;
         }
         #endregion
 

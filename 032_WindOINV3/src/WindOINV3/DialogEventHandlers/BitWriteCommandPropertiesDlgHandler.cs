@@ -45,7 +45,7 @@ namespace WindOINV3.DialogEventHandlers
             initialPartLabelCDC = (PartLabelCDC)bitWriteCommandCDC_LocalCopy.Clone();
             newPartLabelCDC = bitWriteCommandCDC_LocalCopy;
 
-            newPartLabelCDC.EntityType = eEntityType.BIT_WRITE_COMMAND;            
+            newPartLabelCDC.EntityType = eEntityType.E_BITWRITECOMMAND;            
             // Both Init overloads end in ShowDialog, so the constructor does not return until the
             // dialog is closed.
             if (!isCallFromMultiFunction)
@@ -201,7 +201,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The write count matters only for SET and RESET. Every other mode is forced to the
             // minimum of 1, in the data as well as in the control.
-            if (bitWriteCommandCDC_LocalCopy.ActionMode == eActionMode.SET || bitWriteCommandCDC_LocalCopy.ActionMode == eActionMode.RESET)
+            if (bitWriteCommandCDC_LocalCopy.ActionMode == eActionMode.E_SET || bitWriteCommandCDC_LocalCopy.ActionMode == eActionMode.E_RESET)
             {
                 bitWriteCommandPropertiesGeneralTabPage.writeIntegerInput.Value = Convert.ToInt32(bitWriteCommandCDC_LocalCopy.Write);
             }
@@ -228,7 +228,7 @@ namespace WindOINV3.DialogEventHandlers
             // to ADVANCEDMODE. The toggle then always starts from one of its two states.
             if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.DEFAULT || bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.FIXED)
             {
-                bitWriteCommandCDC_LocalCopy.CurrentMode = eCurrentMode.ADVANCEDMODE;
+                bitWriteCommandCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
             }
             SetCurrentModeOnUI();
         }
@@ -239,14 +239,14 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetCurrentModeOnUI()
         {
-            if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCEDMODE)
+            if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 // For Advanced mode, write should not be there
                 bitWriteCommandPropertiesGeneralTabPage.writeLbl.Visible = false;
                 bitWriteCommandPropertiesGeneralTabPage.writeIntegerInput.Visible = false;
             }
-            else if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.BASICMODE)
+            else if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 bitWriteCommandPropertiesGeneralTabPage.writeLbl.Visible = true;
@@ -260,14 +260,14 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected override void BtnAdvancedBasic_Click()
         {
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCEDMODE)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.BASICMODE;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.BASICMODE)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 IsAdvancedPropVisited = true;
-                newPartLabelCDC.CurrentMode = eCurrentMode.ADVANCEDMODE;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
             }
             bitWriteCommandCDC_LocalCopy.CurrentMode = newPartLabelCDC.CurrentMode;
         }
@@ -315,7 +315,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool result = true;
-            if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCEDMODE)
+            if (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 if (!isCalledFromMultiFunction)
                 {
@@ -348,7 +348,7 @@ namespace WindOINV3.DialogEventHandlers
             bool result = true;
             // The advanced-mode reset runs if advanced properties were touched this session, or if
             // the part was basic when opened and is now advanced.
-            if (IsAdvancedPropVisited || (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCEDMODE && bitWriteCommandCDC_Original.CurrentMode == eCurrentMode.BASICMODE))
+            if (IsAdvancedPropVisited || (bitWriteCommandCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE && bitWriteCommandCDC_Original.CurrentMode == eCurrentMode.E_BASIC_MODE))
             {
                 result = ValidationsForAdvancedAndBasicMode();
             }
@@ -471,7 +471,7 @@ namespace WindOINV3.DialogEventHandlers
                                                                     .GetDeviceAddressForCDCValues();
             bitWriteCommandCDC_LocalCopy.SSourceDevice = bitWriteCommandPropertiesGeneralTabPage.sourceDataDeviceTxtBx.Text
                                                                     .GetDeviceAddressForCDCValues();
-            if (bitWriteCommandCDC_LocalCopy.ActionMode != eActionMode.SET && bitWriteCommandCDC_LocalCopy.ActionMode != eActionMode.RESET)
+            if (bitWriteCommandCDC_LocalCopy.ActionMode != eActionMode.E_SET && bitWriteCommandCDC_LocalCopy.ActionMode != eActionMode.E_RESET)
             {
                 bitWriteCommandCDC_LocalCopy.Write = minValueForWriteOrSourceDataTransfer;
             }
@@ -647,16 +647,16 @@ namespace WindOINV3.DialogEventHandlers
             // Unknown modes fall back to index 0, which is SET.
             switch (bitWriteCommandCDC_LocalCopy.ActionMode)
             {
-                case eActionMode.SET:
+                case eActionMode.E_SET:
                     bitWriteCommandPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 0;
                     break;
-                case eActionMode.RESET:
+                case eActionMode.E_RESET:
                     bitWriteCommandPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 1;
                     break;
-                case eActionMode.MOMENTARY:
+                case eActionMode.E_MOMENTARY:
                     bitWriteCommandPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 2;
                     break;
-                case eActionMode.TOGGLE:
+                case eActionMode.E_TOGGLE:
                     bitWriteCommandPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex = 3;
                     break;
                 case eActionMode.SOURCE_DATA_TRANSFER:
@@ -675,22 +675,22 @@ namespace WindOINV3.DialogEventHandlers
             switch (bitWriteCommandPropertiesGeneralTabPage.actionModeCmbBx.SelectedIndex)
             {
                 case 0:
-                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.SET;
+                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.E_SET;
                     break;
                 case 1:
-                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.RESET;
+                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.E_RESET;
                     break;
                 case 2:
-                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.MOMENTARY;
+                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.E_MOMENTARY;
                     break;
                 case 3:
-                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.TOGGLE;
+                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.E_TOGGLE;
                     break;
                 case 4:
                     bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.SOURCE_DATA_TRANSFER;
                     break;
                 default:   // SET
-                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.SET;
+                    bitWriteCommandCDC_LocalCopy.ActionMode = eActionMode.E_SET;
                     break;
             }
         }
@@ -709,16 +709,16 @@ namespace WindOINV3.DialogEventHandlers
                 bitWriteCommandPropertiesGeneralTabPage.writeIntegerInput.Enabled = false;
                 bitWriteCommandPropertiesGeneralTabPage.SourceDataGroupPanel.Enabled = true;
             }
-            else if (bitWriteCommandCDC_LocalCopy.ActionMode == eActionMode.SET ||
-                    eActionMode.RESET == bitWriteCommandCDC_LocalCopy.ActionMode)  // When mode 0 or 1 selected
+            else if (bitWriteCommandCDC_LocalCopy.ActionMode == eActionMode.E_SET ||
+                    eActionMode.E_RESET == bitWriteCommandCDC_LocalCopy.ActionMode)  // When mode 0 or 1 selected
             {
                 bitWriteCommandPropertiesGeneralTabPage.writeLbl.Enabled = true;
                 bitWriteCommandPropertiesGeneralTabPage.writeIntegerInput.Enabled = true;
                 bitWriteCommandPropertiesGeneralTabPage.SourceDataGroupPanel.Enabled = false;
             }
             else if (
-                    eActionMode.MOMENTARY == bitWriteCommandCDC_LocalCopy.ActionMode ||
-                    eActionMode.TOGGLE == bitWriteCommandCDC_LocalCopy.ActionMode)
+                    eActionMode.E_MOMENTARY == bitWriteCommandCDC_LocalCopy.ActionMode ||
+                    eActionMode.E_TOGGLE == bitWriteCommandCDC_LocalCopy.ActionMode)
             {
                 bitWriteCommandPropertiesGeneralTabPage.writeLbl.Enabled = false;
                 bitWriteCommandPropertiesGeneralTabPage.writeIntegerInput.Enabled = false;

@@ -41,7 +41,7 @@ namespace WindOINV3.DialogEventHandlers
        private void Init()
         {
           //Creating CF Initialize dialog and updating its string
-          DialogFactory.Default.DialogType = WNVOI3Dialogs.eCFInitializeDialog;
+          DialogFactory.Default.DialogType = WNVOI3Dialogs.CFInitializeDialog;
           // DialogType must be set before CreateDialog, because the factory builds whichever
           // dialog type was last assigned.
           CFInitializeDlg = (CFInitializeDialog)DialogFactory.Default.CreateDialog();

@@ -29,7 +29,7 @@ namespace WindOINV3.DialogEventHandlers
             // The device address is shown for a Date calendar only when the device option is
             // checked, but always for elapsed time. Otherwise the text box keeps its current
             // content.
-            if ((calendarCDC_LocalCopy.CalendarType == CalendarType.Date && calendarPropertiesGeneralTabPage.chkUseDevice.Checked) || calendarCDC_LocalCopy.CalendarType == CalendarType.ElapsedTime)
+            if ((calendarCDC_LocalCopy.CalendarType == CalendarType.Date && calendarPropertiesGeneralTabPage.chkUseDevice.Checked) || calendarCDC_LocalCopy.CalendarType == CalendarType.Elapsedtime)
             {
                 calendarPropertiesGeneralTabPage.txtUseDevice.Text = calendarCDC_LocalCopy.UseValueInDeviceText;
                 UpdateTextBoxValues(calendarPropertiesGeneralTabPage.txtUseDevice, calendarCDC_LocalCopy.UseValueInDeviceText);
@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
             FillTime();
             // Separators are set before the time combo index is chosen.
             SetTimeSepartorTxtBox();
-            if (calendarCDC_LocalCopy.CalendarType == CalendarType.ElapsedTime)
+            if (calendarCDC_LocalCopy.CalendarType == CalendarType.Elapsedtime)
                 calendarPropertiesGeneralTabPage.cbTime.SelectedIndex = (int)calendarCDC_LocalCopy.Time - 6;
             else
                 calendarPropertiesGeneralTabPage.cbTime.SelectedIndex = (int)calendarCDC_LocalCopy.Time;
@@ -220,7 +220,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                 }
             }
-            else if (calendarCDC_LocalCopy.CalendarType == CalendarType.ElapsedTime)
+            else if (calendarCDC_LocalCopy.CalendarType == CalendarType.Elapsedtime)
             {
                 calendarPropertiesGeneralTabPage.txtHourTime.Text = calendarCDC_LocalCopy.Hourseparator;
                 calendarPropertiesGeneralTabPage.txtMinuteTime.Text = calendarCDC_LocalCopy.Minuteseparator;

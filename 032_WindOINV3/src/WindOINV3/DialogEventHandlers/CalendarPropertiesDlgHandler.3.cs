@@ -200,7 +200,7 @@ namespace WindOINV3.DialogEventHandlers
             // The button shows the mode it will switch to: in Basic mode it is labelled Advanced,
             // and in Advanced mode it is labelled Basic. If the mode is neither value, nothing
             // changes.
-            if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 ShowHideControlsOnBasicAdvance(false);

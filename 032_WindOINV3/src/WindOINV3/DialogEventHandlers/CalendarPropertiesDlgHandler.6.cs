@@ -379,33 +379,33 @@ namespace WindOINV3.DialogEventHandlers
             // the layout as it was.
             switch (dateFormat)
             {
-                case DateDisplayFormat.YYMMDD:
-                case DateDisplayFormat.YYYYMMDD:
+                case DateDisplayFormat.yyMMdd:
+                case DateDisplayFormat.yyyyMMDD:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = true;
                     calendarPropertiesGeneralTabPage.panelYear.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(102, 0);
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(204, 0);
                     break;
-                case DateDisplayFormat.MMDDYY:
-                case DateDisplayFormat.MMDDYYYY:
+                case DateDisplayFormat.MMddyy:
+                case DateDisplayFormat.MMddyyyy:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = true;
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(102, 0);
                     calendarPropertiesGeneralTabPage.panelYear.Location = new Point(204, 0);
                     break;
-                case DateDisplayFormat.DDMMYY:
-                case DateDisplayFormat.DDMMYYYY:
+                case DateDisplayFormat.ddMMyy:
+                case DateDisplayFormat.ddMMyyyy:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = true;
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(102, 0);
                     calendarPropertiesGeneralTabPage.panelYear.Location = new Point(204, 0);
                     break;
-                case DateDisplayFormat.DDMM:
+                case DateDisplayFormat.ddMM:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = false;
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(102, 0);
                     break;
-                case DateDisplayFormat.MMDD:
+                case DateDisplayFormat.MMdd:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = false;
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(102, 0);

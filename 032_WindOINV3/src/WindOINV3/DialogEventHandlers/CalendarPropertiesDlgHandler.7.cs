@@ -181,9 +181,9 @@ namespace WindOINV3.DialogEventHandlers
 
         private void btnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.Basic)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.Advanced;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 // The Contains checks keep the tabs from being inserted twice when the mode is
                 // switched back and forth.
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(triggerConditionTbItem))
@@ -203,7 +203,7 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 }
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.Advanced)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // Leaving advanced mode records that the advanced tabs were visited, which makes
                 // ValidationsOnOkButton ask whether to reset advanced settings on OK.
@@ -215,7 +215,7 @@ namespace WindOINV3.DialogEventHandlers
                     partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
                 }
 
-                newPartLabelCDC.CurrentMode = eCurrentMode.Basic;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
 
                 // The count check keeps at least one tab in the control.
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Count > 1 && optionTbItem != null)
@@ -316,7 +316,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Reached in basic mode after advanced settings were seen; OK on the prompt discards
             // them, Cancel blocks saving.
-            if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel,
                         MessageBoxIcon.Question) == DialogResult.OK)
@@ -343,7 +343,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Any state other than the value radio button is saved as a device address.
             calendarCDC_LocalCopy.AlarmDisplayType = calendarPropertiesAlarmTabPage.valueRadioBtn.Checked ?
-                eAlarmDisplayType.Value : eAlarmDisplayType.DeviceAddress;
+                eAlarmDisplayType.E_ALARM_VALUE : eAlarmDisplayType.DeviceAddress;
             calendarCDC_LocalCopy.OffTimeCk = calendarPropertiesAlarmTabPage.offTimeCk.Checked ?
                 eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.YearCk = calendarPropertiesAlarmTabPage.yearCk.Checked ?

@@ -57,7 +57,7 @@ namespace WindOINV3.DialogEventHandlers
                     // type are not kept on the part.
                     switch (calendarCDC_LocalCopy.ClockEnableCondition)
                     {
-                        case TDWEnabled.AllTDW:
+                        case TDWEnabled.AllEnabled:
                             SaveClockTimeSettings();
                             SaveDateSettings();
                             SaveWeekSettings();

@@ -305,31 +305,31 @@ namespace WindOINV3.DialogEventHandlers
             string day = now.Day.ToString().PadLeft(2, '0');
             switch (dateFormatIndex)
             {
-                case WindOINV3.CDC.DateDisplayFormat.DD_MM:
+                case WindOINV3.CDC.DateDisplayFormat.ddMM:
                     dateFormat = day + dayPad + month + monthPad;
                     // The day field is always encoded as "D0". Only the month and year codes vary
                     // with the chosen format.
                     dateFormatSo = CalendarConst.IDENTIFIER_STRING + "D0" + dayPad + CalendarConst.IDENTIFIER_STRING + monthIdentify + monthPad;
                     break;
-                case WindOINV3.CDC.DateDisplayFormat.DD_MM_YYYY:
-                case WindOINV3.CDC.DateDisplayFormat.DD_MM_YY:
+                case WindOINV3.CDC.DateDisplayFormat.ddMMyyyy:
+                case WindOINV3.CDC.DateDisplayFormat.ddMMyy:
                     dateFormat = day + dayPad + month + monthPad + year + yearPad;
                     dateFormatSo = CalendarConst.IDENTIFIER_STRING + "D0" + dayPad + CalendarConst.IDENTIFIER_STRING + monthIdentify + monthPad
                         + CalendarConst.IDENTIFIER_STRING + yearIdentify + yearPad;
                     break;
-                case WindOINV3.CDC.DateDisplayFormat.MM_DD:
+                case WindOINV3.CDC.DateDisplayFormat.MMdd:
                     dateFormat = month + monthPad + day + dayPad;
                     dateFormatSo = CalendarConst.IDENTIFIER_STRING + monthIdentify + monthPad +
                         CalendarConst.IDENTIFIER_STRING + "D0" + dayPad;
                     break;
-                case WindOINV3.CDC.DateDisplayFormat.MM_DD_YYYY:
-                case WindOINV3.CDC.DateDisplayFormat.MM_DD_YY:
+                case WindOINV3.CDC.DateDisplayFormat.MMddyyyy:
+                case WindOINV3.CDC.DateDisplayFormat.MMddyy:
                     dateFormat = month + monthPad + day + dayPad + year + yearPad;
                     dateFormatSo = CalendarConst.IDENTIFIER_STRING + monthIdentify + monthPad +
                         CalendarConst.IDENTIFIER_STRING + "D0" + dayPad + CalendarConst.IDENTIFIER_STRING + yearIdentify + yearPad;
                     break;
-                case WindOINV3.CDC.DateDisplayFormat.YYYY_MM_DD:
-                case WindOINV3.CDC.DateDisplayFormat.YY_MM_DD:
+                case WindOINV3.CDC.DateDisplayFormat.yyyyMMDD:
+                case WindOINV3.CDC.DateDisplayFormat.yyMMdd:
                     dateFormat = year + yearPad + month + monthPad + day + dayPad;
                     dateFormatSo = CalendarConst.IDENTIFIER_STRING + yearIdentify + yearPad + CalendarConst.IDENTIFIER_STRING + monthIdentify + monthPad +
                         CalendarConst.IDENTIFIER_STRING + "D0" + dayPad;
@@ -372,7 +372,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                         
                     break;
-                case WindOINV3.CDC.CalendarType.ElapsedTime:
+                case WindOINV3.CDC.CalendarType.Elapsedtime:
                     // The elapsed-time entries in CalenderTime start at value 6, so combo index 0
                     // maps to enum value 6, index 1 to 7, and so on. The combo order must match
                     // that range.
@@ -517,7 +517,7 @@ namespace WindOINV3.DialogEventHandlers
                 case WindOINV3.CDC.ClockType.DateandDayOfWeekandTime:
                     formatTextExam = date + week + time;
                     break;
-                case WindOINV3.CDC.ClockType.DateandTime:
+                case WindOINV3.CDC.ClockType.DateAndTime:
                     formatTextExam = date + time;
                     break;
                 case WindOINV3.CDC.ClockType.DayOfWeekOnlyy:
@@ -529,7 +529,7 @@ namespace WindOINV3.DialogEventHandlers
                 case WindOINV3.CDC.ClockType.TimeOnly:
                     formatTextExam = time;
                     break;
-                case WindOINV3.CDC.ClockType.TimeandDate:
+                case WindOINV3.CDC.ClockType.TimeAndDate:
                     formatTextExam = time + date;
                     break;
                 case WindOINV3.CDC.ClockType.TimeandDateandDayOfWeek:

@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The entity type is set on the working copy after the snapshot is taken, so
             // initialPartLabelCDC keeps whatever type the clone carried.
-            newPartLabelCDC.EntityType = eEntityType.Calendar;
+            newPartLabelCDC.EntityType = eEntityType.E_CALENDAR;
 
             Init();
         }

@@ -114,7 +114,7 @@ namespace WindOINV3.DialogEventHandlers
                         if (!oiTypeHelper.IsSupportWifiUSB()
                             && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingWifi)
                         {
-                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.NA;
+                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                             // Dropping the Wi-Fi protocol from a USB port also replaces the
                             // Ethernet-slot entry with a fresh WifiInterfaceCDC. If no Ethernet
                             // interface was found, indexOfEthernet is -1 and this assignment
@@ -124,7 +124,7 @@ namespace WindOINV3.DialogEventHandlers
                         else if (!oiTypeHelper.IsSupportUSBSpeaker()
                             && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingUSB2)
                         {
-                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.NA;
+                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                         }
                         break;
                     case eCommunicationInterfaceType.Usb1:
@@ -139,9 +139,9 @@ namespace WindOINV3.DialogEventHandlers
                             CharMessageLst.Add(error);
                         }
                         else if (!oiTypeHelper.IsPrintEnable()
-                            && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingPrinter)
+                            && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_PRINTER)
                         {
-                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.NA;
+                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                             ConfigurationDataBase.Default.OItypeData.SetDefaultPrinterProtocolCDC(false, ref projectSettingCDC);
                         }
                         else if (!oiTypeHelper.IsUSB2SupporUserCommunication()
@@ -149,18 +149,18 @@ namespace WindOINV3.DialogEventHandlers
                             || tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingCSV
                             || tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingTAG))
                         {
-                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.NA;
+                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                         }
                         else if (!oiTypeHelper.IsSupportWifiUSB()
                             && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingWifi)
                         {
-                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.NA;
+                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                             projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexOfEthernet] = new WifiInterfaceCDC();
                         }
                         else if (!oiTypeHelper.IsSupportUSBSpeaker()
                             && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingUSB2)
                         {
-                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.NA;
+                            tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                         }
                         break;
                     case eCommunicationInterfaceType.EthernetProtocol1:
@@ -284,8 +284,8 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (tempInterfaceList[0].CommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
                         {
-                            if (tempInterfaceList[0].SelectableProtocol == eSelectableProtocol.ProtocolSettingOILinkMaster
-                                || tempInterfaceList[0].SelectableProtocol == eSelectableProtocol.ProtocolSettingOILinkSlave)
+                            if (tempInterfaceList[0].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER
+                                || tempInterfaceList[0].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                             {
                                 this.SetDefaultOILinkProtocolData(ref projectSettingCDC);
                                 this.ResetSerialDefaultValue(tempInterfaceList[0], ref projectSettingCDC, new SetDefaultInterfaceCDC(ConfigurationDataBase.Default.OItypeData.SetSerial1InterfaceDataInCDC));
@@ -294,8 +294,8 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (tempInterfaceList[1].CommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
                         {
-                            if (tempInterfaceList[1].SelectableProtocol == eSelectableProtocol.ProtocolSettingOILinkMaster
-                                || tempInterfaceList[1].SelectableProtocol == eSelectableProtocol.ProtocolSettingOILinkSlave)
+                            if (tempInterfaceList[1].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER
+                                || tempInterfaceList[1].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
                             {
                                 this.SetDefaultOILinkProtocolData(ref projectSettingCDC);
                                 this.ResetSerialDefaultValue(tempInterfaceList[1], ref projectSettingCDC, new SetDefaultInterfaceCDC(ConfigurationDataBase.Default.OItypeData.SetSerial2InterfaceDataInCDC));
@@ -380,37 +380,37 @@ namespace WindOINV3.DialogEventHandlers
             {
                 //EthernetProtocol(1)
                 case eCommunicationInterfaceType.EthernetProtocol1:
-                    isSelected = ((EthernetProtocol1InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol1InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(2)
                 case eCommunicationInterfaceType.EthernetProtocol2:
-                    isSelected = ((EthernetProtocol2InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol2InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(3)
                 case eCommunicationInterfaceType.EthernetProtocol3:
-                    isSelected = ((EthernetProtocol3InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol3InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(4)
                 case eCommunicationInterfaceType.EthernetProtocol4:
-                    isSelected = ((EthernetProtocol4InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol4InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(5)
                 case eCommunicationInterfaceType.EthernetProtocol5:
-                    isSelected = ((EthernetProtocol5InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol5InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(6)
                 case eCommunicationInterfaceType.EthernetProtocol6:
-                    isSelected = ((EthernetProtocol6InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol6InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(7)
                 case eCommunicationInterfaceType.EthernetProtocol7:
-                    isSelected = ((EthernetProtocol7InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.UDP;
+                    isSelected = ((EthernetProtocol7InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
             }
 
@@ -526,10 +526,10 @@ namespace WindOINV3.DialogEventHandlers
                 case ePort.RS232:
                     isInterfaceSupported = isRS232Support;
                     break;
-                case ePort.RS485_422_2WIRE:
+                case ePort.E_RS485_422_2WIRE:
                     isInterfaceSupported = isRS485_422_2WIRESupport;
                     break;
-                case ePort.RS485_422_4WIRE:
+                case ePort.E_RS485_422_4WIRE:
                     isInterfaceSupported = isRS485_422_4WIRESupport;
                     break;
             }

@@ -216,7 +216,7 @@ namespace WindOINV3.DialogEventHandlers
             Point sizePoint = new Point();
             // A QR code is not scaled with the screen, because its size is governed by the
             // generated image. It is only grown to the smallest square that fits the code.
-            if (cd.EntityType == eEntityType.QRCODEDISPLAY)
+            if (cd.EntityType == eEntityType.E_QRCODEDISPLAY)
             {
                 comp.Width = this.CalaculateMinLength(comp.Width);
                 comp.Height = this.CalaculateMinLength(comp.Height);

@@ -196,7 +196,7 @@ namespace WindOINV3.DialogEventHandlers
       string str = string.Empty;
       switch (dialog)
       {
-        case ProjectDialog.DATALOGSETTINGS:
+        case ProjectDialog.DATA_LOG_SETTINGS:
           str = XMLResourceManager.Default.GetMLString("WNV_DATA_LOG_SETTINGS_50");
           ChannelDataCDC channelDataCdc = logCDC as ChannelDataCDC;
           if (channelDataCdc.Batch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(channelDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(channelDataCdc.BatchFileName, false))
@@ -215,7 +215,7 @@ namespace WindOINV3.DialogEventHandlers
               flag3 = true;
           }
           break;
-        case ProjectDialog.OPERATIONLOGSETTINGS:
+        case ProjectDialog.OPERATION_LOG_SETTINGS:
           str = XMLResourceManager.Default.GetMLString("WNV_OPLOG_SETTINGS_50");
           OperationLogDataCDC operationLogDataCdc = logCDC as OperationLogDataCDC;
           if (operationLogDataCdc.Batch == eCheckState.E_CHECKED && !string.IsNullOrEmpty(operationLogDataCdc.BatchFileName) && WindOINV3.CDC.Helper.IsInvalidLinuxFileName(operationLogDataCdc.BatchFileName, false))

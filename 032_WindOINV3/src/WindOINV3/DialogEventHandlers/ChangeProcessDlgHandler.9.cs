@@ -255,7 +255,7 @@ namespace WindOINV3.DialogEventHandlers
             comp.Width = Math.Abs(comp.EndPoint.X - comp.StartPoint.X);
             comp.Height = Math.Abs(comp.EndPoint.Y - comp.StartPoint.Y);
 
-            if (textComp.TextCDC.TextAlignHorizontal == eTextAlign.Center)
+            if (textComp.TextCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER)
             {
                 // A 1x1 bitmap supplies a Graphics object for measuring text only. The graphics is
                 // disposed after the text point is set.

@@ -463,7 +463,7 @@ namespace WindOINV3.DialogEventHandlers
     {
       switch (this.ChangeTypeFlag)
       {
-        case ChangeType.OI_TYPE:
+        case ChangeType.OIType:
           // Only the OI_TYPE change starts a worker; any other change type does nothing. The
           // thread runs in the background, so it does not keep the application alive, and it uses
           // the converted culture for any text it builds.
@@ -642,7 +642,7 @@ namespace WindOINV3.DialogEventHandlers
         {
           //// As a specification of NV3, these OI-TYPE use zooming mode only between the same OI TYPE.
           //// If the change OI-TYPE is other OI TYPE changing to, we need to change the mode to changing HOST.
-          if (ConfigurationDataBase.Default.GetCurrentOIType() == eOIType.HG1G_RZ || ConfigurationDataBase.Default.GetCurrentOIType() == eOIType.HG1P_RZ ||
+          if (ConfigurationDataBase.Default.GetCurrentOIType() == eOIType.E_HG1G_RZ || ConfigurationDataBase.Default.GetCurrentOIType() == eOIType.E_HG1P_RZ ||
               this.oiHostType.SelectedOIType == "HG1G-RZ" || this.oiHostType.SelectedOIType == "HG1P-RZ")
           {
             string currentOITypeString = string.Empty;

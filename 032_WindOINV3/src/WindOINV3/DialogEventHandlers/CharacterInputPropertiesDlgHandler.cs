@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             // A part with no stored mode opens in Basic mode.
             if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.None)
             {
-                this.CharacterInputCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                this.CharacterInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             SetCurrentModeOnUI();
             this.characterInputPropertiesGeneralTabPage.txtPartName.Text = this.CharacterInputCDC_LocalCopy.PartName;
@@ -787,12 +787,12 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetCurrentModeOnUI()
         {
-            if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 this.ShowHideControlsOnBasicAdvance(false);
             }
-            else if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 this.ShowHideControlsOnBasicAdvance(true);
@@ -846,7 +846,7 @@ namespace WindOINV3.DialogEventHandlers
                         CheckAndAddFormatTabDevices();
                         WNVScreenEntityManager.Default.SetImageProperties(this.initialPartLabelCDC, this.newPartLabelCDC);
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(this.newPartLabelCDC.EntityType, this.newPartLabelCDC);
-                        if (this.newPartLabelCDC.ImageType == eImageType.Standard)
+                        if (this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             UpdatePartList();
                         }
@@ -1075,7 +1075,7 @@ namespace WindOINV3.DialogEventHandlers
                 // current screen, normal key entry, and standard image.
                 if (this.isCurrentScreenSelected == false &&
                     ((CharacterInputCDC)this.newPartLabelCDC).CharacterInputMethod == CharacterInputMethodType.UseAsNormalKey &&
-                    this.newPartLabelCDC.ImageType == eImageType.Standard)
+                    this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     oq.chkReverse.Enabled = true;
                 }
@@ -1122,7 +1122,7 @@ namespace WindOINV3.DialogEventHandlers
             bool valid = true;            
             // Advanced-mode checks run if advanced settings were opened, or if the mode went from
             // Advanced back to Basic since the dialog opened.
-            if (this.IsAdvancedPropVisited || (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.Basic && CharacterInputCDC_Original.CurrentMode == eCurrentMode.Advanced))
+            if (this.IsAdvancedPropVisited || (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE && CharacterInputCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
             {
                 valid = ValidationsForAdvancedAndBasicMode();
             }
@@ -1255,7 +1255,7 @@ namespace WindOINV3.DialogEventHandlers
             var isValid = true;
             // Returning to Basic asks for confirmation, then puts every advanced-only setting back
             // to its default. Choosing Cancel stops the save.
-            if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (this.CharacterInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (DialogResult.OK == MessageBox.Show(this.errMessageAdvancedModeReturnToDefault,
                                                    this.dialogTitleString,

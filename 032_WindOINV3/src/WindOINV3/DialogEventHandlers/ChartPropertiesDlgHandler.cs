@@ -991,11 +991,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 gridTypeCmbBx.Items.Add(gridStyleScale);
                 gridTypeCmbBx.Items.Add(gridStyleDataOver);
-                if (gridStyle == eGridStyle.eDataOver)
+                if (gridStyle == eGridStyle.E_GRID_DATA_OVER)
                 {
                     gridTypeCmbBx.Text = gridStyleDataOver;
                 }
-                else if (gridStyle == eGridStyle.eScale)
+                else if (gridStyle == eGridStyle.E_GRID_SCALE)
                 {
                     gridTypeCmbBx.Text = gridStyleScale;
                 }
@@ -1027,11 +1027,11 @@ namespace WindOINV3.DialogEventHandlers
                 gridTypeCmbBx.Items.Add(gridStyleDataOver);
                 if (this is BarChartPropertiesDldHandler)
                 {
-                    if (gridStyle == eGridStyle.eDataOver)
+                    if (gridStyle == eGridStyle.E_GRID_DATA_OVER)
                     {
                         gridTypeCmbBx.Text = gridStyleDataOver;
                     }
-                    else if (gridStyle == eGridStyle.eScale)
+                    else if (gridStyle == eGridStyle.E_GRID_SCALE)
                     {
                         gridTypeCmbBx.Text = gridStyleScale;
                     }
@@ -1063,11 +1063,11 @@ namespace WindOINV3.DialogEventHandlers
                 return;
             }
 
-            if (gridStyle == eGridStyle.eScale)
+            if (gridStyle == eGridStyle.E_GRID_SCALE)
             {
                 gridTypeCmbBx.SelectedIndex = 0;
             }
-            else if (gridStyle == eGridStyle.eDataOver)
+            else if (gridStyle == eGridStyle.E_GRID_DATA_OVER)
             {
                 gridTypeCmbBx.SelectedIndex = 1;
             }
@@ -1083,15 +1083,15 @@ namespace WindOINV3.DialogEventHandlers
             gridStyle = eGridStyle.eUnKnown;
             if (gridTypeCmbBx.Text.Equals(gridStyleScale))
             {
-                gridStyle = eGridStyle.eScale;
+                gridStyle = eGridStyle.E_GRID_SCALE;
             }
             else if (gridTypeCmbBx.Text.Equals(gridStyleDataOver))
             {
-                gridStyle = eGridStyle.eDataOver;
+                gridStyle = eGridStyle.E_GRID_DATA_OVER;
             }
             else
             {
-                gridStyle = eGridStyle.eDataOver;
+                gridStyle = eGridStyle.E_GRID_DATA_OVER;
             }
             return gridStyle;
         }
@@ -1120,7 +1120,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (lineStyle)
             {
-                case eLineStyle.eLINE_SOLID:
+                case eLineStyle.E_SOLID:
                     lineTypeCmbBx.SelectedIndex = 0;
                     break;
                 case eLineStyle.eLINE_DOT:
@@ -1145,11 +1145,11 @@ namespace WindOINV3.DialogEventHandlers
 
         protected eLineStyle GetLineType(DevComponents.DotNetBar.Controls.ComboBoxEx lineTypeCmbBx)
         {
-            eLineStyle lineStyle = eLineStyle.eLINE_SOLID;
+            eLineStyle lineStyle = eLineStyle.E_SOLID;
             switch (lineTypeCmbBx.SelectedIndex)
             {
                 case 0:
-                    lineStyle = eLineStyle.eLINE_SOLID;
+                    lineStyle = eLineStyle.E_SOLID;
                     break;
                 case 1:
                     lineStyle = eLineStyle.eLINE_DOT;

@@ -354,7 +354,7 @@ namespace WindOINV3.DialogEventHandlers
                                 var objVariableData = (DataSettingVariableDeviceCDC)objDataSettingBaseCDC;
                                 eDataSettingConversionType convType = objVariableData.DataSettingConversionType;
 
-                                if (ResultCommandCDC.CommandType == eCommandType.TXD ||
+                                if (ResultCommandCDC.CommandType == eCommandType.E_COMMAND_TYPE_TXD ||
                                         eCommandType.IN == ResultCommandCDC.CommandType)
                                 {
                                     // Transmit and inching need a typed variable. The
@@ -368,7 +368,7 @@ namespace WindOINV3.DialogEventHandlers
                                         bErrorMsg = true;
                                     }
                                 }
-                                else if (eCommandType.RXD == ResultCommandCDC.CommandType)
+                                else if (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType)
                                 {
                                     // Receive is the mirror case: a typed variable or an
                                     // ASCII/HEX-to-binary conversion is rejected.
@@ -382,11 +382,11 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 break;
                             }
-                        case eDataSettingType.Skip:
+                        case eDataSettingType.E_DATA_SETTING_TYPE_SKIP:
                             {
                                 // A Skip item only has meaning when receiving, so transmit and
                                 // inching reject it.
-                                if (ResultCommandCDC.CommandType == eCommandType.TXD ||
+                                if (ResultCommandCDC.CommandType == eCommandType.E_COMMAND_TYPE_TXD ||
                                         eCommandType.IN == ResultCommandCDC.CommandType)
                                 {
                                     MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_DATA_INVALID_SKIP_ERROR_50"), XMLResourceManager.Default.GetMLString("WNV_USER_COMMUNICATION_50"), MessageBoxButtons.OK,
@@ -962,11 +962,11 @@ namespace WindOINV3.DialogEventHandlers
 
             if (CommandSettingsDialog.rdRXD.Checked)
             {
-                commandType = eCommandType.RXD;
+                commandType = eCommandType.E_COMMAND_TYPE_RXD;
             }
             else if (CommandSettingsDialog.rdTXD.Checked)
             {
-                commandType = eCommandType.TXD;
+                commandType = eCommandType.E_COMMAND_TYPE_TXD;
             }
             else
             {
@@ -1012,11 +1012,11 @@ namespace WindOINV3.DialogEventHandlers
         private void InitDialogSetting()
         {
             // Any command type other than TXD or RXD opens with the inching radio checked.
-            if (ResultCommandCDC.CommandType == eCommandType.TXD)
+            if (ResultCommandCDC.CommandType == eCommandType.E_COMMAND_TYPE_TXD)
             {
                 CommandSettingsDialog.rdTXD.Checked = true;
             }
-            else if (eCommandType.RXD == ResultCommandCDC.CommandType)
+            else if (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType)
             {
                 CommandSettingsDialog.rdRXD.Checked = true;
             }
@@ -1151,7 +1151,7 @@ namespace WindOINV3.DialogEventHandlers
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN16I));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.UBIN32D));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN32L));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BCD4B));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD4));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BCD8EB));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.FLOAT32F));
             // An unlisted data type, including NONE, falls back to index 0 (UBIN16(W)).
@@ -1193,7 +1193,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (dataType == "BCD4(B)")
             {
-                return eDataType.BCD4B;
+                return eDataType.E_DT_BCD4;
             }
             if (dataType == "BCD8(EB)")
             {
@@ -1224,7 +1224,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.BIN32L:
                     dataTypes = "BIN32(L)";
                     break;
-                case eDataType.BCD4B:
+                case eDataType.E_DT_BCD4:
                     dataTypes = "BCD4(B)";
                     break;
                 case eDataType.BCD8EB:
@@ -1392,7 +1392,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BIN32L;
                     break;
                 case 4:
-                    dataType = eDataType.BCD4B;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
                 case 5:
                     dataType = eDataType.BCD8EB;
@@ -1672,7 +1672,7 @@ namespace WindOINV3.DialogEventHandlers
                     objDataSettingBaseCDC = ResultCommandCDC.arrDataSettingCDC[iDataSetting];
 
                     if (eDataSettingType.ConstData == objDataSettingBaseCDC.DataSettingType ||
-                            eDataSettingType.ConstDataHex == objDataSettingBaseCDC.DataSettingType)
+                            eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == objDataSettingBaseCDC.DataSettingType)
                     {
                         if (iDataSetting == 0)
                         {
@@ -1681,7 +1681,7 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 sDataString = ((DataSettingConstCharCDC)objDataSettingBaseCDC).Data;
                             }
-                            else if (eDataSettingType.ConstDataHex == objDataSettingBaseCDC.DataSettingType)
+                            else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == objDataSettingBaseCDC.DataSettingType)
                             {
                                 sDataString = ((DataSettingConstHexCDC)objDataSettingBaseCDC).Data;
                             }
@@ -1699,7 +1699,7 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 sDataString = ((DataSettingConstCharCDC)objDataSettingBaseCDC).Data;
                             }
-                            else if (eDataSettingType.ConstDataHex == objDataSettingBaseCDC.DataSettingType)
+                            else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == objDataSettingBaseCDC.DataSettingType)
                             {
                                 sDataString = ((DataSettingConstHexCDC)objDataSettingBaseCDC).Data;
                             }
@@ -1710,7 +1710,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                         }
                     }
-                    else if (eDataSettingType.BCC == objDataSettingBaseCDC.DataSettingType)
+                    else if (eDataSettingType.E_DATA_SETTING_TYPE_BCC == objDataSettingBaseCDC.DataSettingType)
                     {
                         if (iDataSetting == (iSize - 1))
                         {
@@ -1722,14 +1722,14 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             // A BCC at the end is not a delimiter itself, so the end code is taken
                             // from the constant just before it.
-                            if (objTempDataSettingCDC != null && (eDataSettingType.ConstData == objTempDataSettingCDC.DataSettingType || eDataSettingType.ConstDataHex == objTempDataSettingCDC.DataSettingType))
+                            if (objTempDataSettingCDC != null && (eDataSettingType.ConstData == objTempDataSettingCDC.DataSettingType || eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == objTempDataSettingCDC.DataSettingType))
                             {
                                 string sDataString = string.Empty;
                                 if (eDataSettingType.ConstData == objTempDataSettingCDC.DataSettingType)
                                 {
                                     sDataString = ((DataSettingConstCharCDC)objTempDataSettingCDC).Data;
                                 }
-                                else if (eDataSettingType.ConstDataHex == objTempDataSettingCDC.DataSettingType)
+                                else if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == objTempDataSettingCDC.DataSettingType)
                                 {
                                     sDataString = ((DataSettingConstHexCDC)objTempDataSettingCDC).Data;
                                 }
@@ -1770,7 +1770,7 @@ namespace WindOINV3.DialogEventHandlers
                     // objDataSettingBaseCDC here is the last item scanned, not necessarily the one
                     // that supplied the end code. Both branches give the same two uppercase hex
                     // digits.
-                    if (eDataSettingType.ConstDataHex == objDataSettingBaseCDC.DataSettingType)
+                    if (eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX == objDataSettingBaseCDC.DataSettingType)
                     {
                         sEnd = hexString.ToString().ToUpperInvariant();
                         sStrEnd = sStrEnd + sEnd + "h";
@@ -1815,7 +1815,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                         }
 
-                    case eDataSettingType.ConstDataHex:
+                    case eDataSettingType.E_DATA_SETTING_TYPE_CONST_HEX:
                         {
                             List<byte> arrListBytes = new List<byte>();
                             string hexString = a_sData;
@@ -1880,7 +1880,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // TXD never auto-clears the completed device and has no receive timeout. RXD shows
             // start and end codes and has no transmit wait.
-            if (ResultCommandCDC.CommandType == eCommandType.TXD)
+            if (ResultCommandCDC.CommandType == eCommandType.E_COMMAND_TYPE_TXD)
             {
                 CheckCompletedDevice(false, false);
 
@@ -1889,7 +1889,7 @@ namespace WindOINV3.DialogEventHandlers
                 CommandSettingsDialog.lblTransmissionWait.Enabled = true;
                 CommandSettingsDialog.ipTransmitWait.Enabled = true;
             }
-            else if (eCommandType.RXD == ResultCommandCDC.CommandType)
+            else if (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType)
             {
                 CommandSettingsDialog.ckhCompleteDeviceAuto.Enabled = true;
                 // Start/End Code
@@ -1921,7 +1921,7 @@ namespace WindOINV3.DialogEventHandlers
                 var eTriggerType = GetSelectedTriggerType(CommandSettingsDialog.cmbTriggerType.Items[ind2].ToString());
                 // The receive timeout applies only to RXD with a real trigger. When it is disabled
                 // it is reset to 0 so no stale value is saved.
-                bIsEnabled = (eCommandType.RXD == ResultCommandCDC.CommandType) && (eTriggerType != eTriggerType.ALWAYS_ENABLE);
+                bIsEnabled = (eCommandType.E_COMMAND_TYPE_RXD == ResultCommandCDC.CommandType) && (eTriggerType != eTriggerType.ALWAYS_ENABLE);
                 CommandSettingsDialog.lblReciveTimeOut.Enabled = bIsEnabled;
                 CommandSettingsDialog.ipTimeout.Enabled = bIsEnabled;
 

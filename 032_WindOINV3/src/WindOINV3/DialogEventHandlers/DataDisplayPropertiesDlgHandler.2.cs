@@ -193,7 +193,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Vertical alignment can only be edited for horizontal writing with an alignment other
             // than Right or RightJustified.
-            if (_dataDisplayTabProperty.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.Right &&
+            if (_dataDisplayTabProperty.chkVerticalWriting.Checked == false && (newPartLabelCDC.TextAlignHorizontal != eTextAlign.E_ALIGN_RIGHT &&
                 newPartLabelCDC.TextAlignHorizontal != eTextAlign.RightJustified))
             {
                 _dataDisplayTabProperty.AlignTextVerticalCmbX.Enabled = true;
@@ -524,7 +524,7 @@ namespace WindOINV3.DialogEventHandlers
             alignTextHorizontalCmbBX.Items.Clear();
             string mlString;
 
-            if (newPartLabelCDC.TextAlignVertical == eTextAlign.Center)
+            if (newPartLabelCDC.TextAlignVertical == eTextAlign.E_ALIGN_CENTER)
             {
                 mlString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_HORI_LEFT_50");
                 alignTextHorizontalCmbBX.Items.Add(mlString);
@@ -583,9 +583,9 @@ namespace WindOINV3.DialogEventHandlers
                 // With horizontal writing and the text browser on, Center vertical alignment is
                 // replaced by Left. The horizontal list is then reloaded, because its entries
                 // depend on the vertical alignment.
-                if (newPartLabelCDC.TextAlignVertical == eTextAlign.Center && newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
+                if (newPartLabelCDC.TextAlignVertical == eTextAlign.E_ALIGN_CENTER && newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
-                    newPartLabelCDC.TextAlignVertical = eTextAlign.Left;
+                    newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_LEFT;
                     LoadAlignTexthorizontalcmbBx(ref _dataDisplayTabProperty.AlignTextHorizantalCmbX);
                 }
 

@@ -49,7 +49,7 @@ namespace WindOINV3.DialogEventHandlers
             // SetAlignTextVerticalCmbBXSelection maps CenterTop to index 3, so if this item is
             // missing that index is out of range.
             if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
-                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && 
+                    (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && 
                     ((WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)(object)this.newPartLabelCDC).SwitchingMethod != eSwitchingMethod.Slide))
 
             {
@@ -78,17 +78,17 @@ namespace WindOINV3.DialogEventHandlers
             // grouped parts differ.
             switch (((PartDataCDC)newPartLabelCDC).TextAlignVertical)
             {
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_TOP:
                     alignTextVerticalCmbBX.SelectedIndex = 0;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 default:
                     alignTextVerticalCmbBX.SelectedIndex = 1;
                     break;
-                case eTextAlign.Bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     alignTextVerticalCmbBX.SelectedIndex = 2;
                     break;
-                case eTextAlign.CenterTop:
+                case eTextAlign.E_ALIGN_CENTER_TOP:
                     alignTextVerticalCmbBX.SelectedIndex = 3;
                     break;
                 case eTextAlign.DoNotCare:
@@ -110,15 +110,15 @@ namespace WindOINV3.DialogEventHandlers
                 case eTextAlign.DoNotCare:
                     alignTextHorizontalCmbBX.SelectedIndex = -1;
                     break;
-                case eTextAlign.Left:
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_LEFT:
+                case eTextAlign.E_ALIGN_TOP:
                     alignTextHorizontalCmbBX.SelectedIndex = 0;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 default:
                     alignTextHorizontalCmbBX.SelectedIndex = 1;
                     break;
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                 case eTextAlign.RightTop:
                     alignTextHorizontalCmbBX.SelectedIndex = 2;
                     break;
@@ -311,7 +311,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.oq.txtdevice3.Text = string.Empty;
 
-                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
 
                 {
                     
@@ -337,7 +337,7 @@ namespace WindOINV3.DialogEventHandlers
             //Disable the Scroll control
             else if (oq.chkBlink.CheckState == CheckState.Checked)
             {
-                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
                 {
                     this.oq.chkScroll.Enabled = false;
                     this.oq.chkScroll.Checked = false;
@@ -345,7 +345,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (oq.chkBlink.CheckState == CheckState.Indeterminate)
             {
-                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
                 {
                     this.oq.chkScroll.Enabled = false;
                 }
@@ -588,13 +588,13 @@ namespace WindOINV3.DialogEventHandlers
             switch (currentSelection)
             {
                 case 0:
-                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Left;
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
                     break;
                 case 1:
-                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Center;
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                     break;
                 case 2:
-                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Right;
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                     break;
 
             }

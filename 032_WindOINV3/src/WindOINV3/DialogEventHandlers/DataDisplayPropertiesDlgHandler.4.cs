@@ -284,7 +284,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                 {
-                    this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.RIGHT_ALIGN;
+                    this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                 }
                 SetAlignTextHorizontalCmbBXSelection(ref formatTabPage.AlignTextHorizantalCmbX);
             }
@@ -315,10 +315,10 @@ namespace WindOINV3.DialogEventHandlers
                 case 1:// Center
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
                     {
-                        this.newPartLabelCDC.TextAlignVertical = eTextAlign.CENTER_ALIGN;
+                        this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
                         LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
                     }
-                    this.newPartLabelCDC.TextAlignVertical = eTextAlign.CENTER_ALIGN;
+                    this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
                     break;
                 case 2://Bottom
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
@@ -384,7 +384,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (currentSelection)
             {
                 case 0:// Right
-                    this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.RIGHT_ALIGN;
+                    this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                     break;
                 case 1:// Center
                     if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.TOP_WRITING_LIMIT)
@@ -393,7 +393,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.CENTER_ALIGN;
+                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                     }
                     break;
                 case 2://Left
@@ -403,7 +403,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.LEFT_ALIGN;
+                        this.newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
                     }
                     break;
             }
@@ -616,7 +616,7 @@ namespace WindOINV3.DialogEventHandlers
             // reselects them to match.
             if (newPartLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
-                newPartLabelCDC.TextAlignHorizontal = eTextAlign.CENTER_ALIGN;
+                newPartLabelCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                 newPartLabelCDC.TextAlignVertical = eTextAlign.UPPER_OF_CENTER;
                 LoadAlignTextHorizontalCmbBXWithDefaultValues(ref formatTabPage.AlignTextHorizantalCmbX);
                 LoadAligntextVerticalCbmBx(ref formatTabPage.AlignTextVerticalCmbX);

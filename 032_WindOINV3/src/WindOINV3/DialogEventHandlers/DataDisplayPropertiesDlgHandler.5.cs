@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
                 base.radioNone_CheckedChanged(sender, e);
                 OnChangeColorCheckedChanged();
                 // Only graph views and video displays have the scroll option.
-                if (((CDC.ScreenEntityCDC)newPartLabelCDC).EntityType == CDC.eEntityType.GraphView || ((CDC.ScreenEntityCDC)newPartLabelCDC).EntityType == CDC.eEntityType.VideoDisplay)
+                if (((CDC.ScreenEntityCDC)newPartLabelCDC).EntityType == CDC.eEntityType.GraphView || ((CDC.ScreenEntityCDC)newPartLabelCDC).EntityType == CDC.eEntityType.E_VIDEODISPLAY)
                 {
                     OnScroll_CheckedChanged(null, null);
                 }
@@ -248,9 +248,9 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // Each display type keeps the check-box state in its own property. A type not
                     // listed here stores nothing, but visibility is still refreshed.
-                    case CDC.eEntityType.AlarmLogDisplay: (newPartLabelCDC as CDC.AlarmLogDisplayCDC).ChkLineColor = GetCheckedStatusofCheckboxControl(viewPropertiesTabPage.chkLineColor); break;
-                    case CDC.eEntityType.AlarmListDisplay: (newPartLabelCDC as CDC.AlarmListDisplayCDC).LineColor = GetCheckedStatusofCheckboxControl(viewPropertiesTabPage.chkLineColor); break;
-                    case CDC.eEntityType.DataLogDisplay: (newPartLabelCDC as CDC.DataLogDisplayCDC).UseLineColor = GetCheckedStatusofCheckboxControl(viewPropertiesTabPage.chkLineColor); break;
+                    case CDC.eEntityType.E_ALARMLOGDISPLAY: (newPartLabelCDC as CDC.AlarmLogDisplayCDC).ChkLineColor = GetCheckedStatusofCheckboxControl(viewPropertiesTabPage.chkLineColor); break;
+                    case CDC.eEntityType.E_ALARMLISTDISPLAY: (newPartLabelCDC as CDC.AlarmListDisplayCDC).LineColor = GetCheckedStatusofCheckboxControl(viewPropertiesTabPage.chkLineColor); break;
+                    case CDC.eEntityType.E_DATALOGDISPLAY: (newPartLabelCDC as CDC.DataLogDisplayCDC).UseLineColor = GetCheckedStatusofCheckboxControl(viewPropertiesTabPage.chkLineColor); break;
                 }
                 // The state is stored first because SetVisibilityOfLineColor reads it back from
                 // the CDC, not from the check box.
@@ -268,15 +268,15 @@ namespace WindOINV3.DialogEventHandlers
             // picker.
             CDC.eCheckState CheckedMode = CDC.eCheckState.E_UNCHECKED;
 
-            if (newPartLabelCDC.EntityType == CDC.eEntityType.AlarmLogDisplay)
+            if (newPartLabelCDC.EntityType == CDC.eEntityType.E_ALARMLOGDISPLAY)
             {
                 CheckedMode = (newPartLabelCDC as CDC.AlarmLogDisplayCDC).ChkLineColor;
             }
-            else if (newPartLabelCDC.EntityType == CDC.eEntityType.AlarmListDisplay)
+            else if (newPartLabelCDC.EntityType == CDC.eEntityType.E_ALARMLISTDISPLAY)
             {
                 CheckedMode = (newPartLabelCDC as CDC.AlarmListDisplayCDC).LineColor;
             }
-            else if (newPartLabelCDC.EntityType == CDC.eEntityType.DataLogDisplay)
+            else if (newPartLabelCDC.EntityType == CDC.eEntityType.E_DATALOGDISPLAY)
             {
                 CheckedMode = (newPartLabelCDC as CDC.DataLogDisplayCDC).UseLineColor;
             }
@@ -298,11 +298,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Only alarm log and alarm list displays store the picked line colour. For other
                 // types the preview is just redrawn.
-                if (newPartLabelCDC.EntityType == CDC.eEntityType.AlarmLogDisplay)
+                if (newPartLabelCDC.EntityType == CDC.eEntityType.E_ALARMLOGDISPLAY)
                 {
                     (newPartLabelCDC as CDC.AlarmLogDisplayCDC).LineColor = viewPropertiesTabPage.sliderColor.SelectedColor;
                 }
-                else if (newPartLabelCDC.EntityType == CDC.eEntityType.AlarmListDisplay)
+                else if (newPartLabelCDC.EntityType == CDC.eEntityType.E_ALARMLISTDISPLAY)
                 {
                     (newPartLabelCDC as CDC.AlarmListDisplayCDC).ClrlineColor = viewPropertiesTabPage.sliderColor.SelectedColor;
                 }

@@ -103,7 +103,7 @@ namespace WindOINV3.DialogEventHandlers
                 // This fills newPartLabelCDC, whose alignment values are then copied to the part.
                 SetAlignTextCmbBX(CPropPageFormatData.cmbAlignText.SelectedIndex);
                 ((ShapeComponent)com).partDataCDC.TextAlignHorizontal = newPartLabelCDC.TextAlignHorizontal;
-                ((ShapeComponent)com).partDataCDC.TextAlignVertical = eTextAlign.eTextAlign_Center;
+                ((ShapeComponent)com).partDataCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
             }
 
             // The struct is copied into a field, edited below and written back after the scroll
@@ -205,7 +205,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The Windows font settings for the off state are copied field by field, and only for
             // text push buttons and message displays; empty or -1 fields keep the part's value.
-            if (((ShapeComponent)com).partDataCDC.EntityType == eEntityType.eEntityType_TEXTPUSHBUTTON || ((ShapeComponent)com).partDataCDC.EntityType == eEntityType.eEntityType_MESSAGEDISPLAY)
+            if (((ShapeComponent)com).partDataCDC.EntityType == eEntityType.eEntityType_TEXTPUSHBUTTON || ((ShapeComponent)com).partDataCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
             {
                 if (!string.IsNullOrEmpty(newPartLabelCDC.WinFontOFFCDC.FaceName))
                 {
@@ -302,11 +302,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED && OldpartDataCDC.WithUnit == eCheckState.E_UNCHECKED)
             {
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(textID, 0, UsedIDCntFlg.eUsedIDCNTFlg_Increment);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(textID, 0, UsedIDCntFlg.Increment);
             }
             else if (newPartLabelCDC.WithUnit == eCheckState.E_UNCHECKED && OldpartDataCDC.WithUnit == eCheckState.E_CHECKED)
             {
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.eUsedIDCNTFlg_Decrement);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
             }
         }
 
@@ -394,7 +394,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // The parts list is refreshed only for picture images, because only those change
                 // what the list shows.
-                if (newPartLabelCDC.ImageType == eImageType.eImageType_Picture)
+                if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                 {
                     UpdatePartList();
                 }

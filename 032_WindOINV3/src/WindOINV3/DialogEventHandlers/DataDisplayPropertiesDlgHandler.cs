@@ -91,13 +91,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eFloatingSymbol.SLASH:
                     strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_SLASH", "/(slash)");
                     break;
-                case eFloatingSymbol.COLON:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_COLON", ":(colon)");
                     break;
-                case eFloatingSymbol.COMMA:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_COMMA", ",(comma)");
                     break;
-                case eFloatingSymbol.SEMICOLON:
+                case eFloatingSymbol.E_SEMICOLON_SYMBOL:
                     strFloatingSymbol = XMLResourceManager.Default.GetMLString("CMB_FLOATING_SIGN_ITEM_SEMICOLON", ";(semicolon)");
                     break;
                 default:
@@ -184,7 +184,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The data-over, trigger and option checks apply to numerical input in any mode, but
             // to message input only in advanced mode.
-            if ((newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED && newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGMINPUT)
+            if ((newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE && newPartLabelCDC.EntityType == eEntityType.PARTLABEL_MSGMINPUT)
                 || newPartLabelCDC.EntityType == eEntityType.PARTLABEL_NUMMINPUT)
             {
                 //validate DataOverTab
@@ -245,7 +245,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED && newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CMTMSG)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE && newPartLabelCDC.EntityType == eEntityType.PARTLABEL_CMTMSG)
             {
                 // The trigger device is checked only when the font change is switched on, and it
                 // must be a "WORD_R_RW" device name. Unlike the other failures this branch does

@@ -99,7 +99,7 @@ namespace WindOINV3.DialogEventHandlers
 			// made through either name is seen by both.
 			newPartLabelCDC = dataLogDisplayCDC_LocalCopy;
 			newPartLabelCDC.IsComplexComponent = flag;
-			newPartLabelCDC.EntityType = eEntityType.DATALOGDISPLAY;
+			newPartLabelCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
 			Init(component);
 		}
 
@@ -922,7 +922,7 @@ namespace WindOINV3.DialogEventHandlers
 			// An unknown mode is treated as advanced.
 			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_UNKNOWN)
 			{
-				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.CURRENTMODE_ADVANCED;
+				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			}
 			SetGeneralTabInfo();
 			selectedChannelCDC = GetCurrentChannelDataCDC();
@@ -1263,13 +1263,13 @@ namespace WindOINV3.DialogEventHandlers
 			int result = 0;
 			switch (selectedAlign)
 			{
-			case eTextAlign.TEXT_LEFT:
+			case eTextAlign.E_ALIGN_LEFT:
 				result = 0;
 				break;
-			case eTextAlign.TEXT_CENTER:
+			case eTextAlign.E_ALIGN_CENTER:
 				result = 1;
 				break;
-			case eTextAlign.TEXT_RIGHT:
+			case eTextAlign.E_ALIGN_RIGHT:
 				result = 2;
 				break;
 			default:
@@ -1338,11 +1338,11 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void SetCurrentModeOnUI()
 		{
-			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_ADVANCED)
+			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			{
 				partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 			}
-			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_BASIC)
+			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			{
 				partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 			}
@@ -1491,7 +1491,7 @@ namespace WindOINV3.DialogEventHandlers
 				if (selectedComponent is GroupComponent)
 				{
 					UpdateGroupComponent(selectedComponent, dataLogDisplayCDC_LocalCopy);
-					SetDisplayImage(initialPartLabelCDC.OFFImageID, eEntityType.DATALOGDISPLAY, groupComponent, selectedComponent);
+					SetDisplayImage(initialPartLabelCDC.OFFImageID, eEntityType.E_DATALOGDISPLAY, groupComponent, selectedComponent);
 				}
 				else
 				{
@@ -1619,20 +1619,20 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private eTextAlign ChangeSelectedToAlign(int selecedIndex)
 		{
-			eTextAlign result = eTextAlign.TEXT_LEFT;
+			eTextAlign result = eTextAlign.E_ALIGN_LEFT;
 			switch (selecedIndex)
 			{
 			case 0:
-				result = eTextAlign.TEXT_LEFT;
+				result = eTextAlign.E_ALIGN_LEFT;
 				break;
 			case 1:
-				result = eTextAlign.TEXT_CENTER;
+				result = eTextAlign.E_ALIGN_CENTER;
 				break;
 			case 2:
-				result = eTextAlign.TEXT_RIGHT;
+				result = eTextAlign.E_ALIGN_RIGHT;
 				break;
 			default:
-				result = eTextAlign.TEXT_LEFT;
+				result = eTextAlign.E_ALIGN_LEFT;
 				break;
 			}
 			return result;
@@ -1643,13 +1643,13 @@ namespace WindOINV3.DialogEventHandlers
 			int result = 0;
 			switch (selectedAlign)
 			{
-			case eTextAlign.TEXT_LEFT:
+			case eTextAlign.E_ALIGN_LEFT:
 				result = 0;
 				break;
-			case eTextAlign.TEXT_CENTER:
+			case eTextAlign.E_ALIGN_CENTER:
 				result = 1;
 				break;
-			case eTextAlign.TEXT_RIGHT:
+			case eTextAlign.E_ALIGN_RIGHT:
 				result = 2;
 				break;
 			default:
@@ -1665,10 +1665,10 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void BtnAdvancedBasic_Click(object sender, EventArgs e)
 		{
-			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_ADVANCED)
+			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			{
 				base.IsAdvancedPropVisited = true;
-				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.CURRENTMODE_BASIC;
+				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
 				if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(optionTbItem))
 				{
 					partObjectPropertiesDialog.tabControl1.Tabs.Insert(4, optionTbItem);
@@ -1676,7 +1676,7 @@ namespace WindOINV3.DialogEventHandlers
 					MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
 				}
 			}
-			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_BASIC)
+			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			{
 				// If the option tab is open, the format tab is selected first so removing the
 				// option tab does not leave nothing selected.
@@ -1690,7 +1690,7 @@ namespace WindOINV3.DialogEventHandlers
 					partObjectPropertiesDialog.tabControl1.Tabs.Remove(optionTbItem);
 					partObjectPropertiesDialog.tabControl1.Refresh();
 				}
-				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.CURRENTMODE_ADVANCED;
+				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			}
 			SetCurrentModeOnUI();
 		}

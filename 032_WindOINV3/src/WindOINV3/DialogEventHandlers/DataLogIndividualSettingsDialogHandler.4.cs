@@ -593,7 +593,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Rows differ in Datatype. The result stays true only if neither the reference
                     // nor this row is STRING, because string and numeric entries cannot share one
                     // edit form.
-                    isSameDeviceType = (this.strArray1.Datatype != eDataType.STRING && !(this.strArray2.Datatype == eDataType.STRING));
+                    isSameDeviceType = (this.strArray1.Datatype != eDataType.E_DT_STRING && !(this.strArray2.Datatype == eDataType.E_DT_STRING));
                 }
             }
             // Set on every call, so only the reference row skips the comparison.

@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             // only on the checked radio applies the layout once.
             if (dataLogIndividualSettingDlg.radioFixedPeriod.Checked)
             {
-                EnableDisableSamplingMethod(eSamplingMethod.FIXED_PERIOD);
+                EnableDisableSamplingMethod(eSamplingMethod.E_FIXED_PERIOD);
             }
         }
 
@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (dataLogIndividualSettingDlg.radioEventBit.Checked)
             {
-                EnableDisableSamplingMethod(eSamplingMethod.EVENT_BIT);
+                EnableDisableSamplingMethod(eSamplingMethod.E_EVENT_BIT);
             }
         }
 
@@ -207,7 +207,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (dataLogIndividualSettingDlg.radioEventWord.Checked)
             {
-                EnableDisableSamplingMethod(eSamplingMethod.EVENT_WORD);
+                EnableDisableSamplingMethod(eSamplingMethod.E_EVENT_WORD);
             }
         }
 
@@ -220,7 +220,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (_SamplingMethod)
             {
-                case eSamplingMethod.FIXED_PERIOD:
+                case eSamplingMethod.E_FIXED_PERIOD:
                     {
                         dataLogIndividualSettingDlg.lblTime.Enabled = true;
                         dataLogIndividualSettingDlg.lblSec.Enabled = true;
@@ -238,7 +238,7 @@ namespace WindOINV3.DialogEventHandlers
                         dataLogIndividualSettingDlg.lblDataSizeTwo.Visible = false;
                     }
                     break;
-                case eSamplingMethod.EVENT_BIT:
+                case eSamplingMethod.E_EVENT_BIT:
                     {
                         dataLogIndividualSettingDlg.lblTime.Enabled = false;
                         dataLogIndividualSettingDlg.lblSec.Enabled = false;
@@ -256,7 +256,7 @@ namespace WindOINV3.DialogEventHandlers
                         dataLogIndividualSettingDlg.lblDataSizeTwo.Visible = false;
                     }
                     break;
-                case eSamplingMethod.EVENT_WORD:
+                case eSamplingMethod.E_EVENT_WORD:
                     {
                         dataLogIndividualSettingDlg.lblTime.Enabled = false;
                         dataLogIndividualSettingDlg.lblSec.Enabled = false;

@@ -45,7 +45,7 @@ namespace WindOINV3.DialogEventHandlers
                     //Sampling method
                     if (dataLogIndividualSettingDlg.radioFixedPeriod.Checked)
                     {
-                        channelDataCDC.SamplingMethod = eSamplingMethod.FixedPeriod;
+                        channelDataCDC.SamplingMethod = eSamplingMethod.E_FIXED_PERIOD;
                     }
                     else if (dataLogIndividualSettingDlg.radioEventBit.Checked)
                     {
@@ -459,7 +459,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else if (dataLogIndividualSettingDlg.radioDevice_TargetData.Checked)
                     {
-                        channelDataCDC.TargetDataDataNo = eCopyDataValue.DeviceValue;
+                        channelDataCDC.TargetDataDataNo = eCopyDataValue.E_COPY_DATA_DEVICE;
 
                         if (dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked)
                         {

@@ -148,7 +148,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (dataLogIndividualSettingDlg.radioDevice_TargetData.Checked == true)
                 {
                     // Device radio button checked
-                    channelDataCDC.TargetDataDataNo = eCopyDataValue.DeviceValue;
+                    channelDataCDC.TargetDataDataNo = eCopyDataValue.E_COPY_DATA_DEVICE;
 
                     // if sampling time alone checked then reset values to particular
                     // property fields

@@ -214,7 +214,7 @@ namespace WindOINV3.DialogEventHandlers
                 dataLogIndividualSettingDlg.radioNewestData.Checked = true;
                 EnableDisableSpecifyByValueControls(false);
             }
-            else if (channelDataCDC.CopyStartingPointMode == eCopyStartingPoint.Oldest)
+            else if (channelDataCDC.CopyStartingPointMode == eCopyStartingPoint.E_OLDEST_POINT)
             {
                 dataLogIndividualSettingDlg.radioOldestData.Checked = true;
                 EnableDisableSpecifyByValueControls(false);
@@ -268,7 +268,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 dataLogIndividualSettingDlg.intInputEndNo.Value = channelDataCDC.TargetDataEndNoValue;
             }
-            else if (channelDataCDC.TargetDataDataNo == eCopyDataValue.DEVICE)
+            else if (channelDataCDC.TargetDataDataNo == eCopyDataValue.E_COPY_DATA_DEVICE)
             {
                 dataLogIndividualSettingDlg.radioDevice_TargetData.Checked = true;
 
@@ -454,8 +454,8 @@ namespace WindOINV3.DialogEventHandlers
             // Any display type other than HEX, including unknown values, shows as decimal.
             switch (_displayType)
             {
-                case eDisplayType.DECIMAL: displayType = XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50"); break;
-                case eDisplayType.HEX: displayType = XMLResourceManager.Default.GetMLString("WNV_DATA_HEXADECIMAL_50"); break;
+                case eDisplayType.E_DECIMAL_DISPLAY: displayType = XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50"); break;
+                case eDisplayType.E_HEX_DISPLAY: displayType = XMLResourceManager.Default.GetMLString("WNV_DATA_HEXADECIMAL_50"); break;
                 default: displayType = XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50"); break;
             }
             return displayType;
@@ -470,7 +470,7 @@ namespace WindOINV3.DialogEventHandlers
             if (dataLogIndividualSettingDlg.cbDataSizeTwo.Items.Count > 0) { dataLogIndividualSettingDlg.cbDataSizeTwo.Items.Clear(); }
             dataLogIndividualSettingDlg.cbDataSizeTwo.Items.Add("16" + XMLResourceManager.Default.GetMLString("WNV_BIT_FOR_DATA_SIZE_50"));
             dataLogIndividualSettingDlg.cbDataSizeTwo.Items.Add("32" + XMLResourceManager.Default.GetMLString("WNV_BIT_FOR_DATA_SIZE_50"));
-            if (channelDataCDC.LogFunction == eEnableStatus.ENABLE)
+            if (channelDataCDC.LogFunction == eEnableStatus.E_ENABLE)
             {
                 dataLogIndividualSettingDlg.radioEnable.Checked = true;
                 EnableDisableLogFunction(true);
@@ -490,23 +490,23 @@ namespace WindOINV3.DialogEventHandlers
             if (dataLogIndividualSettingDlg.radioEnable.Checked)
             {
                 // Anything other than FIXED_PERIOD or EVENT_BIT is treated as EVENT_WORD.
-                if (channelDataCDC.SamplingMethod == eSamplingMethod.FIXED_PERIOD)
+                if (channelDataCDC.SamplingMethod == eSamplingMethod.E_FIXED_PERIOD)
                 {
-                    EnableDisableSamplingMethod(eSamplingMethod.FIXED_PERIOD);
+                    EnableDisableSamplingMethod(eSamplingMethod.E_FIXED_PERIOD);
                     dataLogIndividualSettingDlg.radioFixedPeriod.Checked = true;
                     // Only fixed-period sampling uses a time value. The event methods leave it
                     // blank.
                     dataLogIndividualSettingDlg.intInputTimeSec.Value = channelDataCDC.Time;
                 }
-                else if (channelDataCDC.SamplingMethod == eSamplingMethod.EVENT_BIT)
+                else if (channelDataCDC.SamplingMethod == eSamplingMethod.E_EVENT_BIT)
                 {
-                    EnableDisableSamplingMethod(eSamplingMethod.EVENT_BIT);
+                    EnableDisableSamplingMethod(eSamplingMethod.E_EVENT_BIT);
                     dataLogIndividualSettingDlg.radioEventBit.Checked = true;
                     dataLogIndividualSettingDlg.intInputTimeSec.IsEmpty = true;
                 }
                 else
                 {
-                    EnableDisableSamplingMethod(eSamplingMethod.EVENT_WORD);
+                    EnableDisableSamplingMethod(eSamplingMethod.E_EVENT_WORD);
                     dataLogIndividualSettingDlg.radioEventWord.Checked = true;
                     dataLogIndividualSettingDlg.intInputTimeSec.IsEmpty = true;
                 }

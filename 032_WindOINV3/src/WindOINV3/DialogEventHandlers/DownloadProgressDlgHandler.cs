@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
         //***Function***
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.DOWNLOADPROGRESSDIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.DownloadProgressDialog;
             this.downloadProgressDialog = DialogFactory.Default.CreateDialog() as DownloadProgressDialog;
             MultiLanguage.Default.UpdateStrings(this.downloadProgressDialog);
 

@@ -293,7 +293,7 @@ namespace WindOINV3.DialogEventHandlers
 			drawingTextPropertiesDialog.btnOk.Enabled = (!string.IsNullOrEmpty(drawingTextPropertiesDialog.
 				textAndTextIDTxtBx.Text) || (textCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED));
 
-			drawingTextPropertiesDialog.frontLayer.Checked = (this.layerOrder == LayerOrderFrontBack.FRONT);
+			drawingTextPropertiesDialog.frontLayer.Checked = (this.layerOrder == LayerOrderFrontBack.FRONT_LAYER);
 			UpdateWindowsFontInformation();
 		}
 
@@ -1027,7 +1027,7 @@ namespace WindOINV3.DialogEventHandlers
                     // the old TextID to release.
                     UpdateTextIdUsedDictionaryForDrawingText();
                     selectedComponent.LayerOrder = drawingTextPropertiesDialog.frontLayer.Checked
-                        ? LayerOrderFrontBack.FRONT : LayerOrderFrontBack.BACK;
+                        ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
                     textCDC_LocalCopy.LayerOrder = selectedComponent.LayerOrder;
 
                     // With no text and no text manager the dialog stays open even after all checks

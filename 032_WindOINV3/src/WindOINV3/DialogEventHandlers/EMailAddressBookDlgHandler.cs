@@ -1444,8 +1444,8 @@ namespace WindOINV3.DialogEventHandlers
                     if (lstEmailAddress != null)
                     {
                         lstEmailAddress[EmailAddressQuantity.Email] = lstEmailTo;
-                        lstEmailAddress[EmailAddressQuantity.Cc] = lstEmailCC;
-                        lstEmailAddress[EmailAddressQuantity.Bcc] = lstEmailBCC;
+                        lstEmailAddress[EmailAddressQuantity.CC] = lstEmailCC;
+                        lstEmailAddress[EmailAddressQuantity.BCC] = lstEmailBCC;
 
                         for (int i = 0; i < editingEmailSettingsCDC.EmailSettingsList.Count; i++)
                         {
@@ -1726,7 +1726,7 @@ namespace WindOINV3.DialogEventHandlers
                 emailAddressBookDlg.emailAddressToDataGridView.DataSource = this.bindingSourceTo;
                 this.bindingSourceTo.AllowNew = true;
 
-                list = lstEmailAddress[EmailAddressQuantity.Cc].Select(lst => lst.EmailAddressNo).ToList<int>();
+                list = lstEmailAddress[EmailAddressQuantity.CC].Select(lst => lst.EmailAddressNo).ToList<int>();
                 lstEmailCC = Helper.GetEmailListByIDs(emailAddressBookCDC, list);
                 this.bindingSourceCC.DataSource = lstEmailCC;
                 emailAddressBookDlg.emailAddressCCDataGridView.DataSource = this.bindingSourceCC;
@@ -1735,7 +1735,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The BCC list is rebuilt the same way as To and CC. Entries whose numbers no
                 // longer match anything in the cloned book are left to Helper.GetEmailListByIDs to
                 // handle.
-                list = lstEmailAddress[EmailAddressQuantity.Bcc].Select(lst => lst.EmailAddressNo).ToList<int>();
+                list = lstEmailAddress[EmailAddressQuantity.BCC].Select(lst => lst.EmailAddressNo).ToList<int>();
                 lstEmailBCC = Helper.GetEmailListByIDs(emailAddressBookCDC, list);
                 this.bindingSourceBCC.DataSource = lstEmailBCC;
                 emailAddressBookDlg.emailAddressBCCDataGridView.DataSource = this.bindingSourceBCC;

@@ -199,7 +199,7 @@ namespace WindOINV3.DialogEventHandlers
 
             SetLineFormat();
 
-            lineShapeDialog.frontLayer.Checked = this.selectedComponent.LayerOrder == LayerOrderFrontBack.Front ? true : false;
+            lineShapeDialog.frontLayer.Checked = this.selectedComponent.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? true : false;
         }
 
         private void SetLineFormat()
@@ -234,7 +234,7 @@ namespace WindOINV3.DialogEventHandlers
             // are.
             switch (selectedComponent.LineStyle)
             {
-                case eLineStyle.Solid:
+                case eLineStyle.E_SOLID:
                     lineShapeDialog.btnLineType1.Checked = true;
                     ToggleLineTypeButtons(true);
                     break;
@@ -319,7 +319,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (lineShapeDialog.btnLineType1.Checked)
             {
-                componenttoupdate.LineStyle = eLineStyle.Solid;
+                componenttoupdate.LineStyle = eLineStyle.E_SOLID;
             }
             else if (lineShapeDialog.btnLineType2.Checked)
             {
@@ -342,7 +342,7 @@ namespace WindOINV3.DialogEventHandlers
                 componenttoupdate.LineStyle = eLineStyle.VerticalCrossHatch;
             }
 
-            componenttoupdate.LayerOrder = lineShapeDialog.frontLayer.Checked ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            componenttoupdate.LayerOrder = lineShapeDialog.frontLayer.Checked ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
         }
 
         private void ResizePolyPoints(ShapeComponent ShapeComp)

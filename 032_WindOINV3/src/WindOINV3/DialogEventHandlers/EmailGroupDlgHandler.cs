@@ -64,9 +64,9 @@ namespace WindOINV3.DialogEventHandlers
                 this.emailGroupCDC = objCDC;
                 // Groups are kept out of the selectable addresses, so a group can never become a
                 // member of another group.
-                this.emailList = emailAddressBook.EmailAddressList.Where(i => i.EmailType != EmailType.Group).ToList();
+                this.emailList = emailAddressBook.EmailAddressList.Where(i => i.EmailType != EmailType.EmailGroup).ToList();
                 // Existing groups are kept only for the duplicate-name check in ValidattionOnOK.
-                this.emailGroupList = emailAddressBook.EmailAddressList.Where(i => i.EmailType == EmailType.Group).ToList();
+                this.emailGroupList = emailAddressBook.EmailAddressList.Where(i => i.EmailType == EmailType.EmailGroup).ToList();
                 Init();
             }
             catch (Exception ex)

@@ -135,9 +135,9 @@ namespace WindOINV3.DialogEventHandlers
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BIN16(I)", MaxValue = 5, MinValue = 1, DataType = eDataType.Bin16 });
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN32(D)", MaxValue = 10, MinValue = 1, DataType = eDataType.UBin32 });
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BIN32(L)", MaxValue = 10, MinValue = 1, DataType = eDataType.Bin32 });
-            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BCD4(B)", MaxValue = 4, MinValue = 1, DataType = eDataType.BCD4 });
-            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BCD8(EB)", MaxValue = 8, MinValue = 1, DataType = eDataType.BCD8 });
-            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "Float32(F)", MaxValue = 10, MinValue = 1, DataType = eDataType.Float32 });
+            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BCD4(B)", MaxValue = 4, MinValue = 1, DataType = eDataType.E_DT_BCD4 });
+            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BCD8(EB)", MaxValue = 8, MinValue = 1, DataType = eDataType.E_DT_BCD8 });
+            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "Float32(F)", MaxValue = 10, MinValue = 1, DataType = eDataType.E_DT_FLOAT32 });
 
             // Hex offers only the unsigned types. The limits of 4 and 8 digits are half of 16 and
             // 32 bits' worth of nibbles-per-byte, i.e. one hex digit per 4 bits.
@@ -660,13 +660,13 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.Bin32;
                     break;
                 case "BCD4(B)":
-                    dataType = eDataType.BCD4;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
                 case "BCD8(EB)":
-                    dataType = eDataType.BCD8;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case "Float32(F)":
-                    dataType = eDataType.Float32;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                     dataType = eDataType.UBin16;

@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
             // SNS rows use a key that includes the temporary folder path, so copied SNS rows do
             // not mix with email rows or with other instances. Paste stays enabled only while this
             // key is on the clipboard.
-            copyPasteKey = emailorSNS == EmailOrSNS.Email ? "EmailSettings" : "SNSSettings_" + SerializationManager.Default.TemporaryFolderPath;
+            copyPasteKey = emailorSNS == EmailOrSNS.EmailSetting ? "EmailSettings" : "SNSSettings_" + SerializationManager.Default.TemporaryFolderPath;
             // To clear the detail conditon.
             TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap.Clear();
             // Trigger conditions are edited in a temporary copy of the registered map. OK writes
@@ -74,7 +74,7 @@ namespace WindOINV3.DialogEventHandlers
             TriggerConditionManager.TriggerConditionManager.Default.TempRegTrigCondtnMap = new Dictionary<ulong, RegCondtnOccuranceData.sRegCondtnOccuranceData>(TriggerConditionManager.TriggerConditionManager.Default.RegTrigCondtnMap);
 
             // Init blocks on ShowDialog, so the constructor returns only after the dialog closes.
-            Init(emailorSNS == EmailOrSNS.Email);
+            Init(emailorSNS == EmailOrSNS.EmailSetting);
 		}
 
         private void Init(bool isEmailorSNS)
@@ -469,7 +469,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Address numbers that are no longer in the address book were dropped by
                 // GetAddressDic, so they do not appear here.
-                emailSettingsDialog.txtBoxTo.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAddressDic[EmailAddressQuantity.TO]);
+                emailSettingsDialog.txtBoxTo.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAddressDic[EmailAddressQuantity.To]);
                 emailSettingsDialog.txtBoxCC.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAddressDic[EmailAddressQuantity.CC]);
                 emailSettingsDialog.txtBoxBCC.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAddressDic[EmailAddressQuantity.BCC]);
                 emailSettingsDialog.txtBoxSubject.Text = emailData.Subject;
@@ -991,7 +991,7 @@ namespace WindOINV3.DialogEventHandlers
                     emailAddressBCC.Add(addressCDC);
             }
 
-            emailAddressDic.Add(EmailAddressQuantity.TO, emailAddressTo);
+            emailAddressDic.Add(EmailAddressQuantity.To, emailAddressTo);
             emailAddressDic.Add(EmailAddressQuantity.CC, emailAddressCC);
             emailAddressDic.Add(EmailAddressQuantity.BCC, emailAddressBCC);
 
@@ -1028,7 +1028,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 // Email Setting
-                if (emailorSNS == EmailOrSNS.Email)
+                if (emailorSNS == EmailOrSNS.EmailSetting)
                 {
                     // save last data to emailInfo.
                     if (!IsDefaultControlSetting(true))
@@ -1155,7 +1155,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (emailorSNS == EmailOrSNS.Email)
+                if (emailorSNS == EmailOrSNS.EmailSetting)
                 {
                     foreach (EmailSettingsDataRangeCDC dataCDC in emailSettingsCDC_localCopy.EmailSettingsList)
                     {
@@ -1204,7 +1204,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(emailSettingsDialog.rdEnableEmailFunction.Checked, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(emailSettingsDialog.rdEnableEmailFunction.Checked, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1222,7 +1222,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Passes whether the box is unchecked as the "is default" hint for the
                 // Delete-button check.
-                EnableDisableControls(!emailSettingsDialog.chkUseReportDevice.Checked, emailorSNS == EmailOrSNS.Email);
+                EnableDisableControls(!emailSettingsDialog.chkUseReportDevice.Checked, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1253,7 +1253,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(emailSettingsDialog.txtBoxUseReportDevice.Text == string.Empty, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(emailSettingsDialog.txtBoxUseReportDevice.Text == string.Empty, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1276,8 +1276,8 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     emailSettingsDialog.cmbDeviceChaSet.SelectedIndex = emailSettingsDialog.cmbBoxFontName.SelectedIndex;
                 }
-                EnableDisableCharacterSet(emailorSNS == EmailOrSNS.Email);
-                EnableDisableCPDControls(emailSettingsDialog.cmbBoxFontName.SelectedIndex == 4, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCharacterSet(emailorSNS == EmailOrSNS.EmailSetting);
+                EnableDisableCPDControls(emailSettingsDialog.cmbBoxFontName.SelectedIndex == 4, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1292,7 +1292,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(emailSettingsDialog.cmbDeviceChaSet.SelectedIndex == (int)defaultCharacterSet, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(emailSettingsDialog.cmbDeviceChaSet.SelectedIndex == (int)defaultCharacterSet, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1314,7 +1314,7 @@ namespace WindOINV3.DialogEventHandlers
                     emailSettingsDialog.txtBoxTriggerDevice.Text = string.Empty;
                 }
                 selectedTriggerType = emailSettingsDialog.cmbBoxTriggerType.SelectedIndex;
-                EnableDisableControls(emailSettingsDialog.cmbBoxTriggerType.SelectedIndex == 0, emailorSNS == EmailOrSNS.Email);
+                EnableDisableControls(emailSettingsDialog.cmbBoxTriggerType.SelectedIndex == 0, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1329,7 +1329,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(emailSettingsDialog.cmbBoxDataType.SelectedIndex == 0, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(emailSettingsDialog.cmbBoxDataType.SelectedIndex == 0, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1344,7 +1344,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(emailSettingsDialog.txtBoxTriggerDevice.Text == string.Empty, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(emailSettingsDialog.txtBoxTriggerDevice.Text == string.Empty, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1359,7 +1359,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                string formText = emailorSNS == EmailOrSNS.Email ? WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_SETTING_DIALOG_50")
+                string formText = emailorSNS == EmailOrSNS.EmailSetting ? WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EMAIL_SETTING_DIALOG_50")
                     : WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_SNS_SETTING_DIALOG");
                 WNVManager.Default.TriggerDeviceButtonClick(emailSettingsDialog.txtBoxTriggerDevice, emailSettingsDialog.cmbBoxTriggerType, emailSettingsDialog.cmbBoxDataType,
                     emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].ObjTriggerConditionCDC,
@@ -1379,7 +1379,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (emailorSNS == EmailOrSNS.Email)
+                if (emailorSNS == EmailOrSNS.EmailSetting)
                 {
                     Dictionary<EmailAddressQuantity, List<EMailAddressCDC>> emailAdressDictionary = GetAddressDic(emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum]);
                     EMailAddressBookDlgHandler emailAddressBookDialog = new EMailAddressBookDlgHandler(emailAdressDictionary, emailSettingsCDC_localCopy);
@@ -1387,10 +1387,10 @@ namespace WindOINV3.DialogEventHandlers
                     // On OK they are read back as address numbers.
                     if (emailAddressBookDialog.DialogResult == DialogResult.OK)
                     {
-                        emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].AddressTo = GetAddressList(emailAdressDictionary[EmailAddressQuantity.TO]);
+                        emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].AddressTo = GetAddressList(emailAdressDictionary[EmailAddressQuantity.To]);
                         emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].AddressCC = GetAddressList(emailAdressDictionary[EmailAddressQuantity.CC]);
                         emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].AddressBCC = GetAddressList(emailAdressDictionary[EmailAddressQuantity.BCC]);
-                        emailSettingsDialog.txtBoxTo.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAdressDictionary[EmailAddressQuantity.TO]);
+                        emailSettingsDialog.txtBoxTo.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAdressDictionary[EmailAddressQuantity.To]);
                         emailSettingsDialog.txtBoxCC.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAdressDictionary[EmailAddressQuantity.CC]);
                         emailSettingsDialog.txtBoxBCC.Text = WNVScreenEntityManager.Default.GetEmailAddressString(emailAdressDictionary[EmailAddressQuantity.BCC]);
                     }
@@ -1418,7 +1418,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(((TextBoxX)sender).Text == string.Empty, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(((TextBoxX)sender).Text == string.Empty, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1447,7 +1447,7 @@ namespace WindOINV3.DialogEventHandlers
                 emailSettingsDialog.txtBoxSubject.ScrollToCaret();
                 emailSettingsDialog.txtBoxSubject.TextChanged += new EventHandler(TxtBoxSubject_TextChanged);
 
-                EnableDisableCPDControls(string.IsNullOrEmpty(emailSettingsDialog.txtBoxSubject.Text), emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(string.IsNullOrEmpty(emailSettingsDialog.txtBoxSubject.Text), emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1561,7 +1561,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Merging must come after positions are updated. Merging shifts indices but
                     // does not change device StartPos values.
                     MergeStringBlock();
-                    EnableDisableCPDControls(string.IsNullOrEmpty(emailSettingsDialog.txtBoxMailBody.Text), emailorSNS == EmailOrSNS.Email);
+                    EnableDisableCPDControls(string.IsNullOrEmpty(emailSettingsDialog.txtBoxMailBody.Text), emailorSNS == EmailOrSNS.EmailSetting);
                 }
             }
             catch (Exception ex)
@@ -1644,7 +1644,7 @@ namespace WindOINV3.DialogEventHandlers
                 UpdateRichBoxFromPaste(dataList);
 
                 MergeStringBlock();
-                EnableDisableCPDControls(!string.IsNullOrEmpty(emailSettingsDialog.txtBoxMailBody.Text), emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(!string.IsNullOrEmpty(emailSettingsDialog.txtBoxMailBody.Text), emailorSNS == EmailOrSNS.EmailSetting);
                 emailSettingsDialog.txtBoxMailBody.TextChanged += new EventHandler(TxtBoxMailBody_TextChanged);
             }
             catch (Exception ex)
@@ -1785,7 +1785,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (insertDeviceAddressDlg.emailInsertDeviceAddressDialog.DialogResult == DialogResult.OK && !string.IsNullOrEmpty(emailDeviceCDC.InsertDevice))
                 {
                     UpdateRichBoxFromDevice(emailDeviceCDC);
-                    EnableDisableCPDControls(true, emailorSNS == EmailOrSNS.Email);
+                    EnableDisableCPDControls(true, emailorSNS == EmailOrSNS.EmailSetting);
                 }
                 emailSettingsDialog.txtBoxMailBody.TextChanged += new EventHandler(TxtBoxMailBody_TextChanged);
                 // Focus goes back so the insert-device button stays enabled through GotFocus.
@@ -1807,11 +1807,11 @@ namespace WindOINV3.DialogEventHandlers
                 if (emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].AttachFileCDC.AttchedFileOptions != EmailAttachFileType.NotAttachAnyFiles)
                 {
                     emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].IsDefault = false;
-                    EnableDisableCPDControls(false, emailorSNS == EmailOrSNS.Email);
+                    EnableDisableCPDControls(false, emailorSNS == EmailOrSNS.EmailSetting);
                 }
                 else
                 {
-                    EnableDisableCPDControls(true, emailorSNS == EmailOrSNS.Email);
+                    EnableDisableCPDControls(true, emailorSNS == EmailOrSNS.EmailSetting);
                 }
             }
             catch (Exception ex)
@@ -1826,7 +1826,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                EnableDisableCPDControls(true, emailorSNS == EmailOrSNS.Email);
+                EnableDisableCPDControls(true, emailorSNS == EmailOrSNS.EmailSetting);
             }
             catch (Exception ex)
             {
@@ -1842,7 +1842,7 @@ namespace WindOINV3.DialogEventHandlers
             try
             {
                 isFromOKOrSelectChange = false;
-                if (emailorSNS == EmailOrSNS.Email)
+                if (emailorSNS == EmailOrSNS.EmailSetting)
                 {
                     // Copy saves the controls into a clone, so the live row is not marked edited
                     // or changed. isFromCopy skips the CRLF conversion, because the clone shares
@@ -1879,7 +1879,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (Clipboard.ContainsData(copyPasteKey))
                 {
                     object pasteObjects = Clipboard.GetData(copyPasteKey);
-                    if (emailorSNS == EmailOrSNS.Email)
+                    if (emailorSNS == EmailOrSNS.EmailSetting)
                     {
                         // The clipboard data is object[2] { row, trigger setting }, as written by
                         // Copy…ToClipboard. Both are cloned so they can be pasted more than once.
@@ -1956,7 +1956,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (emailorSNS == EmailOrSNS.Email)
+                if (emailorSNS == EmailOrSNS.EmailSetting)
                 {
                     objTriggerConditionCDC = emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum].ObjTriggerConditionCDC;
                 }
@@ -1970,7 +1970,7 @@ namespace WindOINV3.DialogEventHandlers
                 // the temporary map.
                 WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(objTriggerConditionCDC, objTriggerConditionSettingCDCcopy, true);
                 objTriggerConditionSettingCDC = new TriggerConditionSettingCDC();
-                if (emailorSNS == EmailOrSNS.Email)
+                if (emailorSNS == EmailOrSNS.EmailSetting)
                 {
                     emailSettingsCDC_localCopy.EmailSettingsList[selectedRowNum] = new EmailSettingsDataRangeCDC(selectedRowNum + 1);
                     // a default row shoud be populated anyway for the data of the deleted row.
@@ -2000,7 +2000,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 bool passValidation = true;
                 isFromOKOrSelectChange = true;
-                bool isEmailorSNS = emailorSNS == EmailOrSNS.Email;
+                bool isEmailorSNS = emailorSNS == EmailOrSNS.EmailSetting;
                 // Get the exact currentrow data and save it to emailinfo
                 Dictionary<int, int> usedAccount = new Dictionary<int, int>();
                 // The current row's controls are written into the local copy first. When they are
@@ -2198,7 +2198,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     Clipboard.Clear();
                 }
-                ConfigurationDataBase.Default.SetDialogPositionAndSize(emailSettingsDialog.Location, emailSettingsDialog.Size, emailorSNS == EmailOrSNS.Email ? "EMAILSETTINGSDIALOGSTATE" : "SNSSETTINGSDIALOGSTATE", "NV4PREFERENCES.INI");
+                ConfigurationDataBase.Default.SetDialogPositionAndSize(emailSettingsDialog.Location, emailSettingsDialog.Size, emailorSNS == EmailOrSNS.EmailSetting ? "EMAILSETTINGSDIALOGSTATE" : "SNSSETTINGSDIALOGSTATE", "NV4PREFERENCES.INI");
             }
             catch (Exception exception)
             {
@@ -3067,7 +3067,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eDataType.BCD8eb:
                             charCount += 8;
                             break;
-                        case eDataType.Float32:
+                        case eDataType.E_DT_FLOAT32:
                             charCount += 10;
                             break;
                     }
@@ -3151,7 +3151,7 @@ namespace WindOINV3.DialogEventHandlers
                 // types and Float32, or BCD with fewer digits than its full width. A decimal point
                 // adds 1, or 2 when every digit is fractional because of the leading zero.
                 addressLength += deviceCDC.InsertDigits;
-                if (deviceCDC.InsertDataType == eDataType.BIN16i || deviceCDC.InsertDataType == eDataType.Float32
+                if (deviceCDC.InsertDataType == eDataType.BIN16i || deviceCDC.InsertDataType == eDataType.E_DT_FLOAT32
                     || deviceCDC.InsertDataType == eDataType.BIN32l || (deviceCDC.InsertDataType == eDataType.BCD4b
                     && deviceCDC.InsertDigits != 4) || (deviceCDC.InsertDataType == eDataType.BCD8eb
                     && deviceCDC.InsertDigits != 8))

@@ -178,7 +178,7 @@ namespace WindOINV3.DialogEventHandlers
 			if (this.emailSettingAttachFileDialog.chkFileOfAlarmLog.Checked)
 			{
 				//Output format
-				if (this.emailSettingsAttachFileData.OutputFormat == EmailAttachFileOutputFormat.Channel)
+				if (this.emailSettingsAttachFileData.OutputFormat == EmailAttachFileOutputFormat.OutputChannel)
 				{
 					this.emailSettingAttachFileDialog.radioOutputChannel.Checked = true;
 				}
@@ -356,7 +356,7 @@ namespace WindOINV3.DialogEventHandlers
 			// Every field is reset first. Anything BtnOK_Click does not take from the dialog, such
 			// as the settings of an unchecked log, is saved with these defaults.
 			this.emailSettingsAttachFileData.AttchedFileOptions = 0;
-			this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.Channel;
+			this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.OutputChannel;
 			this.emailSettingsAttachFileData.RangeBlocksOption = EmailBlockRangeType.All;
 
 			//Alarm
@@ -878,11 +878,11 @@ namespace WindOINV3.DialogEventHandlers
 						//Output format
 						if (this.emailSettingAttachFileDialog.radioOutputChannel.Checked)
 						{
-							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.Channel;
+							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.OutputChannel;
 						}
 						else if (this.emailSettingAttachFileDialog.radioOutputMessage.Checked)
 						{
-							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.Message;
+							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.OutputMessage;
 						}
 
 						//Range blocks option

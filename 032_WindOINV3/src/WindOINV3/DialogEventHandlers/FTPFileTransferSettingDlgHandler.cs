@@ -79,7 +79,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                MoveDataUpAndDown(FTPMoveAction.UP);
+                MoveDataUpAndDown(FTPMoveAction.MoveUp);
             }
             catch (Exception ex)
             {
@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                MoveDataUpAndDown(FTPMoveAction.DOWN);
+                MoveDataUpAndDown(FTPMoveAction.MoveDown);
             }
             catch (Exception ex)
             {
@@ -295,7 +295,7 @@ namespace WindOINV3.DialogEventHandlers
         private void MoveDataUpAndDown(FTPMoveAction moveAction)
         {
             DataGridViewRow selectedRow = ftpFileTransferSettingDialog.ftpTransferFileDataGridView.SelectedRows[0];
-            if (moveAction == FTPMoveAction.UP)
+            if (moveAction == FTPMoveAction.MoveUp)
             {
                 SwapData(selectedRow.Index, selectedRow.Index - 1);
             }
@@ -307,7 +307,7 @@ namespace WindOINV3.DialogEventHandlers
 
             ftpFileTransferSettingDialog.ftpTransferFileDataGridView.ClearSelection();
             int rowNumber = 0;
-            if (moveAction == FTPMoveAction.UP)
+            if (moveAction == FTPMoveAction.MoveUp)
             {
                 // selectedRow still reports its old index, so the row that now holds the moved job
                 // is one above it.

@@ -75,7 +75,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC refers to the same object as cdc_LocalCopy, so label edits made
             // through the base class land in the copy that is saved.
             newPartLabelCDC = cdc_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.enGOTOScreenButton;
+            newPartLabelCDC.EntityType = eEntityType.E_GOTOSCREENBUTTON;
             // Init ends with ShowDialog, so the constructor does not return until the dialog has
             // closed.
             Init();
@@ -209,12 +209,12 @@ namespace WindOINV3.DialogEventHandlers
             // Any view mode other than no image or device is shown as the button option.
             switch (cdc_LocalCopy.ViewMode)
             {
-                case eViewMode.enNoImage:
+                case eViewMode.E_NOIMAGE:
                         {
                             generalTabPage.viewSwitchingMethodNoImageRb.Checked = true;
                             break;
                         }
-                case eViewMode.enDevice:
+                case eViewMode.E_DEVICE:
                         {
                             generalTabPage.viewSwitchingMethodDeviceRb.Checked = true;
                             break;
@@ -228,9 +228,9 @@ namespace WindOINV3.DialogEventHandlers
             UpdateTextBoxValues(generalTabPage.viewSwitchingMethodDeviceTxtBx, cdc_LocalCopy.SReferenceOrTriggerDevice);
 
             // Older data may have no mode. It is treated as basic mode from here on.
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.enModeNotSet)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
             {
-                cdc_LocalCopy.CurrentMode = eCurrentMode.enBasicMode;
+                cdc_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             // The group name edit button is active only for the user account settings command.
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // If the mode is neither basic nor advanced, visible stays false and the button text
             // is left unchanged.
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.enBasicMode)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 visible = false;
@@ -280,7 +280,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 visible = true;
@@ -333,7 +333,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetNoImageState()
         {
-            cdc_LocalCopy.ViewMode = eViewMode.enNoImage;
+            cdc_LocalCopy.ViewMode = eViewMode.E_NOIMAGE;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
             generalTabPage.viewSwitchingMethodDeviceBtn.Enabled = false;
@@ -345,7 +345,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetDeviceState()
         {
-            cdc_LocalCopy.ViewMode = eViewMode.enDevice;
+            cdc_LocalCopy.ViewMode = eViewMode.E_DEVICE;
             if (!generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled)
             {
                 generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = true;
@@ -586,8 +586,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidationRequired = false;
 
-            if((cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode) && 
-                (cdc_LocalCopy.ViewMode == eViewMode.enDevice))
+            if((cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE) && 
+                (cdc_LocalCopy.ViewMode == eViewMode.E_DEVICE))
             {
                 isValidationRequired = true;
             }
@@ -735,7 +735,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidationRequired = false;
 
             if (
-                    (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+                    (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                     && (generalTabPage.chkUseReferenceDevice.Checked == true)
                 )
             {
@@ -753,7 +753,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidationRequired = false;
 
             if (
-                    (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+                    (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                     && (generalTabPage.chkUseRefDeviceCoordinateXY.Checked == true)
                    )
             {
@@ -770,7 +770,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool ValidationsForAdvancedAndBasicMode()
         {
             bool valid = true;
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.enBasicMode)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (!this.isCalledFromMultiFunction)
                 {
@@ -917,7 +917,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case 0:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enBackToPreviousScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN;
                         break;
                     }
                 case 1:
@@ -932,7 +932,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 3:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enClosePopupScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_CLOSE_POPUP_SCREEN;
                         break;
                     }
                 case 4:
@@ -952,7 +952,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 7:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enClosePasswordScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_CLOSE_PASSWORD_SCREEN;
                         break;
                     }
                 case 8:
@@ -972,7 +972,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 11:
                     {
-                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enCloseTheFileScreen : eScreenCommand.enResetCurrentScreen;
+                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enCloseTheFileScreen : eScreenCommand.E_RESET_CURRENT_SCREEN;
                         break;
                     }
                 case 12:
@@ -983,7 +983,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 case 13:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enResetCurrentScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_RESET_CURRENT_SCREEN;
                         break;
                     }
                 case 14:
@@ -1030,7 +1030,7 @@ namespace WindOINV3.DialogEventHandlers
              // multimedia is off, and an unknown command selects the base screen item.
              switch (cdc_LocalCopy.ScreenCommand)
             {
-                case eScreenCommand.enBackToPreviousScreen:
+                case eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN:
                     {
                         generalTabPage.actionModeCmbBx.SelectedIndex = 0;
                         break;
@@ -1045,7 +1045,7 @@ namespace WindOINV3.DialogEventHandlers
                         generalTabPage.actionModeCmbBx.SelectedIndex = 2;
                         break;
                       }
-                  case eScreenCommand.enClosePopupScreen:
+                  case eScreenCommand.E_CLOSE_POPUP_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 3;
                           break;
@@ -1065,7 +1065,7 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = 6;
                           break;
                       }
-                  case eScreenCommand.enClosePasswordScreen:
+                  case eScreenCommand.E_CLOSE_PASSWORD_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 7;
                           break;
@@ -1095,7 +1095,7 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 12 : 10;
                           break;
                       }
-                  case eScreenCommand.enResetCurrentScreen:
+                  case eScreenCommand.E_RESET_CURRENT_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 13 : 11;
                           break;
@@ -1511,12 +1511,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool visible = false;
 
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.enBasicMode)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 visible = false;
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 visible = true;
@@ -1636,7 +1636,7 @@ namespace WindOINV3.DialogEventHandlers
                 // With no image there is no label. The label tab is locked and both label texts
                 // and text IDs are cleared.
                 case 2:    // Label tab selected
-                    if (cdc_LocalCopy.ViewMode == eViewMode.enNoImage)
+                    if (cdc_LocalCopy.ViewMode == eViewMode.E_NOIMAGE)
                     {
                         registrationTextPropertiesTabPage.Enabled = false;
                         registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;
@@ -1733,7 +1733,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // No image leaves no text to show. The labels and text IDs are cleared in the same way
             // as when the label tab is opened.
-            if (cdc_LocalCopy.ViewMode == eViewMode.enNoImage)
+            if (cdc_LocalCopy.ViewMode == eViewMode.E_NOIMAGE)
             {
                 registrationTextPropertiesTabPage.Enabled = false;
                 registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;

@@ -208,14 +208,14 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected override void SetCurrentModeOnUI()
         {
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.BasicMode)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 generalTabPage.chkUseReferenceDevice.Visible = false;
                 generalTabPage.btnReferenceDevice.Visible = false;
                 generalTabPage.txtReferenceDevice.Visible = false;
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.AdvancedMode)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 generalTabPage.chkUseReferenceDevice.Visible = true;
@@ -270,14 +270,14 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected override void BtnAdvancedBasic_Click()
         {
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.BasicMode)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.AdvancedMode;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.AdvancedMode)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 IsAdvancedPropVisited = true;
-                newPartLabelCDC.CurrentMode = eCurrentMode.BasicMode;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             // Keeps cdc_LocalCopy in sync, so the mode is saved even where newPartLabelCDC no
             // longer refers to it.

@@ -75,8 +75,8 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		public void AddTriggerStringToTriggerCombo()
 		{
-			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.RisingEdge));
-			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.FallingEdge));
+			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
+			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
 			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.Period));
 			// Index 0 is selected first, so a selection exists even if the stored type matches no
 			// item. In that case GetTriggerTypeIndexFromEnum also returns 0.
@@ -117,12 +117,12 @@ namespace WindOINV3.DialogEventHandlers
 			// gives None.
 			if (strTriggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
 			{
-                eType = eTriggerType.RisingEdge;					
+                eType = eTriggerType.E_RISING_EDGE;					
 			}
 
 			if (strTriggerType == XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50"))
 			{
-				eType = eTriggerType.FallingEdge;
+				eType = eTriggerType.E_FALLING_EDGE;
 			}
 
             if (strTriggerType == XMLResourceManager.Default.GetMLString("WNV_PERIOD_50"))
@@ -342,8 +342,8 @@ namespace WindOINV3.DialogEventHandlers
 
 			switch (eType)
 			{
-            case eTriggerType.RisingEdge:
-            case eTriggerType.FallingEdge:
+            case eTriggerType.E_RISING_EDGE:
+            case eTriggerType.E_FALLING_EDGE:
                 this.globalScriptDialog.lblDevice.Tag = "TXT=WNV_GLOBAL_SCRIPT_DEVICE_50";
 				// The device box and the timer replace each other in the same place. Only one is
 				// visible at a time.
@@ -827,7 +827,7 @@ namespace WindOINV3.DialogEventHandlers
             if (objProjectScriptCDC.CheckUseProjectScript == eCheckState.E_CHECKED)
             {
                 DEVICE_STRUCT deviceTriggerCondiiton = new DEVICE_STRUCT(true);
-                if (objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.FallingEdge || objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.RisingEdge)
+                if (objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.E_FALLING_EDGE || objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.E_RISING_EDGE)
                 {
                     string triggerConditionCondition = triggerCondition.arrInputOperands[0].strDeviceID;
                     WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.DeleteBracketsFromTriggerCondition(ref triggerConditionCondition);

@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.IPADDRESSMGR_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.IPAddressMgrDialog;
             // DialogType must be set before CreateDialog, because the factory builds whichever
             // dialog type is current.
             IPAddressMgrDialog = (IPAddressMgrDialog)DialogFactory.Default.CreateDialog();

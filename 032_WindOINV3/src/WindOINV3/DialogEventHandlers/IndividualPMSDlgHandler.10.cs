@@ -150,9 +150,9 @@ namespace WindOINV3.DialogEventHandlers
                     // when neither radio button is checked. In that case no level fields are
                     // written and earlier contents remain.
                     if (IndividualPMSDialog.radioDevice.Checked)
-                        individualPMSCDC.eOTThresholde = eThreshold.Device;
+                        individualPMSCDC.eOTThresholde = eThreshold.E_THRESHOLD_DEVICE;
                     else if (IndividualPMSDialog.radioValue.Checked)
-                        individualPMSCDC.eOTThresholde = eThreshold.Value;
+                        individualPMSCDC.eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
                     else
                         individualPMSCDC.eOTThresholde = eThreshold.None;
 
@@ -243,7 +243,7 @@ namespace WindOINV3.DialogEventHandlers
                     // With threshold reporting off, every level field is reset. The threshold kind
                     // goes back to Value, the same default used when measuring is off.
                     individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
-                    individualPMSCDC.eOTThresholde = eThreshold.Value;
+                    individualPMSCDC.eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
                     individualPMSCDC.OTThresholdValueLvl1 = 0;
                     individualPMSCDC.OTThresholdValueLvl2 = 0;
                     individualPMSCDC.OTThresholdValueLvl3 = 0;
@@ -268,7 +268,7 @@ namespace WindOINV3.DialogEventHandlers
                 individualPMSCDC.eOTDataTypee = eDataType.INT;
 
                 individualPMSCDC.eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
-                individualPMSCDC.eOTThresholde = eThreshold.Value;
+                individualPMSCDC.eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
                 individualPMSCDC.OTThresholdValueLvl1 = 0;
                 individualPMSCDC.OTThresholdValueLvl2 = 0;
                 individualPMSCDC.OTThresholdValueLvl3 = 0;
@@ -306,9 +306,9 @@ namespace WindOINV3.DialogEventHandlers
                     individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_CHECKED;
 
                     if (IndividualPMSDialog.radioOCDevice.Checked)
-                        individualPMSCDC.eOCThresholde = eThreshold.Device;
+                        individualPMSCDC.eOCThresholde = eThreshold.E_THRESHOLD_DEVICE;
                     else if (IndividualPMSDialog.radioOCValue.Checked)
-                        individualPMSCDC.eOCThresholde = eThreshold.Value;
+                        individualPMSCDC.eOCThresholde = eThreshold.E_THRESHOLD_VALUE;
                     else
                         individualPMSCDC.eOCThresholde = eThreshold.None;
 
@@ -400,7 +400,7 @@ namespace WindOINV3.DialogEventHandlers
                     // OCThresholdValueLvl1 to Lvl3 as they were. Only the check states, the kind
                     // and the device strings are reset.
                     individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
-                    individualPMSCDC.eOCThresholde = eThreshold.Value;
+                    individualPMSCDC.eOCThresholde = eThreshold.E_THRESHOLD_VALUE;
                     individualPMSCDC.eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
                     individualPMSCDC.eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
 
@@ -420,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
                 individualPMSCDC.eOCMeasureOperatingCounte = eCheckState.E_UNCHECKED;
                 individualPMSCDC.eOCDataTypee = eDataType.INT;
                 individualPMSCDC.eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
-                individualPMSCDC.eOCThresholde = eThreshold.Value;
+                individualPMSCDC.eOCThresholde = eThreshold.E_THRESHOLD_VALUE;
 
                 individualPMSCDC.stringOCCountDataStoringDevice = string.Empty;
                 individualPMSCDC.OCThresholdValueLvl1 = 0;

@@ -302,7 +302,7 @@ namespace WindOINV3.DialogEventHandlers
                     // wins.
                     if (IndividualPMSDialog.radioValue.Checked == true && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.Value;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
                     }
                     else if (IndividualPMSDialog.radioDevice.Checked == true && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
@@ -319,7 +319,7 @@ namespace WindOINV3.DialogEventHandlers
                     // decide the kind.
                     if (IndividualPMSDialog.radioValue.Checked == true)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.Value;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
                     }
                     else if (IndividualPMSDialog.radioDevice.Checked == true)
                     {

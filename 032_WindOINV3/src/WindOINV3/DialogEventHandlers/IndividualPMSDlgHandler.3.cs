@@ -163,11 +163,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
             }
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTThresholde == eThreshold.eValue)
-                return eThreshold.eValue;
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTThresholde == eThreshold.E_THRESHOLD_VALUE)
+                return eThreshold.E_THRESHOLD_VALUE;
             // Any stored value other than eValue maps to eDevice, so this never returns a third
             // real type when all rows agree.
-            return eThreshold.eDevice;
+            return eThreshold.E_THRESHOLD_DEVICE;
         }
 
         private void BlankOTThresholdDeviceControls()
@@ -214,7 +214,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The rows compare equal here, so the first selected row stands for all of them. For
             // example, rows {3, 7} that are both eWord return 0.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTDataTypee == eDataType.eWord)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOTDataTypee == eDataType.E_DT_WORD)
                 return 0;
             return 1;
         }
@@ -297,12 +297,12 @@ namespace WindOINV3.DialogEventHandlers
                 if (updateAll == true)
                 {
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].stringOCCountDataStoringDevice = String.Empty;
-                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCDataTypee = eDataType.eWord;
+                    preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCDataTypee = eDataType.E_DT_WORD;
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 }
 
                 //Threshold
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = eThreshold.eValue;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = eThreshold.E_THRESHOLD_VALUE;
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl2e = eCheckState.E_UNCHECKED;
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholdLvl3e = eCheckState.E_UNCHECKED;
                 // A value of 0 is the blank marker that

@@ -215,11 +215,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (IndividualPMSDialog.radioOCValue.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.VALUE;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.E_THRESHOLD_VALUE;
                     }
                     else if (IndividualPMSDialog.radioOCDevice.Checked && preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.DEVICE;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.E_THRESHOLD_DEVICE;
                     }
                 }
             }
@@ -229,11 +229,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (IndividualPMSDialog.radioOCValue.Checked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.VALUE;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.E_THRESHOLD_VALUE;
                     }
                     else if (IndividualPMSDialog.radioOCDevice.Checked)
                     {
-                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.DEVICE;
+                        preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOCThresholde = CDC.eThreshold.E_THRESHOLD_DEVICE;
                     }
                 }
             }
@@ -688,11 +688,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             // Any shared type other than VALUE, including a shared ERROR stored in the rows, is
             // reported as DEVICE.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCThresholde == CDC.eThreshold.VALUE)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCThresholde == CDC.eThreshold.E_THRESHOLD_VALUE)
             {
-                return eThreshold.VALUE;
+                return eThreshold.E_THRESHOLD_VALUE;
             }
-            return eThreshold.DEVICE;
+            return eThreshold.E_THRESHOLD_DEVICE;
         }
     }
 }

@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // Index 0 means WORD. Every other data type maps to index 1, so the combo box is
             // assumed to hold exactly these two entries in this order.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCDataTypee == eDataType.WORD)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCDataTypee == eDataType.E_DT_WORD)
             {
                 return 0;
             }

@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
                 // groups stay as set here.
                 IndividualPMSDialog.grpOTValue.Visible = true;
                 IndividualPMSDialog.grpOTThershold.Visible = true;
-                if (lindividualPMSCDC.eOTThresholde == CDC.eThreshold.Value)
+                if (lindividualPMSCDC.eOTThresholde == CDC.eThreshold.E_THRESHOLD_VALUE)
                 {
                     IndividualPMSDialog.radioValue.Checked = true;
                     if (IndividualPMSDialog.radioValue.Checked)
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 // A separate test rather than an else, so a stored mode that is neither Value nor
                 // Device matches neither branch.
-                if (lindividualPMSCDC.eOTThresholde == CDC.eThreshold.Device)
+                if (lindividualPMSCDC.eOTThresholde == CDC.eThreshold.E_THRESHOLD_DEVICE)
                 {
                     IndividualPMSDialog.radioDevice.Checked = true;
                     IndividualPMSDialog.grpDevice.Visible = true;
@@ -443,7 +443,7 @@ namespace WindOINV3.DialogEventHandlers
                 // and device groups.
                 IndividualPMSDialog.grpOCValue.Visible = true;
                 IndividualPMSDialog.grpOperationCountThershold.Visible = true;
-                if (lindividualPMSCDC.eOCThresholde == CDC.eThreshold.Value)
+                if (lindividualPMSCDC.eOCThresholde == CDC.eThreshold.E_THRESHOLD_VALUE)
                 {
                     IndividualPMSDialog.radioOCValue.Checked = true;
                     if (IndividualPMSDialog.radioOCValue.Checked)
@@ -492,7 +492,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 // A separate test, so a stored mode that is neither Value nor Device changes
                 // neither group.
-                if (lindividualPMSCDC.eOCThresholde == CDC.eThreshold.Device)
+                if (lindividualPMSCDC.eOCThresholde == CDC.eThreshold.E_THRESHOLD_DEVICE)
                 {
                     IndividualPMSDialog.radioOCDevice.Checked = true;
                     IndividualPMSDialog.grpOCDevice.Visible = true;

@@ -156,13 +156,13 @@ namespace WindOINV3.DialogEventHandlers
                         // both kinds; both radio buttons are cleared and the value group is hidden
                         // so no single kind is implied.
                         eThreshold thresholdType = GetOTThresholdType(preventiveMaintananceCDC.MultiSelectedRowNumber);
-                        if (thresholdType == eThreshold.Value)
+                        if (thresholdType == eThreshold.E_THRESHOLD_VALUE)
                         {
                             IndividualPMSDialog.radioValue.Checked = true;
                             InitializeOTThresholdControls();
 
                         }
-                        else if (thresholdType == eThreshold.Device)
+                        else if (thresholdType == eThreshold.E_THRESHOLD_DEVICE)
                         {
 
                             IndividualPMSDialog.radioDevice.Checked = true;
@@ -226,12 +226,12 @@ namespace WindOINV3.DialogEventHandlers
                         IndividualPMSDialog.chkOCCheckForReportThershold.CheckState = checkForReportThersholdCheckBoxCheckState;
 
                         eThreshold thresholdType = GetOCThresholdType(preventiveMaintananceCDC.MultiSelectedRowNumber);
-                        if (thresholdType == eThreshold.Value)
+                        if (thresholdType == eThreshold.E_THRESHOLD_VALUE)
                         {
                             IndividualPMSDialog.radioOCValue.Checked = true;
                             InitializeOCThresholdControls();
                         }
-                        else if (thresholdType == eThreshold.Device)
+                        else if (thresholdType == eThreshold.E_THRESHOLD_DEVICE)
                         {
                             IndividualPMSDialog.radioOCDevice.Checked = true;
                             InitializeOCThresholdControls();
@@ -348,7 +348,7 @@ namespace WindOINV3.DialogEventHandlers
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = eDataType.DINT;
                     preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTReportOnThresholdValuee = eCheckState.E_UNCHECKED;
                 }
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.Value;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholde = eThreshold.E_THRESHOLD_VALUE;
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl2e = eCheckState.E_UNCHECKED;
                 preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTThresholdLvl3e = eCheckState.E_UNCHECKED;
 

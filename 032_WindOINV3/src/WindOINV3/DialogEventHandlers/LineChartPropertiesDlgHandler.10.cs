@@ -722,7 +722,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 foreach (int j in channelDataIndex)
                 {
-                    if (WNVManager.Default.ChannelDataSettingsCDC.ChannelDataArray[j].LogFunction == eEnableStatus.ENABLE)
+                    if (WNVManager.Default.ChannelDataSettingsCDC.ChannelDataArray[j].LogFunction == eEnableStatus.E_ENABLE)
                     {
                         // The value compared is the device name when SamplingMethod is nonzero,
                         // the Time value as text when it is zero, and empty when logging is

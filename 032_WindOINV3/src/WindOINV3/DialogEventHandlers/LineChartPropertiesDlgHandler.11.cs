@@ -30,10 +30,10 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private eLineStyle SaveChartLineType(string cellValue)
         {
-            eLineStyle lineType = eLineStyle.SOLID;
+            eLineStyle lineType = eLineStyle.E_SOLID;
             if (cellValue == solid)
             {
-                lineType = eLineStyle.SOLID;
+                lineType = eLineStyle.E_SOLID;
             }
             else if (cellValue == dash)
             {
@@ -49,11 +49,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (cellValue == longDashDot)
             {
-                lineType = eLineStyle.LONG_DASH_DOT;
+                lineType = eLineStyle.E_LONGDASHDOT;
             }
             else if (cellValue == longDashDotDot)
             {
-                lineType = eLineStyle.LONG_DASH_DOT_DOT;
+                lineType = eLineStyle.E_LONGDASHDOTDOT;
             }
             // Any text that matches none of the six line-style names falls through to SOLID, so an
             // empty or unknown cell value saves as a solid line.
@@ -165,10 +165,10 @@ namespace WindOINV3.DialogEventHandlers
             lineChartPropertyYAxisTabPage.grdYAxisList.Rows[yNo - 1].Cells["YAxisName"].Value = yData.Name;
             this.SetSelectedIndexOfDataType(yData.DataType, lineChartPropertyYAxisTabPage.cmbDataType);
             
-            lineChartPropertyYAxisTabPage.rbMaxValue.Checked = (yData.ValueDeviceMode_Max == eMinMaxMode.VALUE);
-            lineChartPropertyYAxisTabPage.rbMaxDevice.Checked = (yData.ValueDeviceMode_Max != eMinMaxMode.VALUE);
-            lineChartPropertyYAxisTabPage.rbMinValue.Checked = yData.ValueDeviceMode_Min == eMinMaxMode.VALUE;
-            lineChartPropertyYAxisTabPage.rbMinDevice.Checked = yData.ValueDeviceMode_Min != eMinMaxMode.VALUE;
+            lineChartPropertyYAxisTabPage.rbMaxValue.Checked = (yData.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX);
+            lineChartPropertyYAxisTabPage.rbMaxDevice.Checked = (yData.ValueDeviceMode_Max != eMinMaxMode.E_VALUE_MINMAX);
+            lineChartPropertyYAxisTabPage.rbMinValue.Checked = yData.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX;
+            lineChartPropertyYAxisTabPage.rbMinDevice.Checked = yData.ValueDeviceMode_Min != eMinMaxMode.E_VALUE_MINMAX;
 
             // Non-float types show max and min in numeric up-down controls. Float values are kept
             // as text in separate text boxes, because a float range does not fit those controls.
@@ -185,7 +185,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                if (yData.ValueDeviceMode_Max == eMinMaxMode.VALUE)
+                if (yData.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                 {
                     // The float lists are filled in scale order by SetYAxisTabInfo, so they must
                     // already hold at least yNo entries before this index is written.
@@ -202,7 +202,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.UpdateTextBoxValues(lineChartPropertyYAxisTabPage.txtMaxDevice, yData.MaxDevice);
                 }
 
-                if (yData.ValueDeviceMode_Min == eMinMaxMode.VALUE)
+                if (yData.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
                 {
                     floatMinValueLst[yNo - 1] = yData.Min.ToString();
                     lineChartPropertyYAxisTabPage.txtMinValue.TextChanged -= this.TxtValueMinMax_TextChanged;
@@ -233,12 +233,12 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else 
                 {
-                    lineChartPropertyYAxisTabPage.rbLTypeValue.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.VALUE) ? true : false;
-                    lineChartPropertyYAxisTabPage.rbLTypeDevice.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.VALUE) ? false : true;
-                    lineChartPropertyYAxisTabPage.rbLSizeValue.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.VALUE) ? true : false;
-                    lineChartPropertyYAxisTabPage.rbLSizeDevice.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.VALUE) ? false : true; 
-                    lineChartPropertyYAxisTabPage.rbLColorValue.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.VALUE) ? true : false;
-                    lineChartPropertyYAxisTabPage.rbLColorDevice.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.VALUE) ? false : true; 
+                    lineChartPropertyYAxisTabPage.rbLTypeValue.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_VALUE_MINMAX) ? true : false;
+                    lineChartPropertyYAxisTabPage.rbLTypeDevice.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_VALUE_MINMAX) ? false : true;
+                    lineChartPropertyYAxisTabPage.rbLSizeValue.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_VALUE_MINMAX) ? true : false;
+                    lineChartPropertyYAxisTabPage.rbLSizeDevice.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_VALUE_MINMAX) ? false : true; 
+                    lineChartPropertyYAxisTabPage.rbLColorValue.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_VALUE_MINMAX) ? true : false;
+                    lineChartPropertyYAxisTabPage.rbLColorDevice.Checked = (LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_VALUE_MINMAX) ? false : true; 
                     this.UpdateTextBoxValues(lineChartPropertyYAxisTabPage.txtReferenceDevice, LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.ReferenceDevice);
                     this.UpdateTextBoxValues(lineChartPropertyYAxisTabPage.txtLineType, LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice);
                     this.UpdateTextBoxValues(lineChartPropertyYAxisTabPage.txtLineSize, LineChartCDC_LocalCopy.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice);
@@ -349,7 +349,7 @@ namespace WindOINV3.DialogEventHandlers
                 lineChartPropertyYAxisTabPage.yCmbBxGridType.Text = gridStyleDataOver;
             else
             {
-                if (yscalePage.GridType == eGridStyle.SCALE)
+                if (yscalePage.GridType == eGridStyle.E_GRID_SCALE)
                     lineChartPropertyYAxisTabPage.yCmbBxGridType.Text = gridStyleScale;
                 else if (yscalePage.GridType == eGridStyle.DATAOVER)
                     lineChartPropertyYAxisTabPage.yCmbBxGridType.Text = gridStyleDataOver;

@@ -35,10 +35,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (LineChartCDC_LocalCopy.LineType)
             {
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_SOLID:
+                case WindOINV3.CDC.eLineStyle.E_SOLID:
                     // This casts the enum straight to a combo index. It relies on the combo items
                     // being added in the same order as eLineStyle, starting at 0.
-                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_SOLID;
+                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_SOLID;
                     break;
                 case WindOINV3.CDC.eLineStyle.LINESTYLE_DOT:
                     lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_DOT;
@@ -49,11 +49,11 @@ namespace WindOINV3.DialogEventHandlers
                 case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH:
                     lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOT:
-                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOT;
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOT:
+                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHDOT;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOTDOT:
-                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOTDOT;
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOTDOT:
+                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHDOTDOT;
                     break;
             }
         }
@@ -139,16 +139,16 @@ namespace WindOINV3.DialogEventHandlers
             // Line sizes not listed here leave the cell value untouched.
             switch (eLineSize)
             {
-                case WindOINV3.CDC.eLineSize.LINESIZE_1DOT:
+                case WindOINV3.CDC.eLineSize.E_1DOT:
                     grdPenLog.Rows[count].Cells[colLineSize].Value = oneDot;
                     break;
-                case WindOINV3.CDC.eLineSize.LINESIZE_2DOT:
+                case WindOINV3.CDC.eLineSize.E_2DOT:
                     grdPenLog.Rows[count].Cells[colLineSize].Value = twoDot;
                     break;
-                case WindOINV3.CDC.eLineSize.LINESIZE_3DOT:
+                case WindOINV3.CDC.eLineSize.E_3DOT:
                     grdPenLog.Rows[count].Cells[colLineSize].Value = threeDot;
                     break;
-                case WindOINV3.CDC.eLineSize.LINESIZE_5DOT:
+                case WindOINV3.CDC.eLineSize.E_5DOT:
                     grdPenLog.Rows[count].Cells[colLineSize].Value = fiveDot;
                     break;
             }
@@ -162,7 +162,7 @@ namespace WindOINV3.DialogEventHandlers
             // Line styles not listed here leave the cell value untouched.
             switch (eLineStyle)
             {
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_SOLID:
+                case WindOINV3.CDC.eLineStyle.E_SOLID:
                     grdPenLog.Rows[count].Cells[colLineType].Value = solid;
                     break;
 
@@ -178,11 +178,11 @@ namespace WindOINV3.DialogEventHandlers
                     grdPenLog.Rows[count].Cells[colLineType].Value = longDash;
                     break;
 
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOT:
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOT:
                     grdPenLog.Rows[count].Cells[colLineType].Value = longDashDot;
                     break;
 
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOTDOT:
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOTDOT:
                     grdPenLog.Rows[count].Cells[colLineType].Value = longDashDotDot;
                     break;
             }
@@ -310,7 +310,7 @@ namespace WindOINV3.DialogEventHandlers
             // Display points come either from a fixed value or from a device. Only the matching
             // radio button is checked, and only that input is loaded.
             if (LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_DisplayPoint ==
-                WindOINV3.CDC.eMinMaxMode.VALUE)
+                WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX)
             {
                 lineChartPropertyXAxisTabPage.rbDisplayPointsValue.Checked = true;
                 lineChartPropertyXAxisTabPage.numDisplayPointsValue.Value = Convert.ToDecimal(LineChartCDC_LocalCopy.AxisData.XAxisData.DisplayPoint);
@@ -323,7 +323,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Scroll size uses the same choice between a value and a device as display points.
             if (LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_ScrollSize ==
-                WindOINV3.CDC.eMinMaxMode.VALUE)
+                WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX)
             {
                 lineChartPropertyXAxisTabPage.rbScrollValue.Checked = true;
                 lineChartPropertyXAxisTabPage.numScrollValue.Value = Convert.ToDecimal(LineChartCDC_LocalCopy.AxisData.XAxisData.ScrollSize);
@@ -542,18 +542,18 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (lineSize)
             {
-                case WindOINV3.CDC.eLineSize.LINESIZE_1DOT:
+                case WindOINV3.CDC.eLineSize.E_1DOT:
                     // eLineSize values start at 1, while combo indexes start at 0. That is why 1
                     // is subtracted here, so LINESIZE_1DOT maps to index 0.
-                    lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex = (int)WindOINV3.CDC.eLineSize.LINESIZE_1DOT - 1;
+                    lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex = (int)WindOINV3.CDC.eLineSize.E_1DOT - 1;
                     break;
-                case WindOINV3.CDC.eLineSize.LINESIZE_2DOT:
-                    lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex = (int)WindOINV3.CDC.eLineSize.LINESIZE_2DOT - 1;
+                case WindOINV3.CDC.eLineSize.E_2DOT:
+                    lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex = (int)WindOINV3.CDC.eLineSize.E_2DOT - 1;
                     break;
-                case WindOINV3.CDC.eLineSize.LINESIZE_3DOT:
-                    lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex = (int)WindOINV3.CDC.eLineSize.LINESIZE_3DOT - 1;
+                case WindOINV3.CDC.eLineSize.E_3DOT:
+                    lineChartPropertyYAxisTabPage.cmbLineSize.SelectedIndex = (int)WindOINV3.CDC.eLineSize.E_3DOT - 1;
                     break;
-                case WindOINV3.CDC.eLineSize.LINESIZE_5DOT:
+                case WindOINV3.CDC.eLineSize.E_5DOT:
                     
                     // The combo holds only four items, so 5-dot takes the last index, 3, rather
                     // than its enum value minus 1.
@@ -579,8 +579,8 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (lineType)
             {
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_SOLID:
-                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_SOLID;
+                case WindOINV3.CDC.eLineStyle.E_SOLID:
+                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_SOLID;
                     break;
                 case WindOINV3.CDC.eLineStyle.LINESTYLE_DOT:
                     lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_DOT;
@@ -591,11 +591,11 @@ namespace WindOINV3.DialogEventHandlers
                 case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH:
                     lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOT:
-                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOT;
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOT:
+                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHDOT;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOTDOT:
-                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASHDOTDOT;
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHDOTDOT:
+                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHDOTDOT;
                     break;
             }
         }
@@ -638,7 +638,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // String data has no numeric range, so the Y maximum and minimum bounds are left as
             // they are.
-            if (dataType != WindOINV3.CDC.eDataType.DATATYPE_STRING)
+            if (dataType != WindOINV3.CDC.eDataType.E_DT_STRING)
             {
                 // Both Y inputs share the same data type range, so either one can take any value
                 // the type allows.

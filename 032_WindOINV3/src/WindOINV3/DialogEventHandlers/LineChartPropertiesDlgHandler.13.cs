@@ -85,10 +85,10 @@ namespace WindOINV3.DialogEventHandlers
         case eLineChartType.NormalTrend:
           lineChartPropertiesGeneralTabPage.cmbChartType.SelectedIndex = 0;
           break;
-        case eLineChartType.PenRecorder:
+        case eLineChartType.E_PEN_RECORDER:
           lineChartPropertiesGeneralTabPage.cmbChartType.SelectedIndex = 1;
           break;
-        case eLineChartType.DeviceDisplay:
+        case eLineChartType.E_DEVICE_DISPLAY:
           lineChartPropertiesGeneralTabPage.cmbChartType.SelectedIndex = 2;
           break;
 
@@ -117,7 +117,7 @@ namespace WindOINV3.DialogEventHandlers
           comDataType.SelectedIndex = 0;
           break;
 
-        case eDataType.WORD:
+        case eDataType.E_DT_WORD:
           comDataType.SelectedIndex = 1;
           break;
 
@@ -204,7 +204,7 @@ namespace WindOINV3.DialogEventHandlers
         LineChartCDC_LocalCopy.DataLogDataDevice = string.Empty;
         LineChartCDC_LocalCopy.IsDateAndTimeCheck = eCheckState.E_UNCHECKED;
         LineChartCDC_LocalCopy.DateAndTimeDevice = string.Empty;
-        LineChartCDC_LocalCopy.LineType = eLineStyle.SolidLine;
+        LineChartCDC_LocalCopy.LineType = eLineStyle.E_SOLID;
         LineChartCDC_LocalCopy.LineSize = eLineSize.NormalLine;
         LineChartCDC_LocalCopy.CursorLineColor = Helper.GetDefaultLineChartCursorRelatedColor();
         LineChartCDC_LocalCopy.ShowDateAndTimeUnderCursor = eCheckState.E_CHECKED;
@@ -232,7 +232,7 @@ namespace WindOINV3.DialogEventHandlers
       // This must run before the copying below. Without it, an option turned off since the last
       // save would keep its old address.
       SetXAxisDeviceToDefault();
-      if (LineChartCDC_LocalCopy.LineChartType != eLineChartType.DeviceDisplay)
+      if (LineChartCDC_LocalCopy.LineChartType != eLineChartType.E_DEVICE_DISPLAY)
       {
         if (lineChartPropertyXAxisTabPage.rbDisplayPointsDevice.Checked)
         {

@@ -39,8 +39,8 @@ namespace WindOINV3.DialogEventHandlers
 
             // Each bound is stored as Value only when its value radio button is checked; otherwise
             // the mode falls back to Device, whichever other control is checked.
-            yAxisData.ValueDeviceMode_Max = (lineChartPropertyYAxisTabPage.rbMaxValue.Checked) ? eMinMaxMode.Value : eMinMaxMode.Device;
-            yAxisData.ValueDeviceMode_Min = (lineChartPropertyYAxisTabPage.rbMinValue.Checked) ? eMinMaxMode.Value : eMinMaxMode.Device;
+            yAxisData.ValueDeviceMode_Max = (lineChartPropertyYAxisTabPage.rbMaxValue.Checked) ? eMinMaxMode.E_VALUE_MINMAX : eMinMaxMode.E_DEVICE_MINMAX;
+            yAxisData.ValueDeviceMode_Min = (lineChartPropertyYAxisTabPage.rbMinValue.Checked) ? eMinMaxMode.E_VALUE_MINMAX : eMinMaxMode.E_DEVICE_MINMAX;
 
             // Device addresses are read only for a bound in Device mode. A bound in Value mode
             // leaves MaxDevice or MinDevice at the struct's default.
@@ -69,9 +69,9 @@ namespace WindOINV3.DialogEventHandlers
                 // device is always read.
                 PEN_CHANNEL_DATA_STRUCT barChartInformation = new PEN_CHANNEL_DATA_STRUCT(true);
 
-                barChartInformation.LineTypeValue = (lineChartPropertyYAxisTabPage.rbLTypeValue.Checked) ? eMinMaxMode.Value : eMinMaxMode.Device;
-                barChartInformation.LineSizeValue = (lineChartPropertyYAxisTabPage.rbLSizeValue.Checked) ? eMinMaxMode.Value : eMinMaxMode.Device;
-                barChartInformation.LineColorValue = (lineChartPropertyYAxisTabPage.rbLColorValue.Checked) ? eMinMaxMode.Value : eMinMaxMode.Device;
+                barChartInformation.LineTypeValue = (lineChartPropertyYAxisTabPage.rbLTypeValue.Checked) ? eMinMaxMode.E_VALUE_MINMAX : eMinMaxMode.E_DEVICE_MINMAX;
+                barChartInformation.LineSizeValue = (lineChartPropertyYAxisTabPage.rbLSizeValue.Checked) ? eMinMaxMode.E_VALUE_MINMAX : eMinMaxMode.E_DEVICE_MINMAX;
+                barChartInformation.LineColorValue = (lineChartPropertyYAxisTabPage.rbLColorValue.Checked) ? eMinMaxMode.E_VALUE_MINMAX : eMinMaxMode.E_DEVICE_MINMAX;
                 barChartInformation.ReferenceDevice = FindAllDeviceAddressToGetCDCValues(lineChartPropertyYAxisTabPage.txtReferenceDevice, "WORD_R_RW");
 
                 if (lineChartPropertyYAxisTabPage.rbLTypeValue.Checked)

@@ -422,7 +422,7 @@ namespace WindOINV3.DialogEventHandlers
                     lineStyle = eLineStyle.NO_LINE;
                     break;
                 case 1:
-                    lineStyle = eLineStyle.SOLID;
+                    lineStyle = eLineStyle.E_SOLID;
                     break;
                 case 2:
                     lineStyle = eLineStyle.DOT;
@@ -434,7 +434,7 @@ namespace WindOINV3.DialogEventHandlers
                     lineStyle = eLineStyle.LONG_DASH;
                     break;
                 case 5:
-                    lineStyle = eLineStyle.LONG_DASH_DOT;
+                    lineStyle = eLineStyle.E_LONGDASHDOT;
                     break;
             }
             return lineStyle;

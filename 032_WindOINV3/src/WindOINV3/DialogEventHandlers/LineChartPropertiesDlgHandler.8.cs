@@ -599,13 +599,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     //Enable/disable Containers for Scope of values - Display points Data
                     EnableDisableDisplayPointGrpControl(false);
-                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = eMinMaxMode.VALUE;
+                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = eMinMaxMode.E_VALUE_MINMAX;
                 }
                 else
                 {
                     //Enable/disable Containers for Scope of values - Display points Data
                     EnableDisableDisplayPointGrpControl(true);
-                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = eMinMaxMode.DEVICE;
+                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_DisplayPoint = eMinMaxMode.E_DEVICE_MINMAX;
                 }
 
             }
@@ -694,12 +694,12 @@ namespace WindOINV3.DialogEventHandlers
                     // Passing false selects the value inputs. The mode stored in the working copy
                     // matches the radio button.
                     EnableDisableScrollSizeGrpControl(false);
-                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_ScrollSize = eMinMaxMode.VALUE;
+                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_ScrollSize = eMinMaxMode.E_VALUE_MINMAX;
                 }
                 else
                 {
                     EnableDisableScrollSizeGrpControl(true);
-                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_ScrollSize = eMinMaxMode.DEVICE;
+                    this.LineChartCDC_LocalCopy.AxisData.XAxisData.ValueDeviceMode_ScrollSize = eMinMaxMode.E_DEVICE_MINMAX;
                 }
 
             }

@@ -364,7 +364,7 @@ namespace WindOINV3.DialogEventHandlers
                                 ((PartImageCDC)((ShapeComponent)item).partDataCDC).OffOrFlangeForeColor = LineChartCDC_LocalCopy.OnOrSwitchForeColor;
                                 ((PartImageCDC)((ShapeComponent)item).partDataCDC).OnOrSwitchForeColor = LineChartCDC_LocalCopy.OnOrSwitchForeColor;
                             }
-                            if (LineChartCDC_LocalCopy.OnOrSwitchPattern != ePattern.NONE && LineChartCDC_LocalCopy.OnOrSwitchPattern != ePattern.TRANSPARENT)
+                            if (LineChartCDC_LocalCopy.OnOrSwitchPattern != ePattern.E_NONE && LineChartCDC_LocalCopy.OnOrSwitchPattern != ePattern.TRANSPARENT)
                             {
                                 ((PartImageCDC)((ShapeComponent)item).partDataCDC).OffOrFlangePattern = LineChartCDC_LocalCopy.OnOrSwitchPattern;
                                 ((PartImageCDC)((ShapeComponent)item).partDataCDC).OnOrSwitchPattern = LineChartCDC_LocalCopy.OnOrSwitchPattern;

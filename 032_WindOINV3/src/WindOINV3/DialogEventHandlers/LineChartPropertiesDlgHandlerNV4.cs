@@ -469,10 +469,10 @@ namespace WindOINV3.DialogEventHandlers
                 case eClockTypeTrend.CLOCK_TYPE_TREND_DATE_TIME:
                     lineChartPropertyXAxisTabPage.dateAndTimeFontAndFormat.cmbDisplayItem.SelectedIndex = 0;
                     break;
-                case eClockTypeTrend.CLOCK_TYPE_TREND_DATE:
+                case eClockTypeTrend.E_DATE_TREND:
                     lineChartPropertyXAxisTabPage.dateAndTimeFontAndFormat.cmbDisplayItem.SelectedIndex = 1;
                     break;
-                case eClockTypeTrend.CLOCK_TYPE_TREND_TIME:
+                case eClockTypeTrend.E_TIME_TREND:
                     lineChartPropertyXAxisTabPage.dateAndTimeFontAndFormat.cmbDisplayItem.SelectedIndex = 2;
                     break;
                 default:
@@ -487,10 +487,10 @@ namespace WindOINV3.DialogEventHandlers
                 case eClockTypeTrend.CLOCK_TYPE_TREND_DATE_TIME:
                     lineChartPropertyXAxisTabPage.cursorFontAndFormat.cmbDisplayItem.SelectedIndex = 0;
                     break;
-                case eClockTypeTrend.CLOCK_TYPE_TREND_DATE:
+                case eClockTypeTrend.E_DATE_TREND:
                     lineChartPropertyXAxisTabPage.cursorFontAndFormat.cmbDisplayItem.SelectedIndex = 1;
                     break;
-                case eClockTypeTrend.CLOCK_TYPE_TREND_TIME:
+                case eClockTypeTrend.E_TIME_TREND:
                     lineChartPropertyXAxisTabPage.cursorFontAndFormat.cmbDisplayItem.SelectedIndex = 2;
                     break;
                 default:

@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
                 // A CDC that never had a mode is treated as Basic before the UI is set up.
                 if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.NoMode)
                 {
-                    MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BasicMode;
+                    MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 }
 
                 this.SetCurrentModeOnUI();
@@ -271,7 +271,7 @@ namespace WindOINV3.DialogEventHandlers
                     m_ValidateChild = false;
                 }
             }
-            if (m_ValidateChild == true && (newPartLabelCDC.CurrentMode == eCurrentMode.AdvancedMode))
+            if (m_ValidateChild == true && (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
             {
 
                 if (m_ValidateChild == true)
@@ -579,7 +579,7 @@ namespace WindOINV3.DialogEventHandlers
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
 
                         //To update the n X N table in Global data display portion.
-                        if (this.newPartLabelCDC.ImageType == eImageType.NoImage)
+                        if (this.newPartLabelCDC.ImageType == eImageType.E_NO_IMAGE)
                         {
                             UpdatePartList();
                         }
@@ -635,7 +635,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void AddDevicesToSymbolTable()
         {
-            if (this.MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.AdvancedMode)
+            if (this.MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 CheckAndAddTrigerConditionDevices();
                 CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -1126,12 +1126,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             this.LoadAligntextVerticalCbmBx(ref oq.AlignTextVerticalCmbX);
             // Centre vertical alignment is changed to Top here.
-            if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.Center)
+            if (this.newPartLabelCDC.TextAlignVertical == eTextAlign.E_ALIGN_CENTER)
             {
-                this.newPartLabelCDC.TextAlignVertical = eTextAlign.Top;
+                this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
                 this.LoadAlignTexthorizontalcmbBx(ref oq.AlignTextHorizantalCmbX);
                 this.SetAlignTextHorizontalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
-                this.newPartLabelCDC.TextAlignVertical = eTextAlign.Top;
+                this.newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             }
             this.SetAlignTextVerticalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
             if (this.messageDisplayPropertiesgeneraltabpage.chkTextManager.Checked == true)
@@ -1161,13 +1161,13 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BasicMode)
+            if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = this.advancedBtnText;
                 SetMessageDataDisplayVisibility(false);
                 return;
             }
-            else if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.AdvancedMode)
+            else if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 SetMessageDataDisplayVisibility(true);
                 triggerConditionPropertiesTabPage.lblInputLine.Visible = false;
@@ -1186,12 +1186,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                if (this.MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BasicMode)
+                if (this.MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 {
                     //Defect(2371): 
                     /*Added to decide whether to show High or Default security on Option Tab. */
                     IsAdvancedPropVisited = true;
-                    this.MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.AdvancedMode;
+                    this.MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                     if (!this.partObjectPropertiesDialog.tabControl1.Tabs.Contains(this.triggerConditionTbItem))
                     {
                         // The trigger and option tabs are added at fixed positions 3 and 4, and
@@ -1209,7 +1209,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 }
-                else if (this.MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.AdvancedMode)
+                else if (this.MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     // Leaves an advanced tab before it is removed, so a tab that no longer exists
                     // is not left selected.
@@ -1217,7 +1217,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         this.partObjectPropertiesDialog.tabControl1.SelectedTab = this.formatTbItem;
                     }
-                    this.MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BasicMode;
+                    this.MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                     //To enable the (Alert Trigger Condition Tab Page) OK button 
                     if (newPartLabelCDC.ViewMode != eViewMode.Normal)
                     {
@@ -1242,7 +1242,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool performValidation = true;
             //Performs validations on Ok click only if advanced properties are modified or the object is being changed from Advanced to Basic mode.
-            if (IsAdvancedPropVisited || (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BasicMode && MessageDisplayCDC_Original.CurrentMode == eCurrentMode.AdvancedMode))
+            if (IsAdvancedPropVisited || (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE && MessageDisplayCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
             {
                 // If the user cancels the reset prompt, the general-tab check is skipped and false
                 // is returned.
@@ -1292,7 +1292,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool performValidation = true;
-            if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BasicMode)
+            if (MessageDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 //alert the user that changing to basic will reset the advanced properties...!
 
@@ -1307,7 +1307,7 @@ namespace WindOINV3.DialogEventHandlers
                     ResetColorAndBlinkSettings();
                     ResetOptionTabSettings();
                     IsAdvancedPropVisited = false;
-                    os = LayerOrderFrontBack.Front;
+                    os = LayerOrderFrontBack.FRONT_LAYER;
                 }
                 else
                 {

@@ -180,15 +180,15 @@ namespace WindOINV3.DialogEventHandlers
             // saved list of 16 entries gets 984 blank entries added.
             AddDefaultRows(messageSettingsList, 1000);
 
-            if (MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.BIT)
+            if (MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.E_BIT)
             {
                 MessageSwitchingDisplayPropertiesgeneraltabpage.rdoBit.Checked = true;
             }
-            else if (MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.VALUE)
+            else if (MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.E_VALUE)
             {
                 MessageSwitchingDisplayPropertiesgeneraltabpage.rdoValue.Checked = true;
             }
-            else if (MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.TEXTID)
+            else if (MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.E_TEXTID)
             {
                 MessageSwitchingDisplayPropertiesgeneraltabpage.rdoTextID.Checked = true;
             }
@@ -207,7 +207,7 @@ namespace WindOINV3.DialogEventHandlers
             //When user copies an object to new size on addtional screen, if it is dragged, then the mode of object will be Unchecked. Fix it
             if ((int)MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == -1)
             {
-                MessageSwitchingDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                MessageSwitchingDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             //Task No. 262: Setting default value of textmanager for each tab.
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
                     OnBtnOkClick();
                     if (m_ValidateChild)
                     {
-                        if (newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED)
+                        if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                         {
                             // The visible-trigger condition is only read in advanced mode. In
                             // basic mode it was reset by the confirmation step.
@@ -619,7 +619,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(MessageSwitchingDisplayPropertiesgeneraltabpage.txtTriggerDevice.Text);
             // Trigger-condition devices exist only in advanced mode.
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 CheckAndAddTrigerConditionDevices();
                 CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -657,12 +657,12 @@ namespace WindOINV3.DialogEventHandlers
         #endregion
         private void SetCurrentModeOnUI()
         {
-            if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = this.advancedBtnText;
                 SetMessageDataDisplayVisibility(false);
             }
-            else if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 SetMessageDataDisplayVisibility(true);
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = this.basicBtnText;
@@ -686,10 +686,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Switching to advanced only marks the settings as visited. The reset confirmation
                 // happens later, on OK, and only when going back to basic.
-                if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+                if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 {
                     IsAdvancedPropVisited = true;
-                    MessageSwitchingDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                    MessageSwitchingDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                     if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(triggerConditionTbItem))
                     {
                         // Index 4 and 5 put the trigger-condition and option tabs after the base
@@ -707,13 +707,13 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 }
-                else if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                else if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     // If the selected tab is about to be removed, selection moves to the format
                     // tab first. Otherwise the control would be left pointing at a missing tab.
                     if (partObjectPropertiesDialog.tabControl1.SelectedTab == triggerConditionTbItem || partObjectPropertiesDialog.tabControl1.SelectedTab == optionTbItem)
                         partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
-                    MessageSwitchingDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                    MessageSwitchingDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                     // Leaving advanced mode forces the reset prompt on OK, unless the view mode is
                     // zero-width border.
                     if (MessageSwitchingDisplayCDC_LocalCopy.ViewMode != eViewMode.BORDER_ZERO_WIDTH )
@@ -738,7 +738,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The prompt is shown when advanced settings were touched in this session, or when the
             // part was saved as advanced and is now basic.
-            if (IsAdvancedPropVisited || (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC && MessageSwitchingDisplayCDC_Original.CurrentMode == eCurrentMode.ADVANCED))
+            if (IsAdvancedPropVisited || (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE && MessageSwitchingDisplayCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
             {
                 returnValue = ValidationsForAdvancedAndBasicMode();
             }
@@ -748,7 +748,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool returnValue = true;
-            if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (MessageSwitchingDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // OK on this prompt resets every advanced-only setting to its default. Cancel
                 // makes the whole OK fail and the dialog stays open.
@@ -869,10 +869,10 @@ namespace WindOINV3.DialogEventHandlers
             // list is reloaded.
             if (newPartLabelCDC.TextAlignVertical == eTextAlign.VERTICAL)
             {
-                newPartLabelCDC.TextAlignVertical = eTextAlign.TOP;
+                newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
                 LoadAlignTexthorizontalcmbBx(ref oq.AlignTextHorizantalCmbX);
                 SetAlignTextHorizontalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
-                newPartLabelCDC.TextAlignVertical = eTextAlign.TOP;
+                newPartLabelCDC.TextAlignVertical = eTextAlign.E_ALIGN_TOP;
             }
 
             SetAlignTextVerticalCmbBXSelection(ref oq.AlignTextVerticalCmbX);
@@ -1047,15 +1047,15 @@ namespace WindOINV3.DialogEventHandlers
             MessageSwitchingDisplayCDC_LocalCopy.ONLabelColor = oq.customClrPkrTextColorF.SelectedColor;
             if (MessageSwitchingDisplayPropertiesgeneraltabpage.rdoBit.Checked)
             {
-                MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.BIT;
+                MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_BIT;
             }
             else if (MessageSwitchingDisplayPropertiesgeneraltabpage.rdoValue.Checked)
             {
-                MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.VALUE;
+                MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_VALUE;
             }
             else
             {
-                MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.TEXTID;
+                MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_TEXTID;
             }
             MessageSwitchingDisplayCDC_LocalCopy.TriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(MessageSwitchingDisplayPropertiesgeneraltabpage.txtTriggerDevice.Text, null);
 
@@ -1391,15 +1391,15 @@ namespace WindOINV3.DialogEventHandlers
                 MessageSwitchingDisplayPropertiesmessagetabpage.dgvSettings.SelectionChanged -= dgvSettings_SelectedIndexChanged;
                 if (MessageSwitchingDisplayPropertiesgeneraltabpage.rdoBit.Checked)
                 {
-                    MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.BIT;
+                    MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_BIT;
                 }
                 else if (MessageSwitchingDisplayPropertiesgeneraltabpage.rdoValue.Checked)
                 {
-                    MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.VALUE;
+                    MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_VALUE;
                 }
                 else
                 {
-                    MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.TEXTID;
+                    MessageSwitchingDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_TEXTID;
                 }
                 UpdateMessageTabFromSwitchingMethod(false);
                 WindOINV3.CDC.Helper.ResizeRowHeightForMultiLines(MessageSwitchingDisplayPropertiesmessagetabpage.dgvSettings, 37, 23, true);

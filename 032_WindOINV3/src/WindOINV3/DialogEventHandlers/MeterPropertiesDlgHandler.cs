@@ -95,7 +95,7 @@ namespace WindOINV3.DialogEventHandlers
                 // data when OK is pressed.
                 initialPartLabelCDC = (PartLabelCDC)((BaseCDC)meterCDC_LocalCopy).Clone();
                 newPartLabelCDC = meterCDC_LocalCopy;
-                newPartLabelCDC.EntityType = eEntityType.METER;
+                newPartLabelCDC.EntityType = eEntityType.E_METER;
                 Init();
             }
             catch (Exception exMessage)
@@ -200,7 +200,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             // Basic mode hides the range and option tabs. BtnAdvancedBasic_Click adds them back.
-            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.tabControl1.Tabs.Remove(this.rangeTbItem);
             }
@@ -215,7 +215,7 @@ namespace WindOINV3.DialogEventHandlers
 
             InitOptionTab();
 
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.BASIC)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.tabControl1.Tabs.Remove(this.optionTbItem);
             }
@@ -242,7 +242,7 @@ namespace WindOINV3.DialogEventHandlers
             SetMaxAndMinRangesForValue();
             ShowHideControlsOnDataTypeFloat32();
             ShowHideControlsOnValueDeviceChange();
-            if (meterCDC_LocalCopy.DataType != eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)
             {
                 // Minimum and Maximum were set by SetMaxAndMinRangesForValue above. Setting Value
                 // before that could fall outside the input's default bounds.
@@ -258,9 +258,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 SetValuesOnDataTypeFloat32();
             }
-            this.meterPropertiesGeneralTabPage.minValue.Checked = meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE;
+            this.meterPropertiesGeneralTabPage.minValue.Checked = meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX;
             this.meterPropertiesGeneralTabPage.minDevice.Checked = !this.meterPropertiesGeneralTabPage.minValue.Checked;
-            this.meterPropertiesGeneralTabPage.maxValue.Checked = meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE;
+            this.meterPropertiesGeneralTabPage.maxValue.Checked = meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX;
             this.meterPropertiesGeneralTabPage.maxDevice.Checked = !this.meterPropertiesGeneralTabPage.maxValue.Checked;
 
             UpdateTextBoxValues(this.meterPropertiesGeneralTabPage.minDeviceTxtBx, meterCDC_LocalCopy.MinDevice);
@@ -341,7 +341,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (m_ValidateChild && isDeviceValid && isOtherControlsValid)
                     {
-                        if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32 && !ValidatScaleTabPageFloatingDigits())
+                        if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32 && !ValidatScaleTabPageFloatingDigits())
                         {
                             m_ValidateChild = false;
                             return;
@@ -364,7 +364,7 @@ namespace WindOINV3.DialogEventHandlers
                         WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
                         WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
                         
-                        if (newPartLabelCDC.ImageType == eImageType.STANDARD)
+                        if (newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                         {
                             UpdatePartList();
                         }
@@ -389,7 +389,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.meterCDC_LocalCopy.RangeColors.Clear();
                         addrangecolor();
 
-                        if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                        if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                         {
                             SetXTickColor();
                             meterCDC_LocalCopy.XScalePageStr = tempXScalePageStruct;
@@ -428,7 +428,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ValidateViewTab();
 
-                if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     if (!ValidateRangeLimit())
                     {
@@ -443,28 +443,28 @@ namespace WindOINV3.DialogEventHandlers
 
         private void AddDevicesToSymbolTable()
         {
-            if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(this.meterPropertiesGeneralTabPage.minDeviceTxtBx.Text);
             }
-            if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(this.meterPropertiesGeneralTabPage.maxDeviceTxtBx.Text);
             }
 
-            if (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(this.rangeTabPage.txtDeviceLimit1.Text);
             }
-            if (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(this.rangeTabPage.txtDeviceLimit2.Text);
             }
-            if (meterCDC_LocalCopy.ValueDeviceMode_Limit3 == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Limit3 == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(this.rangeTabPage.txtDeviceLimit3.Text);
             }
-            if (meterCDC_LocalCopy.ValueDeviceMode_Limit4 == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Limit4 == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(this.rangeTabPage.txtDeviceLimit4.Text);
             }
@@ -483,7 +483,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCDClimit()
         {
-            if (meterCDC_LocalCopy.DataType != eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)
             {
                 if (meterCDC_LocalCopy.NoOfRanges >= 2)
                 {
@@ -624,9 +624,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Switching to advanced: the comment tab is removed and added back at the end so it
             // stays the last tab after the advanced tabs.
-            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                meterCDC_LocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                meterCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (this.partObjectPropertiesDialog.tabControl1.Tabs.Count > 1)
                 {
                     this.partObjectPropertiesDialog.tabControl1.Tabs.Remove(this.commentTbItem);
@@ -658,7 +658,7 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(this.partObjectPropertiesDialog);
                 }
             }
-            else if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // A tab that is about to be removed is not left selected; the view tab is selected
                 // instead.
@@ -669,7 +669,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.partObjectPropertiesDialog.tabControl1.SelectedTab = this.viewTbItem;
                 }
-                meterCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                meterCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // Tells ValidationsForAdvancedAndBasicMode to ask before the advanced settings are
                 // discarded on OK.
                 IsAdvancedPropVisited = true;
@@ -709,11 +709,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
             }
-            else if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 optionPropertiesTabPage.chkOnDelay.Visible = false;
@@ -732,8 +732,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValid = true;
             if (IsAdvancedPropVisited ||
-                (meterCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC &&
-                meterCDC_Original.CurrentMode == eCurrentMode.ADVANCED)
+                (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE &&
+                meterCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 )
             {
                 //Advanced Validations
@@ -751,7 +751,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool isValid = true;
-            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (meterCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (IsAdvancedPropVisited)
                 {
@@ -765,10 +765,10 @@ namespace WindOINV3.DialogEventHandlers
                         this.meterCDC_LocalCopy.Limit2 = string.Empty;
                         this.meterCDC_LocalCopy.Limit3 = string.Empty;
                         this.meterCDC_LocalCopy.Limit4 = string.Empty; ;
-                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit1 = eMinMaxMode.VALUE;
-                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit2 = eMinMaxMode.VALUE;
-                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit3 = eMinMaxMode.VALUE;
-                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit4 = eMinMaxMode.VALUE;
+                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit1 = eMinMaxMode.E_VALUE_MINMAX;
+                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit2 = eMinMaxMode.E_VALUE_MINMAX;
+                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit3 = eMinMaxMode.E_VALUE_MINMAX;
+                        this.meterCDC_LocalCopy.ValueDeviceMode_Limit4 = eMinMaxMode.E_VALUE_MINMAX;
                         ResetOptionTabSettings();
                         this.tempXScalePageStruct = new XScalePageStruct();
                         IsAdvancedPropVisited = false;
@@ -785,7 +785,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ValidationsForGeneralTabPage(ref bool isDeviceValid,ref bool isOtherControlsValid)
         {
-            if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
             {
                 if (isOtherControlsValid && meterPropertiesGeneralTabPage.minValue.Checked)
                 {
@@ -822,7 +822,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (MessageBox.Show(errMessageMinMaxCompare, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Hand) == System.Windows.Forms.DialogResult.OK)
                 {
                     isOtherControlsValid = false;
-                    if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+                    if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                     {
                         this.meterPropertiesGeneralTabPage.minTxtBx.Focus();
                     }
@@ -887,7 +887,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValid = true;
             if (this.meterCDC_LocalCopy.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && this.meterCDC_LocalCopy.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
-                isValid = CheckScaleDigitsAndFloatingDigits(meterCDC_LocalCopy.DataType == eDataType.FLOAT32, true);
+                isValid = CheckScaleDigitsAndFloatingDigits(meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32, true);
 
                 if (isValid)
                 {
@@ -928,7 +928,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Max from the general tab and saves the limit devices before the tab is redrawn.
                 if (string.Equals(this.partObjectPropertiesDialog.tabControl1.SelectedTab.Text, this.rangeTbItem.Text))
                 {
-                    if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+                    if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                     {
                         bool isNumeric = true;
                         // Both parses share isNumeric, and the result is not checked. Text that
@@ -1029,7 +1029,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // Only the standard image depends on the meter type, so only then is the
             // representation rebuilt.
-            if (meterCDC_LocalCopy.ImageType == eImageType.STANDARD)
+            if (meterCDC_LocalCopy.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 WindOINV3.RepManager.RepresentationManager.Default.SetDefaultStandardImageId(meterCDC_LocalCopy);
                 WindOINV3.RepManager.RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(meterCDC_LocalCopy);
@@ -1065,7 +1065,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.INT32HEXA:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 5;
                     break;
-                case eDataType.FLOAT32:
+                case eDataType.E_DT_FLOAT32:
                     this.meterPropertiesGeneralTabPage.dataTypeCmbBx.SelectedIndex = 6;
                     break;
                 default:
@@ -1162,11 +1162,11 @@ namespace WindOINV3.DialogEventHandlers
                     // ValidatScaleTabPageFloatingDigits then allows 6 - 3 = 3 integer digits.
                     case 6:
                         {
-                            meterCDC_LocalCopy.DataType = eDataType.FLOAT32;
+                            meterCDC_LocalCopy.DataType = eDataType.E_DT_FLOAT32;
                             tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                             meterCDC_LocalCopy.XScalePageStr.Digits = 6;
                             meterCDC_LocalCopy.XScalePageStr.FloatingDigit = 3;
-                            this.newPartLabelCDC.DataType = eDataType.FLOAT32;
+                            this.newPartLabelCDC.DataType = eDataType.E_DT_FLOAT32;
                             break;
                         }
                     default:
@@ -1202,7 +1202,7 @@ namespace WindOINV3.DialogEventHandlers
             GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, meterCDC_LocalCopy.DataType);
 
             //! <Ref = MH002>
-            if (meterCDC_LocalCopy.DataType != eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)
             {
                 this.meterPropertiesGeneralTabPage.minIntegerInput.Minimum = Convert.ToDecimal(minLimitForValue);
                 this.meterPropertiesGeneralTabPage.minIntegerInput.Maximum = Convert.ToDecimal(maxLimitForValue);
@@ -1211,7 +1211,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.meterPropertiesGeneralTabPage.maxIntegerInput.Maximum = Convert.ToDecimal(maxLimitForValue);
             }
 
-            if (meterCDC_LocalCopy.DataType != eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)
             {
                 this.rangeTabPage.integerInputLimit1.Minimum = Convert.ToDecimal(minLimitForValue);
                 this.rangeTabPage.integerInputLimit1.Maximum = Convert.ToDecimal(maxLimitForValue);
@@ -1226,7 +1226,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void ShowHideControlsOnDataTypeFloat32()
         {
-            if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
             {
                 //general tab page
                 this.meterPropertiesGeneralTabPage.minIntegerInput.Visible = false;
@@ -1279,7 +1279,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void ShowHideControlsOnValueDeviceChange()
         {
-            if (this.meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.DEVICE)
+            if (this.meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 this.meterPropertiesGeneralTabPage.minDevice.Checked = true;
 
@@ -1296,7 +1296,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.meterPropertiesGeneralTabPage.minDeviceBtn.Visible = false;
             }
 
-            if (this.meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.DEVICE)
+            if (this.meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 this.meterPropertiesGeneralTabPage.maxDevice.Checked = true;
                 this.meterPropertiesGeneralTabPage.maxDeviceTxtBx.Visible = true;
@@ -1316,7 +1316,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetValuesOnDataTypeFloat32()
         {
-            if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
             {
                 floatMinValue = meterCDC_LocalCopy.Min.ToString(CultureInfo.InvariantCulture);
                 floatMaxValue = meterCDC_LocalCopy.Max.ToString(CultureInfo.InvariantCulture);
@@ -1341,9 +1341,9 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetValuesOnDataTypeChangeForGeneralTabAndRangeTab()
         {
-            if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32) //// new dataType is Float
+            if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32) //// new dataType is Float
             {
-                if (preDataType != eDataType.FLOAT32)  // pre non Float
+                if (preDataType != eDataType.E_DT_FLOAT32)  // pre non Float
                 {
                     //general tab page
                     this.meterPropertiesGeneralTabPage.minTxtBx.Text = this.meterPropertiesGeneralTabPage.minIntegerInput.Value.ToString(CultureInfo.InvariantCulture);
@@ -1412,7 +1412,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidCDCLimit3Value = true;
             bool isValidCDCLimit4Value = true;
 
-            if (preDataType == eDataType.FLOAT32) // isFloatDataSelected before change
+            if (preDataType == eDataType.E_DT_FLOAT32) // isFloatDataSelected before change
             {
                 if (floatMinValue != null)
                 {
@@ -1629,11 +1629,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.meterPropertiesGeneralTabPage.minDeviceTxtBx.Text = string.Empty;
                     meterCDC_LocalCopy.MinDevice = string.Empty;
-                    meterCDC_LocalCopy.ValueDeviceMode_Min = eMinMaxMode.VALUE;
+                    meterCDC_LocalCopy.ValueDeviceMode_Min = eMinMaxMode.E_VALUE_MINMAX;
 
                     this.meterPropertiesGeneralTabPage.minDeviceTxtBx.Visible = false;
                     this.meterPropertiesGeneralTabPage.minDeviceBtn.Visible = false;
-                    bool visibility = (meterCDC_LocalCopy.DataType == eDataType.FLOAT32);
+                    bool visibility = (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32);
                     this.meterPropertiesGeneralTabPage.minTxtBx.Visible = visibility;
                     this.meterPropertiesGeneralTabPage.minIntegerInput.Visible = !visibility;
                 }
@@ -1642,7 +1642,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Switching min to device mode resets the stored value to 0. Switching max
                     // resets it to 100. Switching back to value mode starts from 0 to 100.
                     meterCDC_LocalCopy.Min = 0;
-                    meterCDC_LocalCopy.ValueDeviceMode_Min = eMinMaxMode.DEVICE;
+                    meterCDC_LocalCopy.ValueDeviceMode_Min = eMinMaxMode.E_DEVICE_MINMAX;
                     this.meterPropertiesGeneralTabPage.minTxtBx.Visible = false;
                     this.meterPropertiesGeneralTabPage.minIntegerInput.Visible = false;
                     this.meterPropertiesGeneralTabPage.minDeviceTxtBx.Visible = true;
@@ -1666,17 +1666,17 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.meterPropertiesGeneralTabPage.maxDeviceTxtBx.Text = string.Empty;
                     meterCDC_LocalCopy.MaxDevice = string.Empty;
-                    meterCDC_LocalCopy.ValueDeviceMode_Max = eMinMaxMode.VALUE;
+                    meterCDC_LocalCopy.ValueDeviceMode_Max = eMinMaxMode.E_VALUE_MINMAX;
                     this.meterPropertiesGeneralTabPage.maxDeviceTxtBx.Visible = false;
                     this.meterPropertiesGeneralTabPage.maxDeviceBtn.Visible = false;
-                    bool visibility = (meterCDC_LocalCopy.DataType == eDataType.FLOAT32);
+                    bool visibility = (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32);
                     this.meterPropertiesGeneralTabPage.maxTxtBx.Visible = visibility;
                     this.meterPropertiesGeneralTabPage.maxIntegerInput.Visible = !visibility;
                 }
                 else
                 {
                     meterCDC_LocalCopy.Max = 100;
-                    meterCDC_LocalCopy.ValueDeviceMode_Max = eMinMaxMode.DEVICE;
+                    meterCDC_LocalCopy.ValueDeviceMode_Max = eMinMaxMode.E_DEVICE_MINMAX;
                     this.meterPropertiesGeneralTabPage.maxTxtBx.Visible = false;
                     this.meterPropertiesGeneralTabPage.maxIntegerInput.Visible = false;
                     this.meterPropertiesGeneralTabPage.maxDeviceTxtBx.Visible = true;
@@ -1725,7 +1725,7 @@ namespace WindOINV3.DialogEventHandlers
         protected void SaveMinMaxToCDC()
         {
             bool isNumeric;
-            if (meterCDC_LocalCopy.DataType != eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)
             {
                 isNumeric = true;
 
@@ -2004,7 +2004,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         this.rangeTabPage.txtDeviceLimit1.Text = String.Empty;
                         meterCDC_LocalCopy.Limit1Device = String.Empty;
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit1 = WindOINV3.CDC.eMinMaxMode.VALUE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit1 = WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX;
                         rangeTabPage.txtDeviceLimit1.Enabled = false;
                         rangeTabPage.btnDeviceLimit1.Enabled = false;
                         rangeTabPage.integerInputLimit1.Enabled = true;
@@ -2012,7 +2012,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit1 = WindOINV3.CDC.eMinMaxMode.DEVICE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit1 = WindOINV3.CDC.eMinMaxMode.E_DEVICE_MINMAX;
                         rangeTabPage.integerInputLimit1.Enabled = false;
                         rangeTabPage.txtLimit2.Text = string.Empty;
                         rangeTabPage.txtLimit2.Enabled = false;
@@ -2044,7 +2044,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         this.rangeTabPage.txtDeviceLimit2.Text = String.Empty;
                         meterCDC_LocalCopy.Limit2Device = String.Empty;
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit2 = WindOINV3.CDC.eMinMaxMode.VALUE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit2 = WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX;
                         rangeTabPage.txtDeviceLimit2.Enabled = false;
                         rangeTabPage.btnDeviceLimit2.Enabled = false;
                         rangeTabPage.integerInputLimit2.Enabled = true;
@@ -2052,7 +2052,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit2 = WindOINV3.CDC.eMinMaxMode.DEVICE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit2 = WindOINV3.CDC.eMinMaxMode.E_DEVICE_MINMAX;
                         rangeTabPage.integerInputLimit2.Enabled = false;
                         rangeTabPage.txtLimit3.Enabled = false;
                         rangeTabPage.txtDeviceLimit2.Enabled = true;
@@ -2083,7 +2083,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         this.rangeTabPage.txtDeviceLimit3.Text = String.Empty;
                         meterCDC_LocalCopy.Limit3Device = String.Empty;
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit3 = WindOINV3.CDC.eMinMaxMode.VALUE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit3 = WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX;
                         rangeTabPage.txtDeviceLimit3.Enabled = false;
                         rangeTabPage.btnDeviceLimit3.Enabled = false;
                         rangeTabPage.integerInputLimit3.Enabled = true;
@@ -2091,7 +2091,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit3 = WindOINV3.CDC.eMinMaxMode.DEVICE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit3 = WindOINV3.CDC.eMinMaxMode.E_DEVICE_MINMAX;
                         rangeTabPage.integerInputLimit3.Enabled = false;
                         rangeTabPage.txtLimit4.Enabled = false;
                         rangeTabPage.txtDeviceLimit3.Enabled = true;
@@ -2122,7 +2122,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         this.rangeTabPage.txtDeviceLimit4.Text = String.Empty;
                         meterCDC_LocalCopy.Limit4Device = String.Empty;
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit4 = WindOINV3.CDC.eMinMaxMode.VALUE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit4 = WindOINV3.CDC.eMinMaxMode.E_VALUE_MINMAX;
                         rangeTabPage.txtDeviceLimit4.Enabled = false;
                         rangeTabPage.btnDeviceLimit4.Enabled = false;
                         rangeTabPage.integerInputLimit4.Enabled = true;
@@ -2130,7 +2130,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        meterCDC_LocalCopy.ValueDeviceMode_Limit4 = WindOINV3.CDC.eMinMaxMode.DEVICE;
+                        meterCDC_LocalCopy.ValueDeviceMode_Limit4 = WindOINV3.CDC.eMinMaxMode.E_DEVICE_MINMAX;
                         rangeTabPage.integerInputLimit4.Enabled = false;
                         rangeTabPage.txtLimit5.Enabled = false;
                         rangeTabPage.txtDeviceLimit4.Enabled = true;
@@ -2234,7 +2234,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.rangeTabPage.txtLimit2.Text = string.Empty;
                 this.rangeTabPage.txtDeviceLimit1.Text = string.Empty;
                 meterCDC_LocalCopy.Limit1 = string.Empty;
-                meterCDC_LocalCopy.ValueDeviceMode_Limit1 = eMinMaxMode.VALUE;
+                meterCDC_LocalCopy.ValueDeviceMode_Limit1 = eMinMaxMode.E_VALUE_MINMAX;
                 meterCDC_LocalCopy.Limit1Device = string.Empty;
 
             }
@@ -2259,7 +2259,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.rangeTabPage.txtLimit3.Text = string.Empty;
                 this.rangeTabPage.txtDeviceLimit2.Text = string.Empty;
                 meterCDC_LocalCopy.Limit2 = string.Empty;
-                meterCDC_LocalCopy.ValueDeviceMode_Limit2 = eMinMaxMode.VALUE;
+                meterCDC_LocalCopy.ValueDeviceMode_Limit2 = eMinMaxMode.E_VALUE_MINMAX;
                 meterCDC_LocalCopy.Limit2Device = string.Empty;
             }
             this.rangeTabPage.integerInputLimit2.Enabled = (setvalue && this.rangeTabPage.chkValueLimit2.Checked);
@@ -2283,7 +2283,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.rangeTabPage.txtLimit4.Text = string.Empty;
                 this.rangeTabPage.txtDeviceLimit3.Text = string.Empty;
                 meterCDC_LocalCopy.Limit3 = string.Empty;
-                meterCDC_LocalCopy.ValueDeviceMode_Limit3 = eMinMaxMode.VALUE;
+                meterCDC_LocalCopy.ValueDeviceMode_Limit3 = eMinMaxMode.E_VALUE_MINMAX;
                 meterCDC_LocalCopy.Limit3Device = string.Empty;
             }
             this.rangeTabPage.integerInputLimit3.Enabled = (setvalue && this.rangeTabPage.chkValueLimit3.Checked);
@@ -2311,7 +2311,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.rangeTabPage.txtLimit5.Text = string.Empty;
                 this.rangeTabPage.txtDeviceLimit4.Text = string.Empty;
                 meterCDC_LocalCopy.Limit4 = string.Empty;
-                meterCDC_LocalCopy.ValueDeviceMode_Limit4 = eMinMaxMode.VALUE;
+                meterCDC_LocalCopy.ValueDeviceMode_Limit4 = eMinMaxMode.E_VALUE_MINMAX;
                 meterCDC_LocalCopy.Limit4Device = string.Empty;
             }
             this.rangeTabPage.integerInputLimit4.Enabled = (setvalue && this.rangeTabPage.chkValueLimit4.Checked);
@@ -2429,7 +2429,7 @@ namespace WindOINV3.DialogEventHandlers
         private void EnableMeter_LimitsControl()
         {
 
-            if (meterCDC_LocalCopy.DataType != eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32)
             {
                 rangeTabPage.integerInputLimit1.Visible = true;
                 rangeTabPage.integerInputLimit2.Visible = true;
@@ -2464,10 +2464,10 @@ namespace WindOINV3.DialogEventHandlers
             // numberOfRange fires NumberOfRange_ValueChanged here. It does nothing because
             // iPrevSelectedValue already matches.
             this.rangeTabPage.numberOfRange.Value = meterCDC_LocalCopy.NoOfRanges;
-            this.rangeTabPage.chkValueLimit1.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.VALUE);
-            this.rangeTabPage.chkValueLimit2.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.VALUE);
-            this.rangeTabPage.chkValueLimit3.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit3 == eMinMaxMode.VALUE);
-            this.rangeTabPage.chkValueLimit4.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit4 == eMinMaxMode.VALUE);
+            this.rangeTabPage.chkValueLimit1.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX);
+            this.rangeTabPage.chkValueLimit2.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX);
+            this.rangeTabPage.chkValueLimit3.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit3 == eMinMaxMode.E_VALUE_MINMAX);
+            this.rangeTabPage.chkValueLimit4.Checked = (meterCDC_LocalCopy.ValueDeviceMode_Limit4 == eMinMaxMode.E_VALUE_MINMAX);
 
             this.rangeTabPage.chkDeviceLimit1.Checked = !this.rangeTabPage.chkValueLimit1.Checked;
             this.rangeTabPage.chkDeviceLimit2.Checked = !this.rangeTabPage.chkValueLimit2.Checked;
@@ -2475,23 +2475,23 @@ namespace WindOINV3.DialogEventHandlers
             this.rangeTabPage.chkDeviceLimit4.Checked = !this.rangeTabPage.chkValueLimit4.Checked;
 
             //setRangeLabelstext
-            if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 this.rangeTabPage.range1Lbl.Text = this.meterPropertiesGeneralTabPage.minDeviceTxtBx.Text;
             }
-            if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.DEVICE)
+            if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX)
             {
                 this.rangeTabPage.range2Lbl.Text = this.meterPropertiesGeneralTabPage.maxDeviceTxtBx.Text;
             }
 
-            if (meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+            if (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
             {
-                if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE)
+                if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
                 {
                     this.rangeTabPage.range1Lbl.Text = DoubleToExponentialForMeter(meterCDC_LocalCopy.Min);
 
                 }
-                if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE)
+                if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                 {
                     this.rangeTabPage.range2Lbl.Text = DoubleToExponentialForMeter(meterCDC_LocalCopy.Max);
 
@@ -2552,12 +2552,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE)
+                if (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
                 {
                     this.rangeTabPage.range1Lbl.Text = this.meterPropertiesGeneralTabPage.minIntegerInput.Value.ToString(CultureInfo.InvariantCulture);
                 }
 
-                if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE)
+                if (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
                 {
                     this.rangeTabPage.range2Lbl.Text = this.meterPropertiesGeneralTabPage.maxIntegerInput.Value.ToString(CultureInfo.InvariantCulture);
                 }
@@ -2643,15 +2643,15 @@ namespace WindOINV3.DialogEventHandlers
                     if (rangeTabPage.chkValueLimit1.Checked)
                     {
                         //! <Ref = MH002>
-                        if (!((meterCDC_LocalCopy.DataType != eDataType.FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit1.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit1)) ||
-                                 (meterCDC_LocalCopy.DataType == eDataType.FLOAT32 && double.TryParse(rangeTabPage.txtLimit2.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit1))) ||
-                                    (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE && meterCDC_LocalCopy.Min >= limit1) ||
-                                    (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE && meterCDC_LocalCopy.Max <= limit1) ||
+                        if (!((meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit1.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit1)) ||
+                                 (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.txtLimit2.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit1))) ||
+                                    (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Min >= limit1) ||
+                                    (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Max <= limit1) ||
                                     !IsValidDataAccToFloat32Range(limit1))
                         {
                             Populatemassage();
                             //! <Ref = MH002>
-                            if (this.meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+                            if (this.meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                             {
                                 this.rangeTabPage.txtLimit2.Focus();
                             }
@@ -2683,16 +2683,16 @@ namespace WindOINV3.DialogEventHandlers
                     if (rangeTabPage.chkValueLimit2.Checked)
                     {
                         //! <Ref = MH002>
-                        if (!((meterCDC_LocalCopy.DataType != eDataType.FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit2.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit2)) ||
-                                    (meterCDC_LocalCopy.DataType == eDataType.FLOAT32 && double.TryParse(rangeTabPage.txtLimit3.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit2))) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE && meterCDC_LocalCopy.Min >= limit2) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.VALUE && limit1 >= limit2) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE && meterCDC_LocalCopy.Max <= limit2) ||
+                        if (!((meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit2.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit2)) ||
+                                    (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.txtLimit3.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit2))) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Min >= limit2) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX && limit1 >= limit2) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Max <= limit2) ||
                                         !IsValidDataAccToFloat32Range(limit2))
                         {
                             Populatemassage();
                             //! <Ref = MH002>
-                            if (this.meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+                            if (this.meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                             {
                                 this.rangeTabPage.txtLimit3.Focus();
                             }
@@ -2720,17 +2720,17 @@ namespace WindOINV3.DialogEventHandlers
                     if (rangeTabPage.chkValueLimit3.Checked)
                     {
                         //! <Ref = MH002>
-                        if (!((meterCDC_LocalCopy.DataType != eDataType.FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit3.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit3)) ||
-                                    (meterCDC_LocalCopy.DataType == eDataType.FLOAT32 && double.TryParse(rangeTabPage.txtLimit4.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit3))) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE && meterCDC_LocalCopy.Min >= limit3) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.VALUE && limit1 >= limit3) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.VALUE && limit2 >= limit3) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE && meterCDC_LocalCopy.Max <= limit3) ||
+                        if (!((meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit3.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit3)) ||
+                                    (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.txtLimit4.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit3))) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Min >= limit3) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX && limit1 >= limit3) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX && limit2 >= limit3) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Max <= limit3) ||
                                         !IsValidDataAccToFloat32Range(limit3))
                         {
                             Populatemassage();
                             //! <Ref = MH002>
-                            if (this.meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+                            if (this.meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                             {
                                 this.rangeTabPage.txtLimit4.Focus();
                             }
@@ -2758,18 +2758,18 @@ namespace WindOINV3.DialogEventHandlers
                     if (rangeTabPage.chkValueLimit4.Checked)
                     {
                         //! <Ref = MH002>
-                        if (!((meterCDC_LocalCopy.DataType != eDataType.FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit4.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit4)) ||
-                                    (meterCDC_LocalCopy.DataType == eDataType.FLOAT32 && double.TryParse(rangeTabPage.txtLimit5.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit4))) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.VALUE && meterCDC_LocalCopy.Min >= limit4) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.VALUE && limit1 >= limit4) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.VALUE && limit2 >= limit4) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit3 == eMinMaxMode.VALUE && limit3 >= limit4) ||
-                                        (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.VALUE && meterCDC_LocalCopy.Max <= limit4) ||
+                        if (!((meterCDC_LocalCopy.DataType != eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.integerInputLimit4.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit4)) ||
+                                    (meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32 && double.TryParse(rangeTabPage.txtLimit5.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out limit4))) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Min >= limit4) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit1 == eMinMaxMode.E_VALUE_MINMAX && limit1 >= limit4) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit2 == eMinMaxMode.E_VALUE_MINMAX && limit2 >= limit4) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Limit3 == eMinMaxMode.E_VALUE_MINMAX && limit3 >= limit4) ||
+                                        (meterCDC_LocalCopy.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX && meterCDC_LocalCopy.Max <= limit4) ||
                                         !IsValidDataAccToFloat32Range(limit4))
                         {
                             Populatemassage();
                             //! <Ref = MH002>
-                            if (this.meterCDC_LocalCopy.DataType == eDataType.FLOAT32)
+                            if (this.meterCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                             {
                                 this.rangeTabPage.txtLimit5.Focus();
                             }

@@ -330,7 +330,7 @@ namespace WindOINV3.DialogEventHandlers
                 PartDataCDC objPartDataCDC = mulFuncBtnAdvBas.LstCommandType[generalTabPage.lstCommand.SelectedIndices[0]];
                 // The child dialog opens in the parent's mode, so Basic/Advanced follows the
                 // multi-function button.
-                objPartDataCDC.CurrentMode = mulFuncBtnAdvBas.CurrentMode == eCurrentMode.ADVANCED ? eCurrentMode.ADVANCED : eCurrentMode.BASIC;
+                objPartDataCDC.CurrentMode = mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_ADVANCED_MODE ? eCurrentMode.E_ADVANCED_MODE : eCurrentMode.E_BASIC_MODE;
                 resetIndex = generalTabPage.lstCommand.SelectedIndices[0];
                 // objPartDataCDC is passed by ref. The child dialog's data object may replace it.
                 DialogResult result = InvokeAppropriateCommandDialog(objPartDataCDC.EntityType, ref objPartDataCDC, false);
@@ -357,13 +357,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The mode toggles between ADVANCED and BASIC. INVALID or any other value
                     // stays unchanged.
-                    if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.ADVANCED)
+                    if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                     {
-                        ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.BASIC;
+                        ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.E_BASIC_MODE;
                     }
-                    else if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.BASIC)
+                    else if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.E_BASIC_MODE)
                     {
-                        ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.ADVANCED;
+                        ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                     }
                     mulFuncBtnAdvBas.CurrentMode = ((PartLabelCDC)newPartLabelCDC).CurrentMode;
                     SetCurrentModeOnUI();
@@ -448,7 +448,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool IsValidationRequiredForViewSwitchingMethodDeviceTxtBx()
         {
             Boolean resultOK = false;
-            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.ADVANCED && (mulFuncBtnAdvBas.ViewMode == eViewMode.SPECIFYDEVICE))
+            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_ADVANCED_MODE && (mulFuncBtnAdvBas.ViewMode == eViewMode.SPECIFYDEVICE))
             {
                 resultOK = true;
             }
@@ -465,7 +465,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool returnResult = true;
 
-            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.BASIC)
+            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 DialogResult resultUI = MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString,
                                        MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -477,7 +477,7 @@ namespace WindOINV3.DialogEventHandlers
                     // current mode. It does not change the mode.
                     SetCurrentModeOnUI();
 
-                    mulFuncBtnAdvBas.ViewMode = eViewMode.BUTTON;
+                    mulFuncBtnAdvBas.ViewMode = eViewMode.E_BUTTON;
                     this.generalTabPage.viewSwitchingMethodButtonRb.Checked = true;
                     mulFuncBtnAdvBas.SReferenceOrTriggerDevice = string.Empty;
                     SetButtonState();
@@ -500,7 +500,7 @@ namespace WindOINV3.DialogEventHandlers
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).SReferenceOrTriggerDevice = string.Empty;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).SUseRefDevice = string.Empty;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).SUseRefDestDevice = string.Empty;
-                            ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ViewMode = eViewMode.BUTTON;
+                            ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ViewMode = eViewMode.E_BUTTON;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ValueWriter = 1;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).ValueTransfer = 1;
                             ((WordWriteCommandCDC)mulFuncBtnAdvBas.LstCommandType[i]).EUseRefDevice = eCheckState.E_UNCHECKED;
@@ -508,7 +508,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else if (mulFuncBtnAdvBas.LstCommandType[i] is GotoScreenButtonCDC)
                         {
-                            ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).ViewMode = eViewMode.BUTTON;
+                            ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).ViewMode = eViewMode.E_BUTTON;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).SReferenceOrTriggerDevice = string.Empty;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).CheckUseRefDevice = eCheckState.E_UNCHECKED;
                             ((GotoScreenButtonCDC)mulFuncBtnAdvBas.LstCommandType[i]).CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
@@ -523,7 +523,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     // Trigger conditions are reset only for entity types that have them on this
                     // dialog.
-                    if (this.mulFuncBtnAdvBas.EntityType != eEntityType.GotoScreenCommand && this.mulFuncBtnAdvBas.EntityType != eEntityType.MomentaryLatchBitCategory)
+                    if (this.mulFuncBtnAdvBas.EntityType != eEntityType.E_GOTOSCREENCOMMAND && this.mulFuncBtnAdvBas.EntityType != eEntityType.MomentaryLatchBitCategory)
                     {
                         ResetTriggerConditionSettings();
                         ResetVisibleTriggerConditionSettings();
@@ -555,7 +555,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (generalTabPage.actionModeCmbBx.SelectedIndex)
             {
                 case 0:
-                    mulFuncBtnAdvBas.ActionModeForMultiFunction = eActionMode.Alternate;
+                    mulFuncBtnAdvBas.ActionModeForMultiFunction = eActionMode.E_ALTERNATE;
                     break;
 
                 case 1:
@@ -563,7 +563,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 default:
-                    mulFuncBtnAdvBas.ActionModeForMultiFunction = eActionMode.Alternate;
+                    mulFuncBtnAdvBas.ActionModeForMultiFunction = eActionMode.E_ALTERNATE;
                     break;
             }
 
@@ -575,7 +575,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private eEntityType GetEntityType(int selectedCommandIndex)
         {
-            eEntityType entityType = eEntityType.Invalid;
+            eEntityType entityType = eEntityType.E_INVALID_ENTITY;
 
             switch (generalTabPage.cmbCommandType.SelectedIndex)
             {
@@ -588,19 +588,19 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case 2:
-                    entityType = eEntityType.GotoScreenCommand;
+                    entityType = eEntityType.E_GOTOSCREENCOMMAND;
                     break;
 
                 case 3:
-                    entityType = eEntityType.PrintCommand;
+                    entityType = eEntityType.E_PRINTCOMMAND;
                     break;
 
                 case 4:
-                    entityType = eEntityType.KeyButton;
+                    entityType = eEntityType.E_KEYBUTTON;
                     break;
 
                 case 5:
-                    entityType = eEntityType.ScriptCommand;
+                    entityType = eEntityType.E_SCRIPTCOMMAND;
                     break;
 
                 default:
@@ -628,19 +628,19 @@ namespace WindOINV3.DialogEventHandlers
                     break;
 
                 case 2:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.GotoScreenCommand;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_GOTOSCREENCOMMAND;
                     break;
 
                 case 3:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.PrintCommand;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_PRINTCOMMAND;
                     break;
 
                 case 4:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.KeyButton;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_KEYBUTTON;
                     break;
 
                 case 5:
-                    mulFuncBtnAdvBas.CommandType = eEntityType.ScriptCommand;
+                    mulFuncBtnAdvBas.CommandType = eEntityType.E_SCRIPTCOMMAND;
                     break;
 
                 default:
@@ -745,7 +745,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void SetButtonState()
         {
-            mulFuncBtnAdvBas.ViewMode = eViewMode.BUTTON;
+            mulFuncBtnAdvBas.ViewMode = eViewMode.E_BUTTON;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
             generalTabPage.viewSwitchingMethodDeviceBtn.Enabled = false;
@@ -759,12 +759,12 @@ namespace WindOINV3.DialogEventHandlers
         {
 
             bool visiblity = false;
-            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.BASIC)
+            if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 visiblity = false;
             }
-            else if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.ADVANCED)
+            else if (mulFuncBtnAdvBas.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 visiblity = true;
@@ -853,7 +853,7 @@ namespace WindOINV3.DialogEventHandlers
             // Old data with no mode is treated as Basic.
             if (eCurrentMode.INVALID == mulFuncBtnAdvBas.CurrentMode)
             {
-                mulFuncBtnAdvBas.CurrentMode = eCurrentMode.BASIC;
+                mulFuncBtnAdvBas.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             this.PopulateGridData();
         }
@@ -862,7 +862,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (mulFuncBtnAdvBas.ActionModeForMultiFunction)
             {
-                case eActionMode.Alternate:
+                case eActionMode.E_ALTERNATE:
                     generalTabPage.actionModeCmbBx.SelectedIndex = 0;
                     break;
 
@@ -888,19 +888,19 @@ namespace WindOINV3.DialogEventHandlers
                     generalTabPage.cmbCommandType.SelectedIndex = 1;
                     break;
 
-                case eEntityType.GotoScreenCommand:
+                case eEntityType.E_GOTOSCREENCOMMAND:
                     generalTabPage.cmbCommandType.SelectedIndex = 2;
                     break;
 
-                case eEntityType.PrintCommand:
+                case eEntityType.E_PRINTCOMMAND:
                     generalTabPage.cmbCommandType.SelectedIndex = 3;
                     break;
 
-                case eEntityType.KeyButton:
+                case eEntityType.E_KEYBUTTON:
                     generalTabPage.cmbCommandType.SelectedIndex = 4;
                     break;
 
-                case eEntityType.ScriptCommand:
+                case eEntityType.E_SCRIPTCOMMAND:
                     generalTabPage.cmbCommandType.SelectedIndex = 5;
                     break;
 
@@ -1031,28 +1031,28 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.KeyButton:
+                case eEntityType.E_KEYBUTTON:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_KEY_50");
                         break;
                     }
 
                 case eEntityType.ScriptButtonCategory:
-                case eEntityType.ScriptCommand:
+                case eEntityType.E_SCRIPTCOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_SCRIPT_50");
                         break;
                     }
 
                 case eEntityType.GotoScreenButtonCategory:
-                case eEntityType.GotoScreenCommand:
+                case eEntityType.E_GOTOSCREENCOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_GOTOSCREEN_BUTTON_PROPERTIES_GENERAL_GOTOSCREENGROUP_50");
                         break;
                     }
 
                 case eEntityType.PrintButtonCategory:
-                case eEntityType.PrintCommand:
+                case eEntityType.E_PRINTCOMMAND:
                     {
                         strCommandType = XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_PRINT_50");
                         break;
@@ -1092,7 +1092,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 case eEntityType.GotoScreenButtonCategory:
-                case eEntityType.GotoScreenCommand:
+                case eEntityType.E_GOTOSCREENCOMMAND:
                     {
                         if (((GotoScreenButtonCDC)objPartDataCDC).CheckUseRefDevice == eCheckState.E_CHECKED)
                         {
@@ -1115,14 +1115,14 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 case eEntityType.ScriptButtonCategory:
-                case eEntityType.ScriptCommand:
+                case eEntityType.E_SCRIPTCOMMAND:
                     {
                         deviceName = ((ScriptCommandCDC)objPartDataCDC).ScriptID.ToString();
                         break;
                     }
 
                 case eEntityType.PrintButtonCategory:
-                case eEntityType.PrintCommand:
+                case eEntityType.E_PRINTCOMMAND:
                     {
                         deviceName = string.Empty;
                         break;
@@ -1209,7 +1209,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 case eEntityType.GotoScreenButtonCategory:
-                case eEntityType.GotoScreenCommand:
+                case eEntityType.E_GOTOSCREENCOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "GOTOSCREENCOMMAND");
                         if (isAdd)
@@ -1226,7 +1226,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 case eEntityType.ScriptButtonCategory:
-                case eEntityType.ScriptCommand:
+                case eEntityType.E_SCRIPTCOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "SCRIPTCOMMAND");
                         if (isAdd)
@@ -1241,7 +1241,7 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eEntityType.KeyButton:
+                case eEntityType.E_KEYBUTTON:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "KEYBUTTON");
                         if (isAdd)
@@ -1260,7 +1260,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                 case eEntityType.PrintButtonCategory:
-                case eEntityType.PrintCommand:
+                case eEntityType.E_PRINTCOMMAND:
                     {
                         component = new PartObjectComponent(objPartDataCDC.PartID, "PRINTCOMMAND");
                         if (isAdd)
@@ -1304,25 +1304,25 @@ namespace WindOINV3.DialogEventHandlers
                     objPartDataCDC = new WordWriteCommandCDC(newWordCommandPartID);
                     break;
 
-                case eEntityType.KeyButton:
+                case eEntityType.E_KEYBUTTON:
                     int newKeyCommandPartID = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).GetFirstOrNextPartButtonID("KEYBUTTON");
                     GetCurrentDialogMaxPartCommandID(entityType, ref newKeyCommandPartID);
                     objPartDataCDC = new KeyButtonCDC(newKeyCommandPartID);
                     break;
 
-                case eEntityType.ScriptCommand:
+                case eEntityType.E_SCRIPTCOMMAND:
                     int newScriptCommandPartID = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).GetFirstOrNextPartButtonID("SCRIPTCOMMAND");
                     GetCurrentDialogMaxPartCommandID(entityType, ref newScriptCommandPartID);
                     objPartDataCDC = new ScriptCommandCDC(newScriptCommandPartID);
                     break;
 
-                case eEntityType.GotoScreenCommand:
+                case eEntityType.E_GOTOSCREENCOMMAND:
                     int newGotoScreenCommandPartID = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).GetFirstOrNextPartButtonID("GOTOSCREENCOMMAND");
                     GetCurrentDialogMaxPartCommandID(entityType, ref newGotoScreenCommandPartID);
                     objPartDataCDC = new GotoScreenButtonCDC(true, newGotoScreenCommandPartID);
                     break;
 
-                case eEntityType.PrintCommand:
+                case eEntityType.E_PRINTCOMMAND:
                     int newPrintCommandPartID = ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).GetFirstOrNextPartButtonID("PRINTCOMMAND");
                     GetCurrentDialogMaxPartCommandID(entityType, ref newPrintCommandPartID);
                     objPartDataCDC = new PrintCommandCDC(newPrintCommandPartID);
@@ -1380,19 +1380,19 @@ namespace WindOINV3.DialogEventHandlers
                     copiedCdc = new WordWriteCommandCDC(((WordWriteCommandCDC)selectedItem));
                     break;
 
-                case eEntityType.ScriptCommand:
+                case eEntityType.E_SCRIPTCOMMAND:
                     copiedCdc = new ScriptCommandCDC(((ScriptCommandCDC)selectedItem));
                     break;
 
-                case eEntityType.GotoScreenCommand:
+                case eEntityType.E_GOTOSCREENCOMMAND:
                     copiedCdc = new GotoScreenButtonCDC(((GotoScreenButtonCDC)selectedItem));
                     break;
 
-                case eEntityType.KeyButton:
+                case eEntityType.E_KEYBUTTON:
                     copiedCdc = new KeyButtonCDC(((KeyButtonCDC)selectedItem));
                     break;
 
-                case eEntityType.PrintCommand:
+                case eEntityType.E_PRINTCOMMAND:
                     copiedCdc = new PrintCommandCDC(((PrintCommandCDC)selectedItem));
                     break;
             }
@@ -1474,13 +1474,13 @@ namespace WindOINV3.DialogEventHandlers
                                             break;
                                         }
 
-                                    case eEntityType.ScriptCommand:
+                                    case eEntityType.E_SCRIPTCOMMAND:
                                         {
                                             this.OnMultiFunctionbtnEdit();
                                             break;
                                         }
 
-                                    case eEntityType.GotoScreenCommand:
+                                    case eEntityType.E_GOTOSCREENCOMMAND:
                                         {
                                             switch (((GotoScreenButtonCDC)objParDataCDC).ScreenCommand)
                                             {
@@ -1736,7 +1736,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.AddWordWriteCommandDevicesToSymbolTable(objCDC);
                 }
-                else if (objCDC.EntityType == eEntityType.GotoScreenCommand)
+                else if (objCDC.EntityType == eEntityType.E_GOTOSCREENCOMMAND)
                 {
                     this.AddGotoScreenCommandDevicesToSymbolTable(objCDC);
                 }
@@ -1966,22 +1966,22 @@ namespace WindOINV3.DialogEventHandlers
 
                             break;
 
-                        case eEntityType.ScriptCommand:
+                        case eEntityType.E_SCRIPTCOMMAND:
                             objPartDataCDC = new ScriptCommandCDC(((ScriptCommandCDC)gotoCommandCDC));
 
                             break;
 
-                        case eEntityType.GotoScreenCommand:
+                        case eEntityType.E_GOTOSCREENCOMMAND:
                             objPartDataCDC = new GotoScreenButtonCDC(((GotoScreenButtonCDC)gotoCommandCDC));
 
                             break;
 
-                        case eEntityType.KeyButton:
+                        case eEntityType.E_KEYBUTTON:
                             objPartDataCDC = new KeyButtonCDC(((KeyButtonCDC)gotoCommandCDC));
 
                             break;
 
-                        case eEntityType.PrintCommand:
+                        case eEntityType.E_PRINTCOMMAND:
                             objPartDataCDC = new PrintCommandCDC(((PrintCommandCDC)gotoCommandCDC));
                             break;
                     }
@@ -1998,13 +1998,13 @@ namespace WindOINV3.DialogEventHandlers
                     //For Momentary/Latch Bit Relay Category, ON/OFF label, when set as CURRENT MODE
                     if (mulFuncBtnAdvBas.CurrentMode != objPartDataCDC.CurrentMode && mulFuncBtnAdvBas.EntityType == eEntityType.MomentaryLatchBitCategory)
                     {
-                        if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.ADVANCED)
+                        if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                         {
-                            ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.BASIC;
+                            ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.E_BASIC_MODE;
                         }
-                        else if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.BASIC)
+                        else if (((PartLabelCDC)newPartLabelCDC).CurrentMode == eCurrentMode.E_BASIC_MODE)
                         {
-                            ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.ADVANCED;
+                            ((PartLabelCDC)newPartLabelCDC).CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                         }
                         mulFuncBtnAdvBas.CurrentMode = ((PartLabelCDC)newPartLabelCDC).CurrentMode;
                         SetCurrentModeOnUI();

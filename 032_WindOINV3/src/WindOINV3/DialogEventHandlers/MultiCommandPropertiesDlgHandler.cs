@@ -119,12 +119,12 @@ namespace WindOINV3.DialogEventHandlers
 
         protected override void SetCurrentModeOnUI()
         {
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }
@@ -155,15 +155,15 @@ namespace WindOINV3.DialogEventHandlers
         {
 
             // Only Basic and Advanced are toggled; any other mode is left as it is.
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.Basic)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 
-                newPartLabelCDC.CurrentMode = eCurrentMode.Advanced;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.Advanced)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.Basic;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // Records that advanced settings were visited once the user switches back to
                 // Basic.
                 IsAdvancedPropVisited = true;

@@ -144,7 +144,7 @@ namespace WindOINV3.DialogEventHandlers
 
             //Data type
             this.numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndexChanged -= new EventHandler(cmbDataType_SelectedIndexChanged);
-            if (NumericalDisplayCDC_LocalCopy.DisplayTypeProp == eDisplayType.DECIMAL)
+            if (NumericalDisplayCDC_LocalCopy.DisplayTypeProp == eDisplayType.E_DECIMAL_DISPLAY)
             {
                 numericalDisplayPropertiesgeneraltabpage.rbDecimal.Checked = true;
             }
@@ -189,15 +189,15 @@ namespace WindOINV3.DialogEventHandlers
             //Floating Symbol
             switch (NumericalDisplayCDC_Original.FloatingSymbol)
             {
-                case eFloatingSymbol.COMMA:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 0;
 
                     break;
-                case eFloatingSymbol.COLON:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 1;
 
                     break;
-                case eFloatingSymbol.SEMICOLON:
+                case eFloatingSymbol.E_SEMICOLON_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 2;
 
                     break;
@@ -231,7 +231,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The numeric display is always stored right-aligned, whatever alignment the element
             // had before.
-            NumericalDisplayCDC_LocalCopy.TextAlign = eTextAlign.RIGHT;
+            NumericalDisplayCDC_LocalCopy.TextAlign = eTextAlign.E_ALIGN_RIGHT;
 
             //Display positive sign
             if (NumericalDisplayCDC_Original.DisplayPositiveSign == eCheckState.E_UNCHECKED)
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
             // -1 means the mode was never set; such elements open in basic mode.
             if ((int)NumericalDisplayCDC_LocalCopy.CurrentMode == -1)
             {
-                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             // Re-applied from the original element at the end, because the range setters and
@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetCurrentModeOnUI()
         {
-            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 // Format page controls are changed only when that tab is present.
@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalDisplayPropertiesgeneraltabpage.lbl_Floating_Points.Visible = false;
                 numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.Visible = false;
             }
-            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 
@@ -608,13 +608,13 @@ namespace WindOINV3.DialogEventHandlers
             switch (numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex)
             {
                 case 0:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.COMMA;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
                 case 1:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.COLON;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COLON_SYMBOL;
                     break;
                 case 2:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.SEMICOLON;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_SEMICOLON_SYMBOL;
                     break;
                 case 3:
                     NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.DOT;
@@ -685,34 +685,34 @@ namespace WindOINV3.DialogEventHandlers
             switch (numericalDisplayPropertiesgeneraltabpage.cmbErrorSign.SelectedIndex)
             {
                 case 0:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.QUESTION;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_QUESTION;
                     break;
                 case 1:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.SPACE;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_SPACE;
                     break;
                 case 2:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.SHARP;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_SHARP;
                     break;
                 case 3:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.PERCENT;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_PERCENT;
                     break;
                 case 4:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.DOLLAR;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_DOLLAR;
                     break;
                 case 5:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.MINUS;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_MINUS;
                     break;
                 case 6:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.AT;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_AT;
                     break;
                 case 7:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.ASTERICK;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_ASTERICK;
                     break;
                 case 8:
                     NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.EXPLANATION_MARK;
                     break;
                 case 9:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.PLUS;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_PLUS;
                     break;
             }
         }
@@ -1212,7 +1212,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.rbDecimal.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayTypeProp = eDisplayType.DECIMAL;
+                NumericalDisplayCDC_LocalCopy.DisplayTypeProp = eDisplayType.E_DECIMAL_DISPLAY;
                 FillDataTypeCombo();
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayFloatingPoints.Enabled = true;
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayFloatingPoints.Checked = false;
@@ -1242,12 +1242,12 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e"></param>
         void btnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // Entering advanced mode marks it as visited, so OK asks for confirmation before
                 // keeping the settings.
                 IsAdvancedPropVisited = true;
-                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(dataOverTbItem))
                 {
 
@@ -1269,7 +1269,7 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.tabControl1.Refresh();
                 MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
             }
-            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // Move to the format tab first, so the selected tab is not one of those about to
                 // be removed.
@@ -1278,7 +1278,7 @@ namespace WindOINV3.DialogEventHandlers
                     partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
                 }
 
-                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // An active view setting also needs confirmation on OK, even after returning to
                 // basic mode.
                 if (NumericalDisplayCDC_LocalCopy.ViewMode != eViewMode.OFF)
@@ -1311,7 +1311,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidForAdvancedAndBasicMode = true;
             // Applies only when leaving OK in basic mode. The user confirms that advanced-only
             // settings revert to defaults, or cancels and stays in the dialog.
-            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
@@ -1354,8 +1354,8 @@ namespace WindOINV3.DialogEventHandlers
                 // Confirmation is needed when advanced settings were visited, or when an advanced
                 // element is being saved in basic mode.
                 if (IsAdvancedPropVisited ||
-                                                (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC &&
-                                                 NumericalDisplayCDC_Original.CurrentMode == eCurrentMode.ADVANCED))
+                                                (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE &&
+                                                 NumericalDisplayCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
                 {
                     if (!ValidationsForAdvancedAndBasicMode())
                     {

@@ -199,11 +199,11 @@ namespace WindOINV3.DialogEventHandlers
             switch (selectedIndex)
             {
                 case 0: return eFloatingSymbol.Dot;
-                case 1: return eFloatingSymbol.Colon;
+                case 1: return eFloatingSymbol.E_COLON_SYMBOL;
                 case 2: return eFloatingSymbol.SemiColon;
-                case 3: return eFloatingSymbol.Comma;
+                case 3: return eFloatingSymbol.E_COMMA_SYMBOL;
                 case 4: return eFloatingSymbol.Slash;
-                default: return eFloatingSymbol.Invalid;
+                default: return eFloatingSymbol.E_INVALID_SYMBOL;
             }
         }
         private void FloatingDigitIntegerInput_ValueChanged(object sender, EventArgs e)
@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
             SetChangeColorControlVisibility(false);
             SetChangeColorLocation();
             // Visibility and location change for controls on format tab.
-            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 oq.grpWithUnit.Visible = true;
             }
@@ -551,7 +551,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(numericalInputPropertiesGeneralTabPage.txtDestinationDevice.Text);
             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(numericalInputPropertiesGeneralTabPage.txtUseRefDevice.Text);
-            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 CheckAndAddTrigerConditionDevices();
                 CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -638,7 +638,7 @@ namespace WindOINV3.DialogEventHandlers
             if (numericalInputPropertiesGeneralTabPage.HexDisplayButtonRdo.Checked)
                 NumericalInputCDC_LocalCopy.DisplayType = eDisplayType.Hexadecimal;
             else
-                NumericalInputCDC_LocalCopy.DisplayType = eDisplayType.Decimal;
+                NumericalInputCDC_LocalCopy.DisplayType = eDisplayType.E_DECIMAL_DISPLAY;
             NumericalInputCDC_LocalCopy.DataType = dataType;
             NumericalInputCDC_LocalCopy.Digits = (byte)numericalInputPropertiesGeneralTabPage.DigitNumericInput.Value;
             // Decimal places default to 1 and floating point to off. They are kept only for
@@ -665,7 +665,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 NumericalInputCDC_LocalCopy.StrDestinationDevice = string.Empty;
             }
-            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // A reference device is kept only when its box is checked and the mode is
                 // DataOutput. Otherwise both the flag and the address are cleared.
@@ -687,7 +687,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The general struct is assigned to the local copy here only in advanced mode.
                 // btnOk_Click assigns it again afterwards in both modes.
                 NumericalInputCDC_LocalCopy.StNumericalCharacterInputGeneralPageStruct = tempNumericalCharacterInputGeneralPageStruct;
-                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Advanced;
+                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 NumericalInputCDC_LocalCopy.ChkShowMaxOrMinAutomatically = numericalInputPropertiesGeneralTabPage.chkAutomatically.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             else
@@ -708,17 +708,17 @@ namespace WindOINV3.DialogEventHandlers
             // Combo order follows PopulateErrorSignCombo. Any other index falls back to Question.
             switch (numericalInputPropertiesGeneralTabPage.cmbErrorSign.SelectedIndex)
             {
-                case 0: return eErrorSign.Question;
+                case 0: return eErrorSign.E_QUESTION;
                 case 1: return eErrorSign.Spcae;
-                case 2: return eErrorSign.Sharp;
-                case 3: return eErrorSign.Percent;
-                case 4: return eErrorSign.Dollar;
-                case 5: return eErrorSign.Minus;
+                case 2: return eErrorSign.E_SHARP;
+                case 3: return eErrorSign.E_PERCENT;
+                case 4: return eErrorSign.E_DOLLAR;
+                case 5: return eErrorSign.E_MINUS;
                 case 6: return eErrorSign.Aspernand;
                 case 7: return eErrorSign.Asterik;
                 case 8: return eErrorSign.ExclamatoryMark;
-                case 9: return eErrorSign.Plus;
-                default: return eErrorSign.Question;
+                case 9: return eErrorSign.E_PLUS;
+                default: return eErrorSign.E_QUESTION;
             }
         }
         /// <summary>
@@ -1204,7 +1204,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private eKeyPadLocationType GetKpdTypeFormSelection()
         {
-            eKeyPadLocationType locationType = eKeyPadLocationType.Invalid;
+            eKeyPadLocationType locationType = eKeyPadLocationType.E_INVALID_LOCATION;
             switch (numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex)
             {
                 case 0:
@@ -1420,7 +1420,7 @@ namespace WindOINV3.DialogEventHandlers
                     ShowHideColorAndBlinkControls(false);
                 }
             }
-            else if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 ShowHideControlsOnBasicAdvance(true);
@@ -1501,7 +1501,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     numericalInputPropertiesGeneralTabPage.HexDisplayButtonRdo.Checked = true;
                 }
-                else if (NumericalInputCDC_LocalCopy.DisplayType == eDisplayType.Decimal)
+                else if (NumericalInputCDC_LocalCopy.DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
                 {
                     numericalInputPropertiesGeneralTabPage.DecimalDiaplayButtonRb.Checked = true;
                 }
@@ -1792,7 +1792,7 @@ namespace WindOINV3.DialogEventHandlers
                 // with a view mode other than None. The second test covers a part saved as
                 // advanced that is now in standard mode. Because && binds tighter than ||, the
                 // condition reads as Visited OR (local is Standard AND original is Advanced).
-                if (IsAdvancedPropVisited || NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard && NumericalInputCDC_Original.CurrentMode == eCurrentMode.Advanced)
+                if (IsAdvancedPropVisited || NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard && NumericalInputCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     // A false result means the user pressed Cancel on the reset prompt. The
                     // handler returns with the dialog still open and nothing written to the part.
@@ -1994,7 +1994,7 @@ namespace WindOINV3.DialogEventHandlers
             eKeyPadLocationType locationType = GetKpdTypeFormSelection();
             // With no keypad type selected, the method returns before previousKeyPadLocationType
             // is updated.
-            if (locationType == eKeyPadLocationType.Invalid)
+            if (locationType == eKeyPadLocationType.E_INVALID_LOCATION)
                 return;
             switch (locationType)
             {
@@ -2175,7 +2175,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Standard)
             {
-                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Advanced;
+                NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(dataOverTbItem))
                 {
                     partObjectPropertiesDialog.tabControl1.Tabs.Insert(3, dataOverTbItem);
@@ -2196,7 +2196,7 @@ namespace WindOINV3.DialogEventHandlers
                     WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 }
             }
-            else if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (NumericalInputCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // If an advanced-only tab is open, the format tab is selected before the advanced
                 // tabs are removed.

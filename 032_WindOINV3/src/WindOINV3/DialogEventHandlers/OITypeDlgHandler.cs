@@ -513,7 +513,7 @@ namespace WindOINV3.DialogEventHandlers
 			// checked; unknown values, including the reset value -1, default to horizontal.
 			switch (ProjectSurrogateCDC.InstallationType)
 			{
-				case eInstallationType.HORIZONTAL:
+				case eInstallationType.E_HORIZONTAL_INSTALLATION:
 					OITypeDialog.rdoHorizontal.Checked = true;
 					break;
 				case eInstallationType.VERTICAL_90:
@@ -600,7 +600,7 @@ namespace WindOINV3.DialogEventHandlers
 
 				if (!(CurrentOITypeHelper.Instance.CurrentOIType.IsPrintEnable()))
 				{
-					WNVManager.Default.projectSettingCDC.EPaperForm = ePaperForm.Invalid;
+					WNVManager.Default.projectSettingCDC.EPaperForm = ePaperForm.E_INVALID_FORM;
 				}
 
 				//all FT1J series and FT1A support SD memory card, but only FT1J-SIPort2 support USB-1.
@@ -980,7 +980,7 @@ namespace WindOINV3.DialogEventHandlers
 				{
 					if (OITypeDialog.rdoHorizontal.Checked)
 					{
-						objOI_HOSTType.InstallationType = eInstallationType.HORIZONTAL;
+						objOI_HOSTType.InstallationType = eInstallationType.E_HORIZONTAL_INSTALLATION;
 					}
 					if (OITypeDialog.rdoVerticalCounterClock.Checked)
 					{

@@ -664,12 +664,12 @@ namespace WindOINV3.DialogEventHandlers
             this.opLogTextSettingDialog.lstTitleList.Items[1].SubItems[nCol].Text = Number;
             switch (colID)
             {
-                case OperationLogTitleColNo.SamplingTime:
+                case OperationLogTitleColNo.SAMPLING_TIME:
                     // The text is resolved from the stored ID in textSettingCDC, not from Number.
                     // The callers set both to the same value just before this.
                     this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[nCol].Text = FillItemTextOfTitle(colID, Convert.ToString(-1), Convert.ToInt32(textSettingCDC.TextIDSamplingTime));
                     break;
-                case OperationLogTitleColNo.User:
+                case OperationLogTitleColNo.USER:
                     this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[nCol].Text = FillItemTextOfTitle(colID, Convert.ToString(-1), Convert.ToInt32(textSettingCDC.TextIDUser));
                     break;
                 case OperationLogTitleColNo.ScreenNo:
@@ -684,7 +684,7 @@ namespace WindOINV3.DialogEventHandlers
                 case OperationLogTitleColNo.Device:
                     this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[nCol].Text = FillItemTextOfTitle(colID, Convert.ToString(-1), Convert.ToInt32(textSettingCDC.TextIDDevice));
                     break;
-                case OperationLogTitleColNo.ChangedTo:
+                case OperationLogTitleColNo.CHANGED_TO:
                     this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[nCol].Text = FillItemTextOfTitle(colID, Convert.ToString(-1), Convert.ToInt32(textSettingCDC.TextIDChangedTo));
                     break;
             }
@@ -707,14 +707,14 @@ namespace WindOINV3.DialogEventHandlers
                     textSettingCDC.TextIDSamplingTime = 1;
                 }
                 strMessageID = System.Convert.ToString(textSettingCDC.TextIDSamplingTime);
-                SetTitleListItem(strMessageID, OperationLogTitleColNo.SamplingTime);
+                SetTitleListItem(strMessageID, OperationLogTitleColNo.SAMPLING_TIME);
 
                 if (textSettingCDC.TextIDUser == 0)
                 {
                     textSettingCDC.TextIDUser = 1;
                 }
                 strMessageID = System.Convert.ToString(textSettingCDC.TextIDUser);
-                SetTitleListItem(strMessageID, OperationLogTitleColNo.User);
+                SetTitleListItem(strMessageID, OperationLogTitleColNo.USER);
 
                 if (textSettingCDC.TextIDScreenNo == 0)
                 {
@@ -749,7 +749,7 @@ namespace WindOINV3.DialogEventHandlers
                     textSettingCDC.TextIDChangedTo = 1;
                 }
                 strMessageID = System.Convert.ToString(textSettingCDC.TextIDChangedTo);
-                SetTitleListItem(strMessageID, OperationLogTitleColNo.ChangedTo);
+                SetTitleListItem(strMessageID, OperationLogTitleColNo.CHANGED_TO);
             }
             else
             {
@@ -793,11 +793,11 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
                 this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[1].Text =
-                    FillItemTextOfTitle(OperationLogTitleColNo.SamplingTime,
+                    FillItemTextOfTitle(OperationLogTitleColNo.SAMPLING_TIME,
                                         XMLResourceManager.Default.GetMLString("WNV_SAMPLINGTIME_50"),
                                         textSettingCDC.TextIDSamplingTime);
                 this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[2].Text =
-                    FillItemTextOfTitle(OperationLogTitleColNo.User,
+                    FillItemTextOfTitle(OperationLogTitleColNo.USER,
                                         XMLResourceManager.Default.GetMLString("WNV_USERNAME_50"),
                                         textSettingCDC.TextIDUser);
                 this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[3].Text =
@@ -817,7 +817,7 @@ namespace WindOINV3.DialogEventHandlers
                                         XMLResourceManager.Default.GetMLString("WNV_OPLOGDEVICE_50"),
                                         textSettingCDC.TextIDDevice);
                 this.opLogTextSettingDialog.lstTitleList.Items[0].SubItems[7].Text =
-                    FillItemTextOfTitle(OperationLogTitleColNo.ChangedTo,
+                    FillItemTextOfTitle(OperationLogTitleColNo.CHANGED_TO,
                                         XMLResourceManager.Default.GetMLString("WNV_CHANGED_50"),
                                         textSettingCDC.TextIDChangedTo);
 
@@ -1132,11 +1132,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     {
                         item = new ListViewItem(XMLResourceManager.Default.GetMLString("WNV_OPTEXT_50"));
-                        strColName = FillItemTextOfTitle(OperationLogTitleColNo.SamplingTime,
+                        strColName = FillItemTextOfTitle(OperationLogTitleColNo.SAMPLING_TIME,
                                                         XMLResourceManager.Default.GetMLString("WNV_SAMPLINGTIME_50"), -1);
                         item.SubItems.Add(strColName);
 
-                        strColName = FillItemTextOfTitle(OperationLogTitleColNo.User,
+                        strColName = FillItemTextOfTitle(OperationLogTitleColNo.USER,
                                                         XMLResourceManager.Default.GetMLString("WNV_USERNAME_50"), -1);
                         item.SubItems.Add(strColName);
 
@@ -1156,7 +1156,7 @@ namespace WindOINV3.DialogEventHandlers
                                                         XMLResourceManager.Default.GetMLString("WNV_OPLOGDEVICE_50"), -1);
                         item.SubItems.Add(strColName);
 
-                        strColName = FillItemTextOfTitle(OperationLogTitleColNo.ChangedTo,
+                        strColName = FillItemTextOfTitle(OperationLogTitleColNo.CHANGED_TO,
                                                         XMLResourceManager.Default.GetMLString("WNV_CHANGED_50"), -1);
                         item.SubItems.Add(strColName);
                     }
@@ -1247,7 +1247,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 switch (nColumn)
                 {
-                    case OperationLogTitleColNo.SamplingTime:
+                    case OperationLogTitleColNo.SAMPLING_TIME:
                         // The test reads the private snapshot field, but the text shown comes from
                         // textSettingCDC. When chkUseTextManager_CheckedChanged blanks the
                         // snapshot fields before calling this, every column falls back to its
@@ -1256,7 +1256,7 @@ namespace WindOINV3.DialogEventHandlers
                         strOPTextName = (SamplingTime != string.Empty && WNVManager.Default.OperationLogFlag == true)
                                     ? textSettingCDC.SamplingTime : strColumnName;
                         break;
-                    case OperationLogTitleColNo.User:
+                    case OperationLogTitleColNo.USER:
                         strOPTextName = (User != "" && WNVManager.Default.OperationLogFlag == true)
                                     ? textSettingCDC.User : strColumnName;
                         break;
@@ -1276,7 +1276,7 @@ namespace WindOINV3.DialogEventHandlers
                         strOPTextName = (Device != string.Empty && WNVManager.Default.OperationLogFlag == true)
                                     ? textSettingCDC.Device : strColumnName;
                         break;
-                    case OperationLogTitleColNo.ChangedTo:
+                    case OperationLogTitleColNo.CHANGED_TO:
                         strOPTextName = (ChangedTo != string.Empty && WNVManager.Default.OperationLogFlag == true)
                                     ? textSettingCDC.ChangedTo : strColumnName;
                         break;

@@ -193,7 +193,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // This writes SOLID into the live component as soon as the dialog opens, even if the
             // user cancels later.
-            if (fillComponent.SelectedFillPattern == WindOINV3.CDC.ePattern.NONE) //if the component has no pattern, then we need to load a default pattern from the dialog
+            if (fillComponent.SelectedFillPattern == WindOINV3.CDC.ePattern.E_NONE) //if the component has no pattern, then we need to load a default pattern from the dialog
             {
                 fillComponent.SelectedFillPattern = WindOINV3.CDC.ePattern.SOLID;
             }

@@ -267,7 +267,7 @@ namespace WindOINV3.DialogEventHandlers
                 // catch below logs the error and skips the rest of this handler.
                 string selectedTriggerType = this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.SelectedItem.ToString();
                 WindOINV3.CDC.eTriggerType triggerType = this.GetSelectedTriggerType(selectedTriggerType);
-                if (eTriggerType.WhileOn == triggerType || eTriggerType.WhileOff == triggerType)
+                if (eTriggerType.E_WHILE_ON == triggerType || eTriggerType.E_WHILE_OFF == triggerType)
                 {
                     deviceNamevisible = this.triggerConditionPropertiesTabPage.txtDeviceVisible.Text;
                 }
@@ -339,9 +339,9 @@ namespace WindOINV3.DialogEventHandlers
             cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeBIN16));
             cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeUBIN32));
             cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeBIN32));
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeBCD4));
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeBCD8));
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeFloat32));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD4));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD8));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_FLOAT32));
 
             int iDataTypeIndex = this.GetDataTypeIndexFromEnum(cmbDataType, dataType);
             cmbDataType.SelectedIndex = iDataTypeIndex;
@@ -352,9 +352,9 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void PopulateTriggerTypeComboForVisibleCondition()
         {
-            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.AlwaysVisible));
-            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.WhileOn));
-            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.WhileOff));
+            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_ALWAYS_VISIBLE));
+            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_ON));
+            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
             this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
             this.curTriggerSelectionVisible = this.GetVisibleTriggerTypeIndexFromEnum(objTriggerConditionSettingCDC.VisibleTriggerType);
             // Clearing the selection first makes the next assignment a real change.
@@ -389,23 +389,23 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.LECTOR_UNSIGNED_INT:
                 case eEntityType.STRUCTURE:
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.Always));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileOn));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileOff));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
                     break;
                 case eEntityType.UNSIGNED_INT_INPUT:
                 // These entity types offer edge and one-shot choices. Only the multistate lamp
                 // also gets the timer (period) entry.
                 case eEntityType.COMMENT_INPUT:
-                case eEntityType.MULTISTATE_LAMP:
+                case eEntityType.E_MULTISTATE_LAMP:
                 case eEntityType.LAMP_BULB_RECTANGLE:
                 case eEntityType.LECTOR_MULTISTAGE:
                 case eEntityType.MACRO_MODULE:
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.RisingEdge));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.FallingEdge));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.SatisfyingTheCondition));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
-                    if (eEntityType.MULTISTATE_LAMP == initialPartLabelCDC.EntityType)
+                    if (eEntityType.E_MULTISTATE_LAMP == initialPartLabelCDC.EntityType)
                     {
                         this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.Timer));
                     }
@@ -414,8 +414,8 @@ namespace WindOINV3.DialogEventHandlers
                 // The alarm lamps get no "always" entry, so a stored "Always" type finds no match
                 // and falls back to index 0.
                 case eEntityType.ALARM_LAMP_STATIC_CIRCLE:
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileOn));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileOff));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
                     break;
             }
@@ -447,19 +447,19 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.Always:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_ALWAYS_ENABLE_50");
                     break;
-                case eTriggerType.WhileOn:
+                case eTriggerType.E_WHILE_ON:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_ON_50");
                     break;
-                case eTriggerType.WhileOff:
+                case eTriggerType.E_WHILE_OFF:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50");
                     break;
                 case eTriggerType.SatisfyingTheCondition:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50");
                     break;
-                case eTriggerType.RisingEdge:
+                case eTriggerType.E_RISING_EDGE:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50");
                     break;
-                case eTriggerType.FallingEdge:
+                case eTriggerType.E_FALLING_EDGE:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50");
                     break;
                 case eTriggerType.WhileSatisfyingCondition:
@@ -468,7 +468,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.Timer:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_PERIOD_50");
                     break;
-                case eTriggerType.AlwaysVisible:
+                case eTriggerType.E_ALWAYS_VISIBLE:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_ALWAYS_VISIBLE_50");
                     break;
             }
@@ -499,13 +499,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.DataTypeBIN32:
                     strResult = "BIN32(L)";
                     break;
-                case eDataType.DataTypeBCD4:
+                case eDataType.E_DT_BCD4:
                     strResult = "BCD4(B)";
                     break;
-                case eDataType.DataTypeBCD8:
+                case eDataType.E_DT_BCD8:
                     strResult = "BCD8(EB)";
                     break;
-                case eDataType.DataTypeFloat32:
+                case eDataType.E_DT_FLOAT32:
                     strResult = "Float32(F)";
                     break;
             }
@@ -586,11 +586,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_ON_50"))
             {
-                return eTriggerType.WhileOn;
+                return eTriggerType.E_WHILE_ON;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50"))
             {
-                return eTriggerType.WhileOff;
+                return eTriggerType.E_WHILE_OFF;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50"))
             {
@@ -598,11 +598,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
             {
-                return eTriggerType.RisingEdge;
+                return eTriggerType.E_RISING_EDGE;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50"))
             {
-                return eTriggerType.FallingEdge;
+                return eTriggerType.E_FALLING_EDGE;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50"))
             {
@@ -614,7 +614,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_ALWAYS_VISIBLE_50"))
             {
-                return eTriggerType.AlwaysVisible;
+                return eTriggerType.E_ALWAYS_VISIBLE;
             }
             return eTriggerType.NONE;
         }
@@ -645,15 +645,15 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (dataType == "BCD4(B)")
             {
-                return eDataType.DataTypeBCD4;
+                return eDataType.E_DT_BCD4;
             }
             else if (dataType == "BCD8(EB)")
             {
-                return eDataType.DataTypeBCD8;
+                return eDataType.E_DT_BCD8;
             }
             else if (dataType == "Float32(F)")
             {
-                return eDataType.DataTypeFloat32;
+                return eDataType.E_DT_FLOAT32;
             }
             return eDataType.UNKNOWN;
         }
@@ -669,7 +669,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (objTriggerConditionSettingCDC.InputDataType == eDataType.DataTypeUBIN16 || objTriggerConditionSettingCDC.InputDataType == eDataType.UNKNOWN)
                 {
-                    if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.AlwaysVisible)
+                    if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.E_ALWAYS_VISIBLE)
                     {
                         if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.DataTypeUBIN16 || objTriggerConditionSettingCDC.VisibleDataType == eDataType.UNKNOWN)
                         {

@@ -131,11 +131,11 @@ namespace WindOINV3.DialogEventHandlers
                     || entityType == eEntityType.RoundButton
                     || entityType == eEntityType.CustomButton
                     || entityType == eEntityType.MultiButton
-                    || entityType == eEntityType.SelectorSwitch)
+                    || entityType == eEntityType.E_SELECTORSWITCH)
                 {
                     InitOptionTabForButton();
                 }
-                if (newPartLabelCDC.EntityType == eEntityType.MessageDisplay
+                if (newPartLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY
                     || newPartLabelCDC.EntityType == eEntityType.BitLamp
                     || newPartLabelCDC.EntityType == eEntityType.GroupIconSwitch)
                 {
@@ -163,7 +163,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay
                         || newPartLabelCDC.EntityType == eEntityType.NumericalInput
                         || newPartLabelCDC.EntityType == eEntityType.IncrementalSwitch
-                        || newPartLabelCDC.EntityType == eEntityType.MultiStateLamp
+                        || newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP
                         || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                         || newPartLabelCDC.EntityType == eEntityType.TextInput
                         || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
@@ -180,7 +180,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.optionPropertiesTabPage.ipTimeSec.Visible = false;
                         this.optionPropertiesTabPage.lblBitButtonOptionTime.Visible = false;
                         if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay
-                            || newPartLabelCDC.EntityType == eEntityType.MultiStateLamp
+                            || newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP
                             || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                             || newPartLabelCDC.EntityType == eEntityType.TextInput
                             || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
@@ -205,7 +205,7 @@ namespace WindOINV3.DialogEventHandlers
                                 this.optionPropertiesTabPage.chkArithmeticOperation.Location.Y -
                                 this.optionPropertiesTabPage.chkInputArithmatic.Location.Y + this.optionPropertiesTabPage.txtInputArithmatic.Location.Y);
                         }
-                        if (newPartLabelCDC.EntityType == eEntityType.MultiStateLamp)
+                        if (newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP)
                         {
                             this.optionPropertiesTabPage.chkArithmeticOperation.Visible = false;
                             this.optionPropertiesTabPage.textArithmeticOperation.Visible = false;
@@ -234,11 +234,11 @@ namespace WindOINV3.DialogEventHandlers
                     if (newPartLabelCDC.EntityType == eEntityType.WordLamp ||
                         newPartLabelCDC.EntityType == eEntityType.ComplexImage ||
                         newPartLabelCDC.EntityType == eEntityType.TextDisplay ||
-                        newPartLabelCDC.EntityType == eEntityType.MultiStateLamp ||
+                        newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP ||
                         newPartLabelCDC.EntityType == eEntityType.DateDisplay ||
                         newPartLabelCDC.EntityType == eEntityType.TimeDisplay ||
                         newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch ||
-                        newPartLabelCDC.EntityType == eEntityType.Meter)
+                        newPartLabelCDC.EntityType == eEntityType.E_METER)
                     {
                         this.SetOptionTabControlsVisiblityForPilotLamp(false);
                         this.optionPropertiesTabPage.frontLayer.Location = new Point(8, 12);
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetOptionTabData()
         {
-            if (this.newPartLabelCDC.EntityType == eEntityType.MessageDisplay)
+            if (this.newPartLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
             {
                 MessageDisplayCDC messageDisplay = (MessageDisplayCDC)(object)this.newPartLabelCDC;
             }

@@ -474,12 +474,12 @@ namespace WindOINV3.DialogEventHandlers
             this.SetRanges();
             // A mode other than value or device leaves both radio buttons unchecked and skips
             // loading the limits.
-            if (commDataOverStruct.eMinMaxMode == eMinMaxMode.MODE_VALUE)
+            if (commDataOverStruct.eMinMaxMode == eMinMaxMode.E_VALUE_MINMAX)
             {
                 dataOverPropertiesTabPage.rdValue.Checked = true;
                 this.DisplayMinMaxValuesFromCDC();
             }
-            else if (eMinMaxMode.MODE_DEVICE == commDataOverStruct.eMinMaxMode)
+            else if (eMinMaxMode.E_DEVICE_MINMAX == commDataOverStruct.eMinMaxMode)
             {
                 dataOverPropertiesTabPage.rdDevice.Checked = true;
                 this.DisplayMinMaxDevicesFromCDC();
@@ -512,7 +512,7 @@ namespace WindOINV3.DialogEventHandlers
             // values. The report and flash settings below are still written.
             if (dataOverPropertiesTabPage.rdValue.Checked)
             {
-                commdataoverstruct.eMinMaxMode = eMinMaxMode.MODE_VALUE;
+                commdataoverstruct.eMinMaxMode = eMinMaxMode.E_VALUE_MINMAX;
                 if (dataOverPropertiesTabPage.chkMinimum.Checked)
                 {
                     commdataoverstruct.eMin = eCheckState.E_CHECKED;
@@ -560,7 +560,7 @@ namespace WindOINV3.DialogEventHandlers
 
             else if (dataOverPropertiesTabPage.rdDevice.Checked)
             {
-                commdataoverstruct.eMinMaxMode = eMinMaxMode.MODE_DEVICE;
+                commdataoverstruct.eMinMaxMode = eMinMaxMode.E_DEVICE_MINMAX;
                 if (dataOverPropertiesTabPage.chkMinimum.Checked)
                 {
                     commdataoverstruct.eMin = eCheckState.E_CHECKED;

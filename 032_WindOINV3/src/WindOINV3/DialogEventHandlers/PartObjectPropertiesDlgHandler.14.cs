@@ -62,7 +62,7 @@ namespace WindOINV3.DialogEventHandlers
             // Float32 uses free text boxes for the limits, while the other types use up-down
             // controls. Showing the Float32 set resets it to 0 and 100, and the device buttons are
             // hidden while values are shown.
-            if (show && CurrentDataType == eDataType.Float32)
+            if (show && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 dataOverPropertiesTabPage.txtMaximum.Visible = show;
                 dataOverPropertiesTabPage.txtMinimum.Visible = show;
@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
                 dataOverPropertiesTabPage.ipMinimum.Visible = !show;
                 dataOverPropertiesTabPage.ipMaximum.Visible = !show;
             }
-            else if (!show && CurrentDataType == eDataType.Float32)
+            else if (!show && CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 dataOverPropertiesTabPage.txtMaximum.Visible = !show;
                 dataOverPropertiesTabPage.txtMinimum.Visible = !show;
@@ -204,7 +204,7 @@ namespace WindOINV3.DialogEventHandlers
             // checkbox before using the returned value.
             if (checkBox.Checked)
             {
-                if (CurrentDataType == eDataType.Float32)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     strMinMaxValue = textBox.Text;
                 }
@@ -239,7 +239,7 @@ namespace WindOINV3.DialogEventHandlers
                             // symbols through.
                             dMinMaxValue = double.Parse(strMinMaxValue, NumberStyles.Any, CultureInfo.InvariantCulture);
                         }
-                        if (CurrentDataType == eDataType.Float32)
+                        if (CurrentDataType == eDataType.E_DT_FLOAT32)
                         {
                             double minFloat32PosVal = 1.18e-38;
                             double minNegFloat32NegVal = -1.18e-38;
@@ -279,7 +279,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             MessageBox.Show(errorMessage, dialogTitleString, MessageBoxButtons.OK, MessageBoxIcon.Error);
             partObjectPropertiesDialog.tabControl1.SelectedTab = dataOverTbItem;
-            if (CurrentDataType == eDataType.Float32)
+            if (CurrentDataType == eDataType.E_DT_FLOAT32)
             {
                 textBox.Focus();
             }
@@ -439,7 +439,7 @@ namespace WindOINV3.DialogEventHandlers
                         upperLimit = 99999999;
                         break;
                     }
-                case eDataType.Float32:
+                case eDataType.E_DT_FLOAT32:
                     {
                         lowerLimit = -9999999;
                         upperLimit = 99999999;
@@ -495,9 +495,9 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="preDataType"></param>
         protected void SetMinAndMaxValueForDataOverTab(eDataType preDataType)
         {
-            if (CurrentDataType == eDataType.Float32)
+            if (CurrentDataType == eDataType.E_DT_FLOAT32)
             {
-                if (preDataType != eDataType.Float32)
+                if (preDataType != eDataType.E_DT_FLOAT32)
                 {
                     if (dataOverPropertiesTabPage.rdValue.Checked)
                     {
@@ -529,7 +529,7 @@ namespace WindOINV3.DialogEventHandlers
             if (dataOverPropertiesTabPage.rdValue.Checked)
             {
                 dataOverPropertiesTabPage.rdDevice.TabStop = true;
-                if (CurrentDataType == eDataType.Float32)
+                if (CurrentDataType == eDataType.E_DT_FLOAT32)
                 {
                     SetDataOverControlsState(true);
                 }
@@ -554,7 +554,7 @@ namespace WindOINV3.DialogEventHandlers
             long longUpperValue = 0;
             bool isMinParsed = true;
             bool isMaxParsed = true;
-            if (preDataType == eDataType.Float32)
+            if (preDataType == eDataType.E_DT_FLOAT32)
             {
                 // A Float32 text with a fraction, such as "12.5", fails long.TryParse and so leads
                 // to the default 0 and 100. Commas are stripped so that "1,000" still parses.

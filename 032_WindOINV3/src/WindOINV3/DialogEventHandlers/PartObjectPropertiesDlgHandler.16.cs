@@ -145,23 +145,23 @@ namespace WindOINV3.DialogEventHandlers
                 // choosing the display class. Any other entity type leaves it empty, and then no
                 // display member is added.
                 string entityType = string.Empty;
-                if (groupComponentCDC.EntityType == eEntityType.ALARM_LOG_DISPLAY)
+                if (groupComponentCDC.EntityType == eEntityType.E_ALARMLOGDISPLAY)
                 {
                     entityType = "ALARMLOGDISPLAY";
                 }
-                else if (groupComponentCDC.EntityType == eEntityType.ALARM_LIST_DISPLAY)
+                else if (groupComponentCDC.EntityType == eEntityType.E_ALARMLISTDISPLAY)
                 {
                     entityType = "ALARMLISTDISPLAY";
                 }
-                else if (groupComponentCDC.EntityType == eEntityType.VIDEO_DISPLAY)
+                else if (groupComponentCDC.EntityType == eEntityType.E_VIDEODISPLAY)
                 {
                     entityType = "VIDEODISPLAY";
                 }
-                else if (groupComponentCDC.EntityType == eEntityType.DATA_LOG_DISPLAY)
+                else if (groupComponentCDC.EntityType == eEntityType.E_DATALOGDISPLAY)
                 {
                     entityType = "DATALOGDISPLAY";
                 }
-                else if (groupComponentCDC.EntityType == eEntityType.LINE_CHART)
+                else if (groupComponentCDC.EntityType == eEntityType.E_LINECHART)
                 {
                     entityType = "LINECHART";
                 }
@@ -257,23 +257,23 @@ namespace WindOINV3.DialogEventHandlers
             RepresentationManager.Default.SetPartCurrentName(groupEntityType);
             int id = 0;
             string entityType = string.Empty;
-            if (groupEntityType == eEntityType.ALARM_LOG_DISPLAY)
+            if (groupEntityType == eEntityType.E_ALARMLOGDISPLAY)
             {
                 entityType = "ALARMLOGDISPLAY";
             }
-            else if (groupEntityType == eEntityType.ALARM_LIST_DISPLAY)
+            else if (groupEntityType == eEntityType.E_ALARMLISTDISPLAY)
             {
                 entityType = "ALARMLISTDISPLAY";
             }
-            else if (groupEntityType == eEntityType.VIDEO_DISPLAY)
+            else if (groupEntityType == eEntityType.E_VIDEODISPLAY)
             {
                 entityType = "VIDEODISPLAY";
             }
-            else if (groupEntityType == eEntityType.DATA_LOG_DISPLAY)
+            else if (groupEntityType == eEntityType.E_DATALOGDISPLAY)
             {
                 entityType = "DATALOGDISPLAY";
             }
-            else if (groupEntityType == eEntityType.LINE_CHART)
+            else if (groupEntityType == eEntityType.E_LINECHART)
             {
                 entityType = "LINECHART";
             }

@@ -64,9 +64,9 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected virtual void BtnAdvancedBasic_Click()
         {
-            if( newPartLabelCDC.CurrentMode == eCurrentMode.BASIC)
+            if( newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.ADVANCED;                
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;                
                 //Show hidden tabs
                 if (newPartLabelCDC.EntityType != eEntityType.RECTANGLE_COMP)
                 {
@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 }
             }
-            else if( newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED)
+            else if( newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 IsAdvancedPropVisited = true;
                 //If current tab is one of the hidden tab, select Label tab
@@ -114,7 +114,7 @@ namespace WindOINV3.DialogEventHandlers
                         // where their basic page sits and not the registration-text tab.
                         partObjectPropertiesDialog.tabControl1.SelectedTabIndex = 2;
                     }
-                    else if( newPartLabelCDC.EntityType != eEntityType.GROUP )
+                    else if( newPartLabelCDC.EntityType != eEntityType.E_GROUP )
                     {
                         partObjectPropertiesDialog.tabControl1.SelectedTab = registrationTextTbItem;
                     }
@@ -126,7 +126,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Mode is flipped only after the selection has moved, so the tabs hidden below are
                 // never the selected one at the moment they are removed.
-                newPartLabelCDC.CurrentMode = eCurrentMode.BASIC;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 //Hide Basic part Property Tabs
                 if( ((PartImageCDC)newPartLabelCDC).ViewMode != eViewMode.ON )
                 {
@@ -755,13 +755,13 @@ namespace WindOINV3.DialogEventHandlers
                     minLimitForValue = -2147483648;
                     maxLimitForValue = 2147483647;
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     // BCD4 allows down to -999 and BCD8 down to -9999999, one digit fewer than the
                     // positive side, which leaves a digit for the sign.
                     minLimitForValue = -999;
                     maxLimitForValue = 9999;
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     minLimitForValue = -9999999;
                     maxLimitForValue = 99999999;
                     break;
@@ -841,7 +841,7 @@ namespace WindOINV3.DialogEventHandlers
             // type, on-text display string) leave the dialog on its default tab.
             switch (SelectedCol)
             {
-                case ObjectListDisplayItem.ObjectName:
+                case ObjectListDisplayItem.ITEM_NAME:
                     break;
 
                 case ObjectListDisplayItem.ObjectType:

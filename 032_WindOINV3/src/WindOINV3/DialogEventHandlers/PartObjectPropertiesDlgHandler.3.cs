@@ -87,7 +87,7 @@ namespace WindOINV3.DialogEventHandlers
                 viewPropertiesTabPage.rdoStandard.Checked = true;
                 EnableDisableOffOnControls(true);
             }
-            else if (newPartLabelCDC.ImageType == eImageType.Picture)
+            else if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
             {
                 m_OffPictureID = newPartLabelCDC.OFFImageID;
                 m_OnPictureID = newPartLabelCDC.ONImageID;
@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
                 m_ShowDefaultRepresentation = true;
                 viewPropertiesTabPage.rdoPicture.Checked = true;
                 EnableDisableOffOnControls(false);
-                if (initialPartLabelCDC.EntityType == eEntityType.Key_Button)
+                if (initialPartLabelCDC.EntityType == eEntityType.E_KEYBUTTON)
                 {
                     // The checkbox is moved out of its panel onto the page itself. Its location is
                     // shifted by the panel's position so it stays at the same place on screen.
@@ -162,7 +162,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 viewPropertiesTabPage.chkBlink.Enabled = true;
                 EnableDisableOffOnControls(false);
-                if(newPartLabelCDC.EntityType == eEntityType.Key_Button)
+                if(newPartLabelCDC.EntityType == eEntityType.E_KEYBUTTON)
                 {
                     //detach from one panel and attach it to viewpage.
                     //Also setting location to show it on view page
@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
             viewPropertiesTabPage.plateColor.SelectedColor = newPartLabelCDC.PlateColor;
             // Part with slider do not have knob color.
             // Slider color to be set.
-            if (newPartLabelCDC.EntityType == eEntityType.Potentiometer)
+            if (newPartLabelCDC.EntityType == eEntityType.E_POTENTIOMETER)
             {
                 viewPropertiesTabPage.sliderColor.SelectedColor = newPartLabelCDC.SliderColor;
             }
@@ -221,8 +221,8 @@ namespace WindOINV3.DialogEventHandlers
             viewPropertiesTabPage.ipCordX.Value = newPartLabelCDC.ptStart.X;
             viewPropertiesTabPage.ipCordY.Value = newPartLabelCDC.ptStart.Y;
             // Code for mixed objects
-            if (newPartLabelCDC.EntityType != eEntityType.SelectorSwitch &&
-                newPartLabelCDC.EntityType != eEntityType.Potentiometer)
+            if (newPartLabelCDC.EntityType != eEntityType.E_SELECTORSWITCH &&
+                newPartLabelCDC.EntityType != eEntityType.E_POTENTIOMETER)
             {
                 // A coordinate of -1 marks values that differ across the selected objects. The box
                 // is set to 0 and then its text is cleared, so it shows blank instead of a number.
@@ -278,7 +278,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
             // Bar chart set space between two bars
-            if (newPartLabelCDC.EntityType == eEntityType.BarChart)
+            if (newPartLabelCDC.EntityType == eEntityType.E_BARCHART)
             {
                 // This cast assumes every BarChart entity's CDC is a BarChartCDC.
                 viewPropertiesTabPage.ipSpaceBetweenBars.Value = (int)(newPartLabelCDC as BarChartCDC).SpaceBetweenBars;
@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
             RepresentationManager.Default.SetPartCurrentName(newPartLabelCDC.EntityType);
 
             // Image type Picture and None we cannot use representation hence we specify value of 1
-            if (newPartLabelCDC.ImageType == eImageType.Picture ||
+            if (newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE ||
                 newPartLabelCDC.ImageType == eImageType.NoImg)
             {
                 // Starts at 1 by 1, and the helper may raise it for the entity type.
@@ -425,11 +425,11 @@ namespace WindOINV3.DialogEventHandlers
             // Events are subscribed last, so filling the controls does not trigger the change
             // handlers.
             ViewtabpageSubscribeEvents();
-            if (newPartLabelCDC.EntityType == eEntityType.SelectorSwitch)
+            if (newPartLabelCDC.EntityType == eEntityType.E_SELECTORSWITCH)
             {
                 viewPropertiesTabPage.offPatternPicker.SelectedComponent = "SELECTORSWITCH";
             }
-            else if (newPartLabelCDC.EntityType == eEntityType.Potentiometer)
+            else if (newPartLabelCDC.EntityType == eEntityType.E_POTENTIOMETER)
             {
                 viewPropertiesTabPage.offPatternPicker.SelectedComponent = "POTENTIOMETER";
             }

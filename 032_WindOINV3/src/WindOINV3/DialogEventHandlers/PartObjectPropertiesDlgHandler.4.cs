@@ -245,7 +245,7 @@ namespace WindOINV3.DialogEventHandlers
                 viewPropertiesTabPage.btnBrowse.Enabled = true;
                 viewPropertiesTabPage.offGroupPanel.Enabled = true;
                 viewPropertiesTabPage.onGroupPanel.Enabled = true;
-                newPartLabelCDC.ImageType = eImageType.STANDARD;
+                newPartLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
                 // Both states share one standard image ID.
                 newPartLabelCDC.OFFImageID = newPartLabelCDC.ONImageID = m_StandardImageID;
                 // The default representation is applied at most once; the flag is cleared so later
@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Standard meter bases re-enable the scale and range tabs that Picture mode
                 // disables.
-                if ((this.newPartLabelCDC.ImageType == eImageType.STANDARD) && (newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE))
+                if ((this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE) && (newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE))
                 {
                     (this.scaleTabPage).Enabled = true;
                     (this.rangeTabPage).Enabled = true;
@@ -355,7 +355,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     viewPropertiesTabPage.pBoxIcon.Visible = true;
                 }
-                newPartLabelCDC.ImageType = eImageType.PICTURE;
+                newPartLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
                 // The remembered picture IDs are restored so switching away from Picture and back
                 // keeps the chosen pictures.
                 newPartLabelCDC.OFFImageID = m_OffPictureID;
@@ -378,7 +378,7 @@ namespace WindOINV3.DialogEventHandlers
             // Evaluated even when Picture was just unchecked: a meter base whose image type is
             // still PICTURE has its scale ticks and range display switched off and those tabs
             // disabled.
-            if ((newPartLabelCDC.ImageType == eImageType.PICTURE) && newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE)
+            if ((newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE) && newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE)
             {
                 this.scaleTabPage.Enabled = false;
                 this.scaleTabPage.xChkOnShowTicks.Checked = false;
@@ -468,7 +468,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.viewPropertiesTabPage.rdoOff.Checked = true;
                 this.viewPropertiesTabPage.rdoOn.Checked = false;
-                this.ImageRAC.EImage = CDC.eImage.OFF;
+                this.ImageRAC.EImage = CDC.eImage.E_OFF_IMAGE;
                 if (viewPropertiesTabPage.rdoPicture.Checked == true)
                 {
                     this.ImageState = false;
@@ -495,7 +495,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.viewPropertiesTabPage.rdoOn.Checked = true;
                 this.viewPropertiesTabPage.rdoOff.Checked = false;
-                this.ImageRAC.EImage = CDC.eImage.ON;
+                this.ImageRAC.EImage = CDC.eImage.E_ON_IMAGE;
                 if (viewPropertiesTabPage.rdoPicture.Checked == true)
                 {
                     this.ImageState = true;

@@ -154,7 +154,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 // The bit button hides the whole image-type panel. Its slider, plate, off and on
                 // captions are relabelled with button-specific keys.
-                case eEntityType.BIT_BUTTON:
+                case eEntityType.E_BITBUTTON:
                     #region BitButtonPropertySheetHandler show
                     //Not Display Image(chkNotDisplayImage)
                     viewPropertiesTabPage.chkNotDisplayImage.Visible = false;
@@ -189,7 +189,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 // The alarm log display hides plate colour and all on/off and image-type
                 // selection. The slider label is reused as a knob colour caption.
-                case eEntityType.ALARM_LOG_DISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     #region AlarmLoggerDisplayPropertySheetHandler show
                     //Image Type (ImagetypeGroupPanel)
                     viewPropertiesTabPage.ImagetypeGroupPanel.Visible = false;
@@ -234,7 +234,7 @@ namespace WindOINV3.DialogEventHandlers
                     // The selector switch offers Standard and None, but not Picture. It hides the
                     // slider, plate and on-side controls and keeps only the off panel, captioned
                     // as a flange.
-                    case eEntityType.SELECTOR_SWITCH:
+                    case eEntityType.E_SELECTORSWITCH:
                     #region SelectorSwitchPropertysheetHandler show
                     //Image Type (ImagetypeGroupPanel)
                     viewPropertiesTabPage.ImagetypeGroupPanel.Visible = true;

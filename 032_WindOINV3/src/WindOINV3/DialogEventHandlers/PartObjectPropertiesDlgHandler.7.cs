@@ -479,18 +479,18 @@ namespace WindOINV3.DialogEventHandlers
 			eTextAlign textAlign = ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal;
 			switch (textAlign)
 			{
-				case eTextAlign.eTextAlignLeft:
+				case eTextAlign.E_ALIGN_LEFT:
 					this.registrationTextPropertiesTabPage.alignTextHorizontalCmbBx.SelectedIndex = 0;
 					break;
-				case eTextAlign.eTextAlignCenter:
+				case eTextAlign.E_ALIGN_CENTER:
 					{
 						this.registrationTextPropertiesTabPage.alignTextHorizontalCmbBx.SelectedIndex = 1;
 						break;
 					}
-				case eTextAlign.eTextAlignRight:
+				case eTextAlign.E_ALIGN_RIGHT:
 					this.registrationTextPropertiesTabPage.alignTextHorizontalCmbBx.SelectedIndex = 2;
 					break;
-				case eTextAlign.eTextAlignCenterLeft:
+				case eTextAlign.E_ALIGN_CENTER_LEFT:
 					// When the text manager is on, the center-left entry is not in the list, so
 					// center-left is shown as center.
 					if (this.registrationTextPropertiesTabPage.useTextManagerChkBx.Checked)
@@ -503,7 +503,7 @@ namespace WindOINV3.DialogEventHandlers
 					}
 					break;
 				// Right-left has no entry of its own and is shown as center.
-				case eTextAlign.eTextAlignRightLeft:
+				case eTextAlign.E_ALIGN_RIGHT_LEFT:
 					this.registrationTextPropertiesTabPage.alignTextHorizontalCmbBx.SelectedIndex = 1;
 					break;
 				default:
@@ -606,7 +606,7 @@ namespace WindOINV3.DialogEventHandlers
 			// Center-left, or a mixed group where center-left was chosen, fixes the vertical combo
 			// to one disabled entry. In the mixed case nothing is selected in it. The flag is
 			// cleared so the next call uses the normal path.
-			if (((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal == eTextAlign.eTextAlignCenterLeft || ((((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal == eTextAlign.eNoAlignment) && this.isCenterLeftselected))
+			if (((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT || ((((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal == eTextAlign.eNoAlignment) && this.isCenterLeftselected))
 			{
 				this.registrationTextPropertiesTabPage.alignTextVerticalCmbBx.Items.Clear();
 				string mLString = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_ALIGN_TEXT_VERTICAL_CENTER_TOP_50");
@@ -632,12 +632,12 @@ namespace WindOINV3.DialogEventHandlers
 				// and no alignment clears the selection.
 				if (textAlign != eTextAlign.eNoAlignment)
 				{
-					if (textAlign == eTextAlign.eTextAlignTop)
+					if (textAlign == eTextAlign.E_ALIGN_TOP)
 					{
 						this.registrationTextPropertiesTabPage.alignTextVerticalCmbBx.SelectedIndex = 0;
 						return;
 					}
-					if (textAlign != eTextAlign.eTextAlignBottom)
+					if (textAlign != eTextAlign.E_ALIGN_BOTTOM)
 					{
 						this.registrationTextPropertiesTabPage.alignTextVerticalCmbBx.SelectedIndex = 1;
 						return;

@@ -428,7 +428,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Message display parts get no trigger condition tab, so the page is null for them and
             // must not be refreshed.
-            if (newPartLabelCDC.EntityType != eEntityType.messagedisplay)
+            if (newPartLabelCDC.EntityType != eEntityType.E_MESSAGEDISPLAY)
             {
                 triggerConditionPropertiesTabPage.Refresh();
             }
@@ -503,7 +503,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void AddTriggerConditionTabToPropertiesDlg()
         {
-            if (newPartLabelCDC.EntityType != eEntityType.messagedisplay)
+            if (newPartLabelCDC.EntityType != eEntityType.E_MESSAGEDISPLAY)
             {
                 triggerConditionPropertiesTabPage = new CommonTriggerConditionPropertiesTabPage();
 

@@ -624,7 +624,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BOOL;
                     break;
                 case (1):
-                    dataType = eDataType.WORD;
+                    dataType = eDataType.E_DT_WORD;
                     break;
                 case (2):
                     dataType = eDataType.INT32;
@@ -639,7 +639,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BYTE;
                     break;
                 case (6):
-                    dataType = eDataType.STRING;
+                    dataType = eDataType.E_DT_STRING;
                     break;
             }
         }

@@ -143,11 +143,11 @@ namespace WindOINV3.DialogEventHandlers
             dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN32(L)", MaxValue = 2147483647, MinValue = -2147483648, DataType = eDataType.BIN32 });
             // For BCD4 the minimum is -999 and the maximum is 9999. A negative value keeps one
             // digit less than a positive one. BCD8 follows the same rule: -9999999 to 99999999.
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BCD4(B)", MaxValue = 9999, MinValue = -999, DataType = eDataType.BCD4 });
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BCD8(EB)", MaxValue = 99999999, MinValue = -9999999, DataType = eDataType.BCD8 });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BCD4(B)", MaxValue = 9999, MinValue = -999, DataType = eDataType.E_DT_BCD4 });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BCD8(EB)", MaxValue = 99999999, MinValue = -9999999, DataType = eDataType.E_DT_BCD8 });
             // Float32 has no MinValue or MaxValue. SetMinMaxValue skips it, and its range is
             // checked as text by ValidateFloatValue instead.
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "Float32(F)", DataType = eDataType.Float32 });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "Float32(F)", DataType = eDataType.E_DT_FLOAT32 });
         }
         #endregion
 
@@ -171,11 +171,11 @@ namespace WindOINV3.DialogEventHandlers
             dynamicRotationDialog.chkUseCustomSettings.Checked = (dynamicCDC_LocalCopy.UseCustomSettings == eCheckState.E_CHECKED);
 
             //value range
-            if (dynamicCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.Value)
+            if (dynamicCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.E_VALUE_MINMAX)
             {
                 dynamicRotationDialog.rdValueValue.Checked = true;
 
-                if (dynamicCDC_LocalCopy.DataType == eDataType.Float32)
+                if (dynamicCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                 {
                     // The stored raw text uses the invariant culture, so a later Int64.TryParse
                     // reads it the same way on any locale.
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
             isValueDeviceChecked = dynamicRotationDialog.rdValueDevice.Checked;
 
             //value angle
-            if (dynamicCDC_LocalCopy.AngleRangeMethod == eMinMaxMode.Value)
+            if (dynamicCDC_LocalCopy.AngleRangeMethod == eMinMaxMode.E_VALUE_MINMAX)
             {
                 dynamicRotationDialog.rdAngleValue.Checked = true;
                 dynamicRotationDialog.integerInputStart.Value = dynamicCDC_LocalCopy.AngleRangeStart;
@@ -234,7 +234,7 @@ namespace WindOINV3.DialogEventHandlers
             isAngleDeviceChecked = dynamicRotationDialog.rdAngleDevice.Checked;
 
             //value center
-            if (dynamicCDC_LocalCopy.CenterPointMethod == eMinMaxMode.Value)
+            if (dynamicCDC_LocalCopy.CenterPointMethod == eMinMaxMode.E_VALUE_MINMAX)
             {
                 dynamicRotationDialog.rdCenterPtValue.Checked = true;
                 dynamicRotationDialog.integerInputX.Value = dynamicCDC_LocalCopy.CenterPtX;
@@ -267,7 +267,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // For Float32 the integer controls keep whatever bounds they had, because they are
             // hidden while Float32 is selected.
-            if (dataTypeList[dataTypeIndex].DataType != eDataType.Float32)
+            if (dataTypeList[dataTypeIndex].DataType != eDataType.E_DT_FLOAT32)
             {
                 // Minimum and maximum are set on both controls alike, so min and max share one
                 // range. For example, BIN16 gives -32768 to 32767 for each.
@@ -294,7 +294,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // SelectedIndex must be valid here. This method runs after the combo box is filled
                 // and an item is selected.
-                bool isFloatType = dataTypeList[dynamicRotationDialog.cmbDataType.SelectedIndex].DataType == eDataType.Float32;
+                bool isFloatType = dataTypeList[dynamicRotationDialog.cmbDataType.SelectedIndex].DataType == eDataType.E_DT_FLOAT32;
 
                 // The text boxes serve two uses: Float32 numbers in value mode and device
                 // addresses in device mode. The integer inputs are shown only for integer types in
@@ -478,13 +478,13 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (dynamicRotationDialog.rdValueValue.Checked)
                 {
-                    if (dataTypeList[index].DataType == eDataType.Float32)
+                    if (dataTypeList[index].DataType == eDataType.E_DT_FLOAT32)
                     {
                         // Going from an integer type to Float32 copies the integer values as text.
                         // That copy fires TxtValueMax_TextChanged, which updates floatMinValue and
                         // floatMaxValue. Float32 to Float32 cannot happen here, because the index
                         // changed.
-                        if (preDataType != eDataType.Float32)
+                        if (preDataType != eDataType.E_DT_FLOAT32)
                         {
                             dynamicRotationDialog.txtValueMin.Text = dynamicRotationDialog.intInputValueMin.Value.ToString(CultureInfo.InvariantCulture);
                             dynamicRotationDialog.txtValueMax.Text = dynamicRotationDialog.integerInputValueMax.Value.ToString(CultureInfo.InvariantCulture);
@@ -500,7 +500,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         // Leaving Float32, the raw float text is parsed as an integer. "1,000"
                         // becomes 1000, but "12.5" fails, and the range falls back to 0 to 360.
-                        if (preDataType == eDataType.Float32)
+                        if (preDataType == eDataType.E_DT_FLOAT32)
                         {
                             isMinGetFromResult = Int64.TryParse(RemoveComma(floatMinValue), out minValue);
                             isMaxGetFromResult = Int64.TryParse(RemoveComma(floatMaxValue), out maxValue);
@@ -575,7 +575,7 @@ namespace WindOINV3.DialogEventHandlers
                     // the state from before this change.
                     if (isValueDeviceChecked)
                     {
-                        if (((DataTypeCDCForPictureDisplay)(dynamicRotationDialog.cmbDataType.SelectedItem)).DataType == eDataType.Float32)
+                        if (((DataTypeCDCForPictureDisplay)(dynamicRotationDialog.cmbDataType.SelectedItem)).DataType == eDataType.E_DT_FLOAT32)
                         {
                             // Float32 defaults go into the text boxes, which now hold numbers
                             // again instead of device addresses.
@@ -747,7 +747,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Only Float32 value mode formats the text. In device mode the box holds an
                 // address and is left alone.
-                if (((DataTypeCDCForPictureDisplay)(dynamicRotationDialog.cmbDataType.SelectedItem)).DataType == eDataType.Float32 && dynamicRotationDialog.rdValueValue.Checked)
+                if (((DataTypeCDCForPictureDisplay)(dynamicRotationDialog.cmbDataType.SelectedItem)).DataType == eDataType.E_DT_FLOAT32 && dynamicRotationDialog.rdValueValue.Checked)
                 {
                     // A valid number is shown in display format. Empty text becomes 0. Other
                     // invalid text stays as typed, for ValidateRangeOfValue to report on OK.
@@ -954,8 +954,8 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         if (dynamicRotationDialog.rdValueValue.Checked)
                         {
-                            dynamicCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.Value;
-                            if (dynamicCDC_LocalCopy.DataType == eDataType.Float32)
+                            dynamicCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.E_VALUE_MINMAX;
+                            if (dynamicCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                             {
                                 // The text has passed ValidateFloatValue already, and it is read
                                 // with the invariant culture as it was parsed there.
@@ -995,7 +995,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            dynamicCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.Device;
+                            dynamicCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.E_DEVICE_MINMAX;
                             dynamicCDC_LocalCopy.ValueRangeMinDeviceName = NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(
                             dynamicRotationDialog.txtValueMin.Text, "WORD_R_RW", false, false);
 
@@ -1012,7 +1012,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (dynamicRotationDialog.rdAngleValue.Checked)
                         {
-                            dynamicCDC_LocalCopy.AngleRangeMethod = eMinMaxMode.Value;
+                            dynamicCDC_LocalCopy.AngleRangeMethod = eMinMaxMode.E_VALUE_MINMAX;
                             dynamicCDC_LocalCopy.AngleRangeStart = (int)dynamicRotationDialog.integerInputStart.Value;
                             dynamicCDC_LocalCopy.AngleRangeEnd = (int)dynamicRotationDialog.integerInputEnd.Value;
                             dynamicCDC_LocalCopy.AngleRangeStartDeviceName = string.Empty;
@@ -1020,7 +1020,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            dynamicCDC_LocalCopy.AngleRangeMethod = eMinMaxMode.Device;
+                            dynamicCDC_LocalCopy.AngleRangeMethod = eMinMaxMode.E_DEVICE_MINMAX;
                             dynamicCDC_LocalCopy.AngleRangeStartDeviceName = NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(
                             dynamicRotationDialog.txtAngleStart.Text, "WORD_R_RW", false, false);
 
@@ -1033,7 +1033,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (dynamicRotationDialog.rdCenterPtValue.Checked)
                         {
-                            dynamicCDC_LocalCopy.CenterPointMethod = eMinMaxMode.Value;
+                            dynamicCDC_LocalCopy.CenterPointMethod = eMinMaxMode.E_VALUE_MINMAX;
                             dynamicCDC_LocalCopy.CenterPtX = (int)dynamicRotationDialog.integerInputX.Value;
                             dynamicCDC_LocalCopy.CenterPtY = (int)dynamicRotationDialog.integerInputY.Value;
                             dynamicCDC_LocalCopy.CenterPtXDeviceName = string.Empty;
@@ -1041,7 +1041,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            dynamicCDC_LocalCopy.CenterPointMethod = eMinMaxMode.Device;
+                            dynamicCDC_LocalCopy.CenterPointMethod = eMinMaxMode.E_DEVICE_MINMAX;
                             dynamicCDC_LocalCopy.CenterPtXDeviceName = NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(
                             dynamicRotationDialog.txtCenterX.Text, "WORD_R_RW", false, false);
 
@@ -1056,9 +1056,9 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // Without custom settings only value max comes from the dialog. Value min,
                         // the angle (0 to 360) and the centre (0, 0) are saved as fixed defaults.
-                        dynamicCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.Value;
+                        dynamicCDC_LocalCopy.ValueRangeMethod = eMinMaxMode.E_VALUE_MINMAX;
 
-                        if (dynamicCDC_LocalCopy.DataType == eDataType.Float32)
+                        if (dynamicCDC_LocalCopy.DataType == eDataType.E_DT_FLOAT32)
                         {
                             dynamicCDC_LocalCopy.ValueRangeMinF = 0;
                             // Value mode was forced by ShowMaskControls, so this text has passed
@@ -1091,13 +1091,13 @@ namespace WindOINV3.DialogEventHandlers
                         dynamicCDC_LocalCopy.ValueRangeMinDeviceName = string.Empty;
                         dynamicCDC_LocalCopy.ValueRangeMaxDeviceName = string.Empty;
 
-                        dynamicCDC_LocalCopy.AngleRangeMethod = eMinMaxMode.Value;
+                        dynamicCDC_LocalCopy.AngleRangeMethod = eMinMaxMode.E_VALUE_MINMAX;
                         dynamicCDC_LocalCopy.AngleRangeStart = 0;
                         dynamicCDC_LocalCopy.AngleRangeEnd = 360;
                         dynamicCDC_LocalCopy.AngleRangeStartDeviceName = string.Empty;
                         dynamicCDC_LocalCopy.AngleRangeEndDeviceName = string.Empty;
 
-                        dynamicCDC_LocalCopy.CenterPointMethod = eMinMaxMode.Value;
+                        dynamicCDC_LocalCopy.CenterPointMethod = eMinMaxMode.E_VALUE_MINMAX;
                         dynamicCDC_LocalCopy.CenterPtX = 0;
                         dynamicCDC_LocalCopy.CenterPtY = 0;
                         dynamicCDC_LocalCopy.CenterPtXDeviceName = string.Empty;
@@ -1233,7 +1233,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // These four types take two words of the device, so the address must have room for
             // two.
-            if (dataType == eDataType.UBIN32 || dataType == eDataType.BIN32 || dataType == eDataType.BCD8 || dataType == eDataType.Float32)
+            if (dataType == eDataType.UBIN32 || dataType == eDataType.BIN32 || dataType == eDataType.E_DT_BCD8 || dataType == eDataType.E_DT_FLOAT32)
             {
                 is32bitDevice = true;
             }
@@ -1320,7 +1320,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // For Float32, value min is checked only with custom settings. Otherwise min is
                 // saved as 0 and its text is not used.
-                if (dataType == eDataType.Float32)
+                if (dataType == eDataType.E_DT_FLOAT32)
                 {
                     if (dynamicRotationDialog.chkUseCustomSettings.Checked && !ValidateFloatValue(dynamicRotationDialog.txtValueMin.Text))
                     {
@@ -1353,7 +1353,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (result && dynamicRotationDialog.chkUseCustomSettings.Checked && minValue >= maxValue)
                 {
                     errorStr = XMLResourceManager.Default.GetMLString("WNV_DYNAMIC_ROTATION_ERROR5_50");
-                    if (dataType == eDataType.Float32)
+                    if (dataType == eDataType.E_DT_FLOAT32)
                     {
                         dynamicRotationDialog.txtValueMin.Focus();
                     }

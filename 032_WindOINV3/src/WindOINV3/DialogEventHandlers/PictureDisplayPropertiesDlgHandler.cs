@@ -144,7 +144,7 @@ namespace WindOINV3.DialogEventHandlers {
             InitOptionTab();
             
             // The option tab appears only in Advanced mode.
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.Basic)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 this.partObjectPropertiesDialog.tabControl1.Tabs.Remove(optionTbItem);
 
             MultiLanguage.Default.UpdateControlText(this.optionTbCtrlPanel);
@@ -189,13 +189,13 @@ namespace WindOINV3.DialogEventHandlers {
             pictureDisplayGeneralTabPage.partNameTxtBx.Text = pictureDisplayCDC_LocalCopy.PartName;
             // Any method other than Value or FixedPeriod shows as Bit.
             switch (pictureDisplayCDC_LocalCopy.SwitchingMethod) {
-                case eSwitchingMethod.Value:
+                case eSwitchingMethod.E_VALUE:
                     pictureDisplayGeneralTabPage.switchingMethodValueRb.Checked = true;
                     break;
-                case eSwitchingMethod.FixedPeriod:
+                case eSwitchingMethod.E_FIXED_PERIOD_SWITCHING_METHOD:
                     pictureDisplayGeneralTabPage.switchingMethodFixedPeriodRb.Checked = true;
                     break;
-                case eSwitchingMethod.Bit:
+                case eSwitchingMethod.E_BIT:
                 default:
                     pictureDisplayGeneralTabPage.switchingMethodBitRb.Checked = true;
                     break;
@@ -214,12 +214,12 @@ namespace WindOINV3.DialogEventHandlers {
             pictureDisplayGeneralTabPage.btnEdit.Enabled = pictureDisplayGeneralTabPage.chkDynamicRotation.Checked;
             // By default in basic mode
             if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.MAX)
-                pictureDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                pictureDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             SetCurrentModeOnUI();
         }
 
         private void SetCurrentModeOnUI() {
-            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic) {
+            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) {
                 //setting text for adavanced button
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 
@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers {
                 pictureDisplayGeneralTabPage.dynamicSizeGroupPanel.Visible = false;
                 pictureDisplayGeneralTabPage.dynamicSizeChkBx.Visible = false;
             }
-            else if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced) {
+            else if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE) {
                 //setting text for basic button
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 
@@ -336,7 +336,7 @@ namespace WindOINV3.DialogEventHandlers {
         private bool ValidationsForAdvancedAndBasicMode() {
             bool retVal = true;
             // Checking for mode change.
-            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic) {
+            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) {
                 // Confirming wipes the dynamic position, dynamic size, trigger condition and
                 // option settings back to defaults. Cancel returns false and the save is aborted.
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK) {
@@ -377,7 +377,7 @@ namespace WindOINV3.DialogEventHandlers {
             }
             // Dynamic position, size and rotation devices are required only in Advanced mode,
             // where their controls are visible.
-            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced) {
+            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE) {
                 if (pictureDisplayGeneralTabPage.dynamicPositionChkBx.Checked) {
                     // Checking empty device
                     if (!ValidationForDeviceEmpty(pictureDisplayGeneralTabPage.dynamicPointXPositionDeviceTxtBx)
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers {
                     }
                     // Range and center devices are required only when that setting is driven by a
                     // device rather than fixed values.
-                    if (pictureDisplayCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.Device) {
+                    if (pictureDisplayCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX) {
                         if (!ValidationForDeviceEmpty(null, pictureDisplayCDC_LocalCopy.ValueRangeMinDeviceName)) {
                             return false;
                         }
@@ -416,7 +416,7 @@ namespace WindOINV3.DialogEventHandlers {
                             return false;
                         }
                     }
-                    if (pictureDisplayCDC_LocalCopy.AngleRangeMethod == eMinMaxMode.Device) {
+                    if (pictureDisplayCDC_LocalCopy.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX) {
                         if (!ValidationForDeviceEmpty(null, pictureDisplayCDC_LocalCopy.AngleRangeStartDeviceName)) {
                             return false;
                         }
@@ -424,7 +424,7 @@ namespace WindOINV3.DialogEventHandlers {
                             return false;
                         }
                     }
-                    if (pictureDisplayCDC_LocalCopy.CenterPointMethod == eMinMaxMode.Device) {
+                    if (pictureDisplayCDC_LocalCopy.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX) {
                         if (!ValidationForDeviceEmpty(null, pictureDisplayCDC_LocalCopy.CenterPtXDeviceName)) {
                             return false;
                         }
@@ -499,7 +499,7 @@ namespace WindOINV3.DialogEventHandlers {
             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayGeneralTabPage.switchingMethodTriggerDeviceTxtBx.Text);
             // Devices on Advanced-only settings are registered only in Advanced mode and only for
             // the options that are turned on, matching the checks on OK.
-            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced) {
+            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE) {
                 if (pictureDisplayGeneralTabPage.dynamicPositionChkBx.Checked) {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayGeneralTabPage.dynamicPointXPositionDeviceTxtBx.Text);
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayGeneralTabPage.dynamicPointYPositionDeviceTxtBx.Text);
@@ -510,15 +510,15 @@ namespace WindOINV3.DialogEventHandlers {
                 }
                 if (pictureDisplayGeneralTabPage.chkDynamicRotation.Checked) {
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.SourceDeviceName);
-                    if (pictureDisplayCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.Device) {
+                    if (pictureDisplayCDC_LocalCopy.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX) {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.ValueRangeMinDeviceName);
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.ValueRangeMaxDeviceName);
                     }
-                    if (pictureDisplayCDC_LocalCopy.AngleRangeMethod == eMinMaxMode.Device) {
+                    if (pictureDisplayCDC_LocalCopy.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX) {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.AngleRangeStartDeviceName);
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.AngleRangeEndDeviceName);
                     }
-                    if (pictureDisplayCDC_LocalCopy.CenterPointMethod == eMinMaxMode.Device) {
+                    if (pictureDisplayCDC_LocalCopy.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX) {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.CenterPtXDeviceName);
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(pictureDisplayCDC_LocalCopy.CenterPtYDeviceName);
                     }
@@ -623,8 +623,8 @@ namespace WindOINV3.DialogEventHandlers {
         }
 
         private void BtnAdvancedBasic_Click(object sender, EventArgs e) {
-            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Basic) {
-                pictureDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.Advanced;
+            if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) {
+                pictureDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 // The comment tab is removed and added back so it stays the last tab after the
                 // trigger condition and option tabs are added.
                 partObjectPropertiesDialog.tabControl1.Tabs.Remove(commentTbItem);
@@ -637,13 +637,13 @@ namespace WindOINV3.DialogEventHandlers {
 
                 partObjectPropertiesDialog.tabControl1.Tabs.Add(commentTbItem);
             }
-            else if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced) {
+            else if (pictureDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE) {
                 // Move off a tab before it is removed, so the selection is never left on a tab
                 // that is no longer in the control.
                 if (partObjectPropertiesDialog.tabControl1.SelectedTab == triggerConditionTbItem || partObjectPropertiesDialog.tabControl1.SelectedTab == optionTbItem) {
                     partObjectPropertiesDialog.tabControl1.SelectedTab = viewTbItem;
                 }
-                pictureDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                pictureDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // This marks that Advanced settings may need resetting, which triggers the
                 // confirmation on OK.
                 IsAdvancedPropVisited = true;
@@ -661,11 +661,11 @@ namespace WindOINV3.DialogEventHandlers {
 
         private void SwitchingMethodCheckedChanged(object sender, EventArgs e) {
             if (pictureDisplayGeneralTabPage.switchingMethodFixedPeriodRb.Checked)
-                pictureDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.FixedPeriod;
+                pictureDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_FIXED_PERIOD_SWITCHING_METHOD;
             else if (pictureDisplayGeneralTabPage.switchingMethodValueRb.Checked)
-                pictureDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.Value;
+                pictureDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_VALUE;
             else
-                pictureDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.Bit;
+                pictureDisplayCDC_LocalCopy.SwitchingMethod = eSwitchingMethod.E_BIT;
             // Switching methods also rebuilds the slot list, because Bit uses 16 rows and the
             // others use 200.
             EnableDisableSwitchingMethodFixedPeriod(pictureDisplayGeneralTabPage.switchingMethodFixedPeriodRb.Checked);
@@ -866,7 +866,7 @@ namespace WindOINV3.DialogEventHandlers {
         }
 
         private void SetSettingPictures() {
-            if (pictureDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.Bit)
+            if (pictureDisplayCDC_LocalCopy.SwitchingMethod == eSwitchingMethod.E_BIT)
                 currentSettingsRowCount = 16;
             else
                 currentSettingsRowCount = 200;

@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Options are checked again only if the Advanced tab was visited and then left, or
                 // if the part was saved in Advanced mode and is now Basic; in both cases the user
                 // confirms that the advanced settings return to default.
-                if (IsAdvancedPropVisited || (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic && pieChartCDC_Original.CurrentMode == eCurrentMode.Advanced))
+                if (IsAdvancedPropVisited || (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE && pieChartCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
                 {
                     isValidSettings = ValidationsForAdvancedAndBasicMode();
                 }
@@ -565,18 +565,18 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 2:
                     {
-                        pieChartCDC_LocalCopy.DataType = eDataType.Float32;
+                        pieChartCDC_LocalCopy.DataType = eDataType.E_DT_FLOAT32;
                         break;
                     }
 
                 case 3:
                     {
-                        pieChartCDC_LocalCopy.DataType = eDataType.BCD4;
+                        pieChartCDC_LocalCopy.DataType = eDataType.E_DT_BCD4;
                         break;
                     }
                 case 4:
                     {
-                        pieChartCDC_LocalCopy.DataType = eDataType.BCD8;
+                        pieChartCDC_LocalCopy.DataType = eDataType.E_DT_BCD8;
                         break;
                     }
             }
@@ -603,9 +603,9 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e"></param>
         protected void BtnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.Basic)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.Advanced;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(optionTbItem))
                 {
                     // The Option tab goes back in at position 2, after the General and View tabs.
@@ -615,12 +615,12 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 }
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.Advanced)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // Switching back to Basic marks the advanced settings as visited, so OK asks
                 // whether to reset them.
                 IsAdvancedPropVisited = true;
-                newPartLabelCDC.CurrentMode = eCurrentMode.Basic;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Count > 1)
                 {
                     if (optionTbItem != null)
@@ -670,7 +670,7 @@ namespace WindOINV3.DialogEventHandlers
             // one of its two captions.
             if ((int)pieChartCDC_LocalCopy.CurrentMode == -1)
             {
-                pieChartCDC_LocalCopy.CurrentMode = eCurrentMode.Basic;
+                pieChartCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             SetCurrentModeOnUI();
             InitChartTypeComboBox();
@@ -738,17 +738,17 @@ namespace WindOINV3.DialogEventHandlers
                         pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 1;
                         break;
                     }
-                case eDataType.Float32:
+                case eDataType.E_DT_FLOAT32:
                     {
                         pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 2;
                         break;
                     }
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     {
                         pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 3;
                         break;
                     }
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     {
                         pieChartPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 4;
                         break;
@@ -758,11 +758,11 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetCurrentModeOnUI()
         {
-            if (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
             }
-            else if (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }
@@ -1039,7 +1039,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool isValidSettings = true;
-            if (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pieChartCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // Cancel keeps the dialog open; OK resets the option settings and clears the
                 // visited mark so the question is not asked again.

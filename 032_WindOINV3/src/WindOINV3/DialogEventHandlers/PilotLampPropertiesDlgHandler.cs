@@ -44,7 +44,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC is the same object as the local copy, not a clone. Edits made
             // through either reference are seen by the other.
             newPartLabelCDC = pilotLampCDC_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.PilotLamp;
+            newPartLabelCDC.EntityType = eEntityType.E_PILOTLAMP;
             Init();
         }
 
@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
                 UpdateTextBoxValues(pilotLampPropertiesGeneralTabPage.txtFlashTriggerDevice, pilotLampCDC_LocalCopy.SReferenceOrTriggerDevice);
             }
 
-            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValid = true;
             // In Basic mode, settings made in advanced mode are reset to their defaults. This
             // happens only if the user confirms; Cancel stops the save.
-            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 DialogResult result = MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString,
                                                             MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -477,12 +477,12 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 this.viewPropertiesTabPage.chkNotDisplayImage.Visible = false;
             }
-            else if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 this.viewPropertiesTabPage.chkNotDisplayImage.Visible = true;

@@ -289,33 +289,33 @@ namespace WindOINV3.DialogEventHandlers
                 // operation-count thresholds, depending on the display option. So the value is
                 // routed by eDisplayOption.
                 case (int)ePMSListViewColumn.PMS_COLUMN_OT_THRESHOLD_LEVEL1:
-                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                     {
                         // UInt32.Parse throws on empty or non-numeric text. This handler has no
                         // catch.
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OTThresholdValueLvl1 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
-                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OCThresholdValueLvl1 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
                     break;
                 case (int)ePMSListViewColumn.PMS_COLUMN_OT_THRESHOLD_LEVEL2:
-                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OTThresholdValueLvl2 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
-                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OCThresholdValueLvl2 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
                     break;
                 case (int)ePMSListViewColumn.PMS_COLUMN_OT_THRESHOLD_LEVEL3:
-                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OTThresholdValueLvl3 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
-                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OCThresholdValueLvl3 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
@@ -1022,12 +1022,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1045,11 +1045,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSReportDeviceLvl3(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl3;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl3;
             }
@@ -1072,12 +1072,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1095,11 +1095,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSReportDeviceLvl2(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string DeviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 DeviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl2;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 DeviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl2;
             }
@@ -1121,12 +1121,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1143,11 +1143,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSReportDeviceLvl1(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl1;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl1;
             }
@@ -1170,12 +1170,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1192,11 +1192,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSThresholdlevl3(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl3;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl3;
             }
@@ -1219,12 +1219,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1248,12 +1248,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1277,12 +1277,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTTimeDataStoringDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCCountDataStoringDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1322,11 +1322,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSThresholdlevl2(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl2;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl2;
             }
@@ -1342,11 +1342,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSThreshold(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl1;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl1;
             }
@@ -1362,11 +1362,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSOperation(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTTimeDataStoringDevice;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCCountDataStoringDevice;
             }
@@ -1399,13 +1399,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The columns are rebuilt before eDisplayOption changes. PopulateGridData then
                     // fills rows for the new option.
-                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.OPERATION_COUNT);
-                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.OPERATION_COUNT;
+                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.E_OPERATION_COUNT);
+                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.E_OPERATION_COUNT;
                 }
                 else if (PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("WNV_PM_OP_TIME_50"))
                 {
-                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.OPERATING_TIME);
-                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.OPERATING_TIME;
+                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.E_OPERATING_TIME);
+                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.E_OPERATING_TIME;
                 }
                 else if (PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("WNV_PM_OP_OC_50"))
                 {
@@ -1833,11 +1833,11 @@ namespace WindOINV3.DialogEventHandlers
             // compares against it to decide whether rows are added or removed.
             value = pPreventiveMaintananceCDC.Number;
             FillComboDisplayOption();
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME)
             {
                 PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem = XMLResourceManager.Default.GetMLString("WNV_PM_OP_TIME_50");
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem = XMLResourceManager.Default.GetMLString("WNV_PM_OP_COUNT_50");
             }
@@ -1958,12 +1958,12 @@ namespace WindOINV3.DialogEventHandlers
             PreventiveMaintenanceSettingsDialog.listViewSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_PM_MONITOR_DEVICE_50"));
             PreventiveMaintenanceSettingsDialog.listViewSettings.Columns[1].Width = 110;
             //Operatating time data store
-            if (aDisplayOption == eDisplay.OPERATING_TIME)
+            if (aDisplayOption == eDisplay.E_OPERATING_TIME)
             {
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_PM_OPT_TIME_DATA_STORE_50"));
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns[2].Width = 160;
             }
-            else if (aDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (aDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_PM_OPC_TIME_DATA_STORE_50"));
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns[2].Width = 160;
@@ -2177,10 +2177,10 @@ namespace WindOINV3.DialogEventHandlers
                         listViewItem.SubItems.Add(NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(pPreventiveMaintananceCDC.PreventiveMaintananceArray[i].StringMonitoringDevice, true));//Monitoring Device(wTMonDev)
                         switch (pPreventiveMaintananceCDC.eDisplayOption)
                         {
-                            case eDisplay.OPERATING_TIME:
+                            case eDisplay.E_OPERATING_TIME:
                                 PopulateGridDataForOperatingTime(i, listViewItem, true);
                                 break;
-                            case eDisplay.OPERATION_COUNT:
+                            case eDisplay.E_OPERATION_COUNT:
                                 PopulateGridDataForOperationCount(i, listViewItem);
                                 break;
                             case eDisplay.OPERATING_TIME_AND_COUNT:
@@ -2290,10 +2290,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (pPreventiveMaintananceCDC.eDisplayOption)
             {
-                case eDisplay.OPERATING_TIME:
+                case eDisplay.E_OPERATING_TIME:
                     InitializeGridForForOperatingTimeOrOperationCount(pPreventiveMaintananceCDC.eDisplayOption);
                     break;
-                case eDisplay.OPERATION_COUNT:
+                case eDisplay.E_OPERATION_COUNT:
                     InitializeGridForForOperatingTimeOrOperationCount(pPreventiveMaintananceCDC.eDisplayOption);
                     break;
                 case eDisplay.OPERATING_TIME_AND_COUNT:

@@ -180,7 +180,7 @@ namespace WindOINV3.DialogEventHandlers
       onOFFStack = new Stack<CDC.eImage>();
       racCDCStack = new Stack<bool>();
       scaleZoomStack = new Stack<float>();
-      CDC.eImage onOffButtonImage = onState == true ? CDC.eImage.ON : CDC.eImage.OFF;
+      CDC.eImage onOffButtonImage = onState == true ? CDC.eImage.E_ON_IMAGE : CDC.eImage.E_OFF_IMAGE;
 
       // Base screen first, then overlays. Restore runs in the opposite order (overlays
       // last-to-first, then base) so each pop matches its push.

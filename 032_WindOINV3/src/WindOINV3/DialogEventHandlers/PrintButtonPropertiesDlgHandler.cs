@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC and printButtonCDC_LocalCopy are the same object, so edits through
             // either name land in the copy that OK later assigns to the component.
             this.newPartLabelCDC = printButtonCDC_LocalCopy;
-            this.newPartLabelCDC.EntityType = eEntityType.ePrintButton;
+            this.newPartLabelCDC.EntityType = eEntityType.E_PRINTBUTTON;
             Init();
         }
         #endregion
@@ -179,18 +179,18 @@ namespace WindOINV3.DialogEventHandlers
             // or Advanced.
             if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.NONE)
             {
-                printButtonCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                printButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             SetCurrentModeOnUI();
             switch (printButtonCDC_LocalCopy.ViewMode)
             {
-                case eViewMode.NO_IMAGE:
+                case eViewMode.E_NOIMAGE:
                     printButtonPropertiesGeneralTabPage.viewSwitchingMethodNoImageRb.Checked = true;
                     break;
-                case eViewMode.BUTTON:
+                case eViewMode.E_BUTTON:
                     printButtonPropertiesGeneralTabPage.viewSwitchingMethodButtonRb.Checked = true;
                     break;
-                case eViewMode.DEVICE:
+                case eViewMode.E_DEVICE:
                     printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceRb.Checked = true;
                     break;
                 // Unknown view modes show as Button, matching the default that Basic mode restores
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
             WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Text);
             // Trigger-condition devices are added only in Advanced mode, unless the caller forces
             // it with isCommand; Basic mode settings were already reset during validation.
-            if (isCommand || (!isCommand && printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED))
+            if (isCommand || (!isCommand && printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
             {
                 CheckAndAddTrigerConditionDevices();
                 CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -322,7 +322,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // The button text shows the mode the user can switch to, so Basic mode shows the
                 // Advanced label.
@@ -330,7 +330,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The view switching group is shown only in Advanced mode.
                 printButtonPropertiesGeneralTabPage.viewSwitchingMethodGroupPanel.Visible = false;
             }
-            else if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 printButtonPropertiesGeneralTabPage.viewSwitchingMethodGroupPanel.Visible = true;
@@ -385,7 +385,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool valid = true;
 
-            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // Confirming resets every advanced setting to its default; cancelling returns
                 // false, which keeps the dialog open.
@@ -393,7 +393,7 @@ namespace WindOINV3.DialogEventHandlers
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
                     valid = true;
-                    printButtonCDC_LocalCopy.ViewMode = eViewMode.BUTTON;
+                    printButtonCDC_LocalCopy.ViewMode = eViewMode.E_BUTTON;
                     printButtonPropertiesGeneralTabPage.viewSwitchingMethodButtonRb.Checked = true;
                     // The text box and the CDC are both cleared, because SaveDataOnGeneralTabPage
                     // later reads the device back from the text box.
@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
             printButtonCDC_LocalCopy.SReferenceOrTriggerDevice = GetDeviceAddressForCDCValues(printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx);
             // Only the Device view mode keeps a reference device; Button and No Image store an
             // empty string.
-            if (printButtonCDC_LocalCopy.ViewMode != eViewMode.DEVICE)
+            if (printButtonCDC_LocalCopy.ViewMode != eViewMode.E_DEVICE)
             {
                 printButtonCDC_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
             }
@@ -693,7 +693,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetButtonState()
         {
-            printButtonCDC_LocalCopy.ViewMode = eViewMode.BUTTON;
+            printButtonCDC_LocalCopy.ViewMode = eViewMode.E_BUTTON;
             // Leaving Device mode clears the device text, so OK stores no reference.
             printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
@@ -704,7 +704,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetNoImageState()
         {
-            printButtonCDC_LocalCopy.ViewMode = eViewMode.NO_IMAGE;
+            printButtonCDC_LocalCopy.ViewMode = eViewMode.E_NOIMAGE;
             printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
             printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceBtn.Enabled = false;
@@ -717,7 +717,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetDeviceState()
         {
-            printButtonCDC_LocalCopy.ViewMode = eViewMode.DEVICE;
+            printButtonCDC_LocalCopy.ViewMode = eViewMode.E_DEVICE;
             // Device mode keeps any text already typed and only enables the box and the picker.
             if (!printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx.Enabled)
             {
@@ -783,7 +783,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // No Image disables the tab and wipes the text IDs and labels in both the
                         // UI and the CDC.
-                        if (printButtonCDC_LocalCopy.ViewMode == eViewMode.NO_IMAGE)
+                        if (printButtonCDC_LocalCopy.ViewMode == eViewMode.E_NOIMAGE)
                         {
                             registrationTextPropertiesTabPage.Enabled = false;
                             registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;

@@ -47,7 +47,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC is the same object as the working copy, not another clone, so
             // changes through either name are shared.
             newPartLabelCDC = printButtonCDC_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.ePrintCommand;
+            newPartLabelCDC.EntityType = eEntityType.E_PRINTCOMMAND;
             isCalledFromMultiFunction = isCallFromMultiFunction;
             // When opened from a multi-function part, the dialog has no tab control and shows only
             // the general page.

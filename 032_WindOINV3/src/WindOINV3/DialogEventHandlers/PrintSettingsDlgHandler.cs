@@ -492,8 +492,8 @@ namespace WindOINV3.DialogEventHandlers
         private void InitAlarmLogSettingPage()
         {
             //对话框初始化
-            this.alarmLogSettingPg.rdoBasic.Checked = printCDC.AlarmLogSettingMode == eCurrentMode.Basic;
-            this.alarmLogSettingPg.rdoAdvanced.Checked = printCDC.AlarmLogSettingMode == eCurrentMode.Advanced;
+            this.alarmLogSettingPg.rdoBasic.Checked = printCDC.AlarmLogSettingMode == eCurrentMode.E_BASIC_MODE;
+            this.alarmLogSettingPg.rdoAdvanced.Checked = printCDC.AlarmLogSettingMode == eCurrentMode.E_ADVANCED_MODE;
         }
 
         /// <summary>
@@ -502,8 +502,8 @@ namespace WindOINV3.DialogEventHandlers
         private void InitDataLogSettingPage()
         {
             //对话框初始化
-            this.dataLogSettingPg.rdoBasic.Checked = printCDC.DataLogSettingMode == eCurrentMode.Basic;
-            this.dataLogSettingPg.rdoAdvanced.Checked = printCDC.DataLogSettingMode == eCurrentMode.Advanced;
+            this.dataLogSettingPg.rdoBasic.Checked = printCDC.DataLogSettingMode == eCurrentMode.E_BASIC_MODE;
+            this.dataLogSettingPg.rdoAdvanced.Checked = printCDC.DataLogSettingMode == eCurrentMode.E_ADVANCED_MODE;
         }
 
         /// <summary>
@@ -512,8 +512,8 @@ namespace WindOINV3.DialogEventHandlers
         private void InitDataCopySettingPage()
         {
             //对话框初始化
-            this.dataCopySettingPg.rdoBasic.Checked = printCDC.DataCopySettingMode == eCurrentMode.Basic;
-            this.dataCopySettingPg.rdoAdvanced.Checked = printCDC.DataCopySettingMode == eCurrentMode.Advanced;
+            this.dataCopySettingPg.rdoBasic.Checked = printCDC.DataCopySettingMode == eCurrentMode.E_BASIC_MODE;
+            this.dataCopySettingPg.rdoAdvanced.Checked = printCDC.DataCopySettingMode == eCurrentMode.E_ADVANCED_MODE;
         }
 
         /// <summary>
@@ -522,8 +522,8 @@ namespace WindOINV3.DialogEventHandlers
         private void InitEmailSettingPage()
         {
             //对话框初始化
-            this.emailSettingPg.rdoBasic.Checked = printCDC.EmailSettingMode == eCurrentMode.Basic;
-            this.emailSettingPg.rdoAdvanced.Checked = printCDC.EmailSettingMode == eCurrentMode.Advanced;
+            this.emailSettingPg.rdoBasic.Checked = printCDC.EmailSettingMode == eCurrentMode.E_BASIC_MODE;
+            this.emailSettingPg.rdoAdvanced.Checked = printCDC.EmailSettingMode == eCurrentMode.E_ADVANCED_MODE;
         }
 
         /// <summary>
@@ -532,8 +532,8 @@ namespace WindOINV3.DialogEventHandlers
         private void InitSNSSettingPage()
         {
             //对话框初始化
-            this.snsSettingPg.rdoBasic.Checked = printCDC.SNSSettingMode == eCurrentMode.Basic;
-            this.snsSettingPg.rdoAdvanced.Checked = printCDC.SNSSettingMode == eCurrentMode.Advanced;
+            this.snsSettingPg.rdoBasic.Checked = printCDC.SNSSettingMode == eCurrentMode.E_BASIC_MODE;
+            this.snsSettingPg.rdoAdvanced.Checked = printCDC.SNSSettingMode == eCurrentMode.E_ADVANCED_MODE;
         }
 
         /// <summary>
@@ -542,8 +542,8 @@ namespace WindOINV3.DialogEventHandlers
         private void InitScriptManagerPage()
         {
             //对话框初始化
-            this.scriptManagerPg.rdoBasic.Checked = printCDC.ScriptManagerMode == eCurrentMode.Basic;
-            this.scriptManagerPg.rdoAdvanced.Checked = printCDC.ScriptManagerMode == eCurrentMode.Advanced;
+            this.scriptManagerPg.rdoBasic.Checked = printCDC.ScriptManagerMode == eCurrentMode.E_BASIC_MODE;
+            this.scriptManagerPg.rdoAdvanced.Checked = printCDC.ScriptManagerMode == eCurrentMode.E_ADVANCED_MODE;
         }
 
         /// <summary>
@@ -631,7 +631,7 @@ namespace WindOINV3.DialogEventHandlers
             // screens before UpdateDataGridView uses it.
             this.screenSettingPg.cmbScreenType.SelectedIndex = 1; //the default value is base screen
             UpdateDataGridView();
-            if (printCDC.CurrentMode == eCurrentMode.Basic)
+            if (printCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.screenSettingPg.rbnBasic.Checked = true;
                 this.screenSettingPg.rbnAdvanced.Checked = false;
@@ -1738,16 +1738,16 @@ namespace WindOINV3.DialogEventHandlers
             this.printCDC.MqttSettings = this.projectSettingPg.chkMQTT.Checked && CurrentOITypeHelper.Instance.CurrentOIType.IsMQTTEnabled() ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
 
-            this.printCDC.AlarmLogSettingMode = this.alarmLogSettingPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
-            this.printCDC.DataLogSettingMode = this.dataLogSettingPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
-            this.printCDC.DataCopySettingMode = this.dataCopySettingPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
-            this.printCDC.EmailSettingMode = this.emailSettingPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
-            this.printCDC.SNSSettingMode = this.snsSettingPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
-            this.printCDC.ScriptManagerMode = this.scriptManagerPg.rdoBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
+            this.printCDC.AlarmLogSettingMode = this.alarmLogSettingPg.rdoBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
+            this.printCDC.DataLogSettingMode = this.dataLogSettingPg.rdoBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
+            this.printCDC.DataCopySettingMode = this.dataCopySettingPg.rdoBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
+            this.printCDC.EmailSettingMode = this.emailSettingPg.rdoBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
+            this.printCDC.SNSSettingMode = this.snsSettingPg.rdoBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
+            this.printCDC.ScriptManagerMode = this.scriptManagerPg.rdoBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
             // This list is filled by ValidatePrintInfo. SetPrintSettingCDC must therefore run
             // after a successful validation, which Print, Preview and OK all do.
             this.printCDC.PrintTextGroupForChecked = this.printTextGroupIndexList;
-            this.printCDC.CurrentMode = this.screenSettingPg.rbnBasic.Checked ? eCurrentMode.Basic : eCurrentMode.Advanced;
+            this.printCDC.CurrentMode = this.screenSettingPg.rbnBasic.Checked ? eCurrentMode.E_BASIC_MODE : eCurrentMode.E_ADVANCED_MODE;
             this.printCDC.ChkPrintObjectList = this.screenSettingPg.chkPrintObjectList.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.ChkName = this.screenSettingPg.chkName.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             this.printCDC.ChkType = this.screenSettingPg.chkType.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;

@@ -262,8 +262,8 @@ namespace WindOINV3.DialogEventHandlers
             objLocalEthernetInterface.Disable = true;
             objLocalEthernetInterface.PortNo = 80;
             objLocalEthernetInterface.ProcessingInterval = CurrentOITypeHelper.Instance.CurrentOIType.GetEthernetProcessingInterval();
-            objLocalEthernetInterface.DHCPSetting = eDHCPSetting.AUTO;
-            objLocalEthernetInterface.DNSServerDHCP = eDHCPSetting.AUTO;
+            objLocalEthernetInterface.DHCPSetting = eDHCPSetting.E_AUTO;
+            objLocalEthernetInterface.DNSServerDHCP = eDHCPSetting.E_AUTO;
             objLocalEthernetInterface.ConnectSpeed = 0;
             int projectDBEthIFIndex = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.INTERFACE_5);
             // Reads the stored Ethernet settings only when the interface is found and its index is

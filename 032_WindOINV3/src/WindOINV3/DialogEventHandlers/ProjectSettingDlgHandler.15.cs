@@ -339,7 +339,7 @@ namespace WindOINV3.DialogEventHandlers
 			case eOperationModeType.Server:
 				ShowHideControlsForClientAndServer(show: false);
 				break;
-			case eOperationModeType.UDP:
+			case eOperationModeType.E_UDP:
 				ShowHideControlsForUDP(show: true);
 				break;
 			// Undefined hides both the target and local port groups. Server (passing false to the
@@ -398,7 +398,7 @@ namespace WindOINV3.DialogEventHandlers
 			case eOperationModeType.Server:
 				result = 1;
 				break;
-			case eOperationModeType.UDP:
+			case eOperationModeType.E_UDP:
 				result = 2;
 				break;
 			}
@@ -420,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
 				result = eOperationModeType.Server;
 				break;
 			case 2:
-				result = eOperationModeType.UDP;
+				result = eOperationModeType.E_UDP;
 				break;
 			}
 			return result;
@@ -470,7 +470,7 @@ namespace WindOINV3.DialogEventHandlers
 			projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.Server));
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsUDPOperationModeEnable())
 			{
-				projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.UDP));
+				projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.E_UDP));
 			}
 			// Seven slots, one for each interface type that IsProtocolType accepts. This count
 			// must stay equal to the number of entries in PROTOCOL_INDEX.

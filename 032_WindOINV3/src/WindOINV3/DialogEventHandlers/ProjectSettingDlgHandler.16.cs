@@ -277,10 +277,10 @@ namespace WindOINV3.DialogEventHandlers
                 // case.
                 switch (this.projectSettingCDC.LstCommunicationDriver[Convert.ToInt32(eExtentionDeviceCommunication.COMM4)].StorageMethodOfNumericData)
                 {
-                    case eStorageMethodOfNumericData.FROM_LOWER_WORD:
+                    case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_LOWER_WORD:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_LOWERWORD_50");
                         break;
-                    case eStorageMethodOfNumericData.FROM_UPPER_WORD:
+                    case eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD:
                         this.projectSettingDialog.cboStorageForControlDeviceNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_50");
                         break;
                     case eStorageMethodOfNumericData.FROM_UPPER_WORD_EXCLUDES_BIT_WORD_DEVICE:
@@ -333,7 +333,7 @@ namespace WindOINV3.DialogEventHandlers
             this.projectSettingDialog.cboStorageForString.Items.Add(XMLResourceManager.Default.GetMLString("WNV_FROM_LOWERBYTE_50"));
 
             // Any value other than FROM_UPPER_BYTE selects lower-byte storage.
-            if (this.projectSettingCDC.StorageMethodOfStringData == eStorageMethodOfStringData.FROM_UPPER_BYTE)
+            if (this.projectSettingCDC.StorageMethodOfStringData == eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_UPPER_BYTE)
             {
                 this.projectSettingDialog.cboStorageForString.SelectedIndex = 0;
             }
@@ -356,11 +356,11 @@ namespace WindOINV3.DialogEventHandlers
             // Only the two known methods set the text here. Any other value leaves the combo
             // unchanged, and SetcboStorageForNumber may later refill it from the driver's endian
             // setting.
-            if (this.projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.FROM_LOWER_WORD)
+            if (this.projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_LOWER_WORD)
             {
                 this.projectSettingDialog.cboStorageForNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_LOWERWORD_50");
             }
-            else if (this.projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.FROM_UPPER_WORD)
+            else if (this.projectSettingCDC.StorageMethodOfNumericData == eStorageMethodOfNumericData.E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD)
             {
                 this.projectSettingDialog.cboStorageForNumber.Text = XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERWORD_50");
             }
@@ -465,7 +465,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.projectSettingDialog.chkLightOnScrChange.Checked = true;
             }
 
-            if (this.projectSettingCDC.ScreenNoForm == eScreenNoForm.BCD)
+            if (this.projectSettingCDC.ScreenNoForm == eScreenNoForm.E_BCD)
             {
                 this.projectSettingDialog.rdoBCD.Checked = true;
             }

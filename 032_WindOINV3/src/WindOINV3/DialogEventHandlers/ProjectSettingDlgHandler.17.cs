@@ -28,7 +28,7 @@ namespace WindOINV3.DialogEventHandlers
 
             SetLocationForSoundControls();
 
-            if (projectSettingCDC.SoundType == SoundType.BEEP)
+            if (projectSettingCDC.SoundType == SoundType.BeepSound)
                 projectSettingDialog.rdbBeepSound.Checked = true;
 
             else

@@ -538,7 +538,7 @@ namespace WindOINV3.DialogEventHandlers
                 CDC.eSelectableProtocol invalidProtocol = this.ValidateAllCommunicationDriversForAllocate();
                 // INVALID_TYPE means every protocol was allocated; any other value names the
                 // protocol that is missing.
-                if (invalidProtocol != CDC.eSelectableProtocol.INVALID_TYPE)
+                if (invalidProtocol != CDC.eSelectableProtocol.E_PROTOCOL_INVALID)
                 {
                     this.projectSettingDialog.tabScreenProperties.SelectedTab = this.projectSettingDialog.tabCommInterface;
                     _ = MessageBox.Show(string.Format(XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_NOTALLOCATED_ERROR_MESSAGE"),

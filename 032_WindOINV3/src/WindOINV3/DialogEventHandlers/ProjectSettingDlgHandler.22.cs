@@ -129,17 +129,17 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_OILINKMASTER_50"))
                 {
-                    newprotocol = eSelectableProtocol.OILink_Master;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_OILINKSLAVE_50"))
                 {
-                    newprotocol = eSelectableProtocol.OILink_Slave;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_PRINTER_50"))
                 {
-                    newprotocol = eSelectableProtocol.Printer;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_PRINTER;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM1_50"))

@@ -49,12 +49,12 @@ namespace WindOINV3.DialogEventHandlers
             // earlier value.
             if (projectSettingDialog.rdoBCD.Checked)
             {
-                projectSettingCDC.ScreenNoForm = eScreenNoForm.BCD;
+                projectSettingCDC.ScreenNoForm = eScreenNoForm.E_BCD;
             }
 
             if (projectSettingDialog.rdoBIN.Checked)
             {
-                projectSettingCDC.ScreenNoForm = eScreenNoForm.BIN;
+                projectSettingCDC.ScreenNoForm = eScreenNoForm.E_BIN;
             }
 
             projectSettingCDC.StartTime = (short)projectSettingDialog.ipStartTime.Value;
@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    projectSettingCDC.SoundType = SoundType.Sound_File;
+                    projectSettingCDC.SoundType = SoundType.SoundFile;
                 }
                 projectSettingCDC.SoundID = (short)projectSettingDialog.ipSoundID.Value; 
             }

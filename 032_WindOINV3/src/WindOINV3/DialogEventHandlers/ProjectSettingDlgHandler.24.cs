@@ -364,7 +364,7 @@ namespace WindOINV3.DialogEventHandlers
                     
                     // DNS server addresses are kept only for a static DNS setting. Otherwise both
                     // are stored as 0, so stale addresses never persist under DHCP.
-                    if (objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.Static)
+                    if (objLocalEthernetInterface.DNSServerDHCP == eDHCPSetting.E_STATIC)
                     {
                         (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).PreferredDNSServer = objLocalEthernetInterface.PreferredDNSServer;
                         (((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i])).AlternateDNSServer = objLocalEthernetInterface.AlternateDNSServer;

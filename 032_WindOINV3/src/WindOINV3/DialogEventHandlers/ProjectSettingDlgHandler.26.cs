@@ -289,7 +289,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (byRadixType)
             {
-                case ePortNoGradual.OCTAL:
+                case ePortNoGradual.E_GRADUAL_OCTAL:
                     // index is one-based, so parameter 1 sets flag 0.
                     IsOctalForParameter[index - 1] = true;
                     ipPLCParameter.Hexadecimal = false;
@@ -299,13 +299,13 @@ namespace WindOINV3.DialogEventHandlers
                     ipPLCParameter.Minimum = int.Parse(Convert.ToString(min, 8));
                     ipPLCParameter.Maximum = int.Parse(Convert.ToString(max, 8));
                     break;
-                case ePortNoGradual.DECIMAL:
+                case ePortNoGradual.E_GRADUAL_DECIMAL:
                     IsOctalForParameter[index - 1] = false;
                     ipPLCParameter.Hexadecimal = false;
                     ipPLCParameter.Minimum = min;
                     ipPLCParameter.Maximum = max;
                     break;
-                case ePortNoGradual.HEXADECIMAL:
+                case ePortNoGradual.E_GRADUAL_HEXADECIMAL:
                     IsOctalForParameter[index - 1] = false;
                     // Hex mode keeps the limits as plain numbers. Only the display changes to hex.
                     ipPLCParameter.Hexadecimal = true;
@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
         private void UpdateProtocolCombo(Int32 iSelectedRowIndex)
         {
             EthernetInterfaceCDC EthernetInterfaceCDC = new EthernetInterfaceCDC();
-            eSelectableProtocol eProtocol = eSelectableProtocol.INVALID;
+            eSelectableProtocol eProtocol = eSelectableProtocol.E_PROTOCOL_INVALID;
             Int32 totalrows = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count;
             // Reads this row before the bounds check below. An out-of-range iSelectedRowIndex
             // throws here, so the later guards never take effect.
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
             // The protocol status flags must be refreshed before the loop. Each protocol is listed
             // only when its flag allows it.
             UpdateProtocolStatusStruct(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iSelectedRowIndex]);
-            eSelectableProtocol eDefaultProtocol = eSelectableProtocol.INVALID;
+            eSelectableProtocol eDefaultProtocol = eSelectableProtocol.E_PROTOCOL_INVALID;
             eCommunicationInterfaceType eCommType = eCommunicationInterfaceType.INVALID;
             if (iSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
@@ -420,7 +420,7 @@ namespace WindOINV3.DialogEventHandlers
 
             for (int selrow = 0; selrow < count; selrow++)
             {
-                eProtocol = eSelectableProtocol.INVALID;
+                eProtocol = eSelectableProtocol.E_PROTOCOL_INVALID;
                 if (iSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
                 {
                     eProtocol = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iSelectedRowIndex].ArrSelectableProtocols[selrow];
@@ -447,25 +447,25 @@ namespace WindOINV3.DialogEventHandlers
                         if (bStructProtocolStatus.bHost4)
                             projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.BT_NFC_PCLINK));
                         break;
-                    case eSelectableProtocol.PRINTER:
+                    case eSelectableProtocol.E_PROTOCOL_PRINTER:
                         if (bStructProtocolStatus.bPrinter)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.PRINTER));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_PRINTER));
                         break;
-                    case eSelectableProtocol.USER_COMMUNICATION_1:
+                    case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                         if (bStructProtocolStatus.bUserCommunication1)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.USER_COMMUNICATION_1));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1));
                         break;
-                    case eSelectableProtocol.USER_COMMUNICATION_2:
+                    case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                         if (bStructProtocolStatus.bUserCommunication2)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.USER_COMMUNICATION_2));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2));
                         break;
-                    case eSelectableProtocol.USER_COMMUNICATION_3:
+                    case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                         if (bStructProtocolStatus.bUserCommunication3)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.USER_COMMUNICATION_3));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3));
                         break;
-                    case eSelectableProtocol.EXTEND_HOST_COMMUNICATION:
+                    case eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION:
                         if (bStructProtocolStatus.bExtendHostCommunication)
-                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.EXTEND_HOST_COMMUNICATION));
+                            projectSettingDialog.cmbProtocol.Items.Add(Helper.GetProtocolString(eSelectableProtocol.E_PROTOCOL_EXTEND_HOST_COMMUNICATION));
                         break;
                     case eSelectableProtocol.MASTER_LINK:
                         // MASTER_LINK is gated by bOILinkMaster, and MODBUS by bOILinkSlave.

@@ -166,8 +166,8 @@ namespace WindOINV3.DialogEventHandlers
                 l_eCurInterfaceType == eCommunicationInterfaceType.Serial2 ||
                 l_eCurInterfaceType == eCommunicationInterfaceType.Serial3)
             {
-                if (l_eSelectedProtocol == eSelectableProtocol.SELECTABLE_PROTOCOL_NA ||
-                    l_eSelectedProtocol == eSelectableProtocol.SELECTABLE_PROTOCOL_INVALID)
+                if (l_eSelectedProtocol == eSelectableProtocol.E_PROTOCOL_NA ||
+                    l_eSelectedProtocol == eSelectableProtocol.E_PROTOCOL_INVALID)
                 {
                     this.projectSettingDialog.btnDefault.Enabled = false;
                 }
@@ -197,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Stays INVALID only when InterfaceType is the enum's default value and falls to the
             // default case below.
-            eSelectableProtocol eSP = eSelectableProtocol.SELECTABLE_PROTOCOL_INVALID;
+            eSelectableProtocol eSP = eSelectableProtocol.E_PROTOCOL_INVALID;
             // The list can shrink, for example when the Ethernet port is removed for some panel
             // types. An index past the end would throw, so the grid is left as it is.
             if (a_iIndexList >= projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count) // when we delete ethernet port for NV3/NV4-30.
@@ -539,7 +539,7 @@ namespace WindOINV3.DialogEventHandlers
                         // User and sub-host communication default to 9600 baud, no parity, no flow
                         // control and one stop bit. Sub-host uses 7 data bits; user communication
                         // 1 to 3 use 8.
-                        SetBaudRate(eCurInterface, 1, eBaudRate.Baud_9600);
+                        SetBaudRate(eCurInterface, 1, eBaudRate.E_9600);
                         if (eCurProtocol == eSelectableProtocol.SELECTABLE_PROTOCOL_SUBHOST_COMMUNICATION)
                         {
                             SetBitRate(eCurInterface, 1, eBitRate.SevenBit);
@@ -548,8 +548,8 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             SetBitRate(eCurInterface, 1, eBitRate.EightBit);
                         }
-                        SetParityBit(eCurInterface, 1, eParityBit.None);
-                        SetFlowControl(eCurInterface, 1, eFlowControl.None);
+                        SetParityBit(eCurInterface, 1, eParityBit.E_NONE_PARITY);
+                        SetFlowControl(eCurInterface, 1, eFlowControl.E_FLOW_CONTROL_NONE);
                         // The serial interface default depends on the port: Serial1 is always
                         // RS-232. Serial2 and Serial3 take the current panel type's defaults, the
                         // general one and the COM 422 one.
@@ -574,10 +574,10 @@ namespace WindOINV3.DialogEventHandlers
                         // Both OI-Link sides share one fixed setting, 115200 baud, 8 data bits, no
                         // parity, one stop bit, no flow control, on the COM2 RS-232 port,
                         // whichever serial port is being reset.
-                        SetBaudRate(eCurInterface, 1, eBaudRate.Baud_115200);
+                        SetBaudRate(eCurInterface, 1, eBaudRate.E_115200);
                         SetBitRate(eCurInterface, 1, eBitRate.EightBit);
-                        SetParityBit(eCurInterface, 1, eParityBit.None);
-                        SetFlowControl(eCurInterface, 1, eFlowControl.None);
+                        SetParityBit(eCurInterface, 1, eParityBit.E_NONE_PARITY);
+                        SetFlowControl(eCurInterface, 1, eFlowControl.E_FLOW_CONTROL_NONE);
                         SetSerialInterface(eCurInterface, 1, ePort.COM2_232);
                         SetStopBit(eCurInterface, 1, eStopBit.One);
                         break;
@@ -618,10 +618,10 @@ namespace WindOINV3.DialogEventHandlers
             // text that matches none of them, the result is NA. If two resource strings were
             // equal, the first match in this chain would win.
             string strSelectedProtocal = ((this.projectSettingDialog.cmbProtocol.SelectedItem != null) ? this.projectSettingDialog.cmbProtocol.SelectedItem.ToString() : String.Empty);
-            eSelectableProtocol eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_NA;//NA
+            eSelectableProtocol eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;//NA
             if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_NA_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_NA;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_EXTERNAL_DEVICE_COMMUNICATION_1_50"))
             {
@@ -649,7 +649,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_PRINTER_50"))
             {
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_PRINTER;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_PRINTER;
             }
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_USERCOMM1_50"))
             {
@@ -675,7 +675,7 @@ namespace WindOINV3.DialogEventHandlers
             else if (strSelectedProtocal == XMLResourceManager.Default.GetMLString("WNV_USB_SPEAKER_50"))
             {
                 // For USB External Interface
-                eSelectableProtocol = eSelectableProtocol.SELECTABLE_PROTOCOL_USB_SPEAKER;
+                eSelectableProtocol = eSelectableProtocol.E_PROTOCOL_USB_SPEAKER;
             }
 
             return eSelectableProtocol;

@@ -315,8 +315,8 @@ namespace WindOINV3.DialogEventHandlers
             switch (eCommInterface)
             {
                 case eCommunicationInterfaceType.eOILink:
-                    projectSettingCDC.OILinkBaudRate = eBaudRate.e115200;
-                    (objInterfaceBaseCDC as OILinkInterfaceCDC).BaudRate = eBaudRate.e115200;
+                    projectSettingCDC.OILinkBaudRate = eBaudRate.E_115200;
+                    (objInterfaceBaseCDC as OILinkInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
                 case eCommunicationInterfaceType.eInterface1:
                     {
@@ -345,14 +345,14 @@ namespace WindOINV3.DialogEventHandlers
 
                             case eSelectableProtocol.eHostLinkSyscacFA3:
                             case eSelectableProtocol.eHostLinkSyscacFA:
-                                objLocalInterfaceCOM1.BaudRate = eBaudRate.e115200;
+                                objLocalInterfaceCOM1.BaudRate = eBaudRate.E_115200;
                                 break;
 
                             case eSelectableProtocol.eUserCommunication1:
                             case eSelectableProtocol.eUserCommunication2:
                             case eSelectableProtocol.eUserCommunication3:
                             case eSelectableProtocol.eOmronHostLink:
-                                objLocalInterfaceCOM1.BaudRate = eBaudRate.e9600;
+                                objLocalInterfaceCOM1.BaudRate = eBaudRate.E_9600;
                                 break;
                         }
                     }
@@ -381,14 +381,14 @@ namespace WindOINV3.DialogEventHandlers
 
                             case eSelectableProtocol.eHostLinkSyscacFA3:
                             case eSelectableProtocol.eHostLinkSyscacFA:
-                                objLocalInterfaceCOM2.BaudRate = eBaudRate.e115200;
+                                objLocalInterfaceCOM2.BaudRate = eBaudRate.E_115200;
                                 break;
 
                             case eSelectableProtocol.eUserCommunication1:
                             case eSelectableProtocol.eUserCommunication2:
                             case eSelectableProtocol.eUserCommunication3:
                             case eSelectableProtocol.eOmronHostLink:
-                                objLocalInterfaceCOM2.BaudRate = eBaudRate.e9600;
+                                objLocalInterfaceCOM2.BaudRate = eBaudRate.E_9600;
                                 break;
                         }
                         break;
@@ -417,14 +417,14 @@ namespace WindOINV3.DialogEventHandlers
 
                             case eSelectableProtocol.eHostLinkSyscacFA3:
                             case eSelectableProtocol.eHostLinkSyscacFA:
-                                objLocalInterfaceCOM3.BaudRate = eBaudRate.e115200;
+                                objLocalInterfaceCOM3.BaudRate = eBaudRate.E_115200;
                                 break;
 
                             case eSelectableProtocol.eUserCommunication1:
                             case eSelectableProtocol.eUserCommunication2:
                             case eSelectableProtocol.eUserCommunication3:
                             case eSelectableProtocol.eOmronHostLink:
-                                objLocalInterfaceCOM3.BaudRate = eBaudRate.e9600;
+                                objLocalInterfaceCOM3.BaudRate = eBaudRate.E_9600;
                                 break;
                         }
                         break;

@@ -314,7 +314,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM1:
                     //R2v1 - 39 - Add code to get the local interface bit rate if project CDC eActor ot NONE
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial1CommSelectedforBitRate == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforBitRate == false)
                     {
                         // This cast throws InvalidCastException if the row reports COMMIF_COM1 but
                         // is not a Serial1InterfaceCDC. The reported interface type and the
@@ -330,7 +330,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM2:
                     //R2v1 - 39 - Add code to get the local interface bit rate if project CDC eActor ot NONE
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial2CommSelectedforBitRate == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforBitRate == false)
                     {
                         eBit = (((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BitRate);
                     }
@@ -341,7 +341,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM3:
                     //R2v1 - 39 - Add code to get the local interface bit rate if project CDC eActor ot NONE
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial3CommSelectedforBitRate == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforBitRate == false)
                     {
                         eBit = (((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BitRate);
                     }
@@ -371,7 +371,7 @@ namespace WindOINV3.DialogEventHandlers
                     // This follows the same rule as the data bit lookup, but with its own baud
                     // flag. The baud rate can come from the local COM1 settings while the data bit
                     // still comes from the project.
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial1CommSelectedforBaudRate == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforBaudRate == false)
                     {
                         eBaud = (((Serial1InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
                     }
@@ -388,7 +388,7 @@ namespace WindOINV3.DialogEventHandlers
                     eBaud = (((OILinkInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM2:
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial2CommSelectedforBaudRate == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforBaudRate == false)
                     {
                         eBaud = (((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
                     }
@@ -398,7 +398,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM3:
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial3CommSelectedforBaudRate == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforBaudRate == false)
                     {
                         eBaud = (((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).BaudRate);
                     }
@@ -484,7 +484,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.COMMIF_COM1:
                     // The project stop bit is used only with no actor and the COM1 stop-bit flag
                     // clear. Otherwise the locally held COM1 stop bit is used.
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial1CommSelectedforStopBit == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforStopBit == false)
                     {
                         eStop = ((Serial1InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).StopBit;
                     }
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM2:
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial2CommSelectedforStopBit == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforStopBit == false)
                     {
                         eStop = ((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).StopBit;
                     }
@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM3:
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial3CommSelectedforStopBit == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforStopBit == false)
                     {
                         eStop = ((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).StopBit;
                     }
@@ -546,22 +546,22 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.COMMIF_COM1:
                    
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
-                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.ODD_PARITY));
-                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.EVEN_PARITY));
+                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_ODD_PARITY));
+                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_EVEN_PARITY));
                     break;
 
                 case eCommunicationInterfaceType.COMMIF_COM2:
                    
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
-                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.ODD_PARITY));
-                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.EVEN_PARITY));
+                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_ODD_PARITY));
+                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_EVEN_PARITY));
                     break;
 
                 case eCommunicationInterfaceType.COMMIF_COM3:
                     
                         projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.NO_PARITY));
-                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.ODD_PARITY));
-                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.EVEN_PARITY));
+                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_ODD_PARITY));
+                        projectSettingDialog.cmbParityBit.Items.Add(Helper.GetStringForParity(eParityBit.E_EVEN_PARITY));
                     break;
 
                 default:
@@ -600,7 +600,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.COMMIF_COM1:
                     // The project parity is used only with no actor and the COM1 parity flag
                     // clear. Otherwise the locally held COM1 parity is used.
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial1CommSelectedforParity == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial1CommSelectedforParity == false)
                     {
                         eParity = (((Serial1InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).ParityBit);
                     }
@@ -610,7 +610,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM2:
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial2CommSelectedforParity == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial2CommSelectedforParity == false)
                     {
                         eParity = (((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).ParityBit);
                     }
@@ -620,7 +620,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.COMMIF_COM3:
-                    if (projectSettingCDC.eActor == eActor.ACTOR_NONE && IsSerial3CommSelectedforParity == false)
+                    if (projectSettingCDC.eActor == eActor.E_ACTOR_NONE && IsSerial3CommSelectedforParity == false)
                     {
                         eParity = (((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).ParityBit);
                     }

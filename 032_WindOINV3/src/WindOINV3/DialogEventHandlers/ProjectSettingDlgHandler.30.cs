@@ -41,7 +41,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         public ePort GetSerialInterface(eCommunicationInterfaceType a_eCommInterface, int a_iListIndex)
         {
-            ePort ePortValue = ePort.Invalid;
+            ePort ePortValue = ePort.E_INVALID_PORT;
 
             // An index past the end of the interface list returns Invalid, which is what callers
             // check for.
@@ -54,7 +54,7 @@ namespace WindOINV3.DialogEventHandlers
                     // For a user edit the stored row is read until the user has picked a port for
                     // this COM in the dialog; after that, and for any other actor, the local copy
                     // holds the current value.
-                    if (projectSettingCDC.eActor == eActor.User && !IsSerial1CommSelectedforPort)
+                    if (projectSettingCDC.eActor == eActor.E_USER && !IsSerial1CommSelectedforPort)
                     {
                         // The cast assumes the row at this index really is a Serial1InterfaceCDC;
                         // a row of another type throws InvalidCastException.
@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.OILink2:
-                    if (projectSettingCDC.eActor == eActor.User && !IsSerial2CommSelectedforPort)
+                    if (projectSettingCDC.eActor == eActor.E_USER && !IsSerial2CommSelectedforPort)
                     {
                         ePortValue = ((Serial2InterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).Port;
                     }
@@ -76,7 +76,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.OILink3:
-                    if (projectSettingCDC.eActor == eActor.User && !IsSerial3CommSelectedforPort)
+                    if (projectSettingCDC.eActor == eActor.E_USER && !IsSerial3CommSelectedforPort)
                     {
                         ePortValue = ((Serial3InterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).Port;
                     }
@@ -112,7 +112,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.Rex2Slave:
                             // The caller must pass the row matching OILink1, or this cast throws.
                             Serial1InterfaceCDC objSerial1InterfaceCDC = (Serial1InterfaceCDC)objInterfaceBaseCDC;
-                            if (projectSettingCDC.eActor == eActor.User)
+                            if (projectSettingCDC.eActor == eActor.E_USER)
                             {
                                 // Only a user edit writes the port back to the project setting;
                                 // other actors update the local copy alone.
@@ -144,7 +144,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.FLNetSLCompO:
                         case eSelectableProtocol.Rex2Slave:
                             Serial2InterfaceCDC objSerial2InterfaceCDC = (Serial2InterfaceCDC)objInterfaceBaseCDC;
-                            if (projectSettingCDC.eActor == eActor.User)
+                            if (projectSettingCDC.eActor == eActor.E_USER)
                             {
                                 projectSettingCDC.Port = objSerial2InterfaceCDC.Port;
                                 this.objLocalInterfaceCOM2.Port = objSerial2InterfaceCDC.Port;
@@ -173,7 +173,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.FLNetSLCompO:
                         case eSelectableProtocol.Rex2Slave:
                             Serial3InterfaceCDC objSerial3InterfaceCDC = (Serial3InterfaceCDC)objInterfaceBaseCDC;
-                            if (projectSettingCDC.eActor == eActor.User)
+                            if (projectSettingCDC.eActor == eActor.E_USER)
                             {
                                 projectSettingCDC.Port = objSerial3InterfaceCDC.Port;
                                 this.objLocalInterfaceCOM3.Port = objSerial3InterfaceCDC.Port;
@@ -223,7 +223,7 @@ namespace WindOINV3.DialogEventHandlers
                 // OILink offers only the None choice, and its stored value is read from
                 // OILinkInterfaceCDC in GetFlowControl.
                 case eCommunicationInterfaceType.OILink:
-                    projectSettingDialog.cmbFlowControl.Items.Add(Helper.GetStringForFlowControl(eFlowControl.None));
+                    projectSettingDialog.cmbFlowControl.Items.Add(Helper.GetStringForFlowControl(eFlowControl.E_FLOW_CONTROL_NONE));
                     break;
                 case eCommunicationInterfaceType.OILink1:
                     // The protocol comes from the local COM copy, not from the row, so the item
@@ -254,7 +254,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Invalid means there is no stored value for this row; the combo keeps its refilled
             // items with nothing selected.
-            if (a_eFlowControl == eFlowControl.Invalid) return;
+            if (a_eFlowControl == eFlowControl.E_INVALID_FLOWCONTROL) return;
 
             string cmbFlowControlString = Helper.GetStringForFlowControl(a_eFlowControl);
 
@@ -266,7 +266,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void UpdateFlowControlComboForSerial(int iListSelectedRowIndex, eSelectableProtocol protocol)
         {
-            eSelectableProtocol a_eSerialProtocol = eSelectableProtocol.Invalid;
+            eSelectableProtocol a_eSerialProtocol = eSelectableProtocol.E_PROTOCOL_INVALID;
 
             // The row index only gates whether the given protocol is used; outside the list the
             // protocol stays Invalid and no items are added.
@@ -313,7 +313,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns></returns>
         public eFlowControl GetFlowControl(eCommunicationInterfaceType a_eCommInterface, int a_iListIndex)
         {
-            eFlowControl eFlowControlValue = eFlowControl.Invalid;
+            eFlowControl eFlowControlValue = eFlowControl.E_INVALID_FLOWCONTROL;
 
             // Only the upper bound is checked, so callers must pass a non-negative index.
             if (a_iListIndex >= this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
@@ -327,7 +327,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.OILink1:
                     // Same rule as for the port: stored row for a user edit until a flow control
                     // is picked for this COM, then the local copy.
-                    if (projectSettingCDC.eActor == eActor.User && !IsSerial1CommSelectedforFlowControl)
+                    if (projectSettingCDC.eActor == eActor.E_USER && !IsSerial1CommSelectedforFlowControl)
                     {
                         eFlowControlValue = ((Serial1InterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).FlowControl;
                     }
@@ -337,7 +337,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.OILink2:
-                    if (projectSettingCDC.eActor == eActor.User && !IsSerial2CommSelectedforFlowControl)
+                    if (projectSettingCDC.eActor == eActor.E_USER && !IsSerial2CommSelectedforFlowControl)
                     {
                         eFlowControlValue = ((Serial2InterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).FlowControl;
                     }
@@ -347,7 +347,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eCommunicationInterfaceType.OILink3:
-                    if (projectSettingCDC.eActor == eActor.User && !IsSerial3CommSelectedforFlowControl)
+                    if (projectSettingCDC.eActor == eActor.E_USER && !IsSerial3CommSelectedforFlowControl)
                     {
                         eFlowControlValue = ((Serial3InterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).FlowControl;
                     }
@@ -475,7 +475,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eSelectableProtocol.OILink:
-                case eSelectableProtocol.OILinkSlave:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                     SetControlStatusForOILinkMasterSlave();
                     break;
                 // Q1312JYslave shows settings only on the OILink links; other interfaces keep the

@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
                     // string falls through to RS485_2Wire.
                     if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RS232C_50"))
                     {
-                        ePort = WindOINV3.CDC.ePort.RS232C;
+                        ePort = WindOINV3.CDC.ePort.E_RS232C;
                     }
                     else if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RS485_422_2WIRE_50"))
                     {
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
                     // an empty selection, becomes RTS.
                     if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NONE_50"))
                     {
-                        eFlowControl = WindOINV3.CDC.eFlowControl.None;
+                        eFlowControl = WindOINV3.CDC.eFlowControl.E_FLOW_CONTROL_NONE;
                     }
                     else
                     {
@@ -550,15 +550,15 @@ namespace WindOINV3.DialogEventHandlers
                     // Anything else, including an empty selection, is treated as Odd.
                     if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NONE_50"))
                     {
-                        eParityBit = WindOINV3.CDC.eParityBit.None;
+                        eParityBit = WindOINV3.CDC.eParityBit.E_NONE_PARITY;
                     }
                     else if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EVEN_50"))
                     {
-                        eParityBit = WindOINV3.CDC.eParityBit.Even;
+                        eParityBit = WindOINV3.CDC.eParityBit.E_EVEN_PARITY;
                     }
                     else
                     {
-                        eParityBit = WindOINV3.CDC.eParityBit.Odd;
+                        eParityBit = WindOINV3.CDC.eParityBit.E_ODD_PARITY;
                     }
                     SetParityBit(enumCommunicationInterfaceType, selectedindex, eParityBit);
 

@@ -633,7 +633,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.USER_COMMUNICATION1:
                         case eSelectableProtocol.USER_COMMUNICATION2:
                         case eSelectableProtocol.USER_COMMUNICATION3:
-                        case eSelectableProtocol.PRINTER:
+                        case eSelectableProtocol.E_PROTOCOL_PRINTER:
                             {
                                 this.objLocalInterfaceCOM1.StopBit = eStopBit.ONE;
                             }
@@ -671,7 +671,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.USER_COMMUNICATION1:
                         case eSelectableProtocol.USER_COMMUNICATION2:
                         case eSelectableProtocol.USER_COMMUNICATION3:
-                        case eSelectableProtocol.PRINTER:
+                        case eSelectableProtocol.E_PROTOCOL_PRINTER:
                             {
                                 this.objLocalInterfaceCOM2.StopBit = eStopBit.ONE;
                             }
@@ -708,7 +708,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.USER_COMMUNICATION1:
                         case eSelectableProtocol.USER_COMMUNICATION2:
                         case eSelectableProtocol.USER_COMMUNICATION3:
-                        case eSelectableProtocol.PRINTER:
+                        case eSelectableProtocol.E_PROTOCOL_PRINTER:
                             {
                                 this.objLocalInterfaceCOM3.StopBit = eStopBit.ONE;
                             }

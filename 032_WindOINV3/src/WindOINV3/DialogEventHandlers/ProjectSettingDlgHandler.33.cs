@@ -86,7 +86,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.RS485MitsubishiFXSeries:
                         case eSelectableProtocol.UniversalSerialRS485:
                             {
-                                objLocalInterfaceCOM1.ParityBit = eParityBit.None;
+                                objLocalInterfaceCOM1.ParityBit = eParityBit.E_NONE_PARITY;
                             }
                             break;
                     }
@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.RS485MitsubishiFXSeries:
                         case eSelectableProtocol.UniversalSerialRS485:
                             {
-                                objLocalInterfaceCOM2.ParityBit = eParityBit.None;
+                                objLocalInterfaceCOM2.ParityBit = eParityBit.E_NONE_PARITY;
                             }
                             break;
                     }
@@ -152,7 +152,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.RS485MitsubishiFXSeries:
                         case eSelectableProtocol.UniversalSerialRS485:
                             {
-                                objLocalInterfaceCOM3.ParityBit = eParityBit.None;
+                                objLocalInterfaceCOM3.ParityBit = eParityBit.E_NONE_PARITY;
                             }
                             break;
                     }
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.RS485MitsubishiFXSeries:
                         case eSelectableProtocol.UniversalSerialRS485:
                             {
-                                objLocalInterfaceCOM1.FlowControl = eFlowControl.None;
+                                objLocalInterfaceCOM1.FlowControl = eFlowControl.E_FLOW_CONTROL_NONE;
                             }
                             break;
                     }
@@ -229,7 +229,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.RS485MitsubishiFXSeries:
                         case eSelectableProtocol.UniversalSerialRS485:
                             {
-                                objLocalInterfaceCOM2.FlowControl = eFlowControl.None;
+                                objLocalInterfaceCOM2.FlowControl = eFlowControl.E_FLOW_CONTROL_NONE;
                             }
                             break;
                     }
@@ -260,7 +260,7 @@ namespace WindOINV3.DialogEventHandlers
                         case eSelectableProtocol.RS485MitsubishiFXSeries:
                         case eSelectableProtocol.UniversalSerialRS485:
                             {
-                                objLocalInterfaceCOM3.FlowControl = eFlowControl.None;
+                                objLocalInterfaceCOM3.FlowControl = eFlowControl.E_FLOW_CONTROL_NONE;
                             }
                             break;
                     }

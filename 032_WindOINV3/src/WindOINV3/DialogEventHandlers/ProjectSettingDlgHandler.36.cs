@@ -526,7 +526,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Addresses are checked only when DHCP is off (DHCPSetting_Invalid); a DHCP address is
             // not known at design time.
-            if (objLocalEthernetInterface.DHCPSetting == eDHCPSetting.DHCPSetting_Invalid)
+            if (objLocalEthernetInterface.DHCPSetting == eDHCPSetting.E_INVALID_DHCP_SETTING)
             {
                 bool isUseLineGateWay = this.objLocalEthernetInterface.IsUseLineGateWay ==  eCheckState.E_CHECKED;
                 string ipAddress = WindOINV3.Common.EthernetCheckUtility.FormatToIP(CDC.Helper.GetAddressFromNetworkbyte(objLocalEthernetInterface.IpAddress));

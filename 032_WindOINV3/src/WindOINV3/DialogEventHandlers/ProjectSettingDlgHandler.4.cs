@@ -163,7 +163,7 @@ namespace WindOINV3.DialogEventHandlers
             int protocolIndex = subHostTabControl.cmbProtocol.SelectedIndex;
             if (protocolIndex == 0)
             {
-                projectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.Micro_Smart;
+                projectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.E_MICROSMART;
             }
             else if (protocolIndex == 1)
             {

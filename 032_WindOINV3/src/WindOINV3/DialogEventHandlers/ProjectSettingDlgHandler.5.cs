@@ -93,7 +93,7 @@ namespace WindOINV3.DialogEventHandlers
             // shows as A4.
             printerTabTabPage.cmbFormCombo.SelectedItem = printerTabTabPage.cmbFormCombo.Items[1];
 
-            if (projectSettingCDC.EPaperForm == ePaperForm.PAPER_FORM_LETTER)
+            if (projectSettingCDC.EPaperForm == ePaperForm.E_LETTER)
                 printerTabTabPage.cmbFormCombo.SelectedIndex = 0;
 
             printerTabTabPage.chkReverse.Checked = projectSettingCDC.EReverseColor == eCheckState.E_CHECKED ? true : false;

@@ -423,12 +423,12 @@ namespace WindOINV3.DialogEventHandlers
                             objParameterInfo.ComboItem = comboItem;
                             break;
                         }
-                    case eControlType.CheckBox:
+                    case eControlType.E_CHECKBOX:
                         objParameterInfo.CheckBox = projectSettingDialog.lstViewExpansionSettings.Items[0].SubItems[itemIndex].Text.ToString();
                         // Any check text other than "OFF" is saved as "1".
                         objParameterInfo.EthernetParameterList[parameterIndex] = projectSettingDialog.lstViewExpansionSettings.Items[0].SubItems[itemIndex].Text == "OFF" ? "0" : "1";
                         break;
-                    case eControlType.TextBox:
+                    case eControlType.E_TEXTBOX:
                         switch ((ePortNoGradual)projectSettingCDC.NetworkParameterInfoomation[parameterIndex].Radix)
                         {
                             case ePortNoGradual.O:
@@ -458,7 +458,7 @@ namespace WindOINV3.DialogEventHandlers
                         objParameterInfo.TextBoxList[parameterIndex] = value;
                         break;
 
-                    case eControlType.ComboBox:
+                    case eControlType.E_COMBOBOX:
                         break;
                     default:
                         break;
@@ -500,7 +500,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             break;
                         }
-                    case eControlType.CheckBox:
+                    case eControlType.E_CHECKBOX:
                         if (string.IsNullOrEmpty(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].CheckBox))
                         {
                             parsable = Convert.ToInt32(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].EthernetParameterList[parameterIndex]);
@@ -511,7 +511,7 @@ namespace WindOINV3.DialogEventHandlers
                             value = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].CheckBox.ToString();
                         }
                         break;
-                    case eControlType.TextBox:
+                    case eControlType.E_TEXTBOX:
                         // TextBox values are parsed first in every radix. A non-numeric stored
                         // value therefore throws even for the default radix, and the sub-item is
                         // not added.
@@ -540,7 +540,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
 
-                    case eControlType.ComboBox:
+                    case eControlType.E_COMBOBOX:
                         break;
 
                     default:

@@ -23,7 +23,7 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (protocol)
             {
-                case eSelectableProtocol.NA:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                     result = bStructProtocolStatus.bNA;
                     break;
 
@@ -43,11 +43,11 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bHost4;
                     break;
 
-                case eSelectableProtocol.OILinkMaster:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
                     result = bStructProtocolStatus.bOILinkMaster;
                     break;
 
-                case eSelectableProtocol.OILinkSlave:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                     result = bStructProtocolStatus.bOILinkSlave;
                     break;
 

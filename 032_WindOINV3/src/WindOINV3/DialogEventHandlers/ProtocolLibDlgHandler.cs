@@ -893,11 +893,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListPositionShift(FTPMoveAction.ACTION_UP);
+                    CommandListPositionShift(FTPMoveAction.MoveUp);
                 }
                 else
                 {
-                    DataListPositionShift(FTPMoveAction.ACTION_UP);
+                    DataListPositionShift(FTPMoveAction.MoveUp);
                 }
             }
             catch (Exception err)
@@ -917,11 +917,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListPositionShift(FTPMoveAction.ACTION_DOWN);
+                    CommandListPositionShift(FTPMoveAction.MoveDown);
                 }
                 else
                 {
-                    DataListPositionShift(FTPMoveAction.ACTION_DOWN);
+                    DataListPositionShift(FTPMoveAction.MoveDown);
                 }
             }
             catch (Exception err)
@@ -990,7 +990,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             ProtocolLibDialog.listViewUserCommandList.Items.RemoveAt(selectedCommandIndex);
                             int adjustIndex;
-                            if (commandSettingsDlgHandlerObj.ResultCommandCDC.CommandType == eCommandType.INCHING)
+                            if (commandSettingsDlgHandlerObj.ResultCommandCDC.CommandType == eCommandType.E_COMMAND_TYPE_INCHING)
                             {
                                 // An inching command is reinserted as the last inching row, which
                                 // is at index InchingCommandList.Count − 1 in the display list.

@@ -309,7 +309,7 @@ namespace WindOINV3.DialogEventHandlers
             this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedIndexChanged += new EventHandler(cmbDataType_SelectedIndexChanged);
             this.ReceipeIndividualSettingsDialog.ipNumberOfData.Value = Convert.ToInt16(RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].NoofDevices);
 
-            if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus == eEnableStatus.Enable)
+            if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus == eEnableStatus.E_ENABLE)
             {
                 this.ReceipeIndividualSettingsDialog.chkEnable.Checked = true;
                 if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].RecipeName
@@ -342,7 +342,7 @@ namespace WindOINV3.DialogEventHandlers
             // rows exist.
             this.ReceipeIndividualSettingsDialog.radioDecimal.CheckedChanged -= new EventHandler(radioDecimal_CheckedChanged);
             this.ReceipeIndividualSettingsDialog.radioHexaDecimal.CheckedChanged -= new EventHandler(radioHexaDecimal_CheckedChanged);
-            if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType == eDisplayType.Decimal)
+            if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
             {
                 this.ReceipeIndividualSettingsDialog.radioDecimal.Checked = true;
                 this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked = false;
@@ -397,13 +397,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.BIN32:
                     datatype = "BIN32(L)";
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     datatype = "BCD4(B)";
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     datatype = "BCD8(EB)";
                     break;
-                case eDataType.Float32:
+                case eDataType.E_DT_FLOAT32:
                     datatype = "Float32(F)";
                     break;
             }
@@ -434,13 +434,13 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BIN32;
                     break;
                 case 4:
-                    dataType = eDataType.BCD4;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
                 case 5:
-                    dataType = eDataType.BCD8;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case 6:
-                    dataType = eDataType.Float32;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
             }
             return dataType;
@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
                                 // In Float32 mode the cell text is passed through the float
                                 // formatter before it is shown, so stored integers appear as float
                                 // text.
-                                if (this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString() == GetDataType(eDataType.Float32))
+                                if (this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString() == GetDataType(eDataType.E_DT_FLOAT32))
                                 {
                                     string zeroStringValue = recipeDataArr[i - 1];
                                     CDC.Helper.FormTextForFloat32(ref zeroStringValue, "0");
@@ -1372,7 +1372,7 @@ namespace WindOINV3.DialogEventHandlers
                                     long templong = 0;
                                     bool flag1 = true;
                                     bool flag2 = true;
-                                    if (RecipeDataSettingCDC.RecipeBlockArray[blockno].RecipeChannelArray[channelno].DataType == eDataType.Float32)
+                                    if (RecipeDataSettingCDC.RecipeBlockArray[blockno].RecipeChannelArray[channelno].DataType == eDataType.E_DT_FLOAT32)
                                     {
                                         flag1 = long.TryParse(this.recipeDataArrForMultiSelected[i][j], out templong);
                                     }
@@ -1393,7 +1393,7 @@ namespace WindOINV3.DialogEventHandlers
                                     {
                                         this.recipeDataArrForMultiSelected[i][j] = "0";
                                     }
-                                    else if (this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString() == GetDataType(eDataType.Float32))
+                                    else if (this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString() == GetDataType(eDataType.E_DT_FLOAT32))
                                     {
                                         string zeroStringValue = recipeDataArrForMultiSelected[i][j];
                                         CDC.Helper.FormTextForFloat32(ref zeroStringValue, "0");
@@ -1439,7 +1439,7 @@ namespace WindOINV3.DialogEventHandlers
                     // A value written for Float32 survives a type change only if it parses as a
                     // whole number. For example "1.5" fails and is reset to "0", while "12" is
                     // kept.
-                    if (this.previousDataType == GetDataType(eDataType.Float32))
+                    if (this.previousDataType == GetDataType(eDataType.E_DT_FLOAT32))
                     {
                         flag1 = long.TryParse(this.recipeDataArrForDataTypeChange[i], out templong);
                     }
@@ -1464,7 +1464,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        if (dataType != GetDataType(eDataType.Float32))
+                        if (dataType != GetDataType(eDataType.E_DT_FLOAT32))
                         {
                             recipeDataArr[i] = recipeDataArrForDataTypeChange[i];
                         }
@@ -1594,11 +1594,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (this.ReceipeIndividualSettingsDialog.chkEnable.Checked)
                     {
-                        enableType = eEnableStatus.Enable;
+                        enableType = eEnableStatus.E_ENABLE;
                     }
                     else if (this.ReceipeIndividualSettingsDialog.chkDisable.Checked)
                     {
-                        enableType = eEnableStatus.Disable;
+                        enableType = eEnableStatus.E_DISABLE;
                     }
                     else
                     {
@@ -1682,16 +1682,16 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (ReceipeIndividualSettingsDialog.chkEnable.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus = eEnableStatus.Enable;
+                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus = eEnableStatus.E_ENABLE;
                     }
                     else
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus = eEnableStatus.Disable;
+                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus = eEnableStatus.E_DISABLE;
                     }
 
                     // Top device, count, name, type and data are written only for enabled
                     // channels. A disabled channel keeps its earlier values.
-                    if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus == eEnableStatus.Enable)
+                    if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].EnableStatus == eEnableStatus.E_ENABLE)
                     {
                         RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].NoofDevices = Convert.ToInt16(this.ReceipeIndividualSettingsDialog.ipNumberOfData.Value);
                         RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].TargetTopDevice = WindOINV4.TagManager.NV3HelperFunctions.GetDeviceAddressForCDCValues(ReceipeIndividualSettingsDialog.txtTopDevice.Text);
@@ -1704,7 +1704,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (ReceipeIndividualSettingsDialog.radioDecimal.Checked)
                         {
-                            RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType = eDisplayType.Decimal;
+                            RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType = eDisplayType.E_DECIMAL_DISPLAY;
                         }
                         else if (ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
                         {
@@ -1719,7 +1719,7 @@ namespace WindOINV3.DialogEventHandlers
                                 // Float32 values come from the working copy and are saved as
                                 // invariant text through double. Other types save the cell text,
                                 // in the current display base.
-                                if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DataType == eDataType.Float32)
+                                if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DataType == eDataType.E_DT_FLOAT32)
                                 {
                                     double tempdouble = double.Parse(this.recipeDataArrForDataTypeChange[index], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                                     RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].RecipeDataArr.Add(tempdouble.ToString(CultureInfo.InvariantCulture));
@@ -2704,7 +2704,7 @@ namespace WindOINV3.DialogEventHandlers
                 // because the data tab is hidden in that mode.
                 if (RecipeDataSettingCDC.isMultiFlag)
                 {
-                    if (RecipeDataSettingCDC.objRecipeSettingInfo.EnableStatus == eEnableStatus.Enable)
+                    if (RecipeDataSettingCDC.objRecipeSettingInfo.EnableStatus == eEnableStatus.E_ENABLE)
                     {
                         string device = this.ReceipeIndividualSettingsDialog.txtTopDevice.Text;
                             device = WindOINV4.TagManager.NV3HelperFunctions.ShowTCEDialogForAll(device, "WORD_RW");
@@ -2776,7 +2776,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
 
                         this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem = this.sDefaultDatatype;
-                        RecipeDataSettingCDC.objRecipeSettingInfo.EnableStatus = eEnableStatus.Enable;
+                        RecipeDataSettingCDC.objRecipeSettingInfo.EnableStatus = eEnableStatus.E_ENABLE;
                     }
                 else
                 {
@@ -2977,7 +2977,7 @@ namespace WindOINV3.DialogEventHandlers
             this.writeDevice = this.ReceipeIndividualSettingsDialog.txtWriteTrigger.Text;
             if (RecipeDataSettingCDC.objRecipeSettingInfo.CheckIsMultiFlagArray[5])
             {
-                if (RecipeDataSettingCDC.objRecipeSettingInfo.EnableStatus == eEnableStatus.Enable)
+                if (RecipeDataSettingCDC.objRecipeSettingInfo.EnableStatus == eEnableStatus.E_ENABLE)
                 {
                     this.ReceipeIndividualSettingsDialog.grpEnableDisable.Enabled = true;
                     this.ReceipeIndividualSettingsDialog.chkEnable.Checked = true;
@@ -2988,12 +2988,12 @@ namespace WindOINV3.DialogEventHandlers
                     this.ReceipeIndividualSettingsDialog.lblNumberOfData.Enabled = true;
                     this.ReceipeIndividualSettingsDialog.ipNumberOfData.Enabled = true;
                     this.ReceipeIndividualSettingsDialog.grpDisplayType.Enabled = true;
-                    enableType = eEnableStatus.Enable;
+                    enableType = eEnableStatus.E_ENABLE;
                 }
                 else
                 {
                     this.ReceipeIndividualSettingsDialog.chkDisable.Checked = true;
-                    enableType = eEnableStatus.Disable;
+                    enableType = eEnableStatus.E_DISABLE;
                 }
             }
             else
@@ -3032,7 +3032,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (RecipeDataSettingCDC.objRecipeSettingInfo.CheckIsMultiFlagArray[10])
             {
-                if (RecipeDataSettingCDC.objRecipeSettingInfo.DisplayType == eDisplayType.Decimal)
+                if (RecipeDataSettingCDC.objRecipeSettingInfo.DisplayType == eDisplayType.E_DECIMAL_DISPLAY)
                 {
                     this.ReceipeIndividualSettingsDialog.radioDecimal.Checked = true;
                 }
@@ -3175,11 +3175,11 @@ namespace WindOINV3.DialogEventHandlers
                     string row_No = CDC.Helper.GetRowNumber(Index, ChannelIndex);
                     if (this.ReceipeIndividualSettingsDialog.chkDisable.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].EnableStatus = eEnableStatus.Disable;
+                        RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].EnableStatus = eEnableStatus.E_DISABLE;
                     }
                     else if (this.ReceipeIndividualSettingsDialog.chkEnable.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].EnableStatus = eEnableStatus.Enable;
+                        RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].EnableStatus = eEnableStatus.E_ENABLE;
                     }
                     if (this.ReceipeIndividualSettingsDialog.chkEnable.Checked)
                     {
@@ -3193,7 +3193,7 @@ namespace WindOINV3.DialogEventHandlers
                             for (int j = 0; j < this.recipeDataArrForMultiSelected[i].Count; j++)
                             {
                                 string data = this.recipeDataArrForMultiSelected[i][j].ToString();
-                                if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DataType == eDataType.Float32)
+                                if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DataType == eDataType.E_DT_FLOAT32)
                                 {
                                     double tempDouble = double.Parse(data, NumberStyles.Float, CultureInfo.InvariantCulture);
                                     RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].RecipeDataArr[j] = tempDouble.ToString(CultureInfo.InvariantCulture);
@@ -3203,7 +3203,7 @@ namespace WindOINV3.DialogEventHandlers
                                     data = Convert.ToInt64(data, 16).ToString();
                                     RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].RecipeDataArr[j] = data;
                                 }
-                                else if (RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType == eDisplayType.Decimal && this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
+                                else if (RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType == eDisplayType.E_DECIMAL_DISPLAY && this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
                                 {
                                     data = string.Format("{0:X}", Convert.ToInt64(data));
                                     RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].RecipeDataArr[j] = data;
@@ -3224,7 +3224,7 @@ namespace WindOINV3.DialogEventHandlers
                         RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].RecipeName = recNamePrefix + row_No;
                         if (this.ReceipeIndividualSettingsDialog.radioDecimal.Checked)
                         {
-                            RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType = eDisplayType.Decimal;
+                            RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType = eDisplayType.E_DECIMAL_DISPLAY;
                         }
                         else if (this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
                         {

@@ -286,11 +286,11 @@ namespace WindOINV3.DialogEventHandlers
                     sValue = ReceipeSettingDialog.listViewSettings.Items[iGridRowNumber].SubItems[iColumnIndex + 5].Text;
                     if (sValue == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DISABLE_RECIPE_50")) // Enable status
                     {
-                        receipeSettingCDC.RecipeBlockArray[iBlockNumber].RecipeChannelArray[iChannelNumber].EnableStatus = eEnableStatus.Disable;
+                        receipeSettingCDC.RecipeBlockArray[iBlockNumber].RecipeChannelArray[iChannelNumber].EnableStatus = eEnableStatus.E_DISABLE;
                     }
                     else
                     {
-                        receipeSettingCDC.RecipeBlockArray[iBlockNumber].RecipeChannelArray[iChannelNumber].EnableStatus = eEnableStatus.Enable;
+                        receipeSettingCDC.RecipeBlockArray[iBlockNumber].RecipeChannelArray[iChannelNumber].EnableStatus = eEnableStatus.E_ENABLE;
                         #region Set default CSV values as default
                         // Only an enabled channel without a CSV name gets a default, so names set
                         // by the user are kept. The name is "RCP" plus the channel's 1-based
@@ -320,7 +320,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        receipeSettingCDC.RecipeBlockArray[iBlockNumber].RecipeChannelArray[iChannelNumber].DisplayType = eDisplayType.Decimal;
+                        receipeSettingCDC.RecipeBlockArray[iBlockNumber].RecipeChannelArray[iChannelNumber].DisplayType = eDisplayType.E_DECIMAL_DISPLAY;
                     }
                     iGridRowNumber++;
                 }
@@ -350,13 +350,13 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BIN32;
                     break;
                 case "BCD4(B)":
-                    dataType = eDataType.BCD4;
+                    dataType = eDataType.E_DT_BCD4;
                     break;
                 case "BCD8(EB)":
-                    dataType = eDataType.BCD8;
+                    dataType = eDataType.E_DT_BCD8;
                     break;
                 case "Float32(F)":
-                    dataType = eDataType.Float32;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
                 default:
                    break;
@@ -499,13 +499,13 @@ namespace WindOINV3.DialogEventHandlers
             }
             Cdc.ReadTriggerDevice = stringArray[3].ToString();
             Cdc.WriteTriggerDevice = stringArray[4].ToString();
-            Cdc.EnableStatus = stringArray[5] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ENABLE_RECIPE_50") ? eEnableStatus.Enable : eEnableStatus.Disable;
+            Cdc.EnableStatus = stringArray[5] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ENABLE_RECIPE_50") ? eEnableStatus.E_ENABLE : eEnableStatus.E_DISABLE;
             Cdc.TargetTopDevice = stringArray[7];
             Cdc.DataType = FetchDataType(stringArray[8]);
             Cdc.NoofDevices = Convert.ToInt16(stringArray[9]);
             if (checkMultiDataArray[10] == true)
             {
-                Cdc.DisplayType = stringArray[10] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50") ? eDisplayType.Decimal : eDisplayType.Hexadecimal;
+                Cdc.DisplayType = stringArray[10] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50") ? eDisplayType.E_DECIMAL_DISPLAY : eDisplayType.Hexadecimal;
             }
             receipeSettingCDC.objRecipeSettingInfo = Cdc;
             // The sub-dialog runs modally and writes into receipeSettingCDC. After that, only the
@@ -609,7 +609,7 @@ namespace WindOINV3.DialogEventHandlers
                                     ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn + 2].Text = string.Empty;
                                 }
 
-                                if (copyRecipeBlockCDC.RecipeChannelArray[i].EnableStatus == eEnableStatus.Enable)
+                                if (copyRecipeBlockCDC.RecipeChannelArray[i].EnableStatus == eEnableStatus.E_ENABLE)
                                 {
                                     copyRecipeBlockCDC.strCSVFileName = "RCP" + rcpfileName;
                                  }
@@ -749,8 +749,8 @@ namespace WindOINV3.DialogEventHandlers
                             // changes the stored block directly.
                             RecipeBlockCDC copyRecipeBlockCDC = receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1];
                             RecipeChannelCDC recipeChannelCDC1 = new RecipeChannelCDC(copyRecipeBlockCDC.RecipeChannelArray[iChannelNumber]);
-                            recipeChannelCDC1.EnableStatus = recipeChannelCDC1.EnableStatus == eEnableStatus.Enable ? eEnableStatus.Disable : eEnableStatus.Enable;
-                            stext = recipeChannelCDC1.EnableStatus == eEnableStatus.Enable ? sEnableData : sEnableDisable;
+                            recipeChannelCDC1.EnableStatus = recipeChannelCDC1.EnableStatus == eEnableStatus.E_ENABLE ? eEnableStatus.E_DISABLE : eEnableStatus.E_ENABLE;
+                            stext = recipeChannelCDC1.EnableStatus == eEnableStatus.E_ENABLE ? sEnableData : sEnableDisable;
                             ReceipeSettingDialog.listViewSettings.SelectedItems[0].SubItems[iColumn].Text = stext;
                             // The new channel object is stored before its Modified flag is set.
                             // Because it is the same reference, the flag change still shows in the
@@ -758,7 +758,7 @@ namespace WindOINV3.DialogEventHandlers
                             receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[iChannelNumber] = recipeChannelCDC1;
                             // A disabled channel shows the placeholder labels for data type and
                             // count, which match what PopulateGridData shows for disabled rows.
-                            if (recipeChannelCDC1.EnableStatus == eEnableStatus.Disable)
+                            if (recipeChannelCDC1.EnableStatus == eEnableStatus.E_DISABLE)
                             {
                                 recipeChannelCDC1.Modified = false;
                                 ReceipeSettingDialog.listViewSettings.SelectedItems[0].SubItems[iColumn + 1].Text = string.Empty;
@@ -783,7 +783,7 @@ namespace WindOINV3.DialogEventHandlers
                                     ReceipeSettingDialog.listViewSettings.SelectedItems[0].SubItems[iColumn + 5].Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50");
                                 }
                             }
-                            if (ReceipeSettingDialog.listViewSettings.SelectedItems[0].SubItems[1].Text == sAccesstoMemory && recipeChannelCDC1.EnableStatus == eEnableStatus.Enable)
+                            if (ReceipeSettingDialog.listViewSettings.SelectedItems[0].SubItems[1].Text == sAccesstoMemory && recipeChannelCDC1.EnableStatus == eEnableStatus.E_ENABLE)
                             {
                                 copyRecipeBlockCDC.strCSVFileName = "RCP" + rcpfileName;
                             }
@@ -802,7 +802,7 @@ namespace WindOINV3.DialogEventHandlers
                             // Only enabled channels can take a target device. The copy is stored
                             // even when the device dialog returns empty, in which case the channel
                             // keeps its old values.
-                            if (receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[iChannelNumber].EnableStatus == eEnableStatus.Enable)
+                            if (receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[iChannelNumber].EnableStatus == eEnableStatus.E_ENABLE)
                             {
                                 //showing TCE dialog
                                 string text = ReceipeSettingDialog.listViewSettings.Items[iRow].SubItems[iColumn].Text;
@@ -891,11 +891,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             ReceipecdcCopy.RecipeBlockArray[rowIndex].ReadTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(list_GridItemValues[3]);
             ReceipecdcCopy.RecipeBlockArray[rowIndex].WriteTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(list_GridItemValues[4]);
-            ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].EnableStatus = list_GridItemValues[5] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DISABLE_RECIPE_50") ? eEnableStatus.Disable : eEnableStatus.Enable;
+            ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].EnableStatus = list_GridItemValues[5] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DISABLE_RECIPE_50") ? eEnableStatus.E_DISABLE : eEnableStatus.E_ENABLE;
             ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].TargetTopDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(list_GridItemValues[7]);
             ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].DataType = FetchDataType(list_GridItemValues[8].ToString());
             ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].NoofDevices = Convert.ToInt16(list_GridItemValues[9]);
-            ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].DisplayType = list_GridItemValues[10] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50") ? eDisplayType.Decimal : eDisplayType.Hexadecimal;
+            ReceipecdcCopy.RecipeBlockArray[rowIndex].RecipeChannelArray[channelIndex].DisplayType = list_GridItemValues[10] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATA_DECIMAL_50") ? eDisplayType.E_DECIMAL_DISPLAY : eDisplayType.Hexadecimal;
             new ReceipeIndividualSettingsDlgHandler(ReceipecdcCopy,channelIndex);
             receipeSettingCDC = ReceipecdcCopy;
             PopulateGridData(false);
@@ -1029,7 +1029,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     #region Channel settings values
                     recipeChannelCDCtemp = receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].RecipeChannelArray[recipeChannelIndex];
-                    if (recipeChannelCDCtemp.EnableStatus == eEnableStatus.Enable)
+                    if (recipeChannelCDCtemp.EnableStatus == eEnableStatus.E_ENABLE)
                     {
                         text = sEnableData;
                     }
@@ -1038,7 +1038,7 @@ namespace WindOINV3.DialogEventHandlers
                         text = sEnableDisable;
                     }
                     ConfigListViewItem(itemLVI, 5, text);
-                    if (recipeChannelCDCtemp.EnableStatus == eEnableStatus.Enable)
+                    if (recipeChannelCDCtemp.EnableStatus == eEnableStatus.E_ENABLE)
                     {
                         //copying data to new structure
                         text = recipeChannelCDCtemp.RecipeName;
@@ -1125,13 +1125,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.BIN32:
                     sDataType = "BIN32(L)";
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     sDataType = "BCD4(B)";
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     sDataType = "BCD8(EB)";
                     break;
-                case eDataType.Float32:
+                case eDataType.E_DT_FLOAT32:
                     sDataType = "Float32(F)";
                     break;
                 default:

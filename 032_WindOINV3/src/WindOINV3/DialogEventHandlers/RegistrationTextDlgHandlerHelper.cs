@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTextAlign.RIGHT_MIDDLE:
                     alignTextHorizontalCmbBx.SelectedIndex = (int)eRegistrationTextAlignHomizontal.RIGHT;
                     break;
-                case eTextAlign.CENTER_LEFT:
+                case eTextAlign.E_ALIGN_CENTER_LEFT:
                     alignTextHorizontalCmbBx.SelectedIndex = (int)eRegistrationTextAlignHomizontal.CENTERL;
                     break;
                 // CENTER_MIDDLE, and any value not handled above, selects the centre entry.
@@ -147,7 +147,7 @@ namespace WindOINV3.DialogEventHandlers
             // Choosing the centre-left horizontal setting reduces the vertical list to one
             // centre-top entry and disables it. Any other horizontal setting leaves the list
             // enabled with the full set of vertical choices.
-            if(eTextAlign.CENTER_LEFT != textAlignHorizontal)
+            if(eTextAlign.E_ALIGN_CENTER_LEFT != textAlignHorizontal)
             {
                 alignTextVerticalCmbBx.Enabled = true;
                 // If the vertical list has fewer than three items, it was earlier reduced to the
@@ -159,10 +159,10 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 switch(textAlignVertical)
                 {
-                    case eTextAlign.BOTTOM:
+                    case eTextAlign.E_ALIGN_BOTTOM:
                         alignTextVerticalCmbBx.SelectedIndex = (int)eRegistrationTextAlignRepresentationVertical.BOTTOM;
                         break;
-                    case eTextAlign.TOP:
+                    case eTextAlign.E_ALIGN_TOP:
                         alignTextVerticalCmbBx.SelectedIndex = (int)eRegistrationTextAlignRepresentationVertical.TOP;
                         break;
                     // Any vertical value other than TOP or BOTTOM, including CENTER_TOP, selects
@@ -234,10 +234,10 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case (int)eRegistrationTextAlignHomizontal.CENTERL:
-                    textAlignHorizontal = eTextAlign.CENTER_LEFT;
+                    textAlignHorizontal = eTextAlign.E_ALIGN_CENTER_LEFT;
                     // Centre-left has only one matching vertical setting, so the vertical value is
                     // forced to centre-top before the vertical list is reduced.
-                    textAlignVertical = eTextAlign.CENTER_TOP;
+                    textAlignVertical = eTextAlign.E_ALIGN_CENTER_TOP;
                     SetAlignTextVerticalCmbBxSelection(ref alignTextVerticalCmbBx, ref alignTextHorizontalCmbBx, textAlignVertical, textAlignHorizontal, vertcalWriting);
                     break;
                 default:
@@ -263,15 +263,15 @@ namespace WindOINV3.DialogEventHandlers
                     // the item count decides between TOP and CENTER_TOP.
                     if(alignTextVerticalCmbBx.Items.Count > 1)
                     {
-                        textAlignVertical = eTextAlign.TOP;
+                        textAlignVertical = eTextAlign.E_ALIGN_TOP;
                     }
                     else
                     {
-                        textAlignVertical = eTextAlign.CENTER_TOP;
+                        textAlignVertical = eTextAlign.E_ALIGN_CENTER_TOP;
                     }
                     break;
                 case (int)eRegistrationTextAlignRepresentationVertical.BOTTOM:
-                    textAlignVertical = eTextAlign.BOTTOM;
+                    textAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
                     break;
                 // With no selection the index is -1, which falls through to CENTER_MIDDLE.
                 default:

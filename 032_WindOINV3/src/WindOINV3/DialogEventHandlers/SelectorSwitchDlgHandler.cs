@@ -1132,7 +1132,7 @@ namespace WindOINV3.DialogEventHandlers
             // Validation runs when the advanced tabs were opened, or when the mode was changed
             // from Advanced back to Basic in this edit.
             if (IsAdvancedPropVisited == true
-                || (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.Basic && selectorSwitchCDCOriginal.CurrentMode == CDC.eCurrentMode.Advanced))
+                || (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.E_BASIC_MODE && selectorSwitchCDCOriginal.CurrentMode == CDC.eCurrentMode.E_ADVANCED_MODE))
             {
                 m_ValidateChild = ValidationsForAdvancedAndBasicMode();
             }
@@ -1148,7 +1148,7 @@ namespace WindOINV3.DialogEventHandlers
             bool ret = true;
             // Returning to Basic asks for confirmation. OK resets the trigger, visibility and
             // option settings, and Cancel stops the save.
-            if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.Basic)
+            if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.E_BASIC_MODE)
             {
                 if (MessageBox.Show(this.errMessageAdvancedModeReturnToDefault, this.dialogTitleString,
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
@@ -1174,7 +1174,7 @@ namespace WindOINV3.DialogEventHandlers
             }  
 
             // Trigger devices are registered only in Advanced mode.
-            if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.Advanced)
+            if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.E_ADVANCED_MODE)
             {
                 CheckAndAddTrigerConditionDevices();
                 CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -1194,11 +1194,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.Basic)
+            if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
             }
-            else if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.Advanced)
+            else if (selectorSwitchCDCLocalCopy.CurrentMode == CDC.eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }

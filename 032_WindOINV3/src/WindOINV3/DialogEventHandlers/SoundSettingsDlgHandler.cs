@@ -103,7 +103,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory is stateful: the dialog type must be set before CreateDialog, which
             // builds whatever type was set last.
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.SOUNDSETTINGSDIALOG;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.SoundSettingsDialog;
             soundSettingsDialog = (SoundSettingsDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(soundSettingsDialog);
             // Edits go to a clone so Cancel or closing without OK leaves the project settings
@@ -270,12 +270,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                row.Cells[2].Value = soundSetting.SaveTo == SaveTo.INTERNAL_MEMORY ? saveToInternalMemory : saveToExternalMemoryDevice;//Save To
-                row.Cells[3].Value = soundSetting.TriggerCondition == TriggerCondition.NONE ? triggerConditionNone : triggerConditionDeviceAddress;//TriggerCondition
-                row.Cells[4].Value = soundSetting.TriggerCondition == TriggerCondition.NONE ? string.Empty : NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(soundSetting.TriggerDeviceAddress);//TriggerDeviceAddress
+                row.Cells[2].Value = soundSetting.SaveTo == SaveTo.InternalMemory ? saveToInternalMemory : saveToExternalMemoryDevice;//Save To
+                row.Cells[3].Value = soundSetting.TriggerCondition == TriggerCondition.None ? triggerConditionNone : triggerConditionDeviceAddress;//TriggerCondition
+                row.Cells[4].Value = soundSetting.TriggerCondition == TriggerCondition.None ? string.Empty : NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(soundSetting.TriggerDeviceAddress);//TriggerDeviceAddress
                 row.Cells[5].Value = soundSetting.Repeat == eCheckState.E_CHECKED;//Repeat         
                 // Repeat is only editable when the sound is triggered by a device address.
-                row.Cells[5].ReadOnly = soundSetting.TriggerCondition == TriggerCondition.DEVICE_ADDRESS ? false : true;
+                row.Cells[5].ReadOnly = soundSetting.TriggerCondition == TriggerCondition.DeviceAddress ? false : true;
             }
         }
         private void SetFileNameColor()
@@ -578,8 +578,8 @@ namespace WindOINV3.DialogEventHandlers
                             soundSettingsDialog.dgvSoundSettings.Rows[index].Cells[3].Value = triggerConditionNone;
                             soundSettingsDialog.dgvSoundSettings.Rows[index].Cells[4].Value = string.Empty;
                             soundSettingsDialog.dgvSoundSettings.Rows[index].Cells[5].Value = false;
-                            soundSetting.SaveTo = SaveTo.INTERNAL_MEMORY;
-                            soundSetting.TriggerCondition = TriggerCondition.NONE;
+                            soundSetting.SaveTo = SaveTo.InternalMemory;
+                            soundSetting.TriggerCondition = TriggerCondition.None;
                             soundSetting.TriggerDeviceAddress = string.Empty;
                             soundSetting.Repeat = eCheckState.E_UNCHECKED;
                         }
@@ -733,7 +733,7 @@ namespace WindOINV3.DialogEventHandlers
             SOUNDSETTINGS_STRUCT soundSetting = soundSettingsCDCLocalCopy.SoundSettingsList[rowIndex];
             if (!GlobalFunctions.IsAlphaNumericString(Path.GetFileNameWithoutExtension(soundSetting.FileName)))
             {
-                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.SAVE_TO, SaveTo.INTERNAL_MEMORY);
+                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.SaveTo, SaveTo.InternalMemory);
                 soundSettingsDialog.dgvSoundSettings.Rows[rowIndex].Cells[2].Value = saveToInternalMemory;
                 return;
             }
@@ -742,8 +742,8 @@ namespace WindOINV3.DialogEventHandlers
                 if (i != rowIndex && !string.IsNullOrEmpty(soundSettingsCDCLocalCopy.SoundSettingsList[i].FileName)
                     && soundSetting.FileName.Equals(soundSettingsCDCLocalCopy.SoundSettingsList[i].FileName))
                 {
-                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.SAVE_TO, soundSettingsCDCLocalCopy.SoundSettingsList[i].SaveTo);
-                    soundSettingsDialog.dgvSoundSettings.Rows[rowIndex].Cells[2].Value = soundSettingsCDCLocalCopy.SoundSettingsList[rowIndex].SaveTo == SaveTo.INTERNAL_MEMORY ? saveToInternalMemory : saveToExternalMemoryDevice;
+                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.SaveTo, soundSettingsCDCLocalCopy.SoundSettingsList[i].SaveTo);
+                    soundSettingsDialog.dgvSoundSettings.Rows[rowIndex].Cells[2].Value = soundSettingsCDCLocalCopy.SoundSettingsList[rowIndex].SaveTo == SaveTo.InternalMemory ? saveToInternalMemory : saveToExternalMemoryDevice;
                     break;
                 }
             }
@@ -761,21 +761,21 @@ namespace WindOINV3.DialogEventHandlers
                 case SoundSettingsColumns.ID:
                     tempStruct.ID = (int)value;
                     break;
-                case SoundSettingsColumns.FILE_NAME:
+                case SoundSettingsColumns.FileName:
                     tempStruct.FileName = value.ToString();
                     break;
-                case SoundSettingsColumns.SAVE_TO:
+                case SoundSettingsColumns.SaveTo:
                     tempStruct.SaveTo = (SaveTo)value;
                     break;
-                case SoundSettingsColumns.TRIGGER_CONDITION:
+                case SoundSettingsColumns.TriggerCondition:
                     tempStruct.TriggerCondition = (TriggerCondition)value;
                     break;
-                case SoundSettingsColumns.TRIGGER_DEVICE_ADDRESS:
+                case SoundSettingsColumns.TriggerDeviceAddress:
                     // Trigger addresses are stored in CDC form, not in the display form the grid
                     // shows.
                     tempStruct.TriggerDeviceAddress = NV3HelperFunctions.GetDeviceAddressForCDCValues(value.ToString());
                     break;
-                case SoundSettingsColumns.REPEAT:
+                case SoundSettingsColumns.Repeat:
                     tempStruct.Repeat = (eCheckState)value;
                     break;
                 default:
@@ -803,14 +803,14 @@ namespace WindOINV3.DialogEventHandlers
                     if (saveToInternalMemory.Equals(soundSettingsDialog.dgvSoundSettings.Rows[index].Cells[2].Value.ToString()))
                     {
                         soundSettingsDialog.dgvSoundSettings.Rows[index].Cells[2].Value = saveToExternalMemoryDevice;
-                        tempSaveTo = SaveTo.EXTERNAL_MEMORY_DEVICE;
+                        tempSaveTo = SaveTo.ExternalMemoryDevice;
                     }
                     else
                     {
                         soundSettingsDialog.dgvSoundSettings.Rows[index].Cells[2].Value = saveToInternalMemory;
-                        tempSaveTo = SaveTo.INTERNAL_MEMORY;
+                        tempSaveTo = SaveTo.InternalMemory;
                     }
-                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, index, SoundSettingsColumns.SAVE_TO, tempSaveTo);
+                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, index, SoundSettingsColumns.SaveTo, tempSaveTo);
                 }
             }
         }
@@ -862,7 +862,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (e.ColumnIndex == 4)
             {
-                if (soundSettingsCDCLocalCopy.SoundSettingsList[e.RowIndex].TriggerCondition == TriggerCondition.DEVICE_ADDRESS)//Deivce address selected
+                if (soundSettingsCDCLocalCopy.SoundSettingsList[e.RowIndex].TriggerCondition == TriggerCondition.DeviceAddress)//Deivce address selected
                 {
                     // The overlay is sized over the clicked cell; scrolling or a right click
                     // commits and hides it, since it would otherwise stay put while the cell
@@ -1043,8 +1043,8 @@ namespace WindOINV3.DialogEventHandlers
                                 isConfirmFirstTime = false;
                                 if (isYesClicked)
                                 {
-                                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, j, SoundSettingsColumns.SAVE_TO, soundSetting.SaveTo);
-                                    soundSettingsDialog.dgvSoundSettings.Rows[j].Cells[2].Value = soundSetting.SaveTo == SaveTo.INTERNAL_MEMORY ? saveToInternalMemory : saveToExternalMemoryDevice;
+                                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, j, SoundSettingsColumns.SaveTo, soundSetting.SaveTo);
+                                    soundSettingsDialog.dgvSoundSettings.Rows[j].Cells[2].Value = soundSetting.SaveTo == SaveTo.InternalMemory ? saveToInternalMemory : saveToExternalMemoryDevice;
                                 }
                                 else
                                 {//To revert soundsettins of DGV to CDC 
@@ -1086,7 +1086,7 @@ namespace WindOINV3.DialogEventHandlers
                 soundSettingsDialog.dgvSoundSettings.Rows[rowIndex].Cells[4].Value = targetAddress;//Trigger Device Address
                 // The raw text is stored, not the normalized display form, and is normalized again
                 // when OK validates it.
-                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.TRIGGER_DEVICE_ADDRESS, btnTriggerDeviceAddress.txtInput.Text);                                                                                                           
+                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.TriggerDeviceAddress, btnTriggerDeviceAddress.txtInput.Text);                                                                                                           
                 btnTriggerDeviceAddress.Visible = false;
                 soundSettingsDialog.dgvSoundSettings.Select();
             }
@@ -1123,7 +1123,7 @@ namespace WindOINV3.DialogEventHandlers
             for (int i = 0; i < soundSettingsCDCLocalCopy.SoundSettingsList.Count; i++)
             {
                 soundSetting = soundSettingsCDCLocalCopy.SoundSettingsList[i];
-                if (soundSetting.TriggerCondition == TriggerCondition.DEVICE_ADDRESS)
+                if (soundSetting.TriggerCondition == TriggerCondition.DeviceAddress)
                 {
                     //Check whether Device Address is valid, or not
                     if (string.IsNullOrEmpty(soundSetting.TriggerDeviceAddress))
@@ -1510,7 +1510,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     btnTriggerDeviceAddress.txtInput.Text = targetAddress;
                     soundSettingsDialog.dgvSoundSettings.Rows[rowIndex].Cells[4].Value = targetAddress;//Trigger Device Address
-                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.TRIGGER_DEVICE_ADDRESS, targetAddress);
+                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, rowIndex, SoundSettingsColumns.TriggerDeviceAddress, targetAddress);
                     btnTriggerDeviceAddress.Visible = false;
                     btnTriggerDeviceAddress.txtInput.Text = string.Empty;
                 }
@@ -1691,13 +1691,13 @@ namespace WindOINV3.DialogEventHandlers
                     case SoundSettingsColumns.ID:
                         BtnEdit_Click(null, null);
                         break;
-                    case SoundSettingsColumns.FILE_NAME:
+                    case SoundSettingsColumns.FileName:
                         BtnImport_Click(null, null);
                         break;
-                    case SoundSettingsColumns.SAVE_TO:
+                    case SoundSettingsColumns.SaveTo:
                         ChangeSaveTo(e.RowIndex);
                         break;
-                    case SoundSettingsColumns.TRIGGER_CONDITION:
+                    case SoundSettingsColumns.TriggerCondition:
                         if (!string.IsNullOrEmpty(soundSettingsCDCLocalCopy.SoundSettingsList[e.RowIndex].FileName))
                         {
                             // Switching to a device address brings back any previously stored
@@ -1707,26 +1707,26 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = triggerConditionDeviceAddress;
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[4].Value = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(soundSettingsCDCLocalCopy.SoundSettingsList[e.RowIndex].TriggerDeviceAddress);
-                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.TRIGGER_CONDITION, TriggerCondition.DEVICE_ADDRESS);
+                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.TriggerCondition, TriggerCondition.DeviceAddress);
                             }
                             else
                             {
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = triggerConditionNone;
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[4].Value = string.Empty;
-                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.TRIGGER_CONDITION, TriggerCondition.NONE);
+                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.TriggerCondition, TriggerCondition.None);
                                 soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[5].Value = false;
-                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.REPEAT, eCheckState.E_UNCHECKED);
+                                ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.Repeat, eCheckState.E_UNCHECKED);
                             }
                         }
                         break;
-                    case SoundSettingsColumns.TRIGGER_DEVICE_ADDRESS:
+                    case SoundSettingsColumns.TriggerDeviceAddress:
                         if (triggerConditionDeviceAddress.Equals(soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[3].Value.ToString()))
                         {
                             btnTriggerDeviceAddress.txtInput.Text = soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[4].Value.ToString();
                             BtnTriggerDeviceAddress_Click(null, null);
                         }
                         break;
-                    case SoundSettingsColumns.REPEAT:
+                    case SoundSettingsColumns.Repeat:
                         //No event
                         break;
                     default:
@@ -1750,7 +1750,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (e.ColumnIndex == 5)
                 {
                     eCheckState repeat = (bool)soundSettingsDialog.dgvSoundSettings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
-                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.REPEAT, repeat);
+                    ModifyStructPropertyInList(soundSettingsCDCLocalCopy.SoundSettingsList, e.RowIndex, SoundSettingsColumns.Repeat, repeat);
                 }
             }
             catch (Exception ex)

@@ -512,7 +512,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol1InterfaceCDC)
                 {
-                    if (((EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.
@@ -523,7 +523,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol2InterfaceCDC)
                 {
-                    if (((EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.
@@ -534,7 +534,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol3InterfaceCDC)
                 {
-                    if (((EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.
@@ -545,7 +545,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol4InterfaceCDC)
                 {
-                    if (((EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.
@@ -556,7 +556,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol5InterfaceCDC)
                 {
-                    if (((EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.
@@ -567,7 +567,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol6InterfaceCDC)
                 {
-                    if (((EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.
@@ -578,7 +578,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[
                             i] is EthernetProtocol7InterfaceCDC)
                 {
-                    if (((EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.UDP)
+                    if (((EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[i]).OperationMode == eOperationModeType.E_UDP)
                     {
                         assignedPortNumberList.Add(new AssignedPortNumber(iPortNo: 0,
                             portNumber: ((EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.

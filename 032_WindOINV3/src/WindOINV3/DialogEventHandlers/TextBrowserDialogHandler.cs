@@ -508,7 +508,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.messageBrowserCDC.MessageRefDic[tuple].Message,
                     CDC.Helper.GetEncoding(
                     this.messageBrowserCDC.MessageRefDic[tuple].FontIndex,
-                    eEntityType.Text,
+                    eEntityType.E_TEXT,
                     this.messageBrowserCDC.MessageRefDic[tuple].WinFontCDC.CodePage),
                     true,
                     this.messageBrowserCDC.MessageRefDic[tuple].FontIndex);
@@ -656,7 +656,7 @@ namespace WindOINV3.DialogEventHandlers
                     theTextBx.Text = mDC.Message;
                     // The encoding of the cell being edited is stored for the byte limits and for
                     // the redisplay in UpdateInformationInCDC.
-                    textEncoding = Helper.GetEncoding(mDC.FontIndex, eEntityType.Text, mDC.WinFontCDC == null ? 0 : mDC.WinFontCDC.CodePage);
+                    textEncoding = Helper.GetEncoding(mDC.FontIndex, eEntityType.E_TEXT, mDC.WinFontCDC == null ? 0 : mDC.WinFontCDC.CodePage);
                     // The handlers are removed before being added because the editing text box may
                     // be reused for later cells. Without this, the handlers would pile up.
                     theTextBx.KeyDown -= new KeyEventHandler(EditingTextBox_KeyDown);
@@ -1575,7 +1575,7 @@ namespace WindOINV3.DialogEventHandlers
                         wFont.WinLogFont = logFont;
 
                         this.messageBrowserCDC.MessageRefDic[key].WinFontCDC = new WindowsFontCDC(wFont);
-                        encoding = CDC.Helper.GetEncoding(this.textManagerDlg.cmbBoxFontName.SelectedIndex, eEntityType.Text, wFont == null ? 0 : wFont.CodePage);
+                        encoding = CDC.Helper.GetEncoding(this.textManagerDlg.cmbBoxFontName.SelectedIndex, eEntityType.E_TEXT, wFont == null ? 0 : wFont.CodePage);
                         fontName = this.messageBrowserCDC.MessageRefDic[key].Message;
                         if (WNVTextBoxControl.LimitMaxByteLength(ref fontName, encoding, Constants.MaxGridIndividualTextSize))
                         {
@@ -1694,7 +1694,7 @@ namespace WindOINV3.DialogEventHandlers
                                 Global.WNVTextBoxControl.GetEncodingText(
                                 mCDC.Message,
                                 CDC.Helper.GetEncoding(mCDC.FontIndex,
-                                eEntityType.Text,
+                                eEntityType.E_TEXT,
                                 mCDC.WinFontCDC == null ? 0 : mCDC.WinFontCDC.CodePage), true, mCDC.FontIndex);
                         }
                     }
@@ -2518,7 +2518,7 @@ namespace WindOINV3.DialogEventHandlers
                                 Global.WNVTextBoxControl.GetEncodingText(this.messageBrowserCDC.MessageRefDic[key].Message,
                                 Helper.GetEncoding(
                                 this.messageBrowserCDC.MessageRefDic[key].FontIndex,
-                                eEntityType.Text,
+                                eEntityType.E_TEXT,
                                 this.messageBrowserCDC.MessageRefDic[key].WinFontCDC.CodePage),
                                     true,
                                 this.messageBrowserCDC.MessageRefDic[key].FontIndex);
@@ -2554,7 +2554,7 @@ namespace WindOINV3.DialogEventHandlers
                                 Global.WNVTextBoxControl.GetEncodingText(this.messageBrowserCDC.MessageRefDic[key].Message,
                                 Helper.GetEncoding(
                                 this.messageBrowserCDC.MessageRefDic[key].FontIndex,
-                                eEntityType.Text,
+                                eEntityType.E_TEXT,
                                 this.messageBrowserCDC.MessageRefDic[key].WinFontCDC.CodePage),
                                     true,
                                 this.messageBrowserCDC.MessageRefDic[key].FontIndex);
@@ -2668,7 +2668,7 @@ namespace WindOINV3.DialogEventHandlers
                     /// Set Windows Font Information if necessary
                     this.SetWindowsFontInfo(cell.RowIndex, cell.ColumnIndex, ref winFontCDC);
 
-                    encoding = Helper.GetEncoding(fontIndex, eEntityType.Text, winFontCDC == null ? 0 : winFontCDC.CodePage);
+                    encoding = Helper.GetEncoding(fontIndex, eEntityType.E_TEXT, winFontCDC == null ? 0 : winFontCDC.CodePage);
                     theFontText = this.messageBrowserCDC.MessageRefDic[key].Message;
                     // Changing the font can change the encoding. Text that is too long in the new
                     // encoding is shortened and a single warning is shown.
@@ -3696,7 +3696,7 @@ namespace WindOINV3.DialogEventHandlers
                                             WNVTextBoxControl.GetEncodingText(message.Message,
                                             Helper.GetEncoding(
                                             message.FontIndex,
-                                            eEntityType.Text,
+                                            eEntityType.E_TEXT,
                                             message.WinFontCDC == null ? 0 : message.WinFontCDC.CodePage),
                                                 true, message.FontIndex);
                                         }
@@ -4105,7 +4105,7 @@ namespace WindOINV3.DialogEventHandlers
             WNVTextBoxControl.GetEncodingText(message.Message,
             Helper.GetEncoding(
             message.FontIndex,
-            eEntityType.Text,
+            eEntityType.E_TEXT,
             message.WinFontCDC == null ? 0 : message.WinFontCDC.CodePage),
                 true, message.FontIndex);
         }

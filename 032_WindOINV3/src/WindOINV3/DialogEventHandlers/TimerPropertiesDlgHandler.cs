@@ -167,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 timerPropertiesGeneralTabPage.radBtnMsec.Checked = true;
             }
-            if (timerCDC_LocalCopy.TimerPresetValueMode == eTimerPresetValueMode.FixedValue)
+            if (timerCDC_LocalCopy.TimerPresetValueMode == eTimerPresetValueMode.E_FIXED_VALUE)
             {
                 timerPropertiesGeneralTabPage.radBtnValue.Checked = true;
             }
@@ -187,7 +187,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (timerCDC_LocalCopy.TimerPresetValueMode)
             {
-                case eTimerPresetValueMode.FixedValue:
+                case eTimerPresetValueMode.E_FIXED_VALUE:
                     switch (timerCDC_LocalCopy.TimerPresetValueUnit)
                     {
                         case eTimerPresetValueUnit.Sec:
@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (timerPropertiesGeneralTabPage.radBtnValue.Checked)
             {
-                timerCDC_LocalCopy.TimerPresetValueMode = eTimerPresetValueMode.FixedValue;
+                timerCDC_LocalCopy.TimerPresetValueMode = eTimerPresetValueMode.E_FIXED_VALUE;
             }
             else
             {

@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (triggerConditionSettingDialog.rbValue_1.Checked &&
                     CurrentDataType != eDataType.SingleFloat)
                 {
-                    operand_1.m_eTriggerOperand = eTriggerOperandType.Value;
+                    operand_1.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                     operand_1.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_1.Value);
                     operand_1.m_sVal = triggerConditionSettingDialog.numInput_1.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (triggerConditionSettingDialog.chkNot_1.Checked)
@@ -377,7 +377,7 @@ namespace WindOINV3.DialogEventHandlers
                         return;
                     }
                     
-                    operand_1.m_eTriggerOperand = eTriggerOperandType.Value;
+                    operand_1.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                     // This parse uses the default number styles, which can differ from the
                     // NumberStyles.Any accepted by ValidateValue.
                     operand_1.m_dValue = Double.Parse(triggerConditionSettingDialog.txtDisplayDevice_1.Text,
@@ -395,7 +395,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    operand_1.m_eTriggerOperand = eTriggerOperandType.Device;
+                    operand_1.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                     operand_1.strDeviceID = triggerConditionSettingDialog.txtDisplayDevice_1.Text.ToString();
                     if (triggerConditionSettingDialog.chkNot_1.Checked)
                     {
@@ -435,7 +435,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (triggerConditionSettingDialog.rbValue_2.Checked &&
                     CurrentDataType != eDataType.SingleFloat)
                 {
-                    operand_2.m_eTriggerOperand = eTriggerOperandType.Value;
+                    operand_2.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                     operand_2.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_2.Value);
                     operand_2.m_sVal = triggerConditionSettingDialog.numInput_2.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (triggerConditionSettingDialog.chkNot_2.Checked)
@@ -453,7 +453,7 @@ namespace WindOINV3.DialogEventHandlers
                         return;
                     }
 
-                    operand_2.m_eTriggerOperand = eTriggerOperandType.Value;
+                    operand_2.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                     operand_2.m_dValue = Double.Parse(triggerConditionSettingDialog.txtDisplayDevice_2.Text,
                         System.Globalization.CultureInfo.InvariantCulture);
                     operand_2.m_sVal = triggerConditionSettingDialog.txtDisplayDevice_2.Text.ToString();
@@ -465,7 +465,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else
                 {
-                    operand_2.m_eTriggerOperand = eTriggerOperandType.Device;
+                    operand_2.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                     operand_2.strDeviceID = triggerConditionSettingDialog.txtDisplayDevice_2.Text.ToString();
                     if (triggerConditionSettingDialog.chkNot_2.Checked)
                     {
@@ -506,7 +506,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (triggerConditionSettingDialog.rbValue_3.Checked &&
                          CurrentDataType != eDataType.SingleFloat)
                     {
-                        operand_3.m_eTriggerOperand = eTriggerOperandType.Value;
+                        operand_3.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                         operand_3.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_3.Value);
                         operand_3.m_sVal = triggerConditionSettingDialog.numInput_3.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         if (triggerConditionSettingDialog.chkNot_3.Checked)
@@ -524,7 +524,7 @@ namespace WindOINV3.DialogEventHandlers
                             return;
                         }
 
-                        operand_3.m_eTriggerOperand = eTriggerOperandType.Value;
+                        operand_3.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                         operand_3.m_dValue = Double.Parse(triggerConditionSettingDialog.txtDisplayDevice_3.Text,
                             System.Globalization.CultureInfo.InvariantCulture);
                         operand_3.m_sVal = triggerConditionSettingDialog.txtDisplayDevice_3.Text.ToString();
@@ -536,7 +536,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     else
                     {
-                        operand_3.m_eTriggerOperand = eTriggerOperandType.Device;
+                        operand_3.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                         operand_3.strDeviceID = triggerConditionSettingDialog.txtDisplayDevice_3.Text.ToString();
                         if (triggerConditionSettingDialog.chkNot_3.Checked)
                         {
@@ -572,7 +572,7 @@ namespace WindOINV3.DialogEventHandlers
                         if (triggerConditionSettingDialog.rbValue_4.Checked &&
                             CurrentDataType != eDataType.SingleFloat)
                         {
-                            operand_4.m_eTriggerOperand = eTriggerOperandType.Value;
+                            operand_4.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                             operand_4.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_4.Value);
                             operand_4.m_sVal = triggerConditionSettingDialog.numInput_4.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             if (triggerConditionSettingDialog.chkNot_4.Checked)
@@ -590,7 +590,7 @@ namespace WindOINV3.DialogEventHandlers
                                 return;
                             }
 
-                            operand_4.m_eTriggerOperand = eTriggerOperandType.Value;
+                            operand_4.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                             operand_4.m_dValue = Double.Parse(triggerConditionSettingDialog.txtDisplayDevice_4.Text,
                             System.Globalization.CultureInfo.InvariantCulture);
                             operand_4.m_sVal = triggerConditionSettingDialog.txtDisplayDevice_4.Text.ToString();
@@ -602,7 +602,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else
                         {
-                            operand_4.m_eTriggerOperand = eTriggerOperandType.Device;
+                            operand_4.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                             operand_4.strDeviceID = triggerConditionSettingDialog.txtDisplayDevice_4.Text.ToString();
                             if (triggerConditionSettingDialog.chkNot_4.Checked)
                             {
@@ -638,7 +638,7 @@ namespace WindOINV3.DialogEventHandlers
                             if (triggerConditionSettingDialog.rbValue_5.Checked &&
                              CurrentDataType != eDataType.SingleFloat)
                             {
-                                operand_5.m_eTriggerOperand = eTriggerOperandType.Value;
+                                operand_5.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                                 operand_5.m_dValue = Convert.ToDouble(triggerConditionSettingDialog.numInput_5.Value);
                                 operand_5.m_sVal = triggerConditionSettingDialog.numInput_5.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 if (triggerConditionSettingDialog.chkNot_5.Checked)
@@ -656,7 +656,7 @@ namespace WindOINV3.DialogEventHandlers
                                     return;
                                 }
 
-                                operand_5.m_eTriggerOperand = eTriggerOperandType.Value;
+                                operand_5.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                                 operand_5.m_dValue = Double.Parse(triggerConditionSettingDialog.txtDisplayDevice_5.Text,
                             System.Globalization.CultureInfo.InvariantCulture);
                                 operand_5.m_sVal = triggerConditionSettingDialog.txtDisplayDevice_5.Text.ToString();
@@ -668,7 +668,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             else
                             {
-                                operand_5.m_eTriggerOperand = eTriggerOperandType.Device;
+                                operand_5.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_DEVICE;
                                 operand_5.strDeviceID = triggerConditionSettingDialog.txtDisplayDevice_5.Text.ToString();
                                 if (triggerConditionSettingDialog.chkNot_5.Checked)
                                 {
@@ -1248,7 +1248,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         sTriggerOperandInfo objOperand = new sTriggerOperandInfo();
                         objOperand = arrOperands[i];
-                        if (objOperand.m_eTriggerOperand == eTriggerOperandType.Value)
+                        if (objOperand.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_VALUE)
                         {
                             setOperand(objOperand.m_sVal, i + 1, true);
                         }

@@ -365,7 +365,7 @@ namespace WindOINV3.DialogEventHandlers
             SetChannelControlSettings();
 
             //handling with old project
-            if ((videoDisplayCDCLocalCopy.PlayMode == PlayMode.MoviePlaybackByDefaultID) && (videoDisplayCDCLocalCopy.DisplayInput == DisplayInput.VideoInput))
+            if ((videoDisplayCDCLocalCopy.PlayMode == PlayMode.MoviePlaybackByDefaultID) && (videoDisplayCDCLocalCopy.DisplayInput == DisplayInput.VIDEO_INPUT))
             {
                 videoDisplayCDCLocalCopy.PlayMode = PlayMode.VideoInput;
             }
@@ -658,7 +658,7 @@ namespace WindOINV3.DialogEventHandlers
                                         this.videoDisplayCDCLocalCopy.OnOrSwitchForeColor;
                 }
                 // A pattern of -1 or NONE is treated as unset and is not copied.
-                if ((int)videoDisplayCDCLocalCopy.OnOrSwitchPattern != -1 && videoDisplayCDCLocalCopy.OnOrSwitchPattern != ePattern.NONE)
+                if ((int)videoDisplayCDCLocalCopy.OnOrSwitchPattern != -1 && videoDisplayCDCLocalCopy.OnOrSwitchPattern != ePattern.E_NONE)
                 {
                     ((PartImageCDC)((ShapeComponent)(PartObjectComponent)comKeyButton).partDataCDC).OffOrFlangePattern =
                         this.videoDisplayCDCLocalCopy.OnOrSwitchPattern;
@@ -706,7 +706,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Video input is saved in the older form (default-ID playback plus the VideoInput
                 // display input). InitGeneralTab maps that form back to VideoInput.
                 videoDisplayCDCLocalCopy.PlayMode = PlayMode.MoviePlaybackByDefaultID;
-                videoDisplayCDCLocalCopy.DisplayInput = DisplayInput.VideoInput;
+                videoDisplayCDCLocalCopy.DisplayInput = DisplayInput.VIDEO_INPUT;
                 videoDisplayCDCLocalCopy.DefaultID = 1;
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
                 {
@@ -774,7 +774,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The advanced/basic check runs only if the option tab was opened, or if the part is
             // being downgraded from advanced to basic.
-            if (IsAdvancedPropVisited || ((this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC) && (this.videoDisplayCDCOriginal.CurrentMode == eCurrentMode.ADVANCED)))
+            if (IsAdvancedPropVisited || ((this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) && (this.videoDisplayCDCOriginal.CurrentMode == eCurrentMode.E_ADVANCED_MODE)))
             {
                 this.m_ValidateChild = ValidationsForAdvancedAndBasicMode();
             }
@@ -793,7 +793,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool isValidToProceed = true;    
-            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // Confirming the return to basic mode resets the option tab and all key buttons.
                 // Cancelling blocks OK.
@@ -817,11 +817,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
             }
-            else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }
@@ -838,10 +838,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 //If Advanced User, then existing Option Tab will be loaded and tab text will be set to "Basic"
                 //For Basic User, Option Tab will be removed
-                if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC)
+                if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 {
                     this.IsAdvancedPropVisited = true;
-                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 
                     if (!this.partObjectPropertiesDialog.tabControl1.Tabs.Contains(this.optionTbItem))
                     {
@@ -851,7 +851,7 @@ namespace WindOINV3.DialogEventHandlers
                         MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                     }
                 }
-                else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     // The selection is moved off the option tab before that tab is removed.
                     if (this.partObjectPropertiesDialog.tabControl1.SelectedTab == this.optionTbItem)
@@ -864,7 +864,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.partObjectPropertiesDialog.tabControl1.Tabs.Remove(this.optionTbItem);
                         this.partObjectPropertiesDialog.tabControl1.Refresh();
                     }
-                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.BASIC;
+                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 }
 
                 this.SetCurrentModeOnUI();

@@ -1003,19 +1003,19 @@ namespace WindOINV3.DialogEventHandlers
             if (iscolor)
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontColorDic_LocalCopy["BAR_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontColorDic_LocalCopy["BAR_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
             }
             else
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontMonoDic_LocalCopy["BAR_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontMonoDic_LocalCopy["BAR_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
             }
         }
@@ -1034,27 +1034,27 @@ namespace WindOINV3.DialogEventHandlers
             if (iscolor)
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontColorDic_LocalCopy["LINE_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 chartFontColorDic_LocalCopy["LINE_SCALE_STAMP_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontColorDic_LocalCopy["LINE_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontColorDic_LocalCopy["LINE_DATE_TIME_CURSOR_FONT"] = Tuple.Create(fontName, fontIndex);
             }
             else
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontMonoDic_LocalCopy["LINE_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 chartFontMonoDic_LocalCopy["LINE_SCALE_STAMP_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontMonoDic_LocalCopy["LINE_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontMonoDic_LocalCopy["LINE_DATE_TIME_CURSOR_FONT"] = Tuple.Create(fontName, fontIndex);
             }       
         }
@@ -1798,7 +1798,7 @@ namespace WindOINV3.DialogEventHandlers
                 string propertySetMode = CommonDefaultPreferencesPage.rbAdvance.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "PropertySettingMode", propertySetMode);
                 var propertyMode = new PartDataCDC();
-                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.Advance : WindOINV3.CDC.eCurrentMode.Basic;
+                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.Advance : WindOINV3.CDC.eCurrentMode.E_BASIC_MODE;
 
                 string enableIncrementAddressMode = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "EnableIncrementAddress", enableIncrementAddressMode);

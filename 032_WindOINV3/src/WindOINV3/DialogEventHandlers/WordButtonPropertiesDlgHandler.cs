@@ -54,7 +54,7 @@ namespace WindOINV3.DialogEventHandlers
                 // newPartLabelCDC and cdc_LocalCopy are the same object, so every edit made
                 // through either name shows in both.
                 this.newPartLabelCDC = this.cdc_LocalCopy;
-                this.newPartLabelCDC.EntityType = WindOINV3.CDC.eEntityType.WORD_BUTTON;
+                this.newPartLabelCDC.EntityType = WindOINV3.CDC.eEntityType.E_WORDBUTTON;
 
                 // Init shows the dialog modally, so the constructor does not return until the
                 // dialog closes.
@@ -322,10 +322,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any view mode other than NO_IMAGE or DEVICE, including NORMAL, selects the
                 // button radio.
-                case eViewMode.NO_IMAGE:
+                case eViewMode.E_NOIMAGE:
                     this.generalTabPage.viewSwitchingMethodNoImageRb.Checked = true;
                     break;
-                case eViewMode.DEVICE:
+                case eViewMode.E_DEVICE:
                     this.generalTabPage.viewSwitchingMethodDeviceRb.Checked = true;
                     break;
                 default:
@@ -337,9 +337,9 @@ namespace WindOINV3.DialogEventHandlers
             #endregion //Set GENERAL tabpage information
             // Older data may have no mode set. Treating it as BASIC means the advanced-only
             // controls stay hidden.
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.NOT_SET)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
             {
-                cdc_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                cdc_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
             SetCurrentModeOnUI();
 
@@ -745,7 +745,7 @@ namespace WindOINV3.DialogEventHandlers
 
                     #region to check whether the image got modified or not
                     // fixes - Bug 450080 - CON Errors seen on selecting Ok for device without PLC.
-                    if (this.newPartLabelCDC.ImageType == eImageType.STANDARD)
+                    if (this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                     {
                         // Only the standard image type rebuilds the part list. The no-image and
                         // device-defined types skip it.
@@ -828,7 +828,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Trigger-condition devices exist only in advanced mode or for multi-function. In
             // basic mode they were reset and are not registered.
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED || this.cdc_LocalCopy.EntityType == WindOINV3.CDC.eEntityType.WORD_MULTI_FUCTION)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE || this.cdc_LocalCopy.EntityType == WindOINV3.CDC.eEntityType.WORD_MULTI_FUCTION)
             {
                 CheckAndAddTrigerConditionDevices();
                 CheckAndAddTrigerConditionDevicesForVisibleCondition();
@@ -854,12 +854,12 @@ namespace WindOINV3.DialogEventHandlers
            bool visibleStatus = false;
 
             //Current Mode
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = this.advancedBtnText;
                 visibleStatus = false;
             }
-            else if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = this.basicBtnText;
                 visibleStatus = true;
@@ -983,7 +983,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool ValidationsForAdvancedAndBasicMode()
         {
             bool isValidDevice = true;
-                if (cdc_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+                if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 {
                     if (this.isCalledFromMultiFunction == false)
                     {
@@ -1038,7 +1038,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.IsAdvancedPropVisited = false;
                     }
                 }
-                else if (cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     ValidationsOnMultiValue();
                     isValidDevice = m_ValidateChild;
@@ -1128,7 +1128,7 @@ namespace WindOINV3.DialogEventHandlers
                         
             // Basic mode saves the advanced counts as 1 and the view as NORMAL, whatever the
             // hidden controls still hold.
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.cdc_LocalCopy.ValueTransfer = 1;
                 this.cdc_LocalCopy.ValueWriter = 1;
@@ -1137,7 +1137,7 @@ namespace WindOINV3.DialogEventHandlers
                 //At that point of time we start with NORMAL,So this statement will never be hit in that scenario.
                 //Only in the scenario of creation of Word button Switch ON->Advanced Mode->Dev defined Image->Switch ON->Change to basic mode
                 //At that point of time this condition wil be hit .
-                this.cdc_LocalCopy.ImageType = this.cdc_LocalCopy.ImageType == eImageType.OTHER_DEVICE_DEFINED ? eImageType.OTHER_DEVICE_DEFINED : eImageType.STANDARD;
+                this.cdc_LocalCopy.ImageType = this.cdc_LocalCopy.ImageType == eImageType.OTHER_DEVICE_DEFINED ? eImageType.OTHER_DEVICE_DEFINED : eImageType.E_STANDARD_IMAGE;
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidate = false;
             eActionMode actionMode = this.cdc_LocalCopy.ActionMode;
-            if (eActionMode.ADD <= actionMode && actionMode <= eActionMode.AND)
+            if (eActionMode.E_ADD <= actionMode && actionMode <= eActionMode.E_AND)
             {
                 isValidate = true;
             }
@@ -1202,7 +1202,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidate = false;
             eActionMode actionMode = this.cdc_LocalCopy.ActionMode;
-            if (eActionMode.COMPARE <= actionMode && actionMode <= eActionMode.AND
+            if (eActionMode.COMPARE <= actionMode && actionMode <= eActionMode.E_AND
                 && this.cdc_LocalCopy.SourceData == eSourceData.DEVICE)
             {
                 isValidate = true;
@@ -1265,7 +1265,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidate = false;
             eActionMode actionMode = this.cdc_LocalCopy.ActionMode;
 
-            if ((actionMode == eActionMode.SET || (eActionMode.ADD <= actionMode && actionMode <= eActionMode.SURPLUS)) &&
+            if ((actionMode == eActionMode.E_SET || (eActionMode.E_ADD <= actionMode && actionMode <= eActionMode.SURPLUS)) &&
                 this.cdc_LocalCopy.SourceData == eSourceData.VALUE &&
                 this.cdc_LocalCopy.DataType == eDataType.DT_F)
             {
@@ -1302,7 +1302,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool IsValidationRequiredForSourceDataOrSource2UseRefDevtxtBx()
         {
             bool isValidate = false;
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE
                 && this.cdc_LocalCopy.ActionMode == eActionMode.COMPARE
                 && this.cdc_LocalCopy.EUseRefDevice == eCheckState.E_CHECKED)
             {
@@ -1348,7 +1348,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool IsValidationRequiredForSourceDataOrSource2TransferIntInpt()
         {
             bool isValidate = false;
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED && this.cdc_LocalCopy.ActionMode == eActionMode.COMPARE)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE && this.cdc_LocalCopy.ActionMode == eActionMode.COMPARE)
             {
                 isValidate = true;
             }
@@ -1374,7 +1374,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool IsValidationRequiredForDestinationDeviceUseRefDevTxtBx()
         {
             bool isValidate = false;
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE
                 && this.cdc_LocalCopy.ActionMode == eActionMode.COMPARE
                 && this.cdc_LocalCopy.EUseRefDestDevice == eCheckState.E_CHECKED)
             {
@@ -1419,12 +1419,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidate = false;
 
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 switch (this.cdc_LocalCopy.ActionMode)
                 {
                     
-                    case eActionMode.SET:
+                    case eActionMode.E_SET:
                     case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                     case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                     case eActionMode.COMPARE:
@@ -1439,8 +1439,8 @@ namespace WindOINV3.DialogEventHandlers
         protected bool IsValidationRequiredForViewSwitchingMethodDeviceTxtBx()
         {
             bool isValidate = false;
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED
-                && this.cdc_LocalCopy.ViewMode == eViewMode.DEVICE)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE
+                && this.cdc_LocalCopy.ViewMode == eViewMode.E_DEVICE)
             {
                 isValidate = true;
             }
@@ -1651,7 +1651,7 @@ namespace WindOINV3.DialogEventHandlers
         {
 
             // With no image, there is nothing to label, so both text buttons are off.
-            if (eImageType.NO_IMAGE == this.cdc_LocalCopy.ImageType)
+            if (eImageType.E_NO_IMAGE == this.cdc_LocalCopy.ImageType)
             {
                 this.generalTabPage.offTextBtn.Enabled = false;
                 this.generalTabPage.onTextBtn.Enabled = false;
@@ -1707,7 +1707,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             SavePartName(this.generalTabPage.partNameTxtBx);
 
-            if (this.cdc_LocalCopy.ImageType == eImageType.NO_IMAGE)
+            if (this.cdc_LocalCopy.ImageType == eImageType.E_NO_IMAGE)
             {
                 this.generalTabPage.offTextBtn.Enabled = false;
                 this.generalTabPage.onTextBtn.Enabled = false;
@@ -1807,7 +1807,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.cdc_LocalCopy.ActionMode)
             {
-                case eActionMode.SET://0
+                case eActionMode.E_SET://0
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 0;
                     break;
                 case eActionMode.COMPARE://5
@@ -1819,7 +1819,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY://3
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 3;
                     break;
-                case eActionMode.ADD://6
+                case eActionMode.E_ADD://6
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 4;
                     break;
                 case eActionMode.MINUS://7
@@ -1834,13 +1834,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.SURPLUS://10
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 8;
                     break;
-                case eActionMode.XOR://12
+                case eActionMode.E_XOR://12
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 9;
                     break;
-                case eActionMode.OR://11
+                case eActionMode.E_OR://11
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 10;
                     break;
-                case eActionMode.AND://13
+                case eActionMode.E_AND://13
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 11;
                     break;
                 default:
@@ -1872,7 +1872,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (this.generalTabPage.actionModeCmbBx.SelectedIndex)
             {
                 case 0://Setting
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.SET;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_SET;
                     break;
                 case 1://Move
                     this.cdc_LocalCopy.ActionMode = CDC.eActionMode.COMPARE;
@@ -1884,7 +1884,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.cdc_LocalCopy.ActionMode = CDC.eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY;
                     break;
                 case 4://Add
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.ADD;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_ADD;
                     break;
                 case 5://Subtract
                     this.cdc_LocalCopy.ActionMode = CDC.eActionMode.MINUS;
@@ -1899,16 +1899,16 @@ namespace WindOINV3.DialogEventHandlers
                     this.cdc_LocalCopy.ActionMode = CDC.eActionMode.SURPLUS;
                     break;
                 case 9://OR
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.XOR;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_XOR;
                     break;
                 case 10://AND
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.OR;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_OR;
                     break;
                 case 11://XOR
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.AND;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_AND;
                     break;
                 default:
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.SET;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_SET;
                     break;                
             }
         }
@@ -1929,7 +1929,7 @@ namespace WindOINV3.DialogEventHandlers
                 generalTabPage.sourceDataOrSource2DeviceTxtBx.Text = string.Empty;
                 eActionMode actionMode = this.cdc_LocalCopy.ActionMode;
                 // Arithmetic and logic modes start with the value radio selected.
-                if (eActionMode.ADD <= actionMode && actionMode <= eActionMode.AND)
+                if (eActionMode.E_ADD <= actionMode && actionMode <= eActionMode.E_AND)
                 {
                     this.cdc_LocalCopy.SourceData = eSourceData.VALUE;
                 }
@@ -1961,15 +1961,15 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.cdc_LocalCopy.ActionMode)
             {
-                case eActionMode.SET:
-                case eActionMode.ADD:
+                case eActionMode.E_SET:
+                case eActionMode.E_ADD:
                 case eActionMode.MINUS:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DEVISION:
                 case eActionMode.SURPLUS:
-                case eActionMode.OR:
-                case eActionMode.XOR:
-                case eActionMode.AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
+                case eActionMode.E_AND:
                     // The value input follows the value radio for modes that use a single value.
                     this.generalTabPage.sourceDataOrSource2ValueIntInpt.Visible = this.generalTabPage.sourceDataOrSource2ValueRb.Checked;
                     break;
@@ -1991,11 +1991,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 default:
                     break;
-                case eActionMode.SET:
+                case eActionMode.E_SET:
                 case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                 case eActionMode.COMPARE:
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.MINUS:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DEVISION:
@@ -2010,9 +2010,9 @@ namespace WindOINV3.DialogEventHandlers
                         this.PopulateDataTypeCmbBx(ref this.generalTabPage.dataTypeCmbBx);
                     }
                     break;
-                case eActionMode.OR:
-                case eActionMode.AND:
-                case eActionMode.XOR:
+                case eActionMode.E_OR:
+                case eActionMode.E_AND:
+                case eActionMode.E_XOR:
                     if (this.generalTabPage.dataTypeCmbBx.Items.Count == 7)
                     {
                         this.generalTabPage.dataTypeCmbBx.Items.Clear();
@@ -2055,9 +2055,9 @@ namespace WindOINV3.DialogEventHandlers
                     break;
                 case eDataType.INT32:
                     // In the two-item logic list, INT32 sits at index 1 instead of 2.
-                    if (this.cdc_LocalCopy.ActionMode == eActionMode.OR 
-                        || this.cdc_LocalCopy.ActionMode == eActionMode.AND
-                        || this.cdc_LocalCopy.ActionMode == eActionMode.XOR)
+                    if (this.cdc_LocalCopy.ActionMode == eActionMode.E_OR 
+                        || this.cdc_LocalCopy.ActionMode == eActionMode.E_AND
+                        || this.cdc_LocalCopy.ActionMode == eActionMode.E_XOR)
                     {
                         this.generalTabPage.dataTypeCmbBx.SelectedIndex = 1;
                     }
@@ -2386,7 +2386,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 default:
                     break;
-                case eActionMode.SET:
+                case eActionMode.E_SET:
                 case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                 case eActionMode.COMPARE:
@@ -2395,14 +2395,14 @@ namespace WindOINV3.DialogEventHandlers
                     this.generalTabPage.source1TxtBx.Text = string.Empty;
                     this.generalTabPage.source1Btn.Enabled = false;
                     break;
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.MINUS:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DEVISION:
                 case eActionMode.SURPLUS:
-                case eActionMode.OR:
-                case eActionMode.XOR:
-                case eActionMode.AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
+                case eActionMode.E_AND:
                     this.generalTabPage.source1Lbl.Enabled = true;
                     this.generalTabPage.source1TxtBx.Enabled = true;
                     this.generalTabPage.source1Btn.Enabled = true;
@@ -2504,21 +2504,21 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.cdc_LocalCopy.ActionMode)
             {
-                case eActionMode.SET:
+                case eActionMode.E_SET:
                 case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                 case eActionMode.COMPARE:
                     this.generalTabPage.sourceDataOrSource2GroupPanel.Text =
                         XMLResourceManager.Default.GetMLString("WNV_WORD_BUTTON_PROPERTIES_GENERAL_SOURCEDATA_50");
                     break;
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.MINUS:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DEVISION:
                 case eActionMode.SURPLUS:
-                case eActionMode.OR:
-                case eActionMode.XOR:
-                case eActionMode.AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
+                case eActionMode.E_AND:
                     this.generalTabPage.sourceDataOrSource2GroupPanel.Text =
                         XMLResourceManager.Default.GetMLString("WNV_WORD_BUTTON_PROPERTIES_GENERAL_SOURCE2_50");
                     break;
@@ -2535,7 +2535,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.cdc_LocalCopy.ActionMode)
             {
-                case eActionMode.SET:
+                case eActionMode.E_SET:
                 case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                     this.generalTabPage.sourceDataOrSource2ValueRb.Enabled = true;
@@ -2551,14 +2551,14 @@ namespace WindOINV3.DialogEventHandlers
                     this.generalTabPage.sourceDataOrSource2DeviceRb.Checked = true;
                     this.generalTabPage.sourceDataOrSource2DeviceRb.Enabled = true;
                     break;
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.MINUS:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DEVISION:
                 case eActionMode.SURPLUS:
-                case eActionMode.OR:
-                case eActionMode.XOR:
-                case eActionMode.AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
+                case eActionMode.E_AND:
                     this.generalTabPage.sourceDataOrSource2ValueRb.Enabled = true;
                     this.generalTabPage.sourceDataOrSource2DeviceRb.Enabled = true;
                     if (this.cdc_LocalCopy.SourceData == eSourceData.NONE || this.cdc_LocalCopy.SourceData == eSourceData.VALUE)
@@ -2639,15 +2639,15 @@ namespace WindOINV3.DialogEventHandlers
                 EnableDisablesourceDataOrSource2HexChkBx();
                 switch (this.cdc_LocalCopy.ActionMode)
                 {
-                    case eActionMode.SET:
-                    case eActionMode.ADD:
+                    case eActionMode.E_SET:
+                    case eActionMode.E_ADD:
                     case eActionMode.MINUS:
                     case eActionMode.MULTIPLY:
                     case eActionMode.DEVISION:
                     case eActionMode.SURPLUS:
-                    case eActionMode.OR:
-                    case eActionMode.XOR:
-                    case eActionMode.AND:
+                    case eActionMode.E_OR:
+                    case eActionMode.E_XOR:
+                    case eActionMode.E_AND:
                         this.generalTabPage.sourceDataOrSource2ValueIntInpt.Visible = true;
                         this.generalTabPage.sourceDataOrSource2ValueIntInpt.Value = decimal.Zero;
                         this.generalTabPage.sourceDataOrSource2ValueIntInpt.Enabled = true;
@@ -2711,20 +2711,20 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (this.cdc_LocalCopy.ActionMode)
             {
-                case eActionMode.SET:
+                case eActionMode.E_SET:
                 case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                 case eActionMode.COMPARE:
                     this.generalTabPage.destinationDeviceWriteIntInpt.Value = 1;
                     break;
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.MINUS:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DEVISION:
                 case eActionMode.SURPLUS:
-                case eActionMode.OR:
-                case eActionMode.XOR:
-                case eActionMode.AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
+                case eActionMode.E_AND:
                     break;
             }
         }
@@ -2735,7 +2735,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void EnableDisableDestinationDeviceControls()
         {
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.generalTabPage.destinationDeviceUseRefDevChkBx.Visible = true;
                 this.generalTabPage.destinationDeviceUseRefDevTxtBx.Visible = true;
@@ -2746,7 +2746,7 @@ namespace WindOINV3.DialogEventHandlers
                 switch (this.cdc_LocalCopy.ActionMode)
                 {
                     
-                    case eActionMode.SET:
+                    case eActionMode.E_SET:
                     case eActionMode.TOGGLE_OFF_OR_ON_MOMENTARY:
                     case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                     case eActionMode.COMPARE:
@@ -2780,14 +2780,14 @@ namespace WindOINV3.DialogEventHandlers
                         // Restores the saved write count when these controls are re-enabled.
                         this.generalTabPage.destinationDeviceWriteIntInpt.Value = this.cdc_LocalCopy.ValueWriter;
                         break;
-                    case eActionMode.ADD:
+                    case eActionMode.E_ADD:
                     case eActionMode.MINUS:
                     case eActionMode.MULTIPLY:
                     case eActionMode.DEVISION:
                     case eActionMode.SURPLUS:
-                    case eActionMode.OR:
-                    case eActionMode.XOR:
-                    case eActionMode.AND:
+                    case eActionMode.E_OR:
+                    case eActionMode.E_XOR:
+                    case eActionMode.E_AND:
                         this.generalTabPage.destinationDeviceUseRefDevChkBx.Enabled = false;
                         this.generalTabPage.destinationDeviceUseRefDevChkBx.Checked = false;
                         this.generalTabPage.destinationDeviceUseRefDevTxtBx.Enabled = false;
@@ -2920,7 +2920,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Counted as an advanced edit only in advanced mode, so resets made in basic mode do
             // not trigger the reset prompt.
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.IsAdvancedPropVisited = true;
             }
@@ -2935,7 +2935,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             this.cdc_LocalCopy.ValueWriter = this.generalTabPage.destinationDeviceWriteIntInpt.Value;
 
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.IsAdvancedPropVisited = true;
             }
@@ -2947,7 +2947,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected virtual void EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck()
         {
-            if (eImageType.NO_IMAGE == this.cdc_LocalCopy.ImageType)
+            if (eImageType.E_NO_IMAGE == this.cdc_LocalCopy.ImageType)
             {
                 this.generalTabPage.offTextBtn.Enabled = false;
                 this.generalTabPage.onTextBtn.Enabled = false;
@@ -2959,7 +2959,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 EnableDisableControl(true);  
               
-                    if (this.cdc_LocalCopy.ImageType == eImageType.STANDARD)
+                    if (this.cdc_LocalCopy.ImageType == eImageType.E_STANDARD_IMAGE)
                     {
                         EnableDisableOffOnControls(true);
                         this.viewPropertiesTabPage.rdoStandard.Checked = true;
@@ -3012,7 +3012,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void SetNoImageState()
         {
-            this.cdc_LocalCopy.ViewMode = eViewMode.NO_IMAGE;
+            this.cdc_LocalCopy.ViewMode = eViewMode.E_NOIMAGE;
             this.generalTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             this.generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
             this.generalTabPage.viewSwitchingMethodDeviceBtn.Enabled = false;
@@ -3020,7 +3020,7 @@ namespace WindOINV3.DialogEventHandlers
 
         protected void SetDeviceState()
         {
-            this.cdc_LocalCopy.ViewMode = eViewMode.DEVICE;
+            this.cdc_LocalCopy.ViewMode = eViewMode.E_DEVICE;
             if (this.generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled == false)
             {
                 this.generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = true;
@@ -3042,23 +3042,23 @@ namespace WindOINV3.DialogEventHandlers
                 this.SetButtonState();
                 // A device-defined image is kept. Any other type becomes STANDARD when an image
                 // view is chosen.
-                this.cdc_LocalCopy.ImageType = this.cdc_LocalCopy.ImageType == eImageType.OTHER_DEVICE_DEFINED ? eImageType.OTHER_DEVICE_DEFINED : eImageType.STANDARD;
+                this.cdc_LocalCopy.ImageType = this.cdc_LocalCopy.ImageType == eImageType.OTHER_DEVICE_DEFINED ? eImageType.OTHER_DEVICE_DEFINED : eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
             else if (cmbFromEvent.Name == this.generalTabPage.viewSwitchingMethodNoImageRb.Name)
             {
                 this.SetNoImageState();
-                this.cdc_LocalCopy.ImageType = eImageType.NO_IMAGE;
+                this.cdc_LocalCopy.ImageType = eImageType.E_NO_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
             else if (cmbFromEvent.Name == this.generalTabPage.viewSwitchingMethodDeviceRb.Name)
             {
                 this.SetDeviceState();
-                this.cdc_LocalCopy.ImageType = this.cdc_LocalCopy.ImageType == eImageType.OTHER_DEVICE_DEFINED ? eImageType.OTHER_DEVICE_DEFINED : eImageType.STANDARD;
+                this.cdc_LocalCopy.ImageType = this.cdc_LocalCopy.ImageType == eImageType.OTHER_DEVICE_DEFINED ? eImageType.OTHER_DEVICE_DEFINED : eImageType.E_STANDARD_IMAGE;
                 EnableDisableOnOffTextBtnOnViewSwitchingMethodRadioBtnCheck();
             }
             #endregion //Cases
-            if (this.cdc_LocalCopy.ViewMode == eViewMode.NO_IMAGE)
+            if (this.cdc_LocalCopy.ViewMode == eViewMode.E_NOIMAGE)
             {
                 this.registrationTextPropertiesTabPage.Enabled = false;
                 this.registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;

@@ -161,14 +161,14 @@ namespace WindOINV3.DialogEventHandlers
         {
             // This toggles between Basic and Advanced. Only the step from Advanced back to Basic
             // marks the advanced view as visited and rechecks the reference-device boxes.
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.BASIC)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.ADVANCED;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 IsAdvancedPropVisited = true;
-                newPartLabelCDC.CurrentMode = eCurrentMode.BASIC;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 ResetControlForInvalidDevice(generalTabPage.sourceDataOrSource2UseRefDevtxtBx, "WORD_R_RW", generalTabPage.sourceDataOrSource2UseRefDevChkBx);
                 ResetControlForInvalidDevice(generalTabPage.destinationDeviceUseRefDevTxtBx, "WORD_R_RW", generalTabPage.destinationDeviceUseRefDevChkBx);
             }
@@ -353,10 +353,10 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.WORD_WRITE_COMMAND_MODE:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Move;
                     break;
-                case eActionMode.SET_MODE:
+                case eActionMode.E_SET:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.CopyOn;
                     break;                
-                case eActionMode.ADD_MODE:
+                case eActionMode.E_ADD:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Addition;
                     break;
                 case eActionMode.SUBTRACT_MODE:
@@ -368,7 +368,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.DIVIDE_MODE:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Divide;
                     break;
-                case eActionMode.MOD_MODE:
+                case eActionMode.E_MOD:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Mod;
                     break;
                 case eActionMode.WORD_FUNCTION_MODE_OR:
@@ -402,10 +402,10 @@ namespace WindOINV3.DialogEventHandlers
                     cdc_LocalCopy.ActionMode = eActionMode.WORD_WRITE_COMMAND_MODE;
                     break;
                 case (int)ActionModeComboBoxIndex.CopyOn:
-                    cdc_LocalCopy.ActionMode = eActionMode.SET_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_SET;
                     break;
                 case (int)ActionModeComboBoxIndex.Addition:
-                    cdc_LocalCopy.ActionMode = eActionMode.ADD_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_ADD;
                     break;
                 case (int)ActionModeComboBoxIndex.Subtract:
                     cdc_LocalCopy.ActionMode = eActionMode.SUBTRACT_MODE;
@@ -417,7 +417,7 @@ namespace WindOINV3.DialogEventHandlers
                     cdc_LocalCopy.ActionMode = eActionMode.DIVIDE_MODE;
                     break;
                 case (int)ActionModeComboBoxIndex.Mod:
-                    cdc_LocalCopy.ActionMode = eActionMode.MOD_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_MOD;
                     break;
                 case (int)ActionModeComboBoxIndex.OROp:
                     cdc_LocalCopy.ActionMode = eActionMode.WORD_FUNCTION_MODE_OR;
@@ -438,19 +438,19 @@ namespace WindOINV3.DialogEventHandlers
         protected override void SetCurrentModeOnUI()
         {
             bool showOrHideAdvanceItems = false;
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 showOrHideAdvanceItems = false;
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 showOrHideAdvanceItems = true;
             }
             // In SET_MODE or ON_MODE the source data/source 2 group stays disabled even in the
             // Advanced view.
-            if (cdc_LocalCopy.ActionMode != eActionMode.SET_MODE && cdc_LocalCopy.ActionMode != eActionMode.ON_MODE)
+            if (cdc_LocalCopy.ActionMode != eActionMode.E_SET && cdc_LocalCopy.ActionMode != eActionMode.ON_MODE)
             {
                 OnAdvancedEnableSourceDataOrSource2GrpCntrls(showOrHideAdvanceItems);
             }
@@ -485,11 +485,11 @@ namespace WindOINV3.DialogEventHandlers
                     // Arithmetic and logic modes always start with a constant value as the source
                     // 2 input. This has to be set before EnableDisableValueAndDeviceRdBtns reads
                     // it.
-                    case eActionMode.ADD_MODE:
+                    case eActionMode.E_ADD:
                     case eActionMode.SUBTRACT_MODE:
                     case eActionMode.MULTIPLY_MODE:
                     case eActionMode.DIVIDE_MODE:
-                    case eActionMode.MOD_MODE:
+                    case eActionMode.E_MOD:
                     case eActionMode.WORD_FUNCTION_MODE_OR:
                     case eActionMode.WORD_FUNCTION_MODE_AND:
                     case eActionMode.WORD_FUNCTION_MODE_XOR:
@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
                 // sometime it is getting announce by action mode index -1
                 // and then it is unable to populate data type combo box.
 
-                cdc_LocalCopy.DataType = eDataType.WORD_DT;
+                cdc_LocalCopy.DataType = eDataType.E_DT_WORD;
                 PopulateDataTypeCmbBx();
                 SetDataTypeOnUI();
                 // The data type is forced to word and the value to 0 after every mode change, so

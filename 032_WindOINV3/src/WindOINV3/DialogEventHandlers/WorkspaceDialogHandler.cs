@@ -98,16 +98,16 @@ namespace WindOINV3.DialogEventHandlers
             //create the objectlist display items
             Dictionary<int, string> dlstObjtListDisplayItems = new System.Collections.Generic.Dictionary<int, string>();
             //add the items in the dictionary
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Name), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_NAME_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_NAME), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_NAME_50"));
             // Keys are the enum values, and the saved profile string holds these same numbers, so
             // keys stay stable across UI languages.
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Type), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TYPE_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Device), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DEVICE_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.TriggerType), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPE_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.TriggerCondition), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITION_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.TriggerTypeVisible), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPEVISIBLE_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.TriggerConditionVisible), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITIONVISIBLE_50"));
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Text), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXTID_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_DEVICE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DEVICE_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_TYPE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPE_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITION_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPEVISIBLE_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITIONVISIBLE_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TEXT), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXTID_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.LocalizedText), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXT_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Display), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DISPLAY_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Input), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_INPUT_50"));
@@ -392,14 +392,14 @@ namespace WindOINV3.DialogEventHandlers
             //create dictionary
             Dictionary<String, Int32> dlstObjtListDisplayItems = new Dictionary<String, Int32>();
             //add the items in the dictionary
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_NAME_50"), Convert.ToInt16(ObjectListDisplayItem.Name));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_NAME_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_NAME));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TYPE_50"), Convert.ToInt16(ObjectListDisplayItem.Type));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DEVICE_50"), Convert.ToInt16(ObjectListDisplayItem.Device));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPE_50"), Convert.ToInt16(ObjectListDisplayItem.TriggerType));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITION_50"), Convert.ToInt16(ObjectListDisplayItem.TriggerCondition));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPEVISIBLE_50"), Convert.ToInt16(ObjectListDisplayItem.TriggerTypeVisible));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITIONVISIBLE_50"), Convert.ToInt16(ObjectListDisplayItem.TriggerConditionVisible));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXTID_50"), Convert.ToInt16(ObjectListDisplayItem.Text));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DEVICE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_DEVICE));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_TYPE));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITION_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPEVISIBLE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITIONVISIBLE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXTID_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TEXT));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TEXT_50"), Convert.ToInt16(ObjectListDisplayItem.LocalizedText));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DISPLAY_50"), Convert.ToInt16(ObjectListDisplayItem.Display));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_INPUT_50"), Convert.ToInt16(ObjectListDisplayItem.Input));

@@ -47,7 +47,7 @@ namespace WindOINV3.Windows
             {
                 for (int index = 0; index < mainForm.wnvObjectList1.dataGridViewX.RowCount; index++)
                 {
-                    bool isDeviceExisted = IsColumnExistNotEmpty(ObjectListDisplayItem.Device.ToString(), index);
+                    bool isDeviceExisted = IsColumnExistNotEmpty(ObjectListDisplayItem.ITEM_DEVICE.ToString(), index);
                     bool isTriggerConditionExisted = IsColumnExistNotEmpty(ObjectListDisplayItem.TriggerOrCondition.ToString(), index);
                     bool isVisibleTriggerConditionExisted = IsColumnExistNotEmpty(ObjectListDisplayItem.VisibleCondition.ToString(), index);
                     if (isDeviceExisted || isTriggerConditionExisted || isVisibleTriggerConditionExisted)
@@ -65,7 +65,7 @@ namespace WindOINV3.Windows
                             // GetDeviceName fills the "device" field that the next line writes to
                             // the cell, so these two calls must stay in this order.
                             GetDeviceName(cdc, compo.ComponentType.ToUpperInvariant());
-                            SetValueToCellByColumnName(ObjectListDisplayItem.Device.ToString(), index, device);
+                            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), index, device);
                         }
 
                         // Runs even when there is no device, so a part with only a trigger or

@@ -487,7 +487,7 @@ namespace WindOINV3.Windows
                     // The front-layer filter touches both blocks. Group header rows are recomputed
                     // from their members rather than from their own cell.
                     if ("GROUP".Equals(
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.NAME.ToString()
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()
                         ].Value))
                     {
                         this.RefreshGroupTitleSingleVisible(i);
@@ -523,11 +523,11 @@ namespace WindOINV3.Windows
             while (tmpIdx >= 0)
             {
                 if (Convert.ToInt16(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.HIERARCHY.ToString()].Value) == 0 &&
-                    !"GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.NAME.ToString()].Value.ToString()))
+                    !"GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value.ToString()))
                 {
                     break;
                 }
-                if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.NAME.ToString()].Value.ToString()))
+                if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[tmpIdx].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value.ToString()))
                 {
                     this.RefreshGroupTitleSingleVisible(tmpIdx);
                 }
@@ -554,7 +554,7 @@ namespace WindOINV3.Windows
         private bool SetVisible(int rowIndex)
         {
             bool isVisible = false;
-            if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.NAME.ToString()].Value))
+            if ("GROUP".Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[ObjectListDisplayItem.ITEM_NAME.ToString()].Value))
             {
                 IComponent comp = this.GetComponentByIndex(rowIndex, true, false);
                 // Rows below shapeCount are drawings and the rest are parts, so each row checks
@@ -597,12 +597,12 @@ namespace WindOINV3.Windows
             int displayCompCount = 0;
             if (isDrawing)
             {
-                displayCompCount = comList.Where(com => this.IsShapeComponent(com) && !(com.LayerOrder == LayerOrderFrontBack.FRONT)).Count();
+                displayCompCount = comList.Where(com => this.IsShapeComponent(com) && !(com.LayerOrder == LayerOrderFrontBack.FRONT_LAYER)).Count();
                 isShow = this.ChkDrawing;
             }
             else
             {
-                displayCompCount = comList.Where(com => !this.IsShapeComponent(com) && !(com.LayerOrder == LayerOrderFrontBack.FRONT)).Count();
+                displayCompCount = comList.Where(com => !this.IsShapeComponent(com) && !(com.LayerOrder == LayerOrderFrontBack.FRONT_LAYER)).Count();
                 isShow = this.ChkPart;
             }
 
@@ -611,11 +611,11 @@ namespace WindOINV3.Windows
             // with 3 members: 0 counted gives FRONT, 3 gives BACK, 1 or 2 gives NONE.
             if (displayCompCount == 0)
             {
-                comp.LayerOrder = LayerOrderFrontBack.FRONT;
+                comp.LayerOrder = LayerOrderFrontBack.FRONT_LAYER;
             }
             else if (displayCompCount == ((GroupComponent)comp).ComponentList.Count)
             {
-                comp.LayerOrder = LayerOrderFrontBack.BACK;
+                comp.LayerOrder = LayerOrderFrontBack.BACK_LAYER;
             }
             else
             {
@@ -686,7 +686,7 @@ namespace WindOINV3.Windows
             {
                 // Without the front-layer column, the component's own LayerOrder is used.
                 // GetComponentByIndex must return a component for this row.
-                isTop = this.GetComponentByIndex(rowIndex, false, false).LayerOrder == LayerOrderFrontBack.FRONT;
+                isTop = this.GetComponentByIndex(rowIndex, false, false).LayerOrder == LayerOrderFrontBack.FRONT_LAYER;
             }
             return isTop;
         }

@@ -773,7 +773,7 @@ namespace WindOINV3.Windows
             if ((this.componentType == "MULTIBUTTON") || (this.componentType == "MULTICOMMAND"))
             {
                 MultiFunctionButtonCDC item = (MultiFunctionButtonCDC)cdc;
-                if ((item.LstCommandType.Count > 0) && ((item.LstCommandType[0].EntityType == eEntityType.WORDCOMMAND) || (item.LstCommandType[0].EntityType == eEntityType.WORDBUTTON)))
+                if ((item.LstCommandType.Count > 0) && ((item.LstCommandType[0].EntityType == eEntityType.WORDCOMMAND) || (item.LstCommandType[0].EntityType == eEntityType.E_WORDBUTTON)))
                 {
                     this.compDataType = ((WordButtonCDC)item.LstCommandType[0]).DataType;
                 }

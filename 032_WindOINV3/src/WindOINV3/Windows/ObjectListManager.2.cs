@@ -171,7 +171,7 @@ namespace WindOINV3.Windows
             this.entityId = comp.EntityID;
             this.componentType = comp.ComponentType;
             this.type = WNVScreenEntityManager.Default.GetTypeName(comp.ComponentType);
-            this.layer = comp.LayerOrder == LayerOrderFrontBack.Front ? XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50") : XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_DISABLE_50");
+            this.layer = comp.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50") : XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_DISABLE_50");
             this.group = groupName;
             // Shape types only get their type name; component types not listed leave the name
             // empty.
@@ -363,7 +363,7 @@ namespace WindOINV3.Windows
                 // state array.
                 var selectedStruct = multiLampCDC.StateDataArray[stateNumber + 1];
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.TextID.ToString());
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
 
                 #region set cdc
 
@@ -373,7 +373,7 @@ namespace WindOINV3.Windows
             else
             {
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, string.Empty);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, string.Empty);
             }
 
             // ChangeState is set even when the state is out of range, so the lamp still redraws
@@ -403,7 +403,7 @@ namespace WindOINV3.Windows
                 // Message browser ids are 1-based here, hence the - 1 when reading the display
                 // text group.
                 var text = msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.message : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, selectedStruct.textID - 1);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, text);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, text);
                 if (selectedStruct.changeColor == XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_Y_50"))
                 {
                     msgSwitchCDC.TextColor = selectedStruct.textColor;
@@ -425,7 +425,7 @@ namespace WindOINV3.Windows
             else if (msgSwitchCDC.SwitchingMethod == eSwitchingMethod.Index)
             {
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, string.Empty);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, string.Empty);
 
                 var strText = string.Empty;
                 if (stateNumber > 0)

@@ -47,35 +47,35 @@ namespace WindOINV3.Windows
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.CommandType.ToString()].Value = this.type;
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.CommandType.ToString()].ToolTipText = this.comment;
                         break;
-                    case ObjectListDisplayItem.Device:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Device.ToString()].Value = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.device, true);
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Device.ToString()].ToolTipText = this.deviceComment;
+                    case ObjectListDisplayItem.ITEM_DEVICE:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_DEVICE.ToString()].Value = WindOINV4.TagManager.NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.device, true);
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_DEVICE.ToString()].ToolTipText = this.deviceComment;
                         break;
-                    case ObjectListDisplayItem.TriggerType:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerType.ToString()].Value = this.triggerType;
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerType.ToString()].ToolTipText = this.triggerComment;
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_TYPE.ToString()].Value = this.triggerType;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_TYPE.ToString()].ToolTipText = this.triggerComment;
                         break;
-                    case ObjectListDisplayItem.TriggerCondition:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_CONDITION:
                         // A null condition is shown as an empty cell.
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerCondition.ToString()].Value = this.triggerCondition == null ? string.Empty : this.triggerCondition;
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerCondition.ToString()].ToolTipText = this.triggerComment;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString()].Value = this.triggerCondition == null ? string.Empty : this.triggerCondition;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString()].ToolTipText = this.triggerComment;
                         break;
-                    case ObjectListDisplayItem.TriggerTypeVisible:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerTypeVisible.ToString()].Value = this.triggerTypeVisible;
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerTypeVisible.ToString()].ToolTipText = this.triggerCommentVisible;
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE.ToString()].Value = this.triggerTypeVisible;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE.ToString()].ToolTipText = this.triggerCommentVisible;
                         break;
-                    case ObjectListDisplayItem.TriggerConditionVisible:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE:
                         // A null condition is shown as an empty cell.
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerConditionVisible.ToString()].Value = this.triggerConditionVisible == null ? string.Empty : this.triggerConditionVisible;
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TriggerConditionVisible.ToString()].ToolTipText = this.triggerCommentVisible;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString()].Value = this.triggerConditionVisible == null ? string.Empty : this.triggerConditionVisible;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString()].ToolTipText = this.triggerCommentVisible;
                         break;
                     case ObjectListDisplayItem.TextId:
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TextId.ToString()].Value = this.textId;
                         // The text appears as a tooltip only when a text ID is set.
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TextId.ToString()].ToolTipText = string.IsNullOrEmpty(this.textId) ? string.Empty : this.text;
                         break;
-                    case ObjectListDisplayItem.Text:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Text.ToString()].Value = this.text;
+                    case ObjectListDisplayItem.ITEM_TEXT:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Value = this.text;
                         // The colour is set after the value so the Text cell's style always
                         // matches the current textId.
                         this.EditTextColumn(rowNum);
@@ -98,13 +98,13 @@ namespace WindOINV3.Windows
             // the normal control colour.
             if (!string.IsNullOrEmpty(this.textId))
             {
-                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Text.ToString()].Style.ForeColor = Color.Gray;
-                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Text.ToString()].Style.SelectionForeColor = Color.Gray;
+                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Style.ForeColor = Color.Gray;
+                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Style.SelectionForeColor = Color.Gray;
             }
             else
             {
-                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Text.ToString()].Style.ForeColor = SystemColors.ControlText;
-                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Text.ToString()].Style.SelectionForeColor = SystemColors.ControlText;
+                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Style.ForeColor = SystemColors.ControlText;
+                mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Style.SelectionForeColor = SystemColors.ControlText;
             }
         }
         /// <summary>
@@ -361,9 +361,9 @@ namespace WindOINV3.Windows
                         // && binds tighter than ||, so each branch needs its own column match and
                         // both of its checks. The validators run only after the column and range
                         // checks pass, which short-circuits them on every other cell.
-                        if (this.dragColName == ObjectListDisplayItem.Device.ToString() && this.ShowControlsOnDeviceCol(comp, hit.RowIndex, hit.ColumnIndex) > 0 && this.ValidateDeviceForDrag(comp)
-                            || this.dragColName == ObjectListDisplayItem.TriggerCondition.ToString() && this.IsTriggerConditionInDragRange(comp, hit.RowIndex, false) && this.ValidateTriggerConditionForDrag(comp, false)
-                            || this.dragColName == ObjectListDisplayItem.TriggerConditionVisible.ToString() && this.IsTriggerConditionInDragRange(comp, hit.RowIndex, true) && this.ValidateTriggerConditionForDrag(comp, true))
+                        if (this.dragColName == ObjectListDisplayItem.ITEM_DEVICE.ToString() && this.ShowControlsOnDeviceCol(comp, hit.RowIndex, hit.ColumnIndex) > 0 && this.ValidateDeviceForDrag(comp)
+                            || this.dragColName == ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString() && this.IsTriggerConditionInDragRange(comp, hit.RowIndex, false) && this.ValidateTriggerConditionForDrag(comp, false)
+                            || this.dragColName == ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString() && this.IsTriggerConditionInDragRange(comp, hit.RowIndex, true) && this.ValidateTriggerConditionForDrag(comp, true))
                         {
                             dragDevice = true;
                         }
@@ -458,17 +458,17 @@ namespace WindOINV3.Windows
                 // names in place.
                 if (e.Effect == DragDropEffects.Copy)
                 {
-                    if (this.dragColName == ObjectListDisplayItem.Device.ToString())
+                    if (this.dragColName == ObjectListDisplayItem.ITEM_DEVICE.ToString())
                     {
                         // The final true argument separates a drag from typed input in
                         // UpdateDevice and UpdateTriggerConditionForTextBox.
                         this.UpdateDevice(this.dragDeviceName, true);
                     }
-                    else if (this.dragColName == ObjectListDisplayItem.TriggerCondition.ToString())
+                    else if (this.dragColName == ObjectListDisplayItem.ITEM_TRIGGER_CONDITION.ToString())
                     {
                         this.UpdateTriggerConditionForTextBox(false, this.dragDeviceName, true);
                     }
-                    else if (this.dragColName == ObjectListDisplayItem.TriggerConditionVisible.ToString())
+                    else if (this.dragColName == ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString())
                     {
                         this.UpdateTriggerConditionForTextBox(true, this.dragDeviceName, true);
                     }

@@ -478,10 +478,10 @@ namespace WindOINV3.Windows
                 case ObjectListDisplayItem.PartName:
                     this.SetPartNameToCell(rowIndex, columnIndex);
                     break;
-                case ObjectListDisplayItem.Device:
+                case ObjectListDisplayItem.ITEM_DEVICE:
                     this.SetDeviceToCell(component, rowIndex, columnIndex);
                     break;
-                case ObjectListDisplayItem.TriggerVisible:
+                case ObjectListDisplayItem.ITEM_TRIGGER_TYPE_VISIBLE:
                     this.SetTriggerConditionToCell(component, rowIndex, columnIndex, false);
                     break;
                 case ObjectListDisplayItem.TriggerInput:
@@ -490,7 +490,7 @@ namespace WindOINV3.Windows
                 case ObjectListDisplayItem.TextId:
                     this.SetTextIdToCell(rowIndex, columnIndex);
                     break;
-                case ObjectListDisplayItem.Text:
+                case ObjectListDisplayItem.ITEM_TEXT:
                     this.SetTextToCell(component, rowIndex, columnIndex);
                     break;
                 case ObjectListDisplayItem.SecurityDisplay:
@@ -701,7 +701,7 @@ namespace WindOINV3.Windows
                 // marked as modified and the editor is hidden either way.
                 if (this.UpdateComponentForDevice(((ShapeComponent)(PartObjectComponent)comp).partDataCDC, comp.ComponentType, mainForm.wnvObjectList1.nudDevice.Value.ToString()))
                 {
-                    this.SetValueToCellByColumnName(ObjectListDisplayItem.Device.ToString(), rowIndex, mainForm.wnvObjectList1.nudDevice.Value.ToString());
+                    this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), rowIndex, mainForm.wnvObjectList1.nudDevice.Value.ToString());
                 }
                 ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsModified = true;
                 ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsScreenInternallySaved = false;

@@ -132,7 +132,7 @@ namespace WindOINV3.Windows
             if (string.IsNullOrEmpty(deviceName))
             {
                 this.UpdateComponentForDevice((component as ShapeComponent).partDataCDC, component.ComponentType, string.Empty);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Device.ToString(), currentRow, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), currentRow, string.Empty);
                 if (!isDrag)
                 {
                     mainForm.wnvObjectList1.txtDevice.Visible = false;
@@ -170,7 +170,7 @@ namespace WindOINV3.Windows
                     {
                     mainForm.wnvObjectList1.txtDevice.Visible = false;
                     }
-                    this.SetValueToCellByColumnName(ObjectListDisplayItem.Device.ToString(), currentRow, deviceAddress);
+                    this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), currentRow, deviceAddress);
 
                     ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsModified = true;
                     ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsScreenInternallySaved = false;

@@ -140,7 +140,7 @@ namespace WindOINV3.Windows
 				}
 				else
 				{
-					if (partLabelCDC.Image == eImage.ON)
+					if (partLabelCDC.Image == eImage.E_ON_IMAGE)
 					{
 						partLabelCDC.ONTextID = setId;
 					}
@@ -157,7 +157,7 @@ namespace WindOINV3.Windows
 			// stay in step.
 			UpdateTextByComponent(comp, setText, selectedStateNumber);
             SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), selectedRowIndex, setId.ToString());
-			SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), selectedRowIndex, setText);
+			SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), selectedRowIndex, setText);
 			mainForm.wnvObjectList1.nudTextId.Visible = false;
 			((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsModified = true;
             ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsScreenInternallySaved = false;
@@ -451,7 +451,7 @@ namespace WindOINV3.Windows
 				return;
 			}
 			UpdateTextByComponent(comp, setText, selectedStateNumber);
-			SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, setText);
+			SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, setText);
 			mainForm.wnvObjectList1.txtText.Visible = false;
 			((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsModified = true;
             ((ScreenPropertyComponent)WNVManager.Default.ActiveScreen.GetComponent()).IsScreenInternallySaved = false;
@@ -553,7 +553,7 @@ namespace WindOINV3.Windows
 				return;
 			}
 			// When the label depends on state, only the label for the image now shown is replaced.
-			if (partLabelCDC.Image == eImage.ON)
+			if (partLabelCDC.Image == eImage.E_ON_IMAGE)
 			{
 				partLabelCDC.ONLabel = setText;
 				return;

@@ -237,7 +237,7 @@ namespace WindOINV3.Windows
                     }
                     // A group title row only opens an editor when the group is a plain GROUP.
                     // Every other group type ends the double click here without changes.
-                    if ("GROUP".ToUpperInvariant().Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[selectedRow].Cells[ObjectListDisplayItem.ObjectTypeText.ToString()].Value.ToString()))
+                    if ("GROUP".ToUpperInvariant().Equals(mainForm.wnvObjectList1.dataGridViewX.Rows[selectedRow].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Value.ToString()))
                     {
                         if (((GroupComponent)component).GroupType == GroupTypePartDrawing.GROUP)
                         {
@@ -297,13 +297,13 @@ namespace WindOINV3.Windows
                             OnDoubleClickOnDeviceColumn(component, rowNum, colNum);
                             break;
                         }
-                    case ObjectListDisplayItem.TriggerType:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE:
                     case ObjectListDisplayItem.VisibleTriggerType:
                         {
                             OnDoubleClickOnTriggerTypeColumn(component, rowNum, colNum);
                             break;
                         }
-                    case ObjectListDisplayItem.Trigger:
+                    case ObjectListDisplayItem.ITEM_TRIGGER_TYPE:
                         {
                             if (!CDC.Helper.CheckTriggerType(component))
                             {
@@ -340,7 +340,7 @@ namespace WindOINV3.Windows
                             OpenTextManager(component, rowNum, colNum);
                             break;
                         }
-                    case ObjectListDisplayItem.Text:
+                    case ObjectListDisplayItem.ITEM_TEXT:
                         {
                             OnDoubleClickOnTextColumn(component, rowNum, colNum);
                             break;
@@ -422,7 +422,7 @@ namespace WindOINV3.Windows
                     // A cell showing the enable string maps to front, and any other text maps to
                     // back. The cell text is then swapped at the end, so each double click toggles
                     // between the two states.
-                    LayerOrderFrontBack oLayerOrder = XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(this.mainForm.wnvObjectList1.dataGridViewX.CurrentCell.Value.ToString()) ? LayerOrderFrontBack.front : LayerOrderFrontBack.back;
+                    LayerOrderFrontBack oLayerOrder = XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50").Equals(this.mainForm.wnvObjectList1.dataGridViewX.CurrentCell.Value.ToString()) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
                     // Selector switches and potentiometers take their layer from their parent
                     // group. The group and each of its members all get the same order, so they
                     // never disagree.
@@ -450,7 +450,7 @@ namespace WindOINV3.Windows
                     // Only a move to back can hide the row, so visibility is recomputed in that
                     // case alone. The group title visibility and the row numbers are then
                     // refreshed to match.
-                    if (component.LayerOrder == LayerOrderFrontBack.back)
+                    if (component.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                     {
                         this.mainForm.wnvObjectList1.dataGridViewX.CurrentRow.Visible = SetVisible(rowIndex);
                     }
@@ -484,7 +484,7 @@ namespace WindOINV3.Windows
                     // Text IDs start at 1 and message indexes start at 0. For example, ID 5 reads
                     // the message at index 4.
                     string textName = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, intTextID - 1);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, textName);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowNum, textName);
                     // textIdLst is filled only by UpdateTextIDForOther, with the replaced ON and
                     // OFF IDs. The count update then uses those entries in place of oldTextId.
                     UpdateTextFromTextManager(component, textName, intTextID, intStateNumber, rowNum, ref textIdLst);
@@ -656,7 +656,7 @@ namespace WindOINV3.Windows
                     // When the text browser is used, the row shows the OFF text ID and its message
                     // at ID minus 1. Otherwise, the Text ID is blank and the OFF label is shown.
                     SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempMultiStateLampCDC.OFFTextID.ToString() : string.Empty);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempMultiStateLampCDC.OFFTextID) - 1) : tempMultiStateLampCDC.OFFLabel);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempMultiStateLampCDC.OFFTextID) - 1) : tempMultiStateLampCDC.OFFLabel);
                 }
             }
             private void OpenNotchDialog(IComponent comp)
@@ -670,7 +670,7 @@ namespace WindOINV3.Windows
                     int rowNum = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
                     SetValueToCellByColumnName(ObjectListDisplayItem.Address.ToString(), rowNum, tempSelectorSwitchCDC.NotchList[0].StrDestDevice);
                     SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempSelectorSwitchCDC.NotchList[0].TextID.ToString() : string.Empty);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempSelectorSwitchCDC.NotchList[0].TextID) - 1) : tempSelectorSwitchCDC.NotchList[0].Text);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempSelectorSwitchCDC.NotchList[0].TextID) - 1) : tempSelectorSwitchCDC.NotchList[0].Text);
 
                     // The device list is refreshed because the notch dialog can change the
                     // destination device shown in the Address column.

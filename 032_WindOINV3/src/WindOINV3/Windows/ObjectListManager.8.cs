@@ -420,9 +420,9 @@ namespace WindOINV3.Windows
 
 
             SetValueToCellByColumnName(ObjectListDisplayItem.Select.ToString(), rowNum, string.Empty);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Name.ToString(), rowNum, componentName);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_NAME.ToString(), rowNum, componentName);
             SetValueToCellByColumnName(ObjectListDisplayItem.Type.ToString(), rowNum, typeName);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Device.ToString(), rowNum, string.Empty);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.DeviceComment.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Input_Trigger.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Input_TriggerComment.ToString(), rowNum, string.Empty);

@@ -50,7 +50,7 @@ namespace WindOINV3.Windows
                     {
                         returnValue = "BIT_RW";
                     }
-                    else if (((CalendarCDC)partDataCDC).CalendarType == CalendarType.Calendar_Clock ||
+                    else if (((CalendarCDC)partDataCDC).CalendarType == CalendarType.Clock ||
                         ((CalendarCDC)partDataCDC).CalendarType == CalendarType.Analog_Clock)
                     {
                         returnValue = "WORD_R_RW";
@@ -181,7 +181,7 @@ namespace WindOINV3.Windows
                 mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[colName].Value = targetValue;
 
                 // ツールチップ設定
-                if (ObjectListDisplayItem.DisplayText.ToString().Equals(colName))
+                if (ObjectListDisplayItem.ITEM_TEXT.ToString().Equals(colName))
                 {
                     // The cell holds a 1-based message number while GetMessageString takes a
                     // 0-based index, hence the minus one; for example, a value of "5" reads
@@ -193,14 +193,14 @@ namespace WindOINV3.Windows
                 }
 
                 // ツールチップ設定
-                else if (ObjectListDisplayItem.Device.ToString().Equals(colName))
+                else if (ObjectListDisplayItem.ITEM_DEVICE.ToString().Equals(colName))
                 {
                     // This overwrites the raw value stored a few lines above with its display
                     // form, but the tooltip lookup below still uses the raw targetValue.
                     mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[colName].Value = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(targetValue, true);
 
                     // Monitorモードがシミュレーションモードの場合、、コメントを表示する
-                    if (WNVMonitorManager.Instance.MonitorMode == MonitorMode.Simulation)
+                    if (WNVMonitorManager.Instance.MonitorMode == MonitorMode.SIMULATION_MODE)
                     {
                         // Device comments come from the symbol table and are only shown while
                         // monitoring in simulation mode; in any other mode the Device tooltip is
@@ -215,7 +215,7 @@ namespace WindOINV3.Windows
                     // A DisplayTextId value is not shown as its own tooltip but as the tooltip of
                     // the DisplayText cell in the same row, so both columns must exist for it to
                     // appear.
-                    this.SetToolTipToCellByColumnName(ObjectListDisplayItem.DisplayText.ToString(), rowIndex, targetValue);
+                    this.SetToolTipToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, targetValue);
                 }
             }
         }
@@ -232,7 +232,7 @@ namespace WindOINV3.Windows
             if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(colName))
             {
                 // 対象セルにデータを設定する
-                if (ObjectListDisplayItem.DisplayText.ToString().Equals(colName) && string.IsNullOrEmpty(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[colName].Value.ToString())) //デバイス未設定で、表示文字列にNG文字列が入っているケースを考慮する。
+                if (ObjectListDisplayItem.ITEM_TEXT.ToString().Equals(colName) && string.IsNullOrEmpty(mainForm.wnvObjectList1.dataGridViewX.Rows[rowIndex].Cells[colName].Value.ToString())) //デバイス未設定で、表示文字列にNG文字列が入っているケースを考慮する。
                 {
                     // An empty DisplayText cell clears the tooltip whatever text was passed in.
                     // This keeps a leftover message from showing when the device is unset. The
@@ -367,7 +367,7 @@ namespace WindOINV3.Windows
                     {
                         cal.ReportDeviceText = deviceAdd;
                     }
-                    else if (cal.CalendarType == CalendarType.Calendar_Clock ||
+                    else if (cal.CalendarType == CalendarType.Clock ||
                         (cal.CalendarType == CalendarType.Analog_Clock && cal.UseValueInDeviceChk))
                     {
                         cal.UseValueInDeviceText = deviceAdd;
@@ -479,7 +479,7 @@ namespace WindOINV3.Windows
             // In Bit or Word switching the value is a trigger device, while in Timer switching it
             // is the interval number (2 to 600 per the spinner limits). Other switching methods
             // are left unchanged.
-            if (pictureDisplayCDC.SwitchingMethod == eSwitchingMethod.Bit || pictureDisplayCDC.SwitchingMethod == eSwitchingMethod.Word)
+            if (pictureDisplayCDC.SwitchingMethod == eSwitchingMethod.E_BIT || pictureDisplayCDC.SwitchingMethod == eSwitchingMethod.Word)
             {
                 pictureDisplayCDC.TriggerDevice = deviceAdd;
             }
@@ -908,9 +908,9 @@ namespace WindOINV3.Windows
             // after the messages change, since both are derived from the message number.
             for (int i = 0; i < mainForm.wnvObjectList1.dataGridViewX.RowCount; i++)
             {
-                if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.DisplayText.ToString()))
+                if (mainForm.wnvObjectList1.dataGridViewX.Columns.Contains(ObjectListDisplayItem.ITEM_TEXT.ToString()))
                 {
-                    object cellValue = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.DisplayText.ToString()].Value;
+                    object cellValue = mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Value;
                     if (cellValue != null && !string.IsNullOrEmpty(cellValue.ToString()))
                     {
                         // This uses the same 1-based to 0-based conversion as

@@ -551,7 +551,7 @@ namespace WindOINV3.Windows
                         SetLocalVaribles(comp, mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCGroup.ToString()].Value.ToString());
                         EditSeletcedRow(i, false, 0);
                         // Visibility is checked again only for back-layer components here.
-                        if (comp.LayerOrder == LayerOrderFrontBack.Back)
+                        if (comp.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                         {
                             mainForm.wnvObjectList1.dataGridViewX.Rows[i].Visible = SetVisible(i);
                         }
@@ -598,7 +598,7 @@ namespace WindOINV3.Windows
                     {
                         SetLocalVaribles(comp, mainForm.wnvObjectList1.dataGridViewX.Rows[i].Cells[ObjectListDisplayItem.OJLCGroup.ToString()].Value.ToString());
                         EditSeletcedRow(i, false, 0);
-                        if (comp.LayerOrder == LayerOrderFrontBack.Back)
+                        if (comp.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                         {
                             mainForm.wnvObjectList1.dataGridViewX.Rows[i].Visible = SetVisible(i);
                         }

@@ -305,19 +305,19 @@ namespace WindOINV3.Windows
                 #region Standard
 				case STYLE_STANDARD:
 					// Other entity types leave imageName empty for STANDARD.
-					if (patternType == eEntityType.NUMERICALDISPLAY)		
+					if (patternType == eEntityType.E_NUMERICALDISPLAY)		
 						imageName = IMAGE_STANDARD_NUMERICALDISPLAY;
-					else if (patternType == eEntityType.NUMERIC_INPUT)
+					else if (patternType == eEntityType.E_NUMERICINPUT)
 						imageName = IMAGE_STANDARD_NUMERICALINPUT;
-					else if (patternType == eEntityType.CHARACTER_INPUT)
+					else if (patternType == eEntityType.E_CHARACTERINPUT)
 						imageName =IMAGE_STANDARD_NUMERICALINPUT;
-					else if (patternType == eEntityType.METER)
+					else if (patternType == eEntityType.E_METER)
 						imageName =IMAGE_STANDARD_METER;
-					else if (patternType == eEntityType.MESSAGE_DISPLAY)
+					else if (patternType == eEntityType.E_MESSAGEDISPLAY)
 						imageName =IMAGE_STANDARD_DISPLAY;
-					else if (patternType == eEntityType.MESSAGE_SWITCHING_DISPLAY)
+					else if (patternType == eEntityType.E_MESSAGESWITCHINGDISPLAY)
 						imageName =IMAGE_STANDARD_DISPLAY;
-					else if (patternType == eEntityType.CALENDAR)
+					else if (patternType == eEntityType.E_CALENDAR)
 						imageName =IMAGE_STANDARD_DISPLAY;
 
 					break;
@@ -334,83 +334,83 @@ namespace WindOINV3.Windows
 			string imageName = string.Empty;
 			switch (objectType)
 			{
-				case eEntityType.BIT_BUTTON:
+				case eEntityType.E_BITBUTTON:
 					imageName = IMAGE_BIT_BUTTON;
 					break;
-				case eEntityType.WORD_BUTTON:
+				case eEntityType.E_WORDBUTTON:
 					imageName = IMAGE_WORD_BUTTON;
 					break;
-				case eEntityType.GOTOSCREEN_BUTTON:
+				case eEntityType.E_GOTOSCREENBUTTON:
 					imageName = IMAGE_GOTOSCREEN_BUTTON;
 					break;
-				case eEntityType.PRINT_BUTTON:
+				case eEntityType.E_PRINTBUTTON:
 					imageName = IMAGE_PRINT_BUTTON;
 					break;
-				case eEntityType.KEY_BUTTON:
+				case eEntityType.E_KEYBUTTON:
 					imageName = IMAGE_KEY_BUTTON;
 					break;
-				case eEntityType.MULTIFUNCTION_BUTTON:
+				case eEntityType.E_MULTIFUNCTION_BUTTON:
 					imageName = IMAGE_MULTI_BUTTON;
 					break;
 
-				case eEntityType.KEYPAD:
+				case eEntityType.E_KEYPAD:
 					imageName = IMAGE_KEYPAD;
 					break;
 
-				case eEntityType.SELECTOR_SWITCH:
+				case eEntityType.E_SELECTORSWITCH:
 					imageName = IMAGE_SELECTORSWITCH;
 					break;
-				case eEntityType.POTENTIOMETER:
+				case eEntityType.E_POTENTIOMETER:
 					imageName = IMAGE_POTENTIOMETER;
 					break;
 
 
-				case eEntityType.PILOT_LAMP:
+				case eEntityType.E_PILOTLAMP:
 					imageName = IMAGE_PILOT_LAMP;
 					break;
-				case eEntityType.MULTISTATE_LAMP:
+				case eEntityType.E_MULTISTATE_LAMP:
 					imageName = IMAGE_MULTI_LAMP;
 					break;
 
-				case eEntityType.NUMERIC_INPUT:
+				case eEntityType.E_NUMERICINPUT:
 					imageName = IMAGE_NUMERICAL_INPUT;
 					break;
-				case eEntityType.CHARACTER_INPUT:
+				case eEntityType.E_CHARACTERINPUT:
 					imageName = IMAGE_CHARACTER_INPUT;
 					break;
 
-				case eEntityType.MESSAGE_DISPLAY:
+				case eEntityType.E_MESSAGEDISPLAY:
 					imageName = IMAGE_MESSAGE_DISPLAY;
 					break;
-				case eEntityType.MESSAGE_SWITCHING_DISPLAY:
+				case eEntityType.E_MESSAGESWITCHINGDISPLAY:
 					imageName = IMAGE_MESSAGESWITCH_DISPLAY;
 					break;
-				case eEntityType.ALARM_LIST_DISPLAY:
+				case eEntityType.E_ALARMLISTDISPLAY:
 					imageName = IMAGE_ALARMLIST_DISPLAY;
 					break;
-				case eEntityType.ALARM_LOG_DISPLAY:
+				case eEntityType.E_ALARMLOGDISPLAY:
 					imageName = IMAGE_ALARMLOG_DISPLAY;
 					break;
-				case eEntityType.DATALOG_DISPLAY:
+				case eEntityType.E_DATALOGDISPLAY:
 					imageName = IMAGE_DATALOG_DISPLAY;
 					break;
-				case eEntityType.NUMERICALDISPLAY:
+				case eEntityType.E_NUMERICALDISPLAY:
 					imageName = IMAGE_NUMERICAL_DISPLAY;
 					break;
-				case eEntityType.CALENDAR:
+				case eEntityType.E_CALENDAR:
 					imageName = IMAGE_CALENDAR;
 					break;
 
-				case eEntityType.BARCHART:
+				case eEntityType.E_BARCHART:
 					imageName = IMAGE_BARCHART;
 					break;
-				case eEntityType.LINECHART:
+				case eEntityType.E_LINECHART:
 					imageName = IMAGE_LINECHART;
 					break;
-				case eEntityType.PIECHART:
+				case eEntityType.E_PIECHART:
 					imageName = IMAGE_PIECHART;
 					break;
-				case eEntityType.METER:
+				case eEntityType.E_METER:
 					imageName = IMAGE_METER;
 					break;
                 case eEntityType.VIDEOCAMERADISPLAY:
@@ -524,9 +524,9 @@ namespace WindOINV3.Windows
             isNeedToRedrawListview = false;
             PartLabelCDC partLabelCDC = new PartLabelCDC();
             mainForm.wnvPartLibrary1.Show();
-			eEntityType aType = eEntityType.BIT_BUTTON;
+			eEntityType aType = eEntityType.E_BITBUTTON;
             this.GetObjectOfSelectedEntity(aType, ref partLabelCDC);
-            ((ScreenEntityCDC)partLabelCDC).EntityType = eEntityType.BIT_BUTTON;
+            ((ScreenEntityCDC)partLabelCDC).EntityType = eEntityType.E_BITBUTTON;
             // The entity type is set explicitly before loading the last used properties for the
             // bit button.
             WNVScreenEntityManager.Default.GetLastSelectedProperties(aType, partLabelCDC);
@@ -566,7 +566,7 @@ namespace WindOINV3.Windows
             else
             {
                 this.currentLibState = PartLibState.StandardLibrary;
-                this.OpenStandardLibrary(eEntityType.BIT_BUTTON, this.defaultStandardLibName, this.defaultStandardLibName);
+                this.OpenStandardLibrary(eEntityType.E_BITBUTTON, this.defaultStandardLibName, this.defaultStandardLibName);
             }            
 			// The list background follows the active screen color; with no active screen it stays
 			// black.
@@ -589,80 +589,80 @@ namespace WindOINV3.Windows
 		{
 			switch (entitytype)
 			{
-				case eEntityType.BIT_BUTTON:
+				case eEntityType.E_BITBUTTON:
 					partLabelCDC = new BitButtonCDC();
 					break;
-				case eEntityType.WORD_BUTTON:
+				case eEntityType.E_WORDBUTTON:
 					partLabelCDC = new WordButtonCDC();
 					break;
-                case eEntityType.GOTOSCREEN_BUTTON:
+                case eEntityType.E_GOTOSCREENBUTTON:
                     partLabelCDC = new GotoScreenButtonCDC(0, 0);
                     break;
-                case eEntityType.PRINT_BUTTON:
+                case eEntityType.E_PRINTBUTTON:
                     partLabelCDC = new PrintButtonCDC();
                     break;
-                case eEntityType.MULTIFUNCTION_BUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                     partLabelCDC = new MultiFunctionButtonCDC();
                     break;
-				case eEntityType.KEY_BUTTON:
+				case eEntityType.E_KEYBUTTON:
 					partLabelCDC = new KeyButtonCDC();
 					break;
-				case eEntityType.CHARACTER_INPUT:
+				case eEntityType.E_CHARACTERINPUT:
 					partLabelCDC = new CharacterInputCDC();
 					break;
-				case eEntityType.NUMERIC_INPUT:
+				case eEntityType.E_NUMERICINPUT:
 					partLabelCDC = new NumericalInputCDC();
 					break;
-				case eEntityType.POTENTIOMETER:
+				case eEntityType.E_POTENTIOMETER:
 					partLabelCDC = new PotentiometerCDC();
 					break;
-				case eEntityType.PILOT_LAMP:
+				case eEntityType.E_PILOTLAMP:
 					partLabelCDC = new PilotLampCDC();
 					break;
-				case eEntityType.MULTISTATE_LAMP:
+				case eEntityType.E_MULTISTATE_LAMP:
 					partLabelCDC = new MultiStateLampCDC();
 					break;
-				case eEntityType.MESSAGE_DISPLAY:
+				case eEntityType.E_MESSAGEDISPLAY:
 					partLabelCDC = new MessageDisplayCDC();
 					break;
-				case eEntityType.MESSAGE_SWITCHING_DISPLAY:
+				case eEntityType.E_MESSAGESWITCHINGDISPLAY:
 					partLabelCDC = new MessageSwitchingDisplayCDC();
 					break;
-				case eEntityType.ALARM_LIST_DISPLAY:
+				case eEntityType.E_ALARMLISTDISPLAY:
 					partLabelCDC = new AlarmListDisplayCDC();
 					break;
-				case eEntityType.ALARM_LOG_DISPLAY:
+				case eEntityType.E_ALARMLOGDISPLAY:
 					partLabelCDC = new AlarmLogDisplayCDC();
 					break;
-				case eEntityType.NUMERICALDISPLAY:
+				case eEntityType.E_NUMERICALDISPLAY:
 					partLabelCDC = new NumericDisplayCDC();
 					break;				
-				case eEntityType.CALENDAR:
+				case eEntityType.E_CALENDAR:
 					partLabelCDC = new CalendarCDC();
 					break;
-                case eEntityType.BARCHART:
+                case eEntityType.E_BARCHART:
                     partLabelCDC = new BarChartCDC();
                     break;
-                case eEntityType.LINECHART:
+                case eEntityType.E_LINECHART:
 					partLabelCDC = new LineChartCDC();
 					break;
-                case eEntityType.PIECHART:
+                case eEntityType.E_PIECHART:
                     partLabelCDC = new PieChartCDC();
                     break;
-				case eEntityType.METER:
+				case eEntityType.E_METER:
 					partLabelCDC = new MeterCDC();
 					break;
 
-                case eEntityType.SELECTOR_SWITCH:
+                case eEntityType.E_SELECTORSWITCH:
                     partLabelCDC = new SelectorSwitchCDC();
                     break;
                 case eEntityType.VIDEOCAMERADISPLAY:
                     partLabelCDC = new VideoDisplayCDC();
                     break;
-				case eEntityType.DATALOG_DISPLAY:
+				case eEntityType.E_DATALOGDISPLAY:
 					partLabelCDC = new DataLogDisplayCDC();
 					break;
-				case eEntityType.KEYPAD:
+				case eEntityType.E_KEYPAD:
                     partLabelCDC = new KeypadCDC();
                     break;
 				default:
@@ -677,15 +677,15 @@ namespace WindOINV3.Windows
             // Bar and line charts use the vector font and meters and alarm log displays use the
             // standard font, unless the device has outline fonts enabled, in which case UNKNOWN is
             // stored.
-            if (partLabelCDC.EntityType == eEntityType.BARCHART || partLabelCDC.EntityType == eEntityType.LINECHART)
+            if (partLabelCDC.EntityType == eEntityType.E_BARCHART || partLabelCDC.EntityType == eEntityType.E_LINECHART)
             {
                 partLabelCDC.FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.VECTOR;
             }
-            else if (entitytype == eEntityType.METER)
+            else if (entitytype == eEntityType.E_METER)
             {
                 partLabelCDC.FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.STANDARD;
             }
-            else if (entitytype == eEntityType.ALARM_LOG_DISPLAY)
+            else if (entitytype == eEntityType.E_ALARMLOGDISPLAY)
             {
                 (partLabelCDC as AlarmLogDisplayCDC).FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.STANDARD;
             }

@@ -170,16 +170,16 @@ namespace WindOINV3.Windows
             // used as the fallback library elsewhere.
             if (string.IsNullOrEmpty(currentStyleName))
             {
-                entityType = eEntityType.Bit_Button;
+                entityType = eEntityType.E_BITBUTTON;
             }
             // The part-list flags must be set before GetLastSelectedProperties runs so that call
             // can see them for selector switches and potentiometers.
             this.GetObjectOfSelectedEntity(entityType, ref objectCDC);
-            if (entityType == eEntityType.SelectorSwitch)
+            if (entityType == eEntityType.E_SELECTORSWITCH)
             {
                 WNVScreenEntityManager.Default.IsGetSelectorSwitchPropForPartList = true;
             }
-            else if (entityType == eEntityType.Potentiometer)
+            else if (entityType == eEntityType.E_POTENTIOMETER)
             {
                 WNVScreenEntityManager.Default.IsGetPotentiometerPropForPartList = true;
             }
@@ -272,24 +272,24 @@ namespace WindOINV3.Windows
             bool isSupport = true;
             switch (eType)
             {
-                case eEntityType.MessageDisplay:
+                case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.MessageSwitch:
                 case eEntityType.Video:
                 case eEntityType.BarGraph:
                 case eEntityType.Chart:
-                case eEntityType.Pie:
+                case eEntityType.E_PIE:
                 case eEntityType.NumericDisplay:
-                case eEntityType.Meter:
-                case eEntityType.DataLogDisplay:
-                case eEntityType.AlarmLogDisplay:
-                case eEntityType.AlarmListDisplay:
-                case eEntityType.Calendar:
-                case eEntityType.NumericInput:
-                case eEntityType.CharacterInput:
-                case eEntityType.MultistateLamp:
-                case eEntityType.SelectorSwitch:
-                case eEntityType.KeyPad:
-                case eEntityType.Potentiometer:
+                case eEntityType.E_METER:
+                case eEntityType.E_DATALOGDISPLAY:
+                case eEntityType.E_ALARMLOGDISPLAY:
+                case eEntityType.E_ALARMLISTDISPLAY:
+                case eEntityType.E_CALENDAR:
+                case eEntityType.E_NUMERICINPUT:
+                case eEntityType.E_CHARACTERINPUT:
+                case eEntityType.E_MULTISTATE_LAMP:
+                case eEntityType.E_SELECTORSWITCH:
+                case eEntityType.E_KEYPAD:
+                case eEntityType.E_POTENTIOMETER:
                     isSupport = false;
                     break;
                 default:
@@ -374,14 +374,14 @@ namespace WindOINV3.Windows
             // The order of Add calls sets the order of type nodes under the standard library and
             // so decides the default library. Adding the same type twice throws.
             supporttedPartDic = new Dictionary<eEntityType, string>();
-            supporttedPartDic.Add(eEntityType.Bit_Button, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BITBUTTON"));
-            supporttedPartDic.Add(eEntityType.Word_Button, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_WORDBUTTON"));
-            supporttedPartDic.Add(eEntityType.Gotoscreen_Button, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_GOTOSCREENBUTTON"));
+            supporttedPartDic.Add(eEntityType.E_BITBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BITBUTTON"));
+            supporttedPartDic.Add(eEntityType.E_WORDBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_WORDBUTTON"));
+            supporttedPartDic.Add(eEntityType.E_GOTOSCREENBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_GOTOSCREENBUTTON"));
 
-            supporttedPartDic.Add(eEntityType.PrintButton, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PRINTBUTTON"));
-            supporttedPartDic.Add(eEntityType.Key_Button, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYBUTTON"));
+            supporttedPartDic.Add(eEntityType.E_PRINTBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PRINTBUTTON"));
+            supporttedPartDic.Add(eEntityType.E_KEYBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYBUTTON"));
             supporttedPartDic.Add(eEntityType.Multi_Button, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTIBUTTON"));
-            supporttedPartDic.Add(eEntityType.KeyPad, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYPAD"));
+            supporttedPartDic.Add(eEntityType.E_KEYPAD, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYPAD"));
             
             /*
              * AC4UFDEV-24575, AC4UFDEV-24576 - L20 does not support Selector Switch and Potentiometer
@@ -390,29 +390,29 @@ namespace WindOINV3.Windows
             {
                 // Linux-series panels get no selector switch or potentiometer entries, so those
                 // types never appear in the tree.
-                supporttedPartDic.Add(eEntityType.SelectorSwitch, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_SELECTORSWITCH"));
-                supporttedPartDic.Add(eEntityType.Potentiometer, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_POTENTIOMETER"));
+                supporttedPartDic.Add(eEntityType.E_SELECTORSWITCH, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_SELECTORSWITCH"));
+                supporttedPartDic.Add(eEntityType.E_POTENTIOMETER, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_POTENTIOMETER"));
             }
 
             supporttedPartDic.Add(eEntityType.PilotLamp_V3, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PILOTLAMP"));
-            supporttedPartDic.Add(eEntityType.MultistateLamp, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTISTATE_LAMP"));
+            supporttedPartDic.Add(eEntityType.E_MULTISTATE_LAMP, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTISTATE_LAMP"));
 
-            supporttedPartDic.Add(eEntityType.NumericInput, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICINPUT"));
-            supporttedPartDic.Add(eEntityType.CharacterInput, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CHARACTER_INPUT"));
+            supporttedPartDic.Add(eEntityType.E_NUMERICINPUT, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICINPUT"));
+            supporttedPartDic.Add(eEntityType.E_CHARACTERINPUT, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CHARACTER_INPUT"));
             // The video display is listed only on panels with multimedia enabled.
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable())
                 supporttedPartDic.Add(eEntityType.Video, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_VIDEODISPLAY"));
-            supporttedPartDic.Add(eEntityType.MessageDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGEDISPLAY"));
+            supporttedPartDic.Add(eEntityType.E_MESSAGEDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGEDISPLAY"));
             supporttedPartDic.Add(eEntityType.MessageSwitch, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MESSAGESWITCHINGDISPLAY"));
-            supporttedPartDic.Add(eEntityType.AlarmListDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_ALARMLISTDISPLAY"));
-            supporttedPartDic.Add(eEntityType.AlarmLogDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_ALARMLOGDISPLAY"));
-            supporttedPartDic.Add(eEntityType.DataLogDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_DATALOGDISPLAY"));
+            supporttedPartDic.Add(eEntityType.E_ALARMLISTDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_ALARMLISTDISPLAY"));
+            supporttedPartDic.Add(eEntityType.E_ALARMLOGDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_ALARMLOGDISPLAY"));
+            supporttedPartDic.Add(eEntityType.E_DATALOGDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_DATALOGDISPLAY"));
             supporttedPartDic.Add(eEntityType.NumericDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICALDISPLAY"));
-            supporttedPartDic.Add(eEntityType.Calendar, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CALENDAR"));
+            supporttedPartDic.Add(eEntityType.E_CALENDAR, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CALENDAR"));
             supporttedPartDic.Add(eEntityType.BarGraph, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BARCHART"));
             supporttedPartDic.Add(eEntityType.Chart, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_LINECHART"));
-            supporttedPartDic.Add(eEntityType.Pie, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PIECHART"));
-            supporttedPartDic.Add(eEntityType.Meter, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_METER"));
+            supporttedPartDic.Add(eEntityType.E_PIE, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PIECHART"));
+            supporttedPartDic.Add(eEntityType.E_METER, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_METER"));
 
             Convert.ToInt32(ProjectDB.ConfigurationDataBase.Default.GetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "ShowImageName", string.Empty));
         }
@@ -440,7 +440,7 @@ namespace WindOINV3.Windows
         private void OpenStandardLibrary(eEntityType objectType, string style, string nodeName)
         {
             // Show library screen
-            ShowLibraryScreen(PartLibState.StandardLib);
+            ShowLibraryScreen(PartLibState.STANDARD);
             // Zoom applies only to custom and sample screens, so it is hidden for the standard
             // list view.
             this.mainForm.wnvPartLibrary1.cbxZoom.Visible = false;
@@ -495,7 +495,7 @@ namespace WindOINV3.Windows
             try
             {
                 // Only CustomLib loads a custom library. Any other state loads a sample library.
-                if (CurrentLibState == PartLibState.CustomLib)
+                if (CurrentLibState == PartLibState.CUSTOM)
                 {
                     flagSuccess = LoadCustomLibScreen(libName);
                 }
@@ -514,7 +514,7 @@ namespace WindOINV3.Windows
                 }
                 else
                 {
-                    this.OpenStandardLibrary(eEntityType.Bit_Button, defaultStandardLibName, defaultStandardLibName);
+                    this.OpenStandardLibrary(eEntityType.E_BITBUTTON, defaultStandardLibName, defaultStandardLibName);
                 }
                 ExceptionManager.ErrorLogHandler.Instance.AddErrorLog(new ExceptionManager.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
             }            
@@ -523,11 +523,11 @@ namespace WindOINV3.Windows
             {
                 // A custom library is shown only if the Windows font check passes. Sample
                 // libraries skip that check.
-                if ((CurrentLibState == PartLibState.CustomLib && CheckWinowsFontAndReplace()) ||
-                    (CurrentLibState == PartLibState.SampleLib))
+                if ((CurrentLibState == PartLibState.CUSTOM && CheckWinowsFontAndReplace()) ||
+                    (CurrentLibState == PartLibState.SAMPLE))
                 {
                      
-                    if (CurrentLibState == PartLibState.CustomLib)
+                    if (CurrentLibState == PartLibState.CUSTOM)
                     {
                         mainForm.wnvPartLibrary1.treeNavigation.SelectNode(libTreeNodeList.Find(s => s.nodeName ==
                             libName && s.nodeType == LibNodeType.CustommLibNode).navNode, DevComponents.AdvTree.eTreeAction.Code);
@@ -570,9 +570,9 @@ namespace WindOINV3.Windows
                     customLibraryScreen.ReDrawActiveScreen(true,false);
                     // Only custom libraries are saved as the library to reopen. A sample library
                     // stores an empty name, like a standard one.
-                    if(currentLibState == PartLibState.CustomLib)
+                    if(currentLibState == PartLibState.CUSTOM)
                         SetDefaultLibToINI(libName);
-                    else if(currentLibState == PartLibState.SampleLib)
+                    else if(currentLibState == PartLibState.SAMPLE)
                         SetDefaultLibToINI(string.Empty);
                 }
                 else
@@ -580,8 +580,8 @@ namespace WindOINV3.Windows
                     // If the font check fails, the previous custom or sample library is reopened
                     // with its old state. If the rejected library is the current one, the default
                     // standard library is shown instead, which stops the recursion.
-                    if (lastSelectedLibState == PartLibState.CustomLib ||
-                         lastSelectedLibState == PartLibState.SampleLib)
+                    if (lastSelectedLibState == PartLibState.CUSTOM ||
+                         lastSelectedLibState == PartLibState.SAMPLE)
                     {                       
                         if (libName != currentLibName)
                         {
@@ -592,12 +592,12 @@ namespace WindOINV3.Windows
                         }
                         else
                         {
-                            this.OpenStandardLibrary(eEntityType.Bit_Button, defaultStandardLibName, defaultStandardLibName);
+                            this.OpenStandardLibrary(eEntityType.E_BITBUTTON, defaultStandardLibName, defaultStandardLibName);
                         }
                     }
                     else
                     {
-                        this.OpenStandardLibrary(eEntityType.Bit_Button, defaultStandardLibName, defaultStandardLibName);
+                        this.OpenStandardLibrary(eEntityType.E_BITBUTTON, defaultStandardLibName, defaultStandardLibName);
                     }
                 }
             }
@@ -620,7 +620,7 @@ namespace WindOINV3.Windows
         {
             // Only custom and sample libraries are reloaded. A standard library screen is left as
             // it is.
-            if (CurrentLibState == PartLibState.CustomLib || CurrentLibState == PartLibState.SampleLib)
+            if (CurrentLibState == PartLibState.CUSTOM || CurrentLibState == PartLibState.SAMPLE)
             {
                 this.OpenCustomLibrary(currentLibName);
             }

@@ -221,7 +221,7 @@ namespace WindOINV3.Windows
             }
 
             //  reset temp only mode
-            if (CurrentLibState == PartLibState.Custom)
+            if (CurrentLibState == PartLibState.CUSTOM)
             {
                 // This runs after the switch so that a lock set by SetStateForSampleOrCustomLib
                 // lasts only while the button states are worked out. The saved mode is then
@@ -236,7 +236,7 @@ namespace WindOINV3.Windows
         /// </summary>
         private void SetStateForSampleOrCustomLib()
         {
-            if (CurrentLibState == PartLibState.Custom)
+            if (CurrentLibState == PartLibState.CUSTOM)
             {
                 // The current mode must be saved before it is overwritten on the next lines, or
                 // the closing restore in PartLibUIModeChange would bring back the forced value.
@@ -248,7 +248,7 @@ namespace WindOINV3.Windows
 
             // This tests the saved value, because isReadOnlyMode has just been forced to true.
             // Without that, New and Import would always be disabled in the custom tab.
-            if (!isTempReadOnlyMode && CurrentLibState == PartLibState.Custom)
+            if (!isTempReadOnlyMode && CurrentLibState == PartLibState.CUSTOM)
             {
                 mainForm.wnvPartLibrary1.btnNewLib.Enabled = JudgeCanImportOrNew(); //When custom library is open and the current tab is custom => enabled the new button
                 mainForm.wnvPartLibrary1.btnImport.Enabled = JudgeCanImportOrNew(); //When custom library is open and the current tab is custom => enabled the Import button
@@ -661,7 +661,7 @@ namespace WindOINV3.Windows
                             int newInsertIndex = customLibNameList.FindIndex(s => s == newName);
                             customLibNode.navNode.Nodes.Insert(newInsertIndex, reGenarateNode);
 
-                            libTreeNodeList.Add(new LibTreeNodeCollection(reGenarateNode, newName, PartLibraryConstants.PART_LIB_CUSTOM, LibNodeType.CustommLibNode, eEntityType.InvalidType));
+                            libTreeNodeList.Add(new LibTreeNodeCollection(reGenarateNode, newName, PartLibraryConstants.PART_LIB_CUSTOM, LibNodeType.CustommLibNode, eEntityType.E_INVALID_ENTITY));
                             mainForm.wnvPartLibrary1.treeNavigation.SelectNode(reGenarateNode, eTreeAction.Mouse);
 
                             break;
@@ -791,7 +791,7 @@ namespace WindOINV3.Windows
         {
             try
             {
-                if (CurrentLibState == PartLibState.Custom || CurrentLibState == PartLibState.Sample)
+                if (CurrentLibState == PartLibState.CUSTOM || CurrentLibState == PartLibState.SAMPLE)
                 {
                     // KeyData must match exactly, so Ctrl+Shift+A or Ctrl+Alt+A does not select
                     // all.

@@ -95,7 +95,7 @@ namespace WindOINV3.Windows
         {
             try
             {
-                currentLibState = PartLibState.Sample;
+                currentLibState = PartLibState.SAMPLE;
                 OpenCustomLibrary(LibNode.Text, true);
             }
             catch (Exception ex)
@@ -130,7 +130,7 @@ namespace WindOINV3.Windows
                     standardLibraryScreen.EndUpdate();
                     standardLibraryScreen.SetScrollPosition(nowPosition);
                 }
-                else if (CurrentLibState == PartLibState.WNVCustom || CurrentLibState == PartLibState.Sample)
+                else if (CurrentLibState == PartLibState.WNVCustom || CurrentLibState == PartLibState.SAMPLE)
                 {
                     RefreshCustomLibScreenWithOnOffState();
                 }
@@ -223,7 +223,7 @@ namespace WindOINV3.Windows
                 var isCanDragIntoNV = false;
                 if (Default.IsPartLibraryVisible)
                 {
-                    if (Default.CurrentLibState == PartLibState.WNVCustom || Default.CurrentLibState == PartLibState.Sample)
+                    if (Default.CurrentLibState == PartLibState.WNVCustom || Default.CurrentLibState == PartLibState.SAMPLE)
                     {
                         Default.RefreshLibScreenRect();
                         // Inside the library view, the drag is a move within the library, not a
@@ -233,7 +233,7 @@ namespace WindOINV3.Windows
                             Cursor.Current = Helper.GetMoveCursor();
                             customLibraryScreen.DrawObject.IsDragFromLibIntoProject = false;
                             customLibraryScreen.DrawObject.IsCanObjectAddToProject = true;
-                            if (currentLibState == PartLibState.Sample)
+                            if (currentLibState == PartLibState.SAMPLE)
                                 customLibraryScreen.DrawObject.IsMovingSampleInPartLib = true;
                         }
                         else
@@ -269,7 +269,7 @@ namespace WindOINV3.Windows
 
                             customLibraryScreen.DrawObject.IsDragFromLibIntoProject = isCanDragIntoNV ;
                             customLibraryScreen.DrawObject.IsCanObjectAddToProject = isCanDragIntoNV;
-                            if (currentLibState == PartLibState.Sample)
+                            if (currentLibState == PartLibState.SAMPLE)
                                 customLibraryScreen.DrawObject.IsMovingSampleInPartLib = true;
                         }
                     }
@@ -375,7 +375,7 @@ namespace WindOINV3.Windows
                     SetUIStateWhenInCustomLib();
                     // Read-only mode and sample libraries get no context menu, so they cannot be
                     // edited.
-                    if (isReadOnlyMode || currentLibState == PartLibState.Sample)
+                    if (isReadOnlyMode || currentLibState == PartLibState.SAMPLE)
                     {
                         contextMenuBar.SetContextMenuEx(CustomLibScreen, null);
                     }

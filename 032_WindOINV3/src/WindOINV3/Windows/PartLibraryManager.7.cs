@@ -188,17 +188,17 @@ namespace WindOINV3.Windows
                 switch (libCommon.nodeType)
                 {
                     case LibNodeType.StandardLibNode:
-                        currentLibState = PartLibState.StandardLib;
+                        currentLibState = PartLibState.STANDARD;
                         OpenStandardLibrary(libCommon.standardObjType, libCommon.nodeTypeName, libCommon.nodeName);
                         break;
                     case LibNodeType.CustommLibNode:
-                        currentLibState = PartLibState.CustomLib;
+                        currentLibState = PartLibState.CUSTOM;
                         OpenCustomLibrary(libCommon.nodeName, true, false);
                         break;
                     // Sample libraries open through the custom-library path. Only the state flag
                     // tells them apart.
                     case LibNodeType.SampleLibNode:
-                        currentLibState = PartLibState.SampleLib;
+                        currentLibState = PartLibState.SAMPLE;
                         OpenCustomLibrary(libCommon.nodeName, true, false);
                         break;
                 }
@@ -345,7 +345,7 @@ namespace WindOINV3.Windows
         {
             try
             {
-                if (!IsReadOnlyMode && CurrentLibState == PartLibState.CustomLib)
+                if (!IsReadOnlyMode && CurrentLibState == PartLibState.CUSTOM)
                 {
                     SerializationManager.Default.GetSavedLibraryFolder = () => { return $"{partLibraryPath}{Path.DirectorySeparatorChar}{libName}"; };
                     customLibraryScreen.DrawObject.SetComponent((ScreenPropertyComponent)customLibraryScreen.DrawObject.GetComponent());

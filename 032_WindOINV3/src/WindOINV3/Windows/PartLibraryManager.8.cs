@@ -157,7 +157,7 @@ namespace WindOINV3.Windows
             // folder name, given by SampleFileName; the display name becomes the title when no
             // screen file exists.
             String iconLabName = libName;
-            if(CurrentLibState == PartLibState.Sample)
+            if(CurrentLibState == PartLibState.SAMPLE)
             {
                 libName = SampleFileName(libName);
             }
@@ -482,7 +482,7 @@ namespace WindOINV3.Windows
         public void RefreshCustomLibScreenWithOnOffState()
         {
             eImage OnOffButtonImage =
-                isStateON ? eImage.ON : eImage.OFF;
+                isStateON ? eImage.E_ON_IMAGE : eImage.E_OFF_IMAGE;
             // Each drawn component is switched to the current ON or OFF image, and the screen is
             // redrawn once at the end.
             for (int i = 0; i < CustomLibScreen.DrawObject.Components.Count; i++)
@@ -506,7 +506,7 @@ namespace WindOINV3.Windows
                 }
                 else
                 {
-                    (((PartObjectComponent)(Data.DataObjects.PartObjectComponent)com).partDataCDC).Image = eImage.OFF;
+                    (((PartObjectComponent)(Data.DataObjects.PartObjectComponent)com).partDataCDC).Image = eImage.E_OFF_IMAGE;
                 }
             }
             else if ((Data.DataObjects.Component)com is GroupComponent)

@@ -24,7 +24,7 @@ namespace WindOINV3.Windows
                 GroupComponent groupComponent = (GroupComponent)com;
                 switch (groupComponent.partDataCDC.EntityType)
                 {
-                    case eEntityType.SelectorSwitch:
+                    case eEntityType.E_SELECTORSWITCH:
                         SelectorSwitchCDC partDataCdc = ((ShapeComponent)(PartObjectComponent)groupComponent.ComponentList[0]).partDataCDC as SelectorSwitchCDC;
                         if (partDataCdc.UseTextBrowser == eCheckState.E_CHECKED)
                         {
@@ -261,7 +261,7 @@ namespace WindOINV3.Windows
                 PartObjectComponent partObjectComponent = (PartObjectComponent)com;
                 // Multi-function and switch buttons hold scripts per command in LstCommandType,
                 // not on the part itself. Both are read as MultiFunctionButtonCDC.
-                if (((ScreenEntityCDC)((ShapeComponent)partObjectComponent).partDataCDC).EntityType == eEntityType.MultiFunctionButton || ((ScreenEntityCDC)((ShapeComponent)partObjectComponent).partDataCDC).EntityType == eEntityType.SwitchButton)
+                if (((ScreenEntityCDC)((ShapeComponent)partObjectComponent).partDataCDC).EntityType == eEntityType.E_MULTIFUNCTION_BUTTON || ((ScreenEntityCDC)((ShapeComponent)partObjectComponent).partDataCDC).EntityType == eEntityType.SwitchButton)
                 {
                     if (((MultiFunctionButtonCDC)(object)((ShapeComponent)partObjectComponent).partDataCDC).LstCommandType.Count <= 0)
                         return;
@@ -371,7 +371,7 @@ namespace WindOINV3.Windows
             // A file is copied as-is unless it is an NMF file. It is also copied as-is when the
             // Windows-1258 setting is on and the Windows-1252 setting is off. Otherwise the NMF is
             // loaded and saved again with IsPartLibrary set.
-            if (pictureCDC.PictureFileType != ePictureFileType.NMFFile || !GlobalFunctions.IsUseWindows1252InsteadOfANSI && GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8)
+            if (pictureCDC.PictureFileType != ePictureFileType.E_NMF || !GlobalFunctions.IsUseWindows1252InsteadOfANSI && GlobalFunctions.IsUseWindows1258InsteadOfVietnameseUTF8)
             {
                 // Passing true lets File.Copy overwrite an existing file of the same name in the
                 // LIB folder.

@@ -639,7 +639,7 @@ namespace WindOINV3.Windows
                 // Picture mode takes the drag data from file paths, and symbol mode from a
                 // representation ID. The branch chosen here must match the ImageType set just
                 // above.
-                DragDropCDC.ImageType = isPictureRepSelected ? eImageType.Picture : eImageType.Symbol;
+                DragDropCDC.ImageType = isPictureRepSelected ? eImageType.E_PICTURE_IMAGE : eImageType.Symbol;
 
                 if (isPictureRepSelected)
                 {

@@ -2098,11 +2098,11 @@ namespace WindOINV3.Windows
                     }
                     else if (string.Equals(selectedNode.Text, this.nodeEmailSettings))
                     {
-                        new EmailSNSSettingsDlgHandler(EmailOrSNS.EMAIL);
+                        new EmailSNSSettingsDlgHandler(EmailOrSNS.EmailSetting);
                     }
                     else if (string.Equals(selectedNode.Text, this.nodeSNSSettings))
                     {
-                        new EmailSNSSettingsDlgHandler(EmailOrSNS.SNS);
+                        new EmailSNSSettingsDlgHandler(EmailOrSNS.SNSSetting);
                     }
                     else if (string.Equals(selectedNode.Text, this.nodeFTPFileTransfer))
                     {

@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 			}
 			// This flag becomes true if any single part is CenterLeft, even when the merged
 			// alignment ends as mixed.
-			if (buttonCDC.TextAlignHorizontal == eTextAlign.CenterLeft)
+			if (buttonCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT)
 			{
 				isCenterLeftselected = true;
 			}
@@ -698,13 +698,13 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
             }
             else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_CHECKED && OldpartDataCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.OFFTextID, 0, UsedIDCntFlg.INCREMENT);
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.ONTextID, 0, UsedIDCntFlg.INCREMENT);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.OFFTextID, 0, UsedIDCntFlg.Increment);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary((int)newPartLabelCDC.ONTextID, 0, UsedIDCntFlg.Increment);
             }
             else if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED && OldpartDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.OFFTextID, UsedIDCntFlg.DECREMENT);
-                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.ONTextID, UsedIDCntFlg.DECREMENT);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.OFFTextID, UsedIDCntFlg.Decrement);
+                WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(0, (int)newPartLabelCDC.ONTextID, UsedIDCntFlg.Decrement);
             }		
         }
         

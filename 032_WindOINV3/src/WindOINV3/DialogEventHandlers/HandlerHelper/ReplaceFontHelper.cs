@@ -119,8 +119,8 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             this.baseCDC.FontIndex = this.getFontIndexFromTypeKey(fontType);
             this.baseCDC.FontType = fontType;
             this.baseCDC.FontName = Helper.GetFontNameByFontType(fontType);
-            this.baseCDC.TextAlignHorizontal = eTextAlign.Left;
-            this.baseCDC.TextAlignVertical = eTextAlign.Bottom;
+            this.baseCDC.TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
+            this.baseCDC.TextAlignVertical = eTextAlign.E_ALIGN_BOTTOM;
         }
 
         #region 描画系
@@ -602,7 +602,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             // The text is cut only in a local copy. It is written back only if the callback
             // accepts the cut. With no callback set, the font still changes but the text stays
             // uncut.
-            if (this.IsTextNeedCut(ref handleText, eEntityType.Text))
+            if (this.IsTextNeedCut(ref handleText, eEntityType.E_TEXT))
             {
                 if (this.DoCheckNeedCutText != null)
                 {
@@ -703,7 +703,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             bool needReplaceExceptionTurnBack = false;
             PartLabelCDC partLabelCDC = component.partDataCDC as PartLabelCDC;
             byte turnBackFontType = partLabelCDC.FontType;
-            eEntityType entityType = component.ComponentType == "PILOTLAMP" ? eEntityType.PilotLamp : eEntityType.Button;
+            eEntityType entityType = component.ComponentType == "PILOTLAMP" ? eEntityType.E_PILOTLAMP : eEntityType.Button;
             string buttonText1 = partLabelCDC.ONLabel;
             string buttonText0 = partLabelCDC.OFFLabel;
             bool needTurnBack = false;
@@ -1034,7 +1034,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             messageCDC.FontName = Helper.GetFontNameByFontType(this.baseCDC.FontType);
             messageCDC.WinFontCDC = this.ReplaceWindowsFont(turnBackFontType, messageCDC.WinFontCDC);
 
-            Encoding encoding = Helper.GetEncoding(8, eEntityType.Text, this.WindowsFont.CodePage, false);
+            Encoding encoding = Helper.GetEncoding(8, eEntityType.E_TEXT, this.WindowsFont.CodePage, false);
             cutedString = messageCDC.Message;
             // The message is cut to MAX_BYTE (3750) bytes in the chosen font's code page, with no
             // confirmation, unlike components.
