@@ -151,7 +151,7 @@ namespace WindOINV3.CDC
         /// </summary>
         public override void ValidateDeviceAddress(ValidateDeviceInformation validateInfo)
         {
-            WindOINV3.Helper.CheckAndRemoveDeviceAddress(ref changeIPAddressAndPortNoDeviceProtocol2, "WORD_RW", validateInfo, true);
+            WindOINV3.CDC.Helper.CheckAndRemoveDeviceAddress(ref changeIPAddressAndPortNoDeviceProtocol2, "WORD_RW", validateInfo, true);
         }
 
     }

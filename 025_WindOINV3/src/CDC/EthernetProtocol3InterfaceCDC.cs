@@ -148,7 +148,7 @@ namespace WindOINV3.CDC
             // Only the change address device is checked, with the "WORD_RW" rule. Passing the
             // field by ref lets the helper update it in place. The check box state is not changed
             // here, even if the address is removed.
-            WindOINV3.Helper.CheckAndRemoveDeviceAddress(ref changeIPAddressAndPortNoDeviceProtocol3, "WORD_RW", validateInfo, true);
+            WindOINV3.CDC.Helper.CheckAndRemoveDeviceAddress(ref changeIPAddressAndPortNoDeviceProtocol3, "WORD_RW", validateInfo, true);
         }
     }
 }

@@ -259,8 +259,8 @@ namespace WindOINV3.CDC
             // Both monitor addresses are checked against the same "WORD_RW" rule. They are passed
             // by ref so the helper can update them in place. The check states and the address list
             // are not touched here.
-            WindOINV3.Helper.CheckAndRemoveDeviceAddress(ref monitorOfAllStationNo, "WORD_RW", validateInfo, true);
-            WindOINV3.Helper.CheckAndRemoveDeviceAddress(ref monitorOfEachStationNo, "WORD_RW", validateInfo, true);
+            WindOINV3.CDC.Helper.CheckAndRemoveDeviceAddress(ref monitorOfAllStationNo, "WORD_RW", validateInfo, true);
+            WindOINV3.CDC.Helper.CheckAndRemoveDeviceAddress(ref monitorOfEachStationNo, "WORD_RW", validateInfo, true);
         }
         #endregion
     }
