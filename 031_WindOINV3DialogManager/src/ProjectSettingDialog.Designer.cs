@@ -7,7 +7,6 @@ using WindMO;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
-using DevComponents.Tree;
 using GartaVan;
 using WindMO.Ctrls;
 using WindMO.Ctrls.Internal;

@@ -13,7 +13,6 @@ using WindLDR.DataClasses.TagDetails;
 using WindLDR.Globals;
 using WindLDR.Data.EnumCommTypes;
 using WindLDR.Data.FunctionAreas;
-using DevComponents.WindForms;
 using CommonClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;

@@ -7,8 +7,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
-using DevComponents.SuperGrid;
-using DevComponents.Tree;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
 using Microsoft.Win32;

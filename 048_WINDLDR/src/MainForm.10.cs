@@ -12,7 +12,6 @@ using System.IO;
 using System.Threading;
 using System.Resources;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Ribbon;
 using System.ServiceModel;
 
 using WindLDR.TagManagement;

@@ -67,11 +67,7 @@ using WindLDR.Serialization;
 using WindLDR.Serialization.PropertySheetManagement;
 
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Backstage;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Ribbon;
-using DevComponents.DotNetBar.TabStrip;
-using DevComponents.DotNetBar.Tabstrip;
 using DevComponents.Editors;
 using EnumCollection;
 using Ionic.Zlib;

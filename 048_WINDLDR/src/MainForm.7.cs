@@ -9,7 +9,6 @@ using System.Resources;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.SuperDataGrid;
 
 using Microsoft.Win32;
 

@@ -25,7 +25,6 @@ using LadderMonitor;
 using static WindLDR.DataClasses.WdrDataCollection;
 using WindLDR.CommonClasses.RDP.Model;
 using GartaVan;
-using DevComponents.DotNetBar.SuperGrid.Exceptions;
 using WINDLDR.DataClasses.ProjectItemCollection;
 
 namespace WINDLDR

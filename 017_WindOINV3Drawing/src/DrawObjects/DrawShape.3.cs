@@ -15,7 +15,6 @@ using System.Linq;
 using WindOINV3.Data;
 using WindOINV3.Common.CommonData;
 using WindOINV3.Drawing.DrawingConstants;
-using DevComponents.DotNetBar.Metro.Rendering;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid.Style;
 

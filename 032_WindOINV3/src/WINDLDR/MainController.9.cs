@@ -20,7 +20,6 @@ using WindLDR.CommonInterfaces.Tools;
 using DevComponents.DotNetBar;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.EDS;
-using ArrowDirection = DevComponents.DotNetBar.ArrowDirection;
 using Messagehandler.Constants;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;

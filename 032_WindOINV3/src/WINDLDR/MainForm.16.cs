@@ -7,14 +7,12 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.PropertyGridInternal;
 using DevComponents.DotNetBar.Rendering;
 using TCE.ICore;
 using TCE.ICore.Data;
 using TCE.ICore.TagManager;
 using TALVINIA.WNV.TagManager;
 
-using ElementControl = DevComponents.DotNetBar.Controls.Element;
 using Element = TCE.ICore.TagManager.Element;
 
 using WindLDR.Resources;

@@ -11,7 +11,6 @@ using System.Xml;
 using CommonClasses;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Menus;
 using FBDScreenManager;
 
 
@@ -63,7 +62,6 @@ using Timer = System.Windows.Forms.Timer;
 using WindLDR.Resources.Global;
 using System.Reflection.Emit;
 using System.Resources;
-using Colors = DevComponents.DotNetBar.Colors;
 using WindLDR.Resources;
 
 namespace WINDLDR

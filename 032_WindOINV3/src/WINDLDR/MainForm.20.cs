@@ -27,7 +27,7 @@ using DevComponents.DotNetBar.Rendering;
 using WindOINV3.WindOINV4.Common;
 using WindOINV3.Project;
 using WindOINV3.ProjectDB;
-using DevComponents.WinForms.Win32;
+using DevComponents.DotNetBar;
 using WindOINV3.WCFServerNamedPipe;
 using WINDOI_NV4.WindOINV4Ribbon.RibbonSettingInterface;
 using WindLDR;

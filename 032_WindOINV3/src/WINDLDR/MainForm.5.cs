@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.Editors.DateTimeAdv;
-using DevComponents.SuperGrid;
-using DevComponents.SuperGrid.Style;
 using System;
 using System.Collections.Generic;
 using System.Data;

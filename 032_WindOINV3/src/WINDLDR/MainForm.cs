@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.Threading;
 using FBCommonInterfaces;
 using NVCommandProcessor;
 using NVCommandProcessor.CommandLogger;

@@ -1,4 +1,4 @@
-using DevComponents.DotNetBar.TabStrip;
+using static DevComponents.DotNetBar.TabStrip;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System;
 using System.Diagnostics;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DevComponents.Editors.DateTimeAdv;
-using DevComponents.Editors.IPAddress;
-using DevComponents.Editors.IPAddress.interops;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Threading;
 using System.Security.Permissions;

@@ -22,7 +22,7 @@ using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
 using WindOINV3.Data.Helpers;
 using WindLDR.TriggerConditionManager;
-using DevComponents.DotNetBar.TabStrip;
+using static DevComponents.DotNetBar.TabStrip;
 using TextBox = WindOINV3.ProjectDB.TextBox;
 
 namespace WindOINV3.DialogEventHandlers

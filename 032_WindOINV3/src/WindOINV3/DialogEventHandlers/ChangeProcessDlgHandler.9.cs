@@ -46,7 +46,6 @@ using WindOINV3.TriggerConditionManager;
 using WindOINV3.WNVHelp;
 
 using CDC = WindOINV3.CDC;
-using DL = DevComponents.DotNetBar.Layout;
 using Size = System.Drawing.Size;
 using WindOINV3.ErrorManager;
 using WindOINV3.FontManager.Fonts;

@@ -17,7 +17,6 @@ using WindOINV3.MessageHandler;
 using WindOINV3.RepresentationManager;
 using WindOINV3.SecurityConfiguration.SecurityManager;
 using WindOINV3.PictureManager.Drawing;
-using DevComponents.DotNetBar2;
 using WindOINV4.TagManager;
 using WindOINV3.DeviceCommunication;
 using TCE.ICore;

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using DevComponents.Instrumentation;
+using DevComponents.DotNetBar.Controls;
 using TALVINIA.WNV.CrossReference;
 using TALVINIA.WNV.ErrorCheck;
 using TALVINIA.WNV.ErrorCheck.TagValidation;

@@ -87,7 +87,7 @@ namespace WindOINV3.DialogEventHandlers
             // reaches the limit sooner.
             selectorSwitchPropertiesGeneralTabPage.txtPartName.MaxByteLength = 20;
 
-            CreateTabPage(ref generalTbItem, ref generalTbCtrlPanel, (TabControlPanel)selectorSwitchPropertiesGeneralTabPage);
+            CreateTabPage(ref generalTbItem, ref generalTbCtrlPanel, selectorSwitchPropertiesGeneralTabPage);
             generalTbItem.Text = this.generalTabTitleString;
             partObjectPropertiesDialog.tabControl1.Tabs.Add(generalTbItem);
             InitGeneralTab();
@@ -478,7 +478,7 @@ namespace WindOINV3.DialogEventHandlers
         private void AddFormatTab()
         {
             selectorSwitchPropertiesFormatTabPage = new WindOINV3.DialogManager.SelectorSwitchPropertiesFormatTabPage();
-            CreateTabPage(ref formatTabItem, ref formatTbCtrlPanel, (TabControlPanel)selectorSwitchPropertiesFormatTabPage);
+            CreateTabPage(ref formatTabItem, ref formatTbCtrlPanel, selectorSwitchPropertiesFormatTabPage);
             formatTabItem.Text = formatTabText;
             partObjectPropertiesDialog.tabControl1.Tabs.Add(formatTabItem);
             LoadFontCmbBx(ref selectorSwitchPropertiesFormatTabPage.cmbFont);

@@ -1,5 +1,4 @@
 using DevComponents.Editors;
-using DevComponents.Editors.ComboTree;
 using System.Windows.Forms;
 using GartaVan.BACNet;
 using GartaVan.BACNet.BACnetBIBBs;

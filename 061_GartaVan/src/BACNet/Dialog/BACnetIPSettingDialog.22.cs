@@ -7,7 +7,6 @@ using GartaVan.BACNet.DataClasses;
 using Constants = GartaVan.Constants;
 using DevComponents.DotNetBar.Controls;
 using Label = DevComponents.DotNetBar.LabelX;
-using DevComponents.Rendering;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 

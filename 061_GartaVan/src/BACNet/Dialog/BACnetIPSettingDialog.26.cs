@@ -3,7 +3,6 @@ using ModbusProtocol;
 using System.Windows.Forms;
 using GartaVan.BACNet.UserControlExt;
 using BACnet;
-using DevComponents.Editors.IntegerInput;
 using static DevComponents.DotNetBar.Controls.DataGridViewX;
 using DevComponents.DotNetBar;
 using BacnetTranslate;

@@ -137,7 +137,7 @@ public class UctrlBasicSettings : UctrlSettingBase, IUctrlSettingBase, ISettingI
 
 	private LabelX lblHostNameError;
 
-	private ToolTip toolTipHostNameError;
+	private System.Windows.Forms.ToolTip toolTipHostNameError;
 
 	public UctrlBasicSettings()
 	{

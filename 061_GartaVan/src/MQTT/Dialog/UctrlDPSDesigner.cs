@@ -844,8 +844,8 @@ namespace GartaVan.MQTT.Dialog
     private LabelX lblServiceEndpointError;
     private LabelX lblIDScopeError;
     private LabelX lblSymmetricKeyError;
-    private ToolTip toolTipServiceEndpointError;
-    private ToolTip toolTipIDScopeError;
-    private ToolTip toolTipSymmetricKeyError;
+    private System.Windows.Forms.ToolTip toolTipServiceEndpointError;
+    private System.Windows.Forms.ToolTip toolTipIDScopeError;
+    private System.Windows.Forms.ToolTip toolTipSymmetricKeyError;
   }
 }

@@ -1,0 +1,640 @@
+// Stands in for the DotNetBar control library (bars, docking, ribbon and tabs).
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+
+namespace DevComponents.DotNetBar
+{
+    // A control that shows its items on a tool strip.
+    public class ItemControl : ScrollableControl
+    {
+        internal readonly ToolStrip Strip = new ItemStrip { Dock = DockStyle.Fill, AutoSize = false, LayoutStyle = ToolStripLayoutStyle.Flow };
+        internal readonly ItemContainer Root;
+
+        public ItemControl()
+        {
+            Root = new ItemContainer(Strip.Items, this);
+            Controls.Add(Strip);
+        }
+
+        public SubItemsCollection Items => Root.SubItems;
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
+        public bool AntiAlias { get; set; }
+        public bool ThemeAware { get; set; }
+        public int ItemSpacing { get; set; }
+        public bool Stretch { get; set; }
+        public string LicenseKey { get; set; }
+
+        public eOrientation LayoutOrientation
+        {
+            get => Strip.LayoutStyle == ToolStripLayoutStyle.VerticalStackWithOverflow ? eOrientation.Vertical : eOrientation.Horizontal;
+            set => Strip.LayoutStyle = value == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.Flow;
+        }
+
+        internal virtual bool Adopt(BaseItem item, bool add) => false;
+
+        public BaseItem GetItem(string name) => Root.AllItems().FirstOrDefault(i => i.Name == name);
+
+        public void RecalcLayout() => PerformLayout();
+    }
+
+    public class ItemPanel : ItemControl
+    {
+        public ItemPanel() => Strip.ItemClicked += (s, e) =>
+        {
+            SelectedItems.Clear();
+            if (e.ClickedItem.Tag is BaseItem item) SelectedItems.Add(item);
+        };
+
+        public List<BaseItem> SelectedItems { get; } = new List<BaseItem>();
+        public bool ContainerControlProcessDialogKey { get; set; }
+        public bool EnableDragDrop { get; set; }
+    }
+
+    public class Bar : ItemControl
+    {
+        public Bar()
+        {
+            DockTabControl = new TabStrip { Dock = DockStyle.Bottom, Visible = false };
+            DockTabControl.SelectedTabChanged += (s, e) => DockTabChange?.Invoke(this, new DockTabChangeEventArgs(e.OldTab as DockContainerItem, e.NewTab as DockContainerItem));
+            Controls.Add(DockTabControl);
+            Strip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
+        }
+
+        public TabStrip DockTabControl { get; }
+        public eBarType BarType { get; set; }
+        public eLayoutType LayoutType { get; set; }
+        public eGrabHandleStyle GrabHandleStyle { get; set; }
+        public eOrientation DockOrientation { get; set; }
+        public eTabStripAlignment DockTabAlignment { get; set; }
+        public bool Docked => Parent is DockSite;
+        public bool AutoHide { get; set; }
+        public bool AutoHideVisible { get; set; }
+        public bool AutoSyncBarCaption { get; set; }
+        public bool AutoCreateCaptionMenu { get; set; }
+        public bool AcceptDropItems { get; set; }
+        public bool AlwaysDisplayDockTab { get; set; }
+        public bool CanAutoHide { get; set; }
+        public bool CanCustomize { get; set; }
+        public bool CanDockBottom { get; set; }
+        public bool CanDockLeft { get; set; }
+        public bool CanDockRight { get; set; }
+        public bool CanDockTop { get; set; }
+        public bool CanDockTab { get; set; }
+        public bool CanHide { get; set; }
+        public bool CanReorderTabs { get; set; }
+        public bool CanUndock { get; set; }
+        public bool CloseSingleTab { get; set; }
+        public bool TabNavigation { get; set; }
+        public int VisibleItemCount => Items.Count(i => i.Visible);
+        public int SelectedDockTab { get => DockTabControl.SelectedTabIndex; set => DockTabControl.SelectedTabIndex = value; }
+        public DockContainerItem SelectedDockContainerItem { get => DockTabControl.SelectedTab as DockContainerItem; set => DockTabControl.SelectedTab = value; }
+        public event DockTabClosingEventHandler DockTabClosing, DockTabClosed;
+        public event DotNetBarManager.DockTabChangeEventHandler DockTabChange;
+
+        public void CloseDockTab(DockContainerItem item)
+        {
+            var e = new DockTabClosingEventArgs { DockContainerItem = item };
+            DockTabClosing?.Invoke(this, e);
+            if (e.Cancel) return;
+            item.Visible = false;
+            DockTabClosed?.Invoke(this, e);
+        }
+
+        internal override bool Adopt(BaseItem item, bool add)
+        {
+            if (!(item is DockContainerItem dock)) return false;
+            if (add) DockTabControl.Tabs.Add(dock);
+            else DockTabControl.Tabs.Remove(dock);
+            Strip.Visible = false;
+            DockTabControl.Visible = true;
+            return true;
+        }
+    }
+
+    public class ContextMenuBar : ItemControl
+    {
+        readonly Dictionary<Control, BaseItem> menus = new Dictionary<Control, BaseItem>();
+
+        public ContextMenuBar() => Visible = false;
+
+        public eDockSide DockSide { get; set; }
+
+        public void SetContextMenuEx(Control control, BaseItem item)
+        {
+            if (!menus.ContainsKey(control)) control.MouseUp += ShowMenu;
+            menus[control] = item;
+        }
+
+        void ShowMenu(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right && menus.TryGetValue((Control)sender, out var item) && item is PopupItem popup)
+                popup.Popup(((Control)sender).PointToScreen(e.Location));
+        }
+    }
+
+    public class ExplorerBar : ItemControl
+    {
+        public ExplorerBar() => LayoutOrientation = eOrientation.Vertical;
+
+        public SubItemsCollection Groups => Items;
+        public ElementStyle BackStyle { get; } = new ElementStyle();
+        public eExplorerBarStockStyle StockStyle { get; set; }
+        public ImageList Images { get; set; }
+        public ImageList GroupImages { get; set; }
+    }
+
+    public class SideBar : ItemControl
+    {
+        public SubItemsCollection Panels => Items;
+    }
+
+    public class SideBarPanelItem : BaseItem { }
+
+    public class RibbonBar : ItemControl
+    {
+        public string DialogLauncherKeyTip { get; set; }
+    }
+
+    public class RibbonPanel : PanelEx
+    {
+        public RibbonTabItem TabItem { get; internal set; }
+        public new ElementStyle Style { get; } = new ElementStyle();
+        public new ElementStyle StyleMouseOver { get; } = new ElementStyle();
+        public new ElementStyle StyleMouseDown { get; } = new ElementStyle();
+    }
+
+    public class RibbonTabItemGroup : Component
+    {
+        public string Name { get; set; }
+        public string GroupTitle { get; set; }
+        public eRibbonTabGroupColor Color { get; set; }
+        public ElementStyle Style { get; } = new ElementStyle();
+    }
+
+    public class RibbonControl : ItemControl
+    {
+        readonly ItemStrip qat = new ItemStrip { Dock = DockStyle.Top };
+
+        public RibbonControl()
+        {
+            Strip.Dock = DockStyle.Top;
+            Strip.AutoSize = true;
+            Strip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            QuickToolbarItems = new ItemContainer(qat.Items, this).SubItems;
+            Controls.Add(qat);
+        }
+
+        public SubItemsCollection QuickToolbarItems { get; }
+        public SubItemsCollection QatFrequentCommands { get; } = new ItemContainer().SubItems;
+        public List<RibbonTabItemGroup> TabGroups { get; } = new List<RibbonTabItemGroup>();
+        public RibbonLocalization SystemText { get; } = new RibbonLocalization();
+        public string QatLayout { get; set; }
+        public Font KeyTipsFont { get; set; }
+        public bool CaptionVisible { get; set; }
+        public bool MdiSystemItemVisible { get; set; }
+        public bool TabGroupsVisible { get; set; }
+        public int TabGroupHeight { get; set; }
+        public bool Expanded { get; set; } = true;
+        public event EventHandler SelectedRibbonTabChanged;
+        public event EventHandler AfterRibbonPanelPopupClose;
+        public event CustomizeMenuPopupEventHandler BeforeAddItemToQuickAccessToolbar, BeforeRemoveItemFromQuickAccessToolbar;
+        public event QatCustomizeDialogEventHandler BeforeQatCustomizeDialog;
+
+        public RibbonTabItem SelectedRibbonTabItem
+        {
+            get => Items.OfType<RibbonTabItem>().FirstOrDefault(t => t.Checked);
+            set => value?.Select();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            var tab = SelectedRibbonTabItem ?? Items.OfType<RibbonTabItem>().FirstOrDefault();
+            if (tab != null) ShowTab(tab);
+        }
+
+        public void AddItemToQuickAccessToolbar(BaseItem item)
+        {
+            var e = new RibbonCustomizeEventArgs { ContextObject = item };
+            BeforeAddItemToQuickAccessToolbar?.Invoke(this, e);
+            if (!e.Cancel) QuickToolbarItems.Add(item.Copy());
+        }
+
+        internal void ShowTab(RibbonTabItem tab)
+        {
+            foreach (var t in Items.OfType<RibbonTabItem>().Where(t => t != tab)) t.Checked = false;
+            foreach (var t in Items.OfType<RibbonTabItem>().Where(t => t.Panel != null))
+            {
+                t.Panel.Dock = DockStyle.Fill;
+                t.Panel.Visible = t == tab;
+            }
+            tab.Panel?.BringToFront();
+            SelectedRibbonTabChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            Strip.SendToBack();
+            qat.SendToBack();
+        }
+    }
+
+    public class RibbonLocalization
+    {
+        public string MaximizeRibbonText { get; set; }
+        public string MinimizeRibbonText { get; set; }
+        public string QatAddItemText { get; set; }
+        public string QatRemoveItemText { get; set; }
+        public string QatCustomizeMenuLabel { get; set; }
+        public string QatCustomizeText { get; set; }
+        public string QatPlaceAboveRibbonText { get; set; }
+        public string QatPlaceBelowRibbonText { get; set; }
+        public string QatDialogCaption { get; set; }
+        public string QatDialogCategoriesLabel { get; set; }
+        public string QatDialogAddButton { get; set; }
+        public string QatDialogRemoveButton { get; set; }
+        public string QatDialogOkButton { get; set; }
+        public string QatDialogCancelButton { get; set; }
+        public string QatDialogPlacementCheckbox { get; set; }
+    }
+
+    public class TabStrip : ItemControl
+    {
+        Form mdiForm;
+        TabItem selected;
+
+        public TabStrip()
+        {
+            Tabs = new TabsCollection(this);
+            Height = 26;
+        }
+
+        public TabsCollection Tabs { get; }
+        public new eTabStripStyle Style { get; set; }
+        public eTabStripAlignment TabAlignment { get; set; }
+        public eTabLayoutType TabLayoutType { get; set; }
+        public Font SelectedTabFont { get; set; }
+        public bool AutoSelectAttachedControl { get; set; } = true;
+        public bool CanReorderTabs { get; set; }
+        public bool CloseButtonVisible { get; set; }
+        public bool MdiTabbedDocuments { get; set; }
+        public bool ShowMdiChildIcon { get; set; }
+        public event SelectedTabChangedEventHandler SelectedTabChanged;
+        public event EventHandler<TabStripTabChangingEventArgs> SelectedTabChanging;
+        public event EventHandler<MeasureTabItemEventArgs> MeasureTabItem;
+
+        public delegate void SelectedTabChangedEventHandler(object sender, TabStripTabChangedEventArgs e);
+
+        public TabItem SelectedTab
+        {
+            get => selected;
+            set
+            {
+                if (value == selected) return;
+                var changing = new TabStripTabChangingEventArgs { OldTab = selected, NewTab = value };
+                SelectedTabChanging?.Invoke(this, changing);
+                if (changing.Cancel) return;
+                var old = selected;
+                selected = value;
+                Sync();
+                if (mdiForm != null && value?.AttachedControl is Form child) child.Activate();
+                SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs { OldTab = old, NewTab = value });
+            }
+        }
+
+        public int SelectedTabIndex
+        {
+            get => Tabs.IndexOf(selected);
+            set => SelectedTab = value >= 0 && value < Tabs.Count ? Tabs[value] : null;
+        }
+
+        public Form MdiForm
+        {
+            get => mdiForm;
+            set
+            {
+                mdiForm = value;
+                if (value != null) value.MdiChildActivate += (s, e) => SyncMdi();
+            }
+        }
+
+        void SyncMdi()
+        {
+            foreach (var tab in Tabs.Where(t => t.AttachedControl is Form f && (f.IsDisposed || !mdiForm.MdiChildren.Contains(f))).ToList()) Tabs.Remove(tab);
+            foreach (var child in mdiForm.MdiChildren.Where(f => Tabs.All(t => t.AttachedControl != f)))
+            {
+                var tab = new TabItem { Text = child.Text, AttachedControl = child };
+                child.TextChanged += (s, e) => tab.Text = child.Text;
+                child.FormClosed += (s, e) => Tabs.Remove(tab);
+                Tabs.Add(tab);
+            }
+            SelectedTab = Tabs.FirstOrDefault(t => t.AttachedControl == mdiForm.ActiveMdiChild);
+        }
+
+        internal void Sync()
+        {
+            if (selected == null || !selected.Visible) selected = Tabs.FirstOrDefault(t => t.Visible);
+            foreach (var tab in Tabs)
+            {
+                ((ToolStripButton)tab.View).Checked = tab == selected;
+                if (AutoSelectAttachedControl && tab.AttachedControl != null && !(tab.AttachedControl is Form))
+                {
+                    tab.AttachedControl.Visible = tab == selected;
+                    if (tab == selected) tab.AttachedControl.BringToFront();
+                }
+            }
+        }
+    }
+
+    public class TabsCollection : Collection<TabItem>
+    {
+        readonly TabStrip owner;
+
+        internal TabsCollection(TabStrip owner) => this.owner = owner;
+
+        protected override void InsertItem(int index, TabItem item)
+        {
+            base.InsertItem(index, item);
+            item.Strip = owner;
+            owner.Strip.Items.Insert(index, item.View);
+            owner.Sync();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            var item = this[index];
+            owner.Strip.Items.Remove(item.View);
+            base.RemoveItem(index);
+            if (owner.SelectedTab == item) owner.SelectedTab = Count > 0 ? this[Math.Min(index, Count - 1)] : null;
+        }
+
+        protected override void ClearItems()
+        {
+            while (Count > 0) RemoveItem(Count - 1);
+        }
+    }
+
+    public class TabItem : BaseItem
+    {
+        Control attached;
+
+        public TabItem() : base(new ToolStripButton())
+        {
+            View.Click += (s, e) => { if (Strip != null) Strip.SelectedTab = this; };
+            View.AvailableChanged += (s, e) => Strip?.Sync();
+        }
+
+        public TabItem(IContainer container) : this() => container.Add(this);
+
+        internal TabStrip Strip;
+
+        public Control AttachedControl
+        {
+            get => attached;
+            set { attached = value; Strip?.Sync(); }
+        }
+
+        public bool IsSelected => Strip?.SelectedTab == this;
+        public bool IsMouseOver => View.Selected;
+        public bool CloseButtonVisible { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color BorderColor { get; set; }
+        public Color DarkBorderColor { get; set; }
+    }
+
+    public class TabControl : Control
+    {
+        readonly TabStrip strip = new TabStrip { Dock = DockStyle.Top };
+
+        public TabControl()
+        {
+            Controls.Add(strip);
+            strip.SelectedTabChanged += (s, e) => SelectedTabChanged?.Invoke(this, e);
+        }
+
+        public TabsCollection Tabs => strip.Tabs;
+        public TabItem SelectedTab { get => strip.SelectedTab; set => strip.SelectedTab = value; }
+        public int SelectedTabIndex { get => strip.SelectedTabIndex; set => strip.SelectedTabIndex = value; }
+        public Control SelectedPanel => SelectedTab?.AttachedControl;
+        public bool TabsVisible { get => strip.Visible; set => strip.Visible = value; }
+        public Font SelectedTabFont { get => strip.SelectedTabFont; set => strip.SelectedTabFont = value; }
+        public eTabStripStyle Style { get => strip.Style; set => strip.Style = value; }
+        public eTabLayoutType TabLayoutType { get => strip.TabLayoutType; set => strip.TabLayoutType = value; }
+        public bool CanReorderTabs { get; set; }
+        public bool ShowFocusRectangle { get; set; }
+        public ColorScheme ColorScheme { get; } = new ColorScheme();
+        public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            strip.SendToBack();
+            strip.Sync();
+        }
+    }
+
+    public class TabControlPanel : PanelEx
+    {
+        public TabItem TabItem { get; set; }
+    }
+
+    public class TabStripTabChangedEventArgs : EventArgs
+    {
+        public TabItem OldTab { get; set; }
+        public TabItem NewTab { get; set; }
+    }
+
+    public class TabStripTabChangingEventArgs : CancelEventArgs
+    {
+        public TabItem OldTab { get; set; }
+        public TabItem NewTab { get; set; }
+    }
+
+    public class MeasureTabItemEventArgs : EventArgs
+    {
+        public TabItem TabItem { get; set; }
+        public Size Size;
+    }
+
+    public class DockSite : Panel
+    {
+        DocumentDockContainer layout;
+
+        public void RecalcLayout() => PerformLayout();
+
+        public DocumentDockContainer DocumentDockContainer
+        {
+            get => layout;
+            set
+            {
+                layout = value;
+                var bars = value?.Bars().ToList() ?? new List<DocumentBarContainer>();
+                for (int i = bars.Count - 1; i >= 0; i--)
+                {
+                    var bar = bars[i];
+                    bar.Bar.Dock = i == bars.Count - 1 ? DockStyle.Fill : value.Orientation == eOrientation.Vertical ? DockStyle.Top : DockStyle.Left;
+                    bar.Bar.Size = new Size(bar.Width, bar.Height);
+                    bar.Bar.SendToBack();
+                }
+            }
+        }
+    }
+
+    public class DocumentBaseContainer { }
+
+    public class DocumentBarContainer : DocumentBaseContainer
+    {
+        public DocumentBarContainer(Bar bar, int width, int height)
+        {
+            Bar = bar;
+            Width = width;
+            Height = height;
+        }
+
+        public Bar Bar { get; }
+        public int Width { get; }
+        public int Height { get; }
+    }
+
+    public class DocumentDockContainer : DocumentBaseContainer
+    {
+        readonly DocumentBaseContainer[] documents;
+
+        public DocumentDockContainer() : this(new DocumentBaseContainer[0], eOrientation.Horizontal) { }
+
+        public DocumentDockContainer(DocumentBaseContainer[] documents, eOrientation orientation)
+        {
+            this.documents = documents;
+            Orientation = orientation;
+        }
+
+        public eOrientation Orientation { get; }
+
+        internal IEnumerable<DocumentBarContainer> Bars() => documents.SelectMany(d => d is DocumentDockContainer c ? c.Bars() : new[] { (DocumentBarContainer)d });
+    }
+
+    public class PanelDockContainer : PanelEx { }
+
+    public class DotNetBarManager : Component
+    {
+        public DotNetBarManager() { }
+
+        public DotNetBarManager(IContainer container) => container.Add(this);
+
+        public List<eShortcut> AutoDispatchShortcuts { get; } = new List<eShortcut>();
+        DockSite bottom, left, right, top;
+        DockContainerItem active;
+        public DockSite BottomDockSite { get => bottom; set => bottom = Hook(value); }
+        public DockSite LeftDockSite { get => left; set => left = Hook(value); }
+        public DockSite RightDockSite { get => right; set => right = Hook(value); }
+        public DockSite TopDockSite { get => top; set => top = Hook(value); }
+        public DockSite FillDockSite { get; set; }
+        public DockSite ToolbarBottomDockSite { get; set; }
+        public DockSite ToolbarLeftDockSite { get; set; }
+        public DockSite ToolbarRightDockSite { get; set; }
+        public DockSite ToolbarTopDockSite { get; set; }
+        public bool EnableFullSizeDock { get; set; }
+        public Form ParentForm { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public string LicenseKey { get; set; }
+        public event ActiveDockContainerChangedEventHandler ActiveDockContainerChanged;
+        public event DockTabChangeEventHandler DockTabChange;
+        public event BarClosingEventHandler BarClosing;
+        public event EventHandler BarDock, ItemAdded;
+        public bool IsLoadingLayout { get; private set; }
+
+        IEnumerable<(string Side, DockSite Site)> Sites => new[] { ("Left", left), ("Right", right), ("Top", top), ("Bottom", bottom), ("Fill", FillDockSite) }.Where(s => s.Item2 != null);
+
+        public List<Bar> Bars => Sites.SelectMany(s => s.Site.Controls.OfType<Bar>()).ToList();
+
+        // The layout file lists, per dock site, each bar and the visibility of its dock items.
+        public void SaveLayout(string path) => new XElement("dotnetbarlayout", Sites.Select(s => new XElement("docksite", new XAttribute("dockingside", s.Side),
+            new XElement("dockcontainer", s.Site.Controls.OfType<Bar>().Select(b => new XElement("barcontainer", new XElement("bar", new XAttribute("name", b.Name),
+                new XElement("items", b.Items.OfType<DockContainerItem>().Select((d, i) => new XElement("item", new XAttribute("name", d.Name), new XAttribute("pos", i), new XAttribute("visible", d.Visible))))))))))).Save(path);
+
+        public void LoadLayout(string path)
+        {
+            IsLoadingLayout = true;
+            try
+            {
+                var items = Bars.SelectMany(b => b.Items.OfType<DockContainerItem>()).ToList();
+                foreach (var e in XDocument.Load(path).Descendants("item"))
+                {
+                    var item = items.FirstOrDefault(d => d.Name == (string)e.Attribute("name"));
+                    if (item != null && e.Attribute("visible") != null) item.Visible = (bool)e.Attribute("visible");
+                }
+            }
+            finally { IsLoadingLayout = false; }
+        }
+
+        DockSite Hook(DockSite site)
+        {
+            if (site == null) return null;
+            site.Enter += (s, e) => Raise(active = site.Controls.OfType<Bar>().FirstOrDefault(b => b.ContainsFocus)?.SelectedDockContainerItem, true);
+            site.Leave += (s, e) => Raise(active, false);
+            return site;
+        }
+
+        void Raise(DockContainerItem item, bool isActive) => ActiveDockContainerChanged?.Invoke(this, new ActiveDockContainerChangedEventArgs(item, isActive));
+
+        public delegate void PopupOpenEventHandler(object sender, PopupOpenEventArgs e);
+
+        public delegate void DockTabChangeEventHandler(object sender, DockTabChangeEventArgs e);
+
+        public delegate void BarClosingEventHandler(object sender, BarClosingEventArgs e);
+    }
+
+    public class DockTabChangeEventArgs : EventArgs
+    {
+        public DockTabChangeEventArgs(DockContainerItem oldTab, DockContainerItem newTab)
+        {
+            OldTab = oldTab;
+            NewTab = newTab;
+        }
+
+        public DockContainerItem OldTab { get; }
+        public DockContainerItem NewTab { get; }
+    }
+
+    public class BarClosingEventArgs : CancelEventArgs { }
+
+    public class DockTabClosingEventArgs : CancelEventArgs
+    {
+        public DockContainerItem DockContainerItem { get; set; }
+    }
+
+    public delegate void DockTabClosingEventHandler(object sender, DockTabClosingEventArgs e);
+
+    public class ActiveDockContainerChangedEventArgs : EventArgs
+    {
+        public ActiveDockContainerChangedEventArgs(DockContainerItem item, bool isActive)
+        {
+            Item = item;
+            IsActive = isActive;
+        }
+
+        public DockContainerItem Item { get; }
+        public bool IsActive { get; }
+    }
+
+    public delegate void ActiveDockContainerChangedEventHandler(object sender, ActiveDockContainerChangedEventArgs e);
+
+    public class RibbonCustomizeEventArgs : CancelEventArgs
+    {
+        public object ContextObject { get; set; }
+    }
+
+    public delegate void CustomizeMenuPopupEventHandler(object sender, RibbonCustomizeEventArgs e);
+
+    public class QatCustomizeDialogEventArgs : CancelEventArgs { }
+
+    public delegate void QatCustomizeDialogEventHandler(object sender, QatCustomizeDialogEventArgs e);
+}

@@ -1,0 +1,645 @@
+// Stands in for the DotNetBar control library (forms, buttons, labels, panels and input controls).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public interface BaseItemControl
+    {
+        ElementStyle BackgroundStyle { get; }
+    }
+
+    public interface PopupItemControl
+    {
+        eDotNetBarStyle Style { get; set; }
+        bool ThemeAware { get; set; }
+    }
+
+    public class Office2007Form : Form
+    {
+        public string TitleText { get => Text; set => Text = value; }
+    }
+
+    public class Office2007RibbonForm : Office2007Form { }
+
+    public class ButtonX : Button, PopupItemControl
+    {
+        readonly ContextMenuStrip menu = new ContextMenuStrip();
+
+        public ButtonX() => SubItems = new SubItemsCollection(null, menu.Items);
+
+        public SubItemsCollection SubItems { get; }
+        public eButtonColor ColorTable { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public bool ThemeAware { get; set; }
+        public bool Checked { get; set; }
+        public bool AutoExpandOnClick { get; set; }
+        public bool EnableMnemonicWithAltKeyOnly { get; set; }
+        public bool FocusCuesEnabled { get; set; }
+        public bool DisabledImagesGrayScale { get; set; }
+        public Image DisabledImage { get; set; }
+        public Size ImageFixedSize { get; set; }
+        public object Shape { get; set; }
+        public string Tooltip { get; set; }
+        public int SubItemsExpandWidth { get; set; } = 14;
+        public eButtonTextAlignment TextAlignment { get; set; }
+        public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();
+        public event EventHandler PopupOpen;
+
+        public void Popup(Point screen)
+        {
+            PopupOpen?.Invoke(this, EventArgs.Empty);
+            if (SubItems.Count > 0) menu.Show(screen);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (SubItems.Count > 0 && (AutoExpandOnClick || PointToClient(MousePosition).X > Width - SubItemsExpandWidth)) Popup(PointToScreen(new Point(0, Height)));
+            else base.OnClick(e);
+        }
+    }
+
+    public class ColorPickerButton : ButtonX
+    {
+        Color selected = Color.Empty;
+
+        public Color SelectedColor
+        {
+            get => selected;
+            set { selected = value; Invalidate(); SelectedColorChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        public Rectangle SelectedColorImageRectangle { get; set; } = new Rectangle(2, 2, 12, 12);
+        public ColorItem[][] CustomStandardColors { get; set; }
+        public ColorItem[][] CustomThemeColors { get; set; }
+        public bool DisplayMoreColors { get; set; } = true;
+        public bool DisplayStandardColors { get; set; } = true;
+        public event EventHandler SelectedColorChanged;
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (SubItems.Count > 0 || !DisplayMoreColors) { base.OnClick(e); return; }
+            using (var dialog = new ColorDialog { Color = SelectedColor, FullOpen = true })
+                if (dialog.ShowDialog(this) == DialogResult.OK) SelectedColor = dialog.Color;
+            base.OnClick(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!selected.IsEmpty)
+                using (var brush = new SolidBrush(selected)) e.Graphics.FillRectangle(brush, SelectedColorImageRectangle);
+        }
+    }
+
+    public class LabelX : Label, BaseItemControl
+    {
+        StringAlignment horizontal, vertical = StringAlignment.Center;
+
+        public LabelX() => TextAlign = ContentAlignment.MiddleLeft;
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
+        public eBorderType BorderType { get; set; }
+        public eBorderSide BorderSide { get; set; }
+        public Color SingleLineColor { get; set; }
+        public bool AntiAlias { get; set; }
+        public bool WordWrap { get; set; }
+        public int PaddingLeft { get => Padding.Left; set => Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); }
+        public int PaddingTop { get => Padding.Top; set => Padding = new Padding(Padding.Left, value, Padding.Right, Padding.Bottom); }
+        public StringAlignment TextAlignment { get => horizontal; set { horizontal = value; Align(); } }
+        public StringAlignment TextLineAlignment { get => vertical; set { vertical = value; Align(); } }
+
+        void Align() => TextAlign = (ContentAlignment)((1 << (int)horizontal) << (4 * (int)vertical));
+    }
+
+    public class PanelEx : Panel
+    {
+        public ItemStyle Style { get; } = new ItemStyle();
+        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
+        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public bool ThemeAware { get; set; }
+
+        [Browsable(true)]
+        public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | (Style.Alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : Style.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left);
+            TextRenderer.DrawText(e.Graphics, Regex.Replace(Text ?? "", "<[^>]*>", ""), Font, ClientRectangle, ForeColor, flags);
+        }
+    }
+
+    public class ExpandablePanel : PanelEx
+    {
+        bool expanded = true;
+        Rectangle expandedBounds;
+
+        public ExpandablePanel()
+        {
+            TitlePanel = new PanelEx { Dock = DockStyle.Top, Height = 26 };
+            TitlePanel.Click += (s, e) => { if (ExpandOnTitleClick || ExpandButtonVisible) Expanded = !Expanded; };
+            Controls.Add(TitlePanel);
+        }
+
+        public PanelEx TitlePanel { get; }
+        public ItemStyle TitleStyle => TitlePanel.Style;
+        public string TitleText { get => TitlePanel.Text; set => TitlePanel.Text = value; }
+        public int TitleHeight { get => TitlePanel.Height; set { TitlePanel.Height = value; TitlePanel.Visible = value > 0; } }
+        public bool ExpandOnTitleClick { get; set; }
+        public bool ExpandButtonVisible { get; set; } = true;
+        public int AnimationTime { get; set; }
+        public event ExpandChangeEventHandler ExpandedChanging;
+
+        public Rectangle ExpandedBounds
+        {
+            get => expanded ? Bounds : expandedBounds;
+            set { expandedBounds = value; if (expanded) Bounds = value; }
+        }
+
+        public bool Expanded
+        {
+            get => expanded;
+            set
+            {
+                if (value == expanded) return;
+                ExpandedChanging?.Invoke(this, new ExpandedChangeEventArgs { NewExpandedValue = value });
+                if (!value) expandedBounds = Bounds;
+                expanded = value;
+                Height = value ? expandedBounds.Height : TitlePanel.Height;
+            }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            TitlePanel.SendToBack();
+        }
+    }
+
+    public class ExpandableSplitter : Splitter
+    {
+        public Control ExpandableControl { get; set; }
+        public bool Expandable { get; set; }
+        public bool ExpandActionClick { get; set; }
+        public bool ExpandActionDoubleClick { get; set; }
+        public eSplitterStyle Style { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color ExpandFillColor { get; set; }
+        public Color ExpandLineColor { get; set; }
+        public Color GripDarkColor { get; set; }
+        public Color GripLightColor { get; set; }
+        public Color HotBackColor { get; set; }
+        public Color HotBackColor2 { get; set; }
+        public Color HotExpandFillColor { get; set; }
+        public Color HotExpandLineColor { get; set; }
+        public Color HotGripDarkColor { get; set; }
+        public Color HotGripLightColor { get; set; }
+        public eColorSchemePart BackColorSchemePart { get; set; }
+        public eColorSchemePart BackColor2SchemePart { get; set; }
+        public eColorSchemePart ExpandFillColorSchemePart { get; set; }
+        public eColorSchemePart ExpandLineColorSchemePart { get; set; }
+        public eColorSchemePart GripDarkColorSchemePart { get; set; }
+        public eColorSchemePart GripLightColorSchemePart { get; set; }
+        public eColorSchemePart HotBackColorSchemePart { get; set; }
+        public eColorSchemePart HotBackColor2SchemePart { get; set; }
+        public eColorSchemePart HotExpandFillColorSchemePart { get; set; }
+        public eColorSchemePart HotExpandLineColorSchemePart { get; set; }
+        public eColorSchemePart HotGripDarkColorSchemePart { get; set; }
+        public eColorSchemePart HotGripLightColorSchemePart { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (ExpandActionClick) Toggle();
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (ExpandActionDoubleClick) Toggle();
+        }
+
+        void Toggle()
+        {
+            if (Expandable && ExpandableControl != null) ExpandableControl.Visible = !ExpandableControl.Visible;
+        }
+    }
+
+    public class SuperTooltip : Component
+    {
+        readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+
+        public string Text { get; set; }
+        public Font Font { get; set; }
+        public string LicenseKey { get; set; }
+
+        public void SetSuperTooltip(object component, SuperTooltipInfo info)
+        {
+            if (component is Control control) tip.SetToolTip(control, info == null ? null : info.HeaderText + Environment.NewLine + info.BodyText);
+        }
+    }
+
+    public class SuperTooltipInfo
+    {
+        public SuperTooltipInfo() { }
+
+        public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color)
+        {
+            HeaderText = headerText;
+            BodyText = bodyText;
+            BodyImage = bodyImage;
+        }
+
+        public string HeaderText { get; set; }
+        public string BodyText { get; set; }
+        public Image BodyImage { get; set; }
+    }
+
+    public class ToolTip : Control
+    {
+        public void ShowToolTip()
+        {
+            var form = Form.ActiveForm;
+            if (form == null) return;
+            Size = TextRenderer.MeasureText(Text, Font) + new Size(6, 4);
+            Location = form.PointToClient(MousePosition + new Size(12, 16));
+            BackColor = SystemColors.Info;
+            form.Controls.Add(this);
+            BringToFront();
+            Show();
+        }
+
+        protected override void OnPaint(PaintEventArgs e) => TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, SystemColors.InfoText);
+    }
+
+    public class Wizard : Control
+    {
+        readonly Button back = new Button(), next = new Button(), finish = new Button(), cancel = new Button(), help = new Button();
+        readonly FlowLayoutPanel footer = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40 };
+        int selected;
+
+        public Wizard()
+        {
+            WizardPages = new WizardPageCollection(this);
+            footer.Controls.AddRange(new Control[] { cancel, finish, next, back, help });
+            Controls.Add(footer);
+            back.Click += (s, e) => Step(BackButtonClick, -1);
+            next.Click += (s, e) => Step(NextButtonClick, 1);
+            finish.Click += (s, e) => FinishButtonClick?.Invoke(this, new CancelEventArgs());
+            cancel.Click += (s, e) => CancelButtonClick?.Invoke(this, new CancelEventArgs());
+            BackButtonText = "< Back";
+            NextButtonText = "Next >";
+            FinishButtonText = "Finish";
+            CancelButtonText = "Cancel";
+            HelpButtonText = "Help";
+        }
+
+        public WizardPageCollection WizardPages { get; }
+        public Control BackButtonControl => back;
+        public string BackButtonText { get => back.Text; set => back.Text = value; }
+        public string NextButtonText { get => next.Text; set => next.Text = value; }
+        public string FinishButtonText { get => finish.Text; set => finish.Text = value; }
+        public string CancelButtonText { get => cancel.Text; set => cancel.Text = value; }
+        public string HelpButtonText { get => help.Text; set => help.Text = value; }
+        public bool HelpButtonVisible { get => help.Visible; set => help.Visible = value; }
+        public int BackButtonWidth { get => back.Width; set => back.Width = value; }
+        public int NextButtonWidth { get => next.Width; set => next.Width = value; }
+        public int FinishButtonWidth { get => finish.Width; set => finish.Width = value; }
+        public int CancelButtonWidth { get => cancel.Width; set => cancel.Width = value; }
+        public int HelpButtonWidth { get => help.Width; set => help.Width = value; }
+        public int FinishButtonTabIndex { get => finish.TabIndex; set => finish.TabIndex = value; }
+        public int ButtonHeight { get => next.Height; set { foreach (Control b in footer.Controls) b.Height = value; } }
+        public int FooterHeight { get => footer.Height; set => footer.Height = value; }
+        public int HeaderHeight { get; set; }
+        public int HeaderDescriptionIndent { get; set; }
+        public Size HeaderImageSize { get; set; }
+        public bool HeaderImageVisible { get; set; }
+        public Font HeaderCaptionFont { get; set; }
+        public Font HeaderDescriptionFont { get; set; }
+        public ElementStyle HeaderStyle { get; } = new ElementStyle();
+        public ElementStyle FooterStyle { get; } = new ElementStyle();
+        public string LicenseKey { get; set; }
+        public event CancelEventHandler BackButtonClick, NextButtonClick, FinishButtonClick, CancelButtonClick;
+
+        public int SelectedPageIndex
+        {
+            get => selected;
+            set
+            {
+                selected = value;
+                for (int i = 0; i < WizardPages.Count; i++) WizardPages[i].Visible = i == value;
+            }
+        }
+
+        void Step(CancelEventHandler handler, int delta)
+        {
+            var e = new CancelEventArgs();
+            handler?.Invoke(this, e);
+            if (!e.Cancel && selected + delta >= 0 && selected + delta < WizardPages.Count) SelectedPageIndex = selected + delta;
+        }
+    }
+
+    public class WizardPageCollection : System.Collections.ObjectModel.Collection<WizardPage>
+    {
+        readonly Wizard owner;
+
+        internal WizardPageCollection(Wizard owner) => this.owner = owner;
+
+        public void AddRange(WizardPage[] pages)
+        {
+            foreach (var page in pages) Add(page);
+        }
+
+        protected override void InsertItem(int index, WizardPage item)
+        {
+            base.InsertItem(index, item);
+            item.Dock = DockStyle.Fill;
+            owner.Controls.Add(item);
+            item.BringToFront();
+            owner.SelectedPageIndex = owner.SelectedPageIndex;
+        }
+    }
+
+    public class WizardPage : Panel
+    {
+        public string PageTitle { get; set; }
+        public string PageDescription { get; set; }
+        public ElementStyle Style { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+    }
+}
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class CheckBoxX : CheckBox, BaseItemControl
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eCheckBoxStyle CheckBoxStyle { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public Color TextColor { get => ForeColor; set => ForeColor = value; }
+        public bool EnableMnemonicWithAltKeyOnly { get; set; }
+        public bool ConsiderEmptyStringAsNull { get; set; }
+        public event EventHandler CheckValueChanged;
+
+        public object CheckValue
+        {
+            get => Checked ? "Y" : "N";
+            set => Checked = "Y".Equals(value) || true.Equals(value);
+        }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            if (Checked && CheckBoxStyle == eCheckBoxStyle.RadioButton && Parent != null)
+                foreach (Control c in Parent.Controls)
+                    if (c != this && c is CheckBoxX x && x.CheckBoxStyle == eCheckBoxStyle.RadioButton) x.Checked = false;
+            base.OnCheckedChanged(e);
+            CheckValueChanged?.Invoke(this, e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (CheckBoxStyle == eCheckBoxStyle.RadioButton && Checked) return;
+            base.OnClick(e);
+        }
+    }
+
+    public class ComboBoxEx : ComboBox
+    {
+        public eDotNetBarStyle Style { get; set; }
+    }
+
+    public class TextBoxX : TextBox
+    {
+        public ElementStyle Border { get; } = new ElementStyle();
+        public string WatermarkText { get; set; }
+        public eWatermarkBehavior WatermarkBehavior { get; set; }
+    }
+
+    public class GroupPanel : Panel
+    {
+        public ElementStyle Style { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public bool DrawTitleBox { get; set; }
+        public bool ShowFocusRectangle { get; set; }
+
+        [Browsable(true)]
+        public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
+
+        int TitleHeight => Font.Height + 4;
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control.Dock == DockStyle.None) e.Control.Top += TitleHeight;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            ControlPaint.DrawBorder(e.Graphics, new Rectangle(0, TitleHeight / 2, Width, Height - TitleHeight / 2), SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            var size = TextRenderer.MeasureText(Text, Font);
+            using (var brush = new SolidBrush(BackColor)) e.Graphics.FillRectangle(brush, 6, 0, string.IsNullOrEmpty(Text) ? 0 : size.Width, TitleHeight);
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Point(6, 2), ForeColor);
+        }
+    }
+
+    public class ProgressBarX : ProgressBar
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public bool TextVisible { get; set; }
+    }
+
+    public class DataGridViewX : DataGridView
+    {
+        public bool HighlightSelectedColumnHeaders { get; set; }
+        public eScrollBarAppearance ScrollBarAppearance { get; set; }
+    }
+
+    public class ListViewEx : ListView
+    {
+        static readonly Rendering.Office2007Renderer renderer = new Rendering.Office2007Renderer();
+
+        public Rendering.Office2007Renderer GetRenderer() => renderer;
+    }
+
+    // A combo box whose drop-down list shows the nodes of its tree, indented by level.
+    public class ComboTree : ComboBox
+    {
+        public ComboTree()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            FormattingEnabled = true;
+        }
+
+        public AdvTree.AdvTree AdvTree { get; } = new AdvTree.AdvTree();
+        public AdvTree.NodeCollection Nodes => AdvTree.Nodes;
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public Editors.InputButtonSettings ButtonDropDown { get; } = new Editors.InputButtonSettings();
+        public eDotNetBarStyle Style { get; set; }
+        public bool KeyboardSearchNoSelectionAllowed { get; set; }
+        public string LicenseKey { get; set; }
+
+        public AdvTree.Node SelectedNode
+        {
+            get => SelectedItem as AdvTree.Node;
+            set { Fill(); SelectedItem = value; }
+        }
+
+        void Fill()
+        {
+            var selected = SelectedItem;
+            Items.Clear();
+            foreach (var node in Flatten(Nodes)) Items.Add(node);
+            SelectedItem = selected;
+        }
+
+        static IEnumerable<AdvTree.Node> Flatten(AdvTree.NodeCollection nodes) => nodes.SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            Fill();
+            base.OnDropDown(e);
+        }
+
+        protected override void OnFormat(ListControlConvertEventArgs e)
+        {
+            if (e.ListItem is AdvTree.Node node) e.Value = new string(' ', 2 * node.Level) + node.Text;
+            else base.OnFormat(e);
+        }
+
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            if (SelectedNode?.Selectable == false) SelectedIndex = -1;
+            base.OnSelectionChangeCommitted(e);
+        }
+    }
+
+    public class DataGridViewButtonXColumn : DataGridViewButtonColumn
+    {
+        internal readonly ContextMenuStrip Menu = new ContextMenuStrip();
+
+        public DataGridViewButtonXColumn()
+        {
+            CellTemplate = new DataGridViewButtonXCell();
+            SubItems = new SubItemsCollection(null, Menu.Items);
+        }
+
+        public SubItemsCollection SubItems { get; }
+        public Image Image { get; set; }
+        public eButtonColor ColorTable { get; set; }
+        public eButtonTextAlignment TextAlignment { get; set; }
+    }
+
+    public class DataGridViewButtonXCell : DataGridViewButtonCell
+    {
+        protected override void OnClick(DataGridViewCellEventArgs e)
+        {
+            base.OnClick(e);
+            if (OwningColumn is DataGridViewButtonXColumn column && column.SubItems.Count > 0)
+            {
+                var cell = DataGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                column.Menu.Show(DataGridView, new Point(cell.Left, cell.Bottom));
+            }
+        }
+    }
+
+    public class DataGridViewCheckBoxXColumn : DataGridViewCheckBoxColumn
+    {
+        public bool Checked { get; set; }
+        public CheckState CheckState { get; set; }
+        public object CheckValue { get; set; }
+    }
+
+    public class DataGridViewDoubleInputColumn : DataGridViewTextBoxColumn
+    {
+        public double MinValue { get; set; } = double.MinValue;
+        public double MaxValue { get; set; } = double.MaxValue;
+        public double Increment { get; set; }
+        public bool ShowUpDown { get; set; }
+        public string DisplayFormat { get => DefaultCellStyle.Format; set => DefaultCellStyle.Format = value; }
+    }
+
+    public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
+    {
+        public int MinValue { get; set; } = int.MinValue;
+        public int MaxValue { get; set; } = int.MaxValue;
+    }
+
+    public class DataGridViewIpAddressInputColumn : DataGridViewTextBoxColumn
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public bool AutoOverwrite { get; set; }
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public ImeMode ImeMode { get; set; }
+        public RightToLeft RightToLeft { get; set; }
+        public string Text { get; set; }
+    }
+
+    public class DataGridViewMaskedTextBoxAdvColumn : DataGridViewTextBoxColumn
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public ImeMode ImeMode { get; set; }
+        public RightToLeft RightToLeft { get; set; }
+        public string Text { get; set; }
+        public string Mask { get; set; }
+        public char PasswordChar { get; set; }
+        public System.Globalization.CultureInfo Culture { get; set; }
+    }
+
+    public class DataGridViewLabelXColumn : DataGridViewTextBoxColumn
+    {
+        public DataGridViewLabelXColumn()
+        {
+            CellTemplate = new DataGridViewLabelXCell();
+            ReadOnly = true;
+        }
+
+        public Image Image { get; set; }
+        public bool EnableMarkup { get; set; }
+        public StringAlignment TextAlignment { get; set; }
+        public event EventHandler<BeforeCellPaintEventArgs> BeforeCellPaint;
+
+        internal void OnBeforeCellPaint(int row, int column) => BeforeCellPaint?.Invoke(this, new BeforeCellPaintEventArgs(row, column));
+    }
+
+    class DataGridViewLabelXCell : DataGridViewTextBoxCell
+    {
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            var column = OwningColumn as DataGridViewLabelXColumn;
+            column?.OnBeforeCellPaint(rowIndex, ColumnIndex);
+            var image = column?.Image;
+            if (image != null) cellStyle.Padding = new Padding(image.Width + 4, 0, 0, 0);
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            if (image != null) graphics.DrawImage(image, cellBounds.Left + 2, cellBounds.Top + (cellBounds.Height - image.Height) / 2, image.Width, image.Height);
+        }
+    }
+
+    public class BeforeCellPaintEventArgs : EventArgs
+    {
+        public BeforeCellPaintEventArgs(int rowIndex, int columnIndex)
+        {
+            RowIndex = rowIndex;
+            ColumnIndex = columnIndex;
+        }
+
+        public int RowIndex { get; }
+        public int ColumnIndex { get; }
+    }
+}
