@@ -197,7 +197,7 @@ namespace WINDLDR
                         IMonitorOperand readDevice = keysList[index];
                         int monitorDataType = GlobalFunctions.GetMonitorDataTypeFromMonitorType((byte)readDevice.MonitorType);
                         int deviceValue = 0;
-                        GlobalFunctions.ConvertStringToInt32(monitorSimulationManager.GetMonitorValueToDisplay((uint)currentValue[index], monitorDataType, readDevice.OperandString), ref deviceValue);
+                        GlobalFunctions.ConvertStringToInt32(monitorSimulationManager.GetMonitorValueToDisplay((uint)currentValue[index], monitorDataType, readDevice.OperandString), out deviceValue);
                         addressValue[j] = (ushort)(deviceValue);
                     }
                     currentValueLabels[i].Text = GlobalFunctions.ConvertUShortArraryToIPAddressFormat(addressValue);

@@ -471,7 +471,10 @@ namespace WindLDR.Globals.Enums
         AnalogInput,
         TemporaryDevice,
         TemporaryInternalRelay,
-        TemporaryOutputRelay
+        TemporaryOutputRelay,
+        AnalogOutput,
+        HighSpeedCounterReset,
+        HighSpeedCounterInterrupt,
     };
 
     // Note: exclude reserved and undefined
@@ -684,6 +687,11 @@ namespace WindLDR.Globals.Enums
         WindConfigure,
         AutomationOrganizerUpdater,
         WindOINV2,
+    }
+
+    public enum ENUM_WEBPAGE_TARGET_DRIVE
+    {
+        eProjectFile,
     }
 
     public enum Languages

@@ -717,7 +717,7 @@ namespace WindLDR.Globals.Functions
 
             switch (selectedLanguage)
             {
-                case Languages.EnglishUSA:
+                case Languages.English:
                     {
                         switch (allocationNoType)
                         {

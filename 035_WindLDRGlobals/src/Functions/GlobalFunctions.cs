@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 
