@@ -86,12 +86,23 @@ namespace WindLDR.Globals.Functions
 		public static string GetAssemblyDescription { get; set; } = string.Empty;
 
 		/// <summary>
-		/// The PLC of the open program, set with its configuration files by
-		/// SetPLCConfigurationInformation.
+		/// The PLC of the open program. Setting it sets the configuration files of the PLC too,
+		/// those of the function block diagram when the program is one.
 		/// </summary>
 		public static EnumPLCTypes PLCType
 		{
 			get { return enumPLCTypes; }
+			set
+			{
+				if (progType == FT1AProgramType.FunctionBlockDiagram)
+				{
+					SetFBDPLCConfigurationInformation(value);
+				}
+				else
+				{
+					SetPLCConfigurationInformation(value);
+				}
+			}
 		}
 
 		/// <summary>

@@ -38,8 +38,7 @@ namespace WindLDR.Globals.INIFileHandler
             this.sections = new Dictionary<string, Section>();
         }
         
-        [DllImport("kernel32", CharSet = CharSet.Unicode)]
-        private static extern long WritePrivateProfileString(string strSection, string strKeys, string myVal, string theFile);
+        private static long WritePrivateProfileString(string strSection, string strKeys, string myVal, string theFile) => APIS.API.WritePrivateProfileString(strSection, strKeys, myVal, theFile);
 
         /// <summary>
         /// This method represents the section data formed from string.

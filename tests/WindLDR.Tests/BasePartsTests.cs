@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Text;
+using CommonClasses.DataClasses.ErrorLogHandler;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.INIFileHandler;
+using WindLDR.Globals.ResourceManagement;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class BasePartsTests
+    {
+        [Fact]
+        public void GlobalsIniFile_WriteValueUpdatesFileAndKeepsOtherEntries()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "; settings\r\n[Comm]\r\nPort=7\r\nName=PLC\r\n[Other]\r\nA=1\r\n", Encoding.Unicode);
+            var ini = new INIFile(path);
+            Assert.True(ini.ReadSections());
+            ini.WriteValue("Comm", "Port", "9");
+            ini.WriteValue("Comm", "Baud", "19200");
+            ini.WriteValue("New", "Key", "x");
+
+            var again = new INIFile(path);
+            Assert.True(again.ReadSections());
+            Assert.Equal(9, again.ReadValue("Comm", "Port", 0));
+            Assert.Equal("PLC", again.ReadValue("Comm", "Name", ""));
+            Assert.Equal(19200, again.ReadValue("Comm", "Baud", 0));
+            Assert.Equal("1", again.ReadValue("Other", "A", ""));
+            Assert.Equal("x", again.ReadValue("New", "Key", ""));
+            Assert.StartsWith("; settings", File.ReadAllText(path, Encoding.Unicode));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ResourceStrings_LookedUpForSelectedLanguageAndMissingKeyFallsBack()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources");
+            string file = Path.Combine(folder, "WindLDRResources_EN.xml");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, "<Resources><Row Key=\"IDS_Word\" Value=\"Word\" /><Row Key=\"RUNG_0\" Value=\"Rung\" /></Resources>");
+            try
+            {
+                XMLResourceManager resources = XMLResourceManager.Default;
+                resources.InitializeWindLDRResources();
+                Assert.Equal("Rung", resources.GetMLString("RUNG_0"));
+                Assert.Equal("Word", resources.GetResourceHashTable["IDS_Word"]);
+                Assert.Equal("IDS_MISSING", resources.GetMLString("IDS_MISSING"));
+                Assert.Equal("Float", resources.GetMLString("IDS_Float", "Float"));
+            }
+            finally
+            {
+                File.Delete(file);
+                XMLResourceManager.Default.InitializeWindLDRResources();
+            }
+        }
+
+        [Fact]
+        public void ErrorLog_EntryWrittenToLogFileNamedInSettings()
+        {
+            string ini = Path.GetTempFileName();
+            string logName = "WLRTest~" + Guid.NewGuid().ToString("N") + ".txt";
+            File.WriteAllText(ini, "[ErrorLog]\r\nLogFileName=" + logName + "\r\n", Encoding.Unicode);
+            var settings = new INIFile(ini);
+            settings.ReadSections();
+            GlobalFunctions.WindLDRIni = settings;
+
+            ErrorLogHandler.Instance.ReadValuesFromIniFile();
+            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Disk full", "at Save()", ErrorType.Exception));
+
+            string log = File.ReadAllText(Path.Combine(Path.GetTempPath(), logName));
+            Assert.Contains("Disk full", log);
+            Assert.Contains("Exception Type", log);
+            File.Delete(Path.Combine(Path.GetTempPath(), logName));
+            File.Delete(ini);
+        }
+
+        [Fact]
+        public void AllocationNumbers_OctalDeviceNumbersAndFormat()
+        {
+            Assert.Equal(15u, GlobalFunctions.TalviniaOctalToInteger(17));
+            Assert.Equal(17u, GlobalFunctions.IntegerToTalviniaOctal(15));
+            Assert.Equal("D0010.05", GlobalFunctions.ConvertStringIntoAllocationNumberFormat("d10.5"));
+            Assert.Equal(100, GlobalFunctions.GetAllocationNumberValue("D0100.05"));
+            Assert.True(GlobalFunctions.IsValidAllocationNumber("M0017"));
+            Assert.False(GlobalFunctions.IsValidAllocationNumber("M0018"));
+            Assert.False(GlobalFunctions.IsValidAllocationNumber("1234"));
+        }
+    }
+}
