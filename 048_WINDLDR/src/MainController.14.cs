@@ -133,7 +133,7 @@
           switch (scriptDataType)
           {
               // Invalid maps to Bit, not Undefined. Any type not listed yields Undefined.
-              case eDataType.Invalid:
+              case eDataType.E_INVALID_DATATYPE:
                   dataType = EnumDataTypes.Bit;
                   break;
               case eDataType.UInt:
@@ -736,7 +736,7 @@
       /// </summary>
       protected void RefreshCrossReferenceData()
       {
-          List<TCE.ICore.Data.DeviceInfoV2> deviceList = ExportCRWData();
+          List<TCE.ICore.Data.DeviceInfo> deviceList = ExportCRWData();
           var tcePublisherClient = TCE.TCEManager.Instance;
           tcePublisherClient.RefreshCRWData(deviceList);
           ShowCrossReferenceDialog(string.Empty, false);

@@ -264,7 +264,7 @@ namespace WindOINV3
             bool usePasswordToOpen;
             // The open password counts only when the option is enabled and a password is actually
             // set. An enabled option with an empty password does not prompt.
-            if (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.Enable &&
+            if (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.E_CHECKED &&
                 UserManagerCDC.Instance.ProjectOpenUserPassword != string.Empty)
             {
                 usePasswordToOpen = true;
@@ -312,7 +312,7 @@ namespace WindOINV3
             {
                 // The first dialog form applies when the open password is in use. Otherwise it is
                 // replaced by the user-password form.
-                EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.None, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
+                EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.NONE, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
                 if (!usePasswordToOpen)
                 {
                     enterPasswordDialog = new EnterPasswordDialog(false, 1, (CommandAO)null, UserManagerCDC.Instance.UserPasswordCDCArry);
@@ -376,7 +376,7 @@ namespace WindOINV3
 
             // The event-name text IDs are checked only when the text browser is used for event
             // names.
-            if (projectCDC.OperationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Enable)
+            if (projectCDC.OperationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(projectCDC.OperationLogDataCDC.TextSettingCDC.TextIDPowerON, 0, UsedIDCntFlg.Check);
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(projectCDC.OperationLogDataCDC.TextSettingCDC.TextIDSwitchBaseScreen, 0, UsedIDCntFlg.Check);

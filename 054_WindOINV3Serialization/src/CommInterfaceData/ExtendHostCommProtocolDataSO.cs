@@ -132,7 +132,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                     objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.None;
                     break;
                 case 7:
-                    objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.MicroSmart;
+                    objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.E_MICROSMART;
                     break;
                 case 28:
                     objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.ModbusRTUMaster;
@@ -145,7 +145,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 case eProtocolName.None:
                     protocolName = string.Empty;
                     break;
-                case eProtocolName.MicroSmart: // MicroSmart
+                case eProtocolName.E_MICROSMART: // MicroSmart
                     protocolName = MICROSMART;
                     tempIndex = 0;
                     break;
@@ -199,9 +199,9 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             // Option bits 0, 1 and 2 hold the three check boxes; SetProtocolData writes them to
             // the same positions.
-            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 0) == true) ? eCheckState.Checked : eCheckState.NotChecked;
-            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 1) == true) ? eCheckState.Checked : eCheckState.NotChecked;
-            objProjectSettingCDC.ExtendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 2) == true) ? eCheckState.Checked : eCheckState.NotChecked;
+            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 0) == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfEachStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 1) == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            objProjectSettingCDC.ExtendHostCommunicationCDC.KeepRunningWithSkipingStationNoCheckState = (BitOperations.GetBitAtPosition(protocolDataStruct.option, 2) == true) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             var tempDeviceAddress = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(monitorOutputAllErrorinformationStruct, "ALL");
             objProjectSettingCDC.ExtendHostCommunicationCDC.MonitorOfAllStationNo = tempDeviceAddress;
@@ -246,7 +246,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             Int32 index = 0;
 
             // set protocol index;
-            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.MicroSmart)
+            if (objProjectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum == eProtocolName.E_MICROSMART)
             {
                 // With no protocol the index stays 0, so the first entry of each list and of the
                 // program files is used.

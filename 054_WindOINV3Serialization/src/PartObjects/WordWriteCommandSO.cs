@@ -656,7 +656,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // numeric mode.
                     m_iCurrentMode = (l_pWordWriteCommandCDC.CurrentMode).GetHashCode();
                     break;
-                case eActionMode.MOVE:
+                case eActionMode.E_MOVE:
                     // The move header uses the 4-byte mode and revision struct in place of the
                     // 4-byte int.
                     m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) + Marshal.SizeOf(m_HeaderRangeForMoveStruct) + 
@@ -667,7 +667,7 @@ namespace WindOINV3.Serialization.PartObjects
                     m_HeaderRangeForMoveStruct.m_nCurrentMode = (short)l_pWordWriteCommandCDC.CurrentMode.GetHashCode();
                     break;
 
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                 case eActionMode.SUBTRACT:
                 case eActionMode.MULTIPLY:
                 case eActionMode.DIVIDE:
@@ -680,9 +680,9 @@ namespace WindOINV3.Serialization.PartObjects
                     m_iCurrentMode = (l_pWordWriteCommandCDC.CurrentMode).GetHashCode();
                     break;
 
-                case eActionMode.AND_:
-                case eActionMode.OR:
-                case eActionMode.XOR:
+                case eActionMode.E_AND:
+                case eActionMode.E_OR:
+                case eActionMode.E_XOR:
                     m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) + 4 +
                                                Helper.Get4nAlignedTextLength(m_sPartsName) + 
                                                Helper.Get4nAlignedTextLength(m_sComment));
@@ -719,7 +719,7 @@ namespace WindOINV3.Serialization.PartObjects
 
         private void SetWriteCommandData(ref WordWriteCommandCDC l_pWordWriteCommandCDC)
         {
-            if (eCheckState.CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
             {
                 m_WriteCommandActionDataRange1Struct.m_byDisplayType = 1;
             }
@@ -859,11 +859,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (1 == m_WriteCommandActionDataRange1Struct.m_byDisplayType)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else if (m_WriteCommandActionDataRange1Struct.m_byDisplayType == 0)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.UNCHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
             // Only bit 5 is checked, so a stored bit action always comes back as BIT_ON_WORD.
             if (BitOperations.GetBitAtPosition(m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 5))
@@ -934,11 +934,11 @@ namespace WindOINV3.Serialization.PartObjects
                 m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer = (byte)(l_pWordWriteCommandCDC.ValueTransfer * l_pWordWriteCommandCDC.ValueWriter);
             }
 
-            if (l_pWordWriteCommandCDC.EUseRefDestDevice == eCheckState.CHECKED)
+            if (l_pWordWriteCommandCDC.EUseRefDestDevice == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 1, true);
             }
-            if (l_pWordWriteCommandCDC.EUseRefDevice == eCheckState.CHECKED)
+            if (l_pWordWriteCommandCDC.EUseRefDevice == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 0, true);
             }
@@ -957,11 +957,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (BitOperations.GetBitAtPosition(m_MoveCommandActionDataRangeStruct.m_byActionMode, 0))
             {
-                l_pWordWriteCommandCDC.EUseRefDevice = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.EUseRefDevice = eCheckState.E_CHECKED;
             }
             if (BitOperations.GetBitAtPosition(m_MoveCommandActionDataRangeStruct.m_byActionMode, 1))
             {
-                l_pWordWriteCommandCDC.EUseRefDestDevice = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.EUseRefDestDevice = eCheckState.E_CHECKED;
             }
             // In QnA mode, the data type comes from the destination size: 1 gives Hexadecimal and
             // 2 gives Long. Any other value leaves the type unchanged.
@@ -983,7 +983,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // transfer of 0 makes this integer division throw.
                 l_pWordWriteCommandCDC.ValueWriter = ((m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer) / (l_pWordWriteCommandCDC.ValueTransfer));
             }
-            l_pWordWriteCommandCDC.ActionMode = eActionMode.MOVE;   
+            l_pWordWriteCommandCDC.ActionMode = eActionMode.E_MOVE;   
             l_pWordWriteCommandCDC.SSourceDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");
             l_pWordWriteCommandCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_DestinationDeviceStruct, "WORD_RW");
             l_pWordWriteCommandCDC.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_ReferenceDeviceSourceStruct, "WORD_R_RW");
@@ -1041,7 +1041,7 @@ namespace WindOINV3.Serialization.PartObjects
             // unlisted action keeps the previous code, which is 1 after construction.
             switch (l_pWordWriteCommandCDC.ActionMode)
             {
-                case eActionMode.ADD:
+                case eActionMode.E_ADD:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
                 case eActionMode.SUBTRACT:
@@ -1057,11 +1057,11 @@ namespace WindOINV3.Serialization.PartObjects
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 5;
                     break;
             }
-            if (eCheckState.CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
             {
                 m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = (1);
             }
-            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.UNCHECKED)
+            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = (0);
             }
@@ -1100,11 +1100,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (1 == m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else if (m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.UNCHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             switch (l_byDataTransfer)
@@ -1139,7 +1139,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (m_ArithmeticCommandActionDataRangeStruct.m_byOperator)
             {
                 case (int)WORDARITHLOGICALOPERATOR.ADD:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.ADD;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_ADD;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.SUBTRACT:
                     l_pWordWriteCommandCDC.ActionMode = eActionMode.SUBTRACT;
@@ -1237,21 +1237,21 @@ namespace WindOINV3.Serialization.PartObjects
             // Logical operator codes are 1 for OR, 2 for AND and 3 for XOR.
             switch (l_pWordWriteCommandCDC.ActionMode)
             {
-                case eActionMode.AND_:
+                case eActionMode.E_AND:
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 2;   
                     break;
-                case eActionMode.OR:
+                case eActionMode.E_OR:
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
-                case eActionMode.XOR:
+                case eActionMode.E_XOR:
                     m_LogicalCommandActionDataRangeStruct.m_byOperator = 3;
                     break;
             }
-            if (eCheckState.CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordWriteCommandCDC.Hexadecimal)
             {
                 m_LogicalCommandActionDataRangeStruct.m_byDisplayType = (1);
             }
-            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.UNCHECKED)
+            else if (l_pWordWriteCommandCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 m_LogicalCommandActionDataRangeStruct.m_byDisplayType = (0);
             }
@@ -1286,11 +1286,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (1 == m_LogicalCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.CHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else if (m_LogicalCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.UNCHECKED;
+                l_pWordWriteCommandCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             byte l_byDataTransfer = 0;
@@ -1324,13 +1324,13 @@ namespace WindOINV3.Serialization.PartObjects
             switch (m_LogicalCommandActionDataRangeStruct.m_byOperator)
             {
                 case (int)WORDARITHLOGICALOPERATOR.OR:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.OR;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_OR;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.AND:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.AND_;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_AND;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.XOR:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.XOR;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_XOR;
                     break;
             }
             l_pWordWriteCommandCDC.SSource1Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");

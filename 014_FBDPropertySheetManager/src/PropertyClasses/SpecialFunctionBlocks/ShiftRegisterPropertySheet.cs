@@ -177,9 +177,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)FBD.CommonEnumerations.FBType.ShiftRegister)
+            if (commandID == (int)FBD.CommonEnumerations.FBType.SFR)
             {
-                SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.ShiftRegister });
+                SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.SFR });
             }
         }
 
@@ -263,7 +263,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 pIndex = Convert.ToInt32(ProertyNameParts[1]);
             }
 
-            EnumDataTypes dataType = EnumDataTypes.NULL;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> indexes = null;
             switch (e.Property.Name)
             {                

@@ -65,7 +65,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
         *******************************************************************************/
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)FBType.DUAL_TIMER)
+            if (commandID == (int)FBType.DTIM)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol, (int)FunctionBlock.FunctionBlockType);
             }
@@ -316,7 +316,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                 WindLDR.Globals.Enums.EnumOperandTypes operandType = WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(e.Value.ToString());
                 // A typed input is rejected both when the base input check fails and when the text
                 // is not a valid operand.
-                if (!UpdatedAndValidatedInputOutput(e) || (operandType == WindLDR.Globals.Enums.EnumOperandTypes.OP_INVALID))
+                if (!UpdatedAndValidatedInputOutput(e) || (operandType == WindLDR.Globals.Enums.EnumOperandTypes.Invalid))
                 {
                     HelperFunctions.ShowError((int)ERROR_TYPE.ERR_THE_OPERAND_IS_INVALID, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
@@ -346,7 +346,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                 index = Convert.ToInt32(splitArr[1]);
             }
 
-            WindLDR.Globals.Enums.EnumDataTypes operandDataType = WindLDR.Globals.Enums.EnumDataTypes.UNKNOWN;
+            WindLDR.Globals.Enums.EnumDataTypes operandDataType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             System.Collections.Generic.List<int> deviceAddressWord2Info = null;
             // fun used to validate the Operand value - checks for Operand overlap, Immediate and Indirect overlap etc.
 
@@ -382,22 +382,22 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                             string description = string.Empty;
                             switch (value)
                             {
-                                case FBD.CommonEnumerations.TimeUnit1.sec_1:
+                                case FBD.CommonEnumerations.TimeUnit1._1sec:
                                     {
                                         description = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.TimeUnit1.ms_100:
+                                case FBD.CommonEnumerations.TimeUnit1._100msec:
                                     {
                                         description = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.TimeUnit1.ms_10:
+                                case FBD.CommonEnumerations.TimeUnit1._10msec:
                                     {
                                         description = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.TimeUnit1.ms_1:
+                                case FBD.CommonEnumerations.TimeUnit1._1msec:
                                     {
                                         description = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                         break;
@@ -425,17 +425,17 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                             string description = string.Empty;
                             switch (value)
                             {
-                                case FBD.CommonEnumerations.OperationMode1.ON_OFF_Cont:
+                                case FBD.CommonEnumerations.OperationMode1._Continuous:
                                     {
                                         description = XMLResourceManager.Default.GetMLString("DUAL_TIMER_CONTINUOUS_01");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.OperationMode1.ON_OFF_Quant:
+                                case FBD.CommonEnumerations.OperationMode1._Quantity:
                                     {
                                         description = XMLResourceManager.Default.GetMLString("DUAL_TIMER_QUANTITY");
                                         break;
                                     }
-                                case FBD.CommonEnumerations.OperationMode1.ON_OFF_Output:
+                                case FBD.CommonEnumerations.OperationMode1._Time:
                                     {
                                         description = XMLResourceManager.Default.GetMLString("DUAL_TIMER_OUTPUT_TIME_01");
                                         break;
@@ -489,7 +489,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                     string strAllocationNumber = functionBlock.GetOperandStruct(index - 1).AllocationNumber;
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, strAllocationNumber, string.Empty, strAllocationNumber, true, (byte)(WindLDR.Globals.Enums.EnumDataTypes.BOOL), (WindLDR.Globals.Enums.EnumOperandFieldType)EnumOperandFieldType.BIT);
+                        tagManager.AddNewSymbol(-1, strAllocationNumber, string.Empty, strAllocationNumber, true, (byte)(WindLDR.Globals.Enums.EnumDataTypes.Bit), (WindLDR.Globals.Enums.EnumOperandFieldType)EnumOperandFieldType.BIT);
                     }
                     ISymbol symbol = symbolTable.GetSymbolFromTagName(strAllocationNumber);
                     comment = mapPropertyValue["Comment_" + index.ToString()].ToString();

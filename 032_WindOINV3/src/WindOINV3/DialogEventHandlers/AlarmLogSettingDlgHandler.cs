@@ -524,15 +524,15 @@ namespace WindOINV3.DialogEventHandlers
                     #region create cdc with default values
                     AlarmLogChannelCDC autoAlarmLogChannelCDC = new AlarmLogChannelCDC();
                     autoAlarmLogChannelCDC.SourceDevice = 0;
-                    autoAlarmLogChannelCDC.StoreStatus = eStoreStatus.STORE;
-                    autoAlarmLogChannelCDC.EnableStatus = eEnableStatus.ENABLE;
+                    autoAlarmLogChannelCDC.StoreStatus = eStoreStatus.E_STORE;
+                    autoAlarmLogChannelCDC.EnableStatus = eEnableStatus.E_ENABLE;
                     autoAlarmLogChannelCDC.AlarmLevel = 1;
-                    autoAlarmLogChannelCDC.NoNcStatus = eNoNcStatus.NO;
-                    autoAlarmLogChannelCDC.LockState = eLockState.UNLOCK;
+                    autoAlarmLogChannelCDC.NoNcStatus = eNoNcStatus.E_NO_STATE;
+                    autoAlarmLogChannelCDC.LockState = eLockState.E_UNLOCK;
                     autoAlarmLogChannelCDC.TextID = 1;
                     autoAlarmLogChannelCDC.ScreenMode = ScreenMode.AUTO;
                     autoAlarmLogChannelCDC.RefScreenType = GetRefScreenType(index);
-                    autoAlarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.BIT_TYPE : eDeviceType.WORD_TYPE;
+                    autoAlarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
                     #endregion
 
                     AlarmLogChannelCDC autoAlarmLogChannelCDCRes;
@@ -615,12 +615,12 @@ namespace WindOINV3.DialogEventHandlers
                                     // without a device.
                                     if (alarmLogSettingDlg.radioWord.Checked && j >= 8)
                                     {
-                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.DISABLE;
+                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.E_DISABLE;
                                         autoAlarmLogChannelCDCRes.Device = string.Empty;
                                     }
                                     else if (alarmLogSettingDlg.radioBit.Checked && j != 0)
                                     {
-                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.ENABLE;
+                                        autoAlarmLogChannelCDCRes.EnableStatus = eEnableStatus.E_ENABLE;
                                         autoAlarmLogChannelCDCRes.Device = string.Empty;
                                     }
                                 }
@@ -640,7 +640,7 @@ namespace WindOINV3.DialogEventHandlers
                                 autoAlarmLogChannelCDCRes.TextID = (short)(autoAlarmLogChannelCDC.TextID + tableIndex <= 32000 ?
                                     autoAlarmLogChannelCDC.TextID == 0 ? 0 : (short)(autoAlarmLogChannelCDC.TextID + tableIndex) : 32000);
                                 autoAlarmLogChannelCDCRes.Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceNameList[tableIndex], null);
-                                if (autoAlarmLogChannelCDC.RefScreenType != eRefScreenType.NOT_USE)
+                                if (autoAlarmLogChannelCDC.RefScreenType != eRefScreenType.E_REF_NOT_USE)
                                 {
                                     autoAlarmLogChannelCDCRes.ReferenceScreenNo = autoAlarmLogChannelCDC.ReferenceScreenNo;
                                     if (autoAlarmLogChannelCDCRes.ReferenceScreenNo > 0 && autoAlarmLogChannelCDCRes.ReferenceScreenNo < 3001)
@@ -832,7 +832,7 @@ namespace WindOINV3.DialogEventHandlers
                             alarmLogSettingDlg.listViewSettings.Items[j].SubItems[1].Text = string.Empty;
                             alarmLogSettingDlg.listViewSettings.Items[j].SubItems[3].Text = disable;
                             alarmLogSettingDlg.listViewSettings.DisableRow(true);
-                            alarmLogChannelCDC_LocalCopy[j].EnableStatus = eEnableStatus.DISABLE;
+                            alarmLogChannelCDC_LocalCopy[j].EnableStatus = eEnableStatus.E_DISABLE;
 
                             // Un Select the listview item
                             alarmLogSettingDlg.listViewSettings.Items[j].Selected = false;
@@ -894,11 +894,11 @@ namespace WindOINV3.DialogEventHandlers
                 #region general
                 if (alarmLogSettingDlg.radioFixed.Checked)
                 {
-                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.FIXED;
+                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.E_STORAGE_FIXED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.ROTATE;
+                    alarmLogSettingCDC.StorageMethod = CDC.eStorageMethod.E_STORAGE_ROTATE;
                 }
 
 
@@ -906,55 +906,55 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (alarmLogSettingDlg.chkBoxActiveAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxActiveAlarm.Text);
                     alarmLogSettingCDC.MonitorDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxActiveAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckMonitorNoDevice = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.MonitorDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkBoxAccumulatedAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxAccumulatedAlarm.Text);
                     alarmLogSettingCDC.MonitorNoOfAccumulatedAlarmsDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxAccumulatedAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckMonitorAccumulatedAlarms = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.MonitorNoOfAccumulatedAlarmsDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkBoxRecoveredAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxRecoveredAlarm.Text);
                     alarmLogSettingCDC.EraseLogDataDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxRecoveredAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckEraseLogDataDevice = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.EraseLogDataDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkBoxStatusAlarm.Checked)
                 {
-                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxStatusAlarm.Text);
                     alarmLogSettingCDC.AlarmStatusDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxStatusAlarm.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckAlarmStatusDevice = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.AlarmStatusDeviceName = string.Empty;
                 }
                 if (alarmLogSettingDlg.chkboxCallPopupScreen.Checked)
                 {
-                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckCallPopupScreen = CDC.eCheckState.E_UNCHECKED;
                 }
                 alarmLogSettingCDC.PopupScreenNo = (short)alarmLogSettingDlg.intInputScreenNo.Value;
                 alarmLogSettingCDC.CoordinateX = (short)alarmLogSettingDlg.intInputX.Value;
@@ -964,11 +964,11 @@ namespace WindOINV3.DialogEventHandlers
                 #region channel
                 if (alarmLogSettingDlg.radioBit.Checked)
                 {
-                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.BIT_TYPE;
+                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.E_DEVICETYPE_BIT;
                 }
                 else
                 {
-                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.WORD_TYPE;
+                    alarmLogSettingCDC.DeviceType = CDC.eDeviceType.E_DEVICETYPE_WORD;
                 }
                 int index = alarmLogSettingDlg.cmbReferenceScreen.SelectedIndex;
                 alarmLogSettingCDC.RefScreenType = GetRefScreenType(index);
@@ -1047,8 +1047,8 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].TextID != alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].TextID)
                                 {
-                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.DISABLE
-                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.ENABLE)
+                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_DISABLE
+                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_ENABLE)
                                     {
                                         //If textid changed inbetween the process then
                                         referenceScreenDevice = false;
@@ -1071,8 +1071,8 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 else
                                 {
-                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.DISABLE
-                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.ENABLE)
+                                    if (tempAlarmlogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_DISABLE
+                                        && alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_ENABLE)
                                     {
                                         //Used textId If Disable to enable then textID used count
                                         referenceScreenDevice = false;
@@ -1095,7 +1095,7 @@ namespace WindOINV3.DialogEventHandlers
                             case true:
                                 //change in enablestatus 
                                 //enable to disabled or vice versa
-                                if (alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.ENABLE && alarmLogChannelCDC_LocalCopy[currentAlarmLog].EnableStatus == eEnableStatus.DISABLE)
+                                if (alarmLogSettingCDC.AlarmLogChannelArray[currentAlarmLog].EnableStatus == eEnableStatus.E_ENABLE && alarmLogChannelCDC_LocalCopy[currentAlarmLog].EnableStatus == eEnableStatus.E_DISABLE)
                                 {
                                     referenceScreenDevice = true;
                                 }
@@ -1147,7 +1147,7 @@ namespace WindOINV3.DialogEventHandlers
                                 if ((NV3HelperFunctions.IsDRAVEVIOString(device) && DRAVEVIOTotalFlowHelper.JudgeDRAVEVIOByteType(device)) ||
                                     (NV3HelperFunctions.IsABMicro800TagName(device) && NV3HelperFunctions.JudgeABMicro800ByteType(device)))
                                 {
-                                    if (alarmLogSettingCDC.DeviceType == CDC.eDeviceType.WORD_TYPE)
+                                    if (alarmLogSettingCDC.DeviceType == CDC.eDeviceType.E_DEVICETYPE_WORD)
                                     {
                                         if (blockChannels >= 8)
                                         {
@@ -1168,41 +1168,41 @@ namespace WindOINV3.DialogEventHandlers
                 //batch
                 if (alarmLogSettingDlg.chkBoxBatch.Checked)
                 {
-                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxTriggerDevice.Text);
                     alarmLogSettingCDC.CFOutputDeviceAddresDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxTriggerDevice.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckBatch = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.CFOutputDeviceAddresDeviceName = string.Empty;
                 }
                 alarmLogSettingCDC.BatchFileName = alarmLogSettingDlg.txtBatchFileName.Text;
                 if (alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked)
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch.Text);
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch = string.Empty;
                 }
                 //Checking max file number batch
                 alarmLogSettingCDC.CheckMaximumOfFileNumberBatch = alarmLogSettingDlg.chkMaximumOfFileNumberBatch.CheckState;
                 alarmLogSettingCDC.MaximumOfFileNumberBatch = alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value;
                 //Output alarm level for batch
-                alarmLogSettingCDC.OutputAlarmLevelForBatch = alarmLogSettingDlg.chkOutLevelB.Checked ? CDC.eCheckState.CHECK : CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.OutputAlarmLevelForBatch = alarmLogSettingDlg.chkOutLevelB.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
                 if (alarmLogSettingDlg.chkBoxAddDeviceData.Checked)
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxFileNameDevice.Text);
                     alarmLogSettingCDC.CFFileNameDeviceBatchDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxFileNameDevice.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameBatch = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.CFFileNameDeviceBatchDeviceName = string.Empty;
                 }
                 alarmLogSettingCDC.TimestampBatch = GetTimeStamp(alarmLogSettingDlg.cmbAddTimeStampBatch.SelectedIndex);
@@ -1210,71 +1210,71 @@ namespace WindOINV3.DialogEventHandlers
                 // Realtime
                 if (alarmLogSettingDlg.chkBoxRealTime.Checked)
                 {
-                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckRealTime = CDC.eCheckState.E_UNCHECKED;
                 }
                 if (alarmLogSettingDlg.chkBoxOccurrence.Checked)
                 {
-                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckOccurrence = CDC.eCheckState.E_UNCHECKED;
                 }
                 if (alarmLogSettingDlg.chkBoxRecovery.Checked)
                 {
-                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckRcovery = CDC.eCheckState.E_UNCHECKED;
                 }
                 if (alarmLogSettingDlg.chkBoxConfirmation.Checked)
                 {
-                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckConfirmation = CDC.eCheckState.E_UNCHECKED;
                 }
                 alarmLogSettingCDC.RealTimeFileName = alarmLogSettingDlg.txtRealTimeFileName.Text;
                 if (alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked)
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime.Text);
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime = string.Empty;
                 }
                 alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime = alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.CheckState;
                 alarmLogSettingCDC.MaximumOfFileNumberRealTime = alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value;
                 if (alarmLogSettingDlg.chkRealTimeOutput.Checked)
                 {
-                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtRealTimeOutput.Text);
                     alarmLogSettingCDC.RealTimeOutputDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtRealTimeOutput.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.CheckRealTimeOutput = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.RealTimeOutputDevice = string.Empty;
                 }
-                alarmLogSettingCDC.OutputAlarmLevelForReal = alarmLogSettingDlg.chkOutLevelR.Checked ? CDC.eCheckState.CHECK : CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.OutputAlarmLevelForReal = alarmLogSettingDlg.chkOutLevelR.Checked ? CDC.eCheckState.E_CHECKED : CDC.eCheckState.E_UNCHECKED;
                 if (alarmLogSettingDlg.chkBoxRealTimeAddDeviceData.Checked)
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.E_CHECKED;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtBoxRealTimeFileNameDevice.Text);
                     alarmLogSettingCDC.CFFileNameDeviceRealTimeDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtBoxRealTimeFileNameDevice.Text);
                 }
                 else
                 {
-                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.AddDevicetoFileNameRealTime = CDC.eCheckState.E_UNCHECKED;
                     alarmLogSettingCDC.CFFileNameDeviceRealTimeDeviceName = string.Empty;
                 }
                 alarmLogSettingCDC.TimeStampRealTime = GetTimeStamp(alarmLogSettingDlg.cmbAddTimeStampRealTime.SelectedIndex);
@@ -1321,12 +1321,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (alarmLogSettingDlg.chkprintTabBatch.Checked)
             {
-                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.E_CHECKED;
                 WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(alarmLogSettingDlg.txtTriggerDevice.Text);
                 alarmLogSettingCDC.PrintBatchDeviceName = NV3HelperFunctions.GetDeviceAddressForCDCValues(alarmLogSettingDlg.txtTriggerDevice.Text);
                 if (alarmLogSettingDlg.printVerticalradio.Checked)
                 {
-                    alarmLogSettingCDC.PaperDirection = ePaperDirection.VERTICAL;
+                    alarmLogSettingCDC.PaperDirection = ePaperDirection.E_VERTICAL;
                 }
                 else
                 {
@@ -1334,19 +1334,19 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 if (alarmLogSettingDlg.printSecondchk.Checked)
                 {
-                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.CHECK;
+                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.NO_CHECK;
+                    alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_UNCHECKED;
                 }
             }
             else
             {
-                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.NO_CHECK;
-                alarmLogSettingCDC.PrintSecond = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.PrintCheckBatch = CDC.eCheckState.E_UNCHECKED;
+                alarmLogSettingCDC.PrintSecond = CDC.eCheckState.E_UNCHECKED;
                 alarmLogSettingCDC.PrintBatchDeviceName = string.Empty;
-                alarmLogSettingCDC.PaperDirection = CDC.ePaperDirection.VERTICAL;
+                alarmLogSettingCDC.PaperDirection = CDC.ePaperDirection.E_VERTICAL;
             }
         }
 
@@ -1424,70 +1424,70 @@ namespace WindOINV3.DialogEventHandlers
             #region option
             if (alarmLogSettingDlg.chkTriggerBuzzerAlarmOccurs.Checked.Equals(true))
             {
-                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.TriggerBuzzer = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkScreenFlashingAlramOccurs.Checked.Equals(true))
             {
-                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.ScreenFlashing = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkAllAlarms.Checked.Equals(true))
             {
-                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.CheckAllAlarm = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkAlarmSpecifyLevel.Checked)
             {
-                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.CHECK;
+                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.E_CHECKED;
                 alarmLogSettingCDC.SpecifiedLevel = alarmLogSettingDlg.integerAlarmSpecifyLevel.Value;
             }
             else
             {
-                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.NO_CHECK;
+                alarmLogSettingCDC.AlarmSpecifiedLevel = eCheckState.E_UNCHECKED;
                 // When no level is specified, the level is saved as 2.
                 alarmLogSettingCDC.SpecifiedLevel = 2;
             }
             if (alarmLogSettingDlg.chkOnlyFirstAlarm.Checked.Equals(true))
             {
-                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.OnlyFirstAlarm = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkTouchEveryWhereOnScreen.Checked.Equals(true))
             {
-                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.CheckEveryWhereInScreen = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkPressCheckOrCheckAll.Checked.Equals(true))
             {
-                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.PressCheckOrAll = CDC.eCheckState.E_UNCHECKED;
             }
             if (alarmLogSettingDlg.chkAllAlarmsRecovered.Checked.Equals(true))
             {
-                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.CHECK;
+                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.NO_CHECK;
+                alarmLogSettingCDC.AllAlarmRecovered = CDC.eCheckState.E_UNCHECKED;
             }
             #endregion
         }
@@ -1609,7 +1609,7 @@ namespace WindOINV3.DialogEventHandlers
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].SubItems[3].Text = disable;
                                     this.alarmLogSettingDlg.listViewSettings.DisableRow(true);
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].Selected = false;
-                                    channelCdc.EnableStatus = eEnableStatus.DISABLE;
+                                    channelCdc.EnableStatus = eEnableStatus.E_DISABLE;
                                     channelCdc.Device = string.Empty;
                                 }
                                 else
@@ -1618,7 +1618,7 @@ namespace WindOINV3.DialogEventHandlers
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].SubItems[3].Text = enable;
                                     this.alarmLogSettingDlg.listViewSettings.DisableRow(false);
                                     this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndex].Selected = false;
-                                    channelCdc.EnableStatus = eEnableStatus.ENABLE;
+                                    channelCdc.EnableStatus = eEnableStatus.E_ENABLE;
                                     channelCdc.Device = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceValue);
                                 }
                                 this.alarmLogChannelCDC_LocalCopy[mastRowIndex] = channelCdc;
@@ -1644,8 +1644,8 @@ namespace WindOINV3.DialogEventHandlers
                                 // Each row of the block flips its own store status. Rows that
                                 // started out different stay different.
                                 AlarmLogChannelCDC channelCdc = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[mastRowIndexStore]);
-                                channelCdc.StoreStatus = channelCdc.StoreStatus == CDC.eStoreStatus.STORE ? CDC.eStoreStatus.NO_STORE : CDC.eStoreStatus.STORE;
-                                result = channelCdc.StoreStatus == CDC.eStoreStatus.STORE ? store : noStore;
+                                channelCdc.StoreStatus = channelCdc.StoreStatus == CDC.eStoreStatus.E_STORE ? CDC.eStoreStatus.E_NO_STORE : CDC.eStoreStatus.E_STORE;
+                                result = channelCdc.StoreStatus == CDC.eStoreStatus.E_STORE ? store : noStore;
                                 this.alarmLogSettingDlg.listViewSettings.Items[mastRowIndexStore].SubItems[index].Text = result;
                                 this.alarmLogChannelCDC_LocalCopy[mastRowIndexStore] = channelCdc;
                                 mastRowIndexStore++;
@@ -1666,17 +1666,17 @@ namespace WindOINV3.DialogEventHandlers
                             (NV3HelperFunctions.IsABMicro800TagName(tempDevice) && NV3HelperFunctions.JudgeABMicro800ByteType(tempDevice) &&
                             string.IsNullOrEmpty(tempDeviceAddress) && alarmLogSettingDlg.radioWord.Checked))
                             {
-                                if (cdcdata.EnableStatus == eEnableStatus.DISABLE)
+                                if (cdcdata.EnableStatus == eEnableStatus.E_DISABLE)
                                 {
                                     isEnable = false;
                                 }
                             }
                             if (isEnable)
                             {
-                                cdcdata.EnableStatus = cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE ? CDC.eEnableStatus.DISABLE : CDC.eEnableStatus.ENABLE;
-                                result = cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE ? enable : disable;
+                                cdcdata.EnableStatus = cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE ? CDC.eEnableStatus.E_DISABLE : CDC.eEnableStatus.E_ENABLE;
+                                result = cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE ? enable : disable;
                                 this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text = result;
-                                if (CDC.eEnableStatus.DISABLE == cdcdata.EnableStatus)
+                                if (CDC.eEnableStatus.E_DISABLE == cdcdata.EnableStatus)
                                 {
                                     this.alarmLogSettingDlg.listViewSettings.DisableRow(true);
                                 }
@@ -1689,7 +1689,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
                     case 4:
-                        if ((new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex])).EnableStatus == CDC.eEnableStatus.ENABLE)
+                        if ((new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex])).EnableStatus == CDC.eEnableStatus.E_ENABLE)
                         {
                             alarmLogSettingDlg.ingLevel.Location = new Point(alarmLogSettingDlg.listViewSettings.Location.X + this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Bounds.Location.X,
                                 alarmLogSettingDlg.listViewSettings.Location.Y + this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Bounds.Location.Y);
@@ -1707,10 +1707,10 @@ namespace WindOINV3.DialogEventHandlers
                     case 5:
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
-                                cdcdata.NoNcStatus = cdcdata.NoNcStatus == CDC.eNoNcStatus.NO ? CDC.eNoNcStatus.NC : CDC.eNoNcStatus.NO;
-                                result = cdcdata.NoNcStatus == CDC.eNoNcStatus.NO ? NO : NC;
+                                cdcdata.NoNcStatus = cdcdata.NoNcStatus == CDC.eNoNcStatus.E_NO_STATE ? CDC.eNoNcStatus.E_NC_STATE : CDC.eNoNcStatus.E_NO_STATE;
+                                result = cdcdata.NoNcStatus == CDC.eNoNcStatus.E_NO_STATE ? NO : NC;
                                 this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text = result;
                                 this.alarmLogChannelCDC_LocalCopy[rowIndex] = cdcdata;
                             }
@@ -1719,10 +1719,10 @@ namespace WindOINV3.DialogEventHandlers
                     case 6:
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
-                                cdcdata.LockState = cdcdata.LockState == CDC.eLockState.LOCK ? CDC.eLockState.UNLOCK : CDC.eLockState.LOCK;
-                                result = cdcdata.LockState == CDC.eLockState.LOCK ? Lock : unlock;
+                                cdcdata.LockState = cdcdata.LockState == CDC.eLockState.E_LOCK ? CDC.eLockState.E_UNLOCK : CDC.eLockState.E_LOCK;
+                                result = cdcdata.LockState == CDC.eLockState.E_LOCK ? Lock : unlock;
                                 this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index].Text = result;
                                 this.alarmLogChannelCDC_LocalCopy[rowIndex] = cdcdata;
                             }
@@ -1731,7 +1731,7 @@ namespace WindOINV3.DialogEventHandlers
                     case 7:
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
                                 this.alarmLogSettingDlg.listViewSettings.DisplayAlarmLogNumericUpDown(
                                     1, 32000, ePortNoGradual.TEXT,
@@ -1745,7 +1745,7 @@ namespace WindOINV3.DialogEventHandlers
                     case 8://message browse button
                         {
                             AlarmLogChannelCDC cdcdata = new AlarmLogChannelCDC(this.alarmLogChannelCDC_LocalCopy[rowIndex]);
-                            if (cdcdata.EnableStatus == CDC.eEnableStatus.ENABLE)
+                            if (cdcdata.EnableStatus == CDC.eEnableStatus.E_ENABLE)
                             {
                                 int selectedID = 1;
                                 if (this.alarmLogSettingDlg.listViewSettings.SelectedItems[0].SubItems[index - 1].Text == string.Empty)
@@ -1775,7 +1775,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
                     case 9:
-                        if (this.alarmLogChannelCDC_LocalCopy[rowIndex].EnableStatus == CDC.eEnableStatus.ENABLE)
+                        if (this.alarmLogChannelCDC_LocalCopy[rowIndex].EnableStatus == CDC.eEnableStatus.E_ENABLE)
                         {
                             OpenIndividualAlarmLogSettingsDialog(new int[] { rowIndex });
                         }
@@ -1805,7 +1805,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e">Event Arguments</param>
         public void storageMethod_CheckedChanged(object sender, EventArgs e)
         {
-            alarmLogSettingDlg.cmbReferenceScreen.SelectedText = CDC.eRefScreenType.NOT_USE.ToString();
+            alarmLogSettingDlg.cmbReferenceScreen.SelectedText = CDC.eRefScreenType.E_REF_NOT_USE.ToString();
         }
 
         #region private_helper_methods
@@ -1813,7 +1813,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void InitGeneralPage()
         {
-            if (alarmLogSettingCDC.StorageMethod == CDC.eStorageMethod.FIXED)
+            if (alarmLogSettingCDC.StorageMethod == CDC.eStorageMethod.E_STORAGE_FIXED)
             {
                 alarmLogSettingDlg.radioFixed.Checked = true;
             }
@@ -1827,7 +1827,7 @@ namespace WindOINV3.DialogEventHandlers
             alarmLogSettingDlg.intInputMonitoringPeriod.Value = alarmLogSettingCDC.MonitorPeriod;
 
 
-            if (alarmLogSettingCDC.CheckMonitorNoDevice == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckMonitorNoDevice == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxActiveAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxActiveAlarm, alarmLogSettingCDC.MonitorDeviceName);
@@ -1837,7 +1837,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.chkBoxActiveAlarm.Checked = false;
             }
 
-            if (alarmLogSettingCDC.CheckMonitorAccumulatedAlarms == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckMonitorAccumulatedAlarms == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxAccumulatedAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxAccumulatedAlarm, alarmLogSettingCDC.MonitorNoOfAccumulatedAlarmsDeviceName);
@@ -1846,7 +1846,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 alarmLogSettingDlg.chkBoxAccumulatedAlarm.Checked = false;
             }
-            if (alarmLogSettingCDC.CheckEraseLogDataDevice == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckEraseLogDataDevice == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxRecoveredAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxRecoveredAlarm, alarmLogSettingCDC.EraseLogDataDeviceName);
@@ -1855,7 +1855,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 alarmLogSettingDlg.chkBoxRecoveredAlarm.Checked = false;
             }
-            if (alarmLogSettingCDC.CheckAlarmStatusDevice == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckAlarmStatusDevice == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxStatusAlarm.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxStatusAlarm, alarmLogSettingCDC.AlarmStatusDeviceName);
@@ -1882,7 +1882,7 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.intInputX.MaxValue = (ProjectDB.ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen").Width) - 1;
                 alarmLogSettingDlg.intInputY.MaxValue = (ProjectDB.ConfigurationDataBase.Default.ScreeenData.QueryScreenWidthAndHeight("Base Screen").Height) - 1;
             }
-            if (alarmLogSettingCDC.CheckCallPopupScreen == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckCallPopupScreen == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkboxCallPopupScreen.Checked = true;
             }
@@ -1915,11 +1915,11 @@ namespace WindOINV3.DialogEventHandlers
         private void InitMemoryCardOutputPage()
         {
             //batch
-            if (alarmLogSettingCDC.CheckBatch == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckBatch == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxBatch.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxTriggerDevice, alarmLogSettingCDC.CFOutputDeviceAddresDeviceName);
-                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceBatch, alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceBatch);
@@ -1928,7 +1928,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceBatch.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckMaximumOfFileNumberBatch == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckMaximumOfFileNumberBatch == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkMaximumOfFileNumberBatch.Checked = true;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value = alarmLogSettingCDC.MaximumOfFileNumberBatch;
@@ -1938,8 +1938,8 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingDlg.chkMaximumOfFileNumberBatch.Checked = false;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberBatch.Value = 0;
                 }
-                alarmLogSettingDlg.chkOutLevelB.Checked = alarmLogSettingCDC.OutputAlarmLevelForBatch == CDC.eCheckState.CHECK ? true : false;
-                if (alarmLogSettingCDC.AddDevicetoFileNameBatch == CDC.eCheckState.CHECK)
+                alarmLogSettingDlg.chkOutLevelB.Checked = alarmLogSettingCDC.OutputAlarmLevelForBatch == CDC.eCheckState.E_CHECKED ? true : false;
+                if (alarmLogSettingCDC.AddDevicetoFileNameBatch == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxAddDeviceData.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxFileNameDevice, alarmLogSettingCDC.CFFileNameDeviceBatchDeviceName);
@@ -1951,10 +1951,10 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.chkBoxBatch.Checked = false;
             }
             //realtime
-            if (alarmLogSettingCDC.CheckRealTime == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckRealTime == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkBoxRealTime.Checked = true;
-                if (alarmLogSettingCDC.CheckOccurrence == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckOccurrence == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxOccurrence.Checked = true;
                 }
@@ -1962,7 +1962,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkBoxOccurrence.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckRcovery == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckRcovery == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxRecovery.Checked = true;
                 }
@@ -1970,7 +1970,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkBoxRecovery.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckConfirmation == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckConfirmation == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxConfirmation.Checked = true;
                 }
@@ -1978,7 +1978,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkBoxConfirmation.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtSpecifyFileNameByValueOfDeviceRealTime, alarmLogSettingCDC.SpecifyFileNamebyValueOfDeviceRealTime);
@@ -1987,7 +1987,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     alarmLogSettingDlg.chkSpecifyFileNameByValueOfDeviceRealTime.Checked = false;
                 }
-                if (alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckMaximumOfFileNumberRealTime == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.Checked = true;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value = alarmLogSettingCDC.MaximumOfFileNumberRealTime;
@@ -1997,13 +1997,13 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingDlg.chkMaximumOfFileNumberRealTime.Checked = false;
                     this.alarmLogSettingDlg.intInputCheckMaximumOfFileNumberRealTime.Value = 0;
                 }
-                alarmLogSettingDlg.chkOutLevelR.Checked = alarmLogSettingCDC.OutputAlarmLevelForReal == CDC.eCheckState.CHECK ? true : false;
-                if (alarmLogSettingCDC.AddDevicetoFileNameRealTime == CDC.eCheckState.CHECK)
+                alarmLogSettingDlg.chkOutLevelR.Checked = alarmLogSettingCDC.OutputAlarmLevelForReal == CDC.eCheckState.E_CHECKED ? true : false;
+                if (alarmLogSettingCDC.AddDevicetoFileNameRealTime == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkBoxRealTimeAddDeviceData.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtBoxRealTimeFileNameDevice, alarmLogSettingCDC.CFFileNameDeviceRealTimeDeviceName);
                 }
-                if (alarmLogSettingCDC.CheckRealTimeOutput == CDC.eCheckState.CHECK)
+                if (alarmLogSettingCDC.CheckRealTimeOutput == CDC.eCheckState.E_CHECKED)
                 {
                     alarmLogSettingDlg.chkRealTimeOutput.Checked = true;
                     NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtRealTimeOutput, alarmLogSettingCDC.RealTimeOutputDevice);
@@ -2027,13 +2027,13 @@ namespace WindOINV3.DialogEventHandlers
                 alarmLogSettingDlg.tabPrint.Visible = false;
                 return;
             }
-            if (CDC.eCheckState.CHECK == alarmLogSettingCDC.PrintCheckBatch)
+            if (CDC.eCheckState.E_CHECKED == alarmLogSettingCDC.PrintCheckBatch)
             {
                 alarmLogSettingDlg.chkprintTabBatch.Checked = true;
                 this.PopulatePrintTab(true);
                 NV3HelperFunctions.UpdateTextBoxValues(alarmLogSettingDlg.txtTriggerDevice, alarmLogSettingCDC.PrintBatchDeviceName);
 
-                if (alarmLogSettingCDC.PaperDirection == ePaperDirection.VERTICAL)
+                if (alarmLogSettingCDC.PaperDirection == ePaperDirection.E_VERTICAL)
                 {
                     alarmLogSettingDlg.printVerticalradio.Checked = true;
                 }
@@ -2042,7 +2042,7 @@ namespace WindOINV3.DialogEventHandlers
                     alarmLogSettingDlg.printHorizontalradio.Checked = true;
                 }
 
-                if (CDC.eCheckState.CHECK == alarmLogSettingCDC.PrintSecond)
+                if (CDC.eCheckState.E_CHECKED == alarmLogSettingCDC.PrintSecond)
                 {
                     alarmLogSettingDlg.printSecondchk.Checked = true;
                 }
@@ -2088,38 +2088,38 @@ namespace WindOINV3.DialogEventHandlers
 
         private void InitOptionPage()
         {
-            if (alarmLogSettingCDC.TriggerBuzzer == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.TriggerBuzzer == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkTriggerBuzzerAlarmOccurs.Checked = true;
             }
-            if (alarmLogSettingCDC.ScreenFlashing == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.ScreenFlashing == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkScreenFlashingAlramOccurs.Checked = true;
             }
-            if (alarmLogSettingCDC.CheckAllAlarm == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckAllAlarm == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkAllAlarms.Checked = true;
             }
 
-            if (alarmLogSettingCDC.AlarmSpecifiedLevel == eCheckState.CHECK)
+            if (alarmLogSettingCDC.AlarmSpecifiedLevel == eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkAlarmSpecifyLevel.Checked = true;
                 alarmLogSettingDlg.integerAlarmSpecifyLevel.Value = alarmLogSettingCDC.SpecifiedLevel;
             }
 
-            if (alarmLogSettingCDC.OnlyFirstAlarm == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.OnlyFirstAlarm == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkOnlyFirstAlarm.Checked = true;
             }
-            if (alarmLogSettingCDC.CheckEveryWhereInScreen == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.CheckEveryWhereInScreen == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkTouchEveryWhereOnScreen.Checked = true;
             }
-            if (alarmLogSettingCDC.PressCheckOrAll == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.PressCheckOrAll == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkPressCheckOrCheckAll.Checked = true;
             }
-            if (alarmLogSettingCDC.AllAlarmRecovered == CDC.eCheckState.CHECK)
+            if (alarmLogSettingCDC.AllAlarmRecovered == CDC.eCheckState.E_CHECKED)
             {
                 alarmLogSettingDlg.chkAllAlarmsRecovered.Checked = true;
             }
@@ -2138,7 +2138,7 @@ namespace WindOINV3.DialogEventHandlers
         private void InitChannelPage()
         {
 
-            if (eDeviceType.WORD_TYPE == alarmLogSettingCDC.DeviceType)
+            if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingCDC.DeviceType)
             {
                 alarmLogSettingDlg.radioWord.Checked = true;
                 alarmLogSettingDlg.intInputNumberofBlocks.MaxValue = 128;
@@ -2178,7 +2178,7 @@ namespace WindOINV3.DialogEventHandlers
             int currentLog = 0;
             for (int blocks = 0; blocks < alarmLogSettingCDC.MaxAlarmChannels; blocks++)
             {
-                if (eDeviceType.WORD_TYPE == alarmLogSettingCDC.DeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingCDC.DeviceType)
                 {
                     currentLog = blocks * alarmLogSettingCDC.MaxAlarmSubChannels;
                     AlarmLogChannelCDC alarmLogChannelCDC = alarmLogSettingCDC.AlarmLogChannelArray[currentLog];
@@ -2407,7 +2407,7 @@ namespace WindOINV3.DialogEventHandlers
                         AlarmLogChannelCDC alarmLogChannelCDCTmp = alarmLogChannelCDC_LocalCopy[tableIndex];
                         // Disabled channels may have no device. Every enabled channel in the used
                         // blocks must have a valid one.
-                        if (eEnableStatus.DISABLE != alarmLogChannelCDCTmp.EnableStatus)
+                        if (eEnableStatus.E_DISABLE != alarmLogChannelCDCTmp.EnableStatus)
                         {
                             if (string.IsNullOrEmpty(deviceNameList[tableIndex]))
                             {
@@ -2620,7 +2620,7 @@ namespace WindOINV3.DialogEventHandlers
                     setDisableDevice = false;
                     tableIndex = (rowIndex * alarmLogSettingCDC.MaxAlarmSubChannels) + columnIndex;
                     cdc = new AlarmLogChannelCDC(alarmLogChannelCDC_LocalCopy[tableIndex]);
-                    itemColor = cdc.EnableStatus == CDC.eEnableStatus.ENABLE ? System.Drawing.Color.Black
+                    itemColor = cdc.EnableStatus == CDC.eEnableStatus.E_ENABLE ? System.Drawing.Color.Black
                                                                      : System.Drawing.Color.Gray;
                     // The number column reads "block-sub". Blocks are 1-based and sub-channels
                     // 0-based, so index 37 shows as "3-5".
@@ -2753,7 +2753,7 @@ namespace WindOINV3.DialogEventHandlers
                         itemColor = System.Drawing.Color.Gray;
                         // This only changes what the row shows. The local copy keeps its own
                         // enable status.
-                        cdc.EnableStatus = CDC.eEnableStatus.DISABLE;
+                        cdc.EnableStatus = CDC.eEnableStatus.E_DISABLE;
                         ConfigListViewItem(row, 1, string.Empty, itemColor);
                     }
                     else
@@ -2762,11 +2762,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     #endregion
                     #region StorageMethod
-                    listData = cdc.StoreStatus == CDC.eStoreStatus.STORE ? store : noStore;
+                    listData = cdc.StoreStatus == CDC.eStoreStatus.E_STORE ? store : noStore;
                     ConfigListViewItem(row, 2, listData, itemColor);
                     #endregion
                     #region EnableStatus
-                    listData = cdc.EnableStatus == CDC.eEnableStatus.ENABLE ? enable : disable;
+                    listData = cdc.EnableStatus == CDC.eEnableStatus.E_ENABLE ? enable : disable;
                     ConfigListViewItem(row, 3, listData, itemColor);
                     #endregion
                     #region AlarmLevel
@@ -2774,11 +2774,11 @@ namespace WindOINV3.DialogEventHandlers
                     ConfigListViewItem(row, 4, listData, itemColor);
                     #endregion
                     #region NONC status
-                    listData = cdc.NoNcStatus == CDC.eNoNcStatus.NC ? NC : NO;
+                    listData = cdc.NoNcStatus == CDC.eNoNcStatus.E_NC_STATE ? NC : NO;
                     ConfigListViewItem(row, 5, listData, itemColor);
                     #endregion
                     #region Lock status
-                    listData = cdc.LockState == CDC.eLockState.LOCK ? Lock : unlock;
+                    listData = cdc.LockState == CDC.eLockState.E_LOCK ? Lock : unlock;
                     ConfigListViewItem(row, 6, listData, itemColor);
                     #endregion
                     #region TextID
@@ -2905,7 +2905,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             alarmLogChannelCDC.RefScreenType = GetRefScreenType(alarmLogSettingDlg.cmbReferenceScreen.SelectedIndex);
             alarmLogChannelCDC.ScreenMode = ScreenMode.EDIT;
-            alarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.BIT_TYPE : eDeviceType.WORD_TYPE;
+            alarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
             AlarmLogIndividualSettingsDialogHandler alarmLogIndividualSettingsDialog =
                 new AlarmLogIndividualSettingsDialogHandler(alarmLogChannelCDC, device);
             if (DialogResult.OK == alarmLogIndividualSettingsDialog.IndividualSettingsAlarmLogDialog.DialogResult)
@@ -3015,11 +3015,11 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         if (-1 != _alarmLogChannelCDC.ReferenceScreenNo)
                         {
-                            if (_alarmLogChannelCDC.RefScreenType != eRefScreenType.NOT_USE)
+                            if (_alarmLogChannelCDC.RefScreenType != eRefScreenType.E_REF_NOT_USE)
                             {
                                 tCDC.ReferenceScreenNo = _alarmLogChannelCDC.ReferenceScreenNo;
                             }
-                            else if (_alarmLogChannelCDC.RefScreenType == eRefScreenType.NOT_USE)
+                            else if (_alarmLogChannelCDC.RefScreenType == eRefScreenType.E_REF_NOT_USE)
                             {
                                 tCDC.ReferenceScreenNo = 0;
                             }
@@ -3036,7 +3036,7 @@ namespace WindOINV3.DialogEventHandlers
                             if (alarmLogSettingDlg.radioWord.Checked && j >= 8)
                             {
                                 tCDC.Device = string.Empty;
-                                tCDC.EnableStatus = eEnableStatus.DISABLE;
+                                tCDC.EnableStatus = eEnableStatus.E_DISABLE;
                             }
                             else if (alarmLogSettingDlg.radioBit.Checked && j == _alarmLogChannelCDC.ChannelNo && rows.Count() == 1)
                             {
@@ -3169,7 +3169,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (selectedIndex)
             {
                 case 0:
-                    r = eRefScreenType.NOT_USE;
+                    r = eRefScreenType.E_REF_NOT_USE;
                     break;
                 case 1:
                     r = eRefScreenType.SCREEN;

@@ -100,14 +100,14 @@ namespace WindOINV3.DialogEventHandlers
         }
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PICTURE_PROPERTY_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PicturePropertyDialog;
             picturePropertyDialog = DialogFactory.Default.CreateDialog() as PicturePropertyDialog;
             ResourceManagement.MultiLanguage.Default.UpdateStrings(picturePropertyDialog);
             // Events are wired before the initial values are set, so setting chkBlink and
             // frontLayer below also runs their handlers and keeps the local copy in step.
             SubscribeEvents();
             SetProperRanges();
-            if (pDBitmapCDC_LocalCopy.CheckBlink == eCheckState.CHECK)
+            if (pDBitmapCDC_LocalCopy.CheckBlink == eCheckState.E_CHECKED)
             {
                 picturePropertyDialog.chkBlink.Checked = true;
 
@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 picturePropertyDialog.chkBlink.Checked = false;
             }
-            picturePropertyDialog.frontLayer.Checked = (layerOrder == LayerOrderFrontBack.FRONT) ? true : false;
+            picturePropertyDialog.frontLayer.Checked = (layerOrder == LayerOrderFrontBack.FRONT_LAYER) ? true : false;
             // Modal call; the constructor does not return until the dialog closes.
             this.picturePropertyDialog.ShowDialog();
 
@@ -241,7 +241,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Blink state is written to the local copy at once and applied to the component only
             // through SetDialogInformation.
-            pDBitmapCDC_LocalCopy.CheckBlink = picturePropertyDialog.chkBlink.Checked == true ? eCheckState.CHECK : eCheckState.UNCHECK;
+            pDBitmapCDC_LocalCopy.CheckBlink = picturePropertyDialog.chkBlink.Checked == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
         }
         private void btnOK_Click(object sender, EventArgs e)
@@ -271,9 +271,9 @@ namespace WindOINV3.DialogEventHandlers
         private void frontLayer_CheckChanged(object sender, System.EventArgs e)
         {
             if (picturePropertyDialog.frontLayer.Checked)
-                layerOrder = LayerOrderFrontBack.FRONT;
+                layerOrder = LayerOrderFrontBack.FRONT_LAYER;
             else
-                layerOrder = LayerOrderFrontBack.BACK;
+                layerOrder = LayerOrderFrontBack.BACK_LAYER;
         }
         #endregion
 

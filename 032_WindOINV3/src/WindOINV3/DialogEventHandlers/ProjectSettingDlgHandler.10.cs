@@ -249,21 +249,21 @@ namespace WindOINV3.DialogEventHandlers
             objLocalEthernetInterface.IpAddress = 0;
             objLocalEthernetInterface.SubnetMask = 0;
             objLocalEthernetInterface.DefaultGateway = 0;
-            objLocalEthernetInterface.IsUseLineGateWay = eCheckState.ON;
+            objLocalEthernetInterface.IsUseLineGateWay = eCheckState.E_CHECKED;
             // Default maintenance port 2537 and web port 80 apply when the project holds no
             // Ethernet setting.
             objLocalEthernetInterface.MaintenancePortNumber = 2537;
-            objLocalEthernetInterface.ForbidMaintenanceCommunication = eCheckState.OFF;
-            objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.OFF;
-            objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.ON;
+            objLocalEthernetInterface.ForbidMaintenanceCommunication = eCheckState.E_UNCHECKED;
+            objLocalEthernetInterface.ForbidWebServerFunctionCommunication = eCheckState.E_UNCHECKED;
+            objLocalEthernetInterface.CustomWebServerFunctionCommunication = eCheckState.E_CHECKED;
             objLocalEthernetInterface.DefaultShowingPageName = "top.html";
             objLocalEthernetInterface.RemoteControlAndMonitor = false;
             objLocalEthernetInterface.RemoteMonitorOnly = false;
             objLocalEthernetInterface.Disable = true;
             objLocalEthernetInterface.PortNo = 80;
             objLocalEthernetInterface.ProcessingInterval = CurrentOITypeHelper.Instance.CurrentOIType.GetEthernetProcessingInterval();
-            objLocalEthernetInterface.DHCPSetting = eDHCPSetting.AUTO;
-            objLocalEthernetInterface.DNSServerDHCP = eDHCPSetting.AUTO;
+            objLocalEthernetInterface.DHCPSetting = eDHCPSetting.E_AUTO;
+            objLocalEthernetInterface.DNSServerDHCP = eDHCPSetting.E_AUTO;
             objLocalEthernetInterface.ConnectSpeed = 0;
             int projectDBEthIFIndex = Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.INTERFACE_5);
             // Reads the stored Ethernet settings only when the interface is found and its index is

@@ -178,7 +178,7 @@ namespace WindOINV3.DialogEventHandlers
 						tempCommunicationDriverCDCList[index].MinSlaveNo = minNo;
 						tempCommunicationDriverCDCList[index].MaxSlaveNo = maxNo;
 						projectSettingDialog.ipNoMonitoredStation.MinValue = 1;
-                        if (tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.BOTH_UNCHECKED)
+                        if (tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.E_UNCHECKED)
 						{
 							// With both continue checks cleared, all slave numbers in range are
 							// counted; for example minimum 1 and maximum 32 give 32 devices.
@@ -478,7 +478,7 @@ namespace WindOINV3.DialogEventHandlers
                                 IDevice oldDevice = oldDoc.Devices[key];
                                 IDevice newDevice = new Device();
                                 CopyDeviceProperty(oldDevice as Device, newDevice as Device);
-                                newDevice.CrossRefList = new List<CrossReference>();
+                                newDevice.CrossRefList = new List<TCE.ICore.Data.CrossReference>();
                                 oldDevice.CrossRefList.ForEach(newDevice.CrossRefList.Add);
                                 newDevice.Key = strOutKey.Replace(" ", string.Empty);
                                 newDevice.AllocationNo = allocationNumber;

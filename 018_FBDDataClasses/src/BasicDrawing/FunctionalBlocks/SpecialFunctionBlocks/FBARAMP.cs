@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using FBCommonInterfaces;
 using CommonInterfaces;
-using Globals.ResourceManagement;
-using Globals.Interfaces;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
@@ -14,8 +12,6 @@ using WindLDR.CommonInterfaces.BinaryCodeGenerator;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals;
-using CommonClasses.AdditionalDetails;
-using MessageHandler;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 {
@@ -39,7 +35,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             : base(startPos, fbInfo)
         {
             InitSecondryOperandList(3);
-            BlockType = (int)EnumBlockType.ARAMP;
+            BlockType = (int)BlockTypeName.ARAMP;
             foreach (IFBConnector connector in InputConnectors)
             {
                 connector.IsInversionPossible = true;
@@ -479,13 +475,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.BINARY;
+                    return EnumDataTypes.Word;
                 case 1:
-                    return EnumDataTypes.BINARY;
+                    return EnumDataTypes.Word;
                 case 2:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
             }
         }
         /// <summary>

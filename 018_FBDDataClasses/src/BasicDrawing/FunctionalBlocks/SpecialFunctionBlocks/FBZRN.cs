@@ -1,9 +1,5 @@
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using FBDDataClasses.Communication;
-using FBDDataClasses.Communication.Encoding;
-using FBDDataClasses.Helper;
-using FBDDataClasses.Helper.KeywordHelpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,17 +7,14 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using FBDValidation;
-using FBDValidation.ValidationObject;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using System.Security.Cryptography;
 using WindLDR.CommonInterfaces.TagManager;
 
-using static WindLDR.Globals.Constants.ErrorWarningMessages;
 
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals;
-using static WindLDR.Globals.Constants.GeneralManager;
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 {
     /// <summary>
@@ -210,7 +203,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             {
                 baTempBinaryData = new byte[2];
 
-                UInt32 _operandType = WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(this.GetOperandStruct(i).AllocationNumber);
+                UInt32 _operandType = (UInt32)WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(this.GetOperandStruct(i).AllocationNumber);
                 ProcessAllocationNumber(GetOperandStruct(i), 0, -1, ref baTempBinaryData);
                 baBinaryData[index] = baTempBinaryData[0];
                 index++;
@@ -473,11 +466,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             switch ((int)operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DEVICE_BZBIT;
+                    return EnumDataTypes.Word;
                 case 1:
-                    return EnumDataTypes.ANY32;
+                    return EnumDataTypes.Double;
             }
-            return EnumDataTypes.DATA_TYPE_UNSET;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

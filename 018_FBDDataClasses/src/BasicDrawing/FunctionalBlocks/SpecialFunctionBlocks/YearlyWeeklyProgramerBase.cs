@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using FBCommonInterfaces;
 using CommonInterfaces;
-using Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using FBD.CommonEnumerations;
-using ValidationIDs;
 using WindLDR.DataClasses.PLCs;
-using ErrorManagementIDs;
-using MessageHandler;
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.PLCs.SpecificPLCs;
 using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
@@ -55,7 +50,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             // position, so their order must not change.
             secondryOperandList.Clear();
             secondryOperandList.Add(new OperandStruct());
-            secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.K, false, "1"));
+            secondryOperandList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, "1"));
             foreach (IFBConnector connector in InputConnectors)
             {
                 connector.IsInversionPossible = true;
@@ -338,7 +333,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         {
             switch (fbType)
             {
-                case FBType.YEARLYTIMER:
+                case FBType.YEARTIMER:
                     {
                         if (this.fbElementConfiguration as YearlyTimerConfiguration == null)
                         {
@@ -348,7 +343,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                         break;
                     }
 
-                case FBType.WEEKLYTIMER:
+                case FBType.WEEKTIMER:
                     {
                         WeeklyTimerConfiguration weeklytimerconfig = this.fbElementConfiguration as WeeklyTimerConfiguration;
                         if (weeklytimerconfig != null)
