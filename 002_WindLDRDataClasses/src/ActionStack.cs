@@ -2,6 +2,7 @@ namespace WindLDR.DataClasses
 {
     #region Using Directives
 
+    using WindLDR.Globals.Constants;
     using System.Drawing;
 
     using WindLDR.CommonInterfaces.RungManagement;
@@ -163,7 +164,7 @@ namespace WindLDR.DataClasses
 
                             // When no element can be made, or it reports NoItem, the generic text
                             // without a name is used instead of the formatted one.
-                            if (null != element && RungElementType.NoItem != element.GetCoilType())
+                            if (null != element && CoilTypes.Blank != element.GetCoilType())
                             {
                                 description = resourceManager.GetMLString("IDS_ADDCOIL_1");
                                 // The resource text is used as a format string with the symbol

@@ -20,6 +20,7 @@ using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.TwoInputElements;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses
 {
@@ -126,12 +127,12 @@ namespace WindLDR.DataClasses
             for (int rungElementIndex = 1; rungElementIndex < rungElementList.Count; rungElementIndex++)
             {
                 IRungElement rungElement = rungElementList[rungElementIndex];
-                if (rungElement.GetCoilType() == EnumConstants.LEFT_POWER_RAIL
-                    || rungElement.GetCoilType() == EnumConstants.RIGHT_POWER_RAIL
-                    || rungElement.GetCoilType() == EnumConstants.BOOKMARK)
+                if (rungElement.GetCoilType() == CoilTypes.LeftPowerRail
+                    || rungElement.GetCoilType() == CoilTypes.RightPowerRail
+                    || rungElement.GetCoilType() == CoilTypes.Bookmark)
                     continue;
 
-                if (rungElement.GetCoilType() == EnumConstants.VERTICAL_LINE) // vertical lines
+                if (rungElement.GetCoilType() == CoilTypes.VerticalLine) // vertical lines
                 {
                     // Vertical lines in the right rail's column are exempt. Any other vertical
                     // line needs a branch point at its top and something connected at its bottom.
@@ -248,7 +249,7 @@ namespace WindLDR.DataClasses
             for (int i = 1; i < rungElementList.Count; i++)
             {
                 IRungElement rungElement = rungElementList[i];
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && location == rungElement.GetStartPosition(0))
                     return rungElement;
             }
@@ -261,10 +262,10 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = rungElementList[i];
                 int coilType = rungElement.GetCoilType();
-                if (EnumConstants.VERTICAL_LINE != coilType
-                    && EnumConstants.LEFT_POWER_RAIL != coilType
-                    && EnumConstants.RIGHT_POWER_RAIL != coilType
-                    && EnumConstants.BOOKMARK != coilType
+                if (CoilTypes.VerticalLine != coilType
+                    && CoilTypes.LeftPowerRail != coilType
+                    && CoilTypes.RightPowerRail != coilType
+                    && CoilTypes.Bookmark != coilType
                     && location == rungElement.GetStartPosition(0))
                     return rungElement;
             }
@@ -280,20 +281,20 @@ namespace WindLDR.DataClasses
                 IRungElement rungElement = rungElementList[j];
                 switch (rungElement.GetCoilType())
                 {
-                    case EnumConstants.VERTICAL_LINE:
+                    case CoilTypes.VerticalLine:
                         if ((rungElement.GetStartPosition(0).Y <= line && line < rungElement.GetEndPosition(0).Y))
                         {
                             return false;
                         }
                         break;
-                    case EnumConstants.COUNTER_ADDITION:
-                    case EnumConstants.SHIFT_REGISTER:
-                    case EnumConstants.REVERSE_SHIFT_REGISTER:
-                    case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION:
-                    case EnumConstants.COUNTER_UP_DOWN_ADDITION:
-                    case EnumConstants.COUNTER_ADDITION_DOUBLEWORD:
-                    case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION_DOUBLEWORD:
-                    case EnumConstants.COUNTER_UP_DOWN_ADDITION_DOUBLEWORD:
+                    case CoilTypes.CounterAdding:
+                    case CoilTypes.ShiftRegisterForward:
+                    case CoilTypes.ShiftRegisterReverse:
+                    case CoilTypes.CounterDualPulse:
+                    case CoilTypes.CounterUpDown:
+                    case CoilTypes.CounterAddingDoubleWord:
+                    case CoilTypes.CounterDualPulseDoubleWord:
+                    case CoilTypes.CounterUpDownDoubleWord:
                         if ((rungElement.GetStartPosition(0).Y <= line
                                 && line < rungElement.GetStartPosition(rungElement.GetNoOfInputPositions() - 1).Y))
                         {
@@ -318,13 +319,13 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.BOOKMARK == rungElement.GetCoilType())
+                if (CoilTypes.Bookmark == rungElement.GetCoilType())
                     continue;
                 // The scan stops at the first element starting below location, which relies on the
                 // list being sorted by row.
                 if (rungElement.GetStartPosition(0).Y > location.Y) //vertical is the last element on the rung
                     return -1;
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     if (rungElement.GetEndPosition(0).X != location.X)
                         continue;
@@ -346,7 +347,7 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.BOOKMARK == rungElement.GetCoilType())
+                if (CoilTypes.Bookmark == rungElement.GetCoilType())
                     continue;
                 for (int inputIndex = 0; inputIndex < rungElement.GetNoOfInputPositions(); inputIndex++)
                 {
@@ -368,12 +369,12 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.BOOKMARK == rungElement.GetCoilType())
+                if (CoilTypes.Bookmark == rungElement.GetCoilType())
                     continue;
                 if (rungElement.GetStartPosition(0).Y > location.Y) //line is the last element on the rung
                     return -1;
 
-                if (EnumConstants.VERTICAL_LINE != rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine != rungElement.GetCoilType())
                 {
                     for (int inputIndex = 0; inputIndex < rungElement.GetNoOfInputPositions(); inputIndex++) //multi cell units
                     {
@@ -398,14 +399,14 @@ namespace WindLDR.DataClasses
                 IRungElement rungElement = rungElementList[index];
                 int rungElementCoilType = rungElement.GetCoilType();
 
-                if (EnumConstants.BOOKMARK == rungElementCoilType)
+                if (CoilTypes.Bookmark == rungElementCoilType)
                     continue;
 
                 //line is the last element on the rung
                 if (rungElement.GetStartPosition(0).Y > location.Y)
                     return -1;
 
-                if (EnumConstants.VERTICAL_LINE != rungElementCoilType
+                if (CoilTypes.VerticalLine != rungElementCoilType
                     && rungElement.GetEndPosition(0) == location)
                     return index;
             }
@@ -418,9 +419,9 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.BOOKMARK == rungElement.GetCoilType())
+                if (CoilTypes.Bookmark == rungElement.GetCoilType())
                     continue;
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && rungElement.GetStartPosition(0) == location)
                     return index;
                 if (rungElement.GetStartPosition(0).Y > location.Y) //vertical is the last element on the rung
@@ -434,7 +435,7 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.HORIZONTAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.HorizontalLine == rungElement.GetCoilType())
                 {
                     if (rungElement.GetStartPosition(0).Y == location.Y)
                         return -1;
@@ -466,7 +467,7 @@ namespace WindLDR.DataClasses
                 for (rungElementIndex = 0; rungElementIndex < rungElementList.Count; rungElementIndex++)
                 {
                     IRungElement rungElement = rungElementList[rungElementIndex];
-                    if (EnumConstants.HORIZONTAL_LINE != rungElement.GetCoilType()
+                    if (CoilTypes.HorizontalLine != rungElement.GetCoilType()
                         && rungElement.GetStartPosition(0).X <= i
                         && i < rungElement.GetEndPosition(0).X)
                         break;
@@ -479,7 +480,7 @@ namespace WindLDR.DataClasses
                     for (; rungElementIndex < rungElementList.Count; rungElementIndex++)
                     {
                         IRungElement rungElement = rungElementList[rungElementIndex];
-                        if (EnumConstants.HORIZONTAL_LINE == rungElement.GetCoilType()
+                        if (CoilTypes.HorizontalLine == rungElement.GetCoilType()
                             && rungElement.GetStartPosition(0).X <= i
                             && i < rungElement.GetEndPosition(0).X)
                         {
@@ -575,7 +576,7 @@ namespace WindLDR.DataClasses
                 if (j >= 0 && j < rungElementList.Count)
                 {
                     IRungElement rungElement = rungElementList[j];
-                    if (rungElement.GetCoilType() == EnumConstants.HORIZONTAL_LINE)
+                    if (rungElement.GetCoilType() == CoilTypes.HorizontalLine)
                         return j;
                 }
             }
@@ -642,7 +643,7 @@ namespace WindLDR.DataClasses
         {
             for (int i = 1; i < rungElementList.Count; i++)
             {
-                if (rungElementList[i].GetCoilType() == EnumConstants.RIGHT_POWER_RAIL)
+                if (rungElementList[i].GetCoilType() == CoilTypes.RightPowerRail)
                     return i;
             }
             //not found so create a default instance.
@@ -651,7 +652,7 @@ namespace WindLDR.DataClasses
             AddElement(rightPowerRail);
             for (int i = 1; i < rungElementList.Count; i++)
             {
-                if (rungElementList[i].GetCoilType() == EnumConstants.RIGHT_POWER_RAIL)
+                if (rungElementList[i].GetCoilType() == CoilTypes.RightPowerRail)
                     return i;
             }
             // This should never be reached.
@@ -671,10 +672,10 @@ namespace WindLDR.DataClasses
                 IRungElement rungElement = rungElementList[index];
 
                 int coilType = rungElement.GetCoilType();
-                if (coilType == EnumConstants.LEFT_POWER_RAIL
-                    || coilType == EnumConstants.RIGHT_POWER_RAIL
-                    || coilType == EnumConstants.VERTICAL_LINE
-                    || coilType == EnumConstants.BOOKMARK)
+                if (coilType == CoilTypes.LeftPowerRail
+                    || coilType == CoilTypes.RightPowerRail
+                    || coilType == CoilTypes.VerticalLine
+                    || coilType == CoilTypes.Bookmark)
                     continue;
 
                 // 1st input
@@ -710,9 +711,9 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < GetRungElementCount(); index++)
             {
                 int coilType = rungElementList[index].GetCoilType();
-                if (EnumConstants.LEFT_POWER_RAIL != coilType
-                    && EnumConstants.BOOKMARK != coilType
-                    && EnumConstants.RIGHT_POWER_RAIL != coilType)
+                if (CoilTypes.LeftPowerRail != coilType
+                    && CoilTypes.Bookmark != coilType
+                    && CoilTypes.RightPowerRail != coilType)
                     return false;
             }
             return true;
@@ -1182,21 +1183,21 @@ namespace WindLDR.DataClasses
 
                         switch (rungElementOriginal.GetCoilType())
                         {
-                            case EnumConstants.BOOKMARK:
+                            case CoilTypes.Bookmark:
                                 continue;
-                            case EnumConstants.VERTICAL_LINE:
+                            case CoilTypes.VerticalLine:
                                 if (lineOriginal.Y <= i
                                     && i < rungElementOriginal.GetEndPosition(0).Y)
                                     isOutput = false;
                                 break;
-                            case EnumConstants.COUNTER_ADDITION:
-                            case EnumConstants.SHIFT_REGISTER:
-                            case EnumConstants.REVERSE_SHIFT_REGISTER:
-                            case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION:
-                            case EnumConstants.COUNTER_UP_DOWN_ADDITION:
-                            case EnumConstants.COUNTER_ADDITION_DOUBLEWORD:
-                            case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION_DOUBLEWORD:
-                            case EnumConstants.COUNTER_UP_DOWN_ADDITION_DOUBLEWORD:
+                            case CoilTypes.CounterAdding:
+                            case CoilTypes.ShiftRegisterForward:
+                            case CoilTypes.ShiftRegisterReverse:
+                            case CoilTypes.CounterDualPulse:
+                            case CoilTypes.CounterUpDown:
+                            case CoilTypes.CounterAddingDoubleWord:
+                            case CoilTypes.CounterDualPulseDoubleWord:
+                            case CoilTypes.CounterUpDownDoubleWord:
                                 if (lineOriginal.Y <= i
                                     && i < rungElementOriginal.GetStartPosition(
                                         rungElementOriginal.GetNoOfInputPositions() - 1).Y)
@@ -1287,7 +1288,7 @@ namespace WindLDR.DataClasses
                 for (rungElementIndex = 0; rungElementIndex < rungElementList.Count; rungElementIndex++)
                 {
                     IRungElement rungElement = rungElementList[rungElementIndex];
-                    if (EnumConstants.HORIZONTAL_LINE != rungElement.GetCoilType()
+                    if (CoilTypes.HorizontalLine != rungElement.GetCoilType()
                         && rungElement.GetStartPosition(0).X <= position
                         && position < rungElement.GetEndPosition(0).X)
                         break;
@@ -1311,7 +1312,7 @@ namespace WindLDR.DataClasses
                             // Horizontal lines entirely inside the run are dropped. Vertical lines
                             // inside the run collapse onto its first column so the branches they
                             // join still meet.
-                            if (EnumConstants.HORIZONTAL_LINE == coilType
+                            if (CoilTypes.HorizontalLine == coilType
                                 && start <= startPoint.X
                                 && rungElement.GetEndPosition(0).X <= position + 1)
                             {
@@ -1323,7 +1324,7 @@ namespace WindLDR.DataClasses
                                 rungElement.SetStartPosition(0, new Point(startPoint.X - columns + 2,
                                                                             startPoint.Y));
                             }
-                            else if (EnumConstants.VERTICAL_LINE == coilType
+                            else if (CoilTypes.VerticalLine == coilType
                                         && start <= startPoint.X
                                         && startPoint.X <= position)
                                 rungElement.SetStartPosition(0, new Point(start, startPoint.Y));
@@ -1358,7 +1359,7 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.HORIZONTAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.HorizontalLine == rungElement.GetCoilType())
                 {
                     int width = rungElement.GetEndPosition(0).X
                                     - rungElement.GetStartPosition(0).X;
@@ -1400,8 +1401,8 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = rungToAppend.GetRungElement(index);
 
-                if (EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType()
-                    || EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElement.GetCoilType()
+                    || CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     rungToAppend.RungElementList.RemoveAt(index);
                     continue;
@@ -1835,9 +1836,9 @@ namespace WindLDR.DataClasses
 
                 int coilType = rungElement.GetCoilType();
 
-                if (EnumConstants.RIGHT_POWER_RAIL == coilType
-                    || EnumConstants.VERTICAL_LINE == coilType
-                    || EnumConstants.BOOKMARK == coilType)
+                if (CoilTypes.RightPowerRail == coilType
+                    || CoilTypes.VerticalLine == coilType
+                    || CoilTypes.Bookmark == coilType)
                     continue;
 
                 // 1st input
@@ -1868,9 +1869,9 @@ namespace WindLDR.DataClasses
             {
                 switch (rungElementList[index].GetCoilType())
                 {
-                    case EnumConstants.VERTICAL_LINE:
-                    case EnumConstants.RIGHT_POWER_RAIL:
-                    case EnumConstants.BOOKMARK:
+                    case CoilTypes.VerticalLine:
+                    case CoilTypes.RightPowerRail:
+                    case CoilTypes.Bookmark:
                         continue;
                 }
                 if (rungElementList[index].GetStartPosition(0) == position)
@@ -1890,7 +1891,7 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && rungElement.GetStartPosition(0) == position)
                 {
                     if (undoStack != null)
@@ -1915,7 +1916,7 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && rungElement.GetStartPosition(0) == position)
                 {
                     rungElementList.RemoveAt(index);
@@ -1951,7 +1952,7 @@ namespace WindLDR.DataClasses
         {
             IRungElement tempCell = null;
 
-            if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+            if (CoilTypes.VerticalLine == rungElement.GetCoilType())
             {
                 tempCell = GetVerticalLineAt(rungElement.GetStartPosition(0));
                 if (tempCell != null)
@@ -2008,7 +2009,7 @@ namespace WindLDR.DataClasses
 
             // A vertical line on column 0 is never added, but it can still grow the line count to
             // its end row + 1.
-            if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType()) //vertical line
+            if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType()) //vertical line
             {
                 if (rungElementToAdd.GetStartPosition(0).X == 0)
                 {
@@ -2029,7 +2030,7 @@ namespace WindLDR.DataClasses
                 // Multi-input elements and vertical lines need rows down to EndPosition.Y plus
                 // their height.
                 if (rungElementToAdd.GetNoOfInputPositions() > 1
-                    || rungElementToAdd.GetCoilType() == EnumConstants.VERTICAL_LINE)
+                    || rungElementToAdd.GetCoilType() == CoilTypes.VerticalLine)
                 {
                     if ((rungElementToAdd.EndPosition.Y
                                 + rungElementToAdd.GetRungElementSize().Height) > GetLadderLines())
@@ -2062,7 +2063,7 @@ namespace WindLDR.DataClasses
                     return DeleteNonVerticalLineAtPosition(currentStartPosition);
                 }
             }
-            if (EnumConstants.VERTICAL_LINE == coilType)
+            if (CoilTypes.VerticalLine == coilType)
             {
                 rungElement = GetVerticalLineAt(currentStartPosition);
                 if (rungElement != null)
@@ -2081,9 +2082,9 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 int coilType = rungElementList[index].GetCoilType();
-                if (coilType != EnumConstants.LEFT_POWER_RAIL
-                    && coilType != EnumConstants.RIGHT_POWER_RAIL
-                    && coilType != EnumConstants.BOOKMARK)
+                if (coilType != CoilTypes.LeftPowerRail
+                    && coilType != CoilTypes.RightPowerRail
+                    && coilType != CoilTypes.Bookmark)
                     return false;
             }
             return true;
@@ -2116,13 +2117,13 @@ namespace WindLDR.DataClasses
                     maximumLine = rungElement.GetEndPosition(0).Y;
 
                 // The rails grow by one row.
-                if (EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType()
-                    || EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.RightPowerRail == rungElement.GetCoilType()
+                    || CoilTypes.LeftPowerRail == rungElement.GetCoilType())
                 {
                     rungElement.EndPosition = new Point(rungElement.GetEndPosition(0).X,
                         rungElement.GetEndPosition(0).Y + 1);
                 }
-                else if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                else if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     // A vertical line ending exactly on the inserted row gets a unit vertical line
                     // below it in the same column, because the row it joined has moved down.
@@ -2187,17 +2188,17 @@ namespace WindLDR.DataClasses
                 IRungElement rungElement = rungElementList[index];
 
                 if (rungElement.GetCoilType()
-                     == EnumConstants.BOOKMARK)
+                     == CoilTypes.Bookmark)
                     continue;
 
                 // Add the riting vertical block, which is after the input vertical block .
                 if (rungElement.GetStartPosition(0).X >= currentStartPosition.X
                     && (rungElement.GetStartPosition(0).X != currentStartPosition.X
-                        || (rungElement.GetCoilType() != EnumConstants.VERTICAL_LINE)))
+                        || (rungElement.GetCoilType() != CoilTypes.VerticalLine)))
                 {
                     // Where something ended on the rail's column, a unit horizontal line fills the
                     // inserted cell so it still reaches the moved rail.
-                    if (EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                    if (CoilTypes.RightPowerRail == rungElement.GetCoilType())
                     {
                         if (currentStartPosition.X == rungElement.GetStartPosition(0).X)
                         {
@@ -2213,7 +2214,7 @@ namespace WindLDR.DataClasses
                         }
                     }
                     else if (rungElement.GetStartPosition(0).X == currentStartPosition.X
-                             && EnumConstants.VERTICAL_LINE != rungElement.GetCoilType())
+                             && CoilTypes.VerticalLine != rungElement.GetCoilType())
                     {
                         // An element starting in the inserted column leaves a gap at each input
                         // cell, which gets a unit horizontal line.
@@ -2273,19 +2274,19 @@ namespace WindLDR.DataClasses
             int maximumLine = 0;
             IRungElement rungElement = rungElementList[0];
 
-            if (EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType())
+            if (CoilTypes.LeftPowerRail == rungElement.GetCoilType())
                 maximumLine = Math.Max(1, rungElement.GetEndPosition(0).Y - 1);
 
             for (int index = rungElementList.Count - 1; index > 0; index--)
             {
                 rungElement = rungElementList[index];
-                if (EnumConstants.LEFT_POWER_RAIL != rungElement.GetCoilType()
-                    && EnumConstants.RIGHT_POWER_RAIL != rungElement.GetCoilType())
+                if (CoilTypes.LeftPowerRail != rungElement.GetCoilType()
+                    && CoilTypes.RightPowerRail != rungElement.GetCoilType())
                 {
                     // Non-vertical elements starting on the row are removed. Vertical lines are
                     // removed only when they end on the row, except on row 0, where those starting
                     // on it are removed.
-                    if (EnumConstants.VERTICAL_LINE != rungElement.GetCoilType()
+                    if (CoilTypes.VerticalLine != rungElement.GetCoilType()
                             || currentStartPostion.Y == 0)
                     {
                         if (rungElement.GetStartPosition(0).Y == currentStartPostion.Y)
@@ -2293,7 +2294,7 @@ namespace WindLDR.DataClasses
                             rungElementList.RemoveAt(index);
                         }
                     }
-                    else if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                    else if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                     {
                         if (rungElement.GetEndPosition(0).Y == currentStartPostion.Y)
                         {
@@ -2306,8 +2307,8 @@ namespace WindLDR.DataClasses
             for (int index = 1; index < rungElementList.Count; index++)
             {
                 rungElement = rungElementList[index];
-                if (EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType()
-                        || EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElement.GetCoilType()
+                        || CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     if (rungElement.GetEndPosition(0).Y > maximumLineFound)
                         maximumLineFound = rungElement.GetEndPosition(0).Y - 2;
@@ -2343,7 +2344,7 @@ namespace WindLDR.DataClasses
             }
             rungElement = rungElementList[0];
 
-            if (EnumConstants.LEFT_POWER_RAIL != rungElement.GetCoilType())
+            if (CoilTypes.LeftPowerRail != rungElement.GetCoilType())
                 maximumLine = maximumLineFound + 1;
 
             int rungSize = GetRungSize().Height;
@@ -2367,12 +2368,12 @@ namespace WindLDR.DataClasses
             for (t = rungElementList.Count - 1; t > 0; --t)
             {
                 IRungElement rungElement = rungElementList[t];
-                if (rungElement.GetCoilType() == EnumConstants.BOOKMARK)
+                if (rungElement.GetCoilType() == CoilTypes.Bookmark)
                     continue;
                 if ((rungElement.GetStartPosition(0).X <= currentStartPostion.X)
                   && (currentStartPostion.X < rungElement.GetEndPosition(0).X))
                 {
-                    if (EnumConstants.VERTICAL_LINE != rungElement.GetCoilType())
+                    if (CoilTypes.VerticalLine != rungElement.GetCoilType())
                         rungElementList.RemoveAt(t);
                 }
             }
@@ -2380,15 +2381,15 @@ namespace WindLDR.DataClasses
             for (t = 0; t < rungElementList.Count; t++)
             {
                 IRungElement rungElement = rungElementList[t];
-                if (EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElement.GetCoilType())
                     continue;
                 else if (rungElement.GetStartPosition(0).X >= currentStartPostion.X)
                 {
                     // Vertical lines and bookmarks in the deleted column itself stay where they
                     // are.
                     if (rungElement.GetStartPosition(0).X != currentStartPostion.X
-                        || (EnumConstants.VERTICAL_LINE != rungElement.GetCoilType()
-                                && EnumConstants.BOOKMARK != rungElement.GetCoilType()))
+                        || (CoilTypes.VerticalLine != rungElement.GetCoilType()
+                                && CoilTypes.Bookmark != rungElement.GetCoilType()))
                     {
                         //go up within the lines positions
                         Point endPoint = rungElement.GetEndPosition(0);
@@ -2406,7 +2407,7 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = rungElementList[t];
                 if (rungElement.GetStartPosition(0).X == 0
-                    && EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                    && CoilTypes.VerticalLine == rungElement.GetCoilType())
                     rungElementList.RemoveAt(t);
             }
 
@@ -2415,7 +2416,7 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = rungElementList[index];
                 IRungElement previousRungElement = rungElementList[index - 1];
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     if (rungElement.GetStartPosition(0).X == 0)
                     {
@@ -2424,7 +2425,7 @@ namespace WindLDR.DataClasses
                     else if (rungElement.GetStartPosition(0).X == currentStartPostion.X)
                     {
                         if (previousRungElement.GetStartPosition(0).X == currentStartPostion.X
-                            && EnumConstants.VERTICAL_LINE == previousRungElement.GetCoilType())
+                            && CoilTypes.VerticalLine == previousRungElement.GetCoilType())
                         {
                             if (rungElement.GetStartPosition(0).X == previousRungElement.GetStartPosition(0).X)
                                 rungElementList.RemoveAt(index);
@@ -2443,7 +2444,7 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < GetRungElementCount(); index++)
             {
                 IRungElement rungElement = GetRungElement(index);
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && elementToCheck.GetEndPosition(0) == rungElement.GetEndPosition(0))
                     return false;
 
@@ -2451,9 +2452,9 @@ namespace WindLDR.DataClasses
                 {
                     switch (rungElement.GetCoilType())
                     {
-                        case EnumConstants.HORIZONTAL_LINE:
+                        case CoilTypes.HorizontalLine:
                             return IsTimerOutputEquivalent(rungElement);
-                        case EnumConstants.RIGHT_POWER_RAIL:
+                        case CoilTypes.RightPowerRail:
                             return true;
                         default:
                             return false;
@@ -2509,14 +2510,14 @@ namespace WindLDR.DataClasses
                     int type = rungElement.GetCoilType();
                     switch (type)
                     {
-                        case EnumConstants.COUNTER_ADDITION:
-                        case EnumConstants.SHIFT_REGISTER:
-                        case EnumConstants.REVERSE_SHIFT_REGISTER:
-                        case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION:
-                        case EnumConstants.COUNTER_UP_DOWN_ADDITION:
-                        case EnumConstants.COUNTER_ADDITION_DOUBLEWORD:
-                        case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION_DOUBLEWORD:
-                        case EnumConstants.COUNTER_UP_DOWN_ADDITION_DOUBLEWORD:
+                        case CoilTypes.CounterAdding:
+                        case CoilTypes.ShiftRegisterForward:
+                        case CoilTypes.ShiftRegisterReverse:
+                        case CoilTypes.CounterDualPulse:
+                        case CoilTypes.CounterUpDown:
+                        case CoilTypes.CounterAddingDoubleWord:
+                        case CoilTypes.CounterDualPulseDoubleWord:
+                        case CoilTypes.CounterUpDownDoubleWord:
 
                             int rungElementY = rungElement.StartPosition.Y;
                             int rungElementheight = rungElement.GetRungElementSize().Height;
@@ -2584,7 +2585,7 @@ namespace WindLDR.DataClasses
                     for (int i = 0; i < columns; i++)
                     {
                         rungElement = GetRungElement(i);
-                        if (rungElement.GetCoilType() == EnumConstants.VERTICAL_LINE)
+                        if (rungElement.GetCoilType() == CoilTypes.VerticalLine)
                             continue;
 
                         if (rungElement.StartPosition.X <= testPoint.X
@@ -2708,7 +2709,7 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < GetRungElementCount(); index++)
             {
                 IRungElement rungElement = GetRungElement(index);
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && endElement.GetStartPosition(0) == rungElement.GetStartPosition(0))
                     return false;
 
@@ -2716,9 +2717,9 @@ namespace WindLDR.DataClasses
                 {
                     switch (rungElement.GetCoilType())
                     {
-                        case EnumConstants.HORIZONTAL_LINE:
+                        case CoilTypes.HorizontalLine:
                             return IsConnectedLeftDirectly(rungElement);
-                        case EnumConstants.LEFT_POWER_RAIL:
+                        case CoilTypes.LeftPowerRail:
                             return true;
                         default:
                             return false;
@@ -2752,7 +2753,7 @@ namespace WindLDR.DataClasses
                     for (index = 0; index < GetRungElementCount(); index++)
                     {
                         IRungElement curretrungElement = GetRungElement(index);
-                        if (EnumConstants.VERTICAL_LINE == curretrungElement.GetCoilType())
+                        if (CoilTypes.VerticalLine == curretrungElement.GetCoilType())
                             continue;
                         if (startPoint == curretrungElement.GetStartPosition(0)
                             || startPoint == curretrungElement.GetStartPosition(1)
@@ -2814,7 +2815,7 @@ namespace WindLDR.DataClasses
             {
                 rungElement = GetRungElement(index);
                 if (position == rungElement.GetStartPosition(0)
-                    && EnumConstants.VERTICAL_LINE != rungElement.GetCoilType())
+                    && CoilTypes.VerticalLine != rungElement.GetCoilType())
                 {
                     return FindCircuitRight(referenceElement, rungElement.GetEndPosition(0));
                 }
@@ -2831,7 +2832,7 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = GetRungElement(index);
                 if (rungElement.GetEndPosition(0) == position
-                    && EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                    && CoilTypes.VerticalLine == rungElement.GetCoilType())
                     return rungElement;
             }
             return null;
@@ -2863,7 +2864,7 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = GetRungElement(index);
                 if (rungElement.GetStartPosition(0) == position
-                    && EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                    && CoilTypes.VerticalLine == rungElement.GetCoilType())
                     return rungElement;
             }
             return null;
@@ -2878,7 +2879,7 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = GetRungElement(index);
                 if (rungElement.GetEndPosition(0) == position
-                    && EnumConstants.VERTICAL_LINE != rungElement.GetCoilType())
+                    && CoilTypes.VerticalLine != rungElement.GetCoilType())
                     return rungElement;
             }
             return null;
@@ -2971,7 +2972,7 @@ namespace WindLDR.DataClasses
             IRungElement returnValue = null;
             switch (coilType)
             {
-                case EnumConstants.RIGHT_POWER_RAIL:
+                case CoilTypes.RightPowerRail:
                     // With a fixed right rail, the rail goes at the configured column on row 0
                     // with one line, and startPoint is not used.
                     if (Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
@@ -2984,58 +2985,58 @@ namespace WindLDR.DataClasses
                     else
                         returnValue = new RightPowerRail(startPoint);
                     break;
-                case EnumConstants.LEFT_POWER_RAIL:
+                case CoilTypes.LeftPowerRail:
                     returnValue = new LeftPowerRail(startPoint);
                     break;
-                case EnumConstants.HORIZONTAL_LINE:
+                case CoilTypes.HorizontalLine:
                     returnValue = new HorizontalLine(startPoint);
                     break;
-                case EnumConstants.VERTICAL_LINE:
+                case CoilTypes.VerticalLine:
                     returnValue = new VerticalLine(startPoint);
                     break;
-                case EnumConstants.NORMALLY_OPEN_CONTACT:
+                case CoilTypes.NormallyOpen:
                     returnValue = new NormallyOpen(startPoint);
                     break;
-                case EnumConstants.NORMALLY_CLOSED_CONTACT:
+                case CoilTypes.NormallyClosed:
                     returnValue = new NormallyClosed(startPoint);
                     break;
-                case EnumConstants.OUT_COIL:
+                case CoilTypes.Out:
                     returnValue = new Output(startPoint);
                     break;
-                case EnumConstants.OUTNOT_COIL:
+                case CoilTypes.OutN:
                     returnValue = new OutputNot(startPoint);
                     break;
-                case EnumConstants.SET_COIL:
+                case CoilTypes.Set:
                     returnValue = new Set(startPoint);
                     break;
-                case EnumConstants.RST_COIL:
+                case CoilTypes.Reset:
                     returnValue = new Reset(startPoint);
                     break;
-                case EnumConstants.UP_COIL:
+                case CoilTypes.SotUp:
                     returnValue = new SingleOutputUp(startPoint);
                     break;
-                case EnumConstants.DOWN_COIL:
+                case CoilTypes.SotDown:
                     returnValue = new SingleOutputDown(startPoint);
                     break;
-                case EnumConstants.MASTER_RESET_CONTROL:
+                case CoilTypes.MasterControlReset:
                     returnValue = new MasterControlReset(startPoint);
                     break;
-                case EnumConstants.MASTER_SET_CONTROL:
+                case CoilTypes.MasterControlSet:
                     returnValue = new MasterControlSet(startPoint);
                     break;
-                case EnumConstants.JUMP:
+                case CoilTypes.Jump:
                     returnValue = new Jump(startPoint);
                     break;
-                case EnumConstants.JUMP_END:
+                case CoilTypes.JumpEnd:
                     returnValue = new JumpEnd(startPoint);
                     break;
-                case EnumConstants.END:
+                case CoilTypes.End:
                     returnValue = new End(startPoint);
                     break;
-                case EnumConstants.MOV:
+                case CoilTypes.Move:
                     returnValue = new Move(startPoint);
                     break;
-                case EnumConstants.MOVN:
+                case CoilTypes.MoveNot:
                     returnValue = new MoveNot(startPoint);
                     break;
                 case 1018:
@@ -3056,13 +3057,13 @@ namespace WindLDR.DataClasses
                 case 1020:
                     returnValue = new Timer10MSec(startPoint);
                     break;
-                case EnumConstants.COUNTER_ADDITION:
+                case CoilTypes.CounterAdding:
                     returnValue = new CounterAdding(startPoint);
                     break;
-                case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION:
+                case CoilTypes.CounterDualPulse:
                     returnValue = new CounterDualPulse(startPoint);
                     break;
-                case EnumConstants.COUNTER_UP_DOWN_ADDITION:
+                case CoilTypes.CounterUpDown:
                     returnValue = new CounterUpDown(startPoint);
                     break;
                 case 1026:
@@ -3083,10 +3084,10 @@ namespace WindLDR.DataClasses
                 case 1093:
                     returnValue = new DataRegisterGreaterThan(startPoint);
                     break;
-                case EnumConstants.SHIFT_REGISTER:
+                case CoilTypes.ShiftRegisterForward:
                     returnValue = new ForwardShiftRegister(startPoint);
                     break;
-                case EnumConstants.REVERSE_SHIFT_REGISTER:
+                case CoilTypes.ShiftRegisterReverse:
                     returnValue = new ReverseShiftRegister(startPoint);
                     break;
                 case 1111:
@@ -3107,28 +3108,28 @@ namespace WindLDR.DataClasses
                 case 1117:
                     returnValue = new DataDivide(startPoint);
                     break;
-                case EnumConstants.NMOV:
+                case CoilTypes.NDataSet:
                     returnValue = new NDataSet(startPoint);
                     break;
                 case 1132:
                     returnValue = new Label(startPoint);
                     break;
-                case EnumConstants.LABELJMP:
+                case CoilTypes.LabelJump:
                     returnValue = new LabelJump(startPoint);
                     break;
-                case EnumConstants.LABELCALL:
+                case CoilTypes.LabelCall:
                     returnValue = new LabelCall(startPoint);
                     break;
-                case EnumConstants.IMOV:
+                case CoilTypes.MoveIndirect:
                     returnValue = new IndirectMove(startPoint);
                     break;
-                case EnumConstants.IMOVN:
+                case CoilTypes.MoveIndirectNot:
                     returnValue = new IndirectMoveNot(startPoint);
                     break;
-                case EnumConstants.BMOV:
+                case CoilTypes.BlockMove:
                     returnValue = new BlockMove(startPoint);
                     break;
-                case EnumConstants.NMOV_REPEAT:
+                case CoilTypes.NDataRepeatSet:
                     returnValue = new NDataRepeatSet(startPoint);
                     break;
                 case 1099:
@@ -3143,184 +3144,184 @@ namespace WindLDR.DataClasses
                 case 1274:
                     returnValue = new IndirectBitMoveNotMicroSmart(startPoint);
                     break;
-                case EnumConstants.EXCHANGE:
+                case CoilTypes.Exchange:
                     returnValue = new Exchange(startPoint);
                     break;
-                case EnumConstants.AVER:
+                case CoilTypes.Average:
                     returnValue = new Average(startPoint);
                     break;
-                case EnumConstants.MACRO:
+                case CoilTypes.Macro:
                     returnValue = new Macro(startPoint);
                     break;
-                case EnumConstants.ADD:
+                case CoilTypes.Add:
                     returnValue = new Addition(startPoint);
                     break;
-                case EnumConstants.SUB:
+                case CoilTypes.Subtract:
                     returnValue = new Subtraction(startPoint);
                     break;
-                case EnumConstants.MUL:
+                case CoilTypes.Multiply:
                     returnValue = new Multiplication(startPoint);
                     break;
-                case EnumConstants.DIV:
+                case CoilTypes.Divide:
                     returnValue = new Division(startPoint);
                     break;
-                case EnumConstants.CMP:
+                case CoilTypes.CompareEqual:
                     returnValue = new CompareEqual(startPoint);
                     break;
-                case EnumConstants.CMPN:
+                case CoilTypes.CompareEqualNot:
                     returnValue = new CompareEqualNot(startPoint);
                     break;
-                case EnumConstants.CMPLT:
+                case CoilTypes.CompareLessThan:
                     returnValue = new CompareLessThan(startPoint);
                     break;
-                case EnumConstants.CMPGT:
+                case CoilTypes.CompareGreaterThan:
                     returnValue = new CompareGreaterThan(startPoint);
                     break;
-                case EnumConstants.CMPLE:
+                case CoilTypes.CompareLessThanOrEqual:
                     returnValue = new CompareLessThanOrEqual(startPoint);
                     break;
-                case EnumConstants.CMPGE:
+                case CoilTypes.CompareGreaterThanOrEqual:
                     returnValue = new CompareGreaterThanOrEqual(startPoint);
                     break;
-                case EnumConstants.CMPEQ:
+                case CoilTypes.FC5ACompareEqual:
                     returnValue = new FC5ACompareEqual(startPoint);
                     break;
-                case EnumConstants.CMPEQN:
+                case CoilTypes.FC5ACompareEqualNot:
                     returnValue = new FC5ACompareEqualNot(startPoint);
                     break;
-                case EnumConstants.CMPLTF:
+                case CoilTypes.FC5ACompareLessThan:
                     returnValue = new FC5ACompareLessThan(startPoint);
                     break;
-                case EnumConstants.CMPGTF:
+                case CoilTypes.FC5ACompareGreaterThan:
                     returnValue = new FC5ACompareGreaterThan(startPoint);
                     break;
-                case EnumConstants.CMPLEF:
+                case CoilTypes.FC5ACompareLessThanOrEqual:
                     returnValue = new FC5ACompareLessThanOrEqual(startPoint);
                     break;
-                case EnumConstants.CMPGEF:
+                case CoilTypes.FC5ACompareGreaterThanOrEqual:
                     returnValue = new FC5ACompareGreaterThanOrEqual(startPoint);
                     break;
-                case EnumConstants.CMPINTERVAL:
+                case CoilTypes.IntervalCompare:
                     returnValue = new IntervalCompareGreaterThanOrEqual(startPoint);
                     break;
-                case EnumConstants.BITSFT:
+                case CoilTypes.BcdLeftShift:
                     returnValue = new BCDLeftShift(startPoint);
                     break;
-                case EnumConstants.ROT:
+                case CoilTypes.RotateLeft:
                     returnValue = new RotateLeft(startPoint);
                     break;
-                case EnumConstants.ROTC:
+                case CoilTypes.RotateLeftWithCarry:
                     returnValue = new RotateLeftWithCarry(startPoint);
                     break;
-                case EnumConstants.ROR:
+                case CoilTypes.RotateRight:
                     returnValue = new RotateRight(startPoint);
                     break;
-                case EnumConstants.RORC:
+                case CoilTypes.RotateRightWithCarry:
                     returnValue = new RotateRightWithCarry(startPoint);
                     break;
-                case EnumConstants.SHFL:
+                case CoilTypes.ShiftLeft:
                     returnValue = new ShiftLeft(startPoint);
                     break;
-                case EnumConstants.SHFR:
+                case CoilTypes.ShiftRight:
                     returnValue = new ShiftRight(startPoint);
                     break;
-                case EnumConstants.AND:
+                case CoilTypes.AndWord:
                     returnValue = new ANDWord(startPoint);
                     break;
-                case EnumConstants.IOR:
+                case CoilTypes.OrWord:
                     returnValue = new ORWord(startPoint);
                     break;
-                case EnumConstants.XOR:
+                case CoilTypes.XorWord:
                     returnValue = new XORWord(startPoint);
                     break;
-                case EnumConstants.ROOT:
+                case CoilTypes.Root:
                     returnValue = new Root(startPoint);
                     break;
-                case EnumConstants.LABEL_RETURN:
+                case CoilTypes.LabelReturn:
                     returnValue = new LabelReturn(startPoint);
                     break;
-                case EnumConstants.NOOPERATION:
+                case CoilTypes.Nop:
                     returnValue = new NoOperation(startPoint);
                     break;
-                case EnumConstants.RCV:
+                case CoilTypes.RXD:
                     returnValue = new Receive(startPoint);
                     break;
-                case EnumConstants.XMIT:
+                case CoilTypes.TXD:
                     returnValue = new Transmit(startPoint);
                     break;
-                case EnumConstants.SUM:
+                case CoilTypes.Sum:
                     returnValue = new Sum(startPoint);
                     break;
-                case EnumConstants.FC5A_SUM:
+                case CoilTypes.Fc5aSum:
                     returnValue = new FC5ASum(startPoint);
                     break;
-                case EnumConstants.INC:
+                case CoilTypes.Increment:
                     returnValue = new Increment(startPoint);
                     break;
-                case EnumConstants.DEC:
+                case CoilTypes.Decrement:
                     returnValue = new Decrement(startPoint);
                     break;
-                case EnumConstants.NEG:
+                case CoilTypes.Negate:
                     returnValue = new Negate(startPoint);
                     break;
-                case EnumConstants.CVDT:
+                case CoilTypes.CVDT:
                     // CVDT is the only type here that is given the symbol table.
                     returnValue = new CVDT(startPoint);
                     ((CVDT)returnValue).SymbolTable = symbolTable;
                     break;
-                case EnumConstants.ENCO:
+                case CoilTypes.ENCO:
                     returnValue = new Encode(startPoint);
                     break;
-                case EnumConstants.DECO:
+                case CoilTypes.DECO:
                     returnValue = new Decode(startPoint);
                     break;
-                case EnumConstants.PID:
+                case CoilTypes.PID:
                     returnValue = new PIDControl(startPoint);
                     break;
-                case EnumConstants.PIDEX:
+                case CoilTypes.PIDEx:
                     returnValue = new PIDControlEx(startPoint);
                     break;
-                case EnumConstants.DJNZ:
+                case CoilTypes.DJNZ:
                     returnValue = new DecrementJumpNonzero(startPoint);
                     break;
-                case EnumConstants.COMMUNICATION:
+                case CoilTypes.CommMacro:
                     returnValue = new CommunicationMacro(startPoint);
                     break;
-                case EnumConstants.SIN:
+                case CoilTypes.SIN:
                     returnValue = new Sin(startPoint);
                     break;
-                case EnumConstants.COS:
+                case CoilTypes.COS:
                     returnValue = new Cos(startPoint);
                     break;
-                case EnumConstants.TAN:
+                case CoilTypes.TAN:
                     returnValue = new Tan(startPoint);
                     break;
-                case EnumConstants.ASIN:
+                case CoilTypes.ASIN:
                     returnValue = new ASin(startPoint);
                     break;
-                case EnumConstants.ATAN:
+                case CoilTypes.ATAN:
                     returnValue = new ATan(startPoint);
                     break;
-                case EnumConstants.ACOS:
+                case CoilTypes.ACOS:
                     returnValue = new ACos(startPoint);
                     break;
-                case EnumConstants.ASCHEX:
+                case CoilTypes.AsciiToHex:
                     returnValue = new AsciiToHex(startPoint);
                     break;
-                case EnumConstants.HEXASC:
+                case CoilTypes.HexToAscii:
                     returnValue = new HexToAscii(startPoint);
                     break;
-                case EnumConstants.XTOY:
+                case CoilTypes.CVXTY:
                     returnValue = new ConvertXToY(startPoint);
                     break;
-                case EnumConstants.YTOX:
+                case CoilTypes.CVYTX:
                     returnValue = new ConvertYToX(startPoint);
                     break;
-                case EnumConstants.XYFS:
+                case CoilTypes.XYFS:
                     returnValue = new XYFormatSet(startPoint);
                     break;
 
-                case EnumConstants.PLS:
+                case CoilTypes.PulseOutput:
                     // For EnumPLCTypes.EH_T40 and EH1AT40, the FT1A macro classes are built
                     // instead.
                     if (GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH_T40
@@ -3329,248 +3330,248 @@ namespace WindLDR.DataClasses
                     else
                         returnValue = new PulseOutput(startPoint);
                     break;
-                case EnumConstants.PWM:
+                case CoilTypes.PulseWidthModulation:
                     if (GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH_T40
                         || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH1AT40)
                         returnValue = new global::CommonClasses.DataClasses.Instructions.MacroInstructions.FT1APWM(startPoint);
                     else
                         returnValue = new PulseWidthModulation(startPoint);
                     break;
-                case EnumConstants.RAMP:
+                case CoilTypes.Ramp:
                     if (GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH_T40
                         || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH1AT40)
                         returnValue = new global::CommonClasses.DataClasses.Instructions.MacroInstructions.FT1ARAMP(startPoint);
                     else
                         returnValue = new RampPulseOutput(startPoint);
                     break;
-                case EnumConstants.ZRN:
+                case CoilTypes.ZRN:
                     if (GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH_T40
                         || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EH1AT40)
                         returnValue = new global::CommonClasses.DataClasses.Instructions.MacroInstructions.FT1AZRN(startPoint);
                     else
                         returnValue = new ZeroReturn(startPoint);
                     break;
-                case EnumConstants.WRD_SHIFT:
+                case CoilTypes.WSFT:
                     returnValue = new WordShift(startPoint);
                     break;
-                case EnumConstants.IO_REFRESH_FREQ:
+                case CoilTypes.FRQRF:
                     returnValue = new FrequencyRefresh(startPoint);
                     break;
-                case EnumConstants.IO_REFRESH_HSC:
+                case CoilTypes.HSCRF:
                     returnValue = new HighSpeedCounterRefresh(startPoint);
                     break;
-                case EnumConstants.BIT_COUNT:
+                case CoilTypes.BCNT:
                     returnValue = new BitCount(startPoint);
                     break;
-                case EnumConstants.IO_REFRESH:
+                case CoilTypes.IOREF:
                     returnValue = new IORefresh(startPoint);
                     break;
-                case EnumConstants.WEEK_COMPARE:
+                case CoilTypes.WeekCompare:
                     returnValue = new WeekCompare(startPoint);
                     break;
-                case EnumConstants.WEEK_TABLE:
+                case CoilTypes.WeekTable:
                     returnValue = new WeekTable(startPoint);
                     break;
-                case EnumConstants.WEEK_TIMER:
+                case CoilTypes.WeekTimer:
                     returnValue = new WeekTimer(startPoint);
                     break;
-                case EnumConstants.FC5A_LOG10:
+                case CoilTypes.Log10:
                     returnValue = new LOG10(startPoint);
                     break;
-                case EnumConstants.FC5A_LOGE:
+                case CoilTypes.LogE:
                     returnValue = new LOGE(startPoint);
                     break;
-                case EnumConstants.FC5A_POWER:
+                case CoilTypes.POW:
                     returnValue = new Power(startPoint);
                     break;
-                case EnumConstants.FC5A_DEGREE:
+                case CoilTypes.DEG:
                     returnValue = new Degree(startPoint);
                     break;
-                case EnumConstants.FC5A_RADIAN:
+                case CoilTypes.RAD:
                     returnValue = new Radian(startPoint);
                     break;
-                case EnumConstants.FC5A_EXPONENT:
+                case CoilTypes.EXP:
                     returnValue = new Exponent(startPoint);
                     break;
-                case EnumConstants.ALTERNATE_OUTPUT:
+                case CoilTypes.ALT:
                     returnValue = new AlternateOutput(startPoint);
                     break;
-                case EnumConstants.DUAL_TIMER_1SEC:
+                case CoilTypes.DTML:
                     returnValue = new DualTimer1Sec(startPoint);
                     break;
-                case EnumConstants.DUAL_TIMER_100MSEC:
+                case CoilTypes.DTIM:
                     returnValue = new DualTimer100MSec(startPoint);
                     break;
-                case EnumConstants.DUAL_TIMER_10MSEC:
+                case CoilTypes.DTMH:
                     returnValue = new DualTimer10MSec(startPoint);
                     break;
-                case EnumConstants.DUAL_TIMER_1MSEC:
+                case CoilTypes.DTMS:
                     returnValue = new DualTimer1MSec(startPoint);
                     break;
-                case EnumConstants.INTERRUPT_ENABLE:
+                case CoilTypes.EI:
                     returnValue = new EI(startPoint);
                     break;
-                case EnumConstants.INTERRUPT_DISABLE:
+                case CoilTypes.DI:
                     returnValue = new DI(startPoint);
                     break;
-                case EnumConstants.DISPLAY:
+                case CoilTypes.Display:
                     returnValue = new Display(startPoint);
                     break;
-                case EnumConstants.FC5A_CHR_DISPLAY:
+                case CoilTypes.CharacterDisplay:
                     returnValue = new CharacterDisplay(startPoint);
                     break;
-                case EnumConstants.DIGITAL_READ:
+                case CoilTypes.DigitalRead:
                     returnValue = new DigitalRead(startPoint);
                     break;
-                case EnumConstants.MICROSMART_BIT_SHIFT:
+                case CoilTypes.BCDLSMS:
                     returnValue = new BCDLeftShiftMicroSmart(startPoint);
                     break;
-                case EnumConstants.FC5A_SFTL:
+                case CoilTypes.FC5ASFTL:
                     returnValue = new ShiftLeftFC5A(startPoint);
                     break;
-                case EnumConstants.FC5A_SFTR:
+                case CoilTypes.FC5ASFTR:
                     returnValue = new ShiftRightFC5A(startPoint);
                     break;
-                case EnumConstants.PLS_ST:
+                case CoilTypes.PULSST:
                     returnValue = new PULSST(startPoint);
                     break;
-                case EnumConstants.PWM_ST:
+                case CoilTypes.PWMST:
                     returnValue = new PWMST(startPoint);
                     break;
-                case EnumConstants.RAMP_ST:
+                case CoilTypes.RAMPST:
                     returnValue = new RAMPST(startPoint);
                     break;
-                case EnumConstants.ZRN_ST:
+                case CoilTypes.ZRNST:
                     returnValue = new ZRNST(startPoint);
                     break;
-                case EnumConstants.ACC_ST:
+                case CoilTypes.ANST:
                     returnValue = new ANST(startPoint);
                     break;
-                case EnumConstants.PID_ST:
+                case CoilTypes.PIDST:
                     returnValue = new PIDST(startPoint);
                     break;
-                case EnumConstants.TEACHING_TIMER:
+                case CoilTypes.TTIM:
                     returnValue = new TeachingTimer(startPoint);
                     break;
-                case EnumConstants.RUNACCESS:
+                case CoilTypes.RUNA:
                     returnValue = new RunAccess(startPoint);
                     break;
-                case EnumConstants.STOPACCESS:
+                case CoilTypes.STPA:
                     returnValue = new StopAccess(startPoint);
                     break;
-                case EnumConstants.COMM_REFRESH:
+                case CoilTypes.COMRF:
                     returnValue = new CommunicationRefresh(startPoint);
                     break;
-                case EnumConstants.BOOKMARK:
+                case CoilTypes.Bookmark:
                     returnValue = new Bookmark(startPoint);
                     break;
-                case EnumConstants.LD_CMPEQ:
+                case CoilTypes.LoadCompareEqual:
                     returnValue = new LoadCompareEqual(startPoint);
                     break;
-                case EnumConstants.LD_CMPNE:
+                case CoilTypes.LoadCompareNotEqual:
                     returnValue = new LoadCompareNotEqual(startPoint);
                     break;
-                case EnumConstants.LD_CMPGT:
+                case CoilTypes.LoadCompareGreaterThan:
                     returnValue = new LoadCompareGreaterThan(startPoint);
                     break;
-                case EnumConstants.LD_CMPLT:
+                case CoilTypes.LoadCompareLessThan:
                     returnValue = new LoadCompareLessThan(startPoint);
                     break;
-                case EnumConstants.LD_CMPGE:
+                case CoilTypes.LoadCompareGreaterThanOrEqual:
                     returnValue = new LoadCompareGreaterThanOrEqual(startPoint);
                     break;
-                case EnumConstants.LD_CMPLE:
+                case CoilTypes.LoadCompareLessThanOrEqual:
                     returnValue = new LoadCompareLessThanOrEqual(startPoint);
                     break;
-                case EnumConstants.FIFO:
+                case CoilTypes.FC5AFirstInFirstOutFormat:
                     returnValue = new FC5AFirstInFirstOutFormat(startPoint);
                     break;
-                case EnumConstants.FIFIN:
+                case CoilTypes.FC5AFirstInExecution:
                     returnValue = new FC5AFirstInExecution(startPoint);
                     break;
-                case EnumConstants.FIFOUT:
+                case CoilTypes.FC5AFirstOutExecution:
                     returnValue = new FC5AFirstOutExecution(startPoint);
                     break;
-                case EnumConstants.TCC_ST:
+                case CoilTypes.TCCST:
                     returnValue = new TCCST(startPoint);
                     break;
-                case EnumConstants.BITSWAP:
+                case CoilTypes.Swap:
                     returnValue = new Swap(startPoint);
                     break;
-                case EnumConstants.OFF_DELAY_TIMER_1_MSEC:
+                case CoilTypes.Timer1MSecOffDelay:
                     returnValue = new Timer1MSecOffDelay(startPoint);
                     break;
-                case EnumConstants.OFF_DELAY_TIMER_10_MSEC:
+                case CoilTypes.Timer10MSecOffDelay:
                     returnValue = new Timer10MSecOffDelay(startPoint);
                     break;
-                case EnumConstants.OFF_DELAY_TIMER_100_MSEC:
+                case CoilTypes.Timer100MSecOffDelay:
                     returnValue = new Timer100MSecOffDelay(startPoint);
                     break;
-                case EnumConstants.OFF_DELAY_TIMER_1_SEC:
+                case CoilTypes.Timer1SecOffDelay:
                     returnValue = new Timer1SecOffDelay(startPoint);
                     break;
-                case EnumConstants.COUNTER_ADDITION_DOUBLEWORD:
+                case CoilTypes.CounterAddingDoubleWord:
                     returnValue = new CounterAddingDoubleWord(startPoint);
                     break;
-                case EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION_DOUBLEWORD:
+                case CoilTypes.CounterDualPulseDoubleWord:
                     returnValue = new CounterDualPulseDoubleWord(startPoint);
                     break;
-                case EnumConstants.COUNTER_UP_DOWN_ADDITION_DOUBLEWORD:
+                case CoilTypes.CounterUpDownDoubleWord:
                     returnValue = new CounterUpDownDoubleWord(startPoint);
                     break;
-                case EnumConstants.HOUR:
+                case CoilTypes.Hour:
                     returnValue = new Hour(startPoint);
                     break;
-                case EnumConstants.NSCH:
+                case CoilTypes.NDataSearch:
                     returnValue = new NDataSearch(startPoint);
                     break;
-                case EnumConstants.TADD:
+                case CoilTypes.TADD:
                     returnValue = new TADD(startPoint);
                     break;
-                case EnumConstants.TSUB:
+                case CoilTypes.TSUB:
                     returnValue = new TSUB(startPoint);
                     break;
-                case EnumConstants.RND:
+                case CoilTypes.RNDM:
                     returnValue = new RNDM(startPoint);
                     break;
-                case EnumConstants.HTOS:
+                case CoilTypes.HTOS:
                     returnValue = new HTOS(startPoint);
                     break;
-                case EnumConstants.STOH:
+                case CoilTypes.STOH:
                     returnValue = new STOH(startPoint);
                     break;
-                case EnumConstants.PING:
+                case CoilTypes.PING:
                     returnValue = new PING(startPoint);
                     break;
-                case EnumConstants.MAIL:
+                case CoilTypes.EMAIL:
                     returnValue = new EMAIL(startPoint);
                     break;
-                case EnumConstants.ERCV:
+                case CoilTypes.ERXD:
                     returnValue = new EthernetReceive(startPoint);
                     break;
-                case EnumConstants.ETX:
+                case CoilTypes.ETXD:
                     returnValue = new EthernetTransmit(startPoint);
                     break;
-                case EnumConstants.FC5A_LOGF:
-                case EnumConstants.FC5A_LOGD:
+                case CoilTypes.TRACE:
+                case CoilTypes.DLOG:
                     returnValue = new Logging(startPoint, coilType);
                     break;
-                case EnumConstants.VARIABLE_ASSIGNMENT:
+                case CoilTypes.SCRPT:
                     returnValue = new WindLDR.DataClasses.Instructions.AdvancedInstructions.ScriptInstruction(startPoint);
                     break;
-                case EnumConstants.YEAR:
+                case CoilTypes.YearlyTimer:
                     returnValue = new YearlyTimer(startPoint);
                     break;
-                case EnumConstants.WDT:
+                case CoilTypes.WeeklyTimer:
                     returnValue = new WeeklyTimer(startPoint);
                     break;
-                case EnumConstants.ARAMP:
+                case CoilTypes.ARAMP:
                     returnValue = new ARAMP(startPoint);
                     break;
-                case EnumConstants.MSG:
+                case CoilTypes.MSG:
                     returnValue = new MSGInstruction(startPoint);
                     break;
-                case EnumConstants.PIDTOUCH:
+                case CoilTypes.PIDTouch:
                     returnValue = new PIDTouch(startPoint);
                     break;
             }
@@ -3669,11 +3670,11 @@ namespace WindLDR.DataClasses
                 foreach (IRungElement rungElement in rungElementList)
                 {
                     int coilType = rungElement.GetCoilType();
-                    if (coilType != EnumConstants.LEFT_POWER_RAIL
-                        && coilType != EnumConstants.RIGHT_POWER_RAIL
-                        && coilType != EnumConstants.HORIZONTAL_LINE
-                        && coilType != EnumConstants.VERTICAL_LINE
-                        && coilType != EnumConstants.BOOKMARK)
+                    if (coilType != CoilTypes.LeftPowerRail
+                        && coilType != CoilTypes.RightPowerRail
+                        && coilType != CoilTypes.HorizontalLine
+                        && coilType != CoilTypes.VerticalLine
+                        && coilType != CoilTypes.Bookmark)
                     {
                         selectedList.Add(rungElement);
                     }
@@ -3689,11 +3690,11 @@ namespace WindLDR.DataClasses
                     rungElement.StartPosition, rungElement.GetRungElementSize());
                 int coilType = rungElement.GetCoilType();
 
-                if (coilType != EnumConstants.LEFT_POWER_RAIL
-                    && coilType != EnumConstants.RIGHT_POWER_RAIL
-                    && coilType != EnumConstants.HORIZONTAL_LINE
-                    && coilType != EnumConstants.VERTICAL_LINE
-                    && coilType != EnumConstants.BOOKMARK)
+                if (coilType != CoilTypes.LeftPowerRail
+                    && coilType != CoilTypes.RightPowerRail
+                    && coilType != CoilTypes.HorizontalLine
+                    && coilType != CoilTypes.VerticalLine
+                    && coilType != CoilTypes.Bookmark)
                 {
                     if (rect.Contains(RectSelected.X, rect.Y))
                     {
@@ -4059,7 +4060,7 @@ namespace WindLDR.DataClasses
         {
             for (int index = 1; index < rungElementList.Count; index++)
             {
-                if (rungElementList[index].GetCoilType() == EnumConstants.BOOKMARK)
+                if (rungElementList[index].GetCoilType() == CoilTypes.Bookmark)
                 {
                     rungElementList.RemoveAt(index);
                     index--;
@@ -4071,7 +4072,7 @@ namespace WindLDR.DataClasses
         {
             for (int index = 0; index < rungElementList.Count; index++)
             {
-                if (rungElementList[index].GetCoilType() == EnumConstants.BOOKMARK
+                if (rungElementList[index].GetCoilType() == CoilTypes.Bookmark
                     && ((Bookmark)rungElementList[index]).BookmarkIndex == bookmarkIndex)
                     return rungElementList[index];
             }
@@ -4082,7 +4083,7 @@ namespace WindLDR.DataClasses
         {
             for (int index = 0; index < rungElementList.Count; index++)
             {
-                if (rungElementList[index].GetCoilType() == EnumConstants.BOOKMARK
+                if (rungElementList[index].GetCoilType() == CoilTypes.Bookmark
                     && rungElementList[index].GetStartPosition(0) == xyPosition)
                     return rungElementList[index];
             }
@@ -4094,7 +4095,7 @@ namespace WindLDR.DataClasses
             int returnValue = 0;
             for (int index = 0; index < rungElementList.Count; index++)
             {
-                if (rungElementList[index].GetCoilType() == EnumConstants.BOOKMARK)
+                if (rungElementList[index].GetCoilType() == CoilTypes.Bookmark)
                     returnValue++;
             }
             return returnValue;
@@ -4135,8 +4136,8 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < rungElementList.Count; index++)
             {
                 int coilType = rungElementList[index].GetCoilType();
-                if (coilType == EnumConstants.CONTINUATION_LINE_NEXT
-                    || coilType == EnumConstants.CONTINUATION_LINE_PREVIOUS)
+                if (coilType == CoilTypes.ContinuationLineNext
+                    || coilType == CoilTypes.ContinuationLinePrev)
                     return true;
             }
             return false;
@@ -4152,12 +4153,12 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = rungElementList[index];
 
-                if (EnumConstants.BOOKMARK == rungElement.GetCoilType())
+                if (CoilTypes.Bookmark == rungElement.GetCoilType())
                     continue;
 
                 if (rungElement.GetEndPosition(0) == location)
                     return index;
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     if (rungElement.GetEndPosition(0).X != location.X)
                         continue;
@@ -4205,7 +4206,7 @@ namespace WindLDR.DataClasses
             if (rungElementList.Count == 0)
             {
                 rungElementList.Add(rungElementToAdd);
-                if (EnumConstants.LEFT_POWER_RAIL == rungElementToAdd.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElementToAdd.GetCoilType())
                 {
                     if ((rungElementToAdd.GetEndPosition(0).Y) > GetLadderLines())
                     {
@@ -4217,9 +4218,9 @@ namespace WindLDR.DataClasses
             rungElement = null;
 
             // A new left rail replaces the old one at index 0.
-            if (EnumConstants.LEFT_POWER_RAIL == rungElementToAdd.GetCoilType())
+            if (CoilTypes.LeftPowerRail == rungElementToAdd.GetCoilType())
             {
-                if (EnumConstants.LEFT_POWER_RAIL == rungElementList[0].GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElementList[0].GetCoilType())
                 {
                     rungElementList.RemoveAt(0);
                 }
@@ -4227,7 +4228,7 @@ namespace WindLDR.DataClasses
                 return true;
             }
             //a vertical line is not allowed on the left power rail
-            if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType()) //vertical line
+            if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType()) //vertical line
             {
                 if (rungElementToAdd.GetStartPosition(0).X == 0)
                 {
@@ -4264,7 +4265,7 @@ namespace WindLDR.DataClasses
                 return false;
             }
             // A vertical line may not start or end inside a wide element.
-            if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType())
+            if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType())
             {
                 tempCell = GetNonVerticalLineCovering(rungElementToAdd.GetStartPosition(0));
 
@@ -4287,7 +4288,7 @@ namespace WindLDR.DataClasses
             {
                 rungElement = rungElementList[elements];
 
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     if (rungElement.GetStartPosition(0).Y
                             != rungElementToAdd.GetStartPosition(0).Y
@@ -4301,14 +4302,14 @@ namespace WindLDR.DataClasses
                         rungElementList.RemoveAt(elements);
                     }
                 }
-                else if (EnumConstants.COUNTER_ADDITION == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_UP_DOWN_ADDITION == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_ADDITION_DOUBLEWORD == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION_DOUBLEWORD == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_UP_DOWN_ADDITION_DOUBLEWORD == rungElement.GetCoilType()
-                        || EnumConstants.SHIFT_REGISTER == rungElement.GetCoilType()
-                        || EnumConstants.REVERSE_SHIFT_REGISTER == rungElement.GetCoilType())
+                else if (CoilTypes.CounterAdding == rungElement.GetCoilType()
+                        || CoilTypes.CounterDualPulse == rungElement.GetCoilType()
+                        || CoilTypes.CounterUpDown == rungElement.GetCoilType()
+                        || CoilTypes.CounterAddingDoubleWord == rungElement.GetCoilType()
+                        || CoilTypes.CounterDualPulseDoubleWord == rungElement.GetCoilType()
+                        || CoilTypes.CounterUpDownDoubleWord == rungElement.GetCoilType()
+                        || CoilTypes.ShiftRegisterForward == rungElement.GetCoilType()
+                        || CoilTypes.ShiftRegisterReverse == rungElement.GetCoilType())
                 {
                     if (rungElement.GetStartPosition(0).Y <= rungElementToAdd.GetStartPosition(0).Y
                         && rungElement.GetStartPosition(0).Y
@@ -4365,13 +4366,13 @@ namespace WindLDR.DataClasses
             // A non-vertical element on the same cell as a vertical line or the right rail goes
             // after it instead of replacing it.
             if (rungElement.GetStartPosition(0) == rungElementToAdd.GetStartPosition(0)
-                && EnumConstants.VERTICAL_LINE != rungElementToAdd.GetCoilType())
+                && CoilTypes.VerticalLine != rungElementToAdd.GetCoilType())
             {
                 //The vertical lines can be added without problem, as we will force the right power
                 //rail to the end to the list.
                 //hence no adjustment to the element positions is needed.
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
-                    || EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
+                    || CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     //added this case to make addition into the list more robust.
                     if (elements == (temp - 1))
@@ -4388,8 +4389,8 @@ namespace WindLDR.DataClasses
             if (rungElement.GetStartPosition(0) == rungElementToAdd.GetStartPosition(0))
             {
                 //This is the insert before case.
-                if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType()
-                    && EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType()
+                    && CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     // A vertical line with the same start replaces the existing one unless the new
                     // one ends above that start.
@@ -4402,20 +4403,20 @@ namespace WindLDR.DataClasses
                     return false;
                 }
                 // A horizontal line never overwrites an instruction on the same cell.
-                if (EnumConstants.HORIZONTAL_LINE == rungElementToAdd.GetCoilType()
-                    && EnumConstants.HORIZONTAL_LINE != rungElement.GetCoilType()
-                    && EnumConstants.RIGHT_POWER_RAIL != rungElement.GetCoilType())
+                if (CoilTypes.HorizontalLine == rungElementToAdd.GetCoilType()
+                    && CoilTypes.HorizontalLine != rungElement.GetCoilType()
+                    && CoilTypes.RightPowerRail != rungElement.GetCoilType())
                 {
                     return false;
                 }
                 // A bookmark shares its cell and is inserted before the element there.
-                if (EnumConstants.BOOKMARK == rungElementToAdd.GetCoilType())
+                if (CoilTypes.Bookmark == rungElementToAdd.GetCoilType())
                 {
                     rungElementList.Insert(elements, rungElementToAdd);
                     return true;
                 }
                 // Any other non-vertical element replaces the one on its cell.
-                if (EnumConstants.VERTICAL_LINE != rungElementToAdd.GetCoilType())
+                if (CoilTypes.VerticalLine != rungElementToAdd.GetCoilType())
                 {
                     rungElementList.RemoveAt(elements);
                     rungElementList.Insert(elements, rungElementToAdd);
@@ -4437,7 +4438,7 @@ namespace WindLDR.DataClasses
             if (rungElementList.Count == 0)
             {
                 rungElementList.Add(rungElementToAdd);
-                if (EnumConstants.LEFT_POWER_RAIL == rungElementToAdd.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElementToAdd.GetCoilType())
                 {
                     if ((rungElementToAdd.GetEndPosition(0).Y) > GetLadderLines())
                     {
@@ -4448,9 +4449,9 @@ namespace WindLDR.DataClasses
             }
             IRungElement rungElement = new RungElement();
 
-            if (EnumConstants.LEFT_POWER_RAIL == rungElementToAdd.GetCoilType())
+            if (CoilTypes.LeftPowerRail == rungElementToAdd.GetCoilType())
             {
-                if (EnumConstants.LEFT_POWER_RAIL == rungElementList[0].GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElementList[0].GetCoilType())
                 {
                     rungElementList.RemoveAt(0);
                 }
@@ -4458,7 +4459,7 @@ namespace WindLDR.DataClasses
                 return true;
             }
             //a vertical line is not allowed on the left power rail
-            if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType()) //vertical line
+            if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType()) //vertical line
             {
                 if (rungElementToAdd.GetStartPosition(0).X == 0)
                 {
@@ -4490,7 +4491,7 @@ namespace WindLDR.DataClasses
             {
                 return false;
             }
-            if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType())
+            if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType())
             {
                 tempCell = GetNonVerticalLineCovering(rungElementToAdd.GetStartPosition(0));
 
@@ -4509,7 +4510,7 @@ namespace WindLDR.DataClasses
             {
                 rungElement = rungElementList[elements];
 
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     if (rungElement.GetStartPosition(0).Y
                             != rungElementToAdd.GetStartPosition(0).Y
@@ -4523,14 +4524,14 @@ namespace WindLDR.DataClasses
                         rungElementList.RemoveAt(elements);
                     }
                 }
-                else if (EnumConstants.COUNTER_ADDITION == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_UP_DOWN_ADDITION == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_ADDITION_DOUBLEWORD == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_DOUBLE_PULSE_ADDITION_DOUBLEWORD == rungElement.GetCoilType()
-                        || EnumConstants.COUNTER_UP_DOWN_ADDITION_DOUBLEWORD == rungElement.GetCoilType()
-                        || EnumConstants.SHIFT_REGISTER == rungElement.GetCoilType()
-                        || EnumConstants.REVERSE_SHIFT_REGISTER == rungElement.GetCoilType())
+                else if (CoilTypes.CounterAdding == rungElement.GetCoilType()
+                        || CoilTypes.CounterDualPulse == rungElement.GetCoilType()
+                        || CoilTypes.CounterUpDown == rungElement.GetCoilType()
+                        || CoilTypes.CounterAddingDoubleWord == rungElement.GetCoilType()
+                        || CoilTypes.CounterDualPulseDoubleWord == rungElement.GetCoilType()
+                        || CoilTypes.CounterUpDownDoubleWord == rungElement.GetCoilType()
+                        || CoilTypes.ShiftRegisterForward == rungElement.GetCoilType()
+                        || CoilTypes.ShiftRegisterReverse == rungElement.GetCoilType())
                 {
                     if (rungElement.GetStartPosition(0).Y <= rungElementToAdd.GetStartPosition(0).Y
                         && rungElement.GetStartPosition(0).Y
@@ -4577,13 +4578,13 @@ namespace WindLDR.DataClasses
             }
 
             if (rungElement.GetStartPosition(0) == rungElementToAdd.GetStartPosition(0)
-                && EnumConstants.VERTICAL_LINE != rungElementToAdd.GetCoilType())
+                && CoilTypes.VerticalLine != rungElementToAdd.GetCoilType())
             {
                 //The vertical lines can be added without problem, as we will force the right power
                 //rail to the end to the list.
                 //hence no adjustment to the element positions is needed.
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
-                    || EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
+                    || CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     //added this case to make addition into the list more robust.
                     if (elements == (temp - 1))
@@ -4600,8 +4601,8 @@ namespace WindLDR.DataClasses
             if (rungElement.GetStartPosition(0) == rungElementToAdd.GetStartPosition(0))
             {
                 //This is the insert before case.
-                if (EnumConstants.VERTICAL_LINE == rungElementToAdd.GetCoilType()
-                    && EnumConstants.VERTICAL_LINE == rungElement.GetCoilType())
+                if (CoilTypes.VerticalLine == rungElementToAdd.GetCoilType()
+                    && CoilTypes.VerticalLine == rungElement.GetCoilType())
                 {
                     if (rungElementToAdd.EndPosition.Y > rungElement.GetStartPosition(0).Y)
                     {
@@ -4611,12 +4612,12 @@ namespace WindLDR.DataClasses
                     }
                     return false;
                 }
-                if (EnumConstants.HORIZONTAL_LINE == rungElementToAdd.GetCoilType()
-                    && EnumConstants.HORIZONTAL_LINE != rungElement.GetCoilType())
+                if (CoilTypes.HorizontalLine == rungElementToAdd.GetCoilType()
+                    && CoilTypes.HorizontalLine != rungElement.GetCoilType())
                 {
                     return false;
                 }
-                if (EnumConstants.VERTICAL_LINE != rungElementToAdd.GetCoilType())
+                if (CoilTypes.VerticalLine != rungElementToAdd.GetCoilType())
                 {
                     rungElementList.RemoveAt(elements);
                     rungElementList.Insert(elements, rungElementToAdd);
@@ -4646,7 +4647,7 @@ namespace WindLDR.DataClasses
             for (int index = rungElementList.Count - 1; index >= 0; index--)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                     && rungElement.StartPosition.X == newRungSize.Width)
                 {
                     rungElementList.RemoveAt(index);
@@ -4662,8 +4663,8 @@ namespace WindLDR.DataClasses
             for (int index = rungElementList.Count - 1; index >= 0; index--)
             {
                 int coilType = rungElementList[index].GetCoilType();
-                if (EnumConstants.LEFT_POWER_RAIL == coilType
-                        || EnumConstants.RIGHT_POWER_RAIL == coilType)
+                if (CoilTypes.LeftPowerRail == coilType
+                        || CoilTypes.RightPowerRail == coilType)
                     rungElementList.RemoveAt(index);
             }
         }
@@ -4695,10 +4696,10 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElement.GetCoilType())
                     rungElement.EndPosition = new Point(
                             rungElement.GetStartPosition(0).X, newSize.Height);
-                else if (EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                else if (CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     rungElement.EndPosition = new Point(
                             rungElement.GetStartPosition(0).X, newSize.Height);
@@ -4728,7 +4729,7 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     rungElement.SetStartPosition(0, new Point(columns, rungElement.GetStartPosition(0).Y));
                 }
@@ -4743,7 +4744,7 @@ namespace WindLDR.DataClasses
                 }
                 //Even though every element doesn't support AlwaysPlaceNextToRPR(true) we 
                 //still need this very special check to do bookmarks as RPR=16
-                else if (EnumConstants.HORIZONTAL_LINE == rungElement.GetCoilType())
+                else if (CoilTypes.HorizontalLine == rungElement.GetCoilType())
                 {
                     // A horizontal line ending at the old rail is traced left through what feeds
                     // it. It is lengthened only when that chain reaches a timer-equivalent
@@ -4774,7 +4775,7 @@ namespace WindLDR.DataClasses
             {
                 IRungElement rungElement = rung.GetRungElement(index);
                 Size size = rungElement.GetRungElementSize();
-                if (EnumConstants.HORIZONTAL_LINE == rungElement.GetCoilType() && size.Width > 1)
+                if (CoilTypes.HorizontalLine == rungElement.GetCoilType() && size.Width > 1)
                 {
                     for (int j = 0; j <= size.Width; j++)
                     {
@@ -4811,21 +4812,21 @@ namespace WindLDR.DataClasses
                 Size size = rungElement.GetRungElementSize();
 
                 int coilType = rungElement.GetCoilType();
-                if (coilType != EnumConstants.LEFT_POWER_RAIL
-                    && coilType != EnumConstants.RIGHT_POWER_RAIL
-                    && coilType != EnumConstants.BOOKMARK)
+                if (coilType != CoilTypes.LeftPowerRail
+                    && coilType != CoilTypes.RightPowerRail
+                    && coilType != CoilTypes.Bookmark)
                 {
                     int width = point.X + size.Width;
                     // A vertical line counts only its column toward the width, since it sits on a
                     // cell's left edge, and end.Y + 1 toward the height. A multi-input element's
                     // height is its last input row + 1.
-                    if (EnumConstants.VERTICAL_LINE == coilType)
+                    if (CoilTypes.VerticalLine == coilType)
                         width = point.X;
 
                     if (width > totalSize.Width)
                         totalSize.Width = width;
 
-                    if (EnumConstants.VERTICAL_LINE == coilType)
+                    if (CoilTypes.VerticalLine == coilType)
                     {
                         if ((end.Y + 1) > totalSize.Height)
                             totalSize.Height = end.Y + 1;
@@ -4857,7 +4858,7 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < rungElementList.Count; index++)
             {
                 IRungElement rungElement = rungElementList[index];
-                if (EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.RightPowerRail == rungElement.GetCoilType())
                     return rungElement.GetStartPosition(0);
             }
 
@@ -5104,11 +5105,11 @@ namespace WindLDR.DataClasses
                     if (indexElement != null)
                     {
                         if (currentElement.GetEndPosition(0).X < indexElement.GetStartPosition(0).X
-                            && (indexElement.GetCoilType() != EnumConstants.RIGHT_POWER_RAIL
-                                || indexElement.GetCoilType() == EnumConstants.OUT_COIL
-                                || indexElement.GetCoilType() == EnumConstants.OUTNOT_COIL
-                                || indexElement.GetCoilType() == EnumConstants.SET_COIL
-                                || indexElement.GetCoilType() == EnumConstants.RST_COIL))
+                            && (indexElement.GetCoilType() != CoilTypes.RightPowerRail
+                                || indexElement.GetCoilType() == CoilTypes.Out
+                                || indexElement.GetCoilType() == CoilTypes.OutN
+                                || indexElement.GetCoilType() == CoilTypes.Set
+                                || indexElement.GetCoilType() == CoilTypes.Reset))
                         {
                             for (int startX = currentElement.GetEndPosition(0).X;
                                 startX < indexElement.GetStartPosition(0).X; startX++)
@@ -5203,7 +5204,7 @@ namespace WindLDR.DataClasses
                 for (int index = GetRungElementCount() - 1; index >= 0; index--)
                 {
                     IRungElement rungElement = GetRungElement(index);
-                    if (EnumConstants.VERTICAL_LINE == rungElement.GetCoilType()
+                    if (CoilTypes.VerticalLine == rungElement.GetCoilType()
                         && rungElement.GetEndPosition(0).X == rprPosition.X)
                     {
                         rungElementList.RemoveAt(index);
@@ -5216,7 +5217,7 @@ namespace WindLDR.DataClasses
 
                     if (rungElement.GetEndPosition(0).X == rprPosition.X)
                     {
-                        if (EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                        if (CoilTypes.RightPowerRail == rungElement.GetCoilType())
                         {
                             rungElement.SetStartPosition(0,
                                 new Point(columns, rungElement.GetStartPosition(0).Y));
@@ -5282,9 +5283,9 @@ namespace WindLDR.DataClasses
             for (int genel = 0; genel < GetRungElementCount(); genel++)
             {
                 IRungElement les = GetRungElement(genel);
-                if (les.GetCoilType() != EnumConstants.LEFT_POWER_RAIL
-                    && les.GetCoilType() != EnumConstants.RIGHT_POWER_RAIL
-                    && les.GetCoilType() != EnumConstants.VERTICAL_LINE)
+                if (les.GetCoilType() != CoilTypes.LeftPowerRail
+                    && les.GetCoilType() != CoilTypes.RightPowerRail
+                    && les.GetCoilType() != CoilTypes.VerticalLine)
                 {
                     les.EndPosition = new Point(
                         les.GetStartPosition(0).X + les.GetRungElementSize().Width,
@@ -5297,8 +5298,8 @@ namespace WindLDR.DataClasses
             for (int index = 0; index < GetRungElementCount(); index++)
             {
                 IRungElement rungElement = GetRungElement(index);
-                if (EnumConstants.LEFT_POWER_RAIL == rungElement.GetCoilType()
-                    || EnumConstants.RIGHT_POWER_RAIL == rungElement.GetCoilType())
+                if (CoilTypes.LeftPowerRail == rungElement.GetCoilType()
+                    || CoilTypes.RightPowerRail == rungElement.GetCoilType())
                 {
                     continue;
                 }
@@ -5306,7 +5307,7 @@ namespace WindLDR.DataClasses
                 {
                     continue;
                 }
-                if (EnumConstants.HORIZONTAL_LINE != rungElement.GetCoilType())
+                if (CoilTypes.HorizontalLine != rungElement.GetCoilType())
                     continue;
                 int elementIndex = index;
                 Point startPoint = rungElement.GetStartPosition(0);
@@ -5320,7 +5321,7 @@ namespace WindLDR.DataClasses
                 {
                     logic = GetRungElement(elementIndex);
 
-                    if (EnumConstants.HORIZONTAL_LINE != logic.GetCoilType())
+                    if (CoilTypes.HorizontalLine != logic.GetCoilType())
                         break;
 
                     tempRung.RungElementList.Add(logic);
@@ -5338,7 +5339,7 @@ namespace WindLDR.DataClasses
                     tempRung.RungElementList.Clear();
                     continue;
                 }
-                if (EnumConstants.HORIZONTAL_LINE == logic.GetCoilType())
+                if (CoilTypes.HorizontalLine == logic.GetCoilType())
                     continue;
                 for (int mini = tempRung.GetRungElementCount() - 1; mini >= 0; mini--)
                 {
@@ -5491,9 +5492,9 @@ namespace WindLDR.DataClasses
                 foreach (IRungElement rungElement in rungElementList)
                 {
                     int coilType = rungElement.GetCoilType();
-                    if (EnumConstants.LEFT_POWER_RAIL != coilType
-                        && EnumConstants.RIGHT_POWER_RAIL != coilType
-                        && EnumConstants.BOOKMARK != coilType)
+                    if (CoilTypes.LeftPowerRail != coilType
+                        && CoilTypes.RightPowerRail != coilType
+                        && CoilTypes.Bookmark != coilType)
                     {
                         selectedList.Add(rungElement);
                     }

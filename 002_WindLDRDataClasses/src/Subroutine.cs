@@ -12,6 +12,7 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.MessageHandler;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses
 {

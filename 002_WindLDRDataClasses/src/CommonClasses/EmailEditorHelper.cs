@@ -3,6 +3,7 @@ using System.Linq;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 
 namespace CommonClasses
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
+using Enums = WindLDR.Globals.Enums;
 
 namespace CommonClasses
 {

@@ -2,6 +2,7 @@ using System;
 
 using System.Drawing;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions
 {
@@ -20,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions
 		public Bookmark(Point startPosition)
 			: base(startPosition)
 		{
-			this.coilType = (int)CONSTANT.RUNG_ELEMENT_BOOKMARK;
+			this.coilType = (int)CoilTypes.Bookmark;
 		}
 
 		// --------- Get and Set Invariant(s) --------- //

@@ -24,6 +24,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 using WindLDR.UserControls;
+using WindLDR.Globals.Constants;
 
 #endregion USING_DIRECTIVES
 
@@ -142,10 +143,10 @@ namespace WindLDR.DataClasses.Online
                             // reference entries.
                             switch (temp.GetCoilType())
                             {
-                                case TypeOfRungElement.XA_OUT_COIL:
-                                case TypeOfRungElement.PLS_CALLSUBROUTINE:
-                                case TypeOfRungElement.PLS_SUBROUTINERETURN:
-                                case TypeOfRungElement.PLS_JUMP:
+                                case CoilTypes.Out:
+                                case CoilTypes.LabelCall:
+                                case CoilTypes.LabelReturn:
+                                case CoilTypes.Jump:
                                     break;
 
                                 default:

@@ -732,11 +732,11 @@ namespace WindLDR.DataClasses.PLCs
             String storageType = String.Empty;
             if (instruction.MnemonicCommand.Equals("TRACE"))
             {
-                storageType = GlobalFunctions.GetNumberOfInstructionIndex((int)Logging_Type.Trace);
+                storageType = GlobalFunctions.GetNumberOfInstructionIndex((int)CoilTypes.TRACE);
             }
             else
             {
-                storageType = GlobalFunctions.GetNumberOfInstructionIndex((int)Logging_Type.Logging);
+                storageType = GlobalFunctions.GetNumberOfInstructionIndex((int)CoilTypes.DLOG);
             }
             loggingInstructionIndex++;
             jump_size = jump_size + 2;
@@ -1163,7 +1163,7 @@ namespace WindLDR.DataClasses.PLCs
             byte instructionSeed = yearlyCommand.GetMachineCode(5);
             // The YEARLY instruction index goes into the high nibble of byte 5, which is ORed with
             // whatever is already there.
-            int tempValue = Int32.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)CalendarInstructions.YEARLY)) << 4;
+            int tempValue = Int32.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)CoilTypes.YearlyTimer)) << 4;
             yearlyCommand.SetMachineCode(5, (byte)(instructionSeed | tempValue));
             return currentYEARLYCommandIndex - commandIndex;
         }
@@ -1643,7 +1643,7 @@ namespace WindLDR.DataClasses.PLCs
             // Instruction Index
             String operatorFormat = String.Empty;
             classMnemonic = mnemonicList.GetMnemonic(jump_size);
-            operatorFormat = GlobalFunctions.GetNumberOfInstructionIndex((int)OtherInstructions.PIDTOUCH);
+            operatorFormat = GlobalFunctions.GetNumberOfInstructionIndex((int)CoilTypes.PIDTouch);
             classMnemonic.SetMachineCode(5, Convert.ToByte(operatorFormat));
             classMnemonic.Operand = operatorFormat;
 
@@ -3533,7 +3533,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic weeklyMC = mnemonicList.GetMnemonic(commandID);
             byte machineCodeForByte5 = weeklyMC.GetMachineCode(5);
             // The WEEKLY instruction index is ORed into the high nibble of byte 5.
-            int value = Int32.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)CalendarInstructions.WEEKLY_TIMER)) << 4;
+            int value = Int32.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)CoilTypes.WeeklyTimer)) << 4;
             weeklyMC.SetMachineCode(5, (byte)(machineCodeForByte5 | value));
             return noOfMnemonicSteps;
         }

@@ -4,7 +4,9 @@ namespace WindLDR.DataClasses.PLCs
 {
     /// <summary>
     /// Operator IDs of the instructions that a model change converts. The IDs of instructions
-    /// that CoilTypes lists are its values; the others are numbered from 2301.
+    /// that CoilTypes lists are its values; the others are numbered from 2301. The FRR and
+    /// FR_RECV families are six consecutive IDs each (the last two unnamed), and PULSE is the
+    /// first of the four pulse setting macros.
     /// </summary>
     public enum InstructionConstants
     {
@@ -24,26 +26,26 @@ namespace WindLDR.DataClasses.PLCs
         RFMOVPC = 2312,
         DSFR = 2313,
         DSFRP = 2314,
-        FRR = 2315,
-        FRW = 2316,
-        FRRC = 2317,
-        FRWC = 2318,
-        FR_RECV = 2319,
-        FR_SEND = 2320,
-        FR_RECVS = 2321,
-        FR_SENDS = 2322,
-        DIFU = 2323,
-        TIMPW = 2324,
-        TIMPR = 2325,
-        DIFUOA = 2326,
-        TIMPWOA = 2327,
-        TIMPROA = 2328,
+        FRR = 2320,
+        FRW = 2321,
+        FRRC = 2322,
+        FRWC = 2323,
+        FR_RECV = 2330,
+        FR_SEND = 2331,
+        FR_RECVS = 2332,
+        FR_SENDS = 2333,
+        DIFU = 2340,
+        TIMPW = 2341,
+        TIMPR = 2342,
+        DIFUOA = 2343,
+        TIMPWOA = 2344,
+        TIMPROA = 2345,
         PIDST = CoilTypes.PIDST,
         IOREF = CoilTypes.IOREF,
-        CLEAROA = 2329,
+        CLEAROA = 2346,
         RXD = CoilTypes.RXD,
         TXD = CoilTypes.TXD,
-        CWRD1 = 2330,
-        PULSE = CoilTypes.PulseOutput
+        CWRD1 = 2347,
+        PULSE = CoilTypes.PWMST
     }
 }

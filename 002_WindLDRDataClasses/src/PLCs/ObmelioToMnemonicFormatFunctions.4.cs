@@ -4,6 +4,7 @@ using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Base;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -597,7 +598,7 @@ namespace WindLDR.DataClasses.PLCs
             }
 	    switch (instruction.OperatorID)
 	    {
-	    case (int)EnumCommands.CMD_FT1A_PULSSET:
+	    case (int)CoilTypes.PulseOutput:
 		// Each settings helper moves codeIndex and addOffset past its own bytes, so programAddress
 		// is only updated after this switch.
 		MnemonicsForFT1APulsSettings(mnemonicList,
@@ -608,7 +609,7 @@ namespace WindLDR.DataClasses.PLCs
 					     plc);
 		break;
 
-	    case (int)EnumCommands.CMD_FT1A_PWM:
+	    case (int)CoilTypes.PulseWidthModulation:
 		MnemonicsForFT1APWMSettings(mnemonicList,
 					    new Point(programAddress + 1, 0),
 					    ref addOffset,
@@ -617,7 +618,7 @@ namespace WindLDR.DataClasses.PLCs
 					    plc);
 		break;
 
-	    case (int)EnumCommands.CMD_FT1A_RAMP:
+	    case (int)CoilTypes.Ramp:
 		MnemonicsForFT1ARAMPSettings(mnemonicList,
 					     new Point(programAddress + 1, 0),
 					     ref addOffset,

@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses.PLCs
 {

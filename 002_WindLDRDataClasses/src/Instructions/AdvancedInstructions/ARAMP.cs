@@ -7,6 +7,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -37,7 +38,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The end point is the start point shifted right by one rung element width, keeping
             // the element on its starting row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)ClassType.CLASS_ARAMP;
+            coilType = (int)CoilTypes.ARAMP;
             rungElementConfiguration = new ARAMPConfiguration();
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -91,12 +92,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (ithOperand)
             {
                 case 0:
-                    return (int)EnumMonitorType.BIT_ON_OFF;
+                    return (int)MonitorTypes.Bit;
                 case 1:
                 case 4:
-                    return (int)EnumMonitorType.LONG;
+                    return (int)MonitorTypes.SNDec4Byte;
             }
-            return (int)EnumMonitorType.BIT_ON_OFF;
+            return (int)MonitorTypes.Bit;
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -20,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // Set before RetrieveMnemonicSymbolNameInfo, which depends on the coil type.
-            coilType = (int)InstructionType.NO_ADD;
+            coilType = (int)CoilTypes.Add;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -44,13 +45,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataTypeSymbol())
                         {
                             case "(W)":
-                                return (int)MonitorRawDataTypes.TimerCounterWord;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             case "(I)":
-                                return (int)MonitorRawDataTypes.TimerCounterInteger;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case "(D)":
-                                return (int)MonitorRawDataTypes.TimerCounterDword;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             case "(L)":
-                                return (int)MonitorRawDataTypes.TimerCounterLong;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 // An unknown type symbol returns 0 here instead of falling through
                                 // to the standard types.
@@ -62,13 +63,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataType())
                         {
                             case EnumDataTypes.StandardWord:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetWord;
+                                return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                             case EnumDataTypes.StandardInt:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetInteger;
+                                return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
                             case EnumDataTypes.StandardDoubleWord:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetDword;
+                                return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
                             case EnumDataTypes.StandardLong:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetLong;
+                                return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -83,15 +84,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (GetDataType())
                 {
                     case EnumDataTypes.StandardWord:
-                        return (int)MonitorRawDataTypes.StandardWord;
+                        return (int)MonitorTypes.USDec2Byte;
                     case EnumDataTypes.StandardInt:
-                        return (int)MonitorRawDataTypes.StandardInteger;
+                        return (int)MonitorTypes.SNDec2Byte;
                     case EnumDataTypes.StandardDoubleWord:
-                        return (int)MonitorRawDataTypes.StandardDword;
+                        return (int)MonitorTypes.USDec4Byte;
                     case EnumDataTypes.StandardLong:
-                        return (int)MonitorRawDataTypes.StandardLong;
+                        return (int)MonitorTypes.SNDec4Byte;
                     case EnumDataTypes.StandardFloat:
-                        return (int)MonitorRawDataTypes.StandardFloat;
+                        return (int)MonitorTypes.Float4Byte;
                 }
             }
 

@@ -18,6 +18,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 	[Serializable()]
 	public class AdvancedInstruction : Instruction
 	{
+		// Operand numbers of the moves with two sources and two destinations; the repeat count
+		// is kept in slot 0 and is not part of the mnemonics.
+		protected const int INDEX_REPEAT_TIMES = 0;
+		protected const int INDEX_SOURCE_1 = 1;
+		protected const int INDEX_SOURCE_2 = 2;
+		protected const int INDEX_DESTINATION_1 = 3;
+		protected const int INDEX_DESTINATION_2 = 4;
+
 		public AdvancedInstruction (Point startPosition) : base(startPosition)
 		{
 

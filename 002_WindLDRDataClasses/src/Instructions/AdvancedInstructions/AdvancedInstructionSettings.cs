@@ -6,6 +6,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using CommonInterfaces;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -410,11 +411,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // Any coil type other than LOG or LOGN leaves coilType at whatever the base class set.
             switch (loggingCoilType)//Update the Coil Type
             {
-                case (int)EnumMnemonicSymbolsAndBitmap.LOG://If the instruction was Logging
-                    this.coilType = (int)EnumMnemonicSymbolsAndBitmap.LOG;//Take LOG flag
+                case (int)CoilTypes.DLOG://If the instruction was Logging
+                    this.coilType = (int)CoilTypes.DLOG;//Take LOG flag
                     break;
-                case (int)EnumMnemonicSymbolsAndBitmap.LOGN://If the instruction was Logging-N
-                    this.coilType = (int)EnumMnemonicSymbolsAndBitmap.LOGN;//Take LOGN flag
+                case (int)CoilTypes.TRACE://If the instruction was Logging-N
+                    this.coilType = (int)CoilTypes.TRACE;//Take LOGN flag
                     break;
                 default:
                     break;
@@ -455,13 +456,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operand)
             {
                 case 1:
-                    return (int)EnumDeviceMonitorDataType.STRING;
+                    return (int)MonitorTypes.ASCIIWord2Byte;
                 case 2:
-                    return (int)EnumDeviceMonitorDataType.WORD;
+                    return (int)MonitorTypes.Word;
                 case 3:
-                    return (int)EnumDeviceMonitorDataType.DOUBLE_WORD;
+                    return (int)MonitorTypes.Long;
                 default:
-                    return (int)EnumDeviceMonitorDataType.BIT;
+                    return (int)MonitorTypes.Bit;
             }
         }
 

@@ -1,5 +1,6 @@
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
+    using WindLDR.Globals.Constants;
     using System;
     using System.Drawing;
     using WindLDR.CommonInterfaces.LadderCompiler;
@@ -107,7 +108,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // A null allocation number is treated as unmonitored before any character is read.
             if (allocationNumber == null)
             {
-                return (int)MonitorInfoType.None;
+                return (int)MonitorTypes.UnknownUnit;
             }
 
             if (allocationNumber.Length > 0)
@@ -119,7 +120,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     if (operandIndex > 0 && operandIndex < 3)
                     {
-                        return (int)MonitorInfoType.Decimal;
+                        return (int)MonitorTypes.USDec2Byte;
                     }
                 }
 
@@ -131,24 +132,24 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         // UDINT. Otherwise it is single-word hex.
                         if (this.GetOperand(0).EnumOperandFieldType == EnumOperandFieldType.UDINT)
                         {
-                            return (int)MonitorInfoType.DoubleHexUnSigned;
+                            return (int)MonitorTypes.USHex4Byte;
                         }
 
-                        return (int)MonitorInfoType.HexUnSigned;
+                        return (int)MonitorTypes.USHex2Byte;
 
                     case 1:
                     case 2:
 
                         // Non-timer, non-counter sources are monitored as bits.
-                        return (int)MonitorInfoType.Bit;
+                        return (int)MonitorTypes.Bit;
 
                     default:
-                        return (int)MonitorInfoType.None;
+                        return (int)MonitorTypes.UnknownUnit;
                 }
             }
 
             // An empty allocation number gets no monitor format.
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -497,7 +498,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             if (allocationNumber == null)
             {
-                return (int)MonitorInfoType.None;
+                return (int)MonitorTypes.UnknownUnit;
             }
 
             if (allocationNumber.Length > 0)
@@ -513,12 +514,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             case EnumDataTypes.DT_INT:
                             case EnumDataTypes.DT_SINT:
-                                return (int)MonitorInfoType.Decimal;
+                                return (int)MonitorTypes.USDec2Byte;
                             case EnumDataTypes.DT_UINT:
                             case EnumDataTypes.DT_UDINT:
-                                return (int)MonitorInfoType.DoubleDecimal;
+                                return (int)MonitorTypes.USDec4Byte;
                             default:
-                                return (int)MonitorInfoType.None;
+                                return (int)MonitorTypes.UnknownUnit;
                         }
                     }
                     else if (operandIndex == 3)
@@ -527,12 +528,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             case EnumDataTypes.DT_INT:
                             case EnumDataTypes.DT_SINT:
-                                return (int)MonitorInfoType.Hex;
+                                return (int)MonitorTypes.USHex2Byte;
                             case EnumDataTypes.DT_UINT:
                             case EnumDataTypes.DT_UDINT:
-                                return (int)MonitorInfoType.DoubleHex;
+                                return (int)MonitorTypes.USHex4Byte;
                             default:
-                                return (int)MonitorInfoType.None;
+                                return (int)MonitorTypes.UnknownUnit;
                         }
                     }
                 }
@@ -545,15 +546,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (this.GetDataType())
                 {
                     case EnumDataTypes.DT_INT:
-                        return (int)MonitorInfoType.HexUnSigned;
+                        return (int)MonitorTypes.USHex2Byte;
                     case EnumDataTypes.DT_UINT:
-                        return (int)MonitorInfoType.DoubleHexUnSigned;
+                        return (int)MonitorTypes.USHex4Byte;
                     default:
-                        return (int)MonitorInfoType.None;
+                        return (int)MonitorTypes.UnknownUnit;
                 }
             }
 
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -687,26 +688,26 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return (int)MonitorInfoType.None;
+                    return (int)MonitorTypes.UnknownUnit;
                 case 1:
                     // The hex format follows the data type. SINT and UDINT are shown signed, INT
                     // and UINT unsigned, and UINT and UDINT are double width.
                     switch (this.GetDataType())
                     {
                         case EnumDataTypes.DT_SINT:
-                            return (int)MonitorInfoType.HexSigned;
+                            return (int)MonitorTypes.USHex2Byte;
                         case EnumDataTypes.DT_UINT:
-                            return (int)MonitorInfoType.DoubleHexUnSigned;
+                            return (int)MonitorTypes.USHex4Byte;
                         case EnumDataTypes.DT_INT:
-                            return (int)MonitorInfoType.HexUnSigned;
+                            return (int)MonitorTypes.USHex2Byte;
                         case EnumDataTypes.DT_UDINT:
-                            return (int)MonitorInfoType.DoubleHexSigned;
+                            return (int)MonitorTypes.USHex4Byte;
                         default:
-                            return (int)MonitorInfoType.None;
+                            return (int)MonitorTypes.UnknownUnit;
                     }
             }
 
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -959,7 +960,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns>The corresponding DataMonitorInfoType</returns>
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
         {
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -46,9 +47,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		public override int GetRawMonitorType(int operandIndex, String allocationNumber)
 		{
 			if(operandIndex == 1) 
-				return (int)RawOnlineMonitorTypes.Bit_Monitor; // Bit_Monitor == 1
+				return (int)MonitorTypes.Bit; // Bit_Monitor == 1
 			else
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 		}
 
 		#region ILadderElement interface functions

@@ -7,6 +7,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -113,13 +114,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (GetDataTypeSymbol())
                     {
                         case "(W)":
-                            return (int)MonitorRawDataTypes.TimerCounterWord;
+                            return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                         case "(I)":
-                            return (int)MonitorRawDataTypes.TimerCounterInteger;
+                            return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                         case "(D)":
-                            return (int)MonitorRawDataTypes.TimerCounterDword;
+                            return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                         case "(L)":
-                            return (int)MonitorRawDataTypes.TimerCounterLong;
+                            return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                         default:
                             return 0;
                     }
@@ -134,22 +135,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (GetDataType())
                     {
                         case EnumDataTypes.StandardWord:
-                            return (int)MonitorRawDataTypes.StandardWord;
+                            return (int)MonitorTypes.USDec2Byte;
                         case EnumDataTypes.StandardInt:
-                            return (int)MonitorRawDataTypes.StandardInteger;
+                            return (int)MonitorTypes.SNDec2Byte;
                         case EnumDataTypes.StandardDoubleWord:
-                            return (int)MonitorRawDataTypes.StandardDword;
+                            return (int)MonitorTypes.USDec4Byte;
                         case EnumDataTypes.StandardLong:
-                            return (int)MonitorRawDataTypes.StandardLong;
+                            return (int)MonitorTypes.SNDec4Byte;
                         case EnumDataTypes.StandardFloat:
-                            return (int)MonitorRawDataTypes.StandardFloat;
+                            return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
                     }
                 // In this base class D1 is always monitored as a plain word, whatever the data
                 // type.
                 case (int)OperandIndex.Destination:
-                    return (int)MonitorRawDataTypes.Word;
+                    return (int)MonitorTypes.Word;
                 default:
                     return 0;
             }

@@ -7,6 +7,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -112,29 +113,29 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(dataType)
 						{
 							case EnumDataTypes.Word:
-								return (int)RawOnlineMonitorTypes.Word_T;
+								return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
 							case EnumDataTypes.Int:
-								return (int)RawOnlineMonitorTypes.Short_T;
+								return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
 							case EnumDataTypes.DoubleWord:
-								return (int)RawOnlineMonitorTypes.DWord_T;
+								return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
 							case EnumDataTypes.DoubleInt:
-								return (int)RawOnlineMonitorTypes.ULong_T;
+								return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 					case 2:
 						switch(dataType)
 						{
 							case EnumDataTypes.Word:
-								return (int)RawOnlineMonitorTypes.Word_C;
+								return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
 							case EnumDataTypes.Int:
-								return (int)RawOnlineMonitorTypes.Short_C;
+								return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
 							case EnumDataTypes.DoubleWord:
-								return (int)RawOnlineMonitorTypes.DWord_C;
+								return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
 							case EnumDataTypes.DoubleInt:
-								return (int)RawOnlineMonitorTypes.ULong_C;
+								return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 				}
 
@@ -142,20 +143,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				switch(dataType)
 				{
 					case EnumDataTypes.Word:
-						return (int)RawOnlineMonitorTypes.Word_Monitor;
+						return (int)MonitorTypes.USDec2Byte;
 					case EnumDataTypes.Int:
-						return (int)RawOnlineMonitorTypes.SignedDec;
+						return (int)MonitorTypes.SNDec2Byte;
 					case EnumDataTypes.DoubleWord:
-						return (int)RawOnlineMonitorTypes.DWord_Monitor;
+						return (int)MonitorTypes.USDec4Byte;
 					case EnumDataTypes.DoubleInt:
-						return (int)RawOnlineMonitorTypes.SignedDWord_Monitor;
+						return (int)MonitorTypes.SNDec4Byte;
 					case EnumDataTypes.Real:
-						return (int)RawOnlineMonitorTypes.Float_Monitor;
+						return (int)MonitorTypes.Float4Byte;
 					default:
-						return (int)RawOnlineMonitorTypes.None;
+						return (int)MonitorTypes.UnknownUnit;
 				}
 			else
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 		}
 		#region "Get Handlers"
 

@@ -66,24 +66,24 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						{
 							case EnumDataTypes.Word:
 							case EnumDataTypes.Int:
-								return (int)RawOnlineMonitorTypes.Int_T;
+								return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
 							case EnumDataTypes.DoubleWord:
 							case EnumDataTypes.DoubleInt:
-								return (int)RawOnlineMonitorTypes.Long_T;
+								return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 					case 2:
 						switch(this.GetDataType())
 						{
 							case EnumDataTypes.Word:
 							case EnumDataTypes.Int:
-								return (int)RawOnlineMonitorTypes.Int_C;
+								return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
 							case EnumDataTypes.DoubleWord:
 							case EnumDataTypes.DoubleInt:
-								return (int)RawOnlineMonitorTypes.Long_C;
+								return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 				}
 		
@@ -91,11 +91,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			// decimal.
 			if(operandIndex == 1 || operandIndex == 2)
 				if(this.GetDataType() == EnumDataTypes.DoubleWord)
-					return (int)RawOnlineMonitorTypes.Real; // REAL == 11, for LONG DATA
+					return (int)MonitorTypes.Float4Byte; // REAL == 11, for LONG DATA
 				else
-					return (int)RawOnlineMonitorTypes.DEC; // DEC == 3
+					return (int)MonitorTypes.USDec2Byte; // DEC == 3
 			else
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 		}
 
 		/// <summary>

@@ -7,6 +7,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -20,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Decrement(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.DEC;
+            coilType = (int)CoilTypes.Decrement;
             RetrieveMnemonicSymbolNameInfo();
         }
 

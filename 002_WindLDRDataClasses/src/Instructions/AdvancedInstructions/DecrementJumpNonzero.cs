@@ -32,7 +32,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The element is one rung-element width wide and stays on the start row.
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
 
-            coilType = (int)EnumCoilTypes.DJNZ;
+            coilType = (int)CoilTypes.DJNZ;
             RetrieveMnemonicSymbolNameInfo();
         }
 

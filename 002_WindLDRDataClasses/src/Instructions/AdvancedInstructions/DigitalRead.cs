@@ -5,6 +5,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -38,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 GetStartPosition(0).X + GetRungElementSize().Width,
                 GetEndPosition(0).Y);
 
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.DigitalRead;
+            coilType = (int)CoilTypes.DigitalRead;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -17,7 +17,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public EnableInterrupt(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.ENINT;
+            coilType = (int)CoilTypes.EI;
             RetrieveMnemonicSymbolNameInfo();
         }
         #endregion

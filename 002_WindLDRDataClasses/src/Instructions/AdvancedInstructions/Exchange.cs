@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -32,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 GetStartPosition(0).X + GetRungElementSize().Width,
                 GetEndPosition(0).Y);
 
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.Exchange;
+            coilType = (int)CoilTypes.Exchange;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -45,7 +46,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             // This overload takes its operand layout from the base constructor given the first
             // operand, and only sets the coil type here.
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.Exchange;
+            coilType = (int)CoilTypes.Exchange;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -4,6 +4,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -22,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             //  <S1>            <D1>
             //EXP
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.Exponent;
+            coilType = (int)CoilTypes.EXP;
             // This runs after coilType replaces the value chosen by the base class, so the EXP
             // mnemonic is looked up instead.
             RetrieveMnemonicSymbolNameInfo();

@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -12,7 +13,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         #region Construction
         public FC5ACompareLessThanOrEqual(System.Drawing.Point startPosition) : base(startPosition)
         {
-            coilType = (int)EnumCoilType.FC5ACompareLessThanOrEqual;
+            coilType = (int)CoilTypes.FC5ACompareLessThanOrEqual;
             RetrieveMnemonicSymbolNameInfo();
         }
         #endregion /construction

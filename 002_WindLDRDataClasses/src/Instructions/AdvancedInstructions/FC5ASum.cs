@@ -8,6 +8,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
@@ -34,7 +35,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The end point sits one element width to the right of the start, on the same row.
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             
-            coilType = (int)EnumCoilTypes.SUM;
+            coilType = (int)CoilTypes.Fc5aSum;
 
             // Runs after coilType is set, because the symbol lookup is keyed on the coil type.
             RetrieveMnemonicSymbolNameInfo();
@@ -95,13 +96,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (retValue)
                         {
                             case EnumDataTypes.W:
-                                return (int)GlobalEnums.DisplayType.DEC_W_C;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             case EnumDataTypes.I:
-                                return (int)GlobalEnums.DisplayType.DEC_I_C;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case EnumDataTypes.D:
-                                return (int)GlobalEnums.DisplayType.DEC_D_C;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             case EnumDataTypes.L:
-                                return (int)GlobalEnums.DisplayType.DEC_L_C;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -109,7 +110,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // S2 is always shown as a word, whatever the instruction's data type.
                     case 2:
-                        return (int)GlobalEnums.DisplayType.DEC_W_C;
+                        return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                     default:
                         return 0;
                 }
@@ -125,34 +126,34 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             case EnumDataTypes.W:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_W;
+                                return (int)MonitorTypes.USDec2Byte;
                             }
                             case EnumDataTypes.I:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_I;
+                                return (int)MonitorTypes.SNDec2Byte;
                             }
                             case EnumDataTypes.D:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_D;
+                                return (int)MonitorTypes.USDec4Byte;
                             }
                             case EnumDataTypes.L:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             }
                             case EnumDataTypes.F:
                             {
-                                return (int)GlobalEnums.DisplayType.FLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             }
                             // Unknown data types fall back to word display for S1.
                             default:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_W;
+                                return (int)MonitorTypes.USDec2Byte;
                             }
                         }
                     }
                     case 2:
                     {
-                        return (int)GlobalEnums.DisplayType.DEC_W;
+                        return (int)MonitorTypes.USDec2Byte;
                     }
                     case 3:
                     {
@@ -162,19 +163,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             case EnumDataTypes.I:
                             case EnumDataTypes.L:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             }
                             case EnumDataTypes.F:
                             {
-                                return (int)GlobalEnums.DisplayType.FLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             }
                             // With data type W or D, the result is shown as a double word only for
                             // the ADD sub-mnemonic. Otherwise it is shown as a word.
                             default:
                             {
                                 if (GetOperand(0).AllocationNumber.Equals("ADD"))
-                                    return (int)GlobalEnums.DisplayType.DEC_D;
-                                return (int)GlobalEnums.DisplayType.DEC_W;
+                                    return (int)MonitorTypes.USDec4Byte;
+                                return (int)MonitorTypes.USDec2Byte;
                             }
                         }
                     }

@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public FrequencyRefresh(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.FREQ;
+            coilType = (int)CoilTypes.FRQRF;
             RetrieveMnemonicSymbolNameInfo();
         }
 

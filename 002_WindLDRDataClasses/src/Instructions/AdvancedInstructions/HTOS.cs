@@ -20,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public HTOS(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.HTOS;
+            coilType = (int)CoilTypes.HTOS;
             RetrieveMnemonicSymbolNameInfo();
         }
 

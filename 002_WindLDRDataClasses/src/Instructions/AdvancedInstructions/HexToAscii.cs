@@ -7,6 +7,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -48,14 +49,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			if(allocationNumber.Length        > 0
 			&& (allocationNumber[0] == 'T'   || allocationNumber[0] == 'C'))
 				if(operandIndex == 1 || operandIndex == 2)
-					return (int)RawOnlineMonitorTypes.Int_T;
+					return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
 
 			if(operandIndex == 0)
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 			else if(operandIndex == 1 || operandIndex == 2 || operandIndex == 3) 
-				return (int)RawOnlineMonitorTypes.DEC;
+				return (int)MonitorTypes.USDec2Byte;
 			else
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 		}
 
 		/// <summary>

@@ -7,6 +7,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -21,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // Set before the symbol lookup, which reads the coil type.
-            coilType = (int)InstructionType.NO_INC;
+            coilType = (int)CoilTypes.Increment;
             RetrieveMnemonicSymbolNameInfo();
         }
     }

@@ -6,6 +6,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -59,13 +60,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (retValue)
                         {
                             case EnumDataTypes.W:
-                                return (int)DisplayType.DEC_W;
+                                return (int)MonitorTypes.USDec2Byte;
                             case EnumDataTypes.I:
-                                return (int)DisplayType.DEC_I;
+                                return (int)MonitorTypes.SNDec2Byte;
                             case EnumDataTypes.D:
-                                return (int)DisplayType.DEC_D;
+                                return (int)MonitorTypes.USDec4Byte;
                             case EnumDataTypes.L:
-                                return (int)DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             // F and any other data type get no display type, so this instruction
                             // has no float display.
                             default:

@@ -6,6 +6,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -31,7 +32,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.BG;
             // The element is one rung cell wide and stays on the same row as its start.
             endPosition = new System.Drawing.Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumCoilType.IntervalCompareGreaterThanOrEqual;
+            coilType = (int)CoilTypes.IntervalCompare;
             RetrieveMnemonicSymbolNameInfo();
         }
         #endregion
@@ -85,15 +86,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (GetDataTypeSymbol())
                             {
                                 case "(W)":
-                                    return ((int)EnumMonitorType.BCDTimer);
+                                    return ((int)MonitorTypes.TimCnt);
                                 case "(I)":
-                                    return ((int)EnumMonitorType.DecTimer);
+                                    return ((int)MonitorTypes.CurrentValue);
                                 case "(D)":
-                                    return ((int)EnumMonitorType.BCDCounter32);
+                                    return ((int)MonitorTypes.CurrentValue32Bit);
                                 case "(L)":
-                                    return ((int)EnumMonitorType.DecCounter32);
+                                    return ((int)MonitorTypes.CurrentValue32Bit);
                                 default:
-                                    return ((int)EnumMonitorType.Unknown);
+                                    return ((int)MonitorTypes.UnknownUnit);
                             }
                         }
                     }
@@ -106,25 +107,25 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (GetDataTypeSymbol())
                     {
                         case "(W)":
-                            return ((int)EnumMonitorType.BCD);
+                            return ((int)MonitorTypes.Word);
                         case "(I)":
-                            return ((int)EnumMonitorType.Decimal);
+                            return ((int)MonitorTypes.USDec2Byte);
                         case "(D)":
-                            return ((int)EnumMonitorType.Hex);
+                            return ((int)MonitorTypes.USHex2Byte);
                         case "(L)":
-                            return ((int)EnumMonitorType.BinaryInteger);
+                            return ((int)MonitorTypes.SNDec2Byte);
                         case "(F)":
-                            return ((int)EnumMonitorType.Float);
+                            return ((int)MonitorTypes.Float4Byte);
                     }
                 }
                 // Operand 4
                 if (operandIndex == 4)
                 {
                     // Only have bit monitoring enabled at index 4
-                    return (int)EnumMonitorType.Bit;
+                    return (int)MonitorTypes.Bit;
                 }
             }
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
         /// <summary>
         /// S1 to S3 share the instruction's data type. Index -1 and the D1 coil report None, and

@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -21,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             //  <S1>            <D1>
             //LOG10,LOGE
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.LOG10;
+            coilType = (int)CoilTypes.Log10;
             // This runs after coilType is set, so the LOG10 mnemonic is looked up.
             RetrieveMnemonicSymbolNameInfo();
         }

@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -21,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             //  <S1>            <D1>
             //LOG10,LOGE
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.LOGE;
+            coilType = (int)CoilTypes.LogE;
             // This runs after coilType is set, so the LOGE mnemonic is looked up.
             RetrieveMnemonicSymbolNameInfo();
         }

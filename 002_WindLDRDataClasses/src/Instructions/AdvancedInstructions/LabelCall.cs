@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
-            coilType = (int)EnumCoilTypes.CALL;
+            coilType = (int)CoilTypes.LabelCall;
             RetrieveMnemonicSymbolNameInfo();
         }
 

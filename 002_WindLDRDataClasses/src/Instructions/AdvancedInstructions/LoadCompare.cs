@@ -2,6 +2,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -54,15 +55,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch(DataType)
                         {
                             case EnumDataTypes.BG:
-                                return ((int)EnumMonitorType.BCDTimer);
+                                return ((int)MonitorTypes.TimCnt);
                             case EnumDataTypes.IG:
-                                return ((int)EnumMonitorType.DecTimer);
+                                return ((int)MonitorTypes.CurrentValue);
                             case EnumDataTypes.OG:
-                                return ((int)EnumMonitorType.BCDCounter32);
+                                return ((int)MonitorTypes.CurrentValue32Bit);
                             case EnumDataTypes.LG:
-                                return ((int)EnumMonitorType.DecCounter32);
+                                return ((int)MonitorTypes.CurrentValue32Bit);
                             default:
-                                return ((int)EnumMonitorType.Unknown);
+                                return ((int)MonitorTypes.UnknownUnit);
                         }
                     }
                 }
@@ -73,19 +74,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (DataType)
                 {
                     case EnumDataTypes.BG:
-                        return ((int)EnumMonitorType.BCD);
+                        return ((int)MonitorTypes.Word);
                     case EnumDataTypes.IG:
-                        return ((int)EnumMonitorType.Decimal);
+                        return ((int)MonitorTypes.USDec2Byte);
                     case EnumDataTypes.OG:
-                        return ((int)EnumMonitorType.Hex);
+                        return ((int)MonitorTypes.USHex2Byte);
                     case EnumDataTypes.LG:
-                        return ((int)EnumMonitorType.BinaryInteger);
+                        return ((int)MonitorTypes.SNDec2Byte);
                     case EnumDataTypes.FG:
-                        return ((int)EnumMonitorType.Float);
+                        return ((int)MonitorTypes.Float4Byte);
                 }
             }
        
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
         /// <summary>
         /// Writes the symbol with its type suffix, then both operands, then an optional ANDLOD or

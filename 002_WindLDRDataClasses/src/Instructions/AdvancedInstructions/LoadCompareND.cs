@@ -1,5 +1,6 @@
 using System;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -13,7 +14,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public LoadCompareEqual(System.Drawing.Point startPosition)  
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.LoadCompareEqual;
+            coilType = (int)CoilTypes.LoadCompareEqual;
             // The coil type must be set before the symbol is retrieved, because the lookup uses
             // it.
             RetrieveMnemonicSymbolNameInfo();
@@ -26,7 +27,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public LoadCompareGreaterThan(System.Drawing.Point startPosition)  
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.LoadCompareGreaterThan;
+            coilType = (int)CoilTypes.LoadCompareGreaterThan;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
@@ -37,7 +38,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public LoadCompareGreaterThanOrEqual(System.Drawing.Point startPosition)  
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.LoadCompareGreaterThanOrEqual;
+            coilType = (int)CoilTypes.LoadCompareGreaterThanOrEqual;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
@@ -48,7 +49,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public LoadCompareLessThan(System.Drawing.Point startPosition)  
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.LoadCompareLessThan;
+            coilType = (int)CoilTypes.LoadCompareLessThan;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
@@ -59,7 +60,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public LoadCompareLessThanOrEqual(System.Drawing.Point startPosition)  
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.LoadCompareLessThanOrEqual;
+            coilType = (int)CoilTypes.LoadCompareLessThanOrEqual;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
@@ -70,7 +71,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public LoadCompareNotEqual(System.Drawing.Point startPosition)  
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.LoadCompareNotEqual;
+            coilType = (int)CoilTypes.LoadCompareNotEqual;
             RetrieveMnemonicSymbolNameInfo();
         }
     }

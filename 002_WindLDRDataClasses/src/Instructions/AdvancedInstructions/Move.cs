@@ -6,6 +6,9 @@ using WindLDR.Globals.Functions;
 
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
+using Enums = WindLDR.Globals.Enums;
+using Structures = WindLDR.Globals.Structures;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -36,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // End X is the start X plus one rung element width, and the Y of the existing end
             // position is kept, so the instruction spans exactly one element.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = Enums.EnumInstruction.AdvanceInstruction_Move;
+            coilType = CoilTypes.Move;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -47,7 +50,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Move(Point startPosition, Structures.OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = Enums.EnumInstruction.AdvanceInstruction_Move;
+            coilType = CoilTypes.Move;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -7,6 +7,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -32,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.WORD;
             // The end point is one element width to the right of the start, on the same row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.IndirectBitMove;
+            coilType = (int)CoilTypes.IndirectBitMove;
 
             // This must run after coilType is set, because the mnemonic lookup depends on the
             // element type.
@@ -85,7 +86,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     if (operandIndex == INDEX_SOURCE_2 || operandIndex == INDEX_DESTINATION_2)
                     {
-                        return (int)EnumMonitorType.TimerCounter;
+                        return (int)MonitorTypes.TimCnt;
                     }
                 }
             }
@@ -94,10 +95,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return (int)EnumMonitorType.RealTimeInputOutputBIT;
+                    return (int)MonitorTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return (int)EnumMonitorType.RealTimeInputOutput;
+                    return (int)MonitorTypes.USDec2Byte;
             }
 
             // Operands without a monitor role, such as REP, return 0.
@@ -294,7 +295,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.IndirectBitMoveNot;
+            coilType = (int)CoilTypes.IndirectBitMoveNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -313,7 +314,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public IndirectBitMoveNotMicroSmart(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumRungElementTypes.IndirectBitMoveNotMicroSmart;
+            coilType = (int)CoilTypes.IndirectBitMoveNot_MS;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
@@ -329,7 +330,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             // NULL means the mnemonic carries no data type suffix.
             dataType = EnumDataTypes.NULL;
-            coilType = (int)EnumRungElementTypes.IndirectBitMoveMicroSmart;
+            coilType = (int)CoilTypes.IndirectBitMove_MS;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -367,7 +368,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // operand position.
                 if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
                 {
-                    return (int)EnumMonitorType.TimerCounter;
+                    return (int)MonitorTypes.TimCnt;
                 }
             }
 
@@ -379,12 +380,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // bit.
                     if (allocationNumber.Length != 0 && allocationNumber[0] == 'D')
                     {
-                        return (int)EnumMonitorType.RealTimeInputOutput;
+                        return (int)MonitorTypes.USDec2Byte;
                     }
-                    return (int)EnumMonitorType.RealTimeInputOutputBIT;
+                    return (int)MonitorTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return (int)EnumMonitorType.RealTimeInputOutput;
+                    return (int)MonitorTypes.USDec2Byte;
             }
 
             return 0;
@@ -593,7 +594,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.IndirectMoveNot;
+            coilType = (int)CoilTypes.MoveIndirectNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -670,9 +671,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (dataType)
                             {
                                 case EnumDataTypes.WORD:
-                                    return (int)EnumMonitorType.TimerCounterCurrent;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                 case EnumDataTypes.DWORD:
-                                    return (int)EnumMonitorType.TimerCounterCurrentDWORD;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                                 default:
                                     return 0;
                             }
@@ -680,15 +681,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (dataType)
                             {
                                 case EnumDataTypes.WORD:
-                                    return (int)EnumMonitorType.TimerCounterPreset;
+                                    return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                                 case EnumDataTypes.DWORD:
-                                    return (int)EnumMonitorType.TimerCounterPresetDWORD;
+                                    return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
                                 default:
                                     return 0;
                             }
                         case INDEX_SOURCE_2:
                         case INDEX_DESTINATION_2:
-                            return (int)EnumMonitorType.TimerCounterCurrent;
+                            return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                     }
                 }
             }
@@ -702,17 +703,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (dataType)
                     {
                         case EnumDataTypes.WORD:
-                            return (int)EnumMonitorType.RealTimeInputOutput;
+                            return (int)MonitorTypes.USDec2Byte;
                         case EnumDataTypes.DWORD:
-                            return (int)EnumMonitorType.RealTimeInputOutputDWORD;
+                            return (int)MonitorTypes.USDec4Byte;
                         case EnumDataTypes.FLOAT:
-                            return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
+                            return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
                     }
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return (int)EnumMonitorType.RealTimeInputOutput;
+                    return (int)MonitorTypes.USDec2Byte;
                 default:
                     return 0;
             }
@@ -772,7 +773,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.MoveNot;
+            coilType = (int)CoilTypes.MoveNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -780,7 +781,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public MoveNot(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumRungElementTypes.MoveNot;
+            coilType = (int)CoilTypes.MoveNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -807,7 +808,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.NDataRepeatSet;
+            coilType = (int)CoilTypes.NDataRepeatSet;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -815,7 +816,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public NDataRepeatSet(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumRungElementTypes.NDataRepeatSet;
+            coilType = (int)CoilTypes.NDataRepeatSet;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -864,7 +865,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (operandIndex)
                         {
                             case INDEX_SOURCE_1:
-                                return (int)EnumMonitorType.TimerCounterCurrent; // All types are MonitorTypes.TimerCounterCurrent
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte; // All types are MonitorTypes.TimerCounterCurrent
                             case INDEX_SOURCE_2:
                                 // The width is chosen from the mnemonic's data type suffix string,
                                 // so these cases must match the symbols returned by
@@ -872,13 +873,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                                 switch (GetDataTypeSymbol())
                                 {
                                     case "(W)":
-                                        return (int)EnumMonitorType.TimerCounterCurrent;
+                                        return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                     case "(I)":
-                                        return (int)EnumMonitorType.TimerCounterCurrentWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                                     case "(D)":
-                                        return (int)EnumMonitorType.TimerCounterCurrentDWORD;
+                                        return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                                     case "(L)":
-                                        return (int)EnumMonitorType.TimerCounterCurrentDWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                                     default:
                                         return 0;
                                 }
@@ -886,13 +887,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                                 switch (this.GetDataTypeSymbol())
                                 {
                                     case "(W)":
-                                        return (int)EnumMonitorType.TimerCounterPreset;
+                                        return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                                     case "(I)":
-                                        return (int)EnumMonitorType.TimerCounterPresetWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
                                     case "(D)":
-                                        return (int)EnumMonitorType.TimerCounterPresetDWORD;
+                                        return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
                                     case "(L)":
-                                        return (int)EnumMonitorType.TimerCounterPresetDWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                                     default:
                                         return 0;
                                 }
@@ -903,21 +904,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case INDEX_SOURCE_1:
-                        return (int)EnumMonitorType.RealTimeInputOutput;
+                        return (int)MonitorTypes.USDec2Byte;
                     case INDEX_SOURCE_2:
                     case INDEX_DESTINATION_1:
                         switch (GetDataTypeSymbol())
                         {
                             case "(W)":
-                                return (int)EnumMonitorType.RealTimeInputOutput;
+                                return (int)MonitorTypes.USDec2Byte;
                             case "(I)":
-                                return (int)EnumMonitorType.RealTimeInputOutputWORDSIGNED;
+                                return (int)MonitorTypes.SNDec2Byte;
                             case "(D)":
-                                return (int)EnumMonitorType.RealTimeInputOutputDWORD;
+                                return (int)MonitorTypes.USDec4Byte;
                             case "(L)":
-                                return (int)EnumMonitorType.RealTimeInputOutputDWORDSIGNED;
+                                return (int)MonitorTypes.SNDec4Byte;
                             case "(F)":
-                                return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
                         }
@@ -1019,7 +1020,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.TCCST;
+            coilType = (int)CoilTypes.TCCST;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -1027,7 +1028,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public TCCST(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumRungElementTypes.TCCST;
+            coilType = (int)CoilTypes.TCCST;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -1050,13 +1051,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (dataType)
                         {
                             case EnumDataTypes.WORD:
-                                return (int)EnumMonitorType.TimerCounterCurrent;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             case EnumDataTypes.INT:
-                                return (int)EnumMonitorType.TimerCounterCurrentWORDSIGNED;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case EnumDataTypes.DWORD:
-                                return (int)EnumMonitorType.TimerCounterCurrentDWORD;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             case EnumDataTypes.UDINT:
-                                return (int)EnumMonitorType.TimerCounterCurrentDWORDSIGNED;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -1069,15 +1070,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (dataType)
                 {
                     case EnumDataTypes.WORD:
-                        return (int)EnumMonitorType.RealTimeInputOutput;
+                        return (int)MonitorTypes.USDec2Byte;
                     case EnumDataTypes.INT:
-                        return (int)EnumMonitorType.RealTimeInputOutputWORDSIGNED;
+                        return (int)MonitorTypes.SNDec2Byte;
                     case EnumDataTypes.DWORD:
-                        return (int)EnumMonitorType.RealTimeInputOutputDWORD;
+                        return (int)MonitorTypes.USDec4Byte;
                     case EnumDataTypes.UDINT:
-                        return (int)EnumMonitorType.RealTimeInputOutputDWORDSIGNED;
+                        return (int)MonitorTypes.SNDec4Byte;
                     case EnumDataTypes.FLOAT:
-                        return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                     default:
                         return 0;
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -14,7 +15,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Multiplication(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.MUL;
+            coilType = (int)CoilTypes.Multiply;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -35,13 +36,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (strDataType)
                             {
                                 case "(W)":
-                                    return (int)DisplayType.DEC_W_C;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                 case "(I)":
-                                    return (int)DisplayType.DEC_I_C;
+                                    return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                                 case "(D)":
-                                    return (int)DisplayType.DEC_D_C;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                                 case "(L)":
-                                    return (int)DisplayType.DEC_L_C;
+                                    return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                                 default:
                                     return 0;
                             }
@@ -53,11 +54,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             {
                                 case EnumDataTypes.W:
                                 case EnumDataTypes.D:
-                                    return (int)DisplayType.DEC_D_C2;
+                                    return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
 
                                 case EnumDataTypes.I:
                                 case EnumDataTypes.L:
-                                    return (int)DisplayType.DEC_L_C2;
+                                    return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 
                                 default:
                                     return 0;
@@ -79,15 +80,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataType())
                         {
                             case EnumDataTypes.W:
-                                return (int)DisplayType.DEC_W;
+                                return (int)MonitorTypes.USDec2Byte;
                             case EnumDataTypes.I:
-                                return (int)DisplayType.DEC_I;
+                                return (int)MonitorTypes.SNDec2Byte;
                             case EnumDataTypes.D:
-                                return (int)DisplayType.DEC_D;
+                                return (int)MonitorTypes.USDec4Byte;
                             case EnumDataTypes.L:
-                                return (int)DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             case EnumDataTypes.F:
-                                return (int)DisplayType.FLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
                         }
@@ -98,15 +99,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             case EnumDataTypes.W:
                             case EnumDataTypes.D:
-                                return (int)DisplayType.DEC_D;
+                                return (int)MonitorTypes.USDec4Byte;
 
                             case EnumDataTypes.I:
                             case EnumDataTypes.L:
-                                return (int)DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             // A float result keeps the float format; only the integer types are
                             // widened.
                             case EnumDataTypes.F:
-                                return (int)DisplayType.FLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
                         }

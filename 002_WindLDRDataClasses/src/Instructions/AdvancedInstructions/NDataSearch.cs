@@ -3,6 +3,7 @@ using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -38,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 GetStartPosition(0).X + GetRungElementSize().Width,
                 GetEndPosition(0).Y);
 
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.NDataSearch;
+            coilType = (int)CoilTypes.NDataSearch;
             // This must run after coilType is set, because the mnemonic symbol is looked up from
             // the coil type.
             RetrieveMnemonicSymbolNameInfo();

@@ -5,6 +5,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -21,13 +22,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             operandList.Add(new OperandStruct());
             
-            coilType = (int)EnumCoilType.AsciiToBCD;
+            coilType = (int)CoilTypes.AsciiToBcd;
             RetrieveMnemonicSymbolNameInfo();
         }
         public AsciiToBCD(System.Drawing.Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumCoilType.AsciiToBCD;
+            coilType = (int)CoilTypes.AsciiToBcd;
             RetrieveMnemonicSymbolNameInfo();
             
         }
@@ -115,14 +116,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (operandIndex)
                     {
                         case 2:
-                            return ((int)EnumMonitorType.BCDTimer);
+                            return ((int)MonitorTypes.TimCnt);
                         case 3:
                             switch (dataType)
                             {
                                 case EnumDataTypes.BG:
-                                    return ((int)EnumMonitorType.BCDCounter);
+                                    return ((int)MonitorTypes.TimCnt);
                                 case EnumDataTypes.OG:
-                                    return ((int)EnumMonitorType.BCDCounterDoubleWord);
+                                    return ((int)MonitorTypes.CurrentValue32Bit);
                             }
                             break;
                     }
@@ -131,20 +132,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     case 1:
                     case 2:
-                        return ((int)EnumMonitorType.BCD);
+                        return ((int)MonitorTypes.Word);
                     case 3:
                         // D1 is Unknown for any type other than BG or OG.
                         switch(dataType)
                         {
                             case EnumDataTypes.BG:
-                                return ((int)EnumMonitorType.BCD);
+                                return ((int)MonitorTypes.Word);
                             case EnumDataTypes.OG:
-                                return ((int)EnumMonitorType.Hex);
+                                return ((int)MonitorTypes.USHex2Byte);
                         }
                         break;
                 }
             }
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
     #endregion
 	}
@@ -162,7 +163,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             operandList.Add(new OperandStruct());
 
-            coilType = (int)EnumCoilType.AsciiToHex;
+            coilType = (int)CoilTypes.AsciiToHex;
             RetrieveMnemonicSymbolNameInfo();
         }
          #endregion
@@ -193,9 +194,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (operandIndex)
                     {
                         case 2:
-                            return ((int)EnumMonitorType.BCDTimerCounter);
+                            return ((int)MonitorTypes.TimCnt);
                         case 3:
-                            return ((int)EnumMonitorType.HexTimerCounter);
+                            return ((int)MonitorTypes.TimCnt);
                     }
                 }
             }
@@ -204,9 +205,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 3:
-                    return ((int)EnumMonitorType.BCD);
+                    return ((int)MonitorTypes.Word);
             }
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
         {
@@ -274,13 +275,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             operandList.Add(new OperandStruct());
 
-            coilType = (int)EnumCoilType.BCDToAscii;
+            coilType = (int)CoilTypes.BcdToAscii;
             RetrieveMnemonicSymbolNameInfo();
         }
         public BCDToAscii(System.Drawing.Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumCoilType.BCDToAscii;
+            coilType = (int)CoilTypes.BcdToAscii;
             RetrieveMnemonicSymbolNameInfo();
         }
         #endregion
@@ -368,13 +369,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (dataType)
                             {
                                 case EnumDataTypes.BG:
-                                    return ((int)EnumMonitorType.BCDTimer);
+                                    return ((int)MonitorTypes.TimCnt);
                                 case EnumDataTypes.OG:
-                                    return ((int)EnumMonitorType.BCDCounter32);
+                                    return ((int)MonitorTypes.CurrentValue32Bit);
                             }
                             break;
                         case 2:
-                            return ((int)EnumMonitorType.BCDTimer);
+                            return ((int)MonitorTypes.TimCnt);
                     }
                 }
             }
@@ -384,16 +385,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch(dataType)
                     {
                         case EnumDataTypes.BG:
-                            return ((int)EnumMonitorType.BCD);
+                            return ((int)MonitorTypes.Word);
                         case EnumDataTypes.OG:
-                            return ((int)EnumMonitorType.Hex);
+                            return ((int)MonitorTypes.USHex2Byte);
                     }
                     break;
                 case 2:
                 case 3:
-                    return ((int)EnumMonitorType.BCD);
+                    return ((int)MonitorTypes.Word);
             }
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
         #endregion
     }
@@ -408,13 +409,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public BCDToHex(System.Drawing.Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilType.BCDToHex;
+            coilType = (int)CoilTypes.BcdToHex;
             RetrieveMnemonicSymbolNameInfo();
         }
         public BCDToHex(System.Drawing.Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumCoilType.BCDToHex;
+            coilType = (int)CoilTypes.BcdToHex;
             RetrieveMnemonicSymbolNameInfo();
         }
         #endregion
@@ -435,24 +436,24 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             {
                                 case EnumDataTypes.BG:
                                 case EnumDataTypes.IG:
-                                    return ((int)EnumMonitorType.BCDTimerCounter);
+                                    return ((int)MonitorTypes.TimCnt);
                                 case EnumDataTypes.OG:
                                 case EnumDataTypes.LG:
-                                    return ((int)EnumMonitorType.BCDTimerCounter32);
+                                    return ((int)MonitorTypes.CurrentValue32Bit);
                                 default:
-                                    return ((int)EnumMonitorType.Unknown);
+                                    return ((int)MonitorTypes.UnknownUnit);
                             }
                         case 2:
                             switch (dataType)
                             {
                                 case EnumDataTypes.BG:
                                 case EnumDataTypes.IG:
-                                    return ((int)EnumMonitorType.HexTimerCounter);
+                                    return ((int)MonitorTypes.TimCnt);
                                 case EnumDataTypes.OG:
                                 case EnumDataTypes.LG:
-                                    return ((int)EnumMonitorType.Hex32);
+                                    return ((int)MonitorTypes.USHex4Byte);
                                 default:
-                                    return ((int)EnumMonitorType.Unknown);
+                                    return ((int)MonitorTypes.UnknownUnit);
                             }
                     }
                 }
@@ -465,11 +466,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // included, is shown as a BCD word.
                     if (dataType == EnumDataTypes.OG)
                     {
-                        return ((int)EnumMonitorType.BCDDoubleWord);
+                        return ((int)MonitorTypes.Long);
                     }
-                    return ((int)EnumMonitorType.BCDWord);
+                    return ((int)MonitorTypes.Word);
             }
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
         #endregion
     }
@@ -487,7 +488,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             operandList.Add(new OperandStruct());
             dataType = EnumDataTypes.Undefined;
-            coilType = (int)EnumCoilType.BitCount;
+            coilType = (int)CoilTypes.BCNT;
             RetrieveMnemonicSymbolNameInfo();
         }
         #endregion
@@ -516,9 +517,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (operandIndex)
                     {
                         case 2:
-                            return ((int)EnumMonitorType.BCDTimerCounter);
+                            return ((int)MonitorTypes.TimCnt);
                         case 3:
-                            return ((int)EnumMonitorType.HexTimerCounter);
+                            return ((int)MonitorTypes.TimCnt);
                     }
                 }
             }
@@ -528,14 +529,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // Data registers are monitored as words, all else as bits
                     if((allocationNumber.Length > 0) && (allocationNumber[0]=='D'))
                     {
-                        return ((int)EnumMonitorType.BCD);
+                        return ((int)MonitorTypes.Word);
                     }
-                    return ((int)EnumMonitorType.Bit);
+                    return ((int)MonitorTypes.Bit);
                 case 2:
                 case 3:
-                    return ((int)EnumMonitorType.BCD);
+                    return ((int)MonitorTypes.Word);
             }
-            return ((int)EnumMonitorType.Unknown);
+            return ((int)MonitorTypes.UnknownUnit);
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)

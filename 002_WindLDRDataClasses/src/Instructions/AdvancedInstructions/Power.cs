@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -36,7 +37,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 GetStartPosition(0).X + GetRungElementSize().Width,
                 GetEndPosition(0).Y);
 
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.Power;
+            coilType = (int)CoilTypes.POW;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Constants;
 
 
 
@@ -29,7 +30,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.W;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             
-            coilType = (int)EnumCoilTypes.RNDM;
+            coilType = (int)CoilTypes.RNDM;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -45,7 +46,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 3:
-                    return (int)DisplayType.DEC_W;
+                    return (int)MonitorTypes.USDec2Byte;
                 default:
                     return 0;
             }

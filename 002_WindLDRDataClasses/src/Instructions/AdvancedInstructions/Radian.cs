@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -94,15 +95,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case 0:
-                        return (int)EnumMonitorType.BINARY;
+                        return (int)MonitorTypes.USBin2Byte;
                     case 1:
-                        return (int)EnumMonitorType.DT_FLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                     case 2:
-                        return (int)EnumMonitorType.DT_FLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                 }
             }
             // Reached for an empty allocation or for any index above 2.
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
         /// <summary>
         /// Getter Function for the Operand's DataType

@@ -5,6 +5,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -25,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.W;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 
-            coilType = (int)EnumCoilTypes.SQRT;
+            coilType = (int)CoilTypes.Root;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -37,7 +38,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Root(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumCoilTypes.SQRT;
+            coilType = (int)CoilTypes.Root;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -82,15 +83,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         case EnumDataTypes.W:
                         {
-                            return (int)DisplayType.DEC_W;
+                            return (int)MonitorTypes.USDec2Byte;
                         }
                         case EnumDataTypes.D:
                         {
-                            return (int)DisplayType.DEC_D;
+                            return (int)MonitorTypes.USDec4Byte;
                         }
                         case EnumDataTypes.F:
                         {
-                            return (int)DisplayType.FLOAT;
+                            return (int)MonitorTypes.Float4Byte;
                         }
                         default:
                         {

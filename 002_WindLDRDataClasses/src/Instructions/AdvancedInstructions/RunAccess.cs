@@ -4,6 +4,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -19,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public RunAccess(Point startPosition) : base(startPosition)
         {
             // SIR-9362
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.RunAccess;
+            coilType = (int)CoilTypes.RUNA;
 
             // This repeats the BIT type the base constructor already set.
             dataType = Globals.Enums.EnumDataTypes.BIT;

@@ -31,7 +31,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
-            coilType = (int)EnumCoilTypes.STOH;
+            coilType = (int)CoilTypes.STOH;
             RetrieveMnemonicSymbolNameInfo();
         }
 

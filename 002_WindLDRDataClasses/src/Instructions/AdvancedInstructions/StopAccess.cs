@@ -4,6 +4,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -21,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             base(startPosition)
         {
             // SIR-9362
-            coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.StopAccess;
+            coilType = (int)CoilTypes.STPA;
             // This must run after coilType is set, because the mnemonic symbol is looked up from
             // the coil type.
             RetrieveMnemonicSymbolNameInfo();

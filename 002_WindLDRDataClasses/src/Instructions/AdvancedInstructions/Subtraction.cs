@@ -6,6 +6,7 @@ using WindLDR.Globals;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -19,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Subtraction(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.SUB;
+            coilType = (int)CoilTypes.Subtract;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -41,19 +42,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             case "(W)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_W_C;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             }
                             case "(I)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_I_C;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             }
                             case "(D)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_D_C;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             }
                             case "(L)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_L_C;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             }
                             default:
                             {
@@ -69,13 +70,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataType())
                         {
                             case EnumDataTypes.W:
-                                return (int)GlobalEnums.DisplayType.DEC_W_C2;
+                                return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                             case EnumDataTypes.I:
-                                return (int)GlobalEnums.DisplayType.DEC_I_C2;
+                                return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
                             case EnumDataTypes.D:
-                                return (int)GlobalEnums.DisplayType.DEC_D_C2;
+                                return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
                             case EnumDataTypes.L:
-                                return (int)GlobalEnums.DisplayType.DEC_L_C2;
+                                return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -97,15 +98,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch(GetDataType())
                             {
                                 case EnumDataTypes.W:
-                                    return (int)GlobalEnums.DisplayType.DEC_W;
+                                    return (int)MonitorTypes.USDec2Byte;
                                 case EnumDataTypes.I:
-                                    return (int)GlobalEnums.DisplayType.DEC_I;
+                                    return (int)MonitorTypes.SNDec2Byte;
                                 case EnumDataTypes.D:
-                                    return (int)GlobalEnums.DisplayType.DEC_D;
+                                    return (int)MonitorTypes.USDec4Byte;
                                 case EnumDataTypes.L:
-                                    return (int)GlobalEnums.DisplayType.DEC_L;
+                                    return (int)MonitorTypes.SNDec4Byte;
                                 case EnumDataTypes.F:
-                                    return (int)GlobalEnums.DisplayType.FLOAT;
+                                    return (int)MonitorTypes.Float4Byte;
                                 default:
                                     return 0;
                             }

@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.Swap;
+            coilType = CoilTypes.Swap;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -39,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		/// </summary>
 		public Swap(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-            coilType = SpecialCoils.Swap;
+            coilType = CoilTypes.Swap;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -170,7 +170,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer1Sec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer1Sec;
+            coilType = CoilTypes.DTML;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -181,7 +181,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer1MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer1Millisecond;
+            coilType = CoilTypes.DTMS;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -192,7 +192,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer10MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer10Millisecond;
+            coilType = CoilTypes.DTMH;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -203,7 +203,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer100MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer100Millisecond;
+            coilType = CoilTypes.DTIM;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -220,7 +220,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = SpecialCoils.TeachingTimer;
+            coilType = CoilTypes.TTIM;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -395,7 +395,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.none;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.EMAIL;
+            coilType = CoilTypes.EMAIL;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -530,7 +530,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.none;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.PING;
+            coilType = CoilTypes.PING;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -656,7 +656,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstInExecution;
+            coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -668,7 +668,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstInExecution;
+            coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -782,7 +782,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
+            coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -790,7 +790,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
+            coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 		
@@ -953,7 +953,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstOutExecution;
+            coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -961,7 +961,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstOutExecution;
+            coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				

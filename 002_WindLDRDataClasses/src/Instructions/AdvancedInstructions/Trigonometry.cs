@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
@@ -92,14 +93,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case 0:
-                        return (int)EnumMonitorType.BINARY;
+                        return (int)MonitorTypes.USBin2Byte;
                     case 1:
-                        return (int)EnumMonitorType.DT_FLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                     case 2:
-                        return (int)EnumMonitorType.DT_FLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                 }
             }
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
         /// <summary>
         /// Getter Function to return number of ladder slots being ocuupied by an operand 
@@ -198,14 +199,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case 0:
-                        return (int)EnumMonitorType.BINARY;
+                        return (int)MonitorTypes.USBin2Byte;
                     case 1:
-                        return (int)EnumMonitorType.DT_FLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                     case 2:
-                        return (int)EnumMonitorType.DT_FLOAT;
+                        return (int)MonitorTypes.Float4Byte;
                 }
             }
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
     }
 }

@@ -6,6 +6,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -101,11 +102,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 3:
-                    return (int)EnumMonitorType.DATA;
+                    return (int)MonitorTypes.USDec2Byte;
                 case 2:
-                    return (int)EnumMonitorType.BIT;
+                    return (int)MonitorTypes.Bit;
             }
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
 
 
@@ -159,11 +160,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 3:
-                    return (byte)EnumMonitorType.DATA;
+                    return (byte)MonitorTypes.USDec2Byte;
                 case 2:
-                    return (byte)EnumMonitorType.BIT;
+                    return (byte)MonitorTypes.Bit;
                 default:
-                    return (byte)EnumMonitorType.BINARY;
+                    return (byte)MonitorTypes.USBin2Byte;
             }
         }
         /// <summary>
@@ -278,11 +279,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 3:
-                    return (int)EnumMonitorType.DATA;
+                    return (int)MonitorTypes.USDec2Byte;
                 case 2:
-                    return (int)EnumMonitorType.BIT;
+                    return (int)MonitorTypes.Bit;
             }
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
 
     }
@@ -314,11 +315,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 3:
-                    return (byte)EnumMonitorType.DATA;
+                    return (byte)MonitorTypes.USDec2Byte;
                 case 2:
-                    return (byte)EnumMonitorType.BIT;
+                    return (byte)MonitorTypes.Bit;
                 default:
-                    return (byte)EnumMonitorType.BINARY;
+                    return (byte)MonitorTypes.USBin2Byte;
             }
         }
         /// <summary>

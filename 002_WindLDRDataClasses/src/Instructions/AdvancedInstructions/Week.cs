@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
@@ -100,22 +101,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case 1:
                         case 2:
                         case 3:
-                            return (int)EnumMonitorType.DT_WORD;
+                            return (int)MonitorTypes.USDec2Byte;
                     }
                 }
             }
             switch (operandIndex)
             {
                 case 0:
-                    return (int)EnumMonitorType.BINARY;
+                    return (int)MonitorTypes.USBin2Byte;
                 case 1:
                 case 2:
                 case 3:
-                    return (int)EnumMonitorType.DATA;
+                    return (int)MonitorTypes.USDec2Byte;
                 case 4:
-                    return (int)EnumMonitorType.BIT;
+                    return (int)MonitorTypes.Bit;
             }
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
         /// <summary>
         /// Getter Function for the Operand's DataType
@@ -250,14 +251,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
                 {
-                    return (int)EnumMonitorType.DT_WORD;
+                    return (int)MonitorTypes.USDec2Byte;
                 }
                 else
                 {
-                    return (int)EnumMonitorType.DATA;
+                    return (int)MonitorTypes.USDec2Byte;
                 }
             }
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
         /// <summary>
         /// Getter Function for the Operand's DataType
@@ -384,7 +385,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case 1:
                         case 2:
                         case 3:
-                            return (int)EnumMonitorType.DT_WORD;
+                            return (int)MonitorTypes.USDec2Byte;
                     }
                 }
             }
@@ -392,16 +393,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case 0:
-                        return (int)EnumMonitorType.BINARY;
+                        return (int)MonitorTypes.USBin2Byte;
                     case 1:
                     case 2:
                     case 3:
-                        return (int)EnumMonitorType.DATA;
+                        return (int)MonitorTypes.USDec2Byte;
                     case 4:
-                        return (int)EnumMonitorType.BIT;
+                        return (int)MonitorTypes.Bit;
                 }
            
-            return (int)EnumMonitorType.BINARY;
+            return (int)MonitorTypes.USBin2Byte;
         }
         /// <summary>
         /// Getter Function for the Operand's DataType

@@ -10,6 +10,7 @@ using WindLDR.Globals.Structures;
 using System.Text.RegularExpressions;
 using CommonClasses.DataClasses;
 using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -232,14 +233,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return (int)EnumMonitorType.INT16_SIGNED;
+                    return (int)MonitorTypes.SNDec2Byte;
                 case 2:
                 case 4:
-                    return (int)EnumMonitorType.BIT_ON_OFF;
+                    return (int)MonitorTypes.Bit;
                 case 0:
                 case 3:
                 default:
-                    return (int)EnumMonitorType.INT16_UNSIGNED;
+                    return (int)MonitorTypes.USDec2Byte;
             }
         }
 

@@ -10,6 +10,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -40,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // End position is only as wide as one rung element and keeps the start row's Y.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)InstructionType.NC_YTMR;
+            coilType = (int)CoilTypes.YearlyTimer;
             rungElementConfiguration = new YearlyTimerConfiguration();
             // Must run after coilType is set, because the mnemonic symbol lookup is keyed on it.
             RetrieveMnemonicSymbolNameInfo();
@@ -286,11 +287,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 2:
                 case 4:
-                    return (int)MonitorRawDataTypes.Word;
+                    return (int)MonitorTypes.Word;
                 case 1:
-                    return (int)MonitorRawDataTypes.DoubleWord;
+                    return (int)MonitorTypes.Long;
                 default:
-                    return (int)MonitorRawDataTypes.Bit;
+                    return (int)MonitorTypes.Bit;
             }           
         }
 

@@ -9,6 +9,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.BoxElements
 {
@@ -25,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
 			base( startPosition )
 		{
 			// Label-return block: it stands alone at the start of a rung and has no operands.
-			coilType = ( ushort ) EnumLadderInstructions.LABELRETURN;
+			coilType = ( ushort ) CoilTypes.LabelReturn;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -72,7 +73,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
 		public CommunicationRefresh( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.COMMUNICATIONREFRESH;
+			coilType = ( ushort ) CoilTypes.COMRF;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -122,7 +123,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
 		{
 			// A jump is out-equivalent but, unlike JumpEnd, it may follow a load and be placed in
 			// a branch.
-			coilType = ( ushort ) EnumLadderInstructions.JUMP;
+			coilType = ( ushort ) CoilTypes.Jump;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -151,7 +152,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
 		public JumpEnd( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.JUMPEND;
+			coilType = ( ushort ) CoilTypes.JumpEnd;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -198,7 +199,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         public NoOperation( Point startPosition )
             : base( startPosition )
         {
-            coilType = (ushort)EnumLadderInstructions.NOOPERATION;
+            coilType = (ushort)CoilTypes.Nop;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -324,7 +325,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         public MasterControlReset( Point startPosition )
             : base( startPosition )
         {
-            coilType = (ushort)EnumLadderInstructions.MASTERCONTROLRESET;
+            coilType = (ushort)CoilTypes.MasterControlReset;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -375,7 +376,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         {
             // Set can follow a load and appear in a branch, while MasterControlReset must stand
             // alone.
-            coilType = (ushort)EnumLadderInstructions.MASTERCONTROLSET;
+            coilType = (ushort)CoilTypes.MasterControlSet;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -406,7 +407,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         public End( Point startPosition )
             : base( startPosition )
         {
-            coilType = (ushort)EnumLadderInstructions.END;
+            coilType = (ushort)CoilTypes.End;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -455,7 +456,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         public SingleOutputDown( Point startPosition )
             : base( startPosition )
         {
-            coilType = (ushort)EnumLadderInstructions.SINGLEOUTPUTDOWN;
+            coilType = (ushort)CoilTypes.SotDown;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -515,7 +516,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         public SingleOutputUp( Point startPosition )
             : base( startPosition )
         {
-            coilType = (ushort)EnumLadderInstructions.SINGLEOUTPUTUP;
+            coilType = (ushort)CoilTypes.SotUp;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion

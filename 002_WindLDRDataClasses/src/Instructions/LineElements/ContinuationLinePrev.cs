@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.LineElements
 {
@@ -14,7 +15,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public ContinuationLinePrev(Point a_ptNewStartPosition)
       : base(a_ptNewStartPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_CONTINUATION_LINE_PREV;
+      coilType = (int)CoilTypes.ContinuationLinePrev;
       RetrieveMnemonicSymbolNameInfo();
     }    
 
@@ -33,7 +34,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     {
       get
       {
-        return (int)CONSTANT.CHM_LADDER_CONT_LINE_PREV_INSTRUCTION;
+        return (int)HelpTopicID.ContinuationLine;
       }
     }
 

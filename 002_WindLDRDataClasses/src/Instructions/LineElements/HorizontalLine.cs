@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.LineElements
 {
@@ -16,13 +17,13 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public HorizontalLine(Point a_ptNewStartPosition) 
       : base(a_ptNewStartPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_HORIZONTAL_LINE;
+      coilType = (int)CoilTypes.HorizontalLine;
       RetrieveMnemonicSymbolNameInfo();
     }
     public HorizontalLine(Point a_ptNewStartPosition, Point a_ptNewEndPostion)
       : base(a_ptNewStartPosition, a_ptNewEndPostion)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_HORIZONTAL_LINE;
+      coilType = (int)CoilTypes.HorizontalLine;
       RetrieveMnemonicSymbolNameInfo();
     }
     /// <summary>
@@ -32,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public HorizontalLine(Point a_ptNewStartPosition, int a_iLength)
       : base(a_ptNewStartPosition, new Point(a_ptNewStartPosition.X + a_iLength, a_ptNewStartPosition.Y))
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_HORIZONTAL_LINE;
+      coilType = (int)CoilTypes.HorizontalLine;
       RetrieveMnemonicSymbolNameInfo();
     }
 
@@ -53,7 +54,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     {
       get
       {
-        return (int)CONSTANT.CHM_LADDER_HORIZONTAL_LINE_INSTRUCTION;
+        return (int)HelpTopicID.Line;
       }
     }
 

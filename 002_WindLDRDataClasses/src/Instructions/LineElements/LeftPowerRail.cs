@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.LineElements
 {
@@ -19,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public LeftPowerRail(Point a_ptStartPosition)
       : base(a_ptStartPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_LEFT_POWER_RAIL;
+      coilType = (int)CoilTypes.LeftPowerRail;
       RetrieveMnemonicSymbolNameInfo();
     }
     /// <summary>
@@ -28,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public LeftPowerRail(Point a_ptStartPosition, int a_iLength)
       : base(a_ptStartPosition, a_iLength)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_LEFT_POWER_RAIL;
+      coilType = (int)CoilTypes.LeftPowerRail;
       RetrieveMnemonicSymbolNameInfo();
     }
 

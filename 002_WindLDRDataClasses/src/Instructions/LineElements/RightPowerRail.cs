@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.LineElements
 {
@@ -16,7 +17,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public RightPowerRail(Point a_ptStartPosition)
       : base(a_ptStartPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_RIGHT_POWER_RAIL;
+      coilType = (int)CoilTypes.RightPowerRail;
       RetrieveMnemonicSymbolNameInfo();
     }
     /// <summary>
@@ -25,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     public RightPowerRail(Point a_ptStartPosition, int a_iLength)
       : base(a_ptStartPosition, a_iLength)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_RIGHT_POWER_RAIL;
+      coilType = (int)CoilTypes.RightPowerRail;
       RetrieveMnemonicSymbolNameInfo();
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.LineElements
 {
@@ -25,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     {
       // Defaults to a one-row span: a start of (x,y) ends at (x,y+1).
       this.endPosition = new Point(a_ptNewStartPosition.X, a_ptNewStartPosition.Y + 1);
-      this.coilType = (int)CONSTANT.RUNG_ELEMENT_VERTICAL_LINE;
+      this.coilType = (int)CoilTypes.VerticalLine;
       RetrieveMnemonicSymbolNameInfo();
     }
     public VerticalLine(Point a_ptNewStartPosition, int a_iLength)
@@ -33,7 +34,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     {
       // The length is not checked, so zero or a negative value gives an end at or above the start.
       this.endPosition = new Point(a_ptNewStartPosition.X, a_ptNewStartPosition.Y + a_iLength);
-      this.coilType = (int)CONSTANT.RUNG_ELEMENT_VERTICAL_LINE;
+      this.coilType = (int)CoilTypes.VerticalLine;
       RetrieveMnemonicSymbolNameInfo();
     }
 
@@ -93,7 +94,7 @@ namespace WindLDR.DataClasses.Instructions.LineElements
     {
       get
       {
-        return (int)CONSTANT.CHM_LADDER_VERTICAL_LINE_INSTRUCTION;
+        return (int)HelpTopicID.Line;
       }
     }
     #endregion OVERRIDES

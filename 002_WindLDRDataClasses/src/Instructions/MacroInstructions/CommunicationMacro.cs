@@ -14,6 +14,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions
 {
@@ -41,7 +42,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			this.operandList.Add(new OperandStruct());
 			this.dataType = EnumDataTypes.Unknown;
 			this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
-			this.coilType = CoilTypes.Communication;
+			this.coilType = CoilTypes.CommMacro;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 

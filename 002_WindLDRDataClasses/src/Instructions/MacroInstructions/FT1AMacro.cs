@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 #pragma warning disable 618
 namespace WindLDR.DataClasses.Instructions.MacroInstructions
 {
@@ -77,11 +78,11 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             switch (ithOperand)
             {
                 case 0:
-                    return MonitorDataUnsigned.DWORD;        
+                    return MonitorTypes.USDec4Byte;        
                 case 1:
-                    return MonitorDataUnsigned.BIT;       
+                    return MonitorTypes.Bit;       
                 default:
-                    return MonitorDataUnsigned.DWORD;     
+                    return MonitorTypes.USDec4Byte;     
             }
         }
 

@@ -9,6 +9,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions
 {
@@ -101,10 +102,10 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             // register.
             if (ithOperand == 0)
             {
-                return (int)RawMonitorValueTypes.IO;
+                return (int)MonitorTypes.Bit;
             }
 
-            return (int)RawMonitorValueTypes.Dr;
+            return (int)MonitorTypes.Word;
         }
 
 		/// <summary>

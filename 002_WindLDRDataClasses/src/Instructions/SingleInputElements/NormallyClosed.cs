@@ -5,6 +5,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.SingleInputElements
@@ -22,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
     {
       // Overrides the type set by the NormallyOpen constructor, then reloads the symbol and name
       // for the new type.
-      coilType = (int)CONSTANT.RUNG_ELEMENT_NORMALLY_CLOSED;
+      coilType = (int)CoilTypes.NormallyClosed;
       RetrieveMnemonicSymbolNameInfo();
     }
 

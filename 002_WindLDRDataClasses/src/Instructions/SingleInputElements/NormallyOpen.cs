@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.SingleInputElements
@@ -24,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
     public NormallyOpen(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_NORMALLY_OPEN;
+      coilType = (int)CoilTypes.NormallyOpen;
       RetrieveMnemonicSymbolNameInfo();
     }
 
@@ -35,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
     public NormallyOpen(Point startPosition, OperandStruct firstOperand)
       : base(startPosition, firstOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_NORMALLY_OPEN;
+      coilType = (int)CoilTypes.NormallyOpen;
       RetrieveMnemonicSymbolNameInfo();
     }
     #endregion CONSTRUCTOR
@@ -71,12 +72,12 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
       if (allocationNumber.Length > 0)
       {
         if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
-          return (Byte)eMonitorType.C_TIMER_OUTPUT;
+          return (Byte)MonitorTypes.TimCntOutput;
         else
-          return (Byte)eMonitorType.C_INPUT;
+          return (Byte)MonitorTypes.Bit;
       }
 
-      return (Byte)eMonitorType.C_UNKNOWN;
+      return (Byte)MonitorTypes.UnknownUnit;
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.SingleInputElements
@@ -22,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
     public Output(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_OUTPUT;
+      coilType = (int)CoilTypes.Out;
       RetrieveMnemonicSymbolNameInfo();
     }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.SingleInputElements
@@ -17,7 +18,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
       : base(startPosition)
     {
       // Replaces the Output type set by the base; the symbol info must be reloaded afterwards.
-      coilType = (int)CONSTANT.RUNG_ELEMENT_RESET;
+      coilType = (int)CoilTypes.Reset;
       RetrieveMnemonicSymbolNameInfo();
     }
     /// <summary>

@@ -3,6 +3,7 @@ using System.Drawing;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.SingleInputElements
 {
@@ -18,7 +19,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
     public Set(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_SET;
+      coilType = (int)CoilTypes.Set;
       RetrieveMnemonicSymbolNameInfo();
     }
 

@@ -11,6 +11,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -27,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterAdding( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.ADDINGCOUNTER;
+			coilType = ( ushort ) CoilTypes.CounterAdding;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -35,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterAdding( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.ADDINGCOUNTER;
+			coilType = ( ushort ) CoilTypes.CounterAdding;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -72,7 +73,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterGreaterThan( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.CNTGT;
+			coilType = ( ushort ) CoilTypes.CounterGreaterThan;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -80,7 +81,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterGreaterThan( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.CNTGT;
+			coilType = ( ushort ) CoilTypes.CounterGreaterThan;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -145,7 +146,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterEqual( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.CNTEQ;
+			coilType = ( ushort ) CoilTypes.CounterEqual;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -153,7 +154,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterEqual( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.CNTEQ;
+			coilType = ( ushort ) CoilTypes.CounterEqual;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion

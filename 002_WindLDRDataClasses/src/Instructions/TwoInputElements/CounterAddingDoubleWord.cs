@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -16,14 +17,14 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterAddingDoubleWord(Point startPosition)
 			: base(startPosition)
 		{
-			coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_ADDING_DOUBLE_WORD;
+			coilType = (int)CoilTypes.CounterAddingDoubleWord;
       RetrieveMnemonicSymbolNameInfo();
 		}
 
     public CounterAddingDoubleWord(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
 		{
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_ADDING_DOUBLE_WORD;
+      coilType = (int)CoilTypes.CounterAddingDoubleWord;
       RetrieveMnemonicSymbolNameInfo();
 		}
 

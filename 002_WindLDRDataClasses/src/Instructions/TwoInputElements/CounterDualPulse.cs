@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -16,13 +17,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     public CounterDualPulse(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_DUAL_PULSE;
+      coilType = (int)CoilTypes.CounterDualPulse;
       RetrieveMnemonicSymbolNameInfo();
     }
     public CounterDualPulse(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_DUAL_PULSE;
+      coilType = (int)CoilTypes.CounterDualPulse;
       RetrieveMnemonicSymbolNameInfo();
     }
 

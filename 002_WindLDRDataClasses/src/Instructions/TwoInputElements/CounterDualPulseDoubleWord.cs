@@ -4,6 +4,7 @@ using System.Drawing;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -19,13 +20,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     public CounterDualPulseDoubleWord(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_DUALPULSE_DOUBLE_WORD;
+      coilType = (int)CoilTypes.CounterDualPulseDoubleWord;
       RetrieveMnemonicSymbolNameInfo();
     }
     public CounterDualPulseDoubleWord(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_DUALPULSE_DOUBLE_WORD;
+      coilType = (int)CoilTypes.CounterDualPulseDoubleWord;
       RetrieveMnemonicSymbolNameInfo();
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -16,13 +17,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     public CounterUpDown(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_UPDOWN;
+      coilType = (int)CoilTypes.CounterUpDown;
       RetrieveMnemonicSymbolNameInfo();
     }
     public CounterUpDown(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_UPDOWN;
+      coilType = (int)CoilTypes.CounterUpDown;
       RetrieveMnemonicSymbolNameInfo();
     }
 

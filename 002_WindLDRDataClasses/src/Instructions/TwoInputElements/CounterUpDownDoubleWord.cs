@@ -3,6 +3,7 @@ using System.Drawing;
 
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -19,13 +20,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public CounterUpDownDoubleWord(Point startPosition)
 			: base(startPosition)
 		{
-			coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_UPDOWN_DOUBLE_WORD;
+			coilType = (int)CoilTypes.CounterUpDownDoubleWord;
       RetrieveMnemonicSymbolNameInfo();
 		}
     public CounterUpDownDoubleWord(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
 		{
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COUTNER_UPDOWN_DOUBLE_WORD;
+      coilType = (int)CoilTypes.CounterUpDownDoubleWord;
       RetrieveMnemonicSymbolNameInfo();
 		}
 

@@ -4,6 +4,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -18,13 +19,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     public DataRegisterEqual(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_DATA_REGISTER_EQUAL;
+      coilType = (int)CoilTypes.DataRegisterEqual;
       RetrieveMnemonicSymbolNameInfo();
     }
     public DataRegisterEqual(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_DATA_REGISTER_EQUAL;
+      coilType = (int)CoilTypes.DataRegisterEqual;
       RetrieveMnemonicSymbolNameInfo();
     }
     #endregion CONSTRUCTOR

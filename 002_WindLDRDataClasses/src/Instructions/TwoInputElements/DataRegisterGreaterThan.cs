@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -18,13 +19,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     {
       // Only the coil type differs from the equal comparison; all mnemonic and prompt rules are
       // inherited.
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COMP_GREATER_THAN;
+      coilType = (int)CoilTypes.DataRegisterGreaterThan;
       RetrieveMnemonicSymbolNameInfo();
     }
     public DataRegisterGreaterThan(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_COMP_GREATER_THAN;
+      coilType = (int)CoilTypes.DataRegisterGreaterThan;
       RetrieveMnemonicSymbolNameInfo();
     }
 

@@ -6,6 +6,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -25,13 +26,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     public ForwardShiftRegister(Point startPosition)
       : base(startPosition)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_FORWARD_SHIFT_REGISTER;
+      coilType = (int)CoilTypes.ShiftRegisterForward;
       RetrieveMnemonicSymbolNameInfo();
     }
     public ForwardShiftRegister(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
     {
-      coilType = (int)CONSTANT.RUNG_ELEMENT_FORWARD_SHIFT_REGISTER;
+      coilType = (int)CoilTypes.ShiftRegisterForward;
       RetrieveMnemonicSymbolNameInfo();
     }
 
@@ -143,7 +144,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     /// </summary>
     public override Byte GetMonitorType(int operandIndex, String a_sAllocationNumber)
     {
-      return (Byte)eMonitorType.C_UNKNOWN;
+      return (Byte)MonitorTypes.UnknownUnit;
     }
   }
 }

@@ -9,6 +9,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -28,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         public ReverseShiftRegister(Point startPosition)
             : base(startPosition)
         {
-            coilType = (ushort)EnumLadderInstructions.REVERSESHIFTREGISTER;
+            coilType = (ushort)CoilTypes.ShiftRegisterReverse;
             this.RetrieveMnemonicSymbolNameInfo();  // i don't know why it's not in the parent
         }
 
@@ -41,7 +42,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         public ReverseShiftRegister(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
             : base(startPosition, firstOperand, secondOperand)
         {
-            coilType = (ushort)EnumLadderInstructions.REVERSESHIFTREGISTER;
+            coilType = (ushort)CoilTypes.ShiftRegisterReverse;
             this.RetrieveMnemonicSymbolNameInfo();  // i don't know why it's not in the parent
         }
         #endregion
@@ -159,7 +160,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         public override byte GetMonitorType(int operandIndex, string allocationNumber)
         {
             // Every operand is monitored as an unsigned word, whatever the index or address.
-            return MonitorDataUnsigned.WORD;
+            return MonitorTypes.USDec2Byte;
         }
         #endregion Override Methods
 

@@ -11,6 +11,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -27,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public Timer10MSec( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMER10MSEC;
+			coilType = ( ushort ) CoilTypes.Timer10Msec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -35,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public Timer10MSec( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMER10MSEC;
+			coilType = ( ushort ) CoilTypes.Timer10Msec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -61,7 +62,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public Timer1MSec( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMER1MSEC;
+			coilType = ( ushort ) CoilTypes.Timer1Msec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -74,7 +75,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public Timer1MSec( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMER1MSEC;
+			coilType = ( ushort ) CoilTypes.Timer1Msec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -100,7 +101,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public TimerGreaterThan( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMGT;
+			coilType = ( ushort ) CoilTypes.TimerGreaterThan;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -113,7 +114,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public TimerGreaterThan( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMGT;
+			coilType = ( ushort ) CoilTypes.TimerGreaterThan;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -274,11 +275,11 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
             // out-of-range ones, is shown as a word.
             if (operandIndex == 0)
             {
-                return MonitorDataUnsigned.TIMER;  
+                return MonitorTypes.TimCnt;  
             }
             else
             {
-                return MonitorDataUnsigned.WORD;
+                return MonitorTypes.USDec2Byte;
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -20,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
       // Puts the second and third input positions on the first row, so they are reset after the
       // base constructor runs.
       startPosition2 = startPosition3 = this.startPosition;
-      coilType = (int)CONSTANT.RUNG_ELEMENT_TIMER_100MS_OFFDELAY;
+      coilType = (int)CoilTypes.Timer100MSecOffDelay;
       RetrieveMnemonicSymbolNameInfo();
     }
     public Timer100MSecOffDelay(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
@@ -28,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
     {
       // Same position reset as the other constructor, after the base has set the operands.
       startPosition2 = startPosition3 = this.startPosition;
-      coilType = (int)CONSTANT.RUNG_ELEMENT_TIMER_100MS_OFFDELAY;
+      coilType = (int)CoilTypes.Timer100MSecOffDelay;
       RetrieveMnemonicSymbolNameInfo();
     }
 

@@ -2,6 +2,7 @@ using System;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -17,13 +18,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 			: base(startPosition)
 		{
 			// Unlike the 100 ms timer, this leaves the input positions as set by the Timer base.
-			coilType = (int)CONSTANT.RUNG_ELEMENT_TIMER_10MS_OFFDELAY;
+			coilType = (int)CoilTypes.Timer10MSecOffDelay;
       RetrieveMnemonicSymbolNameInfo();
 		}
     public Timer10MSecOffDelay(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
 		{
-      coilType = (int)CONSTANT.RUNG_ELEMENT_TIMER_10MS_OFFDELAY;
+      coilType = (int)CoilTypes.Timer10MSecOffDelay;
       RetrieveMnemonicSymbolNameInfo();
 		}
 

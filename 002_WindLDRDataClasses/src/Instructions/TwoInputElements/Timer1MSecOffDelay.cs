@@ -2,6 +2,7 @@ using System;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using System.Drawing;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -17,13 +18,13 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 			: base(startPosition)
 		{
 			// Only the coil type differs between the off-delay timer classes.
-			coilType = (int)CONSTANT.RUNG_ELEMENT_TIMER_1MS_OFFDELAY;
+			coilType = (int)CoilTypes.Timer1MSecOffDelay;
       RetrieveMnemonicSymbolNameInfo();
 		}
     public Timer1MSecOffDelay(Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand)
       : base(startPosition, firstOperand, secondOperand)
 		{
-      coilType = (int)CONSTANT.RUNG_ELEMENT_TIMER_1MS_OFFDELAY;
+      coilType = (int)CoilTypes.Timer1MSecOffDelay;
       RetrieveMnemonicSymbolNameInfo();
 		}
 

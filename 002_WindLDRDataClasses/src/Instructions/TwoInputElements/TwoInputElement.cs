@@ -11,6 +11,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
 {
@@ -32,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 			// All three operand rows are collapsed onto the first row, unlike the stacked rows the
 			// base constructor sets, so this block occupies a single row.
 			startPosition2 = startPosition3 = this.startPosition;
-			coilType = ( ushort ) EnumLadderInstructions.TIMER100MSEC;
+			coilType = ( ushort ) CoilTypes.Timer100Msec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -41,7 +42,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 			: base( startPosition, firstOperand, secondOperand )
 		{
 			startPosition2 = startPosition3 = this.startPosition;
-			coilType = ( ushort ) EnumLadderInstructions.TIMER100MSEC;
+			coilType = ( ushort ) CoilTypes.Timer100Msec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -68,7 +69,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public Timer1Sec( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMER1SEC;
+			coilType = ( ushort ) CoilTypes.Timer1Sec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -81,7 +82,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public Timer1Sec( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMER1SEC;
+			coilType = ( ushort ) CoilTypes.Timer1Sec;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -107,7 +108,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public TimerEqual( Point startPosition ):
 			base( startPosition )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMEQ;
+			coilType = ( ushort ) CoilTypes.TimerEqual;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 
@@ -120,7 +121,7 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 		public TimerEqual( Point startPosition, OperandStruct firstOperand, OperandStruct secondOperand ):
 			base( startPosition, firstOperand, secondOperand )
 		{
-			coilType = ( ushort ) EnumLadderInstructions.TIMEQ;
+			coilType = ( ushort ) CoilTypes.TimerEqual;
 			RetrieveMnemonicSymbolNameInfo();	// i don't know why it's not in the parent
 		}
 		#endregion
@@ -179,9 +180,9 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
         {
             if ( operandIndex == 0)
-                return MonitorDataUnsigned.WORD;      
+                return MonitorTypes.USDec2Byte;      
             else
-                return MonitorDataUnsigned.WORD;
+                return MonitorTypes.USDec2Byte;
         }
         public override bool IsTimerEquivalent()
         {

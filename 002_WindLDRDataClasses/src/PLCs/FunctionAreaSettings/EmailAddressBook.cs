@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using WindLDR.CommonInterfaces;
 
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

@@ -7,6 +7,7 @@ using WindLDR;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace CommonClasses.DataClasses.Instructions.MacroInstructions
 {
@@ -24,7 +25,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
         public FT1APULS(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.MacroControlLeftEnabled;
+            coilType = (int)CoilTypes.PulseOutput;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -7,6 +7,7 @@ using WindLDR;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace CommonClasses.DataClasses.Instructions.MacroInstructions
 {
@@ -25,7 +26,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
         public FT1APWM(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.MacroControlRightEnabled1;
+            coilType = (int)CoilTypes.PulseWidthModulation;
             RetrieveMnemonicSymbolNameInfo();
         }
 

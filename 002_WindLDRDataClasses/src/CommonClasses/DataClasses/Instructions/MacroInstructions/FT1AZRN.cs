@@ -7,6 +7,7 @@ using WindLDR;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace CommonClasses.DataClasses.Instructions.MacroInstructions
 {
@@ -29,7 +30,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
         public FT1AZRN(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.MacroControlMiddleConnectorEnabled;
+            coilType = (int)CoilTypes.ZRN;
             RetrieveMnemonicSymbolNameInfo();
         }
 
