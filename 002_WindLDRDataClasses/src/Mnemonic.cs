@@ -130,7 +130,7 @@ namespace WindLDR.DataClasses
             set { operand = value; }
         }
 
-        short IMnemonic.MachineCodeBytes
+        public short MachineCodeBytes
         {
             get { return machineCodeBytes; }
             set { machineCodeBytes = value; }

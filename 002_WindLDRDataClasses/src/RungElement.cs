@@ -955,7 +955,7 @@ namespace WindLDR.DataClasses
 
                     // Constants and operands without a numeric address are not advanced, so every
                     // slot repeats the same text.
-                    if (mOperand.OperandType != EnumOperandTypes.Constant && mOperand.OperandString.GetAllocationNumberValue() > -1)
+                    if (mOperand.OperandType != EnumOperandTypes.Constant && GlobalFunctions.GetAllocationNumberValue(mOperand.OperandString) > -1)
                     {
                         mOperand.IncrementOperand(1);
                     }
@@ -1034,7 +1034,7 @@ namespace WindLDR.DataClasses
 
             // Constant operands leave the symbol name empty; the tag name is still looked up
             // below.
-            if (operand.GetOperandType() == EnumOperandTypes.Constant)
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.Constant)
             {
                 crossRefData.SymbolName = string.Empty;
             }
@@ -1335,7 +1335,7 @@ namespace WindLDR.DataClasses
         public static string GetNewAllocationNumber(int incrementValue, OperandStruct operand,
             string newAllocationNumber, TagValidator tagValidator, int numberOfOccupiedOperand)
         {
-            EnumOperandTypes enumOperandType = operand.AllocationNumber.GetOperandTypeFromAllocationNumber();
+            EnumOperandTypes enumOperandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(operand.AllocationNumber);
             // Word and timer style devices move through the PLC tag range list, which takes the
             // occupied span into account. Integer, short constant and index register operands are
             // shifted arithmetically instead.
@@ -1347,13 +1347,13 @@ namespace WindLDR.DataClasses
             }
             else if (incrementValue > 0)
             {
-                newAllocationNumber = operand.AllocationNumber.IncrementOperand((uint)incrementValue);
+                newAllocationNumber = GlobalFunctions.IncrementOperand(operand.AllocationNumber, (uint)incrementValue);
             }
             else
             {
                 // A negative increment is negated so that DecrementOperand receives a positive
                 // amount. For example, -3 decrements by 3.
-                newAllocationNumber = operand.AllocationNumber.DecrementOperand((uint)(incrementValue * -1));
+                newAllocationNumber = GlobalFunctions.DecrementOperand(operand.AllocationNumber, (uint)(incrementValue * -1));
             }
             return newAllocationNumber;
         }
@@ -1376,7 +1376,7 @@ namespace WindLDR.DataClasses
                 if (symbol == null)
                 {
                     symbol = new Symbol(newAllocationNumber, string.Empty, newAllocationNumber, true);
-                    if (newAllocationNumber.IsValidAllocationNumber())
+                    if (GlobalFunctions.IsValidAllocationNumber(newAllocationNumber))
                     {
                         symbol.SetSymbolType(EnumOperandFieldType.AllocationNumberType);
                     }

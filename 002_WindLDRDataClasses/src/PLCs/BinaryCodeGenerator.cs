@@ -294,7 +294,7 @@ namespace WindLDR.DataClasses.PLCs
         /// and returns its mnemonic text. addSize is passed by ref so the generator can report a
         /// size back through it, which a caller can use when it steps through machineCode.
         /// </summary>
-        public string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype)
+        public string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype = 0)
         {
             return codeGenerator.GetMnemonicOperand(machineCode, index, ref addSize, datatype);
         }

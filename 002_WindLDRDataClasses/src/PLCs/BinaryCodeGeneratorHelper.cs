@@ -11,13 +11,17 @@ namespace WindLDR.DataClasses.PLCs
     /// Operand encoding shared by the code generators. An operand is a two-byte tag, low byte
     /// first: 0xC000 is followed by a 16-bit constant, 0xC001 by a 32-bit constant (low word
     /// first) and 0xC002 by a data register number. Any other tag is a device code taken from
-    /// operand_table; BinaryCodeGeneratorBase.GetMnemonicOperand reads all of them back.
+    /// operand_table; BinaryCodeGeneratorBase.GetMnemonicOperand reads all of them back. The
+    /// script tables also use 0xC003, a data register bit (register, then bit), and 0xC004, a
+    /// temporary device of the script.
     /// </summary>
     public class BinaryCodeGeneratorHelper
     {
         private const ushort TagConstant16 = 0xC000;
         private const ushort TagConstant32 = 0xC001;
         private const ushort TagDataRegister = 0xC002;
+        private const ushort TagDataRegisterBit = 0xC003;
+        private const ushort TagTemporaryDevice = 0xC004;
 
         /// <summary>
         /// Timer/counter selection for operands that name no current or preset value: a T or C
@@ -116,6 +120,28 @@ namespace WindLDR.DataClasses.PLCs
         public int GetOperandObmelioCode(ref byte[] obmelioCode, EnumDataTypes dataType, EnumTimerCounterTypes timcnt, EnumOperandTypes operandType, string operand)
         {
             return GetOperandObmelioCode(ref obmelioCode, dataType, (int)timcnt, operandType, operand);
+        }
+
+        /// <summary>
+        /// A data register bit such as "D0100.05": the register number, then the bit number.
+        /// </summary>
+        public int GetDataRegisterBitObmelioCode(ref byte[] obmelioCode, EnumOperandTypes operandType, string operand)
+        {
+            string[] parts = operand.Trim().Split('.');
+            WriteWord(obmelioCode, 0, TagDataRegisterBit);
+            WriteWord(obmelioCode, 2, (ushort)GlobalFunctions.GetMonitorNumber(parts[0]));
+            WriteWord(obmelioCode, 4, parts.Length > 1 ? ushort.Parse(parts[1], CultureInfo.InvariantCulture) : (ushort)0);
+            return 6;
+        }
+
+        /// <summary>
+        /// A temporary device of a script, "@" and its number.
+        /// </summary>
+        public int GetObmelioCodeForTemporaryDevice(ref byte[] obmelioCode, string operand)
+        {
+            WriteWord(obmelioCode, 0, TagTemporaryDevice);
+            WriteWord(obmelioCode, 2, ushort.Parse(operand.Trim().Substring(1), CultureInfo.InvariantCulture));
+            return 4;
         }
 
         /// <summary>

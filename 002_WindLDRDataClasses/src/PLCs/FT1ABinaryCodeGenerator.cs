@@ -796,7 +796,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 var mnemonic = mnemonicList.GetMnemonic(mnemonicIndex);
 
-                EnumOperandSettingDataType operandSettingDataType = ((WindLDR.Mnemonic)mnemonic).OperandSettingDataType;
+                EnumOperandSettingDataType operandSettingDataType = ((Mnemonic)mnemonic).OperandSettingDataType;
 
                 byte dataType = 0;
 

@@ -10,8 +10,6 @@ using WindLDR.Globals.PLCHardwareDetails;
 using WindLDR.Globals.ProjectInformation;
 using WindLDR.Globals.ProjectInformation.ProjectPasswords;
 using WindLDR.Globals.ProjectInformation.ProjectSymbols;
-using Cmd = WindLDR.CommonInterfaces.LadderCompiler.ICommandsCompiler;
-using Ctrl = WindLDR.CommonInterfaces.LadderCompiler.IControlComponents;
 using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses.PLCs

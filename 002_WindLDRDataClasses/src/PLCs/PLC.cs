@@ -17,7 +17,7 @@ namespace WindLDR.DataClasses.PLCs
     /// timer, counter and label tables of the code file, and the answers that do not depend on
     /// the model family. Each family overrides the code conversions and the code file layout.
     /// </summary>
-    public abstract class PLC : IPlc
+    public class PLC : IPlc
     {
         protected EnumPLCTypes m_PLCType;
 
@@ -53,7 +53,7 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// The function area settings are made for the family of plcType.
         /// </summary>
-        protected PLC(EnumPLCTypes plcType)
+        public PLC(EnumPLCTypes plcType)
         {
             m_PLCType = plcType;
             m_FunctionAreaSettings = CreateFunctionAreaSettings(plcType);
@@ -385,7 +385,7 @@ namespace WindLDR.DataClasses.PLCs
             return 0xFF;
         }
 
-        public virtual string GetMnemonicOperand(byte[] operand, int index, ref int addSize, int opeCode2)
+        public virtual string GetMnemonicOperand(byte[] operand, int index, ref int addSize, int opeCode2 = 0)
         {
             return string.Empty;
         }

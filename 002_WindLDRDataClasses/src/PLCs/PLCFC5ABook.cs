@@ -1380,7 +1380,7 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			if (expansionDataRegisterSettings.UsePresetRange1)
 			{
-				expansionDataRegisterSettings.InitializeExDataRegisterRange1((int)expansionDataRegisterSettings.QuantityRange1);
+				expansionDataRegisterSettings.InitializeExDataRegisterRange1(expansionDataRegisterSettings.QuantityRange1);
 				for (short num4 = 0; num4 < expansionDataRegisterSettings.QuantityRange1; num4 += 1)
 				{
 					ushort num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
@@ -1390,11 +1390,11 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			else if (expansionDataRegisterSettings.ArrExDataRegistersRange1.Length < (int)expansionDataRegisterSettings.QuantityRange1)
 			{
-				expansionDataRegisterSettings.InitializeExDataRegisterRange1((int)expansionDataRegisterSettings.QuantityRange1);
+				expansionDataRegisterSettings.InitializeExDataRegisterRange1(expansionDataRegisterSettings.QuantityRange1);
 			}
 			if (expansionDataRegisterSettings.UsePresetRange2)
 			{
-				expansionDataRegisterSettings.InitializeExDataRegisterRange2((int)expansionDataRegisterSettings.QuantityRange2);
+				expansionDataRegisterSettings.InitializeExDataRegisterRange2(expansionDataRegisterSettings.QuantityRange2);
 				for (short num5 = 0; num5 < expansionDataRegisterSettings.QuantityRange2; num5 += 1)
 				{
 					ushort num3 = GlobalFunctions.MakeWord(machineCode[(int)(num2++)], machineCode[(int)(num2++)]);
@@ -1404,7 +1404,7 @@ namespace WindLDR.DataClasses.PLCs
 			}
 			else if (expansionDataRegisterSettings.ArrExDataRegistersRange2.Length < (int)expansionDataRegisterSettings.QuantityRange2)
 			{
-				expansionDataRegisterSettings.InitializeExDataRegisterRange2((int)expansionDataRegisterSettings.QuantityRange2);
+				expansionDataRegisterSettings.InitializeExDataRegisterRange2(expansionDataRegisterSettings.QuantityRange2);
 			}
 			((IProgramEditor)ladder).ExDataRegisterSettings = expansionDataRegisterSettings;
 		}

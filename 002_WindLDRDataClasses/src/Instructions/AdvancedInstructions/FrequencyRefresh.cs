@@ -41,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             crossReferenceInfo.Clear();
 
             ushort n = 0;
-            string PLCType = GlobalFunctions.PLCType;
+            EnumPLCTypes PLCType = GlobalFunctions.PLCType;
 
             EnumDataTypes dataType;
             // The cross-reference type depends on the PLC model; for models other than these two,

@@ -81,14 +81,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					switch (GetDataType())
 					{
 						case EnumDataTypes.AsWord:
-							return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+							return MonitorTypes.Word;
 						case EnumDataTypes.AsDouble:
-							return CommonInterfaces.ScriptManager.TagType.RawAllocationDoubleWord;
+							return MonitorTypes.Long;
 					}
 					break;
 			}
 
-			return CommonInterfaces.ScriptManager.TagType.Unknown;
+			return MonitorTypes.UnknownUnit;
 		}
 		
 		public override bool HasRepeatFlag(int operandIndex)
@@ -234,9 +234,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 1:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 			}
-			return CommonInterfaces.ScriptManager.TagType.Unknown;
+			return MonitorTypes.UnknownUnit;
 		}
 
 		public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -340,12 +340,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 4:
-                    return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+                    return MonitorTypes.Word;
                 case 3:
-                    return CommonInterfaces.ScriptManager.TagType.Timer;
+                    return MonitorTypes.TimCnt;
             }
 
-            return CommonInterfaces.ScriptManager.TagType.Unknown;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
@@ -424,11 +424,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				case 2:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.Unknown;
+					return MonitorTypes.UnknownUnit;
 			}
 		}
 		
@@ -555,11 +555,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				case 2:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.Unknown;
+					return MonitorTypes.UnknownUnit;
 			}
 		}
 		
@@ -682,16 +682,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				{
 					if (GetDataType() == EnumDataTypes.AsWord)
 					{
-						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterValue;
+						return MonitorTypes.CurrentValue;
 					}
 					else
 					{
-						return CommonInterfaces.ScriptManager.TagType.Unknown;
+						return MonitorTypes.UnknownUnit;
 					}
 
 				}
 			}
-			return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+			return MonitorTypes.Word;
 		}
 		
 		public override string GetOperandPrompt(int operandIndex)
@@ -801,13 +801,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case 1:
 				case 2:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				// Operand 4 is monitored as a timer and reserves three words, matching its AsTimer
 				// data type.
 				case 4:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 			}
 		}
 		
@@ -975,15 +975,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					{
 						// Unlike the first-in case, a timer or counter operand is monitored by its
 						// preset value.
-						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterPresetValue;
+						return MonitorTypes.PresetValue;
 					}
 					else
 					{
-						return CommonInterfaces.ScriptManager.TagType.Unknown;
+						return MonitorTypes.UnknownUnit;
 					}
 				}
 			}
-			return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+			return MonitorTypes.Word;
 		}
 		
 		public override string GetOperandPrompt(int operandIndex)

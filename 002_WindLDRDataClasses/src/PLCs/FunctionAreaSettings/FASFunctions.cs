@@ -2981,7 +2981,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         private UInt16 GetLastOperandNumberForKeepClear(IPlc newPLC, EnumOperandTypes operandType)
         {
-            WindLDR.CommonClasses.OperandTagRange operandRange =
+            WindLDR.ConfigurationManagement.PLCRange operandRange =
                 this.configruationManager.GetOperandTagRange(newPLC.GetPLCType(), operandType);
 
             // The end of the tag range is cast to 16 bits. Values above 65535 would wrap.

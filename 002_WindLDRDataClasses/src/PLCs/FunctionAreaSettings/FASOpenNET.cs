@@ -32,13 +32,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // A fresh array is all zero, so any byte from here to functionAreaSize that the writes
             // below never reach stays zero. The sequential writes stop at offset 601, so
             // functionAreaSize must be at least 602 or the fill throws IndexOutOfRangeException.
-            functionAreaSettingData = new byte[FunctionAreaSetting.functionAreaSize];
+            functionAreaSettingData = new byte[functionAreaSize];
 
             //io module settings
             int index = 0;
             // This clears the whole array again. It only matters if the allocation above is ever
             // replaced by reuse of an existing buffer.
-            for (int i = 0; i < FunctionAreaSetting.functionAreaSize; ++i)
+            for (int i = 0; i < functionAreaSize; ++i)
             {
                 functionAreaSettingData[i] = 0;
             }
