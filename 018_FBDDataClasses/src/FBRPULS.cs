@@ -8,28 +8,18 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.EventArguments;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.GlobalInterfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.UIComponents;
-using WindLDR.Globals.UIComponents.MessageBoxComponent;
-using WindLDR.Globals.UIComponents.ProjectExplorerControl;
-using WindLDR.Globals.Collections;
-using WindLDR.Globals.SerializationHelper;
 
 using FBCommonInterfaces;
 using FBDValidation;
-using FBDValidation.Interface;
 using FBDConfigurationManagement;
 
 using FBD.CommonEnumerations;
 
 using System.Runtime.Remoting.Messaging;
-using MessageHandler;
 
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using WindLDR.CommonInterfaces.TagManager;
@@ -47,6 +37,11 @@ namespace FBDDataClasses
     [Serializable]
     public class FBRPULS : FunctionBlock
     {
+        private const int OP_COUNT_ZERO = 0;
+        private const int OP_COUNT_ONE = 1;
+        private const int OP_COUNT_TWO = 2;
+        private const int OP_COUNT_TEN = 10;
+        private const int OP_COUNT_HUNDRED = 100;
         private int timeUnit;
         private int operationMode;
         private object onTimeUpperLimit ;
@@ -74,13 +69,13 @@ namespace FBDDataClasses
         {
             switch (timeUnit)
             {
-                case (int)TimeUnitEnum.SECOND:
+                case (int)TimeUnitEnum._1sec:
                     return "1sec";
-                case (int)TimeUnitEnum.HUNDRED_MS:
+                case (int)TimeUnitEnum._100ms:
                     return "100ms";
-                case (int)TimeUnitEnum.TEN_MS:
+                case (int)TimeUnitEnum._10ms:
                     return "10ms";
-                case (int)TimeUnitEnum.ONE_MS:
+                case (int)TimeUnitEnum._1ms:
                     return "1ms";
             }
             // A time unit outside the four known values gives null, so callers must handle no
@@ -112,22 +107,22 @@ namespace FBDDataClasses
             TimeUnitEnum tempTimeUnit = (TimeUnitEnum)(timeUnit);
             switch ((TimeUnitEnum)tempTimeUnit)
             {
-                case TimeUnitEnum.SECOND:
+                case TimeUnitEnum._1sec:
                     {
                         lowerByte |= 0x00;
                         break;
                     }
-                case TimeUnitEnum.HUNDRED_MS:
+                case TimeUnitEnum._100ms:
                     {
                         lowerByte |= 0x01;
                         break;
                     }
-                case TimeUnitEnum.TEN_MS:
+                case TimeUnitEnum._10ms:
                     {
                         lowerByte |= 0x02;
                         break;
                     }
-                case TimeUnitEnum.ONE_MS:
+                case TimeUnitEnum._1ms:
                     {
                         lowerByte |= 0x03;
                         break;
@@ -139,12 +134,12 @@ namespace FBDDataClasses
             byte higherByte = 0x00;
             switch (operationMode)
             {
-                case (int)OperationModeEnumForRPULS.PULSE:
+                case (int)OperationModeEnumForRPULS._OnePulse:
                     {
                         higherByte |= 0x00;
                         break;
                     }
-                case (int)OperationModeEnumForRPULS.CONTINUOUS:
+                case (int)OperationModeEnumForRPULS._Continuous:
                     {
                         higherByte |= 0x80;
                         break;
@@ -252,11 +247,11 @@ namespace FBDDataClasses
             {
                 // Only an exact 0x80 in this byte selects continuous mode; any other value falls
                 // back to pulse.
-                operationMode = (int)OperationModeEnumForRPULS.CONTINUOUS;
+                operationMode = (int)OperationModeEnumForRPULS._Continuous;
             }
             else
             {
-                operationMode = (int)OperationModeEnumForRPULS.PULSE;
+                operationMode = (int)OperationModeEnumForRPULS._OnePulse;
             }
             // The block number is taken from byte 1 alone.
             BlockNumber = codeFileData[1];
@@ -266,7 +261,7 @@ namespace FBDDataClasses
         {
             BinaryCodeGenerator binCodeobj = new BinaryCodeGenerator(new FT1ABinaryCodeGenerator());
 
-            return binCodeobj.GetMnemonicOperand(bytArray, 0, ref addSize);
+            return binCodeobj.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
         }
 
         /// <summary>
@@ -423,7 +418,7 @@ namespace FBDDataClasses
                 result = false;
                 // In the simulator the count is restored, so errors found here do not add to the
                 // total while the block still reports invalid.
-                if ((errorCount > OP_COUNT_ZERO) && (GlobalFunctions.EditorMode == EnumEditorMode.SIMULATOR))
+                if ((errorCount > OP_COUNT_ZERO) && (GlobalFunctions.EditorMode == EnumEditorMode.Monitor))
                 {
                     errorCount = intTmp;
                 }
@@ -447,7 +442,7 @@ namespace FBDDataClasses
                 propertyName = paramInfo.ParameterDisplayName;
 
                 // Do not check for empty operand if operateMode is pulse and this is CuP parameter
-                if (this.OperationMode.Equals((int)OperationModeEnumForRPULS.PULSE) && propertyName.StartsWith(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("RPULS_CYCLE", "Cycle")))
+                if (this.OperationMode.Equals((int)OperationModeEnumForRPULS._OnePulse) && propertyName.StartsWith(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("RPULS_CYCLE", "Cycle")))
                 {
                     continue;
                 }
@@ -487,7 +482,7 @@ namespace FBDDataClasses
             string allocNumber = OperandStructure.AllocationNumber;
             int monitorType = this.GetBlockMonitorType(0, allocNumber);
             // The block is always monitored as a bit whatever monitor type is computed above.
-            return (int)EnumOperandDataTypes.BIT;
+            return (int)EnumOperandTypes.Bit;
         }
 
         /// <summary>
@@ -500,12 +495,12 @@ namespace FBDDataClasses
                 bool bitvalue = false;
 
                 // Outside simulator and debug modes the block always reads as off.
-                if (GlobalFunctions.EditorMode == EnumEditorMode.SIMULATOR)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     // An empty value list reads as off, not as an error.
                     bitvalue = ((CurrentValue.Count != 0) && (CurrentValue[0] == OP_COUNT_ONE)) ? true : false;
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.DEBUG)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Simulation)
                 {
                     if ((CurrentValue.Count != 0) && (CurrentValue[0] == OP_COUNT_ONE))
                     {
@@ -586,19 +581,19 @@ namespace FBDDataClasses
 
             switch ((TimeUnitEnum)nodeBlock.TimeUnit)
             {
-                case TimeUnitEnum.SECOND:
+                case TimeUnitEnum._1sec:
                     tempData = (OP_COUNT_ONE) + " " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
 
-                case TimeUnitEnum.HUNDRED_MS:
+                case TimeUnitEnum._100ms:
                     tempData = OP_COUNT_HUNDRED + " " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
-                case TimeUnitEnum.TEN_MS:
+                case TimeUnitEnum._10ms:
                     tempData = OP_COUNT_TEN + " " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
-                case TimeUnitEnum.ONE_MS:
+                case TimeUnitEnum._1ms:
                     tempData = (OP_COUNT_ONE) + " " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
 
@@ -615,12 +610,12 @@ namespace FBDDataClasses
 
             switch ((OperationModeEnumForRPULS)nodeBlock.operationMode)
             {
-                case OperationModeEnumForRPULS.PULSE:
+                case OperationModeEnumForRPULS._OnePulse:
                     {
                         tempData = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                         break;
                     }
-                case OperationModeEnumForRPULS.CONTINUOUS:
+                case OperationModeEnumForRPULS._Continuous:
                     {
                         tempData = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
                         break;

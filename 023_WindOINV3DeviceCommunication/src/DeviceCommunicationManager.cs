@@ -1084,7 +1084,7 @@ namespace WindOINV3.DeviceCommunication
 		public bool StartAssocitationSimulation(int stationNumber, string PLCSendServerName, string PLCReceiveServerName)
 		{
 			bool isSuccess = false;
-			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.StartAssociation, stationNumber, PLCSendServerName, PLCReceiveServerName))
+			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.Start, stationNumber, PLCSendServerName, PLCReceiveServerName))
 			{
 				isSuccess = true;
 			}
@@ -1094,7 +1094,7 @@ namespace WindOINV3.DeviceCommunication
 		public bool StopAssocitationSimulation(int stationNumber)
 		{
 			bool isSuccess = false;
-			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.StopAssociation, stationNumber, "", ""))
+			if (monitorSession != null && monitorSession.ExecuteAssociationCommand(AssociationCommandType.Stop, stationNumber, "", ""))
 			{
 				isSuccess = true;
 			}
@@ -1194,7 +1194,7 @@ namespace WindOINV3.DeviceCommunication
 			}
 			catch (Exception e)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.NormalError), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), null);
 			}
 		}
 
@@ -1255,12 +1255,12 @@ namespace WindOINV3.DeviceCommunication
 				// logged.
 				if (ex.SocketErrorCode != SocketError.TimedOut)
 				{
-					ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.NormalError), null);
+					ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 				}
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.NormalError), null);
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			}
 			finally
 			{

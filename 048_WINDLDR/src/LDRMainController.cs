@@ -410,7 +410,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.FATAL));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 
                 Console.WriteLine(exception.Message);
             }
@@ -513,7 +513,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.FATAL));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 
                 Console.WriteLine(exception.Message);
             }
@@ -744,7 +744,7 @@ namespace WINDLDR
                                     // serialization. The same list is passed to
                                     // UpdateTCEProgramFile after the save, so both see one
                                     // snapshot.
-                                    System.Collections.Generic.List<DeviceInfoV2> crwList = ExportCRWData();
+                                    System.Collections.Generic.List<DeviceInfo> crwList = ExportCRWData();
                                     TCEManager.Instance.RefreshCRWData(crwList);
 
                                     fileSavePath = dialog.FileName;
@@ -837,14 +837,14 @@ namespace WINDLDR
                         keepLoop = true;
                         MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         dialog.FileName = fileName;
-                        ErrorLog log = new ErrorLog("Path is Too Long ", exception.StackTrace, ErrorType.ERROR);
+                        ErrorLog log = new ErrorLog("Path is Too Long ", exception.StackTrace, ErrorType.Exception);
                         ErrorLogHandler.Instance.AddErrorLog(log);
                     }
                     catch (Exception exp)
                     {
                         keepLoop = false;
                         MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        ErrorLog log = new ErrorLog("Save File ", exp.StackTrace, ErrorType.ERROR);
+                        ErrorLog log = new ErrorLog("Save File ", exp.StackTrace, ErrorType.Exception);
                         ErrorLogHandler.Instance.AddErrorLog(log);
                     }
                 }
@@ -1739,7 +1739,7 @@ namespace WINDLDR
         /// <summary>
         /// Creates cross reference file with all operands found in the program file
         /// </summary>
-        public override System.Collections.Generic.List<DeviceInfoV2> SaveCrossReferenceFile()
+        public override System.Collections.Generic.List<DeviceInfo> SaveCrossReferenceFile()
         {
             ILadder ladderProgram = mainForm.ScreenManager.GetMainProgram();
             string directoryName = Path.GetDirectoryName(ladderProgram.FileName);
@@ -1753,7 +1753,7 @@ namespace WINDLDR
             ISerializer serializer = new LadderSerialiser();
             ladderProgram.IsCRDataUpdateRequired = false;
             
-            System.Collections.Generic.List<DeviceInfoV2> crossReferenceList = serializer.WriteCrossReferenceFile(fileName, symbolTable, crossReferenceInfoList);
+            System.Collections.Generic.List<DeviceInfo> crossReferenceList = serializer.WriteCrossReferenceFile(fileName, symbolTable, crossReferenceInfoList);
             
 
             int diagramID = mainForm.GetActiveDocument() is LadderEditorPage ? ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID : -1;
@@ -2246,7 +2246,7 @@ namespace WINDLDR
             return isRet;
         }
 
-        public override void UpdateCRWDataToEMEditor(System.Collections.Generic.List<DeviceInfoV2> crwDataList)
+        public override void UpdateCRWDataToEMEditor(System.Collections.Generic.List<DeviceInfo> crwDataList)
         {
             if (PLCTypeDependentFunctionality.Instance.GetModuleConfigurationMode() == EnumModuleConfigurationMode.L3)
             {

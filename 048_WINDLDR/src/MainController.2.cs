@@ -336,7 +336,7 @@ namespace WINDLDR
                     }
                     MainController.mainForm.pictureBox1.Image = WINDLDR.Properties.Resources.connect;
                     MainController.mainForm.controlContainerPictureBox.Visible = true;
-                    List<DeviceInfoV2> crwData = ExportCRWData();
+                    List<DeviceInfo> crwData = ExportCRWData();
                     TCEManager.Instance.RefreshCRWData(crwData);
                     ShowCrossReferenceDialog(string.Empty, false);
                     if (GlobalFunctions.ProgramType == FT1AProgramType.ExpansionCassette)
@@ -578,7 +578,7 @@ namespace WINDLDR
                 // Communication data errors are logged before a message is shown, and a version
                 // mismatch gets its own message.
                 string ex = string.Format("ErrorType({0}) {1}", e.ErrorType.ToString(), e.ErrorMessage);
-                ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex, e.StackTrace, ErrorType.ApplicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex, e.StackTrace, ErrorType.Exception));
                 string title = XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR");
                 if (e.ErrorType == CommnetDataExceptions.EnumErrorTypes.PLCVersionMismatch)
                 {
@@ -656,7 +656,7 @@ namespace WINDLDR
                 if (!isAutoBackup)
                 {
                     //update the CRW representation for tag editor
-                    List<DeviceInfoV2> tempData = ExportCRWData();
+                    List<DeviceInfo> tempData = ExportCRWData();
                     WindLDR.TagManager.TagFileSerializer tagFileSerializer = new WindLDR.TagManager.TagFileSerializer();
                     //serialize the data so that the currently stored operands are made available to the WCF for further use (as IPCUtility not accessible in WINDLDR)
                     xRefFolderFileName = Path.ChangeExtension(tempDocument.FilePath, ".XRF");

@@ -1610,7 +1610,7 @@ namespace WindOINV3.ProjectDB
         /// <param name="objProjectSettingCDC"></param>
         public void SetDefaultPrinterProtocolCDC(bool isPrinterEnable, ref ProjectSettingCDC objProjectSettingCDC)
         {
-            objProjectSettingCDC.EReverseColor = eCheckState.UNCHECKED;
+            objProjectSettingCDC.EReverseColor = eCheckState.E_UNCHECKED;
             objProjectSettingCDC.EPaperForm = ePaperForm.A4LANDSCAPE;
         }
 
@@ -1662,7 +1662,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol1 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol1 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol1 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol2:
@@ -1671,7 +1671,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol2 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol2 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol2 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol3:
@@ -1680,7 +1680,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol3 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol3 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol3 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol4:
@@ -1689,7 +1689,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol4 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol4 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol4 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol5:
@@ -1698,7 +1698,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol5 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol5 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol5 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol6:
@@ -1707,7 +1707,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol6 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol6 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol6 = string.Empty;
                     break;
                 case eCommunicationInterfaceType.EthernetProtocol7:
@@ -1716,7 +1716,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoTCP = 0;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).PortNoUDP = 0;
-                    ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol7 = eCheckState.UNCHECKED;
+                    ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol7 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol7 = string.Empty;
                     break;
             }
@@ -1825,15 +1825,15 @@ namespace WindOINV3.ProjectDB
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_PARITY, "");
             if (strValue == Constants.PARITY_NONE)
             {
-                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.NONE;
+                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_NONE_PARITY;
             }
             else if (strValue == Constants.PARITY_ODD)
             {
-                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.ODD;
+                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_ODD_PARITY;
             }
             else if (strValue == Constants.PARITY_EVEN)
             {
-                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.EVEN;
+                ((Serial1InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_EVEN_PARITY;
             }
             //flow
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_ER_CONTROL, "");
@@ -1941,15 +1941,15 @@ namespace WindOINV3.ProjectDB
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_PARITY, "");
             if (strValue == Constants.PARITY_NONE)
             {
-                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.NONE;
+                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_NONE_PARITY;
             }
             else if (strValue == Constants.PARITY_ODD)
             {
-                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.ODD;
+                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_ODD_PARITY;
             }
             else if (strValue == Constants.PARITY_EVEN)
             {
-                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.EVEN;
+                ((Serial2InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_EVEN_PARITY;
             }
             //flow
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_ER_CONTROL, "");
@@ -2054,15 +2054,15 @@ namespace WindOINV3.ProjectDB
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_PARITY, "");
             if (strValue == Constants.PARITY_NONE)
             {
-                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.NONE;
+                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_NONE_PARITY;
             }
             else if (strValue == Constants.PARITY_ODD)
             {
-                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.ODD;
+                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_ODD_PARITY;
             }
             else if (strValue == Constants.PARITY_EVEN)
             {
-                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.EVEN;
+                ((Serial3InterfaceCDC)objInterfaceCDC).ParityBit = eParityBit.E_EVEN_PARITY;
             }
             //flow
             strValue = Configuration.Default.Profiles[Configuration.GetProfileNameFromPath(devFileName)].GetValue(Constants.CLASSNAMESERIALINFO, Constants.SERIAL_ER_CONTROL, "");
@@ -2138,7 +2138,7 @@ namespace WindOINV3.ProjectDB
 
         private ePort GetDefaultPortForSerial2(string data)
         {
-            ePort port = ePort.Invalid;
+            ePort port = ePort.E_INVALID_PORT;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsIgnorePort0ForSerial2())
             {
                 // With COM3 enabled, serial 2 is always COM3. Otherwise the first '1' or '2' in
@@ -2172,7 +2172,7 @@ namespace WindOINV3.ProjectDB
 
         private ePort GetDefaultPortForSerial3(string data)
         {
-            ePort port = ePort.Invalid;
+            ePort port = ePort.E_INVALID_PORT;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsIgnorePort0ForSerial3())
             {
                 port = ePort.COM1;
@@ -2197,7 +2197,7 @@ namespace WindOINV3.ProjectDB
 
         private ePort GetDefaultPortNotIgnore0(string data)
         {
-            ePort port = ePort.Invalid;
+            ePort port = ePort.E_INVALID_PORT;
             // Scans characters in order and takes the first '0', '1' or '2', so "COM2" gives COM2.
             // A value with none of these gives Invalid.
             foreach (var ch in data.ToCharArray())
@@ -2523,7 +2523,7 @@ namespace WindOINV3.ProjectDB
                                     //"COMBO"
                                     if (string.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.COMBO) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.ComboBox;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_COMBOBOX;
 
                                         string[] strInfo = strArray[(int)eEtherParam.RADIX].Split('=');
                                         if (strInfo.Length > 1)
@@ -2568,7 +2568,7 @@ namespace WindOINV3.ProjectDB
 
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.CheckBox) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.CheckBox;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_CHECKBOX;
                                         if (strArray.Length > 3)
                                         {
                                             string[] strInfo = strArray[(int)eEtherParam.DEFAULT].Split('=');
@@ -2592,29 +2592,29 @@ namespace WindOINV3.ProjectDB
 
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.TAGFILE) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.TagFile;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_TAGFILE;
                                     }
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.LABEL) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.Label;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_LABEL;
                                     }
                                     if (String.Compare(strArray[(int)eEtherParam.CONTORLTYPE].Trim(), Constants.TEXTBOX) == 0)
                                     {
-                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.TextBox;
+                                        objJtriggerPropertyCommIFCDC.ControlType = eControlType.E_TEXTBOX;
                                         if (strArray.Length > 6)
                                         {
                                             switch (strArray[(int)eEtherParam.TEXTFORMAT].Trim())
                                             {
                                                 case Constants.NUMERICALONLY:
-                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.NumericalOnly;
+                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.NUMERICALONLY;
                                                     break;
 
                                                 case Constants.ASCII:
-                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.Ascii;
+                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.ASCII;
                                                     break;
 
                                                 case Constants.NORMAL:
-                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.Normal;
+                                                    objJtriggerPropertyCommIFCDC.TextFormat = TextBoxInputType.NORMAL;
                                                     break;
 
                                                 case Constants.NUMERICALPHABET:

@@ -537,7 +537,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.LowPriority));
+                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
             return status;
         }
@@ -582,7 +582,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception ex)
             {
-                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.LowPriority));             
+                ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));             
             }
             // The component is returned even when loading failed or the file is missing. Callers
             // must check result.
@@ -604,7 +604,7 @@ namespace WindOINV3.Serialization
             // to change together. Any other enum value leaves byBlink unchanged.
             switch (screenComponent.Blink)
             {
-                case eBlinkingCycle.None:
+                case eBlinkingCycle.E_NONE:
                     headerRangeStuct.byBlink = 0;
                     break;
                 case eBlinkingCycle.CycleA:
@@ -678,7 +678,7 @@ namespace WindOINV3.Serialization
             switch (this.headerRangeStuct.byBlink)
             {
                 case 0:
-                    this.screenComponent.Blink = eBlinkingCycle.None;
+                    this.screenComponent.Blink = eBlinkingCycle.E_NONE;
                     break;
                 case 1:
                     this.screenComponent.Blink = eBlinkingCycle.CycleB;

@@ -213,9 +213,9 @@ namespace WINDLDR
             WindOINV3.Common.CDC.LineChartCDC lineChartData = ((PartObjectComponent)com).partDataCDC as WindOINV3.Common.CDC.LineChartCDC;
             // Because && binds tighter than ||, each mode test pairs with the address check that
             // follows it. A device is only required for the settings whose mode is Device.
-            if (lineChartData.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.Device &&
+            if (lineChartData.AxisData.XAxisData.ValueDeviceMode_DisplayPoint == eMinMaxMode.E_DEVICE_MINMAX &&
                 IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPointDevice, GlobalSettings.C_WORD_RW_FLAG) ||
-                lineChartData.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.Device &&
+                lineChartData.AxisData.XAxisData.ValueDeviceMode_ScrollSize == eMinMaxMode.E_DEVICE_MINMAX &&
                 IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollSizeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
             {
                 emptyDeviceFound = true;
@@ -225,7 +225,7 @@ namespace WINDLDR
             if (lineChartData.LineChartType == eLineChartType.LINE ||
                 lineChartData.LineChartType == eLineChartType.BAR)
             {
-                if (lineChartData.AxisData.XAxisData.ControlGraphDisplay == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.ControlGraphDisplay == eCheckState.E_CHECKED)
                 {
                     if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ControlDisplayDevice, GlobalSettings.DEVICE_C_BIT_FLAG) ||
                         IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.LeftScrollDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
@@ -235,13 +235,13 @@ namespace WINDLDR
                     }
                 }
 
-                if (lineChartData.AxisData.XAxisData.SetScrollNumberByDevice == eCheckState.Checked &&
+                if (lineChartData.AxisData.XAxisData.SetScrollNumberByDevice == eCheckState.E_CHECKED &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.ScrollNumberDevice, GlobalSettings.C_WORD_RW_FLAG))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDate == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDate == eCheckState.E_CHECKED)
                 {
                     if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayFromSpecifiedDateDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
                         IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.StartDateDevice, GlobalSettings.C_WORD_R_RW_FLAG))
@@ -255,7 +255,7 @@ namespace WINDLDR
 
                     // The display-period devices are only checked when display-from-specified-date
                     // is on, because this block is nested inside that check.
-                    if (lineChartData.AxisData.XAxisData.SetDisplayPeriod == eCheckState.Checked)
+                    if (lineChartData.AxisData.XAxisData.SetDisplayPeriod == eCheckState.E_CHECKED)
                     {
                         if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayPeriodDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
                             IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.EndDateDevice, GlobalSettings.C_WORD_R_RW_FLAG))
@@ -269,7 +269,7 @@ namespace WINDLDR
                     }
                 }
 
-                if (lineChartData.AxisData.XAxisData.DisplayDataAtCenter == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.DisplayDataAtCenter == eCheckState.E_CHECKED)
                 {
                     if (IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DisplayDataAtCenterDevice, GlobalSettings.C_BIT_R_RW_FLAG) ||
                         IsInvalidDeviceAddress(lineChartData.AxisData.XAxisData.DateTimeAtCenterDevice, GlobalSettings.C_WORD_R_RW_FLAG))
@@ -282,13 +282,13 @@ namespace WINDLDR
                     }
                 }
 
-                if (lineChartData.AxisData.XAxisData.ShowCursor == eCheckState.Checked)
+                if (lineChartData.AxisData.XAxisData.ShowCursor == eCheckState.E_CHECKED)
                 {
-                    if ((lineChartData.AxisData.XAxisData.SpecifyCursorDisplayPosition == eCheckState.Checked &&
+                    if ((lineChartData.AxisData.XAxisData.SpecifyCursorDisplayPosition == eCheckState.E_CHECKED &&
                         IsInvalidDeviceAddress(lineChartData.CursorPositionControlDevice, GlobalSettings.C_WORD_RW_FLAG)) ||
-                        (lineChartData.IsDataLogDataCheck == eCheckState.Checked &&
+                        (lineChartData.IsDataLogDataCheck == eCheckState.E_CHECKED &&
                         IsInvalidDeviceAddress(lineChartData.DataLogDataDevice, GlobalSettings.C_WORD_RW_FLAG, true, true)) ||
-                        (lineChartData.IsDateAndTimeCheck == eCheckState.Checked &&
+                        (lineChartData.IsDateAndTimeCheck == eCheckState.E_CHECKED &&
                         IsInvalidDeviceAddress(lineChartData.DateAndTimeDevice, GlobalSettings.C_WORD_RW_FLAG, true, true)))
                     {
                         emptyDeviceFound = true;
@@ -300,9 +300,9 @@ namespace WINDLDR
             {
                 // XY charts only check the first Y scale, so LstYScaleData must hold at least one
                 // entry.
-                if (lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Min == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MinDevice, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                    lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Max == eMinMaxMode.Device &&
+                    lineChartData.AxisData.YAxisData.LstYScaleData[0].ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.LstYScaleData[0].MaxDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
@@ -313,19 +313,19 @@ namespace WINDLDR
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeValue == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineTypeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeValue == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineSizeDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
                 }
 
-                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.Device &&
+                if (lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorValue == eMinMaxMode.E_DEVICE_MINMAX &&
                     IsInvalidDeviceAddress(lineChartData.AxisData.YAxisData.PenDeviceDataStruct.LineColorDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                 {
                     emptyDeviceFound = true;
@@ -338,9 +338,9 @@ namespace WINDLDR
                 // later scales are still checked. The flag result is the same either way.
                 foreach (WindOINV3.Common.CDC.Y_SCALE_DATA_STRUCT yScaleData in lineChartData.AxisData.YAxisData.LstYScaleData)
                 {
-                    if (yScaleData.ValueDeviceMode_Min == eMinMaxMode.Device &&
+                    if (yScaleData.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX &&
                         IsInvalidDeviceAddress(yScaleData.MinDevice, GlobalSettings.C_WORD_R_RW_FLAG) ||
-                        yScaleData.ValueDeviceMode_Max == eMinMaxMode.Device &&
+                        yScaleData.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX &&
                         IsInvalidDeviceAddress(yScaleData.MaxDevice, GlobalSettings.C_WORD_R_RW_FLAG))
                     {
                         emptyDeviceFound = true;
@@ -378,8 +378,8 @@ namespace WINDLDR
             // This check only applies to non-XY charts that show both ticks and date and time
             // stamps. It reports through AddPartObjectMessage instead of returning a message, so
             // it works independently of the empty-device flags.
-            if (lineChartData.LineChartType != eLineChartType.XY && ((WindOINV3.Common.CommonMemberClasses.ScalePageStruct)lineChartData.AxisData.XAxisData.XScalePageStr).ShowTicksCheck == eCheckState.Checked &&
-                    lineChartData.ShowDateAndTimeStamp == eCheckState.Checked &&
+            if (lineChartData.LineChartType != eLineChartType.XY && ((WindOINV3.Common.CommonMemberClasses.ScalePageStruct)lineChartData.AxisData.XAxisData.XScalePageStr).ShowTicksCheck == eCheckState.E_CHECKED &&
+                    lineChartData.ShowDateAndTimeStamp == eCheckState.E_CHECKED &&
                         (WindOINV3.WNVManager.Default.projectSettingCDC.LoggingSettingPerDevice < (((WindOINV3.Common.CommonMemberClasses.ScalePageStruct)lineChartData.AxisData.XAxisData.XScalePageStr).MajorDivisions + 1)))
             {
                 string errorMessage = XMLResourceManager.Default.GetMLString("WNV_LINECHART_DATE_TIME_DATA_DISPLAY_COUNT_ERROR");
@@ -414,17 +414,17 @@ namespace WINDLDR
             {
                 emptyDeviceFound = true;
             }
-            else if (pictureDisplayCDC.DynamicPosition == eCheckState.Checked &&
+            else if (pictureDisplayCDC.DynamicPosition == eCheckState.E_CHECKED &&
                 (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionXDevice, GlobalSettings.C_WORD_R_RW_FLAG) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicPostionYDevice, GlobalSettings.C_WORD_R_RW_FLAG)))
             {
                 emptyDeviceFound = true;
             }
-            else if (pictureDisplayCDC.DynamicSize == eCheckState.Checked &&
+            else if (pictureDisplayCDC.DynamicSize == eCheckState.E_CHECKED &&
                 (IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeHDevice, GlobalSettings.C_WORD_R_RW_FLAG) || IsInvalidDeviceAddress(pictureDisplayCDC.DynamicSizeWDevice, GlobalSettings.C_WORD_R_RW_FLAG)))
             {
                 emptyDeviceFound = true;
             }
-            else if (pictureDisplayCDC.DynamicRotation == eCheckState.Checked)
+            else if (pictureDisplayCDC.DynamicRotation == eCheckState.E_CHECKED)
             {
                 // The custom range, angle and center settings are only checked when the rotation
                 // source device itself is valid.
@@ -432,9 +432,9 @@ namespace WINDLDR
                 {
                     emptyDeviceFound = true;
                 }
-                else if (pictureDisplayCDC.UseCustomSettings == eCheckState.Checked)
+                else if (pictureDisplayCDC.UseCustomSettings == eCheckState.E_CHECKED)
                 {
-                    if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.Device &&
+                    if (pictureDisplayCDC.ValueRangeMethod == eMinMaxMode.E_DEVICE_MINMAX &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMinDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
                          IsInvalidDeviceAddress(pictureDisplayCDC.ValueRangeMaxDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
                         )
@@ -442,7 +442,7 @@ namespace WINDLDR
                     {
                         emptyDeviceFound = true;
                     }
-                    else if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.Device &&
+                    else if (pictureDisplayCDC.AngleRangeMethod == eMinMaxMode.E_DEVICE_MINMAX &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeStartDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
                          IsInvalidDeviceAddress(pictureDisplayCDC.AngleRangeEndDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
                         )
@@ -450,7 +450,7 @@ namespace WINDLDR
                     {
                         emptyDeviceFound = true;
                     }
-                    else if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.Device &&
+                    else if (pictureDisplayCDC.CenterPointMethod == eMinMaxMode.E_DEVICE_MINMAX &&
                         (IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtXDeviceName, GlobalSettings.C_WORD_R_RW_FLAG) ||
                          IsInvalidDeviceAddress(pictureDisplayCDC.CenterPtYDeviceName, GlobalSettings.C_WORD_R_RW_FLAG)
                         )

@@ -55,10 +55,10 @@ namespace WindOINV3
                 {
                     string msgText = string.Format(XMLResourceManager.Default.GetMLString(ex.Message), ex.Source);
 
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(msgText, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(msgText, ex.StackTrace, ErrorType.Exception));
                 }
                 else
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -188,7 +188,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             // This runs even when closing failed, so the open-project list is always refreshed
             // before returning.
@@ -202,11 +202,11 @@ namespace WindOINV3
 
             // The prefix check ignores case. A name matching neither prefix returns "Invalid
             // Screen".
-            if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.BASESCREEN), System.StringComparison.InvariantCultureIgnoreCase))
+            if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.E_BASE_SCREEN), System.StringComparison.InvariantCultureIgnoreCase))
             {
                 screenType = "Base Screen";
             }
-            else if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.POPUPSCREEN), System.StringComparison.InvariantCultureIgnoreCase))
+            else if (filename.StartsWith(ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(eScreenType.E_POPUP_SCREEN), System.StringComparison.InvariantCultureIgnoreCase))
             {
                 screenType = "Popup Screen";
             }
@@ -528,7 +528,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

@@ -519,7 +519,7 @@ namespace WindOINV3
 
             var ethernetInterfaceCDC = (CDC.EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[ethernetInterfaceCDCIndex];
 
-            return (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == CDC.eCheckState.Checked) && (Default.projectCDC.WebPageCDCList.Count() > 0);
+            return (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == CDC.eCheckState.E_CHECKED) && (Default.projectCDC.WebPageCDCList.Count() > 0);
         }
 
         public bool IsRecipeFilesSetForExternalMemory()
@@ -531,7 +531,7 @@ namespace WindOINV3
                 {
                     for (int j = 0; j < recipeSettings.RecipeBlockArray[i].RecipeChannelArray.Count; j++)
                     {
-                        if (recipeSettings.RecipeBlockArray[i].RecipeChannelArray[j].EnableStatus == CDC.eEnableStatus.Enable)
+                        if (recipeSettings.RecipeBlockArray[i].RecipeChannelArray[j].EnableStatus == CDC.eEnableStatus.E_ENABLE)
                         {
                             return true;
                         }
@@ -651,7 +651,7 @@ namespace WindOINV3
             }
             catch (Exception e)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Info), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
             finally
             {

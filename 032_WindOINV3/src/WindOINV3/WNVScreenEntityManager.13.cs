@@ -281,7 +281,7 @@ namespace WindOINV3
             {
                 // A text component is grouped with these types only when it does not use a text
                 // area.
-                isFill = (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.UseTextArea == eCheckState.Off;
+                isFill = (comp as WindOINV3.Data.DataObjects.ShapeComponents.TextComponent).TextCDC.UseTextArea == eCheckState.E_UNCHECKED;
             }
             else
             {
@@ -394,7 +394,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Validation), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -619,7 +619,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Validation), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -776,7 +776,7 @@ namespace WindOINV3
                                     //update the cross reference data
                                     if (informationForClipboard.ProcessID != System.Diagnostics.Process.GetCurrentProcess().Id)
                                     {
-                                        VELRELINManager.Instance.RefreshNVCRWData(WNVManager.Default.GetNVFilteredCrossReferenceData());
+                                        TCEManager.Instance.RefreshNVCRWData(WNVManager.Default.GetNVFilteredCrossReferenceData());
                                     }
                                 }
                             }

@@ -239,7 +239,7 @@ namespace WindOINV3
             if ((screentype == "Popup Screen") && screen.GetComponent().UseTextManager)
             {
                 int textID = screen.GetComponent().TextID;
-                UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
             }
             screen.GetComponent().IsUserClosing = true;
             // The picture manager is pointed at this screen before pictures are unregistered, so
@@ -257,7 +257,7 @@ namespace WindOINV3
                 }
                 catch (Exception ex)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
                 }
             }
             // The popup frame is hidden before the screen leaves the list, while its number and
@@ -285,11 +285,11 @@ namespace WindOINV3
             {
                 if ((component as GroupComponent).SpecialGroupComponentType == "POTENTIOMETER")
                 {
-                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.POTENTIOMETER);
+                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.E_POTENTIOMETER);
                 }
                 else if ((component as GroupComponent).SpecialGroupComponentType == "SELECTORSWITCH")
                 {
-                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.SELECTORSWITCH);
+                    UnregisterImageForPotentiometerAndSelectorSwitch(component, eEntityType.E_SELECTORSWITCH);
                     // A selector switch group also holds text IDs in its child selector switch
                     // parts, and those are released here as well.
                     foreach (IComponent comp in (component as GroupComponent).ComponentList)
@@ -324,19 +324,19 @@ namespace WindOINV3
                 // only for the first matching condition below, so a part releases through one
                 // branch at most.
                 Default.UnregisterImageProperties((component as PartObjectComponent).partDataCDC as PartLabelCDC);
-                if ((component as PartObjectComponent).partDataCDC.UseTextBrowser == eCheckState.Checked)
+                if ((component as PartObjectComponent).partDataCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     Default.UnRegisterTextID(component);
                 }
                 else if ((component.ComponentType == "NUMERICALINPUT") || (component.ComponentType == "NUMERICALDISPLAY"))
                 {
                     // Numerical parts hold a text ID only when a unit is shown.
-                    if ((component as PartObjectComponent).partDataCDC.WithUnit == eCheckState.Checked)
+                    if ((component as PartObjectComponent).partDataCDC.WithUnit == eCheckState.E_CHECKED)
                     {
                         Default.UnRegisterTextID(component);
                     }
                 }
-                else if ((component.ComponentType == "BARCHART") && ((component as PartObjectComponent).partDataCDC.YUseTextBrowser == eCheckState.Checked))
+                else if ((component.ComponentType == "BARCHART") && ((component as PartObjectComponent).partDataCDC.YUseTextBrowser == eCheckState.E_CHECKED))
                 {
                     Default.UnRegisterTextID(component);
                 }
@@ -352,7 +352,7 @@ namespace WindOINV3
             }
             else if (component is TextComponent)
             {
-                UpdateTextIdUsedDictionary(0, (int)((TextComponent)component).TextCDC.TextID, UsedIDCntFlg.DECREMENT);
+                UpdateTextIdUsedDictionary(0, (int)((TextComponent)component).TextCDC.TextID, UsedIDCntFlg.Decrement);
             }
         }
         /// <summary>
@@ -390,10 +390,10 @@ namespace WindOINV3
             if (component is TextComponent)
             {
                 TextCDC item = (component as TextComponent).TextCDC;
-                if ((component as TextComponent).TextCDC.UseTextBrowser == eCheckState.Checked)
+                if ((component as TextComponent).TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     int textID = Convert.ToInt32(item.TextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                 }
             }
             else if (component is PartObjectComponent)
@@ -401,7 +401,7 @@ namespace WindOINV3
                 if ((component as PartObjectComponent).partDataCDC is MessageDisplayCDC)
                 {
                     int textID = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as MessageDisplayCDC).TextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                 }
                 else if ((component as PartObjectComponent).partDataCDC is AlarmListDisplayCDC)
                 {
@@ -416,7 +416,7 @@ namespace WindOINV3
                         {
                             foreach (AlarmListDisplayCDC.ALARM_LIST_CHANNEL_DATA_STRUCT id in ch.objAlarmChannelList)
                             {
-                                UpdateTextIdUsedDictionary(0, textID1++, UsedIDCntFlg.DECREMENT);
+                                UpdateTextIdUsedDictionary(0, textID1++, UsedIDCntFlg.Decrement);
                             }
                         }
                     }
@@ -425,13 +425,13 @@ namespace WindOINV3
                 {
                     NumericalInputCDC objniCDC = ((component as PartObjectComponent).partDataCDC as NumericalInputCDC);
                     int textID1 = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as NumericalInputCDC).UnitTextID);
-                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.Decrement);
                 }
                 else if ((component as PartObjectComponent).partDataCDC is NumericDisplayCDC)
                 {
                     NumericDisplayCDC objndCDC = ((component as PartObjectComponent).partDataCDC as NumericDisplayCDC);
                     int textID1 = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as NumericDisplayCDC).UnitTextID);
-                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID1, UsedIDCntFlg.Decrement);
                 }
                 else if ((component as PartObjectComponent).partDataCDC is SelectorSwitchCDC)
                 {
@@ -448,25 +448,25 @@ namespace WindOINV3
                     {
                         swno = (int)SelectorSwitchCDC.eSwichCount.S2;
                     }
-                    if (objScCDC.UseTextBrowser == eCheckState.Checked)
+                    if (objScCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         for (int i = 0; i < swno; i++)
                         {
                             textID = Convert.ToInt32(objScCDC.NotchList[i].TextID);
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
                 else if ((component as PartObjectComponent).partDataCDC is AlarmLogDisplayCDC)
                 {
                     AlarmLogDisplayCDC cdc = (AlarmLogDisplayCDC)(component as PartObjectComponent).partDataCDC;
-                    if (cdc.UseTextBrowser == eCheckState.Checked)
+                    if (cdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         int textID;
                         for (int i = 0; i < cdc.ItemDataStruct.Count; i++)
                         {
                             textID = Convert.ToInt32(cdc.ItemDataStruct[i].TextID);
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -474,39 +474,39 @@ namespace WindOINV3
                 {
                     int textID;
                     BarChartCDC objCDC = (BarChartCDC)(component as PartObjectComponent).partDataCDC;
-                    if (objCDC.UseTextBrowser == eCheckState.Checked)
+                    if (objCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // The X and Y scale texts of a bar chart have separate flags and are
                         // released independently.
                         textID = objCDC.AxisData.XScalePageStr.TextID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
 
 
 
                     }
-                    if (objCDC.YUseTextBrowser == eCheckState.Checked)
+                    if (objCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         textID = objCDC.AxisData.YScalePageStr.TextID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                 }
                 else if ((component as PartObjectComponent).partDataCDC is LineChartCDC)
                 {
                     int textID;
                     LineChartCDC cdc = (LineChartCDC)(component as PartObjectComponent).partDataCDC;
-                    if (cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                    if (cdc.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                     {
                         textID = cdc.AxisData.XAxisData.XScalePageStr.TextID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                     // Each Y scale of a line chart is released on its own flag, so only some
                     // scales may hold a text ID.
                     for (int no = 0; no < cdc.AxisData.YAxisData.LstYScaleData.Count; no++)
                     {
-                        if (cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked)
+                        if (cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED)
                         {
                             textID = cdc.AxisData.YAxisData.LstYScaleData[no].YScalePageStr.TextID;
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -514,12 +514,12 @@ namespace WindOINV3
                 {
                     int textID;
                     MultiStateLampCDC cdc = (MultiStateLampCDC)(component as PartObjectComponent).partDataCDC;
-                    if (cdc.UseTextBrowser == eCheckState.Checked)
+                    if (cdc.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         for (int i = 0; i < cdc.StateDataArray.Count; i++)
                         {
                             textID = (int)cdc.StateDataArray[i].TextID;
-                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                            UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                         }
                     }
                 }
@@ -531,7 +531,7 @@ namespace WindOINV3
                     for (int i = 0; i < cdc.messagelist.Count; i++)
                     {
                         int textID = cdc.messagelist[i].textID;
-                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                        UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     }
                 }
                 else
@@ -539,9 +539,9 @@ namespace WindOINV3
                     // Any other part is treated as a label with an OFF and an ON text ID, and both
                     // are released.
                     int textID = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as PartLabelCDC).OFFTextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                     textID = Convert.ToInt32(((component as PartObjectComponent).partDataCDC as PartLabelCDC).ONTextID);
-                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.DECREMENT);
+                    UpdateTextIdUsedDictionary(0, textID, UsedIDCntFlg.Decrement);
                 }
             }
         }

@@ -209,7 +209,7 @@ namespace WindOINV3
             if (scr.Type == "Base Screen")
                 temp = eScreenType.BasicScreen;
             else if (scr.Type == "Popup Screen")
-                temp = eScreenType.PopupScreen;
+                temp = eScreenType.E_POPUP_SCREEN;
             strPath += ConfigurationDataBase.Default.ProjectData.QueryScreendataFilePrefix(temp);
             strPath += String.Format("{0:D4}", scr.Number);
             strPath = strPath + "." + ConfigurationDataBase.Default.ProjectData.QueryScreendataFileExtn();
@@ -243,7 +243,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Internal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -324,7 +324,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Internal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -194,7 +194,7 @@ namespace WindOINV3
                     {
                         // Any failure is logged, not rethrown. The finally block still restores
                         // handlers and refreshes the list.
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                     }
                     finally
                     {
@@ -483,7 +483,7 @@ namespace WindOINV3
                 if (part != null)
                 {
                     // When EntityType is LineChart, The PartData must be LineChartCDC type to get LStartAddress
-                    if ((part.partDataCDC as ScreenEntityCDC).EntityType == eEntityType.LineChart)
+                    if ((part.partDataCDC as ScreenEntityCDC).EntityType == eEntityType.E_LINECHART)
                     {
                         // Passed as LineChartCDC so the line chart's own scan can read its extra
                         // address properties.

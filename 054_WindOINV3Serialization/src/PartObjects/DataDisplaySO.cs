@@ -300,7 +300,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected void SetCheckState(eCheckState eCheckState, int bit, ref byte byteToWrite, bool reverseCheck)
         {
-            if (eCheckState == eCheckState.CheckState_BitON)
+            if (eCheckState == eCheckState.E_CHECKED)
             {
                 if (reverseCheck)
                 {
@@ -311,7 +311,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref byteToWrite, bit, true);
                 }
             }
-            else if (eCheckState == eCheckState.CheckState_BitOFF)
+            else if (eCheckState == eCheckState.E_UNCHECKED)
             {
                 if (reverseCheck)
                 {
@@ -325,27 +325,27 @@ namespace WindOINV3.Serialization.PartObjects
         }
         protected eCheckState GetCheckState(bool checkedState, bool reverseCheck)
         {
-            eCheckState eCheckState = eCheckState.CheckState_BitOFF;
+            eCheckState eCheckState = eCheckState.E_UNCHECKED;
             if (checkedState == true)
             {
                 if (reverseCheck)
                 {
-                    eCheckState = eCheckState.CheckState_BitOFF;
+                    eCheckState = eCheckState.E_UNCHECKED;
                 }
                 else
                 {
-                   eCheckState = eCheckState.CheckState_BitON;
+                   eCheckState = eCheckState.E_CHECKED;
                 }
             }
             else
             {
                 if (reverseCheck)
                 {
-                    eCheckState = eCheckState.CheckState_BitON;
+                    eCheckState = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                   eCheckState = eCheckState.CheckState_BitOFF;
+                   eCheckState = eCheckState.E_UNCHECKED;
                 }
             }
             return eCheckState;
@@ -386,7 +386,7 @@ namespace WindOINV3.Serialization.PartObjects
                                     ref appearanceDataRangeStruct.platePoint2X,
                                     ref appearanceDataRangeStruct.platePoint2Y, rectActBox);
 
-            appearanceDataRangeStruct.enableChangeColor = partCommonDataCDC.CheckChangeColor == eCheckState.CheckState_BitON ? (byte)1 : (byte)0;
+            appearanceDataRangeStruct.enableChangeColor = partCommonDataCDC.CheckChangeColor == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
             byte byteRetVal = 0;
             byteRetVal = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(partCommonDataCDC.TextColor2);
             appearanceDataRangeStruct.textColor = byteRetVal;
@@ -394,7 +394,7 @@ namespace WindOINV3.Serialization.PartObjects
             appearanceDataRangeStruct.plateColor = byteRetVal;
 
             SerializationManager.Default.GetDeviceInfo(partCommonDataCDC.Device1, ref appearanceDataRangeStruct.changeColorTriggerDevice);
-            appearanceDataRangeStruct.enableBlink = partCommonDataCDC.CheckBlink == eCheckState.CheckState_BitON ? (byte)1 : (byte)0;
+            appearanceDataRangeStruct.enableBlink = partCommonDataCDC.CheckBlink == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
             byteRetVal = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(partCommonDataCDC.TextColor3);
             appearanceDataRangeStruct.blinkTextColor = byteRetVal;
             byteRetVal = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(partCommonDataCDC.PlateColor2);
@@ -403,7 +403,7 @@ namespace WindOINV3.Serialization.PartObjects
             SerializationManager.Default.GetDeviceInfo(partCommonDataCDC.Device3, ref appearanceDataRangeStruct.blinkTriggerDevice);
             // The byte is cleared first so only bit 1 can be set.
             appearanceDataRangeStruct.enableChangeColorDevice = Convert.ToByte(0);
-            if (partCommonDataCDC.CheckSpecifyColorByDevice == eCheckState.CheckState_BitON)
+            if (partCommonDataCDC.CheckSpecifyColorByDevice == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref appearanceDataRangeStruct.enableChangeColorDevice, 1, true);
             }
@@ -833,19 +833,19 @@ namespace WindOINV3.Serialization.PartObjects
         protected void GetAppearanceDataRangeStruct(ref PartCommonDataCDC partCommonDataCDC)
         {
             // Only the value 1 counts as on. Any other byte reads back as off.
-            partCommonDataCDC.CheckChangeColor = appearanceDataRangeStruct.enableChangeColor == 1 ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
+            partCommonDataCDC.CheckChangeColor = appearanceDataRangeStruct.enableChangeColor == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             partCommonDataCDC.TextColor2 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.textColor);
             partCommonDataCDC.PlateColor1 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.plateColor);
             partCommonDataCDC.Device1 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(appearanceDataRangeStruct.changeColorTriggerDevice, "BIT_R_RW");
 
-            partCommonDataCDC.CheckBlink = appearanceDataRangeStruct.enableBlink == 1 ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
+            partCommonDataCDC.CheckBlink = appearanceDataRangeStruct.enableBlink == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             partCommonDataCDC.TextColor3 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.blinkTextColor);
             partCommonDataCDC.PlateColor2 = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(appearanceDataRangeStruct.blinkPlateColor);
             partCommonDataCDC.Device3 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(appearanceDataRangeStruct.blinkTriggerDevice, "BIT_R_RW");
             // Bit 1 of enableChangeColorDevice picks device-specified colour. When it is clear,
             // the fixed colour is selected.
-            partCommonDataCDC.CheckSpecifyColor = !BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
-            partCommonDataCDC.CheckSpecifyColorByDevice = BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.CheckState_BitON : eCheckState.CheckState_BitOFF;
+            partCommonDataCDC.CheckSpecifyColor = !BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            partCommonDataCDC.CheckSpecifyColorByDevice = BitOperations.GetBitAtPosition(appearanceDataRangeStruct.enableChangeColorDevice, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             partCommonDataCDC.Device2 = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(appearanceDataRangeStruct.colorDevice, "WORD_R_RW");
         }
         protected void SetDisplayDeviceDataForReadTable(uint deviceCount, ref ReadTableSO readTableSO)
@@ -924,7 +924,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected void SetDisplayArithmeticCalculatingDataRange(eCheckState displayArithmeticChecked, eDataType dataType, string displayArithmeticString)
         {
-            if (eCheckState.CheckState_BitON == displayArithmeticChecked)
+            if (eCheckState.E_CHECKED == displayArithmeticChecked)
             {
                 IScript myScript;
                 ConfigManager cfgManager;
@@ -1026,7 +1026,7 @@ namespace WindOINV3.Serialization.PartObjects
         protected short GetDisplayTriggerObjectSize(eCheckState displayAritmeticChecked)
         {
             short retVal = 0;
-            if (displayAritmeticChecked == eCheckState.CheckState_BitON)
+            if (displayAritmeticChecked == eCheckState.E_CHECKED)
             {
                 // Adds the byte code, the two short size fields, and the padded text and comment
                 // areas. Then adds the 4 + 4 + 1 + 1 + 2 bytes of trigger data. With 16 code
@@ -1091,7 +1091,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// </summary>
         protected void SetInputArithmeticCalculatingDataRange(eCheckState inputArithmeticChecked, eDataType dataType, string inputArithmeticString)
         {
-            if (eCheckState.CheckState_BitON == inputArithmeticChecked)
+            if (eCheckState.E_CHECKED == inputArithmeticChecked)
             {
                 IScript myScript;
                 ConfigManager cfgManager;
@@ -1160,7 +1160,7 @@ namespace WindOINV3.Serialization.PartObjects
         protected short GetInputTriggerObjectSize(eCheckState inputAritmeticChecked)
         {
             short retVal = 0;
-            if (inputAritmeticChecked == eCheckState.CheckState_BitON)
+            if (inputAritmeticChecked == eCheckState.E_CHECKED)
             {
                 // Uses the same layout as the display size. The result is cast to short, so very
                 // large code or text would wrap.
@@ -1327,26 +1327,26 @@ namespace WindOINV3.Serialization.PartObjects
         {
             // Unknown characters map to Question. The quote, ampersand, apostrophe, brackets and
             // comma leave it as Question.
-            eErrorSign eDataRangeSymbol = eErrorSign.Question;
+            eErrorSign eDataRangeSymbol = eErrorSign.E_QUESTION;
             switch (eErrorSignChar)
             {
                 case (byte)' ':
-                    eDataRangeSymbol = eErrorSign.Space;
+                    eDataRangeSymbol = eErrorSign.E_SPACE;
                     break;
                 case (byte)'#':
                     eDataRangeSymbol = eErrorSign.Pound;
                     break;
                 case (byte)'%':
-                    eDataRangeSymbol = eErrorSign.Percent;
+                    eDataRangeSymbol = eErrorSign.E_PERCENT;
                     break;
                 case (byte)'$':
-                    eDataRangeSymbol = eErrorSign.Dollar;
+                    eDataRangeSymbol = eErrorSign.E_DOLLAR;
                     break;
                 case (byte)'-':
-                    eDataRangeSymbol = eErrorSign.Minus;
+                    eDataRangeSymbol = eErrorSign.E_MINUS;
                     break;
                 case (byte)'@':
-                    eDataRangeSymbol = eErrorSign.At;
+                    eDataRangeSymbol = eErrorSign.E_AT;
                     break;
                 case (byte)'*':
                     eDataRangeSymbol = eErrorSign.Asterisk;
@@ -1355,7 +1355,7 @@ namespace WindOINV3.Serialization.PartObjects
                     eDataRangeSymbol = eErrorSign.Exclamation;
                     break;
                 case (byte)'+':
-                    eDataRangeSymbol = eErrorSign.Plus;
+                    eDataRangeSymbol = eErrorSign.E_PLUS;
                     break;
                 case (byte)'"':
                 case (byte)'&':
@@ -1366,7 +1366,7 @@ namespace WindOINV3.Serialization.PartObjects
                     //>These characters are not handled.
                     break;
                 default:
-                    eDataRangeSymbol = eErrorSign.Question;
+                    eDataRangeSymbol = eErrorSign.E_QUESTION;
                     break;
             }
             return eDataRangeSymbol;
@@ -1376,25 +1376,25 @@ namespace WindOINV3.Serialization.PartObjects
             byte errorCharacterValue = (byte)'?';
             switch (eErrorSign)
             {
-                case eErrorSign.Question:
+                case eErrorSign.E_QUESTION:
                     errorCharacterValue = (byte)'?';
                     break;
-                case eErrorSign.Space:
+                case eErrorSign.E_SPACE:
                     errorCharacterValue = (byte)' ';
                     break;
                 case eErrorSign.Pound:
                     errorCharacterValue = (byte)'#';
                     break;
-                case eErrorSign.Percent:
+                case eErrorSign.E_PERCENT:
                     errorCharacterValue = (byte)'%';
                     break;
-                case eErrorSign.Dollar:
+                case eErrorSign.E_DOLLAR:
                     errorCharacterValue = (byte)'$';
                     break;
-                case eErrorSign.Minus:
+                case eErrorSign.E_MINUS:
                     errorCharacterValue = (byte)'-';
                     break;
-                case eErrorSign.At:
+                case eErrorSign.E_AT:
                     errorCharacterValue = (byte)'@';
                     break;
                 case eErrorSign.Asterisk:
@@ -1403,7 +1403,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eErrorSign.Exclamation:
                     errorCharacterValue = (byte)'!';
                     break;
-                case eErrorSign.Plus:
+                case eErrorSign.E_PLUS:
                     errorCharacterValue = (byte)'+';
                     break;
                 default:
@@ -1449,7 +1449,7 @@ namespace WindOINV3.Serialization.PartObjects
             bmpSizeList.Clear();
          // The conditions for storing glyphs must match the flags later passed to the read, write
          // and size methods, or the stream will not line up.
-         if (displayMode != 0 || partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.CheckState_BitON)
+         if (displayMode != 0 || partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_CHECKED)
          {
             for (int i = 0; i < deImageDatas.Length; i++)
             {
@@ -1460,7 +1460,7 @@ namespace WindOINV3.Serialization.PartObjects
                winFontPtrTable.DeNumChaPtrs[i] = tempSize;
             }
          }
-         if (displayMode != 0 || (partCommCDC.DisplayType == eDisplayType.Hex && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.CheckState_BitON))
+         if (displayMode != 0 || (partCommCDC.DisplayType == eDisplayType.E_HEX_DISPLAY && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd != eCheckState.E_CHECKED))
          {
             // The index matches the HeNumChaPtrs order A to F.
             string[] hex = { "A", "B", "C", "D", "E", "F" };
@@ -1473,19 +1473,19 @@ namespace WindOINV3.Serialization.PartObjects
          }
          // The as-casts depend on EntityType. Each cast is only evaluated after its EntityType
          // check passes.
-         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayPlusSign == eCheckState.CheckState_BitON) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayPositiveSign == eCheckState.CheckState_BitON)))
+         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayPlusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayPositiveSign == eCheckState.E_CHECKED)))
          {
             plusImageData = SetWindowsFontImageData(partCommCDC, "+", bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(plusImageData.fontStructData) + plusImageData.fontStructData.BitmapDataSize) / 4);
             winFontPtrTable.PlusChaPtr = tempSize;
          }
-         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayMinusSign == eCheckState.CheckState_BitON) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayNegativeSign == eCheckState.CheckState_BitON)))
+         if (displayMode != 0 || ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).DisplayMinusSign == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).DisplayNegativeSign == eCheckState.E_CHECKED)))
          {
             minusImageData = SetWindowsFontImageData(partCommCDC, '-'.ToString(), bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(minusImageData.fontStructData) + minusImageData.fontStructData.BitmapDataSize) / 4);
             winFontPtrTable.MinusChaPtr = tempSize;
          }
-         if (displayMode == 1 || (displayMode == 0 && partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.CheckState_BitON))
+         if (displayMode == 1 || (displayMode == 0 && partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && partCommCDC.StNumericalCharacterInputFormatPageStruct.eCheckDisplayForPasswd == eCheckState.E_CHECKED))
          {
             asteriskImageData = SetWindowsFontImageData(partCommCDC, "*", bmpSizeList);
             tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(asteriskImageData.fontStructData) + asteriskImageData.fontStructData.BitmapDataSize) / 4);
@@ -1495,7 +1495,7 @@ namespace WindOINV3.Serialization.PartObjects
          // goes in the slot that GetFloatSymbolPoint picks for that symbol.
          if (displayMode == 0)
          {
-            if ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).FloatingPoints == eCheckState.CheckState_BitON) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).FloatingPoints == eCheckState.CheckState_BitON))
+            if ((partCommCDC.EntityType == ScreenEntityCDC.Insert_NumInput_Display_MBlock && (partCommCDC as NumericalInputCDC).FloatingPoints == eCheckState.E_CHECKED) || (partCommCDC.EntityType == ScreenEntityCDC.Insert_NumDisplay_MBlock && (partCommCDC as NumericDisplayCDC).FloatingPoints == eCheckState.E_CHECKED))
             {
                floatPointDotImageData = SetWindowsFontImageData(partCommCDC, floatingSymbol, bmpSizeList);
                tempSize = (short)((Marshal.SizeOf<FONT_BITMAPDATA_STRUCT>(floatPointDotImageData.fontStructData) + floatPointDotImageData.fontStructData.BitmapDataSize) / 4);
@@ -1643,13 +1643,13 @@ namespace WindOINV3.Serialization.PartObjects
                 case eFloatingSymbol.Dot:
                     floatStr = ".";
                     break;
-                case eFloatingSymbol.Colon:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     floatStr = ":";
                     break;
                 case eFloatingSymbol.SemiColon:
                     floatStr = ";";
                     break;
-                case eFloatingSymbol.Comma:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     floatStr = ",";
                     break;
                 case eFloatingSymbol.BackSlash:
@@ -1686,25 +1686,25 @@ namespace WindOINV3.Serialization.PartObjects
             string errorChar = string.Empty;
             switch (errorSign)
             {
-                case eErrorSign.Question:
+                case eErrorSign.E_QUESTION:
                     errorChar = "?";
                     break;
-                case eErrorSign.Space:
+                case eErrorSign.E_SPACE:
                     errorChar = ' '.ToString();
                     break;
                 case eErrorSign.Pound:
                     errorChar = "#";
                     break;
-                case eErrorSign.Percent:
+                case eErrorSign.E_PERCENT:
                     errorChar = "%";
                     break;
-                case eErrorSign.Dollar:
+                case eErrorSign.E_DOLLAR:
                     errorChar = '$'.ToString();
                     break;
-                case eErrorSign.Minus:
+                case eErrorSign.E_MINUS:
                     errorChar = '-'.ToString();
                     break;
-                case eErrorSign.At:
+                case eErrorSign.E_AT:
                     errorChar = "@";
                     break;
                 case eErrorSign.Asterisk:
@@ -1713,7 +1713,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eErrorSign.Exclamation:
                     errorChar = "!";
                     break;
-                case eErrorSign.Plus:
+                case eErrorSign.E_PLUS:
                     errorChar = "+";
                     break;
             }

@@ -34,7 +34,7 @@ namespace WindOINV3.Serialization.PartObjects
 			var structure = yAxisStr;
 			switch (yScaleStr.ValueDeviceMode_Min)
 			{
-				case eMinMaxMode.ValueType:
+				case eMinMaxMode.E_VALUE_MINMAX:
 					BitOperations.SetBitAtPosition(ref structure.DeviceFlag, 0, false);
 					// Only ASCII_F stores a float. Every other data type truncates the parsed
 					// double into a UInt32. A negative value, or one above UInt32.MaxValue, gives
@@ -45,7 +45,7 @@ namespace WindOINV3.Serialization.PartObjects
 						structure.minimumStruct.MinUnionData.NonFloatMinVal[0] = (System.UInt32)Convert.ToDouble(yScaleStr.Min, CultureInfo.InvariantCulture);
 					break;
 
-				case eMinMaxMode.DeviceMode:
+				case eMinMaxMode.E_DEVICE_MINMAX:
 					BitOperations.SetBitAtPosition(ref structure.DeviceFlag, 0, true);
 					SerializationManager.Default.GetDeviceInfo(yScaleStr.MinDevice, ref structure.minimumStruct.MinUnionData.MinDeviceInfo);
 					break;
@@ -79,7 +79,7 @@ namespace WindOINV3.Serialization.PartObjects
 					BitOperations.SetBitAtPosition(ref structure.DataType, 1, true);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 3, true);
 					break;
-				case eDataType.INTEGER:
+				case eDataType.E_DT_INTEGER:
 					BitOperations.SetBitAtPosition(ref structure.DataType, 0, true);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 1, false);
 					BitOperations.SetBitAtPosition(ref structure.DataType, 2, false);
@@ -135,13 +135,13 @@ namespace WindOINV3.Serialization.PartObjects
 
 			// SwitchLanguage is set whether or not the label is shown, and it alone decides which
 			// font-type branch runs below.
-			structure.yAxisLabelDataStruct.SwitchLanguage = (byte)(yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.Checked ? 1 : 0);
+			structure.yAxisLabelDataStruct.SwitchLanguage = (byte)(yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED ? 1 : 0);
 			int len = 0;
 			// A hidden label, or one taken from the text manager, adds no text bytes, but it still
 			// takes the padding and the trailing byte.
-			if (eCheckState.Checked == yScaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == yScaleStr.YScalePageStr.ShowLableCheck)
 			{
-				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(yScaleStr.YScalePageStr.Text, yScaleStr.YScalePageStr.FontIndex).Length;
 				}
@@ -165,12 +165,12 @@ namespace WindOINV3.Serialization.PartObjects
 
 			// Colour, text ID and text are written only for a shown label. A hidden label keeps
 			// the values already in the struct it was given.
-			if (eCheckState.Checked == yScaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == yScaleStr.YScalePageStr.ShowLableCheck)
 			{
 				structure.yAxisLabelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(yScaleStr.YScalePageStr.LabelColor);
 				structure.yAxisLabelDataStruct.TextID = (short)yScaleStr.YScalePageStr.TextID;
 
-				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (yScaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					structure.yAxisLabelText = yScaleStr.YScalePageStr.Text;
 				}
@@ -201,9 +201,9 @@ namespace WindOINV3.Serialization.PartObjects
 			var structure = yAxisData;
 
 			int len = 0;
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowLableCheck)
 			{
-				if (scaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (scaleStr.YScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(scaleStr.YScalePageStr.Text, scaleStr.YScalePageStr.FontIndex).Length;
 				}
@@ -218,7 +218,7 @@ namespace WindOINV3.Serialization.PartObjects
 			// The scale block total counts the scale fields, a whole label block, the padded text
 			// and the font block. Its cast to byte wraps above 255 just like the label total.
 			structure.yAxisScaleDataStruct.TotalByte = (byte)(GetScaleStructSize() + GetLabelStructSize() + len + dummy6 + 1 + GetScaleDataStruct2Size());
-			if (scaleStr.ValueDeviceMode_Max == eMinMaxMode.ValueType)
+			if (scaleStr.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
 			{
 				if (eDataType.ASCII_F == scaleStr.DataType)
 					structure.yAxisScaleDataStruct.MaxStruct.MaxUnionData.FloatMaxValue[0] = (System.Single)Convert.ToDouble(scaleStr.Max, CultureInfo.InvariantCulture);
@@ -232,7 +232,7 @@ namespace WindOINV3.Serialization.PartObjects
 				// SetDataForMinimum.
 				structure.yAxisScaleDataStruct.MaxStruct = new MAX_STRUCT(true);
 			}
-			if (scaleStr.ValueDeviceMode_Min == eMinMaxMode.ValueType)
+			if (scaleStr.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
 			{
 				if (eDataType.ASCII_F == scaleStr.DataType)
 					structure.yAxisScaleDataStruct.MinStruct.MinUnionData.FloatMinValue[0] = (System.Single)Convert.ToDouble(scaleStr.Min, CultureInfo.InvariantCulture);
@@ -244,15 +244,15 @@ namespace WindOINV3.Serialization.PartObjects
 				structure.yAxisScaleDataStruct.MinStruct.MinUnionData = new MIN_UNION_DATA(true);
 			}
 
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowTicksCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowTicksCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 0, true);
 			}
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowTickNumberCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowTickNumberCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 1, true);
 			}
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowGridCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowGridCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 2, true);
 			}
@@ -265,7 +265,7 @@ namespace WindOINV3.Serialization.PartObjects
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 3, true);
 			}
-			if (eCheckState.Checked == scaleStr.YScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == scaleStr.YScalePageStr.ShowLableCheck)
 			{
 				BitOperations.SetBitAtPosition(ref structure.yAxisScaleDataStruct.DisplayScale, 4, true);
 			}
@@ -361,11 +361,11 @@ namespace WindOINV3.Serialization.PartObjects
 		}
 		private void SetXAxisLabelData(LineChartCDC lineChartCDC)
 		{
-			xAxisLabelDataStruct.SwitchLanguage = (byte)(lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.Checked ? 1 : 0);
+			xAxisLabelDataStruct.SwitchLanguage = (byte)(lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_CHECKED ? 1 : 0);
 			int len = 0;
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(lineChartCDC.AxisData.XAxisData.XScalePageStr.Text, lineChartCDC.AxisData.XAxisData.XScalePageStr.FontIndex).Length;
 					// The encoding is only stored when literal text is sent. Otherwise xEnc keeps
@@ -380,12 +380,12 @@ namespace WindOINV3.Serialization.PartObjects
 			var dummy6 = 3 - (len % 4);
 			xAxisLabelDataStruct.TotalByte = (byte)(GetLabelStructSize() + len + dummy6 + 1);
 			BitOperations.SetBitAtPosition(ref xAxisLabelDataStruct.DisplayPosition, 0, false);
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
 				xAxisLabelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(lineChartCDC.AxisData.XAxisData.XScalePageStr.LabelColor);
 				xAxisLabelDataStruct.TextID = (short)lineChartCDC.AxisData.XAxisData.XScalePageStr.TextID;
 
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					xAxisLabelText = lineChartCDC.AxisData.XAxisData.XScalePageStr.Text;
 				}
@@ -409,9 +409,9 @@ namespace WindOINV3.Serialization.PartObjects
 		private void SetXAxisScaleData(LineChartCDC lineChartCDC)
 		{
 			int len = 0;
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
-				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.UnChecked)
+				if (lineChartCDC.AxisData.XAxisData.XScalePageStr.UseTextManagerForLineChart == eCheckState.E_UNCHECKED)
 				{
 					len = Helper.ConvertStringToByteArray(lineChartCDC.AxisData.XAxisData.XScalePageStr.Text, lineChartCDC.AxisData.XAxisData.XScalePageStr.FontIndex).Length;
 				}
@@ -430,21 +430,21 @@ namespace WindOINV3.Serialization.PartObjects
 			xAxisScaleDataStruct.MaxStruct = new MAX_STRUCT(true);
 			xAxisScaleDataStruct.MinStruct.MinUnionData = new MIN_UNION_DATA(true);
 
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowTicksCheck)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 0, true);
 			}
 			// On the X axis, bit 1 follows the date and time stamp setting, where the Y axis uses
 			// tick numbers. Bit 3 is never set on the X axis.
-			if (eCheckState.Checked == lineChartCDC.ShowDateAndTimeStamp)
+			if (eCheckState.E_CHECKED == lineChartCDC.ShowDateAndTimeStamp)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 1, true);
 			}
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowGridCheck)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 2, true);
 			}
-			if (eCheckState.Checked == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
+			if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.XScalePageStr.ShowLableCheck)
 			{
 				BitOperations.SetBitAtPosition(ref xAxisScaleDataStruct.DisplayScale, 4, true);
 			}
@@ -469,14 +469,14 @@ namespace WindOINV3.Serialization.PartObjects
 		/// </summary>
 		private eLineStyle GetGridType(byte a_GridType)
 		{
-			eLineStyle gridType = eLineStyle.Solid;
+			eLineStyle gridType = eLineStyle.E_SOLID;
 			switch (a_GridType)
 			{
 				case (byte)GridTypeValue.SOLID:
-					gridType = eLineStyle.Solid;
+					gridType = eLineStyle.E_SOLID;
 					break;
 				case (byte)GridTypeValue.DOTTED:
-					gridType = eLineStyle.Dotted;
+					gridType = eLineStyle.E_DOTTED;
 					break;
 				case (byte)GridTypeValue.DOT_DASH:
 					gridType = eLineStyle.Dash_Dotted;

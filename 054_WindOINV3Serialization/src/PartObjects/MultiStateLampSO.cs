@@ -289,7 +289,7 @@ namespace WindOINV3.Serialization.PartObjects
             headerRangeStruct.headerSize = (byte)GetHeaderSize();
             headerRangeStruct.currentMode = GetCurrentMode(multiStateLampCDC.CurrentMode);
 
-            actionDataRange1Struct.layer = (byte)(component.LayerOrder == LayerOrderFrontBack.Back ? 1 : 0);
+            actionDataRange1Struct.layer = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0);
 
             // State 0 whose image name equals the resource string for the "none" choice disables
             // the OFF state. GetData restores that name for state 0 when its image ID is 0.
@@ -318,7 +318,7 @@ namespace WindOINV3.Serialization.PartObjects
             actionDataRange1Struct.widthOfShape = (short)(Math.Abs(multiStateLampCDC.ptEnd.X - multiStateLampCDC.ptStart.X) + 1);
             actionDataRange1Struct.heightOfShape = (short)(Math.Abs(multiStateLampCDC.ptEnd.Y - multiStateLampCDC.ptStart.Y) + 1);
             // With the text browser on, fontSize is written as 0 regardless of font type.
-            if (multiStateLampCDC.UseTextBrowser == eCheckState.On)//If Text Browser then Font Size is 0.
+            if (multiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED)//If Text Browser then Font Size is 0.
             {
                 actionDataRange2Struct.fontSize = 0;
             }
@@ -370,7 +370,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             multiStateLampCDC.TextAlignVertical = align;
             string offLabel;
-            if (multiStateLampCDC.UseTextBrowser == eCheckState.On)
+            if (multiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 offLabel = string.Empty;
             }
@@ -399,7 +399,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Each state works on its own clone of the CDC. Per-state colours and the image ID
                 // set below then do not change the lamp's shared settings.
                 PartLabelCDC partLabelCDC = (PartLabelCDC)multiStateLampCDC.Clone();
-                Encoding encod = Helper.GetEncoding(partLabelCDC.FontIndex, eEntityType.MultiStateLamp, Convert.ToInt32(stateData.CodePage), isPartLibrary);
+                Encoding encod = Helper.GetEncoding(partLabelCDC.FontIndex, eEntityType.E_MULTISTATE_LAMP, Convert.ToInt32(stateData.CodePage), isPartLibrary);
                 lstEncoding.Add(encod);
                 PICTUREINDEXTABLERANGE1_STRUCT pictureIndexTableRange1Struct = new PICTUREINDEXTABLERANGE1_STRUCT(true);
                 PICTUREINDEXTABLERANGE2_STRUCT pictureIndexTableRange2Struct = new PICTUREINDEXTABLERANGE2_STRUCT(true);
@@ -412,7 +412,7 @@ namespace WindOINV3.Serialization.PartObjects
                 int iTextDataLength = 0;
                 int iWindowsFontDataSize = 0;
 
-                if (multiStateLampCDC.UseTextBrowser == eCheckState.Off)
+                if (multiStateLampCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     WindowsFontCDC winFont = (WindowsFontCDC)multiStateLampCDC.WinFontOFFCDC.Clone();
                     if (m_bIsWindowsFont)
@@ -539,7 +539,7 @@ namespace WindOINV3.Serialization.PartObjects
             Helper.GetMagnification(ref xMagnification, ref yMagnification, multiStateLampCDC);
             if (multiStateLampCDC.IsNeedCalculateTextSize())
             {
-                if (multiStateLampCDC.UseTextBrowser == eCheckState.Off)
+                if (multiStateLampCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
                     if (Helper.isBitMapFont(outLineFontIndex))
                     {
@@ -828,7 +828,7 @@ namespace WindOINV3.Serialization.PartObjects
             EntityId = ++screenCountManager.MultiStateLampCounter;
 
             PartObjectComponent multiStateLampComponent = new PartObjectComponent(EntityId, "MULTISTATELAMP");
-            multiStateLampComponent.LayerOrder = (actionDataRange1Struct.layer == 1) ? LayerOrderFrontBack.Back : LayerOrderFrontBack.Front;
+            multiStateLampComponent.LayerOrder = (actionDataRange1Struct.layer == 1) ? LayerOrderFrontBack.BACK_LAYER : LayerOrderFrontBack.FRONT_LAYER;
             PartLabelCDC multiStateLampCDC = (multiStateLampComponent.partDataCDC as PartLabelCDC);
             PartDataCDC partDataCDC = multiStateLampComponent.partDataCDC;
             MultiStateLampCDC multiStatCDC = (multiStateLampComponent.partDataCDC as MultiStateLampCDC);
@@ -838,7 +838,7 @@ namespace WindOINV3.Serialization.PartObjects
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             GetData(ref partDataCDC);
 
-            multiStatCDC.EntityType = eEntityType.MultiStateLamp;
+            multiStatCDC.EntityType = eEntityType.E_MULTISTATE_LAMP;
             multiStatCDC.Comment = m_sComment;
             multiStateLampComponent.EntityID = (int)headerRangeStruct.partNo;
             multiStatCDC.CurrentMode = GetCurrentMode(headerRangeStruct.currentMode);
@@ -849,7 +849,7 @@ namespace WindOINV3.Serialization.PartObjects
             multiStatCDC.STriggerDeviceID = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(actionDataRange1Struct.triggerDevice, "WORD_R_RW");
 
             ConfigurationDataBase.Default.GetCurrentOIType();
-            multiStatCDC.RecoverBackground = eCheckState.On;
+            multiStatCDC.RecoverBackground = eCheckState.E_CHECKED;
             multiStatCDC.SetByState = GetCheckState(actionDataRange1Struct.setByState);
 
             partDataCDC.FontType = actionDataRange2Struct.fontType;
@@ -957,7 +957,7 @@ namespace WindOINV3.Serialization.PartObjects
                     stateData.ImageName = pictureCDC.PictureName;
                 }
 
-                if (multiStatCDC.UseTextBrowser == eCheckState.On)
+                if (multiStatCDC.UseTextBrowser == eCheckState.E_CHECKED)
                 {
                     stateData.TextID = (ulong)lstPictureIndexTableRange2Struct[iOffIndex].textID;
                     stateData.FontName = string.Empty;
@@ -1000,7 +1000,7 @@ namespace WindOINV3.Serialization.PartObjects
                 multiStatCDC.OffOrFlangeBackColor = multiStatCDC.StateDataArray[1].BgColor;
                 multiStatCDC.OffOrFlangePattern = multiStatCDC.StateDataArray[1].Pattern;
             }
-            if (multiStatCDC.UseTextBrowser == eCheckState.Off)
+            if (multiStatCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 multiStatCDC.OFFLabel = multiStatCDC.StateDataArray[1].TextString;
             }
@@ -1235,7 +1235,7 @@ namespace WindOINV3.Serialization.PartObjects
                         lstFontDataStruct.Add(fontDataStruct);
                     }
                     int fontIndex = Helper.GetFontIndexByFontType(actionDataRange2Struct.fontType);
-                    Encoding encoding = Helper.GetEncoding(fontIndex, eEntityType.MultiStateLamp, Convert.ToInt32(cData), isPartLibrary);
+                    Encoding encoding = Helper.GetEncoding(fontIndex, eEntityType.E_MULTISTATE_LAMP, Convert.ToInt32(cData), isPartLibrary);
 
                     lstTextData.Add(br.ReadString(encoding));
 

@@ -289,7 +289,7 @@ namespace WindOINV3.Serialization.PartObjects
                 // Bit 0 marks the lamp as driven by a device, and bit 1 picks blink over plain
                 // ON/OFF; GetData decodes the same two bits, so both switches must change
                 // together.
-                case eOperationMode.OFF:
+                case eOperationMode.E_OFF_MODE:
                     {
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 0, true);
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 1, false);
@@ -298,7 +298,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // struct they keep the constructor value 1 (bit 0 set, bit 1 clear).
                     break;
 
-                case eOperationMode.BLINK:
+                case eOperationMode.E_BLINK_MODE:
                     {
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 0, true);
                         BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 1, true);
@@ -308,7 +308,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // Bit 2 holds the recover-background flag and bit 3 holds the not-display-image flag;
             // both are written on every call so a reused object drops its old state.
-            if (eCheckState.CHECKED == l_pPilotLampCDC.RecoverBackground)
+            if (eCheckState.E_CHECKED == l_pPilotLampCDC.RecoverBackground)
             {
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 2, true);
             }
@@ -317,7 +317,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 2, false);
             }
 
-            if (eCheckState.CHECKED == l_pPilotLampCDC.NotDisplayImage)
+            if (eCheckState.E_CHECKED == l_pPilotLampCDC.NotDisplayImage)
             {
                 BitOperations.SetBitAtPosition(ref m_ActionDataRange1Struct.m_byOperationMode, 3, true);
             }
@@ -352,7 +352,7 @@ namespace WindOINV3.Serialization.PartObjects
                         m_ActionDataRange1Struct.m_byLibraryOfOFF = 3;
                         m_ActionDataRange1Struct.m_byLibraryOfON = 3;
 
-                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.CHECKED)
+                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.E_CHECKED)
                         {
                             m_ActionDataRange1Struct.m_nPartsLibraryIDOFF = 0;
                         }
@@ -466,7 +466,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // With the text browser on, the font-size byte is 0 whatever font is chosen; an index
             // not listed below keeps the earlier value.
-            if (l_pPilotLampCDC.UseTextBrowser == eCheckState.CHECKED)
+            if (l_pPilotLampCDC.UseTextBrowser == eCheckState.E_CHECKED)
             {
                 m_ActionDataRange2Struct.m_byFontSize = (byte)0;
             }
@@ -615,7 +615,7 @@ namespace WindOINV3.Serialization.PartObjects
             // helpers work from the button box alone.
             if (((IMultiStateTextSizeCalculation)partLabelCDC).IsNeedCalculateTextSize())
             {
-                if (partLabelCDC.UseTextBrowser == eCheckState.UN_CHECKED)
+                if (partLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                 {
 
                     if (Helper.isBitMapFont(fontIndex))
@@ -635,7 +635,7 @@ namespace WindOINV3.Serialization.PartObjects
 
                         if (Helper.IsOutLineFont(partLabelCDC.FontType))
                         {
-                            if (partLabelCDC.VerticalWriting == eCheckState.CHECKED)
+                            if (partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                             {
                                 // Vertical writing turns the string into its vertical form before
                                 // measuring, so the size reflects the stacked layout.
@@ -645,7 +645,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 TextStructInfo.textToBeDrawn,
                                 partLabelCDC.OutlineFontSize,
                                 TextStructInfo.fontIndex,
-                                partLabelCDC.VerticalWriting == eCheckState.CHECKED,
+                                partLabelCDC.VerticalWriting == eCheckState.E_CHECKED,
                                 false,
                                 partLabelCDC.LineSpacing);
                         }
@@ -763,30 +763,30 @@ namespace WindOINV3.Serialization.PartObjects
             // part's default.
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 0) && !BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 1))
             {
-                l_pPilotLampCDC.OperationMode = eOperationMode.OFF;
+                l_pPilotLampCDC.OperationMode = eOperationMode.E_OFF_MODE;
             }
             else if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 0)
                             && BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 1))
             {
-                l_pPilotLampCDC.OperationMode = eOperationMode.BLINK;
+                l_pPilotLampCDC.OperationMode = eOperationMode.E_BLINK_MODE;
             }
 
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 2))
             {
-                l_pPilotLampCDC.RecoverBackground = eCheckState.CHECKED;
+                l_pPilotLampCDC.RecoverBackground = eCheckState.E_CHECKED;
             }
             else
             {
-                l_pPilotLampCDC.RecoverBackground = eCheckState.UN_CHECKED;
+                l_pPilotLampCDC.RecoverBackground = eCheckState.E_UNCHECKED;
             }
 
             if (BitOperations.GetBitAtPosition(m_ActionDataRange1Struct.m_byOperationMode, 3))
             {
-                l_pPilotLampCDC.NotDisplayImage = eCheckState.CHECKED;
+                l_pPilotLampCDC.NotDisplayImage = eCheckState.E_CHECKED;
             }
             else
             {
-                l_pPilotLampCDC.NotDisplayImage = eCheckState.UN_CHECKED;
+                l_pPilotLampCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
             }
 
             l_pPilotLampCDC.SetByState = GetCheckState(m_ActionDataRange1Struct.m_bySetbyState);
@@ -798,7 +798,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case 1:
                     {
                         l_pPilotLampCDC.ImageType = eImageType.BUILT_IN;
-                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.CHECKED)
+                        if (l_pPilotLampCDC.NotDisplayImage == eCheckState.E_CHECKED)
                         {
                             l_pPilotLampCDC.OFFImageID = 0;
                         }
@@ -902,7 +902,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The device address is read back only in blink mode; the device slot is still read in
             // other modes but not shown.
-            if (l_pPilotLampCDC.OperationMode == eOperationMode.BLINK)
+            if (l_pPilotLampCDC.OperationMode == eOperationMode.E_BLINK_MODE)
             {
                 string l_sBIT_R_RW = "BIT_R_RW";
                 l_pPilotLampCDC.SReferenceOrTriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
@@ -1522,21 +1522,21 @@ namespace WindOINV3.Serialization.PartObjects
             a_pilotLampCDC.TextAlignHorizontal = eTextAlign.NOT_USED;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
             {
-                a_pilotLampCDC.TextAlignHorizontal = (BitOperations.GetBitAtPosition(a_byAlignText, 3)) ? (eTextAlign.START) : (eTextAlign.LEFT);
+                a_pilotLampCDC.TextAlignHorizontal = (BitOperations.GetBitAtPosition(a_byAlignText, 3)) ? (eTextAlign.START) : (eTextAlign.E_ALIGN_LEFT);
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
             {
-                a_pilotLampCDC.TextAlignHorizontal = (eTextAlign.RIGHT);
+                a_pilotLampCDC.TextAlignHorizontal = (eTextAlign.E_ALIGN_RIGHT);
             }
 
-            a_pilotLampCDC.TextAlignVertical = eTextAlign.CENTER;
+            a_pilotLampCDC.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
             {
-                a_pilotLampCDC.TextAlignVertical = (BitOperations.GetBitAtPosition(a_byAlignText, 7)) ? (eTextAlign.END) : (eTextAlign.TOP);
+                a_pilotLampCDC.TextAlignVertical = (BitOperations.GetBitAtPosition(a_byAlignText, 7)) ? (eTextAlign.END) : (eTextAlign.E_ALIGN_TOP);
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
             {
-                a_pilotLampCDC.TextAlignVertical = (eTextAlign.BOTTOM);
+                a_pilotLampCDC.TextAlignVertical = (eTextAlign.E_ALIGN_BOTTOM);
             }
         }
 

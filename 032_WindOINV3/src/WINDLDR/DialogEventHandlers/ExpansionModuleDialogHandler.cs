@@ -83,7 +83,7 @@ namespace WINDLDR.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -118,7 +118,7 @@ namespace WINDLDR.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -167,7 +167,7 @@ namespace WINDLDR.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         #region Private Methods
@@ -179,7 +179,7 @@ namespace WINDLDR.DialogEventHandlers
         {
             try
             {
-                ((DialogFactory)DialogFactory.Default).DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.eExpansionModuleDownloadDialog;
+                ((DialogFactory)DialogFactory.Default).DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.ExpansionModuleDownloadDialog;
                 // DialogType is set on the shared factory just before CreateDialog, so these two
                 // lines must stay together and in this order.
                 expansionModuleDownloadDialog = DialogFactory.Default.CreateDialog() as ExpansionModuleDownloadDialog;
@@ -193,7 +193,7 @@ namespace WINDLDR.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -317,7 +317,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Exceptions are logged and swallowed so the dialog stays open. A failure partway
                 // leaves some panels updated and the example text stale.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.BUG), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }
@@ -363,7 +363,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // As above, a failure here leaves the date layout and example text partly updated.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.BUG), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -379,33 +379,33 @@ namespace WindOINV3.DialogEventHandlers
             // the layout as it was.
             switch (dateFormat)
             {
-                case DateDisplayFormat.YYMMDD:
-                case DateDisplayFormat.YYYYMMDD:
+                case DateDisplayFormat.yyMMdd:
+                case DateDisplayFormat.yyyyMMDD:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = true;
                     calendarPropertiesGeneralTabPage.panelYear.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(102, 0);
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(204, 0);
                     break;
-                case DateDisplayFormat.MMDDYY:
-                case DateDisplayFormat.MMDDYYYY:
+                case DateDisplayFormat.MMddyy:
+                case DateDisplayFormat.MMddyyyy:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = true;
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(102, 0);
                     calendarPropertiesGeneralTabPage.panelYear.Location = new Point(204, 0);
                     break;
-                case DateDisplayFormat.DDMMYY:
-                case DateDisplayFormat.DDMMYYYY:
+                case DateDisplayFormat.ddMMyy:
+                case DateDisplayFormat.ddMMyyyy:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = true;
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(102, 0);
                     calendarPropertiesGeneralTabPage.panelYear.Location = new Point(204, 0);
                     break;
-                case DateDisplayFormat.DDMM:
+                case DateDisplayFormat.ddMM:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = false;
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(102, 0);
                     break;
-                case DateDisplayFormat.MMDD:
+                case DateDisplayFormat.MMdd:
                     calendarPropertiesGeneralTabPage.panelYear.Visible = false;
                     calendarPropertiesGeneralTabPage.panelMonth.Location = new Point(0, 0);
                     calendarPropertiesGeneralTabPage.panelDay.Location = new Point(102, 0);
@@ -480,7 +480,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.BUG), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

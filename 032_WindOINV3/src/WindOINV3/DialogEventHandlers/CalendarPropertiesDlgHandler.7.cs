@@ -175,15 +175,15 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Failures are logged as fatal but not rethrown, so a failing picker leaves the
                 // dialog open and the text box unchanged.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Exception), null);
             }
         }
 
         private void btnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.Basic)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.Advanced;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 // The Contains checks keep the tabs from being inserted twice when the mode is
                 // switched back and forth.
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(triggerConditionTbItem))
@@ -203,7 +203,7 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 }
             }
-            else if (newPartLabelCDC.CurrentMode == eCurrentMode.Advanced)
+            else if (newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // Leaving advanced mode records that the advanced tabs were visited, which makes
                 // ValidationsOnOkButton ask whether to reset advanced settings on OK.
@@ -215,7 +215,7 @@ namespace WindOINV3.DialogEventHandlers
                     partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
                 }
 
-                newPartLabelCDC.CurrentMode = eCurrentMode.Basic;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
 
                 // The count check keeps at least one tab in the control.
                 if (partObjectPropertiesDialog.tabControl1.Tabs.Count > 1 && optionTbItem != null)
@@ -290,7 +290,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception generalException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Fatal), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(generalException.Message, generalException.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -316,7 +316,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Reached in basic mode after advanced settings were seen; OK on the prompt discards
             // them, Cancel blocks saving.
-            if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (calendarCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel,
                         MessageBoxIcon.Question) == DialogResult.OK)
@@ -343,23 +343,23 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Any state other than the value radio button is saved as a device address.
             calendarCDC_LocalCopy.AlarmDisplayType = calendarPropertiesAlarmTabPage.valueRadioBtn.Checked ?
-                eAlarmDisplayType.Value : eAlarmDisplayType.DeviceAddress;
+                eAlarmDisplayType.E_ALARM_VALUE : eAlarmDisplayType.DeviceAddress;
             calendarCDC_LocalCopy.OffTimeCk = calendarPropertiesAlarmTabPage.offTimeCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.YearCk = calendarPropertiesAlarmTabPage.yearCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.MonthCk = calendarPropertiesAlarmTabPage.monthCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.DayCk = calendarPropertiesAlarmTabPage.dayCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.DayoftheWeekCk = calendarPropertiesAlarmTabPage.dayOftheWeekCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.HourCk = calendarPropertiesAlarmTabPage.hourCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.MinuteCk = calendarPropertiesAlarmTabPage.minuteCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             calendarCDC_LocalCopy.SecondCk = calendarPropertiesAlarmTabPage.secondCk.Checked ?
-                eCheckState.Checked : eCheckState.UnChecked;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             // A value is copied only from an enabled input; otherwise the part keeps its previous
             // value for that field, while the device text is always overwritten, emptied by the
             // check-change handlers when disabled.

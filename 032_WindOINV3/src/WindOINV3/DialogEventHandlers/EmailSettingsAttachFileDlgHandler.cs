@@ -178,7 +178,7 @@ namespace WindOINV3.DialogEventHandlers
 			if (this.emailSettingAttachFileDialog.chkFileOfAlarmLog.Checked)
 			{
 				//Output format
-				if (this.emailSettingsAttachFileData.OutputFormat == EmailAttachFileOutputFormat.Channel)
+				if (this.emailSettingsAttachFileData.OutputFormat == EmailAttachFileOutputFormat.OutputChannel)
 				{
 					this.emailSettingAttachFileDialog.radioOutputChannel.Checked = true;
 				}
@@ -356,7 +356,7 @@ namespace WindOINV3.DialogEventHandlers
 			// Every field is reset first. Anything BtnOK_Click does not take from the dialog, such
 			// as the settings of an unchecked log, is saved with these defaults.
 			this.emailSettingsAttachFileData.AttchedFileOptions = 0;
-			this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.Channel;
+			this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.OutputChannel;
 			this.emailSettingsAttachFileData.RangeBlocksOption = EmailBlockRangeType.All;
 
 			//Alarm
@@ -437,7 +437,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -461,7 +461,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -485,7 +485,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -507,7 +507,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -541,7 +541,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -565,7 +565,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -587,7 +587,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -617,7 +617,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -641,7 +641,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -663,7 +663,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -689,7 +689,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -712,7 +712,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -761,7 +761,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -878,11 +878,11 @@ namespace WindOINV3.DialogEventHandlers
 						//Output format
 						if (this.emailSettingAttachFileDialog.radioOutputChannel.Checked)
 						{
-							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.Channel;
+							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.OutputChannel;
 						}
 						else if (this.emailSettingAttachFileDialog.radioOutputMessage.Checked)
 						{
-							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.Message;
+							this.emailSettingsAttachFileData.OutputFormat = EmailAttachFileOutputFormat.OutputMessage;
 						}
 
 						//Range blocks option
@@ -956,7 +956,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion
@@ -977,7 +977,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception exception)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception));
 			}
 		}
 		#endregion

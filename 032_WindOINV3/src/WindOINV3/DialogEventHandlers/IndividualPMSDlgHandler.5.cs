@@ -40,7 +40,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Reached only when all selected rows agree, so row 0 stands for the whole selection.
             if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCReportOnThresholdValuee ==
-                WindOINV3.CDC.eCheckState.Checked)
+                WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 return CheckState.Checked;
             }
@@ -73,7 +73,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // Index 0 means WORD. Every other data type maps to index 1, so the combo box is
             // assumed to hold exactly these two entries in this order.
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCDataTypee == eDataType.WORD)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCDataTypee == eDataType.E_DT_WORD)
             {
                 return 0;
             }
@@ -101,7 +101,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
             }
 
-            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCMeasureOperatingCounte == eCheckState.Checked)
+            if (preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[0]].eOCMeasureOperatingCounte == eCheckState.E_CHECKED)
             {
                 return CheckState.Checked;
             }
@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -397,7 +397,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -513,7 +513,7 @@ namespace WindOINV3.DialogEventHandlers
 			      // Only when the text browser is off: if either label already holds text, the
 			      // user is asked before both are overwritten with the key label. If both are
 			      // empty, they are filled without asking.
-			      if (newPartLabelCDC.UseTextBrowser == eCheckState.WNV_OFF)
+			      if (newPartLabelCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
 			      {
 				        if (!AreBothOFFONTextEmptyOrNull())
 				        {
@@ -1136,7 +1136,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1153,7 +1153,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1170,7 +1170,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -1187,7 +1187,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1432,7 +1432,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1457,7 +1457,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1469,7 +1469,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1481,7 +1481,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1493,7 +1493,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1505,7 +1505,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1676,7 +1676,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception expPopup)
 			      {
-			          ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(expPopup.Message, expPopup.StackTrace, ErrorType.ERROR), null);
+			          ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(expPopup.Message, expPopup.StackTrace, ErrorType.Exception), null);
 			      }
 			  }
 		
@@ -1717,7 +1717,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1743,7 +1743,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -1890,7 +1890,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2030,7 +2030,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2050,7 +2050,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2541,14 +2541,14 @@ namespace WindOINV3.DialogEventHandlers
 			      {
 				        switch (((PartDataCDC)KeyButtonCDC_LocalCopy).UseTextBrowser)
 				        {
-					          case eCheckState.WNV_OFF:
+					          case eCheckState.E_UNCHECKED:
 						            switch (((PartLabelCDC)KeyButtonCDC_LocalCopy).SetByState)
 						            {
-							              case eCheckState.WNV_OFF:
+							              case eCheckState.E_UNCHECKED:
 								                keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 								                break;
 							
-							              case eCheckState.WNV_ON:
+							              case eCheckState.E_CHECKED:
 							                  if (string.IsNullOrEmpty(keyButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
 							                  {
 							                      keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
@@ -2569,7 +2569,7 @@ namespace WindOINV3.DialogEventHandlers
 						            }
 						            break;
 					
-					          case eCheckState.WNV_ON:
+					          case eCheckState.E_CHECKED:
 						            keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 						            keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 						            break;
@@ -2599,7 +2599,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -2623,7 +2623,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2647,7 +2647,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		
@@ -2659,7 +2659,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2703,14 +2703,14 @@ namespace WindOINV3.DialogEventHandlers
 				
 				        switch (((PartDataCDC)KeyButtonCDC_LocalCopy).UseTextBrowser)
 				        {
-					          case eCheckState.WNV_OFF:
+					          case eCheckState.E_UNCHECKED:
 						            switch (((PartLabelCDC)KeyButtonCDC_LocalCopy).SetByState)
 						            {
-							              case eCheckState.WNV_OFF:
+							              case eCheckState.E_UNCHECKED:
 								                keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 								                break;
 							
-							              case eCheckState.WNV_ON:
+							              case eCheckState.E_CHECKED:
 								                if (!string.IsNullOrEmpty(keyButtonPropertiesGeneralTabPage.partNameTxtBx.Text))
 								                {
 									                  keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = true;
@@ -2723,7 +2723,7 @@ namespace WindOINV3.DialogEventHandlers
 						            }
 						            break;
 					
-					          case eCheckState.WNV_ON:
+					          case eCheckState.E_CHECKED:
 						            keyButtonPropertiesGeneralTabPage.onTextBtn.Enabled = false;
 						            keyButtonPropertiesGeneralTabPage.offTextBtn.Enabled = false;
 						            break;
@@ -2761,7 +2761,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 
@@ -2806,7 +2806,7 @@ namespace WindOINV3.DialogEventHandlers
 			      }
 			      catch (Exception ex)
 			      {
-				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+				        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 			      }
 		    }
 		

@@ -131,11 +131,11 @@ namespace WindOINV3.DialogEventHandlers
                     || entityType == eEntityType.RoundButton
                     || entityType == eEntityType.CustomButton
                     || entityType == eEntityType.MultiButton
-                    || entityType == eEntityType.SelectorSwitch)
+                    || entityType == eEntityType.E_SELECTORSWITCH)
                 {
                     InitOptionTabForButton();
                 }
-                if (newPartLabelCDC.EntityType == eEntityType.MessageDisplay
+                if (newPartLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY
                     || newPartLabelCDC.EntityType == eEntityType.BitLamp
                     || newPartLabelCDC.EntityType == eEntityType.GroupIconSwitch)
                 {
@@ -163,7 +163,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay
                         || newPartLabelCDC.EntityType == eEntityType.NumericalInput
                         || newPartLabelCDC.EntityType == eEntityType.IncrementalSwitch
-                        || newPartLabelCDC.EntityType == eEntityType.MultiStateLamp
+                        || newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP
                         || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                         || newPartLabelCDC.EntityType == eEntityType.TextInput
                         || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
@@ -180,7 +180,7 @@ namespace WindOINV3.DialogEventHandlers
                         this.optionPropertiesTabPage.ipTimeSec.Visible = false;
                         this.optionPropertiesTabPage.lblBitButtonOptionTime.Visible = false;
                         if (newPartLabelCDC.EntityType == eEntityType.NumericDisplay
-                            || newPartLabelCDC.EntityType == eEntityType.MultiStateLamp
+                            || newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP
                             || newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch
                             || newPartLabelCDC.EntityType == eEntityType.TextInput
                             || newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
@@ -205,7 +205,7 @@ namespace WindOINV3.DialogEventHandlers
                                 this.optionPropertiesTabPage.chkArithmeticOperation.Location.Y -
                                 this.optionPropertiesTabPage.chkInputArithmatic.Location.Y + this.optionPropertiesTabPage.txtInputArithmatic.Location.Y);
                         }
-                        if (newPartLabelCDC.EntityType == eEntityType.MultiStateLamp)
+                        if (newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP)
                         {
                             this.optionPropertiesTabPage.chkArithmeticOperation.Visible = false;
                             this.optionPropertiesTabPage.textArithmeticOperation.Visible = false;
@@ -234,11 +234,11 @@ namespace WindOINV3.DialogEventHandlers
                     if (newPartLabelCDC.EntityType == eEntityType.WordLamp ||
                         newPartLabelCDC.EntityType == eEntityType.ComplexImage ||
                         newPartLabelCDC.EntityType == eEntityType.TextDisplay ||
-                        newPartLabelCDC.EntityType == eEntityType.MultiStateLamp ||
+                        newPartLabelCDC.EntityType == eEntityType.E_MULTISTATE_LAMP ||
                         newPartLabelCDC.EntityType == eEntityType.DateDisplay ||
                         newPartLabelCDC.EntityType == eEntityType.TimeDisplay ||
                         newPartLabelCDC.EntityType == eEntityType.MultiStateSwitch ||
-                        newPartLabelCDC.EntityType == eEntityType.Meter)
+                        newPartLabelCDC.EntityType == eEntityType.E_METER)
                     {
                         this.SetOptionTabControlsVisiblityForPilotLamp(false);
                         this.optionPropertiesTabPage.frontLayer.Location = new Point(8, 12);
@@ -316,7 +316,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace,
-                    WindLDR.Globals.Enums.ErrorType.Error), null);
+                    WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace,
-                    WindLDR.Globals.Enums.ErrorType.Error), null);
+                    WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -408,7 +408,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetOptionTabData()
         {
-            if (this.newPartLabelCDC.EntityType == eEntityType.MessageDisplay)
+            if (this.newPartLabelCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
             {
                 MessageDisplayCDC messageDisplay = (MessageDisplayCDC)(object)this.newPartLabelCDC;
             }
@@ -444,15 +444,15 @@ namespace WindOINV3.DialogEventHandlers
                     optionPropertiesTabPage.txtInputArithmatic.Text.Replace(";", string.Empty);
                 optionPropertiesTabPage.txtInputArithmatic.MaxLength = 120;
                 // Mixed is shown as Indeterminate. Any other state leaves the checkbox as it was.
-                if (this.newPartLabelCDC.NoTouchSound == eCheckState.Checked)
+                if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = true;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Unchecked)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_UNCHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = false;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Mixed)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_DIMMED_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.CheckState = CheckState.Indeterminate;
                 }
@@ -461,15 +461,15 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any IsONDelay value other than the three handled here leaves the on-delay
                 // controls untouched.
-                if (this.newPartLabelCDC.IsONDelay == eCheckState.Checked)
+                if (this.newPartLabelCDC.IsONDelay == eCheckState.E_CHECKED)
                 {
                     SetOnDelay(true);
                 }
-                else if (this.newPartLabelCDC.IsONDelay == eCheckState.Unchecked)
+                else if (this.newPartLabelCDC.IsONDelay == eCheckState.E_UNCHECKED)
                 {
                     SetOnDelay(false);
                 }
-                else if (this.newPartLabelCDC.IsONDelay == eCheckState.Mixed)
+                else if (this.newPartLabelCDC.IsONDelay == eCheckState.E_DIMMED_CHECKED)
                 {
                     // SetOnDelay must come first. It sets Checked to false and disables the time
                     // controls. The Indeterminate state set next would be overwritten if the order
@@ -491,15 +491,15 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
                 // Mixed is shown as Indeterminate. Any other state leaves the checkbox as it was.
-                if (this.newPartLabelCDC.NoTouchSound == eCheckState.Checked)
+                if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = true;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Unchecked)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_UNCHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.Checked = false;
                 }
-                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.Mixed)
+                else if (this.newPartLabelCDC.NoTouchSound == eCheckState.E_DIMMED_CHECKED)
                 {
                     this.optionPropertiesTabPage.chkNoCheckSound.CheckState = CheckState.Indeterminate;
                 }

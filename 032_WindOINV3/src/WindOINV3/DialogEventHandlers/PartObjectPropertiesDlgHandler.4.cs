@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (viewPropertiesTabPage.rdoOff.Checked)
                         viewPropertiesTabPage.pBoxIcon.Visible = false;
                     registrationTextPropertiesTabPage.setByStateChkBx.Checked = true;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Checked;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_CHECKED;
                 }
                 else if (viewPropertiesTabPage.chkNotDisplayImage.CheckState == CheckState.Unchecked)
                 {
@@ -135,7 +135,7 @@ namespace WindOINV3.DialogEventHandlers
                         viewPropertiesTabPage.offPatternPicker.Enabled = true;
                     }
                     viewPropertiesTabPage.pBoxIcon.Visible = true;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Unchecked;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
                 }
                 else if (viewPropertiesTabPage.chkNotDisplayImage.CheckState == CheckState.Indeterminate)
                 {
@@ -145,7 +145,7 @@ namespace WindOINV3.DialogEventHandlers
                     viewPropertiesTabPage.foreColorOff.Enabled = false;
                     viewPropertiesTabPage.lblOffPattern.Enabled = false;
                     viewPropertiesTabPage.offPatternPicker.Enabled = false;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Indeterminate;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_DIMMED_CHECKED;
                 }
                 // Marks the advanced properties as touched, whichever check state was reached.
                 IsAdvancedPropVisited = true;
@@ -153,7 +153,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Errors are logged and swallowed so a failing handler does not close the dialog.
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }            
         }
 
@@ -169,7 +169,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -190,7 +190,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -223,11 +223,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A two-state checkbox, so IsBlink is only ever set to Checked or Unchecked from
                 // here.
-                newPartLabelCDC.IsBlink = viewPropertiesTabPage.chkBlink.Checked == false ? eCheckState.Unchecked : eCheckState.Checked;
+                newPartLabelCDC.IsBlink = viewPropertiesTabPage.chkBlink.Checked == false ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -245,7 +245,7 @@ namespace WindOINV3.DialogEventHandlers
                 viewPropertiesTabPage.btnBrowse.Enabled = true;
                 viewPropertiesTabPage.offGroupPanel.Enabled = true;
                 viewPropertiesTabPage.onGroupPanel.Enabled = true;
-                newPartLabelCDC.ImageType = eImageType.STANDARD;
+                newPartLabelCDC.ImageType = eImageType.E_STANDARD_IMAGE;
                 // Both states share one standard image ID.
                 newPartLabelCDC.OFFImageID = newPartLabelCDC.ONImageID = m_StandardImageID;
                 // The default representation is applied at most once; the flag is cleared so later
@@ -298,7 +298,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Standard meter bases re-enable the scale and range tabs that Picture mode
                 // disables.
-                if ((this.newPartLabelCDC.ImageType == eImageType.STANDARD) && (newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE))
+                if ((this.newPartLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE) && (newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE))
                 {
                     (this.scaleTabPage).Enabled = true;
                     (this.rangeTabPage).Enabled = true;
@@ -355,7 +355,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     viewPropertiesTabPage.pBoxIcon.Visible = true;
                 }
-                newPartLabelCDC.ImageType = eImageType.PICTURE;
+                newPartLabelCDC.ImageType = eImageType.E_PICTURE_IMAGE;
                 // The remembered picture IDs are restored so switching away from Picture and back
                 // keeps the chosen pictures.
                 newPartLabelCDC.OFFImageID = m_OffPictureID;
@@ -378,7 +378,7 @@ namespace WindOINV3.DialogEventHandlers
             // Evaluated even when Picture was just unchecked: a meter base whose image type is
             // still PICTURE has its scale ticks and range display switched off and those tabs
             // disabled.
-            if ((newPartLabelCDC.ImageType == eImageType.PICTURE) && newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE)
+            if ((newPartLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE) && newPartLabelCDC.EntityType == eEntityType.ENTITY_METER_BASE)
             {
                 this.scaleTabPage.Enabled = false;
                 this.scaleTabPage.xChkOnShowTicks.Checked = false;
@@ -409,7 +409,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         private void plateColor_SelectedColorChanged(object sender, EventArgs e)
@@ -421,7 +421,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -468,7 +468,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.viewPropertiesTabPage.rdoOff.Checked = true;
                 this.viewPropertiesTabPage.rdoOn.Checked = false;
-                this.ImageRAC.EImage = CDC.eImage.OFF;
+                this.ImageRAC.EImage = CDC.eImage.E_OFF_IMAGE;
                 if (viewPropertiesTabPage.rdoPicture.Checked == true)
                 {
                     this.ImageState = false;
@@ -485,7 +485,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -495,7 +495,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.viewPropertiesTabPage.rdoOn.Checked = true;
                 this.viewPropertiesTabPage.rdoOff.Checked = false;
-                this.ImageRAC.EImage = CDC.eImage.ON;
+                this.ImageRAC.EImage = CDC.eImage.E_ON_IMAGE;
                 if (viewPropertiesTabPage.rdoPicture.Checked == true)
                 {
                     this.ImageState = true;
@@ -513,7 +513,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

@@ -129,17 +129,17 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_OILINKMASTER_50"))
                 {
-                    newprotocol = eSelectableProtocol.OILink_Master;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_OILINKSLAVE_50"))
                 {
-                    newprotocol = eSelectableProtocol.OILink_Slave;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_PRINTER_50"))
                 {
-                    newprotocol = eSelectableProtocol.Printer;
+                    newprotocol = eSelectableProtocol.E_PROTOCOL_PRINTER;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM1_50"))
@@ -218,7 +218,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -253,7 +253,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -364,7 +364,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -383,7 +383,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -395,7 +395,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -412,7 +412,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -439,7 +439,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -506,7 +506,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -544,7 +544,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.APPLICATION_ERROR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -667,20 +667,20 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
                 //When Monitor Connection status is disable
-                if (tempCommunicationDriverCDCList[i].MonitorConnectStatusCheck == eCheckState.Disable)
+                if (tempCommunicationDriverCDCList[i].MonitorConnectStatusCheck == eCheckState.E_UNCHECKED)
                 {
                     // The monitor device is only kept while connection-status monitoring is
                     // enabled.
                     tempCommunicationDriverCDCList[i].MonitorConnectStatusDevice = string.Empty;
                 }
                 //When continue communication Enable
-                if (tempCommunicationDriverCDCList[i].ContinueCommunicationCheck == eCheckState.Enable)
+                if (tempCommunicationDriverCDCList[i].ContinueCommunicationCheck == eCheckState.E_CHECKED)
                 {
                     // With continued communication enabled, symbols are registered for the monitor
                     // devices. The top device is added only when per-station monitoring is also
                     // enabled.
                     WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(tempCommunicationDriverCDCList[i].MonitorAllDevice);
-                    if (tempCommunicationDriverCDCList[i].MonitorEachStationCheck == eCheckState.Enable)
+                    if (tempCommunicationDriverCDCList[i].MonitorEachStationCheck == eCheckState.E_CHECKED)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForCDCDevice(tempCommunicationDriverCDCList[i].TopDevice);
                     }

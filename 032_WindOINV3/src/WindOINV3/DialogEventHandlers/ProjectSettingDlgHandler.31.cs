@@ -247,7 +247,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Exceptions are logged instead of rethrown, so a bad selection leaves the earlier
                 // value in place without closing the dialog.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -263,7 +263,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -273,11 +273,11 @@ namespace WindOINV3.DialogEventHandlers
             // Checked and Unchecked are ever stored.
             if (projectSettingDialog.chkForbidMaintenence.Checked)
             {
-                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.Checked;
+                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.Unchecked;
+                objLocalEthernetInterface.ForbidMaintenanceCommunication = CDC.eCheckState.E_UNCHECKED;
             }
 
         }
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
                     // string falls through to RS485_2Wire.
                     if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RS232C_50"))
                     {
-                        ePort = WindOINV3.CDC.ePort.RS232C;
+                        ePort = WindOINV3.CDC.ePort.E_RS232C;
                     }
                     else if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RS485_422_2WIRE_50"))
                     {
@@ -328,7 +328,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
                     // an empty selection, becomes RTS.
                     if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NONE_50"))
                     {
-                        eFlowControl = WindOINV3.CDC.eFlowControl.None;
+                        eFlowControl = WindOINV3.CDC.eFlowControl.E_FLOW_CONTROL_NONE;
                     }
                     else
                     {
@@ -376,7 +376,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -412,7 +412,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -438,7 +438,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -450,7 +450,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -462,7 +462,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -474,7 +474,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -550,15 +550,15 @@ namespace WindOINV3.DialogEventHandlers
                     // Anything else, including an empty selection, is treated as Odd.
                     if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NONE_50"))
                     {
-                        eParityBit = WindOINV3.CDC.eParityBit.None;
+                        eParityBit = WindOINV3.CDC.eParityBit.E_NONE_PARITY;
                     }
                     else if (cmbSelectedItem == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_EVEN_50"))
                     {
-                        eParityBit = WindOINV3.CDC.eParityBit.Even;
+                        eParityBit = WindOINV3.CDC.eParityBit.E_EVEN_PARITY;
                     }
                     else
                     {
-                        eParityBit = WindOINV3.CDC.eParityBit.Odd;
+                        eParityBit = WindOINV3.CDC.eParityBit.E_ODD_PARITY;
                     }
                     SetParityBit(enumCommunicationInterfaceType, selectedindex, eParityBit);
 
@@ -575,7 +575,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (System.Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }

@@ -163,7 +163,7 @@ namespace WindOINV3.DialogEventHandlers
             int protocolIndex = subHostTabControl.cmbProtocol.SelectedIndex;
             if (protocolIndex == 0)
             {
-                projectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.Micro_Smart;
+                projectSettingCDC.ExtendHostCommunicationCDC.ProtocolNameEnum = eProtocolName.E_MICROSMART;
             }
             else if (protocolIndex == 1)
             {
@@ -373,7 +373,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Failures outside the file reading, such as in the dialogs, are only logged and
                 // not shown to the user.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Information), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

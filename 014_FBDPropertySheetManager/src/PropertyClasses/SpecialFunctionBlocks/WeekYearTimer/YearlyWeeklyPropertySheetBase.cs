@@ -114,7 +114,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             // Only the yearly and weekly timers put their own symbol into the instruction
             // drop-down, so a block of any other type shows an empty list.
             FBType blockType = (FBType)commandID;
-            if (blockType == FBType.FB_YEARLY_TIMER || blockType == FBType.FB_WEEKLY_TIMER)
+            if (blockType == FBType.YEARTIMER || blockType == FBType.WEEKTIMER)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol,
                                              (int)((IFBEntity)FunctionBlock).FunctionBlockType);
@@ -287,7 +287,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 index = Convert.ToInt32(propNameSplit[1]);
             }
 
-            EnumDataTypes dataTypeOfOperand = EnumDataTypes.UNKNOWN_DATA_TYPE;
+            EnumDataTypes dataTypeOfOperand = EnumDataTypes.NoDataType;
             List<int> validatedSymbolRefs = null;
             if (e.Property.Name.StartsWith("DataSettings"))
             {
@@ -498,7 +498,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 // The block is cast to its exact timer class. Any type other than weekly is
                 // assumed to be FBYearlyTimer.
-                if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_WEEKLY_TIMER)
+                if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.WEEKTIMER)
                 {
                     FBWeeklyTimer funBlock = (FBWeeklyTimer)FunctionBlock;
                     if (funBlock.ListOfSecondryOperands.Count > 0)
@@ -609,9 +609,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 {
                     switch (operandType)
                     {
-                        case EnumOperandTypes.M:
-                        case EnumOperandTypes.Register:
-                        case EnumOperandTypes.SD:
+                        case EnumOperandTypes.InternalRelay:
+                        case EnumOperandTypes.DataRegister:
+                        case EnumOperandTypes.SpecialDataRegister:
                             {
                                 return true;
                             }
