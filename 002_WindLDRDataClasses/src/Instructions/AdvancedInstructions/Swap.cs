@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.Swap;
+            coilType = CoilTypes.Swap;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -39,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		/// </summary>
 		public Swap(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-            coilType = SpecialCoils.Swap;
+            coilType = CoilTypes.Swap;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -81,14 +81,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					switch (GetDataType())
 					{
 						case EnumDataTypes.AsWord:
-							return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+							return MonitorTypes.Word;
 						case EnumDataTypes.AsDouble:
-							return CommonInterfaces.ScriptManager.TagType.RawAllocationDoubleWord;
+							return MonitorTypes.Long;
 					}
 					break;
 			}
 
-			return CommonInterfaces.ScriptManager.TagType.Unknown;
+			return MonitorTypes.UnknownUnit;
 		}
 		
 		public override bool HasRepeatFlag(int operandIndex)
@@ -170,7 +170,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer1Sec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer1Sec;
+            coilType = CoilTypes.DTML;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -181,7 +181,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer1MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer1Millisecond;
+            coilType = CoilTypes.DTMS;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -192,7 +192,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer10MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer10Millisecond;
+            coilType = CoilTypes.DTMH;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -203,7 +203,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer100MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer100Millisecond;
+            coilType = CoilTypes.DTIM;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -220,7 +220,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = SpecialCoils.TeachingTimer;
+            coilType = CoilTypes.TTIM;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -234,9 +234,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 1:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 			}
-			return CommonInterfaces.ScriptManager.TagType.Unknown;
+			return MonitorTypes.UnknownUnit;
 		}
 
 		public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -340,12 +340,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 4:
-                    return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+                    return MonitorTypes.Word;
                 case 3:
-                    return CommonInterfaces.ScriptManager.TagType.Timer;
+                    return MonitorTypes.TimCnt;
             }
 
-            return CommonInterfaces.ScriptManager.TagType.Unknown;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
@@ -395,7 +395,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.none;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.EMAIL;
+            coilType = CoilTypes.EMAIL;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -424,11 +424,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				case 2:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.Unknown;
+					return MonitorTypes.UnknownUnit;
 			}
 		}
 		
@@ -530,7 +530,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.none;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.PING;
+            coilType = CoilTypes.PING;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -555,11 +555,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				case 2:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.Unknown;
+					return MonitorTypes.UnknownUnit;
 			}
 		}
 		
@@ -656,7 +656,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstInExecution;
+            coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -668,7 +668,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstInExecution;
+            coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -682,16 +682,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				{
 					if (GetDataType() == EnumDataTypes.AsWord)
 					{
-						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterValue;
+						return MonitorTypes.CurrentValue;
 					}
 					else
 					{
-						return CommonInterfaces.ScriptManager.TagType.Unknown;
+						return MonitorTypes.UnknownUnit;
 					}
 
 				}
 			}
-			return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+			return MonitorTypes.Word;
 		}
 		
 		public override string GetOperandPrompt(int operandIndex)
@@ -782,7 +782,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
+            coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -790,7 +790,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
+            coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 		
@@ -801,13 +801,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case 1:
 				case 2:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				// Operand 4 is monitored as a timer and reserves three words, matching its AsTimer
 				// data type.
 				case 4:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 			}
 		}
 		
@@ -953,7 +953,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstOutExecution;
+            coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -961,7 +961,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstOutExecution;
+            coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -975,15 +975,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					{
 						// Unlike the first-in case, a timer or counter operand is monitored by its
 						// preset value.
-						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterPresetValue;
+						return MonitorTypes.PresetValue;
 					}
 					else
 					{
-						return CommonInterfaces.ScriptManager.TagType.Unknown;
+						return MonitorTypes.UnknownUnit;
 					}
 				}
 			}
-			return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+			return MonitorTypes.Word;
 		}
 		
 		public override string GetOperandPrompt(int operandIndex)
