@@ -26,7 +26,6 @@ using WindOINV3.Global;
 using WindOINV3.Controls.SimulationPanel;
 using SoundEditor;
 using CommonClasses;
-using TCE.WinForm.Usercontrols.PaginationGrid;
 using static WindOINV3.Common.Constants;
 using WindOINV3.DBProject;
 using Global = WindMO.Global;

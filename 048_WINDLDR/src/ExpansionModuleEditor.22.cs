@@ -27,7 +27,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using TCE;
-using TCE.Data.PlcOperands;
 
 namespace WINDLDR
 {

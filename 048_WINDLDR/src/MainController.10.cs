@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Diagnostics;
 using System.Linq;
-using TCE.CommonLibrary;
 using System.Data.OleDb;
 using System.Security.AccessControl;
 using System.Security.Principal;
@@ -22,8 +21,6 @@ using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.DialogManager;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.UserControls;
-using TreeNode = TCE.Controls.TreeView.TreeNode;
-using SortOrder = TCE.Controls.TreeView.SortOrder;
 using WindLDR.Serialization;
 using WindLDR.ConfigurationManagement;
 

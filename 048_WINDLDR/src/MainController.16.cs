@@ -15,7 +15,6 @@ using Train;
 using TCE;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
-using TCE.ICore.ToolInterfaces;
 using TCECommonStructures.Operands;
 using TCESerialization;
 using WindLDR.CommentsTrain_Swig;

@@ -13,7 +13,6 @@ using WindLDR.CommonInterfaces.ScreenManagement;
 using WindLDR.CommonInterfaces.ScriptManager;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
-using CommunicationManager.VELRELIN;
 using WindLDR.Controls.SettingsDialog;
 using WindLDR.Globals;
 using WindLDR.Globals.DataClasses;

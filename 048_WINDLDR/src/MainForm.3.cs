@@ -41,16 +41,7 @@ using WindLDR.DataClasses.SimulatorInterface;
 using WindLDR.DataClasses.PLCFile.SubFile.SimulationOperationAssignmentSettingSubFileData;
 using WindLDR.DataClasses.Communication;
 using WindLDR.DataClasses.Communication.SimuLink;
-using VELRELIN.CommonTools.NumericalConverter;
-using VELRELIN.DataClasses;
-using VELRELIN.DataClasses.ObjectManagement;
-using VELRELIN.DataClasses.Port;
-using VELRELIN;
-using VELRELIN.DataClasses.TabpageCaption;
-using VELRELIN.Interface.UserAccess;
-using CommunicationManager.VELRELIN.Communication.Network;
 using WindLDR.CommonInterfaces.ObjectManagement;
-using VELRELIN.DataClasses.Validation;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.Database;
 using WindLDR.CommonInterfaces.Database.FT1C;
@@ -84,21 +75,15 @@ using CommonClasses.DataClasses.SimulatorInterface.SymbolAndAddressObject;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 
-using CommunicationManager.VELRELIN.Communication.PLC;
-using CommunicationManager.VELRELIN.Communication;
-using CommunicationManager.VELRELIN.PLC.FT1J;
 using CommonTools.LanguageSettings;
 
 using ICSharpCode.SharpZipLib.Zip;
 using CommonDialog;
-using VELRELIN.Forms.FBD.ModbusFBD;
 using CBUS.CBUS.Dialog;
-using CommunicationManager.VELRELIN.Communication.SimuLink;
 
 using Crownwood.Magic.Docking;
 using Crownwood.Magic.Common;
 using TagManager.Tags;
-using VELRELIN.Forms.FBD.FBDDocument;
 
 using CommonClasses.DataClasses.SimulatorInterface.SymbolAndAddressObject.TagMemory;
 
@@ -190,7 +175,6 @@ using WindLDR.DataClasses.WindLDRFP.TagManagement.Variable;
 using WindLDR.TagManager.ExportTagList;
 using WindLDR.DataClasses.WindLDRFP.UserManagement.LevelAccess;
 
-using CommunicationManager.VELRELIN.Communication.PLC.Console;
 using WindLDR.DataClasses.RungManagement.RungSingleLineData;
 using WindLDR.DataClasses.Undo.DeleteInfo.Rung;
 using WindLDR.DataClasses.TagManagement.VariableMemories;

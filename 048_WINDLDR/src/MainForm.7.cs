@@ -16,13 +16,6 @@ using Microsoft.Win32;
 using OutputWindow = System.Diagnostics.TraceListener;
 using System.Security;
 
-using VELRELIN.WLDR.SerializationTypes;
-using VELRELIN.Utilities;
-using VELRELIN.Utilities.ToolSettings;
-using VELRELIN.Utilities.ToolSettings.Base;
-using VELRELIN.Utilities.ToolSettings.Environment;
-using VELRELIN.Utilities.ToolSettings.General;
-using VELRELIN.Utilities.Environment;
 
 using QuickZip.Zip;
 using FBDCompilation;

@@ -28,12 +28,10 @@ namespace WindOINV4.TagManager
     using TCE.Core;
     using TCE.ICore.Interfaces;
     using TCE.ICore.Data;
-    using TCE.ICore.Utility;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using CommonInterfaces.Util;
-    using TCE.Core.Interfaces;
 
     /// <summary>
     /// This class cotains the common function to be used by TCE, CDC, TM and IOE

@@ -13,7 +13,6 @@ using System.Globalization;
 using TCE.ICore.Data;
 using TCE.Core;
 using Analog;
-using TCE.ICore.Models;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;

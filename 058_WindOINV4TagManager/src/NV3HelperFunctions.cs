@@ -19,7 +19,6 @@ using TCE;
 using TCE.Core;
 using TCE.ICore;
 using TCE.ICore.Data;
-using TCE.ICore.Defines;
 using TCE.ICore.Interfaces;
 using ManagerFactoryProvider;
 using WindOINV3.Global;

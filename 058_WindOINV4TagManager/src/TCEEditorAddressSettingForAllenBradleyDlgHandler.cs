@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using TCE.Controls.TCEMain;
+using static TCE.Controls.TCEMain;
 using TCE.ICore.Interfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV4.TagEditorManager;

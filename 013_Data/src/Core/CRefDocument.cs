@@ -10,7 +10,6 @@ using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
 using Common.Multilang;
 using Configuration.Actions;
-using VELRELIN.Configuration;
 using System.Windows.Forms;
 using System.Data;
 using System.Xml;

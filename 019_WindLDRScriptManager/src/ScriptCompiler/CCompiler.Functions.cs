@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using ScriptManager.ScriptCompiler;
 using WindLDR.ScriptManager.Enums;
-using VELRELIN.Common;
 using System.Linq;
 using ScriptManager;
 using CodeGenerator;

@@ -1,6 +1,5 @@
 using WindOINV3.Global;
 using GartaVan.NV4DataModel.VariableManagement;
-using VELRELIN;
 using Common;
 using WindOINV3.Common.MultiOIType;
 

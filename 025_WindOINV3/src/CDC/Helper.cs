@@ -15,7 +15,6 @@ using System.Globalization;
 
 
 using TCE;
-using TCE.MLIntegration;
 using WindLDR;
 using WindLDR.CustomControls;
 

@@ -31,7 +31,6 @@ using WindOINV4.WCFNetNamedPipeService;
 using WindLDR.ConfigurationManagement;
 using MessageBox = System.Windows.Forms.MessageBox;
 using TCE.ICore.Data;
-using TCE.Utils.Controller;
 using Messages = WindLDR.MessageHandler.Message;
 using WindLDR.CommonInterfaces.Serialization;
 using WindOINV4.NV4Converter;

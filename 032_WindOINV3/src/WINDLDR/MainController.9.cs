@@ -46,8 +46,6 @@ using WindLDR.FBDCRUtility;
 using WindLDR.CrossReference;
 using FBD;
 using TCE;
-using TCE.ICore.Data.Agent;
-using TCE.ICore.Data.DB;
 using ScriptRun = WindLDR.Serialization.ScriptRun;
 using WindLDR.DataClasses.LanguageManager;
 using WindLDR.PLCDataFileManagement.KeepRelay;

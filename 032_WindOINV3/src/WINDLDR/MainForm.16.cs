@@ -11,11 +11,9 @@ using DevComponents.DotNetBar.PropertyGridInternal;
 using DevComponents.DotNetBar.Rendering;
 using TCE.ICore;
 using TCE.ICore.Data;
-using TCE.ICore.TagManager;
 using TALVINIA.WNV.TagManager;
 
 using ElementControl = DevComponents.DotNetBar.Controls.Element;
-using Element = TCE.ICore.TagManager.Element;
 
 using WindLDR.Resources;
 using WindLDR.WindLDRProgress;
@@ -38,7 +36,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Controller;
 using WindLDR.Ladder;
 using WindLDR.Controller.Commands;
-using TCE.WindLDR;
 using WindLDR;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
@@ -89,7 +86,6 @@ namespace WINDLDR
     using WindLDR.WindLDRProgress;
     using WindLDR.XMLSerialization;
     using TCE.ICore.Data;
-    using TCE.ICore.Data.WindLDR;
     using WindOINV3.RepresentationManager.ClibobardManager;
     using WindOINV3.TriggerConditionManager;
     using WindOINV3;

@@ -58,7 +58,6 @@ using IW = WindLDR.Globals.ResourceHelper.InformationWindow;
 using RK = WindLDR.Globals.ResourceHelper.ResourceKeys;
 using WNV = TALVINIA.WNV;
 using Clipboard = System.Windows.Forms.Clipboard;
-using TabControl = TCE.TabControl;
 using Timer = System.Windows.Forms.Timer;
 using WindLDR.Resources.Global;
 using System.Reflection.Emit;

@@ -60,7 +60,6 @@ using WindOINV4.WindLDRManager;
 using LadderCompiler;
 using System.Xml.Linq;
 using WindOINV4.NV4ConverterDialog;
-using TCE.MigrationForm;
 using WindOINV3.Serialization484;
 using WindOINV4.SerializationNV3Ver578;
 using WNV4CommonDialog = WindOINV4.CommonDialog;

@@ -20,7 +20,6 @@ using NVCommandProcessor.CommandLogger;
 using NVCommandProcessor.Commands;
 using RXCommandProcessor;
 using TCE;
-using TCE.Common.Types;
 using TCE.ICore;
 using TCE.ICore.Data;
 using WindLDR.CommonInterfaces;

@@ -11,7 +11,6 @@ using WindLDR.Globals.Functions;
 
 using TCE;
 using TCE.ICore.Data;
-using TCE.ICore.Dialogs;
 
 using WindOINV3;
 using WindOINV3.CDC;

@@ -19,7 +19,6 @@ using WindOINV3.ProjectDB;
 using WindOINV3.TriggerConditionManager;
 using ScriptManager.ScriptInterfaces;
 using WindOINV3.PictureManager;
-using TCE.ICore.CommonType;
 using WindOINV4.TagManager;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WINDLDR;

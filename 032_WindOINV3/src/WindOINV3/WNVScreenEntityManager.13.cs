@@ -42,7 +42,7 @@ using WindOINV3.CommonClass.Helper;
 using WindOINV3.Data.CDC.ShapeObject;
 using WindOINV3.Data.CDC.GlobalDataLinking;
 using WindOINV3.Data.DataObjects.Device;
-using VELRELIN;
+using TCE;
 using WindOINV3.Data.DataObjects.ScreenData;
 using WindOINV3.NV4Converter.WNV;
 using WLRNVManager;

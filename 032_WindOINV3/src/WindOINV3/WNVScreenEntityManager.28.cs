@@ -36,7 +36,6 @@ using WindOINV3.Windows;
 using GartaVan.Service.CommonEnumsService;
 using GartaVan.Service.CommonService;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using TCE.ICore.Entities.PictureEditor;
 using WindLDR.Globals.Enums;
 using WindOINV3.WebPageEditor.ComponentManager;
 using WindOINV4.MacroDisplay.DataObject;

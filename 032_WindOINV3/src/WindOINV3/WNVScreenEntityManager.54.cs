@@ -25,8 +25,6 @@ using Common.Utilities.Classes;
 using TCE.ICore;
 using TCE.ICore.Interfaces;
 using System.Linq;
-using TCE.Core.Interfaces.MetaData;
-using TCE.Core.Interfaces;
 using WINDLDR;
 
 

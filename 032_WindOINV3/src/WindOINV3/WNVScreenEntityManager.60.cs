@@ -765,7 +765,7 @@ namespace WindOINV3
                     iHostNumber = int.Parse(sHostNumber) + 1;
                 }
             }
-            WindLDR.Globals.Data.Collections.DocMgr docMgr = TCE.TCEManager.Instance.DocMgr;
+            global::Data.DocumentManager docMgr = TCE.TCEManager.Instance.DocMgr;
             List<System.Collections.Generic.KeyValuePair<string, global::Data.Core.Document>> documents = docMgr.Documents.ToList();
             // The index is not range-checked. A host number past the document count throws, which
             // the caller's catch only logs.

@@ -1,5 +1,4 @@
 using System;
-using VELRELIN.Data.Attributes;
 using WindLDR.Globals;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;

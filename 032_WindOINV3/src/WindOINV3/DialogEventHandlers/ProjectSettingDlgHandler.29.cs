@@ -15,7 +15,6 @@ using WindOINV3.Message.Types;
 using WindOINV3.Message;
 using WindOINV3.Device;
 using TCE.ICore;
-using TCE.ICore.Service;
 using WindOINV3.MessageHandlers.ProjectMessageHandler;
 using WindOINV3.IOM;
 using WindOINV3.Common.MultiOIType;

@@ -6,7 +6,6 @@ using WindOINV3.TagManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
-using TCE.WindOI.NV4.CommonDialog;
 
 namespace WindOINV3.DialogEventHandlers
 {

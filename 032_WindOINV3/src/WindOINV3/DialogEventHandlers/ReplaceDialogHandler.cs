@@ -12,7 +12,7 @@ using TCE.ICore.Interfaces;
 using TCE.ICore.Data;
 using System.Reflection;
 using GartaVan.NV4Device;
-using TCE.Controls.TCEMain;
+using static TCE.Controls.TCEMain;
 using WindOINV3.Common;
 using WindOINV4.TagManager;
 using WindLDR.Globals;

@@ -53,6 +53,7 @@ namespace TCE.Core
             ABTagInformation information = new ABTagInformation();
             information.TagFileName = Path.GetFileName(filePath);
             XmlDocument tagFile = ABTagStore.Load(filePath);
+            ABTagStore.FillInformation(tagFile, information);
             if (tagFile != null)
             {
                 XmlElement dataTypes = tagFile.DocumentElement[ABNativeTagConst.NODE_DATATYPES];
@@ -201,6 +202,7 @@ namespace TCE.Core
             document.ActiveABTagDocument = tagFile;
             ABTagInformation information = new ABTagInformation();
             information.TagFileName = tagFileName;
+            ABTagStore.FillInformation(tagFile, information);
             if (previous != null)
             {
                 information.UserArrayDataTypeDict = previous.UserArrayDataTypeDict;

@@ -106,6 +106,8 @@ namespace TCE.Core
             controllerNode.SetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_ID, controller.ID.ToString());
             controllerNode.SetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_NAME, controller.Name);
             controllerNode.SetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_SERIES, controller.Series);
+            AddModuleNodes(controllerNode, ABMicro800ControllerTagConst.NODE_PLUGIN_MODULE, controller.PluginModules);
+            AddModuleNodes(controllerNode, ABMicro800ControllerTagConst.NODE_EXPANSION_MODULE, controller.ExpansionModules);
             tagFile.DocumentElement.AppendChild(controllerNode);
 
             AddIOTags(tagFile, "EM", controller.DigitalInputs, controller.DigitalOutputs, controller.AnalogInputs, controller.AnalogOutputs, 0, 0);
@@ -124,6 +126,19 @@ namespace TCE.Core
                 {
                     AddIOTags(tagFile, "X" + (slot + 1), module.DigitalInputs, module.DigitalOutputs, module.AnalogInputs, module.AnalogOutputs, module.Status, module.Control);
                 }
+            }
+        }
+
+        /// <summary>
+        /// One element a slot with the ID of the module in it (0 for an empty slot).
+        /// </summary>
+        private static void AddModuleNodes(XmlElement controllerNode, string nodeName, System.Collections.Generic.List<ABMicro800Module> modules)
+        {
+            foreach (ABMicro800Module module in modules)
+            {
+                XmlElement moduleNode = controllerNode.OwnerDocument.CreateElement(nodeName);
+                moduleNode.SetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_ID, module == null ? "0" : module.ID.ToString());
+                controllerNode.AppendChild(moduleNode);
             }
         }
 

@@ -281,6 +281,73 @@ namespace TCE.Core
             return true;
         }
 
+        /// <summary>
+        /// Lists the tags of each scope of a tag file, and the controller it names, in the tag
+        /// information.
+        /// </summary>
+        internal static void FillInformation(XmlDocument document, ABTagInformation information)
+        {
+            information.ProgramDict = new Dictionary<string, List<UserTagName>>();
+            XmlElement scopes = document == null ? null : document.DocumentElement[ABNativeTagConst.NODE_SCOPES];
+            if (scopes == null)
+            {
+                return;
+            }
+            foreach (XmlElement scope in scopes.ChildNodes.OfType<XmlElement>())
+            {
+                string scopeName = scope.GetAttribute(ABNativeTagConst.ATTRIBUTE_NAME);
+                information.ProgramDict[scopeName] = scope.ChildNodes.OfType<XmlElement>().Select(tag => new UserTagName
+                {
+                    TagName = tag.GetAttribute(ABNativeTagConst.ATTRIBUTE_TAG),
+                    DataType = tag.GetAttribute(ATTRIBUTE_DATATYPE),
+                    Scope = scopeName
+                }).ToList();
+            }
+            XmlElement controller = document.DocumentElement[ABMicro800ControllerTagConst.NODE_CONTROLLER];
+            if (controller != null)
+            {
+                int id;
+                int.TryParse(controller.GetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_ID), out id);
+                ABMicro800Controller catalogEntry = null;
+                try
+                {
+                    catalogEntry = Config.ConfigManager.Instance.Micro800Controllers == null ? null : Config.ConfigManager.Instance.Micro800Controllers.Find(entry => entry.ID == id);
+                }
+                catch (Exception)
+                {
+                }
+                information.ControllerInfo = catalogEntry != null ? new ABMicro800Controller(catalogEntry) : new ABMicro800Controller
+                {
+                    ID = id,
+                    Name = controller.GetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_NAME),
+                    Series = controller.GetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_SERIES)
+                };
+                information.ControllerInfo.PluginModules = GetModules(controller, ABMicro800ControllerTagConst.NODE_PLUGIN_MODULE, () => Config.ConfigManager.Instance.Micro800PluginModules);
+                information.ControllerInfo.ExpansionModules = GetModules(controller, ABMicro800ControllerTagConst.NODE_EXPANSION_MODULE, () => Config.ConfigManager.Instance.Micro800ExpansionModules);
+            }
+        }
+
+        private static List<ABMicro800Module> GetModules(XmlElement controller, string nodeName, Func<List<ABMicro800Module>> catalog)
+        {
+            List<ABMicro800Module> modules = new List<ABMicro800Module>();
+            foreach (XmlElement moduleNode in controller.GetElementsByTagName(nodeName).OfType<XmlElement>())
+            {
+                int id;
+                int.TryParse(moduleNode.GetAttribute(ABMicro800ControllerTagConst.ATTRIBUTE_ID), out id);
+                ABMicro800Module module = null;
+                try
+                {
+                    List<ABMicro800Module> entries = catalog();
+                    module = entries == null ? null : entries.Find(entry => entry.ID == id);
+                }
+                catch (Exception)
+                {
+                }
+                modules.Add(module != null ? new ABMicro800Module(module) : new ABMicro800Module { ID = id });
+            }
+            return modules;
+        }
+
         internal static void GetUsedMaxID(ABTagInformation information, ref int usedMaxID)
         {
             if (information != null && information.UsedTagIDDict != null && information.UsedTagIDDict.Count > 0)

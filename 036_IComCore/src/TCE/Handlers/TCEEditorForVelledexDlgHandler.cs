@@ -17,6 +17,11 @@ namespace TCE.Handlers
         private static readonly Regex editableRegex = new Regex(@"^\d+\[\d+(\.\d+)?\.\d+\]:[A-Za-z0-9_]+$", RegexOptions.CultureInvariant);
         private static readonly Regex notEditableRegex = new Regex(@"^\d+ \([^()\[\]]*\)\.\d+ \([^()\[\]]*\)\[\d+(\.\d+)?\]$", RegexOptions.CultureInvariant);
 
+        /// <summary>
+        /// The key in Config.xml of the ROC protocol configuration of the current panel type.
+        /// </summary>
+        public static string ROC_PROTOCOL_NODE_ID = string.Empty;
+
         private readonly Dictionary<VelledexProtocol, List<VelledexParameter>> rocProtocolFile = new Dictionary<VelledexProtocol, List<VelledexParameter>>();
 
         /// <summary>

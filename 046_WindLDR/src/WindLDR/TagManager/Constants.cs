@@ -1,4 +1,3 @@
-using TCE.Data;
 using System.IO;
 namespace WindLDR.TagManager
 {

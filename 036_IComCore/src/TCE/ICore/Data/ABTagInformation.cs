@@ -12,6 +12,7 @@ namespace TCE.ICore.Data
     {
         private Dictionary<int, UserTagName> usedTagIDDict = new Dictionary<int, UserTagName>();
         private Dictionary<string, string> userArrayDataTypeDict = new Dictionary<string, string>();
+        private Dictionary<string, List<UserTagName>> programDict = new Dictionary<string, List<UserTagName>>();
 
         public string TagFileName { get; set; }
 
@@ -29,6 +30,20 @@ namespace TCE.ICore.Data
             get { return userArrayDataTypeDict; }
             set { userArrayDataTypeDict = value; }
         }
+
+        /// <summary>
+        /// The tags of each scope ("Controller" and each program), keyed by scope.
+        /// </summary>
+        public Dictionary<string, List<UserTagName>> ProgramDict
+        {
+            get { return programDict; }
+            set { programDict = value; }
+        }
+
+        /// <summary>
+        /// The Micro800 controller the tags belong to, or null.
+        /// </summary>
+        public ABMicro800Controller ControllerInfo { get; set; }
 
         /// <summary>
         /// The ID the next tag put into use gets.
