@@ -748,7 +748,7 @@ namespace WINDLDR
                                     new ErrorLog(
                                         e.Message,
                                         e.StackTrace,
-                                        Enums.ErrorType.ExceptionErrorType
+                                        Enums.ErrorType.Exception
                                         )
                                     );
                 res.errcode = NV4IFReturnValue.UnknownError;
@@ -786,7 +786,7 @@ namespace WINDLDR
                 if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.NormalLog));
+                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.Exception));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -835,7 +835,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.ExceptionErrorType));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception));
 
                 retnum = NV4IFReturnValue.UnknownError;
                 return retnum;
@@ -863,7 +863,7 @@ namespace WINDLDR
                 if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.NormalLog));
+                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.Exception));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -877,7 +877,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.ExceptionErrorType));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception));
 
                 retnum = NV4IFReturnValue.UnknownError;
                 return retnum;

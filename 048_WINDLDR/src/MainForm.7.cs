@@ -20,7 +20,6 @@ using System.Security;
 using QuickZip.Zip;
 using FBDCompilation;
 using FBDProject;
-using Ionic.Zip;
 using WindOINV4.WCFNetNamedPipeService;
 using System.ServiceModel;
 using WindPLCEnums;

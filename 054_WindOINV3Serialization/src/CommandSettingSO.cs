@@ -97,7 +97,7 @@ namespace WindOINV3.Serialization
 			}
 			catch (Exception ex)
 			{
-				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR_EXCEPTION));
+				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace WindOINV3.Serialization
 			}
 			catch (Exception ex)
 			{
-				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR_EXCEPTION));
+				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 
 			return result;
@@ -322,7 +322,7 @@ namespace WindOINV3.Serialization
 		/// </summary>
 		private void SetRxDOption(CommandSettingCDC commandSettingCDC)
 		{
-			if (commandSettingCDC.eCheckClearCompletedDeviceAuto == eCheckState.Checked)
+			if (commandSettingCDC.eCheckClearCompletedDeviceAuto == eCheckState.E_CHECKED)
 			{
 				BitOperations.SetBitAtPosition(ref mConfigurationDataRangeStruct.m_byRxDOption, 4, a_btest: true);
 			}
@@ -415,7 +415,7 @@ namespace WindOINV3.Serialization
 						}
 					}
 				}
-				else if (eDataSettingType.VariableDevice == dataSettingBaseCDC.DataSettingType && eCheckState.Checked == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
+				else if (eDataSettingType.VariableDevice == dataSettingBaseCDC.DataSettingType && eCheckState.E_CHECKED == ((DataSettingVariableDeviceCDC)dataSettingBaseCDC).CheckVariable && !flag)
 				{
 					flag = true;
 				}
@@ -475,7 +475,7 @@ namespace WindOINV3.Serialization
 			}
 			catch (Exception ex)
 			{
-				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR_EXCEPTION));
+				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 
 			return result;
@@ -533,11 +533,11 @@ namespace WindOINV3.Serialization
 				commandSettingCDC.CommandType = (eCommandType)mIndexTableRangeStruct.m_nTxDRxDType;
 				if (BitOperations.GetBitAtPosition(mConfigurationDataRangeStruct.m_byRxDOption, 4))
 				{
-					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.Checked;
+					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.E_CHECKED;
 				}
 				else
 				{
-					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.UnChecked;
+					commandSettingCDC.eCheckClearCompletedDeviceAuto = eCheckState.E_UNCHECKED;
 				}
 
 				commandSettingCDC.strCompletedDeviceName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(mCompletedDevice);
@@ -625,7 +625,7 @@ namespace WindOINV3.Serialization
 			}
 			catch (Exception ex)
 			{
-				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR_EXCEPTION));
+				TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 

@@ -941,7 +941,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             if (con.ConnectedWireList.Count > 0)
             {
                 IFunctionBlock fb = null; 
-                if(((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock)).FunctionBlockType == FBType.PLUG_SOCKET)
+                if(((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock)).FunctionBlockType == FBType.SOCKET)
                 {
                     fb = ((PlugSocketEntity)((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock))).SourceFB;
                 }
@@ -1039,7 +1039,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             }
             if (!this.isTagSymbol)
             {
-                tagManager.AddNewSymbol(-1, tagName.Text, string.Empty, allocationNumber, true, (byte)EnumOperandTypes.Input, EnumOperandFieldType.BOOL);
+                tagManager.AddNewSymbol(-1, tagName.Text, string.Empty, allocationNumber, true, (byte)EnumOperandTypes.AnalogInput, EnumOperandFieldType.BOOL);
             }
             else
             {
@@ -1159,33 +1159,33 @@ namespace FBDPropertySheetManager.PropertyClassess
                 if (GlobalFunctions.IsValidAllocationNumber(allocationNumber))
                 {
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
-                    if (allocationNumber.Length != 0 && operandType != EnumOperandTypes.Blank)
+                    if (allocationNumber.Length != 0 && operandType != EnumOperandTypes.Undefined)
                     {
-                        if (operandType == EnumOperandTypes.U_SYMBOL || operandType == EnumOperandTypes.Y || operandType == EnumOperandTypes.Input || operandType == EnumOperandTypes.Output || operandType == EnumOperandTypes.X || operandType == EnumOperandTypes.C)
+                        if (operandType == EnumOperandTypes.SpecialType || operandType == EnumOperandTypes.OutputRelay || operandType == EnumOperandTypes.AnalogInput || operandType == EnumOperandTypes.InternalRelay || operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.Counter)
                         {
                             FBType fBType;
                             switch (operandType)
                             {
-                                case EnumOperandTypes.X:
-                                    fBType = FBType.FBD_INPUT;
+                                case EnumOperandTypes.InputRelay:
+                                    fBType = FBType.INPUT;
                                     break;
-                                case EnumOperandTypes.Y:
-                                    fBType = FBType.FBD_OUTPUT;
+                                case EnumOperandTypes.OutputRelay:
+                                    fBType = FBType.OUTPUT;
                                     break;
-                                case EnumOperandTypes.Input:
-                                    fBType = FBType.FBD_INPUTCONTACT;
+                                case EnumOperandTypes.AnalogInput:
+                                    fBType = FBType.ANALOGINPUT;
                                     break;
-                                case EnumOperandTypes.Output:
-                                    fBType = FBType.FBD_OUTPUTCOIL;
+                                case EnumOperandTypes.InternalRelay:
+                                    fBType = FBType.InternalRelay;
                                     break;
-                                case EnumOperandTypes.C:
-                                    fBType = FBType.FBD_RELAY;
+                                case EnumOperandTypes.Counter:
+                                    fBType = FBType.SPIR;
                                     break;
-                                case EnumOperandTypes.U_SYMBOL:
-                                    fBType = FBType.FBD_SYMBOLS;
+                                case EnumOperandTypes.SpecialType:
+                                    fBType = FBType.SFRT;
                                     break;
                                 default:
-                                    fBType = FBType.UNKNOWN;
+                                    fBType = FBType.NONE;
                                     break;
                             }
                             functionBlock = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(fBType, new System.Drawing.Point(0, 0));
@@ -1193,7 +1193,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                             TagOperand tagOperand = default(TagOperand);
                             tagOperand.AllocationNumber = allocationNumber;
                             tagOperand.OperandNumber = 1;
-                            if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NONE, false, tagOperand))
+                            if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, false, tagOperand))
                             {
                                 return false;
                             }

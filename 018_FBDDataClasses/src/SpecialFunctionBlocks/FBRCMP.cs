@@ -6,7 +6,6 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBCommonInterfaces;
 using System.Drawing;
 using WindLDR.CommonInterfaces.RungManagement;
-using FBDDataClasses.CrossReferenceBuilder;
 using WindLDR.Globals.ResourceManagement;
 
 namespace FBDDataClasses.SpecialFunctionBlocks
@@ -21,7 +20,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
         public FBRCMP(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.DT_Word;
+            dataType = EnumDataTypes.Word;
             // Four secondary operand slots are reserved. GetParameterNameForSecondaryOperands
             // names slots 1 to 3 and shows "-" for any other slot.
             InitSecondryOperandList(4);

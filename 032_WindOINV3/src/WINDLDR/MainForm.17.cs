@@ -113,7 +113,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -137,7 +137,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -285,7 +285,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -871,7 +871,7 @@ namespace WINDLDR
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Warning), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
                 Console.WriteLine("Error in MainForm load: " + exception.Message);
             }
         }

@@ -100,7 +100,7 @@ namespace WindOINV3
                     }
                     catch (Exception ex)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CManagerError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 
                     }
                     // Converts the millimetre size back to pixels at 90 DPI; for 127x76 mm that
@@ -111,7 +111,7 @@ namespace WindOINV3
 
                     // Inversion is applied to the full-size capture before scaling, so the scaled
                     // image is interpolated from already inverted pixels.
-                    if (printsettingCDC.ChkInvert == eCheckState.Checked)
+                    if (printsettingCDC.ChkInvert == eCheckState.E_CHECKED)
                     {
                         BitmapConverter.WhiteBlackInvert(destinationImage);
                     }

@@ -1,12 +1,7 @@
 using FBCommonInterfaces;
 using FBDConfigurationManagement;
-using FBDConfigurationManagement.PLC;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Calendar;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Communication;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.DataControls;
-using FBDDataClasses.SpecialBasicDrawing.FunctionalBlocks;
 using FBDValidation;
 using System;
 using System.Collections.Generic;
@@ -20,35 +15,22 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.Types;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.MessageHandler;
 using WindLDR.TagManager;
 using static FBD.FBDGlobal;
 using FBDDataClasses.Wire;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Conversions;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Timers;
 
 using FBDDataClasses.SpecialFunctionBlocks;
-using FBDDataClasses.SpecialFunctionBlocks.TeachingPendants;
 using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.DataShifts;
-using FBDDataClasses.SpecialBasicDrawing.FunctionalBlocks.SpecialFunctionBlocks.ModbusServer.FunctionBlocks;
-using WindLDR.DataClasses.PLCs.FT1A;
-using WindLDR.DataClasses.PLCs.FT1A.SpecialDataRegisterArea;
-using WindLDR.DataClasses.Online.PLCComunication;
 
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Cams;
 using static FBD.CommonEnumerations.FBType;
-using WindLDR.ConfigurationManagement.Model;
-using WindLDR.ConfigurationManagement.Controller;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 {
@@ -95,7 +77,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private List<uint> currentValue = new List<uint>();
         [NonSerialized]
         protected ICrossReferenceInformation crossReferenceInfo;
-        protected EnumDataTypes dataType = EnumDataTypes.NOT_APPLICABLE;
+        protected EnumDataTypes dataType = EnumDataTypes.NoDataType;
         private int helpID;
         private int cursorID;
         private string functionBlockName = string.Empty;
@@ -305,7 +287,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             int OffsetY = 16;
             // Output terminals and plug-ins draw their input 16 pixels higher than ordinary
             // blocks.
-            if (IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.PlugIn)
+            if (IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.PLUG)
             {
                 // Inputs are spaced evenly down the block at the centres of Inputs equal bands,
                 // each half band = Height / (2 * Inputs). For example, Height 64 with 2 inputs
@@ -314,7 +296,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 // in AllignConnectorPosition never runs for zero inputs.
                 toReturn = new Rectangle(new Point(blockPosition.Left - (int)FBD.FBDGlobal.ScreenConstants.BlockOffset, blockPosition.Top + (blockPosition.Height / (2 * this.Inputs) * (2 * index + 1)) - OffsetY),
                 new Size((int)FBD.FBDGlobal.ScreenConstants.BlockOffset, (int)FBD.FBDGlobal.ScreenConstants.BlockOffset));
-                if (FunctionBlockType == FBType.PlugIn)
+                if (FunctionBlockType == FBType.PLUG)
                 {
                     // Plug-in inputs are pushed 4 pixels further right than output terminals.
                     toReturn = new Rectangle((toReturn.X + 4), toReturn.Y, toReturn.Width, toReturn.Height);
@@ -336,9 +318,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // Terminal and plug-out outputs sit 16 pixels above the vertical centre of the block.
             // Other blocks use the exact centre. Every output shares one rectangle, so blocks with
             // several outputs stack them on the same spot.
-            if (IsInputTypeTerminal(FunctionBlockType) || IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.PlugOut)
+            if (IsInputTypeTerminal(FunctionBlockType) || IsOutputTypeTerminal(FunctionBlockType) || FunctionBlockType == FBType.SOCKET)
             {
-                if (FunctionBlockType == FBType.PlugOut)
+                if (FunctionBlockType == FBType.SOCKET)
                 {
                     // A plug-out's output starts 5 pixels inside the right edge.
                     width = 5;
@@ -388,7 +370,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 // Plug sockets always use the stored number. Other blocks derive it from their
                 // allocation number whenever one is set, so the setter has no effect on them until
                 // the allocation is cleared.
-                if (this.FunctionBlockType.Equals(FBType.PlugIn) || this.FunctionBlockType.Equals(FBType.PlugOut) )
+                if (this.FunctionBlockType.Equals(FBType.PLUG) || this.FunctionBlockType.Equals(FBType.SOCKET) )
                 {
                     return blockNumber;
                 }
@@ -549,7 +531,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             get
             {
                 bool bitStatus = false;
-                if (GlobalFunctions.EditorMode == EnumEditorMode.ONLINE)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     // Online, the bit counts as on when either of the first two monitored words
                     // equals 1. Count is 100 after initialisation, so index 1 exists unless
@@ -559,7 +541,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         bitStatus = true;
                     }
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.CIRCUIT_DESIGN)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Simulation)
                 {
                     // In circuit design, any non-zero first word counts as on.
                     if (((currentValue.Count != 0) && currentValue[0] != 0))
@@ -665,15 +647,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (dataType)
             {
-                case EnumDataTypes.MODBUS_16_Bit:
+                case EnumDataTypes.Word:
                     return "(W)";
-                case EnumDataTypes.INTEGER_32_Bit:
+                case EnumDataTypes.Double:
                     return "(D)";
-                case EnumDataTypes.INTEGER_16_Bit:
+                case EnumDataTypes.Integer:
                     return "(I)";
-                case EnumDataTypes.LONG_64_Bit:
+                case EnumDataTypes.Long:
                     return "(L)";
-                case EnumDataTypes.FLOAT_32_Bit:
+                case EnumDataTypes.Float:
                     return "(F)";
                 default:
                     return string.Empty;
@@ -724,9 +706,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 // Output, analog-input and output-module rows are labelled by their display text.
                 // Every other type is labelled by its block name.
-                case FBType.Output:
-                case FBType.AnalogInput:
-                case FBType.OUTPUT_MODULE:
+                case FBType.OUTPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.InternalRelay:
                     fbRow = new CompareResultRow(GetDeviceAddress(), displayString.ToString(), uplodedBlock.FunctionBlockDisplayText.ToString());
                     break;
                 default:
@@ -758,7 +740,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             string invertedLabel = XMLResourceManager.Default.GetMLString("INVERTED_0");
 
             // A data-type row is added only for blocks that have a data type.
-            if (this.DataType != EnumDataTypes.NOT_APPLICABLE)
+            if (this.DataType != EnumDataTypes.NoDataType)
             {
                 string circuitDataType = string.Empty;
                 string plcDataType = string.Empty;
@@ -772,22 +754,22 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Pulse-output family blocks first compare only their output number here. Their full
             // parameter set is compared after the secondary operands, near the end of this method.
-            if (this.FunctionBlockType == FBType.PULS || this.FunctionBlockType == FBType.ACCEL_DECEL_RAMP ||
+            if (this.FunctionBlockType == FBType.PULS || this.FunctionBlockType == FBType.ARAMP ||
                 this.FunctionBlockType == FBType.PWM || this.FunctionBlockType == FBType.RAMP ||
                 this.FunctionBlockType == FBType.ZRN)
             {
                 GetParameterDataForProgramComparison(uplodedBlock, fbRow, false);
             }
-            else if (this.FunctionBlockType != FBType.MessageDisplay && this.FunctionBlockType != FBType.HourMeterCounter &&
-                this.FunctionBlockType != FBType.YearMonth && this.FunctionBlockType != FBType.WeekTable &&
-                this.FunctionBlockType != FBType.DataLogging && this.FunctionBlockType != FBType.DataLoggingAndTrace)
+            else if (this.FunctionBlockType != FBType.MSG && this.FunctionBlockType != FBType.HOURMETER &&
+                this.FunctionBlockType != FBType.YEARTIMER && this.FunctionBlockType != FBType.WEEKTIMER &&
+                this.FunctionBlockType != FBType.DLOG && this.FunctionBlockType != FBType.DTrace)
             {
                 GetParameterDataForProgramComparison(uplodedBlock, fbRow, true);
             }
 
             // Comparison blocks list their inputs through the secondary-operand loop below
             // instead, so they are skipped here.
-            if (FunctionBlockType != FBType.Compare && FunctionBlockType != FBType.DataRankComparison && FunctionBlockType != FBType.DataComparison)
+            if (FunctionBlockType != FBType.STTG && FunctionBlockType != FBType.RCMP && FunctionBlockType != FBType.CMP)
             {
                 foreach (IFBConnector inputConnector in this.InputConnectors)
                 {
@@ -803,7 +785,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     // For week and year-month tables, an unwired second input shows "-" rather
                     // than blank. The "-" also suppresses the inverted child row's
                     // enabled/disabled text below.
-                    if (uplodedBlock.FunctionBlockType == FBType.WeekTable || uplodedBlock.FunctionBlockType == FBType.YearMonth)
+                    if (uplodedBlock.FunctionBlockType == FBType.WEEKTIMER || uplodedBlock.FunctionBlockType == FBType.YEARTIMER)
                     {
                         if (inputConnector.ConnectorNumber == 1 && string.IsNullOrEmpty(plcInputDeviceAddress))
                         {
@@ -813,7 +795,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             }
                         }
                     }
-                    if (FunctionBlockType == FBType.WeekTable || FunctionBlockType == FBType.YearMonth)
+                    if (FunctionBlockType == FBType.WEEKTIMER || FunctionBlockType == FBType.YEARTIMER)
                     {
                         if (inputConnector.ConnectorNumber == 1 && string.IsNullOrEmpty(circuitInputDeviceAddress))
                         {
@@ -842,9 +824,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     // inputs.
                     switch (FunctionBlockType)
                     {
-                        case FBType.Output:
-                        case FBType.UpCounter:
-                        case FBType.OUTPUT_MODULE:
+                        case FBType.OUTPUT:
+                        case FBType.CNT:
+                        case FBType.InternalRelay:
                             break;
 
                         default:
@@ -862,18 +844,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 switch (FunctionBlockType)
                 {
                     case FBType.OnDelayTimer:
-                    case FBType.Compare:
+                    case FBType.STTG:
                     case FBType.WatchdogTimer:
                     case FBType.HighSpeedCounterComparison:
-                    case FBType.AlternateSwitch:
-                    case FBType.GroupScale:
-                    case FBType.DataRankComparison:
-                    case FBType.DataComparison:
+                    case FBType.ALT:
+                    case FBType.HSC:
+                    case FBType.RCMP:
+                    case FBType.CMP:
                     case FBType.PULS:
                     case FBType.PWM:
                     case FBType.RAMP:
                     case FBType.ZRN:
-                    case FBType.ACCEL_DECEL_RAMP:
+                    case FBType.ARAMP:
                         string outputConnectorDisplayString_MessageDisplayFB = uplodedBlock.GetOutputConnectortDisplayString(ouputConnector.ConnectorNumber);
                         circuitInputDeviceAddress = isCircuitNull ? (this.outputConnector[0].IsInverted ? enabledString : disabledString) : string.Empty;
                         plcInputDeviceAddress = isPLCNull ? (uplodedBlock.OutputConnectors[0].IsInverted ? enabledString : disabledString) : string.Empty;
@@ -888,18 +870,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (FunctionBlockType)
             {
-                case FBType.HourMeterCounter:
-                case FBType.DataLogging:
-                case FBType.DataLoggingAndTrace:
-                case FBType.WeekTable:
-                case FBType.YearMonth:
-                case FBType.MessageDisplay:
+                case FBType.HOURMETER:
+                case FBType.DLOG:
+                case FBType.DTrace:
+                case FBType.WEEKTIMER:
+                case FBType.YEARTIMER:
+                case FBType.MSG:
                     GetParameterDataForProgramComparison(uplodedBlock, fbRow, true);
                     break;
 
                 // Dual timer and RPULS show "-" for an empty operand only on their output-duration
                 // and cycle rows; other rows show the raw allocation.
-                case FBType.DualTimer:
+                case FBType.DTIM:
                 case FBType.RPULS:
                     ICompareResultRow OFBRow_MELSECCommunication = null;
                     for (int i = 0; i < secondryOperandList.Count; i++)
@@ -921,9 +903,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     break;
 
-                case FBType.Compare:
-                case FBType.DataRankComparison:
-                case FBType.DataComparison:
+                case FBType.STTG:
+                case FBType.RCMP:
+                case FBType.CMP:
 
                     // Starts at 1 because operand 0 is shown inside
                     // GetParameterDataForProgramComparison. An empty operand falls back to the
@@ -942,7 +924,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 case FBType.PWM:
                 case FBType.RAMP:
                 case FBType.ZRN:
-                case FBType.ACCEL_DECEL_RAMP:
+                case FBType.ARAMP:
                     for (int i = 0; i < secondryOperandList.Count; i++)
                     {
                         OFBRow_MELSECCommunication = new CompareResultRow(uplodedBlock.GetParameterDisplayString(i), isCircuitNull ? secondryOperandList[i].AllocationNumber : "", isPLCNull ? uplodedBlock.ListOfSecondryOperands[i].AllocationNumber : "");
@@ -957,8 +939,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         // These three types compare their settings through
                         // GetParameterDataForProgramComparison, so their raw operands are not
                         // listed.
-                        if (this.FunctionBlockType != FBType.GroupScale && this.FunctionBlockType != FBType.WatchdogTimer &&
-                            this.FunctionBlockType != FBType.AlternateSwitch)
+                        if (this.FunctionBlockType != FBType.HSC && this.FunctionBlockType != FBType.WatchdogTimer &&
+                            this.FunctionBlockType != FBType.ALT)
                         {
                             OFBRow_MELSECCommunication = new CompareResultRow(uplodedBlock.GetParameterDisplayString(i), isCircuitNull ? secondryOperandList[i].AllocationNumber : "", isPLCNull ? uplodedBlock.ListOfSecondryOperands[i].AllocationNumber : "");
                             fbRow.AddChildNode(OFBRow_MELSECCommunication);
@@ -975,15 +957,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (dataType)
             {
-                case EnumDataTypes.MODBUS_16_Bit:
+                case EnumDataTypes.Word:
                     return XMLResourceManager.Default.GetMLString("IDS_WORD_Modbus");
-                case EnumDataTypes.INTEGER_32_Bit:
+                case EnumDataTypes.Double:
                     return XMLResourceManager.Default.GetMLString("DOUBLE");
-                case EnumDataTypes.INTEGER_16_Bit:
+                case EnumDataTypes.Integer:
                     return XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
-                case EnumDataTypes.LONG_64_Bit:
+                case EnumDataTypes.Long:
                     return XMLResourceManager.Default.GetMLString("LONG");
-                case EnumDataTypes.FLOAT_32_Bit:
+                case EnumDataTypes.Float:
                     return XMLResourceManager.Default.GetMLString("FLOAT");
             }
             return "";
@@ -1014,7 +996,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (this.FunctionBlockType)
             {
-                case FBType.MessageDisplay:
+                case FBType.MSG:
                     // Operand 1 is shown as the priority row, so a message-display block must have
                     // at least two operands.
                     inputRow = new CompareResultRow(XMLResourceManager.Default.GetMLString("PRIORITY_1").ToString(), isCircuitNull ? secondryOperandList[1].AllocationNumber : "",
@@ -1031,15 +1013,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                     inputRow = GetCompareResultRowDataMSG(parentRow, inputRow, uploadedCompareColumnsNames, uploadedCompareData, fbdCompareColumnsNames, fbdCompareData);
                     break;
-                case FBType.DataLogging:
-                case FBType.DataLoggingAndTrace:
+                case FBType.DLOG:
+                case FBType.DTrace:
                     GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                     GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
 
                     inputRow = GetCompareResultRowDataDLOGAndTrace(parentRow, inputRow, uploadedCompareColumnsNames, uploadedCompareData, fbdCompareColumnsNames, fbdCompareData);
                     break;
-                case FBType.AnalogInput:
-                case FBType.DualTimer:
+                case FBType.ANALOGINPUT:
+                case FBType.DTIM:
                 case FBType.CalendarTimer:
                 case FBType.RevisedTask:
                 case FBType.StopWatch:
@@ -1057,8 +1039,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         parentRow.AddChildNode(inputRow);
                     }
                     break;
-                case FBType.WeekTable:
-                case FBType.YearMonth:
+                case FBType.WEEKTIMER:
+                case FBType.YEARTIMER:
                     GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                     GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
 
@@ -1068,7 +1050,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 case FBType.PWM:
                 case FBType.RAMP:
                 case FBType.ZRN:
-                case FBType.ACCEL_DECEL_RAMP:
+                case FBType.ARAMP:
                     if (isParameters)
                     {
                         GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
@@ -1083,9 +1065,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     break;
 
-                case FBType.Compare:
-                case FBType.DataRankComparison:
-                case FBType.DataComparison:
+                case FBType.STTG:
+                case FBType.RCMP:
+                case FBType.CMP:
                     // For Compare, DataRankComparison and DataComparison, builds only the first
                     // input's row; the remaining inputs come from the caller's operand loop.
                     string inputConnectorDisplayString1 = uplodedBlock.GetConnectortDisplayString(0);
@@ -1096,7 +1078,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     List<bool> invertedComparisonForCircuitInputConnectors1 = this.InvertedComparisonValuesForInputConnectors();
                     List<bool> invertedComparisonForPLCInputConnectors1 = uplodedBlock.InvertedComparisonValuesForInputConnectors();
 
-                    if (this.FunctionBlockType == FBType.DataComparison)
+                    if (this.FunctionBlockType == FBType.CMP)
                     {
                         GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                         GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
@@ -1110,7 +1092,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         inputRow.AddChildNode(new CompareResultRow(invertedLabel, invertedComparisonForCircuitInputConnectors1[0] ? enabledString : disabledString, invertedComparisonForPLCInputConnectors1[0] ? enabledString : disabledString));
                     }
 
-                    if (this.FunctionBlockType == FBType.Compare)
+                    if (this.FunctionBlockType == FBType.STTG)
                     {
                         inputConnectorDisplayString1 = uplodedBlock.GetConnectortDisplayString(0);
                         // Compare prefers operand 0 and falls back to the wired address when the
@@ -1120,7 +1102,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         inputRow.AddChildNode(new CompareResultRow(invertedLabel, inputConnectors[0].IsInverted ? enabledString : disabledString, uplodedBlock.InputConnectors[0].IsInverted ? enabledString : disabledString));
 
                     }
-                    if (this.FunctionBlockType == FBType.DataRankComparison)
+                    if (this.FunctionBlockType == FBType.RCMP)
                     {
                         inputRow = new CompareResultRow(inputConnectorDisplayString1, deviceAddressesForCircuitInputConnectors1[0], deviceAddressesForPlcInputConnectors1[0]);
                         invertedComparisonForCircuitInputConnectors1 = this.InvertedComparisonValuesForInputConnectors();
@@ -1133,7 +1115,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(inputRow);
                     break;
 
-                case FBType.HourMeterCounter:
+                case FBType.HOURMETER:
                     enableString = XMLResourceManager.Default.GetMLString("YES_1");
                     disableString = XMLResourceManager.Default.GetMLString("NO_4");
 
@@ -1164,7 +1146,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(inputRow);
                     break;
 
-                case FBType.AlternateSwitch:
+                case FBType.ALT:
                     AlternateSwitch alternateSwitchInstanceOfCircuit = (AlternateSwitch)this;
                     AlternateSwitch alternateSwitchInstanceOfProject = (AlternateSwitch)uplodedBlock;
 
@@ -1177,7 +1159,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(inputRow);
                     break;
 
-                case FBType.GroupScale:
+                case FBType.HSC:
                     GetParameterDataSpecificToFB(uplodedBlock, ref uploadedCompareColumnsNames, ref uploadedCompareData);
                     GetParameterDataSpecificToFB(this, ref fbdCompareColumnsNames, ref fbdCompareData);
 
@@ -1217,7 +1199,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 SpecialFunctionBlocks.FBZRN plcInstance = (SpecialFunctionBlocks.FBZRN)uplodedBlock;
                 inputRow = new CompareResultRow(XMLResourceManager.Default.GetMLString("PULSE_OUTPUT_02"), isCircuitNull ? (circuitInstance.OutputNumber + 1).ToString() : "", isPLCNull ? (plcInstance.OutputNumber + 1).ToString() : "");
             }
-            if (this.FunctionBlockType == FBType.ACCEL_DECEL_RAMP)
+            if (this.FunctionBlockType == FBType.ARAMP)
             {
                 SpecialFunctionBlocks.FBARAMP circuitInstance = (SpecialFunctionBlocks.FBARAMP)this;
                 SpecialFunctionBlocks.FBARAMP plcInstance = (SpecialFunctionBlocks.FBARAMP)uplodedBlock;
@@ -1641,7 +1623,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 }
                 // The accel/decel ramp leaves its last group to be added after the padding loop,
                 // which avoids adding it twice.
-                if (this.fbType != FBType.ACCEL_DECEL_RAMP)
+                if (this.fbType != FBType.ARAMP)
                 {
                     parentRow.AddChildNode(temproryChildRow);
                 }
@@ -1689,21 +1671,21 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             string str = string.Empty;
             switch (fbType)
             {
-                case FBType.GroupScale:
+                case FBType.HSC:
                     str = XMLResourceManager.Default.GetMLString("GROUP_NUMBER");
                     break;
-                case FBType.DataLogging:
-                case FBType.DataLoggingAndTrace:
+                case FBType.DLOG:
+                case FBType.DTrace:
                     str = XMLResourceManager.Default.GetMLString("DATA_0");
                     break;
                 case FBType.PULS:
                 case FBType.PWM:
                 case FBType.RAMP:
                 case FBType.ZRN:
-                case FBType.ACCEL_DECEL_RAMP:
+                case FBType.ARAMP:
                     str = XMLResourceManager.Default.GetMLString("DATA_SETTINGS_01");
                     break;
-                case FBType.MessageDisplay:
+                case FBType.MSG:
                     str = XMLResourceManager.Default.GetMLString("SET_COORDINATE_1");
                     break;
             }
@@ -1720,12 +1702,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Year-month groups hold two on/off rows, and the week table holds three. A group is
             // closed only when it has exactly that many.
-            int itr = this.fbType == FBType.YearMonth ? 2 : 3;
+            int itr = this.fbType == FBType.YEARTIMER ? 2 : 3;
             int num = 1;
 
             if (fbdCompareData.Count == uploadedCompareData.Count)
             {
-                if (this.fbType == FBType.WeekTable)
+                if (this.fbType == FBType.WEEKTIMER)
                 {
                     for (int i = 3; i < fbdCompareColumnsNames.Count; i++)
                     {
@@ -1766,7 +1748,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 {
                     inputRow = new CompareResultRow(fbdCompareColumnsNames.Count > uploadedCompareColumnsNames.Count ? fbdCompareColumnsNames[i].ToString() : uploadedCompareColumnsNames[i].ToString(), fbdCompareData.Count == 0 ? "" : fbdCompareData[i].ToString(), uploadedCompareData.Count == 0 ? "" : uploadedCompareData[i].ToString());
                     tempCompareColumnsNames = (uploadedCompareColumnsNames.Count < fbdCompareData.Count ? fbdCompareColumnsNames : uploadedCompareColumnsNames);
-                    if (this.fbType == FBType.WeekTable)
+                    if (this.fbType == FBType.WEEKTIMER)
                     {
                         if ((tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("YEARLY_0")) || (tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("MONTHLY_0")))
                         {
@@ -1777,7 +1759,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                         }
                     }
-                    if (this.fbType == FBType.YearMonth)
+                    if (this.fbType == FBType.YEARTIMER)
                     {
                         GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                     }
@@ -1796,7 +1778,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     inputRow = new CompareResultRow(fbdCompareColumnsNames.Count > uploadedCompareColumnsNames.Count ? fbdCompareColumnsNames[i].ToString() : uploadedCompareColumnsNames[i].ToString(), fbdCompareData.Count == 0 ? "" : fbdCompareData[i].ToString(), uploadedCompareData.Count == 0 ? "" : uploadedCompareData[i].ToString());
                     tempCompareColumnsNames = (uploadedCompareColumnsNames.Count < fbdCompareData.Count ? fbdCompareColumnsNames : uploadedCompareColumnsNames);
-                    if (this.fbType == FBType.WeekTable)
+                    if (this.fbType == FBType.WEEKTIMER)
                     {
                         if ((tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("YEARLY_0")) || (tempCompareColumnsNames[i].ToString() == XMLResourceManager.Default.GetMLString("MONTHLY_0")))
                         {
@@ -1807,7 +1789,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                         }
                     }
-                    else if (this.fbType == FBType.YearMonth)
+                    else if (this.fbType == FBType.YEARTIMER)
                     {
                         GetYearData(parentRow, inputRow, ref weekYearTemproraryChildRow, ref weekYearTemproraryParentChildRow, tempCompareColumnsNames, ref num, i);
                     }
@@ -1829,7 +1811,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// </summary>
         private void GetYearData(ICompareResultRow parentRow, ICompareResultRow inputRow, ref ICompareResultRow childRow, ref ICompareResultRow parentChildRow, List<string> tempCompareColumnsNames, ref int num, int j)
         {
-            int itr = this.fbType == FBType.YearMonth ? 2 : 3;
+            int itr = this.fbType == FBType.YEARTIMER ? 2 : 3;
             if (tempCompareColumnsNames[j].ToString() != XMLResourceManager.Default.GetMLString("SET_ON_SETTINGS_1")
                 && tempCompareColumnsNames[j].ToString() != XMLResourceManager.Default.GetMLString("SET_OFF_SETTINGS_1")
                 && tempCompareColumnsNames[j].ToString() == string.Format(XMLResourceManager.Default.GetMLString("PARAMETER_TABS_01"), num))
@@ -2011,15 +1993,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 if (string.IsNullOrEmpty(value))
                 {
-                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.DEFAULT_BLANK;
+                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.EmptyField;
                 }
-                else if (GlobalFunctions.GetOperandType(value) == EnumOperandTypes.FIXED_INTEGER)
+                else if (GlobalFunctions.GetOperandType(value) == EnumOperandTypes.Constant)
                 {
-                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.CONTENT_ADDRESS;
+                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                 }
                 else
                 {
-                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.DEFAULT_OPERAND;
+                    secondryOperandList[operandIndex].EnumOperandFieldType = EnumOperandFieldType.AllocationNumberType;
                 }
             }
         }
@@ -2080,7 +2062,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Timers and counters are narrowed to their specific type before their consecutive
             // addresses are marked.
-            if (oPerandType == EnumOperandTypes.TIMER || oPerandType == EnumOperandTypes.COUNTER)
+            if (oPerandType == EnumOperandTypes.Timer || oPerandType == EnumOperandTypes.Counter)
             {
                 oPerandType = GlobalFunctions.GetTimerCounterType(deviceAddress);
             }
@@ -2133,7 +2115,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             EnumOperandTypes eOperandType = FBDDeviceValidation.Instance.GetOperandType(deviceAddress);
 
-            if (eOperandType == EnumOperandTypes.COUNTER)
+            if (eOperandType == EnumOperandTypes.Counter)
             {
                 for (int i = 0; i < count; i++)
                 {
@@ -2141,7 +2123,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     allocationNumber++;
                 }
             }
-            else if (eOperandType == EnumOperandTypes.TIMER)
+            else if (eOperandType == EnumOperandTypes.Timer)
             {
                 for (int i = 0; i < count; i++)
                 {
@@ -2218,7 +2200,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // Timer and counter blocks list their own address across consecutive T/TC/TP or
             // C/CC/CP entries instead of as one entry.
-            if (oprandType == EnumOperandTypes.TIMER || oprandType == EnumOperandTypes.COUNTER)
+            if (oprandType == EnumOperandTypes.Timer || oprandType == EnumOperandTypes.Counter)
             {
                 isConsecutiveAddressAllocated = true;
             }
@@ -2250,9 +2232,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         public virtual EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             // Blocks with no data type report their operands as 16-bit words.
-            if (this.dataType == EnumDataTypes.NOT_APPLICABLE)
+            if (this.dataType == EnumDataTypes.NoDataType)
             {
-                return EnumDataTypes.MODBUS_16_Bit;
+                return EnumDataTypes.Word;
             }
 
             return this.dataType;
@@ -2265,7 +2247,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         public virtual EnumDataTypes GetOperandFieldDataType(int operandIndex)
         {
-            return EnumDataTypes.NOT_APPLICABLE;
+            return EnumDataTypes.NoDataType;
         }
 
         public virtual void ProcessSecondaryOperandList(ISymbolTable symbolTable)
@@ -2280,7 +2262,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 operandNumber++;
 
-                if (eachOperand.EnumOperandFieldType != EnumOperandFieldType.DEFAULT_BLANK)
+                if (eachOperand.EnumOperandFieldType != EnumOperandFieldType.EmptyField)
                 {
                     operand = eachOperand.AllocationNumber;
                     ProcessOperand(operandNumber, GetNumberOfOcupiedOperands(operandNumber), repeats, GetDataTypeOfEachOperand(operandNumber), operand, symbolTable);
@@ -2300,7 +2282,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             OperandStruct eachOperand = operandNumber >= 0 ? this.secondryOperandList[operandNumber] : null;
             if (eachOperand != null)
             {
-                if (eachOperand.EnumOperandFieldType == EnumOperandFieldType.DEFAULT_BLANK || (eachOperand.EnumOperandFieldType == EnumOperandFieldType.DEFAULT_OPERAND && eachOperand.AllocationNumber == string.Empty))
+                if (eachOperand.EnumOperandFieldType == EnumOperandFieldType.EmptyField || (eachOperand.EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType && eachOperand.AllocationNumber == string.Empty))
                 {
                     return;
                 }
@@ -2318,7 +2300,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 return;
             }
 
-            if (temp.OperandType == EnumOperandTypes.FIXED_INTEGER)
+            if (temp.OperandType == EnumOperandTypes.Constant)
             {
                 return;
             }
@@ -2326,16 +2308,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             bool isBitType = GlobalFunctions.IsBitDevice(operand);
             switch (dataType)
             {
-                case EnumDataTypes.MODBUS_16_Bit:
-                case EnumDataTypes.INTEGER_16_Bit:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     if (isBitType)
                     {
                         repeat *= 16;
                     }
                     break;
-                case EnumDataTypes.INTEGER_32_Bit:
-                case EnumDataTypes.LONG_64_Bit:
-                case EnumDataTypes.FLOAT_32_Bit:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Float:
                     if (isBitType)
                     {
                         repeat *= 32;
@@ -2345,7 +2327,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         repeat *= 2;
                     }
                     break;
-                case EnumDataTypes.INDEX_OFFSET:
+                case EnumDataTypes.Address:
                     {
                         if (isBitType == false)
                         {
@@ -2411,12 +2393,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             ICrossReferenceData crwData = new CrossReferenceData();
 
             EnumOperandTypes eOP = GlobalFunctions.GetOperandTypeFromAllocationNumber(operand);
-            if ((eOP == EnumOperandTypes.TIMER) || (eOP == EnumOperandTypes.COUNTER))
+            if ((eOP == EnumOperandTypes.Timer) || (eOP == EnumOperandTypes.Counter))
             {
                 eOP = GlobalFunctions.GetTimerCounterType(operand);
             }
 
-            if (GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NOT_APPLICABLE)
+            if (GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataType)
             {
                 crwData.FBDDataType = "-";
             }
@@ -2424,7 +2406,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_BIT");
             }
-            else if (eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit)
+            else if (eOP == EnumOperandTypes.AnalogInput)
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
             }
@@ -2432,16 +2414,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 switch (GetDataTypeOfEachOperand(operandNumber))
                 {
-                    case EnumDataTypes.INTEGER_32_Bit:
+                    case EnumDataTypes.Double:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DOUBLE");
                         break;
-                    case EnumDataTypes.INTEGER_16_Bit:
+                    case EnumDataTypes.Integer:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                         break;
-                    case EnumDataTypes.LONG_64_Bit:
+                    case EnumDataTypes.Long:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("LONG");
                         break;
-                    case EnumDataTypes.FLOAT_32_Bit:
+                    case EnumDataTypes.Float:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("FLOAT");
                         break;
                     default:
@@ -2479,15 +2461,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                 // Analog inputs 2 to 5 on the enhanced touch model take their data type from the
                 // cartridge settings, and this updates the connected block's DataType.
-                if ((eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (connectedBlock.BlockNumber >= 2 && connectedBlock.BlockNumber <= 5))
+                if ((eOP == EnumOperandTypes.AnalogInput) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (connectedBlock.BlockNumber >= 2 && connectedBlock.BlockNumber <= 5))
                 {
                     UpdateDataTypeOfAnalogInput(circuitDiagram, connectedBlock);
 
-                    if (connectedBlock.DataType == EnumDataTypes.MODBUS_16_Bit)
+                    if (connectedBlock.DataType == EnumDataTypes.Word)
                     {
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_WORD_Modbus");
                     }
-                    else if (connectedBlock.DataType == EnumDataTypes.INTEGER_16_Bit)
+                    else if (connectedBlock.DataType == EnumDataTypes.Integer)
                     {
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                     }
@@ -2530,19 +2512,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 {
                     switch (connectedBlock.DataType)
                     {
-                        case EnumDataTypes.INTEGER_32_Bit:
+                        case EnumDataTypes.Double:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DOUBLE");
                             break;
 
-                        case EnumDataTypes.INTEGER_16_Bit:
+                        case EnumDataTypes.Integer:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                             break;
 
-                        case EnumDataTypes.LONG_64_Bit:
+                        case EnumDataTypes.Long:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("LONG");
                             break;
 
-                        case EnumDataTypes.FLOAT_32_Bit:
+                        case EnumDataTypes.Float:
                             crwData.FBDDataType = XMLResourceManager.Default.GetMLString("FLOAT");
                             break;
                         default:
@@ -2555,7 +2537,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                 // For a plug-in, the parameter name uses the socket's connector number instead of
                 // the plug's own number.
-                if (outputFBConnectorPair.Value.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PlugIn))
+                if (outputFBConnectorPair.Value.FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG))
                 {
                     crwData.Parameter = connectedBlock.GetParameterNameForInputConnector(((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)outputFBConnectorPair.Value.FunctionBlock).ConnectorNumber + 1);
                 }
@@ -2586,19 +2568,19 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (operandType)
             {
-                case EnumOperandTypes.INPUT:
+                case EnumOperandTypes.InputRelay:
                     data.BlockType = "I";
                     break;
-                case EnumOperandTypes.OUTPUT:
+                case EnumOperandTypes.OutputRelay:
                     data.BlockType = "Q";
                     break;
-                case EnumOperandTypes.MEMORY:
+                case EnumOperandTypes.InternalRelay:
                     data.BlockType = "M";
                     break;
-                case EnumOperandTypes.SM:
+                case EnumOperandTypes.SpecialInternalRelay:
                     data.BlockType = "SM";
                     break;
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.Constant:
                     data.BlockType = "R";
                     break;
                 default:
@@ -2613,11 +2595,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (operand)
             {
-                case EnumOperandTypes.INPUT:
-                case EnumOperandTypes.OUTPUT:
-                case EnumOperandTypes.MEMORY:
-                case EnumOperandTypes.SM:
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
+                case EnumOperandTypes.Constant:
                     terminalTypeOperand = true;
                     break;
             }
@@ -2635,7 +2617,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_BIT");
             }
-            else if (eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit)
+            else if (eOP == EnumOperandTypes.AnalogInput)
             {
                 crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
             }
@@ -2643,16 +2625,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 switch (DataType)
                 {
-                    case EnumDataTypes.INTEGER_32_Bit:
+                    case EnumDataTypes.Double:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DOUBLE");
                         break;
-                    case EnumDataTypes.INTEGER_16_Bit:
+                    case EnumDataTypes.Integer:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                         break;
-                    case EnumDataTypes.LONG_64_Bit:
+                    case EnumDataTypes.Long:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("LONG");
                         break;
-                    case EnumDataTypes.FLOAT_32_Bit:
+                    case EnumDataTypes.Float:
                         crwData.FBDDataType = XMLResourceManager.Default.GetMLString("FLOAT");
                         break;
                     default:
@@ -2661,15 +2643,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 }
             }
 
-            if ((eOP == EnumOperandTypes.ANALOG_INPUT_16_Bit) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (BlockNumber >= 2 && BlockNumber <= 5))
+            if ((eOP == EnumOperandTypes.AnalogInput) && (GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected) && (BlockNumber >= 2 && BlockNumber <= 5))
             {
                 UpdateDataTypeOfAnalogInput(circuitDiagram, this);
 
-                if (DataType == EnumDataTypes.MODBUS_16_Bit)
+                if (DataType == EnumDataTypes.Word)
                 {
                     crwData.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_WORD_Modbus");
                 }
-                else if (DataType == EnumDataTypes.INTEGER_16_Bit)
+                else if (DataType == EnumDataTypes.Integer)
                 {
                     crwData.FBDDataType = XMLResourceManager.Default.GetMLString("DATATYPE_INTEGER");
                 }
@@ -2677,7 +2659,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             if (IsTerminalTypeOperand(eOP))
             {
-                crwData.BlockType = eOP == EnumOperandTypes.SM ? "SM" : this.operandSymbol;
+                crwData.BlockType = eOP == EnumOperandTypes.SpecialInternalRelay ? "SM" : this.operandSymbol;
             }
             else
             {
@@ -2703,7 +2685,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool UpdateDataTypeOfAnalogInput(ICircuitDiagram circuitDiagram, IFunctionBlock block)
         {
             IFunctionAreaSettings fas = (FAS_FT1A)((CommonInterfaces.IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
-            EnumDataTypes dataType = EnumDataTypes.INTEGER_16_Bit;
+            EnumDataTypes dataType = EnumDataTypes.Integer;
             string cartridgeDataType = string.Empty;
             bool result = false;
 
@@ -2761,7 +2743,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     }
                     break;
                 default:
-                    dataType = EnumDataTypes.INTEGER_16_Bit;
+                    dataType = EnumDataTypes.Integer;
                     result = true;
                     break;
             }
@@ -2783,20 +2765,20 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 switch (GlobalFunctions.GetOperandType(allocationNumber))
                 {
-                    case EnumOperandTypes.FIXED_INTEGER:
+                    case EnumOperandTypes.Constant:
                     case EnumOperandTypes.INDIRECT_ADDRESS:
                         retVal = 0;
                         break;
 
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                     case EnumOperandTypes.HSC_TIMER:
                     case EnumOperandTypes.HSC_COUNTER:
                         retVal = 6;
                         break;
 
                     case EnumOperandTypes.MODBUS_16_Bit:
-                    case EnumOperandTypes.ANALOG_INPUT_16_Bit:
+                    case EnumOperandTypes.AnalogInput:
                         retVal = 3;
                         break;
                 }
@@ -2904,7 +2886,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         public virtual EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.DEFAULT_OPERAND;
+            return EnumOperandFieldType.AllocationNumberType;
         }
 
         public bool GetRepeatFlag(int operandIndex)
@@ -3029,8 +3011,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 switch (block.FunctionBlockType)
                 {
                     case FBType.OffDelayTimer:
-                    case FBType.OneShotPulse:
-                    case FBType.UpCounter:
+                    case FBType.SPULS:
+                    case FBType.CNT:
                         ConnectionError(block, XMLResourceManager.Default.GetMLString("ERROR_INPUT_CONNECTOR_MUST_BE_CONNECTED"));
                         break;
                     default:
@@ -3111,9 +3093,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     {
                         if (isDatatypeDifferent == false)
                         {
-                            if (((wire.SourceConnector.FunctionBlockType.Equals(FBType.PlugOut) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB.FunctionBlockType : wire.SourceConnector.FunctionBlockType) == FBType.AnalogInput))
+                            if (((wire.SourceConnector.FunctionBlockType.Equals(FBType.SOCKET) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB.FunctionBlockType : wire.SourceConnector.FunctionBlockType) == FBType.ANALOGINPUT))
                             {
-                                var FB = wire.SourceConnector.FunctionBlockType.Equals(FBType.PlugOut) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB : wire.SourceConnector.FunctionBlock;
+                                var FB = wire.SourceConnector.FunctionBlockType.Equals(FBType.SOCKET) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.SourceConnector.FunctionBlock).SourceFB : wire.SourceConnector.FunctionBlock;
                                 isDatatypeDifferent = FB.DataType == this.DataType ? false : true;
                                 if (isDatatypeDifferent == false)
                                 {
@@ -3136,7 +3118,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     this.IsValidParameterInSimulation = false;
                     if (InputConnectors[0].ConnectedWireList.Count > 0)
                     {
-                        ((InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlockType.Equals(FBType.PlugOut) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB : (InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock))).IsValidParameterInSimulation = false;
+                        ((InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlockType.Equals(FBType.SOCKET) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock).SourceFB : (InputConnectors[0].ConnectedWireList[0].SourceConnector.FunctionBlock))).IsValidParameterInSimulation = false;
                     }
                 }
             }
@@ -3155,7 +3137,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool ValidateAnalogInputFbForDataType(ICircuitDiagram circuitDiagram)
         {
             bool result = true;
-            if (this.FunctionBlockType == FBType.AnalogInput)
+            if (this.FunctionBlockType == FBType.ANALOGINPUT)
             {
                 IFunctionAreaSettings fas = (FAS_FT1A)((CommonInterfaces.IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
                 string cartridgeDataType = string.Empty;
@@ -3166,11 +3148,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     foreach (IWire wire in outputConnector.ConnectedWireList)
                     {
                         bool isComparisonFBConnected = false;
-                        EnumDataTypes connectedCompareFBDatatype = EnumDataTypes.INTEGER_16_Bit;
+                        EnumDataTypes connectedCompareFBDatatype = EnumDataTypes.Integer;
                         FBD.CommonEnumerations.FBType type;
-                        type = (wire.EndConnector.FunctionBlockType == FBType.PlugIn) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB.FunctionBlockType : wire.EndConnector.FunctionBlockType;
-                        var FB = (wire.EndConnector.FunctionBlockType == FBType.PlugIn) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB : wire.EndConnector.FunctionBlock;
-                        if (type == FBType.Compare || type == FBType.DataRankComparison || type == FBType.DataComparison)
+                        type = (wire.EndConnector.FunctionBlockType == FBType.PLUG) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB.FunctionBlockType : wire.EndConnector.FunctionBlockType;
+                        var FB = (wire.EndConnector.FunctionBlockType == FBType.PLUG) ? ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)wire.EndConnector.FunctionBlock).DestinationFB : wire.EndConnector.FunctionBlock;
+                        if (type == FBType.STTG || type == FBType.RCMP || type == FBType.CMP)
                         {
                             isComparisonFBConnected = true;
                             connectedCompareFBDatatype = ((ComparisonFB)FB).DataType;
@@ -3204,7 +3186,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         private EnumDataTypes CheckForRangeAnddecideDataType(int minAnalogCartridgeValue, int maxAnalogCartridgeValue)
         {
-            EnumDataTypes dataType = EnumDataTypes.INTEGER_16_Bit;
+            EnumDataTypes dataType = EnumDataTypes.Integer;
             int _minValue = -32768;
             int _maxValue = 32767;
             int _minValueUnsigned = 0;
@@ -3212,11 +3194,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             if (minAnalogCartridgeValue >= _minValue && maxAnalogCartridgeValue <= _maxValue)
             {
-                dataType = EnumDataTypes.INTEGER_16_Bit;
+                dataType = EnumDataTypes.Integer;
             }
             else if (minAnalogCartridgeValue >= _minValueUnsigned || maxAnalogCartridgeValue <= _maxValueUnsigned)
             {
-                dataType = EnumDataTypes.MODBUS_16_Bit;
+                dataType = EnumDataTypes.Word;
             }
             return dataType;
         }
@@ -3277,7 +3259,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private void SetErrorCount()
         {
             // Count was set to zero because, it was asserting    
-            if (GlobalFunctions.EditorMode != EnumEditorMode.ONLINE)
+            if (GlobalFunctions.EditorMode != EnumEditorMode.Monitor)
             {
                 this.errorCount++;
             }
@@ -3292,7 +3274,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // Terminal blocks skip connector checks here because ValidateFBConnectors already
             // covers them. This always returns true and reports only through
             // IsValidParameterInSimulation.
-            if ((FBType.Input != FunctionBlockType) && (FBType.OUTPUT_MODULE != FunctionBlockType) && (FBType.Output != FunctionBlockType) && (FBType.AnalogInput != FunctionBlockType) && (FBType.INPUT_MODULE != FunctionBlockType) && (FBType.ANALOGINPUT_MODULE != FunctionBlockType))
+            if ((FBType.INPUT != FunctionBlockType) && (FBType.InternalRelay != FunctionBlockType) && (FBType.OUTPUT != FunctionBlockType) && (FBType.ANALOGINPUT != FunctionBlockType) && (FBType.SPIR != FunctionBlockType) && (FBType.SFRT != FunctionBlockType))
             {
                 IsValidParameterInSimulation=ValidateFBConnectorsIfNotConnected();
             }
@@ -3487,10 +3469,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             switch (type)
             {
-                case FBType.Input:
-                case FBType.AnalogInput:
-                case FBType.INPUT_MODULE:
-                case FBType.ANALOGINPUT_MODULE:
+                case FBType.INPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.SPIR:
+                case FBType.SFRT:
                     isInputTerminal = true;
                     break;
             }
@@ -3501,7 +3483,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             bool isOutputTerminal = false;
 
-            if ((type == FBType.Output) || (type == FBType.OUTPUT_MODULE))
+            if ((type == FBType.OUTPUT) || (type == FBType.InternalRelay))
             {
                 isOutputTerminal = true;
             }
@@ -3674,7 +3656,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 result = false;
                 // Online, errors found here are undone in the count, but the method still returns
                 // false.
-                if (((errorCount > 0)) && (WindLDR.Globals.Functions.GlobalFunctions.EditorMode == EnumEditorMode.ONLINE))
+                if (((errorCount > 0)) && (WindLDR.Globals.Functions.GlobalFunctions.EditorMode == EnumEditorMode.Monitor))
                 {
                     errorCount = errorCountLocal;
                 }
@@ -3692,7 +3674,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             for (int i = 0; i < consectiveCount; i++)
             {
-                if (operandType == EnumOperandTypes.TIMER)
+                if (operandType == EnumOperandTypes.Timer)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForInputConnector(conenctor, crwData, connectedBlock, GetConsecutiveDeviceAdress("T", cnt));
@@ -3704,7 +3686,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     cnt++;
 
                 }
-                else if (operandType == EnumOperandTypes.COUNTER)
+                else if (operandType == EnumOperandTypes.Counter)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForInputConnector(conenctor, crwData, connectedBlock, GetConsecutiveDeviceAdress("C", cnt));
@@ -3753,7 +3735,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                 for (int i = 0; i < consectiveCount; i++)
                 {
-                    if (operandType == EnumOperandTypes.TIMER)
+                    if (operandType == EnumOperandTypes.Timer)
                     {
                         crwData = new CrossReferenceData();
                         AddCRWDataForOutPutConnector(crwData, connectedBlock, GetConsecutiveDeviceAdress("T", cnt));
@@ -3763,7 +3745,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         AddCRWDataForOutPutConnector(crwData, connectedBlock, GetConsecutiveDeviceAdress("TP", cnt));
                         cnt++;
                     }
-                    else if (operandType == EnumOperandTypes.COUNTER)
+                    else if (operandType == EnumOperandTypes.Counter)
                     {
                         crwData = new CrossReferenceData();
                         AddCRWDataForOutPutConnector(crwData, connectedBlock, GetConsecutiveDeviceAdress("C", cnt));
@@ -3812,7 +3794,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             int cnt = this.BlockNumber;
             for (int i = 0; i < consectveCount; i++)
             {
-                if (operandType == EnumOperandTypes.TIMER)
+                if (operandType == EnumOperandTypes.Timer)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForSelfReference(symbolTable, crwData, GetConsecutiveDeviceAdress("T", cnt));
@@ -3822,7 +3804,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     AddCRWDataForSelfReference(symbolTable, crwData, GetConsecutiveDeviceAdress("TP", cnt));
                     cnt++;
                 }
-                else if (operandType == EnumOperandTypes.COUNTER)
+                else if (operandType == EnumOperandTypes.Counter)
                 {
                     crwData = new CrossReferenceData();
                     AddCRWDataForSelfReference(symbolTable, crwData, GetConsecutiveDeviceAdress("C", cnt));
@@ -3840,11 +3822,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             EnumOperandTypes oprandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
 
             // Timers are listed as bits even though IsBitTypeOperand already covers them.
-            if (IsBitTypeOperand(oprandType) || (oprandType.Equals(EnumOperandTypes.TIMER)))
+            if (IsBitTypeOperand(oprandType) || (oprandType.Equals(EnumOperandTypes.Timer)))
             {
                 data.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_BIT");
             }
-            else if (oprandType == EnumOperandTypes.ANALOG_INPUT_16_Bit)
+            else if (oprandType == EnumOperandTypes.AnalogInput)
             {
                 data.FBDDataType = XMLResourceManager.Default.GetMLString("IDS_Integer");
             }
@@ -3855,7 +3837,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             if (IsTerminalTypeOperand(oprandType))
             {
-                data.BlockType = oprandType == EnumOperandTypes.SM ? "SM" : this.OperandSymBol;
+                data.BlockType = oprandType == EnumOperandTypes.SpecialInternalRelay ? "SM" : this.OperandSymBol;
             }
             else
             {
@@ -3885,14 +3867,14 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (operandType)
             {
-                case EnumOperandTypes.INPUT:
-                case EnumOperandTypes.OUTPUT:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
                 case EnumOperandTypes.OUTPUT_CONTACT:
-                case EnumOperandTypes.MEMORY:
-                case EnumOperandTypes.SM:
-                case EnumOperandTypes.TIMER:
-                case EnumOperandTypes.COUNTER:
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
+                case EnumOperandTypes.Constant:
                 case EnumOperandTypes.COUNTER_CONTACT:
                 case EnumOperandTypes.HSC_TIMER_CONTACT:
                 case EnumOperandTypes.HSC_COUNTER_CONTACT:

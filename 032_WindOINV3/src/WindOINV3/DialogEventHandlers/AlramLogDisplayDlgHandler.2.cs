@@ -220,7 +220,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception error)
             {
                 // Any exception is logged and the dialog stays open with its edits.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(error.Message, error.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(error.Message, error.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -267,12 +267,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (alarmLogTabPage.chkUseTextManeger.Checked)
             {
-                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.Checked;
+                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_CHECKED;
             }
             else
             {
 
-                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.UnChecked;
+                alramLogDisplayCDC_LocalCopy.UseTextBrowser = eCheckState.E_UNCHECKED;
             }
             int colindexvalue = 0;
 
@@ -524,7 +524,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     //the following lines will be execute if OK button is selected.
                     isValid = true;
-                    newPartLabelCDC.Scroll = eCheckState.UnChecked;
+                    newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
                     // Basic mode turns scrolling off and sets the scroll speed to 3.
                     newPartLabelCDC.ScrollSpeed = 3;
 

@@ -60,7 +60,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -160,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -214,7 +214,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }             
           }
           private void cmbDataType_SelectedIndexChanged(object sender, EventArgs e)
@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }
           }
 
@@ -395,7 +395,7 @@ namespace WindOINV3.DialogEventHandlers
               bool txtMinDevicebtn = true;
               bool txtMaxDevicebtn = true;
 
-              GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, BarChartCDC_LocalCopy.DataType, eCheckState.UnChecked);
+              GetMinMaxAccordingToDataType(ref minLimitForValue, ref maxLimitForValue, BarChartCDC_LocalCopy.DataType, eCheckState.E_UNCHECKED);
               // When leaving Float32, the cached text is parsed as a whole number after commas are
               // removed. For example, "1,000" becomes 1000. "12.5" fails TryParse, and so does a
               // null cache, which makes that field fall back to its default below.
@@ -510,7 +510,7 @@ namespace WindOINV3.DialogEventHandlers
               }
               catch (Exception exp)
               {
-                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.BUG), null);
+                  ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
               }         
           }
 

@@ -48,8 +48,8 @@ namespace WindOINV3.DialogEventHandlers
             // browser, and for switching displays only when the method is not Slide.
             // SetAlignTextVerticalCmbBXSelection maps CenterTop to index 3, so if this item is
             // missing that index is out of range.
-            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
-                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && 
+            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
+                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && 
                     ((WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)(object)this.newPartLabelCDC).SwitchingMethod != eSwitchingMethod.Slide))
 
             {
@@ -68,7 +68,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The box is only ever enabled here, never disabled, so any disabling for vertical
             // writing has to come from somewhere else.
-            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.Unchecked)
+            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.E_UNCHECKED)
             {
                 alignTextVerticalCmbBX.Enabled = true;
             }
@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 // Errors are logged and swallowed so that a failing handler does not close the
                 // dialog. The same pattern repeats in every handler below.
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
@@ -182,7 +182,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -237,7 +237,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -454,7 +454,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -486,7 +486,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -526,12 +526,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (oq.chkWithUnit.CheckState == CheckState.Checked)
                 {
-                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Checked;
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_CHECKED;
                     EnableDisableWithUnitGroupControls(true);
                 }
                 else if (oq.chkWithUnit.CheckState == CheckState.Unchecked)
                 {
-                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Unchecked;
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_UNCHECKED;
                     EnableDisableWithUnitGroupControls(false);
                 }
                 else if (oq.chkWithUnit.CheckState == CheckState.Indeterminate)
@@ -542,7 +542,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -572,7 +572,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -610,7 +610,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -628,7 +628,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -640,7 +640,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }

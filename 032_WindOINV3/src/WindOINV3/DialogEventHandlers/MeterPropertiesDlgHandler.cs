@@ -70,7 +70,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -759,7 +759,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
                     {
                         isValid = true;
-                        this.meterCDC_LocalCopy.ShowRange = eCheckState.UNCHECKED;
+                        this.meterCDC_LocalCopy.ShowRange = eCheckState.E_UNCHECKED;
                         this.meterCDC_LocalCopy.NoOfRanges = 1;
                         this.meterCDC_LocalCopy.Limit1 = string.Empty;
                         this.meterCDC_LocalCopy.Limit2 = string.Empty;
@@ -885,7 +885,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidatScaleTabPageFloatingDigits()
         {
             bool isValid = true;
-            if (this.meterCDC_LocalCopy.XScalePageStr.ShowTicksCheck == eCheckState.CHECKED && this.meterCDC_LocalCopy.XScalePageStr.ShowTickNumberCheck == eCheckState.CHECKED)
+            if (this.meterCDC_LocalCopy.XScalePageStr.ShowTicksCheck == eCheckState.E_CHECKED && this.meterCDC_LocalCopy.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 isValid = CheckScaleDigitsAndFloatingDigits(meterCDC_LocalCopy.DataType == eDataType.FLOAT32, true);
 
@@ -896,7 +896,7 @@ namespace WindOINV3.DialogEventHandlers
                     /* max&min in CDC */
                     int digitsToDisp = scaleTabPage.xIntInptDigits.Value - 
                         (
-                        (meterCDC_LocalCopy.XScalePageStr.EDisplayFloatingPoint == eCheckState.CHECKED) ? scaleTabPage.xIntInptFloatingPoints.Value : 0
+                        (meterCDC_LocalCopy.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED) ? scaleTabPage.xIntInptFloatingPoints.Value : 0
                         );
                     // The "#" format gives the integer digits plus any minus sign. The sign counts
                     // toward the length, so -999 is 4 characters.
@@ -961,7 +961,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -1091,7 +1091,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -1109,7 +1109,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1163,7 +1163,7 @@ namespace WindOINV3.DialogEventHandlers
                     case 6:
                         {
                             meterCDC_LocalCopy.DataType = eDataType.FLOAT32;
-                            tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.CHECKED;
+                            tempXScalePageStruct.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                             meterCDC_LocalCopy.XScalePageStr.Digits = 6;
                             meterCDC_LocalCopy.XScalePageStr.FloatingDigit = 3;
                             this.newPartLabelCDC.DataType = eDataType.FLOAT32;
@@ -1188,7 +1188,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1240,7 +1240,7 @@ namespace WindOINV3.DialogEventHandlers
                 scaleTabPage.xLblFloatingPoints.Visible = true;
                 scaleTabPage.xIntInptFloatingPoints.Visible = true;
 
-                if (((MeterCDC)this.newPartLabelCDC).XScalePageStr.ShowTickNumberCheck == eCheckState.CHECKED)
+                if (((MeterCDC)this.newPartLabelCDC).XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
                 {
                     this.scaleTabPage.xLblDigits.Enabled = true;
                     this.scaleTabPage.xIntInptDigits.Enabled = true;
@@ -1538,7 +1538,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1567,7 +1567,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1585,7 +1585,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1616,7 +1616,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1654,7 +1654,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1687,7 +1687,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1699,7 +1699,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1711,7 +1711,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -1789,7 +1789,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
 
         }
@@ -1850,7 +1850,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1873,7 +1873,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1896,7 +1896,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1919,7 +1919,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1940,7 +1940,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1960,7 +1960,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2028,7 +2028,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2067,7 +2067,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2106,7 +2106,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2145,7 +2145,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2157,7 +2157,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2169,7 +2169,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2181,7 +2181,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2193,7 +2193,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -2827,7 +2827,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exMessage)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.MESSAGEBOX), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exMessage.Message, exMessage.StackTrace, ErrorType.Exception), null);
             }
 
         }

@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
                     if (viewPropertiesTabPage.rdoOff.Checked)
                         viewPropertiesTabPage.pBoxIcon.Visible = false;
                     registrationTextPropertiesTabPage.setByStateChkBx.Checked = true;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Checked;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_CHECKED;
                 }
                 else if (viewPropertiesTabPage.chkNotDisplayImage.CheckState == CheckState.Unchecked)
                 {
@@ -135,7 +135,7 @@ namespace WindOINV3.DialogEventHandlers
                         viewPropertiesTabPage.offPatternPicker.Enabled = true;
                     }
                     viewPropertiesTabPage.pBoxIcon.Visible = true;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Unchecked;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
                 }
                 else if (viewPropertiesTabPage.chkNotDisplayImage.CheckState == CheckState.Indeterminate)
                 {
@@ -145,7 +145,7 @@ namespace WindOINV3.DialogEventHandlers
                     viewPropertiesTabPage.foreColorOff.Enabled = false;
                     viewPropertiesTabPage.lblOffPattern.Enabled = false;
                     viewPropertiesTabPage.offPatternPicker.Enabled = false;
-                    newPartLabelCDC.NotDisplayImage = eCheckState.Indeterminate;
+                    newPartLabelCDC.NotDisplayImage = eCheckState.E_DIMMED_CHECKED;
                 }
                 // Marks the advanced properties as touched, whichever check state was reached.
                 IsAdvancedPropVisited = true;
@@ -153,7 +153,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Errors are logged and swallowed so a failing handler does not close the dialog.
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }            
         }
 
@@ -169,7 +169,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -190,7 +190,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -223,11 +223,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A two-state checkbox, so IsBlink is only ever set to Checked or Unchecked from
                 // here.
-                newPartLabelCDC.IsBlink = viewPropertiesTabPage.chkBlink.Checked == false ? eCheckState.Unchecked : eCheckState.Checked;
+                newPartLabelCDC.IsBlink = viewPropertiesTabPage.chkBlink.Checked == false ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED;
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -409,7 +409,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         private void plateColor_SelectedColorChanged(object sender, EventArgs e)
@@ -421,7 +421,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -485,7 +485,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -513,7 +513,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

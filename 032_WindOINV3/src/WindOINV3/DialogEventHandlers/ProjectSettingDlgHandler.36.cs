@@ -47,7 +47,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         #endregion
@@ -83,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         private void CboTimeZone_SelectedIndexChanged(object sender, EventArgs e)
@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
             {
 
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             } 
         }
 
@@ -123,7 +123,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -287,7 +287,7 @@ namespace WindOINV3.DialogEventHandlers
             {
             
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
                 
             }
         }
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
             {
 
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
         private void BtnEIPSetting_Click(object sender, EventArgs e)
@@ -367,7 +367,7 @@ namespace WindOINV3.DialogEventHandlers
             {
 
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, 
-                    ex.StackTrace, ErrorType.Error));
+                    ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -514,7 +514,7 @@ namespace WindOINV3.DialogEventHandlers
                 operationMode = eOperationModeType.OperationModeType_IPAddress;
                 portNoTCP = 0;
                 portNoUDP = 0;
-                changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.CheckStateStatus_Off;
+                changeIPAddressAndPortNoDeviceCheckProtocol = eCheckState.E_UNCHECKED;
                 changeIPAddressAndPortNoDeviceProtocol = string.Empty;
             }
         }
@@ -528,7 +528,7 @@ namespace WindOINV3.DialogEventHandlers
             // not known at design time.
             if (objLocalEthernetInterface.DHCPSetting == eDHCPSetting.DHCPSetting_Invalid)
             {
-                bool isUseLineGateWay = this.objLocalEthernetInterface.IsUseLineGateWay ==  eCheckState.CheckStateStatus_On;
+                bool isUseLineGateWay = this.objLocalEthernetInterface.IsUseLineGateWay ==  eCheckState.E_CHECKED;
                 string ipAddress = WindOINV3.Common.EthernetCheckUtility.FormatToIP(CDC.Helper.GetAddressFromNetworkbyte(objLocalEthernetInterface.IpAddress));
                 string subnetMask = WindOINV3.Common.EthernetCheckUtility.FormatToIP(CDC.Helper.GetAddressFromNetworkbyte(objLocalEthernetInterface.SubnetMask));
                 // When the line gateway is not used, an empty string is passed so the gateway is

@@ -1,5 +1,4 @@
 using FBCommonInterfaces;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.WriteFunctionalBlocks;
 using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 
@@ -29,7 +28,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Terminals
                     result = GetStateOfSourceConnector(simPLC,inputConnector,false);
                     // With several connected inputs each one writes in turn, and the last
                     // connected input wins.
-                    simPLC.WriteOneBitOperand(EnumOperandTypes.INTERNAL_RELAY,
+                    simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay,
                         functionBlock.BlockNumber, result);
                 }
             }
