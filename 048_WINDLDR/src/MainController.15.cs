@@ -385,7 +385,7 @@ namespace WINDLDR
             iComMessenger.SubscribeMsg(6052, IsLDRProgramFileModified, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6053, ProcessShowTCEMessageForWCF, typeof(StringCDC));
             iComMessenger.SubscribeMsg(6054, ProcessUpdateProgramFileForWCF, typeof(ProjectSettingInformation));
-            iComMessenger.SubscribeMsg(6055, ProcessReplaceDeviceForWCF, typeof(TCE.ICore.Data.ReplaceDevice));
+            iComMessenger.SubscribeMsg(6055, ProcessReplaceDeviceForWCF, typeof(WindLDR.DataClasses.TCE.ReplaceDevice));
             iComMessenger.SubscribeMsg(6057, ProcessChangePLCTypeForWCF, typeof(StringCDC));
         }
         /// <summary>

@@ -44,7 +44,6 @@ using WindLDR.WebPageEditor;
 using WindLDR.SplashScreen;
 using WindLDR.ToolBars;
 using WindLDR.DialogManager;
-using WindLDR.TCE;
 using WindLDR.TagManager;
 using WindLDR.CrossReference;
 using WindLDR.PLCCommunication;

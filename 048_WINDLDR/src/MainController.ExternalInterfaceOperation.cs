@@ -600,7 +600,7 @@ namespace WINDLDR
             projectProgormFile.TagFileName = Path.ChangeExtension(Path.GetFileName(mainProgram.FileName), "." + "tag");
             projectProgormFile.HostPLCName = GlobalFunctions.CurrentPLC;
             projectProgormFile.XRefFileName = Path.ChangeExtension(Path.GetFileName(mainProgram.FileName), "." + "XRF");
-            projectProgormFile.Type = (int)TCE.ICore.Data.ProgramFileType.Main_Program;
+            projectProgormFile.Type = (int)TCE.ICore.Data.ProgramFileType.LadderProgram;
             // A comment CSV is attached only when auto import applies here. GetCSVFilePath can
             // still return an empty string.
             if (IsAutoCommentInsertAllowed(autoCommentOperation))

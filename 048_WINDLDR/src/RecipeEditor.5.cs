@@ -17,7 +17,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Globals.TCEManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using Monitor;

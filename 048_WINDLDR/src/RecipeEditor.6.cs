@@ -12,7 +12,6 @@ using WindLDR.CommonInterfaces;
 using System.Resources;
 using WindLDR.TagManager;
 using WindLDR.Globals.WindLDROptions;
-using TCEModelInterfaceLib;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Lpc;
 using WindLDR.DialogManager;

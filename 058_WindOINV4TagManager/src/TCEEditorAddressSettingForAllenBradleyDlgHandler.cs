@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using static TCE.Controls.TCEMain;
 using TCE.ICore.Interfaces;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV4.TagEditorManager;
 using WindOINV3.Common.Factory;
 
 namespace WindOINV4.TagManager

@@ -75,7 +75,6 @@ using WindLDR.ProjectSavingManager;
 using WindLDR.RepresentationManager;
 using WindLDR.Ribbon;
 using WindLDR.TagManager;
-using WindLDR.TCEIntegration;
 using FB = FBCommonInterfaces;
 using WindLDR.WCFNetNamedPipeService;
 using Check = WindLDR.CommandDispatcher.Check;

@@ -23,8 +23,6 @@ using WindLDR.LadderEdit;
 using WindLDR.PropertySheetFBD;
 using WindLDR.MonitorSimulator;
 using WindLDR.XMLSerialization;
-using WindLDR.TCEResources;
-using WindLDR.TCEConfiguration;
 using WindLDR.ExceptionManagement;
 using WindLDR.CommonProcess;
 using WindLDR.Settings;

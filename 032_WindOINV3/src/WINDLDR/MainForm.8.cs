@@ -5,7 +5,6 @@ namespace WINDLDR
     using System.Windows.Forms;
     using WindLDR;
     using WindLDR.CommonInterfaces.ConfigurationManagement;
-    using WindLDR.CommonInterfaces.TCE;
     using WindLDR.CommonInterfaces.Tools;
     using WindLDR.CommonInterfaces.WebPageEditor;
     using WindLDR.Globals.ResourceManagement;

@@ -443,7 +443,7 @@ namespace WindOINV3
             {
                 Common.CDC.LineChartCDC lineChartCDC = ((PartObjectComponent)component).partDataCDC as Common.CDC.LineChartCDC;
                 string err = string.Empty;
-                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.CursorPositionControlDevice, TCE.ICore.DataType.WORD_RW, out err, true))
+                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.CursorPositionControlDevice, Common.Defines.TCEDeviceTypeFilter.WORD_RW, out err, true))
                 {
                     lineChartCDC.CursorPositionControlDevice = string.Empty;
                 }

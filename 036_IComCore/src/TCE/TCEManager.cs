@@ -495,7 +495,7 @@ namespace TCE
         /// Gives the Allen-Bradley tags that the screens use an ID and frees the IDs of the ones no
         /// longer used.
         /// </summary>
-        public void UpdateCRWDataForABNativeTag(Document document, bool isRefreshView)
+        public void UpdateCRWDataForABNativeTag(Document document, bool isRefreshView = false)
         {
             if (document == null || document.ABTagInformation == null)
             {
@@ -823,7 +823,7 @@ namespace TCE
         /// the device's ranges, the addresses up to there come back if isPartialRangeAllowed, else
         /// none.
         /// </summary>
-        public List<string> GetAddressRange(Document document, string deviceAddress, int count, string filter, bool isReadWrite, bool isPartialRangeAllowed)
+        public List<string> GetAddressRange(Document document, string deviceAddress, int count, string filter = null, bool isReadWrite = false, bool isPartialRangeAllowed = true)
         {
             List<string> addresses = new List<string>();
             string prefix;

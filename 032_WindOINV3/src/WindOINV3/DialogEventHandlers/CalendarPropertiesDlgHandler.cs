@@ -22,7 +22,6 @@ using WindOINV3.Global.Common;
 using WindOINV3.ManagementClasses.WNV;
 using WindOINV3.ConfigurationManager.DataInfoForProject;
 using BaseDialogFactory = WindOINV3.Common.Factory.DialogFactory;
-using BaseTCE = WindOINV3.Common.TCE.TCE;
 using UCDataDisplay = WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.MonitorSimulationManagement;

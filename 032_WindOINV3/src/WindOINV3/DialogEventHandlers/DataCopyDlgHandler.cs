@@ -21,7 +21,6 @@ namespace WindOINV3.DialogEventHandlers
     using WindOINV3.DialogManager;
     using WindOINV3.ProjectDB;
     using WindOINV3.Serialization;
-    using WindOINV3.TCE;
     using WindOINV3.TriggerConditionManager;
     using WindOINV4.TagManager;
 

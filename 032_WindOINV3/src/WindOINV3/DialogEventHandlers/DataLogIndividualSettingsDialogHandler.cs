@@ -7,7 +7,6 @@ using WindOINV3.Common.Factory;
 using WindOINV3.DialogManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.MonitorManager;
-using D2CTTYPE = TCE.Globals.Task.D2CT.ED2CTType;
 
 namespace WindOINV3.DialogEventHandlers
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Common.Project;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.TCE;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.ScriptManager;

@@ -28,7 +28,6 @@ using Constants = WindLDR.Globals.Constants.Constants;
 using SetUpDeviceEDSInfo = WindOINV4.MonitorManager.Core.SetUpDeviceEDSInfo;
 using WNVManagerConstants = WindOINV3.Common.Enums.WNVManagerConstants;
 using DescriptionAndAddress = WindOINV3.DeviceCommunication.DescriptionAndAddress;
-using ScriptManager2 = TCE.ScreenEntityManager.ScriptManager2;
 using CRLADResultImplmentationLevel = WindOINV3.TriggerConditionManager.CRLADResultImplmentationLevel;
 using CommentFunctions = WindOINV3.CommentManager.Functions.CommentFunctions;
 using FindAppearInReferences = WindOINV3.CrossReference.Functions.FindAppearInReferences;
