@@ -10,10 +10,8 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using TCE.ICore;
 using TCE.ICore.Data;
-using TCE.ICore.TagManager;
 using TALVINIA.WNV.TagManager;
 
-using Element = TCE.ICore.TagManager.Element;
 
 using WindLDR.Resources;
 using WindLDR.WindLDRProgress;
@@ -23,8 +21,6 @@ using WindLDR.LadderEdit;
 using WindLDR.PropertySheetFBD;
 using WindLDR.MonitorSimulator;
 using WindLDR.XMLSerialization;
-using WindLDR.TCEResources;
-using WindLDR.TCEConfiguration;
 using WindLDR.ExceptionManagement;
 using WindLDR.CommonProcess;
 using WindLDR.Settings;
@@ -36,7 +32,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Controller;
 using WindLDR.Ladder;
 using WindLDR.Controller.Commands;
-using TCE.WindLDR;
 using WindLDR;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
@@ -87,7 +82,6 @@ namespace WINDLDR
     using WindLDR.WindLDRProgress;
     using WindLDR.XMLSerialization;
     using TCE.ICore.Data;
-    using TCE.ICore.Data.WindLDR;
     using WindOINV3.RepresentationManager.ClibobardManager;
     using WindOINV3.TriggerConditionManager;
     using WindOINV3;

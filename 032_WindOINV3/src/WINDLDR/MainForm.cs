@@ -19,7 +19,6 @@ using NVCommandProcessor.CommandLogger;
 using NVCommandProcessor.Commands;
 using RXCommandProcessor;
 using TCE;
-using TCE.Common.Types;
 using TCE.ICore;
 using TCE.ICore.Data;
 using WindLDR.CommonInterfaces;
