@@ -15,6 +15,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
+    using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
 
     /// <summary>
