@@ -20,6 +20,7 @@ using Globals;
 using Globals.FBD;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -2047,8 +2048,8 @@ namespace FBDScreenManager
             }
             // The zoom factor is forced to 1 while print views are drawn and restored afterwards.
             // An exception while drawing would leave it at 1.
-            var temp = WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
-            WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor = 1;
+            var temp = WindLDROptionsData.LadderPreferences.ZoomFactor;
+            WindLDROptionsData.LadderPreferences.ZoomFactor = 1;
             // Print drawing clears each view's selection, so selection marks are not printed and
             // are lost on screen afterwards.
             foreach (IFBEntityView ele in listOfDrawingViews)
@@ -2056,7 +2057,7 @@ namespace FBDScreenManager
                 ele.IsSelected = false;
                 ((DrawingView)ele).Draw(FBDGraphicsSettings.Settings, new Rectangle(), new Point(0, 0));
             }
-            WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor = temp;
+            WindLDROptionsData.LadderPreferences.ZoomFactor = temp;
 
             var listOfDrawingViewsforIntenection = listOfDrawingViews.Where(s => s.IsWire && !s.IsWireTransparent).ToList();
             var wiredata = GroupFBWireList(listOfDrawingViewsforIntenection);

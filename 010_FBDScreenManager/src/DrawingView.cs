@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDGlobals;
-using Misc;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace FBDScreenManager

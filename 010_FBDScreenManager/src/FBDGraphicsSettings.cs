@@ -1,4 +1,3 @@
-using FBD.FBDGlobal;
 using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
@@ -7,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using WindLDR.Globals;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Enums;
 
 namespace FBDScreenManager
@@ -348,12 +348,12 @@ namespace FBDScreenManager
         /// </summary>
         public void UpateAllProperties()
         {
-            DeviceAddressBrush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.DeviceAddressColor);
-            BlockCommentBrush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.CommentColor);
-            NormalTextColorBrush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TextColor);
-            graphicsForm.BackColor = WindLDROptions.WindLDROptionsData.FbdPreferences.EditorBackGroundColor;
-            showFBDTagName = WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName;
-            showComment = WindLDROptions.WindLDROptionsData.FbdPreferences.ShowComment;
+            DeviceAddressBrush = new SolidBrush(WindLDROptionsData.FbdPreferences.DeviceAddressColor);
+            BlockCommentBrush = new SolidBrush(WindLDROptionsData.FbdPreferences.CommentColor);
+            NormalTextColorBrush = new SolidBrush(WindLDROptionsData.FbdPreferences.TextColor);
+            graphicsForm.BackColor = WindLDROptionsData.FbdPreferences.EditorBackGroundColor;
+            showFBDTagName = WindLDROptionsData.FbdPreferences.ShowFBDTagName;
+            showComment = WindLDROptionsData.FbdPreferences.ShowComment;
         }
     }
 

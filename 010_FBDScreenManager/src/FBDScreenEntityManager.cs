@@ -13,12 +13,9 @@ using WindLDR.Globals.WindLDROptions;
 using FBConfigurationManagement;
 using FBD.CommonEnumerations;
 using FBDDataClasses;
-using FBDDataClasses.BasicDrawing.Comment;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-using FBD.FBDGlobal;
 using FBDDataClasses.ClipBoard;
-using FBDDataClasses.CrossRef;
 using FBDDataClasses.UndoRedo.UndoRedoCommand;
 using FBDDataClasses.Wire;
 using Globals.FBD;
@@ -311,7 +308,7 @@ namespace FBDScreenManager
 
                     if (clonedSourceConnector != null && clonedEndConnector != null)
                     {
-                        IWire clonedWire = new Wire(clonedSourceConnector, clonedEndConnector);
+                        IWire clonedWire = new FBDDataClasses.Wire.Wire(clonedSourceConnector, clonedEndConnector);
                         clonedWire.Displacement = wire.Displacement;
                         // The geometry values are assigned, not copied. If they are reference
                         // types, the clone and the original share them.
@@ -1072,7 +1069,7 @@ namespace FBDScreenManager
             InputConnector inputConnector = destFunctionBlock.InputConnectors[propertyNumber] as InputConnector;
             (inputConnector as FBConnector).ConnectedWireList.Clear();
 
-            IWire tempWire = new Wire(outputConnector, inputConnector);
+            IWire tempWire = new FBDDataClasses.Wire.Wire(outputConnector, inputConnector);
             return tempWire;
         }
 

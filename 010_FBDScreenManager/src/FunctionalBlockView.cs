@@ -2,13 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FBD.CommonEnumerations;
-using FBD.FBDGlobal;
-using FBDDataClasses.BasicDrawing.Drawings;
+using static FBD.FBDGlobal;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDDataClasses.Wire;
 using FBDDataClasses;
-using FBDScreenManager.Globals;
 using WindLDR.Globals;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Functions;
 using FBCommonInterfaces;
 using WindLDR.Globals.Enums;
@@ -201,7 +200,7 @@ namespace FBDScreenManager
             }
             else
             {
-                fbColor = WindLDROptions.WindLDROptionsData.FbdPreferences.FunctionBlockColor;
+                fbColor = WindLDROptionsData.FbdPreferences.FunctionBlockColor;
             }
 
             return fbColor;
@@ -263,7 +262,7 @@ namespace FBDScreenManager
             // top and bottom, so it draws as a smaller shape inside the terminal area.
             if (((IFBEntity)aa).FunctionBlockType == FBType.SOCKET)
             {
-                brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
+                brush.Color = WindLDROptionsData.FbdPreferences.LineDividerColor;
                 int constant = 0;
                 //newpoints for separate rectangle
                 p1 = new Point(p1.X + (5), p1.Y + (3));
@@ -341,7 +340,7 @@ namespace FBDScreenManager
 
             if (((IFBEntity)aa).FunctionBlockType == FBType.PLUG)
             {
-                brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
+                brush.Color = WindLDROptionsData.FbdPreferences.LineDividerColor;
                 int constant = 0;
                 // The plug's left point moves 10 px right, so its returned rectangle is widened 10
                 // px to the left to cover the original left edge.
@@ -386,7 +385,7 @@ namespace FBDScreenManager
                 //For valid address validation color will be same as The FB color in Monitor Mode 
                 if (ValidateFunctionBlockData(aa) && aa.IsValidParameterInSimulation)
                 {
-                    brush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
+                    brush = new SolidBrush(WindLDROptionsData.FbdPreferences.TerminalsColor);
                 }
                 else
                 {
@@ -395,7 +394,7 @@ namespace FBDScreenManager
             }
             else
             {
-                brush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
+                brush = new SolidBrush(WindLDROptionsData.FbdPreferences.TerminalsColor);
             }
 
             return brush;
@@ -464,8 +463,8 @@ namespace FBDScreenManager
 
                 #region  Calculate the rectangle which fits the string.
                 SizeF requiredSpaceForString = GetRequiredSpaceForString(gs, stringMessage);
-                requiredSpaceForString.Height *= WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
-                requiredSpaceForString.Width *= WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
+                requiredSpaceForString.Height *= WindLDROptionsData.LadderPreferences.ZoomFactor;
+                requiredSpaceForString.Width *= WindLDROptionsData.LadderPreferences.ZoomFactor;
                 // This rectangle is empty, with width 0. So for any measured width, tempX becomes
                 // minus half that width, and Math.Abs(tempX) centres the box on x. For example, a
                 // width of 120 places the box at x minus 60.
@@ -506,7 +505,7 @@ namespace FBDScreenManager
                 stringRectangle.Y += 2;
 
                 //Zoom Factor
-                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
+                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
                 gs.Graphics.DrawString(stringMessage, tempFont, gs.NormalTextColorBrush, stringRectangle, stringFormat);
 
@@ -521,7 +520,7 @@ namespace FBDScreenManager
                 StringFormat stringFormat = FBDGraphicsSettings.Settings.GetStringFormat();
 
                 //Zoom Factor
-                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
+                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
 
                 // The comment is looked up by tag name, not by the raw address.
@@ -577,7 +576,7 @@ namespace FBDScreenManager
         public virtual void DrawDeviceAddress(FBDGraphicsSettings gs)
         {
             Font tempFont = FBDGraphicsSettings.Settings.FBDFont;
-            tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
+            tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
             StringFormat stringFormat = FBDGraphicsSettings.Settings.GetStringFormat();
 
@@ -603,7 +602,7 @@ namespace FBDScreenManager
                     // input parameter it feeds, with the tag name on a line above when one exists.
                     String tempAddress = ((PlugSocketEntity)FunctionBlock).DestinationFB.OperandStructure.AllocationNumber;
                     connectorTagName = ((PlugSocketEntity)FunctionBlock).DestinationFB.GetParameterNameForInputConnector(((PlugSocketEntity)FunctionBlock).ConnectorNumber + 1);
-                    if (WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
+                    if (WindLDROptionsData.FbdPreferences.ShowFBDTagName)
                     {
                         connectorOperand = SymbolTable.GetTagName(tempAddress);
                         // The tag name is shown only when it is non empty and differs from the
@@ -665,7 +664,7 @@ namespace FBDScreenManager
 
             gs.Graphics.DrawString(FunctionBlock.BlockSymbol, font, gs.NormalTextColorBrush, blockRect, stringFormat);
 
-            if (FunctionBlock.DataType != DataTypes.BOOL)
+            if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
             {
                 // For non BOOL blocks, the data type symbol is drawn 10 px below the block symbol.
                 blockRect.Offset(0, 10);
@@ -858,7 +857,7 @@ namespace FBDScreenManager
         {
             // The tag name replaces the address only when the option is on and the name is non
             // empty and different from the address.
-            if (WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
+            if (WindLDROptionsData.FbdPreferences.ShowFBDTagName)
             {
                 string operand = SymbolTable.GetTagName(allocationNumber);
                 if (operand.Equals(string.Empty) == false && operand.Equals(allocationNumber) == false)

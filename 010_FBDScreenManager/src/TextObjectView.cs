@@ -136,7 +136,7 @@ namespace FBDScreenManager
             StringFormat drawFormat = FBDGraphicsSettings.Settings.GetStringFormat();
             // The font size is scaled by the ladder zoom factor, so text grows and shrinks with
             // the diagram.
-            drawFont = new Font(drawFont.FontFamily, drawFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, drawFont.Unit);
+            drawFont = new Font(drawFont.FontFamily, drawFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, drawFont.Unit);
 
             drawFormat.FormatFlags = StringFormatFlags.FitBlackBox;
             drawFormat.Alignment = StringAlignment.Near;

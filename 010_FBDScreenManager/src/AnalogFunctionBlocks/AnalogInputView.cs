@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using FBDGlobal;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.TypeEditor;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals;
 using WindLDR.Globals.Objects;
@@ -41,21 +39,21 @@ namespace FBDScreenManager.AnalogFunctionBlocks
             string strCurrentValue = string.Empty;
 
             // An empty value list leaves the text empty and nothing visible is drawn.
-            if (this.FBWithView.CurrentValue.Count > 0)
+            if (this.FunctionBlock.CurrentValue.Count > 0)
             {
                 if (GlobalObjects.IsOperandValuesInDec)
                 {
                     // The cast to Int16 shows the raw 16-bit word as a signed number, so 0xFFFF
                     // prints as -1.
-                    strCurrentValue = ((Int16)(this.FBWithView.CurrentValue[0])).ToString();
+                    strCurrentValue = ((Int16)(this.FunctionBlock.CurrentValue[0])).ToString();
                 }
                 else if (this.FunctionBlock is FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks.AnalogInput)
                 {
-                    strCurrentValue = GlobalFunctions.ConvertUIntToHex(this.FBWithView.CurrentValue[0], "X4");
+                    strCurrentValue = GlobalFunctions.ConvertUIntToHex(this.FunctionBlock.CurrentValue[0], "X4");
                 }
             }
 
-            Rectangle rect = this.FBWithView.BlockRectangle;
+            Rectangle rect = this.FunctionBlock.BlockRectangle;
             Point MyPoint = new Point(rect.Right, rect.Top + (rect.Height / 2) + 5);
             SolidBrush brush = new SolidBrush(Color.Red);
 

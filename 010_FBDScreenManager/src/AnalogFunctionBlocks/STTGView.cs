@@ -1,4 +1,3 @@
-using FBDGlobal;
 
 namespace FBDScreenManager.AnalogFunctionBlocks
 {

@@ -1,4 +1,3 @@
-using WindLDR.Globals.WindLDROptions;
 using FBDDataClasses.FunctionaBlocks.BasicBlocks;
 
 namespace FBDScreenManager.BasicFunctions

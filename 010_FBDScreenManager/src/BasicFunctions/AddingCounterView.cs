@@ -20,7 +20,7 @@ namespace FBDScreenManager.BasicFunctions
 
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
-            ValidateFunctionBlockData(this);
+            ValidateFunctionBlockData(FunctionBlock);
 
             // These labels are built but never drawn, so editing them changes nothing on screen.
             var stringList = new System.Collections.Generic.List<string>();
@@ -39,7 +39,7 @@ namespace FBDScreenManager.BasicFunctions
 
                 // The font is scaled by the ladder zoom factor, so at zoom 1.5 a 6 pt font becomes
                 // 9 pt.
-                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
                 var format = FBDGraphicsSettings.Settings.GetStringFormat();
 

@@ -3,13 +3,11 @@ namespace FBDScreenManager.BasicFunctions
     using FBCommonInterfaces;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
     using FBDDataClasses.SpecialFunctionBlocks;
-    using FBDGlobal;
     using System.Windows.Forms;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using System.Drawing.Drawing2D;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
 
     /// <summary>
     /// Alternate switch view; all drawing comes from the base class.

@@ -75,7 +75,7 @@ namespace FBDScreenManager.BasicFunctions
                 selectedRext.Height /= 2;
                 var font = FBDGraphicsSettings.Settings.FBDFont;
 
-                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
                 var format = FBDGraphicsSettings.Settings.GetStringFormat();
                 format.Alignment = StringAlignment.Near;

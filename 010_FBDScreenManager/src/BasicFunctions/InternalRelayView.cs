@@ -1,12 +1,10 @@
 namespace FBDScreenManager.BasicFunctions
 {
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-    using FBDGlobal;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
 
     /// <summary>
     /// Internal relay view; it uses only the base drawing.

@@ -1,7 +1,6 @@
 namespace FBDScreenManager.BasicFunctions
 {
     using FBCommonInterfaces;
-    using FBDGlobal;
     using System.Drawing;
     using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-using WindLDR.Globals.WindLDROptions;
 
 namespace FBDScreenManager.BasicFunctions
 {

@@ -1,7 +1,6 @@
 using FBCommonInterfaces;
 using FBDDataClasses.FunctionaBlocks.BasicBlocks;
 using FBDDataClasses.BasicDrawing;
-using WindLDR.Globals.WindLDROptions;
 
 namespace FBDScreenManager.BasicFunctions
 {

@@ -1,7 +1,6 @@
 namespace FBDScreenManager.BasicFunctions
 {
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-    using FBDGlobal;
     /// <summary>
     /// Plug view; it has no drawing of its own.
     /// </summary>

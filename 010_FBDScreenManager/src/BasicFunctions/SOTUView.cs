@@ -5,7 +5,6 @@ using FBDScreenManager.BasicFunctions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.WindLDROptions;
 
 namespace FBDScreenManager.BasicFunctions
 {

@@ -58,7 +58,7 @@ namespace FBDScreenManager.BasicFunctions
                 var selectedRext = FunctionBlock.BlockRectangle;
                 var font = FBDGraphicsSettings.Settings.FBDFont;
 
-                font = new Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+                font = new Font(font.FontFamily, font.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
                 var format = FBDGraphicsSettings.Settings.GetStringFormat();
                 format.Alignment = StringAlignment.Near;

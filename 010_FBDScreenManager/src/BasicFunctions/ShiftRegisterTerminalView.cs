@@ -3,14 +3,11 @@ namespace FBDScreenManager.BasicFunctions
     using FBCommonInterfaces;
     using FBD.CommonEnumerations;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-    using FBDGlobal;
-    using FBDScreenManager.Factory;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.Objects;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
-    using WindLDR.Globals.WindLDROptions;
     using static WindLDR.Globals.Objects.GlobalObjects;
 
     /// <summary>

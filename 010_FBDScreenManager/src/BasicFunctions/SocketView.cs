@@ -4,7 +4,6 @@ namespace FBDScreenManager.BasicFunctions
     using FBD.CommonEnumerations;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-    using FBDGlobal;
     using System;
     using System.Drawing;
     using WindLDR.Globals.Functions;
@@ -36,24 +35,24 @@ namespace FBDScreenManager.BasicFunctions
             Font MyFont = FBDGraphicsSettings.Settings.FBDFont;
             MyFont = new Font(MyFont.FontFamily, (MyFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor), MyFont.Unit);
 
-            if (this.FBWithView.CurrentValue.Count > 0)
+            if (this.FunctionBlock.CurrentValue.Count > 0)
             {
                 if (gs.EditMode != EnumEditorMode.Edit)
                 {
-                    if((this.FBWithView as PlugSocketEntity).SourceFB.FunctionBlockType.Equals(FBType.ANALOGINPUT))
+                    if((this.FunctionBlock as PlugSocketEntity).SourceFB.FunctionBlockType.Equals(FBType.ANALOGINPUT))
                     {
                         if (GlobalObjects.IsOperandValuesInDec)
                         {
                             // The AI word is shown as a signed 16-bit number, the same as in
                             // AnalogInputView.
-                            strCurrentValue = ((Int16)((PlugSocketEntity)this.FBWithView).SourceFB.CurrentValue[0]).ToString();
+                            strCurrentValue = ((Int16)((PlugSocketEntity)this.FunctionBlock).SourceFB.CurrentValue[0]).ToString();
                         }
                         else
                         {
-                            strCurrentValue = GlobalFunctions.ConvertUIntToHex(((PlugSocketEntity)this.FBWithView).SourceFB.CurrentValue[0], "X4");
+                            strCurrentValue = GlobalFunctions.ConvertUIntToHex(((PlugSocketEntity)this.FunctionBlock).SourceFB.CurrentValue[0], "X4");
                         }
                     }
-                    Rectangle rect = this.FBWithView.BlockRectangle;
+                    Rectangle rect = this.FunctionBlock.BlockRectangle;
                     Point MyPoint = new Point(rect.Right, rect.Top + (rect.Height / 2) + 5);
                     SolidBrush brush = new SolidBrush(Color.Red);
 

@@ -3,17 +3,13 @@ namespace FBDScreenManager.BasicFunctions
     using FBCommonInterfaces;
     using FBD.CommonEnumerations;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-    using FBDGlobal;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using System.Windows.Forms;
     using System.Drawing.Drawing2D;
-    using WindLDR.Globals.Hardware;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
-    using static FBDScreenManager.Language.LanguageManager;
     /// <summary>
     /// The special internal relay input terminal uses the base view only.
     /// </summary>

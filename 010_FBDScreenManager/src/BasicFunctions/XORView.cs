@@ -1,5 +1,4 @@
 using FBDDataClasses.FunctionaBlocks.BasicBlocks;
-using WindLDR.Globals.WindLDROptions;
 
 namespace FBDScreenManager.BasicFunctions
 {

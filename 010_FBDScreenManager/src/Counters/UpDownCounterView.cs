@@ -2,14 +2,13 @@ namespace FBDScreenManager.Counters
 {
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
     using FBDDataClasses.Counters;
-    using FBDGlobal;
     using System;
     using System.Drawing;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
+    using WindLDR.Globals.WindLDROptions;
 
     /// <summary>
     /// Shows the counter's current, initial and ON/OFF threshold values while in program or online

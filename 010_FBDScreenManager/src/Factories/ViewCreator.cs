@@ -17,7 +17,6 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDScreenManager.Timers;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters.PLCCounters;
 using FBDDataClasses.SpecialFunctionBlocks;
 using FBDDataClasses.Timers.DelayTimers;
 using CommonEnumerations = FBD.CommonEnumerations;

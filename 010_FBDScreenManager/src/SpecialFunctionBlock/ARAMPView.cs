@@ -3,14 +3,12 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using FBDGlobal;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals;
-using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Objects;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDDataClasses.Wire;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using FBDGlobal;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using WindLDR.Globals.Functions;

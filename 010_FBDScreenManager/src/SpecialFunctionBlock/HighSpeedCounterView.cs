@@ -1,16 +1,12 @@
 namespace FBDScreenManager.SpecialFunctionBlock
 {    
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
-    using FBDGlobal;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.Objects;
     using System.Windows.Forms;
-    using WindLDR.Globals.WindLDROptions;
     using WindLDR.Globals.Structures;
     using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Hardware;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
     using FBD.CommonEnumerations;
 
     /// <summary>

@@ -6,14 +6,12 @@ namespace FBDScreenManager.SpecialFunctionBlock
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
     using FBDDataClasses.SpecialFunctionBlocks;
     using FBDDataClasses.Wire;
-    using FBDGlobal;
     using System.Windows.Forms;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.Objects;
     using WindLDR.Globals.Structures;
-    using WindLDR.Globals.WindLDROptions;
     using static WindLDR.Globals.Objects.GlobalObjects;
 
     /// <summary>

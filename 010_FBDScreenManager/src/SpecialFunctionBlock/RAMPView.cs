@@ -4,7 +4,6 @@ namespace FBDScreenManager.SpecialFunctionBlock
     using FBD.CommonEnumerations;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
     using FBDDataClasses.SpecialFunctionBlocks;
-    using FBDGlobal;
     using System.Windows.Forms;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
@@ -13,7 +12,6 @@ namespace FBDScreenManager.SpecialFunctionBlock
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
 
     /// <summary>
     /// View for the RAMP block; all drawing is inherited from FunctionalBlockView.

@@ -1,7 +1,6 @@
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using FBDGlobal;
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBD.CommonEnumerations;
@@ -9,7 +8,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals;
-using WindLDR.Globals.WindLDROptions;
 using static WindLDR.Globals.Objects.GlobalObjects;
 
 namespace FBDScreenManager.SpecialFunctionBlock

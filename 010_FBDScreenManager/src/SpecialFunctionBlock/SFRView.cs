@@ -3,7 +3,6 @@ namespace FBDScreenManager.SpecialFunctionBlock
     using FBCommonInterfaces;
     using FBD.CommonEnumerations;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
-    using FBDGlobal;
     using System.Windows.Forms;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
@@ -12,7 +11,6 @@ namespace FBDScreenManager.SpecialFunctionBlock
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
 
     /// <summary>
     /// SFR view; it draws nothing of its own.

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using FBCommonInterfaces;
 using FBDDataClasses;
 using WindLDR.Globals;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
@@ -83,7 +84,7 @@ namespace FBDScreenManager.Timers
 
                 // Scaled by the ladder zoom factor; e.g. a 9-point font at zoom 1.5 is drawn at
                 // 13.5.
-                newFont = new Font(newFont.FontFamily, newFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, newFont.Unit);
+                newFont = new Font(newFont.FontFamily, newFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, newFont.Unit);
                 
                 StringFormat sformat = FBDGraphicsSettings.Settings.GetStringFormat();
                 sformat.Alignment = StringAlignment.Near;

@@ -1,5 +1,5 @@
 using FBCommonInterfaces;
-using FBD.FBDGlobal;
+using static FBD.FBDGlobal;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.Globals.Enums;

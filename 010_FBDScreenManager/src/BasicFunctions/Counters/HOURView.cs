@@ -19,7 +19,7 @@ namespace FBDScreenManager.BasicFunctions.Counters
 
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
-            ValidateFunctionBlockData(this);
+            ValidateFunctionBlockData(FunctionBlock);
             
             // Live values appear only while simulating or debugging.
             if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Monitor)
@@ -29,7 +29,7 @@ namespace FBDScreenManager.BasicFunctions.Counters
                 var font = FBDGraphicsSettings.Settings.FBDFont;
 
                 // Scaled by the ladder zoom factor, so at zoom 2 an 8 pt font draws at 16 pt.
-                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
                 var format = FBDGraphicsSettings.Settings.GetStringFormat();
 

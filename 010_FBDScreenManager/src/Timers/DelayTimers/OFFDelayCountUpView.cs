@@ -3,7 +3,6 @@ namespace FBDScreenManager.Timers.DelayTimers
     using FBCommonInterfaces;
     using FBD.CommonEnumerations;
     using FBDDataClasses.Timers.DelayTimers;
-    using FBDGlobal;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -13,7 +12,7 @@ namespace FBDScreenManager.Timers.DelayTimers
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
+    using WindLDR.Globals.WindLDROptions;
 
     /// <summary>
     /// View for the delay-timer blocks; it draws the symbol, time unit and data type, and while
