@@ -1,8 +1,7 @@
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
-using WindLDR.GlobalPropertySheetManager.GridProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.PropertyClassess;
-using WindLDR.Globals.SymbolTable;
 using System;
 using System.Linq;
 using System.Reflection;

@@ -1,28 +1,18 @@
 using FBD.CommonEnumerations;
-using FBDCommonManager;
-using FBDCommonManager.UI;
 using FBDPropertySheetManager.GridProperties;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyInterpreters;
-using FBDXMLManager;
-using WindLDR.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
-using WindLDR.GlobalPropertySheetManager.GridProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR.Globals;
-using WindLDR.Globals.SymbolTable;
-using WindLDR.CommonEnumerations;
 using WindLDR.Globals.Enums;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.Globals.Functions;
-using WindLDR.CommonInterfaces.Primitives;
 using FBCommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.GlobalPropertySheetManager.Enums;
-using WindLDR.GlobalPropertySheetManager.Interpretor;
 
 namespace FBDPropertySheetManager.PropertyClassess
 {

@@ -4,7 +4,6 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
     using System.Windows.Forms;
 
     using FBCommonInterfaces;
-    using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicInstructions;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
     using System.Collections.Generic;
     using FBDPropertySheetManager.PropertyClassess;

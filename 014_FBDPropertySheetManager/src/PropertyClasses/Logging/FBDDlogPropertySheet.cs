@@ -6,11 +6,9 @@ using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyClassess.EnumProperties;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals;
-using WindLDR.Globals.Collections;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.GlobalPropertySheetManager;
@@ -57,7 +55,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             // The copied operand list must be filled before index 2 is read below. Index 1 holds
             // the folder name and index 2 the status device.
             SetSecondryOperandStructList();
-            mapPropertyValue[FBDPropertySheetBase.varFolderName] = objFunctionBlock.FolderName;
+            mapPropertyValue[varFolderName] = objFunctionBlock.FolderName;
             MapControlProperties();
             SetDefualtValuesOfBasicSettingProperties();
             // The loop runs only for i equal to 2, the status device row, so the controls are
@@ -120,7 +118,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             SetSecondryOperandStructList();
             // Data Settings skips the basic-setting validation and is handled on its own in
             // HandlePropertyValueChanged.
-            if (e.Property.Name != FBDPropertySheetBase.varDataSettings)
+            if (e.Property.Name != varDataSettings)
             {
                 if (!UpdateAndValidateOperandStructureForBasicSettings(e))
                     return false;
@@ -192,7 +190,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                         mapPropertyValue[name] = e.Value;
                     }
                 }
-                if (e.Property.Name == FBDPropertySheetBase.varFolderName)
+                if (e.Property.Name == varFolderName)
                 {
                     objFunctionBlock.FolderName = e.Value.ToString();
                     mapPropertyValue[name] = e.Value;
@@ -203,7 +201,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                 }
                 try
                 {
-                    if (e.Property.Name == FBDPropertySheetBase.varDataSettings)
+                    if (e.Property.Name == varDataSettings)
                     {
                         // With i at 0 the folder name is taken from operand 1. With i at 1 the
                         // status device is taken from operand 2 and the loop stops, so i never
@@ -224,7 +222,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                             else
                             {
                                 objFunctionBlock.FolderName = operandStructList[i + 1].AllocationNumber;
-                                mapPropertyValue[FBDPropertySheetBase.varFolderName] = operandStructList[i + 1].AllocationNumber;
+                                mapPropertyValue[varFolderName] = operandStructList[i + 1].AllocationNumber;
                             }
                         }
                     }

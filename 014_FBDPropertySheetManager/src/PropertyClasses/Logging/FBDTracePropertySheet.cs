@@ -6,11 +6,9 @@ using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyClassess.EnumProperties;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals;
-using WindLDR.Globals.Collections;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.GlobalPropertySheetManager;
@@ -56,7 +54,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             // Assigning the block's list here means any write to operandStructList changes the
             // block directly, and it also replaces the list the base class built.
             operandStructList = objFunctionBlock.ListOfSecondryOperands;
-            mapPropertyValue[FBDPropertySheetBase.varFolderName] = objFunctionBlock.FolderName;
+            mapPropertyValue[varFolderName] = objFunctionBlock.FolderName;
             MapControlProperties();
             SetDefualtValuesOfBasicSettingProperties();
             // The loop runs only for i equal to 2, the status device row, stored under key 2;
@@ -112,7 +110,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             // The block's own list is referenced here, so the folder validation below clears
             // operand 1 on the block itself when the name is empty.
             operandStructList = functionBlock.ListOfSecondryOperands;
-            if (e.Property.Name != FBDPropertySheetBase.varDataSettings)
+            if (e.Property.Name != varDataSettings)
             {
                 if (!UpdateAndValidateOperandStructureForBasicSettings(e))
                     return false;
@@ -186,7 +184,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                         mapPropertyValue[name] = e.Value;
                     }
                 }
-                if (e.Property.Name == FBDPropertySheetBase.varFolderName)
+                if (e.Property.Name == varFolderName)
                 {
                     objFunctionBlock.FolderName = e.Value.ToString();
                     mapPropertyValue[name] = e.Value;
@@ -197,7 +195,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                 }
                 try
                 {
-                    if (e.Property.Name == FBDPropertySheetBase.varDataSettings)
+                    if (e.Property.Name == varDataSettings)
                     {
                         // Only i = 0 (folder name from operand 1) and i = 1 (status device from
                         // operand 2) run, because of the break.
@@ -218,7 +216,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                             else
                             {
                                 objFunctionBlock.FolderName = operandStructList[i + 1].AllocationNumber;
-                                mapPropertyValue[FBDPropertySheetBase.varFolderName] = operandStructList[i + 1].AllocationNumber;
+                                mapPropertyValue[varFolderName] = operandStructList[i + 1].AllocationNumber;
                             }
                         }
                     }

@@ -7,10 +7,7 @@ using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using CommonClasses.Structures;
-using WindLDR.DialogManager;
 using FBD.CommonEnumerations;
-using CommonClasses.ConfigurationManager;
 using ConfigurationManagement;
 
 namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators

@@ -1,3 +1,4 @@
+using GlobalPropertySheetManager;
 using System;
 using System.Windows.Forms;
 using FBCommonInterfaces;
@@ -10,10 +11,8 @@ using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Structures;
-using FBDDataClasses.BasicDrawing.Wires;
 using FBDPropertySheetManager.Control;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.LogicalOperators;
 using WindLDR.DialogManager;
 using FBD.CommonEnumerations;
 
@@ -128,12 +127,12 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
                     FBDExpandedProperty parentProperties =
                         new FBDExpandedProperty(propertyInfo);
 
-                    strNextParentProperty = FBDPropertyNames.Input + iCount.ToString();
+                    strNextParentProperty = PropertySheetConstants.Input + iCount.ToString();
                     parentProperties.AddParentProperty(AddTagNameAsParentProperty(strNextParentProperty,
                         strNextCategory, parentProperties, typeof(TextBoxControl),
                         catetgoryDeviceSetting, new bool[] {}));
 
-                    strNextParentProperty = FBDPropertyNames.InputInverted + iCount.ToString();
+                    strNextParentProperty = PropertySheetConstants.InputInverted + iCount.ToString();
                     parentProperties.AddChildProperty(AddInputInvertProperty(strNextParentProperty,
                                                        strNextCategory));
                 }
@@ -202,19 +201,19 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             for (int iCount = 0; iCount < FunctionBlock.Inputs; iCount++)
             {
                 //Input_
-                strKey = FBDPropertyNames.Input + iCount.ToString();
+                strKey = PropertySheetConstants.Input + iCount.ToString();
                 allocationNum = GetBlockNumberForInput(iCount);
                 mapPropertyValue[strKey] = allocationNum;
 
                 //InputInverted_
-                strKey = FBDPropertyNames.InputInverted + iCount.ToString();
+                strKey = PropertySheetConstants.InputInverted + iCount.ToString();
                 // Defaults are filled for every connector, even for NOT, whose sheet shows only
                 // Input_0.
                 mapPropertyValue[strKey] = FunctionBlock.InputConnectors[iCount].IsInverted ? true : false;
             }
 
             // Logic gates show the block connected to output 0 as the output value.
-            mapPropertyValue[FBDPropertyNames.OutPut] = GetBlockNumberForOutPut(0);
+            mapPropertyValue[PropertySheetConstants.OutPut] = GetBlockNumberForOutPut(0);
         }
 
         /// <summary>
@@ -254,19 +253,19 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             }
             // InputInverted also starts with Input, so because the next if is not an else, the
             // input validation below runs for inversion changes too.
-            if (strPropName.StartsWith(FBDPropertyNames.InputInverted))
+            if (strPropName.StartsWith(PropertySheetConstants.InputInverted))
             {
                 SetInputInvertForBlock(index, Convert.ToBoolean(e.Value));
                 mapPropertyValue[strPropName] = (bool)e.Value;
-            }//end of if (strPropName.StartsWith(FBDPropertyNames.InputInverted).
-            else if (strPropName.StartsWith(FBDPropertyNames.OutPutInverted))
+            }//end of if (strPropName.StartsWith(PropertySheetConstants.InputInverted).
+            else if (strPropName.StartsWith(PropertySheetConstants.OutPutInverted))
             {
                 SetOutPutInvertForBlock(index, Convert.ToBoolean(e.Value));
                 mapPropertyValue[strPropName] = (bool)e.Value;
             }
             // Because of the prefix match, both InputInverted_ and Input_ names come through this
             // branch and are validated as operands.
-            if (strPropName.StartsWith(FBDPropertyNames.Input))
+            if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 string opStructInput = e.Value.ToString();
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandType(opStructInput);

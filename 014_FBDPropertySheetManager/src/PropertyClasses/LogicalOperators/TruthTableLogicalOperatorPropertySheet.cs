@@ -8,7 +8,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyClassess.EnumProperties;
 using WindLDR.Globals.Functions;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.Globals.Enums;

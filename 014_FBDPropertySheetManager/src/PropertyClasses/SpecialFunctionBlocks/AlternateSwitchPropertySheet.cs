@@ -5,7 +5,6 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDPropertySheetManager.Control;
 using FBDPropertySheetManager.PropertyClasses;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.XmlInterpreters;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals;

@@ -3,7 +3,6 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using System;
 using System.Windows.Forms;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;

@@ -1,3 +1,4 @@
+using GlobalPropertySheetManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,14 +7,11 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.Globals.Enums;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using FBDDataClasses.DataClasses;
 using FBD.CommonEnumerations;
 using WindLDR.Globals.Structures;
-using WindLDR.FBDPropertySheetManager.BasicClass;
 using WindLDR.Globals.Functions;
 using WindLDR.DialogManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonClassesManager;
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
@@ -21,6 +19,8 @@ using FBDDataClasses.BasicDrawing;
 using WindLDR.ConfigurationManagement;
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Property panel for the script block: an expandable address and invert pair per execution
     /// input, then two operand rows, the script ID and the execution result.
@@ -81,10 +81,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             }
 
             fbdName = XMLResourceManager.Default.GetMLString("IDS_SCRIPTID0", "Script ID");
-            CreateCustomProperties(fbdName, EnumProperties.TagName, noOfParents, categoryParameters);
+            CreateCustomProperties(fbdName, PropertySheetConstants.TagName, noOfParents, categoryParameters);
             noOfParents++;
             fbdName = XMLResourceManager.Default.GetMLString("EXECUTION_RESULT", "Execution Result");
-            CreateCustomProperties(fbdName, EnumProperties.TagName, noOfParents, categoryParameters);
+            CreateCustomProperties(fbdName, PropertySheetConstants.TagName, noOfParents, categoryParameters);
         }
 
         public override void SetPropertyDefValuesAndControls()
@@ -115,7 +115,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 List<Control> controlList = new List<Control>();
                 OperandStruct oprStruct = fbScript.GetOperandStruct(listNo);
                 noOfParents++;
-                propName = EnumProperties.DeviceAddress + noOfParents.ToString();
+                propName = PropertySheetConstants.DeviceAddress + noOfParents.ToString();
                 // The device address row always shows the raw allocation number, whether or not a
                 // symbol exists for it.
                 tagName = (oprStruct.AllocationNumber);
@@ -124,14 +124,14 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 // Looks up the symbol using the address just stored; when no tag is found the raw
                 // address is shown as the tag name.
                 tagName = symbolTable.GetTagName(mapPropertyValue[propName].ToString());
-                propName = EnumProperties.TagName + noOfParents.ToString(); ;
+                propName = PropertySheetConstants.TagName + noOfParents.ToString(); ;
                 tagName = ((tagName == string.Empty) ? oprStruct.AllocationNumber : tagName);
                 CreateTextBoxControlAndSetPropertyValue(propName, tagName, controlList);
 
                 // The comment is looked up by the tag-name value just stored, which may be the raw
                 // address when no symbol exists.
                 string comment = symbolTable.GetComment(mapPropertyValue[propName].ToString());
-                propName = EnumProperties.Comment + noOfParents.ToString(); ;
+                propName = PropertySheetConstants.Comment + noOfParents.ToString(); ;
                 CreateTextBoxControlAndSetPropertyValue(propName, comment, controlList);
 
                 // Each row's three text boxes are grouped under its row number so
@@ -233,7 +233,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
                             if (kvp.Key == 2)
                             {
-                                if (control.Name.Contains(EnumProperties.Comment))
+                                if (control.Name.Contains(PropertySheetConstants.Comment))
                                 {
                                     SetPropertiesReadOnly(false, control.Name);
                                 }
@@ -274,7 +274,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 {
                                     // Only "TagName_1" is accepted here; listIndex is then 1, so
                                     // operand 0 is the script ID.
-                                    if (e.Property.Name == EnumProperties.TagName + 1.ToString())
+                                    if (e.Property.Name == PropertySheetConstants.TagName + 1.ToString())
                                     {
                                         // When the value comes from the dialog, the operand
                                         // already holds the new text, so it is validated from the
@@ -287,13 +287,13 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                         // ScriptId and both map entries for the row are kept equal
                                         // to the operand text.
                                         fbScript.ScriptId = fbScript.GetOperandStruct(listIndex - 1).AllocationNumber;
-                                        mapPropertyValue[EnumProperties.TagName + listIndex] = (fbScript).ScriptId;
-                                        mapPropertyValue[EnumProperties.DeviceAddress + listIndex] = (fbScript).ScriptId;
+                                        mapPropertyValue[PropertySheetConstants.TagName + listIndex] = (fbScript).ScriptId;
+                                        mapPropertyValue[PropertySheetConstants.DeviceAddress + listIndex] = (fbScript).ScriptId;
                                         isTagSymbol = true;
                                         UpdateTagNameChangeFlag(listIndex, isTagSymbol);
                                     }
                                 }
-                                else if (e.Property.Name == EnumProperties.TagName + 1.ToString())
+                                else if (e.Property.Name == PropertySheetConstants.TagName + 1.ToString())
                                 {
                                     if (HelperFunctions.ValidateOperands(instructionName, Convert.ToString(commandID), dwDataType, true, e.Value.ToString(), listIndex + 1, false, -1, ref byRetError) == false)
                                     {
@@ -301,8 +301,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                     }
 
                                     fbScript.SetOperandStructValue(listIndex - 1, e.Value.ToString());
-                                    mapPropertyValue[EnumProperties.TagName + listIndex] = e.Value;
-                                    mapPropertyValue[EnumProperties.DeviceAddress + listIndex] = e.Value;
+                                    mapPropertyValue[PropertySheetConstants.TagName + listIndex] = e.Value;
+                                    mapPropertyValue[PropertySheetConstants.DeviceAddress + listIndex] = e.Value;
                                     isTagSymbol = true;
                                     UpdateTagNameChangeFlag(listIndex, isTagSymbol);
                                 }
@@ -325,8 +325,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                     // Status and both row entries are kept equal to the operand
                                     // text.
                                     fbScript.Status = fbScript.GetOperandStruct(listIndex - 1).AllocationNumber;
-                                    mapPropertyValue[EnumProperties.TagName + listIndex] = (fbScript).Status;
-                                    mapPropertyValue[EnumProperties.DeviceAddress + listIndex] = (fbScript).Status;
+                                    mapPropertyValue[PropertySheetConstants.TagName + listIndex] = (fbScript).Status;
+                                    mapPropertyValue[PropertySheetConstants.DeviceAddress + listIndex] = (fbScript).Status;
                                     isTagSymbol = true;
                                     CheckDeviceAddressForConstantTypeForDialog();
                                     UpdateTagNameChangeFlag(listIndex, isTagSymbol);
@@ -338,8 +338,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                         return false;
                                     }
                                     fbScript.SetOperandStructValue(listIndex - 1, e.Value.ToString());
-                                    mapPropertyValue[EnumProperties.TagName + listIndex] = e.Value;
-                                    mapPropertyValue[EnumProperties.DeviceAddress + listIndex] = e.Value;
+                                    mapPropertyValue[PropertySheetConstants.TagName + listIndex] = e.Value;
+                                    mapPropertyValue[PropertySheetConstants.DeviceAddress + listIndex] = e.Value;
                                     // This path leaves isTagSymbol as it was instead of setting it
                                     // to true.
                                     CheckDeviceAddressForConstantTypeForDialog();
@@ -353,7 +353,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             // Uses currentPropertyName rather than e.Property.Name, while the row number still
             // comes from the edited property's suffix.
-            if ((currentPropertyName.StartsWith(EnumProperties.Comment)) || (currentPropertyName.StartsWith(EnumProperties.TagName)))
+            if ((currentPropertyName.StartsWith(PropertySheetConstants.Comment)) || (currentPropertyName.StartsWith(PropertySheetConstants.TagName)))
             {
                 // Rows start at 1, so a name without an index suffix never touches the symbol
                 // table here.
@@ -361,7 +361,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     List<string> propNames = new List<string>();
                     mapPropertyValue[currentPropertyName] = e.Value;
-                    string deviceAddressValue = mapPropertyValue[EnumProperties.Comment + listIndex].ToString();
+                    string deviceAddressValue = mapPropertyValue[PropertySheetConstants.Comment + listIndex].ToString();
                     isTagSymbol = true;
                     string newSymbolComment = string.Empty;
                     UpdateTagNameChangeFlag(listIndex, isTagSymbol);
@@ -377,15 +377,15 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     symbolTable.CheckAndAdd(tagNameValue);
                     ISymbol existingSymbol = symbolTable.GetSymbolFromTagName(tagNameValue);
 
-                    newSymbolComment = mapPropertyValue[EnumProperties.Comment + listIndex].ToString();
+                    newSymbolComment = mapPropertyValue[PropertySheetConstants.Comment + listIndex].ToString();
 
                     // Editing the tag name of a word symbol keeps that symbol's own comment; any
                     // other tag-name edit clears it, while a comment edit keeps the typed text.
-                    if (existingSymbol != null && existingSymbol.GetSymbolType() == EnumOperandFieldType.eWORD && currentPropertyName.StartsWith(EnumProperties.TagName))
+                    if (existingSymbol != null && existingSymbol.GetSymbolType() == EnumOperandFieldType.eWORD && currentPropertyName.StartsWith(PropertySheetConstants.TagName))
                     {
                         newSymbolComment = existingSymbol.GetComment();
                     }
-                    else if (!currentPropertyName.StartsWith(EnumProperties.Comment))
+                    else if (!currentPropertyName.StartsWith(PropertySheetConstants.Comment))
                     {
                         newSymbolComment = string.Empty;
                     }
@@ -401,13 +401,13 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             newlyCreatedSymbol.SetComment(newSymbolComment);
                         }
                     }
-                    if (currentPropertyName.StartsWith(EnumProperties.TagName))
+                    if (currentPropertyName.StartsWith(PropertySheetConstants.TagName))
                     {
                         symbolTable.CheckAndAdd(tagNameValue);
                     }
                     // Writes the resolved comment back so the row shows what was stored on the
                     // symbol.
-                    mapPropertyValue[EnumProperties.Comment + listIndex] = newSymbolComment;
+                    mapPropertyValue[PropertySheetConstants.Comment + listIndex] = newSymbolComment;
                 }
             }
             mapPropertyValue[propName] = e.Value;

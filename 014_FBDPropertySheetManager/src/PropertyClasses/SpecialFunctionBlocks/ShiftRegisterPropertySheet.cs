@@ -14,6 +14,8 @@ using WindLDR.Globals.Structures;
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Property sheet for the shift-register block: four inputs with inversion flags, an inverted
     /// output, and two parameter rows (start register and quantity) backed by the block's secondary

@@ -1,3 +1,4 @@
+using GlobalPropertySheetManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,14 +7,11 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.Globals.Enums;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using FBDDataClasses.DataClasses;
 using FBD.CommonEnumerations;
 using WindLDR.Globals.Structures;
-using WindLDR.FBDPropertySheetManager.BasicClass;
 using WindLDR.Globals.Functions;
 using WindLDR.DialogManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonClassesManager;
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using WindLDR.Globals.Constants;
@@ -22,6 +20,8 @@ using WindLDR.ConfigurationManagement;
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Property panel for the single-shot pulse timer: time unit, operation mode, timer number, one
     /// pair per input, and a single preset-value operand row.
@@ -80,7 +80,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             categoryParameters = XMLResourceManager.Default.GetMLString("PARAMETERS_01", "Parameters");
             fbdName = XMLResourceManager.Default.GetMLString("PRESET_VALUE_0", "Preset Value");
-            CreateCustomProperties(fbdName, EnumProperties.TagName, noOfOptionalParents, categoryParameters);
+            CreateCustomProperties(fbdName, PropertySheetConstants.TagName, noOfOptionalParents, categoryParameters);
         }
 
         public override void SetPropertyDefValuesAndControls()
@@ -150,17 +150,17 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 // same operand.
                 OperandStruct oprStruct = fbSPULS.GetOperandStruct(0);
                 listIndex++;
-                propName = EnumProperties.DeviceAddress + listIndex.ToString();
+                propName = PropertySheetConstants.DeviceAddress + listIndex.ToString();
                 tagName = (oprStruct.AllocationNumber);
                 CreateTextBoxControlAndSetPropertyValue(propName, tagName, controlList);
 
                 tagName = symbolTable.GetTagName(mapPropertyValue[propName].ToString());
-                propName = EnumProperties.TagName + listIndex.ToString();
+                propName = PropertySheetConstants.TagName + listIndex.ToString();
                 tagName = ((tagName == string.Empty) ? oprStruct.AllocationNumber : tagName);
                 CreateTextBoxControlAndSetPropertyValue(propName, tagName, controlList);
 
                 string comment = symbolTable.GetComment(mapPropertyValue[propName].ToString());
-                propName = EnumProperties.Comment + listIndex.ToString();
+                propName = PropertySheetConstants.Comment + listIndex.ToString();
                 CreateTextBoxControlAndSetPropertyValue(propName, comment, controlList);
 
                 mapColControls.Add(listIndex, controlList); ;
@@ -251,8 +251,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             return false;
                         }
                         fbSPULS.SetOperandStructValue(listIndex - 1, e.Value.ToString());
-                        mapPropertyValue[EnumProperties.TagName + listIndex] = e.Value;
-                        mapPropertyValue[EnumProperties.DeviceAddress + listIndex] = e.Value;
+                        mapPropertyValue[PropertySheetConstants.TagName + listIndex] = e.Value;
+                        mapPropertyValue[PropertySheetConstants.DeviceAddress + listIndex] = e.Value;
                         isTagSymbol = true;
                         UpdateTagNameChangeFlag(listIndex, isTagSymbol);
                     }
@@ -323,12 +323,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     break;
             }
 
-            if ((currentPropertyName.StartsWith(EnumProperties.Comment)) || (currentPropertyName.StartsWith(EnumProperties.TagName)))
+            if ((currentPropertyName.StartsWith(PropertySheetConstants.Comment)) || (currentPropertyName.StartsWith(PropertySheetConstants.TagName)))
             {
                 if (listIndex > 0)
                 {
                     mapPropertyValue[currentPropertyName] = e.Value;
-                    string deviceAddressValue = mapPropertyValue[EnumProperties.Comment + listIndex].ToString();
+                    string deviceAddressValue = mapPropertyValue[PropertySheetConstants.Comment + listIndex].ToString();
                     isTagSymbol = true;
                     string newSymbolComment = string.Empty;
                     UpdateTagNameChangeFlag(listIndex, isTagSymbol);
@@ -339,15 +339,15 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     ISymbol existingSymbol = symbolTable.GetSymbolFromTagName(tagNameValue);
 
-                    newSymbolComment = mapPropertyValue[EnumProperties.Comment + listIndex].ToString();
+                    newSymbolComment = mapPropertyValue[PropertySheetConstants.Comment + listIndex].ToString();
 
                     // Unlike the script sheet, this uses the existing comment for any symbol type
                     // when the tag name is edited.
-                    if (existingSymbol != null && currentPropertyName.StartsWith(EnumProperties.TagName))
+                    if (existingSymbol != null && currentPropertyName.StartsWith(PropertySheetConstants.TagName))
                     {
                         newSymbolComment = existingSymbol.GetComment();
                     }
-                    else if (!currentPropertyName.StartsWith(EnumProperties.Comment))
+                    else if (!currentPropertyName.StartsWith(PropertySheetConstants.Comment))
                     {
                         newSymbolComment = string.Empty;
                     }
@@ -366,7 +366,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
                     // Writes the resolved comment back so the row shows what was stored on the
                     // symbol.
-                    mapPropertyValue[EnumProperties.Comment + listIndex] = newSymbolComment;
+                    mapPropertyValue[PropertySheetConstants.Comment + listIndex] = newSymbolComment;
                 }
             }
             mapPropertyValue[propName] = e.Value;

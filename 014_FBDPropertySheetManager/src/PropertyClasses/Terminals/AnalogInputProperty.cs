@@ -7,7 +7,6 @@ using WindLDR.DialogManager;
 using WindLDR.Globals.Functions;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using WindLDR.GlobalPropertySheetManager.SPropertyGridView;
 
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;

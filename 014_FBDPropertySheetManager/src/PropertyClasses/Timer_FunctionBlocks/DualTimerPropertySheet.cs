@@ -1,11 +1,8 @@
 using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.SymbolTable;
 using WindLDR.Globals.Structures;
 using FBCommonInterfaces;
-using FBDCommonManager;
-using FBDCommonManager.UI;
 using FBDDataClasses.BasicDrawing;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
@@ -13,18 +10,18 @@ using FBDPropertySheetManager.GridProperties;
 using FBDPropertySheetManager.PropertyClassess;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using WindLDR.GlobalPropertySheetManager.GridProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using FBD.CommonEnumerations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
-using static WindLDR.GlobalPropertySheetManager.GlobalPropertySheetBase;
-using WindLDR.GlobalPropertySheetManager.Enums;
 
 namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
 {
+    using Control = System.Windows.Forms.Control;
+
     class DualTimerPropertySheet : FBDPropertySheetBase
     {
         public DualTimerPropertySheet(IFunctionBlock element, ITagProvider tagManagerProvider, WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable)

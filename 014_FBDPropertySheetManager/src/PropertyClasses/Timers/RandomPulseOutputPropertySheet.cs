@@ -15,13 +15,13 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using WindLDR.GlobalPropertySheetManager.SPropertyGridView;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using FBD.CommonInterfaces;
 
 namespace FBDPropertySheetManager.PropertyClasses.Timers
 {
+    using Control = System.Windows.Forms.Control;
+
   /// <summary>
   /// Property sheet for a random pulse output block: time unit, operation mode, three parameter
   /// operands (ON-time maximum, ON-time minimum, cycle) and per-input settings.
@@ -79,7 +79,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
         mapCategory.TryGetValue(i, out strDisplayGroupName);
         FBDExpandedProperty Input = new FBDExpandedProperty(propertyInfo);
 
-        strKeyName = this.Input + i.ToString();
+        strKeyName = Input + i.ToString();
         Input.AddParentProperty(AddTagNameAsParentProperty(strKeyName, strDisplayGroupName,
                                                          Input, typeof(TextBoxControl),
                                                          catetgoryDeviceSetting));
@@ -113,14 +113,14 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
 
       for (int i = 0; i < FunctionBlock.Inputs; i++)
       {
-        keyName = this.Input + i.ToString();
+        keyName = Input + i.ToString();
 
         string allocationNumber = this.GetBlockNumberForInput(i);
         tagName = this.symbolTable.GetTagName(allocationNumber);
         tagName = (tagName == string.Empty) ? allocationNumber : tagName;
         mapPropertyValue[keyName] = tagName;
 
-				keyName = this.InputInverted + i.ToString();
+				keyName = InputInverted + i.ToString();
         mapPropertyValue[ keyName ] = FunctionBlock.InputConnectors[ i ].IsInverted ? true : false;
       }
 

@@ -1,3 +1,4 @@
+using GlobalPropertySheetManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,12 +73,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
 
                 // Property names end in "_<index>" so that the change handlers can split off the
                 // index. Inputs use zero-based indexes, for example Input_0 and Input_1.
-                strNextParentProperty = FBDPropertyNames.Input + iCount.ToString();
+                strNextParentProperty = PropertySheetConstants.Input + iCount.ToString();
                 parentProperties.AddParentProperty(AddTagNameAsParentProperty(strNextParentProperty,
                     strNextCategory, parentProperties, typeof(TextBoxControl),
                     catetgoryDeviceSetting, new bool[] { }));
 
-                strNextParentProperty = FBDPropertyNames.InputInverted + iCount.ToString();
+                strNextParentProperty = PropertySheetConstants.InputInverted + iCount.ToString();
                 parentProperties.AddChildProperty(AddInputInvertProperty(strNextParentProperty,
                                                    strNextCategory));
             }
@@ -176,12 +177,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             for (int iCount = 0; iCount < FunctionBlock.Inputs; iCount++)
             {
                 //Input_
-                strKey = FBDPropertyNames.Input + iCount.ToString();
+                strKey = PropertySheetConstants.Input + iCount.ToString();
                 allocationNumber = GetBlockNumberForInput(iCount);
                 mapPropertyValue[strKey] = allocationNumber;
 
                 //InputInverted_
-                strKey = FBDPropertyNames.InputInverted + iCount.ToString();
+                strKey = PropertySheetConstants.InputInverted + iCount.ToString();
                 // Each stored inversion flag mirrors the IsInverted state of the matching input
                 // connector.
                 mapPropertyValue[strKey] = FunctionBlock.InputConnectors[iCount].IsInverted ? true : false;
@@ -252,13 +253,13 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 index = Convert.ToInt32(propNameSplit[1]);
             }
-            if (strPropName.StartsWith(FBDPropertyNames.InputInverted))
+            if (strPropName.StartsWith(PropertySheetConstants.InputInverted))
             {
                 SetInputInvertForBlock(index, Convert.ToBoolean(e.Value));
                 // The direct cast assumes e.Value is a boxed bool. Any other type throws here.
                 mapPropertyValue[strPropName] = (bool)e.Value;
             }
-            else if (strPropName.StartsWith(FBDPropertyNames.Input))
+            else if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 mapPropertyValue[strPropName] = e.Value;
             }
@@ -537,7 +538,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 index = Convert.ToInt32(propNameSplit[1]);
             }
-            if (strPropName.StartsWith(FBDPropertyNames.Input))
+            if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 string strOpStruct = e.Value.ToString();
                 bool isConnected = false;
@@ -601,7 +602,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 index = Convert.ToInt32(propNameSplit[1]);
             }
 
-            if (strPropName.StartsWith(FBDPropertyNames.Input))
+            if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 // The timer input, index 1, accepts only M, Register or SD operands. Any other
                 // type shows an error and is refused.
