@@ -135,7 +135,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         /// <param name="symbolReference"></param>
         /// <param name="instructionId"></param>
         /// <param name="instructionData"></param>
-        public delegate void getSymbolRefConfigurationInstruction(List<OperandStruct> symbolReference, int instructionId, CommonInterfaces.IRungElementConfiguration configurationData);
+        public delegate void getSymbolRefConfigurationInstruction(List<OperandStruct> symbolReference, int instructionId, global::CommonInterfaces.IRungElementConfiguration configurationData);
         #endregion
 
         #region private function
@@ -834,7 +834,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                 Control commentControl = GetControlForName(PropertySheetBase.Comment + index.ToString(), listOfControls);
                 // Bit operands and empty tags get a read-only comment. Operand 1 of MESSAGE_COMM
                 // is always read-only.
-                bool makeCommentReadOnly = ((int)EnumOperandTypes.Bit == GlobalFunctions.GetOperandType(tagName)) ? true : false;
+                bool makeCommentReadOnly = (EnumOperandTypes.Bit == GlobalFunctions.GetOperandType(tagName)) ? true : false;
 
                 if (commentControl != null)
                 {
@@ -1530,7 +1530,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                 //4APLUS,4AR15,4AR30
                 case (int)EnumPseudoInstructions.PID:
                 case (int)EnumPseudoInstructions.PID_LG_SW:
-                    if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A_R40 ||
+                    if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A_D40 ||
                         GlobalFunctions.IsFC4ABook(GlobalFunctions.PLCType) ||
                         GlobalFunctions.IsFC4ABrick(GlobalFunctions.PLCType))
                     {
@@ -1784,7 +1784,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         /// <returns></returns>
         public virtual EnumDataTypes GetSelectedDataType(EnumDataTypes sDataType, ComboBox cmbDataType)
         {
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
