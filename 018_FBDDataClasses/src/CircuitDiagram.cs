@@ -995,7 +995,7 @@ namespace FBDDataClasses
                                         case FBType.Timer:
                                         case FBType.Counter:
                                             {
-                                                if (block.FunctionBlockType != FBType.PLUG)
+                                                if (block.FunctionBlockType != FBType.SOCKET)
                                                 {
                                                     wire.EndConnector.FunctionBlock.SetOperandStructValue(wire.EndConnector.ConnectorNumber, string.Empty);
                                                 }
@@ -1059,7 +1059,7 @@ namespace FBDDataClasses
                     foreach (IWire item in (connector as FBDDataClasses.Wire.InputConnector).ConnectedWireList)
                     {
                         if (
-((item.SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PLUG)))
+((item.SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET)))
                         {
 
                             IFunctionBlock plugSocketEntity = GetFunctionBlockForDeviceAddress(item.SourceConnector.FunctionBlock.OperandStructure.AllocationNumber);
@@ -1087,7 +1087,7 @@ namespace FBDDataClasses
                             // If the source block's first output wire also ends at a PlugOut, that
                             // plug must point at the restored block as well. Otherwise it would
                             // still point at the block that is deleted below.
-                            if ((((plugSocketEntity as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList[0] as Wire.Wire).EndConnector.FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
+                            if ((((plugSocketEntity as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList[0] as Wire.Wire).EndConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
                             {
                                 ((((plugSocketEntity as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList[0] as Wire.Wire).EndConnector.FunctionBlock) as PlugSocketEntity).DestinationFB = fbEntityForUndoRedo;
                             }
@@ -1100,7 +1100,7 @@ namespace FBDDataClasses
                 {
                     foreach (IWire item in (connector as FBDDataClasses.Wire.OutputConnector).ConnectedWireList)
                     {
-                        if (item.EndConnector.FunctionBlock.FunctionBlockType.Equals(FBType.SOCKET))
+                        if (item.EndConnector.FunctionBlock.FunctionBlockType.Equals(FBType.PLUG))
                         {
                             IFunctionBlock plugSocketEntity = GetFunctionBlockForDeviceAddress((item.EndConnector.FunctionBlock as IFunctionBlock).OperandStructure.AllocationNumber);
                             
@@ -1117,7 +1117,7 @@ namespace FBDDataClasses
                             // Mirrors the input-side case. If the destination input is fed from a
                             // PlugIn, that PlugIn's source is redirected to the restored block so
                             // both halves of the link agree.
-                            if ((((plugSocketEntity as PlugSocketEntity).DestinationFB.InputConnectors[(plugSocketEntity as PlugSocketEntity).ConnectorNumber].ConnectedWireList[0] as Wire.Wire).SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
+                            if ((((plugSocketEntity as PlugSocketEntity).DestinationFB.InputConnectors[(plugSocketEntity as PlugSocketEntity).ConnectorNumber].ConnectedWireList[0] as Wire.Wire).SourceConnector.FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
                             {
                                 ((((plugSocketEntity as PlugSocketEntity).DestinationFB.InputConnectors[(plugSocketEntity as PlugSocketEntity).ConnectorNumber].ConnectedWireList[0] as Wire.Wire).SourceConnector.FunctionBlock) as PlugSocketEntity).SourceFB = fbEntityForUndoRedo;
                             }
@@ -2020,7 +2020,7 @@ namespace FBDDataClasses
                 // When the source is a PlugIn, the new wire is also registered on the real
                 // destination input behind the plug pair. The partner is pointed back at this
                 // plug, and the destination takes the end block's operand.
-                if (source.FunctionBlockType.Equals(FBType.PLUG))
+                if (source.FunctionBlockType.Equals(FBType.SOCKET))
                 {
                     ((source as PlugSocketEntity).DestinationFB).InputConnectors[(source as PlugSocketEntity).ConnectorNumber].ConnectedWireList.Add(newWire);
                     ((source as PlugSocketEntity).PartnerFB as PlugSocketEntity).PartnerFB = source;
@@ -2028,7 +2028,7 @@ namespace FBDDataClasses
                 }
                 // When the end is a PlugOut, the new wire is added to the real source output and
                 // the plug's links are pointed at the restored source.
-                if (end.FunctionBlockType.Equals(FBType.SOCKET))
+                if (end.FunctionBlockType.Equals(FBType.PLUG))
                 {
                     (end as PlugSocketEntity).SourceFB.OutputConnectors[0].ConnectedWireList.Add(newWire);
                     ((end as PlugSocketEntity).PartnerFB as PlugSocketEntity).PartnerFB = end;

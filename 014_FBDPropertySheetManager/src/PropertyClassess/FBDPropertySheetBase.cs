@@ -1091,6 +1091,42 @@ namespace FBDPropertySheetManager.PropertyClassess
             return true;
         }
 
+        /// <summary>
+        /// Keeps the sockets and plugs wired to this block named after its device address: a
+        /// socket feeding one of its inputs is "S" + address + connector number, and a plug fed
+        /// by one of its outputs is "P" + address + connector number followed by its socket's name.
+        /// </summary>
+        private void UpdatePlugSoceketInfo(string allocationNumber)
+        {
+            foreach (IFBConnector inputConnector in functionBlock.InputConnectors)
+            {
+                foreach (IWire wire in inputConnector.ConnectedWireList)
+                {
+                    PlugSocketEntity socket = wire.SourceConnector.FunctionBlock as PlugSocketEntity;
+                    if (socket != null && socket.FunctionBlockType == FBType.SOCKET)
+                    {
+                        OperandStruct socketOperand = new OperandStruct();
+                        socketOperand.AllocationNumber = "S" + allocationNumber + socket.ConnectorNumber;
+                        socket.OperandStructure = socketOperand;
+                    }
+                }
+            }
+            foreach (IFBConnector outputConnector in functionBlock.OutputConnectors)
+            {
+                foreach (IWire wire in outputConnector.ConnectedWireList)
+                {
+                    PlugSocketEntity plug = wire.EndConnector.FunctionBlock as PlugSocketEntity;
+                    if (plug != null && plug.FunctionBlockType == FBType.PLUG)
+                    {
+                        OperandStruct plugOperand = new OperandStruct();
+                        plugOperand.AllocationNumber = "P" + allocationNumber + plug.ConnectorNumber
+                            + (plug.PartnerFB == null ? string.Empty : plug.PartnerFB.OperandStructure.AllocationNumber);
+                        plug.OperandStructure = plugOperand;
+                    }
+                }
+            }
+        }
+
         private bool IsDeviceAddressUsedBySelf(string deviceAddress)
         {
             if (functionBlock.GetConsectiveDeviceAddressList(functionBlock.OperandStructure.AllocationNumber).Contains(deviceAddress))
@@ -1215,7 +1251,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     flag = false;
                 }
-                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber))
+                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                 {
                     this.mapPropertyValue[e.Property.Name] = e.Value;
                     flag = true;

@@ -271,6 +271,38 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             return true;
         }
 
+        /// <summary>
+        /// Handles the parameter rows: TagName_n sets operand n minus 1. The last operand is the
+        /// operation status, whose address must end in 0.
+        /// </summary>
+        private bool UpdatedParameterData(PropertySpecEventArgs e)
+        {
+            string name = e.Property.Name;
+            string[] nameParts = name.Split('_');
+            if (!name.StartsWith("TagName_") || nameParts.Length < 2 || nameParts[1] == string.Empty)
+            {
+                return true;
+            }
+            int id = Convert.ToInt32(nameParts[1]);
+            List<int> allowedList = null;
+            if (HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), EnumDataTypes.NoDataType, true, e.Value.ToString(), id + 1, false, -1, ref allowedList) == false)
+            {
+                return false;
+            }
+            if (id == FunctionBlock.ListOfSecondryOperands.Count && e.Value.ToString().Length > 0
+                && CheckForPulsPwmLeastDigitAllocationForOperationStatus(e.Value.ToString()) == false)
+            {
+                HelperFunctions.ShowError(16, string.Empty, string.Empty);
+                return false;
+            }
+            FunctionBlock.SetOperandStructValue(id - 1, e.Value.ToString());
+            mapPropertyValue["TagName_" + id.ToString()] = e.Value;
+            mapPropertyValue["DeviceAddress_" + id.ToString()] = e.Value;
+            isTagSymbol = true;
+            UpdateTagNameChangeFlag(id, isTagSymbol);
+            return true;
+        }
+
         private bool CheckForPulsPwmLeastDigitAllocationForOperationStatus(string allocationNumber)
         {
             int leastDigit;

@@ -46,7 +46,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         {
             // The drop-down is filled only when the command is the script instruction; for any
             // other command it is left as it is.
-            if (commandID == (int)WindLDR.Globals.Enums.EnumInstructionCommandID.eDSCRIPT)
+            if (commandID == (int)FBType.SCRPT)
             {
                 SetDropDownFunctionBlockItems(FBType.SCRPT);
             }

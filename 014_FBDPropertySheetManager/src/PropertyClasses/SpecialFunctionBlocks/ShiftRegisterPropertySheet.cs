@@ -9,6 +9,7 @@ using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 
@@ -215,7 +216,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 if (propertyName.StartsWith(Input))
                 {
                     string strInput = e.Value.ToString();
-                    var operandType = Functions.GlobalFunctions.GetOperandType(strInput);
+                    var operandType = GlobalFunctions.GetOperandType(strInput);
 
                     if (UpdatedAndValidatedInputOutput(e))
                     {
@@ -277,7 +278,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
                     // Start plus the stored quantity (operand 1) must not exceed 128; for example,
                     // start 100 with quantity 30 gives 130 and is refused.
-                    if (Functions.GlobalFunctions.GetAllocationNumberValue(fbShiftRegiter.GetOperandStruct(1).AllocationNumber) + Functions.GlobalFunctions.GetAllocationNumberValue(e.Value.ToString()) > maxAllocationNumber)
+                    if (GlobalFunctions.GetAllocationNumberValue(fbShiftRegiter.GetOperandStruct(1).AllocationNumber) + GlobalFunctions.GetAllocationNumberValue(e.Value.ToString()) > maxAllocationNumber)
                     {
                         string errorMsg = XMLResourceManager.Default.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC", "Allocation number '%s' is not valid for the selected PLC.").Replace("%s", e.Value.ToString());
 
@@ -304,7 +305,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         // 0), and the new value is the quantity. The last register used, start +
                         // quantity - 1, must stay below 128: start 100 with quantity 28 gives 127
                         // and passes, while quantity 29 gives 128 and is refused.
-                        int Quantity = Functions.GlobalFunctions.GetAllocationNumberValue(fbShiftRegiter.GetOperandStruct(0).AllocationNumber);
+                        int Quantity = GlobalFunctions.GetAllocationNumberValue(fbShiftRegiter.GetOperandStruct(0).AllocationNumber);
                         // int.Parse throws on a non-numeric quantity, so this relies on
                         // ValidateOperands having already rejected such text.
                         if (!string.IsNullOrEmpty(e.Value.ToString()) && ((Quantity + int.Parse(e.Value.ToString()) - 1) >= maxAllocationNumber))

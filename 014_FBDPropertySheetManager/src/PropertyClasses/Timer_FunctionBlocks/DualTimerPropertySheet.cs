@@ -486,7 +486,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                     string strAllocationNumber = functionBlock.GetOperandStruct(index - 1).AllocationNumber;
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, strAllocationNumber, string.Empty, strAllocationNumber, true, (byte)(WindLDR.Globals.Enums.EnumDataTypes.Bit), (WindLDR.Globals.Enums.EnumOperandFieldType)EnumOperandFieldType.BIT);
+                        tagManager.AddNewSymbol(-1, strAllocationNumber, string.Empty, strAllocationNumber, true, (byte)(WindLDR.Globals.Enums.EnumDataTypes.Bit), (WindLDR.Globals.Enums.EnumOperandFieldType)WindLDR.Globals.Enums.EnumOperandFieldType.BIT);
                     }
                     ISymbol symbol = symbolTable.GetSymbolFromTagName(strAllocationNumber);
                     comment = mapPropertyValue["Comment_" + index.ToString()].ToString();
