@@ -142,6 +142,11 @@ namespace FBDPropertySheetManager.GridProperties
                 return functionBlock;
             }
         }
+        /// <summary>
+        /// The circuit the function block stands in.
+        /// </summary>
+        [Browsable(false)]
+        public ICircuitDiagram Circuit { get; set; }
         #endregion Properties
     }
 }
