@@ -130,7 +130,7 @@ namespace WINDLDR
                             string msg = String.Format("Error arguments from NV4 : count:{0}, command : {1}", commandLineArguments.Length, string.Join("\r\n", commandLineArguments));
 
                             CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                                new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(msg, string.Empty, Globals.Enums.ErrorType.NONE));
+                                new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(msg, string.Empty, Globals.Enums.ErrorType.Exception));
                         }
                         // Called on failure too, after the error code is set, like every NV4 error
                         // path below.
@@ -719,11 +719,11 @@ namespace WINDLDR
                         // A new EDS file whose product name is on the deletion list is skipped and
                         // not imported. Every other file is imported, including ones already
                         // imported.
-                        if (!WLRNV4CommonLibraries.EDS.EDSController.DoesImportedEDSfileExist(fi.FullName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.Managed))
+                        if (!WLRNV4CommonLibraries.EDS.EDSController.DoesImportedEDSfileExist(fi.FullName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered))
                         {
                             string edsProductName = string.Empty;
                             if (WLRNV4CommonLibraries.EDS.EDSDataManager.Instance.ReadEDSFile(fi.FullName, ref edsProductName,
-                                                                                              WLRNV4CommonLibraries.EDS.EnumEDSImportType.Managed, false) == WLRNV4CommonLibraries.EDS.EnumEDSExitCode.Normal)
+                                                                                              WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered, false) == WLRNV4CommonLibraries.EDS.EnumEDSExitCode.NOERROR)
                             {
                                 if (appInfoManagerFixed.ContainsEDSAppInfo(edsProductName))
                                 {
@@ -738,7 +738,7 @@ namespace WINDLDR
 
                         string copiedFilePath = string.Empty;
                         WLRNV4CommonLibraries.EDS.EDSController.ImportEDSOneFile(fi.FullName,
-                                                                                 WLRNV4CommonLibraries.EDS.EnumEDSImportType.Managed, ref copiedFilePath, true);
+                                                                                 WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered, ref copiedFilePath, true);
                     }
 
                     if (isEDSRefreshInListNeeded)
@@ -756,7 +756,7 @@ namespace WINDLDR
                 catch (Exception exp)
                 {
                     CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                               new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, Globals.Enums.ErrorType.Error));
+                               new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, Globals.Enums.ErrorType.Exception));
                 }
                 finally
                 {

@@ -29,17 +29,17 @@ namespace WindOINV3.Serialization
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 0,
                 alarmLogSettingsCDC.StorageMethod == eStorageMethod.ON_PLC ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 1,
-                alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 2,
-                alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 3,
-                alarmLogSettingsCDC.CheckCallPopupScreen == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckCallPopupScreen == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 5,
-                alarmLogSettingsCDC.TriggerBuzzer == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.TriggerBuzzer == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 6,
-                alarmLogSettingsCDC.DeviceType == eDeviceType.BIT ? true : false);
+                alarmLogSettingsCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.StorageMethodOrAlarmScreen, 7,
-                alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED ? true : false);
 
             alarmConfgRange1Struct.PopupScreenNo = alarmLogSettingsCDC.PopupScreenNo;
             alarmConfgRange1Struct.CordinateX = alarmLogSettingsCDC.CoordinateX;
@@ -49,59 +49,59 @@ namespace WindOINV3.Serialization
             alarmConfgRange1Struct.TextBrowserSetting = 0;
             alarmConfgRange1Struct.BlinkBacklight = 0;
             BitOperations.SetBitAtPosition(ref alarmConfgRange1Struct.BlinkBacklight, 0,
-                alarmLogSettingsCDC.ScreenFlashing == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.ScreenFlashing == eCheckState.E_CHECKED ? true : false);
 
             alarmConfgRange1Struct.MonitoringPeriod = alarmLogSettingsCDC.MonitorPeriod;
 
             // Device structs are looked up only when their option is checked. Otherwise they keep
             // whatever value they already held.
-            if (alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckMonitorNoDevice == eCheckState.E_CHECKED)
             {
 
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.MonitorDeviceName,
                     ref this.loggingStatusDeviceStruct);
             }
-            if (alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckEraseLogDataDevice == eCheckState.E_CHECKED)
             {
 
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.EraseLogDataDeviceName,
                     ref this.eraceTriggerDeviceStruct);
             }
-            if (alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckMonitorAccumulatedAlarms == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.MonitorNoOfAccumulatedAlarmsDeviceName,
                     ref this.monitorAccumulatedAlarmStruct);
             }
-            if (alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.AlarmStatusDeviceName,
                     ref this.alarmStatusDeviceStruct);
             }
 
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.BuzzerOption, 0,
-                alarmLogSettingsCDC.CheckEveryWhereInScreen == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckEveryWhereInScreen == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.BuzzerOption, 1,
-                alarmLogSettingsCDC.PressCheckOrAll == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.PressCheckOrAll == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.BuzzerOption, 2,
-                alarmLogSettingsCDC.AllAlarmRecovered == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.AllAlarmRecovered == eCheckState.E_CHECKED ? true : false);
 
             BitOperations.SetBitAtPosition(ref alarmConfgRange2Struct.HistMode2, 0,
-                alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckAlarmStatusDevice == eCheckState.E_CHECKED ? true : false);
 
             alarmConfgRange2Struct.RefScreenType = GetRefScreenType(alarmLogSettingsCDC.RefScreenType);
 
             alarmConfgRange2Struct.CurrentMode = 0;
             // The checks run in priority order: all alarms, then specified level, then first alarm
             // only. If none is checked, BuzzerFlashing keeps its previous value.
-            if (alarmLogSettingsCDC.CheckAllAlarm == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckAllAlarm == eCheckState.E_CHECKED)
             {
                 alarmConfgRange2Struct.BuzzerFlashing = 0;
             }
-            else if (alarmLogSettingsCDC.AlarmSpecifiedLevel == eCheckState.CHECKED)
+            else if (alarmLogSettingsCDC.AlarmSpecifiedLevel == eCheckState.E_CHECKED)
             {
                 alarmConfgRange2Struct.BuzzerFlashing = 1;
             }
-            else if (alarmLogSettingsCDC.OnlyFirstAlarm == eCheckState.CHECKED)
+            else if (alarmLogSettingsCDC.OnlyFirstAlarm == eCheckState.E_CHECKED)
             {
                 alarmConfgRange2Struct.BuzzerFlashing = 2;
             }
@@ -127,7 +127,7 @@ namespace WindOINV3.Serialization
             {
                 alarmConfgRangePrintOut.PrintOption = 0x0;
             }
-            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.E_CHECKED)
             {
                 alarmConfgRangePrintOut.Outputform = 1;
             }
@@ -135,7 +135,7 @@ namespace WindOINV3.Serialization
             {
                 alarmConfgRangePrintOut.Outputform = 0;
             }
-            if (alarmLogSettingsCDC.PrintSecond == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.PrintSecond == eCheckState.E_CHECKED)
             {
                 // 0x3F and 0x3B differ only in bit 2, so PrintSecond toggles that single item bit.
                 alarmConfgRangePrintOut.PrintItem = 0x3F;
@@ -144,7 +144,7 @@ namespace WindOINV3.Serialization
             {
                 alarmConfgRangePrintOut.PrintItem = 0x3B;
             }
-            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.PrintCheckBatch == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.PrintBatchDeviceName,
                     ref this.printingTriggerDeviceStruct);
@@ -160,7 +160,7 @@ namespace WindOINV3.Serialization
             this.printingAlarmConfgRange.UseFileNameDeviceRealTimeFlag = 0;
             this.printingAlarmConfgRange.AddDateTimeSettingRealTime = 0;
 
-            if (alarmLogSettingsCDC.CheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED)
             {
                 alarmConfgRange4ForCFOut.BatchFileName = alarmLogSettingsCDC.BatchFileName + ".CSV";
                 // The file name gains ".CSV" before its size is measured, so the recorded size
@@ -169,7 +169,7 @@ namespace WindOINV3.Serialization
                 alarmConfgRange4ForCFOut.BatchFileSize = (short)Helper.Get4nAlignedTextLength(
                     alarmConfgRange4ForCFOut.BatchFileName);
             }
-            if (alarmLogSettingsCDC.CheckRealTime == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckRealTime == eCheckState.E_CHECKED)
             {
                 alarmConfgRange4ForCFOut.RealTimeFileName = alarmLogSettingsCDC.RealTimeFileName + ".CSV";
                 alarmConfgRange4ForCFOut.RealTimeFileSize = (short)Helper.Get4nAlignedTextLength(
@@ -191,25 +191,25 @@ namespace WindOINV3.Serialization
             }
 
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Outputform, 0,
-                alarmLogSettingsCDC.CheckBatch == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Outputform, 1,
-                alarmLogSettingsCDC.CheckRealTime == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckRealTime == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 0,
-                alarmLogSettingsCDC.CheckOccurrence == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckOccurrence == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 1,
-                alarmLogSettingsCDC.CheckRcovery == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckRcovery == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 2,
-                alarmLogSettingsCDC.CheckConfirmation == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckConfirmation == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 3,
-                alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 4,
-                alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Additiontrigger, 5,
-                alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Addtionaltrigger2, 0,
-                alarmLogSettingsCDC.OutputAlarmLevelForBatch == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.OutputAlarmLevelForBatch == eCheckState.E_CHECKED ? true : false);
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.Addtionaltrigger2, 1,
-                alarmLogSettingsCDC.OutputAlarmLevelForReal == eCheckState.CHECKED ? true : false);
+                alarmLogSettingsCDC.OutputAlarmLevelForReal == eCheckState.E_CHECKED ? true : false);
             // The CF output always sets item bit 2, the one the print output clears.
             BitOperations.SetBitAtPosition(ref alarmConfgRangeCFOut.PrintItem, 2, true);
             alarmConfgRangeCFOut.PrintOption = 0;
@@ -217,38 +217,38 @@ namespace WindOINV3.Serialization
                 (short)alarmLogSettingsCDC.MaximumOfFileNumberBatch;
             alarmConfgRangeCFOut.LimitaionOfFileNumberRealTime =
                 (short)alarmLogSettingsCDC.MaximumOfFileNumberRealTime;
-            if (alarmLogSettingsCDC.CheckBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckBatch == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.CFOutputDeviceAddresDeviceName,
                     ref this.cFOutputTriggerDeviceStruct);
             }
-            if (alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.CheckRealTimeOutput == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.RealTimeOutputDevice,
                     ref this.realTimeTriggerDeviceStruct);
             }
 
-            if (alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.AddDevicetoFileNameBatch == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.CFFileNameDeviceBatchDeviceName,
                     ref this.cFAddFileNameDeviceBatch);
             }
 
-            if (alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.CHECKED)
+            if (alarmLogSettingsCDC.AddDevicetoFileNameRealTime == eCheckState.E_CHECKED)
             {
                 SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.CFFileNameDeviceRealTimeDeviceName,
                     ref this.cFAddFileNameDeviceRealTime);
             }
 
 
-            this.alarmConfgRange1.UseFileNameDeviceBatchFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.CHECKED ? 1 : 0);
+            this.alarmConfgRange1.UseFileNameDeviceBatchFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED ? 1 : 0);
             this.alarmConfgRange1.AddDateTimeSettingBatch = SetTimeStamp(alarmLogSettingsCDC.TimestampBatch);
 
             // This lookup runs even when the flag is unchecked, so a device name is resolved
             // regardless of the flag's state.
             SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceBatch, ref this.alarmConfgRange1.FileNameDeviceBatch);
 
-            this.alarmConfgRange1.UseFileNameDeviceRealTimeFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.CHECKED ? 1 : 0);
+            this.alarmConfgRange1.UseFileNameDeviceRealTimeFlag = (byte)(alarmLogSettingsCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED ? 1 : 0);
             this.alarmConfgRange1.AddDateTimeSettingRealTime = SetTimeStamp(alarmLogSettingsCDC.TimeStampRealTime);
 
             SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.SpecifyFileNamebyValueOfDeviceRealTime, ref this.alarmConfgRange1.FileNameDeviceRealTime);
@@ -286,7 +286,7 @@ namespace WindOINV3.Serialization
                 // For word devices, one source address per block is stored at the block's first
                 // channel slot, and the other slots of the block keep their empty entries. For bit
                 // devices, the inner loop further down fills every channel slot instead.
-                if (eDeviceType.WORD == alarmLogSettingsCDC.DeviceType)
+                if (eDeviceType.E_DEVICETYPE_WORD == alarmLogSettingsCDC.DeviceType)
                 {
                     WindLDR.Globals.DEVICE_STRUCT deviceStruct = new WindLDR.Globals.DEVICE_STRUCT(false);
                     SerializationManager.Default.GetDeviceInfo(alarmLogSettingsCDC.AlarmLogChannelArray[settingStartIndex].SourceDeviceName,
@@ -303,11 +303,11 @@ namespace WindOINV3.Serialization
                 {
                     //each block having 16 alarms
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.Enable, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].EnableStatus == eEnableStatus.ENABLE ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].EnableStatus == eEnableStatus.E_ENABLE ? true : false);
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.State, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].NoNcStatus == eNoNcStatus.NO ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].NoNcStatus == eNoNcStatus.E_NO_STATE ? true : false);
                     BitOperations.SetBitAtPosition(ref alarmDataStruct.Lock, valueIndex,
-                        alarmLogSettingsCDC.AlarmLogChannelArray[index].LockState == eLockState.LOCK ? true : false);
+                        alarmLogSettingsCDC.AlarmLogChannelArray[index].LockState == eLockState.E_LOCK ? true : false);
                     // index % 16 equals valueIndex, so Level follows the same per-block slot order
                     // as the Enable, State and Lock bits.
                     alarmDataStruct.Level[index % 16] =
@@ -327,7 +327,7 @@ namespace WindOINV3.Serialization
                 {
                     MESSAGEDATA_STRUCT messageStruct = new MESSAGEDATA_STRUCT(false);
 
-                    if (alarmLogSettingsCDC.DeviceType == eDeviceType.BIT)
+                    if (alarmLogSettingsCDC.DeviceType == eDeviceType.E_DEVICETYPE_BIT)
                     {
                         WindLDR.Globals.DEVICE_STRUCT deviceStruct = new WindLDR.Globals.DEVICE_STRUCT(false);
                         SerializationManager.Default.GetDeviceInfo(
@@ -385,7 +385,7 @@ namespace WindOINV3.Serialization
             string insertBlanks;
             // When CSV blank-insertion is on, an extra CRLF appears as an empty line after the
             // file-type row.
-            insertBlanks = projectSettingCDC.InsertBlankForCSV == eCheckState.CHECKED ? "\r\n" : "";
+            insertBlanks = projectSettingCDC.InsertBlankForCSV == eCheckState.E_CHECKED ? "\r\n" : "";
 
             Configuration.RemoveProfileFromPath(fileName);
 

@@ -481,7 +481,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
 
             return sExtDeviceName;
@@ -523,7 +523,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
             return sExtDeviceName;
@@ -1181,7 +1181,7 @@ namespace WindOINV4.TagManager
 
                         if (!string.IsNullOrEmpty(line[0]))
                         {
-                            if (displayType == WindOINV3.CDC.eDisplayType.Hex)
+                            if (displayType == WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY)
                             {
                                 // In hex mode, decimal values are stored as uppercase hex, for
                                 // example "255" becomes "FF". A parse failure stops reading and
@@ -1198,7 +1198,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
             return lstResult;
@@ -1236,7 +1236,7 @@ namespace WindOINV4.TagManager
                     string formattedData = string.Empty;
                     foreach (string line in updatedContent)
                     {
-                        if (displayType == WindOINV3.CDC.eDisplayType.Hex)
+                        if (displayType == WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY)
                         {
                             // Hex values are written back as decimal, for example "FF" becomes
                             // "255". A bad value stops the write after the lines already written.
@@ -1254,7 +1254,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
     }

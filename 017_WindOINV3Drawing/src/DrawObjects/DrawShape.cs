@@ -538,7 +538,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// Paint the Shape (Arc,Pie,Triangle,Pentagon,Polygon,HexaGon etc)
         /// </summary>
         /// <param name="graphics"></param>
-        public override void Paint(Graphics graphics, bool isConnectionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Back, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER, bool isDrawingOnNMF = false)
         {
             try
             {
@@ -556,7 +556,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     if (!this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected)
                     {
-                        if (((ShapeComponent)this.datacomponent).LayerOrder == LayerOrderFrontBack.Front)
+                        if (((ShapeComponent)this.datacomponent).LayerOrder == LayerOrderFrontBack.FRONT_LAYER)
                         {
                             this.IsSelected = false;
                             return;
@@ -788,7 +788,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 // Paint failures are logged as warnings and swallowed so one bad shape does not
                 // stop the rest of the canvas from painting.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARN), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
 
             }
         }

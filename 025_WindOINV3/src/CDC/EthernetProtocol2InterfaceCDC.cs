@@ -2,7 +2,6 @@ using System;
 using WindOINV3.Global;
 using GartaVan.NV4Device;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.CDM;
 
 namespace WindOINV3.CDC
 {
@@ -152,7 +151,7 @@ namespace WindOINV3.CDC
         /// </summary>
         public override void ValidateDeviceAddress(ValidateDeviceInformation validateInfo)
         {
-            WindOINV3.Helper.CheckAndRemoveDeviceAddress(ref changeIPAddressAndPortNoDeviceProtocol2, "WORD_RW", validateInfo, true);
+            WindOINV3.CDC.Helper.CheckAndRemoveDeviceAddress(ref changeIPAddressAndPortNoDeviceProtocol2, "WORD_RW", validateInfo, true);
         }
 
     }

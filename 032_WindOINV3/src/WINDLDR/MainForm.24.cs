@@ -31,12 +31,12 @@ namespace WINDLDR
                 if (WindOINV3.WNVManager.Default.OnOffButtonStatus == "ON")
                 {
                     nvScreens.ButtonON.Image = Properties.Resources.Off16;
-                    onOffButtonImage = WindOINV3.CDC.eImage.OFF;
+                    onOffButtonImage = WindOINV3.CDC.eImage.E_OFF_IMAGE;
                 }
                 else
                 {
                     nvScreens.ButtonON.Image = Properties.Resources.On16;
-                    onOffButtonImage = WindOINV3.CDC.eImage.ON;
+                    onOffButtonImage = WindOINV3.CDC.eImage.E_ON_IMAGE;
                 }
                 
                 // The quick access toolbar keeps its own copy of the button image, so it is synced
@@ -82,7 +82,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -111,7 +111,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.ON;
+                    ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.E_ON_IMAGE;
                 }
             }
             else if (com is WindOINV3.Data.DataObjects.ShapeComponents.GroupComponent)
@@ -166,7 +166,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -240,7 +240,7 @@ namespace WINDLDR
                  + "_" + comp.EndPoint.X.ToString()
                  + "_" + comp.EndPoint.Y.ToString();
 
-                    WindOINV3.Data.UndoRedoManager.Default.AddOnOffImage(WindOINV3.WNVManager.Default.GetUndoRedoManagerkey(null), key, WindOINV3.CDC.eImage.ON);
+                    WindOINV3.Data.UndoRedoManager.Default.AddOnOffImage(WindOINV3.WNVManager.Default.GetUndoRedoManagerkey(null), key, WindOINV3.CDC.eImage.E_ON_IMAGE);
                 }
                 WindOINV3.WNVManager.Default.OnOffButtonStatus = "ON";
                 nvScreens.ButtonON.Image = Properties.Resources.On16;
@@ -265,7 +265,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -284,7 +284,7 @@ namespace WINDLDR
             else if (com is WindOINV3.Data.DataObjects.PartObjectComponent)
             {
 
-                ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.ON;
+                ((com as WindOINV3.Data.DataObjects.PartObjectComponent).partDataCDC as WindOINV3.CDC.ScreenEntityCDC).Image = WindOINV3.CDC.eImage.E_ON_IMAGE;
             }
         }
 
@@ -400,7 +400,7 @@ namespace WINDLDR
 
             // textID counts from 1, while GetMessageString takes an index that counts from 0,
             // hence the minus 1.
-            string text = (messageSwitchingCDC as WindOINV3.CDC.PartDataCDC).UseTextBrowser == WindOINV3.CDC.eCheckState.CHECKED ?
+            string text = (messageSwitchingCDC as WindOINV3.CDC.PartDataCDC).UseTextBrowser == WindOINV3.CDC.eCheckState.E_CHECKED ?
                 WindOINV3.WNVManager.Default.MessageBrowserCDC.GetMessageString(WindOINV3.WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, (item.textID - 1))
                 : item.message;
 
@@ -455,7 +455,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -484,7 +484,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -558,7 +558,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -579,7 +579,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -600,7 +600,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -621,7 +621,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -642,7 +642,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -663,7 +663,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -706,7 +706,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -742,7 +742,7 @@ namespace WINDLDR
             }
             catch (Exception er)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.SystemError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(er.Message, er.StackTrace, ErrorType.Exception));
             }
         }
     }

@@ -53,7 +53,7 @@ namespace WindOINV3
             // it, and the Restore calls below pop in reverse order, so the set and restore
             // sequences must stay mirrored.
             onOFFStack = new Stack<eImage>();
-            var onOffButtonImage = onState ? eImage.ON : eImage.OFF;
+            var onOffButtonImage = onState ? eImage.E_ON_IMAGE : eImage.E_OFF_IMAGE;
             SetONOFFStateForPrintScreen(screen, onOffButtonImage);
             // Overlay screens are set after the base screen, so at the end they are restored
             // first; reversing this order would pop states onto the wrong components.
@@ -100,7 +100,7 @@ namespace WindOINV3
                     }
                     catch (Exception ex)
                     {
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.CManagerError));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 
                     }
                     // Converts the millimetre size back to pixels at 90 DPI; for 127x76 mm that
@@ -111,7 +111,7 @@ namespace WindOINV3
 
                     // Inversion is applied to the full-size capture before scaling, so the scaled
                     // image is interpolated from already inverted pixels.
-                    if (printsettingCDC.ChkInvert == eCheckState.Checked)
+                    if (printsettingCDC.ChkInvert == eCheckState.E_CHECKED)
                     {
                         BitmapConverter.WhiteBlackInvert(destinationImage);
                     }

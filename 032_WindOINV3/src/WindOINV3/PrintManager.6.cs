@@ -84,9 +84,9 @@ namespace WindOINV3
             // Fixed and Rotate are rendered as a radio pair; each mark depends only on whether
             // StorageMethod equals that value, so any other value leaves both unmarked.
             alarmLogSetting.StorageMethodFixed 
-                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.Fixed, "WNV_FIXED_50");
+                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.E_STORAGE_FIXED, "WNV_FIXED_50");
             alarmLogSetting.StorageMethodRotate 
-                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.Rotate, "WNV_ROTATE_50");
+                = GetOutputRadioString(alarmLogSetting.StorageMethod == eStorageMethod.E_STORAGE_ROTATE, "WNV_ROTATE_50");
             // The mapped channel array is kept aside and the property is replaced with an empty
             // list, so the printed table lists only the channels added in the loop below.
             var alarmLogChannelArray = alarmLogSetting.AlarmLogChannelArray;
@@ -105,7 +105,7 @@ namespace WindOINV3
                     //Number
                     cDC.Number = i + 1 + "-" + j;
                     //問題番号1040011：アラームログ設定、進捗率の各文言を設定 change start
-                    if (cDC.EnableStatus == eEnableStatus.Enable)
+                    if (cDC.EnableStatus == eEnableStatus.E_ENABLE)
                     {
                     //問題番号1040011：アラームログ設定、進捗率の各文言を設定 change end
                         //Source DeviceName
@@ -113,7 +113,7 @@ namespace WindOINV3
                         // The per-channel bit suffix is added only for word devices with a
                         // non-empty display address; bit devices and empty sources keep the
                         // address as shown.
-                        if (alarmLogSetting.DeviceType == eDeviceType.Word && !string.IsNullOrEmpty(cDC.SourceDeviceNameDispaly))
+                        if (alarmLogSetting.DeviceType == eDeviceType.E_DEVICETYPE_WORD && !string.IsNullOrEmpty(cDC.SourceDeviceNameDispaly))
                         {
 
                             // Addresses that IsDRAVEVIOString accepts are split into an external ID and
@@ -141,19 +141,19 @@ namespace WindOINV3
                                 // FA-378491 End
                         }
                         //Store Status
-                        if (cDC.StoreStatus == eStoreStatus.Store)
+                        if (cDC.StoreStatus == eStoreStatus.E_STORE)
                             cDC.StoreStatusDisplay = locStore;
                         else
                             cDC.StoreStatusDisplay = locNotStore;
 
                         //Nonc Status
-                        if (cDC.NoNcStatus == eNoNcStatus.NC)
+                        if (cDC.NoNcStatus == eNoNcStatus.E_NC_STATE)
                             cDC.NoNcStatusDisplay = locNC;
                         else
                             cDC.NoNcStatusDisplay = locNo;
 
                         //Lock State
-                        if (cDC.LockState == eLockState.Lock)
+                        if (cDC.LockState == eLockState.E_LOCK)
                             cDC.LockStateDisplay = locLocked;
                         else
                             cDC.LockStateDisplay = locUnLocked;
@@ -192,51 +192,51 @@ namespace WindOINV3
                 = RemoveSuffix("WNV_ADD_TIME_STAMP_REAL_TIME_50");
 
             alarmLogSetting.CheckBatchLabel
-               = GetOutputCheckboxString(alarmLogSetting.CheckBatch == eCheckState.Checked, "WNV_BATCH_50");
+               = GetOutputCheckboxString(alarmLogSetting.CheckBatch == eCheckState.E_CHECKED, "WNV_BATCH_50");
             // The batch file name caption depends on whether the device address is added to the
             // file name, switching between the two CSV caption strings.
             alarmLogSetting.BatchCSVLabel
-                = alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Checked
+                = alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED
                 ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
 
             // The batch checkbox uses the real-time caption key for the specify-file-name option,
             // so both checkboxes print the same caption.
             alarmLogSetting.CheckSpecifyFileNameBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.Checked, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
 
             alarmLogSetting.SpecifyFileNamebyValueOfDeviceBatchDisplay
                 = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.SpecifyFileNamebyValueOfDeviceBatch, true);
 
             alarmLogSetting.CheckAddDeviceAddresstoFileNameBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.Checked, "WNV_ADD_DEVICE_DATA_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameBatch == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_50");
 
             alarmLogSetting.AddDeviceAddresstoFileNameBatchDisplay
             = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.AddDeviceAddresstoFileNameBatch, true);
 
             alarmLogSetting.CheckOutputLevelForBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForBatch == eCheckState.Checked, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
+                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForBatch == eCheckState.E_CHECKED, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
 
             alarmLogSetting.CheckRealTimeLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckRealTime == eCheckState.Checked, "WNV_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckRealTime == eCheckState.E_CHECKED, "WNV_REAL_TIME_50");
             // Same rule as the batch caption, but driven by the real-time add-device setting.
             alarmLogSetting.RealTimeCSVLabel
-                = alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Checked
+                = alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED
                 ? XMLResourceManager.Default.GetMLString("WNV_OPLOG_###_CSV_50") : XMLResourceManager.Default.GetMLString("WNV_CSV_50");
 
             alarmLogSetting.CheckSpecifyFileNameRealTimeLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.Checked, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED, "WNV_SPECIFY_FILE_NAME_BY_VALUE_OF_DEVICE_REAL_TIME_50");
 
             alarmLogSetting.SpecifyFileNamebyValueOfDeviceRealTimeDisplay
                 = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.SpecifyFileNamebyValueOfDeviceRealTime, true);
 
             alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTimeLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.Checked, "WNV_ADD_DEVICE_DATA_REAL_TIME_50");
+                = GetOutputCheckboxString(alarmLogSetting.CheckAddDeviceAddresstoFileNameRealTime == eCheckState.E_CHECKED, "WNV_ADD_DEVICE_DATA_REAL_TIME_50");
 
             alarmLogSetting.AddDeviceAddresstoFileNameRealTimeDisplay
             = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.AddDeviceAddresstoFileNameRealTime, true);
 
             alarmLogSetting.CheckOutputLevelForRealLabel
-                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForReal == eCheckState.Checked, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
+                = GetOutputCheckboxString(alarmLogSetting.OutputAlarmLevelForReal == eCheckState.E_CHECKED, "WNV_ALARMLOG_OUTPUT_LEVEL_50");
 
             // Whether printing settings are shown depends on the current OI type, not on the saved
             // alarm log settings.
@@ -252,18 +252,18 @@ namespace WindOINV3
                 = RemoveSuffix("WNV_ALARM_LOG_DIRECTION_PAPER_50");
 
             alarmLogSetting.PrintCheckBatchLabel
-                = GetOutputCheckboxString(alarmLogSetting.PrintCheckBatch == eCheckState.Checked, "WNV_ALARM_LOG_BATCH_50");
+                = GetOutputCheckboxString(alarmLogSetting.PrintCheckBatch == eCheckState.E_CHECKED, "WNV_ALARM_LOG_BATCH_50");
 
             alarmLogSetting.PrintBatchDeviceNameDisplay
                 = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(alarmLogSetting.PrintBatchDeviceName, true);
 
             alarmLogSetting.PrintSecondLabel
-                = GetOutputCheckboxString(alarmLogSetting.PrintSecond == eCheckState.Checked, "WNV_ALARM_LOG_PRINT_SECOND_50");
+                = GetOutputCheckboxString(alarmLogSetting.PrintSecond == eCheckState.E_CHECKED, "WNV_ALARM_LOG_PRINT_SECOND_50");
 
             // Vertical and horizontal paper direction form a radio pair keyed on PaperDirection;
             // any other value leaves both unmarked.
             alarmLogSetting.DirectionVertical
-                = GetOutputRadioString(alarmLogSetting.PaperDirection == ePaperDirection.Vertical, "WNV_ALARM_LOG_DIRECTION_VERTICAL_50");
+                = GetOutputRadioString(alarmLogSetting.PaperDirection == ePaperDirection.E_VERTICAL, "WNV_ALARM_LOG_DIRECTION_VERTICAL_50");
             alarmLogSetting.DirectionHorizantal
                 = GetOutputRadioString(alarmLogSetting.PaperDirection == ePaperDirection.Horizon, "WNV_ALARM_LOG_DIRECTION_HORIZON_50");
 
@@ -274,23 +274,23 @@ namespace WindOINV3
             alarmLogSetting.StopBuzzerFlashingLabel
                 = XMLResourceManager.Default.GetMLString("WNV_ALARM_LOG_StopSoundOfBuzzerAndScreen");
             alarmLogSetting.TriggerBuzzerLabel
-                = GetOutputCheckboxString(alarmLogSetting.TriggerBuzzer == eCheckState.Checked, "WNV_ALARM_LOG_TriggerBuzzerWhenAlram");
+                = GetOutputCheckboxString(alarmLogSetting.TriggerBuzzer == eCheckState.E_CHECKED, "WNV_ALARM_LOG_TriggerBuzzerWhenAlram");
             alarmLogSetting.ScreenFlashingLabel
-               = GetOutputCheckboxString(alarmLogSetting.ScreenFlashing == eCheckState.Checked, "WNV_ALARM_LOG_ScreenFlashWhenAlarm");
+               = GetOutputCheckboxString(alarmLogSetting.ScreenFlashing == eCheckState.E_CHECKED, "WNV_ALARM_LOG_ScreenFlashWhenAlarm");
             // These three options are printed as radio marks, each driven by its own check state,
             // so more than one or none can appear marked if the saved states allow it.
             alarmLogSetting.CheckAllAlarmLabel
-                = GetOutputRadioString(alarmLogSetting.CheckAllAlarm == eCheckState.Checked, "WNV_ALARM_LOG_AllAlarm");
+                = GetOutputRadioString(alarmLogSetting.CheckAllAlarm == eCheckState.E_CHECKED, "WNV_ALARM_LOG_AllAlarm");
             alarmLogSetting.AlarmSpecifiedLevelLabel
-                = GetOutputRadioString(alarmLogSetting.AlarmSpecifiedLevel == eCheckState.Checked, "WNV_ALARMLOG_SPECIFIED_LEVEL_50");
+                = GetOutputRadioString(alarmLogSetting.AlarmSpecifiedLevel == eCheckState.E_CHECKED, "WNV_ALARMLOG_SPECIFIED_LEVEL_50");
             alarmLogSetting.OnlyFirstAlarmLabel
-                = GetOutputRadioString(alarmLogSetting.OnlyFirstAlarm == eCheckState.Checked, "WNV_ALARM_LOG_OnlyFirstAlarm");
+                = GetOutputRadioString(alarmLogSetting.OnlyFirstAlarm == eCheckState.E_CHECKED, "WNV_ALARM_LOG_OnlyFirstAlarm");
             alarmLogSetting.CheckEveryWhereInScreenLabel
-                = GetOutputCheckboxString(alarmLogSetting.CheckEveryWhereInScreen == eCheckState.Checked, "WNV_ALARM_LOG_TouchEverywherInScreen");
+                = GetOutputCheckboxString(alarmLogSetting.CheckEveryWhereInScreen == eCheckState.E_CHECKED, "WNV_ALARM_LOG_TouchEverywherInScreen");
             alarmLogSetting.PressCheckOrAllLabel
-                = GetOutputCheckboxString(alarmLogSetting.PressCheckOrAll == eCheckState.Checked, "WNV_ALARM_LOG_PressCheckAllButton");
+                = GetOutputCheckboxString(alarmLogSetting.PressCheckOrAll == eCheckState.E_CHECKED, "WNV_ALARM_LOG_PressCheckAllButton");
             alarmLogSetting.AllAlarmRecoveredLabel
-                = GetOutputCheckboxString(alarmLogSetting.AllAlarmRecovered == eCheckState.Checked, "WNV_ALARM_LOG_AllAlarmRecovered");
+                = GetOutputCheckboxString(alarmLogSetting.AllAlarmRecovered == eCheckState.E_CHECKED, "WNV_ALARM_LOG_AllAlarmRecovered");
 
             return alarmLogSetting;
             #endregion

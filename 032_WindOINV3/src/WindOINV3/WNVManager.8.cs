@@ -264,7 +264,7 @@ namespace WindOINV3
             bool usePasswordToOpen;
             // The open password counts only when the option is enabled and a password is actually
             // set. An enabled option with an empty password does not prompt.
-            if (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.Enable &&
+            if (UserManagerCDC.Instance.UsePasswordToOpenProject == eCheckState.E_CHECKED &&
                 UserManagerCDC.Instance.ProjectOpenUserPassword != string.Empty)
             {
                 usePasswordToOpen = true;
@@ -312,7 +312,7 @@ namespace WindOINV3
             {
                 // The first dialog form applies when the open password is in use. Otherwise it is
                 // replaced by the user-password form.
-                EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.None, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
+                EnterPasswordDialog enterPasswordDialog = new EnterPasswordDialog(PrivilegedSecurityGroup.NONE, usePasswordToOpen, UserManagerCDC.Instance.UserPasswordCDCArry);
                 if (!usePasswordToOpen)
                 {
                     enterPasswordDialog = new EnterPasswordDialog(false, 1, (CommandAO)null, UserManagerCDC.Instance.UserPasswordCDCArry);
@@ -376,7 +376,7 @@ namespace WindOINV3
 
             // The event-name text IDs are checked only when the text browser is used for event
             // names.
-            if (projectCDC.OperationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.Enable)
+            if (projectCDC.OperationLogDataCDC.TextSettingCDC.UseTextBrowserForEventName == eCheckState.E_CHECKED)
             {
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(projectCDC.OperationLogDataCDC.TextSettingCDC.TextIDPowerON, 0, UsedIDCntFlg.Check);
                 WNVScreenEntityManager.Default.UpdateTextIdUsedDictionary(projectCDC.OperationLogDataCDC.TextSettingCDC.TextIDSwitchBaseScreen, 0, UsedIDCntFlg.Check);
@@ -477,7 +477,7 @@ namespace WindOINV3
             {
                 // A failure is logged as a warning and ends the loop, so documents after the
                 // failing one are not refreshed.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -509,7 +509,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         private void SetDRAVEVIOConfigure()
@@ -528,7 +528,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
         #endregion

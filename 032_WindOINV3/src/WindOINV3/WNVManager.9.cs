@@ -264,7 +264,7 @@ namespace WindOINV3
                                 // Declining the font replacement cancels the open. The return
                                 // still passes through finally, but IsLoaded is set false here
                                 // directly because the code after the try block is skipped.
-                                result = WindOINV3.CDC.OpenProjectResult.Cancel;
+                                result = WindOINV3.CDC.OpenProjectResult.CancelOpen;
                                 this.oldProjectConverting = false;
                                 this.IsLoaded = false;
                                 this.isProjectOpenable = false;
@@ -284,7 +284,7 @@ namespace WindOINV3
                             var error = new WindLDR.MessageHandler.Error(XMLResourceManager.Default.GetMLString("WNV_INFO_SKIP_UNRECOVERABLE_TEXTDATA_TEXTMANAGER_50"), 
                                 WindLDR.CommonExceptions.Severity.Warning, 
                                 WindLDR.CommonExceptions.ErrorCategory.GENERAL,
-                                ProjectDialog.TextManager);
+                                ProjectDialog.TEXT_MANAGER);
                             WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error, true);
                             WNVScreenEntityManager.Default.MainForm.NV3InfoWindow.ShowProjectErrorMessages();
                         }
@@ -366,7 +366,7 @@ namespace WindOINV3
                         this.ResetModifyFlags(true);
                         this.oldProjectConverting = false;
                         this.isProjectOpenable = false;
-                        result = WindOINV3.CDC.OpenProjectResult.Cancel;
+                        result = WindOINV3.CDC.OpenProjectResult.CancelOpen;
                         this.isNewProject = true;
                     }
                 }
@@ -378,7 +378,7 @@ namespace WindOINV3
                     result = OpenProjectResult.Fail;
                     TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
                         new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message,
-                        ex.StackTrace, WindLDR.Globals.Enums.ErrorType.EngineError), null);
+                        ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
                 }
                 finally
                 {
@@ -460,7 +460,7 @@ namespace WindOINV3
                             System.Drawing.SystemFonts.DefaultFont.Name),
                             WindLDR.CommonExceptions.Severity.Warning, 
                             WindLDR.CommonExceptions.ErrorCategory.GENERAL,
-                            ProjectDialog.TextManager);
+                            ProjectDialog.TEXT_MANAGER);
                         WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error, true);
                         this.ResetWindowsFontCDC(windowsFontCDC);
                         this.oldProjectConverting = true;
@@ -517,7 +517,7 @@ namespace WindOINV3
                     // Fonts are checked only when the text browser is unchecked and FontIndex is
                     // 8. The OFF and ON fonts are checked independently, so one part can add up to
                     // two warnings.
-                    if ((WindOINV3.CDC.eCheckState.Checked != partCDC.UseTextBrowser) &&
+                    if ((WindOINV3.CDC.eCheckState.E_CHECKED != partCDC.UseTextBrowser) &&
                         (8 == partCDC.FontIndex))
                     {
                         lfFont = new LOGFONT(partCDC.WinFontOFFCDC.WinLogFont);
@@ -561,7 +561,7 @@ namespace WindOINV3
                     CDC.MultiStateLampCDC multiStateCDC =
                         ((WindOINV3.CDC.MultiStateLampCDC)((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)component).partDataCDC);
 
-                    if ((WindOINV3.CDC.eCheckState.Checked != multiStateCDC.UseTextBrowser) &&
+                    if ((WindOINV3.CDC.eCheckState.E_CHECKED != multiStateCDC.UseTextBrowser) &&
                         (8 == multiStateCDC.FontIndex))
                     {
                         // Each state's FontData is a struct copy, so the edited copy must be
@@ -643,7 +643,7 @@ namespace WindOINV3
 
                     // A text's font is checked only when it is not taken from the text browser and
                     // is flagged as a Windows font.
-                    if ((WindOINV3.CDC.eCheckState.Checked != textCDC.UseTextBrowser) && ((true == textCDC.IsWindowsFont)))
+                    if ((WindOINV3.CDC.eCheckState.E_CHECKED != textCDC.UseTextBrowser) && ((true == textCDC.IsWindowsFont)))
                     {
                         lfFont = new LOGFONT(textCDC.WinFontCDC.WinLogFont);
                         if (!Helper.CheckFontInstalledAndUpdateFontNameByOS(ref lfFont))

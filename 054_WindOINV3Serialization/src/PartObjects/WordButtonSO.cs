@@ -691,7 +691,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             int l_iValueTransfer = 0;
 
-            if (eCheckState.Checked == l_pWordButtonCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.Hexadecimal)
             {
                 this.m_WriteCommandActionDataRange1Struct.m_byDisplayType = 1;
             }
@@ -722,7 +722,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (l_pWordButtonCDC.DataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iValueTransfer = 1;
                     break;
@@ -731,7 +731,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     l_iValueTransfer = 1;
                     break;
-                case eDataType.BIT:
+                case eDataType.E_DT_BIT:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iValueTransfer = 2;
@@ -821,7 +821,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 1;
                     break;
                 case 2:
-                    pWordButtonCDC.DataType = eDataType.WORD;
+                    pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     l_iMulticandData1 = 1;
                     break;
                 case 3:
@@ -833,7 +833,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 2;
                     break;
                 case 10:
-                    pWordButtonCDC.DataType = eDataType.BIT;
+                    pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                     l_iMulticandData1 = 2;
                     break;
                 case 11:
@@ -845,18 +845,18 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulticandData1 = 2;
                     break;
                 default:
-                    pWordButtonCDC.DataType = eDataType.WORD;
+                    pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     l_iMulticandData1 = 1;
                     break;
             }
 
-            if ((int)eCheckState.Checked == this.m_WriteCommandActionDataRange1Struct.m_byDisplayType)
+            if ((int)eCheckState.E_CHECKED == this.m_WriteCommandActionDataRange1Struct.m_byDisplayType)
             {
-                pWordButtonCDC.Hexadecimal = eCheckState.Checked;
+                pWordButtonCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
-            else if (this.m_WriteCommandActionDataRange1Struct.m_byDisplayType == (int)eCheckState.Unchecked)
+            else if (this.m_WriteCommandActionDataRange1Struct.m_byDisplayType == (int)eCheckState.E_UNCHECKED)
             {
-                pWordButtonCDC.Hexadecimal = eCheckState.Unchecked;
+                pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             // Bit 5 marks the ON/OFF (operation or setting) write mode. The common header's bit 2
@@ -891,7 +891,7 @@ namespace WindOINV3.Serialization.PartObjects
                     pWordButtonCDC.ValueOffData = Convert.ToDouble(this.m_WriteCommandActionDataRange1Struct.m_unionOffData.m_fData.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
-            else if (pWordButtonCDC.DataType == eDataType.BIT)
+            else if (pWordButtonCDC.DataType == eDataType.E_DT_BIT)
             {
                 pWordButtonCDC.Value = Convert.ToDouble(this.m_WriteCommandActionDataRange1Struct.m_unionOnData.m_uiData.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 if (pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE ||
@@ -932,12 +932,12 @@ namespace WindOINV3.Serialization.PartObjects
             // with ValueWriter 4 gives 2 and 8.
             if (l_pWordButtonCDC.CurrentMode == eCurrentMode.WindowOpen)
             {
-                if (l_pWordButtonCDC.DataType == eDataType.WORD)
+                if (l_pWordButtonCDC.DataType == eDataType.E_DT_WORD)
                 {
                     this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer = this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer = 1;
                 }
                 else
-                    if (eDataType.BIT == l_pWordButtonCDC.DataType)
+                    if (eDataType.E_DT_BIT == l_pWordButtonCDC.DataType)
                 {
                     this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer = this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer = 2;
                 }
@@ -952,12 +952,12 @@ namespace WindOINV3.Serialization.PartObjects
             // Action mode bit 1 means the destination address comes from a reference device, and
             // bit 0 means the source address does. GetData uses these bits to decide which devices
             // to read.
-            if (eCheckState.Checked == l_pWordButtonCDC.EUseRefDestDevice)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.EUseRefDestDevice)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 1, true);
             }
 
-            if (eCheckState.Checked == l_pWordButtonCDC.EUseRefDevice)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.EUseRefDevice)
             {
                 BitOperations.SetBitAtPosition(ref m_MoveCommandActionDataRangeStruct.m_byActionMode, 0, true);
             }
@@ -980,11 +980,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (BitOperations.GetBitAtPosition((ushort)this.m_MoveCommandActionDataRangeStruct.m_byActionMode, 0))
             {
-                l_pWordButtonCDC.EUseRefDevice = eCheckState.Checked;
+                l_pWordButtonCDC.EUseRefDevice = eCheckState.E_CHECKED;
             }
             if (BitOperations.GetBitAtPosition(this.m_MoveCommandActionDataRangeStruct.m_byActionMode, 1))
             {
-                l_pWordButtonCDC.EUseRefDestDevice = eCheckState.Checked;
+                l_pWordButtonCDC.EUseRefDestDevice = eCheckState.E_CHECKED;
             }
 
             // In window-open mode, only the destination count is used, to infer WORD (1) or BIT
@@ -993,12 +993,12 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 if (1 == this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer)
                 {
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                 }
                 else
                     if (2 == this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer)
                 {
-                    l_pWordButtonCDC.DataType = eDataType.BIT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                 }
             }
             else
@@ -1032,14 +1032,14 @@ namespace WindOINV3.Serialization.PartObjects
             BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 7, true);
             switch (l_pWordButtonCDC.DataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
                 case eDataType.DWORD:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.BIT:
+                case eDataType.E_DT_BIT:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1100,12 +1100,12 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (eCheckState.Checked == l_pWordButtonCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.Hexadecimal)
             {
                 this.m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = 1;
             }
             else
-                if (l_pWordButtonCDC.Hexadecimal == eCheckState.Unchecked)
+                if (l_pWordButtonCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 this.m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = 0;
             }
@@ -1149,12 +1149,12 @@ namespace WindOINV3.Serialization.PartObjects
 
             if (1 == m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Checked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else
                 if (m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Unchecked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             // An unknown type code falls back to WORD, as in the write command.
@@ -1164,7 +1164,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LWORD;
                     break;
                 case 2:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
                 case 3:
                     l_pWordButtonCDC.DataType = eDataType.DWORD;
@@ -1173,7 +1173,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LBIT;
                     break;
                 case 10:
-                    l_pWordButtonCDC.DataType = eDataType.BIT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                     break;
                 case 11:
                     l_pWordButtonCDC.DataType = eDataType.DBIT;
@@ -1182,7 +1182,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.FLOAT;
                     break;
                 default:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
             }
 
@@ -1234,7 +1234,7 @@ namespace WindOINV3.Serialization.PartObjects
                         l_pWordButtonCDC.Value = this.m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
                     }
                 }
-                else if (l_pWordButtonCDC.DataType == eDataType.BIT)
+                else if (l_pWordButtonCDC.DataType == eDataType.E_DT_BIT)
                 {
                     if (this.m_ArithOrLogCalCommandValueDeviceUnion.m_uiArrSource2_Value_2F2 != null)
                     {
@@ -1267,14 +1267,14 @@ namespace WindOINV3.Serialization.PartObjects
             // low-nibble data, and its type reads back as WORD.
             switch (l_pWordButtonCDC.DataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
                 case eDataType.DWORD:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     break;
-                case eDataType.BIT:
+                case eDataType.E_DT_BIT:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 1, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1319,12 +1319,12 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
             }
 
-            if (eCheckState.Checked == l_pWordButtonCDC.Hexadecimal)
+            if (eCheckState.E_CHECKED == l_pWordButtonCDC.Hexadecimal)
             {
                 this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType = 1;
             }
             else
-                if (l_pWordButtonCDC.Hexadecimal == eCheckState.Unchecked)
+                if (l_pWordButtonCDC.Hexadecimal == eCheckState.E_UNCHECKED)
             {
                 this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType = 0;
             }
@@ -1362,12 +1362,12 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if (1 == this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Checked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_CHECKED;
             }
             else
                 if (this.m_LogicalCommandActionDataRangeStruct.m_byDisplayType == 0)
             {
-                l_pWordButtonCDC.Hexadecimal = eCheckState.Unchecked;
+                l_pWordButtonCDC.Hexadecimal = eCheckState.E_UNCHECKED;
             }
 
             byte l_iActionMode_DataType_WriteData = 0;
@@ -1380,7 +1380,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LWORD;
                     break;
                 case 2:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
                 case 3:
                     l_pWordButtonCDC.DataType = eDataType.DWORD;
@@ -1389,13 +1389,13 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.DataType = eDataType.LBIT;
                     break;
                 case 10:
-                    l_pWordButtonCDC.DataType = eDataType.BIT;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_BIT;
                     break;
                 case 11:
                     l_pWordButtonCDC.DataType = eDataType.DBIT;
                     break;
                 default:
-                    l_pWordButtonCDC.DataType = eDataType.WORD;
+                    l_pWordButtonCDC.DataType = eDataType.E_DT_WORD;
                     break;
             }
 
@@ -2012,7 +2012,7 @@ namespace WindOINV3.Serialization.PartObjects
             partObjectComponent.EndPoint = new Point(partDataCDC.ptEnd.X, partDataCDC.ptEnd.Y);
             // Here the layer comes straight from the common header flag: 1 is front, and anything
             // else is back.
-            partObjectComponent.LayerOrder = (this.m_CommonHeaderStruct.layerFlg == 1) ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            partObjectComponent.LayerOrder = (this.m_CommonHeaderStruct.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             return partObjectComponent;
         }

@@ -25,7 +25,7 @@ namespace WindOINV3.DialogEventHandlers
             for (int i = 0; i < 8; i++)
             {
                 // Column 1 is the show-level check box.
-                formatPropertiesTabPage.dgViewAlarmLevel.Rows[i].Cells[1].Value = (alramLogDisplayCDC_LocalCopy.LevelColorLst[i].ShowLevel == eCheckState.On) ? true : false;
+                formatPropertiesTabPage.dgViewAlarmLevel.Rows[i].Cells[1].Value = (alramLogDisplayCDC_LocalCopy.LevelColorLst[i].ShowLevel == eCheckState.E_CHECKED) ? true : false;
                 CustomColorPicker clrPickerRef = null;
                 string tempStr = (i + 1).ToString();
                 for (int j = 2; j < formatPropertiesTabPage.dgViewAlarmLevel.ColumnCount; j++)
@@ -132,7 +132,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
         public void DgViewAlarmLevel_SelectionChanged(object sender, EventArgs e)
@@ -146,7 +146,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -191,7 +191,7 @@ namespace WindOINV3.DialogEventHandlers
                     // differs from the reference. Once false, it stays false.
                     for (int i = 1; i < formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows.Count; ++i)
                     {
-                        eCheckState tempEcheckstate = Convert.ToBoolean(formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value) ? eCheckState.On : eCheckState.Off;
+                        eCheckState tempEcheckstate = Convert.ToBoolean(formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                         isSameLevelShowLevelOfCDCExceptSelectedLevel = (tempEcheckstate != alarmLogDisplayLevelCDC.ShowLevel) ? false : isSameLevelShowLevelOfCDCExceptSelectedLevel;
 
                         AlarmFlash tempFlash = new AlarmFlash();
@@ -235,13 +235,13 @@ namespace WindOINV3.DialogEventHandlers
 
                 #region -Construct property dialog
                 Dictionary<AlarmLogDisplayItemForTMC, int> propertiesItemInfo = new Dictionary<AlarmLogDisplayItemForTMC, int>();
-                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Occurrence, alarmLogTabPage.intOccurence.Value);
-                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Recovery, alarmLogTabPage.intRecoveryTime.Value);
+                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Occurrence_TMC, alarmLogTabPage.intOccurence.Value);
+                propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Recovery_TMC, alarmLogTabPage.intRecoveryTime.Value);
                 propertiesItemInfo.Add(AlarmLogDisplayItemForTMC.Confirmation, alarmLogTabPage.intConfirmation.Value);
 
                 // The results are read back from AlarmLevelCDC_Original and IsSameLst_Original
                 // once the constructor returns.
-                AlarmLogDisplayLevelEditDlgHandler AlarmLogDisplayLevelEditDlgHandler = new AlarmLogDisplayLevelEditDlgHandler(alarmLogDisplayLevelCDC, selectedLevel, isSameLstOfCDCExceptSelectedLevel, alramLogDisplayCDC_LocalCopy.PlateColor, (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.On) ? true : false, propertiesItemInfo);
+                AlarmLogDisplayLevelEditDlgHandler AlarmLogDisplayLevelEditDlgHandler = new AlarmLogDisplayLevelEditDlgHandler(alarmLogDisplayLevelCDC, selectedLevel, isSameLstOfCDCExceptSelectedLevel, alramLogDisplayCDC_LocalCopy.PlateColor, (alramLogDisplayCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED) ? true : false, propertiesItemInfo);
                 alarmLogDisplayLevelCDC = AlarmLogDisplayLevelEditDlgHandler.AlarmLevelCDC_Original;
                 isSameLstOfCDCExceptSelectedLevel = AlarmLogDisplayLevelEditDlgHandler.IsSameLst_Original;
                 #endregion
@@ -254,7 +254,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     string tempStr = (formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Index + 1).ToString();
                     if (isSameLstOfCDCExceptSelectedLevel[0])
-                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value = (alarmLogDisplayLevelCDC.ShowLevel == eCheckState.On) ? true : false;
+                        formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[1].Value = (alarmLogDisplayLevelCDC.ShowLevel == eCheckState.E_CHECKED) ? true : false;
                     if (isSameLstOfCDCExceptSelectedLevel[1])
                         GetColorPicker("clrLevel" + tempStr + "OccTxt").SelectedColor = alarmLogDisplayLevelCDC.OccTextColor;
                     if (isSameLstOfCDCExceptSelectedLevel[2])
@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -322,7 +322,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -338,7 +338,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -361,7 +361,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -487,7 +487,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -500,7 +500,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.DevelopmentDisplayed), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

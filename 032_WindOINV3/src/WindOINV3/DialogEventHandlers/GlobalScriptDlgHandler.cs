@@ -75,8 +75,8 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		public void AddTriggerStringToTriggerCombo()
 		{
-			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.RisingEdge));
-			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.FallingEdge));
+			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
+			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
 			this.globalScriptDialog.cmbTriggerType.Items.Add(Helper.GetTriggerTypeString(eTriggerType.Period));
 			// Index 0 is selected first, so a selection exists even if the stored type matches no
 			// item. In that case GetTriggerTypeIndexFromEnum also returns 0.
@@ -117,12 +117,12 @@ namespace WindOINV3.DialogEventHandlers
 			// gives None.
 			if (strTriggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
 			{
-                eType = eTriggerType.RisingEdge;					
+                eType = eTriggerType.E_RISING_EDGE;					
 			}
 
 			if (strTriggerType == XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50"))
 			{
-				eType = eTriggerType.FallingEdge;
+				eType = eTriggerType.E_FALLING_EDGE;
 			}
 
             if (strTriggerType == XMLResourceManager.Default.GetMLString("WNV_PERIOD_50"))
@@ -289,7 +289,7 @@ namespace WindOINV3.DialogEventHandlers
             // The combo must be filled before EnableDisableControlsByUseProjectScript runs,
             // because that path reads SelectedItem and would fail with no selection.
             AddTriggerStringToTriggerCombo();
-            globalScriptDialog.chkBoxUseGlobalScript.Checked = this.projectScriptCDC.CheckUseProjectScript == eCheckState.Yes ? true : false;
+            globalScriptDialog.chkBoxUseGlobalScript.Checked = this.projectScriptCDC.CheckUseProjectScript == eCheckState.E_CHECKED ? true : false;
             this.scriptList = WNVManager.Default.ScriptListWNV;
             this.PopulateScriptData();
 
@@ -342,8 +342,8 @@ namespace WindOINV3.DialogEventHandlers
 
 			switch (eType)
 			{
-            case eTriggerType.RisingEdge:
-            case eTriggerType.FallingEdge:
+            case eTriggerType.E_RISING_EDGE:
+            case eTriggerType.E_FALLING_EDGE:
                 this.globalScriptDialog.lblDevice.Tag = "TXT=WNV_GLOBAL_SCRIPT_DEVICE_50";
 				// The device box and the timer replace each other in the same place. Only one is
 				// visible at a time.
@@ -391,7 +391,7 @@ namespace WindOINV3.DialogEventHandlers
                 (Exception ex)
             {
                 TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message,
-                    ex.StackTrace, ErrorType.INFORMATION), null);
+                    ex.StackTrace, ErrorType.Exception), null);
             }
         }
         #endregion
@@ -473,7 +473,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -506,7 +506,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -539,7 +539,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -565,7 +565,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -631,7 +631,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -679,14 +679,14 @@ namespace WindOINV3.DialogEventHandlers
                 }
                 else 
                 {
-                    this.projectScriptCDC.CheckUseProjectScript = eCheckState.No;
+                    this.projectScriptCDC.CheckUseProjectScript = eCheckState.E_UNCHECKED;
                     this.globalScriptDialog.DialogResult = DialogResult.OK;
                     this.globalScriptDialog.Close();
                 }
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -699,7 +699,7 @@ namespace WindOINV3.DialogEventHandlers
 			this.globalScriptDialog.txtDevice.Text = objTriggerConditionSettingCDC.InputCondition;
 			// The int ID is widened to ulong. Its range of 1 to 32000 keeps it positive.
 			this.projectScriptCDC.ScriptID = (ulong)globalScriptDialog.intInputScriptId.Value;
-			this.projectScriptCDC.CheckUseProjectScript = this.globalScriptDialog.chkBoxUseGlobalScript.Checked ? eCheckState.Yes : eCheckState.No;
+			this.projectScriptCDC.CheckUseProjectScript = this.globalScriptDialog.chkBoxUseGlobalScript.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 			// This branches on the trigger type already copied into TriggerConditionCDC by
 			// ValidateTriggerCondition, not on the combo.
 			if (projectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.Period)
@@ -730,7 +730,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.INFORMATION), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -824,10 +824,10 @@ namespace WindOINV3.DialogEventHandlers
             // Only the first operand's device is counted, and only for edge triggers on a script
             // that is in use.
             TriggerConditionSettingCDC triggerCondition = WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(objProjectScriptCDC.TriggerConditionCDC);
-            if (objProjectScriptCDC.CheckUseProjectScript == eCheckState.Yes)
+            if (objProjectScriptCDC.CheckUseProjectScript == eCheckState.E_CHECKED)
             {
                 DEVICE_STRUCT deviceTriggerCondiiton = new DEVICE_STRUCT(true);
-                if (objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.FallingEdge || objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.RisingEdge)
+                if (objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.E_FALLING_EDGE || objProjectScriptCDC.TriggerConditionCDC.InputSelectedTriggerType == eTriggerType.E_RISING_EDGE)
                 {
                     string triggerConditionCondition = triggerCondition.arrInputOperands[0].strDeviceID;
                     WindOINV3.TriggerConditionManager.TriggerConditionManager.Default.DeleteBracketsFromTriggerCondition(ref triggerConditionCondition);

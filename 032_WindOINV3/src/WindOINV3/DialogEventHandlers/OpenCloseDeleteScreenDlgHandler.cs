@@ -570,7 +570,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -595,7 +595,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -623,7 +623,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Errors are logged rather than shown, so a failed double-click leaves the dialog
                 // open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -649,7 +649,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -721,7 +721,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any failure during the OK action is logged. The remaining steps of the method
                 // are then skipped.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -970,7 +970,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
 
         }
@@ -1425,7 +1425,7 @@ namespace WindOINV3.DialogEventHandlers
                 // A part with no CDC data is not counted.
                 if (numericalInput != null)
                 {
-                    if (numericalInput.ChkAlwaysEntryMode == eCheckState.Checked)
+                    if (numericalInput.ChkAlwaysEntryMode == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1437,7 +1437,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (characterInput != null)
                 {
-                    if (characterInput.ChkAlwaysEntryModeCharacterInput == eCheckState.Checked)
+                    if (characterInput.ChkAlwaysEntryModeCharacterInput == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1818,7 +1818,7 @@ namespace WindOINV3.DialogEventHandlers
                 NumericalInputCDC numericalInput = (NumericalInputCDC)((PartObjectComponent)component).partDataCDC;
                 if (numericalInput != null)
                 {
-                    if (numericalInput.UseRefDevice == eCheckState.Checked)
+                    if (numericalInput.UseRefDevice == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1830,7 +1830,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (characterInput != null)
                 {
-                    if (characterInput.UseRefDevice == eCheckState.Checked)
+                    if (characterInput.UseRefDevice == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -1842,7 +1842,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (numericalDisplay != null)
                 {
-                    if (numericalDisplay.UseReferenceDevice == eCheckState.Checked)
+                    if (numericalDisplay.UseReferenceDevice == eCheckState.E_CHECKED)
                     {
                         count++;
                     }
@@ -2774,7 +2774,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -2805,7 +2805,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Critical));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 

@@ -44,7 +44,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC is the same object as the local copy, not a clone. Edits made
             // through either reference are seen by the other.
             newPartLabelCDC = pilotLampCDC_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.PilotLamp;
+            newPartLabelCDC.EntityType = eEntityType.E_PILOTLAMP;
             Init();
         }
 
@@ -119,7 +119,7 @@ namespace WindOINV3.DialogEventHandlers
                 UpdateTextBoxValues(pilotLampPropertiesGeneralTabPage.txtFlashTriggerDevice, pilotLampCDC_LocalCopy.SReferenceOrTriggerDevice);
             }
 
-            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }
@@ -161,7 +161,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -305,7 +305,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -352,7 +352,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValid = true;
             // In Basic mode, settings made in advanced mode are reset to their defaults. This
             // happens only if the user confirms; Cancel stops the save.
-            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 DialogResult result = MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString,
                                                             MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -404,9 +404,9 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // When UseTextBrowser is Checked, both label buttons are disabled. When it is
                 // Indeterminate, the buttons are left in whatever state they are in.
-                if (pilotLampCDC_LocalCopy.UseTextBrowser != eCheckState.Unchecked)
+                if (pilotLampCDC_LocalCopy.UseTextBrowser != eCheckState.E_UNCHECKED)
                 {
-                    if (pilotLampCDC_LocalCopy.UseTextBrowser == eCheckState.Checked)
+                    if (pilotLampCDC_LocalCopy.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         pilotLampPropertiesGeneralTabPage.btnOffText.Enabled = false;
                         pilotLampPropertiesGeneralTabPage.btnOnText.Enabled = false;
@@ -418,11 +418,11 @@ namespace WindOINV3.DialogEventHandlers
                     // SetByState, and other state values leave it unchanged.
                     switch (pilotLampCDC_LocalCopy.SetByState)
                     {
-                        case eCheckState.Unchecked:
+                        case eCheckState.E_UNCHECKED:
                             pilotLampPropertiesGeneralTabPage.btnOnText.Enabled = false;
                             break;
 
-                        case eCheckState.Checked:
+                        case eCheckState.E_CHECKED:
                             pilotLampPropertiesGeneralTabPage.btnOnText.Enabled = true;
                             break;
                     }
@@ -477,16 +477,16 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Basic)
+            if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 this.viewPropertiesTabPage.chkNotDisplayImage.Visible = false;
             }
-            else if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.Advanced)
+            else if (pilotLampCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 this.viewPropertiesTabPage.chkNotDisplayImage.Visible = true;
-                if (pilotLampCDC_LocalCopy.NotDisplayImage == eCheckState.Checked)
+                if (pilotLampCDC_LocalCopy.NotDisplayImage == eCheckState.E_CHECKED)
                 {
                     this.viewPropertiesTabPage.chkNotDisplayImage.Checked = true;
                 }

@@ -387,11 +387,11 @@ namespace WindOINV3.DialogEventHandlers
                             // value, including 0, maps to Unchecked.
                             if (parameters[3].Default == 1 || parameters[3].Default == 2)
                             {                                           
-                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.Checked;
+                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.E_CHECKED;
                             }
                             else
                             {                                              
-                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.Unchecked;
+                                    tempCommunicationDriverCDCList[selectedExtDeviceComm].Parameter4 = eCheckState.E_UNCHECKED;
                             }
 
                             // Protocol is assigned last among the resets, and InterfaceType is
@@ -432,7 +432,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any failure is logged as non-critical and swallowed, so the dialog stays open in
                 // a possibly partly updated state.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.NonCritical), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
         
@@ -568,7 +568,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.NonCritical), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

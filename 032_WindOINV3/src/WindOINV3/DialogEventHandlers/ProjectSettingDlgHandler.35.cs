@@ -178,7 +178,7 @@ namespace WindOINV3.DialogEventHandlers
 						tempCommunicationDriverCDCList[index].MinSlaveNo = minNo;
 						tempCommunicationDriverCDCList[index].MaxSlaveNo = maxNo;
 						projectSettingDialog.ipNoMonitoredStation.MinValue = 1;
-                        if (tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.BOTH_UNCHECKED)
+                        if (tempCommunicationDriverCDCList[index].ContinueCommunicationCheck == eCheckState.E_UNCHECKED)
 						{
 							// With both continue checks cleared, all slave numbers in range are
 							// counted; for example minimum 1 and maximum 32 give 32 devices.
@@ -281,7 +281,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -296,7 +296,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -308,7 +308,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -320,7 +320,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }
@@ -332,7 +332,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }      
@@ -478,7 +478,7 @@ namespace WindOINV3.DialogEventHandlers
                                 IDevice oldDevice = oldDoc.Devices[key];
                                 IDevice newDevice = new Device();
                                 CopyDeviceProperty(oldDevice as Device, newDevice as Device);
-                                newDevice.CrossRefList = new List<CrossReference>();
+                                newDevice.CrossRefList = new List<TCE.ICore.Data.CrossReference>();
                                 oldDevice.CrossRefList.ForEach(newDevice.CrossRefList.Add);
                                 newDevice.Key = strOutKey.Replace(" ", string.Empty);
                                 newDevice.AllocationNo = allocationNumber;
@@ -783,7 +783,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ee)
             {
-                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Error);
+                ErrorLog objErrorLog = new ErrorLog(ee.Message, ee.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objErrorLog);
             }
         }

@@ -279,7 +279,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -382,7 +382,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -399,12 +399,12 @@ namespace WindOINV3.DialogEventHandlers
                 projectSettingDialog.textboxSpcifySlaveNoByDevice.Enabled = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
                 projectSettingDialog.buttonSpcifySlaveNoByDevice.Enabled = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
                 projectSettingDialog.labelSlaveNoDeviceRange.Visible = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
-                tempSpecifySlaveNobyDeviceCheck = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked ? eCheckState.Checked : eCheckState.UnChecked;
+                tempSpecifySlaveNobyDeviceCheck = projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -421,7 +421,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -469,7 +469,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }
@@ -520,7 +520,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Create error log and increment count
-                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog Errlog = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(Errlog);
             }
         }

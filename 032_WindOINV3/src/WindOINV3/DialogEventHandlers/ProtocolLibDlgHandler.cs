@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception err)
             {
                 // Any failure during setup is only logged; the dialog may then never be shown.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -567,7 +567,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -600,7 +600,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -623,7 +623,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -643,7 +643,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -665,7 +665,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -781,7 +781,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -805,7 +805,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -829,7 +829,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
 
         }
@@ -854,7 +854,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -878,7 +878,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -893,16 +893,16 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListPositionShift(FTPMoveAction.ACTION_UP);
+                    CommandListPositionShift(FTPMoveAction.MoveUp);
                 }
                 else
                 {
-                    DataListPositionShift(FTPMoveAction.ACTION_UP);
+                    DataListPositionShift(FTPMoveAction.MoveUp);
                 }
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -917,16 +917,16 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (((ButtonX)sender).Name.Contains("UserCommand"))
                 {
-                    CommandListPositionShift(FTPMoveAction.ACTION_DOWN);
+                    CommandListPositionShift(FTPMoveAction.MoveDown);
                 }
                 else
                 {
-                    DataListPositionShift(FTPMoveAction.ACTION_DOWN);
+                    DataListPositionShift(FTPMoveAction.MoveDown);
                 }
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -990,7 +990,7 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             ProtocolLibDialog.listViewUserCommandList.Items.RemoveAt(selectedCommandIndex);
                             int adjustIndex;
-                            if (commandSettingsDlgHandlerObj.ResultCommandCDC.CommandType == eCommandType.INCHING)
+                            if (commandSettingsDlgHandlerObj.ResultCommandCDC.CommandType == eCommandType.E_COMMAND_TYPE_INCHING)
                             {
                                 // An inching command is reinserted as the last inching row, which
                                 // is at index InchingCommandList.Count − 1 in the display list.
@@ -1173,7 +1173,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1190,7 +1190,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1242,7 +1242,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1287,7 +1287,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1448,7 +1448,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1476,7 +1476,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -1657,7 +1657,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1675,7 +1675,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1965,7 +1965,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -1982,7 +1982,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
 
         }
@@ -2000,7 +2000,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 
@@ -2019,7 +2019,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception err)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.NORMAL_ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(err.Message, err.StackTrace, (int)ErrorType.Exception), null);
             }
         }
 

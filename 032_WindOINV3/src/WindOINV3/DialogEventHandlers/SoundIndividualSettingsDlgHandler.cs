@@ -768,13 +768,13 @@ namespace WindOINV3.DialogEventHandlers
                             {
                                 this.dataGridViewLocalCopy.Rows[rangeToChange].Cells[(int)SoundSettingsColumns.Repeat].Value = this.individualSettingsDialog.chkRepeat.Checked;
                                 this.delegateModifyStructProperty.Invoke(this.soundSettingsCDCLocalCopy.SoundSettingsList, rangeToChange,
-                                    SoundSettingsColumns.Repeat, this.individualSettingsDialog.chkRepeat.Checked ? eCheckState.Checked : eCheckState.Unchecked);
+                                    SoundSettingsColumns.Repeat, this.individualSettingsDialog.chkRepeat.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                             }
                             else
                             {
                                 this.dataGridViewLocalCopy.Rows[rangeToChange].Cells[(int)SoundSettingsColumns.Repeat].Value = false;
                                 this.delegateModifyStructProperty.Invoke(this.soundSettingsCDCLocalCopy.SoundSettingsList, rangeToChange,
-                                    SoundSettingsColumns.Repeat, eCheckState.Unchecked);
+                                    SoundSettingsColumns.Repeat, eCheckState.E_UNCHECKED);
                             }
                         }
                     }
@@ -786,7 +786,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -871,7 +871,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -890,7 +890,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -908,7 +908,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Add Error log in Error Log Handler
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ProgramError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

@@ -237,7 +237,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // A layout failure is logged and the dialog still opens with its default layout.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -365,7 +365,7 @@ namespace WindOINV3.DialogEventHandlers
             SetChannelControlSettings();
 
             //handling with old project
-            if ((videoDisplayCDCLocalCopy.PlayMode == PlayMode.MoviePlaybackByDefaultID) && (videoDisplayCDCLocalCopy.DisplayInput == DisplayInput.VideoInput))
+            if ((videoDisplayCDCLocalCopy.PlayMode == PlayMode.MoviePlaybackByDefaultID) && (videoDisplayCDCLocalCopy.DisplayInput == DisplayInput.VIDEO_INPUT))
             {
                 videoDisplayCDCLocalCopy.PlayMode = PlayMode.VideoInput;
             }
@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
                     break;
             }
 
-            if (this.videoDisplayCDCLocalCopy.NoAudio == eCheckState.Checked)
+            if (this.videoDisplayCDCLocalCopy.NoAudio == eCheckState.E_CHECKED)
             {
                 videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked = true;
             }
@@ -418,9 +418,9 @@ namespace WindOINV3.DialogEventHandlers
                     videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked = true;
                 }
             }
-            videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked = (this.videoDisplayCDCLocalCopy.Repeat == eCheckState.Checked);
+            videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked = (this.videoDisplayCDCLocalCopy.Repeat == eCheckState.E_CHECKED);
 
-            videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked = (this.videoDisplayCDCLocalCopy.Autoplay == eCheckState.Checked);
+            videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked = (this.videoDisplayCDCLocalCopy.Autoplay == eCheckState.E_CHECKED);
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
             {
                 // The channel items are added by SetChannelControlSettings at the start of
@@ -429,14 +429,14 @@ namespace WindOINV3.DialogEventHandlers
                 // Channel selection applies only to live video input.
                 videoDisplayPropertiesGeneralTabPage.cmbChannel.Enabled = (this.videoDisplayCDCLocalCopy.PlayMode == PlayMode.VideoInput);
 
-                videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked = (this.videoDisplayCDCLocalCopy.FullScreenAsDefault == eCheckState.Checked);
-                videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked = (this.videoDisplayCDCLocalCopy.FullScreenDeviceCheck == eCheckState.Checked);
+                videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked = (this.videoDisplayCDCLocalCopy.FullScreenAsDefault == eCheckState.E_CHECKED);
+                videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked = (this.videoDisplayCDCLocalCopy.FullScreenDeviceCheck == eCheckState.E_CHECKED);
                 videoDisplayPropertiesGeneralTabPage.txtFullScreenDevice.Enabled = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked;
                 videoDisplayPropertiesGeneralTabPage.txtFullScreenDevice.txtInput.Text = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(this.videoDisplayCDCLocalCopy.FullScreenDevice, true);
             }
             else
             {
-                videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked = (this.videoDisplayCDCLocalCopy.FullScreen == eCheckState.Checked);
+                videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked = (this.videoDisplayCDCLocalCopy.FullScreen == eCheckState.E_CHECKED);
             }
         }
 
@@ -597,7 +597,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any failure, including a non-numeric movie ID, is logged and leaves the dialog
                 // open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -658,7 +658,7 @@ namespace WindOINV3.DialogEventHandlers
                                         this.videoDisplayCDCLocalCopy.OnOrSwitchForeColor;
                 }
                 // A pattern of -1 or NONE is treated as unset and is not copied.
-                if ((int)videoDisplayCDCLocalCopy.OnOrSwitchPattern != -1 && videoDisplayCDCLocalCopy.OnOrSwitchPattern != ePattern.NONE)
+                if ((int)videoDisplayCDCLocalCopy.OnOrSwitchPattern != -1 && videoDisplayCDCLocalCopy.OnOrSwitchPattern != ePattern.E_NONE)
                 {
                     ((PartImageCDC)((ShapeComponent)(PartObjectComponent)comKeyButton).partDataCDC).OffOrFlangePattern =
                         this.videoDisplayCDCLocalCopy.OnOrSwitchPattern;
@@ -706,7 +706,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Video input is saved in the older form (default-ID playback plus the VideoInput
                 // display input). InitGeneralTab maps that form back to VideoInput.
                 videoDisplayCDCLocalCopy.PlayMode = PlayMode.MoviePlaybackByDefaultID;
-                videoDisplayCDCLocalCopy.DisplayInput = DisplayInput.VideoInput;
+                videoDisplayCDCLocalCopy.DisplayInput = DisplayInput.VIDEO_INPUT;
                 videoDisplayCDCLocalCopy.DefaultID = 1;
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
                 {
@@ -752,20 +752,20 @@ namespace WindOINV3.DialogEventHandlers
 
         private void UpdateShowAndPlayDataInCDC()
         {
-            videoDisplayCDCLocalCopy.NoAudio = videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-            videoDisplayCDCLocalCopy.Repeat = videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-            videoDisplayCDCLocalCopy.Autoplay = videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+            videoDisplayCDCLocalCopy.NoAudio = videoDisplayPropertiesGeneralTabPage.chkNoAudio.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            videoDisplayCDCLocalCopy.Repeat = videoDisplayPropertiesGeneralTabPage.chkRepeat.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            videoDisplayCDCLocalCopy.Autoplay = videoDisplayPropertiesGeneralTabPage.chkAutoplay.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             if (CurrentOITypeHelper.Instance.CurrentOIType.IsDualChannelAndAVIMovie())
             {
-                videoDisplayCDCLocalCopy.FullScreenAsDefault = videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked ? eCheckState.Checked : eCheckState.Unchecked;
-                videoDisplayCDCLocalCopy.FullScreenDeviceCheck = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                videoDisplayCDCLocalCopy.FullScreenAsDefault = videoDisplayPropertiesGeneralTabPage.chkFullScreenAsDefault.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+                videoDisplayCDCLocalCopy.FullScreenDeviceCheck = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
                 // Unchecking the device option stores an empty address rather than keeping the old
                 // one.
                 videoDisplayCDCLocalCopy.FullScreenDevice = videoDisplayPropertiesGeneralTabPage.chkFullScreenDevice.Checked ? NV3HelperFunctions.GetCDCDeviceAddressByInputDeviceAddress(videoDisplayPropertiesGeneralTabPage.txtFullScreenDevice.txtInput.Text, "BIT_R_RW", false, false) : String.Empty;
             }
             else
             {
-                videoDisplayCDCLocalCopy.FullScreen = videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked ? eCheckState.Checked : eCheckState.Unchecked;
+                videoDisplayCDCLocalCopy.FullScreen = videoDisplayPropertiesGeneralTabPage.chkFullScreen.Checked ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             }
 
         }
@@ -774,7 +774,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The advanced/basic check runs only if the option tab was opened, or if the part is
             // being downgraded from advanced to basic.
-            if (IsAdvancedPropVisited || ((this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC) && (this.videoDisplayCDCOriginal.CurrentMode == eCurrentMode.ADVANCED)))
+            if (IsAdvancedPropVisited || ((this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE) && (this.videoDisplayCDCOriginal.CurrentMode == eCurrentMode.E_ADVANCED_MODE)))
             {
                 this.m_ValidateChild = ValidationsForAdvancedAndBasicMode();
             }
@@ -793,7 +793,7 @@ namespace WindOINV3.DialogEventHandlers
         private bool ValidationsForAdvancedAndBasicMode()
         {
             bool isValidToProceed = true;    
-            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // Confirming the return to basic mode resets the option tab and all key buttons.
                 // Cancelling blocks OK.
@@ -817,11 +817,11 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void SetCurrentModeOnUI()
         {
-            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
             }
-            else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 this.partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
             }
@@ -838,10 +838,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 //If Advanced User, then existing Option Tab will be loaded and tab text will be set to "Basic"
                 //For Basic User, Option Tab will be removed
-                if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.BASIC)
+                if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
                 {
                     this.IsAdvancedPropVisited = true;
-                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 
                     if (!this.partObjectPropertiesDialog.tabControl1.Tabs.Contains(this.optionTbItem))
                     {
@@ -851,7 +851,7 @@ namespace WindOINV3.DialogEventHandlers
                         MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                     }
                 }
-                else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+                else if (this.videoDisplayCDCLocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                 {
                     // The selection is moved off the option tab before that tab is removed.
                     if (this.partObjectPropertiesDialog.tabControl1.SelectedTab == this.optionTbItem)
@@ -864,14 +864,14 @@ namespace WindOINV3.DialogEventHandlers
                         this.partObjectPropertiesDialog.tabControl1.Tabs.Remove(this.optionTbItem);
                         this.partObjectPropertiesDialog.tabControl1.Refresh();
                     }
-                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.BASIC;
+                    this.videoDisplayCDCLocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 }
 
                 this.SetCurrentModeOnUI();
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -888,7 +888,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -905,7 +905,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -953,7 +953,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -980,7 +980,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch(Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -993,7 +993,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -1021,7 +1021,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1043,7 +1043,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1089,7 +1089,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1109,7 +1109,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1159,7 +1159,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1194,7 +1194,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1212,7 +1212,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

@@ -109,7 +109,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -309,7 +309,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -451,7 +451,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -620,7 +620,7 @@ namespace WindOINV3.DialogEventHandlers
             buttonCDC.OnOrSwitchForeColor = ColorTranslator.FromHtml("#666666");
             buttonCDC.OnOrSwitchBackColor = ColorTranslator.FromHtml("#CCCCCC");
             buttonCDC.OnOrSwitchPattern = ePattern.BD_MODEL4;
-            buttonCDC.IsBlink = eCheckState.STATUS_UNCHECK;
+            buttonCDC.IsBlink = eCheckState.E_UNCHECKED;
             buttonCDC.FontName = "Windows";
             // The font index is looked up from the entity type and the font name just set.
             // FontName must therefore be assigned before this line, and the same pairing applies
@@ -659,7 +659,7 @@ namespace WindOINV3.DialogEventHandlers
             pilotLampCDC.OnOrSwitchForeColor = ColorTranslator.FromHtml(switchbackcolor);
             pilotLampCDC.OnOrSwitchBackColor = ColorTranslator.FromHtml(switchforecolor);
             pilotLampCDC.OnOrSwitchPattern = ePattern.BD_MODEL5;
-            pilotLampCDC.NotDisplayImage = eCheckState.STATUS_UNCHECK;
+            pilotLampCDC.NotDisplayImage = eCheckState.E_UNCHECKED;
             pilotLampCDC.FontName = "Windows";
             pilotLampCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(pilotLampCDC.EntityType, pilotLampCDC.FontName);
         }
@@ -926,7 +926,7 @@ namespace WindOINV3.DialogEventHandlers
             alarmListDisplayCDC.OFFImageID = (ushort)6103;
             SetDisplayFlangeToDefault(alarmListDisplayCDC, "#FFFFFF");
             SetDisplayButtonToDefault(alarmListDisplayCDC);
-            alarmListDisplayCDC.LineColor = eCheckState.STATUS_UNCHECK;
+            alarmListDisplayCDC.LineColor = eCheckState.E_UNCHECKED;
             alarmListDisplayCDC.ClrlineColor = ColorTranslator.FromHtml("#000000");
             alarmListDisplayCDC.FontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
             alarmListDisplayCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(alarmListDisplayCDC.EntityType, alarmListDisplayCDC.FontName);
@@ -941,7 +941,7 @@ namespace WindOINV3.DialogEventHandlers
             alarmLogDisplayCDC.OFFImageID = (ushort)6203;
             SetDisplayFlangeToDefault(alarmLogDisplayCDC, "#FFFFFF");
             SetDisplayButtonToDefault(alarmLogDisplayCDC);
-            alarmLogDisplayCDC.ChkLineColor = eCheckState.STATUS_UNCHECK;
+            alarmLogDisplayCDC.ChkLineColor = eCheckState.E_UNCHECKED;
             alarmLogDisplayCDC.LineColor = ColorTranslator.FromHtml("#000000");
             alarmLogDisplayCDC.FontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
             alarmLogDisplayCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(alarmLogDisplayCDC.EntityType, alarmLogDisplayCDC.FontName);
@@ -956,7 +956,7 @@ namespace WindOINV3.DialogEventHandlers
             dataLogDisplayCDC.OFFImageID = (ushort)6301;
             SetDisplayFlangeToDefault(dataLogDisplayCDC, "#FFFFFF");
             SetDisplayButtonToDefault(dataLogDisplayCDC);
-            dataLogDisplayCDC.UseLineColor = eCheckState.STATUS_CHECK;
+            dataLogDisplayCDC.UseLineColor = eCheckState.E_CHECKED;
             dataLogDisplayCDC.LineColor = ColorTranslator.FromHtml("#666666");
             dataLogDisplayCDC.FontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
             dataLogDisplayCDC.FontIndex = Helper.GetFontIndexByFontNameForOptions(dataLogDisplayCDC.EntityType, dataLogDisplayCDC.FontName);
@@ -1003,19 +1003,19 @@ namespace WindOINV3.DialogEventHandlers
             if (iscolor)
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontColorDic_LocalCopy["BAR_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontColorDic_LocalCopy["BAR_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
             }
             else
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontMonoDic_LocalCopy["BAR_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.BAR_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_BARCHART, fontName);
                 chartFontMonoDic_LocalCopy["BAR_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
             }
         }
@@ -1034,27 +1034,27 @@ namespace WindOINV3.DialogEventHandlers
             if (iscolor)
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontColorDic_LocalCopy["LINE_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 chartFontColorDic_LocalCopy["LINE_SCALE_STAMP_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontColorDic_LocalCopy["LINE_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontColorDic_LocalCopy["LINE_DATE_TIME_CURSOR_FONT"] = Tuple.Create(fontName, fontIndex);
             }
             else
             {
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontMonoDic_LocalCopy["LINE_SCALE_FONT"] = Tuple.Create(fontName, fontIndex);
                 chartFontMonoDic_LocalCopy["LINE_SCALE_STAMP_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont;
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontMonoDic_LocalCopy["LINE_LABEL_FONT"] = Tuple.Create(fontName, fontIndex);
                 fontName = "Western";
-                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.LINE_CHART, fontName);
+                fontIndex = Helper.GetFontIndexByFontNameForOptions(eEntityType.E_LINECHART, fontName);
                 chartFontMonoDic_LocalCopy["LINE_DATE_TIME_CURSOR_FONT"] = Tuple.Create(fontName, fontIndex);
             }       
         }
@@ -1244,7 +1244,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1256,7 +1256,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1399,7 +1399,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1424,7 +1424,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1442,7 +1442,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1616,7 +1616,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1671,7 +1671,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1685,7 +1685,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1713,7 +1713,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1727,7 +1727,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -1798,7 +1798,7 @@ namespace WindOINV3.DialogEventHandlers
                 string propertySetMode = CommonDefaultPreferencesPage.rbAdvance.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "PropertySettingMode", propertySetMode);
                 var propertyMode = new PartDataCDC();
-                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.Advance : WindOINV3.CDC.eCurrentMode.Basic;
+                propertyMode.Mode = CommonDefaultPreferencesPage.rbAdvance.Checked ? WindOINV3.CDC.eCurrentMode.Advance : WindOINV3.CDC.eCurrentMode.E_BASIC_MODE;
 
                 string enableIncrementAddressMode = WinNV3OptionDialogHandler.chkEnableIncrementAddress.Checked ? "1" : "0";
                 ConfigurationDataBase.Default.SetValueForIniFile("NV4PREFERENCES.INI", "USERSETTINGS", "EnableIncrementAddress", enableIncrementAddressMode);
@@ -1969,7 +1969,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.UNKNOWN_ERROR));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 

@@ -171,7 +171,7 @@ namespace WindOINV3.Windows
             this.entityId = comp.EntityID;
             this.componentType = comp.ComponentType;
             this.type = WNVScreenEntityManager.Default.GetTypeName(comp.ComponentType);
-            this.layer = comp.LayerOrder == LayerOrderFrontBack.Front ? XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50") : XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_DISABLE_50");
+            this.layer = comp.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_ENABLE_50") : XMLResourceManager.Default.GetMLString("WNV_OBJECTLIST_LAYER_DISABLE_50");
             this.group = groupName;
             // Shape types only get their type name; component types not listed leave the name
             // empty.
@@ -245,9 +245,9 @@ namespace WindOINV3.Windows
             var currentComponent = (TextComponent)comp;
             this.componentName = this.type;
             var cdc = currentComponent.TextCDC;
-            this.textId = cdc.UseTextBrowser != eCheckState.Checked ? string.Empty : currentComponent.TextCDC.TextID.ToString();
+            this.textId = cdc.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : currentComponent.TextCDC.TextID.ToString();
             // Browser ids are 1-based, so id 1 reads message index 0 of the display text group.
-            this.text = cdc.UseTextBrowser == eCheckState.Checked ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cdc.TextID) - 1) : cdc.Text;
+            this.text = cdc.UseTextBrowser == eCheckState.E_CHECKED ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(cdc.TextID) - 1) : cdc.Text;
         }
 
         /// <param name="comp"></param>
@@ -362,8 +362,8 @@ namespace WindOINV3.Windows
                 // Index is offset by one from the state number to skip the leading entry of the
                 // state array.
                 var selectedStruct = multiLampCDC.StateDataArray[stateNumber + 1];
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.Checked ? string.Empty : selectedStruct.TextID.ToString());
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.Checked ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.TextID.ToString());
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
 
                 #region set cdc
 
@@ -373,7 +373,7 @@ namespace WindOINV3.Windows
             else
             {
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, string.Empty);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, string.Empty);
             }
 
             // ChangeState is set even when the state is out of range, so the lamp still redraws
@@ -399,11 +399,11 @@ namespace WindOINV3.Windows
 
                 MessageSwitchingDisplayCDC.MESSAGELISTSTRUCT selectedStruct = msgSwitchCDC.messagelist[stateNumber];
                 // A text id of zero shows as an empty cell rather than "0".
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, msgSwitchCDC.UseTextBrowser != eCheckState.Checked ? string.Empty : selectedStruct.textID == 0 ? string.Empty : selectedStruct.textID.ToString());
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.textID == 0 ? string.Empty : selectedStruct.textID.ToString());
                 // Message browser ids are 1-based here, hence the - 1 when reading the display
                 // text group.
-                var text = msgSwitchCDC.UseTextBrowser != eCheckState.Checked ? selectedStruct.message : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, selectedStruct.textID - 1);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, text);
+                var text = msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.message : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, selectedStruct.textID - 1);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, text);
                 if (selectedStruct.changeColor == XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCH_DISPLAY_CHANGE_Y_50"))
                 {
                     msgSwitchCDC.TextColor = selectedStruct.textColor;
@@ -425,7 +425,7 @@ namespace WindOINV3.Windows
             else if (msgSwitchCDC.SwitchingMethod == eSwitchingMethod.Index)
             {
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, string.Empty);
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.Text.ToString(), rowIndex, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, string.Empty);
 
                 var strText = string.Empty;
                 if (stateNumber > 0)
@@ -501,7 +501,7 @@ namespace WindOINV3.Windows
                 multiLampCDC.OffOrFlangePattern = struc.Pattern;
             }
 
-            if (multiLampCDC.UseTextBrowser == eCheckState.Unchecked)
+            if (multiLampCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 multiLampCDC.OFFLabel = struc.TextString;
             }

@@ -67,7 +67,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -127,7 +127,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -236,7 +236,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -409,7 +409,7 @@ namespace WindOINV3.Windows
                     partDataCDC = (PartLabelCDC)shapeComponentLamp.partDataCDC;
                     // Text taken from the text browser, or a FontIndex other than 8, means no
                     // Windows font is used, so nothing is checked.
-                    if ((eCheckState.CHECKED == partDataCDC.UseTextBrowser)
+                    if ((eCheckState.E_CHECKED == partDataCDC.UseTextBrowser)
                         || (8 != partDataCDC.FontIndex))
                     {
                         break;
@@ -436,7 +436,7 @@ namespace WindOINV3.Windows
                 case "MULTISTATELAMP":
                     ShapeComponent multiStateLampComp = (ShapeComponent)component;
                     MultiStateLampCDC multiStateLampCDC = (MultiStateLampCDC)multiStateLampComp.partDataCDC;
-                    if ((eCheckState.CHECKED == multiStateLampCDC.UseTextBrowser)
+                    if ((eCheckState.E_CHECKED == multiStateLampCDC.UseTextBrowser)
                         || (8 != multiStateLampCDC.FontIndex))
                     {
                         break;
@@ -495,7 +495,7 @@ namespace WindOINV3.Windows
                 case "TEXTCOMPONENT":
                     TextComponent textComponent = (TextComponent)component;
                     TextCDC textCDC = textComponent.TextCDC;
-                    if ((eCheckState.CHECKED == textCDC.UseTextBrowser)
+                    if ((eCheckState.E_CHECKED == textCDC.UseTextBrowser)
                         || (!textCDC.IsWindowsFont))
                     {
                         break;
@@ -569,7 +569,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -648,7 +648,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -788,7 +788,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -833,7 +833,7 @@ namespace WindOINV3.Windows
             catch (System.Exception ex)
             {
                 ErrorLogHandler errLogHandler = ErrorLogHandler.Instance;
-                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Warning), null);
+                errLogHandler.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FBCommonInterfaces;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.WriteFunctionalBlocks;
 using WindLDR.Globals.Enums;
 using WindLDR.MonitorSimulationManager.Simulation;
 using WindLDR.DataClasses.Online;
@@ -26,7 +25,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ShiftRegister
         //1 Bit Number
         public override void Execute(SimPLC simPLC)
         {
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, (int)8120)) // 8120 is "First program execution" relay
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.SpecialInternalRelay, (int)8120)) // 8120 is "First program execution" relay
             {
                 PrevInput = false;
             }
