@@ -1,17 +1,18 @@
 using System;
 using System.IO;
+using WindLDR.Globals.Enums;
 
 namespace FBConfigurationManagement
 {
     /// <summary>
-    /// Opens the function block configuration files, which ship in the ConfigurationData\FBD
-    /// folder beside the program.
+    /// Opens the function block configuration files, which ship in the FunctionBlocks folder beside
+    /// the program.
     /// </summary>
     public class FBConfigurationProvider
     {
         private static FBConfigurationProvider instance;
 
-        private readonly string configurationFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigurationData", "FBD");
+        private readonly string configurationFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationFolder.FunctionBlocks.ToString());
 
         private FBConfigurationProvider()
         {
