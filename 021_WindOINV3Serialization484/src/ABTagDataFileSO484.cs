@@ -3,8 +3,6 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Globals;
-using WindOINV3.Globals.Enums;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization484.Tools;
 using WindOINV4.VersionUpBase.Core;

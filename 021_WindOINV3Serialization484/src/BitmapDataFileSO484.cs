@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Globals.Enums;
+using WindOINV3.Common.HelperClasses;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization484.MultiOIType;

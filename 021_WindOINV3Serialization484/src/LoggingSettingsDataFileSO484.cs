@@ -1,7 +1,5 @@
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Globals;
-using WindOINV3.Globals.Enums;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;

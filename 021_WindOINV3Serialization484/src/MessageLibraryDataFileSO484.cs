@@ -2,8 +2,6 @@ using System.IO;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Globals;
-using WindOINV3.Globals.DataBase;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;

@@ -11,7 +11,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.TagManager;
 using WindOINV3.CDC;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.Globals;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.Serialization484.CommInterfaceData;

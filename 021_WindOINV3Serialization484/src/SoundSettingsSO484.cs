@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Globals;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;

@@ -9,7 +9,6 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.PLCs.FunctionAreaSettings;
 
 
 namespace WindLDR.Serialization

@@ -1,6 +1,5 @@
 using System.IO;
 using WindLDR.CommonClasses.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.CommonInterfaces.Managers;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;

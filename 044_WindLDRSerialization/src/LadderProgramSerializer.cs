@@ -15,15 +15,12 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.DataClasses.Globals;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Enums.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Windows;
 
 namespace WindLDR.Serialization
 {

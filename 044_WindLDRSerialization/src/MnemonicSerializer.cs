@@ -1,14 +1,10 @@
 using System;
 using System.IO;
-using WindLDR.CommonInterfaces.CommonEnums;
-using WindLDR.CommonInterfaces.EngineeringServices;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.TagManager.Symbols;
 using WindLDR.DataClasses;
 using WindLDR.Globals;
-using WindLDR.Globals.Constants.StringConstants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.TagManager;

@@ -8,6 +8,7 @@ using System.Data;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces;
 using WindLDR.ConfigurationManagement;
+using ConfigurationManagement;
 using WindLDR.DataClasses.PrintManagement;
 #endregion
 

@@ -7,7 +7,6 @@ using WindLDR.TagManager;
 using WindLDR.DataClasses;
 using System.IO;
 using WindLDR.Globals;
-using WindLDR.Utilities;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using TCE.ICore.Data;

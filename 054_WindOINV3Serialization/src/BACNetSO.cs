@@ -6,7 +6,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization.UniversalComProtocol;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.BACNet.Interface;
-using GartaVan.BACNet.Serialization;
 
 namespace WindOINV3.Serialization
 {

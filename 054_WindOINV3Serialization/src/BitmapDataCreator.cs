@@ -6,7 +6,6 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using Fonts = WindOINV3.FontManager.Fonts;
-using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 
 namespace WindOINV3.Serialization
 {

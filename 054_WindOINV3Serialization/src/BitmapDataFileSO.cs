@@ -10,7 +10,6 @@ using System.Text;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.BitmapInformation.CommonDataStructure;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 using WindOINV3.Global;
 using WindOINV3.Data;
-using WindOINV3.Data.PartsLibrary;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV3.Serialization

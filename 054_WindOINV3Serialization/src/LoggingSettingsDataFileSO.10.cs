@@ -6,7 +6,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.ExceptionManager;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV3.Serialization

@@ -5,7 +5,6 @@ using WindOINV3.Serialization;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
-using GartaVan.Common.Enum;
 
 namespace WindOINV3.Serialization
 {

@@ -5,7 +5,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
-using WindOINV3.Globals;
 using System.Security.Cryptography;
 
 namespace WindOINV3.Serialization

@@ -2,7 +2,6 @@ using System;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Enums;
-using WindOINV3.RepresentationManager;
 
 namespace WindOINV3.Serialization
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using WindOINV3.DS;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindLDR.Globals;

@@ -5,7 +5,6 @@ using WindOINV3;
 using System.IO;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common;
-using WindOINV3.Extensions;
 using DEVICE_STRUCT = WindLDR.Globals.DEVICE_STRUCT;
 
 namespace WindOINV3.Serialization

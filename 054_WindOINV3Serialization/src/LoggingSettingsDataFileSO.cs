@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using GartaVan;
-using WindOINV3.Globals;
 using WindOINV4.TagManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
@@ -13,7 +12,7 @@ namespace WindOINV3.Serialization
     /// <summary>
     /// LoggingSettingsDataFileSO Class
     /// </summary>
-    public class LoggingSettingsDataFileSO
+    public partial class LoggingSettingsDataFileSO
     {
         /// <summary>
         /// Private Variable for hashcode computation

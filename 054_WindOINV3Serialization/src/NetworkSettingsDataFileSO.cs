@@ -13,6 +13,7 @@ using WindLDR.Globals.Functions;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.ProjectDB;
 using WindOINV3.TriggerConditionManager;
+using EmailCharacterSet = WindOINV3.CDC.EmailCharacterSet;
 
 namespace WindOINV3.Serialization
 {
@@ -1930,13 +1931,13 @@ namespace WindOINV3.Serialization
             byte bytecharacterSet = 0;
             switch (characterSet)
             {
-                case EmailCharacterSet.SHIFT_JIS:
+                case EmailCharacterSet.Japanese:
                     BitOperations.SetBitAtPosition(ref bytecharacterSet, 0, true);
                     break;
-                case EmailCharacterSet.GB2312:
+                case EmailCharacterSet.Chinese:
                     BitOperations.SetBitAtPosition(ref bytecharacterSet, 1, true);
                     break;
-                case EmailCharacterSet.ISO_8859_1:
+                case EmailCharacterSet.European:
                     BitOperations.SetBitAtPosition(ref bytecharacterSet, 1, true);
                     BitOperations.SetBitAtPosition(ref bytecharacterSet, 0, true);
                     break;

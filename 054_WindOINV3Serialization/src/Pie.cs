@@ -1,5 +1,4 @@
 using WindOINV3.Data;
-using WindOINV3.Data.PartsLibrary;
 
 
 namespace WindOINV3.Serialization

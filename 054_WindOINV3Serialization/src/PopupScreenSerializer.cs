@@ -8,7 +8,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Data.DataObjects.Screen;
-using WindOINV3.Data.DataObjects.Stream;
 using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
 using WindOINV4.WNVHelp;

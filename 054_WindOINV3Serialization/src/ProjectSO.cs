@@ -13,25 +13,21 @@ using WindOINV3.CDC;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
-using WindOINV3.Common.Device;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MinorVersionUpgrades;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.RepresentationManager;
 using WindOINV3.TriggerConditionManager;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
-using WindLDR.Menus;
 using WindLDR.ScriptManager;
 
 using Data.Core;
-using Data.NV.EDS;
 using CommonInterfaces;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
-using ScriptManager.AttributeHandler;
+using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV3.Serialization
 {
@@ -764,7 +760,7 @@ namespace WindOINV3.Serialization
             m_MultiLangStruct.NoOfLang = (byte)a_MessageBrowserCDC.NumberOfTextGroups;
             m_MultiLangStruct.InitialLang = (byte)a_MessageBrowserCDC.DefaultTextGroup;
             SerializationManager.Default.GetDeviceInfo(a_MessageBrowserCDC.SwitchTextGroup,
-                ref m_MultiLangStruct.deviceStruct);
+                ref m_MultiLangStruct.DeviceStruct);
         }
 
         public void GetMsgGroupInfo(MessageBrowserCDC a_MessageBrowserCDC)
@@ -773,7 +769,7 @@ namespace WindOINV3.Serialization
             // An initial language of 0 is read as 1, so the default text group is never below 1.
             a_MessageBrowserCDC.DefaultTextGroup = m_MultiLangStruct.InitialLang >= 1 ? m_MultiLangStruct.InitialLang : 1;
             a_MessageBrowserCDC.SwitchTextGroup = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(
-                m_MultiLangStruct.deviceStruct, Enums.AddressTypes.ALL.ToString());
+                m_MultiLangStruct.DeviceStruct, Enums.AddressTypes.ALL.ToString());
         }
 
         public byte GetBlinkingCycle(eBlinkingCycle a_eBlinkingCycle)
@@ -1410,7 +1406,7 @@ namespace WindOINV3.Serialization
             binaryWriter.Write(MultiLangStruct.NoOfLang);
             binaryWriter.Write(MultiLangStruct.InitialLang);
             binaryWriter.Write(MultiLangStruct.Dummy);
-            WriteDeviceData(binaryWriter, MultiLangStruct.deviceStruct);
+            WriteDeviceData(binaryWriter, MultiLangStruct.DeviceStruct);
 
             // Project script range
             binaryWriter.WriteShort(m_ProjectScriptRangeStruct.ScriptNo);
@@ -1643,7 +1639,7 @@ namespace WindOINV3.Serialization
                 isSuccess = false;
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
                                                      exception.Message,
-                                                     exception.StackTrace, Enums.ErrorType.Error), null);
+                                                     exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Error), null);
             }
             finally
             {
@@ -1770,7 +1766,7 @@ namespace WindOINV3.Serialization
             m_MultiLangStruct.NoOfLang = binaryReader.ReadByte();
             m_MultiLangStruct.InitialLang = binaryReader.ReadByte();
             m_MultiLangStruct.Dummy = binaryReader.ReadChar();
-            ReadDeviceData(binaryReader, ref m_MultiLangStruct.deviceStruct);
+            ReadDeviceData(binaryReader, ref m_MultiLangStruct.DeviceStruct);
         }
 
         protected virtual void ReadProjectScriptRange(BinaryReaderEx binaryReader)

@@ -5,24 +5,17 @@ using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.AddCountManager;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.Enums;
-using WindOINV3.Common.FontInformation;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Interfaces;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.Screen;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Global.Utilities;
-using WindOINV3.RepresentationManager.Global.ShapesConstants;
 using WindOINV3.Serialization.GroupNumber;
 using WindOINV3.Serialization.PartObjects;
 using WindOINV3.Serialization.Shapes;
-using WindOINV3.ProjectDB.SQLServiceUtility.ProjectInfo;
 using GartaVan;
 using TCE;
-using WindOINV3.ConfigurationManager.Constants;
 
 
 namespace WindOINV3.Serialization

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WindOINV3.Base;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -9,27 +8,13 @@ using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Data;
 using WindOINV3.ProjectDB;
-using WindOINV3.Print;
 using TCE;
 using Common;
-using ExportToCSV;
-using ResizeCSVFile;
 using WindOINV3.FontManager;
 using WindOINV3.PictureManager;
-using EmailSettings;
-using FTPServerFunction;
-using FTPClientFunction;
-using WindOINV3.WindLDRManagerV3;
-using WindOINV3.RecipeManagerV3;
-using WindOINV3.TagManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.RepresentationManager;
-using WebServerFunction;
-using BACnetFunction;
-using SocialMediaLinkFunction;
 
-using WindOINV4.Serializer;
 using WindOINV4.WNVHelp;
 
 namespace WindOINV3.Serialization

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Security;
-using WindOINV3.ExceptionManager;
-using WindOINV3.RepresentationManager;
 using WindOINV4.TagManager;
 using WindOINV3.PictureManager;
 using WindOINV3.FontManager;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.Data;
-using WindLDR.Common;
 using WindLDR.Globals;
 using WindOINV3.Common;
 namespace WindOINV3.Serialization

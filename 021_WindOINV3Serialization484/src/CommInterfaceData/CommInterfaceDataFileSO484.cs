@@ -2,15 +2,12 @@ using System;
 using WindLDR.Globals.Functions;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.ExceptionManager.UserException;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.ProjectMetaData.Helper;
 using WindOINV3.Serialization484.MultiOIType;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.CommInterfaceData;
 using WindOINV4.VersionUpBase.Enums;
-using WindOINV4.VersionUpBase.Helper;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV3.Serialization484.CommInterfaceData

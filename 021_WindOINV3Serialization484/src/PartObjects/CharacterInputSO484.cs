@@ -4,7 +4,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.RepManager;
 using WindOINV3.Serialization484.Tools;
-using WindOINV4.PictureManager;
 using WindOINV4.VersionUpBase.PartObjects;
 using Globals = WindOINV3.Serialization484.Tools.Globals484;
 

@@ -3,7 +3,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.Serialization484.MultiOIType;
 using WindOINV3.Serialization484.Tools;
-using WindOINV4.PictureManager;
 using WindOINV4.VersionUpBase.PartObjects;
 using Globals = WindOINV3.Serialization484.Tools.Globals484;
 

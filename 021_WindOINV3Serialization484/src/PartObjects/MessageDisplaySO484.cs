@@ -1,18 +1,11 @@
 using WindOINV3.Serialization484.Tools;
 
 using WindOINV3.Common;
-using ObjectSer.Constants;
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
-using WindLDR.Globals.ChecksumCheckingSystem;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindOINV3.CDC;
-using WindOINV3.SerializationAPI;
-using WindOINV3.CommonAction;
-using WindOINV3.SerializationBase.HelperClasses;
-using WindOINV3.SerializationBase.ParameterClasses;
-using WindOINV3.Serialization484.Structures;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV4.VersionUpBase.PartObjects;
 

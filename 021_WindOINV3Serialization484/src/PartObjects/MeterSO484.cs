@@ -1,4 +1,3 @@
-using ObjectSer.Constants;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.VersionUpBase.PartObjects;

@@ -1,7 +1,6 @@
 using WindOINV3.Serialization484.Tools;
 
 using WindOINV3.Common;
-using ObjectSer.Constants;
 using WindOINV3.ProjectDB;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;

@@ -2,12 +2,9 @@ using WindOINV3.Serialization484.Tools;
 
 using WindOINV3.Common;
 using System.Drawing;
-using ObjectSer.Constants;
 using WindOINV3.CDC;
-using WindOINV3.CommonAction;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager;
-using WindOINV3.SerializationBase.HelperClasses;
 using WindOINV4.VersionUpBase.PartObjects;
 
 namespace WindOINV3.Serialization484.PartObjects

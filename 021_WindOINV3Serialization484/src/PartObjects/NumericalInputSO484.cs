@@ -2,11 +2,9 @@ using WindOINV3.Serialization484.Tools;
 
 using WindOINV3.Common;
 using System.Drawing;
-using ObjectSer.Constants;
 using WindOINV3.CDC;
 using WindOINV3.RepManager;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.SerializationBase.HelperClasses;
 using WindOINV4.VersionUpBase.PartObjects;
 using static WindOINV4.VersionUpBase.PartObjects.NumericalInputSOBase;
 

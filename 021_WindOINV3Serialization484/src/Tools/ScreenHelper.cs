@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
-using WindLDR.PictureManager.Enums;
-using WindLDR.PictureManager.Models;
 using WindOINV3.Serialization484.MultiOIType;
 using WindOINV3.Serialization484.Enums;
 using WindOINV3.Serialization484.Tools.LayerConvert;

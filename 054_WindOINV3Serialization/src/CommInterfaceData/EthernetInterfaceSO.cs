@@ -1,11 +1,11 @@
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common;
 using WindOINV3.CDC;
-using static WindOINV3.Serialization.P2FStructure;
+using static WindOINV3.Serialization.CommInterfaceData.P2FStructure;
 using System.Security.Policy;
 using WindOINV3.TriggerConditionManager;
 using WindOINV4.TagManager;
-using TagManagerCommon;
+using WindLDR.Globals;
 
 
 namespace WindOINV3.Serialization.CommInterfaceData

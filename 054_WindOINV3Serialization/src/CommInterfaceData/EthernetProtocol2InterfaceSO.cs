@@ -2,7 +2,7 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common;
 using System;
 using WindOINV3.CDC;
-using static WindOINV3.Serialization.P2FStructure;
+using static WindOINV3.Serialization.CommInterfaceData.P2FStructure;
 
 
 namespace WindOINV3.Serialization.CommInterfaceData

@@ -7,7 +7,7 @@ using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.TagManager;
-using P2FStructure;
+using static WindOINV3.Serialization.CommInterfaceData.P2FStructure;
 using System.Windows.Forms;
 using WindOINV4.WNVHelp;
 using WindOINV3.Global;

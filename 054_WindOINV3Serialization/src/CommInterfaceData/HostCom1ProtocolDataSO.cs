@@ -4,7 +4,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 using Common.HelperClasses;
 using ProjectDB;
 using System;
-using static WindOINV3.Serialization.P2FStructure;
+using static WindOINV3.Serialization.CommInterfaceData.P2FStructure;
 using System.Collections.Generic;
 using static WindOINV3.CDC.Helper;
 using CDC;

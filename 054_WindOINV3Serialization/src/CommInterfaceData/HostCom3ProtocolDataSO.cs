@@ -6,13 +6,11 @@ namespace WindOINV3.Serialization.CommInterfaceData
     using System.Runtime.InteropServices;
 
     using WindOINV3.Global;
-    using WindOINV3.PROJDB.Common;
     using WindOINV3.ProjectDB;
     using WindOINV3.CDC;
     using System.Collections.Generic;
     using WindLDR.Globals;
     using WindOINV3.Common;
-    using WindOINV3.Common.Utility;
     #endregion USING_DIRECTIVES
     /// <summary>
     /// This serialises the host communication port 3 protocol record. WriteData, ReadData and
@@ -44,7 +42,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         #endregion Constructor
         #region Public_Methods
         /// <param name="bw">BinaryWriter object</param>
-        public override void WriteData(ref HelperClasses.BinaryWriterEx bw)
+        public override void WriteData(ref WindOINV3.Common.HelperClasses.BinaryWriterEx bw)
         {
             bw.WriteByte(this.protocolDataStruct.externalDeviceCommNo);
             bw.WriteByte(this.protocolDataStruct.protocol1);
@@ -92,7 +90,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         }
 
         /// <param name="br">BinaryReader object</param>
-        public override void ReadData(ref HelperClasses.BinaryReaderEx br)
+        public override void ReadData(ref WindOINV3.Common.HelperClasses.BinaryReaderEx br)
         {
             // Fields are read in exactly the order WriteData writes them. Any mismatch shifts
             // every later field in the record.
@@ -317,7 +315,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// This writes exactly 32 bytes, the constant used in GetObjectSize. The dummy field is
         /// written to keep that size.
         /// </summary>
-        void WriteExtensionData(HelperClasses.BinaryWriterEx bw, ProjectSettingCDC objProjectSettingCDC)
+        void WriteExtensionData(WindOINV3.Common.HelperClasses.BinaryWriterEx bw, ProjectSettingCDC objProjectSettingCDC)
         {
             bw.WriteInt(this.extensionDataStruct.timeOut);
             bw.WriteInt(this.extensionDataStruct.portNo);
@@ -332,7 +330,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// This must read the same eight fields, in the same order and width, as WriteExtensionData
         /// writes.
         /// </summary>
-        void ReadExtensionData(HelperClasses.BinaryReaderEx br, ProjectSettingCDC objProjectSettingCDC)
+        void ReadExtensionData(WindOINV3.Common.HelperClasses.BinaryReaderEx br, ProjectSettingCDC objProjectSettingCDC)
         {
             this.extensionDataStruct.timeOut = br.ReadInt32();
             this.extensionDataStruct.portNo = br.ReadInt32();

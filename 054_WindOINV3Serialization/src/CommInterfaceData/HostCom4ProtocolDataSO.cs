@@ -8,7 +8,6 @@ namespace WindOINV3.Serialization.CommInterfaceData
     using Global;
     using ProjectDB;
     using WindLDR.Globals;
-    using WindOINV3.TCE;
 
     /// <summary>
     /// Serializer object for Host COM 4 Protocol driver data

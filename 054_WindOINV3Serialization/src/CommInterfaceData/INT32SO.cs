@@ -1,7 +1,6 @@
 using System;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Utility;
 
 namespace WindOINV3.Serialization.CommInterfaceData
 {

@@ -1,10 +1,7 @@
 using System;
 using WindOINV3.Common;
-using WindOINV3.Common.Project;
-using WindOINV3.Common.Diagram;
 using WindOINV3.CDC;
 using WindLDR.Globals;
-using WindOINV3.Common.Utility;
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
 

@@ -1,5 +1,3 @@
-using WindOINV3.Common.Project;
-using WindOINV3.Common.Diagram;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 

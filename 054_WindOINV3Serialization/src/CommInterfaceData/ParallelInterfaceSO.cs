@@ -2,10 +2,6 @@ using System.Runtime.InteropServices;
 
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
-using WindOINV3.Serialization.ITagData;
-using WindOINV3.Serialization.ProjectData;
-using WindOINV3.Serialization.IFontData;
-using WindOINV3.Serialization.IPictureData;
 
 namespace WindOINV3.Serialization.CommInterfaceData
 {

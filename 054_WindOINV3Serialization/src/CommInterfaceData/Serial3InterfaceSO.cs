@@ -1,5 +1,4 @@
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Helpers;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.CDC;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Helpers;
 using System.Text;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.CDC;

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
 using WindOINV3.CDC ;
-using WindOINV3.CommonInterfaces;
 using WindOINV4.TagManager;
 
 

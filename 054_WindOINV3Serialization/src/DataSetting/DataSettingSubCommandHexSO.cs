@@ -4,7 +4,6 @@ using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
 using System;
 using WindOINV3.CDC;
-using WindOINV3.CommonInterfaces;
 using WindOINV4.TagManager;
 
 namespace WindOINV3.Serialization.DataSetting

@@ -10,7 +10,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.RepManager;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.Common.ExceptionHandling;
 using WindOINV3.Common;
 
 namespace WindOINV3.Serialization.PartObjects

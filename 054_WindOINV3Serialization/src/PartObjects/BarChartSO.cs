@@ -13,7 +13,6 @@ namespace WindOINV3.Serialization.PartObjects
     using WindOINV3.Common;
     using WindOINV3.Common.HelperClasses;
     using WindOINV3.Data.DataObjects;
-    using WindOINV3.Data.DataObjects.ShapeDataObjects;
     using WindOINV3.ProjectDB;
     using WindOINV3.RepManager;
     using WindOINV3.RepManager.RepresentationClasses;

@@ -3,21 +3,15 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-using DataBaseManager;
 using WindOINV3;
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.PlcObjects;
 using WindOINV3.Serialization.PartObjects;
-using WindOINV3.Data.Constants;
-using DataBaseManager.WDB;
-using DataBaseManager.Constants;
 using ScriptManager.ScriptCompiler;
 
 namespace WindOINV3.Serialization.PartObjects

@@ -1,4 +1,3 @@
-using EntityFactory;
 using System;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;

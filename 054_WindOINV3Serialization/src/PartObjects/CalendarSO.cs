@@ -14,7 +14,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.Global;
-using WindOINV3.ProjectDB.DataObject;
 
 using WindOINV3.Data.DataObjects;
 #endregion

@@ -9,13 +9,11 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Library;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.Serialization;
-using WindOINV3.Serialization.PartObjects.Helpers;
 using WindOINV3.TriggerConditionManager;
 
 namespace WindOINV3.Serialization.PartObjects

@@ -12,7 +12,6 @@ namespace WindOINV3.Serialization.PartObjects
     using WindLDR.ScriptManager.ConfigurationManager;
     using WindLDR.ScriptManager.Enums;
     using WindLDR.ScriptManager.Interfaces;
-    using WindLDR.ScriptManager.Others;
     using WindLDR.ScriptManager.ScriptClass;
     using WindOINV3.CDC;
     using WindOINV3.Common;
@@ -21,6 +20,7 @@ namespace WindOINV3.Serialization.PartObjects
     using WindOINV3.ProjectDB;
     using WindOINV4.TagManager;
     using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
+    using eDataType = WindOINV3.CDC.eDataType;
 
     /// <summary>
     /// Serializer class for DataDisplay OI. This will serialize & 
@@ -1180,37 +1180,37 @@ namespace WindOINV3.Serialization.PartObjects
             string strDataType = string.Empty;
             switch (a_eDataType)
             {
-                case eDataType.WORD:
+                case eDataType.E_DT_BIN16_PLUS:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_Word", "Word");
                     }
                     break;
-                case eDataType.INTEGER:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_Integer", "Integer");
                     }
                     break;
-                case eDataType.DOUBLE:
+                case eDataType.E_DT_BIN32_PLUS:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_Double", "Double");
                     }
                     break;
-                case eDataType.LONG:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_Long", "Long");
                     }
                     break;
-                case eDataType.FLOAT:
+                case eDataType.E_DT_FLOAT32:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_Float", "Float");
                     }
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_BCD4", "BCD4");
                     }
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     {
                         strDataType = refXMLMgr.GetMLString("IDS_BCD8", "BCD8");
                     }

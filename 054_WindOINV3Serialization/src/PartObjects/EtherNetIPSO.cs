@@ -4,7 +4,6 @@ using WindLDR.Globals;
 using WindOINV3.Common.HelperClasses;
 using System.Collections.Generic;
 using System.Linq;
-using GartaVan.EIP.Serialization;
 using GartaVan.EIP.DataClasses;
 using WLRNV4CommonLibraries.EDS;
 

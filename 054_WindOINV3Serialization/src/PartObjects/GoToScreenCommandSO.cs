@@ -107,9 +107,9 @@ namespace WindOINV3.Serialization.PartObjects
         private CHANGESCREENACTIONDATA_RANGE_STRUCT m_ChangeScreenActionDataRangeStruct;
         private OPENSCREENACTIONDATA_RANGE_STRUCT m_OpenScreenActionDataRangeStruct;
         private CLOSESCREENACTIONDATA_RANGE_STRUCT m_CloseScreenActionDataRangeStruct;
-        private Globals.DEVICE_STRUCT m_UseReferenceDeviceStruct; //使用装置参照
-        private Globals.DEVICE_STRUCT m_UseReferenceDeviceXStruct; //使用装置参照(X座標)
-        private Globals.DEVICE_STRUCT m_UseReferenceDeviceYStruct; //使用装置参照(Y座標)
+        private WindLDR.Globals.DEVICE_STRUCT m_UseReferenceDeviceStruct; //使用装置参照
+        private WindLDR.Globals.DEVICE_STRUCT m_UseReferenceDeviceXStruct; //使用装置参照(X座標)
+        private WindLDR.Globals.DEVICE_STRUCT m_UseReferenceDeviceYStruct; //使用装置参照(Y座標)
         private Int16 m_nDisplayPointX;         //表示座標(X)
         private Int16 m_nDisplayPointY;         //表示座標(Y)
         #endregion
@@ -129,10 +129,10 @@ namespace WindOINV3.Serialization.PartObjects
             m_ChangeScreenActionDataRangeStruct = new CHANGESCREENACTIONDATA_RANGE_STRUCT(true);
             m_OpenScreenActionDataRangeStruct = new OPENSCREENACTIONDATA_RANGE_STRUCT(true);
             m_CloseScreenActionDataRangeStruct = new CLOSESCREENACTIONDATA_RANGE_STRUCT(true);
-            m_UseReferenceDeviceStruct = new Globals.DEVICE_STRUCT(true);
+            m_UseReferenceDeviceStruct = new WindLDR.Globals.DEVICE_STRUCT(true);
             
-            m_UseReferenceDeviceXStruct = new Globals.DEVICE_STRUCT(true);
-            m_UseReferenceDeviceYStruct = new Globals.DEVICE_STRUCT(true);
+            m_UseReferenceDeviceXStruct = new WindLDR.Globals.DEVICE_STRUCT(true);
+            m_UseReferenceDeviceYStruct = new WindLDR.Globals.DEVICE_STRUCT(true);
             ScreenCountManager = screenCountManager;
         }
         
@@ -148,10 +148,10 @@ namespace WindOINV3.Serialization.PartObjects
             m_ChangeScreenActionDataRangeStruct = new CHANGESCREENACTIONDATA_RANGE_STRUCT(true);
             m_OpenScreenActionDataRangeStruct = new OPENSCREENACTIONDATA_RANGE_STRUCT(true);
             m_CloseScreenActionDataRangeStruct = new CLOSESCREENACTIONDATA_RANGE_STRUCT(true);
-            m_UseReferenceDeviceStruct = new Globals.DEVICE_STRUCT(true);
+            m_UseReferenceDeviceStruct = new WindLDR.Globals.DEVICE_STRUCT(true);
 
-            m_UseReferenceDeviceXStruct = new Globals.DEVICE_STRUCT(true);
-            m_UseReferenceDeviceYStruct = new Globals.DEVICE_STRUCT(true);
+            m_UseReferenceDeviceXStruct = new WindLDR.Globals.DEVICE_STRUCT(true);
+            m_UseReferenceDeviceYStruct = new WindLDR.Globals.DEVICE_STRUCT(true);
             ScreenCountManager = screenCountManager;
             // SetData runs last because it needs the defaults and the ScreenCountManager set
             // above.
@@ -877,7 +877,7 @@ namespace WindOINV3.Serialization.PartObjects
             if (IsPartLibrary)
             {
                 GetKeepDeviceForPartLibrary(this, ref cdc.KeepDeviceData, "");
-                cdc.InputConditionData = (Globals.ITriggerData)objTriggerConditionManagerSO.GetInputConditionDataFirPartLibBackup();
+                cdc.InputConditionData = (WindLDR.Globals.ITriggerData)objTriggerConditionManagerSO.GetInputConditionDataFirPartLibBackup();
             }
         }
         #endregion

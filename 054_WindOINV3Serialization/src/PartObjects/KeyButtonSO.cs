@@ -14,7 +14,6 @@ using System.Runtime.InteropServices;
 using WindOINV3.Common.MultiOIType;
 
 using WindLDR.Globals;
-using WindOINV3.Common.Helper;
 
 namespace WindOINV3.Serialization.PartObjects
 {

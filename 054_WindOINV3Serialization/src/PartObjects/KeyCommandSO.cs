@@ -7,10 +7,8 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Serialization.PartObjects;
-using WindOINV3.Serialization.TriggerCondition;
-using WindOINV3.Serialization.AttachedDevice;
 using WindOINV3.Serialization.GroupNumber;
-using static WindLDR.Globals;
+using WindLDR.Globals;
 using System.Xml.Linq;
 using WindOINV3.Common.MultiOIType;
 

@@ -1,10 +1,7 @@
-using AsCommon;
 using System.Text;
 using WindOINV3.Common.HelperClasses;
 using System.Drawing.Drawing2D;
 using System.Drawing;
-using WindOINV3.Serialization.TriggerConditions;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Common;
 using System.Xml.Serialization;
 using CDCHelpers = WindOINV3.CDC;

@@ -5,7 +5,6 @@ using WindOINV3.Common;
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.Common.ExceptionManagement;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV3.Serialization.PartObjects

@@ -11,8 +11,6 @@ namespace WindOINV3.Serialization.PartObjects
 
     using WindOINV3.Common;
     using WindOINV3.Data.DataObjects;
-    using WindOINV3.Data.DataObjects.PartObjectProvider;
-    using WindOINV3.Data.DataObjects.PartObjects;
     using WindOINV3.ProjectDB;
     using WindOINV3.RepManager;
     using WindOINV3.RepManager.RepresentationClasses;

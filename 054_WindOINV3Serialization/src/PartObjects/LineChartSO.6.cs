@@ -9,7 +9,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.ShapeComponents.Charts;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;

@@ -5,19 +5,13 @@ using System.Runtime.InteropServices;
 using System.Text;
 using WindLDR.Globals;
 using WindOINV3.CDC;
-using WindOINV3.Data.DataObjects.TriggerConditions;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.Common.CommonMemberClasses;
-using WindOINV3.Common.Constants;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.IODataBaseManager;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.Data.DataObjects.Trends;
-using WindOINV3.WindManager;
 using System.Linq;
-using WindOINV3.Common.Utility;
 
 
 namespace WindOINV3.Serialization.PartObjects

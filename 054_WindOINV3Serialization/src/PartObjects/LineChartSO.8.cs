@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;
-using RepManager.RepresentationClasses;
-using RepresentationManager;
 using TagManager;
 
 using WindOINV3.CDC;

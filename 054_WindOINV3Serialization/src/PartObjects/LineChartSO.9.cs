@@ -1,16 +1,9 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Core;
-using Core.WindLDRClasses.LabelClasses;
 using WindLDR;
 using WindOINV3.Common;
 using WindOINV3.FontManager;
 using WindOINV3.Global;
-using WindOINV3.Global.ProjectDatabase.DBOperation.FieldConfigurationOption;
-using WindOINV3.ProjectDB.PartObject;
-using WindOINV3.RepresentationManager;
-using WindOINV3.Serialization.ScreenComponent;
-using WindOINV3.TagManager;
 using WindOINV3.TriggerConditionManager;
 
 namespace WindOINV3.Serialization.PartObjects

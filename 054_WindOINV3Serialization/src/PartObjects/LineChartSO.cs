@@ -5,13 +5,10 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using WindOINV3.Global;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.ExceptionManagement;
 using WindOINV3.TriggerConditionManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindLDR.WindLDREventArgs;
 using WindLDR.Globals;
 using WindOINV3.Common;
-using WindOINV3.TagManager2;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV3.Serialization.PartObjects

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using ScriptManager.ScriptCompiler;
-using WindLDR.Common;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
@@ -21,7 +20,6 @@ using WindOINV3.FontManager.Fonts;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
-using WindOINV3.RepManager.Classes;
 using WindOINV3.RepManager.RepresentationClasses;
 
 

@@ -8,7 +8,6 @@ using System.Text;
 using WindLDR.Globals;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.BlinkManagers.Managers;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.HelperClasses;
@@ -17,8 +16,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Global;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.Serialization.DrawProperties;
-using WindOINV3.Serialization.PartsLibrarySerialization;
 
 namespace WindOINV3.Serialization.PartObjects
 {

@@ -6,15 +6,11 @@ using System.Runtime.InteropServices;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization.GroupNumber;
-using WindOINV3.WindowsFonts;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.RepManager;
-using WindOINV3.Common.FormUtilities;
-using WindOINV3.KeypadLanguageManager;
 using WindOINV3.CDC;
 using Char = System.Char;
 using System.Drawing;
-using WindOINV3.Data.DataObjects.PartObjectComponents;
 
 namespace WindOINV3.Serialization.PartObjects
 {

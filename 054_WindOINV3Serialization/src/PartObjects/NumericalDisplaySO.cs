@@ -11,7 +11,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.UtilityClasses;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.PictureManager;

@@ -8,7 +8,6 @@ using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
 using WindOINV3.Data.DataObjects;
 using System.Globalization;
-using WindOINV3.Data.BaseComponents;
 using WindLDR.Globals;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;

@@ -11,7 +11,6 @@ using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.XmlObjects;
 
 namespace WindOINV3.Serialization.PartObjects
 {

@@ -2,13 +2,9 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.Event;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
-using WindOINV3.Common.Interfaces;
-using WindOINV3.Common.Attributes;
-using WindOINV3.Common.Constants;
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
 

@@ -6,7 +6,6 @@ using WindOINV3.Data;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager;
-using WindOINV3.TagManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using System.Runtime.InteropServices;
 using WindOINV3.Data.DataObjects;

@@ -3,7 +3,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization.PartObjects;
 using GartaVan;
-using static WindLDR.Globals;
+using WindLDR.Globals;
 using IComponent = WindOINV3.Common.IComponent;
 namespace WindOINV3.Serialization.PartObjects
 {

@@ -5,8 +5,7 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindLDR;
 using GartaVan;
-using static WindLDR.Globals;
-using static GartaVan.WPIBObject;
+using WindLDR.Globals;
 
 namespace WindOINV3.Serialization.PartObjects
 {

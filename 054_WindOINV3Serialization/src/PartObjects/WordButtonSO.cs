@@ -4,10 +4,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.Interface;
+using WindOINV3.Common.HelperClasses;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Serialization.Helper;
 using WindLDR.Globals;
 using System.Globalization;
 

@@ -7,10 +7,8 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Data;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.StringMgmt;
 using WindLDR.Globals;
 using ScriptManager.ScriptCompiler;
-using Application;
 namespace WindOINV3.Serialization.PartObjects
 {
     public class WordWriteCommandSO : PDContact2SO

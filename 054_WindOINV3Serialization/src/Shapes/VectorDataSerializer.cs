@@ -6,7 +6,6 @@ using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
-using WindOINV3.Data.DataObjects.Interface;
 
 namespace WindOINV3.Serialization.Shapes
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
-using WindOINV3.Common.Constant;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Struct;
 using WindOINV4.VersionUpBase.CommInterfaceData;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Enums;

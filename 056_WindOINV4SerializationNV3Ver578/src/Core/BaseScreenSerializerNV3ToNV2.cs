@@ -1,6 +1,5 @@
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.PartObjects;
-using WindOINV3.CommonStructure;
 using WindOINV3.Common.HelperClasses;
 
 namespace WindOINV4.SerializationNV3Ver578.Core

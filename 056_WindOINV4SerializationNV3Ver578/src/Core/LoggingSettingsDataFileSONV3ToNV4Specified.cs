@@ -6,7 +6,6 @@ using WindOINV4.VersionUpBase;
 using WindOINV4.VersionUpBase.Core;
 using WindLDR.Globals;
 using WindOINV3.ProjectDB;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Serialization;
 using WindOINV3.CDC;
 using WindOINV4.TagManager;

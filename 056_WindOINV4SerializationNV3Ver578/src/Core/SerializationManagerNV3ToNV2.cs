@@ -5,7 +5,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common;
 using WindOINV3.ProjectDB;
 using WindOINV3.CDC;
-using WindOINV3.ProjectSerialization;
 using WindOINV4.NV4Converter;
 namespace WindOINV4.SerializationNV3Ver578.Core
 {

@@ -6,6 +6,7 @@ using System.Xml;
 using WindLDR.CommonExceptions;
 using WindLDR.Globals;
 using WindLDR.Globals.Configuration;
+using ConfigurationManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.ResourceManagement;
 using System.Globalization;

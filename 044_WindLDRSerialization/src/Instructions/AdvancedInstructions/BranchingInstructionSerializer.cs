@@ -1,4 +1,3 @@
-using WindLDR.CommonInterfaces.DataStructures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;

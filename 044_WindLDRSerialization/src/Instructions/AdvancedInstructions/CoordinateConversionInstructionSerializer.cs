@@ -1,6 +1,5 @@
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
-using WindLDR.DataClasses.RungManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.CommonInterfaces.TagManager;

@@ -1,7 +1,6 @@
 using System;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
-using WindLDR.DataClasses.RungManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions;
 using System.IO;

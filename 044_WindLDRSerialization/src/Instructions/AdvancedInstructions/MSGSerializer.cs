@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
-using WindLDR.DataClasses.RungManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions;
 using System.IO;

@@ -1,5 +1,4 @@
 using System.IO;
-using WindLDR.CommonInterfaces.DataStructures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;

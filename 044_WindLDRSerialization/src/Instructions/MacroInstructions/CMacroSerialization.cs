@@ -3,7 +3,6 @@ using System.IO;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
-using WindLDR.DataClasses.Rungs;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

@@ -1,8 +1,6 @@
 using WindOINV4.NV4Converter;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Common;
 using WindOINV4.VersionUpBase.PartObjects;
-using WindOINV3.Common.Exceptions;
 using System.Runtime.Versioning;
 using WindOINV3.Common.HelperClasses;
 

@@ -3,7 +3,6 @@ using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.VersionUpBase.Structures;
 using System.IO;
-using WindOINV4.VersionUpBase.Structures.HelperStructures;
 using System.Runtime.InteropServices;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV3.CDC;

@@ -2,11 +2,8 @@ using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV3.Common.HelperClasses;
 using System.Runtime.InteropServices;
 using WindOINV3.CDC;
-using WindOINV4.VersionUpBase.PartObjects.DataContainDialogSO;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.Structures;
-using WindOINV4.VersionUpBase.Structures.HelperStructures;
-using WindOINV3.CommonStructure;
 
 namespace WindOINV4.SerializationNV3Ver578.PartObjects.DataDisplays
 {

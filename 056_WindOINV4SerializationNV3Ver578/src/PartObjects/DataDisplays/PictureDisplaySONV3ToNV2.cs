@@ -3,7 +3,6 @@ using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV3.Common.HelperClasses;
 using System.Runtime.InteropServices;
 using WindOINV3.CDC;
-using WindOINV4.VersionUpBase.PartObjects.DataContainDialogSO;
 using WindOINV4.VersionUpBase.Shapes;
 
 namespace WindOINV4.SerializationNV3Ver578.PartObjects.DataDisplays

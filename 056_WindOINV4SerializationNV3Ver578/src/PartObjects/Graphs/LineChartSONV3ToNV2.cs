@@ -2,12 +2,9 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using WindOINV4.NV4Converter;
-using WindOINV3.RepresentationManager;
 using WindOINV4.VersionUpBase.PartObjects;
-using WindOINV3.Common.Exceptions;
 using System.Runtime.Versioning;
 using WindOINV3.Common;
-using Globals.GraphChartTransform;
 using WindOINV3.Common.HelperClasses;
 
 namespace WindOINV4.SerializationNV3Ver578.PartObjects.Graphs

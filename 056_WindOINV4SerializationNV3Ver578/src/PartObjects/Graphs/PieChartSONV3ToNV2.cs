@@ -1,12 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using WindOINV4.NV4Converter;
-using WindOINV3.RepresentationManager;
 using WindOINV4.VersionUpBase.PartObjects;
-using WindOINV3.Common.Exceptions;
 using System.Runtime.Versioning;
 using WindOINV3.Common;
-using Globals.GraphChartTransform;
 using WindOINV3.Common.HelperClasses;
 
 

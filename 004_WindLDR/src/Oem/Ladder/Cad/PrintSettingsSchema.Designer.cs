@@ -1,4 +1,4 @@
-namespace Oem.Ladder.Cad
+namespace ConfigurationManagement
 {
 	
 	

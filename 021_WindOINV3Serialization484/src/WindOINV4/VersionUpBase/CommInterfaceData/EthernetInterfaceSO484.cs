@@ -3,7 +3,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Serialization484.MultiOIType;
 using WindOINV4.VersionUpBase.Enums;
-using WindOINV4.VersionUpBase.Helper;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV4.VersionUpBase.CommInterfaceData
