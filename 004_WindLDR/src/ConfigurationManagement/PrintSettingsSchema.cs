@@ -1,4 +1,4 @@
-namespace ConfigurationManagement {
+namespace WindLDR.ConfigurationManagement {
     using System;
     using System.Data;
     using System.Runtime.Serialization;

@@ -849,7 +849,6 @@ namespace WindLDR.ConfigurationManagement {
             }
         }
         
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class InternalRelayRow : global::System.Data.DataRow {
             
             private InternalRelayDataTable tableInternalRelay;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
-using WindLDR.Utilities;
 using WindLDR.Globals;
 using Common;
 using WindLDR;

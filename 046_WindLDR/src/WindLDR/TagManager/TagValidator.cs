@@ -373,7 +373,7 @@ namespace WindLDR.TagManager
                         for (int i = 0; i < operandTagRange.ExtraDataRegister.Length; i++)
                         {
                             returnValue = ValidateAllocationNumberOfDataRegister(allocationNumber, operandTagRange.ExtraDataRegister[i].isTalviniaOctetNumber,
-                                operandTagRange.ExtraDataRegister[i].isBitDevice, operandTagRange.ExtraDataRegister[i].StartRange, operandTagRange.ExtraDataRegister[i].EndRange, number);
+                                operandTagRange.ExtraDataRegister[i].isBitDevice, (decimal)operandTagRange.ExtraDataRegister[i].StartRange, (decimal)operandTagRange.ExtraDataRegister[i].EndRange, number);
                             if (returnValue != 0)
                             {
                                 break;
@@ -404,8 +404,8 @@ namespace WindLDR.TagManager
                     }
                     for (int i = 0; i < operandTagRange.LinkRegister.Length; i++)
                     {
-                        if (operandTagRange.LinkRegister[i].StartRange <= number &&
-                            operandTagRange.LinkRegister[i].EndRange >= number)
+                        if ((decimal)operandTagRange.LinkRegister[i].StartRange <= number &&
+                            (decimal)operandTagRange.LinkRegister[i].EndRange >= number)
                         {
                             returnValue = 1;
                         }

@@ -1,17 +1,10 @@
-namespace Oem.Ladder.Cad
+namespace WindLDR.ConfigurationManagement
 {
 	
 	
 	/// <summary>
 	///Represents a strongly typed in-memory cache of data.
 	///</summary>
-	[global::System.Serializable()]
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-	[global::System.ComponentModel.DesignerCategoryAttribute("code")]
-	[global::System.ComponentModel.ToolboxItem(true)]
-	[global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-	[global::System.Xml.Serialization.XmlRootAttribute("PrintSettingsSchema")]
-	[global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
 	public partial class PrintSettingsSchema : global::System.Data.DataSet {
 		
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]

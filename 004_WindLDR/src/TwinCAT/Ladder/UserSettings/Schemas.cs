@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Schema;
 
-namespace TwinCAT.Ladder.UserSettings
+namespace WindLDR.ConfigurationManagement
 {
     partial class CompilerSettingsSchema { }
 
