@@ -52,21 +52,23 @@ namespace DevComponents.AdvTree
 
         public Cell GetCellAt(int x, int y) => GetNodeAt(new Point(x, y))?.Cells[0];
 
-        protected override void OnBeforeExpand(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeExpand, e.Node, eTreeAction.Expand);
+        public void SelectNode(Node node, eTreeAction action) => SelectedNode = node;
 
-        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeCollapse, e.Node, eTreeAction.Expand);
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeExpand, e.Node);
 
-        protected override void OnBeforeSelect(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeNodeSelect, e.Node, (eTreeAction)e.Action) || !((Node)e.Node).Selectable;
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeCollapse, e.Node);
 
-        protected override void OnAfterExpand(TreeViewEventArgs e) => AfterExpand?.Invoke(this, new AdvTreeNodeEventArgs(eTreeAction.Expand, (Node)e.Node));
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeNodeSelect, e.Node) || !((Node)e.Node).Selectable;
 
-        protected override void OnAfterCollapse(TreeViewEventArgs e) => AfterCollapse?.Invoke(this, new AdvTreeNodeEventArgs(eTreeAction.Expand, (Node)e.Node));
+        protected override void OnAfterExpand(TreeViewEventArgs e) => AfterExpand?.Invoke(this, new AdvTreeNodeEventArgs((Node)e.Node));
+
+        protected override void OnAfterCollapse(TreeViewEventArgs e) => AfterCollapse?.Invoke(this, new AdvTreeNodeEventArgs((Node)e.Node));
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             SelectedNodes.Clear();
             if (e.Node != null) SelectedNodes.Add((Node)e.Node);
-            AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(eTreeAction.Mouse, (Node)e.Node));
+            AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs((Node)e.Node));
             SelectedIndexChanged?.Invoke(this, e);
             SelectionChanged?.Invoke(this, e);
         }
@@ -100,7 +102,7 @@ namespace DevComponents.AdvTree
         {
             base.OnAfterLabelEdit(e);
             if (e.Label == null) return;
-            var args = new CellEditEventArgs(((Node)e.Node).Cells[0], eTreeAction.Mouse, e.Label);
+            var args = new CellEditEventArgs(((Node)e.Node).Cells[0], e.Label);
             AfterCellEdit?.Invoke(this, args);
             e.CancelEdit = args.Cancel;
         }
@@ -129,9 +131,9 @@ namespace DevComponents.AdvTree
             if (m.Msg == 0x114 || m.Msg == 0x115) Scroll?.Invoke(this, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0));
         }
 
-        bool Raise(AdvTreeNodeCancelEventHandler handler, TreeNode node, eTreeAction action)
+        bool Raise(AdvTreeNodeCancelEventHandler handler, TreeNode node)
         {
-            var args = new AdvTreeNodeCancelEventArgs(action, (Node)node);
+            var args = new AdvTreeNodeCancelEventArgs((Node)node);
             handler?.Invoke(this, args);
             return args.Cancel;
         }
@@ -188,6 +190,8 @@ namespace DevComponents.AdvTree
             }
         }
 
+        public void Expand(eTreeAction action) => Expand();
+
         internal void RaiseDoubleClick() => NodeDoubleClick?.Invoke(this, EventArgs.Empty);
 
         public new void Remove()
@@ -209,11 +213,6 @@ namespace DevComponents.AdvTree
         }
 
         public Node[] Find(string name, bool searchAllChildren) => Flatten(searchAllChildren).Where(n => n.Name == name).ToArray();
-
-        public void AddRange(Node[] nodes)
-        {
-            foreach (var node in nodes) Add(node);
-        }
 
         IEnumerable<Node> Flatten(bool deep) => this.SelectMany(n => deep ? new[] { n }.Concat(n.Nodes.Flatten(true)) : new[] { n });
 
@@ -258,12 +257,10 @@ namespace DevComponents.AdvTree
     {
         public Cell() { }
 
-        public Cell(string text) => text_ = text;
+        public Cell(string text) { }
 
-        string text_;
         public Node Parent { get; internal set; }
         public bool Editable { get; set; } = true;
-        public string Text { get => Parent != null && Parent.Cells.IndexOf(this) == 0 ? Parent.Text : text_; set { text_ = value; if (Parent != null && Parent.Cells.IndexOf(this) == 0) Parent.Text = value; } }
     }
 
     public class CellCollection : Collection<Cell>
@@ -302,25 +299,20 @@ namespace DevComponents.AdvTree
     }
 
     public enum eExpandButtonType { Triangle }
-    public enum eTreeAction { Code, Expand, Mouse, Keyboard }
+    public enum eTreeAction { Code, Expand, Mouse }
     public enum eMultiSelectRule { AnyNode }
     public enum eNodeExpandVisibility { Auto, Hidden }
 
     public class AdvTreeNodeEventArgs : EventArgs
     {
-        public AdvTreeNodeEventArgs(eTreeAction action, Node node)
-        {
-            Action = action;
-            Node = node;
-        }
+        public AdvTreeNodeEventArgs(Node node) => Node = node;
 
-        public eTreeAction Action { get; }
         public Node Node { get; }
     }
 
     public class AdvTreeNodeCancelEventArgs : AdvTreeNodeEventArgs
     {
-        public AdvTreeNodeCancelEventArgs(eTreeAction action, Node node) : base(action, node) { }
+        public AdvTreeNodeCancelEventArgs(Node node) : base(node) { }
 
         public bool Cancel { get; set; }
     }
@@ -348,15 +340,13 @@ namespace DevComponents.AdvTree
 
     public class CellEditEventArgs : CancelEventArgs
     {
-        public CellEditEventArgs(Cell cell, eTreeAction action, string newText)
+        public CellEditEventArgs(Cell cell, string newText)
         {
             Cell = cell;
-            Action = action;
             NewText = newText;
         }
 
         public Cell Cell { get; }
-        public eTreeAction Action { get; }
         public string NewText { get; set; }
     }
 

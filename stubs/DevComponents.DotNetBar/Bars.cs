@@ -164,9 +164,8 @@ namespace DevComponents.DotNetBar
 
     public class RibbonPanel : PanelEx
     {
-        public RibbonTabItem TabItem { get; internal set; }
         public new ElementStyle Style { get; } = new ElementStyle();
-        public new ElementStyle StyleMouseOver { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
         public new ElementStyle StyleMouseDown { get; } = new ElementStyle();
     }
 
@@ -270,6 +269,7 @@ namespace DevComponents.DotNetBar
     {
         Form mdiForm;
         TabItem selected;
+        int pending = -1;
 
         public TabStrip()
         {
@@ -299,7 +299,7 @@ namespace DevComponents.DotNetBar
             set
             {
                 if (value == selected) return;
-                var changing = new TabStripTabChangingEventArgs { OldTab = selected, NewTab = value };
+                var changing = new TabStripTabChangingEventArgs { NewTab = value };
                 SelectedTabChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
                 var old = selected;
@@ -313,7 +313,11 @@ namespace DevComponents.DotNetBar
         public int SelectedTabIndex
         {
             get => Tabs.IndexOf(selected);
-            set => SelectedTab = value >= 0 && value < Tabs.Count ? Tabs[value] : null;
+            set
+            {
+                pending = value;
+                SelectedTab = value >= 0 && value < Tabs.Count ? Tabs[value] : null;
+            }
         }
 
         public Form MdiForm
@@ -341,7 +345,8 @@ namespace DevComponents.DotNetBar
 
         internal void Sync()
         {
-            if (selected == null || !selected.Visible) selected = Tabs.FirstOrDefault(t => t.Visible);
+            if (selected == null && pending >= 0) selected = pending < Tabs.Count ? Tabs[pending] : null;
+            else if (selected == null || !selected.Visible) selected = Tabs.FirstOrDefault(t => t.Visible);
             foreach (var tab in Tabs)
             {
                 ((ToolStripButton)tab.View).Checked = tab == selected;
@@ -454,7 +459,6 @@ namespace DevComponents.DotNetBar
 
     public class TabStripTabChangingEventArgs : CancelEventArgs
     {
-        public TabItem OldTab { get; set; }
         public TabItem NewTab { get; set; }
     }
 
@@ -499,9 +503,9 @@ namespace DevComponents.DotNetBar
             Height = height;
         }
 
-        public Bar Bar { get; }
-        public int Width { get; }
-        public int Height { get; }
+        internal Bar Bar { get; }
+        internal int Width { get; }
+        internal int Height { get; }
     }
 
     public class DocumentDockContainer : DocumentBaseContainer
@@ -516,7 +520,7 @@ namespace DevComponents.DotNetBar
             Orientation = orientation;
         }
 
-        public eOrientation Orientation { get; }
+        internal eOrientation Orientation { get; }
 
         internal IEnumerable<DocumentBarContainer> Bars() => documents.SelectMany(d => d is DocumentDockContainer c ? c.Bars() : new[] { (DocumentBarContainer)d });
     }
@@ -525,13 +529,12 @@ namespace DevComponents.DotNetBar
 
     public class DotNetBarManager : Component
     {
-        public DotNetBarManager() { }
-
         public DotNetBarManager(IContainer container) => container.Add(this);
 
         public List<eShortcut> AutoDispatchShortcuts { get; } = new List<eShortcut>();
         DockSite bottom, left, right, top;
         DockContainerItem active;
+        public DockContainerItem ActiveDockContainerItem => active;
         public DockSite BottomDockSite { get => bottom; set => bottom = Hook(value); }
         public DockSite LeftDockSite { get => left; set => left = Hook(value); }
         public DockSite RightDockSite { get => right; set => right = Hook(value); }

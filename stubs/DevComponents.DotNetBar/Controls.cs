@@ -29,9 +29,9 @@ namespace DevComponents.DotNetBar
 
     public class ButtonX : Button, PopupItemControl
     {
-        readonly ContextMenuStrip menu = new ContextMenuStrip();
+        internal readonly ContextMenuStrip Menu = new ContextMenuStrip();
 
-        public ButtonX() => SubItems = new SubItemsCollection(null, menu.Items);
+        public ButtonX() => SubItems = new SubItemsCollection(null, Menu.Items);
 
         public SubItemsCollection SubItems { get; }
         public eButtonColor ColorTable { get; set; }
@@ -54,36 +54,67 @@ namespace DevComponents.DotNetBar
         public void Popup(Point screen)
         {
             PopupOpen?.Invoke(this, EventArgs.Empty);
-            if (SubItems.Count > 0) menu.Show(screen);
+            AddPalette(Menu);
+            if (Menu.Items.Count > 0) Menu.Show(screen);
         }
+
+        internal virtual void AddPalette(ContextMenuStrip menu) { }
+
+        internal virtual bool HasPopup => SubItems.Count > 0;
 
         protected override void OnClick(EventArgs e)
         {
-            if (SubItems.Count > 0 && (AutoExpandOnClick || PointToClient(MousePosition).X > Width - SubItemsExpandWidth)) Popup(PointToScreen(new Point(0, Height)));
+            if (HasPopup && (AutoExpandOnClick || PointToClient(MousePosition).X > Width - SubItemsExpandWidth)) Popup(PointToScreen(new Point(0, Height)));
             else base.OnClick(e);
         }
     }
 
+    // Shows its theme and standard colours as rows of colour items above its sub items; choosing one selects its colour.
     public class ColorPickerButton : ButtonX
     {
         Color selected = Color.Empty;
+        ColorItem[][] theme, standard;
+        readonly List<ToolStripItem> rows = new List<ToolStripItem>();
 
-        public Color SelectedColor
-        {
-            get => selected;
-            set { selected = value; Invalidate(); SelectedColorChanged?.Invoke(this, EventArgs.Empty); }
-        }
-
+        public Color SelectedColor { get => selected; set { selected = value; Invalidate(); } }
         public Rectangle SelectedColorImageRectangle { get; set; } = new Rectangle(2, 2, 12, 12);
-        public ColorItem[][] CustomStandardColors { get; set; }
-        public ColorItem[][] CustomThemeColors { get; set; }
+        public ColorItem[][] CustomThemeColors { get => theme; set => theme = Adopt(value); }
+        public ColorItem[][] CustomStandardColors { get => standard; set => standard = Adopt(value); }
         public bool DisplayMoreColors { get; set; } = true;
         public bool DisplayStandardColors { get; set; } = true;
-        public event EventHandler SelectedColorChanged;
+
+        internal override bool HasPopup => base.HasPopup || theme != null || standard != null;
+
+        ColorItem[][] Adopt(ColorItem[][] colors)
+        {
+            foreach (var item in colors?.SelectMany(r => r) ?? Enumerable.Empty<ColorItem>()) item.Picker = this;
+            return colors;
+        }
+
+        internal override void AddPalette(ContextMenuStrip menu)
+        {
+            var mine = rows.Select(r => ((ToolStripControlHost)r).Control).ToList();
+            foreach (var row in rows) menu.Items.Remove(row);
+            rows.Clear();
+            var palette = (theme ?? new ColorItem[0][]).Concat(DisplayStandardColors ? standard ?? new ColorItem[0][] : new ColorItem[0][]);
+            foreach (var colors in palette.Where(r => r.All(c => c.View.Owner == null || mine.Contains(c.View.Owner))))
+            {
+                var strip = new ItemStrip();
+                foreach (var item in colors) strip.Items.Add(item.View);
+                rows.Add(new ToolStripControlHost(strip));
+            }
+            for (int i = 0; i < rows.Count; i++) menu.Items.Insert(i, rows[i]);
+        }
+
+        internal void Choose(ColorItem item)
+        {
+            SelectedColor = item.Color;
+            Menu.Close();
+        }
 
         protected override void OnClick(EventArgs e)
         {
-            if (SubItems.Count > 0 || !DisplayMoreColors) { base.OnClick(e); return; }
+            if (HasPopup || !DisplayMoreColors) { base.OnClick(e); return; }
             using (var dialog = new ColorDialog { Color = SelectedColor, FullOpen = true })
                 if (dialog.ShowDialog(this) == DialogResult.OK) SelectedColor = dialog.Color;
             base.OnClick(e);
@@ -106,7 +137,6 @@ namespace DevComponents.DotNetBar
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
         public eBorderType BorderType { get; set; }
-        public eBorderSide BorderSide { get; set; }
         public Color SingleLineColor { get; set; }
         public bool AntiAlias { get; set; }
         public bool WordWrap { get; set; }
@@ -121,7 +151,6 @@ namespace DevComponents.DotNetBar
     public class PanelEx : Panel
     {
         public ItemStyle Style { get; } = new ItemStyle();
-        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
         public ItemStyle StyleMouseDown { get; } = new ItemStyle();
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
@@ -300,7 +329,7 @@ namespace DevComponents.DotNetBar
             NextButtonText = "Next >";
             FinishButtonText = "Finish";
             CancelButtonText = "Cancel";
-            HelpButtonText = "Help";
+            help.Text = "Help";
         }
 
         public WizardPageCollection WizardPages { get; }
@@ -309,7 +338,6 @@ namespace DevComponents.DotNetBar
         public string NextButtonText { get => next.Text; set => next.Text = value; }
         public string FinishButtonText { get => finish.Text; set => finish.Text = value; }
         public string CancelButtonText { get => cancel.Text; set => cancel.Text = value; }
-        public string HelpButtonText { get => help.Text; set => help.Text = value; }
         public bool HelpButtonVisible { get => help.Visible; set => help.Visible = value; }
         public int BackButtonWidth { get => back.Width; set => back.Width = value; }
         public int NextButtonWidth { get => next.Width; set => next.Width = value; }
@@ -330,7 +358,7 @@ namespace DevComponents.DotNetBar
         public string LicenseKey { get; set; }
         public event CancelEventHandler BackButtonClick, NextButtonClick, FinishButtonClick, CancelButtonClick;
 
-        public int SelectedPageIndex
+        internal int SelectedPageIndex
         {
             get => selected;
             set
@@ -574,7 +602,6 @@ namespace DevComponents.DotNetBar.Controls
 
     public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
     {
-        public int MinValue { get; set; } = int.MinValue;
         public int MaxValue { get; set; } = int.MaxValue;
     }
 
@@ -615,7 +642,7 @@ namespace DevComponents.DotNetBar.Controls
         public StringAlignment TextAlignment { get; set; }
         public event EventHandler<BeforeCellPaintEventArgs> BeforeCellPaint;
 
-        internal void OnBeforeCellPaint(int row, int column) => BeforeCellPaint?.Invoke(this, new BeforeCellPaintEventArgs(row, column));
+        internal void OnBeforeCellPaint(int row) => BeforeCellPaint?.Invoke(this, new BeforeCellPaintEventArgs(row));
     }
 
     class DataGridViewLabelXCell : DataGridViewTextBoxCell
@@ -623,7 +650,7 @@ namespace DevComponents.DotNetBar.Controls
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
             var column = OwningColumn as DataGridViewLabelXColumn;
-            column?.OnBeforeCellPaint(rowIndex, ColumnIndex);
+            column?.OnBeforeCellPaint(rowIndex);
             var image = column?.Image;
             if (image != null) cellStyle.Padding = new Padding(image.Width + 4, 0, 0, 0);
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
@@ -633,13 +660,8 @@ namespace DevComponents.DotNetBar.Controls
 
     public class BeforeCellPaintEventArgs : EventArgs
     {
-        public BeforeCellPaintEventArgs(int rowIndex, int columnIndex)
-        {
-            RowIndex = rowIndex;
-            ColumnIndex = columnIndex;
-        }
+        public BeforeCellPaintEventArgs(int rowIndex) => RowIndex = rowIndex;
 
         public int RowIndex { get; }
-        public int ColumnIndex { get; }
     }
 }

@@ -69,10 +69,6 @@ namespace DevComponents.Editors
 
     public class ComboItem
     {
-        public ComboItem() { }
-
-        public ComboItem(string text) => Text = text;
-
         public string Text { get; set; }
         public object Tag { get; set; }
         public Image Image { get; set; }

@@ -5,7 +5,7 @@ namespace DevComponents.DotNetBar
 {
     public enum eBarType { StatusBar }
     [System.Flags]
-    public enum eBorderSide { None = 0, Left = 1, Right = 2, Top = 4, Bottom = 8 }
+    public enum eBorderSide { Left = 1, Right = 2, Top = 4, Bottom = 8 }
     public enum eBorderType { Etched, None, Raised, RaisedInner, SingleLine, Sunken }
     public enum eButtonColor { Blue, BlueOrb, BlueWithBackground, Flat, MagentaWithBackground, Office2007WithBackground, OfficeMobile2014, Orange, OrangeWithBackground }
     public enum eButtonStyle { ImageAndText }

@@ -70,7 +70,7 @@ namespace DevComponents.DotNetBar
 
         public void Focus() => View.Select();
 
-        public virtual BaseItem Copy()
+        internal virtual BaseItem Copy()
         {
             var c = (BaseItem)Activator.CreateInstance(GetType());
             c.Name = Name; c.Text = Text; c.Image = Image; c.Tooltip = Tooltip; c.Tag = Tag; c.Enabled = Enabled; c.Visible = Visible;
@@ -167,7 +167,7 @@ namespace DevComponents.DotNetBar
 
         public void Popup(int x, int y) => Popup(new Point(x, y));
 
-        public void Popup(Point screen)
+        internal void Popup(Point screen)
         {
             var e = new PopupOpenEventArgs();
             PopupOpen?.Invoke(this, e);
@@ -238,15 +238,9 @@ namespace DevComponents.DotNetBar
 
     public class RibbonTabItem : ButtonItem
     {
-        RibbonPanel panel;
-
         public RibbonTabItem() => ((ToolStripMenuItem)View).CheckedChanged += (s, e) => { if (Checked) (ContainerControl as RibbonControl)?.ShowTab(this); };
 
-        public RibbonPanel Panel
-        {
-            get => panel;
-            set { panel = value; if (value != null) value.TabItem = this; }
-        }
+        public RibbonPanel Panel { get; set; }
 
         public void Select() => Checked = true;
 
@@ -407,7 +401,7 @@ namespace DevComponents.DotNetBar
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
 
-        public override BaseItem Copy()
+        internal override BaseItem Copy()
         {
             var c = (ItemContainer)base.Copy();
             c.LayoutOrientation = LayoutOrientation;
@@ -480,14 +474,6 @@ namespace DevComponents.DotNetBar
 
     public class DockContainerItem : TabItem
     {
-        public DockContainerItem() { }
-
-        public DockContainerItem(string name, string text)
-        {
-            Name = name;
-            Text = text;
-        }
-
         public Control Control
         {
             get => AttachedControl;
@@ -523,8 +509,15 @@ namespace DevComponents.DotNetBar
             Color = color;
         }
 
-        public Color Color { get => View.BackColor; set => View.BackColor = value; }
-        public Size DesiredSize { get => View.Size; set => View.Size = value; }
+        internal ColorPickerButton Picker;
+        internal Color Color { get => View.BackColor; set => View.BackColor = value; }
+        public Size DesiredSize { get => View.Size; set { View.AutoSize = false; View.Size = value; } }
+
+        protected override void OnClick(EventArgs e)
+        {
+            Picker?.Choose(this);
+            base.OnClick(e);
+        }
     }
 
     public class ItemPaintArgs : EventArgs { }

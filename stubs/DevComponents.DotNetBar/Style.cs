@@ -104,16 +104,7 @@ namespace DevComponents.DotNetBar
 
     public class BackgroundColorBlend
     {
-        public BackgroundColorBlend() { }
-
-        public BackgroundColorBlend(Color color, float position)
-        {
-            Color = color;
-            Position = position;
-        }
-
-        public Color Color { get; set; }
-        public float Position { get; set; }
+        public BackgroundColorBlend(Color color, float position) { }
     }
 
     public static class ElementStyleClassKeys
@@ -123,8 +114,6 @@ namespace DevComponents.DotNetBar
 
     public class StyleManager : Component
     {
-        public StyleManager() { }
-
         public StyleManager(IContainer container) => container.Add(this);
 
         public eStyle ManagerStyle { get; set; }
@@ -188,13 +177,6 @@ namespace DevComponents.DotNetBar.Metro.ColorTables
 {
     public class MetroColorGeneratorParameters
     {
-        public MetroColorGeneratorParameters(Color canvasColor, Color baseColor)
-        {
-            CanvasColor = canvasColor;
-            BaseColor = baseColor;
-        }
-
-        public Color CanvasColor { get; }
-        public Color BaseColor { get; }
+        public MetroColorGeneratorParameters(Color canvasColor, Color baseColor) { }
     }
 }

@@ -24,7 +24,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public string LicenseKey { get; set; }
         public event EventHandler<GridCellValueChangedEventArgs> CellValueChanged;
 
-        internal void OnCellValueChanged(GridCell cell, object oldValue, object newValue) => CellValueChanged?.Invoke(this, new GridCellValueChangedEventArgs(cell, oldValue, newValue));
+        internal void OnCellValueChanged(GridCell cell, object newValue) => CellValueChanged?.Invoke(this, new GridCellValueChangedEventArgs(cell, newValue));
 
         protected override void OnLayout(LayoutEventArgs e)
         {
@@ -166,7 +166,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                 var old = this.value;
                 this.value = value;
                 if (editor != null && editor.Text != (value?.ToString() ?? "")) editor.Text = value?.ToString() ?? "";
-                if (!Equals(old, value)) GridRow?.Panel?.Grid.OnCellValueChanged(this, old, value);
+                if (!Equals(old, value)) GridRow?.Panel?.Grid.OnCellValueChanged(this, value);
             }
         }
 
@@ -192,15 +192,13 @@ namespace DevComponents.DotNetBar.SuperGrid
 
     public class GridCellValueChangedEventArgs : EventArgs
     {
-        public GridCellValueChangedEventArgs(GridCell cell, object oldValue, object newValue)
+        public GridCellValueChangedEventArgs(GridCell cell, object newValue)
         {
             GridCell = cell;
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
         public GridCell GridCell { get; }
-        public object OldValue { get; }
         public object NewValue { get; }
     }
 
@@ -209,11 +207,9 @@ namespace DevComponents.DotNetBar.SuperGrid
         public GridCell EditorCell { get; set; }
     }
 
-    public class GridLabelXEditControl : LabelX, IGridEditor
+    public class GridLabelXEditControl : LabelX
     {
         public GridLabelXEditControl() => BorderStyle = BorderStyle.FixedSingle;
-
-        public GridCell EditorCell { get; set; }
     }
 
     public class GridTextBoxXEditControl : TextBoxX, IGridEditor
