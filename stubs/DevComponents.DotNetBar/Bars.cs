@@ -274,6 +274,7 @@ namespace DevComponents.DotNetBar
         public TabStrip()
         {
             Tabs = new TabsCollection(this);
+            Strip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             Height = 26;
         }
 

@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar
         internal readonly ToolStripItem View;
         object container;
         EventHandler click;
+        Icon icon;
 
         public BaseItem() : this(new ToolStripMenuItem()) { }
 
@@ -31,12 +32,12 @@ namespace DevComponents.DotNetBar
         public bool Enabled { get => View.Enabled; set => View.Enabled = value; }
         public bool Visible { get => View.Available; set => View.Available = value; }
         public Image Image { get => View.Image; set => View.Image = value; }
-        public Icon Icon { get => null; set => View.Image = value?.ToBitmap(); }
+        public Icon Icon { get => icon; set { icon = value; View.Image = value?.ToBitmap(); } }
         public Font Font { get => View.Font; set => View.Font = value; }
         public Color ForeColor { get => View.ForeColor; set => View.ForeColor = value; }
         public Color BackColor { get => View.BackColor; set => View.BackColor = value; }
         public string Tooltip { get => View.ToolTipText; set => View.ToolTipText = value; }
-        public string Description { get => View.AccessibleDescription; set => View.AccessibleDescription = value; }
+        public string Description { get; set; }
         public string AccessibleDescription { get => View.AccessibleDescription; set => View.AccessibleDescription = value; }
         public AccessibleRole AccessibleRole { get => View.AccessibleRole; set => View.AccessibleRole = value; }
         public Cursor Cursor { get; set; }
@@ -150,8 +151,11 @@ namespace DevComponents.DotNetBar
         {
             if (view is ToolStripDropDownItem d)
             {
-                d.DropDownOpening += (s, e) => PopupShowing?.Invoke(this, e);
-                d.DropDownOpened += (s, e) => PopupOpen?.Invoke(this, new PopupOpenEventArgs());
+                d.DropDownOpening += (s, e) =>
+                {
+                    PopupShowing?.Invoke(this, e);
+                    PopupOpen?.Invoke(this, new PopupOpenEventArgs());
+                };
                 d.DropDownClosed += (s, e) => { PopupClose?.Invoke(this, e); ExpandChange?.Invoke(this, e); };
             }
         }
@@ -171,7 +175,17 @@ namespace DevComponents.DotNetBar
         {
             var e = new PopupOpenEventArgs();
             PopupOpen?.Invoke(this, e);
-            if (!e.Cancel && SubItems.Count > 0) DropDown?.Show(screen);
+            if (e.Cancel || SubItems.Count == 0 || DropDown == null) return;
+            // Shown on its own, as a context menu, and handed back to its item when it closes.
+            DropDown.OwnerItem = null;
+            DropDown.Closed += Reattach;
+            DropDown.Show(screen);
+        }
+
+        void Reattach(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            DropDown.Closed -= Reattach;
+            DropDown.OwnerItem = View;
         }
 
         public void ClosePopup() => DropDown?.Close();
