@@ -10,7 +10,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
-    public class AdvTree : TreeView
+    public class AdvTree : TreeView, ISupportInitialize
     {
         public AdvTree()
         {
@@ -53,6 +53,10 @@ namespace DevComponents.AdvTree
         public Cell GetCellAt(int x, int y) => GetNodeAt(new Point(x, y))?.Cells[0];
 
         public void SelectNode(Node node, eTreeAction action) => SelectedNode = node;
+
+        void ISupportInitialize.BeginInit() { }
+
+        void ISupportInitialize.EndInit() { }
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e) => e.Cancel = Raise(BeforeExpand, e.Node);
 

@@ -11,7 +11,7 @@ using System.Xml.Linq;
 namespace DevComponents.DotNetBar
 {
     // A control that shows its items on a tool strip.
-    public class ItemControl : ScrollableControl
+    public class ItemControl : ScrollableControl, ISupportInitialize
     {
         internal readonly ToolStrip Strip = new ItemStrip { Dock = DockStyle.Fill, AutoSize = false, LayoutStyle = ToolStripLayoutStyle.Flow };
         internal readonly ItemContainer Root;
@@ -42,6 +42,10 @@ namespace DevComponents.DotNetBar
         public BaseItem GetItem(string name) => Root.AllItems().FirstOrDefault(i => i.Name == name);
 
         public void RecalcLayout() => PerformLayout();
+
+        void ISupportInitialize.BeginInit() { }
+
+        void ISupportInitialize.EndInit() { }
     }
 
     public class ItemPanel : ItemControl
@@ -416,7 +420,7 @@ namespace DevComponents.DotNetBar
         public Color DarkBorderColor { get; set; }
     }
 
-    public class TabControl : Control
+    public class TabControl : Control, ISupportInitialize
     {
         readonly TabStrip strip = new TabStrip { Dock = DockStyle.Top };
 
@@ -438,6 +442,10 @@ namespace DevComponents.DotNetBar
         public bool ShowFocusRectangle { get; set; }
         public ColorScheme ColorScheme { get; } = new ColorScheme();
         public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
+
+        void ISupportInitialize.BeginInit() { }
+
+        void ISupportInitialize.EndInit() { }
 
         protected override void OnControlAdded(ControlEventArgs e)
         {

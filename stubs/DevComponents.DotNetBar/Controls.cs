@@ -466,12 +466,16 @@ namespace DevComponents.DotNetBar.Controls
         [Browsable(true)]
         public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
 
+        readonly HashSet<Control> placed = new HashSet<Control>();
+
         int TitleHeight => Font.Height + 4;
 
-        protected override void OnControlAdded(ControlEventArgs e)
+        // The designer places children in the area below the title, so each is moved down once, after it is placed.
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnControlAdded(e);
-            if (e.Control.Dock == DockStyle.None) e.Control.Top += TitleHeight;
+            foreach (Control c in Controls)
+                if (c.Dock == DockStyle.None && placed.Add(c)) c.Top += TitleHeight;
+            base.OnLayout(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -81,12 +81,16 @@ namespace DevComponents.Editors
 
 namespace DevComponents.Editors.DateTimeAdv
 {
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
         public bool AllowEmptyState { get; set; }
         public bool IsPopupCalendarOpen { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public MonthCalendarAdv MonthCalendar { get; } = new MonthCalendarAdv();
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
     }
 
     public class MonthCalendarAdv
