@@ -69,10 +69,6 @@ namespace DevComponents.Editors
 
     public class ComboItem
     {
-        public ComboItem() { }
-
-        public ComboItem(string text) => Text = text;
-
         public string Text { get; set; }
         public object Tag { get; set; }
         public Image Image { get; set; }
@@ -85,12 +81,16 @@ namespace DevComponents.Editors
 
 namespace DevComponents.Editors.DateTimeAdv
 {
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
         public bool AllowEmptyState { get; set; }
         public bool IsPopupCalendarOpen { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public MonthCalendarAdv MonthCalendar { get; } = new MonthCalendarAdv();
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
     }
 
     public class MonthCalendarAdv

@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar
         internal readonly ToolStripItem View;
         object container;
         EventHandler click;
+        Icon icon;
 
         public BaseItem() : this(new ToolStripMenuItem()) { }
 
@@ -31,12 +32,12 @@ namespace DevComponents.DotNetBar
         public bool Enabled { get => View.Enabled; set => View.Enabled = value; }
         public bool Visible { get => View.Available; set => View.Available = value; }
         public Image Image { get => View.Image; set => View.Image = value; }
-        public Icon Icon { get => null; set => View.Image = value?.ToBitmap(); }
+        public Icon Icon { get => icon; set { icon = value; View.Image = value?.ToBitmap(); } }
         public Font Font { get => View.Font; set => View.Font = value; }
         public Color ForeColor { get => View.ForeColor; set => View.ForeColor = value; }
         public Color BackColor { get => View.BackColor; set => View.BackColor = value; }
         public string Tooltip { get => View.ToolTipText; set => View.ToolTipText = value; }
-        public string Description { get => View.AccessibleDescription; set => View.AccessibleDescription = value; }
+        public string Description { get; set; }
         public string AccessibleDescription { get => View.AccessibleDescription; set => View.AccessibleDescription = value; }
         public AccessibleRole AccessibleRole { get => View.AccessibleRole; set => View.AccessibleRole = value; }
         public Cursor Cursor { get; set; }
@@ -70,7 +71,7 @@ namespace DevComponents.DotNetBar
 
         public void Focus() => View.Select();
 
-        public virtual BaseItem Copy()
+        internal virtual BaseItem Copy()
         {
             var c = (BaseItem)Activator.CreateInstance(GetType());
             c.Name = Name; c.Text = Text; c.Image = Image; c.Tooltip = Tooltip; c.Tag = Tag; c.Enabled = Enabled; c.Visible = Visible;
@@ -150,8 +151,11 @@ namespace DevComponents.DotNetBar
         {
             if (view is ToolStripDropDownItem d)
             {
-                d.DropDownOpening += (s, e) => PopupShowing?.Invoke(this, e);
-                d.DropDownOpened += (s, e) => PopupOpen?.Invoke(this, new PopupOpenEventArgs());
+                d.DropDownOpening += (s, e) =>
+                {
+                    PopupShowing?.Invoke(this, e);
+                    PopupOpen?.Invoke(this, new PopupOpenEventArgs());
+                };
                 d.DropDownClosed += (s, e) => { PopupClose?.Invoke(this, e); ExpandChange?.Invoke(this, e); };
             }
         }
@@ -167,11 +171,21 @@ namespace DevComponents.DotNetBar
 
         public void Popup(int x, int y) => Popup(new Point(x, y));
 
-        public void Popup(Point screen)
+        internal void Popup(Point screen)
         {
             var e = new PopupOpenEventArgs();
             PopupOpen?.Invoke(this, e);
-            if (!e.Cancel && SubItems.Count > 0) DropDown?.Show(screen);
+            if (e.Cancel || SubItems.Count == 0 || DropDown == null) return;
+            // Shown on its own, as a context menu, and handed back to its item when it closes.
+            DropDown.OwnerItem = null;
+            DropDown.Closed += Reattach;
+            DropDown.Show(screen);
+        }
+
+        void Reattach(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            DropDown.Closed -= Reattach;
+            DropDown.OwnerItem = View;
         }
 
         public void ClosePopup() => DropDown?.Close();
@@ -238,15 +252,9 @@ namespace DevComponents.DotNetBar
 
     public class RibbonTabItem : ButtonItem
     {
-        RibbonPanel panel;
-
         public RibbonTabItem() => ((ToolStripMenuItem)View).CheckedChanged += (s, e) => { if (Checked) (ContainerControl as RibbonControl)?.ShowTab(this); };
 
-        public RibbonPanel Panel
-        {
-            get => panel;
-            set { panel = value; if (value != null) value.TabItem = this; }
-        }
+        public RibbonPanel Panel { get; set; }
 
         public void Select() => Checked = true;
 
@@ -407,7 +415,7 @@ namespace DevComponents.DotNetBar
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
 
-        public override BaseItem Copy()
+        internal override BaseItem Copy()
         {
             var c = (ItemContainer)base.Copy();
             c.LayoutOrientation = LayoutOrientation;
@@ -480,14 +488,6 @@ namespace DevComponents.DotNetBar
 
     public class DockContainerItem : TabItem
     {
-        public DockContainerItem() { }
-
-        public DockContainerItem(string name, string text)
-        {
-            Name = name;
-            Text = text;
-        }
-
         public Control Control
         {
             get => AttachedControl;
@@ -523,8 +523,15 @@ namespace DevComponents.DotNetBar
             Color = color;
         }
 
-        public Color Color { get => View.BackColor; set => View.BackColor = value; }
-        public Size DesiredSize { get => View.Size; set => View.Size = value; }
+        internal ColorPickerButton Picker;
+        internal Color Color { get => View.BackColor; set => View.BackColor = value; }
+        public Size DesiredSize { get => View.Size; set { View.AutoSize = false; View.Size = value; } }
+
+        protected override void OnClick(EventArgs e)
+        {
+            Picker?.Choose(this);
+            base.OnClick(e);
+        }
     }
 
     public class ItemPaintArgs : EventArgs { }
