@@ -365,14 +365,14 @@ namespace TCE
         }
 
         /// <summary>
-        /// The folder of the tag editor's configuration files (Config.xml, the device files and
-        /// the language files).
+        /// The folder of the tag editor's configuration files (the device files, TCE.ini and the
+        /// language files); the settings of TCE.ini are read from it.
         /// </summary>
         public void SetConfigPath(string path)
         {
             configPath = path;
             ConfigManager.Instance.ConfigPath = path;
-            StaticVariables.TCE_REFERENCE_CONFIG_PATH = path;
+            ConfigManager.Instance.ReadINIConfig();
         }
 
         /// <summary>
