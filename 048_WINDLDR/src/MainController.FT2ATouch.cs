@@ -65,12 +65,12 @@ namespace WINDLDR
             {
                 switch (NV4Communicator.Instance.GetOpenFileType())
                 {
-                    case NV4Communicator.EnumOpenFileType.COD:
+                    case NV4Communicator.EnumOpenFileType.CODE:
                         {
                             result = OpenFile(".cod", NV4Communicator.Instance.OpenFileName);
                             break;
                         }
-                    case NV4Communicator.EnumOpenFileType.PJW:
+                    case NV4Communicator.EnumOpenFileType.PROJECT:
                         {
                             result = OpenFile(".pjw", NV4Communicator.Instance.OpenFileName);
                             break;
