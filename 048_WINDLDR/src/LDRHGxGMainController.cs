@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using WINDLDR.CommonClasses;
 using WINDLDR.CommonClasses.DataClasses.ErrorLogHandler;
 using WINDLDR.CommonInterfaces;
-using WINDLDR.CommunicationManager.TCE;
+using CommunicationManager.TCE;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.Serialization;

@@ -13,6 +13,7 @@ using WindLDR.CommonInterfaces.ScreenManagement;
 using WindLDR.CommonInterfaces.ScriptManager;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
+using CommunicationManager.TCE;
 using WindLDR.Controls.SettingsDialog;
 using WindLDR.Globals;
 using WindLDR.Globals.DataClasses;

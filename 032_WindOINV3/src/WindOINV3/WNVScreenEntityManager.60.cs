@@ -447,7 +447,7 @@ namespace WindOINV3
                 {
                     lineChartCDC.CursorPositionControlDevice = string.Empty;
                 }
-                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, TCE.ICore.DataType.BIT_RW, out err, true))
+                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, Common.Defines.TCEDeviceTypeFilter.BIT_RW, out err, true))
                 {
                     lineChartCDC.AxisData.XAxisData.ControlDisplayDevice = string.Empty;
                 }
