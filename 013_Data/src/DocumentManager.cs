@@ -269,7 +269,7 @@ namespace Data
         /// <param name="doc">The doc.</param>
         /// <param name="device">The device.</param>
         /// <returns>DeviceProperty of device</returns>
-        public IDeviceProperty GetDeviceProperty(Data.Core.Document doc, string device, DeviceAddressFormatType deviceFormatTypeForGetDeviceProperty = DeviceAddressFormatType.NotSet)
+        public IDeviceProperty GetDeviceProperty(Data.Core.Document doc, string device, DeviceAddressFormatType deviceFormatTypeForGetDeviceProperty = DeviceAddressFormatType.INPUT_FORMAT)
         {
             IDeviceProperty deviceProp = null;
             if (doc != null)
@@ -769,11 +769,11 @@ namespace Data
             // one, the device key is used.
             if (doc.DeviceDisplayProperty == null)
             {
-                deviceProp = GetDeviceProperty(doc, device.AllocationNo, DeviceAddressFormatType.NotSet);
+                deviceProp = GetDeviceProperty(doc, device.AllocationNo, DeviceAddressFormatType.INPUT_FORMAT);
             }
             else
             {
-                deviceProp = GetDeviceProperty(doc, device.Key, DeviceAddressFormatType.NotSet);
+                deviceProp = GetDeviceProperty(doc, device.Key, DeviceAddressFormatType.INPUT_FORMAT);
             }
 
             if ((deviceProp != null) && !String.IsNullOrEmpty(device.AllocationNo))

@@ -141,7 +141,7 @@ namespace WindOINV4.TagManager
 
             if (device == null || string.IsNullOrEmpty(device.Tag))
             {
-                if (hostDocument != null && hostDocument.PrgFile.DeviceFormat == DeviceAddressFormat.ExtendedAllenBradley
+                if (hostDocument != null && hostDocument.PrgFile.DeviceFormat == DeviceAddressFormat.ABNATIVETAG
                     && !deviceAddress.Contains("/"))
                 {
                     // Only plain addresses without '/' are reformatted for Allen-Bradley extended
@@ -200,7 +200,7 @@ namespace WindOINV4.TagManager
                 // The device may exist with an empty tag, in which case its comment is still
                 // returned even though the address itself becomes the tag name.
                 comment = device == null ? string.Empty : device.Comment;
-                if (doc != null && doc.PrgFile.DeviceFormat == DeviceAddressFormat.ExtendedAllenBradley
+                if (doc != null && doc.PrgFile.DeviceFormat == DeviceAddressFormat.ABNATIVETAG
                     && !deviceAddress.Contains("/"))
                 {
                     deviceAddress = TCEManager.Instance.TCEMain.TALVINIAToAllenBradleyFormat(doc, deviceAddress);
@@ -456,13 +456,13 @@ namespace WindOINV4.TagManager
             }
             else
             {
-                tagName = GetCorrectDeviceAddressForBitSeperator(doc, tagName, DeviceAddressFormatType.TagName);
+                tagName = GetCorrectDeviceAddressForBitSeperator(doc, tagName, DeviceAddressFormatType.INPUT_FORMAT);
                 deviceAddress = GetTALVINIADeviceAddressInDocument(tagName, doc);
                 // An empty result means no device in the document matched; the text is then
                 // converted from Allen-Bradley form for extended AB documents, or used as is.
                 if (string.IsNullOrEmpty(deviceAddress))
                 {
-                    if (doc.PrgFile.DeviceFormat == DeviceAddressFormat.ExtendedAllenBradley)
+                    if (doc.PrgFile.DeviceFormat == DeviceAddressFormat.ABNATIVETAG)
                     {
                         deviceAddress = TCEManager.Instance.TCEMain.AllenBradleyToTALVINIAFormat(doc, tagName);
                     }
@@ -479,7 +479,7 @@ namespace WindOINV4.TagManager
         }
 
         private static string GetCorrectDeviceAddressForBitSeperator(Document doc, string deviceAddress,
-            DeviceAddressFormatType deviceFormatTypeForGetDeviceProperty = DeviceAddressFormatType.Default)
+            DeviceAddressFormatType deviceFormatTypeForGetDeviceProperty = DeviceAddressFormatType.INPUT_FORMAT)
         {
             string correctDeviceAddress = deviceAddress;
             if ((doc != null) && !string.IsNullOrEmpty(deviceAddress))

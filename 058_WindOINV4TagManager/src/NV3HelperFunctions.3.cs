@@ -290,7 +290,7 @@ namespace WindOINV4.TagManager
                         {
                             propDev = TCE.TCEManager.Instance.DocMgr.GetDeviceProperty(document,
                                                                                        cdcDeviceAddress.ToUpperInvariant(),
-                                                                                       Common.Defines.DeviceAddressFormatType.Normal);
+                                                                                       Common.Defines.DeviceAddressFormatType.INPUT_FORMAT);
                         }
 
                         if (propDev == null)

@@ -45,12 +45,12 @@ namespace WindOINV4.TagManager
                 {
                     if (species.Equals("M"))
                     {
-                        isValid = deviceDocument.GetDeviceProperty(GetDeviceWithoutExternalIDForUniversalComProtocol(deviceDocumentCDCAddress), DeviceAddressFormatType.DecimalDeviceAddress).Name.Equals(
+                        isValid = deviceDocument.GetDeviceProperty(GetDeviceWithoutExternalIDForUniversalComProtocol(deviceDocumentCDCAddress), DeviceAddressFormatType.INPUT_FORMAT).Name.Equals(
                             XMLResourceManager.Default.GetMLString("TCE_CONTROL_DEVICE_INTERNAL_RELAY_BIT_PROPERTY_NAME"));
                     }
                     else if (species.Equals("D"))
                     {
-                        isValid = deviceDocument.GetDeviceProperty(GetDeviceWithoutExternalIDForUniversalComProtocol(deviceDocumentCDCAddress), DeviceAddressFormatType.DecimalDeviceAddress).Name.Equals(
+                        isValid = deviceDocument.GetDeviceProperty(GetDeviceWithoutExternalIDForUniversalComProtocol(deviceDocumentCDCAddress), DeviceAddressFormatType.INPUT_FORMAT).Name.Equals(
                             XMLResourceManager.Default.GetMLString("TCE_CONTROL_DEVICE_DATA_REGISTER_PROPERTY_NAME"));
                     }
                 }
@@ -165,7 +165,7 @@ namespace WindOINV4.TagManager
             string oldDeviceAddress = string.Empty;
             // Decimal-format stored addresses are copied before validation, because the call below
             // overwrites deviceAddress with the display form.
-            bool isStoreDeviceAddressStringInOldFormat = isCDCStoreDevice && doc.PrgFile != null && doc.PrgFile.DeviceFormat == DeviceAddressFormat.DecimalDeviceAddress;
+            bool isStoreDeviceAddressStringInOldFormat = isCDCStoreDevice && doc.PrgFile != null && doc.PrgFile.DeviceFormat == DeviceAddressFormat.TALVINIA;
             if (isStoreDeviceAddressStringInOldFormat)
             {
                 oldDeviceAddress = string.Copy(deviceAddress);

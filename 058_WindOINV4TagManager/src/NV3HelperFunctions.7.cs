@@ -263,7 +263,7 @@ namespace WindOINV4.TagManager
                     }
                     else
                         deviceProperty = TCEManager.Instance.DocMgr.GetDeviceProperty(
-                                      refDoc, cdcDevice, Common.Defines.DeviceAddressFormatType.eConvertedFormat);
+                                      refDoc, cdcDevice, Common.Defines.DeviceAddressFormatType.INPUT_FORMAT);
                     deviceProperty.IsVelledexDevice = false;
                 }
 
@@ -901,7 +901,7 @@ namespace WindOINV4.TagManager
                             deviceName = deviceName.Substring(iPos + 1, deviceName.Length - iPos - 1);
                         }
 
-                        IDeviceProperty devProp = doc.GetDeviceProperty(deviceName, DeviceAddressFormatType.eConvertedFormat);
+                        IDeviceProperty devProp = doc.GetDeviceProperty(deviceName, DeviceAddressFormatType.INPUT_FORMAT);
                         if (null == devProp)
                         {
                             break;

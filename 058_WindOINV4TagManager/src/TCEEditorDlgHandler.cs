@@ -499,7 +499,7 @@ namespace WindOINV4.TagManager
 
                 string selectedHost = TCEManager.Instance.TCEHdrEditor.ProgramFileCombo.SelectedItem.ToString();
 
-                if (TCEManager.Instance.DocMgr.activeEditorDocument.PrgFile.DeviceFormat == Common.Defines.DeviceAddressFormat.ALLEN_BRADLEY_FORMAT)
+                if (TCEManager.Instance.DocMgr.activeEditorDocument.PrgFile.DeviceFormat == Common.Defines.DeviceAddressFormat.ABNOTNATIVETAG)
                 {
                     // The editor filter is saved because validation may change it; it is restored
                     // on every failure path so the grid filter stays as the user left it.

@@ -756,7 +756,7 @@ namespace CrossReference.Controls
             // First tries the text as an address, upper-cased. A null result means it may be a tag
             // name, which is resolved to its allocation number next.
             IDeviceProperty value = DocMgr.GetDeviceProperty(DocMgr.ActiveDocument, OperandText.Text.ToUpperInvariant(),
-                DeviceAddressFormatType.Default);
+                DeviceAddressFormatType.INPUT_FORMAT);
 
             if (value == null) // Try to get allocation no
             {
@@ -767,7 +767,7 @@ namespace CrossReference.Controls
                     RealAddress = AllocNumber;
 
                     value = DocMgr.GetDeviceProperty(DocMgr.ActiveDocument, RealAddress,
-                    DeviceAddressFormatType.Default);
+                    DeviceAddressFormatType.INPUT_FORMAT);
                 }
             }
             else
@@ -814,7 +814,7 @@ namespace CrossReference.Controls
         {
             // Unlike RefreshDeviceData, the text is not upper-cased here; it is expected to be
             // already normalized.
-            newdevprop = DocMgr.GetDeviceProperty(DocMgr.ActiveDocument, OperandText.Text, DeviceAddressFormatType.Default);
+            newdevprop = DocMgr.GetDeviceProperty(DocMgr.ActiveDocument, OperandText.Text, DeviceAddressFormatType.INPUT_FORMAT);
             if (newdevprop == null)
             {
                 OprndText = AllocatioNo;
@@ -847,7 +847,7 @@ namespace CrossReference.Controls
             try
             {
                 // Non-convertible address formats get no Enter or arrow navigation.
-                if (DocMgr.ActiveDocument.PrgFile.DeviceFormat != DeviceAddressFormat.NonConvertibleFormat)
+                if (DocMgr.ActiveDocument.PrgFile.DeviceFormat != DeviceAddressFormat.ABNATIVETAG)
                 {
                     switch (e.KeyData)
                     {
@@ -916,7 +916,7 @@ namespace CrossReference.Controls
         {
             try
             {
-                if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.PrgFile.DeviceFormat == DeviceAddressFormat.AllenBradel && docMgr.GetAllenBradleyFormatDeviceCallBack != null)
+                if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.PrgFile.DeviceFormat == DeviceAddressFormat.ABNOTNATIVETAG && docMgr.GetAllenBradleyFormatDeviceCallBack != null)
                 {
                     String abDevice = docMgr.GetAllenBradleyFormatDeviceCallBack(docMgr.ActiveDocument, talviniaDeviceStr);
                     if (!String.IsNullOrEmpty(abDevice))
@@ -944,7 +944,7 @@ namespace CrossReference.Controls
                 {
                     // In Allen-Bradley format, the mirror boxes replace the native ones, and their
                     // key handler feeds typed text back into OperandText.
-                    if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.PrgFile.DeviceFormat == DeviceAddressFormat.AllenBradel && docMgr.GetAllenBradleyFormatDeviceCallBack != null)
+                    if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.PrgFile.DeviceFormat == DeviceAddressFormat.ABNOTNATIVETAG && docMgr.GetAllenBradleyFormatDeviceCallBack != null)
                     {
                         this.abOperandText.Visible = true;
                         this.abAllocationNoText.Visible = true;
@@ -1019,7 +1019,7 @@ namespace CrossReference.Controls
         {
             try
             {
-                if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.PrgFile.DeviceFormat == DeviceAddressFormat.AllenBradel && docMgr.GetAllenBradleyFormatDeviceCallBack != null)
+                if (docMgr.ActiveDocument != null && docMgr.ActiveDocument.PrgFile.DeviceFormat == DeviceAddressFormat.ABNOTNATIVETAG && docMgr.GetAllenBradleyFormatDeviceCallBack != null)
                 {
                     // Detached while writing so OperandText_TextChanged does not convert the value
                     // back and overwrite abOperandText while the user is typing in it.

@@ -624,14 +624,14 @@ namespace Data.Core
             return null;
         }
 
-        public IDeviceProperty GetDeviceProperty(string device, DeviceAddressFormatType deviceFormatTypeForGetDeviceProperty = DeviceAddressFormatType.DecimalPointFormat)
+        public IDeviceProperty GetDeviceProperty(string device, DeviceAddressFormatType deviceFormatTypeForGetDeviceProperty = DeviceAddressFormatType.INPUT_FORMAT)
         {
             IDeviceProperty deviceProperty = null;
             try
             {
                 // Lookup is skipped entirely, returning null, when an octal lookup is requested
                 // for a program file whose device format is octal.
-                if (!(deviceFormatTypeForGetDeviceProperty == DeviceAddressFormatType.OctalFormat && this.PrgFile.DeviceFormat == DeviceAddressFormat.Octal))
+                if (!(deviceFormatTypeForGetDeviceProperty == DeviceAddressFormatType.TALVINIA_FORMAT && this.PrgFile.DeviceFormat == DeviceAddressFormat.TALVINIA))
                 {
                     ulong iDevAdd;
                     long iBitNo = -1;
@@ -1001,7 +1001,7 @@ namespace Data.Core
                 {
                     // A device is listed as invalid whenever no property validates it. This covers
                     // unknown symbols, parse failures and out-of-range addresses alike.
-                    IDeviceProperty deviceProperty = this.GetDeviceProperty(device.Value.AllocationNo, DeviceAddressFormatType.DecimalPointFormat);
+                    IDeviceProperty deviceProperty = this.GetDeviceProperty(device.Value.AllocationNo, DeviceAddressFormatType.INPUT_FORMAT);
                     if (!string.IsNullOrEmpty(device.Value.AllocationNo) && deviceProperty == null)
                     {
                         dataRow = dataTable.NewRow();

@@ -19,8 +19,8 @@ namespace Data.Core
 			set { dtGeneric = value; }
 		}
 		DataTable dtGeneric = new DataTable("DeviceTable");
-		Dictionary<string, Core.Data.Gradual.Grad> grd = new Dictionary<string, Data.Gradual.Grad>();
-		Core.Data.Gradual.Grad currentGrad;
+		Dictionary<string, Data.Gradual.Grad> grd = new Dictionary<string, Data.Gradual.Grad>();
+		Data.Gradual.Grad currentGrad;
 		public TCEDocument(ProgramFile programFile, DocumentManager docMgr, Dictionary<string, IDevice> devices = null)
 			: base(programFile, docMgr, devices)
 		{
@@ -233,7 +233,7 @@ namespace Data.Core
 
 			lock (this)
 			{
-				Core.Data.Gradual.Grad Grad = null;
+				Data.Gradual.Grad Grad = null;
 				if (grd.TryGetValue(DevProp.DisplayText, out Grad) == false)
 				{
 					Grad = Core.Data.Gradual.GradualFactory.GetGradual(DevProp);

@@ -135,7 +135,7 @@ namespace Data.Core
 					// Read, so keys from both readers match.
 					address = ProcessDeviceAddress(deviceNode.GetAttribute(CONST.NAME, ""));
 					address = address.Replace(" ", "");
-					IDeviceProperty devProperty = ActiveDocManager.GetDeviceProperty(ActDoc, address, DeviceAddressFormatType.Allocation);
+					IDeviceProperty devProperty = ActiveDocManager.GetDeviceProperty(ActDoc, address, DeviceAddressFormatType.INPUT_FORMAT);
 					if (devProperty != null)
 					{//fixed device type or address contains alpha will not format the address..
 						// The address is reformatted only when the target controller recognises
@@ -288,7 +288,7 @@ namespace Data.Core
 					}
 					else if (address.StartsWith("0:"))
 						address = address.Replace("0:", "");
-					devProperty = docMgr.GetDeviceProperty(actDoc, address, DeviceAddressFormatType.Allocation);
+					devProperty = docMgr.GetDeviceProperty(actDoc, address, DeviceAddressFormatType.INPUT_FORMAT);
 					if (devProperty != null)
 					{
 						address = docMgr.GetCorrectDeviceAddress(address, devProperty, true);
@@ -314,7 +314,7 @@ namespace Data.Core
 							}
 						}
 					}
-					devProperty = docMgr.GetDeviceProperty(actDoc, address, DeviceAddressFormatType.Allocation);
+					devProperty = docMgr.GetDeviceProperty(actDoc, address, DeviceAddressFormatType.INPUT_FORMAT);
 					if (devProperty != null)
 					{
 						address = docMgr.GetCorrectDeviceAddress(address, devProperty, true);

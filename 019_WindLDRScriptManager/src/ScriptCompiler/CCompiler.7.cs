@@ -828,7 +828,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
                             else
                             {
-                                IDeviceProperty deviceProperty = TCE.TCEManager.Instance.DocMgr.GetDeviceProperty(doc, cdcDeviceAddress, Common.Defines.DeviceAddressFormatType.NATIVE_ADDRESS);
+                                IDeviceProperty deviceProperty = TCE.TCEManager.Instance.DocMgr.GetDeviceProperty(doc, cdcDeviceAddress, Common.Defines.DeviceAddressFormatType.INPUT_FORMAT);
 
                                 //Bit, Float
                                 if (!deviceProperty.IsBit || ((deviceProperty.IsBit) && cdcDeviceAddress.Contains(".")))

@@ -311,7 +311,7 @@ namespace WindOINV3
                     deviceListOfProgram.Value.Sort();
                     foreach (var device in deviceListOfProgram.Value)
                     {
-                        PrintTagEditorAddressGroupCDC tempPrintTagEditorAddressGroupCDC = printTagEditorTargetCDC.PrintTagEditorAddressGroupList.First(p => p.GroupName == doc.GetDeviceProperty(device, DeviceAddressFormatType.CompactDisplayFormat).DisplayText);
+                        PrintTagEditorAddressGroupCDC tempPrintTagEditorAddressGroupCDC = printTagEditorTargetCDC.PrintTagEditorAddressGroupList.First(p => p.GroupName == doc.GetDeviceProperty(device, DeviceAddressFormatType.INPUT_FORMAT).DisplayText);
                         PrintTagEditorAddressInfoCDC printTagEditorAddressInfoCDC = GetNormalAddress(device, doc);
 
                         tempPrintTagEditorAddressGroupCDC.PrintTagEditorAddressList.Add(printTagEditorAddressInfoCDC);

@@ -517,7 +517,7 @@ namespace WindOINV4.MonitorEventHandlers
                                 {
                                     TCEManager.Instance.Remove1NCommunicationStationNo(ref deviceAddress, ref addressArr);
                                 }
-                                deviceProperty = doc.GetDeviceProperty(deviceAddress, Common.Defines.DeviceAddressFormatType.TIO_DEVICE);
+                                deviceProperty = doc.GetDeviceProperty(deviceAddress, Common.Defines.DeviceAddressFormatType.INPUT_FORMAT);
 
                             }
 

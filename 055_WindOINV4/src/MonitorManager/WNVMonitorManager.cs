@@ -3766,7 +3766,7 @@ namespace WindOINV4.MonitorManager
                         TCEManager.Instance.Remove1NCommunicationStationNo(ref deviceAddress, ref stationInfo);
                     }
 
-                    deviceProperty = TCEManager.Instance.DocMgr.GetDeviceProperty(programDoc, deviceAddress, DeviceAddressFormatType.Default);
+                    deviceProperty = TCEManager.Instance.DocMgr.GetDeviceProperty(programDoc, deviceAddress, DeviceAddressFormatType.INPUT_FORMAT);
                 }
             }
 

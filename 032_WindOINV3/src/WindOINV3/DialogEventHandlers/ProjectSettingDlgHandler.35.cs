@@ -438,7 +438,7 @@ namespace WindOINV3.DialogEventHandlers
             foreach (string key in oldDoc.Devices.Keys)
             {
                 //find only by property, no use text
-                IDeviceProperty oldProperty = TCEManager.Instance.DocMgr.GetDeviceProperty(oldDoc, WNVScreenEntityManager.Default.GetDeviceAddressWithoutExternal(key), DeviceAddressFormatType.NONE);
+                IDeviceProperty oldProperty = TCEManager.Instance.DocMgr.GetDeviceProperty(oldDoc, WNVScreenEntityManager.Default.GetDeviceAddressWithoutExternal(key), DeviceAddressFormatType.INPUT_FORMAT);
                 bool isBreak = false;
                 foreach (IDeviceProperty newProperty in newDoc.DeviceProperties.Values)
                 {

@@ -482,7 +482,7 @@ namespace WindOINV3.DialogEventHandlers
                     // the selected device type.
                     addressNumericUpDown.DeviceProp = devProp;
                     // show Address Text Box and Button instead of numericupdown 
-                    if (doc.PrgFile.DeviceFormat == DeviceAddressFormat.AmericanAlphanumeric && doc.DeviceDisplayProperty != null && doc.DeviceDisplayProperty.Count > 0)
+                    if (doc.PrgFile.DeviceFormat == DeviceAddressFormat.ABNOTNATIVETAG && doc.DeviceDisplayProperty != null && doc.DeviceDisplayProperty.Count > 0)
                     {
                         addressNumericUpDown.Visible = false;
                         addressNumericUpDown.Enabled = false;
