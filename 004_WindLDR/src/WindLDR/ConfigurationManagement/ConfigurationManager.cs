@@ -966,7 +966,7 @@ namespace WindLDR.ConfigurationManagement
         {
             // Returns null when the resource is missing. A new dataset is read on every call.
             string filename = "Cursor.xml";
-            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, filename);
+            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, filename);
 
             if (myStream == null)
             {
@@ -993,7 +993,7 @@ namespace WindLDR.ConfigurationManagement
                 string xmlfilename = GetSuperTooltipFileName();
                 Stream myStream = null;
 
-                myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Configuration, xmlfilename);
+                myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.ConfigurationData, xmlfilename);
                 // For WNV4 the file is found on disk under the executable's folder and its
                 // subfolders, and the first match is used. The resource stream above is not read.
                 // When nothing matches, fileNames[0] throws after the dataset was created, so an
@@ -1058,7 +1058,7 @@ namespace WindLDR.ConfigurationManagement
                 {
                     xmlfilename = "WLRScriptResources_SP.xml";
                 }
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, xmlfilename);
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, xmlfilename);
 
                 if (myStream == null)
                 {
@@ -1112,7 +1112,7 @@ namespace WindLDR.ConfigurationManagement
                 {
                     xmlfilename = "WNVScriptResource_CH.xml";
                 }
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, xmlfilename);
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, xmlfilename);
 
                 if (myStream == null)
                 {
@@ -1143,7 +1143,7 @@ namespace WindLDR.ConfigurationManagement
         public DSIconList GetIconSet()
         {
             string filename = "Icon.xml";
-            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, filename);
+            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, filename);
 
             if (myStream == null)
             {
@@ -1163,7 +1163,7 @@ namespace WindLDR.ConfigurationManagement
         {
             // Instructions.xml is read anew on every call; callers keep the result themselves.
             string a_sFileName = "Instructions.xml";
-            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, a_sFileName);
+            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, a_sFileName);
 
             if (myStream == null)
             {
@@ -1178,7 +1178,7 @@ namespace WindLDR.ConfigurationManagement
         public DSPLCInstructions GetPLCInstructionList(string plcName)
         {
             // Get the instruction ids of the current PLC.
-            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, plcName);
+            Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, plcName);
 
             // The argument is used as the resource file name in the LDInstructions folder. Returns
             // null when no such resource exists.
@@ -1327,7 +1327,7 @@ namespace WindLDR.ConfigurationManagement
             {
                 // Get the available instruction list.
                 // Gets the PLC specific instruction list
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDTagRange, plcTagRangeFileName);
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Tag, plcTagRangeFileName);
 
                 if (myStream == null)
                 {
@@ -1727,7 +1727,7 @@ namespace WindLDR.ConfigurationManagement
             {
                 // Get the available instruction list.
                 // Gets the PLC specific instruction list
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDTagRange, plcTagRangeFileName);
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Tag, plcTagRangeFileName);
 
                 if (myStream == null)
                 {
@@ -1756,7 +1756,7 @@ namespace WindLDR.ConfigurationManagement
             {
                 // There is no cache; the tag range file for plcType is read on every call.
                 Stream myStream =
-                        ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDTagRange,
+                        ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Tag,
                             GlobalFunctions.GetTagRangeFileNameForPLC(plcType));
 
                 if (myStream == null)
@@ -1882,7 +1882,7 @@ namespace WindLDR.ConfigurationManagement
             try
             {
                 // Gets the PLC specific instruction list
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDTagRange, tagRangeFileName);
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Tag, tagRangeFileName);
 
                 if (myStream == null)
                 {
@@ -2115,7 +2115,7 @@ namespace WindLDR.ConfigurationManagement
             {
                 // Get the available instruction list.
                 // Gets the PLC specific instruction list
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDTagRange, GlobalFunctions.PLCTagRangeFileName);
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Tag, GlobalFunctions.PLCTagRangeFileName);
 
                 if (myStream == null)
                 {
@@ -2385,11 +2385,11 @@ namespace WindLDR.ConfigurationManagement
                     if (GlobalFunctions.IsFBDProgram() && !useLDRFile)
                     {
                         // The FBD file comes through a separate resource accessor.
-                        myStream = ConfigurationDataManager.Instance.GetConfigurationDataResourceFBD(ConfigurationFolder.LDTagRange, filename);
+                        myStream = ConfigurationDataManager.Instance.GetConfigurationDataResourceFBD(ConfigurationFolder.Tag, filename);
                     }
                     else
                     {
-                        myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDTagRange, filename);
+                        myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Tag, filename);
                     }
 
                     if (myStream == null)
@@ -2457,7 +2457,7 @@ namespace WindLDR.ConfigurationManagement
                     // Fallback for cursors not found in the PLC list. It reads Instructions.xml
                     // afresh on every call, takes the first row with the CursorId and translates
                     // that row alone.
-                    Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, "Instructions.xml");
+                    Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, "Instructions.xml");
 
                     if (myStream == null)
                     {
@@ -2580,7 +2580,7 @@ namespace WindLDR.ConfigurationManagement
             try
             {
                 // plclist.xml is read on every call.
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Configuration, "plclist.xml");
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.ConfigurationData, "plclist.xml");
 
                 if (myStream == null)
                 {
@@ -2615,7 +2615,7 @@ namespace WindLDR.ConfigurationManagement
             PLCList plcListInfo = new PLCList();
             try
             {
-                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Configuration, "plclist.xml");
+                Stream myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.ConfigurationData, "plclist.xml");
 
                 if (myStream == null)
                 {
@@ -2925,7 +2925,7 @@ namespace WindLDR.ConfigurationManagement
             try
             {
                 Stream myStream = null;
-                myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.LDInstructions, WindLDR.Globals.Functions.GlobalFunctions.PLCInstructionInfoFileName);
+                myStream = ConfigurationDataManager.Instance.GetConfigurationDataResource(ConfigurationFolder.Instructions, WindLDR.Globals.Functions.GlobalFunctions.PLCInstructionInfoFileName);
 
                 if (myStream == null)
                 {
