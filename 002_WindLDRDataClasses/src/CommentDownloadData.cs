@@ -1670,7 +1670,7 @@ namespace WindLDR.DataClasses
                 byte[] operandObmelioCode = new byte[6];
 
                 int bitNo = 4;
-                EnumDataTypes dataType = EnumDataTypes.BitDigit;
+                EnumDataTypes dataType = EnumDataTypes.Bit;
                 if (operandCode.Contains("TP") || operandCode.Contains("CP"))
                 {
                     bitNo = 5;

@@ -202,10 +202,10 @@ namespace WindLDR.DataClasses
                     // back to a device prefix. Types with no mapping fall back to 6.
                     switch (monAllocation.OperandType)
                     {
-                        case EnumOperandTypes.Input:
+                        case EnumOperandTypes.InputRelay:
                             typeMonitorOperand = 0;
                             break;
-                        case EnumOperandTypes.Output:
+                        case EnumOperandTypes.OutputRelay:
                             typeMonitorOperand = 1;
                             break;
                         case EnumOperandTypes.Memory:

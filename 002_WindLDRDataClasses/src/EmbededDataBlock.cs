@@ -26,7 +26,7 @@ namespace WindLDR.DataClasses
         public EmbededDataBlock()
         {
             this.dataRegister = "D0000";
-            type = EnumEmailTextDataType.WORD;
+            type = EnumEmailTextDataType.Word;
             repeatCount = 1;
             digit = 7;
             this.conversionType = EnumEmailTextDRConversionType.ASCII;

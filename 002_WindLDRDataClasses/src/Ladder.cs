@@ -462,7 +462,7 @@ namespace WindLDR.DataClasses
                             string message = commParameter.Substring(1, messageNameStop - 1);
                             EnumOperandTypes opType = GlobalFunctions.GetOperandType(message);
 
-                            if (opType == EnumOperandTypes.T || opType == EnumOperandTypes.C)
+                            if (opType == EnumOperandTypes.Timer || opType == EnumOperandTypes.Counter)
                             {
                                 // The operand is the T or C D/L Area Allocation number.  
                                 // This is a Message.  Convert the associated D/L Area Allocation.  
@@ -514,7 +514,7 @@ namespace WindLDR.DataClasses
                 OperandStruct op = rungElement.GetOperand(i);
                 EnumOperandTypes opType = GlobalFunctions.GetOperandType(op.AllocationNumber);
 
-                if (opType == EnumOperandTypes.T || opType == EnumOperandTypes.C)
+                if (opType == EnumOperandTypes.Timer || opType == EnumOperandTypes.Counter)
                 {
                     // Maps the operand's index to the configuration field index. Elements whose
                     // operands have no field are skipped.
@@ -580,8 +580,8 @@ namespace WindLDR.DataClasses
 
             switch (timerCounterType)
             {
-                case EnumOperandTypes.T:
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                     return (false);
                 case EnumOperandTypes.TD:
                 case EnumOperandTypes.CD:
@@ -981,7 +981,7 @@ namespace WindLDR.DataClasses
                                                         // Duplicates in this group are only warnings. The
                                                         // message and help topic depend on whether the
                                                         // operand is of type R.
-                                                        if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.R)
+                                                        if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.ShiftRegister)
                                                         {
                                                             error = CreateRungElementError(programName, programID, rungIndex, rElement, xmlResourceManager.GetMLString("CONVERSION_ERROR_016"));
                                                             error.ErrorHelpId = 44;

@@ -215,7 +215,7 @@ namespace WindLDR.DataClasses
                 }
                 else if (this.mnemonicCommand.Contains("(I)"))
                 {
-                    return EnumDataTypes.Int;
+                    return EnumDataTypes.Integer;
                 }
                 else if (this.mnemonicCommand.Contains("(D)"))
                 {

@@ -166,13 +166,13 @@ namespace WindLDR.DataClasses
                         noCols = 17;
                         break;
                     }
-                case EnumOperandTypes.DR:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.W:
                 case EnumOperandTypes.IR:
                 case EnumOperandTypes.SR:
                 case EnumOperandTypes.Z:
-                case EnumOperandTypes.I:
-                case EnumOperandTypes.X:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.InputRelay:
                 case EnumOperandTypes.GS:
                 case EnumOperandTypes.YW:
                 case EnumOperandTypes.D_Bit:
@@ -293,8 +293,8 @@ namespace WindLDR.DataClasses
                 // For these types the prefix is two characters, so the number is parsed after
                 // them. If a parse fails, TryParse leaves 0, so the cell falls back to the row or
                 // column base.
-                if (operandType == EnumOperandTypes.X || operandType == EnumOperandTypes.YW
-                    || operandType == EnumOperandTypes.GX || operandType == EnumOperandTypes.GY|| operandType == EnumOperandTypes.GS || operandType == EnumOperandTypes.I)
+                if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.YW
+                    || operandType == EnumOperandTypes.GX || operandType == EnumOperandTypes.GY|| operandType == EnumOperandTypes.GS || operandType == EnumOperandTypes.InputRelay)
 
                 {
                     prefixLength = 2;
@@ -370,7 +370,7 @@ namespace WindLDR.DataClasses
                 if(operandType == EnumOperandTypes.GX
                     || operandType == EnumOperandTypes.GY
                     || operandType == EnumOperandTypes.IS
-                    || operandType == EnumOperandTypes.I 
+                    || operandType == EnumOperandTypes.InputRelay 
                     || operandType == EnumOperandTypes.GS)
                 {
                     // These types get three-digit numbers and all other types get four. A number
@@ -400,7 +400,7 @@ namespace WindLDR.DataClasses
                     {
                         switch (operandType)
                         {
-                            case EnumOperandTypes.DR:
+                            case EnumOperandTypes.DataRegister:
                             case EnumOperandTypes.DT:
                             case EnumOperandTypes.IR:
                             case EnumOperandTypes.SR:

@@ -3598,7 +3598,7 @@ namespace WindLDR.DataClasses
             {
                 symbol = new Symbol(operand, String.Empty, operand, true);
                 if (GlobalFunctions.IsValidAllocationNumber(operand))
-                    symbol.SetSymbolType(EnumOperandFieldType.Device);
+                    symbol.SetSymbolType(EnumOperandFieldType.DEVICE);
                 else if (GlobalFunctions.IsNumericValue(operand)
                     || GlobalFunctions.IsWindLDRHexString(operand))
                     symbol.SetSymbolType(EnumOperandFieldType.Value);
@@ -5056,14 +5056,14 @@ namespace WindLDR.DataClasses
                                 else
                                 {
                                     returnValue.Add(new OperandStruct(
-                                                        EnumOperandFieldType.Empty, false, String.Empty));
+                                                        EnumOperandFieldType.EmptyField, false, String.Empty));
                                 }
                             }
                         }
                         else
                         {
                             returnValue.Add(new OperandStruct(
-                                                EnumOperandFieldType.Empty, false, String.Empty));
+                                                EnumOperandFieldType.EmptyField, false, String.Empty));
                         }
                     }
                 }
@@ -5592,7 +5592,7 @@ namespace WindLDR.DataClasses
                         for (int loopVal = 0; loopVal < operandCount; loopVal++)
                         {
                             Globals.Structures.OperandStruct operandStruct = iRE.GetOperand(loopVal);
-                            if (EnumOperandFieldType.Empty != operandStruct.EnumOperandFieldType
+                            if (EnumOperandFieldType.EmptyField != operandStruct.EnumOperandFieldType
                                 && EnumOperandFieldType.Value != operandStruct.EnumOperandFieldType)
                             {
                                 if ((Globals.Enums.Search.CaseSensitive & searchParameter)

@@ -410,7 +410,7 @@ namespace WindLDR.DataClasses
 
         public virtual OperandSetting GetOperandSetting(int operandNumber)
         {
-            OperandSetting result = new OperandSetting(EnumOperandFieldType.AllocationNumberType, false, operandNumber.ToString(CultureInfo.InvariantCulture), EnumOperandSettingDataType.None);
+            OperandSetting result = new OperandSetting(EnumOperandFieldType.AllocationNumberType, false, operandNumber.ToString(CultureInfo.InvariantCulture), EnumOperandSettingDataType.NONE);
             try
             {
                 if (operandNumber < this.operandList.Count && this.operandList.Count > 0)
@@ -621,10 +621,10 @@ namespace WindLDR.DataClasses
         {
             switch (DataType)
             {
-                case EnumDataTypes.WordDataType: return "(W)";
-                case EnumDataTypes.IntegerDataType: return "(I)";
-                case EnumDataTypes.DoubleDataType: return "(D)";
-                case EnumDataTypes.DoubleIntegerDataType: return "(L)";
+                case EnumDataTypes.Word: return "(W)";
+                case EnumDataTypes.Integer: return "(I)";
+                case EnumDataTypes.Double: return "(D)";
+                case EnumDataTypes.Long: return "(L)";
                 case EnumDataTypes.LRealDataType: return "(F)";
                 default: return string.Empty;
             }
@@ -813,7 +813,7 @@ namespace WindLDR.DataClasses
             // An unset data type is handled as a word.
             if (this.dataType == EnumDataTypes.UnashoDataType)
             {
-                return EnumDataTypes.WordDataType;
+                return EnumDataTypes.Word;
             }
             return this.dataType;
         }
@@ -854,7 +854,7 @@ namespace WindLDR.DataClasses
             MonitorOperand mOperand = new MonitorOperand(operand);
             if (operand.Trim().StartsWith("U"))
             {
-                mOperand.OperandType = EnumOperandTypes.Output;
+                mOperand.OperandType = EnumOperandTypes.OutputRelay;
             }
 
             ITagValidator validator = TagValidator.Instance;
@@ -879,17 +879,17 @@ namespace WindLDR.DataClasses
             // doubles on a bit device give 96 entries, and on a word device they give 6.
             switch (dataType)
             {
-                case EnumDataTypes.WordDataType:
-                case EnumDataTypes.IntegerDataType:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     if (isBitDevice)
                     {
                         tempOccupiedOperands = tempOccupiedOperands * 16;
                     }
 
                     break;
-                case EnumDataTypes.DoubleDataType:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.LRealDataType:
-                case EnumDataTypes.DoubleIntegerDataType:
+                case EnumDataTypes.Long:
                     if (isBitDevice)
                     {
                         tempOccupiedOperands = tempOccupiedOperands * 32;
@@ -902,7 +902,7 @@ namespace WindLDR.DataClasses
                     break;
                 // A bit type on a word device rounds up to whole 16-bit words. For example, 20
                 // bits give 20 / 16 = 1, plus 1 for the remainder, so 2 words.
-                case EnumDataTypes.BitDataType:
+                case EnumDataTypes.Bit:
                     if (!isBitDevice)
                     {
                         tempOccupiedOperands = occupiedOperands / 16;
@@ -1301,8 +1301,8 @@ namespace WindLDR.DataClasses
 
             switch (rungElement.GetDataTypeOfEachOperand(oprndStruct.Index))
             {
-                case EnumDataTypes.DoubleDataType:
-                case EnumDataTypes.DoubleIntegerDataType:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                     {
                         numberOfOccupiedOperand = (numberOfOccupiedOperand * 2);
                         break;
@@ -1339,7 +1339,7 @@ namespace WindLDR.DataClasses
             // Word and timer style devices move through the PLC tag range list, which takes the
             // occupied span into account. Integer, short constant and index register operands are
             // shifted arithmetically instead.
-            if (enumOperandType != EnumOperandTypes.Integer &&
+            if (enumOperandType != EnumOperandTypes.IntegerOperand &&
                 enumOperandType != EnumOperandTypes.ShortConstant &&
                 enumOperandType != EnumOperandTypes.IndexRegister)
             {

@@ -27,51 +27,51 @@ namespace WindOINV4.WNVHelp
 
         private static Dictionary<string, string> HelpFileName = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "WINDOINV4E.chm"},
-            {Languages.JAPANESE.ToString(), "WINDOINV4J.chm"},
-            {Languages.CHINESE.ToString(), "WINDOINV4C.chm"}
+            {Languages.English.ToString(), "WINDOINV4E.chm"},
+            {Languages.Japanese.ToString(), "WINDOINV4J.chm"},
+            {Languages.Chinese.ToString(), "WINDOINV4C.chm"}
         };
 
         private static Dictionary<string, string> NetworkUsersManualFileName = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "NetworkE.pdf"},
-            {Languages.JAPANESE.ToString(), "NetworkJ.pdf"},
-            {Languages.CHINESE.ToString(), "NetworkC.pdf"}
+            {Languages.English.ToString(), "NetworkE.pdf"},
+            {Languages.Japanese.ToString(), "NetworkJ.pdf"},
+            {Languages.Chinese.ToString(), "NetworkC.pdf"}
         };
 
         private static Dictionary<string, string> HowToInstallUSBDriverFileName = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "HowToInstallUSBDriver_E.pdf"},
-            {Languages.JAPANESE.ToString(), "HowToInstallUSBDriver_J.pdf"},
-            {Languages.CHINESE.ToString(), "HowToInstallUSBDriver_C.pdf"}
+            {Languages.English.ToString(), "HowToInstallUSBDriver_E.pdf"},
+            {Languages.Japanese.ToString(), "HowToInstallUSBDriver_J.pdf"},
+            {Languages.Chinese.ToString(), "HowToInstallUSBDriver_C.pdf"}
         };
 
         private static Dictionary<string, string> ReadmeFileName = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "Readme_EN.pdf"},
-            {Languages.JAPANESE.ToString(), "Readme_JA.pdf"},
-            {Languages.CHINESE.ToString(), "Readme_ZH.pdf"}
+            {Languages.English.ToString(), "Readme_EN.pdf"},
+            {Languages.Japanese.ToString(), "Readme_JA.pdf"},
+            {Languages.Chinese.ToString(), "Readme_ZH.pdf"}
         };
 
         private static Dictionary<string, string> RevisionHistoryFileName = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "NV4_Revision_EN.pdf"},
-            {Languages.JAPANESE.ToString(), "NV4_Revision_JA.pdf"},
-            {Languages.CHINESE.ToString(), "NV4_Revision_ZH.pdf"}
+            {Languages.English.ToString(), "NV4_Revision_EN.pdf"},
+            {Languages.Japanese.ToString(), "NV4_Revision_JA.pdf"},
+            {Languages.Chinese.ToString(), "NV4_Revision_ZH.pdf"}
         };
 
         private static Dictionary<string, string> VersionInformationsFileName = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "AO_RevisionTable_EN.pdf"},
-            {Languages.JAPANESE.ToString(), "AO_RevisionTable_JA.pdf"},
-            {Languages.CHINESE.ToString(), "AO_RevisionTable_ZH.pdf"}
+            {Languages.English.ToString(), "AO_RevisionTable_EN.pdf"},
+            {Languages.Japanese.ToString(), "AO_RevisionTable_JA.pdf"},
+            {Languages.Chinese.ToString(), "AO_RevisionTable_ZH.pdf"}
         };
 
         private static Dictionary<string, string> SoftwareRegistrationWebSite = new Dictionary<string, string>()
         {
-            {Languages.ENGLISH.ToString(), "http://us.vendor.example/ProductSupport/SoftwareRegistration.aspx"},
-            {Languages.JAPANESE.ToString(), "http://jp.vendor.example/ja/support/softregister"},
-            {Languages.CHINESE.ToString(), "http://www.vendor.example/cnzhs/"}
+            {Languages.English.ToString(), "http://us.vendor.example/ProductSupport/SoftwareRegistration.aspx"},
+            {Languages.Japanese.ToString(), "http://jp.vendor.example/ja/support/softregister"},
+            {Languages.Chinese.ToString(), "http://www.vendor.example/cnzhs/"}
         };
 
         private static string DownloadCenterWebSite = "http://www.vendor.example/language/";

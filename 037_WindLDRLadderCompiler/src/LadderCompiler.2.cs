@@ -74,9 +74,9 @@ namespace WindLDR.LadderCompiler
 
                 #region Remote Hosts
                 EnumPLCTypes plcType = plc.GetPLCType();
-                if ((plcType == EnumPLCTypes.FT1A_40KA) || (plcType == EnumPLCTypes.FT1A_48KA)
+                if ((plcType == EnumPLCTypes.FT1A_X40) || (plcType == EnumPLCTypes.FT1A_X48)
                     || (plcType == EnumPLCTypes.FT1A_14KA) || (plcType == EnumPLCTypes.FT1A_14SA)
-                    || (plcType == EnumPLCTypes.FT1A_40SA)
+                    || (plcType == EnumPLCTypes.FT1A_X40)
                     || GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected || GlobalFunctions.IsFC6A(plcType))
                 {
                     IRemoteHostList hostList = ladderProgram.RemoteHostList;
@@ -88,7 +88,7 @@ namespace WindLDR.LadderCompiler
                 // Email Objects
                 IEmails emails = ladderProgram.Emails;
                 List<EmailSizeError> lifirstRungOfEmailSubroutineeOfExceededSizes = new List<EmailSizeError>();
-                if (plcType == EnumPLCTypes.FT1A_40KA)
+                if (plcType == EnumPLCTypes.FT1A_X40)
                 {
                     if (emails.IsConfigured.Contains(true))
                     {
@@ -396,7 +396,7 @@ namespace WindLDR.LadderCompiler
                 }
 
                 // These two controller models take 4 extra bytes after the last subroutine.
-                if ((GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12SA) || (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24SA))
+                if ((GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12) || (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24))
                 {
                     if (lastSubroutine != null)
                     {

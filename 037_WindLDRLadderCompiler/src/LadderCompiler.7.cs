@@ -275,7 +275,7 @@ namespace WindLDR.LadderCompiler
                     break;
 
                 case "DEC(I)":
-                    type = EnumDataTypes.Signed;
+                    type = EnumDataTypes.Integer;
                     break;
 
                 case "DEC(L)":

@@ -80,7 +80,7 @@ namespace WindLDR.PLCCommunication
                     this.protocol = new FT1AProtocol(this.connectionObject, plcType);
                     break;
 
-                case EnumPLCTypes.Touch:
+                case EnumPLCTypes.FT1A_TOUCH:
                     this.protocol = new TouchProtocol(this.connectionObject);
                     break;
             }

@@ -371,7 +371,7 @@ namespace WindLDR.PLCCommunication
         {
             get
             {
-                return CommSettings.ConnectionType.IPConnection;
+                return CommSettings.ConnectionType.Ethernet;
             }
         }
 

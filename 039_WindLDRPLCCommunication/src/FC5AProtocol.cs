@@ -134,7 +134,7 @@ namespace WindLDR.PLCCommunication
         /// </summary>
         private bool CanOriginalProtocolUse()
         {
-            EnumPLCTypes plc = EnumPLCTypes.UNDEFINED;
+            EnumPLCTypes plc = EnumPLCTypes.Undefined;
             int firmwareVersion = 0;
             // Buffer for the operating status reply. Byte 3 holds the controller type character.
             byte[] plcOperatingStatus = new byte[50];
@@ -161,12 +161,12 @@ namespace WindLDR.PLCCommunication
             switch (plc)
             {
                 case EnumPLCTypes.FC5A_D16R:
-                case EnumPLCTypes.FC5A_D32RT:
+                case EnumPLCTypes.FC5A_D32:
                     // For FC5A_D16R and FC5A_D32RT, firmware 240 and above uses the base-class
                     // transfer.
                     useOriginalProtocol = (firmwareVersion >= 240 ? false : true);
                     break;
-                case EnumPLCTypes.FC5A_D12RS:
+                case EnumPLCTypes.FC5A_D12:
                     // For FC5A_D12RS, firmware 120 and above uses the base-class transfer.
                     useOriginalProtocol = (firmwareVersion >= 120 ? false : true);
                     break;
@@ -373,14 +373,14 @@ namespace WindLDR.PLCCommunication
                     // configured packet size.
                     int bytesSent = 0,
                         packetSize = 1;
-                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET)
+                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                     {
                         if(isPassThrough)
                         {
                             packetDelayForPassThrough = packetDelayForPassThrough / 4;
                             packetSize = 32;
                         }
-                        else if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12RS))
+                        else if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12))
                         {
                             packetSize = 128;
                         }
@@ -406,13 +406,13 @@ namespace WindLDR.PLCCommunication
                             // Direct Ethernet uses its own packet delay instead of the
                             // pass-through pause.
                             packetDelayForPassThrough = GlobalObjects.CommSettings.EthernetComm.PacketDelay;
-                            if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12RS) && (packetDelayForPassThrough < DownloadDelayMinValueFC5AD12))
+                            if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12) && (packetDelayForPassThrough < DownloadDelayMinValueFC5AD12))
                             {
                                 packetDelayForPassThrough = DownloadDelayMinValueFC5AD12;
                             }
                             // Only FC5A_D12RS skips the extra offset. Every other type gets 30 ms
                             // more per packet.
-                            if ((GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12RS))
+                            if ((GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12))
                             {
                                 packetDelayForPassThrough += DownloadDelayOffset;
                             }
@@ -621,47 +621,47 @@ namespace WindLDR.PLCCommunication
                         // character keeps the type taken from the constructor.
                         if (c == '8')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D12RTC;
+                            enumPlcType = EnumPLCTypes.FC5A_D12;
                         }
                         else if (c == '9')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D12RTEX;
+                            enumPlcType = EnumPLCTypes.FC5A_D12;
                         }
                         else if (c == 'B')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D16RTC;
+                            enumPlcType = EnumPLCTypes.FC5A_D16R;
                         }
                         else if (c == '0')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_C16RT;
+                            enumPlcType = EnumPLCTypes.FC5A_C16R2;
                         }
                         else if (c == '1')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_C24RT;
+                            enumPlcType = EnumPLCTypes.FC5A_C24R2;
                         }
                         else if (c == '2')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_C16RT1;
+                            enumPlcType = EnumPLCTypes.FC5A_C16R2;
                         }
                         else if (c == '3')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_C24RT1;
+                            enumPlcType = EnumPLCTypes.FC5A_C24R2;
                         }
                         else if (c == '4')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D16RE1;
+                            enumPlcType = EnumPLCTypes.FC5A_D16R;
                         }
                         else if (c == '6')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D16RS;
+                            enumPlcType = EnumPLCTypes.FC5A_D16R;
                         }
                         else if (c == 'A')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D12RS;
+                            enumPlcType = EnumPLCTypes.FC5A_D12;
                         }
                         else if (c == 'C')
                         {
-                            enumPlcType = EnumPLCTypes.FC5A_D32RT;
+                            enumPlcType = EnumPLCTypes.FC5A_D32;
                         }
                         else if (c == 'E')
                         {
@@ -991,7 +991,7 @@ namespace WindLDR.PLCCommunication
                         byte[] firmwareConfigPageBinFileData = null;
                         // User web pages exist only on FC5A_D12RS. They are saved as MPFSImg2.bin
                         // next to the program file.
-                        if (enumPlcType.Equals(EnumPLCTypes.FC5A_D12RS) && uploadSettings.UploadUserWebPages)
+                        if (enumPlcType.Equals(EnumPLCTypes.FC5A_D12) && uploadSettings.UploadUserWebPages)
                         {
                             if (UploadCustomHTMLData(out firmwareConfigPageBinFileData))
                             {
@@ -1059,9 +1059,9 @@ namespace WindLDR.PLCCommunication
             bool isUserWebPagesDownloaded = true;
             // The web page transfer applies only to FC5A_D12RS, and not to serial pass-through
             // without USB CDC.
-            if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12RS) &&
+            if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12) &&
                 (!isPassThrough ||
-                 GlobalObjects.CommSettings.SelectedConnectionType != CommunicationSettings.ConnectionType.SERIAL ||
+                 GlobalObjects.CommSettings.SelectedConnectionType != CommunicationSettings.ConnectionType.Serial ||
                  GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed))
             {
                 string htmlWebPageSourceFilePath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(downloadSettings.DownloadFileName)) +
@@ -1171,9 +1171,9 @@ namespace WindLDR.PLCCommunication
 
             // Returns false without sending anything when the target or link does not support web
             // pages.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12RS ||
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12 ||
                 GlobalObjects.CommSettings.IsPassthrough ||
-                GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.SERIAL && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed)
+                GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed)
             {
                 return downloadStatus;
             }
@@ -1197,7 +1197,7 @@ namespace WindLDR.PLCCommunication
 
                 lock (sync)
                 {
-                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET)
+                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                     {
                         // The Ethernet delay has the same FC5A_D12RS minimum as the program
                         // download. The delay passed in is replaced here.
@@ -1619,7 +1619,7 @@ namespace WindLDR.PLCCommunication
             messageBytes.Add((byte)transferModeToDevice);
 
             //Implemented the file type FC5A(D12_S,D32_S)
-            EnumPLCTypes plcType = EnumPLCTypes.UNDEFINED;
+            EnumPLCTypes plcType = EnumPLCTypes.Undefined;
             byte[] plcResponse = new byte[50];
             if (ReadPLCOperatingStatus(ref plcResponse) > 0)
             {
@@ -1633,11 +1633,11 @@ namespace WindLDR.PLCCommunication
                     messageBytes.Add((byte)FC5A_D16R_CODE);
                     break;
 
-                case EnumPLCTypes.FC5A_D32RT:
+                case EnumPLCTypes.FC5A_D32:
                     messageBytes.Add((byte)FC5A_D32_CODE);
                     break;
 
-                case EnumPLCTypes.FC5A_D12RS:
+                case EnumPLCTypes.FC5A_D12:
                     messageBytes.Add((byte)FC5A_D12_CODE);
                     break;
             }

@@ -312,16 +312,16 @@ namespace WindLDR.PLCCommunication
             }
             switch (edbplclib)
             {
-                case EnumPLCTypes.CPU_FT1A12:
+                case EnumPLCTypes.FT1A_X12:
                     readRequest.Add(FT1A12_CODE);
                     break;
-                case EnumPLCTypes.CPU_FT1A24:
+                case EnumPLCTypes.FT1A_X24:
                     readRequest.Add(FT1A24_CODE);
                     break;
-                case EnumPLCTypes.CPU_FT1A40:
+                case EnumPLCTypes.FT1A_X40:
                     readRequest.Add(FT1A40_CODE);
                     break;
-                case EnumPLCTypes.CPU_FT1A48:
+                case EnumPLCTypes.FT1A_X48:
                     readRequest.Add(FT1A48_CODE);
                     break;
                 default:
@@ -545,7 +545,7 @@ namespace WindLDR.PLCCommunication
 
             // The command carries a model-specific field. FT1A12 sends "55" and every other model
             // sends "66", matching the two header values accepted from the system file.
-            if (plcType == EnumPLCTypes.CPU_FT1A12)
+            if (plcType == EnumPLCTypes.FT1A_X12)
             {
                 downloadRequest[6] = (byte)command2[0];
                 downloadRequest[7] = (byte)command2[1];
@@ -685,10 +685,10 @@ namespace WindLDR.PLCCommunication
 
             // FT1A12 expects one value in byte 2 and the other three models share another. Any
             // other plcType skips this check.
-            if (((plcType == EnumPLCTypes.CPU_FT1A12) && (downloadFileBuffer[vagueByte] != systemFileThirdByteForFT1A12))
-                || (plcType == EnumPLCTypes.CPU_FT1A24 && (downloadFileBuffer[vagueByte] != systemFileThirdByteForOther))
-                || (plcType == EnumPLCTypes.CPU_FT1A40 && (downloadFileBuffer[vagueByte] != systemFileThirdByteForOther))
-                || (plcType == EnumPLCTypes.CPU_FT1A48 && (downloadFileBuffer[vagueByte] != systemFileThirdByteForOther)))
+            if (((plcType == EnumPLCTypes.FT1A_X12) && (downloadFileBuffer[vagueByte] != systemFileThirdByteForFT1A12))
+                || (plcType == EnumPLCTypes.FT1A_X24 && (downloadFileBuffer[vagueByte] != systemFileThirdByteForOther))
+                || (plcType == EnumPLCTypes.FT1A_X40 && (downloadFileBuffer[vagueByte] != systemFileThirdByteForOther))
+                || (plcType == EnumPLCTypes.FT1A_X48 && (downloadFileBuffer[vagueByte] != systemFileThirdByteForOther)))
             {
                 MessageBox.Show(string.Format(rm.GetMLString("SYSTEM_DL_SYSTEM_FILE_CORRUPTED"), systemprogramFile), rm.GetMLString("SYSTEM_PROGRAM_DOWNLOAD_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;

@@ -693,19 +693,19 @@ namespace WindLDR.PLCCommunication
             char memoryType;
             switch (a_monitorOperand.OperandType)
             {
-                case EnumOperandTypes.X:
+                case EnumOperandTypes.InputRelay:
                     memoryType = 'x';
                     break;
-                case EnumOperandTypes.Y:
+                case EnumOperandTypes.OutputRelay:
                     memoryType = 'y';
                     break;
-                case EnumOperandTypes.M:
+                case EnumOperandTypes.InternalRelay:
                     memoryType = 'm';
                     break;
-                case EnumOperandTypes.R:
+                case EnumOperandTypes.ShiftRegister:
                     memoryType = 'r';
                     break;
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Counter:
                     // Operand type C is sent with the code 'o'.
                     memoryType = 'o';
                     break;
@@ -803,19 +803,19 @@ namespace WindLDR.PLCCommunication
                 char memoryType;
                 switch (monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.X:
+                    case EnumOperandTypes.InputRelay:
                         memoryType = 'x';
                         break;
-                    case EnumOperandTypes.Y:
+                    case EnumOperandTypes.OutputRelay:
                         memoryType = 'y';
                         break;
-                    case EnumOperandTypes.M:
+                    case EnumOperandTypes.InternalRelay:
                         memoryType = 'm';
                         break;
-                    case EnumOperandTypes.R:
+                    case EnumOperandTypes.ShiftRegister:
                         memoryType = 'r';
                         break;
-                    case EnumOperandTypes.C:
+                    case EnumOperandTypes.Counter:
                         memoryType = 'o';
                         break;
                     case EnumOperandTypes.DS:
@@ -948,7 +948,7 @@ namespace WindLDR.PLCCommunication
             command.Add((byte)'0');
             command.Add(((byte)'R'));
             // Counters use '_' and every other operand type uses '`'.
-            command.Add((byte)((a_monitorOperand.OperandType == EnumOperandTypes.C) ? '_' : '`'));
+            command.Add((byte)((a_monitorOperand.OperandType == EnumOperandTypes.Counter) ? '_' : '`'));
             command.Add(allocation[0]);
             command.Add(allocation[1]);
             command.Add(allocation[2]);

@@ -299,7 +299,7 @@ public uint GenericNGCodeFromAckCode(uint ackCode)
         // differently once that type changes. Other PLC types get 24.
         case 13:
             if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType)
-                || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2_MemoryCartridgeSlot)
+                || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2)
             {
                 return 36;
             }

@@ -921,7 +921,7 @@ namespace WindLDR.PLCCommunication
 		{
 			try
 			{
-				EnumPLCTypes plcType = EnumPLCTypes.UnKnown;
+				EnumPLCTypes plcType = EnumPLCTypes.Undefined;
 
 				if (MakeConnectionWithPLC())
 				{
@@ -932,7 +932,7 @@ namespace WindLDR.PLCCommunication
 					}
 					else
 					{
-						plcType = EnumPLCTypes.UnKnown;
+						plcType = EnumPLCTypes.Undefined;
 					}
 					return plcType;
 				}
@@ -940,7 +940,7 @@ namespace WindLDR.PLCCommunication
 			}
 			catch
 			{
-				return EnumPLCTypes.UnKnown;
+				return EnumPLCTypes.Undefined;
 			}
 
 		}
@@ -1212,7 +1212,7 @@ namespace WindLDR.PLCCommunication
 			byte[] opCodeReplyArray = pcm.DispatchPacketAndGetReplyFromPLC().ToArray();
 			int replyLength = opCodeReplyArray.Length;
 
-			EnumPLCTypes plcType = EnumPLCTypes.UnKnown;
+			EnumPLCTypes plcType = EnumPLCTypes.Undefined;
 
 			if (VerifyReply(opCodeReplyArray, replyLength))
 			{
@@ -1223,7 +1223,7 @@ namespace WindLDR.PLCCommunication
 				}
 				else
 				{
-					plcType = EnumPLCTypes.UnKnown;
+					plcType = EnumPLCTypes.Undefined;
 				}
 			}
 

@@ -1156,7 +1156,7 @@ namespace WindLDR.PLCCommunication
                         case EnumPLCTypes.FC4A_C24R2:
                             plcCode = FC4A_C24R2_CODE;
                             break;
-                        case EnumPLCTypes.FC4A_D20_RF:
+                        case EnumPLCTypes.FC4A_D20:
                             plcCode = FC4A_D20_CODE;
                             break;
                         case EnumPLCTypes.FC4A_D20:
@@ -1282,7 +1282,7 @@ namespace WindLDR.PLCCommunication
 
                     int bytesWritten = 0;
                     int BufferSize = 1;
-                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET)
+                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                     {
                         // The frame is split into about 20 chunks, but no chunk exceeds the
                         // configured Ethernet packet size. For 113 bytes, 113/20 = 5 bytes per
@@ -1453,7 +1453,7 @@ namespace WindLDR.PLCCommunication
                 case EnumPLCTypes.FC4A_C24R2:
                     plcCode = FC4A_C24R2_CODE;
                     break;
-                case EnumPLCTypes.FC4A_D20_RF:
+                case EnumPLCTypes.FC4A_D20:
                     plcCode = FC4A_D20_CODE;
                     break;
                 case EnumPLCTypes.FC4A_D20:
@@ -1536,7 +1536,7 @@ namespace WindLDR.PLCCommunication
                 case EnumPLCTypes.FC4A_C24R2:
                 case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC4A_C16R2:
-                case EnumPLCTypes.FC4A_D20_RF:
+                case EnumPLCTypes.FC4A_D20:
                 case EnumPLCTypes.FC4A_D20:
                 case EnumPLCTypes.FC4A_D40:
                 default:
@@ -1687,7 +1687,7 @@ namespace WindLDR.PLCCommunication
 
                         int bytesWritten = 0;
                         int BufferSize = 1;
-                        if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET)
+                        if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                         {
                             // The same split into about 20 chunks as in partial download, capped
                             // by the Ethernet packet size and never below 1.
@@ -1959,7 +1959,7 @@ namespace WindLDR.PLCCommunication
                         }
                         else if (opType == '2')
                         {
-                            plcType = EnumPLCTypes.FC4A_D20_RF;
+                            plcType = EnumPLCTypes.FC4A_D20;
                         }
                         else if (opType == '3')
                         {

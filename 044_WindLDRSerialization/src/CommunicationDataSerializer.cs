@@ -421,11 +421,11 @@ namespace WindLDR.Serialization
             int ethernetType = Globals.INIFileHandler.INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Ethernet", "EtherType", 0);
             if (ethernetType == 0)
             {
-                communicationSettings.SelectedConnectionType = Globals.PLCCommunication.CommunicationSettings.ConnectionType.SerialComm;
+                communicationSettings.SelectedConnectionType = Globals.PLCCommunication.CommunicationSettings.ConnectionType.Serial;
             }
             else if (ethernetType == 1)
             {
-                communicationSettings.SelectedConnectionType = Globals.PLCCommunication.CommunicationSettings.ConnectionType.EthernetComm;
+                communicationSettings.SelectedConnectionType = Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet;
                 // EthernetType is set only for the two Ethernet cases. For serial it keeps
                 // whatever value the passed object already held.
                 communicationSettings.EthernetComm.EthernetType = Globals.PLCCommunication.CommunicationSettings.EthernetType.Ethernet;
@@ -433,7 +433,7 @@ namespace WindLDR.Serialization
             }
             else
             {
-                communicationSettings.SelectedConnectionType = Globals.PLCCommunication.CommunicationSettings.ConnectionType.EthernetComm;
+                communicationSettings.SelectedConnectionType = Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet;
                 communicationSettings.EthernetComm.EthernetType = Globals.PLCCommunication.CommunicationSettings.EthernetType.EtherLite;
             }
             // The order matters because the serial and USB readers share SerialComm. USB runs

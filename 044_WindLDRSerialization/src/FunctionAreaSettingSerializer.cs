@@ -763,7 +763,7 @@ namespace WindLDR.Serialization
             {
                 iPorts = 1;
             }
-            else if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12K1E)
+            else if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 iPorts = 5;
             }
@@ -832,7 +832,7 @@ namespace WindLDR.Serialization
 
             // FC5AD12X1E uses its own wording for the clear-on-download option. The value comes
             // from the same getter for all types.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 // FC5A-D12x1E
                 strItem = xmlResourceManager.GetMLString("CLEAR_DR_FOR_SLAVE_ADDRESS_SHORT_FC5AD12X1E_PLC", "Clear slave numbers and IP address when the program is downloaded.");
@@ -843,7 +843,7 @@ namespace WindLDR.Serialization
             this.ProcessValues(strItem, strValue, streamWriter);
 
             // Key matrix settings exist only for FC5AD12K1E and FC5A book types.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12K1E || PLC.IsFc5aBook(GlobalFunctions.PLCType))
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12 || PLC.IsFc5aBook(GlobalFunctions.PLCType))
             {
                 ListKeyMatrixSettings(fas);
             }
@@ -863,7 +863,7 @@ namespace WindLDR.Serialization
             // The network, e-mail, network management, remote host, web server and connection
             // sections are listed only for FC5AD12X1E. That is also the only type for which the
             // FAS_FC5A_Book casts in those sections are reached from here.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 strItem = xmlResourceManager.GetMLString("NETWORK_SETTINGS_TITLE");
                 strValue = string.Empty;
@@ -871,7 +871,7 @@ namespace WindLDR.Serialization
                 this.ListNetworkSettingsData(fas);
             }
 
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 strItem = xmlResourceManager.GetMLString("EMAIL_SETTINGS_TITLE");
                 strValue = string.Empty;
@@ -879,7 +879,7 @@ namespace WindLDR.Serialization
                 this.ListEmailSettingsData(fas);
             }
 
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 strItem = xmlResourceManager.GetMLString("NETWORK_MANAGEMENT_TITLE");
                 strValue = string.Empty;
@@ -887,15 +887,15 @@ namespace WindLDR.Serialization
                 this.ListNetworkManagementSettingsData(fas);
             }
 
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 ListRemoteHostList(((global::CommonInterfaces.IProgramEditor)ladder).RemoteHostList);
             }
 
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
                 this.ListWebServerSettings(fas);
 
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 strItem = xmlResourceManager.GetMLString("CONNECTION_SETTINGS_0", "[Connection Settings]");
                 strValue = string.Empty;
@@ -949,8 +949,8 @@ namespace WindLDR.Serialization
             // settings read are the same either way.
             if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType) ||
                 GlobalFunctions.PLCType == EnumPLCTypes.FC5AD40 ||
-                GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X2E ||
-                GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X3E)
+                GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12 ||
+                GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 strItem = strTab + xmlResourceManager.GetMLString("IDS_GROUP_4_I5_I7");
             }
@@ -965,7 +965,7 @@ namespace WindLDR.Serialization
             this.ListSpecialInputGroupData(fas, groupNumber);
 
             // The timer interrupt line is omitted for FC5AD, FC5AD12, FC5AD24 and FC5AD40.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FC5AD && GlobalFunctions.PLCType != EnumPLCTypes.FC5AD12 && GlobalFunctions.PLCType != EnumPLCTypes.FC5AD24 && GlobalFunctions.PLCType != EnumPLCTypes.FC5AD40)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FC5AD && GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12 && GlobalFunctions.PLCType != EnumPLCTypes.FC5AD24 && GlobalFunctions.PLCType != EnumPLCTypes.FC5AD40)
             {
                 strItem = strTab + xmlResourceManager.GetMLString("TIMER INTERRUPT_EI_0", "Timer Interrupt");
                 strValue = fas.GetUseTimerInterruptAsString();
@@ -1573,7 +1573,7 @@ namespace WindLDR.Serialization
 
                 // The error status line is printed only for FC5AD12X1E, FT1A, or a port in RTU or
                 // ASCII master mode. For other cases it is computed but not written.
-                if (GlobalFunctions.PLCType == EnumPLCTypes.FC5AD12X1E || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || fas.GetCommunicationPrt(portNumber) == Communication.ModBusMasterRtu || fas.GetCommunicationPrt(portNumber) == Communication.ModBusMasterAscii)
+                if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12 || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || fas.GetCommunicationPrt(portNumber) == Communication.ModBusMasterRtu || fas.GetCommunicationPrt(portNumber) == Communication.ModBusMasterAscii)
                 {
                     ProcessValues(strItem, strValue, streamWriter);
                 }
@@ -2068,18 +2068,18 @@ namespace WindLDR.Serialization
 
             // FT1A12SA and FT1A24RH list no communication section. Port counts are 2 for FT1A24SA,
             // 3 for FT1A40SA and FT1A48SA, and 1 otherwise.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A12SA && GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12 && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
                 strItem = xmlResourceManager.GetMLString("IDS_COMMUNICATION_TITLE", "[Communication]");
                 strValue = string.Empty;
                 this.ProcessValues(strItem, strValue, streamWriter);
 
                 int iPorts = 1;
-                if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A24SA)
+                if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24)
                 {
                     iPorts = 2;
                 }
-                else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A40SA || GlobalFunctions.PLCType == EnumPLCTypes.FT1A48SA)
+                else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X48)
                 {
                     iPorts = 3;
                 }
@@ -2116,7 +2116,7 @@ namespace WindLDR.Serialization
             strValue = string.Empty;
             // The LCD heading is skipped only for FT1A24RH FBD programs. ListLCDSettingsData still
             // runs and may print the ladder-editing line below other sections.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH || !GlobalFunctions.IsFBDProgram())
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24 || !GlobalFunctions.IsFBDProgram())
             {
                 this.ProcessValues(strItem, strValue, streamWriter);
             }
@@ -2133,7 +2133,7 @@ namespace WindLDR.Serialization
             this.ListCalendarClockData(fas);
 
 
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A12SA && GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12 && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
                 strItem = xmlResourceManager.GetMLString("NETWORK_SETTINGS_TITLE");
                 strValue = string.Empty;
@@ -2144,12 +2144,12 @@ namespace WindLDR.Serialization
 
             // FT1A24RH skips the network settings block but still lists remote hosts and
             // connection settings.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A12SA)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12)
             {
                 this.ListRemoteHostList(program.RemoteHostList);
             }
 
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A12SA)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12)
             {
                 strItem = xmlResourceManager.GetMLString("CONNECTION_SETTINGS_0", "[Connection Settings]");
                 strValue = string.Empty;
@@ -2675,7 +2675,7 @@ namespace WindLDR.Serialization
             this.ListSpecialInputGroupData(fas, groupNumber);
 
             groupNumber++;
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A12SA)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12)
             {
                 strItem = GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType) ? strTab + xmlResourceManager.GetMLString("GROUP5_I5", "Group 5 (I5):") : strTab + xmlResourceManager.GetMLString("GROUP5_I6", "Group 5 (I6):");
                 strValue = string.Empty;
@@ -2687,7 +2687,7 @@ namespace WindLDR.Serialization
                 this.ListSpecialInputGroupData(fas, groupNumber);
 
                 groupNumber++;
-                if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+                if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
                 {
                     strItem = strTab + xmlResourceManager.GetMLString("GROUP6_I7", "Group 6 (I7):");
                     strValue = string.Empty;
@@ -2753,10 +2753,10 @@ namespace WindLDR.Serialization
             FT1AInputConfigADaddressX40 List3 = new FT1AInputConfigADaddressX40();
             FT1AInputConfigADaddressX48 List4 = new FT1AInputConfigADaddressX48();
             FT1ATouchInputConfigADaddress List5 = new FT1ATouchInputConfigADaddress();
-            string[] _list = GlobalFunctions.PLCType == EnumPLCTypes.FT1A12SA ? List1.GetAddressList() :
-                             GlobalFunctions.PLCType == EnumPLCTypes.FT1A24SA ? List2.GetAddressList() :
-                             GlobalFunctions.PLCType == EnumPLCTypes.FT1A40SA ? List3.GetAddressList() :
-                             GlobalFunctions.PLCType == EnumPLCTypes.FT1A48SA ? List4.GetAddressList() : List5.GetAddressList();
+            string[] _list = GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12 ? List1.GetAddressList() :
+                             GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24 ? List2.GetAddressList() :
+                             GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40 ? List3.GetAddressList() :
+                             GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X48 ? List4.GetAddressList() : List5.GetAddressList();
 
 
 
@@ -2908,25 +2908,25 @@ namespace WindLDR.Serialization
                 + str6space + "+3" + str6space + "+4" + str6space + "+5" + str6space + "+6" + str6space + "+7";
             this.ProcessValues(strFilterTitle, strValue, streamWriter);
             int num;
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A12SA)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
             {
                 num = 1;
             }
             else
             {
-                if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A24SA)
+                if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24)
                 {
                     num = 2;
                 }
                 else
                 {
-                    if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A40SA)
+                    if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40)
                     {
                         num = 3;
                     }
                     else
                     {
-                        num = ((GlobalFunctions.PLCType == EnumPLCTypes.FT1A48SA) ? 4 : 1);
+                        num = ((GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X48) ? 4 : 1);
                     }
                 }
             }
@@ -2951,7 +2951,7 @@ namespace WindLDR.Serialization
             }
 
             // FT1A24RH omits the memory cartridge and program protection lines.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
 
                 strItem = strTab + xmlResourceManager.GetMLString("IDS_MEM_CARTRIDGE_DWNLD", "Memory Cartridge Download Setting");
@@ -3006,7 +3006,7 @@ namespace WindLDR.Serialization
 
             // Data log and trace settings are listed only on FT1A types other than 12SA, 24SA and
             // 24RH.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A12SA && GlobalFunctions.PLCType != EnumPLCTypes.FT1A24SA && GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X12 && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24 && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
                 strItem = strTab + xmlResourceManager.GetMLString("DATALOG_AND_TRACE", "Data Log and Trace");
                 strValue = string.Empty;
@@ -3066,7 +3066,7 @@ namespace WindLDR.Serialization
 
             // FT1A24RH has no backlight or message settings. The ladder editing line depends only
             // on the program type.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
                 strItem = strTab + xmlResourceManager.GetMLString("BACKLIGHT_SETTINGS_0", "Backlight Settings");
                 strValue = str2Tabs + ((FAS_FT1A)fas).LCDSetting.GetIntTurnOffIn();
@@ -3080,14 +3080,14 @@ namespace WindLDR.Serialization
                 this.ProcessValues(strItem, strValue, streamWriter);
             }
 
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
                 strItem = strTab + xmlResourceManager.GetMLString("MSG_SETTINGS_0", "Message Settings");
                 strValue = string.Empty;
                 this.ProcessValues(strItem, strValue, streamWriter);
             }
 
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A24RH)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X24)
             {
                 strItem = str2Tabs + xmlResourceManager.GetMLString("TEXT_CHAR_SET_1", "Character Set");
                 strValue = str2Tabs + ((FAS_FT1A)fas).LCDSetting.GetMSGCharacterSet();

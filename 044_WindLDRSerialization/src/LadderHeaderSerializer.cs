@@ -705,32 +705,32 @@ namespace WindLDR.Serialization
                 case EnumPLCTypes.MICROSMART_FC10:
                     return "MicroSmart";
 
-                case EnumPLCTypes.OPENNET:
+                case EnumPLCTypes.OpenNet:
                     return "OpenNet";
 
-                case EnumPLCTypes.BRICK_FC5A_D16RS:
+                case EnumPLCTypes.FC5A_D16R:
                     return "FC5A-D16R";
-                case EnumPLCTypes.BRICK_FC5A_D32K3:
+                case EnumPLCTypes.FC5A_D32:
                     return "FC5A-D32";
-                case EnumPLCTypes.BRICK_FC5A_D12S1:
+                case EnumPLCTypes.FC5A_D12:
                     return "FC5A-D12X1E";
 
-                case EnumPLCTypes.FT1A_12:
+                case EnumPLCTypes.FT1A_X12:
                     return "FT1A-12";
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     return "FT1A-24";
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     return "FT1A-40";
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     return "FT1A-48";
                 case EnumPLCTypes.FT1A_TOUCH:
                     return "FT1A Touch";
 
-                case EnumPLCTypes.FC6A_C16R1CE_AC:
+                case EnumPLCTypes.FC6A_C16:
                     return "FC6A-C16";
-                case EnumPLCTypes.FC6A_C24R1CE_AC:
+                case EnumPLCTypes.FC6A_C24:
                     return "FC6A-C24";
-                case EnumPLCTypes.FC6A_C40R1CE_AC:
+                case EnumPLCTypes.FC6A_C40:
                     return "FC6A-C40";
 
                 default:

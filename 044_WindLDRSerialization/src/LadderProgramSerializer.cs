@@ -249,7 +249,7 @@ namespace WindLDR.Serialization
                         break;
                     default:
                         // is FC6A or FT1A
-                        l_bWriteRemoteHost = plcType == EnumPLCTypes.FT1A_Touch
+                        l_bWriteRemoteHost = plcType == EnumPLCTypes.FT1A_TOUCH
                             || plcType == EnumPLCTypes.FT1A_Pro
                             || plcType == EnumPLCTypes.FT1A_Lite
                             || GlobalFunctions.IsFC6A( plcType )
@@ -618,7 +618,7 @@ namespace WindLDR.Serialization
 
                 // for FC6A and FT1A, write the last END.
                 if ( GlobalFunctions.PLCType == EnumPLCTypes.FT1A_C ||
-                    GlobalFunctions.PLCType == EnumPLCTypes.FT1A_T )
+                    GlobalFunctions.PLCType == EnumPLCTypes.FT1A_TOUCH )
                 {
                     IProgram lastProgram = null;
 
@@ -911,7 +911,7 @@ namespace WindLDR.Serialization
 
                         if ( File.Exists( symbolFileName ) )
                         {
-                            SymbolSerializerMain serializer = new SymbolSerializerMain( SymbolFileType.Sym );
+                            SymbolSerializerMain serializer = new SymbolSerializerMain( SymbolFileType.SymFile );
                             serializer.Read( symbolFileName, symbolTable );
 
                             File.Delete( symbolFileName );  // delete sym, no longer needed

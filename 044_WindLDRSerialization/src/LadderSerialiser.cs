@@ -278,7 +278,7 @@ namespace WindLDR.Serialization
 
             // For WindLDR, a .tag file next to the project takes precedence over the one inside
             // the archive.
-            if (invoker == TALVINIAApplications.TALVINIAWindLDR)
+            if (invoker == TALVINIAApplications.WindLDR)
             {
                 string srcCurrPath = Path.ChangeExtension(projectName, ".tag");
                 string destPath = Path.ChangeExtension(filePath, ".tag");
@@ -299,7 +299,7 @@ namespace WindLDR.Serialization
             EnumPLCTypes PLCType = GetPLCTypeFromLadderFile(filePath, fileFormat, ref plcName);
 
             // FT1A Touch projects can only be opened from the code converter tool.
-            if ((PLCType == EnumPLCTypes.FT1A_Touch) && (invoker != TALVINIAApplications.TALVINIALogicProCodeConverterTool))
+            if ((PLCType == EnumPLCTypes.FT1A_TOUCH) && (invoker != TALVINIAApplications.TALVINIALogicProCodeConverterTool))
             {
                 MessageBox.Show(string.Format(resManager.GetMLString("IDS_PLC_NOT_SUPPORTED_1"), plcName),
                     resManager.GetMLString("IDS_WINDLDR"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -330,12 +330,12 @@ namespace WindLDR.Serialization
                     case EnumPLCTypes.OpenNet:
                     case EnumPLCTypes.FC5A_D16R:
                     case EnumPLCTypes.FC5A_D32:
-                    case EnumPLCTypes.FC5A_D12X1E:
-                    case EnumPLCTypes.FT1A_12:
-                    case EnumPLCTypes.FT1A_24:
-                    case EnumPLCTypes.FT1A_40:
-                    case EnumPLCTypes.FT1A_48:
-                    case EnumPLCTypes.FT1A_Touch:
+                    case EnumPLCTypes.FC5A_D12:
+                    case EnumPLCTypes.FT1A_X12:
+                    case EnumPLCTypes.FT1A_X24:
+                    case EnumPLCTypes.FT1A_X40:
+                    case EnumPLCTypes.FT1A_X48:
+                    case EnumPLCTypes.FT1A_TOUCH:
                     case EnumPLCTypes.FC6A_C16:
                     case EnumPLCTypes.FC6A_C24:
                     case EnumPLCTypes.FC6A_C40:
@@ -1059,11 +1059,11 @@ namespace WindLDR.Serialization
                         break;
                     case EnumPLCTypes.FC5A_D16R:
                     case EnumPLCTypes.FC5A_D32:
-                    case EnumPLCTypes.FC5A_D12X1E:
-                    case EnumPLCTypes.FT1A_12:
-                    case EnumPLCTypes.FT1A_24:
-                    case EnumPLCTypes.FT1A_40:
-                    case EnumPLCTypes.FT1A_48:
+                    case EnumPLCTypes.FC5A_D12:
+                    case EnumPLCTypes.FT1A_X12:
+                    case EnumPLCTypes.FT1A_X24:
+                    case EnumPLCTypes.FT1A_X40:
+                    case EnumPLCTypes.FT1A_X48:
                         break;
                     default:
                         PLCType = GetMicroSmartPLCType(fasReadBuffer[2]);
@@ -1905,19 +1905,19 @@ namespace WindLDR.Serialization
                     case EnumPLCTypes.FC5A_D32:
                         plcName = "FC5A-D32X3";
                         break;
-                    case EnumPLCTypes.FC5A_D12X1E:
+                    case EnumPLCTypes.FC5A_D12:
                         plcName = "FC5A-D12X1E";
                         break;
-                    case EnumPLCTypes.FT1A_12:
+                    case EnumPLCTypes.FT1A_X12:
                         plcName = "FT1A-12";
                         break;
-                    case EnumPLCTypes.FT1A_24:
+                    case EnumPLCTypes.FT1A_X24:
                         plcName = "FT1A-24";
                         break;
-                    case EnumPLCTypes.FT1A_40:
+                    case EnumPLCTypes.FT1A_X40:
                         plcName = "FT1A-40";
                         break;
-                    case EnumPLCTypes.FT1A_48:
+                    case EnumPLCTypes.FT1A_X48:
                         plcName = "FT1A-48";
                         break;
                     case EnumPLCTypes.FC6A_C16:
@@ -1969,7 +1969,7 @@ namespace WindLDR.Serialization
                 // Header layout: 5 marker bytes, three length-prefixed strings separated by one
                 // int32, then the length-prefixed PLC name. Each length counts characters, decoded
                 // with BinaryReader's default UTF-8.
-                if (fileFormat == EnumLadderFileFormat.WindLDR)
+                if (fileFormat == EnumLadderFileFormat.WindLDRFormat)
                 {
                     FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                     BinaryReader reader = new BinaryReader(fileStream);
@@ -2006,22 +2006,22 @@ namespace WindLDR.Serialization
                             return EnumPLCTypes.FC5A_D32;
 
                         case "FC5A-D12X1E":
-                            return EnumPLCTypes.FC5A_D12X1E;
+                            return EnumPLCTypes.FC5A_D12;
 
                         case "FT1A-12":
-                            return EnumPLCTypes.FT1A_12;
+                            return EnumPLCTypes.FT1A_X12;
 
                         case "FT1A-24":
-                            return EnumPLCTypes.FT1A_24;
+                            return EnumPLCTypes.FT1A_X24;
 
                         case "FT1A-40":
-                            return EnumPLCTypes.FT1A_40;
+                            return EnumPLCTypes.FT1A_X40;
 
                         case "FT1A-48":
-                            return EnumPLCTypes.FT1A_48;
+                            return EnumPLCTypes.FT1A_X48;
 
                         case "FT1A Touch":
-                            return EnumPLCTypes.FT1A_Touch;
+                            return EnumPLCTypes.FT1A_TOUCH;
 
                         case "FC6A-C16":
                             return EnumPLCTypes.FC6A_C16;
@@ -2062,7 +2062,7 @@ namespace WindLDR.Serialization
 
                 if (IsWindLDRFile(reader))
                 {
-                    return EnumLadderFileFormat.WindLDR;
+                    return EnumLadderFileFormat.WindLDRFormat;
                 }
                 // The seek is not used, because the stream is closed right after.
                 fileStream.Seek(0, SeekOrigin.Begin);
@@ -2399,16 +2399,16 @@ namespace WindLDR.Serialization
             switch (extension)
             {
                 case (byte)PLCExtension.C10R:
-                    return EnumPLCTypes.FC4A_C10R;
+                    return EnumPLCTypes.FC4A_C10R2;
                 case (byte)PLCExtension.D20S:
-                    return EnumPLCTypes.FC4A_D20SX5;
+                    return EnumPLCTypes.FC4A_D20;
                 case (byte)PLCExtension.C16R:
                     return EnumPLCTypes.FC4A;
                 case (byte)PLCExtension.C16T:
-                    return EnumPLCTypes.FC4A_C16T;
+                    return EnumPLCTypes.FC4A_C16R2;
                 case (byte)PLCExtension.C24R:
                 case (byte)PLCExtension.C26R:
-                    return EnumPLCTypes.FC4A_C24R;
+                    return EnumPLCTypes.FC4A_C24R2;
                 case (byte)PLCExtension.C32T:
                 case (byte)PLCExtension.C34R:
                     return EnumPLCTypes.FC4A_C32T;
@@ -2420,7 +2420,7 @@ namespace WindLDR.Serialization
                     return EnumPLCTypes.FC4A_C40R_P;
                 case (byte)PLCExtension.D20RS:
                 default:
-                    return EnumPLCTypes.FC4A_D20RS;
+                    return EnumPLCTypes.FC4A_D20R;
 
             }
         }
@@ -2440,7 +2440,7 @@ namespace WindLDR.Serialization
                 case (byte)PLCExtension.FC5A_BRICK_TYPE_2:
                     return EnumPLCTypes.FC5A_D32;
                 case (byte)PLCExtension.FC5A_BRICK_TYPE_3:
-                    return EnumPLCTypes.FC5A_D12X1E;
+                    return EnumPLCTypes.FC5A_D12;
                 default:
                     return EnumPLCTypes.ALL;    // error
 
@@ -2457,15 +2457,15 @@ namespace WindLDR.Serialization
             switch (extension)
             {
                 case (byte)PLCExtension.FT1A_T1:
-                    return EnumPLCTypes.FT1A_12;
+                    return EnumPLCTypes.FT1A_X12;
                 case (byte)PLCExtension.FT1A_T2:
-                    return EnumPLCTypes.FT1A_24;
+                    return EnumPLCTypes.FT1A_X24;
                 case (byte)PLCExtension.FT1A_T3:
-                    return EnumPLCTypes.FT1A_40;
+                    return EnumPLCTypes.FT1A_X40;
                 case (byte)PLCExtension.FT1A_T4:
-                    return EnumPLCTypes.FT1A_48;
+                    return EnumPLCTypes.FT1A_X48;
                 case (byte)PLCExtension.FT1A_TouchType:
-                    return EnumPLCTypes.FT1A_Touch;
+                    return EnumPLCTypes.FT1A_TOUCH;
                 default:
                     return EnumPLCTypes.ALL;    // error
 
@@ -2571,7 +2571,7 @@ namespace WindLDR.Serialization
                         }
                         if (adr + 2 <= codeLength)
                         {
-                            plcValteren = new PLCValteren(EnumPLCTypes.FC4A_C16T);
+                            plcValteren = new PLCValteren(EnumPLCTypes.FC4A_C16R2);
                             uint result = plcValteren.CalculateCRCC((uint)adr + 2, (uint)codeLength - 1,
                                                                   ref codeFile, ref dummy);
 
@@ -2598,7 +2598,7 @@ namespace WindLDR.Serialization
                 case (byte)PLCExtension.D20RS:
 					if ((adr + 2) < codeFile.Length)
 					{
-						plcValteren = new PLCValteren(EnumPLCTypes.FC4A_C10R);
+						plcValteren = new PLCValteren(EnumPLCTypes.FC4A_C10R2);
 						uint result = plcValteren.CalculateCRCC((uint)adr + 2, (uint)codeFile.Length - 1,
 															  ref codeFile, ref dummy);
 

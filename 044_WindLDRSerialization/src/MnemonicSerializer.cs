@@ -190,7 +190,7 @@ namespace WindLDR.Serialization
                             }
                             else if (GlobalFunctions.IsValidAllocationNumber(operand))
                             {
-                                operandSymbol.SetSymbolType(EnumOperandFieldType.Device);
+                                operandSymbol.SetSymbolType(EnumOperandFieldType.DEVICE);
                             }
                             else if (isTraceOrDLOG && forBlockEndCheckTraceDLOG == mnemonicRead)
                             {

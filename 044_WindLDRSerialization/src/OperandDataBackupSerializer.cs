@@ -304,7 +304,7 @@ namespace WindLDR.Serialization
 
             if (string.IsNullOrEmpty(strPrefix) == true)
             {
-                return EnumOperandTypes.InvalidOperand;
+                return EnumOperandTypes.Invalid;
             }
 
             if (strPrefix == "TC")
@@ -317,7 +317,7 @@ namespace WindLDR.Serialization
             }
             else if (strPrefix == "T")
             {
-                operandType = EnumOperandTypes.TimerContact;
+                operandType = EnumOperandTypes.TIMER_CONTACT;
             }
             else if (strPrefix == "CC")
             {
@@ -329,7 +329,7 @@ namespace WindLDR.Serialization
             }
             else if (strPrefix == "C")
             {
-                operandType = EnumOperandTypes.CounterContact;
+                operandType = EnumOperandTypes.COUNTER_CONTACT;
             }
             else if (strPrefix == "R")
             {
@@ -386,13 +386,13 @@ namespace WindLDR.Serialization
                     return "Q";
                 case EnumOperandTypes.InternalCoil:
                     return "M";
-                case EnumOperandTypes.TimerContact:
+                case EnumOperandTypes.TIMER_CONTACT:
                     return "T";
                 case EnumOperandTypes.TimerContactWithoutTab:
                     return "TC";
                 case EnumOperandTypes.TimerPresetForOperand:
                     return "TP";
-                case EnumOperandTypes.CounterContact:
+                case EnumOperandTypes.COUNTER_CONTACT:
                     return "C";
                 case EnumOperandTypes.CounterContactWithoutTab:
                     return "CC";
@@ -742,7 +742,7 @@ namespace WindLDR.Serialization
         {
             TagRangeList list = ConfigurationManager.Instance.GetTagRange();
 
-            EnumOperandTypes resultOperandType = EnumOperandTypes.InvalidOperand;
+            EnumOperandTypes resultOperandType = EnumOperandTypes.Invalid;
 
             for (int index = 0; index < list.DataRegister.Length; ++index)
             {

@@ -549,7 +549,7 @@ namespace WindLDR.Serialization
             // Scaling is stored as two exclusive flag columns, one for each ScalingOptions value.
             // Any other selection writes "False" to both.
             ladderSettingsRow["LadderListPrintScalingAdjustTo"] = printitems.LadderSettings.ScalingOptionSelected == ScalingOptions.ADJUSTZOOMFACTOR ? true.ToString() : false.ToString();
-            ladderSettingsRow["LadderListPrintScalingFitToRungWidth"] = printitems.LadderSettings.ScalingOptionSelected == ScalingOptions.FITTORUNGWIDTH ? true.ToString() : false.ToString();
+            ladderSettingsRow["LadderListPrintScalingFitToRungWidth"] = printitems.LadderSettings.ScalingOptionSelected == ScalingOptions.FitToRungWidth ? true.ToString() : false.ToString();
             printSettingsSchema.LadderSettings.AddLadderSettingsRow(ladderSettingsRow);
 
             //Tag Name print settings

@@ -296,15 +296,15 @@ namespace WindLDR.Serialization
                 EnumOperandTypes enumOperandType = GlobalFunctions.GetOperandType(symbol.GetAllocationNumber());
                 switch (enumOperandType)
                 {
-                    case EnumOperandTypes.UNDEFINED:
+                    case EnumOperandTypes.Undefined:
                         list = tagNamePrintSettings.Undefined;
                         break;
 
-                    case EnumOperandTypes.INPUT:
+                    case EnumOperandTypes.InputRelay:
                         list = tagNamePrintSettings.Input;
                         break;
 
-                    case EnumOperandTypes.OUTPUT:
+                    case EnumOperandTypes.OutputRelay:
                         list = tagNamePrintSettings.Output;
                         break;
 
@@ -312,34 +312,34 @@ namespace WindLDR.Serialization
                         list = tagNamePrintSettings.InternalRelay;
                         break;
 
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         // Timers and counters share this path. The sub-type picks contact, preset
                         // or current, and any other sub-type leaves the symbol unlisted.
                         EnumOperandTypes timerCounterOpType = GlobalFunctions.GetTimerCounterType(symbol.GetAllocationNumber());
                         switch (timerCounterOpType)
                         {
-                            case EnumOperandTypes.TIMER:
+                            case EnumOperandTypes.Timer:
                                 list = tagNamePrintSettings.TimerContact;
                                 break;
 
-                            case EnumOperandTypes.TIMER_PRESET:
+                            case EnumOperandTypes.TimerPreset:
                                 list = tagNamePrintSettings.TimerPreset;
                                 break;
 
-                            case EnumOperandTypes.TIMER_CURRENT:
+                            case EnumOperandTypes.TimerCurrent:
                                 list = tagNamePrintSettings.TimerCurrent;
                                 break;
 
-                            case EnumOperandTypes.COUNTER:
+                            case EnumOperandTypes.Counter:
                                 list = tagNamePrintSettings.CounterContact;
                                 break;
 
-                            case EnumOperandTypes.COUNTER_PRESET:
+                            case EnumOperandTypes.CounterPreset:
                                 list = tagNamePrintSettings.CounterPreset;
                                 break;
 
-                            case EnumOperandTypes.COUNTER_CURRENT:
+                            case EnumOperandTypes.CounterCurrent:
                                 list = tagNamePrintSettings.CounterCurrent;
                                 break;
                         }
@@ -357,7 +357,7 @@ namespace WindLDR.Serialization
                         list = tagNamePrintSettings.LinkRegister;
                         break;
 
-                    case EnumOperandTypes.SHIFT_REGISTER:
+                    case EnumOperandTypes.ShiftRegister:
                         list = tagNamePrintSettings.ShiftRegister;
                         break;
 
@@ -524,7 +524,7 @@ namespace WindLDR.Serialization
                     case SymbolFileType.SYMBOL:
                         activeSymbolSerializer = new SymFileSerializer();
                         break;
-                    case SymbolFileType.TAG:
+                    case SymbolFileType.TagFile:
                         activeSymbolSerializer = new WindLDR.TagManager.TagFileSerializer();
                         break;
                 }

@@ -119,7 +119,7 @@ namespace WINDLDR
 
             // Any mode other than offline counts as online here. The module is recorded for
             // monitoring and the current-value header is added.
-            if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
             {
                 monitoredModule = DigitalIOModule;
                 // During Live Monitoring & Stop Monitoring.
@@ -180,7 +180,7 @@ namespace WINDLDR
             // One header row plus one row per input and per output.
             digitalIOModuleTableLayoutPanel.RowCount = numberOfInputForModuleType + numberOfOutputForModuleType + 1;
 
-            if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
             {
                 // The monitor counts are stored even when zero, but an operand is registered only
                 // for a direction that has devices.
@@ -279,7 +279,7 @@ namespace WINDLDR
                 // Current-value labels and panels are appended in row order, inputs first and then
                 // outputs, so list position follows table row minus one. Adding rows in another
                 // order breaks that pairing.
-                if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
                 {
                     #region DiscreteInputDataMonitor
 
@@ -354,7 +354,7 @@ namespace WINDLDR
                 digitalIOModuleTableLayoutPanel.Controls.Add(commentText, 2, currentRow);
                 digitalIOModuleTableLayoutPanel.Controls.Add(usedCount, 3, currentRow);
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
                 {
                     #region DiscreteOutputDataMonitor
 
@@ -484,7 +484,7 @@ namespace WINDLDR
             addLabel(1, resourceManager.GetMLString("TAG_NAME_0", "Tag Name"));
             addLabel(2, resourceManager.GetMLString("COMMENT_0", "Comment"));
             addLabel(3, resourceManager.GetMLString("USED_0", "Used"));
-            if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
             {
                 // The module is recorded for monitoring before the current-value header is added
                 // in column 4.
@@ -512,7 +512,7 @@ namespace WINDLDR
 
             digitalIOModuleTableLayoutPanel.RowCount = numberOfInputForModuleType + numberOfOutputForModuleType + 1;
 
-            if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+            if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
             {
                 // Same count-to-operand-length mapping for inputs and outputs: 4 or 8 gives 1, 16
                 // gives InputTypeJPT100, 32 gives InputType0_20MA, and any other count gives 3.
@@ -623,7 +623,7 @@ namespace WINDLDR
                 addLabelForRow(2, currentRowCount, comment);
                 addLabelForRow(3, currentRowCount, getUsedCount(inputAllocationNo));
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
                 {
                     #region DiscreteInputDataMonitor
                     addCurrentValuePanel(4, currentRowCount);
@@ -647,7 +647,7 @@ namespace WINDLDR
                 addLabelForRow(2, currentRow, comment);
                 addLabelForRow(3, currentRow, getUsedCount(outputAllocationNo));
 
-                if (MainController.mainForm.EditorMode != EnumEditorMode.offline)
+                if (MainController.mainForm.EditorMode != EnumEditorMode.Offline)
                 {
                     #region DiscreteOutputDataMonitor
 

@@ -34,7 +34,7 @@ namespace WINDLDR
 			// disconnected. A null connection still goes on to the protocol handshake.
 			if (connection != null && connection.IsPortOpen)
 			{
-				if (connection.GetConnectionStatus == ConnectionStatus.Disconnected)
+				if (connection.GetConnectionStatus == ConnectionStatus.DisConnected)
 				{
 					if (!connection.Open(true))
 					{

@@ -432,7 +432,7 @@ namespace WINDLDR
         /// </summary>
         protected override void CalculateTotalAndAllowLateralDimension(out double totalLateralDimension, out double allowLateralDimension)
         {
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_C16R1CE___HG2G_V)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_C16)
             {
                 allowLateralDimension = 70;
             }
@@ -496,7 +496,7 @@ namespace WINDLDR
         protected override void GetAllowableCurrents(ref int Allowable5VCurrentForCPU, ref int Allowable24VCurrentForCPU)
         {
             EnumPLCTypes plcType = GlobalFunctions.PLCType;
-            if (plcType == EnumPLCTypes.FC6A_C16R1CE___HG2G_V || plcType == EnumPLCTypes.FC6A_C40R2CE___HG5G_V)
+            if (plcType == EnumPLCTypes.FC6A_C16 || plcType == EnumPLCTypes.FC6A_C40)
             {
                 Allowable5VCurrentForCPU = 130;
                 Allowable24VCurrentForCPU = 150;
@@ -513,12 +513,12 @@ namespace WINDLDR
             int Allowable5VCurrentForCPU = 0, Allowable24VCurrentForCPU = 0;
             GetAllowableCurrents(ref Allowable5VCurrentForCPU, ref Allowable24VCurrentForCPU);
             EnumPLCTypes selectedPLCType = GlobalFunctions.PLCType;
-            if (selectedPLCType == EnumPLCTypes.FC6A_C16R1CE___HG2G_V)
+            if (selectedPLCType == EnumPLCTypes.FC6A_C16)
             {
                 warningLow = Allowable24VCurrentForCPU;
                 warningHigh = Allowable24VCurrentForCPU;
             }
-            else if (selectedPLCType == EnumPLCTypes.FC6A_C40R2CE___HG5G_V)
+            else if (selectedPLCType == EnumPLCTypes.FC6A_C40)
             {
                 warningLow = 50;
                 warningHigh = Allowable24VCurrentForCPU;
@@ -527,11 +527,11 @@ namespace WINDLDR
         protected string GetCurrentCPUModuleName()
         {
             EnumPLCTypes selectedPLCType = GlobalFunctions.PLCType;
-            if (selectedPLCType == EnumPLCTypes.FC6A_C16R1CE___HG2G_V)
+            if (selectedPLCType == EnumPLCTypes.FC6A_C16)
             {
                 return "HG2G-V";
             }
-            else if (selectedPLCType == EnumPLCTypes.FC6A_C40R2CE___HG5G_V)
+            else if (selectedPLCType == EnumPLCTypes.FC6A_C40)
             {
                 return "HG5G/4G/3G-V";
             }
@@ -1164,7 +1164,7 @@ namespace WINDLDR
         /// </summary>
         protected override string GetDetailedCPUName()
         {
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_C40R2CE___HG5G_V)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_C40)
             {
                 return "HG5G/4G/3G-V";
             }

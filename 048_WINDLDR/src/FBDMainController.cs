@@ -374,7 +374,7 @@ namespace WINDLDR
 
         void blockDiagram_FunctionBlockDoubleClicked()
         {
-            if (FBDGraphicsSettings.Settings.EditMode != EnumEditorMode.Programming)
+            if (FBDGraphicsSettings.Settings.EditMode != EnumEditorMode.PROGRAMMING)
             {
                 // Code Block for - Monitor /Simulation mode to avoid the Property sheet update
                 base.HandleDoubleClickEventForMonitorSimulation();
@@ -977,7 +977,7 @@ namespace WINDLDR
                     ((FBDPropertySheetBase)objPropertyHandler.PropertyCollection).CircuitDiagram = GetCircuitDiagram();
                     mainForm.PropertyWindow.SetPropertyGridDisplay(elementProperties, element.FunctionBlockDisplayText);
                     // Property nodes can be edited only in programming or tag editor mode.
-                    EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.Programming || mainForm.EditorMode == EnumEditorMode.TagEditorMode);
+                    EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.PROGRAMMING || mainForm.EditorMode == EnumEditorMode.TagEditorMode);
                 }
                 else
                 {
@@ -1224,10 +1224,10 @@ namespace WINDLDR
         private static void UpdateFBSpecificPropertiesOnFBTypeChange(IFunctionBlock functionBlock, IFunctionBlock newFB)
         {
             FBD.CommonEnumerations.FBType newFBType = newFB.FunctionBlockType;
-            if (newFBType == FBD.CommonEnumerations.FBType.ON_Delay_Timer
-                || newFBType == FBD.CommonEnumerations.FBType.Off_Delay_Timer
+            if (newFBType == FBD.CommonEnumerations.FBType.OnDelayTimer
+                || newFBType == FBD.CommonEnumerations.FBType.OffDelayTimer
                 || newFBType == FBD.CommonEnumerations.FBType.Accumulative_Timer
-                || newFBType == FBD.CommonEnumerations.FBType.One_Shot_Timer)
+                || newFBType == FBD.CommonEnumerations.FBType.OneShot_Timer)
             {
                 ((FBDDataClasses.Timers.DelayTimers.FBDelayTimers)newFB).TimeUnit = ((FBDDataClasses.Timers.DelayTimers.FBDelayTimers)functionBlock).TimeUnit;
             }
@@ -1462,11 +1462,11 @@ namespace WINDLDR
             // Only these six operand types produce a terminal block. Any other type returns null,
             // which matches GetFBTerminalTypeFromOperand returning None for them.
             if (operandType == EnumOperandTypes.EXTENDED_USEREXTENDED || 
-                operandType == EnumOperandTypes.INPUTRELAY ||
+                operandType == EnumOperandTypes.InputRelay ||
                 operandType == EnumOperandTypes.INPUTRELAY_DECIMAL ||
-                operandType == EnumOperandTypes.INPUTREGISTER ||
+                operandType == EnumOperandTypes.InputRegister ||
                 operandType == EnumOperandTypes.INPUTREGISTER_DECIMAL ||
-                operandType == EnumOperandTypes.OUTPUTRELAY)
+                operandType == EnumOperandTypes.OutputRelay)
             {
                 // Input parameters - start
                 FBD.CommonEnumerations.FBType fbTerminalType = GetFBTerminalTypeFromOperand(operandType);
@@ -1489,7 +1489,7 @@ namespace WINDLDR
                 operandStructure.OperandNumber = 1;
                 // If validation rejects the operand for this block type, null is returned and
                 // nothing is added to the canvas.
-                if (!HelperFunctions.ValidateOperands(newFB.FunctionBlockName, ((int)newFB.FunctionBlockType).ToString(), EnumDataTypes.Invalid, true, new TagOperand[] { operandStructure }))
+                if (!HelperFunctions.ValidateOperands(newFB.FunctionBlockName, ((int)newFB.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, true, new TagOperand[] { operandStructure }))
                 {
                     newFB = null;
                 }
@@ -1504,13 +1504,13 @@ namespace WINDLDR
 
             switch (operandType)
             {
-                case EnumOperandTypes.INPUTRELAY:
+                case EnumOperandTypes.InputRelay:
                     {
                         fbOperandType = FBD.CommonEnumerations.FBType.INPUT;
                     }
                     break;
 
-                case EnumOperandTypes.OUTPUTRELAY:
+                case EnumOperandTypes.OutputRelay:
                     {
                         // Each supported operand type maps to exactly one terminal block type.
                         // Anything else maps to None.
@@ -1530,7 +1530,7 @@ namespace WINDLDR
                     }
                     break;
 
-                case EnumOperandTypes.INPUTREGISTER:
+                case EnumOperandTypes.InputRegister:
                     {
                         fbOperandType = FBD.CommonEnumerations.FBType.InputRegister;
                     }
@@ -1544,7 +1544,7 @@ namespace WINDLDR
 
                 default:
                     {
-                        fbOperandType = FBD.CommonEnumerations.FBType.None;
+                        fbOperandType = FBD.CommonEnumerations.FBType.NONE;
                     }
                     break;
             }

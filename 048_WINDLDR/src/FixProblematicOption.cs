@@ -129,7 +129,7 @@ namespace WINDLDR
             switch (communication)
             {
                 case Enums.Communication.MEWTOCOL_SLAVE:
-                case Enums.Communication.Modbus_RTU_Slave:
+                case Enums.Communication.ModbusRTUSlave:
                 case Enums.Communication.Simple_Master:
                     {
                         return true;

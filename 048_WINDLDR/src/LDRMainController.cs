@@ -1408,7 +1408,7 @@ namespace WINDLDR
                     ShowHideUnSupportedInstructionMessage(true);
                 }
                 // Property nodes are editable only in editing or waveform editor mode.
-                EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.Editing ||
+                EnableDisablePSWNodesOnModeChange(mainForm.EditorMode == EnumEditorMode.EDITING ||
                                                   mainForm.EditorMode == EnumEditorMode.WaveformEditor);
             }
             else
@@ -2000,7 +2000,7 @@ namespace WINDLDR
                                 {
                                     isInvalidBluetoothSettting = true;
                                 }
-                                else if (!(TagValidator.Instance.OperandRangeCheck(operandValue, EnumDataTypes.BOOL, (ushort)OperandRange._50 | (ushort)OperandRange._50_RANGE | (ushort)OperandRange._99M)
+                                else if (!(TagValidator.Instance.OperandRangeCheck(operandValue, EnumDataTypes.Bit, (ushort)OperandRange._50 | (ushort)OperandRange._50_RANGE | (ushort)OperandRange._99M)
                                           && GlobalFunctions.IsValidAllocationNumber(operandValue)
                                           && GlobalFunctions.GetOperandType(operandValue) == EnumOperandTypes.WR))
                                 {
@@ -2022,7 +2022,7 @@ namespace WINDLDR
                                 {
                                     isInvalidBluetoothSettting = true;
                                 }
-                                else if (!(TagValidator.Instance.OperandRangeCheck(operandValue, EnumDataTypes.BOOL, (ushort)OperandRange.SYSTEM_USE | (ushort)OperandRange.SYSTEM_USE_RANGE | (ushort)OperandRange._99M)
+                                else if (!(TagValidator.Instance.OperandRangeCheck(operandValue, EnumDataTypes.Bit, (ushort)OperandRange.SYSTEM_USE | (ushort)OperandRange.SYSTEM_USE_RANGE | (ushort)OperandRange._99M)
                                           && GlobalFunctions.IsValidAllocationNumber(operandValue)
                                           && GlobalFunctions.GetOperandType(operandValue) == EnumOperandTypes.SR))
                                 {

@@ -433,7 +433,7 @@ namespace WINDLDR
             VerticalScrollBar.SmallChange = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ID);
 
             if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE ||
-                MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE)
+                MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode)
             {
                 MainController.mainForm.ToolBarService.ModifyContextMenu();
             }
@@ -494,7 +494,7 @@ namespace WINDLDR
 
                 if (MainController.mainForm.EditorMode == Enums.EnumEditorMode.COMPILED_FILE_EDITOR ||
                     MainController.mainForm.EditorMode == Enums.EnumEditorMode.COMPILED_FILE_CHECK ||
-                    MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE)
+                    MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode)
                 {
                     MainController.Instance.UpdateComboBoxOfInstanceNoList(this);
                 }
@@ -713,7 +713,7 @@ namespace WINDLDR
                     break;
                 case Keys.Down:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Down);
                     }
@@ -730,7 +730,7 @@ namespace WINDLDR
                     break;
                 case Keys.Up:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(DiagramID, Keys.Up, true);
                     }
@@ -745,7 +745,7 @@ namespace WINDLDR
                     break;
                 case Keys.Left:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left, true);
                     }
@@ -760,7 +760,7 @@ namespace WINDLDR
                     break;
                 case Keys.Right:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right, true);
                     }
@@ -788,7 +788,7 @@ namespace WINDLDR
                             MainController.mainForm.ToolBarService.SetRungInfo();
                             UpdateCurrentStartPosition();
                             break;
-                        case Enums.EnumEditorMode.ON_LINE_EDIT_MODE:
+                        case Enums.EnumEditorMode.OnlineEditMode:
                             if (Control.ModifierKeys == Keys.Control)
                             {
                                 mainController.HandleDoubleClickEventForMonitorSimulation();
@@ -813,7 +813,7 @@ namespace WINDLDR
                 // save button, as the unshifted Down key does.
                 case Keys.Space | Keys.Back | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Space | Keys.Back | Keys.Shift);
                     }
@@ -829,7 +829,7 @@ namespace WINDLDR
                     break;
                 case Keys.Up | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(
                                 DiagramID, Keys.Up | Keys.Shift, true);
@@ -846,7 +846,7 @@ namespace WINDLDR
                     break;
                 case Keys.Left | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left | Keys.Shift, true);
                     }
@@ -861,7 +861,7 @@ namespace WINDLDR
                     break;
                 case Keys.Right | Keys.Shift:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right | Keys.Shift, true);
                     }
@@ -880,7 +880,7 @@ namespace WINDLDR
                 // step is clamped to Maximum so Value never leaves its range.
                 case Keys.Space | Keys.Back | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorDownOneLadderLine(DiagramID, Keys.Space | Keys.Back | Keys.Control);
                     }
@@ -909,7 +909,7 @@ namespace WINDLDR
                     break;
                 case Keys.Up | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorUpOneLadderLine(DiagramID, Keys.Up | Keys.Control, true);
                     }
@@ -942,7 +942,7 @@ namespace WINDLDR
                     break;
                 case Keys.Left | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorLeft(DiagramID, Keys.Left | Keys.Control, true);
                     }
@@ -957,7 +957,7 @@ namespace WINDLDR
                     break;
                 case Keys.Right | Keys.Control:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         MainController.mainForm.ScreenManager.MoveCursorRight(DiagramID, Keys.Right | Keys.Control, true);
                     }
@@ -1293,7 +1293,7 @@ namespace WINDLDR
                     break;
                 case Keys.Control | Keys.Shift | Keys.I:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         mainController.ExcuteFileMenuCommand(2028);
                         isProcessed = true;
@@ -1328,7 +1328,7 @@ namespace WINDLDR
                     break;
                 case Keys.Back:
                     if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                        (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
                     {
                         IProgram ibb = MainController.mainForm.ScreenManager.GetProgram(DiagramID);
                         // Backspace deletes the element left of the cursor. The cursor moves left
@@ -1424,7 +1424,7 @@ namespace WINDLDR
                         {
                             if (ops.Count.Equals(1))
                             {
-                                mainController.ExecuteForceCommand(ForceStatus.ON);
+                                mainController.ExecuteForceCommand(ForceStatus.ForceON);
                             }
                         }
                     }
@@ -1438,7 +1438,7 @@ namespace WINDLDR
                         {
                             if (ops.Count.Equals(1))
                             {
-                                mainController.ExecuteForceCommand(ForceStatus.OFF);
+                                mainController.ExecuteForceCommand(ForceStatus.ForceOFF);
                             }
                         }
                     }
@@ -1452,7 +1452,7 @@ namespace WINDLDR
                         {
                             if (ops.Count.Equals(1))
                             {
-                                mainController.ExecuteForceCommand(ForceStatus.NONE);
+                                mainController.ExecuteForceCommand(ForceStatus.NoForce);
                             }
                         }
                     }
@@ -1625,7 +1625,7 @@ namespace WINDLDR
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
             {
                 return;
             }
@@ -1636,7 +1636,7 @@ namespace WINDLDR
             IProgram ip = (IProgram)MainController.mainForm.ScreenManager.GetProgram(DiagramID);
 
             bool showDialog = true;
-            tagType = EnumDataTypes.ENUM_INVALID;
+            tagType = EnumDataTypes.NoDataType;
             bool rung = GlobalFunctions.GetBlankPropertiesForInstruction(cursorId, ref listOperands, ref tagType);
 
             // since there are no parameters and the coil is placed using MOUSE_UP event,
@@ -1711,7 +1711,7 @@ namespace WINDLDR
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
             {
                 return;
             }
@@ -1750,7 +1750,7 @@ namespace WINDLDR
             List<OperandStruct> listOperands = new List<OperandStruct>();
 
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
             {
                 return;
             }
@@ -1786,7 +1786,7 @@ namespace WINDLDR
                                 ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
                                 // The daily and weekly timer defaults also register the constant
                                 // "1" in this program's symbol table.
-                                MainController.mainForm.TagManager.AddNewSymbol(symbolTable.SymbolTableID, "1", string.Empty, "1", true, (byte)2, EnumOperandFieldType.CONSTANT);
+                                MainController.mainForm.TagManager.AddNewSymbol(symbolTable.SymbolTableID, "1", string.Empty, "1", true, (byte)2, EnumOperandFieldType.Constant);
                             }
                             break;
                         case (int)LadderEditorCoil.LDR_COILS_WEEKLY_TIMER:
@@ -1795,7 +1795,7 @@ namespace WINDLDR
                                 ((WeeklyTimerConfiguration)rungElementConfiguration).WeekParameterList.Add(new WeeklyParameter());
 
                                 ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(DiagramID);
-                                MainController.mainForm.TagManager.AddNewSymbol(symbolTable.SymbolTableID, "1", string.Empty, "1", true, (byte)2, EnumOperandFieldType.CONSTANT);
+                                MainController.mainForm.TagManager.AddNewSymbol(symbolTable.SymbolTableID, "1", string.Empty, "1", true, (byte)2, EnumOperandFieldType.Constant);
 
                             }
                             break;
@@ -1932,7 +1932,7 @@ namespace WINDLDR
             mainController.SetStatusBarMessage(string.Empty);
 
             if ((MainController.mainForm.EditorMode == Enums.EnumEditorMode.UPDATE_MODE) ||
-                (MainController.mainForm.EditorMode == Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                (MainController.mainForm.EditorMode == Enums.EnumEditorMode.OnlineEditMode))
             {
                 MainController.mainForm.EnableDisableCommonShortcuts(true);
                 MainController.ListOfFoundStrings.Clear();
@@ -2479,7 +2479,7 @@ namespace WINDLDR
                     case Enums.EnumEditorMode.COMPILED_FILE_CHECK:
                         mainController.UpdateMonitorSimulationContextMenu();
                         break;
-                    case Enums.EnumEditorMode.ON_LINE_EDIT_MODE:
+                    case Enums.EnumEditorMode.OnlineEditMode:
                         mainController.UpdateOnlineEditContextMenu();
                         break;
                     default:
@@ -2536,7 +2536,7 @@ namespace WINDLDR
                 case Enums.EnumEditorMode.COMPILED_FILE_CHECK:
                     mainController.HandleDoubleClickEventForMonitorSimulation();
                     break;
-                case Enums.EnumEditorMode.ON_LINE_EDIT_MODE:
+                case Enums.EnumEditorMode.OnlineEditMode:
                     if (Control.ModifierKeys == Keys.Control)
                     {
                         mainController.HandleDoubleClickEventForMonitorSimulation();
@@ -2602,7 +2602,7 @@ namespace WINDLDR
             // relay, or buffer I/O) and it holds a valid allocation number or digit. Otherwise
             // letters open the instruction picker.
             if ((MainController.mainForm.EditorMode != Enums.EnumEditorMode.UPDATE_MODE) &&
-                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.ON_LINE_EDIT_MODE))
+                (MainController.mainForm.EditorMode != Enums.EnumEditorMode.OnlineEditMode))
             {
                 return;
             }

@@ -802,7 +802,7 @@ namespace WINDLDR
             {
                 dataToFind = rungCommentText;
             }
-            else if (((searchParameter & Search.COMMENT) == Search.COMMENT))
+            else if (((searchParameter & Search.Comment) == Search.Comment))
             {
                 dataToFind = tagComment;
             }

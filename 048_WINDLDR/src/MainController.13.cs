@@ -653,7 +653,7 @@ namespace WINDLDR
                                         // 1 and ArgumentNum 4 add 3 empty operands.
                                         for (int i = 0; i < shareNum; i++)
                                         {
-                                            OperandStruct operand = new OperandStruct(EnumOperandFieldType.OPERAND, false, string.Empty);
+                                            OperandStruct operand = new OperandStruct(EnumOperandFieldType.Operand, false, string.Empty);
                                             operandList.Add(operand);
                                         }
                                     }

@@ -129,7 +129,7 @@
 
       private EnumDataTypes MapScriptDataTypeWithWLRDataType(eDataType scriptDataType)
       {
-          EnumDataTypes dataType = EnumDataTypes.Undefined;
+          EnumDataTypes dataType = EnumDataTypes.NoDataType;
           switch (scriptDataType)
           {
               // Invalid maps to Bit, not Undefined. Any type not listed yields Undefined.
@@ -137,16 +137,16 @@
                   dataType = EnumDataTypes.Bit;
                   break;
               case eDataType.UInt:
-                  dataType = EnumDataTypes.UINT;
+                  dataType = EnumDataTypes.Word;
                   break;
               case eDataType.LInt:
                   dataType = EnumDataTypes.LINT;
                   break;
               case eDataType.Int:
-                  dataType = EnumDataTypes.INT;
+                  dataType = EnumDataTypes.Integer;
                   break;
               case eDataType.Float:
-                  dataType = EnumDataTypes.FLOAT;
+                  dataType = EnumDataTypes.Float;
                   break;
           }
 
@@ -394,7 +394,7 @@
               // holds A to B and then B to C, a stop input at A ends at C.
               foreach (var data in Constant.FT1JReplaceDeviceList)
               {
-                  if((EnumOperandTypes.Input == GlobalFunctions.GetOperandType(data.Item1)))
+                  if((EnumOperandTypes.InputRelay == GlobalFunctions.GetOperandType(data.Item1)))
                   {
                       int before = GlobalFunctions.GetAllocationNumberValue(data.Item1);
                       int after = GlobalFunctions.GetAllocationNumberValue(data.Item2);
@@ -530,7 +530,7 @@
                       mainForm.ScreenManager.AddRungElement(testTabPage.DiagramID, currentPoint, instructionIdTemp, symbolReference, dataType, true);
                       // The property sheet is refreshed when the inserted instruction has no data
                       // type but the element it was placed on had one.
-                      if (dataType == EnumDataTypes.Undefined && selectedRungElement.DataType != EnumDataTypes.Undefined)
+                      if (dataType == EnumDataTypes.NoDataType && selectedRungElement.DataType != EnumDataTypes.NoDataType)
                       {
                           RefreshPropertySheet();
                       }

@@ -214,7 +214,7 @@ namespace WINDLDR
                     // end with a directory separator. "C:\T\" and "Proj" give "C:\T\Proj.XRF",
                     // while "C:\T" would give "C:\TProj.XRF".
                     string temporaryNewXrfFile = Path.ChangeExtension(tempFolderPath + fileName, ".XRF");
-                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WINDLDR)
+                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
                     {
                         var tagFileHandler = new TagFileSerializer();
                         tagFileHandler.SerializeCRWLst(temporaryNewXrfFile, this.GetCrossREFData());
@@ -230,7 +230,7 @@ namespace WINDLDR
                     // the stale copy under strTemp and the temp file, then restore the temp file
                     // from the project-side copy. oldCrossRefFile and newCrossRefFile are only set
                     // in this branch, and the same Invoker test guards their use further down.
-                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WINDLDR)
+                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
                     {
                         oldCrossRefFile = Path.ChangeExtension(activeDocumentPath, ".XRF");
                         File.Copy(temporaryNewXrfFile, oldCrossRefFile, true);
@@ -252,7 +252,7 @@ namespace WINDLDR
                         UpdateTCEProgramFile(currentActiveProgramFile, newCRW);
                     }
 
-                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WINDLDR)
+                    if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
                     {
                         mainForm.WCFIComCommunicator.SendSaveNotification(activeDocumentPath);
 
@@ -282,7 +282,7 @@ namespace WINDLDR
                     mainForm.ProjectWindow.UpdateAllProgramNodes();
                     //Change Save Button State
                     mainForm.EnableSaveButton(false);
-                    if (mainForm.Invoker != Globals.Enums.TALVINIAApplications.WINDLDR)
+                    if (mainForm.Invoker != Globals.Enums.TALVINIAApplications.WindLDR)
                     {
                         mainForm.AddToFileHistory(activeDocumentPath);
                     }
@@ -303,7 +303,7 @@ namespace WINDLDR
                 // still run.
                 MessageBox.Show(ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WINDLDR)
+            if (mainForm.Invoker == Globals.Enums.TALVINIAApplications.WindLDR)
             {
                 mainForm.WCFIComCommunicator.RefreshCRWData();
             }

@@ -99,7 +99,7 @@ namespace WINDLDR
             {
                 switch (GlobalFunctions.ProgramType)
                 {
-                    case FT1AProgramType.LADDER:
+                    case FT1AProgramType.Ladder:
                         // Make sure that the main program without any ladd element have document.
                         WindLDR.CommonInterfaces.RungManagement.ILadder ladder = mainForm.ScreenManager.GetMainProgram();
                         ladder.SavedFilePath = strFilePath;

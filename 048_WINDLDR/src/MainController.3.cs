@@ -313,7 +313,7 @@ namespace WINDLDR
 
                 // Split/join and column controls are only refreshed outside online edit and
                 // edit-during-run modes.
-                if ((mainForm.EditorMode != EnumEditorMode.ONLINEEDIT)
+                if ((mainForm.EditorMode != EnumEditorMode.OnlineEdit)
                     && (mainForm.EditorMode != EnumEditorMode.EDITDURINGRUN))
                 {
                     bool bSplitStatus = ladder.IsValidSplitPosition();

@@ -419,7 +419,7 @@ namespace WINDLDR
         internal void ShowRungCommentDialog(int rungIndex)
         {
             // Does nothing outside Program and Comment modes.
-            if (mainForm.EditorMode == Enums.EnumEditorMode.Program ||
+            if (mainForm.EditorMode == Enums.EnumEditorMode.PROGRAM ||
                 mainForm.EditorMode == Enums.EnumEditorMode.Comment)
             {
                 // Assumes the active document is a LadderEditorPage; otherwise the cast throws.
@@ -633,7 +633,7 @@ namespace WINDLDR
                     // single-input case falls through to HandleDoublClickEvent.
                     if (Objects.GlobalObjects.ForceStatus == 3 && mainForm.ForceSupported)
                     {
-                        if (type == Enums.EnumOperandTypes.Output || type == Enums.EnumOperandTypes.Input)
+                        if (type == Enums.EnumOperandTypes.OutputRelay || type == Enums.EnumOperandTypes.InputRelay)
                         {
                             if (rungElement.GetCurrentValue(1) !=
                                      (uint)Enums.ForceStatus.NotForced)
@@ -747,8 +747,8 @@ namespace WINDLDR
                 {
                     Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(rungElement.GetOperand(0).AllocationNumber);
 
-                    if (operandType == Enums.EnumOperandTypes.Output ||
-                         operandType == Enums.EnumOperandTypes.Input)
+                    if (operandType == Enums.EnumOperandTypes.OutputRelay ||
+                         operandType == Enums.EnumOperandTypes.InputRelay)
                     {
                         Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.GetCurrentValue(1);
 
@@ -804,8 +804,8 @@ namespace WINDLDR
                 {
                     Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(rungElement.GetOperand(0).AllocationNumber);
 
-                    if (operandType == Enums.EnumOperandTypes.Output ||
-                         operandType == Enums.EnumOperandTypes.Input)
+                    if (operandType == Enums.EnumOperandTypes.OutputRelay ||
+                         operandType == Enums.EnumOperandTypes.InputRelay)
                     {
                         Enums.ForceStatus forceStatus = (Enums.ForceStatus)rungElement.GetCurrentValue(1);
 

@@ -405,11 +405,11 @@ namespace WINDLDR
             // ForceStatus values other than the three handled here do nothing.
             switch (forceStatus)
             {
-                case ForceStatus.ForceOn:
+                case ForceStatus.ForceON:
                     monitorSimulationManager.ForceOn(allocationNumber);
                     break;
 
-                case ForceStatus.ForceOff:
+                case ForceStatus.ForceOFF:
                     monitorSimulationManager.ForceOff(allocationNumber);
                     break;
 

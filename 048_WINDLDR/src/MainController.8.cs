@@ -348,7 +348,7 @@ namespace WINDLDR
             // a full FC6A that has recipes.
             if (GlobalFunctions.IsFC6A(oldPLC.GetPLCType()))
             {
-                if (!GlobalFunctions.IsFC6A(newPLC.GetPLCType()) && newPLC.GetPLCType() != EnumPLCTypes.Unknown)
+                if (!GlobalFunctions.IsFC6A(newPLC.GetPLCType()) && newPLC.GetPLCType() != EnumPLCTypes.Undefined)
                 {
                     ((IProgramEditor)mainProgram).ScriptTable.GetScriptList.Clear();
                     ((IProgramEditor)mainProgram).ScriptTable.ScriptBinaryData.Clear();

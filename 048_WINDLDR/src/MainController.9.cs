@@ -50,10 +50,10 @@ namespace WINDLDR
                     {
                         var allocationNumber = element.GetOperand(j).AllocationNumber;
                         if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A12_AC ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A12_DC ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A24_AC ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A24_DC)
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24)
                         {
                             allocationNumber = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(allocationNumber);
                             element.GetOperand(j).AllocationNumber = allocationNumber;
@@ -120,10 +120,10 @@ namespace WINDLDR
                     {
                         var allocationNumber = element.GetOperand(j).AllocationNumber;
                         if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A12_AC ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A12_DC ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A24_AC ||
-                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A24_DC)
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24)
                         {
                             allocationNumber = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(allocationNumber);
                             element.GetOperand(j).AllocationNumber = allocationNumber;

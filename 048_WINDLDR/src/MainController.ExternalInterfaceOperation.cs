@@ -168,7 +168,7 @@ namespace WINDLDR
                 }
                 ISymbolTable table = mainForm.TagManager.GetSymbolTable(currentLadderId);
                 bool stringFound = false;
-                if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.BackwardSearch) == (int)WindLDR.Globals.Enums.Search.BackwardSearch)
+                if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Backward) == (int)WindLDR.Globals.Enums.Search.Backward)
                 {
                     // Step one column back so the hit under the cursor is not found again.
                     // Starting at column 0 this gives -1.
@@ -194,7 +194,7 @@ namespace WINDLDR
                         }
                     }
                 }
-                else if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.ForwardSearch) == (int)WindLDR.Globals.Enums.Search.ForwardSearch)
+                else if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Forward) == (int)WindLDR.Globals.Enums.Search.Forward)
                 {
                     // This is the first forward call after a hop to another program.
                     // SearchStringInSubroutines set forwardSwitch and moved the cursor to the
@@ -247,7 +247,7 @@ namespace WINDLDR
                     int currentLadderID = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
                     IProgram localProgram = mainForm.ScreenManager.GetProgram(currentLadderID);
 
-                    if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.BackwardSearch) == (int)WindLDR.Globals.Enums.Search.BackwardSearch)
+                    if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Backward) == (int)WindLDR.Globals.Enums.Search.Backward)
                     {
                         IRung rung = localProgram.RungList[localProgram.RungList.Count - 1];
                         Point lastElementPosition = rung.RungElementList[rung.RungElementList.Count - 1].EndPosition;
@@ -373,7 +373,7 @@ namespace WINDLDR
             // Every hop begins with no recorded hits for the program it moves to.
             listOfFoundStrings.Clear();
             if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) &&
-               (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.ForwardSearch) == (int)WindLDR.Globals.Enums.Search.ForwardSearch))
+               (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Forward) == (int)WindLDR.Globals.Enums.Search.Forward))
             {
                 int currentArrayElement = GetCurrentArrayElement(currentLadderId);
                 if (currentArrayElement == (tabArrayList.Length - 1))
@@ -399,7 +399,7 @@ namespace WINDLDR
                 return stringFound;
             }
             else if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) &&
-                (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.BackwardSearch) == (int)WindLDR.Globals.Enums.Search.BackwardSearch))
+                (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Backward) == (int)WindLDR.Globals.Enums.Search.Backward))
             {
                 // Move to the previous program; from the first program wrap around to the last one.
                 int currentArrayElement = GetCurrentArrayElement(currentLadderId);
@@ -442,7 +442,7 @@ namespace WINDLDR
             foundRungIndex = -1;
             // The listing always walks forward from the origin of each program, whatever direction
             // the dialog had.
-            searchParameter = searchParameter | Enums.Search.ForwardSearch;
+            searchParameter = searchParameter | Enums.Search.Forward;
             IMessageList messageList = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
             // Hits go to the message window as a search list, replacing its previous contents.
             WindLDR.MessageHandler.MessageHandler.SetListType(Enums.ListType.Search);

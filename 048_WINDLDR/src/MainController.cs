@@ -694,10 +694,10 @@ namespace WINDLDR
                                         bool isPLCDependentCoil = coilType == 1268 || coilType == 1269 || coilType == 1270 || coilType == 1287;
                                         EnumPLCTypes plcType = GlobalFunctions.PLCType;
                                         if (isPLCDependentCoil
-                                            && plcType != EnumPLCTypes.FT1A_40
-                                            && plcType != EnumPLCTypes.FT1A_48
-                                            && plcType != EnumPLCTypes.FT1A_24
-                                            && plcType != EnumPLCTypes.FT1A_12
+                                            && plcType != EnumPLCTypes.FT1A_X40
+                                            && plcType != EnumPLCTypes.FT1A_X48
+                                            && plcType != EnumPLCTypes.FT1A_X24
+                                            && plcType != EnumPLCTypes.FT1A_X12
                                             && !GlobalFunctions.IsFC6ABrick(plcType)
                                             && !GlobalFunctions.IsFC6ABook(plcType)
                                             && !GlobalFunctions.IsFT2ATouch(plcType)
@@ -756,7 +756,7 @@ namespace WINDLDR
                                         // Needs at least five communication items. "0" in the
                                         // fifth item gives the default type; anything else gives
                                         // DoubleWord.
-                                        dataType = data[4] == "0" ? default(EnumDataTypes) : EnumDataTypes.DoubleWord;
+                                        dataType = data[4] == "0" ? default(EnumDataTypes) : EnumDataTypes.Double;
                                     }, false);
                                     break;
                                 case 1372:
@@ -1216,7 +1216,7 @@ namespace WINDLDR
                     ShowHelp(mainForm, HelpFileType.FT1A_UsersManual, 9999);
                     break;
                 case 9030:
-                    ShowHelp(mainForm, HelpFileType.FT1A_Touch, 9999);
+                    ShowHelp(mainForm, HelpFileType.FT1ATouch, 9999);
                     break;
                 case 9029:
                     ShowHelp(mainForm, HelpFileType.FT1A_Ladder, 9999);
@@ -1249,7 +1249,7 @@ namespace WINDLDR
                     ShowHelp(mainForm, HelpFileType.FT2A_Help, 9999);
                     break;
                 case 9010:
-                    ShowHelp(mainForm, HelpFileType.WindLDR_Help, 816);
+                    ShowHelp(mainForm, HelpFileType.WindLDRHelp, 816);
                     break;
                 case 9011:
                     // These cases choose the help file by controller family and keep the same
@@ -1260,7 +1260,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 811);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 811);
                     }
                     break;
                 case 9012:
@@ -1277,7 +1277,7 @@ namespace WINDLDR
                     }
                     else if (IsFT1ADisplay(GlobalFunctions.PLCType))
                     {
-                        ShowHelp(mainForm, HelpFileType.FT1A_Touch, 805);
+                        ShowHelp(mainForm, HelpFileType.FT1ATouch, 805);
                     }
                     else if (IsFT2ATouch(GlobalFunctions.PLCType) || IsFT1J(GlobalFunctions.PLCType))
                     {
@@ -1285,7 +1285,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 805);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 805);
                     }
                     break;
                 case 9013:
@@ -1302,7 +1302,7 @@ namespace WINDLDR
                     }
                     else if (IsFT1ADisplay(GlobalFunctions.PLCType))
                     {
-                        ShowHelp(mainForm, HelpFileType.FT1A_Touch, 806);
+                        ShowHelp(mainForm, HelpFileType.FT1ATouch, 806);
                     }
                     else if (IsFT2ATouch(GlobalFunctions.PLCType) || IsFT1J(GlobalFunctions.PLCType))
                     {
@@ -1310,7 +1310,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 806);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 806);
                     }
                     break;
                 case 9014:
@@ -1320,14 +1320,14 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 812);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 812);
                     }
                     break;
                 case 9015:
-                    ShowHelp(mainForm, HelpFileType.WindLDR_Help, 813);
+                    ShowHelp(mainForm, HelpFileType.WindLDRHelp, 813);
                     break;
                 case 9016:
-                    ShowHelp(mainForm, HelpFileType.WindLDR_Help, 814);
+                    ShowHelp(mainForm, HelpFileType.WindLDRHelp, 814);
                     break;
                 case 9017:
                     if (IsFT1A(GlobalFunctions.PLCType))
@@ -1340,7 +1340,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 111);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 111);
                     }
                     break;
                 case 9018:
@@ -1350,7 +1350,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 123);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 123);
                     }
                     break;
                 case 9019:
@@ -1360,7 +1360,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 125);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 125);
                     }
                     break;
                 case 9020:
@@ -1370,7 +1370,7 @@ namespace WINDLDR
                     }
                     else
                     {
-                        ShowHelp(mainForm, HelpFileType.WindLDR_Help, 815);
+                        ShowHelp(mainForm, HelpFileType.WindLDRHelp, 815);
                     }
                     break;
                 case 9021:

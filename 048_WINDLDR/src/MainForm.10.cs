@@ -554,7 +554,7 @@ namespace WINDLDR
         private static void GetFilePathFromArguments()
         {
             // Don't Open file when WindLDR launched from any TALVINIA Sepecial Editors (NVClone from NV, T20801Split from Datafile).
-            if (((GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV3) ||
+            if (((GlobalFunctions.ApplicationInvoker == TALVINIAApplications.WNV3) ||
                  (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV4) ||
                  (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.DATAFILE_MANAGER)))
             {

@@ -280,7 +280,7 @@ namespace WINDLDR
                 // SwitchUA connections offer neither Dial Up nor Shutdown. Otherwise a connected
                 // phone offers only Shutdown, an idle one only Dial Up, and passthrough turns off
                 // whichever one would be offered.
-                if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.SwitchUA)
+                if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.USB)
                 {
                     ButtonDialUp.Enabled = false;
                     ButtonShutdown.Enabled = false;

@@ -74,7 +74,7 @@ namespace WINDLDR
                 bool enable = false;
                 // In the recipe editor the subroutine group is the only ribbon group that can be
                 // on, and only while in View mode.
-                if (GlobalFunctions.EditorMode == EnumEditorMode.View)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
                 {
                     enable = true;
                 }
@@ -95,7 +95,7 @@ namespace WINDLDR
             }
             else if (GetActiveDocument() is ExpansionModuleEditor)
             {
-                if (GlobalFunctions.EditorMode == EnumEditorMode.View)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
                 {
                     ButtonSelectCoilMain.Enabled = true;
                     ButtonSelectCoil.Enabled = true;
@@ -142,7 +142,7 @@ namespace WINDLDR
                     // cannot be edited through keys that have no enabled button.
                     TCEManager.Instance.EnableDisableShorCuts(false);
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.CrossReference
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.CROSSREFERENCE
                     || GlobalFunctions.EditorMode == EnumEditorMode.Search)
                 {
                     ButtonDelete.Enabled = ButtonDeleteSelection.Enabled = false;
@@ -156,7 +156,7 @@ namespace WINDLDR
             }
             else
             {
-                if (GlobalFunctions.EditorMode == EnumEditorMode.View)
+                if (GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
                 {
                     EnableDisableRibbonControls(this.RibInstruction, true);
                     EnableDisableRibbonControls(this.RibLine, true);
@@ -190,7 +190,7 @@ namespace WINDLDR
                     // states are not overwritten.
                     EnabledisableColumnButton();
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.CrossReference
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.CROSSREFERENCE
                     || GlobalFunctions.EditorMode == EnumEditorMode.Search)
                 {
                     ButtonSelectCoilMain.Enabled
@@ -218,7 +218,7 @@ namespace WINDLDR
             // These checks run after all the editor branches so they override whatever a branch
             // enabled. When the simulator starts the form in View mode, New and Close stay off.
             if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NewV4Simulator
-                && GlobalFunctions.EditorMode == EnumEditorMode.View)
+                && GlobalFunctions.EditorMode == EnumEditorMode.VIEW)
             {
                 this.btnNew.Enabled = false;
                 this.btnClose.Enabled = false;
@@ -328,7 +328,7 @@ namespace WINDLDR
                     // FT1A Display
                     totalSize = 38000;
                 }
-                else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12)
+                else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
                 {
                     // FT1A 12
                     totalSize = 10000;

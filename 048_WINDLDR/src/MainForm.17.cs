@@ -178,7 +178,7 @@ namespace WINDLDR
                 }
                 else
                 {
-                    languageName = this.windLDRIniFile.ReadValue("WindLDROptions", "SelectedLanguage", Globals.Enums.Languages.EN.ToString());
+                    languageName = this.windLDRIniFile.ReadValue("WindLDROptions", "SelectedLanguage", Globals.Enums.Languages.English.ToString());
                 }
 
                 this.InitWindLDROptionData(languageName);
@@ -279,23 +279,23 @@ namespace WINDLDR
                 {
                     // A language not listed here leaves CurrentWindLDRAppliInfoFileName at its
                     // previous value.
-                    if (languageName == Globals.Enums.Languages.EN.ToString())
+                    if (languageName == Globals.Enums.Languages.English.ToString())
                     {
                         Globals.Functions.GlobalFunctions.CurrentWindLDRAppliInfoFileName = "ApplicationInfo_EN.ini";
                     }
-                    else if (languageName == Globals.Enums.Languages.JA.ToString())
+                    else if (languageName == Globals.Enums.Languages.Japanese.ToString())
                     {
                         Globals.Functions.GlobalFunctions.CurrentWindLDRAppliInfoFileName = "ApplicationInfo_JA.ini";
                     }
-                    else if (languageName == Globals.Enums.Languages.DE.ToString())
+                    else if (languageName == Globals.Enums.Languages.German.ToString())
                     {
                         Globals.Functions.GlobalFunctions.CurrentWindLDRAppliInfoFileName = "ApplicationInfo_DE.ini";
                     }
-                    else if (languageName == Globals.Enums.Languages.ES.ToString())
+                    else if (languageName == Globals.Enums.Languages.Spanish.ToString())
                     {
                         Globals.Functions.GlobalFunctions.CurrentWindLDRAppliInfoFileName = "ApplicationInfo_ES.ini";
                     }
-                    else if (languageName == Globals.Enums.Languages.ZH.ToString())
+                    else if (languageName == Globals.Enums.Languages.Chinese.ToString())
                     {
                         Globals.Functions.GlobalFunctions.CurrentWindLDRAppliInfoFileName = "ApplicationInfo_ZH.ini";
                     }

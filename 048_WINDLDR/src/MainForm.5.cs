@@ -42,7 +42,7 @@ namespace WINDLDR
         #region Members
 
         private ITagProvider tagManager = new WindLDR.TagManager.TagProvider();
-        private FT1AProgramType activeEditor = FT1AProgramType.LADDER;
+        private FT1AProgramType activeEditor = FT1AProgramType.Ladder;
         private IntPtr mouseWheelHookID = IntPtr.Zero;
         private WINDLDR.UserControls.Home.Clipboard userCB = new WINDLDR.UserControls.Home.Clipboard();
         private Subroutine userSubR = new Subroutine();
@@ -260,7 +260,7 @@ namespace WINDLDR
                 result = (int)WindLDRState.ASSOCIATIONSIMULATING;
             }
             else if (GlobalFunctions.IsSimulationRunning && mainForm.EditorMode == EnumEditorMode.ASSOCIATIONSIMUALTION ||
-                mainForm.EditorMode == EnumEditorMode.SIMULATION || mainForm.EditorMode == EnumEditorMode.DIRECTSIMULATION)
+                mainForm.EditorMode == EnumEditorMode.Simulation || mainForm.EditorMode == EnumEditorMode.DIRECTSIMULATION)
             {
                 result = (int)WindLDRState.NORMALSIMULATING;
             }
@@ -357,7 +357,7 @@ namespace WINDLDR
             }
 			else if (commandLineArguments.Any(arg => arg.Trim().StartsWith("/NV4SIMUHWND:")))
 			{
-				invoker = TALVINIAApplications.NV4SIMULATION;
+				invoker = TALVINIAApplications.NV4SIMULATOR;
             }
 
             try
@@ -751,8 +751,8 @@ namespace WINDLDR
             // current and the previous program type.
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) == false)
             {
-                GlobalFunctions.ProgramType = FT1AProgramType.LADDER;
-                GlobalFunctions.OldProgramType = FT1AProgramType.LADDER;
+                GlobalFunctions.ProgramType = FT1AProgramType.Ladder;
+                GlobalFunctions.OldProgramType = FT1AProgramType.Ladder;
                 return true;
             }
 

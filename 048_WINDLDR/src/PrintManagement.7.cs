@@ -470,19 +470,19 @@ namespace WINDLDR
                 // On these PLC types port 1 has no Ethernet communication, so its row stays blank.
                 if (i == 0)
                 {
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16R1AE))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24R1AE))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40R1AE))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40HATC))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
@@ -491,23 +491,23 @@ namespace WINDLDR
                 if (i == 2)
                 {
                     //Note for port 3 only CO-MO does not support cascade
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16RM))//No CASCADE COMMUNICATION(COM3)
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No CASCADE COMMUNICATION(COM3)
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24R1AE))//No CASCADE COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24))//No CASCADE COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16R1AE))//No CASCADE COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No CASCADE COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24R1AE))//No CASCADE COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24))//No CASCADE COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16RM2))//No CASCADE COMMUNICATION(COM3)
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No CASCADE COMMUNICATION(COM3)
                     {
                         continue;
                     }
@@ -620,19 +620,19 @@ namespace WINDLDR
                 {
                     // On these PLC types the module's first port row stays blank, apart from its
                     // number.
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16R1AE))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24R1AE))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40R1AE))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40HATC))//No ETHERNET COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C40))//No ETHERNET COMMUNICATION
                     {
                         continue;
                     }
@@ -640,19 +640,19 @@ namespace WINDLDR
                 if (i == 2)
                 {
                     //Note for port 3 only CO-MO does not support cascade
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16RM))//No CASCADE COMMUNICATION(COM3)
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No CASCADE COMMUNICATION(COM3)
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24R1AE))//No CASCADE COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24))//No CASCADE COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16R1AE))//No CASCADE COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C16))//No CASCADE COMMUNICATION
                     {
                         continue;
                     }
-                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24R1AE))//No CASCADE COMMUNICATION
+                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_C24))//No CASCADE COMMUNICATION
                     {
                         continue;
                     }

@@ -170,7 +170,7 @@ namespace WINDLDR
             //------------------------OPERAND DATA-------------------------
 
             #region Program
-            if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder_Diagram)
+            if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
             {
                 // The Programs node is built only for ladder diagram projects.
                 InitializeProgramsNode(root);

@@ -602,7 +602,7 @@ namespace WINDLDR
         /// </summary>
         private void ContextMenuCustomMonitror_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            if (m_MainForm.EditorMode == EnumEditorMode.Offline_Edit)
+            if (m_MainForm.EditorMode == EnumEditorMode.OfflineEdit)
             {
                 NewCustommonitorDialog.Enabled = false;
             }
@@ -628,7 +628,7 @@ namespace WINDLDR
         /// </summary>
         private void CustomMonitorSubItem_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            if (m_MainForm.EditorMode == EnumEditorMode.Offline_Edit)
+            if (m_MainForm.EditorMode == EnumEditorMode.OfflineEdit)
             {
                 CMSIOpen.Enabled = false;
             }
@@ -644,7 +644,7 @@ namespace WINDLDR
         /// </summary>
         private void ContextMenuDeviceData_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            if (m_MainForm.EditorMode == EnumEditorMode.Offline_Edit)
+            if (m_MainForm.EditorMode == EnumEditorMode.OfflineEdit)
             {
                 DeviceDataOpenDeviceDataList.Enabled = true;
                 DeviceDataNewDeviceData.Enabled = true;
@@ -661,7 +661,7 @@ namespace WINDLDR
         private void SubDeviceData_PopupOpen(object sender, PopupOpenEventArgs e)
         {
 
-            if (m_MainForm.EditorMode == EnumEditorMode.Offline_Edit)
+            if (m_MainForm.EditorMode == EnumEditorMode.OfflineEdit)
             {
                 SDDEdit.Enabled = true;
                 SSDWritePLCData.Enabled = true;
@@ -683,7 +683,7 @@ namespace WINDLDR
         /// </summary>
         private void contextMenuMainProgram_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            bool bIsPLCCommunicating = m_MainForm.EditorMode == EnumEditorMode.Offline_Edit || m_MainForm.EditorMode == EnumEditorMode.Online_Edit_NoPLC;
+            bool bIsPLCCommunicating = m_MainForm.EditorMode == EnumEditorMode.OfflineEdit || m_MainForm.EditorMode == EnumEditorMode.Online_Edit_NoPLC;
 
             // Offline edit mode or connected online edit mode.
             ProgMainImport.Enabled = bIsPLCCommunicating;
@@ -693,7 +693,7 @@ namespace WINDLDR
         /// </summary>
         private void ContextMenuProgram_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            bool bIsPLCCommunicating = m_MainForm.EditorMode == EnumEditorMode.Offline_Edit || m_MainForm.EditorMode == EnumEditorMode.Online_Edit_NoPLC;
+            bool bIsPLCCommunicating = m_MainForm.EditorMode == EnumEditorMode.OfflineEdit || m_MainForm.EditorMode == EnumEditorMode.Online_Edit_NoPLC;
 
             // Offline edit mode or connected online edit mode.
             ProgramImport.Enabled = bIsPLCCommunicating;
@@ -703,7 +703,7 @@ namespace WINDLDR
         /// </summary>
         private void ProgramSubroutine_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            bool bIsPLCCommunicating = m_MainForm.EditorMode == EnumEditorMode.Offline_Edit || m_MainForm.EditorMode == EnumEditorMode.Online_Edit_NoPLC;
+            bool bIsPLCCommunicating = m_MainForm.EditorMode == EnumEditorMode.OfflineEdit || m_MainForm.EditorMode == EnumEditorMode.Online_Edit_NoPLC;
 
             // Offline edit mode or connected online edit mode.
             ProgSubNew.Enabled = bIsPLCCommunicating;

@@ -83,7 +83,7 @@ namespace WINDLDR
                 {
                     case EnumOperandTypes.OB:
                     case EnumOperandTypes.OW:
-                    case EnumOperandTypes.WordData:
+                    case EnumOperandTypes.WORD_DATA:
                     case EnumOperandTypes.OD:
                     case EnumOperandTypes.FP:
                         isCondition = true;
@@ -364,12 +364,12 @@ namespace WINDLDR
             
             // The trigger is range-checked as a single bit.
             rangeCheckResult = tagValidator.OperandRangeCheck(this.txtPLCToReceipe.Text,
-                EnumDataTypes.BIT, 1);
+                EnumDataTypes.Bit, 1);
 
             this.SetReadWriteTriggerColumn(this.txtPLCToReceipe.Text, rangeCheckResult, true);
             this.txtReceipeToPLC.Text = tagManager.GetSymbolTable(symbolTableID).GetAllocationNumber(this.txtWriteTrigger.Text);
             rangeCheckResult = tagValidator.OperandRangeCheck(this.txtReceipeToPLC.Text,
-                EnumDataTypes.BIT, 1);
+                EnumDataTypes.Bit, 1);
 
             this.SetReadWriteTriggerColumn(this.txtReceipeToPLC.Text, rangeCheckResult, false);
             this.AssignChannelSetingData(recipe);

@@ -59,7 +59,7 @@ namespace WINDLDR
                     bool bValidTagrange = GlobalFunctions.IsValidAllocationNumber(strSelectedTagName);
 
                     // check if the length is valid
-                    bValidTagrange = tagValidator.OperandRangeCheck(strSelectedTagName, EnumDataTypes.NONE);
+                    bValidTagrange = tagValidator.OperandRangeCheck(strSelectedTagName, EnumDataTypes.NoDataType);
 
                     //check for valid tagname
                     bValidTagrange = this.CheckIfValidTagName(strSelectedTagName, bValidTagrange, true);
@@ -103,7 +103,7 @@ namespace WINDLDR
                         bool bValidTagrange = GlobalFunctions.IsValidAllocationNumber(strSelectedTagName);
 
                         // check if the length is valid
-                        bValidTagrange = tagValidator.OperandRangeCheck(strSelectedTagName, EnumDataTypes.NONE);
+                        bValidTagrange = tagValidator.OperandRangeCheck(strSelectedTagName, EnumDataTypes.NoDataType);
 
                         //check for valid tagname
                         bValidTagrange = this.CheckIfValidTagName(strSelectedTagName, bValidTagrange, true);

@@ -75,7 +75,7 @@ namespace WINDLDR
             // Each check runs only if the previous one passed. An indirect address fails the last
             // check.
             bool isValid = GlobalFunctions.IsValidAllocationNumber(allocationNumber);
-            isValid = (isValid ? tagValidator.OperandRangeCheck(allocationNumber, WindLDR.Globals.Enums.EnumDataTypes.Undefined, 1) : isValid);
+            isValid = (isValid ? tagValidator.OperandRangeCheck(allocationNumber, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 1) : isValid);
             isValid = (isValid ? CheckIfValidTagName(allocationNumber, isValid, false) : isValid);
             isValid = (isValid ? GlobalFunctions.IsValidIndirectionAllocationNumber(allocationNumber) == false : isValid);
             // Only an address that matched no symbol and passed every check is registered, with
@@ -100,7 +100,7 @@ namespace WINDLDR
             symbol = tagManager.GetSymbolTable(symbolTableID).Find(triggerName);
             allocationNumber = symbol == null ? triggerName : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(symbol.GetAllocationNumber());
             isValid = GlobalFunctions.IsValidAllocationNumber(allocationNumber);
-            isValid = (isValid ? tagValidator.OperandRangeCheck(allocationNumber,WindLDR.Globals.Enums.EnumDataTypes.Undefined,1) : isValid);
+            isValid = (isValid ? tagValidator.OperandRangeCheck(allocationNumber,WindLDR.Globals.Enums.EnumDataTypes.NoDataType,1) : isValid);
             isValid = (isValid ? CheckIfValidTagName(allocationNumber, isValid, false) : isValid);
             isValid = (isValid ? GlobalFunctions.IsValidIndirectionAllocationNumber(allocationNumber) == false : isValid);
             if (null == symbol && isValid)

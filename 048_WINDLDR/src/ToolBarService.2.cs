@@ -95,20 +95,20 @@ namespace WINDLDR
                             {
                                 y = 40;
                             }
-                            FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.Plug);
+                            FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.PLUG);
                             Rectangle pBound = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).SourceConnector.ParentFBAllocationNum).BlockRectangle;
                             Point pPoint = pBound.Location;
                             // The plug sits 50 right of the source block's corner; the socket
                             // below sits 60 left of the destination's, 10+y above it.
                             pPoint = new Point(pPoint.X + 50, pPoint.Y - (15 + y));
-                            IFunctionBlock plugFb = FBProvider.Instance.GetFBFunctionBlock(FBType.Plug, pPoint);
+                            IFunctionBlock plugFb = FBProvider.Instance.GetFBFunctionBlock(FBType.PLUG, pPoint);
                             OperandStruct plugOperandStruct = plugFb.OperandStructure.Clone();
                             // Plug number: "P", the source's allocation number from the wire, then
                             // the connector number, e.g. "PB52". It is replaced by the combined
                             // pair number below.
                             plugOperandStruct.AllocationNumber = string.Format("{0}{1}{2}", "P", ((IWire)selectedEntity.DrawEntity).SourceConnector.ParentFBAllocationNum, ((IWire)selectedEntity.DrawEntity).EndConnector.ConnectorNumber.ToString());
                             plugFb.OperandStructure = plugOperandStruct;
-                            // The provider must return a Plug for FBType.Plug, or this cast
+                            // The provider must return a Plug for FBType.PLUG, or this cast
                             // throws; the same holds for Socket below.
                             Plug plug = (Plug)plugFb;
                             plug.SourceFB = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).SourceConnector.ParentFBAllocationNum);
@@ -116,11 +116,11 @@ namespace WINDLDR
                             plug.ConnectorNumber = ((IWire)selectedEntity.DrawEntity).EndConnector.ConnectorNumber;
 
 
-                            FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.Socket);
+                            FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.SOCKET);
                             pBound = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).EndConnector.ParentFBAllocationNum).BlockRectangle;
                             Point sPoint = pBound.Location;
                             sPoint = new Point(sPoint.X - 60, sPoint.Y - (10 + y));
-                            IFunctionBlock socketFb = FBProvider.Instance.GetFBFunctionBlock(FBType.Socket, sPoint);
+                            IFunctionBlock socketFb = FBProvider.Instance.GetFBFunctionBlock(FBType.SOCKET, sPoint);
 
                             OperandStruct operandStruct = socketFb.OperandStructure.Clone();
                             // Socket number: "S", the destination block's allocation number, then
@@ -178,7 +178,7 @@ namespace WINDLDR
                         List<IFBEntity> deletedEntityList = new List<IFBEntity>();
                         if (selectedEntity != null && selectedEntity.DrawEntity is IFunctionBlock)
                         {
-                            if (((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.Plug) || ((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.Socket))
+                            if (((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.PLUG) || ((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.SOCKET))
                             {
                                 emtySelFB = (IFunctionBlock)selectedEntity.DrawEntity;
                                 // Despite the names, plugFB and socketFB receive the original
@@ -195,7 +195,7 @@ namespace WINDLDR
 
                                 if (selectedEntity.DrawEntity is IFunctionBlock)
                                 {
-                                    if (selectedEntity.DrawEntity.FunctionBlockType == FBType.Socket || selectedEntity.DrawEntity.FunctionBlockType == FBType.Plug)
+                                    if (selectedEntity.DrawEntity.FunctionBlockType == FBType.SOCKET || selectedEntity.DrawEntity.FunctionBlockType == FBType.PLUG)
                                     {
                                         IFunctionBlock removeFb = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)selectedEntity.DrawEntity).PartnerFB.OperandStructure.AllocationNumber);
                                         deletedEntityList.Add(removeFb);
@@ -205,7 +205,7 @@ namespace WINDLDR
                                     // its partner below, so both halves of the pair contribute.
                                     circuitDiagram.UpdateDeletedEntityList(ref deletedEntityList, selectedEntity.AsFunctionBlock);
 
-                                    if (selectedEntity.DrawEntity.FunctionBlockType == FBType.Socket || selectedEntity.DrawEntity.FunctionBlockType == FBType.Plug)
+                                    if (selectedEntity.DrawEntity.FunctionBlockType == FBType.SOCKET || selectedEntity.DrawEntity.FunctionBlockType == FBType.PLUG)
                                     {
                                         IFunctionBlock pairPartnerFB = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)selectedEntity.DrawEntity).PartnerFB.OperandStructure.AllocationNumber);
                                         circuitDiagram.UpdateDeletedEntityList(ref deletedEntityList, pairPartnerFB);
@@ -217,8 +217,8 @@ namespace WINDLDR
                         {
                             // A wire belongs to a pair when it starts at a socket or ends at a
                             // plug. If both hold, the socket at the source is used.
-                            bool isSourceSocket = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).SourceConnector.ParentFBAllocationNum).FunctionBlockType == FBType.Socket;
-                            bool isDestPlug = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).EndConnector.ParentFBAllocationNum).FunctionBlockType == FBType.Plug;
+                            bool isSourceSocket = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).SourceConnector.ParentFBAllocationNum).FunctionBlockType == FBType.SOCKET;
+                            bool isDestPlug = circuitDiagram.CircuitDiagram.GetFunctionBlockForDeviceAddress(((IWire)selectedEntity.DrawEntity).EndConnector.ParentFBAllocationNum).FunctionBlockType == FBType.PLUG;
                             if (isSourceSocket || isDestPlug)
                             {
                                 IFunctionBlock emtySel = null;
@@ -318,7 +318,7 @@ namespace WINDLDR
 
                         // Only plug and socket blocks carry a partner, and the selection is read
                         // as a PlugSocketEntity.
-                        if (selectedEntity != null && (((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.Plug) || ((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.Socket)))
+                        if (selectedEntity != null && (((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.PLUG) || ((IFBEntity)(IFunctionBlock)selectedEntity.DrawEntity).FunctionBlockType.Equals(FBType.SOCKET)))
                         {
                             IFunctionBlock partnerFB = ((FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity)selectedEntity.DrawEntity).PartnerFB;
                             if (partnerFB != null)

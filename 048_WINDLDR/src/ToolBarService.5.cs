@@ -131,16 +131,16 @@ namespace WINDLDR
             // Modes not listed here show their enum name from ToString.
             switch (applicationEditorMode)
             {
-                case EnumEditorMode.EDIT:
+                case EnumEditorMode.Edit:
                     strModeName = this.xmlResourceManager.GetMLString("EDIT_0");
                     break;
-                case EnumEditorMode.MONITOR:
+                case EnumEditorMode.Monitor:
                     strModeName = this.xmlResourceManager.GetMLString("MONITOR_0");
                     break;
-                case EnumEditorMode.ONLINE_EDIT:
+                case EnumEditorMode.OnlineEdit:
                     strModeName = xmlResourceManager.GetMLString("IDS_ONLINE_EDIT");
                     break;
-                case EnumEditorMode.SIMULATION:
+                case EnumEditorMode.Simulation:
                     strModeName = this.xmlResourceManager.GetMLString("SIMULATION_0");
                     break;
             }
@@ -195,7 +195,7 @@ namespace WINDLDR
             mainForm.ConfigureStatusBar(zoomSlider, true);
 
             // Now configure the status bar according to the mode
-            if (applicationEditorMode == EnumEditorMode.EDIT)
+            if (applicationEditorMode == EnumEditorMode.Edit)
             {
                 mainForm.ConfigureStatusBar(communicationSettings, true);
                 mainForm.ConfigureStatusBar(networkSettings, PLCTypeDependentFunctionality.Instance.SupportsPLCNetworkSetting());
@@ -237,7 +237,7 @@ namespace WINDLDR
                     this.SetEnabledForButtonItemPLCType(plcName, true);
                 });
             }
-            else if (applicationEditorMode == EnumEditorMode.MONITOR)
+            else if (applicationEditorMode == EnumEditorMode.Monitor)
             {
                 GetPLCListFromPLCSelectionMenu().ForEach((String plcName) =>
                 {
@@ -266,7 +266,7 @@ namespace WINDLDR
                 mainForm.ConfigureStatusBar("lblStbrProgramSize", false);
                 this.mainForm.progressBarSize.Visible = this.mainForm.lblStbrProgramSize.Visible;
             }
-            else if (applicationEditorMode == EnumEditorMode.SIMULATION)
+            else if (applicationEditorMode == EnumEditorMode.Simulation)
             {
                 GetPLCListFromPLCSelectionMenu().ForEach((String plcName) =>
                 {
@@ -311,7 +311,7 @@ namespace WINDLDR
                 mainForm.ConfigureStatusBar("lblStbrProgramSize", false);
                 this.mainForm.progressBarSize.Visible = this.mainForm.lblStbrProgramSize.Visible;
             }
-            else if (applicationEditorMode == EnumEditorMode.ONLINE_EDIT)
+            else if (applicationEditorMode == EnumEditorMode.OnlineEdit)
             {
                 GetPLCListFromPLCSelectionMenu().ForEach((String plcName) =>
                 {
@@ -339,7 +339,7 @@ namespace WINDLDR
             
             // Runs after the mode blocks. Only EDIT leaves the PLC menu, communication and network
             // items enabled.
-            if(applicationEditorMode == EnumEditorMode.EDIT)
+            if(applicationEditorMode == EnumEditorMode.Edit)
             {
                 // Enable the Menu, PLC communicaiton settings and PLC Network service
                 mainForm.MainStatusBar.Items[PLCSelectionMain].Enabled = true;
@@ -411,7 +411,7 @@ namespace WINDLDR
                                 ShowErrorMessageForCorruptedAppInfoFile();
                             }
                         }
-                        else if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.WNV4)
+                        else if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV4)
                         {
                             if (GlobalFunctions.WindLDRApplicationIni.Sections.ContainsKey("SupportedPLCTypeForWNV4"))
                             {

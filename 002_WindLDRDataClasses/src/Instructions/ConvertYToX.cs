@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 24;
 
-                                    case EnumDataTypes.DoublieInteger:
+                                    case EnumDataTypes.Long:
                                         return 25;
 
                                     case EnumDataTypes.Long:
@@ -74,7 +74,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 27;
 
-                                    case EnumDataTypes.DoublieInteger:
+                                    case EnumDataTypes.Long:
                                     case EnumDataTypes.Long:
                                         return 29;
 
@@ -97,7 +97,7 @@ namespace WindLDR.DataClasses.Instructions
                             case EnumDataTypes.Integer:
                                 return 15;
 
-                            case EnumDataTypes.DoublieInteger:
+                            case EnumDataTypes.Long:
                                 return 16;
 
                             case EnumDataTypes.Long:

@@ -126,7 +126,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 23;
 
-                                    case EnumDataTypes.DoublieInteger:
+                                    case EnumDataTypes.Long:
                                     case EnumDataTypes.Long:
                                         return 25;
 
@@ -145,7 +145,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 28;
 
-                                    case EnumDataTypes.DoublieInteger:
+                                    case EnumDataTypes.Long:
                                         return 29;
 
                                     case EnumDataTypes.Long:
@@ -174,7 +174,7 @@ namespace WindLDR.DataClasses.Instructions
                             case EnumDataTypes.Integer:
                                 return 15;
 
-                            case EnumDataTypes.DoublieInteger:
+                            case EnumDataTypes.Long:
                                 return 16;
 
                             case EnumDataTypes.Long:

@@ -96,7 +96,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 23;
 
-                                    case EnumDataTypes.DoublieInteger:
+                                    case EnumDataTypes.Long:
                                     case EnumDataTypes.Long:
                                         return 25;
 
@@ -114,7 +114,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 24;
 
-                                    case EnumDataTypes.DoublieInteger:
+                                    case EnumDataTypes.Long:
                                         return 25;
 
                                     case EnumDataTypes.Long:
@@ -146,7 +146,7 @@ namespace WindLDR.DataClasses.Instructions
                             case EnumDataTypes.Integer:
                                 return 15;
 
-                            case EnumDataTypes.DoublieInteger:
+                            case EnumDataTypes.Long:
                                 return 16;
 
                             case EnumDataTypes.Long:

@@ -52,7 +52,7 @@ namespace WindLDR.DataClasses.Online
         private DataSet dtSetCrossReference;
         private DataTable dtTable;
         private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
-        private EnumOperandTypes opeType = EnumOperandTypes.UNDEFINED;
+        private EnumOperandTypes opeType = EnumOperandTypes.Undefined;
 
         #endregion INTERFACE_MEMBERS
 
@@ -594,7 +594,7 @@ namespace WindLDR.DataClasses.Online
         {
             int totalSize = 0;
             byte nOpeTypes = 0;
-            opeType = EnumOperandTypes.UNDEFINED;
+            opeType = EnumOperandTypes.Undefined;
 
             if (GlobalFunctions.IsFBDProgram())
             {
@@ -628,7 +628,7 @@ namespace WindLDR.DataClasses.Online
 
                 byte nOpeTypes = 0;
                 int nOperands = 0;
-                opeType = EnumOperandTypes.UNDEFINED;
+                opeType = EnumOperandTypes.Undefined;
                 List<byte> data = new List<byte>();
 
                 #endregion Data Declaration
@@ -780,11 +780,11 @@ namespace WindLDR.DataClasses.Online
                 // timer or counter type.
                 switch (operand.OperandType)
                 {
-                    case EnumOperandTypes.INPUT_RELAY:
+                    case EnumOperandTypes.InputRelay:
                         opeBytes = 0x0;
                         break;
 
-                    case EnumOperandTypes.SHIFT_REGISTER:
+                    case EnumOperandTypes.ShiftRegister:
                         opeBytes = 0x01;
                         break;
 
@@ -795,7 +795,7 @@ namespace WindLDR.DataClasses.Online
                         opeBytes = 0x02;
                         break;
 
-                    case EnumOperandTypes.DATA_REGISTER:
+                    case EnumOperandTypes.DataRegister:
                         opeBytes = 0x03;
                         break;
 
@@ -940,7 +940,7 @@ namespace WindLDR.DataClasses.Online
                 {
                     // The operand type is reset for each program, so every program starts a new
                     // type group even if its first type matches the previous program's last one.
-                    opeType = EnumOperandTypes.UNDEFINED;
+                    opeType = EnumOperandTypes.Undefined;
 
                     for (int j = 0; j < crworfmation.Count; j++)
                     {

@@ -44,7 +44,7 @@ namespace WindLDR.DataClasses.Online
             {
                 m_eOperandType = GlobalFunctions.GetOperandType(operandName);
                 if (m_eOperandType == EnumOperandTypes.REAL_CONSTANT
-                    || m_eOperandType == EnumOperandTypes.ERROR)
+                    || m_eOperandType == EnumOperandTypes.Error)
                 {
                     // Constants and unrecognised text have no address, so the bit number stays at
                     // its default of 0.
@@ -77,7 +77,7 @@ namespace WindLDR.DataClasses.Online
             {
                 m_eOperandType = GlobalFunctions.GetOperandType(operandName);
                 if (m_eOperandType == EnumOperandTypes.REAL_CONSTANT
-                    || m_eOperandType == EnumOperandTypes.ERROR)
+                    || m_eOperandType == EnumOperandTypes.Error)
                 {
                     m_iAllocationNumber = 0;
                 }
@@ -184,10 +184,10 @@ namespace WindLDR.DataClasses.Online
 
             switch (a_eDataType)
             {
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.INT:
-                case EnumDataTypes.UDINT:
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 default:
                     if (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.REAL_CONSTANT)
                     {
@@ -205,7 +205,7 @@ namespace WindLDR.DataClasses.Online
                     else n16bitValue = (ushort)m_iAllocationNumber;
                     break;
                 // A REAL does not fit in 16 bits, so it always gives 0.
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Float:
                     n16bitValue = 0;
                     break;
             }
@@ -224,8 +224,8 @@ namespace WindLDR.DataClasses.Online
 
             switch (dataType)
             {
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Double:
                 default:
                     if (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.REAL_CONSTANT)
                         n32bitValue = Convert.ToUInt32(m_sOperand);
@@ -233,15 +233,15 @@ namespace WindLDR.DataClasses.Online
                         n32bitValue = (uint)m_iAllocationNumber;
                     break;
 
-                case EnumDataTypes.INT:
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Long:
                     if (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.REAL_CONSTANT)
                         n32bitValue = (uint)Convert.ToInt32(m_sOperand);
                     else
                         n32bitValue = (uint)m_iAllocationNumber;
                     break;
 
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Float:
                     if (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.REAL_CONSTANT)
                     {
                         // Parsed with the current culture, so the decimal separator follows the
@@ -672,21 +672,21 @@ namespace WindLDR.DataClasses.Online
             MonitorOperand endOperand = new MonitorOperand(OperandString);
             switch (data_type)
             {
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     endOperand.IncrementWordAdress(offset);
                     break;
-                case EnumDataTypes.UDINT:
-                case EnumDataTypes.DINT:
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Float:
                     endOperand.IncrementWordAdress(offset * 2);
                     break;
-                case EnumDataTypes.BIT:
+                case EnumDataTypes.Bit:
                     // BOOLEAN on a word operand packs 16 bits per word, so the word offset is
                     // offset/16; BIT uses offset/2 as it stands.
                     endOperand.IncrementWordAdress(offset / 2);
                     break;
-                case EnumDataTypes.BOOLEAN:
+                case EnumDataTypes.Bit:
                     if (IsBitTypeOperand())
                     {
                         endOperand.IncrementBitAddress(offset);
@@ -747,19 +747,19 @@ namespace WindLDR.DataClasses.Online
 
             switch (data_type)
             {
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     endOperand.IncrementWordAdress(offset);
                     break;
-                case EnumDataTypes.UDINT:
-                case EnumDataTypes.DINT:
-                case EnumDataTypes.REAL:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
+                case EnumDataTypes.Float:
                     endOperand.IncrementWordAdress(offset * 2);
                     break;
-                case EnumDataTypes.BIT:
+                case EnumDataTypes.Bit:
                     endOperand.IncrementWordAdress(offset / 2);
                     break;
-                case EnumDataTypes.BOOLEAN:
+                case EnumDataTypes.Bit:
                     if (IsBitTypeOperand())
                     {
                         endOperand.IncrementBitAddress(offset);
@@ -809,7 +809,7 @@ namespace WindLDR.DataClasses.Online
                         case EnumPLCTypes.FP_X:
                         case EnumPLCTypes.FP10SH:
                         case EnumPLCTypes.FP10S:
-                        case EnumPLCTypes.MICROSMART:
+                        case EnumPLCTypes.MicroSmart:
                             if (8000 <= allocationNumber)
                             {
                                 return EnumOperandTypes.M_SPECIAL_RELAY;
@@ -837,10 +837,10 @@ namespace WindLDR.DataClasses.Online
                         case EnumPLCTypes.FP_X:
                         case EnumPLCTypes.FP10SH:
                         case EnumPLCTypes.FP10S:
-                        case EnumPLCTypes.MICROSMART:
+                        case EnumPLCTypes.MicroSmart:
                             if (8000 <= allocationNumber)
                             {
-                                return EnumOperandTypes.SPECIAL_DATA_REGISTER;
+                                return EnumOperandTypes.SpecialDataRegister;
                             }
                             else if (2000 <= allocationNumber)
                             {
@@ -865,7 +865,7 @@ namespace WindLDR.DataClasses.Online
                             }
                             else if (8000 <= allocationNumber)
                             {
-                                return EnumOperandTypes.SPECIAL_DATA_REGISTER;
+                                return EnumOperandTypes.SpecialDataRegister;
                             }
                             else if (2000 <= allocationNumber)
                             {
@@ -876,7 +876,7 @@ namespace WindLDR.DataClasses.Online
                         default:
                             if (8000 <= allocationNumber)
                             {
-                                return EnumOperandTypes.SPECIAL_DATA_REGISTER;
+                                return EnumOperandTypes.SpecialDataRegister;
                             }
                             break;
                         // This case group comes after default, but C# matches it by its label, so
@@ -887,7 +887,7 @@ namespace WindLDR.DataClasses.Online
                         case EnumPLCTypes.FP_e_C10_C14:
                             if (8000 <= allocationNumber)
                             {
-                                return EnumOperandTypes.SPECIAL_DATA_REGISTER;
+                                return EnumOperandTypes.SpecialDataRegister;
                             }
                             else if (1000 <= allocationNumber)
                             {

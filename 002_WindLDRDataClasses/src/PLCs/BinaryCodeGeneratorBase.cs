@@ -63,7 +63,7 @@ namespace WindLDR.DataClasses.PLCs
             // The generic path copies the encoded operand into the buffer starting at byte 2,
             // right after the two opcode bytes.
             byte[] array = new byte[6];
-            int operandObmelioCode = helper.GetOperandObmelioCode(ref array, EnumDataTypes.nINVALID, 255, GlobalFunctions.GetOperandType(operand), operand);
+            int operandObmelioCode = helper.GetOperandObmelioCode(ref array, EnumDataTypes.NoDataType, 255, GlobalFunctions.GetOperandType(operand), operand);
             for (int i = 0; i < operandObmelioCode; i++)
             {
                 mnemonic.SetMachineCode(i + 2, array[i]);
@@ -295,7 +295,7 @@ namespace WindLDR.DataClasses.PLCs
                     }
                 // A constant preset is a fixed 4-byte row: a 16-bit value plus two zero bytes, so
                 // the length is always 3 words. Convert.ToUInt16 throws on values above 65535.
-                case EnumOperandTypes.pConstant:
+                case EnumOperandTypes.Constant:
                     {
                         uint num = (uint)GlobalFunctions.GetMonitorNumber(operand2);
                         mnemonic2.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(num)));
@@ -348,7 +348,7 @@ namespace WindLDR.DataClasses.PLCs
                         num += 2;
                         break;
                     }
-                case EnumOperandTypes.pConstant:
+                case EnumOperandTypes.Constant:
                     {
                         ushort value = (ushort)GlobalFunctions.GetMonitorNumber(operand2);
                         mnemonic2.SetMachineCode(0, GlobalFunctions.LOWBYTE(value));
@@ -779,7 +779,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand = mnemonic.Operand;
-            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.pConstant)
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.Constant)
             {
                 long allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(operand);
                 mnemonic.SetMachineCode(7, (byte)allocationNumberValue);
@@ -898,7 +898,7 @@ namespace WindLDR.DataClasses.PLCs
             int num = 4;
             string operand = mnemonicList.GetMnemonic(commandIndex + 1).Operand;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            if (GlobalFunctions.GetOperandType(operand) != EnumOperandTypes.pConstant)
+            if (GlobalFunctions.GetOperandType(operand) != EnumOperandTypes.Constant)
             {
                 mnemonic.SetMachineCode(7, (byte)(mnemonic.GetMachineCode(7) | 1u));
             }
@@ -1430,10 +1430,10 @@ namespace WindLDR.DataClasses.PLCs
                 // Types other than those listed still advance addSize but return an empty string.
                 switch ((EnumDataTypes)datatype)
                 {
-                    case EnumDataTypes.pWORD:
+                    case EnumDataTypes.Word:
                         text = ((ushort)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2])).ToString();
                         break;
-                    case EnumDataTypes.pINT:
+                    case EnumDataTypes.Integer:
                         {
                             short num2 = (short)((machineCode[index + addSize + 3] << 8) | machineCode[index + addSize + 2]);
                             string value = $"{num2}";
@@ -1455,7 +1455,7 @@ namespace WindLDR.DataClasses.PLCs
                             text = num6.ToString();
                             break;
                         }
-                    case EnumDataTypes.pDINT:
+                    case EnumDataTypes.Long:
                         {
                             uint num3 = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
                             uint num4 = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
@@ -1463,7 +1463,7 @@ namespace WindLDR.DataClasses.PLCs
                             text = $"{(int)num7}";
                             break;
                         }
-                    case EnumDataTypes.pReal:
+                    case EnumDataTypes.Float:
                         {
                             uint num3 = GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]);
                             uint num4 = GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]);
@@ -1701,10 +1701,10 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.pWTBit:
                 case EnumOperandTypes.pWCBit:
                 case EnumOperandTypes.pWCBitAll:
-                    result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.nINVALID, 255, operandType, allocationNumber);
+                    result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.NoDataType, 255, operandType, allocationNumber);
                     break;
                 case EnumOperandTypes.pDCBit:
-                    result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.pWORD, 255, operandType, allocationNumber);
+                    result = helper.GetOperandObmelioCode(ref mCode, EnumDataTypes.Word, 255, operandType, allocationNumber);
                     break;
             }
             return result;

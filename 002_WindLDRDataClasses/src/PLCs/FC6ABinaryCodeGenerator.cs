@@ -41,7 +41,7 @@ namespace WindLDR.DataClasses.PLCs
 				byte[] bMachineCode = new byte[6];
 				// Operand bytes go in from byte 2 on. Only as many bytes as the helper reports are
 				// copied, so at most six.
-				int nOperandStep = helper.GetOperandObmelioCode(ref bMachineCode, EnumDataTypes.Without_DataType, 0xFF, operandType, strOperand);
+				int nOperandStep = helper.GetOperandObmelioCode(ref bMachineCode, EnumDataTypes.NoDataType, 0xFF, operandType, strOperand);
 				for(int i = 0; i < nOperandStep; i++)
 				{
 					mnemonic.SetMachineCode(i + 2, bMachineCode[i]);

@@ -61,7 +61,7 @@ namespace WindLDR.DataClasses.PLCs
             byte[] obmelioCode = new byte[6];
             int noOfCodes = helper.GetOperandObmelioCode(
                 ref obmelioCode,
-                EnumDataTypes.NA,
+                EnumDataTypes.NoDataType,
                 EnumTimerCounterTypes.NA,
                 GlobalFunctions.GetOperandType(operand),
                 operand);
@@ -862,7 +862,7 @@ namespace WindLDR.DataClasses.PLCs
                             dataType = 7;
                         }
                         break;
-                    case EnumOperandSettingDataType.Float:
+                    case EnumOperandSettingDataType.FLOAT:
                         {
                             dataType = 8;
                         }
@@ -1124,11 +1124,11 @@ namespace WindLDR.DataClasses.PLCs
 
             // Byte count for the head; each of the three allocation operands adds 2 more.
             jumpSize += 2;
-            EnumDataTypes dataType = EnumDataTypes.BIT;
+            EnumDataTypes dataType = EnumDataTypes.Bit;
             for (int index = 0; index < 3; index++)
             {
                 // Only the first allocation operand is bit-typed; the other two are passed as NA.
-                dataType = index == 0 ? EnumDataTypes.BIT : EnumDataTypes.NA;
+                dataType = index == 0 ? EnumDataTypes.Bit : EnumDataTypes.NoDataType;
                 // Step 1:Process the Allocation numbers.
                 if (helper.ProcessAllocationNumber(mnemonicList,
                     currentYEARLYCommandIndex,
@@ -2147,7 +2147,7 @@ namespace WindLDR.DataClasses.PLCs
             //defect fix 2701,For multiplex tag if we select any data type as write option then while writing PID instruction 
             //with multiplex tag then always the instruction is taking data type as word,so manualy pass parameter to get obmelioCode.
             helper.GetOperandObmelioCode(ref obmelioCodes,
-                EnumDataTypes.BIT,
+                EnumDataTypes.Bit,
                 EnumTimerCounterTypes.NA,
                 GlobalFunctions.GetOperandType(operand),
                 operand);
@@ -2164,7 +2164,7 @@ namespace WindLDR.DataClasses.PLCs
             //with multiplex tag then always the instruction is taking data type as word,so manualy pass parameter to get obmelioCode.
             obmelioCodes = new byte[6];
             helper.GetOperandObmelioCode(ref obmelioCodes,
-                EnumDataTypes.BIT,
+                EnumDataTypes.Bit,
                 EnumTimerCounterTypes.NA,
                 GlobalFunctions.GetOperandType(operand),
                 operand);
@@ -2181,7 +2181,7 @@ namespace WindLDR.DataClasses.PLCs
             //with multiplex tag then always the instruction is taking data type as word,so manualy pass parameter to get obmelioCode.
             obmelioCodes = new byte[6];
             helper.GetOperandObmelioCode(ref obmelioCodes,
-                EnumDataTypes.BIT,
+                EnumDataTypes.Bit,
                 EnumTimerCounterTypes.NA,
                 GlobalFunctions.GetOperandType(operand),
                 operand);
@@ -2224,7 +2224,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic messageAllocationNumberMnemonic = mnemonicList.GetMnemonic(commandIndex);
             String messageAllocationNumberValue = messageAllocationNumberMnemonic.Operand;
             byte[] obmelioCode = new byte[6];
-            int numberOfOperands = helper.GetOperandObmelioCode(ref obmelioCode, EnumDataTypes.BIT, EnumTimerCounterTypes.NA,
+            int numberOfOperands = helper.GetOperandObmelioCode(ref obmelioCode, EnumDataTypes.Bit, EnumTimerCounterTypes.NA,
                 GlobalFunctions.GetOperandType(messageAllocationNumberValue), messageAllocationNumberValue);
             for (int i = 0; i < numberOfOperands; i++)
             {
@@ -2421,7 +2421,7 @@ namespace WindLDR.DataClasses.PLCs
             // Data type.
             IMnemonic dataType = mnemonicList.GetMnemonic(startIndex);
             String tempDataType = dataType.Operand;
-            EnumDataTypes enumDataType = EnumDataTypes.BIT;
+            EnumDataTypes enumDataType = EnumDataTypes.Bit;
             ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.SignedDecimalValue;
             GetDataType(tempDataType, out enumDataType, out decimalType);
             dataType.SetMachineCode(0, (byte)enumDataType);
@@ -2592,7 +2592,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic dataType = mnemonicList.GetMnemonic(startIndex);
             var tempDataType= dataType.Operand;
-            EnumDataTypes enumDataType = EnumDataTypes.BIT;
+            EnumDataTypes enumDataType = EnumDataTypes.Bit;
             ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.SignedDecimalValue;
             GetDataType(tempDataType, out enumDataType, out decimalType);
             dataType.SetMachineCode(0, (byte)enumDataType);
@@ -2615,7 +2615,7 @@ namespace WindLDR.DataClasses.PLCs
             SetCoodinateMnemonic(ref coordinates);
             int width = GetWidthFromCoodinate(coordinates);
             startIndex++;
-            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, 0x04, (int)EnumDataTypes.NA);
+            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, 0x04, (int)EnumDataTypes.NoDataType);
             startIndex++;
 
             IMnemonic blink_Invalid = mnemonicList.GetMnemonic(startIndex);
@@ -2691,7 +2691,7 @@ namespace WindLDR.DataClasses.PLCs
             // encoded as BIT.
             if (dataType == "DEC(I)")
             {
-                enumDataType = EnumDataTypes.WORD;
+                enumDataType = EnumDataTypes.Word;
             }
             else if (dataType == "DEC(D)")
             {
@@ -2703,11 +2703,11 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "DEC(F)")
             {
-                enumDataType = EnumDataTypes.REAL;
+                enumDataType = EnumDataTypes.Float;
             }
             else if (dataType == "HEX(W)")
             {
-                enumDataType = EnumDataTypes.BIT;
+                enumDataType = EnumDataTypes.Bit;
                 decimalType = ExpansionDataRegDataType.HexaDecimalValue;
             }
             else if (dataType == "HEX(D)")
@@ -2717,7 +2717,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             else
             {
-                enumDataType = EnumDataTypes.BIT;
+                enumDataType = EnumDataTypes.Bit;
             }
         }
 
@@ -3407,11 +3407,11 @@ namespace WindLDR.DataClasses.PLCs
 
             int returnCount = commandID;
             var resourceManager = XMLResourceManager.Default;
-            EnumDataTypes dataType = EnumDataTypes.BIT;
+            EnumDataTypes dataType = EnumDataTypes.Bit;
             //check for hidden operands and generate DUMMY operands
             for (int index = 1; index <= 3; index++)
             {
-                dataType = index == 1 ? EnumDataTypes.BIT : EnumDataTypes.NA;
+                dataType = index == 1 ? EnumDataTypes.Bit : EnumDataTypes.NoDataType;
                 // Placeholder operands encode as 0xFFFF and are also marked "-" in their text, so
                 // the three allocation slots stay fixed.
                 if (helper.ProcessAllocationNumber(mnemonicList,

@@ -498,21 +498,21 @@ namespace WindLDR.DataClasses.PLCs
             var res = XMLResourceManager.Default;
             switch (codeIndex)
             {
-                case (int)EnumDataTypes.BOOLEAN:    //BOOL
+                case (int)EnumDataTypes.Bit:    //BOOL
                     return EnumOperandSettingDataType.BOOL_DATA;
                 case (int)EnumDataTypes.CHAR:    //CHAR
                     return EnumOperandSettingDataType.CHAR_DATA;
-                case (int)EnumDataTypes.BYTE:    //BYTE
+                case (int)EnumDataTypes.Byte:    //BYTE
                     return EnumOperandSettingDataType.BYTE_DATA;
-                case (int)EnumDataTypes.INT:    //INT
+                case (int)EnumDataTypes.Integer:    //INT
                     return EnumOperandSettingDataType.WORD_BIN;
-                case (int)EnumDataTypes.DINT:    //DINT
+                case (int)EnumDataTypes.Long:    //DINT
                     return EnumOperandSettingDataType.DWORD_BIN;
-                case (int)EnumDataTypes.LONG:    //LONG
+                case (int)EnumDataTypes.Long:    //LONG
                     return EnumOperandSettingDataType.DWORD_INTEGER;
-                case (int)EnumDataTypes.DOUBLE:    //DOUBLE
+                case (int)EnumDataTypes.Double:    //DOUBLE
                     return EnumOperandSettingDataType.DOUBLE_BIN;
-                case (int)EnumDataTypes.FLOAT:    //FLOAT
+                case (int)EnumDataTypes.Float:    //FLOAT
                     return EnumOperandSettingDataType.FLOAT;
 
                 default:

@@ -144,7 +144,7 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public PLCFC5ABook(EnumPLCTypes a_PLCType) : base(a_PLCType)
 		{
-			if (a_PLCType == EnumPLCTypes.FC5AD16R || a_PLCType == EnumPLCTypes.FC5AD32 || a_PLCType == EnumPLCTypes.FC5AD12)
+			if (a_PLCType == EnumPLCTypes.FC5A_D16R || a_PLCType == EnumPLCTypes.FC5A_D32 || a_PLCType == EnumPLCTypes.FC5A_D12)
 			{
 				ConfigurationManager instance = ConfigurationManager.Instance;
 				try
@@ -1432,15 +1432,15 @@ namespace WindLDR.DataClasses.PLCs
 		/// </summary>
 		public override void SetCodeFileSizeInBytes(long codeFileSizeInByte, ref byte[] codeFile)
 		{
-			if (this.m_PLCType == EnumPLCTypes.FC5AD16R)
+			if (this.m_PLCType == EnumPLCTypes.FC5A_D16R)
 			{
 				codeFile[0] = 14;
 			}
-			else if (this.m_PLCType == EnumPLCTypes.FC5AD32)
+			else if (this.m_PLCType == EnumPLCTypes.FC5A_D32)
 			{
 				codeFile[0] = 12;
 			}
-			else if (this.m_PLCType == EnumPLCTypes.FC5AD12)
+			else if (this.m_PLCType == EnumPLCTypes.FC5A_D12)
 			{
 				codeFile[0] = 10;
 			}
@@ -1465,7 +1465,7 @@ namespace WindLDR.DataClasses.PLCs
 		public override int GetFunctionAreaSettingsSize()
 		{
 			int result;
-			if (this.m_PLCType == EnumPLCTypes.FC5AD12)
+			if (this.m_PLCType == EnumPLCTypes.FC5A_D12)
 			{
 				result = 1680;
 			}
@@ -1527,7 +1527,7 @@ namespace WindLDR.DataClasses.PLCs
 			long num = (long)(this.GetTimerInformationSize() + this.GetCounterInformationSize() + PLCFC5ABook.CODE_HEADER_SIZE + this.GetFunctionAreaSettingsSize());
 			IFunctionAreaSettings functionAreaSettings = this.GetFunctionAreaSettings();
 			long result = num;
-			if (this.m_PLCType == EnumPLCTypes.FC5AD12 && functionAreaSettings.Is128kbEnabled)
+			if (this.m_PLCType == EnumPLCTypes.FC5A_D12 && functionAreaSettings.Is128kbEnabled)
 			{
 				result += 127800L;
 			}
@@ -1970,7 +1970,7 @@ namespace WindLDR.DataClasses.PLCs
 		{
 			bool result = true;
 			EnumDataTypes dataType = rungElement.DataType;
-			if (this.m_PLCType == EnumPLCTypes.FC5AD12)
+			if (this.m_PLCType == EnumPLCTypes.FC5A_D12)
 			{
 				if (rungElement.GetCoilType() == 1295)
 				{
@@ -2428,7 +2428,7 @@ namespace WindLDR.DataClasses.PLCs
 						{
 							if (!rungElement.GetRepeatFlag(3))
 							{
-								rungElement2.SetOperand(0, Rung.GetNewOperand(this.resourceManager.GetMLString("IDS_AND"), symbolTable, EnumOperandFieldType.Coil));
+								rungElement2.SetOperand(0, Rung.GetNewOperand(this.resourceManager.GetMLString("IDS_AND"), symbolTable, EnumOperandFieldType.COIL));
 							}
 						}
 						rungElement2.SetOperand(4, rungElement.GetOperand(4));
@@ -2582,7 +2582,7 @@ namespace WindLDR.DataClasses.PLCs
 					string allocationNumberFromOperand = GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0));
 					if (GlobalFunctions.IsValidServerConnectionString(allocationNumberFromOperand) || GlobalFunctions.IsValidClientConnectionString(allocationNumberFromOperand))
 					{
-						if (GlobalFunctions.PLCType != EnumPLCTypes.FC5AD12)
+						if (GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12)
 						{
 							string str = rungElement.GetMnemonicSymbol() + " " + allocationNumberFromOperand;
 							strMessage = string.Format(this.resourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_1"), str);
@@ -2708,7 +2708,7 @@ namespace WindLDR.DataClasses.PLCs
 				{
 					// Reads the device name between the first character and the first space.
 					MonitorOperand monitorOperand = new MonitorOperand(S1Data.Substring(1, S1Data.IndexOf(" ") - 1));
-					if (!monitorOperand.IsValidOperandRange(EnumDataTypes.None, 0))
+					if (!monitorOperand.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
 					{
 						result = string.Format(this.resourceManager.GetMLString("IDS_TXD_S1_INVALID"), monitorOperand.OperandString);
 					}
@@ -2826,7 +2826,7 @@ namespace WindLDR.DataClasses.PLCs
 
 		public override bool CanOnlineEdit(ref string errorMessage)
 		{
-			if (this.m_PLCType == EnumPLCTypes.FC5AD12)
+			if (this.m_PLCType == EnumPLCTypes.FC5A_D12)
 			{
 				if (this.GetFunctionAreaSettings().Is128kbEnabled)
 				{
@@ -2916,7 +2916,7 @@ namespace WindLDR.DataClasses.PLCs
 				result = 220;
 				break;
 			case 6:
-				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5AD12))
+				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5A_D12))
 				{
 					result = 100;
 				}
@@ -2926,7 +2926,7 @@ namespace WindLDR.DataClasses.PLCs
 				}
 				break;
 			case 7:
-				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5AD12))
+				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5A_D12))
 				{
 					result = 117;
 				}
@@ -2936,7 +2936,7 @@ namespace WindLDR.DataClasses.PLCs
 				}
 				break;
 			case 8:
-				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5AD12))
+				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5A_D12))
 				{
 					result = 120;
 				}
@@ -2946,7 +2946,7 @@ namespace WindLDR.DataClasses.PLCs
 				}
 				break;
 			case 9:
-				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5AD12))
+				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5A_D12))
 				{
 					result = 123;
 				}
@@ -2956,7 +2956,7 @@ namespace WindLDR.DataClasses.PLCs
 				}
 				break;
 			case 11:
-				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5AD12))
+				if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC5A_D12))
 				{
 					result = 131;
 				}

@@ -3071,7 +3071,7 @@ namespace WindLDR.DataClasses.PLCs
                         element = Rung.NewRungElementFromCoilType(newCoilType,
                             rungElement.GetStartPosition(0), symbolTable);
                         // The replacement is forced to the BOOL data type.
-                        element.DataType = EnumDataTypes.ENUM_BOOL;
+                        element.DataType = EnumDataTypes.Bit;
 
                         for (int i = 0; i < 2; i++)
                         {
@@ -3219,7 +3219,7 @@ namespace WindLDR.DataClasses.PLCs
                             // The operand is the text between '<' and the first space. It is
                             // checked against its valid range.
                             MonitorOperand monitorOperand = new MonitorOperand(S1Data.Substring(1, S1Data.IndexOf(' ') - 1));
-                            if (!monitorOperand.IsValidOperandRange(EnumDataTypes.ENUM_NONE, 0))
+                            if (!monitorOperand.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
                             {
                                 strTempErrorMsg = string.Format(resourceManager.GetMLString("IDS_TXD_S1_INVALID"), monitorOperand.OperandString);
                             }

@@ -677,7 +677,7 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonic7.SetRegisterData(allocationNumberFormat1);
                     // Only Fc5aBrick adds a second register value, taken from the word at offsets
                     // 11-12.
-                    if (this.m_PLCType == EnumPLCTypes.Fc5aBrick)
+                    if (this.m_PLCType == EnumPLCTypes.FC5A_Brick)
                     {
                         ushort num15 = GlobalFunctions.MakeWord(machineCode[i + 11], machineCode[i + 12]);
                         mnemonic7.SetRegisterData(num15.ToString());
@@ -845,17 +845,17 @@ namespace WindLDR.DataClasses.PLCs
             ushort[,] numArray = new ushort[1, 1];
             switch (this.m_PLCType)
             {
-                case EnumPLCTypes.Fc5a:
+                case EnumPLCTypes.FC5A:
                     numArray = this.SubRoutineAddress10;
                     break;
-                case EnumPLCTypes.Fc4a:
+                case EnumPLCTypes.FC4A:
                 case EnumPLCTypes.Fc4a_m40rab:
                 case EnumPLCTypes.Fc4a_m16rat:
                 case EnumPLCTypes.Fc4a_h40rab:
                 case EnumPLCTypes.Fc4a_l24t:
                     numArray = this.SubRoutineAddress40;
                     break;
-                case EnumPLCTypes.Fc5aBrick:
+                case EnumPLCTypes.FC5A_Brick:
                     numArray = this.SubRoutineAddressFc5aBrick;
                     break;
             }

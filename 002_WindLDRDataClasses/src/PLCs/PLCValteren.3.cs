@@ -864,7 +864,7 @@ namespace WindLDR.DataClasses.PLCs
 			// numbered from 1300.
 			if ((operandSupportIndex == 2) && (ladderAddress >= ASI_INTERNAL_RELAY) && (ladderAddress < ASI_WORK))
 			{
-                strMneOperPrefix = GetOperandSymbolCharacter((int)EnumOperandTypes.Internal);
+                strMneOperPrefix = GetOperandSymbolCharacter((int)EnumOperandTypes.INTERNAL);
 				operandNumber = (ladderAddress - ASI_INTERNAL_RELAY) * 10 + ladderBitAddress + 1300;
                 lOperand = string.Format("{0}{1}", strMneOperPrefix, operandNumber.ToString("D4"));
 			}

@@ -611,7 +611,7 @@ namespace WindLDR.DataClasses.PLCs
                     // Only the brick type gets the extra 16-bit value from register data 1, with
                     // byte 1 set to 0xC and a 13-byte size. Other types end at
                     // FC5A_BRICK_SUPPORTED_FW_VER_CODE bytes.
-                    if (m_PLCType == Enums.EnumPLCTypes.FC5A_BRICK) //ADD brick supported FW Version Variable
+                    if (m_PLCType == Enums.EnumPLCTypes.FC5A_Brick) //ADD brick supported FW Version Variable
                     {
                         if (currentMnemonic.GetRegisterData(1).Length != 0)
                         {

@@ -345,9 +345,9 @@ namespace WindLDR.DataClasses.PLCs
                     lBaseOfCodeAddr1 = 33736;
                     break;
 
-                case EnumPLCTypes.FC4A_C10R:
                 case EnumPLCTypes.FC4A_C10R2:
-                case EnumPLCTypes.FC5A_C10R2S:
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC5A_C10R2:
                 case EnumPLCTypes.FC5A_F10RS:
                 case EnumPLCTypes.FC5A_C16T2S:
                 case EnumPLCTypes.FC5A_D10S:
@@ -366,7 +366,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 case EnumPLCTypes.FC5A_D20RS:
                 case EnumPLCTypes.FC5A_D20S:
-                case EnumPLCTypes.FC5A_D32S:
+                case EnumPLCTypes.FC5A_D32:
                     lBaseOfCodeAddr1 = (ushort)lTemp;
                     break;
             }
@@ -503,7 +503,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumPLCTypes.FC4A_HPLC_DYNAMIC:
                     lType = 1;
                     break;
-                case EnumPLCTypes.FC4A_C10R:
+                case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC5A_D10S:
                     lType = 2;
                     break;
@@ -594,16 +594,16 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumPLCTypes.FC4A_HPLC_DYNAMIC: //128 RUNG Instruction
                     rungBlocks = 128;
                     break;
-                case EnumPLCTypes.FC4A_C10R:
+                case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC4A_C10R2:
                 default: //For redundancy
-                case EnumPLCTypes.FC5A_C10R2S:
+                case EnumPLCTypes.FC5A_C10R2:
                 case EnumPLCTypes.FC5A_F10RS:
                 case EnumPLCTypes.FC5A_C16T2S:
                 case EnumPLCTypes.FC5A_D10S:
                 case EnumPLCTypes.FC5A_D20RS:
                 case EnumPLCTypes.FC5A_D20S:
-                case EnumPLCTypes.FC5A_D32S:
+                case EnumPLCTypes.FC5A_D32:
                     rungBlocks = 128;
                     break;
             }
@@ -623,14 +623,14 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumPLCTypes.FC4A_B20S1:
                 case EnumPLCTypes.FC4A_HPLC:
                 case EnumPLCTypes.FC4A_HPLC_DYNAMIC:
-                case EnumPLCTypes.FC4A_C10R:
+                case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC5A_D10S:
                     lTimPoints = 100;
                     break;
                 default: //For redundancy
                 case EnumPLCTypes.FC5A_D20RS:
                 case EnumPLCTypes.FC5A_D20S:
-                case EnumPLCTypes.FC5A_D32S:
+                case EnumPLCTypes.FC5A_D32:
                     lTimPoints = 256;
                     break;
             }
@@ -647,14 +647,14 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumPLCTypes.FC4A_B20S1:
                 case EnumPLCTypes.FC4A_HPLC:
                 case EnumPLCTypes.FC4A_HPLC_DYNAMIC:
-                case EnumPLCTypes.FC4A_C10R:
+                case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC5A_D10S:
                     lTimPoints = 100;
                     break;
                 default: //For redundancy
                 case EnumPLCTypes.FC5A_D20RS:
                 case EnumPLCTypes.FC5A_D20S:
-                case EnumPLCTypes.FC5A_D32S:
+                case EnumPLCTypes.FC5A_D32:
                     lTimPoints = 256;
                     break;
             }
@@ -852,7 +852,7 @@ namespace WindLDR.DataClasses.PLCs
 
                     case 1115:
                     case 1116:
-                        if (dataType == EnumDataTypes.DOUBLE_WORD)
+                        if (dataType == EnumDataTypes.Double)
                         {
                             isValidInstCheck = this.CheckSystemVerInstwithDatatype(rungElement, symbolTable, systemVer, ref errorMessage, FC5A_BRICK_SYSTEM_VER_200, dataType);
                         }
@@ -864,7 +864,7 @@ namespace WindLDR.DataClasses.PLCs
 
                     case 1052:
                     case 1054:
-                        if (dataType == EnumDataTypes.FLOAT)
+                        if (dataType == EnumDataTypes.Float)
                         {
                             isValidInstCheck = this.CheckSystemVerInstwithDatatype(rungElement, symbolTable, systemVer, ref errorMessage, FC5A_BRICK_SYSTEM_VER_200, dataType);
                         }

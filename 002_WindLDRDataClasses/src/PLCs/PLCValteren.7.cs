@@ -45,12 +45,12 @@ namespace WindLDR.DataClasses.PLCs
                             inputValidation = false;
                         }
                         break;
-                    case EnumPLCTypes.eFC5A_C24R2:
-                    case EnumPLCTypes.eFC5A_C24R2C:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40R2:
                     case EnumPLCTypes.eFC5A_C40R2C:
-                    case EnumPLCTypes.eFC5A_C24RM:
-                    case EnumPLCTypes.eFC5A_C24RS:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     // The listed C24 and C40 types share the default branch, so they fail without
@@ -75,8 +75,8 @@ namespace WindLDR.DataClasses.PLCs
             {
                 switch (GetPLCType())
                 {
-                    case EnumPLCTypes.eFC5A_C24R2:
-                    case EnumPLCTypes.eFC5A_C24R2C:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40R2:
                     case EnumPLCTypes.eFC5A_C40R2C:
                     case EnumPLCTypes.eFC5A_D2SR:
@@ -95,8 +95,8 @@ namespace WindLDR.DataClasses.PLCs
                             inputValidation = true;
                         }
                         break;
-                    case EnumPLCTypes.eFC5A_C24RM:
-                    case EnumPLCTypes.eFC5A_C24RS:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -118,8 +118,8 @@ namespace WindLDR.DataClasses.PLCs
             {
                 switch (GetPLCType())
                 {
-                    case EnumPLCTypes.eFC5A_C24R2:
-                    case EnumPLCTypes.eFC5A_C24R2C:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40R2:
                     case EnumPLCTypes.eFC5A_C40R2C:
                     case EnumPLCTypes.eFC5A_D2SR:
@@ -138,8 +138,8 @@ namespace WindLDR.DataClasses.PLCs
                             inputValidation = true;
                         }
                         break;
-                    case EnumPLCTypes.eFC5A_C24RM:
-                    case EnumPLCTypes.eFC5A_C24RS:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -159,8 +159,8 @@ namespace WindLDR.DataClasses.PLCs
 
             switch (GetPLCType())
             {
-                case EnumPLCTypes.eFC5A_C24R2:
-                case EnumPLCTypes.eFC5A_C24R2C:
+                case EnumPLCTypes.FC5A_C24R2:
+                case EnumPLCTypes.FC5A_C24R2:
                     {
                         inputValidation = false;
                         break;
@@ -185,8 +185,8 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         break;
                     }
-                case EnumPLCTypes.eFC5A_C24RM:
-                case EnumPLCTypes.eFC5A_C24RS:
+                case EnumPLCTypes.FC5A_C24R2:
+                case EnumPLCTypes.FC5A_C24R2:
                 case EnumPLCTypes.eFC5A_C40RM:
                 case EnumPLCTypes.eFC5A_C40RS:
                 default:
@@ -206,12 +206,12 @@ namespace WindLDR.DataClasses.PLCs
         {
             bool inputValidation = true;
 
-            if (rungElement.DataType == EnumDataTypes.eDataTypeWord)
+            if (rungElement.DataType == EnumDataTypes.Word)
             {
                 switch (GetPLCType())
                 {
-                    case EnumPLCTypes.eFC5A_C24R2:
-                    case EnumPLCTypes.eFC5A_C24R2C:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                         {
                             inputValidation = false;
                             break;
@@ -236,8 +236,8 @@ namespace WindLDR.DataClasses.PLCs
                             }
                             break;
                         }
-                    case EnumPLCTypes.eFC5A_C24RM:
-                    case EnumPLCTypes.eFC5A_C24RS:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -272,8 +272,8 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     switch (GetPLCType())
                     {
-                        case EnumPLCTypes.eFC5A_C24R2:
-                        case EnumPLCTypes.eFC5A_C24R2C:
+                        case EnumPLCTypes.FC5A_C24R2:
+                        case EnumPLCTypes.FC5A_C24R2:
                             {
                                 inputValidation = false;
                                 break;
@@ -298,8 +298,8 @@ namespace WindLDR.DataClasses.PLCs
                                 }
                                 break;
                             }
-                        case EnumPLCTypes.eFC5A_C24RM:
-                        case EnumPLCTypes.eFC5A_C24RS:
+                        case EnumPLCTypes.FC5A_C24R2:
+                        case EnumPLCTypes.FC5A_C24R2:
                         case EnumPLCTypes.eFC5A_C40RM:
                         case EnumPLCTypes.eFC5A_C40RS:
                         default:
@@ -317,12 +317,12 @@ namespace WindLDR.DataClasses.PLCs
         {
             bool inputValidation = true;
 
-            if (rungElement.DataType == EnumDataTypes.eDataTypeWord)
+            if (rungElement.DataType == EnumDataTypes.Word)
             {
                 switch (GetPLCType())
                 {
-                    case EnumPLCTypes.eFC5A_C24R2:
-                    case EnumPLCTypes.eFC5A_C24R2C:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                         {
                             inputValidation = false;
                             break;
@@ -347,8 +347,8 @@ namespace WindLDR.DataClasses.PLCs
                             }
                             break;
                         }
-                    case EnumPLCTypes.eFC5A_C24RM:
-                    case EnumPLCTypes.eFC5A_C24RS:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -367,12 +367,12 @@ namespace WindLDR.DataClasses.PLCs
         bool CheckSystemVerXYFS(IRungElement rungElement, ISymbolTable symbolTable, int systemVer, ref string errorMessage)
         {
             bool inputValidation = true;
-            if (rungElement.DataType == EnumDataTypes.eDataTypeWord)
+            if (rungElement.DataType == EnumDataTypes.Word)
             {
                 switch (GetPLCType())
                 {
-                    case EnumPLCTypes.eFC5A_C24R2:
-                    case EnumPLCTypes.eFC5A_C24R2C:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                         {
                             inputValidation = false;
                             break;
@@ -397,8 +397,8 @@ namespace WindLDR.DataClasses.PLCs
                             }
                             break;
                         }
-                    case EnumPLCTypes.eFC5A_C24RM:
-                    case EnumPLCTypes.eFC5A_C24RS:
+                    case EnumPLCTypes.FC5A_C24R2:
+                    case EnumPLCTypes.FC5A_C24R2:
                     case EnumPLCTypes.eFC5A_C40RM:
                     case EnumPLCTypes.eFC5A_C40RS:
                     default:
@@ -425,8 +425,8 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         switch (GetPLCType())
                         {
-                            case EnumPLCTypes.eFC5A_C24R2:
-                            case EnumPLCTypes.eFC5A_C24R2C:
+                            case EnumPLCTypes.FC5A_C24R2:
+                            case EnumPLCTypes.FC5A_C24R2:
                                 {
                                     inputValidation = false;
                                     break;
@@ -451,8 +451,8 @@ namespace WindLDR.DataClasses.PLCs
                                     }
                                     break;
                                 }
-                            case EnumPLCTypes.eFC5A_C24RM:
-                            case EnumPLCTypes.eFC5A_C24RS:
+                            case EnumPLCTypes.FC5A_C24R2:
+                            case EnumPLCTypes.FC5A_C24R2:
                             case EnumPLCTypes.eFC5A_C40RM:
                             case EnumPLCTypes.eFC5A_C40RS:
                             default:
@@ -492,13 +492,13 @@ namespace WindLDR.DataClasses.PLCs
                             {
                                 switch (GetPLCType())
                                 {
-                                    case EnumPLCTypes.eFC5A_C24R2:
+                                    case EnumPLCTypes.FC5A_C24R2:
                                         {
                                             errorMessage = resourceManager.GetMLString("IDS_INVALID_BCC");
                                             inputValidation = false;
                                             break;
                                         }
-                                    case EnumPLCTypes.eFC5A_C24R2C:
+                                    case EnumPLCTypes.FC5A_C24R2:
                                     case EnumPLCTypes.eFC5A_D2SR:
                                     case EnumPLCTypes.eFC5A_D2SK:
                                         {
@@ -677,19 +677,19 @@ namespace WindLDR.DataClasses.PLCs
                 string data_type_msg;
                 switch (data_type)
                 {
-                    case EnumDataTypes.eDataTypeWord:
+                    case EnumDataTypes.Word:
                         data_type_msg = "(W)";
                         break;
-                    case EnumDataTypes.eDataTypeInt:
+                    case EnumDataTypes.Integer:
                         data_type_msg = "(I)";
                         break;
-                    case EnumDataTypes.eDataTypeDouble:
+                    case EnumDataTypes.Double:
                         data_type_msg = "(D)";
                         break;
-                    case EnumDataTypes.eDataTypeLongInt:
+                    case EnumDataTypes.Long:
                         data_type_msg = "(L)";
                         break;
-                    case EnumDataTypes.eDataTypeFloat:
+                    case EnumDataTypes.Float:
                         data_type_msg = "(F)";
                         break;
                     default:
@@ -710,19 +710,19 @@ namespace WindLDR.DataClasses.PLCs
                 string data_type_msg;
                 switch (data_type)
                 {
-                    case EnumDataTypes.eDataTypeWord:
+                    case EnumDataTypes.Word:
                         data_type_msg = "(W)";
                         break;
-                    case EnumDataTypes.eDataTypeInt:
+                    case EnumDataTypes.Integer:
                         data_type_msg = "(I)";
                         break;
-                    case EnumDataTypes.eDataTypeDouble:
+                    case EnumDataTypes.Double:
                         data_type_msg = "(D)";
                         break;
-                    case EnumDataTypes.eDataTypeLongInt:
+                    case EnumDataTypes.Long:
                         data_type_msg = "(L)";
                         break;
-                    case EnumDataTypes.eDataTypeFloat:
+                    case EnumDataTypes.Float:
                         data_type_msg = "(F)";
                         break;
                     default:

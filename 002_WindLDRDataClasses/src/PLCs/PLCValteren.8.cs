@@ -147,7 +147,7 @@ namespace WindLDR.DataClasses.PLCs
                         newRungElement.SetOperand(3, Rung.GetNewConstantOperand(32, symbolTable)); // S
                     }
                     else
-                        if (rungElement.DataType == EnumDataTypes.SINT)
+                        if (rungElement.DataType == EnumDataTypes.Integer)
                     {
                         newRungElement.SetOperand(3, Rung.GetNewConstantOperand(16, symbolTable)); // S
                     }
@@ -200,7 +200,7 @@ namespace WindLDR.DataClasses.PLCs
                         // DSFRP needs an UP range operand that DSFR has no equivalent for, so the
                         // full range 0-4095 is filled in and the data type is forced to DINT.
                         newRungElement.SetOperand(0, Rung.GetNewOperand("0-4095", symbolTable, EnumOperandFieldType.RANGE)); // UP
-                        newRungElement.DataType = EnumDataTypes.DINT;
+                        newRungElement.DataType = EnumDataTypes.Long;
                     }
                     else if ((rungElement.GetCoilType() == (int)InstructionConstants.DSFRP) && (isFC5A == true))
                     {
@@ -826,7 +826,7 @@ namespace WindLDR.DataClasses.PLCs
                         // must contain a space, or Substring throws.
                         MonitorOperand tempS1Operand = new MonitorOperand(S1Data.Substring(1,
                             S1Data.IndexOf(" ") - 1));
-                        if (!tempS1Operand.IsValidOperandRange(EnumDataTypes.Invalid, 0))
+                        if (!tempS1Operand.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
                         {
                             error = string.Format(resourceManager.GetMLString("IDS_TXD_S1_INVALID"), tempS1Operand.OperandString);
                         }
@@ -850,7 +850,7 @@ namespace WindLDR.DataClasses.PLCs
                     if (S1Data.Length > 6)
                     {
                         MonitorOperand tempS1Operand = new MonitorOperand(S1Data.Substring(2, S1Data.IndexOf(' ') - 2));
-                        if (!tempS1Operand.IsValidOperandRange(EnumDataTypes.Invalid, 0))
+                        if (!tempS1Operand.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
                         {
                             error = string.Format(resourceManager.GetMLString("IDS_TXD_S1_INVALID"), tempS1Operand.OperandString);
                         }

@@ -27,7 +27,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumOperandTypes opType;
             // Only the two listed models take the longer fourteen-entry list below; every other
             // model, FC4A included, takes the eleven-entry list.
-            if (plcType != EnumPLCTypes.AlfPLCTypeFC5AD12K1E && plcType != EnumPLCTypes.AlfPLCTypeFC5AD12S1E)
+            if (plcType != EnumPLCTypes.FC5A_D12 && plcType != EnumPLCTypes.FC5A_D12)
             {
                 // Mark2826
                 switch(operandIndex)
@@ -188,7 +188,7 @@ namespace WindLDR.DataClasses.PLCs
             // The two model families use different operand lists: these models insert AlfNeueZahl
             // at 3 and two extra text-memory entries at 9 and 10, so the batch monitor's selected
             // index is shifted differently per family before the comment editor lookup.
-            if (plcType == EnumPLCTypes.AlfPLCTypeFC5AD12K1E || plcType == EnumPLCTypes.AlfPLCTypeFC5AD12S1E)
+            if (plcType == EnumPLCTypes.FC5A_D12 || plcType == EnumPLCTypes.FC5A_D12)
             {
                 // Indices 7 and 8 both fall back by one, so 7 maps to 6 and 8 maps to 7; from 9
                 // upward the shift is two, so 9 maps to 7 and 10 maps to 8. Index 8 and index 9

@@ -62,11 +62,11 @@ namespace Config.Core
         {
             switch (this.ActiveReaderType)
             {
-                case ConfigFileType.SIFFile:
+                case ConfigFileType.SIF:
                     this.reader = new SIFReader();
                     break;
 
-                case ConfigFileType.TagRange:
+                case ConfigFileType.TAGRANGE:
                     this.reader = new TagRangeReader();
                     break;
             }

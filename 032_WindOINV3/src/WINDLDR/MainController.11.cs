@@ -757,7 +757,7 @@ namespace WINDLDR
             }
             // For OpenNet the name gets the current program-file count followed by a literal "1".
             // For example, with 2 files already added, "Main" becomes "Main21".
-            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OPENNET)
+            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OpenNet)
             {
                 // The count is read before AddProgramFile below, so it does not include the file
                 // being added.

@@ -110,11 +110,11 @@ namespace WINDLDR
                 // hit passes or nothing more is found.
                 do
                 {
-                    if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+                    if ((parameterSetting & Search.Backward) == Search.Backward)
                     {
                         currentPosition = new Point(currentPosition.X - 1, currentPosition.Y);
                     }
-                    else if ((parameterSetting & Search.SearchForward) == Search.SearchForward)
+                    else if ((parameterSetting & Search.Forward) == Search.Forward)
                     {
                         if (selectedProgramSearch == xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
                         {
@@ -152,7 +152,7 @@ namespace WINDLDR
                         int currentLadderIdInside = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
                         IProgram periProgram = mainForm.ScreenManager.GetProgram(currentLadderIdInside);
 
-                        if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+                        if ((parameterSetting & Search.Backward) == Search.Backward)
                         {
                             IRung rung = periProgram.RungList[periProgram.RungList.Count - 1];
                             Point endPos = rung.RungElementList[rung.RungElementList.Count - 1].EndPosition;
@@ -194,7 +194,7 @@ namespace WINDLDR
                                 // otherwise the loop moves on to the next hit.
                                 for (i = 0; i < operandCount; i++)
                                 {
-                                    if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.None)
+                                    if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.NONE)
                                     {
                                         if (symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber) == tagName)
                                         {
@@ -302,7 +302,7 @@ namespace WINDLDR
         {
             // The visited-hit list only applies to one program, so it is cleared before moving on.
             listOfFoundInstrucions.Clear();
-            if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.SearchForward) == Search.SearchForward))
+            if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.Forward) == Search.Forward))
             {
                 int ladderElement = GetCurrentArrayElement(currentLadderId);
                 // Forward wraps from the last tab to the first: index last becomes -1 and is then
@@ -333,7 +333,7 @@ namespace WINDLDR
 
                 return isFound;
             }
-            else if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.SearchBackward) == Search.SearchBackward))
+            else if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.Backward) == Search.Backward))
             {
                 int ladderElement = GetCurrentArrayElement(currentLadderId);
                 // Backward wraps from the first tab to the last: index 0 becomes Length and is
@@ -398,11 +398,11 @@ namespace WINDLDR
         {
             // -1 is the ID used for the main program throughout this class.
             ShowTabPage(-1);
-            if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+            if ((parameterSetting & Search.Backward) == Search.Backward)
             {
                 SendCursorToEndOfProgram(-1);
             }
-            else if ((parameterSetting & Search.SearchForward) == Search.SearchForward)
+            else if ((parameterSetting & Search.Forward) == Search.Forward)
             {
                 SendCursorToStartOfProgram(-1);
                 // The flag is set after the cursor move so that the first forward step searches

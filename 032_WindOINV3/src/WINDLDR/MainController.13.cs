@@ -117,12 +117,12 @@ namespace WINDLDR
         /// </summary>
         private EnumDataTypes MapScriptDataTypeWithWLRDataType(WindLDR.ScriptManager.Enums.eDataType scriptDataType)
         {
-            EnumDataTypes wlrDataType = EnumDataTypes.None;
+            EnumDataTypes wlrDataType = EnumDataTypes.NoDataType;
 
             switch (scriptDataType)
             {
                 case WindLDR.ScriptManager.Enums.eDataType.E_DT_WORD:
-                    wlrDataType = EnumDataTypes.WORD;
+                    wlrDataType = EnumDataTypes.Word;
                     break;
 
                 case WindLDR.ScriptManager.Enums.eDataType.DWORD:
@@ -130,11 +130,11 @@ namespace WINDLDR
                     break;
 
                 case WindLDR.ScriptManager.Enums.eDataType.REAL:
-                    wlrDataType = EnumDataTypes.REAL;
+                    wlrDataType = EnumDataTypes.Float;
                     break;
 
                 case WindLDR.ScriptManager.Enums.eDataType.E_DT_BIT:
-                    wlrDataType = EnumDataTypes.BIT;
+                    wlrDataType = EnumDataTypes.Bit;
                     break;
 
                 case WindLDR.ScriptManager.Enums.eDataType.EVENTMESSAGE:

@@ -331,7 +331,7 @@ namespace WINDLDR
 
                 case 5007:
                     // Upload needs a known controller type configured for the project.
-                    if (!GlobalFunctions.PLCType.Equals(EnumPLCTypes.UNKNOWN))
+                    if (!GlobalFunctions.PLCType.Equals(EnumPLCTypes.Undefined))
                     {
                         ShowUploadProgramDialog();
                     }
@@ -409,7 +409,7 @@ namespace WINDLDR
                     // Force is reset on every toggle and re-enabled below only for controllers
                     // that are proven to support it.
                     mainForm.ForceSupported = false;
-                    if (mainForm.EditorMode == EnumEditorMode.MONITOR)
+                    if (mainForm.EditorMode == EnumEditorMode.Monitor)
                     {
                         // The automatic backup timer runs only while editing, so it is restarted
                         // here on the way out of monitor mode.
@@ -418,7 +418,7 @@ namespace WINDLDR
                         if (GlobalFunctions.IsFBDProgram())
                         {
                             FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.WINDLDR);
-                            GlobalFunctions.CurrentConnectedPLC = EnumPLCTypes.NONE;
+                            GlobalFunctions.CurrentConnectedPLC = EnumPLCTypes.Undefined;
                         }
 
                         // The touch-mode byte 0x31 is sent when leaving monitor mode and 0x33 when
@@ -493,7 +493,7 @@ namespace WINDLDR
                         // The mode is switched before connecting and rolled back on every failure
                         // path below, so the editor is never left in MONITOR mode without a
                         // connection.
-                        mainForm.EditorMode = EnumEditorMode.MONITOR;
+                        mainForm.EditorMode = EnumEditorMode.Monitor;
                         if (!MakeConnectionWithPLC())
                         {
                             mainForm.EditorMode = EnumEditorMode.WINDLDR;
@@ -507,7 +507,7 @@ namespace WINDLDR
 
                         // NONE means the connection opened but the controller did not identify
                         // itself; monitoring is abandoned and the link is closed.
-                        if (type == EnumPLCTypes.NONE)
+                        if (type == EnumPLCTypes.Undefined)
                         {
                             MessageBox.Show(resmgr.GetMLString("IDS_MONITOR_NO_DESC"), resmgr.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             mainForm.EditorMode = EnumEditorMode.WINDLDR;
@@ -551,7 +551,7 @@ namespace WINDLDR
                             //Fc5a FC4 and FC5 Hex Value for Force Monitor is 200 and above
                             //Enable force feature only if the selected type is with latest Firmware version
                             //Else PLC stops at STOP for firmware version below 200.
-                            if (program.GetPLCType() == EnumPLCTypes.FC5A_D32K3 || (firmwareVersion >= 200))
+                            if (program.GetPLCType() == EnumPLCTypes.FC5A_D32 || (firmwareVersion >= 200))
                                 mainForm.ForceSupported = true;
                         }
                         else if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType))
@@ -836,7 +836,7 @@ namespace WINDLDR
                         ClearError();
                     else
                     {
-                        PLCDataToWrite dataToWrite = new PLCDataToWrite(EnumPLCData.CLEAR_ERROR);
+                        PLCDataToWrite dataToWrite = new PLCDataToWrite(EnumPLCData.ClearError);
                         monitorSimulationManager.RegisterItemsToWrite.Push(dataToWrite);
                     }
 
@@ -848,7 +848,7 @@ namespace WINDLDR
                     {
                         PLCDataToWrite dataToWrite = new PLCDataToWrite(EnumPLCData.CLEAR_DATA);
                         monitorSimulationManager.RegisterItemsToWrite.Push(dataToWrite);
-                        if (mainForm.EditorMode == EnumEditorMode.MONITOR)
+                        if (mainForm.EditorMode == EnumEditorMode.Monitor)
                         {
                             // The keys are copied to a list first, because ForceRelease modifies
                             // ForceData and enumerating it directly would fail.
@@ -990,7 +990,7 @@ namespace WINDLDR
                 case 9012:
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     {
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.LADDER)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.F2DV, 805);
                         else
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.NV4, 805);
@@ -1001,7 +1001,7 @@ namespace WINDLDR
                 case 9013:
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     {
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.LADDER)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.F2DV, 806);
                         else
                             GlobalFunctions.ShowHelp(mainForm, HelpFileType.NV4, 806);
@@ -1298,7 +1298,7 @@ namespace WINDLDR
                     }
                     break;
                 case 5031:
-                    if (mainForm.EditorMode == EnumEditorMode.SIMULATE)
+                    if (mainForm.EditorMode == EnumEditorMode.Simulate)
                     {
                         ShowSimulationSettingsDialog();
                         if (mainForm.GetActiveDocument() is LadderEditorPage)
@@ -1307,7 +1307,7 @@ namespace WINDLDR
                     break;
 
                 case 5032:
-                    if (mainForm.EditorMode == EnumEditorMode.SIMULATE)
+                    if (mainForm.EditorMode == EnumEditorMode.Simulate)
                     {
                         ShowSerialPortMonitorDialog();
                     }

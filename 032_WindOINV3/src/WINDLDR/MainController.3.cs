@@ -305,7 +305,7 @@ namespace WINDLDR
                 MessageBox.Show(xmlResourceManager.GetMLString("MEMORY_CARTRIDGE_UPLOAD_ERROR_3"), xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (GlobalObjects.CommSettings.SelectedConnectionType != CommunicationSettings.ConnectionType.DIRECT)
+            if (GlobalObjects.CommSettings.SelectedConnectionType != CommunicationSettings.ConnectionType.Serial)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("MEMORY_CARTRIDGE_UPLOAD_ERROR_0"), xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -386,7 +386,7 @@ namespace WINDLDR
                 {
                     return false;
                 }
-                dialogManager.CloseModelessDialogs(mainForm, ModelessDialogs.PropertySheet, ModelessDialogs.CrossReference);
+                dialogManager.CloseModelessDialogs(mainForm, ModelessDialogs.PropertySheet, ModelessDialogs.CrossReferenceDialog);
                 closeOnlineEdit = false;
 
                 // EditorMode is switched before InitalizeOnlineEdit, which backs up the ladder and
@@ -673,7 +673,7 @@ namespace WINDLDR
             // EXTERNALUNDO stays set while the screen manager replays actions and is put back to
             // NORMAL afterwards. If an exception is thrown in between, the flag stays at
             // EXTERNALUNDO.
-            GlobalFunctions.ActionType = ActionType.EXTERNALUNDO;
+            GlobalFunctions.ActionType = ActionType.UndoAction;
 
             int diagramId = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
 
@@ -727,7 +727,7 @@ namespace WINDLDR
                 undoStack.PushItem(actionDataItem);
             }
 
-            GlobalFunctions.ActionType = ActionType.NORMAL;
+            GlobalFunctions.ActionType = ActionType.UserAction;
             // Split and join positions are revalidated only in modes where editing is possible.
             // VIEW and READ skip this step.
             if (mainForm.EditorMode != EnumEditorMode.VIEW && mainForm.EditorMode != EnumEditorMode.READ)
@@ -754,7 +754,7 @@ namespace WINDLDR
             {
                 return;
             }
-            GlobalFunctions.ActionType = ActionType.EXTERNALUNDO;
+            GlobalFunctions.ActionType = ActionType.UndoAction;
             // Always uses -1, so undo works on the stacks of diagram -1, whatever tab is active.
             // Redo, by contrast, reads the DiagramID of the active page.
             int diagramId = -1;
@@ -795,7 +795,7 @@ namespace WINDLDR
                 redoStack.PushItem(actionDataItem);
             }
 
-            GlobalFunctions.ActionType = ActionType.NORMAL;
+            GlobalFunctions.ActionType = ActionType.UserAction;
             if (mainForm.EditorMode != EnumEditorMode.VIEW && mainForm.EditorMode != EnumEditorMode.READ)
             {
                 ILadder program = mainForm.ScreenManager.GetMainProgram();

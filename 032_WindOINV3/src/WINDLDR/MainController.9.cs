@@ -142,7 +142,7 @@ namespace WINDLDR
                     Enums.EnumOperandTypes currentOperandType = GlobalFunctions.GetOperandType(currentAllocationNumber);
                     if (Globals.Objects.GlobalObjects.ForceStatus == 3 && mainForm.ForceSupported)
                     {
-                        if (currentOperandType == Enums.EnumOperandTypes.X || currentOperandType == Enums.EnumOperandTypes.Y)
+                        if (currentOperandType == Enums.EnumOperandTypes.InputRelay || currentOperandType == Enums.EnumOperandTypes.OutputRelay)
                         {
                             // CurrentValue[1] carries the force state of the contact: 0 means not
                             // forced, 1 means forced on, and any other value means forced off. The
@@ -307,7 +307,7 @@ namespace WINDLDR
                 alocNo = selectedRungElement.GetOperand(0).AllocationNumber;
                 Enums.EnumOperandTypes operandType = GlobalFunctions.GetOperandType(alocNo);
 
-                if ((operandType == Enums.EnumOperandTypes.X || operandType == Enums.EnumOperandTypes.Y)
+                if ((operandType == Enums.EnumOperandTypes.InputRelay || operandType == Enums.EnumOperandTypes.OutputRelay)
                      || (GlobalFunctions.IsFBDProgram()))
                 {
                     ExecuteForceStatus(forceStatus, alocNo);
@@ -328,11 +328,11 @@ namespace WINDLDR
         {
             switch (forceStatus)
             {
-                case Enums.ForceStatus.ForceOn:
+                case Enums.ForceStatus.ForceON:
                     monitorSimulationManager.ForceOn(allocationNumber);
                     isSetResetOptionEnabled = false;
                     break;
-                case Enums.ForceStatus.ForceOff:
+                case Enums.ForceStatus.ForceOFF:
                     monitorSimulationManager.ForceOff(allocationNumber);
                     isSetResetOptionEnabled = false;
                     break;
@@ -620,7 +620,7 @@ namespace WINDLDR
         /// </summary>
         public bool MakeConnectionWithPLC()
         {
-            if (GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.ENET)
+            if (GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet)
             {
                 if (!GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP)
                 {

@@ -345,7 +345,7 @@ namespace WINDLDR
                 // check whether PLCType is FT1A or not
                 if (!GlobalFunctions.IsFT1A(FunctionsHelper.GetEnumPLCTypeFromPLCName(selectedPLCType)))
                 {
-                    GlobalFunctions.ProgramType = FT1AProgramType.Micro;
+                    GlobalFunctions.ProgramType = FT1AProgramType.MICRO;
                 }
                 else
                 {
@@ -353,7 +353,7 @@ namespace WINDLDR
                     if (GlobalFunctions.ProgramType == FT1AProgramType.Extended &&
                         Invoker == TALVINIAApplications.WindLDR)
                     {
-                        GlobalFunctions.ProgramType = FT1AProgramType.Micro;
+                        GlobalFunctions.ProgramType = FT1AProgramType.MICRO;
                     }
                 }
 

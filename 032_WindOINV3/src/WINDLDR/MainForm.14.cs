@@ -337,7 +337,7 @@ namespace WINDLDR
 				// alive for the host. A close from the form owner still falls through to a real
 				// close.
 				if (mainForm.FormClosingReason != CloseReason.FormOwnerClosing
-					&& e.CloseReason == CloseReason.UserClosing && GlobalFunctions.ApplicationInvoker == TALVINIAApplications.WINDOINV4)
+					&& e.CloseReason == CloseReason.UserClosing && GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV4)
 				{
 					mainForm.SaveLayout();
 					mainForm.HideMainForm();
@@ -637,7 +637,7 @@ namespace WINDLDR
 
 					// Only when WindLDR itself is the invoker does closing the project also close
 					// the form.
-					if (this.Invoker == TALVINIAApplications.WINDLDR)
+					if (this.Invoker == TALVINIAApplications.WindLDR)
 					{
 						this.Close();
 					}

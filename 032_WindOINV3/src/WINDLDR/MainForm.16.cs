@@ -148,7 +148,7 @@ namespace WINDLDR
                         {
                             // Online edit
                             if (EditorMode == EnumEditorMode.ProgramEdit ||
-                                EditorMode == EnumEditorMode.OnLineEdit)
+                                EditorMode == EnumEditorMode.OnlineEdit)
                             {
                                 MainController.Instance.ExcuteFileMenuCommand((int)FileNewMenuID.MenuID_PLC_ONLINE_EDIT);
                             }
@@ -218,7 +218,7 @@ namespace WINDLDR
                         break;
 
                     case Keys.Z | Keys.Control:
-                        if (EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.OnLineEdit)
+                        if (EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.OnlineEdit)
                         {
                             // Ladder mode routes through the Undo button handler, while screen
                             // mode undoes directly only when the drawing surface has focus.
@@ -242,7 +242,7 @@ namespace WINDLDR
                     case Keys.Y | Keys.Control:
                         // Redo applies only to screen editing with focus on the drawing surface;
                         // ladder redo has no keyboard path here.
-                        if ((EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.OnLineEdit) &&
+                        if ((EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.OnlineEdit) &&
                             WNVManager.Default.IsWNV4 &&
                             WNVManager.Default.ActiveScreen != null &&
                             WNVManager.Default.ActiveScreen.DrawSite.Focused)
@@ -253,7 +253,7 @@ namespace WINDLDR
                         break;
 
                     case Keys.Q | Keys.Control:
-                        if (EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.OnLineEdit)
+                        if (EditorMode == EnumEditorMode.ProgramEdit || EditorMode == EnumEditorMode.OnlineEdit)
                         {
                             MainController.Instance.ExcuteFileMenuCommand((int)FileNewMenuID.MenuID_EDIT_OVERWRITE);
                         }
@@ -886,7 +886,7 @@ namespace WINDLDR
         private void btnRedo_MouseEnter(object sender, EventArgs e)
         {
             // The tooltip refreshes only for a ladder document in program or online edit mode.
-            if (null == GetActiveDocument() || (EditorMode != EnumEditorMode.ProgramEdit && EditorMode != EnumEditorMode.OnLineEdit))
+            if (null == GetActiveDocument() || (EditorMode != EnumEditorMode.ProgramEdit && EditorMode != EnumEditorMode.OnlineEdit))
             {
                 return;
             }

@@ -288,7 +288,7 @@ namespace WINDLDR
         {
             // A missing or zero mode falls to the default case and gives Ladder.
             int applicationMode = 0;
-            if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.WindO_NV4)
+            if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NV4)
             {
                 // In WindO_NV4 mode the ini file is read from the ConfigurationData folder one
                 // level above the executable folder, not from windLDRIniFile.

@@ -95,7 +95,10 @@ namespace Common.Defines
         {
             CONTROLLER = 1,
             PLUGINMODULE = 2,
-            EXPANSIONMODULE = 3
+            EXPANSIONMODULE = 3,
+            COLUMN_DEVICE_NAME = 4,
+            COLUMN_EXPANSION_MODULES = 5,
+            COLUMN_PLUGIN_MODULES = 6,
         }
 
         /// <summary>

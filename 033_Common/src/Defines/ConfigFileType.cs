@@ -6,6 +6,8 @@ namespace Common.Defines
     public enum ConfigFileType
     {
         SIF,
-        TAGRANGE
+        TAGRANGE,
+        ABTagXML,
+        Old_Type,
     }
 }

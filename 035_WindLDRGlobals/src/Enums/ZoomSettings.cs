@@ -13,7 +13,9 @@ namespace WindLDR.Globals.Enums
         Zoom50,
         Zoom25,
         Zoom10,
-        Auto
+        Auto,
+        FullScreen,
+        ZoomRuler,
     }
 
     public enum ZoomSetting
@@ -24,6 +26,8 @@ namespace WindLDR.Globals.Enums
         Zoom50,
         Zoom25,
         Custome,
-        FitToRungWidth
+        FitToRungWidth,
+        TO_WINDOW,
+        ZOOMTOFIT,
     }
 }

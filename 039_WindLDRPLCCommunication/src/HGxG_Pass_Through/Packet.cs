@@ -82,7 +82,7 @@ namespace WindLDR.PLCCommunication.HGxG_Pass_Through
                 ((NetworkLayer)networkLayer).UpdateSizeField(dataFromNetwkLayer);
                 // Plain serial links need DLE framing and CRC; USB CDC and non-serial links send
                 // the network frame without link framing.
-                if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.ToSerialPort)
+                if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Serial)
                 {
                     if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed)
                     {
@@ -113,7 +113,7 @@ namespace WindLDR.PLCCommunication.HGxG_Pass_Through
             try
             {
                 List<byte> dataFromDataLink;
-                if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.ToSerialPort)
+                if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Serial)
                 {
                     if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed)
                     {

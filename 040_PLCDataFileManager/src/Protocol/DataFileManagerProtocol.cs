@@ -151,7 +151,7 @@ namespace PLCDataFileManager.Protocol
                         {
                             SDCardDataSettings cardSettings = new SDCardDataSettings((fileData as FolderInformation).FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList);
 
-                            if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                            if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                             {
                                 if (!m_connection.Open(false))
                                 {
@@ -609,7 +609,7 @@ namespace PLCDataFileManager.Protocol
                             }
                             SDCardDataSettings cardSettings = new SDCardDataSettings(tempFolderInfo.FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList);
 
-                            if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                            if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                             {
                                 if (!m_connection.Open(false))
                                 {
@@ -741,7 +741,7 @@ namespace PLCDataFileManager.Protocol
                                 continue;
                             }
                             SDCardDataSettings cardSettings = new SDCardDataSettings(uploadFolderInfo.FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList);
-                            if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                            if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                             {
                                 if (!m_connection.Open(false))
                                 {
@@ -818,7 +818,7 @@ namespace PLCDataFileManager.Protocol
                     return true;
                 }
 
-                if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                 {
                     if (!m_connection.Open(false))
                     {
@@ -1147,7 +1147,7 @@ namespace PLCDataFileManager.Protocol
                     {
                         FolderInformation deleteFolderInfo = dataFileInfo as FolderInformation;
                         SDCardDataSettings cardSettings = new SDCardDataSettings(deleteFolderInfo.FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList);
-                        if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                        if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                         {
                             if (!m_connection.Open(false))
                             {
@@ -1196,7 +1196,7 @@ namespace PLCDataFileManager.Protocol
         {
             try
             {
-                if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                 {
                     if (!m_connection.Open(false))
                     {
@@ -1480,7 +1480,7 @@ namespace PLCDataFileManager.Protocol
                     {
                         FolderInformation uploadFolderInfo = dataFileInfo as FolderInformation;
                         SDCardDataSettings cardSettings = new SDCardDataSettings(uploadFolderInfo.FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList);
-                        if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                        if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                         {
                             if (!m_connection.Open(false))
                             {
@@ -1522,7 +1522,7 @@ namespace PLCDataFileManager.Protocol
                     {
                         FolderInformation uploadFolderInfo = dataFileInfo as FolderInformation;
                         SDCardDataSettings cardSettings = new SDCardDataSettings(uploadFolderInfo.FileFullPath, EnumFileOperation.LoadDirectories, EnumSDCardDataOperation.GetFolderFileList);
-                        if (m_connection.GetConnectionStatus != ConnectionStatus.CONNECTED)
+                        if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
                         {
                             if (!m_connection.Open(false))
                             {

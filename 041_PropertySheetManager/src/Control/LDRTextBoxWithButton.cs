@@ -197,7 +197,7 @@ namespace PropertySheetManager.Control
                             break;
                         }
                         var allocatedBit = GlobalFunctions.GetOperandType(allocationNumber);
-                        if (allocatedBit != EnumOperandTypes.CONSTANT && allocatedBit == EnumOperandTypes.RST_SYMBOL)
+                        if (allocatedBit != EnumOperandTypes.Constant && allocatedBit == EnumOperandTypes.RST_SYMBOL)
                         {
                             ShowSpecialInstructionDialog(comboPropertyItem);
                             break;

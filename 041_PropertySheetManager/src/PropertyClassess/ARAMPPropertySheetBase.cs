@@ -150,7 +150,7 @@ namespace PropertySheetManager.PropertyClassess
           int num = (int) MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
           return false;
         }
-        EnumDataTypes enumDataTypes = EnumDataTypes.UNDEFINED;
+        EnumDataTypes enumDataTypes = EnumDataTypes.NoDataType;
         this.symbolRefSource = this.rungElement.GetOperandList();
         // Only the first character is read, so "2 (Q0015)" gives channel 2.
         int num1 = Convert.ToInt32(this.mapPropertyValue[(object) "Output"].ToString().Substring(0, 1));
@@ -224,7 +224,7 @@ namespace PropertySheetManager.PropertyClassess
             {
               int noOfSteps = elementConfiguration.NoOfSteps;
               uint num3 = (uint) (2 + 6 * noOfSteps);
-              if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.UNDEFINED, num3))
+              if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, num3))
               {
                 HelperFunctions.ShowError(3, controlForName1.Text, string.Empty);
                 return false;

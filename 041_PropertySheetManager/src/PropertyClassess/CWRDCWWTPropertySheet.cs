@@ -218,7 +218,7 @@ namespace PropertySheetManager.PropertyClassess
             // The mode is derived from operand 2's field type. Anything other than WORD_READ is
             // shown as write.
             string type = RungElement.GetOperand(2).EnumOperandFieldType.ToString().Insert(4, " ");
-            if (RungElement.GetOperand(2).EnumOperandFieldType == EnumOperandFieldType.WORD_READ)
+            if (RungElement.GetOperand(2).EnumOperandFieldType == EnumOperandFieldType.WordRead)
             {
                 mapPropertyValue["OperationType"] = xmlResourceManager.GetMLString("WORD_READ_0");
             }
@@ -291,7 +291,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
 
-                EnumDataTypes dataType = EnumDataTypes.UNKNOWN;
+                EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
                 // The previous references are removed from the tag table and the list is cleared
                 // before being rebuilt, so the order of entries follows the operand loop below.
@@ -398,8 +398,8 @@ namespace PropertySheetManager.PropertyClassess
                     symbolRefSource.
                         Add(mapPropertyValue["OperationType"].ToString().
                         StartsWith(xmlResourceManager.GetMLString("WORD_READ_0")) ?
-                             new OperandStruct(EnumOperandFieldType.WORD_READ, false, string.Empty) :
-                             new OperandStruct(EnumOperandFieldType.WORD_WRITE, false, string.Empty));
+                             new OperandStruct(EnumOperandFieldType.WordRead, false, string.Empty) :
+                             new OperandStruct(EnumOperandFieldType.WordWrite, false, string.Empty));
                 }else
                 {
                     AddBlankOperandProperty(ref symbolRefSource);
@@ -461,12 +461,12 @@ namespace PropertySheetManager.PropertyClassess
                 OperandStruct operand = FillOperand(!isTagSymbol, false);
                 // Tag symbols become Device operands and constants become NUMBER. A "U" address is
                 // forced to Device.
-                operand.EnumOperandFieldType = isTagSymbol ? EnumOperandFieldType.Device : EnumOperandFieldType.NUMBER;
+                operand.EnumOperandFieldType = isTagSymbol ? EnumOperandFieldType.DEVICE : EnumOperandFieldType.NUMBER;
                 //cannot set local variable as Word read/write!
                 if(allocationNum.Length>1)
                 if (allocationNum.Substring(0, 1) == "U")
                 {
-                    operand.EnumOperandFieldType = EnumOperandFieldType.Device;
+                    operand.EnumOperandFieldType = EnumOperandFieldType.DEVICE;
                 }
 
                 // Row 0, the Local DR, carries the read or write mode in its field type, and this
@@ -475,7 +475,7 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     operand.EnumOperandFieldType = mapPropertyValue["OperationType"].ToString().
                     StartsWith(xmlResourceManager.GetMLString("WORD_READ_0")) ?
-                        EnumOperandFieldType.WORD_READ : EnumOperandFieldType.WORD_WRITE;
+                        EnumOperandFieldType.WordRead : EnumOperandFieldType.WordWrite;
                 }
 
                 operand.AllocationNumber = allocationNum;
@@ -521,7 +521,7 @@ namespace PropertySheetManager.PropertyClassess
 
                     operand.EnumOperandFieldType = mapPropertyValue["Value"].ToString().
                         Equals(xmlResourceManager.GetMLString("SOT_0")) ?
-                        EnumOperandFieldType.SOT : EnumOperandFieldType.LEVEL;
+                        EnumOperandFieldType.SOT : EnumOperandFieldType.Level;
 
                     operand.AllocationNumber = commPortVal;
                     symbolRefSource.Add(operand);
@@ -563,7 +563,7 @@ namespace PropertySheetManager.PropertyClassess
             OperandStruct operand = new OperandStruct
             {
                 EnumOperandFieldType =
-                    isNumeric ? EnumOperandFieldType.NUMBER : EnumOperandFieldType.Device,
+                    isNumeric ? EnumOperandFieldType.NUMBER : EnumOperandFieldType.DEVICE,
             };
 
             if (repeatFlag)

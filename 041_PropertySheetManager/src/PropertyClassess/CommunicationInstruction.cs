@@ -112,7 +112,7 @@ namespace PropertySheetManager.PropertyClassess
                 case 1300:
                     // Every FT1A model, and an unsupported PLC type, offer the connection variants
                     // 1299/1300. Other PLCs offer only the port variants.
-                    if ((GlobalFunctions.PLCType == EnumPLCTypes.UNSUPPORTED) || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
+                    if ((GlobalFunctions.PLCType == EnumPLCTypes.Undefined) || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     {
                         this.SetDropDownInstructionItems(new int[] { 1224, 1225, 1299, 1300 });
                     }

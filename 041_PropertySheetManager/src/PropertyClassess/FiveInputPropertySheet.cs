@@ -180,7 +180,7 @@ namespace PropertySheetManager.PropertyClassess
                 mapPropertyValue["ModuleType"] = Constant.ZeroTo4095;
                 propertyInfo.ListOfDataTypes.Add(XMLResourceManager.Default.GetMLString("IDS_Integer"));
                 mapPropertyValue["DataType"] = XMLResourceManager.Default.GetMLString("IDS_Integer");
-                RungElement.DataType = EnumDataTypes.INT;
+                RungElement.DataType = EnumDataTypes.Integer;
             }
             else
             {
@@ -196,7 +196,7 @@ namespace PropertySheetManager.PropertyClassess
             // operand.
             string[] textValues = new string[6];
             string[] deviceAddresses = new string[6];
-            EnumDataTypes dataType = EnumDataTypes.UNDEFINED;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             switch (commandID)
             {
                 case 1239: //WZRCD
@@ -283,9 +283,9 @@ namespace PropertySheetManager.PropertyClassess
             TagOperand operandStructureS3, operandStructureS4, operandStructureD1;
             // For WZRDDU with INT data, S3 is built and checked as WORD while the other four
             // operands keep INT. The validation below follows the same split.
-            if (commandID == 1240 && dataType == EnumDataTypes.INT) // WZRDDU with the DataType of INT
+            if (commandID == 1240 && dataType == EnumDataTypes.Integer) // WZRDDU with the DataType of INT
             {
-                operandStructureS3 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.WORD, symbolTable, 3, deviceAddressS3, false, -1, GetTextBox(textValues[2]));
+                operandStructureS3 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.Word, symbolTable, 3, deviceAddressS3, false, -1, GetTextBox(textValues[2]));
             }
             else
             {
@@ -295,13 +295,13 @@ namespace PropertySheetManager.PropertyClassess
             operandStructureD1 = HelperFunctions.GetTagOperand(commandID, dataType, symbolTable, 5, deviceAddressD1, false, -1, GetTextBox(textValues[4]));
 
             // Validate inputs
-            if (commandID == 1240 && dataType == EnumDataTypes.INT) // WZRDDU with the DataType of INT
+            if (commandID == 1240 && dataType == EnumDataTypes.Integer) // WZRDDU with the DataType of INT
             {
                 if (!HelperFunctions.ValidateOperands(functionBlockName, commandID.ToString(), dataType, new TagOperand[] { operandStructureS1, operandStructureS2 }))
                 {
                     return false;
                 }
-                if (!HelperFunctions.ValidateOperands(functionBlockName, commandID.ToString(), EnumDataTypes.WORD, new TagOperand[] { operandStructureS3 }))
+                if (!HelperFunctions.ValidateOperands(functionBlockName, commandID.ToString(), EnumDataTypes.Word, new TagOperand[] { operandStructureS3 }))
                 {
                     return false;
                 }
@@ -508,7 +508,7 @@ namespace PropertySheetManager.PropertyClassess
 
             if (a_isNumeric)
             {
-                operand.EnumOperandFieldType = EnumOperandFieldType.NUMERIC;
+                operand.EnumOperandFieldType = EnumOperandFieldType.Numeric;
             }
             else
             {

@@ -254,7 +254,7 @@ namespace PropertySheetManager.PropertyClassess
                 base.AddProperty("DataType", "DATATYPE_1", "Data Type", typeof(DataTypeDropDownList));
                 // FORMAT_NUMBER_SPEC_TIME uses the DataType drop-down for its ON/OFF value, so it
                 // starts undefined rather than as a data type.
-                mapPropertyValue["DataType"] = EnumDataTypes.Undefined;
+                mapPropertyValue["DataType"] = EnumDataTypes.NoDataType;
             }
             else if (CanAddDataTypeProperty())
             {
@@ -588,7 +588,7 @@ namespace PropertySheetManager.PropertyClassess
 
             try
             {
-                EnumDataTypes dataType = EnumDataTypes.Undefined;
+                EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
                 EnumOperandTypes symbolOrAllocationType;
 
@@ -602,7 +602,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
 
-                dataType = EnumDataTypes.Undefined;
+                dataType = EnumDataTypes.NoDataType;
 
                 switch (commandID)
                 {
@@ -641,7 +641,7 @@ namespace PropertySheetManager.PropertyClassess
                     case (int)ToolBoxItems.XORB:
                     case (int)ToolBoxItems.SPIN1294:
                         {
-                            dataType = EnumDataTypes.Undefined;
+                            dataType = EnumDataTypes.NoDataType;
                         }
                         break;
                     case (int)ToolBoxItems.FORMAT_NUMBER_STD:
@@ -737,14 +737,14 @@ namespace PropertySheetManager.PropertyClassess
                     case (int)ToolBoxItems.FORMAT_NUMBER_SPEC_TIME:
                         // FORMAT_NUMBER_SPEC_TIME stores the ON/OFF choice from the DataType list
                         // as a constant operand before the editable operands.
-                        tagManager.AddNewSymbol(-1, mapPropertyValue["DataType"].ToString(), string.Empty, mapPropertyValue["DataType"].ToString(), false, 1, EnumOperandFieldType.CONSTANT);
-                        fourInputStruct.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                        tagManager.AddNewSymbol(-1, mapPropertyValue["DataType"].ToString(), string.Empty, mapPropertyValue["DataType"].ToString(), false, 1, EnumOperandFieldType.Constant);
+                        fourInputStruct.EnumOperandFieldType = EnumOperandFieldType.Constant;
                         fourInputStruct.AllocationNumber = mapPropertyValue["DataType"].ToString();
 
                         symbolRefSource.Add(fourInputStruct);
                         break;
                     case (int)ToolBoxItems.FORMAT_NUMBER_SPEC_DATE:
-                        fourInputStruct.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                        fourInputStruct.EnumOperandFieldType = EnumOperandFieldType.Constant;
                         tagManager.AddNewSymbol(-1, mapPropertyValue["OperationType"].ToString(), string.Empty, mapPropertyValue["OperationType"].ToString(), false, 1, fourInputStruct.EnumOperandFieldType);
                         // The selected text is mapped back to its index: the first mode string
                         // gives "0", the second "1", anything else "2".

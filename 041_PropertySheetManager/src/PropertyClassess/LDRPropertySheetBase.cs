@@ -192,7 +192,7 @@ namespace PropertySheetManager.PropertyClassess
 			// before the module-type rule, so it wins when both apply.
 			if (commandID == 1193 && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
 			{
-				HelperFunctions.AddDataType(comboBox, EnumDataTypes.UnSignedBinary);
+				HelperFunctions.AddDataType(comboBox, EnumDataTypes.Word);
 			}
 			else if (mapPropertyValue["ModuleType"] == Constant.ZeroTo4095)
 			{
@@ -249,7 +249,7 @@ namespace PropertySheetManager.PropertyClassess
 			{
 				return GlobalFunctions.GetDataTypeSymbol(RungElement.GetDataTypeSymbol().ToString());
 			}
-			return EnumDataTypes.NA;
+			return EnumDataTypes.NoDataType;
 		}
 
 		public override string GetAllocationNumber(int operandNumber)
@@ -405,10 +405,10 @@ namespace PropertySheetManager.PropertyClassess
 				case 1174:
 					// Upper limits depend on the PLC model, e.g. 200 sources for that model on
 					// this command and 255 for the rest.
-					num2 = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10RS2C) ? 200 : 255);
+					num2 = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2) ? 200 : 255);
 					break;
 				case 1221:
-					num2 = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10RS2C) ? 50 : 20);
+					num2 = ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2) ? 50 : 20);
 					break;
 				case 1236:
 					// This command needs at least 2 sources, not 1.
@@ -759,7 +759,7 @@ namespace PropertySheetManager.PropertyClassess
 				}
 				else
 				{
-					EnumDataTypes dataType = EnumDataTypes.NA;
+					EnumDataTypes dataType = EnumDataTypes.NoDataType;
 					HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, operand);
 				}
 				break;
@@ -782,7 +782,7 @@ namespace PropertySheetManager.PropertyClassess
 					}
 					else
 					{
-						EnumDataTypes dataType = EnumDataTypes.NA;
+						EnumDataTypes dataType = EnumDataTypes.NoDataType;
 						HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, operand2);
 					}
 				}

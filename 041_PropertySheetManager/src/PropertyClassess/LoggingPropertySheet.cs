@@ -237,7 +237,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
 
-                EnumDataTypes dataType = EnumDataTypes.UNKNOWN;
+                EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
                 // Writes to symbolRefSource use index i + 1, in the same 1-based layout as the
                 // rung operands.
@@ -357,7 +357,7 @@ namespace PropertySheetManager.PropertyClassess
                 }
                 // The collected references are pushed through the callback once, after every
                 // operand has passed validation.
-                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.UNKNOWN);
+                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.NoDataType);
 
             }
             catch (Exception ex)

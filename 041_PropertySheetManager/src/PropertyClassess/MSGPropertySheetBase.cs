@@ -168,7 +168,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 HelperFunctions.AddEmptyOperandStruct(ref symbolRefSource, commandID);
                 OperandStruct priorityIndex = new OperandStruct();
-                priorityIndex.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                priorityIndex.EnumOperandFieldType = EnumOperandFieldType.Constant;
                 priorityIndex.AllocationNumber = priority.ToString();
                 symbolRefSource.Add(priorityIndex);
 

@@ -477,12 +477,12 @@ namespace PropertySheetManager.PropertyClassess
                         }
 
                         TagNameList.Add(tagName.Text);
-                        if (symbol1.GetSymbolType() == EnumOperandFieldType.CONSTANT)
+                        if (symbol1.GetSymbolType() == EnumOperandFieldType.Constant)
                         {
                             // Constants are registered as CONSTANT symbols under their own text.
                             // Symbols get the resolved address and the comment, and are marked as
                             // used.
-                            tagManager.AddNewSymbol(symbolTableId, tagName.Text, string.Empty, tagName.Text, true, 2, EnumOperandFieldType.CONSTANT);
+                            tagManager.AddNewSymbol(symbolTableId, tagName.Text, string.Empty, tagName.Text, true, 2, EnumOperandFieldType.Constant);
                         }
                         else if (symbol1.GetSymbolType() == EnumOperandFieldType.SYMBOL)
                         {
@@ -494,9 +494,9 @@ namespace PropertySheetManager.PropertyClassess
                             }
                         }
 
-                        symbol = FillOperand(temp.AllocationNumber, symbol1.GetSymbolType() == EnumOperandFieldType.CONSTANT);
+                        symbol = FillOperand(temp.AllocationNumber, symbol1.GetSymbolType() == EnumOperandFieldType.Constant);
                         
-                        if (symbol.EnumOperandFieldType == EnumOperandFieldType.CONSTANT)
+                        if (symbol.EnumOperandFieldType == EnumOperandFieldType.Constant)
                         {
                             // For constants, the address box shows the literal the user typed.
                             mapPropertyValue["DeviceAddress_" + index.ToString()] = tagName.Text; 
@@ -609,7 +609,7 @@ namespace PropertySheetManager.PropertyClassess
 
             if (commandID == (int)EnumFasInstructions.D_NSET)
             {
-                GetSymbolRef.Invoke(operands, commandID, EnumDataTypes.INT);
+                GetSymbolRef.Invoke(operands, commandID, EnumDataTypes.Integer);
             }
             else
             {
@@ -682,7 +682,7 @@ namespace PropertySheetManager.PropertyClassess
 
             if (commandID == (int)EnumFasInstructions.D_NSET)
             {
-                GetSymbolRef.Invoke(operands, commandID, EnumDataTypes.INT);
+                GetSymbolRef.Invoke(operands, commandID, EnumDataTypes.Integer);
             }
             else
             {
@@ -703,7 +703,7 @@ namespace PropertySheetManager.PropertyClassess
             OperandStruct temp = new OperandStruct();
             if (a_isNumeric == true)
             {
-                temp.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                temp.EnumOperandFieldType = EnumOperandFieldType.Constant;
             }
             else
             {

@@ -347,7 +347,7 @@ namespace PropertySheetManager.PropertyClassess
                             case 5:
                                 // On FT1A_12_D the label key for I5 comes from the
                                 // display-specific key for I4. Other models use I5's own key.
-                                if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_12_D))
+                                if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X12))
                                 {
                                     intName =
                                         "INTERRUPT_INPUT I" + (i - 1) + "_0_FT1A_DISPLAY";
@@ -360,7 +360,7 @@ namespace PropertySheetManager.PropertyClassess
                                 break;
 
                             case 6:
-                                if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_12_D))
+                                if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X12))
                                 {
                                     intName =
                                         "INTERRUPT_INPUT I" + (i - 1) + "_0_FT1A_DISPLAY";
@@ -376,7 +376,7 @@ namespace PropertySheetManager.PropertyClassess
 
                                     // On FT1A_12_D the label key here uses the I6 FT1A key. Other
                                     // models use I7's.
-                                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_12_D))
+                                    if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1A_X12))
                                     {
                                         intName =
                                             "INTERRUPT_INPUT I" + (i - 1) + "_0_FT1A";
@@ -680,7 +680,7 @@ namespace PropertySheetManager.PropertyClassess
                         operandStruct = new OperandStruct(EnumOperandFieldType.DeviceAddress, false,
                             allocationNumber.ToString());
                         symbolRefSource.Add(operandStruct);
-                        GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.INVALID);
+                        GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.NoDataType);
                     }
                 }
                 else if(IsEIandDIInstruction())
@@ -733,7 +733,7 @@ namespace PropertySheetManager.PropertyClassess
                             var operandStruct3 = new OperandStruct(EnumOperandFieldType.DeviceAddress, false,
                                 i.ToString());
                             symbolRefSource.Add(operandStruct3);
-                            GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.INVALID);
+                            GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.NoDataType);
                         }
                     }
                     else
@@ -751,7 +751,7 @@ namespace PropertySheetManager.PropertyClassess
                     var deviceControl = (TextBoxX) GetControlForName(propIndex, "TagName_" + propIndex);
                     var deviceAdrControl = (TextBoxX) GetControlForName(propIndex, "DeviceAddress_" + propIndex);
                     var commentControl = (TextBoxX) GetControlForName(propIndex, "Comment_" + propIndex);
-                    var dataTypeOfOperand = EnumDataTypes.INVALID;
+                    var dataTypeOfOperand = EnumDataTypes.NoDataType;
                     var comment = commentControl.Text;
                     switch (commandID)
                     {
@@ -771,7 +771,7 @@ namespace PropertySheetManager.PropertyClassess
                             break;
                         case CMD_NFF:
                         case CMD_FBCD:
-                            dataTypeOfOperand = EnumDataTypes.BOOL;
+                            dataTypeOfOperand = EnumDataTypes.Bit;
                             break;
                     }
                     if (IsSingleInputWithDataType())
@@ -895,7 +895,7 @@ namespace PropertySheetManager.PropertyClassess
 
                         if (
                             !InstructionValidator.ValidateSingleInputOperand(deviceControl,
-                                EnumDataTypes.INVALID, deviceAdrControl.Text, symbolTable, commandID))
+                                EnumDataTypes.NoDataType, deviceAdrControl.Text, symbolTable, commandID))
                         {
                             return false;
                         }
@@ -940,7 +940,7 @@ namespace PropertySheetManager.PropertyClassess
                             }
 
                             symbolRefSource.Add(empty2);
-                            GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.INVALID);
+                            GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.NoDataType);
                         }
                     }
                     else
@@ -1266,8 +1266,8 @@ namespace PropertySheetManager.PropertyClassess
         public bool IsFT1AController_ExceptFT1A_12()
         {
             if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_14_T ||
-                GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24_T ||
-                GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40_M)
+                GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24 ||
+                GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40)
             {
                 return true;
             }

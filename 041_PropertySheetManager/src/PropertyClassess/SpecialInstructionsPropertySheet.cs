@@ -437,7 +437,7 @@ namespace PropertySheetManager.PropertyClassess
         {
             try
             {
-                EnumDataTypes enumDataTypes = EnumDataTypes.NotApplicable;
+                EnumDataTypes enumDataTypes = EnumDataTypes.NoDataType;
 
                 // Stops before anything is changed when the instruction is not supported by the
                 // selected PLC.
@@ -465,7 +465,7 @@ namespace PropertySheetManager.PropertyClassess
                     case (int)EnumInstructionName.CAN1RW:
                         {
                         CreateCommunicationData();
-                        enumDataTypes = EnumDataTypes.NotApplicable;
+                        enumDataTypes = EnumDataTypes.NoDataType;
 
                         propertyInfo.ListOfRepeatResult.Clear();
                         ComboBox comboBoxOutput = new ComboBox();
@@ -591,12 +591,12 @@ namespace PropertySheetManager.PropertyClassess
                         }
 
                         TagOperand destinationTag = HelperFunctions.GetTagOperand(commandID,
-                                                  EnumDataTypes.NotApplicable,
+                                                  EnumDataTypes.NoDataType,
                                                   symbolTable,
                                                   index + 1, allocationNumber, false, -1, tagNameTB);
                         // Operand number 3 is used here whatever the current row is.
                         TagOperand sourceTag = HelperFunctions.GetTagOperand(commandID,
-                                              EnumDataTypes.NotApplicable,
+                                              EnumDataTypes.NoDataType,
                                               symbolTable,
                                               3, allocationNumber, false, -1, tagNameTB);
 

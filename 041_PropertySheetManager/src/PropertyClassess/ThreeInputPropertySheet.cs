@@ -504,7 +504,7 @@ namespace PropertySheetManager.PropertyClassess
                     MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                EnumDataTypes dataType = EnumDataTypes.Invalid;
+                EnumDataTypes dataType = EnumDataTypes.NoDataType;
                 switch (commandID)
                 {
                     case (int)InstructionCommand.ADD:
@@ -544,7 +544,7 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         else
                         {
-                            dataType = EnumDataTypes.WordInteger;
+                            dataType = EnumDataTypes.Integer;
                         }
                         break;
                     case (int)InstructionCommand.NEG:
@@ -554,7 +554,7 @@ namespace PropertySheetManager.PropertyClassess
                     case (int)InstructionCommand.Counter2:
                     case (int)InstructionCommand.ThreeInputTableRead:
                     case (int)InstructionCommand.ThreeInputTableWrite:
-                        dataType = EnumDataTypes.Invalid;
+                        dataType = EnumDataTypes.NoDataType;
                         break;
                     case (int)InstructionCommand.SHL:
                     case (int)InstructionCommand.SHR:
@@ -568,7 +568,7 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         else
                         {
-                            dataType = EnumDataTypes.WordInteger;
+                            dataType = EnumDataTypes.Integer;
                         }
                         AddAndSelectDataTypeItem();
                         break;
@@ -736,12 +736,12 @@ namespace PropertySheetManager.PropertyClassess
                             return false;
                         }
                         string deviceValue = deviceAddressText.Text;
-                        TagOperand destinationTag = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.Invalid, symbolTable, index + 1, deviceValue, false, -1, tagNameText);
+                        TagOperand destinationTag = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable, index + 1, deviceValue, false, -1, tagNameText);
                         EnumOperandTypes operandType = GlobalFunctions.GetOperandType(deviceValue);
                         // Timer or counter addresses, unless they start with "U", are rewritten
                         // with the prefix the configuration allows for this instruction, operand
                         // and data type.
-                        if (operandType == EnumOperandTypes.CV || operandType == EnumOperandTypes.T)
+                        if (operandType == EnumOperandTypes.CV || operandType == EnumOperandTypes.Timer)
                         {
                             if ((deviceValue.Length <= 1) || (deviceValue.Substring(0, 1) != "U"))
                             {
@@ -812,9 +812,9 @@ namespace PropertySheetManager.PropertyClassess
                         // double word skips constant formatting.
                         if (commandID == (int)InstructionCommand.BINToBCD && index == 0)
                         {
-                            HelperFunctions.FormatConstantValue(isTagSymbol, tagNameText, deviceAddressText, EnumDataTypes.WordInteger);
+                            HelperFunctions.FormatConstantValue(isTagSymbol, tagNameText, deviceAddressText, EnumDataTypes.Integer);
                         }
-                        else if (!(commandID == (int)InstructionCommand.XOR && dataType == EnumDataTypes.DoubleWordLong))
+                        else if (!(commandID == (int)InstructionCommand.XOR && dataType == EnumDataTypes.Double))
                         {
                             HelperFunctions.FormatConstantValue(isTagSymbol, tagNameText, deviceAddressText, dataType);
                         }

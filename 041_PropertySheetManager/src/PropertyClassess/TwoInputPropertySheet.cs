@@ -741,7 +741,7 @@ namespace PropertySheetManager.PropertyClassess
             // each call would add another copy of the same entries.
             propertyInfo.ListOfDataTypes.Clear();
             bool showItem = false;
-            EnumDataTypes selectedDataType = EnumDataTypes.None;
+            EnumDataTypes selectedDataType = EnumDataTypes.NoDataType;
 
             switch (commandID)
             {
@@ -1352,7 +1352,7 @@ namespace PropertySheetManager.PropertyClassess
             if (commandID == 1218)
             {
                 // For 1218 a fixed empty operand with value "1" is appended after the others.
-                symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.Empty, false, "1"));
+                symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.EmptyField, false, "1"));
                 
             }
         }
@@ -1373,7 +1373,7 @@ namespace PropertySheetManager.PropertyClassess
             }
             else
             {
-                operandStruct.EnumOperandFieldType = EnumOperandFieldType.Number;
+                operandStruct.EnumOperandFieldType = EnumOperandFieldType.NUMBER;
             }
             return operandStruct;
         }
@@ -1385,11 +1385,11 @@ namespace PropertySheetManager.PropertyClassess
         /// <returns> Datatype object.</returns>
         private EnumDataTypes GetDataType(char chData)
         {
-            EnumDataTypes Command = EnumDataTypes.None;
+            EnumDataTypes Command = EnumDataTypes.NoDataType;
             switch (chData)
             {
                 case 'W':
-                    Command = EnumDataTypes.Hex;
+                    Command = EnumDataTypes.HEXW;
                     break;
                 case 'I':
                     Command = EnumDataTypes.Integer;

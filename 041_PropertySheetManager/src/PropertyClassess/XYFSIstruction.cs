@@ -441,7 +441,7 @@ namespace PropertySheetManager.PropertyClassess
             }
             // The rebuilt list is pushed out as signed data, and the sheet is redrawn before the
             // new count is stored.
-            GetSymbolRef(listOperands, commandID, EnumDataTypes.DATA_SIGNED);
+            GetSymbolRef(listOperands, commandID, EnumDataTypes.Integer);
             DelRefreshPropertySheet();
 
             // The new count is stored last, so the loops above compare against the old one.

@@ -370,7 +370,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                         graphicsObject.DrawRectangle(ladderLinePen, squareDrawingRect);
                         // In simulation, instructions that do not support simulation are shaded
                         // with the neutral state brush.
-                        if (this.editorMode == EnumEditorMode.SIMULATION && rungElement.SimulationSupported == false)
+                        if (this.editorMode == EnumEditorMode.Simulation && rungElement.SimulationSupported == false)
                         {
                             Brush monitorSimulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NONE);
                             graphicsObject.FillRectangle(monitorSimulationBrush, squareDrawingRect);
@@ -386,7 +386,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                         int lineUpperLeftY = ((int)(upperLeft.Y * GetDPIRatio(graphicsObject)));
                         Rectangle squareDrawingRect = new Rectangle(lineUpperLeftX, lineUpperLeftY, ((int)((xCoordinateToDrawCoilName + ladderLineDrawingOffset + drawingWidth) * GetDPIRatio(graphicsObject))) - lineUpperLeftX, ((int)(lowerRightY * GetDPIRatio(graphicsObject))) - lineUpperLeftY);
                         graphicsObject.DrawRectangle(ladderLinePen, squareDrawingRect);
-                        if (this.editorMode == EnumEditorMode.SIMULATION && rungElement.SimulationSupported == false)
+                        if (this.editorMode == EnumEditorMode.Simulation && rungElement.SimulationSupported == false)
                         {
                             Brush monitorSimulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NONE);
                             graphicsObject.FillRectangle(monitorSimulationBrush, squareDrawingRect);
@@ -434,16 +434,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 }
                 if (coilValueIsOn == true)
                 {
-                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
                 else
                 {
-                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
             }
             else
             {
-                simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             for (int i = 0; i < rungElement.GetNoOfInputPositions(); i++)
             {

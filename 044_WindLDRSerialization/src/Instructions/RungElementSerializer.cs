@@ -115,13 +115,13 @@ namespace WindLDR.Serialization.Instructions
             switch (dataType)
             {
                 case 0:
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.AnyNumber;
                 case 2:
-                    return EnumDataTypes.Real;
+                    return EnumDataTypes.Float;
                 case 3:
-                    return EnumDataTypes.DoubleWord;
+                    return EnumDataTypes.Double;
                 case 4:
                     return EnumDataTypes.Word;
                 case 5:
@@ -130,7 +130,7 @@ namespace WindLDR.Serialization.Instructions
                     return EnumDataTypes.Input1;
             }
 
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -255,13 +255,13 @@ namespace WindLDR.Serialization.Instructions
             switch (dataType)
             {
                 default:
-                case EnumDataTypes.None:
+                case EnumDataTypes.NoDataType:
                     return 0;
                 case EnumDataTypes.AnyNumber:
                     return 1;
-                case EnumDataTypes.Real:
+                case EnumDataTypes.Float:
                     return 2;
-                case EnumDataTypes.DoubleWord:
+                case EnumDataTypes.Double:
                     return 3;
                 case EnumDataTypes.Word:
                     return 4;

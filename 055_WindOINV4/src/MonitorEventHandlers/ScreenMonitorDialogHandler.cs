@@ -195,7 +195,7 @@ namespace WindOINV4.MonitorEventHandlers
                 this.screenMonitorDialog.Close();
             }
             // Position and column choices are saved only for the base screen monitor.
-            if (globalMonitorDeviceData != null && globalMonitorDeviceData.MonitorType == NVMonitorType.BaseScreen)
+            if (globalMonitorDeviceData != null && globalMonitorDeviceData.MonitorType == NVMonitorType.BASE_SCREEN_MONITOR)
             {
                 SaveScreenDialogInfomation();
             }
@@ -658,16 +658,16 @@ namespace WindOINV4.MonitorEventHandlers
 
                 switch (globalMonitorDeviceData.MonitorType)
                 {
-                    case NVMonitorType.BaseScreen:
+                    case NVMonitorType.BASE_SCREEN_MONITOR:
                         WNVMonitorManager.Instance.IsMonitorBaseScreen = false;
                         break;
                     case NVMonitorType.PopUpScreen:
                         WNVMonitorManager.Instance.IsPopUpScreen1Opened = false;
                         break;
-                    case NVMonitorType.PopUpScreen2:
+                    case NVMonitorType.POPUP_SCREEN_2_MONITOR:
                         WNVMonitorManager.Instance.IsPopUpScreen2Opened = false;
                         break;
-                    case NVMonitorType.PopUpScreen3:
+                    case NVMonitorType.POPUP_SCREEN_3_MONITOR:
                         WNVMonitorManager.Instance.IsPopUpScreen3Opened = false;
                         break;
                 }
@@ -1157,7 +1157,7 @@ namespace WindOINV4.MonitorEventHandlers
 
             switch (globalMonitorDeviceData.MonitorType)
             {
-                case NVMonitorType.BaseScreen:
+                case NVMonitorType.BASE_SCREEN_MONITOR:
                     // The active base screen and each open popup keep their own device dictionary.
                     // The sorted one replaces the entry for this dialog's screen.
                     WNVMonitorManager.Instance.BaseScreenMonitorDeviceList[WNVMonitorManager.Instance.ActiveBaseScreenInfo] = dataSource;
@@ -1165,10 +1165,10 @@ namespace WindOINV4.MonitorEventHandlers
                 case NVMonitorType.PopUpScreen:
                     WNVMonitorManager.Instance.PopupScreenMonitorDeviceList[WNVMonitorManager.Instance.PopupScreen1Info] = dataSource;
                     break;
-                case NVMonitorType.PopUpScreen2:
+                case NVMonitorType.POPUP_SCREEN_2_MONITOR:
                     WNVMonitorManager.Instance.PopupScreenMonitorDeviceList[WNVMonitorManager.Instance.PopupScreen2Info] = dataSource;
                     break;
-                case NVMonitorType.PopUpScreen3:
+                case NVMonitorType.POPUP_SCREEN_3_MONITOR:
                     WNVMonitorManager.Instance.PopupScreenMonitorDeviceList[WNVMonitorManager.Instance.PopupScreen3Info] = dataSource;
                     break;
                 case NVMonitorType.Custom_Monitoring:
@@ -2482,22 +2482,22 @@ namespace WindOINV4.MonitorEventHandlers
 
             switch (this.globalMonitorDeviceData.MonitorType)
             {
-                case NVMonitorType.BaseScreen:
+                case NVMonitorType.BASE_SCREEN_MONITOR:
                     WNVMonitorManager.Instance.IsBaseScreenDeviceChanged = true;
                     break;
                 case NVMonitorType.PopUpScreen:
                     WNVMonitorManager.Instance.IsPopUpScreen1DeviceChanged = true;
                     break;
-                case NVMonitorType.PopUpScreen2:
+                case NVMonitorType.POPUP_SCREEN_2_MONITOR:
                     WNVMonitorManager.Instance.IsPopUpScreen2DeviceChanged = true;
                     break;
-                case NVMonitorType.PopUpScreen3:
+                case NVMonitorType.POPUP_SCREEN_3_MONITOR:
                     WNVMonitorManager.Instance.IsPopUpScreen3DeviceChanged = true;
                     break;
                 case NVMonitorType.Custom_Monitoring:
                     WNVMonitorManager.Instance.IsCustomMonitorDeviceChanged = true;
                     break;
-                case NVMonitorType.BatchMonitor:
+                case NVMonitorType.BATCH_MONITOR:
                     WNVMonitorManager.Instance.IsBatchMonitorDeviceChanged = true;
                     break;
                 case NVMonitorType.Script_Debug:

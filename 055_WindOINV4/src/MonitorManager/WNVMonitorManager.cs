@@ -990,8 +990,8 @@ namespace WindOINV4.MonitorManager
                     this.customDeviceData = new MonitorDeviceData();
                 }
 
-                this.customDeviceData.MonitorType = NVMonitorType.CustomMonitor;
-                this.batchDeviceData.MonitorType = NVMonitorType.BatchMonitor;
+                this.customDeviceData.MonitorType = NVMonitorType.CUSTOM_MONITOR;
+                this.batchDeviceData.MonitorType = NVMonitorType.BATCH_MONITOR;
 
                 // Initialize dialog handlers
                 this.popUpScreen1DialogHandler = new ScreenMonitorDialogHandler();
@@ -1011,7 +1011,7 @@ namespace WindOINV4.MonitorManager
 
                 #region Script Debug
 
-                this.scriptDebugDeviceData.MonitorType = NVMonitorType.ScriptDebugger;
+                this.scriptDebugDeviceData.MonitorType = NVMonitorType.SCRIPT_DEBUGGER;
                 this.scriptDebuggerDialogHandler = new ScriptDebuggerDialogHandler();
 
                 #endregion Script Debug
@@ -1486,7 +1486,7 @@ namespace WindOINV4.MonitorManager
                         {
                             // Base Screen Monitor
                             this.activeBaseScreenDeviceData = this.GetActiveBaseScreenMonitorDeviceData();
-                            this.activeBaseScreenDeviceData.MonitorType = NVMonitorType.BaseScreen;
+                            this.activeBaseScreenDeviceData.MonitorType = NVMonitorType.BASE_SCREEN_MONITOR;
                             this.subActiveBaseScreenDeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.activeBaseScreenDeviceData.MonitorCDCList);
                         }
 
@@ -1709,7 +1709,7 @@ namespace WindOINV4.MonitorManager
                     this.ActiveBaseScreenChanged(this.activeBaseScreen, new EventArgs());
                 }
 
-                result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.BaseScreen, this.subActiveBaseScreenDeviceData);
+                result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.BASE_SCREEN_MONITOR, this.subActiveBaseScreenDeviceData);
                 this.isBaseScreenDeviceChanged = false;
             }
 
@@ -1725,7 +1725,7 @@ namespace WindOINV4.MonitorManager
                 this.subCustomDeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.CustomDeviceData.MonitorCDCList);
                 if (this.subCustomDeviceData != null)
                 {
-                    result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.CustomMonitor, this.subCustomDeviceData);
+                    result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.CUSTOM_MONITOR, this.subCustomDeviceData);
                     // The flag is cleared whether registration succeeded or not.
                     this.isCustomMonitorDeviceChanged = false;
                 }
@@ -1747,7 +1747,7 @@ namespace WindOINV4.MonitorManager
                 this.subBatchDeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.BatchDeviceData.MonitorCDCList);
                 if (this.subBatchDeviceData != null)
                 {
-                    result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.BatchMonitor, this.subBatchDeviceData);
+                    result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.BATCH_MONITOR, this.subBatchDeviceData);
                     this.isBatchMonitorDeviceChanged = false;
                 }
                 else
@@ -1766,7 +1766,7 @@ namespace WindOINV4.MonitorManager
             this.subScriptDebugDeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.ScriptDebugDeviceData.MonitorCDCList);
             if (this.subScriptDebugDeviceData != null)
             {
-                result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.ScriptDebugger, this.subScriptDebugDeviceData);
+                result = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.SCRIPT_DEBUGGER, this.subScriptDebugDeviceData);
                 this.isScriptDebughMonitorDeviceChanged = false;
             }
             else
@@ -1961,9 +1961,9 @@ namespace WindOINV4.MonitorManager
                 if (this.isPopUpScreen1Opened == false)
                 {
                     this.popUpScreen1DialogHandler.ScreenMonitorDialog = new ScreenMonitorDialog();
-                    this.popupScreen1Info = this.GetPopupScreenMonitorDeviceData(popup1No, this.popUpScreen1DeviceData, NVMonitorType.PopupScreen1);
+                    this.popupScreen1Info = this.GetPopupScreenMonitorDeviceData(popup1No, this.popUpScreen1DeviceData, NVMonitorType.POPUP_SCREEN_1_MONITOR);
                     this.subPopUpScreen1DeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.popUpScreen1DeviceData.MonitorCDCList);
-                    this.popUpScreen1DeviceData.MonitorType = NVMonitorType.PopupScreen1;
+                    this.popUpScreen1DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_1_MONITOR;
                     this.popUpScreen1DialogHandler.StartPopupScreenMonitorDialog(this.popupScreen1Info, this.popUpScreen1DeviceData);
                     this.isPopUpScreen1Opened = true;
                     this.isPopUpScreen1DeviceChanged = true;
@@ -1974,9 +1974,9 @@ namespace WindOINV4.MonitorManager
                     // devices were marked changed.
                     if (popup1No != this.oldPopupScreen1No || this.isPopUpScreen1DeviceChanged)
                     {
-                        this.popupScreen1Info = this.GetPopupScreenMonitorDeviceData(popup1No, this.popUpScreen1DeviceData, NVMonitorType.PopupScreen1);
+                        this.popupScreen1Info = this.GetPopupScreenMonitorDeviceData(popup1No, this.popUpScreen1DeviceData, NVMonitorType.POPUP_SCREEN_1_MONITOR);
                         this.subPopUpScreen1DeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.popUpScreen1DeviceData.MonitorCDCList);
-                        this.popUpScreen1DeviceData.MonitorType = NVMonitorType.PopupScreen1;
+                        this.popUpScreen1DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_1_MONITOR;
                         this.popUpScreen1DialogHandler.RefreshScreenMonitorDialog(this.popupScreen1Info, this.popUpScreen1DeviceData);
                         this.isPopUpScreen1DeviceChanged = true;
                     }
@@ -1993,9 +1993,9 @@ namespace WindOINV4.MonitorManager
                 if (this.isPopUpScreen2Opened == false)
                 {
                     this.popUpScreen2DialogHandler.ScreenMonitorDialog = new ScreenMonitorDialog();
-                    this.popupScreen2Info = this.GetPopupScreenMonitorDeviceData(popup2No, this.popUpScreen2DeviceData, NVMonitorType.PopupScreen2);
+                    this.popupScreen2Info = this.GetPopupScreenMonitorDeviceData(popup2No, this.popUpScreen2DeviceData, NVMonitorType.POPUP_SCREEN_2_MONITOR);
                     this.subPopUpScreen2DeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.popUpScreen2DeviceData.MonitorCDCList);
-                    this.popUpScreen2DeviceData.MonitorType = NVMonitorType.PopupScreen2;
+                    this.popUpScreen2DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_2_MONITOR;
                     this.popUpScreen2DialogHandler.StartPopupScreenMonitorDialog(this.popupScreen2Info, this.popUpScreen2DeviceData);
                     this.isPopUpScreen2Opened = true;
                     this.isPopUpScreen2DeviceChanged = true;
@@ -2004,9 +2004,9 @@ namespace WindOINV4.MonitorManager
                 {
                     if (popup2No != this.oldPopupScreen2No || this.isPopUpScreen2DeviceChanged)
                     {
-                        this.popupScreen2Info = this.GetPopupScreenMonitorDeviceData(popup2No, this.popUpScreen2DeviceData, NVMonitorType.PopupScreen2);
+                        this.popupScreen2Info = this.GetPopupScreenMonitorDeviceData(popup2No, this.popUpScreen2DeviceData, NVMonitorType.POPUP_SCREEN_2_MONITOR);
                         this.subPopUpScreen2DeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.popUpScreen2DeviceData.MonitorCDCList);
-                        this.popUpScreen2DeviceData.MonitorType = NVMonitorType.PopupScreen2;
+                        this.popUpScreen2DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_2_MONITOR;
                         this.popUpScreen2DialogHandler.RefreshScreenMonitorDialog(this.popupScreen2Info, this.popUpScreen2DeviceData);
                         this.isPopUpScreen2DeviceChanged = true;
                     }
@@ -2023,9 +2023,9 @@ namespace WindOINV4.MonitorManager
                 if (this.isPopUpScreen3Opened == false)
                 {
                     this.popUpScreen3DialogHandler.ScreenMonitorDialog = new ScreenMonitorDialog();
-                    this.popupScreen3Info = this.GetPopupScreenMonitorDeviceData(popup3No, this.popUpScreen3DeviceData, NVMonitorType.PopupScreen3);
+                    this.popupScreen3Info = this.GetPopupScreenMonitorDeviceData(popup3No, this.popUpScreen3DeviceData, NVMonitorType.POPUP_SCREEN_3_MONITOR);
                     this.subPopUpScreen3DeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.popUpScreen3DeviceData.MonitorCDCList);
-                    this.popUpScreen3DeviceData.MonitorType = NVMonitorType.PopupScreen3;
+                    this.popUpScreen3DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_3_MONITOR;
                     this.popUpScreen3DialogHandler.StartPopupScreenMonitorDialog(this.popupScreen3Info, this.popUpScreen3DeviceData);
                     this.isPopUpScreen3Opened = true;
                     this.isPopUpScreen3DeviceChanged = true;
@@ -2034,9 +2034,9 @@ namespace WindOINV4.MonitorManager
                 {
                     if (popup3No != this.oldPopupScreen3No || this.isPopUpScreen3DeviceChanged)
                     {
-                        this.popupScreen3Info = this.GetPopupScreenMonitorDeviceData(popup3No, this.popUpScreen3DeviceData, NVMonitorType.PopupScreen3);
+                        this.popupScreen3Info = this.GetPopupScreenMonitorDeviceData(popup3No, this.popUpScreen3DeviceData, NVMonitorType.POPUP_SCREEN_3_MONITOR);
                         this.subPopUpScreen3DeviceData = this.GetMonitorDeviceDataListLessThanLimit(this.popUpScreen3DeviceData.MonitorCDCList);
-                        this.popUpScreen3DeviceData.MonitorType = NVMonitorType.PopupScreen3;
+                        this.popUpScreen3DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_3_MONITOR;
                         this.popUpScreen3DialogHandler.RefreshScreenMonitorDialog(this.popupScreen3Info, this.popUpScreen3DeviceData);
                         this.isPopUpScreen3DeviceChanged = true;
                     }
@@ -2091,19 +2091,19 @@ namespace WindOINV4.MonitorManager
             // next tick.
             if (this.isPopUpScreen1DeviceChanged)
             {
-                isSucceeded = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.PopupScreen1, this.subPopUpScreen1DeviceData);
+                isSucceeded = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.POPUP_SCREEN_1_MONITOR, this.subPopUpScreen1DeviceData);
                 this.isPopUpScreen1DeviceChanged = false;
             }
 
             if (this.isPopUpScreen2DeviceChanged && isSucceeded)
             {
-                isSucceeded = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.PopupScreen2, this.subPopUpScreen2DeviceData);
+                isSucceeded = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.POPUP_SCREEN_2_MONITOR, this.subPopUpScreen2DeviceData);
                 this.isPopUpScreen2DeviceChanged = false;
             }
 
             if (this.isPopUpScreen3DeviceChanged && isSucceeded)
             {
-                isSucceeded = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.PopupScreen3, this.subPopUpScreen3DeviceData);
+                isSucceeded = DeviceCommunicationManager.Default.RegisterMonitorDevice(NVMonitorType.POPUP_SCREEN_3_MONITOR, this.subPopUpScreen3DeviceData);
                 this.isPopUpScreen3DeviceChanged = false;
             }
 
@@ -2172,33 +2172,33 @@ namespace WindOINV4.MonitorManager
             if (this.isPopUpScreen1Opened)
             {
                 // Stops at the first failed read, and later popups keep their previous values.
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.PopupScreen1, this.subPopUpScreen1DeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.POPUP_SCREEN_1_MONITOR, this.subPopUpScreen1DeviceData);
 
                 if (result)
                 {
-                    this.subPopUpScreen1DeviceData.MonitorType = NVMonitorType.PopupScreen1;
+                    this.subPopUpScreen1DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_1_MONITOR;
                     this.RefreshMonitorCDCList(this.subPopUpScreen1DeviceData);
                 }
             }
 
             if (this.isPopUpScreen2Opened && result)
             {
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.PopupScreen2, this.subPopUpScreen2DeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.POPUP_SCREEN_2_MONITOR, this.subPopUpScreen2DeviceData);
 
                 if (result)
                 {
-                    this.subPopUpScreen2DeviceData.MonitorType = NVMonitorType.PopupScreen2;
+                    this.subPopUpScreen2DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_2_MONITOR;
                     this.RefreshMonitorCDCList(this.subPopUpScreen2DeviceData);
                 }
             }
 
             if (this.isPopUpScreen3Opened && result)
             {
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.PopupScreen3, this.subPopUpScreen3DeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.POPUP_SCREEN_3_MONITOR, this.subPopUpScreen3DeviceData);
 
                 if (result)
                 {
-                    this.subPopUpScreen3DeviceData.MonitorType = NVMonitorType.PopupScreen3;
+                    this.subPopUpScreen3DeviceData.MonitorType = NVMonitorType.POPUP_SCREEN_3_MONITOR;
                     this.RefreshMonitorCDCList(this.subPopUpScreen3DeviceData);
                 }
             }
@@ -2264,11 +2264,11 @@ namespace WindOINV4.MonitorManager
                     this.baseScreenDialogHandler = monitorDialog;
                 }
 
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.BaseScreen, this.subActiveBaseScreenDeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.BASE_SCREEN_MONITOR, this.subActiveBaseScreenDeviceData);
 
                 if (result)
                 {
-                    this.subActiveBaseScreenDeviceData.MonitorType = NVMonitorType.BaseScreen;
+                    this.subActiveBaseScreenDeviceData.MonitorType = NVMonitorType.BASE_SCREEN_MONITOR;
                     this.RefreshMonitorCDCList(this.subActiveBaseScreenDeviceData);
                 }
             }
@@ -2282,11 +2282,11 @@ namespace WindOINV4.MonitorManager
 
             if (this.IsUseCustomMonitor && this.subCustomDeviceData != null)
             {
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.CustomMonitor, this.subCustomDeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.CUSTOM_MONITOR, this.subCustomDeviceData);
 
                 if (result)
                 {
-                    this.subCustomDeviceData.MonitorType = NVMonitorType.CustomMonitor;
+                    this.subCustomDeviceData.MonitorType = NVMonitorType.CUSTOM_MONITOR;
                     this.RefreshMonitorCDCList(this.subCustomDeviceData);
                     this.customMonitorDialogHandler.RefreshCustomMonitorDialog();
                 }
@@ -2301,11 +2301,11 @@ namespace WindOINV4.MonitorManager
 
             if (this.IsUseBatchMonitor && this.subBatchDeviceData != null)
             {
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.BatchMonitor, this.subBatchDeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.BATCH_MONITOR, this.subBatchDeviceData);
 
                 if (result)
                 {
-                    this.subBatchDeviceData.MonitorType = NVMonitorType.BatchMonitor;
+                    this.subBatchDeviceData.MonitorType = NVMonitorType.BATCH_MONITOR;
                     this.RefreshMonitorCDCList(this.subBatchDeviceData);
                     this.batchMonitorDialogHandler.RefreshBatchMonitorDialog();
                 }
@@ -2320,7 +2320,7 @@ namespace WindOINV4.MonitorManager
 
             if (this.IsScriptDebugMode && this.subScriptDebugDeviceData != null)
             {
-                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.ScriptDebugger, this.subScriptDebugDeviceData);
+                result = DeviceCommunicationManager.Default.ReadRegisteredDevice(NVMonitorType.SCRIPT_DEBUGGER, this.subScriptDebugDeviceData);
 
                 if (result)
                 {
@@ -2343,7 +2343,7 @@ namespace WindOINV4.MonitorManager
         {
             MonitorDeviceData monitorDeviceData = new MonitorDeviceData();
 
-            this.ActiveBaseScreenInfo = this.GetScreenMonitorCDCList(this.activeBaseScreen.ScreenNumber, this.baseScreenMonitorDeviceList, monitorDeviceData, NVMonitorType.BaseScreen);
+            this.ActiveBaseScreenInfo = this.GetScreenMonitorCDCList(this.activeBaseScreen.ScreenNumber, this.baseScreenMonitorDeviceList, monitorDeviceData, NVMonitorType.BASE_SCREEN_MONITOR);
 
             return monitorDeviceData;
         }
@@ -3154,27 +3154,27 @@ namespace WindOINV4.MonitorManager
 
             switch (monitorType)
             {
-                case NVMonitorType.BaseScreen:
+                case NVMonitorType.BASE_SCREEN_MONITOR:
                     dialogHandler = this.baseScreenDialogHandler;
                     break;
 
-                case NVMonitorType.PopupScreen1:
+                case NVMonitorType.POPUP_SCREEN_1_MONITOR:
                     dialogHandler = this.popUpScreen1DialogHandler;
                     break;
 
-                case NVMonitorType.PopupScreen2:
+                case NVMonitorType.POPUP_SCREEN_2_MONITOR:
                     dialogHandler = this.popUpScreen2DialogHandler;
                     break;
 
-                case NVMonitorType.PopupScreen3:
+                case NVMonitorType.POPUP_SCREEN_3_MONITOR:
                     dialogHandler = this.popUpScreen3DialogHandler;
                     break;
 
-                case NVMonitorType.CustomMonitor:
+                case NVMonitorType.CUSTOM_MONITOR:
                     dialogHandler = this.customMonitorDialogHandler;
                     break;
 
-                case NVMonitorType.BatchMonitor:
+                case NVMonitorType.BATCH_MONITOR:
                     dialogHandler = this.batchMonitorDialogHandler;
                     break;
 
@@ -3420,19 +3420,19 @@ namespace WindOINV4.MonitorManager
 
             switch (monitorType)
             {
-                case NVMonitorType.BaseScreen:
+                case NVMonitorType.BASE_SCREEN_MONITOR:
                     dialogHandler = this.baseScreenDialogHandler;
                     break;
 
-                case NVMonitorType.PopupScreen1:
+                case NVMonitorType.POPUP_SCREEN_1_MONITOR:
                     dialogHandler = this.popUpScreen1DialogHandler;
                     break;
 
-                case NVMonitorType.PopupScreen2:
+                case NVMonitorType.POPUP_SCREEN_2_MONITOR:
                     dialogHandler = this.popUpScreen2DialogHandler;
                     break;
 
-                case NVMonitorType.PopupScreen3:
+                case NVMonitorType.POPUP_SCREEN_3_MONITOR:
                     dialogHandler = this.popUpScreen3DialogHandler;
                     break;
             }

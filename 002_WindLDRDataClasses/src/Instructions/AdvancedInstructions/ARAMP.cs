@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.UNDEFINED;
+            dataType = EnumDataTypes.NoDataType;
             // The end point is the start point shifted right by one rung element width, keeping
             // the element on its starting row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -75,7 +75,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns></returns>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.Tagname;
+            return EnumOperandFieldType.TagName;
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns></returns>
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
-            return EnumDataTypes.UNDEFINED;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

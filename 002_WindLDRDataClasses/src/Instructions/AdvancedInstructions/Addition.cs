@@ -61,13 +61,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.StandardWord:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetWord;
-                            case EnumDataTypes.StandardInt:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetInteger;
-                            case EnumDataTypes.StandardDoubleWord:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetDword;
-                            case EnumDataTypes.StandardLong:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetLong;
                             default:
                                 return 0;
@@ -82,15 +82,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (GetDataType())
                 {
-                    case EnumDataTypes.StandardWord:
+                    case EnumDataTypes.Word:
                         return (int)MonitorRawDataTypes.StandardWord;
-                    case EnumDataTypes.StandardInt:
+                    case EnumDataTypes.Integer:
                         return (int)MonitorRawDataTypes.StandardInteger;
-                    case EnumDataTypes.StandardDoubleWord:
+                    case EnumDataTypes.Double:
                         return (int)MonitorRawDataTypes.StandardDword;
-                    case EnumDataTypes.StandardLong:
+                    case EnumDataTypes.Long:
                         return (int)MonitorRawDataTypes.StandardLong;
-                    case EnumDataTypes.StandardFloat:
+                    case EnumDataTypes.Float:
                         return (int)MonitorRawDataTypes.StandardFloat;
                 }
             }
@@ -111,13 +111,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 // Index -1 is the pseudo operand used for the M8003 cross-reference entry.
                 case -1:
-                    return EnumDataTypes.NA;
+                    return EnumDataTypes.NoDataType;
                 case (int)OperandIndex.Source1:
                 case (int)OperandIndex.Source2:
                 case (int)OperandIndex.Destination:
                     return dataType;
                 default:
-                    return EnumDataTypes.NotSpecified;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion
@@ -129,7 +129,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             crossReferenceInfo.Clear();
             base.ProcessRungElement(symbolTable);
             // Every ADD also records a single NA reference to M8003.
-            ProcessOperand(-1, 1, 1, EnumDataTypes.NA, "M8003", symbolTable);
+            ProcessOperand(-1, 1, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
             return crossReferenceInfo;
         }
 

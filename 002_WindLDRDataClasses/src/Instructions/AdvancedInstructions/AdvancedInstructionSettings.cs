@@ -516,12 +516,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
                 case 2:
                 case 3:
                     return EnumDataTypes.BIT_SIZE;
                 default:
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -540,7 +540,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case EnumOperandSettingDataType.T_BIT:
                     return EnumDataTypes.BIT_SIZE;
                 case EnumOperandSettingDataType.INT_2:
-                    return EnumDataTypes.SIGNED_INT_16;
+                    return EnumDataTypes.Integer;
                 case EnumOperandSettingDataType.TD:
                     return EnumDataTypes.DOUBLE_WORD_SIZE;
                 case EnumOperandSettingDataType.UINT:
@@ -551,7 +551,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case EnumOperandSettingDataType.INT_4:
                     return EnumDataTypes.UNSIGNED_INT_28;
                 default:
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion
@@ -606,12 +606,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 aSubLevelDevice = aOperand.AllocationNumber;//Get the Allocation number
                 if (aOperand.RepeatFlag == false)//Check for Repeat flag
                 {
-                    ProcessOperand(operandIndex, GetNumberOfOcupiedOperands((int)EnumOperandIndex.StartingElementPosition, symbolTable), (int)EnumRepeatFlag.NonRepeat, EnumDataTypes.Undefined, aSubLevelDevice, symbolTable);//Process the Operands
+                    ProcessOperand(operandIndex, GetNumberOfOcupiedOperands((int)EnumOperandIndex.StartingElementPosition, symbolTable), (int)EnumRepeatFlag.NonRepeat, EnumDataTypes.NoDataType, aSubLevelDevice, symbolTable);//Process the Operands
                 }
                 else//If repeat
                 {
                     int aOperandRepeatCount = GetRepeatCount((int)EnumOperandIndex.StartingElementPosition);//Get the Repeat count
-                    ProcessOperand(operandIndex, GetNumberOfOcupiedOperands((int)EnumOperandIndex.StartingElementPosition, symbolTable), aOperandRepeatCount, EnumDataTypes.Undefined, aSubLevelDevice, symbolTable); //Process the Operands
+                    ProcessOperand(operandIndex, GetNumberOfOcupiedOperands((int)EnumOperandIndex.StartingElementPosition, symbolTable), aOperandRepeatCount, EnumDataTypes.NoDataType, aSubLevelDevice, symbolTable); //Process the Operands
                 }
             }
             string aLoggingAllocationNo = string.Empty;

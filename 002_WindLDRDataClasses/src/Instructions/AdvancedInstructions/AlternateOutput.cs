@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());
 			this.coilType			= 0x04fe;
-			this.dataType			= EnumDataTypes.Invalid;
+			this.dataType			= EnumDataTypes.NoDataType;
 			this.endPosition  = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 			RetrieveMnemonicSymbolNameInfo();
 		}
@@ -71,7 +71,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch(operandIndex)
 			{
 				case 1:
-					return EnumDataTypes.WordBinary;
+					return EnumDataTypes.Word;
 				case 0:
 				default:
 					return this.dataType;
@@ -92,7 +92,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 			base.ProcessRungElement(symbolTable);
 
-			this.ProcessOperand(-1, 1, 1, EnumDataTypes.WordBinary, "M8003", symbolTable);
+			this.ProcessOperand(-1, 1, 1, EnumDataTypes.Word, "M8003", symbolTable);
 			return crossReferenceInfo;
 		}
 

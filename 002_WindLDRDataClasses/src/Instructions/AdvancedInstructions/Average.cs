@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add (new OperandStruct());
 			this.operandList.Add (new OperandStruct());
 			this.operandList.Add (new OperandStruct());
-			this.dataType = EnumDataTypes.DATA_TYPE_WORD;
+			this.dataType = EnumDataTypes.Word;
 			this.endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType = 1137;
 			RetrieveMnemonicSymbolNameInfo();
@@ -60,15 +60,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case 2:
 					return dataType;
 				case 3:
-					return EnumDataTypes.DATA_TYPE_NULL;
+					return EnumDataTypes.NoDataType;
 				case 4:
-					return EnumDataTypes.DATA_TYPE_WORD;
+					return EnumDataTypes.Word;
 				case 5:
-					return EnumDataTypes.DATA_TYPE_NULL;
+					return EnumDataTypes.NoDataType;
 				case 6:
 					return dataType;
 				default:
-					return EnumDataTypes.DATA_TYPE_UNDEFINED;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -164,17 +164,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 2:
 				case 5:
-					return EnumDataTypes.DATA_TYPE_NULL;
+					return EnumDataTypes.NoDataType;
 				
 				case 3:
-					return EnumDataTypes.DATA_TYPE_WORD;
+					return EnumDataTypes.Word;
 				
 				case 1:
 				case 4:
 					return this.dataType;
 
 				default:
-					return EnumDataTypes.DATA_TYPE_UNDEFINED;
+					return EnumDataTypes.NoDataType;
 			}		
 		}
 

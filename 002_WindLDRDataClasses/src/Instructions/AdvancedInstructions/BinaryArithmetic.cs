@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());//3 - D1
             operandList.Add(new OperandStruct());//4 - No of repeat operand
             // The default data type is StandardWord until the user picks another.
-            dataType = EnumDataTypes.StandardWord;
+            dataType = EnumDataTypes.Word;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
@@ -133,15 +133,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Source2:
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.StandardWord:
+                        case EnumDataTypes.Word:
                             return (int)MonitorRawDataTypes.StandardWord;
-                        case EnumDataTypes.StandardInt:
+                        case EnumDataTypes.Integer:
                             return (int)MonitorRawDataTypes.StandardInteger;
-                        case EnumDataTypes.StandardDoubleWord:
+                        case EnumDataTypes.Double:
                             return (int)MonitorRawDataTypes.StandardDword;
-                        case EnumDataTypes.StandardLong:
+                        case EnumDataTypes.Long:
                             return (int)MonitorRawDataTypes.StandardLong;
-                        case EnumDataTypes.StandardFloat:
+                        case EnumDataTypes.Float:
                             return (int)MonitorRawDataTypes.StandardFloat;
                         default:
                             return 0;

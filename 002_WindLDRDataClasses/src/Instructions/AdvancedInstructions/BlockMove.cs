@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new OperandStruct());
 			this.operandList.Add(new OperandStruct());
 			// data type is always Word for Block Move
-			this.dataType = EnumDataTypes.DATA_TYPE_WORD;
+			this.dataType = EnumDataTypes.Word;
 			this.endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType = 1096;
 			RetrieveMnemonicSymbolNameInfo();
@@ -101,26 +101,26 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 0:
-					return EnumDataTypes.DATA_TYPE_UNDEFINED;
+					return EnumDataTypes.NoDataType;
 				
 				case 1:
 				case 3:
 					// if it is a constant then show as Word (operand type 'K') else as UW
 					if (GlobalFunctions.GetOperandType(GetOperand(2).AllocationNumber) == EnumOperandTypes.WORD_CONSTANT)
 					{
-						return EnumDataTypes.DATA_TYPE_WORD;
+						return EnumDataTypes.Word;
 					} 
 					else
 					{
-						return EnumDataTypes.DATA_TYPE_UW;
+						return EnumDataTypes.Word;
 					}
 
 				case 2:
-					return EnumDataTypes.DATA_TYPE_WORD;
+					return EnumDataTypes.Word;
 				
 
 				default:
-					return EnumDataTypes.DATA_TYPE_UNDEFINED;
+					return EnumDataTypes.NoDataType;
 			}		
 		}
 

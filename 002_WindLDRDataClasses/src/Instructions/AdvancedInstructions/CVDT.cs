@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());	
-			this.dataType = EnumDataTypes.Invalid;	
+			this.dataType = EnumDataTypes.NoDataType;	
 			
 			//set the instruction element data
 			this.endPosition	= new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
@@ -113,11 +113,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						{
 							case EnumDataTypes.Word:
 								return (int)RawOnlineMonitorTypes.Word_T;
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)RawOnlineMonitorTypes.Short_T;
-							case EnumDataTypes.DoubleWord:
+							case EnumDataTypes.Double:
 								return (int)RawOnlineMonitorTypes.DWord_T;
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Long:
 								return (int)RawOnlineMonitorTypes.ULong_T;
 							default:
 								return (int)RawOnlineMonitorTypes.None;
@@ -127,11 +127,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						{
 							case EnumDataTypes.Word:
 								return (int)RawOnlineMonitorTypes.Word_C;
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)RawOnlineMonitorTypes.Short_C;
-							case EnumDataTypes.DoubleWord:
+							case EnumDataTypes.Double:
 								return (int)RawOnlineMonitorTypes.DWord_C;
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Long:
 								return (int)RawOnlineMonitorTypes.ULong_C;
 							default:
 								return (int)RawOnlineMonitorTypes.None;
@@ -143,13 +143,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				{
 					case EnumDataTypes.Word:
 						return (int)RawOnlineMonitorTypes.Word_Monitor;
-					case EnumDataTypes.Int:
+					case EnumDataTypes.Integer:
 						return (int)RawOnlineMonitorTypes.SignedDec;
-					case EnumDataTypes.DoubleWord:
+					case EnumDataTypes.Double:
 						return (int)RawOnlineMonitorTypes.DWord_Monitor;
-					case EnumDataTypes.DoubleInt:
+					case EnumDataTypes.Long:
 						return (int)RawOnlineMonitorTypes.SignedDWord_Monitor;
-					case EnumDataTypes.Real:
+					case EnumDataTypes.Float:
 						return (int)RawOnlineMonitorTypes.Float_Monitor;
 					default:
 						return (int)RawOnlineMonitorTypes.None;
@@ -185,23 +185,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						break;
 				}
 
-				EnumDataTypes dataType = EnumDataTypes.Invalid;
+				EnumDataTypes dataType = EnumDataTypes.NoDataType;
 				switch(symbol)
 				{
 					case 'W':
 						dataType = EnumDataTypes.Word;
 						break;
 					case 'I':
-						dataType = EnumDataTypes.Int;
+						dataType = EnumDataTypes.Integer;
 						break;
 					case 'D':
-						dataType = EnumDataTypes.DoubleWord;
+						dataType = EnumDataTypes.Double;
 						break;
 					case 'L':
-						dataType = EnumDataTypes.DoubleInt;
+						dataType = EnumDataTypes.Long;
 						break;
 					case 'F':
-						dataType = EnumDataTypes.Real;
+						dataType = EnumDataTypes.Float;
 						break;
 					// Unknown letters give Invalid here, while GetOperandDataSymbol falls back to
 					// Word.
@@ -271,16 +271,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					dataType = EnumDataTypes.Word;
 					break;
 				case 'I':
-					dataType = EnumDataTypes.Int;
+					dataType = EnumDataTypes.Integer;
 					break;
 				case 'D':
-					dataType = EnumDataTypes.DoubleWord;
+					dataType = EnumDataTypes.Double;
 					break;
 				case 'L':
-					dataType = EnumDataTypes.DoubleInt;
+					dataType = EnumDataTypes.Long;
 					break;
 				case 'F':
-					dataType = EnumDataTypes.Real;
+					dataType = EnumDataTypes.Float;
 					break;
 				default:
 					break;

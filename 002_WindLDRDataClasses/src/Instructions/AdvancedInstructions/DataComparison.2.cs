@@ -141,7 +141,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case EnumDataTypes.Integer:
                             return 15;
 
-                        case EnumDataTypes.DoublieInteger:
+                        case EnumDataTypes.Long:
                             return 16;
 
                         case EnumDataTypes.Long:

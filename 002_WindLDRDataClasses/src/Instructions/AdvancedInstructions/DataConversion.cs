@@ -65,10 +65,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(this.GetDataType())
 						{
 							case EnumDataTypes.Word:
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)RawOnlineMonitorTypes.Int_T;
-							case EnumDataTypes.DoubleWord:
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Double:
+							case EnumDataTypes.Long:
 								return (int)RawOnlineMonitorTypes.Long_T;
 							default:
 								return (int)RawOnlineMonitorTypes.None;
@@ -77,10 +77,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(this.GetDataType())
 						{
 							case EnumDataTypes.Word:
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)RawOnlineMonitorTypes.Int_C;
-							case EnumDataTypes.DoubleWord:
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Double:
+							case EnumDataTypes.Long:
 								return (int)RawOnlineMonitorTypes.Long_C;
 							default:
 								return (int)RawOnlineMonitorTypes.None;
@@ -90,7 +90,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			// DoubleWord data is shown with the Real monitor type; all other types show as
 			// decimal.
 			if(operandIndex == 1 || operandIndex == 2)
-				if(this.GetDataType() == EnumDataTypes.DoubleWord)
+				if(this.GetDataType() == EnumDataTypes.Double)
 					return (int)RawOnlineMonitorTypes.Real; // REAL == 11, for LONG DATA
 				else
 					return (int)RawOnlineMonitorTypes.DEC; // DEC == 3

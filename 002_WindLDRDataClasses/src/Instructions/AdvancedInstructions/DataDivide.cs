@@ -36,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			if(operandIndex >= 1 && operandIndex <= 2)
 				return EnumDataTypes.Word;
 			else
-				return EnumDataTypes.Invalid;
+				return EnumDataTypes.NoDataType;
 		}
 
 		/// <summary>

@@ -21,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		public Decode(Point startPosition) : base(startPosition)
 		{
 			// set the datatype
-			this.dataType = EnumDataTypes.Invalid;
+			this.dataType = EnumDataTypes.NoDataType;
 
 			// set the data
 			this.coilType = 0x04fc;
@@ -53,11 +53,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				// repeat count
 				case 0:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 
 				// repeat unit
 				case -1:
-					return EnumDataTypes.WordBinary;
+					return EnumDataTypes.Word;
 
 				// source 1
 				case 1:
@@ -115,7 +115,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // The start of the range is recorded before the operand is advanced, so the
                     // order of these two steps matters.
-                    this.ProcessOperand(-2, 1, 1, EnumDataTypes.WordBinary, monitorOperand.OperandString, symbolTable);
+                    this.ProcessOperand(-2, 1, 1, EnumDataTypes.Word, monitorOperand.OperandString, symbolTable);
                     monitorOperand.IncrementOperand((uint)incrementValue);
 
                     // With a zero increment no end-of-range entry is written, e.g. fewer than 16

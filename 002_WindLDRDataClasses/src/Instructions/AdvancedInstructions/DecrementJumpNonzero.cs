@@ -27,7 +27,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE; // reset the dataType so that it will then use the data type mask property
+            dataType = EnumDataTypes.NoDataType; // reset the dataType so that it will then use the data type mask property
 
             // The element is one rung-element width wide and stays on the start row.
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
@@ -92,8 +92,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             if (operandIndex >= 1 && operandIndex <= 2)
-                return EnumDataTypes.UINT;
-            return EnumDataTypes.NONE;
+                return EnumDataTypes.Word;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

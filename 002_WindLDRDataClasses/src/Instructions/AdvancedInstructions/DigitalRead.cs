@@ -32,7 +32,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // The data type is left undefined because each operand's type is set per operand in
             // GetDataTypeOfEachOperand.
-            dataType = Globals.Enums.EnumDataTypes.UNDEFINED;
+            dataType = Globals.Enums.EnumDataTypes.NoDataType;
 
             endPosition = new Point(
                 GetStartPosition(0).X + GetRungElementSize().Width,
@@ -130,11 +130,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 1:
                 case 2:
-                    return Globals.Enums.EnumDataTypes.BYTE;
+                    return Globals.Enums.EnumDataTypes.Byte;
                 case 3:
-                    return Globals.Enums.EnumDataTypes.BIT;
+                    return Globals.Enums.EnumDataTypes.Bit;
             }
-            return Globals.Enums.EnumDataTypes.UNDEFINED;
+            return Globals.Enums.EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 0x461;
             RetrieveMnemonicSymbolNameInfo();
@@ -124,10 +124,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             switch(operandIndex) {
             case 0: break;
             case 1: return EnumDataTypes.B;//Number of letters registered.
-            case 2: return EnumDataTypes.UNUSED;//Start-up Register
+            case 2: return EnumDataTypes.NoDataType;//Start-up Register
             default: break;
             }
-            return EnumDataTypes.NONE;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable) {
@@ -201,7 +201,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 0x436;
             RetrieveMnemonicSymbolNameInfo();
@@ -256,10 +256,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             switch(operandIndex) {
             case 0: break;
             case 1: return EnumDataTypes.B;//Number of letters registered.
-            case 2: return EnumDataTypes.UNUSED;//Start-up Register
+            case 2: return EnumDataTypes.NoDataType;//Start-up Register
             default: break;
             }
-            return EnumDataTypes.NONE;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable) {

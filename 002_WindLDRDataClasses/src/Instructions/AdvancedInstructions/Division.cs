@@ -57,13 +57,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.StandardWord:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetWord;
-                            case EnumDataTypes.StandardInt:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetInteger;
-                            case EnumDataTypes.StandardDoubleWord:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetDword;
-                            case EnumDataTypes.StandardLong:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorRawDataTypes.TimerCounterPresetLong;
                             default:
                                 return 0;
@@ -79,15 +79,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.StandardWord:
+                        case EnumDataTypes.Word:
                             return (int)MonitorRawDataTypes.StandardWord;
-                        case EnumDataTypes.StandardInt:
+                        case EnumDataTypes.Integer:
                             return (int)MonitorRawDataTypes.StandardInteger;
-                        case EnumDataTypes.StandardDoubleWord:
+                        case EnumDataTypes.Double:
                             return (int)MonitorRawDataTypes.StandardDword;
-                        case EnumDataTypes.StandardLong:
+                        case EnumDataTypes.Long:
                             return (int)MonitorRawDataTypes.StandardLong;
-                        case EnumDataTypes.StandardFloat:
+                        case EnumDataTypes.Float:
                             return (int)MonitorRawDataTypes.StandardFloat;
                         default:
                             return 0;
@@ -110,7 +110,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Destination:
                     return dataType;
                 default:
-                    return EnumDataTypes.NotSpecified;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -189,7 +189,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The quotient is recorded at D1's own address.
             ProcessOperand(-1/*O_Quotient*/, GetNumberOfOcupiedOperands(3, symbolTable), repeat, GetDataTypeOfEachOperand(3), allocationNumber, symbolTable);
             // For float there is no remainder entry, so only the quotient is recorded.
-            if (dataType == EnumDataTypes.StandardFloat)
+            if (dataType == EnumDataTypes.Float)
             {
                 return crossReferenceInfo;
             }
@@ -201,15 +201,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             MonitorOperand op = new MonitorOperand(allocationNumber);
             switch (dataType)
             {
-                case EnumDataTypes.StandardWord:
-                case EnumDataTypes.StandardInt:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     if (GlobalFunctions.IsBitDevice(allocationNumber))
                         repeat *= 16;
                     break;
-                case EnumDataTypes.StandardDoubleWord:
-                case EnumDataTypes.StandardLong:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 // Float cannot reach here because of the early return above.
-                case EnumDataTypes.StandardFloat:
+                case EnumDataTypes.Float:
                     if (GlobalFunctions.IsBitDevice(allocationNumber))
                         repeat *= 32;
                     else

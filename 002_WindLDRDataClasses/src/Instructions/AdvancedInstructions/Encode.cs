@@ -20,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			: base(startPosition)
 		{
 			// set the datatype
-			this.dataType = EnumDataTypes.Invalid;
+			this.dataType = EnumDataTypes.NoDataType;
 
 			// set the instruction data
 			this.coilType = 0x04fb;
@@ -59,18 +59,18 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				// repeat count
 				case 0:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 
 				// source 1
 				case 1:
-					return EnumDataTypes.WordBinary;
+					return EnumDataTypes.Word;
 
 				// destination 1
 				case 2:
 					return EnumDataTypes.Word;
 
 				default:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		

@@ -26,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = Globals.Enums.EnumDataTypes.BIT;
+            dataType = Globals.Enums.EnumDataTypes.Bit;
 
             endPosition = new Point(
                 GetStartPosition(0).X + GetRungElementSize().Width,
@@ -89,11 +89,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             {
                                 switch (GetDataType())
                                 {
-                                    case Globals.Enums.EnumDataTypes.BIT:
+                                    case Globals.Enums.EnumDataTypes.Bit:
                                     case Globals.Enums.EnumDataTypes.CHAR:
                                         return (int)Globals.RawMonitorValue.TC_WORD_DEVICE_SOURCE;
-                                    case Globals.Enums.EnumDataTypes.WORD:
-                                    case Globals.Enums.EnumDataTypes.DOUBLE_WORD:
+                                    case Globals.Enums.EnumDataTypes.Word:
+                                    case Globals.Enums.EnumDataTypes.Double:
                                         return (int)Globals.RawMonitorValue.TC_LONG_DEVICE_SOURCE;
                                 }
                             }
@@ -105,11 +105,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             {
                                 switch (GetDataType())
                                 {
-                                    case Globals.Enums.EnumDataTypes.BIT:
+                                    case Globals.Enums.EnumDataTypes.Bit:
                                     case Globals.Enums.EnumDataTypes.CHAR:
                                         return (int)Globals.RawMonitorValue.TC_WORD_DEVICE_DEST;
-                                    case Globals.Enums.EnumDataTypes.WORD:
-                                    case Globals.Enums.EnumDataTypes.DOUBLE_WORD:
+                                    case Globals.Enums.EnumDataTypes.Word:
+                                    case Globals.Enums.EnumDataTypes.Double:
                                         return (int)Globals.RawMonitorValue.TC_LONG_DEVICE_DEST;
                                 }
                             }
@@ -125,16 +125,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // There is no floating-point case here, so that type monitors as NONE.
                     switch (GetDataType())
                     {
-                        case Globals.Enums.EnumDataTypes.BIT:
+                        case Globals.Enums.EnumDataTypes.Bit:
                             return (int)Globals.RawMonitorValue.VARIABLE_BIT;
 
                         case Globals.Enums.EnumDataTypes.CHAR:
                             return (int)Globals.RawMonitorValue.VARIABLE_CHAR;
 
-                        case Globals.Enums.EnumDataTypes.WORD:
+                        case Globals.Enums.EnumDataTypes.Word:
                             return (int)Globals.RawMonitorValue.VARIABLE_WORD;
 
-                        case Globals.Enums.EnumDataTypes.DOUBLE_WORD:
+                        case Globals.Enums.EnumDataTypes.Double:
                             return (int)Globals.RawMonitorValue.VARIABLE_DWORD;
                     }
                     break;
@@ -173,7 +173,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     return dataType;
             }
-            return Globals.Enums.EnumDataTypes.UNDEFINED;
+            return Globals.Enums.EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// </summary>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.InputField;
+            return EnumOperandFieldType.INPUT;
         }
     }
 
@@ -80,7 +80,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.InputField;
+            return EnumOperandFieldType.INPUT;
         }
     }
 
@@ -115,7 +115,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.InputField;
+            return EnumOperandFieldType.INPUT;
         }
     }
 
@@ -150,7 +150,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.InputField;
+            return EnumOperandFieldType.INPUT;
         }
     }
 
@@ -185,7 +185,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.InputField;
+            return EnumOperandFieldType.INPUT;
         }
     }
 }

@@ -30,7 +30,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             // The end point sits one element width to the right of the start, on the same row.
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             
@@ -94,13 +94,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         
                         switch (retValue)
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)GlobalEnums.DisplayType.DEC_W_C;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)GlobalEnums.DisplayType.DEC_I_C;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)GlobalEnums.DisplayType.DEC_D_C;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)GlobalEnums.DisplayType.DEC_L_C;
                             default:
                                 return 0;
@@ -123,23 +123,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes dataType = GetDataType();
                         switch(dataType)
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                             {
                                 return (int)GlobalEnums.DisplayType.DEC_W;
                             }
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                             {
                                 return (int)GlobalEnums.DisplayType.DEC_I;
                             }
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                             {
                                 return (int)GlobalEnums.DisplayType.DEC_D;
                             }
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                             {
                                 return (int)GlobalEnums.DisplayType.DEC_L;
                             }
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                             {
                                 return (int)GlobalEnums.DisplayType.FLOAT;
                             }
@@ -159,12 +159,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes dataType = GetDataType();
                         switch(dataType)
                         {
-                            case EnumDataTypes.I:
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Integer:
+                            case EnumDataTypes.Long:
                             {
                                 return (int)GlobalEnums.DisplayType.DEC_L;
                             }
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                             {
                                 return (int)GlobalEnums.DisplayType.FLOAT;
                             }
@@ -197,7 +197,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Index -1 is the implicit operand used for cross-reference entries.
                 case -1:
                 {
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
                 }
                 case 1:
                 {
@@ -205,43 +205,43 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
                 case 2:
                 {
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 }
                 case 3:
                 {
                     string mnemonic = this.GetOperand(0).AllocationNumber;
                     if (!mnemonic.Equals("ADD"))
-                        return EnumDataTypes.W;
+                        return EnumDataTypes.Word;
                     switch(GetDataType())
                     {
-                        case EnumDataTypes.W:
+                        case EnumDataTypes.Word:
                         {
-                            return EnumDataTypes.D;
+                            return EnumDataTypes.Double;
                         }
-                        case EnumDataTypes.I:
+                        case EnumDataTypes.Integer:
                         {
-                            return EnumDataTypes.L;
+                            return EnumDataTypes.Long;
                         }
-                        case EnumDataTypes.D:
+                        case EnumDataTypes.Double:
                         {
-                            return EnumDataTypes.D;
+                            return EnumDataTypes.Double;
                         }
-                        case EnumDataTypes.L:
+                        case EnumDataTypes.Long:
                         {
-                            return EnumDataTypes.L;
+                            return EnumDataTypes.Long;
                         }
-                        case EnumDataTypes.F:
+                        case EnumDataTypes.Float:
                         {
-                            return EnumDataTypes.F;
+                            return EnumDataTypes.Float;
                         }
                         default:
                         {
-                            return EnumDataTypes.D;
+                            return EnumDataTypes.Double;
                         }
                     }
                 }
                 default:
-                    return EnumDataTypes.Invalid;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -300,7 +300,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             base.ProcessRungElement(symbolTable);
 
             // Records a read of M8003 on top of the entries from the base pass.
-            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.Undefined, "M8003", symbolTable);
+            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
 
             return crossReferenceInfo;
         }

@@ -30,10 +30,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             if (operandIndex == -2)
-                return EnumDataTypes.SDINT;
+                return EnumDataTypes.Long;
             else if (operandIndex == GlobalConstants.OperandIndexs.OperandRelayLadderDataType)
-                return EnumDataTypes.UINT;
-            return EnumDataTypes.NONE;
+                return EnumDataTypes.Word;
+            return EnumDataTypes.NoDataType;
         }
 
         public override ICrossReferenceInformation ProcessRungElement(ISymbolTable symbolTable)
@@ -47,9 +47,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The cross-reference type depends on the PLC model; for models other than these two,
             // no entry is added.
             if (GlobalFunctions.IsFC5ABrick(PLCType))
-                dataType = EnumDataTypes.UINT;
+                dataType = EnumDataTypes.Word;
             else if (GlobalFunctions.IsFC5ABook(PLCType))
-                dataType = EnumDataTypes.SDINT;
+                dataType = EnumDataTypes.Long;
             else
             {
                 return crossReferenceInfo;

@@ -60,13 +60,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
                 case GlobalConstants.OperandIndexs.OperandFirstD:
-                    return EnumDataTypes.UINT;
+                    return EnumDataTypes.Word;
                 case 2:
-                    return EnumDataTypes.SDINT;
+                    return EnumDataTypes.Long;
                 default:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

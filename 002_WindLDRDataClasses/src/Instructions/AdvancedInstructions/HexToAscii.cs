@@ -112,7 +112,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				// repeat count
 				case 0:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 
 				// source 1
 				case 1:
@@ -130,7 +130,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						  : EnumDataTypes.String; 
 
 				default:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		#endregion

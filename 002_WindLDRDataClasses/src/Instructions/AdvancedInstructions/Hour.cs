@@ -36,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
+            dataType = EnumDataTypes.NoDataType;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
             coilType = (int)EnumCoilTypes.HOUR;
@@ -144,15 +144,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case GlobalConstants.OperandIndexs.OperandFirstD:
                 case 2:
                 case 4:
-                    return EnumDataTypes.UINT;
+                    return EnumDataTypes.Word;
                 case 3:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -163,7 +163,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // Records M8003 as used by this instruction, after the base pass has added the operand
             // entries.
-            ProcessOperand(GlobalConstants.OperandIndexs.OperandRelayLadderDataType, GlobalConstants.OperandIndexs.OperandFirstD, (int)EnumMonitorBlockType.OperandCount, EnumDataTypes.BIT, "M8003", symbolTable);
+            ProcessOperand(GlobalConstants.OperandIndexs.OperandRelayLadderDataType, GlobalConstants.OperandIndexs.OperandFirstD, (int)EnumMonitorBlockType.OperandCount, EnumDataTypes.Bit, "M8003", symbolTable);
             return crossReferenceInfo;
         }
         

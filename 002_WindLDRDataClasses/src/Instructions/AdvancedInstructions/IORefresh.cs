@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Clear();
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
+            dataType = EnumDataTypes.NoDataType;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
             coilType = (int)EnumCoilTypes.REF;
@@ -57,10 +57,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             if (operandIndex == GlobalConstants.OperandIndexs.OperandRelayLadderDataType)
-                return EnumDataTypes.BIT;
+                return EnumDataTypes.Bit;
             if (operandIndex != GlobalConstants.OperandIndexs.OperandFirstD)
-                return EnumDataTypes.NONE;
-            return EnumDataTypes.BIT;
+                return EnumDataTypes.NoDataType;
+            return EnumDataTypes.Bit;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -88,7 +88,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // "0000" format pads to four digits.
                 tempOperand = new MonitorOperand("M" + (tempOperand.AllocationNumber + 300).ToString("0000"));
 
-                ProcessOperand(GlobalConstants.OperandIndexs.OperandRelayLadderDataType, GlobalConstants.OperandIndexs.OperandFirstD, (int)EnumMonitorBlockType.OperandCount, EnumDataTypes.BIT, tempOperand.OperandString, symbolTable);
+                ProcessOperand(GlobalConstants.OperandIndexs.OperandRelayLadderDataType, GlobalConstants.OperandIndexs.OperandFirstD, (int)EnumMonitorBlockType.OperandCount, EnumDataTypes.Bit, tempOperand.OperandString, symbolTable);
             }
             
             return crossReferenceInfo;

@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
         }
 
@@ -58,13 +58,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes retValue = GetDataType();
                         switch (retValue)
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)DisplayType.DEC_W;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)DisplayType.DEC_I;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)DisplayType.DEC_D;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)DisplayType.DEC_L;
                             // F and any other data type get no display type, so this instruction
                             // has no float display.
@@ -82,7 +82,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // Index -1 is the cross-reference operand. Every other index, valid or not, gets the
             // instruction's data type.
             if (operandIndex == -1)
-                return EnumDataTypes.Undefined;
+                return EnumDataTypes.NoDataType;
             return dataType;
         }
 
@@ -95,7 +95,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // Adds a read of M8003 after the base entries. Clear runs first so repeated calls do
             // not duplicate entries.
-            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.Undefined, "M8003", symbolTable);
+            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
 
             return crossReferenceInfo;
         }

@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new OperandStruct());
 			this.operandList.Add(new OperandStruct());
 			this.operandList.Add(new OperandStruct());
-			this.dataType = EnumDataTypes.DATA_TYPE_WORD;
+			this.dataType = EnumDataTypes.Word;
 			this.endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType = 1054;
 			RetrieveMnemonicSymbolNameInfo();
@@ -93,11 +93,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 							// operand type is decided by the data type
 							switch (dataType)
 							{
-								case EnumDataTypes.DATA_TYPE_WORD:
+								case EnumDataTypes.Word:
 									// 8 ACC TIMER
 									// 9 ACC COUNTER		
 									return 23;
-								case EnumDataTypes.DATA_TYPE_DWORD:
+								case EnumDataTypes.Double:
 									// 8 ACC TIMER
 									// 9 ACC COUNTER		
 									return 25;
@@ -116,11 +116,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						case 3:
 							switch (dataType)
 							{
-								case EnumDataTypes.DATA_TYPE_WORD:
+								case EnumDataTypes.Word:
 									// 11 RESET TIMER
 									// 12 RESET COUNTER	
 									return 27;
-								case EnumDataTypes.DATA_TYPE_DWORD:
+								case EnumDataTypes.Double:
 									// 11 RESET TIMER
 									// 12 RESET COUNTER	
 									return 29;
@@ -140,19 +140,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case 3:
 					switch (dataType)
 					{
-						case EnumDataTypes.DATA_TYPE_WORD:
+						case EnumDataTypes.Word:
 							// 3 bit - RELAY COIL
 							return 14;
-						case EnumDataTypes.DATA_TYPE_DINT:
+						case EnumDataTypes.Long:
 							// 4 dword
 							return 15;
-						case EnumDataTypes.DATA_TYPE_DWORD:
+						case EnumDataTypes.Double:
 							// 5 double word
 							return 16;
 						case EnumDataTypes.DATA_TYPE_LINT:
 							// 15 long int
 							return 17;
-						case EnumDataTypes.DATA_TYPE_REAL:
+						case EnumDataTypes.Float:
 							// 16 float
 							return 20;
 						default: 
@@ -178,14 +178,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				// undefined.
 				case 1:
 				case 3:
-					return EnumDataTypes.DATA_TYPE_UW;
+					return EnumDataTypes.Word;
 				
 				case 2:
 				case 4:
-					return EnumDataTypes.DATA_TYPE_WORD;
+					return EnumDataTypes.Word;
 
 				default:
-					return EnumDataTypes.DATA_TYPE_UNDEFINED;
+					return EnumDataTypes.NoDataType;
 			}		
 		}
 

@@ -41,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = Globals.Enums.EnumDataTypes.BIT;
+            dataType = Globals.Enums.EnumDataTypes.Bit;
 
             endPosition = new Point(
                 GetStartPosition(0).X + GetRungElementSize().Width,
@@ -227,17 +227,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return Globals.Enums.EnumDataTypes.UNDEFINED;
+                    return Globals.Enums.EnumDataTypes.NoDataType;
                 case 1:
                 case 2:
-                    return Globals.Enums.EnumDataTypes.BIT;
+                    return Globals.Enums.EnumDataTypes.Bit;
 
                 case 3:
                 case 4:
                 case 5:
                     break;
             }
-            return Globals.Enums.EnumDataTypes.UNDEFINED;
+            return Globals.Enums.EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Clear();
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
+            dataType = EnumDataTypes.NoDataType;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
         }

@@ -135,7 +135,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case -1:
-                    return (EnumDataTypes.None);
+                    return (EnumDataTypes.NoDataType);
                 case 0:
                     break;
                 case 1:
@@ -143,9 +143,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3:
                     return (dataType);  // Same data type for the first three
                 case 4:
-                    return (EnumDataTypes.None); // Coil, so doesn't matter
+                    return (EnumDataTypes.NoDataType); // Coil, so doesn't matter
             }
-            return (EnumDataTypes.Undefined);
+            return (EnumDataTypes.NoDataType);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // entries in all.
                 for (int i = 0; i < 3; i++)
                 {
-                    ProcessOperand(-1, 1, 1, EnumDataTypes.None, monitorOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, 1, EnumDataTypes.NoDataType, monitorOperand.OperandString, symbolTable);
                     monitorOperand.IncrementOperand(1);
                 }
             }

@@ -41,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     return dataType;
             }
-            return Globals.Enums.EnumDataTypes.UNDEFINED;
+            return Globals.Enums.EnumDataTypes.NoDataType;
         }
 
         /// <summary>

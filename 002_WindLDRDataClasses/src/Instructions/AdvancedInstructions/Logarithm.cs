@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             // Floating point is the only type the subclasses use, because none of them changes it.
-            dataType = Globals.Enums.EnumDataTypes.FLOATING_POINT;
+            dataType = Globals.Enums.EnumDataTypes.Float;
 
             endPosition = new Point(
                 GetStartPosition(0).X + GetRungElementSize().Width,

@@ -46,7 +46,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Clear();
 			operandList.Add(new OperandStruct());//for the constant
 			operandList.Add(new OperandStruct());//for S1
-			dataType = EnumDataTypes.INVALID_DATA;
+			dataType = EnumDataTypes.NoDataType;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = 1366;
@@ -99,11 +99,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			int sizeOfParameter = 0;
 			switch(type)
 			{
-				case MSGInstructionParametersType.CURRENT_TIME:
-				case MSGInstructionParametersType.ACTIVATED_TIME:
+				case MSGInstructionParametersType.CurrentTime:
+				case MSGInstructionParametersType.ActivatedTime:
 					sizeOfParameter = 5;
 					break;
-				case MSGInstructionParametersType.CURRENT_DATE:
+				case MSGInstructionParametersType.CurrentDate:
 				case MSGInstructionParametersType.ACTIVATED_DATE:
 					sizeOfParameter = 10;
 					break;
@@ -118,7 +118,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			double max, double min, double origin, double upper, double lower)
 		{
 			MSGParameter parameter = new MSGParameter();
-			AddBasicParameters(ref parameter, MSGInstructionParametersType.BAR_GRAPH, topleft, new Point(topleft.X + length - 1, topleft.Y));
+			AddBasicParameters(ref parameter, MSGInstructionParametersType.BarGraph, topleft, new Point(topleft.X + length - 1, topleft.Y));
 
 			BarGraphParameter barGraphParameter = new BarGraphParameter();
 			barGraphParameter.AlarmSettingEnabled = blink;
@@ -150,7 +150,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case EnumDataTypes.UNSIGNEDBCD:
 					length = 10;
 					break;
-				case EnumDataTypes.LONG:
+				case EnumDataTypes.Long:
 					length = 11;
 					break;
 				case EnumDataTypes.SIGNEDBCD:
@@ -159,7 +159,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case EnumDataTypes.HEX_2:
 					length = 4;
 					break;
-				case EnumDataTypes.HEX:
+				case EnumDataTypes.HEXW:
 					length = 8;
 					break;
 				default:
@@ -168,7 +168,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			}
 
 			MSGParameter parameter = new MSGParameter();
-			AddBasicParameters(ref parameter, MSGInstructionParametersType.WORD_DEVICE, topleft, new Point(topleft.X + length - 1, topleft.Y));
+			AddBasicParameters(ref parameter, MSGInstructionParametersType.WordDevice, topleft, new Point(topleft.X + length - 1, topleft.Y));
 
 			WordDeviceParameter wordDeviceParameter = new WordDeviceParameter();
 			wordDeviceParameter.BlinkSelected = blink;
@@ -184,7 +184,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			int length, string device, bool invert, bool blink, List<MSGParameter> onTextParameterList, List<MSGParameter> offTextParameterList)
 		{
 			MSGParameter parameter = new MSGParameter();
-			AddBasicParameters(ref parameter, MSGInstructionParametersType.BIT_DEVICE, topleft, new Point(topleft.X + length - 1, topleft.Y));
+			AddBasicParameters(ref parameter, MSGInstructionParametersType.BitDevice, topleft, new Point(topleft.X + length - 1, topleft.Y));
 
 			BitDeviceParameter bitDeviceParameter = new BitDeviceParameter();
 			bitDeviceParameter.IsBlinkOptionSelected = blink;
@@ -205,7 +205,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			bool direct, string text, int textId, bool invert, bool blink, bool scroll)
 		{
 			MSGParameter parameter = new MSGParameter();
-			AddBasicParameters(ref parameter, MSGInstructionParametersType.FORMATTED_TEXT,
+			AddBasicParameters(ref parameter, MSGInstructionParametersType.FormattedText,
 				topleft, new Point(topleft.X + length - 1, topleft.Y));
 
 			FormattedTextParameter formattedTextParameter = new FormattedTextParameter();
@@ -239,23 +239,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch(priority)
 			{
 				case 0:
-					AddWordDevice(ref parameters, new Point(2, 0), "D0010", EnumDataTypes.HEX, false, false);
+					AddWordDevice(ref parameters, new Point(2, 0), "D0010", EnumDataTypes.HEXW, false, false);
 					AddWordDevice(ref parameters, new Point(14, 0), "D0020", EnumDataTypes.SIGNED_2, true, true);
 
 					AddWordDevice(ref parameters, new Point(14, 1), "D0040", EnumDataTypes.UNSIGNEDBCD, false, true);
 					AddWordDevice(ref parameters, new Point(8, 2), "D0030", EnumDataTypes.HEX_2, true, false);
-					AddWordDevice(ref parameters, new Point(2, 3), "D0100", EnumDataTypes.SIGNED, false, false);
+					AddWordDevice(ref parameters, new Point(2, 3), "D0100", EnumDataTypes.Integer, false, false);
 					break;
 				case 1:
-					AddBarGraph(ref parameters, new Point(1, 0), 8, "D0100", EnumDataTypes.SIGNED, false, 50000, 1000, 1000, 0, 0);
+					AddBarGraph(ref parameters, new Point(1, 0), 8, "D0100", EnumDataTypes.Integer, false, 50000, 1000, 1000, 0, 0);
 					AddBarGraph(ref parameters, new Point(10, 1), 14, "D0010", EnumDataTypes.UNSIGNEDBCD, true, 4294967295, 0, 0, 50000, 10000);
 					AddBarGraph(ref parameters, new Point(0, 2), 24, "D0020", EnumDataTypes.SIGNED_2, true, 30000, -30000, 5000, 3000, -3000);
-					AddBarGraph(ref parameters, new Point(21, 3), 3, "D0030", EnumDataTypes.LONG, true, -100000, -500000, -300000, -110000, -190000);
+					AddBarGraph(ref parameters, new Point(21, 3), 3, "D0030", EnumDataTypes.Long, true, -100000, -500000, -300000, -110000, -190000);
 					break;
 				case 2:
-					AddDateTime(ref parameters, new Point(19, 0), MSGInstructionParametersType.CURRENT_TIME);
-					AddDateTime(ref parameters, new Point(0, 1), MSGInstructionParametersType.CURRENT_DATE);
-					AddDateTime(ref parameters, new Point(6, 2), MSGInstructionParametersType.ACTIVATED_TIME);
+					AddDateTime(ref parameters, new Point(19, 0), MSGInstructionParametersType.CurrentTime);
+					AddDateTime(ref parameters, new Point(0, 1), MSGInstructionParametersType.CurrentDate);
+					AddDateTime(ref parameters, new Point(6, 2), MSGInstructionParametersType.ActivatedTime);
 					AddDateTime(ref parameters, new Point(12, 3), MSGInstructionParametersType.ACTIVATED_DATE);
 					break;
 				case 3:
@@ -271,16 +271,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 					AddTextWithEffect(ref parameters, new Point(5, 2), 10, true, "abcdefghij", 0, false, false, false);
 
-					AddDateTime(ref parameters, new Point(19, 3), MSGInstructionParametersType.CURRENT_TIME);
+					AddDateTime(ref parameters, new Point(19, 3), MSGInstructionParametersType.CurrentTime);
 					break;
 				case 5:
-					AddWordDevice(ref parameters, new Point(9, 1), "D0100", EnumDataTypes.SIGNED, false, false);
+					AddWordDevice(ref parameters, new Point(9, 1), "D0100", EnumDataTypes.Integer, false, false);
 					break;
 				case 6:
-					AddBarGraph(ref parameters, new Point(0, 1), 8, "D0100", EnumDataTypes.SIGNED, false, 50000, 1000, 1000, 0, 0);
+					AddBarGraph(ref parameters, new Point(0, 1), 8, "D0100", EnumDataTypes.Integer, false, 50000, 1000, 1000, 0, 0);
 					break;
 				case 7:
-					AddDateTime(ref parameters, new Point(8, 1), MSGInstructionParametersType.CURRENT_TIME);
+					AddDateTime(ref parameters, new Point(8, 1), MSGInstructionParametersType.CurrentTime);
 					break;
 			}
 		}
@@ -318,11 +318,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				switch(para.ParaType.ParameterTypeID)
 				{
 					case MSGInstructionParametersType.PLAINTEXTPARAMETER:
-					case MSGInstructionParametersType.SPECIALCHARACTER:
+					case MSGInstructionParametersType.SpecialCharacter:
 						AppendMnemonicsForPlainText(mnemonicList, para);
 						break;
 
-					case MSGInstructionParametersType.ACTIVATED_TIME:
+					case MSGInstructionParametersType.ActivatedTime:
 						AppendMnemonicsForDateTime(mnemonicList, para, "Activated Time");
 						break;
 
@@ -330,27 +330,27 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						AppendMnemonicsForDateTime(mnemonicList, para, "Activated Date");
 						break;
 
-					case MSGInstructionParametersType.CURRENT_DATE:
+					case MSGInstructionParametersType.CurrentDate:
 						AppendMnemonicsForDateTime(mnemonicList, para, "Current Date");
 						break;
 
-					case MSGInstructionParametersType.CURRENT_TIME:
+					case MSGInstructionParametersType.CurrentTime:
 						AppendMnemonicsForDateTime(mnemonicList, para, "Current Time");
 						break;
 
-					case MSGInstructionParametersType.BAR_GRAPH:
+					case MSGInstructionParametersType.BarGraph:
 						AppendMnemonicsForBarGraph(mnemonicList, para);
 						break;
 
-					case MSGInstructionParametersType.BIT_DEVICE:
+					case MSGInstructionParametersType.BitDevice:
 						AppendMnemonicsForBitDevice(mnemonicList, para);
 						break;
 
-					case MSGInstructionParametersType.FORMATTED_TEXT:
+					case MSGInstructionParametersType.FormattedText:
 						AppendMnemonicsForFormattedText(mnemonicList, para);
 						break;
 
-					case MSGInstructionParametersType.WORD_DEVICE:
+					case MSGInstructionParametersType.WordDevice:
 						AppendMnemonicsForWordDevice(mnemonicList, para);
 						break;
 				}
@@ -475,7 +475,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				switch (onText.ParaType.ParameterTypeID)
 				{
 					case MSGInstructionParametersType.PLAINTEXTPARAMETER:
-					case MSGInstructionParametersType.SPECIALCHARACTER:
+					case MSGInstructionParametersType.SpecialCharacter:
 						mnemonicList.AddMnemonic(this.CreateTextMnemonicParam(onText.ParameterData));
 						break;
 				}
@@ -492,7 +492,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				switch (offText.ParaType.ParameterTypeID)
 				{
 					case MSGInstructionParametersType.PLAINTEXTPARAMETER:
-					case MSGInstructionParametersType.SPECIALCHARACTER:
+					case MSGInstructionParametersType.SpecialCharacter:
 						mnemonicList.AddMnemonic(this.CreateTextMnemonicParam(offText.ParameterData));
 						break;
 				}
@@ -561,16 +561,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					case EnumDataTypes.UNSIGNEDBCD:
 						character = "DEC(D)";
 						break;
-					case EnumDataTypes.LONG:
+					case EnumDataTypes.Long:
 						character = "DEC(L)";
 						break;
 					case EnumDataTypes.SIGNED_2:
 						character = "DEC(I)";
 						break;
-					case EnumDataTypes.SIGNED:
+					case EnumDataTypes.Integer:
 						character = "DEC(W)";
 						break;
-					case EnumDataTypes.HEX:
+					case EnumDataTypes.HEXW:
 						character = "HEX(D)";
 						break;
 					case EnumDataTypes.HEX_2:
@@ -582,10 +582,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					case EnumDataTypes.DF:
 						character = "DEC(L)";
 						break;
-					case EnumDataTypes.S32:
+					case EnumDataTypes.Long:
 						character = "DEC(I)";
 						break;
-					case EnumDataTypes.U32:
+					case EnumDataTypes.Double:
 						character = "DEC(D)";
 						break;
 					default://UNSIGNED and others
@@ -597,9 +597,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				switch (enumDataType)
 				{
-					case EnumDataTypes.SIGNED:
+					case EnumDataTypes.Integer:
 					case EnumDataTypes.HEX_2:
-					case EnumDataTypes.UNSIGNED:
+					case EnumDataTypes.Word:
 						character = "HEX(W)";
 						break;
 					default:
@@ -658,7 +658,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					switch (parameterItem.ParaType.ParameterTypeID)
 					{
 						case MSGInstructionParametersType.PLAINTEXTPARAMETER:
-						case MSGInstructionParametersType.SPECIALCHARACTER:
+						case MSGInstructionParametersType.SpecialCharacter:
 							mnemonicList.AddMnemonic(this.CreateTextMnemonicParam(parameterItem.ParameterData));
 							break;
 					}
@@ -733,11 +733,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 0:
-					return EnumDataTypes.INVALID_DATA;
+					return EnumDataTypes.NoDataType;
 				case 1:
-					return EnumDataTypes.UNSIGNED;
+					return EnumDataTypes.Word;
 				default:
-					return EnumDataTypes.INVALID_DATA;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 

@@ -246,7 +246,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Destination1:
                     return dataType;
                 default:
-                    return Enums.EnumDataTypes.None;
+                    return Enums.EnumDataTypes.NoDataType;
             }
         }
 

@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             // The end point is one element width to the right of the start, on the same row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)EnumRungElementTypes.IndirectBitMove;
@@ -111,15 +111,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // The pseudo range operands -1 and -2 carry no data type of their own.
                 case -2:
                 case -1:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -197,22 +197,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // Index -1 is a pseudo operand for the whole source range.
                     // GetDataTypeOfEachOperand returns NONE for it.
-                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NONE, repeatOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NoDataType, repeatOperand.OperandString, symbolTable);
                     // The base device gets its own single BIT entry only when the shifted range
                     // does not already start at the entered address.
                     if (sourceDataAllocationNumber != repeatOperand.OperandString)
                     {
-                        ProcessOperand(-1, 1, 1, EnumDataTypes.BIT, sourceBaseAllocationNumber, symbolTable);
+                        ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, sourceBaseAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
                 // With a non-constant offset, only the base bit device itself can be listed.
-                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.BIT, sourceBaseAllocationNumber, symbolTable);
+                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.Bit, sourceBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.WORD, sourceDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.Word, sourceDataAllocationNumber, symbolTable);
 
             string destinationDataAllocationNumber = GetOperand(INDEX_DESTINATION_2).AllocationNumber;
             string destinationBaseAllocationNumber = GetOperand(INDEX_DESTINATION_1).AllocationNumber;
@@ -250,21 +250,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     destinationOperand.IncrementOperand((uint)start);
 
-                    ProcessOperand(INDEX_SOURCE_2, 1, noOfIterations, EnumDataTypes.WORD, destinationOperand.OperandString, symbolTable);
+                    ProcessOperand(INDEX_SOURCE_2, 1, noOfIterations, EnumDataTypes.Word, destinationOperand.OperandString, symbolTable);
                     // The data device gets a separate BIT entry only when the shifted range start
                     // differs from the entered address.
                     if (destinationDataAllocationNumber != destinationOperand.OperandString)
                     {
-                        ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.BIT, destinationDataAllocationNumber, symbolTable);
+                        ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.Bit, destinationDataAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
-                ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
+                ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.WORD, destinationDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.Word, destinationDataAllocationNumber, symbolTable);
 
             return this.crossReferenceInfo;
         }
@@ -292,7 +292,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)EnumRungElementTypes.IndirectBitMoveNot;
 
@@ -328,7 +328,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // NULL means the mnemonic carries no data type suffix.
-            dataType = EnumDataTypes.NULL;
+            dataType = EnumDataTypes.NoDataType;
             coilType = (int)EnumRungElementTypes.IndirectBitMoveMicroSmart;
 
             RetrieveMnemonicSymbolNameInfo();
@@ -397,15 +397,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // The pseudo range operands -1 and -2 carry no data type.
                 case -2:
                 case -1:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion   #   Abstract Method Definitions   #
@@ -495,12 +495,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // Index -1 is mapped back to operand 1 by GetOperandIndexForCrossRef, so the
                     // range is listed under S1.
-                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NONE, monitorOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NoDataType, monitorOperand.OperandString, symbolTable);
                     // A separate BIT entry for the entered device is added only when the range
                     // does not already begin at it.
                     if (repeatString != monitorOperand.OperandString)
                     {
-                        ProcessOperand(1, 1, 1, EnumDataTypes.BIT, repeatString, symbolTable);
+                        ProcessOperand(1, 1, 1, EnumDataTypes.Bit, repeatString, symbolTable);
                     }
 
                 }
@@ -509,11 +509,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             else
             {
                 // With a non-constant S2, only the S1 device itself is recorded.
-                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.BIT, repeatString, symbolTable);
+                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.Bit, repeatString, symbolTable);
             }
 
             //set source2 allcation and crossreference
-            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.WORD, sourceBaseAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.Word, sourceBaseAllocationNumber, symbolTable);
 
             string destinationDataAllocationNumber = GetOperand(INDEX_DESTINATION_2).AllocationNumber;
             string destinationBaseAllocationNumber = GetOperand(INDEX_DESTINATION_1).AllocationNumber;
@@ -553,21 +553,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     sourceBaseOperand.IncrementOperand((uint)start);
 
                     // Index -2 is mapped back to operand 3 (D1) for the cross-reference.
-                    ProcessOperand(-2, 1, noOfIterations, EnumDataTypes.NONE, sourceBaseOperand.OperandString, symbolTable);
+                    ProcessOperand(-2, 1, noOfIterations, EnumDataTypes.NoDataType, sourceBaseOperand.OperandString, symbolTable);
                     // Likewise, a separate entry is added only when the shifted range start
                     // differs from the entered destination base.
                     if (destinationBaseAllocationNumber != sourceBaseOperand.OperandString)
                     {
-                        ProcessOperand(3, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
+                        ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
-                ProcessOperand(3, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
+                ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.WORD, destinationDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.Word, destinationDataAllocationNumber, symbolTable);
 
             return this.crossReferenceInfo;
         }
@@ -591,7 +591,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)EnumRungElementTypes.IndirectMoveNot;
 
@@ -669,7 +669,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case INDEX_SOURCE_1:
                             switch (dataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     return (int)EnumMonitorType.TimerCounterCurrent;
                                 case EnumDataTypes.DWORD:
                                     return (int)EnumMonitorType.TimerCounterCurrentDWORD;
@@ -679,7 +679,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case INDEX_DESTINATION_1:
                             switch (dataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     return (int)EnumMonitorType.TimerCounterPreset;
                                 case EnumDataTypes.DWORD:
                                     return (int)EnumMonitorType.TimerCounterPresetDWORD;
@@ -701,11 +701,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case INDEX_DESTINATION_1:
                     switch (dataType)
                     {
-                        case EnumDataTypes.WORD:
+                        case EnumDataTypes.Word:
                             return (int)EnumMonitorType.RealTimeInputOutput;
                         case EnumDataTypes.DWORD:
                             return (int)EnumMonitorType.RealTimeInputOutputDWORD;
-                        case EnumDataTypes.FLOAT:
+                        case EnumDataTypes.Float:
                             return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
                         default:
                             return 0;
@@ -724,12 +724,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -770,7 +770,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)EnumRungElementTypes.MoveNot;
 
@@ -805,7 +805,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)EnumRungElementTypes.NDataRepeatSet;
 
@@ -936,7 +936,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case INDEX_SOURCE_1:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 case INDEX_SOURCE_2:
                     return dataType;
                 case INDEX_DESTINATION_1:
@@ -944,9 +944,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         return dataType;
                     }
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -1017,7 +1017,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)EnumRungElementTypes.TCCST;
 
@@ -1049,13 +1049,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (dataType)
                         {
-                            case EnumDataTypes.WORD:
+                            case EnumDataTypes.Word:
                                 return (int)EnumMonitorType.TimerCounterCurrent;
-                            case EnumDataTypes.INT:
+                            case EnumDataTypes.Integer:
                                 return (int)EnumMonitorType.TimerCounterCurrentWORDSIGNED;
                             case EnumDataTypes.DWORD:
                                 return (int)EnumMonitorType.TimerCounterCurrentDWORD;
-                            case EnumDataTypes.UDINT:
+                            case EnumDataTypes.Double:
                                 return (int)EnumMonitorType.TimerCounterCurrentDWORDSIGNED;
                             default:
                                 return 0;
@@ -1068,15 +1068,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (dataType)
                 {
-                    case EnumDataTypes.WORD:
+                    case EnumDataTypes.Word:
                         return (int)EnumMonitorType.RealTimeInputOutput;
-                    case EnumDataTypes.INT:
+                    case EnumDataTypes.Integer:
                         return (int)EnumMonitorType.RealTimeInputOutputWORDSIGNED;
                     case EnumDataTypes.DWORD:
                         return (int)EnumMonitorType.RealTimeInputOutputDWORD;
-                    case EnumDataTypes.UDINT:
+                    case EnumDataTypes.Double:
                         return (int)EnumMonitorType.RealTimeInputOutputDWORDSIGNED;
-                    case EnumDataTypes.FLOAT:
+                    case EnumDataTypes.Float:
                         return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
                     default:
                         return 0;

@@ -51,12 +51,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             switch (GetDataType())
                             {
-                                case EnumDataTypes.W:
-                                case EnumDataTypes.D:
+                                case EnumDataTypes.Word:
+                                case EnumDataTypes.Double:
                                     return (int)DisplayType.DEC_D_C2;
 
-                                case EnumDataTypes.I:
-                                case EnumDataTypes.L:
+                                case EnumDataTypes.Integer:
+                                case EnumDataTypes.Long:
                                     return (int)DisplayType.DEC_L_C2;
 
                                 default:
@@ -78,15 +78,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)DisplayType.DEC_W;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)DisplayType.DEC_I;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)DisplayType.DEC_D;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)DisplayType.DEC_L;
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                                 return (int)DisplayType.FLOAT;
                             default:
                                 return 0;
@@ -96,16 +96,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.W:
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Word:
+                            case EnumDataTypes.Double:
                                 return (int)DisplayType.DEC_D;
 
-                            case EnumDataTypes.I:
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Integer:
+                            case EnumDataTypes.Long:
                                 return (int)DisplayType.DEC_L;
                             // A float result keeps the float format; only the integer types are
                             // widened.
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                                 return (int)DisplayType.FLOAT;
                             default:
                                 return 0;
@@ -132,22 +132,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.W:
-                            return EnumDataTypes.D;
-                        case EnumDataTypes.I:
-                            return EnumDataTypes.L;
-                        case EnumDataTypes.D:
-                            return EnumDataTypes.D;
-                        case EnumDataTypes.L:
-                            return EnumDataTypes.L;
-                        case EnumDataTypes.F:
-                            return EnumDataTypes.F;
+                        case EnumDataTypes.Word:
+                            return EnumDataTypes.Double;
+                        case EnumDataTypes.Integer:
+                            return EnumDataTypes.Long;
+                        case EnumDataTypes.Double:
+                            return EnumDataTypes.Double;
+                        case EnumDataTypes.Long:
+                            return EnumDataTypes.Long;
+                        case EnumDataTypes.Float:
+                            return EnumDataTypes.Float;
                         default:
                             return dataType;
                     }
                 }
                 default:
-                    return EnumDataTypes.Invalid;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

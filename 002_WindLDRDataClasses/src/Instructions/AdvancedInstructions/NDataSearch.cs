@@ -30,7 +30,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // BIT is only the starting data type; operands 1 and 2 follow whatever type is chosen
             // later.
-            dataType = Globals.Enums.EnumDataTypes.BIT;
+            dataType = Globals.Enums.EnumDataTypes.Bit;
 
             // The element spans one rung cell to the right of its start, on the same row as its
             // end position.
@@ -60,19 +60,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     switch (GetDataType())
                     {
-                        case Globals.Enums.EnumDataTypes.BIT:
+                        case Globals.Enums.EnumDataTypes.Bit:
                             return (int)Globals.RawMonitorValue.VARIABLE_BIT;
 
                         case Globals.Enums.EnumDataTypes.CHAR:
                             return (int)Globals.RawMonitorValue.VARIABLE_CHAR;
 
-                        case Globals.Enums.EnumDataTypes.WORD:
+                        case Globals.Enums.EnumDataTypes.Word:
                             return (int)Globals.RawMonitorValue.VARIABLE_WORD;
 
-                        case Globals.Enums.EnumDataTypes.DOUBLE_WORD:
+                        case Globals.Enums.EnumDataTypes.Double:
                             return (int)Globals.RawMonitorValue.VARIABLE_DWORD;
 
-                        case Globals.Enums.EnumDataTypes.FLOATING_POINT:
+                        case Globals.Enums.EnumDataTypes.Float:
                             return (int)Globals.RawMonitorValue.VARIABLE_COMPLEX;
                     }
                     // A data type outside the five listed falls through to NONE.
@@ -214,9 +214,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
                 case 3:
                 case 4:
-                    return Globals.Enums.EnumDataTypes.BIT;
+                    return Globals.Enums.EnumDataTypes.Bit;
                 default:
-                    return Globals.Enums.EnumDataTypes.UNDEFINED;
+                    return Globals.Enums.EnumDataTypes.NoDataType;
             }
         }
     }

@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add (new OperandStruct());
 			this.operandList.Add (new OperandStruct());
 			this.operandList.Add (new OperandStruct());
-			this.dataType = EnumDataTypes.DATA_TYPE_WORD;
+			this.dataType = EnumDataTypes.Word;
 			this.endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType =1097;
 			RetrieveMnemonicSymbolNameInfo();
@@ -164,9 +164,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
 		{
 			// An undefined data type is treated as Word for every operand.
-			if (this.dataType == EnumDataTypes.DATA_TYPE_UNDEFINED)
+			if (this.dataType == EnumDataTypes.NoDataType)
 			{
-				return EnumDataTypes.DATA_TYPE_WORD;
+				return EnumDataTypes.Word;
 			}
 			return this.dataType;
 		}

@@ -76,7 +76,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3:
                     return (dataType);
             }
-            return(EnumDataTypes.Undefined);
+            return(EnumDataTypes.NoDataType);
         }
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
         {
@@ -233,7 +233,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3:
                     return (dataType);
             }
-            return (EnumDataTypes.Undefined);
+            return (EnumDataTypes.NoDataType);
         }
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
         {
@@ -327,7 +327,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
                     return (EnumDataTypes.Variable);  
             }
-            return (EnumDataTypes.Undefined);
+            return (EnumDataTypes.NoDataType);
         }
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
         {
@@ -486,7 +486,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.Undefined;
+            dataType = EnumDataTypes.NoDataType;
             coilType = (int)EnumCoilType.BitCount;
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -554,14 +554,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // conversions; otherwise it reports Variable. Index 0 reports Undefined.
                     if (GlobalFunctions.IsNumericValue(GetOperand(2).AllocationNumber))
                     {
-                        return (EnumDataTypes.None);
+                        return (EnumDataTypes.NoDataType);
                     }
                     return (EnumDataTypes.Variable);
                 case 2:
                 case 3:
                     return (EnumDataTypes.BG);
             }
-            return (EnumDataTypes.Undefined);
+            return (EnumDataTypes.NoDataType);
         }
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
         {

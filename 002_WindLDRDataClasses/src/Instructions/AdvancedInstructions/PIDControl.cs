@@ -35,7 +35,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());	//Index 5 - max 1 bytes.
 
             //allow selection of 16-bit or 32-bit
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             // The end point is recomputed from the element width after the operand list is
             // rebuilt, and it keeps the existing end row.
@@ -115,7 +115,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 3:
                     // On FC5A controllers S3 takes the instruction's selectable data type. On
                     // every other PLC type S3 is fixed as signed binary.
@@ -204,7 +204,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // This adds a fourth operand (D1, index 3) after the three that the Pulse constructor
             // created. Do not clear the list here, or S1 and S2 would be lost.
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             coilType = 1287;
             RetrieveMnemonicSymbolNameInfo();
@@ -259,14 +259,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
                 case 3:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -320,13 +320,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -394,7 +394,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
@@ -446,15 +446,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case -1:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -520,11 +520,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 0:
                 case 2:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return dataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -546,7 +546,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public BCDLeftShiftMicroSmart(Point startPosition) : base(startPosition)
         {
             coilType = 1286;
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -589,7 +589,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     return EnumDataTypes.DT_BIN;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
@@ -641,7 +641,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             coilType = 1312;
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             RetrieveMnemonicSymbolNameInfo();
@@ -704,21 +704,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case -1:
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     // S1 has no data type when N_B is a numeric constant, and is a bit operand
                     // otherwise. This must agree with the length rule in
                     // GetNumberOfOcupiedOperands, which reads the same operand.
                     if (GlobalFunctions.GetOperandType(GetOperand(3).AllocationNumber) == EnumOperandTypes.Numeric)
-                        return EnumDataTypes.DT_None;
-                    return EnumDataTypes.DT_BIT;
+                        return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Bit;
                 case 3:
                 case 4:
                     return EnumDataTypes.DT_BIN;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -764,7 +764,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             coilType = 1313;
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             RetrieveMnemonicSymbolNameInfo();
@@ -822,20 +822,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case -1:
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     // S1 type depends on whether N_B (operand 3) is a numeric constant. Keep this
                     // in step with the length calculation below.
                     if (GlobalFunctions.GetOperandType(GetOperand(3).AllocationNumber) == EnumOperandTypes.Numeric)
-                        return EnumDataTypes.DT_None;
-                    return EnumDataTypes.DT_BIT;
+                        return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Bit;
                 case 3:
                 case 4:
                     return EnumDataTypes.DT_BIN;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -874,7 +874,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // This adds D1 as an extra operand after those set up by DataConversion, so it ends up
             // at index 3.
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             coilType = 1272;
             RetrieveMnemonicSymbolNameInfo();
@@ -938,7 +938,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                 case 2:
                     return EnumDataTypes.DT_BIN;
@@ -947,9 +947,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // otherwise. Its occupied size below reads the same S2 operand.
                     if (GlobalFunctions.GetOperandType(GetOperand(2).AllocationNumber) == EnumOperandTypes.Numeric)
                         return EnumDataTypes.DT_BIN;
-                    return EnumDataTypes.DT_BIT;
+                    return EnumDataTypes.Bit;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

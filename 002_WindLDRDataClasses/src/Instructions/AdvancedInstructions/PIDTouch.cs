@@ -37,7 +37,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.coilType = 1459;
-            this.dataType = EnumDataTypes.UNDEFINED;
+            this.dataType = EnumDataTypes.NoDataType;
             this.endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             this.rungElementConfiguration = new PIDTouchSettings();
             RetrieveMnemonicSymbolNameInfo();
@@ -113,23 +113,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             PIDTouchInputSetting inputSetting = ((PIDTouchSettings)rungElementConfiguration).PIDTouchInputSettings;
-            EnumDataTypes valueType = EnumDataTypes.WORD;
+            EnumDataTypes valueType = EnumDataTypes.Word;
 
             if (inputSetting != null)
             {
                 if (inputSetting.DataRregister)
                 {
-                    valueType = EnumDataTypes.WORD;
+                    valueType = EnumDataTypes.Word;
                 }
                 else
                 {
                     switch ((inputSetting.DataTypeForPV))
                     {
                         case 0:
-                            valueType = EnumDataTypes.INT;
+                            valueType = EnumDataTypes.Integer;
                             break;
                         case 1:
-                            valueType = EnumDataTypes.WORD;
+                            valueType = EnumDataTypes.Word;
                             break;
                     }
                 }
@@ -138,17 +138,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.UNDEFINED;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return valueType;
                 case 2:
-                    return EnumDataTypes.REAL;
+                    return EnumDataTypes.Float;
                 case 3:
-                    return EnumDataTypes.REAL;
+                    return EnumDataTypes.Float;
                 case 4:
                     return valueType;
                 default:
-                    return EnumDataTypes.UNDEFINED;
+                    return EnumDataTypes.NoDataType;
 
             }
         }
@@ -172,7 +172,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.Device;
+            return EnumOperandFieldType.DEVICE;
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             string allocationNumber = GlobalFunctions.IncrementOperand(GetOperand(1).AllocationNumber, 7);
             AddSymbol(allocationNumber, symbolTable);
 
-            OperandStruct operand = new OperandStruct(EnumOperandFieldType.Device, false, allocationNumber);
+            OperandStruct operand = new OperandStruct(EnumOperandFieldType.DEVICE, false, allocationNumber);
 
             this.SetOperand(4, operand);
             return true;

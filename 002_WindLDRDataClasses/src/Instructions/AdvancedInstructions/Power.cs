@@ -30,7 +30,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // All three operands take this floating-point type, and each one occupies a single
             // unit.
-            dataType = Globals.Enums.EnumDataTypes.FLOATING_POINT;
+            dataType = Globals.Enums.EnumDataTypes.Float;
 
             endPosition = new Point(
                 GetStartPosition(0).X + GetRungElementSize().Width,
@@ -114,7 +114,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3:
                     return dataType;
             }
-            return Globals.Enums.EnumDataTypes.UNDEFINED;
+            return Globals.Enums.EnumDataTypes.NoDataType;
         }
 
         /// <summary>

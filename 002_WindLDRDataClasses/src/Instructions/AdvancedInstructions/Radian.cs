@@ -26,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DataType_FLOAT;
+            dataType = EnumDataTypes.Float;
             // The element spans one rung cell, so the end point is the start X plus one element
             // width on the same row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -120,7 +120,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     return dataType;
                 default:
-                    return EnumDataTypes.DataType_UNDEFINED;
+                    return EnumDataTypes.NoDataType;
             }
         }
         /// <summary>

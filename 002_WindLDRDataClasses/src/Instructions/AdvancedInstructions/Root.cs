@@ -22,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 
             coilType = (int)EnumCoilTypes.SQRT;
@@ -80,15 +80,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     EnumDataTypes dataType = GetDataType();
                     switch (dataType)
                     {
-                        case EnumDataTypes.W:
+                        case EnumDataTypes.Word:
                         {
                             return (int)DisplayType.DEC_W;
                         }
-                        case EnumDataTypes.D:
+                        case EnumDataTypes.Double:
                         {
                             return (int)DisplayType.DEC_D;
                         }
-                        case EnumDataTypes.F:
+                        case EnumDataTypes.Float:
                         {
                             return (int)DisplayType.FLOAT;
                         }

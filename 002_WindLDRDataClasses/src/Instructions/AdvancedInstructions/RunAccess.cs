@@ -22,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             coilType = (int)Globals.Enums.EnumBehaviorTypes.CoilType.RunAccess;
 
             // This repeats the BIT type the base constructor already set.
-            dataType = Globals.Enums.EnumDataTypes.BIT;
+            dataType = Globals.Enums.EnumDataTypes.Bit;
             // This must run after coilType is set, because the mnemonic symbol is looked up from
             // the coil type.
             RetrieveMnemonicSymbolNameInfo();

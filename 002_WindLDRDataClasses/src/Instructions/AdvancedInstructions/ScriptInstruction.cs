@@ -98,12 +98,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.INT;
+                    return EnumDataTypes.Integer;
                 case 2:
-                    return EnumDataTypes.INT;
+                    return EnumDataTypes.Integer;
                 case 0:
                 default:
-                    return EnumDataTypes.UNDEFINED;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

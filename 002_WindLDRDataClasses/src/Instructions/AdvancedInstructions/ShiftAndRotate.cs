@@ -94,7 +94,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             base.ProcessRungElement(symbolTable);
             // Also records a single-word use of M8003 with no data type, after the base pass, so
             // every shift instruction lists it in the cross reference.
-            ProcessOperand(-1, 1, 1, EnumDataTypes.UNUSED, "M8003", symbolTable);
+            ProcessOperand(-1, 1, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
             return crossReferenceInfo;
         }
 
@@ -104,13 +104,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
         /// </summary>
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex) {
             switch(operandIndex) {
-            case -1: return EnumDataTypes.UNUSED;
+            case -1: return EnumDataTypes.NoDataType;
             case 0: break;
             case 1: return dataType;
             case 2: break;
             default: break;
             }
-            return EnumDataTypes.NONE;
+            return EnumDataTypes.NoDataType;
         }
     }
 
@@ -133,13 +133,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
         /// <returns></returns>
         public override EnumDataTypes GetDataTypeOfEachOperand(int nthOperand) {
             switch(nthOperand) {
-            case -1: return EnumDataTypes.UNUSED;
+            case -1: return EnumDataTypes.NoDataType;
             case 0: break;
             case 1: return dataType;
             case 2: break;
             default: break;
             }
-            return EnumDataTypes.NONE;
+            return EnumDataTypes.NoDataType;
         }
         /// <summary>
         /// Returns number of operands the ithOperand occupies
@@ -174,13 +174,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
         /// <returns></returns>
         public override EnumDataTypes GetDataTypeOfEachOperand(int nthOperand) {
             switch(nthOperand) {
-            case -1: return EnumDataTypes.UNUSED;
+            case -1: return EnumDataTypes.NoDataType;
             case 0: break;
             case 1: return dataType;
             case 2: break;
             default: break;
             }
-            return EnumDataTypes.NONE;
+            return EnumDataTypes.NoDataType;
         }
         /// <summary>
         /// Returns number of operands the ithOperand occupies

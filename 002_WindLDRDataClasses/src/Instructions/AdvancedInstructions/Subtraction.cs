@@ -68,13 +68,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)GlobalEnums.DisplayType.DEC_W_C2;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)GlobalEnums.DisplayType.DEC_I_C2;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)GlobalEnums.DisplayType.DEC_D_C2;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)GlobalEnums.DisplayType.DEC_L_C2;
                             default:
                                 return 0;
@@ -96,15 +96,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             switch(GetDataType())
                             {
-                                case EnumDataTypes.W:
+                                case EnumDataTypes.Word:
                                     return (int)GlobalEnums.DisplayType.DEC_W;
-                                case EnumDataTypes.I:
+                                case EnumDataTypes.Integer:
                                     return (int)GlobalEnums.DisplayType.DEC_I;
-                                case EnumDataTypes.D:
+                                case EnumDataTypes.Double:
                                     return (int)GlobalEnums.DisplayType.DEC_D;
-                                case EnumDataTypes.L:
+                                case EnumDataTypes.Long:
                                     return (int)GlobalEnums.DisplayType.DEC_L;
-                                case EnumDataTypes.F:
+                                case EnumDataTypes.Float:
                                     return (int)GlobalEnums.DisplayType.FLOAT;
                                 default:
                                     return 0;
@@ -127,10 +127,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Index -1 is the implicit cross-reference operand, added in ProcessRungElement.
                 case -1:
                 {
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
                 }
                 default:
-                    return EnumDataTypes.Invalid;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -141,7 +141,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The base pass runs after the clear and before the M8003 read is added.
             base.ProcessRungElement(symbolTable);
 
-            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.Undefined, "M8003", symbolTable);
+            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
             
             return crossReferenceInfo;
         }

@@ -26,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = SpecialCoils.Swap;
@@ -80,9 +80,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					// falls through to Unknown.
 					switch (GetDataType())
 					{
-						case EnumDataTypes.AsWord:
+						case EnumDataTypes.Word:
 							return CommonInterfaces.ScriptManager.TagType.RawAllocation;
-						case EnumDataTypes.AsDouble:
+						case EnumDataTypes.Double:
 							return CommonInterfaces.ScriptManager.TagType.RawAllocationDoubleWord;
 					}
 					break;
@@ -253,9 +253,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 1:
-					return EnumDataTypes.AsWord;
+					return EnumDataTypes.Word;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             
-            dataType = EnumDataTypes.none;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
 
@@ -354,13 +354,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 1:
                 case 2:
-                    return EnumDataTypes.AsWord;
+                    return EnumDataTypes.Word;
                 case 3:
                     return EnumDataTypes.AsTimer;
                 case 4:
-                    return EnumDataTypes.AsWord;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.none;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -392,7 +392,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.none;
+            dataType = EnumDataTypes.NoDataType;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = SpecialCoils.EMAIL;
@@ -495,11 +495,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return EnumDataTypes.AsWord;
+					return EnumDataTypes.Word;
 				case 2:
 					return EnumDataTypes.AsTimer;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		
@@ -527,7 +527,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.none;
+            dataType = EnumDataTypes.NoDataType;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = SpecialCoils.PING;
@@ -623,11 +623,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return EnumDataTypes.AsWord;
+					return EnumDataTypes.Word;
 				case 2:
 					return EnumDataTypes.AsTimer;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		
@@ -653,7 +653,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = SpecialCoils.FC5AFirstInExecution;
@@ -666,7 +666,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		/// </summary>
 		public FC5AFirstInExecution(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.AsWord;
+			dataType = EnumDataTypes.Word;
 
             coilType = SpecialCoils.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -680,7 +680,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				// data type is word; any other type reports Unknown.
 				if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
 				{
-					if (GetDataType() == EnumDataTypes.AsWord)
+					if (GetDataType() == EnumDataTypes.Word)
 					{
 						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterValue;
 					}
@@ -749,7 +749,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					// Operand 1 is typed as a first-in/first-out block rather than a plain word.
 					return EnumDataTypes.AsFifo;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -779,7 +779,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
@@ -788,7 +788,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 		public FC5AFirstInFirstOutFormat(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.AsWord;
+			dataType = EnumDataTypes.Word;
 
             coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -923,7 +923,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 4:
                     return EnumDataTypes.AsTimer;
                 default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -950,7 +950,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = SpecialCoils.FC5AFirstOutExecution;
@@ -959,7 +959,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 		public FC5AFirstOutExecution(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.AsWord;
+			dataType = EnumDataTypes.Word;
 
             coilType = SpecialCoils.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -971,7 +971,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
 				{
-					if (GetDataType() == EnumDataTypes.AsWord)
+					if (GetDataType() == EnumDataTypes.Word)
 					{
 						// Unlike the first-in case, a timer or counter operand is monitored by its
 						// preset value.

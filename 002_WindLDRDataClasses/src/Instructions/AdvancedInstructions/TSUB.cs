@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
+            dataType = EnumDataTypes.NoDataType;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
             coilType = (int)EnumCoilTypes.TSUB;
@@ -122,13 +122,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case GlobalConstants.OperandIndexs.OperandRelayLadderDataType:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case GlobalConstants.OperandIndexs.OperandFirstD:
                 case 2:
                 case 3:
-                    return EnumDataTypes.UINT;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -142,7 +142,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             base.ProcessRungElement(symbolTable);
 
-            ProcessOperand(GlobalConstants.OperandIndexs.OperandRelayLadderDataType, GlobalConstants.OperandIndexs.OperandFirstD, (int)EnumMonitorBlockType.OperandCount, EnumDataTypes.BIT, specialInternalRelayM8003, symbolTable);
+            ProcessOperand(GlobalConstants.OperandIndexs.OperandRelayLadderDataType, GlobalConstants.OperandIndexs.OperandFirstD, (int)EnumMonitorBlockType.OperandCount, EnumDataTypes.Bit, specialInternalRelayM8003, symbolTable);
 
             return crossReferenceInfo;
         }

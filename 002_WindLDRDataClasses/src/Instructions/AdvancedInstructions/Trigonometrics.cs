@@ -21,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             // Set before RetrieveMnemonicSymbolNameInfo, which reads it to find the mnemonic
             // symbol.
@@ -86,7 +86,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 0x516;
             RetrieveMnemonicSymbolNameInfo();
@@ -144,7 +144,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             case 2: return dataType;
             default: break;
             }
-            return EnumDataTypes.NONE;
+            return EnumDataTypes.NoDataType;
         }
     }
     /// <summary>
@@ -158,7 +158,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 0x518;
             RetrieveMnemonicSymbolNameInfo();
@@ -216,7 +216,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 0x514;
             RetrieveMnemonicSymbolNameInfo();
@@ -274,7 +274,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions {
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 0x512;
             RetrieveMnemonicSymbolNameInfo();

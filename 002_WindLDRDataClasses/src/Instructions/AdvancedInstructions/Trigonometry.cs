@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DataType_FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             // Each instruction class sets its own coil type before calling
             // RetrieveMnemonicSymbolNameInfo, so the symbol lookup sees the right type.
@@ -137,7 +137,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DataType_FLOAT;
+            dataType = EnumDataTypes.Float;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1301;
             RetrieveMnemonicSymbolNameInfo();

@@ -42,9 +42,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 3:
-                    return EnumOperandFieldType.FIELD_OPERAND;
+                    return EnumOperandFieldType.Operand;
                 default:
-                    return EnumOperandFieldType.FIELD_COIL;
+                    return EnumOperandFieldType.COIL;
             }
         }
         /// <summary>
@@ -58,16 +58,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 3:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 2:
-                    return EnumDataTypes.DataType_BIT;
+                    return EnumDataTypes.Bit;
 
             }
-            return EnumDataTypes.DataType_UNDEFINED;
+            return EnumDataTypes.NoDataType;
 
         }
         /// <summary>
@@ -141,9 +141,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 3:
-                    return EnumOperandFieldType.FIELD_OPERAND;
+                    return EnumOperandFieldType.Operand;
                 default:
-                    return EnumOperandFieldType.FIELD_COIL;
+                    return EnumOperandFieldType.COIL;
             }
         }
         /// <summary>
@@ -177,16 +177,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 3:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 2:
-                    return EnumDataTypes.DataType_BIT;
+                    return EnumDataTypes.Bit;
 
             }
-            return EnumDataTypes.DataType_UNDEFINED;
+            return EnumDataTypes.NoDataType;
         }
         /// <summary>
         /// Getter Function to return number of ladder slots being ocuupied by an operand 
@@ -237,16 +237,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 3:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 2:
-                    return EnumDataTypes.DataType_BIT;
+                    return EnumDataTypes.Bit;
 
             }
-            return EnumDataTypes.DataType_UNDEFINED;
+            return EnumDataTypes.NoDataType;
         }
         /// <summary>
         /// Getter Function to return number of ladder slots being ocuupied by an operand 
@@ -332,16 +332,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 3:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
 
                 case 2:
-                    return EnumDataTypes.DataType_BIT;
+                    return EnumDataTypes.Bit;
 
             }
-            return EnumDataTypes.DataType_UNDEFINED;
+            return EnumDataTypes.NoDataType;
         }
         /// <summary>
         /// Getter Function to return number of ladder slots being ocuupied by an operand 
@@ -411,7 +411,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns> Enum of the operand filed type </returns>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.FIELD_OPERAND;
+            return EnumOperandFieldType.Operand;
         }
         /// <summary>
         /// Process the crossreference information after assign the allocation to the Operand.
@@ -442,7 +442,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             // fails to parse, so tempBitNumber stays 0. An unparsed value is
                             // always left at 0.
                             Int32.TryParse(containerItem.Substring(containerItem.IndexOf(">") - 2, 2), out tempBitNumber);
-                            this.ProcessOperand(1, 1, tempBitNumber, EnumDataTypes.DataType_WORD, allocationNumber, symbolTable);
+                            this.ProcessOperand(1, 1, tempBitNumber, EnumDataTypes.Word, allocationNumber, symbolTable);
                             break;
                         case '(':
                             //Test (U-1317 .2)
@@ -451,7 +451,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             // .2)" it gets "2)", which fails to parse and leaves 0. An item
                             // shorter than that throws.
                             Int32.TryParse(containerItem.Substring(containerItem.IndexOf(" ") + 4, 2), out tempBitNumber);
-                            this.ProcessOperand(1, 1, tempBitNumber, EnumDataTypes.DataType_WORD, allocationNumber, symbolTable);
+                            this.ProcessOperand(1, 1, tempBitNumber, EnumDataTypes.Word, allocationNumber, symbolTable);
                             break;
                         default:
                             break;
@@ -460,9 +460,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             }
             allocationNumber = GetOperand(2).AllocationNumber;
             // D1 is recorded as one bit, and D2 as a two-word range, matching their slot counts.
-            ProcessOperand(2, 1, 1, EnumDataTypes.DataType_BIT, allocationNumber, symbolTable);
+            ProcessOperand(2, 1, 1, EnumDataTypes.Bit, allocationNumber, symbolTable);
             allocationNumber = GetOperand(3).AllocationNumber;
-            ProcessOperand(3, 2, 1, EnumDataTypes.DataType_WORD, allocationNumber, symbolTable);
+            ProcessOperand(3, 2, 1, EnumDataTypes.Word, allocationNumber, symbolTable);
             return crossReferenceInfo;
         }
         /// <summary>

@@ -27,7 +27,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DataType_UNDEFINED;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1119;
             RetrieveMnemonicSymbolNameInfo();
@@ -62,7 +62,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns> Enum of the operand filed type </returns>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.FIELD_OPERAND;
+            return EnumOperandFieldType.Operand;
         }
         /// <summary>
         /// Appends the  Mnemonics like ld %dw5 rad %dw5 w l dw2 to a ladder instruction 
@@ -127,15 +127,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DataType_UNDEFINED;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                 case 2:
                 case 3:
-                    return EnumDataTypes.DataType_WORD;
+                    return EnumDataTypes.Word;
                 case 4:
-                    return EnumDataTypes.DataType_BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.DataType_UNDEFINED;
+                    return EnumDataTypes.NoDataType;
             }
 
         }
@@ -197,7 +197,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Clear();
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DataType_UNDEFINED;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1120;
             RetrieveMnemonicSymbolNameInfo();
@@ -270,9 +270,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // a word.
             if (operandIndex == 0 || operandList.Count <= operandIndex)
             {
-                return EnumDataTypes.DataType_UNDEFINED;
+                return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DataType_WORD;
+            return EnumDataTypes.Word;
 
         }
         /// <summary>
@@ -312,7 +312,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DataType_UNDEFINED;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1267;
             RetrieveMnemonicSymbolNameInfo();
@@ -347,7 +347,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns> Enum of the operand filed type </returns>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.FIELD_OPERAND;
+            return EnumOperandFieldType.Operand;
         }
         /// <summary>
         /// Appends the  Mnemonics like ld %dw5 rad %dw5 k l dw2 to a ladder instruction 
@@ -413,15 +413,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DataType_UNDEFINED;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                 case 2:
                 case 3:
-                    return EnumDataTypes.DataType_WORD ;
+                    return EnumDataTypes.Word ;
                 case 4 :
-                    return EnumDataTypes.DataType_BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.DataType_UNDEFINED;
+                    return EnumDataTypes.NoDataType;
             }
 
         }

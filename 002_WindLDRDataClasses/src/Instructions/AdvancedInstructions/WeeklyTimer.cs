@@ -37,7 +37,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.UNDEFINED;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
            
             // This configuration is built only inside the constructor and is never assigned to a
@@ -93,7 +93,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns></returns>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.Tagname;
+            return EnumOperandFieldType.TagName;
         }
 
         /// <summary>
@@ -253,13 +253,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.INT;
+                    return EnumDataTypes.Integer;
                 case 2:
                 case 4:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case 0:
                 case 3:
-                default: return EnumDataTypes.UNDEFINED;
+                default: return EnumDataTypes.NoDataType;
             }
         }
 

@@ -36,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());//2  S2
             operandList.Add(new OperandStruct());//3  S3
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.NotSpecified;
+            dataType = EnumDataTypes.NoDataType;
 
             // End position is only as wide as one rung element and keeps the start row's Y.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -302,12 +302,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 1:
-                    return EnumDataTypes.StandardWord;
+                    return EnumDataTypes.Word;
                 case 2:
                 case 4:
-                    return EnumDataTypes.NA;
+                    return EnumDataTypes.NoDataType;
                 default:
-                    return EnumDataTypes.NotSpecified;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			// by index from 1 upward.
 			this.operandList.Clear();
 			this.operandList.Add(new OperandStruct());
-			this.dataType = EnumDataTypes.Unknown;
+			this.dataType = EnumDataTypes.NoDataType;
 			this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 			this.coilType = CoilTypes.ANST;
 			this.RetrieveMnemonicSymbolNameInfo();

@@ -39,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			this.operandList.Add(new OperandStruct());
 			this.operandList.Add(new OperandStruct());
 			this.operandList.Add(new OperandStruct());
-			this.dataType = EnumDataTypes.Unknown;
+			this.dataType = EnumDataTypes.NoDataType;
 			this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 			this.coilType = CoilTypes.Communication;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -145,12 +145,12 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			{
 			case 1:
 			case 5:
-				return EnumDataTypes.Any;
+				return EnumDataTypes.ANY;
 			case 2:
 			case 6:
 				return EnumDataTypes.Bit;
 			default:
-				return EnumDataTypes.Unknown;
+				return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -313,7 +313,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 			OperandStruct operand = new OperandStruct();
 			operand.RepeatFlag = false;
 			operand.EnumOperandFieldType = EnumOperandFieldType.Constant;
-			if (this.GetOperand(3).EnumOperandFieldType != EnumOperandFieldType.Empty)
+			if (this.GetOperand(3).EnumOperandFieldType != EnumOperandFieldType.EmptyField)
 			{
 				int.TryParse(this.GetOperand(3).AllocationNumber, out num);
 			}

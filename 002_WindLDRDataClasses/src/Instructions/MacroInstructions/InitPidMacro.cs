@@ -518,7 +518,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                 case AT_OUTPUT_VARIABLE:
                 case DERIVATIVE_GAIN:
                     {
-                        type = EnumDataTypes.SINGLE_INT;
+                        type = EnumDataTypes.Integer;
                         break;
                     }
                 case LINEAR_CONVERSION_MAX:
@@ -526,7 +526,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                     {
                         // With a word data type one register is used. Otherwise the value takes a
                         // double word.
-                        type = DataType == DATA_TYPE_WORD ? EnumDataTypes.SINGLE_INT : EnumDataTypes.DOUBLE_INT;
+                        type = DataType == DATA_TYPE_WORD ? EnumDataTypes.Integer : EnumDataTypes.Long;
                         break;
                     }
                 case HIGH_ALARM_VALUE:
@@ -538,18 +538,18 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                         // uses a single word, whatever the data type.
                         if ((ModuleType == MODULE_TYPE_5000) && (LinearConversionValue == DISABLE_LINEAR_CONV_PGAIN))
                         {
-                            type = EnumDataTypes.SINGLE_INT;
+                            type = EnumDataTypes.Integer;
                         }
                         else
                         {
-                            type = DataType == DATA_TYPE_WORD ? EnumDataTypes.SINGLE_INT : EnumDataTypes.DOUBLE_INT;
+                            type = DataType == DATA_TYPE_WORD ? EnumDataTypes.Integer : EnumDataTypes.Long;
                         }
                         break;
                     }
                 case PROPORTIONAL_BAND_OFFSET:
                     {
                         // Fixed Data(INT-2 Word)
-                        type = EnumDataTypes.DOUBLE_INT;
+                        type = EnumDataTypes.Long;
                         break;
                     }
                 default:
@@ -570,7 +570,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         public void AppendMnemonics(IMnemonicList pMnemonicList, string LodInstruction, ISymbolTable pSymbolTable, Point point)
         {
             Move move = new Move(point);
-            move.SetDataType(EnumDataTypes.SINGLE_INT);
+            move.SetDataType(EnumDataTypes.Integer);
             // Moves 0 with the destination repeated 27 times, which covers the first operand at
             // offsets 0 through 26.
             move.SetOperand(1, ValterenAnalogModule.GetOperandStruct("0", pSymbolTable));

@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DT_NOT_SET;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new System.Drawing.Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1295;
             RetrieveMnemonicSymbolNameInfo();
@@ -76,19 +76,19 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         {
             switch (nthOperand)
             {
-                case 0: return EnumDataTypes.DT_NOT_SET;
-                case 1: return EnumDataTypes.DT_INT;
-                case 2: return EnumDataTypes.DT_BOOL;
+                case 0: return EnumDataTypes.NoDataType;
+                case 1: return EnumDataTypes.Integer;
+                case 2: return EnumDataTypes.Bit;
                 case 3:
                     // The type of S3 follows the stored data-type item: "0" selects int, and any
                     // other value, including "1", selects float.
                     switch (GetCommunicationData(DATA_TYPE))
                     {
-                        case "0": return EnumDataTypes.DT_INT;
+                        case "0": return EnumDataTypes.Integer;
                         case "1":
-                        default: return EnumDataTypes.DT_FLOAT;
+                        default: return EnumDataTypes.Float;
                     };
-                default: return EnumDataTypes.DT_NOT_SET;
+                default: return EnumDataTypes.NoDataType;
             }
         }
 
@@ -166,11 +166,11 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         {
             switch (nthOperand)
             {
-                case 0:return EnumDataTypes.DT_NOT_SET;
+                case 0:return EnumDataTypes.NoDataType;
 
-                case 1:return EnumDataTypes.DT_INT;
+                case 1:return EnumDataTypes.Integer;
                     
-                default:return EnumDataTypes.DT_NOT_SET;
+                default:return EnumDataTypes.NoDataType;
             }
         }
 
@@ -523,7 +523,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         {
             crossReferenceInfo.Clear();
             // Only D1 is cross-referenced, with a span equal to its move count.
-            ProcessOperand(2, GetNumberOfOcupiedOperands(2, symbolTable), 1, EnumDataTypes.DT_INT, GetOperand(2).AllocationNumber, symbolTable);
+            ProcessOperand(2, GetNumberOfOcupiedOperands(2, symbolTable), 1, EnumDataTypes.Integer, GetOperand(2).AllocationNumber, symbolTable);
             return crossReferenceInfo;
         }
         public override bool CanEditWithoutEditDialog(int nthOperand)
@@ -635,11 +635,11 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             {
                 case 0:
                 case 1:
-                    return EnumDataTypes.DT_NOT_SET;
+                    return EnumDataTypes.NoDataType;
                 case 2:
                 case 3:
-                    return EnumDataTypes.DT_INT;
-                default: return EnumDataTypes.DT_NOT_SET;
+                    return EnumDataTypes.Integer;
+                default: return EnumDataTypes.NoDataType;
             }
         }
 

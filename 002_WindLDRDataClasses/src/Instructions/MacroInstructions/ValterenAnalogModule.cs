@@ -2341,7 +2341,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 
             if (!isWordType)
             {
-                element.DataType = EnumDataTypes.INT;
+                element.DataType = EnumDataTypes.Integer;
             }
 
             // The destination register is registered before it is used, so its tag name can be

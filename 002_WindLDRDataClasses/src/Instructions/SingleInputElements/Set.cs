@@ -40,11 +40,11 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
       {
         case 0:
           {
-            return EnumDataTypes.DATATYPE_BOOLEAN;
+            return EnumDataTypes.Bit;
           }
       }
 
-      return EnumDataTypes.DATATYPE_UNKNOWN;
+      return EnumDataTypes.NoDataType;
     }
 
     /// <summary>

@@ -72,7 +72,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
       // otherwise shows the raw allocation number.
       if (WindLDROptionsData.LadderPreferences.CanShowTagName)
       {
-        if (GetOperandFieldType(0) == Globals.Enums.EnumOperandFieldType.OPERAND_FIELD_TAGNAME)
+        if (GetOperandFieldType(0) == Globals.Enums.EnumOperandFieldType.TagName)
         {
           opn1 = symbolTable.GetTagName(GetOperand(0).AllocationNumber);
         }

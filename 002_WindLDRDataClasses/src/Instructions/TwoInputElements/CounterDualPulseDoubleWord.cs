@@ -70,14 +70,14 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
       {
         case 0:
           {
-            return EnumDataTypes.DATATYPE_DWORD;
+            return EnumDataTypes.Double;
           }
         case 1:
           {
             return EnumDataTypes.DATATYPE_DEC;
           }
       }
-      return EnumDataTypes.DATATYPE_UNKNOWN;
+      return EnumDataTypes.NoDataType;
     }
 
     #endregion OVERRIDES

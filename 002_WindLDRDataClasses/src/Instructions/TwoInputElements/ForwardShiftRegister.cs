@@ -74,10 +74,10 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         case 0:
         case 1:
           {
-            return EnumDataTypes.DATATYPE_BOOLEAN;
+            return EnumDataTypes.Bit;
           }
       }
-      return EnumDataTypes.DATATYPE_UNKNOWN;
+      return EnumDataTypes.NoDataType;
     }
     /// <summary>
     /// Only operand 1 (the length) gives a count; operand 0 and all other indexes report 0.

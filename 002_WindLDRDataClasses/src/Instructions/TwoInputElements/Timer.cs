@@ -308,9 +308,9 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
                 case 0:
                     // Both operands report as bits, which is the type ProcessRungElement also
                     // passes explicitly.
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case 1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 default:
                     return base.GetDataTypeOfEachOperand(operandIndex);
             }
@@ -337,10 +337,10 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
             const int READWRITE = 1;
             // The data type is passed in directly rather than read from GetDataTypeOfEachOperand,
             // so changes to that method do not reach the cross reference.
-            ProcessOperand(0, GetNumberOfOcupiedOperands(0, symbolTable), READWRITE, EnumDataTypes.BIT, address, symbolTable);
+            ProcessOperand(0, GetNumberOfOcupiedOperands(0, symbolTable), READWRITE, EnumDataTypes.Bit, address, symbolTable);
 
             address = GetOperand(1).AllocationNumber;
-            ProcessOperand(1,GetNumberOfOcupiedOperands(1, symbolTable), READWRITE, EnumDataTypes.BIT, address, symbolTable);
+            ProcessOperand(1,GetNumberOfOcupiedOperands(1, symbolTable), READWRITE, EnumDataTypes.Bit, address, symbolTable);
 
             return crossReferenceInfo;
         }

@@ -383,9 +383,9 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
 			switch ( operandIndex )
 			{
 				case 0:
-					return EnumDataTypes.BIT;
+					return EnumDataTypes.Bit;
 				case 1:
-					return EnumDataTypes.BIT;
+					return EnumDataTypes.Bit;
 				default:
 					// Indices past the two operands report any data type.
 					return ( EnumDataTypes ) DataTypes.ANYDATATYPE;

@@ -414,7 +414,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             {
                                 switch (ml_embededDataBlock.ConvertType)
                                 {
-                                    case Globals.Enums.EnumEmailTextDRConversionType.Ascii:
+                                    case Globals.Enums.EnumEmailTextDRConversionType.ASCII:
                                         // Word and double blocks put the repeat count in the low
                                         // bits and the conversion mode in the top bits: 0x80 for
                                         // ASCII, 0xC0 otherwise.
@@ -556,7 +556,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     if (embededDataBlock.Type == Globals.Enums.EnumEmailTextDataType.Operand ||
                                         embededDataBlock.Type == Globals.Enums.EnumEmailTextDataType.Double)
                                     {
-                                        if (embededDataBlock.ConvertType == Globals.Enums.EnumEmailTextDRConversionType.Ascii)
+                                        if (embededDataBlock.ConvertType == Globals.Enums.EnumEmailTextDRConversionType.ASCII)
                                         {
                                             ml_binaryAttachment.Add(0x80);
                                         }

@@ -752,8 +752,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EnumPLCTypes.FC5A_C14ML:
                 case EnumPLCTypes.FC5A_C24ML:
                 case EnumPLCTypes.FC5A_D16ML:
-                case EnumPLCTypes.FC5A_D32ML:
-                case EnumPLCTypes.FC5A_D12ME:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     prohibitingUploadSupported = true;
                     break;
                 default:
@@ -909,7 +909,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The D-type FC5A layout keeps one 12-byte record per group starting at byte 94. Group
             // 1 reads byte 106 and group 4 reads byte 142.
             EnumPLCTypes plc = GlobalFunctions.PLCType;
-            if (plc == EnumPLCTypes.FC5A_D16ML || plc == EnumPLCTypes.FC5A_D32ML || plc == EnumPLCTypes.FC5A_D12ME)
+            if (plc == EnumPLCTypes.FC5A_D16ML || plc == EnumPLCTypes.FC5A_D32 || plc == EnumPLCTypes.FC5A_D12)
             {
                 return arrFunctionAreaSettings[94 + group * 12];
             }
@@ -1251,21 +1251,21 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 0x10:
                     return Communication.USER_PROTOCOL;
                 case 0x20:
-                    return Communication.DATA_LINK_MASTER;
+                    return Communication.DataLinkMaster;
                 case 0x30:
-                    return Communication.DATA_LINK_SLAVE;
+                    return Communication.DataLinkSlave;
                 case 0x40:
-                    return Communication.MODBUS_RTU_SLAVE;
+                    return Communication.ModbusRTUSlave;
                 case 0x50:
-                    return Communication.MODBUS_ASCII_SLAVE;
+                    return Communication.ModbusASCIISlave;
                 case 0x60:
-                    return Communication.MODBUS_RTU_MASTER;
+                    return Communication.ModbusRTUMaster;
                 case 0x70:
-                    return Communication.MODBUS_ASCII_MASTER;
+                    return Communication.ModbusASCIIMaster;
                 case 0x80:
-                    return Communication.MODBUS_TCP_MASTER;
+                    return Communication.ModbusTCPMaster;
                 case 0x90:
-                    return Communication.MODBUS_TCP_SLAVE;
+                    return Communication.ModbusTCPSlave;
                 default:
                     break;
             }
@@ -1524,7 +1524,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     inputAddress = KeyMatrix.GetInputRelayOperandString(i);
                     // The whole block of inputs, from the first operand through its count, must
                     // fit in the input range.
-                    if (!mTagValidator.OperandRangeCheck(inputAddress, EnumDataTypes.BOOLEAN, (uint) keyMatrix.NumberOfInputs[i]))
+                    if (!mTagValidator.OperandRangeCheck(inputAddress, EnumDataTypes.Bit, (uint) keyMatrix.NumberOfInputs[i]))
                     {
                         AddKeyMatrixErrorMessage();
                         return false;
@@ -1532,7 +1532,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     outputAddress = keyMatrix.GetOutputRelayOperandString(i);
                     // The same check for the output block.
-                    if (!mTagValidator.OperandRangeCheck(outputAddress, EnumDataTypes.BOOLEAN, (uint)keyMatrix.NumberOfOutputs[i]))
+                    if (!mTagValidator.OperandRangeCheck(outputAddress, EnumDataTypes.Bit, (uint)keyMatrix.NumberOfOutputs[i]))
                     {
                         AddKeyMatrixErrorMessage();
                         return false;
@@ -1548,7 +1548,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     internalRelayAddress = keyMatrix.GetInternalRelayOperandString(i);
                     // The internal relay block uses the output count, one relay per output.
-                    if (!mTagValidator.OperandRangeCheck(internalRelayAddress, EnumDataTypes.BOOLEAN, (uint)keyMatrix.NumberOfOutputs[i]))
+                    if (!mTagValidator.OperandRangeCheck(internalRelayAddress, EnumDataTypes.Bit, (uint)keyMatrix.NumberOfOutputs[i]))
                     {
                         AddKeyMatrixErrorMessage();
                         return false;
@@ -1616,7 +1616,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 // The start is formatted as a 4-digit D operand: 123 becomes
                                 // "D0123".
                                 dataValueAsString = dataStart + dataValue.ToString("0000");
-                                if (!TagValidator.Instance.OperandRangeCheck(dataValueAsString, EnumDataTypes.WORD, opearndSize))
+                                if (!TagValidator.Instance.OperandRangeCheck(dataValueAsString, EnumDataTypes.Word, opearndSize))
                                 {
                                     string dataRegisterError = xmlResourceManager.GetMLString("IDS_EXTRA_DATAREGISTER_DISABLED");
                                     IError extraDataError = new MessageHandler.Error();
@@ -1701,7 +1701,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                         {
                                             // These two types raise the version only when used
                                             // with double word data.
-                                            if (rungElement.DataType == EnumDataTypes.DOUBLE_WORD)
+                                            if (rungElement.DataType == EnumDataTypes.Double)
                                                 UpgradeVersionNo(ref updated_version, 3);
                                         }
 
@@ -1801,8 +1801,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 }
                 // End (for Rung elements)
 
-                if ((GetCommunicationPrt(2) == Communication.MODBUS_RTU_MASTER)
-                    || (GetCommunicationPrt(2) == Communication.MODBUS_ASCII_MASTER))
+                if ((GetCommunicationPrt(2) == Communication.ModbusRTUMaster)
+                    || (GetCommunicationPrt(2) == Communication.ModbusASCIIMaster))
                 {
                     // Port 2 as a serial Modbus master with no Modbus info is reported as corrupt.
                     int modBusCount = program.GetModbusInfo().Count;
@@ -1852,17 +1852,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 //Checking for seriall port 1.
                 Communication switchSetting = GetCommunicationPrt(1);
                 // A Modbus slave mode on port 1 needs version 4.
-                if ((switchSetting == Communication.MODBUS_RTU_SLAVE) ||
-                    (switchSetting == Communication.MODBUS_ASCII_SLAVE) ||
-                    (switchSetting == Communication.MODBUS_TCP_SLAVE))
+                if ((switchSetting == Communication.ModbusRTUSlave) ||
+                    (switchSetting == Communication.ModbusASCIISlave) ||
+                    (switchSetting == Communication.ModbusTCPSlave))
                 {
                     UpgradeVersionNo(ref updated_version, 4);
                 }
 
                 //Checking for TCP Client and TCP Server.
                 switchSetting = GetCommunicationPrt(2);
-                if ((switchSetting == Communication.MODBUS_TCP_MASTER) ||
-                    (switchSetting == Communication.MODBUS_TCP_SLAVE))
+                if ((switchSetting == Communication.ModbusTCPMaster) ||
+                    (switchSetting == Communication.ModbusTCPSlave))
                 {
                     UpgradeVersionNo(ref updated_version, 4);
                 }
@@ -1875,8 +1875,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     switch (switchSetting)
                     {
-                        case Communication.MODBUS_RTU_MASTER:
-                        case Communication.MODBUS_ASCII_MASTER:
+                        case Communication.ModbusRTUMaster:
+                        case Communication.ModbusASCIIMaster:
                             int modBusCount = htModbusInfo.Count;
                             if (modBusCount.Equals(0))
                             {
@@ -1892,10 +1892,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             }
                             break;
 
-                        case Communication.DATA_LINK_MASTER:
-                        case Communication.DATA_LINK_SLAVE:
-                        case Communication.MODBUS_RTU_SLAVE:
-                        case Communication.MODBUS_ASCII_SLAVE:
+                        case Communication.DataLinkMaster:
+                        case Communication.DataLinkSlave:
+                        case Communication.ModbusRTUSlave:
+                        case Communication.ModbusASCIISlave:
                             UpgradeVersionNo(ref updated_version, 5);
                             break;
                         case Communication.MAINTENANCE_PROTOCOL:
@@ -1956,13 +1956,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // For data link on port 2, the format byte keeps only its baud bits and bit 4 is
             // forced on. For TCP master, bit 5 is set. This runs for every type.
-            if (GetCommunicationPrt(2) == Communication.DATA_LINK_MASTER ||
-                GetCommunicationPrt(2) == Communication.DATA_LINK_SLAVE)
+            if (GetCommunicationPrt(2) == Communication.DataLinkMaster ||
+                GetCommunicationPrt(2) == Communication.DataLinkSlave)
             {
                 arrFunctionAreaSettings[39] &= 0x07;
                 arrFunctionAreaSettings[39] |= 0x10;
             }
-            else if (GetCommunicationPrt(2) == Communication.MODBUS_TCP_MASTER)
+            else if (GetCommunicationPrt(2) == Communication.ModbusTCPMaster)
             {
                 arrFunctionAreaSettings[39] |= 0x20;
             }
@@ -2069,18 +2069,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EnumPLCTypes.FC5A_C14ML:
                 case EnumPLCTypes.FC5A_C24ML:
                 case EnumPLCTypes.FC5A_D16ML:
-                case EnumPLCTypes.FC5A_D32ML:
-                case EnumPLCTypes.FC5A_D12ME:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     // FC5A ports 1 and 2 accept up to 57600; ports 3 to 7 also accept 115200.
                     if (port == 1 || port == 2)
                         isBaudRateSupported = (baudRate < 115200);
                     else if (port >= 3 && port <= 7)
                         isBaudRateSupported = (baudRate <= 115200);
                     break;
-                case EnumPLCTypes.FT1A_12:
-                case EnumPLCTypes.FT1A_24:
-                case EnumPLCTypes.FT1A_40:
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     isBaudRateSupported = (baudRate < 115200);
                     break;
                 default:
@@ -2447,19 +2447,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 14:
                     return EnumPLCTypes.FC5A_D16ML;
                 case 12:
-                    return EnumPLCTypes.FC5A_D32ML;
+                    return EnumPLCTypes.FC5A_D32;
                 case 10:
-                    return EnumPLCTypes.FC5A_D12ME;
+                    return EnumPLCTypes.FC5A_D12;
                 case 32:
-                    return EnumPLCTypes.FT1A_12;
+                    return EnumPLCTypes.FT1A_X12;
                 case 33:
-                    return EnumPLCTypes.FT1A_24;
+                    return EnumPLCTypes.FT1A_X24;
                 case 34:
-                    return EnumPLCTypes.FT1A_40;
+                    return EnumPLCTypes.FT1A_X40;
                 case 35:
-                    return EnumPLCTypes.FT1A_48;
+                    return EnumPLCTypes.FT1A_X48;
                 case 36:
-                    return EnumPLCTypes.FT1A_Touch;
+                    return EnumPLCTypes.FT1A_TOUCH;
                 default:
                     return default(EnumPLCTypes);
             }
@@ -2482,7 +2482,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             CompareCommunicationPortSettings(currentProgram, plcProgram, uploadedFAS, compareResult);
             CompareCommunicationRefreshSettings(uploadedFAS, compareResult);
             CompareCommunicationOptions(uploadedFAS, compareResult);
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_Touch)
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_TOUCH)
             {
                 CompareLCDSettings(currentProgram, uploadedFAS, compareResult);
             }
@@ -2546,19 +2546,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     return "FC5A-C24R2X";
                 case EnumPLCTypes.FC5A_D16ML:
                     return "FC5A-D16RX1";
-                case EnumPLCTypes.FC5A_D32ML:
+                case EnumPLCTypes.FC5A_D32:
                     return "FC5A-D32X3";
-                case EnumPLCTypes.FC5A_D12ME:
+                case EnumPLCTypes.FC5A_D12:
                     return "FC5A-D12X1E";
-                case EnumPLCTypes.FT1A_12:
+                case EnumPLCTypes.FT1A_X12:
                     return "FT1A-12";
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     return "FT1A-24";
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     return "FT1A-40";
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     return "FT1A-48";
-                case EnumPLCTypes.FT1A_Touch:
+                case EnumPLCTypes.FT1A_TOUCH:
                     return "FT1A Touch";
                 default:
                     return string.Empty;
@@ -2655,7 +2655,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return LoadString("ALL_CLEAR_0");
             }
-            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.INTERNAL_RELAY))
+            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.InternalRelay))
             {
                 return LoadString("ALL_KEEP_0");
             }
@@ -2670,7 +2670,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return LoadString("ALL_CLEAR_0");
             }
-            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.SHIFT_REGISTER))
+            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.ShiftRegister))
             {
                 return LoadString("ALL_KEEP_0");
             }
@@ -2687,7 +2687,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return LoadString("ALL_KEEP_0");
             }
-            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.COUNTER))
+            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.Counter))
             {
                 return LoadString("ALL_CLEAR_0");
             }
@@ -2702,7 +2702,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return LoadString("ALL_KEEP_0");
             }
-            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.DATA_REGISTER))
+            if (firstOperand == 0 && lastOperand == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.DataRegister))
             {
                 return LoadString("ALL_CLEAR_0");
             }
@@ -2730,14 +2730,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 switch (GetSpecialInputGroup(groupNumber))
                 {
-                    case SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER:
-                    case SpecialInput.TWO_PHASE_HIGH_SPEED_COUNTER:
+                    case SpecialInput.SinglePhaseHighSpeedCounter:
+                    case SpecialInput.TwoPhaseHighSpeedCounter:
                         CompareHighSpeedCounterInput(uploadedFAS, group, groupNumber);
                         break;
-                    case SpecialInput.CATCH_INPUT:
+                    case SpecialInput.CatchInput:
                         CompareCatchInput(uploadedFAS, group, groupNumber);
                         break;
-                    case SpecialInput.INTERRUPT_INPUT:
+                    case SpecialInput.InterruptInput:
                         CompareInterruptInput(uploadedFAS, group, groupNumber);
                         break;
                     default:
@@ -2755,40 +2755,40 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             byte inputFunction = GetInputFunctionInputGroupByteZero(groupNumber);
             if ((inputFunction & 0x80) == 0)
             {
-                return SpecialInput.NORMAL_INPUT;
+                return SpecialInput.NormalInput;
             }
             if ((inputFunction & 0x40) != 0)
             {
                 if (groupNumber == 2 || groupNumber == 3)
                 {
-                    return SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER;
+                    return SpecialInput.SinglePhaseHighSpeedCounter;
                 }
                 if ((inputFunction & 0x10) == 0)
                 {
-                    return SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER;
+                    return SpecialInput.SinglePhaseHighSpeedCounter;
                 }
-                return SpecialInput.TWO_PHASE_HIGH_SPEED_COUNTER;
+                return SpecialInput.TwoPhaseHighSpeedCounter;
             }
             if ((inputFunction & 0x04) != 0)
             {
-                return SpecialInput.CATCH_INPUT;
+                return SpecialInput.CatchInput;
             }
-            return SpecialInput.INTERRUPT_INPUT;
+            return SpecialInput.InterruptInput;
         }
 
         public virtual string GetSpecialInputGroupAsString(int groupNumber)
         {
             switch (GetSpecialInputGroup(groupNumber))
             {
-                case SpecialInput.NORMAL_INPUT:
+                case SpecialInput.NormalInput:
                     return LoadString("IDS_NORMAL_INPUT");
-                case SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER:
+                case SpecialInput.SinglePhaseHighSpeedCounter:
                     return LoadString("IDS_SINGLE_PHASE_HIGH_SPEED_COUNTER");
-                case SpecialInput.TWO_PHASE_HIGH_SPEED_COUNTER:
+                case SpecialInput.TwoPhaseHighSpeedCounter:
                     return LoadString("IDS_TWO_PHASE_HIGH_SPEED_COUNTER");
-                case SpecialInput.CATCH_INPUT:
+                case SpecialInput.CatchInput:
                     return LoadString("IDS_CATCH_INPUT");
-                case SpecialInput.INTERRUPT_INPUT:
+                case SpecialInput.InterruptInput:
                     return LoadString("IDS_INTERRUPT_INPUT");
                 case SpecialInput.FREQUENCY_MEASUREMENT:
                     return LoadString("IDS_FREQUENCY_MEASUREMENT");
@@ -2834,7 +2834,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 inputFunction = 0;
             }
 
-            if (GetSpecialInputGroup(groupNumber) == SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER)
+            if (GetSpecialInputGroup(groupNumber) == SpecialInput.SinglePhaseHighSpeedCounter)
             {
                 // Bits 16 and 17 select the mode. The value 3 gives an empty string.
                 switch ((inputFunction & 0x30000) >> 16)
@@ -3381,7 +3381,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public virtual void CompareRemoteHostList(IRemoteHostList currentLadderRemoteHostList, IRemoteHostList uploadedLadderRemoteHostList, ICompareResult compareResult)
         {
             // Remote hosts are compared only when this FAS's stored type is D12ME or FT1A.
-            if (GetPLCTypeAsEnum().Equals(EnumPLCTypes.FC5A_D12ME) || GlobalFunctions.IsFT1A(GetPLCTypeAsEnum()))
+            if (GetPLCTypeAsEnum().Equals(EnumPLCTypes.FC5A_D12) || GlobalFunctions.IsFT1A(GetPLCTypeAsEnum()))
             {
                 ICompareResultRow remoteHostList = new CompareResultRow(LoadString("REMOTE_HOST_LIST_TITLE"), string.Empty, string.Empty);
                 int currentCount = currentLadderRemoteHostList.GetNumberOfRemoteHosts();
@@ -3426,7 +3426,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public virtual void CompareCommunicationOptions(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
         {
             string title = string.Empty;
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12ME)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 title = xmlResourceManager.GetMLString("CLEAR_DR_FOR_SLAVE_ADDRESS_SHORT_FC5AD12X1E_PLC", "Clear slave numbers and IP address when the program is downloaded.");
             }
@@ -3473,24 +3473,24 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     case Communication.MODEM_PROTOCOL:
                         CompareModemProtocol(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.DATA_LINK_MASTER:
+                    case Communication.DataLinkMaster:
                         CompareDataLinkMaster(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.DATA_LINK_SLAVE:
+                    case Communication.DataLinkSlave:
                         CompareDataLinkSlave(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.MODBUS_RTU_SLAVE:
-                    case Communication.MODBUS_ASCII_SLAVE:
+                    case Communication.ModbusRTUSlave:
+                    case Communication.ModbusASCIISlave:
                         CompareModBusSlaveProtocol(uploadedFAS, port, portNumber, false);
                         break;
-                    case Communication.MODBUS_TCP_SLAVE:
+                    case Communication.ModbusTCPSlave:
                         if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType))
                         {
                             CompareModBusSlaveProtocol(uploadedFAS, port, portNumber, true);
                         }
                         break;
-                    case Communication.MODBUS_RTU_MASTER:
-                    case Communication.MODBUS_ASCII_MASTER:
+                    case Communication.ModbusRTUMaster:
+                    case Communication.ModbusASCIIMaster:
                         // Stored info is used only when both programs have an entry for the port.
                         // Otherwise empty lists are compared.
                         if (currentProgram.GetModbusInfo().ContainsKey(portNumber) && plcProgram.GetModbusInfo().ContainsKey(portNumber))
@@ -3500,7 +3500,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         }
                         CompareModBusMasterProtocol(currentModbusInfo, uploadedModbusInfo, uploadedFAS, port, portNumber);
                         break;
-                    case Communication.MODBUS_TCP_MASTER:
+                    case Communication.ModbusTCPMaster:
                         if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType))
                         {
                             if (currentProgram.GetModbusInfo().ContainsKey(portNumber) && plcProgram.GetModbusInfo().ContainsKey(portNumber))
@@ -3729,21 +3729,21 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     return LoadString("IDS_USER_PROTOCOL");
                 case Communication.MODEM_PROTOCOL:
                     return LoadString("IDS_MODEM_PROTOCOL");
-                case Communication.DATA_LINK_MASTER:
+                case Communication.DataLinkMaster:
                     return LoadString("IDS_DATA_LINK_MASTER");
-                case Communication.DATA_LINK_SLAVE:
+                case Communication.DataLinkSlave:
                     return LoadString("IDS_DATA_LINK_SLAVE");
-                case Communication.MODBUS_RTU_SLAVE:
+                case Communication.ModbusRTUSlave:
                     return LoadString("IDS_MODBUS_RTU_SLAVE");
-                case Communication.MODBUS_ASCII_SLAVE:
+                case Communication.ModbusASCIISlave:
                     return LoadString("IDS_MODBUS_ASCII_SLAVE");
-                case Communication.MODBUS_RTU_MASTER:
+                case Communication.ModbusRTUMaster:
                     return LoadString("IDS_MODBUS_RTU_MASTER");
-                case Communication.MODBUS_ASCII_MASTER:
+                case Communication.ModbusASCIIMaster:
                     return LoadString("IDS_MODBUS_ASCII_MASTER");
-                case Communication.MODBUS_TCP_MASTER:
+                case Communication.ModbusTCPMaster:
                     return LoadString("IDS_MODBUS_TCP_MASTER");
-                case Communication.MODBUS_TCP_SLAVE:
+                case Communication.ModbusTCPSlave:
                     return LoadString("IDS_MODBUS_TCP_SLAVE");
                 case Communication.USB:
                     return LoadString("USB_0");
@@ -3892,7 +3892,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             otherSettings.AddChildNode(new CompareResultRow(LoadString("IDS_CLOCK_CARTRIDGE"), GetEnableClockCartridgeAsString(), uploadedFAS.GetEnableClockCartridgeAsString()));
             otherSettings.AddChildNode(new CompareResultRow(LoadString("IDS_32BIT_DATA_STORAGE"), GetFaEndianAsString(), uploadedFAS.GetFaEndianAsString()));
             otherSettings.AddChildNode(new CompareResultRow(LoadString("IDS_RUN_LED_FLASHING_MODE"), GetLEDsettingsAsString(), uploadedFAS.GetLEDsettingsAsString()));
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12ME)
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D12)
             {
                 otherSettings.AddChildNode(new CompareResultRow(LoadString("PROGRAM_CAPACITY_SELECTION"), GetProgramCapacitySelectionAsString(), uploadedFAS.GetProgramCapacitySelectionAsString()));
                 otherSettings.AddChildNode(new CompareResultRow(LoadString("WATCH_DOG_TIMER_GROUP"), GetWatchdogTimerSettingAsString(), uploadedFAS.GetWatchdogTimerSettingAsString()));
@@ -3912,8 +3912,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ProtectProgramMode uploadedWriteMode = uploadedFAS.GetWriteProtectProgram();
             // A masked password row is shown only when both sides use password protection for
             // read, or both for write. The password itself is never shown.
-            if ((currentReadMode == ProtectProgramMode.PASSWORD_PROTECTED && currentReadMode == uploadedReadMode) ||
-                (currentWriteMode == ProtectProgramMode.PASSWORD_PROTECTED && currentWriteMode == uploadedWriteMode))
+            if ((currentReadMode == ProtectProgramMode.PasswordProtected && currentReadMode == uploadedReadMode) ||
+                (currentWriteMode == ProtectProgramMode.PasswordProtected && currentWriteMode == uploadedWriteMode))
             {
                 protectUserProgram.AddChildNode(new CompareResultRow(xmlResourceManager.GetMLString("PASSWORD_0"), "********", "********"));
             }
@@ -3975,7 +3975,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public string GetUseD10000AsString()
         {
             EnumPLCTypes plcType = GetPLCTypeAsEnum();
-            if (plcType == EnumPLCTypes.FC5A_D16ML || plcType == EnumPLCTypes.FC5A_D32ML || plcType == EnumPLCTypes.FC5A_D12ME)
+            if (plcType == EnumPLCTypes.FC5A_D16ML || plcType == EnumPLCTypes.FC5A_D32 || plcType == EnumPLCTypes.FC5A_D12)
             {
                 if ((ASInterfaceMasterSettings & 0x80) != 0)
                 {
@@ -4053,11 +4053,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetProtectProgram())
             {
-                case ProtectProgramMode.WRITE_PROTECTED:
+                case ProtectProgramMode.WriteProtected:
                     return LoadString("IDS_WRITE_PROTECTED");
-                case ProtectProgramMode.READ_PROTECTED:
+                case ProtectProgramMode.ReadProtected:
                     return LoadString("IDS_READ_PROTECTED");
-                case ProtectProgramMode.READ_WRITE_PROTECTED:
+                case ProtectProgramMode.ReadWriteProtected:
                     return LoadString("IDS_READ_WRITE_PROTECTED");
                 default:
                     return LoadString("IDS_UNPROTECTED");
@@ -4068,7 +4068,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetReadProtectProgram())
             {
-                case ProtectProgramMode.PASSWORD_PROTECTED:
+                case ProtectProgramMode.PasswordProtected:
                     return xmlResourceManager.GetMLString("PASSOWRD_PROTECTED");
                 case ProtectProgramMode.PROHIBITED:
                     return xmlResourceManager.GetMLString("PROHIBITED");
@@ -4081,7 +4081,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetWriteProtectProgram())
             {
-                case ProtectProgramMode.PASSWORD_PROTECTED:
+                case ProtectProgramMode.PasswordProtected:
                     return xmlResourceManager.GetMLString("PASSOWRD_PROTECTED");
                 default:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
@@ -4110,23 +4110,23 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (ProtectUserProgramSettings & 0x7F)
             {
                 case 1:
-                    return ProtectProgramMode.WRITE_PROTECTED;
+                    return ProtectProgramMode.WriteProtected;
                 case 2:
-                    return ProtectProgramMode.READ_PROTECTED;
+                    return ProtectProgramMode.ReadProtected;
                 case 3:
-                    return ProtectProgramMode.READ_WRITE_PROTECTED;
+                    return ProtectProgramMode.ReadWriteProtected;
                 case 6:
                     return ProtectProgramMode.PROHIBITED;
                 case 7:
                     return ProtectProgramMode.PROHIBITED_WRITE_PROTECTED;
                 default:
-                    return ProtectProgramMode.UNPROTECTED;
+                    return ProtectProgramMode.Unprotected;
             }
         }
 
         public virtual ProtectProgramMode GetReadProtectProgram()
         {
-            ProtectProgramMode readMode = ProtectProgramMode.UNPROTECTED;
+            ProtectProgramMode readMode = ProtectProgramMode.Unprotected;
             byte protectionMode = (byte)(UserProgramProtectionMode & 0x07);
             // Read prohibited (bit 2) takes precedence over read password (bit 1).
             if ((protectionMode & 0x04) == 0x04)
@@ -4135,24 +4135,24 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else if ((protectionMode & 0x02) == 0x02)
             {
-                readMode = ProtectProgramMode.PASSWORD_PROTECTED;
+                readMode = ProtectProgramMode.PasswordProtected;
             }
             return readMode;
         }
 
         public virtual ProtectProgramMode GetWriteProtectProgram()
         {
-            ProtectProgramMode writeMode = ProtectProgramMode.UNPROTECTED;
+            ProtectProgramMode writeMode = ProtectProgramMode.Unprotected;
             if (((byte)(UserProgramProtectionMode & 0x07) & 0x01) == 0x01)
             {
-                writeMode = ProtectProgramMode.PASSWORD_PROTECTED;
+                writeMode = ProtectProgramMode.PasswordProtected;
             }
             return writeMode;
         }
 
         public virtual string GetProgramCapacitySelectionAsString()
         {
-            if (GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12ME)
+            if (GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12)
             {
                 if (Is128kbEnabled)
                 {
@@ -4169,12 +4169,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             EnumPLCTypes plcType = GetPLCTypeAsEnum();
             switch (plcType)
             {
-                case EnumPLCTypes.FC5A_D12ME:
-                case EnumPLCTypes.FT1A_12:
-                case EnumPLCTypes.FT1A_24:
-                case EnumPLCTypes.FT1A_40:
-                case EnumPLCTypes.FT1A_48:
-                case EnumPLCTypes.FT1A_Touch:
+                case EnumPLCTypes.FC5A_D12:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
+                case EnumPLCTypes.FT1A_TOUCH:
                     // Stored in 100 ms units: 3 gives "300 ms". Other types give an empty string.
                     watchdogTimer = (WatchdogTimerSetting * 100).ToString() + " ms";
                     break;
@@ -4192,8 +4192,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public virtual void CompareEmailSettings(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
         {
-            bool currentSupported = GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12ME;
-            bool uploadedSupported = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12ME;
+            bool currentSupported = GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12;
+            bool uploadedSupported = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12;
             if (!currentSupported && !uploadedSupported)
             {
                 return;
@@ -4231,8 +4231,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public void CompareWebServerSettings(IFunctionAreaSettings currentFAS, IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
         {
-            bool currentSupported = currentFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12ME;
-            bool uploadedSupported = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12ME;
+            bool currentSupported = currentFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12;
+            bool uploadedSupported = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_D12;
             if (!currentSupported && !uploadedSupported)
             {
                 return;
@@ -4332,11 +4332,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             bool uploadedNotSupported = false;
             // Support is decided from the current program's PLC type and the uploaded FAS's stored
             // type, both of which must be D12ME.
-            if (programEditor.GetPlc().GetPLCType() != EnumPLCTypes.FC5A_D12ME)
+            if (programEditor.GetPlc().GetPLCType() != EnumPLCTypes.FC5A_D12)
             {
                 currentNotSupported = true;
             }
-            if (uploadedFAS.GetPLCTypeAsEnum() != EnumPLCTypes.FC5A_D12ME)
+            if (uploadedFAS.GetPLCTypeAsEnum() != EnumPLCTypes.FC5A_D12)
             {
                 uploadedNotSupported = true;
             }
@@ -5154,7 +5154,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         protected void CalFWVersionForRequestExecutionDeviceOfModbusMaster(ref byte firmwareVersion, ILadder ladder)
         {
-            if (GetCommunicationPrt(2) == Communication.MODBUS_RTU_MASTER || GetCommunicationPrt(2) == Communication.MODBUS_ASCII_MASTER)
+            if (GetCommunicationPrt(2) == Communication.ModbusRTUMaster || GetCommunicationPrt(2) == Communication.ModbusASCIIMaster)
             {
                 // Missing Modbus info is reported, and no version is applied.
                 if (((IProgramEditor)ladder).GetModbusInfo().Count.Equals(0))
@@ -5200,7 +5200,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         protected void CalFWVersionForModbusSlave(ref byte firmwareVersion)
         {
             Communication communication = GetCommunicationPrt(1);
-            if (communication == Communication.MODBUS_RTU_SLAVE || communication == Communication.MODBUS_ASCII_SLAVE || communication == Communication.MODBUS_TCP_SLAVE)
+            if (communication == Communication.ModbusRTUSlave || communication == Communication.ModbusASCIISlave || communication == Communication.ModbusTCPSlave)
             {
                 UpgradeVersionNo(ref firmwareVersion, 4);
             }
@@ -5209,7 +5209,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         protected void CalFWVersionForModbusTCP(ref byte firmwareVersion)
         {
             Communication communication = GetCommunicationPrt(2);
-            if (communication == Communication.MODBUS_TCP_MASTER || communication == Communication.MODBUS_TCP_SLAVE)
+            if (communication == Communication.ModbusTCPMaster || communication == Communication.ModbusTCPSlave)
             {
                 UpgradeVersionNo(ref firmwareVersion, 4);
             }
@@ -5231,8 +5231,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 switch (GetCommunicationPrt(port))
                 {
-                    case Communication.MODBUS_RTU_MASTER:
-                    case Communication.MODBUS_ASCII_MASTER:
+                    case Communication.ModbusRTUMaster:
+                    case Communication.ModbusASCIIMaster:
                         if (htModbusInfo.Count.Equals(0))
                         {
                             string error = xmlResourceManager.GetMLString("IDS_FAS_CONV_ERR") + " " + xmlResourceManager.GetMLString("MODBUS_INFO_CORRUPED");
@@ -5246,10 +5246,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             UpgradeVersionNo(ref firmwareVersion, 5);
                         }
                         break;
-                    case Communication.DATA_LINK_MASTER:
-                    case Communication.DATA_LINK_SLAVE:
-                    case Communication.MODBUS_RTU_SLAVE:
-                    case Communication.MODBUS_ASCII_SLAVE:
+                    case Communication.DataLinkMaster:
+                    case Communication.DataLinkSlave:
+                    case Communication.ModbusRTUSlave:
+                    case Communication.ModbusASCIISlave:
                         UpgradeVersionNo(ref firmwareVersion, 5);
                         break;
                     case Communication.MAINTENANCE_PROTOCOL:

@@ -915,7 +915,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.IsClearDRsForSlaveAddresses = false;
 
                 // This setting only exists on the FC5A-C16R2E, so it gets its own message.
-                if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+                if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
                 {
                     strMessage = xmlResourceManager.GetMLString(
                         "CLEAR_DR_FOR_SLAVE_ADDRESS_WARNING_FC5AD12X1E_PLC",
@@ -939,7 +939,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // A FC5A_C16R2E source always produces the Ethernet warning. A watchdog value other
             // than 4 is reset to 0.
-            if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {
                 strMessage = xmlResourceManager.GetMLString("IDS_FC5A_ALL_ETHERNET_SETTINGS_CONV");
                 AddFASWarningToInfoWindow(strMessage);
@@ -1073,7 +1073,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 // FT1A_24R scans slots 4 to 6 and allows 4 modules. Every other unlisted type
                 // scans slots 0 to 6 and keeps the cap of 1.
-                case EnumPLCTypes.FT1A_24R:
+                case EnumPLCTypes.FT1A_X24:
                     remove = true;
                     startModuleIndex = 4;
                     lastModuleIndex = 6;
@@ -1087,7 +1087,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     break;
                 case EnumPLCTypes.FC6A_R40T_DM:
                 case EnumPLCTypes.FC6A_R40T_DR:
-                case EnumPLCTypes.FC5A_C16R2E:
+                case EnumPLCTypes.FC5A_C16R2:
                     maxNumberofModules = 7;
                     break;
             }
@@ -1124,7 +1124,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // FT1A.
             if (!oldPLC.IsFT1A() || !newPLC.IsFT1A())
             {
-                if (newPLC.GetPLCType() != EnumPLCTypes.FC5A_C16R2E)
+                if (newPLC.GetPLCType() != EnumPLCTypes.FC5A_C16R2)
                 {
                     if (htModbusInfo.ContainsKey(8))
                         htModbusInfo.Remove(8);
@@ -1149,8 +1149,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     if (htModbusInfo.ContainsKey(7))
                         htModbusInfo.Remove(7);
 
-                    if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE)
-                        || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE1))
+                    if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12)
+                        || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
                     {
                         if (htModbusInfo.ContainsKey(3))
                             htModbusInfo.Remove(3);
@@ -1162,8 +1162,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 }
                 else if (oldPLC.IsFc5aBrick())
                 {
-                    if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE)
-                        || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE1))
+                    if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12)
+                        || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
                     {
                         if (htModbusInfo.ContainsKey(3))
                             htModbusInfo.Remove(3);
@@ -1182,7 +1182,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             else if (oldPLC.IsFT1A() && newPLC.IsFT1A())
             {
                 // Within FT1A, only FT1A_12R loses every entry.
-                if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_12R)
+                if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X12)
                 {
                     htModbusInfo.Clear();
                 }
@@ -1342,8 +1342,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Only the D12RE/D12RE1 targets have ports 3 to 6 checked and reset. Other bricks copy
             // them unchanged.
-            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE)
-                || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE1))
+            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12)
+                || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
             {
                 #region Ports 3 - 6
                 if (fasFC5ABrickOld.IsRefreshIn10msSelected)
@@ -1649,7 +1649,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // The new port-2 value is assigned only when the rate code was 7. Otherwise the value
             // copied by ModifyCommonEntities stands.
-            if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {
                 byte[] bConvertionPortTwo = BitConverter.GetBytes(fasFC5ABookOld.CommunicationParametersPort2);
                 // A rate code of 7 on port 2 replaces the whole of byte 2 with 0x13, including its
@@ -1662,8 +1662,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 }
             }
 
-            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE) 
-                || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12RE1))
+            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12) 
+                || newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
             {
                 #region Ports 3 - 6
                 if (fasFC5ABookOld.IsRefreshIn10msSelected)
@@ -1877,7 +1877,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_FC5A_FAS_128KB_CONV"));
             }
 
-            if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {
                 AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_FC5A_ALL_ETHERNET_SETTINGS_CONV"));
 
@@ -2041,7 +2041,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Only the FC5A_C16R2E target rewrites ports 1 and 2. Other books keep the values from
             // ModifyCommonEntities.
-            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {
                 byte[] bConvertPortOneSlave = BitConverter.GetBytes(fasFC4AOld.CommunicationParametersPort1);
                 byte bConvertDevicePortOne = fasFC4AOld.CommunicationDeviceNoPort1;
@@ -2181,7 +2181,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFC5ABookNew.IsRefreshIn10msSelected = fasFC5ABrickOld.IsRefreshIn10msSelected;
             fasFC5ABookNew.IsClearDRsForSlaveAddresses = fasFC5ABrickOld.IsClearDRsForSlaveAddresses;
 
-            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {
                 byte[] bConvertPortOneSlave = BitConverter.GetBytes(fasFC5ABrickOld.CommunicationParametersPort1);
                 byte bConvertDevicePortOne = fasFC5ABrickOld.CommunicationDeviceNoPort1;
@@ -2283,7 +2283,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFC5ABookNew.IsRefreshIn10msSelected = fasFC5ABookOld.IsRefreshIn10msSelected;
             fasFC5ABookNew.IsClearDRsForSlaveAddresses = fasFC5ABookOld.IsClearDRsForSlaveAddresses;
            
-            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            if (newPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {
                 byte[] bConvertPortOneSlave = BitConverter.GetBytes(fasFC5ABookOld.CommunicationParametersPort1);
                 byte bConvertDevicePortOne = fasFC5ABookOld.CommunicationDeviceNoPort1;
@@ -2331,7 +2331,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // reverse path keeps without a warning.
                 fasFC5ABookNew.WatchdogTimerSetting = 0x04;
             }
-            else if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2E))
+            else if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_C16R2))
             {           
                 byte[] bConvertionPortTwo = BitConverter.GetBytes(fasFC5ABookOld.CommunicationParametersPort2);
                 if ((bConvertionPortTwo[2] & 0x07) == 0x07)
@@ -2438,7 +2438,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFT1ANew.IsMemoryCartridgeDownloadEnable = fasFT1AOld.IsMemoryCartridgeDownloadEnable;
 
             //Data Log and Trace Settings
-            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA || newPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
+            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 || newPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
             {
                 fasFT1ANew.DataLogAndTraceSettings = fasFT1AOld.DataLogAndTraceSettings;
             }
@@ -2461,7 +2461,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFT1ANew.ListHSCParametersGroup3 = fasFT1AOld.ListHSCParametersGroup3;
             fasFT1ANew.ListHSCParametersGroup4 = fasFT1AOld.ListHSCParametersGroup4;
             // FT1A_12R is excluded from groups 5 and 6, the network settings and the connections.
-            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12R)
+            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12)
             {
                 fasFT1ANew.SpecialInputGroup5 = fasFT1AOld.SpecialInputGroup5;
                 fasFT1ANew.SpecialInputGroup6 = fasFT1AOld.SpecialInputGroup6;
@@ -2472,16 +2472,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The copy counts depend on GlobalFunctions.PLCType, not on newPLC. Inputs are 8, 16
             // or 24 for 12R, 24RA and 40RA, and 30 otherwise. Array.Copy throws if either array is
             // shorter than the count.
-            int maximumNumberOfInputsForFT1A = (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12R) ? 8 :
-                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24RA) ? 16 :
-                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40RA) ? 24 : 30;
+            int maximumNumberOfInputsForFT1A = (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12) ? 8 :
+                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24) ? 16 :
+                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40) ? 24 : 30;
 
             Array.Copy(fasFT1AOld.InputFilters, fasFT1ANew.InputFilters, maximumNumberOfInputsForFT1A);
 
             // A/D
-            int maximumNumberOfADInputs = (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12R) ? 2 :
-                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24RA) ? 4 :
-                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40RA) ? 6 :
+            int maximumNumberOfADInputs = (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12) ? 2 :
+                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24) ? 4 :
+                (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40) ? 6 :
                 (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_AF) ? 8 : 2;
 
             Array.Copy(fasFT1AOld.AnalogDigitalSetting, fasFT1ANew.AnalogDigitalSetting, maximumNumberOfADInputs);
@@ -2495,7 +2495,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFT1ANew.CommunicationSlaveNoPort2 = fasFT1AOld.CommunicationSlaveNoPort2;
             fasFT1ANew.CommunicationParametersPort2 = fasFT1AOld.CommunicationParametersPort2;
 
-            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA || newPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
+            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 || newPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
             {
                 // Communication Port 3
 
@@ -2505,7 +2505,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
 
             // Network Setting
-            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12R)
+            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12)
             {
                 // CopyTo writes into the new arrays in place, so they must be at least as long as
                 // the old ones.
@@ -2516,7 +2516,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
 
 
-            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12R)
+            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12)
             {
                 // Only the first three connections are carried over.
                 byte[] connectionForFT1AConn1 = fasFT1AOld.ConnectionSetting[0].GetBinaryDataForFT1A();
@@ -2533,16 +2533,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Watchdog timer setting
             fasFT1ANew.WatchdogTimerSetting = fasFT1AOld.WatchdogTimerSetting;
 
-            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12RA)
+            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12)
             {
                 fasFT1ANew.LCDSetting.LadderProgramEditingEnabled = fasFT1AOld.LCDSetting.LadderProgramEditingEnabled;
             }
             fasFT1ANew.LCDSetting.IsAlwaysOnChecked = fasFT1AOld.LCDSetting.IsAlwaysOnChecked;
             // A FT1A_12RA target gets a two-byte zero backlight setting. Leaving 12RA for another
             // FT1A resets always-on and sets the backlight to {0x0A, 0x00}.
-            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12RA)
+            if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12)
             {
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_12RA)
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X12)
                 {
                     fasFT1ANew.LCDSetting.IsAlwaysOnChecked = false;
                     fasFT1ANew.LCDSetting.BackLightSettings = new byte[] { 0x0A, 0x00 };
@@ -2581,9 +2581,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Reports which inputs, A/D channels and ports are lost when moving to a smaller FT1A.
             // The ranges depend on the old/new pair.
-            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_12R || newPLC.GetPLCType() == EnumPLCTypes.FT1A_12RA)
+            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X12 || newPLC.GetPLCType() == EnumPLCTypes.FT1A_X12)
             {
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_24RA)
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X24)
                 {
                     AddFASWarningToInfoWindow(string.Format(strInputFilterMessage, strComm + "0010", strComm + "0017"));
                     string[] strFormattedAddresses = new FT1AInputConfigADaddressX24().GetFormattedAddressList();
@@ -2592,7 +2592,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     AddFASWarningToInfoWindow(string.Format(strADStringMessage, strFormattedAddresses[2],
                         strFormattedAddresses[strFormattedAddresses.Length - 1]));
                 }
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA)
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40)
                 {
                     AddFASWarningToInfoWindow(string.Format(strInputFilterMessage, strComm + "0010", strComm + "0027"));
                     string[] strFormattedAddresses = new FT1AInputConfigADaddressX40().GetFormattedAddressList();
@@ -2607,11 +2607,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         strFormattedAddresses[strFormattedAddresses.Length - 1]));
                 }
 
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_24RA ||
-                    oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA ||
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X24 ||
+                    oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 ||
                     oldPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
                 {
-                    if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12RA)
+                    if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12)
                     {
                         AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_INPUT_GROUP_SETTINGS_CONV"));
                         AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_COMM_NETWORK_SETTINGS_CONV"));
@@ -2619,15 +2619,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_COMM_PORT_SETTINGS_CONV"));
                 }
-                if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_12RA &&
-                    (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_AF))
+                if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_X12 &&
+                    (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_AF))
                 {
                     AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_DATA_LOG_AND_TRACE_SETTINGS_CONV"));
                 }
             }
-            else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_24RA)
+            else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X24)
             {
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA)
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40)
                 {
                     AddFASWarningToInfoWindow(string.Format(strInputFilterMessage, strComm + "0020", strComm + "0027"));
                     string[] strFormattedAddresses = new FT1AInputConfigADaddressX40().GetFormattedAddressList();
@@ -2643,12 +2643,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         strFormattedAddresses[strFormattedAddresses.Length - 1]));
                     AddFASWarningToInfoWindow(string.Format(strCommunicationWarning, "3"));
                 }
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
                 {
                     AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_DATA_LOG_AND_TRACE_SETTINGS_CONV"));
                 }
             }
-            else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_40RA)
+            else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X40)
             {
                 if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_AF)
                 {
@@ -3173,7 +3173,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public void ModifyRemoteHostListInfo(IPlc newPLC, IPlc oldPLC, IProgramEditor program)
         {
             // When the old PLC is FC5A-C16R2E and the new PLC is not, clear Remote Host List.
-            if (oldPLC.GetPLCType() == EnumPLCTypes.FC5A_C16R2E && newPLC.GetPLCType() != EnumPLCTypes.FC5A_C16R2E)
+            if (oldPLC.GetPLCType() == EnumPLCTypes.FC5A_C16R2 && newPLC.GetPLCType() != EnumPLCTypes.FC5A_C16R2)
             {
                 if (0 < program.RemoteHostList.GetNumberOfRemoteHosts())
                 {
@@ -3190,7 +3190,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // When both PLCs are FT1A and the new PLC is FT1A-12R, clear Remote Host List.
             else if (oldPLC.IsFT1A() && newPLC.IsFT1A())
             {
-                if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_12R &&
+                if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X12 &&
                     0 < program.RemoteHostList.GetNumberOfRemoteHosts())
                 {
                     program.RemoteHostList.ClearAllRemoteHosts();

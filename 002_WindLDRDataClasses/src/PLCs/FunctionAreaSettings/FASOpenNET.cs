@@ -416,14 +416,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // NOT_USED matches no case, so unused modules get no detail rows.
                     switch (GetModuleType(i))
                     {
-                        case ModuleType.DIGITAL_IO:
+                        case ModuleType.DigitalIO:
                             moduleResultRow.AddChildNode(new CompareResultRow(moduleIOType_0, GetDigitalIOTypeAsString(i), uploadedFAS.GetDigitalIOTypeAsString(i)));
                             moduleResultRow.AddChildNode(new CompareResultRow(moduleIOSpec_0, GetDigitalIOSpecAsString(i), uploadedFAS.GetDigitalIOSpecAsString(i)));
                             moduleResultRow.AddChildNode(new CompareResultRow(moduleIOPoints_0, GetDigitalIOPointAsString(i), uploadedFAS.GetDigitalIOPointAsString(i)));
                             moduleResultRow.AddChildNode(new CompareResultRow(moduleConnectorStyle_0, GetDigitalIOConnectorTypeAsString(i), uploadedFAS.GetDigitalIOConnectorTypeAsString(i)));
                             break;
 
-                        case ModuleType.FUNCTIONAL_MODULE:
+                        case ModuleType.FunctionalModule:
                             moduleResultRow.AddChildNode(new CompareResultRow(moduleIOType_0, GetFunctionalModuleTypeAsString(i), uploadedFAS.GetFunctionalModuleTypeAsString(i)));
                             moduleResultRow.AddChildNode(new CompareResultRow(moduleIOSpec_0, GetFunctionalModuleSpecAsString(i), uploadedFAS.GetFunctionalModuleSpecAsString(i)));
                             break;
@@ -755,7 +755,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_CLEAR_0");
 
             if (topKeepRange == 0 &&
-                bottomKeepRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.M))
+                bottomKeepRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay))
                 return LoadString("ALL_KEEP_0");
 
 
@@ -776,7 +776,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_CLEAR_0");
 
             if (topKeepRange == 0 &&
-                bottomKeepRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.R))
+                bottomKeepRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister))
                 return LoadString("ALL_KEEP_0");
 
             return RangeFormat(LoadString("IDS_SHIFT_REGISTER_CHAR_R"), topKeepRange, bottomKeepRange);
@@ -798,7 +798,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_KEEP_0");
 
             if (topClearRange == 0 &&
-                bottomClearRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.C))
+                bottomClearRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter))
                 return LoadString("ALL_CLEAR_0");
 
             return RangeFormat(LoadString("IDS_COUNTER_CHAR_C"), topClearRange, bottomClearRange);
@@ -817,7 +817,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_KEEP_0");
 
             if (topClearRange == 0 &&
-                bottomClearRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.D))
+                bottomClearRange == GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister))
                 return LoadString("ALL_CLEAR_0");
 
             return RangeFormat(LoadString("IDS_DATA_REGISTER_CHAR_D"), topClearRange, bottomClearRange);
@@ -843,9 +843,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetModuleType(moduleNumber))
             {
-                case ModuleType.FUNCTIONAL_MODULE:
+                case ModuleType.FunctionalModule:
                     return LoadString("IDS_FUNCTIONAL_MODULE");
-                case ModuleType.DIGITAL_IO:
+                case ModuleType.DigitalIO:
                     return LoadString("IDS_DIGITAL_IO");
                 case ModuleType.NOT_USED:
                 default:
@@ -899,9 +899,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             if (GetModuleID(moduleNumber, 0) == 0x80)
             {
                 if ((GetModuleID(moduleNumber, 1) & 0x80) != 0)
-                    return ModuleType.FUNCTIONAL_MODULE;
+                    return ModuleType.FunctionalModule;
                 else
-                    return ModuleType.DIGITAL_IO;
+                    return ModuleType.DigitalIO;
             }
             else
                 return ModuleType.NOT_USED;
@@ -915,9 +915,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetDigitalIOType(moduleNumber))
             {
-                case DigitalIOType.INPUT:
+                case DigitalIOType.Input:
                     return LoadString("IDS_INPUT");
-                case DigitalIOType.OUTPUT:
+                case DigitalIOType.Output:
                     return LoadString("IDS_OUTPUT");
                 case DigitalIOType.COMBINED_IO:
                     return LoadString("IDS_COMBINED_IO");
@@ -936,9 +936,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             if ((GetModuleID(moduleNumber, 1) & 0x08) != 0)
                 return DigitalIOType.COMBINED_IO;
             else if ((GetModuleID(moduleNumber, 1) & 0x04) != 0)
-                return DigitalIOType.OUTPUT;
+                return DigitalIOType.Output;
             else
-                return DigitalIOType.INPUT;
+                return DigitalIOType.Input;
         }
         /// <summary>
         /// Gets the digital IO spec.
@@ -980,13 +980,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             switch (GetDigitalIOType(moduleNumber))
             {
-                case DigitalIOType.INPUT:
+                case DigitalIOType.Input:
                     if (spec == 0)
                         return ModuleIO.DC;
                     else
                         return ModuleIO.AC;
 
-                case DigitalIOType.OUTPUT:
+                case DigitalIOType.Output:
                     if (spec == 0)
                         return ModuleIO.Relay;
                     else if (spec == 0x10)
@@ -1018,7 +1018,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             int point = (GetModuleID(moduleNumber, 1) & 0x03);
             switch (GetDigitalIOType(moduleNumber))
             {
-                case DigitalIOType.INPUT:
+                case DigitalIOType.Input:
                     if (point == 2)
                         return DigitalIOPoint.Thirty2;
                     else if (point == 1)
@@ -1026,7 +1026,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     else
                         return DigitalIOPoint.Eight;
 
-                case DigitalIOType.OUTPUT:
+                case DigitalIOType.Output:
                     if (point == 2)
                         return DigitalIOPoint.Thirty2_Out;
                     else if (point == 1)
@@ -1123,9 +1123,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetFunctionalModuleType(moduleNumber))
             {
-                case FunctionalModuleType.NETWORK:
+                case FunctionalModuleType.Network:
                     return LoadString("IDS_NETWORK");
-                case FunctionalModuleType.ANALOG:
+                case FunctionalModuleType.Analog:
                     return LoadString("IDS_ANALOG");
             }
             return LoadString("IDS_NETWORK");
@@ -1140,9 +1140,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Within functional modules, bit 2 of ID byte 1 selects analog. Bits 0–1 then pick the
             // network or analog kind.
             if ((GetModuleID(moduleNumber, 1) & 0x04) != 0)
-                return FunctionalModuleType.ANALOG;
+                return FunctionalModuleType.Analog;
             else
-                return FunctionalModuleType.NETWORK;
+                return FunctionalModuleType.Network;
         }
         /// <summary>
         /// Gets the functional module spec.
@@ -1155,7 +1155,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 case FunctionalModuleIOType.DeviceNet:
                     return LoadString("IDS_DEVICE_NET");
-                case FunctionalModuleIOType.Interbus:
+                case FunctionalModuleIOType.InterBus:
                     return LoadString("IDS_INTERBUS");
                 case FunctionalModuleIOType.Lon:
                     return LoadString("IDS_LONWORKS");
@@ -1175,17 +1175,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetFunctionalModuleType(moduleNumber))
             {
-                case FunctionalModuleType.NETWORK:
+                case FunctionalModuleType.Network:
                     if ((GetModuleID(moduleNumber, 1) & 0x03) == 0x03)
                         return FunctionalModuleIOType.Other;
                     else if ((GetModuleID(moduleNumber, 1) & 0x03) == 0x02)
                         return FunctionalModuleIOType.Lon;
                     else if ((GetModuleID(moduleNumber, 1) & 0x03) == 0x01)
-                        return FunctionalModuleIOType.Interbus;
+                        return FunctionalModuleIOType.InterBus;
                     else
                         return FunctionalModuleIOType.DeviceNet;
 
-                case FunctionalModuleType.ANALOG:
+                case FunctionalModuleType.Analog:
                     // For analog modules, 3 and 2 both show as D/A, and 0 and 1 show as A/D.
                     if ((GetModuleID(moduleNumber, 1) & 0x03) == 0x03)
                         return FunctionalModuleIOType.DA;
@@ -1869,13 +1869,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetProtectProgram())
             {
-                case ProtectProgramMode.UNPROTECTED:
+                case ProtectProgramMode.Unprotected:
                     return LoadString("IDS_UNPROTECTED");
-                case ProtectProgramMode.WRITE_PROTECTED:
+                case ProtectProgramMode.WriteProtected:
                     return LoadString("IDS_WRITE_PROTECTED");
-                case ProtectProgramMode.READ_PROTECTED:
+                case ProtectProgramMode.ReadProtected:
                     return LoadString("IDS_READ_PROTECTED");
-                case ProtectProgramMode.READ_WRITE_PROTECTED:
+                case ProtectProgramMode.ReadWriteProtected:
                     return LoadString("IDS_READ_WRITE_PROTECTED");
                 default:
                     return LoadString("IDS_UNPROTECTED");

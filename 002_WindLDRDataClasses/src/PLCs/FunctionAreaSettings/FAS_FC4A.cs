@@ -523,7 +523,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // A range from 0 to the model's last operand is reported as all keep instead of a
             // numeric range.
-            if (from == 0 && to == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.SHIFT_REGISTER))
+            if (from == 0 && to == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.ShiftRegister))
             {
                 return LoadString("ALL_KEEP_0");
             }
@@ -548,7 +548,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_KEEP_0");
             }
 
-            if (from == 0 && to == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.COUNTER))
+            if (from == 0 && to == GetLastOperandNumberForKeepClear(GetPLCTypeAsEnum(), EnumOperandTypes.Counter))
             {
                 return LoadString("ALL_CLEAR_0");
             }

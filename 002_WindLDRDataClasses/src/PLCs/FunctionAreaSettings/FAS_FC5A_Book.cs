@@ -1671,7 +1671,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(err);
             }
 
-            if ((GetCommunicationPrt(2) == WindLDR.Globals.Enums.Communication.Modbus_Master) || (GetCommunicationPrt(2) == WindLDR.Globals.Enums.Communication.Modbus_Slave))
+            if ((GetCommunicationPrt(2) == WindLDR.Globals.Enums.Communication.Modbus_Master) || (GetCommunicationPrt(2) == WindLDR.Globals.Enums.Communication.ModBusSlave))
             {
                 // Modbus master or slave on port 2: the upper bits of the format byte are cleared,
                 // keeping bits 0-2, and bit 4 is set.
@@ -1874,7 +1874,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 0x20:
                     return WindLDR.Globals.Enums.Communication.Modbus_Master;
                 case 0x30:
-                    return WindLDR.Globals.Enums.Communication.Modbus_Slave;
+                    return WindLDR.Globals.Enums.Communication.ModBusSlave;
                 case 0x40:
                     return WindLDR.Globals.Enums.Communication.ASCII;
                 case 0x50:
@@ -2451,11 +2451,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         CompareHighSpeedCounterInput(uploadedFAS, newGroup, groupNumber);
                         break;
 
-                    case WindLDR.Globals.Enums.SpecialInput.Catch:
+                    case WindLDR.Globals.Enums.SpecialInput.CatchInput:
                         CompareCatchInput(uploadedFAS, newGroup, groupNumber);
                         break;
 
-                    case WindLDR.Globals.Enums.SpecialInput.Interrupt:
+                    case WindLDR.Globals.Enums.SpecialInput.InterruptInput:
                         CompareInterruptInput(uploadedFAS, newGroup, groupNumber);
                         break;
                 }
@@ -3635,7 +3635,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MAX://1052
                                 case (int)Globals.Enums.EnumFamilyAndOpcodeConstants.MIN://1054
-                                    if (rungElement.DataType == Globals.Enums.EnumDataTypes.HexWrd) // BIN (16 bit)
+                                    if (rungElement.DataType == Globals.Enums.EnumDataTypes.HEXW) // BIN (16 bit)
                                         UpgradeVersionNo(ref firmwareVersion, 3);
                                     break;
 
@@ -3941,7 +3941,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte emailTextBitLength = 0;
 
         private WindLDR.Globals.Enums.EnumEmailDecimalSymbol decimalSymbol = Globals.Enums.EnumEmailDecimalSymbol.Period;
-        private WindLDR.Globals.Enums.EnumEmailSeperator seperator = Globals.Enums.EnumEmailSeperator.semicolon;
+        private WindLDR.Globals.Enums.EnumEmailSeperator seperator = Globals.Enums.EnumEmailSeperator.Semicolon;
 
         private byte enableWSOptions = 2; //Web server config from fas
         private byte[] webServerUserName = new byte[40];

@@ -616,7 +616,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // ports 3 to 5 then read back as zero.
             if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D2RS3 ||
                 GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D2RSC3 ||
-                GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C24R2CE 
+                GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C24R2 
                 ) 
             {
                 // Bytes 88-91 are the counter first and last operands. Byte 92 (system version, 1)
@@ -861,8 +861,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public override int GetPlcComPortCount()
         {
-            if ((GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_C24R2CE) ||
-                (GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_C24R2CE))
+            if ((GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_C24R2) ||
+                (GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_C24R2))
             {                
                 return 5;
             }
@@ -886,8 +886,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // The AS-Interface row is added when either the local or the uploaded settings belong
             // to this model, so a mismatch in model still shows the row.
-            if (plcTypeOfCurrenctFAS == EnumPLCTypes.FC5A_C24R2CE ||
-                        plcTypeOfUploadedFAS == EnumPLCTypes.FC5A_C24R2CE)
+            if (plcTypeOfCurrenctFAS == EnumPLCTypes.FC5A_C24R2 ||
+                        plcTypeOfUploadedFAS == EnumPLCTypes.FC5A_C24R2)
             {
                otherSetting.AddChildNode(new CompareResultRow(LoadString("EX_MODULES_0"),
                     GetASIInterfaceMasterAsString(), uploadedFAS.GetASIInterfaceMasterAsString()));
@@ -912,7 +912,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public override string GetASIInterfaceMasterAsString()
         {
-            if (GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_C24R2CE)
+            if (GetPLCTypeAsEnum() == EnumPLCTypes.FC5A_C24R2)
             {
                 // Zero shows as unused and any other value as used. Other models get an empty
                 // string.

@@ -152,13 +152,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 0x00:
                     return Communication.FLEXIBLE;
                 case 0x10:
-                    return Communication.MODBUS_RTU_SLAVE;
+                    return Communication.ModbusRTUSlave;
                 case 0x20:
                     return Communication.CALENDAR;
                 case 0x30:
                     return Communication.PC_PLC3;
                 case 0x40:
-                    return Communication.MODBUS_RTU_MASTER;
+                    return Communication.ModbusRTUMaster;
                 case 0x50:
                     return Communication.PEAP2PEAP;
                 case 0x60:

@@ -180,16 +180,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // have 3, and any other model gets 0.
             switch (GetPLCTypeAsEnum())
             {
-                case EnumPLCTypes.FT1A12:
+                case EnumPLCTypes.FT1A_X12:
                     retValue = 0;
                     break;
 
-                case EnumPLCTypes.FT1A24:
+                case EnumPLCTypes.FT1A_X24:
                     retValue = 2;
                     break;
 
-                case EnumPLCTypes.FT1A40:
-                case EnumPLCTypes.FT1A48:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     retValue = 3;
                     break;
 
@@ -223,8 +223,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // The remote-host checks run only for these models, or when the enhanced touch analog
             // option is selected.
-            bool isLadderTouchWithMoreFunctions = plcType == EnumPLCTypes.FT1A40 || plcType == EnumPLCTypes.FT1A48
-                                                || plcType == EnumPLCTypes.FT1A24 || plcType == EnumPLCTypes.FT1A14
+            bool isLadderTouchWithMoreFunctions = plcType == EnumPLCTypes.FT1A_X40 || plcType == EnumPLCTypes.FT1A_X48
+                                                || plcType == EnumPLCTypes.FT1A_X24 || plcType == EnumPLCTypes.FT1A14
                                                 || GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected;
             if (isLadderTouchWithMoreFunctions)
             {
@@ -394,9 +394,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             switch (GetPLCTypeAsEnum())
             {
-                case EnumPLCTypes.FT1A24:
-                case EnumPLCTypes.FT1A40:
-                case EnumPLCTypes.FT1A48:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     // portNo must be below the port count. FT1A24 (count 2) enables only port 1,
                     // and FT1A40/48 (count 3) enable ports 1 and 2.
                     if (1 <= portNo && portNo < maxPort)
@@ -407,7 +407,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // FT1A14 reports every port as enabled, whatever the number.
                 case EnumPLCTypes.FT1A14:
                     return true;
-                case EnumPLCTypes.FT1A12:
+                case EnumPLCTypes.FT1A_X12:
                 default:
                     return false;
             }
@@ -423,7 +423,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return Communication.UNKNOWN;
             }
-            else if (GetPLCTypeAsEnum() != EnumPLCTypes.FT1A12 && port == 1)
+            else if (GetPLCTypeAsEnum() != EnumPLCTypes.FT1A_X12 && port == 1)
             {
                 return Communication.COMMUNICATIONPORT;
             }
@@ -1391,7 +1391,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // FT1A12 has no groups 5–6. The byte is read before this check, so an array shorter
             // than 278 would still throw here.
-            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 && groupNumber > 4)//HSC
+            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 && groupNumber > 4)//HSC
             {
                 return SpecialInput.NOT_AVAILABLE;
             }
@@ -1400,14 +1400,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // input.
             switch (rrtValue & 0x0F/* 0x0F */)
             {
-                case 2: return SpecialInput.TWO_PHASE_HIGH_SPEED_COUNTER;
-                case 3: return SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER;
-                case 4: return SpecialInput.INTERRUPT_INPUT;
-                case 5: return SpecialInput.CATCH_INPUT;
+                case 2: return SpecialInput.TwoPhaseHighSpeedCounter;
+                case 3: return SpecialInput.SinglePhaseHighSpeedCounter;
+                case 4: return SpecialInput.InterruptInput;
+                case 5: return SpecialInput.CatchInput;
                 case 6: return SpecialInput.FREQUENCY_MEASUREMENT;
                 case 7: return SpecialInput.HIGH_SPEED_COUNTER_RESET;
                 default:
-                    return SpecialInput.NORMAL_INPUT;
+                    return SpecialInput.NormalInput;
             }
         }
 
@@ -1515,23 +1515,23 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             string value;
             switch (GetSpecialInputGroup(groupNumber))
             {
-                case SpecialInput.NORMAL_INPUT:
+                case SpecialInput.NormalInput:
                     value = LoadString("IDS_NORMAL_INPUT");
                     break;
 
-                case SpecialInput.INTERRUPT_INPUT:
+                case SpecialInput.InterruptInput:
                     value = LoadString("IDS_INTERRUPT_INPUT");
                     break;
 
-                case SpecialInput.CATCH_INPUT:
+                case SpecialInput.CatchInput:
                     value = LoadString("IDS_CATCH_INPUT");
                     break;
 
-                case SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER:
+                case SpecialInput.SinglePhaseHighSpeedCounter:
                     value = LoadString("IDS_SINGLE_PHASE_HIGH_SPEED_COUNTER");
                     break;
 
-                case SpecialInput.TWO_PHASE_HIGH_SPEED_COUNTER:
+                case SpecialInput.TwoPhaseHighSpeedCounter:
                     value = LoadString("IDS_TWO_PHASE_HIGH_SPEED_COUNTER");
                     break;
 
@@ -2308,8 +2308,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             EnumPLCTypes plcTypes = GetPLCTypeAsEnum();
             // FT1A24, FT1A40 and FT1A48 have six special input groups. Every other model has four.
-            if (plcTypes == EnumPLCTypes.FT1A40 || plcTypes == EnumPLCTypes.FT1A48 ||
-                (plcTypes == EnumPLCTypes.FT1A24))
+            if (plcTypes == EnumPLCTypes.FT1A_X40 || plcTypes == EnumPLCTypes.FT1A_X48 ||
+                (plcTypes == EnumPLCTypes.FT1A_X24))
             {
                 return 6;
             }
@@ -2520,16 +2520,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 switch (GetSpecialInputGroup(groupNumber))
                 {
-                    case SpecialInput.INTERRUPT_INPUT:
+                    case SpecialInput.InterruptInput:
                         CompareInterruptInput(uploadedFAS, group, groupNumber);
                         break;
 
-                    case SpecialInput.CATCH_INPUT:
+                    case SpecialInput.CatchInput:
                         CompareCatchInput(uploadedFAS, group, groupNumber);
                         break;
 
-                    case SpecialInput.SINGLE_PHASE_HIGH_SPEED_COUNTER:
-                    case SpecialInput.TWO_PHASE_HIGH_SPEED_COUNTER:
+                    case SpecialInput.SinglePhaseHighSpeedCounter:
+                    case SpecialInput.TwoPhaseHighSpeedCounter:
                         CompareHighSpeedCounterInput(uploadedFAS, group, groupNumber);
                         break;
 
@@ -3282,15 +3282,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Each model's count of 8-input groups is used for its filters. For example, FT1A48
             // gives 4 × 8 = 32, cut off at the 30 stored filters.
-            int specialInputCountLadder = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? 1 :
-                                            GetPLCTypeAsEnum() == EnumPLCTypes.FT1A24 ? 2 :
-                                            GetPLCTypeAsEnum() == EnumPLCTypes.FT1A40 ? 3 :
-                                            GetPLCTypeAsEnum() == EnumPLCTypes.FT1A48 ? 4 : 1;//HSC
+            int specialInputCountLadder = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? 1 :
+                                            GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X24 ? 2 :
+                                            GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X40 ? 3 :
+                                            GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X48 ? 4 : 1;//HSC
 
-            int specialInputCountPLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A48 ? 4 :
-                                            uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A40 ? 3 :
-                                            uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A24 ? 2 :
-                                            uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? 1 : 1;//HSC
+            int specialInputCountPLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X48 ? 4 :
+                                            uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X40 ? 3 :
+                                            uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X24 ? 2 :
+                                            uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? 1 : 1;//HSC
 
             string strInputFilterAddress = xmlResourceManager.GetMLString("IDS_INPUT_CHARACTER_FT1A") + "0000";
 
@@ -3321,9 +3321,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // The ladder side uses the global PLC type, not this object's type. Only FT1A40 and
             // FT1A48 have log settings.
-            bool isLadderFT1A_FW3 = GlobalFunctions.PLCType == EnumPLCTypes.FT1A40 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A48;
+            bool isLadderFT1A_FW3 = GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X48;
 
-            bool isPlcFT1A_FW3 = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A40 || uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A48;
+            bool isPlcFT1A_FW3 = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X40 || uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X48;
 
             if (isLadderFT1A_FW3 || isPlcFT1A_FW3)
             {
@@ -3453,26 +3453,26 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override void CompareNetworkSettings(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
         {
             // FT1A12 has no Ethernet. If only one side is an FT1A12, that side shows null.
-            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 && uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12)
+            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 && uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12)
             {
                 return;
             }
 
             ICompareResultRow networkSettings = new CompareResultRow(LoadString("NETWORK_SETTINGS_TITLE"), string.Empty, string.Empty);
 
-            string setting = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? null : GetIpAddressAsString();
+            string setting = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? null : GetIpAddressAsString();
 
-            string settingPLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? null : uploadedFAS.GetIpAddressAsString();
+            string settingPLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? null : uploadedFAS.GetIpAddressAsString();
             networkSettings.AddChildNode(new CompareResultRow(LoadString("IP_ADDRESS_2"), setting, settingPLC));
 
-            string setting1 = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? null : GetSubnetMaskAsString();
+            string setting1 = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? null : GetSubnetMaskAsString();
 
-            string setting1PLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? null : uploadedFAS.GetSubnetMaskAsString();
+            string setting1PLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? null : uploadedFAS.GetSubnetMaskAsString();
             networkSettings.AddChildNode(new CompareResultRow(LoadString("SUBNET_MASK_1"), setting1, setting1PLC));
 
-            string setting2 = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? null : GetDefaultGatewayAsString();
+            string setting2 = GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? null : GetDefaultGatewayAsString();
 
-            string setting2PLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 ? null : uploadedFAS.GetDefaultGatewayAsString();
+            string setting2PLC = uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 ? null : uploadedFAS.GetDefaultGatewayAsString();
             networkSettings.AddChildNode(new CompareResultRow(LoadString("DEFAULT_GATEWAY_1"), setting2, setting2PLC));
 
             compareResult.CompareFASResult.AddChildNode(networkSettings);
@@ -3497,7 +3497,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <param name="compareResult"></param>
         public override void CompareConnectionSetting(IProgramEditor programEditor, System.Collections.Hashtable htModbusInfo, IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
         {
-            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 && uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12)
+            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 && uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12)
             {
                 return;
             }
@@ -3506,12 +3506,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Only FT1A24, FT1A40 and FT1A48 connection modes are read. Other models show an empty
             // mode.
-            bool isLadderFT1A = (programEditor.GetPlc().GetPLCType() == EnumPLCTypes.FT1A24 ||
-                                        programEditor.GetPlc().GetPLCType() == EnumPLCTypes.FT1A40 ||
-                                        programEditor.GetPlc().GetPLCType() == EnumPLCTypes.FT1A48);
-            bool isPlcFT1A = (uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A24 ||
-                                        uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A40 ||
-                                        uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A48);
+            bool isLadderFT1A = (programEditor.GetPlc().GetPLCType() == EnumPLCTypes.FT1A_X24 ||
+                                        programEditor.GetPlc().GetPLCType() == EnumPLCTypes.FT1A_X40 ||
+                                        programEditor.GetPlc().GetPLCType() == EnumPLCTypes.FT1A_X48);
+            bool isPlcFT1A = (uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X24 ||
+                                        uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X40 ||
+                                        uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X48);
 
             ICompareResultRow connectionSettings = new CompareResultRow(LoadString("CONNECTION_SETTINGS_0"), string.Empty, string.Empty);
 
@@ -3539,7 +3539,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public override void CompareCommunicationPortSettings(IProgramEditor currentProgram, IProgramEditor plcProgram, IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
         {
-            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12 && uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A12)
+            if (GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12 && uploadedFAS.GetPLCTypeAsEnum() == EnumPLCTypes.FT1A_X12)
             {
                 return;
             }
@@ -4008,16 +4008,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             FT1ATouchInputConfigADaddress adTouch = new FT1ATouchInputConfigADaddress();
             switch (type)
             {
-                case EnumPLCTypes.FT1A48:
+                case EnumPLCTypes.FT1A_X48:
                     return ad48.GetAddressList();
 
-                case EnumPLCTypes.FT1A40:
+                case EnumPLCTypes.FT1A_X40:
                     return ad40.GetAddressList();
 
-                case EnumPLCTypes.FT1A24:
+                case EnumPLCTypes.FT1A_X24:
                     return ad24.GetAddressList();
 
-                case EnumPLCTypes.FT1A12:
+                case EnumPLCTypes.FT1A_X12:
                     return ad12.GetAddressList();
 
                 default:

@@ -391,7 +391,7 @@ namespace WindLDR.ConfigurationManagement
             // default OperandInfo.
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     noOfTags = tagRanges.Input.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -429,7 +429,7 @@ namespace WindLDR.ConfigurationManagement
                         isFirstOperand = false;
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     noOfTags = tagRanges.Output.Length;
 
                     for (int tag = 0; tag < noOfTags; tag++)
@@ -1303,7 +1303,7 @@ namespace WindLDR.ConfigurationManagement
 
             // Both conditions are needed: a connected PLC while offline still uses the edited
             // PLC's file.
-            if (GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.None
+            if (GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.Undefined
                 && EnumEditorMode.Online == GlobalFunctions.EditorMode)
             {
                 plcTagRangeFileName = GlobalFunctions.GetTagRangeFileNameForPLC(GlobalFunctions.CurrentConnectedPLC);
@@ -1897,7 +1897,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPLcInstruction = completeTagRangeList.Input.Rows[rowIndex];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPLcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Input;
+                    plcRange.OperandType = EnumOperandTypes.InputRelay;
                     tagRangeList.Add(plcRange);
                 }
 
@@ -1907,7 +1907,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPLcInstruction = completeTagRangeList.Output.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPLcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Output;
+                    plcRange.OperandType = EnumOperandTypes.OutputRelay;
                     tagRangeList.Add(plcRange);
                 }
 
@@ -2071,7 +2071,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Unknown.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Unknown;
+                    plcRange.OperandType = EnumOperandTypes.UNKNOWN;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2130,7 +2130,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPLcInstruction = completeTagRangeList.Input.Rows[rowIndex];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPLcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Input;
+                    plcRange.OperandType = EnumOperandTypes.InputRelay;
                     tagRangeList.Add(plcRange);
                 }
 
@@ -2140,7 +2140,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Output.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Output;
+                    plcRange.OperandType = EnumOperandTypes.OutputRelay;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2305,7 +2305,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Unknown.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Unknown;
+                    plcRange.OperandType = EnumOperandTypes.UNKNOWN;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2765,9 +2765,9 @@ namespace WindLDR.ConfigurationManagement
         /// <returns>Number of occupied operands</returns>
         public int GetNoOfOccupiedOperands(string cursorType, string operandID)
         {
-            // EnumDataTypes.None selects the "Default" allocation row unless a row is literally
+            // EnumDataTypes.NoDataType selects the "Default" allocation row unless a row is literally
             // named "None". cursorType is used as the instruction name.
-            DSInstructionTagRange.AllocationNumberRow allocationNumber = GetValidAllocationNumbers(cursorType, operandID, EnumDataTypes.None);
+            DSInstructionTagRange.AllocationNumberRow allocationNumber = GetValidAllocationNumbers(cursorType, operandID, EnumDataTypes.NoDataType);
             if (allocationNumber == null || allocationNumber.IsNoOccupiedOperandsNull())
             {
                 return 0;

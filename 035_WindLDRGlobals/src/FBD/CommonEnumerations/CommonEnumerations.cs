@@ -6,11 +6,14 @@ namespace FBD.CommonEnumerations
     /// <summary>
     /// it is used in Property Window for Supression Type combo box.
     /// </summary>
-    public enum OperationMode1 { _Quantity = 1, _Time/*2*/, _Continuous = 0 };
+    public enum OperationMode1 { _Quantity = 1, _Time/*2*/, _Continuous = 0,
+        IntervalMode = 2,
+        ONOFFMode = 3, };
     /// <summary>
     /// Operation mode enum for dialog run mode as input _Input=0 and as Time _Time=1
     /// </summary>
-    public enum OperationModeEnum { _Input, _Time/*1*/ };
+    public enum OperationModeEnum { _Input, _Time/*1*/,
+        RetriggerableTiming, };
     /// <summary>
     /// Members take their values by position: _OnePulse is 0 and _Continuous is 1.
     /// </summary>
@@ -40,7 +43,11 @@ namespace FBD.CommonEnumerations
         SelectAll = 3,
         SelectForPropertyUpdation = 4,
         CrossReferenceSelection = 5,
-        JumpToFunctionBlock = 6
+        JumpToFunctionBlock = 6,
+        Complete = 7,
+        FunctionBlock = 8,
+        SpecificFunctionBlock = 9,
+        TextObject = 10,
 
     }
     /// <summary>
@@ -87,7 +94,48 @@ namespace FBD.CommonEnumerations
         RevisedTask=2096, StopWatch=2097, DataSearchCompare=2098, DataGeneration=2099, MailSend=2100,
         OffDelayTimer=2101, ModbusRead=2102, ModbusWrite=2103, NetworkRead=2104, NetworkWrite=2105, EmailSend=2106,
         Timer=2107, Counter=2108, FBTypeParallelCounter=2109, FBTypeRetentiveParallelCounter=2110,
-        UpDownCounterWithDataRegister=2111
+        UpDownCounterWithDataRegister=2111,
+        OneShot_Timer = 2112,
+        OneShot_Down_Timer = 2113,
+        PLUG_BLOCK = 2114,
+        SOCKET_BLOCK = 2115,
+        Accumulative_Timer = 2116,
+        BIT = 2117,
+        BOOLEAN = 2118,
+        BmmFunctionBlock = 2119,
+        BoolFunctionBlock = 2120,
+        COMMENT_CIRCUIT_BLOCK = 2121,
+        COMMENT_FB = 2122,
+        CommentRect = 2123,
+        DIGITAL_INPUT = 2124,
+        Down_Counter = 2125,
+        Down_Timer = 2126,
+        ExtendedConstContact = 2127,
+        FBNull = 2128,
+        FBPlug = 2129,
+        FBPlugSocket = 2130,
+        FREQUENCYMEASURE = 2131,
+        FinishBlock = 2132,
+        InputDevice = 2133,
+        InputRegister = 2134,
+        InputRegisterDecimal = 2135,
+        InputRelayDecimal = 2136,
+        OUT = 2137,
+        OUTN = 2138,
+        OnOffFunctionBlock = 2139,
+        OutputDevice = 2140,
+        QUICKLINK_BLOCK = 2141,
+        ResetInstruction = 2142,
+        Retentive_Timer = 2143,
+        RisingPulse = 2144,
+        SetInstruction = 2145,
+        StartBlock = 2146,
+        Up_Counter = 2147,
+        Up_Down_Counter = 2148,
+        Up_Timer = 2149,
+        UseScript = 2150,
+        VARIABLE_DATA = 2151,
+        tagMenmonic = 2152,
     }               
     
     /// <summary>

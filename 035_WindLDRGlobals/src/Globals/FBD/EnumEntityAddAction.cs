@@ -20,6 +20,9 @@ namespace Globals.FBD
         /// <summary>
         /// File Read operation
         /// </summary>
-        ReadFromCodeFile = 3
+        ReadFromCodeFile = 3,
+        AddWithoutNewWire = 4,
+        AddWithoutWireSplit = 5,
+        MouseClick = 6,
     }
 }

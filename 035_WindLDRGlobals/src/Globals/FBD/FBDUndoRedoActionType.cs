@@ -25,5 +25,12 @@ namespace Globals.FBD
         TextObjectMoved,
         TextObjectArrayMoved,
         TextObjectEntityModified,
+        AddTextButMouseClick = 17,
+        AddWireConnect = 18,
+        AddWireDivide = 19,
+        DeleteFunctionBlock = 20,
+        dtDevice = 21,
+        dtFunctionBlock = 22,
+        dtWire = 23,
     }
 }

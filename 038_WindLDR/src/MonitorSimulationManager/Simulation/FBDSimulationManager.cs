@@ -40,7 +40,7 @@ namespace MonitorSimulationManager.Simulation
                 if (operandType != EnumOperandTypes.Constant)
                 {
                     // Write if the target operand is 16bit
-                    if (dataType == EnumDataTypes.SixteenBit)
+                    if (dataType == EnumDataTypes.Word)
                     {
                         int value = (int)instructionImpl.GetOperandValue(simPLC, operandInfo, dataType);
                         // Each 16-bit operand takes one table slot, counted from the block number;
@@ -48,7 +48,7 @@ namespace MonitorSimulationManager.Simulation
                         simPLC.WriteTimCntTableData(targetTable, (short)fbNumber + operandIndex - baseOffset, (ushort)value, EnumTimerCounterType.TimeCounter, (int)fbType);
                     }
                     //Write if the target operand is 32bit
-                    else if (dataType == EnumDataTypes.ThirtyTwoBit)
+                    else if (dataType == EnumDataTypes.Double)
                     {
                         uint value = (uint)instructionImpl.GetOperandValue(simPLC, operandInfo, dataType);
                         // A 32-bit value takes two slots, so the step is doubled; for block 10

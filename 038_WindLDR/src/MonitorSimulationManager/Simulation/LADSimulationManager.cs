@@ -383,7 +383,7 @@ namespace MonitorSimulationManager.Simulation
             MonitorOperand l_Preset = new MonitorOperand(a_mnemonicList.GetMnemonic(a_Index).Operand);
             Parameter l_Param = new Parameter(a_CoilType, l_Operand);
             BasicInstructionImpl l_Instr = null;
-            EnumOperandTypes l_operandType = EnumOperandTypes.C;
+            EnumOperandTypes l_operandType = EnumOperandTypes.Counter;
 
             // Any coil type that is not listed, including the ordinary timers, becomes an on-delay
             // timer in the T table. Only the counter cases keep the C table.
@@ -395,7 +395,7 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.TML:
                 default:
                     l_Instr = new SimTimer(l_Param);
-                    l_operandType = EnumOperandTypes.T;
+                    l_operandType = EnumOperandTypes.Timer;
                     break;
                 case (int)Constants.CoilTypes.CT:
                     l_Instr = new SimCounter(l_Param);
@@ -411,7 +411,7 @@ namespace MonitorSimulationManager.Simulation
                 case (int)Constants.CoilTypes.DTOFF:
                 case (int)Constants.CoilTypes.TMHOFF:
                     l_Instr = new SimOffDelayTimer(l_Param);
-                    l_operandType = EnumOperandTypes.T;
+                    l_operandType = EnumOperandTypes.Timer;
                     break;
             }
             l_Instr.AddPresetOperand(l_Preset);
@@ -461,12 +461,12 @@ namespace MonitorSimulationManager.Simulation
             l_Instr.AddPresetOperand(l_Preset);
             if (l_Preset.OperandType == EnumOperandTypes.KnOperand)
             {
-                this.simPLC.WriteTimCntTableData(EnumOperandTypes.C, (short)l_Operand.AllocationNumber, (ushort)l_Instr.Preset[0].AllocationNumber, EnumTimerCounterType.InstructionConstant, a_CoilType);
+                this.simPLC.WriteTimCntTableData(EnumOperandTypes.Counter, (short)l_Operand.AllocationNumber, (ushort)l_Instr.Preset[0].AllocationNumber, EnumTimerCounterType.InstructionConstant, a_CoilType);
             }
             else
             {
                 uint l_PresetValue = l_Preset.Get32bitBinaryConstantData(EnumDataTypes.Integer);
-                this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.C, (short)l_Operand.AllocationNumber, l_PresetValue, EnumTimerCounterType.Constant, a_CoilType);
+                this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.Counter, (short)l_Operand.AllocationNumber, l_PresetValue, EnumTimerCounterType.Constant, a_CoilType);
 
             }
             this.simPLC.AddInstruction(l_Instr);

@@ -760,7 +760,7 @@ namespace WindLDR.MonitorSimulationManager
                         ulValue = 0;
                         // TC and z bits are kept as a whole word. UpdateMonitorListElements later
                         // picks the bit out using BitNumber.
-                        if (monitorOperand.OperandType == EnumOperandTypes.TC || monitorOperand.OperandType == EnumOperandTypes.z)
+                        if (monitorOperand.OperandType == EnumOperandTypes.TC || monitorOperand.OperandType == EnumOperandTypes.Z)
                         {
                             ulValue = BitConverter.ToUInt16(currentValues, begin);
                         }
@@ -913,7 +913,7 @@ namespace WindLDR.MonitorSimulationManager
             int monitorType = monitorOperand.MonitorType;
             List<IItemToUpdate> itemsToUpdate = operandToMonitor.ItemsToUpdate;
             #region Timer/Counter
-            if (operandType == EnumOperandTypes.T || operandType == EnumOperandTypes.C)
+            if (operandType == EnumOperandTypes.Timer || operandType == EnumOperandTypes.Counter)
             {
                 return UpdateTimerCounterValues(operandToMonitor, monitorOperand, itemsToUpdate, monitorType);
             }
@@ -939,7 +939,7 @@ namespace WindLDR.MonitorSimulationManager
             byte[] currentMonitorValuesArray = currentValues.ToArray();
 
             #region looking for operands in monitoroperand list
-            Boolean isBit = monitorOperand.IsBitTypeOperand() && (operandType != EnumOperandTypes.z && operandType != EnumOperandTypes.TC);
+            Boolean isBit = monitorOperand.IsBitTypeOperand() && (operandType != EnumOperandTypes.Z && operandType != EnumOperandTypes.TC);
             Boolean isInOctalFormat = GlobalFunctions.ShouldBeInTalviniaOctalFormat(monitorOperand.OperandType);
             int itemCount = operandToMonitor.ItemsToUpdate.Count;
             int currentByteOffset = 0;
@@ -1107,7 +1107,7 @@ namespace WindLDR.MonitorSimulationManager
                                 case (int)EnumMonitorType.Bit:
                                     {
                                         uint monitorValue = currentReadOperand.OperandCurrentValue;
-                                        if (currentReadOperand.OperandType == EnumOperandTypes.z || currentReadOperand.OperandType == EnumOperandTypes.TC)
+                                        if (currentReadOperand.OperandType == EnumOperandTypes.Z || currentReadOperand.OperandType == EnumOperandTypes.TC)
                                         {
                                             monitorValue = GlobalFunctions.GetWordValue(monitorValue, currentReadOperand.OperandString);
                                             // TC and z hold a whole word, so the bit is picked out
@@ -1132,7 +1132,7 @@ namespace WindLDR.MonitorSimulationManager
                                         {
                                             if (monitorItem.RungElement != null)
                                             {
-                                                if (currentReadOperand.OperandType == EnumOperandTypes.X || currentReadOperand.OperandType == EnumOperandTypes.Y)
+                                                if (currentReadOperand.OperandType == EnumOperandTypes.InputRelay || currentReadOperand.OperandType == EnumOperandTypes.OutputRelay)
                                                 {
                                                     // The coils listed here keep two extra slots after
                                                     // the value: the force status at +1 and the global
@@ -1541,7 +1541,7 @@ namespace WindLDR.MonitorSimulationManager
         {
             #region Check Timer/Counter Type
 
-            if (a_monitorOperand.OperandType == EnumOperandTypes.T || a_monitorOperand.OperandType == EnumOperandTypes.C)
+            if (a_monitorOperand.OperandType == EnumOperandTypes.Timer || a_monitorOperand.OperandType == EnumOperandTypes.Counter)
             {
                 return false;
             }
@@ -1923,7 +1923,7 @@ namespace WindLDR.MonitorSimulationManager
                 return monitorValueToDisplay;
             }
             // z operands can only be shown as a bit.
-            if (monitorOperand.OperandType == EnumOperandTypes.z && monitorDataType != (int)EnumMonitorDataType.BIN1)
+            if (monitorOperand.OperandType == EnumOperandTypes.Z && monitorDataType != (int)EnumMonitorDataType.BIN1)
             {
                 return monitorValueToDisplay;
             }
@@ -2069,7 +2069,7 @@ namespace WindLDR.MonitorSimulationManager
                     // Bits are shown as 0 or 1 after the word value is taken.
                     ushort currentValue = GlobalFunctions.GetWordValue(monitorValue, monitorOperand.OperandString);
                     // Perform Bit logic
-                    if (monitorOperand.OperandType == EnumOperandTypes.z || monitorOperand.OperandType == EnumOperandTypes.TC)
+                    if (monitorOperand.OperandType == EnumOperandTypes.Z || monitorOperand.OperandType == EnumOperandTypes.TC)
                     {
                         currentValue = (ushort)(((currentValue >> monitorOperand.BitNumber) & 1) >= 1 ? (ushort)1 : (ushort)0);
                     }
@@ -2091,7 +2091,7 @@ namespace WindLDR.MonitorSimulationManager
         {
             int[] dataTypes = null;
             #region Timer/Counter
-            if (operandType == EnumOperandTypes.C || operandType == EnumOperandTypes.T)
+            if (operandType == EnumOperandTypes.Counter || operandType == EnumOperandTypes.Timer)
             {
                 dataTypes = new int[]{
                     (int)EnumMonitorDataType.DECW,
@@ -2149,17 +2149,17 @@ namespace WindLDR.MonitorSimulationManager
             EnumOperandTypes inputOperandType = operand.OperandType;
             switch (inputOperandType)
             {
-                case EnumOperandTypes.X:
-                case EnumOperandTypes.Y:
-                case EnumOperandTypes.R:
-                case EnumOperandTypes.L:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.ShiftRegister:
+                case EnumOperandTypes.LinkRegister:
                     {
                         MonitorOperand temp = new MonitorOperand(operandString);
                         temp.IncrementOperand(Constants.TOTAL_BITS_IN_BYTE);
                         if(currentPLC.IsFc4a() ||currentPLC.IsFc5aBrick() || currentPLC.IsFc5aBook() || currentPLC.IsFT1A())
                         {
                             inputOperandType = operand.OperandType;
-                            if ((inputOperandType == EnumOperandTypes.X || inputOperandType == EnumOperandTypes.Y) && operand.AllocationNumber == 0)
+                            if ((inputOperandType == EnumOperandTypes.InputRelay || inputOperandType == EnumOperandTypes.OutputRelay) && operand.AllocationNumber == 0)
                             {
                                 return true;
                             }
@@ -2168,13 +2168,13 @@ namespace WindLDR.MonitorSimulationManager
                         String operandStr = temp.OperandString;
                         return tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref operandStr) == 1;
                     }
-                case EnumOperandTypes.T:
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.DT:
                 case EnumOperandTypes.DL_RD:
                 case EnumOperandTypes.TC:
                 case EnumOperandTypes.Z:
-                case EnumOperandTypes.z:
+                case EnumOperandTypes.Z:
                 case EnumOperandTypes.DL_WR:
                     {
                         return true;
@@ -2219,7 +2219,7 @@ namespace WindLDR.MonitorSimulationManager
             TagValidator tagValidator = TagValidator.Instance;
             for (int index = 0; index < range; ++index )
             {
-                if (GlobalFunctions.IsBitTypeOperand(operand.OperandType) && operand.OperandType != EnumOperandTypes.X && operand.OperandType !=  EnumOperandTypes.Y)
+                if (GlobalFunctions.IsBitTypeOperand(operand.OperandType) && operand.OperandType != EnumOperandTypes.InputRelay && operand.OperandType !=  EnumOperandTypes.OutputRelay)
                 {
                     operand.IncrementOperand(15);
                 }
@@ -2238,7 +2238,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                 }
 
-                if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType) || GlobalFunctions.PLCType == EnumPLCTypes.FT1A12 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A24)
+                if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType) || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24)
                 {
                     if (index > 0 && operand.OperandString.Equals("D2000"))
                     {
@@ -2682,7 +2682,7 @@ namespace WindLDR.MonitorSimulationManager
 
             #endregion
             ForceData.Clear();
-            OperandInfo operandinfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.X);
+            OperandInfo operandinfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.InputRelay);
             if (operandinfo.NoOfOperands == 0)
                 return;
             int end = operandinfo.EndRange;
@@ -2696,7 +2696,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             UpdateForceInfo("I", inPutMonitorOperand, inPutSettingOperand, numberOfBytes);
 
-            operandinfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.Y);
+            operandinfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.OutputRelay);
             end = operandinfo.EndRange;
             endNum = end / Constants.TEN * Constants.TOTAL_BITS_IN_BYTE + end % Constants.TEN + 1;
             numberOfBytes = endNum / Constants.TOTAL_BITS_IN_BYTE;
@@ -2717,7 +2717,7 @@ namespace WindLDR.MonitorSimulationManager
             MonitorOperand currentOp = new MonitorOperand(allocationNumber);
             MonitorOperand monitorOperand, settingOperand;
             String allocNumString = currentOp.AllocationNumber.ToString("0000");
-            if (currentOp.OperandType == EnumOperandTypes.X)
+            if (currentOp.OperandType == EnumOperandTypes.InputRelay)
             {
                 monitorOperand = new MonitorOperand("f" + allocNumString);
                 settingOperand = new MonitorOperand("g" + allocNumString);
@@ -2758,7 +2758,7 @@ namespace WindLDR.MonitorSimulationManager
             MonitorOperand currentOp = new MonitorOperand(allocationNumber);
             MonitorOperand monitorOperand, settingOperand;
             String allocNumString = currentOp.AllocationNumber.ToString("0000");
-            if (currentOp.OperandType == EnumOperandTypes.X)
+            if (currentOp.OperandType == EnumOperandTypes.InputRelay)
             {
                 monitorOperand = new MonitorOperand("f" + allocNumString);
                 settingOperand = new MonitorOperand("g" + allocNumString);
@@ -2797,7 +2797,7 @@ namespace WindLDR.MonitorSimulationManager
             MonitorOperand currentOp = new MonitorOperand(allocationNumber);
             MonitorOperand settingOperand;
             String allocNumString = currentOp.AllocationNumber.ToString("0000");
-            if (currentOp.OperandType == EnumOperandTypes.X)
+            if (currentOp.OperandType == EnumOperandTypes.InputRelay)
             {
                 settingOperand = new MonitorOperand("g" + allocNumString);
             }

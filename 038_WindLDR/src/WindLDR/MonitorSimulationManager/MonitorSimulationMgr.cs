@@ -259,7 +259,7 @@ namespace WindLDR.MonitorSimulationManager
             }
 
             //For FC4A : X memory and XD memory are at different memory starting point, they are not overlapping. So need to block that scenario. From XD-1300 to X-1299.
-            if ((plc.IsFc4a()) && operand.OperandType == EnumOperandTypes.X)
+            if ((plc.IsFc4a()) && operand.OperandType == EnumOperandTypes.InputRelay)
             {
                 int operandToJoinTemp = operandToJoin.AllocationNumber;
                 int operandTemp = operand.AllocationNumber;
@@ -271,7 +271,7 @@ namespace WindLDR.MonitorSimulationManager
             }
 
             //Operands of this type are only joined within the same block of 10 (communication may fail and CPU will throw frame error).
-            if (operand.OperandType == EnumOperandTypes.I)
+            if (operand.OperandType == EnumOperandTypes.InputRelay)
             {
                 int a_iOperandNumberToJoin = operandToJoin.AllocationNumber;
                 int a_iOperandNumber = operand.AllocationNumber;

@@ -154,7 +154,7 @@ namespace PropertySheetManager.PropertyClassess.FourInput
         //We update the parameters based on the users input..
         public override bool UpdateAddRungElement(int propertyNumber)
         {
-            EnumDataTypes enumType = EnumDataTypes.INVALID;
+            EnumDataTypes enumType = EnumDataTypes.NoDataType;
 
             string[] tagOperand = new string[3];
             string[] deviceAddressBuffer = new string[3];
@@ -298,7 +298,7 @@ namespace PropertySheetManager.PropertyClassess.FourInput
                     {
                         // Before row 2's symbol, the current address of operand 3 is added as a
                         // WORD entry. This keeps row 2 aligned with operand 4.
-                        symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.WORD, false, RungElement.GetOperand(i + 1).AllocationNumber));
+                        symbolRefSource.Add(new OperandStruct(EnumOperandFieldType.eWORD, false, RungElement.GetOperand(i + 1).AllocationNumber));
 
                         os.AllocationNumber = symbolTable.GetAllocationNumber(tagNameControl.Text);
                         os.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;

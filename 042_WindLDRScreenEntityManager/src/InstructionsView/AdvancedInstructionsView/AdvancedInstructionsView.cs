@@ -35,7 +35,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
         {
             // Instructions that cannot be simulated show no live values in simulation mode. This
             // matches the filled box drawn by the base class.
-            if (editorMode == EnumEditorMode.SIMULATION && !rungElement.SimulationSupported)
+            if (editorMode == EnumEditorMode.Simulation && !rungElement.SimulationSupported)
             {
                 return;
             }
@@ -332,9 +332,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.ONLINE_MONITOR:
+                        case EnumEditorMode.OnlineMonitor:
                         case EnumEditorMode.OFFLINE_MONITOR:
-                        case EnumEditorMode.SIMULATION:
+                        case EnumEditorMode.Simulation:
                             // The values are offset below the comment rows, matching the offset
                             // used in a full draw.
                             upperLeft = new Drawing.Point(upperLeft.X, (int)(upperLeft.Y + (WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
@@ -415,9 +415,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
             {
                 switch (editorMode)
                 {
-                    case EnumEditorMode.ONLINE_MONITOR:
+                    case EnumEditorMode.OnlineMonitor:
                     case EnumEditorMode.OFFLINE_MONITOR:
-                    case EnumEditorMode.SIMULATION:
+                    case EnumEditorMode.Simulation:
                         MonitorSimulateCoil(RungElement, graphicsObject, upperLeft, true);
                         break;
                 }

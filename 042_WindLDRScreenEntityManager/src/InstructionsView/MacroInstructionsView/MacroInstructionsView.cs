@@ -46,7 +46,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
             {
                 Pen monitorSimulationPen = new Pen(Color.White);
                 Brush monitorSimulationBrush = Brushes.White;
-                if ((rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.DATA) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.IndexedConstant) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.INDIRECT))
+                if ((rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.DATA) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.IndexedConstant) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.Indirect))
                 {
                     string allocationNumber = rungElement.GetOperand(i).AllocationNumber;
                     // A monitor type of 0 means no value box is drawn for that operand.

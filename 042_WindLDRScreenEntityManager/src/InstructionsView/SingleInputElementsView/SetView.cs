@@ -151,13 +151,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             // style.
             if (this.RungElement.CurrentValue[0] == 0)
             {
-                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.ON);
-                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             else
             {
-                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.OFF);
-                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
 
             // Uses the same middle-third geometry as DrawCoil so the fill lines up exactly under

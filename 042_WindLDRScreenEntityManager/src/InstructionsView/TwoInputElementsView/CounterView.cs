@@ -182,7 +182,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 //Fill Colors
                 Brush FillColor;
 
-                FillColor = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MONITOR_SIMULATE_OFF);
+                FillColor = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
 
                 StringFormat StringFormat1 = new StringFormat();
                 StringFormat1.FormatFlags = StringFormatFlags.NoClip;
@@ -273,8 +273,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.MONITOR:
-                        case EnumEditorMode.SIMULATE:
+                        case EnumEditorMode.Monitor:
+                        case EnumEditorMode.Simulate:
                         case EnumEditorMode.CONFIGURATION:
                             // Applies the same downward shift for the comment lines that Draw
                             // uses, so the values land on the coil drawn earlier even though the
@@ -349,8 +349,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.MONITOR:
-                        case EnumEditorMode.SIMULATE:
+                        case EnumEditorMode.Monitor:
+                        case EnumEditorMode.Simulate:
                         case EnumEditorMode.CONFIGURATION://Configuration mode is same as simulate
                             // The fill is drawn before DrawCoil so the outline stays visible on
                             // top of it.

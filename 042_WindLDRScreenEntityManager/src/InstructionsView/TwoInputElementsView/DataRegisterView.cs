@@ -55,15 +55,15 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             // value printed in the box, so CurrentValue must have at least two entries here.
             if (rungElement.CurrentValue[1] == 1)
             {
-                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.MSC_ON);
-                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MSC_ON);
+                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             else
             {
                 // Both branches take the MSC_ON pen, so the side lines look the same in either
                 // state; only the fill brush follows the state.
-                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.MSC_ON);
-                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MSC_OFF);
+                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
 
             // Every coordinate is scaled by GetDPIRatio after the layout sums are done in

@@ -51,13 +51,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             contextMenuStripFormat.FormatFlags = System.Drawing.StringFormatFlags.NoClip;
             if (rungElement.CurrentValue[1] == 1)
             {
-                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.EnergizedState);
-                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.EnergizedState);
+                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             else
             {
-                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.EnergizedState);
-                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NonEnergizedState);
+                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
             // Each coordinate is scaled by GetDPIRatio after the layout offsets are added in
             // logical units. This way one layout serves both screen and printer resolutions.

@@ -40,7 +40,7 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                     {
                         // On FT1A PLCs the first operand is a DWORD tag; on all other PLCs it is a
                         // TIMER tag.
-                        EnumOperandFieldType operandFieldType = GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ? EnumOperandFieldType.DWORD : EnumOperandFieldType.TIMER;
+                        EnumOperandFieldType operandFieldType = GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ? EnumOperandFieldType.DWORD : EnumOperandFieldType.Timer;
                         symbol = SymbolTable.Find(operand, operandFieldType, false);
                         if (symbol == null)
                         {

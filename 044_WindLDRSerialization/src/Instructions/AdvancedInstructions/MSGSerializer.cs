@@ -97,16 +97,16 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                         case MSGInstructionParametersType.Week:
                             this.msgParameterSeralizer.WriteDateTimeParameter(buffer, msgParameter);
                             break;
-                        case MSGInstructionParametersType.Bar_Graph:                            
+                        case MSGInstructionParametersType.BarGraph:                            
                             this.msgParameterSeralizer.WriteBarGraphParameter(buffer, msgParameter);
                             break;
-                        case MSGInstructionParametersType.Bit_Device:
+                        case MSGInstructionParametersType.BitDevice:
                             this.msgParameterSeralizer.WriteBitDeviceParameter(buffer, msgParameter);
                             break;
                         case MSGInstructionParametersType.FormattedText:
                             this.msgParameterSeralizer.WriteFormattedTextParameter(buffer, msgParameter);
                             break;
-                        case MSGInstructionParametersType.Word_Device:
+                        case MSGInstructionParametersType.WordDevice:
                             this.msgParameterSeralizer.WriteWordDeviceParameter(buffer, msgParameter);
                             break;                        
                     }
@@ -192,19 +192,19 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                     case MSGInstructionParametersType.Week:
                         msgParameter.ParameterData = this.msgParameterSeralizer.ReadDateTimeParameter(binaryReader, paramType.ParameterSize);
                         break;
-                    case MSGInstructionParametersType.Bar_Graph:
+                    case MSGInstructionParametersType.BarGraph:
                         // Bit, word and bar graph parameters carry a length-prefixed device string
                         // ahead of the type-specific data, and the object built from it is passed
                         // by reference so the type-specific reader can fill it in.
-                        msgParameter.ParameterData  = this.ReadString(binaryReader,paramType.ParameterSize,MSGInstructionParametersType.Bar_Graph);
+                        msgParameter.ParameterData  = this.ReadString(binaryReader,paramType.ParameterSize,MSGInstructionParametersType.BarGraph);
                         msgParameterData = msgParameter.ParameterData;
                         msgParameter.ParameterData = this.msgParameterSeralizer.ReadBarGraphParameter(binaryReader, paramType.ParameterSize,ref msgParameterData);
                         // The ref-updated object is what is kept, replacing the value the reader
                         // returned.
                         msgParameter.ParameterData = msgParameterData;
                         break;
-                    case MSGInstructionParametersType.Bit_Device:
-                        msgParameter.ParameterData = this.ReadString(binaryReader, paramType.ParameterSize, MSGInstructionParametersType.Bit_Device);                        
+                    case MSGInstructionParametersType.BitDevice:
+                        msgParameter.ParameterData = this.ReadString(binaryReader, paramType.ParameterSize, MSGInstructionParametersType.BitDevice);                        
                         msgParameterData = msgParameter.ParameterData;
                         msgParameter.ParameterData = this.msgParameterSeralizer.ReadBitDeviceParameter(binaryReader, paramType.ParameterSize,ref msgParameterData);
                         msgParameter.ParameterData = msgParameterData;
@@ -212,8 +212,8 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                     case MSGInstructionParametersType.FormattedText:
                         msgParameter.ParameterData = this.msgParameterSeralizer.ReadFormattedTextParameter(binaryReader, paramType.ParameterSize);
                         break;
-                    case MSGInstructionParametersType.Word_Device:
-                        msgParameter.ParameterData = this.ReadString(binaryReader, paramType.ParameterSize, MSGInstructionParametersType.Word_Device);
+                    case MSGInstructionParametersType.WordDevice:
+                        msgParameter.ParameterData = this.ReadString(binaryReader, paramType.ParameterSize, MSGInstructionParametersType.WordDevice);
                         msgParameterData = msgParameter.ParameterData;
                         // The return value is ignored here; only the ref-updated object is kept.
                         this.msgParameterSeralizer.ReadWordDeviceParameter(binaryReader, paramType.ParameterSize,ref msgParameterData);
@@ -241,15 +241,15 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
         {
             // The length prefix is consumed for every type, including those that return null.
             int stringLength = binaryReader.ReadInt32();
-            if (msgInstructionParametersType == MSGInstructionParametersType.Word_Device)
+            if (msgInstructionParametersType == MSGInstructionParametersType.WordDevice)
             {
                 return new WordDeviceParameter() { Device = this.ReadString(binaryReader, stringLength) };
             }
-            else if (msgInstructionParametersType == MSGInstructionParametersType.Bit_Device)
+            else if (msgInstructionParametersType == MSGInstructionParametersType.BitDevice)
             {
                 return new BitDeviceParameter() { Device = this.ReadString(binaryReader, stringLength) };
             }
-            else if (msgInstructionParametersType == MSGInstructionParametersType.Bar_Graph)
+            else if (msgInstructionParametersType == MSGInstructionParametersType.BarGraph)
             {
                 return new BarGraphParameter() { Device = this.ReadString(binaryReader, stringLength) };
             }

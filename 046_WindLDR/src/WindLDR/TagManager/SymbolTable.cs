@@ -104,7 +104,7 @@ namespace WindLDR.TagManager
             }
 
             symbol = null;
-            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.Device)
+            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.DEVICE)
             {
                 if (Globals.Functions.GlobalFunctions.IsValidAllocationNumber(allocationNumber) || isUnallocatedDevice)
                 {
@@ -210,7 +210,7 @@ namespace WindLDR.TagManager
 
 
             symbol = null;
-            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.Device)
+            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.DEVICE)
             {
                 if (!isUnallocatedDevice && allocationNumber.Length < 4)
                 {
@@ -321,7 +321,7 @@ namespace WindLDR.TagManager
                 isUnallocatedDevice = true;
             }
 
-            symbolType = Globals.Enums.EnumOperandFieldType.Device;
+            symbolType = Globals.Enums.EnumOperandFieldType.DEVICE;
             if (Globals.Functions.GlobalFunctions.IsValidAllocationNumber(allocationNumber))
             {
                 if (allocationNumber.Length < 4)
@@ -433,7 +433,7 @@ namespace WindLDR.TagManager
                         // The change is sent out as a COMMENT change marked as coming from
                         // DeviceConfiguration. Listeners can then tell it apart from edits made in
                         // the editor.
-                        PropertyChangedEventArgs eventArgs = new PropertyChangedEventArgs(Globals.Enums.SymbolProperty.COMMENT, new Change<string>());
+                        PropertyChangedEventArgs eventArgs = new PropertyChangedEventArgs(Globals.Enums.SymbolProperty.Comment, new Change<string>());
                         ((SymbolEventArgs)eventArgs).SourceApplication = Globals.Enums.TALVINIAApplications.DeviceConfiguration;
                         symbol_SymbolDataUpdated(comparableSymbol, eventArgs);
                     }
@@ -660,7 +660,7 @@ namespace WindLDR.TagManager
 
         public ISymbol Find(string tagNameOrAllocationNumber, Globals.Enums.EnumOperandFieldType operandFieldType, bool isTagValue)
         {
-            if (operandFieldType == Globals.Enums.EnumOperandFieldType.Device)
+            if (operandFieldType == Globals.Enums.EnumOperandFieldType.DEVICE)
             {
                 return _registry.FindDevice(tagNameOrAllocationNumber, isTagValue ? SearchField.TagName : SearchField.AllocationNumber);
             }

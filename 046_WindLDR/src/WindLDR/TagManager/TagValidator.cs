@@ -77,7 +77,7 @@ namespace WindLDR.TagManager
             string operand = string.Empty;
 
             if (GlobalFunctions.GetOperandType(allocationNumber) ==
-                            EnumOperandTypes.Analoginput)
+                            EnumOperandTypes.AnalogInput)
             {
                 // Analog input carries a two-letter prefix, so its number starts at index 2. The
                 // fractional bit part is dropped by Floor, so only the word or relay number is
@@ -608,7 +608,7 @@ namespace WindLDR.TagManager
                             // On FT1A without the enhanced touch analog option, analog input
                             // numbers 2 to 5 pass the word range check but are still refused.
                             // Every other combination keeps the true set above.
-                            if (operandType != EnumOperandTypes.Analoginput ||
+                            if (operandType != EnumOperandTypes.AnalogInput ||
                                 GlobalFunctions.PLCType != EnumPLCTypes.FT1A ||
                                 GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected ||
                                 numericAllocationNumber < 2 ||
@@ -629,7 +629,7 @@ namespace WindLDR.TagManager
                             break;
                         // unKnown and InternalAddress use the plain start and end of the range,
                         // not a per-size limit.
-                        case EnumDataTypes.unKnown:
+                        case EnumDataTypes.NoDataType:
                         case EnumDataTypes.InternalAddress:
                             if (numericAllocationNumber >= tagRangeList[counter].StartRange &&
                                 numericAllocationNumber <= tagRangeList[counter].EndRange)
@@ -724,7 +724,7 @@ namespace WindLDR.TagManager
             bool isBitDevice = GlobalFunctions.IsBitTypeOperand(operandType);
             switch (dataType)
             {
-                case EnumDataTypes.unKnown:
+                case EnumDataTypes.NoDataType:
                     incrementValue = repeat - 1;
                     break;
                 case EnumDataTypes.Word:
@@ -759,9 +759,9 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.InputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -771,9 +771,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.Output:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.OutputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -816,9 +816,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.TimerContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.TIMER_CONTACT:
+                    if (SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -828,9 +828,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.CounterContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.COUNTER_CONTACT:
+                    if (SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -913,16 +913,16 @@ namespace WindLDR.TagManager
                 case EnumOperandTypes.TimerPreset:
                     // Timer and counter current or preset values are checked against the contact
                     // ranges, because they share numbering with the contacts.
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue1, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, allocationNumberValue1, tagRangeList, dataType))
                     {
                         isValid = true;
                     }
                     break;
                 case EnumOperandTypes.CounterCurrent:
                 case EnumOperandTypes.CounterPreset:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue1, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, allocationNumberValue1, tagRangeList, dataType))
                     {
                         isValid = true;
                     }
@@ -1009,7 +1009,7 @@ namespace WindLDR.TagManager
             bool isBitDevice = GlobalFunctions.IsBitTypeOperand(operandType);
             switch (dataType)
             {
-                case EnumDataTypes.unKnown:
+                case EnumDataTypes.NoDataType:
                     incrementValue = repeat - 1;
                     break;
                 case EnumDataTypes.Word:
@@ -1038,9 +1038,9 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.InputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1050,9 +1050,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.Output:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.OutputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1092,9 +1092,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.TimerContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.TIMER_CONTACT:
+                    if (SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1104,9 +1104,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.CounterContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.COUNTER_CONTACT:
+                    if (SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1404,7 +1404,7 @@ namespace WindLDR.TagManager
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.unKnown:
+                        case EnumDataTypes.NoDataType:
                         case EnumDataTypes.Word:
                             min = 0;
                             max = 65535;
@@ -1721,8 +1721,8 @@ namespace WindLDR.TagManager
                 return 18;
             }
 
-            if (operandType == EnumOperandTypes.TimerContact ||
-                operandType == EnumOperandTypes.CounterContact)
+            if (operandType == EnumOperandTypes.TIMER_CONTACT ||
+                operandType == EnumOperandTypes.COUNTER_CONTACT)
             {
                 EnumOperandTypes timerCounter1 = GlobalFunctions.GetTimerCounterType(operandS1);
                 EnumOperandTypes timerCounter2 = GlobalFunctions.GetTimerCounterType(operandS2);
@@ -1769,13 +1769,13 @@ namespace WindLDR.TagManager
                     min = (int)tagRangeList[counter].StartRange;
                     max = (int)tagRangeList[counter].EndRange;
                 }
-                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.CounterContact &&
+                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.COUNTER_CONTACT &&
                      (operandType == EnumOperandTypes.CounterCurrent || operandType == EnumOperandTypes.CounterPreset)))
                 {
                     min = (int)tagRangeList[counter].StartRange;
                     max = (int)tagRangeList[counter].EndRange;
                 }
-                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.TimerContact &&
+                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.TIMER_CONTACT &&
                     (operandType == EnumOperandTypes.TimerCurrent || operandType == EnumOperandTypes.TimerPreset)))
                 {
                     min = (int)tagRangeList[counter].StartRange;
@@ -1865,7 +1865,7 @@ namespace WindLDR.TagManager
                         if (!isRange)
                         {
                             type = operandType;
-                            if ((type == EnumOperandTypes.Input || type == EnumOperandTypes.Output || type == EnumOperandTypes.InternalRelay ||
+                            if ((type == EnumOperandTypes.InputRelay || type == EnumOperandTypes.OutputRelay || type == EnumOperandTypes.InternalRelay ||
                                 type == EnumOperandTypes.SpecialInternalRelay || type == EnumOperandTypes.LinkRegister ||
                                 type == EnumOperandTypes.AsiInternalRelay) && i % 10 > 7)
                             {
@@ -1889,8 +1889,8 @@ namespace WindLDR.TagManager
                             type = operandType;
                             switch (type)
                             {
-                                case EnumOperandTypes.Input:
-                                case EnumOperandTypes.Output:
+                                case EnumOperandTypes.InputRelay:
+                                case EnumOperandTypes.OutputRelay:
                                 case EnumOperandTypes.InternalRelay:
                                 case EnumOperandTypes.SpecialInternalRelay:
                                 case EnumOperandTypes.LinkRegister:
@@ -1905,8 +1905,8 @@ namespace WindLDR.TagManager
                                     temp.Add(plcRange);
                                     isRange = false;
                                     break;
-                                case EnumOperandTypes.TimerContact:
-                                case EnumOperandTypes.CounterContact:
+                                case EnumOperandTypes.TIMER_CONTACT:
+                                case EnumOperandTypes.COUNTER_CONTACT:
                                 case EnumOperandTypes.DataRegister:
                                 case EnumOperandTypes.ShiftRegister:
                                 case EnumOperandTypes.RSR:
@@ -2026,8 +2026,8 @@ namespace WindLDR.TagManager
                 type = operandType;
                 switch (type)
                 {
-                    case EnumOperandTypes.TimerContact:
-                    case EnumOperandTypes.CounterContact:
+                    case EnumOperandTypes.TIMER_CONTACT:
+                    case EnumOperandTypes.COUNTER_CONTACT:
                     case EnumOperandTypes.ShiftRegister:
                         // Timer, counter and shift register numbers are written with three digits,
                         // for example T005. Every other operand uses four digits, for example
@@ -2066,7 +2066,7 @@ namespace WindLDR.TagManager
             }
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     int inputValue = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                     // On FC6A only inputs up to 7 are accepted here. On other PLCs the limit below
                     // applies. Outputs use that limit on every PLC.
@@ -2083,7 +2083,7 @@ namespace WindLDR.TagManager
                         return 1;
                     }
                     return 0;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     int outputValue = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                     if (outputValue >= 30) //updated for fc5a
                     {
@@ -2116,7 +2116,7 @@ namespace WindLDR.TagManager
             bool isValidForInstructions = false;
             switch (exactOperandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     {
                         if (tagRangeList.Input.Length != 0)
                         {
@@ -2137,7 +2137,7 @@ namespace WindLDR.TagManager
 
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     {
                         if (tagRangeList.Output.Length != 0)
                         {
@@ -2235,7 +2235,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.TimerContact:
+                case EnumOperandTypes.TIMER_CONTACT:
                 case EnumOperandTypes.TimerCurrent:
                     {
                         if (tagRangeList.Timer.Length != 0)
@@ -2250,7 +2250,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.CounterContact:
+                case EnumOperandTypes.COUNTER_CONTACT:
                 case EnumOperandTypes.CounterCurrent:
                     {
                         if (tagRangeList.Counter.Length != 0)
@@ -2419,7 +2419,7 @@ namespace WindLDR.TagManager
                 // constants keep the caller's type for the limit check.
                 if (GlobalFunctions.GetOperandType(allocationNumber) != EnumOperandTypes.ConstantValue ||
                     (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.ConstantValue &&
-                    dataType == EnumDataTypes.unKnown) ||
+                    dataType == EnumDataTypes.NoDataType) ||
                     instructions == (int)EnumInstructions.SHIFT || instructions == (int)EnumInstructions.STEP ||
                     instructions == (int)EnumInstructions.CNT || instructions == (int)EnumInstructions.UDC ||
                     instructions == (int)EnumInstructions.DSCH)
@@ -2454,7 +2454,7 @@ namespace WindLDR.TagManager
                                 dataType = EnumDataTypes.InternalAddress;
                                 break;
                             default:
-                                dataType = EnumDataTypes.unKnown;
+                                dataType = EnumDataTypes.NoDataType;
                                 break;
                         }
                     }
@@ -2480,12 +2480,12 @@ namespace WindLDR.TagManager
                             }
                         }
                         return 1;
-                    case EnumOperandTypes.Analoginput:
+                    case EnumOperandTypes.AnalogInput:
                         if (!(allocationNumberRow.IsAnalogInputNull()))
                         {
                             if (allocationNumberRow.AnalogInput.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.Analoginput, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.AnalogInput, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2497,12 +2497,12 @@ namespace WindLDR.TagManager
                         }
                         return 1;
 
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         if (!(allocationNumberRow.IsInputNull()))
                         {
                             if (allocationNumberRow.Input.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.Input, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2512,12 +2512,12 @@ namespace WindLDR.TagManager
                         }
                         return 1;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         if (!(allocationNumberRow.IsOutputNull()))
                         {
                             if (allocationNumberRow.Output.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.Output, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2607,16 +2607,16 @@ namespace WindLDR.TagManager
                         return returnValue;
 
 
-                    case EnumOperandTypes.TimerContact:
-                    case EnumOperandTypes.CounterContact:
+                    case EnumOperandTypes.TIMER_CONTACT:
+                    case EnumOperandTypes.COUNTER_CONTACT:
                         switch (GlobalFunctions.GetTimerCounterType(allocationNumber))
                         {
-                            case EnumOperandTypes.TimerContact:
+                            case EnumOperandTypes.TIMER_CONTACT:
                                 if (!(allocationNumberRow.IsTimerContactNull()))
                                 {
                                     if (allocationNumberRow.TimerContact.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2630,7 +2630,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.TimerCurrent.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2644,7 +2644,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.TimerPreset.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.TIMER_CONTACT, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2653,12 +2653,12 @@ namespace WindLDR.TagManager
                                     }
                                 }
                                 return 1;
-                            case EnumOperandTypes.CounterContact:
+                            case EnumOperandTypes.COUNTER_CONTACT:
                                 if (!(allocationNumberRow.IsCounterContactNull()))
                                 {
                                     if (allocationNumberRow.CounterContact.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2672,7 +2672,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.CounterCurrent.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2686,7 +2686,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.CounterPreset.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.COUNTER_CONTACT, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }

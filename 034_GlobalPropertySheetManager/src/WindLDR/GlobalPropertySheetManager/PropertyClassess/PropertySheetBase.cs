@@ -1784,7 +1784,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         /// <returns></returns>
         public virtual EnumDataTypes GetSelectedDataType(EnumDataTypes sDataType, ComboBox cmbDataType)
         {
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

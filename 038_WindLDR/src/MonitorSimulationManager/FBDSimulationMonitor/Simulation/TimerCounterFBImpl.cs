@@ -149,7 +149,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             {
                 // A OneShot_Timer whose output bit is already on stays at the preset, without
                 // reading the clock.
-                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.Output, timerNumber) && type == FBD.CommonEnumerations.FBType.OneShot_Timer) // in case of oneshot it should not go beyond the time if Timer Bit is ON 
+                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.OutputRelay, timerNumber) && type == FBD.CommonEnumerations.FBType.OneShot_Timer) // in case of oneshot it should not go beyond the time if Timer Bit is ON 
                 {
                     coilValue = true;
                     timerValue = (UInt16)preset;
@@ -216,7 +216,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             bool coilValue = false;
             if (trgInput)
             {
-                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.Output, timerNumber) && type == FBD.CommonEnumerations.FBType.OneShot_Down_Timer) // in case of oneshot it should goes beyond OFF Delay Time if Timer Outpur OFF
+                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.OutputRelay, timerNumber) && type == FBD.CommonEnumerations.FBType.OneShot_Down_Timer) // in case of oneshot it should goes beyond OFF Delay Time if Timer Outpur OFF
                 {
                     coilValue = true;
                 }
@@ -255,7 +255,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
         {
             // Reads the timer's current value from TimerContact memory at timerNumber, using the
             // TC name as the operand string.
-            return GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TimerContact, timerNumber), "TC" + timerNumber);
+            return GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TIMER_CONTACT, timerNumber), "TC" + timerNumber);
         }
     }
 }

@@ -31,27 +31,27 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Operand types not listed keep the default device and endian types.
             switch (a_eOperandType)
             {
-                case EnumOperandTypes.X:
-                case EnumOperandTypes.Y:
-                case EnumOperandTypes.M:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.LX:
                 case EnumOperandTypes.LY:
                 case EnumOperandTypes.B:
                 case EnumOperandTypes.F:
-                case EnumOperandTypes.L:
+                case EnumOperandTypes.LinkRegister:
                 case EnumOperandTypes.SB:
                 case EnumOperandTypes.SX:
                 case EnumOperandTypes.SY:
                     m_eDeviceType = EnumDeviceType.EnumBit;
                     m_eEndianType = EnumEndianType.EnumLowerRight;
                     break;
-                case EnumOperandTypes.T:
-                    m_eDeviceType = EnumDeviceType.EnumWord;
+                case EnumOperandTypes.Timer:
+                    m_eDeviceType = EnumDeviceType.Word;
                     m_eEndianType = EnumEndianType.EnumLowerRight;
                     break;
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.CT:
-                    m_eDeviceType = EnumDeviceType.EnumWord;
+                    m_eDeviceType = EnumDeviceType.Word;
                     m_eEndianType = EnumEndianType.EnumUpperLeft;
                     break;
                 case EnumOperandTypes.SM:
@@ -61,20 +61,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // bytes of storage.
                     a_NumberOfPoints *= 16;
                     break;
-                case EnumOperandTypes.D:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.V:
                 case EnumOperandTypes.DS:
                 case EnumOperandTypes.AD:
                 case EnumOperandTypes.DA:
                 case EnumOperandTypes.CP:
                 case EnumOperandTypes.CS:
-                case EnumOperandTypes.R:
+                case EnumOperandTypes.ShiftRegister:
                     m_eDeviceType = EnumDeviceType.EnumSpecialWord;
                     m_eEndianType = EnumEndianType.EnumUpperLeft;
                     a_NumberOfPoints *= 16;
                     break;
                 case EnumOperandTypes.IN:
-                    m_eDeviceType = EnumDeviceType.EnumWord;
+                    m_eDeviceType = EnumDeviceType.Word;
                     m_eEndianType = EnumEndianType.EnumLowerRight;
                     break;
             }
@@ -173,12 +173,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch (m_eOperandType)
             {
-                case EnumOperandTypes.X:
-                case EnumOperandTypes.Y:
-                case EnumOperandTypes.M:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.S:
-                case EnumOperandTypes.T:
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.CT:
                 case EnumOperandTypes.IN:
                 case EnumOperandTypes.SX:
@@ -188,12 +188,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         WriteBit(iIndex, 0);
                     }
                     break;
-                case EnumOperandTypes.D:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.AD:
                 case EnumOperandTypes.DA:
                 case EnumOperandTypes.WY:
                 case EnumOperandTypes.W:
-                case EnumOperandTypes.R:
+                case EnumOperandTypes.ShiftRegister:
                 case EnumOperandTypes.CP:
                 case EnumOperandTypes.CS:
                 case EnumOperandTypes.SM:
@@ -254,7 +254,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             UInt16 usData = 0;
 
-            if(EnumDeviceType.EnumWord == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
+            if(EnumDeviceType.Word == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
             {
                 byte usLowerValue;
                 byte usUpperValue;
@@ -324,7 +324,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             UInt32 uiData = 0;
 
-            if(EnumDeviceType.EnumWord == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
+            if(EnumDeviceType.Word == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
             {
                 UInt16 usLowerWordValue;
                 UInt16 usUpperWordValue;
@@ -375,7 +375,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public void WriteWord(int a_iAllocationNumber, UInt32 a_uiData)
         {
             byte byLowerWordValue, byUpperWordValue;
-            if(EnumDeviceType.EnumWord == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
+            if(EnumDeviceType.Word == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
             {
                 // Same bit-position mapping as ReadWord, so a value written here reads back
                 // through ReadWord at the same number.
@@ -463,7 +463,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             UInt16 usLowerWordValue;
             UInt16 usUpperWordValue;
             
-            if(EnumDeviceType.EnumWord == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
+            if(EnumDeviceType.Word == m_eDeviceType || EnumDeviceType.EnumBit == m_eDeviceType)
             {
                 usLowerWordValue = (UInt16)(0xFFFF & a_iNewValue);
                 usUpperWordValue = (UInt16)((0xFFFF0000 & a_iNewValue) >> 16);

@@ -219,24 +219,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public float CheckFloatResult(SimPLC simPLC, float val)
         {
-            simPLC.WriteOneBitOperand(EnumOperandTypes.Sm, 8003, false);
+            simPLC.WriteOneBitOperand(EnumOperandTypes.SM, 8003, false);
             float retVal = val;
             if (GlobalFunctions.IsDenormalized(val))
             {
-                simPLC.WriteOneBitOperand(EnumOperandTypes.Sm, 8003, true);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.SM, 8003, true);
                 return retVal;
             }
 
 
             if (GlobalFunctions.IsInfinity(val))
             {
-                simPLC.WriteOneBitOperand(EnumOperandTypes.Sm, 8003, true);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.SM, 8003, true);
                 return retVal;
             }
 
             if (GlobalFunctions.IsNan(val))
             {
-                simPLC.WriteOneBitOperand(EnumOperandTypes.Sm, 8003, true);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.SM, 8003, true);
             }
             return retVal;
         }
@@ -461,7 +461,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 FBCommonInterfaces.IFunctionBlock fBlock = null;
                 fBlock = connector.ConnectedWireList[0].SourceConnector.FunctionBlock;
 
-                if (connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PlugBlock || connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SocketBlock)
+                if (connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG_BLOCK || connector.ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET_BLOCK)
                 {                    
                     fBlock = (connector.ConnectedWireList[0].SourceConnector.FunctionBlock as FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity).SourceFB;
                 }
@@ -499,7 +499,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     allocNum = "C" + timerCounterNumber.ToString();
                 }
-                eot = EnumOperandTypes.TimerCounterPreset;
+                eot = EnumOperandTypes.TIMER_COUNTER_PRESET;
             }
 
             if (dataType == EnumDataTypes.Word)
@@ -607,7 +607,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				{
 					if (functionBlock.InputConnectors[number].IsConnectedToBlock)
 					{
-						if (functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PlugBlock || functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SocketBlock)
+						if (functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG_BLOCK || functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET_BLOCK)
 						{
 							operandStruct = (functionBlock.InputConnectors[number].ConnectedWireList[0].SourceConnector.FunctionBlock as FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity).SourceFB.OperandStructure;
 						}

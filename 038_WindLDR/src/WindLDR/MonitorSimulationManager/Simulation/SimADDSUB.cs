@@ -88,7 +88,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand d1 = new MonitorOperand(m_arrlstOperand[1].OperandString);
 
             // M8003 is cleared once before the loop, so any repeat that overflows leaves it set.
-            a_SimPLC.WriteOneBitOperand(EnumOperandTypes.M, 8003, false);
+            a_SimPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, false);
 
             for (int i = 0; i < m_Parameter.m_RepCnt; ++i)
             {
@@ -98,7 +98,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.Simple16BitBit:
+                    case EnumDataTypes.Bit:
                         {
                             s1Increment = s2Increment = d1Increment = 1;
 
@@ -118,7 +118,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                             if (false == GlobalFunctions.WithinValidRange<ushort>(mathResult.ll64BitValue))
                             {
-                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.M, 8003, true);
+                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
                             }
 
                             // An unsigned result wraps through its low 16 bits, e.g. 0 - 1 stores
@@ -126,7 +126,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set16BitValue(d1, mathResult.value16Bit.usLowLow16Bit, a_SimPLC, EnumOperandTypes.N);
                         }
                         break;
-                    case EnumDataTypes.Simple16BitInt:
+                    case EnumDataTypes.Integer:
                         {
                             s1Increment = s2Increment = d1Increment = 1;
                             
@@ -145,7 +145,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             }
                             if (false == GlobalFunctions.WithinValidRange<short>(mathResult.ll64BitValue))
                             {
-                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.M, 8003, true);
+                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
                                 if (mathResult.ll64BitValue < 0)
                                 {
                                     // Shifts the out-of-range value by 32768, not 65536, before it
@@ -161,7 +161,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set16BitValue(d1, mathResult.value16Bit.usLowLow16Bit, a_SimPLC, EnumOperandTypes.N);
                         }
                         break;
-                    case EnumDataTypes.Simple32BitBit:
+                    case EnumDataTypes.Bit:
                         {
                             s1Increment = s2Increment = d1Increment = 2;
 
@@ -180,13 +180,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             }
                             if (false == GlobalFunctions.WithinValidRange<uint>(mathResult.ll64BitValue))
                             {
-                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.M, 8003, true);
+                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
                             }
 
                             Set32BitValue(d1, mathResult.value32Bit.uiLow32Bit, a_SimPLC, EnumOperandTypes.N);
                         }
                         break;
-                    case EnumDataTypes.Simple32BitInt:
+                    case EnumDataTypes.Long:
                         {
                             s1Increment = s2Increment = d1Increment = 2;
 
@@ -204,7 +204,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             }
                             if (false == GlobalFunctions.WithinValidRange<int>(mathResult.ll64BitValue))
                             {
-                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.M, 8003, true);
+                                a_SimPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
                                 if (mathResult.ll64BitValue < 0)
                                 {
                                     mathResult.ll64BitValue += int.MaxValue + 1L;
@@ -218,7 +218,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set32BitValue(d1, mathResult.value32Bit.uiLow32Bit, a_SimPLC, EnumOperandTypes.N);
                         }
                         break;
-                    case EnumDataTypes.Simple32BitFloat:
+                    case EnumDataTypes.Float:
                         {
                             s1Increment = s2Increment = d1Increment = 2;
 

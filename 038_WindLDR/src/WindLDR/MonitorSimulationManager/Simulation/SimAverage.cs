@@ -81,7 +81,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
 
-            uint sampling = this.Get16BitValue(dataSampling, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            uint sampling = this.Get16BitValue(dataSampling, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
             // A count of 0 is read as 65536 samples.
             if (sampling == 0)
@@ -91,13 +91,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (this.m_Parameter.DataType)
             {
-                case Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA:
-                case Globals.Enums.EnumDataTypes.BIN16_SIGNED_DATA:
-                case Globals.Enums.EnumDataTypes.BIN32_UNSIGNED_DATA:
-                case Globals.Enums.EnumDataTypes.BIN32_SIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Word:
+                case Globals.Enums.EnumDataTypes.Integer:
+                case Globals.Enums.EnumDataTypes.Double:
+                case Globals.Enums.EnumDataTypes.Long:
                     this.NumericDataAverage(simulatorPLC, dataBase1, dataAverage, dataMaximum, dataMinimum, dataMaximumD, dataMinimumD, dataFlag, flag, sampling);
                     break;
-                case Globals.Enums.EnumDataTypes.FLOAT32_SIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Float:
                     this.RealDataAverage(simulatorPLC, dataBase1, dataAverage, dataMaximumD, dataMinimumD, dataFlag, flag, sampling);
                     break;
             }
@@ -110,14 +110,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             uint dataValue = 0;
             switch (this.m_Parameter.DataType)
             {
-                case Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Word:
                     dataValue = this.Get16BitValue(dataBase1, this.m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                     break;
-                case Globals.Enums.EnumDataTypes.BIN16_SIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Integer:
                     dataValue = (uint)(short)this.Get16BitValue(dataBase1, this.m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                     break;
-                case Globals.Enums.EnumDataTypes.BIN32_UNSIGNED_DATA:
-                case Globals.Enums.EnumDataTypes.BIN32_SIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Double:
+                case Globals.Enums.EnumDataTypes.Long:
                     dataValue = this.Get32BitValue(dataBase1, this.m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                     break;
             }
@@ -143,8 +143,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (this.m_Parameter.DataType)
             {
-                case Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA:
-                case Globals.Enums.EnumDataTypes.BIN32_UNSIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Word:
+                case Globals.Enums.EnumDataTypes.Double:
                     this.totalValue += dataValue;
                     // Unsigned data is compared as uint so that 32-bit values above int.MaxValue
                     // still order correctly.
@@ -157,8 +157,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         this.minimum = (int)dataValue;
                     }
                     break;
-                case Globals.Enums.EnumDataTypes.BIN16_SIGNED_DATA:
-                case Globals.Enums.EnumDataTypes.BIN32_SIGNED_DATA:
+                case Globals.Enums.EnumDataTypes.Integer:
+                case Globals.Enums.EnumDataTypes.Long:
                     this.totalValue += (int)dataValue;
                     if (this.maximum < (int)dataValue)
                     {
@@ -191,14 +191,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 average = (int)avgValue;
                 switch (this.m_Parameter.DataType)
                 {
-                    case Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA:
-                    case Globals.Enums.EnumDataTypes.BIN16_SIGNED_DATA:
+                    case Globals.Enums.EnumDataTypes.Word:
+                    case Globals.Enums.EnumDataTypes.Integer:
                         this.Set16BitValue(dataAverage, (ushort)average, simulatorPLC, Globals.Enums.EnumOperandTypes.DT);
                         this.Set16BitValue(dataMaximum, (ushort)this.maximum, simulatorPLC, Globals.Enums.EnumOperandTypes.DT);
                         this.Set16BitValue(dataMinimum, (ushort)this.minimum, simulatorPLC, Globals.Enums.EnumOperandTypes.DT);
                         break;
-                    case Globals.Enums.EnumDataTypes.BIN32_UNSIGNED_DATA:
-                    case Globals.Enums.EnumDataTypes.BIN32_SIGNED_DATA:
+                    case Globals.Enums.EnumDataTypes.Double:
+                    case Globals.Enums.EnumDataTypes.Long:
                         this.Set32BitValue(dataAverage, (uint)average, simulatorPLC, Globals.Enums.EnumOperandTypes.DT);
                         this.Set32BitValue(dataMaximumD, (uint)this.maximum, simulatorPLC, Globals.Enums.EnumOperandTypes.DT);
                         this.Set32BitValue(dataMinimumD, (uint)this.minimum, simulatorPLC, Globals.Enums.EnumOperandTypes.DT);

@@ -31,13 +31,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             ushort repCount = Get16BitValue(operand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
             
-            if (!operand1.IsValidOperandRange(EnumDataTypes.DATA16BIT, (repCount - 1)))
+            if (!operand1.IsValidOperandRange(EnumDataTypes.Word, (repCount - 1)))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;
             }
 
-            if (!operand3.IsValidOperandRange(EnumDataTypes.DATA16BIT, (repCount - 1)))
+            if (!operand3.IsValidOperandRange(EnumDataTypes.Word, (repCount - 1)))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;

@@ -38,9 +38,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             DataClasses.Online.MonitorOperand destoperand = m_Parameter.GetOperand(1);
 
-            ushort count = Get16BitValue(srcoperand, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EEVALUESOURCERESULT);
+            ushort count = Get16BitValue(srcoperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EEVALUESOURCERESULT);
 
-            ushort labelnumber = Get16BitValue(destoperand, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
+            ushort labelnumber = Get16BitValue(destoperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
             int destAddress = simulatorPLC.GetLabelAddress(labelnumber);
 
             if (destAddress != -1)

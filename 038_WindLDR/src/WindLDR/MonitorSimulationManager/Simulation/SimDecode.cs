@@ -43,7 +43,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The destination must still be in range when moved forward by offset bits; otherwise
             // execution error 1 is raised.
-            if (!operandD.IsValidOperandRange(EnumDataTypes.UNKNOWN, offset))
+            if (!operandD.IsValidOperandRange(EnumDataTypes.NoDataType, offset))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;

@@ -36,7 +36,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             DataClasses.Online.MonitorOperand operand1 = m_Parameter.GetOperand(0);
 
-            ushort operand1Val = Get16BitValue(operand1, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
+            ushort operand1Val = Get16BitValue(operand1, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
 
             switch (m_Parameter.CoilType)
             {

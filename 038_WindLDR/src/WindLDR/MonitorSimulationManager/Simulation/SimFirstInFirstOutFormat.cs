@@ -44,10 +44,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // Only the 16-bit data type is handled; for any other type the instruction passes
             // without touching the queue information.
-            if (m_Parameter.DataType == EnumDataTypes.DATA16BIT)
+            if (m_Parameter.DataType == EnumDataTypes.Word)
             {
-                ushort capacity = Get16BitValue(operand1, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
-                ushort noOfRecords = Get16BitValue(operand2, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
+                ushort capacity = Get16BitValue(operand1, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
+                ushort noOfRecords = Get16BitValue(operand2, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                 // The queue information is picked by FormatOption, so FormatOption has to be set
                 // before the first Execute or the default queue 0 is configured.
                 FIFOInfo fifoInfo = simulatorPLC.GetFIFOInformation(formatOption);

@@ -65,9 +65,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (simulatorPLC.GetCalcRegister().Top())
             {
-                ushort backupHour = Get16BitValue(backupHourOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                ushort backupHour = Get16BitValue(backupHourOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
-                ushort backupSec = Get16BitValue(backupSecBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                ushort backupSec = Get16BitValue(backupSecBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
                 // 前回の計算からRING COUNTERが一巡したかを判定
                 if (0x8000 != (backupSec & 0x8000))
@@ -92,11 +92,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // otherwise the backup words are left for the next scan.
                 if (((backupSec & 0x8000) == 0) || (deltaTimeMSec >= 1000))
                 {
-                    ushort startHour = Get16BitValue(startHourOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                    ushort startHour = Get16BitValue(startHourOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
-                    ushort startMinutes = Get16BitValue(startMinutesOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                    ushort startMinutes = Get16BitValue(startMinutesOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
-                    ushort startSec = Get16BitValue(startSecOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                    ushort startSec = Get16BitValue(startSecOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
                     startSec += (ushort)(deltaTimeMSec / 1000);
 
@@ -120,17 +120,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // are treated as zero.
                     if (outputHourOpBase.OperandType == Globals.Enums.EnumOperandTypes.H)
                     {
-                        outputHour = Get16BitValue(outputHourOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                        outputHour = Get16BitValue(outputHourOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                         outputMinutes = 0;
                         outputSec = 0;
                     }
                     else
                     {
-                        outputHour = Get16BitValue(outputHourOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                        outputHour = Get16BitValue(outputHourOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
-                        outputMinutes = Get16BitValue(outputMinutesOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                        outputMinutes = Get16BitValue(outputMinutesOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
-                        outputSec = Get16BitValue(outputSecOpBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                        outputSec = Get16BitValue(outputSecOpBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                         // Output minutes or seconds above 59 raise error 32 and stop before any
                         // start or backup word is written.
                         if (59 < outputMinutes || 59 < outputSec)

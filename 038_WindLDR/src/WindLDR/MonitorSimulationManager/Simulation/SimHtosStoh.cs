@@ -33,13 +33,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // runs the seconds to hour-minute-second direction.
             if (this.m_Parameter.CoilType == 1349)
             {
-                uint hour = Get16BitValue(inputBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                uint hour = Get16BitValue(inputBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                 inputBase.IncrementWordAdress(1);
 
-                uint minutes = Get16BitValue(inputBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                uint minutes = Get16BitValue(inputBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                 inputBase.IncrementWordAdress(1);
 
-                uint sec = Get16BitValue(inputBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                uint sec = Get16BitValue(inputBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
                 // The hour is not range-checked, so up to 65535 h fits in 32 bits:
                 // 65535*3600+59*60+59 = 235,929,599.
                 if (MIN_SEC_MAX < minutes || MIN_SEC_MAX < sec)
@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                uint inputSec = Get32BitValue(inputBase, Globals.Enums.EnumDataTypes.BIN32_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+                uint inputSec = Get32BitValue(inputBase, Globals.Enums.EnumDataTypes.Double, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
                 ushort sec = (ushort)(inputSec % 60);
                 ushort minutes = (ushort)(inputSec / 60 % 60);

@@ -33,12 +33,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             ushort s2 = 0;
             // An offset operand on an X input device is ignored and treated as 0.
-            if (opds2.OperandType != EnumOperandTypes.X && opds2.OperandType != EnumOperandTypes.SpecialX)
+            if (opds2.OperandType != EnumOperandTypes.InputRelay && opds2.OperandType != EnumOperandTypes.SpecialX)
             {
                 s2 = Get16BitValue(opds2, m_Parameter.DataType, a_SimPLC);
             }
             ushort d2 = 0;
-            if (opdd2.OperandType != EnumOperandTypes.X && opdd2.OperandType != EnumOperandTypes.SpecialX)
+            if (opdd2.OperandType != EnumOperandTypes.InputRelay && opdd2.OperandType != EnumOperandTypes.SpecialX)
             {
                 d2 = Get16BitValue(opdd2, m_Parameter.DataType, a_SimPLC);
             }

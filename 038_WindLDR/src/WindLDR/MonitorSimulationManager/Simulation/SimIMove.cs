@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // Both offset addresses are range-checked before they are applied; the address is also
             // checked again on every repeat, because stepping can run past the end of the device.
-            if (!operand1.IsValidOperandRange(EnumDataTypes.NOTVALIDTYPE, indexBias_Operand2))
+            if (!operand1.IsValidOperandRange(EnumDataTypes.NoDataType, indexBias_Operand2))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;
@@ -72,7 +72,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             operand1.IncrementWordAdress(indexBias_Operand2);
 
 
-            if (!operand3.IsValidOperandRange(EnumDataTypes.NOTVALIDTYPE, indexBiass_OperandD))
+            if (!operand3.IsValidOperandRange(EnumDataTypes.NoDataType, indexBiass_OperandD))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;
@@ -84,8 +84,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             for (int i = 0; i < m_Parameter.m_RepCnt; i++)
             {
-                if (!operand1.IsValidOperandRange(EnumDataTypes.NOTVALIDTYPE, 0) ||
-                    !operand3.IsValidOperandRange(EnumDataTypes.NOTVALIDTYPE, 0))
+                if (!operand1.IsValidOperandRange(EnumDataTypes.NoDataType, 0) ||
+                    !operand3.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
                 {
                     simulatorPLC.UserProgramExecutionEror(1);
                     return;
@@ -93,7 +93,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.DATA16BIT:
+                    case EnumDataTypes.Word:
                         {
                             incrementValue = 1;
                             ushort src = Get16BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
@@ -108,7 +108,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         break;
 
-                    case EnumDataTypes.DATA32BIT:
+                    case EnumDataTypes.Double:
                         {
                             incrementValue = 2;
                             UInt32 src = Get32BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);

@@ -25,7 +25,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public override bool IsLabelPresent(SimPLC simulatorPLC, int labelNumber)
         {
             MonitorOperand labelOperand = m_Parameter.GetOperand(0);
-            int presentLabelNumber = Get16BitValue(labelOperand, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
+            int presentLabelNumber = Get16BitValue(labelOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
             return (labelNumber == presentLabelNumber);
         }
     }

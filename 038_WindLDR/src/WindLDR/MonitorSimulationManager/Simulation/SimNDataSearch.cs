@@ -36,7 +36,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand firstDataMatch = m_Parameter.GetOperand(3), dataMatchCountDest = m_Parameter.GetOperand(3);
             dataMatchCountDest.IncrementWordAdress(1);
 
-            ushort nNoOfDataSearch = Get16BitValue(operand3, EnumDataTypes.DATA16BIT, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
+            ushort nNoOfDataSearch = Get16BitValue(operand3, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
             // A search count of zero raises execution error 34 and writes nothing.
             if (nNoOfDataSearch < MINSOURCE3)
             {
@@ -64,7 +64,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.DATA16BIT:
+                    case EnumDataTypes.Word:
                     case EnumDataTypes.TIMER16BIT:
                         nValue1 = Get16BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                         nValue2 = Get16BitValue(sourceOperand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
@@ -72,7 +72,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         nOperandCount = 1;
                         break;
 
-                    case EnumDataTypes.DATA32BIT:
+                    case EnumDataTypes.Double:
                     case EnumDataTypes.COUNTER32BIT:
                         nValue1 = Get32BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                         nValue2 = Get32BitValue(sourceOperand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);

@@ -35,11 +35,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.DATA16BIT:
+                case EnumDataTypes.Word:
                 case EnumDataTypes.TIMER16BIT:
                     // The destination block is checked before writing, so an out-of-range block
                     // writes nothing and gives error 1.
-                    if (!operand.IsValidOperandRange(EnumDataTypes.DATA16BIT, (nSourceCount - 1)))
+                    if (!operand.IsValidOperandRange(EnumDataTypes.Word, (nSourceCount - 1)))
                     {
                         simulaterPLC.UserProgramExecutionEror(1);
                         return;
@@ -55,9 +55,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     break;
 
-                case EnumDataTypes.DATA32BIT:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.COUNTER32BIT:
-                    if (!operand.IsValidOperandRange(EnumDataTypes.DATA32BIT, (nSourceCount - 1)))
+                    if (!operand.IsValidOperandRange(EnumDataTypes.Double, (nSourceCount - 1)))
                     {
                         simulaterPLC.UserProgramExecutionEror(1);
                         return;
@@ -76,7 +76,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     break;
 
                 case EnumDataTypes.Float:
-                    if (!operand.IsValidOperandRange(EnumDataTypes.DATA32BIT, (nSourceCount - 1)))
+                    if (!operand.IsValidOperandRange(EnumDataTypes.Double, (nSourceCount - 1)))
                     {
                         simulaterPLC.UserProgramExecutionEror(1);
                         return;

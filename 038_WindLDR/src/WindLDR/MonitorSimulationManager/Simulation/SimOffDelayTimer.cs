@@ -47,7 +47,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 
 			// While special bit 8120 is on, edge history and any running countdown are cleared.
-			if (simulatorPLC.ReadBitOperand(EnumOperandTypes.Sm, 8120))
+			if (simulatorPLC.ReadBitOperand(EnumOperandTypes.SM, 8120))
 			{
 				this.prevScanInput = false;
 				this.isExecuting = false;

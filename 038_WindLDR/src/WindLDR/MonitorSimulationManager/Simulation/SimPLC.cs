@@ -913,7 +913,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         public bool RunStartCheck()
         {
-            if ((ResetInputExe() == EnumResetInput.OFF) || (StopInputExe() == EnumStopInput.OFF) || (ReadBitOperand(EnumOperandTypes.InternalRelay, 8000) == false))
+            if ((ResetInputExe() == EnumResetInput.Off) || (StopInputExe() == EnumStopInput.Off) || (ReadBitOperand(EnumOperandTypes.InternalRelay, 8000) == false))
             {
                 return false;
             }
@@ -926,7 +926,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// <returns></returns>
         public bool RunStopCheck()
         {
-            if ((ResetInputExe() == EnumResetInput.OFF) || (StopInputExe() == EnumStopInput.OFF) || ((StopInputExe() == EnumStopInput.EXTERNAL_CONTACT_POINT) && (ReadBitOperand(EnumOperandTypes.InternalRelay, 8000) == false)))
+            if ((ResetInputExe() == EnumResetInput.Off) || (StopInputExe() == EnumStopInput.Off) || ((StopInputExe() == EnumStopInput.EXTERNAL_CONTACT_POINT) && (ReadBitOperand(EnumOperandTypes.InternalRelay, 8000) == false)))
             {
                 return true;
             }
@@ -956,7 +956,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (m_DeviceMemory.ReadBit(EnumOperandTypes.InputRelay, resetInput))
                 {
                     ResetInputDataClear();
-                    return EnumResetInput.OFF;
+                    return EnumResetInput.Off;
                 }
                 else
                 {
@@ -978,7 +978,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 if (m_DeviceMemory.ReadBit(EnumOperandTypes.InputRelay, stopInput))
                 {
-                    return EnumStopInput.OFF;
+                    return EnumStopInput.Off;
                 }
                 else
                 {
@@ -1257,9 +1257,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 case EnumPLCTypes.FC5A_D2_S_AC:
                 case EnumPLCTypes.FC5A_D1_S_DC:
-                case EnumPLCTypes.FC5A_D10_S:
+                case EnumPLCTypes.FC5A_D10S:
                 case EnumPLCTypes.FC5A_D2_S_DC:
-                case EnumPLCTypes.FC5A_D20_S:
+                case EnumPLCTypes.FC5A_D20S:
                 case EnumPLCTypes.FC5A_D1_SIO_AC:
                 case EnumPLCTypes.FC5A_D2_SIO_AC:
                 case EnumPLCTypes.FC5A_D1_SIO_DC:
@@ -1272,10 +1272,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     data = 100;
                     break;
 
-                case EnumPLCTypes.FT1A_12RH_E:
+                case EnumPLCTypes.FT1A_X12:
                 case EnumPLCTypes.FT1A_14SH_E:
-                case EnumPLCTypes.FT1A_24RH_E:
-                case EnumPLCTypes.FT1A_24RH_B:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X24:
                     data = 100;
                     break;
 
@@ -1303,7 +1303,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     case EnumPLCTypes.FC5A_D1_SIO_DC:
                         data = 3;
                         break;
-                    case EnumPLCTypes.FC5A_D10_S:
+                    case EnumPLCTypes.FC5A_D10S:
                     case EnumPLCTypes.FC5A_D10_SIO:
                         data = 2;
                         break;
@@ -1311,21 +1311,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     case EnumPLCTypes.FC5A_D2_SIO_DC:
                         data = 6;
                         break;
-                    case EnumPLCTypes.FC5A_D20_S:
+                    case EnumPLCTypes.FC5A_D20S:
                     case EnumPLCTypes.FC5A_D20_SIO:
                         data = 4;
                         break;
 
-                    case EnumPLCTypes.FT1A_12RH_E:
+                    case EnumPLCTypes.FT1A_X12:
                         data = 0;
                         break;
                     case EnumPLCTypes.FT1A_14SH_E:
                         data = 1;
                         break;
-                    case EnumPLCTypes.FT1A_24RH_E:
+                    case EnumPLCTypes.FT1A_X24:
                         data = 2;
                         break;
-                    case EnumPLCTypes.FT1A_24RH_B:
+                    case EnumPLCTypes.FT1A_X24:
                         data = 3;
                         break;
                     case EnumPLCTypes.FT1A_30RT_E:
@@ -1788,11 +1788,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         case EnumPLCTypes.FC5A_D1_S_AC:
                         case EnumPLCTypes.FC5A_D2_S_AC:
                         case EnumPLCTypes.FC5A_D1_S_DC:
-                        case EnumPLCTypes.FC5A_D10_S:
+                        case EnumPLCTypes.FC5A_D10S:
                             Version = 0x204;
                             break;
                         case EnumPLCTypes.FC5A_D2_S_DC:
-                        case EnumPLCTypes.FC5A_D20_S:
+                        case EnumPLCTypes.FC5A_D20S:
                             Version = 0x203;
                             break;
                         case EnumPLCTypes.FC5A_D1_SIO_AC:
@@ -1806,10 +1806,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Version = 0x100;
                             break;
 
-                        case EnumPLCTypes.FT1A_12RH_E:
+                        case EnumPLCTypes.FT1A_X12:
                         case EnumPLCTypes.FT1A_14SH_E:
-                        case EnumPLCTypes.FT1A_24RH_E:
-                        case EnumPLCTypes.FT1A_24RH_B:
+                        case EnumPLCTypes.FT1A_X24:
+                        case EnumPLCTypes.FT1A_X24:
                             {
                                 int hexValue = 100;
                                 Version = Convert.ToUInt16(hexValue.ToString(), 16);
@@ -2417,7 +2417,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 char opType = Convert.ToChar(rcvBuff[5]);
                                 char opNo = Convert.ToChar(rcvBuff[9]);
 
-                                if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_40RH_E) ||
+                                if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_X40) ||
                                     ((opType.Equals(InternalDataType.OneBitInputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitOutputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitInternalRelay) && opNo >= '8') ||
@@ -2486,7 +2486,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         uint bitNo = Convert.ToUInt32(GlobalFunctions.ByteArrayToString(bitData), 16);
 
                                         MonitorOperand monOperand = new MonitorOperand(string.Format("D{0:d5}.{1}", allocNo, bitNo));
-                                        if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_40RH_E))
+                                        if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_X40))
                                         {
                                             edits = SetOperandVailedError(revDevNo);
                                         }
@@ -2585,7 +2585,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
-                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_40RH_E))
+                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_X40))
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
@@ -2596,7 +2596,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
-                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp - 1) / 2, EnumPLCTypes.FT1A_40RH_E))
+                                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp - 1) / 2, EnumPLCTypes.FT1A_X40))
                                                 {
                                                     edits = SetOperandVailedError(revDevNo);
                                                 }
@@ -2713,7 +2713,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
-                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp - 1) / 2, EnumPLCTypes.FT1A_40RH_E))
+                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp - 1) / 2, EnumPLCTypes.FT1A_X40))
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
@@ -2871,7 +2871,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 char opType = Convert.ToChar(rcvBuff[5]);
                                 char opNo = Convert.ToChar(rcvBuff[9]);
 
-                                if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_40RH_E) ||
+                                if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, 0, EnumPLCTypes.FT1A_X40) ||
                                     ((opType.Equals(InternalDataType.OneBitInputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitOutputRelay) && opNo >= '8') ||
                                     (opType.Equals(InternalDataType.OneBitInternalRelay) && opNo >= '8') ||
@@ -2971,7 +2971,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
-                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_40RH_E))
+                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.Bit, temp - 1, EnumPLCTypes.FT1A_X40))
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
@@ -2982,7 +2982,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
-                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp - 1) / 2, EnumPLCTypes.FT1A_40RH_E))
+                                            else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp - 1) / 2, EnumPLCTypes.FT1A_X40))
                                             {
                                                 edits = SetOperandVailedError(revDevNo);
                                             }
@@ -3090,7 +3090,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         {
                                             edits = SetOperandVailedError(revDevNo);
                                         }
-                                        else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp2 - 1) / 2, EnumPLCTypes.FT1A_40RH_E))
+                                        else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, (temp2 - 1) / 2, EnumPLCTypes.FT1A_X40))
                                         {
                                             edits = SetOperandVailedError(revDevNo);
                                         }
@@ -3193,7 +3193,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 {
                                     edits = SetOperandVailedError(revDevNo);
                                 }
-                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, temp2 - 1, EnumPLCTypes.FT1A_40RH_E))
+                                else if (!monOperand.IsValidOperandRange(EnumDataTypes.ETC, temp2 - 1, EnumPLCTypes.FT1A_X40))
                                 {
                                     edits = SetOperandVailedError(revDevNo);
                                 }
@@ -5292,13 +5292,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         case EnumPLCTypes.FC5A_D1_S_DC:
                             Code = 3;
                             break;
-                        case EnumPLCTypes.FC5A_D10_S:
+                        case EnumPLCTypes.FC5A_D10S:
                             Code = 2;
                             break;
                         case EnumPLCTypes.FC5A_D2_S_DC:
                             Code = 6;
                             break;
-                        case EnumPLCTypes.FC5A_D20_S:
+                        case EnumPLCTypes.FC5A_D20S:
                             Code = 4;
                             break;
                         case EnumPLCTypes.FC5A_D1_SIO_AC:
@@ -5319,16 +5319,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         case EnumPLCTypes.FC5A_D2_SIO_DC:
                             Code = 14;
                             break;
-                        case EnumPLCTypes.FT1A_12RH_E:
+                        case EnumPLCTypes.FT1A_X12:
                             Code = 32;
                             break;
                         case EnumPLCTypes.FT1A_14SH_E:
                             Code = 33;
                             break;
-                        case EnumPLCTypes.FT1A_24RH_E:
+                        case EnumPLCTypes.FT1A_X24:
                             Code = 34;
                             break;
-                        case EnumPLCTypes.FT1A_24RH_B:
+                        case EnumPLCTypes.FT1A_X24:
                             Code = 35;
                             break;
                         case EnumPLCTypes.FT1A_30RT_E:

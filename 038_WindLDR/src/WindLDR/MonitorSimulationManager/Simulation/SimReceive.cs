@@ -103,7 +103,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // When the cancel flag is on, every active receive is dropped, not only the one for
             // this instruction.
-            if (simPLC.ReadBitOperand(EnumOperandTypes.R, flagNumber))
+            if (simPLC.ReadBitOperand(EnumOperandTypes.ShiftRegister, flagNumber))
             {
                 simPLC.ClearAllActiveRxd();
                 Set16BitValue(a_ReceptionStatusDWord, USER_COM_ERR_RXD_CANCEL, simPLC, EnumOperandTypes.CALOT);

@@ -34,7 +34,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             // While R8120 is on, the previous input is preset so no edge is seen on this scan:
             // SOTU treats the input as already on, SOTD as already off.
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.R, 8120))
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.ShiftRegister, 8120))
             {
                 switch (m_Parameter.CoilType)
                 {
@@ -75,7 +75,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             // When this instruction is passed over by a jump while R8120 is on, the edge memory is
             // preset the same way as in Execute.
-            if (simulatorPLC.GetJumpOperation() && simulatorPLC.ReadBitOperand(EnumOperandTypes.R, 8120))
+            if (simulatorPLC.GetJumpOperation() && simulatorPLC.ReadBitOperand(EnumOperandTypes.ShiftRegister, 8120))
             {
                 switch (m_Parameter.CoilType)
                 {

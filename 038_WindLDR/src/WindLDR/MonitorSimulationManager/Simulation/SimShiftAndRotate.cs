@@ -54,15 +54,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Any data type other than BIN16 or BIN32 returns without writing anything.
             switch (a_DataType)
             {
-                case EnumDataTypes.BIN16:
+                case EnumDataTypes.Word:
 
                     ushort a_16Work = Get16BitValue(a_ShiftAndRotateWord, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.CALNT);
                     // A zero count skips the loop, so the word is written back unchanged and R8003
                     // is rewritten with its old value.
-                    ushort a_16NumberOfBits = Get16BitValue(a_NumberOfBits, EnumDataTypes.BIN16, a_SimPLC, EnumOperandTypes.CALNT);
+                    ushort a_16NumberOfBits = Get16BitValue(a_NumberOfBits, EnumDataTypes.Word, a_SimPLC, EnumOperandTypes.CALNT);
                     // The carry is read before the loop so the BCDL and BCDR cases can feed the
                     // previous carry into the vacated bit.
-                    bool a_Carry = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.R, 8003);
+                    bool a_Carry = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.ShiftRegister, 8003);
 
                     // One pass per bit; the carry ends as the last bit shifted out. Example:
                     // 0x8001 shifted left twice leaves 0x0004 with carry 0.
@@ -135,16 +135,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     // The carry is written before the word, and both are written only after all
                     // bits are done.
-                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.R, 8003, a_Carry);
+                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, 8003, a_Carry);
                     Set16BitValue(a_ShiftAndRotateWord, a_16Work, a_SimPLC, EnumOperandTypes.CALNT);
                     break;
 
-                case EnumDataTypes.BIN32:
+                case EnumDataTypes.Double:
 
                     uint a_32Work = Get32BitValue(a_ShiftAndRotateWord, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.CALNT);
                     // The bit count is always read as a 16-bit value, even for a 32-bit word.
-                    uint a_32NumberOfBits = Get16BitValue(a_NumberOfBits, EnumDataTypes.BIN16, a_SimPLC, EnumOperandTypes.CALNT);
-                    bool a_32Carry = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.R, 8003);
+                    uint a_32NumberOfBits = Get16BitValue(a_NumberOfBits, EnumDataTypes.Word, a_SimPLC, EnumOperandTypes.CALNT);
+                    bool a_32Carry = a_SimPLC.ReadOneBitOperand(EnumOperandTypes.ShiftRegister, 8003);
 
                     for (int count = 0; count < a_32NumberOfBits; count++)   // Number of Bits Loop
                     {
@@ -209,7 +209,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
 
                     }
-                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.R, 8003, a_32Carry);
+                    a_SimPLC.WriteOneBitOperand(EnumOperandTypes.ShiftRegister, 8003, a_32Carry);
                     Set32BitValue(a_ShiftAndRotateWord, a_32Work, a_SimPLC, EnumOperandTypes.CALNT);
 
                     break;

@@ -58,13 +58,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes.DATA16BIT:
+                    case EnumDataTypes.Word:
                         incrementValue = 1;
                         ushort src = Get16BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                         Set16BitValue(operand2, src, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                         break;
 
-                    case EnumDataTypes.DATA32BIT:
+                    case EnumDataTypes.Double:
                         incrementValue = 2;
                         UInt32 dest = Get32BitValue(operand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.EVALUESOURCE);
                         Set32BitValue(operand2, dest, simulatorPLC, EnumOperandTypes.EVALUESOURCE);

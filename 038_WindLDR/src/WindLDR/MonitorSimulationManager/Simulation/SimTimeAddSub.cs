@@ -33,7 +33,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             Misc.MonitorOperand operandBase = this.m_Parameter.GetOperand(0);
             // A mode word of 0 selects the time-only calculation; any other value selects the
             // date-time calculation.
-            if (Get16BitValue(operandBase, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR) == 0)
+            if (Get16BitValue(operandBase, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR) == 0)
             {
                 Mode0Execute(simulatorPLC);
             }
@@ -55,11 +55,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             Misc.MonitorOperand opOutput = this.m_Parameter.GetOperand(3);
 
             // 時間データ1
-            int time11 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int time11 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData1.IncrementWordAdress(1);
-            int time12 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int time12 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData1.IncrementWordAdress(1);
-            int time13 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int time13 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
             if (time11 < 0 || time13 < 0 || time12 < 0 ||
                 HOUR_MAX < time11 || MIN_SEC_MAX < time13 || MIN_SEC_MAX < time12)
@@ -69,11 +69,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             // 時間データ2
-            int time21 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int time21 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData2.IncrementWordAdress(1);
-            int time22 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int time22 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData2.IncrementWordAdress(1);
-            int time23 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int time23 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
             if (time21 < 0 || time23 < 0 || time22 < 0 ||
                 HOUR_MAX < time21 || MIN_SEC_MAX < time23 || MIN_SEC_MAX < time22)
@@ -187,19 +187,19 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // 年月日時分秒入力第1データ
 
 
-            int data11 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data11 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData1.IncrementWordAdress(1);
-            int data12 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data12 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData1.IncrementWordAdress(1);
-            int data13 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data13 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             // Moves two words here, skipping the day-of-week word that sits between the day and
             // the hour in the input block.
             opData1.IncrementWordAdress(2);
-            int data15 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data15 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData1.IncrementWordAdress(1);
-            int data16 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data16 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData1.IncrementWordAdress(1);
-            int data17 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data17 = Get16BitValue(opData1, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
             // Year is two digits (0 to 99); the day is only checked for a lower bound here and for
             // its upper bound against the month below.
@@ -246,11 +246,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The second operand holds only hour, minute and second; its hour is not capped at 23,
             // so a large hour spans several days.
-            int data21 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data21 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData2.IncrementWordAdress(1);
-            int data22 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data22 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
             opData2.IncrementWordAdress(1);
-            int data23 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.BIN16_UNSIGNED_DATA, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
+            int data23 = Get16BitValue(opData2, Globals.Enums.EnumDataTypes.Word, simulatorPLC, Globals.Enums.EnumOperandTypes.IR);
 
             if (data22 < 0 || data23 < 0 || MIN_SEC_MAX < data23 || MIN_SEC_MAX < data22)
             {

@@ -46,10 +46,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             ushort PResetCurrent = 0;
             // The preset comes from a D register when one is given, otherwise from the IH word of
             // the timer's own index.
-            if (presetOperands[0].OperandType == EnumOperandTypes.D)
+            if (presetOperands[0].OperandType == EnumOperandTypes.DataRegister)
             {
                 PResetCurrent = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                    EnumOperandTypes.D, (int)iSetIndex), presetOperands[0].OperandString);
+                    EnumOperandTypes.DataRegister, (int)iSetIndex), presetOperands[0].OperandString);
             }
             else
             {

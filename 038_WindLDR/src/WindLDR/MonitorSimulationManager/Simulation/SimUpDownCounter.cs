@@ -73,10 +73,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 ushort iPresetValue;
                 // The preset is read from a D register when one is given, otherwise from the CP
                 // word of the counter's own index.
-                if (presetOperands[0].OperandType == EnumOperandTypes.D)
+                if (presetOperands[0].OperandType == EnumOperandTypes.DataRegister)
                 {
                     iPresetValue = GlobalFunctions.GetWordValue(a_SimPLC.ReadWordOperand(
-                        EnumOperandTypes.D, iSetIndex), presetOperands[0].OperandString);
+                        EnumOperandTypes.DataRegister, iSetIndex), presetOperands[0].OperandString);
                 }
                 else
                 {

@@ -57,9 +57,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand timeOperand = m_Parameter.GetOperand(1);
             MonitorOperand indicatorOperand = m_Parameter.GetOperand(2);
             MonitorOperand coilOperand = m_Parameter.GetOperand(3);
-            ushort dayOfWeek = Get16BitValue(dayOfWeekOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort time = Get16BitValue(timeOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort indicator = Get16BitValue(indicatorOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
+            ushort dayOfWeek = Get16BitValue(dayOfWeekOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort time = Get16BitValue(timeOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort indicator = Get16BitValue(indicatorOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
 
             // Time is encoded as hour*100+minute, for example 1730 for 17:30.
             if ((dayOfWeek > DAY_OF_WEEK_MAX) || (time / 100) > HOUR_MAX || (time % 100) > MINUTE_MAX)
@@ -143,17 +143,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand timeOperand = m_Parameter.GetOperand(1);
             MonitorOperand indicatorOperand = m_Parameter.GetOperand(2);
             MonitorOperand coilOperand = m_Parameter.GetOperand(3);
-            ushort dayOfWeek = Get16BitValue(dayOfWeekOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort time = Get16BitValue(timeOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort indicator = Get16BitValue(indicatorOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
+            ushort dayOfWeek = Get16BitValue(dayOfWeekOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort time = Get16BitValue(timeOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort indicator = Get16BitValue(indicatorOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
 
             MonitorOperand nextDayOfWeekOperand = weekCompareSimulator.m_Parameter.GetOperand(0);
             MonitorOperand nextTimeOperand = weekCompareSimulator.m_Parameter.GetOperand(1);
             MonitorOperand nextIndicatorOperand = weekCompareSimulator.m_Parameter.GetOperand(2);
             MonitorOperand nextCoilOperand = weekCompareSimulator.m_Parameter.GetOperand(3);
-            ushort nextDayOfWeek = Get16BitValue(nextDayOfWeekOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort nextTime = Get16BitValue(nextTimeOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort nextIndicator = Get16BitValue(nextIndicatorOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
+            ushort nextDayOfWeek = Get16BitValue(nextDayOfWeekOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort nextTime = Get16BitValue(nextTimeOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort nextIndicator = Get16BitValue(nextIndicatorOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
 
             // Any other Option pair makes the method return false, so each instruction falls back
             // to the single-point comparison.

@@ -43,7 +43,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             while (m_Parameter.GetOperand(i) != null)
             {
                 MonitorOperand monitorOperand = m_Parameter.GetOperand(i);
-                ushort monitorOperandValue = Get16BitValue(monitorOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
+                ushort monitorOperandValue = Get16BitValue(monitorOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
 
                 // Each date is month*100+day, for example 1225. Only the ranges are checked, so
                 // 0231 passes.

@@ -49,9 +49,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand timeOffOperand = m_Parameter.GetOperand(2);
             MonitorOperand coilOperand = m_Parameter.GetOperand(3);
 
-            ushort dayOfWeek = Get16BitValue(dayOfWeekOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort timeOn = Get16BitValue(timeOnOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
-            ushort timeOff = Get16BitValue(timeOffOperand, EnumDataTypes.BIN16, simulatorPLC, EnumOperandTypes.T);
+            ushort dayOfWeek = Get16BitValue(dayOfWeekOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort timeOn = Get16BitValue(timeOnOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
+            ushort timeOff = Get16BitValue(timeOffOperand, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.Timer);
 
             if (dayOfWeek > DAY_OF_WEEK_MAX || (timeOn != DISABLE_COMPARISON && ((timeOn / 100) > HOUR_MAX || (timeOn % 100) > MINUTE_MAX))
                 || (timeOff != DISABLE_COMPARISON && ((timeOff / 100) > HOUR_MAX || (timeOff % 100) > MINUTE_MAX))

@@ -31,18 +31,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // unchanged.
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.BIN16:
+                case EnumDataTypes.Word:
                     {
-                        ushort DestinationValue = Get16BitValue(DestinationOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.T);
-                        ushort SourceValue = Get16BitValue(SourceOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.T);
+                        ushort DestinationValue = Get16BitValue(DestinationOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Timer);
+                        ushort SourceValue = Get16BitValue(SourceOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Timer);
                         Set16BitValue(DestinationOperand, SourceValue, a_SimPLC, EnumOperandTypes.Keep);
                         Set16BitValue(SourceOperand, DestinationValue, a_SimPLC, EnumOperandTypes.Keep);
                     }
                     break;
                 case EnumDataTypes.Float:
                     // A real number is swapped as its raw 32 bits, without conversion.
-                    uint DestinationValue32 = Get32BitValue(DestinationOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.T);
-                    uint SourceValue32 = Get32BitValue(SourceOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.T);
+                    uint DestinationValue32 = Get32BitValue(DestinationOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Timer);
+                    uint SourceValue32 = Get32BitValue(SourceOperand, m_Parameter.DataType, a_SimPLC, EnumOperandTypes.Timer);
                     Set32BitValue(DestinationOperand, SourceValue32, a_SimPLC, EnumOperandTypes.Keep);
                     Set32BitValue(SourceOperand, DestinationValue32, a_SimPLC, EnumOperandTypes.Keep);
                     break;

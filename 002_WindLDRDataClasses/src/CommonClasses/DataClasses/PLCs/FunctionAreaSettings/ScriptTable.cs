@@ -198,7 +198,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                             else if ((GlobalFunctions.GetOperandType(operand)== EnumOperandTypes.TemporaryWordRegister) || GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.TemporaryBitRegister)
                             {
                                 opBinaryCode = 0x06;
-                                enumDataType =EnumDataTypes.Unknown;                                
+                                enumDataType =EnumDataTypes.NoDataType;                                
                             }
 
                             // BF (0x1E) and JMP (0x1F) take a label name. A 2-byte placeholder is
@@ -327,17 +327,17 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                 else if (dataType.EndsWith("(I)"))
                 {
                     dataTypeBinaryCode = 3;
-                    return EnumDataTypes.Int;
+                    return EnumDataTypes.Integer;
                 }
                 else if (dataType.EndsWith("(D)"))
                 {
                     dataTypeBinaryCode = 0x0A;
-                    return EnumDataTypes.DInt;
+                    return EnumDataTypes.Long;
                 }
                 else if (dataType.EndsWith("(L)"))
                 {
                     dataTypeBinaryCode = 0x0B;
-                    return EnumDataTypes.LInt;
+                    return EnumDataTypes.LINT;
                 }
                 else if (dataType.EndsWith("(F)"))
                 {
@@ -352,7 +352,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
             }
             else
             {
-                return EnumDataTypes.None;
+                return EnumDataTypes.NoDataType;
             }
         }
 

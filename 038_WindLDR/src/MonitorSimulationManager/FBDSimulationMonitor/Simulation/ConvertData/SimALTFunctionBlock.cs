@@ -45,7 +45,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ConvertData
                 should not be by-pass or process.so we are
                 maintain exclusive privilege to our counter, so 
                 that counter will process correctly. */
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.M, 8120))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 prevInput = false;
             }

@@ -37,7 +37,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 should not be by-pass or process.so we are
                 maintain exclusive privilege to our counter, so 
                 that counter will process correctly. */
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.M,8120))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay,8120))
             {
                 // Treating the clock as already high after M8120 keeps a clock that is high at
                 // startup from counting as a rising edge.

@@ -87,7 +87,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
 
             // When M8120 is set or the count was changed from outside since the last scan, the
             // timing base is taken again from the stored count so counting goes on from there.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.M, 8120) ||
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) ||
                 PreveTime != GetCurrentTime(simPLC, blockNumber, deviceName1, deviceName2, deviceName3))
             {
                 /* To set the performance counter and bytime to null */

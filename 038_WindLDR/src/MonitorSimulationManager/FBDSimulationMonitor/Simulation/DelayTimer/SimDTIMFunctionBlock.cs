@@ -92,7 +92,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
 
             // While M8120 is set, all three TC slots and the edge state are cleared, so a rising
             // input on the same scan starts the cycle from scratch.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.M, 8120))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 PrevState = false;
                 InputEdge = TimerCounterFBImpl.Edge.Edge_Non;

@@ -25,7 +25,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Terminals
                  if (inputConnector.IsConnectedToBlock)
                 {
                      result = GetStateOfSourceConnector(simPLC,inputConnector,false);
-                     simPLC.WriteOneBitOperand(EnumOperandTypes.OUTPUT, functionBlock.BlockNumber, result);
+                     simPLC.WriteOneBitOperand(EnumOperandTypes.OutputRelay, functionBlock.BlockNumber, result);
                 }
 
            }
