@@ -349,8 +349,8 @@ namespace WINDLDR
 
                 int avCharHeight = (int)WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
 
-                int rungCommentLineHeight = WindLDROptionsData.LadderPreferences.LadderLineHeight(-1);
-                int rungLineHeight = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(-1);
+                int rungCommentLineHeight = WindLDROptionsData.LadderPreferences.LadderLineHeight;
+                int rungLineHeight = (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
 
                 int horizontalArea = margin.Left + margin.Right;
      

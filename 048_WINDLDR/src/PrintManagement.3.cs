@@ -45,12 +45,12 @@ namespace WINDLDR
                 }
                 
                 double ladderLineHeight = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
-                int ladderHeight = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineHeight(-1);
+                int ladderHeight = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineHeight;
                 // Both factors are truncated before multiplying. Example: separator 1.5 and
                 // character height 12.7 give 1 * 12 = 12.
                 int ladderspace = (int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineSeperator * (int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
                 _ = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight;
-                WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineHeight(-1);
+                _ = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineHeight;
 
                 // pageCount is a 1-based page number; printPageList is 0-based.
                 int pageNo = pageCount - 1;

@@ -206,6 +206,14 @@ namespace WindLDR.Globals.WindLDROptions
             return CoilHeight + (CommentLinesPerCoil + GetSymbolLinesPerCoil() + LadderLineSeperator) * AvrageCharacterHeight;
         }
 
+        /// <summary>
+        /// Height of one ladder line, in whole pixels.
+        /// </summary>
+        public int LadderLineHeight
+        {
+            get { return (int)GetRungElementHeight(); }
+        }
+
         public double GetRungElementWidth()
         {
             return CoilWidth;
