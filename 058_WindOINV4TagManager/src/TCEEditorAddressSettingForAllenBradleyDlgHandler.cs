@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
-using TCE.Controls.TCEMain;
+using static TCE.Controls.TCEMain;
 using TCE.ICore.Interfaces;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV4.TagEditorManager;
 using WindOINV3.Common.Factory;
 
 namespace WindOINV4.TagManager

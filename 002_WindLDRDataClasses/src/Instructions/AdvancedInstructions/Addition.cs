@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -20,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // Set before RetrieveMnemonicSymbolNameInfo, which depends on the coil type.
-            coilType = (int)InstructionType.NO_ADD;
+            coilType = (int)CoilTypes.Add;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -44,13 +45,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataTypeSymbol())
                         {
                             case "(W)":
-                                return (int)MonitorRawDataTypes.TimerCounterWord;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             case "(I)":
-                                return (int)MonitorRawDataTypes.TimerCounterInteger;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case "(D)":
-                                return (int)MonitorRawDataTypes.TimerCounterDword;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             case "(L)":
-                                return (int)MonitorRawDataTypes.TimerCounterLong;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 // An unknown type symbol returns 0 here instead of falling through
                                 // to the standard types.
@@ -61,14 +62,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.Word:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetWord;
-                            case EnumDataTypes.Integer:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetInteger;
-                            case EnumDataTypes.Double:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetDword;
-                            case EnumDataTypes.Long:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetLong;
+                            case EnumDataTypes.StandardWord:
+                                return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
+                            case EnumDataTypes.StandardInt:
+                                return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
+                            case EnumDataTypes.StandardDoubleWord:
+                                return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
+                            case EnumDataTypes.StandardLong:
+                                return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -82,16 +83,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (GetDataType())
                 {
-                    case EnumDataTypes.Word:
-                        return (int)MonitorRawDataTypes.StandardWord;
-                    case EnumDataTypes.Integer:
-                        return (int)MonitorRawDataTypes.StandardInteger;
-                    case EnumDataTypes.Double:
-                        return (int)MonitorRawDataTypes.StandardDword;
-                    case EnumDataTypes.Long:
-                        return (int)MonitorRawDataTypes.StandardLong;
-                    case EnumDataTypes.Float:
-                        return (int)MonitorRawDataTypes.StandardFloat;
+                    case EnumDataTypes.StandardWord:
+                        return (int)MonitorTypes.USDec2Byte;
+                    case EnumDataTypes.StandardInt:
+                        return (int)MonitorTypes.SNDec2Byte;
+                    case EnumDataTypes.StandardDoubleWord:
+                        return (int)MonitorTypes.USDec4Byte;
+                    case EnumDataTypes.StandardLong:
+                        return (int)MonitorTypes.SNDec4Byte;
+                    case EnumDataTypes.StandardFloat:
+                        return (int)MonitorTypes.Float4Byte;
                 }
             }
 
@@ -111,13 +112,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 // Index -1 is the pseudo operand used for the M8003 cross-reference entry.
                 case -1:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NA;
                 case (int)OperandIndex.Source1:
                 case (int)OperandIndex.Source2:
                 case (int)OperandIndex.Destination:
                     return dataType;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NotSpecified;
             }
         }
         #endregion
@@ -129,7 +130,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             crossReferenceInfo.Clear();
             base.ProcessRungElement(symbolTable);
             // Every ADD also records a single NA reference to M8003.
-            ProcessOperand(-1, 1, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
+            ProcessOperand(-1, 1, 1, EnumDataTypes.NA, "M8003", symbolTable);
             return crossReferenceInfo;
         }
 

@@ -1,5 +1,6 @@
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
+    using WindLDR.Globals.Constants;
     using System;
     using System.Drawing;
     using WindLDR.CommonInterfaces.LadderCompiler;
@@ -32,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.Integer;
+            this.dataType = EnumDataTypes.DT_INT;
 
             // The element spans one rung-element width from its start column and stays on the same
             // row as its end position.
@@ -107,7 +108,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // A null allocation number is treated as unmonitored before any character is read.
             if (allocationNumber == null)
             {
-                return (int)MonitorInfoType.None;
+                return (int)MonitorTypes.UnknownUnit;
             }
 
             if (allocationNumber.Length > 0)
@@ -119,7 +120,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     if (operandIndex > 0 && operandIndex < 3)
                     {
-                        return (int)MonitorInfoType.Decimal;
+                        return (int)MonitorTypes.USDec2Byte;
                     }
                 }
 
@@ -131,24 +132,24 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         // UDINT. Otherwise it is single-word hex.
                         if (this.GetOperand(0).EnumOperandFieldType == EnumOperandFieldType.UDINT)
                         {
-                            return (int)MonitorInfoType.DoubleHexUnSigned;
+                            return (int)MonitorTypes.USHex4Byte;
                         }
 
-                        return (int)MonitorInfoType.HexUnSigned;
+                        return (int)MonitorTypes.USHex2Byte;
 
                     case 1:
                     case 2:
 
                         // Non-timer, non-counter sources are monitored as bits.
-                        return (int)MonitorInfoType.Bit;
+                        return (int)MonitorTypes.Bit;
 
                     default:
-                        return (int)MonitorInfoType.None;
+                        return (int)MonitorTypes.UnknownUnit;
                 }
             }
 
             // An empty allocation number gets no monitor format.
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -180,19 +181,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                     // S1 and S2 are always DT_INT.
-                    return EnumDataTypes.Integer;
+                    return EnumDataTypes.DT_INT;
                 case 3:
                     // D1 is unsigned only when operand 0 holds exactly "ADD". The comparison is
                     // case sensitive.
                     if (strMnemonic.Equals("ADD"))
                     {
-                        return EnumDataTypes.Word;
+                        return EnumDataTypes.DT_UINT;
                     }
 
-                    return EnumDataTypes.Integer;
+                    return EnumDataTypes.DT_INT;
             }
 
-            return EnumDataTypes.NoDataType;
+            return EnumDataTypes.DT_INV;
         }
 
         /// <summary>
@@ -292,7 +293,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     firstAllocationNumber = firstTagName;
                 }
 
-                this.ProcessOperand(1, numOperands, 1, EnumDataTypes.Integer, firstAllocationNumber, symbolTable);
+                this.ProcessOperand(1, numOperands, 1, EnumDataTypes.DT_INT, firstAllocationNumber, symbolTable);
             }
             else
             {
@@ -308,8 +309,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                 // When the operands are not a range, S1 and S2 are recorded separately with their
                 // own occupied counts.
-                this.ProcessOperand(1, this.GetNumberOfOcupiedOperands(1, symbolTable), 1, EnumDataTypes.Integer, firstAllocationNumber, symbolTable);
-                this.ProcessOperand(2, this.GetNumberOfOcupiedOperands(2, symbolTable), 1, EnumDataTypes.Integer, secondAllocationNumber, symbolTable);
+                this.ProcessOperand(1, this.GetNumberOfOcupiedOperands(1, symbolTable), 1, EnumDataTypes.DT_INT, firstAllocationNumber, symbolTable);
+                this.ProcessOperand(2, this.GetNumberOfOcupiedOperands(2, symbolTable), 1, EnumDataTypes.DT_INT, secondAllocationNumber, symbolTable);
             }
 
             // D1 is recorded by tag name, or by its allocation number when the tag is empty. If D1
@@ -411,7 +412,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.Integer;
+            this.dataType = EnumDataTypes.DT_INT;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1066;
@@ -497,7 +498,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             if (allocationNumber == null)
             {
-                return (int)MonitorInfoType.None;
+                return (int)MonitorTypes.UnknownUnit;
             }
 
             if (allocationNumber.Length > 0)
@@ -511,28 +512,28 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (this.GetDataType())
                         {
-                            case EnumDataTypes.Integer:
-                            case EnumDataTypes.Integer:
-                                return (int)MonitorInfoType.Decimal;
-                            case EnumDataTypes.Word:
-                            case EnumDataTypes.Double:
-                                return (int)MonitorInfoType.DoubleDecimal;
+                            case EnumDataTypes.DT_INT:
+                            case EnumDataTypes.DT_SINT:
+                                return (int)MonitorTypes.USDec2Byte;
+                            case EnumDataTypes.DT_UINT:
+                            case EnumDataTypes.DT_UDINT:
+                                return (int)MonitorTypes.USDec4Byte;
                             default:
-                                return (int)MonitorInfoType.None;
+                                return (int)MonitorTypes.UnknownUnit;
                         }
                     }
                     else if (operandIndex == 3)
                     {
                         switch (this.GetDataType())
                         {
-                            case EnumDataTypes.Integer:
-                            case EnumDataTypes.Integer:
-                                return (int)MonitorInfoType.Hex;
-                            case EnumDataTypes.Word:
-                            case EnumDataTypes.Double:
-                                return (int)MonitorInfoType.DoubleHex;
+                            case EnumDataTypes.DT_INT:
+                            case EnumDataTypes.DT_SINT:
+                                return (int)MonitorTypes.USHex2Byte;
+                            case EnumDataTypes.DT_UINT:
+                            case EnumDataTypes.DT_UDINT:
+                                return (int)MonitorTypes.USHex4Byte;
                             default:
-                                return (int)MonitorInfoType.None;
+                                return (int)MonitorTypes.UnknownUnit;
                         }
                     }
                 }
@@ -544,16 +545,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (this.GetDataType())
                 {
-                    case EnumDataTypes.Integer:
-                        return (int)MonitorInfoType.HexUnSigned;
-                    case EnumDataTypes.Word:
-                        return (int)MonitorInfoType.DoubleHexUnSigned;
+                    case EnumDataTypes.DT_INT:
+                        return (int)MonitorTypes.USHex2Byte;
+                    case EnumDataTypes.DT_UINT:
+                        return (int)MonitorTypes.USHex4Byte;
                     default:
-                        return (int)MonitorInfoType.None;
+                        return (int)MonitorTypes.UnknownUnit;
                 }
             }
 
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -577,7 +578,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.NoDataType;
+            return EnumDataTypes.DT_INV;
         }
 
         /// <summary>
@@ -640,7 +641,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Clear();
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.Integer;
+            this.dataType = EnumDataTypes.DT_INT;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1107;
@@ -687,26 +688,26 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return (int)MonitorInfoType.None;
+                    return (int)MonitorTypes.UnknownUnit;
                 case 1:
                     // The hex format follows the data type. SINT and UDINT are shown signed, INT
                     // and UINT unsigned, and UINT and UDINT are double width.
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.Integer:
-                            return (int)MonitorInfoType.HexSigned;
-                        case EnumDataTypes.Word:
-                            return (int)MonitorInfoType.DoubleHexUnSigned;
-                        case EnumDataTypes.Integer:
-                            return (int)MonitorInfoType.HexUnSigned;
-                        case EnumDataTypes.Double:
-                            return (int)MonitorInfoType.DoubleHexSigned;
+                        case EnumDataTypes.DT_SINT:
+                            return (int)MonitorTypes.USHex2Byte;
+                        case EnumDataTypes.DT_UINT:
+                            return (int)MonitorTypes.USHex4Byte;
+                        case EnumDataTypes.DT_INT:
+                            return (int)MonitorTypes.USHex2Byte;
+                        case EnumDataTypes.DT_UDINT:
+                            return (int)MonitorTypes.USHex4Byte;
                         default:
-                            return (int)MonitorInfoType.None;
+                            return (int)MonitorTypes.UnknownUnit;
                     }
             }
 
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -751,7 +752,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.Integer;
+            this.dataType = EnumDataTypes.DT_INT;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1067;
@@ -778,7 +779,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.NoDataType;
+            return EnumDataTypes.DT_INV;
         }
 
         /// <summary>
@@ -828,7 +829,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.Integer;
+            this.dataType = EnumDataTypes.DT_INT;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1068;
@@ -855,7 +856,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.NoDataType;
+            return EnumDataTypes.DT_INV;
         }
 
         /// <summary>
@@ -929,7 +930,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.coilType = 1283;
-            this.dataType = EnumDataTypes.NoDataType;
+            this.dataType = EnumDataTypes.DT_INV;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 
@@ -959,7 +960,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns>The corresponding DataMonitorInfoType</returns>
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
         {
-            return (int)MonitorInfoType.None;
+            return (int)MonitorTypes.UnknownUnit;
         }
 
         /// <summary>
@@ -986,10 +987,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // bits.
             if (operandIndex == -1)
             {
-                return EnumDataTypes.Bit;
+                return EnumDataTypes.DT_BIT;
             }
 
-            return EnumDataTypes.NoDataType;
+            return EnumDataTypes.DT_INV;
         }
 
         /// <summary>
@@ -1055,8 +1056,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     if ((strOperandEIDecVal & pulseBitPattens[iLoop]) != 0)
                     {
-                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperand1_I.OperandString, iSymbolTable);
-                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperand1_M.OperandString, iSymbolTable);
+                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperand1_I.OperandString, iSymbolTable);
+                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperand1_M.OperandString, iSymbolTable);
                     }
 
                     // After positions 0 and 2 the input address advances by two. Every other
@@ -1077,7 +1078,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // recorded.
                 if (((strOperandEIDecVal >> 4) & 1) != 0)
                 {
-                    this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, MonOperandM_Pulse.OperandString, iSymbolTable);
+                    this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, MonOperandM_Pulse.OperandString, iSymbolTable);
                 }
             }
             else if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
@@ -1093,15 +1094,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         // and does not advance the input or relay address.
                         if ((strOperandEIDecVal & pulseBitPattens[iLoop]) == this.timerInterruptRelay)
                         {
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, MonOperandM_Pulse.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, MonOperandM_Pulse.OperandString, iSymbolTable);
                         }
                     }
                     else
                     {
                         if ((strOperandEIDecVal & pulseBitPattens[iLoop]) != 0)
                         {
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandI_Main.OperandString, iSymbolTable);
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandM_Main.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandI_Main.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandM_Main.OperandString, iSymbolTable);
                         }
 
                         // The addresses advance whether or not the bit is set, so each relay stays
@@ -1123,10 +1124,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         if (iLoop != 4)
                         {
                             // Not Interrupt input type timer
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandI.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandI.OperandString, iSymbolTable);
                         }
 
-                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandM.OperandString, iSymbolTable);
+                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandM.OperandString, iSymbolTable);
                     }
 
                     strOperandEIDecVal >>= 1;
@@ -1175,7 +1176,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             this.operandList.Clear();
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.NoDataType;
+            this.dataType = EnumDataTypes.DT_INV;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1309;
@@ -1208,11 +1209,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Index -1 is the INT register used for one controller family and -2 the UINT
                 // register for the other. Both are implicit entries.
                 case -1:
-                    return EnumDataTypes.Integer;
+                    return EnumDataTypes.DT_INT;
                 case -2:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.DT_UINT;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.DT_INV;
             }
         }
 
@@ -1233,7 +1234,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             if (GlobalFunctions.IsFC5ABrick(GlobalFunctions.PLCType))
             {
-                monOperandDataType = EnumDataTypes.Integer;
+                monOperandDataType = EnumDataTypes.DT_INT;
                 // This value is overwritten two lines below. The register actually recorded is
                 // D8060 advanced by two per channel above 1. For example, channel 1 gives D8060
                 // and channel 3 gives D8064.
@@ -1244,7 +1245,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             }
             else if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType))
             {
-                monOperandDataType = EnumDataTypes.Word;
+                monOperandDataType = EnumDataTypes.DT_UINT;
                 // This model has fixed registers for channels 1 to 4. Any other channel returns
                 // the empty list.
                 switch (channelNumber)

@@ -7,6 +7,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -28,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());//3 - D1
             operandList.Add(new OperandStruct());//4 - No of repeat operand
             // The default data type is StandardWord until the user picks another.
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.StandardWord;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
@@ -113,13 +114,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     switch (GetDataTypeSymbol())
                     {
                         case "(W)":
-                            return (int)MonitorRawDataTypes.TimerCounterWord;
+                            return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                         case "(I)":
-                            return (int)MonitorRawDataTypes.TimerCounterInteger;
+                            return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                         case "(D)":
-                            return (int)MonitorRawDataTypes.TimerCounterDword;
+                            return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                         case "(L)":
-                            return (int)MonitorRawDataTypes.TimerCounterLong;
+                            return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                         default:
                             return 0;
                     }
@@ -133,23 +134,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Source2:
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.Word:
-                            return (int)MonitorRawDataTypes.StandardWord;
-                        case EnumDataTypes.Integer:
-                            return (int)MonitorRawDataTypes.StandardInteger;
-                        case EnumDataTypes.Double:
-                            return (int)MonitorRawDataTypes.StandardDword;
-                        case EnumDataTypes.Long:
-                            return (int)MonitorRawDataTypes.StandardLong;
-                        case EnumDataTypes.Float:
-                            return (int)MonitorRawDataTypes.StandardFloat;
+                        case EnumDataTypes.StandardWord:
+                            return (int)MonitorTypes.USDec2Byte;
+                        case EnumDataTypes.StandardInt:
+                            return (int)MonitorTypes.SNDec2Byte;
+                        case EnumDataTypes.StandardDoubleWord:
+                            return (int)MonitorTypes.USDec4Byte;
+                        case EnumDataTypes.StandardLong:
+                            return (int)MonitorTypes.SNDec4Byte;
+                        case EnumDataTypes.StandardFloat:
+                            return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
                     }
                 // In this base class D1 is always monitored as a plain word, whatever the data
                 // type.
                 case (int)OperandIndex.Destination:
-                    return (int)MonitorRawDataTypes.Word;
+                    return (int)MonitorTypes.Word;
                 default:
                     return 0;
             }

@@ -7,6 +7,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -25,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());	
-			this.dataType = EnumDataTypes.NoDataType;	
+			this.dataType = EnumDataTypes.Invalid;	
 			
 			//set the instruction element data
 			this.endPosition	= new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
@@ -112,29 +113,29 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(dataType)
 						{
 							case EnumDataTypes.Word:
-								return (int)RawOnlineMonitorTypes.Word_T;
-							case EnumDataTypes.Integer:
-								return (int)RawOnlineMonitorTypes.Short_T;
-							case EnumDataTypes.Double:
-								return (int)RawOnlineMonitorTypes.DWord_T;
-							case EnumDataTypes.Long:
-								return (int)RawOnlineMonitorTypes.ULong_T;
+								return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
+							case EnumDataTypes.Int:
+								return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
+							case EnumDataTypes.DoubleWord:
+								return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
+							case EnumDataTypes.DoubleInt:
+								return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 					case 2:
 						switch(dataType)
 						{
 							case EnumDataTypes.Word:
-								return (int)RawOnlineMonitorTypes.Word_C;
-							case EnumDataTypes.Integer:
-								return (int)RawOnlineMonitorTypes.Short_C;
-							case EnumDataTypes.Double:
-								return (int)RawOnlineMonitorTypes.DWord_C;
-							case EnumDataTypes.Long:
-								return (int)RawOnlineMonitorTypes.ULong_C;
+								return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
+							case EnumDataTypes.Int:
+								return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
+							case EnumDataTypes.DoubleWord:
+								return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
+							case EnumDataTypes.DoubleInt:
+								return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 				}
 
@@ -142,20 +143,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				switch(dataType)
 				{
 					case EnumDataTypes.Word:
-						return (int)RawOnlineMonitorTypes.Word_Monitor;
-					case EnumDataTypes.Integer:
-						return (int)RawOnlineMonitorTypes.SignedDec;
-					case EnumDataTypes.Double:
-						return (int)RawOnlineMonitorTypes.DWord_Monitor;
-					case EnumDataTypes.Long:
-						return (int)RawOnlineMonitorTypes.SignedDWord_Monitor;
-					case EnumDataTypes.Float:
-						return (int)RawOnlineMonitorTypes.Float_Monitor;
+						return (int)MonitorTypes.USDec2Byte;
+					case EnumDataTypes.Int:
+						return (int)MonitorTypes.SNDec2Byte;
+					case EnumDataTypes.DoubleWord:
+						return (int)MonitorTypes.USDec4Byte;
+					case EnumDataTypes.DoubleInt:
+						return (int)MonitorTypes.SNDec4Byte;
+					case EnumDataTypes.Real:
+						return (int)MonitorTypes.Float4Byte;
 					default:
-						return (int)RawOnlineMonitorTypes.None;
+						return (int)MonitorTypes.UnknownUnit;
 				}
 			else
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 		}
 		#region "Get Handlers"
 
@@ -185,23 +186,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						break;
 				}
 
-				EnumDataTypes dataType = EnumDataTypes.NoDataType;
+				EnumDataTypes dataType = EnumDataTypes.Invalid;
 				switch(symbol)
 				{
 					case 'W':
 						dataType = EnumDataTypes.Word;
 						break;
 					case 'I':
-						dataType = EnumDataTypes.Integer;
+						dataType = EnumDataTypes.Int;
 						break;
 					case 'D':
-						dataType = EnumDataTypes.Double;
+						dataType = EnumDataTypes.DoubleWord;
 						break;
 					case 'L':
-						dataType = EnumDataTypes.Long;
+						dataType = EnumDataTypes.DoubleInt;
 						break;
 					case 'F':
-						dataType = EnumDataTypes.Float;
+						dataType = EnumDataTypes.Real;
 						break;
 					// Unknown letters give Invalid here, while GetOperandDataSymbol falls back to
 					// Word.
@@ -271,16 +272,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					dataType = EnumDataTypes.Word;
 					break;
 				case 'I':
-					dataType = EnumDataTypes.Integer;
+					dataType = EnumDataTypes.Int;
 					break;
 				case 'D':
-					dataType = EnumDataTypes.Double;
+					dataType = EnumDataTypes.DoubleWord;
 					break;
 				case 'L':
-					dataType = EnumDataTypes.Long;
+					dataType = EnumDataTypes.DoubleInt;
 					break;
 				case 'F':
-					dataType = EnumDataTypes.Float;
+					dataType = EnumDataTypes.Real;
 					break;
 				default:
 					break;

@@ -65,37 +65,37 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(this.GetDataType())
 						{
 							case EnumDataTypes.Word:
-							case EnumDataTypes.Integer:
-								return (int)RawOnlineMonitorTypes.Int_T;
-							case EnumDataTypes.Double:
-							case EnumDataTypes.Long:
-								return (int)RawOnlineMonitorTypes.Long_T;
+							case EnumDataTypes.Int:
+								return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
+							case EnumDataTypes.DoubleWord:
+							case EnumDataTypes.DoubleInt:
+								return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 					case 2:
 						switch(this.GetDataType())
 						{
 							case EnumDataTypes.Word:
-							case EnumDataTypes.Integer:
-								return (int)RawOnlineMonitorTypes.Int_C;
-							case EnumDataTypes.Double:
-							case EnumDataTypes.Long:
-								return (int)RawOnlineMonitorTypes.Long_C;
+							case EnumDataTypes.Int:
+								return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
+							case EnumDataTypes.DoubleWord:
+							case EnumDataTypes.DoubleInt:
+								return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 							default:
-								return (int)RawOnlineMonitorTypes.None;
+								return (int)MonitorTypes.UnknownUnit;
 						}
 				}
 		
 			// DoubleWord data is shown with the Real monitor type; all other types show as
 			// decimal.
 			if(operandIndex == 1 || operandIndex == 2)
-				if(this.GetDataType() == EnumDataTypes.Double)
-					return (int)RawOnlineMonitorTypes.Real; // REAL == 11, for LONG DATA
+				if(this.GetDataType() == EnumDataTypes.DoubleWord)
+					return (int)MonitorTypes.Float4Byte; // REAL == 11, for LONG DATA
 				else
-					return (int)RawOnlineMonitorTypes.DEC; // DEC == 3
+					return (int)MonitorTypes.USDec2Byte; // DEC == 3
 			else
-				return (int)RawOnlineMonitorTypes.None;
+				return (int)MonitorTypes.UnknownUnit;
 		}
 
 		/// <summary>

@@ -7,6 +7,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -20,7 +21,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Division(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)InstructionType.NO_DIV;
+            coilType = (int)CoilTypes.Divide;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -42,13 +43,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataTypeSymbol())
                         {
                             case "(W)":
-                                return (int)MonitorRawDataTypes.TimerCounterWord;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             case "(I)":
-                                return (int)MonitorRawDataTypes.TimerCounterInteger;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case "(D)":
-                                return (int)MonitorRawDataTypes.TimerCounterDword;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             case "(L)":
-                                return (int)MonitorRawDataTypes.TimerCounterLong;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -57,14 +58,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.Word:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetWord;
-                            case EnumDataTypes.Integer:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetInteger;
-                            case EnumDataTypes.Double:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetDword;
-                            case EnumDataTypes.Long:
-                                return (int)MonitorRawDataTypes.TimerCounterPresetLong;
+                            case EnumDataTypes.StandardWord:
+                                return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
+                            case EnumDataTypes.StandardInt:
+                                return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
+                            case EnumDataTypes.StandardDoubleWord:
+                                return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
+                            case EnumDataTypes.StandardLong:
+                                return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -79,16 +80,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.Word:
-                            return (int)MonitorRawDataTypes.StandardWord;
-                        case EnumDataTypes.Integer:
-                            return (int)MonitorRawDataTypes.StandardInteger;
-                        case EnumDataTypes.Double:
-                            return (int)MonitorRawDataTypes.StandardDword;
-                        case EnumDataTypes.Long:
-                            return (int)MonitorRawDataTypes.StandardLong;
-                        case EnumDataTypes.Float:
-                            return (int)MonitorRawDataTypes.StandardFloat;
+                        case EnumDataTypes.StandardWord:
+                            return (int)MonitorTypes.USDec2Byte;
+                        case EnumDataTypes.StandardInt:
+                            return (int)MonitorTypes.SNDec2Byte;
+                        case EnumDataTypes.StandardDoubleWord:
+                            return (int)MonitorTypes.USDec4Byte;
+                        case EnumDataTypes.StandardLong:
+                            return (int)MonitorTypes.SNDec4Byte;
+                        case EnumDataTypes.StandardFloat:
+                            return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
                     }
@@ -110,7 +111,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Destination:
                     return dataType;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NotSpecified;
             }
         }
 
@@ -189,7 +190,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The quotient is recorded at D1's own address.
             ProcessOperand(-1/*O_Quotient*/, GetNumberOfOcupiedOperands(3, symbolTable), repeat, GetDataTypeOfEachOperand(3), allocationNumber, symbolTable);
             // For float there is no remainder entry, so only the quotient is recorded.
-            if (dataType == EnumDataTypes.Float)
+            if (dataType == EnumDataTypes.StandardFloat)
             {
                 return crossReferenceInfo;
             }
@@ -201,15 +202,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             MonitorOperand op = new MonitorOperand(allocationNumber);
             switch (dataType)
             {
-                case EnumDataTypes.Word:
-                case EnumDataTypes.Integer:
+                case EnumDataTypes.StandardWord:
+                case EnumDataTypes.StandardInt:
                     if (GlobalFunctions.IsBitDevice(allocationNumber))
                         repeat *= 16;
                     break;
-                case EnumDataTypes.Double:
-                case EnumDataTypes.Long:
+                case EnumDataTypes.StandardDoubleWord:
+                case EnumDataTypes.StandardLong:
                 // Float cannot reach here because of the early return above.
-                case EnumDataTypes.Float:
+                case EnumDataTypes.StandardFloat:
                     if (GlobalFunctions.IsBitDevice(allocationNumber))
                         repeat *= 32;
                     else

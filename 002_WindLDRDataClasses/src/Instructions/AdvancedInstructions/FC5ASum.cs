@@ -8,6 +8,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
+using WindLDR.Globals.Constants;
 
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
@@ -30,11 +31,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.W;
             // The end point sits one element width to the right of the start, on the same row.
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             
-            coilType = (int)EnumCoilTypes.SUM;
+            coilType = (int)CoilTypes.Fc5aSum;
 
             // Runs after coilType is set, because the symbol lookup is keyed on the coil type.
             RetrieveMnemonicSymbolNameInfo();
@@ -94,14 +95,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         
                         switch (retValue)
                         {
-                            case EnumDataTypes.Word:
-                                return (int)GlobalEnums.DisplayType.DEC_W_C;
-                            case EnumDataTypes.Integer:
-                                return (int)GlobalEnums.DisplayType.DEC_I_C;
-                            case EnumDataTypes.Double:
-                                return (int)GlobalEnums.DisplayType.DEC_D_C;
-                            case EnumDataTypes.Long:
-                                return (int)GlobalEnums.DisplayType.DEC_L_C;
+                            case EnumDataTypes.W:
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
+                            case EnumDataTypes.I:
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
+                            case EnumDataTypes.D:
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
+                            case EnumDataTypes.L:
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -109,7 +110,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // S2 is always shown as a word, whatever the instruction's data type.
                     case 2:
-                        return (int)GlobalEnums.DisplayType.DEC_W_C;
+                        return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                     default:
                         return 0;
                 }
@@ -123,58 +124,58 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes dataType = GetDataType();
                         switch(dataType)
                         {
-                            case EnumDataTypes.Word:
+                            case EnumDataTypes.W:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_W;
+                                return (int)MonitorTypes.USDec2Byte;
                             }
-                            case EnumDataTypes.Integer:
+                            case EnumDataTypes.I:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_I;
+                                return (int)MonitorTypes.SNDec2Byte;
                             }
-                            case EnumDataTypes.Double:
+                            case EnumDataTypes.D:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_D;
+                                return (int)MonitorTypes.USDec4Byte;
                             }
-                            case EnumDataTypes.Long:
+                            case EnumDataTypes.L:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             }
-                            case EnumDataTypes.Float:
+                            case EnumDataTypes.F:
                             {
-                                return (int)GlobalEnums.DisplayType.FLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             }
                             // Unknown data types fall back to word display for S1.
                             default:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_W;
+                                return (int)MonitorTypes.USDec2Byte;
                             }
                         }
                     }
                     case 2:
                     {
-                        return (int)GlobalEnums.DisplayType.DEC_W;
+                        return (int)MonitorTypes.USDec2Byte;
                     }
                     case 3:
                     {
                         EnumDataTypes dataType = GetDataType();
                         switch(dataType)
                         {
-                            case EnumDataTypes.Integer:
-                            case EnumDataTypes.Long:
+                            case EnumDataTypes.I:
+                            case EnumDataTypes.L:
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_L;
+                                return (int)MonitorTypes.SNDec4Byte;
                             }
-                            case EnumDataTypes.Float:
+                            case EnumDataTypes.F:
                             {
-                                return (int)GlobalEnums.DisplayType.FLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             }
                             // With data type W or D, the result is shown as a double word only for
                             // the ADD sub-mnemonic. Otherwise it is shown as a word.
                             default:
                             {
                                 if (GetOperand(0).AllocationNumber.Equals("ADD"))
-                                    return (int)GlobalEnums.DisplayType.DEC_D;
-                                return (int)GlobalEnums.DisplayType.DEC_W;
+                                    return (int)MonitorTypes.USDec4Byte;
+                                return (int)MonitorTypes.USDec2Byte;
                             }
                         }
                     }
@@ -205,43 +206,43 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
                 case 2:
                 {
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.W;
                 }
                 case 3:
                 {
                     string mnemonic = this.GetOperand(0).AllocationNumber;
                     if (!mnemonic.Equals("ADD"))
-                        return EnumDataTypes.Word;
+                        return EnumDataTypes.W;
                     switch(GetDataType())
                     {
-                        case EnumDataTypes.Word:
+                        case EnumDataTypes.W:
                         {
-                            return EnumDataTypes.Double;
+                            return EnumDataTypes.D;
                         }
-                        case EnumDataTypes.Integer:
+                        case EnumDataTypes.I:
                         {
-                            return EnumDataTypes.Long;
+                            return EnumDataTypes.L;
                         }
-                        case EnumDataTypes.Double:
+                        case EnumDataTypes.D:
                         {
-                            return EnumDataTypes.Double;
+                            return EnumDataTypes.D;
                         }
-                        case EnumDataTypes.Long:
+                        case EnumDataTypes.L:
                         {
-                            return EnumDataTypes.Long;
+                            return EnumDataTypes.L;
                         }
-                        case EnumDataTypes.Float:
+                        case EnumDataTypes.F:
                         {
-                            return EnumDataTypes.Float;
+                            return EnumDataTypes.F;
                         }
                         default:
                         {
-                            return EnumDataTypes.Double;
+                            return EnumDataTypes.D;
                         }
                     }
                 }
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Invalid;
             }
         }
 

@@ -6,6 +6,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -23,7 +24,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.W;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
         }
 
@@ -58,14 +59,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes retValue = GetDataType();
                         switch (retValue)
                         {
-                            case EnumDataTypes.Word:
-                                return (int)DisplayType.DEC_W;
-                            case EnumDataTypes.Integer:
-                                return (int)DisplayType.DEC_I;
-                            case EnumDataTypes.Double:
-                                return (int)DisplayType.DEC_D;
-                            case EnumDataTypes.Long:
-                                return (int)DisplayType.DEC_L;
+                            case EnumDataTypes.W:
+                                return (int)MonitorTypes.USDec2Byte;
+                            case EnumDataTypes.I:
+                                return (int)MonitorTypes.SNDec2Byte;
+                            case EnumDataTypes.D:
+                                return (int)MonitorTypes.USDec4Byte;
+                            case EnumDataTypes.L:
+                                return (int)MonitorTypes.SNDec4Byte;
                             // F and any other data type get no display type, so this instruction
                             // has no float display.
                             default:

@@ -7,6 +7,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -29,10 +30,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.WORD;
             // The end point is one element width to the right of the start, on the same row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.IndirectBitMove;
+            coilType = (int)CoilTypes.IndirectBitMove;
 
             // This must run after coilType is set, because the mnemonic lookup depends on the
             // element type.
@@ -85,7 +86,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     if (operandIndex == INDEX_SOURCE_2 || operandIndex == INDEX_DESTINATION_2)
                     {
-                        return (int)EnumMonitorType.TimerCounter;
+                        return (int)MonitorTypes.TimCnt;
                     }
                 }
             }
@@ -94,10 +95,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return (int)EnumMonitorType.RealTimeInputOutputBIT;
+                    return (int)MonitorTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return (int)EnumMonitorType.RealTimeInputOutput;
+                    return (int)MonitorTypes.USDec2Byte;
             }
 
             // Operands without a monitor role, such as REP, return 0.
@@ -111,15 +112,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // The pseudo range operands -1 and -2 carry no data type of their own.
                 case -2:
                 case -1:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NONE;
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.Bit;
+                    return EnumDataTypes.BIT;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.WORD;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NULL;
             }
         }
 
@@ -197,22 +198,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // Index -1 is a pseudo operand for the whole source range.
                     // GetDataTypeOfEachOperand returns NONE for it.
-                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NoDataType, repeatOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NONE, repeatOperand.OperandString, symbolTable);
                     // The base device gets its own single BIT entry only when the shifted range
                     // does not already start at the entered address.
                     if (sourceDataAllocationNumber != repeatOperand.OperandString)
                     {
-                        ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, sourceBaseAllocationNumber, symbolTable);
+                        ProcessOperand(-1, 1, 1, EnumDataTypes.BIT, sourceBaseAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
                 // With a non-constant offset, only the base bit device itself can be listed.
-                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.Bit, sourceBaseAllocationNumber, symbolTable);
+                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.BIT, sourceBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.Word, sourceDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.WORD, sourceDataAllocationNumber, symbolTable);
 
             string destinationDataAllocationNumber = GetOperand(INDEX_DESTINATION_2).AllocationNumber;
             string destinationBaseAllocationNumber = GetOperand(INDEX_DESTINATION_1).AllocationNumber;
@@ -250,21 +251,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     destinationOperand.IncrementOperand((uint)start);
 
-                    ProcessOperand(INDEX_SOURCE_2, 1, noOfIterations, EnumDataTypes.Word, destinationOperand.OperandString, symbolTable);
+                    ProcessOperand(INDEX_SOURCE_2, 1, noOfIterations, EnumDataTypes.WORD, destinationOperand.OperandString, symbolTable);
                     // The data device gets a separate BIT entry only when the shifted range start
                     // differs from the entered address.
                     if (destinationDataAllocationNumber != destinationOperand.OperandString)
                     {
-                        ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.Bit, destinationDataAllocationNumber, symbolTable);
+                        ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.BIT, destinationDataAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
-                ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
+                ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.Word, destinationDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.WORD, destinationDataAllocationNumber, symbolTable);
 
             return this.crossReferenceInfo;
         }
@@ -292,9 +293,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.IndirectBitMoveNot;
+            coilType = (int)CoilTypes.IndirectBitMoveNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -313,7 +314,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public IndirectBitMoveNotMicroSmart(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumRungElementTypes.IndirectBitMoveNotMicroSmart;
+            coilType = (int)CoilTypes.IndirectBitMoveNot_MS;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
@@ -328,8 +329,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // NULL means the mnemonic carries no data type suffix.
-            dataType = EnumDataTypes.NoDataType;
-            coilType = (int)EnumRungElementTypes.IndirectBitMoveMicroSmart;
+            dataType = EnumDataTypes.NULL;
+            coilType = (int)CoilTypes.IndirectBitMove_MS;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -367,7 +368,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // operand position.
                 if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
                 {
-                    return (int)EnumMonitorType.TimerCounter;
+                    return (int)MonitorTypes.TimCnt;
                 }
             }
 
@@ -379,12 +380,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // bit.
                     if (allocationNumber.Length != 0 && allocationNumber[0] == 'D')
                     {
-                        return (int)EnumMonitorType.RealTimeInputOutput;
+                        return (int)MonitorTypes.USDec2Byte;
                     }
-                    return (int)EnumMonitorType.RealTimeInputOutputBIT;
+                    return (int)MonitorTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return (int)EnumMonitorType.RealTimeInputOutput;
+                    return (int)MonitorTypes.USDec2Byte;
             }
 
             return 0;
@@ -397,15 +398,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // The pseudo range operands -1 and -2 carry no data type.
                 case -2:
                 case -1:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NONE;
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.Bit;
+                    return EnumDataTypes.BIT;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.WORD;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NULL;
             }
         }
         #endregion   #   Abstract Method Definitions   #
@@ -495,12 +496,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // Index -1 is mapped back to operand 1 by GetOperandIndexForCrossRef, so the
                     // range is listed under S1.
-                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NoDataType, monitorOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NONE, monitorOperand.OperandString, symbolTable);
                     // A separate BIT entry for the entered device is added only when the range
                     // does not already begin at it.
                     if (repeatString != monitorOperand.OperandString)
                     {
-                        ProcessOperand(1, 1, 1, EnumDataTypes.Bit, repeatString, symbolTable);
+                        ProcessOperand(1, 1, 1, EnumDataTypes.BIT, repeatString, symbolTable);
                     }
 
                 }
@@ -509,11 +510,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             else
             {
                 // With a non-constant S2, only the S1 device itself is recorded.
-                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.Bit, repeatString, symbolTable);
+                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.BIT, repeatString, symbolTable);
             }
 
             //set source2 allcation and crossreference
-            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.Word, sourceBaseAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.WORD, sourceBaseAllocationNumber, symbolTable);
 
             string destinationDataAllocationNumber = GetOperand(INDEX_DESTINATION_2).AllocationNumber;
             string destinationBaseAllocationNumber = GetOperand(INDEX_DESTINATION_1).AllocationNumber;
@@ -553,21 +554,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     sourceBaseOperand.IncrementOperand((uint)start);
 
                     // Index -2 is mapped back to operand 3 (D1) for the cross-reference.
-                    ProcessOperand(-2, 1, noOfIterations, EnumDataTypes.NoDataType, sourceBaseOperand.OperandString, symbolTable);
+                    ProcessOperand(-2, 1, noOfIterations, EnumDataTypes.NONE, sourceBaseOperand.OperandString, symbolTable);
                     // Likewise, a separate entry is added only when the shifted range start
                     // differs from the entered destination base.
                     if (destinationBaseAllocationNumber != sourceBaseOperand.OperandString)
                     {
-                        ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
+                        ProcessOperand(3, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
-                ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
+                ProcessOperand(3, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.Word, destinationDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.WORD, destinationDataAllocationNumber, symbolTable);
 
             return this.crossReferenceInfo;
         }
@@ -591,9 +592,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.IndirectMoveNot;
+            coilType = (int)CoilTypes.MoveIndirectNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -669,26 +670,26 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case INDEX_SOURCE_1:
                             switch (dataType)
                             {
-                                case EnumDataTypes.Word:
-                                    return (int)EnumMonitorType.TimerCounterCurrent;
+                                case EnumDataTypes.WORD:
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                 case EnumDataTypes.DWORD:
-                                    return (int)EnumMonitorType.TimerCounterCurrentDWORD;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                                 default:
                                     return 0;
                             }
                         case INDEX_DESTINATION_1:
                             switch (dataType)
                             {
-                                case EnumDataTypes.Word:
-                                    return (int)EnumMonitorType.TimerCounterPreset;
+                                case EnumDataTypes.WORD:
+                                    return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                                 case EnumDataTypes.DWORD:
-                                    return (int)EnumMonitorType.TimerCounterPresetDWORD;
+                                    return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
                                 default:
                                     return 0;
                             }
                         case INDEX_SOURCE_2:
                         case INDEX_DESTINATION_2:
-                            return (int)EnumMonitorType.TimerCounterCurrent;
+                            return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                     }
                 }
             }
@@ -701,18 +702,18 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case INDEX_DESTINATION_1:
                     switch (dataType)
                     {
-                        case EnumDataTypes.Word:
-                            return (int)EnumMonitorType.RealTimeInputOutput;
+                        case EnumDataTypes.WORD:
+                            return (int)MonitorTypes.USDec2Byte;
                         case EnumDataTypes.DWORD:
-                            return (int)EnumMonitorType.RealTimeInputOutputDWORD;
-                        case EnumDataTypes.Float:
-                            return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
+                            return (int)MonitorTypes.USDec4Byte;
+                        case EnumDataTypes.FLOAT:
+                            return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
                     }
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return (int)EnumMonitorType.RealTimeInputOutput;
+                    return (int)MonitorTypes.USDec2Byte;
                 default:
                     return 0;
             }
@@ -724,12 +725,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.Bit;
+                    return EnumDataTypes.BIT;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.WORD;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NULL;
             }
         }
 
@@ -770,9 +771,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.MoveNot;
+            coilType = (int)CoilTypes.MoveNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -780,7 +781,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public MoveNot(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumRungElementTypes.MoveNot;
+            coilType = (int)CoilTypes.MoveNot;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -805,9 +806,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.NDataRepeatSet;
+            coilType = (int)CoilTypes.NDataRepeatSet;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -815,7 +816,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public NDataRepeatSet(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumRungElementTypes.NDataRepeatSet;
+            coilType = (int)CoilTypes.NDataRepeatSet;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -864,7 +865,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (operandIndex)
                         {
                             case INDEX_SOURCE_1:
-                                return (int)EnumMonitorType.TimerCounterCurrent; // All types are MonitorTypes.TimerCounterCurrent
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte; // All types are MonitorTypes.TimerCounterCurrent
                             case INDEX_SOURCE_2:
                                 // The width is chosen from the mnemonic's data type suffix string,
                                 // so these cases must match the symbols returned by
@@ -872,13 +873,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                                 switch (GetDataTypeSymbol())
                                 {
                                     case "(W)":
-                                        return (int)EnumMonitorType.TimerCounterCurrent;
+                                        return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                     case "(I)":
-                                        return (int)EnumMonitorType.TimerCounterCurrentWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                                     case "(D)":
-                                        return (int)EnumMonitorType.TimerCounterCurrentDWORD;
+                                        return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                                     case "(L)":
-                                        return (int)EnumMonitorType.TimerCounterCurrentDWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                                     default:
                                         return 0;
                                 }
@@ -886,13 +887,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                                 switch (this.GetDataTypeSymbol())
                                 {
                                     case "(W)":
-                                        return (int)EnumMonitorType.TimerCounterPreset;
+                                        return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                                     case "(I)":
-                                        return (int)EnumMonitorType.TimerCounterPresetWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
                                     case "(D)":
-                                        return (int)EnumMonitorType.TimerCounterPresetDWORD;
+                                        return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
                                     case "(L)":
-                                        return (int)EnumMonitorType.TimerCounterPresetDWORDSIGNED;
+                                        return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                                     default:
                                         return 0;
                                 }
@@ -903,21 +904,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (operandIndex)
                 {
                     case INDEX_SOURCE_1:
-                        return (int)EnumMonitorType.RealTimeInputOutput;
+                        return (int)MonitorTypes.USDec2Byte;
                     case INDEX_SOURCE_2:
                     case INDEX_DESTINATION_1:
                         switch (GetDataTypeSymbol())
                         {
                             case "(W)":
-                                return (int)EnumMonitorType.RealTimeInputOutput;
+                                return (int)MonitorTypes.USDec2Byte;
                             case "(I)":
-                                return (int)EnumMonitorType.RealTimeInputOutputWORDSIGNED;
+                                return (int)MonitorTypes.SNDec2Byte;
                             case "(D)":
-                                return (int)EnumMonitorType.RealTimeInputOutputDWORD;
+                                return (int)MonitorTypes.USDec4Byte;
                             case "(L)":
-                                return (int)EnumMonitorType.RealTimeInputOutputDWORDSIGNED;
+                                return (int)MonitorTypes.SNDec4Byte;
                             case "(F)":
-                                return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
+                                return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
                         }
@@ -936,7 +937,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case INDEX_SOURCE_1:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.WORD;
                 case INDEX_SOURCE_2:
                     return dataType;
                 case INDEX_DESTINATION_1:
@@ -944,9 +945,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         return dataType;
                     }
-                    return EnumDataTypes.Bit;
+                    return EnumDataTypes.BIT;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.NULL;
             }
         }
 
@@ -1017,9 +1018,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.WORD;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)EnumRungElementTypes.TCCST;
+            coilType = (int)CoilTypes.TCCST;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -1027,7 +1028,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public TCCST(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)EnumRungElementTypes.TCCST;
+            coilType = (int)CoilTypes.TCCST;
 
             RetrieveMnemonicSymbolNameInfo();
         }
@@ -1049,14 +1050,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (dataType)
                         {
-                            case EnumDataTypes.Word:
-                                return (int)EnumMonitorType.TimerCounterCurrent;
-                            case EnumDataTypes.Integer:
-                                return (int)EnumMonitorType.TimerCounterCurrentWORDSIGNED;
+                            case EnumDataTypes.WORD:
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
+                            case EnumDataTypes.INT:
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case EnumDataTypes.DWORD:
-                                return (int)EnumMonitorType.TimerCounterCurrentDWORD;
-                            case EnumDataTypes.Double:
-                                return (int)EnumMonitorType.TimerCounterCurrentDWORDSIGNED;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
+                            case EnumDataTypes.UDINT:
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -1068,16 +1069,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (dataType)
                 {
-                    case EnumDataTypes.Word:
-                        return (int)EnumMonitorType.RealTimeInputOutput;
-                    case EnumDataTypes.Integer:
-                        return (int)EnumMonitorType.RealTimeInputOutputWORDSIGNED;
+                    case EnumDataTypes.WORD:
+                        return (int)MonitorTypes.USDec2Byte;
+                    case EnumDataTypes.INT:
+                        return (int)MonitorTypes.SNDec2Byte;
                     case EnumDataTypes.DWORD:
-                        return (int)EnumMonitorType.RealTimeInputOutputDWORD;
-                    case EnumDataTypes.Double:
-                        return (int)EnumMonitorType.RealTimeInputOutputDWORDSIGNED;
-                    case EnumDataTypes.Float:
-                        return (int)EnumMonitorType.RealTimeInputOutputFLOAT;
+                        return (int)MonitorTypes.USDec4Byte;
+                    case EnumDataTypes.UDINT:
+                        return (int)MonitorTypes.SNDec4Byte;
+                    case EnumDataTypes.FLOAT:
+                        return (int)MonitorTypes.Float4Byte;
                     default:
                         return 0;
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -14,7 +15,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Multiplication(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.MUL;
+            coilType = (int)CoilTypes.Multiply;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -35,13 +36,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             switch (strDataType)
                             {
                                 case "(W)":
-                                    return (int)DisplayType.DEC_W_C;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                 case "(I)":
-                                    return (int)DisplayType.DEC_I_C;
+                                    return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                                 case "(D)":
-                                    return (int)DisplayType.DEC_D_C;
+                                    return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                                 case "(L)":
-                                    return (int)DisplayType.DEC_L_C;
+                                    return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                                 default:
                                     return 0;
                             }
@@ -51,13 +52,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             switch (GetDataType())
                             {
-                                case EnumDataTypes.Word:
-                                case EnumDataTypes.Double:
-                                    return (int)DisplayType.DEC_D_C2;
+                                case EnumDataTypes.W:
+                                case EnumDataTypes.D:
+                                    return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
 
-                                case EnumDataTypes.Integer:
-                                case EnumDataTypes.Long:
-                                    return (int)DisplayType.DEC_L_C2;
+                                case EnumDataTypes.I:
+                                case EnumDataTypes.L:
+                                    return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 
                                 default:
                                     return 0;
@@ -78,16 +79,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.Word:
-                                return (int)DisplayType.DEC_W;
-                            case EnumDataTypes.Integer:
-                                return (int)DisplayType.DEC_I;
-                            case EnumDataTypes.Double:
-                                return (int)DisplayType.DEC_D;
-                            case EnumDataTypes.Long:
-                                return (int)DisplayType.DEC_L;
-                            case EnumDataTypes.Float:
-                                return (int)DisplayType.FLOAT;
+                            case EnumDataTypes.W:
+                                return (int)MonitorTypes.USDec2Byte;
+                            case EnumDataTypes.I:
+                                return (int)MonitorTypes.SNDec2Byte;
+                            case EnumDataTypes.D:
+                                return (int)MonitorTypes.USDec4Byte;
+                            case EnumDataTypes.L:
+                                return (int)MonitorTypes.SNDec4Byte;
+                            case EnumDataTypes.F:
+                                return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
                         }
@@ -96,17 +97,17 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.Word:
-                            case EnumDataTypes.Double:
-                                return (int)DisplayType.DEC_D;
+                            case EnumDataTypes.W:
+                            case EnumDataTypes.D:
+                                return (int)MonitorTypes.USDec4Byte;
 
-                            case EnumDataTypes.Integer:
-                            case EnumDataTypes.Long:
-                                return (int)DisplayType.DEC_L;
+                            case EnumDataTypes.I:
+                            case EnumDataTypes.L:
+                                return (int)MonitorTypes.SNDec4Byte;
                             // A float result keeps the float format; only the integer types are
                             // widened.
-                            case EnumDataTypes.Float:
-                                return (int)DisplayType.FLOAT;
+                            case EnumDataTypes.F:
+                                return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
                         }
@@ -132,22 +133,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.Word:
-                            return EnumDataTypes.Double;
-                        case EnumDataTypes.Integer:
-                            return EnumDataTypes.Long;
-                        case EnumDataTypes.Double:
-                            return EnumDataTypes.Double;
-                        case EnumDataTypes.Long:
-                            return EnumDataTypes.Long;
-                        case EnumDataTypes.Float:
-                            return EnumDataTypes.Float;
+                        case EnumDataTypes.W:
+                            return EnumDataTypes.D;
+                        case EnumDataTypes.I:
+                            return EnumDataTypes.L;
+                        case EnumDataTypes.D:
+                            return EnumDataTypes.D;
+                        case EnumDataTypes.L:
+                            return EnumDataTypes.L;
+                        case EnumDataTypes.F:
+                            return EnumDataTypes.F;
                         default:
                             return dataType;
                     }
                 }
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Invalid;
             }
         }
 

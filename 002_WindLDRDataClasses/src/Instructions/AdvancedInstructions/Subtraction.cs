@@ -6,6 +6,7 @@ using WindLDR.Globals;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -19,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Subtraction(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.SUB;
+            coilType = (int)CoilTypes.Subtract;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -41,19 +42,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             case "(W)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_W_C;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                             }
                             case "(I)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_I_C;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             }
                             case "(D)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_D_C;
+                                return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
                             }
                             case "(L)":
                             {
-                                return (int)GlobalEnums.DisplayType.DEC_L_C;
+                                return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             }
                             default:
                             {
@@ -68,14 +69,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.Word:
-                                return (int)GlobalEnums.DisplayType.DEC_W_C2;
-                            case EnumDataTypes.Integer:
-                                return (int)GlobalEnums.DisplayType.DEC_I_C2;
-                            case EnumDataTypes.Double:
-                                return (int)GlobalEnums.DisplayType.DEC_D_C2;
-                            case EnumDataTypes.Long:
-                                return (int)GlobalEnums.DisplayType.DEC_L_C2;
+                            case EnumDataTypes.W:
+                                return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
+                            case EnumDataTypes.I:
+                                return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
+                            case EnumDataTypes.D:
+                                return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
+                            case EnumDataTypes.L:
+                                return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
                         }
@@ -96,16 +97,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             switch(GetDataType())
                             {
-                                case EnumDataTypes.Word:
-                                    return (int)GlobalEnums.DisplayType.DEC_W;
-                                case EnumDataTypes.Integer:
-                                    return (int)GlobalEnums.DisplayType.DEC_I;
-                                case EnumDataTypes.Double:
-                                    return (int)GlobalEnums.DisplayType.DEC_D;
-                                case EnumDataTypes.Long:
-                                    return (int)GlobalEnums.DisplayType.DEC_L;
-                                case EnumDataTypes.Float:
-                                    return (int)GlobalEnums.DisplayType.FLOAT;
+                                case EnumDataTypes.W:
+                                    return (int)MonitorTypes.USDec2Byte;
+                                case EnumDataTypes.I:
+                                    return (int)MonitorTypes.SNDec2Byte;
+                                case EnumDataTypes.D:
+                                    return (int)MonitorTypes.USDec4Byte;
+                                case EnumDataTypes.L:
+                                    return (int)MonitorTypes.SNDec4Byte;
+                                case EnumDataTypes.F:
+                                    return (int)MonitorTypes.Float4Byte;
                                 default:
                                     return 0;
                             }
@@ -130,7 +131,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return EnumDataTypes.NoDataType;
                 }
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Invalid;
             }
         }
 

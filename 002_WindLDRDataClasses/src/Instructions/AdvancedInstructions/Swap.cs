@@ -26,10 +26,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.Swap;
+            coilType = CoilTypes.Swap;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -39,7 +39,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		/// </summary>
 		public Swap(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-            coilType = SpecialCoils.Swap;
+            coilType = CoilTypes.Swap;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -80,15 +80,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					// falls through to Unknown.
 					switch (GetDataType())
 					{
-						case EnumDataTypes.Word:
-							return CommonInterfaces.ScriptManager.TagType.RawAllocation;
-						case EnumDataTypes.Double:
-							return CommonInterfaces.ScriptManager.TagType.RawAllocationDoubleWord;
+						case EnumDataTypes.AsWord:
+							return MonitorTypes.Word;
+						case EnumDataTypes.AsDouble:
+							return MonitorTypes.Long;
 					}
 					break;
 			}
 
-			return CommonInterfaces.ScriptManager.TagType.Unknown;
+			return MonitorTypes.UnknownUnit;
 		}
 		
 		public override bool HasRepeatFlag(int operandIndex)
@@ -170,7 +170,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer1Sec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer1Sec;
+            coilType = CoilTypes.DTML;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -181,7 +181,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer1MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer1Millisecond;
+            coilType = CoilTypes.DTMS;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -192,7 +192,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer10MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer10Millisecond;
+            coilType = CoilTypes.DTMH;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -203,7 +203,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public DualTimer100MSec(Point startPosition)
             : base(startPosition)
         {
-            coilType = SpecialCoils.DualTimer100Millisecond;
+            coilType = CoilTypes.DTIM;
             this.RetrieveMnemonicSymbolNameInfo();
         }
 	}
@@ -220,7 +220,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = SpecialCoils.TeachingTimer;
+            coilType = CoilTypes.TTIM;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -234,9 +234,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 1:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 			}
-			return CommonInterfaces.ScriptManager.TagType.Unknown;
+			return MonitorTypes.UnknownUnit;
 		}
 
 		public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -253,9 +253,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 1:
-					return EnumDataTypes.Word;
+					return EnumDataTypes.AsWord;
 				default:
-					return EnumDataTypes.NoDataType;
+					return EnumDataTypes.none;
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             
-            dataType = EnumDataTypes.NoDataType;
+            dataType = EnumDataTypes.none;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
 
@@ -340,12 +340,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                 case 4:
-                    return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+                    return MonitorTypes.Word;
                 case 3:
-                    return CommonInterfaces.ScriptManager.TagType.Timer;
+                    return MonitorTypes.TimCnt;
             }
 
-            return CommonInterfaces.ScriptManager.TagType.Unknown;
+            return MonitorTypes.UnknownUnit;
         }
 
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
@@ -354,13 +354,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 1:
                 case 2:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.AsWord;
                 case 3:
                     return EnumDataTypes.AsTimer;
                 case 4:
-                    return EnumDataTypes.Word;
+                    return EnumDataTypes.AsWord;
                 default:
-                    return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.none;
             }
         }
 
@@ -392,10 +392,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.NoDataType;
+            dataType = EnumDataTypes.none;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.EMAIL;
+            coilType = CoilTypes.EMAIL;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -424,11 +424,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				case 2:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.Unknown;
+					return MonitorTypes.UnknownUnit;
 			}
 		}
 		
@@ -495,11 +495,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return EnumDataTypes.Word;
+					return EnumDataTypes.AsWord;
 				case 2:
 					return EnumDataTypes.AsTimer;
 				default:
-					return EnumDataTypes.NoDataType;
+					return EnumDataTypes.none;
 			}
 		}
 		
@@ -527,10 +527,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.NoDataType;
+            dataType = EnumDataTypes.none;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.PING;
+            coilType = CoilTypes.PING;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -555,11 +555,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				case 2:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.Unknown;
+					return MonitorTypes.UnknownUnit;
 			}
 		}
 		
@@ -623,11 +623,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return EnumDataTypes.Word;
+					return EnumDataTypes.AsWord;
 				case 2:
 					return EnumDataTypes.AsTimer;
 				default:
-					return EnumDataTypes.NoDataType;
+					return EnumDataTypes.none;
 			}
 		}
 		
@@ -653,10 +653,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstInExecution;
+            coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -666,9 +666,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		/// </summary>
 		public FC5AFirstInExecution(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.Word;
+			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstInExecution;
+            coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
@@ -680,18 +680,18 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				// data type is word; any other type reports Unknown.
 				if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
 				{
-					if (GetDataType() == EnumDataTypes.Word)
+					if (GetDataType() == EnumDataTypes.AsWord)
 					{
-						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterValue;
+						return MonitorTypes.CurrentValue;
 					}
 					else
 					{
-						return CommonInterfaces.ScriptManager.TagType.Unknown;
+						return MonitorTypes.UnknownUnit;
 					}
 
 				}
 			}
-			return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+			return MonitorTypes.Word;
 		}
 		
 		public override string GetOperandPrompt(int operandIndex)
@@ -749,7 +749,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					// Operand 1 is typed as a first-in/first-out block rather than a plain word.
 					return EnumDataTypes.AsFifo;
 				default:
-					return EnumDataTypes.NoDataType;
+					return EnumDataTypes.none;
 			}
 		}
 
@@ -779,18 +779,18 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
+            coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
 		public FC5AFirstInFirstOutFormat(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.Word;
+			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstInFirstOutFormat;
+            coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 		
@@ -801,13 +801,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				case 1:
 				case 2:
 				case 3:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 				// Operand 4 is monitored as a timer and reserves three words, matching its AsTimer
 				// data type.
 				case 4:
-					return CommonInterfaces.ScriptManager.TagType.Timer;
+					return MonitorTypes.TimCnt;
 				default:
-					return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+					return MonitorTypes.Word;
 			}
 		}
 		
@@ -923,7 +923,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 4:
                     return EnumDataTypes.AsTimer;
                 default:
-					return EnumDataTypes.NoDataType;
+					return EnumDataTypes.none;
 			}
 		}
 
@@ -950,18 +950,18 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Word;
+            dataType = EnumDataTypes.AsWord;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
-            coilType = SpecialCoils.FC5AFirstOutExecution;
+            coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 
 		public FC5AFirstOutExecution(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.Word;
+			dataType = EnumDataTypes.AsWord;
 
-            coilType = SpecialCoils.FC5AFirstOutExecution;
+            coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
 		}
 				
@@ -971,19 +971,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
 				{
-					if (GetDataType() == EnumDataTypes.Word)
+					if (GetDataType() == EnumDataTypes.AsWord)
 					{
 						// Unlike the first-in case, a timer or counter operand is monitored by its
 						// preset value.
-						return CommonInterfaces.ScriptManager.TagType.RawTimerCounterPresetValue;
+						return MonitorTypes.PresetValue;
 					}
 					else
 					{
-						return CommonInterfaces.ScriptManager.TagType.Unknown;
+						return MonitorTypes.UnknownUnit;
 					}
 				}
 			}
-			return CommonInterfaces.ScriptManager.TagType.RawAllocation;
+			return MonitorTypes.Word;
 		}
 		
 		public override string GetOperandPrompt(int operandIndex)
