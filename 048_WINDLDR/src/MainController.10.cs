@@ -799,7 +799,7 @@ namespace WINDLDR
             {
                 dataToFind = rungCommentText;
             }
-            else if (((searchParameter & Search.COMMENT) == Search.COMMENT))
+            else if (((searchParameter & Search.Comment) == Search.Comment))
             {
                 dataToFind = tagComment;
             }

@@ -34,7 +34,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.UNDEFINED;
+            dataType = EnumDataTypes.NoDataType;
             // The end point is the start point shifted right by one rung element width, keeping
             // the element on its starting row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -76,7 +76,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns></returns>
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.Tagname;
+            return EnumOperandFieldType.TagName;
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <returns></returns>
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
-            return EnumDataTypes.UNDEFINED;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -198,7 +198,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Index -1 is the implicit operand used for cross-reference entries.
                 case -1:
                 {
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
                 }
                 case 1:
                 {
@@ -301,7 +301,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             base.ProcessRungElement(symbolTable);
 
             // Records a read of M8003 on top of the entries from the base pass.
-            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.Undefined, "M8003", symbolTable);
+            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
 
             return crossReferenceInfo;
         }
