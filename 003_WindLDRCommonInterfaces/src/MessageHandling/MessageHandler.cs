@@ -5,18 +5,20 @@ using System.Windows.Forms;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.MessageHandler;
-using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Enums;
 
 namespace WindLDR.MessageHandler
 {
     /// <summary>
-    /// Keeps the message lists (one per ladder diagram, keyed by its id) and shows messages and
-    /// errors to the user.
+    /// A list of errors, warnings and information messages. The class also keeps the lists of
+    /// the application (one per ladder diagram, keyed by its id) and shows messages and errors to
+    /// the user.
     /// </summary>
-    public class MessageHandler : IMessageHandler
+    public partial class MessageHandler : IMessageHandler, IMessageList
     {
-        private static readonly Dictionary<int, IMessageList> messageLists = new Dictionary<int, IMessageList>();
+        private static readonly Dictionary<int, MessageHandler> messageLists = new Dictionary<int, MessageHandler>();
+
+        private readonly List<IError> errors = new List<IError>();
 
         public static string ApplicationPath { get; set; }
 
@@ -25,7 +27,7 @@ namespace WindLDR.MessageHandler
         /// </summary>
         public static int CurrentErrorListID { get; set; } = -1;
 
-        public static void AddMessageList(IMessageList messageList)
+        public static void AddMessageList(MessageHandler messageList)
         {
             messageLists[messageList.ErrorListId] = messageList;
         }
@@ -38,9 +40,9 @@ namespace WindLDR.MessageHandler
         /// <summary>
         /// The list of the current id; one is made when there is none yet.
         /// </summary>
-        public static IMessageList GetCurrentMessageList()
+        public static MessageHandler GetCurrentMessageList()
         {
-            IMessageList messageList;
+            MessageHandler messageList;
             if (!messageLists.TryGetValue(CurrentErrorListID, out messageList))
             {
                 messageList = new MessageList(CurrentErrorListID);
@@ -64,7 +66,7 @@ namespace WindLDR.MessageHandler
         /// </summary>
         public static void ShowMessages()
         {
-            IMessageList messageList = GetCurrentMessageList();
+            MessageHandler messageList = GetCurrentMessageList();
             if (messageList.Count() == 0)
             {
                 return;
@@ -83,18 +85,52 @@ namespace WindLDR.MessageHandler
             MessageBox.Show(message, title, MessageBoxButtons.OK, GetIcon(severity));
         }
 
-        /// <summary>
-        /// Drops the messages that point at rungs the ladder no longer has, after rungs were
-        /// rebuilt.
-        /// </summary>
-        public static void SynchronizeMessageList(ILadder ladder)
+        public int ErrorListId { get; set; }
+
+        public ListType MessageListType { get; set; }
+
+        public void AddMessage(IError error, bool allowDuplicateEntry)
         {
-            if (ladder == null)
+            if (!allowDuplicateEntry && errors.Any(e => e.Equals(error)))
             {
                 return;
             }
-            int rungCount = ladder.GetRungCount();
-            GetCurrentMessageList().GetErrorList().RemoveAll(error => error.RungIndex >= rungCount && error.ProgramID == ladder.ID);
+            errors.Add(error);
+        }
+
+        public void AddMessage(IError newError)
+        {
+            AddMessage(newError, true);
+        }
+
+        public int Count()
+        {
+            return errors.Count;
+        }
+
+        public int Count(Severity type)
+        {
+            return errors.Count(e => e.SeverityType == type);
+        }
+
+        public void Clear()
+        {
+            errors.Clear();
+        }
+
+        public IError GetMessage(int index)
+        {
+            return errors[index];
+        }
+
+        public List<IError> GetErrorList()
+        {
+            return errors;
+        }
+
+        public IError this[int index]
+        {
+            get { return errors[index]; }
         }
 
         public DialogResult ErrorHandler(int moduleId, int ErrorId, BaseException baseException)
