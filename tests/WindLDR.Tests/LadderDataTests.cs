@@ -1,0 +1,36 @@
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    public class LadderDataTests
+    {
+        [Fact]
+        public void DaylightSavingSetting_IsSavedInTheFunctionAreaAndReadBack()
+        {
+            var dst = new DSTSettings { DstEnabled = true, DstStartTime = 2, DstEndTime = 3 };
+            dst.SetDSTRegion("EUROPE");
+            dst.SetDSTStartMonth("March");
+            dst.SetDSTStartWeek("DST_LAST");
+            dst.SetDSTStartDayOfWeek("DST_SUNDAY");
+            dst.SetDSTEndMonth("October");
+            dst.SetDSTEndWeek("DST_LAST");
+            dst.SetDSTEndDayOfWeek("DST_SUNDAY");
+
+            byte[] saved = dst.GetBinaryData();
+            Assert.Equal(new byte[] { 0x17, 2, 0x03, 0x61, 3, 0x0A, 0x61, 0 }, saved);
+
+            var readBack = new DSTSettings();
+            readBack.SetBinaryData(saved);
+
+            Assert.True(readBack.DstEnabled);
+            Assert.Equal("EUROPE", readBack.GetDSTRegion());
+            Assert.Equal(DSTSettings.DstMonth.March, readBack.DstStartMonth);
+            Assert.Equal(DSTSettings.DstWeek.Last, readBack.DstStartWeek);
+            Assert.Equal(DSTSettings.DstDoW.Sunday, readBack.DstEndDoW);
+            Assert.Equal(DSTSettings.DstMonth.October, readBack.DstEndMonth);
+            Assert.Equal(3, readBack.DstEndTime);
+            Assert.Equal(saved, readBack.GetBinaryData());
+        }
+    }
+}
