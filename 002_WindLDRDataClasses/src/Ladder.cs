@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Linq;
 
 using WindLDR.DataClasses.Online;
 using WindLDR.ScriptManager;
@@ -12,6 +13,7 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonExceptions;
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
@@ -2460,6 +2462,26 @@ namespace WindLDR.DataClasses
             get { return this; }
         }
 
+        public IProgram GetCurrentProgram(int programID)
+        {
+            return ((ILadder)this).AllPrograms.FirstOrDefault(program => program.ID == programID);
+        }
+
+        public string GetProgramIDName(int programID)
+        {
+            if (programID == this.ID)
+            {
+                return xmlResourceManager.GetMLString("MAIN_PROGRAM_0", "Main Program");
+            }
+            ISubroutine subroutine = GetCurrentProgram(programID) as ISubroutine;
+            return subroutine == null ? string.Empty : subroutine.Name;
+        }
+
+        public int GetMainRungCount()
+        {
+            return this.GetRungCount();
+        }
+
         /// <summary>
         /// Gets the sequence of all programs in the ladder.
         /// </summary>
@@ -2592,6 +2614,34 @@ namespace WindLDR.DataClasses
                     // Commented rungs keep their modified flag unchanged.
                     if (rung.IsRungCommented()) continue;
                     rung.IsModified = isModified;
+                }
+            }
+        }
+
+        public override void SetIsModifiedForEmailRelatedInstructions()
+        {
+            SetIsModifiedForInstructions(CoilTypes.EMAIL);
+        }
+
+        public override void SetIsModifiedForExpansionModuleEditor()
+        {
+            SetIsModifiedForInstructions(CoilTypes.RUNA, CoilTypes.STPA, CoilTypes.TEMPERATURE_MODULE);
+        }
+
+        /// <summary>
+        /// Marks every rung, in every program, that holds one of the coil types as modified.
+        /// </summary>
+        private void SetIsModifiedForInstructions(params int[] coilTypes)
+        {
+            foreach (IProgram program in ((ILadder)this).AllPrograms)
+            {
+                for (int i = 0; i < program.GetRungCount(); i++)
+                {
+                    IRung rung = program.GetRung(i);
+                    if (rung.RungElementList.Any(rungElement => coilTypes.Contains(rungElement.GetCoilType())))
+                    {
+                        rung.IsModified = true;
+                    }
                 }
             }
         }

@@ -158,6 +158,19 @@ namespace CommonInterfaces
         bool IsCommentUploaded(int type);
         void SetIsModifiedForFASRelatedInstructions();
         /// <summary>
+        /// Marks the rungs whose instructions use the e-mail settings, after those changed.
+        /// </summary>
+        void SetIsModifiedForEmailRelatedInstructions();
+        /// <summary>
+        /// Marks the rungs whose instructions use the expansion modules, after those changed.
+        /// </summary>
+        void SetIsModifiedForExpansionModuleEditor();
+        /// <summary>
+        /// Whether the comments are downloaded with the program at all.
+        /// </summary>
+        void SetDownloadCommentStatus(bool status);
+        bool GetDownloadCommentStatus();
+        /// <summary>
         /// Marks every program as modified or not, for example after a save.
         /// </summary>
         void SetIsModifiedForAllPrograms(bool isModified);

@@ -97,6 +97,19 @@ namespace WindLDR.CommonInterfaces.RungManagement
 
         IEnumerable<IProgram> AllPrograms { get; }
 
+        /// <summary>
+        /// The program (main program or subroutine) whose ID is programID, or null.
+        /// </summary>
+        IProgram GetCurrentProgram(int programID);
+
+        /// <summary>
+        /// The name shown for the program whose ID is programID, or an empty string when there
+        /// is none.
+        /// </summary>
+        string GetProgramIDName(int programID);
+
+        int GetMainRungCount();
+
         int MaximumSupportedSubroutines
         {
             get;

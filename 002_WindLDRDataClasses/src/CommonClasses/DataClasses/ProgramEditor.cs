@@ -47,6 +47,8 @@ namespace CommonClasses.DataClasses
         protected IExpansionDataRegisterSettings expansionDataRegisterSettings;
         private IRemoteHostList remoteHostList = new RemoteHostList();
         protected CommentDownloadData commentDownloadData;
+
+        private bool downloadCommentStatus;
         private List<byte> commentDownloadDataList;
         private IPrintSettings printSettings = new PrintSettings();
         protected long programSize; // in bytes
@@ -722,6 +724,24 @@ namespace CommonClasses.DataClasses
 
         public virtual void SetIsModifiedForFASRelatedInstructions()
         {
+        }
+
+        public virtual void SetIsModifiedForEmailRelatedInstructions()
+        {
+        }
+
+        public virtual void SetIsModifiedForExpansionModuleEditor()
+        {
+        }
+
+        public void SetDownloadCommentStatus(bool status)
+        {
+            downloadCommentStatus = status;
+        }
+
+        public bool GetDownloadCommentStatus()
+        {
+            return downloadCommentStatus;
         }
 
         /// <summary>
