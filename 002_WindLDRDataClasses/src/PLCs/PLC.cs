@@ -311,7 +311,7 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// Device symbol of an operand type code (its low nibble); constants have none ("\0").
         /// </summary>
-        protected string GetOperandSymbolCharacter(byte operandTypeCode)
+        protected string GetOperandSymbolCharacter(int operandTypeCode)
         {
             switch (operandTypeCode & 0x0F)
             {
