@@ -9,20 +9,12 @@ using System.Resources;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.SuperDataGrid;
 
 using Microsoft.Win32;
 
 using OutputWindow = System.Diagnostics.TraceListener;
 using System.Security;
 
-using VELRELIN.WLDR.SerializationTypes;
-using VELRELIN.Utilities;
-using VELRELIN.Utilities.ToolSettings;
-using VELRELIN.Utilities.ToolSettings.Base;
-using VELRELIN.Utilities.ToolSettings.Environment;
-using VELRELIN.Utilities.ToolSettings.General;
-using VELRELIN.Utilities.Environment;
 
 using QuickZip.Zip;
 using FBDCompilation;

@@ -443,11 +443,11 @@ namespace WindOINV3
             {
                 Common.CDC.LineChartCDC lineChartCDC = ((PartObjectComponent)component).partDataCDC as Common.CDC.LineChartCDC;
                 string err = string.Empty;
-                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.CursorPositionControlDevice, TCE.ICore.DataType.WORD_RW, out err, true))
+                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.CursorPositionControlDevice, Common.Defines.TCEDeviceTypeFilter.WORD_RW, out err, true))
                 {
                     lineChartCDC.CursorPositionControlDevice = string.Empty;
                 }
-                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, TCE.ICore.DataType.BIT_RW, out err, true))
+                if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, Common.Defines.TCEDeviceTypeFilter.BIT_RW, out err, true))
                 {
                     lineChartCDC.AxisData.XAxisData.ControlDisplayDevice = string.Empty;
                 }
@@ -765,7 +765,7 @@ namespace WindOINV3
                     iHostNumber = int.Parse(sHostNumber) + 1;
                 }
             }
-            WindLDR.Globals.Data.Collections.DocMgr docMgr = TCE.TCEManager.Instance.DocMgr;
+            global::Data.DocumentManager docMgr = TCE.TCEManager.Instance.DocMgr;
             List<System.Collections.Generic.KeyValuePair<string, global::Data.Core.Document>> documents = docMgr.Documents.ToList();
             // The index is not range-checked. A host number past the document count throws, which
             // the caller's catch only logs.
