@@ -11,7 +11,6 @@ using System.Xml;
 using CommonClasses;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Menus;
 using FBDScreenManager;
 
 
@@ -58,12 +57,10 @@ using IW = WindLDR.Globals.ResourceHelper.InformationWindow;
 using RK = WindLDR.Globals.ResourceHelper.ResourceKeys;
 using WNV = TALVINIA.WNV;
 using Clipboard = System.Windows.Forms.Clipboard;
-using TabControl = TCE.TabControl;
 using Timer = System.Windows.Forms.Timer;
 using WindLDR.Resources.Global;
 using System.Reflection.Emit;
 using System.Resources;
-using Colors = DevComponents.DotNetBar.Colors;
 using WindLDR.Resources;
 
 namespace WINDLDR

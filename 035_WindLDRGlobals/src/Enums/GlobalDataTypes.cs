@@ -556,6 +556,9 @@ namespace WindLDR.Globals.Enums
         MediateDevice,
         IndirectRegister,
         RExt,
+        AnalogOutput,
+        HighSpeedCounterReset,
+        HighSpeedCounterInterrupt,
     };
 
     // Note: exclude reserved and undefined
@@ -776,6 +779,11 @@ namespace WindLDR.Globals.Enums
         WindConfigure,
         AutomationOrganizerUpdater,
         WindOINV2,
+    }
+
+    public enum ENUM_WEBPAGE_TARGET_DRIVE
+    {
+        eProjectFile,
     }
 
     public enum Languages
