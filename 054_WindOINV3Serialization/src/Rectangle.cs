@@ -1,4 +1,4 @@
-namespace WindOINV3.Serialization
+namespace WindOINV3.Serialization.Shapes
 {
     /// <summary>
     /// 矩形

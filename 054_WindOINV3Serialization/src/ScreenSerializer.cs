@@ -251,8 +251,8 @@ namespace WindOINV3.Serialization
                 {
                     // Selector switch and potentiometer groups were already serialized as a single
                     // part object, so their children are not walked.
-                    if (((GroupComponent)component).SpecialGroupComponentType == SelectionTool.SELECTORSWITCH ||
-                        ((GroupComponent)component).SpecialGroupComponentType == SelectionTool.POTENTIOMETER)
+                    if (((GroupComponent)component).SpecialGroupComponentType == ComponentTypes.SELECTORSWITCH ||
+                        ((GroupComponent)component).SpecialGroupComponentType == ComponentTypes.POTENTIOMETER)
                     {
                         continue;
                     }
@@ -265,7 +265,7 @@ namespace WindOINV3.Serialization
                         groupNumberCreatorSO.GroupID -= 1;
                     }
                 }
-                if (component.ComponentType == SelectionTool.KEYPAD)
+                if (component.ComponentType == ComponentTypes.KEYPAD)
                 {
                     IScreenEntitySerializer SObtn = null;
                     foreach (IComponent subone in ((CompositShapeComponent)component).subComponentsList)
@@ -298,7 +298,7 @@ namespace WindOINV3.Serialization
             bool isGroupValid = false;
             groupNumberCreatorSO.ScreenNumber = screenComponent.Number;
             groupNumberCreatorSO.ScreenType = screenComponent.Type == "Base Screen" ? 0 : 1;
-            if (grpComp.ComponentList.Any(comp => comp.ComponentType == SelectionTool.LINECHART))
+            if (grpComp.ComponentList.Any(comp => comp.ComponentType == ComponentTypes.LINECHART))
             {
                 // A group gets a new, increasing group number only if it holds a line chart, a
                 // line-chart key button, or a multi-function part with such a key. The numbers
@@ -307,16 +307,16 @@ namespace WindOINV3.Serialization
                 groupNumberCreatorSO.GroupID = groupNumber;
                 isGroupValid = true;
             }
-            else if (grpComp.ComponentList.Any(comp => comp.ComponentType == SelectionTool.KEYBUTTON &&
+            else if (grpComp.ComponentList.Any(comp => comp.ComponentType == ComponentTypes.KEYBUTTON &&
                 Helper.IsLineChartGroupKeyButton(((KeyButtonCDC)((PartObjectComponent)comp).partDataCDC).KeyCode)))
             {
                 groupNumber++;
                 groupNumberCreatorSO.GroupID = groupNumber;
                 isGroupValid = true;
             }
-            else if (grpComp.ComponentList.Any(comp => comp.ComponentType == SelectionTool.MULTIBUTTON || comp.ComponentType == SelectionTool.MULTICOMMAND))
+            else if (grpComp.ComponentList.Any(comp => comp.ComponentType == ComponentTypes.MULTIBUTTON || comp.ComponentType == ComponentTypes.MULTICOMMAND))
             {
-                var multiButtons = grpComp.ComponentList.Where(comp => (comp.ComponentType == SelectionTool.MULTIBUTTON || comp.ComponentType == SelectionTool.MULTICOMMAND)).ToList();
+                var multiButtons = grpComp.ComponentList.Where(comp => (comp.ComponentType == ComponentTypes.MULTIBUTTON || comp.ComponentType == ComponentTypes.MULTICOMMAND)).ToList();
                 foreach (var multiButton in multiButtons)
                 {
                     isGroupValid = false;
@@ -375,100 +375,100 @@ namespace WindOINV3.Serialization
             IComponent p_PartObjectComponent;
             switch (component.ComponentType)
             {
-                case SelectionTool.FILL:
+                case ComponentTypes.FILL:
                     screenEntitySerializer = new DrawFillSerializer(component);
                     break;
-                case SelectionTool.LINE:
+                case ComponentTypes.LINE:
                     screenEntitySerializer = new DrawLineSerializer(component);
                     break;
-                case SelectionTool.RECTANGLE:
+                case ComponentTypes.RECTANGLE:
                     screenEntitySerializer = new DrawRectangleSerializer(component);
                     break;
-                case SelectionTool.CIRCLE:
+                case ComponentTypes.CIRCLE:
                     screenEntitySerializer = new DrawEllipseSerializer(component);
                     break;
-                case SelectionTool.ARC:
+                case ComponentTypes.ARC:
                     screenEntitySerializer = new DrawArcSerializer(component);
                     break;
-                case SelectionTool.PIE:
+                case ComponentTypes.PIE:
                     screenEntitySerializer = new DrawPieSerializer(component);
                     break;
-                case SelectionTool.PICTURECOMPONENT:
+                case ComponentTypes.PICTURE:
                     screenEntitySerializer = new DrawPictureSerializer(component);
                     break;
-                case SelectionTool.TEXTCOMPONENT:
+                case ComponentTypes.TEXTCOMPONENT:
                     screenEntitySerializer = new TextSO(component, IsPartLibrary);
                     break;
-                case SelectionTool.POLYGON:
-                case SelectionTool.DIAMOND:
-                case SelectionTool.OCTAGON:
-                case SelectionTool.HEXAGON:
-                case SelectionTool.TRIANGLE:
-                case SelectionTool.PENTAGON:
-                case SelectionTool.POLYLINE:
+                case ComponentTypes.POLYGON:
+                case ComponentTypes.DIAMOND:
+                case ComponentTypes.OCTAGON:
+                case ComponentTypes.HEXAGON:
+                case ComponentTypes.TRIANGLE:
+                case ComponentTypes.PENTAGON:
+                case ComponentTypes.POLYLINE:
                     screenEntitySerializer = new DrawPolylineSerializer(component);
                     break;
-                case SelectionTool.BITBUTTON:
+                case ComponentTypes.BITBUTTON:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new BitButtonSO(p_PartObjectComponent, screenCountManager, false, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.KEYBUTTON:
+                case ComponentTypes.KEYBUTTON:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new KeyButtonSO(p_PartObjectComponent, screenCountManager, groupNumberCreatorSO, false, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.WORDBUTTON:
+                case ComponentTypes.WORDBUTTON:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new WordButtonSO(p_PartObjectComponent, screenCountManager, false, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.BITCOMMAND:
+                case ComponentTypes.BITCOMMAND:
                     screenEntitySerializer = new BitWriteCommandSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.WORDCOMMAND:
+                case ComponentTypes.WORDCOMMAND:
                     screenEntitySerializer = new WordWriteCommandSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.TIMER:
+                case ComponentTypes.TIMER:
                     screenEntitySerializer = new TimerSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.GOTOSCREENBUTTON:
+                case ComponentTypes.GOTOSCREENBUTTON:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new GoToScreenButtonSO(p_PartObjectComponent, screenCountManager, false, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.GOTOSCREENCOMMAND:
+                case ComponentTypes.GOTOSCREENCOMMAND:
                     screenEntitySerializer = new GoToScreenCommandSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.SCRIPTCOMMAND:
+                case ComponentTypes.SCRIPTCOMMAND:
                     screenEntitySerializer = new ScriptCommandSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.PILOTLAMP:
+                case ComponentTypes.PILOTLAMP:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new PilotLampSO(p_PartObjectComponent, screenCountManager, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.MULTISTATELAMP:
+                case ComponentTypes.MULTISTATELAMP:
                     screenEntitySerializer = new MultiStateLampSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.MULTIBUTTON:
+                case ComponentTypes.MULTIBUTTON:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new MultiFunctionButtonSO(p_PartObjectComponent, screenCountManager, groupNumberCreatorSO, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.MULTICOMMAND:
+                case ComponentTypes.MULTICOMMAND:
                     screenEntitySerializer = new MultiFunctionCommandSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, groupNumberCreatorSO, IsPartLibrary);
                     break;
-                case SelectionTool.MESSAGEDISPLAY:
+                case ComponentTypes.MESSAGEDISPLAY:
                     screenEntitySerializer = new MessageDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.CHARACTERINPUT:
+                case ComponentTypes.CHARACTERINPUT:
                     screenEntitySerializer = new CharacterInputSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.MESSAGESWITCHINGDISPLAY:
+                case ComponentTypes.MESSAGESWITCHINGDISPLAY:
                     screenEntitySerializer = new MessageSwitchingDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.NUMERICALDISPLAY:
+                case ComponentTypes.NUMERICALDISPLAY:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     // The bitmap sizes and font flag computed on the clone are copied back to the
                     // original component.
@@ -476,50 +476,50 @@ namespace WindOINV3.Serialization
                     ((NumericDisplayCDC)(((PartObjectComponent)component).partDataCDC)).BmpSizeList = ((NumericDisplayCDC)(((PartObjectComponent)p_PartObjectComponent).partDataCDC)).BmpSizeList;
                     ((NumericDisplayCDC)((PartObjectComponent)component).partDataCDC).IsWindowsFont = ((NumericDisplayCDC)((PartObjectComponent)p_PartObjectComponent).partDataCDC).IsWindowsFont;
                     break;
-                case SelectionTool.CALENDAR:
+                case ComponentTypes.CALENDAR:
                     screenEntitySerializer = new CalendarSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.KEYPAD:
+                case ComponentTypes.KEYPAD:
                     screenEntitySerializer = new GroupSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager);
                     break;
-                case SelectionTool.NUMERICALINPUT:
+                case ComponentTypes.NUMERICALINPUT:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new NumericalInputSO(p_PartObjectComponent, screenCountManager, IsPartLibrary);
                     ((NumericalInputCDC)((PartObjectComponent)component).partDataCDC).BmpSizeList = ((NumericalInputCDC)((PartObjectComponent)p_PartObjectComponent).partDataCDC).BmpSizeList;
                     ((NumericalInputCDC)((PartObjectComponent)component).partDataCDC).IsWindowsFont = ((NumericalInputCDC)((PartObjectComponent)p_PartObjectComponent).partDataCDC).IsWindowsFont;
                     break;
-                case SelectionTool.METER:
+                case ComponentTypes.METER:
                     screenEntitySerializer = new MeterSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.ALARMLOGDISPLAY:
+                case ComponentTypes.ALARMLOGDISPLAY:
                     screenEntitySerializer = new AlarmLogDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager);
                     break;
-                case SelectionTool.DATALOGDISPLAY:
+                case ComponentTypes.DATALOGDISPLAY:
                     screenEntitySerializer = new DataLogDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.VIDEODISPLAY:
+                case ComponentTypes.VIDEODISPLAY:
                     screenEntitySerializer = new VideoDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.ALARMLISTDISPLAY:
+                case ComponentTypes.ALARMLISTDISPLAY:
                     screenEntitySerializer = new AlarmListDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.POTENTIOMETER:
+                case ComponentTypes.POTENTIOMETER:
                     screenEntitySerializer = new PotentiometerSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.PICTUREDISPLAY:
+                case ComponentTypes.PICTUREDISPLAY:
                     screenEntitySerializer = new PictureDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.GROUP:
+                case ComponentTypes.GROUP:
                     // A group containing a selector switch or a potentiometer is serialized as
                     // that one part, built from the whole group. The first match wins.
                     foreach (IComponent child in ((GroupComponent)component).ComponentList)
                     {
-                        if (child.ComponentType == SelectionTool.SELECTORSWITCH)
+                        if (child.ComponentType == ComponentTypes.SELECTORSWITCH)
                         {
                             screenEntitySerializer = new SelectorSwitchSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                             break;
                         }
-                        if (child.ComponentType == SelectionTool.POTENTIOMETER)
+                        if (child.ComponentType == ComponentTypes.POTENTIOMETER)
                         {
                             screenEntitySerializer = new PotentiometerSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                             break;
@@ -542,24 +542,24 @@ namespace WindOINV3.Serialization
                         screenEntitySerializer = new DrawObjectGroupSO(GetPartObjectComponent(ref buttonIDCounter, component));
                     }
                     break;
-                case SelectionTool.PRINTBUTTON:
+                case ComponentTypes.PRINTBUTTON:
                     p_PartObjectComponent = GetPartObjectComponent(ref buttonIDCounter, component);
                     screenEntitySerializer = new PrintButtonSO(p_PartObjectComponent, screenCountManager, false, IsPartLibrary);
                     GetPropertiesForDownloadErrorCheckForButtonsLamp((PartObjectComponent)p_PartObjectComponent, (PartObjectComponent)component);
                     break;
-                case SelectionTool.PRINTCOMMAND:
+                case ComponentTypes.PRINTCOMMAND:
                     screenEntitySerializer = new PrintCommandSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.PIECHART:
+                case ComponentTypes.PIECHART:
                     screenEntitySerializer = new PieChartSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.LINECHART:
+                case ComponentTypes.LINECHART:
                     screenEntitySerializer = new LineChartSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, groupNumberCreatorSO, IsPartLibrary);
                     break;
-                case SelectionTool.BARCHART:
+                case ComponentTypes.BARCHART:
                     screenEntitySerializer = new BarChartSO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
-                case SelectionTool.QRCODEDISPLAY:
+                case ComponentTypes.QRCODEDISPLAY:
                     screenEntitySerializer = new QRCodeDisplaySO(GetPartObjectComponent(ref buttonIDCounter, component), screenCountManager, IsPartLibrary);
                     break;
             }
@@ -644,7 +644,7 @@ namespace WindOINV3.Serialization
             // The serializer works on a clone, so the sizes it computes have to be copied back
             // onto the original by the callers.
             IComponent partObjectComponent = (IComponent)((Component)(ShapeComponent)component).Clone();
-            if (component.ComponentType != SelectionTool.KEYPAD)
+            if (component.ComponentType != ComponentTypes.KEYPAD)
             {
                 // EntityID is one plus the number of earlier clones of the same component type in
                 // this serializer. Example: the third bit button gets 3. Keypads keep the ID
@@ -1220,31 +1220,31 @@ namespace WindOINV3.Serialization
                     dwPosition = (int)rw.BaseStream.Position;
                     if (groupComponentSO.partsDataSOContainer[0] is AlarmLogDisplaySO)
                     {
-                        specialType = SelectionTool.ALARMLOGDISPLAY;
+                        specialType = ComponentTypes.ALARMLOGDISPLAY;
                     }
                     else if (groupComponentSO.partsDataSOContainer[0] is AlarmListDisplaySO)
                     {
-                        specialType = SelectionTool.ALARMLISTDISPLAY;
+                        specialType = ComponentTypes.ALARMLISTDISPLAY;
                     }
                     else if (groupComponentSO.partsDataSOContainer[0] is VideoDisplaySO)
                     {
-                        specialType = SelectionTool.VIDEODISPLAY;
+                        specialType = ComponentTypes.VIDEODISPLAY;
                     }
                     else if (groupComponentSO.partsDataSOContainer[0] is DataLogDisplaySO)
                     {
-                        specialType = SelectionTool.DATALOGDISPLAY;
+                        specialType = ComponentTypes.DATALOGDISPLAY;
                     }
                     else if (groupComponentSO.partsDataSOContainer[0] is LineChartSO)
                     {
-                        specialType = SelectionTool.LINECHART;
+                        specialType = ComponentTypes.LINECHART;
                     }
                     data = ((ShapeDataSerializer)groupComponentSO.partsDataSOContainer[0]).GetData(screenCountManager);
                     // A group whose child is an alarm log, alarm list, data log or line chart
                     // takes that child's comment, and the comment is written onto the group below.
-                    if (specialType == SelectionTool.ALARMLOGDISPLAY ||
-                        specialType == SelectionTool.ALARMLISTDISPLAY ||
-                        specialType == SelectionTool.DATALOGDISPLAY ||
-                        specialType == SelectionTool.LINECHART)
+                    if (specialType == ComponentTypes.ALARMLOGDISPLAY ||
+                        specialType == ComponentTypes.ALARMLISTDISPLAY ||
+                        specialType == ComponentTypes.DATALOGDISPLAY ||
+                        specialType == ComponentTypes.LINECHART)
                     {
                         comment = ((ShapeComponent)data).partDataCDC.Comment;
                     }

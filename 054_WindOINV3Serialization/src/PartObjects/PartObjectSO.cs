@@ -618,7 +618,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// x1Point and x2Point are the pixel span of the text, inclusive, e.g. TextLeft with Left
         /// 10 and width 20 gives 11 to 30; an alignment not listed leaves them unchanged.
         /// </summary>
-        public void SetXDisplayObjectAllTextPoint(PartDataCDC partObject, System.Drawing.Rectangle rectActBox, int textWidth, ref short textPointX, ref short x1Point, ref short x2Point)
+        public void SetXDisplayObjectAllTextPoint(PartDataCDC partObject, Rectangle rectActBox, int textWidth, ref short textPointX, ref short x1Point, ref short x2Point)
         {
             SetDisplayObjectXTextPoint(partObject, rectActBox, textWidth, ref textPointX);
 
@@ -655,7 +655,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// Vertical span of the text, computed the same way as the horizontal span; e.g. TextDown
         /// with Bottom 50 and height 10 gives 40 to 49.
         /// </summary>
-        public void SetYDisplayObjectAllTextPoint(PartDataCDC partObject, System.Drawing.Rectangle rectActBox, int textHeight, ref short textPointY, ref short y1Point, ref short y2Point)
+        public void SetYDisplayObjectAllTextPoint(PartDataCDC partObject, Rectangle rectActBox, int textHeight, ref short textPointY, ref short y1Point, ref short y2Point)
         {
             SetDisplayObjectYTextPoint(partObject, rectActBox, textHeight, ref textPointY);
 
@@ -687,7 +687,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// TextMiddle returns the left edge of text centred in the box; the two differ by half the
         /// text width.
         /// </summary>
-        public void SetDisplayObjectXTextPoint(PartDataCDC partObject, System.Drawing.Rectangle rectActBox, int textWidth, ref short textPointX)
+        public void SetDisplayObjectXTextPoint(PartDataCDC partObject, Rectangle rectActBox, int textWidth, ref short textPointX)
         {
             switch (partObject.TextAlignHorizontal)
             {
@@ -714,7 +714,7 @@ namespace WindOINV3.Serialization.PartObjects
         /// Same anchor rules as the X version: TextCenter is the box midpoint, MiddleCenter is the
         /// top of vertically centred text.
         /// </summary>
-        public void SetDisplayObjectYTextPoint(PartDataCDC partObject, System.Drawing.Rectangle rectActBox, int textHeight, ref short textPointY)
+        public void SetDisplayObjectYTextPoint(PartDataCDC partObject, Rectangle rectActBox, int textHeight, ref short textPointY)
         {
             switch (partObject.TextAlignVertical)
             {

@@ -1,0 +1,99 @@
+using WindOINV3.Common.Enums;
+
+namespace WindOINV3.Serialization
+{
+    /// <summary>
+    /// Index of a communication driver in the project's list of drivers.
+    /// </summary>
+    public enum eCommDriverIndex
+    {
+        HostCommunication3 = 2
+    }
+
+    /// <summary>
+    /// Part codes of the word commands, the same codes as the part link data.
+    /// </summary>
+    public enum WORDPARTID
+    {
+        PIDWW = SerializationConstants.WRITE_COMMAND_PARTID_DS,
+        PIDWMC = SerializationConstants.MOVE_COMMAND_PARTID_DS,
+        PIDWAC = SerializationConstants.ARITHMETIC_COMMAND_PARTID_DS,
+        PIDWLC = SerializationConstants.LOGI_COMMAND_PARTID_DS
+    }
+
+    /// <summary>
+    /// Data type code kept in the low nibble of a word write command's action byte: the bits
+    /// that the writer sets for each type of data.
+    /// </summary>
+    public enum WORDDATATRANSFER
+    {
+        DOUBLEWORDINHEX = 1,
+        HEXADECIMAL = 2,
+        BCD = 3,
+        REAL = 9,
+        LONG = 10,
+        LBCD = 11,
+        FLOAT = 13
+    }
+
+    /// <summary>
+    /// Operator codes of the arithmetic (1 to 5) and logical (1 to 3) word commands.
+    /// </summary>
+    public enum WORDARITHLOGICALOPERATOR
+    {
+        ADD = 1,
+        SUBTRACT = 2,
+        MULTIPLY = 3,
+        DIVIDE = 4,
+        MODULO = 5,
+        OR = 1,
+        AND = 2,
+        XOR = 3
+    }
+
+    /// <summary>
+    /// Bit positions in the action mode byte of the bit commands.
+    /// </summary>
+    public enum SETBITPOS
+    {
+        LD_RET_OP_EXEC = 0,
+        IL_RET_OP_EXEC = 1,
+        OPERAND_DEVICE = 2,
+        SINGLE_OR_CONVERSION = 5,
+        SYSTEM_DIGIT = 6,
+        BIT_OR_WORD_OR_IL_OR_PROT = 7
+    }
+
+    /// <summary>
+    /// Bit positions in the date format byte of the trend graph.
+    /// </summary>
+    public enum eDateFormat
+    {
+        YearAnnual = 0,
+        Month = 1,
+        DayOfWeek = 2,
+        DayOfMonth = 3,
+        MonthOfYear = 4
+    }
+
+    /// <summary>
+    /// Parameter type byte of a data setting: a variable device (with its third device) or a bit
+    /// device.
+    /// </summary>
+    public enum eParameterType
+    {
+        VAR_DEVICE = 3,
+        BIT_DEVICE = 4
+    }
+
+    /// <summary>
+    /// Device kinds asked for when a stored device is turned back into its address text.
+    /// </summary>
+    public enum eCompTypeNumerics
+    {
+        BIT_RW,
+        BIT_R_RW,
+        WORD_RW,
+        WORD_R_RW
+    }
+}
