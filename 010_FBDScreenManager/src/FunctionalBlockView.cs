@@ -2,13 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FBD.CommonEnumerations;
-using FBD.FBDGlobal;
-using FBDDataClasses.BasicDrawing.Drawings;
+using static FBD.FBDGlobal;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDDataClasses.Wire;
 using FBDDataClasses;
-using FBDScreenManager.Globals;
 using WindLDR.Globals;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Functions;
 using FBCommonInterfaces;
 using WindLDR.Globals.Enums;
@@ -80,7 +79,7 @@ namespace FBDScreenManager
 
             // A plug has no input connectors drawn and a socket has no output connectors drawn;
             // every other type draws both sides.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_PLUG)
+            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 // Connectors are drawn before the body so the body shape is painted over their
                 // inner ends.
@@ -89,7 +88,7 @@ namespace FBDScreenManager
                     tempConnector.Draw(gs);
                 }
             }
-            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_SOCKET)
+            if (((IFBEntity)FunctionBlock).FunctionBlockType != FBType.SOCKET)
             {
                 foreach (Wire.OutputConnectorView tempConnector in outputConnector)
                 {
@@ -99,11 +98,11 @@ namespace FBDScreenManager
 
             switch (((IFBEntity)FunctionBlock).FunctionBlockType)
             {
-                case FBType.BLK_CON:
-                case FBType.BLK_NC:
-                case FBType.BLK_SOCKET:
-                case FBType.BLK_CONV:
-                case FBType.BLK_NCONV:
+                case FBType.INPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.SOCKET:
+                case FBType.SPIR:
+                case FBType.SFRT:
                     // The field rectBlock is set only for terminals, sockets and plugs.
                     // DrawComment, DrawDeviceAddress and DrawSelectedMarks read it for those
                     // types, so this switch must run before them.
@@ -111,9 +110,9 @@ namespace FBDScreenManager
                     FunctionBlock.BlockRectangle = new Rectangle(this.rectBlock.X, this.rectBlock.Y, this.rectBlock.Width, this.rectBlock.Height);
                     break;
                
-                case FBType.BLK_COIL:
-                case FBType.BLK_PLUG:
-                case FBType.BLK_COILS:
+                case FBType.OUTPUT:
+                case FBType.PLUG:
+                case FBType.InternalRelay:
                     this.rectBlock = DrawOutputBlock(gs, clientRectangle, currentPosition);
                     FunctionBlock.BlockRectangle = this.rectBlock;
                     break;
@@ -138,7 +137,7 @@ namespace FBDScreenManager
 
             DrawMonitoredValue(gs);
 
-            if (gs.EditMode.Equals(EnumEditorMode.EDIT))
+            if (gs.EditMode.Equals(EnumEditorMode.Edit))
             {
                 // Hover frames are drawn only while editing, which also keeps the hovered
                 // connector state current for tooltips.
@@ -148,8 +147,8 @@ namespace FBDScreenManager
             // Outside simulation, block specific information is drawn here. In simulation it is
             // drawn through DrawFunctionBlockSpecificIformationData, and only when the block data
             // passes validation.
-            if (aa.IsValidParameterInSimulation && GlobalFunctions.EditorMode != EnumEditorMode.SIMULATION && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_SOCKET
-                && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.BLK_PLUG)
+            if (aa.IsValidParameterInSimulation && GlobalFunctions.EditorMode != EnumEditorMode.Simulation && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.SOCKET
+                && ((IFBEntity)FunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 DrawFunctionBlockSpecificIformation(gs);
             }
@@ -169,7 +168,7 @@ namespace FBDScreenManager
             {
                 switch (((IFBEntity)aa).FunctionBlockType)
                 {
-                    case FBType.BLK_WIRE:
+                    case FBType.LINE:
                     case FBType.BLK_BOXBOTTOM:
                     case FBType.BLK_BOXLEFT:
                     case FBType.BLK_BOXRIGHT:
@@ -201,7 +200,7 @@ namespace FBDScreenManager
             }
             else
             {
-                fbColor = WindLDROptions.WindLDROptionsData.FbdPreferences.FunctionBlockColor;
+                fbColor = WindLDROptionsData.FbdPreferences.FunctionBlockColor;
             }
 
             return fbColor;
@@ -215,7 +214,7 @@ namespace FBDScreenManager
         {
             if (aa.IsValidParameterInSimulation)
             {
-                if (GlobalFunctions.EditorMode.Equals(EnumEditorMode.SIMULATION) && ValidateFunctionBlockData(aa))
+                if (GlobalFunctions.EditorMode.Equals(EnumEditorMode.Simulation) && ValidateFunctionBlockData(aa))
                 {
                     DrawFunctionBlockSpecificIformation(gs);
                 }
@@ -229,7 +228,7 @@ namespace FBDScreenManager
         public bool ValidateFunctionBlockData(IFunctionBlock functionBlock)
         {
             bool isValid = true;
-            if (((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.BLK_SOCKET && ((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.BLK_PLUG)
+            if (((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.SOCKET && ((IFBEntity)AsFunctionBlock).FunctionBlockType != FBType.PLUG)
             {
                 isValid = functionBlock.ValidateFBConnectors();
             }
@@ -261,9 +260,9 @@ namespace FBDScreenManager
 
             // A socket gets the divider colour and is inset by 5 px on each side and 3 px at the
             // top and bottom, so it draws as a smaller shape inside the terminal area.
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_SOCKET)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.SOCKET)
             {
-                brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
+                brush.Color = WindLDROptionsData.FbdPreferences.LineDividerColor;
                 int constant = 0;
                 //newpoints for separate rectangle
                 p1 = new Point(p1.X + (5), p1.Y + (3));
@@ -288,7 +287,7 @@ namespace FBDScreenManager
 
             
             //Add combined rect for socket for mousehover
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_SOCKET)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.SOCKET)
             {
                 int w = width + 5;
                 int h = height;
@@ -339,9 +338,9 @@ namespace FBDScreenManager
             Point p6 = new Point(rect.Left + 7, rect.Bottom - ((rect.Height / 3) - 0) - arrowConst);
 
 
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_PLUG)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.PLUG)
             {
-                brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
+                brush.Color = WindLDROptionsData.FbdPreferences.LineDividerColor;
                 int constant = 0;
                 // The plug's left point moves 10 px right, so its returned rectangle is widened 10
                 // px to the left to cover the original left edge.
@@ -362,7 +361,7 @@ namespace FBDScreenManager
             gs.Graphics.DrawPolygon(gs.GetDrawingPen(FunctionBlock), ptsArrow);
             gs.Graphics.FillPolygon(brush, ptsArrow);
 
-            if (((IFBEntity)aa).FunctionBlockType == FBType.BLK_PLUG)
+            if (((IFBEntity)aa).FunctionBlockType == FBType.PLUG)
             {
                 return new Rectangle(p1.X - 10, p2.Y, width + 10, height);
             }
@@ -386,7 +385,7 @@ namespace FBDScreenManager
                 //For valid address validation color will be same as The FB color in Monitor Mode 
                 if (ValidateFunctionBlockData(aa) && aa.IsValidParameterInSimulation)
                 {
-                    brush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
+                    brush = new SolidBrush(WindLDROptionsData.FbdPreferences.TerminalsColor);
                 }
                 else
                 {
@@ -395,7 +394,7 @@ namespace FBDScreenManager
             }
             else
             {
-                brush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
+                brush = new SolidBrush(WindLDROptionsData.FbdPreferences.TerminalsColor);
             }
 
             return brush;
@@ -406,8 +405,8 @@ namespace FBDScreenManager
         {
 
             // Sockets and plugs never show a tooltip.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET)
-                || ((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_PLUG))
+            if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET)
+                || ((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
             {
                 return;
             }
@@ -464,8 +463,8 @@ namespace FBDScreenManager
 
                 #region  Calculate the rectangle which fits the string.
                 SizeF requiredSpaceForString = GetRequiredSpaceForString(gs, stringMessage);
-                requiredSpaceForString.Height *= WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
-                requiredSpaceForString.Width *= WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
+                requiredSpaceForString.Height *= WindLDROptionsData.LadderPreferences.ZoomFactor;
+                requiredSpaceForString.Width *= WindLDROptionsData.LadderPreferences.ZoomFactor;
                 // This rectangle is empty, with width 0. So for any measured width, tempX becomes
                 // minus half that width, and Math.Abs(tempX) centres the box on x. For example, a
                 // width of 120 places the box at x minus 60.
@@ -506,7 +505,7 @@ namespace FBDScreenManager
                 stringRectangle.Y += 2;
 
                 //Zoom Factor
-                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
+                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
                 gs.Graphics.DrawString(stringMessage, tempFont, gs.NormalTextColorBrush, stringRectangle, stringFormat);
 
@@ -521,7 +520,7 @@ namespace FBDScreenManager
                 StringFormat stringFormat = FBDGraphicsSettings.Settings.GetStringFormat();
 
                 //Zoom Factor
-                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
+                tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
 
                 // The comment is looked up by tag name, not by the raw address.
@@ -553,12 +552,12 @@ namespace FBDScreenManager
             bool isTerminalVar = false;
             switch (((IFBEntity)FunctionBlock).FunctionBlockType)
             {
-                case FBType.BLK_CON:
-                case FBType.BLK_NC:
-                case FBType.BLK_COIL:
-                case FBType.BLK_CONV:
-                case FBType.BLK_NCONV:
-                case FBType.BLK_COILS:
+                case FBType.INPUT:
+                case FBType.ANALOGINPUT:
+                case FBType.OUTPUT:
+                case FBType.SPIR:
+                case FBType.SFRT:
+                case FBType.InternalRelay:
                     isTerminalVar = true;
                     break;
             }
@@ -577,7 +576,7 @@ namespace FBDScreenManager
         public virtual void DrawDeviceAddress(FBDGraphicsSettings gs)
         {
             Font tempFont = FBDGraphicsSettings.Settings.FBDFont;
-            tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
+            tempFont = new Font(tempFont.FontFamily, tempFont.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, tempFont.Unit);
 
             StringFormat stringFormat = FBDGraphicsSettings.Settings.GetStringFormat();
 
@@ -587,14 +586,14 @@ namespace FBDScreenManager
 
             Rectangle deviceAddressRectangle;
 
-            if ((((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET))
-                || (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_PLUG)))
+            if ((((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
+                || (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.PLUG)))
             {
                 // Margins for a one line label. When a tag name is shown, the label becomes two
                 // lines and the margins change to 3 and 2.
                 int topMargin = 7;
                 int bottom = 0;
-                if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET))
+                if (((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET))
                 {
                     string connectorTagName = String.Empty;
                     string connectorOperand = String.Empty;
@@ -603,7 +602,7 @@ namespace FBDScreenManager
                     // input parameter it feeds, with the tag name on a line above when one exists.
                     String tempAddress = ((PlugSocketEntity)FunctionBlock).DestinationFB.OperandStructure.AllocationNumber;
                     connectorTagName = ((PlugSocketEntity)FunctionBlock).DestinationFB.GetParameterNameForInputConnector(((PlugSocketEntity)FunctionBlock).ConnectorNumber + 1);
-                    if (WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
+                    if (WindLDROptionsData.FbdPreferences.ShowFBDTagName)
                     {
                         connectorOperand = SymbolTable.GetTagName(tempAddress);
                         // The tag name is shown only when it is non empty and differs from the
@@ -650,7 +649,7 @@ namespace FBDScreenManager
 
         public virtual void DrawBlockSymbols(FBDGraphicsSettings gs)
         {
-            if (IsFBTypeTerminal() || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.BLK_SOCKET || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.BLK_PLUG)
+            if (IsFBTypeTerminal() || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.SOCKET || ((IFBEntity)FunctionBlock).FunctionBlockType == FBType.PLUG)
             {
                 return;
             }
@@ -665,7 +664,7 @@ namespace FBDScreenManager
 
             gs.Graphics.DrawString(FunctionBlock.BlockSymbol, font, gs.NormalTextColorBrush, blockRect, stringFormat);
 
-            if (FunctionBlock.DataType != DataTypes.BOOL)
+            if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
             {
                 // For non BOOL blocks, the data type symbol is drawn 10 px below the block symbol.
                 blockRect.Offset(0, 10);
@@ -681,7 +680,7 @@ namespace FBDScreenManager
             Rectangle tempRectangle = new Rectangle();
 
             //Terminals, sockets and plugs use the drawn connector rectangle
-            if (!IsFBTypeTerminal() && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_SOCKET) && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.BLK_PLUG))
+            if (!IsFBTypeTerminal() && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.SOCKET) && !((IFBEntity)FunctionBlock).FunctionBlockType.Equals(FBType.PLUG))
             {
                 tempRectangle = FunctionBlock.BlockRectangle;
             }
@@ -730,7 +729,7 @@ namespace FBDScreenManager
             foreach (InputConnector inputConnector in aa.InputConnectors)
             {
                 //No Rectangle is drawn for Sockets and Plugs
-                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_PLUG))
+                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.PLUG))
                 {
                     this.isAnyConnectorHovered = false;
                     return;
@@ -756,7 +755,7 @@ namespace FBDScreenManager
             foreach (OutputConnector outputConnector in aa.OutputConnectors)
             {
                 //No Rectangle is drawn for Sockets and Plugs
-                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.BLK_PLUG))
+                if (((IFBEntity)aa).FunctionBlockType.Equals(FBType.SOCKET) || ((IFBEntity)aa).FunctionBlockType.Equals(FBType.PLUG))
                 {
                     this.isAnyConnectorHovered = false;
                     return;
@@ -858,7 +857,7 @@ namespace FBDScreenManager
         {
             // The tag name replaces the address only when the option is on and the name is non
             // empty and different from the address.
-            if (WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
+            if (WindLDROptionsData.FbdPreferences.ShowFBDTagName)
             {
                 string operand = SymbolTable.GetTagName(allocationNumber);
                 if (operand.Equals(string.Empty) == false && operand.Equals(allocationNumber) == false)

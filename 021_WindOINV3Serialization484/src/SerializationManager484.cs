@@ -707,7 +707,7 @@ namespace WindOINV3.Serialization484
                 }
                 catch (Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
                 }
             }
         }
@@ -1154,7 +1154,7 @@ namespace WindOINV3.Serialization484
             }
             catch (Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
             }
             finally
             {
@@ -1167,7 +1167,7 @@ namespace WindOINV3.Serialization484
                 }
                 catch (Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), null);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), null);
                 }
             }
         }

@@ -56,14 +56,14 @@ namespace WindOINV3.DeviceCommunication
                     // and only the progress bar moves.
                     if (item.PLCCode == 255)
                     {
-                        ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.SKIP, item.SlotNumber);
+                        ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.Skip, item.SlotNumber);
                     }
                     else if (item.PLCCode != 0)
                     {
                         // A GDM module reporting version "0" is skipped rather than flashed.
                         if (item.Version == "0" && item.PLCTypeCode == PLCTypeCode.PLC_GDM)
                         {
-                            ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.SKIP, item.SlotNumber);
+                            ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.Skip, item.SlotNumber);
                         }
                         else
                         {
@@ -75,7 +75,7 @@ namespace WindOINV3.DeviceCommunication
                             }
                             else if (expansionModuleSoftwareDataCDC.Version.CompareTo(item.Version) <= 0 || (!expansionModuleDataSetting.IsDigitalUpdated && item.PLCTypeCode == PLCTypeCode.PLC_GDM) || (!expansionModuleDataSetting.IsAnalogUpdated && item.PLCTypeCode == PLCTypeCode.PLC_GAM))
                             {
-                                ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.SKIP, item.SlotNumber);
+                                ShowMessageForUpdateExpansionModule(ExpansionModuleFIMessageState.Skip, item.SlotNumber);
                             }
                             else
                             {
@@ -329,7 +329,7 @@ namespace WindOINV3.DeviceCommunication
                 // The LD step is attempted after an exception too, so the device connection is not
                 // left open.
                 SendLDIfNecessary();
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return isSucceeded;
         }
@@ -412,7 +412,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 isSucceeded = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -515,7 +515,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 isSucceeded = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             finally
             {
@@ -550,15 +550,15 @@ namespace WindOINV3.DeviceCommunication
                     // empty string, Remove then throws, and the catch below ends the whole loop
                     // with failure.
                     extension = Path.GetExtension(localFilePath).Remove(0, 1);
-                    if (m_pCommunicationCDC.m_eDownloadCFRecipeData == eCheckState.Checked && "CSV".Equals(extension.ToUpperInvariant()))
+                    if (m_pCommunicationCDC.m_eDownloadCFRecipeData == eCheckState.E_CHECKED && "CSV".Equals(extension.ToUpperInvariant()))
                     {
                         remoteFolder = "RECIPE";
                     }
-                    else if (m_pCommunicationCDC.m_eDownloadCFPictureData == eCheckState.Checked && "bmp,jpg,jpeg,jpe,jfif".Contains(extension.ToLowerInvariant()))
+                    else if (m_pCommunicationCDC.m_eDownloadCFPictureData == eCheckState.E_CHECKED && "bmp,jpg,jpeg,jpe,jfif".Contains(extension.ToLowerInvariant()))
                     {
                         remoteFolder = "PICTURE";
                     }
-                    else if (m_pCommunicationCDC.m_eDownloadCFSoundData == eCheckState.Checked && "wav".Contains(extension.ToLowerInvariant()) && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
+                    else if (m_pCommunicationCDC.m_eDownloadCFSoundData == eCheckState.E_CHECKED && "wav".Contains(extension.ToLowerInvariant()) && CurrentOITypeHelper.Instance.CurrentOIType.IsSoundFileAvailable())
                     {
                         remoteFolder = "SOUND";
                     }
@@ -585,7 +585,7 @@ namespace WindOINV3.DeviceCommunication
             catch (Exception ex)
             {
                 isSucceeded = false;
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.DeviceCommunicationError));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return isSucceeded;
         }

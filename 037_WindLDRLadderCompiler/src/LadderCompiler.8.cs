@@ -7,21 +7,15 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.RungManagement;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.DataClasses.Instructions.Base;
 
 namespace WindLDR.LadderCompiler
 {
-    public class LadderCompiler : ILadderCompiler
+    public partial class LadderCompiler : ILadderCompiler
     {
         private const int POWER_RAIL_LEFT_ELEMENT = 1036;
         private const int POWER_RAIL_RIGHT_ELEMENT = 1037;
-
-        private ISymbolTable symbolTable;
-        delegateUpdateStatusBar updateStatusBar;
-        private bool isConvertWithComment;
 
         private IRung MnemonicToLadder(IRung currentRung, Stack<ParseTree> parseTreeStack)
         {

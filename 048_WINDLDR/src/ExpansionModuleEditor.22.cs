@@ -27,7 +27,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using TCE;
-using TCE.Data.PlcOperands;
 
 namespace WINDLDR
 {
@@ -167,7 +166,7 @@ namespace WINDLDR
             {
                 // A failure during a tick is logged and the tick ends. The next tick reads
                 // everything again.
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -197,7 +196,7 @@ namespace WINDLDR
                         IMonitorOperand readDevice = keysList[index];
                         int monitorDataType = GlobalFunctions.GetMonitorDataTypeFromMonitorType((byte)readDevice.MonitorType);
                         int deviceValue = 0;
-                        GlobalFunctions.ConvertStringToInt32(monitorSimulationManager.GetMonitorValueToDisplay((uint)currentValue[index], monitorDataType, readDevice.OperandString), ref deviceValue);
+                        GlobalFunctions.ConvertStringToInt32(monitorSimulationManager.GetMonitorValueToDisplay((uint)currentValue[index], monitorDataType, readDevice.OperandString), out deviceValue);
                         addressValue[j] = (ushort)(deviceValue);
                     }
                     currentValueLabels[i].Text = GlobalFunctions.ConvertUShortArraryToIPAddressFormat(addressValue);

@@ -15,7 +15,6 @@ using Train;
 using TCE;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
-using TCE.ICore.ToolInterfaces;
 using TCECommonStructures.Operands;
 using TCESerialization;
 using WindLDR.CommentsTrain_Swig;
@@ -801,7 +800,7 @@ namespace WINDLDR
         /// Updates the CRW data to em editor.
         /// </summary>
         /// <param name="crwDataList">The CRW data list.</param>
-        public virtual void UpdateCRWDataToEMEditor(List<DeviceInfoV2> crwDataList)
+        public virtual void UpdateCRWDataToEMEditor(List<DeviceInfo> crwDataList)
         {
 
         }

@@ -13,7 +13,6 @@ using WindLDR.CommonInterfaces.ScreenManagement;
 using WindLDR.CommonInterfaces.ScriptManager;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
-using CommunicationManager.VELRELIN;
 using WindLDR.Controls.SettingsDialog;
 using WindLDR.Globals;
 using WindLDR.Globals.DataClasses;
@@ -88,7 +87,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.InternalError));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
                 result = false;
             }
 
@@ -179,7 +178,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.InternalError));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
                 return false;
             }
 
@@ -340,7 +339,7 @@ namespace WINDLDR
             }
             catch (Exception exp)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.InternalError));
+                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception));
             }
         }
         #endregion

@@ -41,16 +41,7 @@ using WindLDR.DataClasses.SimulatorInterface;
 using WindLDR.DataClasses.PLCFile.SubFile.SimulationOperationAssignmentSettingSubFileData;
 using WindLDR.DataClasses.Communication;
 using WindLDR.DataClasses.Communication.SimuLink;
-using VELRELIN.CommonTools.NumericalConverter;
-using VELRELIN.DataClasses;
-using VELRELIN.DataClasses.ObjectManagement;
-using VELRELIN.DataClasses.Port;
-using VELRELIN;
-using VELRELIN.DataClasses.TabpageCaption;
-using VELRELIN.Interface.UserAccess;
-using CommunicationManager.VELRELIN.Communication.Network;
 using WindLDR.CommonInterfaces.ObjectManagement;
-using VELRELIN.DataClasses.Validation;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.Database;
 using WindLDR.CommonInterfaces.Database.FT1C;
@@ -84,21 +75,15 @@ using CommonClasses.DataClasses.SimulatorInterface.SymbolAndAddressObject;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 
-using CommunicationManager.VELRELIN.Communication.PLC;
-using CommunicationManager.VELRELIN.Communication;
-using CommunicationManager.VELRELIN.PLC.FT1J;
 using CommonTools.LanguageSettings;
 
 using ICSharpCode.SharpZipLib.Zip;
 using CommonDialog;
-using VELRELIN.Forms.FBD.ModbusFBD;
 using CBUS.CBUS.Dialog;
-using CommunicationManager.VELRELIN.Communication.SimuLink;
 
 using Crownwood.Magic.Docking;
 using Crownwood.Magic.Common;
 using TagManager.Tags;
-using VELRELIN.Forms.FBD.FBDDocument;
 
 using CommonClasses.DataClasses.SimulatorInterface.SymbolAndAddressObject.TagMemory;
 
@@ -190,7 +175,6 @@ using WindLDR.DataClasses.WindLDRFP.TagManagement.Variable;
 using WindLDR.TagManager.ExportTagList;
 using WindLDR.DataClasses.WindLDRFP.UserManagement.LevelAccess;
 
-using CommunicationManager.VELRELIN.Communication.PLC.Console;
 using WindLDR.DataClasses.RungManagement.RungSingleLineData;
 using WindLDR.DataClasses.Undo.DeleteInfo.Rung;
 using WindLDR.DataClasses.TagManagement.VariableMemories;
@@ -632,12 +616,12 @@ namespace WINDLDR
             // so that every exit, including the ArgumentError returns and the catch, reports this
             // process ID and handler.
             res.processID = Process.GetCurrentProcess().Id;
-            res.handle = CommunicationManager.VELRELIN.NV4Communicator.Instance.WindLDRHandler;
+            res.handle = CommunicationManager.TCE.NV4Communicator.Instance.WindLDRHandler;
             res.errcode = NV4IFReturnValue.Success;
 
             try
             {
-                string memberfield_PLCType = CommunicationManager.VELRELIN.NV4Communicator.Instance.GetPLCName(plcType);
+                string memberfield_PLCType = CommunicationManager.TCE.NV4Communicator.Instance.GetPLCName(plcType);
                 if (string.IsNullOrEmpty(memberfield_PLCType))
                 {
                     res.errcode = NV4IFReturnValue.ArgumentError;
@@ -708,7 +692,7 @@ namespace WINDLDR
 
                 // Stored before any PLC branch runs. An empty fileName leaves this path empty, and
                 // it is set even when the PLC name matches none of the branches below.
-                CommunicationManager.VELRELIN.NV4Communicator.Instance.OpenFileName = projectPath;
+                CommunicationManager.TCE.NV4Communicator.Instance.OpenFileName = projectPath;
 
                 // Names are compared as exact, case-sensitive strings returned by GetPLCName. A
                 // failed close does not stop the open; either failure leaves UnknownError, and a
@@ -742,7 +726,7 @@ namespace WINDLDR
                     ILadder mainLadder = null;
                     mainLadder = (MainController.Instance as LDRHGxGMainController).GetMainProgram() as ILadder;
 
-                    if (!CommunicationManager.VELRELIN.NV4Communicator.Instance.ChangePLCTypeForHGxGV(plcType, mainLadder))
+                    if (!CommunicationManager.TCE.NV4Communicator.Instance.ChangePLCTypeForHGxGV(plcType, mainLadder))
                     {
                         res.errcode = NV4IFReturnValue.ArgumentError;
                         return res;
@@ -764,7 +748,7 @@ namespace WINDLDR
                                     new ErrorLog(
                                         e.Message,
                                         e.StackTrace,
-                                        Enums.ErrorType.ExceptionErrorType
+                                        Enums.ErrorType.Exception
                                         )
                                     );
                 res.errcode = NV4IFReturnValue.UnknownError;
@@ -799,10 +783,10 @@ namespace WINDLDR
                 GartaVan.BACNet.Dialog.BACnetIPSettingDialog bacnetIPSettingDialog = null;
                 // The panel editor's tags are loaded into the tag manager before the dialog opens.
                 // A null list or a failed load returns UnknownError without showing the dialog.
-                if (tagInfo == null || !CommunicationManager.VELRELIN.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
+                if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.NormalLog));
+                        "Error UpdateTagInfoFromNV4 for ShowBACnetDialog", string.Empty, Enums.ErrorType.Exception));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -851,7 +835,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.ExceptionErrorType));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception));
 
                 retnum = NV4IFReturnValue.UnknownError;
                 return retnum;
@@ -876,10 +860,10 @@ namespace WINDLDR
                 // Same precondition as ShowBACnetDialog: the panel's tags must load into the tag
                 // manager before the editor opens; otherwise the result is UnknownError and no
                 // dialog is shown.
-                if (tagInfo == null || !CommunicationManager.VELRELIN.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
+                if (tagInfo == null || !CommunicationManager.TCE.NV4Communicator.Instance.SetTagInfoFromNV4(mainForm.tagManager, tagInfo, this.CreateSymbolTableAction))
                 {
                     ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(
-                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.NormalLog));
+                        "Error UpdateTagInfoFromNV4 for ShowExpansionModuleEditorDialog", string.Empty, Enums.ErrorType.Exception));
 
                     retnum = NV4IFReturnValue.UnknownError;
                     return retnum;
@@ -893,7 +877,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.ExceptionErrorType));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception));
 
                 retnum = NV4IFReturnValue.UnknownError;
                 return retnum;

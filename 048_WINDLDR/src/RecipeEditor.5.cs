@@ -17,7 +17,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Globals.TCEManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using Monitor;
@@ -25,7 +24,6 @@ using LadderMonitor;
 using static WindLDR.DataClasses.WdrDataCollection;
 using WindLDR.CommonClasses.RDP.Model;
 using GartaVan;
-using DevComponents.DotNetBar.SuperGrid.Exceptions;
 using WINDLDR.DataClasses.ProjectItemCollection;
 
 namespace WINDLDR

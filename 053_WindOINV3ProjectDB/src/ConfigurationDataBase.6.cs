@@ -268,7 +268,7 @@ namespace WindOINV3.ProjectDB
             this.DisplayFlangePreFromIni(section, messageDisplayCDC, "#000000");
             // This must follow DisplayFlangePreFromIni, which sets PlateColor. Only parts whose
             // entity type is MESSAGE_DISPLAY copy it to the view-tab plate.
-            if (messageDisplayCDC.EntityType == eEntityType.MESSAGE_DISPLAY)
+            if (messageDisplayCDC.EntityType == eEntityType.E_MESSAGEDISPLAY)
             { messageDisplayCDC.ViewTabPlateClr = messageDisplayCDC.PlateColor; }
 
             messageDisplayCDC.FontName = this.GetFontnameFromPreIni(section, "FONT", WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont);
@@ -535,7 +535,7 @@ namespace WindOINV3.ProjectDB
         {
             qrCodeCDC.OffOrFlangeForeColor = this.GetColorFromPreIni(section, "OFF_FOREGROUND_COLOR", "#000000");
             qrCodeCDC.OffOrFlangeBackColor = this.GetColorFromPreIni(section, "OFF_BACKGROUND_COLOR", "#FFFFFF");
-            (qrCodeCDC as QRCodeDisplayCDC).IfUseMargin = (this.GetCheckStateFromPreIni(section, "QRCODE_ADD_MARGION", 0) == eCheckState.CHECK);
+            (qrCodeCDC as QRCodeDisplayCDC).IfUseMargin = (this.GetCheckStateFromPreIni(section, "QRCODE_ADD_MARGION", 0) == eCheckState.E_CHECKED);
             // The margin is read only when the margin box is checked, with a fallback of 8. When
             // it is unchecked, the margin is forced to 0 regardless of any QRCODE_MARGION value in
             // the file.

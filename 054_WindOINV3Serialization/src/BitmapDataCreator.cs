@@ -67,7 +67,7 @@ namespace WindOINV3.Serialization
             // The layout is rebuilt at once so that the size measured in GetBitmapSize matches
             // what DrawTextOn1bppBitmap draws later, since that method rebuilds the same layout
             // from textCDC.Text.
-            if (textCDC.VerticalWriting == eCheckState.Checked)
+            if (textCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
                 // Validate the new line and new line feed, length of each line and Text.
                 string[] lineArray = Helper.GetLineArray(textToBeDrawn);
@@ -85,16 +85,16 @@ namespace WindOINV3.Serialization
         {
             switch (align)
             {
-                case eTextAlign.Left:
+                case eTextAlign.E_ALIGN_LEFT:
                     posX = rectActBox.Left;
                     break;
 
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                 case eTextAlign.BottomRight:
                     posX = rectActBox.Right - lineLength;
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 case eTextAlign.CenterCenter:
                     posX = (rectActBox.Left + rectActBox.Right - lineLength) / 2;
                     break;
@@ -118,11 +118,11 @@ namespace WindOINV3.Serialization
         {
             switch (align)
             {
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_TOP:
                     posY = rectActBox.Top;
                     break;
 
-                case eTextAlign.Bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     posY = rectActBox.Bottom - lineHeight;
                     break;
 
@@ -130,7 +130,7 @@ namespace WindOINV3.Serialization
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
 
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
 
@@ -161,7 +161,7 @@ namespace WindOINV3.Serialization
             int fontIndex = isStartByTextManager ? textManagerInfo.FontIndex : textCDC.FontIndex;
             LOGFONT logFontOnCDC = isStartByTextManager ? textManagerInfo.WinFontCDC.WinLogFont : textCDC.WinFontCDC.WinLogFont;
 
-            if (!isStartByTextManager && textCDC.VerticalWriting == eCheckState.Checked)
+            if (!isStartByTextManager && textCDC.VerticalWriting == eCheckState.E_CHECKED)
             {
                 // Validate the new line and new line feed, length of each line and Text.
                 string[] lineArrayOnCDC = Helper.GetLineArray(textOnCdc);
@@ -221,7 +221,7 @@ namespace WindOINV3.Serialization
                 }
                 catch (Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Error), exp);
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, ErrorType.Exception), exp);
                 }
                 finally
                 {
@@ -252,7 +252,7 @@ namespace WindOINV3.Serialization
                                     string originalText,
                                     System.Text.Encoding textEnc)
         {
-            bool isVerticalWritingOnCDC = !isStartByTextManager && textCDC.VerticalWriting == eCheckState.Checked;
+            bool isVerticalWritingOnCDC = !isStartByTextManager && textCDC.VerticalWriting == eCheckState.E_CHECKED;
             float posX = 0.0f;
             float posY = 0.0f;
 
@@ -406,7 +406,7 @@ namespace WindOINV3.Serialization
 
             if (!isStartByTextManager)
             {
-                if (textCDC.VerticalWriting == eCheckState.Checked)
+                if (textCDC.VerticalWriting == eCheckState.E_CHECKED)
                 {
                     verticalMaxCharSize = new Size();
                     Fonts.WNV3WindowsStrokeFont.GetAbsoluteRectangleForVerticalWriting(winFontObj, lineArray, textCDC.Text, ref textRect,

@@ -298,7 +298,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
 
@@ -326,7 +326,7 @@ namespace WindOINV3.Serialization
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 1, ftpServerManagerCDC.FTPServerList[i].TransferMode == TransferMode.Passive);
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 2, ftpServerManagerCDC.FTPServerList[i].IsSettingFor);
                 BitOperations.SetBitAtPosition(ref ftpclientflag, 3, ftpServerManagerCDC.FTPServerList[i].IsCopyTo);
-                if (ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked == eCheckState.Check)
+                if (ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked == eCheckState.E_CHECKED)
                 {
                     BitOperations.SetBitAtPosition(ref ftpclientflag, 4, true);
                 }
@@ -386,7 +386,7 @@ namespace WindOINV3.Serialization
         private void SetDataForFTPSeverFunction(FTPServerCDC ftpServerCDC)
         {
             ftpSeverFunctionRangeStruct.enableFunction = (byte)(
-                 ftpServerCDC.EnableFunction == eCheckState.Check ? 1 : 0);
+                 ftpServerCDC.EnableFunction == eCheckState.E_CHECKED ? 1 : 0);
             byte option = ftpSeverFunctionRangeStruct.Option;
             BitOperations.SetBitAtPosition(ref option, 0, ftpServerCDC.ChkSpecifyTarget);
             // Bit 1 is set when the timeout comes from a device, that is when Value is false.
@@ -437,9 +437,9 @@ namespace WindOINV3.Serialization
             // SMTP flag bits: 0 is secure connection, 1 is host name selected.
             // GetDataForEmailServerFunction reads the same positions.
             BitOperations.SetBitAtPosition(ref smtpServer, 0,
-                emailServerFunctionCDC.IsUseSecureConnection == eCheckState.Check);
+                emailServerFunctionCDC.IsUseSecureConnection == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref smtpServer, 1,
-                emailServerFunctionCDC.IsHostNameChecked == eCheckState.Check);
+                emailServerFunctionCDC.IsHostNameChecked == eCheckState.E_CHECKED);
             emailServerFunctionRangeStruct.SMTPServer = smtpServer;
             emailServerFunctionRangeStruct.SMTPServerPort = (ushort)emailServerFunctionCDC.SMTPServerPort;
             for (int i = 0; i < emailServerFunctionCDC.HostName.Length; i++)
@@ -465,11 +465,11 @@ namespace WindOINV3.Serialization
             // default value.
             byte settingOptionFlags = emailServerFunctionRangeStruct.SettingOptionFlags;
             BitOperations.SetBitAtPosition(ref settingOptionFlags, 0,
-                emailServerFunctionCDC.IsAuthenticated == eCheckState.Check);
+                emailServerFunctionCDC.IsAuthenticated == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref settingOptionFlags, 1,
-                emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.Check);
+                emailServerFunctionCDC.IsSettingByValueOfDeviceAddress == eCheckState.E_CHECKED);
             BitOperations.SetBitAtPosition(ref settingOptionFlags, 2,
-                emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.Check);
+                emailServerFunctionCDC.IsCopyAsTheDefaultValue == eCheckState.E_CHECKED);
             emailServerFunctionRangeStruct.SettingOptionFlags = settingOptionFlags;
             for (int i = 0; i < emailServerFunctionCDC.AccountName.Length; i++)
             {
@@ -536,7 +536,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
 
         }
@@ -603,7 +603,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
 
         }
@@ -655,7 +655,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
         #endregion
@@ -748,7 +748,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -779,7 +779,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -810,7 +810,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }
@@ -853,7 +853,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
             return ftpServerManagerStruct;
         }
@@ -904,7 +904,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -958,14 +958,14 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical));
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
         private void GetDataForFTPSeverFunction(FTPServerCDC ftpServerCDC)
         {
             // Only the value 1 means enabled; any other byte reads as unchecked.
-            ftpServerCDC.EnableFunction = ftpSeverFunctionRangeStruct.enableFunction == 1 ? eCheckState.Check : eCheckState.Uncheck;
+            ftpServerCDC.EnableFunction = ftpSeverFunctionRangeStruct.enableFunction == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             ftpServerCDC.PortNo = (int)ftpSeverFunctionRangeStruct.PortNumber;
             ftpServerCDC.ChkSpecifyTarget = BitOperations.GetBitAtPosition(ftpSeverFunctionRangeStruct.Option, 0);
             var isMinutes = BitOperations.GetBitAtPosition(ftpSeverFunctionRangeStruct.Option, 1);
@@ -999,7 +999,7 @@ namespace WindOINV3.Serialization
                 ftpServerManagerCDC.FTPServerList[i].TransferMode = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 1) ? TransferMode.Passive : TransferMode.Explicit;
                 ftpServerManagerCDC.FTPServerList[i].IsSettingFor = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 2);
                 ftpServerManagerCDC.FTPServerList[i].IsCopyTo = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 3);
-                ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 4) ? eCheckState.Check : eCheckState.Uncheck;
+                ftpServerManagerCDC.FTPServerList[i].IsHostNameChecked = BitOperations.GetBitAtPosition(ftpClientFunctionRangeStruct.FTPServers[i].FTPClientFlag, 4) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
                 ftpServerManagerCDC.FTPServerList[i].PortNumber = (int)ftpClientFunctionRangeStruct.FTPServers[i].PortNumber;
                 ftpServerManagerCDC.FTPServerList[i].HostName = CharacterArrayToString(ftpClientFunctionRangeStruct.FTPServers[i].IPAddressForDNS);
@@ -1026,8 +1026,8 @@ namespace WindOINV3.Serialization
         /// </summary>
         private void GetDataForEmailServerFunction(EmailServerFunctionCDC emailServerFunctionCDC)
         {
-            emailServerFunctionCDC.IsUseSecureConnection = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 0) ? eCheckState.Check : eCheckState.Uncheck;
-            emailServerFunctionCDC.IsHostNameChecked = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 1) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsUseSecureConnection = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
+            emailServerFunctionCDC.IsHostNameChecked = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SMTPServer, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.HostName = CharacterArrayToString(emailServerFunctionRangeStruct.SMTPServerName);
             emailServerFunctionCDC.SMTPServerAddress = string.Format("{0}.{1}.{2}.{3}", emailServerFunctionRangeStruct.SMTPServerAddress[0],
                 emailServerFunctionRangeStruct.SMTPServerAddress[1],
@@ -1036,12 +1036,12 @@ namespace WindOINV3.Serialization
             emailServerFunctionCDC.SMTPServerPort = (int)emailServerFunctionRangeStruct.SMTPServerPort;
             emailServerFunctionCDC.SenderEmailAddress = CharacterArrayToString(emailServerFunctionRangeStruct.SenderEmailAddress);
             emailServerFunctionCDC.SenderName = CharacterArrayToString(emailServerFunctionRangeStruct.SenderName);
-            emailServerFunctionCDC.IsAuthenticated = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 0) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsAuthenticated = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 0) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.AccountName = CharacterArrayToString(emailServerFunctionRangeStruct.SMTPAccountName);
             emailServerFunctionCDC.Password = CharacterArrayToString(emailServerFunctionRangeStruct.SMTPAccountPassword);
-            emailServerFunctionCDC.IsSettingByValueOfDeviceAddress = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 1) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsSettingByValueOfDeviceAddress = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.TopDeviceAddress = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(emailServerFunctionRangeStruct.TopDeviceAddress);
-            emailServerFunctionCDC.IsCopyAsTheDefaultValue = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 2) ? eCheckState.Check : eCheckState.Uncheck;
+            emailServerFunctionCDC.IsCopyAsTheDefaultValue = BitOperations.GetBitAtPosition(emailServerFunctionRangeStruct.SettingOptionFlags, 2) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             emailServerFunctionCDC.CopyAsTheDefaultValue = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(emailServerFunctionRangeStruct.CopyAsTheDefaultValue);
         }
 
@@ -1054,8 +1054,8 @@ namespace WindOINV3.Serialization
             WebPageCDC webPageCDC = null;
             // Bit 0 set means communication is allowed, so it maps to Forbid unchecked. Saving
             // clears bit 0 when Forbid is checked.
-            ethernetInterfaceCDC.ForbidWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 0) == true ? eCheckState.Uncheck : eCheckState.Check);
-            ethernetInterfaceCDC.CustomWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 1) == true ? eCheckState.Check : eCheckState.Uncheck);
+            ethernetInterfaceCDC.ForbidWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 0) == true ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
+            ethernetInterfaceCDC.CustomWebServerFunctionCommunication = (BitOperations.GetBitAtPosition(webServerFunctionStruct.WebServerFunctionOption, 1) == true ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
             // 2 maps to remote control and monitoring and 1 to monitor only. Any value other than
             // 0, 1 or 2 leaves all three model flags unchanged.
             if (webServerFunctionStruct.AllowRemoteControlFunction == const_UseSystemWebPage)
@@ -1089,7 +1089,7 @@ namespace WindOINV3.Serialization
                 ethernetInterfaceCDC.DeviceAddressName = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(webServerFunctionStruct.ParameterOfTerminatingRemoteFunction);
             }
             ethernetInterfaceCDC.ShowGotoScreenTool = BitOperations.GetBitAtPosition(webServerFunctionStruct.RemoteFunctionOptions, 2) ?
-                eCheckState.Check : eCheckState.Uncheck;
+                eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             ethernetInterfaceCDC.DefaultShowingPageName = webServerFunctionStruct.DefaultShowingPageFileName;
 
             foreach (WEB_SERVER_FILE webServerFile in webServerFunctionStruct.WebServerFileTable)
@@ -1171,7 +1171,7 @@ namespace WindOINV3.Serialization
                         emailAddressStruct.EmailAddress = emailAddressDeviceStruct;
                         emailAddressBaseSize += GetEmailAddressDeviceSize(emailAddressStruct, emailAddressDeviceStruct);
                         break;
-                    case EmailType.Group:
+                    case EmailType.EmailGroup:
                         BitOperations.SetBitAtPosition(ref emailAddressStruct.EmailAttribute, 0, false);
                         BitOperations.SetBitAtPosition(ref emailAddressStruct.EmailAttribute, 1, true);
                         EMAILADDRESSGROUP_STRUCT emailAddressGroupStruct = new EMAILADDRESSGROUP_STRUCT(true);
@@ -1396,7 +1396,7 @@ namespace WindOINV3.Serialization
                 else
                 {
                     EMAILADDRESSGROUP_STRUCT emailAddressGroupStruct = (EMAILADDRESSGROUP_STRUCT)emailAddressStruct.EmailAddress;
-                    emailAddressCDC.EmailType = EmailType.Group;
+                    emailAddressCDC.EmailType = EmailType.EmailGroup;
                     emailAddressCDC.EmailGroupCDC.GroupName = emailAddressGroupStruct.EmailGroupName;
                     emailAddressCDC.EmailGroupCDC.EmailGroupComment = emailAddressGroupStruct.EmailGroupComment;
                     emailAddressCDC.EmailAddress = emailAddressGroupStruct.EmailGroupName;
@@ -1501,13 +1501,13 @@ namespace WindOINV3.Serialization
                 emailTableRangeStruct.EmailSettingListRangePointer + GetTotalSizeOfEmailSettingListRange();
             WEB_SERVER_FILE webServerFile;
             int webServerFunctionOption = const_webServerFunctionOption;
-            if (ethernetInterfaceCDC.ForbidWebServerFunctionCommunication == eCheckState.Check)
+            if (ethernetInterfaceCDC.ForbidWebServerFunctionCommunication == eCheckState.E_CHECKED)
             {
                 // Masking with 2 clears bit 0 and keeps bit 1.
                 webServerFunctionOption &= 2;
             }
             // Masking with 1 clears bit 1 and keeps bit 0.
-            if (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == eCheckState.Uncheck)
+            if (ethernetInterfaceCDC.CustomWebServerFunctionCommunication == eCheckState.E_UNCHECKED)
             {
                 webServerFunctionOption &= 1;
             }
@@ -1532,7 +1532,7 @@ namespace WindOINV3.Serialization
             var remoteOption = webServerFunctionStruct.RemoteFunctionOptions;
             BitOperations.SetBitAtPosition(ref remoteOption, 0, ethernetInterfaceCDC.GoBackToHomepage);
             BitOperations.SetBitAtPosition(ref remoteOption, 1, ethernetInterfaceCDC.DeviceAddress);
-            if (ethernetInterfaceCDC.ShowGotoScreenTool == eCheckState.Check)
+            if (ethernetInterfaceCDC.ShowGotoScreenTool == eCheckState.E_CHECKED)
             {
                 BitOperations.SetBitAtPosition(ref remoteOption, 2, true);
             }
@@ -1753,7 +1753,7 @@ namespace WindOINV3.Serialization
         {
             switch (cdcDataType)
             {
-                case eDataType.Bit: //000
+                case eDataType.E_DT_BIT: //000
                     break;
                 case eDataType.BCD:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
@@ -2338,13 +2338,13 @@ namespace WindOINV3.Serialization
         /// </summary>
         private eDataType GetInsertDeviceDataType(byte dataType)
         {
-            eDataType edataType = eDataType.Bit;
+            eDataType edataType = eDataType.E_DT_BIT;
             bool bBit0 = BitOperations.GetBitAtPosition(dataType, 0);
             bool bBit1 = BitOperations.GetBitAtPosition(dataType, 1);
             bool bBit2 = BitOperations.GetBitAtPosition(dataType, 2);
             if (bBit0 == false && bBit1 == false && bBit2 == false)
             {
-                edataType = eDataType.Bit;
+                edataType = eDataType.E_DT_BIT;
             }
             else if (bBit0 == true && bBit1 == false && bBit2 == false)
             {
@@ -2498,7 +2498,7 @@ namespace WindOINV3.Serialization
             // Unused slots are saved with no trigger.
             if (ftpDetailData.IsDataSetting == false) //We need to use 'transfer immediately' for file type trigger condition.
             {
-                ftpDetailData.FTPTriggerConditionCDC.InputSelectedTriggerType = eTriggerType.INVALID;
+                ftpDetailData.FTPTriggerConditionCDC.InputSelectedTriggerType = eTriggerType.E_INVALID_TRIGGER_TYPE;
             }
             ftpTransferSetting.objTriggerConditionManagerSO.SetInputTriggerData(ftpDetailData.FTPTriggerConditionCDC);
             ftpTransferSetting.TriggerInfo.m_nSizeOfTriggerCondition = (short)ftpTransferSetting.objTriggerConditionManagerSO.GetTriggerObjectSize();
@@ -2570,7 +2570,7 @@ namespace WindOINV3.Serialization
             catch (Exception ex)
             {
                 ErrorLogHandler.Instance.AddErrorLog(
-                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Critical), ex);
+                    new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
 

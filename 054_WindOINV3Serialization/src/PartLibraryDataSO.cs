@@ -135,16 +135,16 @@ namespace WindOINV3.Serialization
                     case WindOINV3.CDC.eEntityType.BOX:
                         layerData = new BoxLibrarySO();
                         break;
-                    case WindOINV3.CDC.eEntityType.ELLIPSE:
+                    case WindOINV3.CDC.eEntityType.E_ELLIPSE:
                         layerData = new EllipseLibrarySO();
                         break;
                     case WindOINV3.CDC.eEntityType.FAN:
                         layerData = new FanLibrarySO();
                         break;
-                    case WindOINV3.CDC.eEntityType.LINE:
+                    case WindOINV3.CDC.eEntityType.E_LINE:
                         layerData = new LineLibrarySO();
                         break;
-                    case WindOINV3.CDC.eEntityType.POLYLINE:
+                    case WindOINV3.CDC.eEntityType.E_POLYLINE:
                         layerData = new PolyLineLibrarySO();
                         break;
                     default:
@@ -154,7 +154,7 @@ namespace WindOINV3.Serialization
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.APP), e);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception), e);
             }
 
             return layerData;

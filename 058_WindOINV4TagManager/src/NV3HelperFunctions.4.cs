@@ -13,7 +13,6 @@ using System.Globalization;
 using TCE.ICore.Data;
 using TCE.Core;
 using Analog;
-using TCE.ICore.Models;
 using WindOINV3.ProjectDB;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
@@ -489,7 +488,7 @@ namespace WindOINV4.TagManager
         {            
             int maxLength = 1;
 
-            if (WriteNULLAsEndWhenDigitsMax == WindOINV3.CDC.eCheckState.Checked)
+            if (WriteNULLAsEndWhenDigitsMax == WindOINV3.CDC.eCheckState.E_CHECKED)
             {
                 if (inputDigits % 2 == 0)
                 {

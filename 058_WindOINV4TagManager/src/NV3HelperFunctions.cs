@@ -19,7 +19,6 @@ using TCE;
 using TCE.Core;
 using TCE.ICore;
 using TCE.ICore.Data;
-using TCE.ICore.Defines;
 using TCE.ICore.Interfaces;
 using ManagerFactoryProvider;
 using WindOINV3.Global;
@@ -296,7 +295,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Information), ex);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), ex);
             }
         }
 
@@ -620,7 +619,7 @@ namespace WindOINV4.TagManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Information), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
             return registeredDeviceCDC;
         }

@@ -1,19 +1,14 @@
 using System;
 using System.Drawing;
 using WindLDR.CommonExceptions;
-using WindLDR.CommonExceptions.Base;
-using WindLDR.CommonExceptions.PLCExceptions;
-using WindLDR.CommonInterfaces.ConfigurationManagement;
-using WindLDR.CommonInterfaces.FBD;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.PLCExceptions;
 using WindLDR.Globals.Base;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
-using WindLDR.ComInterface;
 
 
 namespace WindLDR.DataClasses.PLCs
@@ -79,7 +74,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -105,7 +100,7 @@ namespace WindLDR.DataClasses.PLCs
             //Add slave number to mnemonic list
             for (counter = 0; counter < 3; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = 3;
@@ -128,7 +123,7 @@ namespace WindLDR.DataClasses.PLCs
                 //Added Byte Address Start Address
                 for (length = 0; length < numOfBytesForAddress; length++)
                 {
-                    mnemonic.SetMachineCode(length, (int)machineCode[codeIndex + length]);
+                    mnemonic.SetMachineCode(length, machineCode[codeIndex + length]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -163,7 +158,7 @@ namespace WindLDR.DataClasses.PLCs
                 // new tempoffset, but MachineCodeBytes is set to 2 whatever that length is.
                 for (length = 0; length < tempoffset + 2 - initTempOffset; length++)
                 {
-                    mnemonic.SetMachineCode(length, (int)machineCode[codeIndex + initTempOffset + length]);
+                    mnemonic.SetMachineCode(length, machineCode[codeIndex + initTempOffset + length]);
                 }
 
                 mnemonic.MachineCodeBytes = 2;
@@ -198,7 +193,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, plc.SymbolTable.CheckAndAdd(mChannel.ToString()));
             for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -227,7 +222,7 @@ namespace WindLDR.DataClasses.PLCs
 
 	    for (int i = 0; i < instruction.MachineCodeSize; i++)
             {
-                mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+                mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
 	    mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -249,7 +244,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName);
             for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -275,7 +270,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + i + 1, 0), string.Empty, operand);
                 for (int j = 0; j < numOfBytesForAddress; j++)
                 {
-                    mnemonic.SetMachineCode(j, (int)machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -299,7 +294,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName, plc.SymbolTable.CheckAndAdd(regNo.ToString()));
             for (counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -317,7 +312,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1 + counter, 0), string.Empty, operand);
                 for (int i = 0; i < numOfBytesForAddress; i++)
                 {
-                    mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+                    mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -341,7 +336,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName);
             for (counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -366,7 +361,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1 + i, 0), string.Empty, operand);
                 for (int j = 0; j < numOfBytesForAddress; j++)
                 {
-                    mnemonic.SetMachineCode(j, (int)machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -391,7 +386,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName, plc.SymbolTable.CheckAndAdd(regNo.ToString()));
             for (counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -409,7 +404,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1 + counter, 0), string.Empty, operand);
                 for (int i = 0; i < numOfBytesForAddress; i++)
                 {
-                    mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+                    mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
                 }
 
                 mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -455,7 +450,7 @@ namespace WindLDR.DataClasses.PLCs
 		   
             for (int counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[index + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[index + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -469,7 +464,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName);
             for (int counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[index + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[index + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -499,7 +494,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumOperandTypes typenu;
             for (int counter = 0; counter < instructionInfo.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[index + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[index + counter]);
             }
 
             mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
@@ -574,7 +569,7 @@ namespace WindLDR.DataClasses.PLCs
 
 	    for (counter = 0; counter < instruction.MachineCodeSize; counter++)
             {
-                mnemonic.SetMachineCode(counter, (int)machineCode[codeIndex + counter]);
+                mnemonic.SetMachineCode(counter, machineCode[codeIndex + counter]);
             }
 
 	    mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
@@ -592,7 +587,7 @@ namespace WindLDR.DataClasses.PLCs
 	    mnemonic = new Mnemonic(new Point(programAddress + 1 + counter, 0), string.Empty, operand);
 	    for (int i = 0; i < numOfBytesForAddress; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 
 	    mnemonic.MachineCodeBytes = (short)numOfBytesForAddress;
@@ -603,7 +598,7 @@ namespace WindLDR.DataClasses.PLCs
             }
 	    switch (instruction.OperatorID)
 	    {
-	    case (int)EnumCommands.CMD_FT1A_PULSSET:
+	    case (int)CoilTypes.PulseOutput:
 		// Each settings helper moves codeIndex and addOffset past its own bytes, so programAddress
 		// is only updated after this switch.
 		MnemonicsForFT1APulsSettings(mnemonicList,
@@ -614,7 +609,7 @@ namespace WindLDR.DataClasses.PLCs
 					     plc);
 		break;
 
-	    case (int)EnumCommands.CMD_FT1A_PWM:
+	    case (int)CoilTypes.PulseWidthModulation:
 		MnemonicsForFT1APWMSettings(mnemonicList,
 					    new Point(programAddress + 1, 0),
 					    ref addOffset,
@@ -623,7 +618,7 @@ namespace WindLDR.DataClasses.PLCs
 					    plc);
 		break;
 
-	    case (int)EnumCommands.CMD_FT1A_RAMP:
+	    case (int)CoilTypes.Ramp:
 		MnemonicsForFT1ARAMPSettings(mnemonicList,
 					     new Point(programAddress + 1, 0),
 					     ref addOffset,
@@ -695,7 +690,7 @@ namespace WindLDR.DataClasses.PLCs
 	    // 4-byte value below sets it to 4 explicitly.
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -713,7 +708,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(preDefinedTarget.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -731,7 +726,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(accTime.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -749,7 +744,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(decTime.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 2;
@@ -785,7 +780,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(fRQEncValue.ToString());
 	    for (int i = 0; i < 4; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 4;
@@ -824,7 +819,7 @@ namespace WindLDR.DataClasses.PLCs
 	    // The mode mnemonic copies both the mode byte and the padding byte that follows it.
 	    for (int i = 0; i < 2; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 
@@ -845,7 +840,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(frqNo.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 
@@ -864,7 +859,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(onTimeValue.ToString());
 	    for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 
@@ -898,7 +893,7 @@ namespace WindLDR.DataClasses.PLCs
 	    plc.SymbolTable.CheckAndAdd(cycPulseValue.ToString());
 	    for (int i = 0; i < 4; i++)
 	    {
-		mnemonic.SetMachineCode(i, (int)machineCode[codeIndex + i]);
+		mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
 	    }
 	    mnemonicList.AddMnemonic(mnemonic);
 	    codeIndex = codeIndex + 4;

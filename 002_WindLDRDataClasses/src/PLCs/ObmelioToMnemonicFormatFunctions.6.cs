@@ -1,24 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AutomationUserControls;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.FBDProgramming;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.ConfigurationManagement.StubClasses;
-using WindLDR.DataClasses.ConfigurationWizard;
-using WindLDR.DataClasses.MiscellaneousStuff;
-using WindLDR.DataClasses.MonitorPages;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.ProjectDiagram;
 using WindLDR.Globals.Enumerations;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCHardwareDetails;
 using WindLDR.Globals.ProjectInformation;
 using WindLDR.Globals.ProjectInformation.ProjectPasswords;
 using WindLDR.Globals.ProjectInformation.ProjectSymbols;
-using Cmd = WindLDR.CommonInterfaces.LadderCompiler.ICommandsCompiler;
-using Ctrl = WindLDR.CommonInterfaces.LadderCompiler.IControlComponents;
 using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses.PLCs

@@ -20,7 +20,7 @@ namespace FBDScreenManager.BasicFunctions
 
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
-            ValidateFunctionBlockData(this);
+            ValidateFunctionBlockData(FunctionBlock);
 
             // These labels are built but never drawn, so editing them changes nothing on screen.
             var stringList = new System.Collections.Generic.List<string>();
@@ -29,7 +29,7 @@ namespace FBDScreenManager.BasicFunctions
             stringList.Add("Interval: ");
             // Outside simulation or debugging nothing extra is drawn, since CurrentValue only
             // holds live values then.
-            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.SimulateEditor || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Debugging)
+            if (gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Simulation || gs.EditMode == WindLDR.Globals.Enums.EnumEditorMode.Monitor)
             {
                 var selectedRext = FunctionBlock.BlockRectangle;
                 // Halving the height keeps the text origin in the block's upper part; only X and Y
@@ -39,7 +39,7 @@ namespace FBDScreenManager.BasicFunctions
 
                 // The font is scaled by the ladder zoom factor, so at zoom 1.5 a 6 pt font becomes
                 // 9 pt.
-                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+                font = new System.Drawing.Font(font.FontFamily, font.Size * WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
                 var format = FBDGraphicsSettings.Settings.GetStringFormat();
 
@@ -55,7 +55,7 @@ namespace FBDScreenManager.BasicFunctions
                     gs.Graphics.DrawString(presetstring + FunctionBlock.CurrentValue[2].ToString(), font,
                         System.Drawing.Brushes.Red, selectedRext.X + 30, selectedRext.Y + 45 + 10, format);
                 }
-                else if (FunctionBlock.DataType == WindLDR.Globals.Enums.EnumDataTypes.DirectWord)
+                else if (FunctionBlock.DataType == WindLDR.Globals.Enums.EnumDataTypes.Word)
                 {
                     // A DirectWord block shows four hex digits, e.g. 255 as 00FF.
                     gs.Graphics.DrawString(curretString + GlobalFunctions.ConvertUIntToHex(FunctionBlock.CurrentValue[3], "X4"), font,

@@ -2,14 +2,13 @@ namespace FBDScreenManager.Counters
 {
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
     using FBDDataClasses.Counters;
-    using FBDGlobal;
     using System;
     using System.Drawing;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
+    using WindLDR.Globals.WindLDROptions;
 
     /// <summary>
     /// Shows the counter's current, initial and ON/OFF threshold values while in program or online
@@ -32,8 +31,8 @@ namespace FBDScreenManager.Counters
         */
         public override void DrawFunctionBlockSpecificIformation(FBDGraphicsSettings gs)
         {
-            if (gs.EditMode == EnumEditorMode.PROGRAM_MODE
-                || gs.EditMode == EnumEditorMode.ONLINE_MODE)
+            if (gs.EditMode == EnumEditorMode.Simulation
+                || gs.EditMode == EnumEditorMode.Monitor)
             {
                 Rectangle MyRect1 = FunctionBlock.BlockRectangle;
 
@@ -62,7 +61,7 @@ namespace FBDScreenManager.Counters
                 else
                 {
                     // INT values get four hex digits; every other data type gets eight.
-                    if(FunctionBlock.DataType == EnumDataTypes.INT)
+                    if(FunctionBlock.DataType == EnumDataTypes.Integer)
 
                     { 
                         gs.Graphics.DrawString(Current + GlobalFunctions.ConvertUIntToHex(FunctionBlock.CurrentValue[5],

@@ -3,14 +3,12 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using FBDGlobal;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals;
-using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Objects;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDDataClasses.Wire;
@@ -51,7 +49,7 @@ namespace FBDScreenManager.SpecialFunctionBlock
             Font MyFont = new Font("Calibri", 5.0f * gs.Graphics.PageScale, FontStyle.Regular);
             StringFormat MyFormat = FBDGraphicsSettings.Settings.GetStringFormat();
             gs.Graphics.DrawString(FunctionBlock.BlockSymbol, MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
-            if (FunctionBlock.DataType != EnumDataTypes.VOID)
+            if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
             {
                 // The data type goes one 10-unit line below the symbol and is left out for VOID
                 // blocks.

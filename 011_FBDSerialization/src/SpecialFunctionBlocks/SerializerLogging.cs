@@ -1,4 +1,5 @@
 using FBCommonInterfaces;
+using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using System;
 using System.IO;
@@ -55,12 +56,12 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 else if (i > 3)
                 {
 		            if (operand.EnumOperandFieldType != EnumOperandFieldType.CONSTANT_LABEL
-				        && operand.EnumOperandFieldType != EnumOperandFieldType.CONSTANT)
+				        && operand.EnumOperandFieldType != EnumOperandFieldType.ConstantType)
 		            {
 	                    // An empty address writes nothing for this operand, not even a length
 	                    // prefix.
 	                    if (operand.AllocationNumber == "")
-                            operandSettingType = EnumOperandSettingDataType.NONE.ToString();
+                            operandSettingType = EnumOperandSettingDataType.EmptyField.ToString();
                         else
                         {
                             operandSettingType = ((OperandSetting)operand).OperandDataType.ToString();
@@ -166,7 +167,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
 
             // Any block type other than FBLOG is cast to FBDTRACE, and the cast throws if it is
             // neither.
-            if (block.FunctionBlockType == EnumFBTypes.FBLOG)
+            if (block.FunctionBlockType == FBType.DLOG)
                 fblog = (FBDLOG)block;
             else
                 fbtrace = (FBDTRACE)block;
@@ -207,7 +208,7 @@ namespace FBDSerialization.SpecialFunctionBlocks
                 }
                 else if (i > 3)
                 {
-                    if (op.EnumOperandFieldType != EnumOperandFieldType.CONSTANT &&
+                    if (op.EnumOperandFieldType != EnumOperandFieldType.ConstantType &&
                         op.EnumOperandFieldType != EnumOperandFieldType.CONSTANT_LABEL)
                     {
                         // The writer adds a data-type string only for non-empty addresses, so a

@@ -941,7 +941,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             if (con.ConnectedWireList.Count > 0)
             {
                 IFunctionBlock fb = null; 
-                if(((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock)).FunctionBlockType == FBType.PLUG_SOCKET)
+                if(((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock)).FunctionBlockType == FBType.SOCKET)
                 {
                     fb = ((PlugSocketEntity)((IFBEntity)(con.ConnectedWireList[0].SourceConnector.FunctionBlock))).SourceFB;
                 }
@@ -1039,7 +1039,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             }
             if (!this.isTagSymbol)
             {
-                tagManager.AddNewSymbol(-1, tagName.Text, string.Empty, allocationNumber, true, (byte)EnumOperandTypes.Input, EnumOperandFieldType.BOOL);
+                tagManager.AddNewSymbol(-1, tagName.Text, string.Empty, allocationNumber, true, (byte)EnumOperandTypes.AnalogInput, EnumOperandFieldType.BOOL);
             }
             else
             {
@@ -1089,6 +1089,42 @@ namespace FBDPropertySheetManager.PropertyClassess
             this.UpdatePlugSoceketInfo(allocationNumber);
 
             return true;
+        }
+
+        /// <summary>
+        /// Keeps the sockets and plugs wired to this block named after its device address: a
+        /// socket feeding one of its inputs is "S" + address + connector number, and a plug fed
+        /// by one of its outputs is "P" + address + connector number followed by its socket's name.
+        /// </summary>
+        private void UpdatePlugSoceketInfo(string allocationNumber)
+        {
+            foreach (IFBConnector inputConnector in functionBlock.InputConnectors)
+            {
+                foreach (IWire wire in inputConnector.ConnectedWireList)
+                {
+                    PlugSocketEntity socket = wire.SourceConnector.FunctionBlock as PlugSocketEntity;
+                    if (socket != null && socket.FunctionBlockType == FBType.SOCKET)
+                    {
+                        OperandStruct socketOperand = new OperandStruct();
+                        socketOperand.AllocationNumber = "S" + allocationNumber + socket.ConnectorNumber;
+                        socket.OperandStructure = socketOperand;
+                    }
+                }
+            }
+            foreach (IFBConnector outputConnector in functionBlock.OutputConnectors)
+            {
+                foreach (IWire wire in outputConnector.ConnectedWireList)
+                {
+                    PlugSocketEntity plug = wire.EndConnector.FunctionBlock as PlugSocketEntity;
+                    if (plug != null && plug.FunctionBlockType == FBType.PLUG)
+                    {
+                        OperandStruct plugOperand = new OperandStruct();
+                        plugOperand.AllocationNumber = "P" + allocationNumber + plug.ConnectorNumber
+                            + (plug.PartnerFB == null ? string.Empty : plug.PartnerFB.OperandStructure.AllocationNumber);
+                        plug.OperandStructure = plugOperand;
+                    }
+                }
+            }
         }
 
         private bool IsDeviceAddressUsedBySelf(string deviceAddress)
@@ -1159,33 +1195,33 @@ namespace FBDPropertySheetManager.PropertyClassess
                 if (GlobalFunctions.IsValidAllocationNumber(allocationNumber))
                 {
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
-                    if (allocationNumber.Length != 0 && operandType != EnumOperandTypes.Blank)
+                    if (allocationNumber.Length != 0 && operandType != EnumOperandTypes.Undefined)
                     {
-                        if (operandType == EnumOperandTypes.U_SYMBOL || operandType == EnumOperandTypes.Y || operandType == EnumOperandTypes.Input || operandType == EnumOperandTypes.Output || operandType == EnumOperandTypes.X || operandType == EnumOperandTypes.C)
+                        if (operandType == EnumOperandTypes.SpecialType || operandType == EnumOperandTypes.OutputRelay || operandType == EnumOperandTypes.AnalogInput || operandType == EnumOperandTypes.InternalRelay || operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.Counter)
                         {
                             FBType fBType;
                             switch (operandType)
                             {
-                                case EnumOperandTypes.X:
-                                    fBType = FBType.FBD_INPUT;
+                                case EnumOperandTypes.InputRelay:
+                                    fBType = FBType.INPUT;
                                     break;
-                                case EnumOperandTypes.Y:
-                                    fBType = FBType.FBD_OUTPUT;
+                                case EnumOperandTypes.OutputRelay:
+                                    fBType = FBType.OUTPUT;
                                     break;
-                                case EnumOperandTypes.Input:
-                                    fBType = FBType.FBD_INPUTCONTACT;
+                                case EnumOperandTypes.AnalogInput:
+                                    fBType = FBType.ANALOGINPUT;
                                     break;
-                                case EnumOperandTypes.Output:
-                                    fBType = FBType.FBD_OUTPUTCOIL;
+                                case EnumOperandTypes.InternalRelay:
+                                    fBType = FBType.InternalRelay;
                                     break;
-                                case EnumOperandTypes.C:
-                                    fBType = FBType.FBD_RELAY;
+                                case EnumOperandTypes.Counter:
+                                    fBType = FBType.SPIR;
                                     break;
-                                case EnumOperandTypes.U_SYMBOL:
-                                    fBType = FBType.FBD_SYMBOLS;
+                                case EnumOperandTypes.SpecialType:
+                                    fBType = FBType.SFRT;
                                     break;
                                 default:
-                                    fBType = FBType.UNKNOWN;
+                                    fBType = FBType.NONE;
                                     break;
                             }
                             functionBlock = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(fBType, new System.Drawing.Point(0, 0));
@@ -1193,7 +1229,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                             TagOperand tagOperand = default(TagOperand);
                             tagOperand.AllocationNumber = allocationNumber;
                             tagOperand.OperandNumber = 1;
-                            if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NONE, false, tagOperand))
+                            if (!HelperFunctions.ValidateOperands(functionBlock.FunctionBlockName, ((int)functionBlock.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, false, tagOperand))
                             {
                                 return false;
                             }
@@ -1215,7 +1251,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     flag = false;
                 }
-                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber))
+                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, functionBlock.DataType))
                 {
                     this.mapPropertyValue[e.Property.Name] = e.Value;
                     flag = true;

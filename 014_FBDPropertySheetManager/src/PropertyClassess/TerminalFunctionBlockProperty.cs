@@ -1,28 +1,18 @@
 using FBD.CommonEnumerations;
-using FBDCommonManager;
-using FBDCommonManager.UI;
 using FBDPropertySheetManager.GridProperties;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyInterpreters;
-using FBDXMLManager;
-using WindLDR.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
-using WindLDR.GlobalPropertySheetManager.GridProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR.Globals;
-using WindLDR.Globals.SymbolTable;
-using WindLDR.CommonEnumerations;
 using WindLDR.Globals.Enums;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.Globals.Functions;
-using WindLDR.CommonInterfaces.Primitives;
 using FBCommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.GlobalPropertySheetManager.Enums;
-using WindLDR.GlobalPropertySheetManager.Interpretor;
 
 namespace FBDPropertySheetManager.PropertyClassess
 {
@@ -100,13 +90,13 @@ namespace FBDPropertySheetManager.PropertyClassess
                 case FBType.OUTPUT:
                     strVal = XMLResourceManager.Default.GetMLString("OUTPUT_0");
                     break;
-                case FBType.SPECIAL_INTERNAL_RELAY_INPUT_TERMINAL:
+                case FBType.SPIR:
                     strVal = XMLResourceManager.Default.GetMLString("SPECIAL_INTERNAL_RELAY_INPUT_TERMINAL");
                     break;
-                case FBType.SHIFT_REGISTER_INPUT_TERMINAL:
+                case FBType.SFRT:
                     strVal = XMLResourceManager.Default.GetMLString("SHIFT_REGISTER_INPUT_TERMINAL");
                     break;
-                case FBType.DEVICE_TYPE_INTERNAL_RELAY:
+                case FBType.InternalRelay:
                     {
                         strVal = XMLResourceManager.Default.GetMLString("DEVICE_TYPE_INTERNAL_RELAY");
                     }

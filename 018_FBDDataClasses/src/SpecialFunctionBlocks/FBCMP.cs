@@ -9,7 +9,6 @@ using WindLDR.Globals.Enums;
 using CommontInterfaces = CommonInterfaces;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using WindLDR.CommonInterfaces.RungManagement;
-using CommonDefnsData = CommonClasses.CommonDefinations;
 using WindLDR.DataClasses.PLCs;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
@@ -29,7 +28,7 @@ namespace FBDDataClasses.SpecialFunctionBlocks
         public FBCMP(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
-            dataType = EnumDataTypes.INT;
+            dataType = EnumDataTypes.Integer;
             // This replaces the four slots set up by the base constructor with three: slot 0 and
             // DAT1/DAT2.
             this.InitSecondryOperandList(3);                      

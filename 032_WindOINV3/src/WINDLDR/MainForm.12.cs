@@ -75,7 +75,6 @@ using WindLDR.ProjectSavingManager;
 using WindLDR.RepresentationManager;
 using WindLDR.Ribbon;
 using WindLDR.TagManager;
-using WindLDR.TCEIntegration;
 using FB = FBCommonInterfaces;
 using WindLDR.WCFNetNamedPipeService;
 using Check = WindLDR.CommandDispatcher.Check;
@@ -334,7 +333,7 @@ namespace WINDLDR
                 }
                 catch (Exception e1)
                 {
-                    TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e1.Message, e1.StackTrace, ErrorType.Error), null);
+                    TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e1.Message, e1.StackTrace, ErrorType.Exception), null);
                 }
                 finally
                 {
@@ -606,7 +605,7 @@ namespace WINDLDR
                 }
                 catch (Exception ex)
                 {
-                    TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                    TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
                 }
 
                 //----------------------WNV---------------------------------
@@ -628,7 +627,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

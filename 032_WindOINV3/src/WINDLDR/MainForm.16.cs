@@ -7,15 +7,11 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.PropertyGridInternal;
 using DevComponents.DotNetBar.Rendering;
 using TCE.ICore;
 using TCE.ICore.Data;
-using TCE.ICore.TagManager;
 using TALVINIA.WNV.TagManager;
 
-using ElementControl = DevComponents.DotNetBar.Controls.Element;
-using Element = TCE.ICore.TagManager.Element;
 
 using WindLDR.Resources;
 using WindLDR.WindLDRProgress;
@@ -25,8 +21,6 @@ using WindLDR.LadderEdit;
 using WindLDR.PropertySheetFBD;
 using WindLDR.MonitorSimulator;
 using WindLDR.XMLSerialization;
-using WindLDR.TCEResources;
-using WindLDR.TCEConfiguration;
 using WindLDR.ExceptionManagement;
 using WindLDR.CommonProcess;
 using WindLDR.Settings;
@@ -38,7 +32,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Controller;
 using WindLDR.Ladder;
 using WindLDR.Controller.Commands;
-using TCE.WindLDR;
 using WindLDR;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 
@@ -89,7 +82,6 @@ namespace WINDLDR
     using WindLDR.WindLDRProgress;
     using WindLDR.XMLSerialization;
     using TCE.ICore.Data;
-    using TCE.ICore.Data.WindLDR;
     using WindOINV3.RepresentationManager.ClibobardManager;
     using WindOINV3.TriggerConditionManager;
     using WindOINV3;
@@ -481,7 +473,7 @@ namespace WINDLDR
             }
             catch (Exception e)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Client));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message, e.StackTrace, ErrorType.Exception));
             }
 
             // Reached for every key not returned early, including after an exception.
@@ -849,7 +841,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Client));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -873,7 +865,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Client));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
 
         }

@@ -35,7 +35,7 @@ namespace WINDLDR
             bool isError = false;
             if (!ValidateProjectSettingsDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.ProjectSettings;
+                ProjectDialog dialogCategory = ProjectDialog.PROJECT_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -76,7 +76,7 @@ namespace WINDLDR
             // Data Logging Settings
             if (!ValidateDataLogSettingDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.DataLogSettings;
+                ProjectDialog dialogCategory = ProjectDialog.DATA_LOG_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -129,7 +129,7 @@ namespace WINDLDR
             // Recipe Settings
             if (!ValidateRecipeSettingDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.RecipeSettings;
+                ProjectDialog dialogCategory = ProjectDialog.RECIPE_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -166,7 +166,7 @@ namespace WINDLDR
             // Movie Settings
             if (!this.ValidateMultimediaSettingsDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.MultimediaSettings;
+                ProjectDialog dialogCategory = ProjectDialog.MULTIMEDIA_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -183,7 +183,7 @@ namespace WINDLDR
             // Project Window : Global Script Management
             if (this.ValidateGlobalScriptDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.GlobalScript;
+                ProjectDialog dialogCategory = ProjectDialog.GLOBAL_SCRIPT;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -210,7 +210,7 @@ namespace WINDLDR
             // Sound Settings
             if (!this.ValidateSoundSettingsDevices())
             {
-                ProjectDialog dialogCategory = ProjectDialog.SoundSettings;
+                ProjectDialog dialogCategory = ProjectDialog.SOUND_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -258,7 +258,7 @@ namespace WINDLDR
             // Text Manager
             if (!this.ValidateTextManagerDevice())
             {
-                ProjectDialog dialogCategory = ProjectDialog.TextManager;
+                ProjectDialog dialogCategory = ProjectDialog.TEXT_MANAGER;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -352,7 +352,7 @@ namespace WINDLDR
             if (!ValidateEmailSettingsDevice(deviceStructList, WindOINV3.WNVManager.Default.projectCDC.EmailSettingsCDC.EmailSettingsList) ||
                 !ValidateEmailSettingsEmailAddress())
             {
-                ProjectDialog dialogCategory = ProjectDialog.EmailSettings;
+                ProjectDialog dialogCategory = ProjectDialog.EMAIL_SETTINGS;
                 string message = XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50");
                 AddDialogMessage(message, dialogCategory);
                 isError = true;
@@ -398,7 +398,7 @@ namespace WINDLDR
                 // again because it was set earlier from the email result alone.
                 if (emailDeviceListCount != 0 && !hasEmailActErrors)
                 {
-                    ProjectDialog emailDialogCategory = ProjectDialog.EmailSettings;
+                    ProjectDialog emailDialogCategory = ProjectDialog.EMAIL_SETTINGS;
                     AddDialogMessage(XMLResourceManager.Default.GetMLString("WNV_DEVICE_EMPTY_PROJECT_WINDOW_ERROR_50"), emailDialogCategory);
                     WNVManager.ProjectWindowTreeManager.UpdateNodeImageForError("WNV_EMAIL_SETTING_DIALOG_50", isError);
                 }
@@ -492,7 +492,7 @@ namespace WINDLDR
 
                 if (!isValid)
                 {
-                    AddDialogMessage(errorMessage, ProjectDialog.ProjectSettings);
+                    AddDialogMessage(errorMessage, ProjectDialog.PROJECT_SETTINGS);
                 }
             }
 
@@ -506,12 +506,12 @@ namespace WINDLDR
             const string filter = "WORD_RW";
             string deviceRange = string.Empty;
             string fileName = objChannelDataCDC.BatchFileName;
-            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.True);
-            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.True);
+            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceBatch == eCheckState.E_CHECKED);
+            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameBatch == eCheckState.E_CHECKED);
             int addTimeStamp = Helper.GetTimeStampIndex(objChannelDataCDC.TimestampBatch);
             string topDeviceAddress = objChannelDataCDC.StoreFilePathOfCsvFileForBatch;
 
-            if (objChannelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.True)
+            if (objChannelDataCDC.StoreFilePathOfCsvFileForBatchCheckState == eCheckState.E_CHECKED)
             {
                 //Validate user input device for "Store File Path of CSV File for Batch" text box
                 result = !(IsInvalidDeviceAddress(topDeviceAddress, filter, true));
@@ -532,12 +532,12 @@ namespace WINDLDR
             const string filter = "WORD_RW";
             string deviceRange = string.Empty;
             string fileName = objChannelDataCDC.RealTimeFileName;
-            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.True);
-            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.True);
+            bool isSpecifyFileNameByValueOfDevice = (objChannelDataCDC.CheckSpecifyFileNamebyValueOfDeviceRealTime == eCheckState.E_CHECKED);
+            bool isAddDeviceData = (objChannelDataCDC.CheckAddDeviceDataToFileNameRealTime == eCheckState.E_CHECKED);
             int addTimeStamp = Helper.GetTimeStampIndex(objChannelDataCDC.TimeStampRealTime);
             string topDeviceAddress = objChannelDataCDC.StoreFilePathOfCsvFileForRealTime;
 
-            if (objChannelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.True)
+            if (objChannelDataCDC.StoreFilePathOfCsvFileForRealTimeCheckState == eCheckState.E_CHECKED)
             {
                 //Validate user input device for "Store File Path of CSV File for Real Time" text box
                 result = !(IsInvalidDeviceAddress(topDeviceAddress, filter, true));
@@ -775,7 +775,7 @@ namespace WINDLDR
             for (int i = 0; i < 16; i++)
             {
                 projectScriptCdc = WindOINV3.WNVManager.Default.MultipleProjectScriptCDC[i];
-                if (projectScriptCdc.CheckUseProjectScript == eCheckState.True)
+                if (projectScriptCdc.CheckUseProjectScript == eCheckState.E_CHECKED)
                 {
                     returnResult = this.IsInValidTriggerCondition(projectScriptCdc.TriggerConditionCDC);
 
@@ -807,13 +807,13 @@ namespace WINDLDR
                 }
             }
 
-            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsChangeVolumeLevel == eCheckState.True &&
+            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsChangeVolumeLevel == eCheckState.E_CHECKED &&
                 this.IsInvalidDeviceAddress(WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.ChangeVolumeLevel, "WORD_R_RW", true))
             {
                 returnResult = false;
             }
 
-            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsEnableMute == eCheckState.True &&
+            if (returnResult && WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.IsEnableMute == eCheckState.E_CHECKED &&
                 this.IsInvalidDeviceAddress(WindOINV3.WNVManager.Default.projectCDC.SoundSettingsCDC.EnableMute, "BIT_R_RW", true))
             {
                 returnResult = false;

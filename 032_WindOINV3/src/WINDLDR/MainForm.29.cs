@@ -126,7 +126,7 @@ namespace WINDLDR
 						break;
 				}
 			}
-			else if (symbol.ImageType == eImageType.PICTURE || symbol.ImageType == eImageType.NONE)
+			else if (symbol.ImageType == eImageType.E_PICTURE_IMAGE || symbol.ImageType == eImageType.NONE)
 			{
 				// Pictures and objects with no image take their minimum from the entity type
 				// alone.
@@ -169,7 +169,7 @@ namespace WINDLDR
                 {
                     // A text object has an editable size only when its text area is in use;
                     // otherwise flag stays true and minimums stay 0.
-                    if (((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.Checked && flag)
+                    if (((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && flag)
                     {
                         flag = false;
                         GetMinSize(WNVManager.Default.ActiveScreen.SelectedComponents[0].GetComponent(), ref minimumWidth, ref minimumHeight);
@@ -223,7 +223,7 @@ namespace WINDLDR
                     {
                         flag = false;
                     }
-                    else if (cmp.ComponentType == "TEXTCOMPONENT" && ((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.Checked && flag)
+                    else if (cmp.ComponentType == "TEXTCOMPONENT" && ((TextComponent)cmp).TextCDC.UseTextArea == eCheckState.E_CHECKED && flag)
                     {
                         flag = false;
                     }

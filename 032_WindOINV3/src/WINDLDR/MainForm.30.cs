@@ -60,7 +60,6 @@ using WindOINV4.WindLDRManager;
 using LadderCompiler;
 using System.Xml.Linq;
 using WindOINV4.NV4ConverterDialog;
-using TCE.MigrationForm;
 using WindOINV3.Serialization484;
 using WindOINV4.SerializationNV3Ver578;
 using WNV4CommonDialog = WindOINV4.CommonDialog;
@@ -265,7 +264,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.SoftWare), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -630,7 +629,7 @@ namespace WINDLDR
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.SoftWare), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -57,7 +57,7 @@ namespace WindOINV3
                 {
                     // Unchecked means the text no longer comes from the browser, so the old ID's
                     // count goes down and nothing is added.
-                    if (((TextComponent)NewComponent).TextCDC.UseTextBrowser == eCheckState.CheckState_Unchecked)
+                    if (((TextComponent)NewComponent).TextCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         UpdateTextIdUsedDictionary((int)0, (int)((TextComponent)oldComponent.GetComponent()).TextCDC.TextID, UsedIDCntFlg.Dictionary_Remove);
                         return;
@@ -311,7 +311,7 @@ namespace WindOINV3
             {
                 // A failure is logged instead of rethrown. If it happens before AddCommand, no
                 // undo entry is recorded.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -616,7 +616,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -25,8 +25,6 @@ using Common.Utilities.Classes;
 using TCE.ICore;
 using TCE.ICore.Interfaces;
 using System.Linq;
-using TCE.Core.Interfaces.MetaData;
-using TCE.Core.Interfaces;
 using WINDLDR;
 
 
@@ -564,7 +562,7 @@ namespace WindOINV3
                             else
                                 RepresentationManager.Default.UnregisterRepresentation((ushort)(representation as ComplexRepresentation).FlangeRepresentation.Id, partLabelCDC.EntityType);
                         }
-                        else if (partLabelCDC.ImageType == eImageType.Picture)
+                        else if (partLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE)
                         {
                             if (isRegister)
                             {

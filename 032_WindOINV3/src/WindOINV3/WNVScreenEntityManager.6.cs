@@ -185,7 +185,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -217,7 +217,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -346,14 +346,14 @@ namespace WindOINV3
                     if ((dc is DrawDrawingText) && (calculateTextArea == true))
                     {
                         TextComponent textC = (TextComponent)dc.GetComponent();
-                        if (textC.TextCDC.UseTextBrowser == eCheckState.True)
+                        if (textC.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         { textC.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textC.TextCDC.TextID - 1); }
-                        if (textC.TextCDC.UseTextArea == eCheckState.True)
+                        if (textC.TextCDC.UseTextArea == eCheckState.E_CHECKED)
                         {
                             // Painting computes AllTextRectangle, so this call must come before
                             // that rectangle is read. It can extend the box beyond the shape's own
                             // points.
-                            dc.Paint(g, true, LayerOrderFrontBack.FRONT, false);
+                            dc.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, false);
                             Rectangle allTextRect = ((DrawDrawingText)dc).AllTextRectangle;
                             bmpXMin = Math.Min(bmpXMin, allTextRect.X);
                             bmpYMin = Math.Min(bmpYMin, allTextRect.Y);
@@ -392,7 +392,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-              ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+              ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -434,7 +434,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
             // If anything throws, the error is logged and null is returned.
             return bmp;
@@ -467,7 +467,7 @@ namespace WindOINV3
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -579,7 +579,7 @@ namespace WindOINV3
                     drawComp.ToPoint.PointY = drawComp.ToPoint.PointY + shiftPoint.Y;
                     // Lines are moved through their end points rather than Shift. The undo must
                     // subtract the same shiftPoint, or the line stays displaced.
-                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT, true);
+                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, true);
                     drawComp.FromPoint.PointX = drawComp.FromPoint.PointX - shiftPoint.X;
                     drawComp.FromPoint.PointY = drawComp.FromPoint.PointY - shiftPoint.Y;
                     drawComp.ToPoint.PointX = drawComp.ToPoint.PointX - shiftPoint.X;
@@ -607,10 +607,10 @@ namespace WindOINV3
                         TextComponent textComponent = drawComp.GetComponent() as TextComponent;
                         // Browser-linked text is replaced by the message string from the current
                         // display group before painting. TextID is 1-based, hence the minus one.
-                        if (textComponent != null && textComponent.TextCDC.UseTextBrowser == eCheckState.True)
+                        if (textComponent != null && textComponent.TextCDC.UseTextBrowser == eCheckState.E_CHECKED)
                         { textComponent.TextCDC.Text = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textComponent.TextCDC.TextID - 1);}
                     }
-                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT, true);
+                    drawComp.Paint(g, true, LayerOrderFrontBack.FRONT_LAYER, true);
                     ((DrawShape)drawComp).ShiftSelectionRect(-shiftPoint.X, -shiftPoint.Y, 0, 0);
                 }
             }

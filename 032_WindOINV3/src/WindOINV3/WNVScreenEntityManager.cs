@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DevComponents.Editors.DateTimeAdv;
-using DevComponents.Editors.IPAddress;
-using DevComponents.Editors.IPAddress.interops;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using System.Threading;
 using System.Security.Permissions;
@@ -994,7 +992,7 @@ namespace WindOINV3
             {
                 // Any exception is logged and swallowed. Callers learn the outcome only through
                 // okScreenCreation, which may be stale if the failure came before it was assigned.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

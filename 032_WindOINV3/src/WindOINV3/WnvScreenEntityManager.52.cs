@@ -199,7 +199,7 @@ namespace WindOINV3
                 bool findDevicesInSubComponentResult = false;
                 // Line charts take a separate search path; every other part goes through the
                 // general CDC search.
-                if (partDataCDC.EntityType == eEntityType.LINE_CHART)
+                if (partDataCDC.EntityType == eEntityType.E_LINECHART)
                 {
                     findDevicesInSubComponentResult = this.GetFoundDeviceDictInLineChartCDC(partDataCDC as WindOINV3.Common.CDC.LineChartCDC, ref newFindDeviceStruct);
                 }
@@ -606,7 +606,7 @@ namespace WindOINV3
                 }
                 catch (System.Exception exp)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Error));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
                 }
                 finally
                 {
@@ -722,7 +722,7 @@ namespace WindOINV3
             }
             catch (System.Exception exp)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exp.Message, exp.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         #endregion
@@ -734,14 +734,14 @@ namespace WindOINV3
             // assigned back to the CDC.
             List<string> deviceAddressArrayForNVS = new List<string>();
             // Only arithmetic that is turned on and has a non-empty expression is processed.
-            if (cdc.DisplayArithmatic == eCheckState.Checked && (!string.IsNullOrEmpty(cdc.Display_Arithmatic)))
+            if (cdc.DisplayArithmatic == eCheckState.E_CHECKED && (!string.IsNullOrEmpty(cdc.Display_Arithmatic)))
             {
                 deviceAddressArrayForNVS = cdc.DisplayDeviceIDArr;
                 cdc.Display_Arithmatic = ValidateAndReplaceDeviceAddressForArithmaticOperation(validateInfo, cdc.Display_Arithmatic, dataType, deviceAddressArrayForNVS);
                 cdc.DisplayDeviceIDArr = deviceAddressArrayForNVS;
             }
 
-            if (cdc.InputArithmatic == eCheckState.Checked && (!string.IsNullOrEmpty(cdc.Input_Arithmatic)))
+            if (cdc.InputArithmatic == eCheckState.E_CHECKED && (!string.IsNullOrEmpty(cdc.Input_Arithmatic)))
             {
                 deviceAddressArrayForNVS = cdc.InputDeviceIDArr;
                 cdc.Input_Arithmatic = ValidateAndReplaceDeviceAddressForArithmaticOperation(validateInfo, cdc.Input_Arithmatic, dataType, deviceAddressArrayForNVS);

@@ -399,7 +399,37 @@ namespace WindLDR.Globals.Enums
         ModuleType,
         ConnectionType,
         FolderName,
-        Invalid
+        Invalid,
+        // Field and symbol kinds the FBD code names.
+        Label,
+        USERCHOICE,
+        CONSTANT_LABEL,
+        VARIABLE_LABEL,
+        DEVICE,
+        DEVICE_ADDRESS,
+        OTHER_FUNCTIONBLOCK_OPERANDS,
+        Operand,
+        TagName,
+        DEVICEADDRESS,
+        HEX,
+        DECIMAL,
+        eBIT,
+        eWORD,
+        WORD_BIT,
+        BIT,
+        INPUT,
+        CONTACT,
+        COIL,
+        DeviceAddressField,
+        BOOL,
+        U_SYMBOL,
+        RepeateHead,
+        CONSTANTDATASTRING,
+        PROGRAMMINGDEVICETAG,
+        FUNCTIONBLOCKTAG,
+        CONSTANTDATA,
+        SIMULATION_TEXT_120X40,
+        Decimal,
     }
 
     public enum EnumOperandSettingDataType
@@ -471,7 +501,64 @@ namespace WindLDR.Globals.Enums
         AnalogInput,
         TemporaryDevice,
         TemporaryInternalRelay,
-        TemporaryOutputRelay
+        TemporaryOutputRelay,
+        // Operand kinds the FBD code names; GetOperandType returns none of them.
+        GX,
+        Expression,
+        Image,
+        Word,
+        DoubleWord,
+        LocalVariable_Memory,
+        Status_Clock,
+        BLACKBOX,
+        CT,
+        CTSTATUS,
+        CTAI,
+        DT,
+        Gx,
+        OT_RESULT,
+        OT_AENO,
+        OT_RAMP,
+        eSYSTEMCONST,
+        DH,
+        Status_ON,
+        AnalogInOut,
+        PointerOperand,
+        TIMER_CONTACT,
+        INDIRECT_ADDRESS,
+        HSC_TIMER,
+        HSC_COUNTER,
+        MODBUS_16_Bit,
+        OUTPUT_CONTACT,
+        COUNTER_CONTACT,
+        HSC_TIMER_CONTACT,
+        HSC_COUNTER_CONTACT,
+        CONTROLLER_STATUS_RELAY,
+        BCDConstant,
+        LOCAL,
+        Bit,
+        IN,
+        OUT,
+        WX,
+        IndInput,
+        IndOutput,
+        InputRegister,
+        OutputRegister,
+        SystemView00,
+        Any,
+        WL,
+        SystemView01,
+        MasterRelay,
+        CNSubFormat,
+        IntegerConstant,
+        LD_MemoryInformation,
+        ST_MemoryInformation,
+        MediateDevice,
+        IndirectRegister,
+        RExt,
+        AnalogOutput,
+        HighSpeedCounterReset,
+        HighSpeedCounterInterrupt,
     };
 
     // Note: exclude reserved and undefined
@@ -483,6 +570,10 @@ namespace WindLDR.Globals.Enums
         BPS, 
         BRD, 
         BPP,
+        Coil,
+        INDICATION,
+        ANDINDICATION,
+        ORINDICATION,
     }
     
     public enum EnumPLCData
@@ -581,6 +672,10 @@ namespace WindLDR.Globals.Enums
     {        
         Direct,
         Indirect,        
+        // Operand encodings of the FBD message block: timer, counter, word.
+        ETIMER,
+        ECOUNTER,
+        WORD,
     };
 
     public enum ErrorType
@@ -684,6 +779,11 @@ namespace WindLDR.Globals.Enums
         WindConfigure,
         AutomationOrganizerUpdater,
         WindOINV2,
+    }
+
+    public enum ENUM_WEBPAGE_TARGET_DRIVE
+    {
+        eProjectFile,
     }
 
     public enum Languages

@@ -991,10 +991,10 @@ namespace WindOINV3.Serialization.PartObjects
             switch(dataType)
             {
                 case GRAPH_TYPE_HORIZONTAL_BAR_DS:
-                    barChartCDC.DataType = eDataType.BCD4;
+                    barChartCDC.DataType = eDataType.E_DT_BCD4;
                     break;
                 case GRAPH_TYPE_VERTICAL_BAR_DS:
-                    barChartCDC.DataType = eDataType.INTEGER;
+                    barChartCDC.DataType = eDataType.E_DT_INTEGER;
                     break;
                 case GRAPH_TYPE_HORIZONTAL_PEAK_DS:
                     barChartCDC.DataType = eDataType.UNSIGNED_SHORT;
@@ -1026,7 +1026,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.DataType)
             {
-                case eDataType.INTEGER:
+                case eDataType.E_DT_INTEGER:
                     BitOperations.SetBitAtPosition(ref data, 1, true);
                     BitOperations.SetBitAtPosition(ref data, 2, false);
                     break;
@@ -1047,7 +1047,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref data, 3, true);
                     break;
 
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     BitOperations.SetBitAtPosition(ref data, 0, true);
                     break;
 
@@ -1075,16 +1075,16 @@ namespace WindOINV3.Serialization.PartObjects
             switch(this.actionDataRange1Struct.GraphType)
             {
                 case GRAPH_TYPE_HORIZONTAL_BAR_DS:
-                    barChartCDC.GraphType = eGraphType.HORIZONTAL_BAR;
+                    barChartCDC.GraphType = eGraphType.E_HORIZONTAL_BAR;
                     break;
                 case GRAPH_TYPE_VERTICAL_BAR_DS:
-                    barChartCDC.GraphType = eGraphType.VERTICAL_BAR;
+                    barChartCDC.GraphType = eGraphType.E_VERTICAL_BAR;
                     break;
                 case GRAPH_TYPE_HORIZONTAL_PEAK_DS:
-                    barChartCDC.GraphType = eGraphType.HORIZONTAL_PEAK;
+                    barChartCDC.GraphType = eGraphType.E_HORIZONTAL_PEAK;
                     break;
                 case GRAPH_TYPE_VERTICAL_PEAK_DS:
-                    barChartCDC.GraphType = eGraphType.VERTICAL_PEAK;
+                    barChartCDC.GraphType = eGraphType.E_VERTICAL_PEAK;
                     break;
                 default:
                     break;
@@ -1095,16 +1095,16 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch(barChartCDC.GraphType)
             {
-                case eGraphType.HORIZONTAL_BAR:
+                case eGraphType.E_HORIZONTAL_BAR:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_HORIZONTAL_BAR_DS;
                     break;
-                case eGraphType.VERTICAL_BAR:
+                case eGraphType.E_VERTICAL_BAR:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_VERTICAL_BAR_DS;
                     break;
-                case eGraphType.HORIZONTAL_PEAK:
+                case eGraphType.E_HORIZONTAL_PEAK:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_HORIZONTAL_PEAK_DS;
                     break;
-                case eGraphType.VERTICAL_PEAK:
+                case eGraphType.E_VERTICAL_PEAK:
                     this.actionDataRange1Struct.GraphType = GRAPH_TYPE_VERTICAL_PEAK_DS;
                     break;
                 default:
@@ -1146,9 +1146,9 @@ namespace WindOINV3.Serialization.PartObjects
             // derives from the stored width and height.
             cmp.EndPoint = new Point(this.m_ptLeftTop.X + 20, this.m_ptLeftTop.Y + 20);
 
-            cmp.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.Front : LayerOrderFrontBack.Back;
+            cmp.LayerOrder = this.actionDataRange1Struct.LayerFlg == 1 ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
-            barChartCDC.IsReverseAxis = this.actionDataRange1Struct.ReverseAxis == 1 ? eCheckState.CHECK : eCheckState.UNCHECK;
+            barChartCDC.IsReverseAxis = this.actionDataRange1Struct.ReverseAxis == 1 ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
 
             this.GetGraphType(ref barChartCDC);
             this.GetDataType(barChartCDC);
@@ -1163,7 +1163,7 @@ namespace WindOINV3.Serialization.PartObjects
             barChartCDC.DisplaySecurity = Helper.GetSecurityGroup(this.actionDataRange1Struct.passwordDisplay, 65535);
 
             // GetMaxMinRptBlink must come first, because it sets eReport from bit 3.
-            if(barChartCDC.commonDataOverStruct.eReport == eCheckState.CHECK)
+            if(barChartCDC.commonDataOverStruct.eReport == eCheckState.E_CHECKED)
             {
                 barChartCDC.commonDataOverStruct.ReportDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.reportDeviceStruct, "WORD_RW");
             }
@@ -1293,8 +1293,8 @@ namespace WindOINV3.Serialization.PartObjects
                 this.actionDataRange1Struct.PlateColor = 248;
             }
 
-            this.actionDataRange1Struct.ReverseAxis = barChartCDC.IsReverseAxis == eCheckState.CHECK ? (byte)1 : (byte)0;
-            this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.Front ? (byte)1 : (byte)0;
+            this.actionDataRange1Struct.ReverseAxis = barChartCDC.IsReverseAxis == eCheckState.E_CHECKED ? (byte)1 : (byte)0;
+            this.actionDataRange1Struct.LayerFlg = component.LayerOrder == LayerOrderFrontBack.FRONT_LAYER ? (byte)1 : (byte)0;
             this.SetMinimum(barChartCDC);
             this.SetMaximum(barChartCDC);
             this.SetOrigin(barChartCDC);
@@ -1579,41 +1579,41 @@ namespace WindOINV3.Serialization.PartObjects
             bool eMin = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 0);
             if(eMin)
             {
-                barChartCDC.commonDataOverStruct.eMin = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eMin = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eMin = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eMin = eCheckState.E_UNCHECKED;
             }
 
             bool eMax = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 1);
             if(eMax)
             {
-                barChartCDC.commonDataOverStruct.eMax = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eMax = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eMax = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eMax = eCheckState.E_UNCHECKED;
             }
 
             bool eReport = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 3);
             if(eReport)
             {
-                barChartCDC.commonDataOverStruct.eReport = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eReport = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eReport = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eReport = eCheckState.E_UNCHECKED;
             }
 
             bool eBlink = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 4);
             if(eBlink)
             {
-                barChartCDC.commonDataOverStruct.eBlink = eCheckState.CHECK;
+                barChartCDC.commonDataOverStruct.eBlink = eCheckState.E_CHECKED;
             }
             else
             {
-                barChartCDC.commonDataOverStruct.eBlink = eCheckState.UNCHECK;
+                barChartCDC.commonDataOverStruct.eBlink = eCheckState.E_UNCHECKED;
             }
 
             bool eMinMax = BitOperations.GetBitAtPosition(checked((ushort)this.actionDataRange1Struct.SetMaxMinRptBlink), 2);
@@ -1685,20 +1685,20 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.commonDataOverStruct.eReport)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 3, false);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 3, true);
                     break;
             }
 
             switch(barChartCDC.commonDataOverStruct.eBlink)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 4, false);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 4, true);
                     break;
             }
@@ -1715,7 +1715,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.commonDataOverStruct.eMax)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 1, false);
                     if(eDataType.FLOAT == barChartCDC.DataType)
                     {
@@ -1729,7 +1729,7 @@ namespace WindOINV3.Serialization.PartObjects
                     }
                     this.actionDataRange1Struct.MaxUnion.MaxDeviceInfo = new WindLDR.Globals.DEVICE_STRUCT(true);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 1, true);
                     switch(barChartCDC.commonDataOverStruct.eMinMaxMode)
                     {
@@ -1758,7 +1758,7 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch(barChartCDC.commonDataOverStruct.eMin)
             {
-                case eCheckState.UNCHECK:
+                case eCheckState.E_UNCHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 0, false);
                     this.actionDataRange1Struct.MinUnion.FloatMinVal[0] = 0;
                     this.actionDataRange1Struct.MinUnion.FloatMinVal[1] = 0;
@@ -1766,7 +1766,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.actionDataRange1Struct.MinUnion.NonFloatMinVal[1] = 0;
                     this.actionDataRange1Struct.MinUnion.MinDeviceInfo = new WindLDR.Globals.DEVICE_STRUCT(true);
                     break;
-                case eCheckState.CHECK:
+                case eCheckState.E_CHECKED:
                     BitOperations.SetBitAtPosition(ref setMaxMinRptBlink, 0, true);
                     switch(barChartCDC.commonDataOverStruct.eMinMaxMode)
                     {
@@ -1965,36 +1965,36 @@ namespace WindOINV3.Serialization.PartObjects
         {
             BarChartCDC barChartCDC = (((component as PartObjectComponent).partDataCDC) as BarChartCDC);
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 // DisplayScale bits: 0 ticks, 1 tick numbers, 2 grid, 3 dotted grid (clear means
                 // straight lines), 4 label. Horizontal graphs map them to the X scale and vertical
                 // graphs to the Y scale.
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 0))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTicksCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 1))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 2))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowGridCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 3))
@@ -2008,11 +2008,11 @@ namespace WindOINV3.Serialization.PartObjects
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 4))
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.ShowLableCheck = eCheckState.E_UNCHECKED;
                 }
 
                 barChartCDC.AxisData.XScalePageStr.MajorDivisions = this.scaleDataStruct.NoOfMajorDivision;
@@ -2026,12 +2026,12 @@ namespace WindOINV3.Serialization.PartObjects
                 // its default digit count.
                 if(0 == this.scaleData2Struct.FloatingDigits)
                 {
-                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.E_UNCHECKED;
                     barChartCDC.AxisData.XScalePageStr.FloatingDigit = 3;
                 }
                 else
                 {
-                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.CHECK;                    
+                    barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint = eCheckState.E_CHECKED;                    
                     barChartCDC.AxisData.XScalePageStr.FloatingDigit = this.scaleData2Struct.FloatingDigits;
                 }
 
@@ -2060,33 +2060,33 @@ namespace WindOINV3.Serialization.PartObjects
                     barChartCDC.AxisData.XScalePageStr.TickTextStyle = this.scaleData2Struct.Style == 0 ? eTextStyle.BOLD : eTextStyle.ITALIC;
             }
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 0))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTicksCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 1))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 2))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowGridCheck = eCheckState.E_UNCHECKED;
                 }
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 3))
@@ -2100,11 +2100,11 @@ namespace WindOINV3.Serialization.PartObjects
 
                 if(BitOperations.GetBitAtPosition(checked((ushort)this.scaleDataStruct.DisplayScale), 4))
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.ShowLableCheck = eCheckState.E_UNCHECKED;
                 }
 
                 barChartCDC.AxisData.YScalePageStr.MajorDivisions = this.scaleDataStruct.NoOfMajorDivision;
@@ -2116,12 +2116,12 @@ namespace WindOINV3.Serialization.PartObjects
 
                 if(0 == this.scaleData2Struct.FloatingDigits)
                 {
-                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.UNCHECK;
+                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.E_UNCHECKED;
                     barChartCDC.AxisData.YScalePageStr.FloatingDigit = 3;
                 }
                 else
                 {
-                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.CHECK;
+                    barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint = eCheckState.E_CHECKED;
                     barChartCDC.AxisData.YScalePageStr.FloatingDigit = this.scaleData2Struct.FloatingDigits;
                 }
                 barChartCDC.AxisData.YScalePageStr.Tick_byFontType = this.GetStandartStrokeOr7SegmentFontIndex(this.scaleData2Struct.fontType);
@@ -2187,26 +2187,26 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.MinStruct.MinData = new MIN_UNION_DATA(true);
             }
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
                     // Label text counts toward the scale size only when the label is shown and
                     // typed in directly. With the text browser its length is 0.
-                    textLen = barChartCDC.UseTextBrowser == eCheckState.UNCHECK ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.XScalePageStr.Text, barChartCDC.AxisData.XScalePageStr.FontIndex).Length : 0;
+                    textLen = barChartCDC.UseTextBrowser == eCheckState.E_UNCHECKED ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.XScalePageStr.Text, barChartCDC.AxisData.XScalePageStr.FontIndex).Length : 0;
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowTicksCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowTicksCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 0, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowTickNumberCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 1, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowGridCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowGridCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 2, true);
                 }
@@ -2220,7 +2220,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 3, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 4, true);
                 }
@@ -2232,7 +2232,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.GridColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.XScalePageStr.GridColor);
                 this.scaleData2Struct.ColorId = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.XScalePageStr.TickNumberColor);
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint)
                 {
                     this.scaleData2Struct.FloatingDigits = barChartCDC.AxisData.XScalePageStr.FloatingDigit;
                 }
@@ -2263,24 +2263,24 @@ namespace WindOINV3.Serialization.PartObjects
                     this.scaleData2Struct.Style = this.GetFontStyle(barChartCDC.AxisData.XScalePageStr.TickTextStyle);
             }
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
-                    textLen = barChartCDC.YUseTextBrowser == eCheckState.UNCHECK ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.YScalePageStr.Text, barChartCDC.AxisData.YScalePageStr.FontIndex).Length : 0;
+                    textLen = barChartCDC.YUseTextBrowser == eCheckState.E_UNCHECKED ? Helper.ConvertStringToByteArray(barChartCDC.AxisData.YScalePageStr.Text, barChartCDC.AxisData.YScalePageStr.FontIndex).Length : 0;
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowTicksCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowTicksCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 0, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowTickNumberCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 1, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowGridCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowGridCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 2, true);
                 }
@@ -2294,7 +2294,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 3, true);
                 }
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
                     BitOperations.SetBitAtPosition(ref this.scaleDataStruct.DisplayScale, 4, true);
                 }
@@ -2306,7 +2306,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.scaleDataStruct.GridColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.YScalePageStr.GridColor);
                 this.scaleData2Struct.ColorId = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.YScalePageStr.TickNumberColor);
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint)
                 {
                     this.scaleData2Struct.FloatingDigits = barChartCDC.AxisData.YScalePageStr.FloatingDigit;
                 }
@@ -2349,18 +2349,18 @@ namespace WindOINV3.Serialization.PartObjects
         {
             BarChartCDC barChartCDC = (((component as PartObjectComponent).partDataCDC) as BarChartCDC);
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
                 barChartCDC.AxisData.XScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.labelDataStruct.LabelColor);
-                barChartCDC.UseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.CHECK : eCheckState.UNCHECK);
+                barChartCDC.UseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                 barChartCDC.AxisData.XScalePageStr.FontIndex = Helper.GetFontIndexByFontType(this.labelDataStruct.FontType);
                 barChartCDC.AxisData.XScalePageStr.TextID = this.labelDataStruct.TextID;
                 barChartCDC.AxisData.XScalePageStr.Text = this.labelText;
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
                 barChartCDC.AxisData.YScalePageStr.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(this.labelDataStruct.LabelColor);
-                barChartCDC.YUseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.CHECK : eCheckState.UNCHECK);
+                barChartCDC.YUseTextBrowser = ((this.labelDataStruct.SwitchLanguage == 1) ? eCheckState.E_CHECKED : eCheckState.E_UNCHECKED);
                 barChartCDC.AxisData.YScalePageStr.FontIndex = Helper.GetFontIndexByFontType(this.labelDataStruct.FontType);
                 barChartCDC.AxisData.YScalePageStr.TextID = this.labelDataStruct.TextID;
                 barChartCDC.AxisData.YScalePageStr.Text = this.labelText;
@@ -2374,15 +2374,15 @@ namespace WindOINV3.Serialization.PartObjects
             // LABELDATA_STRUCT is a class, so temp is the same object as labelDataStruct and the
             // SwitchLanguage change below applies to it.
             LABELDATA_STRUCT temp = this.labelDataStruct;
-            temp.SwitchLanguage = (byte)((barChartCDC.UseTextBrowser == eCheckState.CHECK || barChartCDC.YUseTextBrowser == eCheckState.CHECK) ? 1 : 0);
+            temp.SwitchLanguage = (byte)((barChartCDC.UseTextBrowser == eCheckState.E_CHECKED || barChartCDC.YUseTextBrowser == eCheckState.E_CHECKED) ? 1 : 0);
             int textLen = 0;
             int spaceFillerDummyByte = 0;
 
-            if(barChartCDC.GraphType == eGraphType.HORIZONTAL_BAR || eGraphType.HORIZONTAL_PEAK == barChartCDC.GraphType)
+            if(barChartCDC.GraphType == eGraphType.E_HORIZONTAL_BAR || eGraphType.E_HORIZONTAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
-                    if(barChartCDC.UseTextBrowser == eCheckState.UNCHECK)
+                    if(barChartCDC.UseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         textLen = Helper.ConvertStringToByteArray(barChartCDC.AxisData.XScalePageStr.Text, barChartCDC.AxisData.XScalePageStr.FontIndex).Length;
                         // The encoding chosen here is the one Write later uses for labelText.
@@ -2401,7 +2401,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.labelDataStruct.DisplayPosition, 0, false);
                 this.labelDataStruct.Rotation = 0;
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.XScalePageStr.ShowLableCheck)
                 {
                     this.labelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.XScalePageStr.LabelColor);
 
@@ -2419,7 +2419,7 @@ namespace WindOINV3.Serialization.PartObjects
                             : (byte)(ConfigurationDataBase.Default.ProjectData.QueryCountryCode() == eCountryCode.US ? 2 : 1);
                     }
 
-                    if(barChartCDC.UseTextBrowser == eCheckState.CHECK)
+                    if(barChartCDC.UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         // With the text browser the text is looked up by TextID, so no string is
                         // stored.
@@ -2437,11 +2437,11 @@ namespace WindOINV3.Serialization.PartObjects
                     this.labelDataStruct.FontType = Helper.GetChartTypeByFontIndex(barChartCDC.AxisData.XScalePageStr.FontIndex, barChartCDC.FontType);
                 }
             }
-            else if(eGraphType.VERTICAL_BAR == barChartCDC.GraphType || eGraphType.VERTICAL_PEAK == barChartCDC.GraphType)
+            else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
             {
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
-                    if(barChartCDC.YUseTextBrowser == eCheckState.UNCHECK)
+                    if(barChartCDC.YUseTextBrowser == eCheckState.E_UNCHECKED)
                     {
                         textLen = Helper.ConvertStringToByteArray(barChartCDC.AxisData.YScalePageStr.Text, barChartCDC.AxisData.YScalePageStr.FontIndex).Length;
                         this.enc = System.Text.Encoding.GetEncoding(Helper.GetEncodingNameByLanguage(barChartCDC.AxisData.YScalePageStr.FontIndex));
@@ -2457,7 +2457,7 @@ namespace WindOINV3.Serialization.PartObjects
                 BitOperations.SetBitAtPosition(ref this.labelDataStruct.DisplayPosition, 0, true);
                 this.labelDataStruct.Rotation = 1;
 
-                if(eCheckState.CHECK == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
+                if(eCheckState.E_CHECKED == barChartCDC.AxisData.YScalePageStr.ShowLableCheck)
                 {
                     this.labelDataStruct.LabelColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(barChartCDC.AxisData.YScalePageStr.LabelColor);
 
@@ -2472,7 +2472,7 @@ namespace WindOINV3.Serialization.PartObjects
                             : (byte)(ConfigurationDataBase.Default.ProjectData.QueryCountryCode() == eCountryCode.US ? 2 : 1);
                     }
 
-                    if(barChartCDC.YUseTextBrowser == eCheckState.CHECK)
+                    if(barChartCDC.YUseTextBrowser == eCheckState.E_CHECKED)
                     {
                         this.labelText = string.Empty;
                     }

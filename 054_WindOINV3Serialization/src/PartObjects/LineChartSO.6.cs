@@ -42,7 +42,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 4, false);
                 }
-                else if (eDateType.eMMDDYY == cdc.DateType)
+                else if (eDateType.E_MMDDYY == cdc.DateType)
                 {
                     BitOperations.SetBitAtPosition(ref dateFormat, 2, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, true);
@@ -54,7 +54,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, false);
                     BitOperations.SetBitAtPosition(ref dateFormat, 4, true);
                 }
-                else if (eDateType.eDDMMYY == cdc.DateType)
+                else if (eDateType.E_DDMMYY == cdc.DateType)
                 {
                     BitOperations.SetBitAtPosition(ref dateFormat, 2, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, false);
@@ -296,7 +296,7 @@ namespace WindOINV3.Serialization.PartObjects
             SCALEDATA2_STRUCT scaleData2Struct = new SCALEDATA2_STRUCT(true);
             for (int i = 0; i < lineChartCDC.AxisData.YAxisData.YAxisCount; i++)
             {
-                if (WindOINV3.CDC.eCheckState.CHECKED == lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint)
+                if (WindOINV3.CDC.eCheckState.E_CHECKED == lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.EDisplayFloatingPoint)
                 {
                     scaleData2Struct.FloatingDigits = lineChartCDC.AxisData.YAxisData.LstYScaleData[i].YScalePageStr.FloatingDigit;
                 }
@@ -346,26 +346,26 @@ namespace WindOINV3.Serialization.PartObjects
             // require DisplayFromSpecifiedDate to be checked.
             if (lineChartCDC.LineChartType == eLineChartType.Revolution || lineChartCDC.LineChartType == eLineChartType.Roll)
             {
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.SetScrollNumberByDevice)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.ScrollNumberDevice, ref setScrollNumberByDevice);
                 }
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDate)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DisplayFromSpecifiedDateDevice, ref displaySpecifiedDateDevice);
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.StartDateDevice, ref startDateDevice);
-                    if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.SetDisplayPeriod)
+                    if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.SetDisplayPeriod)
                     {
                         SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DisplayPeriodDevice, ref specifyDisplayingPeriodDevice);
                         SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.EndDateDevice, ref endDateDevice);
                     }
                 }
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.DisplayDataAtCenter)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DisplayDataAtCenterDevice, ref displayDataAtCenterDevice);
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.DateTimeAtCenterDevice, ref dateTimeAtCenterDevice);
                 }
-                if (eCheckState.CHECKED == lineChartCDC.AxisData.XAxisData.ControlGraphDisplay)
+                if (eCheckState.E_CHECKED == lineChartCDC.AxisData.XAxisData.ControlGraphDisplay)
                 {
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.ControlDisplayDevice, ref usableScrollDeviceStruct);
                     SerializationManager.Default.GetDeviceInfo(lineChartCDC.AxisData.XAxisData.LeftScrollDevice, ref leftScrollDeviceStruct);
@@ -422,7 +422,7 @@ namespace WindOINV3.Serialization.PartObjects
             if (objLineChartCDC.LineChartType == eLineChartType.Revolution ||
                 objLineChartCDC.LineChartType == eLineChartType.Roll)
             {
-                if (eMinMaxMode.Device == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint)
+                if (eMinMaxMode.E_DEVICE_MINMAX == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_DisplayPoint)
                 {
                     SerializationManager.Default.GetDeviceInfo(objLineChartCDC.AxisData.XAxisData.DisplayPointDevice,
                             ref this.primaryDataRange2Struct.DisplayPoint.DeviceInfo);
@@ -434,7 +434,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             if (objLineChartCDC.LineChartType == eLineChartType.Roll)
             {
-                if (eMinMaxMode.Device == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize)
+                if (eMinMaxMode.E_DEVICE_MINMAX == objLineChartCDC.AxisData.XAxisData.ValueDeviceMode_ScrollSize)
                 {
                     SerializationManager.Default.GetDeviceInfo(objLineChartCDC.AxisData.XAxisData.ScrollSizeDevice,
                             ref this.primaryDataRange2Struct.ScrollSize.DeviceInfo);
@@ -535,7 +535,7 @@ namespace WindOINV3.Serialization.PartObjects
                         yStruct.maximumStruct.MaxUnionData.NonFloatMaxVal[0] = (UInt32)Convert.ToDouble(yScaleStr.Max, CultureInfo.InvariantCulture);
                     }
                     break;
-                case eMinMaxMode.Device:
+                case eMinMaxMode.E_DEVICE_MINMAX:
                     BitOperations.SetBitAtPosition(ref yStruct.DeviceFlag, 1, true);
                     SerializationManager.Default.GetDeviceInfo(yScaleStr.MaxDevice, ref yStruct.maximumStruct.MaxUnionData.MaxDeviceInfo);
                     break;

@@ -520,7 +520,7 @@ namespace WindOINV3.Serialization.Shapes
                 cdcData.HeightMagnification = GetMagnification(m_TextStruct.m_byHeightMagnify);
             }
             cdcData.VerticalWriting = (m_TextStruct.m_byDirection == (int)eDirection.Vertical) ?
-                                                        eCheckState.eChecked : eCheckState.eUnchecked;
+                                                        eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             
             cdcData.ClrText = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(m_TextStruct.m_byTextColor); // get text color from table.
             cdcData.ClrBackground = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(m_TextStruct.m_byBackColor); // get background color from table.
@@ -530,13 +530,13 @@ namespace WindOINV3.Serialization.Shapes
             cdcData.UseTextBrowser = (eCheckState)m_TextStruct.m_bySwitchLanguage;
             // Without language switching, the stored ID is ignored and set to 1, the same value
             // SetData writes in that case.
-            cdcData.TextID = (cdcData.UseTextBrowser != eCheckState.eChecked) ? 1 : (uint)m_TextStruct.m_nTextID;
+            cdcData.TextID = (cdcData.UseTextBrowser != eCheckState.E_CHECKED) ? 1 : (uint)m_TextStruct.m_nTextID;
             // Only 1 means animation. SetData writes 3 for no animation, and that reads back as no
             // animation here.
             cdcData.Animation = (m_TextStruct.m_byAnimation == 1) ?
                                                         eTextAnimation.TextAnimation : eTextAnimation.TextNoAnimation;
             cdcData.UseTextArea = (m_TextStruct.m_byUseTextArea == (int)eChecking.UseTextArea) ?
-                                                        eCheckState.eChecked : eCheckState.eUnchecked;
+                                                        eCheckState.E_CHECKED : eCheckState.E_UNCHECKED;
             
             cdcData.ptStart = new Point((int)m_TextStruct.m_nDisplayPointX1, (int)m_TextStruct.m_nDisplayPointY1);
             cdcData.PtTextPoint = new Point((int)m_TextStruct.m_nTextPointX, (int)m_TextStruct.m_nTextPointY); // text position may differ from bidingbox position         
@@ -547,7 +547,7 @@ namespace WindOINV3.Serialization.Shapes
             textComponent.EndPoint = new Point(cdcData.ptEnd.X, cdcData.ptEnd.Y);
             // A layer flag of 0 means front. Any nonzero value is read as back, and SetData writes
             // only 0 or 1.
-            textComponent.LayerOrder = (m_TextStruct.layerFlg == 0) ? LayerOrderFrontBack.eFront : LayerOrderFrontBack.eBack;
+            textComponent.LayerOrder = (m_TextStruct.layerFlg == 0) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             return textComponent;
         }
@@ -573,12 +573,12 @@ namespace WindOINV3.Serialization.Shapes
 
             SetTextStyle(cdcData.TextStyle);
 
-            m_TextStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.eBack ? 1 : 0);
+            m_TextStruct.layerFlg = (byte)(component.LayerOrder == LayerOrderFrontBack.BACK_LAYER ? 1 : 0);
 
             // Font size codes are set only when language switching is off. With switching on, a
             // fixed code and a type chosen only by outline versus not are used, and the text is
             // cleared.
-            if (cdcData.UseTextBrowser == eCheckState.eUnchecked)
+            if (cdcData.UseTextBrowser == eCheckState.E_UNCHECKED)
             {
                 switch (cdcData.FontIndex)
                 {
@@ -649,17 +649,17 @@ namespace WindOINV3.Serialization.Shapes
                 m_TextStruct.m_byHeightMagnify = SetMagnification(cdcData.HeightMagnification);
             }
             m_TextStruct.m_byAllignText = GetTextAlignment(ref cdcData);
-            m_TextStruct.m_bySwitchLanguage = (byte)(cdcData.UseTextBrowser == eCheckState.eChecked ? 1 : 0);
-            m_TextStruct.m_nTextID = (short)(cdcData.UseTextBrowser == eCheckState.eChecked ? cdcData.TextID : 1);
+            m_TextStruct.m_bySwitchLanguage = (byte)(cdcData.UseTextBrowser == eCheckState.E_CHECKED ? 1 : 0);
+            m_TextStruct.m_nTextID = (short)(cdcData.UseTextBrowser == eCheckState.E_CHECKED ? cdcData.TextID : 1);
             // No animation is written as 3 and animation as 1. Read treats any value other than 1
             // as no animation.
             m_TextStruct.m_byAnimation = (cdcData.Animation == eTextAnimation.TextNoAnimation ? (byte)3 : (byte)1);
-            m_TextStruct.m_byUseTextArea = (byte)(cdcData.UseTextArea == eCheckState.eChecked ? 1 : 0);
+            m_TextStruct.m_byUseTextArea = (byte)(cdcData.UseTextArea == eCheckState.E_CHECKED ? 1 : 0);
 
             m_TextStruct.m_byTextColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cdcData.ClrText); // get text color from table.
             m_TextStruct.m_byBackColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cdcData.ClrBackground); // get background color from table.		
             m_TextStruct.m_byShadowColor = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(cdcData.ClrShadow); // get shadow color from table.		
-            m_TextStruct.m_byDirection = (byte)(cdcData.VerticalWriting == eCheckState.eChecked ? 0x01 : 0x00);
+            m_TextStruct.m_byDirection = (byte)(cdcData.VerticalWriting == eCheckState.E_CHECKED ? 0x01 : 0x00);
 
             if (m_bIsWindowsFont)
             {
@@ -721,13 +721,13 @@ namespace WindOINV3.Serialization.Shapes
                         pt.X = (UInt16.MaxValue + (cdcData.PtTextPoint.X - 1));
                     }
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     pt.X = (textHorztlength / 2) + cdcData.ptStart.X; //center
                     // For bitmap fonts and Windows fonts in vertical writing, the centre moves one
                     // pixel right. Outline fonts that are not Windows fonts keep the plain centre.
                     if (!Helper.IsOutLineFont(cdcData.FontType) || m_bIsWindowsFont)
                     {
-                        if (cdcData.VerticalWriting == eCheckState.eChecked)
+                        if (cdcData.VerticalWriting == eCheckState.E_CHECKED)
                         {
                             pt.X += 1;//Heuristic result                                      
                         }
@@ -743,7 +743,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eTextAlign.TopAlignment:
                     pt.Y = cdcData.ptStart.Y;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     pt.Y =(textVerticallength / 2)+ cdcData.ptStart.Y; //center                       
                     break;
                 case eTextAlign.OriginalPtVerticalAlignment:
@@ -873,7 +873,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eTextAlign.TopLeftAlignment:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, false);
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 0, true);
                     break;
                 case eTextAlign.RightAlignment:
@@ -892,7 +892,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eTextAlign.TopAlignment:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, false);
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                     BitOperations.SetBitAtPosition(ref byAlignText, 4, true);
                     break;
                 case eTextAlign.BottomAlignment:
@@ -919,7 +919,7 @@ namespace WindOINV3.Serialization.Shapes
             textCDC.TextAlignHorizontal = eTextAlign.TopLeftAlignment;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 0))
             {
-                textCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ? eTextAlign.OriginalPtAlignment : eTextAlign.Center;
+                textCDC.TextAlignHorizontal = BitOperations.GetBitAtPosition(a_byAlignText, 3) ? eTextAlign.OriginalPtAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 1))
             {
@@ -929,7 +929,7 @@ namespace WindOINV3.Serialization.Shapes
             textCDC.TextAlignVertical = eTextAlign.TopAlignment;
             if (BitOperations.GetBitAtPosition(a_byAlignText, 4))
             {
-                textCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ? eTextAlign.OriginalPtVerticalAlignment : eTextAlign.Center;
+                textCDC.TextAlignVertical = BitOperations.GetBitAtPosition(a_byAlignText, 7) ? eTextAlign.OriginalPtVerticalAlignment : eTextAlign.E_ALIGN_CENTER;
             }
             else if (BitOperations.GetBitAtPosition(a_byAlignText, 5))
             {

@@ -3,7 +3,6 @@ using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Exceptions;
@@ -33,7 +32,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The element is one rung-element width wide and stays on the start row.
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
 
-            coilType = (int)EnumCoilTypes.DJNZ;
+            coilType = (int)CoilTypes.DJNZ;
             RetrieveMnemonicSymbolNameInfo();
         }
 

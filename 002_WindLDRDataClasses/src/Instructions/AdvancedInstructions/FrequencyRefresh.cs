@@ -3,7 +3,6 @@ using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Exceptions;
@@ -24,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public FrequencyRefresh(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)EnumCoilTypes.FREQ;
+            coilType = (int)CoilTypes.FRQRF;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -42,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             crossReferenceInfo.Clear();
 
             ushort n = 0;
-            string PLCType = GlobalFunctions.PLCType;
+            EnumPLCTypes PLCType = GlobalFunctions.PLCType;
 
             EnumDataTypes dataType;
             // The cross-reference type depends on the PLC model; for models other than these two,

@@ -3,9 +3,7 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using System.Drawing;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.DataClasses.Instructions.SpecialInstructions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.TagManager;
@@ -30,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
-            coilType = (int)EnumCoilTypes.REF;
+            coilType = (int)CoilTypes.IOREF;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -4,12 +4,10 @@ using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Functions;
-using WindLDR.UserControls.OperandEditor;
-using WindLDR.DataClasses.InOutParameters;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.JumpCall;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -24,7 +22,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // Set before the symbol lookup, which reads the coil type.
-            coilType = (int)InstructionType.NO_INC;
+            coilType = (int)CoilTypes.Increment;
             RetrieveMnemonicSymbolNameInfo();
         }
     }

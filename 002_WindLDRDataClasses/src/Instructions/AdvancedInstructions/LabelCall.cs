@@ -2,7 +2,6 @@ using System;
 using WindLDR.Globals.Structures;
 using System.Drawing;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.TagManager;
@@ -24,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
-            coilType = (int)EnumCoilTypes.CALL;
+            coilType = (int)CoilTypes.LabelCall;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -4,7 +4,6 @@ using WindLDR.Globals.Enums;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Exceptions;
 using WindLDR.CommonInterfaces.TagManager;
@@ -37,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataType = EnumDataTypes.NONE;  // reset the dataType so that it will then use the data type mask property
 
             endPosition = new Point(base.GetStartPosition(0).X + GetRungElementSize().Width, base.GetEndPosition(0).Y);
-            coilType = (int)EnumCoilTypes.TSUB;
+            coilType = (int)CoilTypes.TSUB;
             RetrieveMnemonicSymbolNameInfo();
             
         }

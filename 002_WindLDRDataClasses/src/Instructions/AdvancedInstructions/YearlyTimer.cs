@@ -3,17 +3,14 @@ using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using WindLDR.CommonInterfaces.DeviceInformation.EventArgs;
-using WindLDR.CommonInterfaces.JumpCall;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.InOutParameters;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.UserControls.OperandEditor;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -44,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // End position is only as wide as one rung element and keeps the start row's Y.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
-            coilType = (int)InstructionType.NC_YTMR;
+            coilType = (int)CoilTypes.YearlyTimer;
             rungElementConfiguration = new YearlyTimerConfiguration();
             // Must run after coilType is set, because the mnemonic symbol lookup is keyed on it.
             RetrieveMnemonicSymbolNameInfo();
@@ -290,11 +287,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 2:
                 case 4:
-                    return (int)MonitorRawDataTypes.Word;
+                    return (int)MonitorTypes.Word;
                 case 1:
-                    return (int)MonitorRawDataTypes.DoubleWord;
+                    return (int)MonitorTypes.Long;
                 default:
-                    return (int)MonitorRawDataTypes.Bit;
+                    return (int)MonitorTypes.Bit;
             }           
         }
 

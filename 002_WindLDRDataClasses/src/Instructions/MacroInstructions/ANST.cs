@@ -7,10 +7,10 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
-using WindLDR.RungManagement;
 using WindLDR.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions

@@ -3,7 +3,6 @@ namespace FBDScreenManager.Timers.DelayTimers
     using FBCommonInterfaces;
     using FBD.CommonEnumerations;
     using FBDDataClasses.Timers.DelayTimers;
-    using FBDGlobal;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -13,7 +12,7 @@ namespace FBDScreenManager.Timers.DelayTimers
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using static WindLDR.Globals.Objects.GlobalObjects;
-    using static WindLDR.Globals.WindLDROptions.WindLDROptions;
+    using WindLDR.Globals.WindLDROptions;
 
     /// <summary>
     /// View for the delay-timer blocks; it draws the symbol, time unit and data type, and while
@@ -63,7 +62,7 @@ namespace FBDScreenManager.Timers.DelayTimers
             // type when there is one.
             MyRect.Offset(0, 10);
             gs.Graphics.DrawString(timeinfo, MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
-            if (FunctionBlock.DataType != EnumDataTypes.VOID)
+            if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
             {
                 MyRect.Offset(0, 10);
                 gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), MyFont, gs.NormalTextColorBrush, MyRect, MyFormat);
@@ -96,8 +95,8 @@ namespace FBDScreenManager.Timers.DelayTimers
             {
                 // Values are drawn only in program or online mode, so nothing appears while
                 // editing.
-                if (gs.EditMode == EnumEditorMode.PROGRAM_MODE
-                    || gs.EditMode == EnumEditorMode.ONLINE_MODE)
+                if (gs.EditMode == EnumEditorMode.Simulation
+                    || gs.EditMode == EnumEditorMode.Monitor)
                 {
                     Rectangle MyRect1 = FunctionBlock.BlockRectangle;
 

@@ -6,11 +6,9 @@ using FBD.CommonEnumerations;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyClassess.EnumProperties;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals;
-using WindLDR.Globals.Collections;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.GlobalPropertySheetManager;
@@ -57,7 +55,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             // The copied operand list must be filled before index 2 is read below. Index 1 holds
             // the folder name and index 2 the status device.
             SetSecondryOperandStructList();
-            mapPropertyValue[FBDPropertySheetBase.varFolderName] = objFunctionBlock.FolderName;
+            mapPropertyValue[varFolderName] = objFunctionBlock.FolderName;
             MapControlProperties();
             SetDefualtValuesOfBasicSettingProperties();
             // The loop runs only for i equal to 2, the status device row, so the controls are
@@ -120,7 +118,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             SetSecondryOperandStructList();
             // Data Settings skips the basic-setting validation and is handled on its own in
             // HandlePropertyValueChanged.
-            if (e.Property.Name != FBDPropertySheetBase.varDataSettings)
+            if (e.Property.Name != varDataSettings)
             {
                 if (!UpdateAndValidateOperandStructureForBasicSettings(e))
                     return false;
@@ -175,7 +173,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                     {
                         string st = e.Value.ToString();
                         EnumOperandTypes opType = GlobalFunctions.GetOperandType(st);
-                        if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.CONSTANT)
+                        if (UpdatedAndValidatedInputOutput(e) && opType != EnumOperandTypes.Constant)
                         {
                             mapPropertyValue[e.Property.Name] = st;
                             retVal = true;
@@ -192,7 +190,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                         mapPropertyValue[name] = e.Value;
                     }
                 }
-                if (e.Property.Name == FBDPropertySheetBase.varFolderName)
+                if (e.Property.Name == varFolderName)
                 {
                     objFunctionBlock.FolderName = e.Value.ToString();
                     mapPropertyValue[name] = e.Value;
@@ -203,7 +201,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                 }
                 try
                 {
-                    if (e.Property.Name == FBDPropertySheetBase.varDataSettings)
+                    if (e.Property.Name == varDataSettings)
                     {
                         // With i at 0 the folder name is taken from operand 1. With i at 1 the
                         // status device is taken from operand 2 and the loop stops, so i never
@@ -224,7 +222,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                             else
                             {
                                 objFunctionBlock.FolderName = operandStructList[i + 1].AllocationNumber;
-                                mapPropertyValue[FBDPropertySheetBase.varFolderName] = operandStructList[i + 1].AllocationNumber;
+                                mapPropertyValue[varFolderName] = operandStructList[i + 1].AllocationNumber;
                             }
                         }
                     }
@@ -257,7 +255,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             {
                 foreach (System.Windows.Forms.Control c in k.Value)
                 {
-                    if (GlobalFunctions.GetOperandType(temFBDLog.GetOperandStruct(2).AllocationNumber.ToString()) != EnumOperandTypes.CONSTANT &&
+                    if (GlobalFunctions.GetOperandType(temFBDLog.GetOperandStruct(2).AllocationNumber.ToString()) != EnumOperandTypes.Constant &&
                         !string.IsNullOrEmpty(temFBDLog.GetOperandStruct(2).AllocationNumber.ToString()) &&
                         k.Key == 2 && c.Name.Contains("Comment_"))
                     {

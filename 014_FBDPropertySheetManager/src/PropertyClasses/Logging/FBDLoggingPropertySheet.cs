@@ -5,20 +5,15 @@ using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using WindLDR.ConfigurationManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Configuration.Constants;
-using WindLDR.Configuration.Enums;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.Globals;
-using WindLDR.Globals.Collections;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.MemoryManagement;
-using WindLDR.Tag;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDPropertySheetManager.PropertyClassess;
@@ -61,7 +56,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
         public override void CreateListOfInstructionDropDownItems()
         {
             FBType ftype = (FBType)commandID;
-            if (ftype == FBType.FBD_DLOG_W_TIME || ftype == FBType.FBD_TRACE)
+            if (ftype == FBType.DLOG || ftype == FBType.DTrace)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.FunctionBlockName, (int)FunctionBlock.FunctionBlockType);
             }
@@ -92,7 +87,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             catetgoryDeviceSetting = XMLResourceManager.Default.GetMLString("PARAMETERS_2", "Parameters");
             // The folder, status and Data Settings rows exist only for the data-log-with-time and
             // trace block types.
-            if (FunctionBlock.FunctionBlockType == FBType.FBD_DLOG_W_TIME || FunctionBlock.FunctionBlockType == FBType.FBD_TRACE)
+            if (FunctionBlock.FunctionBlockType == FBType.DLOG || FunctionBlock.FunctionBlockType == FBType.DTrace)
             {
                 for (int i = 1; i <= 3; i++)
                 {

@@ -6,15 +6,12 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDPropertySheetManager.Control;
 using FBDPropertySheetManager.PropertyClasses;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyClassess.FBDPropertSheetbase;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.SettingsAndResultantDataTable;
-using WindLDR.DataClasses.SettingsAndResultantDataTable.DataSettingControl;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
@@ -195,7 +192,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             #endregion
 
             //holds the data type used for validation
-            EnumDataTypes dataType = EnumDataTypes.None;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
             //holds the return value
             bool returnValue = true;

@@ -67,8 +67,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             FBType type = (FBType)commandID;
             switch (type)
             {
-                case FBType.FB_BasePulse:
-                case FBType.FB_PWMPulse:
+                case FBType.PULS:
+                case FBType.PWM:
                     propertyInfo.Instrutions.Add(this.FunctionBlock.BlockSymbol,
                         (int)this.FunctionBlock.FunctionBlockType);
                     break;
@@ -108,8 +108,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             string categoryOfOS = XMLResourceManager.Default.GetMLString("OPERATION_STATUS_01", "Operation Status");
             switch (type)
             {
-                case FBType.FB_BasePulse:
-                case FBType.FB_PWMPulse:
+                case FBType.PULS:
+                case FBType.PWM:
                     categoryWithText = categoryOfCR;
                     CreateCustomProperties(categoryWithText, "TagName_", i, categoryParameters);
                     i += 1;
@@ -136,7 +136,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             ComboBox cmbprsetType = new ComboBox();
             switch (type)
             {
-                case FBType.FB_BasePulse:
+                case FBType.PULS:
                     strinputtext = stringResource.GetMLString("Cmb_InstType_PULS1");
                     // Each resource string is split on spaces and its second and third words are
                     // kept as the item text, so every string must have at least three
@@ -149,7 +149,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     strinputMPortText = stringResource.GetMLString("Cmb_InstType_PULS4");
                     cmbprsetType.Items.Add(strinputMPortText.Split(new[] { ' ', ' ' })[1] + " " + strinputMPortText.Split(new[] { ' ', ' ' })[2]);
                     break;
-                case FBType.FB_PWMPulse:
+                case FBType.PWM:
                     strinputtext = stringResource.GetMLString("Cmb_InstType_PWM1");
                     cmbprsetType.Items.Add(strinputtext.Split(new[] { ' ', ' ' })[1] + " " + strinputtext.Split(new[] { ' ', ' ' })[2]);
                     strinputExttext = stringResource.GetMLString("Cmb_InstType_PWM2");
@@ -193,8 +193,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             switch (fbBlock.FunctionBlockType)
             {
-                case FBType.FB_BasePulse:
-                case FBType.FB_PWMPulse:
+                case FBType.PULS:
+                case FBType.PWM:
                     for (int i = 0; i < fbBlock.ListOfSecondryOperands.Count; i++)
                     {
                         List<System.Windows.Forms.Control> columnControlList = new List<System.Windows.Forms.Control>();
@@ -268,6 +268,38 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             }
 
             HandlePropertyValueChanged(e);
+            return true;
+        }
+
+        /// <summary>
+        /// Handles the parameter rows: TagName_n sets operand n minus 1. The last operand is the
+        /// operation status, whose address must end in 0.
+        /// </summary>
+        private bool UpdatedParameterData(PropertySpecEventArgs e)
+        {
+            string name = e.Property.Name;
+            string[] nameParts = name.Split('_');
+            if (!name.StartsWith("TagName_") || nameParts.Length < 2 || nameParts[1] == string.Empty)
+            {
+                return true;
+            }
+            int id = Convert.ToInt32(nameParts[1]);
+            List<int> allowedList = null;
+            if (HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), EnumDataTypes.NoDataType, true, e.Value.ToString(), id + 1, false, -1, ref allowedList) == false)
+            {
+                return false;
+            }
+            if (id == FunctionBlock.ListOfSecondryOperands.Count && e.Value.ToString().Length > 0
+                && CheckForPulsPwmLeastDigitAllocationForOperationStatus(e.Value.ToString()) == false)
+            {
+                HelperFunctions.ShowError(16, string.Empty, string.Empty);
+                return false;
+            }
+            FunctionBlock.SetOperandStructValue(id - 1, e.Value.ToString());
+            mapPropertyValue["TagName_" + id.ToString()] = e.Value;
+            mapPropertyValue["DeviceAddress_" + id.ToString()] = e.Value;
+            isTagSymbol = true;
+            UpdateTagNameChangeFlag(id, isTagSymbol);
             return true;
         }
 
@@ -357,9 +389,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 switch (operandType)
                 {
-                    case EnumOperandTypes.Y:
-                    case EnumOperandTypes.M:
-                    case EnumOperandTypes.M8000:
+                    case EnumOperandTypes.OutputRelay:
+                    case EnumOperandTypes.InternalRelay:
+                    case EnumOperandTypes.SpecialInternalRelay:
                         return true;
                     default:
                         HelperFunctions.ShowError(Errors.OnlyXYMnD, allocationNumber, instructionName);

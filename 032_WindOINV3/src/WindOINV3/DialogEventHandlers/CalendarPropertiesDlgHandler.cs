@@ -22,7 +22,6 @@ using WindOINV3.Global.Common;
 using WindOINV3.ManagementClasses.WNV;
 using WindOINV3.ConfigurationManager.DataInfoForProject;
 using BaseDialogFactory = WindOINV3.Common.Factory.DialogFactory;
-using BaseTCE = WindOINV3.Common.TCE.TCE;
 using UCDataDisplay = WindOINV3.DialogManager.UserControls.DataDisplay;
 using WindOINV3.DialogManager.UserControls;
 using WindOINV3.MonitorSimulationManagement;
@@ -73,7 +72,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The entity type is set on the working copy after the snapshot is taken, so
             // initialPartLabelCDC keeps whatever type the clone carried.
-            newPartLabelCDC.EntityType = eEntityType.Calendar;
+            newPartLabelCDC.EntityType = eEntityType.E_CALENDAR;
 
             Init();
         }
@@ -320,7 +319,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A failure while moving focus is logged as Information and swallowed, so the
                 // dialog stays open.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }
@@ -361,7 +360,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // A failure here is logged as Information and swallowed, the same as in the
                 // date-panel handler.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Information), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
 
         }

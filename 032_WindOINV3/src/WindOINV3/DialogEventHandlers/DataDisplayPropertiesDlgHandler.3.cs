@@ -48,8 +48,8 @@ namespace WindOINV3.DialogEventHandlers
             // browser, and for switching displays only when the method is not Slide.
             // SetAlignTextVerticalCmbBXSelection maps CenterTop to index 3, so if this item is
             // missing that index is out of range.
-            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
-                    (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.Unchecked && 
+            if ((((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) ||
+                    (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY && ((PartDataCDC)newPartLabelCDC).UseTextBrowser == eCheckState.E_UNCHECKED && 
                     ((WindOINV3.Common.CDC.DataDisplayCDC.MessageSwitchingDisplayCDC)(object)this.newPartLabelCDC).SwitchingMethod != eSwitchingMethod.Slide))
 
             {
@@ -68,7 +68,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The box is only ever enabled here, never disabled, so any disabling for vertical
             // writing has to come from somewhere else.
-            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.Unchecked)
+            if (((PartDataCDC)newPartLabelCDC).VerticalWriting == eCheckState.E_UNCHECKED)
             {
                 alignTextVerticalCmbBX.Enabled = true;
             }
@@ -78,17 +78,17 @@ namespace WindOINV3.DialogEventHandlers
             // grouped parts differ.
             switch (((PartDataCDC)newPartLabelCDC).TextAlignVertical)
             {
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_TOP:
                     alignTextVerticalCmbBX.SelectedIndex = 0;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 default:
                     alignTextVerticalCmbBX.SelectedIndex = 1;
                     break;
-                case eTextAlign.Bottom:
+                case eTextAlign.E_ALIGN_BOTTOM:
                     alignTextVerticalCmbBX.SelectedIndex = 2;
                     break;
-                case eTextAlign.CenterTop:
+                case eTextAlign.E_ALIGN_CENTER_TOP:
                     alignTextVerticalCmbBX.SelectedIndex = 3;
                     break;
                 case eTextAlign.DoNotCare:
@@ -110,15 +110,15 @@ namespace WindOINV3.DialogEventHandlers
                 case eTextAlign.DoNotCare:
                     alignTextHorizontalCmbBX.SelectedIndex = -1;
                     break;
-                case eTextAlign.Left:
-                case eTextAlign.Top:
+                case eTextAlign.E_ALIGN_LEFT:
+                case eTextAlign.E_ALIGN_TOP:
                     alignTextHorizontalCmbBX.SelectedIndex = 0;
                     break;
-                case eTextAlign.Center:
+                case eTextAlign.E_ALIGN_CENTER:
                 default:
                     alignTextHorizontalCmbBX.SelectedIndex = 1;
                     break;
-                case eTextAlign.Right:
+                case eTextAlign.E_ALIGN_RIGHT:
                 case eTextAlign.RightTop:
                     alignTextHorizontalCmbBX.SelectedIndex = 2;
                     break;
@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 // Errors are logged and swallowed so that a failing handler does not close the
                 // dialog. The same pattern repeats in every handler below.
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
@@ -182,7 +182,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -194,7 +194,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -237,7 +237,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -297,7 +297,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -311,7 +311,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 this.oq.txtdevice3.Text = string.Empty;
 
-                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
 
                 {
                     
@@ -337,7 +337,7 @@ namespace WindOINV3.DialogEventHandlers
             //Disable the Scroll control
             else if (oq.chkBlink.CheckState == CheckState.Checked)
             {
-                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
                 {
                     this.oq.chkScroll.Enabled = false;
                     this.oq.chkScroll.Checked = false;
@@ -345,7 +345,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (oq.chkBlink.CheckState == CheckState.Indeterminate)
             {
-                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.MessageSwitchingDisplay))
+                if ((newPartLabelCDC.EntityType == eEntityType.MessageDataDisplay) || (newPartLabelCDC.EntityType == eEntityType.E_MESSAGESWITCHINGDISPLAY))
                 {
                     this.oq.chkScroll.Enabled = false;
                 }
@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -454,7 +454,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -486,7 +486,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(exc.Message,exc.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -526,12 +526,12 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (oq.chkWithUnit.CheckState == CheckState.Checked)
                 {
-                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Checked;
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_CHECKED;
                     EnableDisableWithUnitGroupControls(true);
                 }
                 else if (oq.chkWithUnit.CheckState == CheckState.Unchecked)
                 {
-                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.Unchecked;
+                    ((PartDataCDC)this.newPartLabelCDC).WithUnit = eCheckState.E_UNCHECKED;
                     EnableDisableWithUnitGroupControls(false);
                 }
                 else if (oq.chkWithUnit.CheckState == CheckState.Indeterminate)
@@ -542,7 +542,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -572,7 +572,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -588,13 +588,13 @@ namespace WindOINV3.DialogEventHandlers
             switch (currentSelection)
             {
                 case 0:
-                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Left;
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.E_ALIGN_LEFT;
                     break;
                 case 1:
-                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Center;
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.E_ALIGN_CENTER;
                     break;
                 case 2:
-                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.Right;
+                    ((PartDataCDC)this.newPartLabelCDC).TextAlignHorizontal = eTextAlign.E_ALIGN_RIGHT;
                     break;
 
             }
@@ -610,7 +610,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -628,7 +628,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }
@@ -640,7 +640,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Error);
+                ErrorLog objLog = new ErrorLog(ex.Message,ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(objLog,null);
             }
         }

@@ -99,7 +99,7 @@ namespace WindOINV3.DialogEventHandlers
 			// made through either name is seen by both.
 			newPartLabelCDC = dataLogDisplayCDC_LocalCopy;
 			newPartLabelCDC.IsComplexComponent = flag;
-			newPartLabelCDC.EntityType = eEntityType.DATALOGDISPLAY;
+			newPartLabelCDC.EntityType = eEntityType.E_DATALOGDISPLAY;
 			Init(component);
 		}
 
@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -376,7 +376,7 @@ namespace WindOINV3.DialogEventHandlers
 				SetFontInfo(base.oq.FontCmbBx.SelectedItem);
 				// The widths are adjusted only for a channel whose log function is OFF and that
 				// uses plain labels.
-				if (selectedChannelCDC.LogFunction == eEnableStatus.OFF && selectedChannelCDC.UseTextManager == eCheckState.OFF)
+				if (selectedChannelCDC.LogFunction == eEnableStatus.OFF && selectedChannelCDC.UseTextManager == eCheckState.E_UNCHECKED)
 				{
 					for (int i = 0; i < dataLogDisplayLogTabPage.dataDisplayGridView.ColumnCount; i++)
 					{
@@ -392,7 +392,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -410,7 +410,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -428,7 +428,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -447,7 +447,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -471,7 +471,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -584,7 +584,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -605,7 +605,7 @@ namespace WindOINV3.DialogEventHandlers
 			string result = string.Empty;
 			if (selectedChannelCDC.LogFunction == eEnableStatus.OFF)
 			{
-				if (selectedChannelCDC.UseTextManager == eCheckState.OFF)
+				if (selectedChannelCDC.UseTextManager == eCheckState.E_UNCHECKED)
 				{
 					result = selectedChannelCDC.AdvancedChannelSettingArray[columnIndex].Label;
 				}
@@ -635,7 +635,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -658,7 +658,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -675,7 +675,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -717,7 +717,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -752,7 +752,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -764,7 +764,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -777,7 +777,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -811,7 +811,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -823,7 +823,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -870,7 +870,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -882,7 +882,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -894,7 +894,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -922,7 +922,7 @@ namespace WindOINV3.DialogEventHandlers
 			// An unknown mode is treated as advanced.
 			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_UNKNOWN)
 			{
-				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.CURRENTMODE_ADVANCED;
+				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			}
 			SetGeneralTabInfo();
 			selectedChannelCDC = GetCurrentChannelDataCDC();
@@ -982,10 +982,10 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			SetSortCDCToUI();
 			dataLogDisplayLogTabPage.numChannelNo.Value = dataLogDisplayCDC_LocalCopy.ChannelNo;
-			dataLogDisplayLogTabPage.chkLabel.Checked = ((dataLogDisplayCDC_LocalCopy.UseLabel == eCheckState.ON) ? true : false);
-			dataLogDisplayLogTabPage.chkSampling.Checked = ((dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.ON) ? true : false);
+			dataLogDisplayLogTabPage.chkLabel.Checked = ((dataLogDisplayCDC_LocalCopy.UseLabel == eCheckState.E_CHECKED) ? true : false);
+			dataLogDisplayLogTabPage.chkSampling.Checked = ((dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED) ? true : false);
 			// With sampling off, both combo boxes show their first item, whatever is stored.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.OFF)
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_UNCHECKED)
 			{
 				dataLogDisplayLogTabPage.cmbTime.Enabled = false;
 				dataLogDisplayLogTabPage.cmbDate.Enabled = false;
@@ -1003,7 +1003,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			if (selectedChannelCDC.LogFunction == eEnableStatus.OFF)
 			{
-				if (selectedChannelCDC.UseTextManager == eCheckState.ON)
+				if (selectedChannelCDC.UseTextManager == eCheckState.E_CHECKED)
 				{
 					int textID = (int)selectedChannelCDC.TitleTextID;
 					string messageString = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, textID - 1);
@@ -1066,7 +1066,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[1].Cells[columnIdex].Value = labelCell;
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[2].Cells[columnIdex].Value = defaultColumnWidth;
 			dataLogDisplayLogTabPage.dataDisplayGridView.Rows[3].Cells[columnIdex].Value = ((!data) ? hide : show);
-			if (selectedChannelCDC.UseTextManager != eCheckState.ON)
+			if (selectedChannelCDC.UseTextManager != eCheckState.E_CHECKED)
 			{
 				return;
 			}
@@ -1165,7 +1165,7 @@ namespace WindOINV3.DialogEventHandlers
 		private void SetGeneralTabInfo()
 		{
 			dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Enabled = true;
-			dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked = ((dataLogDisplayCDC_LocalCopy.UseSpecialDate == eCheckState.ON) ? true : false);
+			dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked = ((dataLogDisplayCDC_LocalCopy.UseSpecialDate == eCheckState.E_CHECKED) ? true : false);
 			if (dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked)
 			{
 				UpdateTextBoxValues(dataLogDisplaynPropertiesGeneralTabPage.txtDisplaySpecialDate, dataLogDisplayCDC_LocalCopy.SpecialDateDevice);
@@ -1263,13 +1263,13 @@ namespace WindOINV3.DialogEventHandlers
 			int result = 0;
 			switch (selectedAlign)
 			{
-			case eTextAlign.TEXT_LEFT:
+			case eTextAlign.E_ALIGN_LEFT:
 				result = 0;
 				break;
-			case eTextAlign.TEXT_CENTER:
+			case eTextAlign.E_ALIGN_CENTER:
 				result = 1;
 				break;
-			case eTextAlign.TEXT_RIGHT:
+			case eTextAlign.E_ALIGN_RIGHT:
 				result = 2;
 				break;
 			default:
@@ -1338,11 +1338,11 @@ namespace WindOINV3.DialogEventHandlers
 
 		private void SetCurrentModeOnUI()
 		{
-			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_ADVANCED)
+			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			{
 				partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
 			}
-			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_BASIC)
+			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			{
 				partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 			}
@@ -1362,14 +1362,14 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.PartName = dataLogDisplaynPropertiesGeneralTabPage.txtPartName.Text;
 			if (dataLogDisplaynPropertiesGeneralTabPage.chkSpecialDate.Checked)
 			{
-				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.ON;
+				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.E_CHECKED;
 				dataLogDisplayCDC_LocalCopy.SpecialDateDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogDisplaynPropertiesGeneralTabPage.txtDisplaySpecialDate.Text, null);
 				dataLogDisplayCDC_LocalCopy.StartDateDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogDisplaynPropertiesGeneralTabPage.txtStartDateTime.Text, null);
 				AddDevicesToSymbolTable();
 			}
 			else
 			{
-				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.OFF;
+				dataLogDisplayCDC_LocalCopy.UseSpecialDate = eCheckState.E_UNCHECKED;
 				dataLogDisplayCDC_LocalCopy.SpecialDateDevice = string.Empty;
 				dataLogDisplayCDC_LocalCopy.StartDateDevice = string.Empty;
 			}
@@ -1382,8 +1382,8 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			dataLogDisplayCDC_LocalCopy.ChannelNo = (byte)dataLogDisplayLogTabPage.numChannelNo.Value;
 			SetSortUIToCDC();
-			dataLogDisplayCDC_LocalCopy.UseLabel = ((!dataLogDisplayLogTabPage.chkLabel.Checked) ? eCheckState.OFF : eCheckState.ON);
-			dataLogDisplayCDC_LocalCopy.UseSampling = ((!dataLogDisplayLogTabPage.chkSampling.Checked) ? eCheckState.OFF : eCheckState.ON);
+			dataLogDisplayCDC_LocalCopy.UseLabel = ((!dataLogDisplayLogTabPage.chkLabel.Checked) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
+			dataLogDisplayCDC_LocalCopy.UseSampling = ((!dataLogDisplayLogTabPage.chkSampling.Checked) ? eCheckState.E_UNCHECKED : eCheckState.E_CHECKED);
 			dataLogDisplayCDC_LocalCopy.SamplingDateType = SetSelectedDateType(dataLogDisplayLogTabPage.cmbDate.SelectedIndex);
 			dataLogDisplayCDC_LocalCopy.SamplingTimeData = SetSlectedTimeType(dataLogDisplayLogTabPage.cmbTime.SelectedIndex);
 			// Width and visibility are saved only for a channel whose log function is OFF; they
@@ -1401,7 +1401,7 @@ namespace WindOINV3.DialogEventHandlers
 			dataLogDisplayCDC_LocalCopy.DataSettings = lstDataSetting;
 			// A sampling column gets a width only if sampling is on and the date or the time is
 			// visible; otherwise its width is 0.
-			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.ON && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.DATE_HIDE || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
+			if (dataLogDisplayCDC_LocalCopy.UseSampling == eCheckState.E_CHECKED && (dataLogDisplayCDC_LocalCopy.SamplingDateType != eDateType.DATE_HIDE || dataLogDisplayCDC_LocalCopy.SamplingTimeData != eTime.TIME_HIDE))
 			{
 				string title = string.Empty;
 				dataLogDisplayCDC_LocalCopy.SamplingWidth = Helper.GetSamplingDefaultWidth(selectedChannelCDC, Helper.GlobalMessageBrowserCDC, dataLogDisplayCDC_LocalCopy.SamplingTimeData, dataLogDisplayCDC_LocalCopy.SamplingDateType, ref title, newPartLabelCDC.FontIndex, true);
@@ -1491,7 +1491,7 @@ namespace WindOINV3.DialogEventHandlers
 				if (selectedComponent is GroupComponent)
 				{
 					UpdateGroupComponent(selectedComponent, dataLogDisplayCDC_LocalCopy);
-					SetDisplayImage(initialPartLabelCDC.OFFImageID, eEntityType.DATALOGDISPLAY, groupComponent, selectedComponent);
+					SetDisplayImage(initialPartLabelCDC.OFFImageID, eEntityType.E_DATALOGDISPLAY, groupComponent, selectedComponent);
 				}
 				else
 				{
@@ -1573,7 +1573,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 
@@ -1619,20 +1619,20 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private eTextAlign ChangeSelectedToAlign(int selecedIndex)
 		{
-			eTextAlign result = eTextAlign.TEXT_LEFT;
+			eTextAlign result = eTextAlign.E_ALIGN_LEFT;
 			switch (selecedIndex)
 			{
 			case 0:
-				result = eTextAlign.TEXT_LEFT;
+				result = eTextAlign.E_ALIGN_LEFT;
 				break;
 			case 1:
-				result = eTextAlign.TEXT_CENTER;
+				result = eTextAlign.E_ALIGN_CENTER;
 				break;
 			case 2:
-				result = eTextAlign.TEXT_RIGHT;
+				result = eTextAlign.E_ALIGN_RIGHT;
 				break;
 			default:
-				result = eTextAlign.TEXT_LEFT;
+				result = eTextAlign.E_ALIGN_LEFT;
 				break;
 			}
 			return result;
@@ -1643,13 +1643,13 @@ namespace WindOINV3.DialogEventHandlers
 			int result = 0;
 			switch (selectedAlign)
 			{
-			case eTextAlign.TEXT_LEFT:
+			case eTextAlign.E_ALIGN_LEFT:
 				result = 0;
 				break;
-			case eTextAlign.TEXT_CENTER:
+			case eTextAlign.E_ALIGN_CENTER:
 				result = 1;
 				break;
-			case eTextAlign.TEXT_RIGHT:
+			case eTextAlign.E_ALIGN_RIGHT:
 				result = 2;
 				break;
 			default:
@@ -1665,10 +1665,10 @@ namespace WindOINV3.DialogEventHandlers
 		/// </summary>
 		private void BtnAdvancedBasic_Click(object sender, EventArgs e)
 		{
-			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_ADVANCED)
+			if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
 			{
 				base.IsAdvancedPropVisited = true;
-				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.CURRENTMODE_BASIC;
+				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
 				if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(optionTbItem))
 				{
 					partObjectPropertiesDialog.tabControl1.Tabs.Insert(4, optionTbItem);
@@ -1676,7 +1676,7 @@ namespace WindOINV3.DialogEventHandlers
 					MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
 				}
 			}
-			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.CURRENTMODE_BASIC)
+			else if (dataLogDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
 			{
 				// If the option tab is open, the format tab is selected first so removing the
 				// option tab does not leave nothing selected.
@@ -1690,7 +1690,7 @@ namespace WindOINV3.DialogEventHandlers
 					partObjectPropertiesDialog.tabControl1.Tabs.Remove(optionTbItem);
 					partObjectPropertiesDialog.tabControl1.Refresh();
 				}
-				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.CURRENTMODE_ADVANCED;
+				dataLogDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
 			}
 			SetCurrentModeOnUI();
 		}
@@ -1814,7 +1814,7 @@ namespace WindOINV3.DialogEventHandlers
 			}
 			catch (Exception ex)
 			{
-				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
 			}
 		}
 	}

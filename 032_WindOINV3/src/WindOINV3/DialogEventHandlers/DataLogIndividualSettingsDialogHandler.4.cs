@@ -168,7 +168,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
             
 
@@ -184,7 +184,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
             
         }
@@ -418,7 +418,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
 
@@ -460,11 +460,11 @@ namespace WindOINV3.DialogEventHandlers
             // choice.
             if (this.dataLogIndividualSettingDlg.chkBoxUseTextManager.Checked)
             {
-                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.CHECKED;
+                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.E_CHECKED;
             }
             else
             {
-                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.UNCHECKED;
+                selectedRange.UseTextManager = WindOINV3.CDC.eCheckState.E_UNCHECKED;
             }
             AddEditDataSettingsHandler addEditDataSettingsHnd = new AddEditDataSettingsHandler(selectedRange, checkMultiDataArray, this.isMultiFlag, isSameDeviceType);
             if (addEditDataSettingsHnd.AddEditDataSettingsDlg.DialogResult == DialogResult.OK)
@@ -593,7 +593,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Rows differ in Datatype. The result stays true only if neither the reference
                     // nor this row is STRING, because string and numeric entries cannot share one
                     // edit form.
-                    isSameDeviceType = (this.strArray1.Datatype != eDataType.STRING && !(this.strArray2.Datatype == eDataType.STRING));
+                    isSameDeviceType = (this.strArray1.Datatype != eDataType.E_DT_STRING && !(this.strArray2.Datatype == eDataType.E_DT_STRING));
                 }
             }
             // Set on every call, so only the reference row skips the comparison.
@@ -624,7 +624,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
 
@@ -638,7 +638,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
 
@@ -652,7 +652,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 ErrorLogHandler.Instance.AddErrorLog(
                     new ErrorLog(exception.Message, exception.StackTrace,
-                        ErrorType.ERROR), null);
+                        ErrorType.Exception), null);
             }
         }
         #endregion Methods for functionality not created till date

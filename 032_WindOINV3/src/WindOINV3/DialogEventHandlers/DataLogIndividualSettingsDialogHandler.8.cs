@@ -37,11 +37,11 @@ namespace WindOINV3.DialogEventHandlers
                 // Copy Logged Data at Batch Trigger radio button check and assign value
                 if (dataLogIndividualSettingDlg.chkBoxCopyDataLogData.Checked == true)
                 {
-                    channelDataCDC.CopyDataLogData = eCheckState.Checked;
+                    channelDataCDC.CopyDataLogData = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    channelDataCDC.CopyDataLogData = eCheckState.Unchecked;
+                    channelDataCDC.CopyDataLogData = eCheckState.E_UNCHECKED;
                 }
 
                 // Destination text box
@@ -105,21 +105,21 @@ namespace WindOINV3.DialogEventHandlers
                 // Sampling time checkbox check/uncheck
                 if (dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked == true)
                 {
-                    channelDataCDC.SamplyingTime = eCheckState.Checked;
+                    channelDataCDC.SamplyingTime = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    channelDataCDC.SamplyingTime = eCheckState.Unchecked;
+                    channelDataCDC.SamplyingTime = eCheckState.E_UNCHECKED;
                 }
 
                 // Value of device checkbox check/uncheck
                 if (dataLogIndividualSettingDlg.chkBoxValueOfDevice.Checked == true)
                 {
-                    channelDataCDC.ValueOfDevice = eCheckState.Checked;
+                    channelDataCDC.ValueOfDevice = eCheckState.E_CHECKED;
                 }
                 else
                 {
-                    channelDataCDC.ValueOfDevice = eCheckState.Unchecked;
+                    channelDataCDC.ValueOfDevice = eCheckState.E_UNCHECKED;
                 }
 
 
@@ -148,7 +148,7 @@ namespace WindOINV3.DialogEventHandlers
                 else if (dataLogIndividualSettingDlg.radioDevice_TargetData.Checked == true)
                 {
                     // Device radio button checked
-                    channelDataCDC.TargetDataDataNo = eCopyDataValue.DeviceValue;
+                    channelDataCDC.TargetDataDataNo = eCopyDataValue.E_COPY_DATA_DEVICE;
 
                     // if sampling time alone checked then reset values to particular
                     // property fields
@@ -661,7 +661,7 @@ namespace WindOINV3.DialogEventHandlers
             catch (Exception ex)
             {
                 // Exceptions are logged rather than rethrown so a UI event cannot end the editor.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -678,7 +678,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -693,7 +693,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -708,7 +708,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -736,7 +736,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -751,7 +751,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -766,7 +766,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -788,7 +788,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             }
         }
 

@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -79,11 +79,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                MoveDataUpAndDown(FTPMoveAction.UP);
+                MoveDataUpAndDown(FTPMoveAction.MoveUp);
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -91,11 +91,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             try
             {
-                MoveDataUpAndDown(FTPMoveAction.DOWN);
+                MoveDataUpAndDown(FTPMoveAction.MoveDown);
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -107,7 +107,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -131,7 +131,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -155,7 +155,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -167,7 +167,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception));
             }
         }
 
@@ -295,7 +295,7 @@ namespace WindOINV3.DialogEventHandlers
         private void MoveDataUpAndDown(FTPMoveAction moveAction)
         {
             DataGridViewRow selectedRow = ftpFileTransferSettingDialog.ftpTransferFileDataGridView.SelectedRows[0];
-            if (moveAction == FTPMoveAction.UP)
+            if (moveAction == FTPMoveAction.MoveUp)
             {
                 SwapData(selectedRow.Index, selectedRow.Index - 1);
             }
@@ -307,7 +307,7 @@ namespace WindOINV3.DialogEventHandlers
 
             ftpFileTransferSettingDialog.ftpTransferFileDataGridView.ClearSelection();
             int rowNumber = 0;
-            if (moveAction == FTPMoveAction.UP)
+            if (moveAction == FTPMoveAction.MoveUp)
             {
                 // selectedRow still reports its old index, so the row that now holds the moved job
                 // is one above it.

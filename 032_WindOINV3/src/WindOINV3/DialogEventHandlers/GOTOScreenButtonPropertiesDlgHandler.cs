@@ -75,7 +75,7 @@ namespace WindOINV3.DialogEventHandlers
             // newPartLabelCDC refers to the same object as cdc_LocalCopy, so label edits made
             // through the base class land in the copy that is saved.
             newPartLabelCDC = cdc_LocalCopy;
-            newPartLabelCDC.EntityType = eEntityType.enGOTOScreenButton;
+            newPartLabelCDC.EntityType = eEntityType.E_GOTOSCREENBUTTON;
             // Init ends with ShowDialog, so the constructor does not return until the dialog has
             // closed.
             Init();
@@ -169,7 +169,7 @@ namespace WindOINV3.DialogEventHandlers
             generalTabPage.actionModeCmbBx.SelectedIndexChanged += this.actionModeCmbBx_SelectedIndexChanged;
 
 
-            if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.enChecked)
+            if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.E_CHECKED)
             {
                 generalTabPage.chkUseReferenceDevice.Checked = true;
             }
@@ -177,7 +177,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 generalTabPage.chkUseReferenceDevice.Checked = false;
             }
-            if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.enChecked)
+            if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.E_CHECKED)
             {
                 generalTabPage.chkUseRefDeviceCoordinateXY.Checked = true;
             }
@@ -209,12 +209,12 @@ namespace WindOINV3.DialogEventHandlers
             // Any view mode other than no image or device is shown as the button option.
             switch (cdc_LocalCopy.ViewMode)
             {
-                case eViewMode.enNoImage:
+                case eViewMode.E_NOIMAGE:
                         {
                             generalTabPage.viewSwitchingMethodNoImageRb.Checked = true;
                             break;
                         }
-                case eViewMode.enDevice:
+                case eViewMode.E_DEVICE:
                         {
                             generalTabPage.viewSwitchingMethodDeviceRb.Checked = true;
                             break;
@@ -228,9 +228,9 @@ namespace WindOINV3.DialogEventHandlers
             UpdateTextBoxValues(generalTabPage.viewSwitchingMethodDeviceTxtBx, cdc_LocalCopy.SReferenceOrTriggerDevice);
 
             // Older data may have no mode. It is treated as basic mode from here on.
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.enModeNotSet)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_MODE_NOT_SET)
             {
-                cdc_LocalCopy.CurrentMode = eCurrentMode.enBasicMode;
+                cdc_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             // The group name edit button is active only for the user account settings command.
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // If the mode is neither basic nor advanced, visible stays false and the button text
             // is left unchanged.
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.enBasicMode)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 visible = false;
@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
                 generalTabPage.txtUseRefDeviceX.Text = string.Empty;
                 generalTabPage.txtUseRefDeviceY.Text = string.Empty;
 
-                if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.enChecked)
+                if (cdc_LocalCopy.CheckUseRefDevice == eCheckState.E_CHECKED)
                 {
                     generalTabPage.chkUseReferenceDevice.Checked = true;
                 }
@@ -270,7 +270,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     generalTabPage.chkUseReferenceDevice.Checked = false;
                 }
-                if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.enChecked)
+                if (cdc_LocalCopy.CheckUseRefDeviceX == eCheckState.E_CHECKED)
                 {
                     generalTabPage.chkUseRefDeviceCoordinateXY.Checked = true;
                 }
@@ -280,7 +280,7 @@ namespace WindOINV3.DialogEventHandlers
                 }
 
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 visible = true;
@@ -333,7 +333,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetNoImageState()
         {
-            cdc_LocalCopy.ViewMode = eViewMode.enNoImage;
+            cdc_LocalCopy.ViewMode = eViewMode.E_NOIMAGE;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Text = string.Empty;
             generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = false;
             generalTabPage.viewSwitchingMethodDeviceBtn.Enabled = false;
@@ -345,7 +345,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected void SetDeviceState()
         {
-            cdc_LocalCopy.ViewMode = eViewMode.enDevice;
+            cdc_LocalCopy.ViewMode = eViewMode.E_DEVICE;
             if (!generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled)
             {
                 generalTabPage.viewSwitchingMethodDeviceTxtBx.Enabled = true;
@@ -402,14 +402,14 @@ namespace WindOINV3.DialogEventHandlers
             // needs "set by state".
             switch (cdc_LocalCopy.UseTextBrowser)
             {
-                case eCheckState.enUnChecked:
+                case eCheckState.E_UNCHECKED:
                           switch (cdc_LocalCopy.SetByState)
                           {
-                              case eCheckState.enUnChecked:
+                              case eCheckState.E_UNCHECKED:
                                   generalTabPage.onTextBtn.Enabled = false;
                                   break;
 
-                              case eCheckState.enChecked:
+                              case eCheckState.E_CHECKED:
                                   if (!string.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                                   {
                                       generalTabPage.onTextBtn.Enabled = true;
@@ -424,7 +424,7 @@ namespace WindOINV3.DialogEventHandlers
                           }
                           break;
 
-                case eCheckState.enChecked:
+                case eCheckState.E_CHECKED:
                           generalTabPage.onTextBtn.Enabled = false;
                           generalTabPage.offTextBtn.Enabled = false;
                           break;
@@ -439,7 +439,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (generalTabPage.chkUseRefDeviceCoordinateXY.Checked)
             {
-                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enChecked;
+                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_CHECKED;
                 generalTabPage.btnUseRefDeviceX.Enabled = true;
                 generalTabPage.btnUseRefDeviceY.Enabled = true;
                 generalTabPage.txtUseRefDeviceX.Enabled = true;
@@ -452,7 +452,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 //if unchecked populate empty string to Destination device name.
-                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enUnChecked;
+                cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                 generalTabPage.btnUseRefDeviceX.Enabled = false;
                 generalTabPage.btnUseRefDeviceY.Enabled = false;
                 generalTabPage.txtUseRefDeviceX.Enabled = false;
@@ -481,7 +481,7 @@ namespace WindOINV3.DialogEventHandlers
         { 
             if (generalTabPage.chkUseReferenceDevice.Checked)
             {
-                cdc_LocalCopy.CheckUseRefDevice = eCheckState.enChecked;
+                cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_CHECKED;
                 generalTabPage.btnReferenceDevice.Enabled = true;
                 generalTabPage.txtReferenceDevice.Enabled = true;
                 generalTabPage.ipScreenNoInput.Enabled = false;
@@ -490,7 +490,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 //if unchecked populate empty string to Destination device name.
-                cdc_LocalCopy.CheckUseRefDevice = eCheckState.enUnChecked;
+                cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_UNCHECKED;
                 generalTabPage.btnReferenceDevice.Enabled = false;
                 generalTabPage.txtReferenceDevice.Enabled = false;
                 generalTabPage.txtReferenceDevice.Text = string.Empty;
@@ -586,8 +586,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool isValidationRequired = false;
 
-            if((cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode) && 
-                (cdc_LocalCopy.ViewMode == eViewMode.enDevice))
+            if((cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE) && 
+                (cdc_LocalCopy.ViewMode == eViewMode.E_DEVICE))
             {
                 isValidationRequired = true;
             }
@@ -735,7 +735,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidationRequired = false;
 
             if (
-                    (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+                    (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                     && (generalTabPage.chkUseReferenceDevice.Checked == true)
                 )
             {
@@ -753,7 +753,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidationRequired = false;
 
             if (
-                    (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+                    (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
                     && (generalTabPage.chkUseRefDeviceCoordinateXY.Checked == true)
                    )
             {
@@ -770,7 +770,7 @@ namespace WindOINV3.DialogEventHandlers
         protected bool ValidationsForAdvancedAndBasicMode()
         {
             bool valid = true;
-            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.enBasicMode)
+            if (this.cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (!this.isCalledFromMultiFunction)
                 {
@@ -782,8 +782,8 @@ namespace WindOINV3.DialogEventHandlers
                         cdc_LocalCopy.ViewMode = eViewMode.enIndirectOperation;
                         this.generalTabPage.viewSwitchingMethodButtonRb.Checked = true;
                         cdc_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
-                        cdc_LocalCopy.CheckUseRefDevice = eCheckState.enUnChecked;
-                        cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enUnChecked;
+                        cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_UNCHECKED;
+                        cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                         cdc_LocalCopy.SUseRefDevice = string.Empty;
                         cdc_LocalCopy.SUseRefDeviceX = string.Empty;
                         cdc_LocalCopy.SUseRefDeviceY = string.Empty;
@@ -810,8 +810,8 @@ namespace WindOINV3.DialogEventHandlers
                     // asking.
                     cdc_LocalCopy.ViewMode = eViewMode.enIndirectOperation;
                     cdc_LocalCopy.SReferenceOrTriggerDevice = string.Empty;
-                    cdc_LocalCopy.CheckUseRefDevice = eCheckState.enUnChecked;
-                    cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.enUnChecked;
+                    cdc_LocalCopy.CheckUseRefDevice = eCheckState.E_UNCHECKED;
+                    cdc_LocalCopy.CheckUseRefDeviceX = eCheckState.E_UNCHECKED;
                     cdc_LocalCopy.SUseRefDevice = string.Empty;
                     cdc_LocalCopy.SUseRefDeviceX = string.Empty;
                     cdc_LocalCopy.SUseRefDeviceY = string.Empty;
@@ -837,14 +837,14 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (cdc_LocalCopy.UseTextBrowser)
             {
-                case eCheckState.enUnChecked:
+                case eCheckState.E_UNCHECKED:
             switch (cdc_LocalCopy.SetByState)
             {
-                case eCheckState.enUnChecked:
+                case eCheckState.E_UNCHECKED:
                             generalTabPage.onTextBtn.Enabled = false;
                     break;
 
-                case eCheckState.enChecked:
+                case eCheckState.E_CHECKED:
                             if (string.IsNullOrEmpty(generalTabPage.partNameTxtBx.Text))
                     {
                                 generalTabPage.onTextBtn.Enabled = false;
@@ -867,7 +867,7 @@ namespace WindOINV3.DialogEventHandlers
             }
                     break;
 
-                case eCheckState.enChecked:
+                case eCheckState.E_CHECKED:
                     generalTabPage.onTextBtn.Enabled = false;
                     generalTabPage.offTextBtn.Enabled = false;
                     break;
@@ -917,7 +917,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case 0:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enBackToPreviousScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN;
                         break;
                     }
                 case 1:
@@ -932,7 +932,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 3:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enClosePopupScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_CLOSE_POPUP_SCREEN;
                         break;
                     }
                 case 4:
@@ -952,7 +952,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 7:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enClosePasswordScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_CLOSE_PASSWORD_SCREEN;
                         break;
                     }
                 case 8:
@@ -972,7 +972,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case 11:
                     {
-                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enCloseTheFileScreen : eScreenCommand.enResetCurrentScreen;
+                        cdc_LocalCopy.ScreenCommand = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? eScreenCommand.enCloseTheFileScreen : eScreenCommand.E_RESET_CURRENT_SCREEN;
                         break;
                     }
                 case 12:
@@ -983,7 +983,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 case 13:
                     {
-                        cdc_LocalCopy.ScreenCommand = eScreenCommand.enResetCurrentScreen;
+                        cdc_LocalCopy.ScreenCommand = eScreenCommand.E_RESET_CURRENT_SCREEN;
                         break;
                     }
                 case 14:
@@ -1030,7 +1030,7 @@ namespace WindOINV3.DialogEventHandlers
              // multimedia is off, and an unknown command selects the base screen item.
              switch (cdc_LocalCopy.ScreenCommand)
             {
-                case eScreenCommand.enBackToPreviousScreen:
+                case eScreenCommand.E_BACK_TO_PREVIOUS_SCREEN:
                     {
                         generalTabPage.actionModeCmbBx.SelectedIndex = 0;
                         break;
@@ -1045,7 +1045,7 @@ namespace WindOINV3.DialogEventHandlers
                         generalTabPage.actionModeCmbBx.SelectedIndex = 2;
                         break;
                       }
-                  case eScreenCommand.enClosePopupScreen:
+                  case eScreenCommand.E_CLOSE_POPUP_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 3;
                           break;
@@ -1065,7 +1065,7 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = 6;
                           break;
                       }
-                  case eScreenCommand.enClosePasswordScreen:
+                  case eScreenCommand.E_CLOSE_PASSWORD_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = 7;
                           break;
@@ -1095,7 +1095,7 @@ namespace WindOINV3.DialogEventHandlers
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 12 : 10;
                           break;
                       }
-                  case eScreenCommand.enResetCurrentScreen:
+                  case eScreenCommand.E_RESET_CURRENT_SCREEN:
                       {
                           generalTabPage.actionModeCmbBx.SelectedIndex = CurrentOITypeHelper.Instance.CurrentOIType.IsMultimediaEnable() ? 13 : 11;
                           break;
@@ -1511,12 +1511,12 @@ namespace WindOINV3.DialogEventHandlers
         {
             bool visible = false;
 
-            if (cdc_LocalCopy.CurrentMode == eCurrentMode.enBasicMode)
+            if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 visible = false;
             }
-            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.enAdvancedMode)
+            else if (cdc_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
                 visible = true;
@@ -1636,7 +1636,7 @@ namespace WindOINV3.DialogEventHandlers
                 // With no image there is no label. The label tab is locked and both label texts
                 // and text IDs are cleared.
                 case 2:    // Label tab selected
-                    if (cdc_LocalCopy.ViewMode == eViewMode.enNoImage)
+                    if (cdc_LocalCopy.ViewMode == eViewMode.E_NOIMAGE)
                     {
                         registrationTextPropertiesTabPage.Enabled = false;
                         registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;
@@ -1696,7 +1696,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WNV_Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             } 
         }
 
@@ -1733,7 +1733,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // No image leaves no text to show. The labels and text IDs are cleared in the same way
             // as when the label tab is opened.
-            if (cdc_LocalCopy.ViewMode == eViewMode.enNoImage)
+            if (cdc_LocalCopy.ViewMode == eViewMode.E_NOIMAGE)
             {
                 registrationTextPropertiesTabPage.Enabled = false;
                 registrationTextPropertiesTabPage.offTextTextIDTxtBx.Text = string.Empty;
@@ -1795,7 +1795,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.WNV_Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             } 
         }
 
@@ -1833,7 +1833,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.WNV_Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             } 
         }
 
@@ -1859,7 +1859,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WNV_Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             } 
         }
 
@@ -1979,7 +1979,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.WNV_Error), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
             } 
         }
 

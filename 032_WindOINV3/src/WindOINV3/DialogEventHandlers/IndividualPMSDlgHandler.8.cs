@@ -17,7 +17,6 @@ using WindOINV3.MessageHandler;
 using WindOINV3.RepresentationManager;
 using WindOINV3.SecurityConfiguration.SecurityManager;
 using WindOINV3.PictureManager.Drawing;
-using DevComponents.DotNetBar2;
 using WindOINV4.TagManager;
 using WindOINV3.DeviceCommunication;
 using TCE.ICore;
@@ -399,7 +398,7 @@ namespace WindOINV3.DialogEventHandlers
                         for (int rowNumber = 0; rowNumber < preventiveMaintananceCDC.MultiSelectedRowNumber.Count; rowNumber++)
                         {
                             int row = preventiveMaintananceCDC.MultiSelectedRowNumber[rowNumber];
-                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOCMeasureOperatingCounte = eCheckState.Check;
+                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOCMeasureOperatingCounte = eCheckState.E_CHECKED;
                         }
                     }
 
@@ -408,7 +407,7 @@ namespace WindOINV3.DialogEventHandlers
                         for (int rowNumber = 0; rowNumber < preventiveMaintananceCDC.MultiSelectedRowNumber.Count; rowNumber++)
                         {
                             int row = preventiveMaintananceCDC.MultiSelectedRowNumber[rowNumber];
-                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOTMeasureOperatingTimee = eCheckState.Check;
+                            preventiveMaintananceCDC.PreventiveMaintananceArray[row].eOTMeasureOperatingTimee = eCheckState.E_CHECKED;
                         }
                     }
 

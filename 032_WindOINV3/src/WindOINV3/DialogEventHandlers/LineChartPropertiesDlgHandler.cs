@@ -12,10 +12,8 @@ using TALVINIA.WNV.NV4Converter.Conversion;
 using WindLDR.Globals.ResourceManagement;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Schedule;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
-using DevComponents.Editors.IpAddress;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
 using WindOINV3.CDC;
@@ -191,7 +189,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                ErrorLog currentException = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ERROR);
+                ErrorLog currentException = new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception);
                 ErrorLogHandler.Instance.AddErrorLog(currentException, null);
             }
 

@@ -63,7 +63,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any failure while building the dialog is only logged, so the dialog may not be
                 // shown at all.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -144,7 +144,7 @@ namespace WindOINV3.DialogEventHandlers
 
             //Data type
             this.numericalDisplayPropertiesgeneraltabpage.cmbDataType.SelectedIndexChanged -= new EventHandler(cmbDataType_SelectedIndexChanged);
-            if (NumericalDisplayCDC_LocalCopy.DisplayTypeProp == eDisplayType.DECIMAL)
+            if (NumericalDisplayCDC_LocalCopy.DisplayTypeProp == eDisplayType.E_DECIMAL_DISPLAY)
             {
                 numericalDisplayPropertiesgeneraltabpage.rbDecimal.Checked = true;
             }
@@ -165,7 +165,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
             // Written after the range is set so that the stored digit count is not replaced by the
             // range maximum.
@@ -175,7 +175,7 @@ namespace WindOINV3.DialogEventHandlers
             // Turning the floating controls off also resets the decimal count to its minimum, so
             // the stored value is restored only in the ON branch and again at the end of this
             // method.
-            if (NumericalDisplayCDC_Original.FloatingPoints == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.FloatingPoints == eCheckState.E_UNCHECKED)
             {
                 this.SetStateForFloatingPointControls(false);
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayFloatingPoints.Checked = false;
@@ -189,15 +189,15 @@ namespace WindOINV3.DialogEventHandlers
             //Floating Symbol
             switch (NumericalDisplayCDC_Original.FloatingSymbol)
             {
-                case eFloatingSymbol.COMMA:
+                case eFloatingSymbol.E_COMMA_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 0;
 
                     break;
-                case eFloatingSymbol.COLON:
+                case eFloatingSymbol.E_COLON_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 1;
 
                     break;
-                case eFloatingSymbol.SEMICOLON:
+                case eFloatingSymbol.E_SEMICOLON_SYMBOL:
                     numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = 2;
 
                     break;
@@ -216,7 +216,7 @@ namespace WindOINV3.DialogEventHandlers
             numericalDisplayPropertiesgeneraltabpage.cmbErrorSign.SelectedIndex = (int)NumericalDisplayCDC_Original.ErrorSign;
 
             //Surpress Zero
-            if (NumericalDisplayCDC_LocalCopy.SuppresZeros == eCheckState.ON)
+            if (NumericalDisplayCDC_LocalCopy.SuppresZeros == eCheckState.E_CHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbSurpressZero.Checked = true;
             }
@@ -231,10 +231,10 @@ namespace WindOINV3.DialogEventHandlers
 
             // The numeric display is always stored right-aligned, whatever alignment the element
             // had before.
-            NumericalDisplayCDC_LocalCopy.TextAlign = eTextAlign.RIGHT;
+            NumericalDisplayCDC_LocalCopy.TextAlign = eTextAlign.E_ALIGN_RIGHT;
 
             //Display positive sign
-            if (NumericalDisplayCDC_Original.DisplayPositiveSign == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.DisplayPositiveSign == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayPositiveSign.Checked = false;
             }
@@ -244,7 +244,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             //Display negative sign
-            if (NumericalDisplayCDC_Original.DisplayNegativeSign == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.DisplayNegativeSign == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayNegativeSign.Checked = false;
             }
@@ -257,7 +257,7 @@ namespace WindOINV3.DialogEventHandlers
             NumericalDisplayCDC_LocalCopy.DestinationDevice = string.Empty;
 
             //Not Display Zero
-            if (NumericalDisplayCDC_Original.DisplayZeros == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.DisplayZeros == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbNotDisplayZero.Checked = false;
             }
@@ -267,7 +267,7 @@ namespace WindOINV3.DialogEventHandlers
             }
 
             //Use reference device
-            if (NumericalDisplayCDC_Original.UseReferenceDevice == eCheckState.OFF)
+            if (NumericalDisplayCDC_Original.UseReferenceDevice == eCheckState.E_UNCHECKED)
             {
                 numericalDisplayPropertiesgeneraltabpage.cbUseReferenceDevice.Checked = false;
                 numericalDisplayPropertiesgeneraltabpage.txtReferenceDevice.Enabled = false;
@@ -291,7 +291,7 @@ namespace WindOINV3.DialogEventHandlers
             // -1 means the mode was never set; such elements open in basic mode.
             if ((int)NumericalDisplayCDC_LocalCopy.CurrentMode == -1)
             {
-                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }
 
             // Re-applied from the original element at the end, because the range setters and
@@ -504,7 +504,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetCurrentModeOnUI()
         {
-            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = advancedBtnText;
                 // Format page controls are changed only when that tab is present.
@@ -518,7 +518,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalDisplayPropertiesgeneraltabpage.lbl_Floating_Points.Visible = false;
                 numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.Visible = false;
             }
-            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 partObjectPropertiesDialog.btnAdvancedBasic.Text = basicBtnText;
 
@@ -608,13 +608,13 @@ namespace WindOINV3.DialogEventHandlers
             switch (numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex)
             {
                 case 0:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.COMMA;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
                 case 1:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.COLON;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_COLON_SYMBOL;
                     break;
                 case 2:
-                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.SEMICOLON;
+                    NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.E_SEMICOLON_SYMBOL;
                     break;
                 case 3:
                     NumericalDisplayCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.DOT;
@@ -654,7 +654,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -671,7 +671,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
         /// <summary>
@@ -685,34 +685,34 @@ namespace WindOINV3.DialogEventHandlers
             switch (numericalDisplayPropertiesgeneraltabpage.cmbErrorSign.SelectedIndex)
             {
                 case 0:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.QUESTION;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_QUESTION;
                     break;
                 case 1:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.SPACE;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_SPACE;
                     break;
                 case 2:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.SHARP;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_SHARP;
                     break;
                 case 3:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.PERCENT;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_PERCENT;
                     break;
                 case 4:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.DOLLAR;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_DOLLAR;
                     break;
                 case 5:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.MINUS;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_MINUS;
                     break;
                 case 6:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.AT;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_AT;
                     break;
                 case 7:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.ASTERICK;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_ASTERICK;
                     break;
                 case 8:
                     NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.EXPLANATION_MARK;
                     break;
                 case 9:
-                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.PLUS;
+                    NumericalDisplayCDC_LocalCopy.ErrorSign = eErrorSign.E_PLUS;
                     break;
             }
         }
@@ -727,14 +727,14 @@ namespace WindOINV3.DialogEventHandlers
             if (numericalDisplayPropertiesgeneraltabpage.cbUseReferenceDevice.Checked)
             {
                 this.SetStateForReferenceDeviceControls(true);
-                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.E_CHECKED;
             }
             else
             {
                 // Clearing the text means a disabled reference device is never validated or saved.
                 numericalDisplayPropertiesgeneraltabpage.txtReferenceDevice.Clear();
                 this.SetStateForReferenceDeviceControls(false);
-                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.UseReferenceDevice = eCheckState.E_UNCHECKED;
             }
 
         }
@@ -757,11 +757,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.cbDisplayPositiveSign.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.DisplayPositiveSign = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -774,11 +774,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.cbDisplayNegativeSign.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.DisplayNegativeSign = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -793,11 +793,11 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // The stored flag follows the checkbox directly; ON here means the "not display
                 // zero" option is checked.
-                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.DisplayZeros = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -810,11 +810,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.cbSurpressZero.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.E_CHECKED;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.SuppresZeros = eCheckState.E_UNCHECKED;
             }
         }
 
@@ -831,13 +831,13 @@ namespace WindOINV3.DialogEventHandlers
                 // Enabling the controls fires the symbol combo's EnabledChanged, which refills it
                 // and selects index 0. The previous index is saved here and restored afterwards.
                 int Selectedindex = numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex;
-                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.ON;
+                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.E_CHECKED;
                 this.SetStateForFloatingPointControls(true);
                 numericalDisplayPropertiesgeneraltabpage.cmbFloatingSymbol.SelectedIndex = Selectedindex;
             }
             else
             {
-                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.OFF;
+                NumericalDisplayCDC_LocalCopy.FloatingPoints = eCheckState.E_UNCHECKED;
                 this.SetStateForFloatingPointControls(false);
             }
 
@@ -896,7 +896,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -918,7 +918,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
         void cmbDataType_DropDownClosed(object sender, EventArgs e)
@@ -931,7 +931,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1212,7 +1212,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (numericalDisplayPropertiesgeneraltabpage.rbDecimal.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayTypeProp = eDisplayType.DECIMAL;
+                NumericalDisplayCDC_LocalCopy.DisplayTypeProp = eDisplayType.E_DECIMAL_DISPLAY;
                 FillDataTypeCombo();
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayFloatingPoints.Enabled = true;
                 numericalDisplayPropertiesgeneraltabpage.cbDisplayFloatingPoints.Checked = false;
@@ -1242,12 +1242,12 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="e"></param>
         void btnAdvancedBasic_Click(object sender, EventArgs e)
         {
-            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 // Entering advanced mode marks it as visited, so OK asks for confirmation before
                 // keeping the settings.
                 IsAdvancedPropVisited = true;
-                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.ADVANCED;
+                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_ADVANCED_MODE;
                 if (!partObjectPropertiesDialog.tabControl1.Tabs.Contains(dataOverTbItem))
                 {
 
@@ -1269,7 +1269,7 @@ namespace WindOINV3.DialogEventHandlers
                 partObjectPropertiesDialog.tabControl1.Refresh();
                 MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
             }
-            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.ADVANCED)
+            else if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 // Move to the format tab first, so the selected tab is not one of those about to
                 // be removed.
@@ -1278,7 +1278,7 @@ namespace WindOINV3.DialogEventHandlers
                     partObjectPropertiesDialog.tabControl1.SelectedTab = formatTbItem;
                 }
 
-                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.BASIC;
+                NumericalDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 // An active view setting also needs confirmation on OK, even after returning to
                 // basic mode.
                 if (NumericalDisplayCDC_LocalCopy.ViewMode != eViewMode.OFF)
@@ -1311,14 +1311,14 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidForAdvancedAndBasicMode = true;
             // Applies only when leaving OK in basic mode. The user confirms that advanced-only
             // settings revert to defaults, or cancels and stays in the dialog.
-            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC)
+            if (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
                 if (MessageBox.Show(errMessageAdvancedModeReturnToDefault, dialogTitleString, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
                     isValidForAdvancedAndBasicMode = true;
                     //CDC to default for advanced tab and trigger tab and for format tab(with unit) is checked.s
-                    newPartLabelCDC.Scroll = eCheckState.OFF;
-                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.OFF;
+                    newPartLabelCDC.Scroll = eCheckState.E_UNCHECKED;
+                    newPartLabelCDC.AlignTextDependingOnLengthOfVariableMessage = eCheckState.E_UNCHECKED;
                     this.oq.chkWithUnit.Checked = false;
                     // The unit text ID default is 1; 0 is treated as "no text" by
                     // getStringForTextID.
@@ -1354,8 +1354,8 @@ namespace WindOINV3.DialogEventHandlers
                 // Confirmation is needed when advanced settings were visited, or when an advanced
                 // element is being saved in basic mode.
                 if (IsAdvancedPropVisited ||
-                                                (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.BASIC &&
-                                                 NumericalDisplayCDC_Original.CurrentMode == eCurrentMode.ADVANCED))
+                                                (NumericalDisplayCDC_LocalCopy.CurrentMode == eCurrentMode.E_BASIC_MODE &&
+                                                 NumericalDisplayCDC_Original.CurrentMode == eCurrentMode.E_ADVANCED_MODE))
                 {
                     if (!ValidationsForAdvancedAndBasicMode())
                     {
@@ -1470,7 +1470,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception exc)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.PrgErr), null);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exc.Message, exc.StackTrace, ErrorType.Exception), null);
             }
         }
 
@@ -1513,7 +1513,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             String concatenatedMessageString = string.Empty;
             // Without a unit, the text message is stored as an empty string.
-            if (newPartLabelCDC.WithUnit == eCheckState.ON)
+            if (newPartLabelCDC.WithUnit == eCheckState.E_CHECKED)
             {
                 string strMessage = getStringForTextID();
                 concatenatedMessageString += strMessage;

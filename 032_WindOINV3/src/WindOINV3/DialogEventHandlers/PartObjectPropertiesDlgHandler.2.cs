@@ -64,9 +64,9 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         protected virtual void BtnAdvancedBasic_Click()
         {
-            if( newPartLabelCDC.CurrentMode == eCurrentMode.BASIC)
+            if( newPartLabelCDC.CurrentMode == eCurrentMode.E_BASIC_MODE)
             {
-                newPartLabelCDC.CurrentMode = eCurrentMode.ADVANCED;                
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_ADVANCED_MODE;                
                 //Show hidden tabs
                 if (newPartLabelCDC.EntityType != eEntityType.RECTANGLE_COMP)
                 {
@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
                     MultiLanguage.Default.UpdateStrings(partObjectPropertiesDialog);
                 }
             }
-            else if( newPartLabelCDC.CurrentMode == eCurrentMode.ADVANCED)
+            else if( newPartLabelCDC.CurrentMode == eCurrentMode.E_ADVANCED_MODE)
             {
                 IsAdvancedPropVisited = true;
                 //If current tab is one of the hidden tab, select Label tab
@@ -114,7 +114,7 @@ namespace WindOINV3.DialogEventHandlers
                         // where their basic page sits and not the registration-text tab.
                         partObjectPropertiesDialog.tabControl1.SelectedTabIndex = 2;
                     }
-                    else if( newPartLabelCDC.EntityType != eEntityType.GROUP )
+                    else if( newPartLabelCDC.EntityType != eEntityType.E_GROUP )
                     {
                         partObjectPropertiesDialog.tabControl1.SelectedTab = registrationTextTbItem;
                     }
@@ -126,7 +126,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Mode is flipped only after the selection has moved, so the tabs hidden below are
                 // never the selected one at the moment they are removed.
-                newPartLabelCDC.CurrentMode = eCurrentMode.BASIC;
+                newPartLabelCDC.CurrentMode = eCurrentMode.E_BASIC_MODE;
                 //Hide Basic part Property Tabs
                 if( ((PartImageCDC)newPartLabelCDC).ViewMode != eViewMode.ON )
                 {
@@ -409,12 +409,12 @@ namespace WindOINV3.DialogEventHandlers
 
             // The X/Y reference devices are checked only when the single reference device is not
             // in use, because of the else-if.
-            if (gotoScreenCDC.CheckUseRefDevice == eCheckState.CHECKED &&
+            if (gotoScreenCDC.CheckUseRefDevice == eCheckState.E_CHECKED &&
                 !NV3HelperFunctions.ValidateDeviceAddress(gotoScreenCDC.SUseRefDevice, "WORD_R_RW", true))
             {
                 isValid = false;
             }
-            else if (gotoScreenCDC.CheckUseRefDeviceX == eCheckState.CHECKED)
+            else if (gotoScreenCDC.CheckUseRefDeviceX == eCheckState.E_CHECKED)
             {
                 if (!NV3HelperFunctions.ValidateDeviceAddress(gotoScreenCDC.SUseRefDeviceX, "WORD_R_RW", true) ||
                     !NV3HelperFunctions.ValidateDeviceAddress(gotoScreenCDC.SUseRefDeviceY, "WORD_R_RW", true))
@@ -470,10 +470,10 @@ namespace WindOINV3.DialogEventHandlers
                     // checked.
                     if (!NV3HelperFunctions.ValidateDeviceAddress(wordWriteCDC.SSourceDataDevice, 
                         "WORD_R_RW", true) ||
-                        ((wordWriteCDC.EUseRefDestDevice == eCheckState.CHECKED) && 
+                        ((wordWriteCDC.EUseRefDestDevice == eCheckState.E_CHECKED) && 
                         (!NV3HelperFunctions.ValidateDeviceAddress(wordWriteCDC.SUseRefDestDevice, 
                         "WORD_R_RW", true))) ||
-                        ((wordWriteCDC.EUseRefDevice == eCheckState.CHECKED) && 
+                        ((wordWriteCDC.EUseRefDevice == eCheckState.E_CHECKED) && 
                         (!NV3HelperFunctions.ValidateDeviceAddress(wordWriteCDC.SUseRefDevice, 
                         "WORD_R_RW", true))))
                     {
@@ -507,19 +507,19 @@ namespace WindOINV3.DialogEventHandlers
             // Any state other than Checked or Unchecked maps to UNKNOWN, and UNKNOWN maps back to
             // Indeterminate below.
             if (chkControl.CheckState == CheckState.Checked)
-                return eCheckState.CHECKED;
+                return eCheckState.E_CHECKED;
             else if (chkControl.CheckState == CheckState.Unchecked)
-                return eCheckState.UNCHECKED;
+                return eCheckState.E_UNCHECKED;
             else
-                return eCheckState.UNKNOWN;
+                return eCheckState.E_INVALID_CHECK;
 
         }
 
         protected void SetCheckedStatusofCheckboxControl(CheckBoxX chkControl, eCheckState isChecked)
         {
-            if (isChecked == eCheckState.CHECKED)
+            if (isChecked == eCheckState.E_CHECKED)
                 chkControl.CheckState = CheckState.Checked;
-            else if (isChecked == eCheckState.UNCHECKED)
+            else if (isChecked == eCheckState.E_UNCHECKED)
                 chkControl.CheckState = CheckState.Unchecked;
             else
                 chkControl.CheckState = CheckState.Indeterminate;
@@ -722,7 +722,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (dataType)
             {
                 case eDataType.UINT16:
-                    if (hexadecimalChkState == eCheckState.CHECKED)
+                    if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
                         // Hex and decimal give the same limit, 0xFFFF = 65535; for UINT32 both
@@ -740,7 +740,7 @@ namespace WindOINV3.DialogEventHandlers
                     maxLimitForValue = 32767;
                     break;
                 case eDataType.UINT32:
-                    if (hexadecimalChkState == eCheckState.CHECKED)
+                    if (hexadecimalChkState == eCheckState.E_CHECKED)
                     {
                         minLimitForValue = 0;
                         maxLimitForValue = 4294967295;
@@ -755,13 +755,13 @@ namespace WindOINV3.DialogEventHandlers
                     minLimitForValue = -2147483648;
                     maxLimitForValue = 2147483647;
                     break;
-                case eDataType.BCD4:
+                case eDataType.E_DT_BCD4:
                     // BCD4 allows down to -999 and BCD8 down to -9999999, one digit fewer than the
                     // positive side, which leaves a digit for the sign.
                     minLimitForValue = -999;
                     maxLimitForValue = 9999;
                     break;
-                case eDataType.BCD8:
+                case eDataType.E_DT_BCD8:
                     minLimitForValue = -9999999;
                     maxLimitForValue = 99999999;
                     break;
@@ -841,7 +841,7 @@ namespace WindOINV3.DialogEventHandlers
             // type, on-text display string) leave the dialog on its default tab.
             switch (SelectedCol)
             {
-                case ObjectListDisplayItem.ObjectName:
+                case ObjectListDisplayItem.ITEM_NAME:
                     break;
 
                 case ObjectListDisplayItem.ObjectType:

@@ -187,7 +187,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -209,7 +209,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -252,7 +252,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -289,33 +289,33 @@ namespace WindOINV3.DialogEventHandlers
                 // operation-count thresholds, depending on the display option. So the value is
                 // routed by eDisplayOption.
                 case (int)ePMSListViewColumn.PMS_COLUMN_OT_THRESHOLD_LEVEL1:
-                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                     {
                         // UInt32.Parse throws on empty or non-numeric text. This handler has no
                         // catch.
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OTThresholdValueLvl1 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
-                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OCThresholdValueLvl1 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
                     break;
                 case (int)ePMSListViewColumn.PMS_COLUMN_OT_THRESHOLD_LEVEL2:
-                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OTThresholdValueLvl2 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
-                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OCThresholdValueLvl2 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
                     break;
                 case (int)ePMSListViewColumn.PMS_COLUMN_OT_THRESHOLD_LEVEL3:
-                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                    if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OTThresholdValueLvl3 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
-                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                    else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                     {
                         pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].OCThresholdValueLvl3 = UInt32.Parse(PreventiveMaintenanceSettingsDialog.listViewSettings.Items[row].SubItems[col].Text);
                     }
@@ -371,7 +371,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -393,14 +393,14 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     result = false;
                 }
-                else if (individualPMSCDC.eOTMeasureOperatingTimee == eCheckState.Checked)
+                else if (individualPMSCDC.eOTMeasureOperatingTimee == eCheckState.E_CHECKED)
                 {
                     //Operation Time
                     if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTTimeDataStoringDevice, "WORD_RW", ref error, true, true))
                     {
                         result = false;
                     }
-                    else if (individualPMSCDC.eOTReportOnThresholdValuee == eCheckState.Checked)
+                    else if (individualPMSCDC.eOTReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         //Report device OT Level1
                         if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTReportDeviceLvl1, "BIT_RW", ref error, true, true))
@@ -415,14 +415,14 @@ namespace WindOINV3.DialogEventHandlers
                         else
                         {
                             //Report device OT Level2
-                            if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.Checked
+                            if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.E_CHECKED
                                 && (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTReportDeviceLvl2, "BIT_RW", ref error, true, true)
                                 || individualPMSCDC.eOTThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTThresholdDeviceLvl2, "WORD_R_RW", ref error, true, true)))
                             {
                                 result = false;
                             }
                             //Report device OT Level3
-                            else if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.Checked)
+                            else if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.E_CHECKED)
                             {
                                 if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTReportDeviceLvl3, "BIT_RW", ref error, true, true)
                                     || individualPMSCDC.eOTThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOTThresholdDeviceLvl3, "WORD_R_RW", ref error, true, true))
@@ -434,13 +434,13 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 }
                 //Operation Count
-                if (individualPMSCDC.eOCMeasureOperatingCounte == eCheckState.Checked)
+                if (individualPMSCDC.eOCMeasureOperatingCounte == eCheckState.E_CHECKED)
                 {
                     if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCCountDataStoringDevice, "WORD_RW", ref error, true, true))
                     {
                         result = false;
                     }
-                    else if (individualPMSCDC.eOCReportOnThresholdValuee == eCheckState.Checked)
+                    else if (individualPMSCDC.eOCReportOnThresholdValuee == eCheckState.E_CHECKED)
                     {
                         //Report device OC Level1
                         if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCReportDeviceLvl1, "BIT_RW", ref error, true, true))
@@ -455,14 +455,14 @@ namespace WindOINV3.DialogEventHandlers
                         else
                         {
                             //Report device OC Level2
-                            if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.Checked
+                            if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.E_CHECKED
                                 && (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCReportDeviceLvl2, "BIT_RW", ref error, true, true)
                                 || individualPMSCDC.eOCThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCThresholdDeviceLvl2, "WORD_R_RW", ref error, true, true)))
                             {
                                 result = false;
                             }
                             //Report device OC Level3
-                            else if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.Checked)
+                            else if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.E_CHECKED)
                             {
                                 if (!NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCReportDeviceLvl3, "BIT_RW", ref error, true, true)
                                     || individualPMSCDC.eOCThresholde == eThreshold.External && !NV3HelperFunctions.ValidateSelectedDeviceNameForInvalidCase(individualPMSCDC.stringOCThresholdDeviceLvl3, "WORD_R_RW", ref error, true, true))
@@ -505,12 +505,12 @@ namespace WindOINV3.DialogEventHandlers
                     if (individualPMSCDC.eOTThresholde == eThreshold.Internal)
                     {
                         //Operation time
-                        if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.Checked && individualPMSCDC.OTThresholdValueLvl1 >= individualPMSCDC.OTThresholdValueLvl2)
+                        if (individualPMSCDC.eOTThresholdLvl2e == eCheckState.E_CHECKED && individualPMSCDC.OTThresholdValueLvl1 >= individualPMSCDC.OTThresholdValueLvl2)
                         {
                             showThresholdErrorMessage(i, 0);
                             return false;
                         }
-                        if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.Checked && individualPMSCDC.OTThresholdValueLvl2 >= individualPMSCDC.OTThresholdValueLvl3)
+                        if (individualPMSCDC.eOTThresholdLvl3e == eCheckState.E_CHECKED && individualPMSCDC.OTThresholdValueLvl2 >= individualPMSCDC.OTThresholdValueLvl3)
                         {
                             showThresholdErrorMessage(i, 1);
                             return false;
@@ -519,12 +519,12 @@ namespace WindOINV3.DialogEventHandlers
                     if (individualPMSCDC.eOCThresholde == eThreshold.Internal)
                     {
                         //Operation count threshold
-                        if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.Checked && individualPMSCDC.OCThresholdValueLvl1 >= individualPMSCDC.OCThresholdValueLvl2)
+                        if (individualPMSCDC.eOCThresholdLvl2e == eCheckState.E_CHECKED && individualPMSCDC.OCThresholdValueLvl1 >= individualPMSCDC.OCThresholdValueLvl2)
                         {
                             showThresholdErrorMessage(i, 0);
                             return false;
                         }
-                        if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.Checked && individualPMSCDC.OCThresholdValueLvl2 >= individualPMSCDC.OCThresholdValueLvl3)
+                        if (individualPMSCDC.eOCThresholdLvl3e == eCheckState.E_CHECKED && individualPMSCDC.OCThresholdValueLvl2 >= individualPMSCDC.OCThresholdValueLvl3)
                         {
                             showThresholdErrorMessage(i, 1);
                             return false;
@@ -848,7 +848,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1022,12 +1022,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1045,11 +1045,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSReportDeviceLvl3(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl3;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl3;
             }
@@ -1072,12 +1072,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1095,11 +1095,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSReportDeviceLvl2(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string DeviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 DeviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl2;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 DeviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl2;
             }
@@ -1121,12 +1121,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1143,11 +1143,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSReportDeviceLvl1(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTReportDeviceLvl1;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCReportDeviceLvl1;
             }
@@ -1170,12 +1170,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl3 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1192,11 +1192,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSThresholdlevl3(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl3;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl3;
             }
@@ -1219,12 +1219,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl2 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1248,12 +1248,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl1 = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1277,12 +1277,12 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (!string.IsNullOrEmpty(deviceName))
             {
-                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+                if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTTimeDataStoringDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
                 }
-                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+                else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
                 {
                     pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCCountDataStoringDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(deviceName, null);
                     CheckAndAddNewSymbol(deviceName);
@@ -1322,11 +1322,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSThresholdlevl2(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl2;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl2;
             }
@@ -1342,11 +1342,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSThreshold(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTThresholdDeviceLvl1;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCThresholdDeviceLvl1;
             }
@@ -1362,11 +1362,11 @@ namespace WindOINV3.DialogEventHandlers
         private string getDeviceAddressForPMSOperation(PreventiveMaintenanceCDC pPreventiveMaintananceCDC, int row)
         {
             string deviceAddress = string.Empty;
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME || pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME_AND_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOTTimeDataStoringDevice;
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 deviceAddress = pPreventiveMaintananceCDC.PreventiveMaintananceArray[row].stringOCCountDataStoringDevice;
             }
@@ -1399,13 +1399,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // The columns are rebuilt before eDisplayOption changes. PopulateGridData then
                     // fills rows for the new option.
-                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.OPERATION_COUNT);
-                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.OPERATION_COUNT;
+                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.E_OPERATION_COUNT);
+                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.E_OPERATION_COUNT;
                 }
                 else if (PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("WNV_PM_OP_TIME_50"))
                 {
-                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.OPERATING_TIME);
-                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.OPERATING_TIME;
+                    InitializeGridForForOperatingTimeOrOperationCount(eDisplay.E_OPERATING_TIME);
+                    pPreventiveMaintananceCDC.eDisplayOption = eDisplay.E_OPERATING_TIME;
                 }
                 else if (PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("WNV_PM_OP_OC_50"))
                 {
@@ -1417,7 +1417,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1469,7 +1469,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1500,7 +1500,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         //Enable Disable Up and Down Buttons
@@ -1752,7 +1752,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -1833,11 +1833,11 @@ namespace WindOINV3.DialogEventHandlers
             // compares against it to decide whether rows are added or removed.
             value = pPreventiveMaintananceCDC.Number;
             FillComboDisplayOption();
-            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATING_TIME)
+            if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATING_TIME)
             {
                 PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem = XMLResourceManager.Default.GetMLString("WNV_PM_OP_TIME_50");
             }
-            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (pPreventiveMaintananceCDC.eDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 PreventiveMaintenanceSettingsDialog.cmbDisplayOption.SelectedItem = XMLResourceManager.Default.GetMLString("WNV_PM_OP_COUNT_50");
             }
@@ -1958,12 +1958,12 @@ namespace WindOINV3.DialogEventHandlers
             PreventiveMaintenanceSettingsDialog.listViewSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_PM_MONITOR_DEVICE_50"));
             PreventiveMaintenanceSettingsDialog.listViewSettings.Columns[1].Width = 110;
             //Operatating time data store
-            if (aDisplayOption == eDisplay.OPERATING_TIME)
+            if (aDisplayOption == eDisplay.E_OPERATING_TIME)
             {
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_PM_OPT_TIME_DATA_STORE_50"));
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns[2].Width = 160;
             }
-            else if (aDisplayOption == eDisplay.OPERATION_COUNT)
+            else if (aDisplayOption == eDisplay.E_OPERATION_COUNT)
             {
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns.Add(XMLResourceManager.Default.GetMLString("WNV_PM_OPC_TIME_DATA_STORE_50"));
                 PreventiveMaintenanceSettingsDialog.listViewSettings.Columns[2].Width = 160;
@@ -2177,10 +2177,10 @@ namespace WindOINV3.DialogEventHandlers
                         listViewItem.SubItems.Add(NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(pPreventiveMaintananceCDC.PreventiveMaintananceArray[i].StringMonitoringDevice, true));//Monitoring Device(wTMonDev)
                         switch (pPreventiveMaintananceCDC.eDisplayOption)
                         {
-                            case eDisplay.OPERATING_TIME:
+                            case eDisplay.E_OPERATING_TIME:
                                 PopulateGridDataForOperatingTime(i, listViewItem, true);
                                 break;
-                            case eDisplay.OPERATION_COUNT:
+                            case eDisplay.E_OPERATION_COUNT:
                                 PopulateGridDataForOperationCount(i, listViewItem);
                                 break;
                             case eDisplay.OPERATING_TIME_AND_COUNT:
@@ -2279,7 +2279,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception objException)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.ERROR_LOG_FILE));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(objException.Message, objException.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -2290,10 +2290,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (pPreventiveMaintananceCDC.eDisplayOption)
             {
-                case eDisplay.OPERATING_TIME:
+                case eDisplay.E_OPERATING_TIME:
                     InitializeGridForForOperatingTimeOrOperationCount(pPreventiveMaintananceCDC.eDisplayOption);
                     break;
-                case eDisplay.OPERATION_COUNT:
+                case eDisplay.E_OPERATION_COUNT:
                     InitializeGridForForOperatingTimeOrOperationCount(pPreventiveMaintananceCDC.eDisplayOption);
                     break;
                 case eDisplay.OPERATING_TIME_AND_COUNT:

@@ -78,7 +78,7 @@ namespace WindOINV3.DialogEventHandlers
             projectSettingDialog.checkboxSpcifySlaveNoByDevice.Visible = IsVisibleOfSpcifySlaveNo;
             // The saved check state applies only while a Modbus RTU Master device exists.
             // Otherwise the box is forced unchecked, so a hidden option can never stay active.
-            projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked = IsVisibleOfSpcifySlaveNo ? tempSpecifySlaveNobyDeviceCheck == eCheckState.Checked ? true : false : false;
+            projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked = IsVisibleOfSpcifySlaveNo ? tempSpecifySlaveNobyDeviceCheck == eCheckState.E_CHECKED ? true : false : false;
             // The range label shows only when the option is both visible and checked. The text box
             // and button stay visible but are disabled while the box is unchecked.
             projectSettingDialog.labelSlaveNoDeviceRange.Visible = IsVisibleOfSpcifySlaveNo && projectSettingDialog.checkboxSpcifySlaveNoByDevice.Checked;
@@ -423,12 +423,12 @@ namespace WindOINV3.DialogEventHandlers
                             objParameterInfo.ComboItem = comboItem;
                             break;
                         }
-                    case eControlType.CheckBox:
+                    case eControlType.E_CHECKBOX:
                         objParameterInfo.CheckBox = projectSettingDialog.lstViewExpansionSettings.Items[0].SubItems[itemIndex].Text.ToString();
                         // Any check text other than "OFF" is saved as "1".
                         objParameterInfo.EthernetParameterList[parameterIndex] = projectSettingDialog.lstViewExpansionSettings.Items[0].SubItems[itemIndex].Text == "OFF" ? "0" : "1";
                         break;
-                    case eControlType.TextBox:
+                    case eControlType.E_TEXTBOX:
                         switch ((ePortNoGradual)projectSettingCDC.NetworkParameterInfoomation[parameterIndex].Radix)
                         {
                             case ePortNoGradual.O:
@@ -458,7 +458,7 @@ namespace WindOINV3.DialogEventHandlers
                         objParameterInfo.TextBoxList[parameterIndex] = value;
                         break;
 
-                    case eControlType.ComboBox:
+                    case eControlType.E_COMBOBOX:
                         break;
                     default:
                         break;
@@ -466,7 +466,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.WindLDR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -500,7 +500,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             break;
                         }
-                    case eControlType.CheckBox:
+                    case eControlType.E_CHECKBOX:
                         if (string.IsNullOrEmpty(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].CheckBox))
                         {
                             parsable = Convert.ToInt32(projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].EthernetParameterList[parameterIndex]);
@@ -511,7 +511,7 @@ namespace WindOINV3.DialogEventHandlers
                             value = projectSettingCDC.objHostIFNetworkCDC.ArrEthernetParamInfo[subChannelIndex].CheckBox.ToString();
                         }
                         break;
-                    case eControlType.TextBox:
+                    case eControlType.E_TEXTBOX:
                         // TextBox values are parsed first in every radix. A non-numeric stored
                         // value therefore throws even for the default radix, and the sub-item is
                         // not added.
@@ -540,7 +540,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         break;
 
-                    case eControlType.ComboBox:
+                    case eControlType.E_COMBOBOX:
                         break;
 
                     default:
@@ -552,7 +552,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.WindLDR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 
@@ -607,7 +607,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             catch (Exception ex)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.WindLDR), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
         }
 

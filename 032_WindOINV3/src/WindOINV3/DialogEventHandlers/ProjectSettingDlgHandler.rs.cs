@@ -6,7 +6,6 @@ using WindOINV3.TagManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CommonInterface;
 using WindOINV3.Common.MultiOIType;
-using TCE.WindOI.NV4.CommonDialog;
 
 namespace WindOINV3.DialogEventHandlers
 {
@@ -23,7 +22,7 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (protocol)
             {
-                case eSelectableProtocol.NA:
+                case eSelectableProtocol.E_PROTOCOL_NA:
                     result = bStructProtocolStatus.bNA;
                     break;
 
@@ -43,11 +42,11 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bHost4;
                     break;
 
-                case eSelectableProtocol.OILinkMaster:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
                     result = bStructProtocolStatus.bOILinkMaster;
                     break;
 
-                case eSelectableProtocol.OILinkSlave:
+                case eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                     result = bStructProtocolStatus.bOILinkSlave;
                     break;
 

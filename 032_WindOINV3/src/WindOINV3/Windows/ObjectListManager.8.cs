@@ -420,9 +420,9 @@ namespace WindOINV3.Windows
 
 
             SetValueToCellByColumnName(ObjectListDisplayItem.Select.ToString(), rowNum, string.Empty);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Name.ToString(), rowNum, componentName);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_NAME.ToString(), rowNum, componentName);
             SetValueToCellByColumnName(ObjectListDisplayItem.Type.ToString(), rowNum, typeName);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Device.ToString(), rowNum, string.Empty);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.DeviceComment.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Input_Trigger.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Input_TriggerComment.ToString(), rowNum, string.Empty);
@@ -644,7 +644,7 @@ namespace WindOINV3.Windows
 
                     // A picture display counts as a layer unless it is in picture mode with
                     // dynamic size unchecked.
-                    if (picCDC.CurrentMode == eCurrentMode.PICTURE && picCDC.DynamicSize == eCheckState.UNCHECK)
+                    if (picCDC.CurrentMode == eCurrentMode.PICTURE && picCDC.DynamicSize == eCheckState.E_UNCHECKED)
                     {
                         isLayer = false;
                     }

@@ -604,7 +604,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.OtherUnhandledException));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         /// <summary>
@@ -623,7 +623,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.OtherUnhandledException));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
 
@@ -639,7 +639,7 @@ namespace WindOINV3.Windows
                 // Picture mode takes the drag data from file paths, and symbol mode from a
                 // representation ID. The branch chosen here must match the ImageType set just
                 // above.
-                DragDropCDC.ImageType = isPictureRepSelected ? eImageType.Picture : eImageType.Symbol;
+                DragDropCDC.ImageType = isPictureRepSelected ? eImageType.E_PICTURE_IMAGE : eImageType.Symbol;
 
                 if (isPictureRepSelected)
                 {
@@ -700,7 +700,7 @@ namespace WindOINV3.Windows
             }
             catch (Exception exception)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.OtherUnhandledException));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception));
             }
         }
         #endregion

@@ -1,3 +1,4 @@
+using GlobalPropertySheetManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,12 +73,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
 
                 // Property names end in "_<index>" so that the change handlers can split off the
                 // index. Inputs use zero-based indexes, for example Input_0 and Input_1.
-                strNextParentProperty = FBDPropertyNames.Input + iCount.ToString();
+                strNextParentProperty = PropertySheetConstants.Input + iCount.ToString();
                 parentProperties.AddParentProperty(AddTagNameAsParentProperty(strNextParentProperty,
                     strNextCategory, parentProperties, typeof(TextBoxControl),
                     catetgoryDeviceSetting, new bool[] { }));
 
-                strNextParentProperty = FBDPropertyNames.InputInverted + iCount.ToString();
+                strNextParentProperty = PropertySheetConstants.InputInverted + iCount.ToString();
                 parentProperties.AddChildProperty(AddInputInvertProperty(strNextParentProperty,
                                                    strNextCategory));
             }
@@ -114,7 +115,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             // Only the yearly and weekly timers put their own symbol into the instruction
             // drop-down, so a block of any other type shows an empty list.
             FBType blockType = (FBType)commandID;
-            if (blockType == FBType.FB_YEARLY_TIMER || blockType == FBType.FB_WEEKLY_TIMER)
+            if (blockType == FBType.YEARTIMER || blockType == FBType.WEEKTIMER)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol,
                                              (int)((IFBEntity)FunctionBlock).FunctionBlockType);
@@ -176,12 +177,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             for (int iCount = 0; iCount < FunctionBlock.Inputs; iCount++)
             {
                 //Input_
-                strKey = FBDPropertyNames.Input + iCount.ToString();
+                strKey = PropertySheetConstants.Input + iCount.ToString();
                 allocationNumber = GetBlockNumberForInput(iCount);
                 mapPropertyValue[strKey] = allocationNumber;
 
                 //InputInverted_
-                strKey = FBDPropertyNames.InputInverted + iCount.ToString();
+                strKey = PropertySheetConstants.InputInverted + iCount.ToString();
                 // Each stored inversion flag mirrors the IsInverted state of the matching input
                 // connector.
                 mapPropertyValue[strKey] = FunctionBlock.InputConnectors[iCount].IsInverted ? true : false;
@@ -252,13 +253,13 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 index = Convert.ToInt32(propNameSplit[1]);
             }
-            if (strPropName.StartsWith(FBDPropertyNames.InputInverted))
+            if (strPropName.StartsWith(PropertySheetConstants.InputInverted))
             {
                 SetInputInvertForBlock(index, Convert.ToBoolean(e.Value));
                 // The direct cast assumes e.Value is a boxed bool. Any other type throws here.
                 mapPropertyValue[strPropName] = (bool)e.Value;
             }
-            else if (strPropName.StartsWith(FBDPropertyNames.Input))
+            else if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 mapPropertyValue[strPropName] = e.Value;
             }
@@ -287,7 +288,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 index = Convert.ToInt32(propNameSplit[1]);
             }
 
-            EnumDataTypes dataTypeOfOperand = EnumDataTypes.UNKNOWN_DATA_TYPE;
+            EnumDataTypes dataTypeOfOperand = EnumDataTypes.NoDataType;
             List<int> validatedSymbolRefs = null;
             if (e.Property.Name.StartsWith("DataSettings"))
             {
@@ -498,7 +499,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 // The block is cast to its exact timer class. Any type other than weekly is
                 // assumed to be FBYearlyTimer.
-                if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.FB_WEEKLY_TIMER)
+                if (((IFBEntity)FunctionBlock).FunctionBlockType == FBType.WEEKTIMER)
                 {
                     FBWeeklyTimer funBlock = (FBWeeklyTimer)FunctionBlock;
                     if (funBlock.ListOfSecondryOperands.Count > 0)
@@ -537,7 +538,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 index = Convert.ToInt32(propNameSplit[1]);
             }
-            if (strPropName.StartsWith(FBDPropertyNames.Input))
+            if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 string strOpStruct = e.Value.ToString();
                 bool isConnected = false;
@@ -601,7 +602,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 index = Convert.ToInt32(propNameSplit[1]);
             }
 
-            if (strPropName.StartsWith(FBDPropertyNames.Input))
+            if (strPropName.StartsWith(PropertySheetConstants.Input))
             {
                 // The timer input, index 1, accepts only M, Register or SD operands. Any other
                 // type shows an error and is refused.
@@ -609,9 +610,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 {
                     switch (operandType)
                     {
-                        case EnumOperandTypes.M:
-                        case EnumOperandTypes.Register:
-                        case EnumOperandTypes.SD:
+                        case EnumOperandTypes.InternalRelay:
+                        case EnumOperandTypes.DataRegister:
+                        case EnumOperandTypes.SpecialDataRegister:
                             {
                                 return true;
                             }

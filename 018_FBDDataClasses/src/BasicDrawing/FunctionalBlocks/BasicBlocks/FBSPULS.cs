@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDCommonClasses;
 using FBDValidation;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
 using WindLDR.CommonInterfaces.TagManager;
@@ -48,13 +47,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
         {
             switch (timeUnit)
             {
-                case (int)TimeUnitEnum.Seconds:
+                case (int)TimeUnitEnum._1sec:
                     return "1sec";
-                case (int)TimeUnitEnum.HundredMilli:
+                case (int)TimeUnitEnum._100ms:
                     return "100ms";
-                case (int)TimeUnitEnum.TenMilli:
+                case (int)TimeUnitEnum._10ms:
                     return "10ms";
-                case (int)TimeUnitEnum.OneMilli:
+                case (int)TimeUnitEnum._1ms:
                     return "1ms";
             }
 
@@ -79,10 +78,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             OperationModeEnum opmode = (OperationModeEnum)operationMode;
             switch (opmode)
             {
-                case OperationModeEnum.InputPrecedance:
+                case OperationModeEnum._Input:
                     option |= 0;
                     break;
-                case OperationModeEnum.TimePrecedance:
+                case OperationModeEnum._Time:
                     option |= 8;
                     break;
                 default:
@@ -93,16 +92,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             TimeUnitEnum timeUnitEnum = (TimeUnitEnum)timeUnit;
             switch (timeUnitEnum)
             {
-                case TimeUnitEnum.Seconds:
+                case TimeUnitEnum._1sec:
                     option |= 0;//00000
                     break;
-                case TimeUnitEnum.HundredMilli:
+                case TimeUnitEnum._100ms:
                     option |= 1;//0000 1
                     break;
-                case TimeUnitEnum.TenMilli:
+                case TimeUnitEnum._10ms:
                     option |= 2;//0001 0
                     break;
-                case TimeUnitEnum.OneMilli:
+                case TimeUnitEnum._1ms:
                     option |= 3; //0001 1
                     break;
             }
@@ -137,7 +136,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                 #region Allocation Number
 
                 #region K DWORD
-                if (GlobalFunctions.GetOperandType(GetOperandStruct(paramCnt).AllocationNumber) == EnumOperandTypes.Kvalue)
+                if (GlobalFunctions.GetOperandType(GetOperandStruct(paramCnt).AllocationNumber) == EnumOperandTypes.Constant)
                 {
                     // For a constant operand the bytes come from the retention dictionary passed
                     // as the first parameter, keyed by this block's allocation number and then by
@@ -174,7 +173,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             // TRG is required and RST optional; the entries are appended to inputInfoList on every
             // call.
             inputInfoList.Add(CreateInputInfoList("TRG", 1, false));
-            inputInfoList.Add(CreateInputInfoList("RST", 2, isOptional: true));
+            inputInfoList.Add(CreateInputInfoList("RST", 2, unconnectedAllowed: true));
             ValidateInputConnectorsUnconnectedState(block, ref isValid, inputInfoList);
 
 
@@ -297,7 +296,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     // CurrentValue[0] directly and needs at least one value.
                     isBitOn = CurrentValue.Count != 0 && CurrentValue[0] == 1;
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.OnlineMonitor)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     if (CurrentValue[0] != 1)
                     {
@@ -350,13 +349,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             // defaults the encoder treats as zero bits.
             switch ((TimeUnitEnum)tempFunctionBlock.TimeUnit)
             {
-                case TimeUnitEnum.Seconds:
+                case TimeUnitEnum._1sec:
                     displayedContent = "1 " + XMLResourceManager.Default.GetMLString("SEC_0"); break;
-                case TimeUnitEnum.HundredMilli:
+                case TimeUnitEnum._100ms:
                     displayedContent = "100 " + XMLResourceManager.Default.GetMLString("MS_0"); break;
-                case TimeUnitEnum.TenMilli:
+                case TimeUnitEnum._10ms:
                     displayedContent = "10 " + XMLResourceManager.Default.GetMLString("MS_0"); break;
-                case TimeUnitEnum.OneMilli:
+                case TimeUnitEnum._1ms:
                     displayedContent = "1 " + XMLResourceManager.Default.GetMLString("MS_0"); break;
                 default:
                     displayedContent = "1 " + XMLResourceManager.Default.GetMLString("SEC_0"); break;
@@ -366,9 +365,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("PULSST_OPEMODE"));
             switch ((OperationModeEnum)(tempFunctionBlock).operationMode)
             {
-                case OperationModeEnum.InputPrecedance:
+                case OperationModeEnum._Input:
                     displayedContent = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE"); break;
-                case OperationModeEnum.TimePrecedance:
+                case OperationModeEnum._Time:
                     displayedContent = XMLResourceManager.Default.GetMLString("RPULS_TIME_PRECEDENCE"); break;
                 default:
                     displayedContent = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE"); break;

@@ -12,14 +12,8 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
-using WindLDR.DataClasses.SymbolTable;
-using WindLDR.BitDevices.UI;
-using WindLDR.WordDevices.XG5000Devices;
-using WindLDR.BitDevices.XG5000Devices;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.WordDevices.UI;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Controls.Devices;
 
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
@@ -47,7 +41,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             : base(startPos, fbInfo)
         {
             InitSecondryOperandList(2);
-            BlockType = (int)EnumTreeCategories.SpecialFunctionBlock;
+            BlockType = (int)BlockTypeName.PWM;
 
             outputPulseFrequency = 100; //100 Hz
             pulseWithRadio = 50;
@@ -466,15 +460,15 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             {
                 case 0:
                     {
-                        return EnumDataTypes.WORD;
+                        return EnumDataTypes.Word;
                     }
                 case 1:
                     {
-                        return EnumDataTypes.BIT;
+                        return EnumDataTypes.Bit;
                     }
                 default:
                     {
-                        return EnumDataTypes.UNTYPED;
+                        return EnumDataTypes.NoDataType;
                     }
             }
         }
