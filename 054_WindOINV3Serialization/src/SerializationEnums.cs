@@ -96,4 +96,22 @@ namespace WindOINV3.Serialization
         WORD_RW,
         WORD_R_RW
     }
+
+    /// <summary>
+    /// Bit positions in the mode byte of the open screen action: use the reference device for the
+    /// screen, and for its X position.
+    /// </summary>
+    public enum OpenScreenActionDataModeFlag
+    {
+        USE_REFERENCE_DEVICE = 0,
+        USE_REFERENCE_DEVICE_X = 1
+    }
+
+    /// <summary>
+    /// Bit position in the action/view mode byte of a button that marks an action part.
+    /// </summary>
+    public enum ActionOrViewMode
+    {
+        IsAction = 2
+    }
 }

@@ -59,7 +59,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_PROTOCOL123(INTERFACE_DATA_STRUCT_PROTOCOL123 interfaceDataStruct)
             {
-                Object obj = interfaceDataStruct;
+                var obj = interfaceDataStruct;
                 // MemberwiseClone is shallow, so the copy shares the byte and uint arrays with the
                 // source; writing to an array element changes both.
                 this = (INTERFACE_DATA_STRUCT_PROTOCOL123)obj.MemberwiseClone();
@@ -78,7 +78,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_USB(INTERFACE_DATA_STRUCT_USB interfaceRangeStruct)
             {
-                Object obj = interfaceRangeStruct;
+                var obj = interfaceRangeStruct;
                 this = (INTERFACE_DATA_STRUCT_USB)obj.MemberwiseClone();
             }
         }
@@ -107,7 +107,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_SERIAL(INTERFACE_DATA_STRUCT_SERIAL interfaceRangeStruct)
             {
-                Object obj = interfaceRangeStruct;
+                var obj = interfaceRangeStruct;
                 this = (INTERFACE_DATA_STRUCT_SERIAL)obj.MemberwiseClone();
             }
         }
@@ -139,7 +139,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_INDEX_TABLE_DATA_STRUCT(INTERFACE_INDEX_TABLE_DATA_STRUCT interfaceRangeStruct)
             {
-                Object obj = interfaceRangeStruct;
+                var obj = interfaceRangeStruct;
                 this = (INTERFACE_INDEX_TABLE_DATA_STRUCT)obj.MemberwiseClone();
             }
         }
@@ -277,7 +277,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_ETHERNET(INTERFACE_DATA_STRUCT_ETHERNET interfaceDataStruct)
             {
-                Object obj = interfaceDataStruct;
+                var obj = interfaceDataStruct;
                 this = (INTERFACE_DATA_STRUCT_ETHERNET)obj.MemberwiseClone();
             }
         }
@@ -304,7 +304,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_SUBHOST(PROTOCOL_DATA_STRUCT_SUBHOST protocolDataStruct)
             {
-                Object obj = protocolDataStruct;
+                var obj = protocolDataStruct;
                 this = (PROTOCOL_DATA_STRUCT_SUBHOST)obj.MemberwiseClone();
             }
         }
@@ -387,7 +387,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_HOST(PROTOCOL_DATA_STRUCT_HOST protocolDataStruct)
             {
-                Object obj = protocolDataStruct;
+                var obj = protocolDataStruct;
                 this = (PROTOCOL_DATA_STRUCT_HOST)obj.MemberwiseClone();
             }
         }
@@ -423,7 +423,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public IP_ADDRESSINFO_STRUCT(IP_ADDRESSINFO_STRUCT ipAddressInfoStruct)
             {
-                Object obj = ipAddressInfoStruct;
+                var obj = ipAddressInfoStruct;
                 this = (IP_ADDRESSINFO_STRUCT)obj.MemberwiseClone();
             }
         }
@@ -462,7 +462,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public IP_ADDRESS_STRUCT(IP_ADDRESS_STRUCT ipAddressStruct)
             {
-                Object obj = ipAddressStruct;
+                var obj = ipAddressStruct;
                 this = (IP_ADDRESS_STRUCT)obj.MemberwiseClone();
             }
         }
@@ -491,7 +491,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public EXTENSION_DATA_STRUCT(EXTENSION_DATA_STRUCT ipAddressStruct)
             {
-                Object obj = ipAddressStruct;
+                var obj = ipAddressStruct;
                 this = (EXTENSION_DATA_STRUCT)obj.MemberwiseClone();
             }
         }
@@ -513,7 +513,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_OILINK(PROTOCOL_DATA_STRUCT_OILINK protocolDataStruct)
             {
-                Object obj = protocolDataStruct;
+                var obj = protocolDataStruct;
                 this = (PROTOCOL_DATA_STRUCT_OILINK)obj.MemberwiseClone();
             }
         }
@@ -546,7 +546,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public PROTOCOL_DATA_STRUCT_PRINTER(PROTOCOL_DATA_STRUCT_PRINTER protocolDataStruct)
             {
-                Object obj = protocolDataStruct;
+                var obj = protocolDataStruct;
                 this = (PROTOCOL_DATA_STRUCT_PRINTER)obj.MemberwiseClone();
             }
         }
@@ -620,7 +620,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             public INTERFACE_DATA_STRUCT_WIFI(INTERFACE_DATA_STRUCT_WIFI interfaceDataStruct)
             {
-                Object obj = interfaceDataStruct;
+                var obj = interfaceDataStruct;
                 this = (INTERFACE_DATA_STRUCT_WIFI)obj.MemberwiseClone();
             }
         }

@@ -400,10 +400,10 @@ namespace WindOINV3.Serialization.PartObjects
                 switch ( SymbolData.ActionModeForMultiFunction )
                 {
                     case eActionMode.eActionMode_Display:
-                        BitOperations.SetBitAtPosition( ref m_ShapeData.m_byActionOrViewMode, (byte)ActionOrViewMode.IsAction, false );
+                        BitOperations.SetBitAtPosition( ref z.m_byActionOrViewMode, (byte)ActionOrViewMode.IsAction, false );
                         break;
                     case eActionMode.eActionMode_Action:
-                        BitOperations.SetBitAtPosition( ref m_ShapeData.m_byActionOrViewMode, (byte)ActionOrViewMode.IsAction, true );
+                        BitOperations.SetBitAtPosition( ref z.m_byActionOrViewMode, (byte)ActionOrViewMode.IsAction, true );
                         break;
                 }
             }
@@ -515,8 +515,8 @@ namespace WindOINV3.Serialization.PartObjects
                 case ePartID.ePART_GOTOSCREEN_CLOSESCREEN:
                     // Close parts have no point of their own, so the coordinates come from the
                     // button's first shape point.
-                    SymbolData.CoordX = m_ShapeData.m_nPoint1X;
-                    SymbolData.CoordY = m_ShapeData.m_nPoint1Y;
+                    SymbolData.CoordX = z.m_nPoint1X;
+                    SymbolData.CoordY = z.m_nPoint1Y;
 
                     switch ( m_CloseScreenActionDataRangeStruct.m_unScreenNo )
                     {
@@ -569,11 +569,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             // The else branch is the negation of the first test, so one of the two modes is always
             // set.
-            if ( BitOperations.GetBitAtPosition( m_ShapeData.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
+            if ( BitOperations.GetBitAtPosition( z.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
             {
                 SymbolData.ActionModeForMultiFunction = eActionMode.eActionMode_Action;
             }
-            else if ( !BitOperations.GetBitAtPosition( m_ShapeData.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
+            else if ( !BitOperations.GetBitAtPosition( z.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
             {
                 SymbolData.ActionModeForMultiFunction = eActionMode.eActionMode_Display;
             }
@@ -835,8 +835,8 @@ namespace WindOINV3.Serialization.PartObjects
                     }
                     break;
                 case ePartID.ePART_GOTOSCREEN_CLOSESCREEN:
-                    SymbolData.CoordX = m_ShapeData.m_nPoint1X;
-                    SymbolData.CoordY = m_ShapeData.m_nPoint1Y;
+                    SymbolData.CoordX = z.m_nPoint1X;
+                    SymbolData.CoordY = z.m_nPoint1Y;
 
                     switch ( m_CloseScreenActionDataRangeStruct.m_unScreenNo )
                     {
@@ -883,18 +883,18 @@ namespace WindOINV3.Serialization.PartObjects
 
             SymbolData.CurrentMode = GetCurrentMode( (short)m_HeaderRangeStruct.m_iCurrentMode );
 
-            if ( BitOperations.GetBitAtPosition( m_ShapeData.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
+            if ( BitOperations.GetBitAtPosition( z.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
             {
                 SymbolData.ActionModeForMultiFunction = eActionMode.eActionMode_Action;
             }
-            else if ( !BitOperations.GetBitAtPosition( m_ShapeData.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
+            else if ( !BitOperations.GetBitAtPosition( z.m_byActionOrViewMode, (int)ActionOrViewMode.IsAction ) )
             {
                 SymbolData.ActionModeForMultiFunction = eActionMode.eActionMode_Display;
             }
             component.StartPoint = new System.Drawing.Point( ShapeData.ptStart.X, ShapeData.ptStart.Y );
             component.EndPoint = new System.Drawing.Point( ShapeData.ptEnd.X, ShapeData.ptEnd.Y );
             // The layer comes from the stored flag: 1 means front, anything else means back.
-            component.LayerOrder = ( m_ShapeData.layerFlg == 1 ) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
+            component.LayerOrder = ( z.layerFlg == 1 ) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
             return component;
         }
 

@@ -147,7 +147,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case (byte)PartID.WORDBUTTONWRITECOMMAND:
                     this.m_iCurrentMode = objWordButtonSO.m_iCurrentMode;
-                    this.m_CommonHeaderStruct = objWordButtonSO.m_CommonHeaderStruct;
+                    this.z = objWordButtonSO.z;
                     this.m_CommonDataStruct = objWordButtonSO.m_CommonDataStruct;
                     this.m_DestinationDeviceInformationStruct = objWordButtonSO.m_DestinationDeviceInformationStruct;
                     // A write command copy gets fresh source2 arrays instead of sharing the
@@ -564,11 +564,11 @@ namespace WindOINV3.Serialization.PartObjects
             }
             // Bit 2 of the common header chooses between setting mode (set) and operation mode
             // (clear), as written by SetWriteCommandData.
-            if (BitOperations.GetBitAtPosition(m_CommonHeaderStruct.m_byActionOrViewMode, 2))
+            if (BitOperations.GetBitAtPosition(z.m_byActionOrViewMode, 2))
             {
                 l_pWordButtonCDC.ActionModeForMultiFunction = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_SETTINGMODE;
             }
-            else if (!BitOperations.GetBitAtPosition(m_CommonHeaderStruct.m_byActionOrViewMode, 2))
+            else if (!BitOperations.GetBitAtPosition(z.m_byActionOrViewMode, 2))
             {
                 l_pWordButtonCDC.ActionModeForMultiFunction = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE;
             }
@@ -712,11 +712,11 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Common header bit 2 separates setting mode (set) from operation mode (clear).
                 // GetData and GetWriteCommandData read the same bit back.
-                BitOperations.SetBitAtPosition(ref m_CommonHeaderStruct.m_byActionOrViewMode, 2, false);
+                BitOperations.SetBitAtPosition(ref z.m_byActionOrViewMode, 2, false);
             }
             else if (l_pWordButtonCDC.ActionMode == eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_SETTINGMODE)
             {
-                BitOperations.SetBitAtPosition(ref m_CommonHeaderStruct.m_byActionOrViewMode, 2, true);
+                BitOperations.SetBitAtPosition(ref z.m_byActionOrViewMode, 2, true);
             }
 
             switch (l_pWordButtonCDC.DataType)
@@ -863,7 +863,7 @@ namespace WindOINV3.Serialization.PartObjects
             // bits.
             if (BitOperations.GetBitAtPosition(this.m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 5))
             {
-                if (!BitOperations.GetBitAtPosition(m_CommonHeaderStruct.m_byActionOrViewMode, 2))
+                if (!BitOperations.GetBitAtPosition(z.m_byActionOrViewMode, 2))
                 {
                     pWordButtonCDC.ActionMode = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE;
                 }
@@ -1939,7 +1939,7 @@ namespace WindOINV3.Serialization.PartObjects
             // reading it.
             AddDeviceToWriteTable(this.m_DestinationDeviceInformationStruct, readTableSO, l_pMulticandData);
 
-            if (BitOperations.GetBitAtPosition(this.m_CommonHeaderStruct.m_byActionOrViewMode, 4))
+            if (BitOperations.GetBitAtPosition(this.z.m_byActionOrViewMode, 4))
             {
                 AddDeviceToReadTable(this.m_ReferenceDeviceStruct, readTableSO, true);
             }
@@ -1999,11 +1999,11 @@ namespace WindOINV3.Serialization.PartObjects
                 default:
                     break;
             }
-            if (BitOperations.GetBitAtPosition(m_CommonHeaderStruct.m_byActionOrViewMode, 2))
+            if (BitOperations.GetBitAtPosition(z.m_byActionOrViewMode, 2))
             {
                 pWordButtonCDC.ActionModeForMultiFunction = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_SETTINGMODE;
             }
-            else if (!BitOperations.GetBitAtPosition(m_CommonHeaderStruct.m_byActionOrViewMode, 2))
+            else if (!BitOperations.GetBitAtPosition(z.m_byActionOrViewMode, 2))
             {
                 pWordButtonCDC.ActionModeForMultiFunction = eActionMode.SETDATA_MULTIPLESETMULTIPLERESET_OPERATIONMODE;
             }
@@ -2011,7 +2011,7 @@ namespace WindOINV3.Serialization.PartObjects
             partObjectComponent.EndPoint = new Point(partDataCDC.ptEnd.X, partDataCDC.ptEnd.Y);
             // Here the layer comes straight from the common header flag: 1 is front, and anything
             // else is back.
-            partObjectComponent.LayerOrder = (this.m_CommonHeaderStruct.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
+            partObjectComponent.LayerOrder = (this.z.layerFlg == 1) ? LayerOrderFrontBack.FRONT_LAYER : LayerOrderFrontBack.BACK_LAYER;
 
             return partObjectComponent;
         }
