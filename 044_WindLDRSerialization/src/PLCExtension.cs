@@ -1,0 +1,42 @@
+namespace WindLDR.Serialization
+{
+    /// <summary>
+    /// Model code that a code file of an older PLC keeps in its header, after the checksum: the
+    /// ladder serializer reads it to tell the model that wrote the file. The alias models (C26R,
+    /// C34R, C42R, C42R_P) are folded into their base models before the model is looked up.
+    /// </summary>
+    public enum PLCExtension : byte
+    {
+        // MicroSmart FC4A models
+        C10R = 0x01,
+        C16R = 0x02,
+        C16T = 0x03,
+        C24R = 0x04,
+        C26R = 0x05,
+        C32T = 0x06,
+        C34R = 0x07,
+        C40R = 0x08,
+        C42R = 0x09,
+        C40R_P = 0x0A,
+        C42R_P = 0x0B,
+        D20RS = 0x0C,
+        D20S = 0x0D,
+
+        // FC5A brick models
+        FC5A_BRICK_TYPE_1 = 0x11,
+        FC5A_BRICK_TYPE_2 = 0x12,
+        FC5A_BRICK_TYPE_3 = 0x13,
+
+        // FC6A brick models
+        FC6A_BRICK_TYPE_1 = 0x21,
+        FC6A_BRICK_TYPE_2 = 0x22,
+        FC6A_BRICK_TYPE_3 = 0x23,
+
+        // FT1A models
+        FT1A_T1 = 0x31,
+        FT1A_T2 = 0x32,
+        FT1A_T3 = 0x33,
+        FT1A_T4 = 0x34,
+        FT1A_TouchType = 0x35
+    }
+}
