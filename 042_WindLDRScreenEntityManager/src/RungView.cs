@@ -12,6 +12,7 @@ using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.Constants;
 
 using UserControls = WindLDR.UserControls;
 using Graphics = System.Drawing.Graphics;
@@ -139,7 +140,7 @@ namespace WindLDR.ScreenEntityManager
             {
                 IRungElement newRungElement =
                     Rung.NewRungElementFromCoilType(
-                        (int)EnumCoilType.HOSTE,
+                        (int)CoilTypes.HorizontalLine,
                         new Point(indexX, logicalStartDrawPosition.Y),
                         symbolTable);
 
@@ -154,7 +155,7 @@ namespace WindLDR.ScreenEntityManager
                 {
                     IRungElement newRungElement =
                         Rung.NewRungElementFromCoilType(
-                            (int)EnumCoilType.HOSTC,
+                            (int)CoilTypes.VerticalLine,
                             new Point(logicalEndDrawPosition.X, indexY),
                             symbolTable);
 
@@ -187,14 +188,14 @@ namespace WindLDR.ScreenEntityManager
             for (int indexX = minX; indexX < maxX; indexX++)
             {
                 Point currentPoint = new Point(indexX, logicalStartDrawPosition.Y);
-                if (rungObject.DeleteRungElement(currentPoint, (int)EnumCoilType.HOSTE))
+                if (rungObject.DeleteRungElement(currentPoint, (int)CoilTypes.HorizontalLine))
                     returnValue = true;
             }
             if (rungObject.GetLadderColumns() != logicalEndDrawPosition.X)
                 for (int indexY = minY; indexY < maxY; indexY++)
                 {
                     Point currentPoint = new Point(logicalEndDrawPosition.X, indexY);
-                    if (rungObject.DeleteRungElement(currentPoint, (int)EnumCoilType.HOSTC))
+                    if (rungObject.DeleteRungElement(currentPoint, (int)CoilTypes.VerticalLine))
                     {
                         returnValue = true;
                         CreateRungView();
@@ -237,7 +238,7 @@ namespace WindLDR.ScreenEntityManager
             // its coil type.
             IRungElement oldRungElement = null;
 
-            if (coilType == (int)EnumCoilType.HOSTC)
+            if (coilType == (int)CoilTypes.VerticalLine)
                 oldRungElement = rungObject.GetVerticalLineAt(currentStartPosition);
             else
                 oldRungElement = rungObject.GetNonVerticalLineAt(currentStartPosition);
@@ -247,7 +248,7 @@ namespace WindLDR.ScreenEntityManager
                 {
                     CommonInterfaces.RungManagement.IActionDataItem actionDataItem =
                         new ActionDataItem(
-                            UndoRedoActionType.DeleteRungElement,
+                            UndoRedoActionType.RungElementDelete,
                             rungObject.RungIndex,
                             currentStartPosition,
                             oldRungElement,
@@ -305,7 +306,7 @@ namespace WindLDR.ScreenEntityManager
                     // bring back bookmark state along with the rung.
                     copyOfOriginalRung.DeleteAllBookmarks();
                     CommonInterfaces.RungManagement.IActionDataItem actionDataItem =
-                        new ActionDataItem(UndoRedoActionType.DeleteRung,
+                        new ActionDataItem(UndoRedoActionType.RungDelete,
                             copyOfOriginalRung.RungIndex,
                             currentSelectedPosition,
                             copyOfOriginalRung, 0
@@ -331,10 +332,10 @@ namespace WindLDR.ScreenEntityManager
             // fresh add, not when editing an existing coil. The MEP, SEP, XEP and JEP types are
             // always adjusted, even when editing.
             if (!isEditCoil && newRungElement.ShouldPlaceNextToRPR()
-                || (newRungElement.GetCoilType() == (int)EnumCoilType.MEP
-                    || newRungElement.GetCoilType() == (int)EnumCoilType.SEP
-                    || newRungElement.GetCoilType() == (int)EnumCoilType.XEP
-                    || newRungElement.GetCoilType() == (int)EnumCoilType.JEP)
+                || (newRungElement.GetCoilType() == (int)CoilTypes.MasterControlReset
+                    || newRungElement.GetCoilType() == (int)CoilTypes.LabelReturn
+                    || newRungElement.GetCoilType() == (int)CoilTypes.End
+                    || newRungElement.GetCoilType() == (int)CoilTypes.JumpEnd)
                 )
                 AdjustRungElementPosition(newRungElement, newRungElement.StartPosition, ref needUndo);
 
@@ -367,7 +368,7 @@ namespace WindLDR.ScreenEntityManager
                     {
                         noOfUndoOperation++;
                         currentUndoStack.PushItem(
-                            new ActionDataItem(UndoRedoActionType.AddLadderLine,
+                            new ActionDataItem(UndoRedoActionType.RowInsert,
                                 rungObject.RungIndex,
                                 currentSelectedPosition,
                                 tempRung,
@@ -376,7 +377,7 @@ namespace WindLDR.ScreenEntityManager
 
                         noOfUndoOperation++;
                         ActionDataItem actionDataItem =
-                            new ActionDataItem(UndoRedoActionType.AddRungElement,
+                            new ActionDataItem(UndoRedoActionType.RungElementAdd,
                                 rungObject.RungIndex,
                                 newRungElement.StartPosition,
                                 originalRungElement,
@@ -397,7 +398,7 @@ namespace WindLDR.ScreenEntityManager
                         if (originalRungElement != null)
                         {
                             noOfUndoOperation++;
-                            item = new ActionDataItem(UndoRedoActionType.AddRungElement,
+                            item = new ActionDataItem(UndoRedoActionType.RungElementAdd,
                                 rungObject.RungIndex,
                                 currentSelectedPosition,
                                 originalRungElement,
@@ -408,7 +409,7 @@ namespace WindLDR.ScreenEntityManager
                         else
                         {
                             noOfUndoOperation++;
-                            item = new ActionDataItem(UndoRedoActionType.AddRungElement,
+                            item = new ActionDataItem(UndoRedoActionType.RungElementAdd,
                                 rungObject.RungIndex,
                                 startPosition,
                                 originalRungElement,
@@ -452,7 +453,7 @@ namespace WindLDR.ScreenEntityManager
             int noOfUndoOperation
             )
         {
-            IRungElement rightPowerRail = rungObject.GetRightPowerRailPosition();
+            Point rightPowerRail = rungObject.GetRightPowerRailPosition();
             int newRungSize = rungObject.GetRungSize().Width;
 
             // Rung size wider than the column count means the element did not fit on its row.
@@ -468,7 +469,7 @@ namespace WindLDR.ScreenEntityManager
                         noOfUndoOperation++;
                         currentUndoStack.PushItem(
                             new ActionDataItem(
-                                UndoRedoActionType.WrapIncludingRungElement,
+                                UndoRedoActionType.ContinuationLine,
                                 rungObject.RungIndex,
                                 currentSelectedPosition,
                                 rungObject.CreateDeepCopy(),
@@ -503,7 +504,7 @@ namespace WindLDR.ScreenEntityManager
                         int elementIndex = ladderColumns - newRungElement.GetRungElementSize().Width - 1;
                         for (int index = 0; index < elementIndex; index++)
                         {
-                            IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(new Point(1 + index, lineNo + 1), EnumNodeType.NormalNode);
+                            IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(new Point(1 + index, lineNo + 1), 1);
                             rungObject.AddRungElement(newLine);
                         }//for (int index = 0; index < ladderColumns - newRungElement.GetRungElementSize().Width - 1; index++)
                         
@@ -522,7 +523,7 @@ namespace WindLDR.ScreenEntityManager
                     // continuation marker.
                     for (int index = column; index < ladderColumns - 1; index++)
                     {
-                        IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(new Point(index, firstRung), EnumNodeType.NormalNode);
+                        IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(new Point(index, firstRung), 1);
                         rungObject.AddRungElement(newLine);
                     }//for (int index = column; index < ladderColumns -1; index++)
 
@@ -557,7 +558,7 @@ namespace WindLDR.ScreenEntityManager
                     // whole rung.
                     if (
                         (newRungElement.GetNoOfInputPositions() > 1
-                        || newRungElement.GetCoilType() == (int)EnumCoilType.HOSTC)
+                        || newRungElement.GetCoilType() == (int)CoilTypes.VerticalLine)
                         && newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height > rungObject.GetLadderLines()
                         )
                     {
@@ -594,7 +595,7 @@ namespace WindLDR.ScreenEntityManager
                         {
                             currentUndoStack.PushItem(
                             new ActionDataItem(
-                                UndoRedoActionType.WrapIncludingRungElement,
+                                UndoRedoActionType.ContinuationLine,
                                 rungObject.RungIndex,
                                 currentSelectedPosition,
                                 rungObject.CreateDeepCopy(),
@@ -624,7 +625,7 @@ namespace WindLDR.ScreenEntityManager
                             {
                                 CommonInterfaces.RungManagement.IRungElement newLine = 
                                     new DataClasses.Instructions.LineElements.HorizontalLine(
-                                        new Point(1 + index, lineNo + 1), EnumNodeType.NormalNode);
+                                        new Point(1 + index, lineNo + 1), 1);
                                 rungObject.AddRungElement(newLine);
                             }//for (int index = 0; index < ladderColumns - newRungElement.GetRungElementSize().Width; index++)
                             Point startPoint = new Point(ladderColumns - newRungElement.GetRungElementSize().Width, lineNo + 1);
@@ -638,7 +639,7 @@ namespace WindLDR.ScreenEntityManager
                         for (int index = column; index < ladderColumns - 1; index++)
                         {
                             CommonInterfaces.RungManagement.IRungElement newLine = 
-                                new DataClasses.Instructions.LineElements.HorizontalLine(new Point(index, firstRung), EnumNodeType.NormalNode);
+                                new DataClasses.Instructions.LineElements.HorizontalLine(new Point(index, firstRung), 1);
                             rungObject.AddRungElement(newLine);
                         }//for (int index = column; index < ladderColumns -1; index++)
                         for (int index = 0; index < newRungElement.GetNoOfInputPositions(); index++)
@@ -660,7 +661,7 @@ namespace WindLDR.ScreenEntityManager
                                 rungObject.SetLadderLines(lineNo + newRungElement.GetRungElementSize().Height + 1);
                             }
                         }//if
-                        if ((newRungElement.GetNoOfInputPositions() > 1 || newRungElement.GetCoilType() == (int)EnumCoilType.HOSTC)
+                        if ((newRungElement.GetNoOfInputPositions() > 1 || newRungElement.GetCoilType() == (int)CoilTypes.VerticalLine)
                             && newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height > rungObject.GetLadderLines())
                             rungObject.SetLadderLines(newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height);
                         else if (newRungElement.GetRungElementSize().Height >= rungObject.GetLadderLines())
@@ -681,7 +682,7 @@ namespace WindLDR.ScreenEntityManager
                                 noOfUndoOperation++;
                                 currentUndoStack.PushItem(
                                 new ActionDataItem(
-                                    UndoRedoActionType.WrapIncludingRungElement,
+                                    UndoRedoActionType.ContinuationLine,
                                     rungObject.RungIndex,
                                     currentSelectedPosition,
                                     copyOfOriginalRung,
@@ -715,11 +716,11 @@ namespace WindLDR.ScreenEntityManager
                 // Macro fields set flags on the element in addition to storing the operand.
                 switch (symbolRefSource[index].EnumOperandFieldType)
                 {
-                    case EnumOperandFieldType.FIELD_MACRO_READ_WRITE:
+                    case EnumOperandFieldType.WordRead:
                         newRungElement.MacroReadWrite = 1;
                         break;
 
-                    case EnumOperandFieldType.FIELD_MACRO_START_TYPE:
+                    case EnumOperandFieldType.SOT:
                         newRungElement.MacroStartingType = 1;
                         break;
                 }
@@ -751,7 +752,7 @@ namespace WindLDR.ScreenEntityManager
             {
                 newRungElement.SetOperand(iIndex, symbolRefSource[iIndex]);
 
-                if (symbolRefSource[iIndex].EnumOperandFieldType == EnumOperandFieldType.FIELD_MACRO_READ_WRITE)
+                if (symbolRefSource[iIndex].EnumOperandFieldType == EnumOperandFieldType.WordRead)
                 {
                     newRungElement.MacroReadWrite = 1;
                 }
@@ -803,7 +804,7 @@ namespace WindLDR.ScreenEntityManager
         /// </summary>
         public void PreAddRungElement(IRungElement rungElement, ref IRungElement originalRungElement, Point currentStartPosition, bool isEditCoil)
         {
-            if ((int)EnumCoilType.HOSTC == rungElement.GetCoilType())
+            if ((int)CoilTypes.VerticalLine == rungElement.GetCoilType())
             {
                 originalRungElement = rungObject.GetVerticalLineAt(currentStartPosition);
                 if (originalRungElement != null)
@@ -878,7 +879,7 @@ namespace WindLDR.ScreenEntityManager
                         int elementIndex = ladderColumns - rungElementToAdd.GetRungElementSize().Width - 1;
                         for (int index = 0; index < elementIndex; index++)
                         {
-                            IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(new Point(1 + index, lineNo + 1), EnumNodeType.NormalNode);
+                            IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(new Point(1 + index, lineNo + 1), 1);
                             rungObject.AddRungElement(newLine);
                         }
                         rungElementToAdd.SetStartPosition(0, new Point(ladderColumns - rungElementToAdd.GetRungElementSize().Width, lineNo + 1));
@@ -891,19 +892,19 @@ namespace WindLDR.ScreenEntityManager
                     IRungElement lineElement;
                     for (int index = column; index < currentColumns - 1; index++)
                     {
-                        lineElement = Rung.NewRungElementFromCoilType((int)EnumCoilType.HOSTE, new Point(index, firstRung), symbolTable);
+                        lineElement = Rung.NewRungElementFromCoilType((int)CoilTypes.HorizontalLine, new Point(index, firstRung), symbolTable);
                         rungObject.AddRungElement(lineElement);
                     }
 
                     // Each wrap uses a new number from the per-view counter. The "next" marker at
                     // the end of the old row and the "prev" marker at the start of the new row
                     // share that number, which pairs them.
-                    lineElement = Rung.NewRungElementFromCoilType((int)EnumCoilType.CONTINUATION_NEXT, new Point(currentColumns - 1, firstRung), symbolTable);
+                    lineElement = Rung.NewRungElementFromCoilType((int)CoilTypes.ContinuationLineNext, new Point(currentColumns - 1, firstRung), symbolTable);
                     continuationLineNo++;
                     lineElement.NextContinuationNo = lineElement.PrevContinuationNo = continuationLineNo;
                     rungObject.AddRungElement(lineElement);
 
-                    lineElement = Rung.NewRungElementFromCoilType((int)EnumCoilType.CONTINUATION_PREV, new Point(0, lineNo + 1), symbolTable);
+                    lineElement = Rung.NewRungElementFromCoilType((int)CoilTypes.ContinuationLinePrev, new Point(0, lineNo + 1), symbolTable);
                     lineElement.NextContinuationNo = lineElement.PrevContinuationNo = continuationLineNo;
                     rungObject.AddRungElement(lineElement);
 
@@ -931,7 +932,7 @@ namespace WindLDR.ScreenEntityManager
             for (int index = 0; index < lineCount; index++)
             {
                 IRungElement newLine = new DataClasses.Instructions.LineElements.HorizontalLine(
-                    new Point(currentSelPosition.X + index, rungElementToAdd.GetStartPosition(0).Y), EnumNodeType.NormalNode);
+                    new Point(currentSelPosition.X + index, rungElementToAdd.GetStartPosition(0).Y), 1);
                 rungObject.AddRungElement(newLine);
             }
 
@@ -1196,10 +1197,10 @@ namespace WindLDR.ScreenEntityManager
                     Point endPosition = rungElementView.RungElement.EndPosition;
                     Size elementSize = rungElementView.RungElement.GetRungElementSize();
 
-                    if (coilType == (int)EnumCoilType.LPR
-                        || coilType == (int)EnumCoilType.RPR
-                        || coilType == (int)EnumCoilType.CONTINUATION_NEXT
-                        || coilType == (int)EnumCoilType.CONTINUATION_PREV
+                    if (coilType == (int)CoilTypes.LeftPowerRail
+                        || coilType == (int)CoilTypes.RightPowerRail
+                        || coilType == (int)CoilTypes.ContinuationLineNext
+                        || coilType == (int)CoilTypes.ContinuationLinePrev
                         || (endPosition.X > drawRectangle.Left
                             && startPosition.X <= drawRectangle.Right
                             && endPosition.Y + elementSize.Height - 1 >= drawRectangle.Top
@@ -1239,8 +1240,8 @@ namespace WindLDR.ScreenEntityManager
         {
             if (
                 rungElement == null
-                || rungElement.GetCoilType() == (int)EnumCoilType.RPR
-                || rungElement.GetCoilType() == (int)EnumCoilType.LPR
+                || rungElement.GetCoilType() == (int)CoilTypes.RightPowerRail
+                || rungElement.GetCoilType() == (int)CoilTypes.LeftPowerRail
                 )
                 return true;
 
@@ -1316,7 +1317,7 @@ namespace WindLDR.ScreenEntityManager
                 if (currentMnemonic.IsMnemonicVisible)
                 {
                     mnemonicString = string.Empty;
-                    int operand = currentMnemonic.Operand;
+                    string operand = currentMnemonic.Operand;
                     if (ladderPreferences.CanShowTagName)
                     {
                         mnemonicString = currentMnemonic.GetMnemonicString(symbolTable);
@@ -1381,7 +1382,7 @@ namespace WindLDR.ScreenEntityManager
                                 currentMachineCode.ToString().PadLeft(5, '0') + " "
                                 + mnemonicString.PadRight(14, ' '));
                         }
-                        else if (((Mnemonic)currentMnemonic).OperandSettingDataType == EnumOperandSettingDataType.NO_SETTING)
+                        else if (((Mnemonic)currentMnemonic).OperandSettingDataType == EnumOperandSettingDataType.EmptyField)
                         {
                             mnemonicDisplay.Append(mnemonicString.PadRight(14, ' '));
                         }
@@ -1502,35 +1503,35 @@ namespace WindLDR.ScreenEntityManager
 
             switch (((Mnemonic)mnemonic).OperandSettingDataType)
             {
-                case EnumOperandSettingDataType.DECIMAL_WORD:
+                case EnumOperandSettingDataType.DECW:
                     dataType = "DEC(W)";
                     break;
 
-                case EnumOperandSettingDataType.DECIMAL_INTEGER:
+                case EnumOperandSettingDataType.DECI:
                     dataType = "DEC(I)";
                     break;
 
-                case EnumOperandSettingDataType.DECIMAL_DOUBLEWORD:
+                case EnumOperandSettingDataType.DECD:
                     dataType = "DEC(D)";
                     break;
 
-                case EnumOperandSettingDataType.DECIMAL_LONG:
+                case EnumOperandSettingDataType.DECL:
                     dataType = "DEC(L)";
                     break;
 
-                case EnumOperandSettingDataType.DECIMAL_FLOAT:
+                case EnumOperandSettingDataType.DECF:
                     dataType = "DEC(F)";
                     break;
 
-                case EnumOperandSettingDataType.HEXIDECIMAL_WORD:
+                case EnumOperandSettingDataType.HEXW:
                     dataType = "HEX(W)";
                     break;
 
-                case EnumOperandSettingDataType.HEXIDECIMAL_DOUBLEWORD:
+                case EnumOperandSettingDataType.HEXD:
                     dataType = "HEX(D)";
                     break;
 
-                case EnumOperandSettingDataType.BINARY_BYTE:
+                case EnumOperandSettingDataType.BINB:
                     dataType = "BIN(B)";
                     break;
             }
@@ -1677,15 +1678,13 @@ namespace WindLDR.ScreenEntityManager
                 // when data is supplied.
                 switch (pasteElement.GetCoilType())
                 {
-                    case (int)EnumCoilType.XMT:
-                    case (int)EnumCoilType.RCV:
+                    case (int)CoilTypes.TXD:
+                    case (int)CoilTypes.RXD:
 
-                    case (int)EnumCoilType.XMTM: // For Modbus
-                    case (int)EnumCoilType.RCVM:
-                    case (int)EnumCoilType.ADV_MODBUS:
-                    case (int)EnumCoilType.MSG:
-                    case (int)EnumCoilType.EPT_XMTNET_DORLAVIO:
-                    case (int)EnumCoilType.EPT_REPORT_DORLAVIO:
+                    case (int)CoilTypes.ModBusMaster:
+                    case (int)CoilTypes.MSG:
+                    case (int)CoilTypes.ETXD:
+                    case (int)CoilTypes.ERXD:
 
                         pasteElement.SetCommunicationData(0, string.Empty);
                         break;
@@ -1895,7 +1894,7 @@ namespace WindLDR.ScreenEntityManager
 
                 CommonInterfaces.RungManagement.IActionDataItem actionDataItem =
                     new ActionDataItem(
-                        UndoRedoActionType.ExecuteInstruction,
+                        UndoRedoActionType.RungReplace,
                         rungObject.RungIndex, rungObject.UpperLeft,
                         copyOfOriginalRung, 0);
 
@@ -1932,7 +1931,7 @@ namespace WindLDR.ScreenEntityManager
                 for (int index = 0; index < rungObject.GetRungElementCount(); index++)
                 {
                     IRungElement temp = rungObject.GetRungElement(index);
-                    if (temp.GetCoilType() == (int)EnumCoilType.MNEMONIC)
+                    if (temp.GetCoilType() == (int)CoilTypes.Bookmark)
                         continue;
                     Point startPoint = temp.GetStartPosition(0);
 
@@ -2099,10 +2098,10 @@ namespace WindLDR.ScreenEntityManager
                     Point endPosition = rungElementView.RungElement.EndPosition;
                     Size Size = rungElementView.RungElement.GetRungElementSize();
 
-                    if (coilType == (int)EnumCoilType.LPR
-                        || coilType == (int)EnumCoilType.RPR
-                        || coilType == (int)EnumCoilType.CONTINUATION_NEXT
-                        || coilType == (int)EnumCoilType.CONTINUATION_PREV
+                    if (coilType == (int)CoilTypes.LeftPowerRail
+                        || coilType == (int)CoilTypes.RightPowerRail
+                        || coilType == (int)CoilTypes.ContinuationLineNext
+                        || coilType == (int)CoilTypes.ContinuationLinePrev
                         || (endPosition.X > (drawRectangle.Left) && startPosition.X <= drawRectangle.Right && (endPosition.Y + (Size.Height - 1)) >= drawRectangle.Top))
                     {
                         rungElementView.RungElement.RungCommentLineCount = rungObject.GetNumberOfRungCommentLinesToDisplay();
@@ -2173,7 +2172,7 @@ namespace WindLDR.ScreenEntityManager
                     return;
 
                 string mnemonicString = string.Empty;
-                int operand = currentMnemonic.Operand;
+                string operand = currentMnemonic.Operand;
                 if (ladderPreferences.CanShowTagName)
                 {
                     mnemonicString = currentMnemonic.GetMnemonicString(symbolTable);

@@ -10,6 +10,8 @@ using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Constants;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager
 {
@@ -133,7 +135,7 @@ namespace WindLDR.ScreenEntityManager
                 {
                     deepCopyRung.DeleteAllBookmarks();
                     IStack currentUndoStack = GetUndoStack(diagramID);
-                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_LADDER_LINE_ADD, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
+                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RowInsert, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
                     currentUndoStack.PushItem(dataItem);
                 }
                 currentView.InsertLadderLine();
@@ -153,7 +155,7 @@ namespace WindLDR.ScreenEntityManager
                 {
                     deepCopyRung.DeleteAllBookmarks();
                     IStack currentUndoStack = GetUndoStack(diagramID);
-                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_LADDER_COLUMN_ADD, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
+                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.ColumnInsert, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
                     currentUndoStack.PushItem(dataItem);
                 }
                 currentView.InsertLadderColumn();
@@ -171,7 +173,7 @@ namespace WindLDR.ScreenEntityManager
                 IStack currentUndoStack = GetUndoStack(diagramID);
                 // Undo of a rung add deletes the rung at the recorded index. An insert goes at the
                 // current index, so that index is recorded.
-                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, currentIndex, currentView.GetProgram().GetRung(currentIndex).UpperLeft, null, 0);
+                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, currentIndex, currentView.GetProgram().GetRung(currentIndex).UpperLeft, null, 0);
                 currentUndoStack.PushItem(dataItem);
 
                 currentView.InsertRung();
@@ -198,7 +200,7 @@ namespace WindLDR.ScreenEntityManager
                 {
                     deepCopyRung.DeleteAllBookmarks();
                     IStack currentUndoStack = GetUndoStack(diagramID);
-                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_LADDER_COLUMN_APPEND, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
+                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.ColumnAppend, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
                     currentUndoStack.PushItem(dataItem);
                 }
                 currentView.AppendLadderColumn();
@@ -216,7 +218,7 @@ namespace WindLDR.ScreenEntityManager
                 IStack currentUndoStack = GetUndoStack(diagramID);
                 // An appended rung lands after the current one, so undo must delete currentIndex +
                 // 1.
-                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, currentIndex + 1, currentView.GetProgram().GetRung(currentIndex).UpperLeft, null, 0);
+                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, currentIndex + 1, currentView.GetProgram().GetRung(currentIndex).UpperLeft, null, 0);
                 currentUndoStack.PushItem(dataItem);
 
                 currentView.AppendRung();
@@ -247,7 +249,7 @@ namespace WindLDR.ScreenEntityManager
                     IStack currentUndoStack = GetUndoStack(diagramID);
                     deepCopyRung.DeleteAllBookmarks();
 
-                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_LADDER_LINE_DELETE, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
+                    IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RowDelete, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
                     currentUndoStack.PushItem(dataItem);
                 }
                 currentView.DeleteLadderLine();
@@ -272,7 +274,7 @@ namespace WindLDR.ScreenEntityManager
                         deepCopyRung.DeleteAllBookmarks();
 
                         IStack currentUndoStack = GetUndoStack(diagramID);
-                        IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_LADDER_COLUMN_DELETE, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
+                        IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.ColumnDelete, currentIndex, currentRung.UpperLeft, deepCopyRung, 0);
                         currentUndoStack.PushItem(dataItem);
                     }
                     currentView.DeleteLadderColumn();
@@ -694,16 +696,16 @@ namespace WindLDR.ScreenEntityManager
                 // The four items must be pushed in this order: the original rung, the add at the
                 // index, the add at index + 1, then the split marker on top. Undo and the
                 // redo-stack update pop them in reverse.
-                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_DELETE, currentIndex, program.GetCurrentStartPostion(), currentRung.CreateDeepCopy(), 0);
+                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungDelete, currentIndex, program.GetCurrentStartPostion(), currentRung.CreateDeepCopy(), 0);
                 currentUndoStack.PushItem(dataItem);
 
-                dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, currentIndex, program.GetCurrentStartPostion(), 0);
+                dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, currentIndex, program.GetCurrentStartPostion(), 0);
                 currentUndoStack.PushItem(dataItem);
 
-                dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, currentIndex + 1, program.GetCurrentStartPostion(), 0);
+                dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, currentIndex + 1, program.GetCurrentStartPostion(), 0);
                 currentUndoStack.PushItem(dataItem);
                 
-                dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_SPLIT, 0, new Point(0, 0), 0);
+                dataItem = new ActionDataItem(UndoRedoActionType.RungSplit, 0, new Point(0, 0), 0);
                 currentUndoStack.PushItem(dataItem);
 
                 currentView.SplitRung();
@@ -735,18 +737,18 @@ namespace WindLDR.ScreenEntityManager
                 rung1.DeleteAllBookmarks();
                 // Pushed in the order DELETE(index), DELETE(index + 1), ADD(index), JOIN. The undo
                 // join case depends on this order.
-                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_DELETE, currentRungIndex, program.GetCurrentStartPostion(), rung1, 0);
+                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungDelete, currentRungIndex, program.GetCurrentStartPostion(), rung1, 0);
                 currentUndoStack.PushItem(dataItem);
 
                 rung2 = ((Rung)(currentView.GetProgram().GetRung(currentRungIndex + 1))).CreateDeepCopy();
                 rung2.DeleteAllBookmarks();
-                dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_DELETE, currentRungIndex + 1, program.GetCurrentStartPostion(), rung2,  0);
+                dataItem = new ActionDataItem(UndoRedoActionType.RungDelete, currentRungIndex + 1, program.GetCurrentStartPostion(), rung2,  0);
                 currentUndoStack.PushItem(dataItem);
 
-                dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, currentRungIndex, program.GetCurrentStartPostion(), null, 0);
+                dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, currentRungIndex, program.GetCurrentStartPostion(), null, 0);
                 currentUndoStack.PushItem(dataItem);
 
-                dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_JOIN, 0, new Point(0, 0), null, 0);
+                dataItem = new ActionDataItem(UndoRedoActionType.RungJoin, 0, new Point(0, 0), null, 0);
                 currentUndoStack.PushItem(dataItem);
                 currentView.JoinRung();
             }
@@ -838,7 +840,7 @@ namespace WindLDR.ScreenEntityManager
             // The redo stack is cleared only when no undo or redo is running, so only new edits
             // discard redo history. The undo menu callback runs either way and must be set before
             // the first push.
-            if (WindLDR.Globals.Functions.GlobalFunctions.ActionType == Globals.Enums.ActionType.NONE)
+            if (WindLDR.Globals.Functions.GlobalFunctions.ActionType == Globals.Enums.ActionType.UserAction)
             {
                 if (lstRedoStack == null)
                 {
@@ -931,15 +933,15 @@ namespace WindLDR.ScreenEntityManager
 
             // The first redo item holds the live rung now at the lower split index. Redo
             // re-inserts that object, so it is not deep-copied.
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, dataItem1stRung.RungId, dataItem1stRung.LogicalPosition, rungToAddForUndo,  0);
+            dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, dataItem1stRung.RungId, dataItem1stRung.LogicalPosition, rungToAddForUndo,  0);
             redoStack.PushItem(dataItem);
 
             rungToAddForUndo = currentRungCollection.GetRung(dataItemRungID.RungId);
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, dataItemRungID.RungId, dataItemRungID.LogicalPosition, rungToAddForUndo, 0);
+            dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, dataItemRungID.RungId, dataItemRungID.LogicalPosition, rungToAddForUndo, 0);
             redoStack.PushItem(dataItem);
             // This NONE item only carries the index and position of the rung from before the
             // split. Redo uses it as a placeholder to find the rung to delete.
-            dataItem = new ActionDataItem(UndoRedoActionType.NONE, dataItem2ndRung.RungId, dataItem2ndRung.LogicalPosition, 0);
+            dataItem = new ActionDataItem(UndoRedoActionType.Undefined, dataItem2ndRung.RungId, dataItem2ndRung.LogicalPosition, 0);
             redoStack.PushItem(dataItem);
 
             // The items must go back in the reverse of the pop order, or the UNDO_RUNG_SPLIT case
@@ -980,11 +982,11 @@ namespace WindLDR.ScreenEntityManager
             // the undo has edited the live rung's bookmarks.
             IRung duplicateRung1 = ((Rung)(currentRungCollection.GetRung(dataItemRungID.RungId))).CreateDeepCopy(); ;
 
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_DELETE, dataItemRungID.RungId, dataItemRungID.LogicalPosition, duplicateRung1, 0);
+            dataItem = new ActionDataItem(UndoRedoActionType.RungDelete, dataItemRungID.RungId, dataItemRungID.LogicalPosition, duplicateRung1, 0);
             redoStack.PushItem(dataItem);
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, dataItem2ndRung.RungId, dataItem2ndRung.LogicalPosition, 0);
+            dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, dataItem2ndRung.RungId, dataItem2ndRung.LogicalPosition, 0);
             redoStack.PushItem(dataItem);
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD, dataItem1stRung.RungId, dataItem1stRung.LogicalPosition, 0);
+            dataItem = new ActionDataItem(UndoRedoActionType.RungAdd, dataItem1stRung.RungId, dataItem1stRung.LogicalPosition, 0);
             redoStack.PushItem(dataItem);
 
             // The items are pushed back in their original order so the UNDO_RUNG_JOIN case in
@@ -1027,12 +1029,12 @@ namespace WindLDR.ScreenEntityManager
             IRungElement tmpRungElement = currentActionDataItem.RungElement;
             switch (currentActionDataItem.UndoRedoActionType)
             {
-                case UndoRedoActionType.UNDO_CHANGE_ADD:
-                case UndoRedoActionType.UNDO_CHANGE_DELETE:
+                case UndoRedoActionType.RungElementAdd:
+                case UndoRedoActionType.RungElementDelete:
                     {
                         // A vertical line can share a position with another element, so the lookup
                         // must match the kind of element stored in the item.
-                        if (currentActionDataItem.CoilTypeCode == CoilControlTypeCodes.VerticalLine)
+                        if (currentActionDataItem.CoilTypeCode == CoilTypes.VerticalLine)
                         {
                             tmpRungElement = currentRung.GetVerticalLineAt(currentActionDataItem.LogicalPosition);
 
@@ -1080,10 +1082,10 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_CHANGE_REPLACE:
+                case UndoRedoActionType.RungElementReplace:
                     if (currentActionDataItem.RungElement != null)
                     {
-                        if (currentActionDataItem.CoilTypeCode == CoilControlTypeCodes.VerticalLine)
+                        if (currentActionDataItem.CoilTypeCode == CoilTypes.VerticalLine)
                         {
                             tmpRungElement = currentRung.GetVerticalLineAt(currentActionDataItem.LogicalPosition);
 
@@ -1104,28 +1106,24 @@ namespace WindLDR.ScreenEntityManager
                         currentRedoStack.PushItem(dataItem);
                     }
                     break;
-                case UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE:
+                case UndoRedoActionType.RungSizeChange:
                     {
                         IActionDataItem dataItem;
                         // This records the line count that is shown now, so redo can set it back
                         // after undo restores the older size.
-                        dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE, currentRung.RungIndex, currentActionDataItem.LogicalPosition, currentRung.GetNumberOfLadderLinesToDisplay());
+                        dataItem = new ActionDataItem(UndoRedoActionType.RungSizeChange, currentRung.RungIndex, currentActionDataItem.LogicalPosition, currentRung.GetNumberOfLadderLinesToDisplay());
                         currentRedoStack.PushItem(dataItem);
                     }
                     break;
-                case UndoRedoActionType.UNDO_RUNG_REPLACE:
-                case UndoRedoActionType.UNDO_SELECTION_DELETE:  
-                case UndoRedoActionType.UNDO_SELECTION_PASTE:
-                case UndoRedoActionType.UNDO_LADDER_LINE_ADD:
-                case UndoRedoActionType.UNDO_LADDER_LINE_APPEND:
-                case UndoRedoActionType.UNDO_LADDER_LINE_DELETE:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_ADD:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_APPEND:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_DELETE:
-                case UndoRedoActionType.UNDO_NUMBER_CHANGE_COIL_DELETE:
-                case UndoRedoActionType.UNDO_SYMBOL_REFERENCE_CHANGE_COIL_DELETE:
-                case UndoRedoActionType.UNDO_TOOLBAR_ADD:
-                case UndoRedoActionType.UNDO_TOOLBAR_EDIT:
+                case UndoRedoActionType.RungReplace:
+                case UndoRedoActionType.RungElementArrayDelete:  
+                case UndoRedoActionType.RungElementArrayAdd:
+                case UndoRedoActionType.RowInsert:
+                case UndoRedoActionType.RowAppend:
+                case UndoRedoActionType.RowDelete:
+                case UndoRedoActionType.ColumnInsert:
+                case UndoRedoActionType.ColumnAppend:
+                case UndoRedoActionType.ColumnDelete:
                     {
                         IActionDataItem dataItem;
                         // For whole-rung actions the live rung object is handed to redo. Undo
@@ -1136,7 +1134,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_ADD:
+                case UndoRedoActionType.RungAdd:
                     {
                         IActionDataItem dataItem;
                         dataItem = new ActionDataItem(currentActionDataItem.UndoRedoActionType, currentRung.RungIndex, currentActionDataItem.LogicalPosition, currentRung, 0);
@@ -1144,7 +1142,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_DELETE:
+                case UndoRedoActionType.RungDelete:
                     {
                         IActionDataItem dataItem;
                         // An undone delete is redone from the same saved rung, so the item is
@@ -1154,7 +1152,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_POINT_RUNG_REPLACE:
+                case UndoRedoActionType.RungListReplace:
                     {
                         // Bookmarks are removed from the rung handed to redo. Undo moves the
                         // bookmarks onto the restored rung, and a second set would otherwise come
@@ -1167,7 +1165,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_SPLIT:
+                case UndoRedoActionType.RungSplit:
                     {
                         UpdateRedoStackForSplitRung(currentUndoStack, currentRedoStack, currentRungCollection);
                         // The split marker goes on top of the three items pushed by
@@ -1177,15 +1175,15 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_JOIN:
+                case UndoRedoActionType.RungJoin:
                     {
                         UpdateRedoStackForJoinRung(currentUndoStack, currentRedoStack, currentRungCollection);
                         currentRedoStack.PushItem(currentActionDataItem);
                     }
                     break;
 
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_DELETE_ARRAY:
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_ADD_ARRAY:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayDelete:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayInsert:
                     {
                         IActionDataItem dataItem;
                         List<IRung> deepCopyRungList = new List<IRung>();
@@ -1204,9 +1202,8 @@ namespace WindLDR.ScreenEntityManager
                         currentRedoStack.PushItem(dataItem);
                     }
                     break;
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_ENABLE_ARRAY:
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_DISABLE_ARRAY:
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_COMMENT_ARRAY:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayEnable:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayDisable:
                     {
                         IActionDataItem dataItem;
                         dataItem = UpdateRedoStackForRungArrayEnableDisable(currentUndoStack, currentRedoStack, currentRungCollection, currentActionDataItem);
@@ -1272,12 +1269,12 @@ namespace WindLDR.ScreenEntityManager
 
             switch (currentActionDataItem.UndoRedoActionType)
             {
-                case UndoRedoActionType.UNDO_CHANGE_ADD:
+                case UndoRedoActionType.RungElementAdd:
                     {                                               
                         // unselect all symbols                      
                         currentView.ClearSelection();
 
-                        if (currentActionDataItem.CoilTypeCode == CoilControlTypeCodes.VerticalLine)
+                        if (currentActionDataItem.CoilTypeCode == CoilTypes.VerticalLine)
                         {
                             currentRung.DeleteVerticalLineAtPosition(currentActionDataItem.LogicalPosition, null);
                         }
@@ -1301,7 +1298,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_CHANGE_DELETE:
+                case UndoRedoActionType.RungElementDelete:
                     {
                         currentRung.AddRungElement(currentActionDataItem.RungElement);
                         currentRung.SortRungElements();
@@ -1322,12 +1319,12 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_CHANGE_REPLACE:
+                case UndoRedoActionType.RungElementReplace:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
 
-                        if (currentActionDataItem.CoilTypeCode == CoilControlTypeCodes.VerticalLine)
+                        if (currentActionDataItem.CoilTypeCode == CoilTypes.VerticalLine)
                         {
                             currentRung.DeleteVerticalLineAtPosition(currentActionDataItem.LogicalPosition, null);                            
                         }
@@ -1352,19 +1349,15 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_REPLACE:
-                case UndoRedoActionType.UNDO_SELECTION_DELETE:
-                case UndoRedoActionType.UNDO_SELECTION_PASTE:
-                case UndoRedoActionType.UNDO_LADDER_LINE_ADD:
-                case UndoRedoActionType.UNDO_LADDER_LINE_APPEND:
-                case UndoRedoActionType.UNDO_LADDER_LINE_DELETE:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_ADD:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_APPEND:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_DELETE:
-                case UndoRedoActionType.UNDO_NUMBER_CHANGE_COIL_DELETE:
-                case UndoRedoActionType.UNDO_SYMBOL_REFERENCE_CHANGE_COIL_DELETE:
-                case UndoRedoActionType.UNDO_TOOLBAR_ADD:
-                case UndoRedoActionType.UNDO_TOOLBAR_EDIT:
+                case UndoRedoActionType.RungReplace:
+                case UndoRedoActionType.RungElementArrayDelete:
+                case UndoRedoActionType.RungElementArrayAdd:
+                case UndoRedoActionType.RowInsert:
+                case UndoRedoActionType.RowAppend:
+                case UndoRedoActionType.RowDelete:
+                case UndoRedoActionType.ColumnInsert:
+                case UndoRedoActionType.ColumnAppend:
+                case UndoRedoActionType.ColumnDelete:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
@@ -1402,7 +1395,7 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE:
+                case UndoRedoActionType.RungSizeChange:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
@@ -1421,7 +1414,7 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_ADD:
+                case UndoRedoActionType.RungAdd:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
@@ -1443,7 +1436,7 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_DELETE:
+                case UndoRedoActionType.RungDelete:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
@@ -1455,7 +1448,7 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_SPLIT:
+                case UndoRedoActionType.RungSplit:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
@@ -1522,7 +1515,7 @@ namespace WindLDR.ScreenEntityManager
                         rungToBeOperatedUpon = dataItem2ndRung.RungId;
                         break;
                     }
-                case UndoRedoActionType.UNDO_RUNG_JOIN:
+                case UndoRedoActionType.RungJoin:
                     {
                         IActionDataItem dataItem;
                         dataItem = currentUndoStack.PopItem();
@@ -1582,7 +1575,7 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_DELETE_ARRAY:
+                case UndoRedoActionType.RungArrayDelete:
                 {
                     // unselect all symbols
                     currentView.ClearSelection();
@@ -1638,7 +1631,7 @@ namespace WindLDR.ScreenEntityManager
                     break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_ADD_ARRAY:
+                case UndoRedoActionType.RungArrayInsert:
                     {
                         // unselect all symbols
                         currentView.ClearSelection();
@@ -1667,7 +1660,7 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_POINT_RUNG_REPLACE:
+                case UndoRedoActionType.RungListReplace:
                     {
                         // Replace the Existing Rung with the the rung saved in the Action Data Item
                         IRung tmpRung1 = currentRungCollection.GetRung(currentActionDataItem.RungId);
@@ -1701,9 +1694,8 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.UNDO_RUNG_ENABLE_ARRAY:
-                case UndoRedoActionType.UNDO_RUNG_DISABLE_ARRAY:
-                case UndoRedoActionType.UNDO_RUNG_COMMENT_ARRAY:
+                case UndoRedoActionType.RungArrayEnable:
+                case UndoRedoActionType.RungArrayDisable:
                     {
                         List<IRung> rungList = currentActionDataItem.RungArray;
                         for (int i = 0; i < rungList.Count; i++)
@@ -1764,13 +1756,13 @@ namespace WindLDR.ScreenEntityManager
                         break;
                     }
 
-                case UndoRedoActionType.NONE:
+                case UndoRedoActionType.Undefined:
                     break;
             }
 
             // Line items, size changes and element adds skip the full refresh, because it rebuilds
             // every rung view and reruns the continuation-line pass.
-            if (currentActionDataItem.CoilTypeCode != CoilControlTypeCodes.VerticalLine && currentActionDataItem.CoilTypeCode != CoilControlTypeCodes.ContinuationLine && currentActionDataItem.UndoRedoActionType != UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE && currentActionDataItem.UndoRedoActionType != UndoRedoActionType.UNDO_CHANGE_ADD)
+            if (currentActionDataItem.CoilTypeCode != CoilTypes.VerticalLine && currentActionDataItem.CoilTypeCode != CoilTypes.ContinuationLineNext && currentActionDataItem.UndoRedoActionType != UndoRedoActionType.RungSizeChange && currentActionDataItem.UndoRedoActionType != UndoRedoActionType.RungElementAdd)
             {
                 currentRungCollection.SetRPRInfo();
 
@@ -1853,7 +1845,7 @@ namespace WindLDR.ScreenEntityManager
             // the recorded code when the cell was empty.
             int newCoilType = drawnRungElement != null ? drawnRungElement.GetCoilType() : redoActionDataItem.CoilTypeCode;
 
-            return new ActionDataItem(UndoRedoActionType.UNDO_CHANGE_ADD, redoActionDataItem.RungId, pt, drawnRungElement, newCoilType, redoActionDataItem.RungSize);
+            return new ActionDataItem(UndoRedoActionType.RungElementAdd, redoActionDataItem.RungId, pt, drawnRungElement, newCoilType, redoActionDataItem.RungSize);
         }
 
         /// <summary>
@@ -1904,7 +1896,7 @@ namespace WindLDR.ScreenEntityManager
             IActionDataItem dataItem1 = null;
             if (tmpRungElement1 != null && replacedRungElement != null)
             {
-                dataItem1 = new ActionDataItem(UndoRedoActionType.UNDO_CHANGE_REPLACE, redoActionDataItem.RungId, tmpRungElement1.StartPosition, replacedRungElement, replacedRungElement.GetCoilType(), redoActionDataItem.RungSize);
+                dataItem1 = new ActionDataItem(UndoRedoActionType.RungElementReplace, redoActionDataItem.RungId, tmpRungElement1.StartPosition, replacedRungElement, replacedRungElement.GetCoilType(), redoActionDataItem.RungSize);
             }
             return dataItem1;
         }
@@ -1917,7 +1909,7 @@ namespace WindLDR.ScreenEntityManager
         private IActionDataItem RedoRungElementDelete(IProgram program, IProgramView view, IActionDataItem redoActionDataItem, IRung currentRung)
         {
             IRungElement tmpRungElement = null;
-            if (redoActionDataItem.CoilTypeCode == CoilControlTypeCodes.VerticalLine)
+            if (redoActionDataItem.CoilTypeCode == CoilTypes.VerticalLine)
             {
                 tmpRungElement = currentRung.GetVerticalLineAt(redoActionDataItem.RungElement.StartPosition);
                 currentRung.DeleteVerticalLineAtPosition(redoActionDataItem.LogicalPosition);                
@@ -1937,7 +1929,7 @@ namespace WindLDR.ScreenEntityManager
             }
 
             delSelectCoil(program.ID, redoActionDataItem.RungId, redoActionDataItem.LogicalPosition);
-            return new ActionDataItem(UndoRedoActionType.UNDO_CHANGE_DELETE, redoActionDataItem.RungId, redoActionDataItem.LogicalPosition, tmpRungElement, tmpRungElement.GetCoilType(), redoActionDataItem.RungSize);                
+            return new ActionDataItem(UndoRedoActionType.RungElementDelete, redoActionDataItem.RungId, redoActionDataItem.LogicalPosition, tmpRungElement, tmpRungElement.GetCoilType(), redoActionDataItem.RungSize);                
         }
 
         private IActionDataItem RedoReplaceWholeRung(IProgram program, IRung currentRung, IProgramView view, IActionDataItem redoActionDataItem)
@@ -1999,7 +1991,7 @@ namespace WindLDR.ScreenEntityManager
             // The target size is read before redoActionDataItem is overwritten with the current
             // size, which becomes the inverse item.
             int lineNumber = redoActionDataItem.RungSize;
-            redoActionDataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE, currentRung.RungIndex, redoActionDataItem.LogicalPosition,
+            redoActionDataItem = new ActionDataItem(UndoRedoActionType.RungSizeChange, currentRung.RungIndex, redoActionDataItem.LogicalPosition,
                                              currentRung.GetNumberOfLadderLinesToDisplay());
             currentRung.SetLadderLines(lineNumber);
             program.RecalculateRungStartPixels();
@@ -2024,15 +2016,15 @@ namespace WindLDR.ScreenEntityManager
                 ((UndoStack)currentUndoStack).DelegateClearRedoStack = null;
             }
 
-            IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD,
+            IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungAdd,
                                  actionDataItemRungID.RungId, actionDataItemRungID.LogicalPosition, rungToAddForUndo, 0);                               
             currentUndoStack.PushItem(dataItem);
 
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_DELETE, actionDataItem1stRung.RungId,
+            dataItem = new ActionDataItem(UndoRedoActionType.RungDelete, actionDataItem1stRung.RungId,
                                              actionDataItem1stRung.LogicalPosition, actionDataItem1stRung.RungSize);
             currentUndoStack.PushItem(dataItem);
 
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_DELETE, actionDataItem2ndRung.RungId,
+            dataItem = new ActionDataItem(UndoRedoActionType.RungDelete, actionDataItem2ndRung.RungId,
                                              actionDataItem2ndRung.LogicalPosition, actionDataItem2ndRung.RungSize);
             currentUndoStack.PushItem(dataItem);
 
@@ -2114,15 +2106,15 @@ namespace WindLDR.ScreenEntityManager
                 delTmp = ((UndoStack)currentUndoStack).DelegateClearRedoStack;
                 ((UndoStack)currentUndoStack).DelegateClearRedoStack = null;
             }
-            IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD,
+            IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungAdd,
                                              actionDataItem1stRung.RungId, actionDataItem1stRung.LogicalPosition, duplicateRung1, 0);
             currentUndoStack.PushItem(dataItem);
 
-            dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD,
+            dataItem = new ActionDataItem(UndoRedoActionType.RungAdd,
                                              duplicateRung2.RungIndex, actionDataItem2ndRung.LogicalPosition, duplicateRung2, 0);
             currentUndoStack.PushItem(dataItem);
             
-            dataItem = new ActionDataItem(UndoRedoActionType.NONE, actionDataItem1stRung.RungId,
+            dataItem = new ActionDataItem(UndoRedoActionType.Undefined, actionDataItem1stRung.RungId,
                                              actionDataItem1stRung.LogicalPosition, 0);
             currentUndoStack.PushItem(dataItem);
             if (currentUndoStack is UndoStack)
@@ -2345,7 +2337,7 @@ namespace WindLDR.ScreenEntityManager
 
             switch (currentActionDataItem.UndoRedoActionType)
             {
-                case UndoRedoActionType.UNDO_CHANGE_ADD:
+                case UndoRedoActionType.RungElementAdd:
                     {
                         currentDataItem = RedoRungElementAdd(program, currentView, currentActionDataItem, currentRung);
                         // Every branch restores the delegate after its push, so later user edits
@@ -2355,7 +2347,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_CHANGE_REPLACE:
+                case UndoRedoActionType.RungElementReplace:
                     {
                         currentDataItem = RedoRungElementReplace(program, currentView, currentActionDataItem, currentRung);
                         currentUndoStack.PushItem(currentDataItem);
@@ -2363,7 +2355,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_CHANGE_DELETE:
+                case UndoRedoActionType.RungElementDelete:
                     {
                         currentDataItem = RedoRungElementDelete(program, currentView, currentActionDataItem, currentRung);
                         currentUndoStack.PushItem(currentDataItem);
@@ -2371,7 +2363,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_ADD:
+                case UndoRedoActionType.RungAdd:
                     {
                         currentDataItem = RedoRungAdd(program, currentRung, currentView, currentActionDataItem);
                         currentUndoStack.PushItem(currentDataItem);
@@ -2379,7 +2371,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_DELETE:
+                case UndoRedoActionType.RungDelete:
                     {
                         currentDataItem = RedoRungDelete(program, currentRung, currentView, currentActionDataItem);
                         currentUndoStack.PushItem(currentDataItem);
@@ -2387,7 +2379,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE:
+                case UndoRedoActionType.RungSizeChange:
                     {
                         currentDataItem = RedoRungSizeChange(program, currentRung, currentView, currentActionDataItem);
                         currentUndoStack.PushItem(currentDataItem);
@@ -2395,20 +2387,16 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_REPLACE:
-                case UndoRedoActionType.UNDO_SELECTION_DELETE:
-                case UndoRedoActionType.UNDO_SELECTION_PASTE:
-                case UndoRedoActionType.UNDO_LADDER_LINE_ADD:
-                case UndoRedoActionType.UNDO_LADDER_LINE_APPEND:
-                case UndoRedoActionType.UNDO_LADDER_LINE_DELETE:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_ADD:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_APPEND:
-                case UndoRedoActionType.UNDO_LADDER_COLUMN_DELETE:
-                case UndoRedoActionType.UNDO_NUMBER_CHANGE_COIL_DELETE:
-                case UndoRedoActionType.UNDO_SYMBOL_REFERENCE_CHANGE_COIL_DELETE:
-                case UndoRedoActionType.UNDO_TOOLBAR_ADD:
-                case UndoRedoActionType.UNDO_TOOLBAR_EDIT:
-                case UndoRedoActionType.UNDO_POINT_RUNG_REPLACE:
+                case UndoRedoActionType.RungReplace:
+                case UndoRedoActionType.RungElementArrayDelete:
+                case UndoRedoActionType.RungElementArrayAdd:
+                case UndoRedoActionType.RowInsert:
+                case UndoRedoActionType.RowAppend:
+                case UndoRedoActionType.RowDelete:
+                case UndoRedoActionType.ColumnInsert:
+                case UndoRedoActionType.ColumnAppend:
+                case UndoRedoActionType.ColumnDelete:
+                case UndoRedoActionType.RungListReplace:
                     {
                         // Update undo stack in terms of same item with which the rung is updated
                         currentDataItem = RedoReplaceWholeRung(program, currentRung, currentView, currentActionDataItem);
@@ -2417,7 +2405,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case UndoRedoActionType.UNDO_RUNG_SPLIT:
+                case UndoRedoActionType.RungSplit:
                     {
                         RedoSplitRung(currentUndoStack, currentRedoStack, program, currentView);
                         // The marker goes on top of the three items pushed by
@@ -2426,7 +2414,7 @@ namespace WindLDR.ScreenEntityManager
                         ((UndoStack)currentUndoStack).DelegateClearRedoStack = delTmp;
                     }
                     break;
-                case UndoRedoActionType.UNDO_RUNG_JOIN:
+                case UndoRedoActionType.RungJoin:
                     {
                         RedoJoinRung(currentUndoStack, currentRedoStack, program, currentView);
                         currentUndoStack.PushItem(currentActionDataItem);
@@ -2435,16 +2423,15 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_DELETE_ARRAY:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayDelete:
                     {
                         RedoRungArrayDelete(program, currentActionDataItem, currentView);
                         currentUndoStack.PushItem(currentActionDataItem);
                         ((UndoStack)currentUndoStack).DelegateClearRedoStack = delTmp;
                     }
                     break;
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_ENABLE_ARRAY:
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_DISABLE_ARRAY:
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_COMMENT_ARRAY:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayEnable:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayDisable:
                     {
                         currentDataItem = RedoRungArrayEnableDisable(program, currentActionDataItem, currentView);
                         currentUndoStack.PushItem(currentDataItem);
@@ -2452,7 +2439,7 @@ namespace WindLDR.ScreenEntityManager
                     }
                     break;
 
-                case WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_ADD_ARRAY:
+                case WindLDR.Globals.Enums.UndoRedoActionType.RungArrayInsert:
                     {
                         // Redoing a multi-rung paste runs PasteSelection again, so it uses the
                         // clipboard as it is now. PasteCopiedData pushes its own undo item.
@@ -2466,7 +2453,7 @@ namespace WindLDR.ScreenEntityManager
             }
 
             // Update the Rpr info after each element is drawn / deleted but not for merged cell and jump info //
-            if (currentActionDataItem.CoilTypeCode != CoilControlTypeCodes.VerticalLine && currentActionDataItem.CoilTypeCode != CoilControlTypeCodes.ContinuationLine && currentActionDataItem.UndoRedoActionType != UndoRedoActionType.UNDO_RUNG_SIZE_CHANGE)
+            if (currentActionDataItem.CoilTypeCode != CoilTypes.VerticalLine && currentActionDataItem.CoilTypeCode != CoilTypes.ContinuationLineNext && currentActionDataItem.UndoRedoActionType != UndoRedoActionType.RungSizeChange)
             {
                 program.SetRPRInfo();
 
@@ -2767,7 +2754,7 @@ namespace WindLDR.ScreenEntityManager
                     {
                         // One array item covers all pasted rungs, so undo removes them together at
                         // tmpRungselected.
-                        IActionDataItem dataItem = new ActionDataItem(WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_ADD_ARRAY, tmpRungselected, numberOfRungs, rungList);
+                        IActionDataItem dataItem = new ActionDataItem(WindLDR.Globals.Enums.UndoRedoActionType.RungArrayInsert, tmpRungselected, numberOfRungs, rungList);
                         currentUndoStack.PushItem(dataItem);
                     }
 
@@ -2804,7 +2791,7 @@ namespace WindLDR.ScreenEntityManager
                     {
                         // Element pastes change only the current rung, so a whole-rung copy taken
                         // before the change is enough to undo them.
-                        IActionDataItem dataItem = new ActionDataItem(WindLDR.Globals.Enums.UndoRedoActionType.UNDO_RUNG_REPLACE,
+                        IActionDataItem dataItem = new ActionDataItem(WindLDR.Globals.Enums.UndoRedoActionType.RungReplace,
                             tmpRungselected, currentRungCollection.GetRung(tmpRungselected).UpperLeft, currentRungCollection.GetRung(tmpRungselected).CreateDeepCopy(), 0);
                         currentUndoStack.PushItem(dataItem);
                     }
@@ -2822,7 +2809,7 @@ namespace WindLDR.ScreenEntityManager
                         if (i > 0)
                             startOffset = rungElementList[i - 1].StartPosition;
 
-                        if (currentRungElementToPaste.GetCoilType() != CoilControlTypeCodes.None)
+                        if (currentRungElementToPaste.GetCoilType() != CoilTypes.Blank)
                         {
                             PasteRungElement(diagramID, currentRungElementToPaste, currentRung, currentPosition, startOffset, maxColumnLength);
                             //Refresh PaintPosition after Paste Also
@@ -2940,7 +2927,7 @@ namespace WindLDR.ScreenEntityManager
                     WindLDR.Globals.Structures.OperandStruct operandStruct = copiedRungElement.GetOperandList()[j];
                     // Variable operands are skipped entirely, keeping their allocation number and
                     // adding no symbol.
-                    if(operandStruct.EnumOperandFieldType == Globals.Enums.EnumOperandFieldType.VARIABLE)
+                    if(operandStruct.EnumOperandFieldType == Globals.Enums.EnumOperandFieldType.RepeatCountType)
                     {
                         continue;
                     }
@@ -2948,11 +2935,11 @@ namespace WindLDR.ScreenEntityManager
                    
                     string allocationNumber = string.Empty;
                     // Symbol operands are never shifted.
-                    if (copiedRungElement.GetOperandFieldType(j) == WindLDR.Globals.Enums.EnumOperandFieldType.SYMBOL)
+                    if (copiedRungElement.GetOperandFieldType(j) == WindLDR.Globals.Enums.EnumOperandFieldType.ConstantType)
                     {
                         allocationNumber = operandStruct.AllocationNumber;
                     }
-                    else if ((incrementalPaste || incrementalCopyPaste) && (operandStruct.EnumOperandFieldType == Globals.Enums.EnumOperandFieldType.SCAN1 && !WindLDR.Globals.Functions.GlobalFunctions.IsDigitString(operandStruct.AllocationNumber)) && !operandStruct.AllocationNumber.Equals(string.Empty))
+                    else if ((incrementalPaste || incrementalCopyPaste) && (operandStruct.EnumOperandFieldType == Globals.Enums.EnumOperandFieldType.AllocationNumberType && !WindLDR.Globals.Functions.GlobalFunctions.IsDigitString(operandStruct.AllocationNumber)) && !operandStruct.AllocationNumber.Equals(string.Empty))
                     {
                         // Addresses that start with "U" are kept and not shifted.
                         if (operandStruct.AllocationNumber.Length > 1 && operandStruct.AllocationNumber.Substring(0, 1).Equals("U"))
@@ -2966,7 +2953,7 @@ namespace WindLDR.ScreenEntityManager
                             Globals.Enums.EnumOperandTypes opType = WindLDR.Globals.Functions.GlobalFunctions.GetOperandTypeFromAllocationNumber(operandStruct.AllocationNumber);
                             // DD and CD operands step through the increment and decrement helpers.
                             // Every other type steps through the tag range list.
-                            if (opType != Globals.Enums.EnumOperandTypes.DD && opType != Globals.Enums.EnumOperandTypes.CD)
+                            if (opType != Globals.Enums.EnumOperandTypes.DataRegisterBit && opType != Globals.Enums.EnumOperandTypes.Constant)
                             {
                                 allocationNumber = operandStruct.AllocationNumber;
                                 // The address is stepped one unit at a time, |incrementValue|
@@ -2995,7 +2982,7 @@ namespace WindLDR.ScreenEntityManager
 
                         // A "U" address with no symbol behind it is cleared, so no symbol is
                         // created for it further down.
-                        if (symbol == null && operandStruct.AllocationNumber.Length > 1 && operandStruct.AllocationNumber.Substring(0, 1).Equals("U") && operandStruct.EnumOperandFieldType != Globals.Enums.EnumOperandFieldType.VARIABLE)
+                        if (symbol == null && operandStruct.AllocationNumber.Length > 1 && operandStruct.AllocationNumber.Substring(0, 1).Equals("U") && operandStruct.EnumOperandFieldType != Globals.Enums.EnumOperandFieldType.RepeatCountType)
                         {
                             operandStruct.AllocationNumber = string.Empty;
                             allocationNumber = string.Empty;
@@ -3004,7 +2991,7 @@ namespace WindLDR.ScreenEntityManager
                     else
                     {
                         symbol = symboltable.Find(operandStruct.AllocationNumber, operandStruct.EnumOperandFieldType, false);
-                        if (symbol == null && operandStruct.AllocationNumber.Length > 1 && operandStruct.AllocationNumber.Substring(0, 1).Equals("U") && operandStruct.EnumOperandFieldType != Globals.Enums.EnumOperandFieldType.VARIABLE)
+                        if (symbol == null && operandStruct.AllocationNumber.Length > 1 && operandStruct.AllocationNumber.Substring(0, 1).Equals("U") && operandStruct.EnumOperandFieldType != Globals.Enums.EnumOperandFieldType.RepeatCountType)
                         {
                             operandStruct.AllocationNumber = string.Empty;
                         }
@@ -3017,7 +3004,7 @@ namespace WindLDR.ScreenEntityManager
                     {
                         // Validating the Operand in case the user tries to copy and paste with Incremental Paste Off
                         int isValid = tagValidator.ValidateAllocationNumberByPLCRange(WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC, ref allocationNumber);
-                        if (copiedRungElement.GetOperandFieldType(j) == WindLDR.Globals.Enums.EnumOperandFieldType.SYMBOL)
+                        if (copiedRungElement.GetOperandFieldType(j) == WindLDR.Globals.Enums.EnumOperandFieldType.ConstantType)
                         {
                             allocationNumber = operandStruct.AllocationNumber;
                         }
@@ -3080,7 +3067,7 @@ namespace WindLDR.ScreenEntityManager
                     ChecknAddAllocationNumberToSymbolTable(diagramID, copiedRungElement);
                 }
                 IStack currentUndoStack = GetUndoStack(diagramID);
-                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.UNDO_RUNG_ADD,
+                IActionDataItem dataItem = new ActionDataItem(UndoRedoActionType.RungAdd,
                                                 ((currentRungCollection.CurrentRungIndex + 1)), currentView.GetProgram().GetRung(currentRungCollection.CurrentRungIndex).UpperLeft, null,  0);
                 currentUndoStack.PushItem(dataItem);
                 // The increment value of 1 asks the view to place the copy one index after the

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 
 using WindLDR.Globals;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView
 {

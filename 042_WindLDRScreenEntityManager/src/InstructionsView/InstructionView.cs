@@ -2,15 +2,14 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using WindLDR.CommonClasses.RungManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.UspMessages;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.TagManager;
 using WindLDR.UserControls;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView
 {
@@ -122,17 +121,17 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                     EnumOperandFieldType operandFieldType = rungElement.GetOperandFieldType(i);
                     // A tag line is drawn only for operands that have a field type and a non-empty
                     // allocation number; the others show just the prompt.
-                    if (operandFieldType != EnumOperandFieldType.NONE && !rungElement.GetOperand(i).AllocationNumber.Equals(string.Empty))
+                    if (operandFieldType != EnumOperandFieldType.EmptyField && !rungElement.GetOperand(i).AllocationNumber.Equals(string.Empty))
                     {
                         string tagName = symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber);
-                        if (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.NUMBER && ladderPreferences.CanShowTagName == false)
+                        if (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.ConstantType && ladderPreferences.CanShowTagName == false)
                         {
                             tagName = rungElement.GetOperand(i).AllocationNumber;
                         }
                         // Tag names starting with "U" are blanked unless the operand is a rung
                         // number. Substring(0, 1) is reached only after the null-or-empty check,
                         // so a short string cannot throw here.
-                        if (!string.IsNullOrEmpty(tagName) && tagName.Substring(0, 1).Equals("U") && operandFieldType != EnumOperandFieldType.RUNG_NUMBER)
+                        if (!string.IsNullOrEmpty(tagName) && tagName.Substring(0, 1).Equals("U") && operandFieldType != EnumOperandFieldType.ConstantType)
                         {
                             tagName = string.Empty;
                         }
@@ -189,12 +188,12 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                     coilNameLocation = new Point((int)((xCoordinateToDrawCoilName + (i + coilWidthWithLLWAndLLsInNoOfColumns) * (ladderPreferences.CoilWidth + ladderPreferences.LadderLineWidth) + drawingBoundaryWidth) * GetDPIRatio(graphicsObject)), (int)(upperLeft.Y * GetDPIRatio(graphicsObject)));
                     DisplayCoilName(graphicsObject, coilNameLocation, coilName);
                     EnumOperandFieldType operandFieldType = rungElement.GetOperandFieldType(i);
-                    if (operandFieldType != EnumOperandFieldType.NONE && !rungElement.GetOperand(i).AllocationNumber.Equals(string.Empty))
+                    if (operandFieldType != EnumOperandFieldType.EmptyField && !rungElement.GetOperand(i).AllocationNumber.Equals(string.Empty))
                     {
                         string tagName = string.Empty;
                         // Rung-number operands show their raw allocation number; every other type
                         // is looked up in the symbol table first.
-                        if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.RUNG_NUMBER)
+                        if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.ConstantType)
                         {
                             tagName = symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber);
                         }
@@ -207,7 +206,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                         if (tagName.Equals(string.Empty))
                         {
                             tagName = rungElement.GetOperand(i).AllocationNumber;
-                            if (!string.IsNullOrEmpty(tagName) && tagName.Substring(0, 1).Equals("U") && operandFieldType != EnumOperandFieldType.RUNG_NUMBER)
+                            if (!string.IsNullOrEmpty(tagName) && tagName.Substring(0, 1).Equals("U") && operandFieldType != EnumOperandFieldType.ConstantType)
                             {
                                 tagName = string.Empty;
                             }
@@ -370,9 +369,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                         graphicsObject.DrawRectangle(ladderLinePen, squareDrawingRect);
                         // In simulation, instructions that do not support simulation are shaded
                         // with the neutral state brush.
-                        if (this.editorMode == EnumEditorMode.SIMULATION && rungElement.SimulationSupported == false)
+                        if (this.editorMode == EnumEditorMode.Simulation && rungElement.SimulationSupported == false)
                         {
-                            Brush monitorSimulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NONE);
+                            Brush monitorSimulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotSupported);
                             graphicsObject.FillRectangle(monitorSimulationBrush, squareDrawingRect);
                         }
                     }
@@ -386,9 +385,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                         int lineUpperLeftY = ((int)(upperLeft.Y * GetDPIRatio(graphicsObject)));
                         Rectangle squareDrawingRect = new Rectangle(lineUpperLeftX, lineUpperLeftY, ((int)((xCoordinateToDrawCoilName + ladderLineDrawingOffset + drawingWidth) * GetDPIRatio(graphicsObject))) - lineUpperLeftX, ((int)(lowerRightY * GetDPIRatio(graphicsObject))) - lineUpperLeftY);
                         graphicsObject.DrawRectangle(ladderLinePen, squareDrawingRect);
-                        if (this.editorMode == EnumEditorMode.SIMULATION && rungElement.SimulationSupported == false)
+                        if (this.editorMode == EnumEditorMode.Simulation && rungElement.SimulationSupported == false)
                         {
-                            Brush monitorSimulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NONE);
+                            Brush monitorSimulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotSupported);
                             graphicsObject.FillRectangle(monitorSimulationBrush, squareDrawingRect);
                         }
                     }
@@ -434,16 +433,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 }
                 if (coilValueIsOn == true)
                 {
-                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
                 else
                 {
-                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                    simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
             }
             else
             {
-                simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                simulationBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             for (int i = 0; i < rungElement.GetNoOfInputPositions(); i++)
             {

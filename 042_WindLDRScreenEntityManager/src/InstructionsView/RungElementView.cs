@@ -14,7 +14,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
         protected EnumEditorMode editorMode;
         protected IRungElement rungElement;
 
-        public RungElementView() => this.editorMode = EnumEditorMode.ContactsCoilsMode;
+        public RungElementView() => this.editorMode = EnumEditorMode.Edit;
 
         public IRungElement RungElement
         {
@@ -197,9 +197,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             // line colour. Every other mode or state returns null, so callers must check for null.
             switch (this.editorMode)
             {
-                case EnumEditorMode.OnlineMode:
-                case EnumEditorMode.SimulationMode:
-                case EnumEditorMode.OnlineEditMode:
+                case EnumEditorMode.Monitor:
+                case EnumEditorMode.Simulation:
+                case EnumEditorMode.OnlineEdit:
                     switch (monitorSimulationCoilState)
                     {
                         case EnumMonitorSimulationCoilState.On:
@@ -220,7 +220,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             // null.
             switch (this.editorMode)
             {
-                case EnumEditorMode.OnlineMode:
+                case EnumEditorMode.Monitor:
                     switch (monitorSimulationCoilState)
                     {
                         case EnumMonitorSimulationCoilState.On:
@@ -229,19 +229,19 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                             return (Brush) new SolidBrush(GlobalObjects.BackgroundColor);
                     }
                     break;
-                case EnumEditorMode.SimulationMode:
+                case EnumEditorMode.Simulation:
                     switch (monitorSimulationCoilState)
                     {
                         case EnumMonitorSimulationCoilState.On:
                             return (Brush) new SolidBrush(WindLDROptionsData.LadderPreferences.HighlightSimulationColor);
                         case EnumMonitorSimulationCoilState.Off:
                             return (Brush) new SolidBrush(GlobalObjects.BackgroundColor);
-                        case EnumMonitorSimulationCoilState.Select:
+                        case EnumMonitorSimulationCoilState.NotSupported:
                             // A shared system brush, so callers must not dispose it.
                             return Brushes.Gray;
                     }
                     break;
-                case EnumEditorMode.OnlineEditMode:
+                case EnumEditorMode.OnlineEdit:
                     switch (monitorSimulationCoilState)
                     {
                         case EnumMonitorSimulationCoilState.On:

@@ -35,7 +35,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
         {
             // Instructions that cannot be simulated show no live values in simulation mode. This
             // matches the filled box drawn by the base class.
-            if (editorMode == EnumEditorMode.SIMULATION && !rungElement.SimulationSupported)
+            if (editorMode == EnumEditorMode.Simulation && !rungElement.SimulationSupported)
             {
                 return;
             }
@@ -47,7 +47,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
             for (int operandNo = 0; operandNo < noOfOperands; operandNo++)
             {
                 if (rungElement.GetOperand(operandNo).EnumOperandFieldType ==
-                    EnumOperandFieldType.ALLOCATION_ELEMENT)
+                    EnumOperandFieldType.AllocationNumberType)
                 {
                     string operandAllocationNumber = rungElement.GetOperand(operandNo).AllocationNumber;
                     // A monitor type of 0 means this operand has no value to show.
@@ -332,9 +332,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.ONLINE_MONITOR:
-                        case EnumEditorMode.OFFLINE_MONITOR:
-                        case EnumEditorMode.SIMULATION:
+                        case EnumEditorMode.Monitor:
+                        case EnumEditorMode.OnlineEdit:
+                        case EnumEditorMode.Simulation:
                             // The values are offset below the comment rows, matching the offset
                             // used in a full draw.
                             upperLeft = new Drawing.Point(upperLeft.X, (int)(upperLeft.Y + (WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
@@ -415,9 +415,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
             {
                 switch (editorMode)
                 {
-                    case EnumEditorMode.ONLINE_MONITOR:
-                    case EnumEditorMode.OFFLINE_MONITOR:
-                    case EnumEditorMode.SIMULATION:
+                    case EnumEditorMode.Monitor:
+                    case EnumEditorMode.OnlineEdit:
+                    case EnumEditorMode.Simulation:
                         MonitorSimulateCoil(RungElement, graphicsObject, upperLeft, true);
                         break;
                 }

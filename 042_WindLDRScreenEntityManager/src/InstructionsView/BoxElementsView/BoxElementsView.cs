@@ -114,9 +114,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 
                 // In simulation, an instruction that cannot be simulated is filled with the
                 // invalid-state brush so the user can see it will not run.
-                if (EditorMode == EnumEditorMode.SIMULATION && !rungElement.SimulationSupported)
+                if (EditorMode == EnumEditorMode.Simulation && !rungElement.SimulationSupported)
                 {
-                    Brush simulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.INVALID_CONTACT_STATE);
+                    Brush simulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotSupported);
                     graphicsObject.FillRectangle(simulationBrush, myRect);
                 }
 

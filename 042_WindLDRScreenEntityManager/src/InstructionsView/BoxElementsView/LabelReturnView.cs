@@ -2,12 +2,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.Infrastructure.Logger.CommonServices;
-using WindLDR.DataClasses.Constants;
 using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.ScreenEntityManager.InstructionsView;
 using WindLDR.ScreenEntityManager.InstructionsView.LineElementsView;
-using WindLDR.UserControls.LadderView.InstructionsView;
 namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 {
     /// <summary>

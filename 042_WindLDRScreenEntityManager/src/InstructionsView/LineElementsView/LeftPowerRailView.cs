@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.Globals.WindLDRSystemLibrary;
 using WindLDR.DataClasses.Instructions.LineElements;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Generators;
-using WindLDR.DataClasses.Instructions.CoilInstructions;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -46,7 +44,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
             {
                 Pen monitorSimulationPen = new Pen(Color.White);
                 Brush monitorSimulationBrush = Brushes.White;
-                if ((rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.DATA) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.IndexedConstant) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.INDIRECT))
+                if ((rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.ConstantType) || (rungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType))
                 {
                     string allocationNumber = rungElement.GetOperand(i).AllocationNumber;
                     // A monitor type of 0 means no value box is drawn for that operand.
@@ -168,9 +166,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                 {
                     switch (this.editorMode)
                     {
-                        case EnumEditorMode.Simulate:
+                        case EnumEditorMode.Simulation:
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Debug:
+                        case EnumEditorMode.OnlineEdit:
                             // Same shift below the comment area as the full draw, so the refreshed
                             // values land where the full draw put them.
                             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
@@ -234,9 +232,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
             {
                 switch (this.editorMode)
                 {
-                    case EnumEditorMode.Simulate:
+                    case EnumEditorMode.Simulation:
                     case EnumEditorMode.Monitor:
-                    case EnumEditorMode.Debug:
+                    case EnumEditorMode.OnlineEdit:
                         MonitorSimulateCoil(this.RungElement, graphicsObject, upperleftPoint, true);
                         break;
                 }

@@ -56,7 +56,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 			switch (editorMode)
 			{
 				case EnumEditorMode.Monitor:
-				case EnumEditorMode.OnlineMonitor:
+				case EnumEditorMode.OnlineEdit:
 				case EnumEditorMode.Simulation:
 					// A commented-out rung shows no forced mark or live state, only the plain
 					// contact.
@@ -151,13 +151,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 			// the contact conducts, so it is shown in the high state.
 			if (RungElement.CurrentValue[0] == 0)
 			{
-				drawLine = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.HighState);
-				theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.HighState);
+				drawLine = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+				theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
 			}
 			else
 			{
-				drawLine = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.LowState);
-				theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.LowState);
+				drawLine = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+				theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
 			}
 
 			int noOfPixelsFromLeftToFirstLine = (int)(WindLDROptionsData.LadderPreferences.CoilWidth / 3);

@@ -42,8 +42,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             // start under the comments.
             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
             switch (this.editorMode) {
-                case EnumEditorMode.Online:
-                case EnumEditorMode.OnlyMonitoring:
+                case EnumEditorMode.OnlineEdit:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.Simulation:
                     // A commented-out rung shows no live state or forced mark even while
                     // monitoring.

@@ -36,8 +36,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             // The coil starts below the comment lines reserved above it.
             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
             switch (this.editorMode) {
-                case EnumEditorMode.Online:
-                case EnumEditorMode.OnlyMonitoring:
+                case EnumEditorMode.OnlineEdit:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.Simulation:
                     // No live state is drawn for a commented-out rung.
                     if (!isRungCommented) {

@@ -35,8 +35,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView {
             // The coil is drawn below the comment lines.
             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CommentLinesPerCoil * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
             switch (this.editorMode) {
-                case EnumEditorMode.Online:
-                case EnumEditorMode.OnlyMonitoring:
+                case EnumEditorMode.OnlineEdit:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.Simulation:
                     // A commented-out rung shows no live state or forced mark.
                     if (!isRungCommented) {

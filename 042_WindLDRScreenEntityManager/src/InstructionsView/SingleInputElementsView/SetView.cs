@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Generators;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -68,9 +67,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             // rung.
             switch (this.editorMode)
             {
-                case EnumEditorMode.Simulate:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.Monitor:
-                case EnumEditorMode.Debug:
+                case EnumEditorMode.OnlineEdit:
                     if (!isRungCommented)
                     {
                         // The forced mark is drawn before the state fill so the fill and the
@@ -151,13 +150,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             // style.
             if (this.RungElement.CurrentValue[0] == 0)
             {
-                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.ON);
-                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             else
             {
-                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.OFF);
-                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                monitorSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                monitorSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
 
             // Uses the same middle-third geometry as DrawCoil so the fill lines up exactly under

@@ -60,7 +60,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             if (GlobalObjects.ForceStatus == 3 && GlobalObjects.IsForceSupported)
             {
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandType(this.rungElement.GetOperand(0).AllocationNumber);
-                if ((operandType == EnumOperandTypes.InputBit) || (operandType == EnumOperandTypes.OutputBit))
+                if ((operandType == EnumOperandTypes.InputRelay) || (operandType == EnumOperandTypes.OutputRelay))
                 {
                     // The mark is drawn only for input or output bits whose second value slot is
                     // nonzero.

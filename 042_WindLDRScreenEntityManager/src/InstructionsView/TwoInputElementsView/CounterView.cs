@@ -6,6 +6,7 @@ using WindLDR.DataClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 {
@@ -182,7 +183,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 //Fill Colors
                 Brush FillColor;
 
-                FillColor = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MONITOR_SIMULATE_OFF);
+                FillColor = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
 
                 StringFormat StringFormat1 = new StringFormat();
                 StringFormat1.FormatFlags = StringFormatFlags.NoClip;
@@ -273,9 +274,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.MONITOR:
-                        case EnumEditorMode.SIMULATE:
-                        case EnumEditorMode.CONFIGURATION:
+                        case EnumEditorMode.Monitor:
+                        case EnumEditorMode.Simulation:
+                        case EnumEditorMode.OnlineEdit:
                             // Applies the same downward shift for the comment lines that Draw
                             // uses, so the values land on the coil drawn earlier even though the
                             // comments are not redrawn.
@@ -349,9 +350,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.MONITOR:
-                        case EnumEditorMode.SIMULATE:
-                        case EnumEditorMode.CONFIGURATION://Configuration mode is same as simulate
+                        case EnumEditorMode.Monitor:
+                        case EnumEditorMode.Simulation:
+                        case EnumEditorMode.OnlineEdit://Configuration mode is same as simulate
                             // The fill is drawn before DrawCoil so the outline stays visible on
                             // top of it.
                             MonitorSimulateCoil(RungElement, graphicsObject, myPoint);

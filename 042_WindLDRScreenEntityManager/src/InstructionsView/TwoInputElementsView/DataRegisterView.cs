@@ -2,14 +2,12 @@ using System;
 using System.Linq;
 using System.Drawing;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.DataClasses.Common;
-using WindLDR.DataClasses.Display;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using System.Drawing.Drawing2D;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.SharedInterfaces.LadderManagement;
 using WindLDR.Globals.WindLDROptions;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 {
@@ -55,15 +53,15 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             // value printed in the box, so CurrentValue must have at least two entries here.
             if (rungElement.CurrentValue[1] == 1)
             {
-                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.MSC_ON);
-                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MSC_ON);
+                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             else
             {
                 // Both branches take the MSC_ON pen, so the side lines look the same in either
                 // state; only the fill brush follows the state.
-                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.MSC_ON);
-                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MSC_OFF);
+                coilDisplayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilDisplayBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
 
             // Every coordinate is scaled by GetDPIRatio after the layout sums are done in
@@ -146,10 +144,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             // nonzero state in the monitored colour; every other type uses the reverse.
             switch (rungElement.GetCoilType())
             {
-                case (int)EnumWindLDRInstructions.WLI_DBV_LVV:
-                case (int)EnumWindLDRInstructions.WLI_DBT_LVV:
-                case (int)EnumWindLDRInstructions.WLI_DBT_CV:
-                case (int)EnumWindLDRInstructions.WLI_DBV_CV:
+                case (int)CoilTypes.DataRegisterEqual:
+                case (int)CoilTypes.DataRegisterGreaterThan:
                     coilDisplayBrush = rungElement.CurrentValue[1] == 0 ? new SolidBrush(WindLDROptionsData.LadderPreferences.CoilNameColor) : new SolidBrush(WindLDROptionsData.LadderPreferences.MonitoredValueColor);
                     break;
                 default:
@@ -276,8 +272,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (this.editorMode)
                     {
-                        case EnumEditorMode.EditOnline:
-                        case EnumEditorMode.MonitorEdit:
+                        case EnumEditorMode.OnlineEdit:
+                        case EnumEditorMode.Simulation:
                         case EnumEditorMode.Monitor:
                             // Moves down past the comment lines so the value lands where the full
                             // Draw would put it.
@@ -300,14 +296,12 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             Point upperLeft = GetUpperLeftPoint(RungElement, startPoint);
             switch (rungElement.GetCoilType())
             {
-                case (int)EnumWindLDRInstructions.WLI_DBT_SV:
-                case (int)EnumWindLDRInstructions.WLI_DBV_SV:
-                case (int)EnumWindLDRInstructions.WLI_DBT_PV:
-                case (int)EnumWindLDRInstructions.WLI_DBV_PV:
-                case (int)EnumWindLDRInstructions.WLI_DBT_CV:
-                case (int)EnumWindLDRInstructions.WLI_DBV_CV:
-                case (int)EnumWindLDRInstructions.WLI_DBT_LVV:
-                case (int)EnumWindLDRInstructions.WLI_DBV_LVV:
+                case (int)CoilTypes.TimerGreaterThan:
+                case (int)CoilTypes.TimerEqual:
+                case (int)CoilTypes.CounterGreaterThan:
+                case (int)CoilTypes.CounterEqual:
+                case (int)CoilTypes.DataRegisterGreaterThan:
+                case (int)CoilTypes.DataRegisterEqual:
                     if (DisplayModifiedValues(graphicsObject, upperLeft, isRungCommented))
                         return;
                     break;
@@ -349,18 +343,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             {
                 switch (rungElement.GetCoilType())
                 {
-                    case (int)EnumWindLDRInstructions.WLI_DBT_SV:
-                    case (int)EnumWindLDRInstructions.WLI_DBV_SV:
-                    case (int)EnumWindLDRInstructions.WLI_DBT_PV:
-                    case (int)EnumWindLDRInstructions.WLI_DBV_PV:
-                    case (int)EnumWindLDRInstructions.WLI_DBT_CV:
-                    case (int)EnumWindLDRInstructions.WLI_DBV_CV:
-                    case (int)EnumWindLDRInstructions.WLI_DBT_LVV:
-                    case (int)EnumWindLDRInstructions.WLI_DBV_LVV:
+                    case (int)CoilTypes.TimerGreaterThan:
+                    case (int)CoilTypes.TimerEqual:
+                    case (int)CoilTypes.CounterGreaterThan:
+                    case (int)CoilTypes.CounterEqual:
+                    case (int)CoilTypes.DataRegisterGreaterThan:
+                    case (int)CoilTypes.DataRegisterEqual:
                         switch (this.editorMode)
                         {
-                            case EnumEditorMode.EditOnline:
-                            case EnumEditorMode.MonitorEdit:
+                            case EnumEditorMode.OnlineEdit:
+                            case EnumEditorMode.Simulation:
                             case EnumEditorMode.Monitor:
                                 // The fill and value are drawn before DrawCoil so the outline and
                                 // tag text stay on top of the fill.

@@ -4,8 +4,8 @@ using WindLDR.DataClasses;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
-using WindLDR.ScreenEntityManager.CommentsView;
 using WindLDR.Globals.WindLDROptions;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 {
@@ -51,13 +51,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             contextMenuStripFormat.FormatFlags = System.Drawing.StringFormatFlags.NoClip;
             if (rungElement.CurrentValue[1] == 1)
             {
-                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.EnergizedState);
-                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.EnergizedState);
+                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
             }
             else
             {
-                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.EnergizedState);
-                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NonEnergizedState);
+                coilSimulationPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                coilSimulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
             }
             // Each coordinate is scaled by GetDPIRatio after the layout offsets are added in
             // logical units. This way one layout serves both screen and printer resolutions.
@@ -128,8 +128,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             // For the TLON_OFF, TL0N_OFF, TL1N_OFF and TL2N_OFF coil types the colouring is the
             // reverse of the other types. The monitored-value colour is used when CurrentValue[1]
             // is nonzero, and the coil-name colour when it is zero.
-            if (rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TLON_OFF] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL0N_OFF] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL1N_OFF] ||
-                rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL2N_OFF])
+            if (rungElement.GetCoilType() == CoilTypes.Timer1SecOffDelay || rungElement.GetCoilType() == CoilTypes.Timer100MSecOffDelay || rungElement.GetCoilType() == CoilTypes.Timer10MSecOffDelay ||
+                rungElement.GetCoilType() == CoilTypes.Timer1MSecOffDelay)
             {
                 coilNameBrush = rungElement.CurrentValue[1] == 0 ? new SolidBrush(WindLDROptionsData.LadderPreferences.CoilNameColor) : new SolidBrush(WindLDROptionsData.LadderPreferences.MonitoredValueColor);
             }
@@ -264,9 +264,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.ProgrammingMode:
-                        case EnumEditorMode.DebugMode:
-                        case EnumEditorMode.MonitorMode:
+                        case EnumEditorMode.OnlineEdit:
+                        case EnumEditorMode.Simulation:
+                        case EnumEditorMode.Monitor:
                             // The coil box sits below the comment block, so the origin moves down
                             // by CommentLinesPerCoil lines of AvrageCharacterHeight each. For
                             // example, 2 lines at height 12 gives Y + 24. Draw applies the same
@@ -287,10 +287,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
         public override void Draw(Graphics graphicsObject, Point startPoint, bool isRungCommented)
         {
             Point upperLeft = GetUpperLeftPoint(RungElement, startPoint);
-            if (rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP_SET] ||
-                rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP_RST] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP_SETR] ||
-                rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TLON_OFF] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL0N_OFF] ||
-                rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL1N_OFF] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL2N_OFF])
+            if (rungElement.GetCoilType() == CoilTypes.Timer1Sec || rungElement.GetCoilType() == CoilTypes.Timer100Msec ||
+                rungElement.GetCoilType() == CoilTypes.Timer10Msec || rungElement.GetCoilType() == CoilTypes.Timer1Msec ||
+                rungElement.GetCoilType() == CoilTypes.Timer1SecOffDelay || rungElement.GetCoilType() == CoilTypes.Timer100MSecOffDelay ||
+                rungElement.GetCoilType() == CoilTypes.Timer10MSecOffDelay || rungElement.GetCoilType() == CoilTypes.Timer1MSecOffDelay)
             {
                 // A true return means the element was handled by the partial redraw path (DrawAll
                 // is off), so comments and the full coil are not repainted. On false, drawing
@@ -328,17 +328,17 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             // appears.
             if (!isRungCommented)
             {
-                if (rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP_SET] ||
-                    rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP_RST] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.MCSKP_SETR] ||
-                    rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TLON_OFF] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL0N_OFF] ||
-                    rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL1N_OFF] || rungElement.GetCoilType() == InstructionTypesEncodings.CoilTypes[(int)EnumeratorCoilType.TL2N_OFF])
+                if (rungElement.GetCoilType() == CoilTypes.Timer1Sec || rungElement.GetCoilType() == CoilTypes.Timer100Msec ||
+                    rungElement.GetCoilType() == CoilTypes.Timer10Msec || rungElement.GetCoilType() == CoilTypes.Timer1Msec ||
+                    rungElement.GetCoilType() == CoilTypes.Timer1SecOffDelay || rungElement.GetCoilType() == CoilTypes.Timer100MSecOffDelay ||
+                    rungElement.GetCoilType() == CoilTypes.Timer10MSecOffDelay || rungElement.GetCoilType() == CoilTypes.Timer1MSecOffDelay)
                 {
                     switch (editorMode)
                     {
 
-                        case EnumEditorMode.ProgrammingMode:
-                        case EnumEditorMode.DebugMode:
-                        case EnumEditorMode.MonitorMode:
+                        case EnumEditorMode.OnlineEdit:
+                        case EnumEditorMode.Simulation:
+                        case EnumEditorMode.Monitor:
                             // In programming, debug and monitor modes the highlight and elapsed
                             // time are painted first. DrawCoil then draws the outline and names on
                             // top of them.

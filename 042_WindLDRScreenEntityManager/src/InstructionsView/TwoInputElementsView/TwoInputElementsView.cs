@@ -195,16 +195,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 
 				if (isSet)
 				{
-					theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.HighState);
+					theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
 				}
 				else
 				{
-					theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.LowState);
+					theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
 				}
 			}
 			else
 			{
-				theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.HighState);
+				theBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
 			}
 
 			for (int inputIndex = 0; inputIndex < rungElement.GetNoOfInputPositions(); inputIndex++)

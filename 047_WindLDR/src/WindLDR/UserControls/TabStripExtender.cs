@@ -94,7 +94,7 @@ namespace WindLDR.UserControls {
             // Removing and re-adding moves the "+" tab to the end. Outside the RELAY program type
             // it stays removed.
             this.RemoveTagGenerator();
-            if (GlobalFunctions.ProgramType == FT1AProgramType.RELAY) {
+            if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram) {
                 this.internalTabStrip.Tabs.Add(this.tabGeneratorItem);
             }
 

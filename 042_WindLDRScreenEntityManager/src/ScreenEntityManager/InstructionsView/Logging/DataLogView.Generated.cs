@@ -57,7 +57,7 @@ namespace ScreenEntityManager.InstructionsView.Logging
 
 						// In fixed-rail mode, only symbol-source operands show a comment. Without
 						// a fixed rail, all four do.
-						if (RungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.SymbolSource)
+						if (RungElement.GetOperand(i).EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType)
 						{
 							DisplayComment(graphicsObject, RungElement,
 								new Point(
@@ -85,9 +85,9 @@ namespace ScreenEntityManager.InstructionsView.Logging
 
 			if (isRungCommented == false)	//this is for un comments enviroment
 			{
-				if (this.editorMode == EnumEditorMode.Offline
+				if (this.editorMode == EnumEditorMode.OnlineEdit
 						|| this.editorMode == EnumEditorMode.Monitor
-						|| this.editorMode == EnumEditorMode.Simulate
+						|| this.editorMode == EnumEditorMode.Simulation
 					)
 				{
 					this.MonitorSimulateCoil(this.RungElement, graphicsObject, upperLeft, true);
@@ -110,9 +110,9 @@ namespace ScreenEntityManager.InstructionsView.Logging
 				{
 					if (this.rungElement.IsModified)
 					{
-						if (this.editorMode == EnumEditorMode.Offline
+						if (this.editorMode == EnumEditorMode.OnlineEdit
 								|| this.editorMode == EnumEditorMode.Monitor
-								|| this.editorMode == EnumEditorMode.Simulate
+								|| this.editorMode == EnumEditorMode.Simulation
 							)
 						{
 							// Uses the same vertical offset below the comment lines as Draw, so
