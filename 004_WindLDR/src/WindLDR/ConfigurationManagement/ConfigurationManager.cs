@@ -391,7 +391,7 @@ namespace WindLDR.ConfigurationManagement
             // default OperandInfo.
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     noOfTags = tagRanges.Input.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -429,7 +429,7 @@ namespace WindLDR.ConfigurationManagement
                         isFirstOperand = false;
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     noOfTags = tagRanges.Output.Length;
 
                     for (int tag = 0; tag < noOfTags; tag++)
@@ -666,7 +666,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.ExtendedData:
+                case EnumOperandTypes.ExtendedDataRegister:
                     noOfTags = tagRanges.ExtendedDataRegister.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -691,7 +691,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.SpecialData:
+                case EnumOperandTypes.SpecialDataRegister:
                     noOfTags = tagRanges.SpecialDataRegister.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -716,7 +716,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.ExtraData:
+                case EnumOperandTypes.ExtraDataRegister:
                     noOfTags = tagRanges.ExtraDataRegister.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -819,7 +819,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.FunctionBlockIO:
+                case EnumOperandTypes.BlockRelay:
                     noOfTags = tagRanges.FunctionBlock.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -844,7 +844,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.AnalogIOType:
+                case EnumOperandTypes.AnalogInput:
                     noOfTags = tagRanges.AnalogInput.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -1303,8 +1303,8 @@ namespace WindLDR.ConfigurationManagement
 
             // Both conditions are needed: a connected PLC while offline still uses the edited
             // PLC's file.
-            if (GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.None
-                && EnumEditorMode.Online == GlobalFunctions.EditorMode)
+            if (GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.Undefined
+                && EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
             {
                 plcTagRangeFileName = GlobalFunctions.GetTagRangeFileNameForPLC(GlobalFunctions.CurrentConnectedPLC);
             }
@@ -1897,7 +1897,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPLcInstruction = completeTagRangeList.Input.Rows[rowIndex];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPLcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Input;
+                    plcRange.OperandType = EnumOperandTypes.InputRelay;
                     tagRangeList.Add(plcRange);
                 }
 
@@ -1907,7 +1907,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPLcInstruction = completeTagRangeList.Output.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPLcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Output;
+                    plcRange.OperandType = EnumOperandTypes.OutputRelay;
                     tagRangeList.Add(plcRange);
                 }
 
@@ -2016,7 +2016,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtendedDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtendedData;
+                    plcRange.OperandType = EnumOperandTypes.ExtendedDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2027,7 +2027,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.SpecialDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.SpecialData;
+                    plcRange.OperandType = EnumOperandTypes.SpecialDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2038,7 +2038,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtraDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtraData;
+                    plcRange.OperandType = EnumOperandTypes.ExtraDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2071,7 +2071,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Unknown.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Unknown;
+                    plcRange.OperandType = EnumOperandTypes.Undefined;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2130,7 +2130,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPLcInstruction = completeTagRangeList.Input.Rows[rowIndex];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPLcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Input;
+                    plcRange.OperandType = EnumOperandTypes.InputRelay;
                     tagRangeList.Add(plcRange);
                 }
 
@@ -2140,7 +2140,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Output.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Output;
+                    plcRange.OperandType = EnumOperandTypes.OutputRelay;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2250,7 +2250,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtendedDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtendedData;
+                    plcRange.OperandType = EnumOperandTypes.ExtendedDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2261,7 +2261,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.SpecialDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.SpecialData;
+                    plcRange.OperandType = EnumOperandTypes.SpecialDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2272,7 +2272,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtraDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtraData;
+                    plcRange.OperandType = EnumOperandTypes.ExtraDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2305,7 +2305,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Unknown.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.Unknown;
+                    plcRange.OperandType = EnumOperandTypes.Undefined;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2316,7 +2316,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.FunctionBlock.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.FunctionBlockIO;
+                    plcRange.OperandType = EnumOperandTypes.BlockRelay;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2327,7 +2327,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.AnalogInput.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.AnalogIOType;
+                    plcRange.OperandType = EnumOperandTypes.AnalogInput;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2765,9 +2765,9 @@ namespace WindLDR.ConfigurationManagement
         /// <returns>Number of occupied operands</returns>
         public int GetNoOfOccupiedOperands(string cursorType, string operandID)
         {
-            // EnumDataTypes.None selects the "Default" allocation row unless a row is literally
+            // EnumDataTypes.NoDataType selects the "Default" allocation row unless a row is literally
             // named "None". cursorType is used as the instruction name.
-            DSInstructionTagRange.AllocationNumberRow allocationNumber = GetValidAllocationNumbers(cursorType, operandID, EnumDataTypes.None);
+            DSInstructionTagRange.AllocationNumberRow allocationNumber = GetValidAllocationNumbers(cursorType, operandID, EnumDataTypes.NoDataType);
             if (allocationNumber == null || allocationNumber.IsNoOccupiedOperandsNull())
             {
                 return 0;
@@ -3328,15 +3328,15 @@ namespace WindLDR.ConfigurationManagement
                             }
                             else if (!selectedRow.IsTimerCurrentNull() && selectedRow.TimerCurrent.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForTimerCurrentValue;
+                                return EnumOperandTypes.TimerCurrent;
                             }
                             else if (!selectedRow.IsTimerPresetNull() && selectedRow.TimerPreset.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForTimerSetValue;
+                                return EnumOperandTypes.TimerPreset;
                             }
                             else if (selectedRow.DataType.Equals("Float") || (!selectedRow.IsDataTypeNull() && selectedRow.DataType.Equals("Float")))
                             {
-                                return EnumOperandTypes.DataRegisterForTimerSetValue;
+                                return EnumOperandTypes.TimerPreset;
                             }
                         }
                         break;
@@ -3349,15 +3349,15 @@ namespace WindLDR.ConfigurationManagement
                             }
                             else if (!selectedRow.IsCounterCurrentNull() && selectedRow.CounterCurrent.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForCounterCurrentValue;
+                                return EnumOperandTypes.CounterCurrent;
                             }
                             else if (!selectedRow.IsCounterPresetNull() && selectedRow.CounterPreset.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForCounterSetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                             else if (selectedRow.DataType.Equals("Float") || (!selectedRow.IsDataTypeNull() && selectedRow.DataType.Equals("Float")))
                             {
-                                return EnumOperandTypes.DataRegisterForCounterSetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                         }
                         break;

@@ -552,6 +552,8 @@ namespace WindLDR.ConfigurationManagement {
 
         public class ConstantDataTable : DataTable {
 
+            private DataColumn columnValue;
+
             private DataColumn columnConstant_Id;
 
             private DataColumn columnOperand_Id;
@@ -561,6 +563,12 @@ namespace WindLDR.ConfigurationManagement {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
+            }
+
+            public DataColumn ValueColumn {
+                get {
+                    return this.columnValue;
+                }
             }
 
             public DataColumn Constant_IdColumn {
@@ -576,6 +584,8 @@ namespace WindLDR.ConfigurationManagement {
             }
 
             private void InitClass() {
+                this.columnValue = new DataColumn("Value", typeof(string), null, MappingType.Element);
+                base.Columns.Add(this.columnValue);
                 this.columnConstant_Id = new DataColumn("Constant_Id", typeof(int), null, MappingType.Hidden);
                 base.Columns.Add(this.columnConstant_Id);
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] {
@@ -1113,6 +1123,15 @@ namespace WindLDR.ConfigurationManagement {
             internal ConstantRow(DataRowBuilder rb) :
                     base(rb) {
                 this.tableConstant = ((ConstantDataTable)(this.Table));
+            }
+
+            public string Value {
+                get {
+                    return ((string)(this[this.tableConstant.ValueColumn]));
+                }
+                set {
+                    this[this.tableConstant.ValueColumn] = value;
+                }
             }
 
             public PLCTypeRow[] GetPLCTypeRows() {

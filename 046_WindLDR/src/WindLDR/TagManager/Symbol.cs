@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
-using messages = WindLDR.Globals.ResourceManagement.MessageManager;
 using resources = WindLDR.Globals.ResourceManagement.XMLResourceManager;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
@@ -47,7 +46,7 @@ namespace WindLDR.TagManager
         /// </summary>
         private static Regex invariantFloatingPoint = new Regex(@"^\d*\.\d+(E[+-]?\d+)?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
-        private EnumOperandFieldType _symbolType = EnumOperandFieldType.CONTACTBIT;
+        private EnumOperandFieldType _symbolType = EnumOperandFieldType.AllocationNumberType;
         private SymbolCategory _category;
         private bool _isValidForCurrentPLC = true;
         #endregion
@@ -122,7 +121,7 @@ namespace WindLDR.TagManager
             this._symbolType = symbolType;
             // Any type other than CONTACTBIT is filed as a constant, and the category decides
             // which registry dictionary holds the symbol.
-            _category = (symbolType == EnumOperandFieldType.CONTACTBIT) ? SymbolCategory.Variable : SymbolCategory.SystemConstant;
+            _category = (symbolType == EnumOperandFieldType.AllocationNumberType) ? SymbolCategory.DeviceAddress : SymbolCategory.Constant;
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace WindLDR.TagManager
                 #region Register Symbol
                 try
                 {
-                    if (symbol.Category == SymbolCategory.Variable)
+                    if (symbol.Category == SymbolCategory.DeviceAddress)
                     {
                         // Removing the handler before adding it stops re-registering the same
                         // symbol from subscribing twice.
@@ -93,7 +93,7 @@ namespace WindLDR.TagManager
             if (symbol == null)
                 return;            
 
-            if (symbol.Category == SymbolCategory.Variable)
+            if (symbol.Category == SymbolCategory.DeviceAddress)
             {
                 // The address is removed without the "0:" prefix that registration may have added.
                 // Such an entry keeps its key.

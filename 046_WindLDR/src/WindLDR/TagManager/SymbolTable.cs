@@ -79,7 +79,7 @@ namespace WindLDR.TagManager
             // A symbol with neither an address nor a tag has nothing to key on and is dropped. So
             // is one typed UnknownIdentifier. No event is raised in either case.
             if ((string.IsNullOrEmpty(newSymbol.GetAllocationNumber()) && string.IsNullOrEmpty(newSymbol.GetTagName())) ||
-                newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.UnknownIdentifier)
+                newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.Invalid)
             {
                 return;
             }
@@ -98,13 +98,13 @@ namespace WindLDR.TagManager
                 isUnallocatedDevice = true;
                 newSymbol.SetAllocationNumber(allocationNumber);
             }
-            else if (allocationNumber.StartsWith("U") && newSymbol.GetSymbolType() != Globals.Enums.EnumOperandFieldType.UnknownIdentifier)
+            else if (allocationNumber.StartsWith("U") && newSymbol.GetSymbolType() != Globals.Enums.EnumOperandFieldType.Invalid)
             {
                 isUnallocatedDevice = true;
             }
 
             symbol = null;
-            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.Device)
+            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.AllocationNumberType)
             {
                 if (Globals.Functions.GlobalFunctions.IsValidAllocationNumber(allocationNumber) || isUnallocatedDevice)
                 {
@@ -168,7 +168,7 @@ namespace WindLDR.TagManager
                 }
                 else
                 {
-                    newSymbol.SetSymbolType(Globals.Enums.EnumOperandFieldType.Constant);
+                    newSymbol.SetSymbolType(Globals.Enums.EnumOperandFieldType.ConstantType);
                     symbol = newSymbol;
                 }
             }
@@ -210,7 +210,7 @@ namespace WindLDR.TagManager
 
 
             symbol = null;
-            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.Device)
+            if (newSymbol.GetSymbolType() == Globals.Enums.EnumOperandFieldType.AllocationNumberType)
             {
                 if (!isUnallocatedDevice && allocationNumber.Length < 4)
                 {
@@ -321,7 +321,7 @@ namespace WindLDR.TagManager
                 isUnallocatedDevice = true;
             }
 
-            symbolType = Globals.Enums.EnumOperandFieldType.Device;
+            symbolType = Globals.Enums.EnumOperandFieldType.AllocationNumberType;
             if (Globals.Functions.GlobalFunctions.IsValidAllocationNumber(allocationNumber))
             {
                 if (allocationNumber.Length < 4)
@@ -331,7 +331,7 @@ namespace WindLDR.TagManager
             }
             else if (!isUnallocatedDevice)
             {
-                symbolType = Globals.Enums.EnumOperandFieldType.Constant;
+                symbolType = Globals.Enums.EnumOperandFieldType.ConstantType;
             }
 
             symbol = null;
@@ -433,8 +433,8 @@ namespace WindLDR.TagManager
                         // The change is sent out as a COMMENT change marked as coming from
                         // DeviceConfiguration. Listeners can then tell it apart from edits made in
                         // the editor.
-                        PropertyChangedEventArgs eventArgs = new PropertyChangedEventArgs(Globals.Enums.SymbolProperty.COMMENT, new Change<string>());
-                        ((SymbolEventArgs)eventArgs).SourceApplication = Globals.Enums.TALVINIAApplications.DeviceConfiguration;
+                        PropertyChangedEventArgs eventArgs = new PropertyChangedEventArgs(Globals.Enums.SymbolProperty.Comment, new Change<string>());
+                        ((SymbolEventArgs)eventArgs).SourceApplication = Globals.Enums.TALVINIAApplications.WindConfigure;
                         symbol_SymbolDataUpdated(comparableSymbol, eventArgs);
                     }
                 }
@@ -444,7 +444,7 @@ namespace WindLDR.TagManager
                     RegisterSymbol(comparableSymbol);
                     if (symbolDataAdded != null)
                     {
-                        symbolDataAdded(this, new SymbolEventArgs(comparableSymbol, Globals.Enums.TALVINIAApplications.DeviceConfiguration));
+                        symbolDataAdded(this, new SymbolEventArgs(comparableSymbol, Globals.Enums.TALVINIAApplications.WindConfigure));
                     }
                 }
             }
@@ -660,7 +660,7 @@ namespace WindLDR.TagManager
 
         public ISymbol Find(string tagNameOrAllocationNumber, Globals.Enums.EnumOperandFieldType operandFieldType, bool isTagValue)
         {
-            if (operandFieldType == Globals.Enums.EnumOperandFieldType.Device)
+            if (operandFieldType == Globals.Enums.EnumOperandFieldType.AllocationNumberType)
             {
                 return _registry.FindDevice(tagNameOrAllocationNumber, isTagValue ? SearchField.TagName : SearchField.AllocationNumber);
             }

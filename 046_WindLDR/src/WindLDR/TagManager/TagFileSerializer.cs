@@ -12,7 +12,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.UserControls;
-using WindLDR.Globals.Common;
 using WindLDR.CommonInterfaces.TagManager;
 using TagManager;
 
@@ -79,7 +78,7 @@ namespace WindLDR.TagManager
             {
                 // In the configuration tool, data from the older panel format is merged into the
                 // .tag file in that same folder before it is read.
-                if (GlobalFunctions.ApplicationInvoker == WindLDR.Globals.Enums.TALVINIAApplications.PLCConfig) //425121 
+                if (GlobalFunctions.ApplicationInvoker == WindLDR.Globals.Enums.TALVINIAApplications.WindConfigure) //425121 
                 {
                     String directoryPath = Path.GetDirectoryName(filePath);
                     String fileName = Path.GetFileName(filePath);
@@ -194,7 +193,7 @@ namespace WindLDR.TagManager
                     NV3Symbol NV3ISymbol = symbolList[index] as NV3Symbol;
                     // The cast uses 'as', so every entry in the list must be an NV3Symbol or this
                     // line throws. Only Bit-type symbols are written to the tag file.
-                    if (NV3ISymbol.GetSymbolType() == WindLDR.Globals.Enums.EnumOperandFieldType.Bit)
+                    if (NV3ISymbol.GetSymbolType() == WindLDR.Globals.Enums.EnumOperandFieldType.AllocationNumberType)
                     {
                         string tag = NV3ISymbol.TagName;
                         // Keeps only the text after the first ':'. For "P:Tag1" this gives "Tag1".
@@ -211,7 +210,7 @@ namespace WindLDR.TagManager
                         // Outside the configuration tool every symbol is written. Inside it, only
                         // addresses starting with "U" and internal coil or internal relay
                         // addresses are written.
-                        if (GlobalFunctions.ApplicationInvoker != WindLDR.Globals.Enums.TALVINIAApplications.PLCConfig || ((allocaNum.StartsWith("U") || (GlobalFunctions.GetOperandType(allocaNum) == WindLDR.Globals.Enums.EnumOperandTypes.InternalCoils) || (GlobalFunctions.GetOperandType(allocaNum) == WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay))))
+                        if (GlobalFunctions.ApplicationInvoker != WindLDR.Globals.Enums.TALVINIAApplications.WindConfigure || ((allocaNum.StartsWith("U") || (GlobalFunctions.GetOperandType(allocaNum) == WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay) || (GlobalFunctions.GetOperandType(allocaNum) == WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay))))
                         {
                             Com = System.Security.SecurityElement.Escape(Com);
 

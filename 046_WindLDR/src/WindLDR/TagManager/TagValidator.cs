@@ -77,7 +77,7 @@ namespace WindLDR.TagManager
             string operand = string.Empty;
 
             if (GlobalFunctions.GetOperandType(allocationNumber) ==
-                            EnumOperandTypes.Analoginput)
+                            EnumOperandTypes.AnalogInput)
             {
                 // Analog input carries a two-letter prefix, so its number starts at index 2. The
                 // fractional bit part is dropped by Floor, so only the word or relay number is
@@ -608,8 +608,8 @@ namespace WindLDR.TagManager
                             // On FT1A without the enhanced touch analog option, analog input
                             // numbers 2 to 5 pass the word range check but are still refused.
                             // Every other combination keeps the true set above.
-                            if (operandType != EnumOperandTypes.Analoginput ||
-                                GlobalFunctions.PLCType != EnumPLCTypes.FT1A ||
+                            if (operandType != EnumOperandTypes.AnalogInput ||
+                                !GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ||
                                 GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected ||
                                 numericAllocationNumber < 2 ||
                                 numericAllocationNumber > 5)
@@ -629,8 +629,8 @@ namespace WindLDR.TagManager
                             break;
                         // unKnown and InternalAddress use the plain start and end of the range,
                         // not a per-size limit.
-                        case EnumDataTypes.unKnown:
-                        case EnumDataTypes.InternalAddress:
+                        case EnumDataTypes.NoDataType:
+                        case EnumDataTypes.Address:
                             if (numericAllocationNumber >= tagRangeList[counter].StartRange &&
                                 numericAllocationNumber <= tagRangeList[counter].EndRange)
                             {
@@ -715,7 +715,7 @@ namespace WindLDR.TagManager
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
             // Constants and a repeat of 0 always pass. This early return also keeps the unsigned
             // repeat − 1 below from wrapping.
-            if (operandType == EnumOperandTypes.ConstantValue || repeat < 1)
+            if (operandType == EnumOperandTypes.Constant || repeat < 1)
             {
                 return true;
             }
@@ -724,7 +724,7 @@ namespace WindLDR.TagManager
             bool isBitDevice = GlobalFunctions.IsBitTypeOperand(operandType);
             switch (dataType)
             {
-                case EnumDataTypes.unKnown:
+                case EnumDataTypes.NoDataType:
                     incrementValue = repeat - 1;
                     break;
                 case EnumDataTypes.Word:
@@ -740,7 +740,7 @@ namespace WindLDR.TagManager
                     // with repeat 3 is checked up to D0014.
                     incrementValue = isBitDevice ? ((repeat - 1) * 32) : ((repeat - 1) * 2);
                     break;
-                case EnumDataTypes.InternalAddress:
+                case EnumDataTypes.Address:
                 case EnumDataTypes.Bit:
                     // Bit data on a word device advances one word per 16 bits. For example, repeat
                     // 17 gives (17 − 1) / 16 = 1 word. Repeats of 16 or fewer check only the start
@@ -759,9 +759,9 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.InputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -771,9 +771,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.Output:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.OutputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -816,9 +816,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.TimerContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.Timer:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Timer, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -828,9 +828,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.CounterContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.Counter:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Counter, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -913,16 +913,16 @@ namespace WindLDR.TagManager
                 case EnumOperandTypes.TimerPreset:
                     // Timer and counter current or preset values are checked against the contact
                     // ranges, because they share numbering with the contacts.
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue1, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Timer, allocationNumberValue1, tagRangeList, dataType))
                     {
                         isValid = true;
                     }
                     break;
                 case EnumOperandTypes.CounterCurrent:
                 case EnumOperandTypes.CounterPreset:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue1, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Counter, allocationNumberValue1, tagRangeList, dataType))
                     {
                         isValid = true;
                     }
@@ -987,7 +987,7 @@ namespace WindLDR.TagManager
         {
             bool returnValue = false;
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
-            if (operandType == EnumOperandTypes.ConstantValue || repeat < 1)
+            if (operandType == EnumOperandTypes.Constant || repeat < 1)
             {
                 return true;
             }
@@ -995,7 +995,7 @@ namespace WindLDR.TagManager
             List<PLCRange> tagRangeList = null;
             // For AUTOMATION_ORGANIZER the ranges come from the named maintenance range list, not
             // from the current PLC.
-            if (plcType == EnumPLCTypes.AUTOMATION_ORGANIZER)
+            if (plcType == EnumPLCTypes.MAINTENANCE_PROTOCOL)
             {
                 XMLResourceManager xmlManager = XMLResourceManager.Default;
                 string maintenanceTagName = xmlManager.GetMLString("IDS_MAINTENANCE_PLC_RANGE");
@@ -1009,7 +1009,7 @@ namespace WindLDR.TagManager
             bool isBitDevice = GlobalFunctions.IsBitTypeOperand(operandType);
             switch (dataType)
             {
-                case EnumDataTypes.unKnown:
+                case EnumDataTypes.NoDataType:
                     incrementValue = repeat - 1;
                     break;
                 case EnumDataTypes.Word:
@@ -1021,7 +1021,7 @@ namespace WindLDR.TagManager
                 case EnumDataTypes.Float:
                     incrementValue = isBitDevice ? ((repeat - 1) * 32) : ((repeat - 1) * 2);
                     break;
-                case EnumDataTypes.InternalAddress:
+                case EnumDataTypes.Address:
                 case EnumDataTypes.Bit:
                     incrementValue = isBitDevice ? (repeat - 1) : ((repeat - 1) / 16);
                     break;
@@ -1038,9 +1038,9 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Input, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.InputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.InputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1050,9 +1050,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.Output:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Output, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.OutputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.OutputRelay, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1092,9 +1092,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.TimerContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.Timer:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Timer, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1104,9 +1104,9 @@ namespace WindLDR.TagManager
                     }
 
                     break;
-                case EnumOperandTypes.CounterContact:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue2, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterContact, allocationNumberValue1, tagRangeList, dataType))
+                case EnumOperandTypes.Counter:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, allocationNumberValue2, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Counter, allocationNumberValue1, tagRangeList, dataType))
                     {
                         returnValue = true;
                     }
@@ -1174,7 +1174,7 @@ namespace WindLDR.TagManager
 
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
 
-            if (operandType == EnumOperandTypes.ConstantValue)
+            if (operandType == EnumOperandTypes.Constant)
             {
                 return true;
             }
@@ -1404,7 +1404,7 @@ namespace WindLDR.TagManager
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.unKnown:
+                        case EnumDataTypes.NoDataType:
                         case EnumDataTypes.Word:
                             min = 0;
                             max = 65535;
@@ -1597,7 +1597,7 @@ namespace WindLDR.TagManager
                         dataType = EnumDataTypes.Bit;
                         break;
                     case "Address":
-                        dataType = EnumDataTypes.InternalAddress;
+                        dataType = EnumDataTypes.Address;
                         break;
                     default:
                         break;
@@ -1624,7 +1624,7 @@ namespace WindLDR.TagManager
 
             // Only a valid constant dependency operand is read. A register dependency adds
             // nothing, and the method then returns 0.
-            if (EnumOperandTypes.ConstantValue == GlobalFunctions.GetOperandType(depAllocationNumber) &&
+            if (EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(depAllocationNumber) &&
                 ValidateInstructionAllocationNumber(depAllocationNumber, instructionID,
                 depOperandNumber.ToString(), datatype) == 0)
             {
@@ -1721,8 +1721,8 @@ namespace WindLDR.TagManager
                 return 18;
             }
 
-            if (operandType == EnumOperandTypes.TimerContact ||
-                operandType == EnumOperandTypes.CounterContact)
+            if (operandType == EnumOperandTypes.Timer ||
+                operandType == EnumOperandTypes.Counter)
             {
                 EnumOperandTypes timerCounter1 = GlobalFunctions.GetTimerCounterType(operandS1);
                 EnumOperandTypes timerCounter2 = GlobalFunctions.GetTimerCounterType(operandS2);
@@ -1769,13 +1769,13 @@ namespace WindLDR.TagManager
                     min = (int)tagRangeList[counter].StartRange;
                     max = (int)tagRangeList[counter].EndRange;
                 }
-                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.CounterContact &&
+                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.Counter &&
                      (operandType == EnumOperandTypes.CounterCurrent || operandType == EnumOperandTypes.CounterPreset)))
                 {
                     min = (int)tagRangeList[counter].StartRange;
                     max = (int)tagRangeList[counter].EndRange;
                 }
-                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.TimerContact &&
+                else if ((tagRangeList[counter].OperandType == EnumOperandTypes.Timer &&
                     (operandType == EnumOperandTypes.TimerCurrent || operandType == EnumOperandTypes.TimerPreset)))
                 {
                     min = (int)tagRangeList[counter].StartRange;
@@ -1865,7 +1865,7 @@ namespace WindLDR.TagManager
                         if (!isRange)
                         {
                             type = operandType;
-                            if ((type == EnumOperandTypes.Input || type == EnumOperandTypes.Output || type == EnumOperandTypes.InternalRelay ||
+                            if ((type == EnumOperandTypes.InputRelay || type == EnumOperandTypes.OutputRelay || type == EnumOperandTypes.InternalRelay ||
                                 type == EnumOperandTypes.SpecialInternalRelay || type == EnumOperandTypes.LinkRegister ||
                                 type == EnumOperandTypes.AsiInternalRelay) && i % 10 > 7)
                             {
@@ -1889,8 +1889,8 @@ namespace WindLDR.TagManager
                             type = operandType;
                             switch (type)
                             {
-                                case EnumOperandTypes.Input:
-                                case EnumOperandTypes.Output:
+                                case EnumOperandTypes.InputRelay:
+                                case EnumOperandTypes.OutputRelay:
                                 case EnumOperandTypes.InternalRelay:
                                 case EnumOperandTypes.SpecialInternalRelay:
                                 case EnumOperandTypes.LinkRegister:
@@ -1905,14 +1905,13 @@ namespace WindLDR.TagManager
                                     temp.Add(plcRange);
                                     isRange = false;
                                     break;
-                                case EnumOperandTypes.TimerContact:
-                                case EnumOperandTypes.CounterContact:
+                                case EnumOperandTypes.Timer:
+                                case EnumOperandTypes.Counter:
                                 case EnumOperandTypes.DataRegister:
                                 case EnumOperandTypes.ShiftRegister:
-                                case EnumOperandTypes.RSR:
                                 case EnumOperandTypes.LinkRegisterBit:
-                                case EnumOperandTypes.SpecialTimer:
-                                case EnumOperandTypes.SpecialCounter:
+                                case EnumOperandTypes.HighSpeed10MsecTimer:
+                                case EnumOperandTypes.SpecialType:
                                 case EnumOperandTypes.SpecialDataRegister:
                                 case EnumOperandTypes.ExtendedDataRegister:
                                 case EnumOperandTypes.AsiDataRegister:
@@ -1921,8 +1920,8 @@ namespace WindLDR.TagManager
                                 case EnumOperandTypes.TimerPreset:
                                 case EnumOperandTypes.CounterCurrent:
                                 case EnumOperandTypes.CounterPreset:
-                                case EnumOperandTypes.HighSpeedCounterCurrent:
-                                case EnumOperandTypes.HighSpeedCounterPreset:
+                                case EnumOperandTypes.Current:
+                                case EnumOperandTypes.Preset:
                                 case EnumOperandTypes.ExtraDataRegister:
                                 case EnumOperandTypes.ReadOnlySpecialInternalRelay:
                                 case EnumOperandTypes.NonRetentiveDataRegister:
@@ -2026,8 +2025,8 @@ namespace WindLDR.TagManager
                 type = operandType;
                 switch (type)
                 {
-                    case EnumOperandTypes.TimerContact:
-                    case EnumOperandTypes.CounterContact:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                     case EnumOperandTypes.ShiftRegister:
                         // Timer, counter and shift register numbers are written with three digits,
                         // for example T005. Every other operand uses four digits, for example
@@ -2066,11 +2065,11 @@ namespace WindLDR.TagManager
             }
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     int inputValue = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                     // On FC6A only inputs up to 7 are accepted here. On other PLCs the limit below
                     // applies. Outputs use that limit on every PLC.
-                    if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A)
+                    if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                     {
                         if (inputValue > 7)
                         {
@@ -2083,7 +2082,7 @@ namespace WindLDR.TagManager
                         return 1;
                     }
                     return 0;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     int outputValue = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                     if (outputValue >= 30) //updated for fc5a
                     {
@@ -2092,7 +2091,7 @@ namespace WindLDR.TagManager
                     return 0;
             }
             // Constants give 1. Any other operand type gives 3.
-            if (operandType == EnumOperandTypes.ConstantValue)
+            if (operandType == EnumOperandTypes.Constant)
             {
                 return 1;
             }
@@ -2116,7 +2115,7 @@ namespace WindLDR.TagManager
             bool isValidForInstructions = false;
             switch (exactOperandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     {
                         if (tagRangeList.Input.Length != 0)
                         {
@@ -2137,7 +2136,7 @@ namespace WindLDR.TagManager
 
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     {
                         if (tagRangeList.Output.Length != 0)
                         {
@@ -2235,7 +2234,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.TimerContact:
+                case EnumOperandTypes.Timer:
                 case EnumOperandTypes.TimerCurrent:
                     {
                         if (tagRangeList.Timer.Length != 0)
@@ -2250,7 +2249,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.CounterContact:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.CounterCurrent:
                     {
                         if (tagRangeList.Counter.Length != 0)
@@ -2354,7 +2353,7 @@ namespace WindLDR.TagManager
                                 {
                                     // A link-register bit is accepted only on FC5A.
                                     if (originalOperandType == EnumOperandTypes.LinkRegisterBit &&
-                                        GlobalFunctions.PLCType != EnumPLCTypes.FC5A)
+                                        !GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
                                     {
                                         isValidForInstructions = false;
                                     }
@@ -2417,9 +2416,9 @@ namespace WindLDR.TagManager
                 // The table's data type replaces the caller's for register operands, for constants
                 // when the caller's type is unknown, and for the listed instructions. Other
                 // constants keep the caller's type for the limit check.
-                if (GlobalFunctions.GetOperandType(allocationNumber) != EnumOperandTypes.ConstantValue ||
-                    (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.ConstantValue &&
-                    dataType == EnumDataTypes.unKnown) ||
+                if (GlobalFunctions.GetOperandType(allocationNumber) != EnumOperandTypes.Constant ||
+                    (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.Constant &&
+                    dataType == EnumDataTypes.NoDataType) ||
                     instructions == (int)EnumInstructions.SHIFT || instructions == (int)EnumInstructions.STEP ||
                     instructions == (int)EnumInstructions.CNT || instructions == (int)EnumInstructions.UDC ||
                     instructions == (int)EnumInstructions.DSCH)
@@ -2451,10 +2450,10 @@ namespace WindLDR.TagManager
                                 dataType = EnumDataTypes.Bit;
                                 break;
                             case "Address":
-                                dataType = EnumDataTypes.InternalAddress;
+                                dataType = EnumDataTypes.Address;
                                 break;
                             default:
-                                dataType = EnumDataTypes.unKnown;
+                                dataType = EnumDataTypes.NoDataType;
                                 break;
                         }
                     }
@@ -2466,12 +2465,12 @@ namespace WindLDR.TagManager
                 {
                     default:
                         return 1;
-                    case EnumOperandTypes.FunctionBlock:
+                    case EnumOperandTypes.BlockRelay:
                         if (!(allocationNumberRow.IsFunctionBlockNull()))
                         {
                             if (allocationNumberRow.FunctionBlock.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.FunctionBlock, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.BlockRelay, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2480,12 +2479,12 @@ namespace WindLDR.TagManager
                             }
                         }
                         return 1;
-                    case EnumOperandTypes.Analoginput:
+                    case EnumOperandTypes.AnalogInput:
                         if (!(allocationNumberRow.IsAnalogInputNull()))
                         {
                             if (allocationNumberRow.AnalogInput.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.Analoginput, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.AnalogInput, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2497,12 +2496,12 @@ namespace WindLDR.TagManager
                         }
                         return 1;
 
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         if (!(allocationNumberRow.IsInputNull()))
                         {
                             if (allocationNumberRow.Input.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.Input, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2512,12 +2511,12 @@ namespace WindLDR.TagManager
                         }
                         return 1;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         if (!(allocationNumberRow.IsOutputNull()))
                         {
                             if (allocationNumberRow.Output.Equals("Yes"))
                             {
-                                if (SearchInPLCTagRange(EnumOperandTypes.Output, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, numericalAllocationNumbervalue, tagRangeList, dataType))
                                 {
                                     return 0;
                                 }
@@ -2607,16 +2606,16 @@ namespace WindLDR.TagManager
                         return returnValue;
 
 
-                    case EnumOperandTypes.TimerContact:
-                    case EnumOperandTypes.CounterContact:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         switch (GlobalFunctions.GetTimerCounterType(allocationNumber))
                         {
-                            case EnumOperandTypes.TimerContact:
+                            case EnumOperandTypes.Timer:
                                 if (!(allocationNumberRow.IsTimerContactNull()))
                                 {
                                     if (allocationNumberRow.TimerContact.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.Timer, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2630,7 +2629,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.TimerCurrent.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.Timer, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2644,7 +2643,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.TimerPreset.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.TimerContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.Timer, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2653,12 +2652,12 @@ namespace WindLDR.TagManager
                                     }
                                 }
                                 return 1;
-                            case EnumOperandTypes.CounterContact:
+                            case EnumOperandTypes.Counter:
                                 if (!(allocationNumberRow.IsCounterContactNull()))
                                 {
                                     if (allocationNumberRow.CounterContact.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.Counter, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2672,7 +2671,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.CounterCurrent.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.Counter, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2686,7 +2685,7 @@ namespace WindLDR.TagManager
                                 {
                                     if (allocationNumberRow.CounterPreset.Equals("Yes"))
                                     {
-                                        if (SearchInPLCTagRange(EnumOperandTypes.CounterContact, numericalAllocationNumbervalue, tagRangeList, dataType))
+                                        if (SearchInPLCTagRange(EnumOperandTypes.Counter, numericalAllocationNumbervalue, tagRangeList, dataType))
                                         {
                                             return 0;
                                         }
@@ -2893,7 +2892,7 @@ namespace WindLDR.TagManager
                         }
                         return 1;
 
-                    case EnumOperandTypes.ConstantValue:
+                    case EnumOperandTypes.Constant:
                         DSInstructionTagRange.ConstantRow constantRow = GetConstantRange(instructionID, operandID);
                         if (constantRow != null && constantRow.Value.Equals("Yes"))
                         {
