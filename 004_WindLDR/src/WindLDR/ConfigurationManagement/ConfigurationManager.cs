@@ -666,7 +666,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.ExtendedData:
+                case EnumOperandTypes.ExtendedDataRegister:
                     noOfTags = tagRanges.ExtendedDataRegister.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -691,7 +691,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.SpecialData:
+                case EnumOperandTypes.SpecialDataRegister:
                     noOfTags = tagRanges.SpecialDataRegister.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -716,7 +716,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.ExtraData:
+                case EnumOperandTypes.ExtraDataRegister:
                     noOfTags = tagRanges.ExtraDataRegister.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -819,7 +819,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.FunctionBlockIO:
+                case EnumOperandTypes.BlockRelay:
                     noOfTags = tagRanges.FunctionBlock.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -844,7 +844,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += range; // Thus computing the number of operands.
                     }
                     break;
-                case EnumOperandTypes.AnalogIOType:
+                case EnumOperandTypes.AnalogInput:
                     noOfTags = tagRanges.AnalogInput.Length;
                     for (int tag = 0; tag < noOfTags; tag++)
                     {
@@ -1304,7 +1304,7 @@ namespace WindLDR.ConfigurationManagement
             // Both conditions are needed: a connected PLC while offline still uses the edited
             // PLC's file.
             if (GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.Undefined
-                && EnumEditorMode.Online == GlobalFunctions.EditorMode)
+                && EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
             {
                 plcTagRangeFileName = GlobalFunctions.GetTagRangeFileNameForPLC(GlobalFunctions.CurrentConnectedPLC);
             }
@@ -2016,7 +2016,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtendedDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtendedData;
+                    plcRange.OperandType = EnumOperandTypes.ExtendedDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2027,7 +2027,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.SpecialDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.SpecialData;
+                    plcRange.OperandType = EnumOperandTypes.SpecialDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2038,7 +2038,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtraDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtraData;
+                    plcRange.OperandType = EnumOperandTypes.ExtraDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2071,7 +2071,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Unknown.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.UNKNOWN;
+                    plcRange.OperandType = EnumOperandTypes.Undefined;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2250,7 +2250,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtendedDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtendedData;
+                    plcRange.OperandType = EnumOperandTypes.ExtendedDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2261,7 +2261,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.SpecialDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.SpecialData;
+                    plcRange.OperandType = EnumOperandTypes.SpecialDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2272,7 +2272,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.ExtraDataRegister.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.ExtraData;
+                    plcRange.OperandType = EnumOperandTypes.ExtraDataRegister;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2305,7 +2305,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.Unknown.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.UNKNOWN;
+                    plcRange.OperandType = EnumOperandTypes.Undefined;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2316,7 +2316,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.FunctionBlock.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.FunctionBlockIO;
+                    plcRange.OperandType = EnumOperandTypes.BlockRelay;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -2327,7 +2327,7 @@ namespace WindLDR.ConfigurationManagement
                     // Get the available TagRange
                     DataRow drPlcInstruction = completeTagRangeList.AnalogInput.Rows[i];
                     PLCRange plcRange = GetPLCRangeForSingleOperand(drPlcInstruction);
-                    plcRange.OperandType = EnumOperandTypes.AnalogIOType;
+                    plcRange.OperandType = EnumOperandTypes.AnalogInput;
                     // Add the TagRange to list
                     tagRangeList.Add(plcRange);
                 }
@@ -3328,15 +3328,15 @@ namespace WindLDR.ConfigurationManagement
                             }
                             else if (!selectedRow.IsTimerCurrentNull() && selectedRow.TimerCurrent.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForTimerCurrentValue;
+                                return EnumOperandTypes.TimerCurrent;
                             }
                             else if (!selectedRow.IsTimerPresetNull() && selectedRow.TimerPreset.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForTimerSetValue;
+                                return EnumOperandTypes.TimerPreset;
                             }
                             else if (selectedRow.DataType.Equals("Float") || (!selectedRow.IsDataTypeNull() && selectedRow.DataType.Equals("Float")))
                             {
-                                return EnumOperandTypes.DataRegisterForTimerSetValue;
+                                return EnumOperandTypes.TimerPreset;
                             }
                         }
                         break;
@@ -3349,15 +3349,15 @@ namespace WindLDR.ConfigurationManagement
                             }
                             else if (!selectedRow.IsCounterCurrentNull() && selectedRow.CounterCurrent.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForCounterCurrentValue;
+                                return EnumOperandTypes.CounterCurrent;
                             }
                             else if (!selectedRow.IsCounterPresetNull() && selectedRow.CounterPreset.Equals("Yes"))
                             {
-                                return EnumOperandTypes.DataRegisterForCounterSetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                             else if (selectedRow.DataType.Equals("Float") || (!selectedRow.IsDataTypeNull() && selectedRow.DataType.Equals("Float")))
                             {
-                                return EnumOperandTypes.DataRegisterForCounterSetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                         }
                         break;
