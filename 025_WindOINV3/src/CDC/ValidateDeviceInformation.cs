@@ -81,17 +81,17 @@ namespace WindOINV3.CDC
             this.validateMode = mode;
             switch (mode)
             {
-                case GartaVan.Constants.ValidateDeviceMode.AllStationSubRoutineModule:
+                case GartaVan.Constants.ValidateDeviceMode.OnlyExternalStationNumbers:
                     this.validateExternalStationNumbers = parameter;
                     break;
-                case GartaVan.Constants.ValidateDeviceMode.CurrentStationSubRoutineModule:
-                case GartaVan.Constants.ValidateDeviceMode.OtherStationSubRoutineModule:
+                case GartaVan.Constants.ValidateDeviceMode.ValidateAndReplaceDevices:
+                case GartaVan.Constants.ValidateDeviceMode.RemoveAndReplaceDevices:
                     this.validateDevices = parameter;
                     // Only stored in the current- and other-station modes; when the argument is
                     // omitted it stays null.
                     this.replaceDeviceDict = replaceDeviceDict;
                     break;
-                case GartaVan.Constants.ValidateDeviceMode.SingleScreenMode:
+                case GartaVan.Constants.ValidateDeviceMode.ALL:
                 default:
                     break;
             }

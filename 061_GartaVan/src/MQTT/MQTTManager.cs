@@ -5,13 +5,9 @@ using System.IO;
 using System.Windows.Forms;
 using GartaVan.Constants;
 using GartaVan.Controls.TagControlLib;
-using GartaVan.Login;
 using GartaVan.MQTT.DataClasses;
-using GartaVan.MQTT.DataHandler;
 using GartaVan.MQTT.Interface;
-using GartaVan.Utils;
 using static GartaVan.MQTT.DataClasses.MQTTBasicSettings;
-using static GartaVan.MQTT.DataHandler.MQTTExportHandler;
 
 namespace GartaVan.MQTT
 {

@@ -806,7 +806,7 @@ namespace GartaVan.Print
             string returnStr;
 
             // Any check value other than CHECK_NONE and CHECK_COMPATI prints as Exact match.
-            if (connectionSetting.CompatibleCheck == EtherNetIP_CompatibilityCheck.CHECK_NONE)
+            if (connectionSetting.CompatibleCheck == EtherNetIP_CompatibilityCheck.CHECK_DISABLE)
             {
                 returnStr = FuncGetMLStringWithDefault("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DISABLE_0", "Disable");
             }
@@ -1088,7 +1088,7 @@ namespace GartaVan.Print
                     case MQTTBasicSettings.ClientIDTypes.OBMELIOAddress:
                         printMQTTTable.ClientID = FuncGetMLString("MQTT_OBMELIO_ADDRESS_1");
                         break;
-                    case MQTTBasicSettings.ClientIDTypes.Explicit:
+                    case MQTTBasicSettings.ClientIDTypes.Text:
                         printMQTTTable.ClientID = mqttTable.BasicSettings.ClientID;
                         break;
                     default:
@@ -1140,7 +1140,7 @@ namespace GartaVan.Print
                 // treated as an allocation number.
                 switch (mqttTable.BasicSettings.GroupType)
                 {
-                    case MQTTBasicSettings.GroupTypes.Explicit:
+                    case MQTTBasicSettings.GroupTypes.Text:
                         printMQTTTable.GroupID = mqttTable.BasicSettings.GroupID;
                         break;
                     default:
@@ -1156,7 +1156,7 @@ namespace GartaVan.Print
                 {
                     printMQTTTable.EdgeNodeID = FuncGetMLString("MQTT_OBMELIO_ADDRESS_1");
                 }
-                else if (mqttTable.BasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.Explicit)
+                else if (mqttTable.BasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.Text)
                 {
                     printMQTTTable.EdgeNodeID = mqttTable.BasicSettings.EdgeNodeID;
                 }
@@ -1199,7 +1199,7 @@ namespace GartaVan.Print
                 // 2023/01/18 Payload Data
                 GetPrintMQTTPayloadData(mqttPublish.LstPrintMQTTPayloadData, publishItem.PayloadData.PayloadItems, TimeZoneID);
 
-                if (publishItem.OperationMode == MQTTPublishItem.OperationModes.TriggerExecution)
+                if (publishItem.OperationMode == MQTTPublishItem.PublishOperationMode.Device)
                 {
                     mqttPublish.OperationMode = FuncGetMLString("MQTT_TRIGGER_EXECUTION_0");
                 }

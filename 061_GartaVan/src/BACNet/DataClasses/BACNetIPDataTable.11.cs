@@ -5,7 +5,6 @@ using System.Text;
 using GartaVan.Constants;
 using GartaVan.BACNet.Interface;
 using System.Text.RegularExpressions;
-using GartaVan.Modbus;
 using Newtonsoft.Json;
 using System.Data;
 

@@ -4,10 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using GCEX43;
-using DevComponents.AdvTree;
-using Windows = GartaVan.Windows;
-using DevComponents.DotNetBar;
 using Newtonsoft.Json;
 
 using GartaVan.BACNet.Interface;
@@ -706,6 +702,67 @@ namespace GartaVan.BACNet.DataClasses
                 #endregion
             }
             ReadfromBACnetList.Clear();
+        }
+
+        /// <summary>
+        /// Reads the COV unsubscription block that GenerateBinaryCodesControlFunctionGroup writes:
+        /// a 4-byte length, a 2-byte record count, 2 reserved bytes, then one record per object
+        /// (object type, reserved, object ID, mode, 3 reserved bytes, the device struct or 8 zero
+        /// bytes), and sets Unsubscribed_COV and Unsubscribed_COV_Device of the objects named.
+        /// </summary>
+        private void SetControlFunctionGroupFromBinary(ref BinaryReader reader)
+        {
+            reader.ReadUInt32();
+            ushort count = reader.ReadUInt16();
+            reader.ReadUInt16();
+            for (int i = 0; i < count; i++)
+            {
+                BACNETIPOBJECTTYPE objType = (BACNETIPOBJECTTYPE)reader.ReadUInt16();
+                reader.ReadUInt16();
+                uint objID = reader.ReadUInt32();
+                int enableType = reader.ReadByte();
+                reader.ReadBytes(3);
+                string device = string.Empty;
+                if (enableType == (int)COVUnsubscriptionEnableType.Conditional)
+                {
+                    device = BACNetManager.Instance.ReadCDCFormatDeviceByOperand(reader, codeGenerator, 255, NVDeviceTypeOfUniversalComProtocol.ALL);
+                }
+                else
+                {
+                    reader.ReadBytes(8);
+                }
+
+                switch (objType)
+                {
+                    case BACNETIPOBJECTTYPE.analog_input:
+                        foreach (var data in bacnetIPAnalogInputDataList.Where(d => d.Object_Identifier == "AI_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.analog_output:
+                        foreach (var data in bacnetIPAnalogOutputDataList.Where(d => d.Object_Identifier == "AO_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.analog_value:
+                        foreach (var data in bacnetIPAnalogValueDataList.Where(d => d.Object_Identifier == "AV_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.binary_input:
+                        foreach (var data in bacnetIPBinaryInputDataList.Where(d => d.Object_Identifier == "BI_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.binary_output:
+                        foreach (var data in bacnetIPBinaryOutputDataList.Where(d => d.Object_Identifier == "BO_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.binary_value:
+                        foreach (var data in bacnetIPBinaryValueDataList.Where(d => d.Object_Identifier == "BV_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.multi_state_input:
+                        foreach (var data in bacnetIPMultiStateInputDataList.Where(d => d.Object_Identifier == "MI_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.multi_state_output:
+                        foreach (var data in bacnetIPMultiStateOutputDataList.Where(d => d.Object_Identifier == "MO_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                    case BACNETIPOBJECTTYPE.multi_state_value:
+                        foreach (var data in bacnetIPMultiStateValueDataList.Where(d => d.Object_Identifier == "MV_" + objID)) { data.Unsubscribed_COV = enableType; data.Unsubscribed_COV_Device = device; }
+                        break;
+                }
+            }
         }
     }
     #endregion

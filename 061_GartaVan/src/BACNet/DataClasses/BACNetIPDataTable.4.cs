@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using GartaVan.BACNet.Constants;
 using GartaVan.BACNet.Interface;
-using GartaVan.BACNet.Managers;
 using GartaVan.Constants;
-using GartaVan.WLRN.Constants;
-using GartaVan.WLRN.DataClasses;
-using GartaVan.WLRN.Serialization;
 
 namespace GartaVan.BACNet.DataClasses
 {

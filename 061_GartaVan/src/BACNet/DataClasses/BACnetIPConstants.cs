@@ -118,4 +118,25 @@ namespace GartaVan.BACNet.DataClasses
         WritetoBACnet,
         ReadfromBACnet
     }
+
+    /// <summary>
+    /// How the device object's instance number is given (BACnetIPBaseData.DeviceIDType).
+    /// </summary>
+    public enum BACnetIPDeviceIDType
+    {
+        Value,
+        DataRegister,
+        IPAddress,
+    }
+
+    /// <summary>
+    /// When a COV subscription is ended (the objects' Unsubscribed_COV): never, always, or
+    /// while the device Unsubscribed_COV_Device is on.
+    /// </summary>
+    public enum COVUnsubscriptionEnableType
+    {
+        Disable,
+        Unconditional,
+        Conditional,
+    }
 }

@@ -13,17 +13,8 @@ namespace GartaVan.BACNet.DataClasses
     /// grouped entry into binary records. The grouping depends on the protocol revision in
     /// bacnetIPBaseData, and the encoding passes helper through to the device struct builder.
     /// </summary>
-    public class BACnetIPDataTable : IBACnetIPDataTable
+    public partial class BACnetIPDataTable : IBACnetIPDataTable
     {
-        private object helper;
-        private BACnetIPBaseData bacnetIPBaseData;
-        /// <summary>
-        /// Holds at most one group per property (present_value, status_flags); it is refilled by
-        /// CreateSharingCategoryGroupReadfromBACnet.
-        /// </summary>
-        private List<SharingCategoryGroup> ReadfromBACnetList;
-        private List<byte> binaryData;
-
         /// <summary>
         /// Builds ReadfromBACnetList from the per-type object lists. A null list is skipped. An
         /// object gets one entry per flag that is set, so the same object can appear in both the

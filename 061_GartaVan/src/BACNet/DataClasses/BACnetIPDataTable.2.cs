@@ -58,7 +58,7 @@ namespace GartaVan.BACNet.DataClasses
                 // aligned only while every property in the record uses one of these IDs.
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         // String layout: a 16-bit byte count, two skipped bytes, the UTF-8 bytes,
                         // then zero to three padding bytes. The padding brings the string to a
                         // multiple of 4.
@@ -92,11 +92,11 @@ namespace GartaVan.BACNet.DataClasses
 
                     // The present value is read as a 4-byte float so that the next property header
                     // starts in the right place. It is not stored in Data.
-                    case (int)BACnetIPPropertyIdentifier.PresentValue:
+                    case (int)PROPERTY_IDENTIFIER.present_value:
                         valueFloat = reader.ReadSingle();
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -118,7 +118,7 @@ namespace GartaVan.BACNet.DataClasses
 
                     // Setting a _usedevice flag to false marks the value as coming from this
                     // stored record. The value read below is stored as it is.
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
@@ -126,7 +126,7 @@ namespace GartaVan.BACNet.DataClasses
 
                     // Stored flags are 32-bit integers. Only 1 maps to true; 0 and any other
                     // value, such as 2 or -1, map to false.
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -137,32 +137,32 @@ namespace GartaVan.BACNet.DataClasses
 
                     // Units, resolution, relinquish default, COV increment and the limits each
                     // have a fixed 4-byte payload. Units is an int and the others are floats.
-                    case (int)BACnetIPPropertyIdentifier.Units:
+                    case (int)PROPERTY_IDENTIFIER.units:
                         valueInt = reader.ReadInt32();
                         Data.Units = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Resolution:
+                    case (int)PROPERTY_IDENTIFIER.resolution:
                         valueFloat = reader.ReadSingle();
                         Data.Resolution = valueFloat;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.RelinquishDefault:
+                    case (int)PROPERTY_IDENTIFIER.relinquish_default:
                         valueFloat = reader.ReadSingle();
                         Data.Relinquish_Default = valueFloat;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.COVIncrement:
+                    case (int)PROPERTY_IDENTIFIER.cov_increment:
                         valueFloat = reader.ReadSingle();
                         Data.COV_Increment = valueFloat;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.MinPresValue:
+                    case (int)PROPERTY_IDENTIFIER.min_pres_value:
                         valueFloat = reader.ReadSingle();
                         Data.Min_Pres_Value = valueFloat;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.MaxPresValue:
+                    case (int)PROPERTY_IDENTIFIER.max_pres_value:
                         valueFloat = reader.ReadSingle();
                         Data.Max_Pres_Value = valueFloat;
                         break;
@@ -210,7 +210,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -232,7 +232,7 @@ namespace GartaVan.BACNet.DataClasses
 
                     // For binary objects the present value is a 32-bit integer. Only 1 counts as
                     // true.
-                    case (int)BACnetIPPropertyIdentifier.PresentValue:
+                    case (int)PROPERTY_IDENTIFIER.present_value:
                         valueInt = reader.ReadInt32();
                         Data.Present_Value_usedevice = false;
                         if (valueInt == 1)
@@ -241,7 +241,7 @@ namespace GartaVan.BACNet.DataClasses
                             Data.Present_Value = false;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -263,7 +263,7 @@ namespace GartaVan.BACNet.DataClasses
 
                     // The device type is stored as a padded string with the same layout as the
                     // name.
-                    case (int)BACnetIPPropertyIdentifier.DeviceType:
+                    case (int)PROPERTY_IDENTIFIER.device_type:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -283,13 +283,13 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -299,7 +299,7 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
                     // Polarity uses the same rule as the other flags: only 1 gives true.
-                    case (int)BACnetIPPropertyIdentifier.Polarity:
+                    case (int)PROPERTY_IDENTIFIER.polarity:
                         valueInt = reader.ReadInt32();
                         if (valueInt == 1)
                             Data.Polarity = true;
@@ -349,7 +349,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -371,11 +371,11 @@ namespace GartaVan.BACNet.DataClasses
 
                     // The present value is read as 4 bytes so that the stream stays aligned. It is
                     // not stored for this object type.
-                    case (int)BACnetIPPropertyIdentifier.PresentValue:
+                    case (int)PROPERTY_IDENTIFIER.present_value:
                         valueInt = reader.ReadInt32();
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -395,7 +395,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.DeviceType:
+                    case (int)PROPERTY_IDENTIFIER.device_type:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -415,13 +415,13 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -430,7 +430,7 @@ namespace GartaVan.BACNet.DataClasses
                             Data.Out_Of_Service = false;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Polarity:
+                    case (int)PROPERTY_IDENTIFIER.polarity:
                         valueInt = reader.ReadInt32();
                         if (valueInt == 1)
                             Data.Polarity = true;
@@ -441,7 +441,7 @@ namespace GartaVan.BACNet.DataClasses
                     // For binary outputs the relinquish default is a 32-bit integer flag, where
                     // only 1 gives true. The analog reader stores this property as a float
                     // instead.
-                    case (int)BACnetIPPropertyIdentifier.RelinquishDefault:
+                    case (int)PROPERTY_IDENTIFIER.relinquish_default:
                         valueInt = reader.ReadInt32();
                         if (valueInt == 1)
                             Data.Relinquish_Default = true;
@@ -491,7 +491,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -512,11 +512,11 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
                     // Read only to move past the 4-byte payload. Nothing is stored.
-                    case (int)BACnetIPPropertyIdentifier.PresentValue:
+                    case (int)PROPERTY_IDENTIFIER.present_value:
                         valueInt = reader.ReadInt32();
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -538,13 +538,13 @@ namespace GartaVan.BACNet.DataClasses
 
 
 
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -554,7 +554,7 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
                     // A 32-bit flag where only 1 gives true, the same rule as for binary outputs.
-                    case (int)BACnetIPPropertyIdentifier.RelinquishDefault:
+                    case (int)PROPERTY_IDENTIFIER.relinquish_default:
                         valueInt = reader.ReadInt32();
                         if (valueInt == 1)
                             Data.Relinquish_Default = true;
@@ -605,7 +605,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -627,13 +627,13 @@ namespace GartaVan.BACNet.DataClasses
 
                     // The present value is a 32-bit integer cut down to 16 bits. The cast keeps
                     // only the low 16 bits, so 65537 would become 1.
-                    case (int)BACnetIPPropertyIdentifier.PresentValue:
+                    case (int)PROPERTY_IDENTIFIER.present_value:
                         valueInt = reader.ReadInt32();
                         Data.Present_Value_usedevice = false;
                         Data.Present_Value = (ushort)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -653,7 +653,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.DeviceType:
+                    case (int)PROPERTY_IDENTIFIER.device_type:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -673,13 +673,13 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -689,7 +689,7 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
                     // The cast to ushort keeps the low 16 bits in the same way.
-                    case (int)BACnetIPPropertyIdentifier.NumberOfState:
+                    case (int)PROPERTY_IDENTIFIER.number_of_states:
                         valueInt = reader.ReadInt32();
                         Data.Number_Of_States = (ushort)valueInt;
                         break;
@@ -697,7 +697,7 @@ namespace GartaVan.BACNet.DataClasses
                     // State text is a list: 16 bits that are skipped, a 16-bit entry count, then
                     // that many padded strings one after another. Each string follows the same
                     // length-and-padding rule as the single strings above.
-                    case (int)BACnetIPPropertyIdentifier.StateText:
+                    case (int)PROPERTY_IDENTIFIER.state_text:
                         //unused
                         reader.ReadUInt16();
 
@@ -773,7 +773,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -793,7 +793,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -813,7 +813,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.DeviceType:
+                    case (int)PROPERTY_IDENTIFIER.device_type:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -833,13 +833,13 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -848,18 +848,18 @@ namespace GartaVan.BACNet.DataClasses
                             Data.Out_Of_Service = false;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.RelinquishDefault:
+                    case (int)PROPERTY_IDENTIFIER.relinquish_default:
                         valueInt = reader.ReadInt32();
                         // The relinquish default is stored as a state number, cut to 16 bits.
                         Data.Relinquish_Default = (ushort)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.NumberOfState:
+                    case (int)PROPERTY_IDENTIFIER.number_of_states:
                         valueInt = reader.ReadInt32();
                         Data.Number_Of_States = (ushort)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.StateText:
+                    case (int)PROPERTY_IDENTIFIER.state_text:
                         //unused
                         reader.ReadUInt16();
 
@@ -928,7 +928,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -948,7 +948,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -969,13 +969,13 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
 
-                    case (int)BACnetIPPropertyIdentifier.Reliability:
+                    case (int)PROPERTY_IDENTIFIER.reliability:
                         valueInt = reader.ReadInt32();
                         Data.Reliability_usedevice = false;
                         Data.Reliability = valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         valueInt = reader.ReadInt32();
                         Data.Out_Of_Service_usedevice = false;
                         if (valueInt == 1)
@@ -984,17 +984,17 @@ namespace GartaVan.BACNet.DataClasses
                             Data.Out_Of_Service = false;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.RelinquishDefault:
+                    case (int)PROPERTY_IDENTIFIER.relinquish_default:
                         valueInt = reader.ReadInt32();
                         Data.Relinquish_Default = (ushort)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.NumberOfState:
+                    case (int)PROPERTY_IDENTIFIER.number_of_states:
                         valueInt = reader.ReadInt32();
                         Data.Number_Of_States = (ushort)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.StateText:
+                    case (int)PROPERTY_IDENTIFIER.state_text:
                         //unused
                         reader.ReadUInt16();
 
@@ -1072,7 +1072,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1093,7 +1093,7 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1113,7 +1113,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.ModelName:
+                    case (int)PROPERTY_IDENTIFIER.model_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1133,7 +1133,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.FirmwareVersion:
+                    case (int)PROPERTY_IDENTIFIER.firmware_revision:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1153,7 +1153,7 @@ namespace GartaVan.BACNet.DataClasses
                         }
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.Location:
+                    case (int)PROPERTY_IDENTIFIER.location:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1175,30 +1175,30 @@ namespace GartaVan.BACNet.DataClasses
 
                     // Device timing and size values are stored as signed 32-bit integers and cast
                     // to uint. A stored -1 would become 4294967295.
-                    case (int)BACnetIPPropertyIdentifier.MaxAPDU:
+                    case (int)PROPERTY_IDENTIFIER.max_apdu_length_accepted:
                         valueInt = reader.ReadInt32();
                         bacnetIPDeviceData.Max_APDU_Length_Accepted = (uint)valueInt;
                         break;
 
                     // The APDUTimeout ID fills the segment timeout. The APDUAgain ID below fills
                     // the APDU timeout.
-                    case (int)BACnetIPPropertyIdentifier.APDUTimeout:
+                    case (int)PROPERTY_IDENTIFIER.apdu_segment_timeout:
                         valueInt = reader.ReadInt32();
                         bacnetIPDeviceData.APDU_Segment_Timeout = (uint)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.APDUAgain:
+                    case (int)PROPERTY_IDENTIFIER.apdu_timeout:
                         valueInt = reader.ReadInt32();
                         bacnetIPDeviceData.APDU_Timeout = (uint)valueInt;
                         break;
 
-                    case (int)BACnetIPPropertyIdentifier.APDURetry:
+                    case (int)PROPERTY_IDENTIFIER.number_of_apdu_retries:
                         valueInt = reader.ReadInt32();
                         bacnetIPDeviceData.Number_of_APDU_Retries = (uint)valueInt;
                         break;
 
 
-                    case (int)BACnetIPPropertyIdentifier.ProfileName:
+                    case (int)PROPERTY_IDENTIFIER.profile_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1267,7 +1267,7 @@ namespace GartaVan.BACNet.DataClasses
 
                 switch (ObjectPropertyID)
                 {
-                    case (int)BACnetIPPropertyIdentifier.ObjectName:
+                    case (int)PROPERTY_IDENTIFIER.object_name:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1288,7 +1288,7 @@ namespace GartaVan.BACNet.DataClasses
                         break;
 
 
-                    case (int)BACnetIPPropertyIdentifier.Description:
+                    case (int)PROPERTY_IDENTIFIER.description:
                         length = reader.ReadUInt16();
                         reader.ReadByte();
                         reader.ReadByte();
@@ -1310,7 +1310,7 @@ namespace GartaVan.BACNet.DataClasses
 
                     // The 4-byte out-of-service payload is consumed so that the following property
                     // stays aligned. Nothing is stored.
-                    case (int)BACnetIPPropertyIdentifier.OutOfService:
+                    case (int)PROPERTY_IDENTIFIER.out_of_service:
                         reader.ReadInt32();
 
 

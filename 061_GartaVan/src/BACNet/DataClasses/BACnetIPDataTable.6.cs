@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 using GartaVan.BACNet.Interface;
-using GartaVan.BACNet.Enums;
 
 
 
@@ -46,7 +45,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 4;
 
                 //明細キー
-                ushort keyCode = (ushort)BACNet_ObjectType.OBJECT_BINARY_INPUT;	//3
+                ushort keyCode = (ushort)BACNETIPOBJECTTYPE.binary_input;	//3
                 // BitConverter writes the key code in the machine's byte order. The size, count
                 // and length fields patched later in the loop are always written low byte first.
                 binaryData.AddRange(BitConverter.GetBytes(keyCode));
@@ -104,7 +103,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 2;
                 totalStruct += 2;
                 //キーコード
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OBJECT_NAME;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.object_name;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -136,7 +135,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_PRESENT_VALUE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.present_value;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -183,7 +182,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DESCRIPTION;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.description;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -204,7 +203,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DEVICE_TYPE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.device_type;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -226,7 +225,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_RELIABILITY;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.reliability;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -247,7 +246,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OUT_OF_SERVICE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.out_of_service;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -275,7 +274,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_POLARITY;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.polarity;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -346,7 +345,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 4;
 
                 //明細キー
-                ushort keyCode = (ushort)BACNet_ObjectType.OBJECT_BINARY_OUTPUT;	//4
+                ushort keyCode = (ushort)BACNETIPOBJECTTYPE.binary_output;	//4
                 binaryData.AddRange(BitConverter.GetBytes(keyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -392,7 +391,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 2;
                 totalStruct += 2;
                 //キーコード
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OBJECT_NAME;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.object_name;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -417,7 +416,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DESCRIPTION;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.description;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -439,7 +438,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DEVICE_TYPE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.device_type;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -461,7 +460,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_RELIABILITY;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.reliability;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -483,7 +482,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OUT_OF_SERVICE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.out_of_service;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -511,7 +510,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_POLARITY;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.polarity;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -541,7 +540,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_RELINQUISH_DEFAULT;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.relinquish_default;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -609,7 +608,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 4;
 
                 //明細キー
-                ushort keyCode = (ushort)BACNet_ObjectType.OBJECT_BINARY_VALUE;	//5
+                ushort keyCode = (ushort)BACNETIPOBJECTTYPE.binary_value;	//5
                 binaryData.AddRange(BitConverter.GetBytes(keyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -654,7 +653,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 2;
                 totalStruct += 2;
                 //キーコード
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OBJECT_NAME;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.object_name;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -677,7 +676,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DESCRIPTION;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.description;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -699,7 +698,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_RELIABILITY;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.reliability;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -721,7 +720,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OUT_OF_SERVICE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.out_of_service;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -749,7 +748,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_RELINQUISH_DEFAULT;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.relinquish_default;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -817,7 +816,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 4;
 
                 //明細キー
-                ushort keyCode = (ushort)BACNet_ObjectType.OBJECT_MULTI_STATE_INPUT;	//13
+                ushort keyCode = (ushort)BACNETIPOBJECTTYPE.multi_state_input;	//13
                 binaryData.AddRange(BitConverter.GetBytes(keyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -862,7 +861,7 @@ namespace GartaVan.BACNet.DataClasses
                 dataSize += 2;
                 totalStruct += 2;
                 //キーコード
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OBJECT_NAME;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.object_name;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -885,7 +884,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_PRESENT_VALUE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.present_value;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -908,7 +907,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DESCRIPTION;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.description;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -930,7 +929,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_DEVICE_TYPE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.device_type;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -952,7 +951,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_RELIABILITY;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.reliability;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -973,7 +972,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_OUT_OF_SERVICE;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.out_of_service;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -1001,7 +1000,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_NUMBER_OF_STATES;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.number_of_states;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;
@@ -1024,7 +1023,7 @@ namespace GartaVan.BACNet.DataClasses
                 binaryData.Add(0xFF);
                 dataSize += 2;
                 totalStruct += 2;
-                iKeyCode = (ushort)BACNet_ObjectType.PROP_STATE_TEXT;
+                iKeyCode = (ushort)PROPERTY_IDENTIFIER.state_text;
                 binaryData.AddRange(BitConverter.GetBytes(iKeyCode));
                 dataSize += 2;
                 totalStruct += 2;

@@ -1,12 +1,8 @@
-using DevComponents.DotNetBar;
-using EDS;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using GartaVan.BACNet.Interface;
-using GartaVan.Common;
-using GartaVan.Common.Utility;
 
 namespace GartaVan.BACNet.DataClasses
 {

@@ -378,7 +378,7 @@ namespace GartaVan.BACNet.DataClasses
             {
                 // Control-capable NV4 configurations read register operands in the
                 // WordDeviceWithControl form. Every device read below makes this same choice.
-                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                 bacnetIPBaseData.DeviceIDDataRegister = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
             }
             // それ以外は未定義のため、読み飛ばす。
@@ -404,7 +404,7 @@ namespace GartaVan.BACNet.DataClasses
             // それ以外の場合、続く 4Word（8Byte）からPortNoをデバイスデータとして読み出す
             else
             {
-                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                 bacnetIPBaseData.PortNoDataRegister = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
             }
 
@@ -481,7 +481,7 @@ namespace GartaVan.BACNet.DataClasses
             else
             {
                 // 機種に適したデバイスを取得する
-                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                 bacnetIPBaseData.UnsubscribedCOVFreqDevice = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
             }
 
@@ -568,7 +568,7 @@ namespace GartaVan.BACNet.DataClasses
                     if (bacnetIPBaseData.BBMDHostNameData.Type == 1)
                     {
                         // デバイスの場合
-                        var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                        var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                         bacnetIPBaseData.BBMDHostNameData.Device = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
                     }
                     else
@@ -598,7 +598,7 @@ namespace GartaVan.BACNet.DataClasses
                     else
                     {
                         // デバイスの場合
-                        var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                        var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                         bacnetIPBaseData.BBMDIPAddressData.Device = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
                     }
                 }
@@ -620,7 +620,7 @@ namespace GartaVan.BACNet.DataClasses
                 }
                 else
                 {
-                    var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                    var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     bacnetIPBaseData.BBMDPortNoDevice = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
                 }
             }
@@ -657,7 +657,7 @@ namespace GartaVan.BACNet.DataClasses
             if (bacnetIPBaseData.EnableForeignDevice)
             {
                 // ONの場合
-                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.BitDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.BitDevice;
+                var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
                 // The trigger is a bit operand, unlike the word operands elsewhere. Code 255 is
                 // passed for an empty operand.
                 bacnetIPBaseData.RegTriggerDevice = BACNetManager.Instance.ReadCDCFormatDeviceByOperandTypeCheckEmpty(reader, codeGenerator, 255, nvComType);
@@ -677,7 +677,7 @@ namespace GartaVan.BACNet.DataClasses
                 {
                     // The expiry device is read only when the lifetime comes from a device.
                     // Otherwise its 8 bytes are skipped.
-                    var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                    var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     bacnetIPBaseData.LifetimeDevice = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
                 }
                 else
@@ -717,7 +717,7 @@ namespace GartaVan.BACNet.DataClasses
                 }
                 else
                 {
-                    var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.WordDeviceWithControl : NVDeviceTypeOfUniversalComProtocol.WordDevice;
+                    var nvComType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     bacnetIPBaseData.NetworkNumberDataRegister = BACNetManager.Instance.ReadCDCFormatDevice(reader, "D", nvComType);
                 }
             }

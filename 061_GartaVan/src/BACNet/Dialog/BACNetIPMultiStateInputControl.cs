@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GartaVan.BACNet.DataClasses;
-using GartaVan.BACNet.Util;
 using GartaVan.Constants;
 using GartaVan.Controls.DataGridViewControlLib;
 using GartaVan.Functions;
@@ -1368,12 +1367,12 @@ namespace GartaVan.BACNet.Dialog
 			// IsIncludingControlDeviceForNV4 picks the wider variant of each.
 			if (currentGridRow == PropIndexStatusFlag || currentGridRow == PropIndexRelibility)
 			{
-				dvcType = isDesignObject ? NVDeviceTypeOfUniversalComProtocol.BOOL_INTEGER : NVDeviceTypeOfUniversalComProtocol.BOOL;
+				dvcType = isDesignObject ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
 			}
 			else
 			{
 				//OutOfSevice
-				dvcType = isDesignObject ? NVDeviceTypeOfUniversalComProtocol.BOOL_INTEGER_floating_BIT : NVDeviceTypeOfUniversalComProtocol.BOOL_BIT;
+				dvcType = isDesignObject ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
 			}
 
 			retTagName = BACNetManager.Instance.GetTCEDialogDevice(this.dgvBACnetMultiStateInput.Rows[currentGridRow].Cells[ColDeviceIndex].Value != null ?

@@ -414,7 +414,7 @@ namespace GartaVan.BACNet.Dialog
                         // the pair names the first and the last address of the block. A size of 1
                         // gives start and end equal.
                         string text4 = BACNetManager.Instance.IncreaseDeviceAddress(device, BACNetManager.SizeOfBBMDIPAddressDevice - 1u, true, false);
-                        NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.ALL_UNIV : NVDeviceTypeOfUniversalComProtocol.WORD;
+                        NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                         // The device has to pass type validation against the listed types 8 and 48
                         // before the range check. A device that fails shows the literal "( - )".
                         if (BACNetManager.Instance.ValidateDevice(device, new List<int>
@@ -453,7 +453,7 @@ namespace GartaVan.BACNet.Dialog
                 {
                     string device2 = this.bacnetIPBaseData.BBMDHostNameData.Device;
                     string text5 = BACNetManager.Instance.IncreaseDeviceAddress(device2, BACNetManager.SizeOfBBMDHostNameDevice - 1u, true, false);
-                    NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.ALL_UNIV : NVDeviceTypeOfUniversalComProtocol.WORD;
+                    NVDeviceTypeOfUniversalComProtocol dev_type = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     if (BACNetManager.Instance.ValidateDevice(device2, new List<int>
                     {
                         8,
@@ -963,11 +963,11 @@ namespace GartaVan.BACNet.Dialog
             bool flag = BACNetManager.Instance.IsIncludingControlDeviceForNV4();
             if (this.currentGridRow == 4 || this.currentGridRow == 5)
             {
-                _devType = (flag ? NVDeviceTypeOfUniversalComProtocol.ALL_UNIV : NVDeviceTypeOfUniversalComProtocol.WORD);
+                _devType = (flag ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord);
             }
             else
             {
-                _devType = (flag ? NVDeviceTypeOfUniversalComProtocol.ALL_UNIV_W : NVDeviceTypeOfUniversalComProtocol.WORD_W);
+                _devType = (flag ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord);
             }
             tcedialogDevice = BACNetManager.Instance.GetTCEDialogDevice((((DataGridView)this.dgvBACnetNetworkPort).Rows[this.currentGridRow].Cells[this.ColDeviceIndex].Value != null) ? ((DataGridView)this.dgvBACnetNetworkPort).Rows[this.currentGridRow].Cells[this.ColDeviceIndex].Value.ToString() : string.Empty);
             BACNetManager.Instance.ToShowTagEditor(this, BACNetManager.Instance.TagManagerWLR, -1, _devType, ref tcedialogDevice);

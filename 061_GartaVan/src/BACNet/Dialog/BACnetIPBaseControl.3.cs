@@ -8,16 +8,12 @@ using DevComponents.DotNetBar.Controls;
 
 using Newtonsoft.Json.Linq;
 
-using WindLdr.BACnetDriver.BACnetCalculation;
-using WindLdr.BACnetDriver.DataClasses;
 
 using GartaVan.BACNet.DataClasses;
 using GartaVan.Constants;
 using GartaVan.Controls;
 using GartaVan.Controls.TagControlLib;
 using GartaVan.Functions;
-using GartaVan.Helpers;
-using StringHelper = WindLdr.BACnetDriver.DataClasses.StringHelper;
 
 #endregion
 

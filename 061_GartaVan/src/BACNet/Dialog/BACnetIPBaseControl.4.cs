@@ -186,14 +186,14 @@ namespace GartaVan.BACNet.Dialog
                 case "btnBBMDIPRegist":
                 case "btnBBMDPortNumRegist":
                     type = isIncludingControlDevice
-                        ? Constants.NVDeviceTypeOfUniversalComProtocol.I
-                        : Constants.NVDeviceTypeOfUniversalComProtocol.M;
+                        ? Constants.NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord
+                        : Constants.NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     break;
 
                 case "btnRegistTriggerDevice":
                     type = isIncludingControlDevice
-                        ? Constants.NVDeviceTypeOfUniversalComProtocol.IM
-                        : Constants.NVDeviceTypeOfUniversalComProtocol.O;
+                        ? Constants.NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit
+                        : Constants.NVDeviceTypeOfUniversalComProtocol.InternalBit;
                     break;
             }
 

@@ -9,8 +9,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors.DateTimeAdv;
 using DevComponents.Editors;
 using GartaVan.Controls.IPAddressControlLib;
-using GartaVan.HMIClassManager;
-using GartaVan.Config;
 using GartaVan.Controls.TagControlLib;
 using GartaVan.Controls;
 

@@ -2,7 +2,6 @@ using DevComponents.Editors;
 using DevComponents.Editors.ComboTree;
 using System.Windows.Forms;
 using GartaVan.BACNet;
-using GartaVan.BACNet.BACnetBIBBs;
 using GartaVan.BACNet.DataClasses;
 
 namespace GartaVan.BACNet.Dialog

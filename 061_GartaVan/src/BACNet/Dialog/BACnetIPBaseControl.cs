@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using GartaVan.BACNet.DataClasses;
-using GartaVan.Dialogs;
 using GartaVan.Functions;
 
 namespace GartaVan.BACNet.Dialog

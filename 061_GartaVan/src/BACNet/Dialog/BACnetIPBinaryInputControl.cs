@@ -1256,11 +1256,11 @@ namespace GartaVan.BACNet.Dialog
             // variants are used only when the controller is included.
             if (currentGridRow == 6 || currentGridRow == 8)
             {
-                dialogType = isContainingController ? NVDeviceTypeOfUniversalComProtocol.Word_All : NVDeviceTypeOfUniversalComProtocol.Word_FLG;
+                dialogType = isContainingController ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
             }
             else
             {
-                dialogType = isContainingController ? NVDeviceTypeOfUniversalComProtocol.DEV_All : NVDeviceTypeOfUniversalComProtocol.DEV_FLG;
+                dialogType = isContainingController ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             }
 
             // The cell's current text (or an empty string) seeds the tag editor. The editor may

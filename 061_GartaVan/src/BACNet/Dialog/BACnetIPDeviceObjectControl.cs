@@ -7,8 +7,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using GartaVan.BACNet.DataClasses;
-using GartaVan.BACNet.Class;
-using GartaVan.BACNet.EX_Manager;
 using GartaVan.Controls.DataGridViewControlLib;
 using System.Data;
 

@@ -1270,11 +1270,11 @@ namespace GartaVan.BACNet.Dialog
             // true.
             if (currentGridRow == PropIndexStatusFlag || currentGridRow == PropIndexRelibility)
             {
-                dataType = (isIncludingControlDevice) ? NVDeviceTypeOfUniversalComProtocol.ONLY_BOOL_AND_CONTROL : NVDeviceTypeOfUniversalComProtocol.ONLY_BOOL;
+                dataType = (isIncludingControlDevice) ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
             }
             else
             {
-                dataType = (isIncludingControlDevice) ? NVDeviceTypeOfUniversalComProtocol.ONLY_BIT_AND_CONTROL : NVDeviceTypeOfUniversalComProtocol.ONLY_BIT;
+                dataType = (isIncludingControlDevice) ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             }
 
             // A null device cell is passed to the editor as an empty string.

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using GartaVan.Forms;
 using GartaVan.Functions;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.Constants;
-using GartaVan.Constants.BACnet;
 
 namespace GartaVan.BACNet.Dialog
 {

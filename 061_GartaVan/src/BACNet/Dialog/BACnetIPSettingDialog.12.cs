@@ -5,35 +5,8 @@ using System.Windows.Forms;
 
 namespace GartaVan.BACNet.Dialog
 {
-    public class BACnetIPSettingDialog : Form
+    public partial class BACnetIPSettingDialog : Form
     {
-        /// <summary>
-        /// Manual-check errors for all properties are appended here, one item per error, each
-        /// carrying a ListViewErrorInfo tag.
-        /// </summary>
-        private System.Windows.Forms.ListView listViewCheckResult;
-
-        /// <summary>
-        /// Supplies ProtocolRevision, which decides whether range checks run and which Units values
-        /// are supported.
-        /// </summary>
-        private GartaVan.BACNet.DataClasses.BACnetIPBaseData bacnetIPBaseData;
-
-        /// <summary>
-        /// The character string type string length maximum
-        /// </summary>
-        private static int OBJCT_STRLENMAX;
-        /// <summary>
-        /// Lower and upper bound of the number after "AO_"; both are inclusive.
-        /// </summary>
-        private static int OBJCT_ID_MIN;
-        private static int OBJCT_ID_MAX;
-
-        /// <summary>
-        /// BACnetIPAnalogOutputData List
-        /// </summary>
-        public List<DataClasses.BACnetIPAnalogOutputData> BACnetIPAnalogOutputDataList { get; set; }
-
         /// <summary>
         /// Check the BACnetIPAnalogOutputData
         /// </summary>
@@ -94,10 +67,10 @@ namespace GartaVan.BACNet.Dialog
 
             // These texts are fetched once, before any property check. ErrMessageFormat0 receives
             // the identifier, the name, the property and the message, in that order.
-            string ErrMessageFormat0 = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ERROR_FORMAT_0");
-            string errorMessage0 = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ERROR_0");
-            string errorMessage1 = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ERROR_1");
-            string errorMessage3 = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ERROR_3");
+            string ErrMessageFormat0 = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_FORMAT_0");
+            string errorMessage0 = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_0");
+            string errorMessage1 = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_1");
+            string errorMessage3 = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_3");
 
             // Object_Name is required and an empty one is an error. Description and Device_Type
             // may be empty; only their length is checked.
@@ -196,7 +169,7 @@ namespace GartaVan.BACNet.Dialog
                 // On HGxG_V machine types the linked device must be an allocation number. It is
                 // then converted with ConvertAllocationNumberToWindLDR before the operand check.
                 // On other machine types the stored text is checked as it is.
-                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(Functions.BACNetManager.Instance.MachineType))
+                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     if (string.IsNullOrEmpty(strPresent_Value_Device))
                     {
@@ -215,7 +188,7 @@ namespace GartaVan.BACNet.Dialog
                             return chkResult;
                         }
                     }
-                    else if (!Functions.BACNetManager.Instance.IsAllocationNumberForNV4(strPresent_Value_Device))
+                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(strPresent_Value_Device))
                     {
                         if (!bImport)
                         {
@@ -236,7 +209,7 @@ namespace GartaVan.BACNet.Dialog
                     {
                         // Only the local copy takes the converted text; Present_Value_Device on
                         // the object keeps the allocation number.
-                        strPresent_Value_Device = Functions.BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strPresent_Value_Device, false);
+                        strPresent_Value_Device = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strPresent_Value_Device, false);
                     }
                 }
                 // bIsDone keeps a property from being listed twice once the allocation-number
@@ -289,7 +262,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 string strReliability_Device = bacnetIPAnalogOutputData.Reliability_Device;
                 bool bIsDone = false;
-                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(Functions.BACNetManager.Instance.MachineType))
+                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     if (string.IsNullOrEmpty(strReliability_Device))
                     {
@@ -308,7 +281,7 @@ namespace GartaVan.BACNet.Dialog
                             return chkResult;
                         }
                     }
-                    else if (!Functions.BACNetManager.Instance.IsAllocationNumberForNV4(strReliability_Device))
+                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(strReliability_Device))
                     {
                         if (!bImport)
                         {
@@ -327,7 +300,7 @@ namespace GartaVan.BACNet.Dialog
                     }
                     else
                     {
-                        strReliability_Device = Functions.BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strReliability_Device, false);
+                        strReliability_Device = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strReliability_Device, false);
                     }
                 }
                 if (!bIsDone)
@@ -373,7 +346,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 string strStatus_Flags_Device = bacnetIPAnalogOutputData.Status_Flags_Device;
                 bool bIsDone = false;
-                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(Functions.BACNetManager.Instance.MachineType))
+                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     if (string.IsNullOrEmpty(strStatus_Flags_Device))
                     {
@@ -392,7 +365,7 @@ namespace GartaVan.BACNet.Dialog
                             return chkResult;
                         }
                     }
-                    else if (!Functions.BACNetManager.Instance.IsAllocationNumberForNV4(strStatus_Flags_Device))
+                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(strStatus_Flags_Device))
                     {
                         if (!bImport)
                         {
@@ -411,7 +384,7 @@ namespace GartaVan.BACNet.Dialog
                     }
                     else
                     {
-                        strStatus_Flags_Device = Functions.BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strStatus_Flags_Device, false);
+                        strStatus_Flags_Device = BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strStatus_Flags_Device, false);
                     }
                 }
                 if (!bIsDone)
@@ -457,7 +430,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 string strOut_Of_Service_Device = bacnetIPAnalogOutputData.Out_Of_Service_Device;
                 bool bIsDone = false;
-                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(Functions.BACNetManager.Instance.MachineType))
+                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     if (string.IsNullOrEmpty(strOut_Of_Service_Device))
                     {
@@ -476,7 +449,7 @@ namespace GartaVan.BACNet.Dialog
                             return chkResult;
                         }
                     }
-                    else if (!Functions.BACNetManager.Instance.IsAllocationNumberForNV4(strOut_Of_Service_Device))
+                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(strOut_Of_Service_Device))
                     {
                         if (!bImport)
                         {
@@ -496,7 +469,7 @@ namespace GartaVan.BACNet.Dialog
                     else
                     {
                         strOut_Of_Service_Device =
-                            Functions.BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strOut_Of_Service_Device, false);
+                            BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strOut_Of_Service_Device, false);
                     }
                 }
                 if (!bIsDone)
@@ -559,7 +532,7 @@ namespace GartaVan.BACNet.Dialog
                 {
                     if (!bImport)
                     {
-                        string errorMessage4 = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ERROR_4", "Value must be less than or equal to Max_Pres_Value.");
+                        string errorMessage4 = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_4", "Value must be less than or equal to Max_Pres_Value.");
                         setWarningMessage("Min_Pres_Value", 2, errorMessage4);
                         bOccurError = true;
                     }
@@ -569,7 +542,7 @@ namespace GartaVan.BACNet.Dialog
                 {
                     if (!bImport)
                     {
-                        string errorMessage5 = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ERROR_5", "Value must be between Min_Pres_Value and Max_Pres_Value (inclusive).");
+                        string errorMessage5 = BACNetManager.Instance.GetXMLResource("BACNET_ERROR_5", "Value must be between Min_Pres_Value and Max_Pres_Value (inclusive).");
                         setWarningMessage("Relinquish_Default", 2, errorMessage5);
                         bOccurError = true;
                     }
@@ -579,10 +552,10 @@ namespace GartaVan.BACNet.Dialog
             // from resources stands in for the property name in both the message and the tag.
             if (bacnetIPAnalogOutputData.Unsubscribed_COV == 2)
             {
-                string gridColName = Functions.BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0");
+                string gridColName = BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0");
                 string strUnsubscribed_COV_Device = bacnetIPAnalogOutputData.Unsubscribed_COV_Device;
                 bool bIsDone = false;
-                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(Functions.BACNetManager.Instance.MachineType))
+                if (GartaVan.Functions.CommonGlobalFunctions.IsHGxG_VType(BACNetManager.Instance.MachineType))
                 {
                     if (string.IsNullOrEmpty(strUnsubscribed_COV_Device))
                     {
@@ -601,7 +574,7 @@ namespace GartaVan.BACNet.Dialog
                             return chkResult;
                         }
                     }
-                    else if (!Functions.BACNetManager.Instance.IsAllocationNumberForNV4(strUnsubscribed_COV_Device))
+                    else if (!BACNetManager.Instance.IsAllocationNumberForNV4(strUnsubscribed_COV_Device))
                     {
                         if (!bImport)
                         {
@@ -621,7 +594,7 @@ namespace GartaVan.BACNet.Dialog
                     else
                     {
                         strUnsubscribed_COV_Device =
-                            Functions.BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strUnsubscribed_COV_Device, false);
+                            BACNetManager.Instance.ConvertAllocationNumberToWindLDR(strUnsubscribed_COV_Device, false);
 
                     }
                 }

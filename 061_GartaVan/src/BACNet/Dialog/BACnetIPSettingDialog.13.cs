@@ -5,12 +5,9 @@ using System.Windows.Forms;
 using System.Text;
 using Action = System.Action;
 using DevComponents.DotNetBar;
-using EDS;
 using Constants = GartaVan.Constants;
-using CommonGlobal = GartaVan.Constants.CommonGlobal;
 using ComGloFunc = GartaVan.Functions.CommonGlobalFunctions;
 using GartaVan.Constants;
-using GartaVan.ForBACnet;
 using GartaVan.BACNet.DataClasses;
 
 namespace GartaVan.BACNet.Dialog

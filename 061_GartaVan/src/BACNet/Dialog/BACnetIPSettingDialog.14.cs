@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using EDS;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using DevComponents.DotNetBar;
 using GartaVan.Constants;
 using GartaVan.Functions;
-using EDS.Data.WLRNV4;
 
 namespace GartaVan.BACNet.Dialog
 {

@@ -1,7 +1,6 @@
 namespace GartaVan.BACNet.Dialog
 {
     #region Using
-    using EDS;
     using System;
     using System.Linq;
     using System.Windows.Forms;

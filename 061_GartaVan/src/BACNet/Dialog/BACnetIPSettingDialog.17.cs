@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using EDSParser;
 using GartaVan.Constants;
 using GartaVan.Functions;
 using GartaVan.BACNet.DataClasses;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using System.ComponentModel;
-using GartaVan.BACNet.UserControls;
 using GartaVan.BACNet.DataClasses;
 
 namespace GartaVan.BACNet.Dialog

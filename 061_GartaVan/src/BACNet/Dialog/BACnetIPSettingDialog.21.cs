@@ -1,7 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using EDS;
 using Newtonsoft.Json;
 using System;
 using System.Windows.Forms;

@@ -1,10 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using GartaVan.BACNet.DataClasses;
-using GartaVan.BACNet.Tree.AdvNode;
-using GartaVan.Controllers;
-using GartaVan.Enums;
-using GartaVan.Forms;
 using GartaVan.Functions;
 using System.Resources;
 using System.Runtime.CompilerServices;

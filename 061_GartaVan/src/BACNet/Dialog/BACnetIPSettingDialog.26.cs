@@ -1,20 +1,10 @@
 using DevComponents.DotNetBar.Controls;
-using ModbusProtocol;
 using System.Windows.Forms;
-using GartaVan.BACNet.UserControlExt;
-using BACnet;
-using DevComponents.Editors.IntegerInput;
 using static DevComponents.DotNetBar.Controls.DataGridViewX;
 using DevComponents.DotNetBar;
-using BacnetTranslate;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using GartaVan.Constants;
-using static GartaVan.Uitillity;
 using System.CodeDom;
-using BACnet.Smart.Battery.Cabinet;
-using static Smart.Bacnet.Server.Constant.ConstData;
-using UtilityPackage.StatusBarManager;
-using GartaVan.BACNet.BACnetCSV;
 
 namespace GartaVan.BACNet.Dialog
 {

@@ -1,10 +1,8 @@
-using BACnetIPListControl;
 using DevComponents.AdvTree;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GartaVan.BACNet.DataClasses;
-using GartaVan.Common;
 using GartaVan.Constants;
 
 namespace GartaVan.BACNet.Dialog;

@@ -4,7 +4,6 @@ namespace GartaVan.BACNet.Dialog
     using System.Windows.Forms;
     using DevComponents.AdvTree;
     using GartaVan.Constants;
-    using GartaVan.DBFUnit;
 
     public partial class BACnetIPSettingDialog : Form
     {

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
-using GartaVan.BACNet.Dailog;
 using GartaVan.BACNet.DataClasses;
-using GartaVan.BACNet.Log;
-using GartaVan.BACNet.MesageBoxEx;
 using GartaVan.Constants;
 
 namespace GartaVan.BACNet.Dialog

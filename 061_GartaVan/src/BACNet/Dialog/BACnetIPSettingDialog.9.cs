@@ -1,6 +1,5 @@
 #region Imports
 
-using GHEDLL;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,8 +9,6 @@ using DevComponents.DotNetBar;
 using GartaVan.BACNet.DataClasses;
 using GartaVan.Constants;
 using System.Runtime.InteropServices;
-using GartaVan.Utils;
-using GartaVan.BACNet._Common;
 
 namespace GartaVan.BACNet.Dialog
 {

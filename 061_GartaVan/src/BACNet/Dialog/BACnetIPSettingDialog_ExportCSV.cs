@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
-using GartaVan.BACNet.BACnetCSV;
 
 namespace GartaVan.BACNet.Dialog
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using GartaVan.BACNet.UserControlExt;
 
 namespace GartaVan.BACNet.Dialog
 {

@@ -13,7 +13,7 @@ namespace GartaVan.BACNet.Dialog
             string value = string.Empty;
             // The tag editor gets the Control device type when a control device is included, and
             // the Gateway type otherwise.
-            Constants.NVDeviceTypeOfUniversalComProtocol deviceType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? Constants.NVDeviceTypeOfUniversalComProtocol.Control : Constants.NVDeviceTypeOfUniversalComProtocol.Gateway;
+            Constants.NVDeviceTypeOfUniversalComProtocol deviceType = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? Constants.NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : Constants.NVDeviceTypeOfUniversalComProtocol.InternalBit;
             // The editor starts from the current text and returns its choice through value.
             value = BACNetManager.Instance.GetTCEDialogDevice(this.textBoxEnableCOV.Text);
             BACNetManager.Instance.ToShowTagEditor(this, BACNetManager.Instance.TagManagerRENDATEC, this.symbolTableID, deviceType, ref value);
@@ -57,19 +57,19 @@ namespace GartaVan.BACNet.Dialog
                 {
                     // Network and multi-state nodes are hidden under R12 and shown for every other
                     // revision.
-                    node.Visible = (type != PROTOCOLREVISION.R12);
+                    node.Visible = (type != PROTOCOLREVISION.PR14);
                 }
                 else if (info != null && info.datType == Constants.BACnet_DataType.MultiStateInput)
                 {
-                    node.Visible = (type != PROTOCOLREVISION.R12);
+                    node.Visible = (type != PROTOCOLREVISION.PR14);
                 }
                 else if (info != null && info.datType == Constants.BACnet_DataType.MultiStateOutput)
                 {
-                    node.Visible = (type != PROTOCOLREVISION.R12);
+                    node.Visible = (type != PROTOCOLREVISION.PR14);
                 }
                 else if (info != null && info.datType == Constants.BACnet_DataType.MultiStateValue)
                 {
-                    node.Visible = (type != PROTOCOLREVISION.R12);
+                    node.Visible = (type != PROTOCOLREVISION.PR14);
                 }
             }
         }
@@ -78,16 +78,16 @@ namespace GartaVan.BACNet.Dialog
         {
             this.UpdateVisibleSettingForMultiStateObjectNode(type);
             // The add buttons for multi-state objects follow the same rule as their tree nodes.
-            this.btnItemMULTISTATEINPUT.Visible = (type != PROTOCOLREVISION.R12);
-            this.btnItemMULTISTATEOUTPUT.Visible = (type != PROTOCOLREVISION.R12);
-            this.btnItemMULTISTATEVALUE.Visible = (type != PROTOCOLREVISION.R12);
+            this.btnItemMULTISTATEINPUT.Visible = (type != PROTOCOLREVISION.PR14);
+            this.btnItemMULTISTATEOUTPUT.Visible = (type != PROTOCOLREVISION.PR14);
+            this.btnItemMULTISTATEVALUE.Visible = (type != PROTOCOLREVISION.PR14);
             // The list is cleared for every revision, so switching away from R12 leaves no stale
             // rows.
             listViewCheckResult.Items.Clear();
             //If protocol revision is 12, user should set Units property again for Analog_Input, Analog_Output, Analog_Value instances.
             //If protocol revison is lower than 12, Min_Pres_Value, Max_Pres_Value property for Analog_Input, Analog_Output, Analog_Vlaue instances
             //should be support in user interface.
-            if (type == PROTOCOLREVISION.R12)//show message to notify the hardware vendor to modify setting for some data
+            if (type == PROTOCOLREVISION.PR14)//show message to notify the hardware vendor to modify setting for some data
             {
                 // The rows are built from the current object lists before the R12 changes below
                 // are applied.
@@ -95,7 +95,7 @@ namespace GartaVan.BACNet.Dialog
             }
 
             //If protocol revision is 12, user should set Max_APDU_Length_Accepted to 1476
-            if (type == PROTOCOLREVISION.R12)
+            if (type == PROTOCOLREVISION.PR14)
             {
                 // This is forced only on a switch to R12. Switching back to another revision
                 // leaves 1476 in place.
@@ -138,7 +138,7 @@ namespace GartaVan.BACNet.Dialog
             this.BACnetIPAnalogValueControl1.Units_ReloadSubItems(type);
             // R12 also turns off time sync, drops lifetime type 1 and removes all multi-state
             // objects. None of these is restored when another revision is chosen later.
-            if (type == PROTOCOLREVISION.R12)
+            if (type == PROTOCOLREVISION.PR14)
             {
                 //Not support Time Sync and Foreign device in R12.
                 this.bacnetIPBaseData.EnableTimeSync = false;

@@ -536,7 +536,7 @@ namespace GartaVan.BACNet.Dialog
 
             // When IsIncludingControlDeviceForNV4 holds, the in/out relay data register kind is
             // accepted instead of the plain data register kind.
-            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayDataRegister : NVDeviceTypeOfUniversalComProtocol.DataRegister;
+            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
             if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.WORD, (int)WindLDRDataTypes.REAL }, deviceOfUniversalComProtocol))
             {
                 return isValid;
@@ -576,7 +576,7 @@ namespace GartaVan.BACNet.Dialog
                 return isValid;
             }
 
-            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayInternalRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL }, deviceOfUniversalComProtocol))
             {
                 return isValid;
@@ -616,7 +616,7 @@ namespace GartaVan.BACNet.Dialog
                 return isValid;
             }
 
-            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayOutputRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.OUTPUT }, deviceOfUniversalComProtocol))
             {
                 return isValid;
@@ -656,7 +656,7 @@ namespace GartaVan.BACNet.Dialog
                 return isValid;
             }
 
-            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayInputRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+            NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI : NVDeviceTypeOfUniversalComProtocol.InternalBit;
             if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.INPUT }, deviceOfUniversalComProtocol))
             {
                 return isValid;
@@ -1106,28 +1106,28 @@ namespace GartaVan.BACNet.Dialog
                 case BACnet_DataType.MultiStateInput:
                 case BACnet_DataType.MultiStateOutput:
                 case BACnet_DataType.MultiStateValue:
-                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayDataRegister : NVDeviceTypeOfUniversalComProtocol.DataRegister;
+                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.WORD, (int)WindLDRDataTypes.REAL }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
                     break;
                 case BACnet_DataType.BinaryInput:
-                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayInputRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI : NVDeviceTypeOfUniversalComProtocol.InternalBit;
                     if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL, (int)WindLDRDataTypes.INPUT }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
                     break;
                 case BACnet_DataType.BinaryOutput:
-                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayOutputRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ : NVDeviceTypeOfUniversalComProtocol.InternalBit;
                     if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL, (int)WindLDRDataTypes.OUTPUT }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
                     break;
                 case BACnet_DataType.BinaryValue:
-                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InOutRelayInternalRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+                    deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
                     if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
@@ -1462,7 +1462,7 @@ namespace GartaVan.BACNet.Dialog
             switch (buttonName)
             {
                 case "btn_TopDevice":
-                    nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InOutRelayDataRegister : NVDeviceTypeOfUniversalComProtocol.DataRegister;
+                    nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     break;
 
                 case "btn_Device":
@@ -1473,19 +1473,19 @@ namespace GartaVan.BACNet.Dialog
                         this.ObjType == BACnet_DataType.MultiStateOutput ||
                         this.ObjType == BACnet_DataType.MultiStateValue)
                     {
-                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InOutRelayDataRegister : NVDeviceTypeOfUniversalComProtocol.DataRegister;
+                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
                     }
                     else if (this.ObjType == BACnet_DataType.BinaryInput)
                     {
-                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InOutRelayInputRelay : NVDeviceTypeOfUniversalComProtocol.InOutRelayInternalRelay;
+                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI : NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit;
                     }
                     else if (this.ObjType == BACnet_DataType.BinaryOutput)
                     {
-                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InOutRelayOutputRelay : NVDeviceTypeOfUniversalComProtocol.InOutRelayInternalRelay;
+                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ : NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit;
                     }
                     else if (this.ObjType == BACnet_DataType.BinaryValue)
                     {
-                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InOutRelayInternalRelay : NVDeviceTypeOfUniversalComProtocol.InternalRelay;
+                        nvDeviceType = isIncluding ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
                     }
                     break;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GartaVan.NV4Device.Convert;
 using GartaVan.NV4Device;
 
 namespace GartaVan.EIP.DataClasses

@@ -1,4 +1,3 @@
-using AutomationTest.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,7 +5,6 @@ using System.Text;
 using System.IO;
 using System.IO.Compression;
 using GartaVan.EIP.Interface;
-using static GartaVan.EIP.DataClasses.EtherNetIP_Device;
 
 
 namespace GartaVan.EIP.DataClasses {

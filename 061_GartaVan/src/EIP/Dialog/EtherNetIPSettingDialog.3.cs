@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AutoMapper;
 using GartaVan.EIP.DataClasses;
-using WLRNV4CommonLibraries.CommonTags;
 using System.Linq;
-using WLRNV4CommonLibraries.BaseClass;
 using WLRNV4CommonLibraries.EDS;
 using GartaVan.EIP.Dialog;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using EDSLibrary;
 using GartaVan.EIP.DataClasses;
-using GartaVan.EIP.Serialization;
 using WLRNV4CommonLibraries.EDS;
 using DevComponents.AdvTree;
 using System.Linq;

@@ -7,7 +7,6 @@ using WLRNV4CommonLibraries.EDS;
 using GartaVan.EIP.DataClasses;
 using DevComponents.DotNetBar;
 using System.IO;
-using GartaVan.EIP.DataClasses.Eip_Eds;
 
 namespace GartaVan.EIP.Dialog
 {

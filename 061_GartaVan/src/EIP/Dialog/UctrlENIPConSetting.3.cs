@@ -3,11 +3,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GartaVan.EIP.DataClasses;
-using GartaVan.EIP.DataClasses.List;
 using DevComponents.DotNetBar.Controls;
 using WLRNV4CommonLibraries.EDS;
 using System.Linq;
-using WLRNV4CommonLibraries.EDS.Class;
 
 namespace GartaVan.EIP.Dialog
 {

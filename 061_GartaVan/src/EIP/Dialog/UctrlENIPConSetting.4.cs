@@ -7,9 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GartaVan.EIP.DataClasses;
-using GartaVan.EIP.UserControls;
 using WLRNV4CommonLibraries.EDS;
-using WLRNV4CommonLibraries.EDS.CIPNet;
 
 namespace GartaVan.EIP.Dialog
 {

@@ -1,12 +1,5 @@
 using System.Windows.Forms;
-using EdsWrap;
-using ZENBERIO.CommonDialog.EDSFileOperation;
-using GartaVan.EIP.JsonModels;
-using GartaVan.EIP.UserControlModels;
 using System.Linq.Expressions;
-using GartaVan.EIP.ControlModels;
-using GartaVan.EIP.Helpers;
-using GartaVan.EIP.DTO;
 using GartaVan.EIP.Dialog;
 
 namespace GartaVan.EIP.Dialog

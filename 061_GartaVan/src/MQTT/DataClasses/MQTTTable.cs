@@ -235,8 +235,8 @@ namespace GartaVan.MQTT.DataClasses
                         // with fewer than two fields, or an unknown name, throws from the index or
                         // from Enum.Parse.
                         var format = (MQTTPayloadData.Timestamp.Format)Enum.Parse(typeof(MQTTPayloadData.Timestamp.Format), values[1]);
-                        if (format == MQTTPayloadData.Timestamp.Format.UNIX_SEC_UTC) return true;
-                        if (format == MQTTPayloadData.Timestamp.Format.UNIX_MILLI_SEC_UTC) return true;
+                        if (format == MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ) return true;
+                        if (format == MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ) return true;
                     }
                 }
             }
@@ -308,7 +308,7 @@ namespace GartaVan.MQTT.DataClasses
         {
             if (!BasicSettings.SaveLocationOfBrokerDetails)
             {
-                if (BasicSettings.ClientIDType != MQTTBasicSettings.ClientIDTypes.AutoGenerate)
+                if (BasicSettings.ClientIDType != MQTTBasicSettings.ClientIDTypes.OBMELIOAddress)
                 {
                     return true;
                 }
@@ -325,9 +325,9 @@ namespace GartaVan.MQTT.DataClasses
             switch (BasicSettings.BrokerType)
             {
                 case MQTTBasicSettings.BrokerTypes.AWSIoCore:
-                case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASAuthentication:
-                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDeviceCredentialAuthentication:
-                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDeviceX509CertAuthentication:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubX509:
                     return true;
             }
             return false;

@@ -196,9 +196,9 @@ namespace GartaVan.MQTT.DataClasses
                         case MQTTBasicSettings.BrokerTypes.AWSIoCore:
                             topic += Symbol.ClientID;
                             break;
-                        case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASAuthentication:
-                        case MQTTBasicSettings.BrokerTypes.AzureIoTHubDeviceCredentialAuthentication:
-                        case MQTTBasicSettings.BrokerTypes.AzureIoTHubDeviceX509CertAuthentication:
+                        case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken:
+                        case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
+                        case MQTTBasicSettings.BrokerTypes.AzureIoTHubX509:
                             topic += Symbol.DeviceID;
                             break;
                         // Non-text items have placeholders only for generic, AWS and Azure

@@ -11,7 +11,6 @@ using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using GartaVan.Controls.TagControlLib;
 using GartaVan.Functions;
-using GartaVan.Helper;
 using GartaVan.Constants;
 using System.Text;
 

@@ -886,13 +886,13 @@ namespace GartaVan.MQTT.Dialog
       //
       // rendatecC独自ツールから情報取得
       //
-      RENDATECDeviceType deviceType = RENDATECDeviceType.NotInternal;
+      WLRDeviceType deviceType = WLRDeviceType.NotInternal;
 
       // BOOLの場合はDI/DOを扱う可能性があるのでWLRDeviceType.Internalとする。
       // それ以外はWLRDeviceType.NotInternalとする。
       if ( dataType == MQTTManager.Instance.FuncGetMLString( "MQTT_DATATYPE_BOOLEAN_0" ) )
       {
-        deviceType = RENDATECDeviceType.Internal;
+        deviceType = WLRDeviceType.Internal;
       }
 
       // アドレス文字列がVariableならば、表示文字列は@TagName表記となる。
@@ -1737,13 +1737,13 @@ namespace GartaVan.MQTT.Dialog
         if ( ( FormatType.Value == (FormatType)nodes[ i ].Cells[ Column.Format ].Value ) &&
           !(bool)nodes[ i ].Cells[ Column.Fixed ].Value )
         {
-          RENDATECDeviceType deviceType = RENDATECDeviceType.NotInternal;
+          WLRDeviceType deviceType = WLRDeviceType.NotInternal;
 
           // BOOLの場合はDI/DOを扱う可能性があるのでWLRDeviceType.Internalとする。
           // それ以外はWLRDeviceType.NotInternalとする。
           if ( MQTTManager.Instance.FuncGetMLString( "MQTT_DATATYPE_BOOLEAN_0" ) == nodes[ i ].Cells[ Column.DataType ].Value.ToString() )
           {
-            deviceType = RENDATECDeviceType.Internal;
+            deviceType = WLRDeviceType.Internal;
           }
 
           if ( !MQTTManager.Instance.FuncIsValidAllocationNoSettingBase( nodes[ i ].Cells[ Column.Data ].Value.ToString(),

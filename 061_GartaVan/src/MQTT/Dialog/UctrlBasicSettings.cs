@@ -628,7 +628,7 @@ public class UctrlBasicSettings : UctrlSettingBase, IUctrlSettingBase, ISettingI
 	private void txtDataRegister_TextChanged(object sender, EventArgs e)
 	{
 		// Recomputed on every keystroke.
-		lblDataRegisterRange.Text = MQTTManager.Instance.FuncGetDeviceAddressRangeString(txtDataRegister.Text, RENDATECDeviceType.NotInternal, 64u);
+		lblDataRegisterRange.Text = MQTTManager.Instance.FuncGetDeviceAddressRangeString(txtDataRegister.Text, WLRDeviceType.NotInternal, 64u);
 	}
 
 	private void btnDataRegister_Click(object sender, EventArgs e)

@@ -104,7 +104,7 @@ namespace GartaVan.MQTT.Dialog
             // Connection Control is checked as an internal device and Connection Status as a
             // non-internal one, each against its broker-dependent length. The method stops at the
             // first failure, so only that box gets a focus action.
-            if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(this.txtConnectionControl.Text, RENDATECDeviceType.Internal, this.GetConnectionControlRange(), true))
+            if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(this.txtConnectionControl.Text, WLRDeviceType.Internal, this.GetConnectionControlRange(), true))
             {
                 // The focus action is stored instead of run, so the failing box can be focused
                 // after this method has returned false.
@@ -115,7 +115,7 @@ namespace GartaVan.MQTT.Dialog
                 return false;
             }
 
-            if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(this.txtConnectionStatus.Text, RENDATECDeviceType.NotInternal, this.GetConnectionStatusRange(), true))
+            if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(this.txtConnectionStatus.Text, WLRDeviceType.NotInternal, this.GetConnectionStatusRange(), true))
             {
                 this.FocusError = delegate()
                 {
@@ -229,14 +229,14 @@ namespace GartaVan.MQTT.Dialog
         public void UpdateDeviceRange()
         {
             this.lblConnectionStatusRange.Text =
-                MQTTManager.Instance.FuncGetDeviceAddressRangeString(this.txtConnectionStatus.Text, RENDATECDeviceType.NotInternal, this.GetConnectionStatusRange());
+                MQTTManager.Instance.FuncGetDeviceAddressRangeString(this.txtConnectionStatus.Text, WLRDeviceType.NotInternal, this.GetConnectionStatusRange());
             // A length of 1 hides the Control range label, which happens for the generic,
             // SparkPlugB and AWS broker types. The label is shown only for the Azure types, with
             // length 5. The Status range label is always shown.
             uint range = this.GetConnectionControlRange();
             this.lblConnectionControlRange.Visible = range > 1;
             this.lblConnectionControlRange.Text =
-                MQTTManager.Instance.FuncGetDeviceAddressRangeString(this.txtConnectionControl.Text, RENDATECDeviceType.Internal, range);
+                MQTTManager.Instance.FuncGetDeviceAddressRangeString(this.txtConnectionControl.Text, WLRDeviceType.Internal, range);
         }
 
         /// <summary>

@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using GartaVan.Functions;
 using GartaVan.MQTT.DataClasses;
-using GartaVan.MQTT.DataClasses.Property;
-using GartaVan.MQTT.Dialog.SettingDialog;
 using GartaVan.MQTT.Interface;
 using GartaVan.SSLTLS;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GartaVan.BACNet;
-using DevComponents.DotNetBar;
 
 namespace GartaVan.Print.DataClasses
 {

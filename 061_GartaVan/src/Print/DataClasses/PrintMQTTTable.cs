@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GartaVan.Structures;
-using GartaVan.UsefulClass;
 using GartaVan.MQTT.DataClasses;
 namespace GartaVan.Print.DataClasses
 {
