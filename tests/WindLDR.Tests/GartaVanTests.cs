@@ -1,0 +1,174 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using GartaVan.AutoMapperHelpCommon;
+using GartaVan.BACNet;
+using GartaVan.BACNet.DataClasses;
+using GartaVan.EIP;
+using GartaVan.EIP.DataClasses;
+using GartaVan.MQTT;
+using GartaVan.MQTT.DataClasses;
+using GartaVan.MQTT.Serialization;
+using GartaVan.Print;
+using GartaVan.Print.DataClasses;
+using Xunit;
+
+namespace WindLDR.Tests
+{
+    /// <summary>
+    /// BACnet, MQTT and EtherNet/IP settings (061). The tests stand in for the host, which hands
+    /// the managers their device and language delegates.
+    /// </summary>
+    public class GartaVanTests
+    {
+        static GartaVanTests()
+        {
+            // Device addresses are coded in 8 bytes, as the host's code generator does.
+            Func<string, byte[]> code = d => Encoding.ASCII.GetBytes((d ?? string.Empty).PadRight(8).Substring(0, 8));
+            Func<byte[], string> decode = b => Encoding.ASCII.GetString(b).Trim();
+            var mqtt = MQTTManager.Instance;
+            mqtt.FuncGenerateToBinaryCodeFromBitDevice = code;
+            mqtt.FuncGenerateToBinaryCodeFromWordDevice = code;
+            mqtt.FuncReadToBitDeviceFromBinaryCode = decode;
+            mqtt.FuncReadToWordDeviceFromBinaryCode = decode;
+            mqtt.FuncGetMLString = id => id;
+            mqtt.FuncConvertToTAGNameFromAllocationNo = d => "@" + d;
+            mqtt.FuncConvertAllocationNumber = d => d;
+
+            var bacnet = BACNetManager.Instance;
+            bacnet.GetBinaryCodeGenerator = () => null;
+            bacnet.GetBinaryCodeGeneratorHelper = () => null;
+            bacnet.GetDefaultBACnetProtocolRevision = () => (int)PROTOCOLREVISION.PR16;
+            bacnet.ConvertTagName = (tags, d) => "@" + d;
+
+            EtherNetIPManager.Instance.FuncGetTagNameForDevice = d => "@" + d;
+
+            var print = PrintCommonManager.Instance;
+            print.FuncGetMLString = id => id;
+            print.FuncGetMLStringWithDefault = (id, text) => text;
+            print.FuncGetOutputCheckboxString = (on, id) => (on ? "[x] " : "[ ] ") + id;
+            print.FuncGetOutputRadioString = (on, id) => (on ? "(o) " : "( ) ") + id;
+            print.FuncPayloadDataType = type => type.ToString();
+
+            AutoMapperManager.ActionGetConfiguration = configuration => { };
+            // The host logs the members that the print profile leaves unmapped; mapping goes on.
+            AutoMapperManager.ActionExceptionOutput = e => { };
+            AutoMapperManager.InitialMapping();
+        }
+
+        private static MQTTTable NewMQTTTable()
+        {
+            var table = new MQTTTable();
+            table.BasicSettings.BrokerType = MQTTBasicSettings.BrokerTypes.GenericMQTTBroker;
+            table.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.Hostname;
+            table.BasicSettings.Hostname = "broker.example";
+            table.BasicSettings.PortNumber = 8883;
+            table.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.Text;
+            table.BasicSettings.ClientID = "panel-1";
+            table.BasicSettings.ConnectionControl = "M100";
+            table.BasicSettings.ConnectionStatus = "D200";
+
+            var publish = new MQTTPublishItem();
+            publish.TopicData.Text = "plant/line1";
+            publish.QoS = 1;
+            publish.Interval = 10;
+            publish.OperationMode = MQTTPublishItem.PublishOperationMode.Fixed;
+            publish.PublishControl = "M101";
+            publish.PublishStatus = "D201";
+            table.PublishList.PublishItems.Add(publish);
+
+            var subscribe = new MQTTSubscribeItem();
+            subscribe.TopicData.Text = "plant/cmd";
+            subscribe.QoS = 2;
+            subscribe.SubscribeControl = "M102";
+            subscribe.SubscribeStatus = "D202";
+            table.SubscribeList.SubscribeItems.Add(subscribe);
+            return table;
+        }
+
+        [Fact]
+        public void MQTTSettings_SavedAndReadBack()
+        {
+            var serializer = new MQTTSettingsSerializer();
+            var stream = new MemoryStream();
+            serializer.WriteMQTTSettingsTable(NewMQTTTable(), stream);
+            stream.Position = 0;
+
+            var read = (MQTTTable)serializer.ReadMQTTSettingsTable(stream);
+
+            Assert.NotNull(read);
+            Assert.Equal("broker.example", read.BasicSettings.Hostname);
+            Assert.Equal(8883, read.BasicSettings.PortNumber);
+            Assert.Equal("panel-1", read.BasicSettings.ClientID);
+            Assert.Equal("D200", read.BasicSettings.ConnectionStatus);
+            var publish = read.PublishList.PublishItems.Single();
+            Assert.Equal("plant/line1", publish.TopicData.Text);
+            Assert.Equal(1, publish.QoS);
+            Assert.Equal(10, publish.Interval);
+            Assert.Equal("M101", publish.PublishControl);
+            var subscribe = read.SubscribeList.SubscribeItems.Single();
+            Assert.Equal("plant/cmd", subscribe.TopicData.Text);
+            Assert.Equal(2, subscribe.QoS);
+            Assert.Equal(stream.Length, stream.Position);
+        }
+
+        [Fact]
+        public void MQTTSettings_TruncatedFileIsRefused()
+        {
+            var serializer = new MQTTSettingsSerializer();
+            var stream = new MemoryStream();
+            serializer.WriteMQTTSettingsTable(NewMQTTTable(), stream);
+
+            var truncated = new MemoryStream(stream.ToArray().Take((int)stream.Length / 2).ToArray());
+
+            Assert.Null(serializer.ReadMQTTSettingsTable(truncated));
+        }
+
+        [Fact]
+        public void MQTTPrintData_MadeFromSettings()
+        {
+            PrintMQTTTable print;
+            PrintCommonManager.Instance.GetPrintMQTTTable(out print, NewMQTTTable(), true, 36);
+
+            Assert.Equal("broker.example", print.HostName);
+            Assert.Equal("panel-1", print.ClientID);
+            Assert.Equal("@D200", print.ConnectionStatus);
+            var publish = print.LstPrintMQTTPublishData.Single();
+            Assert.Equal("@M101", publish.PublishControl);
+        }
+
+        [Fact]
+        public void BACnetPrintData_MadeFromSettings()
+        {
+            var table = new BACnetIPDataTable();
+            var baseData = table.GetBacnetIPBaseData();
+            baseData.DeviceIDType = (uint)BACnetIPDeviceIDType.DataRegister;
+            baseData.DeviceIDDataRegister = "D300";
+
+            PrintBACnetIPDataTable print;
+            PrintCommonManager.Instance.GetPrintBACnetIPDataTable(out print, table, true);
+
+            Assert.True(print.EnableBacnet);
+            Assert.Equal("@D300", print.IPBaseDataOfBACnet.DeviceIDDataRegister);
+            Assert.Equal("BACNET_DEVICE_ID_0", print.DeviceIDLabel);
+        }
+
+        [Fact]
+        public void EtherNetIPPrintData_MadeFromSettings()
+        {
+            var scan = new EtherNetIPScan { NodeName = "drive", IpAddress = "192.0.2.10", EleckeyMajorRevision = 2, EleckeyMinorRevision = 5 };
+            scan.ConList.Add(new EtherNetIPConnection { ControlRegister = "D400" });
+            var table = new EtherNetIPDataTable();
+            table.SetEtherNetIPScanList(new System.Collections.Generic.List<EtherNetIPScan> { scan });
+
+            PrintEtherNetIPSettingData print;
+            PrintCommonManager.Instance.GetPrintEtherNetIPSettingData(out print, table, true);
+
+            var target = print.etherNetIPScanList.Single();
+            Assert.Equal("drive", target.NodeName);
+            Assert.Equal("2.5", target.Revision);
+            Assert.Equal("@D400", target.ConList.Single().ControlRegister);
+        }
+    }
+}
