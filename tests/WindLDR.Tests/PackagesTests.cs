@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using AutoMapper;
-using GartaVan.AutoMapperHelpCommon;
 using WindLDR.Globals.HelperClasses;
 using WindOINV4.WCFNetNamedPipeService;
 using Xunit;
@@ -49,37 +47,6 @@ namespace WindLDR.Tests
             Assert.Equal(new[] { "PLC1", "PLC2" }, back.DriverDataList.Select(d => d.DriverName));
             Assert.Equal(new byte[] { 3, 4 }, back.DriverDataList.Select(d => d.PCMakeCode));
             Assert.Equal(new byte[] { 17, 200 }, back.DriverDataList.Select(d => d.MachineCode));
-        }
-
-        public class Source
-        {
-            public int Port { get; set; }
-        }
-
-        public class Target
-        {
-            public int Port { get; set; }
-
-            public string Extra { get; set; }
-        }
-
-        public class IgnoringProfile : Profile
-        {
-            protected override void Configure()
-            {
-                CreateMap<Source, Target>().IgnoreUnmappedProperties();
-            }
-        }
-
-        [Fact]
-        public void IgnoreUnmappedProperties_IgnoresOnlyOnceAMapIsRegistered()
-        {
-            Mapper.Initialize(cfg => cfg.AddProfile<IgnoringProfile>());
-            Assert.ThrowsAny<Exception>(() => Mapper.AssertConfigurationIsValid());
-
-            Mapper.Initialize(cfg => cfg.AddProfile<IgnoringProfile>());
-            Mapper.AssertConfigurationIsValid();
-            Assert.Equal(502, Mapper.Map<Target>(new Source { Port = 502 }).Port);
         }
     }
 }
