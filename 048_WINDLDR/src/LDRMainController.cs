@@ -49,7 +49,7 @@ namespace WINDLDR
     /// recipe pages, saves projects, and drives the property sheet, help and cross reference. Main
     /// program pages use document ID -1 and the module configuration page uses -2.
     /// </summary>
-    internal class LDRMainController : MainController
+    internal partial class LDRMainController : MainController
     {
         private IRungElement previousRungElement;
 
@@ -1017,90 +1017,7 @@ namespace WINDLDR
 
         }
 
-        /// <summary>
-        /// Returns Cancel when the save dialog was cancelled, and OK otherwise, including when
-        /// there is no main program and nothing is done.
-        /// </summary>
-        public override DialogResult SaveFile()
-        {
-            DialogResult returnResult = DialogResult.OK;
-            bool isTryingToPerformSave = true;
 
-            ILadder ladderProgram = mainForm.ScreenManager.GetMainProgram();
-
-            if (ladderProgram != null)
-            {
-                LDRDocument document = mainForm.FindDocument(ladderProgram.ID);
-
-                if (document == null)
-                {
-                    document = AddMainProgram(ladderProgram);
-                }
-
-                int ID = document.DiagramID;
-                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ID);
-                string fileSavePath = document.FilePath;
-                DialogResult result = DialogResult.OK;
-
-                OpenSaveFileDialog(ref isTryingToPerformSave, ladderProgram, document, ref fileSavePath, ref result);
-
-                if (isTryingToPerformSave)
-                {
-                    SaveProjectToFile(isTryingToPerformSave, ladderProgram.FileName, document.TemporaryFolderPath, fileSavePath, result);
-                    ClearUndoRedoList();
-
-                    returnResult = result;
-
-                    // When invoked for Nv2Compare, a failed conversion to the NV2 code file
-                    // removes the code and comment files from the NV temporary folder.
-                    if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.Nv2Compare && ConvertProgramToCodeFileForNV2(true) == false)
-                    {
-                        DeleteCodeAndCmtFileFromNVTempFolder();
-                    }
-                }
-                else
-                {
-                    isTryingToPerformSave = false;
-                    returnResult = DialogResult.Cancel;
-                }
-
-              }
-
-            return returnResult;
-        }
-
-        /// <summary>
-        /// Saves silently to the main document's current path with no dialog and returns the
-        /// serializer's result. The path must have a parent directory, or Directory.GetParent
-        /// returns null and the call throws.
-        /// </summary>
-        public override bool SaveProject()
-        {
-            ILadder ladderProgram = mainForm.ScreenManager.GetMainProgram();
-            LDRDocument document = mainForm.FindDocument(ladderProgram.ID);
-
-            if (document == null)
-            {
-                document = AddMainProgram(ladderProgram);
-            }
-
-            int ID = document.DiagramID;
-            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ID);
-            string fileSavePath = document.FilePath;
-
-            ISerializer serializer = new LadderSerialiser();
-
-            return serializer.SaveProject(Path.GetFileName(fileSavePath),
-                                        Directory.GetParent(fileSavePath).FullName,
-                                        document.TemporaryFolderPath,
-                                        ladderProgram,
-                                        symbolTable,
-                                        ladderProgram.CustomMonitorList,                                        
-                                        false,
-                                        false,
-                                        MainController.mainForm.TagManager);
-
-        }
 
         /// <summary>
         /// Creates the custom HTML root with its "user" and "system" subfolders and the page file
@@ -1207,44 +1124,6 @@ namespace WINDLDR
             return document;
         }
 
-        /// <summary>
-        /// Clears undo and redo for the main program (ID -1) and for every key in
-        /// SubroutineInfoList. Other screens keep their stacks.
-        /// </summary>
-        public override void ClearUndoRedoList()
-        {
-            int programID = -1; //MAINPROGRAMID
-
-            IStack undoStack = mainForm.ScreenManager.GetUndoStack(programID);
-            if (undoStack != null)
-            {
-                undoStack.ClearStack();
-            }
-            IStack redoStack = mainForm.ScreenManager.GetRedoStack(programID);
-            if (redoStack != null)
-            {
-                redoStack.ClearStack();
-            }
-
-            Dictionary<int, int>.KeyCollection keys = mainForm.ScreenManager.GetMainProgram().SubroutineInfoList.Keys;
-
-            foreach (int key in keys)
-            {
-                undoStack = mainForm.ScreenManager.GetUndoStack(key);
-
-                if (undoStack != null)
-                {
-                    undoStack.ClearStack();
-                }
-
-                redoStack = mainForm.ScreenManager.GetRedoStack(key);
-                if (redoStack != null)
-                {
-                    redoStack.ClearStack();
-                }
-            }
-            mainForm.EnableDisableUndoRedoToolstripButtons();
-        }
 
         public override bool IsProjectModified()
         {
@@ -1521,18 +1400,6 @@ namespace WINDLDR
             mainForm.ToolBarService.SetRungInfo();
         }
 
-        private void objPropertyHandler_RefreshPropertySheet(object sender,EventArgs e)
-        {
-            int currentDiagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
-            IRungElement currentElement = mainForm.ScreenManager.GetSelectedRungElement(currentDiagramID);
-
-            if (previousRungElement != null && currentElement != null && previousRungElement == currentElement)
-                return;
-
-            // This handler always reads the main symbol table (ID -1), whichever page is active.
-            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
-            RefreshPropertySheet(currentElement, symbolTable);
-        }
 
         public override void GetHelpOnSelectedRungElement()
         {
@@ -1736,31 +1603,6 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>
-        /// Creates cross reference file with all operands found in the program file
-        /// </summary>
-        public override System.Collections.Generic.List<DeviceInfo> SaveCrossReferenceFile()
-        {
-            ILadder ladderProgram = mainForm.ScreenManager.GetMainProgram();
-            string directoryName = Path.GetDirectoryName(ladderProgram.FileName);
-            string fileName = directoryName + Path.DirectorySeparatorChar + Path.GetFileName(ladderProgram.FileName);
-
-            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladderProgram.ID);
-
-            //CrossReference
-            List<ICrossReferenceInformation> crossReferenceInfoList = new WindLDR.DataClasses.Online.CrossReference().ProcessSymbolAll(ladderProgram, symbolTable);
-
-            ISerializer serializer = new LadderSerialiser();
-            ladderProgram.IsCRDataUpdateRequired = false;
-            
-            System.Collections.Generic.List<DeviceInfo> crossReferenceList = serializer.WriteCrossReferenceFile(fileName, symbolTable, crossReferenceInfoList);
-            
-
-            int diagramID = mainForm.GetActiveDocument() is LadderEditorPage ? ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID : -1;
-            mainForm.TagManager.GetSymbolTable(diagramID);
-
-            return crossReferenceList;
-        }
 
         public override void PrintDocument()
         {
@@ -2528,6 +2370,320 @@ namespace WINDLDR
             {
                 Console.WriteLine("Problem while deleting subroutine.");
             }
+        }
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/LDRMainController.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Text;
+    using System.Windows.Forms;
+    using System.Collections;
+    using WindOINV3;
+    using WindLDR.ConfigurationManagement;
+    using WindLDR.Globals;
+    using WindLDR.Globals.ResourceManagement;
+    using WindLDR.DataClasses;
+    using WindLDR.DataClasses.PLCs;
+    using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.CommonInterfaces.Serialization;
+    using WindLDR.TagManager;
+    using WindLDR.MessageHandler;
+    using WindLDR.Serialization;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Data;
+    using WindLDR.Globals.PortList;
+    using WindLDR.Globals.ControlList;
+    using WindLDR.GlobalPropertySheetManager.PropertyClassess;
+    using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+    using WindLDR.PropertySheetManager;
+    using WindLDR.ProjectDB;
+    using WindLDR.Helpers;
+    using WindLDR.ProjectDB.Data;
+    using WindLDR.DialogManager;
+    using WindLDR.WndLDRDataManager.DataClasses;
+    using WindLDR.CompareProject;
+    using WindLDR.Data;
+    using WindLDR.DataClasses.ProjectInformation;
+    using TCE.ICore.Data;
+    using WindLDR.WCFNamedPipeHost;
+    using WindLDR.DataClasses.Instructions.BoxElements;
+    using WindLDR.DataClasses.Instructions.LineElements;
+    using WindLDR.PLCDataFilesManagement;
+    using WindLDR.Helpers.DataClasses;
+    using WindLDR.RepresentationManager;
+    using WindLDR.ScriptManager;
+    using WindLDR.SDKWrapper1;
+    using WindLDR.Serialization.RTConfig;
+    using WindLDR.Serialization.DataClasses;
+    using WindLDR.ScriptFunction;
+    using WindLDR.SDMLib.SDMData;
+    using static TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler;
+    using WindLDR.Globals.INIFileHandler;
+    using WindLDR.Helpers;
+    using WindLDR.DctSDK;
+    using WindLDR;
+    using WndLDRDataManager.DataClasses;
+
+    partial class LDRMainController
+    {
+        /// <summary>
+        /// Saves to the current path. OpenSaveFileDialog can change the path or cancel the save.
+        /// The save also requires the AB-tag check to pass, otherwise Cancel is returned and
+        /// nothing is written.
+        /// </summary>
+        public override DialogResult SaveFile()
+        {
+            DialogResult aResult = DialogResult.OK;
+            bool needToSaveFile = true;
+           
+            CommonClasses.LDRDocument mainProgram = new CommonClasses.LDRDocument();
+
+            ILadder ladder = null;
+            if (!WNVManager.Default.IsWNV4)
+            {
+                ladder = mainForm.ScreenManager.GetMainProgram();
+            }
+            else
+            {
+                ladder = new WindLDR.DataClasses.Ladder();
+            }
+
+            // With no main program loaded there is nothing to save, and OK is returned so callers
+            // can continue.
+            if (ladder == null)
+            {
+                return DialogResult.OK;
+            }
+
+            CommonClasses.LDRDocument doc = mainForm.FindDocument(((ILadder)ladder).ID);
+
+            if (doc == null)
+            {
+                if (!WNVManager.Default.IsWNV4)
+                {
+                    doc = AddMainProgram(ladder);
+                }
+                
+            }
+
+            // Under WNV4, AddMainProgram is skipped, so doc must already be found by the new
+            // Ladder's ID.
+            int ladderDiagramID = doc.DiagramID;
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladderDiagramID);
+            string saveLdrFilePath = string.Empty;
+            if (!WNVManager.Default.IsWNV4) 
+            {
+                  saveLdrFilePath = (doc).FilePath; 
+            
+            }
+            else
+            {
+                  saveLdrFilePath = WNVManager.Default.CurrentProjectSavePath;
+            }
+
+            DialogResult dialogResult = DialogResult.OK;
+            OpenSaveFileDialog(ref needToSaveFile, ladder, doc, ref saveLdrFilePath, ref dialogResult);
+            if (needToSaveFile && dialogResult == DialogResult.OK && WNVManager.Default.CheckForABTagWhenSaving())
+            {
+                SaveProjectToFile(needToSaveFile, ((ILadder)ladder).FileName, doc.TemporaryFolderPath, saveLdrFilePath, dialogResult);
+                // Undo history is cleared only after the save has happened.
+                ClearUndoRedoList();
+                aResult = dialogResult;
+            }
+            else
+            {
+                needToSaveFile = false;
+                aResult = DialogResult.Cancel;
+            }
+
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                mainProgram.Dispose();
+            }
+
+            return aResult;
+        }
+
+        /// <summary>
+        /// Quiet save with no dialog, to the document's path. Under WNV4 nothing is written,
+        /// although a main document may still be added.
+        /// </summary>
+        public override void SaveProject()
+        {
+            ILadder ladder = null;
+            if (!WNVManager.Default.IsWNV4)
+            {
+                 ladder = mainForm.ScreenManager.GetMainProgram();
+            }
+            else
+            {
+                ladder = new WindLDR.DataClasses.Ladder();
+            }
+            CommonClasses.LDRDocument doc = mainForm.FindDocument(ladder.ID);
+            if (doc == null)
+            {
+                doc = AddMainProgram(ladder);
+            }
+
+
+            int ladderDiagramID = doc.DiagramID;
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladderDiagramID);
+            string saveLdrFilePath =string.Empty;
+            if (WNVManager.Default.IsWNV4)
+            {
+                 saveLdrFilePath = WNVManager.Default.CurrentProjectSavePath;
+            }
+            else
+            {
+               saveLdrFilePath = doc.FilePath;
+            }
+            ISerializer serializer = new WindLDR.Serialization.LadderSerialiser();
+            if (!WNVManager.Default.IsWNV4)
+            {
+                serializer.SaveProject(Path.GetFileName(saveLdrFilePath), Directory.GetParent(saveLdrFilePath).FullName, doc.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, WNVManager.Default.IsWNV4);
+            }
+        }
+
+        /// <summary>
+        /// For the main program, a default file name and a symbol table keyed by the new page's
+        /// DiagramID are created. Subroutine pages get neither. Any other type returns null.
+        /// </summary>
+        private CommonClasses.LDRDocument CreateNewDocument(CommonClasses.DocumentTypes documentType, bool isNewFile = true)
+        {
+            LadderEditorPage ladderPage = null;
+            switch (documentType)
+            {
+                case CommonClasses.DocumentTypes.MainProgram:     
+                    ladderPage = new MainProgramPage();
+                    int MainCount = GetNextDocumentNo();
+                    // The "##00" format pads the counter to at least two digits. For example, 3
+                    // becomes "03" and 123 stays "123".
+                    string fileName = xmlResourceManager.GetMLString("DEFAULT_PROJECT_NAME") + MainCount.ToString("##00");
+                    if (WNVManager.Default.IsWNV4)
+                    {
+                        // Under WNV4, a reopened page keeps its FilePath unset here. The caller
+                        // sets it from the project file.
+                        if (isNewFile)
+                            ladderPage.FilePath = fileName + ".pn4";
+                    }
+                    else
+                    {
+                        ladderPage.FilePath = fileName + ".pjw";
+                    }
+                    ladderPage.Text = xmlResourceManager.GetMLString("MAIN_PROGRAM_0");
+
+                    mainForm.TagManager.AddSymbolTable(CreateSymbolTable(ladderPage.DiagramID));
+                    break;
+                case CommonClasses.DocumentTypes.Subroutine:
+                    ladderPage = new SubroutinePage();
+                    break;
+                default:
+                    break;
+            }
+
+            return ladderPage;
+        }
+
+        /// <summary>
+        /// Clears the undo and redo stacks for id -1 and for every subroutine key. Under WNV4 the
+        /// Ladder is new, so only the -1 stacks are affected.
+        /// </summary>
+        public override void ClearUndoRedoList()
+        {
+            int ladderDiagramID = -1;
+
+            IStack aUndoStack = mainForm.ScreenManager.GetUndoStack(ladderDiagramID);
+            if (aUndoStack != null)
+            {
+                aUndoStack.ClearStack();
+            }
+
+            IStack aRedoStack = mainForm.ScreenManager.GetRedoStack(ladderDiagramID);
+
+            if (aRedoStack != null)
+            {
+                aRedoStack.ClearStack();
+            }
+
+            //Subroutine
+            ILadder ladder = null;
+            if (!WNVManager.Default.IsWNV4)
+            {
+                ladder = mainForm.ScreenManager.GetMainProgram();
+            }
+            else
+            {
+                ladder = new WindLDR.DataClasses.Ladder();
+            }
+            foreach (int key in ladder.SubroutineInfoList.Keys)
+            {
+                aUndoStack = mainForm.ScreenManager.GetUndoStack(key);
+                if (aUndoStack != null)
+                {
+                    aUndoStack.ClearStack();
+                }
+
+                aRedoStack = mainForm.ScreenManager.GetRedoStack(key);
+
+                if (aRedoStack != null)
+                {
+                    aRedoStack.ClearStack();
+                }
+            }
+        }
+
+        private void objPropertyHandler_RefreshPropertySheet(object sender, EventArgs e)
+        {
+            int ladderDiagramID = (mainForm.GetActiveDocument() as LadderEditorPage).DiagramID;
+            IRungElement element = mainForm.ScreenManager.GetSelectedRungElement(ladderDiagramID);
+            if (previousRungElement != null && element != null && previousRungElement == element)
+            {
+                return;
+            }
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable((int)WindLDR.Globals.Enums.SpecialSubroutines.MAINPROGRAM);
+            RefreshPropertySheet(element, symbolTable);
+        }
+
+        public override List<DeviceInfo> SaveCrossReferenceFile()
+        {
+            ILadder ladder = mainForm.ScreenManager.GetMainProgram();
+            List<DeviceInfo> deviceInformation = null;
+            if (ladder != null)
+            {
+                // The path is rebuilt from the ladder file's directory and name. The serializer
+                // decides the final file name.
+                string crFilePath = Path.GetDirectoryName(ladder.FileName) + Path.DirectorySeparatorChar + Path.GetFileName(ladder.FileName);
+                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladder.ID);
+                List<ICrossReferenceInformation> data = new List<ICrossReferenceInformation>();
+                // One cross-reference record is built for each program, all against the main
+                // ladder's symbol table.
+                foreach (IProgram program in ladder.AllPrograms)
+                {
+                    WindLDR.DataClasses.Online.CrossReference crossReference = new WindLDR.DataClasses.Online.CrossReference();
+                    crossReference.ProcessSymbol(program, symbolTable);
+                    ICrossReferenceInformation crossReferenceData = crossReference.GetCrossReferenceData;
+                    data.Add(crossReferenceData);
+                }
+                ISerializer ladderSerializer = new LadderSerialiser();
+                ladder.IsCRDataUpdateRequired = false;
+                deviceInformation = ladderSerializer.WriteCrossReferenceFile(crFilePath, symbolTable, data);
+            }
+            else
+            {
+                // With no ladder, an empty list is returned rather than null.
+                deviceInformation = new List<DeviceInfo>();
+            }
+
+            return deviceInformation;
         }
     }
 }

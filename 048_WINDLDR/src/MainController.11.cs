@@ -254,320 +254,9 @@ namespace WINDLDR
             return count;
         }
 
-        public bool SearchInstruction(string selectedProgramSearch, Search parameterSetting, string 
-                                      searchInstructionName, string tagName, bool matchWholeInstruction)
-        {
-            bool searchCompleted = false;
-            mainForm.SearchInProgress = true;
-            // Points already visited are kept only while the direction and the checkbox state stay
-            // the same. Any change restarts the cycle detection.
-            if (previousSearchParameterForFindInstruction != parameterSetting ||
-                FindInstruction.IsCheckBoxCheckedChanged)
-            {
-                FindInstruction.IsCheckBoxCheckedChanged = false;
-                previousSearchParameterForFindInstruction = parameterSetting;
-                listOfFoundInstrucions.Clear();
-            }
-
-            // The visited-string list is reset whenever the instruction name or the tag name
-            // changes.
-            if (previousSearchDataString == string.Empty
-                   || previousSearchDataString != searchInstructionName)
-            {
-                previousSearchDataString = searchInstructionName;
-                listOfFoundStrings.Clear();
-            }
-
-            if (previousSearchDeviceString != tagName)
-            {
-                previousSearchDeviceString = tagName;
-                listOfFoundStrings.Clear();
-            }
-
-            try
-            {
-                bool currentProgramToAll = false;
-
-
-                // With no open document, the search falls back to the main program. The start is
-                // placed at its beginning or end according to the direction.
-                if (mainForm.GetActiveDocument() == null)
-                {
-                    SendCursorToMainProgram(parameterSetting);
-                    currentProgramToAll = true;
-                }
-
-                int currentLadderId = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
-                IProgram ladderProgram = mainForm.ScreenManager.GetProgram(currentLadderId);
-
-                // A null program means no program exists, so there is nothing to search.
-                if (ladderProgram == null)  // If User didnt create any Programs.
-                    return false;
-
-                int rungNumber = ladderProgram.CurrentRungIndex;
-                Point point = ladderProgram.GetCurrentStartPostion();
-                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(currentLadderId);
-
-                // A start X equal to the column count of the last rung lies one past its last
-                // column. The stored start position is pulled back onto the last column.
-                if (point.X == ladderProgram.GetRung(ladderProgram.GetRungCount() - 1).GetLadderColumns())
-                {
-                    ladderProgram.CurrentStartPosition = new Point(ladderProgram.GetRung
-                        (ladderProgram.GetRungCount() - 1).GetLadderColumns() - 1, point.Y);
-                }
-                bool isFound = false;
-                bool found = false;
-                // Each pass steps one cell away from the last position, so the hit under the
-                // cursor is not reported again. A hit that fails the filters keeps the loop going
-                // from that cell.
-                do
-                {
-                    if ((int)(parameterSetting & Search.Backward) == (int)Search.Backward)
-                    {
-                        point = new Point(point.X - 1, point.Y);
-                    }
-                    else if ((int)(parameterSetting & Search.Forward) == (int)Search.Forward)
-                    {
-                        // forwardSwitch marks a fresh start at the top of a program. There cell
-                        // (0,0) itself must be tested rather than skipped. The switch is cleared
-                        // so this applies only to the first step.
-                        if (selectedProgramSearch == xmlResourceManager.GetMLString("ALL_PROGRAMS_0") && point  == new Point(0,0)
-                            && ladderProgram.CurrentRungIndex == 0 && forwardSwitch)
-                        {
-                            point = new Point(0, 0);
-                            point = new Point(point.X, point.Y);
-                            forwardSwitch = false;
-                        }
-                        else if (selectedProgramSearch == xmlResourceManager.GetMLString("CURRENT_PROGRAM_0")
-                                & currentProgramToAll)
-                        {
-                            point = new Point(0, 0);
-                            point = new Point(point.X, point.Y);                            
-                        }
-                        else
-                        {
-                            point = new Point(point.X + 1, point.Y);
-                        }
-                    }
-                    found = ladderProgram.FindInstruction(searchInstructionName, parameterSetting, ref rungNumber, 
-                                                          ref point);
-                    //Search till End of Program and then Search from Begining till that point
-                    if (found == false && searchCompleted == false)
-                    {
-                        searchCompleted = true;
-                        int id = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
-                        IProgram programObj = mainForm.ScreenManager.GetProgram(id);
-                        if ((int)(parameterSetting & Search.Backward) == (int)Search.Backward)
-                        {
-                            // A backward wrap restarts from the end point of the last element of
-                            // the last rung. The program must therefore have at least one rung
-                            // with at least one element.
-                            IRung rungObject = programObj.RungList[programObj.RungList.Count - 1];
-                            Point lastPointInRung = rungObject.RungElementList[rungObject.RungElementList.Count - 1].EndPosition;
-                            rungNumber = rungObject.RungIndex;
-                            point = lastPointInRung;
-                        }
-                        else
-                        {
-                            // Starting from rung -1 at (-1,-1) lets the forward search include the
-                            // very first cell of the program.
-                            Point startPoint = new Point(-1, -1);
-                            rungNumber = -1;
-                            point = startPoint;
-                        }
-                        found = ladderProgram.FindInstruction(searchInstructionName, parameterSetting, ref rungNumber, ref point);
-
-                    }
-                    if (found)
-                    {
-                        isFound = true;
-                        IRungElement element = ladderProgram.GetRung(rungNumber).GetNonVerticalLineCovering(point);
-                        if (matchWholeInstruction)
-                        {
-                            string mnemonic = element.GetMnemonicSymbol();
-                            // This comparison is exact and case-sensitive. SearchAllInstruction
-                            // instead compares against the upper-cased name.
-                            if (matchWholeInstruction && mnemonic != searchInstructionName)
-                            {
-                                isFound = false;
-                            }
-                        }
-
-                        if (isFound)
-                        {
-                            if (string.IsNullOrEmpty(tagName))
-                            {
-                                break;
-                            }
-                            else
-                            {
-                                int numOperands = element.GetNoOfOperands();
-                                int operandCount = 0;
-                                for (; operandCount < numOperands; operandCount++)
-                                {
-                                    if (element.GetOperand(operandCount).EnumOperandFieldType !=
-                                        Enums.EnumOperandFieldType.NONE)
-                                    {
-                                        if (symbolTable.GetTagName(element.GetOperand(operandCount).AllocationNumber)
-                                            == tagName)
-                                        {
-                                            break;
-                                        }
-
-                                    }
-                                }
-                                if (operandCount < numOperands)
-                                {
-                                    
-                                    break;
-                                }
-                            }
-                        }
-                    }
-                }
-                while (found);
-
-                if (found)
-                {
-                    isInstructionFoundAtleastOnce = found;
-                    int id = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
-                    Point screenPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(mainForm.ScreenManager.GetProgram(id).RungList[rungNumber], point, id);
-
-                    if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")))
-                    {
-                        // In all-programs mode this list holds the screen points already reported
-                        // in the current program. A point seen again means that program's hits
-                        // have cycled round, so the search moves on to the next program.
-                        if (listOfFoundInstrucions.Count == 0 || listOfFoundInstrucions.Contains(screenPoint) == false)
-                        {
-                            listOfFoundInstrucions.Add(screenPoint);
-                            int rungNo = rungNumber;
-                            SelectCoil(currentLadderId, rungNumber, point);
-                            if (Application.OpenForms[GlobalObjects.MainFormName] != null)
-                            {
-                                Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                            }
-                            ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
-
-                            // The rung index is recorded before returning.
-                            mainForm.FoundRungIndex = rungNo;
-                            return found;
-                        }
-
-                        found = SearchInstructionInSubroutines(selectedProgramSearch, parameterSetting, searchInstructionName,
-                            tagName, matchWholeInstruction, currentLadderId, found);
-                        if (found)
-                        {
-                            return found;
-                        }
-                        // With no hit in this program and none earlier in the whole search, the
-                        // search ends with false.
-                        if (found == false && isInstructionFoundAtleastOnce != true)
-                        {
-                            return false;
-                        }
-                        return SearchInstructionInSubroutines(selectedProgramSearch, parameterSetting, searchInstructionName,
-                            tagName, matchWholeInstruction, currentLadderId, found);
-                    }
-                    else
-                    {
-                        int rungNo = rungNumber;
-                        SelectCoil(currentLadderId, rungNumber, point);
-                        if (Application.OpenForms[GlobalObjects.MainFormName] != null)
-                        {
-                            Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                        }
-                        ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
-                        
-                        mainForm.FoundRungIndex = rungNo;
-                        return found;
-                    }
-                }
-                
-                // Each program that yields no hit adds one to this counter. Once every entry of
-                // tabArrayList has been tried with no hit in any of them, the counter resets and
-                // the search stops. This bounds the recursion through
-                // SearchInstructionInSubroutines, which calls back into this method.
-                if (searchInstProgramCounts >= tabArrayList.Count() && isInstructionFoundAtleastOnce != true)
-                {
-                    searchInstProgramCounts = 0;
-                    return false;
-                }
-                searchInstProgramCounts++;
-
-                found = SearchInstructionInSubroutines(selectedProgramSearch, parameterSetting, searchInstructionName,
-                    tagName, matchWholeInstruction, currentLadderId, found);
-                return found;
-            }
-            finally
-            {
-                // This runs on every return and on exceptions, including the nested calls made
-                // through SearchInstructionInSubroutines, so SearchInProgress never stays set.
-                mainForm.SearchInProgress = false;
-            }
-            
-        }
 
         
 
-        private bool SearchInstructionInSubroutines(string selectedProgramSearch, Search parameterSetting,
-                 string searchInstructionName, string tagName, bool matchWholeInstruction, 
-                int currentLadderId, bool isStringFound)
-        {
-            #region All programs - FindInstruction
-            // Visited points belong to one program, so the list is emptied before switching
-            // programs.
-            listOfFoundInstrucions.Clear();
-            if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
-                && (int)((parameterSetting & Search.Forward)) == (int)Search.Forward)
-            {
-
-                // Forward moves to the next entry, and after the last entry it returns to index 0
-                // (the main program). Example: with length 4, index 3 goes to 0.
-                int count = GetCurrentArrayElement(currentLadderId);
-                if (count == tabArrayList.Length - 1)
-                {
-                    count = -1;
-                }
-                int programCount = ++count;
-                // This makes the next SearchInstruction test cell (0,0) of the new program instead
-                // of stepping past it.
-                forwardSwitch = true;
-                SendCursorToStartOfProgram(tabArrayList[programCount]);
-                bool findInstruction = SearchInstruction(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction);
-                if (findInstruction == false && Application.OpenForms[GlobalObjects.MainFormName] != null)
-                {
-                    Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                }
-
-                return findInstruction;
-
-            }
-            else if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
-                && (int)((parameterSetting & Search.Backward)) == (int)Search.Backward)
-            {
-                // Backward moves to the previous entry, and from index 0 it goes to the last one.
-                // Example: with length 4, index 0 goes to 3.
-                int count = GetCurrentArrayElement(currentLadderId);
-                if (count == 0)
-                    count = tabArrayList.Length;
-
-                    int programCount = --count;
-                    SendCursorToEndOfProgram(tabArrayList[programCount]);
-                    bool findInstruction = SearchInstruction(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction);
-                    if (findInstruction == false && Application.OpenForms[GlobalObjects.MainFormName] != null)
-                    {
-                        Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                    }
-                    return findInstruction;
-            }
-            else
-            {
-                // For the current-program-only case the incoming result is returned unchanged.
-                return isStringFound;
-            }
-            #endregion
-        }
 
         /// <summary>
         /// This is the cursor for a forward search: the first rung, cell (0,0).
@@ -732,18 +421,6 @@ namespace WINDLDR
             }
         }
 
-        public void UpdateFindInstructionDialog()
-        {
-            foreach (Form form in mainForm.OwnedForms)
-            {
-                // Only the first owned FindInstruction form is refreshed.
-                if (form is FindInstruction)
-                {
-                    ((FindInstruction)form).FillInstructionComboBox();
-                    return;
-                }
-            }
-        }
         
         private void OpenReplaceDialog(bool showReplaceTab)
         {
@@ -854,30 +531,6 @@ namespace WINDLDR
 
         
 
-        public virtual bool ShowProjectRecoveryDialog(ArrayList fileList)
-        {
-            // Recovery is offered only for PLC types that support autosave.
-            if(PLCTypeDependentFunctionality.Instance.SupportsAutoSave() == false)
-                return false;
-
-            string fileName = string.Empty;
-            IDialogManager dialog = new dialogManager();
-            fileName = dialog.ShowProjectRecoveryDialog(mainForm, fileList);
-            if (string.IsNullOrEmpty(fileName) == false)
-            {
-                // The result is true only when a file was chosen and it opened.
-                if (OpenProjectFile(fileName, true))
-                {
-                    if (WindLDROptions.WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
-                    {
-                        SetCRButtonAndShowCRWindow(string.Empty);
-                    }
-                    return true;
-                }
-                return false;
-            }
-            return false;
-        }
         
         public void InitBackupTimer()
         {
@@ -890,83 +543,7 @@ namespace WINDLDR
             }
         }
 
-        public void SetBackupTimer()
-        {
-            // Stopping first makes the new interval count from now. It also leaves the timer
-            // stopped when the PLC type does not support autosave.
-            backupTimer.Stop();
-            // The option is in minutes. Example: 5 gives 300000 ms. The Windows Forms timer
-            // rejects an interval below 1, so the duration must be at least 1 minute.
-            backupTimer.Interval = WindLDROptions.WindLDROptionsData.Instance.AutomaticFileSaveDuration * 60 * 1000; //in Milliseconds
-            if (PLCTypeDependentFunctionality.Instance.SupportsAutoSave())
-            {
-                backupTimer.Start();
-            }
-        }
 
-        public void SaveBackupProject()
-        {
-            try
-            {
-                IProgramEditor mainProgramObject = GetMainProgram();
-                if (mainProgramObject == null)
-                {
-                    return;
-                }
-                // The main program's symbol table is the one saved, under ID -1.
-                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
-
-                string tempFolderPath = LadderSerialiser.TempFolderPath;
-                ISerializer serializerObject = new LadderSerialiser();
-                DirectoryInfo dirInfo = new DirectoryInfo(Path.GetDirectoryName(mainProgramObject.FileName));
-
-                string fileName = Path.GetFileNameWithoutExtension(mainProgramObject.FileName);
-                // Strip the backup suffix so that multiple backup files are not created.
-                if (fileName.Contains("~"))
-                {
-                    fileName = fileName.Substring(0, fileName.IndexOf("~"));
-                }
-
-                // If the folder name holds no "~", IndexOf gives -1 and Substring throws
-                // ArgumentOutOfRangeException; the catch below then ends the save with nothing
-                // written. Example: file "Line1~3" and folder "Work~2" give "Line1" + "~2" +
-                // ".pjw" = "Line1~2.pjw".
-                Instance.BackupFileName = fileName + dirInfo.Name.Substring(dirInfo.Name.IndexOf("~")) + ".pjw";
-
-                //Added on 20/01/2010 to handle FBD. Changed the existing method so that 
-                //method works for both FBD and Ladder
-                if (mainProgramObject.IsLadder)
-                {
-                    ILadder mainProgramLadderObject = mainProgramObject as ILadder;
-                    serializerObject.SaveProject(Instance.BackupFileName, tempFolderPath, dirInfo.FullName, mainProgramLadderObject, symbolTable, mainProgramLadderObject.CustomMonitorList, true,false, mainForm.TagManager);
-                }
-                else if (mainProgramObject.IsFBD)
-                {
-                    serializerObject.SaveProject(Instance.BackupFileName, tempFolderPath, dirInfo.FullName, symbolTable, mainProgramObject.CustomMonitorList, true, GetCircuitDiagram());
-                }
-                // Delete existing backup projects if any.
-                FileInfo[] files = dirInfo.GetFiles(fileName + dirInfo.Name.Substring(dirInfo.Name.IndexOf("~")) + ".*");
-                for(int i=0; i<files.Length; ++i)
-                {
-                    files[i].Delete();
-                }
-            }
-            catch (IOException IOExObject)
-            {
-                Console.WriteLine("Save Backup Project: " + IOExObject.Message);
-                return;
-            }
-            catch (System.Security.SecurityException SecExObject)
-            {
-                Console.WriteLine("Save Backup Project: " + SecExObject.Message);
-                return;
-            }
-            catch (System.ArgumentOutOfRangeException ArgOutOfRangeExObject)
-            {
-                Console.WriteLine("Save Backup Project: " + ArgOutOfRangeExObject.Message);
-                return;
-            }
-        }
 
         public void DeleteBackupProject()
         {
@@ -1022,5 +599,766 @@ namespace WINDLDR
         }
         //==========================================================
         #endregion
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.12.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Linq;
+    using System.Windows.Forms;
+    using CommonClasses;
+    using CoreTweet;
+    using DevComponents.DotNetBar;
+    using global::WindLDR.CommonInterfaces;
+    using global::WindLDR.CommonInterfaces.RungManagement;
+    using global::WindLDR.CommonInterfaces.TagManager;
+    using global::WindLDR.CommonInterfaces.Serialization;
+    using global::WindLDR.Data;
+    using global::WindLDR.DataClasses;
+    using global::WindLDR.Drawing;
+    using global::WindLDR.Globals;
+    using global::WindLDR.Globals.Enums;
+    using global::WindLDR.Globals.Functions;
+    using global::WindLDR.Globals.Objects;
+    using global::WindLDR.Globals.WindLDROptions;
+    using global::WindLDR.ScreenEntityManager;
+    using global::WindLDR.ScreenEntityManager.EntityManager;
+    using global::WindLDR.FontManager;
+    using global::WindLDR.TriggerConditionManager;
+    using global::WindLDR.Serialization;
+    using global::WindLDR.DialogManager;
+    using WNV4CommonDialog;
+    using global::WindLDR.CommonInterfaces.DialogManager;
+    using global::WindLDR.CommonInterfaces.PLC;
+    using global::WindLDR.CommonInterfaces.Printing;
+
+    partial class MainController
+    {
+        /// <summary>
+        /// finds the instruction
+        /// </summary>
+        /// <param name="selectedProgramSearch"></param>
+        /// <param name="parameterSetting"></param>
+        /// <param name="searchInstructionName"></param>
+        /// <param name="tagName"></param>
+        /// <param name="matchWholeInstruction"></param>
+        /// <returns></returns>
+        public bool SearchInstruction(string selectedProgramSearch, Search parameterSetting, string searchInstructionName,
+            string tagName, bool matchWholeInstruction)
+        {
+            bool isInstructionfoundinSubroutines = false;
+            mainForm.SearchInProgress = true;
+
+            // Changing the search direction or options, or toggling a dialog check box, discards
+            // the list of already visited hits and the traversal counters, so the next search
+            // starts a fresh round.
+            if (previousSearchParameterForFindInstruction != parameterSetting || FindInstruction.IsCheckBoxCheckedChanged)
+            {
+                FindInstruction.IsCheckBoxCheckedChanged = false;
+                previousSearchParameterForFindInstruction = parameterSetting;
+                listOfFoundInstrucions.Clear();
+                isStringFoundAtleastOnce = isInstructionFoundAtleastOnce = false;
+                traverseCountString = traverseCountInstructuion = 0;
+            }
+
+            // A new search text likewise resets the found-string list and the counters; an empty
+            // previous value means no search has run yet.
+            if (previousSearchDataString == String.Empty || previousSearchDataString != searchInstructionName)
+            {
+                previousSearchDataString = searchInstructionName;
+                listOfFoundStrings.Clear();
+                isStringFoundAtleastOnce = isInstructionFoundAtleastOnce = false;
+                traverseCountString = traverseCountInstructuion = 0;
+            }
+
+            try
+            {
+                bool isMainProgramPageActive = false;
+                // With no active document the cursor is first placed in the main program, at its
+                // end for a backward search or at its start for a forward one.
+                if (mainForm.GetActiveDocument() == null)
+                {
+                    SendCursorToMainProgram(parameterSetting);
+                    isMainProgramPageActive = true;
+                }
+                int currentLadderId = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
+                IProgram program = mainForm.ScreenManager.GetProgram(currentLadderId);
+
+                if (program == null)
+                {
+                    return false;
+                }
+                int currentRungNo = program.CurrentRungIndex;
+                Point currentPosition = program.GetCurrentStartPostion();
+                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(currentLadderId);
+
+                // A cursor sitting one column past the last column is pulled back onto the last
+                // column, so that stepping forward or backward lands on a valid cell.
+                if (currentPosition.X == (program.GetRung(program.GetRungCount() - 1)).GetLadderColumns())
+                {
+                    program.CurrentStartPosition = new Point((program.GetRung(program.GetRungCount() - 1)).GetLadderColumns() - 1, currentPosition.Y);
+                }
+
+                bool isInstructionFound = false;
+                bool retVal = false;
+
+                // Each pass moves one cell from the last hit and searches again; the loop
+                // continues past hits that fail the whole-word or tag filters, and stops when a
+                // hit passes or nothing more is found.
+                do
+                {
+                    if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+                    {
+                        currentPosition = new Point(currentPosition.X - 1, currentPosition.Y);
+                    }
+                    else if ((parameterSetting & Search.SearchForward) == Search.SearchForward)
+                    {
+                        if (selectedProgramSearch == xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
+                        {
+                            // On the first forward step after the cursor is sent to the start of a
+                            // program, position (0,0) itself is searched instead of being skipped;
+                            // forwardSwitch is cleared so this happens only once per program.
+                            if (currentPosition == new Point(0, 0) && program.CurrentRungIndex == 0 && forwardSwitch)
+                            {
+                                currentPosition = new Point(0, 0);
+                                currentPosition = new Point(currentPosition.X, currentPosition.Y);
+                                forwardSwitch = false;
+                            }
+                            else
+                            {
+                                currentPosition = new Point(currentPosition.X + 1, currentPosition.Y);
+                            }
+                        }
+                        else if (selectedProgramSearch == xmlResourceManager.GetMLString("CURRENT_PROGRAM_0") & isMainProgramPageActive)
+                        {
+                            currentPosition = new Point(0, 0);
+                            currentPosition = new Point(currentPosition.X, currentPosition.Y);
+                        }
+                        else
+                        {
+                            currentPosition = new Point(currentPosition.X + 1, currentPosition.Y);
+                        }
+                    }
+                    retVal = program.FindInstruction(searchInstructionName, parameterSetting, ref currentRungNo, ref currentPosition);
+                    // When nothing is found from the cursor, the search wraps once within the same
+                    // program: backward restarts from the end of the last rung element, forward
+                    // from (-1,-1) before the first cell. The flag prevents a second wrap.
+                    if (!retVal && !isInstructionfoundinSubroutines)
+                    {
+                        isInstructionfoundinSubroutines = true;
+                        int currentLadderIdInside = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
+                        IProgram periProgram = mainForm.ScreenManager.GetProgram(currentLadderIdInside);
+
+                        if ((parameterSetting & Search.SearchBackward) == Search.SearchBackward)
+                        {
+                            IRung rung = periProgram.RungList[periProgram.RungList.Count - 1];
+                            Point endPos = rung.RungElementList[rung.RungElementList.Count - 1].EndPosition;
+                            currentRungNo = rung.RungIndex;
+                            currentPosition = endPos;
+                        }
+                        else
+                        {
+                            Point fixedPoint = new Point(-1, -1);
+                            currentRungNo = -1;
+                            currentPosition = fixedPoint;
+                        }
+                        retVal = program.FindInstruction(searchInstructionName, parameterSetting, ref currentRungNo, ref currentPosition);
+                    }
+                    if (retVal)
+                    {
+                        isInstructionFound = true;
+
+                        // The element covering the hit cell is used for the filters; vertical
+                        // lines are excluded so the element holding the mnemonic and operands is
+                        // returned.
+                        IRungElement rungElement = program.GetRung(currentRungNo).GetNonVerticalLineCovering(currentPosition);
+                        if (matchWholeInstruction)
+                        {
+                            string matchWholeInstructionString = rungElement.GetMnemonicSymbol();
+                            if (matchWholeInstruction && (matchWholeInstructionString != searchInstructionName))
+                            {
+                                isInstructionFound = false;
+                            }
+                        }
+                        if (isInstructionFound)
+                        {
+                            if (!string.IsNullOrEmpty(tagName))
+                            {
+                                int operandCount = rungElement.GetNoOfOperands();
+                                int i;
+                                // A hit with a tag filter is accepted only if one of its non-empty
+                                // operands maps to exactly that tag name in the symbol table;
+                                // otherwise the loop moves on to the next hit.
+                                for (i = 0; i < operandCount; i++)
+                                {
+                                    if (rungElement.GetOperand(i).EnumOperandFieldType != EnumOperandFieldType.None)
+                                    {
+                                        if (symbolTable.GetTagName(rungElement.GetOperand(i).AllocationNumber) == tagName)
+                                        {
+                                            break;
+                                        }
+                                    }
+                                }
+                                if (i < operandCount)
+                                {
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+                    }
+                } while (retVal);
+
+                if (retVal)
+                {
+                    isInstructionFoundAtleastOnce = retVal;
+                    int ladderID = ((LadderEditorPage) mainForm.GetActiveDocument()).DiagramID;
+                    Point drawPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(mainForm.ScreenManager.GetProgram(ladderID).RungList[currentRungNo], currentPosition);
+                    if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")))
+                    {
+                        // In all-programs mode each hit's screen point is recorded; reaching an
+                        // already recorded point means this program has been fully visited, so the
+                        // search moves on to the next program.
+                        if (listOfFoundInstrucions.Count == 0 || (!listOfFoundInstrucions.Contains(drawPoint)))
+                        {
+                            listOfFoundInstrucions.Add(drawPoint);
+                            int tempIndex = currentRungNo;
+                            SelectCoil(currentLadderId, currentRungNo, currentPosition);
+                            if (Application.OpenForms[GlobalObjects.MainFormName] != null)
+                            {
+                                Application.OpenForms[GlobalObjects.MainFormName].Refresh();
+                            }
+
+                            ((LadderEditorPage) mainForm.GetActiveDocument()).BringCursorToFocus();
+                            mainForm.FoundRungIndex = tempIndex;
+                            return retVal;
+                        }
+                        else
+                        {
+                            retVal = SearchInstructionInSubroutines(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction, currentLadderId, retVal);
+                            if (retVal)
+                            {
+                                return retVal;
+                            }
+                            else if (!retVal && !isInstructionFoundAtleastOnce)
+                            {
+                                return false;
+                            }
+                            else
+                            {
+                                return SearchInstructionInSubroutines(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction, currentLadderId, retVal);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        int tempIndex = currentRungNo;
+                        SelectCoil(currentLadderId, currentRungNo, currentPosition);                        
+                        if (Application.OpenForms[GlobalObjects.MainFormName] != null)
+                        {
+                            Application.OpenForms[GlobalObjects.MainFormName].Refresh();
+                        }
+
+                        ((LadderEditorPage) mainForm.GetActiveDocument()).BringCursorToFocus();
+                        mainForm.FoundRungIndex = tempIndex;
+                        return retVal;
+                    }
+                }
+                else
+                {
+                    // The count of programs visited without a hit ends the search once it exceeds
+                    // the number of tabs; this stops endless recursion between SearchInstruction
+                    // and SearchInstructionInSubroutines when the instruction exists nowhere.
+                    if (traverseCountInstructuion > (tabArrayList.Count()) && !isInstructionFoundAtleastOnce)
+                    {
+                        traverseCountInstructuion = 0;
+                        return false;
+                    }
+                    traverseCountInstructuion++;
+                    retVal = SearchInstructionInSubroutines(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction, currentLadderId, retVal);
+                    return retVal;
+                }                
+            }
+            finally
+            {
+                // SearchInProgress is cleared even on early return or an exception, including in
+                // the nested searches this method starts through recursion.
+                mainForm.SearchInProgress = false;
+            }
+        }
+
+        /// <summary>
+        /// Moves the search to the next program (forward) or the previous one (backward) in tab
+        /// order, wrapping at either end, and searches it by calling SearchInstruction again. Only
+        /// the all-programs mode is handled; otherwise isStringFound is returned unchanged.
+        /// </summary>
+        private bool SearchInstructionInSubroutines(string selectedProgramSearch, Search parameterSetting, string searchInstructionName, string tagName, bool matchWholeInstruction, int currentLadderId, bool isStringFound)
+        {
+            // The visited-hit list only applies to one program, so it is cleared before moving on.
+            listOfFoundInstrucions.Clear();
+            if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.SearchForward) == Search.SearchForward))
+            {
+                int ladderElement = GetCurrentArrayElement(currentLadderId);
+                // Forward wraps from the last tab to the first: index last becomes -1 and is then
+                // pre-incremented to 0.
+                if (ladderElement == tabArrayList.Length - 1) 
+                {
+                    ladderElement = -1;
+                }
+                int traverseToNextProgram = ++ladderElement;
+                forwardSwitch = true;
+                SendCursorToStartOfProgram(tabArrayList[traverseToNextProgram]);                
+                bool isFound = SearchInstruction(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction);
+                if (!isFound)
+                {
+                    // If nothing is found, the tab before the one searched is shown again. When
+                    // the searched tab has ID -1, the main program, the index is moved to Length
+                    // so that Length - 1 selects the last tab.
+                    if (tabArrayList[traverseToNextProgram] == -1)
+                    {
+                        traverseToNextProgram = tabArrayList.Length;
+                    }
+                    ShowTabPage(tabArrayList[traverseToNextProgram - 1]);
+                    if (Application.OpenForms[GlobalObjects.MainFormName] != null)
+                    {
+                        Application.OpenForms[GlobalObjects.MainFormName].Refresh();
+                    }
+                }
+
+                return isFound;
+            }
+            else if (selectedProgramSearch.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) && ((parameterSetting & Search.SearchBackward) == Search.SearchBackward))
+            {
+                int ladderElement = GetCurrentArrayElement(currentLadderId);
+                // Backward wraps from the first tab to the last: index 0 becomes Length and is
+                // then pre-decremented to Length - 1.
+                if (ladderElement == 0)
+                {
+                    ladderElement = this.tabArrayList.Length;
+                }
+                int traverseToNextProgram = --ladderElement;
+                this.SendCursorToEndOfProgram(tabArrayList[traverseToNextProgram]);
+                bool isFound = this.SearchInstruction(selectedProgramSearch, parameterSetting, searchInstructionName, tagName, matchWholeInstruction);
+                if (!isFound)
+                {
+                    // If nothing is found, the tab after the one searched is shown again, with the
+                    // last index wrapping to tab 0.
+                    if (traverseToNextProgram == tabArrayList.Length - 1)
+                    {
+                        traverseToNextProgram = -1;
+                    }
+                    ShowTabPage(tabArrayList[traverseToNextProgram + 1]);
+                    if (Application.OpenForms[GlobalObjects.MainFormName] != null)
+                    {
+                        Application.OpenForms[GlobalObjects.MainFormName].Refresh();
+                    }
+                }
+                return isFound;
+            }
+            return isStringFound;
+        }
+
+        /// <summary>
+        /// Rebuilds the tab list with line and rung positions, main program first and then each
+        /// subroutine, keyed by display name. It returns early, leaving the list partial or empty,
+        /// if there is no main program, no current rung, or line numbers below 1.
+        /// </summary>
+        public void SetLadderDataForMainFormAndSubroutine(Dictionary<string, ITabInformation> tabInfoList)
+        {
+            tabInfoList.Clear();
+
+            ILadder mainLadder = mainForm.ScreenManager.GetMainProgram();
+            TabInformation mainTabInfo = new TabInformation();
+
+            if (mainLadder == null)
+            {
+                return;
+            }
+            IRung currentRung = null;
+            currentRung = (mainLadder as IProgram).GetRung((mainLadder as IProgram).CurrentRungIndex);
+
+            if (currentRung == null)
+            {
+                return;
+            }
+
+            mainTabInfo.StartLineNo = (int)(mainLadder as IProgram).GetFirstLineNumber();
+            mainTabInfo.EndLineNo = (int)(mainLadder as IProgram).GetLastLineNumber();
+
+            if (mainTabInfo.StartLineNo < 1 || mainTabInfo.EndLineNo < 1)
+            {
+                return;
+            }
+
+            // A commented current rung reports the program's first line; otherwise the current
+            // line is the rung's start line plus the cursor row.
+            mainTabInfo.CurrentLineNo = currentRung.IsRungCommented() ?
+                        mainTabInfo.StartLineNo :
+                        (int)currentRung.StartLineNumber + (mainLadder as IProgram).GetCurrentStartPostion().Y;
+
+            // Rung numbers are shown 1-based while the indexes are 0-based; for example,
+            // CurrentRungIndex 0 is shown as rung 1.
+            mainTabInfo.StartRungNo = (mainLadder as IProgram).GetStartRungNumber() + 1;
+            mainTabInfo.EndRungNo = (mainLadder as IProgram).GetRungCount();
+            mainTabInfo.CurrentRungNo = (mainLadder as IProgram).CurrentRungIndex + 1;
+            mainTabInfo.ProgramName = xmlResourceManager.GetMLString("MAIN_PROGRAM_0", "Main Program");
+            mainTabInfo.SubroutineNo = -1;
+
+            tabInfoList.Add(mainTabInfo.ProgramName, mainTabInfo);
+
+            foreach (ISubroutine subroutine in mainLadder.Subroutines)
+            {
+                IProgram ladder = mainForm.ScreenManager.GetProgram(subroutine.ID);
+                TabInformation subTab = new TabInformation();
+
+                IRung currentSubRung = null;
+                currentSubRung = ladder.GetRung(ladder.CurrentRungIndex);
+
+                if (currentSubRung == null)
+                {
+                    return;
+                }
+                subTab.StartLineNo = (int)ladder.GetFirstLineNumber();
+                subTab.EndLineNo = (int)ladder.GetLastLineNumber();
+                // This test differs from the main program: subroutines report their first line
+                // whenever rung comments exist at all.
+                subTab.CurrentLineNo = !ladder.IsRungCommentsNull ?
+                        subTab.StartLineNo : (int)currentSubRung.StartLineNumber + ladder.GetCurrentStartPostion().Y;
+                subTab.StartRungNo = ladder.GetStartRungNumber() + 1;
+                subTab.EndRungNo = ladder.GetRungCount();
+                subTab.CurrentRungNo = ladder.CurrentRungIndex + 1;
+                subTab.ProgramName = subroutine.DisplayText;
+                subTab.SubroutineNo = ladder.ID;
+                // Dictionary.Add throws if two subroutines share a display name.
+                tabInfoList.Add(subTab.ProgramName, subTab);
+            }
+        }
+
+        public void UpdateFindInstructionDialog()
+        {
+            foreach(Form form in mainForm.OwnedForms)
+            {
+                FindInstruction findInstructionForm = form as FindInstruction;
+                if(findInstructionForm != null)
+                {
+                    findInstructionForm.FillInstructionComboBox();
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// If WindLDR crashes while working with a project, gives an option to recover the changes
+        /// </summary>
+        public bool ShowProjectRecoveryDialog(ArrayList fileList)
+        {
+            // The recovery dialog is never offered when the editor is invoked for PLC edit.
+            if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.LogicDeveloperPlcEdit)
+            {
+                return false;
+            }
+
+            string fileName = string.Empty;
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            fileName = dialogManager.ShowProjectRecoveryDialog(mainForm, fileList);
+
+            if (!string.IsNullOrEmpty(fileName))
+            {
+                if (OpenProjectFile(fileName, true))
+                {
+                    if (WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
+                    {
+                        SetCRButtonAndShowCRWindow(string.Empty);
+                    }
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// If WLDRV4 crashes while working with a project, gives an option to recover the changes
+        /// </summary>
+        public bool ShowProjectRecoveryDialogForWNV4(ArrayList fileList)
+        {
+            bool isRecoveryFileExist = false;
+            if (GlobalFunctions.ApplicationInvoker != TALVINIAApplications.LogicDeveloperPlcEdit)
+            {
+                string fileToOpen = string.Empty;
+                WindOINV3.DialogEventHandlers.ProjectRecoveryDialogHandler projectRecoveryDlg = new WindOINV3.DialogEventHandlers
+                    .ProjectRecoveryDialogHandler(fileList, MainForm.Instance);
+
+                fileToOpen = projectRecoveryDlg.FileForRecovery;
+                if (!string.IsNullOrEmpty(fileToOpen))
+                {
+                    if (OpenProjectFile(fileToOpen, true))
+                    {
+                        WindOINV3.WNVManager.Default.SaveProjectPath = System.IO.Path.GetDirectoryName(fileToOpen);
+                        if (WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
+                        {
+                            SetCRButtonAndShowCRWindow(string.Empty);
+                        }
+                        WindOINV3.WNVManager.Default.CurrentRecoveryProject = fileToOpen;
+                        isRecoveryFileExist = true;
+                    }
+                }
+            }
+            return isRecoveryFileExist;
+        }
+
+        public void SetBackupTimer()
+        {
+            // The handler is removed before it is added, so the tick event holds only one
+            // subscription however often this runs.
+            Instance.backupTimer.Tick -= new System.EventHandler(this.backupTimer_Tick);
+            Instance.backupTimer.Stop();
+
+            int duration = WindOINV3.CDC.WindOINV4OptionsCDC.Instance.AutomaticFileSaveDuration;
+            // The option is in minutes; for example, 5 minutes gives 5 * 60 * 1000 = 300000 ms.
+            int newTimerIntervalInMs = duration * 60 * 1000;
+
+            Instance.backupTimer.Interval = newTimerIntervalInMs;
+
+            Instance.backupTimer.Tick += new System.EventHandler(this.backupTimer_Tick);
+            if (GlobalFunctions.ApplicationInvoker != TALVINIAApplications.LogicDeveloperPlcEdit)
+            {
+                Instance.backupTimer.Start();
+            }
+        }
+
+        private void StartOrStopAutomaticBackupFile()
+        {
+            // The timer is reconfigured only when the auto-save options actually changed, and the
+            // change flag is cleared afterwards.
+            if (WindOINV3.CDC.WindOINV4OptionsCDC.Instance.IsAutoSaveSettingsChanged)
+            {
+                if (WindOINV3.CDC.WindOINV4OptionsCDC.Instance.AutomaticFileSave)
+                {
+                    Instance.backupTimer.Tick -= new System.EventHandler(this.backupTimer_Tick);
+                    SetBackupTimer();
+                }
+                else
+                {
+                    EnableBackupTimer(false);
+                }
+                WindOINV3.CDC.WindOINV4OptionsCDC.Instance.IsAutoSaveSettingsChanged = false;
+            }
+        }
+
+        private void SaveBackupProject()
+        {
+            try
+            {
+                // The tick handler is detached while saving and reattached by SetBackupTimer only
+                // if auto-save is still on.
+                Instance.backupTimer.Tick -= new System.EventHandler(this.backupTimer_Tick);
+
+                CommonInterfaces.IProgramEditor programEditor = GetMainProgram();
+                if (!WindOINV3.WNVManager.Default.IsWNV4 && programEditor == null)
+                {
+                    return;
+                }
+
+                ISymbolTable projects = mainForm.TagManager.GetSymbolTable(-1);
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    projects = WindOINV3.WNVManager.Default.NV3SymbolTable;
+                }
+                else
+                {
+                    projects = mainForm.TagManager.GetSymbolTable(-1);
+                }
+                string defaultBackupDirectory = LadderSerialiser.TempFolderPath;
+                ISerializer ladderSerialiser = new LadderSerialiser();
+                string fileName;
+               
+                System.IO.DirectoryInfo projectDirInfo;
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    projectDirInfo = new System.IO.DirectoryInfo(System.IO.Path.GetDirectoryName(WindOINV3.WNVManager.Default.TemporaryFolderPath));
+                    fileName = WindOINV3.WNVManager.Default.NewProjectName;
+                }
+                else
+                {
+                    projectDirInfo = new System.IO.DirectoryInfo(System.IO.Path.GetDirectoryName(programEditor.FileName));
+                    fileName = System.IO.Path.GetFileNameWithoutExtension(programEditor.FileName);
+                }
+
+                // Only the part of the name before any "~" is kept, so the temporary folder suffix
+                // is not added twice.
+                if (fileName.Contains("~"))
+                {
+                    fileName = fileName.Substring(0, fileName.IndexOf("~"));
+                }
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    // The backup name is the project name plus the folder's suffix starting at
+                    // "~". A folder name without "~" makes IndexOf return -1, and Substring then
+                    // throws ArgumentOutOfRangeException, which is caught below.
+                    Instance.BackupFileName = fileName + projectDirInfo.Name.Substring(projectDirInfo.Name.IndexOf("~")) + ".pn4";
+                }
+                else
+                {
+                    Instance.BackupFileName = fileName + projectDirInfo.Name.Substring(projectDirInfo.Name.IndexOf("~")) + ".pjw";
+                }
+
+                if (!WindOINV3.WNVManager.Default.IsWNV4 && programEditor.IsLadder)
+                {
+                    ILadder ladder = programEditor as ILadder;
+
+                    ladderSerialiser.SaveProject(Instance.BackupFileName, defaultBackupDirectory, projectDirInfo.FullName,
+                        ladder, projects, ((CommonInterfaces.IProgramEditor)ladder).CustomMonitorList, true, WindOINV3.WNVManager.Default.IsWNV4);
+                }
+                else if (!WindOINV3.WNVManager.Default.IsWNV4 && programEditor.IsFBD)
+                {
+                    ladderSerialiser.SaveProject(Instance.BackupFileName, defaultBackupDirectory, projectDirInfo.FullName, projects, programEditor.CustomMonitorList, true, GetCircuitDiagram());
+                }
+
+                if (WindOINV3.WNVManager.Default.IsWNV4 && WindOINV3.WNVManager.Default.IsTimerPeriodProjectModified() && this.SaveRecoveryFileForWNV4(defaultBackupDirectory))
+                {
+                    WindOINV3.WNVManager.Default.ResetTimerPeriodModifyFlags();
+                }
+
+                /* destroy the rest of the backup files */
+                System.IO.FileInfo[] files = null;
+                if (WindOINV3.WNVManager.Default.IsWNV4)
+                {
+                    files = projectDirInfo.GetFiles(fileName + projectDirInfo.Name.Substring(projectDirInfo.Name.IndexOf("~")) + ".*");
+                }
+                else
+                {
+                    files = projectDirInfo.GetFiles(fileName + projectDirInfo.Name.Substring(projectDirInfo.Name.IndexOf("~")) + ".*");
+                }
+                // Files in the project directory that match the backup name pattern, with any
+                // extension, are deleted after the backup has been written to the temp folder.
+                for (int i = 0; i < files.Length; i++)
+                {
+                    files[i].Delete();
+                }
+
+                if (WindOINV3.CDC.WindOINV4OptionsCDC.Instance.AutomaticFileSave)
+                {
+                    SetBackupTimer();
+                }
+            }
+            catch (System.IO.IOException ex)
+            {
+                System.Console.WriteLine("Save Backup Project: " + ex.Message);
+            }
+            catch (System.Security.SecurityException ex)
+            {
+                System.Console.WriteLine("Save Backup Project: " + ex.Message);
+            }
+            catch (System.ArgumentOutOfRangeException ex)
+            {
+                System.Console.WriteLine("Save Backup Project: " + ex.Message);
+            }
+            finally
+            {
+                // The recovery flag is cleared whether or not the save succeeded.
+                WindOINV4.TagManager.NV3HelperFunctions.isRecoveryExcuting = false; // bug_fix: 977558
+            }
+        }
+
+        public void DeleteBackupProject(bool backUpflg = true)
+        {
+            if (backUpflg)
+            {
+                Instance.backupTimer.Stop();
+            }
+            if (!string.IsNullOrEmpty(Instance.BackupFileName))
+            {
+                string backupFile = LadderSerialiser.TempFolderPath + "\\" + Instance.BackupFileName;
+                if (System.IO.File.Exists(backupFile))
+                {
+                    try
+                    {
+                        System.IO.File.Delete(backupFile);
+                    }
+                    catch (System.IO.DirectoryNotFoundException)
+                    {
+                        System.Console.WriteLine("Directory not found.");
+                    }
+                }
+                Instance.BackupFileName = string.Empty;
+            }
+        }
+
+        MatchDownload isDownloadMatch(CommonInterfaces.IProgramEditor programEditor, PLCSystem inPLC)
+        {
+            var vendor = ""; var dataSize = ""; var title = "";
+            UInt16 mainSize = 0; UInt16 existSize = 0;            
+            // Version 5 and later size the main program by rung count; older versions use the
+            // original size. Both are cut to 16 bits.
+            if (programEditor.VersionNumber1 >= 5)
+            {
+                mainSize = (UInt16)(((ILadder)programEditor).GetMainRungCount());
+            }
+            else
+            {
+                mainSize = (UInt16)(programEditor).GetOriginalSize();
+            }            
+            existSize = (UInt16)inPLC.ExistingMainProgramSize;
+            
+            // An existing size of 0 asks for the 256 data-size setting. The vendor, size and
+            // message values set in these branches are not returned; only the result enum leaves
+            // this method.
+            if (existSize == 0)
+            {
+                vendor = "SHARP";
+                dataSize = "256";
+                title = this.xmlResourceManager.GetMLString("Do_You_Want_To_Download_SHARP256", "The program settings are not compatible with the PLC. To download, set the PLC vendor to SHARP and data size to 256.");
+                return MatchDownload.NotMatch;
+            }
+
+            // Match is returned only for a 1024 PLC with a main program over 127; every other
+            // combination is NotMatch.
+            if (existSize == 1024 && mainSize > 127)
+            {
+                return MatchDownload.Match;
+            }
+            else
+            {
+                if (mainSize <= 127)
+                {
+                    vendor = "SHARP";
+                    dataSize = "128";
+                    title = this.xmlResourceManager.GetMLString("Do_You_Want_To_Download_SHARP128", "The program settings are not compatible with the PLC. To download, set the PLC vendor to SHARP and data size to 128.");
+                    return MatchDownload.NotMatch;
+                }
+                if (mainSize > 127)
+                {
+                    if (existSize == 256)
+                    {
+                        vendor = "SHARP";
+                        dataSize = "1024";
+                        title = this.xmlResourceManager.GetMLString("Do_You_Want_To_Download_SHARP1024X", "The program settings are not compatible with the PLC. To download, set the PLC vendor to SHARP and data size to 1024.");
+                        return MatchDownload.NotMatch;
+                    }
+                    if (existSize == 128)
+                    {
+                        vendor = "TALVINIA";
+                        title = this.xmlResourceManager.GetMLString("Do_You_Want_To_Download_TALVINIA", "The program settings are not compatible with the PLC. To download, set the PLC vendor to TALVINIA and data size to 1024.");
+                        return MatchDownload.NotMatch;
+                    }
+                }                
+            }
+            return MatchDownload.NotMatch;
+        }
     }
 }

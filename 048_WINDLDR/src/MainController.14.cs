@@ -154,58 +154,6 @@
       }
 
       /// <summary>
-      /// A tag name is first resolved to its address. Resolving an unknown name goes through
-      /// GetDeviceAddressForScript, which may add the address to the symbol table before any check
-      /// here.
-      /// </summary>
-      public bool CheckAndAddDeviceForScript(string deviceString, eDataType scriptDataType)
-      {
-          bool checkAndAddDevice = false;
-          if (IsValidScriptDeviceString(deviceString))
-          {
-              string prefix = string.Empty;
-              string operandString = string.Empty;
-              string bitNumber = string.Empty;
-              ITagManager tagManager = mainForm.TagManager;
-              deviceString = GetDeviceAddressFromTagName(deviceString);
-
-              // If several matches occur, the last one wins. With no match, all three parts stay
-              // empty.
-              foreach (Match match in scriptAllocationNumberPatternCheck.Matches(deviceString))
-              {
-                  prefix = match.Groups["OperandPrefix"].Value;
-                  operandString = match.Groups["DeviceAddress"].Value;
-                  bitNumber = match.Groups["BitNumber"].Value;
-              }
-
-              deviceString = prefix + operandString + bitNumber;
-              EnumDataTypes dataType = this.MapScriptDataTypeWithWLRDataType(scriptDataType);
-
-              ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
-              // The method stops here without adding the device when the check fails.
-              if (!HelperFunctions.CheckforUnregisteredTags(symbolTable, deviceString))
-              {
-                  return false;
-              }
-              ITagValidator tagValidator = TagValidator.Instance;
-              EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceString);
-
-              bool isValidateState = true;
-              // The range check, with a count of 1 and the mapped data type, applies only to data
-              // registers. Other operand types go straight to the symbol table.
-              if (GlobalFunctions.IsDataRegister(operandType))
-              {
-                  isValidateState = tagValidator.OperandRangeCheckForOperandDataEdit(deviceString, dataType, 1, operandType);
-              }
-
-              if (isValidateState)
-              {
-                  checkAndAddDevice = UpdateSymboleTableForScript(ref deviceString, symbolTable, tagValidator);
-              }
-          }
-          return checkAndAddDevice;
-      }
-      /// <summary>
       /// Returns an empty string when the pattern finds nothing. Otherwise the symbol is added or
       /// marked used as a side effect, and the returned address is the one after PLC range
       /// validation has rewritten it, whether or not validation succeeded.
@@ -907,23 +855,6 @@
           }
       }
 
-      protected DirectoryInfo ClearFolder(string folder)
-      {
-          DirectoryInfo directoryInfo = new DirectoryInfo(folder);
-          // Forcing a collection and waiting for finalizers lets objects awaiting finalization
-          // release file handles they still hold before the deletes below.
-          GC.Collect();
-          GC.WaitForPendingFinalizers();
-          // The extension check is case-sensitive, so "a.XML" or "b.CUS" are deleted while "a.xml"
-          // and "b.cus" are kept. GetFiles throws DirectoryNotFoundException when the folder does
-          // not exist.
-          foreach (FileInfo file in directoryInfo.GetFiles())
-          {
-              if (file.Extension != ".cus" && file.Extension != ".xml")
-                  file.Delete();
-          }
-          return directoryInfo;
-      }
 
       protected ICircuitDiagram GetCircuitDiagram()
       {
@@ -954,3 +885,405 @@
       }
   }
   }
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.13.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using CommonClasses;
+    using CommonInterfaces;
+    using DevComponents.AdvTree;
+    using FBCommonInterfaces;
+    using Globals;
+    using LadderCompiler;
+    using MessageHandler;
+    using RungManagement.RungClasses;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
+    using System.ServiceModel;
+    using System.Text.RegularExpressions;
+    using System.Windows.Forms;
+    using System.Linq;
+    using System.Drawing;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.ScriptManager;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.DataClasses;
+    using WindLDR.DataClasses.InitializeDatas;
+    using WindLDR.DialogManager;
+    using WindLDR.Globals;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.INIFileHandler;
+    using WindLDR.Globals.WindLDROptions;
+    using WindLDR.ScriptManager.Enums;
+    using WindLDR.ScriptManager.Interfaces;
+    using WindLDR.Serialization;
+    using WindLDR.TagManager;
+    using WindOINV3;
+    using WindOINV3.CDC;
+    using WindOINV3.Common;
+    using WindOINV3.Common.Classes;
+    using WindOINV3.CommonClasses;
+    using WindOINV3.Data;
+    using WindOINV3.Data.Classes;
+    using WindOINV3.MessagesHandler;
+    using WindOINV3.Windows;
+
+    partial class MainController
+    {
+        /// <summary>
+        /// Recounts how many IF instructions reference each script before showing the dialog, so
+        /// the dialog always sees current usage numbers.
+        /// </summary>
+        public virtual int ShowScriptManagerDialog(int selectedIndex, bool isSelectButtonEnable)
+        {
+            // Getting main program
+            ILadder mainProgram = mainForm.ScreenManager.GetMainProgram();
+
+            // Getting scripts
+            SortedList<int, IScript> slstScripts = ((IProgramEditor)mainProgram).ScriptTable.GetScriptList;
+
+            // Calculation the number of times used in IF instructions
+            foreach (IScript script in slstScripts.Values)
+            {
+                // Counts are reset first; without this, each opening of the dialog would add to
+                // the previous totals.
+                script.NoOfTimesUsed = 0;
+
+                foreach (IRung rung in mainProgram.AllRungs)
+                {
+                    // An IF instruction is an LDSCR coil whose first operand is of script type;
+                    // its allocation number holds the script id.
+                    var IFInstructionRelays = rung.RungElementList.Where(s => s.GetCoilType() == (int)EnumOpenNetCoilList.LDSCR)
+                        .Where(e => GlobalFunctions.GetOperandType(e.GetOperand(1).AllocationNumber) == EnumOperandTypes.Script);
+
+                    foreach (IRungElement rungElement in IFInstructionRelays)
+                    {
+                        // Convert.ToInt32 throws if the allocation number is not numeric, which
+                        // the operand-type filter above is relied on to prevent.
+                        int scriptId = Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber);
+                        if (script.ScriptId.Equals(scriptId))
+                        {
+                            script.NoOfTimesUsed += 1;
+                        }
+                    }
+                }
+            }
+
+            // Showing the script manager dialog
+            return mainForm.ScriptService.ShowScriptManagerDialog(ref slstScripts, ScriptLauncher.PLC, selectedIndex, MainForm.Instance, isSelectButtonEnable, true);
+        }
+
+        public bool CheckAndAddDeviceForScript(string deviceString, WindLDR.ScriptManager.Enums.eDataType scriptDataType)
+        {
+            bool returnValue = false;
+
+            // Check whether we have got a valid device first
+            if (IsValidScriptDeviceString(deviceString))
+            {
+                // Validate for the device if it is valid for the current main program
+
+                /*
+                 * Regular expression to match script allocation number
+                 */
+                Regex deviceRegEx = new Regex(@"\A(?<OperandPrefix>I|Q|M|R|T|TC|TP|C|CC|CP|L|D|X|Y|B|AI)(\s)*(?<DeviceAddress>[0-9]{1,})(?<BitNumber>[.](0*)([0-9]|1[0-5]))?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+                string operandPrefix = string.Empty;
+                string deviceAddress = string.Empty;
+                string bitNumber = string.Empty;
+                // Because the pattern is anchored, at most one match is returned; the loop only
+                // copies its groups out.
+                foreach (Match match in deviceRegEx.Matches(deviceString))
+                {
+                    operandPrefix = match.Groups["OperandPrefix"].Value;
+                    deviceAddress = match.Groups["DeviceAddress"].Value;
+                    bitNumber = match.Groups["BitNumber"].Value;
+                }
+
+                // Rebuilding from the captured groups drops any spaces between prefix and address,
+                // so "D  100" becomes "D100" before lookup and registration.
+                deviceString = operandPrefix + deviceAddress + bitNumber;
+                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
+
+                EnumDataTypes wlrDataType = MapScriptDataTypeWithWLRDataType(scriptDataType);
+                TextBox tbx = new TextBox();
+                tbx.Text = deviceString;
+
+                // The device is already known to be valid here, so an early false means the tag
+                // table refused it, not that the text was malformed.
+                if (!HelperFunctions.CheckforUnregisteredTags(symbolTable, deviceString))
+                    return false;
+
+                ITagValidator symbolValidator = TagValidator.Instance;
+                EnumOperandTypes enumOperandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceString);
+
+                bool isRangeValid = true;
+                // Only data registers get the range check against the script's data type; for
+                // other operand types isRangeValid stays true and only the PLC range check below
+                // applies.
+                if (GlobalFunctions.IsDataRegister(enumOperandType))
+                {
+                    isRangeValid = symbolValidator.OperandRangeCheckForOperandDataEdit(deviceString, wlrDataType, 1, enumOperandType);
+                }
+
+                // The PLC range check takes the device string by ref and may rewrite it, so the
+                // symbol lookup below uses the value it returns; only a result of 1 counts as in
+                // range.
+                if (isRangeValid && (symbolValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref deviceString)) == 1)
+                {
+                    ISymbol symbol1 = symbolTable.GetSymbol(deviceString);
+
+                    // If no user-defined tags have been found with the given allocation number .....
+                    if (symbol1 == null)
+                    {
+                        symbol1 = HelperFunctions.CheckAndAddNewSymbol(symbolTable, deviceString, deviceString, string.Empty);
+                    }
+
+                    // Marking the symbol used applies to both existing and newly added tags.
+                    symbol1.SetIsUsed(true);
+                    returnValue = true;
+                }
+            }
+
+            return returnValue;
+        }
+
+        public static bool IsStringFoundAtleastOnce
+        {
+            get { return MainController.isStringFoundAtleastOnce; }
+            set { MainController.isStringFoundAtleastOnce = value; }
+        }
+
+        public static bool IsInstructionFoundAtleastOnce
+        {
+            get { return MainController.isInstructionFoundAtleastOnce; }
+            set { MainController.isInstructionFoundAtleastOnce = value; }
+        }
+
+        /// <summary>
+        /// The cross-reference data is rebuilt from scratch on each call and handed to the
+        /// cross-reference manager in one list.
+        /// </summary>
+        protected void RefresCrossReferenceData()
+        {
+            mainForm.GetActiveDocument();
+
+            List<TCE.ICore.Data.DeviceInfo> lstDeviceInfo = ExportCRWData();
+            TCE.TCEManager.Instance.RefreshCRWData(lstDeviceInfo);
+        }
+
+        /// <summary>
+        /// Garbage collection and pending finalizers are run first so that file handles held by
+        /// unreachable objects are released before deletion.
+        /// </summary>
+        private DirectoryInfo ClearFolder(string folder)
+        {
+            DirectoryInfo directoryInfo = new DirectoryInfo(folder);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            foreach (FileInfo fileInfo in directoryInfo.GetFiles())
+            {
+                // The extension compare is case-sensitive, so ".XML" or ".CUS" files are deleted.
+                if (fileInfo.Extension != ".cus" && fileInfo.Extension != ".xml")
+                {
+                    fileInfo.Delete();
+                }
+            }
+            return directoryInfo;
+        }
+
+        protected void OpenSaveFileDialog(ref bool proceedWithSave, IProgramEditor programEditor,
+            LDRDocument activeTabPage, ref string activeDocumentPath, ref DialogResult dialogResult)
+        {
+            #region "Code Logic"
+            /*
+             * The main purpose of this flag is to allow the save dialog to open
+             * when the file is new
+             * 
+             * If the file is old, then the programEditor.IsFileNew flag is set to false
+             * 
+             * This makes the program skip the save as... and make a simple save process..
+             * */
+            #endregion
+
+            bool fileOkFlag = false;
+            // Holds the folder of the current document, so renaming can tell whether the user
+            // saved into the same folder.
+            string scalarDirectory = string.Empty;
+            bool proceedToShowDialog = true;
+
+            if (WNVManager.Default.IsWNV4)
+            {
+                programEditor.IsFileNew = WNVManager.Default.IsFileNewForNV;
+            }
+
+            if (!string.IsNullOrEmpty(activeDocumentPath))
+            {
+                scalarDirectory = Path.GetDirectoryName(activeDocumentPath);
+            }
+
+            // The dialog is shown for new, unnamed, read-only or recovered projects; otherwise the
+            // existing path is kept as a plain save.
+            if (programEditor.IsFileNew || string.IsNullOrEmpty(activeDocumentPath) || WNVManager.Default.IsFileReadOnly
+                || !string.IsNullOrEmpty(WNVManager.Default.CurrentRecoveryProject))
+            {
+                // Starts as Cancel, so closing the dialog or any failure leaves the caller with
+                // Cancel.
+                dialogResult = DialogResult.Cancel;
+                // No file exists
+
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                if (WNVManager.Default.IsWNV4)
+                {
+                    saveFileDialog.Filter = GlobalFunctions.GetCultureSpecificFileType("WindO/I-NV3 Project (*.nft) | *.nft");
+                    activeTabPage.FilePath = Path.GetFileName(WNVManager.Default.CurrentProjectFileName);
+                    activeTabPage.TemporaryFolderPath = WNVManager.Default.TemporaryFolderPath;
+                }
+                else
+                {
+                    saveFileDialog.Filter = GlobalFunctions.GetCultureSpecificFileType("WindLDR Project File (*.pjw)|*.pjw");
+                }
+
+                saveFileDialog.FilterIndex = 1;
+
+                if (!string.IsNullOrEmpty(WindOINV4OptionsCDC.Instance.DefaultFileLocation))
+                {
+                    saveFileDialog.InitialDirectory = WindOINV4OptionsCDC.Instance.DefaultFileLocation;
+                }
+
+                // Loops until the user picks a usable file or cancels; an exception shows an error
+                // and reopens the dialog.
+                while (proceedToShowDialog)
+                {
+                    saveFileDialog.FileName = Path.GetFileName(activeTabPage.FilePath);
+
+                    try
+                    {
+                        if (WNVManager.Default.IsConverted)
+                        {
+                            // For converted projects the save check is handed to the FileOk
+                            // handler, which is why the overwrite prompt is turned off.
+                            saveFileDialog.FileOk += WNVManager.Default.FileDialog_FileOk;
+                            saveFileDialog.OverwritePrompt = false;
+
+                            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                            {
+                                saveFileDialog.FileOk -= WNVManager.Default.FileDialog_FileOk;
+                                fileOkFlag = true;
+                                WNVManager.Default.IsConverted = false;
+                            }
+                        }
+                        else
+                        {
+                            saveFileDialog.OverwritePrompt = true;
+
+                            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                            {
+                                fileOkFlag = true;
+                            }
+                            else
+                            {
+                                fileOkFlag = false;
+                            }
+                        }
+
+                        if (fileOkFlag)
+                        {
+                            string projectPath;
+                            if (!WNVManager.Default.IsWNV4 ||
+                                !WNVManager.Default.CheckIfProjectIsAlreadyOpen(saveFileDialog.FileName, out projectPath))
+                            {
+                                try
+                                {
+                                    string projectName = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
+                                    string projectPathForOldProject = (activeTabPage.TemporaryFolderPath + projectName);
+
+                                    string selectedProjFolderPath = Path.GetDirectoryName(saveFileDialog.FileName);
+                                    string fullPath = Path.GetFullPath(projectPathForOldProject);
+
+                                    saveFileDialog.FileName = Path.GetFullPath(saveFileDialog.FileName);
+
+                                    if (File.Exists(saveFileDialog.FileName))
+                                    {
+                                        if ((new System.IO.FileInfo(saveFileDialog.FileName).IsReadOnly) == true)
+                                        {
+                                            string warning = xmlResourceManager.GetMLString("WARNING_0");
+                                            MessageBox.Show(string.Format(xmlResourceManager.GetMLString("FILE_WRITE_PROTECTED_STRING", "%s is Write Protected.")).Replace("%s", saveFileDialog.FileName), warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                            // A write-protected target stops the save but still
+                                            // ends the loop, with dialogResult left as Cancel.
+                                            proceedWithSave = false;
+                                        }
+                                    }
+
+                                    if (WNVManager.Default.IsWNV4)
+                                    {
+                                        WNVManager.Default.CurrentProjectSavePath = saveFileDialog.FileName;
+                                        string projName = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
+
+                                        proceedWithSave = ProjectWindowTreeManager.EditProjectName(projName, xmlResourceManager.GetMLString("WNV_SAVE_AS_50"), selectedProjFolderPath.Equals(scalarDirectory));
+                                    }
+
+                                    if (proceedWithSave)
+                                    {
+                                        activeDocumentPath = saveFileDialog.FileName;
+
+                                        // The appended extension is discarded two lines below,
+                                        // because the path is reset from the dialog's file name.
+                                        if (!CheckFileExtension(activeDocumentPath))
+                                            activeDocumentPath += ".pjw"; //Rectified in 3.3 . Appending pjw even if there is nothing
+                                        dialogResult = DialogResult.OK;
+
+                                        activeDocumentPath = saveFileDialog.FileName;
+                                        activeTabPage.FilePath = Path.GetFullPath(activeDocumentPath);
+                                        WNVManager.Default.IsProjectSaved = true;
+                                        activeTabPage.IsNewProject = false;
+                                        programEditor.IsFileNew = false;
+                                        programEditor.SavedFilePath = activeTabPage.FilePath;
+
+                                        if (WNVManager.Default.IsWNV4)
+                                        {
+                                            WNVManager.Default.CurrentProjectSavePath = activeTabPage.FilePath;
+                                            activeTabPage.TemporaryFolderPath = WNVManager.Default.TemporaryFolderPath;
+
+                                            WNVManager.Default.ProjectName = Path.GetFileNameWithoutExtension(activeTabPage.FilePath);
+                                        }
+
+                                        WNVManager.Default.SaveProjectPath = Path.GetDirectoryName(activeTabPage.FilePath);
+                                        SetApplicationTitleText(Path.GetFileName(activeTabPage.FilePath));
+                                    }
+                                    // Any exception inside this block is swallowed and leaves the
+                                    // loop running, so the dialog reopens.
+                                    proceedToShowDialog = false;
+                                }
+                                catch (Exception)
+                                {
+                                }
+                            }
+                        }
+                        else
+                        {
+                            proceedToShowDialog = false;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        proceedToShowDialog = true;
+                        MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+            }
+            else
+            {
+                if (WNVManager.Default.IsWNV4)
+                {
+                    activeTabPage.FilePath = WNVManager.Default.CurrentProjectFileName;
+                    activeTabPage.TemporaryFolderPath = WNVManager.Default.TemporaryFolderPath;
+                }
+            }
+        }
+    }
+}

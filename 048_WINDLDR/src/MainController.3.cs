@@ -654,92 +654,6 @@ namespace WINDLDR
             return bOpenProjectSuccessful;
         }
 
-        // To read Circuit from the Opened LDR/WLD file
-        protected void ReadCircuitFromProjectFile(String projectName, ISymbolTable symbolTable, String workingDirectory, FBCommonInterfaces.ICircuitDiagram circuit, int fileVersion)
-        {
-            string fbpName = workingDirectory + Path.GetFileName(projectName);
-            fbpName = Path.ChangeExtension(fbpName, ".fbd");
-
-            // If no .fbd file exists beside the working copy, the circuit keeps whatever elements
-            // it already had.
-            if (File.Exists(fbpName))
-            {
-                try
-                {
-                    System.IO.FileStream stream = File.Open(fbpName, FileMode.Open, FileAccess.Read);
-                    // The block diagram and the text objects are read one after the other from the
-                    // same stream. The reads must stay in this order.
-                    circuit.FBPElements = FBDSerialization.FBPSerialization.Instance.ReadFunctionalBlockDiagram(stream, symbolTable, fileVersion);
-                    int count = 0;
-                    foreach (IFBEntity fb in circuit.FBPElements)
-                    {
-                        // FBNull entries are skipped both as the block being linked and as
-                        // candidates.
-                        if (fb.FunctionBlockType != FBD.CommonEnumerations.FBType.FBNull) // for optimisation
-                        {
-                              if (fb.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlug)
-                            {
-                                IFunctionBlock funBlock = fb as IFunctionBlock;
-
-                                foreach (IFBEntity fb1 in circuit.FBPElements)
-                                {
-                                    // The match count is shared by all three lookups for one plug
-                                    // or socket: its destination, its source and its partner. The
-                                    // scan stops once three links are found.
-                                    // SetSourceDestinationFB can add two in one call when one
-                                    // block is both source and destination.
-                                    if (count == 3)  // all source / dest /partner plug are found so break
-                                    {
-                                        count = 0;
-                                        break;
-                                    }
-                                    if (fb1.FunctionBlockType != FBD.CommonEnumerations.FBType.FBNull)// for optimisation
-                                    {
-                                        IFunctionBlock funBlock1 = fb1 as IFunctionBlock;
-                                        if (funBlock1.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlugSocket)
-                                            count = SetPartnerFB(count, funBlock, funBlock1);
-                                        else
-                                        count = SetSourceDestinationFB(count, funBlock, funBlock1);
-                                    }
-                                
-                                }
-
-                            }
-                            else if (fb.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlugSocket)
-                            {
-                                IFunctionBlock funBlock = fb as IFunctionBlock;
-
-                                foreach (IFBEntity fb1 in circuit.FBPElements)
-                                {
-                                    if (count == 3)  // all source / dest /partner plug are found so break
-                                    {
-                                        count = 0;
-                                        break;
-                                    }
-                                    if (fb1.FunctionBlockType != FBD.CommonEnumerations.FBType.FBNull)// for optimisation
-                                    {
-                                        IFunctionBlock funBlock1 = fb1 as IFunctionBlock;
-                                        if (funBlock1.FunctionBlockType == FBD.CommonEnumerations.FBType.FBPlug)
-                                            count = SetPartnerFB(count, funBlock, funBlock1);
-                                        else
-                                            count = SetSourceDestinationFB(count, funBlock, funBlock1);
-                                    }
-                                }
-                            }
-                        }
-                    }
-                    circuit.TextObjectElements = FBDSerialization.FBPSerialization.Instance.ReadTextObject(stream, fileVersion);
-                    stream.Close();
-                }
-                catch (Exception)
-                {
-                    // Any read or linking exception is only written to the console. The caller
-                    // still goes on and reports the open as successful.
-                    System.Console.WriteLine("Not able to open file");
-                }
-
-            }
-        }
 
         /// <summary>
         /// Both arguments are cast to PlugSocketEntity. The second argument can be any non-null
@@ -780,5 +694,367 @@ namespace WINDLDR
             return count;
         }
         #endregion Methods
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.7.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Windows.Forms;
+    using System.Collections.Generic;
+    using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+    using TALVINIA.WNV.ExceptionManager.ExceptionHelper;
+    using TALVINIA.WNV.ExceptionManager.ErrorMessageDisplayer;
+    using WindLDR.Globals;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.WindLDROptions;
+    using WindLDR.Globals.INIFileHandler;
+    using WindLDR.Globals.ResourceManagement;
+    using WindLDR.Common;
+    using WindLDR.RepresentationManager.Collections;
+    using WindLDR.RepresentationManager.ContactControl;
+    using TCE;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.PictureManager;
+    using WindLDR.CommonInterfaces.InstructionListService;
+    using WindLDR.CommonInterfaces.Serialization;
+    using WindLDR.CommonInterfaces.ProjectService;
+    using WindLDR.CommonInterfaces.ExceptionManager;
+    using WindLDR.CommonInterfaces.ErrorChecking;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.DeviceCommunication;
+    using WindLDR.CommonInterfaces.DataManagement;
+    using WindLDR.CommonInterfaces.ConfigurationManagement;
+    using WindLDR.CommonInterfaces.FunctionManager;
+    using WindLDR.CommonInterfaces.DataDisplayer.GraphPlotManager;
+    using WindLDR.CommonInterfaces.ConfigurationManager;
+    using WindLDR.ProjectDB;
+    using WindLDR.Data;
+    using WindLDR.Serialization;
+    using VBAcronymDownloadService;
+    using DevComponents.DotNetBar;
+    using TALVINIA.WNV.CrossReference;
+    using WindLDR.Drawing;
+    using WindLDR.CommonInterfaces.FontManager;
+    using TALVINIA.WNV.GlobalErrorDialog;
+    using WindLDR.CommonClasses;
+    using WindLDR.RepresentationManager.ScreenEntityManager.ScreenEntity;
+    using WindLDR.TriggerConditionManager;
+    using WindLDR.TriggerConditionManager.HighSpeedDataTrace;
+    using WindLDR.TriggerConditionManager.FileRecipe;
+    using MessageHandler;
+    using System.IO;
+    using WindLDR.FontManager;
+    using WindLDR.TriggerConditionManager.HighSpeedDataTraceCSVDownload;
+    using MonitorManagerTemp = WindLDR.MonitorManager.WindLDRMonitorManager;
+    using WindLDR.NV4Converter.BaseClasses;
+    using WindLDR.TriggerConditionManager.Common;
+    using TALVINIA.WNV.ProcessLogger;
+    using WindLDR.TriggerConditionManager.OneClickBackup;
+    using WindLDR.UserManagement.Configuration;
+    using LSCompiler = WindLDR.LadderCompiler.Compiler;
+    using Globals;
+    using WindLDR.CommonInterfaces.RepresentationManager;
+    using WindLDR.WindLDRWindowManager.DockingManager;
+    using Diagram = WindLDR.CommonInterfaces.RepresentationManager.Diagram;
+    using WindLDR.CommonInterfaces.HighSpeedCounter;
+    using WindLDR.NV4Converter;
+    using WindLDR.Threads;
+    using WindLDR.ProjectDB.Database.OneClickDB;
+    using HighSpeedDataTraceConfig = WindLDR.TriggerConditionManager.HighSpeedDataTrace.HighSpeedDataTraceConfig;
+    using WindLDR.WCFTriggerConditionServices;
+    using TALVINIA.WNV.Projects.Common;
+    using TALVINIA.WNV.Projects.Utilities;
+    using System.Windows.Forms.VisualStyles;
+    using WindLDR.UserManagement.UserUtilities;
+    using System.Diagnostics;
+    using TALVINIA.WNV;
+    using TALVINIA.WNV.ProcessLogger.Type;
+    using System.Linq;
+    using TALVINIA.WNV.ExceptionManager.BaseClasses;
+    using WindLDR.Data.Tag;
+    using WindLDR.Threads.Base;
+    using WindLDR.Threads.Enums;
+    using WindLDR.Threads.EventArgsClasses;
+    using WindLDR.Threads.MonitorThreads;
+    using WindLDR.WindLDRWindowManager.Base;
+    using WindLDR.WindLDRWindowManager.CodeEditor;
+    using WindLDR.WindLDRWindowManager.TabManagement;
+    using WindLDR.WCFNetNamedPipeService;
+    using WindLDR.WindLDRHelp;
+
+    partial class MainController
+    {
+        protected void ReadCircuitFromProjectFile(string projectName, ISymbolTable symbolTable, string workingDirectory, 
+            FBCommonInterfaces.ICircuitDiagram circuit, int fileVersion)
+        {
+            string file = workingDirectory + Path.GetFileName(projectName);
+            file = Path.ChangeExtension(file, ".fbd");
+
+            if (File.Exists(file))
+            {
+                try
+                {
+                    // The stream is closed only after both the diagram and the text objects are
+                    // read from it, in that order; if either read throws, the catch below swallows
+                    // the error and the stream is left open until collected.
+                    FileStream stream = File.Open(file, FileMode.Open, FileAccess.Read);
+
+                    circuit.FBPElements = FBDSerialization.FBPSerialization.Instance.
+                        ReadFunctionalBlockDiagram(stream, symbolTable, fileVersion);
+
+                    // j counts links rewired for the current plug or socket; the inner scan stops
+                    // once it reaches 3 (source, destination and partner) and resets it to 0 for
+                    // the next element.
+                    int j = 0;
+                    foreach (FBCommonInterfaces.IFBEntity fbEntity1 in circuit.FBPElements)
+                    {
+                        // Comment rectangles are not function blocks, so they are skipped; the
+                        // later as-casts assume every other entity is an IFunctionBlock.
+                        if (fbEntity1.FunctionBlockType != FBD.CommonEnumerations.FBType.CommentRect)
+                        {
+                            if (fbEntity1.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG)
+                            {
+                                FBCommonInterfaces.IFunctionBlock plug = fbEntity1 as FBCommonInterfaces.IFunctionBlock;
+                                foreach (FBCommonInterfaces.IFBEntity fbEntity2 in circuit.FBPElements)
+                                {
+                                    // Checked before the element is examined, so the inner loop
+                                    // may run one extra iteration after the third link is set; if
+                                    // fewer than three links match, j is not reset here and
+                                    // carries into the next plug or socket.
+                                    if (j == 3)
+                                    {
+                                        j = 0;
+                                        break;
+                                    }
+                                    if (fbEntity2.FunctionBlockType != FBD.CommonEnumerations.FBType.CommentRect)
+                                    {
+                                        FBCommonInterfaces.IFunctionBlock fbPlugSocket = fbEntity2 as FBCommonInterfaces.IFunctionBlock;
+                                        if (fbPlugSocket.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
+                                        {
+                                            // Two plug or socket entities are joined through
+                                            // PartnerFB; any other block is a possible source or
+                                            // destination of the pair.
+                                            j = SetPartnerFB(j, plug, fbPlugSocket);
+                                        }
+                                        else
+                                        {
+                                            j = SetSourceDestinationFB(j, plug, fbPlugSocket);
+                                        }
+                                    }
+
+                                }
+                            }
+                            else if (fbEntity1.FunctionBlockType == FBD.CommonEnumerations.FBType.SOCKET)
+                            {
+                                FBCommonInterfaces.IFunctionBlock fbPlugSocket = fbEntity1 as FBCommonInterfaces.IFunctionBlock;
+                                foreach (FBCommonInterfaces.IFBEntity fbEntity2 in circuit.FBPElements)
+                                {
+                                    if (j == 3)
+                                    {
+                                        j = 0;
+                                        break;
+                                    }
+                                    if (fbEntity2.FunctionBlockType != FBD.CommonEnumerations.FBType.CommentRect)
+                                    {
+                                        FBCommonInterfaces.IFunctionBlock plug = fbEntity2 as FBCommonInterfaces.IFunctionBlock;
+                                        if (plug.FunctionBlockType == FBD.CommonEnumerations.FBType.PLUG)
+                                        {
+                                            j = SetPartnerFB(j, fbPlugSocket, plug);
+                                        }
+                                        else
+                                        {
+                                            j = SetSourceDestinationFB(j, fbPlugSocket, plug);
+                                        }
+                                    }
+
+                                }
+                            }
+                        }
+                    }
+
+                    circuit.TextObjectElements = FBDSerialization.FBPSerialization.Instance.
+                        ReadTextObject(stream, fileVersion);
+                    stream.Close();
+                }
+                catch (Exception)
+                {
+                    Console.WriteLine("Not able to open file");
+                }
+            }
+
+        }
+
+        public void ShowOpenFileDialogForImportSubroutine()
+        {
+            try
+            {
+                OpenFileDialog openDialog = new OpenFileDialog();
+                WindLDROptionsData options = WindLDROptionsData.Instance;
+
+                LadderEditorPage page = null;
+                if (mainForm.GetActiveDocument() != null)
+                {
+                    page = mainForm.GetActiveDocument() as LadderEditorPage;
+                }
+                // The dialog opens in the current project's folder when that project has been
+                // saved and the folder still exists; otherwise it uses the default location when
+                // one is set.
+                if (page != null && page.IsNewProject == false && Directory.Exists(Path.GetDirectoryName(page.FilePath)))
+                {
+                    openDialog.InitialDirectory = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(page.FilePath));
+                }
+                else if (!String.IsNullOrEmpty(options.DefaultFileLocation))
+                {
+                    openDialog.InitialDirectory = GlobalFunctions.AppendDirectorySeparator(options.DefaultFileLocation);
+                }
+
+                openDialog.Filter = GlobalFunctions.GetCultureSpecificFileType("WindLDR Project File (*.pjw)|*.pjw");
+                
+                if (openDialog.ShowDialog() == DialogResult.OK)
+                {
+                    int fileVersion = 0;
+                    // The import dialog opens only when the file passes the version check; the
+                    // version found is passed on for reading the subroutines.
+                    if (CheckWindLDRVersion(openDialog.FileName, ref fileVersion))
+                    {
+                        ShowImportSubroutineDialog(openDialog.FileName, fileVersion);
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(
+                    xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), string.Empty,
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(exception.Message, exception.StackTrace, ErrorType.Exception), null);
+            }
+        }
+
+        private void ShowImportSubroutineDialog(string projectFilePath, int openingLadderFileVersion)
+        {
+            IDialogManager dialogManager = new WindLDR.DialogManager.dialogManager();
+            ILadder mainProgram = (ILadder)mainForm.ScreenManager.GetMainProgram();
+            // The state is switched before extraction so that opening subroutines is handled as an
+            // import; it is set back at the end whatever the outcome.
+            SetFileOpeningState(ProjectState.SubroutineBeingOpenedFromAnotherProject);
+
+            string strTempFolderPath = LadderSerialiser.TempFolderPath + "\\Temp";
+            // Leftovers from an earlier import are removed so the list reflects only the chosen
+            // project.
+            if (Directory.Exists(strTempFolderPath))
+            {
+                Directory.Delete(strTempFolderPath, true);
+            }
+
+            ISerializer tempSerializer = new LadderSerialiser();
+            List<string> fileList = tempSerializer.GetSubroutineListForImprot(projectFilePath, strTempFolderPath);
+
+            if (fileList.Count > 0)
+            {
+                List<string> selectedList = dialogManager.ShowImportSubroutineDialog(fileList, mainProgram);
+                // A null selection means the dialog was cancelled; this returns without restoring
+                // the opening state set above.
+                if (selectedList == null)
+                {
+                    if (Directory.Exists(strTempFolderPath))
+                    {
+                        Directory.Delete(strTempFolderPath, true);
+                    }
+
+                    return;
+                }
+                if (selectedList.Count > 0)
+                {
+                    ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(((IProgramEditor)mainProgram).ID);
+                    string strSubroutinePath1 = strTempFolderPath + "\\Subroutines\\";
+
+                    int intCountSubroutineImported = 0;
+                    foreach (string strFile in selectedList)
+                    {
+                        // The limit is checked before every file, so subroutines chosen after the
+                        // limit is reached are skipped, and those already imported stay.
+                        if (mainProgram.SubroutineCount >= mainProgram.MaximumSupportedSubroutines)
+                        {
+                            MessageBox.Show(xmlResourceManager.GetMLString("NO_OF_SUBROUTINES_EXCEEDS_THE_MAX_LIMIT"),
+                            xmlResourceManager.GetMLString("IDS_ERROR"),
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Error);
+
+                            break;
+                        }
+
+                        string strFilePath1 = strSubroutinePath1 + strFile;
+
+                        string str = Path.GetFileNameWithoutExtension(strFile);
+                        // File names are expected as "<number> <name>", such as "12 Init.ldr"
+                        // giving number 12 and name "Init"; a name with no space makes IndexOf
+                        // return -1 and Substring throw, which the caller reports as an unknown
+                        // error.
+                        string str1 = str.Substring(0, str.IndexOf(' ', 0));
+                        int subroutineNumber = -1;
+
+                        // If the number does not parse it becomes 0 and goes through the
+                        // availability check like any other.
+                        int.TryParse(str1, out subroutineNumber);
+                        string strSubroutineName = str.Substring(str1.Length + 1);
+                        bool error = true;
+
+                        // A number already in use lets the user choose another; cancelling skips
+                        // only this subroutine.
+                        if (mainProgram.IsSubroutineNumberAvailable(subroutineNumber) == false)
+                        {
+                            ErrorMessageDialogForSubroutine errorMessageDialogForSubroutine =
+                                new ErrorMessageDialogForSubroutine(mainProgram, subroutineNumber);
+                            if (errorMessageDialogForSubroutine.ShowDialog() == DialogResult.OK)
+                            {
+                                subroutineNumber = errorMessageDialogForSubroutine.SelectedSubroutineNumber;
+                                error = true;
+                            }
+                            else
+                            {
+                                error = false;
+                            }
+                        }
+
+                        // error here is true when the import should go ahead.
+                        if (error == true && File.Exists(strFilePath1))
+                        {
+                            tempSerializer.ImportSurbrotine(strFilePath1, strSubroutineName,
+                                subroutineNumber, ref symbolTable, mainProgram, openingLadderFileVersion);
+
+                            Instance.ShowSubroutinePage(subroutineNumber, true);
+                            intCountSubroutineImported = intCountSubroutineImported + 1;
+                        }
+                    }
+
+                    if (intCountSubroutineImported > 0)
+                    {
+                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("SUBROUTINES_IMPORTED_SUCCESSFULLY"), intCountSubroutineImported),
+                            xmlResourceManager.GetMLString("INFORMATION"),
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Information);
+                    }
+                }
+
+                Instance.CurrentFileState = ProjectState.SubroutineBeingOpenedOnProgram;
+            }
+            else
+            {
+                MessageBox.Show(string.Format(xmlResourceManager.GetMLString("NO_SUBROUTINES_FILES_IN_PROGRAM"), Path.GetFileName(projectFilePath)),
+                    xmlResourceManager.GetMLString("INFORMATION", "Information"),
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Information);
+            }
+            SetFileOpeningState(ProjectState.SubroutineBeingOpenedOnProgram);
+
+            if (Directory.Exists(strTempFolderPath))
+            {
+                Directory.Delete(strTempFolderPath, true);
+            }
+        }
     }
 }

@@ -412,43 +412,6 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>
-        /// Shows the dialog for editing the rung comments.
-        /// <param name="rungIndex">index of the rung</param>
-        /// </summary>
-        internal void ShowRungCommentDialog(int rungIndex)
-        {
-            // Does nothing outside Program and Comment modes.
-            if (mainForm.EditorMode == Enums.EnumEditorMode.Program ||
-                mainForm.EditorMode == Enums.EnumEditorMode.Comment)
-            {
-                // Assumes the active document is a LadderEditorPage; otherwise the cast throws.
-                int diagramID = ((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID;
-                WindLDR.CommonInterfaces.RungManagement.IProgram thePrimaryProgram = mainForm.ScreenManager.GetProgram(diagramID);
-
-                IDialogManager dialogManager = new dialogManager();
-                // Each call creates a new dialog manager, so the handler is attached once per
-                // dialog.
-                dialogManager.DelSelectCoil += SelectCoil;
-
-                string actualComment = thePrimaryProgram.GetRung(rungIndex).RungComment;
-
-                bool isRungCommentModified = dialogManager.ShowRungCommentDialog(thePrimaryProgram, mainForm, rungIndex);
-
-                if (isRungCommentModified)
-                {
-                    if (mainForm.EditorMode == Enums.EnumEditorMode.Comment)
-                    {
-                        // In Comment mode the change is also recorded in rungCommentModified.
-                        rungCommentModified = true;
-                    }
-
-                    // Only this diagram is flagged, and then the project tree is refreshed.
-                    SetModifiedFlag(diagramID, true);
-                    mainForm.ProjectWindow.UpdateAllProgramNodes();
-                }
-            }
-        }
 
         /// <summary>
         /// Gets the index of the rung for the mouse position which is about
@@ -856,6 +819,372 @@ namespace WINDLDR
                 }
             }
 
+        }
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.8.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.IO;
+    using WindOINV3.DialogManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.ResourceManagement;
+    using System.Security.Policy;
+    using System.Windows.Forms;
+    using System.Drawing;
+    using WindLDR.CommonActions;
+    using WindLDR.DataClasses;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using System.Collections;
+    using WindLDR.Serialization;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.CommonInterfaces.Serialization;
+    using WindLDR.CommonInterfaces.ScreenEntityManagement;
+    using Globals = WindLDR.Globals;
+    using WindLDR.Globals.Functions;
+    using CommonInterfaces;
+    using CommonClasses;
+
+    partial class MainController
+    {
+        /// <summary>
+        /// Copies every companion file that exists beside the ladder file, overwriting any copy
+        /// already in the folder; missing ones are skipped. workingFolder is joined by plain
+        /// concatenation, so it must end with a directory separator.
+        /// </summary>
+        private void CopyLadderFileToWorkingFolder(string ladderFileName, string workingFolder)
+        {
+            string fileName = string.Empty;
+
+            fileName = Path.ChangeExtension(ladderFileName, ".ldr");
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+
+            fileName = Path.ChangeExtension(ladderFileName, ".sym");
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+
+            fileName = Path.ChangeExtension(ladderFileName, ".bmk");
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+
+            // The PCV file name comes from the serializer instead of a fixed extension, unlike the
+            // other companion files.
+            fileName = ((ISerializer)new LadderSerialiser()).GetPCVFilename(ladderFileName);
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+
+            fileName = Path.ChangeExtension(ladderFileName, ".cus");
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+
+            fileName = Path.ChangeExtension(ladderFileName, ".obu");
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+
+            fileName = Path.ChangeExtension(ladderFileName, ".cod");
+            if (File.Exists(fileName))
+            {
+                File.Copy(fileName, workingFolder + Path.GetFileName(fileName), true);
+            }
+        }
+
+        /// <summary>
+        /// Opens a compiled code file, works out whether it holds ladder or FBD code, and hands off
+        /// to the matching loader. The opening state is always reset to Opened in the finally
+        /// block, including on failure or exception.
+        /// </summary>
+        public bool OpenCODFile(string codeFileName, bool isFromDownloader)
+        {
+            if (!File.Exists(codeFileName))
+                return false;
+
+            if (!mainForm.CloseProject(CloseReason.UserClosing, true, false))
+                return false;
+
+            try
+            {
+                ISerializer serialiser = null;
+                ISymbolTable temp_symbolTable = CreateSymbolTable(0);
+                serialiser = new LadderSerialiser();
+                bool result = false;
+
+                string workingFolder = CreateWorkingDirectory();
+
+                // Both variables start out as the original path; further down the first one is
+                // reassigned to the copy in the working folder before any read.
+                string temporaryCodeFile = codeFileName;
+                string temporaryCodeFile2 = codeFileName;
+
+                SetFileOpeningState(ProjectState.Opening);
+                InitializeInfoWindowMessageList();
+
+                if (File.Exists(codeFileName))
+                {
+                    temporaryCodeFile = workingFolder + Path.GetFileName(codeFileName);
+                    // The custom HTML folder path is derived from the copy's location, not from
+                    // the original file.
+                    GlobalFunctions.SetCustomHTMLFolderPath(temporaryCodeFile);
+                    File.Copy(codeFileName, temporaryCodeFile, true);
+                    if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.FBDEditor)
+                    {
+                        string cmtComment = Path.ChangeExtension(codeFileName, ".cmt");
+                        if (File.Exists(cmtComment))
+                        {
+                            string temporaryCmtComment = workingFolder + Path.GetFileName(cmtComment);
+                            File.Copy(cmtComment, temporaryCmtComment, true);
+                        }
+                    }
+                }
+
+                temporaryCodeFile2 = Path.ChangeExtension(temporaryCodeFile2, ".sym");
+                if (File.Exists(temporaryCodeFile2))
+                {
+                    temporaryCodeFile = workingFolder + Path.GetFileName(temporaryCodeFile2);
+                    File.Copy(temporaryCodeFile2, temporaryCodeFile, true);
+                }
+
+                // Points back at the copied code file, because the .sym branch above may have left
+                // this variable holding the symbol file's path.
+                temporaryCodeFile = workingFolder + Path.GetFileName(codeFileName);
+
+                // While reading, the serializer calls this handler to check the firmware; if it
+                // returns false the open can be refused.
+                serialiser.CheckIfFirmwareIsSupported += CheckIfFirmwareVersionIsSupportedByWindLDR;
+                FileStream fs = null;
+
+                fs = File.Open(temporaryCodeFile, FileMode.Open, FileAccess.Read);
+
+                try
+                {
+                    BinaryReader binReader = new BinaryReader(fs);
+                    long length = fs.Length;
+                    WindLDR.Globals.DataBuffer dataBuffer = new WindLDR.Globals.DataBuffer();
+                    int index = 0;
+                    // Reads the whole file into memory. The array size comes from the long length,
+                    // so a file over the array limit would throw at this point.
+                    byte[] buffer = new byte[length];
+                    while (index < length)
+                    {
+                        buffer[index++] = binReader.ReadByte();
+                    }
+                    dataBuffer.Add(buffer);
+                    binReader.Close();
+                    fs.Close();
+
+                    // The PLC type goes into the global so that later code, such as the program
+                    // type check and the HTML and script setup, sees the type of the new file.
+                    GlobalFunctions.PLCType = new LadderSerialiser().GetPlcTypeFromCodeFile(length, dataBuffer.GetDataBuffer());
+                }
+                catch
+                {
+                    // do nothing...
+                }
+                finally
+                {
+                    if (fs != null)
+                    {
+                        fs.Close();
+                    }
+                }
+
+                FT1AProgramType programType = GlobalFunctions.GetProgramType(temporaryCodeFile);
+
+                // Instance values are reinitialized only when the program type actually changes
+                // between ladder and FBD.
+                if (GlobalFunctions.ProgramType != programType)
+                {
+                    GlobalFunctions.ProgramType = programType;
+                    ReInitalizeInstanceValue();
+                }
+                // Any other program type matches neither case and returns false.
+                switch (programType)
+                {
+                    case FT1AProgramType.Ladder:
+                        result = OpenLadderCodeFile(codeFileName, isFromDownloader, workingFolder, temporaryCodeFile, serialiser);
+                        break;
+
+                    case FT1AProgramType.FBDProgram:
+                        result = Instance.OpenFBDCodeFile(codeFileName, isFromDownloader, workingFolder, temporaryCodeFile, serialiser);
+                        if (result == true)
+                        {
+                            (GetMainProgram() as FBDDataClasses.CircuitDiagram).UpdateResourceAllocationInformations();
+                        }
+                        break;
+                }
+
+                return result;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            finally
+            {
+                SetFileOpeningState(ProjectState.Opened);
+            }
+        }
+
+        /// <summary>
+        /// Maps the PLC's firmware check result: 0 and any unknown value accept the file, 1 means
+        /// the version is not supported, and 2 means upload is prohibited. For 3, the file is
+        /// accepted only if the user removes the protection in the dialog. Every rejection shows an
+        /// error message and returns false.
+        /// </summary>
+        private bool CheckIfFirmwareVersionIsSupportedByWindLDR(IProgramEditor programEditor)
+        {
+            string errorMessage = string.Empty;
+            int result = programEditor.GetPlc().IsFirmwareSupportedByThisWindLDR(programEditor);
+            switch (result)
+            {
+                case 0:
+                    {
+                        return true;
+                    }
+                case 1:
+                    {
+                        errorMessage = xmlResourceManager.GetMLString("IDS_UPLOAD_VER_ERROR");
+                        break;
+                    }
+                case 2:
+                    {
+                        errorMessage = xmlResourceManager.GetMLString("PROGRAM_UPLOAD_PROHIBITED");
+                        break;
+                    }
+                case 3:
+                    {
+                        if (((WindLDR.CommonInterfaces.DialogManager.IDialogManager)new WindLDR.DialogManager.dialogManager()).ShowProtectErrorDialog(mainForm, null, null, programEditor.GetPlc(), ProtectionRemovalMode.Open))
+                        {
+                            return true;
+                        }
+                        else
+                        {
+                            errorMessage = xmlResourceManager.GetMLString("IDS_OPEN_ERROR_PROTECTED");
+                            break;
+                        }
+                    }
+                default:
+                    {
+                        return true;
+                    }
+            }
+            MessageBox.Show(errorMessage, xmlResourceManager.GetMLString("IDS_MESSAGE_102"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+
+        /// <summary>
+        /// Tears down the views, symbol table and message list for the given diagram. Docks and
+        /// menus are reset only when at most one MDI child remains and the close was not started by
+        /// the user.
+        /// </summary>
+        public void CloseCurrentProject(int a_iLadderDiagramID, CloseReason closeReason, bool needToCloseAllDocks = true, bool isFromNV2orNV3 = false)
+        {
+            if (!mainForm.IsMainFormHideForFT1ATouch)
+            {
+                mainForm.SaveLayout();
+            }
+            mainForm.ScreenManager.DeleteAllViews();
+            mainForm.FBDScreenManager.DeleteAllViews();
+            mainForm.TagManager.DeleteSymbolTable(a_iLadderDiagramID);
+            WindLDR.MessageHandler.MessageHandler.RemoveMessageList(a_iLadderDiagramID);
+            mainForm.Text = applicationName;
+
+            if (mainForm.MdiChildren.Length <= 1 && closeReason != CloseReason.UserClosing)
+            {
+                // The non-short-circuit | means either flag alone is enough to hide the dock
+                // windows.
+                if (needToCloseAllDocks | isFromNV2orNV3)
+                {
+                    mainForm.ShowHideDockContainer(Toolbars.InfoWindow, false);
+                    mainForm.ShowHideDockContainer(Toolbars.ProjectWindow, false);
+                    mainForm.ShowHideDockContainer(Toolbars.TagCommentEditor, false);
+                    mainForm.ShowHideDockContainer(Toolbars.Toolbox, false);
+                    mainForm.ShowHideDockContainer(Toolbars.PropertySheet, false);
+                    mainForm.ShowHideDockContainer(Toolbars.CrossReference, false);
+                    if (WindOINV3.WNVManager.Default.IsWNV4)
+                    {
+                        mainForm.ShowHideDockContainer(Toolbars.WNVScreenDiagram, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVObjectList, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVSearchWindow, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVPartList, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVProjectWindow, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVScreenList, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVTCE, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVToolBox, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVInfoWindow, false);
+                        mainForm.ShowHideDockContainer(Toolbars.WNVCompareProject, false);
+                        mainForm.ShowHideWNVGridDockContainer(Toolbars.WNVGrid, false);
+                    }
+                }
+                mainForm.EnableMenus(false, true);
+                TCE.TCEManager.Instance.Close();
+                // The value this returns is discarded.
+                WindLDR.Globals.INIFileHandler.INICollection.Instance.GetINIFile(WindLDR.Serialization.LadderSerialiser.INIFilePath).ReadValue("Preferences", "Default PLC", "OpenNet");
+
+                WindLDR.ConfigurationManagement.ConfigurationManager configurationManager = WindLDR.ConfigurationManagement.ConfigurationManager.Instance;
+                mainForm.CurrentPLC = GlobalFunctions.PLCType;
+                GlobalFunctions.RefreshLadderScreen = null;
+            }
+
+            mainForm.ScreenManager.RemoveUndoAndRedoStack(a_iLadderDiagramID);
+            mainForm.wnvCompareProjects.ClearNode();
+
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+                WindOINV3.WNVManager.Default.IsFileReadOnly = false;
+
+            SetApplicationTitleText(string.Empty);
+
+            // The same list was already removed above, so this second call runs on an ID that is
+            // no longer present.
+            WindLDR.MessageHandler.MessageHandler.RemoveMessageList(a_iLadderDiagramID);
+            // The global ID generator is reset, so IDs assigned after the close can repeat IDs
+            // used by the closed project.
+            WindLDR.Globals.Objects.GlobalIDGenerator.Reset();
+        }
+
+        internal void ShowRungCommentDialog(int rungIndex)
+        {
+            // Rung comments can be edited only in edit or monitor mode, and the active document
+            // must be a ladder editor page.
+            if (mainForm.EditorMode == EnumEditorMode.Edit || mainForm.EditorMode == EnumEditorMode.Monitor)
+            {
+                int ladderDiagramID = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
+                IProgram program = mainForm.ScreenManager.GetProgram(ladderDiagramID);
+                WindLDR.CommonInterfaces.DialogManager.IDialogManager dialogMgr = new WindLDR.DialogManager.dialogManager();
+                dialogMgr.DelSelectCoil += SelectCoil;
+                string prevRungComment = (program.GetRung(rungIndex)).RungComment;
+                if (dialogMgr.ShowRungCommentDialog(program, mainForm, rungIndex))
+                {
+                    if (mainForm.EditorMode == EnumEditorMode.Monitor)
+                    {
+                        // In monitor mode the edit is also recorded separately, since monitor mode
+                        // tracks rung comment changes apart from the modified flag.
+                        rungCommentModified = true;
+                    }
+                    if (prevRungComment != (program.GetRung(rungIndex)).RungComment)
+                    {
+                        // A changed comment resets the search state, so the next search starts
+                        // over instead of continuing from a stale match.
+                        isStringFoundAtleastOnce = false;
+                    }
+                    SetModifiedFlag(ladderDiagramID, true);
+                }
+            }
         }
     }
 }

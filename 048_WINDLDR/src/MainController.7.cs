@@ -269,89 +269,9 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>
-        /// Set or Reset Selected Rung Element.
-        /// </summary>
-        /// <param name="value"></param>
-        /// <remarks>To set or reset a selected rung value</remarks>
-        public void SetResetSelectedRungElement(bool value)
-        {
-            if (GlobalFunctions.IsFBDProgram())
-            {
-                // This requires a function block to be selected in the selected view. Its device
-                // address is the write target.
-                IFunctionBlock functionBlock = mainForm.FBDScreenManager.GetSelectedView(-1).GetSelectedCircuitElement().AsFunctionBlock;
-                string allocationNumber = functionBlock.GetDeviceAddress();
-
-                EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
-                // Decimal and binary constants cannot be written, so they are skipped.
-                if (operandType != EnumOperandTypes.DecimalConstant && (operandType != EnumOperandTypes.BinaryConstant))
-                {
-                    string newValue = string.Empty;
-                    if (functionBlock.IsValidParameterInSimulation)
-                    {
-                        // One point is written, "1" for set and "0" for reset.
-                        newValue = (value ? "1" : "0");
-                        monitorSimulationManager.WriteOperandNewValue(allocationNumber, 1, newValue, true);
-                       
-                    }
-                }
-            }
-            else
-            {
-                ILadder mainProgram = mainForm.ScreenManager.GetMainProgram();
-                int rungIndex = mainProgram.CurrentRungIndex;
-                // Commented rungs are excluded from set/reset.
-                if (mainProgram.GetRung(rungIndex).IsRungCommented())
-                {
-                    return;
-                }
-
-
-                IRungElement rungElement = (mainForm.GetActiveDocument() is LadderEditorPage ? mainForm.ScreenManager.GetSelectedRungElement((mainForm.GetActiveDocument() as LadderEditorPage).DiagramID) : null);
-
-                if (rungElement == null)
-                {
-                    return;
-                }
-
-                int coilType = rungElement.GetCoilType();
-                // This range test depends on the numeric order of CoilTypes. A value inserted
-                // between LOAD and LOADNOT would be treated as a set/reset target.
-                if ((coilType >= (int)CoilTypes.LOAD && coilType <= (int)CoilTypes.LOADNOT) || coilType == (int)CoilTypes.ALT || coilType == (int)CoilTypes.ALTNOT)
-                {
-                    string allocationNumber = rungElement.GetOperand(0).AllocationNumber;
-                    EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
-                    if (operandType != EnumOperandTypes.DecimalConstant && (operandType != EnumOperandTypes.BinaryConstant))
-                    {
-                        string newValue = (value ? "1" : "0");
-                        monitorSimulationManager.WriteOperandNewValue(allocationNumber, 1, newValue, true);
-                    }
-                }
-            }
-        }
 
         #region SEM Update Beta19
 
-        /// <summary>
-        /// Get Selected Rung Element.
-        /// </summary>
-        /// <returns></returns>
-        /// <remarks>To get a selected rung value</remarks>
-        /// 
-        public IRungElement GetSelectedRungElement(bool allowCommentedRungs)
-        {
-            ILadder mainProgram = mainForm.ScreenManager.GetMainProgram();
-            int rungIndex = mainProgram.CurrentRungIndex;
-            IRung rung = mainProgram.GetRung(rungIndex);
-            if (!allowCommentedRungs && rung.IsRungCommented())
-            {
-                return null;
-            }
-            // Unlike the other lookups in this file, this cast requires the active document to be
-            // a LadderEditorPage. Any other document raises InvalidCastException.
-            return mainForm.ScreenManager.GetSelectedRungElement(((LadderEditorPage)(mainForm.GetActiveDocument())).DiagramID);
-        }
 
         /// <summary>
         /// Execute the Force Command.
@@ -394,30 +314,6 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>
-        /// Execute the force status command.
-        /// </summary>
-        /// <param name="forceStatus"></param>
-        /// <param name="allocationNumber"></param>
-        /// <remarks>Execute the force status as per the value.</remarks>
-        private static void ExecuteForceStatus(ForceStatus forceStatus, string allocationNumber)
-        {
-            // ForceStatus values other than the three handled here do nothing.
-            switch (forceStatus)
-            {
-                case ForceStatus.ForceOn:
-                    monitorSimulationManager.ForceOn(allocationNumber);
-                    break;
-
-                case ForceStatus.ForceOff:
-                    monitorSimulationManager.ForceOff(allocationNumber);
-                    break;
-
-                case ForceStatus.ForceRelease:
-                    monitorSimulationManager.ForceRelease(allocationNumber);
-                    break;
-            }
-        }
         #endregion
 
         /// <summary>

@@ -109,325 +109,7 @@ namespace WINDLDR
     {
         #region Event handler
 
-        /// <summary>
-        /// Search the string in the current program/all programs. 
-        /// </summary>
-        /// <param name="selectedProgram">Selected Program</param>
-        /// <param name="searchParameter">Enum having search direction and option.</param>
-        /// <param name="searchData">The data to be searched.</param>
-        /// <param name="foundRungIndex">The rung index of ladder if instruction is found else -1</param>
-        /// <returns>Boolean indicating whether string is found or not</returns>
-        public bool SearchString(string selectedProgram, Enums.Search searchParameter, string searchData, ref int foundRungIndex)
-        {
-            mainForm.SearchInProgress = true;
-            // listOfFoundStrings holds hits already shown in "All programs" mode. It is valid for
-            // one query only, so a change of direction or options, or of the text, starts it
-            // afresh.
-            if (previousSearchParameterForFindString != searchParameter)
-            {
-                previousSearchParameterForFindString = searchParameter;
-                listOfFoundStrings.Clear();
-            }
-            // An empty previous text also clears the list, so the first search always starts with
-            // no recorded hits.
-            if (previousSearchDataString == string.Empty || previousSearchDataString != searchData)
-            {
-                previousSearchDataString = searchData;
-                listOfFoundStrings.Clear();
-            }
-            try
-            {
-                bool isCursorSentToMainProgram = false;
-                // Open the main program when no program is active.
-                if (mainForm.GetActiveDocument() == null)
-                {
-                    SendCursorToMainProgram(searchParameter);
-                    // This is remembered so that a "Current program" forward search starts at the
-                    // origin of the program just opened instead of one column past it.
-                    isCursorSentToMainProgram = true;
-                }
-                // From here on the active document is cast to a ladder page. When no document was
-                // open, SendCursorToMainProgram above has opened one.
-                int currentLadderId = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
 
-                IProgram currentProgram = mainForm.ScreenManager.GetProgram(currentLadderId);
-                // If the currentProgram is null get out!
-                if (currentProgram == null)
-                {
-                    return false;
-                }
-
-                int currentRungIndex = currentProgram.CurrentRungIndex;
-                Point searchStart = currentProgram.GetCurrentStartPostion();
-                // An X equal to the last rung's column count is one past its last column. The
-                // program's stored start position is pulled back onto that column; with 10
-                // columns, X = 10 becomes 9.
-                if (searchStart.X == currentProgram.GetRung(currentProgram.GetRungCount() - 1).GetLadderColumns())
-                {
-                    currentProgram.CurrentStartPosition = new Point(currentProgram.GetRung(currentProgram.GetRungCount() - 1).GetLadderColumns() - 1, searchStart.Y);
-                }
-                ISymbolTable table = mainForm.TagManager.GetSymbolTable(currentLadderId);
-                bool stringFound = false;
-                if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.BackwardSearch) == (int)WindLDR.Globals.Enums.Search.BackwardSearch)
-                {
-                    // Step one column back so the hit under the cursor is not found again.
-                    // Starting at column 0 this gives -1.
-                    searchStart = new Point(searchStart.X - 1, searchStart.Y);
-                    if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Comments) == (int)WindLDR.Globals.Enums.Search.Comments)
-                    {
-                        // Comments belong to whole rungs, so a backward comment search steps to
-                        // the previous rung. It does this only while the cursor is still on the
-                        // rung of the last hit.
-                        if (foundRungIndex == currentRungIndex)
-                        {
-                            if (currentRungIndex >= 0)
-                            {
-                                currentRungIndex = currentRungIndex - 1;
-                                // Stepping back at the origin gives (-1, 0). That position is
-                                // pulled back to (0, 0) on rung 0.
-                                if (currentRungIndex == 0 && searchStart == new Point(-1, 0))
-                                {
-                                    searchStart = new Point(0, 0);
-                                }
-                            }
-
-                        }
-                    }
-                }
-                else if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.ForwardSearch) == (int)WindLDR.Globals.Enums.Search.ForwardSearch)
-                {
-                    // This is the first forward call after a hop to another program.
-                    // SearchStringInSubroutines set forwardSwitch and moved the cursor to the
-                    // origin. The origin cell is searched itself. For comment searches the rung
-                    // index starts at -1, so the increment below gives rung 0. Clearing
-                    // forwardSwitch makes later calls step forward normally.
-                    if (selectedProgram == xmlResourceManager.GetMLString("ALL_PROGRAMS_0") && // Search in "All programs"
-                    (searchStart == new Point(0, 0)) && // start from (0,0)
-                    currentProgram.CurrentRungIndex == 0 && // Rung is zero
-                    (forwardSwitch == true)) // This is the forward search
-                    {
-                        if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Comments) == (int)WindLDR.Globals.Enums.Search.Comments)
-                        {
-                            currentRungIndex = -1;
-                        }
-                        searchStart = new Point(0, 0);
-                        searchStart = new Point(searchStart.X, searchStart.Y);
-                        forwardSwitch = false;
-                    }
-                    else if (selectedProgram == xmlResourceManager.GetMLString("CURRENT_PROGRAM_0") && isCursorSentToMainProgram) //For current program
-                    {
-                        searchStart = new Point(0, 0);
-                        searchStart = new Point(searchStart.X, searchStart.Y);
-                    }
-                    else
-                    {
-                        // Step one column past the current position so FindString does not return
-                        // the hit the cursor already sits on.
-                        searchStart = new Point(searchStart.X + 1, searchStart.Y);
-                    }
-                    if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.Comments) == (int)WindLDR.Globals.Enums.Search.Comments)
-                    {
-                        currentRungIndex = currentRungIndex + 1;
-                        if (currentRungIndex >= currentProgram.GetRungCount() && selectedProgram == xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
-                        {
-                            stringFound = false;
-                        }
-                    }
-                }
-                // FindString moves currentRungIndex and searchStart to the hit by ref, and both
-                // are used below to select it.
-                stringFound = currentProgram.FindString(searchData, searchParameter, table, ref currentRungIndex, ref searchStart);
-
-                // Nothing was found between the cursor and the end of the program in the search
-                // direction, so the search wraps and runs again from the far end. Backward starts
-                // at the end of the last element of the last rung. Forward starts before rung 0 at
-                // (-1, -1).
-                if (stringFound == false)
-                {
-                    int currentLadderID = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
-                    IProgram localProgram = mainForm.ScreenManager.GetProgram(currentLadderID);
-
-                    if (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.BackwardSearch) == (int)WindLDR.Globals.Enums.Search.BackwardSearch)
-                    {
-                        IRung rung = localProgram.RungList[localProgram.RungList.Count - 1];
-                        Point lastElementPosition = rung.RungElementList[rung.RungElementList.Count - 1].EndPosition;
-
-                        currentRungIndex = rung.RungIndex;
-                        searchStart = lastElementPosition;
-                    }
-                    else
-                    {
-                        Point point = new Point(-1, -1);
-                        currentRungIndex = -1;
-                        searchStart = point;
-                    }
-
-                    stringFound = currentProgram.FindString(searchData, searchParameter, table, ref currentRungIndex, ref searchStart);
-                }
-
-                if (stringFound)
-                {
-                    // This flag stays set across calls and program hops. It lets the hop logic
-                    // tell "no hit anywhere" apart from "no further hit in this program".
-                    isStringFoundAtleastOnce = true;
-                    int currentLadderID = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
-                    // The hit is kept as a screen point, because that is what listOfFoundStrings
-                    // compares against to recognise a repeat.
-                    Point foundPoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint(mainForm.ScreenManager.GetProgram(currentLadderID).RungList[currentRungIndex], searchStart, currentLadderID);
-
-                    // If all programs are selected, we will search all programs. First time it will find the string in the current program. But if the user press "Find next" button second time
-                    // it should find the string in the other program(if it exists).
-                    if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")))
-                    {
-                        // In "All programs" mode, a hit already in listOfFoundStrings means the
-                        // search has wrapped round inside this program. Instead of showing that
-                        // hit again, the search moves on to the next program.
-                        if (listOfFoundStrings.Count == 0 || !listOfFoundStrings.Contains(foundPoint))
-                        {
-                            listOfFoundStrings.Add(foundPoint);
-                            foundRungIndex = currentRungIndex;
-                            SelectCoil(currentLadderId, currentRungIndex, searchStart);
-                            if (Application.OpenForms[GlobalObjects.MainFormName] != null)
-                            {
-                                Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                            }
-                            ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
-                            mainForm.FoundRungIndex = foundRungIndex;
-
-                            return stringFound;
-                        }
-                        else
-                        {
-                            // The hop clears listOfFoundStrings, so the next program starts with
-                            // no recorded hits.
-                            stringFound = SearchStringInSubroutines(selectedProgram, searchParameter, searchData, ref foundRungIndex, currentLadderId, stringFound);
-                            if (stringFound == true)
-                            {
-                                return stringFound;
-                            }
-
-                            // The hop found nothing. With no hit ever recorded there is nothing to
-                            // return to. Otherwise the search hops once more to the following
-                            // program.
-                            if (stringFound == false && isStringFoundAtleastOnce == false)
-                            {
-                                return false;
-                            }
-                            else
-                            {
-                                return SearchStringInSubroutines(selectedProgram, searchParameter, searchData, ref foundRungIndex, currentLadderId, stringFound);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        foundRungIndex = currentRungIndex;
-                        SelectCoil(currentLadderId, currentRungIndex, searchStart);
-                        if (Application.OpenForms[GlobalObjects.MainFormName] != null)
-                        {
-                            Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                        }
-                        ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
-                        mainForm.FoundRungIndex = foundRungIndex;
-
-                        return stringFound;
-                    }
-                }
-                else
-                {
-                    // traverseCountString counts hops that found nothing. Once it reaches the
-                    // number of programs with no hit ever recorded, it is reset and the search
-                    // reports failure. This ends the recursion through SearchStringInSubroutines.
-                    if (traverseCountString >= tabArrayList.Count() && isStringFoundAtleastOnce == false)
-                    {
-                        traverseCountString = 0;
-                        return false;
-                    }
-                    else
-                    {
-                        traverseCountString++;
-                        stringFound = SearchStringInSubroutines(selectedProgram, searchParameter, searchData, ref foundRungIndex, currentLadderId, stringFound);
-                    }
-                }
-                return stringFound;
-            }
-            finally
-            {
-                // This is cleared on every exit, including the early return and exceptions.
-                mainForm.SearchInProgress = false;
-            }
-        }
-
-        /// <summary>
-        /// To search string in subroutines
-        /// </summary>
-        /// <param name="selectedProgram"></param>
-        /// <param name="searchParameter"></param>
-        /// <param name="searchData"></param>
-        /// <param name="foundRungIndex"></param>
-        /// <param name="currentLadderId"></param>
-        /// <param name="isStringFound"></param>
-        /// <returns></returns>
-        private bool SearchStringInSubroutines(string selectedProgram, WindLDR.Globals.Enums.Search searchParameter, string searchData, ref int foundRungIndex, int currentLadderId, bool isStringFound)
-        {
-            // Every hop begins with no recorded hits for the program it moves to.
-            listOfFoundStrings.Clear();
-            if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) &&
-               (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.ForwardSearch) == (int)WindLDR.Globals.Enums.Search.ForwardSearch))
-            {
-                int currentArrayElement = GetCurrentArrayElement(currentLadderId);
-                if (currentArrayElement == (tabArrayList.Length - 1))
-                {
-                    currentArrayElement = -1;
-                }
-                // This is the index of the next program, wrapping from the last to the first. With
-                // three programs, index 2 becomes -1 and then 0 after the increment.
-                int i = ++currentArrayElement;
-
-                // This makes SearchString start at (0,0) inclusive on its first call, so a hit in
-                // the very first cell of the next program is not stepped over.
-                forwardSwitch = true;
-                SendCursorToStartOfProgram(tabArrayList.ElementAt(i));
-                bool stringFound = SearchString(selectedProgram, searchParameter, searchData, ref foundRungIndex);
-                if (stringFound == false)
-                {
-                    if (Application.OpenForms[GlobalObjects.MainFormName] != null)
-                    {
-                        Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                    }
-                }
-                return stringFound;
-            }
-            else if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) &&
-                (((int)searchParameter & (int)WindLDR.Globals.Enums.Search.BackwardSearch) == (int)WindLDR.Globals.Enums.Search.BackwardSearch))
-            {
-                // Move to the previous program; from the first program wrap around to the last one.
-                int currentArrayElement = GetCurrentArrayElement(currentLadderId);
-                // With three programs, index 0 becomes 3 here and then 2 after the decrement.
-                if (currentArrayElement == 0)
-                {
-                    currentArrayElement = tabArrayList.Length;
-                }
-                int i = --currentArrayElement;
-                SendCursorToEndOfProgram(tabArrayList.ElementAt(i));
-                // -1 never equals the rung index set by SendCursorToEndOfProgram. So the backward
-                // comment branch in SearchString does not step back a rung, and the search begins
-                // at the program's end.
-                foundRungIndex = -1;
-                bool stringFound = SearchString(selectedProgram, searchParameter, searchData, ref foundRungIndex);
-                if (stringFound == false)
-                {
-                    if (Application.OpenForms[GlobalObjects.MainFormName] != null)
-                    {
-                        Application.OpenForms[GlobalObjects.MainFormName].Refresh();
-                    }
-                }
-                return stringFound;
-            }
-            // For "Current program", or when no direction flag is set, the caller's result passes
-            // through unchanged.
-            return isStringFound;
-        }
 
         /// <summary>
         /// Search all the string in all the programs
@@ -567,110 +249,6 @@ namespace WINDLDR
 
         #region Region : TCE initialize
 
-        /// <summary>
-        /// Registers the project's main program file with the tag comment editor. The config path,
-        /// the working folder (the project's folder) and the language are set before the file is
-        /// added.
-        /// </summary>
-        public void InitializeTagCommentEditor(CommonInterfaces.IProgramEditor mainProgram, Enums.AutoCommentImport autoCommentOperation)
-        {
-            var tceManager = TCE.TCEManager.Instance;
-
-            //InitializeTCE
-            var folderPath = ConfigurationManager.ApplicationPath;
-            var directorySeparatorChar = System.IO.Path.DirectorySeparatorChar;
-
-            //Config path
-            tceManager.SetConfigPath(folderPath + directorySeparatorChar + ConfigurationManager.TCE_ConfigPath);
-
-            //Working directory
-            TCE.TCEManager.Instance.SetWorkingPath(System.IO.Path.GetDirectoryName(mainProgram.FileName));
-
-            //Language
-            TCE.TCEManager.Instance.SetLanguage(XMLResourceManager.GetLanguageCodeForTCE());
-
-            //Project file
-            var projectProgormFile = new TCE.ICore.Data.ProgramFile();
-            // The project file name without its extension becomes the editor's name. The tag and
-            // cross-reference file names reuse it, so project file Line1 with any extension gives
-            // Line1.tag and Line1.XRF.
-            projectProgormFile.Name = Path.GetFileNameWithoutExtension(mainProgram.FileName);
-            constProjectFileName = projectProgormFile.Name;
-            projectProgormFile.OldFileName = projectProgormFile.Name;
-            projectProgormFile.TagFileName = Path.ChangeExtension(Path.GetFileName(mainProgram.FileName), "." + "tag");
-            projectProgormFile.HostPLCName = GlobalFunctions.CurrentPLC;
-            projectProgormFile.XRefFileName = Path.ChangeExtension(Path.GetFileName(mainProgram.FileName), "." + "XRF");
-            projectProgormFile.Type = (int)TCE.ICore.Data.ProgramFileType.LadderProgram;
-            // A comment CSV is attached only when auto import applies here. GetCSVFilePath can
-            // still return an empty string.
-            if (IsAutoCommentInsertAllowed(autoCommentOperation))
-            {
-                projectProgormFile.CSVFileName = GetCSVFilePath();
-            }
-            CrossReference.CrossRefManager.Instance.IsApplicationInFBDMode = GlobalFunctions.IsFBDProgram();
-            // The editor window's device-change handling is switched off while the file is added
-            // and back on afterwards, so the add itself does not go through that handling.
-            mainForm.TagCommentEditorWindow.EventSettingForDeviceChanged(false);
-            TCE.TCEManager.Instance.AddProgramFile(projectProgormFile);
-            mainForm.TagCommentEditorWindow.EventSettingForDeviceChanged(true);
-            RefreshPropertySheet();
-            mainForm.EnableDisableCommonShortcuts(true);
-            // Setting the IsFileNew to false after intilializing the TCE
-            if (WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram())
-            {
-                // FBD projects always clear the modified flag, here for diagram -1.
-                mainForm.FBDScreenManager.SetModifiedFlag(-1, false);
-                mainForm.IsFileNew = false;
-            }
-            else if (mainForm.IsFileNew)
-            {
-                // Ladder projects clear the flag only for a new file, and only on the main
-                // program.
-                var mainLadder = mainForm.ScreenManager.GetMainProgram();
-                mainForm.ScreenManager.SetModifiedFlag(mainLadder.ID, false);
-                mainForm.IsFileNew = false;
-            }
-            // This is set last, after the file has been added and the flags cleared.
-            mainForm.CurrentProgramFile = projectProgormFile;
-        }
-        /// <summary>
-        /// Decides whether a model comment CSV is imported for this operation. Outside the network
-        /// viewer, an import needs the global option plus the option for the specific operation.
-        /// Any other operation value gives false.
-        /// </summary>
-        internal virtual bool IsAutoCommentInsertAllowed(Enums.AutoCommentImport commentImport)
-        {
-            // From the network viewer the options are ignored, and import happens only while a
-            // project is being opened.
-            if (GlobalFunctions.ApplicationInvoker == TALVINIAApplications.NetworkViewer)
-            {
-                if (isProjectOpenInProgressForNV)
-                    return true;
-                return false;
-            }
-            bool insertAllowed = false;
-
-            // A PLC change imports only when the new model is not of the same PLC type.
-            if (WindLDROptionsData.Instance.IsAutocommentimportSIDI)
-            {
-                if (commentImport == Enums.AutoCommentImport.ProjectOpen &&
-                    WindLDROptionsData.Instance.IsProjectOpenedUploaded)
-                {
-                    insertAllowed = true;
-                }
-                else if (commentImport == Enums.AutoCommentImport.NewProject &&
-                    WindLDROptionsData.Instance.IsNewprojectCreated)
-                {
-                    insertAllowed = true;
-                }
-                else if (commentImport == Enums.AutoCommentImport.PLCChange && WindLDROptionsData.Instance.IsPLCChange
-                    && !isPLCChangedFromSamePLCType)
-                {
-                    insertAllowed = true;
-                }
-            }
-            return insertAllowed;
-        }
 
         /// <summary>
         /// Looks up the comment file for the current PLC and editor language in csvList, which
@@ -924,4 +502,546 @@ namespace WINDLDR
         }
         #endregion
 }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainController.11.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Linq;
+    using System.Windows.Forms;
+    using System.Drawing;
+    using System.Drawing.Printing;
+    using System.IO;
+    using System.Drawing.Imaging;
+    using System.Collections.Generic;
+    using TCE;
+    using WindLDR.UserControls;
+    using WindLDR.RichTextFormatting;
+    using WindLDR.DataClasses;
+    using WindLDR.FontManagement;
+    using WindOINV4.RepresentationManager;
+    using WindLDR.DataClasses.Instructions;
+    using WindLDR.DataClasses.Instructions.LineElements;
+    using WindLDR.RdlgManagement;
+    using WindLDR.PropertyDialogs;
+    using WindLDR.ScreenEntityManager;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.DataClasses.Font;
+    using WindLDR.DialogManager;
+    using WindOINV4.MonitorManager;
+    using WindOINV4.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.Communication;
+    using WindLDR.CommonInterfaces.ConfigurationManagement;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.FontManager;
+    using WindOINV3.PictureManager;
+    using WindOINV4.TagManager;
+    using WindLDR.CommonInterfaces.RdlgManagement;
+    using WindOINV4.PopUp;
+    using TCE.ICore.Data;
+    using WindOINV4.WindLDRManager;
+    using WindLDR.Globals;
+    using WindLDR.Globals.Structures;
+    using WindLDR.Globals.ResourceManagement;
+    using WindOINV3.ProjectDB;
+    using WindOINV4.LNV4.Controllers;
+    using WindOINV4.Communication;
+    using WindOINV4.CommunicationAddressTable;
+    using WindLDR.CE_Serialization.WNV3Controller.COMPORTProperty;
+    using WindOINV3.Common;
+    using WindOINV3.Data;
+    using WindOINV3.Data.CMCData.ProjectDBData;
+    using WindOINV4.WindLDRManager.HMIPropertyConverter;
+    using WindLDR.Globals.BackUpAndRestore;
+    using WindOINV4.LNV4.CustomMessageBox;
+    using static WindOINV4.LNV4.Controllers.WNVMainFormController;
+    using WindOINV4.WCFNetNamedPipeService;
+    using WindLDR.CE_Serialization.WNV3Controller.ProjectExplorer;
+    using WindOINV4.NV4Converter;
+    using WindOINV4.WindLDRManager.BinderDialog;
+    using WindOINV4.WindLDRManager.MonitorFilter;
+    using WindOINV4.WebPageEditor;
+    using WindLDR;
+    using CrossReference;
+    using WindLDR.ConfigurationManagement;
+
+    partial class MainController
+    {
+        /// <summary>
+        /// SearchString()  - Performs string search
+        /// </summary>
+        /// <param name="selectedProgram"></param>
+        /// <param name="searchParameter"></param>
+        /// <param name="searchData"></param>
+        /// <param name="foundRungIndex"></param>
+        /// <returns></returns>
+        public bool SearchString(string selectedProgram, WindLDR.Globals.Enums.Search searchParameter, string searchData,ref int foundRungIndex)
+        {
+            mainForm.SearchInProgress = true;
+            try
+            {
+              
+                if (previousSearchParameterForFindString != searchParameter)
+                {
+                    previousSearchParameterForFindString = searchParameter;
+                    listOfFoundStrings.Clear();
+                    isStringFoundAtleastOnce = isInstructionFoundAtleastOnce = false; 
+                    traverseCountString = traverseCountInstructuion = 0;
+                }
+                // The same reset happens when the search text changes or has never been set, so
+                // the history in listOfFoundStrings only ever belongs to one text and one mode.
+                if (previousSearchDataString == string.Empty || previousSearchDataString != searchData)
+                {
+                    previousSearchDataString = searchData;
+                    listOfFoundStrings.Clear();
+                    isStringFoundAtleastOnce = isInstructionFoundAtleastOnce = false;
+                    traverseCountString = traverseCountInstructuion = 0;
+                }
+
+                bool refreshForm = false;
+                if (mainForm.GetActiveDocument() == null)
+                {
+                    SendCursorToMainProgram(searchParameter);
+                    refreshForm = true;
+                }
+                int currentLadderID = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
+                IProgram program = mainForm.ScreenManager.GetProgram(currentLadderID);
+
+                if (program == null)
+                    return false;
+
+
+                int previousRungIndex = program.CurrentRungIndex;
+                Point previousStartPostion = program.GetCurrentStartPostion();
+                ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(currentLadderID);
+                // If the cursor sits one column past the last column of the last rung, it is
+                // pulled back one column so the search does not begin outside the ladder grid. For
+                // example, with 10 ladder columns a start X of 10 becomes 9.
+                if (previousStartPostion.X == program.GetRung(program.GetRungCount() - 1).GetLadderColumns())
+                {
+                    program.CurrentStartPosition = new Point(program.GetRung(program.GetRungCount() - 1).GetLadderColumns() - 1,
+                                                             previousStartPostion.Y);
+
+                }              
+                bool found = false;
+                if ((searchParameter & WindLDR.Globals.Enums.Search.Up) == WindLDR.Globals.Enums.Search.Up)
+                {
+                    // Searching upward starts one column to the left of the cursor so the element
+                    // under the cursor is not found again straight away.
+                    previousStartPostion = new Point(previousStartPostion.X - 1, previousStartPostion.Y);
+                    if ((searchParameter & WindLDR.Globals.Enums.Search.InstructionFind) == WindLDR.Globals.Enums.Search.InstructionFind)
+                    {
+                        // In rung-comment mode the unit of a match is a whole rung, so when the
+                        // cursor is still on the rung last found, the search steps back one rung
+                        // instead of one column.
+                        if (previousRungIndex == foundRungIndex && previousRungIndex >= 0)
+                        {
+                            previousRungIndex = previousRungIndex - 1;
+                            
+                            // Stepping left from the first column of rung 0 gives (-1, 0); it is
+                            // reset to (0, 0) so the position stays inside the grid.
+                            if (previousRungIndex == 0 && previousStartPostion == new Point(-1, 0))
+                            {
+                                previousStartPostion = new Point(0, 0);
+                            }
+                        }
+                    }
+                }
+                else if ((searchParameter & WindLDR.Globals.Enums.Search.Down) == WindLDR.Globals.Enums.Search.Down)
+                {
+                    // When the all-programs search has just moved to the start of the next program
+                    // (forwardSwitch is set by SearchStringInSubroutines), the search has to
+                    // include position (0, 0) itself instead of skipping past it. forwardSwitch is
+                    // cleared here so this happens only once per program change.
+                    if (selectedProgram == xmlResourceManager.GetMLString("ALL_PROGRAMS_0") && previousStartPostion == new Point(0, 0) && program.CurrentRungIndex == 0 && forwardSwitch == true)
+                    {
+                        if ((searchParameter & WindLDR.Globals.Enums.Search.InstructionFind) == WindLDR.Globals.Enums.Search.InstructionFind)
+                        {
+                            // Set to -1 so that the increment in the rung-comment block below
+                            // makes the search begin at rung 0.
+                            previousRungIndex = -1;
+                        }
+                        previousStartPostion = new Point(0, 0);
+                        previousStartPostion = new Point(previousStartPostion.X, previousStartPostion.Y);
+                        forwardSwitch = false;
+                    }
+                    else if (selectedProgram == xmlResourceManager.GetMLString("CURRENT_PROGRAM_0") & refreshForm == true)
+                    {
+                        previousStartPostion = new Point(0, 0);
+                        previousStartPostion = new Point(previousStartPostion.X, previousStartPostion.Y);
+                    }
+                    else
+                    {
+                        // By default a downward search starts one column to the right of the
+                        // cursor so the current match is not reported again.
+                        previousStartPostion = new Point(previousStartPostion.X + 1, previousStartPostion.Y);
+                    }
+                    #region Instruction
+                    if ((searchParameter & WindLDR.Globals.Enums.Search.InstructionFind) == WindLDR.Globals.Enums.Search.InstructionFind)
+                    {
+                        // In rung-comment mode the search moves on a whole rung, since a rung
+                        // holds only one comment.
+                        previousRungIndex = previousRungIndex + 1;
+                        if (previousRungIndex >= program.GetRungCount() && selectedProgram == xmlResourceManager.GetMLString("ALL_PROGRAMS_0"))
+                        {
+                            found = false;
+                        }
+                    }
+                    #endregion
+                }
+
+                found = program.FindString(searchData, searchParameter, symbolTable, ref previousRungIndex, ref previousStartPostion);
+                // Nothing was found between the cursor and the end of the program, so the search
+                // wraps around: upward it restarts from the end position of the last element of
+                // the last rung, and downward from (-1, -1) before the first rung.
+                if (!found)
+                {
+                    int currentLadderID1 = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
+                    IProgram program1 = mainForm.ScreenManager.GetProgram(currentLadderID1);
+                    if ((searchParameter & WindLDR.Globals.Enums.Search.Up) == WindLDR.Globals.Enums.Search.Up)
+                    {
+                        // This assumes the program has at least one rung and the last rung has at
+                        // least one element; an empty list would throw here.
+                        IRung rung1 = program1.RungList[program1.RungList.Count - 1];
+                        Point actEndpos = rung1.RungElementList[rung1.RungElementList.Count - 1].EndPosition;
+                        previousRungIndex = rung1.RungIndex;
+                        previousStartPostion = actEndpos;
+                    }
+                    else
+                    {
+                        Point pos = new Point(-1, -1);
+                        previousRungIndex = -1;
+                        previousStartPostion = pos;
+                    }
+                    found = program.FindString(searchData, searchParameter, symbolTable, ref previousRungIndex, ref previousStartPostion);
+
+
+                }
+                if (found)
+                {
+                    isStringFoundAtleastOnce = true;
+                    int currentLadderID2 = ((LadderEditorPage)mainForm.GetActiveDocument()).DiagramID;
+                    // The match is recorded as a screen point so that all-programs mode can tell
+                    // whether the search has already visited it.
+                    Point point = WindLDR.ScreenEntityManager.CoordinatesConverstion.GetScreenPointFromLogicalPoint(mainForm.ScreenManager.GetProgram(currentLadderID2).RungList[previousRungIndex], previousStartPostion);
+
+                    if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")))
+                    {
+
+                        // In all-programs mode a match that has already been visited means the
+                        // search has come back round within this program, so it moves on to the
+                        // next program instead of stopping on the same spot again.
+                        if (listOfFoundStrings.Count == 0 || !listOfFoundStrings.Contains(point))
+                        {
+                       
+                            listOfFoundStrings.Add(point);
+                            foundRungIndex = previousRungIndex;
+                            SelectCoil(currentLadderID, previousRungIndex, previousStartPostion);
+                            if (Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName] != null)
+                            {
+                                Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName].Refresh();
+                            }
+                            ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
+                            mainForm.FoundRungIndex = foundRungIndex;
+                            return found;
+                        }
+                        else
+                        {
+                            // When the next program gives no match and nothing has ever been
+                            // found, the search ends with false so the dialog can report no match.
+                            found = SearchStringInSubroutines(selectedProgram, searchParameter,
+                                                                        searchData,ref foundRungIndex,
+                                                                        currentLadderID, found);
+
+                            if (found)
+                            {
+                              
+                                return found;
+                            }
+                            if (!found && !isStringFoundAtleastOnce)
+                            {
+                             
+                                return false;
+                            }
+                            return SearchStringInSubroutines(selectedProgram, searchParameter,
+                                                                       searchData,ref foundRungIndex,
+                                                                       currentLadderID, found);
+                            
+
+                        }
+
+
+                    }
+                    else
+                    {
+
+                        foundRungIndex = previousRungIndex;
+                        SelectCoil(currentLadderID, previousRungIndex, previousStartPostion);
+                        if (Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName] != null)
+                        {
+                            Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName].Refresh();
+                        }
+                        ((LadderEditorPage)mainForm.GetActiveDocument()).BringCursorToFocus();
+                        mainForm.FoundRungIndex = foundRungIndex;
+                        return found;
+                    }
+                }
+                else
+                {
+
+                    // The counter bounds the jumps from program to program. Once it passes the
+                    // number of programs with no match found so far, the search stops instead of
+                    // cycling through the tabs forever.
+                    if (traverseCountString > (tabArrayList.Count()) && !isStringFoundAtleastOnce)
+                    {
+                        traverseCountString = 0;
+                     
+                        return false;
+                    }
+                    else
+                    {
+                        traverseCountString++;
+                        found = SearchStringInSubroutines(selectedProgram, searchParameter,
+                                                                        searchData,ref foundRungIndex,
+                                                                        currentLadderID, found);
+                        return found;
+
+                    }
+
+                }
+            }
+            finally
+            {
+
+                // The flag is cleared in finally so it is reset even on the early returns and when
+                // an exception is thrown.
+                mainForm.SearchInProgress = false;
+            }
+         
+
+        }
+
+        private bool SearchStringInSubroutines(string selectedProgram, WindLDR.Globals.Enums.Search searchParameter,
+                                                string searchData,ref int foundRungIndex, int currentLadderID, bool isStringFound)
+        {
+            // The history is cleared before moving to another program, because the recorded points
+            // are screen positions that belong only to the program they came from.
+            listOfFoundStrings.Clear();
+            if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) &&
+                        (searchParameter & WindLDR.Globals.Enums.Search.Down) == WindLDR.Globals.Enums.Search.Down)
+            {
+                int arrayNo = GetCurrentArrayElement(currentLadderID);
+
+                // Downward moves take the tabs in order and wrap from the last tab back to the
+                // first. For example, with 3 tabs the index 2 becomes -1 and then 0 after the
+                // pre-increment.
+                if (arrayNo == tabArrayList.Length - 1)
+                {
+                    arrayNo = -1;
+                }
+
+                int currentTabIndex = ++arrayNo;
+                forwardSwitch = true;
+                SendCursorToStartOfProgram(tabArrayList[currentTabIndex]);
+
+                // This recurses into SearchString, which may call back here again. The depth is
+                // limited by traverseCountString and by the history of found points.
+                bool searchResult = SearchString(selectedProgram, searchParameter, searchData, ref foundRungIndex);
+                if (!searchResult)
+                {
+                    // On failure the view goes back to the tab before the one just tried. When the
+                    // tab tried was the main program, at index 0, the index wraps to the end so
+                    // that the pre-decrement lands on the last tab.
+                    if (tabArrayList[currentTabIndex] == Constants.N_MAIN_PROGRAM_ID)
+                    {
+                        currentTabIndex = tabArrayList.Length;
+                    }
+                    ShowTabPage(tabArrayList[--currentTabIndex]);
+
+                    if (Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName] != null)
+                    {
+                        Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName].Refresh();
+                    }
+
+                }
+                return searchResult;
+            }
+            else if (selectedProgram.Equals(xmlResourceManager.GetMLString("ALL_PROGRAMS_0")) &&
+                            (searchParameter & WindLDR.Globals.Enums.Search.Up) == WindLDR.Globals.Enums.Search.Up)
+            {
+                int arrayNo = GetCurrentArrayElement(currentLadderID);
+
+                // Upward moves go through the tabs in reverse and wrap from the first tab to the
+                // last. For example, with 3 tabs the index 0 becomes 3 and then 2 after the
+                // pre-decrement.
+                if (arrayNo == 0)
+                {
+                    arrayNo = tabArrayList.Length;
+                }
+
+                int currentTabIndex = --arrayNo;
+                SendCursorToEndOfProgram(tabArrayList[currentTabIndex]);
+                // Resetting to -1 keeps the rung-comment check in SearchString, which compares
+                // with the previous rung, from stepping back a rung in the newly opened program.
+                foundRungIndex = -1;
+
+                bool searchResult = SearchString(selectedProgram, searchParameter, searchData, ref foundRungIndex);
+                if (!searchResult)
+                {
+                    if (currentTabIndex == tabArrayList.Length - 1)
+                    {
+                        currentTabIndex = -1;
+                    }
+                    ShowTabPage(tabArrayList[++currentTabIndex]);
+
+                    if (Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName] != null)
+                    {
+                        Application.OpenForms[WindLDR.Globals.Objects.GlobalObjects.MainFormName].Refresh();
+                    }
+
+                }
+                return searchResult;
+
+            }
+            // In current-program mode, or with no direction flag set, the result passed in is
+            // returned unchanged.
+            return isStringFound;
+
+
+        }
+
+        public void InitializeTagCommentEditor(CommonInterfaces.IProgramEditor mainProgram, WindLDR.Globals.Enums.AutoCommentImport autoCommentOperation)
+        {
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                TCEManager.Instance.SetWorkingPath(System.IO.Path.GetDirectoryName(mainProgram.FileName));
+            }
+            else
+            {
+                TCEManager.Instance.SetWorkingPath(System.IO.Path.GetFileName(WindOINV3.WNVManager.Default.CurrentProjectFileName));
+            }
+
+            ProgramFile programFile = new ProgramFile();
+
+            if (WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                programFile.Name = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_CONTROL_FUNCTION_50");
+            }
+            else
+            {
+                programFile.Name = System.IO.Path.GetFileNameWithoutExtension(mainProgram.FileName);
+            }
+
+            constProjectFileName = programFile.Name;
+
+            programFile.OldFileName = programFile.Name;
+
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                programFile.TagFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(mainProgram.FileName), ".tag");
+                programFile.XRefFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(mainProgram.FileName), ".XRF");
+            }
+            else
+            {
+                programFile.TagFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(WindOINV3.WNVManager.Default.CurrentProjectFileName), ".tag");
+                programFile.XRefFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(WindOINV3.WNVManager.Default.CurrentProjectFileName), ".XRF");
+            }
+           
+            programFile.HostPLCName = WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC;
+
+            if (mainForm.WNVManager != null && mainForm.WNVManager.IsWNV4)
+            {
+                programFile.Type = TCE.ICore.Enums.ConfigFilesType.WNV3Config;
+            }
+            else
+            {
+                programFile.Type = TCE.ICore.Enums.ConfigFilesType.LDwinConfig;
+            }
+
+            if (IsAutoCommentInsertAllowed(autoCommentOperation))
+            {
+                programFile.CSVFileName = GetCSVFilePath();
+            }
+            // For OpenNet the name gets the current program-file count followed by a literal "1".
+            // For example, with 2 files already added, "Main" becomes "Main21".
+            if (WindLDR.Globals.Functions.GlobalFunctions.PLCType == WindLDR.Globals.Enums.EnumPLCTypes.OPENNET)
+            {
+                // The count is read before AddProgramFile below, so it does not include the file
+                // being added.
+                programFile.Name = programFile.Name + TCEManager.Instance.PrgFiles.programFiles.Count.ToString() + 1.ToString();
+            }
+
+            if (!WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                CrossReference.CrossRefManager.Instance.IsApplicationInFBDMode = WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram();
+            }
+
+            TCEManager.Instance.AddProgramFile(programFile);
+            mainForm.EnableDisableCommonShortcuts(true);
+
+            if (WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram())
+            {
+                mainForm.FBDScreenManager.SetModifiedFlag(-1, false);
+                mainForm.IsFileNew = false;
+            }    
+            else if (mainForm.IsFileNew && !WindOINV3.WNVManager.Default.IsWNV4)
+            {
+                ILadder pr = mainForm.ScreenManager.GetMainProgram();
+                mainForm.ScreenManager.SetModifiedFlag(pr.ID, false);
+                mainForm.IsFileNew = false;
+            }
+            else
+            {
+                mainForm.IsFileNew = false;
+            }
+
+            mainForm.CurrentProgramFile = programFile;
+
+            // The selection is cleared only after the program file has been added, so the
+            // tag-comment editor starts with no file or operand type selected.
+            TCEManager.Instance.SetProgramFileAndOperandTypeSelection(string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// When invoked as NV4, only the project-open state decides the answer and the options are
+        /// ignored. Otherwise auto import needs the option to be enabled and the flag that matches
+        /// the operation to be set. A PLC change to the same PLC type never triggers it.
+        /// </summary>
+        internal bool IsAutoCommentInsertAllowed(WindLDR.Globals.Enums.AutoCommentImport commentImport)
+        {
+            if (WindLDR.Globals.Functions.GlobalFunctions.ApplicationInvoker == WindLDR.Globals.Enums.TALVINIAApplications.NV4)
+            {
+                if (isProjectOpenInProgressForNV) return true;
+                else return false;
+            }
+            else
+            {
+
+                Boolean isAutoCommentInsertAllowed = false;
+                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.IsAutocommentimportSIDI)
+                {
+                    if (commentImport == WindLDR.Globals.Enums.AutoCommentImport.OpenedProject && WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.IsProjectOpenedUploaded)
+                    {
+                        isAutoCommentInsertAllowed = true;
+                    }
+                    else if (commentImport == WindLDR.Globals.Enums.AutoCommentImport.NewProject
+                        && WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.IsNewprojectCreated)
+                    {
+                        isAutoCommentInsertAllowed = true;
+                    }
+                    else if (commentImport == WindLDR.Globals.Enums.AutoCommentImport.PLCChange
+                        && WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.IsPLCChange
+                        && !isPLCChangedFromSamePLCType)
+                    {
+                        isAutoCommentInsertAllowed = true;
+                    }
+
+                }
+                return isAutoCommentInsertAllowed;
+            }
+        }
+    }
 }

@@ -796,3 +796,187 @@ namespace WINDLDR
         }
     }
 }
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.12.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Collections;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Drawing;
+    using System.IO;
+    using System.Linq;
+    using System.Runtime.InteropServices;
+    using System.ServiceModel;
+    using System.Threading;
+    using System.Windows.Forms;
+    using TALVINIA.Check.WindOINV4;
+    using DevComponents.DotNetBar;
+    using ErrorType = WindLDR.Globals.Enums.ErrorType;
+    using TALVINIA.Instructions;
+    using TALVINIA.Instructions.WNV3;
+    using TALVINIA.Instructions.WNV3.FTString;
+    using TALVINIA.Instructions.WNV3.FTString.FormattedConvert;
+    using TALVINIA.Instructions.WNV3.FTString.Move;
+    using TALVINIA.Instructions.WNV3.MathInstructions;
+    using TALVINIA.Instructions.WNV3.Numerical;
+    using FTAIStandardFormat = TALVINIA.Instructions.FTString.FormattedConvert.FTAIStandardFormat;
+    using FTDate = TALVINIA.Instructions.FTString.FTDate;
+    using FTSearch = TALVINIA.Instructions.FTString.FTSearch;
+    using WindLDR;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.Plugins;
+    using WindLDR.CommonInterfaces.Serialization;
+    using WindLDR.DataClasses;
+    using CommonDialog;
+    using WindLDR.Downloads;
+    using WindLDR.DrawingEngine;
+    using WindLDR.FBDPropertySheetManager;
+    using WindLDR.Global;
+    using WindLDR.Globals;
+    using WindLDR.Globals.Enums;
+    using WindLDR.MonitorSimulationManager;
+    using WindLDR.Serialization;
+    using WindLDR.MonitorSimulationManager.LadderMonitor;
+    using WindLDR.MonitorSimulationManager.WatchTableManager;
+    using WindLDR.CommandDispatcher;
+    using WindLDR.CommonInterfaces.Exceptions;
+    using WindLDR.CommonInterfaces.Serialization.Properties;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.ConfigurationManagement;
+    using WindLDR.ConfigurationManagement.SettingsManagement.Options;
+    using WindLDR.Docking;
+    using WindLDR.Dockings;
+    using WindLDR.ExceptionManager;
+    using WindLDR.ExceptionManager.FT1AException;
+    using WindLDR.FBDScreenManager;
+    using WindLDR.FBDScreenManager.Manager;
+    using WindLDR.FontManagement;
+    using WindLDR.Global.Interfaces;
+    using WindLDR.Global.PIDMonitorSettingsPreferences;
+    using WindLDR.Globals.Clipboard;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.GraphicsSettings;
+    using WindLDR.Globals.INIFileHandler;
+    using WindLDR.Globals.LadderToFBDRung;
+    using WindLDR.Globals.Objects;
+    using WindLDR.Globals.PLCCommunication;
+    using WindLDR.Globals.ResourceManagement;
+    using WindLDR.Globals.WindLDROptions;
+    using WindLDR.Interface;
+    using WindLDR.MessageHandler;
+    using WindLDR.MonitorSimulationManager.Addressing;
+    using WindLDR.MonitorSimulationManager.LadderMonitor.Helper;
+    using WindLDR.MonitorSimulationManager.MonitorCommunication;
+    using WindLDR.PLCDataClasses;
+    using WindLDR.PLCDataClasses.FT1AToLadderConvert;
+    using WindLDR.PLCDataFileManager;
+    using WindLDR.ProjectSavingManager;
+    using WindLDR.RepresentationManager;
+    using WindLDR.Ribbon;
+    using WindLDR.TagManager;
+    using FB = FBCommonInterfaces;
+    using WindLDR.WCFNetNamedPipeService;
+    using Check = WindLDR.CommandDispatcher.Check;
+    using DataVariableType = WindLDR.Globals.DataVariableType;
+    using Exception = System.Exception;
+    using FunctionsHelper = WindLDR.Globals.Functions.GlobalFunctions;
+    using TALVINIAFunctions = WindLDR.Globals.Functions.TALVINIAFunctions;
+    using PLCType = WindLDR.Globals.PLCType;
+    using WindLDR.Globals.WindLDROptions.WindLDROptionsData;
+    using WindLDR.MonitorSimulationManager.LadderMonitor.PLCDataReadWrite;
+    using WindLDR.ScriptManager;
+    using WindLDR.ScriptManager.Dialogs;
+    using WindLDR.ScriptManager.Manager;
+    using WindLDR.WindLDRTask;
+    using WindLDR.WindLDRTask.MouseTask;
+    using WindOINV3.DialogManager;
+    using WindOINV3.PictureManager;
+    using WindOINV3.RepresentationManager;
+    using WindOINV4.MonitorManager;
+    using WindOINV4.WCFNetNamedPipeService;
+    using WindOINV3.WindOINNV3;
+    using WindOINV4.WindOINNV4;
+    using WindOINV3.WindOINNV3.Ver484;
+    using Serializer = WindLDR.Serialization.Serializer;
+
+    partial class MainForm
+    {
+        private void InitializeCommonDialogDelegate()
+        {
+            WindOINV4.TagManager.TagGlobalVariablesManager.InitializeTagTextBox(
+                new SymbolTable(0));
+
+            WindOINV3.DialogManager.CommonDelegateMQTT.Instance.InitializeMQTTManager();
+            WindOINV3.DialogEventHandlers.CommonDelegate.CommonDelegateEtherNetIP.Instance.InitializeEIPManager();
+        }
+
+        /// <summary>
+        /// when DockContainer Item Location is Out of the Visible screen, Apply DockContainer Default Location.
+        /// </summary>
+        /// <param name="dockContainer"> Tobe Checked is Out of the Visible screen. </param>
+        private void CorrectDockContainerLocation(DockContainerItem dockContainer)
+        {
+            Bar bar = null;
+
+            // If ContainerControl is not a Bar, `as` yields null and PointToScreen throws before
+            // the null check on the next test is reached.
+            if (dockContainer.ContainerControl != null)
+            {
+                bar = dockContainer.ContainerControl as Bar;
+
+                Point point = new Point(bar.PointToScreen(bar.Location).X, bar.PointToScreen(bar.Location).Y);
+
+                if (bar != null && !bar.Docked && WindOINV3.CDC.Helper.IsOutOfVisibleScreen(point))
+                {
+                    int width = Screen.PrimaryScreen.Bounds.Width;
+                    int height = Screen.PrimaryScreen.Bounds.Height;
+
+                    // A floating bar that lands off screen is centred on the primary screen. For
+                    // example, with a 1920x1080 screen and a 400x300 bar, it moves to (760, 390).
+                    bar.Location = new System.Drawing.Point(
+                        width / 2 - bar.Width / 2,
+                        height / 2 - bar.Height / 2);
+                }
+            }
+        }
+
+        public string MainForm_getTemporaryFolderPath()
+        {
+            return LadderSerialiser.GetTemporaryFolderPath(WindOINV3.WNVManager.Default.IsWNV4);
+        }
+
+        private void InitDotnetBarControlLanguage()
+        {
+            LocalizationKeys.LocalizeString += LocalizationKeys_LocalizeString;
+        }
+
+        /// <summary>
+        /// Only the two colour-picker labels are localised here; any other key is left unhandled so
+        /// DotNetBar keeps its default text.
+        /// </summary>
+        private void LocalizationKeys_LocalizeString(object sender, LocalizeEventArgs e)
+        {
+            if (e.Key == LocalizationKeys.ColorPickerThemeColorsLabel)
+            {
+                e.LocalizedValue = XMLResourceManager.Default.GetMLString("WNV_THEME_COLORS_50");
+                e.Handled = true;
+            }
+            else if (e.Key == LocalizationKeys.ColorPickerStandardColorsLabel)
+            {
+                e.LocalizedValue = XMLResourceManager.Default.GetMLString("WNV_STANDARD_COLORS_50");
+                e.Handled = true;
+            }
+        }
+
+        private void panelDockContainerScreenDiagram_VisibleChanged(object sender, EventArgs e)
+        {
+            if (this.panelDockContainerScreenDiagram.Visible)
+            {
+                this.wnvScreenDiagram1.RefreshDiagram();
+            }
+        }
+    }
+}

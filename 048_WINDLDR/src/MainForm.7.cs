@@ -333,3 +333,62 @@ namespace WINDLDR
 
     }
 }
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.13.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Drawing;
+    using System.Net.NetworkInformation;
+    using System.Runtime.Serialization.Formatters.Binary;
+    using System.ServiceModel;
+    using System.Windows.Forms;
+    using WindLDR.gui;
+    using WindLDR.Globals;
+    using WindLDR.Globals.INIFileHandler;
+    using WindLDR.WindLDRLocalize;
+    using WINDOINAppLauncher;
+    using WINDOINAppLauncher.Classes;
+    using WindLDR.CrossReference;
+    using WindLDR.Error_Management;
+    using WindLDR.ToolBoxHandler;
+    using DevComponents.DotNetBar;
+    using System.Linq;
+    using WindOINV4.WCFNetNamedPipeService;
+    using WindOINV3.ProjectDB;
+    using WindOINV3.Common;
+    using WindOINV4.MonitorManager;
+    using ScriptHeaderSettings = WindLDR.ScriptManager.Header.ScriptHeaderSettings;
+    using WindLDR.ScriptManager.Dialogs;
+    using Com.Pelnetor.Caching;
+    using WindLDR.ScriptManager.ConfigurationManager;
+    using WindLDR.Global.PIDMonitorSettingsPreferences;
+    using System.Security.Principal;
+
+    partial class MainForm
+    {
+        /// <summary>
+        /// Instance of ToolBarService to handle all operations related to toolbox
+        /// </summary>
+        private ToolBarService toolBarService;
+
+        //Hendle WindLDR.ini file
+        private INIFile windLDRIniFile;
+
+        private CrossReferenceWindow crossReferenceWindow;
+
+        public TagCommentEditorWindow tagCommentEditorWindow;
+
+        private InfoWindow nv3InfoWindow;
+
+        /// <summary>
+        /// Empties the Open and Save As drop-down lists. Calling it more than once leaves both
+        /// menus empty rather than adding duplicate entries.
+        /// </summary>
+        private void CreateWnv3AppMenu()
+        {
+            btnSaveAs.SubItems.Clear();
+            btnOpen.SubItems.Clear();
+        }
+    }
+}

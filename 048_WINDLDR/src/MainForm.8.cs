@@ -124,54 +124,6 @@ namespace WINDLDR
             return recentlyUsedInstructions;
         }
 
-        protected override void WndProc(ref Message m)
-        {
-            // Runs on every message, so visual styles are switched back on whenever anything has
-            // turned them off.
-            if (Application.VisualStyleState != VisualStyleState.ClientAndNonClientAreasEnabled)
-            {
-                Application.VisualStyleState = VisualStyleState.ClientAndNonClientAreasEnabled;
-            }
-
-            switch (m.Msg)
-            {
-                case WM_RECEIVE_BACKUPFILENAME:
-                    {
-                        // The sender puts a UTF-16 file name in the structure. It arrives without
-                        // a folder and is resolved against the temporary folder before it is
-                        // removed from allBackedupProjects.
-                        CopyDataStruct s = (CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(CopyDataStruct));
-                        string fileName = Marshal.PtrToStringUni(s.destinationAddress);
-                        fileName = GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + fileName;
-                        allBackedupProjects.Remove(fileName);
-                    }
-                    break;
-                case WM_SEND_BACKUPFILENAME:
-                    string backupFileName = MainController.Instance.BackupFileName;
-                    if (backupFileName != String.Empty)
-                    {
-                        CopyDataStruct cds1 = new CopyDataStruct();
-                        // Size in bytes of the UTF-16 text plus a terminating null character. For
-                        // example, a 10-character name takes (10 + 1) * 2 = 22 bytes.
-                        cds1.size = (backupFileName.Length + 1) * 2;
-                        // 0x0040 asks LocalAlloc for zero-filled memory. Only Length characters
-                        // are copied in below, so the last two zero bytes of the block end the
-                        // string.
-                        cds1.destinationAddress = LocalAlloc(0x0040, cds1.size);
-                        Marshal.Copy(backupFileName.ToCharArray(), 0, cds1.destinationAddress, backupFileName.Length);
-                        cds1.dwData = (IntPtr)1;
-                        // m.LParam is used as the handle of the window that asked for the name.
-                        // SendMessage returns only after that window has handled the message, so
-                        // the buffer is still filled while it reads it.
-                        SendMessage(m.LParam, WM_RECEIVE_BACKUPFILENAME, IntPtr.Zero, ref cds1);
-                        cds1.Dispose();
-                    }
-                    break;
-                default:
-                    base.WndProc(ref m);
-                    break;
-            }
-        }
 
         private void SetModeOfApplicatin()
         {
@@ -208,36 +160,6 @@ namespace WINDLDR
         #endregion
 
         #region Common Event handler
-        /// <summary>
-        /// Perform finalization tasks here
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            // After Application.Exit, the ini is not written and the communication and
-            // configuration resources are not released here.
-            if (e.CloseReason != CloseReason.ApplicationExitCall)
-            {
-                WriteApplicationParametersToINIFile();
-                if (Invoker == TALVINIAApplications.Ftagedit)
-                {
-                    MainController.Instance.ReleaseCommunicationManager();
-                }
-                ConfigurationDataManager.Instance.ReleaseConfigurationDataAssembly();
-            }
-
-            // A TCE close failure is only logged, so the mouse-wheel hook is still removed.
-            try
-            {
-                TCEManager.Instance.Close();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Error in TCE close: " + ex.Message);
-            }
-            UnHookForMouseWheel();
-        }
 
         /// <summary>Event handler for when the WindLDR MainForm is about to close</summary>
         /// <param name="sender" type="object">MainForm object which raised the event.</param>
@@ -418,31 +340,13 @@ namespace WINDLDR
             }
         }
 
-        private void btnOpenWLR_Click(object sender, EventArgs e)
-        {
-            // Each filter is a description|pattern pair. The first pair combines the three
-            // extensions in one entry.
-            string fileFilter = "All WindLDR Files (*.pjw; *.ldr; *.cod) | *.pjw;*.ldr;*.cod|WindLDR Project File (*.pjw)|*.pjw|Ladder Diagram (*.ldr)|*.LDR|Code File (*.cod)|*.COD";
-            if (MainController.Instance.OpenFile(fileFilter))
-            {
-                SetBarProgramSize(0, PROGRAM_SIZE_STATUS.Initial);
-            }
-        }
 
-        private void btnSaveAsWLR_Click(object sender, EventArgs e)
-        {
-            MainController.Instance.SaveFileAs("WindLDR Project File (*.pjw)|*.pjw");
-        }
 
         private void btnSaveAsDownloader_Click(object sender, EventArgs e)
         {
             MainController.Instance.SaveFileAs("Downloader Project (*.zld)|*.zld");
         }
 
-        public void btnPrintSettings_Click(object sender, EventArgs e)
-        {
-            MainController.Instance.PrintSettings();
-        }
 
         public void SetStatusBarContextMenu(bool isDocumentOpen)
         {
@@ -507,24 +411,7 @@ namespace WINDLDR
             this.Cursor = Cursors.Default;
         }
 
-        private void btnPrintDocument_Click(object sender, EventArgs e)
-        {
-            this.Cursor = Cursors.WaitCursor;
-            MainController.Instance.PrintDocument();
-            this.Cursor = Cursors.Default;
-        }
 
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            // The result is ignored. Under Ftagedit, Close raises FormClosing, which calls
-            // CloseProject again.
-            CloseProject(CloseReason.UserClosing);
-
-            if (Invoker == TALVINIAApplications.Ftagedit)
-            {
-                Close();
-            }
-        }
 
         /// <summary>
         /// Returns false only when the user cancels the save, or when the SC editor stays open.
@@ -775,5 +662,413 @@ namespace WINDLDR
             return true;
         }
         #endregion
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/MainForm.14.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using DevComponents.DotNetBar;
+    using IDE;
+    using IDE.ScriptManager;
+    using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
+    using TALVINIA.WNV.WindLDRManager;
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Reflection;
+    using System.Runtime.InteropServices;
+    using System.ServiceModel;
+    using System.Threading;
+    using System.Windows.Forms;
+    using WindLDR;
+    using WindLDR.Common;
+    using WindLDR.Common.CommonDAO;
+    using WindLDR.Common.CommonInterfaces;
+    using WindLDR.CommonExceptions;
+    using WindLDR.CompositeFunctionBlock.Data;
+    using WindLDR.Configuration;
+    using WindLDR.Configuration.Localization;
+    using WindLDR.Configuration.WindOITools;
+    using WindLDR.ConfigurationManagement;
+    using WindLDR.CrossReference;
+    using WindLDR.CrossReference.Commands;
+    using WindLDR.Data;
+    using WindLDR.DataTypes;
+    using WindLDR.Device.NGX;
+    using WindLDR.DialogManager;
+    using WindLDR.DialogManager.Dialogs;
+    using WindLDR.DialogManager.Utilities;
+    using WindLDR.FileManagement;
+    using WindLDR.FunctionBlockDialogs;
+    using WindLDR.FunctionBlockModel;
+    using WindLDR.FunctionBlockModel.Instruction;
+    using WindLDR.Globals;
+    using WindLDR.Globals.Configuration;
+    using WindLDR.Globals.DialogClosing;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.INIFileHandler;
+    using WindLDR.Globals.ResourceManagement;
+    using WindLDR.GUIControls;
+    using WindLDR.GUIControls.CustomItemEvent;
+    using WindLDR.GUIControls.GridControl;
+    using WindLDR.LadderExpression;
+    using WindLDR.MessageHandler;
+    using WindLDR.MessageHandler.ElementHandler;
+    using WindLDR.MessageHandler.Messages;
+    using WindLDR.MessageHandler.Opcodes;
+    using WindLDR.MultiOIType;
+    using WindLDR.Network;
+    using WindLDR.ProgramManagement;
+    using WindLDR.ProgramManagement.PropertySheetManager;
+    using WindLDR.ProjectDB;
+    using WindLDR.Runtime;
+    using WindLDR.ScriptManager;
+    using WindLDR.ScriptManager.Core;
+    using WindLDR.Serialization;
+    using WindLDR.Simulator;
+    using WindLDR.Tools;
+    using WindLDR.TriggerConditionManager;
+    using WindLDR.WLRNV4.Dialog;
+    using WindOINV3;
+    using WindOINV3.CDC;
+    using WindOINV3.Common;
+    using WindOINV3.Common.BitMap;
+    using WindOINV3.Common.MultiOIType;
+    using WindOINV3.Controls;
+    using WindOINV3.Converter;
+    using WindOINV3.DBmanager;
+    using WindOINV3.Dialog;
+    using WindOINV3.Dialog.CustomControl;
+    using WindOINV3.Dialog.DataClasses;
+    using WindOINV3.DialogEventHandlers;
+    using WindOINV3.DialogManager.ScreenSizeChangeDlg;
+    using WindOINV3.DiffUtil;
+    using WindOINV3.Drawing;
+    using WindOINV3.ExceptionManage;
+    using WindOINV3.Forms;
+    using WindOINV3.MessageHandler;
+    using WindOINV3.MonitorManager.Common;
+    using WindOINV3.NV4Converter;
+    using WindOINV3.NV4Converter.PC2Monitor;
+    using WindOINV3.ObjectDataClass;
+    using WindOINV3.PictureManager;
+    using WindOINV3.PropertySheet;
+    using WindOINV3.ProppertySheet;
+    using WindOINV3.RadioButtonPropertySheet;
+    using WindOINV3.RepresentationManager;
+    using WindOINV3.Resource;
+    using WindOINV3.Serialization;
+    using WindOINV3.Serialization.CDCSerialization;
+    using WindOINV3.Serialization.ObjectPropertySheet;
+    using WindOINV3.Serialization.ObjectPropertySheet.Common;
+    using WindOINV3.Simulator.MonitorUtility;
+    using WindOINV3.Simulator.SimulatorUtility;
+    using WindOINV3.Simulator.Dialog;
+    using WindOINV3.TabPages;
+    using WindOINV3.WNVHelp;
+    using Timer = System.Windows.Forms.Timer;
+    using CommonClasses.DataClasses.ModbusDevice.NVEIP;
+    using TALVINIA.WNV.CommonDialog;
+    using System.Collections.Generic;
+
+    partial class MainForm
+    {
+		protected override void WndProc(ref System.Windows.Forms.Message m)
+		{
+			// When DevComponents.DotNetBar.Office2007RibbonForm create, its VisualStyleState setting to None.
+			// This will cause that wESButton size will be abnormal when Win8 DPI setting change.
+			// Because VisualStyleState is no longer be None after "this.wESButton3.SuperTip" code execute.
+			// So I add following code to make VisualStyleState as some value when DPIChanged.
+			if (Application.VisualStyleState != System.Windows.Forms.VisualStyles.VisualStyleState.ClientAndNonClientAreasEnabled)
+			{
+				Application.VisualStyleState = System.Windows.Forms.VisualStyles.VisualStyleState.ClientAndNonClientAreasEnabled;
+			}
+			string destinationAddress;
+			switch (m.Msg)
+			{
+				// Another instance answers our request by sending back the name of a backup file
+				// it owns. That name is relative to the temp folder, so it is rebuilt as a full
+				// path before removing it from allBackedupProjects. Otherwise the entry would not
+				// match and the file would still count as one of ours.
+				case WM_RECEIVE_BACKUPFILENAME:
+					CopyDataStruct param = (CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(CopyDataStruct));
+					destinationAddress = Marshal.PtrToStringUni(param.destinationAddress);
+					destinationAddress = GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + destinationAddress;
+					allBackedupProjects.Remove(destinationAddress);
+					break;
+				case 0x53:	// F1
+					// Help opens if any form of this application is active, or if the action is
+					// not EditNewWLR.
+					if (Form.ActiveForm != null || WNVManager.Default.WLRAction != WindLDRConstants.WLRAction.EditNewWLR)
+					{
+						WindOINV4.WNVHelp.WNVHelpFile.HelpButtonClicked(this, null);
+					}
+					break;
+
+				default:
+					// WM_SEND_BACKUPFILENAME has no constant case label, so it is tested here, and
+					// only messages that are not it reach base.WndProc. LParam carries the
+					// requesting window's handle, and the reply goes back to that handle.
+					if (m.Msg == WM_SEND_BACKUPFILENAME)
+					{
+						destinationAddress = MainController.Instance.BackupFileName;
+						// With no backup file, no reply is sent at all, so the requester keeps its
+						// whole list.
+						if (destinationAddress != string.Empty)
+						{
+							CopyDataStruct copyData = new CopyDataStruct();
+							// The size is in bytes of UTF-16 with a terminator. For "ab" it is (2
+							// + 1) * 2 = 6. Only Length chars are copied, and the last char stays
+							// zero because 0x0040 asks LocalAlloc for zero-filled memory, so
+							// PtrToStringUni on the other side stops there.
+							copyData.size = (destinationAddress.Length + 1) * 2;
+							copyData.destinationAddress = LocalAlloc(0x0040, copyData.size);
+							Marshal.Copy(destinationAddress.ToCharArray(), 0, copyData.destinationAddress, destinationAddress.Length);
+							copyData.dwData = (IntPtr)1;
+							// SendMessage is synchronous, so the receiver has read the buffer
+							// before copyData.Dispose runs.
+							SendMessage(m.LParam, WM_RECEIVE_BACKUPFILENAME, IntPtr.Zero, ref copyData);
+							copyData.Dispose();
+						}
+					}
+					else
+					{
+						base.WndProc(ref m);
+					}
+					break;
+			}
+		}
+
+		private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			// On an ApplicationExitCall, the options are not written and the configuration
+			// assembly is not released.
+			if (e.CloseReason != CloseReason.ApplicationExitCall)
+			{
+				WriteApplicationParametersToINIFile();
+				ConfigurationDataManager.Instance.ReleaseConfigurationDataAssembly();
+			}
+			// Each shutdown step can throw. Any failure is logged and the remaining steps in the
+			// try are skipped, but the clipboard temp files are still handled in finally.
+			try
+			{
+				#region WindO-NV : Added for WindOINV3.0
+				TCE.TCEManager.Instance.Close();
+				#endregion WindO-NV : Added for WindOINV3.0
+
+				WindOINV3.DeviceCommunication.WCFPipeServerManager.Default.CloseWCFPipeServer(WindOINV3.DeviceCommunication.WCFPipeServerManager.ServerType.MessageService);
+				WindOINV4.SimulatorUtility.SimulatorGarbageProcessManager.KillAllGarbageSimulatorProcess();
+
+				// The WindLDR pipe service is closed before the process is terminated.
+				if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsNeedWindLDR())
+				{
+					if (WindOINV3.WNVManager.Default.IsWindLDRExists())
+					{
+						WindOINV3.DeviceCommunication.WCFPipeServerManager.Default.CloseWCFPipeServer(WindOINV3.DeviceCommunication.WCFPipeServerManager.ServerType.TerminateWindLDRService);
+						WindOINV3.WNVManager.Default.TerminateWindLDRProcess(true);
+					}
+				}
+
+			}
+			catch (Exception ex)
+			{
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+			}
+			finally
+			{
+				ClearClipboardTempFile();
+			}
+
+		}
+
+		private void ClearClipboardTempFile()
+		{
+			// The copy/paste temp files may be shared by every WINDOI-NV4 process. They are
+			// deleted only when none runs, or when the one found is this process.
+			Process[] processes = Process.GetProcessesByName("WINDOI-NV4");
+			if (processes.Length == 0 ||
+				(processes.Length == 1 && Process.GetCurrentProcess().Id == processes[0].Id))
+			{
+				if (File.Exists(Helper.GetCopyPasteFullPathWithoutCDC()))
+				{
+					File.Delete(Helper.GetCopyPasteFullPathWithoutCDC());
+				}
+
+				if (File.Exists(Helper.GetCopyPasteFullPathWithCDC()))
+				{
+					File.Delete(Helper.GetCopyPasteFullPathWithCDC());
+				}
+			}
+		}
+
+		/// <summary>
+		/// Create New Program for WindLDR
+		/// </summary>
+		public void CreateNewProgramForWindLDR()
+		{
+			GlobalFunctions.PLCType = GetPLCTypeFromINIFile();
+
+			// Only FT1A PLCs keep their program type. Every other type is reset to SST.
+			if (!GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
+			{
+				GlobalFunctions.ProgramType = FT1AProgramType.SST;
+			}
+
+			MainController.Instance.ReInitalizeInstanceValue();
+			MainController.Instance.OnNewProgram(true, null, string.Empty, new bool[] { true });
+			this.TagCommentEditorWindow.RefreshOperandCombo();
+		}
+
+		private void btnOpenWLR_Click(object sender, EventArgs e)
+		{
+			string filter = "All WindLDR Files (*.pjw; *.ldr; *.cod) | *.pjw;*.ldr;*.cod|WindLDR Project File (*.pjw)|*.pjw|Ladder Diagram (*.ldr)|*.LDR|Code File (*.cod)|*.COD";
+			string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_OPEN_NEW_PROJECT_WHEN_MONITORING_CONFIRMATION_50");
+
+			#region WindO-NV : NV3, NV4 : Added for WindOINV3.0
+
+			if (WNVManager.Default.IsWNV4)
+			{
+				if (WindLDR.Globals.Functions.GlobalFunctions.IsCompareProject)
+				{
+					filter = "WindO/I-NV3 Project (*.nft) | *.nft";
+				}
+				else
+				{
+					// The first entry's filter part is "WindO/I-NV2 Project (*.n2g; *.n3g) " as
+					// written, since the pipe pairs the description with the next text.
+					filter = "WindO/I-NV4 Project (*.pn4)|WindO/I-NV2 Project (*.n2g; *.n3g) | *.n2g;*.n3g|WindO/I-NV3 Project (*.nft) | *.nft";
+				}
+			}
+
+			#endregion WindO-NV : NV3, NV4 : Added for WindOINV3.0
+
+			if (!IsMonitorContinued(confirmMessage))
+			{
+				if (MainController.Instance.OpenFile(filter))
+				{
+					#region WindO-NV : Added for WindOINV3.0
+
+					// Reset file opened and Handle Enable/Disable of Home Tab Controls
+					// WindO/I-NV2 file opened. Hence file reset is needed.
+					if (!WNVManager.Default.IsWNV4 || !WNVManager.Default.IsNewProject)
+					{
+						if (WNVManager.Default.IsWNV4)
+						{
+							this.tabStrip1.Visible = false;
+							WNVManager.Default.ResetModifyFlags(false);
+						}
+
+						EnableDisableHomeTabControlOnProjectClose();
+
+						if (WNVManager.Default.IsWNV4)
+						{
+							this.btnClose.Enabled = true;
+							this.btnSave.Enabled = true;
+							this.btnSaveAs.Enabled = true;
+						}
+					}
+
+					#endregion WindO-NV : Added for WindOINV3.0
+				}
+			}
+		}
+
+		private void btnSaveAsWLR_Click(object sender, EventArgs e)
+		{
+			#region WindO-NV : Added for WindOINV3.0
+
+			if (WNVManager.Default.IsWNV4)
+			{
+				SaveWNVProjectAs(null);
+				// An empty path means Save As was cancelled or failed, so the title and history
+				// are left unchanged.
+				if (!string.IsNullOrEmpty(WNVManager.Default.CurrentProjectSavePath))
+				{
+					MainController.Instance.SetApplicationTitleText(WNVManager.Default.CurrentProjectSavePath);
+					AddToFileHistory(WNVManager.Default.CurrentProjectSavePath);
+				}
+			}
+
+			#endregion WindO-NV : Added for WindOINV3.0
+		}
+
+		public void btnPrintSettings_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				PrintSettingsDlgHandler printSettingsHandler = new PrintSettingsDlgHandler();
+			}
+			catch (Exception ex)
+			{
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+			}
+		}
+
+		private void btnPrintDocument_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				// The flag blocks a second print starting while one is in progress. It is cleared
+				// both on success and on exception so that printing is never left locked.
+				if (!WNVManager.Default.IfPrintInProgress)
+				{
+					WNVManager.Default.IfPrintInProgress = true;
+					this.Cursor = Cursors.WaitCursor;
+					PrintManager printUtility = new PrintManager(WNVManager.Default.PrintSettingCDC);
+					printUtility.printDocument(true, this, false, false);
+					WNVManager.Default.IfPrintInProgress = false;
+					this.Cursor = Cursors.Default;
+				}
+			}
+			catch (Exception ex)
+			{
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+				WNVManager.Default.IfPrintInProgress = false;
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void btnClose_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				string confirmMessage = XMLResourceManager.Default.GetMLString("WNV_CLOSE_PROJECT_WHEN_MONITORING_CONFIRMATION_50");
+				// Handle Monitor Case
+				if (!IsMonitorContinued(confirmMessage))
+				{
+					#region WindO-NV : Added for WindOINV3.0
+
+					if (WNVManager.Default.IsWNV4)
+					{
+						WNVManager.Default.IsNewProject = false;
+					}
+					#endregion WindO-NV : Added for WindOINV3.0
+
+					if (CloseProject(CloseReason.UserClosing, true, false))
+					{
+						#region WindO-NV : Added for WindOINV3.0
+						if (WNVManager.Default.IsWNV4)
+						{
+							WNVManager.Default.CurrentProjectSavePath = string.Empty;
+							WNVManager.Default.AddCurrentProcessAndProjectInOpenProjList();
+						}
+						#endregion WindO-NV : Added for WindOINV3.0
+					}
+
+					// Only when WindLDR itself is the invoker does closing the project also close
+					// the form.
+					if (this.Invoker == TALVINIAApplications.WINDLDR)
+					{
+						this.Close();
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Exception), null);
+			}
+		}
     }
 }

@@ -5,7 +5,7 @@ namespace WINDLDR
     /// <summary>
     /// Ladder editor page for the main program, created with DiagramID -1.
     /// </summary>
-    internal class MainProgramPage : LadderEditorPage
+    internal partial class MainProgramPage : LadderEditorPage
     {
         internal MainProgramPage()
             : base()

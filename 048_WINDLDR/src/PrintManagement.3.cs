@@ -646,57 +646,6 @@ namespace WINDLDR
         /// <param name="bottomOffset">footer text top offset.</param>
         /// <param name="leftOffset">footer text left offset.</param>
         /// <param name="rightOffset">footer text right offset</param>
-        private void PrintFooter(Graphics graphicsOject,
-            Font font,
-            int bottomOffset,
-            int leftOffset,
-            int rightOffset)
-        {
-            bool? footerAlignment = printSettings.HeaderAndFooterSettings.FooterAlignment;
-            string strformatedFooter = ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer);
-            if (!string.IsNullOrEmpty(strformatedFooter))
-            {
-                strformatedFooter = StringToLines(strformatedFooter, HEADER_FOOTER_LINE_COUNT);
-            }
-            SizeF strSize = graphicsOject.MeasureString(strformatedFooter, font);
-            string footerString = FormatHeaderFooterString(graphicsOject, footerAlignment,
-                font, ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer), leftOffset, rightOffset);
-            string[] lines = footerString.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            // calculate height of the marquee as per number of lines.
-            int offsetY = (int)(bottomOffset + InputTypeCWRE526);
-
-            for (int line = 0; line < lines.Length; line++)
-            {
-                strSize = graphicsOject.MeasureString(lines[line], font);
-                int offsetXActual = 0;
-                if (!footerAlignment.HasValue)
-                {
-                    offsetXActual = leftOffset + (int)(rightOffset - leftOffset - strSize.Width) / 2;
-                }
-                else if (footerAlignment == true)
-                {
-                    offsetXActual = leftOffset;
-                }
-                else if (footerAlignment == false)
-                {
-                    offsetXActual = (int)(rightOffset - strSize.Width);
-                }
-                if (offsetXActual < leftOffset)
-                {
-                    offsetXActual = leftOffset;
-                }
-                graphicsOject.DrawString(lines[line], font, Brushes.Black, offsetXActual, offsetY);
-                offsetY += (int)Math.Ceiling(strSize.Height);
-            }
-        }
-        /// <summary>
-        /// Prints footer on each page.
-        /// </summary>
-        /// <param name="graphicsOject"></param>
-        /// <param name="font">font of footer text.</param>
-        /// <param name="bottomOffset">footer text top offset.</param>
-        /// <param name="leftOffset">footer text left offset.</param>
-        /// <param name="rightOffset">footer text right offset</param>
         /// <param name="Slot">slot text.</param>
         /// <param name="ModuleName">module name text.</param>
         private void PrintFooter_ExpansionModuleSeetings(Graphics graphicsOject,
@@ -881,65 +830,6 @@ namespace WINDLDR
                     offsetX = actualPageOffset.Left;
                 }
                 graphicsObject.DrawString(lines[line], headerFont, Brushes.Black, offsetX, offsetY);
-                offsetY += (int)Math.Ceiling(strSize.Height);
-            }
-        }
-        /// <summary>
-        /// Prints footer on each page.
-        /// </summary>
-        /// <param name="graphicsObject"></param>
-        /// <param name="actualPageOffset">printable area margins of the page.</param>
-        public void PrintFooterForLadderDiagram(Graphics graphicsObject, Margins actualPageOffset)
-        {
-            // The font scales with the print zoom, as the header font does.
-            Font footerFont = new Font("Courier New", (printSettings.Printitems.LadderSettings.PrintZoomFactor * FONT_SIZE));
-            LadderPrintSettings ladderPrintSettings = printSettings.Printitems.LadderSettings;
-            bool? footerAlignment = printSettings.HeaderAndFooterSettings.FooterAlignment;
-            string strFtr = ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer);
-            if (!string.IsNullOrEmpty(strFtr))
-            {
-                strFtr = StringToLines(strFtr, HEADER_FOOTER_LINE_COUNT);
-            }
-            StringBuilder sb = new StringBuilder();
-            sb.AppendLine();
-            sb.Append(strFtr);
-            strFtr = sb.ToString();
-            SizeF strSize = graphicsObject.MeasureString(strFtr, footerFont);
-
-            GetFooterHeightForLadder(printSettings.Printitems.LadderSettings.PrintZoomFactor);
-            FormatHeaderFooterString(graphicsObject, footerAlignment,
-                 footerFont, ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer), actualPageOffset.Left, actualPageOffset.Right);
-            string[] lines = strFtr.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            // calculate height of the marquee as per number of lines.
-            int offsetX, offsetY;
-            int footerHeight = (int)GetFooterHeightForLadder(printSettings.Printitems.LadderSettings.PrintZoomFactor);
-            // The footer block starts footerHeight above the bottom margin, and that height
-            // includes two spare lines.
-            offsetY = actualPageOffset.Bottom - footerHeight;
-            for (int line = 0; line < lines.Length; line++)
-            {
-                string selString = lines[line];
-                string sel1String = selString.TrimEnd();
-                int spaceCount = selString.Length - sel1String.Length;
-                strSize = graphicsObject.MeasureString(lines[line], footerFont);
-                strSize.Width = graphicsObject.MeasureString(" ", footerFont).Width * spaceCount + strSize.Width;
-                if (!footerAlignment.HasValue)
-                {
-                    offsetX = actualPageOffset.Left + (int)(actualPageOffset.Right - actualPageOffset.Left - strSize.Width) / 2;
-                }
-                else if (footerAlignment == true)
-                {
-                    offsetX = actualPageOffset.Left;
-                }
-                else
-                {
-                    offsetX = (int)(actualPageOffset.Right - strSize.Width);
-                }
-                if (offsetX < actualPageOffset.Left)
-                {
-                    offsetX = actualPageOffset.Left;
-                }
-                graphicsObject.DrawString(lines[line], footerFont, Brushes.Black, offsetX, offsetY);
                 offsetY += (int)Math.Ceiling(strSize.Height);
             }
         }

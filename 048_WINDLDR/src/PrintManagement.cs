@@ -319,41 +319,6 @@ namespace WINDLDR
             serializer.ListingFAS(ladder, fas, htModbusInfo, ref listFASItems, ref listFASValues, string.Empty);
         }
         
-        /// <summary>
-        /// This method prepares the cross-reference data that needs to be printed.
-        /// </summary>
-        private void PrepareCrossreferenceData()
-        {
-            ILadder ladder = mainForm.ScreenManager.GetMainProgram();
-            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladder.ID);
-            List<ICrossReferenceInformation> crossReferenceData = new WindLDR.DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, symbolTable);
-            ISerializer serialiser = new LadderSerialiser();
-            // The listing is written to an .XRF file beside the program and then read back line by
-            // line. The file is left in place.
-            string fileName = Path.ChangeExtension(ladder.FileName, ".XRF");
-
-            try
-            {
-                if (serialiser.ExportCrossReferenceData(symbolTable, fileName, crossReferenceData))
-                {
-                    using (StreamReader reader = new System.IO.StreamReader(fileName))
-                    {
-                        // The list is replaced only after the export succeeds; on failure the
-                        // previous lines stay.
-                        listCrossReferenceStrings = new List<String>();
-                        while (!reader.EndOfStream)
-                        {
-                            listCrossReferenceStrings.Add(reader.ReadLine());
-                        }
-                    }
-                }
-
-            }
-            catch
-            {
-                //NOTE: As this printing of cross-reference is an optional step we ignore the file create access permission errors.
-            }
-        }
        
         /// <summary>
         /// This method prepares the EX Data Register Settings data.
@@ -412,21 +377,6 @@ namespace WINDLDR
             System.Diagnostics.Process.Start("notepad.exe", listingFilePath);
         }
         
-        /// <summary>
-        /// This method generates the EXD listing file and opens the file contents with notepad.exe
-        /// </summary>
-        public void EXDListing()
-        {
-            ladder = mainForm.ScreenManager.GetMainProgram();
-            listEXDItems = new List<String>();
-            listEXDValues = new List<String>();
-            ISerializer serializer = new LadderSerialiser();
-            String listingFilePath = Path.ChangeExtension(ladder.FileName, "DRS");
-            if (serializer.ListingExpansionDataRegisterSettings(ladder.ExDataRegisterSettings, ref listEXDItems, ref listEXDValues, listingFilePath))
-            {
-                System.Diagnostics.Process.Start("notepad.exe", listingFilePath);
-            }
-        }
         
         /// <summary>
         /// This method generates the Tag names listing file and opens the file contents with notepad.exe
@@ -999,5 +949,329 @@ namespace WINDLDR
         #region Events
        
         #endregion
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 032_WindOINV3/src/WINDLDR/PrintManagement.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Text;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces.Serialization;
+    using WindLDR.CommonInterfaces.ApplicationRecovery;
+    using System.Drawing.Printing;
+    using WindLDR.Globals.Objects;
+    using System.Drawing.Drawing2D;
+    using WindLDR.DataClasses.PLCs;
+    using WindLDR.DataClasses.CrossReferenceManagement;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using Globals = WindLDR.Globals;
+    using WindLDROptions = WindLDR.Globals.WindLDROptions;
+
+    partial class PrintManagement
+    {
+        /// <summary>
+        /// Prepares the cross reference data which needs to be printed
+        /// </summary>
+        private void PrepareCrossreferenceData()
+        {
+            WindLDR.CommonInterfaces.RungManagement.ILadder _ladder = mainForm.ScreenManager.GetMainProgram();
+            WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(_ladder.ID);
+
+
+            List<WindLDR.CommonInterfaces.RungManagement.ICrossReferenceInformation> list = new List<WindLDR.CommonInterfaces.RungManagement.ICrossReferenceInformation>();
+
+            foreach (WindLDR.CommonInterfaces.RungManagement.IProgram program in _ladder.AllPrograms)
+            {
+                WindLDR.DataClasses.Online.CrossReference cr = new WindLDR.DataClasses.Online.CrossReference();
+                cr.ProcessSymbol(program, symbolTable);
+
+                WindLDR.CommonInterfaces.RungManagement.ICrossReferenceInformation xrefInfo = cr.GetCrossReferenceData;
+                list.Add(xrefInfo);
+            }
+
+            WindLDR.CommonInterfaces.Serialization.ISerializer ls = new WindLDR.Serialization.LadderSerialiser();
+            // The cross reference is written to a file next to the ladder file, then read back
+            // line by line. If export or reading fails, the previous list is kept.
+            string filePath = Path.ChangeExtension(_ladder.FileName, ".XRF");
+
+            try
+            {
+                if (ls.ExportCrossReferenceData(symbolTable, filePath, list))
+                {
+                    using (StreamReader sr = new StreamReader(filePath))
+                    {
+                        listCrossReferenceStrings = new List<string>();
+
+                        while (!sr.EndOfStream)
+                        {
+                            listCrossReferenceStrings.Add(sr.ReadLine());
+                        }
+                    }
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Creates the listing report for extended data registers settings
+        /// </summary>
+        public void EXDListing()
+        {
+            ladder = mainForm.ScreenManager.GetMainProgram();
+            WindLDR.CommonInterfaces.ExDataRegisterSettings exd = ladder.ExDataRegisterSettings;
+            listEXDItems = new List<string>();
+            listEXDValues = new List<string>();
+
+            WindLDR.Serialization.LadderSerialiser ls = new WindLDR.Serialization.LadderSerialiser();
+            string filePath = Path.ChangeExtension(ladder.FileName, "DRS");
+
+            // Notepad opens only when the listing was written.
+            if (ls.ListingExpansionDataRegisterSettings(ladder.ExDataRegisterSettings, out listEXDItems, out listEXDValues, filePath))
+            {
+                System.Diagnostics.Process.Start("notepad.exe", filePath);
+            }
+        }
+
+        /// <summary>
+        /// Prints the Footer of the page. Common for al lareas except for the Ladder Area
+        /// </summary>
+        /// <param name="graphicsOject"></param>
+        /// <param name="font"></param>
+        /// <param name="bottomOffset"></param>
+        /// <param name="leftOffset"></param>
+        /// <param name="rightOffset"></param>
+        private void PrintFooter(Graphics graphicsOject, Font font, int bottomOffset, int leftOffset, int rightOffset)
+        {
+            int pointX, pointY;
+
+            bool? footerAlignment = printSettings.HeaderAndFooterSettings.FooterAlignment;
+            String strFooter;
+
+            strFooter = ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer);
+            if (!string.IsNullOrEmpty(strFooter))
+                strFooter = StringToLines(strFooter, HEADER_FOOTER_LINE_COUNT);
+            SizeF stringSize;
+            stringSize = graphicsOject.MeasureString(strFooter, font);
+
+
+            // For Footers
+            string strFooterText = this.FormatHeaderFooterString(graphicsOject, footerAlignment, font, this.ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer), leftOffset, rightOffset);
+            string[] clinesFooterText = strFooterText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            // The footer starts 10 units below the bottom of the content.
+            pointY = bottomOffset + 10;//Starting point after page gets printed
+
+            for (int i = 0; i < clinesFooterText.Length; i++)
+            {
+                stringSize = graphicsOject.MeasureString(clinesFooterText[i], font);
+                if (!footerAlignment.HasValue)
+                {
+                    pointX = (leftOffset + (int)(rightOffset - leftOffset - stringSize.Width) / 2);
+                }
+                else if ((bool)footerAlignment)
+                {
+                    pointX = leftOffset;
+                }
+                else
+                {
+                    pointX = (int)(rightOffset - stringSize.Width);
+                }
+
+                if (pointX < leftOffset)
+                {
+                    pointX = leftOffset;
+                }
+                graphicsOject.DrawString(clinesFooterText[i], font, Brushes.Black, pointX, pointY);
+                pointY += (int)Math.Ceiling(stringSize.Height);
+            }
+        }
+
+        /// <summary>
+        /// Prints the footer of the ladder diagram. This needs special handling. The height varies depending on the scaling factor
+        /// </summary>
+        /// <param name="graphicsObject"></param>
+        /// <param name="actualPageOffset"></param>
+        public void PrintFooterForLadderDiagram(Graphics graphicsObject, System.Drawing.Printing.Margins actualPageOffset)
+        {
+            Font font = new Font("Courier New", printSettings.Printitems.LadderSettings.PrintZoomFactor * FONT_SIZE);
+            int pointX, pointY;
+
+            WindLDR.CommonInterfaces.ILadderSettings ladderSettings = printSettings.Printitems.LadderSettings;
+
+            bool? footerAlignment = printSettings.HeaderAndFooterSettings.FooterAlignment;
+            String strFooter;
+
+            strFooter = ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer);
+            if (!string.IsNullOrEmpty(strFooter))
+                strFooter = StringToLines(strFooter, HEADER_FOOTER_LINE_COUNT);
+            SizeF stringSize;
+
+            StringBuilder tempString = new StringBuilder();
+            tempString.AppendLine();
+            tempString.Append(strFooter);
+            strFooter = tempString.ToString();
+            stringSize = graphicsObject.MeasureString(strFooter, font);
+            // The footer is placed up from the bottom margin by its whole reserved height, so it
+            // sits inside the area GenerateLadderPagesInfo left for it.
+            int footerHeight = (int)GetFooterHeightForLadder(printSettings.Printitems.LadderSettings.PrintZoomFactor);
+
+             string strFooterText = this.FormatHeaderFooterString(graphicsObject, footerAlignment, font, this.ProcessHeaderFooter(printSettings.HeaderAndFooterSettings.Footer), actualPageOffset.Left, actualPageOffset.Right);
+            strFooterText = strFooter; 
+            string[] clinesFooterText = strFooterText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            // actualPageOffset.Bottom is the page bottom less the bottom margin, taken from
+            // CalculateActualMargins.
+            pointY = actualPageOffset.Bottom - footerHeight;
+            for (int i = 0; i < clinesFooterText.Length; i++)
+            {
+                string strLine = clinesFooterText[i];
+               var trimmed = strLine.TrimEnd();
+                int lastTrimmed = strLine.Length - trimmed.Length;
+
+
+                stringSize = graphicsObject.MeasureString(clinesFooterText[i], font);
+                stringSize.Width = graphicsObject.MeasureString(" ", font).Width * lastTrimmed + stringSize.Width;
+
+                if (!footerAlignment.HasValue)
+                {
+                    pointX = (actualPageOffset.Left + (int)(actualPageOffset.Right - actualPageOffset.Left - stringSize.Width) / 2);
+                }
+                else if ((bool)footerAlignment)
+                {
+                    pointX = actualPageOffset.Left;
+                }
+                else
+                {
+                    pointX = (int)(actualPageOffset.Right - stringSize.Width);
+                }
+
+                if (pointX < actualPageOffset.Left)
+                {
+                    pointX = actualPageOffset.Left;
+                }
+                graphicsObject.DrawString(clinesFooterText[i], font, Brushes.Black, pointX, pointY);
+                pointY += (int)Math.Ceiling(stringSize.Height);
+            }
+        }
+
+        /// <summary>
+        /// Event occurs when the page is to be printed
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void PageCounter_ValueChanged(object sender, EventArgs e)
+        {
+            string dirName = Path.GetDirectoryName(ladder.FileName) + "\\PrintImages";
+            DirectoryInfo directoryInf = new DirectoryInfo(dirName);
+            // Disposed before the folder is emptied, so the image file it came from can be
+            // deleted.
+            customPrintPreviewDialog.pictureBox1.Image.Dispose();
+            if (Directory.Exists(dirName))
+            {
+                foreach (System.IO.FileInfo file in directoryInf.GetFiles())
+                {
+                    file.Delete();
+                }
+            }
+            else
+            {
+                directoryInf.Create();
+                directoryInf.Attributes = FileAttributes.Hidden;
+            }
+
+            NumericUpDown updown = (NumericUpDown)sender;
+            pageNumber = (int)updown.Value;
+            // To Hold the current page number. this is used for SomePages in the Printrange
+            this.CurrentpageValue = pageNumber;
+            string pageNumberString = bitmapFilename + "_" + pageNumber.ToString() + ".jpeg";
+            Bitmap printPreview = new Bitmap(completePageArea.Width, completePageArea.Height);
+            printPreview.SetResolution(100.0f, 100.0f);
+            Graphics printPreviewGraphicsObject = Graphics.FromImage(printPreview);
+
+            PagePrintMethod(true, pageNumber, printPreviewGraphicsObject);
+            printPreview.Save(pageNumberString);
+
+            printPreview.Dispose();
+
+            if (File.Exists(pageNumberString))
+            {
+                if (customPrintPreviewDialog.pictureBox1.Image != null)
+                {
+                    customPrintPreviewDialog.pictureBox1.Image.Dispose();
+                }
+                customPrintPreviewDialog.pictureBox1.Image = new Bitmap(pageNumberString);
+                Size newSize = new Size(completePageArea.Width, completePageArea.Height);
+                customPrintPreviewDialog.ResizeDialog(newSize, customPrintPreviewDialog.ZoomPercent);
+            }
+
+
+        }
+
+        /// <summary>
+        /// Event to call the print. Button in the Print preview
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnPrint_Click(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                PrintDocument();
+            }
+        }
+
+        /// <summary>
+        /// Help button clicked event
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnPrintPreviewHelp_Click(object sender, EventArgs e)
+        {
+            Globals.Functions.GlobalFunctions.ShowHelp((Control)sender, Globals.Enums.HelpFileType.DialogueHelp, (int)Globals.Enums.HelpIDs.DialoguePrintPreviewHelp);
+        }
+
+        /// <summary>
+        /// Print settings button clicked event
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnPrintSettings_Click(object sender, EventArgs e)
+        {
+            try
+            {
+          
+                // When settings change, the ladder is marked modified and the preview is rebuilt
+                // with the new settings.
+                if (PrintSettings())
+                {
+                    // To fix the issue of delayed printing.
+                    Application.DoEvents();
+            
+                    MainController.Instance.SetModifiedFlag(ladder.ID, true);
+                    // Resolving issue with previously captured bitmap.
+                    if (customPrintPreviewDialog.pictureBox1.Image != null)
+                    {
+                        customPrintPreviewDialog.pictureBox1.Image.Dispose();
+                    }
+                
+                    mainForm.btnPrintPreview_Click(sender, e);
+                }
+            }
+            catch (Exception error)
+            {
+                customPrintPreviewDialog.Visible = false;
+                customPrintPreviewDialog.Close();
+                customPrintPreviewDialog.ShowDialog();
+            }
+        }
     }
 }

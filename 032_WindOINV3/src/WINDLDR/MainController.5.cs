@@ -27,136 +27,7 @@ namespace WINDLDR
 {
     public partial class MainController
     {
-        /// <summary>
-        /// Maps a compile error on a rung of the temporary ladder back to the original rung index
-        /// and a vertical offset inside that rung. blankLineListInfo and allProgramRungInfo must
-        /// both hold an entry for the program, or the lookups throw.
-        /// </summary>
-        private static void GetErrorLocation(ILadder ladder, ILadder ladderTemp, Dictionary<int, Dictionary<int, int>> allProgramRungInfo, IRung rung, out int originalRungIndex, out Point errorLocation, Dictionary<int, List<int>> blankLineListInfo, int id)
-        {
-            // A negative id is treated as program 0, the main program, so both dictionaries are
-            // keyed by 0 in that case.
-            int programID = (id < 0 ? 0 : id);
 
-            // These defaults are returned unchanged when the adjusted line number has no entry in
-            // the rung map.
-            originalRungIndex = rung.RungIndex;
-
-            errorLocation = new Point(0, 0);
-
-
-            var  blankLineList = blankLineListInfo[programID];
-            var innerProgramRungInfo = allProgramRungInfo[programID];
-
-            int i = (int)rung.StartLineNumber;
-
-            int k = i;
-            int m = i;
-            List<int> lst = new List<int>();
-            // Steps past any blank lines that sit directly on the start line, so k lands on the
-            // first line that is not blank.
-            while (blankLineList.Contains(k))
-                k++;
-
-            // If the start line was not blank, shift it by the number of blank lines that come
-            // before it. For example, start line 10 with blank lines 3 and 7 gives k = 12.
-            if(m.Equals(k))
-            {
-                lst = blankLineList.Where(a => a < k).ToList();
-                if (lst.Count() >0)
-                {
-                    k = i + lst.Count(); 
-                }
-            }
-
-            // Repeats until k stops moving. Each pass recounts the blank lines below the new k and
-            // skips blanks it lands on, because moving k forward can pass more blank lines. With
-            // blanks at 3, 7 and 11 and start line 10, k goes 10, 12, 13, and 13 is stable.
-            while (m != k)
-            {
-                m = k;
-
-                lst = blankLineList.Where(a => a < k).ToList();
-
-                if (lst.Count() > 0)
-                {
-                    k = i + lst.Count();
-                }
-
-                while (blankLineList.Contains(k))
-                    k++;
-
-            }
-
-            i = k;
-            // The rung map is keyed by the adjusted line number and gives the original rung index
-            // for that line.
-            var z = innerProgramRungInfo.Where(a => a.Key.Equals(i));
-            if (z.Count() > 0)
-            {
-                originalRungIndex = z.First().Value;
-
-                int programOffset = 0;
-                // The offset is the total height of all rungs before the error rung, so the error
-                // row comes out relative to the start of that rung.
-                if (programID == 0)
-                {
-                    for (int cntrun = 0; cntrun < originalRungIndex; cntrun++)
-                    {
-                        programOffset += ladder.GetRung(cntrun).RungSize.Height;
-                    }
-                }
-                else
-                {
-                    // Only the subroutine whose Number equals the program ID adds to the offset.
-                    // If none matches, the offset stays 0.
-                    for (int subRoutine = 0; subRoutine < ladder.Subroutines.Count; subRoutine++)
-                    {
-                        if (ladder.Subroutines[subRoutine].Number == programID)
-                        {
-                            for (int cntrun = 0; cntrun < originalRungIndex; cntrun++)
-                            {
-                                programOffset += ladder.Subroutines[subRoutine].GetRung(cntrun).RungSize.Height;
-                            }
-                        }
-                    }
-                }
-                // The row inside the rung is zero-based, hence the -1. For example, line 13 with
-                // an offset of 10 gives Y = 2. If the offset is not below the line, the row is
-                // clamped to 0.
-                int Y = programOffset < i ? (i - programOffset) - 1 : 0;
-                errorLocation = new Point(0, Y);
-            }
-        }
-
-        /// <summary>
-        /// Adds one error message for a rung and clears the mnemonics built so far on both ladders
-        /// and on every rung of ladder. obj[0] must convert to the rung index and obj[1] must be a
-        /// Point, or the call throws. Sets result to false and returns it, so callers can stop
-        /// compiling.
-        /// </summary>
-        private static bool ShowRestrictionError(ILadder ladder, ref bool result, ILadder ladderTemp, string ErrorKey, string programName, int programID,
-            params object[] obj)
-        {
-            IError errorMessage = new WindLDR.MessageHandler.Error();
-            XMLResourceManager resManager = XMLResourceManager.Default;
-
-            errorMessage.ProgramID = programID;
-            errorMessage.ProgramName = programName;
-            errorMessage.RungIndex = Convert.ToInt32(obj[0]);
-            errorMessage.ErrorPositionOnRung = (Point)obj[1];
-            // The resource string has no format arguments passed to it, so any placeholders in it
-            // are left as they are.
-            errorMessage.ErrorMessage = string.Format(resManager.GetMLString(ErrorKey));
-            errorMessage.SeverityType = Severity.Error;
-            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(errorMessage);
-
-            ladder.MnemonicList.ClearMnemonicList();
-            ladderTemp.MnemonicList.ClearMnemonicList();
-            ClearMnenonics(ladder);
-            result = false;
-            return result;
-        }
 
         /// <summary>
         /// Clears the mnemonic list held by each rung, separate from the list held by the ladder
@@ -203,98 +74,6 @@ namespace WINDLDR
 
         }
 
-        /// <summary>
-        /// Starts monitoring or simulation for the active editor and returns true only if the
-        /// monitor manager starts. In simulation mode the program is first compiled to a code file.
-        /// In other modes fileName stays empty, so the CRC and sum check come back null.
-        /// </summary>
-        public bool StartMonitorSimulation()
-        {
-            string fileName = string.Empty;
-            LDRDocument ldDocument = mainForm.GetActiveDocument();
-
-            // -1 means there is no active document. It is passed on as the diagram ID.
-            int programID = ldDocument != null ? ldDocument.DiagramID : -1;
-            bool isFBDtype = GlobalFunctions.IsFBDProgram();
-
-            CommonInterfaces.IProgramEditor programEditor = null;
-            if (isFBDtype)
-                programEditor = mainForm.FBDScreenManager.GetMainCircuitDaigram();
-            else
-                programEditor = mainForm.ScreenManager.GetMainProgram();
-
-            bool isConverted = true;
-            if (isFBDtype && mainForm.EditorMode == EnumEditorMode.SimulationMode)
-                isConverted = ConvertFBDToCodeFile(ref fileName, false, false, true);
-            else if (mainForm.EditorMode == EnumEditorMode.SimulationMode)
-                isConverted = ConvertLadderToMnemonics((ILadder)programEditor, ref fileName, false, false);
-
-            if (isConverted)
-            {
-                if(ldDocument != null)
-                {
-                    // Clears the document tag and cursor so that any pending edit state or busy
-                    // cursor does not carry over into monitoring.
-                    ldDocument.Tag = null;
-                    ldDocument.Cursor = Cursors.Default;
-                }
-
-                byte[] CRC;
-                byte[] sumCheck;
-                // The return value is ignored. When the file is missing, null CRC and sum-check
-                // values are passed on to the monitor manager as they are.
-                GetCRCandSumCheck(fileName, out CRC, out sumCheck);
-
-                WindLDR.CommonInterfaces.TagManager.ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(-1);
-
-                // The FBD manager receives the active document cast to a function block diagram,
-                // so in FBD mode the active document must be of that type.
-                if (isFBDtype)
-                    monitorSimulationManager = new MonitorSimulationManager.MonitorSimulationManager.FBDMonitorSimulationManager(mainForm.FBDScreenManager,
-                                                        mainForm.EditorMode, programID, programEditor, symbolTable, protocol, mainForm.ForceSupported,
-                                                        ((FBDScreenManager.FunctionalBlockDiagram)mainForm.GetActiveDocument()));
-                else
-                    monitorSimulationManager = new MonitorSimulationManager.MonitorSimulationManager.LADMonitorSimulationManager(mainForm.ScreenManager,
-                                                        mainForm.EditorMode, programID, programEditor, symbolTable, protocol, mainForm.ForceSupported);
-
-                // The force I/O state is loaded before the CRC is set and before monitoring
-                // starts.
-                if (mainForm.ForceSupported)
-                    monitorSimulationManager.UpdateForceIO();
-
-                monitorSimulationManager.SetCRCandSumCheck(CRC, sumCheck);
-                if (monitorSimulationManager.StartMonitorSimulation())
-                {
-                    List<TCE.ICore.Data.DeviceInfo> devices = ExportCRWData();
-                    TCE.TCEManager.Instance.RefreshCRWData(devices);
-
-                    // Error mouse points are recalculated from the logical rung positions, so that
-                    // the existing messages line up with the editor while it is being monitored.
-                    // The rung indexes are one-based here, hence the -1.
-                    if (GlobalFunctions.ProgramType == FT1AProgramType.MAIN)
-                    {
-                        IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
-
-                        for (int cnt = messages.Count(), i = 0; i < cnt; i++)
-                        {
-                            IError message = messages.GetMessage(i);
-
-                            message.ErrorMousePoint = WindLDR.ScreenEntityManager.CoordinatesConverstion.GetScreenPointFromLogicalPoint((IProgram)programEditor, message.RungIndex - 1, message.ErrorPositionOnRung);
-                        }
-                    }
-                    // The timer redraws the editor on each tick while monitoring runs.
-                    updateScreenTimer.Start();
-                    return true;
-                }
-                else
-                    return false;
-            }
-            else
-            {
-                return false;
-            }
-
-        }
 
         private void updateScreenTimer_Tick(object sender, EventArgs e)
         {
@@ -422,43 +201,6 @@ namespace WINDLDR
             }
         }
 
-        /// <summary>
-        /// Shows the upload dialog and opens the uploaded code file from the temp folder as a
-        /// project. Any exception is only written to the console.
-        /// </summary>
-        public void ShowUploadProgramDialog()
-        {
-            try
-            {
-                IDialogManager dialog = new WindLDR.DialogManager.dialogManager();
-                List<IOperandDataBackup> lstOperandsData = new List<IOperandDataBackup>();
-                if (dialog.ShowFormUploadProgram(ref lstOperandsData))
-                {
-                    // isUploadedCodeFile stays true while the COD file is being opened. It is
-                    // reset afterward, but only on the path with no exception.
-                    isUploadedCodeFile = true;
-                    string codFilename = GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath) + "Upload.COD";
-                    isProgramUploaded = true;
-                    if (OpenCODFile(codFilename, false))
-                    {
-                        GetProgramEditor().LstOperandDataBackup = lstOperandsData;
-                        if (GlobalFunctions.RefreshOperandDataFromProjectWindow != null)
-                        {
-                            GlobalFunctions.RefreshOperandDataFromProjectWindow();
-                        }
-                        if (WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
-                        {
-                            SetCRButtonAndShowCRWindow(string.Empty);
-                        }
-                    }
-                    isUploadedCodeFile = false;
-                }
-            }
-            catch
-            {
-                Console.WriteLine("Upload Program Failed");
-            }
-        }
 
         public virtual DialogResult SaveFileAs(string fileTypeFilter)
         {
@@ -955,6 +697,573 @@ namespace WINDLDR
                 CloseCurrentProject(-1, CloseReason.None, true, false);
             }
             return result;
+        }
+    }
+}
+
+namespace WINDLDR
+{
+    // Members that only 048_WINDLDR/src/MainController.2.cs held, or held in fuller form (that file is a second copy, listed in build/Repeats.props).
+    using System;
+    using System.Windows.Forms;
+    using WindLDR.Globals.ResourceManagement;
+    using WINDLDR;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using System.Collections.Generic;
+    using PLCCommunication;
+    using WindLDR.CommunicationManager;
+    using WindLDR.Serialization;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Objects;
+    using WindLDR.Globals.WindLDROptions;
+    using System.IO;
+    using WindLDR.Globals.Exceptions;
+    using WindLDR.DialogManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using CommonClasses.DataClasses.ErrorLogHandler;
+    using WindLDR.MessageHandler;
+    using WindLDR.CommonInterfaces;
+    using MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.Serialization;
+    using ScriptManager;
+    using PropertySheetUserControl;
+    using WindLDR.ScreenEntityManager;
+    using WindLDR.CommonInterfaces.TagManager;
+    using CommonClasses;
+    using CommonClasses.DataClasses;
+    using WindLDR.PLCMemoryHandler;
+    using WindLDR.Globals.Enums;
+    using System.Drawing;
+    using FBDScreenManager;
+    using FBDCommonInterfaces.CompilationDeCompilation;
+    using CommonClasses.UndoRedoManager;
+    using System.Linq;
+    using CommonClasses.BackUpManager;
+    using System.Timers;
+    using Timer = System.Windows.Forms.Timer;
+    using System.Data;
+    using CommonInterfaces;
+    using CommonInterfaces.CommonDataTypes;
+    using System.Diagnostics;
+    using System.ServiceModel;
+    using WindOINV4.WCFNetNamedPipeService;
+    using TCE;
+    using TCE.ICore.Data;
+    using WindLDR.Globals;
+    using WindLDR.Globals.PLCTypeDependentFunctionalities;
+    using WindLDR.DataClasses.CommunicationManager;
+    using WindLDR.WatchManager;
+
+    partial class MainController
+    {
+        private static void GetErrorLocation(ILadder ladder, ILadder ladderTemp, Dictionary<int, Dictionary<int, int>> allProgramRungInfo,
+            IRung rung, out int originalRungIndex, out Point errorLocation, Dictionary<int, List<int>> blankLineListInfo,
+            int programID)
+        {
+            //In FT1A, if there are more than one error which are displayed in a same line,
+            //The WindLDR shows error message only for first rung
+            //To fix this issue, WindLDR shows error message for all rungs
+            //The function GetErrorLocation calculates the proper error location and returns the original rung index
+
+            originalRungIndex = rung.RungIndex;
+            errorLocation = new Point(0, 0);
+            // Both maps are indexed directly, so the program ID must be a key in each or a
+            // KeyNotFoundException is thrown.
+            List<int> blankLineNumbers = blankLineListInfo[programID];
+            Dictionary<int, int> rungInfo = allProgramRungInfo[programID];
+            int startLineNo = (int)rung.StartLineNumber;
+            int checkStartNumber = startLineNo;
+            int lastCheckNo = startLineNo;
+
+            List<int> blankLines = new List<int>();
+
+            // A start line that is itself blank is moved forward past the run of blank lines, so
+            // the search begins on the first non-blank line at or after it.
+            while (blankLineNumbers.Contains(checkStartNumber))
+            {
+                checkStartNumber++;
+            }
+
+            // When no blank line was stepped over, the shift by the blanks before the start line
+            // is applied once here. If there are none, both loops do nothing and the start line is
+            // kept.
+            if (lastCheckNo.Equals(checkStartNumber))
+            {
+                blankLines = blankLineNumbers.Where(a => a < checkStartNumber).ToList();
+                if (blankLines.Count() > 0)
+                    checkStartNumber = startLineNo + blankLines.Count();
+            }
+
+            while (!lastCheckNo.Equals(checkStartNumber))
+            {
+                blankLines = blankLineNumbers.Where(a => a < checkStartNumber).ToList();
+                if (blankLines.Count() > 0)
+                {
+                    lastCheckNo = checkStartNumber;
+                    checkStartNumber = startLineNo + blankLines.Count();
+                }
+
+                while (blankLineNumbers.Contains(checkStartNumber))
+                {
+                    checkStartNumber++;
+                }
+            }
+
+            startLineNo = checkStartNumber;
+            // The adjusted line is looked up as a key in the program's line-to-rung map. If it is
+            // absent, the rung's own index and a location of (0, 0) are returned.
+            var rungInfoCollection = rungInfo.Where(a => a.Key.Equals(startLineNo));
+            if (rungInfoCollection.Count() > 0)
+            {
+                originalRungIndex = rungInfoCollection.First().Value;
+                int rungSizeHeight = 0;
+                // Program ID -1 selects the main program. Any other ID is matched against
+                // subroutine numbers, and when none matches the height stays 0.
+                if (programID == -1)
+                {
+                    for (int index = 0; index < originalRungIndex; index++)
+                    {
+                        rungSizeHeight += ladder.GetRung(index).RungSize.Height;
+                    }
+                }
+                else
+                {
+                    for (int programIndex = 0; programIndex < ladder.Subroutines.Count; programIndex++)
+                    {
+                        if (ladder.Subroutines[programIndex].Number == programID)
+                        {
+                            for (int index = 0; index < originalRungIndex; index++)
+                            {
+                                rungSizeHeight += ladder.Subroutines[programIndex].GetRung(index).RungSize.Height;
+                            }
+                        }
+                    }
+                }
+                var height = rungSizeHeight < startLineNo ? (startLineNo - rungSizeHeight - 1) : 0;
+                errorLocation = new Point(0, height);
+            }
+        }
+
+        private static bool ShowRestrictionError(ILadder ladder, ref bool result, ILadder ladderTemp, string ErrorKey, string programName, int programID, params object[] obj)
+        {
+            IError err = new Error();
+            XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
+            err.ProgramID = programID;
+            err.ProgramName = programName;
+            // The first extra argument must convert to an int rung index and the second must be a
+            // boxed Point, or the conversion throws.
+            err.RungIndex = Convert.ToInt32(obj[0]);
+            err.ErrorPositionOnRung = (Point)obj[1];
+            err.ErrorMessage = string.Format(xmlResourceManager.GetMLString(ErrorKey));
+            err.SeverityType = WindLDR.CommonExceptions.Severity.Error;
+            IMessageList messageList = MessageHandler.GetCurrentMessageList();
+            messageList.AddMessage(err);
+            // Mnemonics are cleared at ladder level on both ladders and per rung on the first
+            // ladder, so no converted mnemonics are left after a restriction error.
+            ladder.MnemonicList.ClearMnemonicList();
+            ladderTemp.MnemonicList.ClearMnemonicList();
+            ClearMnenonics(ladder);
+            // Always returns false, so a caller can return this call directly to stop with the
+            // error recorded.
+            result = false;
+
+            return result;
+        }
+
+        public bool StartMonitorSimulation()
+        {
+            string codeFileName = string.Empty;
+            // For a ladder program only a ladder editor page counts as the document, while for FBD
+            // any active document does. With no document the ID passed on is -1.
+            LDRDocument document = !GlobalFunctions.IsFBDProgram()
+                ? (MainController.mainForm.GetActiveDocument() is LadderEditorPage ? MainController.mainForm.GetActiveDocument() : null)
+                : MainController.mainForm.GetActiveDocument();
+
+            int documentID = document != null ? document.DiagramID : -1;
+            bool isFBD = GlobalFunctions.IsFBDProgram();
+            IProgramEditor pe = null;
+            if (isFBD)
+            {
+                pe = MainController.mainForm.FBDScreenManager.GetMainCircuitDaigram();
+            }
+            else
+            {
+                pe = MainController.mainForm.ScreenManager.GetMainProgram();
+            }
+
+            bool success = true;
+
+                if (isFBD && MainController.mainForm.EditorMode == EnumEditorMode.Simulation)
+                {
+                    // Convert and Save the FBD Program
+                    success = ConvertFBDToCodeFile(ref codeFileName, false, false, true);
+
+                }
+                else if (MainController.mainForm.EditorMode == EnumEditorMode.Simulation)
+                {
+                    // Convert and Save the Converted Ladder Mnemonics        
+                    success = ConvertLadderToMnemonics((ILadder)pe, ref codeFileName, false, false, false);
+
+                }
+                else if (MainController.mainForm.EditorMode == EnumEditorMode.Monitor || MainController.mainForm.EditorMode == EnumEditorMode.OnlineEdit)
+                {
+                    // No conversion runs when monitoring or editing online. Only ladder programs
+                    // with user-defined macros get their rung start pixels recalculated first.
+                    if (!GlobalFunctions.IsFBDProgram() && GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType)
+                        && pe != null && pe is ILadder)
+                    {
+                        (pe as ILadder).RecalculateRungStartPixels();
+                    }
+                }
+
+            // If conversion failed, no manager is created and false is returned.
+            if (success)
+            {
+                if (document != null)
+                {
+                    document.Tag = null;
+
+                    document.Cursor = Cursors.Default;
+                }
+                byte[] CRC;
+                byte[] SumCheck;
+                // In Monitor and OnlineEdit modes no code file is written, so the name stays empty
+                // and the CRC and sum check passed on below are null.
+                GetCRCandSumCheck(codeFileName, out CRC, out SumCheck);
+                ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(-1);
+                if (isFBD)
+                {
+                    monitorSimulationManager = new MonitorSimulationManager.MonitorSimulationManager.FBDMonitorSimulationManager(MainController.mainForm.FBDScreenManager, MainController.mainForm.EditorMode, documentID, pe, symbolTable, protocol, MainController.mainForm.ForceSupported, (FunctionalBlockDiagram)MainController.mainForm.GetActiveDocument());
+                }
+                else
+                {
+                    monitorSimulationManager = new MonitorSimulationManager.MonitorSimulationManager.LADMonitorSimulationManager(MainController.mainForm.ScreenManager, MainController.mainForm.EditorMode, documentID, pe, symbolTable, protocol, MainController.mainForm.ForceSupported);
+                }
+                //To Set IO of Force Data when Force is supported
+                if (MainController.mainForm.ForceSupported)
+                {
+                    monitorSimulationManager.UpdateForceIO();
+                }
+                monitorSimulationManager.SetCRCandSumCheck(CRC, SumCheck);
+                if (monitorSimulationManager.StartMonitorSimulation())
+                {
+                    if (MainController.mainForm.EditorMode == EnumEditorMode.Monitor)
+                    {
+                        // The shutdown handler runs through Invoke on the main form's thread. It
+                        // re-issues the monitor command only while the editor is still in Monitor
+                        // mode.
+                        monitorSimulationManager.As<WindLDR.MonitorSimulationManager.MonitorSimulationMgr>().DelegateForcedMonitorShutdown = new Action(() =>
+                        {
+                            mainForm.Invoke(new Action(() =>
+                                {
+                                    if (
+                                        MainController.mainForm.EditorMode ==
+                                        EnumEditorMode.Monitor)
+                                    {
+                                        ExcuteFileMenuCommand(
+                                            (int) FileProcessingCommandID.IDM_FILE_MONITOR, new int[] {});
+                                    }
+                                }));
+                        });
+                    }
+                    MainController.mainForm.pictureBox1.Image = WINDLDR.Properties.Resources.connect;
+                    MainController.mainForm.controlContainerPictureBox.Visible = true;
+                    List<DeviceInfo> crwData = ExportCRWData();
+                    TCEManager.Instance.RefreshCRWData(crwData);
+                    ShowCrossReferenceDialog(string.Empty, false);
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.ExpansionCassette)
+                    {
+                        // The document with ID -2 is taken as the expansion module editor and
+                        // given the same monitor manager.
+                        LDRDocument expansionPage = MainController.mainForm.FindDocument(-2);
+                        if (expansionPage != null)
+                        {
+                            (expansionPage as ExpansionModuleEditor).MonitorSimulationManager = monitorSimulationManager;
+                            NotifyMonitoringToExpansionModuleEditor(true, protocol);
+                        }
+                        IMessageList messages = MessageHandler.GetCurrentMessageList();
+                        int messageCount = messages.Count();
+                        // Screen points of the existing messages are recomputed against the
+                        // current ladder, using a rung index one less than the stored one.
+                        for (int index = 0; index < messageCount; index++)
+                        {
+                            IError message = messages.GetMessage(index);
+                            message.ErrorMousePoint = CoordinatesConverstion.GetScreenPointFromLogicalPoint
+                                ((ILadder) pe, message.RungIndex - 1, message.ErrorPositionOnRung);
+                        }
+                        MainController.mainForm.InfoWindow.ShowErrorMessages(true);
+                        // The error picture is set only when there are messages.
+                        if (messageCount > 0)
+                        {
+                            MainController.mainForm.SetPicture(true);
+                        }
+                    }
+                    dialogManager.UpdateModelessDialogs(MainController.mainForm, monitorSimulationManager);
+                    // The redraw timer starts only after a successful start. Each tick redraws the
+                    // active document through UpdateScreen.
+                    updateScreenTimer.Start();
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public bool ShowDownloadProgramDialog(bool isAutoDownload)
+        {
+            string codeFileName = string.Empty;    
+            IProgramEditor programEditor = GetMainProgram();
+            IDialogManager tempDialogManger = new dialogManager();
+            ISymbolTable symbolTable = MainController.mainForm.TagManager.GetSymbolTable(-1);
+          
+            GlobalFunctions.InformationWindow infowWindow = new GlobalFunctions.InformationWindow(MainController.mainForm.InfoWindow.ShowErrorMessages);
+
+            bool result = false;
+            
+                //Ladder
+                if (!GlobalFunctions.IsFBDProgram())
+                {
+                    ILadder ladder = MainController.mainForm.ScreenManager.GetMainProgram();
+                    // Convert and Save the Converted Ladder Mnemonics
+                    if (ConvertLadderToMnemonics(ladder, ref codeFileName, false,true,false))
+                    {
+                        // Only online edit passes the open connection and protocol and uses the
+                        // download type. Any other mode writes to a file with neither.
+                        if (MainController.mainForm.EditorMode == EnumEditorMode.OnlineEdit)
+                        {
+                            result = tempDialogManger.ShowFormDownLoadProgram(connection, protocol, infowWindow, MainController.mainForm, codeFileName, ladder, symbolTable, DownloadDialogType.Download, isAutoDownload);
+                        }
+                        else
+                        {
+                            result = tempDialogManger.ShowFormDownLoadProgram(null, null, infowWindow, MainController.mainForm, codeFileName, ladder, symbolTable, DownloadDialogType.WriteToFile, isAutoDownload);
+                        }
+                        if (MainController.mainForm.EditorMode == EnumEditorMode.OnlineEdit)
+                        {
+                            // Online edit state is initialised only after a successful download.
+                            if (result)
+                            {
+                                InitalizeOnlineEdit();
+                            }
+                        }
+                    }                    
+                    return result;
+                }
+                else //FBD
+                {
+	            // Convert and Save the FBD Program
+                    if (ConvertFBDToCodeFile(ref codeFileName, false, true,true))
+                    {
+                        // The dialog is given the FBD converter so it can convert the circuit
+                        // again itself.
+                        tempDialogManger.DelConvertCircuitToCodeFile += ConvertFBDToCodeFile;//3.7 FBD
+
+                        if (MainController.mainForm.EditorMode == EnumEditorMode.OnlineEdit)
+                        {
+                            
+                        result = tempDialogManger.ShowFormDownLoadProgram(connection, protocol, infowWindow, MainController.mainForm, codeFileName, programEditor, symbolTable, DownloadDialogType.Download, isAutoDownload);//3.7 FBD
+                    }
+                        else
+                        {
+                            result = tempDialogManger.ShowFormDownLoadProgram(null, null, infowWindow, MainController.mainForm, codeFileName, programEditor, symbolTable, DownloadDialogType.WriteToFile, isAutoDownload);//3.7 FBD
+                        }
+                    }
+                    return result;
+                }
+           
+          
+        }
+
+        public void ShowUploadProgramDialog()
+        {
+            try
+            {
+                //Load the Upload property sheet
+                IDialogManager tempDialogManger = new dialogManager();
+                List<IOperandDataBackup> listOperandDataBackup = new List<IOperandDataBackup>();
+                if (tempDialogManger.ShowFormUploadProgram(ref listOperandDataBackup))
+                {
+                    isUploadedCodeFile = true;
+                    // The uploaded program is read from Upload.COD in the temporary folder. The
+                    // flags mark the open that follows as an uploaded program, and
+                    // isUploadedCodeFile is reset after the open whether or not it succeeded.
+                    string codeFileName = Path.Combine(GlobalFunctions.AppendDirectorySeparator(LadderSerialiser.TempFolderPath), "Upload.COD");
+                    isProgramUploaded = true;
+                    if (OpenCODFile(codeFileName, false))
+                    {
+                        GetProgramEditor().LstOperandDataBackup = listOperandDataBackup;
+                        //Notify project window that program has been downloaded
+                        if (GlobalFunctions.RefreshOperandDataFromProjectWindow != null)
+                        {
+                            GlobalFunctions.RefreshOperandDataFromProjectWindow();
+                        }
+                        //if after program uploding CrossRefernce option is true than it will open cross reference dialog as a child window.
+                        if (WindLDROptionsData.LadderPreferences.DisplayCrossReferenceWindow)
+                        {
+                            this.SetCRButtonAndShowCRWindow(string.Empty);
+                        }
+                        // Settings the current PLC type cannot use are switched off after upload.
+                        // Maintenance over Modbus TCP is cleared when unsupported, and Bluetooth
+                        // is cleared on any PLC other than FC6A.
+                        if (!(PLCTypeDependentFunctionality.Instance.
+                            SupportsUseMaintenaceCommunicationOverModbusTCPForEthernetCommunicationSetting()))
+                        {
+                            GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP = false;
+                        }
+
+                        if (!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && GlobalObjects.CommSettings.SerialComm.IsBluetooth)
+                        {
+                            GlobalObjects.CommSettings.SerialComm.IsBluetooth = false;
+                        }
+                        //size will be calculated once program is upload.
+                        MainController.mainForm.SetBarProgramSize(0, MainForm.PROGRAM_SIZE_STATUS.Initial);
+                        if (MessageHandler.GetCurrentMessageList().Count() > 0)
+                        {
+                            MainController.mainForm.InfoWindow.ShowErrorMessages(true);
+                            MessageHandler.ShowMessages();
+                        }
+                    }
+                    isUploadedCodeFile = false;
+                    mainForm.ShowWorkspaceSelectedByDefault();      
+                }
+            }
+            catch (CommnetDataExceptions e)
+            {
+                // Communication data errors are logged before a message is shown, and a version
+                // mismatch gets its own message.
+                string ex = string.Format("ErrorType({0}) {1}", e.ErrorType.ToString(), e.ErrorMessage);
+                ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex, e.StackTrace, ErrorType.Exception));
+                string title = XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR");
+                if (e.ErrorType == CommnetDataExceptions.EnumErrorTypes.PLCVersionMismatch)
+                {
+                    MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_UPLOAD_VER_ERROR", "Program upload failed. This user program contains new functions which are not supported by this WindLDR.\r\nUpgrade WindLDR and try again."), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_0"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+
+            }
+            catch
+            {
+                // Any other failure is only written to the console, and no message is shown.
+                Console.WriteLine("Upload Program Failed");
+            }
+
+        }
+
+        private void ExecuteConvertDownloadAndMonitor()
+        {
+            // This runs only from Offline mode. After confirmation the program is downloaded
+            // automatically, and monitoring starts only if the download succeeded.
+            if (MainController.mainForm.EditorMode == EnumEditorMode.Offline)
+            {
+                DialogResult result = MessageBox.Show(xmlResourceManager.GetMLString("IDS_PLC_STOP_CONFIRMATION"),
+                    xmlResourceManager.GetMLString("IDS_Warning"), MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                if (result == DialogResult.Yes)
+                {
+                    bool succeeded = ShowDownloadProgramDialog(true);
+                    if (succeeded)
+                    {
+                        ExcuteFileMenuCommand((int)FileProcessingCommandID.IDM_FILE_MONITOR, new int[] { });
+                    }
+                }
+            }
+        }
+
+        private void AddProjectFileToTCE()
+        {
+            // The companion editor is closed before the project file entry is added.
+            TCEManager.Instance.Close();
+            TCE.ICore.Data.ProgramFile pfile = new TCE.ICore.Data.ProgramFile();
+            // Names come from the active ladder page's text, or from document -1 when another page
+            // is active. Example: "Line1.pjw" gives name "Line1", tag file "Line1.tag" and
+            // cross-reference file "Line1.XRF".
+            pfile.Name = System.IO.Path.GetFileNameWithoutExtension(MainController.mainForm.GetActiveDocument() is LadderEditorPage ? ((LadderEditorPage)MainController.mainForm.GetActiveDocument()).Text : MainController.mainForm.FindDocument(-1).Text);
+            pfile.TagFileName = Path.ChangeExtension(MainController.mainForm.GetActiveDocument() is LadderEditorPage ? ((LadderEditorPage)MainController.mainForm.GetActiveDocument()).Text : MainController.mainForm.FindDocument(-1).Text, ".tag");
+            pfile.HostPLCName = GlobalFunctions.CurrentPLC;
+            pfile.XRefFileName = System.IO.Path.ChangeExtension(MainController.mainForm.GetActiveDocument() is LadderEditorPage ? ((LadderEditorPage)MainController.mainForm.GetActiveDocument()).Text : MainController.mainForm.FindDocument(-1).Text, ".XRF");
+            pfile.Type = 2;
+            TCEManager.Instance.AddProgramFile(pfile);
+            RefreshWCFOperandCombo();
+        }
+
+        public void SaveProgramFileFromWCF(StringCDC data, bool isAutoBackup)
+        {
+            ILadder ladder = mainForm.ScreenManager.GetMainProgram();
+            LDRDocument tempDocument = mainForm.FindDocument(ladder.ID);
+            if (tempDocument == null) //no document found. Add the first program created now with main program number
+            {
+                tempDocument = AddMainProgram(ladder);
+            }
+
+            ISymbolTable symbolTable = mainForm.TagManager.GetSymbolTable(ladder.ID);
+            string fileName = data.Value;
+            ISerializer serialization = new LadderSerialiser();
+            if (ladder != null)
+            {
+                string crossRefFileName = string.Empty;
+                string xRefFolderFileName = string.Empty;
+                // Auto backup skips the cross-reference work. Otherwise the XRF file is written
+                // next to the project file and copied into the temporary folder after older copies
+                // there are deleted.
+                if (!isAutoBackup)
+                {
+                    //update the CRW representation for tag editor
+                    List<DeviceInfo> tempData = ExportCRWData();
+                    WindLDR.TagManager.TagFileSerializer tagFileSerializer = new WindLDR.TagManager.TagFileSerializer();
+                    //serialize the data so that the currently stored operands are made available to the WCF for further use (as IPCUtility not accessible in WINDLDR)
+                    xRefFolderFileName = Path.ChangeExtension(tempDocument.FilePath, ".XRF");
+                    tagFileSerializer.SerializeCRWLst(xRefFolderFileName, GetCrossREFData());
+                    var scrossRefFileName = Path.GetFileNameWithoutExtension(tempDocument.FilePath);
+                    crossRefFileName = Path.ChangeExtension(tempDocument.TemporaryFolderPath + strTemp + scrossRefFileName, ".XRF");
+
+                    var crossRefTempFileName = Path.ChangeExtension(tempDocument.TemporaryFolderPath + scrossRefFileName, ".XRF");
+                    if (File.Exists(crossRefFileName))
+                    {
+                        File.Delete(crossRefFileName);
+                    }
+                    if (File.Exists(crossRefTempFileName))
+                    {
+                        File.Delete(crossRefTempFileName);
+                    }
+
+                    File.Copy(xRefFolderFileName, crossRefTempFileName, true);
+                    TCEManager.Instance.RefreshCRWData(tempData);
+                }
+
+                // Custom HTML files are deleted only when the PLC type does not support them.
+                // System HTML data and web page editor files are deleted before every save.
+                if (!IsPLCSupportsCustomHTML())
+                    DeleteAllCustomHTMLFiles(null);
+                WindLDR.DataClasses.CustomHtmlData.DeleteSystemHtmlData();
+                WindLDR.DataClasses.CustomHtmlData.DeleteWebPageEditorSystemFiles();
+                // Directory.GetParent needs a directory part in fileName.
+                serialization.SaveProject(Path.GetFileName(fileName), Directory.GetParent(fileName).FullName, tempDocument.TemporaryFolderPath, ladder, symbolTable, ladder.CustomMonitorList, false, false, mainForm.TagManager);
+
+
+                // Only a user save clears the modified flags, so an auto backup leaves programs
+                // marked modified. The XRF copy into the strTemp path happens only when invoked as
+                // WCF_WINDLDR.
+                if (!isAutoBackup)
+                {
+                    if (mainForm.Invoker == TALVINIAApplications.WCF_WINDLDR)
+                        File.Copy(xRefFolderFileName, crossRefFileName, true);
+                    mainForm.ScreenManager.SetModifiedFlagForAllPrograms(false);
+                }
+
+                mainForm.ProjectWindow.SetFileName(Path.GetFileName(tempDocument.FileName));
+
+                mainForm.EnableSaveButton(false);
+                // File history is not updated when invoked through WCF.
+                if (mainForm.Invoker != TALVINIAApplications.WCF_WINDLDR)
+                {
+                    mainForm.AddToFileHistory(fileName);
+                }
+                // Undo and redo lists are cleared after every save, including auto backups.
+                ClearUndoRedoList();
+            }
+
+            ShowCrossReferenceDialog(string.Empty, false);
+            mainForm.WCFIComCommunicator.RefreshCRWData();
         }
     }
 }

@@ -594,11 +594,6 @@ namespace WINDLDR
         #endregion
         #region Properties
 
-        public CloseReason FormClosingReason
-        {
-            get => formClosingReason;
-            set => formClosingReason = value;
-        }
 
         public List<string> ButtonNameListForQAT
         {
@@ -625,6 +620,5 @@ namespace WINDLDR
             get => isBeforeOpenFileFromCommandLineArguments; 
             set => isBeforeOpenFileFromCommandLineArguments = value; }
 
-        public static string OpenFilePath => openFilePath;
     }
 }

@@ -89,7 +89,6 @@ namespace WINDLDR
     using WindOINV3.DialogManagement;
     using WindOINV3.WNVCommonDialog.WNVScreenSettingList;
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class MainForm : Office2007RibbonForm, IObserver, INVServerToWindLDR
     {
         #region Shortcut keys
