@@ -132,7 +132,7 @@ namespace WINDLDR
                 return userPLC.itemContainerPLC;
             }
         }
-        private RibbonBarEx RibPLC
+        private RibbonBar RibPLC
         {
             get
             {
@@ -250,7 +250,7 @@ namespace WINDLDR
                 return userMonitor.itemContainerMonitors;
             }
         }
-        private RibbonBarEx RibMonitors
+        private RibbonBar RibMonitors
         {
             get
             {
@@ -323,7 +323,7 @@ namespace WINDLDR
                 return userSimulation.itemContainerSimulation;
             }
         }
-        private RibbonBarEx RibSimulation
+        private RibbonBar RibSimulation
         {
             get
             {
@@ -369,7 +369,7 @@ namespace WINDLDR
                 return userASInterface.btnSlaveMonitor;
             }
         }
-        private RibbonBarEx RibASInterface
+        private RibbonBar RibASInterface
         {
             get
             {
@@ -419,7 +419,7 @@ namespace WINDLDR
                 return userCommunication.itemContainer2;
             }
         }
-        private RibbonBarEx RibCommunication
+        private RibbonBar RibCommunication
         {
             get
             {
@@ -492,7 +492,7 @@ namespace WINDLDR
                 return UCPLCs.btnExpansionModule;
             }
         }
-        private RibbonBarEx RibPLCs
+        private RibbonBar RibPLCs
         {
             get
             {
@@ -663,7 +663,7 @@ namespace WINDLDR
                 return UCFunctionalArea.btnAccessControlSettings;
             }
         }
-        private RibbonBarEx RibFunctionArea
+        private RibbonBar RibFunctionArea
         {
             get
             {
@@ -704,7 +704,7 @@ namespace WINDLDR
         #endregion
 
         #region Remote IO Slaves
-        private RibbonBarEx RibRemoteIOSlaves
+        private RibbonBar RibRemoteIOSlaves
         {
             get
             {
@@ -733,7 +733,7 @@ namespace WINDLDR
                 return this.USDCard.btnSDCard;
             }
         }
-        private RibbonBarEx RibSDCard
+        private RibbonBar RibSDCard
         {
             get
             {
@@ -878,7 +878,7 @@ namespace WINDLDR
                 return this.UCWorkspace.btnUserDefinedMacroSheet;
             }
         }
-        private RibbonBarEx RibWorkspace
+        private RibbonBar RibWorkspace
         {
             get
             {
@@ -1021,7 +1021,7 @@ namespace WINDLDR
                 return this.UCShowHide.itemContainerShowHide;
             }
         }
-        private RibbonBarEx RibShowHide
+        private RibbonBar RibShowHide
         {
             get
             {

@@ -289,7 +289,7 @@ namespace WINDLDR
             get { return UCLadder.commentLinesControlContainer; }
         }
 
-        private RibbonBarEx RibBarLadder
+        private RibbonBar RibBarLadder
         {
             get { return UCLadder.ribLadder; }
         }
@@ -429,7 +429,7 @@ namespace WINDLDR
             get { return UCFont.itemContainerFont; }
         }
 
-        private RibbonBarEx RibFont
+        private RibbonBar RibFont
         {
             get { return UCFont.ribFont; }
         }
@@ -454,7 +454,7 @@ namespace WINDLDR
             get { return UCZoom.btnZoomRungWidth; }
         }
 
-        private RibbonBarEx RibZoom
+        private RibbonBar RibZoom
         {
             get { return UCZoom.ribZoom; }
         }
@@ -484,7 +484,7 @@ namespace WINDLDR
             get { return UCWindow.itemContainerWindow; }
         }
 
-        private RibbonBarEx RibWindow
+        private RibbonBar RibWindow
         {
             get { return UCWindow.ribWindow; }
         }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR.UserControls;
 using WindLDR.CommonInterfaces;
+using WindLDR.Globals.Enums;
 using WindOINV4.WCFNetNamedPipeService;
 
 
@@ -59,7 +60,7 @@ namespace WINDLDR
             get { return userSubR.itemContainerSubroutine; }
         }
 
-        public RibbonBarEx RibSubroutine
+        public RibbonBar RibSubroutine
         {
             get { return userSubR.ribSubroutine; }
         }
@@ -126,7 +127,7 @@ namespace WINDLDR
             get { return userInstr.btnBasicInstructions; }
         }
 
-        public RibbonBarEx RibInstruction
+        public RibbonBar RibInstruction
         {
             get { return userInstr.ribInstruction; }
         }
@@ -156,7 +157,7 @@ namespace WINDLDR
 
         #region Text
 
-        public RibbonBarEx RibText
+        public RibbonBar RibText
         {
             get { return userText.ribText; }
         }
@@ -212,7 +213,7 @@ namespace WINDLDR
             get { return userLine.itemContainerHVLine; }
         }
 
-        public RibbonBarEx RibLine
+        public RibbonBar RibLine
         {
             get { return userLine.ribLine; }
         }
@@ -351,7 +352,7 @@ namespace WINDLDR
             get { return userEditing.btnEditRungComment; }
         }
 
-        private RibbonBarEx RibEditing
+        private RibbonBar RibEditing
         {
             get { return userEditing.ribEditing; }
         }
@@ -512,7 +513,7 @@ namespace WINDLDR
             get { return userBookmark.itemContainerBookmark; }
         }
 
-        private RibbonBarEx RibBookmark
+        private RibbonBar RibBookmark
         {
             get { return userBookmark.ribBookmark; }
         }
@@ -625,7 +626,7 @@ namespace WINDLDR
             get { return userFind.itemContainerFind; }
         }
 
-        private RibbonBarEx RibFind
+        private RibbonBar RibFind
         {
             get { return userFind.ribFind; }
         }
@@ -673,7 +674,7 @@ namespace WINDLDR
             get { return userPrgm.itemContainerProrgam; }
         }
 
-        private RibbonBarEx RibProgram
+        private RibbonBar RibProgram
         {
             get { return userPrgm.ribProgram; }
         }
@@ -742,7 +743,7 @@ namespace WINDLDR
             get { return arrangePrgm.itemContainerArrange; }
         }
 
-        private RibbonBarEx RibArrange
+        private RibbonBar RibArrange
         {
             get { return arrangePrgm.ribArrange; }
         }
@@ -889,9 +890,76 @@ namespace WINDLDR
             get { return userTransfer.itemContainerTransfer; }
         }
 
-        private RibbonBarEx RibTransfer
+        private RibbonBar RibTransfer
         {
             get { return userTransfer.ribTransfer; }
+        }
+
+        #endregion
+
+        #region Windows and context menus
+
+        public ButtonItem MainContextMenu
+        {
+            get { return btnMainContextMenu; }
+        }
+
+        public ContextMenuBar MainContextMenuBar
+        {
+            get { return mainContextMenu; }
+        }
+
+        public ButtonItem MonitoringContextMenu
+        {
+            get { return btnMonitoringContextMenu; }
+        }
+
+        public ContextMenuBar MonitoringContextMenuBar
+        {
+            get { return monitoringContextMenu; }
+        }
+
+        public Bar MainStatusBar
+        {
+            get { return mainStatusbar; }
+        }
+
+        public ProjectWindow ProjectWindow
+        {
+            get { return projectWindow; }
+        }
+
+        public InfoWindow InfoWindow
+        {
+            get { return infoWindow; }
+        }
+
+        public ToolboxWindow InstructionToolboxWindow
+        {
+            get { return toolboxWindow; }
+        }
+
+        public UserDefinedMacroSheet UserDefinedMacroSheet
+        {
+            get { return userDefinedMacroSheet; }
+        }
+
+        /// <summary>
+        /// Whether the cross reference window is shown; setting it shows or hides its dock container.
+        /// </summary>
+        public bool IsCrossRefWindowVisible
+        {
+            get { return dockCrossReferenceWindow.Visible; }
+            set { dockCrossReferenceWindow.Visible = value; }
+        }
+
+        /// <summary>
+        /// Checks the monitor and simulation buttons to match the editor mode.
+        /// </summary>
+        public void SetSimulationMonitoringButtonState()
+        {
+            ButtonStartMonitorMain.Checked = enumEditorMode == EnumEditorMode.Monitor;
+            ButtonStartSimulation.Checked = enumEditorMode == EnumEditorMode.Simulation;
         }
 
         #endregion

@@ -1,0 +1,1359 @@
+// The images of the main program (WINDLDR). The image files are not part of the source, so each
+// is a blank placeholder: 16 or 32 pixels square where its name gives the size, else 32.
+using System.Drawing;
+
+namespace WINDLDR.Properties
+{
+    internal class Resources
+    {
+        internal static Bitmap ApplicationOptions16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap Close32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap DownloaderProject32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap EmptySlot
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap ExitApplication16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap FC6A_C16K1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16K1DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16K4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16K4DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16P1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16P1DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16P4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16P4DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16R1AE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16R1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16R1DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16R4AE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16R4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C16R4DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24K1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24K4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24P1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24P4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24R1AE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24R1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24R4AE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C24R4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K1CEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K1DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K1DEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K4CEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K4DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40K4DEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P1CEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P1DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P1DEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P4CEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P4DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40P4DEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R1AE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R1AEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R1CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R1CEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R1DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R1DEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R4AE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R4AEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R4CE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R4CEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R4DE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_C40R4DEJ
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D16K1CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D16K4CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D16P1CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D16P4CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D16R1CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D16R4CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D32K3CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D32K4CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D32P3CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_D32P4CEE
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM1M
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM1M_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM1S
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM1S4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM1S4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM1S_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM2
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM24
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM24_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_EXM2_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2M1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2M1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2M4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2M4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2MR1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2MR1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2MR4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_F2MR4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_HPH1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_HPH1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J2C1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J2C1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J2C4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J2C4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4A1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4A1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4A4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4A4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CH1Y
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CH1Y_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CH4Y
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CH4Y_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CN1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CN1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CN4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J4CN4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8A1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8A1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8A4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8A4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8CU1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8CU1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8CU4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_J8CU4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K2A1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K2A1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K2A4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K2A4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K4A1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K4A1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K4A4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_K4A4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L03CN1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L03CN1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L03CN4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L03CN4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L06A1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L06A1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L06A4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_L06A4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M08BR1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M08BR1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M08BR4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M08BR4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M24BR1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M24BR1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M24BR4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_M24BR4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08A11
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08A11_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08A14
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08A14_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08B1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08B1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08B4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N08B4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N16B1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N16B1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N16B3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N16B3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N16B4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N16B4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N32B3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_N32B3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PC1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PC1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PC3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PC3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PC4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PC4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PH1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PH1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PJ2A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PJ2A_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PJ2CP
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PJ2CP_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PK2AV
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PK2AV_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PK2AW
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PK2AW_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PMK4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PMK4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PMS4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PMS4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PN4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PN4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PTK4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PTK4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PTS4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_PTS4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R081
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R081_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R084
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R084_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R161
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R161_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R164
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_R164_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_SAK64
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_SAK64_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_SIF52
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_SIF524
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_SIF524_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_SIF52_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08K1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08K1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08K4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08K4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08P1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08P1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08P4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T08P4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16K1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16K1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16K3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16K3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16K4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16K4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16P1
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16P1_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16P3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16P3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16P4
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T16P4_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T32K3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T32K3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T32P3
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6A_T32P3_L
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16K1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16K4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16P1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16P4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16R1A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16R1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16R4A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C16R4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24K1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24K4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24P1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24P4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24R1A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24R1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24R4A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C24R4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40K1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40K4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40P1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40P4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40R1A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40R1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40R4A
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_C40R4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D16K1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D16K4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D16P1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D16P4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D16R1C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D16R4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D32K3C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D32K4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D32P3C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FC6B_D32P4C
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FT1J
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap FT2ATouch
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Form_16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap HG2G_V
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap HG5_4_3G_V
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Help16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap Listings32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap New32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Off16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap On16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap Open32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Print32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap PrintPreview32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap PrintSetting32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Property32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap RemoteIOSlave16
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap Save32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap SaveAs32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Subroutine
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Subroutine_New
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap WindLDRProject32
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap connect
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap disconnect
+        {
+            get { return new Bitmap(32, 32); }
+        }
+    }
+}
