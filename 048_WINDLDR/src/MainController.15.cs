@@ -17,12 +17,12 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
-using Globals = WindLDR.Globals;
 
 #endregion Includes...
 
 namespace WINDLDR
 {
+    using Globals = WindLDR.Globals;
     public partial class MainController
     {
         #region Create New Application

@@ -7,10 +7,10 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WINDLDR.TriMemoryBackupCartridge;
 using WINDLDR.Properties;
-using Globals = WindLDR.Globals;
 using PLCTypeDependentFunctionalities = WindLDR.Globals.PLCTypeDependentFunctionalities;
 namespace WINDLDR
 {
+    using Globals = WindLDR.Globals;
     /// <summary>
     /// Summary description for MainForm.
     /// </summary>

@@ -5,13 +5,13 @@ using System.IO;
 using System.Windows.Forms;
 using WindOINV4.WCFNetNamedPipeService;
 using ConfigurationManagement = WindLDR.ConfigurationManagement;
-using Globals = WindLDR.Globals;
 using MessageHandler = WindLDR.MessageHandler;
 using ScriptManager = WindLDR.ScriptManager;
 using Serialization = WindLDR.Serialization;
 
 namespace WINDLDR
 {
+    using Globals = WindLDR.Globals;
     public partial class MainForm : IWindLDRServerToNV, WindLDR.CommonInterfaces.IWindLDRServerToWindLDR, IWindLDRServerToSimulator
     {
         /// <summary>

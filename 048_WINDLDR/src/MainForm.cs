@@ -954,6 +954,14 @@ namespace WINDLDR
         }
 
         /// <summary>
+        /// Enables or disables every item of the ribbon bar, sub items included.
+        /// </summary>
+        public void EnableDisableRibbonControls(RibbonBar ribbon, bool flag)
+        {
+            WindOINV3.WNVScreenEntityManager.Default.EnableDisableControlItem(ribbon, flag);
+        }
+
+        /// <summary>
         /// Checks the monitor and simulation buttons to match the editor mode.
         /// </summary>
         public void SetSimulationMonitoringButtonState()

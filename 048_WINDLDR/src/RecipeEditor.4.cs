@@ -7,10 +7,10 @@ using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;
 using TagManager = WindLDR.TagManager;
 using DialogManager = WindLDR.DialogManager;
-using Globals = WindLDR.Globals;
 
 namespace WINDLDR
 {
+    using Globals = WindLDR.Globals;
 public partial class RecipeEditor
 {
 private void settingTabGrid_CellValueChanged(object sender, GridCellValueChangedEventArgs e)

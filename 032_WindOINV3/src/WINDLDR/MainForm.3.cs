@@ -166,7 +166,7 @@ namespace WINDLDR
         /// An empty address counts as invalid. Callers therefore test only the fields whose feature
         /// is switched on, so unused empty fields are not flagged.
         /// </summary>
-        private bool IsInvalidDeviceAddress(string deviceAddress, string deviceTypeFilter, bool isCDCStoreDevice, bool isInternalOnly)
+        private bool IsInvalidDeviceAddress(string deviceAddress, string deviceTypeFilter, bool isCDCStoreDevice = false, bool isInternalOnly = false)
         {
             bool result = false;
             string cdcStoreFilePathStr = string.Empty;

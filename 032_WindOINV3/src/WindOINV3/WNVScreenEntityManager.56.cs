@@ -143,7 +143,7 @@ namespace WindOINV3
         /// Every top-level item of the ribbon bar is set, and then all of its descendants at any
         /// depth.
         /// </summary>
-        private void EnableDisableControlItem(RibbonBar ribbon, bool flag)
+        internal void EnableDisableControlItem(RibbonBar ribbon, bool flag)
         {
             foreach (BaseItem btnLevel1 in ribbon.Items)
             {
