@@ -13,6 +13,7 @@ using WindLDR.CommonInterfaces.ScreenManagement;
 using WindLDR.CommonInterfaces.ScriptManager;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
+using CommunicationManager.TCE;
 using WindLDR.Controls.SettingsDialog;
 using WindLDR.Globals;
 using WindLDR.Globals.DataClasses;
@@ -65,12 +66,12 @@ namespace WINDLDR
             {
                 switch (NV4Communicator.Instance.GetOpenFileType())
                 {
-                    case NV4Communicator.EnumOpenFileType.COD:
+                    case NV4Communicator.EnumOpenFileType.CODE:
                         {
                             result = OpenFile(".cod", NV4Communicator.Instance.OpenFileName);
                             break;
                         }
-                    case NV4Communicator.EnumOpenFileType.PJW:
+                    case NV4Communicator.EnumOpenFileType.PROJECT:
                         {
                             result = OpenFile(".pjw", NV4Communicator.Instance.OpenFileName);
                             break;
