@@ -24,4 +24,15 @@ namespace WindOINV3.Serialization
         public const string OCTAGON = ComponentTypes.OCTAGON;
         public const string FILL = ComponentTypes.FILL;
     }
+
+    /// <summary>
+    /// Fixed adjustments the serializers apply to stored values.
+    /// </summary>
+    public class cMagicDefine
+    {
+        /// <summary>
+        /// Sizes are stored as the index of the last pixel, one less than the count.
+        /// </summary>
+        public const int I_DECREMENT_BY_ONE = 1;
+    }
 }
