@@ -7,31 +7,18 @@ using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
-using WindOINV3.CDC.SraticConnectionBuilder;
 using WindOINV3.Common;
 using Exception = System.Exception;
-using WindOINV3.Data.Factory;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.Interface;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.Enums;
-using WindOINV3.Data.DataManager;
 using WindOINV3.Data;
-using WindLDR.Interface.Interface;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using TALVINIA.WNV.Theme;
-using static WindOINV3.CDC.ControlData;
 using System.Drawing.Drawing2D;
 using DevComponents.DotNetBar;
-using WindOINV3.Data.Interface.Command.LineChartCommand.LCAxisConfiguration;
 using WindOINV3.Drawing.Collections;
 using System.Windows.Forms.VisualStyles;
-using WindOINV3.Common.Command;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Data.DataObjects.ShapeComponents.Text;
-using WindOINV3.Drawing.Class;
-using WindOINV3.DAL.DAO;
 
 namespace WindOINV3.Drawing
 {

@@ -7,24 +7,17 @@ using System.Windows.Forms;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
-using WindOINV3.CDC.OIExport;
 using WindOINV3.Common;
-using WindOINV3.Common.OIHelper;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.DataObjects.ShapeComponents.DrawShapeComponent;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.DrawObjects;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.MessageHandler;
-using WindOINV3.Drawing.Utilities;
 using WindOINV3.Global;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.TagManager.Controller;
-using WindOINV3.TagManager.Helper;
 using WindOINV3.TriggerConditionManager;
 
 namespace WindOINV3.Drawing

@@ -4,30 +4,17 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 
-using WindOINV3.Color;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.GraphicObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.DrawObjects;
-using WindOINV3.Drawing.Enums;
-using WindOINV3.Drawing.Exceptions;
-using WindOINV3.Drawing.Exceptions.Tools;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Tools;
-using WindOINV3.Drawing.Tools.Extentions;
-using WindOINV3.Drawing.UndoRedo;
 using WindOINV3.FontManager;
 using WindOINV3.PictureManager;
 using WindOINV3.Global;
-using WindOINV3.Drawing.Tool.ToolbarHandle;
-using ExceptionManager;
-using WindOINV3.Drawing.DrawObjects.Tools;
-using WindOINV3.Drawing.Tools.ToolbarHandle.Enums;
 using WindOINV3.ProjectDB;
-using WindOINV3.Data.Components;
 using static WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent;
 
 namespace WindOINV3.Drawing

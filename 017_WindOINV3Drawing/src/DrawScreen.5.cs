@@ -9,22 +9,9 @@ using DevComponents.DotNetBar;
 
 using WindOINV3.CDC;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Data.MessageClass;
 using WindOINV3.Drawing.Collections;
 using WindOINV3.Drawing.DrawObjects;
-using WindOINV3.Drawing.ExceptionHandling;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.MyControls;
-using WindOINV3.Drawing.Specials;
-using WindOINV3.Engine.Control;
-using WindOINV3.FontManager.Control;
-using WindOINV3.PictureManager.UserControls;
-using WindOINV3.ProjectDB.Control;
-using WindOINV3.ProjectDB.Control.ConfigMgmt;
-using WindOINV3.Reference;
-using WindOINV3.RepresentationManager.UserControls;
-using WindOINV3.TagManager.UserControl;
-using WindOINV3.TriggerConditionManager.UserControl;
 
 using WindLDR.Globals;
 using WindOINV3.Common;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.CDC;
-using ExceptionHandler;
 using System.IO;
 
 namespace WindOINV3.RepManager

@@ -6,10 +6,8 @@ using System.IO;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.Screen;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.RepManager.WindOINV3_5;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.WindLDROptions;
 using System.Windows.Forms;
@@ -278,7 +276,7 @@ namespace WindOINV3.RepManager
         }
         #region ModifyRepresentations
 
-        public void SetDefaultRepresentation(PartLabelCDC partLabelCDC)
+        public void SetDefaultRepresentation(PartDataCDC partLabelCDC)
         {
             RACCDC pRAC = new RACCDC();
             pRAC.ZoomFactor = 1.0f;

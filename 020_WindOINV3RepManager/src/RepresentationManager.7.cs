@@ -6,7 +6,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common.Enums;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.RepManager.RepresentationClasses.StateObject;
 using WindOINV3;
 
 namespace WindOINV3.RepManager

@@ -6,20 +6,10 @@ using WindOINV3.Common;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.FontManager;
 using Globals;
-using WindOINV3.Common.Globals;
 using WindOINV3.ProjectDB;
-using WindOINV3.Common.Drawing;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.Common.RepExportManager;
-using WindOINV3.Simulation.Common.CDC;
-using WindOINV3.Helper;
-using WindOINV3.Common.PI;
-using WindOINV3.Common.StringPIEncapsulation;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Helpers;
-using WindOINV3.ModernUiHelpers;
-using WindOINV3.Representation;
 
 namespace WindOINV3.RepManager
 {

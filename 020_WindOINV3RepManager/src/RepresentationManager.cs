@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.FontManager;
-using WindOINV3.RepManager.Globals;
 namespace WindOINV3.RepManager
 {
     #region VBCOLOR

@@ -88,23 +88,23 @@ namespace WindOINV3.TriggerConditionManager
             // untouched.
             switch (triggerType)
             {
-                case eTriggerType.Bit:
-                case eTriggerType.OneWordSignedArithmeticComparison:
-                case eTriggerType.OneWordUnsignedArithmeticComparison:
-                case eTriggerType.SingleWordComparison:
+                case eTriggerType.E_WHILE_ON:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_FALLING_EDGE:
                     {
                         isSucceeded = InitCDCForSingleOperand(ref errMessage, IsVisibleCondition, isInternalOnly);
                     }
                     break;
 
-                case eTriggerType.Timer:
+                case eTriggerType.E_TIMER_CONDITION:
                     {
                         isSucceeded = ParseTimerPeriod(ref errMessage, IsVisibleCondition);
                     }
                     break;
                 // Multiple operand Trigger types
-                case eTriggerType.ExpressionComparison:
-                case eTriggerType.ExpressionBit:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     {
                         // Check for min/max size of condition
                         isSucceeded = CheckForMinMaxSize(IsVisibleCondition, ref errMessage);
@@ -152,7 +152,7 @@ namespace WindOINV3.TriggerConditionManager
         {
             // Only the bit-device arithmetic case gets its own message. Every other compiler error
             // collapses into the generic invalid-condition text.
-            if (GetErrorTypeOfTrigger(errMessage) == ErrorTypeForTrigger.ArithmeticOperationErrorOnBitDeviceConversion)
+            if (GetErrorTypeOfTrigger(errMessage) == ErrorTypeForTrigger.ERROR_ARITHMETIC_USED_FOR_BIT)
             {
                 errMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_ARITHMATIC_OP_ERROR_50");
             }
@@ -164,12 +164,12 @@ namespace WindOINV3.TriggerConditionManager
 
         private ErrorTypeForTrigger GetErrorTypeOfTrigger(string errMessage)
         {
-            ErrorTypeForTrigger currentErrorType = ErrorTypeForTrigger.None;
+            ErrorTypeForTrigger currentErrorType = ErrorTypeForTrigger.ERROR_INVALID_CONDITION;
             // The error type is found by searching the compiler text for a localized phrase. A
             // change to that resource string changes which message the user sees.
             if (errMessage.Contains(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IN_CASE_OF_BIT_DEVICE_ARITHME_0")))
             {
-                currentErrorType = ErrorTypeForTrigger.ArithmeticOperationErrorOnBitDeviceConversion;
+                currentErrorType = ErrorTypeForTrigger.ERROR_ARITHMETIC_USED_FOR_BIT;
             }
             return currentErrorType;
         }
@@ -292,7 +292,7 @@ namespace WindOINV3.TriggerConditionManager
                 triggerOperandInfo.strDeviceID = deviceAddress;
                 sFormatInfo formatInfo = new sFormatInfo();
                 // Initialize the tokens with a constant index
-                formatInfo.m_eTokenType = eTokenType.OperandToken;
+                formatInfo.m_eTokenType = eTokenType.E_DEVICE_OR_VAL;
                 // A single-operand trigger always has exactly one format entry, pointing at
                 // operand 0. Operators and parentheses are cleared to match.
                 formatInfo.m_iIndex = 0;
@@ -394,12 +394,12 @@ namespace WindOINV3.TriggerConditionManager
                     // stack. Single-device trigger types then get the device-specific text.
                     if (IsPartObjectUsed())
                     {
-                        if (triggerConditionSettingCDC.InputTriggerType == eTriggerType.Bit ||
-                            triggerConditionSettingCDC.InputTriggerType == eTriggerType.OneWordSignedArithmeticComparison ||
-                            triggerConditionSettingCDC.InputTriggerType == eTriggerType.OneWordUnsignedArithmeticComparison ||
-                            triggerConditionSettingCDC.InputTriggerType == eTriggerType.SingleWordComparison ||
-                            triggerConditionSettingCDC.VisibleTriggerType == eTriggerType.Bit ||
-                            triggerConditionSettingCDC.VisibleTriggerType == eTriggerType.OneWordSignedArithmeticComparison)
+                        if (triggerConditionSettingCDC.InputTriggerType == eTriggerType.E_WHILE_ON ||
+                            triggerConditionSettingCDC.InputTriggerType == eTriggerType.E_WHILE_OFF ||
+                            triggerConditionSettingCDC.InputTriggerType == eTriggerType.E_RISING_EDGE ||
+                            triggerConditionSettingCDC.InputTriggerType == eTriggerType.E_FALLING_EDGE ||
+                            triggerConditionSettingCDC.VisibleTriggerType == eTriggerType.E_WHILE_ON ||
+                            triggerConditionSettingCDC.VisibleTriggerType == eTriggerType.E_WHILE_OFF)
                         {
                             errMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DEVICE_IS_INVALID_50");
                         }
@@ -430,10 +430,10 @@ namespace WindOINV3.TriggerConditionManager
             // Anything else, including Timer and the expression types, maps to "ALL".
             switch (triggerType)
             {
-                case eTriggerType.Bit:
-                case eTriggerType.OneWordSignedArithmeticComparison:
-                case eTriggerType.OneWordUnsignedArithmeticComparison:
-                case eTriggerType.SingleWordComparison:
+                case eTriggerType.E_WHILE_ON:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_FALLING_EDGE:
                     {
                         validationType = "BIT_R_RW";
                     }
@@ -473,8 +473,8 @@ namespace WindOINV3.TriggerConditionManager
                 switch (triggerType)
                 {
                     //for expression comparison and Expression bit trigger
-                    case eTriggerType.ExpressionComparison:
-                    case eTriggerType.ExpressionBit:
+                    case eTriggerType.E_SATISFY_THE_CONDITION:
+                    case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                         errorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_TRIGGER_EMPTYCONDITION_ERROR_50");
                         isSuccess = false;
                         break;
@@ -587,7 +587,7 @@ namespace WindOINV3.TriggerConditionManager
             objTriggerOperatorInfo.m_eOperator = GetOperatorEnumFromString(objTriggerOperatorInfo.m_sOperator);
             int iArrIndex;
             sFormatInfo objSFormatInfo = new sFormatInfo();
-            objSFormatInfo.m_eTokenType = eTokenType.OperatorToken;
+            objSFormatInfo.m_eTokenType = eTokenType.E_BINARY_OPERATOR;
             if (isVisibleCondition)
             {
                 triggerConditionSettingCDC.arrVisibleOperators.Add(objTriggerOperatorInfo);
@@ -631,12 +631,12 @@ namespace WindOINV3.TriggerConditionManager
                         if (objTriggerOperatorInfo.m_sOperator == "&")
                         {
                             objTriggerOperatorInfo.m_sOperator = "&&";
-                            objTriggerOperatorInfo.m_eOperator = eOperator.LogicalANDOperator;
+                            objTriggerOperatorInfo.m_eOperator = eOperator.E_AND;
                         }
                         if (objTriggerOperatorInfo.m_sOperator == "|")
                         {
                             objTriggerOperatorInfo.m_sOperator = "||";
-                            objTriggerOperatorInfo.m_eOperator = eOperator.LogicalOROperator;
+                            objTriggerOperatorInfo.m_eOperator = eOperator.E_OR;
                         }
                         int iArrIndex;
                         if (IsVisibleCondition)
@@ -645,7 +645,7 @@ namespace WindOINV3.TriggerConditionManager
                             iArrIndex = triggerConditionSettingCDC.arrVisibleOperators.IndexOf(objTriggerOperatorInfo);
                             sFormatInfo objSFormatInfoVisible = new sFormatInfo();
 
-                            objSFormatInfoVisible.m_eTokenType = eTokenType.OperatorToken;
+                            objSFormatInfoVisible.m_eTokenType = eTokenType.E_BINARY_OPERATOR;
                             objSFormatInfoVisible.m_iIndex = iArrIndex;
                             triggerConditionSettingCDC.arrVisibleFormatInfo[triggerConditionSettingCDC.arrVisibleFormatInfo.Count - 1] = objSFormatInfoVisible;
                         }
@@ -657,7 +657,7 @@ namespace WindOINV3.TriggerConditionManager
                             iArrIndex1 = triggerConditionSettingCDC.arrInputOperators.IndexOf(objTriggerOperatorInfo);
                             sFormatInfo objSFormatInfo = new sFormatInfo();
 
-                            objSFormatInfo.m_eTokenType = eTokenType.OperatorToken;
+                            objSFormatInfo.m_eTokenType = eTokenType.E_BINARY_OPERATOR;
                             objSFormatInfo.m_iIndex = iArrIndex1;
                             triggerConditionSettingCDC.arrInputFormatInfo[triggerConditionSettingCDC.arrInputFormatInfo.Count - 1] = objSFormatInfo;
                         }
@@ -761,7 +761,7 @@ namespace WindOINV3.TriggerConditionManager
                             sTriggerOperandInfo objTriggerOperandInfo = new sTriggerOperandInfo();
                             objTriggerOperandInfo.m_sVal = instance.GetStrValue();
                             sFormatInfo objSFormatInfo = new sFormatInfo();
-                            objSFormatInfo.m_eTokenType = eTokenType.OperandToken;
+                            objSFormatInfo.m_eTokenType = eTokenType.E_DEVICE_OR_VAL;
                             objSFormatInfo.m_iIndex = operand_no;
                             if (isVisibleCondition)
                             {
@@ -863,32 +863,32 @@ namespace WindOINV3.TriggerConditionManager
         {
             // Logical "&&" and "||" are not listed here and map to NoOperator. Their enum values
             // are set only where a single '&' or '|' is merged.
-            eOperator operatorEnum = eOperator.NoOperator;
+            eOperator operatorEnum = eOperator.E_INVALID_Operator;
             switch (soperator)
             {
                 case "<=":
-                    operatorEnum = eOperator.LessThanEqualComparison;
+                    operatorEnum = eOperator.E_LESS_THAN_OR_EQUALS;
                     break;
                 case ">=":
-                    operatorEnum = eOperator.GreaterThanEqualComparison;
+                    operatorEnum = eOperator.E_GREATER_THAN_OR_EQUALS;
                     break;
                 case "!=":
-                    operatorEnum = eOperator.NotEqualComparison;
+                    operatorEnum = eOperator.E_NOT_EQUALS;
                     break;
                 case "==":
-                    operatorEnum = eOperator.IsSameAsComparison;
+                    operatorEnum = eOperator.E_EQUALS;
                     break;
                 case ">>":
-                    operatorEnum = eOperator.ShiftRightOperator;
+                    operatorEnum = eOperator.E_RIGHT_SHIFT;
                     break;
                 case "<<":
-                    operatorEnum = eOperator.ShiftLeftOperator;
+                    operatorEnum = eOperator.E_LEFT_SHIFT;
                     break;
                 case ">":
-                    operatorEnum = eOperator.GreaterThanComparison;
+                    operatorEnum = eOperator.E_GREATER_THAN;
                     break;
                 case "<":
-                    operatorEnum = eOperator.LessThanComparison;
+                    operatorEnum = eOperator.E_LESS_THAN;
                     break;
                 case "+":
                     operatorEnum = eOperator.E_PLUS;
@@ -903,19 +903,19 @@ namespace WindOINV3.TriggerConditionManager
                     operatorEnum = eOperator.E_DIVIDE;
                     break;
                 case "%":
-                    operatorEnum = eOperator.ModuloOperator;
+                    operatorEnum = eOperator.E_PERCENT;
                     break;
                 case "&":
-                    operatorEnum = eOperator.BitwiseANDOperator;
+                    operatorEnum = eOperator.E_BIT_AND;
                     break;
                 case "|":
-                    operatorEnum = eOperator.BitwiseOperator;
+                    operatorEnum = eOperator.E_BIT_OR;
                     break;
                 case "^":
-                    operatorEnum = eOperator.BitwiseXOROperator;
+                    operatorEnum = eOperator.E_BIT_XOR;
                     break;
                 case "~":
-                    operatorEnum = eOperator.TildOperator;
+                    operatorEnum = eOperator.E_NOT;
                     break;
                 case "!":
                     operatorEnum = eOperator.E_LOGICAL_NOT;
@@ -959,7 +959,7 @@ namespace WindOINV3.TriggerConditionManager
                 sFormatInfo currFormatInfo = arrFormatInfo[iIndex];
 
                 // Check for the validitiy of the device / number
-                if (currFormatInfo.m_eTokenType == eTokenType.OperandToken && (currFormatInfo.m_iIndex >= 0) && (currFormatInfo.m_iIndex < arrOperands.Count))
+                if (currFormatInfo.m_eTokenType == eTokenType.E_DEVICE_OR_VAL && (currFormatInfo.m_iIndex >= 0) && (currFormatInfo.m_iIndex < arrOperands.Count))
                 {
                     WindLDR.Globals.RegisteredDeviceCDC registeredDeviceCDC = new WindLDR.Globals.RegisteredDeviceCDC();
                     sTriggerOperandInfo refOperandInfo = arrOperands[currFormatInfo.m_iIndex];
@@ -995,7 +995,7 @@ namespace WindOINV3.TriggerConditionManager
                         // Must run only after IsValueOperand accepted the text. GetValue converts
                         // without further checks for integer types.
                         refOperandInfo.m_dValue = GetValue(IsVisibleCondition, operand);
-                        refOperandInfo.m_eTriggerOperand = eTriggerOperandType.Constant;
+                        refOperandInfo.m_eTriggerOperand = eTriggerOperandType.E_OPERAND_VALUE;
                         SetOperandValue(IsVisibleCondition, ref refOperandInfo, currFormatInfo.m_iIndex);
                     }
                     else if (IsDeviceOperand(operand) != true && IsValueOperand(IsVisibleCondition, operand) != true)
@@ -1056,7 +1056,7 @@ namespace WindOINV3.TriggerConditionManager
             if (string.IsNullOrEmpty(operand))
                 return false;
 
-            eDataType currentDataType = eDataType.NotSpecified;
+            eDataType currentDataType = eDataType.E_INVALID_DATATYPE;
             if (IsVisibleCondition == true)
             {
                 currentDataType = triggerConditionSettingCDC.VisibleDataType;
@@ -1065,8 +1065,8 @@ namespace WindOINV3.TriggerConditionManager
             {
                 currentDataType = triggerConditionSettingCDC.InputDataType;
             }
-            if (currentDataType == eDataType.Float ||
-                currentDataType == eDataType.Float)
+            if (currentDataType == eDataType.E_DT_FLOAT32 ||
+                currentDataType == eDataType.E_DT_FLOAT32)
             {
                 TriggerConditionManager ConditionManager = new TriggerConditionManager();
                 if (ConditionManager.CanConvertToFloatData(operand))
@@ -1095,7 +1095,7 @@ namespace WindOINV3.TriggerConditionManager
         {
             double resultValue = 0;
             TriggerConditionManager ConditionManager = new TriggerConditionManager();
-            eDataType currentDataType = eDataType.NotSpecified;
+            eDataType currentDataType = eDataType.E_INVALID_DATATYPE;
             if (IsVisibleCondition == true)
             {
                 currentDataType = triggerConditionSettingCDC.VisibleDataType;
@@ -1104,8 +1104,8 @@ namespace WindOINV3.TriggerConditionManager
             {
                 currentDataType = triggerConditionSettingCDC.InputDataType;
             }
-            if (currentDataType == eDataType.Float ||
-                currentDataType == eDataType.Float)
+            if (currentDataType == eDataType.E_DT_FLOAT32 ||
+                currentDataType == eDataType.E_DT_FLOAT32)
 
             {
                 // Float text that will not parse quietly becomes 0, not an error.
@@ -1176,15 +1176,15 @@ namespace WindOINV3.TriggerConditionManager
                 eOperator.E_MINUS != operatorValue &&
                 eOperator.E_MULTIPLY != operatorValue &&
                 eOperator.E_DIVIDE != operatorValue &&
-                eOperator.ModuloOperator != operatorValue &&
-                eOperator.BitwiseANDOperator != operatorValue &&
-                eOperator.BitwiseOperator != operatorValue &&
-                eOperator.BitwiseXOROperator != operatorValue &&
-                eOperator.ShiftLeftOperator != operatorValue &&
-                eOperator.ShiftRightOperator != operatorValue &&
-                eOperator.BitwiseNOTOperator != operatorValue &&
-                eOperator.LogicalANDOperator != operatorValue &&
-                eOperator.LogicalOROperator != operatorValue &&
+                eOperator.E_PERCENT != operatorValue &&
+                eOperator.E_BIT_AND != operatorValue &&
+                eOperator.E_BIT_OR != operatorValue &&
+                eOperator.E_BIT_XOR != operatorValue &&
+                eOperator.E_LEFT_SHIFT != operatorValue &&
+                eOperator.E_RIGHT_SHIFT != operatorValue &&
+                eOperator.E_NOT != operatorValue &&
+                eOperator.E_AND != operatorValue &&
+                eOperator.E_OR != operatorValue &&
                 eOperator.E_LOGICAL_NOT != operatorValue)
             {
                 isTrue = true;
@@ -1201,8 +1201,8 @@ namespace WindOINV3.TriggerConditionManager
         {
             bool isTrue = false;
             // True only for the six comparison operators.
-            if (operatorvalue == eOperator.IsSameAsComparison || eOperator.NotEqualComparison == operatorvalue || eOperator.LessThanComparison == operatorvalue ||
-                eOperator.GreaterThanComparison == operatorvalue || eOperator.LessThanEqualComparison == operatorvalue || eOperator.GreaterThanEqualComparison == operatorvalue)
+            if (operatorvalue == eOperator.E_EQUALS || eOperator.E_NOT_EQUALS == operatorvalue || eOperator.E_LESS_THAN == operatorvalue ||
+                eOperator.E_GREATER_THAN == operatorvalue || eOperator.E_LESS_THAN_OR_EQUALS == operatorvalue || eOperator.E_GREATER_THAN_OR_EQUALS == operatorvalue)
             {
                 isTrue = true;
             }
@@ -1321,7 +1321,7 @@ namespace WindOINV3.TriggerConditionManager
 
             string errorMsg = string.Empty;
             // Call the compiler handler instance for compiling
-            if (WindLDR.ScriptManager.ScriptHandler.Instance.Compile(script.ScriptData, configManager.GetDataType(script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WndOp), WindLDR.ScriptManager.Enums.ScriptLauncher.WndOp, ref resultCode, false, out errorMsg, null, CalledFunction.FromWNV).Equals(1))
+            if (WindLDR.ScriptManager.ScriptHandler.Instance.Compile(script.ScriptData, configManager.GetDataType(script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WNV), WindLDR.ScriptManager.Enums.ScriptLauncher.WNV, ref resultCode, false, out errorMsg, null, CalledFunction.TriggerCondition).Equals(1))
             {
                 if (IsVisibleCondition)
                 {
@@ -1394,43 +1394,43 @@ namespace WindOINV3.TriggerConditionManager
         public eDataType GetDataType(short dataType)
         {
             // Codes not listed, including 0 and 4 to 8, return NotSpecified.
-            eDataType mDataType = eDataType.NotSpecified;
+            eDataType mDataType = eDataType.E_INVALID_DATATYPE;
             // Check for the various types of DataType
             switch (dataType)
             {
                 case 1:
                     {
-                        mDataType = eDataType.UInt16;
+                        mDataType = eDataType.E_DT_BIN16_PLUS;
                         break;
                     }
                 case 2:
                     {
-                        mDataType = eDataType.Bool;
+                        mDataType = eDataType.E_DT_BIT;
                         break;
                     }
                 case 3:
                     {
-                        mDataType = eDataType.Char;
+                        mDataType = eDataType.E_DT_STRING;
                         break;
                     }
                 case 9:
                     {
-                        mDataType = eDataType.ULInt32;
+                        mDataType = eDataType.E_DT_BIN32_PLUS;
                         break;
                     }
                 case 10:
                     {
-                        mDataType = eDataType.SInt16;
+                        mDataType = eDataType.E_DT_BIN16_PLUSMINUS;
                         break;
                     }
                 case 11:
                     {
-                        mDataType = eDataType.SInt32;
+                        mDataType = eDataType.E_DT_BIN32_PLUSMINUS;
                         break;
                     }
                 case 13:
                     {
-                        mDataType = eDataType.Float;
+                        mDataType = eDataType.E_DT_FLOAT32;
                         break;
                     }
             }

@@ -264,7 +264,7 @@ namespace WindOINV3.TriggerConditionManager
 
             switch (triggerType)
             {
-                case eTriggerType.eAlways:
+                case eTriggerType.E_ALWAYS_ON:
                     strType = XMLResourceManager.Default.GetMLString("WNV_ALWAYS_ENABLE_50");
                     break;
 
@@ -276,7 +276,7 @@ namespace WindOINV3.TriggerConditionManager
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50");
                     break;
 
-                case eTriggerType.eSatisfyingCondition:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50");
                     break;
 
@@ -288,11 +288,11 @@ namespace WindOINV3.TriggerConditionManager
                     strType = XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50");
                     break;
 
-                case eTriggerType.eWhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50");
                     break;
 
-                case eTriggerType.eFixedPeriod:
+                case eTriggerType.E_TIMER_CONDITION:
                     strType = XMLResourceManager.Default.GetMLString("WNV_FIXED_PERIOD_50");
                     break;
             }
@@ -348,7 +348,7 @@ namespace WindOINV3.TriggerConditionManager
 
                 switch (objFormatInfo.m_eTokenType)
                 {
-                    case eTokenType.EOperand:
+                    case eTokenType.E_DEVICE_OR_VAL:
                         {
                             // Format entries whose index is outside the operand array are skipped
                             // rather than throwing.
@@ -357,8 +357,8 @@ namespace WindOINV3.TriggerConditionManager
 
                             sTriggerOperandInfo objTriggerOperandInfo = objTriggerConditionSettingCDC.arrInputOperands[objFormatInfo.m_iIndex];
 
-                            if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_Const || 
-                                objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_VCSELC)
+                            if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_VALUE || 
+                                objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_TIMER_PERIOD)
                             {
                                 if (eDataType.E_DT_FLOAT32 == objTriggerConditionSettingCDC.InputDataType)
                                 {
@@ -375,7 +375,7 @@ namespace WindOINV3.TriggerConditionManager
                                     strData = string.Format("{0:D}", Convert.ToInt64(objTriggerOperandInfo.m_dValue));
                                 }
                             }
-                            else if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_Var)
+                            else if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE)
                             {
                                 if (!string.IsNullOrEmpty(objTriggerOperandInfo.m_sVal))
                                 {
@@ -421,7 +421,7 @@ namespace WindOINV3.TriggerConditionManager
 
                             continue;
                         }
-                    case eTokenType.EOperator:
+                    case eTokenType.E_BINARY_OPERATOR:
                         {
                             if (objFormatInfo.m_iIndex < 0 || objFormatInfo.m_iIndex >= objTriggerConditionSettingCDC.arrInputOperators.Count)
                                 continue;
@@ -429,14 +429,14 @@ namespace WindOINV3.TriggerConditionManager
                             sTriggerOperatorInfo objTriggerOperatorInfo = objTriggerConditionSettingCDC.arrInputOperators[objFormatInfo.m_iIndex];
 
                             // Placeholder operators produce no text.
-                            if (eOperator.eNone == objTriggerOperatorInfo.m_eOperator || eOperator.E_NOTHING == objTriggerOperatorInfo.m_eOperator)
+                            if (eOperator.E_INVALID_Operator == objTriggerOperatorInfo.m_eOperator || eOperator.E_NOTHING == objTriggerOperatorInfo.m_eOperator)
                                 continue;
 
                             condtion += objTriggerOperatorInfo.m_sOperator;
 
                             continue;
                         }
-                    case eTokenType.EBrackets:
+                    case eTokenType.E_PARENTHESES:
                         if (objFormatInfo.m_iIndex >= 0 && objFormatInfo.m_iIndex < objTriggerConditionSettingCDC.arrInputParentheses.Count)
                         {
                             sParenthesesInfo objTriggerParenthesesInfo = objTriggerConditionSettingCDC.arrInputParentheses[objFormatInfo.m_iIndex];
@@ -473,7 +473,7 @@ namespace WindOINV3.TriggerConditionManager
 
                 switch (objFormatInfo.m_eTokenType)
                 {
-                    case eTokenType.EOperand:
+                    case eTokenType.E_DEVICE_OR_VAL:
                         {
                             if (objFormatInfo.m_iIndex < 0 || objFormatInfo.m_iIndex >= 
                                 objTriggerConditionSettingCDC.arrVisibleOperands.Count)
@@ -481,8 +481,8 @@ namespace WindOINV3.TriggerConditionManager
 
                             sTriggerOperandInfo objTriggerOperandInfo = objTriggerConditionSettingCDC.arrVisibleOperands[objFormatInfo.m_iIndex];
 
-                            if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_Const ||
-                                objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_VCSELC)
+                            if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_VALUE ||
+                                objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_TIMER_PERIOD)
                             {
                                 if (eDataType.E_DT_FLOAT32 == objTriggerConditionSettingCDC.VisibleDataType)
                                 {
@@ -494,7 +494,7 @@ namespace WindOINV3.TriggerConditionManager
                                     strData = string.Format("{0:D}", Convert.ToInt64(objTriggerOperandInfo.m_dValue));
                                 }
                             }
-                            else if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.eOperand_Var)
+                            else if (objTriggerOperandInfo.m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE)
                             {
                                 if (!string.IsNullOrEmpty(objTriggerOperandInfo.m_sVal))
                                 {
@@ -528,7 +528,7 @@ namespace WindOINV3.TriggerConditionManager
 
                             continue;
                         }
-                    case eTokenType.EOperator:
+                    case eTokenType.E_BINARY_OPERATOR:
                         {
                             if (objFormatInfo.m_iIndex < 0 || objFormatInfo.m_iIndex >= 
                                 objTriggerConditionSettingCDC.arrVisibleOperators.Count)
@@ -536,7 +536,7 @@ namespace WindOINV3.TriggerConditionManager
 
                             sTriggerOperatorInfo objTriggerOperatorInfo = objTriggerConditionSettingCDC.arrVisibleOperators[objFormatInfo.m_iIndex];
 
-                            if (eOperator.eNone == objTriggerOperatorInfo.m_eOperator || 
+                            if (eOperator.E_INVALID_Operator == objTriggerOperatorInfo.m_eOperator || 
                                 eOperator.E_NOTHING == objTriggerOperatorInfo.m_eOperator)
                                 continue;
 
@@ -544,7 +544,7 @@ namespace WindOINV3.TriggerConditionManager
 
                             continue;
                         }
-                    case eTokenType.EBrackets:
+                    case eTokenType.E_PARENTHESES:
                         if( objFormatInfo.m_iIndex >= 0 && objFormatInfo.m_iIndex < 
                             objTriggerConditionSettingCDC.arrVisibleParentheses.Count)
                         {
@@ -710,26 +710,26 @@ namespace WindOINV3.TriggerConditionManager
         /// </summary>
         private void LoadOperators()
         {
-            OperatorToEnumMap.Add("==", eOperator.eEqual);
-            OperatorToEnumMap.Add(">=", eOperator.eGreaterThanOrEqual);
-            OperatorToEnumMap.Add("<=", eOperator.eLessThanOrEqual);
+            OperatorToEnumMap.Add("==", eOperator.E_EQUALS);
+            OperatorToEnumMap.Add(">=", eOperator.E_GREATER_THAN_OR_EQUALS);
+            OperatorToEnumMap.Add("<=", eOperator.E_LESS_THAN_OR_EQUALS);
             OperatorToEnumMap.Add(">", eOperator.E_GREATER_THAN);
             OperatorToEnumMap.Add("<", eOperator.E_LESS_THAN);
-            OperatorToEnumMap.Add("!=", eOperator.eNotEqual);
-            OperatorToEnumMap.Add("+", eOperator.eAdd);
-            OperatorToEnumMap.Add("-", eOperator.eSub);
-            OperatorToEnumMap.Add("*", eOperator.eMult);
-            OperatorToEnumMap.Add("/", eOperator.eDiv);
-            OperatorToEnumMap.Add("%", eOperator.eMod);
+            OperatorToEnumMap.Add("!=", eOperator.E_NOT_EQUALS);
+            OperatorToEnumMap.Add("+", eOperator.E_PLUS);
+            OperatorToEnumMap.Add("-", eOperator.E_MINUS);
+            OperatorToEnumMap.Add("*", eOperator.E_MULTIPLY);
+            OperatorToEnumMap.Add("/", eOperator.E_DIVIDE);
+            OperatorToEnumMap.Add("%", eOperator.E_PERCENT);
             OperatorToEnumMap.Add("&", eOperator.E_AND);
             OperatorToEnumMap.Add("|", eOperator.E_OR);
-            OperatorToEnumMap.Add("^", eOperator.eXOR);
+            OperatorToEnumMap.Add("^", eOperator.E_BIT_XOR);
             OperatorToEnumMap.Add("Nothing", eOperator.E_NOTHING);
             OperatorToEnumMap.Add(">>", eOperator.E_RIGHT_SHIFT);
             OperatorToEnumMap.Add("<<", eOperator.E_LEFT_SHIFT);
-            OperatorToEnumMap.Add("@", eOperator.eCharMatch);
-            OperatorToEnumMap.Add("&&", eOperator.eLogicalAND);
-            OperatorToEnumMap.Add("||", eOperator.eLogicalOR);
+            OperatorToEnumMap.Add("@", eOperator.E_ATTHERATE);
+            OperatorToEnumMap.Add("&&", eOperator.E_AND);
+            OperatorToEnumMap.Add("||", eOperator.E_OR);
             OperatorToEnumMap.Add("!", eOperator.E_LOGICAL_NOT);
         }
 
@@ -747,7 +747,7 @@ namespace WindOINV3.TriggerConditionManager
             tcDataType = dataType;
             triggerConditionCDC = objTriggerConditionCDC;
             System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.OK;
-            if (eTriggerType.eSatisfyingCondition == triggerType || eTriggerType.eWhileSatisfyingCondition == triggerType)
+            if (eTriggerType.E_SATISFY_THE_CONDITION == triggerType || eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == triggerType)
             {
                 TriggerConditionCDC CondtnCDC = new TriggerConditionCDC();
                 // The caller's settings object is replaced by a fresh one built from the typed
@@ -756,7 +756,7 @@ namespace WindOINV3.TriggerConditionManager
                 objTriggerConditionSettingCDC.InputDataType = tcDataType;
                 objTriggerConditionSettingCDC.InputCondition = triggerCondition;
                 // While-satisfying is stored as plain satisfying-condition for parsing.
-                objTriggerConditionSettingCDC.InputTriggerType = eTriggerType.eSatisfyingCondition;
+                objTriggerConditionSettingCDC.InputTriggerType = eTriggerType.E_SATISFY_THE_CONDITION;
                 string message = string.Empty;
                 if (ValidateCondition(ref CondtnCDC, ref objTriggerConditionSettingCDC, ref message, false))
                 {
@@ -825,7 +825,7 @@ namespace WindOINV3.TriggerConditionManager
             for (int index = 0; index < triggerConditionSettingsCDC.arrInputOperands.Count; index++)
             {
                 if (triggerConditionSettingsCDC.arrInputOperands[index].m_sVal != null && 
-                    triggerConditionSettingsCDC.arrInputOperands[index].m_eTriggerOperand == eTriggerOperandType.eOperand_Var &&
+                    triggerConditionSettingsCDC.arrInputOperands[index].m_eTriggerOperand == eTriggerOperandType.E_OPERAND_DEVICE &&
                     (NV3HelperFunctions.CheckForHostDevice(triggerConditionSettingsCDC.arrInputOperands[index].m_sVal) == false))
                 {
                     result = false;
@@ -846,7 +846,7 @@ namespace WindOINV3.TriggerConditionManager
 
             objTriggerConditionSettingCDC.InputDataType = tcDataType;
             objTriggerConditionSettingCDC.InputCondition = triggerCondition;
-            objTriggerConditionSettingCDC.InputTriggerType = eTriggerType.eSatisfyingCondition;
+            objTriggerConditionSettingCDC.InputTriggerType = eTriggerType.E_SATISFY_THE_CONDITION;
 
             TriggerConditionCDC CondtnCDC = triggerConditionCDC;
             bool result = ValidateCondition(ref CondtnCDC,

@@ -7,18 +7,11 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using WindOINV3.Common;
 using WindOINV3.ConfigurationManager;
-using WindOINV3.ConfigurationUtilities;
 using WindOINV3.CDC;
-using WindOINV3.DataFileManager.BackUpOnFirstOpen;
-using WindOINV3.ProjectDB.Utility;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.Common.Enums;
 using System.Linq;
-using WindOINV3.Common.Enums.FontInformationConstants;
-using WindOINV3.Common.MarketToOIConversionUtility;
-using WindOINV3.Common.Models;
 using WindOINV3.Common.MultiOIType;
-using static WindOINV3.Common.Enums.MultiOiTypeConstants;
 
 namespace WindOINV3.ProjectDB {
     public partial class ConfigurationDataBase {

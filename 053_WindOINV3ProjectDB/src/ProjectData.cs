@@ -1478,13 +1478,13 @@ namespace WindOINV3.ProjectDB
 
             switch (a_eInstallationType)
             {
-                case eInstallationType.INSTALLATION_LEFT_VERTICAL:
-                case eInstallationType.INSTALLATION_RIGHT_VERTICAL:
+                case eInstallationType.E_VERTICAL_INSTALLATION:
+                case eInstallationType.E_ROTATE_BY_270_INSTALLATION:
                     sKey = "KeypadPathVertical";
                     break;
 
-                case eInstallationType.INSTALLATION_FACE_UP:
-                case eInstallationType.INSTALLATION_FACE_DOWN:
+                case eInstallationType.E_HORIZONTAL_INSTALLATION:
+                case eInstallationType.E_ROTATE_BY_180_INSTALLATION:
                     sKey = "KeypadPathHorizontal";
                     break;
 

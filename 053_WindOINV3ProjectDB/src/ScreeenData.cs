@@ -143,14 +143,14 @@ namespace WindOINV3.ProjectDB
 		}
 
 		/// <summary>
-		/// Swaps width and height for Landscape and ReverseLandscape mounting only; any other
+		/// Swaps width and height for vertical mounting (turned by 90 or 270 degrees) only; any other
 		/// installation type leaves the size unchanged. For example, a 480×272 profile size becomes
-		/// 272×480 in landscape.
+		/// 272×480 when mounted vertically.
 		/// </summary>
 		private void ExchangeWidthAndHeight(ref Size size)
 		{
-			if (ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.Landscape
-				|| ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.ReverseLandscape)
+			if (ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.E_VERTICAL_INSTALLATION
+				|| ProjectSettingCDC.StaticInstallationForScreenData == eInstallationType.E_ROTATE_BY_270_INSTALLATION)
 			{
 				int width = size.Height;
 				size.Height = size.Width;

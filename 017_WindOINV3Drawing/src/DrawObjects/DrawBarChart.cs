@@ -11,7 +11,6 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common.CommonMemberClasses;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Data.DataObjects.ScreenDataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.FontManager;
 using WindOINV3.FontManager.Fonts;

@@ -8,7 +8,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Drawing.DrawObjects.DrawingObjectProperties;
 using WindOINV3.FontManager.Fonts;
 using WindOINV3.ProjectDB;
 using static WindOINV3.CDC.Helper;

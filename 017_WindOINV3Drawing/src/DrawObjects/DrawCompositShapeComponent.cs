@@ -11,12 +11,9 @@ using WindOINV3.Common;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Picture.PictureManager;
 using WindOINV3.FontManager;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.TriggerConditionManager;
-using ExceptionManager;
 
 using DevComponents.DotNetBar;
 

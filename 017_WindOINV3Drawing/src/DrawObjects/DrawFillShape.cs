@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using WindOINV3.Common;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Drawing.Common;
 using WindOINV3.Drawing.Interfaces;
 using WindOINV3.GlobalLibrary;
 using WindOINV3.CDC;

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ExceptionManager;
 using WindOINV3.CDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;

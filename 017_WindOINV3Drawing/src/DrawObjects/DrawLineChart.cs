@@ -15,7 +15,6 @@ using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.Common.CDC;
 using WindOINV3.TriggerConditionManager;
-using WindOINV4.TagManager.Constants;
 using WindLDR.Globals.Enums;
 
 namespace WindOINV3.Drawing.DrawObjects

@@ -5,14 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 
 using WindOINV3.CDC;
-using WindOINV3.CDC.VTB;
 using WindOINV3.Common.Enums;
 using WindOINV4.TagManager;
-using WindOINV3.Constants;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
-using WindOINV3.RepresentationContracts.Drawing;
-using WindOINV3.RepresentationManager;
 
 using Brushes = System.Drawing.Brushes;
 using Point = System.Drawing.Point;

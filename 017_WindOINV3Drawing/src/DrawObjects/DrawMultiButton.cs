@@ -7,7 +7,6 @@ namespace WindOINV3.Drawing.DrawObjects
     using WindOINV3.CDC;
     using WindOINV3.Data;
     using WindOINV3.Data.DataObjects;
-    using WindOINV3.Drawing.Properties;
     using WindOINV3.Global;
 
     /// <summary>

@@ -4,13 +4,11 @@ namespace WindOINV3.Drawing.DrawObjects
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
 
-    using ExceptionManager;
 
     using WindOINV3.Common;
     using WindOINV3.CDC;
     using WindOINV3.Data;
     using WindOINV3.Data.DataObjects;
-    using WindOINV3.Drawing.Properties;
     using WindOINV3.Global;
 
     /// <summary>

@@ -4,25 +4,18 @@ namespace WindOINV3.Drawing.DrawObjects
     using System.Collections.Generic;
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using System.Global;
     using System.Linq;
 
-    using WindOINV3.Drawing.Dialogs;
 
     using System.Windows.Forms;
-    using WindOINV3.Operation;
     using WindOINV3.Global;
-    using WindOINV3.Drawing.Components;
-    using WindOINV3.Drawing.Properties;
     using WindOINV3.CDC;
     using WindOINV3.FontManager;
     using WindOINV3.FontManager.Fonts;
-    using WindOINV3.Drawing.Controls;
     using WindOINV3.Data;
     using WindOINV3.Data.DataObjects;
     using WindOINV3.RepManager;
     using WindOINV3.ProjectDB;
-    using ExceptionManager;
     using WindOINV3.PictureManager;
     using WindOINV3.Common;
     using WindOINV3.Common.CommonInterface;

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using WindOINV3.CDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Drawing.Properties;
 using WindOINV3.Global;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;

@@ -6,7 +6,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common.CDC.DataDisplayCDC;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.PictureManager;
-using WindOINV3.RepresentationManager;
 
 namespace WindOINV3.Drawing.DrawObjects
 {

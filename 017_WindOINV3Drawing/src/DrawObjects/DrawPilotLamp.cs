@@ -9,7 +9,6 @@ using WindOINV3.FontManager;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
-using WindOINV3.RepManager.AppExceptions;
 using WindOINV3.TriggerConditionManager;
 
 namespace WindOINV3.Drawing.DrawObjects

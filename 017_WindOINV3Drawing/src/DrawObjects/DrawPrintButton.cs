@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.Data.DataObjects;
-using WindOINV3.Global.Common;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.TriggerConditionManager;

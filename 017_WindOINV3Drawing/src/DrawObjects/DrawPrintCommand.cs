@@ -2,7 +2,6 @@ using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.Globals.ResourceManagement;
-using WindOINV3.ExceptionManager;
 using WindOINV3.CDC;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindOINV3.CDC;
-using WindOINV3.Data.DataObjects.BasicComponents;
-using WindOINV3.Data.DataObjects.MiscComponents;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.GlobalLibrary;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;

@@ -6,15 +6,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using System.ComponentModel;
-using WindOINV3.Drawing.Constants;
 using WindOINV3.Data.DataObjects;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.Common;
-using WindOINV3.Data.DataObjects.Util;
 using System.Linq;
 using WindOINV3.Data;
-using WindOINV3.Common.CommonData;
-using WindOINV3.Drawing.DrawingConstants;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid.Style;
 

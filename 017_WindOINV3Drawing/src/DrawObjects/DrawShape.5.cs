@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using ExceptionManager;
 using System.Windows.Forms;
 using CDC = WindOINV3.CDC;
 using GlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;

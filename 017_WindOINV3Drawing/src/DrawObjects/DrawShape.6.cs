@@ -10,7 +10,6 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Data.DataObjects.ShapeComponents;
 using WindOINV3.GlobalLibrary;
-using WindOINV3.ProjectDB.Helper;
 
 namespace WindOINV3.Drawing.DrawObjects
 {

@@ -3,12 +3,8 @@ using System.Drawing;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Data.DataManager;
 using WindOINV3.Data.DataObjects.ShapeComponents;
-using WindOINV3.Drawing.Enum;
 using WindOINV3.Drawing.Interfaces;
-using WindOINV3.Drawing.Utilities;
-using WindOINV3.ExceptionManagement;
 using WindOINV3.Global;
 using WindOINV3.PictureManager;
 

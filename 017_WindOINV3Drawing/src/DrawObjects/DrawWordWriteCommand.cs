@@ -8,12 +8,10 @@ namespace WindOINV3.Drawing.DrawObjects
     using WindOINV3.CDC;
     using Data;
     using FontManager;
-    using CommandObject;
     using System.Linq.Expressions;
     using System.Drawing.Imaging;
     using System.Windows.Forms;
     using WindOINV3.Common;
-    using WindOINV3.Data.Model;
 
     /// <summary>
     /// Editor element for a write-word command; it only draws when the editor is set to show

@@ -5,15 +5,9 @@ using Globals;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.HMI;
-using WindOINV3.Common.SM_Flash;
-using WindOINV3.MDTP;
-using WindOINV3.Helper;
-using WindOINV3.Common.PI;
 using WindOINV3.Common.MultiOIType;
 using System.Collections.Generic;
 using System.Linq;
-using WindOINV3.Helpers;
 
 namespace WindOINV3.RepManager.RepresentationClasses
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using WindOINV3.CDC;
-using Exceptions;
 
 namespace WindOINV3.RepManager.RepresentationClasses
 {

@@ -6,10 +6,8 @@ using WindOINV3.CDC;
 using WindOINV3.ProjectDB;
 using WindOINV3.Common;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.RepManager.Log;
 using WindOINV3.FontManager.Fonts;
 using WindOINV3.FontManager;
-using WindOINV3.Globals;
 using System.Linq;
 
 namespace WindOINV3.RepManager.RepresentationClasses {

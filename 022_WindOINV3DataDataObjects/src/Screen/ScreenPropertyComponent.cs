@@ -55,7 +55,7 @@ namespace WindOINV3.Data.DataObjects.Screen
 
         private eScreenEffects eScreenEffects;
 
-        private eTransperancyPercent eTransparancy = eTransperancyPercent.NoTransparency;
+        private eTransperancyPercent eTransparancy = eTransperancyPercent.E_INVALID_PERCENT;
 
         private bool bTitleBar = true;
 
@@ -773,10 +773,10 @@ namespace WindOINV3.Data.DataObjects.Screen
             switch (PartObjectType)
             {
                 case "BITCOMMAND":
-                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.BITCOMMAND, ref LastPartButtonID, componentList);
+                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_BITWRITECOMMAND, ref LastPartButtonID, componentList);
                     break;
                 case "WORDCOMMAND":
-                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.WORDCOMMAND, ref LastPartButtonID, componentList);
+                    GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_WORDWRITECOMMAND, ref LastPartButtonID, componentList);
                     break;
                 case "GOTOSCREENCOMMAND":
                     GetMaxPartButtonIDFromMultiButtonCommandComponentList(eEntityType.E_GOTOSCREENCOMMAND, ref LastPartButtonID, componentList);
@@ -969,7 +969,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                 case eEntityType.E_KEYBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("KEYBUTTON"), "KEYBUTTON", dragDropCDC);
                     break;
-                case eEntityType.MULTIBUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("MULTIBUTTON"), "MULTIBUTTON", dragDropCDC);
                     break;              
                 case eEntityType.E_CHARACTERINPUT:
@@ -991,7 +991,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                     int potkeybuttonID = -2;
                     componentObject = new GroupComponent(potbuttonGroupID, potID, potkeybuttonID, startLocation, endLocation, "POTENTIOMETER", eEntityType.E_POTENTIOMETER, dragDropCDC);
                     break;
-                case eEntityType.NUMERICALINPUT:
+                case eEntityType.E_NUMERICINPUT:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("NUMERICALINPUT"), "NUMERICALINPUT", dragDropCDC);
                     ((NumericalInputCDC)((PartObjectComponent)componentObject).partDataCDC).SerialId = numericalInputSerialID++;
                     break;

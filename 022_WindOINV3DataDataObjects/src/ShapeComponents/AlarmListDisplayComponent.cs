@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.CustomDataStructures;
-using WindOINV3.Data.SerializationStructures.ShapeComponents;
-using WindOINV3.Data.SqlToXml;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.TagManager;
 using WindOINV3.TriggerConditionManager;
 
 namespace WindOINV3.Data.DataObjects.ShapeComponents
@@ -50,7 +46,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             (partDataCDC as ScreenEntityCDC).OffPictureLibPath = dragDropCDC.LibraryPath;
             (partDataCDC as ScreenEntityCDC).OnPictureLibPath = dragDropCDC.LibraryPath;
             (partDataCDC as ScreenEntityCDC).CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            (partDataCDC as ScreenEntityCDC).Image = eImage.RepresentationImage;
+            (partDataCDC as ScreenEntityCDC).Image = eImage.E_OFF_IMAGE;
             (partDataCDC as PartImageCDC).OFFImageID = (ushort)dragDropCDC.SelRepID;
             (partDataCDC as PartImageCDC).ONImageID = (ushort)dragDropCDC.SelRepID;
             // Set last, so the part counts as initialized only once the drag-drop settings are in
@@ -146,7 +142,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         public void InitializeCompositCDC(string componentTypeParam, int entityID, int childEntityID, Point startLocation, Point endLocation)
         {
             partDataCDC = new AlarmListDisplayCDC();
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.AlarmList);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_ALARMLISTDISPLAY);
             // Region index passed to the representation manager when it looks up the default look.
             int defRegion = 4;
             Representation defaultRep = RepresentationManager.Default.GetDefaultRepresentation(defRegion);
@@ -159,7 +155,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         {
 
             partDataCDC = new AlarmListDisplayCDC();
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.AlarmList);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_ALARMLISTDISPLAY);
             int defRegion = 4;
             Representation defaultRep = RepresentationManager.Default.GetDefaultRepresentation(defRegion);
             this.FlangeID = (defaultRep as ComplexRepresentation).FlangeRepresentation.Id;
@@ -168,7 +164,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         public void InitializeCompositCDCforPartList(string componentTypeParam, int entityID, int childEntityID, int SelRepID, Point startLocation)
         {
             partDataCDC = new AlarmListDisplayCDC();
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.AlarmList);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_ALARMLISTDISPLAY);
             // The current part name must be set to AlarmList before this lookup, because the
             // lookup is keyed on it. The result is held in a local only.
             Representation defRep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), SelRepID);
@@ -188,7 +184,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             (partDataCDC as ScreenEntityCDC).OffPicturePath = dragDropCDC.OffPicturePath;
             (partDataCDC as ScreenEntityCDC).OnPicturePath = dragDropCDC.OnPicturePath;
             (partDataCDC as ScreenEntityCDC).CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            (partDataCDC as ScreenEntityCDC).Image = eImage.RepresentationImage;
+            (partDataCDC as ScreenEntityCDC).Image = eImage.E_OFF_IMAGE;
             (partDataCDC as PartImageCDC).OFFImageID = (ushort)dragDropCDC.SelRepID;
             (partDataCDC as PartImageCDC).ONImageID = (ushort)dragDropCDC.SelRepID;
             (partDataCDC as ScreenEntityCDC).CurrentAppearanceStyle = 1;
@@ -200,7 +196,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         /// </summary>
         public Representation GetDefaultRepresentation()
         {
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.AlarmList);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_ALARMLISTDISPLAY);
             int defRegion = 4;
            return RepresentationManager.Default.GetDefaultRepresentation(defRegion);
         }

@@ -42,7 +42,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
             // The drag-drop appearance overrides what the base step read from the representation;
             // the image IDs narrow SelRepID to ushort, so values above 65535 wrap.
-            partDataCDC.Image = eImage.EIF_USERDEFINED;
+            partDataCDC.Image = eImage.E_OFF_IMAGE;
             ((PartImageCDC)partDataCDC).OFFImageID = (ushort)dragDropCDC.SelRepID;
             ((PartImageCDC)partDataCDC).ONImageID = (ushort)dragDropCDC.SelRepID;
             partDataCDC.IsInitialized = true;
@@ -97,7 +97,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             // Only fills the part when nothing has set partDataCDC yet.
             if (partDataCDC == null)
             {
-                InitializeCompositCDCforPartList(componentTypeParam, entityID, childEntityID, dragDropCDC.SelRepID, startLocation);
+                InitializeCompositCDCforPartList(componentTypeParam, entityID, childEntityID, (int)dragDropCDC.SelRepID, startLocation);
                 ComponentType = componentTypeParam;
                 Name = partDataCDC.PartName + entityID;
                 // This overload forces CurrentAppearanceStyle to 1 at its end, so the style copied
@@ -132,7 +132,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         public void InitializeCompositCDC(string componentTypeParam, int entityID, int childEntityID, Point startLocation, Point endLocation)
         {
             partDataCDC = new AlarmLogDisplayCDC();
-            Default.SetPartCurrentName(eEntityType.ALARMLOG_FLNG_ENTITY);
+            Default.SetPartCurrentName(eEntityType.E_ALARMLOGDISPLAY);
             int SelRepID = (int)eAlarmLogSubTypeID.ALARMLOG_OUTLINE;
             Representation rep = Default.GetDefaultRepresentation(SelRepID);
             FlangeID = ((ComplexRepresentation)rep).FlangeRepresentation.Id;
@@ -140,7 +140,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         private void InitializeCompositCDC(string componentTypeParam, int EntityId)
         {
             partDataCDC = new AlarmLogDisplayCDC();
-            Default.SetPartCurrentName(eEntityType.ALARMLOG_FLNG_ENTITY);
+            Default.SetPartCurrentName(eEntityType.E_ALARMLOGDISPLAY);
             int SelRepID = (int)eAlarmLogSubTypeID.ALARMLOG_OUTLINE;
             Representation rep = Default.GetDefaultRepresentation(SelRepID);
             FlangeID = ((ComplexRepresentation)rep).FlangeRepresentation.Id;
@@ -149,7 +149,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         public void InitializeCompositCDCforPartList(string componentTypeParam, int entityID, int childEntityID, int SelRepID, Point startLocation)
         {
             partDataCDC = new AlarmLogDisplayCDC();
-            Default.SetPartCurrentName(eEntityType.ALARMLOG_FLNG_ENTITY);
+            Default.SetPartCurrentName(eEntityType.E_ALARMLOGDISPLAY);
             // The representation looked up here is not stored.
             Default.RepPartsMap.GetParticularRepresentation(Default.GetPartCurrentName(), SelRepID);
         }
@@ -162,7 +162,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             partDataCDC.OffPicturePath = dragDropCDC.OffPicturePath;
             partDataCDC.OnPicturePath = dragDropCDC.OnPicturePath;
             partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            partDataCDC.Image = eImage.EIF_USERDEFINED;
+            partDataCDC.Image = eImage.E_OFF_IMAGE;
             ((PartImageCDC)partDataCDC).OFFImageID = (ushort)dragDropCDC.SelRepID;
             ((PartImageCDC)partDataCDC).ONImageID = (ushort)dragDropCDC.SelRepID;
             // Overrides the style copied at line 139.
@@ -171,7 +171,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
 
         public Representation GetDefaultRepresentation()
         {
-            Default.SetPartCurrentName(eEntityType.ALARMLOG_FLNG_ENTITY);
+            Default.SetPartCurrentName(eEntityType.E_ALARMLOGDISPLAY);
             int SelRepID = (int)eAlarmLogSubTypeID.ALARMLOG_OUTLINE;
             return Default.GetDefaultRepresentation(SelRepID);
         }

@@ -69,7 +69,7 @@
             EntityID = entityID;
             Name = partDataCDC.PartName + (entityID);
             partDataCDC.PartName = Name;
-            partDataCDC.Image = eImage.EIF_USERDEFINED;
+            partDataCDC.Image = eImage.E_OFF_IMAGE;
             partDataCDC.FontType = Helper.GetFontTypeWhenInitObject();
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Data.SerializationStructures.ShapeComponents;
-using WindOINV3.Data.SqlToXml;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
@@ -34,7 +32,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             (partDataCDC as ScreenEntityCDC).OffPicturePath = dragDropCDC.OffPicturePath;
             (partDataCDC as ScreenEntityCDC).OnPicturePath = dragDropCDC.OnPicturePath;
             (partDataCDC as ScreenEntityCDC).CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            (partDataCDC as ScreenEntityCDC).Image = eImage.RepresentationImage;
+            (partDataCDC as ScreenEntityCDC).Image = eImage.E_OFF_IMAGE;
             (partDataCDC as PartImageCDC).OFFImageID = (ushort)dragDropCDC.SelRepID;
             (partDataCDC as PartImageCDC).ONImageID = (ushort)dragDropCDC.SelRepID;
             partDataCDC.IsInitialized = true;
@@ -90,7 +88,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         public void InitializeCompositCDC(string componentTypeParam, int entityID, int childEntityID, int SelRepID, Point startLocation)
         {
             partDataCDC = new DataLogDisplayCDC();
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.DataLog);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_DATALOGDISPLAY);
             // The lookup is keyed on the current part name, which was set to DataLog just before.
             Representation defRep = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), SelRepID);
         }
@@ -106,7 +104,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         public void InitializeCompositCDC(string componentTypeParam, int entityID, int childEntityID, Point startLocation, Point endLocation)
         {
             partDataCDC = new DataLogDisplayCDC();
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.DataLog);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_DATALOGDISPLAY);
             // Region index passed when the default look is fetched. The default representation
             // must be complex.
             int defRegion = 4;
@@ -118,7 +116,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
         {
 
             partDataCDC = new DataLogDisplayCDC();
-            RepresentationManager.Default.SetPartCurrentName(eEntityType.DataLog);
+            RepresentationManager.Default.SetPartCurrentName(eEntityType.E_DATALOGDISPLAY);
             int defRegion = 4;
             Representation defaultRep = RepresentationManager.Default.GetDefaultRepresentation(defRegion);
             this.FlangeID = (defaultRep as ComplexRepresentation).FlangeRepresentation.Id;
@@ -136,7 +134,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             (partDataCDC as ScreenEntityCDC).OffPicturePath = dragDropCDC.OffPicturePath;
             (partDataCDC as ScreenEntityCDC).OnPicturePath = dragDropCDC.OnPicturePath;
             (partDataCDC as ScreenEntityCDC).CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            (partDataCDC as ScreenEntityCDC).Image = eImage.RepresentationImage;
+            (partDataCDC as ScreenEntityCDC).Image = eImage.E_OFF_IMAGE;
             (partDataCDC as PartImageCDC).OFFImageID = (ushort)dragDropCDC.SelRepID;
             (partDataCDC as PartImageCDC).ONImageID = (ushort)dragDropCDC.SelRepID;
             (partDataCDC as ScreenEntityCDC).CurrentAppearanceStyle = 1;

@@ -121,11 +121,11 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             partDataCDC.EntityType = entityType;
             if (compType == "SELECTORSWITCH")
             {
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.ENT_PART_HW_SELECTORSWITCH);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_SELECTORSWITCH);
             }
             else if (compType == "POTENTIOMETER")
             {
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.ENT_PART_HW_POTENTIOMETER);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
             }
             else
             {
@@ -200,35 +200,35 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             {
                 flangeID = ((ComplexRepresentation)swRep).FlangeRepresentation.Id;
                 ((ComplexRepresentation)swRep).FlangeRepresentation.ManipulateCoordinates(widthRatio, heightRatio);
-                if (eEntityType.ENT_PART_HW_ALARMLOGDISPLAY == entityType)
+                if (eEntityType.E_ALARMLOGDISPLAY == entityType)
                 {
                     ComponentList.Add(new AlarmLogDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                 }
-                else  if (eEntityType.ENT_PART_HW_ALARMLISTDISPLAY == entityType)
+                else  if (eEntityType.E_ALARMLISTDISPLAY == entityType)
                 {
                     ComponentList.Add(new AlarmListDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                 }
-                else if (eEntityType.ENT_PART_HW_SELECTORSWITCH == entityType)
+                else if (eEntityType.E_SELECTORSWITCH == entityType)
                 {
                     ComponentList.Add(new SelectorSwitchComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                     // -2 is passed as the starting key button ID for selector and potentiometer
                     // groups, so their buttons are numbered -2, -1, 0 and so on.
                     KeyBtnEntityID = -2;
                 }
-                else if (eEntityType.ENT_PART_HW_POTENTIOMETER == entityType)
+                else if (eEntityType.E_POTENTIOMETER == entityType)
                 {
                     ComponentList.Add(new PotentiometerComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                     KeyBtnEntityID = -2;
                 }
-                else if (eEntityType.ENT_PART_HW_VIDEODISPLAY == entityType)
+                else if (eEntityType.E_VIDEODISPLAY == entityType)
                 {
                     ComponentList.Add(new VideoDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                 }
-                else if (eEntityType.ENT_PART_HW_DATALOGDISPLAY == entityType)
+                else if (eEntityType.E_DATALOGDISPLAY == entityType)
                 {
                     ComponentList.Add(new DataLogDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                 }
-                else if (eEntityType.ENT_PART_HW_LINECHART == entityType)
+                else if (eEntityType.E_LINECHART == entityType)
                 {
                     ComponentList.Add(new LineChartComponent(alarmLogId, flangeID, startLocation, compType, swRep));
                 }
@@ -247,7 +247,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
 
             // Buttons inside a keypad are marked so they are treated as part of it. Only KEYBUTTON
             // children are changed.
-            if (eEntityType.ENT_PART_HW_KEYPAD == entityType)
+            if (eEntityType.E_KEYPAD == entityType)
             {
                 foreach (var item in ComponentList)
                 {
@@ -277,11 +277,11 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             partDataCDC.EntityType = entityType;
             if (compType == "SELECTORSWITCH")
             {
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.ENT_PART_HW_SELECTORSWITCH);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_SELECTORSWITCH);
             }
             else if (compType == "POTENTIOMETER")
             {
-                RepresentationManager.Default.SetPartCurrentName(eEntityType.ENT_PART_HW_POTENTIOMETER);
+                RepresentationManager.Default.SetPartCurrentName(eEntityType.E_POTENTIOMETER);
             }
             else
             {
@@ -293,7 +293,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             // A dragged selector switch always uses template 4. Other types use the representation
             // ID carried by the drop data, with no null fallback. If that lookup returns null,
             // swRep.Id throws.
-            if (dragDropCDC.EntityType == eEntityType.ENT_PART_HW_SELECTORSWITCH)
+            if (dragDropCDC.EntityType == eEntityType.E_SELECTORSWITCH)
             {
 
                 int repID = 4;
@@ -326,33 +326,33 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             {
                 flangeID = ((ComplexRepresentation)swRep).FlangeRepresentation.Id;
                 ((ComplexRepresentation)swRep).FlangeRepresentation.ManipulateCoordinates(widthRatio, heightRatio);
-                if (eEntityType.ENT_PART_HW_ALARMLOGDISPLAY == entityType)
+                if (eEntityType.E_ALARMLOGDISPLAY == entityType)
                 {
                     ComponentList.Add(new AlarmLogDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                 }
-                else if (eEntityType.ENT_PART_HW_ALARMLISTDISPLAY == entityType)
+                else if (eEntityType.E_ALARMLISTDISPLAY == entityType)
                 {
                     ComponentList.Add(new AlarmListDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                 }
-                else if (eEntityType.ENT_PART_HW_SELECTORSWITCH == entityType)
+                else if (eEntityType.E_SELECTORSWITCH == entityType)
                 {
                     ComponentList.Add(new SelectorSwitchComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                     KeyBtnEntityID = -2;
                 }
-                else if (eEntityType.ENT_PART_HW_POTENTIOMETER == entityType)
+                else if (eEntityType.E_POTENTIOMETER == entityType)
                 {
                     ComponentList.Add(new PotentiometerComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                     KeyBtnEntityID = -2;
                 }
-                else if (eEntityType.ENT_PART_HW_VIDEODISPLAY == entityType)
+                else if (eEntityType.E_VIDEODISPLAY == entityType)
                 {
                     ComponentList.Add(new VideoDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                 }
-                else if (eEntityType.ENT_PART_HW_DATALOGDISPLAY == entityType)
+                else if (eEntityType.E_DATALOGDISPLAY == entityType)
                 {
                     ComponentList.Add(new DataLogDisplayComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                 }
-                else if (eEntityType.ENT_PART_HW_LINECHART == entityType)
+                else if (eEntityType.E_LINECHART == entityType)
                 {
                     ComponentList.Add(new LineChartComponent(alarmLogId, flangeID, startLocation, compType, swRep, dragDropCDC));
                 }
@@ -364,7 +364,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
 
             GroupCompentBaseKeyButtons(KeyBtnEntityID, startLocation, entityType, swRep, widthRatio, heightRatio);
 
-            if (eEntityType.ENT_PART_HW_KEYPAD == entityType)
+            if (eEntityType.E_KEYPAD == entityType)
             {
                 foreach (var item in ComponentList)
                 {
@@ -405,19 +405,19 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             {
                 var partObjectComponent = new PartObjectComponent(KeyBtnEntityID, "KEYBUTTON");
 
-                if (entityType == eEntityType.ENT_PART_HW_SELECTORSWITCH || entityType == eEntityType.ENT_PART_HW_POTENTIOMETER)
+                if (entityType == eEntityType.E_SELECTORSWITCH || entityType == eEntityType.E_POTENTIOMETER)
                 {
                     partObjectComponent.partDataCDC.PartName = String.Empty;
                     ((KeyButtonCDC)partObjectComponent.partDataCDC).IsReshapeComponent = true;
                 }
 
                 //for Video Scale Button only
-                if (entityType == eEntityType.ENT_PART_HW_VIDEODISPLAY && ((ComplexRepresentation)swRep).Id == 6505)
+                if (entityType == eEntityType.E_VIDEODISPLAY && ((ComplexRepresentation)swRep).Id == 6505)
                 {
                     if (switchesInComplex[i].SwitchCode == "FE08")
                     {
-                        ((PartImageCDC)partObjectComponent.partDataCDC).ViewMode = eViewMode.eModeView;
-                        ((PartImageCDC)partObjectComponent.partDataCDC).ImageType = eImageType.eBitmap;
+                        ((PartImageCDC)partObjectComponent.partDataCDC).ViewMode = eViewMode.E_BUTTON;
+                        ((PartImageCDC)partObjectComponent.partDataCDC).ImageType = eImageType.E_PICTURE_IMAGE;
                         ((PartImageCDC)partObjectComponent.partDataCDC).OFFImageID = (ushort) 0;
                         ((PartImageCDC)partObjectComponent.partDataCDC).ONImageID = (ushort)0;
                     }
@@ -460,13 +460,13 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                 ((PartImageCDC)partObjectComponent.partDataCDC).OffOrFlangePattern =
                    RepresentationManager.Default.GetPatternEnumFromPatternID(swRep.OffColor.m_tplOffColor.m_Pattern);
 
-                if (entityType != eEntityType.ENT_PART_HW_SELECTORSWITCH && entityType != eEntityType.ENT_PART_HW_POTENTIOMETER)
+                if (entityType != eEntityType.E_SELECTORSWITCH && entityType != eEntityType.E_POTENTIOMETER)
                     RepresentationManager.Default.SetPartCurrentName(entityType);
 
                 // Selector and potentiometer buttons keep the switch's own ComponentID as their
                 // image. Other types map it to a library ID through GetLibIdFromSwitchId. Both
                 // keep the raw ID in the Composite image fields.
-                if (eEntityType.ENT_PART_HW_SELECTORSWITCH == entityType || eEntityType.ENT_PART_HW_POTENTIOMETER == entityType)
+                if (eEntityType.E_SELECTORSWITCH == entityType || eEntityType.E_POTENTIOMETER == entityType)
                 {
                     ((PartImageCDC)partObjectComponent.partDataCDC).ONImageID = ((PartImageCDC)partObjectComponent.partDataCDC).OFFImageID = (ushort)switchesInComplex[i].ComponentID;
                 }
@@ -672,9 +672,9 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                             RepresentationManager.Default.GetPartCurrentName(), (int)cdc.OFFImageID);
                     if (representation != null)
                     {
-                        if (cdc.EntityType == eEntityType.ENT_PART_HW_ALARMLISTDISPLAY || cdc.EntityType == eEntityType.ENT_PART_HW_ALARMLOGDISPLAY ||
-                            cdc.EntityType == eEntityType.ENT_PART_HW_VIDEODISPLAY || cdc.EntityType == eEntityType.ENT_PART_HW_DATALOGDISPLAY ||
-                            cdc.EntityType == eEntityType.ENT_PART_HW_LINECHART)
+                        if (cdc.EntityType == eEntityType.E_ALARMLISTDISPLAY || cdc.EntityType == eEntityType.E_ALARMLOGDISPLAY ||
+                            cdc.EntityType == eEntityType.E_VIDEODISPLAY || cdc.EntityType == eEntityType.E_DATALOGDISPLAY ||
+                            cdc.EntityType == eEntityType.E_LINECHART)
                         {
                             minSize = ((ComplexRepresentation)representation).FlangeRepresentation.MinSize;
                         }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Data.CommonMemberClasses;
 using WindOINV3.PictureManager;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
@@ -96,7 +95,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             this.partDataCDC.OffPictureLibPath = dragDropCDC.LibraryPath;
             this.partDataCDC.OnPictureLibPath = dragDropCDC.LibraryPath;
             this.partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            this.partDataCDC.Image = eImage.Picture;
+            this.partDataCDC.Image = eImage.E_OFF_IMAGE;
             // SelRepID is narrowed to ushort, so ids above 65535 wrap;
             // SetDefaultCoordsToSubComponentListAndResize later reads OFFImageID back as the
             // design id.

@@ -46,7 +46,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
 
 			this.EntityID = entityID;
 			PDBitmapCDC.EntityID = entityID;
-			PDBitmapCDC.EntityType = eEntityType.PICTURECOMP;
+			PDBitmapCDC.EntityType = eEntityType.E_PICTURE;
 			this.Name = "PICTURECOMPONENT" + entityID.ToString();
 			PDBitmapCDC.PictureName = "PICTURECOMPONENT" + entityID.ToString();
 		}

@@ -52,11 +52,11 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             this.partDataCDC.OffPictureLibPath = dragDropCDC.LibraryPath;
             this.partDataCDC.OnPictureLibPath = dragDropCDC.LibraryPath;
             this.partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            this.partDataCDC.Image = eImage.PICTURE_CUSTOM;
+            this.partDataCDC.Image = eImage.E_OFF_IMAGE;
 
             // The representation is looked up again by the dropped SelRepID, so the image IDs can
             // differ from the flangeRepId and potentiometerRep passed in.
-            Representation repRef = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), dragDropCDC.SelRepID);
+            Representation repRef = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (int)dragDropCDC.SelRepID);
             // When the lookup does not give a complex representation the image IDs keep the values
             // set by the shared setup.
             if (repRef is ComplexRepresentation)

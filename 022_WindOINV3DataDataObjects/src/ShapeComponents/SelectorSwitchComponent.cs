@@ -61,7 +61,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             this.partDataCDC.OffPictureLibPath = dragDropCDC.LibraryPath;
             this.partDataCDC.OnPictureLibPath = dragDropCDC.LibraryPath;
             this.partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            this.partDataCDC.Image = eImage.PICTURE_CUSTOM;
+            this.partDataCDC.Image = eImage.E_OFF_IMAGE;
 
             this.partDataCDC.OFFImageID = (ushort)dragDropCDC.SelRepID;
             this.partDataCDC.ONImageID = (ushort)dragDropCDC.SelRepID;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindOINV3.CDC;
-using WindOINV3.Data.DataObjects.ConfigObjects;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager.RepresentationClasses;
 
@@ -265,15 +264,15 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                 case eLineStyle.E_SOLID:  //Continuous
                     linePen.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.eLineStyleDot: //Dot
+                case eLineStyle.E_DOTTED: //Dot
                     linePen.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.eLineStyleDash:   //Dash 
+                case eLineStyle.E_DASHED:   //Dash 
                     // The values are multiples of the pen width: dashes of 8 with gaps of 8.
                     float[] dashLines ={ 8f, 8f, 8f, 8f };
                     linePen.DashPattern = dashLines;
                     break;
-                case eLineStyle.eLineStyleDashDot:  // Dash Dot
+                case eLineStyle.E_LONGDASHED:  // Dash Dot
                     // Only a width of exactly 2.0 gets the shorter pattern; every other width uses
                     // the longer one.
                     if (linePen.Width == 2.0f)
@@ -287,7 +286,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                         linePen.DashPattern = dashDotLines;
                     }
                     break;
-                case eLineStyle.eLineStyleDashDotDot: // Dash Dot Dot
+                case eLineStyle.E_LONGDASHDOT: // Dash Dot Dot
                     if (linePen.Width == 2.0f)
                     {
                         float[] dashDotDotThickLines ={ 5.5f, 1.0f, 1f, 1.0f };
@@ -299,7 +298,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                         linePen.DashPattern = dashDotDotLines;
                     }
                     break;
-                case eLineStyle.eLineStyleDashDotDotDot:  // Dash Dot Dot Dot
+                case eLineStyle.E_LONGDASHDOTDOT:  // Dash Dot Dot Dot
                     if (linePen.Width == 2.0f)
                     {
                         float[] dashDotDotDotThickLines ={ 4f, 1f, 1f, 1f, 1f, 1f };

@@ -113,7 +113,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             this.partDataCDC.OffPicturePath = dragDropCDC.OffPicturePath;
             this.partDataCDC.OnPicturePath = dragDropCDC.OnPicturePath;
             this.partDataCDC.CurrentAppearanceStyle = dragDropCDC.CurrentAppearanceStyle;
-            this.partDataCDC.Image = eImage.PICTURE_CUSTOM;
+            this.partDataCDC.Image = eImage.E_OFF_IMAGE;
             this.partDataCDC.OFFImageID = (ushort)dragDropCDC.SelRepID;
             this.partDataCDC.ONImageID = (ushort)dragDropCDC.SelRepID;
 

@@ -364,10 +364,10 @@ namespace WindOINV3.FontManager.Fonts
             foreach (var line in lines)
             {
                 CalculateHeightAndOverhang(hdc, ref height, ref textLeftOverHang, ref textRightOverHang, line);
-                // Left-bottom and right alignment, and text-manager drawing with a compatible
+                // Left and right alignment, and text-manager drawing with a compatible
                 // font, place every line by the block width. Other alignments place each line by
                 // its own width.
-                if ((alignX == eTextAlign.LEFT_BOTTOM || alignX == eTextAlign.E_ALIGN_RIGHT) | isStartBy2AndUseFont)
+                if ((alignX == eTextAlign.E_ALIGN_LEFT || alignX == eTextAlign.E_ALIGN_RIGHT) | isStartBy2AndUseFont)
                 {
                     calculatePosX(alignX, textRect.Width, selectionAreaForGDI, ref currentPosX);
                 }
@@ -389,7 +389,7 @@ namespace WindOINV3.FontManager.Fonts
                     textPoint = new Point((int)currentPosX, (int)currentPosY);
                     // For left alignment the returned point is moved back by the left overhang so
                     // it lines up with the block edge, not with the glyph origin.
-                    textPoint.X = textPoint.X - ((alignX == eTextAlign.LEFT_BOTTOM) ? textLeftOverHang : 0);      //왼쪽정렬일때는 offset만큼 또 빼준다.
+                    textPoint.X = textPoint.X - ((alignX == eTextAlign.E_ALIGN_LEFT) ? textLeftOverHang : 0);      //왼쪽정렬일때는 offset만큼 또 빼준다.
                     float startPosX = 0;
                     float startPosY = 0;
                     calculatePosX(alignX, textRect.Width, selectionAreaForGDI, ref startPosX);

@@ -162,7 +162,7 @@ namespace WindOINV3.FontManager.Fonts
             List<List<Bitmap>> imgLst = new List<List<Bitmap>>();
             size = size < 8 ? 8 : size;
             string[] lines = WindOINV3.CDC.Helper.GetLineArray(textToBeDrawn);
-            Encoding enc = WindOINV3.CDC.Helper.GetEncoding(fontIndex, eEntityType.GADGET_TYPE, 0, false);
+            Encoding enc = WindOINV3.CDC.Helper.GetEncoding(fontIndex, eEntityType.E_TEXT, 0, false);
             for (int i = 0; i < lines.Count(); i++)
             {
                 lines[i] = WNVHelperFunction.CheckAndTransformNotSupportCharacters(lines[i], fontIndex, enc, false);

@@ -9,12 +9,9 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.Factory;
 using WindOINV3.ProjectDB;
-using WindOINV3.Common.Events;
 using WindOINV3.GlobalLibrary;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindOINV3.ProjectDB.FontDB;
 using WindOINV3.CDC;
-using WindOINV3.Common.Utilities;
 using WindOINV3.Common.MultiOIType;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -28,14 +25,10 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using WindOINV3.DialogManager;
 
-using WindOINV3.Common.NaturalSorting;
 using Globals = WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.GlobalDispatcher;
-using WindLDR.FileDialogExtenders;
 using WindLDR.Serialization;
 
-using WindOINV3.PictureManager.Options;
 
 namespace WindOINV3.PictureManager.Handlers
 {

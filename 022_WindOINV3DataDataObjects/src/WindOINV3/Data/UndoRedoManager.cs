@@ -505,10 +505,10 @@ namespace WindOINV3.Data
             // Input condition. The same handling is repeated for the visibility condition below.
             switch (eInputTriggerType)
             {
-                case eTriggerType.BitTriggerType:
-                case eTriggerType.WordTriggerType:
-                case eTriggerType.SignedWordTriggerType:
-                case eTriggerType.DoubleWordTriggerType:
+                case eTriggerType.E_WHILE_ON:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_FALLING_EDGE:
                     TrigCondtnParser parser1 = new TrigCondtnParser(cdc, InputCDC, false);
                     // A single bit or word condition is treated as a whole. If its device check
                     // fails, the condition is cleared both in the registry and on the settings
@@ -519,8 +519,8 @@ namespace WindOINV3.Data
                         InputCDC.InputCondition = string.Empty;
                     }
                     break;
-                case eTriggerType.ArithmeticType:
-                case eTriggerType.LogicalType:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     // InvalidDeviceAddress is a shared list that VerifyDeviceInBracket fills. It
                     // is emptied first so addresses found for an earlier expression are not
                     // removed from this one.
@@ -571,10 +571,10 @@ namespace WindOINV3.Data
             switch (eVisibleTriggerType)
             {
 
-                case eTriggerType.BitTriggerType:
-                case eTriggerType.WordTriggerType:
-                case eTriggerType.SignedWordTriggerType:
-                case eTriggerType.DoubleWordTriggerType:
+                case eTriggerType.E_WHILE_ON:
+                case eTriggerType.E_WHILE_OFF:
+                case eTriggerType.E_RISING_EDGE:
+                case eTriggerType.E_FALLING_EDGE:
                     TrigCondtnParser parser1 = new TrigCondtnParser(cdc, InputCDC, false);
                     if (!parser1.CheckForDeviceError(ref strCompondCondition, ref partID, true, true, false))
                     {
@@ -582,8 +582,8 @@ namespace WindOINV3.Data
                         InputCDC.VisibleCondition = string.Empty;
                     }
                     break;
-                case eTriggerType.ArithmeticType:
-                case eTriggerType.LogicalType:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     // The shared invalid-address list is emptied again so results from the input
                     // condition do not carry over.
                     NV3HelperFunctions.InvalidDeviceAddress.Clear();
@@ -761,7 +761,7 @@ namespace WindOINV3.Data
             }
             // Only the button form has a reference/trigger device to check. The command form skips
             // it.
-            if (cdc.EntityType == ScreenEntityCDC.EntityTypes.GOTOSCREENBUTTON)
+            if (cdc.EntityType == eEntityType.E_GOTOSCREENBUTTON)
             {
                 if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(cdc.SReferenceOrTriggerDevice, "BIT_R_RW", out identityID, true, false))
                 {
@@ -793,15 +793,15 @@ namespace WindOINV3.Data
             for (int j = 0; j < cdc.LstCommandType.Count; j++)
             {
                 PartDataCDC partCDC = cdc.LstCommandType[j];
-                if (partCDC.EntityType == ScreenEntityCDC.EntityTypes.GOTOSCREENCOMMAND)
+                if (partCDC.EntityType == eEntityType.E_GOTOSCREENCOMMAND)
                 {
                     CheckGoToScreenButtonForInvalidDevice((GotoScreenButtonCDC)partCDC);
                 }
-                else if (partCDC.EntityType == ScreenEntityCDC.EntityTypes.BITCOMMAND)
+                else if (partCDC.EntityType == eEntityType.E_BITWRITECOMMAND)
                 {
                     CheckBitCommandForInvalidDevice((BitWriteCommandCDC)partCDC);
                 }
-                else if (partCDC.EntityType == ScreenEntityCDC.EntityTypes.WORDCOMMAND)
+                else if (partCDC.EntityType == eEntityType.E_WORDWRITECOMMAND)
                 {
                     CheckWordCommandForInvalidDevice((WordWriteCommandCDC)partCDC);
                 }
@@ -1257,7 +1257,7 @@ namespace WindOINV3.Data
             // A dynamic line chart uses only the first Y scale and the single pen struct. Other
             // chart types check the first YAxisCount scales and every pen channel in each. The
             // dynamic form needs at least one scale in LstYScaleData.
-            if (cdc.LineChartType == eLineChartType.DynamicLineChart)
+            if (cdc.LineChartType == eLineChartType.E_PEN_RECORDER)
             {
                 if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(cdc.AxisData.YAxisData.LstYScaleData[0].MinDevice, "WORD_R_RW", out identityID, true, false))
                 {
@@ -1425,7 +1425,7 @@ namespace WindOINV3.Data
             string identityID = string.Empty;
             // Switch types ordered below ThreePosition have two notches to check; the others have
             // three. NotchList must hold at least that many entries.
-            int iMax = cdc.SwitchType < SelectorSwitchCDC.EKindOfSwitch.ThreePosition ? 2 : 3;
+            int iMax = cdc.SwitchType < eSwitchType.E_3NOTCH_NO_RETURN ? 2 : 3;
             for (int i = 0; i < iMax; i++)
             {
                 if (!NV3HelperFunctions.ValidateDeviceAddressInTCE(cdc.NotchList[i].StrDestDevice, "BIT_RW", out identityID, true, false))
