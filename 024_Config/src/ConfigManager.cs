@@ -141,7 +141,7 @@ namespace Config
             // later calls with a different path have no effect.
             if (!Configuration.Default.Profiles.ContainsKey(fileName))
             {
-                bool retVal = Configuration.Default.SetProfileInfo(ConfigType.INIAPI, fileName);
+                bool retVal = Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, fileName);
                 if (retVal == true)
                 {
                     Configuration.Default.Profiles[fileName].Name = filePath;

@@ -236,7 +236,7 @@ namespace Data.Core
 				Data.Gradual.Grad Grad = null;
 				if (grd.TryGetValue(DevProp.DisplayText, out Grad) == false)
 				{
-					Grad = Core.Data.Gradual.GradualFactory.GetGradual(DevProp);
+					Grad = Data.Gradual.GradualFactory.GetGradual(DevProp);
 					grd.Add(DevProp.DisplayText, Grad);
 				}
 				Grad.CurrentSection = this.PositionID;
@@ -259,7 +259,7 @@ namespace Data.Core
 			// table.
 			if (DeviceType.Equals(strUnAllocated) && DocMgr.IsTCEForWNV4 == false)
 			{
-				Core.Data.Gradual.DummyGradual _Grad = new Data.Gradual.DummyGradual(null);
+				Data.Gradual.DummyGradual _Grad = new Data.Gradual.DummyGradual(null);
 				ClearDeviceTable();
 				res = _Grad.PopulateData(this.DsDevices, this.dtGeneric, this.Devices);
 				this.dataTables[("DeviceTable")] = DeviceTable;
@@ -395,7 +395,7 @@ namespace Data.Core
 				// The UnAllocatedTag gradual is used to fill the device table when the document is
 				// activated, before any category is chosen.
 				devProp.Gradual = "UnAllocatedTag";
-				Data.Gradual.Grad grad = Core.Data.Gradual.GradualFactory.GetGradual(DevProp);
+				Data.Gradual.Grad grad = Data.Gradual.GradualFactory.GetGradual(DevProp);
 				grad.PopulateData(DsDevices, DeviceTable, Devices);
 				ValidateDevice();
 			}

@@ -325,9 +325,9 @@ namespace Data.Core
 					{
 						device = new Device(address);
 					}
-					// Type 2 marks a Keyence source and type 1 any other source, matching
+					// Type 2 marks a PLC source and type 1 any other source, matching
 					// ReadXRef.
-					device.Type = DevType == DeviceType.Keyence ? 2 : 1;
+					device.Type = DevType == DeviceType.PLC ? 2 : 1;
 					if (string.IsNullOrEmpty(device.Tag))
 					{
 						device.Tag = deviceNode.GetAttribute(CONST.TAG, "");
@@ -584,7 +584,7 @@ namespace Data.Core
 
 					if (Devices.TryGetValue(symbolName.Replace(" ", ""), out device))
 					{
-						device.Type = DevType == DeviceType.Keyence ? 2 : 1;
+						device.Type = DevType == DeviceType.PLC ? 2 : 1;
 						existing = true;
 					}
 					else

@@ -56,7 +56,7 @@ namespace Data.Gradual
             // nibbles 0-1 and 2-3.
             for (i = 0; i <= uiNibbleMax; i = (uint)(i + 2))
             {
-                    Utility.NIBBLELINK_DATA ND = new Utility.NIBBLELINK_DATA();
+                    Common.Utility.NIBBLELINK_DATA ND = new Common.Utility.NIBBLELINK_DATA();
                     ND.m_iCountOfNibbles = 2;
                     ND.m_Min = 0;
                     // Each pair read as one number must stay within 0 to 49.

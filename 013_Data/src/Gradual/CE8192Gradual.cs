@@ -53,7 +53,7 @@ namespace Data.Gradual
             // nibbles.
             for (i = 0; i < uiNibbleMax; i = (uint)(i + 4))
             {
-                Utility.NIBBLELINK_DATA ND = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA ND = new Common.Utility.NIBBLELINK_DATA();
                 ND.m_iCountOfNibbles = 4;
                 ND.m_Min = 0;
                 // Each group of four digits read as one number may be at most 33169.

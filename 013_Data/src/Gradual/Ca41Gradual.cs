@@ -53,7 +53,7 @@ namespace Data.Gradual
 
 
             // Digit 1 - 2
-            Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
             Digit_12.m_iStartNibble = 0;
             Digit_12.m_iCountOfNibbles = 2;
             Digit_12.m_Min = 0;
@@ -65,7 +65,7 @@ namespace Data.Gradual
 
 
             // Digit 3 - 5
-            Utility.NIBBLELINK_DATA Digit_35 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_35 = new Common.Utility.NIBBLELINK_DATA();
             // This group starts at nibble 2 and the next at nibble 5, so the groups cover digits
             // 3-5 and 6-8 without overlap.
             Digit_35.m_iStartNibble = 2;
@@ -77,7 +77,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_35);
 
             // Digit 6 - 8
-            Utility.NIBBLELINK_DATA Digit_68 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_68 = new Common.Utility.NIBBLELINK_DATA();
             Digit_68.m_iStartNibble = 5;
             Digit_68.m_iCountOfNibbles = 3;
             Digit_68.m_Min = 0;

@@ -52,7 +52,7 @@ namespace Data.Gradual
 
 
             // Digit 1 - 2
-            Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
             Digit_12.m_iStartNibble = 0;
             Digit_12.m_iCountOfNibbles = 2;
             Digit_12.m_Min = 0;
@@ -62,7 +62,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_12);
 
             // Digit 3 - 5
-            Utility.NIBBLELINK_DATA Digit_35 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_35 = new Common.Utility.NIBBLELINK_DATA();
             Digit_35.m_iStartNibble = 2;
             Digit_35.m_iCountOfNibbles = 3;
             Digit_35.m_Min = 0;
@@ -72,7 +72,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_35);
 
             // Digit 6 - 8
-            Utility.NIBBLELINK_DATA Digit_68 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_68 = new Common.Utility.NIBBLELINK_DATA();
             // Starting at nibble 5 puts this group right after digits 3-5, with no shared digit.
             Digit_68.m_iStartNibble = 5;
             Digit_68.m_iCountOfNibbles = 3;

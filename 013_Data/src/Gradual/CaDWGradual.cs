@@ -52,7 +52,7 @@ namespace Data.Gradual
             m_NibbleValidation[7] = 0x0001;
 
             // Digit 2 - 4
-            Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
             // The group starts at nibble 1, so digit 1 is checked only by its own 0x0003 mask.
             Digit_12.m_iStartNibble = 1;
             Digit_12.m_iCountOfNibbles = 3;
@@ -62,7 +62,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_12);
 
             // Digit 5 - 7
-            Utility.NIBBLELINK_DATA Digit_35 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_35 = new Common.Utility.NIBBLELINK_DATA();
             // The second group starts at nibble 4, right after the first three-digit group.
             Digit_35.m_iStartNibble = 4;
             Digit_35.m_iCountOfNibbles = 3;

@@ -51,7 +51,7 @@ namespace Data.Gradual
 
 
             // Digit 1 - 2
-            Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
             Digit_12.m_iStartNibble = 0;
             Digit_12.m_iCountOfNibbles = 2;
             Digit_12.m_Min = 0;
@@ -61,7 +61,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_12);
 
             // Digit 3 - 5
-            Utility.NIBBLELINK_DATA Digit_35 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_35 = new Common.Utility.NIBBLELINK_DATA();
             Digit_35.m_iStartNibble = 2;
             Digit_35.m_iCountOfNibbles = 3;
             Digit_35.m_Min = 0;
@@ -71,7 +71,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_35);
 
             // Digit 6 - 8
-            Utility.NIBBLELINK_DATA Digit_68 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_68 = new Common.Utility.NIBBLELINK_DATA();
             // Digits 6-8 get the same limit as digits 3-5.
             Digit_68.m_iStartNibble = 5;
             Digit_68.m_iCountOfNibbles = 3;

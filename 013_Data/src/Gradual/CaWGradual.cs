@@ -54,7 +54,7 @@ namespace Data.Gradual
 
 
             // Digit 1 - 3
-            Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
             // Despite the variable name, this link covers digits 1 to 3.
             Digit_12.m_iStartNibble = 0;
             Digit_12.m_iCountOfNibbles = 3;
@@ -64,7 +64,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_12);
 
             // Digit 4 - 6
-            Utility.NIBBLELINK_DATA Digit_35 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_35 = new Common.Utility.NIBBLELINK_DATA();
             // Starting at nibble 3 follows the first three-digit group without overlap.
             Digit_35.m_iStartNibble = 3;
             Digit_35.m_iCountOfNibbles = 3;

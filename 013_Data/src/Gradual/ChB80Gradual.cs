@@ -54,7 +54,7 @@ namespace Data.Gradual
             {
 
                 // Digit 1 - 2
-                Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_12.m_iStartNibble = 0;
                 Digit_12.m_iCountOfNibbles = 2;
                 Digit_12.m_Min = 0;

@@ -52,7 +52,7 @@ namespace Data.Gradual
             if (m_uiDigits >= 2)
             {
                 // Digit 1 - 2
-                Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_12.m_iStartNibble = 0;
                 Digit_12.m_iCountOfNibbles = 2;
                 Digit_12.m_Min = 0;

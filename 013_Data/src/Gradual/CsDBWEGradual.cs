@@ -52,7 +52,7 @@ namespace Data.Gradual
             m_NibbleValidation[7] = 0x003F;
 
             // Digit 1 - 5
-             Utility.NIBBLELINK_DATA Digit_15 = new Utility.NIBBLELINK_DATA();
+             Common.Utility.NIBBLELINK_DATA Digit_15 = new Common.Utility.NIBBLELINK_DATA();
             Digit_15.m_iStartNibble = 0;
             Digit_15.m_iCountOfNibbles = 5;
             Digit_15.m_Min = 0;
@@ -62,7 +62,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_15);
 
             // Digit 4 - 6
-            Utility.NIBBLELINK_DATA Digit_46 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_46 = new Common.Utility.NIBBLELINK_DATA();
             // This group shares digits 4 and 5 with the first, so both limits apply to those
             // digits.
             Digit_46.m_iStartNibble = 3;

@@ -50,7 +50,7 @@ namespace Data.Gradual
             m_NibbleValidation[7] = 0x03FF;
 
             // Digit 1 - 3
-            Utility.NIBBLELINK_DATA Digit_13 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_13 = new Common.Utility.NIBBLELINK_DATA();
             Digit_13.m_iStartNibble = 0;
             Digit_13.m_iCountOfNibbles = 3;
             Digit_13.m_Min = 0;
@@ -60,7 +60,7 @@ namespace Data.Gradual
             m_NibbleValidation.LinkNibbles(ref Digit_13);
 
             // Digit 4 - 6
-            Utility.NIBBLELINK_DATA Digit_46 = new Utility.NIBBLELINK_DATA();
+            Common.Utility.NIBBLELINK_DATA Digit_46 = new Common.Utility.NIBBLELINK_DATA();
             // Starts at nibble 3, directly after the first group.
             Digit_46.m_iStartNibble = 3;
             Digit_46.m_iCountOfNibbles = 3;

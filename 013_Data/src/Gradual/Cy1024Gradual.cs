@@ -55,7 +55,7 @@ namespace Data.Gradual
             // to 3.
             if (m_uiDigits >= 5)
             {
-                Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_12.m_iStartNibble = 0;
                 Digit_12.m_iCountOfNibbles = 4;
                 // The minimum is 1, so a value of 0 across the four digits is refused.

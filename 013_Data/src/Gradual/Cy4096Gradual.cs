@@ -53,7 +53,7 @@ namespace Data.Gradual
             // Shorter addresses of 1 to 4 digits get no four-digit range check.
             if (m_uiDigits >= 5)
             {
-                Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_12.m_iStartNibble = 0;
                 Digit_12.m_iCountOfNibbles = 4;
                 Digit_12.m_Min = 1;

@@ -53,7 +53,7 @@ namespace Data.Gradual
             // The range check is added only with five or more digits.
             if (m_uiDigits >= 5)
             {
-                Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_12.m_iStartNibble = 0;
                 Digit_12.m_iCountOfNibbles = 4;
                 Digit_12.m_Min = 1;

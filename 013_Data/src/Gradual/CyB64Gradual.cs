@@ -54,7 +54,7 @@ namespace Data.Gradual
             if (m_uiDigits >= 2)
             {
                 // Digit 1 - 2
-                Utility.NIBBLELINK_DATA Digit_12 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_12 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_12.m_iStartNibble = 0;
                 Digit_12.m_iCountOfNibbles = 2;
                 // The minimum of 1 refuses 0 for the first pair.
@@ -69,7 +69,7 @@ namespace Data.Gradual
             if (m_uiDigits >= 4)
             {
                 // Digit 3 - 4
-                Utility.NIBBLELINK_DATA Digit_34 = new Utility.NIBBLELINK_DATA();
+                Common.Utility.NIBBLELINK_DATA Digit_34 = new Common.Utility.NIBBLELINK_DATA();
                 Digit_34.m_iStartNibble = 2;
                 Digit_34.m_iCountOfNibbles = 2;
                 Digit_34.m_Min = 2;

@@ -129,7 +129,7 @@ namespace Config.Core
             { 
             // The profile is keyed by file name only, so its Name is set to the full path before
             // reading.
-            if (Configuration.Default.SetProfileInfo(ConfigType.xProject, Path.GetFileName(file)))
+            if (Configuration.Default.SetProfileInfo(ConfigType.INI_PROFILE, Path.GetFileName(file)))
             {
                 Configuration.Default.Profiles[Path.GetFileName(file)].Name = file;
 

@@ -93,6 +93,12 @@ namespace Common.Utility
             }
         }
 
+        public ushort this[uint index]
+        {
+            get { return this[(int)index]; }
+            set { this[(int)index] = value; }
+        }
+
         /// <summary>
         /// Ripple-carry increment: a result of 1 means the current position wrapped, so the loop
         /// moves on to the next higher one. It returns 1 only when the topmost position wraps,
