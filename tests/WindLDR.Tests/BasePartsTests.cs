@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Collections.Generic;
 using CommonClasses.DataClasses.ErrorLogHandler;
+using Config.Core;
+using TCE.ICore.Interfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
@@ -87,6 +90,25 @@ namespace WindLDR.Tests
             Assert.True(GlobalFunctions.IsValidAllocationNumber("M0017"));
             Assert.False(GlobalFunctions.IsValidAllocationNumber("M0018"));
             Assert.False(GlobalFunctions.IsValidAllocationNumber("1234"));
+        }
+
+        [Fact]
+        public void ConfigurationFile_SifReaderReadsDevicesOfListedSections()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "[GENERAL]\nD9=Skipped,S,9,Word,RW,4,0,9,0,0,0,0,0,0,10,10\n"
+                + "[Data Register]\n; comment\nD1=Data Register,D,1,Word,RW,4,0,7999,0,0,0,7999,0,0,10,8000\n");
+            Config.ConfigManager.Instance.TceDispSettting.INTERVAL = 50000;
+            var reader = new SIFReader { ConfigFile = path };
+            reader.ReadableDeviceProps.Add("Data Register");
+            var devices = new Dictionary<string, IDeviceProperty>();
+
+            reader.Read(devices);
+
+            Assert.Equal(new[] { "D (Data Register)" }, devices.Keys);
+            Assert.Equal(7999u, devices["D (Data Register)"].Max1);
+            Assert.Single(devices["D (Data Register)"].DeviceRanges);
+            File.Delete(path);
         }
     }
 }
