@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WindLDR.Globals.Tables;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;

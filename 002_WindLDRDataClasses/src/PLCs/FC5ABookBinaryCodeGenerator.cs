@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.SecondEdition.Enums;
-using WindLDR.Globals.SecondEdition.Classes;
 
 
 namespace WindLDR.DataClasses.PLCs

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.SecondEdition.Enums;
 
 namespace WindLDR.DataClasses.PLCs
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.Base;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

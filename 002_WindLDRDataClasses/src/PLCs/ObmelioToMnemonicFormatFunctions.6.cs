@@ -4,12 +4,7 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.Globals.Enumerations;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.PLCHardwareDetails;
-using WindLDR.Globals.ProjectInformation;
-using WindLDR.Globals.ProjectInformation.ProjectPasswords;
-using WindLDR.Globals.ProjectInformation.ProjectSymbols;
 using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DataClasses.PLCs

@@ -5,7 +5,6 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Exceptions;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -5,7 +5,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Exceptions;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;

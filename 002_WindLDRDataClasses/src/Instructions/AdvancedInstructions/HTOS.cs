@@ -4,7 +4,6 @@ using WindLDR.Globals.Enums;
 using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.Globals.Exceptions;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -3,7 +3,6 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Functions;
 using System.Drawing;
 using WindLDR.CommonInterfaces.TagManager;

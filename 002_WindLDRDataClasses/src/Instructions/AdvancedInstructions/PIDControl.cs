@@ -3,10 +3,7 @@ using System.Drawing;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
-using WindLDR.Globals.Messaging;
 using WindLDR.Globals.Structures;
 
 using WindLDR.CommonInterfaces.LadderCompiler;

@@ -7,7 +7,6 @@ using WindLDR.Globals.Constants;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using WindLDR.Globals.Constants;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Exceptions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 
