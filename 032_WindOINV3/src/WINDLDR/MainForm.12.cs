@@ -344,7 +344,7 @@ namespace WINDLDR
                 // check whether PLCType is FT1A or not
                 if (!GlobalFunctions.IsFT1A(FunctionsHelper.GetEnumPLCTypeFromPLCName(selectedPLCType)))
                 {
-                    GlobalFunctions.ProgramType = FT1AProgramType.Micro;
+                    GlobalFunctions.ProgramType = FT1AProgramType.MICRO;
                 }
                 else
                 {
@@ -352,7 +352,7 @@ namespace WINDLDR
                     if (GlobalFunctions.ProgramType == FT1AProgramType.Extended &&
                         Invoker == TALVINIAApplications.WindLDR)
                     {
-                        GlobalFunctions.ProgramType = FT1AProgramType.Micro;
+                        GlobalFunctions.ProgramType = FT1AProgramType.MICRO;
                     }
                 }
 

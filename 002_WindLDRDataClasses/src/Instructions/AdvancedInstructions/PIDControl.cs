@@ -32,7 +32,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());	//Index 5 - max 1 bytes.
 
             //allow selection of 16-bit or 32-bit
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             // The end point is recomputed from the element width after the operand list is
             // rebuilt, and it keeps the existing end row.
@@ -112,7 +112,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 3:
                     // On FC5A controllers S3 takes the instruction's selectable data type. On
                     // every other PLC type S3 is fixed as signed binary.
@@ -201,7 +201,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // This adds a fourth operand (D1, index 3) after the three that the Pulse constructor
             // created. Do not clear the list here, or S1 and S2 would be lost.
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             coilType = 1287;
             RetrieveMnemonicSymbolNameInfo();
@@ -256,14 +256,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
                 case 3:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -317,13 +317,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -391,7 +391,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
@@ -443,15 +443,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case -1:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.DT_BIN;
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -517,11 +517,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 0:
                 case 2:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return dataType;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -543,7 +543,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public BCDLeftShiftMicroSmart(Point startPosition) : base(startPosition)
         {
             coilType = 1286;
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -586,7 +586,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     return EnumDataTypes.DT_BIN;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetRawMonitorType(int operandIndex, string allocationNumber)
@@ -638,7 +638,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             coilType = 1312;
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             RetrieveMnemonicSymbolNameInfo();
@@ -701,21 +701,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case -1:
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     // S1 has no data type when N_B is a numeric constant, and is a bit operand
                     // otherwise. This must agree with the length rule in
                     // GetNumberOfOcupiedOperands, which reads the same operand.
                     if (GlobalFunctions.GetOperandType(GetOperand(3).AllocationNumber) == EnumOperandTypes.Numeric)
-                        return EnumDataTypes.DT_None;
-                    return EnumDataTypes.DT_BIT;
+                        return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Bit;
                 case 3:
                 case 4:
                     return EnumDataTypes.DT_BIN;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -761,7 +761,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             coilType = 1313;
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             RetrieveMnemonicSymbolNameInfo();
@@ -819,20 +819,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case -1:
                 case 2:
-                    return EnumDataTypes.DT_None;
+                    return EnumDataTypes.NoDataType;
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     // S1 type depends on whether N_B (operand 3) is a numeric constant. Keep this
                     // in step with the length calculation below.
                     if (GlobalFunctions.GetOperandType(GetOperand(3).AllocationNumber) == EnumOperandTypes.Numeric)
-                        return EnumDataTypes.DT_None;
-                    return EnumDataTypes.DT_BIT;
+                        return EnumDataTypes.NoDataType;
+                    return EnumDataTypes.Bit;
                 case 3:
                 case 4:
                     return EnumDataTypes.DT_BIN;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
@@ -871,7 +871,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // This adds D1 as an extra operand after those set up by DataConversion, so it ends up
             // at index 3.
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.DT_NotSet;
+            dataType = EnumDataTypes.NoDataType;
 
             coilType = 1272;
             RetrieveMnemonicSymbolNameInfo();
@@ -935,7 +935,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.DT_NotSet;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                 case 2:
                     return EnumDataTypes.DT_BIN;
@@ -944,9 +944,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // otherwise. Its occupied size below reads the same S2 operand.
                     if (GlobalFunctions.GetOperandType(GetOperand(2).AllocationNumber) == EnumOperandTypes.Numeric)
                         return EnumDataTypes.DT_BIN;
-                    return EnumDataTypes.DT_BIT;
+                    return EnumDataTypes.Bit;
             }
-            return EnumDataTypes.DT_NotSet;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

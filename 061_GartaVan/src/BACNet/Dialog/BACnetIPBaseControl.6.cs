@@ -1,7 +1,6 @@
 using DevComponents.Editors;
 using System.Windows.Forms;
 using GartaVan.BACNet;
-using GartaVan.BACNet.BACnetBIBBs;
 using GartaVan.BACNet.DataClasses;
 
 namespace GartaVan.BACNet.Dialog
