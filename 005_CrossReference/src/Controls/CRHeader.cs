@@ -12,7 +12,6 @@ using DevComponents.DotNetBar.Controls;
 using Common.Defines;
 using TCE.ICore.Interfaces;
 using TCE.ICore.EvtArgs;
-using CommonEntity;
 using Data;
 using Data.Core;
 using TALVINIA.TCE.ExceptionManager.ErrorLogHandler;
