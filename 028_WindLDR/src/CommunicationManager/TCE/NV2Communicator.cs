@@ -1,7 +1,6 @@
 using System;
 
 using ICom.Core;
-using ICom.Devices.DataClasses;
 
 using ICom;
 using TCE.ICore.Interfaces;
