@@ -1,5 +1,4 @@
 using System.IO;
-using System.Text;
 using WindLDR.ConfigurationManagement;
 using Xunit;
 
