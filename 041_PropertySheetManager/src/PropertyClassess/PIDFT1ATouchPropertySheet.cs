@@ -17,6 +17,8 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 
 namespace PropertySheetManager.PropertyClassess
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Property sheet for the PID instruction on touch-panel controllers. Each editable operand is
     /// shown as a tag name with its device address and comment beneath it.

@@ -16,6 +16,8 @@ using PropertySheetManager.Control;
 
 namespace PropertySheetManager.PropertyClassess
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Property sheet for the special instructions (CAN1RW, ENCO8/16/32, PULS, PLUSE, PWM, RAMP,
     /// MovR, PTOsp); each editable operand gets a tag name, a device address and a comment row.
