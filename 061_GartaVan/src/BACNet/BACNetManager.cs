@@ -40,7 +40,8 @@ namespace GartaVan.BACNet
         public delegate string DeviceSymbolGetter(string device, ref int number);
         public delegate int PLCRangeValidator(object plc, ref string device);
         public delegate void TagEditorShower(Control owner, object tagManager, int symbolTableID, NVDeviceTypeOfUniversalComProtocol deviceType, ref string device);
-        public delegate string DeviceAddressIncreaser(string device, uint offset, bool isNV4, bool checkRange = true);
+        public delegate string DeviceAddressIncreaser(string device, uint offset, bool isNV4 = false, bool checkRange = true);
+        public delegate bool DeviceRangeValidator(string device, int dataType, uint count, bool checkStart = true, bool allowBit = false);
 
         #region Settings of the host
 
@@ -92,7 +93,7 @@ namespace GartaVan.BACNet
         public Func<string, string> GetControlDeviceDisplayRangeDevice;
         public DeviceSymbolGetter GetDeviceSymbolAndDeviceNumber;
         public DeviceAddressIncreaser IncreaseDeviceAddress;
-        public Func<string, int, string> IncrementOperand;
+        public Func<string, uint, string> IncrementOperand;
         public Func<string, int> GetOperandTypeForWindLDR;
         public TagEditorShower ToShowTagEditor;
         public Action<TextBox> SetAutoCompleteCustomSource;
@@ -109,7 +110,7 @@ namespace GartaVan.BACNet
         public Func<string, string, bool> IsDeviceUsed;
         public Func<string, NVDeviceTypeOfUniversalComProtocol, bool, bool> NVDeviceCheck;
         public Func<string, List<int>, NVDeviceTypeOfUniversalComProtocol, bool> ValidateDevice;
-        public Func<string, int, uint, bool, bool, bool> ValidateDeviceByRange;
+        public DeviceRangeValidator ValidateDeviceByRange;
         public Func<object> GetCurrentPLC;
         public PLCRangeValidator ToValidateAllocationNumberByPLCRange;
         public Func<object, object> GetUsedDeviceAddressForCrossRef;

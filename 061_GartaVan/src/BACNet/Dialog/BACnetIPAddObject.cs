@@ -655,7 +655,7 @@ namespace GartaVan.BACNet.Dialog
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             // The returned type comes from the item's Tag, which must match column 0 of
             // arrayTreeObj. A Tag outside these names yields None.
-            var tag = cmbObjType.SelectedItem.Tag.ToString();
+            var tag = ((DevComponents.Editors.ComboItem)cmbObjType.SelectedItem).Tag.ToString();
 
             if (tag == "DEVICE")
             {

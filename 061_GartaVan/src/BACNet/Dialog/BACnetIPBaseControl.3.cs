@@ -76,9 +76,9 @@ namespace GartaVan.BACNet.Dialog
             }
             else if (PropertyName == strBBMDIPAddressName)
             {
-                if (bacnetIPBaseData.BBMDSettingType == TypeOfBBMDSetting.IPAddress)
+                if (bacnetIPBaseData.BBMDSettingType == EnumFixedValueDeviceDataTypes.ip_address_type)
                 {
-                    if (bacnetIPBaseData.BBMDIPAddressData.Type == TypeOfSetting.Fixed)
+                    if (bacnetIPBaseData.BBMDIPAddressData.Type == (int)EnumRadioDataType.radio_data_fixed)
                     {
                         ipAddrInputBBMDIP.Focus();
                     }
@@ -89,7 +89,7 @@ namespace GartaVan.BACNet.Dialog
                 }
                 else
                 {
-                    if (bacnetIPBaseData.BBMDHostNameData.Type == TypeOfSetting.Fixed)
+                    if (bacnetIPBaseData.BBMDHostNameData.Type == (int)EnumRadioDataType.radio_data_fixed)
                     {
                         textBoxBBMDHostName.Focus();
                     }

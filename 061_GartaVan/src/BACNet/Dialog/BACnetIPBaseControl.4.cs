@@ -250,7 +250,7 @@ namespace GartaVan.BACNet.Dialog
 
                     // Each setting is reset in the data first and then copied into its control, so
                     // the form mirrors the stored values.
-                    bacnetIPBaseData.NetworkNumberType = (uint)InputDataType.INTEGER;
+                    bacnetIPBaseData.NetworkNumberType = (uint)EnumRadioDataType.radio_data_fixed;
                     bacnetIPBaseData.NetworkNumberValue = 0;
                     bacnetIPBaseData.NetworkNumberDataRegister = string.Empty;
                     rdoNetworkNumFixed.Checked = true;
@@ -260,7 +260,7 @@ namespace GartaVan.BACNet.Dialog
                     bacnetIPBaseData.EnableTimeSync = false;
                     chkBoxEnableTimeSync.Checked = bacnetIPBaseData.EnableTimeSync;
 
-                    bacnetIPBaseData.LifetimeType = (int)InputDataType.INTEGER;
+                    bacnetIPBaseData.LifetimeType = (int)EnumRadioDataType.radio_data_fixed;
                     bacnetIPBaseData.LifetimeDevice = string.Empty;
                     rdoLifeTimeFixed.Checked = true;
                     // Only the lifetime source is reset. The fixed LifetimeForFD value is kept and

@@ -194,7 +194,7 @@ namespace GartaVan.BACNet.Dialog
       // ProtocolRevision is used directly as the combo index. A revision with no matching item
       // makes the assignment throw.
       this.cmbBACnetStd.SelectedIndex = (int) this.bacnetIPBaseData.ProtocolRevision;
-      if (this.bacnetIPBaseData.BBMDSettingType == BACnetBBMDSetting.IPAddress)
+      if (this.bacnetIPBaseData.BBMDSettingType == EnumFixedValueDeviceDataTypes.ip_address_type)
         this.rdoBBMDTypeIPAddess.Checked = true;
       else
         this.rdoBBMDTypeHostName.Checked = true;

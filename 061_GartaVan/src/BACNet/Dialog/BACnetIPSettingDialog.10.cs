@@ -331,7 +331,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 // Only the IPAddress setting is tested explicitly. Any other BBMDSettingType falls
                 // to the host-name branch.
-                if (bacnetIPBaseData.BBMDSettingType == BBMDIPType.IPAddress)
+                if (bacnetIPBaseData.BBMDSettingType == EnumFixedValueDeviceDataTypes.ip_address_type)
                 {
                     // Type 0 is a literal address typed in and type 1 is an operand. A BBMD
                     // address of any other type is not checked.

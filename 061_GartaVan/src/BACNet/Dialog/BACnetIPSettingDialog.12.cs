@@ -92,7 +92,7 @@ namespace GartaVan.BACNet.Dialog
                         // The tag must be set after Add, because it is attached to the last item
                         // in the list. It records the data type, the parsed number and the
                         // property name for that entry.
-                        Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Object_Name");
+                        ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Object_Name");
                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                         bOccurError = true;
                     }
@@ -109,7 +109,7 @@ namespace GartaVan.BACNet.Dialog
                     string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Object_Name",
                         errorMessage1);
                     listViewCheckResult.Items.Add(errMessage);
-                    Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Object_Name");
+                    ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Object_Name");
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                     bOccurError = true;
                 }
@@ -129,7 +129,7 @@ namespace GartaVan.BACNet.Dialog
                         string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Description",
                             errorMessage3);
                         listViewCheckResult.Items.Add(errMessage);
-                        Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Description");
+                        ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Description");
                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                         bOccurError = true;
                     }
@@ -149,7 +149,7 @@ namespace GartaVan.BACNet.Dialog
                         string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Device_Type",
                             errorMessage3);
                         listViewCheckResult.Items.Add(errMessage);
-                        Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Device_Type");
+                        ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Device_Type");
                         listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                         bOccurError = true;
                     }
@@ -178,7 +178,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Present_Value",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -195,7 +195,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Present_Value",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -228,7 +228,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Present_Value",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -245,7 +245,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Present_Value",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Present_Value");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -271,7 +271,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Reliability",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -288,7 +288,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Reliability",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -314,7 +314,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Reliability",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -330,7 +330,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Reliability",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -355,7 +355,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Status_Flags",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -372,7 +372,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Status_Flags",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -398,7 +398,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Status_Flags",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -414,7 +414,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Status_Flags",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Status_Flags");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -439,7 +439,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Out_Of_Service",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -456,7 +456,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Out_Of_Service",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -483,7 +483,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Out_Of_Service",
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -499,7 +499,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Out_Of_Service",
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Out_Of_Service");
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -521,7 +521,7 @@ namespace GartaVan.BACNet.Dialog
                     string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, propertyName,
                         errorMessage);
                     listViewCheckResult.Items.Add(errMessage);
-                    Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, propertyName, colIndex);
+                    ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, propertyName, colIndex);
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                 };
                 // At most one range error is reported per point, because Relinquish_Default is
@@ -564,7 +564,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, gridColName,
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -581,7 +581,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, gridColName,
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                             bIsDone = true;
@@ -609,7 +609,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, gridColName,
                                 errorMessage1);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -625,7 +625,7 @@ namespace GartaVan.BACNet.Dialog
                             string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, gridColName,
                                 errorMessage0);
                             listViewCheckResult.Items.Add(errMessage);
-                            Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
+                            ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, gridColName);
                             listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                             bOccurError = true;
                         }
@@ -644,7 +644,7 @@ namespace GartaVan.BACNet.Dialog
                     string errMessage = string.Format(ErrMessageFormat0, bacnetIPAnalogOutputData.Object_Identifier, bacnetIPAnalogOutputData.Object_Name, "Reliability",
                         errorMessage0);
                     listViewCheckResult.Items.Add(errMessage);
-                    Dialog.ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
+                    ListViewErrorInfo errorInfo = new ListViewErrorInfo(GartaVan.Constants.BACnet_DataType.AnalogOutput, (uint)objectID, "Reliability");
                     listViewCheckResult.Items[listViewCheckResult.Items.Count - 1].Tag = errorInfo;
                     bOccurError = true;
                 }

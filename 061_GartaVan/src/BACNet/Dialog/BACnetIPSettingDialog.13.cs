@@ -643,7 +643,7 @@ namespace GartaVan.BACNet.Dialog
             #region UnSubscribed_COV - 검사
             // Checked only when the value equals Constants.OnOff.Enable. Any other value skips the
             // operand checks entirely.
-            if (bacnetIPAnalogValueData.Unsubscribed_COV == (int)Constants.OnOff.Enable)
+            if (bacnetIPAnalogValueData.Unsubscribed_COV == (int)COVUnsubscriptionEnableType.Conditional)
             {
                 // The property label for these rows comes from a resource string, not a literal.
                 // An empty resource gives rows and tags with an empty property name.

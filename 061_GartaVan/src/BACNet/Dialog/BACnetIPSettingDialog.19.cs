@@ -225,7 +225,7 @@ namespace GartaVan.BACNet.Dialog
                     else
                     {
                         // The operand is checked as a multi-state value operand.
-                        if (!BACnetIPPresentValueForm.CheckPresentValueOperandValid(-1, BACnet_DataType.MultiStateValue, pvinfo))
+                        if (!BACnetIPPresentValueForm.CheckPresentValueOperandValid(-1, BACnet_DataType.MultiStateValue, pvinfo, (int)CONVERSIONTYPE.NoConversion))
                         {
                             if (!bImport)
                             {
@@ -306,7 +306,7 @@ namespace GartaVan.BACNet.Dialog
                     }
                     else
                     {
-                        if (!BACnetIPPresentValueForm.CheckPresentValueOperandValid(-1, BACnet_DataType.MultiStateValue, pvinfoTop))
+                        if (!BACnetIPPresentValueForm.CheckPresentValueOperandValid(-1, BACnet_DataType.MultiStateValue, pvinfoTop, (int)CONVERSIONTYPE.NoConversion))
                         {
                             if (!bImport)
                             {

@@ -149,7 +149,7 @@ namespace GartaVan.BACNet.Dialog
             {
                 // Either the BBMD IP address block or the BBMD host name block is checked, never
                 // both.
-                if (bacnetIPBaseData.BBMDSettingType == BACnetBBMDList.IPAddress)
+                if (bacnetIPBaseData.BBMDSettingType == EnumFixedValueDeviceDataTypes.ip_address_type)
                 {
                     // The BBMD IP address takes a block of addresses only when its Type is 1.
                     if (bacnetIPBaseData.BBMDIPAddressData.Type == 1)

@@ -129,7 +129,7 @@ public partial class BACnetIPSettingDialog : Form
     /// <summary>
     /// The list control reports type, row and column, so one routine serves all nine object types.
     /// </summary>
-    private void BACnetIPListControl_CellValueChanged(CellChangeEventArgs e)
+    private void BACnetIPListControl_CellValueChanged(BACnetIPListControl.CellChangeEventArgs e)
     {
         CellValueChanged(e.Datatype, e.Rowindex, e.Colindex);
     }

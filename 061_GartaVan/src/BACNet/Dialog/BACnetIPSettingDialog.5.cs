@@ -219,14 +219,14 @@ namespace GartaVan.BACNet.Dialog
                             // The COV combo maps stored values to positions: 0 is Disable, 1 is
                             // Enable, and 2 is any other value. Only position 2 enables the text
                             // box, because only then is a device relevant.
-                            if (bacnetIPAnalogInputDataList[node.Index].Unsubscribed_COV == Unsubscribed_COV_Type.Disable)
+                            if (bacnetIPAnalogInputDataList[node.Index].Unsubscribed_COV == (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPAnalogInputDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -268,14 +268,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPAnalogOutputControl1.SetData();
 
                             if (bacnetIPAnalogOutputDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPAnalogOutputDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -310,14 +310,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPAnalogValueControl1.SetData();
 
                             if (bacnetIPAnalogValueDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPAnalogValueDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -352,14 +352,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPBinaryInputControl1.SetData();
 
                             if (bacnetIPBinaryInputDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPBinaryInputDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -394,14 +394,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPBinaryOutputControl1.SetData();
 
                             if (bacnetIPBinaryOutputDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPBinaryOutputDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -436,14 +436,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPBinaryValueControl1.SetData();
 
                             if (bacnetIPBinaryValueDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPBinaryValueDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -478,14 +478,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPMultiStateInputControl1.SetData();
 
                             if (bacnetIPMultiStateInputDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPMultiStateInputDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -520,14 +520,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPMultiStateOutputControl.SetData();
 
                             if (bacnetIPMultiStateOutputDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPMultiStateOutputDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";
@@ -562,14 +562,14 @@ namespace GartaVan.BACNet.Dialog
                             BACnetIPMultiStateValueControl.SetData();
 
                             if (bacnetIPMultiStateValueDataList[node.Index].Unsubscribed_COV ==
-                                Unsubscribed_COV_Type.Disable)
+                                (int)COVUnsubscriptionEnableType.Disable)
                             {
                                 combEnableCOV.SelectedIndex = 0;
                                 textBoxEnableCOV.Text = "";
                                 textBoxEnableCOV.Enabled = false;
                             }
                             else if (bacnetIPMultiStateValueDataList[node.Index].Unsubscribed_COV ==
-                                     Unsubscribed_COV_Type.Enable)
+                                     (int)COVUnsubscriptionEnableType.Unconditional)
                             {
                                 combEnableCOV.SelectedIndex = 1;
                                 textBoxEnableCOV.Text = "";

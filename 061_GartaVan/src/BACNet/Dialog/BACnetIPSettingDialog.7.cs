@@ -97,16 +97,16 @@ namespace GartaVan.BACNet.Dialog
                         // these four gives an empty cell, so the column is still present.
                         switch (nTemp)
                         {
-                            case (int)ConvertType.Wordswap:
+                            case (int)CONVERSIONTYPE.Word:
                                 str = "W";
                                 break;
-                            case (int)ConvertType.Interchange:
+                            case (int)CONVERSIONTYPE.Integer:
                                 str = "I";
                                 break;
-                            case (int)ConvertType.Digit:
+                            case (int)CONVERSIONTYPE.Double:
                                 str = "D";
                                 break;
-                            case (int)ConvertType.Logic:
+                            case (int)CONVERSIONTYPE.Long:
                                 str = "L";
                                 break;
                             default:
@@ -170,16 +170,16 @@ namespace GartaVan.BACNet.Dialog
                         nTemp = data.Present_Value_Device_ConvType;
                         switch (nTemp)
                         {
-                            case (int)ConvertType.Wordswap:
+                            case (int)CONVERSIONTYPE.Word:
                                 str = "W";
                                 break;
-                            case (int)ConvertType.Interchange:
+                            case (int)CONVERSIONTYPE.Integer:
                                 str = "I";
                                 break;
-                            case (int)ConvertType.Digit:
+                            case (int)CONVERSIONTYPE.Double:
                                 str = "D";
                                 break;
-                            case (int)ConvertType.Logic:
+                            case (int)CONVERSIONTYPE.Long:
                                 str = "L";
                                 break;
                             default:
@@ -243,16 +243,16 @@ namespace GartaVan.BACNet.Dialog
                         nTemp = data.Present_Value_Device_ConvType;
                         switch (nTemp)
                         {
-                            case (int)ConvertType.Wordswap:
+                            case (int)CONVERSIONTYPE.Word:
                                 str = "W";
                                 break;
-                            case (int)ConvertType.Interchange:
+                            case (int)CONVERSIONTYPE.Integer:
                                 str = "I";
                                 break;
-                            case (int)ConvertType.Digit:
+                            case (int)CONVERSIONTYPE.Double:
                                 str = "D";
                                 break;
-                            case (int)ConvertType.Logic:
+                            case (int)CONVERSIONTYPE.Long:
                                 str = "L";
                                 break;
                             default:
@@ -372,7 +372,7 @@ namespace GartaVan.BACNet.Dialog
                 case BACnet_DataType.MultiStateInput:
                     str = "Object Type ID" + comma + "Object_Identifier" + comma + "Object_Name" + comma + "Present_Value" + comma +
                         BACNetManager.Instance.GetXMLResource("BACNET_DEVICE_FOR_PRESENT_VALUE_1", "Device for\nPresent_Value") + comma + "Description" + comma + "Device_Type" + comma + "Status_Flags(Device)" + comma + "Reliability" + comma + "Reliability(Device)" + comma +
-                        "Out_Of_Service" + comma + "Out_Of_Service(Device)" + comma + BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0", "Unsubscribed_\nCOV\n0:DISABLE\n1:ENABLE") + comma + "Unsubscribed(Device)" + comma + "Number_of_States" + comma + GetMSVState();
+                        "Out_Of_Service" + comma + "Out_Of_Service(Device)" + comma + BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0", "Unsubscribed_\nCOV\n0:DISABLE\n1:ENABLE") + comma + "Unsubscribed(Device)" + comma + "Number_of_States" + comma + new CsvRowBuilder { comma = comma }.GetStateTextHeader();
                     sb.Append(str);
                     sb.Append(Environment.NewLine);
 
@@ -413,7 +413,7 @@ namespace GartaVan.BACNet.Dialog
                 case BACnet_DataType.MultiStateOutput:
                     str = "Object Type ID" + comma + "Object_Identifier" + comma + "Object_Name" + comma +
                         BACNetManager.Instance.GetXMLResource("BACNET_DEVICE_FOR_PRESENT_VALUE_1", "Device for\nPresent_Value") + comma + "Description" + comma + "Device_Type" + comma + "Status_Flags(Device)" + comma + "Reliability" + comma + "Reliability(Device)" + comma +
-                        "Out_Of_Service" + comma + "Out_Of_Service(Device)" + comma + "Relinquish_Default" + comma + BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0", "Unsubscribed_\nCOV\n0:DISABLE\n1:ENABLE") + comma + "Unsubscribed(Device)" + comma + "Number_of_States" + comma + GetMSVState();
+                        "Out_Of_Service" + comma + "Out_Of_Service(Device)" + comma + "Relinquish_Default" + comma + BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0", "Unsubscribed_\nCOV\n0:DISABLE\n1:ENABLE") + comma + "Unsubscribed(Device)" + comma + "Number_of_States" + comma + new CsvRowBuilder { comma = comma }.GetStateTextHeader();
                     sb.Append(str);
                     sb.Append(Environment.NewLine);
 
@@ -434,7 +434,7 @@ namespace GartaVan.BACNet.Dialog
                         wrtString(false, data.Unsubscribed_COV.ToString());
                         // The device cell stays empty unless Unsubscribed_COV is Enable, but the
                         // column is always written.
-                        wrtString(false, data.Unsubscribed_COV == (int)Unsubscribed_COV.Enable ? data.Unsubscribed_COV_Device : string.Empty);
+                        wrtString(false, data.Unsubscribed_COV == (int)COVUnsubscriptionEnableType.Conditional ? data.Unsubscribed_COV_Device : string.Empty);
                         wrtString(false, data.Number_Of_States.ToString());
                         for (int i = 0; i < 32; i++)
                         {
@@ -447,7 +447,7 @@ namespace GartaVan.BACNet.Dialog
                     str = "Object Type ID" + comma + "Object_Identifier" + comma + "Object_Name" + comma +
                         BACNetManager.Instance.GetXMLResource("BACNET_DEVICE_FOR_PRESENT_VALUE_1", "Device for\nPresent_Value") + comma +
                         BACNetManager.Instance.GetXMLResource("BACNET_TOP_DEVICE_FOR_PRIORITY_AND_TRIGGER_1", "Device for\nPriority\n&Trigger") + comma + "Description" + comma + "Status_Flags(Device)" + comma + "Reliability" + comma + "Reliability(Device)" + comma +
-                        "Out_Of_Service" + comma + "Out_Of_Service(Device)" + comma + "Relinquish_Default" + comma + BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0", "Unsubscribed_\nCOV\n0:DISABLE\n1:ENABLE") + comma + "Unsubscribed(Device)" + comma + "Number_of_States" + comma + GetMSVState();
+                        "Out_Of_Service" + comma + "Out_Of_Service(Device)" + comma + "Relinquish_Default" + comma + BACNetManager.Instance.GetXMLResource("BACNET_ENABLE_DISALBE_Unsubscribed_COV_0", "Unsubscribed_\nCOV\n0:DISABLE\n1:ENABLE") + comma + "Unsubscribed(Device)" + comma + "Number_of_States" + comma + new CsvRowBuilder { comma = comma }.GetStateTextHeader();
                     sb.Append(str);
                     sb.Append(Environment.NewLine);
 
@@ -468,7 +468,7 @@ namespace GartaVan.BACNet.Dialog
                         wrtString(false, data.Out_Of_Service_usedevice ? data.Out_Of_Service_Device : string.Empty);
                         wrtString(false, data.Relinquish_Default.ToString());
                         wrtString(false, data.Unsubscribed_COV.ToString());
-                        wrtString(false, data.Unsubscribed_COV == (int)Unsubscribed_COV.Enable ? data.Unsubscribed_COV_Device : string.Empty);
+                        wrtString(false, data.Unsubscribed_COV == (int)COVUnsubscriptionEnableType.Conditional ? data.Unsubscribed_COV_Device : string.Empty);
                         wrtString(false, data.Number_Of_States.ToString());
                         for (int i = 0; i < 32; i++)
                         {

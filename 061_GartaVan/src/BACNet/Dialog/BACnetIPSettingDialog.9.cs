@@ -2618,7 +2618,7 @@ namespace GartaVan.BACNet.Dialog
                     // The tree is rebuilt only after all nine list fields have been replaced, so
                     // the rebuild works from the sorted lists. This also runs when every row was
                     // rejected.
-                    this.CreateBACnetObjTree();
+                    this.CreateBACnetObjTree(BACnet_DataType.None);
 
                     // An existing selection is kept. Only when the rebuilt tree has nodes and none
                     // is selected does the first node become selected. The first tab is then shown

@@ -537,7 +537,7 @@ namespace GartaVan.BACNet.Dialog
             // When IsIncludingControlDeviceForNV4 holds, the in/out relay data register kind is
             // accepted instead of the plain data register kind.
             NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
-            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.WORD, (int)WindLDRDataTypes.REAL }, deviceOfUniversalComProtocol))
+            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.DataRegister, (int)WindLDROperandTypes.NonRetentiveDataRegister }, deviceOfUniversalComProtocol))
             {
                 return isValid;
             }
@@ -577,7 +577,7 @@ namespace GartaVan.BACNet.Dialog
             }
 
             NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
-            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL }, deviceOfUniversalComProtocol))
+            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.InternalRelay }, deviceOfUniversalComProtocol))
             {
                 return isValid;
             }
@@ -617,7 +617,7 @@ namespace GartaVan.BACNet.Dialog
             }
 
             NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ : NVDeviceTypeOfUniversalComProtocol.InternalBit;
-            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.OUTPUT }, deviceOfUniversalComProtocol))
+            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.OutputRelay }, deviceOfUniversalComProtocol))
             {
                 return isValid;
             }
@@ -657,7 +657,7 @@ namespace GartaVan.BACNet.Dialog
             }
 
             NVDeviceTypeOfUniversalComProtocol deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI : NVDeviceTypeOfUniversalComProtocol.InternalBit;
-            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.INPUT }, deviceOfUniversalComProtocol))
+            if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.InputRelay }, deviceOfUniversalComProtocol))
             {
                 return isValid;
             }
@@ -1107,28 +1107,28 @@ namespace GartaVan.BACNet.Dialog
                 case BACnet_DataType.MultiStateOutput:
                 case BACnet_DataType.MultiStateValue:
                     deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlWord : NVDeviceTypeOfUniversalComProtocol.InternalWord;
-                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.WORD, (int)WindLDRDataTypes.REAL }, deviceOfUniversalComProtocol))
+                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.DataRegister, (int)WindLDROperandTypes.NonRetentiveDataRegister }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
                     break;
                 case BACnet_DataType.BinaryInput:
                     deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeI : NVDeviceTypeOfUniversalComProtocol.InternalBit;
-                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL, (int)WindLDRDataTypes.INPUT }, deviceOfUniversalComProtocol))
+                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.InternalRelay, (int)WindLDROperandTypes.InputRelay }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
                     break;
                 case BACnet_DataType.BinaryOutput:
                     deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBitIncludeQ : NVDeviceTypeOfUniversalComProtocol.InternalBit;
-                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL, (int)WindLDRDataTypes.OUTPUT }, deviceOfUniversalComProtocol))
+                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.InternalRelay, (int)WindLDROperandTypes.OutputRelay }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
                     break;
                 case BACnet_DataType.BinaryValue:
                     deviceOfUniversalComProtocol = BACNetManager.Instance.IsIncludingControlDeviceForNV4() ? NVDeviceTypeOfUniversalComProtocol.InternalAndControlBit : NVDeviceTypeOfUniversalComProtocol.InternalBit;
-                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDRDataTypes.BOOL }, deviceOfUniversalComProtocol))
+                    if (!BACNetManager.Instance.ValidateDevice(devicename, new List<int>() { (int)WindLDROperandTypes.InternalRelay }, deviceOfUniversalComProtocol))
                     {
                         return isValid;
                     }
@@ -1139,7 +1139,7 @@ namespace GartaVan.BACNet.Dialog
             // addresses must lie inside the device range, counted in bits for bit devices.
             if (offset != 1)
             {
-                WindLDRDataTypes unitData = BACNetManager.Instance.IsBitDevice(devicename) ? WindLDRDataTypes.BIT : WindLDRDataTypes.NONE;
+                WindLDRDataTypes unitData = BACNetManager.Instance.IsBitDevice(devicename) ? WindLDRDataTypes.Bit : WindLDRDataTypes.NoDataType;
                 if (!BACNetManager.Instance.ValidateDeviceByRange(devicename, (int)unitData, offset, true, true))
                 {
                     return isValid;
@@ -1523,44 +1523,4 @@ namespace GartaVan.BACNet.Dialog
         }
         #endregion
     }
-
-    #region ComboBox for convert type.
-
-    /// <summary>
-    /// ComboBox for convert type.
-    /// </summary>
-    public class ConvTypeComboBoxItem
-    {
-        /// <summary>
-        /// Identifier
-        /// </summary>
-        public CONVERSIONTYPE Id;
-        /// <summary>
-        /// Displayed text string of the combo box.
-        /// </summary>
-        public string Text;
-
-        /// <summary>
-        /// Constructor
-        /// </summary>
-        /// <param name="id"></param>
-        /// <param name="text"></param>
-        public ConvTypeComboBoxItem(CONVERSIONTYPE id, string text)
-        {
-            this.Id = id;
-            this.Text = text;
-        }
-
-        public override string ToString()
-        {
-            string retString;
-
-            // ToString returns the display text. It is used when measuring item widths at load.
-            retString = this.Text;
-
-            return retString;
-        }
-    }
-
-    #endregion
 }

@@ -53,7 +53,8 @@ namespace GartaVan.MQTT.Dialog
     public enum OperatingMode
     {
       Publish = 0,
-      Subscribe = 1
+      Subscribe = 1,
+      Metric = 2
     }
 
     private const int MaxDepth = 10;

@@ -1365,7 +1365,7 @@ namespace GartaVan.MQTT.Dialog
             // In PayloadToBroker mode the integer is kept as a fixed value. A value outside every
             // known range falls back to the default 0. In other modes the value is dropped and
             // only its type is kept, with Word if none matched, so that a device can be assigned.
-            if (Mode == Payload.OperatingMode.PayloadToBroker)
+            if (Mode == Payload.OperatingMode.Publish)
             {
                 if (!string.IsNullOrEmpty(dataType))
                 {
@@ -1401,7 +1401,7 @@ namespace GartaVan.MQTT.Dialog
         {
             dataType = MQTTManager.Instance.FuncGetMLString("MQTT_DATATYPE_FLOAT");
 
-            if (Mode == Payload.OperatingMode.PayloadToBroker)
+            if (Mode == Payload.OperatingMode.Publish)
             {
                 if (CommonGlobalFunctions.IsFloatingPointValue(value))
                 {
@@ -1435,7 +1435,7 @@ namespace GartaVan.MQTT.Dialog
         {
             dataType = MQTTManager.Instance.FuncGetMLString("MQTT_DATATYPE_BOOLEAN_0");
 
-            if (Mode == Payload.OperatingMode.PayloadToBroker)
+            if (Mode == Payload.OperatingMode.Publish)
             {
                 // JValue.ToString gives "True" or "False", which bool.Parse accepts. The stored
                 // text is the localized TRUE or FALSE string.
@@ -1480,7 +1480,7 @@ namespace GartaVan.MQTT.Dialog
             // placeholder is it read as a device reference or as plain text.
             if (GetDeviceFromJsonData(value, ref dataType, ref data, ref deviceAddressCount, ref size, ref isFixed) == false)
             {
-                if (Mode == Payload.OperatingMode.PayloadToBroker)
+                if (Mode == Payload.OperatingMode.Publish)
                 {
                     // In PayloadToBroker mode, a string that is a valid external device reference
                     // becomes a non-fixed device in tag-name form. Any other text is stored as a
@@ -1831,7 +1831,7 @@ namespace GartaVan.MQTT.Dialog
                 // In PayloadToBroker mode a timestamp is kept as a fixed "zone,format" string, the
                 // same comma layout the Insert Data dialog returns. In other modes it becomes an
                 // empty, non-fixed String, and only the type check above has any effect.
-                if (Mode == Payload.OperatingMode.PayloadToBroker)
+                if (Mode == Payload.OperatingMode.Publish)
                 {
                     isFixed = true;
                     dataType = dataType2;

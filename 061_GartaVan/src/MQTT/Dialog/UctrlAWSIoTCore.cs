@@ -9,7 +9,7 @@ using GartaVan.MQTT.Interface;
 
 namespace GartaVan.MQTT.Dialog
 {
-    public partial class UctrlAWSIoTCore : UctrlSettingBase
+    public partial class UctrlAWSIoTCore : UctrlSettingBase, IUctrlSettingBase
     {
         #region Declaration
 

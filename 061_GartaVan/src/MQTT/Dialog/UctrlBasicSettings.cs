@@ -168,7 +168,7 @@ public class UctrlBasicSettings : UctrlSettingBase, IUctrlSettingBase, ISettingI
 	{
 		base.InitializeSettings(mqttTable);
 		toolTipHostNameError.SetToolTip(lblHostNameError, MQTTManager.Instance.FuncGetMLString("INVALID_HOST_NAME"));
-		MQTTManager.Instance.ActionInitializeDeviceTextBox(this, txtDataRegister, isCrollbar: true, isAutoComplete: true);
+		MQTTManager.Instance.ActionInitializeDeviceTextBox(this, txtDataRegister, true, true);
 		rdoHostName.Checked = true;
 		txtHostName.Text = string.Empty;
 		txtIPAddress.Text = "0.0.0.0";

@@ -12,7 +12,7 @@ using GartaVan.Properties;
 
 namespace GartaVan.MQTT.Dialog
 {
-  public partial class UctrlDPS : UctrlSettingBase
+  public partial class UctrlDPS : UctrlSettingBase, IUctrlSettingBase
   {
     #region Constructer
     /// <summary>
@@ -69,9 +69,9 @@ namespace GartaVan.MQTT.Dialog
       this.toolTipSymmetricKeyError.SetToolTip( this.lblSymmetricKeyError, MQTTManager.Instance.FuncGetMLString( "TOOLTIP_ENTER_ALPHANUMERICALS_SYMBOLS_0" ) );
 
       // Initialize controls
-      MQTTManager.Instance.ActionInitializeDeviceTextBox( this, this.txtDataRegister, isData: true, isBit: true );
+      MQTTManager.Instance.ActionInitializeDeviceTextBox( this, this.txtDataRegister, true, true );
       // Unlike the data register box, the host name box is set up with isData false.
-      MQTTManager.Instance.ActionInitializeDeviceTextBox( this, this.txtHostName, isData: false, isBit: true );
+      MQTTManager.Instance.ActionInitializeDeviceTextBox( this, this.txtHostName, false, true );
       this.txtHostName.Text = string.Empty;
       this.numKeepAlive.Value = 60;
       this.rdoOBMELIOAddress.Checked = true;
@@ -371,7 +371,7 @@ namespace GartaVan.MQTT.Dialog
     private void btnRootCertificateImport_Click( object sender, EventArgs e )
     {
       // When the import returns false, the label and buttons are left as they were.
-      var result = UctrlSettingBase.ImportCertificateFile( ref rootCertificate, MQTTBasicSettings.X509PEMileValidityPeriodTestType.RootCertificate );
+      var result = UctrlSettingBase.ImportCertificateFile( ref rootCertificate, 2 );
       if ( !result )
       {
         return;
@@ -500,7 +500,7 @@ namespace GartaVan.MQTT.Dialog
     /// </summary>
     private void ImportDefaultRootCertificate()
     {
-      UctrlSettingBase.ImportCertificateFile( ref this.rootCertificate, MQTTBasicSettings.DefaultAzureRootCertificateFilePath, MQTTBasicSettings.X509PEMileValidityPeriodTestType.RootCertificate );
+      UctrlSettingBase.ImportCertificateFile( ref this.rootCertificate, MQTTBasicSettings.DefaultAzureRootCertificateFilePath, 2 );
       this.lblRootCertificateImported.Text = MQTTManager.Instance.FuncGetMLString( "MQTT_IMPORTED_0" );
       this.btnRootCertificateDetails.Enabled = this.btnRootCertificateDelete.Enabled = true;
     }

@@ -8,7 +8,7 @@ using GartaVan.MQTT.Interface;
 
 namespace GartaVan.MQTT.Dialog
 {
-    public partial class UctrlDeviceAndTagSetting : UctrlSettingBase, ISettingInitialize
+    public partial class UctrlDeviceAndTagSetting : UctrlSettingBase, IUctrlSettingBase, ISettingInitialize
     {
         /// <summary>
         /// 定数

@@ -7,7 +7,7 @@ using DevComponents.DotNetBar;
 
 namespace GartaVan.MQTT.Dialog
 {
-    public partial class UctrlMQTTBasicSettings : UctrlSettingBase
+    public partial class UctrlMQTTBasicSettings : UctrlSettingBase, IUctrlSettingBase
     {
         public delegate void ChangeCheckEventHandler(bool dispStatus);
         public ChangeCheckEventHandler CheckChangeSpecifyWithSDMemoryCard;

@@ -150,7 +150,7 @@ namespace GartaVan.MQTT.Dialog
 
 			switch (convretrningResult)
 			{
-				case EnumDERConvertErrorType.Success:
+				case EnumDERConvertErrorType.NoError:
 					// Copies the converted DER bytes into a new array that becomes the caller's
 					// key.
 					privateKey = new byte[derBytes.Length];

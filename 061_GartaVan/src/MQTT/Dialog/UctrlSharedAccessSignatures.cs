@@ -199,7 +199,7 @@ namespace GartaVan.MQTT.Dialog
             var HostName = MQTTBasicSettings.ExtractValueFromConnectionString(txtConnectionString.Text, "HostName");
             // Checks run in a fixed order: blank, character set, host name, device ID, key,
             // certificate. Only the first failure is reported.
-            if (MQTTBasicSettings.ValidateHostName(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, HostName) != MQTTBasicSettings.PropertyError.None)
+            if (MQTTBasicSettings.ValidateHostName(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, HostName) != MQTTBasicSettings.ResultCode.Success)
             {
                 MessageBox.Show(MQTTManager.Instance.FuncGetMLString("INVALID_INPUT_CONTENT_0"),
                                 MQTTManager.Instance.FuncGetMessageBoxTitle(),
@@ -219,7 +219,7 @@ namespace GartaVan.MQTT.Dialog
 
             // Device Id (Client ID)
             var DeviceId = MQTTBasicSettings.ExtractValueFromConnectionString(txtConnectionString.Text, "DeviceId");
-            if (MQTTBasicSettings.ValidateClientID(MQTTBasicSettings.ClientIDTypes.Text, DeviceId) != MQTTBasicSettings.PropertyError.None)
+            if (MQTTBasicSettings.ValidateClientID(MQTTBasicSettings.ClientIDTypes.Text, DeviceId) != MQTTBasicSettings.ResultCode.Success)
             {
                 MessageBox.Show(MQTTManager.Instance.FuncGetMLString("INVALID_INPUT_CONTENT_0"),
                                 MQTTManager.Instance.FuncGetMessageBoxTitle(),
@@ -232,7 +232,7 @@ namespace GartaVan.MQTT.Dialog
 
             // Shared Access Key
             var SharedAccessKey = MQTTBasicSettings.ExtractValueFromConnectionString(txtConnectionString.Text, "SharedAccessKey");
-            if (MQTTBasicSettings.ValidateSharedAccessKey(SharedAccessKey) != MQTTBasicSettings.PropertyError.None)
+            if (MQTTBasicSettings.ValidateSharedAccessKey(SharedAccessKey) != MQTTBasicSettings.ResultCode.Success)
             {
                 MessageBox.Show(MQTTManager.Instance.FuncGetMLString("INVALID_INPUT_CONTENT_0"),
                                 MQTTManager.Instance.FuncGetMessageBoxTitle(),
@@ -265,7 +265,7 @@ namespace GartaVan.MQTT.Dialog
         private void btnRootCertificateImport_Click(object sender, EventArgs e)
         {
             // A false result leaves the label and buttons in their previous state.
-            if (!ImportCertificateFile(ref rootCertificate, MQTTBasicSettings.CertificateFormat.DER))
+            if (!ImportCertificateFile(ref rootCertificate, 2))
                 return;
 
             lblRootCertificateImported.Text = MQTTManager.Instance.FuncGetMLString("MQTT_IMPORTED_0");
@@ -311,14 +311,14 @@ namespace GartaVan.MQTT.Dialog
         {
             // Get DeviceID
             var DeviceId = MQTTBasicSettings.ExtractValueFromConnectionString(txtConnectionString.Text, "DeviceId");
-            if (MQTTBasicSettings.ValidateClientID(MQTTBasicSettings.ClientIDTypes.Text, DeviceId) == MQTTBasicSettings.PropertyError.None)
+            if (MQTTBasicSettings.ValidateClientID(MQTTBasicSettings.ClientIDTypes.Text, DeviceId) == MQTTBasicSettings.ResultCode.Success)
                 lblExtractedDeviceID.Text = DeviceId.Length > DisplayDeviceIDMaxLength ? DeviceId.Substring(0, DisplayDeviceIDMaxLength) + "…" : DeviceId;
             else
                 lblExtractedDeviceID.Text = MQTTManager.Instance.FuncGetMLString("MQTT_NA_0");
 
             // Get HostName
             var HostName = MQTTBasicSettings.ExtractValueFromConnectionString(txtConnectionString.Text, "HostName");
-            if (MQTTBasicSettings.ValidateHostName(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, HostName) == MQTTBasicSettings.PropertyError.None)
+            if (MQTTBasicSettings.ValidateHostName(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, HostName) == MQTTBasicSettings.ResultCode.Success)
                 lblExtractedHostName.Text = HostName.Length > DisplayHostNameMaxLength ? HostName.Substring(0, DisplayHostNameMaxLength) + "…" : HostName;
             else
                 lblExtractedHostName.Text = MQTTManager.Instance.FuncGetMLString("MQTT_NA_0");
@@ -327,7 +327,7 @@ namespace GartaVan.MQTT.Dialog
         private void ImportDefaultRootCertificate()
         {
             ImportCertificateFile(ref rootCertificate, MQTTBasicSettings.DefaultAzureRootCertificateFilePath,
-                                  MQTTBasicSettings.CertificateFormat.DER);
+                                  2);
 
             lblRootCertificateImported.Text = MQTTManager.Instance.FuncGetMLString("MQTT_IMPORTED_0");
             btnRootCertificateDetails.Enabled = btnRootCertificateDelete.Enabled = true;

@@ -1902,7 +1902,7 @@ namespace GartaVan.MQTT.Dialog
         private void btnRootCertificateImport_Click(object sender, System.EventArgs e)
         {
             // On failure or cancel, the label and buttons keep their previous state.
-            if (!ImportCertificateFile(ref this.rootCertificate, X509ContentType.SerializedCert))
+            if (!ImportCertificateFile(ref this.rootCertificate, 2))
             {
                 return;
             }
@@ -1920,7 +1920,7 @@ namespace GartaVan.MQTT.Dialog
 
         private void btnClientCertificateImport_Click(object sender, System.EventArgs e)
         {
-            if (!ImportCertificateFile(ref this.clientCertificate, X509ContentType.Cert))
+            if (!ImportCertificateFile(ref this.clientCertificate, 1))
             {
                 return;
             }
