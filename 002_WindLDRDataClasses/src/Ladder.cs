@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Linq;
 
 using WindLDR.DataClasses.Online;
 using WindLDR.ScriptManager;
@@ -12,6 +13,7 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonExceptions;
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
@@ -462,7 +464,7 @@ namespace WindLDR.DataClasses
                             string message = commParameter.Substring(1, messageNameStop - 1);
                             EnumOperandTypes opType = GlobalFunctions.GetOperandType(message);
 
-                            if (opType == EnumOperandTypes.T || opType == EnumOperandTypes.C)
+                            if (opType == EnumOperandTypes.Timer || opType == EnumOperandTypes.Counter)
                             {
                                 // The operand is the T or C D/L Area Allocation number.  
                                 // This is a Message.  Convert the associated D/L Area Allocation.  
@@ -514,7 +516,7 @@ namespace WindLDR.DataClasses
                 OperandStruct op = rungElement.GetOperand(i);
                 EnumOperandTypes opType = GlobalFunctions.GetOperandType(op.AllocationNumber);
 
-                if (opType == EnumOperandTypes.T || opType == EnumOperandTypes.C)
+                if (opType == EnumOperandTypes.Timer || opType == EnumOperandTypes.Counter)
                 {
                     // Maps the operand's index to the configuration field index. Elements whose
                     // operands have no field are skipped.
@@ -580,8 +582,8 @@ namespace WindLDR.DataClasses
 
             switch (timerCounterType)
             {
-                case EnumOperandTypes.T:
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                     return (false);
                 case EnumOperandTypes.TD:
                 case EnumOperandTypes.CD:
@@ -981,7 +983,7 @@ namespace WindLDR.DataClasses
                                                         // Duplicates in this group are only warnings. The
                                                         // message and help topic depend on whether the
                                                         // operand is of type R.
-                                                        if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.R)
+                                                        if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.ShiftRegister)
                                                         {
                                                             error = CreateRungElementError(programName, programID, rungIndex, rElement, xmlResourceManager.GetMLString("CONVERSION_ERROR_016"));
                                                             error.ErrorHelpId = 44;
@@ -2460,6 +2462,26 @@ namespace WindLDR.DataClasses
             get { return this; }
         }
 
+        public IProgram GetCurrentProgram(int programID)
+        {
+            return ((ILadder)this).AllPrograms.FirstOrDefault(program => program.ID == programID);
+        }
+
+        public string GetProgramIDName(int programID)
+        {
+            if (programID == this.ID)
+            {
+                return xmlResourceManager.GetMLString("MAIN_PROGRAM_0", "Main Program");
+            }
+            ISubroutine subroutine = GetCurrentProgram(programID) as ISubroutine;
+            return subroutine == null ? string.Empty : subroutine.Name;
+        }
+
+        public int GetMainRungCount()
+        {
+            return this.GetRungCount();
+        }
+
         /// <summary>
         /// Gets the sequence of all programs in the ladder.
         /// </summary>
@@ -2592,6 +2614,34 @@ namespace WindLDR.DataClasses
                     // Commented rungs keep their modified flag unchanged.
                     if (rung.IsRungCommented()) continue;
                     rung.IsModified = isModified;
+                }
+            }
+        }
+
+        public override void SetIsModifiedForEmailRelatedInstructions()
+        {
+            SetIsModifiedForInstructions(CoilTypes.EMAIL);
+        }
+
+        public override void SetIsModifiedForExpansionModuleEditor()
+        {
+            SetIsModifiedForInstructions(CoilTypes.RUNA, CoilTypes.STPA, CoilTypes.TEMPERATURE_MODULE);
+        }
+
+        /// <summary>
+        /// Marks every rung, in every program, that holds one of the coil types as modified.
+        /// </summary>
+        private void SetIsModifiedForInstructions(params int[] coilTypes)
+        {
+            foreach (IProgram program in ((ILadder)this).AllPrograms)
+            {
+                for (int i = 0; i < program.GetRungCount(); i++)
+                {
+                    IRung rung = program.GetRung(i);
+                    if (rung.RungElementList.Any(rungElement => coilTypes.Contains(rungElement.GetCoilType())))
+                    {
+                        rung.IsModified = true;
+                    }
                 }
             }
         }

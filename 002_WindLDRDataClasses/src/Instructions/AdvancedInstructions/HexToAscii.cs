@@ -113,7 +113,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				// repeat count
 				case 0:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 
 				// source 1
 				case 1:
@@ -131,7 +131,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						  : EnumDataTypes.String; 
 
 				default:
-					return EnumDataTypes.Invalid;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		#endregion

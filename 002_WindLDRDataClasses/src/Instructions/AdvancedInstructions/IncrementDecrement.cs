@@ -83,7 +83,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // Index -1 is the cross-reference operand. Every other index, valid or not, gets the
             // instruction's data type.
             if (operandIndex == -1)
-                return EnumDataTypes.Undefined;
+                return EnumDataTypes.NoDataType;
             return dataType;
         }
 
@@ -96,7 +96,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // Adds a read of M8003 after the base entries. Clear runs first so repeated calls do
             // not duplicate entries.
-            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.Undefined, "M8003", symbolTable);
+            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
 
             return crossReferenceInfo;
         }

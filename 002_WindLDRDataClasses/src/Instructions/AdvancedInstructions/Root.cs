@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 
             coilType = (int)CoilTypes.Root;
@@ -81,15 +81,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     EnumDataTypes dataType = GetDataType();
                     switch (dataType)
                     {
-                        case EnumDataTypes.W:
+                        case EnumDataTypes.Word:
                         {
                             return (int)MonitorTypes.USDec2Byte;
                         }
-                        case EnumDataTypes.D:
+                        case EnumDataTypes.Double:
                         {
                             return (int)MonitorTypes.USDec4Byte;
                         }
-                        case EnumDataTypes.F:
+                        case EnumDataTypes.Float:
                         {
                             return (int)MonitorTypes.Float4Byte;
                         }

@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             coilType = (int)CoilTypes.RUNA;
 
             // This repeats the BIT type the base constructor already set.
-            dataType = Globals.Enums.EnumDataTypes.BIT;
+            dataType = Globals.Enums.EnumDataTypes.Bit;
             // This must run after coilType is set, because the mnemonic symbol is looked up from
             // the coil type.
             RetrieveMnemonicSymbolNameInfo();

@@ -128,7 +128,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Index -1 is the implicit cross-reference operand, added in ProcessRungElement.
                 case -1:
                 {
-                    return EnumDataTypes.Undefined;
+                    return EnumDataTypes.NoDataType;
                 }
                 default:
                     return EnumDataTypes.Invalid;
@@ -142,7 +142,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The base pass runs after the clear and before the M8003 read is added.
             base.ProcessRungElement(symbolTable);
 
-            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.Undefined, "M8003", symbolTable);
+            ProcessOperand(-1, (int)EnumXRefInfoType.READ, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
             
             return crossReferenceInfo;
         }
