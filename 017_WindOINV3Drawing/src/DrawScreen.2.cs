@@ -139,38 +139,38 @@ namespace WindOINV3.Drawing
             Color overlayScrrenBorderColor = new Color();
             switch (ScreenOrder)
             {
-                case eDisplayScreenOrder.NONE:
+                case eDisplayScreenOrder.E_AS_BASE_SCREEN:
                     screenOrderNoToDisplay = -1;
                     break;
-                case eDisplayScreenOrder.TOP_LAYER_1:
+                case eDisplayScreenOrder.E_DISPLAY_OVER_OVERLAY_1:
                     screenOrderNoToDisplay = overlayScreenList[0].ScreenNo;
                     break;
-                case eDisplayScreenOrder.TOP_LAYER_2:
+                case eDisplayScreenOrder.E_DISPLAY_OVER_OVERLAY_2:
                     screenOrderNoToDisplay = overlayScreenList[1].ScreenNo;
                     // Layers 2 to 5 take their border colour from the back colour of the first
                     // overlay screen, and only when that screen is in baseScreenDict. Otherwise
-                    // the colour stays the default empty Color, which is also what NONE and
-                    // TOP_LAYER_1 return.
+                    // the colour stays the default empty Color, which is also what the base screen order and
+                    // the first overlay return.
                     if (baseScreenDict.ContainsKey(overlayScreenList[0].ScreenNo))
                     {
                         overlayScrrenBorderColor = baseScreenDict[overlayScreenList[0].ScreenNo].GetComponent().BackColor;
                     }
                     break;
-                case eDisplayScreenOrder.TOP_LAYER_3:
+                case eDisplayScreenOrder.E_DISPLAY_OVER_OVERLAY_3:
                     screenOrderNoToDisplay = overlayScreenList[2].ScreenNo;
                     if (baseScreenDict.ContainsKey(overlayScreenList[0].ScreenNo))
                     {
                         overlayScrrenBorderColor = baseScreenDict[overlayScreenList[0].ScreenNo].GetComponent().BackColor;
                     }
                     break;
-                case eDisplayScreenOrder.TOP_LAYER_4:
+                case eDisplayScreenOrder.E_DISPLAY_OVER_OVERLAY_4:
                     screenOrderNoToDisplay = overlayScreenList[3].ScreenNo;
                     if (baseScreenDict.ContainsKey(overlayScreenList[0].ScreenNo))
                     {
                         overlayScrrenBorderColor = baseScreenDict[overlayScreenList[0].ScreenNo].GetComponent().BackColor;
                     }
                     break;
-                case eDisplayScreenOrder.TOP_LAYER_5:
+                case eDisplayScreenOrder.E_DISPLAY_OVER_OVERLAY_5:
                     screenOrderNoToDisplay = overlayScreenList[4].ScreenNo;
                     if (baseScreenDict.ContainsKey(overlayScreenList[0].ScreenNo))
                     {
@@ -638,7 +638,7 @@ namespace WindOINV3.Drawing
             bool foundHit = false;
             if (compPartObject.GetComponent().ComponentType == "GOTOSCREENBUTTON" || compPartObject.GetComponent().ComponentType == "GOTOSCREENCOMMAND")
             {
-                if (((GotoScreenButtonCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).ScreenCommand == eScreenCommand.POPUP && raccdc.ShowPopupScreenFrame)
+                if (((GotoScreenButtonCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN && raccdc.ShowPopupScreenFrame)
                 {
                     IDrawComponent drawComponent = null;
                     if (compPartObject.GetComponent().ComponentType == "GOTOSCREENBUTTON")
@@ -662,7 +662,7 @@ namespace WindOINV3.Drawing
                     selectionUpdated = this.DrawingPanel.SelectedComponentsUpdated ? true : selectionUpdated;
                 }
             }
-            else if (compPartObject.GetComponent().ComponentType == "NUMERICALINPUT" && ((NumericalInputCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.POPUP && raccdc.ShowPopupScreenFrame)
+            else if (compPartObject.GetComponent().ComponentType == "NUMERICALINPUT" && ((NumericalInputCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN && raccdc.ShowPopupScreenFrame)
             {
                 IDrawComponent drawComponent = null;
                 if (((DrawNumericalInput)compPartObject).ObjPopUpScreenFrame != null)
@@ -673,7 +673,7 @@ namespace WindOINV3.Drawing
                 foundHit = SetSelectionForPopupFrame(drawComponent, compPartObject, e, true);
                 selectionUpdated = this.DrawingPanel.SelectedComponentsUpdated ? true : selectionUpdated;
             }
-            else if (compPartObject.GetComponent().ComponentType == "CHARACTERINPUT" && ((CharacterInputCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.POPUP && raccdc.ShowPopupScreenFrame)
+            else if (compPartObject.GetComponent().ComponentType == "CHARACTERINPUT" && ((CharacterInputCDC)(((ShapeComponent)compPartObject.GetComponent()).partDataCDC)).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN && raccdc.ShowPopupScreenFrame)
             {
 
                 IDrawComponent drawComponent = null;

@@ -47,7 +47,7 @@ namespace WindOINV3.Drawing
                 // The redraw level starts at a full redraw with state. Later steps lower it to a
                 // repaint without state, or to None when a new shape was just created and the
                 // screen is already refreshed.
-                DrawScreenStatus isDrawingLayerDirty = DrawScreenStatus.DirtyWithState;
+                DrawScreenStatus isDrawingLayerDirty = DrawScreenStatus.PaintSelection;
                 // A release at the exact point where the press started is treated as a click, not
                 // a move. Clearing the move flags here keeps the move branch and the undo step
                 // from recording a zero-length move.
@@ -63,7 +63,7 @@ namespace WindOINV3.Drawing
 
                 if (isComponentBeingMoved)
                 {
-                    isDrawingLayerDirty = DrawScreenStatus.DirtyWithoutState;
+                    isDrawingLayerDirty = DrawScreenStatus.PaintAll;
                 }
 
                 // Mouse coordinates are in view pixels. Resize, reshape and move work in screen
@@ -84,7 +84,7 @@ namespace WindOINV3.Drawing
                     {
                         OnComponentResized(selectedComponents[0], new EventArgs());
                     }
-                    isDrawingLayerDirty = DrawScreenStatus.DirtyWithoutState;
+                    isDrawingLayerDirty = DrawScreenStatus.PaintAll;
                 }
 
                 #endregion
@@ -130,7 +130,7 @@ namespace WindOINV3.Drawing
                         modifiedPopUpScreenFrame = null;
                     }
 
-                    isDrawingLayerDirty = DrawScreenStatus.DirtyWithoutState;
+                    isDrawingLayerDirty = DrawScreenStatus.PaintAll;
                 }
                 // Cleared whether or not a resize ran, so a press that does not start a resize is
                 // never taken as one.
@@ -154,12 +154,12 @@ namespace WindOINV3.Drawing
                     {
                         ((DrawShape)SelectedComponents[0]).ConnectionPointHit = new ConnectionPoint();
                     }
-                    isDrawingLayerDirty = DrawScreenStatus.DirtyWithoutState;
+                    isDrawingLayerDirty = DrawScreenStatus.PaintAll;
                 }
                 else if (!reshapComponent && SelectedEntity != null && SelectedComponents.Count == 1 && SelectedEntity.IsReshapeModeActive)
                 {
                     ((DrawShape)SelectedComponents[0]).ConnectionPointHit = new ConnectionPoint();
-                    isDrawingLayerDirty = DrawScreenStatus.DirtyWithoutState;
+                    isDrawingLayerDirty = DrawScreenStatus.PaintAll;
                 }
                 // A right release during a reshape sets this flag so the click that follows is not
                 // also taken as a left click.
@@ -627,7 +627,7 @@ namespace WindOINV3.Drawing
                    
                     // Set to None because the add path has already selected and refreshed the new
                     // object, so no second redraw is needed below.
-                    isDrawingLayerDirty = DrawScreenStatus.None;
+                    isDrawingLayerDirty = DrawScreenStatus.NotPaint;
                 }
                 else
                 {
@@ -666,7 +666,7 @@ namespace WindOINV3.Drawing
                 // Rubber-band selection selects each visible component that lies fully inside the
                 // rectangle. It is skipped right after a new component is added, so the new
                 // selection stays.
-                if (Rubberbandselection && isDrawingLayerDirty != DrawScreenStatus.None)
+                if (Rubberbandselection && isDrawingLayerDirty != DrawScreenStatus.NotPaint)
                 {
                     for (int index = 0; index < Components.Count; index++)
                     {
@@ -708,10 +708,10 @@ namespace WindOINV3.Drawing
                 }
                 #endregion
 
-                if (isDrawingLayerDirty != DrawScreenStatus.None)
+                if (isDrawingLayerDirty != DrawScreenStatus.NotPaint)
                 {
                     // Repaints once. The flag tells the panel whether saved state can be skipped.
-                    DrawingPanel.ReDrawActiveScreen(isDrawingLayerDirty == DrawScreenStatus.DirtyWithoutState);// force repaint
+                    DrawingPanel.ReDrawActiveScreen(isDrawingLayerDirty == DrawScreenStatus.PaintAll);// force repaint
                 }
             }
             catch (Exception ex)
@@ -859,7 +859,7 @@ namespace WindOINV3.Drawing
                     representationConstantValue = 1;
                     break;
                 case "MULTIBUTTON":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.MultiButton);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_MULTIFUNCTION_BUTTON);
 
                     representationConstantValue = 1;
                     break;
@@ -874,7 +874,7 @@ namespace WindOINV3.Drawing
                     representationConstantValue = 4;
                     break;
                 case "NUMERICALINPUT":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.NumericalInput);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_NUMERICINPUT);
                     representationConstantValue = 4;
                     break;
                 case "METER":
@@ -887,7 +887,7 @@ namespace WindOINV3.Drawing
                     isComplexRepresentation = true;
                     break;
                 case "CALENDAR":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.Calender);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_CALENDAR);
                     representationConstantValue = 4;
                     break;
                 case "PRINTBUTTON":
@@ -918,7 +918,7 @@ namespace WindOINV3.Drawing
                     isComplexRepresentation = true;
                     break;
                 case "SELECTORSWITCH":
-                    RepresentationManager.Default.SetPartCurrentName(eEntityType.SelectionSwitch);
+                    RepresentationManager.Default.SetPartCurrentName(eEntityType.E_SELECTORSWITCH);
                     representationConstantValue = 4;
                     isComplexRepresentation = true;
                     break;

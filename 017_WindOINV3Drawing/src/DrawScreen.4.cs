@@ -114,7 +114,7 @@ namespace WindOINV3.Drawing
                 // when some index actually moved.
                 if(isChange == true)
                 {
-                    paintStatus = DrawScreenStatus.UpdatePartList;
+                    paintStatus = DrawScreenStatus.PaintAll;
                     this.datacomponent.IsModified = true;
                 }
             }

@@ -23,13 +23,6 @@ namespace WindOINV3.Drawing
 {
     public partial class DrawScreen : IObserver, IDrawScreen
     {
-        #region Objects and variables
-        /// <summary>
-        /// Invoke the delegate
-        /// </summary>
-        public delegate DrawList<IDrawScreen> DelScreenList();
-        #endregion
-
         /// <summary>
         /// common method to create drag drop component
         /// </summary>
@@ -38,7 +31,7 @@ namespace WindOINV3.Drawing
             string componentType = string.Empty;
             switch (dragdropsourceCDC.EntityType)
             {
-                case eEntityType.BUTTON:
+                case eEntityType.E_BITBUTTON:
                     componentType = "BITBUTTON";
                     break;
                 case eEntityType.E_WORDBUTTON:
@@ -53,7 +46,7 @@ namespace WindOINV3.Drawing
                 case eEntityType.E_KEYBUTTON:
                     componentType = "KEYBUTTON";
                     break;
-                case eEntityType.MULTIBUTTON:
+                case eEntityType.E_MULTIFUNCTION_BUTTON:
                     componentType = "MULTIBUTTON";
                     break;
                 case eEntityType.E_CHARACTERINPUT:
@@ -68,16 +61,16 @@ namespace WindOINV3.Drawing
                 case eEntityType.E_MULTISTATE_LAMP:
                     componentType = "MULTISTATELAMP";
                     break;
-                case eEntityType.NUMERICALINPUT:
+                case eEntityType.E_NUMERICINPUT:
                     componentType = "NUMERICALINPUT";
                     break;
-                case eEntityType.ALARMLOGDISPALY:
+                case eEntityType.E_ALARMLOGDISPLAY:
                     componentType = "ALARMLOGDISPLAY";
                     break;
                 case eEntityType.E_ALARMLISTDISPLAY:
                     componentType = "ALARMLISTDISPLAY";
                     break;
-                case eEntityType.PRINTSCREEN:
+                case eEntityType.E_PRINTBUTTON:
                     componentType = "PRINTBUTTON";
                     break;
                 case eEntityType.E_POTENTIOMETER:
@@ -110,7 +103,7 @@ namespace WindOINV3.Drawing
                 case eEntityType.E_VIDEODISPLAY:
                     componentType = "VIDEODISPLAY";
                     break;
-                case eEntityType.DATALOG:
+                case eEntityType.E_DATALOGDISPLAY:
                     componentType = "DATALOGDISPLAY";
                     break;
             }
@@ -434,20 +427,20 @@ namespace WindOINV3.Drawing
                                     if (tempobj.GetComponent().ComponentType == "GOTOSCREENBUTTON" || tempobj.GetComponent().ComponentType == "GOTOSCREENCOMMAND")
                                     {
                                         if (((GotoScreenButtonCDC)((ShapeComponent)((PartObjectComponent)tempobj.GetComponent()))
-                                             .partDataCDC).ScreenCommand == eScreenCommand.EVENT)
+                                             .partDataCDC).ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN)
                                         {
                                             ((GotoScreenButtonCDC)((ShapeComponent)((PartObjectComponent)tempobj.GetComponent()))
                                                 .partDataCDC).IsOverLay = true;
                                         }
                                     }
                                     if (tempobj.GetComponent().ComponentType == "NUMERICALINPUT" && ((NumericalInputCDC)((ShapeComponent)((PartObjectComponent)tempobj.GetComponent()))
-                                        .partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.BottomCenter)
+                                        .partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN)
                                     {
                                         ((NumericalInputCDC)((ShapeComponent)((PartObjectComponent)tempobj.GetComponent()))
                                             .partDataCDC).IsOverLay = true;
                                     }
                                     else if (tempobj.GetComponent().ComponentType == "CHARACTERINPUT" && ((CharacterInputCDC)((ShapeComponent)((PartObjectComponent)tempobj.GetComponent()))
-                                        .partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.BottomCenter)
+                                        .partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN)
                                     {
                                         ((CharacterInputCDC)((ShapeComponent)((PartObjectComponent)tempobj.GetComponent()))
                                             .partDataCDC).IsOverLay = true;

@@ -29,7 +29,7 @@ namespace WindOINV3.ProjectDB
             ((PartImageCDC)keypadCDC).ONImageID = ((PartImageCDC)keypadCDC).OFFImageID;
             ((PartImageCDC)keypadCDC).OffOrFlangeForeColor = GetColorFromPreIni(section, "BUTTON_FOREGROUND_COLOR", "#CCCCCC");
             ((PartImageCDC)keypadCDC).OffOrFlangeBackColor = GetColorFromPreIni(section, "BUTTON_BACKGROUND_COLOR", "#FFFFFF");
-            ((PartImageCDC)keypadCDC).OffOrFlangePattern = GetPatternFromPreIni(section, "BUTTON_PATTERN", (int)ePattern.eSolidPattern);
+            ((PartImageCDC)keypadCDC).OffOrFlangePattern = GetPatternFromPreIni(section, "BUTTON_PATTERN", (int)ePattern.E_FORE100);
 
             ((PartDataCDC)keypadCDC).FontName = GetFontnameFromPreIni(section, "FONT", WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont);
             // Runs after FontName is set, so the font options are applied on top of the font name
@@ -61,10 +61,10 @@ namespace WindOINV3.ProjectDB
             ((PartImageCDC)selectswitchCDC).KnobColor = GetColorFromPreIni(section, "KNOB_COLOR", colortemp);
             ((PartImageCDC)selectswitchCDC).OffOrFlangeForeColor = GetColorFromPreIni(section, "FLANGE_FOREGROUND_COLOR", "#CCCCCC");
             ((PartImageCDC)selectswitchCDC).OffOrFlangeBackColor = GetColorFromPreIni(section, "FLANGE_BACKGROUND_COLOR", "#000000");
-            ((PartImageCDC)selectswitchCDC).OffOrFlangePattern = GetPatternFromPreIni(section, "FLANGE_PATTERN", (int)ePattern.eTransparentPattern);
+            ((PartImageCDC)selectswitchCDC).OffOrFlangePattern = GetPatternFromPreIni(section, "FLANGE_PATTERN", (int)ePattern.E_NONE);
             ((PartImageCDC)selectswitchCDC).OnOrSwitchForeColor = GetColorFromPreIni(section, "SWITCH_FOREGROUND_COLOR", "#CCCCCC");
             ((PartImageCDC)selectswitchCDC).OnOrSwitchBackColor = GetColorFromPreIni(section, "SWITCH_BACKGROUND_COLOR", "#000000");
-            ((PartImageCDC)selectswitchCDC).OnOrSwitchPattern = GetPatternFromPreIni(section, "SWITCH_PATTERN", (int)ePattern.eTransparentPattern);
+            ((PartImageCDC)selectswitchCDC).OnOrSwitchPattern = GetPatternFromPreIni(section, "SWITCH_PATTERN", (int)ePattern.E_NONE);
 
             ((PartDataCDC)selectswitchCDC).FontName = GetFontnameFromPreIni(section, "FONT", WindOINV4OptionsCDC.Instance.NvDefaultLanguageFont);
             SetOptionsDefaultFont(selectswitchCDC);
@@ -97,10 +97,10 @@ namespace WindOINV3.ProjectDB
             ((PartImageCDC)potentiometerCDC).PlateColor = GetColorFromPreIni(section, "PLATE_COLOR", "#FFFFFF");
             ((PartImageCDC)potentiometerCDC).OffOrFlangeForeColor = GetColorFromPreIni(section, "FLANGE_FOREGROUND_COLOR", "#CCCCCC");
             ((PartImageCDC)potentiometerCDC).OffOrFlangeBackColor = GetColorFromPreIni(section, "FLANGE_BACKGROUND_COLOR", "#FFFFFF");
-            ((PartImageCDC)potentiometerCDC).OffOrFlangePattern = GetPatternFromPreIni(section, "FLANGE_PATTERN", (int)ePattern.eSolidPattern);
+            ((PartImageCDC)potentiometerCDC).OffOrFlangePattern = GetPatternFromPreIni(section, "FLANGE_PATTERN", (int)ePattern.E_FORE100);
             ((PartImageCDC)potentiometerCDC).OnOrSwitchForeColor = GetColorFromPreIni(section, "SWITCH_FOREGROUND_COLOR", "#CCCCCC");    
             ((PartImageCDC)potentiometerCDC).OnOrSwitchBackColor = GetColorFromPreIni(section, "SWITCH_BACKGROUND_COLOR", "#FFFFFF");   
-            ((PartImageCDC)potentiometerCDC).OnOrSwitchPattern = GetPatternFromPreIni(section, "SWITCH_PATTERN", (int)ePattern.eSolidPattern);
+            ((PartImageCDC)potentiometerCDC).OnOrSwitchPattern = GetPatternFromPreIni(section, "SWITCH_PATTERN", (int)ePattern.E_FORE100);
             // The list is emptied first so repeated calls leave exactly one default potentiometer
             // in it.
             potentiometerCDCList.Clear();

@@ -112,7 +112,7 @@ namespace WindOINV3.Drawing.Collections
         /// Only the five component types tested here draw a popup frame; any other type draws
         /// nothing.
         /// </summary>
-        private void PaintPopupFrame(Graphics graphics, IDrawComponent comp, bool isCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Behind)
+        private void PaintPopupFrame(Graphics graphics, IDrawComponent comp, bool isCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER)
         {
 
             if (comp.GetComponent().ComponentType == "GOTOSCREENBUTTON")
@@ -135,12 +135,12 @@ namespace WindOINV3.Drawing.Collections
         {
             IComponent component = ((IDrawComponent)list[drawComCount]).GetComponent();
 
-            if (layer == LayerOrderFrontBack.Behind)
+            if (layer == LayerOrderFrontBack.BACK_LAYER)
             {
                 if (isPopupFrame)
-                    PaintPopupFrame(g, ((IDrawComponent)list[drawComCount]), true, LayerOrderFrontBack.Behind);
+                    PaintPopupFrame(g, ((IDrawComponent)list[drawComCount]), true, LayerOrderFrontBack.BACK_LAYER);
                 else
-                    ((IDrawComponent)list[drawComCount]).Paint(g, true, LayerOrderFrontBack.Behind);
+                    ((IDrawComponent)list[drawComCount]).Paint(g, true, LayerOrderFrontBack.BACK_LAYER);
             }
             else
             {
@@ -194,16 +194,16 @@ namespace WindOINV3.Drawing.Collections
                     ((IDrawComponent)list[i]).GetComponent().ComponentType == "CHARACTERINPUT" || 
                     ((IDrawComponent)list[i]).GetComponent().ComponentType == "GROUP")
                 {
-                    PaintLayer(g, i, LayerOrderFrontBack.Behind, true);
+                    PaintLayer(g, i, LayerOrderFrontBack.BACK_LAYER, true);
                 }
 
                 // Groups and non-shape components are painted on both layers, so they draw their
                 // own back and front content on each pass.
                 if (((IDrawComponent)list[i]).GetComponent() is GroupComponent ||
                     !(((IDrawComponent)list[i]).GetComponent() is ShapeComponent) ||
-                    ((IDrawComponent)list[i]).GetComponent().LayerOrder == LayerOrderFrontBack.Behind)
+                    ((IDrawComponent)list[i]).GetComponent().LayerOrder == LayerOrderFrontBack.BACK_LAYER)
                 {
-                    PaintLayer(g, i, LayerOrderFrontBack.Behind);
+                    PaintLayer(g, i, LayerOrderFrontBack.BACK_LAYER);
                 }
             }
 

@@ -180,7 +180,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="isConnectionPointsCorrect">This flag is used to resizing during connecting Connection point, 
         /// whenever draging and dropp ing occur, we don't want to see resizing arcs around the connection points,
         /// in that mode we just want to see edges.</param>
-        public void Paint(Graphics graphics, bool isConnectionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nothing, bool isDrawingOnNMF = false)
+        public void Paint(Graphics graphics, bool isConnectionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             // The scale is stored so Hit can convert its screen-sized tolerance back to unscaled
             // units. Hit uses 1.0 until Paint has run once.

@@ -261,7 +261,7 @@ namespace WindOINV3.Drawing.DrawObjects
             {
                 Brush br = Helper.GetBrushAccordingToColor(fillColor, bColor, patternFill, barRangeVirualScreenPosEdges, pth);
                 graphics.FillRectangle(br, barRangeVirualScreenPosEdges);
-                if (patternFill == ePattern.OutlineOnly)
+                if (patternFill == ePattern.E_NONE)
                 {
                     Pen p = new Pen(fillColor);
                     graphics.DrawRectangle(p, barRangeVirualScreenPosEdges);
@@ -326,7 +326,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
+                        if (barChartCDC.DataType == eDataType.E_DT_FLOAT32 && barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             // Interior ticks split the range linearly. For example, Min 0, Max 100
                             // and 4 divisions give 25, 50 and 75.
@@ -338,7 +338,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             // labels can drift from exact fractions of the range.
                             majorTickValue = (int)barChartCDC.Min + ((int)((barChartCDC.Max - barChartCDC.Min) * (tickMarkNumber - 1)) / majorDivisions);
                         }
-                        eMinMaxMode modeForTick = barChartCDC.MinMaxMode_Maximum == eMinMaxMode.Variable || barChartCDC.MinMaxMode_Minimum == eMinMaxMode.Variable ? eMinMaxMode.Variable : eMinMaxMode.Constant;
+                        eMinMaxMode modeForTick = barChartCDC.MinMaxMode_Maximum == eMinMaxMode.E_DEVICE_MINMAX || barChartCDC.MinMaxMode_Minimum == eMinMaxMode.E_DEVICE_MINMAX ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
                         GetTickValueFormatStringAndDigit(modeForTick, barChartCDC.DataType, majorTickValue, this.tickSectionInfo, ref textForDisplay);
                         majorTickValue = Helper.CheckIsNumeric(textForDisplay) ? Convert.ToSingle(textForDisplay, CultureInfo.InvariantCulture) : majorTickValue;
                     }
@@ -424,7 +424,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
+                        if (barChartCDC.DataType == eDataType.E_DT_FLOAT32 && barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             // The scale counts down from Max as the tick index rises, because
                             // screen Y grows downward.
@@ -435,7 +435,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             majorTickValue = (int)barChartCDC.Min + ((int)((barChartCDC.Max - barChartCDC.Min) * (barChartCDC.AxisData.YScalePageStr.MajorDivisions - tickMarkNumber + 1)) / majorDivisions);
                         }
 
-                        eMinMaxMode modeForTick = barChartCDC.MinMaxMode_Maximum == eMinMaxMode.Variable || barChartCDC.MinMaxMode_Minimum == eMinMaxMode.Variable ? eMinMaxMode.Variable : eMinMaxMode.Constant;
+                        eMinMaxMode modeForTick = barChartCDC.MinMaxMode_Maximum == eMinMaxMode.E_DEVICE_MINMAX || barChartCDC.MinMaxMode_Minimum == eMinMaxMode.E_DEVICE_MINMAX ? eMinMaxMode.E_DEVICE_MINMAX : eMinMaxMode.E_VALUE_MINMAX;
                         GetTickValueFormatStringAndDigit(modeForTick, barChartCDC.DataType, majorTickValue, this.tickSectionInfo, ref textForDisplay);
 
                         majorTickValue = Helper.CheckIsNumeric(textForDisplay) ? Convert.ToSingle(textForDisplay, CultureInfo.InvariantCulture) : majorTickValue;
@@ -504,7 +504,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         int GetMinMaxValues(BarChartCDC barChartCDC, out string max, out string min)
         {
-            if (barChartCDC.DataType == eDataType.Float)
+            if (barChartCDC.DataType == eDataType.E_DT_FLOAT32)
             {
                 max = (barChartCDC.Max.ToString("0.000000", CultureInfo.InvariantCulture));
                 min = (barChartCDC.Min.ToString("0.000000", CultureInfo.InvariantCulture));
@@ -718,11 +718,11 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         void GetDataOverGridInfo(BarChartCDC barChartCDC, ref bool drawOriginValue, ref bool drawMin, ref bool drawMax, ref double maxDataOver, ref double minDataOver, ref double origin)
         {
-            drawOriginValue = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.Constant && barChartCDC.MinMaxMode_Origin == eMinMaxMode.Constant;
+            drawOriginValue = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.E_VALUE_MINMAX && barChartCDC.MinMaxMode_Origin == eMinMaxMode.E_VALUE_MINMAX;
             // Both drawMin and drawMax test whether dMin lies within the range from Min to Max.
-            drawMin = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.Constant && barChartCDC.ObjCommomDataOverStruct.eMinMaxMode == eMinMaxMode.Constant &&
+            drawMin = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.E_VALUE_MINMAX && barChartCDC.ObjCommomDataOverStruct.eMinMaxMode == eMinMaxMode.E_VALUE_MINMAX &&
                 barChartCDC.ObjCommomDataOverStruct.eMin == eCheckState.E_CHECKED && barChartCDC.Min <= barChartCDC.commonDataOverStruct.dMin && barChartCDC.commonDataOverStruct.dMin <= barChartCDC.Max;
-            drawMax = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.Constant && barChartCDC.ObjCommomDataOverStruct.eMinMaxMode == eMinMaxMode.Constant &&
+            drawMax = barChartCDC.commonDataOverStruct.eMinMaxMode == eMinMaxMode.E_VALUE_MINMAX && barChartCDC.ObjCommomDataOverStruct.eMinMaxMode == eMinMaxMode.E_VALUE_MINMAX &&
                 barChartCDC.ObjCommomDataOverStruct.eMax == eCheckState.E_CHECKED && barChartCDC.Min <= barChartCDC.commonDataOverStruct.dMin && barChartCDC.commonDataOverStruct.dMin <= barChartCDC.Max;
             // The values are clamped so that a line never falls outside the scale.
             minDataOver = barChartCDC.Min > barChartCDC.commonDataOverStruct.dMin ? barChartCDC.Min : barChartCDC.commonDataOverStruct.dMin;
@@ -1058,9 +1058,9 @@ namespace WindOINV3.Drawing.DrawObjects
             double value = Convert.ToDouble(originValue);
             this.GetIntegerFloatingDigit(value, originValue, out digit, out floatDigit, out valueSection);
             string integerPart = string.Empty, floatPart = string.Empty;
-            if (mode == eMinMaxMode.Constant && tickInfo.isShowTickNumber)
+            if (mode == eMinMaxMode.E_VALUE_MINMAX && tickInfo.isShowTickNumber)
             {
-                if (eDataType.Float == dataType)
+                if (eDataType.E_DT_FLOAT32 == dataType)
                 {
                     if (tickInfo.totalDigit >= tickInfo.floatDigit)
                     {
@@ -1106,9 +1106,9 @@ namespace WindOINV3.Drawing.DrawObjects
                     formatValueString = '-' + formatValueString;
                 }
             }
-            else if (eMinMaxMode.Variable == mode && tickInfo.isShowTickNumber)
+            else if (eMinMaxMode.E_DEVICE_MINMAX == mode && tickInfo.isShowTickNumber)
             {
-                if (eDataType.Float == dataType)
+                if (eDataType.E_DT_FLOAT32 == dataType)
                 {
                     if (tickInfo.totalDigit >= tickInfo.floatDigit)
                     {

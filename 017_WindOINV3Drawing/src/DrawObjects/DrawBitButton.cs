@@ -34,7 +34,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// has no display authority for are also hidden, except on part library panels. Hidden
         /// objects are deselected.
         /// </summary>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.NonMovableFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             bitButtonComponent = (PartObjectComponent)datacomponent;
             BitButtonCDC bitButtonCDC = (BitButtonCDC)bitButtonComponent.partDataCDC;

@@ -18,7 +18,7 @@ namespace WindOINV3.Drawing.DrawObjects
         #endregion
 
         #region Overrides
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.NonMovableFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             objRACCDC = DrawingSite.DrawObject.raccdc;
             // Nothing is drawn and no CDC coordinates are updated while command objects are

@@ -91,7 +91,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="isConnectionPointCorrect">isConnectionPointCorrect</param>
         /// <param name="layer">layer</param>
         /// /// <param name="isDrawingOnNMF">isDrawingOnNMF</param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nmf, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             this.CharacterInputComponent = (PartObjectComponent)this.datacomponent;
             var characterInputCDC = (CharacterInputCDC)((PartObjectComponent)this.CharacterInputComponent).partDataCDC;
@@ -99,7 +99,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // The part is skipped and deselected when it is a back-layer (Na1) part while the
             // front layer is not selected, or when the current user lacks display authority.
             // Display authority is not checked on the part-library screen panel.
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)CharacterInputComponent).LayerOrder == LayerOrderFrontBack.Na1) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(characterInputCDC.DisplaySecurity)))
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)CharacterInputComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(characterInputCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;
@@ -118,7 +118,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="graphics"></param>
         /// <param name="isConnectionPointCorrect"></param>
         /// <param name="layer"></param>
-        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nmf)
+        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER)
         {
             // Caches the current layer state for base-class drawing before anything else is
             // painted.
@@ -126,7 +126,7 @@ namespace WindOINV3.Drawing.DrawObjects
             this.CharacterInputComponent = (PartObjectComponent)this.datacomponent;
             var characterInputCDC = (CharacterInputCDC)((PartObjectComponent)this.CharacterInputComponent).partDataCDC;
 
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)CharacterInputComponent).LayerOrder == LayerOrderFrontBack.Na1) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(characterInputCDC.DisplaySecurity)))
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)CharacterInputComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(characterInputCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;
@@ -162,7 +162,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     ObjPopUpScreenFrame = tempobjPopUpScreenFrame;
                     objPopUpScreenFrame.ScreenNo = characterInputCDC.ScreenNo;
                 }
-                objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.Nmf);
+                objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.FRONT_LAYER);
                 // Connection points are refreshed after painting so they match the rectangle that
                 // was just drawn.
                 objPopUpScreenFrame.UpdateConnectionPoint();
@@ -187,7 +187,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // is placed as a pop-up screen, that screen exists, automatic placement is off, and
             // the part is not marked as overlaid.
             return (ShowPopupScreenFrame() &&
-                (characterInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.PopUpScreen) &&
+                (characterInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN) &&
                 (characterInputCDC.IsPopupScreenExist == true) && (characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_UNCHECKED) &&
                 (characterInputCDC.IsOverLay == false));
         }

@@ -15,7 +15,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <summary>
         /// Leaves the graphics untouched and draws no output.
         /// </summary>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nothing, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
         }
 

@@ -99,8 +99,8 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // HALF maps to 0.5. Any other value is cast straight to its enum number and used as
             // the scale factor.
-            this.xMagnification = dataLogDisplayCDC.WidthMagnification == eMagnification.HALF ? (float)0.5 : (int)dataLogDisplayCDC.WidthMagnification;
-            this.yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.HALF ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
+            this.xMagnification = dataLogDisplayCDC.WidthMagnification == eMagnification.E_MAGNIFICATION_0_5 ? (float)0.5 : (int)dataLogDisplayCDC.WidthMagnification;
+            this.yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5 ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
 
             float headerTextHeight = 0;
             int rowNumber = 0;
@@ -222,7 +222,7 @@ namespace WindOINV3.Drawing.DrawObjects
             else
             {
                 float yMagnification = 0;
-                yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.HALF ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
+                yMagnification = dataLogDisplayCDC.HeightMagnification == eMagnification.E_MAGNIFICATION_0_5 ? (float)0.5 : (int)dataLogDisplayCDC.HeightMagnification;
                 // A bitmap font line is 16 pixels times the height magnification. HALF gives 8
                 // pixels, so DotsNumber 40 fits 5 header lines.
                 rowNumber = (short)(dataLogDisplayCDC.DotsNumber / (yMagnification * 16));

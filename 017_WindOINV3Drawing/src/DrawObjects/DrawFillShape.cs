@@ -88,7 +88,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         }
 
-        public override void Paint(Graphics graphics,bool isConnectionPointCorrect= true,LayerOrderFrontBack layer= LayerOrderFrontBack.FONT_ON_BACK,bool isDrawingOnNMF=false)
+        public override void Paint(Graphics graphics,bool isConnectionPointCorrect= true,LayerOrderFrontBack layer= LayerOrderFrontBack.FRONT_LAYER,bool isDrawingOnNMF=false)
         {
 
             SelectedFillPoint = ((FillComponent)datacomponent).SelectedPaintPoint;
@@ -183,7 +183,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         private void SetDrawingBrushAndDrawingPen()
         {
-            if (((FillComponent)datacomponent).SelectedFillPattern == ePattern.BackGround)
+            if (((FillComponent)datacomponent).SelectedFillPattern == ePattern.E_BACK100)
             {
                 DrawBrush = new SolidBrush(((FillComponent)datacomponent).FillBackgroundColor);
             }
@@ -296,10 +296,10 @@ namespace WindOINV3.Drawing.DrawObjects
                     ((FillComponent)datacomponent).FillForegroundColor = Color.White;
 
                 }
-                if (((FillComponent)datacomponent).SelectedFillPattern == ePattern.HollowFill)
+                if (((FillComponent)datacomponent).SelectedFillPattern == ePattern.E_NONE)
                 {
 
-                    ((FillComponent)datacomponent).SelectedFillPattern = ePattern.HollowFill;
+                    ((FillComponent)datacomponent).SelectedFillPattern = ePattern.E_NONE;
                 }
             }
         }
@@ -345,7 +345,7 @@ namespace WindOINV3.Drawing.DrawObjects
         public void UpdateBrush(FillComponent component)
         {
 
-            if (component.SelectedFillPattern == ePattern.SolidFill)
+            if (component.SelectedFillPattern == ePattern.E_FORE100)
             {
 
 
@@ -353,7 +353,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
 
             }
-            else if (component.SelectedFillPattern == ePattern.BackGround)
+            else if (component.SelectedFillPattern == ePattern.E_BACK100)
             {
 
 
@@ -361,53 +361,53 @@ namespace WindOINV3.Drawing.DrawObjects
 
 
             }
-            else if (component.SelectedFillPattern == ePattern.HollowFill)
+            else if (component.SelectedFillPattern == ePattern.E_NONE)
             {
                 DrawBrush = new SolidBrush(component.FillForegroundColor);
 
             }
-            else if (component.SelectedFillPattern == ePattern.GrayPattern25Per)
+            else if (component.SelectedFillPattern == ePattern.E_FORE25)
             {
 
                 UpdateHatchBrush(HatchStyle.Percent25, component);
 
             }
-            else if (component.SelectedFillPattern == ePattern.GrayPattern50Per)
+            else if (component.SelectedFillPattern == ePattern.E_FORE50)
             {
 
                 UpdateHatchBrush(HatchStyle.Percent50, component);
 
             }
-            else if (component.SelectedFillPattern == ePattern.E_CROSS_HATCH)
+            else if (component.SelectedFillPattern == ePattern.E_HORIZONTAL_LINES)
             {
 
                 UpdateHatchBrush(HatchStyle.LightHorizontal, component);
 
             }
-            else if (component.SelectedFillPattern == ePattern.PatternLoop)
+            else if (component.SelectedFillPattern == ePattern.E_VERTICAL_LINES)
             {
 
                 UpdateHatchBrush(HatchStyle.LightVertical, component);
             }
 
-            else if (component.SelectedFillPattern == ePattern.PatternUpDiagonalZigzag)
+            else if (component.SelectedFillPattern == ePattern.E_SLANT_UP)
             {
 
                 UpdateHatchBrush(HatchStyle.LightUpwardDiagonal, component);
 
             }
-            else if (component.SelectedFillPattern == ePattern.PatternDownDiagonalZigzag)
+            else if (component.SelectedFillPattern == ePattern.E_SLANT_DOWN)
             {
 
                 UpdateHatchBrush(HatchStyle.LightDownwardDiagonal, component);
 
             }
-            else if (component.SelectedFillPattern == ePattern.PatternFixedGridMesh)
+            else if (component.SelectedFillPattern == ePattern.E_CROSS_HATCH)
             {
 
                 UpdateHatchBrush(HatchStyle.SmallGrid, component);
             }
-            else if (component.SelectedFillPattern == ePattern.PatternOblique)
+            else if (component.SelectedFillPattern == ePattern.E_TINT)
             {
 
                 UpdateHatchBrush(HatchStyle.Percent70, component);
@@ -445,9 +445,9 @@ namespace WindOINV3.Drawing.DrawObjects
         //it will check fill pattern type filled shape or just a pattern 
         protected bool FillShapes()
         {
-            if (((FillComponent)datacomponent).SelectedFillPattern == ePattern.SolidFill ||
-                ((FillComponent)datacomponent).SelectedFillPattern == ePattern.BackGround ||
-                ((FillComponent)datacomponent).SelectedFillPattern == ePattern.HollowFill)
+            if (((FillComponent)datacomponent).SelectedFillPattern == ePattern.E_FORE100 ||
+                ((FillComponent)datacomponent).SelectedFillPattern == ePattern.E_BACK100 ||
+                ((FillComponent)datacomponent).SelectedFillPattern == ePattern.E_NONE)
             {
                 return true;
             }
@@ -619,9 +619,9 @@ namespace WindOINV3.Drawing.DrawObjects
             int startPt = Win32.GetPixel(hdc1, selectedLocation.X, selectedLocation.Y);
             IntPtr drawBrushh;
             IntPtr winBitmap = IntPtr.Zero;
-            if (selectedpattern==ePattern.SolidFill ||
-                selectedpattern == ePattern.BackGround||
-                selectedpattern == ePattern.HollowFill)
+            if (selectedpattern==ePattern.E_FORE100 ||
+                selectedpattern == ePattern.E_BACK100||
+                selectedpattern == ePattern.E_NONE)
             {
                 drawBrushh = Win32.CreateSolidBrush(ColorTranslator.ToWin32(((SolidBrush)drawBrush).Color));
             }
@@ -660,7 +660,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                     switch (selectedpattern)
                     {
-                        case ePattern.GrayPattern25Per:
+                        case ePattern.E_FORE25:
                             // Odd columns are always background. Even columns alternate rows, with
                             // the phase flipped between columns 0 and 2 mod 4, which lights one
                             // pixel in four.
@@ -678,7 +678,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             continue;
 
 
-                        case ePattern.GrayPattern50Per:
+                        case ePattern.E_FORE50:
                             // A checkerboard, so exactly half of the pixels take the foreground
                             // colour.
                             if ((x+y) % 2 == 0)
@@ -688,7 +688,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             }
                             patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).BackgroundColor);
                             continue;
-                        case ePattern.E_CROSS_HATCH:
+                        case ePattern.E_HORIZONTAL_LINES:
                             if(y % 4 == 0)
                             {
                                 patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).ForegroundColor);
@@ -698,7 +698,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             continue;
 
 
-                        case ePattern.PatternLoop:
+                        case ePattern.E_VERTICAL_LINES:
                             if (x % 4 == 0)
                             {
                                 patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).ForegroundColor);
@@ -708,7 +708,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             continue;
 
 
-                        case ePattern.PatternUpDiagonalZigzag:
+                        case ePattern.E_SLANT_UP:
                             // Diagonal lines four pixels apart, running up to the right.
                             if ((x + y) % 4 == 3 )
                             {
@@ -718,7 +718,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).BackgroundColor);
                             continue;
 
-                        case ePattern.PatternDownDiagonalZigzag:
+                        case ePattern.E_SLANT_DOWN:
                             // Diagonal lines four pixels apart, running the other way.
                             if (Math.Abs(y-x) % 4 == 0 )
                             {
@@ -728,7 +728,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).BackgroundColor);
                             continue;
 
-                        case ePattern.PatternFixedGridMesh:
+                        case ePattern.E_CROSS_HATCH:
                             if (x % 4 == 0 || y % 4 == 0)
                             {
                                 patternImg.SetPixel(x, y, ((HatchBrush)drawBrush).ForegroundColor);
@@ -738,7 +738,7 @@ namespace WindOINV3.Drawing.DrawObjects
                             continue;
 
 
-                        case ePattern.PatternOblique:
+                        case ePattern.E_TINT:
                             // Combines three rules: a dot at every 4x4 corner, odd rows in columns
                             // 1 and 3 mod 4, and the 4x4 centres. Together they repeat every four
                             // pixels.

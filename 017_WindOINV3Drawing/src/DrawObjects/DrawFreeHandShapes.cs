@@ -90,7 +90,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ///To avoid this the component is no longer painted whenever front canvas is selected
             ///If the recently created todc of rcc is not same as the todc of the component, then it is checked whether it is from 
             ///FC or RC and appropriately assigned as FC or RC.
-            if (DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.datacomponent.LayerOrder == CDC.LayerOrderFrontBack.Rear)
+            if (DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.datacomponent.LayerOrder == CDC.LayerOrderFrontBack.BACK_LAYER)
             {
                 IsSelected = false;
                 return;

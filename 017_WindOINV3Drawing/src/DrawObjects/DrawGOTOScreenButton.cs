@@ -54,7 +54,7 @@ namespace WindOINV3.Drawing.DrawObjects
         }
 
         #region Paint
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.AtFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
            
             // The component field is refreshed on every paint so that later resize and frame calls
@@ -65,7 +65,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // A back-layer part is hidden while the front layer is being edited, and outside
                 // the part library a part without display authority is hidden; either way it is
                 // deselected so that it cannot be picked while invisible.
-                if (((DrawingSite.DrawObject.raccdc != null) && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && gotoScreenButtonComponent.LayerOrder == LayerOrderFrontBack.AtBack) ||
+                if (((DrawingSite.DrawObject.raccdc != null) && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && gotoScreenButtonComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER) ||
                 (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(gotoScreenButtonCDC.DisplaySecurity)))
                 {
                     IsSelected = false;
@@ -78,9 +78,9 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     // Only these commands carry a screen number worth showing; any other command
                     // falls back to the object name.
-                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup ||
-                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.SpecificScreen ||
-                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Toggle)
+                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN ||
+                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_SWITCH_BASE_SCREEN ||
+                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_CLOSE_POPUP_SCREEN)
                     {
                         base.ShowInfo(graphics, gotoScreenButtonCDC, gotoScreenButtonCDC.ScreenNo.ToString(), true, true, true);
                     }
@@ -96,7 +96,7 @@ namespace WindOINV3.Drawing.DrawObjects
             
         }
 
-        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.AtFront)
+        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER)
         {
             // The same visibility rules as Paint apply, so the frame is never drawn for a button
             // that is itself hidden.
@@ -105,7 +105,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 GotoScreenButtonCDC gotoScreenButtonCDC = (GotoScreenButtonCDC)gotoScreenButtonComponent.partDataCDC;
 
-                if (((DrawingSite.DrawObject.raccdc != null) && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && gotoScreenButtonComponent.LayerOrder == LayerOrderFrontBack.AtBack) ||
+                if (((DrawingSite.DrawObject.raccdc != null) && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && gotoScreenButtonComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER) ||
                 (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(gotoScreenButtonCDC.DisplaySecurity)))
                 {
                     IsSelected = false;
@@ -141,7 +141,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         ObjPopUpScreenFrame = tempobjPopUpScreenFrame;
                         objPopUpScreenFrame.ScreenNo = gotoScreenButtonCDC.ScreenNo;
                     }
-                    objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.AtFront, false);
+                    objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.FRONT_LAYER, false);
                     // Connection points are refreshed after each paint so the handles follow the
                     // current rectangle.
                     objPopUpScreenFrame.UpdateConnectionPoint();
@@ -170,7 +170,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         public bool CheckPopupFrameDisplay(GotoScreenButtonCDC gotoScreenButtonCDC)
         {
-            return (ShowPopupScreenFrame() && gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenButtonCDC.IsPopupScreenExist && gotoScreenButtonCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenButtonCDC.IsOverLay == false);
+            return (ShowPopupScreenFrame() && gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN && gotoScreenButtonCDC.IsPopupScreenExist && gotoScreenButtonCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenButtonCDC.IsOverLay == false);
         }
         public override void DrawPopUpFrameGhostShapeWhileMoving(Graphics graphics)
         {

@@ -53,7 +53,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         #endregion
         #region Paint
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.AtFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             objRACCDC = DrawingSite.DrawObject.raccdc;
             gotoScreenCommand = (PartObjectComponent)datacomponent;
@@ -76,9 +76,9 @@ namespace WindOINV3.Drawing.DrawObjects
                 DrawGhostShape(graphics);
                 if (gotoScreenButtonCDC.SUseRefDevice == string.Empty)
                 {
-                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup ||
-                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.SpecificScreen ||
-                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Toggle)
+                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN ||
+                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_SWITCH_BASE_SCREEN ||
+                        gotoScreenButtonCDC.ScreenCommand == eScreenCommand.E_CLOSE_POPUP_SCREEN)
                     {
                         base.ShowInfo(graphics, gotoScreenButtonCDC, gotoScreenButtonCDC.ScreenNo.ToString(), true, true, false);
                     }
@@ -97,7 +97,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
         }
 
-        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.AtFront)
+        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER)
         {
             objRACCDC = DrawingSite.DrawObject.raccdc;
             gotoScreenCommand = (PartObjectComponent)datacomponent;
@@ -129,7 +129,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         ObjPopUpScreenFrame = tempobjPopUpScreenFrame;
                         objPopUpScreenFrame.ScreenNo = gotoScreenButtonCDC.ScreenNo;
                     }
-                    objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.AtFront, false);
+                    objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.FRONT_LAYER, false);
                     objPopUpScreenFrame.UpdateConnectionPoint();
                     if (gotoScreenButtonCDC.SUseRefDevice == string.Empty)
                     {
@@ -155,7 +155,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         public bool CheckPopupFrameDisplay(GotoScreenButtonCDC gotoScreenCDC)
         {
-            return (ShowPopupScreenFrame() && gotoScreenCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenCDC.IsPopupScreenExist && gotoScreenCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenCDC.IsOverLay == false);
+            return (ShowPopupScreenFrame() && gotoScreenCDC.ScreenCommand == eScreenCommand.E_OPEN_POPUP_SCREEN && gotoScreenCDC.IsPopupScreenExist && gotoScreenCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenCDC.IsOverLay == false);
         }
         public override void DrawPopUpFrameGhostShapeWhileMoving(Graphics graphics)
         {

@@ -72,7 +72,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // Back-layer buttons are hidden only while layer selection data exists and the front
             // layer is not selected; with no raccdc every button is drawn.
             if ((DrawingSite.DrawObject.raccdc != null && DrawingSite.DrawObject.raccdc.IsFrontLayerSelected == false) &&
-                datacomponent.LayerOrder == LayerOrderFrontBack.BackSide )
+                datacomponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER )
             {
                 // Clearing the selection keeps a hidden button from being left selected and acted
                 // on while it is not drawn.

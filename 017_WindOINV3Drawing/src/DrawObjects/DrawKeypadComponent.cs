@@ -57,7 +57,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // non-null before that call.
             objRACCDC = DrawingSite.DrawObject.raccdc;
             if ((objRACCDC != null && objRACCDC.IsFrontLayerSelected == false) &&
-                datacomponent.LayerOrder == LayerOrderFrontBack.BackSide)
+                datacomponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
             {
                 IsSelected = false;
                 return;

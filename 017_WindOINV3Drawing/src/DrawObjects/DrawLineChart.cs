@@ -76,7 +76,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ProcessResize(endpt, refpoint, partLabelimageCDC);
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.LayerOrderFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             lineChartComponent = (Data.DataObjects.PartObjectComponent)datacomponent;
             LineChartCDC lineChartCDC = (LineChartCDC)lineChartComponent.partDataCDC;
@@ -85,7 +85,7 @@ namespace WindOINV3.Drawing.DrawObjects
             lblHeight = isDrawOutlineFont ? 27 : 19;
             // Back-layer parts while the front layer is selected, and parts the user may not see,
             // are left undrawn and deselected.
-            if ((DrawingSite.DrawObject.raccdc != null && (!DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && lineChartComponent.LayerOrder == LayerOrderFrontBack.LayerOrderBack)) || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(lineChartCDC.DisplaySecurity)))
+            if ((DrawingSite.DrawObject.raccdc != null && (!DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && lineChartComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER)) || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(lineChartCDC.DisplaySecurity)))
             {
                 IsSelected = false;
                 return;
@@ -1287,7 +1287,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 double minValue = Convert.ToDouble(scaleInfo.Min, CultureInfo.InvariantCulture);
                 double tickNumberValue = -1;
                 double tickFloorNumberValue = -1;
-                if (eMinMaxMode.Normal == scaleInfo.ValueDeviceMode_Max)
+                if (eMinMaxMode.E_VALUE_MINMAX == scaleInfo.ValueDeviceMode_Max)
                 {
                     tickNumberValue = maxValue;
                     tickFloorNumberValue = tickNumberValue;
@@ -1517,9 +1517,9 @@ namespace WindOINV3.Drawing.DrawObjects
                 // The last major tick is the bottom one, and its number is drawn above the tick
                 // instead of centred on it.
                 bool isMinimumTickNumber = majorDivIndex == (mjr_div_y + 1);
-                if ((eMinMaxMode.Normal == scaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.Normal == scaleInfo.ValueDeviceMode_Min))
+                if ((eMinMaxMode.E_VALUE_MINMAX == scaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.E_VALUE_MINMAX == scaleInfo.ValueDeviceMode_Min))
                 {
-                    dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.Normal, (float)tickFloorNumberValue, scaleInfo, ref tickNumber);
+                    dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.E_VALUE_MINMAX, (float)tickFloorNumberValue, scaleInfo, ref tickNumber);
                     xStart = GetStartXPositionOfTickNumber(scaleInfo.No, isStroke7SegFont, tickNumber, isTickNumberInward, isTickInward, x1, x2);
                     yStart = GetStartYPositionOfTickNumber(isStroke7SegFont, isTickNumberInward, majorDivIndex, y1, hny[scaleInfo.No]);
                     DrawTickNumberText(graphics, scaleInfo, isStroke7SegFont, tempFont, tickNumber, brushForTextColor, widthMagnification, xStart, yStart, lineChartCDC.FontType, isTickNumberInward, isMinimumTickNumber, maximumNumberWidth, ref maxLNumber, ref maxRNumber);
@@ -1541,7 +1541,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         tickNumberValue = scaleMin;
                     }
-                    if (scaleInfo.DataType != eDataType.RefreshedFloat)
+                    if (scaleInfo.DataType != eDataType.E_DT_FLOAT32)
                     {
                         // Non-float scales show the floor of the stepped value. For example, 33.33
                         // is shown as 33.
@@ -1552,9 +1552,9 @@ namespace WindOINV3.Drawing.DrawObjects
                         tickFloorNumberValue = tickNumberValue;
                     }
                 }
-                else if ((eMinMaxMode.Smart == scaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.Smart == scaleInfo.ValueDeviceMode_Min))
+                else if ((eMinMaxMode.E_DEVICE_MINMAX == scaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.E_DEVICE_MINMAX == scaleInfo.ValueDeviceMode_Min))
                 {
-                    dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.Smart, (float)tickFloorNumberValue, scaleInfo, ref tickNumber);
+                    dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.E_DEVICE_MINMAX, (float)tickFloorNumberValue, scaleInfo, ref tickNumber);
                     xStart = GetStartXPositionOfTickNumber(scaleInfo.No, isStroke7SegFont, tickNumber, isTickNumberInward, isTickInward, x1, x2);
                     int yGap = isOutlineFont ? hny[scaleInfo.No] / 2 : hny[scaleInfo.No];
                     yStart = GetStartYPositionOfTickNumber(isStroke7SegFont, isTickNumberInward, majorDivIndex, y1, yGap);
@@ -1568,18 +1568,18 @@ namespace WindOINV3.Drawing.DrawObjects
                     // value of -1 would be taken the same way.
                     if (-1 == tickNumberValue)
                     {
-                        if ((majorDivIndex == 1 && scaleInfo.ValueDeviceMode_Max == eMinMaxMode.Normal) || (majorDivIndex == (mjr_div_y + 1) && scaleInfo.ValueDeviceMode_Min == eMinMaxMode.Normal))
+                        if ((majorDivIndex == 1 && scaleInfo.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX) || (majorDivIndex == (mjr_div_y + 1) && scaleInfo.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX))
                         {
-                            dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.Normal, (float)tickNumberValue, scaleInfo, ref tickNumber);
+                            dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.E_VALUE_MINMAX, (float)tickNumberValue, scaleInfo, ref tickNumber);
                         }
                         else
                         {
-                            dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.Smart, (float)tickNumberValue, scaleInfo, ref tickNumber);
+                            dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.E_DEVICE_MINMAX, (float)tickNumberValue, scaleInfo, ref tickNumber);
                         }
                     }
                     else
                     {
-                        dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.Normal, (float)tickNumberValue, scaleInfo, ref tickNumber);
+                        dny[scaleInfo.No] = GetTickValueFormatStringAndDigit(eMinMaxMode.E_VALUE_MINMAX, (float)tickNumberValue, scaleInfo, ref tickNumber);
                     }
                     xStart = GetStartXPositionOfTickNumber(scaleInfo.No, isStroke7SegFont, tickNumber, isTickNumberInward, isTickInward, x1, x2);
                     // The three-star placeholder is placed using half the number height.
@@ -1587,7 +1587,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     DrawTickNumberText(graphics, scaleInfo, isStroke7SegFont, tempFont, tickNumber, brushForTextColor, widthMagnification, xStart, yStart, lineChartCDC.FontType, isTickNumberInward, isMinimumTickNumber, maximumNumberWidth, ref maxLNumber, ref maxRNumber);
                     if (majorDivIndex == mjr_div_y)
                     {
-                        if (scaleInfo.ValueDeviceMode_Min == eMinMaxMode.Normal)
+                        if (scaleInfo.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             tickNumberValue = scaleMin;
                         }
@@ -1740,16 +1740,16 @@ namespace WindOINV3.Drawing.DrawObjects
             double tickFloorNumberValue = -1;
             double maxValue = Convert.ToDouble(yScaleInfo.Max, CultureInfo.InvariantCulture);
             double minValue = Convert.ToDouble(yScaleInfo.Min, CultureInfo.InvariantCulture);
-            if (yScaleInfo.ValueDeviceMode_Max == eMinMaxMode.Normal)
+            if (yScaleInfo.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX)
             {
                 tickNumberValue = maxValue;
                 tickFloorNumberValue = tickNumberValue;
             }
             for (int majorCounter = 1; majorCounter <= yScaleInfo.YScalePageStr.MajorDivisions + 1; majorCounter++)
             {
-                if ((eMinMaxMode.Normal == yScaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.Normal == yScaleInfo.ValueDeviceMode_Min))
+                if ((eMinMaxMode.E_VALUE_MINMAX == yScaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.E_VALUE_MINMAX == yScaleInfo.ValueDeviceMode_Min))
                 {
-                    cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.Normal, (float)tickFloorNumberValue, yScaleInfo, ref value);
+                    cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.E_VALUE_MINMAX, (float)tickFloorNumberValue, yScaleInfo, ref value);
                     if ((maxValue <= 0 && minValue <= 0) || (maxValue >= 0 && minValue >= 0))
                     {
                         tickNumberValue = tickNumberValue - ((double)maxValue - (double)minValue) / mjr_div_y;
@@ -1762,7 +1762,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         tickNumberValue = minValue;
                     }
-                    if (yScaleInfo.DataType != eDataType.RefreshedFloat)
+                    if (yScaleInfo.DataType != eDataType.E_DT_FLOAT32)
                     {
                         tickFloorNumberValue = Math.Floor(tickNumberValue);
                     }
@@ -1771,30 +1771,30 @@ namespace WindOINV3.Drawing.DrawObjects
                         tickFloorNumberValue = tickNumberValue;
                     }
                 }
-                else if ((eMinMaxMode.Smart == yScaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.Smart == yScaleInfo.ValueDeviceMode_Min))
+                else if ((eMinMaxMode.E_DEVICE_MINMAX == yScaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.E_DEVICE_MINMAX == yScaleInfo.ValueDeviceMode_Min))
                 {
-                    cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.Smart, (float)tickNumberValue, yScaleInfo, ref value);
+                    cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.E_DEVICE_MINMAX, (float)tickNumberValue, yScaleInfo, ref value);
                 }
                 else
                 {
                     if (-1 == tickNumberValue)
                     {
-                        if ((majorCounter == 1 && yScaleInfo.ValueDeviceMode_Max == eMinMaxMode.Normal) || (majorCounter == (mjr_div_y + 1) && yScaleInfo.ValueDeviceMode_Min == eMinMaxMode.Normal))
+                        if ((majorCounter == 1 && yScaleInfo.ValueDeviceMode_Max == eMinMaxMode.E_VALUE_MINMAX) || (majorCounter == (mjr_div_y + 1) && yScaleInfo.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX))
                         {
-                            cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.Normal, (float)tickNumberValue, yScaleInfo, ref value);
+                            cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.E_VALUE_MINMAX, (float)tickNumberValue, yScaleInfo, ref value);
                         }
                         else
                         {
-                            cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.Smart, (float)tickNumberValue, yScaleInfo, ref value);
+                            cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.E_DEVICE_MINMAX, (float)tickNumberValue, yScaleInfo, ref value);
                         }
                     }
                     else
                     {
-                        cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.Normal, (float)tickNumberValue, yScaleInfo, ref value);
+                        cnt = GetTickValueFormatStringAndDigit(eMinMaxMode.E_VALUE_MINMAX, (float)tickNumberValue, yScaleInfo, ref value);
                     }
                     if (majorCounter == mjr_div_y)
                     {
-                        if (yScaleInfo.ValueDeviceMode_Min == eMinMaxMode.Normal)
+                        if (yScaleInfo.ValueDeviceMode_Min == eMinMaxMode.E_VALUE_MINMAX)
                         {
                             tickNumberValue = minValue;
                         }
@@ -2200,7 +2200,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     wny[yIndex + 1] = (int)(8 * YWidthMagnification);
                     // Smart mode (stars only) uses a half-height number box of 8 px times the
                     // magnification; other modes use 16.
-                    if ((eMinMaxMode.Smart == scaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.Smart == scaleInfo.ValueDeviceMode_Min))
+                    if ((eMinMaxMode.E_DEVICE_MINMAX == scaleInfo.ValueDeviceMode_Max) && (eMinMaxMode.E_DEVICE_MINMAX == scaleInfo.ValueDeviceMode_Min))
                     {
                         hny[yIndex + 1] = (int)(8 * YHeightMagnification);
                     }
@@ -2256,9 +2256,9 @@ namespace WindOINV3.Drawing.DrawObjects
             string strFloatingDigit = string.Empty;
             int digits = yScaleInfo.YScalePageStr.Digits;
             int floatDigit = yScaleInfo.YScalePageStr.FloatingDigit;
-            if (mode == eMinMaxMode.Normal)
+            if (mode == eMinMaxMode.E_VALUE_MINMAX)
             {
-                if (eDataType.RefreshedFloat == yScaleInfo.DataType)
+                if (eDataType.E_DT_FLOAT32 == yScaleInfo.DataType)
                 {
                     if (yScaleInfo.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_UNCHECKED)
                     {
@@ -2325,9 +2325,9 @@ namespace WindOINV3.Drawing.DrawObjects
                     formatValueString = "-" + formatValueString;
                 }
             }
-            else if (eMinMaxMode.Smart == mode)
+            else if (eMinMaxMode.E_DEVICE_MINMAX == mode)
             {
-                if (eDataType.RefreshedFloat == yScaleInfo.DataType)
+                if (eDataType.E_DT_FLOAT32 == yScaleInfo.DataType)
                 {
                     if (digits >= floatDigit)
                     {

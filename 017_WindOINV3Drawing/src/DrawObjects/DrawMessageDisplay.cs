@@ -70,7 +70,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // Hidden on the back layer only when layer data exists and the front layer is not
             // selected; without raccdc the display is always painted.
             if ((DrawingSite.DrawObject.raccdc != null && DrawingSite.DrawObject.raccdc.IsFrontLayerSelected == false) &&
-                datacomponent.LayerOrder == LayerOrderFrontBack.BackSide)
+                datacomponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
             {
                 IsSelected = false;
                 return;

@@ -205,7 +205,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // that caller always gets "0." followed by FloatingDigit zeros. For example, a
             // FloatingDigit of 2 gives "0.00", which renders 12.5 as "12.50".
             string formatString = "000000"; //Default format for 6 digits
-            if (meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
+            if (meterCDC.DataType == eDataType.E_DT_FLOAT32 && meterCDC.XScalePageStr.ShowTickNumberCheck == eCheckState.E_CHECKED)
             {
                 formatString = string.Empty;
                 if (meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
@@ -284,7 +284,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         // rendered later from bitmap or outline fonts, so its real width can
                         // differ from this size.
                         SizeF tickNumberSize = graphics.MeasureString(((int)tickLabel).ToString(), new Font(System.Drawing.FontFamily.GenericSansSerif, 10));
-                        if (meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
+                        if (meterCDC.DataType == eDataType.E_DT_FLOAT32 && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             decimalPlaceStr = CreateFormatStringForDecimalPlaces(meterCDC);
                             tickNumberSize = graphics.MeasureString(tickLabel.ToString(decimalPlaceStr, CultureInfo.InvariantCulture), new Font(System.Drawing.FontFamily.GenericSansSerif, 10));
@@ -293,12 +293,12 @@ namespace WindOINV3.Drawing.DrawObjects
                         // A Min shown as "***" affects every label except the last one, and a Max
                         // shown as "***" affects every label except the first. Both conditions can
                         // apply to the same label, and the second simply repeats the measurement.
-                        if (meterCDC.ValueDeviceMode_Min == eMinMaxMode.Multiple_Digits && _j != meterCDC.XScalePageStr.MajorDivisions)
+                        if (meterCDC.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX && _j != meterCDC.XScalePageStr.MajorDivisions)
                         {
                             tickNumberSize = graphics.MeasureString("***", new Font(System.Drawing.FontFamily.GenericSansSerif, 10));
                             isMultipleDigitToBeShown = true;
                         }
-                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.Multiple_Digits && _j != 0)
+                        if (meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX && _j != 0)
                         {
                             tickNumberSize = graphics.MeasureString("***", new Font(System.Drawing.FontFamily.GenericSansSerif, 10));
                             isMultipleDigitToBeShown = true;
@@ -355,7 +355,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         {
                             this.DrawTextForMeter(graphics, "***", meterCDC.XScalePageStr.TickNumberColor, labelPoint, Helper.IsOutLineFont(meterCDC.FontType));
                         }
-                        else if(meterCDC.DataType == eDataType.Analog && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
+                        else if(meterCDC.DataType == eDataType.E_DT_FLOAT32 && meterCDC.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             this.DrawTextForMeter(graphics, tickLabel.ToString(decimalPlaceStr, CultureInfo.InvariantCulture), meterCDC.XScalePageStr.TickNumberColor, labelPoint, Helper.IsOutLineFont(meterCDC.FontType));
                         }
@@ -581,12 +581,12 @@ namespace WindOINV3.Drawing.DrawObjects
                 // If any limit in use, or Min or Max, is shown as "***", its numeric value is not
                 // used for proportions. All ranges then get an equal share of the sweep. Each
                 // limit is only checked when NoOfRanges reaches the range that uses it.
-                bool result = ((meterCDC.NoOfRanges > 1 && meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.Multiple_Digits) ||
-                    (meterCDC.NoOfRanges > 2 && meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.Multiple_Digits) ||
-                    (meterCDC.NoOfRanges > 3 && meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.Multiple_Digits) ||
-                    (meterCDC.NoOfRanges > 4 && meterCDC.ValueDeviceMode_Limit4 == eMinMaxMode.Multiple_Digits) ||
-                    meterCDC.ValueDeviceMode_Max == eMinMaxMode.Multiple_Digits) ||
-                    meterCDC.ValueDeviceMode_Min == eMinMaxMode.Multiple_Digits;
+                bool result = ((meterCDC.NoOfRanges > 1 && meterCDC.ValueDeviceMode_Limit1 == eMinMaxMode.E_DEVICE_MINMAX) ||
+                    (meterCDC.NoOfRanges > 2 && meterCDC.ValueDeviceMode_Limit2 == eMinMaxMode.E_DEVICE_MINMAX) ||
+                    (meterCDC.NoOfRanges > 3 && meterCDC.ValueDeviceMode_Limit3 == eMinMaxMode.E_DEVICE_MINMAX) ||
+                    (meterCDC.NoOfRanges > 4 && meterCDC.ValueDeviceMode_Limit4 == eMinMaxMode.E_DEVICE_MINMAX) ||
+                    meterCDC.ValueDeviceMode_Max == eMinMaxMode.E_DEVICE_MINMAX) ||
+                    meterCDC.ValueDeviceMode_Min == eMinMaxMode.E_DEVICE_MINMAX;
                 // Ranges are laid end to end from startAngleForPlate. For example, with Min 0, Max
                 // 100, Limit1 "30" and two ranges on a 180-degree sweep, the first range gets 54
                 // degrees and the second gets 126. RangeColors must hold at least NoOfRanges

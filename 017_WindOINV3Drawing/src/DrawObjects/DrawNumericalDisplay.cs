@@ -41,7 +41,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="isConnectionPointCorrect">isConnectionPointCorrect</param>
         /// <param name="layer">layer</param>
         /// /// <param name="isDrawingOnNMF">isDrawingOnNMF</param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nmf, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             this.NumericalDisplayComponent = (PartObjectComponent)this.datacomponent;
             var numericDisplayCDC = (NumericDisplayCDC)((PartObjectComponent)this.NumericalDisplayComponent).partDataCDC;
@@ -49,7 +49,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // The part is hidden and deselected when it is a back-layer part while the front layer
             // is not selected, or when the user lacks display authority outside the part-library
             // panel.
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)NumericalDisplayComponent).LayerOrder == LayerOrderFrontBack.Na1) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(numericDisplayCDC.DisplaySecurity)))
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)NumericalDisplayComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(numericDisplayCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;

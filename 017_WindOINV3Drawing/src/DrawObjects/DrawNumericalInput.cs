@@ -81,14 +81,14 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="isConnectionPointCorrect">isConnectionPointCorrect</param>
         /// <param name="layer">layer</param>
         /// /// <param name="isDrawingOnNMF">isDrawingOnNMF</param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nmf, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             this.NumericalInputComponent = (PartObjectComponent)this.datacomponent;
             var numericalInputCDC = (NumericalInputCDC)((PartObjectComponent)this.NumericalInputComponent).partDataCDC;
 
             // The part is skipped and deselected for a back-layer part while the front layer is
             // not selected, or when display authority is lacking outside the part-library panel.
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)this.NumericalInputComponent).LayerOrder == LayerOrderFrontBack.Na1) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(numericalInputCDC.DisplaySecurity)))
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)this.NumericalInputComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(numericalInputCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;
@@ -107,13 +107,13 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="graphics"></param>
         /// <param name="isConnectionPointCorrect"></param>
         /// <param name="layer"></param>
-        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nmf)
+        public void PaintPopupFrame(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER)
         {
             objRACCDC = DrawingSite.DrawObject.raccdc;
             this.NumericalInputComponent = (PartObjectComponent)this.datacomponent;
             var numericalInputCDC = (NumericalInputCDC)((PartObjectComponent)this.NumericalInputComponent).partDataCDC;
 
-            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)this.NumericalInputComponent).LayerOrder == LayerOrderFrontBack.Na1) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(numericalInputCDC.DisplaySecurity)))
+            if ((DrawingSite.DrawObject.raccdc != null && !DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && ((Component)this.NumericalInputComponent).LayerOrder == LayerOrderFrontBack.BACK_LAYER) || (!DrawingSite.IsPartLibScreenPanel && !WindOINV3.CDC.Helper.GetDisplayAuthorityForComponant(numericalInputCDC.DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;
@@ -146,7 +146,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     ObjPopUpScreenFrame = tempobjPopUpScreenFrame;
                     objPopUpScreenFrame.ScreenNo = numericalInputCDC.ScreenNo;
                 }
-                objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.Nmf);
+                objPopUpScreenFrame.Paint(graphics, true, LayerOrderFrontBack.FRONT_LAYER);
                 objPopUpScreenFrame.UpdateConnectionPoint();
                 objPopUpScreenFrame.ShowPartNameAndScreenNo(graphics, numericalInputCDC.ScreenNo.ToString()
                                                                           , ((PartObjectComponent)this.NumericalInputComponent).partDataCDC.PartName);
@@ -168,7 +168,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // All of these must hold: frames are enabled, the keypad is placed as a pop-up screen,
             // that screen exists, automatic placement is off, and the part is not overlaid.
             return (ShowPopupScreenFrame() &&
-                (numericalInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.PopUpScreen) &&
+                (numericalInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN) &&
                 (numericalInputCDC.IsPopupScreenExist == true) && (numericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_UNCHECKED) &&
                 (numericalInputCDC.IsOverLay == false));
         }

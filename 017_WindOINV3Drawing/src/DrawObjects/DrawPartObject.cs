@@ -158,8 +158,8 @@ namespace WindOINV3.Drawing.DrawObjects
                         Rectangle rect = new Rectangle(
                             this.SelectionRectangle.X,
                             this.SelectionRectangle.Y,
-                            this.SelectionRectangle.Width + (pictureFileType != ePictureFileType.Svg ? 1 : 0),//This is added c since the last pixel on right is not painting when screen is scaled
-                            this.SelectionRectangle.Height + (pictureFileType != ePictureFileType.Svg ? 1 : 0));
+                            this.SelectionRectangle.Width + (pictureFileType != ePictureFileType.E_WMF ? 1 : 0),//This is added c since the last pixel on right is not painting when screen is scaled
+                            this.SelectionRectangle.Height + (pictureFileType != ePictureFileType.E_WMF ? 1 : 0));
 
                         PictureManager.Default.RenderPictureImage(graphics, partLabelCDC.ONImageID, rect.Width, rect.Height, rect, DrawingSite.GridRect, this.DrawingSite.IsPartLibScreenPanel);
 
@@ -167,16 +167,16 @@ namespace WindOINV3.Drawing.DrawObjects
                         {
                             // After drawing ON, the OFF picture is registered as well, so
                             // switching state finds it loaded.
-                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.E_OFF_IMAGE, ePictureFileType.NoFile);
+                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.E_OFF_IMAGE, ePictureFileType.E_INVALID_FILETYPE);
                         }
                     }
-                    else if (((partLabelCDC.NotDisplayImage == eCheckState.E_CHECKED && partLabelCDC.Image == eImage.E_OFF_IMAGE) || (partLabelCDC.Image == eImage.Image_EMPTY)) && !this.PreviewMode)
+                    else if (((partLabelCDC.NotDisplayImage == eCheckState.E_CHECKED && partLabelCDC.Image == eImage.E_OFF_IMAGE) || (partLabelCDC.Image == eImage.E_DEFAULT_IMAGE)) && !this.PreviewMode)
                     {
                         Pen dashPen = new Pen(Color.White);
                         dashPen.DashStyle = DashStyle.Dash;
                         graphics.DrawRectangle(dashPen, SelectionRectangle);
                     }
-                    else if ((partLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED && partLabelCDC.Image == eImage.E_OFF_IMAGE) || (partLabelCDC.Image == eImage.Image_EMPTY))
+                    else if ((partLabelCDC.NotDisplayImage == eCheckState.E_UNCHECKED && partLabelCDC.Image == eImage.E_OFF_IMAGE) || (partLabelCDC.Image == eImage.E_DEFAULT_IMAGE))
                     {
                         ePictureFileType pictureFileType = ePictureFileType.E_BMP;
 
@@ -188,18 +188,18 @@ namespace WindOINV3.Drawing.DrawObjects
                         Rectangle rect = new Rectangle(
                             this.SelectionRectangle.X,
                             this.SelectionRectangle.Y,
-                            this.SelectionRectangle.Width + (pictureFileType != ePictureFileType.Svg ? 1 : 0),//This is added c since the last pixel on right is not painting when screen is scaled
-                            this.SelectionRectangle.Height + (pictureFileType != ePictureFileType.Svg ? 1 : 0));
+                            this.SelectionRectangle.Width + (pictureFileType != ePictureFileType.E_WMF ? 1 : 0),//This is added c since the last pixel on right is not painting when screen is scaled
+                            this.SelectionRectangle.Height + (pictureFileType != ePictureFileType.E_WMF ? 1 : 0));
 
                         PictureManager.Default.RenderPictureImage(graphics, partLabelCDC.OFFImageID, rect.Width, rect.Height, rect, DrawingSite.GridRect, this.DrawingSite.IsPartLibScreenPanel);
 
                         if (!this.DrawingSite.IsPartLibScreenPanel)
                         {
-                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.E_ON_IMAGE, ePictureFileType.NoFile);
+                            this.CheckAndAddPicturesToPictureManager(partLabelCDC, eImage.E_ON_IMAGE, ePictureFileType.E_INVALID_FILETYPE);
                         }
                     }
                 }
-                else if (partLabelCDC.ImageType == eImageType.Draw_Type)
+                else if (partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
                 {
                     // A 1 × 1 rectangle is replaced by the part's default size before drawing.
                     if (this.SelectionRectangle.Height == 1 && this.SelectionRectangle.Width == 1)
@@ -233,7 +233,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
                     RepManager.RepresentationManager.Default.SetRenderingAttributes(oldRaccdcObj);
                 }
-                else if (partLabelCDC.ImageType == eImageType.None_Type)
+                else if (partLabelCDC.ImageType == eImageType.E_NO_IMAGE)
                 {
                     if (!this.PreviewMode)
                     {
@@ -495,11 +495,11 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             string fontName = string.Empty;
             FontStyle tempStyle = System.Drawing.FontStyle.Regular;
-            if (partLabelCDC.TextStyle == eTextStyle.Normal_Text)
+            if (partLabelCDC.TextStyle == eTextStyle.E_TS_REGULAR)
             {
                 tempStyle = FontStyle.Regular;
             }
-            else if (partLabelCDC.TextStyle == eTextStyle.Bold_Text)
+            else if (partLabelCDC.TextStyle == eTextStyle.E_TS_BOLD)
             {
                 tempStyle = FontStyle.Bold;
             }
@@ -545,11 +545,11 @@ namespace WindOINV3.Drawing.DrawObjects
             string fontName = "Courier New";
             FontStyle tempStyle = System.Drawing.FontStyle.Regular;
 
-            if (partLabelCDC.TextStyle == eTextStyle.Normal_Text)
+            if (partLabelCDC.TextStyle == eTextStyle.E_TS_REGULAR)
             {
                 tempStyle = FontStyle.Regular;
             }
-            else if (partLabelCDC.TextStyle == eTextStyle.Bold_Text)
+            else if (partLabelCDC.TextStyle == eTextStyle.E_TS_BOLD)
             {
                 tempStyle = FontStyle.Bold;
             }
@@ -865,8 +865,8 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eCheckState.E_CHECKED == numericDisplayObj.DisplayNegativeSign)
             {
-                if (eDataType.E_DT_INTEGER == numericDisplayObj.DataType || eDataType.Float == numericDisplayObj.DataType || eDataType.Double == numericDisplayObj.DataType
-                    || eDataType.Long == numericDisplayObj.DataType || eDataType.LongLong == numericDisplayObj.DataType)
+                if (eDataType.E_DT_INTEGER == numericDisplayObj.DataType || eDataType.E_DT_FLOAT32 == numericDisplayObj.DataType || eDataType.E_DT_BIN32_PLUSMINUS == numericDisplayObj.DataType
+                    || eDataType.E_DT_BCD4_PLUSMINUS == numericDisplayObj.DataType || eDataType.E_DT_BCD8_PLUSMINUS == numericDisplayObj.DataType)
                 {
                     displayText += "-";
                 }
@@ -917,8 +917,8 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eCheckState.E_CHECKED == numericInputObj.DisplayMinusSign)
             {
-                if (eDataType.E_DT_INTEGER == numericInputObj.DataType || eDataType.Float == numericInputObj.DataType || eDataType.Double == numericInputObj.DataType
-                    || eDataType.Long == numericInputObj.DataType || eDataType.LongLong == numericInputObj.DataType)
+                if (eDataType.E_DT_INTEGER == numericInputObj.DataType || eDataType.E_DT_FLOAT32 == numericInputObj.DataType || eDataType.E_DT_BIN32_PLUSMINUS == numericInputObj.DataType
+                    || eDataType.E_DT_BCD4_PLUSMINUS == numericInputObj.DataType || eDataType.E_DT_BCD8_PLUSMINUS == numericInputObj.DataType)
                 {
                     displayText += "-";
                 }
@@ -1100,7 +1100,7 @@ namespace WindOINV3.Drawing.DrawObjects
         public void ProcessResize(System.Drawing.Point endpt, System.Drawing.Point refpoint, PartLabelCDC partLabelCDC)
         {
             Size minSize = new Size(1, 1);
-            if (partLabelCDC.ImageType == eImageType.Draw_Type)
+            if (partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 RepresentationManager.Default.SetPartCurrentName(partLabelCDC.EntityType);
                 Representation representation = RepresentationManager.Default.RepPartsMap.GetParticularRepresentation(RepresentationManager.Default.GetPartCurrentName(), (int)partLabelCDC.OFFImageID);
@@ -1114,7 +1114,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     minSize = new Size(20, 20);
                 }
             }
-            else if (partLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE || partLabelCDC.ImageType == eImageType.None_Type)
+            else if (partLabelCDC.ImageType == eImageType.E_PICTURE_IMAGE || partLabelCDC.ImageType == eImageType.E_NO_IMAGE)
             {
                 Helper.GetMinSizeForPicAndNone(partLabelCDC.EntityType, ref minSize);
             }
@@ -1151,7 +1151,7 @@ namespace WindOINV3.Drawing.DrawObjects
             eMagnification yMagnification = partLabelCDC.HeightMagnification;
             if (fontIndex == 9 || fontIndex == 10)
             {
-                yMagnification = eMagnification.X1;
+                yMagnification = eMagnification.E_MAGNIFICATION_1;
             }
 
             if (fontIndex != 8)
@@ -1163,7 +1163,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         line.Replace("\r", string.Empty);
                     }
                     stringSize = graphics.MeasureString(line, tempFont, 0, StringFormat.GenericTypographic);
-                    if (yMagnification == eMagnification.Xhalf)
+                    if (yMagnification == eMagnification.E_MAGNIFICATION_0_5)
                     {
                         actuallyHeight = actuallyHeight + Convert.ToSingle(stringSize.Height * 0.5f);
                     }
@@ -1302,7 +1302,7 @@ namespace WindOINV3.Drawing.DrawObjects
             eMagnification yMagnification = partLabelCDC.HeightMagnification;
             if (fontIndex == 9 || fontIndex == 10)
             {
-                yMagnification = eMagnification.X1;
+                yMagnification = eMagnification.E_MAGNIFICATION_1;
             }
             if (fontIndex != 8)
             {
@@ -1314,7 +1314,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     stringSize = graphics.MeasureString(line, tempFont, 0, StringFormat.GenericTypographic);
 
-                    if (yMagnification == eMagnification.Xhalf)
+                    if (yMagnification == eMagnification.E_MAGNIFICATION_0_5)
                     {
                         actuallyHeight = actuallyHeight + Convert.ToSingle(stringSize.Height * 0.5f);
                     }
@@ -1336,7 +1336,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     Y2 = (actBox.Top + actuallyHeight);
                     break;
 
-                case eTextAlign.Middle_vertical:
+                case eTextAlign.E_ALIGN_CENTER_TOP:
                     Y1 = ((actBox.Top + actBox.Bottom - actuallyHeight) / 2);
                     Y2 = ((actBox.Top + actBox.Bottom + actuallyHeight) / 2);
                     break;
@@ -1711,16 +1711,16 @@ namespace WindOINV3.Drawing.DrawObjects
                     X2 = (actBox1.Left + 1 + lineActuallyWidth);
                     break;
                 case eTextAlign.E_ALIGN_RIGHT:
-                case eTextAlign.Right_Under_Line_Cut:
+                case eTextAlign.E_ALIGN_RIGHT_LEFT:
                     X1 = actBox1.Right - lineActuallyWidth - 6;
                     X2 = actBox1.Right - 6;
                     break;
                 case eTextAlign.E_ALIGN_CENTER:
-                case eTextAlign.Center_Cut:
+                case eTextAlign.E_ALIGN_CENTER_LEFT:
                     X1 = (actBox1.Left + actBox1.Right  - lineActuallyWidth) / 2;
                     X2 = (actBox1.Left + actBox1.Right + lineActuallyWidth) / 2;
                     break;
-                case eTextAlign.Vertical_Up:
+                case eTextAlign.E_ALIGN_CENTER_RIGHT:
                     X1 = actBox1.Right - lineActuallyWidth;
                     X2 = actBox1.Right - 1;
                     break;
@@ -1772,7 +1772,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
 
             // Draw text.
-            if (partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY && partLabelCDC.ImageType == eImageType.Draw_Type)
+            if (partLabelCDC.EntityType == EntityType.MESSAGEDISPLAY && partLabelCDC.ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 this.DrawContentOrBackgroundColorForText(
                     graphics, bitmapFontParam, bitmapList, lines, partLabelCDC,
@@ -1843,8 +1843,8 @@ namespace WindOINV3.Drawing.DrawObjects
 
                 // Cut alignments and vertical writing align every line by the longest width so the
                 // lines keep a common left edge; otherwise each line is aligned by its own width.
-                if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut
-                    || partLabelCDC.TextAlignHorizontal == eTextAlign.Right_Under_Line_Cut
+                if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT
+                    || partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_RIGHT_LEFT
                     || partLabelCDC.VerticalWriting == eCheckState.E_CHECKED)
                 {
                     this.UpdateDrawingTextXpos(partLabelCDC.TextAlignHorizontal, longestLineWidth, rectActBox, ref lineX);
@@ -2003,7 +2003,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     lineLength += bitmap.Width;
                 }
 
-                if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut)
+                if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT)
                 {
                     RepresentationManager.Default.UpdateDrawRegistrationTextXpos(partLabelCDC.TextAlignHorizontal, longestLineWidth, SelectionRectangle, ref regTextX);
                 }
@@ -2240,18 +2240,18 @@ namespace WindOINV3.Drawing.DrawObjects
                         break;
 
                     case eTextAlign.E_ALIGN_RIGHT:
-                    case eTextAlign.Right_Under_Line_Cut:
+                    case eTextAlign.E_ALIGN_RIGHT_LEFT:
                         posX = rectActBox.Right - lineLength;
                         break;
 
                     case eTextAlign.E_ALIGN_CENTER:
-                    case eTextAlign.Center_Cut:
+                    case eTextAlign.E_ALIGN_CENTER_LEFT:
                         // With outline fonts enabled, centering rounds toward the right. For
                         // example, left 0, right 100 and line 41 give 50 - 20 = 30.
                         posX = (rectActBox.Left + rectActBox.Right + 1) / 2 - (lineLength - 1) / 2;
                         break;
 
-                    case eTextAlign.Vertical_Up:
+                    case eTextAlign.E_ALIGN_CENTER_RIGHT:
                         posX = rectActBox.Right - lineLength;
                         break;
 
@@ -2269,19 +2269,19 @@ namespace WindOINV3.Drawing.DrawObjects
                         break;
 
                     case eTextAlign.E_ALIGN_RIGHT:
-                    case eTextAlign.Right_Under_Line_Cut:
+                    case eTextAlign.E_ALIGN_RIGHT_LEFT:
                         posX = rectActBox.Right - lineLength;
                         break;
 
                     case eTextAlign.E_ALIGN_CENTER:
-                    case eTextAlign.Center_Cut:
+                    case eTextAlign.E_ALIGN_CENTER_LEFT:
                         // Without outline fonts, the same case gives (0 + 100 - 41) / 2 + 1 = 30
                         // (integer division), so the two formulas can differ by a pixel for other
                         // sizes.
                         posX = (rectActBox.Left + rectActBox.Right - lineLength) / 2 + 1;
                         break;
 
-                    case eTextAlign.Vertical_Up:
+                    case eTextAlign.E_ALIGN_CENTER_RIGHT:
                         posX = rectActBox.Right - lineLength;
                         break;
 
@@ -2311,18 +2311,18 @@ namespace WindOINV3.Drawing.DrawObjects
                     break;
 
                 case eTextAlign.E_ALIGN_RIGHT:
-                case eTextAlign.Right_Under_Line_Cut:
+                case eTextAlign.E_ALIGN_RIGHT_LEFT:
                     posX = rectActBox.Right - lineLength;
                     break;
 
                 case eTextAlign.E_ALIGN_CENTER:
-                case eTextAlign.Center_Cut:
+                case eTextAlign.E_ALIGN_CENTER_LEFT:
                     // The width-based centering here has no extra pixel, unlike the unzoomed
                     // variants.
                     posX = rectActBox.Left + (rectActBox.Width - lineLength) / 2;
                     break;
 
-                case eTextAlign.Vertical_Up:
+                case eTextAlign.E_ALIGN_CENTER_RIGHT:
                     posX = rectActBox.Right - lineLength;
                     break;
 
@@ -2353,7 +2353,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         posY = rectActBox.Bottom - lineHeight;
                         break;
 
-                    case eTextAlign.Middle_vertical:
+                    case eTextAlign.E_ALIGN_CENTER_TOP:
                     case eTextAlign.E_ALIGN_CENTER:
                         // Vertical centering follows the same rounding rule as the horizontal case
                         // with outline fonts enabled.
@@ -2378,7 +2378,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         posY = rectActBox.Bottom - lineHeight;
                         break;
 
-                    case eTextAlign.Middle_vertical:
+                    case eTextAlign.E_ALIGN_CENTER_TOP:
                         posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                         break;
 
@@ -2412,7 +2412,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     posY = rectActBox.Bottom - lineHeight;
                     break;
 
-                case eTextAlign.Middle_vertical:
+                case eTextAlign.E_ALIGN_CENTER_TOP:
                 case eTextAlign.E_ALIGN_CENTER:
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
@@ -3171,7 +3171,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         // Cut alignments use the block width for every line so the lines share one
                         // edge.
-                        if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut || partLabelCDC.TextAlignHorizontal == eTextAlign.Right_Under_Line_Cut)
+                        if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT || partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_RIGHT_LEFT)
                         {
                             this.UpdateDrawingTextXpos(partLabelCDC.TextAlignHorizontal, textdashWidth, rectActBox, ref textX);
                         }
@@ -3182,7 +3182,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut)
+                        if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT)
                         {
                             RepresentationManager.Default.UpdateDrawRegistrationTextXpos(partLabelCDC.TextAlignHorizontal, textdashWidth, rectActBox, ref textX);
                         }
@@ -3353,7 +3353,7 @@ namespace WindOINV3.Drawing.DrawObjects
             WNV3WindowsStrokeFont.CalculatePosition objCalculatePositionX = null;
             WNV3WindowsStrokeFont.CalculatePosition objCalculatePositionY = null;
             WNV3WindowsStrokeFont.DrawBackGround backgroundOption = new WNV3WindowsStrokeFont.DrawBackGround();
-            if (((PartLabelCDC)partLabelCDC).EntityType == EntityType.MESSAGEDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.Draw_Type)
+            if (((PartLabelCDC)partLabelCDC).EntityType == EntityType.MESSAGEDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Set text background color.
                 backgroundOption.isDrawBackGround = true;
@@ -3445,7 +3445,7 @@ namespace WindOINV3.Drawing.DrawObjects
             int horizontalScroll = DrawingSite.AutoScrollPosition.X + DrawingSite.OverlayOffsetX;
             int verticalScroll = DrawingSite.AutoScrollPosition.Y + DrawingSite.OverlayOffsetY;
             WNV3WindowsStrokeFont.DrawBackGround backgroundOption = new WNV3WindowsStrokeFont.DrawBackGround();
-            if (((PartLabelCDC)partLabelCDC).EntityType == EntityType.MESSAGESWITCHINGDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.Draw_Type)
+            if (((PartLabelCDC)partLabelCDC).EntityType == EntityType.MESSAGESWITCHINGDISPLAY && ((PartLabelCDC)partLabelCDC).ImageType == eImageType.E_STANDARD_IMAGE)
             {
                 // Set text background color.
                 backgroundOption.isDrawBackGround = true;
@@ -3484,7 +3484,7 @@ namespace WindOINV3.Drawing.DrawObjects
             foreach (string line in lineArray)
             {
                 WNV3WindowsStrokeFont.CalculateHeightAndOverhang(winFont, ref strHeight, ref strWidthOverhang, ref strHeightOverhang, line);
-                if (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut || partLabelCDC.TextAlignHorizontal == eTextAlign.Right_Under_Line_Cut)
+                if (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT || partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_RIGHT_LEFT)
                 {
                     //Act box is calculated according to the win font size when used helper class, so same is used here
                     if (Helper.CheckDisplayObject(partLabelCDC))
@@ -3555,7 +3555,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     //Text Dash rect can be redrawn considering text Overhang
                     Point tmpPoint = new Point((int)mulStateX, (int)mulStateY);
-                    tmpPoint.X = tmpPoint.X - (partLabelCDC.TextAlignHorizontal == eTextAlign.Center_Cut ? strWidthOverhang : 0);
+                    tmpPoint.X = tmpPoint.X - (partLabelCDC.TextAlignHorizontal == eTextAlign.E_ALIGN_CENTER_LEFT ? strWidthOverhang : 0);
                     float tmpPosX = 0;
                     float tmpPosY = 0;
                     if (Helper.CheckDisplayObject(partLabelCDC))
@@ -3640,7 +3640,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         public void GetPopUpScreenFrameSize(PartLabelCDC popupCDC, string compType)
         {
-            IDrawScreens allscreenlist = DrawingSite.DrawObject.GetScreens();
+            Collections.DrawList<IDrawScreen> allscreenlist = DrawingSite.DrawObject.GetScreens();
             /* find out the no of screen in the list */
             foreach (IDrawScreen screen in allscreenlist.List)
             {
@@ -3936,7 +3936,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
         #region Pictures replated methods
 
-        protected override ePictureFileType CheckAndAddPicturesToPictureManager(PartLabelCDC partLabelCDC, eImage image, ePictureFileType pictureFileType = ePictureFileType.NoFile)
+        protected override ePictureFileType CheckAndAddPicturesToPictureManager(PartLabelCDC partLabelCDC, eImage image, ePictureFileType pictureFileType = ePictureFileType.E_INVALID_FILETYPE)
         {
             var retValue = pictureFileType;
             switch (image)
@@ -3957,7 +3957,7 @@ namespace WindOINV3.Drawing.DrawObjects
                         partLabelCDC.OnPictureLibPath = PictureManager.Default.GetPictureLibPathFromPictureId((int)partLabelCDC.ONImageID);
                         // The file type is looked up only when the caller passes one in; NoFile
                         // calls just register the picture or refresh its path.
-                        if (pictureFileType != ePictureFileType.NoFile && PictureManager.Default.PictureBrowserCDC.PicNameToPicture.ContainsKey(partLabelCDC.OnPicturePath.ToString()))
+                        if (pictureFileType != ePictureFileType.E_INVALID_FILETYPE && PictureManager.Default.PictureBrowserCDC.PicNameToPicture.ContainsKey(partLabelCDC.OnPicturePath.ToString()))
                         {
                             pictureFileType = PictureManager.Default.PictureBrowserCDC.PicNameToPicture[partLabelCDC.OnPicturePath.ToString()].PictureFileType;
                             retValue = pictureFileType;
@@ -3966,7 +3966,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     break;
 
                 case eImage.E_OFF_IMAGE:
-                case eImage.Image_EMPTY:
+                case eImage.E_DEFAULT_IMAGE:
                     if (!PictureManager.Default.IsPictureExists(partLabelCDC.OFFImageID)
                         && !string.IsNullOrEmpty(partLabelCDC.OffPicturePath))
                     {
@@ -3979,7 +3979,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     {
                         partLabelCDC.OffPicturePath = PictureManager.Default.GetPictureNameFromPictureID((int)partLabelCDC.OFFImageID);
                         partLabelCDC.OffPictureLibPath = PictureManager.Default.GetPictureLibPathFromPictureId((int)partLabelCDC.OFFImageID);
-                        if (pictureFileType != ePictureFileType.NoFile && PictureManager.Default.PictureBrowserCDC.PicNameToPicture.ContainsKey(partLabelCDC.OffPicturePath.ToString()))
+                        if (pictureFileType != ePictureFileType.E_INVALID_FILETYPE && PictureManager.Default.PictureBrowserCDC.PicNameToPicture.ContainsKey(partLabelCDC.OffPicturePath.ToString()))
                         {
                             pictureFileType = PictureManager.Default.PictureBrowserCDC.PicNameToPicture[partLabelCDC.OffPicturePath.ToString()].PictureFileType;
                             retValue = pictureFileType;

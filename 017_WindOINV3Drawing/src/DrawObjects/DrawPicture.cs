@@ -39,7 +39,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// <param name="isConnectionPointCorrect"></param>
         /// <param name="layer"></param>
         /// <param name="isDrawingOnNMF"></param>
-        public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Base, bool isDrawingOnNMF = false)
+        public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             // Fix the page unit and scale first, so every coordinate below is in unzoomed pixels
             // and GDI+ applies the panel zoom.
@@ -52,7 +52,7 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // While the front layer is not selected, reference-layer pictures are neither drawn
             // nor selectable, so selection is cleared before returning.
-            if (this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.pictureComponent.LayerOrder == LayerOrderFrontBack.Reference)
+            if (this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.pictureComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER)
             {
                 this.IsSelected = false;
                 return;
@@ -77,7 +77,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // Raster pictures are rendered one pixel wider and taller to cover the right and
                 // bottom edge; SVG is drawn at the exact size. Example: a 40x30 BMP renders at
                 // 41x31.
-                int extraPixel = (this.pictureFileType == ePictureFileType.SVG) ? 0 : 1;
+                int extraPixel = (this.pictureFileType == ePictureFileType.E_WMF) ? 0 : 1;
                 Rectangle renderRect = new Rectangle(this.SelectionRectangle.X, this.SelectionRectangle.Y, this.SelectionRectangle.Width + extraPixel, this.SelectionRectangle.Height + extraPixel);
                 // The ID is narrowed to ushort, so the picture manager only addresses IDs in
                 // 0..65535.

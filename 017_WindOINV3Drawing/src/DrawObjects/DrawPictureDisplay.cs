@@ -48,7 +48,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ResizeRectangle(endpt, refpoint, Minsize);
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.NonMovableFront, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             pictureDisplayComponent = (PartObjectComponent)datacomponent;
             PictureDisplayCDC pictureDisplayCDC = pictureDisplayComponent.partDataCDC as PictureDisplayCDC;

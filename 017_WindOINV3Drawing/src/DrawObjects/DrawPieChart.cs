@@ -44,13 +44,13 @@ namespace WindOINV3.Drawing.DrawObjects
         /// This function is used to paint over the drawing
         /// </summary>
         /// <param name="dc">device context in which to draw</param>
-        public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Base, bool isDrawingOnNMF = false)
+        public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             this.pieChartComponent = (PartObjectComponent)this.datacomponent;
             PieChartCDC pieChartCDC = (PieChartCDC)this.pieChartComponent.partDataCDC;
             // Hidden for reference-layer objects while the front layer is unselected, and outside
             // the part library when the user lacks display authority for its security level.
-            if (this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.pieChartComponent.LayerOrder == LayerOrderFrontBack.Reference || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(((PartDataCDC)pieChartCDC).DisplaySecurity)))
+            if (this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.pieChartComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(((PartDataCDC)pieChartCDC).DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;
@@ -228,7 +228,7 @@ namespace WindOINV3.Drawing.DrawObjects
             graphics.FillRectangle(brush, rect);
             // A transparent pattern fills nothing visible, so an outline in the foreground colour
             // marks the bar.
-            if (pattern == ePattern.Transparent)
+            if (pattern == ePattern.E_NONE)
             {
                 Pen pen = new Pen(frgrndClr, 1);
                 graphics.DrawRectangle(pen, rect);

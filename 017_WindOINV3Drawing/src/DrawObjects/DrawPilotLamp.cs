@@ -49,13 +49,13 @@ namespace WindOINV3.Drawing.DrawObjects
 		/// This function is used to paint over the drawing
 		/// </summary>
 		/// <param name="dc">device context in which to draw</param>
-		public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Base, bool isDrawingOnNMF = false)
+		public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
 		{
             this.pilotLampComponent = (PartObjectComponent)this.datacomponent;
             PilotLampCDC plCDC = (PilotLampCDC)this.pilotLampComponent.partDataCDC;
             // Hidden for reference-layer objects while the front layer is unselected, and outside
             // the part library when the user lacks display authority.
-            if ((this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.pilotLampComponent.LayerOrder == LayerOrderFrontBack.Reference) || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(((PartDataCDC)plCDC).DisplaySecurity)))
+            if ((this.DrawingSite.DrawObject.raccdc != null && !this.DrawingSite.DrawObject.raccdc.IsFrontLayerSelected && this.pilotLampComponent.LayerOrder == LayerOrderFrontBack.BACK_LAYER) || (!DrawingSite.IsPartLibScreenPanel && !Helper.GetDisplayAuthorityForComponant(((PartDataCDC)plCDC).DisplaySecurity)))
             {
                 this.IsSelected = false;
                 return;

@@ -55,7 +55,7 @@ namespace WindOINV3.Drawing.DrawObjects
             ResizeRectangle(endpt, refpoint, minSize);
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Nothing, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             qrcodeDisplayComponent = (PartObjectComponent)datacomponent;
             var qrcodeDisplayCDCInstance = (QRCodeDisplayCDC)((ShapeComponent)qrcodeDisplayComponent).partDataCDC;

@@ -22,7 +22,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
         }
 
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Base, bool isDrawingOnNMF = false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             this.objRACCDC = this.DrawingSite.DrawObject.raccdc;
             // Markers are drawn only when command objects are enabled on the screen data.

@@ -32,7 +32,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// This function is used to paint over the drawing
         /// </summary>
         /// <param name="dc">device context in which to draw</param>
-        public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Base, bool isDrawingOnNMF = false)
+        public override void Paint(System.Drawing.Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF = false)
         {
             this.selectorSwitchComponent = (PartObjectComponent)this.datacomponent;
             SelectorSwitchCDC selectorSwitchCDC = (SelectorSwitchCDC)this.selectorSwitchComponent.partDataCDC;

@@ -29,7 +29,7 @@ namespace WindOINV3.Drawing.DrawObjects
         {
         }
         #region IDrawObject Members
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Table, bool isDrawingOnNMF=false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF=false)
         {
 
             videoDisplayComponent = (PartObjectComponent)datacomponent;

@@ -37,7 +37,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         /// <param name="graphics"></param>
         /// <param name="isConnectionPointCorrect"></param>
-        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Table, bool isDrawingOnNMF=false)
+        public override void Paint(Graphics graphics, bool isConnectionPointCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.FRONT_LAYER, bool isDrawingOnNMF=false)
         {
             wordButtonComponent = (PartObjectComponent)datacomponent;
             WordButtonCDC localWordButtonCDC = (WordButtonCDC)((ShapeComponent)wordButtonComponent).partDataCDC;

@@ -13,7 +13,7 @@ namespace WindOINV3.Drawing.Interfaces
         /// <summary>
         /// DrawList calls this once for each layer pass, passing the layer being painted.
         /// </summary>
-        void Paint(Graphics g, bool iscorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Behind, bool isDrawingOnNMF = false);
+        void Paint(Graphics g, bool iscorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_LAYER, bool isDrawingOnNMF = false);
         bool Hit(Point p);
         IDrawComponent HitComponent(Point p);
         void Move(Point p);

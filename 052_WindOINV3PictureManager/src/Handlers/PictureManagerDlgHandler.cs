@@ -25,13 +25,13 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using WindOINV3.DialogManager;
 
-using Globals = WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Serialization;
 
 
 namespace WindOINV3.PictureManager.Handlers
 {
+    using Globals = WindLDR.Globals;
     public class PictureManagerDlgHandler
     {
         public PictureManagerDialog PictureManagerDlg;
