@@ -35,10 +35,13 @@ namespace GartaVan.BACNet.Dialog
         private const UInt16 NUMBER_OF_STATES_INVALID_VALUE = 0;
 
         /// <summary>
-        /// Windows API call that returns the system's active ANSI code page number.
+        /// The system's active ANSI code page number, the code page of Encoding.Default (the
+        /// kernel32 call of that name is not there outside Windows).
         /// </summary>
-        [DllImport("kernel32.dll")]
-        public static extern int GetACP();
+        public static int GetACP()
+        {
+            return System.Text.Encoding.Default.CodePage;
+        }
 
         /// <summary>
         /// -1 until the dialog assigns a table ID.

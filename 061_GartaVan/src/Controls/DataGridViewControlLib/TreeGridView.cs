@@ -23,7 +23,7 @@ namespace GartaVan.Controls.DataGridViewControlLib
 
         public TreeGridView()
         {
-            root = new TreeGridNode(this);
+            root = new TreeGridNode(this, true);
             RowTemplate = new TreeGridNode();
             AllowUserToAddRows = false;
         }
@@ -116,7 +116,16 @@ namespace GartaVan.Controls.DataGridViewControlLib
             Nodes = new TreeGridNodeCollection(this);
         }
 
-        internal TreeGridNode(TreeGridView grid)
+        /// <summary>
+        /// A node with the cells of the grid's columns, to be filled before it is added.
+        /// </summary>
+        public TreeGridNode(TreeGridView grid)
+            : this()
+        {
+            CreateCells(grid);
+        }
+
+        private TreeGridNode(TreeGridView grid, bool isRoot)
             : this()
         {
             rootOf = grid;

@@ -196,7 +196,7 @@ namespace GartaVan.EIP.Dialog
             // CreateEDSBinInfo creates the undefined-byte parameters in the shared EDS data held
             // by EDSDataManager. They are removed on close so they do not stay behind after the
             // dialog.
-            EDSDATA param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+            EDSDATA param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
 
             if (param != null)
             {
@@ -215,7 +215,7 @@ namespace GartaVan.EIP.Dialog
 
             if (flPanelBitString.Visible)
             {
-                EDSDATA param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+                EDSDATA param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
 
                 TreeGridNode currentRow = this.treeGridView.CurrentRow;
                 string strCurrentValue = this.textBoxDropDownCell.Text;
@@ -327,7 +327,7 @@ namespace GartaVan.EIP.Dialog
             TreeGridNode currentRow = this.treeGridView.CurrentRow;
             if (!this.dicEDSParamsKeyPerRow.ContainsKey(currentRow.RowIndex)) { return; }
 
-            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
             EDSDATA_PARAMS edsParams = param.GetParam(this.dicEDSParamsKeyPerRow[currentRow.RowIndex].ParamsName);
 
             Type productType = EDSDATAInfo.GetDataType(edsParams.data_type);
@@ -372,7 +372,7 @@ namespace GartaVan.EIP.Dialog
 
                     int _byteDataSize = this.dicCurrentBynaryDataValuePerRow[e.RowIndex].Length;
                     if (!this.dicEDSParamsKeyPerRow.ContainsKey(e.RowIndex)) { return; }
-                    var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+                    var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
                     EDSDATA_PARAMS edsParams = param.GetParam(this.dicEDSParamsKeyPerRow[e.RowIndex].ParamsName);
 
                     // A variable-length parameter may use whatever is left under
@@ -438,7 +438,7 @@ namespace GartaVan.EIP.Dialog
             if (e.ColumnIndex == (int)EnumRowType.setValue)
             {
                 if (!this.dicEDSParamsKeyPerRow.ContainsKey(e.RowIndex)) { return; }
-                var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+                var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
                 EDSDATA_PARAMS edsParams = param.GetParam(this.dicEDSParamsKeyPerRow[e.RowIndex].ParamsName);
 
 
@@ -490,7 +490,7 @@ namespace GartaVan.EIP.Dialog
                 if (!treeGridView.IsCurrentCellDirty) { return; }
                 if (!this.dicEDSParamsKeyPerRow.ContainsKey(e.RowIndex)) { return; }
 
-                var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+                var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
                 EDSDATA_PARAMS edsParams = param.GetParam(this.dicEDSParamsKeyPerRow[e.RowIndex].ParamsName);
 
 
@@ -628,7 +628,7 @@ namespace GartaVan.EIP.Dialog
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
 
             int row = this.GetTreeViewGridAllRowCount();
 
@@ -996,7 +996,7 @@ namespace GartaVan.EIP.Dialog
         #region LoadEDSData 
         private void LoadEDSFormatForNoFormatAndSizeExists()
         {
-            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
 
             // One undefined-byte row per byte of the incoming array. The number shown is listIndex
             // + 1.
@@ -1029,7 +1029,7 @@ namespace GartaVan.EIP.Dialog
 
         private void LoadEDSFormatForParam()
         {
-            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
 
             string paramsKey = param.GetConnectionManager(edsConnectionKey).TargetConfigFormat; // <============ Key of params
 
@@ -1049,7 +1049,7 @@ namespace GartaVan.EIP.Dialog
 
         private bool LoadEDSFormatForAssem()
         {
-            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.EDS);
+            var param = EDSDataManager.Instance.GetEDSData(edsFileKey, EnumEDSImportType.ProjectRegistered);
 
             EDSDATA_CONNECTIONMANAGER _EDS_CONNECTIONMANAGER = param.GetConnectionManager(edsConnectionKey);
 

@@ -222,7 +222,7 @@ namespace GartaVan.EIP.Dialog
                 {
                     // Only the cache is queried here; files are read from disk only when a node is
                     // selected, in ReadEDSFileOnAdvTreeEthernetObj.
-                    edsData = EDSDataManager.Instance.GetEDSData(sacaninf.EDSFileName, EnumEDSImportType.EtherNetIP);
+                    edsData = EDSDataManager.Instance.GetEDSData(sacaninf.EDSFileName, EnumEDSImportType.ProjectRegistered);
                 }
 
                 EDSProjectInfo projInfo = null;
@@ -520,7 +520,7 @@ namespace GartaVan.EIP.Dialog
                 return;
             }
             // キャッシュにEDS情報がなかったら読み込む
-            EDSDATA data = EDSDataManager.Instance.GetEDSData(eds, EnumEDSImportType.EtherNetIP);
+            EDSDATA data = EDSDataManager.Instance.GetEDSData(eds, EnumEDSImportType.ProjectRegistered);
             if (data != null)
             {
                 return;
@@ -534,8 +534,8 @@ namespace GartaVan.EIP.Dialog
             // ファイルから読み込む
             if (EDSDataManager.Instance.ReadEDSFile(edsfile,
                                                     ref errMsg,
-                                                    EnumEDSImportType.EtherNetIP,
-                                                    true) != EnumEDSExitCode.SUCCESS)
+                                                    EnumEDSImportType.ProjectRegistered,
+                                                    true) != EnumEDSExitCode.NOERROR)
             {
                 var tmpMsg = string.Format("Failed to read EDSFile({0}).", edsfile);
                 EtherNetIPManager.Instance.ActAddErrorLog.Invoke(tmpMsg, string.Empty);

@@ -92,7 +92,7 @@ namespace GartaVan.EIP.Dialog
                 EtherNetIPScan ethernetIPScan = etherNetIPScanList[index];
                 if (string.IsNullOrEmpty(ethernetIPScan.EDSFileName) == false)
                 {
-                    rtnEdsData = EDSDataManager.Instance.GetEDSData(ethernetIPScan.EDSFileName, EnumEDSImportType.EthernetIP);
+                    rtnEdsData = EDSDataManager.Instance.GetEDSData(ethernetIPScan.EDSFileName, EnumEDSImportType.ProjectRegistered);
                 }
 
                 // アダプタノード内の接続ノードの表示を更新する
@@ -197,7 +197,7 @@ namespace GartaVan.EIP.Dialog
                 EtherNetIPScan ethernetIPScan = etherNetIPScanList[index];
                 if (string.IsNullOrEmpty(ethernetIPScan.EDSFileName) == false)
                 {
-                    rtnEdsData = EDSDataManager.Instance.GetEDSData(ethernetIPScan.EDSFileName, EnumEDSImportType.EthernetIP);
+                    rtnEdsData = EDSDataManager.Instance.GetEDSData(ethernetIPScan.EDSFileName, EnumEDSImportType.ProjectRegistered);
                 }
 
                 // ↑と同じ
@@ -389,7 +389,7 @@ namespace GartaVan.EIP.Dialog
                         EtherNetIPScan ethernetIPScan = etherNetIPScanList[treeinfo.dataNo];
                         if (string.IsNullOrEmpty(ethernetIPScan.EDSFileName) == false)
                         {
-                            rtnEdsData = EDSDataManager.Instance.GetEDSData(ethernetIPScan.EDSFileName, EnumEDSImportType.EthernetIP);
+                            rtnEdsData = EDSDataManager.Instance.GetEDSData(ethernetIPScan.EDSFileName, EnumEDSImportType.ProjectRegistered);
                         }
 
                         NewTreeDataForAdapterOrConnection(selectedNode, rtnEdsData);
@@ -530,7 +530,7 @@ namespace GartaVan.EIP.Dialog
                     var enpipinfo = edsData.ConnectionManagerList[i];
                     // Picks the first exclusive-owner connection whose T->O instance is not given
                     // as a symbol.
-                    if (enpipinfo.ApplicationType == EnumAppType.ExclusiveOwner && !enpipinfo.TOInstanceSymbol)
+                    if (enpipinfo.ApplicationType == EnumAppType.APPTYPE_EXCLUSIVEOWNER && !enpipinfo.TOInstanceSymbol)
                     {
                         indexNum = i;
                         break;
@@ -551,7 +551,7 @@ namespace GartaVan.EIP.Dialog
                 // not exclusive owner or input only becomes listen only.
                 if (connMngInfo.TOInstanceSymbol)
                 {
-                    if (connMngInfo.ApplicationType == EnumAppType.ExclusiveOwner)
+                    if (connMngInfo.ApplicationType == EnumAppType.APPTYPE_EXCLUSIVEOWNER)
                     {
                         editenipType = EtherNetIP_NameType.ExclusiveOwnerTAG; // Tag占有
                     }
@@ -562,11 +562,11 @@ namespace GartaVan.EIP.Dialog
                 }
                 else
                 {
-                    if (connMngInfo.ApplicationType == EnumAppType.ExclusiveOwner)
+                    if (connMngInfo.ApplicationType == EnumAppType.APPTYPE_EXCLUSIVEOWNER)
                     {
                         editenipType = EtherNetIP_NameType.ExclusiveOwnerID; // ID占有
                     }
-                    else if (connMngInfo.ApplicationType == EnumAppType.InputOnly)
+                    else if (connMngInfo.ApplicationType == EnumAppType.APPTYPE_INPUTONLY)
                     {
                         editenipType = EtherNetIP_NameType.InputOnlyID; // ID Input
                     }
@@ -671,15 +671,15 @@ namespace GartaVan.EIP.Dialog
                 }
 
                 // RealTimeFormat
-                if (connMngInfo.OTRealTimeFormat == EnumRealTimeFormat.Modeless)
+                if (connMngInfo.OTRealTimeFormat == EnumRealTimeFormat.RealTimeFormatModeless)
                 {
                     connect.RealTimeFormatOUT = EtherNetIP_RealTimeFormat.RealTimeFormatModeless;
                 }
-                else if (connMngInfo.OTRealTimeFormat == EnumRealTimeFormat.Heartbeat)
+                else if (connMngInfo.OTRealTimeFormat == EnumRealTimeFormat.RealTimeFormatHeartbeat)
                 {
                     connect.RealTimeFormatOUT = EtherNetIP_RealTimeFormat.RealTimeFormatHeartbeat;
                 }
-                else if (connMngInfo.OTRealTimeFormat == EnumRealTimeFormat.BigHeaderIncluding)
+                else if (connMngInfo.OTRealTimeFormat == EnumRealTimeFormat.RealTimeFormat32bitHeader)
                 {
                     connect.RealTimeFormatOUT = EtherNetIP_RealTimeFormat.RealTimeFormat32bitHeader;
                 }

@@ -1,9 +1,8 @@
-using EDSLibrary.EDSManage;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using EDSLibrary;
 using GartaVan.EIP.DataClasses;
+using GartaVan.EIP.Serialization;
 using WLRNV4CommonLibraries.EDS;
 using DevComponents.AdvTree;
 using System.Linq;
@@ -215,7 +214,7 @@ namespace GartaVan.EIP.Dialog
 
                         // EDS files are imported into the project before LoadALLData, so the
                         // reload can resolve the adapters' EDS references.
-                        EDSController.ImportEDSFilesFromAnyFolder(EnumEDSImportType.Project, true);
+                        EDSController.ImportEDSFilesFromAnyFolder(EnumEDSImportType.ProjectRegistered, true);
 
                         LoadALLData();
                     }
@@ -547,7 +546,7 @@ namespace GartaVan.EIP.Dialog
                         // A missing IN allocation is always an error for connection types other
                         // than the two exclusive-owner types. For those two it is an error only
                         // when DeviceSizeMinIN is greater than 0.
-                        if ((etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwner && etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwnerTAG) || etherNetIPScanList[i].ConList[j].DeviceSizeMinIN > 0)
+                        if ((etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwnerID && etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwnerTAG) || etherNetIPScanList[i].ConList[j].DeviceSizeMinIN > 0)
                         {
                             string objName = GetTreeItemString(EtherNetIP_ObjType.ScanList, i, j);
                             string cptText = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_DEVICE_ALLOCATION_0", "Device Allocation [IN]");
@@ -559,7 +558,7 @@ namespace GartaVan.EIP.Dialog
                         }
                     }
                     // OUT allocation is required only for the two exclusive-owner types.
-                    if (etherNetIPScanList[i].ConList[j].Name == EtherNetIP_NameType.ExclusiveOwner || etherNetIPScanList[i].ConList[j].Name == EtherNetIP_NameType.ExclusiveOwnerTAG)
+                    if (etherNetIPScanList[i].ConList[j].Name == EtherNetIP_NameType.ExclusiveOwnerID || etherNetIPScanList[i].ConList[j].Name == EtherNetIP_NameType.ExclusiveOwnerTAG)
                     {
                         bDevice = false;
                         for (int n = 0; n < etherNetIPScanList[i].ConList[j].DeviceListOUT.Count(); n++)

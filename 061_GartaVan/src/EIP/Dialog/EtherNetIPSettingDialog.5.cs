@@ -175,7 +175,7 @@ namespace GartaVan.EIP.Dialog
                             // Output devices are checked only for the two exclusive-owner
                             // connection types; other connection types skip DeviceListOUT even if
                             // it holds entries.
-                            if ((etherNetIPScanList[i].ConList[j].Name == EIP.DataClasses.EtherNetIP_NameType.ExclusiveOwnerCOST) ||
+                            if ((etherNetIPScanList[i].ConList[j].Name == EIP.DataClasses.EtherNetIP_NameType.ExclusiveOwnerID) ||
                                 (etherNetIPScanList[i].ConList[j].Name == EIP.DataClasses.EtherNetIP_NameType.ExclusiveOwnerTAG))
                             {
                                 for (int k = 0; k < etherNetIPScanList[i].ConList[j].DeviceListOUT.Count(); k++)
@@ -389,7 +389,7 @@ namespace GartaVan.EIP.Dialog
                     }
                     // Output devices take part only for the exclusive-owner connection types,
                     // matching the validity check.
-                    if ((etherNetIPScanList[i].ConList[j].Name == EIP.DataClasses.EtherNetIP_NameType.ExclusiveOwnerCOST) ||
+                    if ((etherNetIPScanList[i].ConList[j].Name == EIP.DataClasses.EtherNetIP_NameType.ExclusiveOwnerID) ||
                         (etherNetIPScanList[i].ConList[j].Name == EIP.DataClasses.EtherNetIP_NameType.ExclusiveOwnerTAG))
                     {
                         for (int k = 0; k < etherNetIPScanList[i].ConList[j].DeviceListOUT.Count(); k++)

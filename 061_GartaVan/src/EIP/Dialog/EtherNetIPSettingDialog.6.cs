@@ -251,7 +251,7 @@ namespace GartaVan.EIP.Dialog
                     nNodeDeviceSizeTotal = 0;
 
                     //ExclusiveOwnerでもExclusiveOwnerTagでもなければOUTはチェックしない
-                    if (etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwner &&
+                    if (etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwnerID &&
                         etherNetIPScanList[i].ConList[j].Name != EtherNetIP_NameType.ExclusiveOwnerTAG)
                     {
                         continue;
@@ -491,11 +491,11 @@ namespace GartaVan.EIP.Dialog
                         if (string.IsNullOrEmpty(etherNetIPScanList[i].EDSFileName) == false)
                         {
                             //EDSデータファイルを全部消す
-                            string filePath = EDSController.GetEDSFileFullPath(etherNetIPScanList[i].EDSFileName, EnumEDSImportType.ENIP);
+                            string filePath = EDSController.GetEDSFileFullPath(etherNetIPScanList[i].EDSFileName, EnumEDSImportType.ProjectRegistered);
                             // EDS data is keyed by file name only plus import type, so the key
                             // uses Path.GetFileName of the resolved path.
                             Tuple<string, EnumEDSImportType> key = new Tuple<string, EnumEDSImportType>(
-                                Path.GetFileName(filePath), EnumEDSImportType.ENIP);
+                                Path.GetFileName(filePath), EnumEDSImportType.ProjectRegistered);
                             EDSDataManager.Instance.DeleteEDSData(key);
 
                             //EDSファイルを消す
@@ -537,8 +537,8 @@ namespace GartaVan.EIP.Dialog
                         if (IsSameFile == false)
                         {
                             //EDSデータファイルを消す
-                            string filePath = EDSController.GetEDSFileFullPath(etherNetIPScanList[treeInfo.dataNo].EDSFileName, EnumEDSImportType.ENIP);
-                            Tuple<string, EnumEDSImportType> key = new Tuple<string, EnumEDSImportType>(Path.GetFileName(filePath), EnumEDSImportType.ENIP);
+                            string filePath = EDSController.GetEDSFileFullPath(etherNetIPScanList[treeInfo.dataNo].EDSFileName, EnumEDSImportType.ProjectRegistered);
+                            Tuple<string, EnumEDSImportType> key = new Tuple<string, EnumEDSImportType>(Path.GetFileName(filePath), EnumEDSImportType.ProjectRegistered);
                             EDSDataManager.Instance.DeleteEDSData(key);
 
                             //EDSファイルを消す
@@ -768,7 +768,7 @@ namespace GartaVan.EIP.Dialog
             EDSDataManager edsManager = EDSDataManager.Instance;
             // EDS import is offered only for a target whose EDS file name is set and whose data is
             // still loaded in EDSDataManager.
-            object key = edsManager.GetEDSData(tagTrgNode.EDSFileName, EnumEDSImportType.ENIP);
+            object key = edsManager.GetEDSData(tagTrgNode.EDSFileName, EnumEDSImportType.ProjectRegistered);
 
             if (key == null)
             {

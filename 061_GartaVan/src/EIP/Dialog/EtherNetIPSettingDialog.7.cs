@@ -99,10 +99,10 @@ namespace GartaVan.EIP.Dialog
 						// 同じファイル名が存在していたら、上書き確認
 						string newFileName = string.Empty;
 						WLRNV4CommonLibraries.EDS.EnumEDSExitCode enumEDSExitCode = EDSController.GetNewFileName(filePath, (EnumEDSImportType)parent.Tag, ref newFileName);
-						if (enumEDSExitCode == EnumEDSExitCode.OK)
+						if (enumEDSExitCode == EnumEDSExitCode.NOERROR)
 						{
 							// A name clash is looked for only in the Project directory.
-							DirectoryInfo info = new DirectoryInfo(EDSController.GetEDSFileFullPath("", EnumEDSImportType.Project));
+							DirectoryInfo info = new DirectoryInfo(EDSController.GetEDSFileFullPath("", EnumEDSImportType.ProjectRegistered));
 							FileInfo[] fis = info.GetFiles("*" + EDSConstants.EDSFileExtension, SearchOption.TopDirectoryOnly);
                             bool isNextFileAction = false;
 
@@ -121,9 +121,9 @@ namespace GartaVan.EIP.Dialog
 									else
 									{
 										// 同じファイル名が存在したら上書き  削除と追加を行う
-										Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(newFileName, EnumEDSImportType.Project);
+										Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(newFileName, EnumEDSImportType.ProjectRegistered);
 										EDSDataManager.Instance.DeleteEDSData(key);
-										string delPath = EDSController.GetEDSFileFullPath(newFileName, EnumEDSImportType.Project);
+										string delPath = EDSController.GetEDSFileFullPath(newFileName, EnumEDSImportType.ProjectRegistered);
 
 										if (!File.Exists(delPath))
 										{
@@ -160,7 +160,7 @@ namespace GartaVan.EIP.Dialog
 						this.ShowErrorMessageToList(EDSDataManager.Instance.ImportErrList, Path.GetFileName(filePath));
 
 						// 登録成功
-						if (enumEDSExitCode == EnumEDSExitCode.OK)
+						if (enumEDSExitCode == EnumEDSExitCode.NOERROR)
 						{
 							// ファイル名
 							if (string.IsNullOrEmpty(fileName))
@@ -170,7 +170,7 @@ namespace GartaVan.EIP.Dialog
 								fileName = newFileName;
 							}
 
-							EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.Project);
+							EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.ProjectRegistered);
 							this.edsAppInfoManager.AddAppInfo(newFileName, new EDSAppInfo(data.VendName, data.VendCode, data.ProdName, data.Revision, data.IconContents));
 
                             // EDSファイル情報を保存
@@ -198,7 +198,7 @@ namespace GartaVan.EIP.Dialog
 							else if (enumEDSExitCode == EnumEDSExitCode.ERROR_VENDCODE)
 							{
 							}
-							else if (enumEDSExitCode == EnumEDSExitCode.ERROR_INCORRECT_FILE)
+							else if (enumEDSExitCode == EnumEDSExitCode.ILLEGALFORMAT)
 							{
 								string message = Path.GetFileName(filePath) + Environment.NewLine + EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_EDS_MESSAGE_12", "Illegal EDS file. Cannot be imported.");
 								MessageBox.Show(message, EtherNetIPManager.Instance.FuncGlobalGetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -559,8 +559,8 @@ namespace GartaVan.EIP.Dialog
 
 				// projectのファイルパス
 				string projFileName = this.etherNetIPScanList[treeInfo.dataNo].EDSFileName;
-				string projPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.Project);
-				string appPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.App);
+				string projPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered);
+				string appPath = EDSController.GetEDSFileFullPath(projFileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered);
 
 				// プロジェクトにファイルが存在していたら、上書き確認
 				if (File.Exists(projPath))
@@ -573,7 +573,7 @@ namespace GartaVan.EIP.Dialog
 				}
 
 				// EDSファイルの削除
-				Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.Project);
+				Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType> key = new Tuple<string, WLRNV4CommonLibraries.EDS.EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.ProjectRegistered);
 				EDSDataManager.Instance.DeleteEDSData(key);
 
 				// プロジェクトのファイル削除
@@ -589,13 +589,13 @@ namespace GartaVan.EIP.Dialog
 				string newFileName = string.Empty;
 				// Reimports the App copy into the Project. The last argument is true here but
 				// false in the file import.
-				EnumEDSExitCode enumEDSExitCode = EDSController.ImportEDSOneFile(appPath, EnumEDSImportType.Project, ref newFileName, true);
+				EnumEDSExitCode enumEDSExitCode = EDSController.ImportEDSOneFile(appPath, EnumEDSImportType.ProjectRegistered, ref newFileName, true);
 				// Messages are shown without a file name prefix, because only one file is involved
 				// here.
 				this.ShowErrorMessageToList(EDSDataManager.Instance.ImportErrList, string.Empty);
 
 				// 登録失敗
-				if (enumEDSExitCode != EnumEDSExitCode.OK)
+				if (enumEDSExitCode != EnumEDSExitCode.NOERROR)
 				{
 					if (enumEDSExitCode == EnumEDSExitCode.ERROR_NO_CONNECTION)
 					{
@@ -606,7 +606,7 @@ namespace GartaVan.EIP.Dialog
 					else if (enumEDSExitCode == EnumEDSExitCode.ERROR_VENDCODE)
 					{
 					}
-					else if (enumEDSExitCode == EnumEDSExitCode.ERROR_INCORRECT_FILE)
+					else if (enumEDSExitCode == EnumEDSExitCode.ILLEGALFORMAT)
 					{
 						// インポートできないEDSファイルの場合
 						string message = EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_EDS_MESSAGE_12", "Illegal EDS file. Cannot be imported.");
@@ -620,7 +620,7 @@ namespace GartaVan.EIP.Dialog
 				else
 				{
 					// プロジェクトに保存されているData情報を取得
-					EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.Project);
+					EDSDATA data = EDSDataManager.Instance.GetEDSData(newFileName, EnumEDSImportType.ProjectRegistered);
 
 					// EDSファイル情報を保存する
 					this.edsAppInfoManager.AddAppInfo(newFileName, new EDSAppInfo(data.VendName, data.VendCode, data.ProdName, data.Revision, data.IconContents));
@@ -690,25 +690,25 @@ namespace GartaVan.EIP.Dialog
 			// ファイル名を取得する
 			string fileName = key.Item1;
 			WLRNV4CommonLibraries.EDS.EnumEDSImportType fileType = key.Item2;
-			string projPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.Project);
-			string appPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.App);
+			string projPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered);
+			string appPath = EDSController.GetEDSFileFullPath(fileName, WLRNV4CommonLibraries.EDS.EnumEDSImportType.WindLDRRegistered);
 
 			// プロジェクトとAppのEDSファイルの内容を比較する
-			if (fileType == WLRNV4CommonLibraries.EDS.EnumEDSImportType.Project && !EDSController.CompareToEDSProjectAndApp(fileName))
+			if (fileType == WLRNV4CommonLibraries.EDS.EnumEDSImportType.ProjectRegistered && !EDSController.CompareToEDSProjectAndApp(fileName))
 			{
 				MessageBox.Show(EtherNetIPManager.Instance.FuncGetMLString("ETHERNET_IP_SETTING_EDS_MESSAGE_11", "The contents of the file are different. Cannot be replaced."), EtherNetIPManager.Instance.FuncGlobalGetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 
 			// Appディレクトリにファイルをコピー
-			EDSController.EDSFileCopy(projPath, EnumEDSImportType.App, false, Path.GetFileName(projPath));
+			EDSController.EDSFileCopy(projPath, EnumEDSImportType.WindLDRRegistered, false, Path.GetFileName(projPath));
 
 			// App dllに読み込む
 			string retName = string.Empty;
-			EDSDataManager.Instance.ReadEDSFile(appPath, ref retName, EnumEDSImportType.App, true);
+			EDSDataManager.Instance.ReadEDSFile(appPath, ref retName, EnumEDSImportType.WindLDRRegistered, true);
 
 			// 転送先リストに読み込んだEDSファイルの情報を入れる
-			Tuple<string, EnumEDSImportType> keyMade = new Tuple<string, EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.App);
+			Tuple<string, EnumEDSImportType> keyMade = new Tuple<string, EnumEDSImportType>(Path.GetFileName(projPath), EnumEDSImportType.WindLDRRegistered);
 			// The data is looked up under the App key just loaded, not under the Project one.
 			EDSDATA data = EDSDataManager.Instance.GetEDSData(keyMade);
 
@@ -807,7 +807,7 @@ namespace GartaVan.EIP.Dialog
 						if (key != null)
 						{
 							// ファイルが使われているかチェック。使われていたら削除不可で通知
-							if (key.Item2 == EnumEDSImportType.App)
+							if (key.Item2 == EnumEDSImportType.WindLDRRegistered)
 							{
 								string fileName = key.Item1.ToString();
 								bool isUsed = false;

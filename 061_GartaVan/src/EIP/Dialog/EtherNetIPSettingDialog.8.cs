@@ -28,7 +28,7 @@ namespace GartaVan.EIP.Dialog
                 }
             }
             // An empty file name resolves to the Scan import folder itself.
-            System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(EDSController.GetEDSFileFullPath(string.Empty, EnumEDSImportType.Scan));
+            System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(EDSController.GetEDSFileFullPath(string.Empty, EnumEDSImportType.ProjectRegistered));
             // Subfolders are not searched, so their files are never deleted.
             foreach (System.IO.FileInfo fileInfo in directoryInfo.GetFiles("*" + EDSConstants.EDSFileExtension, System.IO.SearchOption.TopDirectoryOnly)) //EDS 파일만
             {
@@ -46,7 +46,7 @@ namespace GartaVan.EIP.Dialog
                 }
                 if (!matchFlag)
                 {
-                    Tuple<string, EnumEDSImportType> keyTuple = new Tuple<string, EnumEDSImportType>(temp, EnumEDSImportType.Scan);
+                    Tuple<string, EnumEDSImportType> keyTuple = new Tuple<string, EnumEDSImportType>(temp, EnumEDSImportType.ProjectRegistered);
                     // Cached data is keyed by file name plus the Scan import type.
                     EDSDataManager.Instance.DeleteEDSData(keyTuple);
                     System.IO.File.Delete(fileInfo.FullName);

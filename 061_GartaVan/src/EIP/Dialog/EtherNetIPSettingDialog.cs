@@ -287,7 +287,7 @@ namespace GartaVan.EIP.Dialog
                     }
                     // Only the two exclusive-owner connection types keep output tags. Every other
                     // type has its OUT list emptied completely, including the padding slots.
-                    if ((etherNetIPScanList[scanCounter].ConList[conCounter].Name == EtherNetIP_NameType.ExclusiveOwnerBit) ||
+                    if ((etherNetIPScanList[scanCounter].ConList[conCounter].Name == EtherNetIP_NameType.ExclusiveOwnerID) ||
                         (etherNetIPScanList[scanCounter].ConList[conCounter].Name == EtherNetIP_NameType.ExclusiveOwnerTAG))
                     {
                         tagCounter = 0;
@@ -480,7 +480,7 @@ namespace GartaVan.EIP.Dialog
                 //ユーザーEDS情報を再度更新
                 string searchPath1 = WLRNV4CommonLibraries.EDS.EDSController.GetEDSWindLDRegisteredFolderName() + Path.DirectorySeparatorChar;
 
-                this.UpdateAdvTreeEDSsub(searchPath1, EnumEDSImportType.User);
+                this.UpdateAdvTreeEDSsub(searchPath1, EnumEDSImportType.WindLDRRegistered);
 
                 // 開いているノードを再現
                 for (int j = 0; j < openNodes.Count(); j++)
@@ -649,7 +649,7 @@ namespace GartaVan.EIP.Dialog
             n.Tooltip = n.Text;
             n.ImageExpanded = null;
             n.Editable = false;
-            n.Tag = EnumEDSImportType.User;
+            n.Tag = EnumEDSImportType.WindLDRRegistered;
             n.ContextMenu = this.contextMenuEDSImport;
             // ImageExpanded is null just above, so this always picks image 1.
             n.ImageIndex = n.ImageExpanded == null ? 0x1 : 0x2;
@@ -675,7 +675,7 @@ namespace GartaVan.EIP.Dialog
         {
             // The return code of the import is not checked here. Whatever EDSDataManager holds
             // afterwards is used.
-            EDSController.ImportEDSFilesFromAnyFolder(EnumEDSImportType.User, false);
+            EDSController.ImportEDSFilesFromAnyFolder(EnumEDSImportType.WindLDRRegistered, false);
 
             var editEDSData = EDSDataManager.Instance.EDSData;
 
@@ -685,7 +685,7 @@ namespace GartaVan.EIP.Dialog
 
             foreach (var edsData in editEDSData)
             {
-                if (edsData.Key.Item2 == EnumEDSImportType.User)
+                if (edsData.Key.Item2 == EnumEDSImportType.WindLDRRegistered)
                 {
                     string fileName = edsData.Key.Item1;
                     EDSDATA tempInfo = edsData.Value;
@@ -703,7 +703,7 @@ namespace GartaVan.EIP.Dialog
         private bool ReCreateEDSProjectInfoXMLFile()
         {
             //WindLD標準EDSフォルダから取り込み
-            if (EDSController.ImportEDSFilesFromAnyFolder(EnumEDSImportType.TALVINIAUser, false) != EnumEDSExitCode.Success)
+            if (EDSController.ImportEDSFilesFromAnyFolder(EnumEDSImportType.ProjectRegistered, false) != EnumEDSExitCode.NOERROR)
             {
                 EtherNetIPManager.Instance.ActAddErrorLog("Failed to call 'ImportEDSFilesFromAnyFolder'.", string.Empty);
                 return false;
@@ -719,7 +719,7 @@ namespace GartaVan.EIP.Dialog
             var keys = EDSDataManager.Instance.EDSData;
             foreach (var edsData in keys)
             {
-                if (edsData.Key.Item2 == EnumEDSImportType.TALVINIAUser)
+                if (edsData.Key.Item2 == EnumEDSImportType.ProjectRegistered)
                 {
                     string fileName = edsData.Key.Item1;
                     EDSDATA edsd = edsData.Value;

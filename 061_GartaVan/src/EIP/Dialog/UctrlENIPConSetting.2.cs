@@ -108,7 +108,7 @@ namespace GartaVan.EIP.Dialog
             // Skipped while the panel is being filled from the model, so populating the combo does
             // not overwrite the stored format.
             if (SetDataStart) return;
-            if ((etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwner)
+            if ((etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerID)
                 && (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerTAG))
             {
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].RealTimeFormatOUT = EtherNetIP_RealTimeFormat.RealTimeFormatHeartbeat;

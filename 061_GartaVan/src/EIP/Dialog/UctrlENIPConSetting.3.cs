@@ -190,7 +190,7 @@ namespace GartaVan.EIP.Dialog
             if (etherNetIPScanList != null && !string.IsNullOrEmpty(etherNetIPScanList[Dat_Index].EDSFileName))
             {
                 //EDSアイテム作成
-                EDSDATA EDSData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.NORMAL);
+                EDSDATA EDSData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
 
                 //nullではないとき
                 if (EDSData != null)
@@ -208,11 +208,11 @@ namespace GartaVan.EIP.Dialog
                         EtherNetIP_NameType Id = EtherNetIP_NameType.ExclusiveOwnerID;
                         string Name = conManager.ConnectionName;
 
-                        if (conManager.ApplicationType == EnumAppType.EXCLUSIVEOWNER)
+                        if (conManager.ApplicationType == EnumAppType.APPTYPE_EXCLUSIVEOWNER)
                         {
                             Name += "(exclusive-owner)";
                         }
-                        else if (conManager.ApplicationType == EnumAppType.INPUTONLY)
+                        else if (conManager.ApplicationType == EnumAppType.APPTYPE_INPUTONLY)
                         {
                             Name += "(input-only)";
                         }
@@ -226,7 +226,7 @@ namespace GartaVan.EIP.Dialog
                         // to InputOnlyTag.
                         if (conManager.TOInstanceSymbol)
                         {
-                            if (conManager.ApplicationType == EnumAppType.EXCLUSIVEOWNER)
+                            if (conManager.ApplicationType == EnumAppType.APPTYPE_EXCLUSIVEOWNER)
                             {
                                 Id = EtherNetIP_NameType.ExclusiveOwnerTAG;
                             }
@@ -237,11 +237,11 @@ namespace GartaVan.EIP.Dialog
                         }
                         else
                         {
-                            if (conManager.ApplicationType == EnumAppType.EXCLUSIVEOWNER)
+                            if (conManager.ApplicationType == EnumAppType.APPTYPE_EXCLUSIVEOWNER)
                             {
                                 Id = EtherNetIP_NameType.ExclusiveOwnerID;
                             }
-                            else if (conManager.ApplicationType == EnumAppType.INPUTONLY)
+                            else if (conManager.ApplicationType == EnumAppType.APPTYPE_INPUTONLY)
                             {
                                 Id = EtherNetIP_NameType.InputOnlyID;
                             }
@@ -458,7 +458,7 @@ namespace GartaVan.EIP.Dialog
                 SetCtrlDefaultData();
                 return;
             }
-            EDSDATA EDSData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.NORMAL);
+            EDSDATA EDSData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
 
 
             // Without a selected connection there is no entry to read limits from, so the fixed
@@ -533,7 +533,7 @@ namespace GartaVan.EIP.Dialog
             {
                 // Only exclusive-owner output takes its real-time format from the file. Index 1 is
                 // used only for NONE; MODELESS and all other values fall back to index 0.
-                if (conData.OTRealTimeFormat == EnumRealTimeFormat.MODELESS)
+                if (conData.OTRealTimeFormat == EnumRealTimeFormat.RealTimeFormatModeless)
                 {
                     this.combRealTimeFormOUT.SelectedIndex = 0;
                 }

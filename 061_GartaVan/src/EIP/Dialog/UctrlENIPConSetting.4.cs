@@ -22,7 +22,7 @@ namespace GartaVan.EIP.Dialog
                 return;
             }
 
-            EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.Slave);
+            EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
 
             if (edsData == null || combConnection.SelectedItem == null)
             {
@@ -214,7 +214,7 @@ namespace GartaVan.EIP.Dialog
                 return;
             }
 
-            EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.Slave);
+            EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
 
             if (edsData == null || combConnection.SelectedItem == null)
             {

@@ -37,7 +37,7 @@ namespace GartaVan.EIP.Dialog
                 {
                     if (!string.IsNullOrEmpty(etherNetIPScanList[Dat_Index].EDSFileName))
                     {
-                        EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.PrintValueOnly);
+                        EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
                         if (edsData != null
                         && this.combConnection.SelectedItem != null)
                         {
@@ -63,7 +63,7 @@ namespace GartaVan.EIP.Dialog
                 this.combRealTimeFormOUT.Items.Clear();
                 // Only Default and ExclusiveOwnerTAG connections get a choice of output format.
                 // Every other type is fixed to Heartbeat.
-                if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.Default &&
+                if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerID &&
                     etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerTAG) // Default or Exclusive Owner
                 {
                     this.combRealTimeFormOUT.Items.Add("Heartbeat");
@@ -86,7 +86,7 @@ namespace GartaVan.EIP.Dialog
 
             // Only Default and ExclusiveOwnerTAG connections carry output data. For other types
             // the output device list, size labels and size input are disabled.
-            if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.Default &&
+            if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerID &&
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerTAG)
             {
                 this.dgvDevListOUT.Enabled = false;
@@ -104,7 +104,7 @@ namespace GartaVan.EIP.Dialog
             }
 
             // use Configration
-            if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.Default ||
+            if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ExclusiveOwnerID ||
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.InputOnlyID ||
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ListenOnlyID)
             {
@@ -211,7 +211,7 @@ namespace GartaVan.EIP.Dialog
                 this.combRealTimeFormIN.Enabled = false;
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].RealTimeFormatIN = EtherNetIP_RealTimeFormat.RealTimeFormatModeless;
                 this.combRealTimeFormOUT.Items.Clear();
-                if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.Default &&
+                if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerID &&
                     etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name != EtherNetIP_NameType.ExclusiveOwnerTAG) // Default or Exclusive Owner
                 {
                     this.combRealTimeFormOUT.Items.Add("Heartbeat");
@@ -232,7 +232,7 @@ namespace GartaVan.EIP.Dialog
             string str = string.Empty;
 
             // InstancePoint
-            if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.Default ||
+            if (etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ExclusiveOwnerID ||
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.InputOnlyID ||
                 etherNetIPScanList[Dat_Index].ConList[Dat_SubIndex].Name == EtherNetIP_NameType.ListenOnlyID
                 )
@@ -346,7 +346,7 @@ namespace GartaVan.EIP.Dialog
                 {
                     if (!string.IsNullOrEmpty(etherNetIPScanList[Dat_Index].EDSFileName))
                     {
-                        EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.PrintValueOnly);
+                        EDSDATA edsData = EDSDataManager.Instance.GetEDSData(etherNetIPScanList[Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
                         if (edsData != null
                         && this.combConnection.SelectedItem != null)
                         {

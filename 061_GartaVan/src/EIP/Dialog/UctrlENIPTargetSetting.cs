@@ -99,7 +99,7 @@ namespace GartaVan.EIP.Dialog
                 this.pictureBoxEDSIcon.BackgroundImage = null;
             }
 
-            var ret = EDSDataManager.Instance.GetEDSData(this.etherNetIPScanList[this.Dat_Index].EDSFileName, EnumEDSImportType.EtherNetIP);
+            var ret = EDSDataManager.Instance.GetEDSData(this.etherNetIPScanList[this.Dat_Index].EDSFileName, EnumEDSImportType.ProjectRegistered);
             if (ret != null)
             {
                 this.groupPanelEDS.Visible = true;
@@ -143,7 +143,7 @@ namespace GartaVan.EIP.Dialog
             this.etherNetIPScanList[this.Dat_Index].CompatibleCheck = (EtherNetIP_CompatibilityCheck)this.comboBoxCompCheck.SelectedIndex;
             bool compatible = true;
             // Disable only greys out the key fields. Their stored values are kept.
-            if ((EtherNetIP_CompatibilityCheck)this.comboBoxCompCheck.SelectedIndex == EtherNetIP_CompatibilityCheck.Disable)
+            if ((EtherNetIP_CompatibilityCheck)this.comboBoxCompCheck.SelectedIndex == EtherNetIP_CompatibilityCheck.CHECK_DISABLE)
             {
                 compatible = false;
             }
