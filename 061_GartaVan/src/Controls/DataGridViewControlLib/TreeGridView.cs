@@ -125,7 +125,7 @@ namespace GartaVan.Controls.DataGridViewControlLib
             CreateCells(grid);
         }
 
-        private TreeGridNode(TreeGridView grid, bool isRoot)
+        internal TreeGridNode(TreeGridView grid, bool isRoot)
             : this()
         {
             rootOf = grid;
