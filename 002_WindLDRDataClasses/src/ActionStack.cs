@@ -150,8 +150,8 @@ namespace WindLDR.DataClasses
 
             switch (actionType)
             {
-                case UndoRedoActionType.Add:
-                case UndoRedoActionType.Replace:
+                case UndoRedoActionType.RungElementAdd:
+                case UndoRedoActionType.RungElementReplace:
                 case UndoRedoActionType.YRedundant:
                     {
                         // A coil type code of 1000 skips element creation entirely, and the method
@@ -181,7 +181,7 @@ namespace WindLDR.DataClasses
                         return description;
                     }
 
-                case UndoRedoActionType.Delete:
+                case UndoRedoActionType.RungElementDelete:
                     {
                         description = resourceManager.GetMLString("IDS_DELETE");
                         IRungElement element = null;
@@ -226,15 +226,15 @@ namespace WindLDR.DataClasses
                     description = resourceManager.GetMLString("IDS_RUNGREPLACE");
                     return description;
 
-                case UndoRedoActionType.LineInsert:
+                case UndoRedoActionType.RowInsert:
                     description = resourceManager.GetMLString("IDS_INSERTLINE");
                     return description;
 
-                case UndoRedoActionType.LineAppend:
+                case UndoRedoActionType.RowAppend:
                     description = resourceManager.GetMLString("IDS_LINEAPPEND");
                     return description;
 
-                case UndoRedoActionType.LineDelete:
+                case UndoRedoActionType.RowDelete:
                     description = resourceManager.GetMLString("IDS_LINEDELETE");
                     return description;
 
@@ -250,7 +250,7 @@ namespace WindLDR.DataClasses
                     description = resourceManager.GetMLString("IDS_COLUMNDELETE");
                     return description;
 
-                case UndoRedoActionType.Draw:
+                case UndoRedoActionType.LineDraw:
                     description = resourceManager.GetMLString("IDS_LINEDRAW");
                     return description;
 

@@ -172,7 +172,6 @@ namespace WindLDR.DataClasses
                 case EnumOperandTypes.SR:
                 case EnumOperandTypes.Z:
                 case EnumOperandTypes.InputRelay:
-                case EnumOperandTypes.InputRelay:
                 case EnumOperandTypes.GS:
                 case EnumOperandTypes.YW:
                 case EnumOperandTypes.D_Bit:

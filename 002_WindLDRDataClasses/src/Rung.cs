@@ -1897,7 +1897,7 @@ namespace WindLDR.DataClasses
                     if (undoStack != null)
                     {
                         IActionDataItem currentAction = new ActionDataItem
-                            (Globals.Enums.UndoRedoActionType.DeleteRungElement,
+                            (Globals.Enums.UndoRedoActionType.RungElementDelete,
                             rungIndex, rungElement.StartPosition, rungElement,
                             rungElement.GetCoilType(), 0);
 
@@ -5445,7 +5445,7 @@ namespace WindLDR.DataClasses
                         if (null != undoStack)
                         {
                             IActionDataItem ddcAction =
-                                new ActionDataItem(Globals.Enums.UndoRedoActionType.DeleteRungElement, RungIndex, upperLeft,
+                                new ActionDataItem(Globals.Enums.UndoRedoActionType.RungElementDelete, RungIndex, upperLeft,
                                                         rungElement, rungElement.GetCoilType()
                                                         , 0);
                             undoStack.PushItem(ddcAction);

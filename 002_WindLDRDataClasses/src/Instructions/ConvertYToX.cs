@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 24;
 
-                                    case EnumDataTypes.Long:
+                                    case EnumDataTypes.Double:
                                         return 25;
 
                                     case EnumDataTypes.Long:
@@ -74,7 +74,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 27;
 
-                                    case EnumDataTypes.Long:
+                                    case EnumDataTypes.Double:
                                     case EnumDataTypes.Long:
                                         return 29;
 
@@ -97,13 +97,13 @@ namespace WindLDR.DataClasses.Instructions
                             case EnumDataTypes.Integer:
                                 return 15;
 
-                            case EnumDataTypes.Long:
+                            case EnumDataTypes.Double:
                                 return 16;
 
                             case EnumDataTypes.Long:
                                 return 17;
 
-                            case EnumDataTypes.Text:
+                            case EnumDataTypes.TEXT:
                                 return 20;
 
                             default:

@@ -126,7 +126,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 23;
 
-                                    case EnumDataTypes.Long:
+                                    case EnumDataTypes.Double:
                                     case EnumDataTypes.Long:
                                         return 25;
 
@@ -145,7 +145,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 28;
 
-                                    case EnumDataTypes.Long:
+                                    case EnumDataTypes.Double:
                                         return 29;
 
                                     case EnumDataTypes.Long:
@@ -174,13 +174,13 @@ namespace WindLDR.DataClasses.Instructions
                             case EnumDataTypes.Integer:
                                 return 15;
 
-                            case EnumDataTypes.Long:
+                            case EnumDataTypes.Double:
                                 return 16;
 
                             case EnumDataTypes.Long:
                                 return 17;
 
-                            case EnumDataTypes.Text:
+                            case EnumDataTypes.TEXT:
                                 return 20;
 
                             default:

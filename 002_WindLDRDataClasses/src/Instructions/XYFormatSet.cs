@@ -96,7 +96,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 23;
 
-                                    case EnumDataTypes.Long:
+                                    case EnumDataTypes.Double:
                                     case EnumDataTypes.Long:
                                         return 25;
 
@@ -114,7 +114,7 @@ namespace WindLDR.DataClasses.Instructions
                                     case EnumDataTypes.Integer:
                                         return 24;
 
-                                    case EnumDataTypes.Long:
+                                    case EnumDataTypes.Double:
                                         return 25;
 
                                     case EnumDataTypes.Long:
@@ -146,13 +146,13 @@ namespace WindLDR.DataClasses.Instructions
                             case EnumDataTypes.Integer:
                                 return 15;
 
-                            case EnumDataTypes.Long:
+                            case EnumDataTypes.Double:
                                 return 16;
 
                             case EnumDataTypes.Long:
                                 return 17;
 
-                            case EnumDataTypes.Text:
+                            case EnumDataTypes.TEXT:
                                 return 20;
 
                             default:

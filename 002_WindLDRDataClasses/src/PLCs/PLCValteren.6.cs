@@ -346,7 +346,6 @@ namespace WindLDR.DataClasses.PLCs
                     break;
 
                 case EnumPLCTypes.FC4A_C10R2:
-                case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC5A_C10R2:
                 case EnumPLCTypes.FC5A_F10RS:
                 case EnumPLCTypes.FC5A_C16T2S:
@@ -594,7 +593,6 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumPLCTypes.FC4A_HPLC_DYNAMIC: //128 RUNG Instruction
                     rungBlocks = 128;
                     break;
-                case EnumPLCTypes.FC4A_C10R2:
                 case EnumPLCTypes.FC4A_C10R2:
                 default: //For redundancy
                 case EnumPLCTypes.FC5A_C10R2:

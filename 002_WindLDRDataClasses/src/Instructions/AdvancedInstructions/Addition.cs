@@ -62,13 +62,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.StandardWord:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
-                            case EnumDataTypes.StandardInt:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
-                            case EnumDataTypes.StandardDoubleWord:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
-                            case EnumDataTypes.StandardLong:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
@@ -83,15 +83,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (GetDataType())
                 {
-                    case EnumDataTypes.StandardWord:
+                    case EnumDataTypes.Word:
                         return (int)MonitorTypes.USDec2Byte;
-                    case EnumDataTypes.StandardInt:
+                    case EnumDataTypes.Integer:
                         return (int)MonitorTypes.SNDec2Byte;
-                    case EnumDataTypes.StandardDoubleWord:
+                    case EnumDataTypes.Double:
                         return (int)MonitorTypes.USDec4Byte;
-                    case EnumDataTypes.StandardLong:
+                    case EnumDataTypes.Long:
                         return (int)MonitorTypes.SNDec4Byte;
-                    case EnumDataTypes.StandardFloat:
+                    case EnumDataTypes.Float:
                         return (int)MonitorTypes.Float4Byte;
                 }
             }
@@ -112,13 +112,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 // Index -1 is the pseudo operand used for the M8003 cross-reference entry.
                 case -1:
-                    return EnumDataTypes.NA;
+                    return EnumDataTypes.NoDataType;
                 case (int)OperandIndex.Source1:
                 case (int)OperandIndex.Source2:
                 case (int)OperandIndex.Destination:
                     return dataType;
                 default:
-                    return EnumDataTypes.NotSpecified;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion
@@ -130,7 +130,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             crossReferenceInfo.Clear();
             base.ProcessRungElement(symbolTable);
             // Every ADD also records a single NA reference to M8003.
-            ProcessOperand(-1, 1, 1, EnumDataTypes.NA, "M8003", symbolTable);
+            ProcessOperand(-1, 1, 1, EnumDataTypes.NoDataType, "M8003", symbolTable);
             return crossReferenceInfo;
         }
 

@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.DT_INT;
+            this.dataType = EnumDataTypes.Word;
 
             // The element spans one rung-element width from its start column and stays on the same
             // row as its end position.
@@ -181,19 +181,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                 case 2:
                     // S1 and S2 are always DT_INT.
-                    return EnumDataTypes.DT_INT;
+                    return EnumDataTypes.Word;
                 case 3:
                     // D1 is unsigned only when operand 0 holds exactly "ADD". The comparison is
                     // case sensitive.
                     if (strMnemonic.Equals("ADD"))
                     {
-                        return EnumDataTypes.DT_UINT;
+                        return EnumDataTypes.Double;
                     }
 
-                    return EnumDataTypes.DT_INT;
+                    return EnumDataTypes.Word;
             }
 
-            return EnumDataTypes.DT_INV;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     firstAllocationNumber = firstTagName;
                 }
 
-                this.ProcessOperand(1, numOperands, 1, EnumDataTypes.DT_INT, firstAllocationNumber, symbolTable);
+                this.ProcessOperand(1, numOperands, 1, EnumDataTypes.Word, firstAllocationNumber, symbolTable);
             }
             else
             {
@@ -309,8 +309,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                 // When the operands are not a range, S1 and S2 are recorded separately with their
                 // own occupied counts.
-                this.ProcessOperand(1, this.GetNumberOfOcupiedOperands(1, symbolTable), 1, EnumDataTypes.DT_INT, firstAllocationNumber, symbolTable);
-                this.ProcessOperand(2, this.GetNumberOfOcupiedOperands(2, symbolTable), 1, EnumDataTypes.DT_INT, secondAllocationNumber, symbolTable);
+                this.ProcessOperand(1, this.GetNumberOfOcupiedOperands(1, symbolTable), 1, EnumDataTypes.Word, firstAllocationNumber, symbolTable);
+                this.ProcessOperand(2, this.GetNumberOfOcupiedOperands(2, symbolTable), 1, EnumDataTypes.Word, secondAllocationNumber, symbolTable);
             }
 
             // D1 is recorded by tag name, or by its allocation number when the tag is empty. If D1
@@ -412,7 +412,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.DT_INT;
+            this.dataType = EnumDataTypes.Word;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1066;
@@ -512,11 +512,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (this.GetDataType())
                         {
-                            case EnumDataTypes.DT_INT:
-                            case EnumDataTypes.DT_SINT:
+                            case EnumDataTypes.Word:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.USDec2Byte;
-                            case EnumDataTypes.DT_UINT:
-                            case EnumDataTypes.DT_UDINT:
+                            case EnumDataTypes.Double:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.USDec4Byte;
                             default:
                                 return (int)MonitorTypes.UnknownUnit;
@@ -526,11 +526,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (this.GetDataType())
                         {
-                            case EnumDataTypes.DT_INT:
-                            case EnumDataTypes.DT_SINT:
+                            case EnumDataTypes.Word:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.USHex2Byte;
-                            case EnumDataTypes.DT_UINT:
-                            case EnumDataTypes.DT_UDINT:
+                            case EnumDataTypes.Double:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.USHex4Byte;
                             default:
                                 return (int)MonitorTypes.UnknownUnit;
@@ -545,9 +545,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (this.GetDataType())
                 {
-                    case EnumDataTypes.DT_INT:
+                    case EnumDataTypes.Word:
                         return (int)MonitorTypes.USHex2Byte;
-                    case EnumDataTypes.DT_UINT:
+                    case EnumDataTypes.Double:
                         return (int)MonitorTypes.USHex4Byte;
                     default:
                         return (int)MonitorTypes.UnknownUnit;
@@ -578,7 +578,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.DT_INV;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -641,7 +641,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Clear();
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.DT_INT;
+            this.dataType = EnumDataTypes.Word;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1107;
@@ -694,13 +694,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // and UINT unsigned, and UINT and UDINT are double width.
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.DT_SINT:
+                        case EnumDataTypes.Integer:
                             return (int)MonitorTypes.USHex2Byte;
-                        case EnumDataTypes.DT_UINT:
+                        case EnumDataTypes.Double:
                             return (int)MonitorTypes.USHex4Byte;
-                        case EnumDataTypes.DT_INT:
+                        case EnumDataTypes.Word:
                             return (int)MonitorTypes.USHex2Byte;
-                        case EnumDataTypes.DT_UDINT:
+                        case EnumDataTypes.Long:
                             return (int)MonitorTypes.USHex4Byte;
                         default:
                             return (int)MonitorTypes.UnknownUnit;
@@ -752,7 +752,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.DT_INT;
+            this.dataType = EnumDataTypes.Word;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1067;
@@ -779,7 +779,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.DT_INV;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -829,7 +829,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.DT_INT;
+            this.dataType = EnumDataTypes.Word;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1068;
@@ -856,7 +856,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.DT_INV;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -930,7 +930,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.coilType = 1283;
-            this.dataType = EnumDataTypes.DT_INV;
+            this.dataType = EnumDataTypes.NoDataType;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 
@@ -987,10 +987,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // bits.
             if (operandIndex == -1)
             {
-                return EnumDataTypes.DT_BIT;
+                return EnumDataTypes.Bit;
             }
 
-            return EnumDataTypes.DT_INV;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -1056,8 +1056,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     if ((strOperandEIDecVal & pulseBitPattens[iLoop]) != 0)
                     {
-                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperand1_I.OperandString, iSymbolTable);
-                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperand1_M.OperandString, iSymbolTable);
+                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperand1_I.OperandString, iSymbolTable);
+                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperand1_M.OperandString, iSymbolTable);
                     }
 
                     // After positions 0 and 2 the input address advances by two. Every other
@@ -1078,7 +1078,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // recorded.
                 if (((strOperandEIDecVal >> 4) & 1) != 0)
                 {
-                    this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, MonOperandM_Pulse.OperandString, iSymbolTable);
+                    this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, MonOperandM_Pulse.OperandString, iSymbolTable);
                 }
             }
             else if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
@@ -1094,15 +1094,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         // and does not advance the input or relay address.
                         if ((strOperandEIDecVal & pulseBitPattens[iLoop]) == this.timerInterruptRelay)
                         {
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, MonOperandM_Pulse.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, MonOperandM_Pulse.OperandString, iSymbolTable);
                         }
                     }
                     else
                     {
                         if ((strOperandEIDecVal & pulseBitPattens[iLoop]) != 0)
                         {
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandI_Main.OperandString, iSymbolTable);
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandM_Main.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandI_Main.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandM_Main.OperandString, iSymbolTable);
                         }
 
                         // The addresses advance whether or not the bit is set, so each relay stays
@@ -1124,10 +1124,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         if (iLoop != 4)
                         {
                             // Not Interrupt input type timer
-                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandI.OperandString, iSymbolTable);
+                            this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandI.OperandString, iSymbolTable);
                         }
 
-                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.DT_BIT, monOperandM.OperandString, iSymbolTable);
+                        this.ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, monOperandM.OperandString, iSymbolTable);
                     }
 
                     strOperandEIDecVal >>= 1;
@@ -1176,7 +1176,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             this.operandList.Clear();
             this.operandList.Add(new OperandStruct());
-            this.dataType = EnumDataTypes.DT_INV;
+            this.dataType = EnumDataTypes.NoDataType;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             this.coilType = 1309;
@@ -1209,11 +1209,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Index -1 is the INT register used for one controller family and -2 the UINT
                 // register for the other. Both are implicit entries.
                 case -1:
-                    return EnumDataTypes.DT_INT;
+                    return EnumDataTypes.Word;
                 case -2:
-                    return EnumDataTypes.DT_UINT;
+                    return EnumDataTypes.Double;
                 default:
-                    return EnumDataTypes.DT_INV;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -1234,7 +1234,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             if (GlobalFunctions.IsFC5ABrick(GlobalFunctions.PLCType))
             {
-                monOperandDataType = EnumDataTypes.DT_INT;
+                monOperandDataType = EnumDataTypes.Word;
                 // This value is overwritten two lines below. The register actually recorded is
                 // D8060 advanced by two per channel above 1. For example, channel 1 gives D8060
                 // and channel 3 gives D8064.
@@ -1245,7 +1245,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             }
             else if (GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType))
             {
-                monOperandDataType = EnumDataTypes.DT_UINT;
+                monOperandDataType = EnumDataTypes.Double;
                 // This model has fixed registers for channels 1 to 4. Any other channel returns
                 // the empty list.
                 switch (channelNumber)

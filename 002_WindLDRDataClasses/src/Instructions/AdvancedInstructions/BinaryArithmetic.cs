@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());//3 - D1
             operandList.Add(new OperandStruct());//4 - No of repeat operand
             // The default data type is StandardWord until the user picks another.
-            dataType = EnumDataTypes.StandardWord;
+            dataType = EnumDataTypes.Word;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
@@ -134,15 +134,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Source2:
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.StandardWord:
+                        case EnumDataTypes.Word:
                             return (int)MonitorTypes.USDec2Byte;
-                        case EnumDataTypes.StandardInt:
+                        case EnumDataTypes.Integer:
                             return (int)MonitorTypes.SNDec2Byte;
-                        case EnumDataTypes.StandardDoubleWord:
+                        case EnumDataTypes.Double:
                             return (int)MonitorTypes.USDec4Byte;
-                        case EnumDataTypes.StandardLong:
+                        case EnumDataTypes.Long:
                             return (int)MonitorTypes.SNDec4Byte;
-                        case EnumDataTypes.StandardFloat:
+                        case EnumDataTypes.Float:
                             return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;

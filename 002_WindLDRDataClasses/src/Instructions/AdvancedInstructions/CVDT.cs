@@ -26,7 +26,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());	
 			this.operandList.Add(new OperandStruct());	
-			this.dataType = EnumDataTypes.Invalid;	
+			this.dataType = EnumDataTypes.NoDataType;	
 			
 			//set the instruction element data
 			this.endPosition	= new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
@@ -114,11 +114,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						{
 							case EnumDataTypes.Word:
 								return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
-							case EnumDataTypes.DoubleWord:
+							case EnumDataTypes.Double:
 								return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Long:
 								return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
 							default:
 								return (int)MonitorTypes.UnknownUnit;
@@ -128,11 +128,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						{
 							case EnumDataTypes.Word:
 								return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
-							case EnumDataTypes.DoubleWord:
+							case EnumDataTypes.Double:
 								return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Long:
 								return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 							default:
 								return (int)MonitorTypes.UnknownUnit;
@@ -144,13 +144,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				{
 					case EnumDataTypes.Word:
 						return (int)MonitorTypes.USDec2Byte;
-					case EnumDataTypes.Int:
+					case EnumDataTypes.Integer:
 						return (int)MonitorTypes.SNDec2Byte;
-					case EnumDataTypes.DoubleWord:
+					case EnumDataTypes.Double:
 						return (int)MonitorTypes.USDec4Byte;
-					case EnumDataTypes.DoubleInt:
+					case EnumDataTypes.Long:
 						return (int)MonitorTypes.SNDec4Byte;
-					case EnumDataTypes.Real:
+					case EnumDataTypes.Float:
 						return (int)MonitorTypes.Float4Byte;
 					default:
 						return (int)MonitorTypes.UnknownUnit;
@@ -186,23 +186,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						break;
 				}
 
-				EnumDataTypes dataType = EnumDataTypes.Invalid;
+				EnumDataTypes dataType = EnumDataTypes.NoDataType;
 				switch(symbol)
 				{
 					case 'W':
 						dataType = EnumDataTypes.Word;
 						break;
 					case 'I':
-						dataType = EnumDataTypes.Int;
+						dataType = EnumDataTypes.Integer;
 						break;
 					case 'D':
-						dataType = EnumDataTypes.DoubleWord;
+						dataType = EnumDataTypes.Double;
 						break;
 					case 'L':
-						dataType = EnumDataTypes.DoubleInt;
+						dataType = EnumDataTypes.Long;
 						break;
 					case 'F':
-						dataType = EnumDataTypes.Real;
+						dataType = EnumDataTypes.Float;
 						break;
 					// Unknown letters give Invalid here, while GetOperandDataSymbol falls back to
 					// Word.
@@ -272,16 +272,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					dataType = EnumDataTypes.Word;
 					break;
 				case 'I':
-					dataType = EnumDataTypes.Int;
+					dataType = EnumDataTypes.Integer;
 					break;
 				case 'D':
-					dataType = EnumDataTypes.DoubleWord;
+					dataType = EnumDataTypes.Double;
 					break;
 				case 'L':
-					dataType = EnumDataTypes.DoubleInt;
+					dataType = EnumDataTypes.Long;
 					break;
 				case 'F':
-					dataType = EnumDataTypes.Real;
+					dataType = EnumDataTypes.Float;
 					break;
 				default:
 					break;

@@ -141,13 +141,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case EnumDataTypes.Integer:
                             return 15;
 
-                        case EnumDataTypes.Long:
+                        case EnumDataTypes.Double:
                             return 16;
 
                         case EnumDataTypes.Long:
                             return 17;
 
-                        case EnumDataTypes.Text:
+                        case EnumDataTypes.TEXT:
                             return 20;
 
                         default:

@@ -58,13 +58,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.StandardWord:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
-                            case EnumDataTypes.StandardInt:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
-                            case EnumDataTypes.StandardDoubleWord:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
-                            case EnumDataTypes.StandardLong:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
@@ -80,15 +80,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.StandardWord:
+                        case EnumDataTypes.Word:
                             return (int)MonitorTypes.USDec2Byte;
-                        case EnumDataTypes.StandardInt:
+                        case EnumDataTypes.Integer:
                             return (int)MonitorTypes.SNDec2Byte;
-                        case EnumDataTypes.StandardDoubleWord:
+                        case EnumDataTypes.Double:
                             return (int)MonitorTypes.USDec4Byte;
-                        case EnumDataTypes.StandardLong:
+                        case EnumDataTypes.Long:
                             return (int)MonitorTypes.SNDec4Byte;
-                        case EnumDataTypes.StandardFloat:
+                        case EnumDataTypes.Float:
                             return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
@@ -111,7 +111,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case (int)OperandIndex.Destination:
                     return dataType;
                 default:
-                    return EnumDataTypes.NotSpecified;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -190,7 +190,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // The quotient is recorded at D1's own address.
             ProcessOperand(-1/*O_Quotient*/, GetNumberOfOcupiedOperands(3, symbolTable), repeat, GetDataTypeOfEachOperand(3), allocationNumber, symbolTable);
             // For float there is no remainder entry, so only the quotient is recorded.
-            if (dataType == EnumDataTypes.StandardFloat)
+            if (dataType == EnumDataTypes.Float)
             {
                 return crossReferenceInfo;
             }
@@ -202,15 +202,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             MonitorOperand op = new MonitorOperand(allocationNumber);
             switch (dataType)
             {
-                case EnumDataTypes.StandardWord:
-                case EnumDataTypes.StandardInt:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     if (GlobalFunctions.IsBitDevice(allocationNumber))
                         repeat *= 16;
                     break;
-                case EnumDataTypes.StandardDoubleWord:
-                case EnumDataTypes.StandardLong:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 // Float cannot reach here because of the early return above.
-                case EnumDataTypes.StandardFloat:
+                case EnumDataTypes.Float:
                     if (GlobalFunctions.IsBitDevice(allocationNumber))
                         repeat *= 32;
                     else

@@ -31,7 +31,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             // The end point sits one element width to the right of the start, on the same row.
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
             
@@ -95,13 +95,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         
                         switch (retValue)
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
@@ -124,23 +124,23 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes dataType = GetDataType();
                         switch(dataType)
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                             {
                                 return (int)MonitorTypes.USDec2Byte;
                             }
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                             {
                                 return (int)MonitorTypes.SNDec2Byte;
                             }
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                             {
                                 return (int)MonitorTypes.USDec4Byte;
                             }
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                             {
                                 return (int)MonitorTypes.SNDec4Byte;
                             }
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                             {
                                 return (int)MonitorTypes.Float4Byte;
                             }
@@ -160,12 +160,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes dataType = GetDataType();
                         switch(dataType)
                         {
-                            case EnumDataTypes.I:
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Integer:
+                            case EnumDataTypes.Long:
                             {
                                 return (int)MonitorTypes.SNDec4Byte;
                             }
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                             {
                                 return (int)MonitorTypes.Float4Byte;
                             }
@@ -206,43 +206,43 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
                 case 2:
                 {
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 }
                 case 3:
                 {
                     string mnemonic = this.GetOperand(0).AllocationNumber;
                     if (!mnemonic.Equals("ADD"))
-                        return EnumDataTypes.W;
+                        return EnumDataTypes.Word;
                     switch(GetDataType())
                     {
-                        case EnumDataTypes.W:
+                        case EnumDataTypes.Word:
                         {
-                            return EnumDataTypes.D;
+                            return EnumDataTypes.Double;
                         }
-                        case EnumDataTypes.I:
+                        case EnumDataTypes.Integer:
                         {
-                            return EnumDataTypes.L;
+                            return EnumDataTypes.Long;
                         }
-                        case EnumDataTypes.D:
+                        case EnumDataTypes.Double:
                         {
-                            return EnumDataTypes.D;
+                            return EnumDataTypes.Double;
                         }
-                        case EnumDataTypes.L:
+                        case EnumDataTypes.Long:
                         {
-                            return EnumDataTypes.L;
+                            return EnumDataTypes.Long;
                         }
-                        case EnumDataTypes.F:
+                        case EnumDataTypes.Float:
                         {
-                            return EnumDataTypes.F;
+                            return EnumDataTypes.Float;
                         }
                         default:
                         {
-                            return EnumDataTypes.D;
+                            return EnumDataTypes.Double;
                         }
                     }
                 }
                 default:
-                    return EnumDataTypes.Invalid;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

@@ -51,10 +51,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(this.dataType)
 						{
 							case EnumDataTypes.Word:
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
-							case EnumDataTypes.DoubleWord:
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Double:
+							case EnumDataTypes.Long:
 								return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
 							default:
 								return (int)MonitorTypes.UnknownUnit;
@@ -63,10 +63,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 						switch(this.dataType)
 						{
 							case EnumDataTypes.Word:
-							case EnumDataTypes.Int:
+							case EnumDataTypes.Integer:
 								return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
-							case EnumDataTypes.DoubleWord:
-							case EnumDataTypes.DoubleInt:
+							case EnumDataTypes.Double:
+							case EnumDataTypes.Long:
 								return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 							default:
 								return (int)MonitorTypes.UnknownUnit;
@@ -76,7 +76,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			// DoubleWord data is shown with the Real monitor type; all other types show as
 			// decimal.
 			if(operandIndex == 1 || operandIndex == 2)
-				if(this.dataType == EnumDataTypes.DoubleWord)
+				if(this.dataType == EnumDataTypes.Double)
 					return (int)MonitorTypes.Float4Byte; // REAL == 11, for LONG DATA
 				else
 					return (int)MonitorTypes.USDec2Byte; // DEC == 3

@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             endPosition = new System.Drawing.Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
         }
 
@@ -59,13 +59,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         EnumDataTypes retValue = GetDataType();
                         switch (retValue)
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.USDec2Byte;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.SNDec2Byte;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.USDec4Byte;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.SNDec4Byte;
                             // F and any other data type get no display type, so this instruction
                             // has no float display.

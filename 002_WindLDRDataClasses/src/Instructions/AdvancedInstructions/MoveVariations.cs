@@ -30,7 +30,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             // The end point is one element width to the right of the start, on the same row.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)CoilTypes.IndirectBitMove;
@@ -112,15 +112,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // The pseudo range operands -1 and -2 carry no data type of their own.
                 case -2:
                 case -1:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -198,22 +198,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // Index -1 is a pseudo operand for the whole source range.
                     // GetDataTypeOfEachOperand returns NONE for it.
-                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NONE, repeatOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NoDataType, repeatOperand.OperandString, symbolTable);
                     // The base device gets its own single BIT entry only when the shifted range
                     // does not already start at the entered address.
                     if (sourceDataAllocationNumber != repeatOperand.OperandString)
                     {
-                        ProcessOperand(-1, 1, 1, EnumDataTypes.BIT, sourceBaseAllocationNumber, symbolTable);
+                        ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, sourceBaseAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
                 // With a non-constant offset, only the base bit device itself can be listed.
-                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.BIT, sourceBaseAllocationNumber, symbolTable);
+                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.Bit, sourceBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.WORD, sourceDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.Word, sourceDataAllocationNumber, symbolTable);
 
             string destinationDataAllocationNumber = GetOperand(INDEX_DESTINATION_2).AllocationNumber;
             string destinationBaseAllocationNumber = GetOperand(INDEX_DESTINATION_1).AllocationNumber;
@@ -251,21 +251,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     destinationOperand.IncrementOperand((uint)start);
 
-                    ProcessOperand(INDEX_SOURCE_2, 1, noOfIterations, EnumDataTypes.WORD, destinationOperand.OperandString, symbolTable);
+                    ProcessOperand(INDEX_SOURCE_2, 1, noOfIterations, EnumDataTypes.Word, destinationOperand.OperandString, symbolTable);
                     // The data device gets a separate BIT entry only when the shifted range start
                     // differs from the entered address.
                     if (destinationDataAllocationNumber != destinationOperand.OperandString)
                     {
-                        ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.BIT, destinationDataAllocationNumber, symbolTable);
+                        ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.Bit, destinationDataAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
-                ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
+                ProcessOperand(INDEX_DESTINATION_1, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.WORD, destinationDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.Word, destinationDataAllocationNumber, symbolTable);
 
             return this.crossReferenceInfo;
         }
@@ -293,7 +293,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)CoilTypes.IndirectBitMoveNot;
 
@@ -329,7 +329,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             // NULL means the mnemonic carries no data type suffix.
-            dataType = EnumDataTypes.NULL;
+            dataType = EnumDataTypes.NoDataType;
             coilType = (int)CoilTypes.IndirectBitMove_MS;
 
             RetrieveMnemonicSymbolNameInfo();
@@ -398,15 +398,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // The pseudo range operands -1 and -2 carry no data type.
                 case -2:
                 case -1:
-                    return EnumDataTypes.NONE;
+                    return EnumDataTypes.NoDataType;
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion   #   Abstract Method Definitions   #
@@ -496,12 +496,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     // Index -1 is mapped back to operand 1 by GetOperandIndexForCrossRef, so the
                     // range is listed under S1.
-                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NONE, monitorOperand.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, noOfIterations, EnumDataTypes.NoDataType, monitorOperand.OperandString, symbolTable);
                     // A separate BIT entry for the entered device is added only when the range
                     // does not already begin at it.
                     if (repeatString != monitorOperand.OperandString)
                     {
-                        ProcessOperand(1, 1, 1, EnumDataTypes.BIT, repeatString, symbolTable);
+                        ProcessOperand(1, 1, 1, EnumDataTypes.Bit, repeatString, symbolTable);
                     }
 
                 }
@@ -510,11 +510,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             else
             {
                 // With a non-constant S2, only the S1 device itself is recorded.
-                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.BIT, repeatString, symbolTable);
+                ProcessOperand(INDEX_SOURCE_1, 1, 1, EnumDataTypes.Bit, repeatString, symbolTable);
             }
 
             //set source2 allcation and crossreference
-            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.WORD, sourceBaseAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_SOURCE_2, 1, 1, EnumDataTypes.Word, sourceBaseAllocationNumber, symbolTable);
 
             string destinationDataAllocationNumber = GetOperand(INDEX_DESTINATION_2).AllocationNumber;
             string destinationBaseAllocationNumber = GetOperand(INDEX_DESTINATION_1).AllocationNumber;
@@ -554,21 +554,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     sourceBaseOperand.IncrementOperand((uint)start);
 
                     // Index -2 is mapped back to operand 3 (D1) for the cross-reference.
-                    ProcessOperand(-2, 1, noOfIterations, EnumDataTypes.NONE, sourceBaseOperand.OperandString, symbolTable);
+                    ProcessOperand(-2, 1, noOfIterations, EnumDataTypes.NoDataType, sourceBaseOperand.OperandString, symbolTable);
                     // Likewise, a separate entry is added only when the shifted range start
                     // differs from the entered destination base.
                     if (destinationBaseAllocationNumber != sourceBaseOperand.OperandString)
                     {
-                        ProcessOperand(3, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
+                        ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
                     }
                 }
             }
             else
             {
-                ProcessOperand(3, 1, 1, EnumDataTypes.BIT, destinationBaseAllocationNumber, symbolTable);
+                ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destinationBaseAllocationNumber, symbolTable);
             }
 
-            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.WORD, destinationDataAllocationNumber, symbolTable);
+            ProcessOperand(INDEX_DESTINATION_2, 1, 1, EnumDataTypes.Word, destinationDataAllocationNumber, symbolTable);
 
             return this.crossReferenceInfo;
         }
@@ -592,7 +592,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)CoilTypes.MoveIndirectNot;
 
@@ -670,7 +670,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case INDEX_SOURCE_1:
                             switch (dataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
                                 case EnumDataTypes.DWORD:
                                     return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
@@ -680,7 +680,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case INDEX_DESTINATION_1:
                             switch (dataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                     return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
                                 case EnumDataTypes.DWORD:
                                     return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
@@ -702,11 +702,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case INDEX_DESTINATION_1:
                     switch (dataType)
                     {
-                        case EnumDataTypes.WORD:
+                        case EnumDataTypes.Word:
                             return (int)MonitorTypes.USDec2Byte;
                         case EnumDataTypes.DWORD:
                             return (int)MonitorTypes.USDec4Byte;
-                        case EnumDataTypes.FLOAT:
+                        case EnumDataTypes.Float:
                             return (int)MonitorTypes.Float4Byte;
                         default:
                             return 0;
@@ -725,12 +725,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case INDEX_SOURCE_1:
                 case INDEX_DESTINATION_1:
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 case INDEX_SOURCE_2:
                 case INDEX_DESTINATION_2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -771,7 +771,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)CoilTypes.MoveNot;
 
@@ -806,7 +806,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)CoilTypes.NDataRepeatSet;
 
@@ -937,7 +937,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case INDEX_SOURCE_1:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 case INDEX_SOURCE_2:
                     return dataType;
                 case INDEX_DESTINATION_1:
@@ -945,9 +945,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         return dataType;
                     }
-                    return EnumDataTypes.BIT;
+                    return EnumDataTypes.Bit;
                 default:
-                    return EnumDataTypes.NULL;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -1018,7 +1018,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.WORD;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)CoilTypes.TCCST;
 
@@ -1050,13 +1050,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (dataType)
                         {
-                            case EnumDataTypes.WORD:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.TimCntCurrentUSDEC2Byte;
-                            case EnumDataTypes.INT:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.TimCntCurrentSNDEC2Byte;
                             case EnumDataTypes.DWORD:
                                 return (int)MonitorTypes.TimCntCurrentUSDEC4Byte;
-                            case EnumDataTypes.UDINT:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.TimCntCurrentSNDEC4Byte;
                             default:
                                 return 0;
@@ -1069,15 +1069,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (dataType)
                 {
-                    case EnumDataTypes.WORD:
+                    case EnumDataTypes.Word:
                         return (int)MonitorTypes.USDec2Byte;
-                    case EnumDataTypes.INT:
+                    case EnumDataTypes.Integer:
                         return (int)MonitorTypes.SNDec2Byte;
                     case EnumDataTypes.DWORD:
                         return (int)MonitorTypes.USDec4Byte;
-                    case EnumDataTypes.UDINT:
+                    case EnumDataTypes.Double:
                         return (int)MonitorTypes.SNDec4Byte;
-                    case EnumDataTypes.FLOAT:
+                    case EnumDataTypes.Float:
                         return (int)MonitorTypes.Float4Byte;
                     default:
                         return 0;

@@ -52,12 +52,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             switch (GetDataType())
                             {
-                                case EnumDataTypes.W:
-                                case EnumDataTypes.D:
+                                case EnumDataTypes.Word:
+                                case EnumDataTypes.Double:
                                     return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
 
-                                case EnumDataTypes.I:
-                                case EnumDataTypes.L:
+                                case EnumDataTypes.Integer:
+                                case EnumDataTypes.Long:
                                     return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
 
                                 default:
@@ -79,15 +79,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.USDec2Byte;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.SNDec2Byte;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.USDec4Byte;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.SNDec4Byte;
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                                 return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
@@ -97,16 +97,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.W:
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Word:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.USDec4Byte;
 
-                            case EnumDataTypes.I:
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Integer:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.SNDec4Byte;
                             // A float result keeps the float format; only the integer types are
                             // widened.
-                            case EnumDataTypes.F:
+                            case EnumDataTypes.Float:
                                 return (int)MonitorTypes.Float4Byte;
                             default:
                                 return 0;
@@ -133,22 +133,22 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.W:
-                            return EnumDataTypes.D;
-                        case EnumDataTypes.I:
-                            return EnumDataTypes.L;
-                        case EnumDataTypes.D:
-                            return EnumDataTypes.D;
-                        case EnumDataTypes.L:
-                            return EnumDataTypes.L;
-                        case EnumDataTypes.F:
-                            return EnumDataTypes.F;
+                        case EnumDataTypes.Word:
+                            return EnumDataTypes.Double;
+                        case EnumDataTypes.Integer:
+                            return EnumDataTypes.Long;
+                        case EnumDataTypes.Double:
+                            return EnumDataTypes.Double;
+                        case EnumDataTypes.Long:
+                            return EnumDataTypes.Long;
+                        case EnumDataTypes.Float:
+                            return EnumDataTypes.Float;
                         default:
                             return dataType;
                     }
                 }
                 default:
-                    return EnumDataTypes.Invalid;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

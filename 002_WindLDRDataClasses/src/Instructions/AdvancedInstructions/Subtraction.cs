@@ -69,13 +69,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.W:
+                            case EnumDataTypes.Word:
                                 return (int)MonitorTypes.TimCntPresetUSDEC2Byte;
-                            case EnumDataTypes.I:
+                            case EnumDataTypes.Integer:
                                 return (int)MonitorTypes.TimCntPresetSNDEC2Byte;
-                            case EnumDataTypes.D:
+                            case EnumDataTypes.Double:
                                 return (int)MonitorTypes.TimCntPresetUSDEC4Byte;
-                            case EnumDataTypes.L:
+                            case EnumDataTypes.Long:
                                 return (int)MonitorTypes.TimCntPresetSNDEC4Byte;
                             default:
                                 return 0;
@@ -97,15 +97,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             switch(GetDataType())
                             {
-                                case EnumDataTypes.W:
+                                case EnumDataTypes.Word:
                                     return (int)MonitorTypes.USDec2Byte;
-                                case EnumDataTypes.I:
+                                case EnumDataTypes.Integer:
                                     return (int)MonitorTypes.SNDec2Byte;
-                                case EnumDataTypes.D:
+                                case EnumDataTypes.Double:
                                     return (int)MonitorTypes.USDec4Byte;
-                                case EnumDataTypes.L:
+                                case EnumDataTypes.Long:
                                     return (int)MonitorTypes.SNDec4Byte;
-                                case EnumDataTypes.F:
+                                case EnumDataTypes.Float:
                                     return (int)MonitorTypes.Float4Byte;
                                 default:
                                     return 0;
@@ -131,7 +131,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return EnumDataTypes.NoDataType;
                 }
                 default:
-                    return EnumDataTypes.Invalid;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

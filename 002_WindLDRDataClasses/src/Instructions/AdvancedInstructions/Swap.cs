@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = CoilTypes.Swap;
@@ -79,9 +79,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					// falls through to Unknown.
 					switch (GetDataType())
 					{
-						case EnumDataTypes.AsWord:
+						case EnumDataTypes.Word:
 							return MonitorTypes.Word;
-						case EnumDataTypes.AsDouble:
+						case EnumDataTypes.Double:
 							return MonitorTypes.Long;
 					}
 					break;
@@ -252,9 +252,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			switch (operandIndex)
 			{
 				case 1:
-					return EnumDataTypes.AsWord;
+					return EnumDataTypes.Word;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -288,7 +288,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             
-            dataType = EnumDataTypes.none;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
         }
 
@@ -353,13 +353,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 1:
                 case 2:
-                    return EnumDataTypes.AsWord;
+                    return EnumDataTypes.Word;
                 case 3:
                     return EnumDataTypes.AsTimer;
                 case 4:
-                    return EnumDataTypes.AsWord;
+                    return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.none;
+                    return EnumDataTypes.NoDataType;
             }
         }
 
@@ -391,7 +391,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.none;
+            dataType = EnumDataTypes.NoDataType;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = CoilTypes.EMAIL;
@@ -494,11 +494,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return EnumDataTypes.AsWord;
+					return EnumDataTypes.Word;
 				case 2:
 					return EnumDataTypes.AsTimer;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		
@@ -526,7 +526,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.none;
+            dataType = EnumDataTypes.NoDataType;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = CoilTypes.PING;
@@ -622,11 +622,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				case 1:
 				case 3:
-					return EnumDataTypes.AsWord;
+					return EnumDataTypes.Word;
 				case 2:
 					return EnumDataTypes.AsTimer;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 		
@@ -652,7 +652,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = CoilTypes.FC5AFirstInExecution;
@@ -665,7 +665,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		/// </summary>
 		public FC5AFirstInExecution(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.AsWord;
+			dataType = EnumDataTypes.Word;
 
             coilType = CoilTypes.FC5AFirstInExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -679,7 +679,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 				// data type is word; any other type reports Unknown.
 				if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
 				{
-					if (GetDataType() == EnumDataTypes.AsWord)
+					if (GetDataType() == EnumDataTypes.Word)
 					{
 						return MonitorTypes.CurrentValue;
 					}
@@ -748,7 +748,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					// Operand 1 is typed as a first-in/first-out block rather than a plain word.
 					return EnumDataTypes.AsFifo;
 				default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -778,7 +778,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = CoilTypes.FC5AFirstInFirstOutFormat;
@@ -787,7 +787,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 		public FC5AFirstInFirstOutFormat(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.AsWord;
+			dataType = EnumDataTypes.Word;
 
             coilType = CoilTypes.FC5AFirstInFirstOutFormat;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -922,7 +922,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 4:
                     return EnumDataTypes.AsTimer;
                 default:
-					return EnumDataTypes.none;
+					return EnumDataTypes.NoDataType;
 			}
 		}
 
@@ -949,7 +949,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			operandList.Add(new OperandStruct());
 			operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.AsWord;
+            dataType = EnumDataTypes.Word;
 			endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
             coilType = CoilTypes.FC5AFirstOutExecution;
@@ -958,7 +958,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 		public FC5AFirstOutExecution(Point startPosition, OperandStruct firstOperand) : base(startPosition, firstOperand)
 		{
-			dataType = EnumDataTypes.AsWord;
+			dataType = EnumDataTypes.Word;
 
             coilType = CoilTypes.FC5AFirstOutExecution;
 			this.RetrieveMnemonicSymbolNameInfo();
@@ -970,7 +970,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			{
 				if (allocationNumber[0] == 'T' || allocationNumber[0] == 'C')
 				{
-					if (GetDataType() == EnumDataTypes.AsWord)
+					if (GetDataType() == EnumDataTypes.Word)
 					{
 						// Unlike the first-in case, a timer or counter operand is monitored by its
 						// preset value.

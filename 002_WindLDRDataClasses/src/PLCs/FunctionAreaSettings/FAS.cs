@@ -480,10 +480,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // the enum's default, falls through to utf-8.
             get
             {
-                return EmailTextCharSet == EmailCharacterSet.IBM437 ? "IBM437" :
-                       EmailTextCharSet == EmailCharacterSet.JIS ? "iso-2022-jp" :
+                return EmailTextCharSet == EmailCharacterSet.ASCII ? "IBM437" :
+                       EmailTextCharSet == EmailCharacterSet.ISO2022JP ? "iso-2022-jp" :
                        EmailTextCharSet == EmailCharacterSet.GB2312 ? "gb2312" :
-                       EmailTextCharSet == EmailCharacterSet.Western ? "iso-8859-1" :
+                       EmailTextCharSet == EmailCharacterSet.ISO88591 ? "iso-8859-1" :
                        "utf-8"; //utf-8 is the default
             }
         }
@@ -497,7 +497,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Only 8-bit encoding combined with the IBM437 character set sends the subject as is.
             // Every other combination needs an encoded subject.
             bool required = true;
-            if ((EmailTextEncoding == EmailTextEncodingType.EightBit) && (EmailTextCharSet == EmailCharacterSet.IBM437))
+            if ((EmailTextEncoding == EmailTextEncodingType.EightBit) && (EmailTextCharSet == EmailCharacterSet.ASCII))
             {
                 required = false;
             }

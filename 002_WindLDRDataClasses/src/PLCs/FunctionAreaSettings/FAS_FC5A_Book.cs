@@ -475,12 +475,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 switch( charSet )
                 {
                     case WindLDR.Globals.Enums.EmailCharacterSet.ASCII:
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Japanese:
+                    case WindLDR.Globals.Enums.EmailCharacterSet.ISO2022JP:
                         return 1;
 
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Chinese:
-                    case WindLDR.Globals.Enums.EmailCharacterSet.European:
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Unicode:
+                    case WindLDR.Globals.Enums.EmailCharacterSet.GB2312:
+                    case WindLDR.Globals.Enums.EmailCharacterSet.ISO88591:
+                    case WindLDR.Globals.Enums.EmailCharacterSet.UTF8:
                         return 2;
                 }
 
@@ -844,10 +844,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 byte bEmailTextCharSet = 1;
                 switch( EmailTextCharSet )
                 {
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Japanese:     bEmailTextCharSet = 2; break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Chinese:     bEmailTextCharSet = 3; break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.European:     bEmailTextCharSet = 4; break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Unicode:     bEmailTextCharSet = 5; break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.ISO2022JP:     bEmailTextCharSet = 2; break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.GB2312:     bEmailTextCharSet = 3; break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.ISO88591:     bEmailTextCharSet = 4; break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.UTF8:     bEmailTextCharSet = 5; break;
                 }
 
                 WriteToArray(this.arrFunctionAreaSettings, nStartPosition, bEmailTextCharSet, 1);
@@ -1138,10 +1138,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 bEmailTextCharSet = ReadByteFromArray(this.arrFunctionAreaSettings, nStartPosition, bEmailTextCharSet);
                 switch( bEmailTextCharSet )
                 {
-                    case 2: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.Japanese;     break;
-                    case 3: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.Chinese;     break;
-                    case 4: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.European;     break;
-                    case 5: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.Unicode;     break;
+                    case 2: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.ISO2022JP;     break;
+                    case 3: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.GB2312;     break;
+                    case 4: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.ISO88591;     break;
+                    case 5: EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.UTF8;     break;
                     default:     EmailTextCharSet = WindLDR.Globals.Enums.EmailCharacterSet.ASCII;     break;
                 }
                 nStartPosition += 1;
@@ -2952,10 +2952,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 switch (this.EmailTextCharSet)
                 {
                     case WindLDR.Globals.Enums.EmailCharacterSet.ASCII: emailTextCharacterSetAsString = LoadString("EMAIL_CHAR_SET_ASCII"); break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Japanese: emailTextCharacterSetAsString = LoadString("EMAIL_CHAR_SET_JAPANESE"); break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Chinese: emailTextCharacterSetAsString = LoadString("CHAR_SET_CHINESE"); break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.European: emailTextCharacterSetAsString = LoadString("CHAR_SET_EUROPEAN"); break;
-                    case WindLDR.Globals.Enums.EmailCharacterSet.Unicode:
+                    case WindLDR.Globals.Enums.EmailCharacterSet.ISO2022JP: emailTextCharacterSetAsString = LoadString("EMAIL_CHAR_SET_JAPANESE"); break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.GB2312: emailTextCharacterSetAsString = LoadString("CHAR_SET_CHINESE"); break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.ISO88591: emailTextCharacterSetAsString = LoadString("CHAR_SET_EUROPEAN"); break;
+                    case WindLDR.Globals.Enums.EmailCharacterSet.UTF8:
                         {
                             emailTextCharacterSetAsString = LoadString("EMAIL_CHAR_SET_UNICODE");
                             break;

@@ -1824,7 +1824,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             get
             {
-                return Enums.EmailCharacterSet.ANSI;
+                return Enums.EmailCharacterSet.ASCII;
             }
             set
             {
