@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using CommonClasses.DataClasses;
+using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using Xunit;
 
@@ -31,6 +35,26 @@ namespace WindLDR.Tests
             Assert.Equal(DSTSettings.DstMonth.October, readBack.DstEndMonth);
             Assert.Equal(3, readBack.DstEndTime);
             Assert.Equal(saved, readBack.GetBinaryData());
+        }
+
+        [Fact]
+        public void WeeklyTimerParameters_AreStoredAndTheCopyStandsApart()
+        {
+            var monday = new WeeklyParameter { PropertyIndex = 0, OnSettingTime = new TimeSpan(8, 30, 0), OFFSettingTime = new TimeSpan(17, 0, 0) };
+            monday.OnSettingDay.Add("Monday");
+            monday.OFFSettingDay.Add("Monday");
+            var config = new WeeklyTimerConfiguration { IsPulseOutChecked = true };
+            config.SetParameterList(new List<WeeklyParameter> { monday });
+
+            var copy = (WeeklyTimerConfiguration)config.DeepClone();
+            copy.GetParameterData()[0].OnSettingDay.Add("Tuesday");
+            copy.GetParameterData()[0].OnSettingTime = new TimeSpan(9, 0, 0);
+
+            Assert.Equal(1, config.NumberOfParameterTabs);
+            Assert.True(copy.IsPulseOutChecked);
+            Assert.Equal(new[] { "Monday" }, config.GetParameterData()[0].OnSettingDay);
+            Assert.Equal(new TimeSpan(8, 30, 0), config.GetParameterData()[0].OnSettingTime);
+            Assert.Equal(new TimeSpan(17, 0, 0), copy.GetParameterData()[0].OFFSettingTime);
         }
     }
 }
