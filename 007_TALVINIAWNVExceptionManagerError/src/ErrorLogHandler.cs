@@ -222,6 +222,21 @@ namespace TALVINIA.WNV.ExceptionManager.ErrorLogHandler
             }
         }
 
+        /// <summary>
+        /// Writes one line of the given kind, with the time, to the log file.
+        /// </summary>
+        public void WriteLog(string message, ELogType logType)
+        {
+            lock (synchronized)
+            {
+                if (!File.Exists(logFileName))
+                {
+                    CreateLogFile();
+                }
+                File.AppendAllText(logFileName, DateTime.Now.ToString() + " " + logType + " " + message + Environment.NewLine);
+            }
+        }
+
         private void LogFileHeader()
         {
             var writer = File.AppendText(logFileName);

@@ -114,5 +114,15 @@ namespace WindLDR.Globals.Objects
             get { return mainFormName; }
             set { mainFormName = value; }
         }
+
+        /// <summary>
+        /// The 6x two-phase high-speed counter mode of the special purpose items.
+        /// </summary>
+        public static bool TwoPhaseHSCx6Mode { get; set; }
+
+        /// <summary>
+        /// The tag table of the open project.
+        /// </summary>
+        public static WindLDR.CommonInterfaces.TagManager.ISymbolTable SymbolTable { get; set; }
     }
 }
