@@ -47,7 +47,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
             for (int operandNo = 0; operandNo < noOfOperands; operandNo++)
             {
                 if (rungElement.GetOperand(operandNo).EnumOperandFieldType ==
-                    EnumOperandFieldType.ALLOCATION_ELEMENT)
+                    EnumOperandFieldType.AllocationNumberType)
                 {
                     string operandAllocationNumber = rungElement.GetOperand(operandNo).AllocationNumber;
                     // A monitor type of 0 means this operand has no value to show.
@@ -332,8 +332,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 {
                     switch (editorMode)
                     {
-                        case EnumEditorMode.OnlineMonitor:
-                        case EnumEditorMode.OFFLINE_MONITOR:
+                        case EnumEditorMode.Monitor:
+                        case EnumEditorMode.OnlineEdit:
                         case EnumEditorMode.Simulation:
                             // The values are offset below the comment rows, matching the offset
                             // used in a full draw.
@@ -415,8 +415,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
             {
                 switch (editorMode)
                 {
-                    case EnumEditorMode.OnlineMonitor:
-                    case EnumEditorMode.OFFLINE_MONITOR:
+                    case EnumEditorMode.Monitor:
+                    case EnumEditorMode.OnlineEdit:
                     case EnumEditorMode.Simulation:
                         MonitorSimulateCoil(RungElement, graphicsObject, upperLeft, true);
                         break;

@@ -116,7 +116,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
                 // invalid-state brush so the user can see it will not run.
                 if (EditorMode == EnumEditorMode.Simulation && !rungElement.SimulationSupported)
                 {
-                    Brush simulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.INVALID_CONTACT_STATE);
+                    Brush simulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotSupported);
                     graphicsObject.FillRectangle(simulationBrush, myRect);
                 }
 

@@ -56,7 +56,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 			switch (editorMode)
 			{
 				case EnumEditorMode.Monitor:
-				case EnumEditorMode.OnlineMonitor:
+				case EnumEditorMode.OnlineEdit:
 				case EnumEditorMode.Simulation:
 					// A commented-out rung shows no forced mark or live state, only the plain
 					// contact.

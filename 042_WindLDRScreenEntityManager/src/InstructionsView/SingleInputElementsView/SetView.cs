@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Generators;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -68,9 +67,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             // rung.
             switch (this.editorMode)
             {
-                case EnumEditorMode.Simulate:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.Monitor:
-                case EnumEditorMode.Debug:
+                case EnumEditorMode.OnlineEdit:
                     if (!isRungCommented)
                     {
                         // The forced mark is drawn before the state fill so the fill and the

@@ -6,6 +6,7 @@ using WindLDR.DataClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 {
@@ -274,8 +275,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     switch (editorMode)
                     {
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Simulate:
-                        case EnumEditorMode.CONFIGURATION:
+                        case EnumEditorMode.Simulation:
+                        case EnumEditorMode.OnlineEdit:
                             // Applies the same downward shift for the comment lines that Draw
                             // uses, so the values land on the coil drawn earlier even though the
                             // comments are not redrawn.
@@ -350,8 +351,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     switch (editorMode)
                     {
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Simulate:
-                        case EnumEditorMode.CONFIGURATION://Configuration mode is same as simulate
+                        case EnumEditorMode.Simulation:
+                        case EnumEditorMode.OnlineEdit://Configuration mode is same as simulate
                             // The fill is drawn before DrawCoil so the outline stays visible on
                             // top of it.
                             MonitorSimulateCoil(RungElement, graphicsObject, myPoint);

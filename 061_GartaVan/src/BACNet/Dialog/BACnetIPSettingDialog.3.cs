@@ -1,10 +1,8 @@
-using BACnetIPListControl;
 using DevComponents.AdvTree;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GartaVan.BACNet.DataClasses;
-using GartaVan.Common;
 using GartaVan.Constants;
 
 namespace GartaVan.BACNet.Dialog;
@@ -131,7 +129,7 @@ public partial class BACnetIPSettingDialog : Form
     /// <summary>
     /// The list control reports type, row and column, so one routine serves all nine object types.
     /// </summary>
-    private void BACnetIPListControl_CellValueChanged(CellChangeEventArgs e)
+    private void BACnetIPListControl_CellValueChanged(BACnetIPListControl.CellChangeEventArgs e)
     {
         CellValueChanged(e.Datatype, e.Rowindex, e.Colindex);
     }

@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using GartaVan.Functions;
 using GartaVan.MQTT.DataClasses;
-using GartaVan.MQTT.DataClasses.Property;
-using GartaVan.MQTT.Dialog.SettingDialog;
 using GartaVan.MQTT.Interface;
 using GartaVan.SSLTLS;
 
@@ -152,7 +150,7 @@ namespace GartaVan.MQTT.Dialog
 
 			switch (convretrningResult)
 			{
-				case EnumDERConvertErrorType.Success:
+				case EnumDERConvertErrorType.NoError:
 					// Copies the converted DER bytes into a new array that becomes the caller's
 					// key.
 					privateKey = new byte[derBytes.Length];
