@@ -326,7 +326,7 @@ namespace WindOINV3.CDC
             base.ValidateDeviceAddress(validateInfo);
             // The destination must accept word read and write, because entered text is stored
             // there.
-            Globals.Helper.CheckAndRemoveDeviceAddress(ref strDestinationDevice, "WORD_RW", validateInfo, false);
+            Helper.CheckAndRemoveDeviceAddress(ref strDestinationDevice, "WORD_RW", validateInfo, false);
             // The format page value is copied out, validated, then written back. If it is a
             // struct, a change made on the copy is lost unless it is assigned back.
             PartCommonDataCDC.NumericalCharacterInputFormatPageStruct formatPageData = this.StNumericalCharacterInputFormatPageStruct;
@@ -337,7 +337,7 @@ namespace WindOINV3.CDC
             string strRefOrTrigger = SReferenceOrTriggerDevice;
             // The reference or trigger device only needs to be readable, so "WORD_R_RW" is
             // allowed, unlike the destination.
-            Globals.Helper.CheckAndRemoveDeviceAddress(ref strRefOrTrigger, "WORD_R_RW", validateInfo, false);
+            Helper.CheckAndRemoveDeviceAddress(ref strRefOrTrigger, "WORD_R_RW", validateInfo, false);
             SReferenceOrTriggerDevice = strRefOrTrigger;
         }
         #endregion IDeviceAddressValidatable Members

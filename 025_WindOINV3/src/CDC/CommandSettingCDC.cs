@@ -256,7 +256,7 @@ namespace WindOINV3.CDC
             {
                 if (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_TIMER_CONDITION)
                 {
-                    if (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_CONSTANT)
+                    if (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_ALWAYS_ON)
                     {
                         // Only the first command using a given ID marks it internal-input-only and
                         // records it; later commands with the same ID are left as they are.

@@ -277,7 +277,7 @@ namespace WindOINV3.CDC
             // ChannelNo 0 would give index -1 and fail on the array access.
             int index = this.ChannelNo - 1;
             List<Advanced_Channel_Range> AdvanceSettingArray = ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[index].AdvancedChannelSettingArray;
-            bool bUseTextManager = ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[index].UseTextManager;
+            bool bUseTextManager = ProjectCDC.Instance.ChannelDataSettingCDC.ChannelDataArray[index].UseTextManager == eCheckState.E_CHECKED;
             if (this.DataSettings.Count == 0 && AdvanceSettingArray.Count != 0)
             {
                 DataSetting dataSetting;

@@ -602,7 +602,7 @@ namespace WindOINV3.CDC
         {
             // The last argument here is true, but false for part addresses. In a receive command
             // the index device must allow writes; in a transmit command it may be read-only.
-            Globals.Helper.CheckAndRemoveDeviceAddress(ref m_strIndexDeviceName, (commandType == eCommandType.E_COMMAND_TYPE_RXD) ? "WORD_RW" : "WORD_R_RW", validateInfo, true);
+            Helper.CheckAndRemoveDeviceAddress(ref m_strIndexDeviceName, (commandType == eCommandType.E_COMMAND_TYPE_RXD) ? "WORD_RW" : "WORD_R_RW", validateInfo, true);
         }
         #endregion IDeviceAddressValidatable Members
     }
@@ -730,7 +730,7 @@ namespace WindOINV3.CDC
         {
             // A receive command needs a writable index device. A transmit command also accepts a
             // read-only one.
-            Globals.Helper.CheckAndRemoveDeviceAddress(ref m_strIndexDeviceName, (commandType == eCommandType.E_COMMAND_TYPE_RXD) ? "WORD_RW" : "WORD_R_RW", validateInfo, true);
+            Helper.CheckAndRemoveDeviceAddress(ref m_strIndexDeviceName, (commandType == eCommandType.E_COMMAND_TYPE_RXD) ? "WORD_RW" : "WORD_R_RW", validateInfo, true);
         }
         #endregion IDeviceAddressValidatable Members
     }

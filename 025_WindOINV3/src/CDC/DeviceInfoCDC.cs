@@ -59,7 +59,7 @@ namespace WindOINV3.CDC
         public DeviceInfoCDC()
         {
             m_eDeviceFilter = eDeviceFilter.E_ALL_DEVICES;
-            m_eHostType = eHostType.E_WINDLDR_HOST_TYPE;
+            m_eHostType = eHostType.E_HG_HOST_HOSTTYPE;
             m_sDeviceString = "";
             m_bSetDefaultBit = false;
             m_RegisteredDeviceCDC = new RegisteredDeviceCDC();

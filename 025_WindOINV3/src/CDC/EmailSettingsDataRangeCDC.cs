@@ -84,7 +84,7 @@ namespace WindOINV3.CDC
         {
             Helper.CheckAndRemoveDeviceAddress(ref useReportDeviceName, "BIT_RW", validateInfo, false);
 
-            if ((objTriggerConditionCDC.DeviceORTriggerCondtnID != 0) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_TIMER_CONDITION) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_NO_TRIGGER))
+            if ((objTriggerConditionCDC.DeviceORTriggerCondtnID != 0) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_TIMER_CONDITION) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_INVALID_TRIGGER_TYPE))
             {
                 if (!validateInfo.FoundInputTriggerConditionIdDict.ContainsKey(objTriggerConditionCDC.DeviceORTriggerCondtnID))
                 {

@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using WindOINV3.ConfigurationManager;
 using WindOINV3.Common;
 using WindOINV3.Common.CDC;
+using WindOINV3.Common.Enums;
 
 namespace WindOINV3.CDC
 {
@@ -1102,33 +1103,33 @@ namespace WindOINV3.CDC
 
             switch (fontIndex)
             {
-                case ((int)FontIndex.E_COURIER_ANSI):
+                case (MultiStateLampConstants.FONT_INDEX_EURPOEAN):
                     strEncoding = "iso-8859-1";
                     break;
-                case ((int)FontIndex.E_COURIER_SHIFT_JIS):
+                case (MultiStateLampConstants.FONT_INDEX_JAPANESE):
                     strEncoding = "shift-jis";
                     break;
-                case ((int)FontIndex.E_COURIER_GB2312):
+                case (MultiStateLampConstants.FONT_INDEX_CHINESE):
                     strEncoding = "gb2312";
                     break;
-                case ((int)FontIndex.E_COURIER_BIG5):
+                case (MultiStateLampConstants.FONT_INDEX_TAINWANESE):
                     strEncoding = "big5";
                     break;
-                case ((int)FontIndex.E_COURIER_KS_C_5601):
+                case (MultiStateLampConstants.FONT_INDEX_KOREAN):
                     strEncoding = "ks_c_5601-1987";
                     break;
-                case ((int)FontIndex.E_COURIER_CENTRAL_EAST_EUROPE):
+                case (MultiStateLampConstants.FONT_INDEX_CENTRAL_EUROPEAN):
                     strEncoding = "windows-1250";
                     break;
-                case ((int)FontIndex.E_COURIER_BALTIC):
+                case (MultiStateLampConstants.FONT_INDEX_BALTIC):
                     strEncoding = "windows-1257";
                     break;
-                case ((int)FontIndex.E_COURIER_RUSSIAN):
+                case (MultiStateLampConstants.FONT_INDEX_CYRILLIC):
                     strEncoding = "windows-1251";
                     break;
                 // Tahoma and Arial leave strEncoding empty for any entity type not listed in their
                 // inner switch.
-                case ((int)FontIndex.E_Tahoma):
+                case (MultiStateLampConstants.FONT_INDEX_WINDOWS):
                     switch (entityType)
                     {
                         case eEntityType.E_SELECTORSWITCH:
@@ -1149,7 +1150,7 @@ namespace WindOINV3.CDC
                             break;
                     }
                     break;
-                case ((int)FontIndex.E_ARIAL):
+                case (MultiStateLampConstants.FONT_INDEX_STROKE):
                     switch (entityType)
                     {
                         case eEntityType.E_SELECTORSWITCH:
@@ -1278,36 +1279,36 @@ namespace WindOINV3.CDC
 
             switch (fontIndex)
             {
-                case ((int)FontIndex.E_COURIER_ANSI):
+                case (MultiStateLampConstants.FONT_INDEX_EURPOEAN):
                     fontName = "Courier New";
                     break;
-                case ((int)FontIndex.E_COURIER_SHIFT_JIS):
+                case (MultiStateLampConstants.FONT_INDEX_JAPANESE):
                     fontName = "MS Gothic";
                     break;
-                case ((int)FontIndex.E_COURIER_GB2312):
+                case (MultiStateLampConstants.FONT_INDEX_CHINESE):
                     fontName = "NSimSun";
                     break;
-                case ((int)FontIndex.E_COURIER_BIG5):
+                case (MultiStateLampConstants.FONT_INDEX_TAINWANESE):
                     fontName = "MingLiU";
                     break;
-                case ((int)FontIndex.E_COURIER_KS_C_5601):
+                case (MultiStateLampConstants.FONT_INDEX_KOREAN):
                     fontName = "GulimChe";
                     break;
-                case ((int)FontIndex.E_COURIER_CENTRAL_EAST_EUROPE):
-                case ((int)FontIndex.E_COURIER_BALTIC):
-                case ((int)FontIndex.E_COURIER_RUSSIAN):
+                case (MultiStateLampConstants.FONT_INDEX_CENTRAL_EUROPEAN):
+                case (MultiStateLampConstants.FONT_INDEX_BALTIC):
+                case (MultiStateLampConstants.FONT_INDEX_CYRILLIC):
                     fontName = "Courier New";
                     break;
                 // Tahoma ignores scaleZoom, textStyle and winFontCDC, so it is drawn at a fixed
                 // 8.25 pt.
-                case ((int)FontIndex.E_Tahoma):
+                case (MultiStateLampConstants.FONT_INDEX_WINDOWS):
                     sysFont = new System.Drawing.Font("Tahoma", 8.25f);
                     break;
             }
 
             // Any other index is built at 10 pt times the zoom, with the ANSI character set. An
             // unlisted index leaves fontName empty.
-            if (fontIndex != ((int)FontIndex.E_Tahoma))
+            if (fontIndex != (MultiStateLampConstants.FONT_INDEX_WINDOWS))
             {
                 sysFont = new System.Drawing.Font(fontName, 10 * scaleZoom, fontstyle, GraphicsUnit.Point, (byte)FontCharSet.Western);
             }

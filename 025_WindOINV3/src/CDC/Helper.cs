@@ -22,7 +22,6 @@ using WindLDR;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
-using Common = WindOINV3.Global.Model;
 using MultiOIType = WindOINV3.Common.MultiOIType;
 using BitOperations = WindOINV3.Common.BitOperations;
 using WNVGlobalHelper = WindOINV3.GlobalLibrary.WNVGlobalHelper;
@@ -32,6 +31,7 @@ using WindOINV3.CDC;
 using WindOINV3;
 using WindOINV3.Global;
 using WindOINV3.Common.CDC;
+using WindOINV3.Common.Enums;
 
 
 
@@ -114,15 +114,15 @@ namespace WindOINV3.CDC
 			
 			// The result is true only for the nine outline types listed here. Windows, Stroke and
 			// SevenSegment count as non-outline.
-			if(fontType == (byte)FontType.OutlineJapanese ||
-				   fontType== (byte)FontType.OutlineWestern ||
-				   fontType== (byte)FontType.OutlineChineseSimplified ||
-				   fontType== (byte)FontType.OutlineChineseTraditional ||
-				   fontType== (byte)FontType.OutlineHangul ||
-				   fontType== (byte)FontType.OutlineNorthEuropean ||
-				   fontType== (byte)FontType.OutlineBaltic ||
-				   fontType == (byte)FontType.OutlineCyrillic ||
-				   fontType == (byte)FontType.OutlineStandard)
+			if(fontType == (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE ||
+				   fontType== (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE ||
+				   fontType== (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE ||
+				   fontType== (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE ||
+				   fontType== (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE ||
+				   fontType== (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE ||
+				   fontType== (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE ||
+				   fontType == (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE ||
+				   fontType == (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE)
 			{
 				result = true;
 			}
@@ -141,46 +141,46 @@ namespace WindOINV3.CDC
             // return 0.
             switch (type)
             {
-                case (byte)FontType.Western:
-                case (byte)FontType.OutlineWestern:
+                case (byte)FontInformationConstants.FONT_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
                     fontIndex = 0;
                     break;
-                case (byte)FontType.Japanese:
-                case (byte)FontType.OutlineJapanese:
+                case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE:
                     fontIndex = 1;
                     break;
-                case (byte)FontType.ChineseSimplified:
-                case (byte)FontType.OutlineChineseSimplified:
+                case (byte)FontInformationConstants.FONT_CHINESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE:
                     fontIndex = 2;
                     break;
-                case (byte)FontType.ChineseTraditional:
-                case (byte)FontType.OutlineChineseTraditional:
+                case (byte)FontInformationConstants.FONT_TAIWANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE:
                     fontIndex = 3;
                     break;
-                case (byte)FontType.Hangul:
-                case (byte)FontType.OutlineHangul:
+                case (byte)FontInformationConstants.FONT_KOREAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE:
                     fontIndex = 4;
                     break;
-                case (byte)FontType.NorthEuropean:
-                case (byte)FontType.OutlineNorthEuropean:
+                case (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE:
                     fontIndex = 5;
                     break;
-                case (byte)FontType.Baltic:
-                case (byte)FontType.OutlineBaltic:
+                case (byte)FontInformationConstants.FONT_BALTIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE:
                     fontIndex = 6;
                     break;
-                case (byte)FontType.Cyrillic:
-                case (byte)FontType.OutlineCyrillic:
+                case (byte)FontInformationConstants.FONT_CYRILLIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE:
                     fontIndex = 7;
                     break;
-                case (byte)FontType.Windows:
+                case (byte)FontInformationConstants.FONT_WINDOWS_TYPE:
                     fontIndex = 8;
                     break;
-                case (byte)FontType.Stroke:
-                case (byte)FontType.OutlineStandard:
+                case (byte)FontInformationConstants.FONT_STROKE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE:
                     fontIndex = 9;
                     break;
-                case (byte)FontType.SevenSegment:
+                case (byte)FontInformationConstants.FONT_7SEGMENT_TYPE:
                     fontIndex = 10;
                     break;
 
@@ -200,36 +200,36 @@ namespace WindOINV3.CDC
             // entry.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineStandard;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.Windows;
+                        fontType = (byte)FontInformationConstants.FONT_WINDOWS_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Japanese;
+                fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Stroke;
+                        fontType = (byte)FontInformationConstants.FONT_STROKE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.SevenSegment;
+                        fontType = (byte)FontInformationConstants.FONT_7SEGMENT_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.Windows;
+                        fontType = (byte)FontInformationConstants.FONT_WINDOWS_TYPE;
                         break;
                 }
             }
@@ -244,18 +244,18 @@ namespace WindOINV3.CDC
             // GetWinFtIndexOfNumInputNumDisplay. Unknown types return 0.
             switch (fontType)
             {
-                case (byte)FontType.Japanese:
-                case (byte)FontType.OutlineWestern:
+                case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
                     fontIndex = 0;
                     break;
-                case (byte)FontType.Stroke:
-                case (byte)FontType.OutlineStandard:
+                case (byte)FontInformationConstants.FONT_STROKE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE:
                     fontIndex = 1;
                     break;
-                case (byte)FontType.SevenSegment:
+                case (byte)FontInformationConstants.FONT_7SEGMENT_TYPE:
                     fontIndex = 2;
                     break;
-                case (byte)FontType.Windows:
+                case (byte)FontInformationConstants.FONT_WINDOWS_TYPE:
                     fontIndex = (byte)GetWinFtIndexOfNumInputNumDisplay();
                     break;
 
@@ -271,39 +271,39 @@ namespace WindOINV3.CDC
             // offered and return 0.
             switch (fontType)
             {
-                case (byte)FontType.Western:
-                case (byte)FontType.OutlineWestern:
+                case (byte)FontInformationConstants.FONT_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
                     fontIndex = 0;
                     break;
-                case (byte)FontType.Japanese:
-                case (byte)FontType.OutlineJapanese:
+                case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE:
                     fontIndex = 1;
                     break;
-                case (byte)FontType.ChineseSimplified:
-                case (byte)FontType.OutlineChineseSimplified:
+                case (byte)FontInformationConstants.FONT_CHINESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE:
                     fontIndex = 2;
                     break;
-                case (byte)FontType.ChineseTraditional:
-                case (byte)FontType.OutlineChineseTraditional:
+                case (byte)FontInformationConstants.FONT_TAIWANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE:
                     fontIndex = 3;
                     break;
-                case (byte)FontType.Hangul:
-                case (byte)FontType.OutlineHangul:
+                case (byte)FontInformationConstants.FONT_KOREAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE:
                     fontIndex = 4;
                     break;
-                case (byte)FontType.NorthEuropean:
-                case (byte)FontType.OutlineNorthEuropean:
+                case (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE:
                     fontIndex = 5;
                     break;
-                case (byte)FontType.Baltic:
-                case (byte)FontType.OutlineBaltic:
+                case (byte)FontInformationConstants.FONT_BALTIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE:
                     fontIndex = 6;
                     break;
-                case (byte)FontType.Cyrillic:
-                case (byte)FontType.OutlineCyrillic:
+                case (byte)FontInformationConstants.FONT_CYRILLIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE:
                     fontIndex = 7;
                     break;
-                case (byte)FontType.Stroke:
+                case (byte)FontInformationConstants.FONT_STROKE_TYPE:
                     fontIndex = 8;
                     break;
             }
@@ -317,66 +317,66 @@ namespace WindOINV3.CDC
             // Stroke at 8. Any other index gives Western or OutlineWestern.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                     case 8:
-                        fontType = (byte)FontType.Stroke;
+                        fontType = (byte)FontInformationConstants.FONT_STROKE_TYPE;
                         break;
                 }
             }
@@ -389,66 +389,66 @@ namespace WindOINV3.CDC
             // Western. Outline mode has no Stroke entry.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                     case 9:
-                        fontType = (byte)FontType.Stroke;
+                        fontType = (byte)FontInformationConstants.FONT_STROKE_TYPE;
                         break;
                 }
             }
@@ -462,63 +462,63 @@ namespace WindOINV3.CDC
             // or 7-segment choice. Other indexes give the Western variant.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                 }
             }
@@ -530,49 +530,49 @@ namespace WindOINV3.CDC
             string fontName = String.Empty;
             switch (fontType)
             {
-                case (byte)FontType.OutlineWestern:
-                case (byte)FontType.Western:
+                case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.FONT_EUROPEAN_TYPE:
                     fontName = WESTERN;
                     break;
-                case (byte)FontType.Japanese:
-                case (byte)FontType.OutlineJapanese:
+                case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE:
                     fontName = JAPANESE;
                     break;
-                case (byte)FontType.ChineseSimplified:
-                case (byte)FontType.OutlineChineseSimplified:
+                case (byte)FontInformationConstants.FONT_CHINESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE:
                     fontName = CHINESE;
                     break;
-                case (byte)FontType.ChineseTraditional:
-                case (byte)FontType.OutlineChineseTraditional:
+                case (byte)FontInformationConstants.FONT_TAIWANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE:
                     fontName = TAIWANESE;
                     break;
-                case (byte)FontType.Hangul:
-                case (byte)FontType.OutlineHangul:
+                case (byte)FontInformationConstants.FONT_KOREAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE:
                     fontName = KOREAN;
                     break;
-                case (byte)FontType.NorthEuropean:
-                case (byte)FontType.OutlineNorthEuropean:
+                case (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE:
                     fontName = CENTRAL_EUROPEAN;
                     break;
-                case (byte)FontType.Baltic:
-                case (byte)FontType.OutlineBaltic:
+                case (byte)FontInformationConstants.FONT_BALTIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE:
                     fontName = BALTIC;
                     break;
-                case (byte)FontType.Cyrillic:
-                case (byte)FontType.OutlineCyrillic:
+                case (byte)FontInformationConstants.FONT_CYRILLIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE:
                     fontName = CYRILLIC;
                     break;
-                case (byte)FontType.Windows:
+                case (byte)FontInformationConstants.FONT_WINDOWS_TYPE:
                     fontName = WINDOWS;
                     break;
-                case (byte)FontType.Stroke:
+                case (byte)FontInformationConstants.FONT_STROKE_TYPE:
                     fontName = STROKE;
                     break;
-                case (byte)FontType.SevenSegment:
+                case (byte)FontInformationConstants.FONT_7SEGMENT_TYPE:
                 // OutlineStandard shares the "7-Segment" name because it is the outline
                 // counterpart of SevenSegment when fonts are converted between OI types. Unknown
                 // types default to the Western name.
-                case (byte)FontType.OutlineStandard:
+                case (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE:
                     fontName = SevenSegment;
                     break;
                 default:
@@ -591,48 +591,48 @@ namespace WindOINV3.CDC
             // the other lists. Index 2 is NorthEuropean here, not Chinese.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.Stroke;
+                        fontType = (byte)FontInformationConstants.FONT_STROKE_TYPE;
                         break;
                 }
             }
@@ -646,32 +646,32 @@ namespace WindOINV3.CDC
             // other unlisted type return 0 (Western).
             switch (fontType)
             {
-                case (byte)FontType.Western:
-                case (byte)FontType.OutlineWestern:
+                case (byte)FontInformationConstants.FONT_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
                     fontIndex = 0;
                     break;
 
-                case (byte)FontType.Japanese:
-                case (byte)FontType.OutlineJapanese:
+                case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE:
                     fontIndex = 1;
                     break;
 
-                case (byte)FontType.NorthEuropean:
-                case (byte)FontType.OutlineNorthEuropean:
+                case (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE:
                     fontIndex = 2;
                     break;
 
-                case (byte)FontType.Baltic:
-                case (byte)FontType.OutlineBaltic:
+                case (byte)FontInformationConstants.FONT_BALTIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE:
                     fontIndex = 3;
                     break;
 
-                case (byte)FontType.Cyrillic:
-                case (byte)FontType.OutlineCyrillic:
+                case (byte)FontInformationConstants.FONT_CYRILLIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE:
                     fontIndex = 4;
                     break;
 
-                case (byte)FontType.Stroke:
+                case (byte)FontInformationConstants.FONT_STROKE_TYPE:
                     fontIndex = 5;
                     break;
             }
@@ -688,72 +688,72 @@ namespace WindOINV3.CDC
             // index 9 is SevenSegment. Other indexes give the Western variant.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                     case 8:
-                        fontType = (byte)FontType.OutlineStandard;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                     case 8:
-                        fontType = (byte)FontType.Stroke;
+                        fontType = (byte)FontInformationConstants.FONT_STROKE_TYPE;
                         break;
                     case 9:
-                        fontType = (byte)FontType.SevenSegment;
+                        fontType = (byte)FontInformationConstants.FONT_7SEGMENT_TYPE;
                         break;
                 }
             }
@@ -767,43 +767,43 @@ namespace WindOINV3.CDC
             // mode's calendar list. Unknown types return 0.
             switch (type)
             {
-                case (byte)FontType.Western:
-                case (byte)FontType.OutlineWestern:
+                case (byte)FontInformationConstants.FONT_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
                     fontIndex = 0;
                     break;
-                case (byte)FontType.Japanese:
-                case (byte)FontType.OutlineJapanese:
+                case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE:
                     fontIndex = 1;
                     break;
-                case (byte)FontType.ChineseSimplified:
-                case (byte)FontType.OutlineChineseSimplified:
+                case (byte)FontInformationConstants.FONT_CHINESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE:
                     fontIndex = 2;
                     break;
-                case (byte)FontType.ChineseTraditional:
-                case (byte)FontType.OutlineChineseTraditional:
+                case (byte)FontInformationConstants.FONT_TAIWANESE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE:
                     fontIndex = 3;
                     break;
-                case (byte)FontType.Hangul:
-                case (byte)FontType.OutlineHangul:
+                case (byte)FontInformationConstants.FONT_KOREAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE:
                     fontIndex = 4;
                     break;
-                case (byte)FontType.NorthEuropean:
-                case (byte)FontType.OutlineNorthEuropean:
+                case (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE:
                     fontIndex = 5;
                     break;
-                case (byte)FontType.Baltic:
-                case (byte)FontType.OutlineBaltic:
+                case (byte)FontInformationConstants.FONT_BALTIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE:
                     fontIndex = 6;
                     break;
-                case (byte)FontType.Cyrillic:
-                case (byte)FontType.OutlineCyrillic:
+                case (byte)FontInformationConstants.FONT_CYRILLIC_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE:
                     fontIndex = 7;
                     break;
-                case (byte)FontType.Stroke:
-                case (byte)FontType.OutlineStandard:
+                case (byte)FontInformationConstants.FONT_STROKE_TYPE:
+                case (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE:
                     fontIndex = 8;
                     break;
-                case (byte)FontType.SevenSegment:
+                case (byte)FontInformationConstants.FONT_7SEGMENT_TYPE:
                     fontIndex = 9;
                     break;
             }
@@ -817,63 +817,63 @@ namespace WindOINV3.CDC
             // mode.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                 }
             }
@@ -887,63 +887,63 @@ namespace WindOINV3.CDC
             // matches the family of the chart's existing font.
             if (IsOutLineFont(baseFontType))
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                 }
             }
@@ -957,69 +957,69 @@ namespace WindOINV3.CDC
             // variant.
             if (MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled())
             {
-                fontType = (byte)FontType.OutlineWestern;
+                fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.OutlineHangul;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.OutlineBaltic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
                     case 8:
-                        fontType = (byte)FontType.Windows;
+                        fontType = (byte)FontInformationConstants.FONT_WINDOWS_TYPE;
                         break;
                 }
             }
             else
             {
-                fontType = (byte)FontType.Western;
+                fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
                     case 3:
-                        fontType = (byte)FontType.ChineseTraditional;
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
                     case 4:
-                        fontType = (byte)FontType.Hangul;
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
                     case 5:
-                        fontType = (byte)FontType.NorthEuropean;
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
                     case 6:
-                        fontType = (byte)FontType.Baltic;
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
                     case 7:
-                        fontType = (byte)FontType.Cyrillic;
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
                     case 8:
-                        fontType = (byte)FontType.Windows;
+                        fontType = (byte)FontInformationConstants.FONT_WINDOWS_TYPE;
                         break;
                 }
             }
@@ -1037,31 +1037,31 @@ namespace WindOINV3.CDC
                 case "English":
                     if (!isOIOutlineFontEnable)
                     {
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                     }
                     else
                     {
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                     }
                     break;
                 case "Japanese":
                     if (isOIOutlineFontEnable)
                     {
-                        fontType = (byte)FontType.OutlineJapanese;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                     }
                     else
                     {
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                     }
                     break;
                 case "Chinese":
                     if (isOIOutlineFontEnable)
                     {
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                     }
                     else
                     {
-                        fontType = (byte)FontType.ChineseSimplified;
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                     }
                     break;
                 default:
@@ -1080,35 +1080,35 @@ namespace WindOINV3.CDC
             {
                 switch (oldType)
                 {
-                    case (byte)FontType.Windows:
-                        fontType = (byte)FontType.Windows;
+                    case (byte)FontInformationConstants.FONT_WINDOWS_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_WINDOWS_TYPE;
                         break;
-                    case (byte)FontType.Japanese:
-                        fontType = (byte)FontType.OutlineJapanese;
+                    case (byte)FontInformationConstants.FONT_JAPANESE_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE;
                         break;
-                    case (byte)FontType.ChineseSimplified:
-                        fontType = (byte)FontType.OutlineChineseSimplified;
+                    case (byte)FontInformationConstants.FONT_CHINESE_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE;
                         break;
-                    case (byte)FontType.ChineseTraditional:
-                        fontType = (byte)FontType.OutlineChineseTraditional;
+                    case (byte)FontInformationConstants.FONT_TAIWANESE_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE;
                         break;
-                    case (byte)FontType.Hangul:
-                        fontType = (byte)FontType.OutlineHangul;
+                    case (byte)FontInformationConstants.FONT_KOREAN_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE;
                         break;
-                    case (byte)FontType.NorthEuropean:
-                        fontType = (byte)FontType.OutlineNorthEuropean;
+                    case (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE;
                         break;
-                    case (byte)FontType.Baltic:
-                        fontType = (byte)FontType.OutlineBaltic;
+                    case (byte)FontInformationConstants.FONT_BALTIC_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE;
                         break;
-                    case (byte)FontType.Cyrillic:
-                        fontType = (byte)FontType.OutlineCyrillic;
+                    case (byte)FontInformationConstants.FONT_CYRILLIC_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE;
                         break;
-                    case (byte)FontType.SevenSegment:
-                        fontType = (byte)FontType.OutlineStandard;
+                    case (byte)FontInformationConstants.FONT_7SEGMENT_TYPE:
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE;
                         break;
                     default:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                 }
             }
@@ -1119,38 +1119,38 @@ namespace WindOINV3.CDC
                 // becomes Western.
                 switch (oldType)
                 {
-                    case (byte)FontType.Windows:
-                        fontType = (byte)FontType.Windows;
+                    case (byte)FontInformationConstants.FONT_WINDOWS_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_WINDOWS_TYPE;
                         break;
-                    case (byte)FontType.OutlineWestern:
-                        fontType = (byte)FontType.Western;
+                    case (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
-                    case (byte)FontType.OutlineJapanese:
-                        fontType = (byte)FontType.Japanese;
+                    case (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
-                    case (byte)FontType.OutlineChineseSimplified:
-                        fontType = (byte)FontType.ChineseSimplified;
+                    case (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_CHINESE_TYPE;
                         break;
-                    case (byte)FontType.OutlineChineseTraditional:
-                        fontType = (byte)FontType.ChineseTraditional;
+                    case (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_TAIWANESE_TYPE;
                         break;
-                    case (byte)FontType.OutlineHangul:
-                        fontType = (byte)FontType.Hangul;
+                    case (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_KOREAN_TYPE;
                         break;
-                    case (byte)FontType.OutlineNorthEuropean:
-                        fontType = (byte)FontType.NorthEuropean;
+                    case (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE;
                         break;
-                    case (byte)FontType.OutlineBaltic:
-                        fontType = (byte)FontType.Baltic;
+                    case (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_BALTIC_TYPE;
                         break;
-                    case (byte)FontType.OutlineCyrillic:
-                        fontType = (byte)FontType.Cyrillic;
+                    case (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_CYRILLIC_TYPE;
                         break;
-                    case (byte)FontType.OutlineStandard:
-                        fontType = (byte)FontType.SevenSegment;
+                    case (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE:
+                        fontType = (byte)FontInformationConstants.FONT_7SEGMENT_TYPE;
                         break;
                     default:
-                        fontType = (byte)FontType.Western;
+                        fontType = (byte)FontInformationConstants.FONT_EUROPEAN_TYPE;
                         break;
                 }
             }
@@ -1167,10 +1167,10 @@ namespace WindOINV3.CDC
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.OutlineWestern;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.OutlineStandard;
+                        fontType = (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE;
                         break;
                 }
             }
@@ -1179,13 +1179,13 @@ namespace WindOINV3.CDC
                 switch (fontIndex)
                 {
                     case 0:
-                        fontType = (byte)FontType.Japanese;
+                        fontType = (byte)FontInformationConstants.FONT_JAPANESE_TYPE;
                         break;
                     case 1:
-                        fontType = (byte)FontType.Stroke;
+                        fontType = (byte)FontInformationConstants.FONT_STROKE_TYPE;
                         break;
                     case 2:
-                        fontType = (byte)FontType.SevenSegment;
+                        fontType = (byte)FontInformationConstants.FONT_7SEGMENT_TYPE;
                         break;
                 }
             }

@@ -4,6 +4,7 @@ using System.Drawing;
 using WindOINV3.Common;
 using GartaVan.NV4Device;
 using WindLDR.Globals.ResourceManagement;
+using CommonMemberClasses = WindOINV3.Common.CommonMemberClasses;
 
 namespace WindOINV3.CDC
 {

@@ -229,7 +229,7 @@ namespace WindOINV3.CDC
             #region Specific to MultiStateLampCDC
 
             /// <summary> Initialize the device type name </summary>
-            nv4DeviceName = "MultiLamp";
+            partName = "MultiLamp";
 
             /// <summary> Initialize the Entity type </summary>
             EntityType = eEntityType.E_MULTISTATE_LAMP;

@@ -652,9 +652,9 @@ namespace WindOINV3.CDC
         {
             base.ValidateDeviceAddress(validateInfo);
             // The destination must allow word writes, because the entered value is stored there.
-            Globals.Helper.CheckAndRemoveDeviceAddress(ref strDestinationDevice, "WORD_RW", validateInfo, false);
+            Helper.CheckAndRemoveDeviceAddress(ref strDestinationDevice, "WORD_RW", validateInfo, false);
             // The reference device is only read, so a read-only word address also passes.
-            Globals.Helper.CheckAndRemoveDeviceAddress(ref strReferenceDevice, "WORD_R_RW", validateInfo, false);
+            Helper.CheckAndRemoveDeviceAddress(ref strReferenceDevice, "WORD_R_RW", validateInfo, false);
             commonDataOverStruct.ValidateDeviceAddress(validateInfo);
         }
         #endregion IDeviceAddressValidatable Members

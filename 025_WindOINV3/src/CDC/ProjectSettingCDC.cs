@@ -2309,7 +2309,7 @@ namespace WindOINV3.CDC
         //DFX_179 -E- Templates
         private int m_nExecutionPeriod = 10;// script execution period. (default 10 ms)
         private string m_strScriptName = "Script1"; // script name
-        private eHostType m_eHostType = WindLDR.Globals.eHostType.HG_SERIES;
+        private eHostType m_eHostType = WindLDR.Globals.eHostType.E_HG_HOST_HOSTTYPE;
         private string m_strL5KFilePath = ""; // IEEE variable L5K file path
 
         //DFix_179 -S- key conmpone NV4-785
@@ -2571,7 +2571,7 @@ namespace WindOINV3.CDC
             m_nExecutionPeriod = 10;// script execution period. (default 10 ms)
             m_strScriptName = "Script1"; // script name
 
-            m_eHostType = WindLDR.Globals.eHostType.HG_SERIES;
+            m_eHostType = WindLDR.Globals.eHostType.E_HG_HOST_HOSTTYPE;
             m_strL5KFilePath = ""; // IEEE variable L5K file path
 
             m_eCoordinateConversionType = eCoordinateConverisonType.E_NO_CONVERSION; //NV4-1197
@@ -3092,7 +3092,7 @@ namespace WindOINV3.CDC
             for (int i = 0; i < objHostIFNetworkCDC.NetworkList.Count; i++)
             {
                 externalDeviceName = objHostIFNetworkCDC.NetworkList[i].ExternalDeviceID.ToString() + "/" + objHostIFNetworkCDC.NetworkList[i].ExternalDeviceName;
-                if (objHostIFNetworkCDC.NetworkList[i].ExternalDeviceCommunication != eDriverKind.E_DRIVER_UNASSIGNED)
+                if (objHostIFNetworkCDC.NetworkList[i].ExternalDeviceCommunication != eExternalDeviceCommunication.DISABLED)
                 {
                     // The driver kind is shifted down by one to give a list index. For example,
                     // kind 1 selects LstCommunicationDriver[0] and kind 4 selects [3]. With four
@@ -3259,12 +3259,12 @@ namespace WindOINV3.CDC
             // text and are left as they are.
             if (!Basic_Settings.SaveLocationOfBrokerDetails)
             {
-                if (Basic_Settings.Format == GartaVan.MQTT.DataClasses.MQTTBasicSettings.EndpointFormat.TargetDevice)
+                if (Basic_Settings.Format == GartaVan.MQTT.DataClasses.MQTTBasicSettings.EndpointFormat.DataRegister)
                 {
                     Basic_Settings.Hostname = CheckAndRemoveDeviceAddressForUniversalComProtocol(Basic_Settings.Hostname, "WORD_RW", validateInfo);
                 }
 
-                if (Basic_Settings.ClientIDType == GartaVan.MQTT.DataClasses.MQTTBasicSettings.ClientIDTypes.Device)
+                if (Basic_Settings.ClientIDType == GartaVan.MQTT.DataClasses.MQTTBasicSettings.ClientIDTypes.DataRegister)
                 {
                     Basic_Settings.ClientID = CheckAndRemoveDeviceAddressForUniversalComProtocol(Basic_Settings.ClientID, "WORD_RW", validateInfo);
                 }
@@ -3287,7 +3287,7 @@ namespace WindOINV3.CDC
                 {
                     // Only payload items in the fixed-value-or-device format can hold a device,
                     // and they accept any device type ("ALL").
-                    if (payloadItem.DataFormat == GartaVan.MQTT.DataClasses.MQTTPayloadItem.PayloadDataFormat.FixedValueOrDeviceAddress)
+                    if (payloadItem.DataFormat == GartaVan.MQTT.DataClasses.MQTTPayloadItem.PayloadDataFormat.Device)
                     {
                         payloadItem.FixedValueOrDevice = CheckAndRemoveDeviceAddressForUniversalComProtocol(payloadItem.FixedValueOrDevice, "ALL", validateInfo);
                     }
@@ -3311,7 +3311,7 @@ namespace WindOINV3.CDC
                 item.SubscribeStatus = CheckAndRemoveDeviceAddressForUniversalComProtocol(item.SubscribeStatus, "WORD_RW", validateInfo);
                 foreach (GartaVan.MQTT.DataClasses.MQTTPayloadItem payloadItem in item.PayloadData.PayloadItems)
                 {
-                    if (payloadItem.DataFormat == GartaVan.MQTT.DataClasses.MQTTPayloadItem.PayloadDataFormat.FixedValueOrDeviceAddress)
+                    if (payloadItem.DataFormat == GartaVan.MQTT.DataClasses.MQTTPayloadItem.PayloadDataFormat.Device)
                     {
                         payloadItem.FixedValueOrDevice = CheckAndRemoveDeviceAddressForUniversalComProtocol(payloadItem.FixedValueOrDevice, "ALL", validateInfo);
                     }

@@ -102,7 +102,7 @@ namespace WindOINV3.CDC
             Helper.CheckAndRemoveDeviceAddress(ref useReportDeviceName, "BIT_RW", validateInfo, false);
 
             // 트리거 조건
-            if((objTriggerConditionCDC.DeviceORTriggerCondtnID != 0) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_TIMER_CONDITION) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_NO_TRIGGER))
+            if((objTriggerConditionCDC.DeviceORTriggerCondtnID != 0) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_TIMER_CONDITION) && (objTriggerConditionCDC.InputSelectedTriggerType != eTriggerType.E_INVALID_TRIGGER_TYPE))
             {
                 // Each trigger condition ID is recorded once, and the first object seen for an ID
                 // is kept. Timer and no-trigger conditions and ID 0 are never recorded.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WindOINV3.Global.Common;
 
 namespace WindOINV3.CDC
 {

@@ -1,5 +1,4 @@
 using ProtoBuf;
-using WindOINV3.Global.Common;
 
 namespace WindOINV3.CDC
 {

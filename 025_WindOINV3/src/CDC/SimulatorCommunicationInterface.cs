@@ -1,6 +1,5 @@
 using ProtoBuf;
 using System.Collections.Generic;
-using WindOINV3.Global.Common;
 
 namespace WindOINV3.CDC
 {

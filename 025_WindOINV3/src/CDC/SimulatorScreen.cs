@@ -1,7 +1,6 @@
 using ProtoBuf;
 using System;
 using System.Collections.Generic;
-using WindOINV3.Global.Common;
 
 namespace WindOINV3.CDC
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GartaVan;
+using NV4Device = GartaVan.NV4Device;
 using WindOINV3.Common.CDC;
 namespace WindOINV3.CDC
 {

@@ -185,7 +185,7 @@ namespace WindOINV3.CDC
 
             // The variable part is used only for standard and inching commands with the variable
             // option checked.
-            if (dataSettingVariableDeviceCDC.CheckVariable == eCheckState.E_CHECKED && (dataSettingVariableDeviceCDC.CommandType == eCommandType.E_COMMAND_TYPE_STANDARD || eCommandType.E_COMMAND_TYPE_INCHING == dataSettingVariableDeviceCDC.CommandType))
+            if (dataSettingVariableDeviceCDC.CheckVariable == eCheckState.E_CHECKED && (dataSettingVariableDeviceCDC.CommandType == eCommandType.E_COMMAND_TYPE_TXD || eCommandType.E_COMMAND_TYPE_INCHING == dataSettingVariableDeviceCDC.CommandType))
             {
                 if (eVariableType.E_VARIABLE_TYPE_DEVICE == dataSettingVariableDeviceCDC.VariableType)
                 {
@@ -199,7 +199,7 @@ namespace WindOINV3.CDC
             }
 
             // Low storage byte writes "U" and anything else writes "L".
-            string storageByte = (dataSettingVariableDeviceCDC.StorageByte == eStorageByteType.E_STORAGE_BYTE_LOW ? "U" : "L");
+            string storageByte = (dataSettingVariableDeviceCDC.StorageByte == eStorageByte.E_STORE_LOWER_BYTE ? "U" : "L");
 
             //Data settings
             dataSetting = "<";
@@ -665,7 +665,7 @@ namespace WindOINV3.CDC
             {
                 outputSample = "1";
             }
-            else if ((eDisplayType.E_DEC_DISPLAY == advRange.DisplayType)
+            else if ((eDisplayType.E_DECIMAL_DISPLAY == advRange.DisplayType)
                 && (eDataType.E_DT_STRING != advRange.Datatype))
             {
                 // Signed, float and BCD types get a leading "-" so the sample shows room for the
@@ -924,7 +924,7 @@ public static bool IsTTSelected(CalendarType calendarType, CalenderTime timeForm
     var displayGroup = GetGroupEnableCondition(calendarClock);
     var isDisplay = false;
     var validType = calendarType == CalendarType.Clock || calendarType == CalendarType.ClockAndAlarm ? 1 : 0;
-    var validClock = displayGroup == TDWEnabled.AllDate ||
+    var validClock = displayGroup == TDWEnabled.AllEnabled ||
                      displayGroup == TDWEnabled.Time ||
                      displayGroup == TDWEnabled.TimeDate ||
                      displayGroup == TDWEnabled.TimeWeek

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Xml.Serialization;
 using WindLDR.Globals.WindLDROptions;
 using WindOINV3.CDC;
+using WindOINV3.Common.Enums;
 
 namespace WindOINV3.Common.CommonMemberClasses
 {
@@ -301,15 +302,15 @@ namespace WindOINV3.Common.CommonMemberClasses
             WindLDROptionsData option = WindLDROptionsData.Instance;
             if (string.Equals(option.SelectedLanguage, "English"))
             {
-                index = (int)eFontIndex.Western;
+                index = MultiStateLampConstants.FONT_INDEX_EURPOEAN;
             }
             else if (string.Equals(option.SelectedLanguage, "Japanese"))
             {
-                index = (int)eFontIndex.Japanese;
+                index = MultiStateLampConstants.FONT_INDEX_JAPANESE;
             }
             else if (string.Equals(option.SelectedLanguage, "Chinese"))
             {
-                index = (int)eFontIndex.Chinese;
+                index = MultiStateLampConstants.FONT_INDEX_CHINESE;
             }
 
             return index;

@@ -185,7 +185,7 @@ namespace WindOINV3.DialogEventHandlers
             CbClockType_SelectedIndexChanged(new object(), new EventArgs());
             // Alignment is forced to Middle on the local copy every time the dialog loads,
             // whatever was stored.
-            calendarCDC_LocalCopy.Align = eTextAlign.Middle;
+            calendarCDC_LocalCopy.TextAlignVertical = eTextAlign.E_ALIGN_CENTER;
             triggerConditionPropertiesTabPage.notShowCalendar.Checked = calendarCDC_LocalCopy.NotShowCalendar == CDC.eCheckState.E_CHECKED;
             SetCurrentModeOnUI();
         }

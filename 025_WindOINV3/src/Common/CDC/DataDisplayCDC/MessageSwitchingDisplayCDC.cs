@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
 using WindOINV3.CDC;
+using static WindOINV3.CDC.Helper;
 using GartaVan.NV4Device;
 
 namespace WindOINV3.Common.CDC.DataDisplayCDC

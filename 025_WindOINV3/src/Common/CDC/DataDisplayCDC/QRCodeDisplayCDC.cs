@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using WindOINV3.CDC;
+using static WindOINV3.CDC.Helper;
 using GartaVan.NV4Device;
 
 namespace WindOINV3.Common.CDC.DataDisplayCDC
