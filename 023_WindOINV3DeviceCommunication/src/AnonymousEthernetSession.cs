@@ -109,7 +109,7 @@ namespace WindOINV3.DeviceCommunication
                     {
                         // Fails when the panel runtime is older than the version stored in the
                         // communication settings.
-                        if (WNVManagerConstants.VersionCompareResult.LessThanCurrentVersion == Helper.CompareMaintenanceVersion(IsLinuxModuleID, communicationCDC.m_sRuntimeVersion, m_DeviceCDC.m_sSystemVersionNo))
+                        if (WNVManagerConstants.VersionCompareResult.IsLess == Helper.CompareMaintenanceVersion(IsLinuxModuleID, communicationCDC.m_sRuntimeVersion, m_DeviceCDC.m_sSystemVersionNo))
                         {
                             System.Windows.Forms.MessageBox.Show(sRuntimeErrorCaption, XMLResourceManager.Default.GetMLString(TextKeyStrings.MonitorsText), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return false;

@@ -76,25 +76,25 @@ namespace WindOINV3.DeviceCommunication
 						// version equal to or above 3.2.0 triggers DecodeHGxGFile, and only for
 						// encrypting panel types when the upload is not from FT1A Touch or
 						// HG3G/4G/HG5F with NV2.
-						var version = string.IsNullOrEmpty(m_DeviceCDC.m_sProjectVersion) ? VersionCompareResult.Invalid : CDC.Helper.CompareVersion(m_DeviceCDC.m_sProjectVersion, "3.2.0");
+						var version = string.IsNullOrEmpty(m_DeviceCDC.m_sProjectVersion) ? VersionCompareResult.IsInvalid : CDC.Helper.CompareVersion(m_DeviceCDC.m_sProjectVersion, "3.2.0");
 
 						if (!GlobalFunctions.IsUploadFromFT1ATouch && !GlobalFunctions.IsUploadFromHG3G4GHG5FWithNV2)
 						{
 							if (CurrentOITypeHelper.Instance.CurrentOIType.IsOnlineEncryption())
 							{
-								if (version == VersionCompareResult.GreaterThan || version == VersionCompareResult.Equals)
+								if (version == VersionCompareResult.IsBigger || version == VersionCompareResult.IsSame)
 								{
 									DecodeHGxGFile(Path.GetExtension(sFilePath));
 								}
 							}
 						}
 
-						version = string.IsNullOrEmpty(m_DeviceCDC.m_sProjectVersion) ? VersionCompareResult.Invalid : CDC.Helper.CompareVersion(m_DeviceCDC.m_sProjectVersion, "3.1.0");
+						version = string.IsNullOrEmpty(m_DeviceCDC.m_sProjectVersion) ? VersionCompareResult.IsInvalid : CDC.Helper.CompareVersion(m_DeviceCDC.m_sProjectVersion, "3.1.0");
 						// The third argument repeats the decode condition with a 3.1.0 threshold,
 						// while the decode above uses 3.2.0. A project version from 3.1.0 up to
 						// below 3.2.0 therefore skips decoding but still passes true here. Keep
 						// both thresholds in step with FileOperations' handling of that flag.
-						if (FileOperations(sFilePath, FileMode.Create, (!GlobalFunctions.IsUploadFromFT1ATouch && !GlobalFunctions.IsUploadFromHG3G4GHG5FWithNV2 && CurrentOITypeHelper.Instance.CurrentOIType.IsOnlineEncryption() && (version == VersionCompareResult.GreaterThan || version == VersionCompareResult.Equals))))
+						if (FileOperations(sFilePath, FileMode.Create, (!GlobalFunctions.IsUploadFromFT1ATouch && !GlobalFunctions.IsUploadFromHG3G4GHG5FWithNV2 && CurrentOITypeHelper.Instance.CurrentOIType.IsOnlineEncryption() && (version == VersionCompareResult.IsBigger || version == VersionCompareResult.IsSame))))
 						{
 							// The overall progress bar advances once per change of file extension,
 							// not once per file. For example, three consecutive .dat files count

@@ -659,7 +659,7 @@ namespace WindOINV3.DeviceCommunication
             WNVManagerConstants.VersionCompareResult uploadRuntimeVersionResult = CDC.Helper.CompareVersionAABBCCDD(m_pCommunicationCDC.m_sRuntimeVersion, m_DeviceCDC.m_sSystemVersionNo);
 
             // A version string that cannot be parsed fails the check without showing any dialog.
-            if (WNVManagerConstants.VersionCompareResult.FormatException == uploadOSVersionResult || WNVManagerConstants.VersionCompareResult.FormatException == uploadRuntimeVersionResult)
+            if (WNVManagerConstants.VersionCompareResult.IsInvalid == uploadOSVersionResult || WNVManagerConstants.VersionCompareResult.IsInvalid == uploadRuntimeVersionResult)
             {
                 result = false;
             }
@@ -693,19 +693,19 @@ namespace WindOINV3.DeviceCommunication
                     isDownloadRuntime = true;
                 }
             }
-            else if (WNVManagerConstants.VersionCompareResult.Low == uploadOSVersionResult)
+            else if (WNVManagerConstants.VersionCompareResult.IsLess == uploadOSVersionResult)
             {
                 message = GetIPAddressErrorMsg(true, messageForLinuxObsoleteOS, ipAddressMessage);
                 DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, message, XMLResourceManager.Default.GetMLString("WNV_ONLINE_MESSAGE_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 result = false;
             }
-            else if (WNVManagerConstants.VersionCompareResult.Low == uploadRuntimeVersionResult)
+            else if (WNVManagerConstants.VersionCompareResult.IsLess == uploadRuntimeVersionResult)
             {
                 message = GetIPAddressErrorMsg(true, messageForLinuxObsoleteRuntime, ipAddressMessage);
                 DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, message, XMLResourceManager.Default.GetMLString("WNV_ONLINE_MESSAGE_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 result = false;
             }
-            else if (WNVManagerConstants.VersionCompareResult.Differ == uploadOSVersionResult)
+            else if (WNVManagerConstants.VersionCompareResult.IsBigger == uploadOSVersionResult)
             {
                 title = GetIPAddressErrorMsg(true, messageForLinuxOSDiff, ipAddressMessage);
                 if (DialogResult.No == DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, title, onlineMessageTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1))
@@ -722,7 +722,7 @@ namespace WindOINV3.DeviceCommunication
                     isDownloadRuntime = true;
                 }
             }
-            else if (WNVManagerConstants.VersionCompareResult.Differ == uploadRuntimeVersionResult)
+            else if (WNVManagerConstants.VersionCompareResult.IsBigger == uploadRuntimeVersionResult)
             {
                 title = GetIPAddressErrorMsg(true, messageForLinuxRuntimeDiff, ipAddressMessage);
                 if (DialogResult.No == DeviceCommunicationManager.Default.ShowMessage(DeviceCommunicationManager.Default.parentWindow, title, onlineMessageTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1))

@@ -62,41 +62,41 @@ namespace WindOINV3.ProjectDB {
         private static void InitializeFontInformationsOptions() {
             fontInformationsOptions = new Dictionary<string, FontInformationConstants.FontInformationStruct>();
             fontInformationsOptions.Add("Western",
-                new FontInformationConstants.FontInformationStruct("WNV_European_50", (byte)FontType.FT_EURO16X16));
+                new FontInformationConstants.FontInformationStruct("WNV_European_50", (byte)FontInformationConstants.FONT_EUROPEAN_TYPE));
 
             fontInformationsOptions.Add("Japanese",
-                new FontInformationConstants.FontInformationStruct("WNV_Japanese_50", (byte)FontType.FT_JAPAN16X16));
+                new FontInformationConstants.FontInformationStruct("WNV_Japanese_50", (byte)FontInformationConstants.FONT_JAPANESE_TYPE));
 
             fontInformationsOptions.Add("Simplified Chinese",
-                new FontInformationConstants.FontInformationStruct("WNV_Chinese_50", (byte)FontType.FT_CHINA16X16));
+                new FontInformationConstants.FontInformationStruct("WNV_Chinese_50", (byte)FontInformationConstants.FONT_CHINESE_TYPE));
 
             fontInformationsOptions.Add("Traditional Chinese",
-                new FontInformationConstants.FontInformationStruct("WNV_Taiwanese_50", (byte)FontType.FT_TAIWAN16X16));
+                new FontInformationConstants.FontInformationStruct("WNV_Taiwanese_50", (byte)FontInformationConstants.FONT_TAIWANESE_TYPE));
 
             fontInformationsOptions.Add("Hangul",
-                new FontInformationConstants.FontInformationStruct("WNV_Korean_50", (byte)FontType.FT_KOREAN16X16));
+                new FontInformationConstants.FontInformationStruct("WNV_Korean_50", (byte)FontInformationConstants.FONT_KOREAN_TYPE));
 
             fontInformationsOptions.Add("Central European",
                 new FontInformationConstants.FontInformationStruct("WNV_Central European_50",
-                    (byte)FontType.FT_CENTRAL_EUROPE_ANSI16X16));
+                    (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE));
 
             fontInformationsOptions.Add("Baltic",
                 new FontInformationConstants.FontInformationStruct("WNV_Baltic_50",
-                    (byte)FontType.FT_BALTIC16X16));
+                    (byte)FontInformationConstants.FONT_BALTIC_TYPE));
 
             fontInformationsOptions.Add("Cyrillic",
                 new FontInformationConstants.FontInformationStruct("WNV_Cyrillic_50",
-                    (byte)FontType.FT_CYRILLIC_ANSI16X16));
+                    (byte)FontInformationConstants.FONT_CYRILLIC_TYPE));
 
             fontInformationsOptions.Add("Windows",
-                new FontInformationConstants.FontInformationStruct("WNV_Windows_50", (byte)FontType.FT_GENERAL_USE));
+                new FontInformationConstants.FontInformationStruct("WNV_Windows_50", (byte)FontInformationConstants.FONT_WINDOWS_TYPE));
 
             fontInformationsOptions.Add("Stroke",
-                new FontInformationConstants.FontInformationStruct("WNV_Stroke_50", (byte)FontType.FT_STROKE));
+                new FontInformationConstants.FontInformationStruct("WNV_Stroke_50", (byte)FontInformationConstants.FONT_STROKE_TYPE));
 
             fontInformationsOptions.Add("7-Segment",
                 new FontInformationConstants.FontInformationStruct("WNV_FONT_7_SEGMENT_50",
-                    (byte)FontType.FT_7SEGMENT));
+                    (byte)FontInformationConstants.FONT_7SEGMENT_TYPE));
 
             ignoreFontInformations = new Dictionary<string, List<eEntityType>>();
             ignoreFontInformations.Add("Simplified Chinese", new List<eEntityType> { eEntityType.ET_SCROLLING_MESSAGE });
@@ -152,84 +152,84 @@ namespace WindOINV3.ProjectDB {
                 {
                 fontInformations.Add("Western",
                     new FontInformationConstants.FontInformationStruct("WNV_European_50",
-                        (byte)FontType.FT_EURO24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_EUROPEAN_TYPE));
 
                 fontInformations.Add("Japanese",
                     new FontInformationConstants.FontInformationStruct("WNV_Japanese_50",
-                        (byte)FontType.FT_JAPAN24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_JAPANESE_TYPE));
 
                 fontInformations.Add("Simplified Chinese",
                     new FontInformationConstants.FontInformationStruct("WNV_Chinese_50",
-                        (byte)FontType.FT_CHINA24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_CHINESE_TYPE));
 
                 fontInformations.Add("Traditional Chinese",
                     new FontInformationConstants.FontInformationStruct("WNV_Taiwanese_50",
-                        (byte)FontType.FT_TAIWAN24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_TAIWANESE_TYPE));
 
                 fontInformations.Add("Hangul",
                     new FontInformationConstants.FontInformationStruct("WNV_Korean_50",
-                        (byte)FontType.FT_KOREAN24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_KOREAN_TYPE));
 
                 fontInformations.Add("Central European",
                     new FontInformationConstants.FontInformationStruct("WNV_Central European_50",
-                        (byte)FontType.FT_CENTRAL_EUROPE_ANSI24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_CENTRAL_EUROPEAN_TYPE));
 
                 fontInformations.Add("Baltic",
                     new FontInformationConstants.FontInformationStruct("WNV_Baltic_50",
-                        (byte)FontType.FT_BALTIC24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_BALTIC_TYPE));
 
                 fontInformations.Add("Cyrillic",
                     new FontInformationConstants.FontInformationStruct("WNV_Cyrillic_50",
-                        (byte)FontType.FT_CYRILLIC_ANSI24X24_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_CYRILLIC_TYPE));
 
                 fontInformations.Add("Windows",
                     new FontInformationConstants.FontInformationStruct("WNV_Windows_50",
-                        (byte) FontType.FT_GENERAL_USE));
+                        (byte) FontInformationConstants.FONT_WINDOWS_TYPE));
 
 
                 fontInformations.Add("7-Segment",
                     new FontInformationConstants.FontInformationStruct("WNV_FONT_7_SEGMENT_50",
-                        (byte)FontType.FT_7SEGMENT_OUTLINE));
+                        (byte)FontInformationConstants.OUTLINEFONT_SEVENSEG_TYPE));
                 isPreviousHGxJ = true;
             }
             else
             {
                 fontInformations.Add("Western",
-                    new FontInformationConstants.FontInformationStruct("WNV_European_50", (byte)FontType.FT_EURO16X16));
+                    new FontInformationConstants.FontInformationStruct("WNV_European_50", (byte)FontInformationConstants.FONT_EUROPEAN_TYPE));
 
                 fontInformations.Add("Japanese",
-                    new FontInformationConstants.FontInformationStruct("WNV_Japanese_50", (byte)FontType.FT_JAPAN16X16));
+                    new FontInformationConstants.FontInformationStruct("WNV_Japanese_50", (byte)FontInformationConstants.FONT_JAPANESE_TYPE));
 
                 fontInformations.Add("Simplified Chinese",
-                    new FontInformationConstants.FontInformationStruct("WNV_Chinese_50", (byte)FontType.FT_CHINA16X16));
+                    new FontInformationConstants.FontInformationStruct("WNV_Chinese_50", (byte)FontInformationConstants.FONT_CHINESE_TYPE));
 
                 fontInformations.Add("Traditional Chinese",
-                    new FontInformationConstants.FontInformationStruct("WNV_Taiwanese_50", (byte)FontType.FT_TAIWAN16X16));
+                    new FontInformationConstants.FontInformationStruct("WNV_Taiwanese_50", (byte)FontInformationConstants.FONT_TAIWANESE_TYPE));
 
                 fontInformations.Add("Hangul",
-                    new FontInformationConstants.FontInformationStruct("WNV_Korean_50", (byte)FontType.FT_KOREAN16X16));
+                    new FontInformationConstants.FontInformationStruct("WNV_Korean_50", (byte)FontInformationConstants.FONT_KOREAN_TYPE));
 
                 fontInformations.Add("Central European",
                     new FontInformationConstants.FontInformationStruct("WNV_Central European_50",
-                        (byte)FontType.FT_CENTRAL_EUROPE_ANSI16X16));
+                        (byte)FontInformationConstants.FONT_CENTRAL_EUROPEAN_TYPE));
 
                 fontInformations.Add("Baltic",
                     new FontInformationConstants.FontInformationStruct("WNV_Baltic_50",
-                        (byte)FontType.FT_BALTIC16X16));
+                        (byte)FontInformationConstants.FONT_BALTIC_TYPE));
 
                 fontInformations.Add("Cyrillic",
                     new FontInformationConstants.FontInformationStruct("WNV_Cyrillic_50",
-                        (byte)FontType.FT_CYRILLIC_ANSI16X16));
+                        (byte)FontInformationConstants.FONT_CYRILLIC_TYPE));
 
                 fontInformations.Add("Windows",
-                    new FontInformationConstants.FontInformationStruct("WNV_Windows_50", (byte)FontType.FT_GENERAL_USE));
+                    new FontInformationConstants.FontInformationStruct("WNV_Windows_50", (byte)FontInformationConstants.FONT_WINDOWS_TYPE));
 
                 fontInformations.Add("Stroke",
-                    new FontInformationConstants.FontInformationStruct("WNV_Stroke_50", (byte)FontType.FT_STROKE));
+                    new FontInformationConstants.FontInformationStruct("WNV_Stroke_50", (byte)FontInformationConstants.FONT_STROKE_TYPE));
 
                 fontInformations.Add("7-Segment",
                     new FontInformationConstants.FontInformationStruct("WNV_FONT_7_SEGMENT_50",
-                        (byte)FontType.FT_7SEGMENT));
+                        (byte)FontInformationConstants.FONT_7SEGMENT_TYPE));
                 isPreviousHGxJ = false;
             }
 

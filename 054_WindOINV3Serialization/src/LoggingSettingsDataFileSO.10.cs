@@ -282,7 +282,7 @@ namespace WindOINV3.Serialization
         private byte Get4thByteOfALSFileVersion(string currentVersion)
         {
             byte fourthByte = 0;
-            if (Helper.CompareVersion(currentVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.FirstLower || Helper.CompareVersion(currentVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.FirstHigher || Helper.CompareVersion(currentVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.PartialEqual)
+            if (Helper.CompareVersion(currentVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.IsLess || Helper.CompareVersion(currentVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.IsBigger || Helper.CompareVersion(currentVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.IsOnlyCCDifferent)
             {
                 fourthByte = 1;
             }

@@ -414,8 +414,8 @@ namespace WindOINV3.Serialization
                         // The second comparison covers the first, so in effect this means "version
                         // below 1.11.2". In that case, a hex display with an unmapped data type
                         // (-1) is given the WH_BIN type.
-                        if (Helper.CompareVersion(compareString, "1.11.1") == WNVManagerConstants.VersionCompareResult.RESULT_LESS_THAN
-                            || Helper.CompareVersion(compareString, "1.11.2") == WNVManagerConstants.VersionCompareResult.RESULT_LESS_THAN)
+                        if (Helper.CompareVersion(compareString, "1.11.1") == WNVManagerConstants.VersionCompareResult.IsLess
+                            || Helper.CompareVersion(compareString, "1.11.2") == WNVManagerConstants.VersionCompareResult.IsLess)
                         {
                             if (advancedChannelRange.DisplayType == WindOINV3.CDC.eDisplayType.E_HEX_DISPLAY && (int)advancedChannelRange.Datatype == -1)
                             {

@@ -713,13 +713,13 @@ namespace WindOINV3.Serialization
             byte byVersionSeries = 0;
 
             // The branches are tested in order, and the first version that the current one is
-            // bigger than wins. Adding a version means keeping that order, and also keeping
+            // less than wins. Adding a version means keeping that order, and also keeping
             // GetBiggestSupportedVersionByte in step.
-            if (Helper.CompareVersion(currentVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.Bigger)
+            if (Helper.CompareVersion(currentVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 byVersionSeries = 1;
-            else if (Helper.CompareVersion(currentVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.Bigger)
+            else if (Helper.CompareVersion(currentVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 byVersionSeries = 2;
-            else if (Helper.CompareVersion(currentVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.Bigger)
+            else if (Helper.CompareVersion(currentVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 byVersionSeries = CurrentOITypeHelper.Instance.CurrentOIType.GetNMFV0201SeriesVersion();
             else
                 byVersionSeries = CurrentOITypeHelper.Instance.CurrentOIType.GetNMFV0202SeriesVersion();
@@ -731,11 +731,11 @@ namespace WindOINV3.Serialization
         {
             byte biggestSupportedVersion = 0;
 
-            if (Helper.CompareVersion(currentVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.Bigger)
+            if (Helper.CompareVersion(currentVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 biggestSupportedVersion = 1;
-            else if (Helper.CompareVersion(currentVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.Bigger)
+            else if (Helper.CompareVersion(currentVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 biggestSupportedVersion = 2;
-            else if (Helper.CompareVersion(currentVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.Bigger)
+            else if (Helper.CompareVersion(currentVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 biggestSupportedVersion = 3;
             else
                 biggestSupportedVersion = 4;

@@ -1742,7 +1742,7 @@ namespace WindOINV3.Serialization
             byte bySize = 0;
             if (SerializationManager.Default.IsConvertForHeadsize && !string.IsNullOrEmpty(SerializationManager.Default.OpenProjectVersion))
             {
-                if (WNVManagerConstants.VersionCompareResult.EARLIER.Equals(Helper.CompareVersionForAABBCC(SerializationManager.Default.OpenProjectVersion, "1.2.2.0")))
+                if (WNVManagerConstants.VersionCompareResult.IsLess.Equals(Helper.CompareVersionForAABBCC(SerializationManager.Default.OpenProjectVersion, "1.2.2.0")))
                 {
                     bySize = FixHeaderOffset(a_pPartsLinkData, ref rw);
                 }

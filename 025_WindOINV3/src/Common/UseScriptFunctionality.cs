@@ -22,6 +22,8 @@ namespace WindOINV3.Common
         public const int E_7_SEGMENT = 66;
         //Font type is OR-ed with 16 if the font type is windows font.
         public const int E_WINDOWS = 16;
+        //No font type set (outline font panels).
+        public const int UNKNOWN = 0;
         //Drawing font type
         public const int DRAW_STANDARD = 0;
         public const int DRAW_STROKE = 1;

@@ -30,6 +30,7 @@ namespace WindOINV3
     using WindLDR.PLCDataFile;
     using WindLDR.UserControls;
     using WindOINV3.Common.Enums;
+    using static WindOINV3.Common.Enums.WNVManagerConstants;
     using WindOINV3.Common.HelperClasses;
     using WindOINV3.Common.MinorVersionUpgrades;
     using WindOINV3.Common.MultiOIType;
@@ -728,7 +729,7 @@ namespace WindOINV3
         {
             var readVersion = ReadVersionForNV4(stream);
             var versionCompareResult = WindOINV3.CDC.Helper.CompareVersion(readVersion, "3.1.0");
-            return (versionCompareResult == VersionCompareResult.IsSameVersion || versionCompareResult == VersionCompareResult.IsOldVersion);
+            return (versionCompareResult == VersionCompareResult.IsSame || versionCompareResult == VersionCompareResult.IsBigger);
         }
 
         public bool ProcessAfterCompareVersion(string versionInCDC, string versionInNV4)
@@ -739,12 +740,12 @@ namespace WindOINV3
             VersionCompareResult result = WindOINV3.CDC.Helper.CompareVersion(versionInCDC, versionInNV4);
             switch (result)
             {
-                case VersionCompareResult.IsSameVersion:
+                case VersionCompareResult.IsSame:
                     finalResult = false;
                     Default.IsProjectOpenable = true;
                     Default.IsNeedToSaveAllScreenAgain = false;
                     break;
-                case VersionCompareResult.IsPreviousVersion:
+                case VersionCompareResult.IsOnlyCCDifferent:
                     if (this.ShowDiffVersionMessage(versionInCDC) == System.Windows.Forms.DialogResult.OK)
                     {
                         finalResult = false;
@@ -753,9 +754,9 @@ namespace WindOINV3
                         Default.IsProjectOpenable = true;
                     }
                     VersionCompareResult compareCCRest = WindOINV3.CDC.Helper.CompareCCOfVersion(versionInCDC, versionInNV4);
-                    Default.IsNeedToSaveAllScreenAgain = VersionCompareResult.IsNewVersion.Equals(compareCCRest);
+                    Default.IsNeedToSaveAllScreenAgain = VersionCompareResult.IsLess.Equals(compareCCRest);
                     break;
-                case VersionCompareResult.IsNewVersion:
+                case VersionCompareResult.IsLess:
                     if (IsNoVersionUp(versionInCDC, versionInNV4))
                     {
                         if (this.ShowDiffVersionMessage(versionInCDC) == System.Windows.Forms.DialogResult.OK)

@@ -478,7 +478,7 @@ namespace WindOINV3 {
 			bool ok = false;
 			// A paste is allowed only when the versions compare exactly Equal. Any difference,
 			// older or newer, shows the warning and returns false.
-			if (Helper.CompareVersion(copiedVesion, pasteVersion) == WNVManagerConstants.VersionCompareResult.Equal) {
+			if (Helper.CompareVersion(copiedVesion, pasteVersion) == WNVManagerConstants.VersionCompareResult.IsSame) {
 				ok = true;
 			}
 			else{

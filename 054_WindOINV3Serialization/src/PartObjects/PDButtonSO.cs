@@ -18,6 +18,7 @@ using CHANNEL_INFO_STRUCT = WindOINV3.Common.CDC.DataDisplayCDC.MessageDisplayCD
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindLDR.Globals;
+using WindOINV3.Common.Enums;
 
 
 namespace WindOINV3.Serialization.PartObjects
@@ -1022,7 +1023,7 @@ namespace WindOINV3.Serialization.PartObjects
             objPartLabelCDC.WinFontOFFCDC = this.m_WinFontOFFCDC;
             objPartLabelCDC.WinFontONCDC = this.m_WinFontONCDC;
 
-            if (objPartLabelCDC.FontIndex == (int)eFontIndex.WindowsFont)
+            if (objPartLabelCDC.FontIndex == MultiStateLampConstants.FONT_INDEX_WINDOWS)
             {
                 this.GetWindowsFontDataForONOFFText(objPartLabelCDC,
                     this.m_sFontOFFTypeFaceName, this.m_sFontONTypeFaceName);
@@ -1051,43 +1052,43 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (l_pPartLabelCDC.FontIndex)
             {
-                case (int)eFontIndex.WescFont:
+                case MultiStateLampConstants.FONT_INDEX_EURPOEAN:
                     l_pPartLabelCDC.FontName = "Western";
                     break;
 
-                case (int)eFontIndex.JpnFont:
+                case MultiStateLampConstants.FONT_INDEX_JAPANESE:
                     l_pPartLabelCDC.FontName = "Japanese";
                     break;
 
-                case (int)eFontIndex.ChsFont:
+                case MultiStateLampConstants.FONT_INDEX_CHINESE:
                     l_pPartLabelCDC.FontName = "Simplified Chinese";
                     break;
 
-                case (int)eFontIndex.ChtFont:
+                case MultiStateLampConstants.FONT_INDEX_TAINWANESE:
                     l_pPartLabelCDC.FontName = "Traditional Chinese";
                     break;
 
-                case (int)eFontIndex.KorFont:
+                case MultiStateLampConstants.FONT_INDEX_KOREAN:
                     l_pPartLabelCDC.FontName = "Hangul";
                     break;
 
-                case (int)eFontIndex.CenEurFont:
+                case MultiStateLampConstants.FONT_INDEX_CENTRAL_EUROPEAN:
                     l_pPartLabelCDC.FontName = "Central European";
                     break;
 
-                case (int)eFontIndex.BltFont:
+                case MultiStateLampConstants.FONT_INDEX_BALTIC:
                     l_pPartLabelCDC.FontName = "Baltic";
                     break;
 
-                case (int)eFontIndex.CyrlFont:
+                case MultiStateLampConstants.FONT_INDEX_CYRILLIC:
                     l_pPartLabelCDC.FontName = "Cyrillic";
                     break;
 
-                case (int)eFontIndex.WindowsFont:
+                case MultiStateLampConstants.FONT_INDEX_WINDOWS:
                     l_pPartLabelCDC.FontName = "Windows";
                     break;
 
-                case (int)eFontIndex.StrokeFont:
+                case MultiStateLampConstants.FONT_INDEX_STROKE:
                     l_pPartLabelCDC.FontName = "Stroke";
                     break;
             }
@@ -1880,7 +1881,7 @@ namespace WindOINV3.Serialization.PartObjects
             objParam.WinFontONCDC = this.m_WinFontONCDC;
             objParam.IsWindowsFont = this.m_bIsWindowsFont;
 
-            if (objParam.FontIndex == (int)eFontIndex.WindowsFont)
+            if (objParam.FontIndex == MultiStateLampConstants.FONT_INDEX_WINDOWS)
             {
                 this.GetWindowsFontDataForONOFFText(objParam, 
                     this.m_sFontOFFTypeFaceName, this.m_sFontONTypeFaceName );

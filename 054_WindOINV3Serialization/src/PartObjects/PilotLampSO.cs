@@ -13,6 +13,7 @@ using WindOINV3.Data.DataObjects;
 using WindOINV3.FontManager.Fonts;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager.RepresentationClasses;
+using WindOINV3.Common.Enums;
 
 namespace WindOINV3.Serialization.PartObjects
 {
@@ -857,7 +858,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // Stroke fonts read their size index back from the width-magnify byte, matching
                 // how SetData stores it.
-                if (partLabelCDC.FontIndex == (int)eFontIndex.STROKE_FONT)
+                if (partLabelCDC.FontIndex == MultiStateLampConstants.FONT_INDEX_STROKE)
                 {
                     partLabelCDC.FontSizeIndex = (int)m_ActionDataRange2Struct.m_byWidthMagnify;
                 }
@@ -885,7 +886,7 @@ namespace WindOINV3.Serialization.PartObjects
             l_pPilotLampCDC.WinFontONCDC = m_WinFontONCDC;
             // The bitmap sizes come from the bitmap headers read in ReadOffTextData and
             // ReadOnTextData; the pixel bytes themselves were skipped.
-            if (partLabelCDC.FontIndex == (int)eFontIndex.WINDOWS_FONT)
+            if (partLabelCDC.FontIndex == MultiStateLampConstants.FONT_INDEX_WINDOWS)
             {
                 GetWindowsFontDataForONOFFText(partLabelCDC, m_sFontOFFTypeFaceName, m_sFontONTypeFaceName);
                 partLabelCDC.WinFontOFFCDC.BmpSize = m_szOFFWinFontSize;
@@ -921,61 +922,61 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (l_pPilotLampCDC.FontIndex)
             {
-                case (int)eFontIndex.WESTERN_FONT:
+                case MultiStateLampConstants.FONT_INDEX_EURPOEAN:
                     {
                         l_pPilotLampCDC.FontName = "Western";
                     }
                     break;
 
-                case (int)eFontIndex.JAPANESE_FONT:
+                case MultiStateLampConstants.FONT_INDEX_JAPANESE:
                     {
                         l_pPilotLampCDC.FontName = "Japanese";
                     }
                     break;
 
-                case (int)eFontIndex.SIMPLIFIED_CHINESE_FONT:
+                case MultiStateLampConstants.FONT_INDEX_CHINESE:
                     {
                         l_pPilotLampCDC.FontName = "Simplified Chinese";
                     }
                     break;
 
-                case (int)eFontIndex.TRADITIONAL_CHINESE_FONT:
+                case MultiStateLampConstants.FONT_INDEX_TAINWANESE:
                     {
                         l_pPilotLampCDC.FontName = "Traditional Chinese";
                     }
                     break;
 
-                case (int)eFontIndex.KOREAN_FONT:
+                case MultiStateLampConstants.FONT_INDEX_KOREAN:
                     {
                         l_pPilotLampCDC.FontName = "Hangul";
                     }
                     break;
 
-                case (int)eFontIndex.CENTRAL_EUROPEAN_FONT:
+                case MultiStateLampConstants.FONT_INDEX_CENTRAL_EUROPEAN:
                     {
                         l_pPilotLampCDC.FontName = "Central European";
                     }
                     break;
 
-                case (int)eFontIndex.BALTIC_FONT:
+                case MultiStateLampConstants.FONT_INDEX_BALTIC:
                     {
                         l_pPilotLampCDC.FontName = "Baltic";
                     }
                     break;
 
-                case (int)eFontIndex.CYRILLIC_FONT:
+                case MultiStateLampConstants.FONT_INDEX_CYRILLIC:
                     {
                         l_pPilotLampCDC.FontName = "Cyrillic";
                     }
                     break;
 
-                case (int)eFontIndex.WINDOWS_FONT:
+                case MultiStateLampConstants.FONT_INDEX_WINDOWS:
                     {
                         l_pPilotLampCDC.FontName = "Windows";
                     }
                     break;
 
-                case (int)eFontIndex.STROKE_FONT:
+                case MultiStateLampConstants.FONT_INDEX_STROKE:
                     {
                         l_pPilotLampCDC.FontName = "Stroke";
                     }
@@ -1297,7 +1298,7 @@ namespace WindOINV3.Serialization.PartObjects
             // Outline sizes are read as one short, except for the Windows font type, which keeps
             // the two magnify bytes.
             if (Helper.IsOutLineFont(m_ActionDataRange2Struct.m_byFontType) &&
-                m_ActionDataRange2Struct.m_byFontType != ConfigurationDataBase.Default.GetFontType((int)eFontIndex.WINDOWS_FONT))
+                m_ActionDataRange2Struct.m_byFontType != ConfigurationDataBase.Default.GetFontType(MultiStateLampConstants.FONT_INDEX_WINDOWS))
             {
                 m_byOTFontSize = br.ReadShort();
             }

@@ -97,12 +97,12 @@ namespace WindOINV4.NV4Converter.Common
         /// </summary>
         public static bool IsNeedVersionUpSpecialNo(string specialVersion)
         {
-            var result = WNVManagerConstants.VersionCompareResult.Lower;
+            var result = WNVManagerConstants.VersionCompareResult.IsLess;
             if (!string.IsNullOrEmpty(originalVersion))
             {
                 result = WindOINV3.CDC.Helper.CompareVersion(originalVersion, specialVersion);
             }
-            return result == WNVManagerConstants.VersionCompareResult.Higher ? true : false;
+            return result == WNVManagerConstants.VersionCompareResult.IsBigger ? true : false;
         }
 
         public static FontDataStruct ConvertFontToLogfont(string faceName, FontDataStruct readFtData)

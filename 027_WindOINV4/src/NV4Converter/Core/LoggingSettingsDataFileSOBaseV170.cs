@@ -108,7 +108,7 @@ namespace WindOINV4.NV4Converter.Core
             // The branch taken when the comparison reports the second version as higher. The base
             // class reads the section, and only the fields this layout adds are derived
             // afterwards. Any other result parses the 1.7.0 layout directly.
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.SecondVersionHigher)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadChannelDataRange(br);
 
@@ -373,7 +373,7 @@ namespace WindOINV4.NV4Converter.Core
         protected override void ReadOperationLogDataRange(BinaryReaderEx br)
         {
             // Same version split as the channel section.
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.SecondVersionHigher)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadOperationLogDataRange(br);
 
@@ -507,7 +507,7 @@ namespace WindOINV4.NV4Converter.Core
         {
             // The twelve alarm title strings are reset for display in the newer format, or read in
             // order from the 1.7.0 layout.
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.SecondVersionHigher)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadAlarmTitleStrings(br);
 

@@ -81,7 +81,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
 		{
 			// Files older than 1.5.0 carry no spare byte or maintenance port, so the base layout
 			// is read and those two fields get defaults instead.
-			if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.VersionIsSmaller)
+			if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.IsLess)
 			{
 				base.ReadData(binaryReader);
 				interfaceDataStructFromV150.Dummy1 = 0;
@@ -160,7 +160,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
 			// For files older than 1.5.0 the loaded values live in the base struct, so they are
 			// written from there, while the two new fields come from the V150 struct, which still
 			// holds the defaults set in ReadData.
-			if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.VersionIsSmaller)
+			if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.IsLess)
 			{
 				binaryWriter.WriteInt(interfaceDataStruct.NoOfNIC);
 

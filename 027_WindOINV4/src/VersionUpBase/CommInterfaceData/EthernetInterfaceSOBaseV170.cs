@@ -31,7 +31,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         {
             // Files older than 1.7.0 end before the DNS fields, so they keep whatever the shared
             // struct already holds.
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.VersionIsSmaller)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadData(binaryReader);
                 return;

@@ -73,7 +73,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
             // A file at exactly version 1.5.0 has no connection information block after the base
             // record, so only the base record is read and the block keeps the values it already
             // holds.
-            if (WindOINV3.CDC.Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.Equal)
+            if (WindOINV3.CDC.Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsSame)
             {
                 base.ReadData(br);
                 projectSOBaseForP2F = new WindOINV4.VersionUpBase.Core.ProjectSOBase();

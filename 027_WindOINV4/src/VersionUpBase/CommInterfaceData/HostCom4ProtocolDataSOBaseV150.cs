@@ -69,7 +69,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         {
             // A file at exactly version 1.5.0 has no connection information block, so only the
             // base record and extension data are read.
-            if (WindOINV3.CDC.Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.Equal)
+            if (WindOINV3.CDC.Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.IsSame)
             {
                 base.ReadData(br);
                 projectSOBaseForP2F = new WindOINV4.VersionUpBase.Core.ProjectSOBase();

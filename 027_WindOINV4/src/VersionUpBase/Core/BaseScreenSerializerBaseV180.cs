@@ -16,7 +16,7 @@ using WindOINV4.VersionUpBase.Structures;
 namespace WindOINV4.VersionUpBase.Core
 {
     /// <summary>
-    /// Reads base screens whose header layout depends on the project version: newer than 1.8.0 uses
+    /// Reads base screens whose header layout depends on the project version: older than 1.8.0 uses
     /// the older header struct, otherwise the new layout with a 16-bit password group mask.
     /// </summary>
     public class BaseScreenSerializerBaseV180 : BaseScreenSerializerBase
@@ -42,9 +42,9 @@ namespace WindOINV4.VersionUpBase.Core
                 ReadPartsData(br);
                 ReadScriptData(br);
                 ReadDummyStruct(br);
-                // Versions above 1.8.0 take the read-table offset from the older header; all
+                // Versions below 1.8.0 take the read-table offset from the older header; all
                 // others use the new layout.
-                if (Helper.CompareVersion(versionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+                if (Helper.CompareVersion(versionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 {
                     br.Seek((int)headerRangeStruct.ReadTablePtr);
                 }
@@ -60,7 +60,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected override void ReadHeaderRange(BinaryReaderEx br)
         {
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadHeaderRange(br);
                 // A password group of 0 opens the screen to every group, so all 16 bits of the
@@ -75,7 +75,7 @@ namespace WindOINV4.VersionUpBase.Core
                     BitOperations.SetBitAtPosition(ref headerRangeStructNew.PasswordGroupDisplay, (int)headerRangeStruct.PasswordGroup, true);
                 }
                 // The older header is read by the base class; the new header fields below are used
-                // only for 1.8.0 and lower.
+                // only for 1.8.0 and higher.
                 return;
             }
             // Fields must be read in exact file order and width; changing any type shifts every
@@ -109,7 +109,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected override void ReadDrawData(BinaryReaderEx br)
         {
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadDrawData(headerRangeStruct.DrawDataPtr, br);
                 return;
@@ -121,7 +121,7 @@ namespace WindOINV4.VersionUpBase.Core
         {
             string versionNo = SerializationManagerBase.Default.VersionNo;
             uint overlayScreenCount = 0;
-            if (Helper.CompareVersion(versionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+            if (Helper.CompareVersion(versionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // The overlay count comes from the gap between two offsets, minus the 4-byte
                 // terminator; for example, a 36-byte gap with 8-byte records gives (36 - 4) / 8 =
@@ -149,7 +149,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected override void ReadPartsLinkData(BinaryReaderEx br)
         {
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // The read-table offset is passed as the end bound of the parts-link section.
                 base.ReadPartsLinkData(headerRangeStruct.PartsLinkDataPtr,
@@ -166,7 +166,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected override void ReadPartsData(BinaryReaderEx br)
         {
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPartsData(headerRangeStruct.PartsDataPtr, br);
                 return;
@@ -175,13 +175,13 @@ namespace WindOINV4.VersionUpBase.Core
         }
 
         /// <summary>
-        /// Writing always uses the new layout; for versions above 1.8.0 the fixed fields come from
+        /// Writing always uses the new layout; for versions below 1.8.0 the fixed fields come from
         /// the older header, while password mask, dummy bytes and all offsets come from the new
         /// header.
         /// </summary>
         protected override void WriteHeaderRangeStruct(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.HigherThan)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteByte(headerRangeStruct.ScreenID);
                 bw.WriteByte(headerRangeStruct.BackColorOfScreen);

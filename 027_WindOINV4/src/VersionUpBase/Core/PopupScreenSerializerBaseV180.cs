@@ -15,8 +15,8 @@ using WindOINV3.CDC;
 namespace WindOINV4.VersionUpBase.Core
 {
     /// <summary>
-    /// Handles both header layouts. Files newer than 1.8.0 use the old struct, and the password
-    /// group is expanded into a bit mask. Files at 1.8.0 or older, per the comparison, use the new
+    /// Handles both header layouts. Files older than 1.8.0 use the old struct, and the password
+    /// group is expanded into a bit mask. Files at 1.8.0 or newer, per the comparison, use the new
     /// struct with a 16-bit display mask. Pointers are always recalculated into
     /// popupRangeStructNew.
     /// </summary>
@@ -47,10 +47,10 @@ namespace WindOINV4.VersionUpBase.Core
                 // Read Popup screen range struct
                 ReadHeaderRange(br);
 
-                // Only a strictly greater version takes the old-struct branch; equal or lower
+                // Only a strictly lower version takes the old-struct branch; equal or greater
                 // versions read the new layout.
                 if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                    WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater the 1.8.0
+                    WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
                 {
                     int fontType = RevertFontType(popupRangeStruct.FontType);
 
@@ -121,7 +121,7 @@ namespace WindOINV4.VersionUpBase.Core
         protected override void ReadHeaderRange(BinaryReaderEx br)
         {
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater then 1.8.0
+                WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
                 base.ReadHeaderRange(br);
 
@@ -176,7 +176,7 @@ namespace WindOINV4.VersionUpBase.Core
         protected override void ReadDrawData(BinaryReaderEx br)
         {
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                      WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater then 1.8.0
+                      WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
                 base.ReadDrawData(popupRangeStruct.DrawDataPtr, br);
             }
@@ -193,7 +193,7 @@ namespace WindOINV4.VersionUpBase.Core
         protected override void ReadPartsLinkData(BinaryReaderEx br)
         {
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                      WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater then 1.8.0
+                      WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
                 base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.GlobalPopup);
             }
@@ -210,7 +210,7 @@ namespace WindOINV4.VersionUpBase.Core
         protected override void ReadPartsData(BinaryReaderEx br)
         {
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                        WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater then 1.8.0
+                        WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
                 base.ReadPartsData(popupRangeStruct.PartsDataPtr, br);
             }
@@ -229,11 +229,11 @@ namespace WindOINV4.VersionUpBase.Core
         /// <param name="bw"> Binary writer extended class object, initialized to oi4Filestream</param>
         protected override void WriteHeaderRangeStruct(BinaryWriterEx bw)
         {
-            // Even for newer-version input, the output uses the new header layout: the expanded
+            // Even for older-version input, the output uses the new header layout: the expanded
             // password mask, the Dummy bytes and the recalculated pointers all come from
             // popupRangeStructNew. The other fields are copied from the old struct as read.
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                     WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater then 1.8.0
+                     WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
                 bw.WriteByte(popupRangeStruct.ScreenID);
                 bw.WriteByte(popupRangeStruct.BackColorOfScreen);
@@ -350,7 +350,7 @@ namespace WindOINV4.VersionUpBase.Core
         protected override void WriteScreenTitle(BinaryWriterEx bw)
         {
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
-                      WNVManagerConstants.VersionCompareResult.GreaterThan) // NV3 version greater then 1.8.0
+                      WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
                 bw.WriteString(screenTitle, titleEncoding, RevertFontType(popupRangeStruct.FontType), false);
             }

@@ -80,7 +80,7 @@ namespace WindOINV4.VersionUpBase.Core
         {
             // Files older than 1.8.0 keep the older header layout, which the base class reads into
             // passWordStruct.
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPasswordRange1(binaryReader);
                 return;
@@ -102,7 +102,7 @@ namespace WindOINV4.VersionUpBase.Core
             // Before 1.8.0 this range has no Dummy1 byte and no StoreUserByDevice or
             // StoreSecuritySettingInDevice fields, and the device data is read in the old form
             // (the true flag).
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 passWordStructNew.NumberOfUsers = binaryReader.ReadByte();
                 passWordStructNew.DefaultUser = binaryReader.ReadByte();
@@ -192,7 +192,7 @@ namespace WindOINV4.VersionUpBase.Core
         {
             // The header source follows the read path: passWordStruct for pre-1.8.0 files and
             // passWordStructNew otherwise. Dummy always comes from passWordStructNew.
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 binaryWriter.WriteUInt(passWordStruct.PasswordRangeSize);
                 binaryWriter.Write(passWordStruct.Option);

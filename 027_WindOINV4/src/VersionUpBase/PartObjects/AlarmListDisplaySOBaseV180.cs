@@ -35,7 +35,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         protected override void ReadAdvanceData(ref BinaryReaderEx br)
         {
             // 1.8.0
-            if (oldVersionNo.CompareVersion("1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // Older files are read in the 1.5.0 layout, and the single password group byte is
                 // then split into display and input groups.
@@ -73,7 +73,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         protected override void WriteAdvanceData(ref BinaryWriterEx bw)
         {
             // 1.8.0
-            if (oldVersionNo.CompareVersion("1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // The same 1.8.0 byte order as the else branch, but values come from the old
                 // struct and the two password groups come from the split ones. This keeps the

@@ -64,7 +64,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 		{
             // Files older than 1.8.0 have the older range 3 layout, which the base class reads
             // into primaryDataRange3Struct.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Smaller)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRange3Struct(ref br);
                 // The old single password group is split into display and input groups in the new
@@ -116,7 +116,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // For older files the layout still has the newer field order, taking legacy fields
             // from the old struct and only the password groups and Dummy15 from the new one, so
             // the output matches the newer layout.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Smaller)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteShort(this.primaryDataRange3Struct.dummy12);
                 bw.WriteShort(this.primaryDataRange3Struct.startLineNo);

@@ -17,8 +17,8 @@ namespace WindOINV4.VersionUpBase.PartObjects
 {
     /// <summary>
     /// Bar-chart part converter for layouts on either side of version 1.8.0. The version captured
-    /// at construction decides which struct is the source. Records newer than 1.8.0 go through the
-    /// base reader and keep actionDataRange1Struct. Older records are parsed here straight into
+    /// at construction decides which struct is the source. Records older than 1.8.0 go through the
+    /// base reader and keep actionDataRange1Struct. Newer records are parsed here straight into
     /// actionDataRange1StructNew, which already has the 1.8.0 password and padding fields.
     /// </summary>
     public class BarChartSOBaseV180 : BarChartSOBase
@@ -26,8 +26,8 @@ namespace WindOINV4.VersionUpBase.PartObjects
         #region Public Variables
 
         /// <summary>
-        /// Holds the 1.8.0-style action range. On the old-layout path it is the only copy. On the
-        /// newer path only GraphNo, the password display group, the two data pointers and Dummy6 /
+        /// Holds the 1.8.0-style action range. On the new-layout path it is the only copy. On the
+        /// older path only GraphNo, the password display group, the two data pointers and Dummy6 /
         /// Dummy7 are taken from it when writing.
         /// </summary>
         protected ACTIONDATARANGE1_STRUCT_NEW actionDataRange1StructNew;
@@ -79,15 +79,15 @@ namespace WindOINV4.VersionUpBase.PartObjects
         #region Public Methods
 
         /// <summary>
-        /// The comparison must return Greater, so a version equal to 1.8.0 takes the else branch
+        /// The comparison must return IsLess, so a version equal to 1.8.0 takes the else branch
         /// and is parsed by ReadDataRange here.
         /// </summary>
         public override void ReadData(BinaryReaderEx rw)
         {
             //Old version
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Greater)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
-                //Read data in v1.8.0 and higher
+                //Read data older than v1.8.0
                 base.ReadData(rw);
 
                 //Create ACTIONDATARANGE1_STRUCT_NEW from ACTIONDATARANGE1_STRUCT
@@ -457,14 +457,14 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
 
         /// <summary>
-        /// Newer records keep the layer order in the base representation. Older ones keep it in the
+        /// Older records keep the layer order in the base representation. Newer ones keep it in the
         /// LayerFlg byte that this class writes.
         /// </summary>
         public override void UpdateLayerOrder(LayerOrderFrontBackBase layer)
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Greater)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
-                //Process logic in v1.8.0 and higher
+                //Process logic older than v1.8.0
                 base.UpdateLayerOrder(layer);
             }
             else
@@ -480,7 +480,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Greater)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -553,10 +553,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public virtual void WriteActionDataRange1Struct(ref BinaryWriterEx bw)
         {
-            // For newer sources, most fields come from the older struct filled by the base reader.
+            // For older sources, most fields come from the older struct filled by the base reader.
             // The pointers come from the new struct because GetSize updates them there, and
             // GraphNo and the password display group because ReadData copied them there.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Greater)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 //Save with low version
                 bw.WriteInt(this.actionDataRange1StructNew.FlangeDataPtr);
@@ -1021,7 +1021,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             byte graphNo = 0;
             // The bar count is taken from whichever struct holds the source layout's GraphNo. It
             // matches the value that ReadData copies into the new struct.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Greater)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 graphNo = this.actionDataRange1Struct.GraphNo;
             }

@@ -27,7 +27,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // パスワードグループの番地が16bit→32bitに変更されているので、それを考慮する
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VersionIsOldest)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRange3Struct(ref br);
                 GetDisplayAndInputPasswordGroupID(primaryDataRange3Struct.passwordGroup,
@@ -50,7 +50,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // newer form. For older sources, the colors and display behavior come from the old
             // struct and the password groups come from the split values.
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VersionIsOldest)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteByte(primaryDataRange3Struct.textColorEntryMode);
                 bw.WriteByte(primaryDataRange3Struct.textColorReverse);

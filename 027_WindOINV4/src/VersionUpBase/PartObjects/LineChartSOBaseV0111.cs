@@ -24,7 +24,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 {
     /// <summary>
     /// Reads and writes a line-chart part in either of two file layouts, chosen by the project
-    /// version captured at construction. Files newer than "1.11.0" (the older single-axis layout in
+    /// version captured at construction. Files older than "1.11.0" (the older single-axis layout in
     /// this codebase) are read through the base class and written out in the multi-axis layout with
     /// exactly one vertical axis. Other files are read and written in the multi-axis layout as
     /// stored.
@@ -599,12 +599,12 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
 
         /// <summary>
-        /// In files newer than "1.11.0" this block has the base layout. In other files it has the
+        /// In files older than "1.11.0" this block has the base layout. In other files it has the
         /// 8-byte layout above, and XAxisDataFlag is kept because the next block depends on it.
         /// </summary>
         protected override void ReadPrimaryDataRange1Struct(BinaryReaderEx rw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRange1Struct(rw);
                 return;
@@ -626,7 +626,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected override void ReadPrimaryDataRange2Struct(BinaryReaderEx rw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRange2Struct(rw);
                 return;
@@ -681,13 +681,13 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
 
         /// <summary>
-        /// For files newer than "1.11.0", base.ReadData reads the whole part. For other files, the
+        /// For files older than "1.11.0", base.ReadData reads the whole part. For other files, the
         /// Y-axis records follow the base data and are read afterward, using the axis count read
         /// earlier by ReadScaleDataRangeStruct.
         /// </summary>
         public override void ReadData(BinaryReaderEx br)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 base.ReadData(br);
                 return;
@@ -942,13 +942,13 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
 
         /// <summary>
-        /// In files newer than "1.11.0", after the base block is read, its pens are copied into the
+        /// In files older than "1.11.0", after the base block is read, its pens are copied into the
         /// single-axis structure so they can be written in the axis layout. Other files read the
         /// advanced range, including TotalYAxisNo, which ReadYAxesData needs later.
         /// </summary>
         protected override void ReadScaleDataRangeStruct(BinaryReaderEx rw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 base.ReadScaleDataRangeStruct(rw);
                 UpdatePenData();
@@ -995,12 +995,12 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
 
         /// <summary>
-        /// For files newer than "1.11.0", the base settings are written with the axis count forced
+        /// For files older than "1.11.0", the base settings are written with the axis count forced
         /// to 1, since such a file always becomes a single-axis chart.
         /// </summary>
         protected override void WriteScaleDataRangeStruct(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 bw.WriteByte(advancedRangeV0111.DummyData);
                 bw.WriteByte(advancedDataRangeStruct.ResetAction);
@@ -1062,7 +1062,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected virtual void WriteYAxis(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 // TotalByte must already be set by CalYAxisRang. GetSize does this, so GetSize has
                 // to run before WriteData.
@@ -1356,12 +1356,12 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
 
         /// <summary>
-        /// For files newer than "1.11.0", the flag and padding bytes come from SetValue and the
+        /// For files older than "1.11.0", the flag and padding bytes come from SetValue and the
         /// other bytes from the base structure.
         /// </summary>
         protected override void WritePrimaryDataRange1Struct(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 SetValue();
                 bw.WriteByte(primaryDataRange1Struct.Dummy[0]);
@@ -1386,7 +1386,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WritePrimaryDataRange2Struct(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 // For converted files, the device-or-values choice uses DataTypeFlag bits 4 and 3.
                 // SetValue keeps those bits in XAxisDataFlag, so a reader of the written file
@@ -1510,7 +1510,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             uint size = 0;
 
-            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.VERSION_HIGHER)
+            if (Helper.CompareVersion(oldVersion, "1.11.0") == VersionCompareResult.IsLess)
             {
                 actionDataRangeStruct.AdvancedDataPointer = CalculateAdvancedDataPointer();
                 actionDataRangeStruct.DisplayDataPointer = CalculateDisplayDataPointer();

@@ -147,7 +147,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // password group. So the base reader runs first, and PasswordGroupDisplay is then
             // derived from the base PasswordGroup. Without this branch, older records would be
             // parsed with the newer field order and every later field would be misread.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.OldVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRange2Struct(rw);
                 // The current display value is passed by ref, so GetDisplayOrInputPasswordGroupID
@@ -307,7 +307,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // primaryDataRange2Struct, which is what the base reader filled. The padding and
             // display password group come from primaryDataRange2StructNew, where the derived value
             // was stored during read.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.OldVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // The float choice is recomputed from DataType here, so it must agree with the
                 // bits used when the record was read.

@@ -51,7 +51,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Every version-dependent method makes the same check. Files older than 1.8.0 take the
             // inherited layout, and 1.8.0 or newer take the layout below. oldVersionNo is captured
             // once in the constructor, so the layout is fixed for the lifetime of this object.
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadData(rw);
             }
@@ -111,7 +111,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void ReadActionDataRange(ref BinaryReaderEx rw)
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadActionDataRange(ref rw);
                 // Older files have no separate display password group. It is derived from the old
@@ -222,7 +222,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             textLength = CDCHelper.Get4nAlignedTextLength(textLength);
 
             LAYERDATA_STRUCT tmpStruct = new LAYERDATA_STRUCT();
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 // The appearance pointer is the offset of the appearance block from the start of
                 // the header range. It is the sum of the header, the general struct, the action
@@ -252,7 +252,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void ReadChannelInfoData(ref BinaryReaderEx rw)
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadChannelInfoData(ref rw);
             }
@@ -283,7 +283,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void UpdateComponentBoundary()
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.UpdateComponentBoundary();
             }
@@ -298,7 +298,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void UpdateLayerOrder(LayerOrderFrontBackBase layer)
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
             }
@@ -312,7 +312,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -324,7 +324,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override DataDisplaySerialCDC GetDataDisplaySerialCDC()
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetDataDisplaySerialCDC();
             }
@@ -360,7 +360,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         //----------------------------------------
         public override void WriteData(BinaryWriterEx bw)
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteData(bw);
             }
@@ -396,7 +396,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WriteActionDataRange(ref BinaryWriterEx bw)
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 // The older branch writes the fields from the old struct. The Dummy bytes and the
                 // display password group, however, always come from the 1.8.0 struct in both
@@ -494,7 +494,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WriteChannelInfoData(ref BinaryWriterEx bw)
         {
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteChannelInfoData(ref bw);
             }
@@ -523,7 +523,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // 3 - 1 + 1 = 8.
             textLength += 3 - (textLength % 4) + 1;
             LAYERDATA_STRUCT tmpStruct = new LAYERDATA_STRUCT();
-            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Smaller)
+            if (CDCHelper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 // Files older than 1.8.0 hold these counts in the old struct, so they are copied
                 // into the new struct first. The size formula below then reads only the new struct

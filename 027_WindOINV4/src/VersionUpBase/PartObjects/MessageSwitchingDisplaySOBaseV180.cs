@@ -50,7 +50,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // EqLess covers 1.8.0 itself, so only projects newer than 1.8.0 use the layout read
             // below.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadData(rw);
                 return;
@@ -82,7 +82,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void ReadMessages(ref BinaryReaderEx bw, byte fontType)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadMessages(ref bw, fontType);
                 return;
@@ -109,7 +109,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         protected override void ReadActionDataRange(ref BinaryReaderEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadActionDataRange(ref bw);
                 // The older layout has no separate display password group field, so it is derived
@@ -161,7 +161,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         protected override void ReadMessageIndexTableRangeData(ref BinaryReaderEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadMessageIndexTableRangeData(ref bw);
                 return;
@@ -196,7 +196,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected override  int CalculateSizeOfMessageDataRange()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.CalculateSizeOfMessageDataRange();
             }
@@ -220,7 +220,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void UpdateComponentBoundary()
         {
-            if(Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.EqLess)
+            if(Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.IsLess)
             {
                 base.UpdateComponentBoundary();
                 return;
@@ -232,7 +232,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         public override void UpdateLayerOrder(LayerOrderFrontBackBase layer)
         {
-            if (Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
                 return;
@@ -242,7 +242,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -256,7 +256,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public override DataDisplaySOBase.DataDisplaySerialCDC GetDataDisplaySerialCDC()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetDataDisplaySerialCDC();
             }
@@ -287,7 +287,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void WriteData(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteData(bw);
                 return;
@@ -317,7 +317,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WriteActionDataRange(ref BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 // Older projects write the old field set, but the padding and display password
                 // group still come from actionDataRangeNew, which ReadActionDataRange fills for
@@ -402,7 +402,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WriteMessages(ref BinaryWriterEx bw, Encoding messageEncoding)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteMessages(ref bw, messageEncoding);
                 return;

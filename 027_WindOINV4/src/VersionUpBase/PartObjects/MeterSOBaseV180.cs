@@ -41,7 +41,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Files older than 1.8.0 are read with the base layout. The display password group is
             // then derived from the legacy PasswordGroup into the new struct, so the 1.8.0 layout
             // can be written out later.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LowerVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadData(rw);
                 // The property value is copied into a local because a property cannot be passed by
@@ -363,7 +363,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void UpdateLayerOrder(LayerOrderFrontBackBase layer)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LowerVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
                 return;
@@ -376,7 +376,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LowerVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 return base.GetLayerOrder();
 
             return (LayerOrderFrontBackBase)actionDataRange1StructNew.LayerFlg;
@@ -450,7 +450,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public virtual void WriteActionDataRange1Struct(ref BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LowerVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteInt(actionDataRange1Struct.Dummy1);
                 bw.WriteInt(actionDataRange1Struct.Dummy2);
@@ -599,7 +599,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // literal-or-device decision agrees with what was loaded.
             byte meterConditionData = 0;
 
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LowerVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 meterConditionData = actionDataRange1Struct.MeterCondition;
             else
                 meterConditionData = actionDataRange1StructNew.MeterCondition;
@@ -712,7 +712,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // the MeterCondition that was loaded.
             byte meterConditionData = 0;
 
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LowerVersion)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                 meterConditionData = actionDataRange1Struct.MeterCondition;
             else
                 meterConditionData = actionDataRange1StructNew.MeterCondition;

@@ -15,7 +15,7 @@ using WindOINV4.VersionUpBase.Structures;
 namespace WindOINV4.VersionUpBase.PartObjects
 {
     /// <summary>
-    /// Reads and writes the multi-state lamp record. Files whose old version is above "1.8.0" use
+    /// Reads and writes the multi-state lamp record. Files whose old version is below "1.8.0" use
     /// the older action data layout, which has a single password-group byte. Other files use the
     /// layout with a 16-bit PasswordGroupDisplay. The version comes from SerializationManagerBase
     /// when the object is built, so it must be set before construction.
@@ -72,7 +72,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // Both branches read the same number of bytes. In this branch, PasswordGroup plus the
             // two Dummy4Array bytes take the place of Dummy and the ushort PasswordGroupDisplay.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.VERSION_1_HIGHER)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 //This read will match upto ACTIONDATARANGE2_STRUCT_BASE in older version
                 actionDataRange2Struct.TextPointX = br.ReadShort();
@@ -135,7 +135,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             byte byFontType = 0;
             //OI-46468
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.VERSION_1_HIGHER)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 byFontType = actionDataRange2Struct.FontType;
             }
@@ -265,12 +265,12 @@ namespace WindOINV4.VersionUpBase.PartObjects
             return Convert.ToInt32(actionDataRange1Struct.NumberOfPicture);
         }
         /// <summary>
-        /// For old versions above "1.8.0", the base rule decides. Otherwise font info is present
+        /// For old versions below "1.8.0", the base rule decides. Otherwise font info is present
         /// only when language switching is off (SwitchLanguage 0).
         /// </summary>
         protected override bool IsNeedToSetWindowsFontInfo()
         {
-            if(Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.VERSION_1_HIGHER)
+            if(Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 return base.IsNeedToSetWindowsFontInfo();
             }
@@ -306,7 +306,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // The source version decides only where the field values come from. Both branches emit
             // the same new layout, ending in Dummy and the ushort PasswordGroupDisplay.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.VERSION_1_HIGHER)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteShort(actionDataRange2Struct.TextPointX);
                 bw.WriteShort(actionDataRange2Struct.TextPointY);
@@ -354,7 +354,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             byte bySwitchLang = 0;
 
             //OI-46468
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.VERSION_1_HIGHER)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 byFontType = actionDataRange2Struct.FontType;
                 bySwitchLang = actionDataRange2Struct.SwitchLanguage;
@@ -535,7 +535,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             byte bySwitchLang = 0;
 
             //OI-46468
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.VERSION_1_HIGHER)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 byFontType = actionDataRange2Struct.FontType;
                 bySwitchLang = actionDataRange2Struct.SwitchLanguage;

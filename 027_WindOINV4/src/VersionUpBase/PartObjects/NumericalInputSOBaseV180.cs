@@ -49,7 +49,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Only versions strictly below 1.8.0 use the old layout; 1.8.0 itself and anything
             // later take the new one. The same test is repeated in each method, so all methods
             // agree on the layout for one object.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // This copies the data-type byte from whichever struct ReadPrimaryDataRangeStruct
                 // filled, so the primary struct must be read before the minimum and maximum. The
@@ -95,7 +95,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <param name="rw"> The Readwrite <see cref="BinaryReaderEx"/> </param>
         protected override void ReadMaximumUnion(BinaryReaderEx rw)
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 this.displayTypeDataTypeTemp = this.primaryDataRangeStruct.displayTypeDataType;
             }
@@ -132,7 +132,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <param name="rw"> The Readwrite <see cref="BinaryReaderEx"/> </param>
         protected override void ReadPrimaryDataRangeStruct(BinaryReaderEx rw)
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRangeStruct(rw);
                 // The old layout has a single password group. It is split into separate display
@@ -178,7 +178,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <summary> Updates the component boundary. </summary>
         public override void UpdateComponentBoundary()
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // Projects older than 1.8.0 keep the boundary that the base class computes from
                 // its own struct.
@@ -200,7 +200,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <param name="layer">レイヤ再生順序</param>
         public override void UpdateLayerOrder(Enums.LayerOrderFrontBackBase layer)
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
             }
@@ -218,7 +218,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <returns>レイヤ再生順序</returns>
         public override Enums.LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -286,7 +286,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <param name="bw"> The Bw <see cref="BinaryWriterEx"/> </param>
         protected override void WritePrimaryDataRangeStruct(BinaryWriterEx bw)
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.LesserThan)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteByte(this.primaryDataRangeStruct.dummy1);
                 bw.WriteByte(this.primaryDataRangeStruct.dummy2);

@@ -53,10 +53,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 return;
             }
 
-            // When the version compares as superior to 1.8.0, the stream carries the base layout.
+            // When the version compares as below 1.8.0, the stream carries the base layout.
             // The single password group stored there is then split into separate display and input
             // group IDs, so the newer structure still holds both values.
-            if (CD.Helper.CompareVersion(configurationVerNo, "1.8.0") == WNVCE.VersionCompareResult.VersionIsSuperior)
+            if (CD.Helper.CompareVersion(configurationVerNo, "1.8.0") == WNVCE.VersionCompareResult.IsLess)
             {
                 base.ReadData(br);
                 this.GetDisplayAndInputPasswordGroupID(base.o.m_byPasswordGroup, ref this.actionDataRange3StructNew.PasswordGroupDisplay, ref this.actionDataRange3StructNew.PasswordGroupInput);
@@ -327,16 +327,16 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// <param name="bw">It will write the data to the source in the specified binary format.</param>
         public override void WriteData(W.BinaryWriterEx bw)
         {
-            // Three layouts are written, chosen by version. With an empty version, or one superior
-            // to 1.7.0, the base layout is written. With one superior to 1.8.0, the layout below
+            // Three layouts are written, chosen by version. With an empty version, or one below
+            // 1.7.0, the base layout is written. With one below 1.8.0, the layout below
             // is written. Otherwise the newer structure is written. GetBaseSize uses the same
             // 1.7.0 test, so the written bytes and the computed size stay in step.
             string configurationVerNo = SerializationManagerBase.Default.VersionNo;
-            if (string.IsNullOrEmpty(configurationVerNo) || CD.Helper.CompareVersion(configurationVerNo, "1.7.0") == WNVCE.VersionCompareResult.VersionIsSuperior)
+            if (string.IsNullOrEmpty(configurationVerNo) || CD.Helper.CompareVersion(configurationVerNo, "1.7.0") == WNVCE.VersionCompareResult.IsLess)
             {
                 base.WriteData(bw);
             }
-            else if (CD.Helper.CompareVersion(configurationVerNo, "1.8.0") == WNVCE.VersionCompareResult.VersionIsSuperior)
+            else if (CD.Helper.CompareVersion(configurationVerNo, "1.8.0") == WNVCE.VersionCompareResult.IsLess)
             {
                 // This branch writes the text and font fields from the base structure. However,
                 // the padding byte and both password groups come from the newer structure, which
@@ -691,7 +691,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         /// <summary>
         /// Returns the stored size of the part. It uses the base calculation for an empty version
-        /// or one superior to 1.7.0, the same test as WriteData. Otherwise it adds up the fixed
+        /// or one below 1.7.0, the same test as WriteData. Otherwise it adds up the fixed
         /// structures, the layer entries, the padded strings and, for Windows fonts, the bitmap and
         /// font data.
         /// </summary>
@@ -701,7 +701,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             uint uiSize = 0;
 
-            if (string.IsNullOrEmpty(configurationVerNo) || CD.Helper.CompareVersion(configurationVerNo, "1.7.0") == WNVCE.VersionCompareResult.VersionIsSuperior)
+            if (string.IsNullOrEmpty(configurationVerNo) || CD.Helper.CompareVersion(configurationVerNo, "1.7.0") == WNVCE.VersionCompareResult.IsLess)
             {
                 uiSize = base.GetBaseSize();
             }

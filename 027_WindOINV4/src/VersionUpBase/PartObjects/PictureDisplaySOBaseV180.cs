@@ -51,7 +51,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // call base class (this for latest version)
                 base.ReadActionDataRange(ref rw);
@@ -168,7 +168,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // call base class (this for latest version)
                 base.ReadPictureIndexTableRange(ref rw);
@@ -234,7 +234,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // call base class (this for latest version)
                 base.SetCDCData();
@@ -304,7 +304,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // call base class (this for latest version)
                 base.UpdateComponentBoundary();
@@ -340,7 +340,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // call base class (this for latest version)
                 base.UpdateLayerOrder(layer);
@@ -360,7 +360,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // call base class (this for latest version)
                 return base.GetLayerOrder();
@@ -383,7 +383,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old version <= v1.8.0
             if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo,
                 "1.8.0") ==
-                WNVManagerConstants.VersionCompareResult.VERSION_OLDER)
+                WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // For old files the inherited struct supplies every field except the final Dummy
                 // byte and the password group.

@@ -64,7 +64,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Files older than 1.8.0 keep the old action range layout; the base reader fills
             // actionDataRangeStructure and only the data count and display password group are
             // copied into the new structure.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Older)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadActionDataRangeStruct(ref br);
                 actionDataRangeStructureNew.DataNo = actionDataRangeStructure.dataNo;
@@ -92,7 +92,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         // Read reference device and chart data
         protected override void ReadReferenceDeviceAndChartData(ref BinaryReaderEx br)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Older)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadReferenceDeviceAndChartData(ref br);
             }
@@ -121,7 +121,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old files keep the layer flag in the old structure, so the same version test must
             // pick the field here, in GetLayerOrder and in the writer, or the drawing order is
             // lost.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Older)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
             }
@@ -134,7 +134,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Older)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -173,7 +173,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // An old file is written out in the new layout: counts, type and layer come from the
             // old structure, while the padding bytes and display password group come from the new
             // one, where the reader placed the converted group.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Older)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 bw.WriteByte(actionDataRangeStructure.dataNo);
                 bw.WriteByte(actionDataRangeStructure.chartType);
@@ -212,7 +212,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         // Write reference device and chart data
         protected override void WriteReferenceDeviceAndChartData(ref BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.Older)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteReferenceDeviceAndChartData(ref bw);
             }

@@ -68,7 +68,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Windows-font flag has to come from whichever structure ReadActionDataRange2Struct
             // filled. Font type 16 marks a Windows font, which carries embedded bitmaps and a face
             // name.
-            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 m_bIsWindowsFont = m_ActionDataRange2Struct.FontType == 16;
             }
@@ -90,7 +90,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected override void ReadActionDataRange2Struct(BinaryReaderEx br)
         {
-            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadActionDataRange2Struct(br);
                 // An old-layout record has only a single password group. It is converted into the
@@ -127,7 +127,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected override void ReadOffTextData(BinaryReaderEx br)
         {
-            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadOffTextData(br);
                 return;
@@ -176,7 +176,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected override void ReadOnTextData(BinaryReaderEx br)
         {
-            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadOnTextData(br);
                 return;
@@ -295,7 +295,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected virtual void WriteTheActionDataRange2(ref BinaryWriterEx bw)
         {
-            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Older)
+            if (WNVComFunctions.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteShort(m_ActionDataRange2Struct.TextPointX);
                 bw.WriteShort(m_ActionDataRange2Struct.TextPointY);

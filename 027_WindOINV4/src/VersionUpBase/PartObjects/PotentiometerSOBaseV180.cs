@@ -30,7 +30,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // Projects older than 1.8.0 are read with the base layout, and their single password
             // group is then split into separate display and input groups.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.LESS)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // 旧要素定義を解析して変換する。
                 // 1.8.0以前は一応動いてきたようなので何もしない。
@@ -65,7 +65,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // For 1.8.0 and later the whole record is parsed here instead of in the base class, so
             // that the overridden action-data read sits at the same position as in the write path.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.LESS)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // 旧要素定義を解析して変換する。
                 // 1.8.0以前は一応動いてきたようなので何もしない。
@@ -128,7 +128,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Old projects write their option, type, colour and range values from the base struct,
             // but the password groups come from the split values, so the output always uses the
             // new 16-byte layout.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.LESS)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // 旧要素定義を解析して変換する。
                 // 1.8.0以前は一応動いてきたようなので何もしない。
@@ -165,7 +165,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // Each step in the new-version branch mirrors ReadData step for step; any change to
             // one side must be made on the other as well.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.LESS)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 // 旧要素定義を解析して変換する。
                 // 1.8.0以前は一応動いてきたようなので何もしない。

@@ -58,7 +58,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // Only a version strictly below 1.8.0 takes the old path. 1.8.0 itself and anything
             // later read the new layout.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less )
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess )
             {
                 // The old layout is read into actionDataRangeStruct. Only Type is copied across,
                 // and the single password group is split into display and input groups. The
@@ -129,7 +129,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         protected override void ReadOutDevice(ref BinaryReaderEx br)
         {
             // For older projects the base class reads the output devices in its own layout.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadOutDevice(ref br);
                 return;
@@ -177,7 +177,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // The old branch writes the old-layout values from actionDataRangeStruct. The
             // exceptions are Dummy and the two password groups, which exist only in the new struct
             // and were filled in during ReadActionRange.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteByte(this.actionDataRangeStruct.Type);                  // ｾﾚｸﾀｽｲｯﾁタイプ。0：左右,1：右ｽｲｯﾁ,2：左ｽｲｯﾁ
                 bw.WriteByte(this.actionDataRangeStruct.SwitchLanguage);        // 制御文言、シンボル名ライト済
@@ -350,7 +350,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override void UpdateComponentBoundary()
         {
             // Older projects keep the base class's boundary calculation.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.UpdateComponentBoundary();
                 return;
@@ -417,7 +417,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // Older projects store the layer in the base class's structure, so the base class
             // handles them.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
                 return;
@@ -435,7 +435,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // The layer is read from the same structure that UpdateLayerOrder writes for the same
             // version, so a value set there is returned here.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }

@@ -50,7 +50,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Files older than 1.8.0 use the old layout and a single password group. The old
             // reader fills primaryDataRangeStruct, and the group is then split into the two new
             // fields.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.OLD)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPrimaryDataRangeStruct(ref br);
 
@@ -126,7 +126,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // The layer is stored in primaryDataRangeStruct for pre-1.8.0 data and in
             // primaryDataRangeStructNew otherwise. Both layer methods must use the same version
             // test.
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.OLD)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
             }
@@ -140,7 +140,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.OLD)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -162,7 +162,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // Pre-1.8.0 data keeps its old layout on write, but the two password group fields
             // always come from primaryDataRangeStructNew, where the split made during reading put
             // them.
-            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.OLD)
+            if (WindOINV3.CDC.Helper.CompareVersion(this.oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 bw.WriteByte(this.primaryDataRangeStruct.playMode);
                 bw.WriteByte(this.primaryDataRangeStruct.layer);

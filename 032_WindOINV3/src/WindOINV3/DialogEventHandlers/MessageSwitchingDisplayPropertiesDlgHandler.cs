@@ -916,7 +916,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The stroke font uses a size box in place of the magnification boxes, at the same
             // position.
-            if (oq.FontCmbBx.SelectedIndex == (byte)FontIndex.STROKE_FONT)
+            if (oq.FontCmbBx.SelectedIndex == (byte)WindOINV3.Common.Enums.SelectorSwitchConstants.FONT_INDEX_STROKE)
             {
                 OnStrokfontSelected();
                 oq.SizeIntegerInput.Location = oq.magnificationWcmbBx.Location;

@@ -140,7 +140,7 @@ namespace WindOINV3.DialogEventHandlers
                         o2fName = libFile.Name;
                         // Only the first screen file in the folder is checked; whatever the
                         // result, the scan of that folder stops there.
-                        if (JudgeLibraryVersionByO2fName(o2fName, ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion()) == VersionCompareResult.CompareHigher)
+                        if (JudgeLibraryVersionByO2fName(o2fName, ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion()) == VersionCompareResult.IsLess)
                         {
                             LibPathCollection libPathCollection;
                             libPathCollection.LibPath = libPath;
@@ -211,35 +211,35 @@ namespace WindOINV3.DialogEventHandlers
                 // Each stage the library is older than adds one unit to the progress maximum; the
                 // 3.2.0 stage adds two because its conversion also calls UpdateProgressBar twice
                 // for the message check on the first screen.
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.1.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.1.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.2.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.2.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.3.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "2.3.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.0.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.0.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.1.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.1.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.2.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.2.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount += 2;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.3.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.3.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
-                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.4.0") == VersionCompareResult.CompareHigher)
+                if (JudgeLibraryVersionByO2fName(libFile.LibO2fName, "3.4.0") == VersionCompareResult.IsLess)
                 {
                     totalVersionUpFileCount++;
                 }
@@ -259,7 +259,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The stages run oldest first and each one checks against the renamed file from
                 // the previous stage, so a library moves up one format at a time until it reaches
                 // the newest.
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.1.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.1.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("2.1.0");
                     flag = VersionUpForNV0201_PartLibary(libFile.LibPath);
@@ -267,43 +267,43 @@ namespace WindOINV3.DialogEventHandlers
                     // "Library_" plus the executing version, not the name found at scan time.
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.2.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.2.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("2.2.0");
                     flag = VersionUpForNV0202_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.3.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "2.3.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("2.3.0");
                     flag = VersionUpForNV0203_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.0.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.0.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.0.0");
                     flag = VersionUpForNV0300_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.1.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.1.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.1.0");
                     flag = VersionUpForNV0301_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.2.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.2.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.2.0");
                     flag = VersionUpForNV0302_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.3.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.3.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.3.0");
                     flag = VersionUpForNV0303_PartLibary(libFile.LibPath);
                     libFileName = GetCurrentO2fFileName();
                 }
-                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.4.0") == VersionCompareResult.CompareHigher)
+                if (flag && JudgeLibraryVersionByO2fName(libFileName, "3.4.0") == VersionCompareResult.IsLess)
                 {
                     currentExecutingVersion = Helper.GetCurrentNV4VersionString("3.4.0");
                     flag = VersionUpForNV0304_PartLibary(libFile.LibPath);
@@ -837,7 +837,7 @@ namespace WindOINV3.DialogEventHandlers
                     // The name is passed without the extension, so the version digits at
                     // characters 8 to 11 still line up with the check in
                     // JudgeLibraryVersionByO2fName.
-                    if (JudgeLibraryVersionByO2fName(Path.GetFileNameWithoutExtension(screenFile), currentVersion) != VersionCompareResult.CompareHigher)
+                    if (JudgeLibraryVersionByO2fName(Path.GetFileNameWithoutExtension(screenFile), currentVersion) != VersionCompareResult.IsLess)
                     {
                         if (File.Exists(screenFile))
                         {

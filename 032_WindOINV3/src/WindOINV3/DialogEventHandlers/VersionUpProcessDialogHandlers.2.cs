@@ -613,7 +613,7 @@ namespace WindOINV3.DialogEventHandlers
                 // other case it is "3.0.0". For example, an old "3.0.1" project being converted
                 // from NV3 still gets "3.0.0".
                 if ((WindLDR.Globals.Functions.GlobalFunctions.IsConvertingOldProjectFromNV2 == false) && (WindLDR.Globals.Functions.GlobalFunctions.IsConvertingOldProjectFromNV3 == false) &&
-                    ((CDCHelper.CompareVersionForAABBCC(this.oldVersion, "3.0.1")) == WNVManagerConstants.VersionCompareResult.Equal))
+                    ((CDCHelper.CompareVersionForAABBCC(this.oldVersion, "3.0.1")) == WNVManagerConstants.VersionCompareResult.IsSame))
                 {
                     // This is written on the default manager, which at this point is the V0301
                     // manager assigned just above.

@@ -272,112 +272,112 @@ namespace WindOINV3.DialogEventHandlers
                         VersionUpForNV2484ToNV4(ref converted);
                     }
                 }
-                else if (CDC.Helper.CompareVersion(oldVersion, currentExecuteProgramVersion) == WNVManagerConstants.VersionCompareResult.Upper)
+                else if (CDC.Helper.CompareVersion(oldVersion, currentExecuteProgramVersion) == WNVManagerConstants.VersionCompareResult.IsLess)
                 {
                     int maximumProgress = 0;
 
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.1.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         // This first term uses = rather than +=, so it also acts as the starting
                         // value. The checks after it must keep using +=.
                         maximumProgress = (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count * 1) + 2;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.2.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 2);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.3.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.3.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 2;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.4.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.4.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 3;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.5.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.5.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
 
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 2);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.6.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.6.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         // These releases have no step with progress ticks. The line only keeps the
                         // list aligned with the step chain.
                         maximumProgress = maximumProgress;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.7.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 4;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.8.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 2);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.9.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.9.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 2);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.10.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.10.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 2;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 4);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 6);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.13.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.13.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 2;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.14.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.14.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 3);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.15.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.15.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 3);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.16.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.16.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress = maximumProgress;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "2.0.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "2.0.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress = maximumProgress;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 3);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 4);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "2.3.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "2.3.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 2);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "3.0.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "3.0.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 1;
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "3.1.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "3.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 1);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "3.2.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "3.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 2);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "3.3.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "3.3.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += (WNVManager.Default.GetScreenFiles(oldProjectTemporaryFolderPath).Count + 1);
                     }
-                    if (CDC.Helper.CompareVersion(oldVersion, "3.4.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "3.4.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         maximumProgress += 1;
                     }
@@ -386,13 +386,13 @@ namespace WindOINV3.DialogEventHandlers
                     // The files are decrypted before the steps run, and only for projects older
                     // than 3.1.0. Those steps read plain files. From 3.1.0 onward the files are
                     // left as they are. The call at the end re-encrypts in every case.
-                    if (CDC.Helper.CompareVersion(oldVersion, "3.1.0") != WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "3.1.0") != WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         CDC.Helper.EncryptDecryptFiles(oldProjectTemporaryFolderPath, false, isUpload);
                     }
 
                     // Version 1.0.0 ~ 1.1.0
-                    if (CDC.Helper.CompareVersion(oldVersion, "1.1.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (CDC.Helper.CompareVersion(oldVersion, "1.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV110();
                     }
@@ -402,7 +402,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.1.0 ~ 1.2.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.2.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         // The else branch here also runs when the previous step failed, and it
                         // sets the result back to true. A failure is then carried only as far as
@@ -416,7 +416,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.2.0 ~ 1.3.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.3.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.3.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV130();
                     }
@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.3.0 ~ 1.4.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.4.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.4.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV140();
                     }
@@ -436,7 +436,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.4.0 ~ 1.5.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.5.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.5.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV150();
                     }
@@ -446,13 +446,13 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.5.0 ~ 1.6.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.6.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.6.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = true;
                     }
 
                     // Version 1.6.0 ~ 1.7.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.7.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV170();
                     }
@@ -462,7 +462,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.7.0 ~ 1.8.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.8.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV180();
                     }
@@ -472,7 +472,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.8.0 ~ 1.9.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.9.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.9.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV190();
                     }
@@ -482,7 +482,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.9.0 ~ 1.10.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.10.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.10.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0110();
                     }
@@ -492,7 +492,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.10.0 ~ 1.11.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.11.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0111();
                     }
@@ -502,7 +502,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.11.0 ~ 1.12.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.12.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0112();
                     }
@@ -512,7 +512,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.12.0 ~ 1.13.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.13.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.13.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0113();
                     }
@@ -522,7 +522,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.13.0 ~ 1.14.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.14.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.14.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0114();
                     }
@@ -532,7 +532,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.14.0 ~ 1.15.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.15.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.15.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0115();
                     }
@@ -542,7 +542,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.15.0 ~ 1.16.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.16.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "1.16.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = true;
                     }
@@ -552,7 +552,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 1.16.0 ~ 2.0.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.0.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.0.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = true;
                     }
@@ -562,7 +562,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 2.0.0 ~ 2.1.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0201();
                     }
@@ -572,7 +572,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 2.1.0 ~ 2.2.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0202();
                     }
@@ -582,7 +582,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 2.2.0 ~ 2.2.5
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.3.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "2.3.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0203();
                     }
@@ -592,7 +592,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 2.2.5 ~ 3.0.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.0.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.0.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0300();
                     }
@@ -602,7 +602,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 3.0.0 ~ 3.1.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.1.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.1.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0301();
                     }
@@ -612,7 +612,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 3.1.0 ~ 3.2.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.2.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.2.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0302();
                     }
@@ -622,7 +622,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 3.2.0 ~ 3.3.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.3.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.3.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0303();
                     }
@@ -632,12 +632,12 @@ namespace WindOINV3.DialogEventHandlers
                     }
 
                     // Version 3.3.0 ~ 3.4.0
-                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.4.0") == WNVManagerConstants.VersionCompareResult.Upper)
+                    if (this.versionUpResult == true && CDC.Helper.CompareVersion(oldVersion, "3.4.0") == WNVManagerConstants.VersionCompareResult.IsLess)
                     {
                         this.versionUpResult = VersionUpForNV0304();
                     }
                 }
-                else if (CDC.Helper.CompareVersion(oldVersion, currentExecuteProgramVersion) == WNVManagerConstants.VersionCompareResult.Upper)
+                else if (CDC.Helper.CompareVersion(oldVersion, currentExecuteProgramVersion) == WNVManagerConstants.VersionCompareResult.IsLess)
                 {
                     converted = true;
                     versionUpResult = true;

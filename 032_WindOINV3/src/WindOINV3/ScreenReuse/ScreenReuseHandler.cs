@@ -201,7 +201,7 @@ namespace WindOINV3.ScreenReuse
         {
             bool isVersionEqual = false;
             string tmpVersionInWNV3 = ConfigurationDataBase.Default.ProjectData.QuerySoftwareVersion();
-            if (Helper.CompareVersion(tmpVersionInCDC, tmpVersionInWNV3) == WNVManagerConstants.VersionCompareResult.EQUAL)
+            if (Helper.CompareVersion(tmpVersionInCDC, tmpVersionInWNV3) == WNVManagerConstants.VersionCompareResult.IsSame)
             {
                 isVersionEqual = true;
             }

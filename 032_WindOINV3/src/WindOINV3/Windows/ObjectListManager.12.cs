@@ -406,7 +406,7 @@ namespace WindOINV3.Windows
                 int intValue = 0;
                 string dataTypeValue = string.Empty;
                 string hexadecimal = string.Empty;
-                if (mdd.DeviceType == DeviceType.Data)
+                if (mdd.DeviceType == DeviceType.WORD_DEVICE)
                 {
                     // The cached integer and hex value are used only when the row's width matches
                     // the stored width, either both 32-bit or both not. On a mismatch, the raw

@@ -679,15 +679,15 @@ namespace WindOINV3.Windows
             // stored.
             if (partLabelCDC.EntityType == eEntityType.E_BARCHART || partLabelCDC.EntityType == eEntityType.E_LINECHART)
             {
-                partLabelCDC.FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.VECTOR;
+                partLabelCDC.FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.E_STROKE;
             }
             else if (entitytype == eEntityType.E_METER)
             {
-                partLabelCDC.FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.STANDARD;
+                partLabelCDC.FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.E_STANDARD;
             }
             else if (entitytype == eEntityType.E_ALARMLOGDISPLAY)
             {
-                (partLabelCDC as AlarmLogDisplayCDC).FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.STANDARD;
+                (partLabelCDC as AlarmLogDisplayCDC).FontType = CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled() ? (byte)FontType.UNKNOWN : (byte)FontType.E_STANDARD;
             }
 
 		}

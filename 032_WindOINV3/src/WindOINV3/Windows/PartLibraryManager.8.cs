@@ -27,7 +27,7 @@ namespace WindOINV3.Windows
             resultName = string.Empty;
             // An empty folder gives NoFile without any comparison, so InitCustomPartLibName
             // disables it because NoFile is not Same.
-            var compareResult = Enums.WNVManagerConstants.VersionCompareResult.NoFile;
+            var compareResult = Enums.WNVManagerConstants.VersionCompareResult.IsInvalid;
             DirectoryInfo libDir = new DirectoryInfo(libPath);
             FileInfo[] files = libDir.GetFiles();
             if (files.Length > 0)
@@ -58,7 +58,7 @@ namespace WindOINV3.Windows
                 // A library newer than this tool reports no file name, so callers build a path to
                 // the folder itself and File.Exists then fails, which leaves the loaded screen
                 // empty.
-                if (compareResult == Enums.WNVManagerConstants.VersionCompareResult.MoreNewer)
+                if (compareResult == Enums.WNVManagerConstants.VersionCompareResult.IsBigger)
                 {
                     resultName = string.Empty;
                 }
@@ -228,7 +228,7 @@ namespace WindOINV3.Windows
                         // list, and that list is never cleared here. Libraries disabled on an
                         // earlier call stay hidden.
                         if (GetAndJudgeLibO2FFileVersionByLibPath(libInfo.FullName, out fileName)
-                            != Enums.WNVManagerConstants.VersionCompareResult.Same)
+                            != Enums.WNVManagerConstants.VersionCompareResult.IsSame)
                         {
                             if (WindLDR.Globals.Functions.GlobalFunctions.DisableLibraryList == null)
                             {
@@ -280,7 +280,7 @@ namespace WindOINV3.Windows
                     foreach (var libInfo in libDIRInfo)
                     {
                         if (GetAndJudgeLibO2FFileVersionByLibPath(libInfo.FullName, out fileName)
-                            != Enums.WNVManagerConstants.VersionCompareResult.Same)
+                            != Enums.WNVManagerConstants.VersionCompareResult.IsSame)
                         {
                             if (WindLDR.Globals.Functions.GlobalFunctions.DisableSampleLibraryList == null)
                             {

@@ -2966,9 +2966,9 @@ namespace WindOINV3.Windows
                                 if (reader.BaseStream.Length > 0 && stringType == 0 && convertType == 0 && unicodeType == 6)
                                 {
                                     //this version setting is included file
-                                    if (Helper.CompareVersion(version, "1.10.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.Left
-                                        || Helper.CompareVersion(version, "1.10.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.None
-                                        || Helper.CompareVersion(version, "1.10.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.Right)
+                                    if (Helper.CompareVersion(version, "1.10.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsBigger
+                                        || Helper.CompareVersion(version, "1.10.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsSame
+                                        || Helper.CompareVersion(version, "1.10.0") == WindOINV3.Common.Enums.WNVManagerConstants.VersionCompareResult.IsLess)
                                     {
                                         //this file is alarm log setting
                                         if (fileType == 1)

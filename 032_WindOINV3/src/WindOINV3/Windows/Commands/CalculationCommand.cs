@@ -317,7 +317,7 @@ namespace WindOINV3.Windows.Commands
         private int GetValueByDataType(MonitorCDC monitorCDC, eDataType dataType, MonitorDeviceData MonitorDevice)
         {
             int valOfOperand = 0;
-            if (monitorCDC.DeviceType == DeviceType.BitWordMix)
+            if (monitorCDC.DeviceType == DeviceType.WORD_DEVICE_WITH_BIT)
             {
                 if ((Helper.IsBit32(monitorCDC.DataTypeValue) && Helper.IsBit32(dataType)) || (!Helper.IsBit32(monitorCDC.DataTypeValue) && !Helper.IsBit32(dataType)))
                 {
