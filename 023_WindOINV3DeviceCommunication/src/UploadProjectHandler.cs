@@ -59,7 +59,7 @@ namespace WindOINV3.DeviceCommunication
         {
             // The factory's dialog type has to be set before CreateDialog, because CreateDialog
             // builds whichever type was set last.
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.UploadProjectDlg;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.UploadProjectDialog;
             this.UploadProjectDialog = DialogFactory.Default.CreateDialog() as UploadProjectDialog;
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(UploadProjectDialog);
             // Events are subscribed before the fields are filled so the TextChanged handlers keep

@@ -1720,7 +1720,7 @@ namespace WindOINV4.Simulator
         {
             //make sure communication diver is not changed
             bool isSame = IsCommnunicationDriverSame();
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.SimulatorReloadSettings;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.SimulatorReloadSettingsDialog;
             SimulatorReloadSettingsDialog relaodOption = (SimulatorReloadSettingsDialog)DialogFactory.Default.CreateDialog();
             string devicePath = GetProjectDeviceFilePath();
             List<string> deviceFileList = new List<string>();
@@ -2054,7 +2054,7 @@ namespace WindOINV4.Simulator
         /// <param name="driverList"></param>
         private void StartAssociationSimulationWithNewLDRProcess(List<SimulatorStationSelectorCDC> driverList)
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.StationNumberSelector;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.StationNumberSelectorDialog;
             StationNumberSelectorDialog stationNumberSelectorDialog = (StationNumberSelectorDialog)DialogFactory.Default.CreateDialog();
             stationNumberSelectorDialog.LoadGridViewData(driverList); // add station number list
             if (DialogResult.OK == stationNumberSelectorDialog.ShowDialog())
@@ -2159,7 +2159,7 @@ namespace WindOINV4.Simulator
                             bool isStateCheckResult = true;
                             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled()) // GP477R is false
                             {
-                                DialogFactory.Default.DialogType = WNVOI3Dialogs.StationNumberSelector;
+                                DialogFactory.Default.DialogType = WNVOI3Dialogs.StationNumberSelectorDialog;
                                 StationNumberSelectorDialog stationNumberSelectorDialog = (StationNumberSelectorDialog)DialogFactory.Default.CreateDialog();
                                 stationNumberSelectorDialog.LoadGridViewData(driverList); // add station number list
                                 if (DialogResult.OK == stationNumberSelectorDialog.ShowDialog())

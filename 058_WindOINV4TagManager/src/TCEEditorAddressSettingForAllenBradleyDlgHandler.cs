@@ -54,7 +54,7 @@ namespace WindOINV4.TagManager
         {
             // The factory's DialogType is shared state. It has to be set right before CreateDialog
             // so that the right dialog class is built.
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TCEEditorAddressSettingForAllenBradley;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TCEEditorAddressSettingForAllenBradleyDialog;
             tceAddressSettingDialog = DialogFactory.Default.CreateDialog() as WindOINV3.DialogManager.TCEEditorAddressSettingForAllenBradleyDialog;
             MultiLanguage.Default.UpdateStrings(tceAddressSettingDialog);
             SubscribeEvents();

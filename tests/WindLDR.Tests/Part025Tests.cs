@@ -1,5 +1,7 @@
 using WindOINV3.CDC;
 using WindOINV3.Common.CDC;
+using WindOINV3.Common.Factory;
+using WindOINV3.DialogManager;
 using Xunit;
 
 namespace WindLDR.Tests
@@ -23,6 +25,21 @@ namespace WindLDR.Tests
             copy.GroupPassword[0].GroupName = "Reader";
             Assert.Equal("Administrator", user.GroupPassword[0].GroupName);
             Assert.Equal(-1, new UserPasswordCDC().UserID);
+        }
+
+        [Fact]
+        public void DialogFactory_MakesTheListedDialogFromThisAssemblyAndNoneForAnUnlistedType()
+        {
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PrintSettingsDialogProgressDlg;
+            using (var dialog = DialogFactory.Default.CreateDialog())
+            {
+                var progress = Assert.IsType<PrintSettingsDialogProgressDlg>(dialog);
+                Assert.NotNull(progress.printingProgressBar);
+            }
+            Assert.True(DialogFactory.Default.IsDialogCreated);
+
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.UserPasswordDialog;
+            Assert.Null(DialogFactory.Default.CreateDialog());
         }
     }
 }

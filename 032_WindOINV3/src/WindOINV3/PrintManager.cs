@@ -120,7 +120,7 @@ namespace WindOINV3
 
         public void printDocument(bool fromAppMenu, Form form, bool fromPreview = false, bool setRegedit = false)
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PrintSettingDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PrintSettingsDialogProgressDlg;
             progressBar = (PrintSettingsDialogProgressDlg)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(progressBar);
 

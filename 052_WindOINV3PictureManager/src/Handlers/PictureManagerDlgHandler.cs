@@ -85,7 +85,7 @@ namespace WindOINV3.PictureManager.Handlers
             isNMFimage = isNMF;
             tempImage = (Bitmap)image.Clone();
            
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettings;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettingsDialog;
             m_PictureNameSettingDialog = (PictureNameSettingsDialog)DialogFactory.Default.CreateDialog();
 
             m_PictureNameSettingDialog.pBoxIcon.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -140,7 +140,7 @@ namespace WindOINV3.PictureManager.Handlers
             isNMFimage = isNMF;
             isPaste = flag;
             tempImage = image;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettings;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettingsDialog;
             m_PictureNameSettingDialog = (PictureNameSettingsDialog)DialogFactory.Default.CreateDialog();
             m_PictureNameSettingDialog.pBoxIcon.SizeMode = PictureBoxSizeMode.CenterImage;
             m_PictureNameSettingDialog.pBoxIcon.Image = isNMF ? nmfDisplayImage : image;
@@ -614,7 +614,7 @@ namespace WindOINV3.PictureManager.Handlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureManager;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureManagerDialog;
             PictureManagerDlg = (PictureManagerDialog)DialogFactory.Default.CreateDialog();
             PictureManager.Default.PictureManagerDlg = PictureManagerDlg;
 

@@ -201,11 +201,11 @@ namespace WindOINV3.Common.Factory
                 // The flag is set on the shared instance, which is this same object because the
                 // constructor is private.
                 Default.IsDialogCreated = true;
-                // The assembly "WindOINV3.DialogManager" is loaded by name and the class is taken
-                // as "WindOINV3.DialogManager." plus the enum member name, so renaming either side
+                // The dialog classes are built into this assembly; the class is taken as
+                // "WindOINV3.DialogManager." plus the enum member name, so renaming either side
                 // makes this call throw instead of returning null. The class needs a public
                 // parameterless constructor and must derive from Form, or the cast fails.
-                return (Form)Activator.CreateInstance("WindOINV3.DialogManager", "WindOINV3.DialogManager." + DialogType.ToString()).Unwrap();
+                return (Form)Activator.CreateInstance(typeof(DialogFactory).Assembly.FullName, "WindOINV3.DialogManager." + DialogType.ToString()).Unwrap();
             }
             else
                 return null;

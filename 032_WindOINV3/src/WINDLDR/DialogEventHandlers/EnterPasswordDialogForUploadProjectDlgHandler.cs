@@ -35,7 +35,7 @@ namespace WINDLDR.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            ((DialogFactory)DialogFactory.Default).DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.eEnterPasswordDialogUploadProject;
+            ((DialogFactory)DialogFactory.Default).DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.EnterPasswordDialogForUploadProject;
             enterPasswordDialog = DialogFactory.Default.CreateDialog() as EnterPasswordDialogForUploadProject;
 
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(enterPasswordDialog);

@@ -476,7 +476,7 @@ namespace WINDLDR.DialogEventHandlers
         {
             // The factory builds whatever dialog type was set last, so the type must be set right
             // before CreateDialog.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.dlgFTPIndividualSetting;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.FTPIndividualSettingDialog;
             ftpIndividualSettingDialog = (FTPIndividualSettingDialog)DialogFactory.Default.CreateDialog();
 
             // The tab pages must exist before the strings are localized and the controls are

@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.DLG_ABMICRO_SELECT_CONTROLLER_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.ABMicro800SelectControllerDialog;
             aBMicro800SelectControllerDlg = (ABMicro800SelectControllerDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(aBMicro800SelectControllerDlg);
 

@@ -187,7 +187,7 @@ namespace WindOINV3.DialogEventHandlers
             // initialize dialog title
             dialogTitleString = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_ALARMLISTDISPLAY_PROPERTIES_DIALOG_TITLE_50");
 
-            WindOINV3.Common.Factory.DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.ALARMLISTDISPLAY_PROPERTIES_DIALOG;
+            WindOINV3.Common.Factory.DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
 
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)WindOINV3.Common.Factory.DialogFactory.Default.CreateDialog();
 

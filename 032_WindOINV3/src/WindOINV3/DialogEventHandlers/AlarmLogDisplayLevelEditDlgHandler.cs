@@ -57,7 +57,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.WNV_T_ALARMLOITEM_LEVEL;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.AlarmLogDisplayLevelEditDialog;
             alarmLogEditDialog = (AlarmLogDisplayLevelEditDialog)DialogFactory.Default.CreateDialog();
 
             MultiLanguage.Default.UpdateStrings(alarmLogEditDialog);

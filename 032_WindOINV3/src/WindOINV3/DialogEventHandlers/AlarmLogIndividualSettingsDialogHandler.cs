@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory builds whatever type was last set on it, so the type is set just before
             // CreateDialog.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.wnv3diaSTATUS_LOG_STORE;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.IndividualSettingsAlarmLogDialog;
             individualSettingsAlarmLogDialog = (IndividualSettingsAlarmLogDialog)DialogFactory.Default.CreateDialog();
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(individualSettingsAlarmLogDialog);
 

@@ -155,7 +155,7 @@ namespace WindOINV3.DialogEventHandlers
 
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_ALRAMLOGDISPLAY_GENERAL_PROPERTIES_DIALOG_TITLE_50");
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.wnvoi3_dlg_alarmlogdisplay_ObjProp;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             
             partObjectPropertiesDialog.Text = dialogTitleString;

@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
 
             symbolTable = WNVManager.Default.NV3SymbolTable;
 
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.BARCHART_PROPERTIES_DLG;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

@@ -80,7 +80,7 @@ namespace WindOINV3.DialogEventHandlers
             dialogTitleString = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_DIALOG_TITLE_50");
             symbolTable = WNVManager.Default.NV3SymbolTable;
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartBitButton;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
 
             partObjectPropertiesDialog.Text = dialogTitleString;

@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
 
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_BIT_WRITE_COMMAND_PROPERTIES_DIALOG_TITLE_50");
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.BIT_WRITE_COMMAND_CONFIGURATION;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 
@@ -104,7 +104,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init(bool isCallFromMultiFunction)
         {
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_FUNCTION_DIALOG_BITWRITE_TITLE_50");
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.BIT_WRITE_COMMAND_CONFIGURATION;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

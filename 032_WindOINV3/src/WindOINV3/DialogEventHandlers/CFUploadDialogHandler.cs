@@ -32,7 +32,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // DialogType must be assigned before CreateDialog, which builds the dialog type that
             // was last set.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.eCFUplaodDialog;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.CFUploadDialog;
             CFUploadDlg = (CFUploadDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(CFUploadDlg);
             SubscribeEvents();

@@ -88,7 +88,7 @@ namespace WindOINV3.DialogEventHandlers
             symbolTable = WNVManager.Default.NV3SymbolTable;
 
             // Dialog Init
-            BaseDialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.CalendarPropertiesDialog;
+            BaseDialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             // The factory reads DialogType when CreateDialog runs, so the type has to be set
             // first.
             partObjectPropertiesDialog = (WindOINV3.DialogManager.PartObjectPropertiesDialog)BaseDialogFactory.Default.CreateDialog();

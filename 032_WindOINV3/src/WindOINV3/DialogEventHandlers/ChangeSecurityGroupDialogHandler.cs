@@ -112,7 +112,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            (DialogFactory.Default as DialogFactory).DialogType = WNVOI3Dialogs.CHANGESECURITYGROUP;
+            (DialogFactory.Default as DialogFactory).DialogType = WNVOI3Dialogs.ChangeSecurityGroupDialog;
             this.changeSecurityGroupDlg = (ChangeSecurityGroupDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(changeSecurityGroupDlg);
             InitializeSecurityTab();

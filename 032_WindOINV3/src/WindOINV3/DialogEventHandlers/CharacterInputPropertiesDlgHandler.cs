@@ -93,7 +93,7 @@ namespace WindOINV3.DialogEventHandlers
 
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_CHAR_INPUT_PROPERTIES_DLG_TITLE_50");
             this.symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.CHARACTERINPUTDLG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = DialogFactory.Default.CreateDialog() as PartObjectPropertiesDialog;
 
             this.partObjectPropertiesDialog.Text = this.dialogTitleString;

@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.COLOR_PICKER;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.ColorPickerDialog;
             colorPickerDialog = (ColorPickerDialog)DialogFactory.Default.CreateDialog();
 
             // For a "none" text background, the picker starts in its none state instead of being

@@ -37,7 +37,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.CommunicationSettingsDialog;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.CommunicationSettingDialog;
             communicationSettingsDialog = (CommunicationSettingDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(communicationSettingsDialog);
             SubscribeEvents();

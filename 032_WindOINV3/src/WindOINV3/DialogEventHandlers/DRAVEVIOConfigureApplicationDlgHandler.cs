@@ -78,7 +78,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.TOTAL_FLOW_DRAVEVIO;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.DRAVEVIOTotalFlowConfigureDialog;
             dravevioConfigureApplicationDialog = (DRAVEVIOTotalFlowConfigureDialog)DialogFactory.Default.CreateDialog();
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(dravevioConfigureApplicationDialog);
             SubscribeEvents();

@@ -40,7 +40,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory is shared and stateful: DialogType must be set immediately before
             // CreateDialog, or another dialog type is created and the cast below throws.
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.DLG_DRAVEVIO_IMPORT_CONFIRM_DIALOG;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.ConformationMessageBox;
             this.dravevioImportConfirdlg = (ConformationMessageBox)DialogFactory.Default.CreateDialog();
             // Localization runs before the title and message are assigned, so those explicit texts
             // take precedence over whatever UpdateStrings sets.

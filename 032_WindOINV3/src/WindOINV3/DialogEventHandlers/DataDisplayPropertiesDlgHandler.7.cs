@@ -488,7 +488,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The dialog type has to be set before CreateDialog, because the factory builds
             // whatever type is set.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.DataDisplayPropertiesDialog3;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (WindOINV3.DialogManager.PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

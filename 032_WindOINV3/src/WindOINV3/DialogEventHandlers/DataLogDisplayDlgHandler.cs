@@ -107,7 +107,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
 			dialogTitleString = ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_DATALOGDISPLAY_PROPERTIES_DIALOG_TITLE_50");
-			DialogFactory.Default.DialogType = WNVOI3Dialogs.DataLogDisplayPropertiesDialog;
+			DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 			partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
 			partObjectPropertiesDialog.Text = dialogTitleString;
 			dataLogDisplaynPropertiesGeneralTabPage = new DataLogDisplayGeneralTab();

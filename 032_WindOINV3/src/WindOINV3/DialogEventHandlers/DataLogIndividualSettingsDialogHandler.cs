@@ -59,7 +59,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.DATALOG_INDIVIDUAL_SETTINGS;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.DataLogIndividualSettingsDialog;
             dataLogIndividualSettingDlg = (DataLogIndividualSettingsDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(dataLogIndividualSettingDlg);
             bindingSourceMain = new BindingSource();

@@ -86,7 +86,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init()
         {
             // Create Instance
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.DataStorageAreaManagement;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.DataStorageAreaManagementDialog;
             m_dataStorageAreaManagementDlg = (DataStorageAreaManagementDialog)DialogFactory.Default.CreateDialog();
 
             MultiLanguage.Default.UpdateStrings(m_dataStorageAreaManagementDlg);

@@ -100,7 +100,7 @@ namespace WindOINV3.DialogEventHandlers
 		private void Init()
 		{
 			//just need to do this once.
-			WNVOI3Dialogs dialogType = WNVOI3Dialogs.DrawingTextPropertiesDlg;
+			WNVOI3Dialogs dialogType = WNVOI3Dialogs.DrawingTextPropertiesDialog;
 
 			DialogFactory.Default.DialogType = dialogType;
 			//Create our dialog using the DialogFactory

@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.EmailAddressBook;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.EMailAddressBookDialog;
             emailAddressBookDlg = DialogFactory.Default.CreateDialog() as EMailAddressBookDialog;
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(emailAddressBookDlg);
 

@@ -50,7 +50,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.EditLineOrShape;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.EditLineShapeDialog;
             lineShapeDialog = (EditLineShapeDialog)DialogFactory.Default.CreateDialog();
 
             // Limits are set before LoadDialogInformation so that the loaded values fall inside

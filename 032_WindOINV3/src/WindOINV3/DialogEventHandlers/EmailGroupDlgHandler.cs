@@ -84,7 +84,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory builds whatever DialogType is set, so the type must be set before
             // CreateDialog is called.
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.EmailGroupDialogHandler;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.EmailGroupDialog;
             emailGroupDlg = (EmailGroupDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(emailGroupDlg);
             // Handlers are attached before the grids are bound and the text is filled in.

@@ -89,7 +89,7 @@ namespace WindOINV3.DialogEventHandlers
             // closed. Any exception is logged as a warning and not rethrown.
             try
             {
-                DialogFactory.Default.DialogType = WNVOI3Dialogs.Email_Insert_Device_Address;
+                DialogFactory.Default.DialogType = WNVOI3Dialogs.EmailInsertDeviceAddressDialog;
                 emailInsertDeviceAddressDialog = (EmailInsertDeviceAddressDialog)DialogFactory.Default.CreateDialog();
                 MultiLanguage.Default.UpdateStrings(emailInsertDeviceAddressDialog);
                 // The dialog edits a clone, so Cancel leaves the caller's object untouched. The

@@ -63,7 +63,7 @@ namespace WindOINV3.DialogEventHandlers
 		private void Init()
 		{
 			//Set dialog type
-			DialogFactory.Default.DialogType = WNVOI3Dialogs.Email_SetupAttachFileDialog;
+			DialogFactory.Default.DialogType = WNVOI3Dialogs.EmailSettingAttachFileDialog;
 
 			//Create Email setting attach file dialog
 			this.emailSettingAttachFileDialog = (EmailSettingAttachFileDialog)DialogFactory.Default.CreateDialog();

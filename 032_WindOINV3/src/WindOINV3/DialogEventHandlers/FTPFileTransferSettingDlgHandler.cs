@@ -179,7 +179,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory builds whatever type was set last, so the type must be set before
             // CreateDialog.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.FTPFileTransferSettingDialog90;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.FTPFileTransferSettingDialog;
             ftpFileTransferSettingDialog = (FTPFileTransferSettingDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(ftpFileTransferSettingDialog);
             SubscribeEvents();

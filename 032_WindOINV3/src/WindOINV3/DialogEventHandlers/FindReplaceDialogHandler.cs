@@ -51,7 +51,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.FindReplaceDlg;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.FindReplaceDialog;
             findReplaceDialog = (FindReplaceDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(findReplaceDialog);
             // Enter triggers Next/Replace and Esc triggers Close.

@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
             // it to tell OK from Cancel.
             this.selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_GOTOSCREEN_BUTTON_PROPERTIES_DIALOG_TITLE_50");
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.enGOTOScreenButtonPropertiesDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = DialogFactory.Default.CreateDialog() as PartObjectPropertiesDialog;
             partObjectPropertiesDialog.Text = dialogTitleString;
 

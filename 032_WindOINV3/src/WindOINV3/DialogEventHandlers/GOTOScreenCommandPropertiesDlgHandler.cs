@@ -80,7 +80,7 @@ namespace WindOINV3.DialogEventHandlers
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_GOTOSCREEN_COMMAND_PROPERTIES_DIALOG_TITLE_50");
 
             // Create the property sheet
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             // The factory creates whatever type DialogType was last set to, so the type must be
             // set immediately before this call.
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
@@ -141,7 +141,7 @@ namespace WindOINV3.DialogEventHandlers
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_FUNCTION_DIALOG_GOTOSCREEN_TITLE_50");
 
             // Create the property sheet
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
 
             partObjectPropertiesDialog.Text = dialogTitleString;

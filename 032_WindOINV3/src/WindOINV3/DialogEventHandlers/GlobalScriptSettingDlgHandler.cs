@@ -46,7 +46,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory is stateful: DialogType must be set before CreateDialog, or another
             // dialog type may be built.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.GlobalScriptSetting;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.GlobalScriptSettingDialog;
             globalScriptSettingDialog = DialogFactory.Default.CreateDialog() as GlobalScriptSettingDialog;
 
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(globalScriptSettingDialog);

@@ -52,7 +52,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory creates whatever type DialogType was last set to, so the type is set
             // immediately before creating the dialog.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.GridSettingsDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.GridSettingsDialog;
             gridSettingsDialog = (GridSettingsDialog)DialogFactory.Default.CreateDialog();
             // Translated strings are applied before LoadDialogInformation, which then overwrites
             // the title with its own resource string.

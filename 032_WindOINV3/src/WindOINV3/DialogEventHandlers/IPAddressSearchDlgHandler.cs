@@ -66,7 +66,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init()
         {
             // Set the property SearchDialog for the Dialog Factory
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.IPADDRESSSEARCH;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.IPAddressSearchDialog;
             // Create the IPAddressSearchDialog
             iPAddressSearchDialog = (IPAddressSearchDialog)DialogFactory.Default.CreateDialog();
             // Update the strings

@@ -28,7 +28,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.TxtImportConfirmDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.ImportConfirmationDialog;
             importConfirmationDlg = (ImportConfirmationDialog)DialogFactory.Default.CreateDialog();
             WindLDR.Globals.ResourceManagement.MultiLanguage.Default.UpdateStrings(importConfirmationDlg);
             // {0} in the message is replaced with oldData[0], and every occurrence is replaced.

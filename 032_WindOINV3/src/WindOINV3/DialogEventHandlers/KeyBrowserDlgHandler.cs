@@ -131,7 +131,7 @@ namespace WindOINV3.DialogEventHandlers
             // dialog closes. Every step before ShowDialog must finish first, because the dialog's
             // Load and each page's Load and Paint fire inside ShowDialog and need these
             // subscriptions and layout already in place.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.KeyBrowserDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.KeyBrowserDialog;
             // The factory builds whatever dialog DialogType names, so DialogType must be set on
             // the line before this, or the cast throws.
             keyBrowserDialog = (KeyBrowserDialog)DialogFactory.Default.CreateDialog();

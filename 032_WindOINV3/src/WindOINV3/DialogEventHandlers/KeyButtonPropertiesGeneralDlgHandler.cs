@@ -142,7 +142,7 @@ namespace WindOINV3.DialogEventHandlers
 			      dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_KEY_BUTTON_PROPERTIES_DIALOG_TITLE_50");
 			
 			      symbolTable = WNVManager.Default.NV3SymbolTable;
-			      DialogFactory.Default.DialogType = WNVOI3Dialogs.WNVOI3_KEY_BUTTON_PROPERTIES_DIALOG;
+			      DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 			      partObjectPropertiesDialog = DialogFactory.Default.CreateDialog() as PartObjectPropertiesDialog;
 			      partObjectPropertiesDialog.Text = dialogTitleString;
 			      keyButtonPropertiesGeneralTabPage = new KeyButtonPropertiesGeneralTabPage();
@@ -206,7 +206,7 @@ namespace WindOINV3.DialogEventHandlers
 			      dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_FUNCTION_DIALOG_KEY_TITLE_50");
 			
 			      symbolTable = WNVManager.Default.NV3SymbolTable;
-			      DialogFactory.Default.DialogType = WNVOI3Dialogs.WNVOI3_KEY_BUTTON_PROPERTIES_DIALOG;
+			      DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 			      partObjectPropertiesDialog = DialogFactory.Default.CreateDialog() as PartObjectPropertiesDialog;
 			      partObjectPropertiesDialog.Text = dialogTitleString;
 			      keyButtonPropertiesGeneralTabPage = new KeyButtonPropertiesGeneralTabPage();

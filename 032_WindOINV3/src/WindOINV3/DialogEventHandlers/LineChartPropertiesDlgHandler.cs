@@ -210,7 +210,7 @@ namespace WindOINV3.DialogEventHandlers
             symbolTable = WindOINV3.Common.WNVManager.Default.NV3SymbolTable;
 
             //Create Container
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.LineChartPropertiesDialog;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             // DialogType must be set first because CreateDialog builds the dialog for whatever
             // type is set at that moment.
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();

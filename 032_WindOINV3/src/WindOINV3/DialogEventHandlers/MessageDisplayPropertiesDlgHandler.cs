@@ -160,7 +160,7 @@ namespace WindOINV3.DialogEventHandlers
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MESSAGEDISPLAY_DATADISPLAY_PROPERTIES_DIALOG_TITLE_50");
             this.symbolTable = WNVManager.Default.NV3SymbolTable;
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.MessageDisplay;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = this.dialogTitleString;
             /* Set the tab page for General Properties. */

@@ -99,7 +99,7 @@ namespace WindOINV3.DialogEventHandlers
             messageTabTitleString = XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCHINGDISPLAY_DATADISPLAY_PROPERTIES_MESSAGETAB_TITLE_50");
             ValidateMessage      = XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCHINGDISPLAY_PROPERTIES_ERRORMESSAGE_50");            
             symbolTable          = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.MessageDisplayProperties;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog =  (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
             MessageSwitchingDisplayPropertiesgeneraltabpage = new MessageSwitchingPropertiesGeneralTabPage();

@@ -116,7 +116,7 @@ namespace WindOINV3.DialogEventHandlers
              
              dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_METER_PROPERTIES_DIALOG_TITLE_50");
              // Generate Dialog
-             DialogFactory.Default.DialogType = WNVOI3Dialogs.METERPROPERTIESDIALOG;
+             DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
              partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
              partObjectPropertiesDialog.Text = dialogTitleString;
 

@@ -115,7 +115,7 @@ namespace WindOINV3.DialogEventHandlers
             // path, so any other way of closing leaves it false.
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = (XMLResourceManager.Default.GetMLString("WNV_MULTI_BUTTON_PROPERTIES_DIALOG_TITLE_50"));
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.MultipleFunctionButtonPropertySheet;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;

@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
             // the dialog was confirmed.
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_COMMAND_PROPERTIES_DIALOG_TITLE_50");
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.MultiCommandPropertiesDialog;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
             generalTabPage = new MultiCommandPropertiesGeneralTabPage();

@@ -63,7 +63,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.MULTIMEDIA_SETTINGS_DLG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.MultimediaSettingsDialog;
             multimediaSettingsDlg = (MultimediaSettingsDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(multimediaSettingsDlg);
             bool isNormalMode = multimediaCDC.DialogLaunchFrom == DialogLaunchFrom.FROM_DEVICE_HOLDER;

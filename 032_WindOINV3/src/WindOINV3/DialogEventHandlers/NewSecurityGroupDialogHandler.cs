@@ -141,7 +141,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.SecurityGroupSettings;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.SecurityGroupDlg;
             securityGroupDlg = (SecurityGroupDlg) DialogFactory.Default.CreateDialog();
 
             Size size;
@@ -809,7 +809,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void ShowNewSecurityGroupDlg()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.NewSecurityGroup;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.NewSecurityGroupDlg;
             newSecurityGroupDlg = (NewSecurityGroupDlg)DialogFactory.Default.CreateDialog();
 
             Size size;

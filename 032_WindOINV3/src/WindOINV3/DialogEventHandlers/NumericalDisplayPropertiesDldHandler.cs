@@ -78,7 +78,7 @@ namespace WindOINV3.DialogEventHandlers
             newPartLabelCDC.EntityType = eEntityType.ENTITY_NUM_DISP;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_NUMERICALDISPLAY_PROPERTIES_DIALOG_TITLE_50");
             symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.NUMERIC_DISPLAY_PROPERTIES;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

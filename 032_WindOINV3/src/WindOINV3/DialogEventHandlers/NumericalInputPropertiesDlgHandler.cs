@@ -95,7 +95,7 @@ namespace WindOINV3.DialogEventHandlers
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_NUMERICALINPUT_DATADISPLAY_PROPERTIES_DIALOG_TITLE_50");
             symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.NumericalInputDialog;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

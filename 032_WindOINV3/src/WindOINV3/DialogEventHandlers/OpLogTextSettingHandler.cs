@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
         private void init()
         {
             string strMsg = string.Empty;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.Wnv3OpLogTextSetting;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.OpLogTextSettingDialog;
             this.opLogTextSettingDialog = DialogFactory.Default.CreateDialog() as OpLogTextSettingDialog;
 
             // The flag is raised only while the grids are filled. The check-box handlers test it

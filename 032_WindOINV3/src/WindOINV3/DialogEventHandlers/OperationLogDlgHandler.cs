@@ -49,7 +49,7 @@ Init();
 private void Init()
 {
 symbolTable = WNVManager.Default.NV3SymbolTable;
-DialogFactory.Default.DialogType = WNVOI3Dialogs.OperationLogSetting;
+DialogFactory.Default.DialogType = WNVOI3Dialogs.OperationLogSettingDialog;
 DataLogIndividualSettingDlg = (OperationLogSettingDialog)DialogFactory.Default.CreateDialog();
 operationLogSettingDialog = (OperationLogSettingDialog)DataLogIndividualSettingDlg;
 // Events are wired before the settings are loaded, so the CheckedChanged handlers run during

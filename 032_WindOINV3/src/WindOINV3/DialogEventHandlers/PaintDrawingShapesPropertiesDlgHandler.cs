@@ -103,7 +103,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.FillPropertiesPage;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PaintDrawingShapesPropertiesDialog;
             paintShapeDialog = (PaintDrawingShapesPropertiesDialog)DialogFactory.Default.CreateDialog();
             SetMinValuesForIntegerInputs();
             SetMaxValuesForIntegerInputs();

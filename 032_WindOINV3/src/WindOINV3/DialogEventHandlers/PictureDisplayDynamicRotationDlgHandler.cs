@@ -115,7 +115,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory builds whichever dialog type is set last, so the type must be set right
             // before CreateDialog.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.DynamicRotation;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureDisplayDynamicRotationDialog;
             dynamicRotationDialog = (PictureDisplayDynamicRotationDialog)DialogFactory.Default.CreateDialog();
             //Update dynamic dialog language
             MultiLanguage.Default.UpdateStrings(dynamicRotationDialog);

@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers {
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = dialogTitleStr;
             symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureDisplay;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

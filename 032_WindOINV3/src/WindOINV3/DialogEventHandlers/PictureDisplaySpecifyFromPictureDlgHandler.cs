@@ -88,7 +88,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init()
         {
             //Cast to Dialog
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PICTURE_DISPLAY_SPECIFY_FROM_BITMAP;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PictureDisplaySpecifyFromPictureDialog;
             // The factory returns a general dialog, which is cast to the type set on DialogType
             // just above.
             specifyFromPictureDialog = (PictureDisplaySpecifyFromPictureDialog)DialogFactory.Default.CreateDialog();

@@ -81,7 +81,7 @@ namespace WindOINV3.DialogEventHandlers
 
             symbolTable = WNVManager.Default.NV3SymbolTable;
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PieChartPropertiesDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
             pieChartPropertiesGeneralTabPage = new PieChartPropertiesGeneralTabPage();

@@ -54,7 +54,7 @@ namespace WindOINV3.DialogEventHandlers
             // selectedComponent, so this line needs a component to have been supplied.
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_PILOT_LAMP_PROPERTIES_DIALOG_TITLE_50"); 
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PilotLamp;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             // DialogType must be set before CreateDialog, because the factory builds the dialog
             // for the type that is currently set.
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();

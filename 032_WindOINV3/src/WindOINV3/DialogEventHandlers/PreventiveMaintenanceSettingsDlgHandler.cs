@@ -1818,7 +1818,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init()
         {
             //Gets screen instance
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.WINDOI3_PREVENTIVE_MAINTANANCE_SETTINGS_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PreventiveMaintenanceSettingsDialog;
             // The constructor does not return until the dialog closes, because Init ends in the
             // modal ShowDialog. All editing happens inside this call.
             PreventiveMaintenanceSettingsDialog = (PreventiveMaintenanceSettingsDialog)DialogFactory.Default.CreateDialog();

@@ -107,7 +107,7 @@ namespace WindOINV3.DialogEventHandlers
             (selectedComponent as ShapeComponent).partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_PRINT_BUTTON_PROPERTIES_DIALOG_TITLE_50");
             this.symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PRINT_BUTTON_PROPERTIIES_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             this.partObjectPropertiesDialog.Text = dialogTitleString;
             printButtonPropertiesGeneralTabPage = new PrintButtonPropertiesGeneralTabPage();

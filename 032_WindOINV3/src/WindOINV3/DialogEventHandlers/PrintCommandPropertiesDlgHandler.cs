@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
             // stand-alone path sets the flag back to true.
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_PRINT_COMMAND_PROPERTIES_DIALOG_TITLE_50");
 
-						DialogFactory.Default.DialogType = WNVOI3Dialogs.PrintCommandPartObjectPropertiesDialog;
+						DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 						partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
 						partObjectPropertiesDialog.Text = dialogTitleString;
 
@@ -124,7 +124,7 @@ namespace WindOINV3.DialogEventHandlers
             // Builds the same dialog type, but it is later restyled as a single page without tabs.
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_FUNCTION_DIALOG_PRINTCOMMAND_TITLE_50");
 
-						DialogFactory.Default.DialogType = WNVOI3Dialogs.PrintCommandPartObjectPropertiesDialog;
+						DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 						partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
 						partObjectPropertiesDialog.Text = dialogTitleString;
 

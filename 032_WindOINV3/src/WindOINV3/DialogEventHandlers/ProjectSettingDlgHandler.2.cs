@@ -36,11 +36,11 @@ namespace WindOINV3.DialogEventHandlers
             this.isLoadingDialog = true;         
 
             // common initialization
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.ProjectSettingsDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.ProjectSettingDialog;
             this.projectSettingDialog = (ProjectSettingDialog)DialogFactory.Default.CreateDialog();
             
             // changed for dialog and tab title visibility according to OI Type support
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.ProjectSettingForGotoScreen;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.ProjectSettingDialog;
             this.projectSettingDialog.Tag = "TXT=WNV_PROJECT_SETTINGS_50";
             this.projectSettingDialog.tabSystem.Tag = "TXT=WNV_SYSTEM_50";
             this.projectSettingDialog.tabCommInterface.Tag = "TXT=WNV_COMMINTERFACE_50";

@@ -113,7 +113,7 @@ namespace WindOINV3.DialogEventHandlers
                 WNVManager.Default.LoadUserCommUsrFileData();
                 symbolTable = WNVManager.Default.NV3SymbolTable;
 
-                DialogFactory.Default.DialogType = WNVOI3Dialogs.WNVOI3_DIALOG_PROTOCOL_BROWSER;
+                DialogFactory.Default.DialogType = WNVOI3Dialogs.ProtocolLibDialog;
                 // CreateDialog builds whichever dialog type was last set on the shared factory, so
                 // DialogType must be set immediately before this call.
                 ProtocolLibDialog = (ProtocolLibDialog)DialogFactory.Default.CreateDialog();

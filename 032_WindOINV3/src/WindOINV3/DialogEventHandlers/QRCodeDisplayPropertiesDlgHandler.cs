@@ -101,7 +101,7 @@ namespace WindOINV3.DialogEventHandlers
 
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_QR_CODE_DISPLAY_DATADISPLAY_PROPERTIES_DIALOG_TITLE_50");
             this.symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.DataPropertyDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             this.partObjectPropertiesDialog.Text = this.dialogTitleString;
 

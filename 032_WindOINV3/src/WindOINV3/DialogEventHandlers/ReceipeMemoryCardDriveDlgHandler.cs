@@ -197,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The factory builds whichever dialog type was set last, so the type has to be set
             // right before CreateDialog.
-            WindOINV3.Common.Factory.DialogFactory.Default.DialogType = WNVOI3Dialogs.RecipeMemoryCardDive;
+            WindOINV3.Common.Factory.DialogFactory.Default.DialogType = WNVOI3Dialogs.ReceipeMemoryCardDriveDialog;
             ReceipeMemoryCardDriveDialog = (WindOINV3.DialogManager.ReceipeMemoryCardDriveDialog)WindOINV3.Common.Factory.DialogFactory.Default.CreateDialog();
 
             ReceipeMemoryCardDriveDialog.Tag = "TXT=" + 

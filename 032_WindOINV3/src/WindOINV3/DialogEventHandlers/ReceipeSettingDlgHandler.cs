@@ -55,7 +55,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init()
         {
             string sworksheetname = string.Empty;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.RecipeSettingDialog;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.ReceipeSettingDialog;
             ReceipeSettingDialog = (ReceipeSettingDialog)DialogFactory.Default.CreateDialog();
            ReceipeSettingDialog.Tag = "TXT=" + WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_RECEIPE_SETTING_DIALOG_50");
 

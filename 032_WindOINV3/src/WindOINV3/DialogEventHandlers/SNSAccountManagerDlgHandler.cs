@@ -335,7 +335,7 @@ namespace WindOINV3.DialogEventHandlers
         private void Init()
         {
             // The factory reads DialogType inside CreateDialog, so it has to be set first.
-            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.SNS_ACCOUNT_MANAGER_VIEW;
+            DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.SNSAccountManagerDialog;
             snsAccountManagerDialog = (SNSAccountManagerDialog)DialogFactory.Default.CreateDialog();
 
             MultiLanguage.Default.UpdateStrings(snsAccountManagerDialog);

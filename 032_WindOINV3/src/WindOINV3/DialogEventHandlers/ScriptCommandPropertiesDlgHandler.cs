@@ -157,7 +157,7 @@ namespace WindOINV3.DialogEventHandlers
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_SCRIPT_COMMAND_PROPERTIES_DIALOG_TITLE_50");
 
             // Physically create an instance of the dialog identifying this as a Script Command Properties type
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.SCRIPT_COMMAND_PROPERTIES_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             this.partObjectPropertiesDialog.Text = this.dialogTitleString;
 
@@ -207,7 +207,7 @@ namespace WindOINV3.DialogEventHandlers
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_FUNCTION_DIALOG_SCRIPT_TITLE_50");
 
             // Physically create an instance of the dialog identifying this as a Script Command Properties type
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.SCRIPT_COMMAND_PROPERTIES_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             this.partObjectPropertiesDialog.Text = this.dialogTitleString;
 

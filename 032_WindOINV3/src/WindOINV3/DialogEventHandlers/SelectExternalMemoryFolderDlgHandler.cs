@@ -81,7 +81,7 @@ namespace WindOINV3.DialogEventHandlers
         #region Private Methods
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.SELECT_EXTERNAL_MEMORY_FOLDER;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.SelectExternalMemoryFolderDialog;
 
             selectExternalMemoryFolderDialog = DialogFactory.Default.CreateDialog() as SelectExternalMemoryFolderDialog;
 

@@ -79,7 +79,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             selectedComponent.partDataCDC.IsOkButtonClickedOnDialog = false;
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_SELECTOR_SWITCH_GENERAL_PROPERTIES_DIALOG_TITLE_50");
-            Common.Factory.DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.SelectorSwitchDialog;
+            Common.Factory.DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (DialogManager.PartObjectPropertiesDialog)Common.Factory.DialogFactory.Default.CreateDialog();
             this.partObjectPropertiesDialog.Text = this.dialogTitleString;
             selectorSwitchPropertiesGeneralTabPage = new WindOINV3.DialogManager.SelectorSwitchPropertiesGeneralTabPage();

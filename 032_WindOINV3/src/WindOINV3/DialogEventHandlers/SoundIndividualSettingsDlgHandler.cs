@@ -120,7 +120,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = global::WindOINV3.Common.Factory.WNVOI3Dialogs.SoundIndividualSettings;
+            DialogFactory.Default.DialogType = global::WindOINV3.Common.Factory.WNVOI3Dialogs.SoundIndividualSettingsDialog;
             this.individualSettingsDialog = (global::WindOINV3.DialogManager.SoundIndividualSettingsDialog)DialogFactory.Default.CreateDialog();
 
             // The strings are updated before SetDialogInfo, which sets lblID text itself, so that

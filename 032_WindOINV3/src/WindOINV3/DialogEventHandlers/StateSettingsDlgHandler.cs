@@ -60,7 +60,7 @@ namespace WindOINV3.DialogEventHandlers
             // The factory builds whatever DialogType is set to, so the type has to be set right
             // before CreateDialog. The cast below relies on StateDlg producing a
             // StateSettingsDialog.
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.StateDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.StateSettingsDialog;
             this.stateSettingsDialog = (StateSettingsDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(this.stateSettingsDialog);
             this.stateSettingsDialog.txtText.MaxByteLength = 3750u;

@@ -90,7 +90,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TargetIPAddressDlgHandler;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TargetIPAddressDialog;
             targetIPAddressDialog = (TargetIPAddressDialog)DialogFactory.Default.CreateDialog();
 
             //Translate controls

@@ -86,7 +86,7 @@ namespace WindOINV3.DialogEventHandlers
         /// </summary>
         private void Init()
         {
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TARGET_IPADDRESS_SILGLEUNIT_SETTINGS;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TargetIPAddressSettingsSingleUnitDialog;
             targetIPAddressSingleUnitDialog = (TargetIPAddressSettingsSingleUnitDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(targetIPAddressSingleUnitDialog);
 

@@ -34,7 +34,7 @@ namespace WindOINV3.DialogEventHandlers
         #region Private Methods
         private void Init()
         {
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TARGET_MEMORY_CARD_SETTINGS;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TargetMemCardInfoDialog;
             targetMemCardInfoDialog = (TargetMemCardInfoDialog)DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(targetMemCardInfoDialog);
 

@@ -219,7 +219,7 @@ namespace WindOINV3.DialogEventHandlers
             //Modeless form must be created first in order to pass same object references
             this.exportdiaog = new TextManagerExportDialog();
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.TextManagerDlg;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.TextManagerDialog;
             this.textManagerDlg = DialogFactory.Default.CreateDialog() as TextManagerDialog;
             MultiLanguage.Default.UpdateStrings(this.textManagerDlg);
             MultiLanguage.Default.UpdateStrings(this.exportdiaog);

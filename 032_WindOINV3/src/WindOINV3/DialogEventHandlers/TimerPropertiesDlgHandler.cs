@@ -71,7 +71,7 @@ namespace WindOINV3.DialogEventHandlers
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_TIMER_PROPERTIES_DIALOG_TITLE_50");
             
             //open the dialogbox 
-            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.TimerPropertiesDialog;
+            DialogFactory.Default.DialogType = WindOINV3.Common.Factory.WNVOI3Dialogs.PartObjectPropertiesDialog;
             this.partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             this.partObjectPropertiesDialog.Text = dialogTitleString;
 

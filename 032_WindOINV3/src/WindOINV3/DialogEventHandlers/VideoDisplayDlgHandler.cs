@@ -106,7 +106,7 @@ namespace WindOINV3.DialogEventHandlers
 
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_VIDEO_DISPLAY_GENERAL_PROPERTIES_DIALOG_TITLE_50");
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.VIDEODISPLAYPROPERTIES;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
             videoDisplayPropertiesGeneralTabPage = new VideoDisplayPropertiesGeneralTabPage();

@@ -133,7 +133,7 @@ namespace WindOINV3.DialogEventHandlers
             this.dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_WORD_BUTTON_PROPERTIES_DIALOG_TITLE_50");
             this.symbolTable = WNVManager.Default.NV3SymbolTable;
 
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.WordButton;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             base.partObjectPropertiesDialog = (WindOINV3.DialogManager.PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             base.partObjectPropertiesDialog.Text = dialogTitleString;
 

@@ -68,7 +68,7 @@ namespace WindOINV3.DialogEventHandlers
             ((ShapeComponent)selectedComponent).partDataCDC.IsOkButtonClickedOnDialog = false;
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_WORD_WRITE_COMMAND_PROPERTIES_DIALOG_TITLE_50");
             symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PART_WORDWRITECOMMAND_PROPERTIES_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 
@@ -105,7 +105,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             dialogTitleString = XMLResourceManager.Default.GetMLString("WNV_MULTI_FUNCTION_DIALOG_WORDWRITE_TITLE_50"); //Multi-Function-Word Write Command
             symbolTable = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PART_WORDWRITECOMMAND_PROPERTIES_DIALOG;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog = (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
 

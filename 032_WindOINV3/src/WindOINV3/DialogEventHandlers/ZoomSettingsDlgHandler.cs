@@ -54,7 +54,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // DialogType must be set before CreateDialog, since the factory uses it to choose
             // which dialog to build.
-            Common.Factory.DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.ZoomSettingsDlg;
+            Common.Factory.DialogFactory.Default.DialogType = Common.Factory.WNVOI3Dialogs.ZoomSettingsDialog;
             zoomSettingsDialog = (ZoomSettingsDialog)Common.Factory.DialogFactory.Default.CreateDialog();
             MultiLanguage.Default.UpdateStrings(zoomSettingsDialog);
             SubscribeEvents();

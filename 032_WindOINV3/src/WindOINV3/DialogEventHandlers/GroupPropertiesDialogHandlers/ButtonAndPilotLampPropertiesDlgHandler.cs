@@ -61,7 +61,7 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 		}
 		// The dialog type must be set on the factory before CreateDialog, which builds the dialog
 		// of that type.
-		DialogFactory.Default.DialogType = WNVOI3Dialogs.TouchComponent;
+		DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
 
 		partObjectPropertiesDialog = DialogFactory.Default.CreateDialog() as PartObjectPropertiesDialog;
 
