@@ -99,7 +99,7 @@ namespace WindOINV3.DialogEventHandlers
             messageTabTitleString = XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCHINGDISPLAY_DATADISPLAY_PROPERTIES_MESSAGETAB_TITLE_50");
             ValidateMessage      = XMLResourceManager.Default.GetMLString("WNV_MESSAGESWITCHINGDISPLAY_PROPERTIES_ERRORMESSAGE_50");            
             symbolTable          = WNVManager.Default.NV3SymbolTable;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.MessageDisplayProperties;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PartObjectPropertiesDialog;
             partObjectPropertiesDialog =  (PartObjectPropertiesDialog)DialogFactory.Default.CreateDialog();
             partObjectPropertiesDialog.Text = dialogTitleString;
             MessageSwitchingDisplayPropertiesgeneraltabpage = new MessageSwitchingPropertiesGeneralTabPage();
@@ -916,7 +916,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // The stroke font uses a size box in place of the magnification boxes, at the same
             // position.
-            if (oq.FontCmbBx.SelectedIndex == (byte)FontIndex.STROKE_FONT)
+            if (oq.FontCmbBx.SelectedIndex == (byte)WindOINV3.Common.Enums.SelectorSwitchConstants.FONT_INDEX_STROKE)
             {
                 OnStrokfontSelected();
                 oq.SizeIntegerInput.Location = oq.magnificationWcmbBx.Location;
