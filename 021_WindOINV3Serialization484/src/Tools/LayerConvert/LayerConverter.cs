@@ -78,7 +78,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 objectSO = basicSOList[index];
 
                 // Items already in front need no further check in this pass.
-                if (objectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT)
+                if (objectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER)
                     continue;
 
                 if (ConvertLayerFunctionStep2ForComponent(basicSOList, objectSO, index) == true)
@@ -155,7 +155,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
             // checked.
             if (drawDataSO != null && drawDataSO.IsBlink == true)
             {
-                drawDataSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                drawDataSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
 
                 ret = true;
             }
@@ -242,7 +242,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
             //Only check Component boundary without sub
             if (objectSO != null && this.CheckAnyComponentOverlaps(objectSOList, objectSO.ComponentBoundary, soIndex, isOnlyFrontLayer: true, isOnlyPartObject: true))
             {
-                objectSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                objectSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                 ret = true;
             }
 
@@ -275,7 +275,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
 
                 if (doesOverlapFound)
                 {
-                    objectSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                    objectSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                 }
             }
 
@@ -304,7 +304,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
             {
                 var soItem = objectSOList[index];
 
-                if (isOnlyFrontLayer && soItem.GetLayerOrder() != LayerOrderFrontBackBase.FRONT)
+                if (isOnlyFrontLayer && soItem.GetLayerOrder() != LayerOrderFrontBackBase.FRONT_LAYER)
                     continue;
 
                 // With isOnlyPartObject set, drawings are skipped, so only part objects can pull

@@ -94,13 +94,13 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                         || pilotLampSO.SerialCDC.IsNotDisplayImage
                         || hasTransparentImage)
                     {
-                        pilotLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                        pilotLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                         ret = true;
                     }
                 }
                 else if (hasTransparentImage)
                 {
-                    pilotLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                    pilotLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                     ret = true;
                 }
             }
@@ -130,13 +130,13 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                     // ID of 0 for the first state moves the lamp to the front when it overlaps.
                     if (multiStateLampSO.SerialCDC.ImageIDList[0] == 0 || hasTransparentImage)
                     {
-                        multiStateLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                        multiStateLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                         ret = true;
                     }
                 }
                 else if (hasTransparentImage)
                 {
-                    multiStateLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                    multiStateLampSO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                     ret = true;
                 }
             }
@@ -164,13 +164,13 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 {
                     if (pictureDisplaySO.SerialCDC.IsDynamicPosition || pictureDisplaySO.SerialCDC.IsFlash || hasTransparentImage)
                     {
-                        pictureDisplaySO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                        pictureDisplaySO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                         ret = true;
                     }
                 }
                 else if (pictureDisplaySO.SerialCDC.IsDynamicPosition || hasTransparentImage)
                 {
-                    pictureDisplaySO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT);
+                    pictureDisplaySO.UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                     ret = true;
                 }
             }

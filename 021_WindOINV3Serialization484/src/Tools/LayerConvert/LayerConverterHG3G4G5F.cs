@@ -112,7 +112,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // Apart from the front-layer check, every test here looks at this button rather
                 // than at beforeObjectSO. So once any of them holds, the button moves on its first
                 // overlap with any earlier item. A visible trigger type other than 3 also counts.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || buttonSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || buttonSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
                     || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (SerializationManager484.Default.TransparentPictureNoList.Contains(serialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(serialCDC.ONImageID))))
                 {
                     rv = true;
@@ -154,7 +154,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // Unlike buttons and lamps, this condition does not look at images at all. Only
                 // the front layer of the earlier item or a visible trigger type other than 3
                 // applies.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || partObjectSO.TriggerConditionSerialCDC.VisibleTriggerType != 3)
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || partObjectSO.TriggerConditionSerialCDC.VisibleTriggerType != 3)
                 {
                     rv = true;
                 }
@@ -182,7 +182,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // The lamp condition also holds in Test operation mode and when IsNotDisplayImage
                 // is set, as well as for a visible trigger type other than 3 and for transparent
                 // ON/OFF pictures.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || pilotLampSO.SerialCDC.OperationMode == eOperationMode.Test
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || pilotLampSO.SerialCDC.OperationMode == eOperationMode.Test
                     || pilotLampSO.SerialCDC.IsNotDisplayImage || pilotLampSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
                     || (pilotLampSO.SerialCDC.ImageType == eImageType.E_PICTURE_IMAGE && (SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.OFFImageID) || SerializationManager484.Default.TransparentPictureNoList.Contains(pilotLampSO.SerialCDC.ONImageID))))
                 {
@@ -219,7 +219,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 // For a ColorChange image, only the first image ID is checked, and an ID of 0
                 // counts as a reason to move. This indexing needs ImageIDList to have at least one
                 // entry.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || (multiStateLampSO.SerialCDC.ImageType == eImageType.ColorChange && multiStateLampSO.SerialCDC.ImageIDList[0] == 0)
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || (multiStateLampSO.SerialCDC.ImageType == eImageType.ColorChange && multiStateLampSO.SerialCDC.ImageIDList[0] == 0)
                     || multiStateLampSO.TriggerConditionSerialCDC.VisibleTriggerType != 3
                     || multiStateLampSO.SerialCDC.BlinkList.Any(item => item)
                     || (multiStateLampSO.SerialCDC.ImageType == eImageType.E_PICTURE_IMAGE && multiStateLampSO.SerialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
@@ -263,7 +263,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 bool rv = false;
                 // Data displays have no NMF pre-check, so they move only through an overlap. A
                 // Notdisplayed image type counts in the same way as a transparent picture.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || dataDisplaySO.TriggerConditionSerialCDC.VisibleTriggerType != 3
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || dataDisplaySO.TriggerConditionSerialCDC.VisibleTriggerType != 3
                     || serialCDC.ImageType == eImageType.Notdisplayed
                     || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
@@ -290,7 +290,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                     bool rv = false;
                     // Flash, hidden, dynamic-position or any transparent picture ID counts here.
                     // Unlike the other handlers, this one is not gated on an image type.
-                    if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || pictureDisplaySO.SerialCDC.IsFlash || pictureDisplaySO.SerialCDC.IsNotShowPictureDisplay
+                    if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || pictureDisplaySO.SerialCDC.IsFlash || pictureDisplaySO.SerialCDC.IsNotShowPictureDisplay
                                 || pictureDisplaySO.SerialCDC.IsDynamicPosition
                                 || pictureDisplaySO.SerialCDC.PictureIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item)))
                         {
@@ -331,7 +331,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 bool rv = false;
                 // Message displays skip the visible-trigger test that the data displays use.
                 // Hiding the display through its own flag takes the place of that test.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || serialCDC.ImageType == eImageType.Notdisplayed
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || serialCDC.ImageType == eImageType.Notdisplayed
                     || messageDisplaySO.IsNotDisplayMessageDisplay
                     || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
@@ -353,7 +353,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 bool rv = false;
                 // This follows the same rule set as message displays, using the numerical
                 // display's own hidden flag.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || serialCDC.ImageType == eImageType.Notdisplayed
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || serialCDC.ImageType == eImageType.Notdisplayed
                     || numericalDisplaySO.IsNotDisplayNumericalDisplay
                     || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
@@ -375,7 +375,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 bool rv = false;
                 // This follows the same rule set as message displays, using the calendar's own
                 // hidden flag.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front || serialCDC.ImageType == eImageType.Notdisplayed
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER || serialCDC.ImageType == eImageType.Notdisplayed
                     || calendarSOBase.IsNotShowCalendar
                     || (serialCDC.ImageType == eImageType.E_PICTURE_IMAGE && serialCDC.ImageIDList.Any(item => SerializationManager484.Default.TransparentPictureNoList.Contains(item))))
                 {
@@ -398,7 +398,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                 bool rv = false;
                 // The earlier item's front layer may itself have been set during this pass, so the
                 // results depend on handling items in list order.
-                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.Front)
+                if (beforeObjectSO.GetLayerOrder() == LayerOrderFrontBackBase.FRONT_LAYER)
                 {
                     rv = true;
                 }
@@ -426,7 +426,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
                     {
                         // The item at soIndex is the one moved to the front, not the earlier item
                         // it overlaps. The loop stops at the first earlier item that qualifies.
-                        objectSOList[soIndex].UpdateLayerOrder(LayerOrderFrontBackBase.Front);
+                        objectSOList[soIndex].UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                         rv = true;
                         break;
                     }
@@ -443,7 +443,7 @@ namespace WindOINV3.Serialization484.Tools.LayerConvert
             {
                 // This sets the layer directly, with no reference to other items or to their
                 // positions.
-                objectSOList[soIndex].UpdateLayerOrder(LayerOrderFrontBackBase.Front);
+                objectSOList[soIndex].UpdateLayerOrder(LayerOrderFrontBackBase.FRONT_LAYER);
                 rv = true;
             }
             return rv;

@@ -9,7 +9,6 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Structures;
 

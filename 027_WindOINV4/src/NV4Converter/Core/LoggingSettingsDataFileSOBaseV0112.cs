@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using WindLDR.Core;
-using WindLDR.Common;
 using WindLDR.Globals;
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV4.VersionUpBase.Core;

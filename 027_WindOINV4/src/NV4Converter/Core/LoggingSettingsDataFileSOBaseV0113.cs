@@ -5,9 +5,11 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.RepresentationManager.ProjectResourceManager.SpecificSettingsData;
 using WindOINV3.Serialization;
-using WindOINV4.TagManager.Interfaces;
+using CHANNEL_DETAILS_DATALOG = WindOINV4.VersionUpBase.Structures.CHANNEL_DETAILS_DATALOG;
+using MESSAGEDATA_STRUCT = WindOINV4.VersionUpBase.Structures.MESSAGEDATA_STRUCT;
+using STRINGS_LOGGING_SETTINGS = WindOINV4.VersionUpBase.Structures.STRINGS_LOGGING_SETTINGS;
+using STRING_SET = WindOINV4.VersionUpBase.Structures.STRING_SET;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
 

@@ -3,6 +3,16 @@ using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.Serialization;
+using ALARMCONFIGURERANGE3_STRUCT = WindOINV4.VersionUpBase.Structures.ALARMCONFIGURERANGE3_STRUCT;
+using CHANNELDATA_STRUCT1 = WindOINV4.VersionUpBase.Structures.CHANNELDATA_STRUCT1;
+using CHANNEL_DETAILS_DATALOG = WindOINV4.VersionUpBase.Structures.CHANNEL_DETAILS_DATALOG;
+using CHANNEL_DETAILS_SETTINGS = WindOINV4.VersionUpBase.Structures.CHANNEL_DETAILS_SETTINGS;
+using CHANNEL_NAME_STRUCT = WindOINV4.VersionUpBase.Structures.CHANNEL_NAME_STRUCT;
+using COPY_DETAILS_STRUCT = WindOINV4.VersionUpBase.Structures.COPY_DETAILS_STRUCT;
+using DEVICEDATASIZE_STRUCT = WindOINV4.VersionUpBase.Structures.DEVICEDATASIZE_STRUCT;
+using PRINTORCFDATA_STRUCT = WindOINV4.VersionUpBase.Structures.PRINTORCFDATA_STRUCT;
+using STRINGS_LOGGING_SETTINGS = WindOINV4.VersionUpBase.Structures.STRINGS_LOGGING_SETTINGS;
+using STRING_SET = WindOINV4.VersionUpBase.Structures.STRING_SET;
 using WindOINV4.TagManager;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
@@ -250,7 +260,7 @@ namespace WindOINV4.NV4Converter.Core
                     dataSizeSourceDevice[i] = ReadDeviceDataSizeStruct(br);
                     // The sampling-period device is read as present only when bit 0 of
                     // SamplingMethod is clear.
-                    samplingPeriodArray[i] = SerializationManagerBase.Default.ReadDeviceData(br, !channelDataStructArray[i].SamplingMethod.GetBitAtPosition(0));
+                    samplingPeriodArray[i] = SerializationManagerBase.Default.ReadDeviceData(br, !BitOperations.GetBitAtPosition(channelDataStructArray[i].SamplingMethod, 0));
                     destinationDeviceLoggingData[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     usedCapacityDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     specificValueDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
@@ -268,10 +278,10 @@ namespace WindOINV4.NV4Converter.Core
                     // Optional devices: the second argument tells the reader whether the device is
                     // present. The flags come from the copy-details struct read just above, so
                     // that struct must be read first.
-                    numberOfRowDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, ((UInt16)copyDetailsStruct[i].CopyOptionsSetting).GetBitAtPosition(1));
+                    numberOfRowDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(((UInt16)copyDetailsStruct[i].CopyOptionsSetting), 1));
                     startRowDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
-                    startColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, ((UInt16)copyDetailsStruct[i].CopyDataSetting).GetBitAtPosition(2) && !((UInt16)copyDetailsStruct[i].CopyDataSetting).GetBitAtPosition(0));
-                    endColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, ((UInt16)copyDetailsStruct[i].CopyDataSetting).GetBitAtPosition(2));
+                    startColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(((UInt16)copyDetailsStruct[i].CopyDataSetting), 2) && !BitOperations.GetBitAtPosition(((UInt16)copyDetailsStruct[i].CopyDataSetting), 0));
+                    endColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(((UInt16)copyDetailsStruct[i].CopyDataSetting), 2));
                     copyTriggerDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     clearLogDataDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
 
@@ -292,7 +302,7 @@ namespace WindOINV4.NV4Converter.Core
                     stringSettingsPointer[i] = br.ReadUInt();
 
                     // 備考データ(12-Byte)
-                    if (channelDataStructArray[i].Option.GetBitAtPosition(8))
+                    if (BitOperations.GetBitAtPosition(channelDataStructArray[i].Option, 8))
                     {
                         for (int j = 0; j < 12; j++)
                         {
@@ -303,7 +313,7 @@ namespace WindOINV4.NV4Converter.Core
                     int iDataNoCount = 0;
                     // When bit 8 is set, the detail entries number one fewer than NoOfData,
                     // matching the 12-byte remark variant.
-                    if (channelDataStructArray[i].Option.GetBitAtPosition(8))
+                    if (BitOperations.GetBitAtPosition(channelDataStructArray[i].Option, 8))
                     {
                         iDataNoCount = channelHeaderStruct[i].NoOfData - 1;
                     }
@@ -446,7 +456,7 @@ namespace WindOINV4.NV4Converter.Core
                 operationLogDataSizeTriggerDevice = ReadDeviceDataSizeStruct(br);
                 operationLogSourceDevice = SerializationManagerBase.Default.ReadDeviceData(br);
                 operationLogDataSizeSourceDevice = ReadDeviceDataSizeStruct(br);
-                operationLogSamplingPeriodDevice = SerializationManagerBase.Default.ReadDeviceData(br, !operationLogDataSettingChannel.SamplingMethod.GetBitAtPosition(0));
+                operationLogSamplingPeriodDevice = SerializationManagerBase.Default.ReadDeviceData(br, !BitOperations.GetBitAtPosition(operationLogDataSettingChannel.SamplingMethod, 0));
                 operationLogDestinationNoOfLoggingDataDevice = SerializationManagerBase.Default.ReadDeviceData(br);
                 operationLogDestinationRateOfUseDevice = SerializationManagerBase.Default.ReadDeviceData(br);
                 operationLogDestinationNoOfLoggingDataOverDevice = SerializationManagerBase.Default.ReadDeviceData(br);
@@ -461,10 +471,10 @@ namespace WindOINV4.NV4Converter.Core
                 operationLogFileNameData = ReadPrinterCFFileNameDataStruct(br);
                 copyDetailsStructForOperationLogData = ReadCopyDetailsStruct(br);
                 copyDestDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br);
-                numberofRowDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, ((UInt16)copyDetailsStructForOperationLogData.CopyOptionsSetting).GetBitAtPosition(1));
+                numberofRowDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(((UInt16)copyDetailsStructForOperationLogData.CopyOptionsSetting), 1));
                 startRowDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br);
-                startColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, ((UInt16)copyDetailsStructForOperationLogData.CopyDataSetting).GetBitAtPosition(2) && !((UInt16)copyDetailsStructForOperationLogData.CopyDataSetting).GetBitAtPosition(0));
-                endColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, ((UInt16)copyDetailsStructForOperationLogData.CopyDataSetting).GetBitAtPosition(2));
+                startColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(((UInt16)copyDetailsStructForOperationLogData.CopyDataSetting), 2) && !BitOperations.GetBitAtPosition(((UInt16)copyDetailsStructForOperationLogData.CopyDataSetting), 0));
+                endColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(((UInt16)copyDetailsStructForOperationLogData.CopyDataSetting), 2));
                 copyTriggerDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br);
 
                 // Eight reserved bytes that are discarded. The writer emits eight zeros in their
@@ -681,7 +691,7 @@ namespace WindOINV4.NV4Converter.Core
             dataSize = 4;
 
             //備考データ(12-Byte)
-            if (channelDataStruct.Option.GetBitAtPosition(8))
+            if (BitOperations.GetBitAtPosition(channelDataStruct.Option, 8))
             {
                 dataSize = dataSize + 12;
             }
@@ -759,7 +769,7 @@ namespace WindOINV4.NV4Converter.Core
                     bw.WriteUInt(stringSettingsPointer[i]);
 
                     // 備考データ(12-Byte)
-                    if (channelDataStructArray[i].Option.GetBitAtPosition(8))
+                    if (BitOperations.GetBitAtPosition(channelDataStructArray[i].Option, 8))
                     {
                         // The remark bytes are always written as zeros. The values read from the
                         // old file are not kept.

@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
-using WindOINV4.VersionUpBase.Common;
-using WindOINV4.VersionUpBase.CommonData;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV3.CDC;

@@ -1,6 +1,4 @@
 using WindOINV3.Common.HelperClasses;
-using WindOINV4.VersionUpBase.Common;
-using WindOINV4.VersionUpBase.CommonData;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
 

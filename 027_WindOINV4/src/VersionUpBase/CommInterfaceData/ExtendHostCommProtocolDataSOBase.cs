@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV3.Common.HelperClasses;
-using WindOINV4.VersionUpBase.Common;
-using WindOINV4.VersionUpBase.CommonData;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
 

@@ -13,8 +13,11 @@ using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.Data;
 using WindOINV3.Serialization;
+using EMAILSETTING_DATA_RANGE_STRUCT = WindOINV4.VersionUpBase.Structures.EMAILSETTING_DATA_RANGE_STRUCT;
+using EMAILSETTING_LIST_RANGE_STRUCT = WindOINV4.VersionUpBase.Structures.EMAILSETTING_LIST_RANGE_STRUCT;
+using WEB_SERVER_FILE = WindOINV4.VersionUpBase.Structures.WEB_SERVER_FILE;
+using WEB_SERVER_FUNCTION_STRUCT = WindOINV4.VersionUpBase.Structures.WEB_SERVER_FUNCTION_STRUCT;
 using WindOINV3.ProjectDB;
-using WindocBase;
 using WindLDR.Globals;
 namespace WindOINV4.VersionUpBase.CommInterfaceData
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WindOINV3.Project.DBase;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.VersionUpBase.Core;

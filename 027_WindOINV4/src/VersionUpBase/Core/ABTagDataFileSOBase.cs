@@ -5,7 +5,6 @@ using System.IO;
 using System.Diagnostics;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.ExceptionHandling;
 using WindLDR.Globals.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.ProjectDB;

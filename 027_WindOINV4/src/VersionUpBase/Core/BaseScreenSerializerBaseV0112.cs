@@ -1,4 +1,5 @@
 using WindOINV3.Common.HelperClasses;
+using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Shapes;
 
@@ -36,16 +37,16 @@ namespace WindOINV4.VersionUpBase.Core
                 br.Seek(currentPosition);
                 switch (readByte)
                 {
-                    case (byte)DrawObjectType.Group:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         vectorDataSOList.Add(CreateDrawObjectGroupSO(br, ref currentPosition));
                         // The group reader advances currentPosition past the group and all its
                         // children; seeking there resumes after the whole group.
                         br.Seek(currentPosition);
                         break;
-                    case (byte)DrawObjectType.Image:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         vectorDataSOList.Add(ReadDrawPictureData(br));
                         break;
-                    case (byte)DrawObjectType.Text:
+                    case (byte)eScreenDataType.TEXT:
                         vectorDataSOList.Add(ReadDrawTextDataV0112(br));
                         break;
                     default:
@@ -87,14 +88,14 @@ namespace WindOINV4.VersionUpBase.Core
                 {
                     // After a nested group returns, currentPosition already points past it, and
                     // the loop end re-reads the stream position from there.
-                    case (byte)eDrawObjectTypeV0112.GroupV0112:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         drawObjectGroupSOBase.AddSubObjects(CreateDrawObjectGroupSO(br, ref currentPosition));
                         break;
-                    case (byte)eDrawObjectTypeV0112.ImageV0112:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         br.Seek(currentPosition);
                         drawObjectGroupSOBase.AddSubObjects(ReadDrawPictureData(br));
                         break;
-                    case (byte)eDrawObjectTypeV0112.TextV0112:
+                    case (byte)eScreenDataType.TEXT:
                         br.Seek(currentPosition);
                         drawObjectGroupSOBase.AddSubObjects(ReadDrawTextDataV0112(br));
                         break;

@@ -1,5 +1,6 @@
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.NV4Converter.Base.Core;
+using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Shapes;
 
@@ -29,16 +30,16 @@ namespace WindOINV4.VersionUpBase.Core
                 br.Seek(currentPosition);
                 switch (readByte)
                 {
-                    case (byte)DrawObjectType.Group:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         vectorDataSOList.Add(CreateDrawObjectGroupSO(br, ref currentPosition));
                         // The group reader moves currentPosition past the group and all nested
                         // children; seeking there continues after them.
                         br.Seek(currentPosition);
                         break;
-                    case (byte)DrawObjectType.Image:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         vectorDataSOList.Add(ReadDrawPictureData(br));
                         break;
-                    case (byte)DrawObjectType.Text:
+                    case (byte)eScreenDataType.TEXT:
                         vectorDataSOList.Add(ReadDrawTextDataV0115(br));
                         break;
                     default:
@@ -79,14 +80,14 @@ namespace WindOINV4.VersionUpBase.Core
                 byte type = br.ReadByte();
                 switch (type)
                 {
-                    case (byte)DrawObjectType.Group:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         drawObjectGroupSOBase.AddSubObjects(CreateDrawObjectGroupSO(br, ref currentPosition));
                         break;
-                    case (byte)DrawObjectType.Image:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         br.Seek(currentPosition);
                         drawObjectGroupSOBase.AddSubObjects(ReadDrawPictureData(br));
                         break;
-                    case (byte)DrawObjectType.Text:
+                    case (byte)eScreenDataType.TEXT:
                         br.Seek(currentPosition);
                         drawObjectGroupSOBase.AddSubObjects(ReadDrawTextDataV0115(br));
                         break;

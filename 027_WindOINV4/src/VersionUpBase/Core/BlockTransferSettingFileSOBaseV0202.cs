@@ -4,7 +4,6 @@ using WindOINV3.Common.MultiOIType;
 using WindOINV4.VersionUpBase.Structures;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using WindOINV4.VersionUpBase.TriggerHandler;
 using System;
 using System.Text;
 using System.Linq;

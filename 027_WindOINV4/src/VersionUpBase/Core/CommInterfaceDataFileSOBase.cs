@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using WindOINV4.VersionUpBase.Interfaces;
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.CommInterfaceData;

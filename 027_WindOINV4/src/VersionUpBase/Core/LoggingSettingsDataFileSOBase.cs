@@ -368,7 +368,7 @@ namespace WindOINV4.VersionUpBase.Core
             }
             catch (Exception e)
             {
-                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, Enums.ErrorType.Exception), null);
+                TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new TALVINIA.WNV.ExceptionManager.ErrorLogHandler.ErrorLog(e.Message, e.StackTrace, WindLDR.Globals.Enums.ErrorType.Exception), null);
             }
             finally
             {
@@ -475,7 +475,7 @@ namespace WindOINV4.VersionUpBase.Core
                     this.dataSizeSourceDevice[i] = this.ReadDeviceDataSizeStruct(br);
                     // The extra argument depends on bit 0 of SamplingMethod, so the channel's
                     // CHANNELDATA_STRUCT1 must be read before this device.
-                    this.samplingPeriodArray[i] = SerializationManagerBase.Default.ReadDeviceData(br, !this.channelDataStructArray[i].SamplingMethod.GetBitAtPosition(Enums.DeviceBit.Bit0));
+                    this.samplingPeriodArray[i] = SerializationManagerBase.Default.ReadDeviceData(br, !BitOperations.GetBitAtPosition(this.channelDataStructArray[i].SamplingMethod, Enums.DeviceBit.Bit0));
                     this.destinationDeviceLoggingData[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     this.usedCapacityDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     this.specificValueDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
@@ -494,12 +494,12 @@ namespace WindOINV4.VersionUpBase.Core
                     this.copyDestDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     // Bit 1 of CopyOptionsSetting controls how this device is read, so the copy
                     // details must be read first.
-                    this.numberOfRowDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, this.copyDetailsStruct[i].CopyOptionsSetting.GetBitAtPosition(Enums.DeviceBit.Bit1));
+                    this.numberOfRowDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(this.copyDetailsStruct[i].CopyOptionsSetting, Enums.DeviceBit.Bit1));
                     this.startRowDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     // This device depends on bit 2 being set and bit 0 being clear in
                     // CopyDataSetting; the end column device below depends on bit 2 alone.
-                    this.startColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, this.copyDetailsStruct[i].CopyDataSetting.GetBitAtPosition(Enums.DeviceBit.Bit2) && !this.copyDetailsStruct[i].CopyDataSetting.GetBitAtPosition(Enums.DeviceBit.Bit0));
-                    this.endColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, this.copyDetailsStruct[i].CopyDataSetting.GetBitAtPosition(Enums.DeviceBit.Bit2));
+                    this.startColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(this.copyDetailsStruct[i].CopyDataSetting, Enums.DeviceBit.Bit2) && !BitOperations.GetBitAtPosition(this.copyDetailsStruct[i].CopyDataSetting, Enums.DeviceBit.Bit0));
+                    this.endColumnPointDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(this.copyDetailsStruct[i].CopyDataSetting, Enums.DeviceBit.Bit2));
                     this.copyTriggerDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     this.clearLogDataDeviceStruct[i] = SerializationManagerBase.Default.ReadDeviceData(br);
                     // The 24 padding bytes keep the block a multiple of 4; WriteChannelDataRange
@@ -708,7 +708,7 @@ namespace WindOINV4.VersionUpBase.Core
                 this.operationLogDataSizeSourceDevice = this.ReadDeviceDataSizeStruct(br);
                 // As with the channels, bit 0 of SamplingMethod controls how the sampling period
                 // device is read.
-                this.operationLogSamplingPeriodDevice = SerializationManagerBase.Default.ReadDeviceData(br, !this.operationLogDataSettingChannel.SamplingMethod.GetBitAtPosition(Enums.DeviceBit.Bit0)); 
+                this.operationLogSamplingPeriodDevice = SerializationManagerBase.Default.ReadDeviceData(br, !BitOperations.GetBitAtPosition(this.operationLogDataSettingChannel.SamplingMethod, Enums.DeviceBit.Bit0)); 
                 this.operationLogDestinationNoOfLoggingDataDevice = SerializationManagerBase.Default.ReadDeviceData(br);
                 this.operationLogDestinationRateOfUseDevice = SerializationManagerBase.Default.ReadDeviceData(br);
                 this.operationLogDestinationNoOfLoggingDataOverDevice = SerializationManagerBase.Default.ReadDeviceData(br);
@@ -724,10 +724,10 @@ namespace WindOINV4.VersionUpBase.Core
                 this.operationLogFileNameData = this.ReadPrinterCFFileNameDataStruct(br);
                 this.copyDetailsStructForOperationLogData = this.ReadCopyDetailsStruct(br);
                 this.copyDestDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br);
-                this.numberofRowDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, this.copyDetailsStructForOperationLogData.CopyOptionsSetting.GetBitAtPosition(Enums.DeviceBit.Bit1));
+                this.numberofRowDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(this.copyDetailsStructForOperationLogData.CopyOptionsSetting, Enums.DeviceBit.Bit1));
                 this.startRowDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br);
-                this.startColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, this.copyDetailsStructForOperationLogData.CopyDataSetting.GetBitAtPosition(Enums.DeviceBit.Bit2) && !this.copyDetailsStructForOperationLogData.CopyDataSetting.GetBitAtPosition(Enums.DeviceBit.Bit0));
-                this.endColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, this.copyDetailsStructForOperationLogData.CopyDataSetting.GetBitAtPosition(Enums.DeviceBit.Bit2));
+                this.startColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(this.copyDetailsStructForOperationLogData.CopyDataSetting, Enums.DeviceBit.Bit2) && !BitOperations.GetBitAtPosition(this.copyDetailsStructForOperationLogData.CopyDataSetting, Enums.DeviceBit.Bit0));
+                this.endColumnPointDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br, BitOperations.GetBitAtPosition(this.copyDetailsStructForOperationLogData.CopyDataSetting, Enums.DeviceBit.Bit2));
                 this.copyTriggerDeviceStructForOperationLogData = SerializationManagerBase.Default.ReadDeviceData(br);
                 // The operation log pads with 32 bytes, unlike the 24 used per channel;
                 // WriteOperationLogDataRange writes 32 back.
@@ -835,7 +835,7 @@ namespace WindOINV4.VersionUpBase.Core
 
                 // When bit 6 is set, each block stores 16 source devices; otherwise it stores one,
                 // placed in the first of its 16 slots.
-                if (alarmConfigRange1Struct.StorageMethodOrAlarmScreen.GetBitAtPosition(Enums.DeviceBit.Bit6))
+                if (BitOperations.GetBitAtPosition(alarmConfigRange1Struct.StorageMethodOrAlarmScreen, Enums.DeviceBit.Bit6))
                 {
                     for (int noOfSourceAddresses = 0; noOfSourceAddresses < 16; noOfSourceAddresses++)
                     {
@@ -918,7 +918,7 @@ namespace WindOINV4.VersionUpBase.Core
 
                 // Bit 1 of Option controls how the three threshold devices are read, so Option
                 // must be read first.
-                bool bitFlag = prev_t.Option.GetBitAtPosition(Enums.DeviceBit.Bit1);
+                bool bitFlag = BitOperations.GetBitAtPosition(prev_t.Option, Enums.DeviceBit.Bit1);
                 prev_t.ThresholdValueOrDeviceLV1DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br, bitFlag);
 
                 prev_t.ThresholdValueOrDeviceLV2DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br, bitFlag);
@@ -937,7 +937,7 @@ namespace WindOINV4.VersionUpBase.Core
                 prev_c.ReportDeviceLV2DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br);
                 prev_c.ReportDeviceLV3DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br);
 
-                bitFlag = prev_c.Option.GetBitAtPosition(Enums.DeviceBit.Bit1);
+                bitFlag = BitOperations.GetBitAtPosition(prev_c.Option, Enums.DeviceBit.Bit1);
                 prev_c.ThresholdValueOrDeviceLV1DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br, bitFlag);
                 prev_c.ThresholdValueOrDeviceLV2DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br, bitFlag);
                 prev_c.ThresholdValueOrDeviceLV3DeviceStruct = SerializationManagerBase.Default.ReadDeviceData(br, bitFlag);
@@ -1336,7 +1336,7 @@ namespace WindOINV4.VersionUpBase.Core
                 bw.Write(this.alarmDataStruct[index].Dummy);
                 bw.WriteShort(this.alarmDataStruct[index].Lock);
 
-                if (this.alarmConfigRange1Struct.StorageMethodOrAlarmScreen.GetBitAtPosition(Enums.DeviceBit.Bit6))
+                if (BitOperations.GetBitAtPosition(this.alarmConfigRange1Struct.StorageMethodOrAlarmScreen, Enums.DeviceBit.Bit6))
                 {
                     for (int sourceIndex = 0; sourceIndex < 16; sourceIndex++)
                     {
@@ -1531,7 +1531,7 @@ namespace WindOINV4.VersionUpBase.Core
 
             // The source-device count follows bit 6 as in the reader: one per block, or 16 per
             // block when set.
-            if (!this.alarmConfigRange1Struct.StorageMethodOrAlarmScreen.GetBitAtPosition(Enums.DeviceBit.Bit6))
+            if (!BitOperations.GetBitAtPosition(this.alarmConfigRange1Struct.StorageMethodOrAlarmScreen, Enums.DeviceBit.Bit6))
             {
                 this.titleStringPointer += (uint)(this.alarmConfigRange1Struct.BlockNoOfAlarmLog * Marshal.SizeOf(this.sourceAddressArray[0]));
             }

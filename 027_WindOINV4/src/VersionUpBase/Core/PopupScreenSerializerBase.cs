@@ -5,8 +5,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Logger;
-using WindOINV3.RepresentationManager;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.Structures;

@@ -1,8 +1,8 @@
+using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.PartObjects;
-using WindOINV3.RepresentationManager;
 using WindOINV3.Common;
 
 namespace WindOINV4.VersionUpBase.Core
@@ -45,7 +45,7 @@ namespace WindOINV4.VersionUpBase.Core
                 br.Seek(curPos);
                 switch (drawType)
                 {
-                    case (byte)ShapeType.DrawObjectSO:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         {
                             vectorDataSOList.Add(CreateDrawObjectGroupSO(br, ref curPos));
                             // A group advances curPos past itself and all its children, so seeking
@@ -53,12 +53,12 @@ namespace WindOINV4.VersionUpBase.Core
                             br.Seek(curPos);
                             break;
                         }
-                    case (byte)ShapeType.PictureSO:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         {
                             vectorDataSOList.Add(ReadDrawPictureData(br));
                             break;
                         }
-                    case (byte)ShapeType.TextDrawSO:
+                    case (byte)eScreenDataType.TEXT:
                         {
                             vectorDataSOList.Add(ReadDrawTextDataV0112(br));
                             break;
@@ -103,18 +103,18 @@ namespace WindOINV4.VersionUpBase.Core
                 byte drawType = br.ReadByte();
                 switch (drawType)
                 {
-                    case (byte)ShapeType.DrawObjectSO:
+                    case (byte)eScreenDataType.DRAWOBJECT:
                         {
                             drawObjectSO.AddSubObjects(CreateDrawObjectGroupSO(br, ref currentPosition));
                             break;
                         }
-                    case (byte)ShapeType.PictureSO:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         {
                             br.Seek(currentPosition);
                             drawObjectSO.AddSubObjects(ReadDrawPictureData(br));
                             break;
                         }
-                    case (byte)ShapeType.TextDrawSO:
+                    case (byte)eScreenDataType.TEXT:
                         {
                             br.Seek(currentPosition);
                             drawObjectSO.AddSubObjects(ReadDrawTextDataV0112(br));

@@ -6,7 +6,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization;
 using WindOINV3.PictureManager;
 using WindOINV3.FontManager;
-using WindOINV3.Data.Enums;
 using TCE.ICore;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.ProjectDB;

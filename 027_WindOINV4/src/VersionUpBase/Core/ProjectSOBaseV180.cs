@@ -5,17 +5,13 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization;
+using USERINFO_STRUCT = WindOINV4.VersionUpBase.Structures.USERINFO_STRUCT;
 using WindOINV3.PictureManager;
 using WindOINV3.FontManager;
-using WindOINV3.Data.Enums;
 using TCE.ICore;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Structures;
-using WindOINV3.RepresentationManager.Texts;
-using WindOINV3.RepresentationManager;
-using WindOINV3.Common.Helpers;
-using WindOINV3.Global.Helpers;
 
 namespace WindOINV4.VersionUpBase.Core
 {

@@ -4,6 +4,7 @@ using System.IO;
 using WindLDR.Globals.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.ProjectDB;
+using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.Structures;

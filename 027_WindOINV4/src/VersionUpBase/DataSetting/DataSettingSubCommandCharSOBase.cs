@@ -59,7 +59,7 @@ namespace WindOINV4.VersionUpBase.DataSetting
 
             // The index device comes before the pointer table, and both use the same layout flag
             // as WriteDeviceData.
-            this.mIndexDevice = SerializationManagerBase.Default.ReadDeviceData(br, blnVersion42: true);
+            this.mIndexDevice = SerializationManagerBase.Default.ReadDeviceData(br, true);
             this.miArrCommandDataPointer.Clear();
 
             // All pointers are read first and only then the entries; this order must match

@@ -57,7 +57,7 @@ namespace WindOINV4.VersionUpBase.DataSetting
             this.mbyDummy = br.ReadByte();
 
             // The index device is read with the same layout flag used by the text variant.
-            this.mIndexDevice = SerializationManagerBase.Default.ReadDeviceData(br, blnVersion42: true);
+            this.mIndexDevice = SerializationManagerBase.Default.ReadDeviceData(br, true);
             this.iArrCommandDataPointer.Clear();
 
             for (int i = 0; i < this.mbyNumber; i++)

@@ -51,14 +51,14 @@ namespace WindOINV4.VersionUpBase.DataSetting
             this.mArrDummy[1] = br.ReadByte();
             this.mArrDummy[2] = br.ReadByte();
 
-            this.mBaseDevice = SerializationManagerBase.Default.ReadDeviceData(br, blnVersion42: true);
-            this.mOffsetDevice = SerializationManagerBase.Default.ReadDeviceData(br, blnVersion42: true);
+            this.mBaseDevice = SerializationManagerBase.Default.ReadDeviceData(br, true);
+            this.mOffsetDevice = SerializationManagerBase.Default.ReadDeviceData(br, true);
 
             // The third device is present only for type 3; reading it for other types would shift
             // every following field.
             if (3 == this.mbyParameterType)
             {
-                this.mVariableDevice = SerializationManagerBase.Default.ReadDeviceData(br, blnVersion42: true);
+                this.mVariableDevice = SerializationManagerBase.Default.ReadDeviceData(br, true);
             }
 
         }

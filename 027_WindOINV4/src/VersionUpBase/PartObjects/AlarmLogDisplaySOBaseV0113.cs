@@ -1,5 +1,4 @@
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Objects;
 
 namespace WindOINV4.VersionUpBase.PartObjects
 {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using WindLDR.Globals;
 
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Objects;
 using WindOINV3.Common.Enums;
 
 namespace WindOINV4.VersionUpBase.PartObjects

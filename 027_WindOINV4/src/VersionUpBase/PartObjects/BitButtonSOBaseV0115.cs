@@ -4,7 +4,6 @@ using WindOINV3.CDC;
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.NV4Converter.Base.PartObjects;
-using WindOINV4.NV4Converter.Converter;
 using WindOINV3.Common;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -1,4 +1,3 @@
-using FormatConverter.CSharp.VersionUpBase.PartObjects;
 using WindOINV3.Common.HelperClasses;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using WindLDR.PartObjects;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV4.DataDisplayManager;
-using WindOINV4.DataDisplaySO;
-using WindOINV4.Serialization.IO;
 
 namespace WindOINV4.VersionUpBase.PartObjects
 {

@@ -5,7 +5,6 @@ using WindLDR;
 using WindLDR.Globals;
 using WindOINV3.CDC;
 using WindOINV3.PictureManager;
-using WindOINV3.Common.Classes;
 using WindOINV4.TagManager;
 using WindOINV4.NV4Converter.Base.PartObjects;
 

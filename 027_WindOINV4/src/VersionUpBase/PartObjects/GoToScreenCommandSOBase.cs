@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.LibraryCommon;
 using WindLDR.Globals;
 
 namespace WindOINV4.VersionUpBase.PartObjects

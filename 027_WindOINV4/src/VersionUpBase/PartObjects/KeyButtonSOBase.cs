@@ -1,7 +1,6 @@
 using System;
 using WindLDR.Globals;
 using WindOINV3.CDC;
-using WindOINV3.Common.Classes;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.PictureManager;
 using WindOINV4.TagManager;

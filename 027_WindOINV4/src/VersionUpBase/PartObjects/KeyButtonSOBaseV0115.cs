@@ -1,4 +1,3 @@
-using ExceptionManager;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV3.CDC;
@@ -6,7 +5,6 @@ using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Data;
 using WindOINV3.Global;
-using WindOINV3.RepresentationManager;
 using WindOINV4.NV4Converter.Base.PartObjects;
 
 namespace WindOINV4.VersionUpBase.PartObjects
@@ -438,9 +436,9 @@ namespace WindOINV4.VersionUpBase.PartObjects
 			m_ChangeScreenActionDataRangeStruct = new CHANGESCREENACTIONDATA_RANGE_STRUCT(dummy: true);
 			m_OpenScreenActionDataRangeStruct = new OPENSCREENACTIONDATA_RANGE_STRUCT(dummy: true);
 			m_CloseScreenActionDataRangeStruct = new CLOSESCREENACTIONDATA_RANGE_STRUCT(dummy: true);
-			m_UseReferenceDeviceStruct = new DEVICE_STRUCT(dummy: true);
-			m_UseReferenceDeviceXStruct = new DEVICE_STRUCT(dummy: true);
-			m_UseReferenceDeviceYStruct = new DEVICE_STRUCT(dummy: true);
+			m_UseReferenceDeviceStruct = new DEVICE_STRUCT(true);
+			m_UseReferenceDeviceXStruct = new DEVICE_STRUCT(true);
+			m_UseReferenceDeviceYStruct = new DEVICE_STRUCT(true);
 		}
 
 		public override void WriteData(BinaryWriterEx bw)

@@ -5,12 +5,10 @@ using System.Runtime.InteropServices;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using System.IO;
-using WindOINV3.Globals;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager;
 using WindLDR.Globals;
 using WindOINV3.CDC;
-using WindOINV3.DataObjectLib;
 using WindOINV3.RepManager.RepresentationClasses;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -1,9 +1,6 @@
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
-using WindOINV3.ExceptionManagement;
-using WindOINV4.VersionUpBase.Serialization;
 using WindOINV3.ProjectDB;
-using WindOINV3.RepresentationManagement;
 
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -2,13 +2,10 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.CDC;
-using WindOINV3.RepManager.Enums;
-using WindOINV3.RepresentationManager.PartsClasses;
 using WindOINV3.RepManager.RepresentationClasses;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV4.VersionUpBase.Core;
-using WindOINV3.PropInterface;
 using WindOINV3.ProjectDB;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -8,7 +8,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Global.Methods;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Enums;
 

@@ -1,10 +1,7 @@
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Data.Utilities;
-using WindOINV4.TagManager.Common;
 using WindOINV3.CDC;
 using WindOINV4.VersionUpBase.Core;
-using WindOINV3.ProjectDB.Common;
 using static WindOINV3.Common.Enums.WNVManagerConstants;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Text;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.ProjectDB.Common;
 using WindOINV4.VersionUpBase.Core;
-using WindOINV3.Data.Utilities;
 using WindOINV3.Common;
 using static WindOINV3.Common.Enums.WNVManagerConstants;
 using System.Runtime.InteropServices;
-using WindOINV4.TagManager.Common;
 using WindOINV4.VersionUpBase.Enums;
 using WindLDR.Globals;
 using System.Drawing;

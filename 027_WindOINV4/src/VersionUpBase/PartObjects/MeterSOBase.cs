@@ -170,7 +170,7 @@ public class MeterSOBase : PDContact2SOBase
         {
             floatMinValue = new float[2];
             nonFloatMinVal = new uint[2];
-            minDeviceInfo = new DEVICE_STRUCT(dummy: true);
+            minDeviceInfo = new DEVICE_STRUCT(true);
         }
     }
 
@@ -244,7 +244,7 @@ public class MeterSOBase : PDContact2SOBase
         {
             floatMaxValue = new float[2];
             nonFloatMaxVal = new uint[2];
-            maxDeviceInfo = new DEVICE_STRUCT(dummy: true);
+            maxDeviceInfo = new DEVICE_STRUCT(true);
         }
     }
 
@@ -1168,7 +1168,7 @@ public class MeterSOBase : PDContact2SOBase
         actionDataRange1Struct = new ACTIONDATARANGE1_STRUCT(dummy: true);
         actionDataRange2Struct = new ACTIONDATARANGE2_STRUCT(dummy: true);
         flangeDataStruct = new FLANGEDATA_STRUCT(dummy: true);
-        referenceDeviceStruct = new DEVICE_STRUCT(dummy: true);
+        referenceDeviceStruct = new DEVICE_STRUCT(true);
         scaleDataStruct = new SCALEDATA_STRUCT(dummy: true);
         scaleData2Struct = new SCALEDATA2_STRUCT(dummy: true);
         labelDataStruct = new LABELDATA_STRUCT(dummy: true);

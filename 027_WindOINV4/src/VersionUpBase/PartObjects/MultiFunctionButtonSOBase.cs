@@ -6,7 +6,6 @@ namespace WindOINV4.VersionUpBase.PartObjects
     using System.Runtime.InteropServices;
     using WindOINV3.CDC;
     using WindOINV3.Common.HelperClasses;
-    using WindOINV4.PartBase.Enums;
     using WindOINV4.VersionUpBase.Enums;
 
 	/// <summary>

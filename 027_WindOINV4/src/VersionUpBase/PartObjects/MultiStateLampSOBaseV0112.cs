@@ -4,7 +4,6 @@ using WindLDR.Globals.Functions;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Structures;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager.RepresentationClasses;
 

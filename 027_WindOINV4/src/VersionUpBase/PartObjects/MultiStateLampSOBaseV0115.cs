@@ -2,7 +2,6 @@ using WindLDR.Globals.Functions;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Structures;
 using WindOINV3.RepManager.RepresentationClasses;
 
 namespace WindOINV4.VersionUpBase.PartObjects

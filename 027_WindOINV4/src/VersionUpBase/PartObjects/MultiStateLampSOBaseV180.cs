@@ -6,7 +6,6 @@ using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Common.Structures;
 using WindOINV3.ProjectDB;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV4.VersionUpBase.Core;

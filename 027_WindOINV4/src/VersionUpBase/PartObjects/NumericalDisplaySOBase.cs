@@ -6,17 +6,11 @@ namespace WindOINV4.VersionUpBase.PartObjects
     using System.Drawing;
 
     using WindOINV3.RepManager.RepresentationClasses;
-    using WindOINV3.RepManager.ElementClasses;
-    using WindOINV3.PartsManager.Classes;
-    using WindOINV3.RepManager.EMLITEs;
-    using WindOINV3.RepManager.DisplayClasses;
     using WindOINV3.ProjectDB;
     using WindOINV3.RepManager;
-    using WindOINV3.RepManager.Common.Classes;
 
 
     using WindOINV3.Common.HelperClasses;
-    using WindOINV3.Common.Forms;
     using WindOINV3.Common;
 
     using WindLDR.Globals;

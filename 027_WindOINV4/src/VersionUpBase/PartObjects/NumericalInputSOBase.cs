@@ -5,7 +5,7 @@ using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager.RepresentationClasses;
-using WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
+using static WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.Structures;
 

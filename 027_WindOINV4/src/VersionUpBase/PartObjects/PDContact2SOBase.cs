@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.ExceptionHandling;
 using WindLDR.Globals.Enums;
 using WindOINV3.Common.HelperClasses;
 using System.Drawing;

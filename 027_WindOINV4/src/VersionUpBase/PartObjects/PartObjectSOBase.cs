@@ -8,15 +8,11 @@ using System.Text;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.FormManager;
 using WindOINV3.Global;
-using WindOINV3.RepManager.ViewData;
-using WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
-using WindOINV3.LibraryManager;
+using static WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 
 using WindLDR.Globals;
 using WindOINV4.VersionUpBase.Core;
-using WindOINV4.VersionUpBase.Drawing;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.Structures;
 
@@ -156,7 +152,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 // For expression types the code bytes are written without their own length. The
                 // reader takes that length from ValueArray[0], so the list count and that value
                 // must agree.
-                if (m_TriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_EXPRESSION || m_TriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_STEP_SEQUENCE_NG_CONDITION_EXPRESSION)
+                if (m_TriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_SATISFY_CONDITION || m_TriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_WHILE_SATISFY_CONDITION)
                 {
                     for (int j = 0, ListCount = m_byBinaryCodeList.Count; j < ListCount; j++)
                     {
@@ -211,7 +207,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
                 // The code byte count must equal ValueArray[0] of the visible trigger, or the
                 // reader will lose its place.
-                if (m_VisibleTriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_EXPRESSION || m_VisibleTriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_STEP_SEQUENCE_NG_CONDITION_EXPRESSION)
+                if (m_VisibleTriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_SATISFY_CONDITION || m_VisibleTriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_WHILE_SATISFY_CONDITION)
                 {
                     for (int j = 0, ListCount = m_byVisibleBinaryCodeList.Count; j < ListCount; j++)
                     {
@@ -308,7 +304,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             if (m_TriggerData.TriggerType != 255)
             {
-                if (m_TriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_EXPRESSION || m_TriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_STEP_SEQUENCE_NG_CONDITION_EXPRESSION)
+                if (m_TriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_SATISFY_CONDITION || m_TriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_WHILE_SATISFY_CONDITION)
                 {
                     // For expression types the first of the two leading ints is the byte count of
                     // the compiled condition code that follows the header.
@@ -356,7 +352,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             if (m_VisibleTriggerData.TriggerType != 255)
             {
-                if (m_VisibleTriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_EXPRESSION || m_VisibleTriggerData.TriggerType == (byte)TriggerExpressionType.TRIGGER_TYPE_STEP_SEQUENCE_NG_CONDITION_EXPRESSION)
+                if (m_VisibleTriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_SATISFY_CONDITION || m_VisibleTriggerData.TriggerType == WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_WHILE_SATISFY_CONDITION)
                 {
                     // The length comes from the first value int, exactly as for the input trigger.
                     m_byVisibleBinaryCodeList = new List<byte>(rw.ReadBytes(m_VisibleTriggerData.TriggerDeviceOrValue.ValueArray[0]));
@@ -443,7 +439,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             shortDummy = shortDummy + 1;
             m_nTriggerConditionCommentSize = Convert.ToInt16(m_nTriggerConditionCommentSize + shortDummy);
 
-            if ((byte)TriggerExpressionType.TRIGGER_TYPE_EXPRESSION == m_TriggerData.TriggerType || (byte)TriggerExpressionType.TRIGGER_TYPE_STEP_SEQUENCE_NG_CONDITION_EXPRESSION == m_TriggerData.TriggerType)
+            if (WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_SATISFY_CONDITION == m_TriggerData.TriggerType || WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_WHILE_SATISFY_CONDITION == m_TriggerData.TriggerType)
             {
                 // A ";" is appended before conversion and its last character is stripped
                 // afterwards. The first-time flag is passed only on the first call for this part,
@@ -488,7 +484,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             shortDummy = shortDummy + 1;
             m_nVisibleTriggerConditionCommentSize = Convert.ToInt16(m_nVisibleTriggerConditionCommentSize + shortDummy);
 
-            if ((byte)TriggerExpressionType.TRIGGER_TYPE_EXPRESSION == m_VisibleTriggerData.TriggerType || (byte)TriggerExpressionType.TRIGGER_TYPE_STEP_SEQUENCE_NG_CONDITION_EXPRESSION == m_VisibleTriggerData.TriggerType)
+            if (WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_SATISFY_CONDITION == m_VisibleTriggerData.TriggerType || WindOINV3.Common.Enums.TriggerTypeConstants.TRIGGER_TYPE_WHILE_SATISFY_CONDITION == m_VisibleTriggerData.TriggerType)
             {
                 m_sVisibleTriggerConditionText = SerializationManagerBase.Default.ConvertScriptText(m_sVisibleTriggerConditionText + ";", isConvertVisibleTriggerConditionFirstTime);
                 isConvertVisibleTriggerConditionFirstTime = false;

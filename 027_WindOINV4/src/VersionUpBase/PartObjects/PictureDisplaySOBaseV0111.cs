@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.StateObjects;
-using WindOINV4.NV4Converter.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Core;
 using static WindOINV4.VersionUpBase.PartObjects.PictureDisplaySOBaseV190;
 

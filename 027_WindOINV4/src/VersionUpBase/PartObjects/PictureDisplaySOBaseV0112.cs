@@ -1,9 +1,5 @@
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.StateObjects;
-using WindOINV4.Interface.FPXTagManager.Enums;
-using WindOINV4.Interface.Model.Const;
-using WindOINV4.NV4Converter.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.PartObjects;
 using static WindOINV4.VersionUpBase.PartObjects.PictureDisplaySOBaseV190;
 using static WindOINV4.VersionUpBase.PartObjects.PictureDisplaySOBaseV0111;

@@ -7,7 +7,6 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV3.Global;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.Serialization;
-using WindOINV4.VersionUpBase.Classes;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.Shapes;

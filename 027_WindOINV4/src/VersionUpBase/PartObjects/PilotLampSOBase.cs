@@ -8,14 +8,11 @@ using WindOINV3.Global;
 using WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.Constant;
 using WindOINV3.Data;
-using WindOINV3.DataInterface;
 using WindOINV3.RepManager;
 using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.FontManager;
 using WindOINV3.ProjectDB;
-using ExceptionManager;
 
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV4.VersionUpBase.Enums ;

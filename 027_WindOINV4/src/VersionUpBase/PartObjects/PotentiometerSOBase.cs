@@ -5,9 +5,8 @@ using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
+using static WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 using WindOINV4.VersionUpBase.Enums;
-using WindOINV4.VersionUpBase.OINModel;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV4.VersionUpBase.PartObjects

@@ -4,12 +4,8 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.RepManager.RepClasses;
-using WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
-using WindOINV4.VersionUpBase.Boundaries;
-using WindOINV4.VersionUpBase.BoundaryEntity.ObjectBoundaries;
+using static WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 using WindOINV4.VersionUpBase.Enums;
-using WindOINV4.VersionUpBase.TriggerClasses;
 using CT = WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 using CDC = WindOINV3.CDC;
 

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
-using WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
+using static WindOINV3.RepManager.RepresentationClasses.LayerDataCDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.VersionUpBase.Enums;
 

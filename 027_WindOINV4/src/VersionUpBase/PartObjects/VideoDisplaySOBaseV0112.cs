@@ -2,9 +2,7 @@ using WindOINV3.Common.Enums;
 using WindOINV3.Serialization;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV3.Common.HelperClasses;
-using WindOINV4.VersionUpBase.PartObjects.ExtendedPartObjects;
 using WindOINV4.VersionUpBase.Enums;
-using WindOINV4.VersionUpBase.Utilities;
 using System.IO;
 
 namespace WindOINV4.VersionUpBase.PartObjects

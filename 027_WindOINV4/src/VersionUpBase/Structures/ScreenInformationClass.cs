@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using WindLDR.Globals;
 using WindOINV3.CDC;
+using WindOINV3.Serialization;
 
 namespace WindOINV4.VersionUpBase.Structures
 {
@@ -80,7 +81,7 @@ namespace WindOINV4.VersionUpBase.Structures
         /// Constructor
         /// </summary>
         /// <param name="ipAddressStruct">IP address structure</param>
-        public IP_ADDRESS_STRUCTV0113(WindLDR.Globals.IP_ADDRESS_STRUCT ipAddressStruct)
+        public IP_ADDRESS_STRUCTV0113(IP_ADDRESS_STRUCT ipAddressStruct)
         {
             IPAddress = ipAddressStruct.IPAddress;
             Port = ipAddressStruct.port;

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using WindOINV4.VersionUpBase.PartObjects;
-using ExceptionManager;
 using WindOINV4.VersionUpBase.Structures;
-using WindOINV4.VersionUpBase.Globals;
+using WindOINV3.Serialization;
 
 namespace WindOINV4.VersionUpBase.Structures
 {

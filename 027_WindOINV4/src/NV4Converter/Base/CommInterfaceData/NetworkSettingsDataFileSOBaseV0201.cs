@@ -9,6 +9,7 @@ using WindOINV4.VersionUpBase.Core;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;
 using WindOINV3.Serialization;
+using TRIGGER_INFO = WindOINV4.VersionUpBase.Structures.TRIGGER_INFO;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV4.NV4Converter.Base.CommInterfaceData

@@ -1,4 +1,3 @@
-using Common.UICore;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -8,7 +7,6 @@ using WindOINV4.NV4Converter.Core;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Enums;
 using WindOINV4.VersionUpBase.PartObjects;
-using WindLDR.Globals.ProjectData;
 
 namespace WindOINV4.NV4Converter.Base.Core
 {

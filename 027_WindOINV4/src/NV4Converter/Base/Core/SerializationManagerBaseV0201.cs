@@ -1,4 +1,3 @@
-using Common.UICore;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;
 using WindOINV3.Common.HelperClasses;

@@ -1,14 +1,9 @@
 using System;
 
 using WindOINV3.Serialization;
-using WindOINV3.Serialization.Database.Part;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV3.Common.HelperClasses;
-using LogicalOperators;
 
-using WindOINV3.CommonOperations;
-using WindOINV4.VersionUpBase.SerializedObjects;
-using WindLDR.SIOControl;
 using WindOINV4.VersionUpBase.Shapes;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.NV4Converter.V0114.Shapes;

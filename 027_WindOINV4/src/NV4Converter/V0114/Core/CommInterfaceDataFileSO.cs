@@ -2,8 +2,8 @@ using WindOINV3.Common.HelperClasses;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.CommInterfaceData;
 using WindOINV4.NV4Converter.Base.CommInterfaceData;
-using WindOINV4.NV4Converter.V0114.CommInterfaceData;
 using WindOINV4.NV4Converter.V0113.Core;
+using WindOINV4.NV4Converter.V0114.CommInterfaceData;
 
 namespace WindOINV4.NV4Converter.V0114.Core
 {

@@ -2,15 +2,12 @@ namespace WindOINV4.NV4Converter.V0114.Core
 {
     using System.IO.Compression;
     using WindOINV3.Common.HelperClasses;
-    using WindOINV3.ProjectDB.Enums;
     using WindOINV4.NV4Converter.V0112.Core;
     using WindOINV4.NV4Converter.V0114.Shapes;
     using WindOINV4.VersionUpBase.Core;
     using WindOINV4.VersionUpBase.Enums;
     using WindOINV4.VersionUpBase.PartObjects;
-    using WindOINV4.VersionUpBase.PartObjects.DataDisplays;
     using WindOINV4.VersionUpBase.Shapes;
-    using WindOINV4.VersionUpBase.Sounds;
     using WindOINV4.VersionUpBase.Structures;
 
     /// <summary>
@@ -54,12 +51,12 @@ namespace WindOINV4.NV4Converter.V0114.Core
                             br.Seek(currentPos);
                             break;
                         }
-                    case (byte)eDrawObjectType.PICTURE:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         {
                             vectorDataSOList.Add(ReadDrawPictureData(br));
                             break;
                         }
-                    case (byte)eDrawObjectType.TEXT:
+                    case (byte)eScreenDataType.TEXT:
                         {
                             vectorDataSOList.Add(ReadDrawTextData(br));
                             break;
@@ -118,14 +115,14 @@ namespace WindOINV4.NV4Converter.V0114.Core
                             break;
                         }
 
-                    case (byte)eDrawObjectType.PICTURE:
+                    case (byte)eScreenDataType.DRAWPICTURE:
                         {
                             br.Seek(currentPosition);
                             drawObjectGroup.AddSubObjects(ReadDrawPictureData(br));
                             break;
                         }
 
-                    case (byte)eDrawObjectType.TEXT:
+                    case (byte)eScreenDataType.TEXT:
                         {
                             br.Seek(currentPosition);
                             drawObjectGroup.AddSubObjects(ReadDrawTextData(br));

@@ -3,19 +3,15 @@ namespace WindOINV4.NV4Converter.V0114.Core
     using System.Collections.Generic;
     using System.IO;
     using System.Windows.Forms;
-    using ExceptionManager;
     using WindLDR.Globals.Functions;
     using WindOINV3.Common;
     using WindOINV3.Common.HelperClasses;
     using WindOINV3.ProjectDB;
-    using WindOINV3.Serialization.Core;
     using WindOINV4.NV4Converter.Base.Core;
     using WindOINV4.NV4Converter.V0112.Core;
     using WindOINV4.VersionUpBase.Core;
     using WindOINV4.VersionUpBase.Enums;
     using WindOINV4.VersionUpBase.PartObjects;
-    using WindOINV4.VersionUpBase.PartObjects.Buttons;
-    using WindOINV4.VersionUpBase.PartObjects.DataDisplays;
     using ScreenSerializerBase = WindOINV4.VersionUpBase.Core.ScreenSerializerBase;
 
     public class SerializationManagerV0114 : SerializationManagerBaseV0114
@@ -69,12 +65,12 @@ namespace WindOINV4.NV4Converter.V0114.Core
                     }
                 case (ushort)eDefaultObject_Indexes.NUMERICAL_INPUT:
                     {
-                        retObject = new DataDisplays.NumericalInputSOV0114();
+                        retObject = new PartObjects.DataDisplays.NumericalInputSOV0114();
                         break;
                     }
                 case (ushort)eDefaultObject_Indexes.NUMERICAL_DISPLAY:
                     {
-                        retObject = new DataDisplays.NumericalDisplaySOV0114();
+                        retObject = new PartObjects.DataDisplays.NumericalDisplaySOV0114();
                         break;
                     }
                 default:

@@ -1,12 +1,10 @@
 using WindOINV3.Serialization;
-using WindOINV3.Serialization.Database.Part;
 using WindOINV3.Common.HelperClasses;
-using LogicalOperators;
 
-using WindOINV3.CommonOperations;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.NV4Converter.Common;
 using WindOINV3.Common;
+using CDC = WindOINV3.CDC;
 
 namespace WindOINV4.NV4Converter.V0114.PartObjects.Buttons
 {

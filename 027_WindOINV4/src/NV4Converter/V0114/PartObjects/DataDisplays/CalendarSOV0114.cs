@@ -4,9 +4,7 @@ using System.Runtime.InteropServices;
 
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
-using LogicalOperators;
 using WindOINV3.Common;
-using WindOINV3.CommonOperations;
 
 using WindOINV4.VersionUpBase.PartObjects;
 

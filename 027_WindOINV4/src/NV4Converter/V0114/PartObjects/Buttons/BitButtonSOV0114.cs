@@ -1,0 +1,37 @@
+using WindOINV3.Common.HelperClasses;
+
+using WindOINV4.VersionUpBase.PartObjects;
+using WindOINV4.NV4Converter.Common;
+
+namespace WindOINV4.NV4Converter.V0114.PartObjects.Buttons
+{
+    /// <summary>
+    /// BitButton read by the 1.14 converter; its font handling matches the word and script button
+    /// readers of this version.
+    /// </summary>
+    public class BitButtonSOV0114 : BitButtonSOBaseV0112
+    {
+        public BitButtonSOV0114()
+        {
+        }
+
+        public override void ReadOffFaceName(BinaryReaderEx br)
+        {
+            m_sFontOFFTypeFaceName = br.ReadString(WindOINV3.CDC.Helper.GetEncodingForFontName());
+        }
+
+        public override void ReadOnFaceName(BinaryReaderEx br)
+        {
+            m_sFontONTypeFaceName = br.ReadString(WindOINV3.CDC.Helper.GetEncodingForFontName());
+        }
+
+        public override void ReadData(BinaryReaderEx rw)
+        {
+            base.ReadData(rw);
+            if (m_bIsWindowsFont)
+            {
+                NV4ConverterHelper.ConvertButtonFontToLogfont(ref m_FontOFFData, ref m_FontONData, m_sFontOFFTypeFaceName, m_sFontONTypeFaceName);
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using WindOINV3.Common.HelperClasses;
+using WindOINV4.VersionUpBase.Structures;
+
+namespace WindOINV4.VersionUpBase.CommInterfaceData
+{
+    /// <summary>
+    /// External device communication 2: the protocol record followed by the 32-byte extension,
+    /// laid out as for the other external device communications.
+    /// </summary>
+    public class HostCom2ProtocolDataSOBase : ProtocolDataBaseSOBase
+    {
+        protected static PROTOCOL_DATA_STRUCT_HOST protocolDataStruct;
+        protected EXTENSION_DATA_STRUCT extensionDataStruct;
+
+        public static PROTOCOL_DATA_STRUCT_HOST ProtocolDataStruct { get { return protocolDataStruct; } }
+
+        public HostCom2ProtocolDataSOBase()
+        {
+            protocolDataStruct = new PROTOCOL_DATA_STRUCT_HOST(true);
+            extensionDataStruct = new EXTENSION_DATA_STRUCT(true);
+        }
+
+        public override void SetDefaultProtocolData()
+        {
+            protocolDataStruct.ExternalDeviceCommNo = 2;
+            SetDefaultCommonProtocolData(ref protocolDataStruct);
+        }
+
+        public override void WriteData(BinaryWriterEx bw)
+        {
+            WriteProtocolDataStruct(bw, protocolDataStruct);
+            WriteExtensionData(bw, extensionDataStruct);
+        }
+
+        public override void ReadData(BinaryReaderEx br)
+        {
+            ReadProtocolDataStruct(br, ref protocolDataStruct);
+            ReadExtensionData(br, ref extensionDataStruct);
+        }
+
+        public override uint GetObjectSize()
+        {
+            return GetObjectSize(protocolDataStruct);
+        }
+    }
+}
