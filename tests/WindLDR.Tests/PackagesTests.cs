@@ -4,6 +4,9 @@ using WindLDR.Globals.HelperClasses;
 using WindOINV4.WCFNetNamedPipeService;
 using Xunit;
 
+// Mono on Arm crashes when test classes load types in parallel.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WindLDR.Tests
 {
     public class PackagesTests
