@@ -126,6 +126,43 @@ namespace WindLDR.Tests
         }
 
         [Fact]
+        public void SparkPlugBMetrics_SavedAndReadBack()
+        {
+            var metrics = new MQTTMetricsData { MiniMonitorCycle = 250, UseCurrMonitorCycle = true, CurrMonitorCycle = "D500", TransDelayCycle = 1000 };
+            var root = (MQTTMetricItem)metrics.PayloadItems.Single();
+            root.FirstChild = 2;
+            var speeds = new MQTTMetricItem { Identifier = 2, NextSibling = 3, Parent = 1, Name = "Speeds", Format = MQTTPayloadItem.PayloadFormat.Value,
+                DataType = MQTTPayloadItem.PayloadDataType.IntegerArray, DataFormat = MQTTPayloadItem.PayloadDataFormat.Fixed, ByteSizeOfString = 3 };
+            speeds.ItemValue.FixedDeviceData = "1, -2, 3";
+            var run = new MQTTMetricItem { Identifier = 3, Parent = 1, Name = "Run", Format = MQTTPayloadItem.PayloadFormat.Value,
+                DataType = MQTTPayloadItem.PayloadDataType.Boolean, DataFormat = MQTTPayloadItem.PayloadDataFormat.Device,
+                SendRecive = MQTTMetricItem.SendReciveType.SendAndRecive, IsTransient = true };
+            run.ItemValue.FixedDeviceData = "M10";
+            metrics.PayloadItems.Add(speeds);
+            metrics.PayloadItems.Add(run);
+
+            metrics.GenerateBinaryCodes();
+            var read = new MQTTMetricsData();
+            read.ReadFromBinaryCodes(new BinaryReader(new MemoryStream(metrics.MQTTPayloadDataBinaryData.ToArray())));
+
+            Assert.Equal(250, read.MiniMonitorCycle);
+            Assert.Equal("D500", read.CurrMonitorCycle);
+            Assert.Equal(1000, read.TransDelayCycle);
+            var items = read.PayloadItems.Cast<MQTTMetricItem>().ToList();
+            Assert.Equal(new[] { "(root)", "Speeds", "Run" }, items.Select(i => i.Name));
+            Assert.Equal("1, -2, 3", items[1].ItemValue.FixedDeviceData);
+            Assert.Equal(MQTTPayloadItem.PayloadDataType.IntegerArray, items[1].DataType);
+            Assert.Equal("M10", items[2].ItemValue.FixedDeviceData);
+            Assert.Equal(MQTTMetricItem.SendReciveType.SendAndRecive, items[2].SendRecive);
+            Assert.True(items[2].IsTransient);
+
+            // A copy has its own values.
+            var copy = (MQTTMetricsData)read.Clone();
+            ((MQTTMetricItem)copy.PayloadItems[1]).ItemValue.FixedDeviceData = "9";
+            Assert.Equal("1, -2, 3", items[1].ItemValue.FixedDeviceData);
+        }
+
+        [Fact]
         public void MQTTPrintData_MadeFromSettings()
         {
             PrintMQTTTable print;

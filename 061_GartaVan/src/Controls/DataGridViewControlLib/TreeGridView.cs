@@ -108,6 +108,7 @@ namespace GartaVan.Controls.DataGridViewControlLib
     public class TreeGridNode : DataGridViewRow
     {
         private readonly TreeGridView rootOf;
+        private readonly TreeGridView madeFor;
         private object[] values;
         private bool isExpanded;
 
@@ -122,6 +123,7 @@ namespace GartaVan.Controls.DataGridViewControlLib
         public TreeGridNode(TreeGridView grid)
             : this()
         {
+            madeFor = grid;
             CreateCells(grid);
         }
 
@@ -167,11 +169,12 @@ namespace GartaVan.Controls.DataGridViewControlLib
         }
 
         /// <summary>
-        /// The grid the node's tree is shown in, or null.
+        /// The grid the node's tree is shown in, or the grid the node (or the top node above it)
+        /// was made for, or null.
         /// </summary>
         internal TreeGridView _grid
         {
-            get { return rootOf ?? Parent?._grid; }
+            get { return rootOf ?? Parent?._grid ?? madeFor; }
         }
 
         /// <summary>
@@ -355,7 +358,20 @@ namespace GartaVan.Controls.DataGridViewControlLib
         /// </summary>
         public TreeGridNode Add(params object[] values)
         {
-            TreeGridNode node = new TreeGridNode(values);
+            // Below a node that knows its grid, the new node gets the grid's cells at once, so
+            // they can be read and set before the node is shown (as the JSON import does on a
+            // node made for the grid but not in it).
+            TreeGridView grid = owner._grid;
+            TreeGridNode node;
+            if (grid != null)
+            {
+                node = new TreeGridNode();
+                node.CreateCells(grid, values);
+            }
+            else
+            {
+                node = new TreeGridNode(values);
+            }
             Add(node);
             return node;
         }

@@ -569,7 +569,7 @@ namespace GartaVan.MQTT.DataClasses
             FixedValueOrDevice = string.Empty;
         }
 
-        public object Clone()
+        public virtual object Clone()
         {
             MQTTPayloadItem instance = (MQTTPayloadItem)this.MemberwiseClone();
             return instance;

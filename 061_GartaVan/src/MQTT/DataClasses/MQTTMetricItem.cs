@@ -105,7 +105,17 @@ namespace GartaVan.MQTT.DataClasses
             }
         }
 
-        public void Clear()
+        /// <summary>
+        /// A copy with its own value object, so editing the copy leaves the original alone.
+        /// </summary>
+        public override object Clone()
+        {
+            MQTTMetricItem instance = (MQTTMetricItem)base.Clone();
+            instance.ItemValue = new MQTTMetricItemValue() { FixedDeviceData = ItemValue.FixedDeviceData };
+            return instance;
+        }
+
+        public new void Clear()
         {
             base.Clear();
             SendRecive = SendReciveType.SendOnly;

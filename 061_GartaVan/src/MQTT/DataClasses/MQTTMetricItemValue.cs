@@ -24,7 +24,16 @@ namespace GartaVan.MQTT.DataClasses
         public void GenerateBinaryCodes(MQTTPayloadItem.PayloadDataType dataType, MQTTPayloadItem.PayloadDataFormat dataFormat)
         {
             List<byte> value = new List<byte>();
-            if (dataFormat == MQTTPayloadItem.PayloadDataFormat.Fixed)
+            if (dataFormat == MQTTPayloadItem.PayloadDataFormat.Fixed && IsArray(dataType))
+            {
+                // A fixed array is kept as its elements joined by ", " ("1, 2, 3"); each element
+                // takes 4 bytes, coded as the scalar of its element type.
+                foreach (string element in FixedDeviceData.Split(','))
+                {
+                    value.AddRange(GetFixedElementBytes(ElementType(dataType), element.Trim()));
+                }
+            }
+            else if (dataFormat == MQTTPayloadItem.PayloadDataFormat.Fixed)
             {
                 switch (dataType)
                 {
@@ -70,7 +79,17 @@ namespace GartaVan.MQTT.DataClasses
             reader.ReadUInt16();
             reader.ReadBytes(2);
             byte[] value = reader.ReadBytes(size);
-            if (dataFormat == MQTTPayloadItem.PayloadDataFormat.Fixed)
+            if (dataFormat == MQTTPayloadItem.PayloadDataFormat.Fixed && IsArray(dataType))
+            {
+                MQTTPayloadItem.PayloadDataType elementType = ElementType(dataType);
+                List<string> elements = new List<string>();
+                for (int offset = 0; offset + 4 <= value.Length; offset += 4)
+                {
+                    elements.Add(GetFixedElementText(elementType, value, offset));
+                }
+                FixedDeviceData = string.Join(", ", elements);
+            }
+            else if (dataFormat == MQTTPayloadItem.PayloadDataFormat.Fixed)
             {
                 switch (dataType)
                 {
@@ -99,6 +118,64 @@ namespace GartaVan.MQTT.DataClasses
             else
             {
                 FixedDeviceData = MQTTManager.Instance.FuncReadToWordDeviceFromBinaryCode(value);
+            }
+        }
+
+        /// <summary>
+        /// True for the SparkPlug B array types (Word Array to Boolean Array).
+        /// </summary>
+        public static bool IsArray(MQTTPayloadItem.PayloadDataType dataType)
+        {
+            return dataType >= MQTTPayloadItem.PayloadDataType.WordArray && dataType <= MQTTPayloadItem.PayloadDataType.BooleanArray;
+        }
+
+        /// <summary>
+        /// The scalar type of an array's elements; a scalar type stands for itself.
+        /// </summary>
+        public static MQTTPayloadItem.PayloadDataType ElementType(MQTTPayloadItem.PayloadDataType dataType)
+        {
+            switch (dataType)
+            {
+                case MQTTPayloadItem.PayloadDataType.WordArray: return MQTTPayloadItem.PayloadDataType.Word;
+                case MQTTPayloadItem.PayloadDataType.IntegerArray: return MQTTPayloadItem.PayloadDataType.Integer;
+                case MQTTPayloadItem.PayloadDataType.DoubleArray: return MQTTPayloadItem.PayloadDataType.Double;
+                case MQTTPayloadItem.PayloadDataType.LongArray: return MQTTPayloadItem.PayloadDataType.Long;
+                case MQTTPayloadItem.PayloadDataType.FloatArray: return MQTTPayloadItem.PayloadDataType.Float;
+                case MQTTPayloadItem.PayloadDataType.BooleanArray: return MQTTPayloadItem.PayloadDataType.Boolean;
+                default: return dataType;
+            }
+        }
+
+        private static byte[] GetFixedElementBytes(MQTTPayloadItem.PayloadDataType elementType, string text)
+        {
+            switch (elementType)
+            {
+                case MQTTPayloadItem.PayloadDataType.Boolean:
+                    return new byte[] { Convert.ToByte(Convert.ToBoolean(text)), 0, 0, 0 };
+                case MQTTPayloadItem.PayloadDataType.Float:
+                    return BitConverter.GetBytes(float.Parse(text));
+                case MQTTPayloadItem.PayloadDataType.Word:
+                case MQTTPayloadItem.PayloadDataType.Double:
+                    return BitConverter.GetBytes(uint.Parse(text));
+                default:
+                    return BitConverter.GetBytes(int.Parse(text));
+            }
+        }
+
+        private static string GetFixedElementText(MQTTPayloadItem.PayloadDataType elementType, byte[] value, int offset)
+        {
+            switch (elementType)
+            {
+                case MQTTPayloadItem.PayloadDataType.Boolean:
+                    // Array elements are written in lower case, as the metric editor lists them.
+                    return value[offset] != 0 ? "true" : "false";
+                case MQTTPayloadItem.PayloadDataType.Float:
+                    return BitConverter.ToSingle(value, offset).ToString();
+                case MQTTPayloadItem.PayloadDataType.Word:
+                case MQTTPayloadItem.PayloadDataType.Double:
+                    return BitConverter.ToUInt32(value, offset).ToString();
+                default:
+                    return BitConverter.ToInt32(value, offset).ToString();
             }
         }
     }

@@ -777,7 +777,7 @@ namespace GartaVan.MQTT.Dialog
       // タイムスタンプ
       if ( dataType == MQTTManager.Instance.FuncGetMLString( "MQTT_DATATYPE_TIMESTAMP_0" ) )
       {
-        data = FormatTimestamp( data );
+        data = FormatTimestamp( data, CommonTimeZone );
         return;
       }
 
@@ -788,7 +788,7 @@ namespace GartaVan.MQTT.Dialog
       }
     }
 
-    private string FormatTimestamp( string data )
+    internal static string FormatTimestamp( string data, int? CommonTimeZone )
     {
       string[] param = data.Split( ',' );
 
@@ -882,7 +882,7 @@ namespace GartaVan.MQTT.Dialog
     /// is reformatted only when the data is a valid allocation number, and strings then show their
     /// byte size in the type.
     /// </summary>
-    private static void FormatDeviceAddressRange( ref string dataType, ref string data, uint count, int size )
+    internal static void FormatDeviceAddressRange( ref string dataType, ref string data, uint count, int size )
     {
       //
       // rendatecC独自ツールから情報取得
@@ -1583,94 +1583,7 @@ namespace GartaVan.MQTT.Dialog
 
         if ( item.DataType == MQTTPayloadItem.PayloadDataType.Timestamp )
         {
-          string[] param = item.FixedValueOrDevice.Split( ',' );
-
-          string strTimeZone;
-          int timeZone = 0;
-          // Strings with fewer than four fields are read as not using the common zone. Strings
-          // with fewer than three fields default the unit to seconds.
-          if ( param.Length >= 4 && param[ 3 ] == "1" )
-          {
-            strTimeZone = MQTTManager.Instance.FuncGetMLString( "TIME_ZONE_IN_CALENDAR_AND_CLOCK_0" );
-          }
-          else
-          {
-            // Stored zone is in quarter hours, for example 36 becomes +9. The sign is written only
-            // for negatives, so "+" is added by hand for zero and positive values.
-            timeZone = int.Parse( param[ 0 ] ) / 4;
-            if ( timeZone < 0 )
-            {
-              strTimeZone = string.Format( MQTTManager.Instance.FuncGetMLString( "MQTT_UTC_0" ), timeZone );
-            }
-            else
-            {
-              strTimeZone = string.Format( MQTTManager.Instance.FuncGetMLString( "MQTT_UTC_0" ), "+" + timeZone.ToString() );
-            }
-          }
-
-          MQTTPayloadData.Timestamp.Unit unit = MQTTPayloadData.Timestamp.Unit.SEC;
-          if ( param.Length >= 3 )
-          {
-            unit = (MQTTPayloadData.Timestamp.Unit)Enum.Parse( typeof( MQTTPayloadData.Timestamp.Unit ), param[ 2 ] );
-          }
-
-          string strFormat;
-          switch ( (MQTTPayloadData.Timestamp.Format)Enum.Parse( typeof( MQTTPayloadData.Timestamp.Format ), param[ 1 ] ) )
-          {
-            case MQTTPayloadData.Timestamp.Format.UNIXTime:
-            default:
-              if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_0" );
-              }
-              else
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_MSEC_0" );
-              }
-              break;
-            case MQTTPayloadData.Timestamp.Format.YYYYMMDDThhmmssZ:
-              if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_0" );
-              }
-              else
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_MSEC_0" );
-              }
-              break;
-            case MQTTPayloadData.Timestamp.Format.YYYY_MM_DDThh_mm_ssZ:
-              if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_0" );
-              }
-              else
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_MSEC_0" );
-              }
-              break;
-            case MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ:
-              if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_SEC_0" );
-              }
-              else
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_MSEC_0" );
-              }
-              break;
-            case MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ:
-              if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_SEC_0" );
-              }
-              else
-              {
-                strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_MSEC_0" );
-              }
-              break;
-          }
-
-          node.Cells[ Column.Data ].Value = strTimeZone + "," + strFormat;
+          node.Cells[ Column.Data ].Value = TimestampForDisplay( item.FixedValueOrDevice );
         }
         else
         {
@@ -1719,6 +1632,183 @@ namespace GartaVan.MQTT.Dialog
     }
 
     #endregion
+
+    /// <summary>
+    /// Turns a stored timestamp setting "zoneQuarterHours,format,unit,commonZoneFlag" into the
+    /// grid form "zone text,format text". The SparkPlug B metrics dialog uses it too.
+    /// </summary>
+    internal static string TimestampForDisplay( string stored )
+    {
+      string[] param = stored.Split( ',' );
+
+      string strTimeZone;
+      int timeZone = 0;
+      // Strings with fewer than four fields are read as not using the common zone. Strings
+      // with fewer than three fields default the unit to seconds.
+      if ( param.Length >= 4 && param[ 3 ] == "1" )
+      {
+        strTimeZone = MQTTManager.Instance.FuncGetMLString( "TIME_ZONE_IN_CALENDAR_AND_CLOCK_0" );
+      }
+      else
+      {
+        // Stored zone is in quarter hours, for example 36 becomes +9. The sign is written only
+        // for negatives, so "+" is added by hand for zero and positive values.
+        timeZone = int.Parse( param[ 0 ] ) / 4;
+        if ( timeZone < 0 )
+        {
+          strTimeZone = string.Format( MQTTManager.Instance.FuncGetMLString( "MQTT_UTC_0" ), timeZone );
+        }
+        else
+        {
+          strTimeZone = string.Format( MQTTManager.Instance.FuncGetMLString( "MQTT_UTC_0" ), "+" + timeZone.ToString() );
+        }
+      }
+
+      MQTTPayloadData.Timestamp.Unit unit = MQTTPayloadData.Timestamp.Unit.SEC;
+      if ( param.Length >= 3 )
+      {
+        unit = (MQTTPayloadData.Timestamp.Unit)Enum.Parse( typeof( MQTTPayloadData.Timestamp.Unit ), param[ 2 ] );
+      }
+
+      string strFormat;
+      switch ( (MQTTPayloadData.Timestamp.Format)Enum.Parse( typeof( MQTTPayloadData.Timestamp.Format ), param[ 1 ] ) )
+      {
+        case MQTTPayloadData.Timestamp.Format.UNIXTime:
+        default:
+          if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_0" );
+          }
+          else
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_MSEC_0" );
+          }
+          break;
+        case MQTTPayloadData.Timestamp.Format.YYYYMMDDThhmmssZ:
+          if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_0" );
+          }
+          else
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_MSEC_0" );
+          }
+          break;
+        case MQTTPayloadData.Timestamp.Format.YYYY_MM_DDThh_mm_ssZ:
+          if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_0" );
+          }
+          else
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_MSEC_0" );
+          }
+          break;
+        case MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ:
+          if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_SEC_0" );
+          }
+          else
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_MSEC_0" );
+          }
+          break;
+        case MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ:
+          if ( unit == MQTTPayloadData.Timestamp.Unit.SEC )
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_SEC_0" );
+          }
+          else
+          {
+            strFormat = MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_MSEC_0" );
+          }
+          break;
+      }
+
+      return strTimeZone + "," + strFormat;
+    }
+
+    /// <summary>
+    /// Turns the grid form "zone text,format text" of a timestamp back into the stored
+    /// "zoneQuarterHours,format,unit,commonZoneFlag".
+    /// </summary>
+    internal static string TimestampForStorage( string display )
+    {
+      string[] param = display.Split( ',' );
+
+      string timeZone, commonTimeZone;
+      if ( param[ 0 ] == MQTTManager.Instance.FuncGetMLString( "TIME_ZONE_IN_CALENDAR_AND_CLOCK_0" ) )
+      {
+        // With the common zone the stored offset is 0, and the flag alone tells the reader to
+        // use CommonTimeZone.
+        timeZone = "0";
+        commonTimeZone = ( (int)MQTTPayloadData.Timestamp.UseCommonTimeZoneSettings.Selected ).ToString( "d" );
+      }
+      else
+      {
+        // Hours shown in the grid are saved as quarter hours. Example: +9 is saved as 36.
+        timeZone = ( int.Parse( param[ 0 ].Replace( string.Format( MQTTManager.Instance.FuncGetMLString( "MQTT_UTC_0" ), string.Empty ), string.Empty ) )
+          * 4 ).ToString();
+        commonTimeZone = ( (int)MQTTPayloadData.Timestamp.UseCommonTimeZoneSettings.NotSelected ).ToString( "d" );
+      }
+
+      string format, unit;
+      if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.UNIXTime ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_MSEC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.UNIXTime ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.YYYYMMDDThhmmssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_MSEC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.YYYYMMDDThhmmssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_MSEC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_SEC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_SEC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
+      }
+      else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_MSEC_0" ) )
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
+      }
+      else
+      {
+        format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
+        unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
+      }
+
+      // Saved layout is "zoneQuarterHours,format,unit,commonZoneFlag". SetPayloadItem reads
+      // the same positions back, and a flag of "1" means the common time zone.
+      return timeZone + "," + format + "," + unit + "," + commonTimeZone;
+    }
 
     #region 保存
 
@@ -1910,79 +2000,7 @@ namespace GartaVan.MQTT.Dialog
 
         if ( item.DataType == MQTTPayloadItem.PayloadDataType.Timestamp )
         {
-          string[] param = nodes[ i ].Cells[ Column.Data ].Value.ToString().Split( ',' );
-
-          string timeZone, commonTimeZone;
-          if ( param[ 0 ] == MQTTManager.Instance.FuncGetMLString( "TIME_ZONE_IN_CALENDAR_AND_CLOCK_0" ) )
-          {
-            // With the common zone the stored offset is 0, and the flag alone tells the reader to
-            // use CommonTimeZone.
-            timeZone = "0";
-            commonTimeZone = ( (int)MQTTPayloadData.Timestamp.UseCommonTimeZoneSettings.Selected ).ToString( "d" );
-          }
-          else
-          {
-            // Hours shown in the grid are saved as quarter hours. Example: +9 is saved as 36.
-            timeZone = ( int.Parse( param[ 0 ].Replace( string.Format( MQTTManager.Instance.FuncGetMLString( "MQTT_UTC_0" ), string.Empty ), string.Empty ) )
-              * 4 ).ToString();
-            commonTimeZone = ( (int)MQTTPayloadData.Timestamp.UseCommonTimeZoneSettings.NotSelected ).ToString( "d" );
-          }
-
-          string format, unit;
-          if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.UNIXTime ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_UNIXTIME_MSEC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.UNIXTime ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.YYYYMMDDThhmmssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_MSEC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.YYYYMMDDThhmmssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_MSEC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_SEC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601EXTENDED_UTC_SEC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.SEC ).ToString( "d" );
-          }
-          else if ( param[ 1 ] == MQTTManager.Instance.FuncGetMLString( "MQTT_TIMESTAMP_FORMAT_ISO8601BASIC_UTC_MSEC_0" ) )
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYYMMDDThhmmssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
-          }
-          else
-          {
-            format = ( (int)MQTTPayloadData.Timestamp.Format.UTC_YYYY_MM_DDThh_mm_ssZ ).ToString( "d" );
-            unit = ( (int)MQTTPayloadData.Timestamp.Unit.MSEC ).ToString( "d" );
-          }
-
-          // Saved layout is "zoneQuarterHours,format,unit,commonZoneFlag". SetPayloadItem reads
-          // the same positions back, and a flag of "1" means the common time zone.
-          item.FixedValueOrDevice = timeZone + "," + format + "," + unit + "," + commonTimeZone;
+          item.FixedValueOrDevice = TimestampForStorage( nodes[ i ].Cells[ Column.Data ].Value.ToString() );
         }
         else
         {
