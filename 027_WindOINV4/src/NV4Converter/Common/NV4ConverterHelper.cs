@@ -9,7 +9,6 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.GlobalLibrary.WNVGlobalHelper;
 using WindOINV4.VersionUpBase.PartObjects;
 using WindOINV4.VersionUpBase.Structures;
 
@@ -97,12 +96,12 @@ namespace WindOINV4.NV4Converter.Common
         /// </summary>
         public static bool IsNeedVersionUpSpecialNo(string specialVersion)
         {
-            var result = WNVManagerConstants.VersionCompareResult.Lower;
+            var result = WNVManagerConstants.VersionCompareResult.IsLess;
             if (!string.IsNullOrEmpty(originalVersion))
             {
                 result = WindOINV3.CDC.Helper.CompareVersion(originalVersion, specialVersion);
             }
-            return result == WNVManagerConstants.VersionCompareResult.Higher ? true : false;
+            return result == WNVManagerConstants.VersionCompareResult.IsBigger ? true : false;
         }
 
         public static FontDataStruct ConvertFontToLogfont(string faceName, FontDataStruct readFtData)

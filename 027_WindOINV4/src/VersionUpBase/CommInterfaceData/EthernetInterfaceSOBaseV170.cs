@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
-using WindOINV4.VersionUpBase.Common;
-using WindOINV4.VersionUpBase.CommonData;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV4.VersionUpBase.Structures;
 using WindOINV3.CDC;
@@ -31,7 +29,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         {
             // Files older than 1.7.0 end before the DNS fields, so they keep whatever the shared
             // struct already holds.
-            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.VersionIsSmaller)
+            if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.7.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadData(binaryReader);
                 return;

@@ -5,17 +5,13 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Serialization;
+using USERINFO_STRUCT = WindOINV4.VersionUpBase.Structures.USERINFO_STRUCT;
 using WindOINV3.PictureManager;
 using WindOINV3.FontManager;
-using WindOINV3.Data.Enums;
 using TCE.ICore;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindOINV3.ProjectDB;
 using WindOINV4.VersionUpBase.Structures;
-using WindOINV3.RepresentationManager.Texts;
-using WindOINV3.RepresentationManager;
-using WindOINV3.Common.Helpers;
-using WindOINV3.Global.Helpers;
 
 namespace WindOINV4.VersionUpBase.Core
 {
@@ -80,7 +76,7 @@ namespace WindOINV4.VersionUpBase.Core
         {
             // Files older than 1.8.0 keep the older header layout, which the base class reads into
             // passWordStruct.
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 base.ReadPasswordRange1(binaryReader);
                 return;
@@ -102,7 +98,7 @@ namespace WindOINV4.VersionUpBase.Core
             // Before 1.8.0 this range has no Dummy1 byte and no StoreUserByDevice or
             // StoreSecuritySettingInDevice fields, and the device data is read in the old form
             // (the true flag).
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 passWordStructNew.NumberOfUsers = binaryReader.ReadByte();
                 passWordStructNew.DefaultUser = binaryReader.ReadByte();
@@ -192,7 +188,7 @@ namespace WindOINV4.VersionUpBase.Core
         {
             // The header source follows the read path: passWordStruct for pre-1.8.0 files and
             // passWordStructNew otherwise. Dummy always comes from passWordStructNew.
-            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.Less)
+            if (WindOINV3.CDC.Helper.CompareVersion(oldVersionNo, "1.8.0") == WNVManagerConstants.VersionCompareResult.IsLess)
             {
                 binaryWriter.WriteUInt(passWordStruct.PasswordRangeSize);
                 binaryWriter.Write(passWordStruct.Option);
