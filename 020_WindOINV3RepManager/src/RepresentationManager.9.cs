@@ -219,7 +219,6 @@ namespace WindOINV3.RepManager
             }
         }
 
-        static bool bFirstSwitch = true;
         /// <summary>
         /// Fills actRect for the given image type. It returns false only when an off image has no
         /// representation for the current part. The on-image paths never fail here and pass a null

@@ -15,11 +15,6 @@ namespace WindOINV3.ProjectDB
     /// </summary>
     public partial class ConfigurationDataBase
     {
-        /// <summary>
-        /// A single shared instance is created when the class is first used.
-        /// </summary>
-        static ConfigurationDataBase _DefaultInstance = new ConfigurationDataBase();
-
         #region PreferencesOptions
 
         #region Keypad Default Settings

@@ -207,7 +207,7 @@ namespace WindOINV3.ProjectDB
             // SetCurrentOITypeAndModel would then throw.
             if (Configuration.AddProfile(m_strNV3IniFilePath))
             {
-                m_eCurrentOIType = eOIType.NoOIType;
+                m_eCurrentOIType = eOIType.E_INVALID_HG;
                 // This must run after NV4.INI is registered, because every model path is read from
                 // its INI_DESCRIPTOR section.
                 InitializeINIFilePaths();
@@ -394,13 +394,13 @@ namespace WindOINV3.ProjectDB
         /// </summary>
         public void SetRelatedProfiles(eOIType eCurrentOIType)
         {
-            if (eCurrentOIType == eOIType.HG4G3GSG)
+            if (eCurrentOIType == eOIType.E_HG3G)
             {
                 Configuration.RemoveProfileFromPath(sNVHG3GIniFilePath);
                 Configuration.AddProfile(sNVHG3GIniFilePath);
 
             }
-            else if (eCurrentOIType == eOIType.HG3GigabyteModel)
+            else if (eCurrentOIType == eOIType.E_HG3GM)
             {
 
                 Configuration.RemoveProfileFromPath(sNVHG3GMMIniFilePath);
@@ -429,7 +429,7 @@ namespace WindOINV3.ProjectDB
                 Configuration.AddProfile(sHG2GVIniFilePath);
 
             }
-            else if (eCurrentOIType == eOIType.HG430GV)
+            else if (eCurrentOIType == eOIType.E_HG5G4G3GV)
             {
                 Configuration.RemoveProfileFromPath(sHG5G4G3GVIniFilePath);
                 Configuration.AddProfile(sHG5G4G3GVIniFilePath);
@@ -591,10 +591,10 @@ namespace WindOINV3.ProjectDB
                 case eOIType.E_FT1A:
                     sOItype = "FT1A";
                     break;
-                case eOIType.HG4G3GSG:
+                case eOIType.E_HG3G:
                     sOItype = "HG4G/3G";
                     break;
-                case eOIType.HG3GigabyteModel:
+                case eOIType.E_HG3GM:
                     sOItype = "HG4G/3G(Multimedia)";
                     break;
                 case eOIType.E_HG2G_5F:
@@ -606,7 +606,7 @@ namespace WindOINV3.ProjectDB
                 case eOIType.E_HG1G:
                     sOItype = "HG1G";
                     break;
-                case eOIType.HG430GV:
+                case eOIType.E_HG5G4G3GV:
                     sOItype = "HG5G/4G/3G-V";
                     break;
                 case eOIType.E_HG2GV:
@@ -655,8 +655,8 @@ namespace WindOINV3.ProjectDB
             {
 
                 case eOIType.E_HG2G_5F:
-                case eOIType.HG4G3GSG:
-                case eOIType.HG3GigabyteModel:
+                case eOIType.E_HG3G:
+                case eOIType.E_HG3GM:
                     configOIType =  "HG4G3G2G-5F";
                     break;
 
@@ -671,7 +671,7 @@ namespace WindOINV3.ProjectDB
                     configOIType = "HG1P";
                     break;
 
-                case eOIType.HG430GV:
+                case eOIType.E_HG5G4G3GV:
                 case eOIType.E_HG2GV:
                     configOIType = "HG5G4G3G2G-V";
                     break;
@@ -710,10 +710,10 @@ namespace WindOINV3.ProjectDB
                 case eOIType.E_FT1A:
                     strFilePath = m_strFT1AIniFilePath;
                     break;
-                case eOIType.HG4G3GSG:
+                case eOIType.E_HG3G:
                     strFilePath = sNVHG3GIniFilePath;
                     break;
-                case eOIType.HG3GigabyteModel:
+                case eOIType.E_HG3GM:
                     strFilePath = sNVHG3GMMIniFilePath;
                     break;
                 case eOIType.E_HG2G_5T:
@@ -727,7 +727,7 @@ namespace WindOINV3.ProjectDB
                     strFilePath = sHG1GIniFilePath;
                     break;
 
-                case eOIType.HG430GV:
+                case eOIType.E_HG5G4G3GV:
                     strFilePath = sHG5G4G3GVIniFilePath;
                     break;
                 case eOIType.E_HG2GV:
@@ -782,11 +782,11 @@ namespace WindOINV3.ProjectDB
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG2G5F();
                     break;
 
-                case eOIType.HG4G3GSG:
+                case eOIType.E_HG3G:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG3G();
                     break;
 
-                case eOIType.HG3GigabyteModel:
+                case eOIType.E_HG3GM:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG3GM();
                     break;
 
@@ -798,7 +798,7 @@ namespace WindOINV3.ProjectDB
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG1G();
                     break;
 
-                case eOIType.HG430GV:
+                case eOIType.E_HG5G4G3GV:
                     CurrentOITypeHelper.Instance.CurrentOIType = new HG5G4G3GV();
                     break;
 
@@ -849,10 +849,10 @@ namespace WindOINV3.ProjectDB
                     eRetVal = eOIType.E_FT1A;
                     break;
                 case "HG4G/3G":
-                    eRetVal = eOIType.HG4G3GSG;
+                    eRetVal = eOIType.E_HG3G;
                     break;
                 case "HG4G/3G(Multimedia)":
-                    eRetVal = eOIType.HG3GigabyteModel;
+                    eRetVal = eOIType.E_HG3GM;
                     break;
                 case "HG2G-5T":
                     eRetVal = eOIType.E_HG2G_5T;
@@ -864,7 +864,7 @@ namespace WindOINV3.ProjectDB
                     eRetVal = eOIType.E_HG1G;
                     break;
                 case "HG5G/4G/3G-V":
-                    eRetVal = eOIType.HG430GV;
+                    eRetVal = eOIType.E_HG5G4G3GV;
                     break;
                 case "HG2G-V":
                     eRetVal = eOIType.E_HG2GV;
@@ -892,7 +892,7 @@ namespace WindOINV3.ProjectDB
                     break;
 
                 default:
-                    eRetVal = eOIType.NoOIType;
+                    eRetVal = eOIType.E_INVALID_HG;
                     break;
                         
             }

@@ -256,7 +256,7 @@ namespace WindOINV3.ProjectDB
                 }
             }
             // Returned when no enabled type carries this ID.
-            return eOIType.NotAssignedOIType;
+            return eOIType.E_INVALID_HG;
         }
 
         //To check if FileExtension Section is present in project Profile
@@ -938,7 +938,7 @@ namespace WindOINV3.ProjectDB
                     sKey = "RUNTIME3F_VER";
                     break;
 
-                case eOIType.HG2G5T_I:
+                case eOIType.E_HG2G_5T:
                     sKey = "RUNTIMEHG2G5T_VER";
                     break;
 
@@ -946,61 +946,61 @@ namespace WindOINV3.ProjectDB
                     sKey = "RUNTIME2GTFT_VER";
                     break;
 
-                case eOIType.HG2G_T_E_T_ET:
+                case eOIType.E_HG2GTFTET:
                     sKey = "RUNTIME2GTFTET_VER";
                     break;
 
-                case eOIType.HG2G5F_I:
+                case eOIType.E_HG2G_5F:
                     sKey = "RUNTIMEHG2G5F_VER";
                     break;
 
-                case eOIType.HG2G_E_T_ET:
+                case eOIType.E_HG2GET:
                     sKey = "RUNTIME2GET_VER";
                     break;
 
-                case eOIType.HG3GM_I:
+                case eOIType.E_HG3GM:
                     sKey = "RUNTIMEHG3GM_VER";
                     break;
 
-                case eOIType.HG3G_I:
+                case eOIType.E_HG3G:
                     sKey = "RUNTIMEHG3G_VER";
                     break;
 
-                case eOIType.HG1G_I:
+                case eOIType.E_HG1G:
                     sKey = "RUNTIMEHG1G_VER";
                     break;
 
-                case eOIType.HG1P_I:
+                case eOIType.E_HG1P:
                     sKey = "RUNTIMEHG1P_VER";
                     break;
 
-                case eOIType.FT1A_I:
+                case eOIType.E_FT1A:
                     sKey = "RUNTIMEFT1A_VER";
                     break;
 
-                case eOIType.HG4G5G0_I:
-                case eOIType.HG5G_4G_3G_2G_V_I:	//HG5G/4G/3G-V Type	
+                case eOIType.E_HG2GV:
+                case eOIType.E_HG5G4G3GV:	//HG5G/4G/3G-V Type	
                     sKey = "RUNTIME5G4G3G2GV_VER";
                     break;
 
-                case eOIType.FT3A_I:
+                case eOIType.E_HG2J_7U:
                     sKey = "RUNTIMEHG2J_VER";
                     break;
 
-                case eOIType.HG1G_RZ_I:	//HG1G-RZ
+                case eOIType.E_HG1G_RZ:	//HG1G-RZ
                     sKey = "RUNTIMEHG1GRZ_VER";
                     break;
 
-                case eOIType.HG1P_RZ_I:	//HG1P-RZ
+                case eOIType.E_HG1P_RZ:	//HG1P-RZ
                     sKey = "RUNTIMEHG1PRZ_VER";
                     break;
 
-                case eOIType.FT2J2_I:
+                case eOIType.E_FT2J_7U:
                     sKey = "RUNTIMEFT2J_VER";
                     break;
 
-                case eOIType.HGFT1J1_I:
-                case eOIType.HGFT1J2_I:
+                case eOIType.E_HG1J_4F:
+                case eOIType.E_FT1J_4F:
                     sKey = "RUNTIMEHGFT1J_VER";
                     break;
 
@@ -1026,14 +1026,14 @@ namespace WindOINV3.ProjectDB
             string sKey = "";
             switch (m_ConfigurationDataBase.GetCurrentOIType())
             {
-                case eOIType.FT3A_I:
+                case eOIType.E_HG2J_7U:
                     sKey = "OSHGxJ_VER";
                     break;
-                case eOIType.FT2J2_I:
+                case eOIType.E_FT2J_7U:
                     sKey = "OSFT2J_VER";
                     break;
-                case eOIType.HGFT1J1_I:
-                case eOIType.HGFT1J2_I:
+                case eOIType.E_HG1J_4F:
+                case eOIType.E_FT1J_4F:
                     sKey = "OSHGFT1J_VER";
                     break;
                 // Types other than these three look up an empty key and so normally get the empty
@@ -1326,20 +1326,20 @@ namespace WindOINV3.ProjectDB
             string path = Configuration.Default.Profiles[ProfileName].GetValue("RUNTIME", key, string.Empty);
             switch (ConfigurationDataBase.Default.GetCurrentOIType())
             {
-                case eOIType.HG2G5F_I:
-                case eOIType.HG3G_I:
-                case eOIType.HG3GM_I:
-                case eOIType.HG2G5T_I:
-                case eOIType.HG1G_I:
-                case eOIType.HG1P_I:
-                case eOIType.HG4G5G0_I:
-                case eOIType.HG5G_4G_3G_2G_V_I:	//HG5G/4G/3G-V Type	
-                case eOIType.HG1G_RZ_I:	//HG1G-RZ
-                case eOIType.HG1P_RZ_I:	//HG1P-RZ
-                case eOIType.FT3A_I:
-                case eOIType.HGFT1J1_I:
-                case eOIType.FT2J2_I:
-                case eOIType.HGFT1J2_I:
+                case eOIType.E_HG2G_5F:
+                case eOIType.E_HG3G:
+                case eOIType.E_HG3GM:
+                case eOIType.E_HG2G_5T:
+                case eOIType.E_HG1G:
+                case eOIType.E_HG1P:
+                case eOIType.E_HG2GV:
+                case eOIType.E_HG5G4G3GV:	//HG5G/4G/3G-V Type	
+                case eOIType.E_HG1G_RZ:	//HG1G-RZ
+                case eOIType.E_HG1P_RZ:	//HG1P-RZ
+                case eOIType.E_HG2J_7U:
+                case eOIType.E_HG1J_4F:
+                case eOIType.E_FT2J_7U:
+                case eOIType.E_FT1J_4F:
                     {
                         // The path is cut from the first "COMMON" found in any case and rebased on
                         // the configuration data path, e.g. "X:\\Old\\Common\\F.ini" becomes data
@@ -1354,7 +1354,7 @@ namespace WindOINV3.ProjectDB
                         filepath = dummyPath + substring;
                     }
                     break;
-                case eOIType.FT1A_I:
+                case eOIType.E_FT1A:
                     string dummyPath1 = Helper.GetConfigurationDataPath();
                     // This type uses the stored value as-is, appended to the configuration data
                     // path without searching for "COMMON".
@@ -1680,15 +1680,15 @@ namespace WindOINV3.ProjectDB
 
             switch (a_eOIType)
             {
-                case eOIType.HG1F_I:
-                case eOIType.HG2F_I:
+                case eOIType.E_HG1F:
+                case eOIType.E_HG2F:
                 case eOIType.E_HG2F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2F", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
                 case eOIType.E_HG2S:
-                case eOIType.HG2S_I:
+                case eOIType.E_HG2S:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2S", string.Empty);
                     zipExtList.Add(sKey);
                     break;
@@ -1710,22 +1710,22 @@ namespace WindOINV3.ProjectDB
 
                 case eOIType.E_HG2GET:
                 case eOIType.E_HG2GTFT:
-                case eOIType.HG2G_E_T_ET:
-                case eOIType.HG2G_T_E_T_ET:
-                case eOIType.HG2G5F_I:
+                case eOIType.E_HG2GET:
+                case eOIType.E_HG2GTFTET:
+                case eOIType.E_HG2G_5F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2G", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
-                case eOIType.HG3G_I:
-                case eOIType.HG3GM_I:
+                case eOIType.E_HG3G:
+                case eOIType.E_HG3GM:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG3G", string.Empty);
                     zipExtList.Add(sKey);
                     break;
 
                 // With no OI type, the extensions of all seven families are returned in this
                 // order; missing INI entries appear as empty strings.
-                case eOIType.NotAssignedOIType:
+                case eOIType.E_INVALID_HG:
                     foreach (string oiTypeKey in new string[] { "HG1F", "HG2F", "HG2S", "HG3F", "HG4F", "HG2G", "HG3G" })
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", oiTypeKey, string.Empty);
@@ -1749,8 +1749,8 @@ namespace WindOINV3.ProjectDB
             switch (a_eOIType)
             {
 
-                case eOIType.HG1F_I:
-                case eOIType.HG2F_I:
+                case eOIType.E_HG1F:
+                case eOIType.E_HG2F:
                 case eOIType.E_HG2F:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2F", string.Empty);
@@ -1759,7 +1759,7 @@ namespace WindOINV3.ProjectDB
                     break;
 
                 case eOIType.E_HG2S:
-                case eOIType.HG2S_I:
+                case eOIType.E_HG2S:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2S", string.Empty);
                         zipExtList.Add(sKey);
@@ -1768,17 +1768,17 @@ namespace WindOINV3.ProjectDB
 
                 case eOIType.E_HG2GET:
                 case eOIType.E_HG2GTFT:
-                case eOIType.HG2G_T_E_T_ET:
-                case eOIType.HG2G5F_I:
-                case eOIType.HG2G_E_T_ET:
+                case eOIType.E_HG2GTFTET:
+                case eOIType.E_HG2G_5F:
+                case eOIType.E_HG2GET:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG2G", string.Empty);
                         zipExtList.Add(sKey);
                     }
                     break;
 
-                case eOIType.HG3GM_I:
-                case eOIType.HG3G_I:
+                case eOIType.E_HG3GM:
+                case eOIType.E_HG3G:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG3G", string.Empty);
                         zipExtList.Add(sKey);
@@ -1808,7 +1808,7 @@ namespace WindOINV3.ProjectDB
 
                 // Same families and order as the project zip list, read from the downloader
                 // section.
-                case eOIType.NotAssignedOIType:
+                case eOIType.E_INVALID_HG:
                     {
                         sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "DOWNLOADERZIPFILEEXTENSION", "HG1F", string.Empty);
                         zipExtList.Add(sKey);
@@ -1895,22 +1895,22 @@ namespace WindOINV3.ProjectDB
             {
                 case eOIType.E_HG2GET:
                 case eOIType.E_HG2GTFT:
-                case eOIType.HG2G_E_T_ET:
-                case eOIType.HG2G_T_E_T_ET:
-                case eOIType.HG2G5F_I:
+                case eOIType.E_HG2GET:
+                case eOIType.E_HG2GTFTET:
+                case eOIType.E_HG2G_5F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2G", string.Empty);
                     break;
-                case eOIType.HG3G_I:
-                case eOIType.HG3GM_I:
+                case eOIType.E_HG3G:
+                case eOIType.E_HG3GM:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG3G", string.Empty);
                     break;
-                case eOIType.HG1F_I:
-                case eOIType.HG2F_I:
+                case eOIType.E_HG1F:
+                case eOIType.E_HG2F:
                 case eOIType.E_HG2F:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2F", string.Empty);
                     break;
                 case eOIType.E_HG2S:
-                case eOIType.HG2S_I:
+                case eOIType.E_HG2S:
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG2S", string.Empty);
                     break;
                 case eOIType.E_HG3F:
@@ -1923,7 +1923,7 @@ namespace WindOINV3.ProjectDB
                     sKey = ConfigurationDataBase.Default.GetValueForIniFile("NV4.INI", "ZIPFILEEXTENSION", "HG1F", string.Empty);
                     break;
                 // No type or an unlisted type yields an empty string.
-                case eOIType.NotAssignedOIType:
+                case eOIType.E_INVALID_HG:
                 default:
                     break;
             }

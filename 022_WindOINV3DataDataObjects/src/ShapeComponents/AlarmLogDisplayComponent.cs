@@ -206,19 +206,19 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
             switch (fntIndex)
             {
                 case 0://1A
-                    kbLngType = (byte)KeyButtonCDC.eKeyBoardLayout.CHARACTER_TEXT;
+                    kbLngType = (byte)KeyButtonLanguageType.European;
                     break;
                 case 1:
-                    kbLngType = (byte)KeyButtonCDC.eKeyBoardLayout.EURO_TEXT;
+                    kbLngType = (byte)KeyButtonLanguageType.Japanese;
                     break;
                 case 5:
-                    kbLngType = (byte)KeyButtonCDC.eKeyBoardLayout.DAN;
+                    kbLngType = (byte)KeyButtonLanguageType.Centraleuropean;
                     break;
                 case 6:
-                    kbLngType = (byte)KeyButtonCDC.eKeyBoardLayout.NOR;
+                    kbLngType = (byte)KeyButtonLanguageType.Baltic;
                     break;
                 case 7:
-                    kbLngType = (byte)KeyButtonCDC.eKeyBoardLayout.SWE;
+                    kbLngType = (byte)KeyButtonLanguageType.Cyrillic;
                     break;
                 default:
                     break;
