@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindOINV3.Common;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 #endregion
 

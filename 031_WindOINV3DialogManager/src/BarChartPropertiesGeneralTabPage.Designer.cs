@@ -1,3 +1,4 @@
+using WindOINV3.Global;
 namespace WindOINV3.DialogManager
 {
     partial class BarChartPropertiesGeneralTabPage
@@ -39,20 +40,20 @@ namespace WindOINV3.DialogManager
             this.txtOriginDisplayDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.btnOriginDisplayDevice = new DevComponents.DotNetBar.ButtonX();
             this.rbOriginDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.numInputOrigin = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.numInputOrigin = new WindOINV3.Global.WNVNumericUpDownControl();
             this.rbOriginValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.groupPanel2 = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.txtMinimumDisplayDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.btnMinimumDisplayDevice = new DevComponents.DotNetBar.ButtonX();
             this.rbMinimumDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.rbMinimumValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.numInputMinimum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.numInputMinimum = new WindOINV3.Global.WNVNumericUpDownControl();
             this.groupPanel4 = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.txtMaximumDisplayDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.rbMaximumValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.btnMaximumDisplayDevice = new DevComponents.DotNetBar.ButtonX();
             this.rbMaximumDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.numInputMaximum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.numInputMaximum = new WindOINV3.Global.WNVNumericUpDownControl();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.txtPartName = new WindOINV3.Global.WNVTextBoxControl();
             this.chkReverseAxis = new DevComponents.DotNetBar.Controls.CheckBoxX();

@@ -45,10 +45,10 @@ namespace WindOINV3.DialogManager
         #region Component Designer generated code
 
         private IContainer components = null;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipClientAddress4;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipClientAddress3;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipClientAddress2;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipClientAddress1;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipClientAddress4;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipClientAddress3;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipClientAddress2;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipClientAddress1;
         /// <summary>
         /// Milliseconds, 10 to 10000, default 10.
         /// </summary>
@@ -104,10 +104,10 @@ namespace WindOINV3.DialogManager
             this.lblProcessingInterval = new DevComponents.DotNetBar.LabelX();
             this.btnCancel = new DevComponents.DotNetBar.ButtonX();
             this.btnOk = new DevComponents.DotNetBar.ButtonX();
-            this.ipClientAddress4 = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipClientAddress3 = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipClientAddress2 = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipClientAddress1 = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.ipClientAddress4 = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipClientAddress3 = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipClientAddress2 = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipClientAddress1 = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             ((System.ComponentModel.ISupportInitialize)(this.ipProcessingInterval)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ipHostPortNo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ipHostExtnTimeOut)).BeginInit();

@@ -1,3 +1,4 @@
+using WindOINV3.Global;
 namespace WindOINV3.DialogManager
 {
 	partial class CommonDataOverPropertiesTabPage
@@ -55,8 +56,8 @@ namespace WindOINV3.DialogManager
 			this.rdDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.chkMinimum = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.rdValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
-			this.ipMinimum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
-			this.ipMaximum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+			this.ipMinimum = new WindOINV3.Global.WNVNumericUpDownControl();
+			this.ipMaximum = new WindOINV3.Global.WNVNumericUpDownControl();
 			this.gpWhenDataOver = new System.Windows.Forms.GroupBox();
 			this.txtReportDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
 			this.btnReportDevice = new DevComponents.DotNetBar.ButtonX();

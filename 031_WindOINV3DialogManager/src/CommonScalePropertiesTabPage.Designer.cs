@@ -1,4 +1,3 @@
-using WindOINV3.Customization;
 
 namespace WindOINV3.DialogManager
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.Global;
 using Application = System.Windows.Forms.Application;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using System.Drawing;
 
 namespace WindOINV3.DialogManager

@@ -212,19 +212,19 @@ namespace WindOINV3.DialogManager
         /// only from the constructors, because isMonoColor is only ever set to true and the palette
         /// lists are only appended to.
         /// </summary>
-        private void SetColorInfo(eModel hasColor = eModel.Unknown)
+        private void SetColorInfo(eModel hasColor = eModel.E_INVALID_MODEL)
         {
             colorPickerButton1.DisplayMoreColors = false;
 
-            if (hasColor == eModel.Unknown)
+            if (hasColor == eModel.E_INVALID_MODEL)
             {
                 this.m_ColorInfoArray = ConfigurationDataBase.Default.OItypeData.GetColorInfoList();
             }
-            else if (hasColor == eModel.LC)
+            else if (hasColor == eModel.E_COLOR)
             {
                 this.m_ColorInfoArray = ConfigurationDataBase.Default.OItypeData.GetOptionColorLCDColorList();
             }
-            else if (hasColor == eModel.LM)
+            else if (hasColor == eModel.E_MONO)
             {
                 this.m_ColorInfoArray = ConfigurationDataBase.Default.OItypeData.GetOptionMonoLCDColorList();
             }
@@ -232,8 +232,8 @@ namespace WindOINV3.DialogManager
             this.m_ColorInfoArray.Sort(new WindOINV3.CDC.ColorInfoCDC.ColorComparer());
 
             // Lists shorter than 50 entries are treated as a mono display, so every colour goes
-            // into theme rows of 8 and no More button is added. An eModel other than Unknown, LC
-            // or LM leaves the list empty, which also takes this path.
+            // into theme rows of 8 and no More button is added. An eModel other than E_INVALID_MODEL, E_COLOR
+            // or E_MONO leaves the list empty, which also takes this path.
             if (m_ColorInfoArray.Count < MIDDLE_COLOR_NUM)
             {
                 this.isMonoColor = true;

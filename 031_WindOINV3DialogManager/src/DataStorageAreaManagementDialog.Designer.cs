@@ -7,7 +7,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 #endregion
 

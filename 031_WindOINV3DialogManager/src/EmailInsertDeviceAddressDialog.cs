@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using DialogManager;
 using System;
 using System.Windows.Forms;
 

@@ -5,11 +5,7 @@ using System.Windows.Forms;
 using System.Text;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using WindOINV3.CDC.Helper;
-using WindOINV3.CDC.Entity;
-using WindOINV3.CDC.BusinessLogic;
-using WindOINV3.DataControl.BusinessLogic;
-using CommonClassLibrary;
+using static WindOINV3.CDC.Helper;
 using GartaVan;
 using WindOINV3.Global;
 
@@ -126,7 +122,7 @@ namespace WindOINV3.DialogManager
             this.btnOK = new DevComponents.DotNetBar.ButtonX();
             this.btnCancel = new DevComponents.DotNetBar.ButtonX();
             this.panelTransferOption = new System.Windows.Forms.Panel();
-            this.ipIPAddress = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.ipIPAddress = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.txtCopyToDevice = new WindOINV3.Global.WNVTextBoxControl();
             this.txtTopDeviceAddress = new WindOINV3.Global.WNVTextBoxControl();
             this.txtPassword = new WindOINV3.Global.WNVTextBoxControl();
@@ -891,7 +887,7 @@ namespace WindOINV3.DialogManager
         /// <summary> Cancelボタン </summary>
         public ButtonX btnCancel;		// [ｷｬﾝｾﾙ]
         /// <summary> IPAddressコントロール </summary>
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipIPAddress;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipIPAddress;
         /// <summary> パスワード入力 </summary>
         public WNVTextBoxControl txtPassword;
         /// <summary> 転送モードパネル</summary>

@@ -20,7 +20,7 @@ namespace WindOINV3.DialogManager
         public Label lblParameter3;
         public Label lblParameter4;
         public TextBox txtStationNo;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipAddressControl1;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipAddressControl1;
         public DevComponents.Editors.IntegerInput iPortNo;
         public DevComponents.DotNetBar.ButtonX btnHostOK;
         public DevComponents.DotNetBar.ButtonX btHostCancel;
@@ -105,7 +105,7 @@ namespace WindOINV3.DialogManager
             this.nuParameter4 = new System.Windows.Forms.NumericUpDown();
             this.chkParameter3 = new System.Windows.Forms.CheckBox();
             this.chkParameter4 = new System.Windows.Forms.CheckBox();
-            this.ipAddressControl1 = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.ipAddressControl1 = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             ((System.ComponentModel.ISupportInitialize)(this.iPortNo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nuparameter1)).BeginInit();

@@ -1,6 +1,6 @@
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 namespace WindOINV3.DialogManager
 {
@@ -15,9 +15,9 @@ namespace WindOINV3.DialogManager
 		private LabelX lblSubNetMask;
 		private LabelX lblDefaultGatway;
 		private LabelX lblComment;
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipIPAddress;
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipSubnetMask;
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipDefaultGateway;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipIPAddress;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipSubnetMask;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipDefaultGateway;
 		public WindOINV3.Global.WNVTextBoxControl txtComment;
 		public ButtonX btnAdd;
 		public ButtonX btnDelete;
@@ -51,9 +51,9 @@ namespace WindOINV3.DialogManager
             this.lblSubNetMask = new DevComponents.DotNetBar.LabelX();
             this.lblDefaultGatway = new DevComponents.DotNetBar.LabelX();
             this.lblComment = new DevComponents.DotNetBar.LabelX();
-            this.ipIPAddress = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipSubnetMask = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipDefaultGateway = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.ipIPAddress = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipSubnetMask = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipDefaultGateway = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.txtComment = new WindOINV3.Global.WNVTextBoxControl();
             this.btnAdd = new DevComponents.DotNetBar.ButtonX();
             this.btnDelete = new DevComponents.DotNetBar.ButtonX();

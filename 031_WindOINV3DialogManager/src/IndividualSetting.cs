@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using UtilityDotNET;
 using WindLDR.Globals.ResourceManagement;
 using System.ComponentModel;
 

@@ -4,8 +4,6 @@ namespace WindOINV3.DialogManager
 	using System.Windows.Forms;
 	using System.Drawing;
 	using WindOINV3.CDC;
-	using WindOINV3.CDC.Common;
-	using WindOINV3.CDC.Global;
 
 	using DevComponents.DotNetBar;
 	using DevComponents.DotNetBar.Controls;

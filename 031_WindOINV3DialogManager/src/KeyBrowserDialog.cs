@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.Global;
 
 namespace WindOINV3.DialogManager

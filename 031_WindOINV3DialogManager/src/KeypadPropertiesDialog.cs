@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WindOINV3.CDC;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 namespace WindOINV3.DialogManager
 {
@@ -321,7 +321,7 @@ namespace WindOINV3.DialogManager
             this.btnPatternPicker.Location = new System.Drawing.Point(177, 68);
             this.btnPatternPicker.Name = "btnPatternPicker";
             this.btnPatternPicker.SelectedComponent = null;
-            this.btnPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.PATTERN_NORMAL;
+            this.btnPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.E_FORE100;
             this.btnPatternPicker.Size = new System.Drawing.Size(45, 25);
             this.btnPatternPicker.TabIndex = 6;
             //

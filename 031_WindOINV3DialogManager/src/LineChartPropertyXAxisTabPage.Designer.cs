@@ -1,3 +1,4 @@
+using WindOINV3.Global;
 namespace WindOINV3.DialogManager
 {
 	partial class LineChartPropertyXAxisTabPage

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using WindOINV3.DialogManager.UserControls.Charts;
 using WindOINV3.Global;
 using CommonClasses;
-using FileDlgExtenders;
 using Globals;
 using DevComponents.DotNetBar;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using WindOINV3.Global;
 
 namespace WindOINV3.DialogManager
 {
@@ -267,7 +268,7 @@ namespace WindOINV3.DialogManager
             this.explorerBar1 = new DevComponents.DotNetBar.ExplorerBar();
             this.pnlDataFormat = new DevComponents.DotNetBar.PanelEx();
             this.panelEx6 = new DevComponents.DotNetBar.PanelEx();
-            this.numMaxValue = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.numMaxValue = new WindOINV3.Global.WNVNumericUpDownControl();
             this.rbMaxValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.txtMaxDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.rbMaxDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
@@ -277,7 +278,7 @@ namespace WindOINV3.DialogManager
             this.txtMinDevice = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.rbMinValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.rbMinDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.numMinimum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.numMinimum = new WindOINV3.Global.WNVNumericUpDownControl();
             this.btnMinDevice = new DevComponents.DotNetBar.ButtonX();
             this.txtMinValue = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.lblMax = new DevComponents.DotNetBar.LabelX();
@@ -315,8 +316,8 @@ namespace WindOINV3.DialogManager
             this.panelEx3 = new DevComponents.DotNetBar.PanelEx();
             this.chkMaximum = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.chkMinimum = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.ipMinimum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
-            this.ipMaximum = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.ipMinimum = new WindOINV3.Global.WNVNumericUpDownControl();
+            this.ipMaximum = new WindOINV3.Global.WNVNumericUpDownControl();
             this.txtMaximum = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.txtMinimum = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.panelEx4 = new DevComponents.DotNetBar.PanelEx();

@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using FileDlgExtenders;
 using System.Resources;
 using CommonClasses;
 using Globals;
-using ExceptionManager;
 using WindOINV3.ProjectDB;
 namespace WindOINV3.DialogManager
 {

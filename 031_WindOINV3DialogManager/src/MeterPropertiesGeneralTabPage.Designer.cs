@@ -1,3 +1,4 @@
+using WindOINV3.Global;
 namespace WindOINV3.DialogManager
 {
     public class MeterPropertiesGeneralTabPage : System.Windows.Forms.UserControl
@@ -45,13 +46,13 @@ namespace WindOINV3.DialogManager
             this.minValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.minDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.minDeviceBtn = new DevComponents.DotNetBar.ButtonX();
-            this.minIntegerInput = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.minIntegerInput = new WindOINV3.Global.WNVNumericUpDownControl();
             this.maximumGroupPanel = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.maxTxtBx = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.maxDeviceTxtBx = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.maxValue = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.maxDevice = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.maxIntegerInput = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.maxIntegerInput = new WindOINV3.Global.WNVNumericUpDownControl();
             this.maxDeviceBtn = new DevComponents.DotNetBar.ButtonX();
             this.referenceDeviceBtn = new DevComponents.DotNetBar.ButtonX();
             this.referenceTxtBx = new DevComponents.DotNetBar.Controls.TextBoxX();

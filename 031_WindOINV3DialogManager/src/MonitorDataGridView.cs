@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using WindOINV3.Global;
 
 namespace WindOINV3.DialogManager
 {
@@ -117,7 +118,7 @@ namespace WindOINV3.DialogManager
             this.btnDevice = new DevComponents.DotNetBar.ButtonX();
             this.txtFloat32 = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.monitorNumericUpDown = new WindOINV3.DialogManager.MonitorNumericUpDown();
-            this.numericUpDownHexValue = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.numericUpDownHexValue = new WindOINV3.Global.WNVNumericUpDownControl();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownWordCount)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownValue)).BeginInit();

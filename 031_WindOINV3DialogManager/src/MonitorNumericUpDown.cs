@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar.Controls;
 using System.ComponentModel;
 using System.Windows.Forms;
+using WindOINV3.Global;
 
 namespace WindOINV3.DialogManager
 {

@@ -5,6 +5,7 @@ using DevComponents;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
 using WindOINV3.Common;
+using WindOINV3.Global;
 
 namespace WindOINV3.DialogManager
 {

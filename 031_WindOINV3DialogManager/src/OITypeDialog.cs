@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using DevComponents.DotNetBar.Controls;
 
 namespace WindOINV3.DialogManager

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using ColumnHeader = System.Windows.Forms.ColumnHeader;
 
 namespace WindOINV3.DialogManager

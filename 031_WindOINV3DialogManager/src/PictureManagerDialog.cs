@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.Global.WNVUserControls;
 using WindOINV3.DialogManager.Properties;
 

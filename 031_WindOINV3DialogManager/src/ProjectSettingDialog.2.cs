@@ -11,10 +11,7 @@ using WindOINV3.Common;
 using WindOINV3.Global;
 using WindOINV3.ProjectDB;
 using GartaVan;
-using FileDlgExtenders;
 
-using CommonDataDef = WindOINV3.Global.WNVCommonData;
-using WNVUtility = WindOINV3.Global.WNVUtility;
 
 namespace WindOINV3.DialogManager
 {

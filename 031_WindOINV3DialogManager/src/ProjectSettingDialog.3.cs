@@ -10,9 +10,7 @@ using DevComponents.Editors;
 
 using WindOINV3.ProjectDB;
 
-using DialogManager;
 
-using FileDlgExtenders;
 
 using Globals;
 

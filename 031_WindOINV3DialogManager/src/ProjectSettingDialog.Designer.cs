@@ -3,31 +3,15 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO;
-using WindMO;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using GartaVan;
-using WindMO.Ctrls;
-using WindMO.Ctrls.Internal;
-using WindMO.DBTable.Fields;
-using WindMO.DBTable.Defines;
-using WindMO.DBTable.WindOIN.Project;
-using WindMO.DBTable.WindOIN.Share;
-using WindMO.Def.OIN;
-using COIN_TYPE = WindMO.DBTable.Defines.COIN_TYPE;
-using OIN_TYPE = WindMO.DBTable.Defines.OIN_TYPE;
-using UGT_CH_CODE = WindMO.DBTable.Defines.UGT_CH_CODE;
 using System.Security.Cryptography;
 using TCE;
 using WindOINV3.Common;
 using WindOINV3.Global;
-using WindOINV3.Controls.SimulationPanel;
-using SoundEditor;
 using CommonClasses;
-using static WindOINV3.Common.Constants;
-using WindOINV3.DBProject;
-using Global = WindMO.Global;
 
 namespace WindOINV3.DialogManager
 {

@@ -39,9 +39,9 @@ namespace WindOINV3.DialogManager
 			this.cmbStopBit = new DevComponents.DotNetBar.Controls.ComboBoxEx();
 			this.lblMicroOI = new DevComponents.DotNetBar.LabelX();
 			this.rdIPAddressAuto = new DevComponents.DotNetBar.Controls.CheckBoxX();
-			this.ipAddress = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-			this.ipAddressTarget = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-			this.ipSubnetMast = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+			this.ipAddress = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+			this.ipAddressTarget = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+			this.ipSubnetMast = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
 			this.lblStopBits = new DevComponents.DotNetBar.LabelX();
 			this.lblParity = new DevComponents.DotNetBar.LabelX();
 			this.cmbParityBit = new DevComponents.DotNetBar.Controls.ComboBoxEx();
@@ -49,7 +49,7 @@ namespace WindOINV3.DialogManager
 			this.ipTargetPortNo = new DevComponents.Editors.IntegerInput();
 			this.inputMaintenancePortNumber = new DevComponents.Editors.IntegerInput();
 			this.checkboxGateway = new DevComponents.DotNetBar.Controls.CheckBoxX();
-			this.ipDefaultGateway = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+			this.ipDefaultGateway = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
 			this.lblTargetPortNo = new DevComponents.DotNetBar.LabelX();
 			this.lblFlowControl = new DevComponents.DotNetBar.LabelX();
 			this.chkTargetChangeIPPort = new DevComponents.DotNetBar.Controls.CheckBoxX();
@@ -338,8 +338,8 @@ namespace WindOINV3.DialogManager
 			this.lblLineDNSSettings = new System.Windows.Forms.Label();
 			this.lblNds = new DevComponents.DotNetBar.LabelX();
 			this.lblForbidMaintenence = new DevComponents.DotNetBar.LabelX();
-			this.ipAlternateDNSServer = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-			this.ipPreferredDNSServer = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+			this.ipAlternateDNSServer = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+			this.ipPreferredDNSServer = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
 			this.lblAlternateDNSServer = new DevComponents.DotNetBar.LabelX();
 			this.lblPreferredDNSServer = new DevComponents.DotNetBar.LabelX();
 			this.rdDNSIPAddressAuto = new DevComponents.DotNetBar.Controls.CheckBoxX();

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Resources;
 
-using WindOINV3.UserControls;
 using DevComponents.DotNetBar.Controls;
 using GartaVan;
 using DevComponents.DotNetBar;

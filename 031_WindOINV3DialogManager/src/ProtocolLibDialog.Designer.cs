@@ -7,7 +7,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using WindOINV3.Global;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.Controls;
 
 namespace WindOINV3.DialogManager

@@ -3,7 +3,6 @@ namespace WindOINV3.DialogManager
     using DevComponents.DotNetBar;
     using System.Windows.Forms;
     using WindOINV3.Global;
-    using Common.Global;
     using Globals;
 
     /// <summary>

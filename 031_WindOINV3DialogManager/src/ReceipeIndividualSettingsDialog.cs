@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using WindOINV3.Controls;
 using WindOINV3.Global;
 using DevComponents.DotNetBar;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WindOINV3.Core.Constants;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 

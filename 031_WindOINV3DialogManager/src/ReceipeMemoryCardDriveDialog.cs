@@ -1,11 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using WindOINV3.CDC.MsgManager;
 
-using WindOINV3.Core.Constants;
 using DevComponents.DotNetBar;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 namespace WindOINV3.DialogManager
 {

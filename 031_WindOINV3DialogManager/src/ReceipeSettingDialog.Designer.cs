@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WindOINV3.Core.Constants;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindOINV3.Controls;

@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using WindOINV3.CDC.MsgManager;
 
-using WindOINV3.Core.Constants;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 namespace WindOINV3.DialogManager
 {

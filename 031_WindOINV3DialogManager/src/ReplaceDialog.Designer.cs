@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using System.ComponentModel;
+using WindOINV3.Global;
 
 
 namespace WindOINV3.DialogManager

@@ -41,7 +41,7 @@ namespace WindOINV3.DialogManager
 
         /// <summary>
         /// Turns a stored device address into the text written between quotes for "dr" and
-        /// DeviceIDAsIDScope values.
+        /// DataRegister endpoint values.
         /// </summary>
         private Func<string, string> GetDeviceWithoutExternalIDForMQTT;
 
@@ -66,151 +66,151 @@ namespace WindOINV3.DialogManager
         private static readonly Dictionary<Tuple<MQTTBasicSettings.BrokerTypes, string>, bool> ValidKeysMQTT =
             new Dictionary<Tuple<MQTTBasicSettings.BrokerTypes, string>, bool>
             {
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "COMMON_SETTING_format_version"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_BROKER_broker_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_BROKER_hostname"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_BROKER_port_number"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AZURE_connection_string"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AZURE_dps_endpoint"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AZURE_dps_port_number"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AZURE_dps_id_scope"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_KEEP_ALIVE_keep_alive"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_CLIENT_ID_client_id"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_CLIENT_ID_client_id_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_CLIENT_ID_client_id_dr"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AUTH_authentication"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AUTH_accountname"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_AUTH_password"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_TLS_use_secure_connection"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_TLS_root_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_TLS_client_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_TLS_client_private_key"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_DELETE_FILES_delete_files"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_use_primary_host"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_primary_host_name"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_group_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_group_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_group_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_edge_node_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.Basic, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "COMMON_SETTING_format_version"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_BROKER_broker_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_BROKER_hostname"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_BROKER_port_number"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AZURE_connection_string"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AZURE_dps_endpoint"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AZURE_dps_port_number"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AZURE_dps_id_scope"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_KEEP_ALIVE_keep_alive"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_CLIENT_ID_client_id"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_CLIENT_ID_client_id_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_CLIENT_ID_client_id_dr"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AUTH_authentication"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AUTH_accountname"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_AUTH_password"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_TLS_use_secure_connection"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_TLS_root_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_TLS_client_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_TLS_client_private_key"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_DELETE_FILES_delete_files"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_use_primary_host"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_primary_host_name"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_group_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_group_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_group_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_edge_node_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoTCore, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "COMMON_SETTING_format_version"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_BROKER_broker_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_BROKER_hostname"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_BROKER_port_number"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AZURE_connection_string"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AZURE_dps_endpoint"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AZURE_dps_port_number"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AZURE_dps_id_scope"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_KEEP_ALIVE_keep_alive"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_CLIENT_ID_client_id"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_CLIENT_ID_client_id_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_CLIENT_ID_client_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AUTH_authentication"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AUTH_accountname"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_AUTH_password"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_TLS_use_secure_connection"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_TLS_root_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_TLS_client_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_TLS_client_private_key"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_DELETE_FILES_delete_files"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_use_primary_host"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_primary_host_name"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_group_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_group_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_group_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_edge_node_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureX509, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "COMMON_SETTING_format_version"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_BROKER_broker_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_BROKER_hostname"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_BROKER_port_number"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AZURE_connection_string"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AZURE_dps_endpoint"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AZURE_dps_port_number"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AZURE_dps_id_scope"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_KEEP_ALIVE_keep_alive"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_CLIENT_ID_client_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_CLIENT_ID_client_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_CLIENT_ID_client_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AUTH_authentication"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AUTH_accountname"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_AUTH_password"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_TLS_use_secure_connection"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_TLS_root_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_TLS_client_certificate"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_TLS_client_private_key"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_DELETE_FILES_delete_files"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_use_primary_host"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_primary_host_name"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_group_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_group_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_group_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_edge_node_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureSAS, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "COMMON_SETTING_format_version"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_BROKER_broker_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_BROKER_hostname"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_BROKER_port_number"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AZURE_connection_string"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AZURE_dps_endpoint"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AZURE_dps_port_number"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AZURE_dps_id_scope"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_KEEP_ALIVE_keep_alive"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_CLIENT_ID_client_id"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_CLIENT_ID_client_id_type"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_CLIENT_ID_client_id_dr"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AUTH_authentication"), false} ,
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AUTH_accountname"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_AUTH_password"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_TLS_use_secure_connection"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_TLS_root_certificate"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_TLS_client_certificate"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_TLS_client_private_key"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_DELETE_FILES_delete_files"), true},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_use_primary_host"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_primary_host_name"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_group_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_group_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_group_id_dr"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_edge_node_id"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
-                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureDPS, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "COMMON_SETTING_format_version"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_BROKER_broker_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_BROKER_hostname"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_BROKER_port_number"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AZURE_connection_string"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AZURE_dps_endpoint"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AZURE_dps_port_number"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AZURE_dps_id_scope"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_KEEP_ALIVE_keep_alive"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_CLIENT_ID_client_id"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_CLIENT_ID_client_id_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_CLIENT_ID_client_id_dr"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AUTH_authentication"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AUTH_accountname"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_AUTH_password"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_TLS_use_secure_connection"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_TLS_root_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_TLS_client_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_TLS_client_private_key"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_DELETE_FILES_delete_files"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_use_primary_host"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_primary_host_name"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_group_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_group_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_group_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_edge_node_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.GenericMQTTBroker, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "COMMON_SETTING_format_version"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_BROKER_broker_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_BROKER_hostname"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_BROKER_port_number"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AZURE_connection_string"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AZURE_dps_endpoint"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AZURE_dps_port_number"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AZURE_dps_id_scope"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_KEEP_ALIVE_keep_alive"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_CLIENT_ID_client_id"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_CLIENT_ID_client_id_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_CLIENT_ID_client_id_dr"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AUTH_authentication"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AUTH_accountname"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_AUTH_password"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_TLS_use_secure_connection"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_TLS_root_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_TLS_client_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_TLS_client_private_key"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_DELETE_FILES_delete_files"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_use_primary_host"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_primary_host_name"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_group_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_group_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_group_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_edge_node_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AWSIoCore, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "COMMON_SETTING_format_version"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_BROKER_broker_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_BROKER_hostname"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_BROKER_port_number"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AZURE_connection_string"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AZURE_dps_endpoint"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AZURE_dps_port_number"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AZURE_dps_id_scope"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_KEEP_ALIVE_keep_alive"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_CLIENT_ID_client_id"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_CLIENT_ID_client_id_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_CLIENT_ID_client_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AUTH_authentication"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AUTH_accountname"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_AUTH_password"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_TLS_use_secure_connection"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_TLS_root_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_TLS_client_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_TLS_client_private_key"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_DELETE_FILES_delete_files"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_use_primary_host"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_primary_host_name"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_group_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_group_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_group_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_edge_node_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubX509, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "COMMON_SETTING_format_version"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_BROKER_broker_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_BROKER_hostname"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_BROKER_port_number"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AZURE_connection_string"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AZURE_dps_endpoint"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AZURE_dps_port_number"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AZURE_dps_id_scope"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_KEEP_ALIVE_keep_alive"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_CLIENT_ID_client_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_CLIENT_ID_client_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_CLIENT_ID_client_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AUTH_authentication"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AUTH_accountname"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_AUTH_password"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_TLS_use_secure_connection"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_TLS_root_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_TLS_client_certificate"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_TLS_client_private_key"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_DELETE_FILES_delete_files"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_use_primary_host"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_primary_host_name"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_group_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_group_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_group_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_edge_node_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "COMMON_SETTING_format_version"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_BROKER_broker_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_BROKER_hostname"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_BROKER_port_number"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AZURE_connection_string"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AZURE_dps_endpoint"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AZURE_dps_port_number"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AZURE_dps_id_scope"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AZURE_dps_enrollment_group_symmetric_key"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_KEEP_ALIVE_keep_alive"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_CLIENT_ID_client_id"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_CLIENT_ID_client_id_type"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_CLIENT_ID_client_id_dr"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AUTH_authentication"), false} ,
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AUTH_accountname"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_AUTH_password"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_TLS_use_secure_connection"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_TLS_root_certificate"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_TLS_client_certificate"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_TLS_client_private_key"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_DELETE_FILES_delete_files"), true},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_use_primary_host"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_primary_host_name"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_group_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_group_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_group_id_dr"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_edge_node_id"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_edge_node_id_type"), false},
+                { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS, "MQTT_SPARKPLUGB_edge_node_id_dr"), false},
                 { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.SparkPlugB, "COMMON_SETTING_format_version"), true},
                 { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.SparkPlugB, "MQTT_BROKER_broker_type"), true},
                 { new Tuple<MQTTBasicSettings.BrokerTypes, string>(MQTTBasicSettings.BrokerTypes.SparkPlugB, "MQTT_BROKER_hostname"), true},
@@ -285,7 +285,7 @@ namespace WindOINV3.DialogManager
         /// <summary>
         /// SDMemoryCardConfigurationDialog
         /// </summary>
-        public SDMemoryCardConfigurationDialog(Func<string, string> getDeviceWithoutExternalIDForMQTT, MQTTBasicSettings.BrokerTypes brokerType = MQTTBasicSettings.BrokerTypes.Basic)
+        public SDMemoryCardConfigurationDialog(Func<string, string> getDeviceWithoutExternalIDForMQTT, MQTTBasicSettings.BrokerTypes brokerType = MQTTBasicSettings.BrokerTypes.GenericMQTTBroker)
         {
             // The controls must exist before the strings, the table and the tab are set up below.
             InitializeComponent();
@@ -309,7 +309,7 @@ namespace WindOINV3.DialogManager
 
             ChangeMQTTTab();
 
-            // Used only when exporting "dr" and DeviceIDAsIDScope values. It must be non-null by
+            // Used only when exporting "dr" and DataRegister endpoint values. It must be non-null by
             // then.
             GetDeviceWithoutExternalIDForMQTT = getDeviceWithoutExternalIDForMQTT;
         }
@@ -489,15 +489,15 @@ namespace WindOINV3.DialogManager
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.Basic:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTTBroker:
                     return uctrlBasicSettings.Height;
-                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.AWSIoCore:
                     return uctrlAWSIoTCore.Height;
-                case MQTTBasicSettings.BrokerTypes.AzureSAS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken:
                     return uctrlSharedAccessSignatures.Height;
-                case MQTTBasicSettings.BrokerTypes.AzureX509:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubX509:
                     return uctrlX509certificates.Height;
-                case MQTTBasicSettings.BrokerTypes.AzureDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return uctrlDPS.Height;
                 case MQTTBasicSettings.BrokerTypes.SparkPlugB:
                     return uctrlSparkPlugB.Height;
@@ -510,19 +510,19 @@ namespace WindOINV3.DialogManager
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.Basic:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTTBroker:
                     tabMQTTBasicSettings.SelectedTab = tabItemBasic;
                     break;
-                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.AWSIoCore:
                     tabMQTTBasicSettings.SelectedTab = tabItemAWS;
                     break;
-                case MQTTBasicSettings.BrokerTypes.AzureSAS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken:
                     tabMQTTBasicSettings.SelectedTab = tabItemAzureSAS;
                     break;
-                case MQTTBasicSettings.BrokerTypes.AzureX509:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubX509:
                     tabMQTTBasicSettings.SelectedTab = tabItemAzureX509;
                     break;
-                case MQTTBasicSettings.BrokerTypes.AzureDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     tabMQTTBasicSettings.SelectedTab = tabItemAzureDPS;
                     break;
                 case MQTTBasicSettings.BrokerTypes.SparkPlugB:
@@ -546,15 +546,15 @@ namespace WindOINV3.DialogManager
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.Basic:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTTBroker:
                     return uctrlBasicSettings;
-                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.AWSIoCore:
                     return uctrlAWSIoTCore;
-                case MQTTBasicSettings.BrokerTypes.AzureX509:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubX509:
                     return uctrlX509certificates;
-                case MQTTBasicSettings.BrokerTypes.AzureSAS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken:
                     return uctrlSharedAccessSignatures;
-                case MQTTBasicSettings.BrokerTypes.AzureDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return uctrlDPS;
                 case MQTTBasicSettings.BrokerTypes.SparkPlugB:
                     return uctrlSparkPlugB;
@@ -654,36 +654,36 @@ namespace WindOINV3.DialogManager
                     if (!string.IsNullOrEmpty(hostName))
                     {
                         // Azure(DPS)の場合はデバイスIDなのでバリテーションチェックを行う
-                        if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureDPS)
+                        if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS)
                         {
                             // DPS hostnames are written as quote + device text + quote without
-                            // escaping (see the DeviceIDAsIDScope branch in makeIniFileMQTT). Only
+                            // escaping (see the DataRegister endpoint branch in makeIniFileMQTT). Only
                             // the quotes are trimmed, with no unescaping.
                             hostName = hostName.Trim('"');
 
-                            if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(hostName, WLRDeviceType.Ethernet, 64u, true))
+                            if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(hostName, WLRDeviceType.NotInternal, 64u, true))
                             {
                                 return;
                             }
                             mqttTable.BasicSettings.Hostname = hostName;
                         }
                         // 両対応
-                        else if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.Basic ||
+                        else if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.GenericMQTTBroker ||
                                  mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.SparkPlugB)
                         {
                             // The IPv4 test comes first because IP addresses are written unquoted.
                             // RevertIniFileString would turn them into an empty string.
                             if (MQTTBasicSettings.ValidateIPAddress(hostName) == MQTTBasicSettings.ResultCode.Success)
                             {
-                                mqttTable.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.IPv4;
+                                mqttTable.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.IPAddress;
                                 mqttTable.BasicSettings.IPAddress = hostName;
                             }
                             else
                             {
-                                mqttTable.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.Url;
+                                mqttTable.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.Hostname;
                                 hostName = RevertIniFileString(hostName);
                                 // A hostname that fails the character check is dropped without a
-                                // message. Format has already been set to Url, so Hostname keeps
+                                // message. Format has already been set to Hostname, so Hostname keeps
                                 // its cleared value.
                                 if (CommonGlobalFunctions.IsHalfAlphaNumericSymbolsString(hostName))
                                 {
@@ -694,7 +694,7 @@ namespace WindOINV3.DialogManager
                         else
                         {
                             // AWS, Azure(X509, SAS)はURL
-                            mqttTable.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.Url;
+                            mqttTable.BasicSettings.Format = MQTTBasicSettings.EndpointFormat.Hostname;
                             hostName = RevertIniFileString(hostName);
                             if (CommonGlobalFunctions.IsHalfAlphaNumericSymbolsString(hostName))
                             {
@@ -741,7 +741,7 @@ namespace WindOINV3.DialogManager
                         }
                         else if (clientIDType == "dr")
                         {
-                            mqttTable.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.DeviceIDv2;
+                            mqttTable.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.DataRegister;
 
                             string clientid = ReadValue("MQTT_CLIENT_ID", "client_id_dr", "", fileFormatVersion);
                             if (!string.IsNullOrEmpty(clientid))
@@ -749,7 +749,7 @@ namespace WindOINV3.DialogManager
                                 // dr values are written quoted but unescaped, so only the
                                 // surrounding quotes are trimmed.
                                 clientid = clientid.Trim('"');
-                                if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(clientid, WLRDeviceType.Ethernet, 64u, true))
+                                if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(clientid, WLRDeviceType.NotInternal, 64u, true))
                                 {
                                     return;
                                 }
@@ -758,7 +758,7 @@ namespace WindOINV3.DialogManager
                         }
                         else if (clientIDType == "string")
                         {
-                            mqttTable.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.String;
+                            mqttTable.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.Text;
 
                             string clientid = RevertIniFileString(ReadValue("MQTT_CLIENT_ID", "client_id", "", fileFormatVersion));
                             if (!string.IsNullOrEmpty(clientid) && CommonGlobalFunctions.IsHalfAlphaNumericSymbolsString(clientid, false))
@@ -778,7 +778,7 @@ namespace WindOINV3.DialogManager
                         string clientid = RevertIniFileString(ReadValue("MQTT_CLIENT_ID", "client_id", "", fileFormatVersion));
                         if (!string.IsNullOrEmpty(clientid))
                         {
-                            mqttTable.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.String;
+                            mqttTable.BasicSettings.ClientIDType = MQTTBasicSettings.ClientIDTypes.Text;
                             if (CommonGlobalFunctions.IsHalfAlphaNumericSymbolsString(clientid, false))
                             {
                                 mqttTable.BasicSettings.ClientID = clientid;
@@ -788,7 +788,7 @@ namespace WindOINV3.DialogManager
 
                     // DPS keys are read only for AzureDPS. The key table would filter them out for
                     // any other type anyway.
-                    if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureDPS)
+                    if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS)
                     {
                         string connectionStringDPS = RevertIniFileString(ReadValue("MQTT_AZURE", "dps_endpoint", "", fileFormatVersion));
                         if (!string.IsNullOrEmpty(connectionStringDPS) && CommonGlobalFunctions.IsHalfAlphaNumericSymbolsString(connectionStringDPS))
@@ -1005,7 +1005,7 @@ namespace WindOINV3.DialogManager
                         string groupIDType = ReadValue("MQTT_SPARKPLUGB", "group_id_type", "", fileFormatVersion);
                         if (groupIDType == "dr")
                         {
-                            mqttTable.BasicSettings.GroupType = MQTTBasicSettings.GroupTypes.DeviceIDv2;
+                            mqttTable.BasicSettings.GroupType = MQTTBasicSettings.GroupTypes.DataRegister;
 
                             string groupID = ReadValue("MQTT_SPARKPLUGB", "group_id_dr", "", fileFormatVersion);
                             if (!string.IsNullOrEmpty(groupID))
@@ -1013,7 +1013,7 @@ namespace WindOINV3.DialogManager
                                 groupID = groupID.Trim('"');
                                 // A device ID that FuncIsValidAllocationNoSettingBase rejects
                                 // stops the import. The message shows the raw value.
-                                if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(groupID, WLRDeviceType.Ethernet, 32u, true))
+                                if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(groupID, WLRDeviceType.NotInternal, 32u, true))
                                 {
                                     MessageBox.Show(string.Format(xmlResourceManager.GetMLString("SD_CARD_CONFIG_IMPORT_ERROR_INVALID_1"), groupID)
                                         , PRODUCT_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1024,7 +1024,7 @@ namespace WindOINV3.DialogManager
                         }
                         else if (groupIDType == "string")
                         {
-                            mqttTable.BasicSettings.GroupType = MQTTBasicSettings.GroupTypes.String;
+                            mqttTable.BasicSettings.GroupType = MQTTBasicSettings.GroupTypes.Text;
 
                             string groupID = RevertIniFileString(ReadValue("MQTT_SPARKPLUGB", "group_id", "", fileFormatVersion));
                             if (!string.IsNullOrEmpty(groupID))
@@ -1032,7 +1032,7 @@ namespace WindOINV3.DialogManager
                                 // result tells the two refusals apart: 1 gets the invalid-name
                                 // message and 2 gets the too-long message. Either one ends the
                                 // import.
-                                if (MQTTBasicSettings.ValidateGroupOrEdgeNode(MQTTBasicSettings.ClientIDTypes.String, groupID, ref result) == false)
+                                if (MQTTBasicSettings.ValidateGroupOrEdgeNode(MQTTBasicSettings.ClientIDTypes.Text, groupID, ref result) == false)
                                 {
                                     if (result == 1)
                                     {
@@ -1061,13 +1061,13 @@ namespace WindOINV3.DialogManager
                         }
                         if (edgeNodeIDType == "dr")
                         {
-                            mqttTable.BasicSettings.EdgeNodeType = MQTTBasicSettings.EdgeNodeTypes.DeviceIDv2;
+                            mqttTable.BasicSettings.EdgeNodeType = MQTTBasicSettings.EdgeNodeTypes.DataRegister;
 
                             string nodeID = ReadValue("MQTT_SPARKPLUGB", "edge_node_id_dr", "", fileFormatVersion);
                             if (!string.IsNullOrEmpty(nodeID))
                             {
                                 nodeID = nodeID.Trim('"');
-                                if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(nodeID, WLRDeviceType.Ethernet, 32u, true))
+                                if (!MQTTManager.Instance.FuncIsValidAllocationNoSettingBase(nodeID, WLRDeviceType.NotInternal, 32u, true))
                                 {
                                     MessageBox.Show(string.Format(xmlResourceManager.GetMLString("SD_CARD_CONFIG_IMPORT_ERROR_INVALID_1"), nodeID)
                                         , PRODUCT_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1078,12 +1078,12 @@ namespace WindOINV3.DialogManager
                         }
                         else if (edgeNodeIDType == "string")
                         {
-                            mqttTable.BasicSettings.EdgeNodeType = MQTTBasicSettings.EdgeNodeTypes.String;
+                            mqttTable.BasicSettings.EdgeNodeType = MQTTBasicSettings.EdgeNodeTypes.Text;
 
                             string nodeID = RevertIniFileString(ReadValue("MQTT_SPARKPLUGB", "edge_node_id", "", fileFormatVersion));
                             if (!string.IsNullOrEmpty(nodeID))
                             {
-                                if (MQTTBasicSettings.ValidateGroupOrEdgeNode(MQTTBasicSettings.ClientIDTypes.String, nodeID, ref result) == false)
+                                if (MQTTBasicSettings.ValidateGroupOrEdgeNode(MQTTBasicSettings.ClientIDTypes.Text, nodeID, ref result) == false)
                                 {
                                     if (result == 1)
                                     {
@@ -1112,7 +1112,7 @@ namespace WindOINV3.DialogManager
 
                     GetMQTTBasicSettingsControl(BrokerType).SetDataToUI();
 
-                    if (BrokerType == MQTTBasicSettings.BrokerTypes.AzureSAS)
+                    if (BrokerType == MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken)
                     {
                         // Applied after SetDataToUI, from the reverted file value read earlier.
                         uctrlSharedAccessSignatures.ConnectionString = connectionString;
@@ -1280,7 +1280,7 @@ namespace WindOINV3.DialogManager
             // client_id_dr have minimum version 2. A String client ID at version 1 writes only
             // client_id, and the reader treats a non-empty client_id in a version 1 file as
             // String.
-            if (mqttTable.BasicSettings.ClientIDType != MQTTBasicSettings.ClientIDTypes.String)
+            if (mqttTable.BasicSettings.ClientIDType != MQTTBasicSettings.ClientIDTypes.Text)
             {
                 fileFormatVersion = 2;
             }
@@ -1290,7 +1290,7 @@ namespace WindOINV3.DialogManager
             // back to the default type. It is also forced when more than one root certificate is
             // stored, because files below version 3 are read with only the first root certificate
             // (see ReadCertificateFile(certPath, 1)).
-            if ((mqttTable.BasicSettings.BrokerType != MQTTBasicSettings.BrokerTypes.Basic) ||
+            if ((mqttTable.BasicSettings.BrokerType != MQTTBasicSettings.BrokerTypes.GenericMQTTBroker) ||
                 (mqttTable.BasicSettings.RootCertificate.Imported && mqttTable.BasicSettings.RootCertificate.Certificate.Count > 1))
             {
                 fileFormatVersion = 3;
@@ -1299,11 +1299,11 @@ namespace WindOINV3.DialogManager
             // Written in hexadecimal to match the HexNumber parse on import.
             WriteValue("MQTT_BROKER", "broker_type", ((int)mqttTable.BasicSettings.BrokerType).ToString("X"), fileFormatVersion);
 
-            if (mqttTable.BasicSettings.Format == MQTTBasicSettings.EndpointFormat.Url)
+            if (mqttTable.BasicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname)
             {
                 WriteValue("MQTT_BROKER", "hostname", ConvertIniFileString(mqttTable.BasicSettings.Hostname), fileFormatVersion);
             }
-            else if (mqttTable.BasicSettings.Format == MQTTBasicSettings.EndpointFormat.DeviceIDAsIDScope)
+            else if (mqttTable.BasicSettings.Format == MQTTBasicSettings.EndpointFormat.DataRegister)
             {
                 // Quoted without ConvertIniFileString's escaping, so the reader trims the quotes
                 // instead of calling RevertIniFileString. GetDeviceWithoutExternalIDForMQTT must
@@ -1318,11 +1318,11 @@ namespace WindOINV3.DialogManager
             }
 
             WriteValue("MQTT_BROKER", "port_number", mqttTable.BasicSettings.PortNumber.ToString(), fileFormatVersion);
-            if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureSAS)
+            if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureIoTHubSASToken)
             {
                 WriteValue("MQTT_AZURE", "connection_string", ConvertIniFileString(mqttTable.BasicSettings.GetConnectionString()), fileFormatVersion);
             }
-            else if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureDPS)
+            else if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS)
             {
                 WriteValue("MQTT_AZURE", "dps_endpoint", ConvertIniFileString(mqttTable.BasicSettings.DPSSetting.Hostname), fileFormatVersion);
                 WriteValue("MQTT_AZURE", "dps_port_number", mqttTable.BasicSettings.DPSSetting.PortNumber.ToString(), fileFormatVersion);
@@ -1335,7 +1335,7 @@ namespace WindOINV3.DialogManager
             {
                 WriteValue("MQTT_CLIENT_ID", "client_id_type", "obmelio", fileFormatVersion);
             }
-            else if (mqttTable.BasicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DeviceIDv2)
+            else if (mqttTable.BasicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegister)
             {
                 WriteValue("MQTT_CLIENT_ID", "client_id_type", "dr", fileFormatVersion);
                 WriteValue("MQTT_CLIENT_ID", "client_id_dr", "\"" + GetDeviceWithoutExternalIDForMQTT(mqttTable.BasicSettings.ClientID) + "\"", fileFormatVersion);
@@ -1383,7 +1383,7 @@ namespace WindOINV3.DialogManager
                 WriteValue("MQTT_SPARKPLUGB", "use_primary_host", mqttTable.BasicSettings.SetPrimaryHost.ToString().ToLowerInvariant(), fileFormatVersion);
                 WriteValue("MQTT_SPARKPLUGB", "primary_host_name", ConvertIniFileString(mqttTable.BasicSettings.PrimaryHost), fileFormatVersion);
 
-                if (mqttTable.BasicSettings.GroupType == MQTTBasicSettings.GroupTypes.DeviceIDv2)
+                if (mqttTable.BasicSettings.GroupType == MQTTBasicSettings.GroupTypes.DataRegister)
                 {
                     WriteValue("MQTT_SPARKPLUGB", "group_id_type", "dr", fileFormatVersion);
                     WriteValue("MQTT_SPARKPLUGB", "group_id_dr", "\"" + GetDeviceWithoutExternalIDForMQTT(mqttTable.BasicSettings.GroupID) + "\"", fileFormatVersion);
@@ -1398,7 +1398,7 @@ namespace WindOINV3.DialogManager
                 {
                     WriteValue("MQTT_SPARKPLUGB", "edge_node_id_type", "obmelio", fileFormatVersion);
                 }
-                else if (mqttTable.BasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.DeviceIDv2)
+                else if (mqttTable.BasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.DataRegister)
                 {
                     WriteValue("MQTT_SPARKPLUGB", "edge_node_id_type", "dr", fileFormatVersion);
                     WriteValue("MQTT_SPARKPLUGB", "edge_node_id_dr", "\"" + GetDeviceWithoutExternalIDForMQTT(mqttTable.BasicSettings.EdgeNodeID) + "\"", fileFormatVersion);

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 
 namespace WindOINV3.DialogManager
 {

@@ -8,10 +8,9 @@ namespace WindOINV3.DialogManager
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using WindOINV3.CDC.Helper;
+    using static WindOINV3.CDC.Helper;
     using WindOINV3.Common;
     using WindOINV3.Controls;
-    using WindOINV3.CDC.WindowsFormExtension;
     using WindOINV3.Global;
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Common;
-using ExceptionManager;
 using WindOINV3.CDC;
 
 

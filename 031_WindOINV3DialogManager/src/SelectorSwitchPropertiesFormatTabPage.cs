@@ -3,7 +3,6 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 
 using Common;
-using GlobalStringKeyClass = Common.GlobalStringKeyClass_CommonDialog;
 
 namespace WindOINV3.DialogManager
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using FileDialogExtender;
 using System.ComponentModel;
 
 namespace WindOINV3.DialogManager

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DialogManager;
 using WindOINV3.Global;
-using FileDlgExtenders;
 
 namespace WindOINV3.DialogManager
 {
@@ -274,7 +272,7 @@ namespace WindOINV3.DialogManager
             this.ppkPattern.Margin = new System.Windows.Forms.Padding(4);
             this.ppkPattern.Name = "ppkPattern";
             this.ppkPattern.SelectedComponent = null;
-            this.ppkPattern.SelectedPattern = WindOINV3.CDC.ePattern.NO_FILL;
+            this.ppkPattern.SelectedPattern = WindOINV3.CDC.ePattern.E_NONE;
             this.ppkPattern.Size = new System.Drawing.Size(45, 25);
             this.ppkPattern.TabIndex = 13;
             // 

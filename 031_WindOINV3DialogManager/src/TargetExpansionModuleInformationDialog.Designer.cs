@@ -1,5 +1,5 @@
 using DevComponents.DotNetBar;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,4 +1,4 @@
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

@@ -16,13 +16,13 @@ namespace WindOINV3.DialogManager {
 		///  Required designer variable.
 		/// </summary>
 		public DevComponents.DotNetBar.LabelX lblTargetIPAddress;
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipTargetIPAddress;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipTargetIPAddress;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipAddress;
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipSubNetMask;
-		public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipDefaultGateway;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipAddress;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipSubNetMask;
+		public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipDefaultGateway;
 		public System.Windows.Forms.Panel setpanel;
 		/// <summary>
 		/// Required designer variable.
@@ -73,10 +73,10 @@ namespace WindOINV3.DialogManager {
 		private void InitializeComponent()
 		{
 			this.lblTargetIPAddress = new DevComponents.DotNetBar.LabelX();
-			this.ipTargetIPAddress = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-			this.ipAddress = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-			this.ipSubNetMask = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-			this.ipDefaultGateway = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+			this.ipTargetIPAddress = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+			this.ipAddress = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+			this.ipSubNetMask = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+			this.ipDefaultGateway = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
 			this.btnOK = new DevComponents.DotNetBar.ButtonX();
 			this.btnCancel = new DevComponents.DotNetBar.ButtonX();
 			this.chkChangeIPAddress = new DevComponents.DotNetBar.Controls.CheckBoxX();

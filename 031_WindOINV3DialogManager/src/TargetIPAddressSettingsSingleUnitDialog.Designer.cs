@@ -26,7 +26,7 @@ namespace WindOINV3.DialogManager
         private void InitializeComponent()
         {
             this.lblTargetIPAddress = new DevComponents.DotNetBar.LabelX();
-            this.ipTargetIPAddress = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.ipTargetIPAddress = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.btnTargetIPAddress = new DevComponents.DotNetBar.ButtonX();
             this.btnCancel = new DevComponents.DotNetBar.ButtonX();
             this.btnOK = new DevComponents.DotNetBar.ButtonX();
@@ -165,7 +165,7 @@ namespace WindOINV3.DialogManager
         #region Control Declarations
 
         public DevComponents.DotNetBar.LabelX lblTargetIPAddress;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipTargetIPAddress;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipTargetIPAddress;
         public DevComponents.DotNetBar.ButtonX btnTargetIPAddress;
         public DevComponents.DotNetBar.ButtonX btnCancel;
         public DevComponents.DotNetBar.ButtonX btnOK;

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 
 using WindOINV3.Common;
 using WindOINV3.Global;
-using WindOINV3.Common.NCalc;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using DevComponents.DotNetBar.Rendering;
-using WindOINV3.CUI.UserControls;
 using DevComponents.DotNetBar;
 
 namespace WindOINV3.DialogManager

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WindOINV3.Common.Config;
 using System.Resources;
 
 namespace WindOINV3.DialogManager

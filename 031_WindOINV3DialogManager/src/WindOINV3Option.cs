@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using WindOINV3.CDC.Helper;
+using static WindOINV3.CDC.Helper;
 using System.ComponentModel;
 
 namespace WindOINV3.DialogManager

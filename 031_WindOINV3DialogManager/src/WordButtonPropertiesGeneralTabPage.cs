@@ -98,11 +98,11 @@ namespace WindOINV3.DialogManager
             this.sourceDataOrSource2ValueRb = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.sourceDataOrSource2OnDataLbl = new DevComponents.DotNetBar.LabelX();
             this.sourceDataOrSource2OffDataLbl = new DevComponents.DotNetBar.LabelX();
-            this.sourceDataOrSource2OnDataIntInpt = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.sourceDataOrSource2OnDataIntInpt = new WindOINV3.Global.WNVNumericUpDownControl();
             this.sourceDataOrSource2ValueTxtBx = new DevComponents.DotNetBar.Controls.TextBoxX();
-            this.sourceDataOrSource2ValueIntInpt = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.sourceDataOrSource2ValueIntInpt = new WindOINV3.Global.WNVNumericUpDownControl();
             this.sourceDataOrSource2OffDataTxtBx = new DevComponents.DotNetBar.Controls.TextBoxX();
-            this.sourceDataOrSource2OffDataIntInpt = new WindOINV3.DialogManager.WNVNumericUpDownControl();
+            this.sourceDataOrSource2OffDataIntInpt = new WindOINV3.Global.WNVNumericUpDownControl();
             this.sourceDataOrSource2DeviceTxtBx = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.sourceDataOrSource2DeviceBtn = new DevComponents.DotNetBar.ButtonX();
             this.destinationDevice2GroupPanel = new DevComponents.DotNetBar.Controls.GroupPanel();
@@ -792,8 +792,8 @@ namespace WindOINV3.DialogManager
         /// The numeric data inputs range from 0 to 4294967295, because the decimal built from {-1,
         /// 0, 0, 0} has all 32 low bits set.
         /// </summary>
-        public WindOINV3.DialogManager.WNVNumericUpDownControl sourceDataOrSource2OffDataIntInpt;
-        public WindOINV3.DialogManager.WNVNumericUpDownControl sourceDataOrSource2OnDataIntInpt;
+        public WindOINV3.Global.WNVNumericUpDownControl sourceDataOrSource2OffDataIntInpt;
+        public WindOINV3.Global.WNVNumericUpDownControl sourceDataOrSource2OnDataIntInpt;
         public GroupPanel sourceDataOrSource2GroupPanel;
 
         public GroupPanel destinationDevice2GroupPanel;
@@ -814,7 +814,7 @@ namespace WindOINV3.DialogManager
         public ButtonX offTextBtn;
         public LabelX dataTypeLbl;
         public LabelX source1Lbl;
-        public WindOINV3.DialogManager.WNVNumericUpDownControl sourceDataOrSource2ValueIntInpt;
+        public WindOINV3.Global.WNVNumericUpDownControl sourceDataOrSource2ValueIntInpt;
         public TextBoxX sourceDataOrSource2DeviceTxtBx;
         public ButtonX sourceDataOrSource2DeviceBtn;
         public TextBoxX sourceDataOrSource2UseRefDevtxtBx;

@@ -504,6 +504,8 @@ namespace DevComponents.DotNetBar.Controls
     {
         static readonly Rendering.Office2007Renderer renderer = new Rendering.Office2007Renderer();
 
+        public ElementStyle Border { get; } = new ElementStyle();
+
         public Rendering.Office2007Renderer GetRenderer() => renderer;
     }
 

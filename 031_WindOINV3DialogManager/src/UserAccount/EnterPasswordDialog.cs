@@ -335,13 +335,13 @@ namespace WindOINV3.DialogManager.UserAccount
             }
             if (operatorInfo != null && !userCBO.Contains(operatorInfo.UserName))
             {
-                if (PrivilegedSecurityGroup == PrivilegedSecurityGroup.Operator || PrivilegedSecurityGroup == PrivilegedSecurityGroup.Administrator)
+                if (PrivilegedSecurityGroup == PrivilegedSecurityGroup.ADMIN_OPERATOR || PrivilegedSecurityGroup == PrivilegedSecurityGroup.ADMIN_OPERATOR_READER)
                 {
                     userCBO.Add(operatorInfo.UserName);
                 }
             }
             if (readerInfo != null && !userCBO.Contains(readerInfo.UserName)
-                && PrivilegedSecurityGroup == PrivilegedSecurityGroup.Administrator)
+                && PrivilegedSecurityGroup == PrivilegedSecurityGroup.ADMIN_OPERATOR_READER)
             {
                 userCBO.Add(readerInfo.UserName);
             }

@@ -1,3 +1,4 @@
+using WindOINV3.Global;
 namespace WindOINV3.DialogManager.UserControls.Charts
 {
     partial class LineChartFontAndFormat
@@ -23,9 +24,9 @@ namespace WindOINV3.DialogManager.UserControls.Charts
             this.lblStyle = new DevComponents.DotNetBar.LabelX();
             this.cmbStyle = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.lblTextColor = new DevComponents.DotNetBar.LabelX();
-            this.colorTextColor = new WindOINV3.DialogManager.UserControls.CustomColorPicker();
+            this.colorTextColor = new WindOINV3.DialogManager.CustomColorPicker();
             this.lblBackColor = new DevComponents.DotNetBar.LabelX();
-            this.colorBackColor = new WindOINV3.DialogManager.UserControls.CustomColorPicker();
+            this.colorBackColor = new WindOINV3.DialogManager.CustomColorPicker();
             this.panelDisplay = new System.Windows.Forms.Panel();
             this.lblPanelDisplayTitle = new DevComponents.DotNetBar.LabelX();
             this.lblDisplayItem = new DevComponents.DotNetBar.LabelX();
@@ -46,7 +47,7 @@ namespace WindOINV3.DialogManager.UserControls.Charts
             this.cmbHeight = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.panelSize = new System.Windows.Forms.Panel();
             this.lblSize = new DevComponents.DotNetBar.LabelX();
-            this.numSizeValue = new WindOINV3.DialogManager.UserControls.WNVNumericUpDownControl();
+            this.numSizeValue = new WindOINV3.Global.WNVNumericUpDownControl();
             this.panelDisplayPosition = new System.Windows.Forms.Panel();
             this.lblDisplayPosition = new DevComponents.DotNetBar.LabelX();
             this.cmbDisplayPosition = new DevComponents.DotNetBar.Controls.ComboBoxEx();

@@ -7,11 +7,7 @@ using System.Drawing;
 using DevComponents.Editors;
 
 using WindOINV3.Global;
-using WindOINV3.Global.WNAComponentTextRes;
-using WindOINV3.Global.WNA1RectWndRes;
-using WindOINV3.ProjectDB.Enums;
 using WindOINV3.Common;
-using WindOINV3.DialogManager.Dialogs;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 

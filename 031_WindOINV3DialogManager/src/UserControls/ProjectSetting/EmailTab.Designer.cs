@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
-using WindLDR.UserControls.IPAddressControlLib;
+using GartaVan.Controls.IPAddressControlLib;
 using WindOINV3.Global;
-using WLRN_ProtocolLib;
 
 namespace WindOINV3.DialogManager.UserControls.ProjectSetting
 {
@@ -82,7 +81,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             this.rdoHostName = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.rdoIPAddress = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.txtHostName = new WindOINV3.Global.WNVTextBoxControl();
-            this.txtSMTPServer = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.txtSMTPServer = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.chkUseSecureConnection = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.lblSLLRange = new DevComponents.DotNetBar.LabelX();
             this.lblIPAddressRange = new DevComponents.DotNetBar.LabelX();

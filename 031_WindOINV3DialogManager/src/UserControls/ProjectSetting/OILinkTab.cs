@@ -273,10 +273,10 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             {
                 switch (commBase.SelectableProtocol)
                 {
-                    case WindOINV3.CDC.eSelectableProtocol.E_SELECTABLE_PROTOCOL_OILINK:
+                    case WindOINV3.CDC.eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER:
                         isOILinkSet = true;
                         break;
-                    case WindOINV3.CDC.eSelectableProtocol.E_SELECTABLE_PROTOCOL_RS422_485_OILINK:
+                    case WindOINV3.CDC.eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE:
                         isOILinkSet = true;
                         break;
                 }
@@ -295,9 +295,8 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             bool isOILinkMasterSet = false;
             foreach (WindOINV3.CDC.InterfaceBaseCDC commBase in projectSettingCDC.CommunicationInterface.InterfaceBaseCDC)
             {
-                // Only the plain O/I link protocol counts as master. The RS422/485 variant does
-                // not.
-                if (commBase.SelectableProtocol == WindOINV3.CDC.eSelectableProtocol.E_SELECTABLE_PROTOCOL_OILINK)
+                // Only the O/I link master counts. The slave does not.
+                if (commBase.SelectableProtocol == WindOINV3.CDC.eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER)
                 {
                     isOILinkMasterSet = true;
                 }

@@ -66,7 +66,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
         /// </summary>
         public WindOINV3.Global.WNVTextBoxControl txtHostName;
 
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl txtSNTPIP;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl txtSNTPIP;
 
         public System.Windows.Forms.Panel pnlRadio;
 
@@ -101,7 +101,7 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             this.chkCycle = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.lblFixedLabel = new DevComponents.DotNetBar.LabelX();
             this.txtHostName = new WindOINV3.Global.WNVTextBoxControl();
-            this.txtSNTPIP = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.txtSNTPIP = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.pnlRadio = new System.Windows.Forms.Panel();
             this.chkIPAddress = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.chkHostName = new DevComponents.DotNetBar.Controls.CheckBoxX();

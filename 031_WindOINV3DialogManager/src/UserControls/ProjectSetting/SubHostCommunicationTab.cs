@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-using WLRNV.CommonDialog;
-using WLRNV.Global;
 using WindOINV3.Common;
 using WindOINV3.Global;
 using WindOINV3.CDC;
@@ -228,11 +226,11 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             this.grpSlaveSettings = new System.Windows.Forms.GroupBox();
             this.btnSetWithAutoIncr = new DevComponents.DotNetBar.ButtonX();
             this.btnSet = new DevComponents.DotNetBar.ButtonX();
-            this.station = new WLRNV.Global.WNVNumericUpDownControl();
+            this.station = new WindOINV3.Global.WNVNumericUpDownControl();
             this.lblStation = new DevComponents.DotNetBar.LabelX();
             this.bit = new System.Windows.Forms.NumericUpDown();
             this.lblBit = new DevComponents.DotNetBar.LabelX();
-            this.address = new WLRNV.Global.WNVNumericUpDownControl();
+            this.address = new WindOINV3.Global.WNVNumericUpDownControl();
             this.lblAddress = new DevComponents.DotNetBar.LabelX();
             this.cmbDeviceType = new System.Windows.Forms.ComboBox();
             this.lblDeviceType = new DevComponents.DotNetBar.LabelX();

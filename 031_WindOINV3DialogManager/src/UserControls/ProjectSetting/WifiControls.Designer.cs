@@ -37,9 +37,9 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
             this.lbLline1 = new System.Windows.Forms.Label();
             this.lblWifiGateway = new DevComponents.DotNetBar.LabelX();
             this.lblWifiGatewayRemind = new DevComponents.DotNetBar.LabelX();
-            this.ipWifiSubnet = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipWifiGateway = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
-            this.ipWifiIP = new WindLDR.UserControls.IPAddressControlLib.IPAddressControl();
+            this.ipWifiSubnet = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipWifiGateway = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
+            this.ipWifiIP = new GartaVan.Controls.IPAddressControlLib.IPAddressControl();
             this.lblWifiIPSettings = new DevComponents.DotNetBar.LabelX();
             this.chkShowWifiPassword = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.txtWifiPassword = new WindOINV3.Global.WNVTextBoxControl();
@@ -331,9 +331,9 @@ namespace WindOINV3.DialogManager.UserControls.ProjectSetting
         public DevComponents.DotNetBar.LabelX lblWifiIP;
         public DevComponents.DotNetBar.LabelX lblWifiGatewayRemind;
         public System.Windows.Forms.Label lbLline1;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipWifiSubnet;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipWifiIP;
-        public WindLDR.UserControls.IPAddressControlLib.IPAddressControl ipWifiGateway;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipWifiSubnet;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipWifiIP;
+        public GartaVan.Controls.IPAddressControlLib.IPAddressControl ipWifiGateway;
         public DevComponents.DotNetBar.LabelX lblWifiIPSettings;
         public DevComponents.DotNetBar.Controls.CheckBoxX chkShowWifiPassword;
         public WindOINV3.Global.WNVTextBoxControl txtWifiPassword;
