@@ -9,12 +9,9 @@ using WindOINV3.Common;
 using WindOINV3.Common.Enums;
 using WindOINV3.Common.Factory;
 using WindOINV3.ProjectDB;
-using WindOINV3.Common.Events;
 using WindOINV3.GlobalLibrary;
 using WindOINV3.GlobalLibrary.WNVGlobalHelper;
-using WindOINV3.ProjectDB.FontDB;
 using WindOINV3.CDC;
-using WindOINV3.Common.Utilities;
 using WindOINV3.Common.MultiOIType;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -28,14 +25,10 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using WindOINV3.DialogManager;
 
-using WindOINV3.Common.NaturalSorting;
 using Globals = WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.GlobalDispatcher;
-using WindLDR.FileDialogExtenders;
 using WindLDR.Serialization;
 
-using WindOINV3.PictureManager.Options;
 
 namespace WindOINV3.PictureManager.Handlers
 {
@@ -85,7 +78,7 @@ namespace WindOINV3.PictureManager.Handlers
             isNMFimage = isNMF;
             tempImage = (Bitmap)image.Clone();
            
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettings;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettingsDialog;
             m_PictureNameSettingDialog = (PictureNameSettingsDialog)DialogFactory.Default.CreateDialog();
 
             m_PictureNameSettingDialog.pBoxIcon.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -140,7 +133,7 @@ namespace WindOINV3.PictureManager.Handlers
             isNMFimage = isNMF;
             isPaste = flag;
             tempImage = image;
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettings;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureNameSettingsDialog;
             m_PictureNameSettingDialog = (PictureNameSettingsDialog)DialogFactory.Default.CreateDialog();
             m_PictureNameSettingDialog.pBoxIcon.SizeMode = PictureBoxSizeMode.CenterImage;
             m_PictureNameSettingDialog.pBoxIcon.Image = isNMF ? nmfDisplayImage : image;
@@ -614,7 +607,7 @@ namespace WindOINV3.PictureManager.Handlers
 
         private void Init()
         {
-            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureManager;
+            DialogFactory.Default.DialogType = WNVOI3Dialogs.PictureManagerDialog;
             PictureManagerDlg = (PictureManagerDialog)DialogFactory.Default.CreateDialog();
             PictureManager.Default.PictureManagerDlg = PictureManagerDlg;
 

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Text;
 using WindOINV3.Common.HelperClasses;
-using WindOINV3.ProjectDB.Common;
 using WindOINV4.VersionUpBase.Core;
-using WindOINV3.Data.Utilities;
 using WindOINV3.Common;
 using static WindOINV3.Common.Enums.WNVManagerConstants;
 using System.Runtime.InteropServices;
-using WindOINV4.TagManager.Common;
 using WindOINV4.VersionUpBase.Enums;
 using WindLDR.Globals;
 using System.Drawing;
@@ -50,7 +47,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         {
             // EqLess covers 1.8.0 itself, so only projects newer than 1.8.0 use the layout read
             // below.
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadData(rw);
                 return;
@@ -82,7 +79,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void ReadMessages(ref BinaryReaderEx bw, byte fontType)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadMessages(ref bw, fontType);
                 return;
@@ -109,7 +106,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         protected override void ReadActionDataRange(ref BinaryReaderEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadActionDataRange(ref bw);
                 // The older layout has no separate display password group field, so it is derived
@@ -161,7 +158,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         protected override void ReadMessageIndexTableRangeData(ref BinaryReaderEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.ReadMessageIndexTableRangeData(ref bw);
                 return;
@@ -196,7 +193,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         protected override  int CalculateSizeOfMessageDataRange()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.CalculateSizeOfMessageDataRange();
             }
@@ -220,7 +217,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void UpdateComponentBoundary()
         {
-            if(Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.EqLess)
+            if(Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.IsLess)
             {
                 base.UpdateComponentBoundary();
                 return;
@@ -232,7 +229,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         public override void UpdateLayerOrder(LayerOrderFrontBackBase layer)
         {
-            if (Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo,"1.8.0")==VersionCompareResult.IsLess)
             {
                 base.UpdateLayerOrder(layer);
                 return;
@@ -242,7 +239,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         }
         public override LayerOrderFrontBackBase GetLayerOrder()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetLayerOrder();
             }
@@ -256,7 +253,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public override DataDisplaySOBase.DataDisplaySerialCDC GetDataDisplaySerialCDC()
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 return base.GetDataDisplaySerialCDC();
             }
@@ -287,7 +284,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         public override void WriteData(BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteData(bw);
                 return;
@@ -317,7 +314,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WriteActionDataRange(ref BinaryWriterEx bw)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 // Older projects write the old field set, but the padding and display password
                 // group still come from actionDataRangeNew, which ReadActionDataRange fills for
@@ -402,7 +399,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected override void WriteMessages(ref BinaryWriterEx bw, Encoding messageEncoding)
         {
-            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.EqLess)
+            if (Helper.CompareVersion(oldVersionNo, "1.8.0") == VersionCompareResult.IsLess)
             {
                 base.WriteMessages(ref bw, messageEncoding);
                 return;
