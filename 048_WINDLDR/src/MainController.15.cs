@@ -17,155 +17,16 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
-using Globals = WindLDR.Globals;
 
 #endregion Includes...
 
 namespace WINDLDR
 {
+    using Globals = WindLDR.Globals;
     public partial class MainController
     {
         #region Create New Application
 
-        /// <summary>
-        /// This method opens a Save file dialog
-        /// </summary>
-        /// <param name="proceedWithSave"></param>
-        /// <param name="programEditor"></param>
-        /// <param name="activeTabPage"></param>
-        /// <param name="activeDocumentPath"></param>
-        /// <param name="dialogResult"></param>
-        protected void OpenSaveFileDialog(ref bool proceedWithSave, IProgramEditor programEditor, LDRDocument activeTabPage, ref string activeDocumentPath, ref DialogResult dialogResult)
-        {
-            var showDialog = true;
-            // The dialog opens only for a new file or an empty path. Otherwise nothing changes and
-            // dialogResult keeps the caller's value.
-            if (programEditor.IsFileNew || String.IsNullOrEmpty(activeDocumentPath))
-            {
-                // This starts as Cancel so that every exit without an accepted path reports
-                // Cancel.
-                dialogResult = DialogResult.Cancel;
-                SaveFileDialog saveFileDialog = new SaveFileDialog();
-
-                saveFileDialog.Filter = Globals.Functions.GlobalFunctions.GetCultureSpecificFileType("WindLDR Project File (*.pjw)|*.pjw");
-                saveFileDialog.FilterIndex = 1; //index starts from 1
-
-                saveFileDialog.FileName = Path.GetFileName(activeTabPage.FilePath);
-
-                string path = saveFileDialog.FileName;
-
-                // Set the InitialDirectory to read from user settings
-                Globals.WindLDROptions.WindLDROptionsData wldrOptionsData = Globals.WindLDROptions.WindLDROptionsData.Instance;
-                if (!string.IsNullOrEmpty(wldrOptionsData.DefaultFileLocation))
-                    saveFileDialog.InitialDirectory = wldrOptionsData.DefaultFileLocation;
-
-                // The loop repeats only while an exception has left showDialog true; OK and Cancel
-                // both end it.
-                while (showDialog)
-                {
-                    try
-                    {
-                        if (saveFileDialog.ShowDialog() == DialogResult.OK)
-                        {
-                            var strFilename = saveFileDialog.FileName;
-                            try
-                            {
-                                var fName = Path.GetFileName(saveFileDialog.FileName);
-                                // The result is discarded, so the call only validates. An invalid
-                                // or too-long combined path makes GetFullPath throw. The empty
-                                // catch below then leaves showDialog true, and the dialog opens
-                                // again.
-                                Path.GetFullPath(activeTabPage.TemporaryFolderPath + fName);
-
-                                saveFileDialog.FileName = Path.GetFullPath(saveFileDialog.FileName);
-                                if (File.Exists(saveFileDialog.FileName))
-                                {
-                                    // An existing read-only target stops this save and starts Save
-                                    // As instead. The loop then ends without setting dialogResult
-                                    // to OK.
-                                    if ((new FileInfo(saveFileDialog.FileName)).IsReadOnly == true)
-                                    {
-                                        string warning = xmlResourceManager.GetMLString("WARNING_0");
-                                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("FILE_WRITE_PROTECTED_STRING", "%s is Write Protected.")).Replace("%s", saveFileDialog.FileName),
-                                            warning,
-                                            MessageBoxButtons.OK,
-                                            MessageBoxIcon.Warning);
-                                        proceedWithSave = false;
-                                        SaveFileAs("WindLDR Project File (*.pjw)|*.pjw");
-                                    }
-                                }
-
-                                // This applies only to the NV3 filter. The bare name may take at
-                                // most 50 UTF-8 bytes, so 17 three-byte CJK characters (51 bytes)
-                                // fail although they are only 17 characters long. The full path is
-                                // limited to 260 characters.
-                                if ((saveFileDialog.Filter).Equals("WindO/I-NV3 Project (*.nft) | *.nft"))
-                                {
-                                    //Get the file name
-                                    string fileName = Path.GetFileName(saveFileDialog.FileName);
-                                    //Check whether the length of the file name is greater thn 50 and proceed accordingly 
-                                    if ((Encoding.UTF8.GetByteCount(Path.GetFileName(fileName))) > 50)
-                                    {
-                                        MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_INVALIDFILE_50"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                        proceedWithSave = false;
-                                        SaveFileAs("WindO/I-NV3 Project (*.nft) | *.nft");
-                                    }
-
-                                    if (saveFileDialog.FileName.Length > 260)
-                                    {
-                                        MessageBox.Show(XMLResourceManager.Default.GetMLString("WNV_FILETOOLONG_50"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                        proceedWithSave = false;
-                                        SaveFileAs("WindO/I-NV3 Project (*.nft) | *.nft");
-                                    }
-                                }
-
-                                // proceedWithSave is shared with the caller. A false value,
-                                // whether passed in or set by any check above, keeps the old path
-                                // but still closes the dialog.
-                                if (proceedWithSave)
-                                {
-                                    activeDocumentPath = saveFileDialog.FileName;
-                                    if (!CheckFileExtension(activeDocumentPath))
-                                        activeDocumentPath = activeDocumentPath + ".pjw";
-
-                                    // SaveProjectToFile writes only when this is OK.
-                                    dialogResult = DialogResult.OK;
-
-                                    activeDocumentPath = saveFileDialog.FileName;
-                                    activeTabPage.FilePath = Path.GetFullPath(activeDocumentPath);
-                                    activeTabPage.IsNewProject = false;
-
-                                    mainForm.ProjectWindow.SetFileName(Path.GetFileName(activeTabPage.FilePath));
-                                    // With IsFileNew cleared and a path stored, later saves skip
-                                    // the dialog.
-                                    programEditor.IsFileNew = false;
-                                    programEditor.SavedFilePath = activeTabPage.FilePath;
-
-                                    SetApplicationTitleText(Path.GetFileName(activeTabPage.FilePath));
-                                }
-                                showDialog = false;
-                            }
-                            catch (Exception)
-                            {
-                            }
-                        }
-                        else
-                        {
-                            showDialog = false;
-                        }
-                    }
-                    catch (Exception)
-                    {
-                        // An error from ShowDialog itself is reported, and the dialog is shown
-                        // again.
-                        showDialog = true;
-
-                        MessageBox.Show(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1"), "Error",
-                            MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                }
-            }
-        }
 
         #endregion Create New Application
 
