@@ -19,22 +19,22 @@ namespace WindOINV4.AutoMapperHelp
             CreateMap<PrintSettingsCDC, PrintSettingsCDC>();
 
             // Every Ethernet member below looks up the interface again by calling
-            // Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET) and indexing
+            // Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET) and indexing
             // InterfaceBaseCDC with the result, so the entry found there must be an
             // EthernetInterfaceCDC or the cast throws while the report is being mapped.
             CreateMap<ProjectSettingCDC, PrintProjectSettingCDC>()
                 .IgnoreUnmappedProperties()
-                .ForMember(dest => dest.ForbidWebServerFunctionCommunication, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).ForbidWebServerFunctionCommunication))
-                .ForMember(dest => dest.RemoteControlAndMonitor, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).RemoteControlAndMonitor))
-                .ForMember(dest => dest.RemoteMonitorOnly, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).RemoteMonitorOnly))
-                .ForMember(dest => dest.GoBackToHomepage, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).GoBackToHomepage))
-                .ForMember(dest => dest.SysInfoValue, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).Value))
-                .ForMember(dest => dest.SysInfoDevice, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).DeviceAddress))
-                .ForMember(dest => dest.ShowGotoScreenTool, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).ShowGotoScreenTool))
-                .ForMember(dest => dest.SysInfoMin, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).Minutes))
-                .ForMember(dest => dest.ProcessingInterval, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).ProcessingInterval))
-                .ForMember(dest => dest.WebPortNo, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).PortNo))
-                .ForMember(dest => dest.DefaultShowingPageName, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.ETHERNET)]).DefaultShowingPageName))
+                .ForMember(dest => dest.ForbidWebServerFunctionCommunication, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).ForbidWebServerFunctionCommunication))
+                .ForMember(dest => dest.RemoteControlAndMonitor, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).RemoteControlAndMonitor))
+                .ForMember(dest => dest.RemoteMonitorOnly, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).RemoteMonitorOnly))
+                .ForMember(dest => dest.GoBackToHomepage, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).GoBackToHomepage))
+                .ForMember(dest => dest.SysInfoValue, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).Value))
+                .ForMember(dest => dest.SysInfoDevice, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).DeviceAddress))
+                .ForMember(dest => dest.ShowGotoScreenTool, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).ShowGotoScreenTool))
+                .ForMember(dest => dest.SysInfoMin, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).Minutes))
+                .ForMember(dest => dest.ProcessingInterval, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).ProcessingInterval))
+                .ForMember(dest => dest.WebPortNo, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).PortNo))
+                .ForMember(dest => dest.DefaultShowingPageName, src => src.MapFrom(cdc => ((EthernetInterfaceCDC)cdc.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(cdc, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)]).DefaultShowingPageName))
                 .ForMember(dest => dest.EnableFTPSever, src => src.MapFrom(cdc => ((FTPServerCDC)cdc.FTPServerCDC).EnableFunction))
                 .ForMember(dest => dest.FtpPortNo, src => src.MapFrom(cdc => ((FTPServerCDC)cdc.FTPServerCDC).PortNo))
                 .ForMember(dest => dest.FtpValue, src => src.MapFrom(cdc => ((FTPServerCDC)cdc.FTPServerCDC).Value))

@@ -2,8 +2,6 @@ using AutoMapper;
 using System;
 using System.Collections.Generic;
 using WindOINV3.CDC;
-using static WindOINV3.CDC.PrimaryKeyCDC;
-using static WindOINV3.Common.COMMON;
 
 namespace WindOINV4.AutoMapperHelp
 {

@@ -27,7 +27,7 @@ namespace WindOINV4.VersionUpBase.CommInterfaceData
         public override void ReadData(BinaryReaderEx br)
         {
             base.ReadData(br);
-            if (WindOINV3.CDC.Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.Equal)
+            if (WindOINV3.CDC.Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.5.0") == WNVManagerConstants.VersionCompareResult.IsSame)
             {
                 projectSOBaseForP2F = new ProjectSOBase();
                 protocolDataStruct.Dummy3 = projectSOBaseForP2F.GetValueOfEndian();

@@ -106,7 +106,7 @@ namespace WindOINV4.VersionUpBase.Core
 
         protected virtual void ReadPartsLinkData(BinaryReaderEx br)
         {
-            base.ReadPartsLinkData(this.headerRangeStruct.PartsLinkDataPtr, this.headerRangeStruct.ReadTablePtr, br);
+            base.ReadPartsLinkData(this.headerRangeStruct.PartsLinkDataPtr, this.headerRangeStruct.ReadTablePtr, br, eScreenType.E_BASE_SCREEN);
         }
 
         protected virtual void ReadPartsData(BinaryReaderEx br)

@@ -7,6 +7,7 @@ using WindLDR.Globals.Enums;
 using WindOINV3.CDC;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.ProjectDB;
+using WindOINV3.Serialization;
 using WindOINV4.VersionUpBase.Structures;
 
 namespace WindOINV4.VersionUpBase.Core

@@ -1,6 +1,7 @@
 using System.IO;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;
+using WindOINV3.Serialization;
 using WindOINV4.VersionUpBase.Structures;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals.Enums;

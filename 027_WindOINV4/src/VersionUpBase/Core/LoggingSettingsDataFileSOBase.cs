@@ -1631,7 +1631,7 @@ namespace WindOINV4.VersionUpBase.Core
         /// </summary>
         protected virtual uint GetStringSetSize(string str)
         {
-            int alignedTextLength = str.Get4nAlignedTextLength();
+            int alignedTextLength = Helper.Get4nAlignedTextLength(str);
             return STRING_SET.GetSize() - sizeof(uint) + (uint)alignedTextLength;
         }
 

@@ -193,11 +193,11 @@ namespace WindOINV4.VersionUpBase.Core
             if (Helper.CompareVersion(SerializationManagerBase.Default.VersionNo, "1.8.0") ==
                       WNVManagerConstants.VersionCompareResult.IsLess) // NV3 version less than 1.8.0
             {
-                base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.GlobalPopup);
+                base.ReadPartsLinkData(popupRangeStruct.PartsLinkDataPtr, popupRangeStruct.ReadTablePtr, br, eScreenType.E_POPUP_SCREEN);
             }
             else
             {
-                base.ReadPartsLinkData(popupRangeStructNew.PartsLinkDataPtr, popupRangeStructNew.ReadTablePtr, br, eScreenType.GlobalPopup);
+                base.ReadPartsLinkData(popupRangeStructNew.PartsLinkDataPtr, popupRangeStructNew.ReadTablePtr, br, eScreenType.E_POPUP_SCREEN);
             }
         }
 

@@ -12,6 +12,7 @@ namespace WindOINV4.VersionUpBase.Core
 	using WindOINV3.Common.HelperClasses;
 	using WindOINV3.Global;
 
+	using WindOINV3.Serialization;
 	using WindOINV4.VersionUpBase.Structures;
 
 	/// <summary>

@@ -62,7 +62,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             {
                 // Plain bit button: a four-byte mode, the name, an empty comment, action range 1,
                 // the destination device, then four trailing bytes of action range 2.
-                case ((byte)ePartID.PART_BIT_BUTTON):
+                case ((byte)PartsID.BITWRITECOMMAND):
                     bw.WriteInt(m_iCurrentMode);
                     bw.WriteString(m_sPartsNameForPartsData2);
                     // The comment is always written empty, so the stored comment field never
@@ -88,7 +88,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     break;
                 // Move-command variant: the mode is written as a two-byte short followed by a
                 // revision number, in place of the four-byte mode of the plain layout.
-                case ((byte)ePartID.PART_BIT_BUTTON_MOVE_COMMAND):
+                case ((byte)PartsID.MOVECOMMAND):
                     bw.WriteShort(m_HeaderRangeForMoveStruct.CurrentMode);
                     bw.WriteShort(m_HeaderRangeForMoveStruct.RevisionNo);
                     bw.WriteString(m_sPartsNameForPartsData2);
@@ -121,7 +121,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // variant data.
             switch (m_HeaderRangeStruct.PartID)
             {
-                case ((byte)ePartID.PART_BIT_BUTTON):
+                case ((byte)PartsID.BITWRITECOMMAND):
                     m_iCurrentMode = rw.ReadInt32();
                     string dummyCommentString2 = string.Empty;
                     // The comment string is still read to advance the stream past it, but its
@@ -142,7 +142,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     m_ActionDataRange2StructV0115.Dummy5Array[0] = rw.ReadByte();
                     m_ActionDataRange2StructV0115.Dummy5Array[1] = rw.ReadByte();
                     break;
-                case ((byte)ePartID.PART_BIT_BUTTON_MOVE_COMMAND):
+                case ((byte)PartsID.MOVECOMMAND):
                     m_HeaderRangeForMoveStruct.CurrentMode = rw.ReadShort();
                     m_HeaderRangeForMoveStruct.RevisionNo = rw.ReadShort();
                     m_sPartsNameForPartsData2 = string.Empty;
@@ -169,7 +169,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             switch (m_HeaderRangeStruct.PartID)
             {
-                case ((byte)ePartID.PART_BIT_BUTTON):
+                case ((byte)PartsID.BITWRITECOMMAND):
                     // Sizes track WriteData field by field; each string is counted at its
                     // four-byte aligned length, and the comment is counted as an empty string to
                     // match what is written.
@@ -182,7 +182,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         4 +
                         Marshal.SizeOf(m_DestinationDeviceStruct));
                     break;
-                case ((byte)ePartID.PART_BIT_BUTTON_MOVE_COMMAND):
+                case ((byte)PartsID.MOVECOMMAND):
                     // The move layout counts the four-byte HEADERRANGE_FORMOVE_STRUCT in place of
                     // the int mode of the plain layout.
                     retSize = (uint)((uint)base.GetSize() +

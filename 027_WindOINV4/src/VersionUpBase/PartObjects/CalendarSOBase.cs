@@ -595,7 +595,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             // Marshal.SizeOf on a boxed byte gives 1 and on a long gives 8, so each term here is
             // that field's width in the stream.
-            return base.GetSize() + this.GetTriggerObjectSize() + (uint)this.headerRangeStruct.headerSize
+            return base.GetSize() + (uint)this.GetTriggerObjectSize() + (uint)this.headerRangeStruct.headerSize
                 + (uint)Marshal.SizeOf(this.actionDataRange1Struct)
                 + (uint)Marshal.SizeOf(this.actionDataRange2Struct.alarmCheck)
                 + (uint)Marshal.SizeOf(this.actionDataRange2Struct.alarmTimeSetting)

@@ -56,13 +56,13 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // header and strings were written.
             switch (m_HeaderRangeStruct.PartID)
             {
-                case ((byte)ePartID.PART_GOTO_SCREEN_BUTTON):
+                case ((byte)PartsID.CHANGESCREENCOMMAND):
                     // ScreenNo is unsigned here but signed in the open and close layouts; both
                     // take two bytes.
                     bw.WriteUShort(m_ChangeScreenActionDataRangeStruct.ScreenNo);
                     bw.WriteShort(m_ChangeScreenActionDataRangeStruct.Dummy); 
                     break;
-                case ((byte)ePartID.PART_OPEN_SCREEN_BUTTON):
+                case ((byte)PartsID.OPENSCREENCOMMAND):
                     bw.WriteShort(m_OpenScreenActionDataRangeStruct.DisplayPoint_X);
                     bw.WriteShort(m_OpenScreenActionDataRangeStruct.DisplayPoint_Y);
                     bw.WriteShort(m_OpenScreenActionDataRangeStruct.ScreenNo);
@@ -74,7 +74,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     WriteDeviceData(ref bw, m_UseReferenceDeviceXStruct);
                     WriteDeviceData(ref bw, m_UseReferenceDeviceYStruct);
                     break;
-                case ((byte)ePartID.PART_CLOSE_SCREEN_BUTTON):
+                case ((byte)PartsID.CLOSESCREENCOMMAND):
                     bw.WriteByte(m_CloseScreenActionDataRangeStruct.ScreenType);
                     bw.WriteByte(m_CloseScreenActionDataRangeStruct.Mode);
                     bw.WriteShort(m_CloseScreenActionDataRangeStruct.ScreenNo); 
@@ -100,11 +100,11 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
             switch (m_HeaderRangeStruct.PartID)
             {
-                case ((byte)ePartID.PART_GOTO_SCREEN_BUTTON):
+                case ((byte)PartsID.CHANGESCREENCOMMAND):
                     m_ChangeScreenActionDataRangeStruct.ScreenNo = br.ReadUShort();
                     m_ChangeScreenActionDataRangeStruct.Dummy = br.ReadShort();
                     break;
-                case ((byte)ePartID.PART_OPEN_SCREEN_BUTTON):
+                case ((byte)PartsID.OPENSCREENCOMMAND):
                     m_OpenScreenActionDataRangeStruct.DisplayPoint_X = br.ReadShort();
                     m_OpenScreenActionDataRangeStruct.DisplayPoint_Y = br.ReadShort();
                     m_OpenScreenActionDataRangeStruct.ScreenNo = br.ReadShort();
@@ -114,7 +114,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                     m_UseReferenceDeviceXStruct = ReadDeviceData(br); 
                     m_UseReferenceDeviceYStruct = ReadDeviceData(br); 
                     break;
-                case ((byte)ePartID.PART_CLOSE_SCREEN_BUTTON):
+                case ((byte)PartsID.CLOSESCREENCOMMAND):
                     m_CloseScreenActionDataRangeStruct.ScreenType = br.ReadByte();
                     m_CloseScreenActionDataRangeStruct.Mode = br.ReadByte();
                     m_CloseScreenActionDataRangeStruct.ScreenNo = br.ReadShort(); 
@@ -129,7 +129,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             string dummyCommentString = string.Empty; 
             switch (m_HeaderRangeStruct.PartID)
             {
-                case ((byte)ePartID.PART_GOTO_SCREEN_BUTTON):
+                case ((byte)PartsID.CHANGESCREENCOMMAND):
                      // Unlike the bit button, CurrentMode sits inside HEADERRANGE_STRUCT, so
                      // Marshal.SizeOf of the header, eight bytes, already covers it.
                      retSize = (uint)((uint)base.GetSize() +
@@ -138,7 +138,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         Helper.Get4nAlignedTextLength(dummyCommentString) +
                         Marshal.SizeOf(m_ChangeScreenActionDataRangeStruct));
                     break;
-                case ((byte)ePartID.PART_OPEN_SCREEN_BUTTON):
+                case ((byte)PartsID.OPENSCREENCOMMAND):
                     retSize = (uint)((uint)base.GetSize() +
                         Marshal.SizeOf(m_HeaderRangeStruct) +
                         Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2) +
@@ -148,7 +148,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         Marshal.SizeOf(m_UseReferenceDeviceXStruct) +
                         Marshal.SizeOf(m_UseReferenceDeviceYStruct));
                     break;
-                case ((byte)ePartID.PART_CLOSE_SCREEN_BUTTON):
+                case ((byte)PartsID.CLOSESCREENCOMMAND):
                     retSize = (uint)((uint)base.GetSize() +
                         Marshal.SizeOf(m_HeaderRangeStruct) +
                         Helper.Get4nAlignedTextLength(m_sPartsNameForPartsData2) +
@@ -199,7 +199,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 HeaderSize = 0;
                 // The default part is the change-screen button; a different action needs PartID
                 // set to that part before writing or sizing.
-                PartID = (byte)ePartID.PART_GOTO_SCREEN_BUTTON;
+                PartID = (byte)PartsID.CHANGESCREENCOMMAND;
                 PartNo = 0;
                 CurrentMode = 0;
                 // Runs after every field is set, because C# does not allow using this before all

@@ -533,7 +533,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 actionDataRangeStructNew.OnLibraryNo = actionDataRangeStruct.onLibraryNo;
                 actionDataRangeStructNew.VariableStringNo = actionDataRangeStruct.variableStringNo;
             }
-            UInt32 messageSize = GetBaseSize() + GetTriggerObjectSize() + GetHeaderSize()
+            UInt32 messageSize = GetBaseSize() + (UInt32)GetTriggerObjectSize() + (UInt32)GetHeaderSize()
                      + (UInt32)CDCHelper.Get4nAlignedTextLength(m_sPartsName, null) + (UInt32)CDCHelper.Get4nAlignedTextLength(m_sComment, null)
                      + (UInt32)Marshal.SizeOf(actionDataRangeGeneralStruct) + (UInt32)GetActionDataRangeSize()
                      + (UInt32)actionDataRangeStructNew.OffLibraryNo * (UInt32)Marshal.SizeOf(tmpStruct)

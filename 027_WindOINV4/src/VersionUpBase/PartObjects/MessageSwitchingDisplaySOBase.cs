@@ -344,7 +344,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override UInt32 GetSize()
         {
             /* add appearance data range size */
-            return base.GetSize() + GetVisibleTriggerObjectSize() + GetAppearanceDataRangeStructSize() + (UInt32)appearanceDataRangePointer;
+            return base.GetSize() + (UInt32)GetVisibleTriggerObjectSize() + GetAppearanceDataRangeStructSize() + (UInt32)appearanceDataRangePointer;
         }
 
         /// <summary>

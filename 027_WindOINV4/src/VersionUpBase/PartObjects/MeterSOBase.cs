@@ -1718,7 +1718,7 @@ public class MeterSOBase : PDContact2SOBase
     {
         // The value 21 is the part kind passed to the shared link setup, and the part number is
         // taken from the header.
-        base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 21, meterHeaderRangeStruct.PartNo, unknown: false);
+        base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 21, meterHeaderRangeStruct.PartNo, isVisible: false);
     }
 
     public override void SetCurrentMode(short currentMode)

@@ -197,7 +197,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         private void SetNoCommandLinkData(List<PartsLinkDataSOBase> partsLinkData, ref int currentIndex, UInt32 partsDataPtr)
         {
             PartsLinkDataSOBase.PARTSLINKDATA_STRUCT partsLinkData1 = partsLinkData[currentIndex].PartsLinkData1Struct;
-            partsLinkData1.LinkType = (int)PartsLinkDataLinkTypes.ONLY_PARTS_LINK_TYPE;
+            partsLinkData1.LinkType = (int)PartsLinkDataSOBase.PARTS_LINK_TYPE.TYPE_BODY;
             partsLinkData1.PartNo = baseHeaderRangeStruct.m_nPartNo;
             partsLinkData1.DisplayPointX = (short)m_ptLeftTop.X;
             partsLinkData1.DisplayPointY = (short)m_ptLeftTop.Y;
@@ -205,7 +205,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             partsLinkData[currentIndex].PartsLinkData1Struct = partsLinkData1;
 
             PartsLinkDataSOBase.PARTSLINKDATA_STRUCT partsLinkData2 = partsLinkData[currentIndex].PartsLinkData2Struct;
-            partsLinkData2.LinkType = (byte)PartsLinkDataLinkTypes.CON_LINK;
+            partsLinkData2.LinkType = (byte)PartsLinkDataSOBase.PARTS_LINK_TYPE.TYPE_PART_DATA;
             partsLinkData2.PartID = PARTS_LINK_DATA_PARTS_MULTIFUNCTION_COMMAND_DATA;
             partsLinkData2.PartNo = baseHeaderRangeStruct.m_nPartNo;
             partsLinkData2.DisplayPointX = (short)m_ptLeftTop.X;

@@ -6,6 +6,7 @@ using WindOINV3.RepManager.RepresentationClasses;
 using WindOINV3.Common.HelperClasses;
 using WindOINV4.TagManager;
 using WindOINV3.CDC;
+using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using System.Runtime.InteropServices;
 using WindOINV4.VersionUpBase.Structures;
@@ -729,7 +730,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             this.serialCDC.IsRecoverBackground = GetOperaterMode() == 1 ? true : false;
             // Bit 1 of the first entry's KindOfLibrary chooses between large and small images for
             // the whole part.
-            this.serialCDC.ImageType = Common.BitOperations.GetBitAtPosition((UInt16)lstPictureIndexTableRange2Struct[0].KindOfLibrary, 1) ? eImageType.CDC_LARGE : eImageType.CDC_SMALL;
+            this.serialCDC.ImageType = BitOperations.GetBitAtPosition((UInt16)lstPictureIndexTableRange2Struct[0].KindOfLibrary, 1) ? eImageType.CDC_LARGE : eImageType.CDC_SMALL;
             this.serialCDC.ImageIDList = new List<int>();
             this.serialCDC.BlinkList = new List<bool>();
             for (int i = 0; i < lstPictureIndexTableRange2Struct.Count; i++)
@@ -737,7 +738,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 serialCDC.ImageIDList.Add(lstPictureIndexTableRange2Struct[i].PartsLibraryID);
                 // Bit 7 of each entry's KindOfLibrary is that picture's blink flag. ImageIDList
                 // and BlinkList stay parallel, one item per entry.
-                serialCDC.BlinkList.Add(Common.BitOperations.GetBitAtPosition((UInt16)lstPictureIndexTableRange2Struct[i].KindOfLibrary, 7));
+                serialCDC.BlinkList.Add(BitOperations.GetBitAtPosition((UInt16)lstPictureIndexTableRange2Struct[i].KindOfLibrary, 7));
             }
         }
 

@@ -663,7 +663,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         /// </summary>
         public override uint GetSize()
         {
-            return (uint)(base.GetSize() + GetHeaderSize() + m_sPartsName.Get4nAlignedTextLength() + m_sComment.Get4nAlignedTextLength() + GetActionDataRange() + GetActionDataRangeSize() + GetTriggerObjectSize() + GetAppearanceDataRangeStructSize() +
+            return (uint)(base.GetSize() + GetHeaderSize() + Helper.Get4nAlignedTextLength(m_sPartsName) + Helper.Get4nAlignedTextLength(m_sComment) + GetActionDataRange() + GetActionDataRangeSize() + GetTriggerObjectSize() + GetAppearanceDataRangeStructSize() +
                 Marshal.SizeOf(displayTriggerInfo) + displayTriggerInfo.SizeOfTriggerCondition);
         }
         

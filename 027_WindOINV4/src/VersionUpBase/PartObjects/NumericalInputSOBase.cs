@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using WindLDR.Globals;
 using WindOINV3.CDC;
+using CDC = WindOINV3.CDC;
 using WindOINV3.Common;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.RepManager.RepresentationClasses;

@@ -665,10 +665,10 @@ namespace WindOINV4.VersionUpBase.PartObjects
             //First
             PartsLinkDataSOBase.PARTSLINKDATA_STRUCT partsLinkDataStruct = partsLinkData.PartsLinkData1Struct;
 
-            partsLinkDataStruct.LinkType = (Int16)PartsLinkDataSOBase.Links.LINK_TYPE_1;
-            // The first link always carries ENTITY_LAMP as its part ID, whatever the partID
-            // argument is.
-            partsLinkDataStruct.PartID = (Int16)eEntityType.ENTITY_LAMP;
+            partsLinkDataStruct.LinkType = (byte)PartsLinkDataSOBase.PARTS_LINK_TYPE.TYPE_BODY;
+            // The first link always carries the button part type as its part ID, whatever the
+            // partID argument is.
+            partsLinkDataStruct.PartID = (byte)Enums.ePartType.BUTTON;
             partsLinkDataStruct.PartNo = baseHeaderRangeStruct.m_nPartNo;
             // The display point is cast to Int16, so coordinates outside the Int16 range wrap
             // around.
@@ -683,7 +683,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             //Second
             partsLinkDataStruct = partsLinkData.PartsLinkData2Struct;
 
-            partsLinkDataStruct.LinkType = (Int16)PartsLinkDataSOBase.Links.LINK_TYPE_2;
+            partsLinkDataStruct.LinkType = (byte)PartsLinkDataSOBase.PARTS_LINK_TYPE.TYPE_PART_DATA;
             partsLinkDataStruct.PartID = partID;
             partsLinkDataStruct.PartNo = partNo;
             partsLinkDataStruct.DisplayPointX = (Int16)m_ptLeftTop.X;

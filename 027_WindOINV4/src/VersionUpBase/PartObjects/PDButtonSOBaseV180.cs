@@ -9,6 +9,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 {
     using System;
     using System.Runtime.InteropServices;
+    using VersionUpBase.Core;
     using W = WindOINV3.Common.HelperClasses;
 
     public class PDButtonSOBaseV180 : PDButtonSOBase

@@ -724,6 +724,25 @@ namespace WindOINV4.VersionUpBase.PartObjects
     {
         #region Publics
         /// <summary>
+        /// Link type of a parts link record: the first record of a part points at its body, the
+        /// second at its part data.
+        /// </summary>
+        public enum PARTS_LINK_TYPE
+        {
+            TYPE_BODY = 0x10,
+            TYPE_PART_DATA = 0x30,
+        }
+
+        /// <summary>
+        /// Kind of data a multi-function button's link record points at, added to its link type.
+        /// </summary>
+        public enum PARTS_LINK_TYPE_PART_DATA
+        {
+            TYPE_BUTTON_PART = 0,
+            TYPE_ACTION_DATA = 0,
+        }
+
+        /// <summary>
         /// Field order matches Read and Write: 1+1+2+2+2+4 = 12 bytes, with the uint already on a
         /// 4-byte boundary.
         /// </summary>

@@ -489,8 +489,8 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
                     // Size of components without strings
                     ((uint)Marshal.SizeOf(headerRangeStructure))
-                    + Helper.Get4nAlignedTextLength(m_sPartsName)
-                    + Helper.Get4nAlignedTextLength(m_sComment)
+                    + (uint)Helper.Get4nAlignedTextLength(m_sPartsName)
+                    + (uint)Helper.Get4nAlignedTextLength(m_sComment)
                     + ((uint)Marshal.SizeOf(actionDataRangeStructure))
                     + (uint)(GetFlangeDataStructSize())
 

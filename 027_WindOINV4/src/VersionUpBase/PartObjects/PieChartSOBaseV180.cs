@@ -248,7 +248,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 + (uint)Helper.Get4nAlignedTextLength(m_sPartsName)
                 + (uint)Helper.Get4nAlignedTextLength(m_sComment)
                 + (uint)Marshal.SizeOf(actionDataRangeStructureNew)
-                + GetFlangeDataStructSize()
+                + (uint)GetFlangeDataStructSize()
                 + (uint)(flangeDataStruct.OffLibraryNo * Marshal.SizeOf(typeof(LayerDataCDC.LAYERDATA_STRUCT)))
                 + (uint)(flangeDataStruct.OnLibraryNo * Marshal.SizeOf(typeof(LayerDataCDC.LAYERDATA_STRUCT)))
                 + (uint)(actionDataRangeStructureNew.DataNo * Marshal.SizeOf(typeof(DEVICE_STRUCT)))

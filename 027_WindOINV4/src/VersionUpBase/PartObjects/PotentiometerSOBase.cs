@@ -843,7 +843,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
         public override void SetPartsLinkData(ref PartsLinkDataSOBase partsLinkData, uint partsDataPtr)
         {
             // 23 is the same value the header constructor puts in PartID.
-            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 23, m_HeaderRangeStruct.PartNo, isUsePartsAddInfo: true);
+            base.SetPartsLinkData(ref partsLinkData, partsDataPtr, 23, m_HeaderRangeStruct.PartNo, isVisible: true);
         }
 
         public override void SetCurrentMode(short currentMode)

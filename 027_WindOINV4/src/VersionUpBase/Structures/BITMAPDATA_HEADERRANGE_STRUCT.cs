@@ -16,5 +16,19 @@ namespace WindOINV4.VersionUpBase.Structures
         public byte NoOfColors;
         public short PictureKind;
         public Int64 PictureSize;
+
+        /// <summary>
+        /// A new header has 255 colors; every other field starts at zero.
+        /// </summary>
+        public BITMAPDATA_HEADERRANGE_STRUCT(bool dummy)
+        {
+            BitmapDataSize = 0;
+            BitmapSizeX = 0;
+            BitmapSizeY = 0;
+            Compression = 0;
+            NoOfColors = 255;
+            PictureKind = 0;
+            PictureSize = 0;
+        }
     }
 }

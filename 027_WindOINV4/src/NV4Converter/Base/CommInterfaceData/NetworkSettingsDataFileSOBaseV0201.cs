@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using TALVINIA.WNV.ExceptionManager.ErrorLogHandler;
 using WindLDR.Globals;
+using WindLDR.Globals.Enums;
 using WindOINV4.VersionUpBase.Core;
 using WindOINV3.Common.HelperClasses;
 using WindOINV3.Common.MultiOIType;

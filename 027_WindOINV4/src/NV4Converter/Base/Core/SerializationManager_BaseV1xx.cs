@@ -244,6 +244,7 @@ namespace WindOINV4.NV4Converter.Base.Core
 
         }
         #endregion
+        static SerializationManagerBaseV180 serializationManagerDefault = new SerializationManagerBaseV180();
     }
 
     //***** V1.9

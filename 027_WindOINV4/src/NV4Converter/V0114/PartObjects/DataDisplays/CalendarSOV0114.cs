@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using WindOINV3.Common.HelperClasses;
 using WindLDR.Globals;
 using WindOINV3.Common;
+using CDC = WindOINV3.CDC;
 
 using WindOINV4.VersionUpBase.PartObjects;
 
@@ -460,7 +461,7 @@ namespace WindOINV4.NV4Converter.V0114.PartObjects.DataDisplays
             {
                 //alarm calendar
                 //Get language
-                WindLDROptions.WindLDROptionsData windLDROptionsDataObj = WindLDROptions.WindLDROptionsData.Instance;
+                WindLDR.Globals.WindLDROptions.WindLDROptionsData windLDROptionsDataObj = WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance;
                 // Compares the exact language strings with case-sensitive ordinal matching.
                 if (string.Equals(windLDROptionsDataObj.SelectedLanguage, "English"))
                 {
