@@ -5,7 +5,6 @@ using DevComponents.DotNetBar;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.UserInterface.Common.InputNumeric;
 
 namespace WINDLDR
 {

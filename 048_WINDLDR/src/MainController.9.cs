@@ -869,11 +869,11 @@ namespace WINDLDR
         {
             switch (forceStatus)
             {
-                case Enums.ForceStatus.ForceOn:
+                case Enums.ForceStatus.ForceON:
                     monitorSimulationManager.ForceOn(allocationNumber);
                     isSetResetOptionEnabled = false;
                     break;
-                case Enums.ForceStatus.ForceOff:
+                case Enums.ForceStatus.ForceOFF:
                     monitorSimulationManager.ForceOff(allocationNumber);
                     isSetResetOptionEnabled = false;
                     break;

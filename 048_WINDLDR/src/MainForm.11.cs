@@ -776,8 +776,8 @@ namespace WINDLDR
     using WindLDR.NV3_M_Server;
     using WindLDR.NV3_M_Server.DataTransfer;
     using WindLDR.NV3_M_Server.LadderManager;
-    using WindLDR.NV3UserControls.Home;
-    using WindLDR.NV3UserControls.Online;
+    using WINDLDR.NV3UserControls.Home;
+    using WINDLDR.NV3UserControls.Online;
     using WindLDR.PanelView;
     using WindLDR.PropertySheet;
     using WindLDR.RepresentationManager;

@@ -9,34 +9,12 @@ using DevComponents.DotNetBar;
 
 using WindLDR.CommonClasses;
 using System.ServiceModel;
-using WindLDR.WindLDRFunctionClasses;
 using WindOINV4.WCFNetNamedPipeService;
-using WindLDR.Validation;
-using WindLDR.DeviceConfigurationManagement;
-using WindowsFormsControlLibrary;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonExceptions;
-using WindLDR.CustomGraphics;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.Common;
-using WindLDR.IOListManager;
-using WindLDR.FBD.FBDValidation;
-using WindLDR.FunctionBlockManager;
-using DeviceConfiguration_WaterMarkTextBox;
-using WindLDR.LadderCompilation;
-using WindLDR.LadderRoutingManager;
 using WindLDR.Serialization;
 using WindLDR.PLCCommunication;
-using WindLDR.FBD.FBDSerialization;
-using TreeViewController;
-using WindLDR.Data;
-using WindLDR.FBD.FBDClasses;
-using WindLDR.FBD.FBDConfigurationManagement;
-using WindLDR.SFC;
-using WindLDR.PropertySheetManager;
-using WindLDR.DataReferenceGeneration;
-using WindLDR.WindLDRTransaction;
-using WindLDR.WindLDRTransaction.Operations;
 using System.Resources;
 
 namespace WINDLDR

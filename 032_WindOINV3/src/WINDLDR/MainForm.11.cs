@@ -442,7 +442,7 @@ namespace WINDLDR
 
         private AS_Interface userASInterface = new AS_Interface();
 
-        private Communication userCommunication = new Communication();
+        private WINDLDR.UserControls.Online.Communication userCommunication = new WINDLDR.UserControls.Online.Communication();
 
         private WINDLDR.UserControls.Configuration.PLCs UCPLCs = new WINDLDR.UserControls.Configuration.PLCs();
 

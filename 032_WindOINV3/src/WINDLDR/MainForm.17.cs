@@ -33,7 +33,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Help;
-using WindLDR.NV3UserControls.Home;
+using WINDLDR.NV3UserControls.Home;
 
 using WindLDR.NV3UserControls.Resources;
 using WindLDR.PLCDataFileManager;

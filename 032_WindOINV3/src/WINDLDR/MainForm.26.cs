@@ -72,7 +72,6 @@ using WindOINV4.WNVHelp;
 using WINDLDR.NV3UserControls.Configuration;
 using WINDLDR.NV3UserControls.Home;
 using WINDLDR.NV3UserControls.Online;
-using WINDLDR.UserControls.Simulator;
 using Manager = WINDLDR.NV3UserControls.Configuration.Manager;
 using Timer = System.Windows.Forms.Timer;
 using WindOINV4.ConfigurationManager.Expansion;

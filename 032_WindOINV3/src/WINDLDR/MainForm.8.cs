@@ -4,42 +4,26 @@ namespace WINDLDR
     using System.ServiceModel;
     using System.Windows.Forms;
     using WindLDR;
-    using WindLDR.CommonInterfaces.ConfigurationManagement;
-    using WindLDR.CommonInterfaces.Tools;
-    using WindLDR.CommonInterfaces.WebPageEditor;
     using WindLDR.Globals.ResourceManagement;
     using WindOINV3;
     using WindOINV3.CDC;
     using WindOINV3.Common;
     using WindOINV3.Common.CDC.DataDisplayCDC;
-    using WindOINV3.CommonClasses;
-    using WindOINV3.CommonExceptions;
     using WindOINV3.ConfigurationManager;
-    using WindOINV3.Control;
-    using WindOINV3.CrossReference;
     using WindOINV3.Data;
     using WindOINV3.Data.DataObjects;
-    using WindOINV3.Data.DataObjects.DeviceComponents;
     using WindOINV3.Data.DataObjects.ShapeComponents;
-    using WindOINV3.Data.Enumerations;
     using WindOINV3.DeviceCommunication;
     using WindOINV3.Drawing;
     using WindOINV3.Global;
-    using WindOINV3.MonitorManager;
-    using WindOINV3.NV4Converter;
     using WindOINV3.ProjectDB;
-    using WindOINV3.RepresentationManager;
-    using WindOINV3.ScreenManagement;
     using WindOINV3.TriggerConditionManager;
-    using WindOINV3.UserControls;
     using WindOINV4.WCFNetNamedPipeService;
     using WindOINV4.CommonDialog;
     using WindOINV4.NV4Converter;
     using WindOINV4.TagManager;
     using WindOINV4.WindLDRManager;
     using WindOINV4.WNVHelp;
-    using WinOIN.MessageHandler;
-    using WLRCommonDialog;
 
     public partial class MainForm : DevComponents.DotNetBar.Office2007RibbonForm, IObserver, INVServerToWindLDR
     {

@@ -13,19 +13,12 @@ using WindLDR.Globals.WindLDROptions;
 using WindOINV3;
 using WindOINV3.CDC;
 using WindOINV3.Common;
-using WindOINV3.Common.CommonClasses;
-using WindOINV3.Common.CommonException;
 using WindOINV3.Common.MultiOIType;
-using WindOINV3.Common.StaticData;
 using WindOINV3.DialogEventHandlers;
 using WindOINV3.DialogManager;
-using WindOINV3.DialogManager.CommonClasses;
 using WindOINV3.Global;
-using WindOINV3.Global.AbstractRegion;
-using WindOINV3.Global.Globals;
 using WindOINV3.ProjectDB;
 using WindOINV4.TagManager;
-using TALVINIA.MessageHandler;
 
 namespace WINDLDR {
     /// <summary>

@@ -1,14 +1,9 @@
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Ladder;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.Serialization;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Components;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.ErrorManager;
-using WindLDR.ScreenManager.Ladder;
-using WindLDR.Globals.IniManager;
 using WindLDR.Globals;
 using CommonInterfaces;
 

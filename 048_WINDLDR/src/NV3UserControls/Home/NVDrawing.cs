@@ -1,0 +1,115 @@
+// The ribbon group "NV Drawing" of the main form: a user control holding the RibbonBar that the form moves into its ribbon
+// panel, with the items that the form and the screen editor use (blank images).
+namespace WINDLDR.NV3UserControls.Home
+{
+    using System.Windows.Forms;
+    using DevComponents.DotNetBar;
+
+    public partial class NVDrawing : UserControl
+    {
+        public ButtonItem ButtonWNVArc;
+        public ButtonItem ButtonWNVCircle;
+        public ButtonItem ButtonWNVDiamond;
+        public ButtonItem ButtonWNVFill;
+        public ButtonItem ButtonWNVHexagon;
+        public ButtonItem ButtonWNVLine;
+        public ButtonItem ButtonWNVOctagon;
+        public ButtonItem ButtonWNVPentagon;
+        public ButtonItem ButtonWNVPicture;
+        public ButtonItem ButtonWNVPie;
+        public ButtonItem ButtonWNVPolygon;
+        public ButtonItem ButtonWNVPolyline;
+        public ButtonItem ButtonWNVRectangle;
+        public ButtonItem ButtonWNVShapes;
+        public ButtonItem ButtonWNVText;
+        public ButtonItem ButtonWNVTriangle;
+        public LabelItem LabelWNVFill;
+        public RibbonBar RibbonBarWNVDrawing;
+
+        public NVDrawing()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ButtonWNVArc = new ButtonItem();
+            this.ButtonWNVCircle = new ButtonItem();
+            this.ButtonWNVDiamond = new ButtonItem();
+            this.ButtonWNVFill = new ButtonItem();
+            this.ButtonWNVHexagon = new ButtonItem();
+            this.ButtonWNVLine = new ButtonItem();
+            this.ButtonWNVOctagon = new ButtonItem();
+            this.ButtonWNVPentagon = new ButtonItem();
+            this.ButtonWNVPicture = new ButtonItem();
+            this.ButtonWNVPie = new ButtonItem();
+            this.ButtonWNVPolygon = new ButtonItem();
+            this.ButtonWNVPolyline = new ButtonItem();
+            this.ButtonWNVRectangle = new ButtonItem();
+            this.ButtonWNVShapes = new ButtonItem();
+            this.ButtonWNVText = new ButtonItem();
+            this.ButtonWNVTriangle = new ButtonItem();
+            this.LabelWNVFill = new LabelItem();
+            this.RibbonBarWNVDrawing = new RibbonBar();
+            this.SuspendLayout();
+            this.ButtonWNVArc.Name = "ButtonWNVArc";
+            this.ButtonWNVArc.Text = "Arc";
+            this.ButtonWNVCircle.Name = "ButtonWNVCircle";
+            this.ButtonWNVCircle.Text = "Circle";
+            this.ButtonWNVDiamond.Name = "ButtonWNVDiamond";
+            this.ButtonWNVDiamond.Text = "Diamond";
+            this.ButtonWNVFill.Name = "ButtonWNVFill";
+            this.ButtonWNVFill.Text = "Fill";
+            this.ButtonWNVHexagon.Name = "ButtonWNVHexagon";
+            this.ButtonWNVHexagon.Text = "Hexagon";
+            this.ButtonWNVLine.Name = "ButtonWNVLine";
+            this.ButtonWNVLine.Text = "Line";
+            this.ButtonWNVOctagon.Name = "ButtonWNVOctagon";
+            this.ButtonWNVOctagon.Text = "Octagon";
+            this.ButtonWNVPentagon.Name = "ButtonWNVPentagon";
+            this.ButtonWNVPentagon.Text = "Pentagon";
+            this.ButtonWNVPicture.Name = "ButtonWNVPicture";
+            this.ButtonWNVPicture.Text = "Picture";
+            this.ButtonWNVPie.Name = "ButtonWNVPie";
+            this.ButtonWNVPie.Text = "Pie";
+            this.ButtonWNVPolygon.Name = "ButtonWNVPolygon";
+            this.ButtonWNVPolygon.Text = "Polygon";
+            this.ButtonWNVPolyline.Name = "ButtonWNVPolyline";
+            this.ButtonWNVPolyline.Text = "Polyline";
+            this.ButtonWNVRectangle.Name = "ButtonWNVRectangle";
+            this.ButtonWNVRectangle.Text = "Rectangle";
+            this.ButtonWNVShapes.Name = "ButtonWNVShapes";
+            this.ButtonWNVShapes.Text = "Shapes";
+            this.ButtonWNVText.Name = "ButtonWNVText";
+            this.ButtonWNVText.Text = "Text";
+            this.ButtonWNVTriangle.Name = "ButtonWNVTriangle";
+            this.ButtonWNVTriangle.Text = "Triangle";
+            this.LabelWNVFill.Name = "LabelWNVFill";
+            this.LabelWNVFill.Text = "Fill";
+            this.RibbonBarWNVDrawing.Items.AddRange(new BaseItem[] {
+            this.ButtonWNVArc,
+            this.ButtonWNVCircle,
+            this.ButtonWNVDiamond,
+            this.ButtonWNVFill,
+            this.ButtonWNVHexagon,
+            this.ButtonWNVLine,
+            this.ButtonWNVOctagon,
+            this.ButtonWNVPentagon,
+            this.ButtonWNVPicture,
+            this.ButtonWNVPie,
+            this.ButtonWNVPolygon,
+            this.ButtonWNVPolyline,
+            this.ButtonWNVRectangle,
+            this.ButtonWNVShapes,
+            this.ButtonWNVText,
+            this.ButtonWNVTriangle,
+            this.LabelWNVFill});
+            this.RibbonBarWNVDrawing.Name = "RibbonBarWNVDrawing";
+            this.RibbonBarWNVDrawing.Text = "NV Drawing";
+            this.RibbonBarWNVDrawing.Size = new System.Drawing.Size(600, 92);
+            this.Controls.Add(this.RibbonBarWNVDrawing);
+            this.Name = "NVDrawing";
+            this.ResumeLayout(false);
+        }
+    }
+}
