@@ -53,7 +53,7 @@ namespace WindOINV3.Drawing
                 case eEntityType.E_KEYBUTTON:
                     componentType = "KEYBUTTON";
                     break;
-                case eEntityType.MULTIBUTTON:
+                case eEntityType.MultiButton:
                     componentType = "MULTIBUTTON";
                     break;
                 case eEntityType.E_CHARACTERINPUT:
@@ -68,7 +68,7 @@ namespace WindOINV3.Drawing
                 case eEntityType.E_MULTISTATE_LAMP:
                     componentType = "MULTISTATELAMP";
                     break;
-                case eEntityType.NUMERICALINPUT:
+                case eEntityType.NumericalInput:
                     componentType = "NUMERICALINPUT";
                     break;
                 case eEntityType.ALARMLOGDISPALY:
@@ -110,7 +110,7 @@ namespace WindOINV3.Drawing
                 case eEntityType.E_VIDEODISPLAY:
                     componentType = "VIDEODISPLAY";
                     break;
-                case eEntityType.DATALOG:
+                case eEntityType.DataLog:
                     componentType = "DATALOGDISPLAY";
                     break;
             }

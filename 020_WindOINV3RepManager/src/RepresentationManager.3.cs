@@ -463,7 +463,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_CHARACTERINPUT:
                     filePath = "mcin_vw2f.ini";
                     break;
-                case eEntityType.NUMERICAL_INPUT:
+                case eEntityType.NumericalInput:
                     filePath = "mnin_vw2f.ini";
                     break;
                 case eEntityType.E_METER:
@@ -487,7 +487,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_LINECHART:
                     filePath = "mtrd_vw2f.ini";
                     break;
-                case eEntityType.SLIDE_SWITCH:
+                case eEntityType.SlideSwitch:
                     filePath = "mssw_vw2f.ini";
                     break;
                 case eEntityType.E_DATALOGDISPLAY:
@@ -535,7 +535,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_CHARACTERINPUT:
                     filePath = "ccin_vw2f.ini";
                     break;
-                case eEntityType.NUMERICAL_INPUT:
+                case eEntityType.NumericalInput:
                     filePath = "cnin_vw2f.ini";
                     break;
                 case eEntityType.E_METER:
@@ -559,7 +559,7 @@ namespace WindOINV3.RepManager
                 case eEntityType.E_LINECHART:
                     filePath = "CTRD_VW2F";
                     break;
-                case eEntityType.SLIDE_SWITCH:
+                case eEntityType.SlideSwitch:
                     filePath = "cssw_vw2f.ini";
                     break;
                 case eEntityType.E_VIDEODISPLAY:

@@ -23,7 +23,7 @@ namespace WindOINV3.RepManager
         {
             // The casts to PartImageCDC use "as", so a part that is not a PartImageCDC gives null
             // here and throws NullReferenceException. Callers must pass image parts only.
-            if ((partLabelCDC as PartImageCDC).ImageType == eImageType.On)
+            if ((partLabelCDC as PartImageCDC).ImageType == eImageType.ON)
             {
                 //Highlight the part in special color of WELD.
                 Pen WELDcurveCow = new Pen(System.Drawing.Color.White, 1);
@@ -374,7 +374,7 @@ namespace WindOINV3.RepManager
                 entityType == eEntityType.DEVICETIMER ||
                 entityType == eEntityType.DEVICEWORD)
             {
-                if (imageType == eImageType.On)
+                if (imageType == eImageType.ON)
                 {
                     Rectangle platerect = new Rectangle(0, 0, 60, 20);
                     Rectangle winrect = new Rectangle(0, 0, 60, 20);
@@ -419,7 +419,7 @@ namespace WindOINV3.RepManager
             {
                 // Off images of device labels and neutral plates use fixed reference sizes instead
                 // of the representation's shapes.
-                if (imageType == eImageType.Off)
+                if (imageType == eImageType.OFF)
                 {
                     Rectangle platerect = new Rectangle(0, 0, 60, 20);
                     Rectangle winrect = new Rectangle(0, 0, 60, 20);
@@ -493,7 +493,7 @@ namespace WindOINV3.RepManager
             else if ((entityType == eEntityType.SWITCH_COIL ||
                    entityType == eEntityType.SWITCH_FLAG ||
                    entityType == eEntityType.NEUTRALBOX ||
-                   entityType == eEntityType.NEUTRALPLATE) && imageType == eImageType.On)
+                   entityType == eEntityType.NEUTRALPLATE) && imageType == eImageType.ON)
             {
                 // The reference and the active rect are the same fixed rect, so the diffs are 0
                 // and the active box is the whole scaled part.

@@ -1065,8 +1065,8 @@ namespace WindOINV3.TriggerConditionManager
             {
                 currentDataType = triggerConditionSettingCDC.InputDataType;
             }
-            if (currentDataType == eDataType.Float ||
-                currentDataType == eDataType.Float)
+            if (currentDataType == eDataType.FLOAT ||
+                currentDataType == eDataType.FLOAT)
             {
                 TriggerConditionManager ConditionManager = new TriggerConditionManager();
                 if (ConditionManager.CanConvertToFloatData(operand))
@@ -1104,8 +1104,8 @@ namespace WindOINV3.TriggerConditionManager
             {
                 currentDataType = triggerConditionSettingCDC.InputDataType;
             }
-            if (currentDataType == eDataType.Float ||
-                currentDataType == eDataType.Float)
+            if (currentDataType == eDataType.FLOAT ||
+                currentDataType == eDataType.FLOAT)
 
             {
                 // Float text that will not parse quietly becomes 0, not an error.
@@ -1400,12 +1400,12 @@ namespace WindOINV3.TriggerConditionManager
             {
                 case 1:
                     {
-                        mDataType = eDataType.UInt16;
+                        mDataType = eDataType.UINT16;
                         break;
                     }
                 case 2:
                     {
-                        mDataType = eDataType.Bool;
+                        mDataType = eDataType.BOOL;
                         break;
                     }
                 case 3:
@@ -1420,7 +1420,7 @@ namespace WindOINV3.TriggerConditionManager
                     }
                 case 10:
                     {
-                        mDataType = eDataType.SInt16;
+                        mDataType = eDataType.SINT16;
                         break;
                     }
                 case 11:
@@ -1430,7 +1430,7 @@ namespace WindOINV3.TriggerConditionManager
                     }
                 case 13:
                     {
-                        mDataType = eDataType.Float;
+                        mDataType = eDataType.FLOAT;
                         break;
                     }
             }

@@ -264,7 +264,7 @@ namespace WindOINV3.TriggerConditionManager
 
             switch (triggerType)
             {
-                case eTriggerType.eAlways:
+                case eTriggerType.Always:
                     strType = XMLResourceManager.Default.GetMLString("WNV_ALWAYS_ENABLE_50");
                     break;
 
@@ -288,11 +288,11 @@ namespace WindOINV3.TriggerConditionManager
                     strType = XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50");
                     break;
 
-                case eTriggerType.eWhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     strType = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50");
                     break;
 
-                case eTriggerType.eFixedPeriod:
+                case eTriggerType.FIXED_PERIOD:
                     strType = XMLResourceManager.Default.GetMLString("WNV_FIXED_PERIOD_50");
                     break;
             }
@@ -747,7 +747,7 @@ namespace WindOINV3.TriggerConditionManager
             tcDataType = dataType;
             triggerConditionCDC = objTriggerConditionCDC;
             System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.OK;
-            if (eTriggerType.eSatisfyingCondition == triggerType || eTriggerType.eWhileSatisfyingCondition == triggerType)
+            if (eTriggerType.eSatisfyingCondition == triggerType || eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == triggerType)
             {
                 TriggerConditionCDC CondtnCDC = new TriggerConditionCDC();
                 // The caller's settings object is replaced by a fresh one built from the typed

@@ -343,8 +343,8 @@ namespace WindOINV3.DialogManager
             this.OnPatternPicker.Margin = new System.Windows.Forms.Padding(4);
             this.OnPatternPicker.Name = "OnPatternPicker";
             this.OnPatternPicker.SelectedComponent = null;
-            this.OnPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.Solid;
-            this.OnPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.Solid;
+            this.OnPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.SOLID;
+            this.OnPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.SOLID;
             this.OnPatternPicker.Size = new System.Drawing.Size(45, 24);
             this.OnPatternPicker.TabIndex = 28;
             // 
@@ -456,8 +456,8 @@ namespace WindOINV3.DialogManager
             this.offPatternPicker.Margin = new System.Windows.Forms.Padding(4);
             this.offPatternPicker.Name = "offPatternPicker";
             this.offPatternPicker.SelectedComponent = null;
-            this.offPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.Solid;
-            this.offPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.Solid;
+            this.offPatternPicker.SelectedPattern = WindOINV3.CDC.ePattern.SOLID;
+            this.offPatternPicker.SetSelectedPattern = WindOINV3.CDC.ePattern.SOLID;
             this.offPatternPicker.Size = new System.Drawing.Size(45, 24);
             this.offPatternPicker.TabIndex = 18;
             // 

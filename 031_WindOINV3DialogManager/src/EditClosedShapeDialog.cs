@@ -300,7 +300,7 @@ namespace WindOINV3.DialogManager
             this.patternPicker.Location = new System.Drawing.Point(170, 128);
             this.patternPicker.Name = "patternPicker";
             this.patternPicker.SelectedComponent = null;
-            this.patternPicker.SelectedPattern = WindOINV3.CDC.ePattern.Solid;
+            this.patternPicker.SelectedPattern = WindOINV3.CDC.ePattern.SOLID;
             this.patternPicker.Size = new System.Drawing.Size(45, 24);
             this.patternPicker.TabIndex = 9;
             // EditClosedShapeDialog

@@ -191,46 +191,46 @@ namespace WindOINV3.DialogManager
                         SelectedPattern=ePattern.E_TINT;
 					    break;
 				    case "btnTopLeftToBottomRight":
-					    SelectedPattern = ePattern.Gradation_TopLeftToBottomRight;
+					    SelectedPattern = ePattern.E_TOP_LEFT_TO_BOTTOM_RIGHT;
 					    break;
 				    case "btnTopToBottom":
-					    SelectedPattern = ePattern.Gradation_TopToBottom;
+					    SelectedPattern = ePattern.E_TOP_TO_BOTTOM;
 					    break;
 				    case "btnTopRightToBottomLeft":
-					    SelectedPattern = ePattern.Gradation_TopRightToBottomLeft;
+					    SelectedPattern = ePattern.E_TOP_RIGHT_TO_BOTTOM_LEFT;
 					    break;
 				    case "btnRightToLeft":
-					    SelectedPattern = ePattern.Gradation_RightToLeft;
+					    SelectedPattern = ePattern.E_RIGHT_TO_LEFT;
 					    break;
 				    case "btnBottomRightToTopLeft":
-					    SelectedPattern = ePattern.Gradation_BottomRightToTopLeft;
+					    SelectedPattern = ePattern.E_BOTTOM_RIGHT_TO_TOP_LEFT;
 					    break;
 				    case "btnBottomToTop":
-					    SelectedPattern = ePattern.Gradation_BottomToTop;
+					    SelectedPattern = ePattern.E_BOTTOM_TO_TOP;
 					    break;
 				    case "btnBottomLeftToTopRight":
-					    SelectedPattern = ePattern.Gradation_BottomLeftToTopRight;
+					    SelectedPattern = ePattern.E_BOTTOM_LEFT_TO_TOP_RIGHT;
 					    break;
 				    case "btnLeftToRight":
-					    SelectedPattern = ePattern.Gradation_LeftToRight;
+					    SelectedPattern = ePattern.E_LEFT_TO_RIGHT;
 					    break;
 				    case "btnCenterToSide":
-					    SelectedPattern = ePattern.Gradation_CenterToSide;
+					    SelectedPattern = ePattern.E_CENTER_TO_SIDE;
 					    break;
 				    case "btnSideToCenter":
-					    SelectedPattern = ePattern.Gradation_SideToCenter;
+					    SelectedPattern = ePattern.E_SIDE_TO_CENTER;
 					    break;
 				    case "btnLeftAndRightToMiddle":
-					    SelectedPattern = ePattern.Gradation_LeftAndRightToMiddle;
+					    SelectedPattern = ePattern.E_LEFT_AND_RIGHT_TO_MIDDLE;
 					    break;
 				    case "btnMiddleToLeftAndRight":
-					    SelectedPattern = ePattern.Gradation_MiddleToLeftAndRight;
+					    SelectedPattern = ePattern.E_MIDDLE_TO_LEFT_AND_RIGHT;
 					    break;
 				    case "btnTopAndBottomToMiddle":
-					    SelectedPattern = ePattern.Gradation_TopAndBottomToMiddle;
+					    SelectedPattern = ePattern.E_TOP_AND_BOTTOM_TO_MIDDLE;
 					    break;
 				    case "btnMiddleToTopAndBottom":
-					    SelectedPattern = ePattern.Gradation_MiddleToTopAndBottom;
+					    SelectedPattern = ePattern.E_MIDDLE_TO_TOP_AND_BOTTOM;
 					    break;
 				    default:
 						break;
@@ -307,59 +307,59 @@ namespace WindOINV3.DialogManager
 						image1 = (Image)resources.GetObject("btnPatternTint.Image");
 						btnPatternTint.Checked = true;
 						break;
-					case ePattern.Gradation_TopLeftToBottomRight:
+					case ePattern.E_TOP_LEFT_TO_BOTTOM_RIGHT:
 						image1 = (Image)resources.GetObject("btnTopLeftToBottomRight.Image");
 						btnTopLeftToBottomRight.Checked = true;
 						break;
-					case ePattern.Gradation_TopToBottom:
+					case ePattern.E_TOP_TO_BOTTOM:
 						image1 = (Image)resources.GetObject("btnTopToBottom.Image");
 						btnTopToBottom.Checked = true;
 						break;
-					case ePattern.Gradation_TopRightToBottomLeft:
+					case ePattern.E_TOP_RIGHT_TO_BOTTOM_LEFT:
 						image1 = (Image)resources.GetObject("btnTopRightToBottomLeft.Image");
 						btnTopRightToBottomLeft.Checked = true;
 						break;
-					case ePattern.Gradation_RightToLeft:
+					case ePattern.E_RIGHT_TO_LEFT:
 						image1 = (Image)resources.GetObject("btnRightToLeft.Image");
 						btnRightToLeft.Checked = true;
 						break;
-					case ePattern.Gradation_BottomRightToTopLeft:
+					case ePattern.E_BOTTOM_RIGHT_TO_TOP_LEFT:
 						image1 = (Image)resources.GetObject("btnBottomRightToTopLeft.Image");
 						btnBottomRightToTopLeft.Checked = true;
 						break;
-					case ePattern.Gradation_BottomToTop:
+					case ePattern.E_BOTTOM_TO_TOP:
 						image1 = (Image)resources.GetObject("btnBottomToTop.Image");
 						btnBottomToTop.Checked = true;
 						break;
-					case ePattern.Gradation_BottomLeftToTopRight:
+					case ePattern.E_BOTTOM_LEFT_TO_TOP_RIGHT:
 						image1 = (Image)resources.GetObject("btnBottomLeftToTopRight.Image");
 						btnBottomLeftToTopRight.Checked = true;
 						break;
-					case ePattern.Gradation_LeftToRight:
+					case ePattern.E_LEFT_TO_RIGHT:
 						image1 = (Image)resources.GetObject("btnLeftToRight.Image");
 						btnLeftToRight.Checked = true;
 						break;
-					case ePattern.Gradation_CenterToSide:
+					case ePattern.E_CENTER_TO_SIDE:
 						image1 = (Image)resources.GetObject("btnCenterToSide.Image");
 						btnCenterToSide.Checked = true;
 						break;
-					case ePattern.Gradation_SideToCenter:
+					case ePattern.E_SIDE_TO_CENTER:
 						image1 = (Image)resources.GetObject("btnSideToCenter.Image");
 						btnSideToCenter.Checked = true;
 						break;
-					case ePattern.Gradation_LeftAndRightToMiddle:
+					case ePattern.E_LEFT_AND_RIGHT_TO_MIDDLE:
 						image1 = (Image)resources.GetObject("btnLeftAndRightToMiddle.Image");
 						btnLeftAndRightToMiddle.Checked = true;
 						break;
-					case ePattern.Gradation_MiddleToLeftAndRight:
+					case ePattern.E_MIDDLE_TO_LEFT_AND_RIGHT:
 						image1 = (Image)resources.GetObject("btnMiddleToLeftAndRight.Image");
 						btnMiddleToLeftAndRight.Checked = true;
 						break;
-					case ePattern.Gradation_TopAndBottomToMiddle:
+					case ePattern.E_TOP_AND_BOTTOM_TO_MIDDLE:
 						image1 = (Image)resources.GetObject("btnTopAndBottomToMiddle.Image");
 						btnTopAndBottomToMiddle.Checked = true;
 						break;
-					case ePattern.Gradation_MiddleToTopAndBottom:
+					case ePattern.E_MIDDLE_TO_TOP_AND_BOTTOM:
 						image1 = (Image)resources.GetObject("btnMiddleToTopAndBottom.Image");
 						btnMiddleToTopAndBottom.Checked = true;
 						break;

@@ -931,34 +931,34 @@ namespace WindOINV3.ProjectDB
                 case eCommunicationInterfaceType.SerialInterface3:
                     strType = Constants.SERIAL3;
                     break;
-                case eCommunicationInterfaceType.Ethernet:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     strType = Constants.ETHERNET;
                     break;
-                case eCommunicationInterfaceType.USB1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                     strType = Constants.USB1;
                     break;
                 case eCommunicationInterfaceType.USB2:
                     strType = Constants.USB2;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     strType = Constants.ProtocolPcLink1;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     strType = Constants.ProtocolPcLink2;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     strType = Constants.ProtocolPcLink3;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     strType = Constants.ProtocolPcLink4;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     strType = Constants.ProtocolPcLink5;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     strType = Constants.ProtocolPcLink6;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     strType = Constants.ProtocolPcLink7;
                     break;
                 default:
@@ -1654,9 +1654,9 @@ namespace WindOINV3.ProjectDB
         {
             switch (commIFType)
             {
-                case eCommunicationInterfaceType.Ethernet:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1665,7 +1665,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol1 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol1InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol1 = string.Empty;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1674,7 +1674,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol2 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol2InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol2 = string.Empty;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1683,7 +1683,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol3 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol3InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol3 = string.Empty;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1692,7 +1692,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol4 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol4InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol4 = string.Empty;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1701,7 +1701,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol5 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol5InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol5 = string.Empty;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1710,7 +1710,7 @@ namespace WindOINV3.ProjectDB
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceCheckProtocol6 = eCheckState.E_UNCHECKED;
                     ((EthernetProtocol6InterfaceCDC)ethernetProtocolInterfaceCDC).ChangeIPAddressAndPortNoDeviceProtocol6 = string.Empty;
                     break;
-                case eCommunicationInterfaceType.EthernetProtocol7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     ethernetProtocolInterfaceCDC.SelectableProtocol = eSelectableProtocol.Default;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).OperationMode = eOperationModeType.AutomaticConnection;
                     ((EthernetProtocol7InterfaceCDC)ethernetProtocolInterfaceCDC).IPAddressOperationMode = 0;
@@ -1781,28 +1781,28 @@ namespace WindOINV3.ProjectDB
             switch (tempValues)
             {
                 case 1200:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K1200;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_1200;
                     break;
                 case 2400:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K2400;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_2400;
                     break;
                 case 4800:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K4800;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_4800;
                     break;
                 case 9600:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K9600;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_9600;
                     break;
                 case 19200:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K19200;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_19200;
                     break;
                 case 38400:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K38400;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_38400;
                     break;
                 case 57600:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K57600;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_57600;
                     break;
                 case 115200:
-                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K115200;
+                    ((Serial1InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
             }
             //stop
@@ -1897,28 +1897,28 @@ namespace WindOINV3.ProjectDB
             switch (tempValues)
             {
                 case 1200:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K1200;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_1200;
                     break;
                 case 2400:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K2400;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_2400;
                     break;
                 case 4800:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K4800;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_4800;
                     break;
                 case 9600:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K9600;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_9600;
                     break;
                 case 19200:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K19200;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_19200;
                     break;
                 case 38400:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K38400;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_38400;
                     break;
                 case 57600:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K57600;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_57600;
                     break;
                 case 115200:
-                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K115200;
+                    ((Serial2InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
             }
             //stop
@@ -2010,28 +2010,28 @@ namespace WindOINV3.ProjectDB
             switch (tempValues)
             {
                 case 1200:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K1200;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_1200;
                     break;
                 case 2400:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K2400;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_2400;
                     break;
                 case 4800:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K4800;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_4800;
                     break;
                 case 9600:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K9600;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_9600;
                     break;
                 case 19200:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K19200;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_19200;
                     break;
                 case 38400:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K38400;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_38400;
                     break;
                 case 57600:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K57600;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_57600;
                     break;
                 case 115200:
-                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.K115200;
+                    ((Serial3InterfaceCDC)objInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
             }
             //stop

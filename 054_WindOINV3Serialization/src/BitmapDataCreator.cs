@@ -126,7 +126,7 @@ namespace WindOINV3.Serialization
                     posY = rectActBox.Bottom - lineHeight;
                     break;
 
-                case eTextAlign.LeftBottom:
+                case eTextAlign.LEFT_BOTTOM:
                     posY = (rectActBox.Top + rectActBox.Bottom - lineHeight) / 2;
                     break;
 

@@ -601,7 +601,7 @@ namespace WindOINV3.Serialization
                     l_eFloatingSymbol = eFloatingSymbol.E_COMMA_SYMBOL;
                     break;
                 case (byte)'/':
-                    l_eFloatingSymbol = eFloatingSymbol.Slash;
+                    l_eFloatingSymbol = eFloatingSymbol.SLASH;
                     break;
                 case (byte)'-':
                     break;

@@ -316,7 +316,7 @@ namespace WindOINV3.Serialization
                     blnOptions = BitOperations.GetBitAtPosition(copyDetailsStruct[nLoop].copyOptionsSetting,
                                                                             2);
                     channelDataCDC.CopyTriggerConditionValue = blnOptions ?
-                                                 WindOINV3.CDC.eCopyTriggerCondition.TRIGGER_ON__REISNG_EDGE : WindOINV3.CDC.eCopyTriggerCondition.ALWAYS;
+                                                 WindOINV3.CDC.eCopyTriggerCondition.TRIGGER_ON__REISNG_EDGE : WindOINV3.CDC.eCopyTriggerCondition.E_TRIGER_ALWAYS;
 
                     // copyDataSetting bit 0 copies the sampling time, bit 1 the device value, and
                     // bit 2 makes the target column range variable.

@@ -1758,17 +1758,17 @@ namespace WindOINV3.Serialization
                 case eDataType.BCD:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
                     break;
-                case eDataType.UInt:
+                case eDataType.UINT:
                     BitOperations.SetBitAtPosition(ref structDataType, 1, true);
                     break;
-                case eDataType.UIntBCD:
+                case eDataType.UINT_BCD:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref structDataType, 1, true);
                     break;
-                case eDataType.Int:
+                case eDataType.INT:
                     BitOperations.SetBitAtPosition(ref structDataType, 2, true);
                     break;
-                case eDataType.IntBCD:
+                case eDataType.INT_BCD:
                     BitOperations.SetBitAtPosition(ref structDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref structDataType, 2, true);
                     break;
@@ -2352,19 +2352,19 @@ namespace WindOINV3.Serialization
             }
             else if (bBit0 == false && bBit1 == true && bBit2 == false)
             {
-                edataType = eDataType.UInt;
+                edataType = eDataType.UINT;
             }
             else if (bBit0 == true && bBit1 == true && bBit2 == false)
             {
-                edataType = eDataType.UIntBCD;
+                edataType = eDataType.UINT_BCD;
             }
             else if (bBit0 == false && bBit1 == false && bBit2 == true)
             {
-                edataType = eDataType.Int;
+                edataType = eDataType.INT;
             }
             else if (bBit0 == true && bBit1 == false && bBit2 == true)
             {
-                edataType = eDataType.IntBCD;
+                edataType = eDataType.INT_BCD;
             }
             else if (bBit0 == false && bBit1 == true && bBit2 == true)
             {

@@ -1132,7 +1132,7 @@ namespace WindOINV3.Serialization
                     break;
 
                 case 0x0A:
-                    Temp = eDataType.Float;
+                    Temp = eDataType.FLOAT;
                     break;
 
                 case 0x0B:

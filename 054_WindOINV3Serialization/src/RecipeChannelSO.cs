@@ -91,7 +91,7 @@ namespace WindOINV3.Serialization
                     nDataType = BIN16_PLUS;
                     break;
 
-                case WindOINV3.CDC.eDataType.BIN16_PLUS_MINUS:
+                case WindOINV3.CDC.eDataType.E_DT_BIN16_PLUSMINUS:
                     nDataType = BIN16_PLUS_MIN;
                     break;
 
@@ -99,7 +99,7 @@ namespace WindOINV3.Serialization
                     nDataType = BIN32_PLUS;
                     break;
 
-                case WindOINV3.CDC.eDataType.BIN32_PLUS_MINUS:
+                case WindOINV3.CDC.eDataType.E_DT_BIN32_PLUSMINUS:
                     nDataType = BIN32_PLUS_MIN;
                     break;
 
@@ -269,7 +269,7 @@ namespace WindOINV3.Serialization
                      break;
 
                  case 3:
-                     eDataType = WindOINV3.CDC.eDataType.BIN16_PLUS_MINUS;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BIN16_PLUSMINUS;
                      break;
 
                  case 10:
@@ -277,7 +277,7 @@ namespace WindOINV3.Serialization
                      break;
 
                  case 11:
-                     eDataType = WindOINV3.CDC.eDataType.BIN32_PLUS_MINUS;
+                     eDataType = WindOINV3.CDC.eDataType.E_DT_BIN32_PLUSMINUS;
                      break;
 
                  case 1:

@@ -453,7 +453,7 @@ namespace WindOINV3.Serialization
                     eDatatype = eDataType.DOUBLE;
                     break;
                 case 0xB:
-                    eDatatype = eDataType.LONG;
+                    eDatatype = eDataType.Long;
                     break;
                 case 0xD:
                     eDatatype = eDataType.FLOAT;
@@ -692,7 +692,7 @@ namespace WindOINV3.Serialization
                 case eDataType.DOUBLE:
                     strDataType = xmlResourceManager.GetMLString("IDS_Double", "Double");
                     break;
-                case eDataType.LONG:
+                case eDataType.Long:
                     strDataType = xmlResourceManager.GetMLString("IDS_Long", "Long");
                     break;
                 case eDataType.FLOAT:
@@ -755,17 +755,17 @@ namespace WindOINV3.Serialization
                 } 
                 case 2:
                 {
-                    eLineStyle = WindOINV3.CDC.eLineStyle.DOT;
+                    eLineStyle = WindOINV3.CDC.eLineStyle.E_DOTTED;
                     break;
                 }
                 case 3:
                 {
-                    eLineStyle = WindOINV3.CDC.eLineStyle.DASH;
+                    eLineStyle = WindOINV3.CDC.eLineStyle.E_DASHED;
                     break;
                 }
                 case 4:
                 {
-                    eLineStyle = WindOINV3.CDC.eLineStyle.DASH_DOT;
+                    eLineStyle = WindOINV3.CDC.eLineStyle.DashDot;
                     break;
                 }
                 case 5:
@@ -800,17 +800,17 @@ namespace WindOINV3.Serialization
                         a_byLineStyle = 1;
                         break;
                     }
-                case WindOINV3.CDC.eLineStyle.DOT:
+                case WindOINV3.CDC.eLineStyle.E_DOTTED:
                     {
                         a_byLineStyle = 2;
                         break;
                     }
-                case WindOINV3.CDC.eLineStyle.DASH:
+                case WindOINV3.CDC.eLineStyle.E_DASHED:
                     {
                         a_byLineStyle = 3;
                         break;
                     }
-                case WindOINV3.CDC.eLineStyle.DASH_DOT:
+                case WindOINV3.CDC.eLineStyle.DashDot:
                     {
                         a_byLineStyle = 4;
                         break;

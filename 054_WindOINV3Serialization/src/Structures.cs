@@ -448,13 +448,13 @@ namespace WindOINV3.Serialization
             // the flags from the earlier call.
             switch (recipeBlockCDC.TriggerSetting)
             {
-                case CDC.eReadWriteProperty.Write:
+                case CDC.eReadWriteProperty.E_RWP_WRITE:
                     m_RECIPEBLOCK_STRUCT.m_nUseWriteTriggerDevice = unchecked((short)0xFFFF);
                     break;
-                case CDC.eReadWriteProperty.Read:
+                case CDC.eReadWriteProperty.E_RWP_READ:
                     m_RECIPEBLOCK_STRUCT.m_nUseReadTriggerDevice = unchecked((short)0xFFFF);
                     break;
-                case CDC.eReadWriteProperty.ReadWrite:
+                case CDC.eReadWriteProperty.E_RWP_READWRITE:
                     m_RECIPEBLOCK_STRUCT.m_nUseWriteTriggerDevice = unchecked((short)0xFFFF);
                     m_RECIPEBLOCK_STRUCT.m_nUseReadTriggerDevice = unchecked((short)0xFFFF);
                     break;
@@ -585,16 +585,16 @@ namespace WindOINV3.Serialization
             // TriggerSetting keeps its old value.
             if (unchecked((short)0xffff) == m_RECIPEBLOCK_STRUCT.m_nUseReadTriggerDevice)
             {
-                m_pRecipeBlockCDC.TriggerSetting = CDC.eReadWriteProperty.Read;
+                m_pRecipeBlockCDC.TriggerSetting = CDC.eReadWriteProperty.E_RWP_READ;
             }
             if (unchecked((short)0xffff) == m_RECIPEBLOCK_STRUCT.m_nUseWriteTriggerDevice)
             {
-                m_pRecipeBlockCDC.TriggerSetting = CDC.eReadWriteProperty.Write;
+                m_pRecipeBlockCDC.TriggerSetting = CDC.eReadWriteProperty.E_RWP_WRITE;
             }
             if (unchecked((short)0xffff) == m_RECIPEBLOCK_STRUCT.m_nUseWriteTriggerDevice && 
                 unchecked((short)0xffff) == m_RECIPEBLOCK_STRUCT.m_nUseReadTriggerDevice)
             {
-                m_pRecipeBlockCDC.TriggerSetting = CDC.eReadWriteProperty.ReadWrite;
+                m_pRecipeBlockCDC.TriggerSetting = CDC.eReadWriteProperty.E_RWP_READWRITE;
             }
             m_pRecipeBlockCDC.WriteTriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_WriteTriggerDeviceStruct, "ALL");
             m_pRecipeBlockCDC.ReadTriggerDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_ReadTriggerDeviceStruct, "ALL");

@@ -149,7 +149,7 @@ namespace WindOINV3.Serialization
                         break;
                     }
                 case eTriggerType.eUntilSatisfyingCondition:
-                case eTriggerType.eWhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     {
                         SetTriggerDataForWHILESATISFYINGCondition(objTriggerConditionCDC, ref triggerData, triggerConditionSettingsCDC
                                                                   , IsVisibleCondition, ref iNoOfBytesToPad);
@@ -413,7 +413,7 @@ namespace WindOINV3.Serialization
                     TriggType = eTriggerType.eUntilCondition;
                     break;
                 case 2:
-                    TriggType = eTriggerType.eWhileSatisfyingCondition;
+                    TriggType = eTriggerType.E_WHILE_SATISFYING_THE_CONDITION;
                     break;
                 case 6:
                     TriggType = eTriggerType.eUntilSatisfyingCondition;
@@ -442,14 +442,14 @@ namespace WindOINV3.Serialization
             // Script 13. GetDataType(short) decodes the same values, and an unlisted type stays 0.
             switch (a_eDataType)
             {
-                case eDataType.eByte:
+                case eDataType.BYTE:
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     break;
                 case eDataType.E_DT_WORD:
                     BitOperations.SetBitAtPosition(ref iDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     break;
-                case eDataType.eLong:
+                case eDataType.Long:
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref iDataType, 3, true);
                     break;
@@ -458,10 +458,10 @@ namespace WindOINV3.Serialization
                     BitOperations.SetBitAtPosition(ref iDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref iDataType, 3, true);
                     break;
-                case eDataType.eFloat:
+                case eDataType.FLOAT:
                     BitOperations.SetBitAtPosition(ref iDataType, 0, true);
                     break;
-                case eDataType.eDouble:
+                case eDataType.DOUBLE:
                     BitOperations.SetBitAtPosition(ref iDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref iDataType, 3, true);
                     break;
@@ -501,7 +501,7 @@ namespace WindOINV3.Serialization
                 case eTriggerType.eUntilSatisfyingCondition:
                     byTriggerType = 6;
                     break;
-                case eTriggerType.eWhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     byTriggerType = 2;
                     break;
                 case eTriggerType.eTIMETrigger:
@@ -589,7 +589,7 @@ namespace WindOINV3.Serialization
                         break;
                     }
                 case eTriggerType.eUntilSatisfyingCondition:
-                case eTriggerType.eWhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     {
                         // When a screen is reused or an older project is converted, the stored
                         // text is rewritten first with the reuse mapping. It is then converted
@@ -729,7 +729,7 @@ namespace WindOINV3.Serialization
                         break;
                     }
                 case eTriggerType.eUntilSatisfyingCondition:
-                case eTriggerType.eWhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     {
                         if (WindLDR.Globals.Functions.GlobalFunctions.IsReuseScreen || WindLDR.Globals.Functions.GlobalFunctions.IsConvertingOldProject)
                         {
@@ -1152,12 +1152,12 @@ namespace WindOINV3.Serialization
 
             // get the count also for the with condition triggers.
             eTriggerType TriggerType = GetTriggerType(m_TriggerData.TriggerType, false);
-            if (eTriggerType.eUntilSatisfyingCondition == TriggerType || eTriggerType.eWhileSatisfyingCondition == TriggerType)
+            if (eTriggerType.eUntilSatisfyingCondition == TriggerType || eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == TriggerType)
             {
                 eDataType TriggerDataType = GetDataType(m_TriggerData.DataType);
                 // This will get the count if the data type is Script, Long, LongLong, Double
-                if (eDataType.eScript == TriggerDataType || eDataType.eLong == TriggerDataType ||
-                    eDataType.eLongLong == TriggerDataType || eDataType.eDouble == TriggerDataType)
+                if (eDataType.eScript == TriggerDataType || eDataType.Long == TriggerDataType ||
+                    eDataType.eLongLong == TriggerDataType || eDataType.DOUBLE == TriggerDataType)
                 {
                     // A count of 2 makes the read table reserve two consecutive entries for each
                     // device operand.
@@ -1193,12 +1193,12 @@ namespace WindOINV3.Serialization
 
             // get the count also for the with condition triggers.
             eTriggerType TriggerType = GetTriggerType(m_VisibleTriggerData.TriggerType, true);
-            if (eTriggerType.eUntilSatisfyingCondition == TriggerType || eTriggerType.eWhileSatisfyingCondition == TriggerType)
+            if (eTriggerType.eUntilSatisfyingCondition == TriggerType || eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == TriggerType)
             {
                 eDataType TriggerDataType = GetDataType(m_VisibleTriggerData.DataType);
                 // This will get the count if the data type is Script, Long, LongLong, Double
-                if (eDataType.eScript == TriggerDataType || eDataType.eLong == TriggerDataType ||
-                    eDataType.eLongLong == TriggerDataType || eDataType.eDouble == TriggerDataType)
+                if (eDataType.eScript == TriggerDataType || eDataType.Long == TriggerDataType ||
+                    eDataType.eLongLong == TriggerDataType || eDataType.DOUBLE == TriggerDataType)
                 {
                     uiCnt = 2;
                 }

@@ -765,10 +765,10 @@ namespace WindOINV4.TagManager
                 case eDataType.DOUBLE:
                     returnData = mlManager.GetMLString("IDS_Double", "Double");
                     break;
-                case eDataType.DOUBLE_WORD:
+                case eDataType.DoubleWord:
                     returnData = mlManager.GetMLString("IDS_Long", "Long");
                     break;
-                case eDataType.REAL:
+                case eDataType.Real:
                     returnData = mlManager.GetMLString("IDS_Float", "Float");
                     break;
                 case eDataType.E_DT_BCD4:

@@ -308,8 +308,8 @@ namespace WindOINV3.Drawing.DrawObjects
 
             // Half magnification maps to 0.5. Any other value is taken as its enum integer, used
             // as the scale factor.
-            float xMagnification = alarmLogDisplayCDC.WidthMagnification == eMagnification.Half ? 0.5f : (int)alarmLogDisplayCDC.WidthMagnification;
-            float yMagnification = alarmLogDisplayCDC.HeightMagnification == eMagnification.Half ? 0.5f : (int)alarmLogDisplayCDC.HeightMagnification;
+            float xMagnification = alarmLogDisplayCDC.WidthMagnification == eMagnification.HALF ? 0.5f : (int)alarmLogDisplayCDC.WidthMagnification;
+            float yMagnification = alarmLogDisplayCDC.HeightMagnification == eMagnification.HALF ? 0.5f : (int)alarmLogDisplayCDC.HeightMagnification;
             float fixRectHeight;
 
             if (IsDrawOutlineFont(Helper.IsOutLineFont(alarmLogDisplayCDC.FontType)))
@@ -1058,7 +1058,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 }
                 else
                 {
-                    float yMagnification1 = alarmLogDisplayCDC.HeightMagnification == eMagnification.Half ? 0.5f : (int)alarmLogDisplayCDC.HeightMagnification;
+                    float yMagnification1 = alarmLogDisplayCDC.HeightMagnification == eMagnification.HALF ? 0.5f : (int)alarmLogDisplayCDC.HeightMagnification;
                     ptStart.Y = ptStart.Y + (int)(yMagnification1 * 16) + 1 + 1;
                 }
             }
@@ -1256,7 +1256,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else
             {
-                float tempHeight = alarmLogDisplayCDC.HeightMagnification == eMagnification.Half ? 0.5f : (int)alarmLogDisplayCDC.HeightMagnification;
+                float tempHeight = alarmLogDisplayCDC.HeightMagnification == eMagnification.HALF ? 0.5f : (int)alarmLogDisplayCDC.HeightMagnification;
                 height = (int)(tempHeight * 16.0);
             }
 

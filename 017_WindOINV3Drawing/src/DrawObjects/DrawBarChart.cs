@@ -327,7 +327,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
+                        if (barChartCDC.DataType == eDataType.FLOAT && barChartCDC.AxisData.XScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             // Interior ticks split the range linearly. For example, Min 0, Max 100
                             // and 4 divisions give 25, 50 and 75.
@@ -425,7 +425,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     }
                     else
                     {
-                        if (barChartCDC.DataType == eDataType.Float && barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
+                        if (barChartCDC.DataType == eDataType.FLOAT && barChartCDC.AxisData.YScalePageStr.EDisplayFloatingPoint == eCheckState.E_CHECKED)
                         {
                             // The scale counts down from Max as the tick index rises, because
                             // screen Y grows downward.
@@ -505,7 +505,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         int GetMinMaxValues(BarChartCDC barChartCDC, out string max, out string min)
         {
-            if (barChartCDC.DataType == eDataType.Float)
+            if (barChartCDC.DataType == eDataType.FLOAT)
             {
                 max = (barChartCDC.Max.ToString("0.000000", CultureInfo.InvariantCulture));
                 min = (barChartCDC.Min.ToString("0.000000", CultureInfo.InvariantCulture));
@@ -539,13 +539,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.Dash_Dot:
+                case eLineStyle.DashDot:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.LDash_SDash:
@@ -634,13 +634,13 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     p.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     p.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.Dash_Dot:
+                case eLineStyle.DashDot:
                     p.DashPattern = new float[] { 8, 8, 8, 8 };
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     p.DashPattern = new float[] { 6, 2, 6, 2 };
                     break;
                 case eLineStyle.LDash_SDash:
@@ -1061,7 +1061,7 @@ namespace WindOINV3.Drawing.DrawObjects
             string integerPart = string.Empty, floatPart = string.Empty;
             if (mode == eMinMaxMode.Constant && tickInfo.isShowTickNumber)
             {
-                if (eDataType.Float == dataType)
+                if (eDataType.FLOAT == dataType)
                 {
                     if (tickInfo.totalDigit >= tickInfo.floatDigit)
                     {
@@ -1109,7 +1109,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eMinMaxMode.Variable == mode && tickInfo.isShowTickNumber)
             {
-                if (eDataType.Float == dataType)
+                if (eDataType.FLOAT == dataType)
                 {
                     if (tickInfo.totalDigit >= tickInfo.floatDigit)
                     {

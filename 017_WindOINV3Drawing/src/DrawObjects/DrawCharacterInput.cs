@@ -188,7 +188,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // is placed as a pop-up screen, that screen exists, automatic placement is off, and
             // the part is not marked as overlaid.
             return (ShowPopupScreenFrame() &&
-                (characterInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.PopUpScreen) &&
+                (characterInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN) &&
                 (characterInputCDC.IsPopupScreenExist == true) && (characterInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_UNCHECKED) &&
                 (characterInputCDC.IsOverLay == false));
         }

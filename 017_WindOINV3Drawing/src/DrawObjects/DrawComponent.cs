@@ -328,7 +328,7 @@ namespace WindOINV3.Drawing.DrawObjects
             DrawingSite = site;
         }
 
-        public abstract void Paint(Graphics g, bool isConnetionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.Background, bool isDrawingOnNMF = false);
+        public abstract void Paint(Graphics g, bool isConnetionPointsCorrect = true, LayerOrderFrontBack layer = LayerOrderFrontBack.BACK_GROUND, bool isDrawingOnNMF = false);
 
         public abstract bool Hit(Point p);
 

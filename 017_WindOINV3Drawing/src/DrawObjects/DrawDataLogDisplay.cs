@@ -106,7 +106,7 @@ namespace WindOINV3.Drawing.DrawObjects
             int rowNumber = 0;
             if (dataLogDisplayCDC.UseLabel == eCheckState.E_CHECKED)
             {
-                if (dataLogDisplayCDC.AdjustHeightManually == eLineHeight.AUTO)
+                if (dataLogDisplayCDC.AdjustHeightManually == eLineHeight.Auto)
                 {
                     rowNumber = this.GetRowNumber(dataLogDisplayCDC, isOutlineFont);
                     // The automatic header height is the number of whole lines that fit into
@@ -684,7 +684,7 @@ namespace WindOINV3.Drawing.DrawObjects
                     textToBeDrawn = omitMark,
                     xMagnification = xMagnification,
                     yMagnification = yMagnification,
-                    textStyle = eTextStyle.NORMAL,
+                    textStyle = eTextStyle.Normal,
                     textColor = textColor,
                     backgroundColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr,
                     shadowColor = ConfigurationDataBase.Default.OItypeData.GetColorNone().RGBClr

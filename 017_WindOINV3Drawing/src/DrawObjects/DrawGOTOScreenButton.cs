@@ -79,7 +79,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 {
                     // Only these commands carry a screen number worth showing; any other command
                     // falls back to the object name.
-                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup ||
+                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.POPUP ||
                         gotoScreenButtonCDC.ScreenCommand == eScreenCommand.SpecificScreen ||
                         gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Toggle)
                     {
@@ -171,7 +171,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         public bool CheckPopupFrameDisplay(GotoScreenButtonCDC gotoScreenButtonCDC)
         {
-            return (ShowPopupScreenFrame() && gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenButtonCDC.IsPopupScreenExist && gotoScreenButtonCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenButtonCDC.IsOverLay == false);
+            return (ShowPopupScreenFrame() && gotoScreenButtonCDC.ScreenCommand == eScreenCommand.POPUP && gotoScreenButtonCDC.IsPopupScreenExist && gotoScreenButtonCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenButtonCDC.IsOverLay == false);
         }
         public override void DrawPopUpFrameGhostShapeWhileMoving(Graphics graphics)
         {

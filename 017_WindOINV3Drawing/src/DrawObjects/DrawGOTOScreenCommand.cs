@@ -76,7 +76,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 DrawGhostShape(graphics);
                 if (gotoScreenButtonCDC.SUseRefDevice == string.Empty)
                 {
-                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Popup ||
+                    if (gotoScreenButtonCDC.ScreenCommand == eScreenCommand.POPUP ||
                         gotoScreenButtonCDC.ScreenCommand == eScreenCommand.SpecificScreen ||
                         gotoScreenButtonCDC.ScreenCommand == eScreenCommand.Toggle)
                     {
@@ -155,7 +155,7 @@ namespace WindOINV3.Drawing.DrawObjects
         /// </summary>
         public bool CheckPopupFrameDisplay(GotoScreenButtonCDC gotoScreenCDC)
         {
-            return (ShowPopupScreenFrame() && gotoScreenCDC.ScreenCommand == eScreenCommand.Popup && gotoScreenCDC.IsPopupScreenExist && gotoScreenCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenCDC.IsOverLay == false);
+            return (ShowPopupScreenFrame() && gotoScreenCDC.ScreenCommand == eScreenCommand.POPUP && gotoScreenCDC.IsPopupScreenExist && gotoScreenCDC.CheckUseRefDevice == eCheckState.E_UNCHECKED && gotoScreenCDC.IsOverLay == false);
         }
         public override void DrawPopUpFrameGhostShapeWhileMoving(Graphics graphics)
         {

@@ -93,7 +93,7 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             base.Paint(graphics, (PartLabelCDC)lineChartCDC);
             DrawLineChartForSelectedProperties(graphics, lineChartCDC);
-            if (lineChartCDC.LineChartType == eLineChartType.LineChart || lineChartCDC.LineChartType == eLineChartType.XYPlot)
+            if (lineChartCDC.LineChartType == eLineChartType.LineChart || lineChartCDC.LineChartType == eLineChartType.XYPLOT)
             {
                 // Shows the first pen's log number as the part info, or nothing when scale 0 has
                 // no pen with a positive log number.
@@ -254,7 +254,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eLineStyle.E_SOLID:
                     pen.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     pen.DashStyle = DashStyle.Dot;
                     break;
                 case eLineStyle.BroadDash:

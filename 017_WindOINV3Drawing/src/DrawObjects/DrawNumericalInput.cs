@@ -168,7 +168,7 @@ namespace WindOINV3.Drawing.DrawObjects
             // All of these must hold: frames are enabled, the keypad is placed as a pop-up screen,
             // that screen exists, automatic placement is off, and the part is not overlaid.
             return (ShowPopupScreenFrame() &&
-                (numericalInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.PopUpScreen) &&
+                (numericalInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.E_KPD_POPUP_SCREEN) &&
                 (numericalInputCDC.IsPopupScreenExist == true) && (numericalInputCDC.StNumericalCharacterInputGeneralPageStruct.eAdjustLocationAutomatically == eCheckState.E_UNCHECKED) &&
                 (numericalInputCDC.IsOverLay == false));
         }

@@ -495,11 +495,11 @@ namespace WindOINV3.Drawing.DrawObjects
         {
             string fontName = string.Empty;
             FontStyle tempStyle = System.Drawing.FontStyle.Regular;
-            if (partLabelCDC.TextStyle == eTextStyle.Normal_Text)
+            if (partLabelCDC.TextStyle == eTextStyle.NormalText)
             {
                 tempStyle = FontStyle.Regular;
             }
-            else if (partLabelCDC.TextStyle == eTextStyle.Bold_Text)
+            else if (partLabelCDC.TextStyle == eTextStyle.BoldText)
             {
                 tempStyle = FontStyle.Bold;
             }
@@ -545,11 +545,11 @@ namespace WindOINV3.Drawing.DrawObjects
             string fontName = "Courier New";
             FontStyle tempStyle = System.Drawing.FontStyle.Regular;
 
-            if (partLabelCDC.TextStyle == eTextStyle.Normal_Text)
+            if (partLabelCDC.TextStyle == eTextStyle.NormalText)
             {
                 tempStyle = FontStyle.Regular;
             }
-            else if (partLabelCDC.TextStyle == eTextStyle.Bold_Text)
+            else if (partLabelCDC.TextStyle == eTextStyle.BoldText)
             {
                 tempStyle = FontStyle.Bold;
             }
@@ -865,8 +865,8 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eCheckState.E_CHECKED == numericDisplayObj.DisplayNegativeSign)
             {
-                if (eDataType.E_DT_INTEGER == numericDisplayObj.DataType || eDataType.Float == numericDisplayObj.DataType || eDataType.Double == numericDisplayObj.DataType
-                    || eDataType.Long == numericDisplayObj.DataType || eDataType.LongLong == numericDisplayObj.DataType)
+                if (eDataType.E_DT_INTEGER == numericDisplayObj.DataType || eDataType.FLOAT == numericDisplayObj.DataType || eDataType.DOUBLE == numericDisplayObj.DataType
+                    || eDataType.Long == numericDisplayObj.DataType || eDataType.eLongLong == numericDisplayObj.DataType)
                 {
                     displayText += "-";
                 }
@@ -917,8 +917,8 @@ namespace WindOINV3.Drawing.DrawObjects
             }
             else if (eCheckState.E_CHECKED == numericInputObj.DisplayMinusSign)
             {
-                if (eDataType.E_DT_INTEGER == numericInputObj.DataType || eDataType.Float == numericInputObj.DataType || eDataType.Double == numericInputObj.DataType
-                    || eDataType.Long == numericInputObj.DataType || eDataType.LongLong == numericInputObj.DataType)
+                if (eDataType.E_DT_INTEGER == numericInputObj.DataType || eDataType.FLOAT == numericInputObj.DataType || eDataType.DOUBLE == numericInputObj.DataType
+                    || eDataType.Long == numericInputObj.DataType || eDataType.eLongLong == numericInputObj.DataType)
                 {
                     displayText += "-";
                 }
@@ -973,7 +973,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 case eFloatingSymbol.E_PERIOD_SYMBOL:
                     symbolText = ".";
                     break;
-                case eFloatingSymbol.Slash:
+                case eFloatingSymbol.SLASH:
                     symbolText = "/";
                     break;
                 case eFloatingSymbol.E_COLON_SYMBOL:

@@ -78,7 +78,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 // Raster pictures are rendered one pixel wider and taller to cover the right and
                 // bottom edge; SVG is drawn at the exact size. Example: a 40x30 BMP renders at
                 // 41x31.
-                int extraPixel = (this.pictureFileType == ePictureFileType.SVG) ? 0 : 1;
+                int extraPixel = (this.pictureFileType == ePictureFileType.Svg) ? 0 : 1;
                 Rectangle renderRect = new Rectangle(this.SelectionRectangle.X, this.SelectionRectangle.Y, this.SelectionRectangle.Width + extraPixel, this.SelectionRectangle.Height + extraPixel);
                 // The ID is narrowed to ushort, so the picture manager only addresses IDs in
                 // 0..65535.

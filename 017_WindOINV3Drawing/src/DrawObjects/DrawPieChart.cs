@@ -228,7 +228,7 @@ namespace WindOINV3.Drawing.DrawObjects
             graphics.FillRectangle(brush, rect);
             // A transparent pattern fills nothing visible, so an outline in the foreground colour
             // marks the bar.
-            if (pattern == ePattern.Transparent)
+            if (pattern == ePattern.TRANSPARENT)
             {
                 Pen pen = new Pen(frgrndClr, 1);
                 graphics.DrawRectangle(pen, rect);

@@ -68,11 +68,11 @@ namespace WindOINV3.Drawing.DrawObjects
                 Rectangle SliderRectangle = new Rectangle();
                 // A vertical slider takes the full box height; a horizontal one takes the full box
                 // width. Any other type leaves an empty rectangle.
-                if (PotentiometerCDC.VolumeType == eVolumeType.Vertical)
+                if (PotentiometerCDC.VolumeType == eVolumeType.E_VT_VERTICAL)
                 {
                     SliderRectangle = new Rectangle(box.LeftTop.X + 1, box.LeftTop.Y + 1, HeightWidthForDrawingSlider, height - 1);
                 }
-                else if (PotentiometerCDC.VolumeType == eVolumeType.Horizontal)
+                else if (PotentiometerCDC.VolumeType == eVolumeType.E_VT_HORIZONTAL)
                 {
                     SliderRectangle = new Rectangle(box.LeftTop.X + 1, box.LeftTop.Y + 1, width - 1, HeightWidthForDrawingSlider);
                 }

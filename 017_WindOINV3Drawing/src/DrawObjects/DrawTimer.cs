@@ -68,7 +68,7 @@ namespace WindOINV3.Drawing.DrawObjects
                 string strDisplay = string.Empty;
                 // The label shows the constant preset value, or the referenced device name for any
                 // other mode.
-                if (localComponent.TimerPresetValueMode == eTimerPresetValueMode.Constant)
+                if (localComponent.TimerPresetValueMode == eTimerPresetValueMode.CONSTANT)
                 {
                     strDisplay = localComponent.PresetValue.ToString();
                 }

@@ -491,7 +491,7 @@ namespace WindOINV3.RepManager.RepresentationClasses
 
             switch (RMShapeType)
             {
-                case eRMShapeType.eRectangle:
+                case eRMShapeType.Rectangle:
                     GrpPath.AddRectangle(compRect);
                     break;
                 case eRMShapeType.E_RMEllipse:

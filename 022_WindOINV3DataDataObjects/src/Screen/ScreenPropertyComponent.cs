@@ -969,7 +969,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                 case eEntityType.E_KEYBUTTON:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("KEYBUTTON"), "KEYBUTTON", dragDropCDC);
                     break;
-                case eEntityType.MULTIBUTTON:
+                case eEntityType.MultiButton:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("MULTIBUTTON"), "MULTIBUTTON", dragDropCDC);
                     break;              
                 case eEntityType.E_CHARACTERINPUT:
@@ -991,7 +991,7 @@ namespace WindOINV3.Data.DataObjects.Screen
                     int potkeybuttonID = -2;
                     componentObject = new GroupComponent(potbuttonGroupID, potID, potkeybuttonID, startLocation, endLocation, "POTENTIOMETER", eEntityType.E_POTENTIOMETER, dragDropCDC);
                     break;
-                case eEntityType.NUMERICALINPUT:
+                case eEntityType.NumericalInput:
                     componentObject = new PartObjectComponent(GetFirstOrNextPartButtonID("NUMERICALINPUT"), "NUMERICALINPUT", dragDropCDC);
                     ((NumericalInputCDC)((PartObjectComponent)componentObject).partDataCDC).SerialId = numericalInputSerialID++;
                     break;

@@ -417,7 +417,7 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                     if (switchesInComplex[i].SwitchCode == "FE08")
                     {
                         ((PartImageCDC)partObjectComponent.partDataCDC).ViewMode = eViewMode.eModeView;
-                        ((PartImageCDC)partObjectComponent.partDataCDC).ImageType = eImageType.eBitmap;
+                        ((PartImageCDC)partObjectComponent.partDataCDC).ImageType = eImageType.Bitmap;
                         ((PartImageCDC)partObjectComponent.partDataCDC).OFFImageID = (ushort) 0;
                         ((PartImageCDC)partObjectComponent.partDataCDC).ONImageID = (ushort)0;
                     }

@@ -265,10 +265,10 @@ namespace WindOINV3.Data.DataObjects.ShapeComponents
                 case eLineStyle.E_SOLID:  //Continuous
                     linePen.DashStyle = DashStyle.Solid;
                     break;
-                case eLineStyle.eLineStyleDot: //Dot
+                case eLineStyle.E_DOTTED: //Dot
                     linePen.DashStyle = DashStyle.Dot;
                     break;
-                case eLineStyle.eLineStyleDash:   //Dash 
+                case eLineStyle.E_DASHED:   //Dash 
                     // The values are multiples of the pen width: dashes of 8 with gaps of 8.
                     float[] dashLines ={ 8f, 8f, 8f, 8f };
                     linePen.DashPattern = dashLines;

@@ -88,7 +88,14 @@ namespace WindOINV3.CDC
         /// </summary>
         INVALID_FLASH = -1,
         FLASH = 0,
-        NOT_FLASH = 1
+        NOT_FLASH = 1,
+        AlarmFlash_N,
+        AlarmFlash_None,
+        AlarmFlash_Y,
+        NO,
+        OFF,
+        On,
+        YES
     }
 
     /// <summary>
@@ -155,7 +162,9 @@ namespace WindOINV3.CDC
         /// </summary>
         Start = 1,
         Stop = 2,
-        ErrorCheck = 3
+        ErrorCheck = 3,
+        Enable,
+        GetAssociationStatus
     }
 
     /// <summary>

@@ -18,7 +18,9 @@ namespace WindOINV3.CDC
         /// <summary>
         /// all of the devices have value.
         /// </summary>
-        SAME = 1
+        SAME = 1,
+        FourDigitHistoricalAlarm,
+        NoDevice
     }
 
     /// <summary>
@@ -32,7 +34,11 @@ namespace WindOINV3.CDC
         DISABLED = 0,
         TITLETEXTCOLOR,
         FIRSTALARMCOLOR,
-        LEVELTXTCOLOR
+        LEVELTXTCOLOR,
+        FirstText,
+        LEVELTXT,
+        Title,
+        UnConservedAlarm
     }
 
     /// <summary>
@@ -43,7 +49,11 @@ namespace WindOINV3.CDC
         Occurrence_TMC = 0,
         Message_TMC = 1,
         Recovery_TMC = 2,
-        Confirm_TMC = 3
+        Confirm_TMC = 3,
+        ConTxtID,
+        Confirmation,
+        OccTxtID,
+        RecTxtID
     }
 
     /// <summary>

@@ -15,6 +15,11 @@ namespace WindOINV3.CDC
 
         // Invalid block string specification
         // 不正なブロック文字列指定です
-        InvalidBlockStr
+        InvalidBlockStr,
+        BLOCK_NO_NOT_FOUND,
+        EMPTY_STRING,
+        NonBlockNumber,
+        NonConsecutiveBlockNo,
+        SPECIAL_CHAR
     }
 }

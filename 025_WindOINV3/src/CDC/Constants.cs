@@ -32,7 +32,18 @@ namespace WindOINV3.CDC
         /// <summary>
         /// Last member; its value is one more than WidLDRApp because no values are explicit.
         /// </summary>
-        WNV3Close
+        WNV3Close,
+        CloseProject,
+        Closing,
+        Design,
+        InitiatingWindLDR,
+        LogoDisplaying,
+        MainForm,
+        NONE,
+        NoneComponentSelected,
+        ProjSettingDialogOpen,
+        Screen,
+        WLR
     }
 
     /// <summary>

@@ -9,6 +9,10 @@ namespace WindOINV3.CDC
     {
         NotPaint,
         PaintAll,
-        PaintSelection
+        PaintSelection,
+        DirtyWithState,
+        DirtyWithoutState,
+        None,
+        UpdatePartList
     }
 }

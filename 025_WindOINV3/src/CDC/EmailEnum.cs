@@ -24,14 +24,25 @@ namespace WindOINV3.CDC
         InvalideType = -1,
         Decimal,
         Hexadecimal,
-        Character
+        Character,
+        CHAR,
+        CommentDisplay,
+        CurValueOnly,
+        DEC,
+        DataCommentDisplay,
+        DevNameCurValue,
+        DevNameDevNo,
+        EDT_WORDS,
+        GeneralDisplay,
+        HEX
     }
 
     public enum EmailAddressQuantity
     {
         To,
         CC,
-        BCC
+        BCC,
+        Email
     }
 
     public enum EmailCharacterSet
@@ -50,12 +61,17 @@ namespace WindOINV3.CDC
     public enum EmailEncode
     {
         None,
-        Base64
+        Base64,
+        Disable,
+        Enable,
+        MIME,
+        Unicode
     }
     public enum EmailBlockRangeType
     {
         All,
         SpecifiedNumbers,
+        SpecifyBlockNumber
     }
     public enum DateDisplayFormat
     {
@@ -66,7 +82,16 @@ namespace WindOINV3.CDC
         MMddyy,
         ddMMyy,
         MMdd,
-        ddMM
+        ddMM,
+        JAPAN_DOUBLE_CHARACTERS,
+        JAPAN_ENGLISH,
+        JAPAN_SINGLE_CHARACTER,
+        WESTERN_DOUBLE_CHARACTERS,
+        WESTERN_ENGLISH,
+        WESTERN_SINGLE_CHARACTER,
+        _0YYMMDD,
+        ddmmmyyyy,
+        mmmddyyyy
     }
     public enum CalenderTime
     {
@@ -90,21 +115,103 @@ namespace WindOINV3.CDC
         h1m2Elapsed,
         h2m2Elapsed,
         h3m2Elapsed,
-        h4m2Elapsed
+        h4m2Elapsed,
+        DATE,
+        DATE_HOUR,
+        DATE_HOUR_MINUTES,
+        DAY_HOUR_MINUTES,
+        HOUR,
+        HOUR_MERIDIEM,
+        HOUR_MINUTES,
+        HOUR_MINUTES_MERIDIEM,
+        HOUR_MINUTES_SECONDS,
+        Long2HMS,
+        Long3HMS,
+        Long4HMS,
+        LongDHM,
+        LongDHMS,
+        LongHMS,
+        LongHMS2,
+        LongHMS22,
+        LongHMS222,
+        LongHMS2222,
+        MINUTES_SECONDS,
+        MONTH_DATE,
+        MONTH_DATE_HOUR,
+        MONTH_DATE_HOUR_MINUTES,
+        Media24,
+        Media24At,
+        Media24a,
+        Media24as,
+        Media24ast,
+        Media24s,
+        TdendDayElapsedandTimeDEnableSlots,
+        ThendDayElapsedandTimeHEnableSlots,
+        YEAR_MONTH,
+        YEAR_MONTH_DATE,
+        YEAR_MONTH_DATE_HOUR_MINUTE,
+        _10YouD,
+        _11YoulDay,
+        _4YouDTH,
+        _6YouTT,
+        _7YouTTT,
+        _8YouD,
+        _9YouD
     }
     public enum CalendarType
     {
         Clock,
         Alarm,
         ClockAndAlarm,
-        Elapsedtime
+        Elapsedtime,
+        Analog_Clock,
+        APPLICATION_CLAPSED_TIME,
+        APPLICATION_TIME,
+        AlarmFirstRtc,
+        BINARY_DATE,
+        CALENDAR,
+        CALENDARWITHDIGITALCLOCK,
+        CALENDERTYPE_YEAR_MONTH_DATE,
+        Calendar_Date,
+        Calendar_Time,
+        ClockWithElapsed,
+        DATEREADDISPLAY,
+        DATEREADDISPLAYANDCHANGE,
+        DATEREADNUMERICALINPUT,
+        DATEREADPILOTLAMP,
+        DIGITALCLOCK,
+        Date,
+        DateCalendar,
+        DateClock,
+        DateTime,
+        DateWeekCalendar,
+        DayOfWeek,
+        ElapsedTimeCounter,
+        EvenTimeOnly,
+        GENERAL_TIME,
+        IntegerValue,
+        NormalRtcCoution,
+        ParameterLinkedTemplate,
+        Template,
+        ValueDisplay,
+        WeekCalendar
     }
     public enum CalendarMonth
     {
         MonthNumber,
         MonthAlphabetSimplified,
         MonthAlphabetFull,
-        Customize
+        Customize,
+        Custom,
+        English_abbreviations,
+        English_full_words,
+        FULL,
+        HALF,
+        NONE,
+        Numbers,
+        Numbers0,
+        SET,
+        _010101
     }
     public enum EmailAttachFileOutputFormat
     {
@@ -135,7 +242,15 @@ namespace WindOINV3.CDC
         TimeAndDayOftheWeek,
         Time,
         DayOftheWeekAndTime,
-        DayOftheWeek
+        DayOftheWeek,
+        DateOnly,
+        DateandDayOfWeek,
+        DateandDayOfWeekandTime,
+        DayOfWeekOnlyy,
+        DayOfWeekandTimee,
+        TimeOnly,
+        TimeandDateandDayOfWeek,
+        TimeandDayOfWeek
     }
 
     public enum DataLogSamplingMethod
@@ -144,14 +259,20 @@ namespace WindOINV3.CDC
         /// The members carry radio button names, so their names may be used to match controls.
         /// </summary>
         rbnAlwaysCheckDevice,
-        rbnConditionCheckDevice
+        rbnConditionCheckDevice,
+        SERIALIZATION_DATA_ARRAY,
+        SERIALIZATION_INDIVIDUAL_DEVICE,
+        Sixteenbitswordtime
     }
 
     public enum DateAndTimeDataStampSort
     {
         First,
         Normal,
-        Last
+        Last,
+        Left,
+        Middle,
+        Right
     }
 
     /// <summary>
@@ -163,20 +284,30 @@ namespace WindOINV3.CDC
         Invalid,
         FromConvertDeviceAddressFromCDCToDisplay,
         FromReplaceDeviceAddress,
-        FromValidateAndRemoveDeviceAddress
+        FromValidateAndRemoveDeviceAddress,
+        CrossRefrenceWriter,
+        GetDeviceAddress,
+        REPLACE,
+        ToDisplayText,
+        ValidateDeviceAddress
     }
 
     public enum CalledFunction
     {
         Script,
         TriggerCondition,
-        Options
+        Options,
+        FromWNV,
+        None,
+        WNV_FUNCTION_CALLED,
+        eSerializer
     }
 
     public enum ChangeType
     {
         OIType,
         CommunicationType,
+        OIChanged
     }
 
     public enum CharacterInputMethodType
@@ -184,6 +315,16 @@ namespace WindOINV3.CDC
         UseAsCharacterInput,
         UseAsDiaplay,
         UseAsUserNameDisplay,
-        UseAsPasswordDisplay
+        UseAsPasswordDisplay,
+        ASCII,
+        ASCIIByMask,
+        KeyboardInput,
+        Keypad,
+        MACRO,
+        NO_CONDITION_INPUT,
+        UseAsDisplayKey,
+        UseAsDisplay_Password,
+        UseAsDisplay_UserName,
+        UseAsNormalKey
     }
 }

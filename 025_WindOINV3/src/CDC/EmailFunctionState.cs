@@ -9,6 +9,7 @@ namespace WindOINV3.CDC
         /// Values are set explicitly, so reordering the members leaves them unchanged.
         /// </summary>
         Disable = 0x00,
-        Enable = 0x01
+        Enable = 0x01,
+        CONDITIONAL_TRIGGER_EMAIL
     }
 }

@@ -14,5 +14,14 @@ namespace WindOINV3.CDC
         EmailAddressDirect = 0x00,
         EmailAddressDevice = 0x01,
         EmailGroup = 0x02,
+        DIRECT_INPUT,
+        Device,
+        DeviceAddress,
+        Direct,
+        EmailAddress,
+        Normal,
+        Observer,
+        REFERENCE_DEVICE,
+        System
     }
 }

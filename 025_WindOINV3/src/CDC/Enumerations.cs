@@ -6,6 +6,11 @@ namespace WindOINV3.CDC
  E_INVALID_DIRECTION = -1,
  E_VERTICAL = 0,
  E_HORIZONTA = 1,
+ HORIZONTAL,
+ Horizon,
+ Side,
+ Top,
+ VERTICALWRITING_LEFT
  }
  #region ePaperForm
  public enum ePaperForm : int
@@ -15,6 +20,13 @@ namespace WindOINV3.CDC
  E_A4 = 1,
  E_ROLL_60 = 2,
  E_ROLL_112 = 3,
+ A4LANDSCAPE,
+ A4_SIZE,
+ A5_SIZE,
+ A5_SIZE_LS,
+ ALL_PAGE,
+ Book,
+ Landscape
  }
  #endregion
  #region eParityBit
@@ -23,7 +35,11 @@ namespace WindOINV3.CDC
  E_INVALID_PARITY_BIT = -1,
  E_NONE_PARITY = 0,
  E_ODD_PARITY = 1,
- E_EVEN_PARITY = 2
+ E_EVEN_PARITY = 2,
+ COMMIF_NONE_PARITY,
+ NO_PARITY,
+ Null,
+ parityBit_non
  };
  #endregion
  #region ePartListLibType
@@ -108,7 +124,218 @@ namespace WindOINV3.CDC
  E_LEFT_AND_RIGHT_TO_MIDDLE = 40,
  E_MIDDLE_TO_LEFT_AND_RIGHT = 41,
  E_TOP_AND_BOTTOM_TO_MIDDLE = 42,
- E_MIDDLE_TO_TOP_AND_BOTTOM = 43
+ E_MIDDLE_TO_TOP_AND_BOTTOM = 43,
+ BD_MODEL2,
+ BD_MODEL4,
+ BD_MODEL5,
+ BLACK,
+ BackGround,
+ BrickDiagPattern,
+ BrickHozPatten,
+ BrickVertPattern,
+ COL,
+ COL90,
+ CONTROL,
+ CONTROL_HIGHLIGHT,
+ CONTROL_VERTEX,
+ CrossHutch,
+ CrossPattern,
+ DIAGONAL130,
+ DIAGONAL135,
+ DIAGONAL40,
+ DIAGONAL45,
+ DIAGONAL_LATTICE,
+ DIAGONAL_LATTICE45,
+ DiagPattern,
+ DotCrossPattern,
+ DotDiagPattern,
+ DotRevDiagPattern,
+ EDITING,
+ EDITING_HIGHLIGHT,
+ EDITING_INDICATOR,
+ EDITING_INDICATOR_FRAME,
+ EDITING_VERTEX,
+ Gradation_Horizontal,
+ Gradation_Horizontal_From_LeftEdge_To_InnerFromUpperRight,
+ Gradation_Horizontal_From_LowerEdge_To_InnerFromUpperLeft,
+ Gradation_Horizontal_From_LowerLeftCorner_To_UpperRightCorner,
+ Gradation_Horizontal_From_RightEdge_To_InnerFromUpperLeft,
+ Gradation_Horizontal_From_UpperEdge_To_InnerFromLowerLeft,
+ Gradation_Horizontal_From_UpperLeftCorner_To_LowerRightCorner,
+ Gradation_Horizontal_Inner_LowerRightToUpperLeft,
+ Gradation_Horizontal_Inner_UpperRightToLowerLeft,
+ Gradation_Horizontal_Light,
+ Gradation_Horizontal_LowerLeftToUpperRight,
+ Gradation_Horizontal_UpperLeftToLowerRight,
+ Gradation_Vertical,
+ Gradation_Vertical_Light,
+ GrayPattern25Per,
+ GrayPattern50Per,
+ Hatch_1,
+ Hatch_2,
+ Hatch_3,
+ Hatch_4,
+ Hatch_5,
+ Hatch_6,
+ Hatch_7,
+ Hatch_8,
+ Highlight,
+ HollowFill,
+ Horizontal,
+ Invender,
+ LATTICE,
+ LATTICE90,
+ Line0,
+ Line1,
+ Line10,
+ Line11,
+ Line12,
+ Line13,
+ Line2,
+ Line3,
+ Line4,
+ Line5,
+ Line6,
+ Line7,
+ Line8,
+ Line9,
+ Mesh,
+ NOT_ASSIGNED,
+ NO_FILL,
+ NotAllowed,
+ Nothing,
+ OutlineOnly,
+ PATTERN_NORMAL,
+ ePattern_Solid,
+ PATTERN_UNKNOWN,
+ PAT_ARC,
+ PAT_BACKSLASH,
+ PAT_BORDER1,
+ PAT_BORDER12,
+ PAT_BORDER2,
+ PAT_BORDER3,
+ PAT_B_PEAT,
+ PAT_CHECKER,
+ PAT_COLUMN_EVEN,
+ PAT_DASH,
+ PAT_DKBLUE,
+ PAT_DOT,
+ PAT_DOTGLASH,
+ PAT_EVEN_CHECKER,
+ PAT_FILL_PIPE1,
+ PAT_FILL_PIPE2,
+ PAT_FILL_PIPE3,
+ PAT_FORBIDDEN,
+ PAT_G_DOT,
+ PAT_G_PEAT,
+ PAT_HORIZONTAL,
+ PAT_HORIZONTAL_3,
+ PAT_HORIZONTAL_5,
+ PAT_LATTICE,
+ PAT_LATTICE3,
+ PAT_LATTICEMESH,
+ PAT_ODD_CHECKER,
+ PAT_OFF,
+ PAT_OPELATOR,
+ PAT_RADIATION_BACK,
+ PAT_RADIATION_FORWARD,
+ PAT_RASTER,
+ PAT_RASTER_3,
+ PAT_ROOF,
+ PAT_ROW_EVEN,
+ PAT_SLANT_DOT,
+ PAT_SLASH,
+ PAT_SOLID,
+ PAT_S_BRACE_DOT,
+ PAT_S_CHECKER,
+ PAT_UL_LR,
+ PAT_UL_LR_LEFT,
+ PAT_UL_LR_RIGHT,
+ PAT_UR_LL,
+ PAT_VERTICAL,
+ PAT_VERTICAL_3,
+ PAT_VERTICAL_5,
+ PAT_VERTICAL_B1,
+ PAT_VERTICAL_C1,
+ PAT_WHITE,
+ PAT_Z_BRACE_DOT,
+ PatternDownDiagonalZigzag,
+ PatternFixedGridMesh,
+ PatternLoop,
+ PatternOblique,
+ PatternUpDiagonalZigzag,
+ Percent25,
+ Percent50,
+ ROW00H,
+ RevDiagPattern,
+ RightSlantLinePattern,
+ SELECTED,
+ SELECTED_HIGHLIGHT,
+ SELECTED_VERTEX,
+ SELECTING_INDICATOR,
+ SELECTING_INDICATOR_FRAME,
+ SOLID,
+ SU_NONE,
+ SU_SELECTALISTITEM,
+ SolidFill,
+ TRANSPARENT,
+ Vertical,
+ WaveHozPattern,
+ WaveVertPattern,
+ ZigzagHozPattern,
+ ZigzagVertPattern,
+ ePattern_BackwardDiagonal,
+ ePattern_Border,
+ ePattern_Gradation_10P,
+ ePattern_Gradation_15P,
+ ePattern_Gradation_20P,
+ ePattern_Gradation_25P,
+ ePattern_Gradation_30P,
+ ePattern_Gradation_35P,
+ ePattern_Gradation_40P,
+ ePattern_Gradation_45P,
+ ePattern_Gradation_50P,
+ ePattern_Gradation_55P,
+ ePattern_Gradation_60P,
+ ePattern_Gradation_65P,
+ ePattern_Gradation_70P,
+ ePattern_Gradation_75P,
+ ePattern_LightDownwardDiagonal,
+ ePattern_LightHorizontal,
+ ePattern_LightUpwardDiagonal,
+ ePattern_LightVertical,
+ ePattern_Percent25,
+ ePattern_Percent50,
+ ePattern_Percent70,
+ ePattern_SmallSquare,
+ eSolidColor,
+ eSolidPattern,
+ eTransparentPattern,
+ mBackwardIntenseHatch,
+ mBrickPattern,
+ mClear,
+ mDiagonalHatch,
+ mDiagonalHatchIntense,
+ mDiamondPattern,
+ mDotsHatch,
+ mDottedIntenseHatch,
+ mForwardDiagonalHatch,
+ mForwardIntenseHatch,
+ mGasPipePat,
+ mHollow,
+ mHorizontalDominantDiagonalCrossHatch,
+ mHorizontalHatch,
+ mHorizontalIntenseHatch,
+ mSmallDotsHatch,
+ mSmallDottedIntenseHatch,
+ mSolid,
+ mSquaresHatch,
+ mSquaresIntenseHatch,
+ mStandardHorizontalLinePat,
+ mVerticalDominantDiagonalCrossHatch,
+ mVerticalHatch,
+ mVerticalHorizontalDomDiagonalCrossHatch,
+ mVerticalIntenseHatch
  }
  #endregion
  #region ePictureFileType
@@ -129,7 +356,13 @@ namespace WindOINV3.CDC
  E_256_COLOR,
  E_24_BIT_COLOR,
  E_NMF,
- E_SBP
+ E_SBP,
+ DEFAULT,
+ NONE,
+ NoFile,
+ Svg,
+ TRUETYPE,
+ UnAvailable
  };
  #endregion
  #region ePieChartType
@@ -138,7 +371,15 @@ namespace WindOINV3.CDC
  E_INVALID_PIECHART_TYPE = -1,
  E_HORIZONTAL_BAR_FOR_PIE,
  E_VERTICAL_BAR_FOR_PIE,
- E_REGULAR_PIE
+ E_REGULAR_PIE,
+ Circle,
+ Doughnut,
+ Horizontal,
+ HorizontalGraph,
+ Pie,
+ Semicircle,
+ Vertical,
+ VerticalGraph
  }
  #endregion
  #region ePort
@@ -148,7 +389,27 @@ namespace WindOINV3.CDC
  E_RS232C,
  E_RS485_422_2WIRE,
  E_RS485_422_4WIRE,
- E_PORT_INTERNAL_COMMUNICATION_FT2J
+ E_PORT_INTERNAL_COMMUNICATION_FT2J,
+ COM0,
+ COM1,
+ COM2,
+ COM2_232,
+ COM3,
+ NotUse,
+ Null,
+ Optional,
+ PORT_232,
+ PORT_422,
+ PORT_RS1,
+ PORT_RS2,
+ Port_Disable,
+ RS232,
+ RS485_2Wire,
+ RS485_422,
+ Rear,
+ SERIAL_NONE,
+ Top,
+ port_Serial3Port
  }
  #endregion
  #region ePortNoGradual
@@ -157,14 +418,20 @@ namespace WindOINV3.CDC
  E_GRADUAL_INVALID = 0,
  E_GRADUAL_OCTAL = 8,
  E_GRADUAL_DECIMAL = 10,
- E_GRADUAL_HEXADECIMAL = 16
+ E_GRADUAL_HEXADECIMAL = 16,
+ NumUpDown_MessgeBrowser_NumberPortPart,
+ O,
+ TEXT,
+ X
  };
  #endregion
  #region ePrintColor
  public enum ePrintColor
  {
  E_MONOCROME_PRINTING = 0,
- E_COLOR_PRINTING = 1
+ E_COLOR_PRINTING = 1,
+ BLACK,
+ MONO
  };
  #endregion
  #region ePrinterCode
@@ -177,7 +444,14 @@ namespace WindOINV3.CDC
  E_ESC_POS,
  E_ESC_P8,
  E_ESC_P_RASTER,
- E_PICT_BRIDGE
+ E_PICT_BRIDGE,
+ DOT_ATOMIC_PRINTER,
+ NONE,
+ OKI_LPR1340,
+ OKI_LPR1430,
+ ORPAC_GP4001_FH4002_PP4002,
+ POWERSALES_TOKIA,
+ THERMAL_PAPER
  };
  #endregion
  #region eProductVersion
@@ -223,7 +497,12 @@ namespace WindOINV3.CDC
  {
  E_INVALID_PROTOCOL = -1,
  E_MICROSMART = 0,
- E_MODBUS_RTU = 1
+ E_MODBUS_RTU = 1,
+ MODBUS_MASTER,
+ MODBUS_SERVER,
+ Modbus,
+ ModbusRTUMaster,
+ None
  };
  #endregion
  #region eProtocolType
@@ -234,7 +513,15 @@ namespace WindOINV3.CDC
  /// </summary>
  E_PROTO_NONE = -1,
  E_NV2 = 2,
- E_NV3
+ E_NV3,
+ D4NK,
+ EthernetPlus,
+ HG,
+ HGxGProtocol,
+ HOSTLINK,
+ USB,
+ WCF_NAMEDPIPE,
+ eWindOIProtocol
  };
  #endregion
  #region eRMShapeType
@@ -243,7 +530,11 @@ namespace WindOINV3.CDC
  E_RMBox = 1,
  E_RMEllipse,
  E_RMPolyline,
- E_RMLine
+ E_RMLine,
+ Circle,
+ Polygon,
+ Rectangle,
+ ePolyLine
  }
  #endregion
  #region eReadWriteProperty
@@ -252,7 +543,9 @@ namespace WindOINV3.CDC
  E_INVALID_RWP = 0,
  E_RWP_READ = 1,
  E_RWP_WRITE = 2,
- E_RWP_READWRITE = 3
+ E_RWP_READWRITE = 3,
+ None,
+ READ_ONLY
  };
  #endregion
  #region eRecordingMethod
@@ -289,7 +582,19 @@ namespace WindOINV3.CDC
  E_REF_INVALID = -1,
  E_REF_NOT_USE = 0,
  E_REF_BASESCREN = 1,
- E_REF_POPUPSCREEN = 2
+ E_REF_POPUPSCREEN = 2,
+ AMC,
+ BASE_SCREEN,
+ CORDINATE,
+ FULL,
+ Method,
+ None,
+ POPUP,
+ SCREEN,
+ Script,
+ SpecifyCoordinate,
+ VOID,
+ WINDOW
  };
  #endregion
  #region eReplaceType
@@ -338,6 +643,8 @@ namespace WindOINV3.CDC
  F_ERROR_IN_ADDRESS_FIELD = -102,
  F_ERROR_IN_BIT_FIELD = -103,
  F_ERROR_IN_STRING = -104,
+ IDNOTAVAILABLE = 2,
+ NV_SUCCESS
  };
  #endregion
  #region eRoundRectType
@@ -361,14 +668,31 @@ namespace WindOINV3.CDC
  E_EVENT_CHANGE_SCREEN = 5,
  E_PUSH_SOME_SWITCHES = 6,
  E_CHANGE_USER = 7,
- E_WRITE_SOME_DEVICE = 8
+ E_WRITE_SOME_DEVICE = 8,
+ EventByBitDevice,
+ EventByWordDevice,
+ Least,
+ Most,
+ Peakholding,
+ SAMPLING_DATA_ARRAY,
+ SAMPLING_INDIVIDUAL_DEVICE,
+ SAMPLING_TIMING_DEVICE,
+ ValueOfDevice,
+ logTriggerCondition,
+ logTriggerDevice
  }
  #endregion
  #region eScaleType
  public enum eScaleType
  {
  Outward = 0,
- Inward = 1
+ Inward = 1,
+ ALT,
+ External,
+ Internal,
+ LINEAR,
+ LOGARITHMIC,
+ NORMAL
  };
  #endregion
  #region eScreenActivity
@@ -380,7 +704,9 @@ namespace WindOINV3.CDC
  E_IMPORTED_SCREEN,
  E_NEW_SCREEN_FROM_PARTS,
  E_NEW_POPUPSCREEN_FROM_PARTS,
- E_NEW_BASESCREEN_FROM_PARTS
+ E_NEW_BASESCREEN_FROM_PARTS,
+ Design,
+ MonitorSimulation
  }
  #endregion
  #region eScreenCommand
@@ -405,7 +731,87 @@ namespace WindOINV3.CDC
  E_RESET_CURRENT_SCREEN,
  E_OPEN_MOVIE_FILE_BROWSER_SCREEN,
  E_CLOSE_MOVIE_FILE_BROWSER_SCREEN,
- OPEN_USER_ACCOUNT_SETTINGS_SCREEN
+ OPEN_USER_ACCOUNT_SETTINGS_SCREEN,
+ AnnunciatorWindow,
+ BackScreenCommand,
+ BlockInSpecifiedScreenDirectAccess,
+ BlockInSpecifiedScreenRelativeAccess,
+ CallScreenStack,
+ CancelWindow,
+ CancelWindowOfFrontWindow,
+ ChangeBaseScreen,
+ ChangeDisplayScreenModeBackScreen,
+ ChangeDisplayScreenModeDirectAccess,
+ ChangeDisplayScreenModePreviousScreen,
+ ChangePhotoFrameScreen,
+ CloseAnnunciatorWindow,
+ CloseDInputKeyboard,
+ CloseKeyboardIndicator,
+ CloseMessageIndicator,
+ CloseScreenNo,
+ CloseTouchSwitch,
+ DIRECT,
+ DInputKeyboard,
+ DScreenNoSpecifyByWord,
+ DirectScreenNoSpecified,
+ DisplaySelectedStackScreen,
+ EVENT,
+ GotoPopup,
+ GotoPopupscreen,
+ KeyboardIndicator,
+ MScreenNoSpecifyByWord,
+ MessageIndicator,
+ OVERLAY,
+ POPUP,
+ POPUPSCREEN,
+ PausePhotoFrameSlideShow,
+ PopUpScreenNo,
+ PreviousScreen,
+ ReservedLanguageSetting,
+ SCREEN_COMMAND_CLOSE_DESIGNATED,
+ SCREEN_COMMAND_CLOSE_INDIRECTION,
+ SCREEN_COMMAND_CLOSE_KEYPAD_SCREEN,
+ SCREEN_COMMAND_CLOSE_NUMERIC_KEYPAD_SCREEN,
+ SCREEN_COMMAND_CLOSE_PREVIOUS,
+ SCREEN_COMMAND_CLOSE_PRINT_SCREEN,
+ SCREEN_COMMAND_NAVIGATE_DESIGNATED,
+ SCREEN_COMMAND_NAVIGATE_DESIGNATED_NO_CHANGE,
+ SCREEN_COMMAND_NAVIGATE_DESIGNATED_SCREEN_GROUP,
+ SCREEN_COMMAND_NAVIGATE_PREVIOUS_SCREEN,
+ SCREEN_COMMAND_OPEN_DESIGNATED,
+ SCREEN_COMMAND_OPEN_INDIRECTION,
+ SCREEN_COMMAND_OPEN_KEYPAD_SCREEN,
+ SCREEN_COMMAND_OPEN_NUMERIC_KEYPAD_SCREEN,
+ SCREEN_COMMAND_OPEN_PREVIOUS,
+ SCREEN_COMMAND_OPEN_PRINT_SCREEN,
+ SCREEN_COMMAND_PREVIOUS_SCREEN,
+ SCR_PLAYMOVIE,
+ SCR_ROTATEPICTURE,
+ SECURITY,
+ ScreenCalender,
+ ScreenCommandReservationDirectAccess,
+ ScreenNo,
+ SecuritySettingsMenuScreen,
+ SimilarScreenDirectAccess,
+ SimilarScreenRelativeAccess,
+ SpecificScreen,
+ SuffixScreen,
+ Toggle,
+ TouchSwitch,
+ UserLevelScreenTransitionBackScreen,
+ UserLevelScreenTransitionDirectAccess,
+ UserLevelScreenTransitionPreviousScreen,
+ enCloseTheAdjustContrastScreen,
+ enCloseTheDeviceMonitorScreen,
+ enCloseTheFileScreen,
+ enSwitchToSystemMode,
+ enSwitchToTheAdjustContrastScreen,
+ enSwitchToTheBaseScreen,
+ enSwitchToTheDeviceMonitorScreen,
+ enSwitchToTheFileScreen,
+ enSwitchToThePasswordScreen,
+ enSwitchToThePopupScreen,
+ enSwitchToTheUserAccountSettingsScreen
  }
  #endregion
  #region eScreenDialogType
@@ -415,7 +821,18 @@ namespace WindOINV3.CDC
  E_CLOSESCREENS = 1,
  E_SAVESCREENS = 2,
  E_DUPLICATESCREENS = 3,
- E_DELETESCREENS = 4
+ E_DELETESCREENS = 4,
+ AllScreensFromProject,
+ Close,
+ CloseScreen,
+ Delete,
+ DeleteScreen,
+ Duplicate,
+ DuplicateScreen,
+ Open,
+ OpenScreen,
+ Save,
+ Setup
  };
  #endregion
  #region eScreenEffects
@@ -424,7 +841,10 @@ namespace WindOINV3.CDC
  E_INVALID_SCREEN_EFFECT = -1,
  E_NONE = 0,
  E_SUPERIMPOSE = 1,
- E_TRANSPARANT = 2
+ E_TRANSPARANT = 2,
+ Dot,
+ Shade,
+ Transparent
  }
  #endregion
  #region eScreenNoForm
@@ -432,7 +852,9 @@ namespace WindOINV3.CDC
  {
  E_INVALID_SCREENNOFORM = -1,
  E_BCD = 0,
- E_BIN = 1
+ E_BIN = 1,
+ Dec,
+ Hex
  };
  #endregion
  #region eScreenOrder
@@ -484,6 +906,15 @@ namespace WindOINV3.CDC
  E_SOUNDMANAGER_SCREEN,
  E_SOUNDMANAGER_MUTE,
  E_SOUNDMANAGER_VOLUME,
+ BASE_SCREENS,
+ BasicScreen,
+ CONTROL_SCREENS,
+ DisplayTextScreen,
+ GROUP,
+ GlobalPopup,
+ GroupScreen,
+ POPUP_SCREENS,
+ RHMI240_320
  };
 
  #endregion
@@ -517,7 +948,8 @@ namespace WindOINV3.CDC
  E_INVALID_SCROLL_SPEED = 0,
  E_FAST_SCROLL = 1,
  E_MIDDLE_SCROLL = 2,
- E_SLOW_SCROLL = 3
+ E_SLOW_SCROLL = 3,
+ ssMedium
  }
  #endregion
  #region eSelectableProtocol
@@ -537,7 +969,200 @@ namespace WindOINV3.CDC
  E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_3 = 1 << 10,
  E_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION_4 = 1 << 11,
  E_PROTOCOL_WIRELESS_LAN = 1 << 13,
- E_PROTOCOL_USB_SPEAKER = 1 << 14
+ E_PROTOCOL_USB_SPEAKER = 1 << 14,
+ ABControlLogixTCP,
+ AB_LOGIX_Remote_Master,
+ AUTO_READ_WRITE,
+ AdvancedRS232,
+ BINARY,
+ BT_NFC_PCLINK,
+ BUILTIN_2,
+ Bacnet_IP,
+ Bacnet_MSTP,
+ BarcodeReader,
+ CAMERACOM_1,
+ CDC1,
+ CDC2,
+ CDC3,
+ CDC4,
+ CDP,
+ CIMONPLC3,
+ CIP_1,
+ CIP_2,
+ COM1,
+ COM2,
+ COM3,
+ COM4,
+ COM5,
+ CPLink,
+ CPU,
+ C_SP_ETHERNET_PROT,
+ C_SP_NONE,
+ C_SP_USERCOMM1,
+ C_SP_USERCOMM2,
+ CommandDirect,
+ Computer_Link,
+ Connect,
+ DEFAULT_0,
+ Default,
+ EIP,
+ EIPS,
+ Ethernet,
+ ETHERNET_IP,
+ E_SELECTABLE_PROTOCOL_OILINK,
+ E_SELECTABLE_PROTOCOL_RS422_485_OILINK,
+ ExtendHost,
+ ExternalCommunication,
+ FLNet,
+ FLNetIMI,
+ FLNetSLCompO,
+ FREE_DATA_COM,
+ FT_NORMAL,
+ Fast_MultiLink_MemLink,
+ Fast_MultiLink_Network,
+ HOSTCOM_0,
+ Host,
+ Host1,
+ Host2,
+ Host3,
+ Host4,
+ HostProtocol1,
+ HostProtocol2,
+ HostProtocol3,
+ HostProtocol4,
+ Host_NET_Link_Conditional,
+ Host_NET_Link_On_Request,
+ IEEE802_11wifi,
+ IGARLinkedWithLDR,
+ IGARLinkedWithLDRN4,
+ InterfaceExtension,
+ InternalConnect,
+ LSLGBUCier,
+ LSLGBUCierRetry,
+ MASTER_LINK,
+ MCProtocol_SubHost,
+ MELSEC_COMM,
+ MICRO800,
+ MMCP_CLIENT_READ,
+ MMCP_CLIENT_READ_WRITE,
+ MODBUS,
+ Modbus_ASCII,
+ Modbus_RTU,
+ MODBUS_SERVER_SERIAL_COM1_COM2,
+ MODBUS_SERVER_SERIAL_COM3,
+ MODBUS_SERVER_WEB_API,
+ MQTT,
+ MemoryLink,
+ MewTowerProtocol,
+ MitsubishiFXSeries,
+ ModbusTCP_Master,
+ ModbusTCP_Slave,
+ MonitorDisplay,
+ MonitorDriverService,
+ NONE,
+ NakonMaster,
+ Netlink,
+ NotUseProtocol1,
+ NotUsed,
+ OILink,
+ OILinkN4,
+ OILinkN5,
+ OMRON_FINS_COMM,
+ PASS_THROUGH,
+ PC10_COMPATIBLE,
+ PC3,
+ PCLINK,
+ PC_Host_Link,
+ PLC_LINK,
+ PROTOCOL_ALLEN_BRADLEY,
+ PROTOCOL_ASCII_SLAVE,
+ PROTOCOL_COMPATIBILITY_MODE,
+ PROTOCOL_ISM,
+ PROTOCOL_MODBUS_MASTER,
+ PROTOCOL_RTU_MODBUS_MASTER,
+ PROTOCOL_RTU_MODBUS_SLAVE,
+ PROTOCOL_SBUS,
+ PROTOCOL_SLAVE,
+ PROTOCOL_WW_HORNER_OWEN,
+ Print,
+ ProgramTool,
+ ProgrammingCommService,
+ Protocol1,
+ Protocol2,
+ Protocol3,
+ ProtocolSetting1,
+ ProtocolSetting2,
+ ProtocolSetting3,
+ ProtocolSetting4,
+ ProtocolSettingCSV,
+ ProtocolSettingIC,
+ ProtocolSettingTAG,
+ ProtocolSettingUSB2,
+ ProtocolSettingWifi,
+ Q1312JYslave,
+ RC,
+ RKP,
+ RRi5B,
+ RS422_SCADA,
+ RS485MitsubishiFXSeries,
+ RS485_SCADA,
+ RSLinx_Classic_11_55_OA_Linux,
+ Rex2Slave,
+ SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION1,
+ SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION2,
+ SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION3,
+ SELECTABLE_PROTOCOL_EXTERNAL_DEVICE_COMMUNICATION4,
+ SELECTABLE_PROTOCOL_OILINK_MASTER,
+ SELECTABLE_PROTOCOL_OILINK_SLAVE,
+ SELECTABLE_PROTOCOL_SUBHOST_COMMUNICATION,
+ SELECTABLE_PROTOCOL_USB_WIFI,
+ SELECTABLE_PROTOCOL_USER_COMMUNICATION1,
+ SELECTABLE_PROTOCOL_USER_COMMUNICATION2,
+ SELECTABLE_PROTOCOL_USER_COMMUNICATION3,
+ SLAVE_LINK,
+ SPEAKERPROTOCOL,
+ SUB_HOST_COMMUNICATION,
+ SerialProxy,
+ SimulatorDriverService,
+ Slave,
+ SmartWindConnect,
+ Std_HostLink,
+ SubHost,
+ SubHostComm,
+ UC1,
+ UC2,
+ UC3,
+ UD_TCE_485,
+ USB0,
+ USBWifi,
+ USB_2,
+ USB_3,
+ USB_4,
+ USER_COMM1,
+ USER_COMM2,
+ USER_COMM3,
+ Unassigned,
+ UniversalSerialRS485,
+ User1,
+ User2,
+ User_Define,
+ WIFI,
+ WIFIDATAEXCHAGEPROTOCOL,
+ WIFI_13,
+ WIFI_ACCESSPOINT,
+ WIFI_CLIENT,
+ WIFI_STATION,
+ WifiSetting,
+ WindOLinkMaster,
+ WindOLinkMasterBACnet,
+ Wireless,
+ XGFLNet,
+ eHostLinkFP2_3,
+ eHostLinkNoConversion,
+ eHostLinkSyscacFA,
+ eHostLinkSyscacFA3,
+ eModbusRTUSlaveB3000,
+ eOmronHostLink
  }
  #endregion
  #region eSettingMethod
@@ -545,7 +1170,9 @@ namespace WindOINV3.CDC
  {
  E_INVALID_SETTING_METHOD = -1,
  E_SERIAL_SETTING_METHOD = 0,
- E_RANDOM_SETTING_METHOD = 1
+ E_RANDOM_SETTING_METHOD = 1,
+ DIRECT,
+ INDIRECT
  };
  #endregion
  #region eSettingType
@@ -571,7 +1198,11 @@ namespace WindOINV3.CDC
  LDREditWindow,
  WNVEditWindow,
  WNVScreenList,
- WNVProjectList
+ WNVProjectList,
+ ProjectWindow,
+ ScreenDesign,
+ ScreenListView,
+ WLR
  };
  #endregion
  #region eShowDeviceRangeType
@@ -597,7 +1228,12 @@ namespace WindOINV3.CDC
  {
  E_MODE_INVALID = -1,
  E_MODE_SILENT = 0,
- E_MODE_NORMAL = 1
+ E_MODE_NORMAL = 1,
+ SHOW_AFTER_ALL_DOWNLOAD,
+ SHOW_HEADER_ONLY,
+ WITHPROGRESS,
+ eGENERAL_MODE,
+ eSMM_Data
  } ;
  #endregion
  #region eShowPropertyPage
@@ -626,7 +1262,25 @@ namespace WindOINV3.CDC
  E_SORT_DESCENDING = 2,
  E_OLD = 3,
  E_NEW = 4,
- E_NEWLEVEL = 5
+ E_NEWLEVEL = 5,
+ ASCENDING_SET,
+ CONAPPTIME,
+ CONFIRMATIONTIME,
+ DESCENDING_BUILDORDER,
+ DESCENDING_RECOVERYORDER,
+ DESCENDING_SET,
+ DESC_CONFIRMATION,
+ DESC_OCCURRENCE,
+ DESC_RECOVERY,
+ FirstLast,
+ LevelRegion,
+ LevelTime,
+ NEW_SET,
+ NEW_TO_OLD,
+ OCCURENCETIME,
+ OLD_SET,
+ OLD_TO_NEW,
+ RECOVERYTIME
  };
  #endregion
  #region eSourceData
@@ -634,7 +1288,11 @@ namespace WindOINV3.CDC
  {
  E_INVALID_SOURCEDATA = -1,
  E_SOURCEDATAVALUE = 0,
- E_SOURCEDATADEVICE = 1
+ E_SOURCEDATADEVICE = 1,
+ DEVICE,
+ NONE,
+ NUMBER,
+ VALUE
  };
  #endregion
  #region eSpecifyTarget
@@ -649,7 +1307,13 @@ namespace WindOINV3.CDC
  {
  E_INVALID_STOP_BIT = -1,
  E_1_BIT = 1,
- E_2_BIT = 2
+ E_2_BIT = 2,
+ Null,
+ One,
+ STOP_1_SB,
+ STOP_2_SB,
+ STOP_NONE,
+ Two
  }
  #endregion
  #region eStorageByte
@@ -657,7 +1321,9 @@ namespace WindOINV3.CDC
  {
  E_STORE_BYTE_INVALID = -1,
  E_STORE_UPPER_BYTE = 0,
- E_STORE_LOWER_BYTE
+ E_STORE_LOWER_BYTE,
+ Leftbyte,
+ Rightbyte
  }
  #endregion
  #region eStorageMethod
@@ -665,7 +1331,10 @@ namespace WindOINV3.CDC
  {
  E_INVALID_STORAGEMETHOD = -1,
  E_STORAGE_FIXED = 0,
- E_STORAGE_ROTATE = 1
+ E_STORAGE_ROTATE = 1,
+ Continue,
+ ON_PLC,
+ System
  };
  #endregion
  #region eStorageMethodOfNumericData
@@ -674,21 +1343,49 @@ namespace WindOINV3.CDC
  E_STORAGE_METHOD_OF_NUMERIC_DATA_INVALID = -1,
  E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_LOWER_WORD = 0,
  E_STORAGE_METHOD_OF_NUMERIC_DATA_FROM_UPPER_WORD = 1,
- E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES = 2
+ E_STORAGE_METHOD_OF_NUMERIC_DATA_FORM_UPPER_WORD_EXCLUDES = 2,
+ Automatic,
+ BCD,
+ BE,
+ BEByteSwap,
+ BYTE_ORDER_REVERS,
+ Big,
+ BigEndian,
+ FROM_UPPER_WORD_EXCLUDES_BIT_WORD_DEVICE,
+ LE,
+ LowHigh,
+ NULL,
+ Native,
+ NotConsider,
+ SignedBinaryBackward,
+ SignedBinaryForward,
+ SmallEndian,
+ Upper,
+ UpperByte,
+ Varying,
+ WORD_LOWER_8BIT_UPPER_8BIT
  };
  #endregion
  #region eStorageMethodOfNumericDataForWindLDR
  public enum eStorageMethodOfNumericDataForWindLDR : int
  {
  E_STORAGE_METHOD_OF_NUMERIC_DATA_BIG_ENDIAN = (0 << 4),
- E_STORAGE_METHOD_OF_NUMERIC_DATA_LITTLE_ENDIAN = (1 << 4)
+ E_STORAGE_METHOD_OF_NUMERIC_DATA_LITTLE_ENDIAN = (1 << 4),
+ DEVICE,
+ LH,
+ NONE
  };
  #endregion
  #region eStorageMethodOfStringData
  public enum eStorageMethodOfStringData
  {
  E_STORAGE_METHOD_OF_STRING_DATA_FROM_UPPER_BYTE = 0,
- E_STORAGE_METHOD_OF_STRING_DATA_FROM_LOWER_BYTE = 1
+ E_STORAGE_METHOD_OF_STRING_DATA_FROM_LOWER_BYTE = 1,
+ ASCII,
+ Fraction,
+ Normal,
+ Shift_JIS_1Byte,
+ Upper
  };
  #endregion
  #region eStoreStatus
@@ -696,7 +1393,9 @@ namespace WindOINV3.CDC
  {
  E_INVALID_STORESTATUS = -1,
  E_NO_STORE = 0,
- E_STORE = 1
+ E_STORE = 1,
+ Backup,
+ Primary
  };
  #endregion
  #region eSwitchType
@@ -709,7 +1408,30 @@ namespace WindOINV3.CDC
  E_3NOTCH_NO_RETURN,
  E_3NOTCH_R_RETURN,
  E_3NOTCH_L_RETURN,
- E_3NOTCH_BOTH_RETURN
+ E_3NOTCH_BOTH_RETURN,
+ BI_STABLE,
+ Both,
+ L_Return_3_position,
+ Left,
+ LeftSwitch,
+ MONO_STABLE,
+ Momentary,
+ Momentary_3State,
+ Multiple,
+ NO_Return_2_postions,
+ NO_Return_3_postions,
+ ROCKER,
+ R_Return_3_position,
+ Right,
+ RightSwitch,
+ SELECTOR_3_A,
+ SELECTOR_3_B,
+ SELECTOR_3_O,
+ SELECTOR_4WAY_SWITCH,
+ SELECTOR_LEFT,
+ SELECTOR_RIGHT,
+ SLIDER,
+ SWTYPE_MP_STANDBY_3POS
  }
  #endregion
  #region eSwitchingMethod
@@ -719,7 +1441,25 @@ namespace WindOINV3.CDC
  E_BIT = 0,
  E_VALUE = 1,
  E_FIXED_PERIOD_SWITCHING_METHOD = 2,
- E_TEXTID = 3
+ E_TEXTID = 3,
+ BY_FIXED_INTERVAL,
+ CONSECUTIVE,
+ DESIGNATED_DEVICE,
+ ExternalSwitching,
+ Forbid,
+ GeneralManual,
+ INDIRECT,
+ Index,
+ InternalSwitching,
+ MemoryAutomatic,
+ Mode,
+ OnBit,
+ Slide,
+ StartupOnly,
+ StreamlineMethod,
+ TagValueSetting,
+ Timer,
+ Word
  };
  #endregion
  #region eSystemLanguageAndDateFormat
@@ -727,7 +1467,13 @@ namespace WindOINV3.CDC
  {
  E_INVALID_FORMAT = -1,
  E_USA = 0,
- E_JAPAN = 1
+ E_JAPAN = 1,
+ DD_MM_YYYY,
+ English,
+ Eng_MM_DD_YY,
+ Japanese,
+ MM_DD_YYYY,
+ System
  }
  #endregion
  #region eTemplateType
@@ -751,7 +1497,84 @@ namespace WindOINV3.CDC
  E_ALIGN_RIGHT_LEFT = 6,
  E_ALIGN_CENTER_RIGHT = 7,
  E_ALIGN_CENTER_TOP = 8,
- E_ALIGN_LEFT_RIGHT = 9
+ E_ALIGN_LEFT_RIGHT = 9,
+ BOTTOM_OF_CENTER,
+ BottomAlignment,
+ BottomRight,
+ CENTER_MIDDLE,
+ C_Bottom,
+ C_Right,
+ CenterCenter,
+ Center_Character_Spaced,
+ Center_Cut,
+ Character_Spaced,
+ DoNotCare,
+ END,
+ H_BLINK,
+ LEFT_BOTTOM,
+ LEFT_MIDDLE,
+ LEFT_WRITING_LIMIT,
+ L_BLINK,
+ MIDDLE,
+ MiddleCenter,
+ Middle_vertical,
+ NOT_USED,
+ None,
+ OriginalPtAlignment,
+ OriginalPtVerticalAlignment,
+ RIGHT_MIDDLE,
+ RIGHT_WRITING_LIMIT,
+ R_BLINK,
+ RightAlignment,
+ RightJustified,
+ RightLower,
+ RightTop,
+ Right_Under_Line_Cut,
+ SET_BOTTOM,
+ SET_LEFT,
+ SET_RIGHT,
+ SET_TOP,
+ START,
+ ScreenLeftEdge,
+ TA_CENTERLEFT,
+ TA_LEFT,
+ TL_Bottom,
+ TL_Center,
+ TL_Left,
+ TL_Right,
+ TL_Top,
+ TOP_WRITING_LIMIT,
+ TextDown,
+ TextMiddle,
+ TextUp,
+ TopAlignment,
+ TopLeftAlignment,
+ TopRight,
+ UPPER_OF_CENTER,
+ VERTICAL,
+ V_BLINK,
+ Vertical_Up,
+ alignMiddle,
+ eHorizontalCenter,
+ eHorizontalLeft,
+ eHorizontalRight,
+ eNoAlignment,
+ eTextAlignCenterBottom,
+ eTextAlignRightCenter,
+ eVerticalBottom,
+ eVerticalCenter,
+ eVerticalTop,
+ mHorzCenter,
+ mHorzGroupCenter,
+ mHorzGroupLeft,
+ mHorzGroupRight,
+ mHorzLeft,
+ mHorzRight,
+ mVertBottom,
+ mVertCenter,
+ mVertGroupBottom,
+ mVertGroupTop,
+ mVertTop
  };
  #endregion
  #region eTextAnimation
@@ -759,7 +1582,9 @@ namespace WindOINV3.CDC
  {
  E_INVALID_ANIMATION = -1,
  E_TA_NORMAL = 0,
- E_TA_BLINK = 1
+ E_TA_BLINK = 1,
+ TextAnimation,
+ TextNoAnimation
  };
  #endregion
  #region eTextStyle
@@ -770,7 +1595,33 @@ namespace WindOINV3.CDC
  E_TS_BOLD = 2,
  E_TS_SHADOW = 3,
  E_TS_ITALIC = 4,
- E_TS_BOLDITALIC = 5
+ E_TS_BOLDITALIC = 5,
+ BlinkText,
+ BoldText,
+ Default,
+ DefaultValue,
+ DoubleHeight,
+ EMBOSS,
+ FTCOM,
+ Fine,
+ ItalicText,
+ MessageText,
+ Normal,
+ None,
+ NormalText,
+ OUTLINE,
+ OiSmallText,
+ OutLineText,
+ Outline2Edge,
+ TEXT_STYLE_NORMAL,
+ TEXT_STYLE_REVERSE,
+ eBoldStyle,
+ eNoStyle,
+ eRegularStyle,
+ eTextMode_Replace,
+ mBoldItalic,
+ mItalic,
+ mRegular
  };
  #endregion
  #region eThreshold
@@ -778,7 +1629,16 @@ namespace WindOINV3.CDC
  {
  E_INVALID_THRESHOLD = -1,
  E_THRESHOLD_VALUE = 0,
- E_THRESHOLD_DEVICE = 1
+ E_THRESHOLD_DEVICE = 1,
+ DeviceValue,
+ ERROR,
+ External,
+ Fixedvalue,
+ Internal,
+ None,
+ THRESHOLD_CONSTANT,
+ Tag,
+ eAll_Threshold_Resync
  };
  #endregion
  #region eTime
@@ -788,7 +1648,25 @@ namespace WindOINV3.CDC
  E_TIME_HH_MM = 0,
  E_TIME_HH_MM_SS = 1,
  E_TIME_NOT_DISPLAYED = 2,
- E_TIME_MM_SS = 3
+ E_TIME_MM_SS = 3,
+ CLOCK_SETUP_FORMAT,
+ HRMMSS,
+ HoursAndMinutes,
+ HoursMinutesSeconds,
+ MinutesAndSeconds,
+ NOTIME,
+ NoUse,
+ None,
+ TIME_END,
+ TIME_HIDE,
+ TIME_NONE,
+ TIME_TIME_AM_H_M_S,
+ TWELVE_HOUR,
+ TWENTYFOUR_HOUR,
+ X100,
+ eTime_12_COLON_MIN,
+ eTime_12_COLON_MIN_COLON_SEC,
+ eTime_24_COLON_MIN
  }
  #endregion
  #region eTimerPresetValueMode
@@ -796,13 +1674,23 @@ namespace WindOINV3.CDC
  {
  E_FIXED_VALUE = 0,
  E_REFERENCE_DEVICE = 1,
+ CONSTANT,
+ Decimal,
+ Device,
+ FixationOrReference,
+ Hexadecimal,
+ INDIRECT
  }
  #endregion
  #region eTimerPresetValueUnit
  public enum eTimerPresetValueUnit : int
  {
  E_SECONDS = 0,
- E_100_MILI_SECOND = 1
+ E_100_MILI_SECOND = 1,
+ Msec,
+ Sec,
+ ms,
+ s
  }
  #endregion
  #region eTokenType
@@ -811,7 +1699,12 @@ namespace WindOINV3.CDC
  E_INVALID_TOKEN_TYPE = 0,
  E_DEVICE_OR_VAL = 1,
  E_BINARY_OPERATOR = 2,
- E_PARENTHESES = 3
+ E_PARENTHESES = 3,
+ EBrackets,
+ EOperand,
+ EOperator,
+ OperandToken,
+ OperatorToken
  }
  #endregion
  #region eTransperancyPercent
@@ -826,7 +1719,17 @@ namespace WindOINV3.CDC
  E_PERCENT_60 = 5,
  E_PERCENT_70 = 6,
  E_PERCENT_80 = 7,
- E_PERCENT_90 = 8
+ E_PERCENT_90 = 8,
+ NoTransparency,
+ P10,
+ P20,
+ P30,
+ P40,
+ P50,
+ P60,
+ P70,
+ P80,
+ P90
  }
  #endregion
  #region eTreeItemType
@@ -870,7 +1773,13 @@ namespace WindOINV3.CDC
  {
  E_INVALID_TRIGGER_CONDITION_FOR_OP_LOG = -1,
  E_ALWAYS_FOR_OP_LOG = 0,
- E_DEVICE_FOR_OP_LOG = 1
+ E_DEVICE_FOR_OP_LOG = 1,
+ DEVICE_IS_OFF,
+ DEVICE_IS_ON,
+ Device,
+ Input,
+ Raise,
+ TriggerAlways
  }
  #endregion
  #region eTriggerOperandType
@@ -879,7 +1788,14 @@ namespace WindOINV3.CDC
  E_INVALID_OPERAND = -1,
  E_OPERAND_VALUE = 0,
  E_OPERAND_DEVICE = 1,
- E_OPERAND_TIMER_PERIOD = 2
+ E_OPERAND_TIMER_PERIOD = 2,
+ Constant,
+ DEVICE_REGISTER,
+ DeviceMemory,
+ TOT_DEVICE,
+ eOperand_Const,
+ eOperand_VCSELC,
+ eOperand_Var
  }
  #endregion
  #region eTriggerType
@@ -897,7 +1813,124 @@ namespace WindOINV3.CDC
  E_INHERITANCE_CONTACT = 64,
  E_ALWAYS_VISIBLE = 65,
  E_VISIBLE_CONDITION = 66,
- E_EMPTY = 67
+ E_EMPTY = 67,
+ Always,
+ ALWAYS_DISABLE,
+ ALWAYS_ENABLE,
+ Activation,
+ ArithmeticType,
+ BIT_OFF,
+ BIT_ON,
+ Bit,
+ BitOFF_Bit,
+ BitOFF_RT,
+ BitON_Bit,
+ BitON_RT,
+ BitON_SInt,
+ BitON_UInt,
+ BitTriggerType,
+ Bit_Disable,
+ Bit_Enable,
+ Both,
+ COMPARISON,
+ Condition,
+ CONDITIONAL_EXPRESSION,
+ Compare,
+ ConditionEqualToConstant,
+ Constant,
+ ControlDevice,
+ DELAY,
+ DEVICE_TYPE,
+ Device,
+ DeviceBit,
+ DeviceValue,
+ DoubleWordTriggerType,
+ EXPERT_EXC,
+ EXPERT_SM,
+ EXPRESSION,
+ ExpressionBit,
+ ExpressionComparison,
+ FIXED_PERIOD,
+ Falling,
+ HighToLow,
+ InputOff,
+ InputOn,
+ KeypadRepeat,
+ LATCH,
+ Ladder,
+ LogicalType,
+ LowToHigh,
+ MIX_DEVICE_TYPE,
+ Momentary,
+ MONITOREDVALUECHANGED,
+ Maintained,
+ MessageOperation,
+ MomentaryNC,
+ MultipleSwitchStateCheck,
+ NEGATIVEEDGE,
+ NONE,
+ NOT_USED,
+ NoCondition,
+ Notdefine,
+ OFF_NZ,
+ OFF_TO_ON,
+ OFF_Z,
+ OIValue,
+ OIValueChange,
+ ONANDOFF,
+ ON_NZ,
+ ON_TO_OFF,
+ ON_Z,
+ OnInputChange,
+ OneWordSignedArithmeticComparison,
+ OneWordUnsignedArithmeticComparison,
+ POSITIVEEDGE,
+ POSITIVE_TRIGGER,
+ Period,
+ PressToEnter,
+ PushButton,
+ REMAINING_AGINGTEST_DURATION,
+ ReadFromPLCAtInterval,
+ ReadFromPLCAtIntervalIfChanged,
+ ReadFromPLCOnScreenChange,
+ Rising,
+ SATISFY,
+ SATISFYING_THE_CONDITION,
+ SATISFY_ON_TO_OFF,
+ SelfTrigger,
+ SignedWordTriggerType,
+ SingleWordComparison,
+ SwitchCheck,
+ TEST_BW,
+ TEST_EQ,
+ TEST_ON,
+ TEST_RE,
+ TRIGGER_BIT,
+ TRIGGER_TYPE_EXTERNAL,
+ TT_COMMAND,
+ TT_CONDITION,
+ TT_DEVICE,
+ TT_FALL,
+ TT_HMI,
+ TT_RISE,
+ TYPE_NONE,
+ Timer,
+ Trigger_Ignore,
+ Trigger_None,
+ VOLTAGE_OUT_OF_RANGE,
+ Valid,
+ Word,
+ WordTriggerType,
+ eAlwaysEnabled,
+ eNoTrigger,
+ eSatisfyingCondition,
+ eTIMETrigger,
+ eUntilCondition,
+ eUntilOffCondition,
+ eUntilSatisfyingCondition,
+ eVisibleSatisfted,
+ eWhileCondition,
+ eWhileOnCondition
  }
  #endregion
  #region eUndoRedoAction
@@ -960,7 +1993,11 @@ namespace WindOINV3.CDC
  {
  E_VARIABLE_TYPE_INVALID = -1,
  E_VARIABLE_TYPE_NULL = 0,
- E_VARIABLE_TYPE_DEVICE = 1
+ E_VARIABLE_TYPE_DEVICE = 1,
+ DIRECT_ADDRESS,
+ INDIRECT_DEVICE,
+ NONE,
+ SOURCE_DEVICE_VARIABLERECIPES
  }
  #endregion
  #region eVideoMagnification
@@ -980,7 +2017,32 @@ namespace WindOINV3.CDC
  E_INVALID_VIEW_MODE = -1,
  E_BUTTON = 0,
  E_NOIMAGE = 1,
- E_DEVICE = 2
+ E_DEVICE = 2,
+ BORDER_ZERO_WIDTH,
+ DASH,
+ Design_Mode,
+ INVISIBLE,
+ Manual,
+ Max,
+ Monitor,
+ NORMAL,
+ NORMALMODE,
+ NavigateScreen,
+ None,
+ OFF,
+ ON,
+ PART_ON,
+ SELECT_MODE,
+ SPECIFYDEVICE,
+ UNKNOWN_VIEWMODE,
+ Undefined,
+ VIEW_MODE_NORMAL,
+ ViewNormal,
+ WNV_BUTTON,
+ WNV_DEVICE,
+ WNV_NO_IMAGE,
+ eModeView,
+ enIndirectOperation
  };
  #endregion
  #region eViewType
@@ -988,7 +2050,9 @@ namespace WindOINV3.CDC
  {
  E_INVALID_VIEW_TYPE = -1,
  E_ONE_LINE = 0,
- E_LIST = 1
+ E_LIST = 1,
+ HORIZONTAL,
+ VERTICAL
  }
  #endregion
  #region eVolumeType
@@ -996,7 +2060,11 @@ namespace WindOINV3.CDC
  {
  E_VT_INVALID = -1,
  E_VT_HORIZONTAL = 6,
- E_VT_VERTICAL = 7
+ E_VT_VERTICAL = 7,
+ ANALOG_POTENTIOMETER,
+ CCW,
+ CW,
+ LIMIT_SELECTOR
  }
  #endregion
 }

@@ -9,6 +9,22 @@ namespace WindOINV3.CDC
         E_NOT_DISPLAY_DATA = 0,     //条件を満たさない時はデータを表示しない
         E_NOT_UPGRADE_DATA = 1,    //条件を満たさない時はデータを更新しない
         E_NOT_SHOW_PART_IMAGE = 2,    //条件を満たさない時はパーツ画像を表示しない
+        Clear,
+        DISPLAY_BLANK,
+        DISPLAY_PREVIOUS_DATA,
+        DISPLAY_ZERO,
+        DoNotDisplayMessage,
+        DoNotUpdatePictureDisplay,
+        DontDisplayNumericalData,
+        DontUpdateTheLatestData,
+        Hide,
+        HoldCurrentStatus,
+        NOT_DISPLAY,
+        NOT_UPDATE,
+        NotUpdatePartObject,
+        OUTPUT_OFF,
+        Transparent,
+        WNSC_CLEAR
     }
 
     /// <summary>
@@ -19,6 +35,15 @@ namespace WindOINV3.CDC
         E_INVALID_YEAR = -1,
         E_DOUBLEFIGURES = 0,
         E_FOURFIGURES = 1,
+        Abbr,
+        Full,
+        SPECIFIED_FORMAT,
+        WINDOWS_FORMAT,
+        YEAR_NONE,
+        YEAR_YEAR__YY,
+        YEAR_YEAR__YYYY,
+        YY,
+        YYYY
     }
 
     /// <summary>
@@ -35,7 +60,8 @@ namespace WindOINV3.CDC
         E_ZOOM_250,
         E_ZOOM_300,
         E_ZOOM_350,
-        E_ZOOM_400
+        E_ZOOM_400,
+        zf50
     }
 
     //db Link
@@ -49,5 +75,21 @@ namespace WindOINV3.CDC
         E_MULTIDROP,				//!< For Mixed mode and Dedicated mode
         E_OILINK,                   //!< For OiLINK
         E_LOCAL_CF = 3,   //Local CF to CF
+        DISABLE,
+        DUALDROP_CFCARD,
+        ETHERNET_SETTING_FILE_FOR_BROADCAST,
+        FD,
+        FT1ARS485,
+        MULTIDROP_CHANNEL_0,
+        MULTIDROP_CHANNEL_1,
+        MULTI_VARIABLE,
+        MemoryLinkCabel,
+        MultiDropWithAll,
+        NO,
+        NOT_USED,
+        SINGLE,
+        SINGLEDROP,
+        eNoMultiDrop,
+        e_SingleDrop
     }
 }

@@ -9,7 +9,8 @@ namespace WindOINV3.CDC
         Low,
         Medium,
         Quartile,
-        High
+        High,
+        H
     }
 
 }

@@ -19,5 +19,8 @@ namespace WindOINV3.CDC
         /// No Update the Module.
         /// </summary>
         NoUpdateModule = 0x02,
+        CannotDownload,
+        IsNotSame,
+        IsSame
     }
 }

@@ -19,5 +19,7 @@ namespace WindOINV3.CDC
         /// Skip means not process this module settings.
         /// </summary>
         Skip = 0x02,
+        DOWNLOAD_FAIL,
+        DOWNLOAD_SUCCESS
     }
 }

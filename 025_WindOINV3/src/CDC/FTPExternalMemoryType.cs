@@ -11,5 +11,14 @@ namespace WindOINV3.CDC
         SDMemoryCard = 0x00,
         USBFlashDevice = 0x01,
         FTPServer = 0x02,
+        DriveA,
+        DriveB,
+        FTP,
+        FTP_TRANSFER_STORAGE,
+        HOST,
+        InternalMemory,
+        SD,
+        USB,
+        USBMemory2
     }
 }

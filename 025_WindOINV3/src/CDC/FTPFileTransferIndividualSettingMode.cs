@@ -7,5 +7,8 @@ namespace WindOINV3.CDC
     {
         FTPGeneral = 0x00,
         FTPTrigger = 0x01,
+        EDIT,
+        TRIGGER_CONDITION,
+        TriggerConditionTab
     }
 }

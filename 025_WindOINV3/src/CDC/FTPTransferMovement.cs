@@ -9,6 +9,7 @@ namespace WindOINV3.CDC
         /// Copy is 0, so a default-initialised value copies rather than moves.
         /// </summary>
         Copy = 0x00,
-        Move = 0x01
+        Move = 0x01,
+        Delete
     }
 }

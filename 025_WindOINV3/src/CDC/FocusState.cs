@@ -12,6 +12,9 @@ namespace WindOINV3.CDC
         LibNavigationFocus,
 
         //!< <summary>Library screen have focus</summary>
-        LibScreenFocus
+        LibScreenFocus,
+        LIBRARY_NAV_PANE,
+        NONE,
+        PART_DRAW_SCREEN
     }
 }

@@ -12,6 +12,8 @@ namespace WindOINV3.CDC
         REVERSE = 0,
 
         //!<summary>Focus type border</summary>
-        BORDER = 1
+        BORDER = 1,
+        LINEDOWN,
+        LINEUP
     }
 }

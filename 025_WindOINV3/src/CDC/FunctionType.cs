@@ -7,6 +7,8 @@ namespace WindOINV3.CDC
     {
         NormalType = 0,
         Versionup,
-        ChangeProductSeries
+        ChangeProductSeries,
+        Copy_Paste,
+        NV4IMPORT
     }
 }

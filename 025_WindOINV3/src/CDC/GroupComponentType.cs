@@ -8,6 +8,10 @@ namespace WindOINV3.CDC
         DefaultType = -1,
         PartObjectType = 0,
         ShapeObjectType,
-        MixType
+        MixType,
+        Mixed,
+        NPPartObject,
+        NoneComponent,
+        OIPartObject
     }
 }

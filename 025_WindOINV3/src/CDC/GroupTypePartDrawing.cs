@@ -7,6 +7,21 @@ namespace WindOINV3.CDC
         /// </summary>
         ONLY_PART = 0x00,
         ONLY_DRAWING = 0x01,
-        PART_AND_DRAWING = 0x02
+        PART_AND_DRAWING = 0x02,
+        AllLine,
+        AllShape,
+        CHECK_OFF,
+        CHECK_ON,
+        DRAWINGOBJGROUP,
+        DrawingGroup,
+        GROUP,
+        HeteroGroup,
+        Heterogeneous,
+        INTERMEDIATE_STATE,
+        NONE,
+        PartGroup,
+        PartGroupWithDrawings,
+        PartObject,
+        Shape
     }
 }

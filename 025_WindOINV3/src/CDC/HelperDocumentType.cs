@@ -28,6 +28,15 @@ namespace WindOINV3.CDC
         ContactUs,
 
         //!< <summary>Network User's Manual (for wL(x)R-N4 only)</summary>
-        NetworkUsersManual
+        NetworkUsersManual,
+        ContactQA,
+        HowToInstallUSBDriverPDF,
+        NetworkUserManual,
+        OpenSourceLibReleaseNote,
+        OpenSourceLibReleaseRevisionHistory,
+        OpenSourceLibReleaseVersion,
+        RegisterSoftWare,
+        USBDriver,
+        VersionInfo
     }
 }

@@ -7,6 +7,10 @@ namespace WindOINV3.CDC
         /// </summary>
         IPFromProjectSetting = 0,
         IPFromNetworkSetting = 1,//"LAN1/2"
-
+        AUTO,
+        ProgramSetting,
+        Static,
+        UseCommunicationSettingValue,
+        UseThisSettingValue
     }
 }

@@ -9,6 +9,9 @@ namespace WindOINV3.CDC
         /// The short base type makes this enum two bytes in size.
         /// </summary>
         Normal = 0,
-        Kernel = 1
+        Kernel = 1,
+        ALL_CLEAR_DOWNLOAD,
+        CF,
+        OS
     }
 }

@@ -20,7 +20,16 @@ namespace WindOINV3.CDC
         /// <summary>
         /// Monitor Mode is SIMULATOR_MONITOR_MODE
         /// </summary>
-        SIMULATOR_MONITOR_MODE = 3
+        SIMULATOR_MONITOR_MODE = 3,
+        Ethernet,
+        Local,
+        Monitoring,
+        MultiStationOnline,
+        NONE,
+        RUN,
+        SIMULATE,
+        Simulating,
+        SingleStationOnline
     };
 
     /// <summary>

@@ -11,6 +11,10 @@ namespace WindOINV3.CDC
         BothValited,
         NoInvalid,
         NameInvalid,
-        BothInvalid
+        BothInvalid,
+        Both,
+        Name,
+        None,
+        Number
     }
 }

@@ -8,6 +8,10 @@ namespace WindOINV3.CDC
         Success,
         ArgumentError,
         ConnectionError,
-        Failure
+        Failure,
+        AddressAccessible,
+        ErrorExecutive,
+        ErrorInternal,
+        ErrorNeedAdminPermission
     }
 }

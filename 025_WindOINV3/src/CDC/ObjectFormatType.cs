@@ -20,5 +20,17 @@ namespace WindOINV3.CDC
         RotateRight,      /// Rotate Selection Right
         FlipVertical,     /// Flip Selection Virtical
         FlipHorizontal,    /// Flip Selection Horizontal
+        AcrossSpacing,
+        HorizontalFlip,
+        VerticalFlip,
+        VerticalSpacing,
+        eBottom,
+        eCenter,
+        eHSpace,
+        eLeft,
+        eMiddle,
+        eRight,
+        eTop,
+        eVSpace
     }
 }

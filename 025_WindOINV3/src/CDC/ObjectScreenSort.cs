@@ -6,6 +6,12 @@ namespace WindOINV3.CDC
         /// Front is 0 and Back is 1, the reverse of LayerOrderFrontBack.
         /// </summary>
         Front = 0,
-        Back = 1
+        Back = 1,
+        BringToFront,
+        DownFront,
+        SendToBack,
+        SetToBackObj,
+        SetToFrontObj,
+        UpBack
     }
 }

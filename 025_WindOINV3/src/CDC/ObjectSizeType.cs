@@ -6,6 +6,9 @@ namespace WindOINV3.CDC
         /// Heigth is 0 and Width is 1.
         /// </summary>
         Heigth = 0,
-        Width = 1
+        Width = 1,
+        Height,
+        SameHeight,
+        SameWidth
     }
 }

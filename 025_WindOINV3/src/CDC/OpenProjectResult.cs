@@ -10,6 +10,14 @@ namespace WindOINV3.CDC
         /// </summary>
         Fail = 0x00,
         Success = 0x01,
-        CancelOpen = 0x02
+        CancelOpen = 0x02,
+        Canceled,
+        CopyOpenProject,
+        CreateNewProjectFrom,
+        FAIL_DOWNLOADING,
+        FAIL_UNKNOWN,
+        Ivalid,
+        NOT_WIND,
+        OpenOldVersionProject
     }
 }

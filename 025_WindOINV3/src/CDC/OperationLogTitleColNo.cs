@@ -15,5 +15,9 @@ namespace WindOINV3.CDC
         PART_NAME = 5,
         DEVICE_ADDRESS = 6,
         CHANGED_TO = 7,
+        Device,
+        Event,
+        EventPart,
+        ScreenNo
     }
 }

@@ -17,6 +17,11 @@ namespace WindOINV3.CDC
         PARAMETER3 = 0x02,
 
         // PARAMETER4 for PLC Driver setting second parameter.
-        PARAMETER4 = 0x03
+        PARAMETER4 = 0x03,
+        None,
+        StationNo1,
+        StationNo2,
+        StationNo3,
+        StationNo4
     }
 }

@@ -7,6 +7,13 @@ namespace WindOINV3.CDC
         /// </summary>
         Invalid = 0x00,
         DigitalModule = 0x25,
-        AnalogModule = 0x20
+        AnalogModule = 0x20,
+        ANALOG_MODULE_1 = 38,
+        ANALOG_MODULE_16,
+        AdapterModule,
+        PLC_GAM,
+        PLC_GDM,
+        eModuleTypeANALOG_8AD4DA_1,
+        eModuleTypeDIGITAL_16ER
     }
 }

@@ -7,6 +7,15 @@ namespace WindOINV3.CDC
         /// </summary>
         STANDARD = 0,
         CUSTOM = 1,
-        SAMPLE = 2
+        SAMPLE = 2,
+        CurrentState,
+        Download,
+        Edit,
+        SampleLibrary,
+        StandardLibrary,
+        UserLibrary,
+        WNVCustom,
+        WNVStandard,
+        opened
     }
 }

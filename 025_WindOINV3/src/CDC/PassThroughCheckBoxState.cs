@@ -16,5 +16,17 @@ namespace WindOINV3.CDC
 
         //!< <summary>Check=Invisible (Action of the Data Copy)</summary>
         E_DEFAULT_CHECK_INVISIBLE = 3,
+        Checked,
+        CheckedDisabled,
+        Disable,
+        Enable_Checked,
+        Enabled,
+        NOT_CHECK,
+        NonChecked,
+        NotDisplay,
+        PT_ONLY_CHECKED,
+        TRUE,
+        UnChecked,
+        UncheckAndDisable
     }
 }

@@ -8,6 +8,10 @@ namespace WindOINV3.CDC
         None,
         OnlyNo,
         OnlyName,
-        Both
+        Both,
+        DuplicacyBoth,
+        DuplicacyIDOnly,
+        DuplicacyPictureName,
+        NoDuplicacy
     }
 }

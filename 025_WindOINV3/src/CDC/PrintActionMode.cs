@@ -9,6 +9,13 @@ namespace WindOINV3.CDC
         ACTION_PRINT_SCREEN, 
         
         //!< <summary>cancel print</summary>
-        ACTION_CANCEL_PRINTING
+        ACTION_CANCEL_PRINTING,
+        CancelPrint,
+        END,
+        PNGFILE,
+        START,
+        StartPrint,
+        TEXT_PRINT,
+        XML_PDF
     }
 }

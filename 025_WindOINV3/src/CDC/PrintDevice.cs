@@ -13,6 +13,13 @@ namespace WindOINV3.CDC
         /// <summary>
         /// The Print Device is Cf card
         /// </summary>
-        CFCARD
+        CFCARD,
+        ExternalDevice,
+        ExternalMemory,
+        LOCAL,
+        LocalPrinter,
+        Printer,
+        SERVER,
+        USB
     }
 }

@@ -26,6 +26,16 @@ namespace WindOINV3.CDC
         ScriptManager,
         TextManager,
         TagEditor,
-        Screens
+        Screens,
+        ALARM,
+        DATA,
+        DC,
+        FTP,
+        MULTIMEDIA_SETTING,
+        OPERATE,
+        PM,
+        PRJSET,
+        SCREEN_SETTING,
+        SOUND_SETTING
     }
 }

@@ -7,12 +7,21 @@ namespace WindOINV3.CDC
     public enum DialogLaunchFrom
     {
         RIBBON_WORKSPACE,
-        VIDEODISPLAY
+        VIDEODISPLAY,
+        FROM_DEVICE_HOLDER,
+        ProjectWindow,
+        Statusbar,
+        VideoPropertyDlg
     }
 
     public enum DisplayInput
     {
         FILE_SD_CARD,
-        VIDEO_INPUT
+        VIDEO_INPUT,
+        EXT,
+        InputWithBuiltInCameraAndAudio,
+        NoVideoInput,
+        NotValidForCapture,
+        ValidForCapture
     }
 }

@@ -9,6 +9,11 @@ namespace WindOINV3.CDC
         /// Channel numbers run one above their values: Channel1 is 0.
         /// </summary>
         Channel1 = 0x00,        /// Audio channel 1.
-        Channel2 = 0x01         /// Audio channel 2.
+        Channel2 = 0x01,         /// Audio channel 2.
+        CH1,
+        CH2,
+        Input1,
+        Input2,
+        RECCHANNEL_USB
     }
 }

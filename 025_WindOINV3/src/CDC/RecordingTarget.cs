@@ -10,6 +10,11 @@ namespace WindOINV3.CDC
         /// </summary>
         Video = 0x01,         
         Audio = 0x02,         
-        VideoAndAudio = 0x03
+        VideoAndAudio = 0x03,
+        EventOnly,
+        RECTARGET_SD,
+        RECTARGET_USB,
+        VIDEO_AUDIO,
+        VIDEO_ONLY
     }
 }

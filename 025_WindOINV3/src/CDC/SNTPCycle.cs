@@ -12,6 +12,11 @@ namespace WindOINV3.CDC
         Every1Hour = 0x01,
         Every1Day = 0x02,
         Every1Week = 0x03,
-        Every30Days = 0x04
+        Every30Days = 0x04,
+        ONE_DAY,
+        ONE_HOUR,
+        ONE_WEEK,
+        TEN_MIN,
+        THIRTY_DAYS
     }
 }

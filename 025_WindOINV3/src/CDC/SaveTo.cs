@@ -11,5 +11,10 @@ namespace WindOINV3.CDC
         Unchecked =-1,
         InternalMemory = 0x00,
         ExternalMemoryDevice = 0x01,
+        ExternalMemoryCard,
+        Flash,
+        ProgramRAM,
+        Project,
+        UnitMemory
     }
 }

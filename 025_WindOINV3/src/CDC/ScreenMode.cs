@@ -9,6 +9,8 @@ namespace WindOINV3.CDC
         AUTO_SETUP,
         
         //!<The mode is INDIVIDUAL_SETTINGS.
-        INDIVIDUAL_SETTINGS
+        INDIVIDUAL_SETTINGS,
+        Auto,
+        EDIT
     }
 }

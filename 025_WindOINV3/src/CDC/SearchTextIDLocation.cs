@@ -13,5 +13,7 @@ namespace WindOINV3.CDC
         Object = 0,
         ScreenTitle = 1,
         ProjectSystem = 2,
+        BaseScreen,
+        System
     }
 }

@@ -12,6 +12,7 @@ namespace WindOINV3.CDC
         SaveTo,
         TriggerCondition,
         TriggerDeviceAddress,
-        Repeat
+        Repeat,
+        DeviceAddress
     }
 }

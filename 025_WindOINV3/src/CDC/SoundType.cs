@@ -9,6 +9,9 @@ namespace WindOINV3.CDC
         /// BeepSound is 0, the default for an unset value.
         /// </summary>
         BeepSound = 0,
-        SoundFile = 1
+        SoundFile = 1,
+        Internal_Melody,
+        PredefinedSound,
+        UserSound
     }
 }

@@ -12,6 +12,8 @@ namespace WindOINV3.CDC
         /// </summary>
         OFF = 0x00,
         ON = 0x01,
-        ONOFF = 0x02
+        ONOFF = 0x02,
+        Both,
+        CURRENT
     }
 }

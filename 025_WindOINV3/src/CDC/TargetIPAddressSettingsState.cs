@@ -11,6 +11,14 @@ namespace WindOINV3.CDC
         DownloadAdd,
         DownloadEdit,
         TargetIPAddressAdd,
-        TargetIPAddressEdit
+        TargetIPAddressEdit,
+        FromEthSettingDialogAdd,
+        FromEthSettingDialogEdit,
+        FromMonitorSettingDialogAdd,
+        FromMonitorSettingDialogEdit,
+        TargetIPWithSetting,
+        TargetIPWithSettingEdit,
+        TargetIPWithoutSetting,
+        TargetIPWithoutSettingEdit
     }
 }

@@ -9,6 +9,9 @@ namespace WindOINV3.CDC
         ABTag = 1,  //The target type is ABTag
         Velledex = 2, //The target type is Velledex
         DRAVEVIO = 3,  //The target type is DRAVEVIO
-        ABMicro800Tag = 4  //The target type is ABMicro800Tag
+        ABMicro800Tag = 4,  //The target type is ABMicro800Tag
+        ABMicroTag,
+        ABNativeTag,
+        Private
     }
 }

@@ -8,6 +8,7 @@ namespace WindOINV3.CDC
         NORMAL = 0,
         NUMERALPHABET = 1,
         NUMERICALONLY = 2,
-        ASCII = 3
+        ASCII = 3,
+        AlphaNumeric
     }
 }

@@ -11,6 +11,8 @@ namespace WindOINV3.CDC
         DayLightNotExist = 0x00,
         DayLightExist = 0x01,
         DayLightOnly = 0x02,
-        NotSupport = 0x03
+        NotSupport = 0x03,
+        NOT_USED,
+        SELECTABLE
     }
 }

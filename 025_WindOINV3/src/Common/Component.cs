@@ -8,7 +8,13 @@ namespace WindOINV3.Common
     public enum GridStyle
     { 
         Grid=1,
-        Line=2
+        Line=2,
+        Dotted,
+        Dash,
+        Dot,
+        GridStyleDotted,
+        Solid,
+        Underline
     }
     /// <summary>
     /// Values start at 1, so a default of 0 matches neither type.
@@ -16,7 +22,12 @@ namespace WindOINV3.Common
     public enum GridType
     {
         Other= 1,
-        TouchPanel = 2
+        TouchPanel = 2,
+        AllOver,
+        DOTS,
+        Horizontal,
+        LINES,
+        OtherPanel
     }
 
     /// <summary>

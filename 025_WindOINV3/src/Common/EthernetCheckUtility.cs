@@ -37,6 +37,7 @@ namespace WindOINV3.Common
             CombineError = 4,
 
             DefaultGatewayError = 5,
+            None
         }
 
         /// <summary>

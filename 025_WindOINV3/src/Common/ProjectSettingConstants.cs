@@ -209,7 +209,11 @@ namespace WindOINV3.Common
         /// </summary>
         public enum UpdateMode
         {
-            Add = 0, Edit, Copy, Delete, Insert
+            Add = 0, Edit, Copy, Delete, Insert,
+            DUPLICATE,
+            INSERTNOUPDATE,
+            MODIFY,
+            eUserProtocol
         }
         #endregion
 

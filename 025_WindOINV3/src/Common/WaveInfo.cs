@@ -24,6 +24,7 @@ namespace WindOINV3.Common
             Unknow = 0,
             Monaural = 1,
             Stereo = 2,
+            NONE
         }
 
         public bool IsWaveFile

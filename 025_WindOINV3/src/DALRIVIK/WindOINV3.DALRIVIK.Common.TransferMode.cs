@@ -7,5 +7,7 @@ namespace WindOINV3.CDC
     {
         Pasv = 0,
         Active = 1,
+        Explicit,
+        Passive
     }
 }

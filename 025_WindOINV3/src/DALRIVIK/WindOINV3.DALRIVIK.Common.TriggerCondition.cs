@@ -8,5 +8,8 @@ namespace WindOINV3.CDC
         Unchecked = -1,
         None = 0,
         DeviceAddress = 1,
+        Change,
+        Condition,
+        Trigger
     }
 }

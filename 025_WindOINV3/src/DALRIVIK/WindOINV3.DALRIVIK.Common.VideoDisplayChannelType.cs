@@ -8,5 +8,6 @@ namespace WindOINV3.CDC
         Channel1 = 0,
         Channel2 = 1,
         AVI = 2,
+        InvalidChannel
     }
 }

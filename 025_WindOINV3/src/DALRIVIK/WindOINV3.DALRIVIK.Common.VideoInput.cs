@@ -7,5 +7,7 @@ namespace WindOINV3.CDC
     {
         NTSC = 0,
         PAL = 1,
+        CHROMA_S_VIDEO,
+        VIDEO_COMPOSITE
     }
 }

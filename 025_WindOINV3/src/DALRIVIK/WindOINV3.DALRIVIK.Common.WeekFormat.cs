@@ -10,5 +10,19 @@ namespace WindOINV3.CDC
         WeekAlphabetFull = 2,
         WeekChinese = 3,
         Customize = 4,
+        Custom,
+        Day0,
+        Day1,
+        Day2,
+        Day3,
+        Day4,
+        FULL,
+        HALF,
+        NONE,
+        PHON,
+        USER,
+        _0_YK,
+        _1_SUN,
+        _3_KK
     }
 }

@@ -7,6 +7,19 @@ namespace WindOINV3.CDC
     {
         E_INVALID_ACCESS = -1,
         E_CF = 0,
-        E_MEM = 1
+        E_MEM = 1,
+        ALL,
+        Application,
+        CFMemory,
+        CF_Card,
+        CSV_AND_MEMORY,
+        ExternalMemoryCard,
+        HOST,
+        InternalMemory,
+        Local,
+        MemoryCard,
+        None,
+        PLC,
+        User
     }
 }

@@ -271,7 +271,35 @@ namespace WindOINV3.CDC
         /// This is the last member and has no trailing comma. Adding a member after it needs a
         /// comma here.
         /// </summary>
-        E_ACTOR_DOWNLOAD_EXPANSION_MODULE
-
+        E_ACTOR_DOWNLOAD_EXPANSION_MODULE,
+        CFCard,
+        CFCard_IC3,
+        Client,
+        DataLog_Individual_Settings,
+        DataLog_Select_File,
+        Dialog,
+        HmBr,
+        MODE_SOURCE_DOWNLOAD_SELECTION,
+        MODE_SOURCE_UPLOAD_SELECTION,
+        MobileTablet,
+        NO_ACTOR,
+        OtExceed,
+        PAINT_SELECTED_METER_PART,
+        PROTOCOL_LIB_DLG_FOR_COMMAND,
+        ProjectCreator_WND_A,
+        REDO,
+        SETTINGS_ACTOR,
+        SET_COMMON_DELAULT_VALUES,
+        Software,
+        USER_COMMUNICATION,
+        VSA2,
+        WNEI3,
+        WindLDR_Edit,
+        eActor_DownloadExpansionModuleDialog,
+        eCF_DATA_UPLOAD,
+        eParentForm,
+        eSmartWindO,
+        eUserCommunicationListProtocol,
+        eWindow5000_V400x
     }
 }

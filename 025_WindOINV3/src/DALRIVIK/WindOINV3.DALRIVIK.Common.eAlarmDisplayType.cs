@@ -9,5 +9,11 @@ namespace WindOINV3.CDC
         E_INVALID_ALARM_TYPE = -1,
         E_ALARM_VALUE,
         E_ALARM_DEVICE,
+        CONSTANT_VALUE,
+        DVICE_ADDRESS,
+        DeviceAddress,
+        ENABLE,
+        direct_input,
+        indirect_input
     }
 }

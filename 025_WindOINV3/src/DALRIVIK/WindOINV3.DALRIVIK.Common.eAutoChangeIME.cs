@@ -8,5 +8,7 @@ namespace WindOINV3.CDC
         // Integer enums for the associated module element
         E_UNCHECKED,
         E_CHECKED,
+        Disable,
+        FollowDeviceSettings
     }
 }

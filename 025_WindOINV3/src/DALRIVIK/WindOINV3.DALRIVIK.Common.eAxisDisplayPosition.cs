@@ -7,5 +7,14 @@ namespace WindOINV3.CDC
     {
         AboveX,
         BelowX,
+        AXIS_DISPLAY_POSITION_DOWN,
+        AXIS_DISPLAY_POSITION_UP,
+        Axis,
+        BOTTOM,
+        BesideUnderTheAxis,
+        Front,
+        LEFT,
+        ON,
+        RIGHT
     }
 }

@@ -17,6 +17,8 @@ namespace WindOINV3.CDC
         E_57600 = 57600,
         E_115200 = 115200,
         E_187500 = 187500,
-        E_375000 = 375000
+        E_375000 = 375000,
+        COMMIF_NONE_BAUD,
+        Null
     }
 }

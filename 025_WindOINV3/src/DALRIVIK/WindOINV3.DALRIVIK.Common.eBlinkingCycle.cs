@@ -10,6 +10,16 @@ namespace WindOINV3.CDC
         E_NONE,
         E_1_0_SEC,
         E_0_5_SEC,
-        E_BACKLIGHT_OFF
+        E_BACKLIGHT_OFF,
+        CYCLE_1_0,
+        CycleA,
+        CycleB,
+        CycleC,
+        Half,
+        Sec1,
+        T_02,
+        T_05,
+        sixzerosec,
+        twozerosec
     }
 }

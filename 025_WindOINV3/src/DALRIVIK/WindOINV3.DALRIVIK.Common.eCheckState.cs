@@ -9,6 +9,13 @@ namespace WindOINV3.CDC
         E_INVALID_CHECK = -1,
         E_UNCHECKED,
         E_CHECKED,
-        E_DIMMED_CHECKED
+        E_DIMMED_CHECKED,
+        C,
+        Invisible,
+        NotSupported,
+        State0,
+        State2,
+        THREE_D,
+        checkState
     }
 }

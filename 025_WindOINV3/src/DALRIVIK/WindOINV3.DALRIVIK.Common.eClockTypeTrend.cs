@@ -10,5 +10,13 @@ namespace WindOINV3.CDC
         E_TIME_TREND,
         E_DATE_TREND,
         E_DATEANDTIME_TREND,
+        CLOCK_TYPE_TREND_DATE_TIME,
+        CLOCK_TYPE_TREND_NONE,
+        DateAndTime,
+        HOUR_12,
+        MONTH_DATE_DAY_TYPE,
+        NoClockSetting,
+        None,
+        TwelveClock
     }
 }

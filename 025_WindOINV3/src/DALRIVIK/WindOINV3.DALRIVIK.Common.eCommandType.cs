@@ -9,6 +9,15 @@ namespace WindOINV3.CDC
         E_COMMAND_TYPE_INVALID = -1,
         E_COMMAND_TYPE_TXD = 0,
         E_COMMAND_TYPE_RXD,
-        E_COMMAND_TYPE_INCHING
+        E_COMMAND_TYPE_INCHING,
+        CopyCommand,
+        FORCE_ON,
+        IN,
+        InchingStop,
+        None,
+        UserInchingCommand,
+        UserRXDCommand,
+        UserTXDCommand,
+        Write
     }
 }

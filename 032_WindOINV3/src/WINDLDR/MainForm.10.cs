@@ -134,7 +134,7 @@ namespace WINDLDR
                 case eTriggerType.OFF_TO_ON:
                 case eTriggerType.ON_TO_OFF:
                 case eTriggerType.LATCH:
-                case eTriggerType.MOMENTARY:
+                case eTriggerType.Momentary:
                     string deviceAddress = string.Empty;
                     // With no setting CDC, the condition counts as set only when the manager
                     // returns a non-empty script for the ID.
@@ -167,7 +167,7 @@ namespace WINDLDR
                     }
 
                     break;
-                case eTriggerType.SATISFY_CONDITION:
+                case eTriggerType.E_SATISFY_THE_CONDITION:
                 case eTriggerType.SATISFY_ON_TO_OFF:
                     triggerSettingID = triggerConditionCDC.DeviceORTriggerCondtnID;
                     // An ID of zero means no condition has been set up, so the condition is

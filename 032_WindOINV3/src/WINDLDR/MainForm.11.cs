@@ -291,11 +291,11 @@ namespace WINDLDR
 		/// </summary>
 		EventHandler lineTypeDotEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.Dot, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_DOTTED, false);
 				});
 		EventHandler lineTypeDsahEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.Dash, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_DASHED, false);
 				});
 		EventHandler lineTypeSolidEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
@@ -303,7 +303,7 @@ namespace WINDLDR
 				});
 		EventHandler lineTypeLongDashEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{
-					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.LongDash, false);
+					WindOINV3.WNVScreenEntityManager.Default.ChangeLineType(WindOINV3.CDC.eLineStyle.E_LONGDASHED, false);
 				});
 		EventHandler lineTypeLongDashDotEvent = new EventHandler(delegate (object sender, EventArgs e)
 				{

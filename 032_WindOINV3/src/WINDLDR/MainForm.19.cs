@@ -457,7 +457,7 @@ namespace WINDLDR
                 // This assumes the settings contain an Ethernet interface. If GetIndexForInterface
                 // returned an index that is out of range, the indexer would throw and the catch
                 // would only log it.
-                int index = Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.ETHERNET);
+                int index = Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                 EthernetInterfaceCDC communicationInterfaceCDC = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[index];
                 WNVManager.Default.projectSettingCDC.CommunicationInterface.DHCPSetting = communicationInterfaceCDC.DHCPSetting;
                 if (mainForm.IsProjectClosed)

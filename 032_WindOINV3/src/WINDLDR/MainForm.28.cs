@@ -190,13 +190,13 @@ namespace WINDLDR
                     case eLineStyle.E_SOLID:
                         nvShapeStyle.btnLineTypeSolid.Checked = true;
                         break;
-                    case eLineStyle.Dot:
+                    case eLineStyle.E_DOTTED:
                         nvShapeStyle.btnLineTypeDot.Checked = true;
                         break;
-                    case eLineStyle.Dash:
+                    case eLineStyle.E_DASHED:
                         nvShapeStyle.btnLineTypeDash.Checked = true;
                         break;
-                    case eLineStyle.LongDash:
+                    case eLineStyle.E_LONGDASHED:
                         nvShapeStyle.btnLineTypeLongDash.Checked = true;
                         break;
                     case eLineStyle.E_LONGDASHDOT:
@@ -276,7 +276,7 @@ namespace WINDLDR
                         isTextStyleBlank = temporaryTextStyle != tempTexritem.TextCDC.TextStyle ? true : isTextStyleBlank;
                         // The shadow colour button is enabled if any selected text component uses
                         // the Shadow style, not only when all of them do.
-                        WNVScreenEntityManager.Default.enableTextShadowColor = (tempTexritem.TextCDC.TextStyle == eTextStyle.Shadow) || WNVScreenEntityManager.Default.enableTextShadowColor ? true : false;
+                        WNVScreenEntityManager.Default.enableTextShadowColor = (tempTexritem.TextCDC.TextStyle == eTextStyle.E_TS_SHADOW) || WNVScreenEntityManager.Default.enableTextShadowColor ? true : false;
                     }
                 }
             }
@@ -321,16 +321,16 @@ namespace WINDLDR
             {
                 switch (textStyle)
                 {
-                    case eTextStyle.Regular:
+                    case eTextStyle.E_TS_REGULAR:
                         nvTextStyle.btnTextStyleRegular.Checked = true;
                         break;
-                    case eTextStyle.Bold:
+                    case eTextStyle.E_TS_BOLD:
                         nvTextStyle.btnTextStyleBold.Checked = true;
                         // For Bold and Shadow, focus is moved to the Regular button after
                         // checking.
                         nvTextStyle.btnTextStyleRegular.Focus();
                         break;
-                    case eTextStyle.Shadow:
+                    case eTextStyle.E_TS_SHADOW:
                         nvTextStyle.btnTextStyleShadow.Checked = true;
                         nvTextStyle.btnTextStyleRegular.Focus();
                         break;

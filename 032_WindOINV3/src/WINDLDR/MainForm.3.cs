@@ -198,13 +198,13 @@ namespace WINDLDR
             // must hold at least that many entries.
             for (int blockCount = 0; blockCount < recipeSettingCDC.NoofBlock; blockCount++)
             {
-                if (recipeSettingCDC.RecipeBlockArray[blockCount].TriggerSetting == WindOINV3.CDC.eReadWriteProperty.Read
+                if (recipeSettingCDC.RecipeBlockArray[blockCount].TriggerSetting == WindOINV3.CDC.eReadWriteProperty.E_RWP_READ
                     && this.IsInvalidDeviceAddress(recipeSettingCDC.RecipeBlockArray[blockCount].ReadTriggerDevice, "WORD_R_RW", true, false))
                 {
                     return false;
                 }
 
-                if (recipeSettingCDC.RecipeBlockArray[blockCount].TriggerSetting == WindOINV3.CDC.eReadWriteProperty.Write
+                if (recipeSettingCDC.RecipeBlockArray[blockCount].TriggerSetting == WindOINV3.CDC.eReadWriteProperty.E_RWP_WRITE
                     && this.IsInvalidDeviceAddress(recipeSettingCDC.RecipeBlockArray[blockCount].WriteTriggerDevice, "WORD_R_RW", true, false))
                 {
                     return false;
@@ -212,7 +212,7 @@ namespace WINDLDR
 
                 // With ReadWrite, both trigger devices must be valid. With Read or Write, only the
                 // matching one is checked.
-                if (recipeSettingCDC.RecipeBlockArray[blockCount].TriggerSetting == WindOINV3.CDC.eReadWriteProperty.ReadWrite)
+                if (recipeSettingCDC.RecipeBlockArray[blockCount].TriggerSetting == WindOINV3.CDC.eReadWriteProperty.E_RWP_READWRITE)
                 {
                     if (this.IsInvalidDeviceAddress(recipeSettingCDC.RecipeBlockArray[blockCount].WriteTriggerDevice, "WORD_R_RW", true, false)
                         || this.IsInvalidDeviceAddress(recipeSettingCDC.RecipeBlockArray[blockCount].ReadTriggerDevice, "WORD_R_RW", true, false))
@@ -554,7 +554,7 @@ namespace WINDLDR
                     if ((channelDataSetting.CopyDataLogData == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.DestinationDeviceName, "WORD_RW", true, true))
                      || (channelDataSetting.CheckSpecifyFileNamebyValueOfDeviceBatch == WindOINV3.CDC.eCheckState.E_CHECKED && this.IsInvalidDeviceAddress(channelDataSetting.SpecifyFileNamebyValueOfDeviceBatch, "WORD_R_RW", true, true))
                      || (channelDataSetting.NumberOfData == WindOINV3.CDC.eCopyRangeValue.Device && this.IsInvalidDeviceAddress(channelDataSetting.NumberOfDataDeviceName, "WORD_R_RW", true, true))
-                     || (channelDataSetting.CopyTriggerConditionValue == WindOINV3.CDC.eCopyTriggerCondition.Device && this.IsInvalidDeviceAddress(channelDataSetting.TriggerConditionDeviceName, "BIT_R_RW", true, false)))
+                     || (channelDataSetting.CopyTriggerConditionValue == WindOINV3.CDC.eCopyTriggerCondition.E_TRIGER_DEVICE && this.IsInvalidDeviceAddress(channelDataSetting.TriggerConditionDeviceName, "BIT_R_RW", true, false)))
                     {
                         return false;
                     }

@@ -188,7 +188,7 @@ namespace WINDLDR
                 var validationError = EthernetCheckUtility.IsValidForAllIpSetting(ipForUI, subnetForUI, defaultGatewayForUI);
 
                 errorMessage = EthernetCheckUtility.CreateIPErrorMessage(validationError.Item1, validationError.Item2, true);
-                isValid = (validationError.Item1 == EthernetCheckUtility.EthernetErrorType.NONE);
+                isValid = (validationError.Item1 == EthernetCheckUtility.EthernetErrorType.None);
             }
 
             if (!isValid)

@@ -111,7 +111,7 @@ namespace WINDLDR
             CalendarCDC oldCDC = ((com as PartObjectComponent).partDataCDC as CalendarCDC);
             switch (oldCDC.CalendarType)
             {
-                case CalendarType.ANALOGCLOCK:
+                case CalendarType.Analog_Clock:
                     // An analog clock always needs this word device. A digital clock needs it only
                     // when UseValueInDeviceChk is set.
                     if (IsInvalidDeviceAddress(oldCDC.UseValueInDeviceText, "WORD_R_RW"))

@@ -127,17 +127,17 @@ namespace WINDLDR
                         // For arithmetic and bitwise modes the first operand device is always
                         // required; the second operand is a device only when SourceData is Device,
                         // otherwise it is a constant and not checked here.
-                        if (tempCDC.ActionMode == eActionMode.Subtraction ||
-                            tempCDC.ActionMode == eActionMode.BitLogAND ||
-                            tempCDC.ActionMode == eActionMode.BitLogOR ||
-                            tempCDC.ActionMode == eActionMode.BitLogXOR ||
-                            tempCDC.ActionMode == eActionMode.Addition ||
-                            tempCDC.ActionMode == eActionMode.Multiplication ||
-                            tempCDC.ActionMode == eActionMode.Division ||
-                            tempCDC.ActionMode == eActionMode.Remainder)
+                        if (tempCDC.ActionMode == eActionMode.E_SUB ||
+                            tempCDC.ActionMode == eActionMode.E_AND ||
+                            tempCDC.ActionMode == eActionMode.E_OR ||
+                            tempCDC.ActionMode == eActionMode.E_XOR ||
+                            tempCDC.ActionMode == eActionMode.E_ADD ||
+                            tempCDC.ActionMode == eActionMode.E_MULTI ||
+                            tempCDC.ActionMode == eActionMode.E_DIV ||
+                            tempCDC.ActionMode == eActionMode.E_MOD)
                         {
                             if (IsInvalidDeviceAddress(tempCDC.SSource1Device, "WORD_R_RW") ||
-                                (tempCDC.SourceData == eSourceData.Device &&
+                                (tempCDC.SourceData == eSourceData.DEVICE &&
                                 IsInvalidDeviceAddress(tempCDC.SSourceDataDevice, "WORD_R_RW")))
                             {
                                 emptyDeviceFound = true;
@@ -243,17 +243,17 @@ namespace WINDLDR
                         emptyDeviceFound = true;
                     }
                 }
-                else if (thisObj.ActionMode == eActionMode.Subtraction ||
-                    thisObj.ActionMode == eActionMode.BitLogAND ||
-                    thisObj.ActionMode == eActionMode.BitLogOR ||
-                    thisObj.ActionMode == eActionMode.BitLogXOR ||
-                    thisObj.ActionMode == eActionMode.Addition ||
-                    thisObj.ActionMode == eActionMode.Multiplication ||
-                    thisObj.ActionMode == eActionMode.Division ||
-                    thisObj.ActionMode == eActionMode.Remainder)
+                else if (thisObj.ActionMode == eActionMode.E_SUB ||
+                    thisObj.ActionMode == eActionMode.E_AND ||
+                    thisObj.ActionMode == eActionMode.E_OR ||
+                    thisObj.ActionMode == eActionMode.E_XOR ||
+                    thisObj.ActionMode == eActionMode.E_ADD ||
+                    thisObj.ActionMode == eActionMode.E_MULTI ||
+                    thisObj.ActionMode == eActionMode.E_DIV ||
+                    thisObj.ActionMode == eActionMode.E_MOD)
                 {
                     if (IsInvalidDeviceAddress(thisObj.SSource1Device, "WORD_R_RW") ||
-                        (thisObj.SourceData == eSourceData.Device &&
+                        (thisObj.SourceData == eSourceData.DEVICE &&
                         IsInvalidDeviceAddress(thisObj.SSourceDataDevice, "WORD_R_RW")))
                     {
                         emptyDeviceFound = true;
@@ -385,16 +385,16 @@ namespace WINDLDR
                 {
                     emptyDeviceFound = true;
                 }
-                else if ((thisObj.ActionMode == eActionMode.Subtraction ||
-                    thisObj.ActionMode == eActionMode.BitLogAND ||
-                    thisObj.ActionMode == eActionMode.BitLogOR ||
-                    thisObj.ActionMode == eActionMode.BitLogXOR ||
-                    thisObj.ActionMode == eActionMode.Addition ||
-                    thisObj.ActionMode == eActionMode.Multiplication ||
-                    thisObj.ActionMode == eActionMode.Division ||
-                    thisObj.ActionMode == eActionMode.Remainder) &&
+                else if ((thisObj.ActionMode == eActionMode.E_SUB ||
+                    thisObj.ActionMode == eActionMode.E_AND ||
+                    thisObj.ActionMode == eActionMode.E_OR ||
+                    thisObj.ActionMode == eActionMode.E_XOR ||
+                    thisObj.ActionMode == eActionMode.E_ADD ||
+                    thisObj.ActionMode == eActionMode.E_MULTI ||
+                    thisObj.ActionMode == eActionMode.E_DIV ||
+                    thisObj.ActionMode == eActionMode.E_MOD) &&
                     (IsInvalidDeviceAddress(thisObj.SSource1Device, "WORD_R_RW") ||
-                    (thisObj.SourceData == eSourceData.Device &&
+                    (thisObj.SourceData == eSourceData.DEVICE &&
                     IsInvalidDeviceAddress(thisObj.SSourceDataDevice, "WORD_R_RW"))))
                 {
                     emptyDeviceFound = true;

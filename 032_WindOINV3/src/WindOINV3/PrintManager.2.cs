@@ -419,7 +419,7 @@ namespace WindOINV3
 
             proSettingCDC.StorageStrDataLabel = RemoveSuffix("WNV_STORAGE_TRING_50");
             // Any value other than UpperByte prints as "from lower byte".
-            proSettingCDC.StorageMethodStringData = (WNVManager.Default.projectCDC.ProjectSettingCDC.StorageMethodOfStringData == WindOINV3.CDC.eStorageMethodOfStringData.UpperByte)
+            proSettingCDC.StorageMethodStringData = (WNVManager.Default.projectCDC.ProjectSettingCDC.StorageMethodOfStringData == WindOINV3.CDC.eStorageMethodOfStringData.E_STORAGE_METHOD_OF_STRING_DATA_FROM_UPPER_BYTE)
                 ? XMLResourceManager.Default.GetMLString("WNV_FROM_UPPERBYTE_50") : XMLResourceManager.Default.GetMLString("WNV_FROM_LOWERBYTE_50");
             proSettingCDC.StorageNumeDataLabel = RemoveSuffix("WNV_STORAGE_NUMERICAL_50");
             // Any value other than UpperByte prints as "from lower word".

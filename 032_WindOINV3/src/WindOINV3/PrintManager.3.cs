@@ -47,21 +47,21 @@ namespace WindOINV3
                 CommunicationInterfaceType = i.CommunicationInterfaceType;
                 switch (CommunicationInterfaceType)
                 {
-                    case eCommunicationInterfaceType.serial1: //SERIAL1(RS232C)
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1: //SERIAL1(RS232C)
                         {
                             Serial1InterfaceCDC sendObj1614 = (Serial1InterfaceCDC)i;
                             proSettingCDC.Serial1232Func = sendObj1614.SelectableProtocol;
                             GetSerialInterfaceData(sendObj1614, proSettingCDC, PrintCommunicationInterface.Serial1RS232C);
                             break;
                         }
-                    case eCommunicationInterfaceType.serial2://SERIAL2 RS422/RS485(4w)
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2://SERIAL2 RS422/RS485(4w)
                         {
                             Serial2InterfaceCDC sendObj1616 = (Serial2InterfaceCDC)i;
                             proSettingCDC.Serial1422Func = sendObj1616.SelectableProtocol;
                             GetSerialInterfaceData(sendObj1616, proSettingCDC, PrintCommunicationInterface.Serial2RS422RS485_4W);
                             break;
                         }
-                    case eCommunicationInterfaceType.serial3://SERIAL3 RS485(2w)
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3://SERIAL3 RS485(2w)
                         {
                             //if product exist ControlDevice,Serial485 is hide
                             if (!CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
@@ -72,10 +72,10 @@ namespace WindOINV3
                             }
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                         {
                             //get view data
-                            EthernetInterfaceCDC in1 = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet)];
+                            EthernetInterfaceCDC in1 = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)];
                             // case2Str is the existing EthernetCase2 object, filled in place,
                             // whereas the USB branches create a new Case5 object and assign it
                             // afterwards.
@@ -119,47 +119,47 @@ namespace WindOINV3
                             case2Str.ConnectSpeedChanged = GetOutputRadioString(in1.ConnectSpeed == eConnectSpeed.FastAutoNegotion, "WNV_ETHERNET_CONNECT_SPEED_100/10MBPS_50");
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol1:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                         {
-                            EthernetProtocol1InterfaceCDC in1 = (EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol1)];
+                            EthernetProtocol1InterfaceCDC in1 = (EthernetProtocol1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1)];
                             // The last argument is the zero-based protocol slot, so
                             // ethernet_protocol1 maps to 0 up to ethernet_protocol7 mapping to 6.
                             GetProtocolData(in1, proSettingCDC, 0);
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol2:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                         {
-                            EthernetProtocol2InterfaceCDC in1 = (EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol2)];
+                            EthernetProtocol2InterfaceCDC in1 = (EthernetProtocol2InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2)];
                             GetProtocolData(in1, proSettingCDC, 1);
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol3:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                         {
-                            EthernetProtocol3InterfaceCDC in1 = (EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol3)];
+                            EthernetProtocol3InterfaceCDC in1 = (EthernetProtocol3InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3)];
                             GetProtocolData(in1, proSettingCDC, 2);
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol4:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                         {
-                            EthernetProtocol4InterfaceCDC in1 = (EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol4)];
+                            EthernetProtocol4InterfaceCDC in1 = (EthernetProtocol4InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4)];
                             GetProtocolData(in1, proSettingCDC, 3);
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol5:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                         {
-                            EthernetProtocol5InterfaceCDC in1 = (EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol5)];
+                            EthernetProtocol5InterfaceCDC in1 = (EthernetProtocol5InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5)];
                             GetProtocolData(in1, proSettingCDC, 4);
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol6:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                         {
-                            EthernetProtocol6InterfaceCDC in1 = (EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol6)];
+                            EthernetProtocol6InterfaceCDC in1 = (EthernetProtocol6InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6)];
                             GetProtocolData(in1, proSettingCDC, 5);
                             break;
                         }
-                    case eCommunicationInterfaceType.ethernet_protocol7:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                         {
-                            EthernetProtocol7InterfaceCDC in1 = (EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet_protocol7)];
+                            EthernetProtocol7InterfaceCDC in1 = (EthernetProtocol7InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7)];
                             GetProtocolData(in1, proSettingCDC, 6);
                             break;
                         }
@@ -169,7 +169,7 @@ namespace WindOINV3
                             // The Ethernet entry is looked up by index with no check, so this
                             // relies on the project always holding an ethernet interface whenever
                             // a USB interface is present.
-                            EthernetInterfaceCDC in1 = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet)];
+                            EthernetInterfaceCDC in1 = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)];
                             proSettingCDC.Usb2 = usbInterface.SelectableProtocol;
                             PrintProjectSettingCDC.InterfaceTypeCase5 case5Str = new PrintProjectSettingCDC.InterfaceTypeCase5();
                             case5Str.InterfaceNameLabel = Helper.GetCommInterfaceName(CommunicationInterfaceType);
@@ -192,10 +192,10 @@ namespace WindOINV3
                             proSettingCDC.Usb2Case5 = case5Str;
                             break;
                         }
-                    case eCommunicationInterfaceType.USB1:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                         {
-                            USB1InterfaceCDC usb1Interface = (USB1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.USB1)];
-                            EthernetInterfaceCDC in1 = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.ethernet)];
+                            USB1InterfaceCDC usb1Interface = (USB1InterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_USB1)];
+                            EthernetInterfaceCDC in1 = (EthernetInterfaceCDC)WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[Helper.GetIndexForInterface(WNVManager.Default.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)];
                             proSettingCDC.Usb1 = usb1Interface.SelectableProtocol;
                             PrintProjectSettingCDC.InterfaceTypeCase5 case5Str = new PrintProjectSettingCDC.InterfaceTypeCase5();
                             case5Str.InterfaceNameLabel = Helper.GetCommInterfaceName(CommunicationInterfaceType);
@@ -267,15 +267,15 @@ namespace WindOINV3
         /// <param name="proSettingCDC"></param>
         private void GetProSettingCommInterfaceComData(PrintProjectSettingCDC proSettingCDC)
         {
-            List<InterfaceBaseCDC> baseList1614 = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Where(u => u.CommunicationInterfaceType == eCommunicationInterfaceType.serial1).ToList();
+            List<InterfaceBaseCDC> baseList1614 = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Where(u => u.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1).ToList();
             // Only the first matching entry is used if the list holds duplicates of the same
             // serial type.
             proSettingCDC.Serial1232Func = (baseList1614.Count > 0) ? (((Serial1InterfaceCDC)baseList1614[0]).SelectableProtocol) : (eSelectableProtocol.PLC_LINK);
 
-            List<InterfaceBaseCDC> baseList1616 = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Where(u => u.CommunicationInterfaceType == eCommunicationInterfaceType.serial2).ToList();
+            List<InterfaceBaseCDC> baseList1616 = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Where(u => u.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2).ToList();
             proSettingCDC.Serial1422Func = (baseList1616.Count > 0) ? (((Serial2InterfaceCDC)baseList1616[0]).SelectableProtocol) : (eSelectableProtocol.PLC_LINK);
 
-            List<InterfaceBaseCDC> baseList1618 = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Where(u => u.CommunicationInterfaceType == eCommunicationInterfaceType.serial3).ToList();
+            List<InterfaceBaseCDC> baseList1618 = WNVManager.Default.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Where(u => u.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3).ToList();
             proSettingCDC.Serial1485Func = (baseList1618.Count > 0) ? (((Serial3InterfaceCDC)baseList1618[0]).SelectableProtocol) : (eSelectableProtocol.PLC_LINK);
 
         }
@@ -377,8 +377,8 @@ namespace WindOINV3
                     }
                 // MODBUS blocks print only the baud rate and take the port name from the panel
                 // model rather than from the interface name helper used for other protocols.
-                case eSelectableProtocol.MODBUS_ASCII:
-                case eSelectableProtocol.MODBUS_RTU:
+                case eSelectableProtocol.Modbus_ASCII:
+                case eSelectableProtocol.Modbus_RTU:
                     {
                         PrintProjectSettingCDC.InterfaceTypeCase4 case4Str = new PrintProjectSettingCDC.InterfaceTypeCase4();
                         case4Str.FunctionLabel = RemoveSuffix("WNV_COMMFUNCTION_50");

@@ -154,7 +154,7 @@ namespace WindOINV3
 
             // With no link type, only the section label and station label are filled; the type and
             // slave texts stay as they were.
-            if (proSettingCDC.OILinkType != eOILinkType.None)
+            if (proSettingCDC.OILinkType != eOILinkType.NONE)
             {
                 if (proSettingCDC.OILinkType == eOILinkType.E_MASTER)
                 {

@@ -299,12 +299,12 @@ namespace WindOINV3
                 // This produces text such as "2-3" for block 2, channel 3.
                 setting.Number = setting.BlockIndex.ToString() + "-" + setting.ChannelIndex.ToString();
                 // Any value other than internal memory is shown with the external-memory label.
-                setting.AccessToDisplay = setting.AccessTo == eAccessTo.INTERNAL_MEMORY ? accessTo_InternalMemoryString : accessTo_External;
+                setting.AccessToDisplay = setting.AccessTo == eAccessTo.InternalMemory ? accessTo_InternalMemoryString : accessTo_External;
                 // Read-only and read-write get their own labels, and every other value falls
                 // through to write-only trigger.
                 setting.TriggerSettingDisplay =
                     setting.TriggerSetting == eReadWriteProperty.READ_ONLY ? triggerSetting_ReadOnly :
-                    setting.TriggerSetting == eReadWriteProperty.READ_WRITE ? triggerSetting_ReadWrite : triggerSetting_WriteOnlyTrigger;
+                    setting.TriggerSetting == eReadWriteProperty.E_RWP_READWRITE ? triggerSetting_ReadWrite : triggerSetting_WriteOnlyTrigger;
                 setting.ReadTriggerDeviceDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(setting.ReadTriggerDevice, true);
                 setting.WriteTriggerDeviceDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(setting.WriteTriggerDevice, true);
                 setting.TargetTopDeviceDisplay = NV3HelperFunctions.GetDisplayDeviceAddressByCDCValues(setting.TargetTopDevice, true);

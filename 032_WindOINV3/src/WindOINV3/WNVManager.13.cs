@@ -322,7 +322,7 @@ namespace WindOINV3
                             ForeachClassProperties<MessageSwitchingDisplayCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as MessageSwitchingDisplayCDC);
                             break;
                         }
-                    case eEntityType.NUMERIC_DISPLAY:
+                    case eEntityType.NumericDisplay:
                         {
                             ForeachClassProperties<NumericDisplayCDC>(oldTopDeviceList, newTopDeviceList, (com as PartObjectComponent).partDataCDC as NumericDisplayCDC);
                             break;

@@ -288,10 +288,10 @@ namespace WindOINV3
 
             CDC.CommandSettingCDC commandCDC = updateList[realIndex];
 
-            if (updateMode == ProjectSettingConstants.UpdateMode.INSERT || updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
+            if (updateMode == ProjectSettingConstants.UpdateMode.Insert || updateMode == ProjectSettingConstants.UpdateMode.MODIFY)
             {
-                selectIndex = updateMode == ProjectSettingConstants.UpdateMode.INSERT ? selectDataIndex + 1 : selectDataIndex;
-                if (updateMode == ProjectSettingConstants.UpdateMode.INSERT)
+                selectIndex = updateMode == ProjectSettingConstants.UpdateMode.Insert ? selectDataIndex + 1 : selectDataIndex;
+                if (updateMode == ProjectSettingConstants.UpdateMode.Insert)
                 {
                     // INSERT always appends a constant-character placeholder at the end, so the
                     // dialog opens on the last data index.
@@ -311,7 +311,7 @@ namespace WindOINV3
                 else
                 {
                     // To cancel changes
-                    if (updateMode == ProjectSettingConstants.UpdateMode.INSERT)
+                    if (updateMode == ProjectSettingConstants.UpdateMode.Insert)
                     {
                         //delete the added data[index]
                         updateList[realIndex].arrDataSettingCDC.RemoveAt(selectIndex);
@@ -626,7 +626,7 @@ namespace WindOINV3
             {
                 tcmCDC = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionSettingCDC(command.objTriggerConditionCDC.DeviceORTriggerCondtnID);
                 // If the trigger condition is "None", keep the set value.
-                if (CDC.eTriggerType.None != tcmCDC.InputTriggerType)
+                if (CDC.eTriggerType.NONE != tcmCDC.InputTriggerType)
                 {
                     tcmCDC.InputCondition = TriggerConditionManager.TriggerConditionManager.Default.GetTriggerConditionScript(command.objTriggerConditionCDC.DeviceORTriggerCondtnID, true);
                 }
@@ -635,7 +635,7 @@ namespace WindOINV3
             {
                 tcmCDC = WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(command.objTriggerConditionCDC);
                 // If the trigger condition is "None", keep the set value.
-                if (CDC.eTriggerType.None != tcmCDC.InputTriggerType)
+                if (CDC.eTriggerType.NONE != tcmCDC.InputTriggerType)
                 {
                     tcmCDC.InputCondition = WNVScreenEntityManager.Default.GetTriggerConditionScriptForTempMap(command.objTriggerConditionCDC.DeviceORTriggerCondtnID, true);
                 }
@@ -664,7 +664,7 @@ namespace WindOINV3
             text = GetUserDataCommandSize(command);
             item.SubItems.Add(text);
 
-            if (updateMode == ProjectSettingConstants.UpdateMode.INSERT)
+            if (updateMode == ProjectSettingConstants.UpdateMode.Insert)
             {
                 // Inserting at the end just appends. An insert in the middle renumbers every row
                 // from that index on.
@@ -770,7 +770,7 @@ namespace WindOINV3
 
                 // INSERT and DUPLICATE always append, which matches DataListUpdate adding new
                 // items at the end of the command's data list.
-                if (updateMode == ProjectSettingConstants.UpdateMode.INSERT || updateMode == ProjectSettingConstants.UpdateMode.DUPLICATE)
+                if (updateMode == ProjectSettingConstants.UpdateMode.Insert || updateMode == ProjectSettingConstants.UpdateMode.DUPLICATE)
                 {
                     dataListView.Items.Add(item);
                 }

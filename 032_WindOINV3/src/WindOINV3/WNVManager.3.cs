@@ -103,7 +103,7 @@ namespace WindOINV3
         /// <summary>
         /// The default COM BaudRate.
         /// </summary>
-        private eBaudRate defaultCOMBaudRate = eBaudRate.BaudRate9600;
+        private eBaudRate defaultCOMBaudRate = eBaudRate.E_9600;
 
         /// <summary>
         /// An empty string means that no project file has been named yet.

@@ -481,19 +481,19 @@ namespace WindOINV3
             // protocol. The value is written back because the query takes it by ref.
             for (int i = 0; i < communicationInterface.InterfaceBaseCDC.Count(); i++)
             {
-                if (communicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                if (communicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                 {
                     InterfaceBaseCDC objPort1SerialInterfaceCDC = communicationInterface.InterfaceBaseCDC[i];
                     ConfigurationDataBase.Default.OItypeData.QueryDriverSerialPortInfo(Default.projectCDC.ProjectSettingCDC.Protocol, ref objPort1SerialInterfaceCDC);
                     communicationInterface.InterfaceBaseCDC[i] = objPort1SerialInterfaceCDC;
                 }
-                else if (communicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                else if (communicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                 {
                     InterfaceBaseCDC objPort2SerialInterfaceCDC = communicationInterface.InterfaceBaseCDC[i];
                     ConfigurationDataBase.Default.OItypeData.QueryDriverSerialPortInfo(Default.projectCDC.ProjectSettingCDC.Protocol, ref objPort2SerialInterfaceCDC);
                     communicationInterface.InterfaceBaseCDC[i] = objPort2SerialInterfaceCDC;
                 }
-                else if (communicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                else if (communicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                 {
                     InterfaceBaseCDC objPort3SerialInterfaceCDC = communicationInterface.InterfaceBaseCDC[i];
                     ConfigurationDataBase.Default.OItypeData.QueryDriverSerialPortInfo(Default.projectCDC.ProjectSettingCDC.Protocol, ref objPort3SerialInterfaceCDC);
@@ -533,11 +533,11 @@ namespace WindOINV3
                 if (objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Printer)
                 {
                     objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol =
-                           CurrentOITypeHelper.Instance.CurrentOIType.GetProtocolStatusForPrinter() ? eSelectableProtocol.RRi5B : eSelectableProtocol.None;
+                           CurrentOITypeHelper.Instance.CurrentOIType.GetProtocolStatusForPrinter() ? eSelectableProtocol.RRi5B : eSelectableProtocol.NONE;
                 }
                 else
                 {
-                    objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol = eSelectableProtocol.None;
+                    objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol = eSelectableProtocol.NONE;
                 }
                 // Interface 1 or 3 assigns the protocol to a serial port, and interface 2 assigns
                 // it to Ethernet. Any other value leaves every port except the printer at None.
@@ -545,7 +545,7 @@ namespace WindOINV3
                 {
                     var serialPort1List = CurrentOITypeHelper.Instance.CurrentOIType.GetSerial1InterfaceItems();
                     var serialPort2List = CurrentOITypeHelper.Instance.CurrentOIType.GetSerial2InterfaceItems();
-                    if (objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                    if (objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                     {
                         // When the OI type has no list of Serial1 items, only port 0 qualifies.
                         // Otherwise the parsed port must be one of the indexes that GetPortList
@@ -561,7 +561,7 @@ namespace WindOINV3
                             serial1Exist = true;
                         }
                     }
-                    else if (!serial1Exist && objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                    else if (!serial1Exist && objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                     {
                         if (serialPort2List == null && success && port == 0)
                         {
@@ -575,7 +575,7 @@ namespace WindOINV3
                 }
                 else if (Interface == 2)
                 {
-                    if (objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.Ethernet)
+                    if (objCommunicationInterface.InterfaceBaseCDC[i].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
                     {
                         objCommunicationInterface.InterfaceBaseCDC[i].SelectableProtocol = eSelectableProtocol.UD_TCE_485;
                     }

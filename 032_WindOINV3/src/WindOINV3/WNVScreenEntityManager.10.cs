@@ -286,7 +286,7 @@ namespace WindOINV3
                         UpdateTextIdUsedDictionary(0, ((MessageDisplayCDC)(oldPartDataCDC)).TextID, UsedIDCntFlg.WithoutUse);
                     }
                     break;
-                case eEntityType.MESSAGE_SWITCH:
+                case eEntityType.MessageSwitch:
                     if (((PartDataCDC)(newPartDataCDC)).UseTextBrowser == eCheckState.E_CHECKED)
                     {
                         GetTextIdCountForMessageSwitchingDisplay(newPartDataCDC, oldPartDataCDC);
@@ -304,7 +304,7 @@ namespace WindOINV3
                         }
                     }
                     break;
-                case eEntityType.NUMERICAL_INPUT:
+                case eEntityType.NumericalInput:
                     GetTextIdCountForNumaricalInput(newPartDataCDC, oldPartDataCDC);
                     break;
                 case eEntityType.E_NUMERICALDISPLAY:

@@ -44,7 +44,7 @@ namespace WindOINV3
                         textBackColor = component.TextCDC.ClrBackground;
                         // Transparent here means no shadow-style text has been seen yet.
                         // Components in other styles never supply a shadow colour.
-                        textShadowColor = component.TextCDC.TextStyle == eTextStyle.Shadow ? component.TextCDC.ClrShadow : Color.Transparent;
+                        textShadowColor = component.TextCDC.TextStyle == eTextStyle.E_TS_SHADOW ? component.TextCDC.ClrShadow : Color.Transparent;
                     }
                     else
                     {
@@ -54,7 +54,7 @@ namespace WindOINV3
                         isTextBackColorBlank = !isTextBackColorBlank ? (textBackColor != component.TextCDC.ClrBackground) ? true : false : true;
                         // Only shadow-style components take part in the shadow comparison. Once
                         // the shadow flag is set, further components are not checked.
-                        if (!isTextShadowColorBlank && component.TextCDC.TextStyle == eTextStyle.Shadow)
+                        if (!isTextShadowColorBlank && component.TextCDC.TextStyle == eTextStyle.E_TS_SHADOW)
                         {
                             if (textShadowColor == Color.Transparent)
                             {
@@ -294,19 +294,19 @@ namespace WindOINV3
                              ((ButtonItem)sender).Name.Length - MainForm.NvTextStyle.btnTextStyleRegular.Name.Length <= 1) ||
                             (((ButtonItem)sender).Name.Equals(XMLResourceManager.Default.GetMLString("WNV_CONTEXTMENU_DRAW_TEXT_STYLE_REGULAR_50"))))
                         {
-                            ((TextComponent)(object)tempDrawComp.GetComponent()).TextCDC.TextStyle = eTextStyle.Regular;
+                            ((TextComponent)(object)tempDrawComp.GetComponent()).TextCDC.TextStyle = eTextStyle.E_TS_REGULAR;
                         }
                         else if ((((ButtonItem)sender).Name.Contains(MainForm.NvTextStyle.btnTextStyleBold.Name) &&
                              ((ButtonItem)sender).Name.Length - MainForm.NvTextStyle.btnTextStyleBold.Name.Length <= 1) ||
                             (((ButtonItem)sender).Name.Equals(XMLResourceManager.Default.GetMLString("WNV_CONTEXTMENU_DRAW_TEXT_STYLE_BOLD_50"))))
                         {
-                            ((TextComponent)(object)tempDrawComp.GetComponent()).TextCDC.TextStyle = eTextStyle.Bold;
+                            ((TextComponent)(object)tempDrawComp.GetComponent()).TextCDC.TextStyle = eTextStyle.E_TS_BOLD;
                         }
                         else if ((((ButtonItem)sender).Name.Contains(MainForm.NvTextStyle.btnTextStyleShadow.Name) &&
                              ((ButtonItem)sender).Name.Length - MainForm.NvTextStyle.btnTextStyleShadow.Name.Length <= 1) ||
                             (((ButtonItem)sender).Name.Equals(XMLResourceManager.Default.GetMLString("WNV_CONTEXTMENU_DRAW_TEXT_STYLE_SHADOW_50"))))
                         {
-                            ((TextComponent)(object)tempDrawComp.GetComponent()).TextCDC.TextStyle = eTextStyle.Shadow;
+                            ((TextComponent)(object)tempDrawComp.GetComponent()).TextCDC.TextStyle = eTextStyle.E_TS_SHADOW;
                         }
                     }
                 }

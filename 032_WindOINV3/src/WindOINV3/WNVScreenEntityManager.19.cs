@@ -515,7 +515,7 @@ namespace WindOINV3
             {
                 // IsPopupScreenExist is written only when the command targets a popup screen. For
                 // other commands the stored flag keeps its previous value.
-                if (((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenCommand == eScreenCommand.PopupScreen)
+                if (((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenCommand == eScreenCommand.POPUPSCREEN)
                 {
                     int screenNo = ((GotoScreenButtonCDC)((PartObjectComponent)component).partDataCDC).ScreenNo;
                     // The flag is true only if a screen with this number exists with the "Popup
@@ -535,7 +535,7 @@ namespace WindOINV3
             {
                 // For numerical input, the flag is checked only when the keypad location is Popup.
                 // Otherwise it keeps its previous value.
-                if (((NumericalInputCDC)((PartObjectComponent)component).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.Popup)
+                if (((NumericalInputCDC)((PartObjectComponent)component).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.POPUP)
                 {
                     int screenNo = ((NumericalInputCDC)((PartObjectComponent)component).partDataCDC).ScreenNo;
                     if (GetScreen(screenNo, "Popup Screen") != null)
@@ -552,7 +552,7 @@ namespace WindOINV3
             {
                 // Character input follows the same rule as numerical input. The flag is updated
                 // only for a Popup keypad location, using the part's ScreenNo.
-                if (((CharacterInputCDC)((PartObjectComponent)component).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.Popup)
+                if (((CharacterInputCDC)((PartObjectComponent)component).partDataCDC).StNumericalCharacterInputFormatPageStruct.eLocationType == eKeyPadLocationType.POPUP)
                 {
                     int screenNo = ((CharacterInputCDC)((PartObjectComponent)component).partDataCDC).ScreenNo;
                     if (GetScreen(screenNo, "Popup Screen") != null)

@@ -289,7 +289,7 @@ namespace WindOINV3
                 // Only plain groups and report groups are walked recursively, because groups can
                 // nest more than one level deep. Alarm and selector groups are handled above and
                 // are not entered.
-                if (grpComponent.partDataCDC.EntityType == eEntityType.Unknown ||
+                if (grpComponent.partDataCDC.EntityType == eEntityType.UNKNOWN ||
                     grpComponent.partDataCDC.EntityType == eEntityType.Reports)
                 {
                     //Using recursion for group, as there can be more than 1 group nesting.
@@ -473,7 +473,7 @@ namespace WindOINV3
                             }
                         }
                         break;
-                    case eEntityType.Unknown:
+                    case eEntityType.UNKNOWN:
                     case eEntityType.E_ALARMLISTDISPLAY:
                     case eEntityType.E_ALARMLOGDISPLAY:
                     case eEntityType.E_LINECHART:

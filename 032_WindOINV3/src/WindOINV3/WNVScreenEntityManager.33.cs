@@ -554,11 +554,11 @@ namespace WindOINV3
                 // GridStyle.
                 if (ConfigurationDataBase.Default.ProjectData.QueryGridStyle() == 1)
                 {
-                    Default.GridSettings.GridStyle = GridStyle.DOTTED;
+                    Default.GridSettings.GridStyle = GridStyle.Dotted;
                 }
                 else if (ConfigurationDataBase.Default.ProjectData.QueryGridStyle() == 2)
                 {
-                    Default.GridSettings.GridStyle = GridStyle.SOLID;
+                    Default.GridSettings.GridStyle = GridStyle.Solid;
                 }
 
                 // Only type codes 1 and 2 are mapped. Any other code keeps the previous GridType.

@@ -104,7 +104,7 @@ namespace WindOINV3
                                     }
                                 }
                             }
-                            else if (newPartLabelCDC.EntityType == eEntityType.QR_CODE)
+                            else if (newPartLabelCDC.EntityType == eEntityType.QRCode)
                             {
                                 QRCodeDisplayCDC partDataCDC = (QRCodeDisplayCDC)newPartLabelCDC;
                                 QRCodeDisplayCDC OldDataCDC = null;
@@ -288,7 +288,7 @@ namespace WindOINV3
                                     }
                                 }
                             }
-                            if (partLabelCDC.EntityType == eEntityType.QR_CODE)
+                            if (partLabelCDC.EntityType == eEntityType.QRCode)
                             {
                                 QRCodeDisplayCDC picCDC = (QRCodeDisplayCDC)partLabelCDC;
                                 // The icon is released even when IconImageID is zero or less; the

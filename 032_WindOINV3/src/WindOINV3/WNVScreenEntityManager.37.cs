@@ -19,7 +19,7 @@ namespace WindOINV3
                 case eEntityType.E_BITBUTTON:
                 case eEntityType.E_WORDBUTTON:
                 case eEntityType.E_KEYBUTTON:
-                case eEntityType.GotoButton:
+                case eEntityType.GOTO_BUTTON:
                 case eEntityType.MultiButton:
                 case eEntityType.E_PRINTBUTTON:
                     SetLastSelectedPropertiesForButtons(m_defaultPropertiesContainerCDC.BitButtonObjectCDC, partLabelCDC);
@@ -34,7 +34,7 @@ namespace WindOINV3
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_BITBUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_WORDBUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_KEYBUTTON] = false;
-                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.GotoButton] = false;
+                    WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.GOTO_BUTTON] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.MultiButton] = false;
                     WindOINV4OptionsCDC.Instance.IsUseOptionsDefaultFlagDic[eEntityType.E_PRINTBUTTON] = false;
                     break;
@@ -106,7 +106,7 @@ namespace WindOINV3
                 #endregion
 
                 #region 資料顯示標籤屬性
-                case eEntityType.ASCIIDisplay:
+                case eEntityType.ASCIIDISPLAY:
                 case eEntityType.E_NUMERICALDISPLAY:
                 case eEntityType.DateTimeDisplay:
                     SetLastSelectedPropertiesForDataDisplay(partLabelCDC);
@@ -374,7 +374,7 @@ namespace WindOINV3
             {
                 fgColor = Color.White;  // fore - White
                 bgColor = Color.Black;  // back - Black
-                pattern = ePattern.Solid;
+                pattern = ePattern.SOLID;
                 textColor = Color.Black;
             }
             else

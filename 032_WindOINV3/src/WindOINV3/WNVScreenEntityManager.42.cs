@@ -64,7 +64,7 @@ namespace WindOINV3
                         // The bit command has no input trigger and is always visible, so it runs
                         // whenever the multifunction button acts.
                         bitCommandCDC.TriggerConditionCDC.InputSelectedTriggerType = eTriggerType.NOT_USED;
-                        bitCommandCDC.TriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.ALWAYS;
+                        bitCommandCDC.TriggerConditionCDC.VisibleSelectedTriggerType = eTriggerType.Always;
                         (partLabelCDC as MultiFunctionButtonCDC).LstCommandType.Add(bitCommandCDC);
                     }
                     break;
@@ -91,7 +91,7 @@ namespace WindOINV3
                             NV3HelperFunctions.GetDeviceAddressForCDCValues("LDR 0000");
                     }
                     break;
-                case eEntityType.NUMERIC_DISPLAY:
+                case eEntityType.NumericDisplay:
                     if (WindOINV4OptionsCDC.Instance.IsSetDeviceDefault)
                     {
                         WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice("LDR 0000");

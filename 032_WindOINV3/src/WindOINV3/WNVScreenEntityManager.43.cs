@@ -98,7 +98,7 @@ namespace WindOINV3
                     {
                         // On mono devices both pens are white, so the second pen is dotted to keep
                         // it apart from the first.
-                        pens.LineType = eLineStyle.DOT;
+                        pens.LineType = eLineStyle.E_DOTTED;
                         pens.LineColor = ColorTranslator.FromHtml("#FFFFFF");
                         withBlock.YScalePageStr.Tick_byFontType = _fontType;
                         withBlock.YScalePageStr.FontIndex = WindOINV4OptionsCDC.Instance.ChartFontMonoDic["LINE_LABEL_FONT"].Item2;

@@ -152,7 +152,7 @@ public bool IsPartObjectCommand(PartLabelCDC partLabelCDC)
 {
     bool retVal = false;
 
-    if (partLabelCDC.EntityType == eEntityType.BitCommand || partLabelCDC.EntityType == eEntityType.WordCommand || partLabelCDC.EntityType == eEntityType.E_GOTOSCREENCOMMAND || partLabelCDC.EntityType == eEntityType.E_PRINTCOMMAND || partLabelCDC.EntityType == eEntityType.E_SCRIPTCOMMAND || partLabelCDC.EntityType == eEntityType.MultiCommand || partLabelCDC.EntityType == eEntityType.E_TIMER)
+    if (partLabelCDC.EntityType == eEntityType.BITCOMMAND || partLabelCDC.EntityType == eEntityType.WORDCOMMAND || partLabelCDC.EntityType == eEntityType.E_GOTOSCREENCOMMAND || partLabelCDC.EntityType == eEntityType.E_PRINTCOMMAND || partLabelCDC.EntityType == eEntityType.E_SCRIPTCOMMAND || partLabelCDC.EntityType == eEntityType.MultiCommand || partLabelCDC.EntityType == eEntityType.E_TIMER)
     {
         retVal = true;
     }
@@ -388,7 +388,7 @@ private void AddLineTypeItems(ref ButtonItem parentMenu, System.ComponentModel.C
     menuItem.Image = (Image)resources.GetObject("btnLinrTypeSolid.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineType(eLineStyle.Solid, true);
+        ChangeLineType(eLineStyle.E_SOLID, true);
     };
     parentMenu.SubItems.Add(menuItem);
 
@@ -396,7 +396,7 @@ private void AddLineTypeItems(ref ButtonItem parentMenu, System.ComponentModel.C
     menuItem.Image = (Image)resources.GetObject("btnLineTypeDot.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineType(eLineStyle.Dot, true);
+        ChangeLineType(eLineStyle.E_DOTTED, true);
     };
     menuItem.Enabled = !disableAllExceptSolid;
     parentMenu.SubItems.Add(menuItem);
@@ -405,7 +405,7 @@ private void AddLineTypeItems(ref ButtonItem parentMenu, System.ComponentModel.C
     menuItem.Image = (Image)resources.GetObject("buttonItem173.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineType(eLineStyle.Dash, true);
+        ChangeLineType(eLineStyle.E_DASHED, true);
     };
     menuItem.Enabled = !disableAllExceptSolid;
     parentMenu.SubItems.Add(menuItem);
@@ -414,7 +414,7 @@ private void AddLineTypeItems(ref ButtonItem parentMenu, System.ComponentModel.C
     menuItem.Image = (Image)resources.GetObject("buttonItem174.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineType(eLineStyle.LongDash, true);
+        ChangeLineType(eLineStyle.E_LONGDASHED, true);
     };
     menuItem.Enabled = !disableAllExceptSolid;
     parentMenu.SubItems.Add(menuItem);
@@ -423,7 +423,7 @@ private void AddLineTypeItems(ref ButtonItem parentMenu, System.ComponentModel.C
     menuItem.Image = (Image)resources.GetObject("buttonItem175.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineType(eLineStyle.LongDashDot, true);
+        ChangeLineType(eLineStyle.E_LONGDASHDOT, true);
     };
     menuItem.Enabled = !disableAllExceptSolid;
     parentMenu.SubItems.Add(menuItem);
@@ -432,7 +432,7 @@ private void AddLineTypeItems(ref ButtonItem parentMenu, System.ComponentModel.C
     menuItem.Image = (Image)resources.GetObject("buttonItem176.Image");
     menuItem.Click += (object sender, System.EventArgs e) =>
     {
-        ChangeLineType(eLineStyle.LongDashDotDot, true);
+        ChangeLineType(eLineStyle.E_LONGDASHDOTDOT, true);
     };
     menuItem.Enabled = !disableAllExceptSolid;
     parentMenu.SubItems.Add(menuItem);

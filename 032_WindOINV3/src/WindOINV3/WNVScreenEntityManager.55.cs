@@ -186,7 +186,7 @@ namespace WindOINV3
 
                 switch (applicationState)
                 {
-                    case CDC.ApplicationState.None:
+                    case CDC.ApplicationState.NONE:
 
                         ToggleWNVControls(true);
 

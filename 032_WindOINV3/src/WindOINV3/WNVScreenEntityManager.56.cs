@@ -301,7 +301,7 @@ namespace WindOINV3
                         // derived from the converted type.
                         textCom.TextCDC.FontType = ConvertFontType(textCom.TextCDC.FontType, isOldSupportFreeFont);
                         textCom.TextCDC.FontIndex = Helper.GetFontIndexByFontType(textCom.TextCDC.FontType);
-                        textCom.TextCDC.TextStyle = eTextStyle.Regular;
+                        textCom.TextCDC.TextStyle = eTextStyle.E_TS_REGULAR;
                         textCom.TextCDC.ClrShadow = Color.Black;
                         // The font name is rewritten only for part library components.
                         if (isPartLib)
@@ -324,7 +324,7 @@ namespace WindOINV3
                         PartDataCDC partCDC = (com as PartObjectComponent).partDataCDC;
                         partCDC.FontType = ConvertFontType(partCDC.FontType, isOldSupportFreeFont);
                         partCDC.FontIndex = Helper.GetFontIndexByFontType(partCDC.FontType);
-                        partCDC.TextStyle = eTextStyle.Regular;
+                        partCDC.TextStyle = eTextStyle.E_TS_REGULAR;
                         if (isPartLib)
                             partCDC.FontName = Helper.GetFontNameByFontType(partCDC.FontType);
                         break;
@@ -332,7 +332,7 @@ namespace WindOINV3
                         PartDataCDC charInputCDC = (com as PartObjectComponent).partDataCDC;
                         charInputCDC.FontType = ConvertFontType(charInputCDC.FontType, isOldSupportFreeFont);
                         charInputCDC.FontIndex = Helper.GetCharacterInputFontIndexByFontType(charInputCDC.FontType);
-                        charInputCDC.TextStyle = eTextStyle.Regular;
+                        charInputCDC.TextStyle = eTextStyle.E_TS_REGULAR;
                         // Character input, numerical and calendar parts also reset FontSizeIndex
                         // to 0 after conversion.
                         charInputCDC.FontSizeIndex = 0;
@@ -348,7 +348,7 @@ namespace WindOINV3
                         // Numerical parts and calendars each use their own index lookups rather
                         // than GetFontIndexByFontType.
                         numCDC.FontIndex = (int)Helper.GetNumericalFontIndexByFontType(numCDC.FontType);
-                        numCDC.TextStyle = eTextStyle.Regular;
+                        numCDC.TextStyle = eTextStyle.E_TS_REGULAR;
                         numCDC.FontSizeIndex = 0;
                         if (isPartLib)
                             numCDC.FontName = Helper.GetFontNameByFontType(numCDC.FontType);
@@ -357,7 +357,7 @@ namespace WindOINV3
                         PartDataCDC calCDC = (com as PartObjectComponent).partDataCDC;
                         calCDC.FontType = ConvertFontType(calCDC.FontType, isOldSupportFreeFont);
                         calCDC.FontIndex = Helper.GetCalendarFontIndexByFontTypeWhenLoad(calCDC.FontType);
-                        calCDC.TextStyle = eTextStyle.Regular;
+                        calCDC.TextStyle = eTextStyle.E_TS_REGULAR;
                         calCDC.FontSizeIndex = 0;
                         if (isPartLib)
                             calCDC.FontName = Helper.GetFontNameByFontType(calCDC.FontType);
@@ -368,9 +368,9 @@ namespace WindOINV3
                         // the old value. The X and Y tick fonts are converted separately.
                         barchartCDC.FontType = (CurrentOITypeHelper.Instance.CurrentOIType.IsOutlineFontEnabled()) ? (byte)50 : (byte)2;
                         barchartCDC.AxisData.XScalePageStr.Tick_byFontType = ConvertFontIndexOfChart(barchartCDC.AxisData.XScalePageStr.Tick_byFontType, isOldSupportFreeFont);
-                        barchartCDC.AxisData.XScalePageStr.TickTextStyle = eTextStyle.Regular;
+                        barchartCDC.AxisData.XScalePageStr.TickTextStyle = eTextStyle.E_TS_REGULAR;
                         barchartCDC.AxisData.YScalePageStr.Tick_byFontType = ConvertFontIndexOfChart(barchartCDC.AxisData.YScalePageStr.Tick_byFontType, isOldSupportFreeFont);
-                        barchartCDC.AxisData.YScalePageStr.TickTextStyle = eTextStyle.Regular;
+                        barchartCDC.AxisData.YScalePageStr.TickTextStyle = eTextStyle.E_TS_REGULAR;
                         break;
                     default:
                         break;

@@ -39,8 +39,8 @@ namespace WindOINV3
             Size txtMaxSize = new Size();
             bool isTTFontConverted = false;
 
-            eMagnification magW = eMagnification.x1;
-            eMagnification magH = eMagnification.x1;
+            eMagnification magW = eMagnification.X1;
+            eMagnification magH = eMagnification.X1;
             int fontWidth = 8;
             int outlineSize = 16;
 

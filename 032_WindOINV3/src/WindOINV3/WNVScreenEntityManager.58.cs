@@ -147,7 +147,7 @@ namespace WindOINV3
             // in the other unit gives the value followed by the x100 ms unit text.
             if (timerCdc.TimerPresetValueMode == eTimerPresetValueMode.CONSTANT)
             {
-                if (timerCdc.TimerPresetValueUnit == eTimerPresetValueUnit.SEC)
+                if (timerCdc.TimerPresetValueUnit == eTimerPresetValueUnit.Sec)
                 {
                     sDeviceName = ((timerCdc.PresetValue / 60).ToString()) + XMLResourceManager.Default.GetMLString("WNV_TIMER_PROPERTIES_GENERAL_PRESET_VAL_MIN_50")
                                   + ((timerCdc.PresetValue % 60).ToString()) + XMLResourceManager.Default.GetMLString("WNV_TIMER_PROPERTIES_GENERAL_PRESET_VAL_SEC_50");

@@ -369,7 +369,7 @@ namespace WindOINV3
                         // A sampling width is computed only when the date and time format differs
                         // from the TYPE_5 and HHMMSS pair. That pair, and sampling turned off,
                         // both store a width of zero.
-                        if (cdc.SamplingDateType != eDateType.TYPE_5 || cdc.SamplingTimeData != eTime.HHMMSS)
+                        if (cdc.SamplingDateType != eDateType.TYPE_5 || cdc.SamplingTimeData != eTime.E_TIME_HH_MM_SS)
                         {
                             string downloadTimeUserCh = string.Empty;
                             // ChannelNo is one-based, so it must be at least 1 and no larger than

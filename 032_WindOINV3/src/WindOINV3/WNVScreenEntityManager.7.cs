@@ -231,13 +231,13 @@ namespace WindOINV3
             // above.
             switch (checkedState)
             {
-                    case eTextStyle.Regular:
+                    case eTextStyle.E_TS_REGULAR:
                         ((ButtonItem)menuItem.SubItems[0]).Checked = true;
                         break;
-                    case eTextStyle.Bold:
+                    case eTextStyle.E_TS_BOLD:
                         ((ButtonItem)menuItem.SubItems[1]).Checked = true;
                         break;
-                    case eTextStyle.Shadow:
+                    case eTextStyle.E_TS_SHADOW:
                         ((ButtonItem)menuItem.SubItems[2]).Checked = true;
                         break;
 
@@ -359,7 +359,7 @@ namespace WindOINV3
                 // The mirror rule of ChangeLineWidth: stippled and dashed styles are not applied
                 // to lines of width 3 or 5.
                 if ((lineStyle == eLineStyle.Stippled ||
-                    lineStyle == eLineStyle.LongDash ||
+                    lineStyle == eLineStyle.E_LONGDASHED ||
                     lineStyle == eLineStyle.ShortDash ||
                     lineStyle == eLineStyle.DashDot ||
                     lineStyle == eLineStyle.DashDotDot) &&

@@ -672,7 +672,7 @@ namespace WindOINV3
 							btnItem.Checked = true;
 							break;
 						}
-					case eLineStyle.Doted:
+					case eLineStyle.E_DOTTED:
 						{
 							ButtonItem btnItem = (ButtonItem)menuItem.SubItems[2];
 							btnItem.Checked = true;
@@ -708,7 +708,7 @@ namespace WindOINV3
 		/// </summary>
 		private ePattern FindDefaultPattern()
 		{
-			ePattern defaultPattern = ePattern.Solid;
+			ePattern defaultPattern = ePattern.SOLID;
 			bool firstTime = false;
 
 			foreach (IDrawComponent component in WNVManager.Default.ActiveScreen.SelectedComponents.List)

@@ -143,7 +143,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 int iProtocolCount = objProjectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iIndex].ArrSelectableProtocols.Count();
                 for (int iProtocolIndex = 0; iProtocolIndex < iProtocolCount; iProtocolIndex++)
                 {
-                    eSelectableProtocol selectedProtocol = eSelectableProtocol.None;
+                    eSelectableProtocol selectedProtocol = eSelectableProtocol.NONE;
                     selectedProtocol = objProjectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iIndex].ArrSelectableProtocols[iProtocolIndex];
 
                     switch (selectedProtocol)
@@ -254,31 +254,31 @@ namespace WindOINV3.Serialization.CommInterfaceData
             byte interFaceNumber = 0x00;
             switch (communicationInterfaceType)
             {
-                case eCommunicationInterfaceType.Serial_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     interFaceNumber = 0x00;
                     break;
 
-                case eCommunicationInterfaceType.Serial_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     interFaceNumber = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Serial_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     interFaceNumber = 0x0E;
                     break;
 
-                case eCommunicationInterfaceType.OILink:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     interFaceNumber = 0x02;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     interFaceNumber = 0x03;
                     break;
 
-                case eCommunicationInterfaceType.WiFi:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
                     interFaceNumber = 0x04;
                     break;
 
-                case eCommunicationInterfaceType.Parallel:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     interFaceNumber = 0x05;
                     break;
 
@@ -481,34 +481,34 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
             switch (communicationInterfaceType)
             {
-                case eCommunicationInterfaceType.Serial_1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Serial_2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     iProtocol = 0x00;
                     break;
 
-                case eCommunicationInterfaceType.Serial_3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     iProtocol = 0x00;
                     break;
 
-                case eCommunicationInterfaceType.OILink:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Ethernet:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     // Casts the project's Ethernet entry. The result is dereferenced with no null
                     // check.
-                    EthernetInterfaceCDC objEthInterfaceCDC = (EthernetInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.Ethernet);
+                    EthernetInterfaceCDC objEthInterfaceCDC = (EthernetInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                     iProtocol = (byte)(eCheckState.E_CHECKED == objEthInterfaceCDC.ForbidMaintenanceCommunication ? 0x01 : 0x00);
                     break;
 
-                case eCommunicationInterfaceType.WiFi:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
                     iProtocol = 0x01;
                     break;
 
-                case eCommunicationInterfaceType.Parallel:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     iProtocol = 0x00;
                     break;
 
@@ -608,7 +608,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 if (CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled() && index == 2)
                 {
                     interfaceBaseCDC.SelectableProtocol = eSelectableProtocol.SimulatorDriverService;
-                    interfaceBaseCDC.CommunicationInterfaceType = eCommunicationInterfaceType.Serial_3;
+                    interfaceBaseCDC.CommunicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3;
                 }
                 indexTableStruct.protocol1 = GetProtocol1(interfaceBaseCDC.SelectableProtocol);
                 indexTableStruct.protocol2 = GetProtocol2(interfaceBaseCDC.CommunicationInterfaceType);
@@ -854,7 +854,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         /// <param name="interfaceBaseCDC"></param>
         private void SetOILinkProtocolAndState(InterfaceBaseCDC interfaceBaseCDC)
         {
-            if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.OILink)
+            if (interfaceBaseCDC.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK)
             {
                 //Set oi link protocol and state
                 if (eSelectableProtocol.Fast_MultiLink_MemLink == interfaceBaseCDC.SelectableProtocol ||
@@ -885,8 +885,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
                         break;
                 }
             }
-            else if (eCommunicationInterfaceType.Serial_1 == interfaceBaseCDC.CommunicationInterfaceType ||
-                     eCommunicationInterfaceType.Serial_2 == interfaceBaseCDC.CommunicationInterfaceType)
+            else if (eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1 == interfaceBaseCDC.CommunicationInterfaceType ||
+                     eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2 == interfaceBaseCDC.CommunicationInterfaceType)
             {
                 //Set oi link state based on the serial port
                 var objOILink = interfaceBaseCDC.SelectableProtocol;
@@ -908,8 +908,8 @@ namespace WindOINV3.Serialization.CommInterfaceData
         {
             switch (CommunicationInterfaceType)
             {
-                case eCommunicationInterfaceType.Ethernet:
-                    EthernetInterfaceCDC objEthInterfaceCDC = (EthernetInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.Ethernet);
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
+                    EthernetInterfaceCDC objEthInterfaceCDC = (EthernetInterfaceCDC)GetInterfaceCDC(eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
                     if (objEthInterfaceCDC == null)
                     {
                         return;

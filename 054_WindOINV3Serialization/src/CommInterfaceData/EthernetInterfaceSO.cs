@@ -33,7 +33,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             // The struct is built through its bool constructor so its arrays exist before ReadData
             // indexes into them.
             interfaceDataStruct = new INTERFACE_DATA_STRUCT_ETHERNET(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.eEthernet;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET;
 	    }
         #endregion
 

@@ -33,7 +33,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol1InterfaceSO()
         {
             interfaceDataStruct = new INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            communicationInterfaceType = eCommunicationInterfaceType.eEthernetProtocol1;
+            communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1;
 
         }
         #endregion
@@ -71,7 +71,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // value.
                 if (ethernetProtocol1InterfaceCDC.SelectableProtocol == eSelectableProtocol.CIP_1 || (InterfaceBaseSO.IsExternalDeviceCommuncation(ethernetProtocol1InterfaceCDC.SelectableProtocol)))
                 {
-                    ethernetProtocol1InterfaceCDC.OperationMode = eOperationModeType.Server;
+                    ethernetProtocol1InterfaceCDC.OperationMode = eOperationModeType.E_TCP_Server;
                 }
 
                 interfaceDataStruct.operationMode = (byte)ethernetProtocol1InterfaceCDC.OperationMode;

@@ -35,7 +35,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol2InterfaceSO()
         {
             interfaceDataStruct = new INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            communicationInterfaceType = eCommunicationInterfaceType.eEthernetProtocol2;
+            communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2;
 
         }
         #endregion
@@ -75,7 +75,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // value.
                 if (ethernetProtocol123InterfaceCDC.SelectableProtocol == eSelectableProtocol.CIP_1 || (InterfaceBaseSO.IsExternalDeviceCommuncation(ethernetProtocol123InterfaceCDC.SelectableProtocol)))
                 {
-                    ethernetProtocol123InterfaceCDC.OperationMode = eOperationModeType.Server;
+                    ethernetProtocol123InterfaceCDC.OperationMode = eOperationModeType.E_TCP_Server;
                 }
 
                 interfaceDataStruct.operationMode = (byte)ethernetProtocol123InterfaceCDC.OperationMode;

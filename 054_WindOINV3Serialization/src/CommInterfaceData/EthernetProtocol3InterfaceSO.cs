@@ -34,7 +34,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public EthernetProtocol3InterfaceSO()
         {
             interfaceDataStruct = new INTERFACE_DATA_STRUCT_PROTOCOL123(true);
-            communicationInterfaceType = eCommunicationInterfaceType.eEthernetProtocol3;
+            communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3;
 
         }
         #endregion
@@ -72,7 +72,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // value.
                 if (ethernetProtocol123InterfaceCDC.SelectableProtocol == eSelectableProtocol.CIP_2 || (InterfaceBaseSO.IsExternalDeviceCommuncation(ethernetProtocol123InterfaceCDC.SelectableProtocol)))
                 {
-                    ethernetProtocol123InterfaceCDC.OperationMode = eOperationModeType.Server;
+                    ethernetProtocol123InterfaceCDC.OperationMode = eOperationModeType.E_TCP_Server;
                 }
 
                 interfaceDataStruct.operationMode = (byte)ethernetProtocol123InterfaceCDC.OperationMode;

@@ -58,7 +58,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // editor's stored mode changes as well as the struct.
                 if (EthernetProtocol4InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol4InterfaceCDCObj.SelectableProtocol))
                 {
-                    EthernetProtocol4InterfaceCDCObj.OperationMode = eOperationModeType.CLIENT;
+                    EthernetProtocol4InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
                 interfaceDataStruct.operationMode = (byte)EthernetProtocol4InterfaceCDCObj.OperationMode;
                 interfaceDataStruct.IPAddress     = (uint)EthernetProtocol4InterfaceCDCObj.IPAddressOperationMode;
@@ -134,7 +134,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // struct.
                 if (EthernetProtocol5InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol5InterfaceCDCObj.SelectableProtocol))
                 {
-                    EthernetProtocol5InterfaceCDCObj.OperationMode = eOperationModeType.CLIENT;
+                    EthernetProtocol5InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
                 interfaceDataStruct.operationMode = (byte)EthernetProtocol5InterfaceCDCObj.OperationMode;
                 interfaceDataStruct.IPAddress     = (uint)EthernetProtocol5InterfaceCDCObj.IPAddressOperationMode;
@@ -204,7 +204,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // struct.
                 if (EthernetProtocol6InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol6InterfaceCDCObj.SelectableProtocol))
                 {
-                    EthernetProtocol6InterfaceCDCObj.OperationMode = eOperationModeType.CLIENT;
+                    EthernetProtocol6InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
                 interfaceDataStruct.operationMode = (byte)EthernetProtocol6InterfaceCDCObj.OperationMode;
                 interfaceDataStruct.IPAddress     = (uint)EthernetProtocol6InterfaceCDCObj.IPAddressOperationMode;
@@ -274,7 +274,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
                 // struct.
                 if (EthernetProtocol7InterfaceCDCObj.SelectableProtocol == eSelectableProtocol.NONE || IsExternalDeviceCommuncation(EthernetProtocol7InterfaceCDCObj.SelectableProtocol))
                 {
-                    EthernetProtocol7InterfaceCDCObj.OperationMode = eOperationModeType.CLIENT;
+                    EthernetProtocol7InterfaceCDCObj.OperationMode = eOperationModeType.E_TCP_Client;
                 }
                 interfaceDataStruct.operationMode = (byte)EthernetProtocol7InterfaceCDCObj.OperationMode;
                 interfaceDataStruct.IPAddress     = (uint)EthernetProtocol7InterfaceCDCObj.IPAddressOperationMode;

@@ -90,43 +90,43 @@ namespace WindOINV3.Serialization.CommInterfaceData
 			switch (byBaudRate)
 			{
 				case 0x1:
-					baudRateType = eBaudRate.BRATE_1200;
+					baudRateType = eBaudRate.E_1200;
 					break;
 
 				case 0x2:
-					baudRateType = eBaudRate.BRATE_2400;
+					baudRateType = eBaudRate.E_2400;
 					break;
 
 				case 0x3:
-					baudRateType = eBaudRate.BRATE_4800;
+					baudRateType = eBaudRate.E_4800;
 					break;
 
 				case 0x4:
-					baudRateType = eBaudRate.BRATE_9600;
+					baudRateType = eBaudRate.E_9600;
 					break;
 
 				case 0x5:
-					baudRateType = eBaudRate.BRATE_19200;
+					baudRateType = eBaudRate.E_19200;
 					break;
 
 				case 0x6:
-					baudRateType = eBaudRate.BRATE_38400;
+					baudRateType = eBaudRate.E_38400;
 					break;
 
 				case 0x7:
-					baudRateType = eBaudRate.BRATE_57600;
+					baudRateType = eBaudRate.E_57600;
 					break;
 
 				case 0x8:
-					baudRateType = eBaudRate.BRATE_115200;
+					baudRateType = eBaudRate.E_115200;
 					break;
 
 				case 0x9:
-					baudRateType = eBaudRate.BRATE_187500;
+					baudRateType = eBaudRate.E_187500;
 					break;
 
 				case 0x0a:
-					baudRateType = eBaudRate.BRATE_375000;
+					baudRateType = eBaudRate.E_375000;
 					break;
 			}
 
@@ -143,43 +143,43 @@ namespace WindOINV3.Serialization.CommInterfaceData
 
 			switch (baudRateType)
 			{
-				case eBaudRate.BRATE_1200:
+				case eBaudRate.E_1200:
 					byBaudRate = 1;
 					break;
 
-				case eBaudRate.BRATE_2400:
+				case eBaudRate.E_2400:
 					byBaudRate = 2;
 					break;
 
-				case eBaudRate.BRATE_4800:
+				case eBaudRate.E_4800:
 					byBaudRate = 3;
 					break;
 
-				case eBaudRate.BRATE_9600:
+				case eBaudRate.E_9600:
 					byBaudRate = 4;
 					break;
 
-				case eBaudRate.BRATE_19200:
+				case eBaudRate.E_19200:
 					byBaudRate = 5;
 					break;
 
-				case eBaudRate.BRATE_38400:
+				case eBaudRate.E_38400:
 					byBaudRate = 6;
 					break;
 
-				case eBaudRate.BRATE_57600:
+				case eBaudRate.E_57600:
 					byBaudRate = 7;
 					break;
 
-				case eBaudRate.BRATE_115200:
+				case eBaudRate.E_115200:
 					byBaudRate = 8;
 					break;
 
-				case eBaudRate.BRATE_187500:
+				case eBaudRate.E_187500:
 					byBaudRate = 9;
 					break;
 
-				case eBaudRate.BRATE_375000:
+				case eBaudRate.E_375000:
 					byBaudRate = 10;
 					break;
 			}

@@ -14,7 +14,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
 		{
 			this.interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_SERIAL(true);
 
-			this.communicationInterfaceType = eCommunicationInterfaceType.OILink;
+			this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK;
 		}
 
 		public override void GetInterfaceData(InterfaceBaseCDC objInterfaceBaseCDC)

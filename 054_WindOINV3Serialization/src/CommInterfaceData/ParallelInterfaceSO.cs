@@ -17,7 +17,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         {
             this.interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_USB(true);
             // The type tag is set here so the base class labels this block as PARALLEL, not USB.
-            communicationInterfaceType = eCommunicationInterfaceType.PARALLEL;
+            communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL;
         }
 
         public override uint GetObjectSize()

@@ -80,7 +80,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         {
             byte checkState;
 
-            if (passThroughCheck == PassThroughCheckBoxState.CHECKED)
+            if (passThroughCheck == PassThroughCheckBoxState.Checked)
                 checkState = 1;
             else if (passThroughCheck == PassThroughCheckBoxState.PT_ONLY_CHECKED)
                 checkState = 2;
@@ -135,7 +135,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             }
             else if (checkState == 1)
             {
-                checkStateType = PassThroughCheckBoxState.CHECKED;
+                checkStateType = PassThroughCheckBoxState.Checked;
             }
             else
             {

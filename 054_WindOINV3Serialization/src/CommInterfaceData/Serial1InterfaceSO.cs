@@ -16,7 +16,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             : base()
         {
             this.interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_SERIAL(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.SERIAL1;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1;
         }
 
         public override void GetInterfaceData(InterfaceBaseCDC objInterfaceBaseCDC)

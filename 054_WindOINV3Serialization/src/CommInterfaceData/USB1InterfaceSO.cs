@@ -15,7 +15,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             : base()
         {
             this.interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_USB(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.USB1;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_USB1;
         }
 
         public override uint GetObjectSize()

@@ -16,7 +16,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
             : base()
         {
             this.interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_USB(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.USB;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_USB;
         }
 
         public override uint GetObjectSize()

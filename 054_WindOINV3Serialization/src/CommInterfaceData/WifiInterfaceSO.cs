@@ -18,7 +18,7 @@ namespace WindOINV3.Serialization.CommInterfaceData
         public WifiInterfaceSO()
         {
             interfaceDataStruct = new P2FStructure.INTERFACE_DATA_STRUCT_WIFI(true);
-            this.communicationInterfaceType = eCommunicationInterfaceType.Wifi;
+            this.communicationInterfaceType = eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI;
         }
 
         /// <summary>

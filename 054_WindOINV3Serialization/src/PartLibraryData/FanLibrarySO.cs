@@ -107,7 +107,7 @@ namespace WindOINV3.Serialization.PartLibraryData
 
         public override eEntityType GetEntityType()
         {
-            return eEntityType.Fan;
+            return eEntityType.FAN;
         }
 
         public override int GetObjectSize()

@@ -1191,7 +1191,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                alarmListDisplayCDC.AdjustHeightManually = eLineHeight.AUTO;
+                alarmListDisplayCDC.AdjustHeightManually = eLineHeight.Auto;
             }
 
             // The text colour is restored only when the flag is set; otherwise the editor default
@@ -1208,7 +1208,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                alarmListDisplayCDC.AdjustHeightManually = eLineHeight.AUTO;
+                alarmListDisplayCDC.AdjustHeightManually = eLineHeight.Auto;
             }
             alarmListDisplayCDC.PlateColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.plateColor1);
 

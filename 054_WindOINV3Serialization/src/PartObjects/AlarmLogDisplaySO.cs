@@ -328,15 +328,15 @@ namespace WindOINV3.Serialization.PartObjects
                 alarmLogDisplayCDC.LevelColorLst[index].OccBackGroundColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.colorFlashLst[level].backColor);
                 // A level flash byte of 1 reads as blink OFF, which mirrors the inverted encoding
                 // in SetData.
-                alarmLogDisplayCDC.LevelColorLst[index].OccBlink = (primaryDataRange1Struct.colorFlashLst[level].flash == 1) ? AlarmFlash.OFF : AlarmFlash.ON;
+                alarmLogDisplayCDC.LevelColorLst[index].OccBlink = (primaryDataRange1Struct.colorFlashLst[level].flash == 1) ? AlarmFlash.OFF : AlarmFlash.On;
 
                 alarmLogDisplayCDC.LevelColorLst[index].RecTextColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.colorFlashLst[level + 1].textColor);
                 alarmLogDisplayCDC.LevelColorLst[index].RecBackGroundColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.colorFlashLst[level + 1].backColor);
-                alarmLogDisplayCDC.LevelColorLst[index].RecBlink = (primaryDataRange1Struct.colorFlashLst[level + 1].flash == 1) ? AlarmFlash.OFF : AlarmFlash.ON;
+                alarmLogDisplayCDC.LevelColorLst[index].RecBlink = (primaryDataRange1Struct.colorFlashLst[level + 1].flash == 1) ? AlarmFlash.OFF : AlarmFlash.On;
 
                 alarmLogDisplayCDC.LevelColorLst[index].ConTextColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.colorFlashLst[level + 2].textColor);
                 alarmLogDisplayCDC.LevelColorLst[index].ConBackGroundColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(primaryDataRange1Struct.colorFlashLst[level + 2].backColor);
-                alarmLogDisplayCDC.LevelColorLst[index].ConBlink = (primaryDataRange1Struct.colorFlashLst[level + 2].flash == 1) ? AlarmFlash.OFF : AlarmFlash.ON;
+                alarmLogDisplayCDC.LevelColorLst[index].ConBlink = (primaryDataRange1Struct.colorFlashLst[level + 2].flash == 1) ? AlarmFlash.OFF : AlarmFlash.On;
             }
 
             // The last colorFlashLst entry is the first-alarm colour, not part of any level.
@@ -1133,19 +1133,19 @@ namespace WindOINV3.Serialization.PartObjects
                 primaryDataRange1Struct.colorFlashLst[i].backColor = colorValue;
                 // The level flash byte is inverted: 0 is written for blink ON and 1 for OFF.
                 // GetData maps it back the same way.
-                primaryDataRange1Struct.colorFlashLst[i].flash = (byte)((alarmLogDisplayCDC.LevelColorLst[index].OccBlink == AlarmFlash.ON) ? 0 : 1);
+                primaryDataRange1Struct.colorFlashLst[i].flash = (byte)((alarmLogDisplayCDC.LevelColorLst[index].OccBlink == AlarmFlash.On) ? 0 : 1);
 
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.LevelColorLst[index].RecTextColor);
                 primaryDataRange1Struct.colorFlashLst[i + 1].textColor = colorValue;
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.LevelColorLst[index].RecBackGroundColor);
                 primaryDataRange1Struct.colorFlashLst[i + 1].backColor = colorValue;
-                primaryDataRange1Struct.colorFlashLst[i + 1].flash = (byte)((alarmLogDisplayCDC.LevelColorLst[index].RecBlink == AlarmFlash.ON) ? 0 : 1);
+                primaryDataRange1Struct.colorFlashLst[i + 1].flash = (byte)((alarmLogDisplayCDC.LevelColorLst[index].RecBlink == AlarmFlash.On) ? 0 : 1);
 
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.LevelColorLst[index].ConTextColor);
                 primaryDataRange1Struct.colorFlashLst[i + 2].textColor = colorValue;
                 colorValue = ConfigurationDataBase.Default.OItypeData.QueryOIDataFromRGB(alarmLogDisplayCDC.LevelColorLst[index].ConBackGroundColor);
                 primaryDataRange1Struct.colorFlashLst[i + 2].backColor = colorValue;
-                primaryDataRange1Struct.colorFlashLst[i + 2].flash = (byte)((alarmLogDisplayCDC.LevelColorLst[index].ConBlink == AlarmFlash.ON) ? 0 : 1);
+                primaryDataRange1Struct.colorFlashLst[i + 2].flash = (byte)((alarmLogDisplayCDC.LevelColorLst[index].ConBlink == AlarmFlash.On) ? 0 : 1);
             }
 
             // The last entry holds the first-alarm colours. Unlike the level entries, its flash
@@ -1427,11 +1427,11 @@ namespace WindOINV3.Serialization.PartObjects
             // the seconds. HHMMSS is 2, HHMM is 6, and no time is 0.
             switch (alarmLogDisplayCDC.ItemDataStruct[occuranceColIndex].time)
             {
-                case eTime.HHMMSS:
+                case eTime.E_TIME_HH_MM_SS:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 2, false);
                     break;
-                case eTime.HHMM:
+                case eTime.E_TIME_HH_MM:
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.occurredTimeStruct.date, 2, true);
                     break;
@@ -1529,11 +1529,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (alarmLogDisplayCDC.ItemDataStruct[RecoveryColIndex].time)
             {
-                case eTime.HHMMSS:
+                case eTime.E_TIME_HH_MM_SS:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 2, false);
                     break;
-                case eTime.HHMM:
+                case eTime.E_TIME_HH_MM:
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.repairTimeStruct.date, 2, true);
                     break;
@@ -1603,11 +1603,11 @@ namespace WindOINV3.Serialization.PartObjects
 
             switch (alarmLogDisplayCDC.ItemDataStruct[ConfirmColIndex].time)
             {
-                case eTime.HHMMSS:
+                case eTime.E_TIME_HH_MM_SS:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 2, false);
                     break;
-                case eTime.HHMM:
+                case eTime.E_TIME_HH_MM:
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 1, true);
                     BitOperations.SetBitAtPosition(ref this.confirmTimeStruct.date, 2, true);
                     break;
@@ -1781,9 +1781,9 @@ namespace WindOINV3.Serialization.PartObjects
             // dropped. Bit 1 alone gives HHMMSS, and bit 1 off gives no time whatever bit 2 holds.
             // This is the inverse of the time switch in SetActionAndAdvanceData.
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.occurredTimeStruct.date), 1) && BitOperations.GetBitAtPosition(Convert.ToUInt16(this.occurredTimeStruct.date), 2))
-                occurredTimeItem.time = eTime.HHMM;
+                occurredTimeItem.time = eTime.E_TIME_HH_MM;
             else if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.occurredTimeStruct.date), 1))
-                occurredTimeItem.time = eTime.HHMMSS;
+                occurredTimeItem.time = eTime.E_TIME_HH_MM_SS;
             else
                 occurredTimeItem.time = eTime.NOTIME;
 
@@ -1825,9 +1825,9 @@ namespace WindOINV3.Serialization.PartObjects
                 repairTimeItem.dateType = eDateType.NODATE;
 
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.repairTimeStruct.date), 1) && BitOperations.GetBitAtPosition(Convert.ToUInt16(this.repairTimeStruct.date), 2))
-                repairTimeItem.time = eTime.HHMM;
+                repairTimeItem.time = eTime.E_TIME_HH_MM;
             else if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.repairTimeStruct.date), 1))
-                repairTimeItem.time = eTime.HHMMSS;
+                repairTimeItem.time = eTime.E_TIME_HH_MM_SS;
             else
                 repairTimeItem.time = eTime.NOTIME;
 
@@ -1863,9 +1863,9 @@ namespace WindOINV3.Serialization.PartObjects
                 confirmTimeItem.dateType = eDateType.NODATE;
 
             if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.confirmTimeStruct.date), 1) && BitOperations.GetBitAtPosition(Convert.ToUInt16(this.confirmTimeStruct.date), 2))
-                confirmTimeItem.time = eTime.HHMM;
+                confirmTimeItem.time = eTime.E_TIME_HH_MM;
             else if (BitOperations.GetBitAtPosition(Convert.ToUInt16(this.confirmTimeStruct.date), 1))
-                confirmTimeItem.time = eTime.HHMMSS;
+                confirmTimeItem.time = eTime.E_TIME_HH_MM_SS;
             else
                 confirmTimeItem.time = eTime.NOTIME;
 

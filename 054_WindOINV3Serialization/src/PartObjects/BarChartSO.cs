@@ -2057,7 +2057,7 @@ namespace WindOINV3.Serialization.PartObjects
                         barChartCDC.AxisData.XScalePageStr.Tick_byFontWidth = this.scaleData2Struct.WidthMagnify;
                     }
 
-                    barChartCDC.AxisData.XScalePageStr.TickTextStyle = this.scaleData2Struct.Style == 0 ? eTextStyle.BOLD : eTextStyle.ITALIC;
+                    barChartCDC.AxisData.XScalePageStr.TickTextStyle = this.scaleData2Struct.Style == 0 ? eTextStyle.E_TS_BOLD : eTextStyle.E_TS_ITALIC;
             }
             }
             else if(eGraphType.E_VERTICAL_BAR == barChartCDC.GraphType || eGraphType.E_VERTICAL_PEAK == barChartCDC.GraphType)
@@ -2142,7 +2142,7 @@ namespace WindOINV3.Serialization.PartObjects
                         barChartCDC.AxisData.YScalePageStr.Tick_byFontWidth = this.scaleData2Struct.WidthMagnify;
                     }
 
-                    barChartCDC.AxisData.YScalePageStr.TickTextStyle = this.scaleData2Struct.Style == 0 ? eTextStyle.BOLD : eTextStyle.ITALIC;
+                    barChartCDC.AxisData.YScalePageStr.TickTextStyle = this.scaleData2Struct.Style == 0 ? eTextStyle.E_TS_BOLD : eTextStyle.E_TS_ITALIC;
                 }
 
                 barChartCDC.AxisData.YScalePageStr.Digits = this.scaleData2Struct.Digits;

@@ -527,7 +527,7 @@ namespace WindOINV3.Serialization.PartObjects
         private void GetMoveCommandData(ref BitButtonCDC bitButtonCDC)
         {
             bitButtonCDC.SourceDataTransfer = this.m_MoveCommandActionDataRangeStruct.m_bySourceDataTransfer;
-            bitButtonCDC.ActionMode = eActionMode.DATA_MOVE;
+            bitButtonCDC.ActionMode = eActionMode.E_MOVE;
             // These registered-device objects are filled but never stored. The device text comes
             // only from the lookup call.
             var cdc = new CRegisteredDeviceCDC();
@@ -571,7 +571,7 @@ namespace WindOINV3.Serialization.PartObjects
                 (false == BitOperations.GetBitAtPosition((ushort)this.m_ActionDataRange1Struct.m_byActionMode, 5)) &&
                 (1 == this.m_ActionDataRange1Struct.m_byToggle))
             {
-                bitButtonCDC.ActionMode = eActionMode.TOOGLE;
+                bitButtonCDC.ActionMode = eActionMode.E_TOGGLE;
             }
             else if ((1 == this.m_ActionDataRange1Struct.m_iOnData) &&
                 (BitOperations.GetBitAtPosition((ushort)this.m_PDButtonDataRange.m_byActionOrViewMode, 2)))
@@ -620,7 +620,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.BIT_ON_2:
                 case eActionMode.BIT_INVERSE:
                 case eActionMode.E_MOMENTARY:
-                case eActionMode.TOOGLE:
+                case eActionMode.E_TOGGLE:
                     // 4 matches the int m_iCurrentMode that WriteBitCommandData puts right after
                     // the header.
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
@@ -629,7 +629,7 @@ namespace WindOINV3.Serialization.PartObjects
                     // maps back on read.
                     this.m_iCurrentMode = pBitButtonCDC.CurrentMode.GetHashCode();
                     break;
-                case eActionMode.DATA_MOVE:
+                case eActionMode.E_MOVE:
                     this.m_HeaderRangeStruct.m_byHeaderSize += (byte)Marshal.SizeOf(this.m_HeaderRangeForMoveStruct);
                     // The part ID switches to 52 only here. Otherwise it keeps its current value,
                     // which the constructor sets to 51.
@@ -691,7 +691,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 5, false);
                     this.m_ActionDataRange1Struct.m_iOnData = 1;
                     break;
-                case eActionMode.TOOGLE:
+                case eActionMode.E_TOGGLE:
                     BitOperations.SetBitAtPosition(ref this.m_ActionDataRange1Struct.m_byActionMode, 5, false);
                     this.m_ActionDataRange1Struct.m_iOnData = 1;
                     this.m_ActionDataRange1Struct.m_byToggle = 1;
@@ -717,9 +717,9 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 case eActionMode.BIT_ON:
                 case eActionMode.E_MOMENTARY:
-                case eActionMode.TOOGLE:
+                case eActionMode.E_TOGGLE:
                 case eActionMode.BIT_ON_2:
-                case eActionMode.DATA_MOVE:
+                case eActionMode.E_MOVE:
                     BitOperations.SetBitAtPosition(ref this.m_PDButtonDataRange.m_byActionOrViewMode, 2, false);
                     break;
                 case eActionMode.BIT_INVERSE:

@@ -1612,7 +1612,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eTextAlign.E_ALIGN_TOP:
                     u_sTextPtY = (Int16)(a_rectActBox.Top + 1);
                     break;
-                case eTextAlign.middle:
+                case eTextAlign.MIDDLE:
                     u_sTextPtY = (Int16)((a_rectActBox.Top + a_rectActBox.Bottom) / 2);
                     break;
                 case eTextAlign.E_ALIGN_BOTTOM:

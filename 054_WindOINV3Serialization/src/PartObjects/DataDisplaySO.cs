@@ -1640,7 +1640,7 @@ namespace WindOINV3.Serialization.PartObjects
             string floatStr = string.Empty;
             switch (floatSymbol)
             {
-                case eFloatingSymbol.Dot:
+                case eFloatingSymbol.DOT:
                     floatStr = ".";
                     break;
                 case eFloatingSymbol.E_COLON_SYMBOL:

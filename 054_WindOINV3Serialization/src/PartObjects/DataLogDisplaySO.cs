@@ -421,17 +421,17 @@ namespace WindOINV3.Serialization.PartObjects
             // number in GetDate. YMD leaves them all clear.
             switch (dateType)
             {
-                case eDateType.YMD:
+                case eDateType.E_YYMMDD:
                     BitOperations.SetBitAtPosition(ref date, 0, true);
                     BitOperations.SetBitAtPosition(ref date, 3, false);
                     break;
 
-                case eDateType.MDY:
+                case eDateType.E_MMDDYY:
                     BitOperations.SetBitAtPosition(ref date, 0, true);
                     BitOperations.SetBitAtPosition(ref date, 3, true);
                     break;
 
-                case eDateType.DMY:
+                case eDateType.E_DDMMYY:
                     BitOperations.SetBitAtPosition(ref date, 0, true);
                     BitOperations.SetBitAtPosition(ref date, 4, true);
                     break;
@@ -468,7 +468,7 @@ namespace WindOINV3.Serialization.PartObjects
             // SetDateValue, so neither method may touch the other's bits.
             switch (dateType)
             {
-                case eTime.HMS:
+                case eTime.E_TIME_HH_MM_SS:
                     BitOperations.SetBitAtPosition(ref date, 1, true);
                     BitOperations.SetBitAtPosition(ref date, 2, false);
                     break;
@@ -1272,7 +1272,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (BitOperations.GetBitAtPosition(time, 1) && !BitOperations.GetBitAtPosition(time, 2))
             {
-                time2 = eTime.HMS;
+                time2 = eTime.E_TIME_HH_MM_SS;
             }
             else
             {
@@ -1299,13 +1299,13 @@ namespace WindOINV3.Serialization.PartObjects
                 switch ((byte)(byVal >> 3))
                 {
                     case 0:
-                        date2 = eDateType.YMD;
+                        date2 = eDateType.E_YYMMDD;
                         break;
                     case 1:
-                        date2 = eDateType.MDY;
+                        date2 = eDateType.E_MMDDYY;
                         break;
                     case 2:
-                        date2 = eDateType.DMY;
+                        date2 = eDateType.E_DDMMYY;
                         break;
                     case 3:
                         date2 = eDateType.YMDE;

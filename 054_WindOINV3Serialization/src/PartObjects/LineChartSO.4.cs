@@ -122,7 +122,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
 
                 case 0x0D:
-                    enumDataType = eDataType.REAL;
+                    enumDataType = eDataType.Real;
                     break;
             }
             return enumDataType;
@@ -144,7 +144,7 @@ namespace WindOINV3.Serialization.PartObjects
             {
                 // yScaleStr.DataType must already be set before this call, because it chooses how
                 // the raw union is formatted.
-                if (eDataType.REAL == yScaleStr.DataType)
+                if (eDataType.Real == yScaleStr.DataType)
                 {
                     // InvariantCulture keeps '.' as the decimal separator whatever the machine
                     // locale is. For example, 1.5 is stored as "1.5", never "1,5".
@@ -172,7 +172,7 @@ namespace WindOINV3.Serialization.PartObjects
             // driven by DeviceFlag bit 0.
             if (yScaleStr.ValueDeviceMode_Min == eMinMaxMode.eMM_Value)
             {
-                if (eDataType.REAL == yScaleStr.DataType)
+                if (eDataType.Real == yScaleStr.DataType)
                 {
                     yScaleStr.Min = Convert.ToString(yAxisStr.minimumStruct.MinUnionData.FloatMinValue[0], System.Globalization.CultureInfo.InvariantCulture);
                 }
@@ -296,7 +296,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             // Only a FontStyle of 0 is normal. Any non-zero value means bold.
-            lineChartCDC.CursorInfoCDC.DateTextStyle = cursorDateAndTimeDataStruct.FontStyle == byte.MinValue ? eTextStyle.NORMAL : eTextStyle.BOLD;
+            lineChartCDC.CursorInfoCDC.DateTextStyle = cursorDateAndTimeDataStruct.FontStyle == byte.MinValue ? eTextStyle.Normal : eTextStyle.E_TS_BOLD;
             lineChartCDC.CursorInfoCDC.TextColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(cursorDateAndTimeDataStruct.TextColor);
             lineChartCDC.CursorInfoCDC.BackGroundColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(cursorDateAndTimeDataStruct.BGTextColor);
             lineChartCDC.CursorLineColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(cursorDateAndTimeDataStruct.CursorColor);
@@ -359,7 +359,7 @@ namespace WindOINV3.Serialization.PartObjects
                 }
             }
 
-            lineChartCDC.DateAndTimeDataInfoCDC.DateTextStyle = dateAndTimeDataStampStruct.FontStyle == byte.MinValue ? eTextStyle.NORMAL : eTextStyle.BOLD;
+            lineChartCDC.DateAndTimeDataInfoCDC.DateTextStyle = dateAndTimeDataStampStruct.FontStyle == byte.MinValue ? eTextStyle.Normal : eTextStyle.E_TS_BOLD;
             lineChartCDC.DateAndTimeDataInfoCDC.TextColor = ConfigurationDataBase.Default.OItypeData.QueryRGBFromByteColorVal(dateAndTimeDataStampStruct.TextColor);
             // The stamp's time and date formats are taken from fontInfoXAxisStruct, not from
             // dateAndTimeDataStampStruct.
@@ -382,11 +382,11 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
 
                 case 1:
-                    cdc.Time = eTime.HHMMSS;
+                    cdc.Time = eTime.E_TIME_HH_MM_SS;
                     break;
 
                 case 2:
-                    cdc.Time = eTime.HHMM;
+                    cdc.Time = eTime.E_TIME_HH_MM;
                     break;
                 case 3:
                     cdc.Time = eTime.HRMMSS;

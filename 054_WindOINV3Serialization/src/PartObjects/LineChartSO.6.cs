@@ -48,7 +48,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, true);
                     BitOperations.SetBitAtPosition(ref dateFormat, 4, false);
                 }
-                else if (eDateType.eMMDDYYYY == cdc.DateType)
+                else if (eDateType.MMDDYYYY == cdc.DateType)
                 {
                     BitOperations.SetBitAtPosition(ref dateFormat, 2, false);
                     BitOperations.SetBitAtPosition(ref dateFormat, 3, false);

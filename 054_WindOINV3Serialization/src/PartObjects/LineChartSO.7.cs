@@ -479,10 +479,10 @@ namespace WindOINV3.Serialization.PartObjects
 					gridType = eLineStyle.Double_Dash_Dotted;
 					break;
 				case (byte)GridTypeValue.LONG_DASH:
-					gridType = eLineStyle.Long_Dash;
+					gridType = eLineStyle.E_LONGDASHED;
 					break;
 				case (byte)GridTypeValue.SMALL_DASH:
-					gridType = eLineStyle.Short_Dash;
+					gridType = eLineStyle.ShortDash;
 					break;
 
 			}

@@ -604,10 +604,10 @@ namespace WindOINV3.Serialization.PartObjects
             byte returnValue = 1;
             switch (gridType)
             {
-                case eLineStyle.Line_Dot:
+                case eLineStyle.LineDot:
                     returnValue = 1;
                     break;
-                case eLineStyle.Dot_Line:
+                case eLineStyle.E_DOTTED:
                     returnValue = 2;
                     break;
                 case eLineStyle.Line_Dot_S:

@@ -636,7 +636,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else if (actionDataRangeStruct.kindOFFLibrary == 0 && actionDataRangeStruct.kindONLibrary == 0)
             {
-                partLabelCDC.ImageType = eImageType.None;
+                partLabelCDC.ImageType = eImageType.NONE;
             }
             else
             {
@@ -726,7 +726,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             
             if (objMessageDisplayCDC.ImageType == eImageType.PartLibrary
-                || objMessageDisplayCDC.ImageType == eImageType.None)
+                || objMessageDisplayCDC.ImageType == eImageType.NONE)
             {
                 // Part-library images and images set to none force the plate colour to the value
                 // 248. This overrides the colour set earlier by SetPlateAndTextColor.
@@ -1067,7 +1067,7 @@ namespace WindOINV3.Serialization.PartObjects
                 actionDataRangeStruct.kindOFFLibrary = 3;
                 actionDataRangeStruct.kindONLibrary = 3;
             }
-            else if (objmessageDisplayCDC.ImageType == eImageType.None)
+            else if (objmessageDisplayCDC.ImageType == eImageType.NONE)
             {
                 objLayerDataCDC.m_byOffLibraryNo = 0;
                 objLayerDataCDC.m_byOnLibraryNo = 0;

@@ -1871,7 +1871,7 @@ namespace WindOINV3.Serialization.PartObjects
             switch (iDataTypeValue)
             {
                 case 1:
-                    meterCDC.DataType = eDataType.BIN32;
+                    meterCDC.DataType = eDataType.Bin32;
                     break;
                 case 2:
                     meterCDC.DataType = eDataType.BIN8;
@@ -1883,7 +1883,7 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.DataType = eDataType.UN18_BCD4_s;
                     break;
                 case 10:
-                    meterCDC.DataType = eDataType.BIN16;
+                    meterCDC.DataType = eDataType.Bin16;
                     break;
                 case 11:
                     meterCDC.DataType = eDataType.UN20_V_BCD4_s;
@@ -2234,7 +2234,7 @@ namespace WindOINV3.Serialization.PartObjects
                         1,
                         true);
                     break;
-                case eDataType.BIN16:
+                case eDataType.Bin16:
                     BitOperations.SetBitAtPosition(
                             ref this.actionDataRange1Struct.DataType,
                             1,
@@ -2259,7 +2259,7 @@ namespace WindOINV3.Serialization.PartObjects
                         3,
                         true);
                     break;
-                case eDataType.BIN32:
+                case eDataType.Bin32:
                     BitOperations.SetBitAtPosition(
                         ref this.actionDataRange1Struct.DataType,
                         0,
@@ -3005,7 +3005,7 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.ValueDeviceMode_Limit1 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.BIN16)
+                        if (meterCDC.DataType == eDataType.Bin16)
                         {
                             // BIN16 goes through long so the value stays unsigned; other integer
                             // types are read as signed int.
@@ -3040,7 +3040,7 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.ValueDeviceMode_Limit2 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.BIN16)
+                        if (meterCDC.DataType == eDataType.Bin16)
                         {
                             meterCDC.Limit2 = ((long)this.arrRangeData[1].BoundryValue.MinData.NonFloatMinVal[0]).ToString();
                         }
@@ -3071,7 +3071,7 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.ValueDeviceMode_Limit3 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.BIN16)
+                        if (meterCDC.DataType == eDataType.Bin16)
                         {
                             meterCDC.Limit3 = ((long)this.arrRangeData[2].BoundryValue.MinData.NonFloatMinVal[0]).ToString();
                         }
@@ -3102,7 +3102,7 @@ namespace WindOINV3.Serialization.PartObjects
                     meterCDC.ValueDeviceMode_Limit4 = eMinMaxMode.E_VALUE_MINMAX;
                     if (eDataType.FLOAT != meterCDC.DataType)
                     {
-                        if (meterCDC.DataType == eDataType.BIN16)
+                        if (meterCDC.DataType == eDataType.Bin16)
                         {
                             meterCDC.Limit4 = ((long)this.arrRangeData[3].BoundryValue.MinData.NonFloatMinVal[0]).ToString();
                         }

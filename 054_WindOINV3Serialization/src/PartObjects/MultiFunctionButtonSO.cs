@@ -690,7 +690,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 ((WordWriteCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
                                 break;
 
-                            case eEntityType.GotoScreenCMD:
+                            case eEntityType.GOTO_SCREEN_CMD:
                                 partDataCDC.ptStart = multiFunctionButtonCDC.ptStart;
                                 ((GoToScreenCommandSO)partsDataSOContainer[i]).SetData(partDataCDC);                               
                                 ((GoToScreenCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
@@ -702,7 +702,7 @@ namespace WindOINV3.Serialization.PartObjects
                                 ((ScriptCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
                                 break;
 
-                            case eEntityType.PrintCmd:
+                            case eEntityType.PRINT_CMD:
                                 partDataCDC.ptStart = multiFunctionButtonCDC.ptStart;
                                 ((PrintCommandSO)partsDataSOContainer[i]).SetData(partDataCDC);
                                 ((PrintCommandSO)partsDataSOContainer[i]).objTriggerConditionManagerSO.m_TriggerData.TriggerType = 64;
@@ -1795,13 +1795,13 @@ namespace WindOINV3.Serialization.PartObjects
                     case eEntityType.WordWrite:
                         serializationObject = new WordWriteCommandSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.GotoScreenCMD:
+                    case eEntityType.GOTO_SCREEN_CMD:
                         serializationObject = new GoToScreenCommandSO(this.ScreenCountManager);
                         break;
                     case eEntityType.Script:
                         serializationObject = new ScriptCommandSO(this.ScreenCountManager);
                         break;
-                    case eEntityType.PrintCmd:
+                    case eEntityType.PRINT_CMD:
                         serializationObject = new PrintCommandSO(this.ScreenCountManager);
                         break;
                 }

@@ -557,7 +557,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             switch (objNumericalDisplayCDC.ObjCommomDataOverStruct.eMinMaxMode)
             {
-                case eMinMaxMode.CONSTANT:
+                case eMinMaxMode.Constant:
                     // Bit 2 cleared means constant limits, written as four 32-bit values. Set, it
                     // means min and max come from devices.
                     BitOperations.SetBitAtPosition(ref this.actionDataRange1Struct.setMaxMinRptBlink, 2, false);
@@ -786,7 +786,7 @@ namespace WindOINV3.Serialization.PartObjects
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, true);
                         break;
                     }
-                case eDataType.REAL:
+                case eDataType.Real:
                     {
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 0, true);
                         BitOperations.SetBitAtPosition(ref actionDataRange1Struct.dispOrDataType, 1, true);
@@ -1709,7 +1709,7 @@ namespace WindOINV3.Serialization.PartObjects
             if (!BitOperations.GetBitAtPosition(this.actionDataRange1Struct.setMaxMinRptBlink, (int)Helper.ByteBits.Bit_2))
             {
 
-                numericalDisplayCDC.commonDataOverStruct.eMinMaxMode = eMinMaxMode.CONSTANT;
+                numericalDisplayCDC.commonDataOverStruct.eMinMaxMode = eMinMaxMode.Constant;
 
                 if (numericalDisplayCDC.DataType == eDataType.EXP_REAL)
                 {
@@ -1762,7 +1762,7 @@ namespace WindOINV3.Serialization.PartObjects
                     dataType = eDataType.INT;
                     break;
                 case 3:
-                    dataType = eDataType.REAL;
+                    dataType = eDataType.Real;
                     break;
                 case 10:
                     dataType = eDataType.INT_BCD;

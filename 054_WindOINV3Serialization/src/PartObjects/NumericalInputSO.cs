@@ -1120,7 +1120,7 @@ namespace WindOINV3.Serialization.PartObjects
         {
             if ( BitOperations.GetBitAtPosition( (ushort)primaryDataRangeStruct.displayTypeDataType, 4 ) )
             {
-                numericalInputCDC.DisplayType = eDisplayType.HEXADECIMAL;
+                numericalInputCDC.DisplayType = eDisplayType.Hexadecimal;
             }
             else
             {
@@ -1344,11 +1344,11 @@ namespace WindOINV3.Serialization.PartObjects
 
 			switch ( primaryDataRangeStruct.keyPadTypeLocation )
 			{
-				case (Byte)(eKeyPadLocationType.ePopupScreen) :
-					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.ePopupScreen;
+				case (Byte)(eKeyPadLocationType.E_KPD_POPUP_SCREEN) :
+					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_POPUP_SCREEN;
 					break;
-				case (Byte)(eKeyPadLocationType.eCurrentScreen) :
-					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.eCurrentScreen;
+				case (Byte)(eKeyPadLocationType.E_KPD_CURRENT_SCREEN) :
+					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_CURRENT_SCREEN;
 					break;
 				case (Byte)(eKeyPadLocationType.eStandardDesign) :
 					tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.eStandardDesign;
@@ -1406,8 +1406,8 @@ namespace WindOINV3.Serialization.PartObjects
                     numericalInputCDC.KPDDisplayMode = eKPDDisplayMode.OTHER;
                     break;
 
-                case (Byte) eKPDDisplayMode.NO_DISPLAY:
-                    numericalInputCDC.KPDDisplayMode = eKPDDisplayMode.NO_DISPLAY;
+                case (Byte) eKPDDisplayMode.NODISPLAY:
+                    numericalInputCDC.KPDDisplayMode = eKPDDisplayMode.NODISPLAY;
                     break;
 
                 default:
@@ -1437,7 +1437,7 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
 
                 case (Byte) '/' :
-                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.eSLASH;
+                    numericalInputCDC.FloatingSymbol = eFloatingSymbol.SLASH;
                     break;
 
                 // Dash leaves FloatingSymbol unchanged.
@@ -2068,15 +2068,15 @@ namespace WindOINV3.Serialization.PartObjects
                 // Index 0 is height and index 1 is width. A NONE axis gets 0.5, which the byte
                 // cast below turns into 0. For example, height NONE with width 3 gives bytes 0 and
                 // 3.
-                if ( objPartDataCDC.HeightMagnification == eMagnification.NONE && objPartDataCDC.WidthMagnification == eMagnification.NONE )
+                if ( objPartDataCDC.HeightMagnification == eMagnification.None && objPartDataCDC.WidthMagnification == eMagnification.None )
                 {
                     tempMagnify[ 1 ] = 0.5f; tempMagnify[ 0 ] = 0.5f;
                 }
-                else if ( objPartDataCDC.HeightMagnification == eMagnification.NONE && objPartDataCDC.WidthMagnification != eMagnification.NONE )
+                else if ( objPartDataCDC.HeightMagnification == eMagnification.None && objPartDataCDC.WidthMagnification != eMagnification.None )
                 {
                     tempMagnify[ 1 ] = 0.5f; tempMagnify[ 0 ] = primaryDataRange2Struct.arrMagnify[ 1 ];
                 }
-                else if ( objPartDataCDC.HeightMagnification != eMagnification.NONE && objPartDataCDC.WidthMagnification == eMagnification.NONE )
+                else if ( objPartDataCDC.HeightMagnification != eMagnification.None && objPartDataCDC.WidthMagnification == eMagnification.None )
                 {
                     tempMagnify[ 1 ] = primaryDataRange2Struct.arrMagnify[ 0 ]; tempMagnify[ 0 ] = 0.5f;
                 }
@@ -2153,11 +2153,11 @@ namespace WindOINV3.Serialization.PartObjects
         {
 			switch ( objNumericalInputCDC.StNumericalCharacterInputFormatPageStruct.eLocationType )
 			{
-				case eKeyPadLocationType.ePopupScreen:
+				case eKeyPadLocationType.E_KPD_POPUP_SCREEN:
 					primaryDataRangeStruct.keyPadTypeLocation = (byte)( KEY_PAD_POPUP_SCREEN_DS );
 					break;
 
-				case eKeyPadLocationType.eCurrentScreen:
+				case eKeyPadLocationType.E_KPD_CURRENT_SCREEN:
 					primaryDataRangeStruct.keyPadTypeLocation = (byte)( KEY_PAD_CURRENT_SCREEN_DS );
 					break;
 
@@ -2220,7 +2220,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eFloatingSymbol.E_COMMA_SYMBOL:
                     primaryDataRangeStruct.floatingSymbol = (byte)( ',' );
                     break;
-                case eFloatingSymbol.eSLASH:
+                case eFloatingSymbol.SLASH:
                     primaryDataRangeStruct.floatingSymbol = (byte)( '/' );
                     break;
                 // Dash leaves the previous byte in place. The default is '.'.
@@ -2253,7 +2253,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 4, false );
                     break;
 
-                case eDisplayType.HEXADECIMAL:
+                case eDisplayType.Hexadecimal:
                     BitOperations.SetBitAtPosition( ref primaryDataRangeStruct.displayTypeDataType, 4, true );
                     break;
             }

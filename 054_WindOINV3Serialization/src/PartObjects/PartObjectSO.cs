@@ -249,7 +249,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eCurrentMode.Min:
                     nCurrentMode = 0x0000;
                     break;
-                case eCurrentMode.Max:
+                case eCurrentMode.MAX:
                     nCurrentMode = 0x0001;
                     break;
                 default:
@@ -638,7 +638,7 @@ namespace WindOINV3.Serialization.PartObjects
                     x1Point = (short)(rectActBox.Right - (textWidth - 1));
                     x2Point = (short)(rectActBox.Right - 1);
                     break;
-                case eTextAlign.RightMiddle:
+                case eTextAlign.RIGHT_MIDDLE:
                 case eTextAlign.RightLower:
                     x1Point = (short)(rectActBox.Right - textWidth);
                     x2Point = (short)(rectActBox.Right - 1);
@@ -703,7 +703,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eTextAlign.TextMiddle:
                     textPointX = (short)((rectActBox.Left + rectActBox.Right - textWidth) / 2);
                     break;
-                case eTextAlign.RightMiddle:
+                case eTextAlign.RIGHT_MIDDLE:
                 case eTextAlign.RightLower:
                     textPointX = (short)(rectActBox.Right - textWidth);
                     break;

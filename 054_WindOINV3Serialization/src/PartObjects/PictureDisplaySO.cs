@@ -1129,8 +1129,8 @@ namespace WindOINV3.Serialization.PartObjects
 
                 // Only the value range keeps an unsigned form; angles and centre points pass false
                 // for isUBin32 and are stored as signed or float.
-                bool isUInt32 = pictureDisplayCDC.DataType == eDataType.UBin32;
-                bool isFloat = pictureDisplayCDC.DataType == eDataType.Float;
+                bool isUInt32 = pictureDisplayCDC.DataType == eDataType.UBIN32;
+                bool isFloat = pictureDisplayCDC.DataType == eDataType.FLOAT;
 
                 pictureDisplayActionDataRangeStruct.MinValueRange = SetMaxMinStruct(pictureDisplayCDC.ValueRangeMethod, pictureDisplayCDC.ValueRangeMin,
                     pictureDisplayCDC.ValueRangeMinDeviceName, (float)(pictureDisplayCDC.ValueRangeMinF), pictureDisplayCDC.ValueRangeMinU, isFloat, isUInt32);
@@ -1459,12 +1459,12 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (pictureDisplayCDC.DataType == eDataType.Float)
+                if (pictureDisplayCDC.DataType == eDataType.FLOAT)
                 {
                     pictureDisplayCDC.ValueRangeMinF = Convert.ToDouble(pictureDisplayActionDataRangeStruct.MinValueRange.FixedValueF[0]);
                     pictureDisplayCDC.ValueRangeMaxF = Convert.ToDouble(pictureDisplayActionDataRangeStruct.MaxValueRange.FixedValueF[0]);
                 }
-                else if (pictureDisplayCDC.DataType == eDataType.UBin32)
+                else if (pictureDisplayCDC.DataType == eDataType.UBIN32)
                 {
                     pictureDisplayCDC.ValueRangeMinU = pictureDisplayActionDataRangeStruct.MinValueRange.FixedValueU[0];
                     pictureDisplayCDC.ValueRangeMaxU = pictureDisplayActionDataRangeStruct.MaxValueRange.FixedValueU[0];
@@ -1484,7 +1484,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (pictureDisplayCDC.DataType == eDataType.Float)
+                if (pictureDisplayCDC.DataType == eDataType.FLOAT)
                 {
                     // Float angles and centre points are cast to int, so fractional parts are
                     // dropped on load.
@@ -1506,7 +1506,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                if (pictureDisplayCDC.DataType == eDataType.Float)
+                if (pictureDisplayCDC.DataType == eDataType.FLOAT)
                 {
                     pictureDisplayCDC.CenterPtX = (int)pictureDisplayActionDataRangeStruct.XCenterPoint.FixedValueF[0];
                     pictureDisplayCDC.CenterPtY = (int)pictureDisplayActionDataRangeStruct.YCenterPoint.FixedValueF[0];
@@ -1829,16 +1829,16 @@ namespace WindOINV3.Serialization.PartObjects
                     displayCDC.DataType = eDataType.BCD32D;
                     break;
                 case 9:
-                    displayCDC.DataType = eDataType.UBin16;
+                    displayCDC.DataType = eDataType.UBIN16;
                     break;
                 case 10:
-                    displayCDC.DataType = eDataType.UBin32;
+                    displayCDC.DataType = eDataType.UBIN32;
                     break;
                 case 11:
                     displayCDC.DataType = eDataType.Bin32;
                     break;
                 case 13:
-                    displayCDC.DataType = eDataType.Float;
+                    displayCDC.DataType = eDataType.FLOAT;
                     break;
             }
         }
@@ -1858,7 +1858,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, true);
                     break;
-                case eDataType.UBin32:
+                case eDataType.UBIN32:
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 3, true);
                     break;
@@ -1870,11 +1870,11 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.BCD16D:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     break;
-                case eDataType.UBin16:
+                case eDataType.UBIN16:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 3, true);
                     break;
-                case eDataType.Float:
+                case eDataType.FLOAT:
                     BitOperations.SetBitAtPosition(ref displayDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref displayDataType, 1, false);
                     BitOperations.SetBitAtPosition(ref displayDataType, 2, true);

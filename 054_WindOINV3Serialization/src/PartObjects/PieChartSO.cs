@@ -410,7 +410,7 @@ namespace WindOINV3.Serialization.PartObjects
                 this.flangeDataStruct.kindONLibrary = 0;
                 this.flangeDataStruct.partsLibraryID = 0;
             }
-            else if (pieChartCDC.ImageType == eImageType.Library)
+            else if (pieChartCDC.ImageType == eImageType.LIBRARY)
             {
                 //Fill flange data struct
                 this.flangeDataStruct.kindOFFLibrary = 1;

@@ -1007,7 +1007,7 @@ namespace WindOINV3.Serialization.PartObjects
 			this.GetLayerDataForSwitchData(ref partLabelCDC, switchDataStruct, switchOffLayerDataList, switchOnLayerDataList);
 			// EntityType is set to Parts_Library only while the colours are resolved, then set to
 			// Part.
-			partLabelCDC.EntityType = eEntityType.Part;
+			partLabelCDC.EntityType = eEntityType.ePart;
 		}
 
 		/// <summary>

@@ -838,7 +838,7 @@ namespace WindOINV3.Serialization.PartObjects
             // in.
             GetBackupDeviceDataForPartLibrary(partDataCDC);
             this.GetData(ref partDataCDC);
-            videoDisplayCDC.ImageType = WindOINV3.CDC.eImageType.BitMap;
+            videoDisplayCDC.ImageType = WindOINV3.CDC.eImageType.Bitmap;
             videoDisplayCDC.EntityType = WindOINV3.CDC.eEntityType.E_VIDEODISPLAY;
             videoDisplayCDC.Comment = this.m_sComment;
             videoDisplayCDC.CurrentMode = GetCurrentMode(headerRangeStructure.currentMode);

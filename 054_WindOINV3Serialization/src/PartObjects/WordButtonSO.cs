@@ -625,7 +625,7 @@ namespace WindOINV3.Serialization.PartObjects
                     this.SetWriteCommandData(ref l_pWordButtonCDC);                    
                     this.m_iCurrentMode = l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
-                case eActionMode.WORDMOVECOMMAND:
+                case eActionMode.E_MOVE:
                     // Move records store the mode and revision as two shorts instead of an int.
                     // Marshal.SizeOf gives 4 here, the same growth as the other types.
                     this.m_HeaderRangeStruct.m_byHeaderSize += (byte)Marshal.SizeOf(this.m_HeaderRangeForMoveStruct);
@@ -634,18 +634,18 @@ namespace WindOINV3.Serialization.PartObjects
                     this.m_HeaderRangeForMoveStruct.m_nCurrentMode = (short)l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
                 case eActionMode.WORDARITHJUG:
-                case eActionMode.WORDARITHADD:
-                case eActionMode.WORDARITHSUB:
-                case eActionMode.WORDARITHMUL:
-                case eActionMode.WORDARITHDIV:
+                case eActionMode.E_ADD:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
                     this.m_HeaderRangeStruct.m_byPartID = (byte)PartID.WORDBUTTONARITHCAL;
                     this.SetArithmeticCommandData(ref l_pWordButtonCDC);
                     this.m_iCurrentMode = l_pWordButtonCDC.CurrentMode.GetHashCode();
                     break;
                 case eActionMode.WORDLOGICALNOT:
-                case eActionMode.WORDLOGICALAND:
-                case eActionMode.WORDLOGICALOR:
+                case eActionMode.E_AND:
+                case eActionMode.E_OR:
                     this.m_HeaderRangeStruct.m_byHeaderSize += 4;
                     this.m_HeaderRangeStruct.m_byPartID = (byte)PartID.WORDBUTTONLOGICALCAL;
                     this.SetLogicalCommandData(ref l_pWordButtonCDC);
@@ -1009,7 +1009,7 @@ namespace WindOINV3.Serialization.PartObjects
                 l_pWordButtonCDC.ValueWriter = this.m_MoveCommandActionDataRangeStruct.m_byDestinationDataTransfer / l_pWordButtonCDC.ValueTransfer;
             }
 
-            l_pWordButtonCDC.ActionMode = eActionMode.WORDMOVECOMMAND;
+            l_pWordButtonCDC.ActionMode = eActionMode.E_MOVE;
 
             l_pWordButtonCDC.SSourceDataDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.m_SourceDeviceInformationStruct, "WORD_R_RW");
             l_pWordButtonCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(this.m_DestinationDeviceInformationStruct, "WORD_RW");
@@ -1085,16 +1085,16 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.WORDARITHJUG:
                     this.m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
-                case eActionMode.WORDARITHADD:
+                case eActionMode.E_ADD:
                     this.m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 2;
                     break;
-                case eActionMode.WORDARITHSUB:
+                case eActionMode.E_SUB:
                     this.m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 3;
                     break;
-                case eActionMode.WORDARITHMUL:
+                case eActionMode.E_MULTI:
                     this.m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 4;
                     break;
-                case eActionMode.WORDARITHDIV:
+                case eActionMode.E_DIV:
                     this.m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 5;
                     break;
             }
@@ -1192,16 +1192,16 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordButtonCDC.ActionMode = eActionMode.WORDARITHJUG;
                     break;
                 case 2:
-                    l_pWordButtonCDC.ActionMode = eActionMode.WORDARITHADD;
+                    l_pWordButtonCDC.ActionMode = eActionMode.E_ADD;
                     break;
                 case 3:
-                    l_pWordButtonCDC.ActionMode = eActionMode.WORDARITHSUB;
+                    l_pWordButtonCDC.ActionMode = eActionMode.E_SUB;
                     break;
                 case 4:
-                    l_pWordButtonCDC.ActionMode = eActionMode.WORDARITHMUL;
+                    l_pWordButtonCDC.ActionMode = eActionMode.E_MULTI;
                     break;
                 case 5:
-                    l_pWordButtonCDC.ActionMode = eActionMode.WORDARITHDIV;
+                    l_pWordButtonCDC.ActionMode = eActionMode.E_DIV;
                     break;
             }
 
@@ -1307,10 +1307,10 @@ namespace WindOINV3.Serialization.PartObjects
             // GetLogicalCommandData uses the same mapping.
             switch (l_pWordButtonCDC.ActionMode)
             {
-                case eActionMode.WORDLOGICALAND:
+                case eActionMode.E_AND:
                     this.m_LogicalCommandActionDataRangeStruct.m_byOperator = 2;
                     break;
-                case eActionMode.WORDLOGICALOR:
+                case eActionMode.E_OR:
                     this.m_LogicalCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
                 case eActionMode.WORDLOGICALNOT:
@@ -1402,10 +1402,10 @@ namespace WindOINV3.Serialization.PartObjects
             switch (this.m_LogicalCommandActionDataRangeStruct.m_byOperator)
             {
                 case 1:
-                    l_pWordButtonCDC.ActionMode = eActionMode.WORDLOGICALOR;
+                    l_pWordButtonCDC.ActionMode = eActionMode.E_OR;
                     break;
                 case 2:
-                    l_pWordButtonCDC.ActionMode = eActionMode.WORDLOGICALAND;
+                    l_pWordButtonCDC.ActionMode = eActionMode.E_AND;
                     break;
                 case 3:
                     l_pWordButtonCDC.ActionMode = eActionMode.WORDLOGICALNOT;

@@ -666,10 +666,10 @@ namespace WindOINV3.Serialization.PartObjects
                     break;
 
                 case eActionMode.E_ADD:
-                case eActionMode.SUBTRACT:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DIVIDE:
-                case eActionMode.MODULO:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                     m_HeaderRangeStruct.m_byHeaderSize = (byte)(Marshal.SizeOf(m_HeaderRangeStruct) + 4 +                                              
                                                Helper.Get4nAlignedTextLength(m_sPartsName) +
                                                Helper.Get4nAlignedTextLength(m_sComment));
@@ -762,7 +762,7 @@ namespace WindOINV3.Serialization.PartObjects
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     l_iMulBet = 1;
                     break;
-                case eDataType.Float:
+                case eDataType.FLOAT:
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 0, true);
                     BitOperations.SetBitAtPosition(ref m_WriteCommandActionDataRange1Struct.m_byActionModeOrDataType, 3, true);
                     l_iMulBet = 2;
@@ -838,7 +838,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_iMulDiv = 2;  
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Float;
+                    l_pWordWriteCommandCDC.DataType = eDataType.FLOAT;
                     l_iMulDiv = 2;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
@@ -986,7 +986,7 @@ namespace WindOINV3.Serialization.PartObjects
             l_pWordWriteCommandCDC.SDestinationDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_DestinationDeviceStruct, "WORD_RW");
             l_pWordWriteCommandCDC.SUseRefDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_ReferenceDeviceSourceStruct, "WORD_R_RW");
             l_pWordWriteCommandCDC.SUseRefDestDevice = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_ReferenceDeviceDestinationStruct, "WORD_R_RW");
-            l_pWordWriteCommandCDC.SourceData = eSourceData.Device;
+            l_pWordWriteCommandCDC.SourceData = eSourceData.DEVICE;
         }
         private void SetArithmeticCommandData(ref WordWriteCommandCDC l_pWordWriteCommandCDC)
         {
@@ -1014,7 +1014,7 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.DoubleWord:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.Float:
+                case eDataType.FLOAT:
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
@@ -1027,7 +1027,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             // Bit 6 records whether the second operand is a device or a literal value. Read, Write
             // and GetData all branch on it.
-            if (eSourceData.Device == l_pWordWriteCommandCDC.SourceData)
+            if (eSourceData.DEVICE == l_pWordWriteCommandCDC.SourceData)
             {
                 BitOperations.SetBitAtPosition(ref m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 6, true);
             }
@@ -1042,16 +1042,16 @@ namespace WindOINV3.Serialization.PartObjects
                 case eActionMode.E_ADD:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 1;
                     break;
-                case eActionMode.SUBTRACT:
+                case eActionMode.E_SUB:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 2;
                     break;
-                case eActionMode.MULTIPLY:
+                case eActionMode.E_MULTI:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 3;
                     break;
-                case eActionMode.DIVIDE:
+                case eActionMode.E_DIV:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 4;
                     break;
-                case eActionMode.MODULO:
+                case eActionMode.E_MOD:
                     m_ArithmeticCommandActionDataRangeStruct.m_byOperator = 5;
                     break;
             }
@@ -1064,7 +1064,7 @@ namespace WindOINV3.Serialization.PartObjects
                 m_ArithmeticCommandActionDataRangeStruct.m_byDisplayType = (0);
             }
             SerializationManager.Default.GetDeviceInfo(l_pWordWriteCommandCDC.SSource1Device, ref m_SourceDeviceStruct);
-            if (eSourceData.Device == l_pWordWriteCommandCDC.SourceData)
+            if (eSourceData.DEVICE == l_pWordWriteCommandCDC.SourceData)
             {
                 DEVICE_STRUCT l_DevStruct;
                 // This uses the parameterless struct constructor, so the struct starts from
@@ -1120,7 +1120,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.DataType = eDataType.Real;
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Float;
+                    l_pWordWriteCommandCDC.DataType = eDataType.FLOAT;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
                     l_pWordWriteCommandCDC.DataType = eDataType.Long;
@@ -1140,16 +1140,16 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.ActionMode = eActionMode.E_ADD;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.SUBTRACT:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.SUBTRACT;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_SUB;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.MULTIPLY:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.MULTIPLY;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_MULTI;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.DIVIDE:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.DIVIDE;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_DIV;
                     break;
                 case (int)WORDARITHLOGICALOPERATOR.MODULO:
-                    l_pWordWriteCommandCDC.ActionMode = eActionMode.MODULO;
+                    l_pWordWriteCommandCDC.ActionMode = eActionMode.E_MOD;
                     break;
             }
             // This registered-device object is filled from the source device but is not passed on
@@ -1162,7 +1162,7 @@ namespace WindOINV3.Serialization.PartObjects
             l_pWordWriteCommandCDC.SSource1Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");
             if ((BitOperations.GetBitAtPosition(m_ArithmeticCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 6)))
             {
-                l_pWordWriteCommandCDC.SourceData = eSourceData.Device;
+                l_pWordWriteCommandCDC.SourceData = eSourceData.DEVICE;
                 DEVICE_STRUCT l_DeviceStruct;
                 l_DeviceStruct = new DEVICE_STRUCT();
 
@@ -1175,7 +1175,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                l_pWordWriteCommandCDC.SourceData = eSourceData.Value;
+                l_pWordWriteCommandCDC.SourceData = eSourceData.VALUE;
                 if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
                 {
                     l_pWordWriteCommandCDC.Value = (double)m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];
@@ -1219,12 +1219,12 @@ namespace WindOINV3.Serialization.PartObjects
                 case eDataType.DoubleWord:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     break;
-                case eDataType.Float:
+                case eDataType.FLOAT:
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 0, true);
                     BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 3, true);
                     break;
             }
-            if (eSourceData.Device == l_pWordWriteCommandCDC.SourceData)
+            if (eSourceData.DEVICE == l_pWordWriteCommandCDC.SourceData)
             {
                 BitOperations.SetBitAtPosition(ref m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 6, true);
             }
@@ -1255,7 +1255,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
 
             SerializationManager.Default.GetDeviceInfo(l_pWordWriteCommandCDC.SSource1Device, ref m_SourceDeviceStruct);
-            if (eSourceData.Device == l_pWordWriteCommandCDC.SourceData)
+            if (eSourceData.DEVICE == l_pWordWriteCommandCDC.SourceData)
             {
                 DEVICE_STRUCT l_DevStruct;
                 l_DevStruct = new DEVICE_STRUCT();
@@ -1307,7 +1307,7 @@ namespace WindOINV3.Serialization.PartObjects
                     l_pWordWriteCommandCDC.DataType = eDataType.DoubleWord;
                     break;
                 case (int)WORDDATATRANSFER.REAL:
-                    l_pWordWriteCommandCDC.DataType = eDataType.Float;
+                    l_pWordWriteCommandCDC.DataType = eDataType.FLOAT;
                     break;
                 case (int)WORDDATATRANSFER.LONG:
                     l_pWordWriteCommandCDC.DataType = eDataType.Long;
@@ -1334,7 +1334,7 @@ namespace WindOINV3.Serialization.PartObjects
             l_pWordWriteCommandCDC.SSource1Device = SerializationManager.Default.GetCDCStoreDeviceAddressForDeviceStruct(m_SourceDeviceStruct, "WORD_R_RW");
             if ((BitOperations.GetBitAtPosition(m_LogicalCommandActionDataRangeStruct.m_byActionMode_DataType_WriteData, 6)))
             {
-                l_pWordWriteCommandCDC.SourceData = eSourceData.Device;
+                l_pWordWriteCommandCDC.SourceData = eSourceData.DEVICE;
                 DEVICE_STRUCT l_DevStruct;
                 l_DevStruct = new DEVICE_STRUCT();
 
@@ -1347,7 +1347,7 @@ namespace WindOINV3.Serialization.PartObjects
             }
             else
             {
-                l_pWordWriteCommandCDC.SourceData = eSourceData.Value;
+                l_pWordWriteCommandCDC.SourceData = eSourceData.VALUE;
                 if (eDataType.Real == l_pWordWriteCommandCDC.DataType)
                 {
                     l_pWordWriteCommandCDC.Value = (double)m_ArithOrLogCalCommandValueDeviceUnion.m_flArrSource2_Value_2F1[0];

@@ -310,7 +310,7 @@ namespace WindOINV3.Serialization.Shapes
                 case eLineStyle.E_SOLID:
                     shape.LinePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     break;
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     shape.LinePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
                     break;
                 case eLineStyle.Line:

@@ -553,7 +553,7 @@ namespace WindOINV4.MonitorEventHandlers
                 return;
             }
 
-            MonitorCDC monitorCDC = WNVMonitorManager.MakeNewMonitorCDC(NV3HelperFunctions.GetDeviceAddressForCDCValues(displayDeviceAddress, null), eDataType.None, false);
+            MonitorCDC monitorCDC = WNVMonitorManager.MakeNewMonitorCDC(NV3HelperFunctions.GetDeviceAddressForCDCValues(displayDeviceAddress, null), eDataType.NONE, false);
 
             if (oldDisplayDeviceAddress != null)
             {
@@ -953,7 +953,7 @@ namespace WindOINV4.MonitorEventHandlers
                     // asks the user whether to overwrite.
                     if (!DataSource.ContainsKey(addressString))
                     {
-                        MonitorCDC monitorCDC = new MonitorCDC(deviceAddress, deviceProperty, addressString, deviceComment, eDataType.None);
+                        MonitorCDC monitorCDC = new MonitorCDC(deviceAddress, deviceProperty, addressString, deviceComment, eDataType.NONE);
                         if (WindOINV3.Common.MultiOIType.CurrentOITypeHelper.Instance.CurrentOIType.IsControlDeviceEnabled())
                         {
                             string[] addressArray = monitorCDC.DisplayDeviceAddress.Split(":".ToCharArray());
@@ -1044,7 +1044,7 @@ namespace WindOINV4.MonitorEventHandlers
                                        !result.PrgFile.IsABMicro800ControllerTag() &&
                                        !result.PrgFile.IsDRAVEVIOProtocol()))
                 {
-                    monitorCDC = WNVMonitorManager.MakeNewMonitorCDC(deviceAddress, eDataType.None, false);
+                    monitorCDC = WNVMonitorManager.MakeNewMonitorCDC(deviceAddress, eDataType.NONE, false);
                     if (monitorCDC != null)
                     {
                         if (DataSource.ContainsKey(monitorCDC.CDCStoreDeviceAddress))
@@ -1063,7 +1063,7 @@ namespace WindOINV4.MonitorEventHandlers
                                         deviceAddress = deviceList[j];
                                         if (!NV3HelperFunctions.IsDRAVEVIOString(deviceAddress))
                                         {
-                                            monitorCDC = WNVMonitorManager.MakeNewMonitorCDC(deviceAddress, eDataType.None, false);
+                                            monitorCDC = WNVMonitorManager.MakeNewMonitorCDC(deviceAddress, eDataType.NONE, false);
                                             if (monitorCDC != null)
                                             {
                                                 if (DataSource.ContainsKey(monitorCDC.CDCStoreDeviceAddress))

@@ -143,7 +143,7 @@ namespace WindOINV4.MonitorEventHandlers
             for (int i = 0; i < networkSettingList.Count; i++)
             {
                 networkSettingItem = networkSettingList[i];
-                if (networkSettingItem.ExternalDeviceCommunication != eExternalDeviceCommunication.None)
+                if (networkSettingItem.ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
                 {
                     // When the current panel type enables a control device, index 0 is taken as
                     // that device and left out of the list.

@@ -517,7 +517,7 @@ namespace WindOINV4.MonitorEventHandlers
 
             switch (dataType)
             {
-                case eDataType.UBin16:
+                case eDataType.UBIN16:
                     isSucceed = ushort.TryParse(value, out ushort ubin16value);
                     enteredValue = ubin16value;
                     break;
@@ -527,7 +527,7 @@ namespace WindOINV4.MonitorEventHandlers
                     // For example, "-1" gives 0xFFFF (65535), not -1.
                     enteredValue = bin16value & 0xFFFF;
                     break;
-                case eDataType.UBin32:
+                case eDataType.UBIN32:
                     isSucceed = uint.TryParse(value, out uint ubin32value);
                     var uint32bytearray = BitConverter.GetBytes(ubin32value);
                     // Reinterprets the uint bits as an int. For example, "4294967295" becomes -1,
@@ -1031,7 +1031,7 @@ namespace WindOINV4.MonitorEventHandlers
         {
             switch (dataType)
             {
-                case eDataType.UBin16: //UBIN16
+                case eDataType.UBIN16: //UBIN16
                     monitorDataGridView.numericUpDownValue.Minimum = 0;
                     monitorDataGridView.numericUpDownValue.Maximum = 65535;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1039,7 +1039,7 @@ namespace WindOINV4.MonitorEventHandlers
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Minimum = 0;
                     monitorDataGridView.monitorNumericUpDown.numericUpDown.Maximum = 65535;
                     break;
-                case eDataType.UBin32: //UBIN32
+                case eDataType.UBIN32: //UBIN32
                     monitorDataGridView.numericUpDownValue.Minimum = 0;
                     monitorDataGridView.numericUpDownValue.Maximum = uint.MaxValue;
                     monitorDataGridView.numericUpDownHexValue.Minimum = 0;
@@ -1242,7 +1242,7 @@ namespace WindOINV4.MonitorEventHandlers
             monitorDataGridView.checkedListBoxValue.SetItemChecked(0, isHexadecimalVisible);
             monitorDataGridView.checkedListBoxValue.SetItemChecked(1, isBinaryVisible);
             // UBin16 is selected at first. The combo is set to the row's type when it opens.
-            PopulateDataTypeCombo(monitorDataGridView.cmbDataType, eDataType.UBin16);
+            PopulateDataTypeCombo(monitorDataGridView.cmbDataType, eDataType.UBIN16);
             monitorDataGridView.btnDeviceAddress.Image = Resources.ToggleButton;
             monitorDataGridView.btnValue.Image = Resources.ToggleButton;
             this.SetBtnDeviceAddressLocation(monitorDataGridView);
@@ -1861,7 +1861,7 @@ namespace WindOINV4.MonitorEventHandlers
                 eDataType dataType = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 int basenumber;
                 // 16-bit types give a 16-digit binary string. Every other type uses 32 digits.
-                if (dataType == eDataType.UBin16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
+                if (dataType == eDataType.UBIN16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
                 {
                     basenumber = 16;
                 }
@@ -1897,7 +1897,7 @@ namespace WindOINV4.MonitorEventHandlers
                 cdcdeviceaddress = this.GetDeviceAddressInDataSource(cdcdeviceaddress);
                 eDataType dataType = this.DataSource[cdcdeviceaddress].DataTypeValue;
                 int basenumber;
-                if (dataType == eDataType.UBin16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
+                if (dataType == eDataType.UBIN16 || dataType == eDataType.Bin16 || dataType == eDataType.E_DT_BCD4)
                 {
                     basenumber = 16;
                 }
@@ -2257,9 +2257,9 @@ namespace WindOINV4.MonitorEventHandlers
         /// </summary>
         public void PopulateDataTypeCombo(ComboBoxEx cmbDataType, eDataType dataType)
         {
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBin16));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBIN16));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Bin16));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBin32));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.UBIN32));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.Bin32));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BCD4));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_BCD8));
@@ -2267,11 +2267,11 @@ namespace WindOINV4.MonitorEventHandlers
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_DT_STRING));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.AsciiString));
             cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.EBCDIC));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.EUROPEAN_String));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.JAPANESE_String));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.CHINESE_String));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.CHINESE_TAIWAN_String));
-            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.KOREAN_String));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_STRING_EUROPEAN));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_STRING_JAPANESE));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_STRING_CHINESE));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_STRING_TAIWANESE));
+            cmbDataType.Items.Add(MonitorManagerCDC.Instance.GetDataTypeString(eDataType.E_STRING_KOREAN));
 
             int selectedIndex = GetDataTypeIndexFromEnum(dataType, cmbDataType);
             cmbDataType.SelectedIndex = selectedIndex;
@@ -2287,13 +2287,13 @@ namespace WindOINV4.MonitorEventHandlers
             switch (index)
             {
                 case 0:
-                    type = eDataType.UBin16;
+                    type = eDataType.UBIN16;
                     break;
                 case 1:
                     type = eDataType.Bin16;
                     break;
                 case 2:
-                    type = eDataType.UBin32;
+                    type = eDataType.UBIN32;
                     break;
                 case 3:
                     type = eDataType.Bin32;
@@ -2317,19 +2317,19 @@ namespace WindOINV4.MonitorEventHandlers
                     type = eDataType.EBCDIC;
                     break;
                 case 10:
-                    type = eDataType.EUROPEAN_String;
+                    type = eDataType.E_STRING_EUROPEAN;
                     break;
                 case 11:
-                    type = eDataType.JAPANESE_String;
+                    type = eDataType.E_STRING_JAPANESE;
                     break;
                 case 12:
-                    type = eDataType.CHINESE_String;
+                    type = eDataType.E_STRING_CHINESE;
                     break;
                 case 13:
-                    type = eDataType.CHINESE_TAIWAN_String;
+                    type = eDataType.E_STRING_TAIWANESE;
                     break;
                 case 14:
-                    type = eDataType.KOREAN_String;
+                    type = eDataType.E_STRING_KOREAN;
                     break;
                 default:
                     type = eDataType.Unknown;
@@ -2356,7 +2356,7 @@ namespace WindOINV4.MonitorEventHandlers
             eDataType type = eDataType.Unknown;
             if (dataTypeString == "UBIN16(W)")
             {
-                type = eDataType.UBin16;
+                type = eDataType.UBIN16;
             }
             else if (dataTypeString == "BIN16(I)")
             {
@@ -2364,7 +2364,7 @@ namespace WindOINV4.MonitorEventHandlers
             }
             else if (dataTypeString == "UBIN32(D)")
             {
-                type = eDataType.UBin32;
+                type = eDataType.UBIN32;
             }
             else if (dataTypeString == "BIN32(L)")
             {
@@ -2396,23 +2396,23 @@ namespace WindOINV4.MonitorEventHandlers
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeTAIWANESE)
             {
-                type = eDataType.EUROPEAN_String;
+                type = eDataType.E_STRING_EUROPEAN;
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeKOREAN)
             {
-                type = eDataType.JAPANESE_String;
+                type = eDataType.E_STRING_JAPANESE;
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeEUROPEAN)
             {
-                type = eDataType.CHINESE_String;
+                type = eDataType.E_STRING_CHINESE;
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeBALTIC)
             {
-                type = eDataType.CHINESE_TAIWAN_String;
+                type = eDataType.E_STRING_TAIWANESE;
             }
             else if (dataTypeString == MonitorControlHandler.Instance.TypeCYRILLIC)
             {
-                type = eDataType.KOREAN_String;
+                type = eDataType.E_STRING_KOREAN;
             }
             else
             {

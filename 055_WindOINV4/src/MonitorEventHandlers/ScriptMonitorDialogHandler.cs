@@ -215,9 +215,9 @@ namespace WindOINV4.MonitorEventHandlers
                 // Only large device sets are limited to the visible lines: more than 32 devices
                 // for Real, UInt, Int and DInt, or more than 64 for UDInt, Bool and String. Below
                 // these counts every device stays monitored as set by the caller.
-                if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UInt ||
-                    scriptDataType == eDataType.Int || scriptDataType == eDataType.DInt))
-                    || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.Bool || 
+                if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UINT ||
+                    scriptDataType == eDataType.INT || scriptDataType == eDataType.DInt))
+                    || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.BOOL || 
                         scriptDataType == eDataType.E_DT_STRING)))
                 {
                     //Close monitor for all devices
@@ -354,8 +354,8 @@ namespace WindOINV4.MonitorEventHandlers
                 if (monitorCDClist
                     .Where(monitorCDC => monitorCDC.Value.IsMonitor)
                     .Count() > 64 ||  // get monitor data not exceed 64 words
-                    ((scriptDataType == eDataType.Real || scriptDataType == eDataType.UInt ||
-                        scriptDataType == eDataType.Int || scriptDataType == eDataType.DInt) && monitorCDClist
+                    ((scriptDataType == eDataType.Real || scriptDataType == eDataType.UINT ||
+                        scriptDataType == eDataType.INT || scriptDataType == eDataType.DInt) && monitorCDClist
                     .Select(monitorCDC => monitorCDC.Value.IsMonitor ? (monitorCDC.Value.DeviceProperty.IsBit && !monitorCDC.Value.IsBitOfWord ? 2 : 1) : 0)
                     .Sum() > 64))  // bit will use 2 words
                 {
@@ -592,9 +592,9 @@ namespace WindOINV4.MonitorEventHandlers
             {
                 if (inMonitor && monitorCDClist != null)
                 {
-                    if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UInt ||
-                        scriptDataType == eDataType.Int || scriptDataType == eDataType.DInt))
-                        || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.Bool ||
+                    if ((monitorCDClist.Count > 32 && (scriptDataType == eDataType.Real || scriptDataType == eDataType.UINT ||
+                        scriptDataType == eDataType.INT || scriptDataType == eDataType.DInt))
+                        || (monitorCDClist.Count > 64 && (scriptDataType == eDataType.UDInt || scriptDataType == eDataType.BOOL ||
                             scriptDataType == eDataType.E_DT_STRING)))
                     {
                         int modifiedLineCount;

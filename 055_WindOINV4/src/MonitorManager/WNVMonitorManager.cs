@@ -3221,7 +3221,7 @@ namespace WindOINV4.MonitorManager
 
                         break;
 
-                    case eDataType.Int:
+                    case eDataType.INT:
                         // Takes the low 16 bits as signed. Example: 65535 gives -1.
                         short shortInt = BitConverter.ToInt16(BitConverter.GetBytes(value), 0);
 

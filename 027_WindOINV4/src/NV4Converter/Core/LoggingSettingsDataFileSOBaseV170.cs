@@ -920,7 +920,7 @@ namespace WindOINV4.NV4Converter.Core
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_4;
                         break;
 
-                    case (int)eDataType.Float:
+                    case (int)eDataType.FLOAT:
                         arrStringSetForLoggingSettings[index].StringSetList[idx].Digits = DIGIT_IS_8;
                         break;
 
@@ -981,7 +981,7 @@ namespace WindOINV4.NV4Converter.Core
                     numberOfWordsValue = NUMBER_OF_WORDS_IS_1; //1
                     break;
 
-                case (int)eDataType.Float:
+                case (int)eDataType.FLOAT:
                     numberOfWordsValue = NUMBER_OF_WORDS_IS_2; //2
                     break;
 

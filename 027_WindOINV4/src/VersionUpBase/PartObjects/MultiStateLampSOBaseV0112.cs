@@ -48,7 +48,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 char charSet = '0';
                 Encoding encoding;
 
-                int sjisSetting = ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.PartsLibrary);
+                int sjisSetting = ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.Parts_Library);
 
                 // Range1 has one fixed-size entry per picture, so one marshalled size times the
                 // count gives its total.
@@ -74,7 +74,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                             // below. Without a Windows font it stays '0'.
                             charSet = lstFontDataStruct[windowsFontIndex].CharSet;
                         }
-                        encoding = Helper.GetEncoding(sjisSetting, eEntityType.PartsLibrary, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
+                        encoding = Helper.GetEncoding(sjisSetting, eEntityType.Parts_Library, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
                         iSize += Helper.Get4nAlignedTextLength(lstTextData[i], encoding);
 
                         if (m_bIsWindowsFont)

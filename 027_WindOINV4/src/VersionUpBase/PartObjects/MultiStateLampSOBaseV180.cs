@@ -232,9 +232,9 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
                     // The text encoding depends on both the project font setting and the character
                     // set. Without a Windows font, the character set stays '0'.
-                    int setting = ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.PartsLibrary);
+                    int setting = ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.Parts_Library);
 
-                    encoding = Helper.GetEncoding(setting, eEntityType.PartsLibrary, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
+                    encoding = Helper.GetEncoding(setting, eEntityType.Parts_Library, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
                     lstTextData.Add(br.ReadString(encoding));
 
                     if (m_bIsWindowsFont == true)
@@ -381,7 +381,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
             // entries for each picture, so the list must hold the sum of every LayerNo.
             int k = 0;
 
-            int sjisSetting = ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.PartsLibrary);
+            int sjisSetting = ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.Parts_Library);
 
             for (int iPictIndex = 0; iPictIndex < lstPictureIndexTableRange2Struct.Count; iPictIndex++)
             {
@@ -459,7 +459,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                         charSet = fontData.CharSet;
                     }
 
-                    encoding = Helper.GetEncoding(sjisSetting, eEntityType.PartsLibrary, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
+                    encoding = Helper.GetEncoding(sjisSetting, eEntityType.Parts_Library, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
                     // sjisSetting is passed through to WriteString next to the encoding. Its
                     // effect on the output is decided inside WriteString.
                     bw.WriteString(lstTextData[iPictIndex], encoding, sjisSetting, false);
@@ -496,7 +496,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
 
         protected virtual void WriteFaceName(BinaryWriterEx bw, int windowsFontIndex)
         {
-            int sjisSetting = ConfigurationDataBase.Default.GetFontIndex(actionDataRange2Struct.FontType, eEntityType.PartsLibrary);
+            int sjisSetting = ConfigurationDataBase.Default.GetFontIndex(actionDataRange2Struct.FontType, eEntityType.Parts_Library);
 
             bw.WriteString(lstFaceName[windowsFontIndex], Helper.GetEncodingForFontName(false), sjisSetting, false); //OI-46468
         }
@@ -556,7 +556,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                 Encoding encoding;
 
                 int sjisSetting =
-                    ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.PartsLibrary);
+                    ConfigurationDataBase.Default.GetFontIndex(byFontType, eEntityType.Parts_Library);
 
                 iSize += System.Runtime.InteropServices.Marshal.SizeOf(lstPictureIndexTableRange1Struct[0])
                     * lstPictureIndexTableRange1Struct.Count;
@@ -576,7 +576,7 @@ namespace WindOINV4.VersionUpBase.PartObjects
                             charSet = lstFontDataStruct[windowsFontIndex].CharSet;
                         }
 
-                        encoding = Helper.GetEncoding(sjisSetting, eEntityType.PartsLibrary, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
+                        encoding = Helper.GetEncoding(sjisSetting, eEntityType.Parts_Library, Convert.ToInt32(charSet), GlobalFunctions.IsPartLibraryVerisonUP);
                         iSize += Helper.Get4nAlignedTextLength(lstTextData[i], encoding);
 
                         if (m_bIsWindowsFont == true)

@@ -174,7 +174,7 @@ namespace WindOINV3.DialogManager.UserControls.Charts
                         this.cmbTime.Enabled = false;
 
                         //显示或隐藏年份列表
-                        if ((dateType == eDateType.MDY) || (dateType == eDateType.DMY))
+                        if ((dateType == eDateType.E_MMDDYY) || (dateType == eDateType.E_DDMMYY))
                         {
                             this.lblYear.Enabled = false;
                             this.cmbYear.Enabled = false;
@@ -198,7 +198,7 @@ namespace WindOINV3.DialogManager.UserControls.Charts
                         this.cmbMonth.Enabled = true;
 
                         //显示或隐藏年份列表
-                        if ((dateType == eDateType.MDY) || (dateType == eDateType.DMY))
+                        if ((dateType == eDateType.E_MMDDYY) || (dateType == eDateType.E_DDMMYY))
                         {
                             this.lblYear.Enabled = false;
                             this.cmbYear.Enabled = false;

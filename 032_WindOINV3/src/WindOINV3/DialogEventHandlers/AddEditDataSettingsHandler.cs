@@ -595,7 +595,7 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "BIN16(I)",
                 MaxValue = 5,
                 MinValue = 1,
-                DataType = eDataType.BIN16
+                DataType = eDataType.Bin16
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
@@ -609,7 +609,7 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "BIN32(L)",
                 MaxValue = 10,
                 MinValue = 1,
-                DataType = eDataType.BIN32
+                DataType = eDataType.Bin32
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
@@ -630,7 +630,7 @@ namespace WindOINV3.DialogEventHandlers
                 DisplayText = "Float32(F)",
                 MaxValue = 10,
                 MinValue = 1,
-                DataType = eDataType.Float
+                DataType = eDataType.FLOAT
             });
             decDataSettingsCDCList.Add(new DeviceDataTypeCDCForDataSetting()
             {
@@ -674,13 +674,13 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.UBIN16;
                     break;
                 case "BIN16(I)":
-                    dataType = eDataType.BIN16;
+                    dataType = eDataType.Bin16;
                     break;
                 case "UBIN32(D)":
                     dataType = eDataType.UBIN32;
                     break;
                 case "BIN32(L)":
-                    dataType = eDataType.BIN32;
+                    dataType = eDataType.Bin32;
                     break;
                 case "BCD4(B)":
                     dataType = eDataType.E_DT_BCD4;
@@ -689,7 +689,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.E_DT_BCD8;
                     break;
                 case "Float32(F)":
-                    dataType = eDataType.Float;
+                    dataType = eDataType.FLOAT;
                     break;
                 case "String(S)":
                     dataType = eDataType.E_DT_STRING;
@@ -1049,11 +1049,11 @@ namespace WindOINV3.DialogEventHandlers
 
                             // Word count follows the data type: 32-bit, BCD8 and float use 2
                             // words; 16-bit, BCD4 and bit use 1.
-                            if (advRangeCopy.Datatype == eDataType.UBIN32 || advRangeCopy.Datatype == eDataType.BIN32 || advRangeCopy.Datatype == eDataType.E_DT_BCD8 || advRangeCopy.Datatype == eDataType.Float)
+                            if (advRangeCopy.Datatype == eDataType.UBIN32 || advRangeCopy.Datatype == eDataType.Bin32 || advRangeCopy.Datatype == eDataType.E_DT_BCD8 || advRangeCopy.Datatype == eDataType.FLOAT)
                             {
                                 advRangeCopy.Words = 2;
                             }
-                            else if (advRangeCopy.Datatype == eDataType.UBIN16 || advRangeCopy.Datatype == eDataType.BIN16 || advRangeCopy.Datatype == eDataType.E_DT_BCD4 || advRangeCopy.Datatype == eDataType.E_DT_BIT)
+                            else if (advRangeCopy.Datatype == eDataType.UBIN16 || advRangeCopy.Datatype == eDataType.Bin16 || advRangeCopy.Datatype == eDataType.E_DT_BCD4 || advRangeCopy.Datatype == eDataType.E_DT_BIT)
                             {
                                 advRangeCopy.Words = 1;
                             }

@@ -789,7 +789,7 @@ namespace WindOINV3.DialogEventHandlers
                     else
                     {
                         this.alarmListDisplayCDC_LocalCopy.AdjustHeightManually = eLineHeight.LINE_HEIGHT_SET_WITH_NO_OF_LINES;
-                        this.alarmListDisplayCDC_LocalCopy.HeightMagnification = eMagnification.X_1;
+                        this.alarmListDisplayCDC_LocalCopy.HeightMagnification = eMagnification.X1;
                         this.oq.numHightDots.Value = 16;
                     }
 
@@ -1182,7 +1182,7 @@ namespace WindOINV3.DialogEventHandlers
             float fmag = 0;
 
             // NONE is treated as half magnification, so a bitmap line is 8 dots high.
-            if (this.newPartLabelCDC.HeightMagnification == eMagnification.NONE)
+            if (this.newPartLabelCDC.HeightMagnification == eMagnification.None)
             {
                 fmag = 0.5f;
             }
@@ -2407,7 +2407,7 @@ namespace WindOINV3.DialogEventHandlers
                 // Screen number limits: 3000 for base screens, 3015 for popup screens.
                 this.optionPropertiesTabPage.numBlockNum.MaxValue = 3000;
             }
-            else if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.POPUP_SCREEN)
+            else if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_POPUPSCREEN)
             {
                 this.optionPropertiesTabPage.numBlockNum.MaxValue = 3015;
             }
@@ -2507,7 +2507,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.FormatDgvSetting();
                     this.fillScreenGridByCDC();
                 }
-                else if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.POPUP_SCREEN)
+                else if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_POPUPSCREEN)
                 {
                     this.optionPropertiesTabPage.numBlockNum.MaxValue = 3015;
                     this.FormatDgvSetting();
@@ -2565,7 +2565,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eRefScreenType.BASE_SCREEN: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 1;
                     break;
 
-                case eRefScreenType.POPUP_SCREEN: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 2;
+                case eRefScreenType.E_REF_POPUPSCREEN: this.optionPropertiesTabPage.cmbReferenceScreen.SelectedIndex = 2;
                     this.optionPropertiesTabPage.numCoordinatsY.Enabled = true;
                     this.optionPropertiesTabPage.numXcoordinatas.Enabled = true;
                     this.optionPropertiesTabPage.labelX4.Enabled = true;
@@ -2585,7 +2585,7 @@ namespace WindOINV3.DialogEventHandlers
                 case 1: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.BASE_SCREEN;
                     break;
 
-                case 2: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.POPUP_SCREEN;
+                case 2: this.alarmListDisplayCDC_LocalCopy.RefScreenType = eRefScreenType.E_REF_POPUPSCREEN;
                     break;
             }
         }
@@ -3120,7 +3120,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     this.optionPropertiesTabPage.numBlockNum.MaxValue = 3000;
                 }
-                else if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.POPUP_SCREEN)
+                else if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_POPUPSCREEN)
                 {
                     this.optionPropertiesTabPage.numBlockNum.MaxValue = 3015;
                 }
@@ -3148,7 +3148,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Titles typed in the grid are written back to the existing screens of the selected
             // type.
-            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.POPUP_SCREEN || this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
+            if (this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.E_REF_POPUPSCREEN || this.alarmListDisplayCDC_LocalCopy.RefScreenType == eRefScreenType.BASE_SCREEN)
             {
                 String strScreenTitle;
                 int currentScreenNo;

@@ -530,7 +530,7 @@ namespace WindOINV3.DialogEventHandlers
                     autoAlarmLogChannelCDC.NoNcStatus = eNoNcStatus.E_NO_STATE;
                     autoAlarmLogChannelCDC.LockState = eLockState.E_UNLOCK;
                     autoAlarmLogChannelCDC.TextID = 1;
-                    autoAlarmLogChannelCDC.ScreenMode = ScreenMode.AUTO;
+                    autoAlarmLogChannelCDC.ScreenMode = ScreenMode.Auto;
                     autoAlarmLogChannelCDC.RefScreenType = GetRefScreenType(index);
                     autoAlarmLogChannelCDC.DeviceType = alarmLogSettingDlg.radioBit.Checked.Equals(true) ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_WORD;
                     #endregion

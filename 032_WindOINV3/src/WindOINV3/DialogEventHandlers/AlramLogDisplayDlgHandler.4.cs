@@ -426,7 +426,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eDateType.E_DDMM:
                     dateString = sortdateDM;
                     break;
-                case eDateType.DD_MM_YYYY:
+                case eDateType.DDMMYYYY:
                     dateString = sortdateDMY;
                     break;
                 case eDateType.None:
@@ -435,7 +435,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eDateType.E_MMDD:
                     dateString = sortdateMD;
                     break;
-                case eDateType.MM_DD_YYYY:
+                case eDateType.MMDDYYYY:
                     dateString = sortdateMDY;
                     break;
                 case eDateType.YYYYMMDD_Slash:
@@ -457,9 +457,9 @@ namespace WindOINV3.DialogEventHandlers
             string timeString = string.Empty;
             switch (timeType)
             {
-                case eTime.HHMM: timeString = sortTimeHM;
+                case eTime.E_TIME_HH_MM: timeString = sortTimeHM;
                     break;
-                case eTime.HHMMSS: timeString = sortTimeHMS;
+                case eTime.E_TIME_HH_MM_SS: timeString = sortTimeHMS;
                     break;
                 case eTime.None: timeString = sorTimeNone;
                     break;

@@ -319,15 +319,15 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Text that matches none of the three strings returns HHMM. The checks are independent
             // ifs, so if two strings were equal the last match would win.
-            eTime timeFormatNo = eTime.HHMM;
+            eTime timeFormatNo = eTime.E_TIME_HH_MM;
 
             if (timeFormat == this.sortTimeHM)
             {
-                timeFormatNo = eTime.HHMM;
+                timeFormatNo = eTime.E_TIME_HH_MM;
             }
             if (timeFormat == this.sortTimeHMS)
             {
-                timeFormatNo = eTime.HHMMSS;
+                timeFormatNo = eTime.E_TIME_HH_MM_SS;
             }
             if (timeFormat == this.sorTimeNone)
             {
@@ -350,15 +350,15 @@ namespace WindOINV3.DialogEventHandlers
 
             if (dateFormat == this.sortdateYMD)
             {
-                DataFormatNo = eDateType.YMD;
+                DataFormatNo = eDateType.E_YYMMDD;
             }
             else if (dateFormat == this.sortdateMDY)
             {
-                DataFormatNo = eDateType.MDY;
+                DataFormatNo = eDateType.E_MMDDYY;
             }
             else if (dateFormat == this.sortdateDMY)
             {
-                DataFormatNo = eDateType.DMY;
+                DataFormatNo = eDateType.E_DDMMYY;
             }
             else if (dateFormat == this.sortdateMD)
             {

@@ -72,7 +72,7 @@ namespace WindOINV3.DialogEventHandlers
             // Each radio button is set from the same enum value. A value other than WITH_NUMBER or
             // WITH_DOTS leaves both unchecked.
             this.formatPropertiesTabPage.rbSetWithNoOfLine.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.WITH_NUMBER;
-            this.formatPropertiesTabPage.rbSetWithDots.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.WITH_DOTS;
+            this.formatPropertiesTabPage.rbSetWithDots.Checked = this.alramLogDisplayCDC_LocalCopy.AdjustHeightManually == eLineHeight.E_SET_WITH_DOTS;
             this.formatPropertiesTabPage.clrTitle.SelectedColor = this.alramLogDisplayCDC_LocalCopy.TitleTextColor;
             float fheightMag;
             float fMaxlines;
@@ -240,7 +240,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (WNVManager.Default.alarmlogSettingsCDC.RefScreenType)
             {
-                case eRefScreenType.NONE:
+                case eRefScreenType.None:
                     this.optionPropertiesTabPage.txtReferenceScreen.Text = XMLResourceManager.Default.GetMLString("WNV_NOT_USE_50");
                     this.optionPropertiesTabPage.numCoordinatsY.Enabled = false;
                     this.optionPropertiesTabPage.numXcoordinatas.Enabled = false;

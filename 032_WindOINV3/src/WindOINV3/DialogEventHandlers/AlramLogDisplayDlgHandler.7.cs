@@ -200,21 +200,21 @@ namespace WindOINV3.DialogEventHandlers
                         isSameLevelOccTxtOfCDCExceptSelectedLevel = (colorpickerTemp.SelectedColor != alarmLogDisplayLevelCDC.OccTextColor) ? false : isSameLevelOccTxtOfCDCExceptSelectedLevel;
                         colorpickerTemp = GetColorPicker("clrLevel" + tempStr + "OccBg");
                         isSameLevelOccBackGroundOfCDCExceptSelectedLevel = (colorpickerTemp.SelectedColor != alarmLogDisplayLevelCDC.OccBackGroundColor) ? false : isSameLevelOccBackGroundOfCDCExceptSelectedLevel;
-                        tempFlash = (((string)formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[4].Value == FlashY) ? AlarmFlash.On : AlarmFlash.Off);
+                        tempFlash = (((string)formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[4].Value == FlashY) ? AlarmFlash.On : AlarmFlash.OFF);
                         isSameLevelOccBlinkOfCDCExceptSelectedLevel = (tempFlash != alarmLogDisplayLevelCDC.OccBlink) ? false : isSameLevelOccBlinkOfCDCExceptSelectedLevel;
 
                         colorpickerTemp = GetColorPicker("clrLevel" + tempStr + "RecTxt");
                         isSameLevelRecTxtOfCDCExceptSelectedLevel = (colorpickerTemp.SelectedColor != alarmLogDisplayLevelCDC.RecTextColor) ? false : isSameLevelRecTxtOfCDCExceptSelectedLevel;
                         colorpickerTemp = GetColorPicker("clrLevel" + tempStr + "RecBg");
                         isSameLevelRecBackGroundOfCDCExceptSelectedLevel = (colorpickerTemp.SelectedColor != alarmLogDisplayLevelCDC.RecBackGroundColor) ? false : isSameLevelRecBackGroundOfCDCExceptSelectedLevel;
-                        tempFlash = (((string)formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[7].Value == FlashY) ? AlarmFlash.On : AlarmFlash.Off);
+                        tempFlash = (((string)formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[7].Value == FlashY) ? AlarmFlash.On : AlarmFlash.OFF);
                         isSameLevelRecBlinkOfCDCExceptSelectedLevel = (tempFlash != alarmLogDisplayLevelCDC.RecBlink) ? false : isSameLevelRecBlinkOfCDCExceptSelectedLevel;
 
                         colorpickerTemp = GetColorPicker("clrLevel" + tempStr + "ConTxt");
                         isSameLevelConTxtOfCDCExceptSelectedLevel = (colorpickerTemp.SelectedColor != alarmLogDisplayLevelCDC.ConTextColor) ? false : isSameLevelConTxtOfCDCExceptSelectedLevel;
                         colorpickerTemp = GetColorPicker("clrLevel" + tempStr + "ConBg");
                         isSameLevelConBackGroundOfCDCExceptSelectedLevel = (colorpickerTemp.SelectedColor != alarmLogDisplayLevelCDC.ConBackGroundColor) ? false : isSameLevelConBackGroundOfCDCExceptSelectedLevel;
-                        tempFlash = (((string)formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[10].Value == FlashY) ? AlarmFlash.On : AlarmFlash.Off);
+                        tempFlash = (((string)formatPropertiesTabPage.dgViewAlarmLevel.SelectedRows[i].Cells[10].Value == FlashY) ? AlarmFlash.On : AlarmFlash.OFF);
                         isSameLevelConBlinkOfCDCExceptSelectedLevel = (tempFlash != alarmLogDisplayLevelCDC.ConBlink) ? false : isSameLevelConBlinkOfCDCExceptSelectedLevel;
                     }
                 }

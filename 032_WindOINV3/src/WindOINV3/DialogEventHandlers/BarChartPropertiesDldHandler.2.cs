@@ -125,7 +125,7 @@ namespace WindOINV3.DialogEventHandlers
                             // number. Other data types come from the numeric spinner. Value mode
                             // clears the device address, so the copy never holds both a constant
                             // and a device for the same bound.
-                            if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
+                            if (BarChartCDC_LocalCopy.DataType == eDataType.FLOAT)
                                 BarChartCDC_LocalCopy.Origin = double.Parse(barChartPropertiesgeneraltabpage.txtOriginDisplayDevice.Text, CultureInfo.InvariantCulture);
                             else
                                 BarChartCDC_LocalCopy.Origin = Convert.ToDouble(barChartPropertiesgeneraltabpage.numInputOrigin.Value);
@@ -138,7 +138,7 @@ namespace WindOINV3.DialogEventHandlers
 
                         if (BarChartCDC_LocalCopy.MinMaxMode_Minimum == eMinMaxMode.E_VALUE_MINMAX)
                         {
-                            if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
+                            if (BarChartCDC_LocalCopy.DataType == eDataType.FLOAT)
                                 BarChartCDC_LocalCopy.Min = double.Parse(barChartPropertiesgeneraltabpage.txtMinimumDisplayDevice.Text, CultureInfo.InvariantCulture);
                             else
                                 BarChartCDC_LocalCopy.Min = Convert.ToDouble(barChartPropertiesgeneraltabpage.numInputMinimum.Value);
@@ -152,7 +152,7 @@ namespace WindOINV3.DialogEventHandlers
                         if (BarChartCDC_LocalCopy.MinMaxMode_Maximum == eMinMaxMode.E_VALUE_MINMAX)
                         {
 
-                            if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
+                            if (BarChartCDC_LocalCopy.DataType == eDataType.FLOAT)
                                 BarChartCDC_LocalCopy.Max = double.Parse(barChartPropertiesgeneraltabpage.txtMaximumDisplayDevice.Text, CultureInfo.InvariantCulture);
                             else
                                 BarChartCDC_LocalCopy.Max = Convert.ToDouble(barChartPropertiesgeneraltabpage.numInputMaximum.Value);
@@ -183,7 +183,7 @@ namespace WindOINV3.DialogEventHandlers
                         selectedComponent.Width = BarChartCDC_LocalCopy.ptEnd.X - BarChartCDC_LocalCopy.ptStart.X;
                         selectedComponent.Height = BarChartCDC_LocalCopy.ptEnd.Y - BarChartCDC_LocalCopy.ptStart.Y;
 
-                        if (newPartLabelCDC.ImageType == eImageType.LibraryImage)
+                        if (newPartLabelCDC.ImageType == eImageType.LIBRARY_IMAGE)
                         {
                             UpdatePartList();
                         }
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The second argument is true for chart-type indexes 0 and 2, which
             // SetSelectedChartType maps to the two horizontal layouts.
-            m_ValidateChild = CheckScaleDigitsAndFloatingDigits(BarChartCDC_LocalCopy.DataType == eDataType.Float, barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex == 0 || barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex == 2);
+            m_ValidateChild = CheckScaleDigitsAndFloatingDigits(BarChartCDC_LocalCopy.DataType == eDataType.FLOAT, barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex == 0 || barChartPropertiesgeneraltabpage.cmbChartType.SelectedIndex == 2);
 
         }
         /// <summary>
@@ -316,7 +316,7 @@ namespace WindOINV3.DialogEventHandlers
             double valInDigit = 0;
             if (checkBox.Checked)
             {
-                if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
+                if (BarChartCDC_LocalCopy.DataType == eDataType.FLOAT)
                     enteredValue = textBox.Text;
                 else
                     enteredValue = numericalUpDown.Text;
@@ -336,7 +336,7 @@ namespace WindOINV3.DialogEventHandlers
                         else
                             valInDigit = double.Parse(enteredValue, NumberStyles.Any, CultureInfo.InvariantCulture);
 
-                        if (BarChartCDC_LocalCopy.DataType == eDataType.Float)
+                        if (BarChartCDC_LocalCopy.DataType == eDataType.FLOAT)
                         {
                             // The float path accepts only values that fit a single-precision
                             // float: zero, or a magnitude between about 1.18e-38 and 3.4e+38 of
@@ -456,7 +456,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 case 6:
                     // PRQA S 3355, 3358 ++
-                    BarChartCDC_LocalCopy.DataType = eDataType.Float;
+                    BarChartCDC_LocalCopy.DataType = eDataType.FLOAT;
                     // PRQA S 3355, 3358 --
                     break;
 

@@ -283,16 +283,16 @@ namespace WindOINV3.DialogEventHandlers
                           BarChartCDC_LocalCopy.DataType = eDataType.SByte;
                           break;
                       case 1:
-                          BarChartCDC_LocalCopy.DataType = eDataType.Int16;
+                          BarChartCDC_LocalCopy.DataType = eDataType.INT16;
                           break;
                       case 2:
                           BarChartCDC_LocalCopy.DataType = eDataType.Int64;
                           break;
                       case 3:
-                          BarChartCDC_LocalCopy.DataType = eDataType.UInt32;
+                          BarChartCDC_LocalCopy.DataType = eDataType.UINT32;
                           break;
                       case 4:
-                          BarChartCDC_LocalCopy.DataType = eDataType.Int32;
+                          BarChartCDC_LocalCopy.DataType = eDataType.INT32;
                           break;
                       case 5:
                           BarChartCDC_LocalCopy.DataType = eDataType.UInt64;

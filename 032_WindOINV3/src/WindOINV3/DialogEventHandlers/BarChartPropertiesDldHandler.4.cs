@@ -239,13 +239,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.Bin32:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 3;
                     break;
-                case eDataType.UBin16:
+                case eDataType.UBIN16:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 0;
                     break;
-                case eDataType.UBin32:
+                case eDataType.UBIN32:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 2;
                     break;
-                case eDataType.Float:
+                case eDataType.FLOAT:
                     barChartPropertiesgeneraltabpage.cmbDataType.SelectedIndex = 6;
                     break;
             }

@@ -256,7 +256,7 @@ namespace WindOINV3.DialogEventHandlers
                             UpdatePartList();
                         }
 
-                        (selectedComponent.partDataCDC as WindOINV3.CDC.PartImageCDC).ViewMode = eViewMode.none;
+                        (selectedComponent.partDataCDC as WindOINV3.CDC.PartImageCDC).ViewMode = eViewMode.None;
 
                         // The tab pages are written into calendarCDC_LocalCopy before it replaces
                         // the component's part data; reversing these steps would attach the copy

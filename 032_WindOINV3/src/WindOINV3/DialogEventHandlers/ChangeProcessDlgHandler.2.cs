@@ -140,7 +140,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                             else if (!this.IsPassThroughSupported(projectSettingCDC.LstCommunicationDriver[index].Protocol))
                             {
-                                projectSettingCDC.LstCommunicationDriver[index].EnablePassThroughCheck = PassThroughCheckBoxState.Off;
+                                projectSettingCDC.LstCommunicationDriver[index].EnablePassThroughCheck = PassThroughCheckBoxState.E_DEFAULT_OFF;
                             }
                         }
 
@@ -234,7 +234,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else if (!this.IsPassThroughSupported(projectSettingCDC.LstCommunicationDriver[index].Protocol))
                         {
-                            projectSettingCDC.LstCommunicationDriver[index].EnablePassThroughCheck = PassThroughCheckBoxState.Off;
+                            projectSettingCDC.LstCommunicationDriver[index].EnablePassThroughCheck = PassThroughCheckBoxState.E_DEFAULT_OFF;
                         }
                     }
 

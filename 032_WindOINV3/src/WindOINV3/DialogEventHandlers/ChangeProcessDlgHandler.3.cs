@@ -64,19 +64,19 @@ namespace WindOINV3.DialogEventHandlers
             ResetProtocol(ref projectSettingCDC);
             List<InterfaceBaseCDC> tempInterfaceList = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC;
             List<CommunicationDriverCDC> tempDriverList = projectSettingCDC.LstCommunicationDriver;
-            int indexOfEthernet = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.Ethernet);
+            int indexOfEthernet = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i => i.CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
 
             for (int i = 0; i < tempInterfaceList.Count; i++)
             {
                 switch (tempInterfaceList[i].CommunicationInterfaceType)
                 {
-                    case eCommunicationInterfaceType.Serial1:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                         ConvertCommInterfaceSerial12(tempInterfaceList[i], oiTypeHelper, ((Serial1InterfaceCDC)tempInterfaceList[i]).Port, ref projectSettingCDC, new SetDefaultInterfaceCDC(ConfigurationDataBase.Default.OItypeData.SetSerial1InterfaceDataInCDC));
                         break;
-                    case eCommunicationInterfaceType.Serial2:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                         ConvertCommInterfaceSerial12(tempInterfaceList[i], oiTypeHelper, ((Serial2InterfaceCDC)tempInterfaceList[i]).Port, ref projectSettingCDC, new SetDefaultInterfaceCDC(ConfigurationDataBase.Default.OItypeData.SetSerial2InterfaceDataInCDC));
                         break;
-                    case eCommunicationInterfaceType.Serial3:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                         // COM3 has three cases. It is restored from tempCOM3Interface when the old
                         // model lacked COM3 and the new one has it. It is left unchanged when both
                         // models agree on COM3. Otherwise it is converted.
@@ -96,7 +96,7 @@ namespace WindOINV3.DialogEventHandlers
                             ConvertCommInterfaceSerial3(tempInterfaceList[i], oiTypeHelper, ((Serial3InterfaceCDC)tempInterfaceList[i]).Port, ref projectSettingCDC, new SetDefaultInterfaceCDC(ConfigurationDataBase.Default.OItypeData.SetSerial3InterfaceDataInCDC));
                         }
                         break;
-                    case eCommunicationInterfaceType.Wifi:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_WIFI:
                         // The Wi-Fi settings are written to the interface at fixed index 3, not to
                         // the element being looped over. This assumes the Ethernet interface is
                         // always fourth in the list.
@@ -110,7 +110,7 @@ namespace WindOINV3.DialogEventHandlers
                             ((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[3]).IsUseLineGateWay = eCheckState.Invisible;
                         }
                         break;
-                    case eCommunicationInterfaceType.Usb2:
+                    case eCommunicationInterfaceType.USB2:
                         if (!oiTypeHelper.IsSupportWifiUSB()
                             && tempInterfaceList[i].SelectableProtocol == eSelectableProtocol.ProtocolSettingWifi)
                         {
@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
                             tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                         }
                         break;
-                    case eCommunicationInterfaceType.Usb1:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                         // On Linux-series models, a project with any sound file set forces USB1 to
                         // the USB2 speaker protocol and adds a warning. This branch takes priority
                         // over the other USB1 checks in this else-if chain.
@@ -163,13 +163,13 @@ namespace WindOINV3.DialogEventHandlers
                             tempInterfaceList[i].SelectableProtocol = eSelectableProtocol.E_PROTOCOL_NA;
                         }
                         break;
-                    case eCommunicationInterfaceType.EthernetProtocol1:
-                    case eCommunicationInterfaceType.EthernetProtocol2:
-                    case eCommunicationInterfaceType.EthernetProtocol3:
-                    case eCommunicationInterfaceType.EthernetProtocol4:
-                    case eCommunicationInterfaceType.EthernetProtocol5:
-                    case eCommunicationInterfaceType.EthernetProtocol6:
-                    case eCommunicationInterfaceType.EthernetProtocol7:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                         InterfaceBaseCDC ethernetInterface = tempInterfaceList[i];
                         // An Ethernet protocol slot the new model does not support is reset to
                         // defaults. The break leaves the outer switch, so the per-protocol checks
@@ -282,7 +282,7 @@ namespace WindOINV3.DialogEventHandlers
                     // Serial2 at index 1 of the interface list.
                     if (i == 0)
                     {
-                        if (tempInterfaceList[0].CommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (tempInterfaceList[0].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         {
                             if (tempInterfaceList[0].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER
                                 || tempInterfaceList[0].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
@@ -292,7 +292,7 @@ namespace WindOINV3.DialogEventHandlers
                             }
                         }
 
-                        if (tempInterfaceList[1].CommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                        if (tempInterfaceList[1].CommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         {
                             if (tempInterfaceList[1].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER
                                 || tempInterfaceList[1].SelectableProtocol == eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE)
@@ -379,37 +379,37 @@ namespace WindOINV3.DialogEventHandlers
             switch (ethernetProtocol.CommunicationInterfaceType)
             {
                 //EthernetProtocol(1)
-                case eCommunicationInterfaceType.EthernetProtocol1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     isSelected = ((EthernetProtocol1InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(2)
-                case eCommunicationInterfaceType.EthernetProtocol2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     isSelected = ((EthernetProtocol2InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(3)
-                case eCommunicationInterfaceType.EthernetProtocol3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     isSelected = ((EthernetProtocol3InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(4)
-                case eCommunicationInterfaceType.EthernetProtocol4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     isSelected = ((EthernetProtocol4InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(5)
-                case eCommunicationInterfaceType.EthernetProtocol5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     isSelected = ((EthernetProtocol5InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(6)
-                case eCommunicationInterfaceType.EthernetProtocol6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     isSelected = ((EthernetProtocol6InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
 
                 //EthernetProtocol(7)
-                case eCommunicationInterfaceType.EthernetProtocol7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     isSelected = ((EthernetProtocol7InterfaceCDC)ethernetProtocol).OperationMode == eOperationModeType.E_UDP;
                     break;
             }
@@ -460,11 +460,11 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     if (hgHelper.IsCOM3Enable())
                     {
-                        if (interfaceType == eCommunicationInterfaceType.Serial1)
+                        if (interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         {
                             isCommunicationInterfaceSupport = IsInterfaceSupportOrNot(interfacePort, isSetSorpIOPort0, isSetSorpIOPort1, isSetSorpIOPort2);
                         }
-                        else if (interfaceType == eCommunicationInterfaceType.Serial2)
+                        else if (interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         {
                             isCommunicationInterfaceSupport = IsInterfaceSupportOrNot(interfacePort, isSetSorpIOPort0, false, false);
                         }
@@ -483,24 +483,24 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (isCommSupportRSPort)
                 {
-                    if (interfaceType == eCommunicationInterfaceType.Serial1)
+                    if (interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                     {
                         isCommunicationInterfaceSupport = IsInterfaceSupportOrNot(interfacePort, isSetSorpIOPort0, false, false);
                     }
-                    else if (interfaceType == eCommunicationInterfaceType.Serial2)
+                    else if (interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                     {
                         isCommunicationInterfaceSupport = IsInterfaceSupportOrNot(interfacePort, false, isSetSorpIOPort1, isSetSorpIOPort2);
                     }
                 }
             }
 
-            if (interfaceType == eCommunicationInterfaceType.EthernetProtocol1
-                || interfaceType == eCommunicationInterfaceType.EthernetProtocol2
-                || interfaceType == eCommunicationInterfaceType.EthernetProtocol3
-                || interfaceType == eCommunicationInterfaceType.EthernetProtocol4
-                || interfaceType == eCommunicationInterfaceType.EthernetProtocol5
-                || interfaceType == eCommunicationInterfaceType.EthernetProtocol6
-                || interfaceType == eCommunicationInterfaceType.EthernetProtocol7)
+            if (interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1
+                || interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2
+                || interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3
+                || interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4
+                || interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5
+                || interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6
+                || interfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7)
             {
                 // Ethernet interfaces reverse the serial result: they support a protocol only when
                 // its host interface kind is not 0, 1 or 3. This overrides any value set by the

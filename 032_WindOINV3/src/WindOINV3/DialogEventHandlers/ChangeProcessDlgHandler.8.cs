@@ -43,11 +43,11 @@ namespace WindOINV3.DialogEventHandlers
       string lscTag = string.Empty;
       Regex regex1 = new Regex("^([0-9]|([12][0-9])|(3[01]))$", RegexOptions.Compiled);
       eExternalDeviceCommunication externalDeviceCommunication1 = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].ExternalDeviceCommunication;
-      if (externalDeviceCommunication1 != eExternalDeviceCommunication.Ethernet && externalDeviceCommunication1 != eExternalDeviceCommunication.EtherCAT)
+      if (externalDeviceCommunication1 != eExternalDeviceCommunication.ETHERNET && externalDeviceCommunication1 != eExternalDeviceCommunication.EtherCAT)
       {
         // This only runs when device 0 is neither Ethernet nor EtherCAT. FindIndex returns -1 when
         // no Ethernet slot exists; 0 is excluded too, so only a later slot qualifies.
-        NV3HelperFunctions.ChangedExtDeviceID = projectSettingCDC.objHostIFNetworkCDC.NetworkList.FindIndex((Predicate<NetworkSettingForDeviceCDC>) (netWork => netWork.ExternalDeviceCommunication == eExternalDeviceCommunication.Ethernet));
+        NV3HelperFunctions.ChangedExtDeviceID = projectSettingCDC.objHostIFNetworkCDC.NetworkList.FindIndex((Predicate<NetworkSettingForDeviceCDC>) (netWork => netWork.ExternalDeviceCommunication == eExternalDeviceCommunication.ETHERNET));
         if (NV3HelperFunctions.ChangedExtDeviceID > 0)
         {
           string str2 = projectSettingCDC.objHostIFNetworkCDC.NetworkList[0].ExternalDeviceName;

@@ -76,7 +76,7 @@ namespace WindOINV3.DialogEventHandlers
                         // Manual heights are only limited to the new screen height, while Auto
                         // heights are recomputed from the font and line count. Any other
                         // AdjustHeightManually value leaves LineHeightOfList unchanged.
-                        if (((AlarmLogDisplayCDC)partCDC).AdjustHeightManually == eLineHeight.manual)
+                        if (((AlarmLogDisplayCDC)partCDC).AdjustHeightManually == eLineHeight.MANUAL)
                         {
                             ((AlarmLogDisplayCDC)partCDC).LineHeightOfList = CheckLineHeightOfList(
                                 ((ScreenPropertyComponent)convertingScreen.GetComponent()).Height,
@@ -94,7 +94,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                 case "ALARMLISTDISPLAY":
                     {
-                        if (((AlarmListDisplayCDC)partCDC).AdjustHeightManually == eLineHeight.manual)
+                        if (((AlarmListDisplayCDC)partCDC).AdjustHeightManually == eLineHeight.MANUAL)
                         {
                             ((AlarmListDisplayCDC)partCDC).LineHeightOfList = CheckLineHeightOfList(
                                 ((ScreenPropertyComponent)convertingScreen.GetComponent()).Height,
@@ -114,7 +114,7 @@ namespace WindOINV3.DialogEventHandlers
                     {
                         // Data log displays keep their line height in DotsNumber rather than
                         // LineHeightOfList, but follow the same manual and Auto rules.
-                        if (((DataLogDisplayCDC)partCDC).AdjustHeightManually == eLineHeight.manual)
+                        if (((DataLogDisplayCDC)partCDC).AdjustHeightManually == eLineHeight.MANUAL)
                         {
                             ((DataLogDisplayCDC)partCDC).DotsNumber = CheckLineHeightOfList(
                                                                           ((ScreenPropertyComponent)convertingScreen.GetComponent()).Height,

@@ -283,10 +283,10 @@ namespace WindOINV3.DialogEventHandlers
                 case eKeyPadLocationType.STD_HALFWIDTH:
                     locationType = this.indexOfStandardHalfWidth;
                     break;
-                case eKeyPadLocationType.POPUPSCREEN:
+                case eKeyPadLocationType.E_KPD_POPUP_SCREEN:
                     locationType = this.indexOfPopupScreen;
                     break;
-                case eKeyPadLocationType.CURRENTSCREEN:
+                case eKeyPadLocationType.E_KPD_CURRENT_SCREEN:
                     locationType = this.indexOfCurrentScreen;
                     break;
                 case eKeyPadLocationType.STD_HIRAGANA:
@@ -339,11 +339,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (comboType == this.indexOfPopupScreen)
             {
-                locationType = eKeyPadLocationType.POPUPSCREEN;
+                locationType = eKeyPadLocationType.E_KPD_POPUP_SCREEN;
             }
             else if (comboType == this.indexOfCurrentScreen)
             {
-                locationType = eKeyPadLocationType.CURRENTSCREEN;
+                locationType = eKeyPadLocationType.E_KPD_CURRENT_SCREEN;
             }
             else if (comboType == this.indexOfStandardHiragana)
             {
@@ -1034,7 +1034,7 @@ namespace WindOINV3.DialogEventHandlers
                 var selectedLocationType = this.SetLocationType();
                 if (!this.IsCharacterInputUseAsDisplay())
                 {
-                    if (eKeyPadLocationType.STD_HALFWIDTH.Equals(selectedLocationType) || eKeyPadLocationType.POPUPSCREEN.Equals(selectedLocationType) || eKeyPadLocationType.STD_HIRAGANA.Equals(selectedLocationType))
+                    if (eKeyPadLocationType.STD_HALFWIDTH.Equals(selectedLocationType) || eKeyPadLocationType.E_KPD_POPUP_SCREEN.Equals(selectedLocationType) || eKeyPadLocationType.STD_HIRAGANA.Equals(selectedLocationType))
                     {
                         if (this.viewPropertiesTabPage.rdoStandard.Checked)
                         {
@@ -1143,7 +1143,7 @@ namespace WindOINV3.DialogEventHandlers
             var selectedLocationType = SetLocationType();
             if (!this.IsCharacterInputUseAsDisplay())
             {
-                if (eKeyPadLocationType.STD_HALFWIDTH.Equals(selectedLocationType) || eKeyPadLocationType.STD_HIRAGANA.Equals(selectedLocationType) || eKeyPadLocationType.POPUPSCREEN.Equals(selectedLocationType))
+                if (eKeyPadLocationType.STD_HALFWIDTH.Equals(selectedLocationType) || eKeyPadLocationType.STD_HIRAGANA.Equals(selectedLocationType) || eKeyPadLocationType.E_KPD_POPUP_SCREEN.Equals(selectedLocationType))
                 {
                     WNVScreenEntityManager.Default.SetPopupScreenFrameForCharacterInput(this.CharacterInputCDC_LocalCopy, this.characterInputPropertiesGeneralTabPage.intipScreenNo.Value);
                     if (!this.CharacterInputCDC_LocalCopy.IsPopupScreenExist)

@@ -1123,19 +1123,19 @@ namespace WindOINV3.DialogEventHandlers
                 case eLineStyle.E_SOLID:
                     lineTypeCmbBx.SelectedIndex = 0;
                     break;
-                case eLineStyle.eLINE_DOT:
+                case eLineStyle.E_DOTTED:
                     lineTypeCmbBx.SelectedIndex = 1;
                     break;
-                case eLineStyle.eLINE_DASH:
+                case eLineStyle.E_DASHED:
                     lineTypeCmbBx.SelectedIndex = 2;
                     break;
-                case eLineStyle.eLINE_LONG_DASH:
+                case eLineStyle.E_LONGDASHED:
                     lineTypeCmbBx.SelectedIndex = 3;
                     break;
-                case eLineStyle.eLINE_LONG_DASH_DOT:
+                case eLineStyle.E_LONGDASHDOT:
                     lineTypeCmbBx.SelectedIndex = 4;
                     break;
-                case eLineStyle.eLINE_LONG_DASH_DOT_DOT:
+                case eLineStyle.E_LONGDASHDOTDOT:
                     lineTypeCmbBx.SelectedIndex = 5;
                     break;
                 default:
@@ -1152,19 +1152,19 @@ namespace WindOINV3.DialogEventHandlers
                     lineStyle = eLineStyle.E_SOLID;
                     break;
                 case 1:
-                    lineStyle = eLineStyle.eLINE_DOT;
+                    lineStyle = eLineStyle.E_DOTTED;
                     break;
                 case 2:
-                    lineStyle = eLineStyle.eLINE_DASH;
+                    lineStyle = eLineStyle.E_DASHED;
                     break;
                 case 3:
-                    lineStyle = eLineStyle.eLINE_LONG_DASH;
+                    lineStyle = eLineStyle.E_LONGDASHED;
                     break;
                 case 4:
-                    lineStyle = eLineStyle.eLINE_LONG_DASH_DOT;
+                    lineStyle = eLineStyle.E_LONGDASHDOT;
                     break;
                 case 5:
-                    lineStyle = eLineStyle.eLINE_LONG_DASH_DOT_DOT;
+                    lineStyle = eLineStyle.E_LONGDASHDOTDOT;
                     break;
             }
             return lineStyle;

@@ -1153,7 +1153,7 @@ namespace WindOINV3.DialogEventHandlers
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BIN32L));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD4));
             CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.BCD8EB));
-            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.FLOAT32F));
+            CommandSettingsDialog.cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_FLOAT32));
             // An unlisted data type, including NONE, falls back to index 0 (UBIN16(W)).
             var dataTypeIndex = GetDataTypeIndexFromEnum(objTriggerConditionSettingCDC.InputDataType);
             CommandSettingsDialog.cmbDataType.SelectedIndex = dataTypeIndex;
@@ -1201,7 +1201,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             if (dataType == "Float32(F)")
             {
-                return eDataType.FLOAT32F;
+                return eDataType.E_DT_FLOAT32;
             }
 
             return eDataType.NONE;
@@ -1230,7 +1230,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.BCD8EB:
                     dataTypes = "BCD8(EB)";
                     break;
-                case eDataType.FLOAT32F:
+                case eDataType.E_DT_FLOAT32:
                     dataTypes = "Float32(F)";
                     break;
             }
@@ -1321,8 +1321,8 @@ namespace WindOINV3.DialogEventHandlers
 
                 var triggerType = CommandSettingsDialog.cmbTriggerType.SelectedItem.ToString();
                 eTriggerType selectedTriggerType = GetSelectedTriggerType(triggerType);
-                if (eTriggerType.LADDER_DEVICE_ON == selectedTriggerType ||
-                        eTriggerType.LADDER_DEVICE_OFF == selectedTriggerType)
+                if (eTriggerType.E_WHILE_ON == selectedTriggerType ||
+                        eTriggerType.E_WHILE_OFF == selectedTriggerType)
                 {
                     deviceName = CommandSettingsDialog.txtDevice.Text;
                 }
@@ -1398,7 +1398,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.BCD8EB;
                     break;
                 case 6:
-                    dataType = eDataType.FLOAT32F;
+                    dataType = eDataType.E_DT_FLOAT32;
                     break;
             }
         }
@@ -1489,12 +1489,12 @@ namespace WindOINV3.DialogEventHandlers
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_ON_50"))
             {
-                return eTriggerType.LADDER_DEVICE_ON;
+                return eTriggerType.E_WHILE_ON;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50"))
             {
-                return eTriggerType.LADDER_DEVICE_OFF;
+                return eTriggerType.E_WHILE_OFF;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50"))
@@ -1504,12 +1504,12 @@ namespace WindOINV3.DialogEventHandlers
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
             {
-                return eTriggerType.LADDER_DEVICE_RISING_EDGE;
+                return eTriggerType.E_RISING_EDGE;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50"))
             {
-                return eTriggerType.LADDER_DEVICE_FALLING_EDGE;
+                return eTriggerType.E_FALLING_EDGE;
             }
 
             if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50"))
@@ -1542,12 +1542,12 @@ namespace WindOINV3.DialogEventHandlers
                 CommandSettingsDialog.ipspinPeriod.Visible = eTriggerType.FIXED_PERIOD == triggerType;
                 CommandSettingsDialog.txtDevice.Visible = eTriggerType.FIXED_PERIOD != triggerType;
                 CommandSettingsDialog.btnDeviceCondition.Visible = eTriggerType.FIXED_PERIOD != triggerType;
-                CommandSettingsDialog.txtDevice.Enabled = ((eTriggerType.LADDER_DEVICE_RISING_EDGE == triggerType) ||
-                        (eTriggerType.LADDER_DEVICE_FALLING_EDGE == triggerType) ||
+                CommandSettingsDialog.txtDevice.Enabled = ((eTriggerType.E_RISING_EDGE == triggerType) ||
+                        (eTriggerType.E_FALLING_EDGE == triggerType) ||
                         (eTriggerType.CONDITIONAL_EXPRESSION == triggerType));
                 CommandSettingsDialog.btnDeviceCondition.Enabled =
-                    ((eTriggerType.LADDER_DEVICE_RISING_EDGE == triggerType) ||
-                            (eTriggerType.LADDER_DEVICE_FALLING_EDGE == triggerType) ||
+                    ((eTriggerType.E_RISING_EDGE == triggerType) ||
+                            (eTriggerType.E_FALLING_EDGE == triggerType) ||
                             (eTriggerType.CONDITIONAL_EXPRESSION == triggerType));
             }
             else if (CommandSettingsDialog.rdRXD.Checked)
@@ -1560,11 +1560,11 @@ namespace WindOINV3.DialogEventHandlers
                 CommandSettingsDialog.cmbDataType.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
                 CommandSettingsDialog.lblDataType.Enabled = (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
 
-                CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.LADDER_DEVICE_ON == triggerType) ||
-                        (eTriggerType.LADDER_DEVICE_OFF == triggerType) ||
+                CommandSettingsDialog.txtDevice.Enabled = (eTriggerType.E_WHILE_ON == triggerType) ||
+                        (eTriggerType.E_WHILE_OFF == triggerType) ||
                         (eTriggerType.SATISFYING_THE_CONDITION == triggerType);
-                CommandSettingsDialog.btnDeviceCondition.Enabled = ((eTriggerType.LADDER_DEVICE_ON == triggerType) ||
-                        (eTriggerType.LADDER_DEVICE_OFF == triggerType) ||
+                CommandSettingsDialog.btnDeviceCondition.Enabled = ((eTriggerType.E_WHILE_ON == triggerType) ||
+                        (eTriggerType.E_WHILE_OFF == triggerType) ||
                         (eTriggerType.SATISFYING_THE_CONDITION == triggerType));
             }
             else if (CommandSettingsDialog.rdInching.Checked)
@@ -1594,16 +1594,16 @@ namespace WindOINV3.DialogEventHandlers
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
                     TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.ALWAYS_ENABLE));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
-                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.LADDER_DEVICE_ON));
+                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
-                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.LADDER_DEVICE_OFF));
+                    TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(
                     TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
             }
             else if (CommandSettingsDialog.rdTXD.Checked)
             {
-                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.LADDER_DEVICE_RISING_EDGE));
-                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.LADDER_DEVICE_FALLING_EDGE));
+                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
+                CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.CONDITIONAL_EXPRESSION));
                 CommandSettingsDialog.cmbTriggerType.Items.Add(TriggerConditionManager.TriggerConditionManager.Default.GetTriggerTypeString(eTriggerType.FIXED_PERIOD));
             }

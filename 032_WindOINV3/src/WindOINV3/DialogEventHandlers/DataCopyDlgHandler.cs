@@ -374,7 +374,7 @@ namespace WindOINV3.DialogEventHandlers
 
             dataGridViewRow.Cells[2].Value = dataCopySettingCDC.DataCopyName;
 
-            if (dataCopySettingCDC.TriggerType != eTriggerType.None)
+            if (dataCopySettingCDC.TriggerType != eTriggerType.NONE)
             {
                 dataGridViewRow.Cells[3].Value = TriggerConditionManager.Default.GetTriggerTypeString(dataCopySettingCDC.TriggerType);
             }
@@ -1567,8 +1567,8 @@ namespace WindOINV3.DialogEventHandlers
         {
             dataCopyInfo.IsEnable = true;
             dataCopyInfo.DataCopyName = string.Empty;
-            dataCopyInfo.TriggerType = eTriggerType.None;
-            dataCopyInfo.DataType = eDataType.None;
+            dataCopyInfo.TriggerType = eTriggerType.NONE;
+            dataCopyInfo.DataType = eDataType.NONE;
             dataCopyInfo.ObjTriggerConditionCDC.DeviceORTriggerCondtnID = 0;
             objTriggerConditionSettingCDC.InputCondition = string.Empty;
             dataCopyInfo.CompleteDevice = string.Empty;

@@ -1122,10 +1122,10 @@ namespace WindOINV3.DialogEventHandlers
 			int num = 0;
 			switch (timeType)
 			{
-			case eTime.TIME_HOURMIN:
+			case eTime.E_TIME_HH_MM:
 				num = 0;
 				break;
-			case eTime.TIME_HOURMINSEC:
+			case eTime.E_TIME_HH_MM_SS:
 				num = 1;
 				break;
 			case eTime.TIME_HIDE:
@@ -1321,16 +1321,16 @@ namespace WindOINV3.DialogEventHandlers
 			switch (index)
 			{
 			case 0:
-				result = eTime.TIME_HOURMIN;
+				result = eTime.E_TIME_HH_MM;
 				break;
 			case 1:
-				result = eTime.TIME_HOURMINSEC;
+				result = eTime.E_TIME_HH_MM_SS;
 				break;
 			case 2:
 				result = eTime.TIME_HIDE;
 				break;
 			default:
-				result = eTime.TIME_HOURMIN;
+				result = eTime.E_TIME_HH_MM;
 				break;
 			}
 			return result;
@@ -1537,7 +1537,7 @@ namespace WindOINV3.DialogEventHandlers
 								}
 								// Unknown and solid patterns are not copied; only a real pattern
 								// choice overrides the key button's own pattern.
-								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_UNKNOWN && dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_SOLID)
+								if (dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.PATTERN_UNKNOWN && dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern != ePattern.ePattern_Solid)
 								{
 									((PartObjectComponent)component).partDataCDC.OffOrFlangePattern = dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern;
 									((PartObjectComponent)component).partDataCDC.OnOrSwitchPattern = dataLogDisplayCDC_LocalCopy.OnOrSwitchPattern;

@@ -411,7 +411,7 @@ namespace WindOINV3.DialogEventHandlers
                     //Range
                     if (dataLogIndividualSettingDlg.radioValue.Checked)
                     {
-                        channelDataCDC.NumberOfData = eCopyRangeValue.Value;
+                        channelDataCDC.NumberOfData = eCopyRangeValue.E_COPY_RANGE_VALUE;
                         // For each range, target, order and trigger choice, only the selected
                         // option's value or device is written; fields of the other option keep
                         // their earlier values.
@@ -442,7 +442,7 @@ namespace WindOINV3.DialogEventHandlers
                     //Target
                     if (dataLogIndividualSettingDlg.radioValue_TargetData.Checked)
                     {
-                        channelDataCDC.TargetDataDataNo = eCopyDataValue.Value;
+                        channelDataCDC.TargetDataDataNo = eCopyDataValue.E_COPY_DATA_VALUE;
 
                         if (dataLogIndividualSettingDlg.chkBoxSamplingTime.Checked)
                         {
@@ -481,7 +481,7 @@ namespace WindOINV3.DialogEventHandlers
                     //Trigger condition
                     if (dataLogIndividualSettingDlg.radioAlways.Checked)
                     {
-                        channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.Always;
+                        channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.E_TRIGER_ALWAYS;
                     }
                     else if (dataLogIndividualSettingDlg.radioDevice_TriggerCondition.Checked)
                     {

@@ -77,7 +77,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (dataLogIndividualSettingDlg.radioValue.Checked == true)
                 {
                     // Number of data Value radio button checked
-                    channelDataCDC.NumberOfData = eCopyRangeValue.Value;
+                    channelDataCDC.NumberOfData = eCopyRangeValue.E_COPY_RANGE_VALUE;
                     channelDataCDC.NumberOfDataValue = dataLogIndividualSettingDlg.intInputValue.Value;
                 }
                 else if (dataLogIndividualSettingDlg.radioDevice.Checked == true)
@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (dataLogIndividualSettingDlg.radioValue_TargetData.Checked == true)
                 {
                     // Value radio button checked
-                    channelDataCDC.TargetDataDataNo = eCopyDataValue.DataValue;
+                    channelDataCDC.TargetDataDataNo = eCopyDataValue.E_COPY_DATA_VALUE;
 
                     // if sampling time alone checked then reset values to particular
                     // property fields
@@ -177,12 +177,12 @@ namespace WindOINV3.DialogEventHandlers
                 if (dataLogIndividualSettingDlg.radioAlways.Checked == true)
                 {
                     // Always radio button checked
-                    channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.Always;
+                    channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.E_TRIGER_ALWAYS;
                 }
                 else if (dataLogIndividualSettingDlg.radioDevice_TriggerCondition.Checked == true)
                 {
                     // Device radio button condition checked
-                    channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.Device;
+                    channelDataCDC.CopyTriggerConditionValue = eCopyTriggerCondition.E_TRIGER_DEVICE;
                     WNVManager.Default.CheckAndAddNewSymbolForDisplayDevice(dataLogIndividualSettingDlg.txtBoxTriggerDevice.Text);
                     channelDataCDC.BatchTriggerDeviceName =
                         NV3HelperFunctions.GetDeviceAddressForCDCValues(dataLogIndividualSettingDlg.txtBoxTriggerDevice.Text);

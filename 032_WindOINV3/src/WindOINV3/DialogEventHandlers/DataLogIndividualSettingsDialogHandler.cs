@@ -229,13 +229,13 @@ namespace WindOINV3.DialogEventHandlers
 
             // If NumberOfData is neither VALUE nor DEVICE, both radios keep their designer state
             // and no value is loaded.
-            if (channelDataCDC.NumberOfData == eCopyRangeValue.VALUE)
+            if (channelDataCDC.NumberOfData == eCopyRangeValue.E_COPY_RANGE_VALUE)
             {
                 dataLogIndividualSettingDlg.radioValue.Checked = true;
                 dataLogIndividualSettingDlg.intInputValue.Value = channelDataCDC.NumberOfDataValue;
                 ShowHideRadioValueClick();
             }
-            else if (channelDataCDC.NumberOfData == eCopyRangeValue.DEVICE)
+            else if (channelDataCDC.NumberOfData == eCopyRangeValue.Device)
             {
                 dataLogIndividualSettingDlg.radioDevice.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxDevice_NumberOfData, channelDataCDC.NumberOfDataDeviceName);
@@ -243,16 +243,16 @@ namespace WindOINV3.DialogEventHandlers
 
             }
 
-            if (channelDataCDC.StoredOrderOfData == eOrderData.NEWEST_TO_OLDEST)
+            if (channelDataCDC.StoredOrderOfData == eOrderData.NewestToOldest)
             {
                 dataLogIndividualSettingDlg.radioNewestToOldest.Checked = true;
             }
-            else if (channelDataCDC.StoredOrderOfData == eOrderData.OLDEST_TO_NEWEST)
+            else if (channelDataCDC.StoredOrderOfData == eOrderData.OldestToNewest)
             {
                 dataLogIndividualSettingDlg.radioOldestToNewest.Checked = true;
             }
 
-            if (channelDataCDC.TargetDataDataNo == eCopyDataValue.VALUE)
+            if (channelDataCDC.TargetDataDataNo == eCopyDataValue.E_COPY_DATA_VALUE)
             {
                 dataLogIndividualSettingDlg.radioValue_TargetData.Checked = true;
                 // When sampling time is checked, the start number is forced to 1 and the stored
@@ -303,12 +303,12 @@ namespace WindOINV3.DialogEventHandlers
                 ShowHideValuOfDeviceControls(false);
             }
 
-            if (channelDataCDC.CopyTriggerConditionValue == eCopyTriggerCondition.ALWAYS)
+            if (channelDataCDC.CopyTriggerConditionValue == eCopyTriggerCondition.E_TRIGER_ALWAYS)
             {
                 dataLogIndividualSettingDlg.radioAlways.Checked = true;
                 EnableDisableTriggerCOnditionControls(false);
             }
-            else if (channelDataCDC.CopyTriggerConditionValue == eCopyTriggerCondition.DEVICE)
+            else if (channelDataCDC.CopyTriggerConditionValue == eCopyTriggerCondition.E_TRIGER_DEVICE)
             {
                 dataLogIndividualSettingDlg.radioDevice_TriggerCondition.Checked = true;
                 NV3HelperFunctions.UpdateTextBoxValues(dataLogIndividualSettingDlg.txtBoxDevice_TriggerCondition, channelDataCDC.TriggerConditionDeviceName);

@@ -446,7 +446,7 @@ namespace WindOINV3.DialogEventHandlers
 				drawingTextPropertiesDialog.shadowLbl.Enabled = status;
 				drawingTextPropertiesDialog.shadowClrPckr.Enabled = status;
 			}
-			else if (textCDC_LocalCopy.TextStyle == eTextStyle.SHADOW)
+			else if (textCDC_LocalCopy.TextStyle == eTextStyle.E_TS_SHADOW)
 			{
 				drawingTextPropertiesDialog.shadowLbl.Enabled = true;
 				drawingTextPropertiesDialog.shadowClrPckr.Enabled = true;
@@ -589,7 +589,7 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			textCDC_LocalCopy.TextStyle = RegistrationTextDlgHandlerHelper.GetTextStyle
 				(drawingTextPropertiesDialog.styleCmbBx);
-			if ((textCDC_LocalCopy.TextStyle == eTextStyle.SHADOW) &&
+			if ((textCDC_LocalCopy.TextStyle == eTextStyle.E_TS_SHADOW) &&
 			   (textCDC_LocalCopy.IsWindowsFont != true))
 			{
 				drawingTextPropertiesDialog.shadowLbl.Enabled = true;
@@ -898,11 +898,11 @@ namespace WindOINV3.DialogEventHandlers
 			{
 				// Any animation value other than BLINK is shown as Normal.
 				default:
-				case eTextAnimation.NORMAL:
+				case eTextAnimation.E_TA_NORMAL:
 					drawingTextPropertiesDialog.animationCmbBx.SelectedIndex = 0;
 					break;
 
-				case eTextAnimation.BLINK:
+				case eTextAnimation.E_TA_BLINK:
 					drawingTextPropertiesDialog.animationCmbBx.SelectedIndex = 1;
 					break;
 			}
@@ -920,10 +920,10 @@ namespace WindOINV3.DialogEventHandlers
 				// Index 0 and any other index, including -1 for no selection, map to NORMAL.
 				default:
 				case 0:
-					return eTextAnimation.NORMAL;
+					return eTextAnimation.E_TA_NORMAL;
 
 				case 1:
-					return eTextAnimation.BLINK;
+					return eTextAnimation.E_TA_BLINK;
 			}
 		}
 

@@ -238,11 +238,11 @@ namespace WindOINV3.DialogEventHandlers
                     lineShapeDialog.btnLineType1.Checked = true;
                     ToggleLineTypeButtons(true);
                     break;
-                case eLineStyle.Dash:
+                case eLineStyle.E_DASHED:
                     lineShapeDialog.btnLineType2.Checked = true;
                     ToggleLineTypeButtons(false);
                     break;  
-                case eLineStyle.Dot:
+                case eLineStyle.E_DOTTED:
                     lineShapeDialog.btnLineType3.Checked = true;
                     ToggleLineTypeButtons(false);
                     break;
@@ -323,11 +323,11 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (lineShapeDialog.btnLineType2.Checked)
             {
-                componenttoupdate.LineStyle = eLineStyle.Dash;
+                componenttoupdate.LineStyle = eLineStyle.E_DASHED;
             }
             else if (lineShapeDialog.btnLineType3.Checked)
             {
-                componenttoupdate.LineStyle = eLineStyle.Dot;
+                componenttoupdate.LineStyle = eLineStyle.E_DOTTED;
             }
             else if (lineShapeDialog.btnLineType4.Checked)
             {

@@ -131,9 +131,9 @@ namespace WindOINV3.DialogEventHandlers
             // DisplayText doubles as the lookup key in RefreshRangeLabel, SetDigitInputMaxMinValue
             // and GetDataType, so those strings must stay identical.
             this.decInsertDeviceCDCList = new List<DeviceDataTypeCDC>();
-            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN16(W)", MaxValue = 5, MinValue = 1, DataType = eDataType.UBin16 });
+            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN16(W)", MaxValue = 5, MinValue = 1, DataType = eDataType.UBIN16 });
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BIN16(I)", MaxValue = 5, MinValue = 1, DataType = eDataType.Bin16 });
-            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN32(D)", MaxValue = 10, MinValue = 1, DataType = eDataType.UBin32 });
+            this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN32(D)", MaxValue = 10, MinValue = 1, DataType = eDataType.UBIN32 });
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BIN32(L)", MaxValue = 10, MinValue = 1, DataType = eDataType.Bin32 });
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BCD4(B)", MaxValue = 4, MinValue = 1, DataType = eDataType.E_DT_BCD4 });
             this.decInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "BCD8(EB)", MaxValue = 8, MinValue = 1, DataType = eDataType.E_DT_BCD8 });
@@ -142,8 +142,8 @@ namespace WindOINV3.DialogEventHandlers
             // Hex offers only the unsigned types. The limits of 4 and 8 digits are half of 16 and
             // 32 bits' worth of nibbles-per-byte, i.e. one hex digit per 4 bits.
             this.hexInsertDeviceCDCList = new List<DeviceDataTypeCDC>();
-            this.hexInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN16(W)", MaxValue = 4, MinValue = 1, DataType = eDataType.UBin16 });
-            this.hexInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN32(D)", MaxValue = 8, MinValue = 1, DataType = eDataType.UBin32 });
+            this.hexInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN16(W)", MaxValue = 4, MinValue = 1, DataType = eDataType.UBIN16 });
+            this.hexInsertDeviceCDCList.Add(new DeviceDataTypeCDC { DisplayText = "UBIN32(D)", MaxValue = 8, MinValue = 1, DataType = eDataType.UBIN32 });
         }
 
         /// <summary>
@@ -642,19 +642,19 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>eDataType.</returns>
         private eDataType GetDataType(string dataTypeText)
         {
-            eDataType dataType = eDataType.None;
+            eDataType dataType = eDataType.NONE;
             // The text must match a DisplayText from the type lists. Any other text, including an
             // empty combo, maps to UBin16.
             switch (dataTypeText)
             {
                 case "UBIN16(W)":
-                    dataType = eDataType.UBin16;
+                    dataType = eDataType.UBIN16;
                     break;
                 case "BIN16(I)":
                     dataType = eDataType.Bin16;
                     break;
                 case "UBIN32(D)":
-                    dataType = eDataType.UBin32;
+                    dataType = eDataType.UBIN32;
                     break;
                 case "BIN32(L)":
                     dataType = eDataType.Bin32;
@@ -669,7 +669,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.E_DT_FLOAT32;
                     break;
                 default:
-                    dataType = eDataType.UBin16;
+                    dataType = eDataType.UBIN16;
                     break;
             }
 

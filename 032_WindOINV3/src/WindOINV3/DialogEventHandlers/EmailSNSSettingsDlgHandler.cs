@@ -752,7 +752,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 isDefaultSetting = false;
             }
-            else if (emailInfo.DataType != eDataType.UBIN16w)
+            else if (emailInfo.DataType != eDataType.UBIN16W)
             {
                 isDefaultSetting = false;
             }
@@ -3053,18 +3053,18 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     switch (deviceCDC.InsertDataType)
                     {
-                        case eDataType.UBIN16w:
-                        case eDataType.BIN16i:
+                        case eDataType.UBIN16W:
+                        case eDataType.BIN16I:
                             charCount += 5;
                             break;                            
-                        case eDataType.UBIN32d:
-                        case eDataType.BIN32l:
+                        case eDataType.UBIN32D:
+                        case eDataType.BIN32L:
                             charCount += 10;
                             break;
                         case eDataType.BCD4b:
                             charCount += 4;
                             break;
-                        case eDataType.BCD8eb:
+                        case eDataType.BCD8EB:
                             charCount += 8;
                             break;
                         case eDataType.E_DT_FLOAT32:
@@ -3076,10 +3076,10 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     switch (deviceCDC.InsertDataType)
                     {
-                        case eDataType.UBIN16w:
+                        case eDataType.UBIN16W:
                             charCount = 4;
                             break;
-                        case eDataType.UBIN32d:
+                        case eDataType.UBIN32D:
                             charCount = 8;
                             break;
                     }
@@ -3151,9 +3151,9 @@ namespace WindOINV3.DialogEventHandlers
                 // types and Float32, or BCD with fewer digits than its full width. A decimal point
                 // adds 1, or 2 when every digit is fractional because of the leading zero.
                 addressLength += deviceCDC.InsertDigits;
-                if (deviceCDC.InsertDataType == eDataType.BIN16i || deviceCDC.InsertDataType == eDataType.E_DT_FLOAT32
-                    || deviceCDC.InsertDataType == eDataType.BIN32l || (deviceCDC.InsertDataType == eDataType.BCD4b
-                    && deviceCDC.InsertDigits != 4) || (deviceCDC.InsertDataType == eDataType.BCD8eb
+                if (deviceCDC.InsertDataType == eDataType.BIN16I || deviceCDC.InsertDataType == eDataType.E_DT_FLOAT32
+                    || deviceCDC.InsertDataType == eDataType.BIN32L || (deviceCDC.InsertDataType == eDataType.BCD4b
+                    && deviceCDC.InsertDigits != 4) || (deviceCDC.InsertDataType == eDataType.BCD8EB
                     && deviceCDC.InsertDigits != 8))
                 {
                     addressLength += 1;

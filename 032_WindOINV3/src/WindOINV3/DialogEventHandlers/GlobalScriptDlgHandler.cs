@@ -111,7 +111,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <returns>Trigger type</returns>
         public eTriggerType GetTriggerTypefromString(string strTriggerType)
 		{
-			eTriggerType eType = eTriggerType.None;
+			eTriggerType eType = eTriggerType.NONE;
 			// The match is against localized resource strings, so the combo items from
 			// Helper.GetTriggerTypeString must equal these texts. Text that matches none of them
 			// gives None.

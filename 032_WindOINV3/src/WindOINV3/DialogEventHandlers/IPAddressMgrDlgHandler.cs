@@ -718,7 +718,7 @@ namespace WindOINV3.DialogEventHandlers
                 string message =
                     WindOINV3.Common.EthernetCheckUtility.CreateIPErrorMessage(result.Type, result.Message, false);
 
-                if (result.Type != WindOINV3.Common.EthernetCheckUtility.EthernetErrorType.NoError)
+                if (result.Type != WindOINV3.Common.EthernetCheckUtility.EthernetErrorType.No_Error)
                 {
                     MessageBox.Show(message, this.msgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     WindOINV3.Common.EthernetCheckUtility.SetErrorControlForIPError(result.Type,

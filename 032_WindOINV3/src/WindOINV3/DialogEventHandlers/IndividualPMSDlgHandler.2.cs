@@ -362,7 +362,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // Any selected item other than the localized Int32 text is stored as Float. If
                 // SelectedItem is null, ToString throws NullReferenceException.
-                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = IndividualPMSDialog.cmbDataType.SelectedItem.ToString() == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50") ? eDataType.Int32 : eDataType.Float;
+                preventiveMaintananceCDC.PreventiveMaintananceArray[listSelectedRowindexes[i]].eOTDataTypee = IndividualPMSDialog.cmbDataType.SelectedItem.ToString() == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50") ? eDataType.INT32 : eDataType.FLOAT;
             }
         }
 

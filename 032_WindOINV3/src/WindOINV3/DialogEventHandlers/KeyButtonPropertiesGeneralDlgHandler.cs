@@ -1535,9 +1535,9 @@ namespace WindOINV3.DialogEventHandlers
 				        if (networkSettingForDeviceCDC.ExternalDeviceCommunication != eExternalDeviceCommunication.NONE)
 				        {
 					          if ((networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.COMMUNICATION && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM1) ||
-					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.COMMUNICATION2 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM2) ||
-					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.COMMUNICATION3 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM3) ||
-					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.COMMUNICATION4 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM4))
+					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_2 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM2) ||
+					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_3 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM3) ||
+					              (networkSettingForDeviceCDC.ExternalDeviceCommunication == eExternalDeviceCommunication.EXTERNAL_DEVICE_COMMUNICATION_4 && infBaseCDC.SelectableProtocol == eSelectableProtocol.COM4))
 					          {
 						            // The communication enum values start at 1 for the first
 						            // driver, so subtracting one gives the zero-based index into

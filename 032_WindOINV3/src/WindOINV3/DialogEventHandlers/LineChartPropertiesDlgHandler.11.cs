@@ -37,15 +37,15 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (cellValue == dash)
             {
-                lineType = eLineStyle.DASH;
+                lineType = eLineStyle.E_DASHED;
             }
             else if (cellValue == dot)
             {
-                lineType = eLineStyle.DOT;
+                lineType = eLineStyle.E_DOTTED;
             }
             else if (cellValue == longDash)
             {
-                lineType = eLineStyle.LONG_DASH;
+                lineType = eLineStyle.E_LONGDASHED;
             }
             else if (cellValue == longDashDot)
             {
@@ -351,7 +351,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (yscalePage.GridType == eGridStyle.E_GRID_SCALE)
                     lineChartPropertyYAxisTabPage.yCmbBxGridType.Text = gridStyleScale;
-                else if (yscalePage.GridType == eGridStyle.DATAOVER)
+                else if (yscalePage.GridType == eGridStyle.E_GRID_DATA_OVER)
                     lineChartPropertyYAxisTabPage.yCmbBxGridType.Text = gridStyleDataOver;
             }
 

@@ -40,14 +40,14 @@ namespace WindOINV3.DialogEventHandlers
                     // being added in the same order as eLineStyle, starting at 0.
                     lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_SOLID;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_DOT:
-                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_DOT;
+                case WindOINV3.CDC.eLineStyle.E_DOTTED:
+                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_DOTTED;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_DASH:
-                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_DASH;
+                case WindOINV3.CDC.eLineStyle.E_DASHED:
+                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_DASHED;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH:
-                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH;
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHED:
+                    lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHED;
                     break;
                 case WindOINV3.CDC.eLineStyle.E_LONGDASHDOT:
                     lineChartPropertyXAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHDOT;
@@ -166,15 +166,15 @@ namespace WindOINV3.DialogEventHandlers
                     grdPenLog.Rows[count].Cells[colLineType].Value = solid;
                     break;
 
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_DOT:
+                case WindOINV3.CDC.eLineStyle.E_DOTTED:
                     grdPenLog.Rows[count].Cells[colLineType].Value = dot;
                     break;
 
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_DASH:
+                case WindOINV3.CDC.eLineStyle.E_DASHED:
                     grdPenLog.Rows[count].Cells[colLineType].Value = dash;
                     break;
 
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH:
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHED:
                     grdPenLog.Rows[count].Cells[colLineType].Value = longDash;
                     break;
 
@@ -582,14 +582,14 @@ namespace WindOINV3.DialogEventHandlers
                 case WindOINV3.CDC.eLineStyle.E_SOLID:
                     lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_SOLID;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_DOT:
-                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_DOT;
+                case WindOINV3.CDC.eLineStyle.E_DOTTED:
+                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_DOTTED;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_DASH:
-                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_DASH;
+                case WindOINV3.CDC.eLineStyle.E_DASHED:
+                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_DASHED;
                     break;
-                case WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH:
-                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.LINESTYLE_LONGDASH;
+                case WindOINV3.CDC.eLineStyle.E_LONGDASHED:
+                    lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHED;
                     break;
                 case WindOINV3.CDC.eLineStyle.E_LONGDASHDOT:
                     lineChartPropertyYAxisTabPage.cmbLineType.SelectedIndex = (int)WindOINV3.CDC.eLineStyle.E_LONGDASHDOT;

@@ -181,10 +181,10 @@ namespace WindOINV3.DialogEventHandlers
       cdc.DateFontWidth = 8;
       cdc.TextColor = Color.White;
       cdc.ClockType = eClockTypeTrend.TwelveClock;
-      cdc.DateType = eDateType.yyyymmdd;
+      cdc.DateType = eDateType.YYYYMMDD;
       cdc.Year = eYear.YY;
       cdc.Month = eMonth.MM;
-      cdc.Time = eTime.HHMM;
+      cdc.Time = eTime.E_TIME_HH_MM;
       cdc.DisplayPosition = eAxisDisplayPosition.Front;
     }
 

@@ -425,13 +425,13 @@ namespace WindOINV3.DialogEventHandlers
                     lineStyle = eLineStyle.E_SOLID;
                     break;
                 case 2:
-                    lineStyle = eLineStyle.DOT;
+                    lineStyle = eLineStyle.E_DOTTED;
                     break;
                 case 3:
-                    lineStyle = eLineStyle.DASH;
+                    lineStyle = eLineStyle.E_DASHED;
                     break;
                 case 4:
-                    lineStyle = eLineStyle.LONG_DASH;
+                    lineStyle = eLineStyle.E_LONGDASHED;
                     break;
                 case 5:
                     lineStyle = eLineStyle.E_LONGDASHDOT;

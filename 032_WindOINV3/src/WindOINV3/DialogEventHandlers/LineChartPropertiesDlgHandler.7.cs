@@ -551,27 +551,27 @@ namespace WindOINV3.DialogEventHandlers
         private eDataType GetDataType(int selectedIndex)
         {
             // Any index outside 0 to 6, including -1 when nothing is selected, yields Float.
-            var dataType = eDataType.Float;
+            var dataType = eDataType.FLOAT;
             switch (selectedIndex)
             {
                 case 0:
-                    dataType = eDataType.Float;
+                    dataType = eDataType.FLOAT;
                     break;
 
                 case 1:
-                    dataType = eDataType.Int16;
+                    dataType = eDataType.INT16;
                     break;
 
                 case 2:
-                    dataType = eDataType.UInt32;
+                    dataType = eDataType.UINT32;
                     break;
 
                 case 3:
-                    dataType = eDataType.UInt16;
+                    dataType = eDataType.UINT16;
                     break;
 
                 case 4:
-                    dataType = eDataType.Int32;
+                    dataType = eDataType.INT32;
                     break;
 
                 case 5:

@@ -299,13 +299,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case eTime.TIME_NONE:
                     break;
-                case eTime.TIME_TIME_H_M_S:
+                case eTime.E_TIME_HH_MM_SS:
                     lineChartPropertyXAxisTabPage.dateAndTimeFontAndFormat.cmbTime.SelectedIndex = 0;
                     break;
                 case eTime.TIME_TIME_AM_H_M_S:
                     lineChartPropertyXAxisTabPage.dateAndTimeFontAndFormat.cmbTime.SelectedIndex = 1;
                     break;
-                case eTime.TIME_TIME_H_M:
+                case eTime.E_TIME_HH_MM:
                     lineChartPropertyXAxisTabPage.dateAndTimeFontAndFormat.cmbTime.SelectedIndex = 2;
                     break;
                 default:
@@ -317,13 +317,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case eTime.TIME_NONE:
                     break;
-                case eTime.TIME_TIME_H_M_S:
+                case eTime.E_TIME_HH_MM_SS:
                     lineChartPropertyXAxisTabPage.cursorFontAndFormat.cmbTime.SelectedIndex = 0;
                     break;
                 case eTime.TIME_TIME_AM_H_M_S:
                     lineChartPropertyXAxisTabPage.cursorFontAndFormat.cmbTime.SelectedIndex = 1;
                     break;
-                case eTime.TIME_TIME_H_M:
+                case eTime.E_TIME_HH_MM:
                     lineChartPropertyXAxisTabPage.cursorFontAndFormat.cmbTime.SelectedIndex = 2;
                     break;
                 default:

@@ -142,8 +142,8 @@ namespace WindOINV3.DialogEventHandlers
             initialPartLabelCDC = (PartCommonDataCDC)MessageDisplayCDC_LocalCopy.Clone();
             newPartLabelCDC = MessageDisplayCDC_LocalCopy;
 
-            newPartLabelCDC.EntityType = eEntityType.ePartMessageDisplay;
-            WindOINV3.RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.ePartMessageDisplay);
+            newPartLabelCDC.EntityType = eEntityType.PART_MESSAGE_DISPLAY;
+            WindOINV3.RepManager.RepresentationManager.Default.SetPartCurrentName(eEntityType.PART_MESSAGE_DISPLAY);
             Init();
         }
         #endregion
@@ -1219,7 +1219,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     this.MessageDisplayCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
                     //To enable the (Alert Trigger Condition Tab Page) OK button 
-                    if (newPartLabelCDC.ViewMode != eViewMode.Normal)
+                    if (newPartLabelCDC.ViewMode != eViewMode.NORMAL)
                     {
                         IsAdvancedPropVisited = true;
                     }

@@ -1192,7 +1192,7 @@ namespace WindOINV3.DialogEventHandlers
             // this branch.
             if (numericalDisplayPropertiesgeneraltabpage.rbHexaDecimal.Checked)
             {
-                NumericalDisplayCDC_LocalCopy.DisplayTypeProp = eDisplayType.HEXADECIMAL;
+                NumericalDisplayCDC_LocalCopy.DisplayTypeProp = eDisplayType.Hexadecimal;
                 // Refilling selects index 0, which fires the data-type handler and resets the
                 // digit ranges.
                 FillDataTypeCombo();

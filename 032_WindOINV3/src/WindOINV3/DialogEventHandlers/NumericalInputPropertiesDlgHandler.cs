@@ -198,11 +198,11 @@ namespace WindOINV3.DialogEventHandlers
             // Index order matches PopulateFloatingSymbolCombo. Any other index gives Invalid.
             switch (selectedIndex)
             {
-                case 0: return eFloatingSymbol.Dot;
+                case 0: return eFloatingSymbol.DOT;
                 case 1: return eFloatingSymbol.E_COLON_SYMBOL;
                 case 2: return eFloatingSymbol.SemiColon;
                 case 3: return eFloatingSymbol.E_COMMA_SYMBOL;
-                case 4: return eFloatingSymbol.Slash;
+                case 4: return eFloatingSymbol.SLASH;
                 default: return eFloatingSymbol.E_INVALID_SYMBOL;
             }
         }
@@ -262,7 +262,7 @@ namespace WindOINV3.DialogEventHandlers
                 // EnableDisableforTextColorControls.
                 if ((eKPDDisplayMode.DataOutput).Equals(kPDDisplayMode))
                 {
-                    if ((eKeyPadLocationType.Standard).Equals(locationType) || (eKeyPadLocationType.AccrossScreen).Equals(locationType))
+                    if ((eKeyPadLocationType.E_KPD_STANDARD).Equals(locationType) || (eKeyPadLocationType.AccrossScreen).Equals(locationType))
                     {
                         if (viewPropertiesTabPage.rdoStandard.Checked)
                         {
@@ -299,7 +299,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // For group properties, reverse is allowed only for an On_Off image in DataOutput
                 // and only when the current screen flag is not set.
-                if (!isCurrentScreenSelected && NumericalInputCDC_LocalCopy.KPDDisplayMode == eKPDDisplayMode.DataOutput && NumericalInputCDC_LocalCopy.ImageType == eImageType.On_Off)
+                if (!isCurrentScreenSelected && NumericalInputCDC_LocalCopy.KPDDisplayMode == eKPDDisplayMode.DataOutput && NumericalInputCDC_LocalCopy.ImageType == eImageType.OnOff)
                 {
                     oq.chkReverse.Enabled = true;
                 }
@@ -693,7 +693,7 @@ namespace WindOINV3.DialogEventHandlers
             else
             {
                 // Basic mode always saves the Dot symbol.
-                NumericalInputCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.Dot;
+                NumericalInputCDC_LocalCopy.FloatingSymbol = eFloatingSymbol.DOT;
                 NumericalInputCDC_LocalCopy.CurrentMode = eCurrentMode.Standard;
             }
             NumericalInputCDC_LocalCopy.ErrorSign = GetErrorSign();
@@ -887,7 +887,7 @@ namespace WindOINV3.DialogEventHandlers
                 numericalInputPropertiesGeneralTabPage.chkDisplayPlusPoint.Enabled = true;
                 numericalInputPropertiesGeneralTabPage.chkDisplayMinusSign.Enabled = true;
             }
-            else if (dataType == eDataType.Float32_F)
+            else if (dataType == eDataType.E_DT_FLOAT32)
             {
                 numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.MinValue = 1;
                 numericalInputPropertiesGeneralTabPage.FloatingDigitIntegerInput.MaxValue = 8;
@@ -1171,7 +1171,7 @@ namespace WindOINV3.DialogEventHandlers
         private void OnCheckAlwaysEntryMode()
         {
             eKeyPadLocationType locationType = GetKpdTypeFormSelection();
-            if (locationType == eKeyPadLocationType.Standard || locationType == eKeyPadLocationType.AccrossScreen)
+            if (locationType == eKeyPadLocationType.E_KPD_STANDARD || locationType == eKeyPadLocationType.AccrossScreen)
             {
                 if (!numericalInputPropertiesGeneralTabPage.chkAlwaysEntryMode.Checked)
                 {
@@ -1211,10 +1211,10 @@ namespace WindOINV3.DialogEventHandlers
                     locationType = eKeyPadLocationType.AccrossScreen;
                     break;
                 case 1:
-                    locationType = eKeyPadLocationType.Standard;
+                    locationType = eKeyPadLocationType.E_KPD_STANDARD;
                     break;
                 case 2:
-                    locationType = eKeyPadLocationType.CurrentScreen;
+                    locationType = eKeyPadLocationType.E_KPD_CURRENT_SCREEN;
                     break;
             }
             return locationType;
@@ -1296,7 +1296,7 @@ namespace WindOINV3.DialogEventHandlers
                         dataType = eDataType.Int64_EDW;
                         break;
                     case 6:
-                        dataType = eDataType.Float32_F;
+                        dataType = eDataType.E_DT_FLOAT32;
                         break;
                 }
             }
@@ -1340,7 +1340,7 @@ namespace WindOINV3.DialogEventHandlers
                     case eDataType.Int64_EDW:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 5;
                         break;
-                    case eDataType.Float32_F:
+                    case eDataType.E_DT_FLOAT32:
                         numericalInputPropertiesGeneralTabPage.cmbDataType.SelectedIndex = 6;
                         break;
                     default:
@@ -1705,10 +1705,10 @@ namespace WindOINV3.DialogEventHandlers
                 case eKeyPadLocationType.AccrossScreen:
                     numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex = 0;
                     break;
-                case eKeyPadLocationType.Standard:
+                case eKeyPadLocationType.E_KPD_STANDARD:
                     numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex = 1;
                     break;
-                case eKeyPadLocationType.CurrentScreen:
+                case eKeyPadLocationType.E_KPD_CURRENT_SCREEN:
                     numericalInputPropertiesGeneralTabPage.cmbType.SelectedIndex = 2;
                     break;
                 default:
@@ -1744,7 +1744,7 @@ namespace WindOINV3.DialogEventHandlers
                 // separate screen.
                 if ((eKPDDisplayMode.DataOutput).Equals(kPDDisplayMode))
                 {
-                    if ((eKeyPadLocationType.Standard).Equals(locationType) || (eKeyPadLocationType.AccrossScreen).Equals(locationType))
+                    if ((eKeyPadLocationType.E_KPD_STANDARD).Equals(locationType) || (eKeyPadLocationType.AccrossScreen).Equals(locationType))
                     {
                         WNVScreenEntityManager.Default.SetPopupScreenFrameForNumericalInput(NumericalInputCDC_LocalCopy, numericalInputPropertiesGeneralTabPage.screenNoIntegerInput.Value);
                         // If no popup screen exists for the chosen number, the user is asked
@@ -1865,7 +1865,7 @@ namespace WindOINV3.DialogEventHandlers
                     CheckAndAddFormatTabDevices();
                     WNVScreenEntityManager.Default.SetImageProperties(initialPartLabelCDC, newPartLabelCDC);
                     WNVScreenEntityManager.Default.SetLastSelectedProperties(newPartLabelCDC.EntityType, newPartLabelCDC);
-                    if (newPartLabelCDC.ImageType == eImageType.On_Off)
+                    if (newPartLabelCDC.ImageType == eImageType.OnOff)
                         UpdatePartList();
                     ((WindOINV3.Data.DataObjects.ShapeComponents.ShapeComponent)selectedComponent).partDataCDC.ViewMode = eViewMode.Undefined;
                     //Save data on general tab page
@@ -2030,7 +2030,7 @@ namespace WindOINV3.DialogEventHandlers
                         numericalInputPropertiesGeneralTabPage.lblScreenNo.Enabled = false;
                     }
                     break;
-                case eKeyPadLocationType.Standard:
+                case eKeyPadLocationType.E_KPD_STANDARD:
                     {
                         numericalInputPropertiesGeneralTabPage.screenNoIntegerInput.Enabled = true;
                         EnableDisableCoorrdinatesGroup(true);
@@ -2038,12 +2038,12 @@ namespace WindOINV3.DialogEventHandlers
                         numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Enabled = true;
                         numericalInputPropertiesGeneralTabPage.chkFocusMovedENT.Enabled = true;
                         OnCheckAdjustLoactionAutomatically();
-                        tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.Standard;
+                        tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_STANDARD;
                         numericalInputPropertiesGeneralTabPage.lblScreenNo.Enabled = true;
 
                     }
                     break;
-                case eKeyPadLocationType.CurrentScreen:
+                case eKeyPadLocationType.E_KPD_CURRENT_SCREEN:
                     {
                         // The current screen keypad has no screen number and no coordinates.
                         // EnableDisableCoorrdinatesGroup(false) also sets X and Y to 0.
@@ -2052,7 +2052,7 @@ namespace WindOINV3.DialogEventHandlers
                         EnableDisableCoorrdinatesGroup(false);
                         numericalInputPropertiesGeneralTabPage.chkAdjustLocationAuto.Enabled = false;
                         OnCheckAlwaysEntryMode();
-                        tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.CurrentScreen;
+                        tempNumericalCharacterInputFormatPageStruct.eLocationType = eKeyPadLocationType.E_KPD_CURRENT_SCREEN;
                         numericalInputPropertiesGeneralTabPage.lblScreenNo.Enabled = false;
                     }
                     break;

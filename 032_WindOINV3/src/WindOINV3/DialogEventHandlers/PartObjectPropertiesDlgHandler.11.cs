@@ -271,7 +271,7 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     deviceNamevisible = this.triggerConditionPropertiesTabPage.txtDeviceVisible.Text;
                 }
-                else if (eTriggerType.WhileSatisfyingCondition == triggerType && !this.isFromTriggerConditionFormClosing)
+                else if (eTriggerType.E_WHILE_SATISFYING_THE_CONDITION == triggerType && !this.isFromTriggerConditionFormClosing)
                 {
                     objTriggerConditionSettingCDC.arrVisibleOperands.Clear();
                     objTriggerConditionSettingCDC.arrVisibleOperators.Clear();
@@ -335,10 +335,10 @@ namespace WindOINV3.DialogEventHandlers
         {
             // The order of adding sets the combo indices, and GetDataTypeIndexFromEnum depends on
             // it. Items are added without clearing, so a second call lists each type twice.
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeUBIN16));
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeBIN16));
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeUBIN32));
-            cmbDataType.Items.Add(GetDataTypeString(eDataType.DataTypeBIN32));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN16_PLUS));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN16_PLUSMINUS));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN32_PLUS));
+            cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BIN32_PLUSMINUS));
             cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD4));
             cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_BCD8));
             cmbDataType.Items.Add(GetDataTypeString(eDataType.E_DT_FLOAT32));
@@ -355,7 +355,7 @@ namespace WindOINV3.DialogEventHandlers
             this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_ALWAYS_VISIBLE));
             this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_ON));
             this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
-            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
+            this.triggerConditionPropertiesTabPage.cmbTriggerTypeVisible.Items.Add(GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
             this.curTriggerSelectionVisible = this.GetVisibleTriggerTypeIndexFromEnum(objTriggerConditionSettingCDC.VisibleTriggerType);
             // Clearing the selection first makes the next assignment a real change.
             // SelectedIndexChanged then fires even when the stored index equals the current one.
@@ -379,7 +379,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.LAMP_STATIC_RECTANGLE_ROUND:
                 case eEntityType.LAMP_STATIC_TRIANGLE:
                 case eEntityType.GRAPHIC_PICTURE:
-                case eEntityType.TEXT_DISPLAY:
+                case eEntityType.TextDisplay:
                 case eEntityType.MAINTAINED_SWITCH:
                 case eEntityType.LECTOR_IMPULSIONAL:
                 case eEntityType.NUMERICALDATA_DISPLAY:
@@ -391,7 +391,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.Always));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     break;
                 case eEntityType.UNSIGNED_INT_INPUT:
                 // These entity types offer edge and one-shot choices. Only the multistate lamp
@@ -403,8 +403,8 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.MACRO_MODULE:
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_RISING_EDGE));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_FALLING_EDGE));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.SatisfyingTheCondition));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.SATISFYING_THE_CONDITION));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     if (eEntityType.E_MULTISTATE_LAMP == initialPartLabelCDC.EntityType)
                     {
                         this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.Timer));
@@ -416,7 +416,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eEntityType.ALARM_LAMP_STATIC_CIRCLE:
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_ON));
                     this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_OFF));
-                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.WhileSatisfyingCondition));
+                    this.triggerConditionPropertiesTabPage.cmbTriggerType.Items.Add(this.GetTriggerTypeString(eTriggerType.E_WHILE_SATISFYING_THE_CONDITION));
                     break;
             }
             // The lookup must come after the items are added, because the index depends on which
@@ -453,7 +453,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.E_WHILE_OFF:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_OFF_50");
                     break;
-                case eTriggerType.SatisfyingTheCondition:
+                case eTriggerType.SATISFYING_THE_CONDITION:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50");
                     break;
                 case eTriggerType.E_RISING_EDGE:
@@ -462,7 +462,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTriggerType.E_FALLING_EDGE:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_FALLING_EDGE_50");
                     break;
-                case eTriggerType.WhileSatisfyingCondition:
+                case eTriggerType.E_WHILE_SATISFYING_THE_CONDITION:
                     strResult = XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50");
                     break;
                 case eTriggerType.Timer:
@@ -487,16 +487,16 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // These literal strings must match the ones in GetSelectedDataType exactly, or the
                 // round trip from combo text back to the enum yields UNKNOWN.
-                case eDataType.DataTypeUBIN16:
+                case eDataType.E_DT_BIN16_PLUS:
                     strResult = "UBIN16(W)";
                     break;
-                case eDataType.DataTypeBIN16:
+                case eDataType.E_DT_BIN16_PLUSMINUS:
                     strResult = "BIN16(I)";
                     break;
-                case eDataType.DataTypeUBIN32:
+                case eDataType.E_DT_BIN32_PLUS:
                     strResult = "UBIN32(D)";
                     break;
-                case eDataType.DataTypeBIN32:
+                case eDataType.E_DT_BIN32_PLUSMINUS:
                     strResult = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:
@@ -594,7 +594,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_SATISFYING_THE_CONDITION_50"))
             {
-                return eTriggerType.SatisfyingTheCondition;
+                return eTriggerType.SATISFYING_THE_CONDITION;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_RISING_EDGE_50"))
             {
@@ -606,7 +606,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_TRIGGERTYPE_WHILE_SATISFYING_THE_CONDITION_50"))
             {
-                return eTriggerType.WhileSatisfyingCondition;
+                return eTriggerType.E_WHILE_SATISFYING_THE_CONDITION;
             }
             else if (triggerType == XMLResourceManager.Default.GetMLString("WNV_PERIOD_50"))
             {
@@ -629,19 +629,19 @@ namespace WindOINV3.DialogEventHandlers
             // Any text not in this list, including an empty string, gives UNKNOWN.
             if (dataType == "UBIN16(W)")
             {
-                return eDataType.DataTypeUBIN16;
+                return eDataType.E_DT_BIN16_PLUS;
             }
             else if (dataType == "BIN16(I)")
             {
-                return eDataType.DataTypeBIN16;
+                return eDataType.E_DT_BIN16_PLUSMINUS;
             }
             else if (dataType == "UBIN32(D)")
             {
-                return eDataType.DataTypeUBIN32;
+                return eDataType.E_DT_BIN32_PLUS;
             }
             else if (dataType == "BIN32(L)")
             {
-                return eDataType.DataTypeBIN32;
+                return eDataType.E_DT_BIN32_PLUSMINUS;
             }
             else if (dataType == "BCD4(B)")
             {
@@ -655,7 +655,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 return eDataType.E_DT_FLOAT32;
             }
-            return eDataType.UNKNOWN;
+            return eDataType.Unknown;
         }
 
         /// <summary>
@@ -667,11 +667,11 @@ namespace WindOINV3.DialogEventHandlers
             //if input condition and visible condition are always enabled and visible
             if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.Always)
             {
-                if (objTriggerConditionSettingCDC.InputDataType == eDataType.DataTypeUBIN16 || objTriggerConditionSettingCDC.InputDataType == eDataType.UNKNOWN)
+                if (objTriggerConditionSettingCDC.InputDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.InputDataType == eDataType.Unknown)
                 {
                     if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.E_ALWAYS_VISIBLE)
                     {
-                        if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.DataTypeUBIN16 || objTriggerConditionSettingCDC.VisibleDataType == eDataType.UNKNOWN)
+                        if (objTriggerConditionSettingCDC.VisibleDataType == eDataType.E_DT_BIN16_PLUS || objTriggerConditionSettingCDC.VisibleDataType == eDataType.Unknown)
                         {
                             WNVScreenEntityManager.Default.RegisterTriggerCondtnToTempMap(this.newPartLabelCDC.TriggerConditionCDC, objTriggerConditionSettingCDC, true);
                             return;
@@ -693,7 +693,7 @@ namespace WindOINV3.DialogEventHandlers
             if (IsVisibleCondition)
             {
                 // On the visible side only "while satisfying condition" uses a data type.
-                if (eTriggerType.WhileSatisfyingCondition != a_eSelTriggerType)
+                if (eTriggerType.E_WHILE_SATISFYING_THE_CONDITION != a_eSelTriggerType)
                 {
                     this.triggerConditionPropertiesTabPage.cmbDataTypeVisible.Enabled = false;
                     this.triggerConditionPropertiesTabPage.lblDataTypeVisible.Enabled = false;
@@ -708,7 +708,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // On the input side both "satisfying the condition" and "while satisfying condition"
             // use a data type. The return value mirrors the enabled state.
-            if (eTriggerType.SatisfyingTheCondition != a_eSelTriggerType && eTriggerType.WhileSatisfyingCondition != a_eSelTriggerType)
+            if (eTriggerType.SATISFYING_THE_CONDITION != a_eSelTriggerType && eTriggerType.E_WHILE_SATISFYING_THE_CONDITION != a_eSelTriggerType)
             {
                 this.triggerConditionPropertiesTabPage.cmbDataType.Enabled = false;
                 this.triggerConditionPropertiesTabPage.lblDataType.Enabled = false;

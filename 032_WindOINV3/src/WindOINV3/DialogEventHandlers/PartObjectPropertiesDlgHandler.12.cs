@@ -213,7 +213,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     if (newPartLabelCDC.EntityType == eEntityType.BitSwitch ||
                         newPartLabelCDC.EntityType == eEntityType.Image ||
-                        newPartLabelCDC.EntityType == eEntityType.WordSwitch ||
+                        newPartLabelCDC.EntityType == eEntityType.WORDSWITCH ||
                         newPartLabelCDC.EntityType == eEntityType.TextInput ||
                         newPartLabelCDC.EntityType == eEntityType.SlideSwitch)
                     {

@@ -403,13 +403,13 @@ namespace WindOINV3.DialogEventHandlers
                         upperLimit = 4294967295;
                         break;
                     }
-                case eDataType.Int16:
+                case eDataType.INT16:
                     {
                         lowerLimit = -32768;
                         upperLimit = 32767;
                         break;
                     }
-                case eDataType.Int32:
+                case eDataType.INT32:
                     {
                         lowerLimit = -2147483648;
                         upperLimit = 2147483647;
@@ -645,7 +645,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Data-over settings are saved only in offline mode and only for the LED, multi-LED,
             // multi-state LED and UNKNOWN entity types.
-            if (newPartLabelCDC.CurrentMode == eCurrentMode.Offline)
+            if (newPartLabelCDC.CurrentMode == eCurrentMode.OFF_LINE)
             {
                 if (newPartLabelCDC.EntityType == eEntityType.PART_ID_LED ||
                     newPartLabelCDC.EntityType == eEntityType.UNKNOWN ||

@@ -77,7 +77,7 @@ namespace WindOINV3.DialogEventHandlers
                 // The view browser edits a CDC wrapped around this part's data, so values are
                 // copied back only when the user confirms.
                 ViewBrowserCDC viewBrowserCDC = new ViewBrowserCDC(newPartLabelCDC);
-                RepresentationManager.Default.UpdatePartImageNameInCDC(viewBrowserCDC, eModel.None);
+                RepresentationManager.Default.UpdatePartImageNameInCDC(viewBrowserCDC, eModel.NONE);
                 ViewBrowserDlgHandler viewDE = new ViewBrowserDlgHandler(viewBrowserCDC, "", eModel.RP2);
 
                 if (viewDE.Result == DialogResult.OK)
@@ -91,7 +91,7 @@ namespace WindOINV3.DialogEventHandlers
                         newPartLabelCDC.ptStart = viewBrowserCDC.ptStart;
                         newPartLabelCDC.ptEnd = viewBrowserCDC.ptEnd;
                         RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage
-                            (newPartLabelCDC, eModel.None);
+                            (newPartLabelCDC, eModel.NONE);
                     }
                     PartObjectOnOffImageData newOnOffImageData = new PartObjectOnOffImageData();
                     if (newPartLabelCDC.EntityType == eEntityType.Shape_Par 

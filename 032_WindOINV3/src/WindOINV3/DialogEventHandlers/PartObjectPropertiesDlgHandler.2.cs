@@ -439,7 +439,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 isValid = false;
             }
-            else if (commandCDC.ActionMode == eActionMode.COPY &&
+            else if (commandCDC.ActionMode == eActionMode.Copy &&
                 !NV3HelperFunctions.ValidateDeviceAddress(bitWriteCDC.SSourceDevice, "BIT_R_RW", true))
             {
                 isValid = false;
@@ -463,7 +463,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                if (commandCDC.ActionMode == eActionMode.COPY )
+                if (commandCDC.ActionMode == eActionMode.Copy )
                 {
                     // In COPY mode the source data device must always be valid; the reference
                     // destination and reference devices are checked only when their boxes are
@@ -480,10 +480,10 @@ namespace WindOINV3.DialogEventHandlers
                         isValid = false;
                     }
                 }
-                else if (commandCDC.ActionMode == eActionMode.ADDITION ||
-                        commandCDC.ActionMode == eActionMode.SUBTRACTION ||
-                        commandCDC.ActionMode == eActionMode.MULTIPLICATION ||
-                        commandCDC.ActionMode == eActionMode.DIVISION ||
+                else if (commandCDC.ActionMode == eActionMode.E_ADD ||
+                        commandCDC.ActionMode == eActionMode.E_SUB ||
+                        commandCDC.ActionMode == eActionMode.E_MULTI ||
+                        commandCDC.ActionMode == eActionMode.E_DIV ||
                         commandCDC.ActionMode == eActionMode.ROTATE_RIGHT ||
                         commandCDC.ActionMode == eActionMode.ROTATE_LEFT ||
                         commandCDC.ActionMode == eActionMode.SHIFT_RIGHT ||
@@ -563,7 +563,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case eEntityType.MESSAGE_COMP:
                 case eEntityType.MSG_SWITCHING_DISP:
-                case eEntityType.NUM_DISP:
+                case eEntityType.NUMDISP:
                 case eEntityType.CALENDAR_COMP:
                 case eEntityType.QRCODE_COMP:
                     return true;
@@ -765,7 +765,7 @@ namespace WindOINV3.DialogEventHandlers
                     minLimitForValue = -9999999;
                     maxLimitForValue = 99999999;
                     break;
-                case eDataType.REAL:
+                case eDataType.Real:
                     // REAL limits match the float32 check above, without its smallest-magnitude
                     // gap around zero.
                     minLimitForValue = Double.Parse("-3.400E+38", NumberStyles.Float, CultureInfo.InvariantCulture);

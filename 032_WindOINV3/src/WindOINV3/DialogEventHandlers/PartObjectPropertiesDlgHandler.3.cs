@@ -83,7 +83,7 @@ namespace WindOINV3.DialogEventHandlers
                 m_OffPictureID = 0;
                 m_OnPictureID = 0;
                 m_StandardImageID = newPartLabelCDC.OFFImageID;
-                RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(newPartLabelCDC, eModel.None);
+                RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(newPartLabelCDC, eModel.NONE);
                 viewPropertiesTabPage.rdoStandard.Checked = true;
                 EnableDisableOffOnControls(true);
             }
@@ -139,7 +139,7 @@ namespace WindOINV3.DialogEventHandlers
                 Point pt = new Point(newPartLabelCDC.ptEnd.X, newPartLabelCDC.ptEnd.Y);
                 m_StandardImageID = newPartLabelCDC.OFFImageID;
                 m_ShowDefaultRepresentation = true;
-                RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(newPartLabelCDC, eModel.None);
+                RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(newPartLabelCDC, eModel.NONE);
                 // This must run after SetupRepresentationForCommonViewPropertyPage, or the
                 // restored end point would be overwritten again.
                 newPartLabelCDC.ptEnd = pt;
@@ -346,7 +346,7 @@ namespace WindOINV3.DialogEventHandlers
         protected void OnBrawseButtonClkPotentiometerAndSelSwitch(PartLabelCDC partLabelCDCLocalCopy)
         {
             ViewBrowserCDC obj = new ViewBrowserCDC(partLabelCDCLocalCopy);
-            RepresentationManager.Default.UpdatePartImageNameInCDC(obj, eModel.None);
+            RepresentationManager.Default.UpdatePartImageNameInCDC(obj, eModel.NONE);
             ViewBrowserDlgHandler viewBrowserimpForm = new ViewBrowserDlgHandler(obj, "", eModel.X2020);
             if (viewBrowserimpForm.Result == DialogResult.OK)
             {
@@ -361,7 +361,7 @@ namespace WindOINV3.DialogEventHandlers
                     partLabelCDCLocalCopy.ptStart = obj.ptStart;
                     partLabelCDCLocalCopy.ptEnd = obj.ptEnd;
 
-                    RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(partLabelCDCLocalCopy, eModel.None);
+                    RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(partLabelCDCLocalCopy, eModel.NONE);
                 }
 
                 PartObjectOnOffImageData data = new PartObjectOnOffImageData();
@@ -435,7 +435,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             // The ON pattern picker always uses the KEYBUTTON component, whatever the part type.
             viewPropertiesTabPage.OnPatternPicker.SelectedComponent = "KEYBUTTON";
-            RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(partLabelCDCLocalCopy, eModel.None);
+            RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(partLabelCDCLocalCopy, eModel.NONE);
         }
 
         /// <summary>

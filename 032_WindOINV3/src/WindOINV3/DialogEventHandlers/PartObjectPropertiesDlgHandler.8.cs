@@ -29,39 +29,39 @@ namespace WindOINV3.DialogEventHandlers
 			// and ONE is index 1.
 			switch (magnificationValue)
 			{
-				case eMagnification.MAGNIFICATION_POINT_FIVE :
+				case eMagnification.E_MAGNIFICATION_0_5 :
 					magnificationCombobox.SelectedIndex = 0;
 					break;
 
-				case eMagnification.MAGNIFICATION_TWO :
+				case eMagnification.E_MAGNIFICATION_2 :
 					magnificationCombobox.SelectedIndex = 2;
 					break;
 
-				case eMagnification.MAGNIFICATION_THREE :
+				case eMagnification.E_MAGNIFICATION_3 :
 					magnificationCombobox.SelectedIndex = 3;
 					break;
 
-				case eMagnification.MAGNIFICATION_FOUR :
+				case eMagnification.E_MAGNIFICATION_4 :
 					magnificationCombobox.SelectedIndex = 4;
 					break;
 
-				case eMagnification.MAGNIFICATION_FIVE :
+				case eMagnification.E_MAGNIFICATION_5 :
 					magnificationCombobox.SelectedIndex = 5;
 					break;
 
-				case eMagnification.MAGNIFICATION_SIX :
+				case eMagnification.E_MAGNIFICATION_6 :
 					magnificationCombobox.SelectedIndex = 6;
 					break;
 
-				case eMagnification.MAGNIFICATION_SEVEN :
+				case eMagnification.E_MAGNIFICATION_7 :
 					magnificationCombobox.SelectedIndex = 7;
 					break;
 
-				case eMagnification.MAGNIFICATION_EIGHT :
+				case eMagnification.E_MAGNIFICATION_8 :
 					magnificationCombobox.SelectedIndex = 8;
 					break;
 
-				case eMagnification.MAGNIFICATION_ONE :
+				case eMagnification.E_MAGNIFICATION_1 :
 					magnificationCombobox.SelectedIndex = 1;
 					break;
 
@@ -84,31 +84,31 @@ namespace WindOINV3.DialogEventHandlers
 			switch (magnificationCombobox.SelectedIndex)
 			{
 				case 0 :
-					return eMagnification.MAGNIFICATION_POINT_FIVE;
+					return eMagnification.E_MAGNIFICATION_0_5;
 
 				case 2 :
-					return eMagnification.MAGNIFICATION_TWO;
+					return eMagnification.E_MAGNIFICATION_2;
 
 				case 3 :
-					return eMagnification.MAGNIFICATION_THREE;
+					return eMagnification.E_MAGNIFICATION_3;
 
 				case 4 :
-					return eMagnification.MAGNIFICATION_FOUR;
+					return eMagnification.E_MAGNIFICATION_4;
 
 				case 5 :
-					return eMagnification.MAGNIFICATION_FIVE;
+					return eMagnification.E_MAGNIFICATION_5;
 
 				case 6 :
-					return eMagnification.MAGNIFICATION_SIX;
+					return eMagnification.E_MAGNIFICATION_6;
 
 				case 7 :
-					return eMagnification.MAGNIFICATION_SEVEN;
+					return eMagnification.E_MAGNIFICATION_7;
 
 				case 8 :
-					return eMagnification.MAGNIFICATION_EIGHT;
+					return eMagnification.E_MAGNIFICATION_8;
 
 				default :
-					return eMagnification.MAGNIFICATION_ONE;
+					return eMagnification.E_MAGNIFICATION_1;
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace WindOINV3.DialogEventHandlers
             //Add the 'While not satisfying' field updating condition to the TriggerConditionCDC 
             //of the EAV. This field 
             // is available only for Numeric display,Numeric Entry, Bar Graph and Gauge.
-            if (initialPartLabelCDC.EntityType == eEntityType.NUMERIC_DISPLAY ||
+            if (initialPartLabelCDC.EntityType == eEntityType.NumericDisplay ||
                 initialPartLabelCDC.EntityType == eEntityType.NUMERIC_ENTRY ||
                 initialPartLabelCDC.EntityType == eEntityType.BAR_GRAPH || 
                 initialPartLabelCDC.EntityType == eEntityType.GAUGE)
@@ -149,7 +149,7 @@ namespace WindOINV3.DialogEventHandlers
             }
             else
             {
-                if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.CONDITION ||
+                if (objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.Condition ||
                     objTriggerConditionSettingCDC.InputTriggerType == eTriggerType.COMPARISON)
                 {
                     if (!string.IsNullOrEmpty(triggerConditionPropertiesTabPage.txtDevice.Text))
@@ -181,7 +181,7 @@ namespace WindOINV3.DialogEventHandlers
             // is left unchanged.
             if (objTriggerConditionSettingCDC.VisibleTriggerType != eTriggerType.ALWAYS_ENABLE)
             {
-                if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.CONDITION ||
+                if (objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.Condition ||
                     objTriggerConditionSettingCDC.VisibleTriggerType == eTriggerType.COMPARISON)
                 {
                     if (!string.IsNullOrEmpty(triggerConditionPropertiesTabPage.txtDeviceVisible.Text))
@@ -377,7 +377,7 @@ namespace WindOINV3.DialogEventHandlers
                 eTriggerType newTriggerType = GetSelectedTriggerType(strTriggerConditionType);
                 // CONDITION and COMPARISON use the expression editor; every other type opens the
                 // bit device picker instead.
-                if (eTriggerType.CONDITION == newTriggerType || eTriggerType.COMPARISON == newTriggerType)
+                if (eTriggerType.Condition == newTriggerType || eTriggerType.COMPARISON == newTriggerType)
                 {
                     condition = GetDeviceAddressForCDCValues(triggerConditionPropertiesTabPage.txtDevice);
                     setCurrentDataType(ref CurrentDataType, triggerConditionPropertiesTabPage.cmbDataType);
@@ -630,7 +630,7 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.INT32;
                     break;
                 case (3):
-                    dataType = eDataType.REAL;
+                    dataType = eDataType.Real;
                     break;
                 case (4):
                     dataType = eDataType.SINT16;

@@ -138,9 +138,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             dataTypeList = new List<DataTypeCDCForPictureDisplay>();
             dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "UBIN16(W)", MaxValue = 65535, MinValue = 0, DataType = eDataType.UBIN16 });
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN16(I)", MaxValue = 32767, MinValue = -32768, DataType = eDataType.BIN16 });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN16(I)", MaxValue = 32767, MinValue = -32768, DataType = eDataType.Bin16 });
             dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "UBIN32(D)", MaxValue = 4294967295, MinValue = 0, DataType = eDataType.UBIN32 });
-            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN32(L)", MaxValue = 2147483647, MinValue = -2147483648, DataType = eDataType.BIN32 });
+            dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BIN32(L)", MaxValue = 2147483647, MinValue = -2147483648, DataType = eDataType.Bin32 });
             // For BCD4 the minimum is -999 and the maximum is 9999. A negative value keeps one
             // digit less than a positive one. BCD8 follows the same rule: -9999999 to 99999999.
             dataTypeList.Add(new DataTypeCDCForPictureDisplay() { DisplayText = "BCD4(B)", MaxValue = 9999, MinValue = -999, DataType = eDataType.E_DT_BCD4 });
@@ -1233,7 +1233,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // These four types take two words of the device, so the address must have room for
             // two.
-            if (dataType == eDataType.UBIN32 || dataType == eDataType.BIN32 || dataType == eDataType.E_DT_BCD8 || dataType == eDataType.E_DT_FLOAT32)
+            if (dataType == eDataType.UBIN32 || dataType == eDataType.Bin32 || dataType == eDataType.E_DT_BCD8 || dataType == eDataType.E_DT_FLOAT32)
             {
                 is32bitDevice = true;
             }

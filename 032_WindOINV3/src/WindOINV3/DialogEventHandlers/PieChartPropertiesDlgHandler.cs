@@ -593,7 +593,7 @@ namespace WindOINV3.DialogEventHandlers
             // The standard image and view representation follow the chart type, so they are
             // refreshed whenever it changes.
             WindOINV3.RepManager.RepresentationManager.Default.SetDefaultStandardImageId(pieChartCDC_LocalCopy);
-            WindOINV3.RepManager.RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(pieChartCDC_LocalCopy, eModel.None);
+            WindOINV3.RepManager.RepresentationManager.Default.SetupRepresentationForCommonViewPropertyPage(pieChartCDC_LocalCopy, eModel.NONE);
         }
 
         /// <summary>

@@ -2119,7 +2119,7 @@ namespace WindOINV3.DialogEventHandlers
                         s = XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE1_50");
                     }
                     break;
-                case eDataType.DOUBLE_WORD:
+                case eDataType.DoubleWord:
                     {
                         s = XMLResourceManager.Default.GetMLString("WNV_PMS_DATATYPE2_50");
                     }

@@ -177,7 +177,7 @@ namespace WindOINV3.DialogEventHandlers
             UpdateTextBoxValues(printButtonPropertiesGeneralTabPage.viewSwitchingMethodDeviceTxtBx, printButtonCDC_LocalCopy.SReferenceOrTriggerDevice);
             // A CDC with no mode yet is treated as Basic, so SetCurrentModeOnUI always sees Basic
             // or Advanced.
-            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.NONE)
+            if (printButtonCDC_LocalCopy.CurrentMode == eCurrentMode.None)
             {
                 printButtonCDC_LocalCopy.CurrentMode = eCurrentMode.E_BASIC_MODE;
             }

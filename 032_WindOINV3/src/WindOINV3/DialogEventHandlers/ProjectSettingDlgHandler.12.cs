@@ -655,7 +655,7 @@ namespace WindOINV3.DialogEventHandlers
                             TriggerConditionCDC triggerConditionCDC = workingProtocol.NormalCommandList[i].objTriggerConditionCDC.Clone() as TriggerConditionCDC;
                             TriggerConditionSettingCDC dataItem = WNVScreenEntityManager.Default.GetTriggerConditionSettingCDCFromTempMap(triggerConditionCDC);
                             triggerConditionCDC.DeviceORTriggerCondtnID = 0;
-                            if (dataItem.InputTriggerType != eTriggerType.None)
+                            if (dataItem.InputTriggerType != eTriggerType.NONE)
                             {
                                 TriggerConditionManager.TriggerConditionManager.Default.RegisterTriggerCondtn(triggerConditionCDC, dataItem);
                             }

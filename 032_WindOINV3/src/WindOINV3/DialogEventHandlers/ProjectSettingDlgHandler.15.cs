@@ -333,10 +333,10 @@ namespace WindOINV3.DialogEventHandlers
 		{
 			switch (OperationModeType)
 			{
-			case eOperationModeType.Client:
+			case eOperationModeType.E_TCP_Client:
 				ShowHideControlsForClientAndServer(show: true);
 				break;
-			case eOperationModeType.Server:
+			case eOperationModeType.E_TCP_Server:
 				ShowHideControlsForClientAndServer(show: false);
 				break;
 			case eOperationModeType.E_UDP:
@@ -392,10 +392,10 @@ namespace WindOINV3.DialogEventHandlers
 			int result = 0;
 			switch (OperationMode)
 			{
-			case eOperationModeType.Client:
+			case eOperationModeType.E_TCP_Client:
 				result = 0;
 				break;
-			case eOperationModeType.Server:
+			case eOperationModeType.E_TCP_Server:
 				result = 1;
 				break;
 			case eOperationModeType.E_UDP:
@@ -414,10 +414,10 @@ namespace WindOINV3.DialogEventHandlers
 			switch (index)
 			{
 			case 0:
-				result = eOperationModeType.Client;
+				result = eOperationModeType.E_TCP_Client;
 				break;
 			case 1:
-				result = eOperationModeType.Server;
+				result = eOperationModeType.E_TCP_Server;
 				break;
 			case 2:
 				result = eOperationModeType.E_UDP;
@@ -466,8 +466,8 @@ namespace WindOINV3.DialogEventHandlers
 			// The item order Client, Server, UDP defines the indexes 0, 1 and 2 used by
 			// GetIndexFromOperationType and GetOperationTypeFromIndex. UDP is added only when the
 			// panel type enables it.
-			projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.Client));
-			projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.Server));
+			projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.E_TCP_Client));
+			projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.E_TCP_Server));
 			if (CurrentOITypeHelper.Instance.CurrentOIType.IsUDPOperationModeEnable())
 			{
 				projectSettingDialog.cmbOperationMode.Items.Add(Helper.GetStringForOperationMode(eOperationModeType.E_UDP));

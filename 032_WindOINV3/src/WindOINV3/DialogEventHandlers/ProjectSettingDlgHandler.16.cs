@@ -321,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
             this.projectSettingDialog.cboLanguage.Items.Add(XMLResourceManager.Default.GetMLString("WNV_LANG_ENGLISH_50"));
             this.projectSettingDialog.cboLanguage.Items.Add(XMLResourceManager.Default.GetMLString("WNV_LANG_JAPANESE_50"));
             // Any language other than ENGLISH selects the second entry, which is Japanese.
-            if (this.projectSettingCDC.SystemLanguageAndDateFormat == eSystemLanguageAndDateFormat.ENGLISH)
+            if (this.projectSettingCDC.SystemLanguageAndDateFormat == eSystemLanguageAndDateFormat.English)
             {
                 this.projectSettingDialog.cboLanguage.SelectedIndex = 0;
             }

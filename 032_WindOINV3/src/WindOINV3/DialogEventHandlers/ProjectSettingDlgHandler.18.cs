@@ -305,9 +305,9 @@ namespace WindOINV3.DialogEventHandlers
                 // For WIFI Control 
 
                 int indexOflocalInterfaceUSB = this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i =>
-                                        i.CommunicationInterfaceType == CDC.eCommunicationInterfaceType.USB);
+                                        i.CommunicationInterfaceType == CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_USB);
                 int indexOflocalInterfaceUSB1 = this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.FindIndex(i =>
-                                        i.CommunicationInterfaceType == CDC.eCommunicationInterfaceType.USB1);
+                                        i.CommunicationInterfaceType == CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_USB1);
 
 
                 if (isValid1 && MultiOITypeCurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
@@ -1022,7 +1022,7 @@ namespace WindOINV3.DialogEventHandlers
                 // inserted if absent.
                 if (!MultiOITypeCurrentOITypeHelper.Instance.CurrentOIType.IsCOM3Enable())
                 {
-                    if (!this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(interfaceInfo => interfaceInfo.CommunicationInterfaceType == CDC.eCommunicationInterfaceType.SERIAL3))
+                    if (!this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Any(interfaceInfo => interfaceInfo.CommunicationInterfaceType == CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3))
                     {
                         this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Insert(2, this.defaultSerial3Interface);
                     }

@@ -397,7 +397,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                     }
                     break;
-                case eCommunicationInterfaceType.USB1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                     // USB1 maps to objLocalInterfaceUSB and USB2 maps to objLocalInterfaceUSB1.
                     // The names are offset by one, so keep the pairing when editing these cases.
                     if (objLocalInterfaceUSB.Protocol != eSelectableProtocol.Unassigned)
@@ -436,7 +436,7 @@ namespace WindOINV3.DialogEventHandlers
                         countInterfaceConfigAsHost = countInterfaceConfigAsHost + 1;
                     }
                     break;
-                case eCommunicationInterfaceType.Parallel:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     // Parallel is the only case that compares its protocol with all thirteen other
                     // ports. No other case includes objLocalParallel in its comparison.
                     if (objLocalParallel.Protocol != eSelectableProtocol.Unassigned)

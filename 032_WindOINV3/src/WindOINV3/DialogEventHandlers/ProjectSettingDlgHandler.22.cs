@@ -38,7 +38,7 @@ namespace WindOINV3.DialogEventHandlers
                     selectedRowIndex = Convert.ToInt32(projectSettingDialog.lstInterfaceCofigList.SelectedItems[0].Index);
                 }
 
-                eCommunicationInterfaceType currentInterface = eCommunicationInterfaceType.INVALID;
+                eCommunicationInterfaceType currentInterface = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
                 // For WNEI3 the row's own interface type is used. For other actors, a COM row is
                 // mapped through its local interface object, whose InterfaceType can differ from
                 // the row's type. A row that is not COM_Local1 to COM_Local3 stays INVALID here.
@@ -144,17 +144,17 @@ namespace WindOINV3.DialogEventHandlers
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM1_50"))
                 {
-                    newprotocol = eSelectableProtocol.UserComm1;
+                    newprotocol = eSelectableProtocol.USER_COMM1;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM2_50"))
                 {
-                    newprotocol = eSelectableProtocol.UserComm2;
+                    newprotocol = eSelectableProtocol.USER_COMM2;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_USERCOMM3_50"))
                 {
-                    newprotocol = eSelectableProtocol.UserComm3;
+                    newprotocol = eSelectableProtocol.USER_COMM3;
                 }
 
                 if (selectedProtocol == XMLResourceManager.Default.GetMLString("WNV_SUBHOSTCOMM_50"))
@@ -197,7 +197,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 // Ethernet and USB Wi-Fi defaults run in addition to the serial ones above, which
                 // execute for every interface type, including INVALID.
-                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.ETHERNET)
+                if (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType == WindOINV3.CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
                 {
                     SetDefaultEthernetControls(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex].CommunicationInterfaceType,
                         projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[selectedRowIndex], newprotocol);

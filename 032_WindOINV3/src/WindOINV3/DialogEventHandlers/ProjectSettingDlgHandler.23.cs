@@ -543,14 +543,14 @@ namespace WindOINV3.DialogEventHandlers
             bool errorFlag = true;
             bool excOIFlag = false;
 
-            if ((eSelectableProtocol.OILINK_MASTER == this.objLocalInterfaceCOM1.Protocol) || (eSelectableProtocol.OILINK_SLAVE == this.objLocalInterfaceCOM1.Protocol))
+            if ((eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == this.objLocalInterfaceCOM1.Protocol) || (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == this.objLocalInterfaceCOM1.Protocol))
             {
                 excOIFlag = true;
             }
 
             if (excOIFlag)
             {
-                if ((eSelectableProtocol.OILINK_MASTER == this.objLocalInterfaceCOM2.Protocol) || (eSelectableProtocol.OILINK_SLAVE == this.objLocalInterfaceCOM2.Protocol))
+                if ((eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == this.objLocalInterfaceCOM2.Protocol) || (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == this.objLocalInterfaceCOM2.Protocol))
                 {
                     errorFlag = false;
                 }
@@ -558,7 +558,7 @@ namespace WindOINV3.DialogEventHandlers
 
             if (excOIFlag)
             {
-                if ((eSelectableProtocol.OILINK_MASTER == this.objLocalInterfaceCOM3.Protocol) || (eSelectableProtocol.OILINK_SLAVE == this.objLocalInterfaceCOM3.Protocol))
+                if ((eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == this.objLocalInterfaceCOM3.Protocol) || (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == this.objLocalInterfaceCOM3.Protocol))
                 {
                     errorFlag = false;
                 }
@@ -579,17 +579,17 @@ namespace WindOINV3.DialogEventHandlers
             if (portType == 0)
             {
                 string errMessage = string.Empty;
-                if ((eSelectableProtocol.OILINK_MASTER == this.objLocalInterfaceCOM1.Protocol) || (eSelectableProtocol.OILINK_SLAVE == this.objLocalInterfaceCOM1.Protocol))
+                if ((eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == this.objLocalInterfaceCOM1.Protocol) || (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == this.objLocalInterfaceCOM1.Protocol))
                 {
                     errMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_COMMUNICATION_DRIVER_INVALID_INTERFACE_AND_MANUFACTURE_ERROR_50"), CurrentOITypeHelper.Instance.CurrentOIType.GetSerial1Name());
                     resultFlag = false;
                 }
-                else if ((eSelectableProtocol.OILINK_MASTER == this.objLocalInterfaceCOM2.Protocol) || (eSelectableProtocol.OILINK_SLAVE == this.objLocalInterfaceCOM2.Protocol))
+                else if ((eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == this.objLocalInterfaceCOM2.Protocol) || (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == this.objLocalInterfaceCOM2.Protocol))
                 {
                     errMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_COMMUNICATION_DRIVER_INVALID_INTERFACE_AND_MANUFACTURE_ERROR_50"), CurrentOITypeHelper.Instance.CurrentOIType.GetSerial2Name());
                     resultFlag = false;
                 }
-                else if ((eSelectableProtocol.OILINK_MASTER == this.objLocalInterfaceCOM3.Protocol) || (eSelectableProtocol.OILINK_SLAVE == this.objLocalInterfaceCOM3.Protocol))
+                else if ((eSelectableProtocol.E_PROTOCOL_OI_LINK_MASTER == this.objLocalInterfaceCOM3.Protocol) || (eSelectableProtocol.E_PROTOCOL_OI_LINK_SLAVE == this.objLocalInterfaceCOM3.Protocol))
                 {
                     errMessage = string.Format(XMLResourceManager.Default.GetMLString("WNV_COMMUNICATION_DRIVER_INVALID_INTERFACE_AND_MANUFACTURE_ERROR_50"), CurrentOITypeHelper.Instance.CurrentOIType.GetSerial3Name());
                     resultFlag = false;

@@ -409,7 +409,7 @@ namespace WindOINV3.DialogEventHandlers
             // only when its flag allows it.
             UpdateProtocolStatusStruct(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iSelectedRowIndex]);
             eSelectableProtocol eDefaultProtocol = eSelectableProtocol.E_PROTOCOL_INVALID;
-            eCommunicationInterfaceType eCommType = eCommunicationInterfaceType.INVALID;
+            eCommunicationInterfaceType eCommType = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
             if (iSelectedRowIndex < projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
             {
                 eDefaultProtocol = GetProtocol(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iSelectedRowIndex].CommunicationInterfaceType, iSelectedRowIndex);

@@ -43,13 +43,13 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Only the selected protocol is taken from the plain Ethernet interface; its address
             // fields are not copied here.
-            int currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.Ethernet);
+            int currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (currentIndexForEthernetInterface != -1)
             {
                 this.objLocalEthernetInterface.Protocol = ((EthernetInterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[currentIndexForEthernetInterface]).SelectableProtocol;
             }
 
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol1);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1);
 
             if (-1 != currentIndexForEthernetInterface)
             {
@@ -67,7 +67,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceCheckProtocol = ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceCheckProtocol1;
                 this.objLocalEthernetProtocolInterface[0].changeIPAddressAndPortNoDeviceProtocol = ethernetProtocol1InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol1;
             }
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol2);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2);
             if (-1 != currentIndexForEthernetInterface)
             {
                 EthernetProtocol2InterfaceCDC ethernetProtocol2InterfaceCDC = null;
@@ -82,7 +82,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.objLocalEthernetProtocolInterface[1].changeIPAddressAndPortNoDeviceProtocol = ethernetProtocol2InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol2;
             }
 
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol3);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3);
             if (-1 != currentIndexForEthernetInterface)
             {
                 EthernetProtocol3InterfaceCDC ethernetProtocol3InterfaceCDC = null;
@@ -97,7 +97,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.objLocalEthernetProtocolInterface[2].changeIPAddressAndPortNoDeviceProtocol = ethernetProtocol3InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol3;
             }
 
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol4);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4);
             if (-1 != currentIndexForEthernetInterface)
             {
                 EthernetProtocol4InterfaceCDC ethernetProtocol4InterfaceCDC = null;
@@ -112,7 +112,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.objLocalEthernetProtocolInterface[3].changeIPAddressAndPortNoDeviceProtocol = ethernetProtocol4InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol4;
             }
 
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol5);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5);
             if (-1 != currentIndexForEthernetInterface)
             {
                 EthernetProtocol5InterfaceCDC ethernetProtocol5InterfaceCDC = null;
@@ -127,7 +127,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.objLocalEthernetProtocolInterface[4].changeIPAddressAndPortNoDeviceProtocol = ethernetProtocol5InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol5;
             }
 
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol6);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6);
             if (-1 != currentIndexForEthernetInterface)
             {
                 EthernetProtocol6InterfaceCDC ethernetProtocol6InterfaceCDC = null;
@@ -142,7 +142,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.objLocalEthernetProtocolInterface[5].changeIPAddressAndPortNoDeviceProtocol = ethernetProtocol6InterfaceCDC.ChangeIPAddressAndPortNoDeviceProtocol6;
             }
 
-            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.EtherNetProtocol7);
+            currentIndexForEthernetInterface = Helper.GetIndexForInterface(this.projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7);
             if (-1 != currentIndexForEthernetInterface)
             {
                 EthernetProtocol7InterfaceCDC ethernetProtocol7InterfaceCDC = null;
@@ -162,9 +162,9 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Serial ports enable Default only when a real protocol is chosen; NA and INVALID have
             // no defaults to restore.
-            if (l_eCurInterfaceType == eCommunicationInterfaceType.Serial1 ||
-                l_eCurInterfaceType == eCommunicationInterfaceType.Serial2 ||
-                l_eCurInterfaceType == eCommunicationInterfaceType.Serial3)
+            if (l_eCurInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1 ||
+                l_eCurInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2 ||
+                l_eCurInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
             {
                 if (l_eSelectedProtocol == eSelectableProtocol.E_PROTOCOL_NA ||
                     l_eSelectedProtocol == eSelectableProtocol.E_PROTOCOL_INVALID)
@@ -176,7 +176,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.projectSettingDialog.btnDefault.Enabled = true;
                 }
             }
-            else if (l_eCurInterfaceType == eCommunicationInterfaceType.Ethernet)
+            else if (l_eCurInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
             {
                 // The Ethernet interface always has defaults, whatever protocol is selected.
                 this.projectSettingDialog.btnDefault.Enabled = true;
@@ -206,46 +206,46 @@ namespace WindOINV3.DialogEventHandlers
             }
             switch (InterfaceType)
             {
-                case eCommunicationInterfaceType.Serial1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     eSP =  objLocalInterfaceCOM1.Protocol;
                     break;
-                case eCommunicationInterfaceType.Serial2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     eSP =  objLocalInterfaceCOM2.Protocol;
                     break;
-                case eCommunicationInterfaceType.Serial3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     eSP =  objLocalInterfaceCOM3.Protocol;
                     break;
-                case eCommunicationInterfaceType.Ethernet:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     eSP =  objLocalEthernetInterface.Protocol;
                     break;
-                case eCommunicationInterfaceType.USB:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
                     eSP =  objLocalInterfaceUSB.Protocol;
                     break;
-                case eCommunicationInterfaceType.USB1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                     eSP =  objLocalInterfaceUSB1.Protocol;
                     break;
-                case eCommunicationInterfaceType.Parallel:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     eSP =  objLocalParallel.Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1:
                     eSP = objLocalEthernetProtocolInterface[0].Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2:
                     eSP = objLocalEthernetProtocolInterface[1].Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3:
                     eSP = objLocalEthernetProtocolInterface[2].Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol4:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4:
                     eSP = objLocalEthernetProtocolInterface[3].Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol5:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5:
                     eSP = objLocalEthernetProtocolInterface[4].Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol6:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6:
                     eSP = objLocalEthernetProtocolInterface[5].Protocol;
                     break;
-                case eCommunicationInterfaceType.EtherNetProtocol7:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7:
                     eSP = objLocalEthernetProtocolInterface[6].Protocol;
                     break;
                 default:
@@ -309,9 +309,9 @@ namespace WindOINV3.DialogEventHandlers
                     // the new choice. Picking the same protocol again keeps the user's baud rate,
                     // bits, parity and other values. The check reads the local copy, and it runs
                     // before SetProtocol.
-                    if (((eInterfaceType == eCommunicationInterfaceType.Serial1) && (objLocalInterfaceCOM1.Protocol != eProtocolIndex))
-                        || ((eInterfaceType == eCommunicationInterfaceType.Serial2) && (objLocalInterfaceCOM2.Protocol != eProtocolIndex))
-                        || ((eInterfaceType == eCommunicationInterfaceType.Serial3) && (objLocalInterfaceCOM3.Protocol != eProtocolIndex)))
+                    if (((eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1) && (objLocalInterfaceCOM1.Protocol != eProtocolIndex))
+                        || ((eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2) && (objLocalInterfaceCOM2.Protocol != eProtocolIndex))
+                        || ((eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3) && (objLocalInterfaceCOM3.Protocol != eProtocolIndex)))
                     {
                         // Order matters: this reset and the Ethernet protocol reset below compare
                         // against the held protocol. They run before SetProtocol and before the
@@ -371,59 +371,59 @@ namespace WindOINV3.DialogEventHandlers
                     // interface. Flags are only ever set here, never cleared.
                     if (projectSettingCDC.eActor == eActor.VSA2)  //WM2 Test Automation
                     {
-                        if (eInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         {
                             IsSerial1CommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.Serial2)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         {
                             IsSerial2CommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.Serial3)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                         {
                             IsSerial3CommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.Ethernet)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
                         {
                             IsEthernetCommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.Parallel)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL)
                         {
                             IsParallelCommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.USB)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_USB)
                         {
                             IsUSBCommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.USB1)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_USB1)
                         {
                             IsUSB1CommSelected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol1)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL1)
                         {
                             IsEthernetProtocol1Selected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol2)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL2)
                         {
                             IsEthernetProtocol2Selected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol3)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL3)
                         {
                             IsEthernetProtocol3Selected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol4)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL4)
                         {
                             IsEthernetProtocol4Selected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol5)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL5)
                         {
                             IsEthernetProtocol5Selected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol6)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL6)
                         {
                             IsEthernetProtocol6Selected = true;
                         }
-                        if (eInterfaceType == eCommunicationInterfaceType.EtherNetProtocol7)
+                        if (eInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET_PROTOCOL7)
                         {
                             IsEthernetProtocol7Selected = true;
                         }
@@ -505,8 +505,8 @@ namespace WindOINV3.DialogEventHandlers
                         // or Serial3. Any other driver interface falls through to the second
                         // switch, which has no case for external device protocols, so nothing is
                         // reset.
-                        if (tempCommunicationDriverCDCList[(int)eOIDC - 1].InterfaceType == (int)eCommunicationInterfaceType.Serial1
-                            || tempCommunicationDriverCDCList[(int)eOIDC - 1].InterfaceType == (int)eCommunicationInterfaceType.Serial3)
+                        if (tempCommunicationDriverCDCList[(int)eOIDC - 1].InterfaceType == (int)eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1
+                            || tempCommunicationDriverCDCList[(int)eOIDC - 1].InterfaceType == (int)eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                         {
                             // The interface is looked up in WNVManager's project CDC, not in this
                             // dialog's projectSettingCDC. The driver's serial values are written
@@ -553,15 +553,15 @@ namespace WindOINV3.DialogEventHandlers
                         // The serial interface default depends on the port: Serial1 is always
                         // RS-232. Serial2 and Serial3 take the current panel type's defaults, the
                         // general one and the COM 422 one.
-                        if (eCurInterface == eCommunicationInterfaceType.Serial1)
+                        if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         {
-                            SetSerialInterface(eCurInterface, 1, ePort.RS_232);
+                            SetSerialInterface(eCurInterface, 1, ePort.RS232);
                         }
-                        else if (eCurInterface == eCommunicationInterfaceType.Serial2)
+                        else if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         {
                             SetSerialInterface(eCurInterface, 1, CurrentOITypeHelper.Instance.CurrentOIType.GetDefaultSerialInterface());
                         }
-                        else if (eCurInterface == eCommunicationInterfaceType.Serial3)
+                        else if (eCurInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                         {
                             SetSerialInterface(eCurInterface, 1, CurrentOITypeHelper.Instance.CurrentOIType.GetDefaultSerialInterfaceCom422());
                         }
@@ -600,7 +600,7 @@ namespace WindOINV3.DialogEventHandlers
                 // device name. The shared Ethernet protocol controls are then reset to match.
                 if (objLocalEthernetProtocolInterface[currentIndexForEthernetPN].Protocol != l_eCurProtocol)
                 {
-                    objLocalEthernetProtocolInterface[currentIndexForEthernetPN].operationMode = eOperationModeType.Server;
+                    objLocalEthernetProtocolInterface[currentIndexForEthernetPN].operationMode = eOperationModeType.E_TCP_Server;
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].iPAddressOperationMode = 0;
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].portNoTCP = 0;
                     objLocalEthernetProtocolInterface[currentIndexForEthernetPN].portNoUDP = 0;

@@ -245,9 +245,9 @@ namespace WindOINV3.DialogEventHandlers
             int nCommandIndex = 0;
             int nDataIndex = 0;
 
-            bIsUserCommSelected[0] = IsUserCommSelected(eSelectableProtocol.eUserCommunication1);
-            bIsUserCommSelected[1] = IsUserCommSelected(eSelectableProtocol.eUserCommunication2);
-            bIsUserCommSelected[2] = IsUserCommSelected(eSelectableProtocol.eUserCommunication3);
+            bIsUserCommSelected[0] = IsUserCommSelected(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1);
+            bIsUserCommSelected[1] = IsUserCommSelected(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2);
+            bIsUserCommSelected[2] = IsUserCommSelected(eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3);
 
             for (int nProtocolIndex = 0; nProtocolIndex < m_lArrProtocolCDC.Count; nProtocolIndex++)
             {
@@ -314,15 +314,15 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.eOILink:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     projectSettingCDC.OILinkBaudRate = eBaudRate.E_115200;
                     (objInterfaceBaseCDC as OILinkInterfaceCDC).BaudRate = eBaudRate.E_115200;
                     break;
-                case eCommunicationInterfaceType.eInterface1:
+                case eCommunicationInterfaceType.INTERFACE_1:
                     {
                         switch (eProtocol)
                         {
-                            case eSelectableProtocol.eOILink:
+                            case eSelectableProtocol.OILink:
                             case eSelectableProtocol.eHostLinkNoConversion:
                             case eSelectableProtocol.eHostLinkFP2_3:
                             case eSelectableProtocol.eModbusRTUSlaveB3000:
@@ -348,9 +348,9 @@ namespace WindOINV3.DialogEventHandlers
                                 objLocalInterfaceCOM1.BaudRate = eBaudRate.E_115200;
                                 break;
 
-                            case eSelectableProtocol.eUserCommunication1:
-                            case eSelectableProtocol.eUserCommunication2:
-                            case eSelectableProtocol.eUserCommunication3:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                             case eSelectableProtocol.eOmronHostLink:
                                 objLocalInterfaceCOM1.BaudRate = eBaudRate.E_9600;
                                 break;
@@ -358,11 +358,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.eInterface2:
+                case eCommunicationInterfaceType.INTERFACE_2:
                     {
                         switch (eProtocol)
                         {
-                            case eSelectableProtocol.eOILink:
+                            case eSelectableProtocol.OILink:
                             case eSelectableProtocol.eHostLinkNoConversion:
                             case eSelectableProtocol.eHostLinkFP2_3:
                             case eSelectableProtocol.eModbusRTUSlaveB3000:
@@ -384,9 +384,9 @@ namespace WindOINV3.DialogEventHandlers
                                 objLocalInterfaceCOM2.BaudRate = eBaudRate.E_115200;
                                 break;
 
-                            case eSelectableProtocol.eUserCommunication1:
-                            case eSelectableProtocol.eUserCommunication2:
-                            case eSelectableProtocol.eUserCommunication3:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                             case eSelectableProtocol.eOmronHostLink:
                                 objLocalInterfaceCOM2.BaudRate = eBaudRate.E_9600;
                                 break;
@@ -394,11 +394,11 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.eInterface3:
+                case eCommunicationInterfaceType.INTERFACE_3:
                     {
                         switch (eProtocol)
                         {
-                            case eSelectableProtocol.eOILink:
+                            case eSelectableProtocol.OILink:
                             case eSelectableProtocol.eHostLinkNoConversion:
                             case eSelectableProtocol.eHostLinkFP2_3:
                             case eSelectableProtocol.eModbusRTUSlaveB3000:
@@ -420,9 +420,9 @@ namespace WindOINV3.DialogEventHandlers
                                 objLocalInterfaceCOM3.BaudRate = eBaudRate.E_115200;
                                 break;
 
-                            case eSelectableProtocol.eUserCommunication1:
-                            case eSelectableProtocol.eUserCommunication2:
-                            case eSelectableProtocol.eUserCommunication3:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                             case eSelectableProtocol.eOmronHostLink:
                                 objLocalInterfaceCOM3.BaudRate = eBaudRate.E_9600;
                                 break;
@@ -441,11 +441,11 @@ namespace WindOINV3.DialogEventHandlers
         {
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.eInterface1:
+                case eCommunicationInterfaceType.INTERFACE_1:
                     {
                         switch (eProtocol)
                         {
-                            case eSelectableProtocol.eOILink:
+                            case eSelectableProtocol.OILink:
                             case eSelectableProtocol.eHostLinkNoConversion:
                             case eSelectableProtocol.eHostLinkFP2_3:
                             case eSelectableProtocol.eModbusRTUSlaveB3000:
@@ -463,9 +463,9 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 break;
 
-                            case eSelectableProtocol.eUserCommunication1:
-                            case eSelectableProtocol.eUserCommunication2:
-                            case eSelectableProtocol.eUserCommunication3:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                                 objLocalInterfaceCOM1.DataBit = eBitRate.eBit8;
                                 break;
 
@@ -476,11 +476,11 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.eInterface2:
+                case eCommunicationInterfaceType.INTERFACE_2:
                     {
                         switch (eProtocol)
                         {
-                            case eSelectableProtocol.eOILink:
+                            case eSelectableProtocol.OILink:
                             case eSelectableProtocol.eHostLinkNoConversion:
                             case eSelectableProtocol.eHostLinkFP2_3:
                             case eSelectableProtocol.eModbusRTUSlaveB3000:
@@ -496,9 +496,9 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 break;
 
-                            case eSelectableProtocol.eUserCommunication1:
-                            case eSelectableProtocol.eUserCommunication2:
-                            case eSelectableProtocol.eUserCommunication3:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                                 objLocalInterfaceCOM2.DataBit = eBitRate.eBit8;
                                 break;
 
@@ -509,11 +509,11 @@ namespace WindOINV3.DialogEventHandlers
                         break;
                     }
 
-                case eCommunicationInterfaceType.eInterface3:
+                case eCommunicationInterfaceType.INTERFACE_3:
                     {
                         switch (eProtocol)
                         {
-                            case eSelectableProtocol.eOILink:
+                            case eSelectableProtocol.OILink:
                             case eSelectableProtocol.eHostLinkNoConversion:
                             case eSelectableProtocol.eHostLinkFP2_3:
                             case eSelectableProtocol.eModbusRTUSlaveB3000:
@@ -529,9 +529,9 @@ namespace WindOINV3.DialogEventHandlers
                                 }
                                 break;
 
-                            case eSelectableProtocol.eUserCommunication1:
-                            case eSelectableProtocol.eUserCommunication2:
-                            case eSelectableProtocol.eUserCommunication3:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                            case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                                 objLocalInterfaceCOM3.DataBit = eBitRate.eBit8;
                                 break;
 

@@ -54,24 +54,24 @@ namespace WindOINV3.DialogEventHandlers
                     if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_SLAVE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200);
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_COMPATIBILITY_MODE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_MODBUS_MASTER)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     break;
 
@@ -81,37 +81,37 @@ namespace WindOINV3.DialogEventHandlers
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_COMPATIBILITY_MODE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_SLAVE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_ISM ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_SBUS ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ALLEN_BRADLEY ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_WW_HORNER_OWEN)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_187500);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_187500);
                     }
 
                     break;
@@ -122,37 +122,37 @@ namespace WindOINV3.DialogEventHandlers
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_COMPATIBILITY_MODE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_SLAVE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_ISM ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_SBUS ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ALLEN_BRADLEY ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_WW_HORNER_OWEN)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_187500);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_187500);
                     }
                    
                     break;
@@ -163,37 +163,37 @@ namespace WindOINV3.DialogEventHandlers
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ASCII_SLAVE ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_COMPATIBILITY_MODE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_MASTER ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_SLAVE)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200); 
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200); 
                     }
                     else if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_ISM ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_SBUS ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_ALLEN_BRADLEY ||
                         eSelectedProtocol == eSelectableProtocol.PROTOCOL_WW_HORNER_OWEN)
                     {
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_1200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_2400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_4800);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_9600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_19200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_38400);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_57600);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_115200);
-                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.BDR_187500);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_1200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_2400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_4800);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_9600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_19200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_38400);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_57600);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_115200);
+                        projectSettingDialog.cmbBaudRate.Items.Add((int)eBaudRate.E_187500);
                     }
 
                     break;
@@ -230,7 +230,7 @@ namespace WindOINV3.DialogEventHandlers
                 if (eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_MASTER ||
                     eSelectedProtocol == eSelectableProtocol.PROTOCOL_RTU_MODBUS_SLAVE)
                 {
-                    projectSettingDialog.cmbBaudRate.SelectedItem = (int)eBaudRate.BDR_115200;
+                    projectSettingDialog.cmbBaudRate.SelectedItem = (int)eBaudRate.E_115200;
                 }
             }
         }

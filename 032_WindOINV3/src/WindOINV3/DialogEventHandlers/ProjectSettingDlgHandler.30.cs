@@ -195,7 +195,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.Invalid:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                 default:
                     break;
             }
@@ -207,7 +207,7 @@ namespace WindOINV3.DialogEventHandlers
         /// <param name="iListSelectedRowIndex"></param>
         private void UpdateFlowControlCombo(int iListSelectedRowIndex)
         {
-            eCommunicationInterfaceType a_eCommInterface = eCommunicationInterfaceType.Invalid;
+            eCommunicationInterfaceType a_eCommInterface = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
 
             if (iListSelectedRowIndex < this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
                 a_eCommInterface = this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iListSelectedRowIndex].CommunicationInterfaceType;
@@ -218,11 +218,11 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.Invalid:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID:
                     break;
                 // OILink offers only the None choice, and its stored value is read from
                 // OILinkInterfaceCDC in GetFlowControl.
-                case eCommunicationInterfaceType.OILink:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     projectSettingDialog.cmbFlowControl.Items.Add(Helper.GetStringForFlowControl(eFlowControl.E_FLOW_CONTROL_NONE));
                     break;
                 case eCommunicationInterfaceType.OILink1:
@@ -242,7 +242,7 @@ namespace WindOINV3.DialogEventHandlers
                     return;
             }
 
-            eCommunicationInterfaceType a_eCommInterface1 = eCommunicationInterfaceType.Invalid;
+            eCommunicationInterfaceType a_eCommInterface1 = eCommunicationInterfaceType.E_COMM_INTERFACE_INVALID;
 
             if (iListSelectedRowIndex < this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count)
                 a_eCommInterface1 = this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[iListSelectedRowIndex].CommunicationInterfaceType;
@@ -321,7 +321,7 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.OILink:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     eFlowControlValue = ((OILinkInterfaceCDC)this.projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).FlowControl;
                     break;
                 case eCommunicationInterfaceType.OILink1:
@@ -387,7 +387,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 // With no protocol the Ethernet host still shows its IP settings; every other
                 // interface hides everything.
-                case eSelectableProtocol.None:
+                case eSelectableProtocol.NONE:
                     if (eCommunicationInterfaceType.OtherEthernetHost1 == a_eSelectedInterfaceType)
                     {
                         SetControlStatusForEthernet();
@@ -413,7 +413,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eSelectableProtocol.IEEE802_11wifi:
                     switch (a_eSelectedInterfaceType)
                     {
-                        case eCommunicationInterfaceType.OILink:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                             SetControlStatusForUserComm123_OILink();
                             break;
                         case eCommunicationInterfaceType.OILink1:
@@ -483,7 +483,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eSelectableProtocol.Q1312JYslave:
                     switch (a_eSelectedInterfaceType)
                     {
-                        case eCommunicationInterfaceType.OILink:
+                        case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                         case eCommunicationInterfaceType.OILink1:
                         case eCommunicationInterfaceType.OILink2:
                         case eCommunicationInterfaceType.OILink3:
@@ -491,7 +491,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                     }
                     break;
-                case eSelectableProtocol.Wifi:
+                case eSelectableProtocol.WIFI:
                 {
                     if (eCommunicationInterfaceType.USBHost1 == a_eSelectedInterfaceType)
                     {

@@ -170,11 +170,11 @@ namespace WindOINV3.DialogEventHandlers
                 // here.
                 if (projectSettingCDC.eActor == CDC.eActor.eWindow5000_V400x)
                 {
-                    if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                    if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                         IsSerial1CommSelectedforBaudRate = true;
-                    if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                    if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                         IsSerial2CommSelectedforBaudRate = true;
-                    if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                    if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                         IsSerial3CommSelectedforBaudRate = true;
                 }
             }
@@ -197,15 +197,15 @@ namespace WindOINV3.DialogEventHandlers
                     projectSettingCDC.OILinkBaudRate = a_eBaudRate;
                     ((CDC.OILinkInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex])).BaudRate = a_eBaudRate;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial1:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     // Serial ports write to the local working copies objLocalInterfaceCOM1..3, not
                     // to the list entry. Any interface type not listed in this switch is ignored.
                     objLocalInterfaceCOM1.BaudRate = a_eBaudRate;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial2:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     objLocalInterfaceCOM2.BaudRate = a_eBaudRate;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial3:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     objLocalInterfaceCOM3.BaudRate = a_eBaudRate;
                     break;
             }
@@ -234,11 +234,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (projectSettingCDC.eActor == CDC.eActor.eWindow5000_V400x)
                     {
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                             IsSerial1CommSelectedforBitRate = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                             IsSerial2CommSelectedforBitRate = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                             IsSerial3CommSelectedforBitRate = true;
                     }
                 }
@@ -317,11 +317,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (projectSettingCDC.eActor == CDC.eActor.eWindow5000_V400x)
                     {
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                             IsSerial1CommSelectedforPort = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                             IsSerial2CommSelectedforPort = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                             IsSerial3CommSelectedforPort = true;
                     }
                 }
@@ -365,11 +365,11 @@ namespace WindOINV3.DialogEventHandlers
                         // This chain uses else-if, while the sibling handlers use separate ifs.
                         // Both forms set at most one flag, because the interface type has a single
                         // value.
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                             IsSerial1CommSelectedforFlowControl = true;
-                        else if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                        else if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                             IsSerial2CommSelectedforFlowControl = true;
-                        else if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                        else if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                             IsSerial3CommSelectedforFlowControl = true;
                     }
                 }
@@ -401,11 +401,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (projectSettingCDC.eActor == CDC.eActor.eWindow5000_V400x)
                     {
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                             IsSerial1CommSelectedforStopBit = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                             IsSerial2CommSelectedforStopBit = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                             IsSerial3CommSelectedforStopBit = true;
                     }
                 }
@@ -482,7 +482,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // GetIndexForInterface returns -1 when the project has no Ethernet interface; in that
             // case the typed address is not stored.
-            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Ethernet);
+            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (iIndex == -1 || (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count < iIndex))
                 return;
 
@@ -494,7 +494,7 @@ namespace WindOINV3.DialogEventHandlers
 
         public void SetIPAddress()
         {
-            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Ethernet);
+            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (iIndex == -1 || (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count < iIndex))
                 return;
 
@@ -503,7 +503,7 @@ namespace WindOINV3.DialogEventHandlers
 
         public void SetDefaultGateway()
         {
-            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Ethernet);
+            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (iIndex == -1 || (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count < iIndex))
                 return;
 
@@ -512,7 +512,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetPreferredDNSServer()
         {
-            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Ethernet);
+            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             // This uses the same Ethernet presence test as SetIPAddress, written as a positive
             // condition instead of an early return.
             if (iIndex != -1 && (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count >= iIndex))
@@ -523,7 +523,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void SetAlternateDNSServer()
         {
-            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.Ethernet);
+            int iIndex = WindOINV3.CDC.Helper.GetIndexForInterface(projectSettingCDC, eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET);
             if (iIndex != -1 && (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC.Count >= iIndex))
             {
                 objLocalEthernetInterface.AlternateDNSServer = WindOINV3.CDC.Helper.FormatAddressToNetworkbyte(projectSettingDialog.ipAlternateDNSServer.Text);
@@ -564,11 +564,11 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (projectSettingCDC.eActor == CDC.eActor.eWindow5000_V400x)
                     {
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial1)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1)
                             IsSerial1CommSelectedforParity = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial2)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2)
                             IsSerial2CommSelectedforParity = true;
-                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.Serial3)
+                        if (enumCommunicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3)
                             IsSerial3CommSelectedforParity = true;
                     }
                 }
@@ -594,13 +594,13 @@ namespace WindOINV3.DialogEventHandlers
                 case CDC.eCommunicationInterfaceType.Master_OILink:
                     ((CDC.OILinkInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex])).ParityBit = a_eParityBit;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial1:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     objLocalInterfaceCOM1.ParityBit = a_eParityBit;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial2:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     objLocalInterfaceCOM2.ParityBit = a_eParityBit;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial3:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     objLocalInterfaceCOM3.ParityBit = a_eParityBit;
                     break;
             }
@@ -620,13 +620,13 @@ namespace WindOINV3.DialogEventHandlers
                 case CDC.eCommunicationInterfaceType.Master_OILink:
                     ((CDC.OILinkInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex])).BitRate = a_eBitRate;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial1:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     objLocalInterfaceCOM1.DataBit = a_eBitRate;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial2:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     objLocalInterfaceCOM2.DataBit = a_eBitRate;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial3:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     objLocalInterfaceCOM3.DataBit = a_eBitRate;
                     break;
             }
@@ -646,13 +646,13 @@ namespace WindOINV3.DialogEventHandlers
                 case CDC.eCommunicationInterfaceType.Master_OILink:
                     ((CDC.OILinkInterfaceCDC)(projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex])).StopBit = a_eStopBit;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial1:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     objLocalInterfaceCOM1.StopBit = a_eStopBit;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial2:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     objLocalInterfaceCOM2.StopBit = a_eStopBit;
                     break;
-                case CDC.eCommunicationInterfaceType.Serial3:
+                case CDC.eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     objLocalInterfaceCOM3.StopBit = a_eStopBit;
                     break;
             }

@@ -33,19 +33,19 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.OILINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     ((OILinkInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).FlowControl = a_eFlowControl;
                     break;
 
-                case eCommunicationInterfaceType.SERIAL1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     this.objLocalInterfaceCOM1.FlowControl = a_eFlowControl;
                     break;
 
-                case eCommunicationInterfaceType.SERIAL2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     this.objLocalInterfaceCOM2.FlowControl = a_eFlowControl;
                     break;
 
-                case eCommunicationInterfaceType.SERIAL3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     this.objLocalInterfaceCOM3.FlowControl = a_eFlowControl;
                     break;
 
@@ -70,15 +70,15 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (a_eCommInterface)
             {
-                case eCommunicationInterfaceType.SERIAL1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     this.objLocalInterfaceCOM1.Port = a_eSerialInterface;
                     break;
 
-                case eCommunicationInterfaceType.SERIAL2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     this.objLocalInterfaceCOM2.Port = a_eSerialInterface;
                     break;
 
-                case eCommunicationInterfaceType.SERIAL3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     this.objLocalInterfaceCOM3.Port = a_eSerialInterface;
                     break;
 
@@ -98,7 +98,7 @@ namespace WindOINV3.DialogEventHandlers
             {
                 communicationInterfaceType = projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListSelectedRowIndex].CommunicationInterfaceType;
 
-                if (communicationInterfaceType != eCommunicationInterfaceType.NONE && communicationInterfaceType == eCommunicationInterfaceType.ETHERNET)
+                if (communicationInterfaceType != eCommunicationInterfaceType.NONE && communicationInterfaceType == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
                 {
                     // Update Gateway checkbox control
                     this.projectSettingDialog.checkboxGateway.Checked = this.objLocalEthernetInterface.IsUseLineGateWay == eCheckState.E_CHECKED;
@@ -249,7 +249,7 @@ namespace WindOINV3.DialogEventHandlers
             switch (a_eCommInterface)
             {
 
-                case eCommunicationInterfaceType.SERIAL1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     // Every case follows the same rule. On a MobileTablet whose matching
                     // "...Selected" flag is false, the protocol is read from the stored CDC entry
                     // at the list index. In every other case it is read from the local working
@@ -265,7 +265,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.SERIAL2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsSerial2CommSelected)
                     {
                         protocol = ((Serial2InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -276,7 +276,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.SERIAL3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsSerial3CommSelected)
                     {
                         protocol = ((Serial3InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -287,7 +287,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsEthernetCommSelected)
                     {
                         protocol = ((EthernetInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -377,7 +377,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.USB:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsUSBCommSelected)
                     {
                         protocol = ((USBInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -388,7 +388,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.USB1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsUSB1CommSelected)
                     {
                         protocol = ((USB1InterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -399,7 +399,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.PARALLEL:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     if (projectSettingCDC.eActor == eActor.MobileTablet && !IsParallelCommSelected)
                     {
                         protocol = ((ParallelInterfaceCDC)projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[a_iListIndex]).SelectableProtocol;
@@ -434,7 +434,7 @@ namespace WindOINV3.DialogEventHandlers
 
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.SERIAL1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
 
                     // The old and new protocols are compared before the assignment on purpose,
                     // because once the assignment runs the change can no longer be detected.
@@ -445,7 +445,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalInterfaceCOM1.Protocol = eSelectableProtocol;
                     this.objLocalInterfaceCOM1.InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.SERIAL2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     if (objLocalInterfaceCOM2.Protocol != eSelectableProtocol)
                     {
                         isporotocolchanged = true;
@@ -453,7 +453,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalInterfaceCOM2.Protocol = eSelectableProtocol;
                     this.objLocalInterfaceCOM2.InterfaceType = eCommInterface;
                     break;
-                case eCommunicationInterfaceType.SERIAL3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     if (objLocalInterfaceCOM3.Protocol != eSelectableProtocol)
                     {
                         isporotocolchanged = true;
@@ -462,7 +462,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalInterfaceCOM3.InterfaceType = eCommInterface;
                     break;
 
-                case eCommunicationInterfaceType.ETHERNET:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET:
                     this.objLocalEthernetInterface.Protocol = eSelectableProtocol;
                     this.objLocalEthernetInterface.InterfaceType = eCommInterface;
                     break;
@@ -495,12 +495,12 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalEthernetProtocolInterface[6].InterfaceType = eCommInterface;
                     break;
 
-                case eCommunicationInterfaceType.USB:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
                     this.objLocalInterfaceUSB.Protocol = eSelectableProtocol;
                     this.objLocalInterfaceUSB.InterfaceType = eCommInterface;
                     break;
 
-                case eCommunicationInterfaceType.USB1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB1:
                     // A USB1 protocol change counts only on panel types that do not support Wi-Fi
                     // over USB; on those types the printer tab reset below is skipped.
                     if (!this.objLocalInterfaceUSB1.Protocol.Equals(eSelectableProtocol) && !CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
@@ -511,7 +511,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.objLocalInterfaceUSB1.InterfaceType = eCommInterface;
                     break;
 
-                case eCommunicationInterfaceType.PARALLEL:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_PARALLEL:
                     this.objLocalParallel.Protocol = eSelectableProtocol;
                     this.objLocalParallel.InterfaceType = eCommInterface;
                     break;
@@ -603,7 +603,7 @@ namespace WindOINV3.DialogEventHandlers
             // are left unchanged.
             switch (eCommInterface)
             {
-                case eCommunicationInterfaceType.SERIAL1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     switch (eProtocol)
                     {
                         case eSelectableProtocol.PC10_COMPATIBLE:
@@ -630,12 +630,12 @@ namespace WindOINV3.DialogEventHandlers
                             break;
 
                         // These protocols are fixed to 1 stop bit
-                        case eSelectableProtocol.USER_COMMUNICATION1:
-                        case eSelectableProtocol.USER_COMMUNICATION2:
-                        case eSelectableProtocol.USER_COMMUNICATION3:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                         case eSelectableProtocol.E_PROTOCOL_PRINTER:
                             {
-                                this.objLocalInterfaceCOM1.StopBit = eStopBit.ONE;
+                                this.objLocalInterfaceCOM1.StopBit = eStopBit.One;
                             }
                             break;
 
@@ -645,7 +645,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.SERIAL2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
 
                     switch (eProtocol)
                     {
@@ -668,12 +668,12 @@ namespace WindOINV3.DialogEventHandlers
                             break;
 
                         // These protocols are fixed to 1 stop bit
-                        case eSelectableProtocol.USER_COMMUNICATION1:
-                        case eSelectableProtocol.USER_COMMUNICATION2:
-                        case eSelectableProtocol.USER_COMMUNICATION3:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                         case eSelectableProtocol.E_PROTOCOL_PRINTER:
                             {
-                                this.objLocalInterfaceCOM2.StopBit = eStopBit.ONE;
+                                this.objLocalInterfaceCOM2.StopBit = eStopBit.One;
                             }
                             break;
 
@@ -682,7 +682,7 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
 
-                case eCommunicationInterfaceType.SERIAL3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
 
                     switch (eProtocol)
                     {
@@ -705,12 +705,12 @@ namespace WindOINV3.DialogEventHandlers
                             break;
 
                         // These protocols are fixed to 1 stop bit
-                        case eSelectableProtocol.USER_COMMUNICATION1:
-                        case eSelectableProtocol.USER_COMMUNICATION2:
-                        case eSelectableProtocol.USER_COMMUNICATION3:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
+                        case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                         case eSelectableProtocol.E_PROTOCOL_PRINTER:
                             {
-                                this.objLocalInterfaceCOM3.StopBit = eStopBit.ONE;
+                                this.objLocalInterfaceCOM3.StopBit = eStopBit.One;
                             }
                             break;
 
@@ -718,7 +718,7 @@ namespace WindOINV3.DialogEventHandlers
                             break;
                     }
                     break;
-                case eCommunicationInterfaceType.OILINK:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_OI_LINK:
                     break;
 
                 default:

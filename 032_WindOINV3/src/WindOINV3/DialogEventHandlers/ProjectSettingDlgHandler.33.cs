@@ -271,13 +271,13 @@ namespace WindOINV3.DialogEventHandlers
         private void SetDefaultEthernetControls(eCommunicationInterfaceType a_eCommInterface, InterfaceBaseCDC objInterfaceBaseCDC, eSelectableProtocol a_eProtocol)
         {
             // Set DefaultDownloadSettings Section
-            if (a_eCommInterface == eCommunicationInterfaceType.ETHERNET)
+            if (a_eCommInterface == eCommunicationInterfaceType.E_COMM_INTERFACE_ETHERNET)
             {
                 // Only these protocols reset the Ethernet defaults. Any other protocol leaves both
                 // the dialog controls and objLocalEthernetInterface unchanged.
                 switch (a_eProtocol)
                 {
-                    case eSelectableProtocol.None:
+                    case eSelectableProtocol.NONE:
                     case eSelectableProtocol.ProgramTool:
                     case eSelectableProtocol.SerialProxy:
                     case eSelectableProtocol.LSLGBUCier:
@@ -319,7 +319,7 @@ namespace WindOINV3.DialogEventHandlers
 
                             objLocalEthernetInterface.AlternateDNSServer = Helper.FormatAddressToNetworkbyte("0.0.0.0");
                             objLocalEthernetInterface.PreferredDNSServer = Helper.FormatAddressToNetworkbyte("0.0.0.0");
-                            objLocalEthernetInterface.ConnectSpeed = eConnectSpeed.Default;
+                            objLocalEthernetInterface.ConnectSpeed = eConnectSpeed.DEFAULT;
 
                             // This must run after all fields above are assigned, because the
                             // controls are filled from objLocalEthernetInterface.

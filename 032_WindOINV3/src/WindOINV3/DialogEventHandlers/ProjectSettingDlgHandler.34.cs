@@ -443,17 +443,17 @@ namespace WindOINV3.DialogEventHandlers
             // offset by one. For example, list row 0 matches link 1.
             if ((int)GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM1.Protocol) == selectedExtDeviceComm + 1)
             {
-                resetInterfaceSetting(eCommunicationInterfaceType.Serial_1, objLocalInterfaceCOM1.Protocol);
+                resetInterfaceSetting(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, objLocalInterfaceCOM1.Protocol);
             }
 
             if ((int)GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM2.Protocol) == selectedExtDeviceComm + 1)
             {
-                resetInterfaceSetting(eCommunicationInterfaceType.Serial_2, objLocalInterfaceCOM2.Protocol);
+                resetInterfaceSetting(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, objLocalInterfaceCOM2.Protocol);
             }
 
             if ((int)GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM3.Protocol) == selectedExtDeviceComm + 1)
             {
-                resetInterfaceSetting(eCommunicationInterfaceType.Serial_3, objLocalInterfaceCOM3.Protocol);
+                resetInterfaceSetting(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, objLocalInterfaceCOM3.Protocol);
             }
 
             // The interface tab is redrawn only when its selected row is a serial port bound to
@@ -461,23 +461,23 @@ namespace WindOINV3.DialogEventHandlers
             if (projectSettingDialog.lstInterfaceCofigList.SelectedItems.Count > 0)
             {
                 int indexInterface = Convert.ToInt32(projectSettingDialog.lstInterfaceCofigList.SelectedItems[0].Index);
-                eExternalDeviceCommunication extdevice = eExternalDeviceCommunication.None;
+                eExternalDeviceCommunication extdevice = eExternalDeviceCommunication.NONE;
 
                 switch (projectSettingCDC.CommunicationInterface.InterfaceBaseCDC[indexInterface].CommunicationInterfaceType)
                 {
-                    case eCommunicationInterfaceType.Serial_1:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                         {
                             extdevice = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM1.Protocol);
                             break;
                         }
 
-                    case eCommunicationInterfaceType.Serial_2:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                         {
                             extdevice = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM2.Protocol);
                             break;
                         }
 
-                    case eCommunicationInterfaceType.Serial_3:
+                    case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                         {
                             extdevice = GetCmbBxExternalDeviceCommForInterfaceTab(objLocalInterfaceCOM3.Protocol);
                             break;
@@ -502,30 +502,30 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (Interface is Serial1InterfaceCDC)
             {
-                SetBaudRate(eCommunicationInterfaceType.Serial_1, 1, ((Serial1InterfaceCDC)Interface).BaudRate);
-                SetBitRate(eCommunicationInterfaceType.Serial_1, 1, ((Serial1InterfaceCDC)Interface).BitRate);
-                SetParityBit(eCommunicationInterfaceType.Serial_1, 1, ((Serial1InterfaceCDC)Interface).ParityBit);
-                SetFlowControl(eCommunicationInterfaceType.Serial_1, 1, ((Serial1InterfaceCDC)Interface).FlowControl);
-                SetSerialInterface(eCommunicationInterfaceType.Serial_1, 1, ((Serial1InterfaceCDC)Interface).Port);
-                SetStopBit(eCommunicationInterfaceType.Serial_1, 1, ((Serial1InterfaceCDC)Interface).StopBit);
+                SetBaudRate(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, 1, ((Serial1InterfaceCDC)Interface).BaudRate);
+                SetBitRate(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, 1, ((Serial1InterfaceCDC)Interface).BitRate);
+                SetParityBit(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, 1, ((Serial1InterfaceCDC)Interface).ParityBit);
+                SetFlowControl(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, 1, ((Serial1InterfaceCDC)Interface).FlowControl);
+                SetSerialInterface(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, 1, ((Serial1InterfaceCDC)Interface).Port);
+                SetStopBit(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1, 1, ((Serial1InterfaceCDC)Interface).StopBit);
             }
             else if (Interface is Serial2InterfaceCDC)
             {
-                SetBaudRate(eCommunicationInterfaceType.Serial_2, 1, ((Serial2InterfaceCDC)Interface).BaudRate);
-                SetBitRate(eCommunicationInterfaceType.Serial_2, 1, ((Serial2InterfaceCDC)Interface).BitRate);
-                SetParityBit(eCommunicationInterfaceType.Serial_2, 1, ((Serial2InterfaceCDC)Interface).ParityBit);
-                SetFlowControl(eCommunicationInterfaceType.Serial_2, 1, ((Serial2InterfaceCDC)Interface).FlowControl);
-                SetSerialInterface(eCommunicationInterfaceType.Serial_2, 1, ((Serial2InterfaceCDC)Interface).Port);
-                SetStopBit(eCommunicationInterfaceType.Serial_2, 1, ((Serial2InterfaceCDC)Interface).StopBit);
+                SetBaudRate(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, 1, ((Serial2InterfaceCDC)Interface).BaudRate);
+                SetBitRate(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, 1, ((Serial2InterfaceCDC)Interface).BitRate);
+                SetParityBit(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, 1, ((Serial2InterfaceCDC)Interface).ParityBit);
+                SetFlowControl(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, 1, ((Serial2InterfaceCDC)Interface).FlowControl);
+                SetSerialInterface(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, 1, ((Serial2InterfaceCDC)Interface).Port);
+                SetStopBit(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2, 1, ((Serial2InterfaceCDC)Interface).StopBit);
             }
             else if (Interface is Serial3InterfaceCDC)
             {
-                SetBaudRate(eCommunicationInterfaceType.Serial_3, 1, ((Serial3InterfaceCDC)Interface).BaudRate);
-                SetBitRate(eCommunicationInterfaceType.Serial_3, 1, ((Serial3InterfaceCDC)Interface).BitRate);
-                SetParityBit(eCommunicationInterfaceType.Serial_3, 1, ((Serial3InterfaceCDC)Interface).ParityBit);
-                SetFlowControl(eCommunicationInterfaceType.Serial_3, 1, ((Serial3InterfaceCDC)Interface).FlowControl);
-                SetSerialInterface(eCommunicationInterfaceType.Serial_3, 1, ((Serial3InterfaceCDC)Interface).Port);
-                SetStopBit(eCommunicationInterfaceType.Serial_3, 1, ((Serial3InterfaceCDC)Interface).StopBit);
+                SetBaudRate(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, 1, ((Serial3InterfaceCDC)Interface).BaudRate);
+                SetBitRate(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, 1, ((Serial3InterfaceCDC)Interface).BitRate);
+                SetParityBit(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, 1, ((Serial3InterfaceCDC)Interface).ParityBit);
+                SetFlowControl(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, 1, ((Serial3InterfaceCDC)Interface).FlowControl);
+                SetSerialInterface(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, 1, ((Serial3InterfaceCDC)Interface).Port);
+                SetStopBit(eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3, 1, ((Serial3InterfaceCDC)Interface).StopBit);
             }
 
         }

@@ -537,7 +537,7 @@ namespace WindOINV3.DialogEventHandlers
 
                 var ipAddressCheckTuple = WindOINV3.Common.EthernetCheckUtility.IsValidForAllIpSetting(ipAddress, subnetMask, tempGateway);
                 errorMsg = WindOINV3.Common.EthernetCheckUtility.CreateIPErrorMessage(ipAddressCheckTuple.Item1, ipAddressCheckTuple.Item2, true);
-                isValid = ((ipAddressCheckTuple.Item1 == WindOINV3.Common.EthernetCheckUtility.EthernetErrorType.NoError));
+                isValid = ((ipAddressCheckTuple.Item1 == WindOINV3.Common.EthernetCheckUtility.EthernetErrorType.No_Error));
                 if (isValid == false)
                 {
                     MessageBox.Show(errorMsg, "WindO/I-NV4", MessageBoxButtons.OK, MessageBoxIcon.Error);

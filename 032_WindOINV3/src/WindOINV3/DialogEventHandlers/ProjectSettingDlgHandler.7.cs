@@ -416,8 +416,8 @@ namespace WindOINV3.DialogEventHandlers
             switch (extDevComm)
             {
                 case eExternalDeviceCommunication.SERIAL_RS232:
-                    if (((objLocalInterfaceCOM1.Protocol == eSelectableProtocol.PLCLink) ||
-                        (objLocalInterfaceCOM2.Protocol == eSelectableProtocol.PLCLink)))
+                    if (((objLocalInterfaceCOM1.Protocol == eSelectableProtocol.PLC_LINK) ||
+                        (objLocalInterfaceCOM2.Protocol == eSelectableProtocol.PLC_LINK)))
                     {
                         retValue = true;
                     }
@@ -437,8 +437,8 @@ namespace WindOINV3.DialogEventHandlers
                     }
                     break;
                 case eExternalDeviceCommunication.ETHERNET:
-                    if ((objLocalInterfaceCOM1.Protocol == eSelectableProtocol.ETHERNET) ||
-                        (objLocalInterfaceCOM2.Protocol == eSelectableProtocol.ETHERNET))
+                    if ((objLocalInterfaceCOM1.Protocol == eSelectableProtocol.Ethernet) ||
+                        (objLocalInterfaceCOM2.Protocol == eSelectableProtocol.Ethernet))
                     {
                         retValue = true;
                     }

@@ -54,15 +54,15 @@ namespace WindOINV3.DialogEventHandlers
                     result = bStructProtocolStatus.bPrinter;
                     break;
 
-                case eSelectableProtocol.UserCommunication1:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_1:
                     result = bStructProtocolStatus.bUserCommunication1;
                     break;
 
-                case eSelectableProtocol.UserCommunication2:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_2:
                     result = bStructProtocolStatus.bUserCommunication2;
                     break;
 
-                case eSelectableProtocol.UserCommunication3:
+                case eSelectableProtocol.E_PROTOCOL_USER_COMMUNICATION_3:
                     result = bStructProtocolStatus.bUserCommunication3;
                     break;
 
@@ -148,16 +148,16 @@ namespace WindOINV3.DialogEventHandlers
             switch (eInterfaceType)
             {
                 case eCommunicationInterfaceType.DisConnection:
-                case eCommunicationInterfaceType.Serial3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                 case eCommunicationInterfaceType.Serial4:
                     break;
 
-                case eCommunicationInterfaceType.Serial1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     bStructProtocolStatus.bOILinkMaster = false;
                     bStructProtocolStatus.bOILinkSlave = false;
                     break;
 
-                case eCommunicationInterfaceType.Serial2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     // Serial2 takes its OILink availability from the panel model and never offers
                     // the printer.
                     this.SetProtocolStatusStructForSerial1();
@@ -171,7 +171,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.EthernetSecondary:
                     break;
 
-                case eCommunicationInterfaceType.USB:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
                     // On models with Wi-Fi over USB, the Host, OILink, printer and extended-host
                     // flags keep their defaults, and Wi-Fi and speaker depend on model support.
                     if (CurrentOITypeHelper.Instance.CurrentOIType.IsSupportWifiUSB())
@@ -285,17 +285,17 @@ namespace WindOINV3.DialogEventHandlers
             switch (eInterfaceType)
             {
                 case eCommunicationInterfaceType.DisConnection:
-                case eCommunicationInterfaceType.Serial3:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_3:
                     break;
 
                 // With a serial host, Serial1 differs from the no-host case: OILink stays
                 // available and the printer is removed.
-                case eCommunicationInterfaceType.Serial1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                 case eCommunicationInterfaceType.SerialPrint:
                     bStructProtocolStatus.bPrinter = false;
                     break;
 
-                case eCommunicationInterfaceType.Serial2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     this.SetProtocolStatusStructForSerial1();
                     break;
 
@@ -303,7 +303,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.EthernetSecondary:
                     break;
 
-                case eCommunicationInterfaceType.USB:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
 
                     // With a serial or Ethernet host, the USB and CDP branches go by
                     // IsLinuxSeries, while the no-host case goes by IsSupportWifiUSB.
@@ -348,10 +348,10 @@ namespace WindOINV3.DialogEventHandlers
                 // With an Ethernet host, Serial1 keeps every default, and so do the HDMI, VGA,
                 // COM4 and DVI ports below, unlike the other host modes.
                 case eCommunicationInterfaceType.DisConnection:
-                case eCommunicationInterfaceType.Serial1:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_1:
                     break;
 
-                case eCommunicationInterfaceType.Serial2:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_SERIAL_2:
                     // When OILinkProtocol is 1 or 2, only OILink slave is removed, and master and
                     // printer keep their defaults. Any other value uses the shared Serial2 rule.
                     if (2 == projectSettingCDC.CommunicationInterface.OILinkProtocol || 1 == projectSettingCDC.CommunicationInterface.OILinkProtocol)
@@ -372,7 +372,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eCommunicationInterfaceType.EthernetSecondary:
                     break;
 
-                case eCommunicationInterfaceType.USB:
+                case eCommunicationInterfaceType.E_COMM_INTERFACE_USB:
                     if (CurrentOITypeHelper.Instance.CurrentOIType.IsLinuxSeries())
                     {
                         this.SetProtocolStatusForWifiUSB();

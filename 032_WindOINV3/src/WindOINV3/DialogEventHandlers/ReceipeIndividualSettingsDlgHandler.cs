@@ -347,7 +347,7 @@ namespace WindOINV3.DialogEventHandlers
                 this.ReceipeIndividualSettingsDialog.radioDecimal.Checked = true;
                 this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked = false;
             }
-            else if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType == eDisplayType.HexaDecimal)
+            else if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType == eDisplayType.Hexadecimal)
             {
                 this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked = true;
                 this.ReceipeIndividualSettingsDialog.radioDecimal.Checked = false;
@@ -388,13 +388,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.UBIN16:
                     datatype = "UBIN16(W)";
                     break;
-                case eDataType.BIN16:
+                case eDataType.Bin16:
                     datatype = "BIN16(I)";
                     break;
                 case eDataType.UBIN32:
                     datatype = "UBIN32(D)";
                     break;
-                case eDataType.BIN32:
+                case eDataType.Bin32:
                     datatype = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:
@@ -425,13 +425,13 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.UBIN16;
                     break;
                 case 1:
-                    dataType = eDataType.BIN16;
+                    dataType = eDataType.Bin16;
                     break;
                 case 2:
                     dataType = eDataType.UBIN32;
                     break;
                 case 3:
-                    dataType = eDataType.BIN32;
+                    dataType = eDataType.Bin32;
                     break;
                 case 4:
                     dataType = eDataType.E_DT_BCD4;
@@ -1378,7 +1378,7 @@ namespace WindOINV3.DialogEventHandlers
                                     }
                                     if (flag1)
                                     {
-                                        if (RecipeDataSettingCDC.RecipeBlockArray[blockno].RecipeChannelArray[channelno].DisplayType == eDisplayType.HexaDecimal)
+                                        if (RecipeDataSettingCDC.RecipeBlockArray[blockno].RecipeChannelArray[channelno].DisplayType == eDisplayType.Hexadecimal)
                                         {
                                             flag2 = CheckIfValueInRange(this.recipeDataArrForMultiSelected[i][j], this.ReceipeIndividualSettingsDialog.cmbDataType.SelectedItem.ToString(), true);
                                         }
@@ -1567,7 +1567,7 @@ namespace WindOINV3.DialogEventHandlers
                     // which forces Write Only.
                     if (this.ReceipeIndividualSettingsDialog.radioInternalMemory.Checked)
                     {
-                        triggerType = eReadWriteProperty.Write;
+                        triggerType = eReadWriteProperty.E_RWP_WRITE;
                         accessType = eAccessTo.InternalMemory;
                     }
                     else if (this.ReceipeIndividualSettingsDialog.radioMemoryCard.Checked)
@@ -1575,15 +1575,15 @@ namespace WindOINV3.DialogEventHandlers
                         accessType = eAccessTo.MemoryCard;
                         if (this.ReceipeIndividualSettingsDialog.chkReadOnly.Checked)
                         {
-                            triggerType = eReadWriteProperty.Read;
+                            triggerType = eReadWriteProperty.E_RWP_READ;
                         }
                         else if (this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked)
                         {
-                            triggerType = eReadWriteProperty.ReadWrite;
+                            triggerType = eReadWriteProperty.E_RWP_READWRITE;
                         }
                         else if (this.ReceipeIndividualSettingsDialog.chkWriteOnly.Checked)
                         {
-                            triggerType = eReadWriteProperty.Write;
+                            triggerType = eReadWriteProperty.E_RWP_WRITE;
                         }
                     }
                     else
@@ -1657,15 +1657,15 @@ namespace WindOINV3.DialogEventHandlers
 
                     if ( this.ReceipeIndividualSettingsDialog.chkReadOnly.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.Read;
+                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READ;
                     }
                     else if(this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.ReadWrite;
+                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
                     }
                     else if (this.ReceipeIndividualSettingsDialog.chkWriteOnly.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.Write;
+                        RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                     }
 
                     if (this.ReceipeIndividualSettingsDialog.txtReadTrigger.Text != string.Empty)
@@ -1708,7 +1708,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else if (ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
                         {
-                            RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType = eDisplayType.HexaDecimal;
+                            RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].RecipeChannelArray[CurrentChannelNo].DisplayType = eDisplayType.Hexadecimal;
                         }
 
                         if (this.ReceipeIndividualSettingsDialog.ipNumberOfData.Value > 0
@@ -2241,7 +2241,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             if (this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked)
             {
-                this.ReadWriteEnableDisable(eReadWriteProperty.ReadWrite);
+                this.ReadWriteEnableDisable(eReadWriteProperty.E_RWP_READWRITE);
             }
         }
         #endregion
@@ -2261,13 +2261,13 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     // Checking a trigger mode writes it to the stored settings at once, before OK.
                     // With several channels selected it goes to the shared settings instead.
-                    RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.Write;
+                    RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                 }
                 else
                 {
-                    RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting = eReadWriteProperty.Write;
+                    RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                 }
-                this.ReadWriteEnableDisable(eReadWriteProperty.Write);
+                this.ReadWriteEnableDisable(eReadWriteProperty.E_RWP_WRITE);
             }
         }
         #endregion
@@ -2285,13 +2285,13 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (!RecipeDataSettingCDC.isMultiFlag)
                 {
-                    RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.Read;
+                    RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READ;
                 }
                 else
                 {
-                    RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting = eReadWriteProperty.Read;
+                    RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting = eReadWriteProperty.E_RWP_READ;
                 }
-                this.ReadWriteEnableDisable(eReadWriteProperty.Read);
+                this.ReadWriteEnableDisable(eReadWriteProperty.E_RWP_READ);
             }
         }
         #endregion
@@ -2307,7 +2307,7 @@ namespace WindOINV3.DialogEventHandlers
             bool check = true;
             switch (index)
             {
-                case eReadWriteProperty.ReadWrite:
+                case eReadWriteProperty.E_RWP_READWRITE:
                     this.ReceipeIndividualSettingsDialog.lblReadTrigger.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.lblPLCToReceipe.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.txtReadTrigger.Enabled = check;
@@ -2317,7 +2317,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.ReceipeIndividualSettingsDialog.txtWriteTrigger.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.btnWriteTrigger.Enabled = check;
                     break;
-                case eReadWriteProperty.Read:
+                case eReadWriteProperty.E_RWP_READ:
                     this.ReceipeIndividualSettingsDialog.lblReadTrigger.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.lblPLCToReceipe.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.txtReadTrigger.Enabled = check;
@@ -2328,7 +2328,7 @@ namespace WindOINV3.DialogEventHandlers
                     this.ReceipeIndividualSettingsDialog.txtWriteTrigger.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.btnWriteTrigger.Enabled = check;
                     break;
-                case eReadWriteProperty.Write:
+                case eReadWriteProperty.E_RWP_WRITE:
                     this.ReceipeIndividualSettingsDialog.lblWriteTrigger.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.lblReceipeToPLC.Enabled = check;
                     this.ReceipeIndividualSettingsDialog.txtWriteTrigger.Enabled = check;
@@ -2389,15 +2389,15 @@ namespace WindOINV3.DialogEventHandlers
                         this.ReceipeIndividualSettingsDialog.txtFileName.Visible = false;
                         this.ReceipeIndividualSettingsDialog.lblCSV.Visible = false;
                         this.ReceipeIndividualSettingsDialog.grpTriggerSetting.Enabled = true;
-                        if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.Read)
+                        if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.E_RWP_READ)
                         {
                             this.ReceipeIndividualSettingsDialog.chkReadOnly.Checked = true;
                         }
-                        else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.ReadWrite)
+                        else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                         {
                             this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked = true;
                         }
-                        else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.Write)
+                        else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.E_RWP_WRITE)
                         {
                             ReceipeIndividualSettingsDialog.chkWriteOnly.Checked = true;
                             this.ReceipeIndividualSettingsDialog.txtWriteTrigger.Enabled = true;
@@ -2422,20 +2422,20 @@ namespace WindOINV3.DialogEventHandlers
                         {
                             this.ReceipeIndividualSettingsDialog.txtFileName.Text = "RCP" + this.rowdata;
                         }
-                        if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting == eReadWriteProperty.Read)
+                        if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting == eReadWriteProperty.E_RWP_READ)
                         {
                             this.ReceipeIndividualSettingsDialog.chkReadOnly.Checked = true;
-                            this.ReadWriteEnableDisable(eReadWriteProperty.Read);
+                            this.ReadWriteEnableDisable(eReadWriteProperty.E_RWP_READ);
                         }
-                        else if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting == eReadWriteProperty.ReadWrite)
+                        else if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                         {
                             this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked = true;
-                            this.ReadWriteEnableDisable(eReadWriteProperty.ReadWrite);
+                            this.ReadWriteEnableDisable(eReadWriteProperty.E_RWP_READWRITE);
                         }
-                        else if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting == eReadWriteProperty.Write)
+                        else if (RecipeDataSettingCDC.RecipeBlockArray[RecipeDataSettingCDC.CurrentBlockNo - 1].TriggerSetting == eReadWriteProperty.E_RWP_WRITE)
                         {
                             this.ReceipeIndividualSettingsDialog.chkWriteOnly.Checked = true;
-                            this.ReadWriteEnableDisable(eReadWriteProperty.Write);
+                            this.ReadWriteEnableDisable(eReadWriteProperty.E_RWP_WRITE);
                         }
                     }
                     // Memory card storage allows every trigger mode. Internal memory limits it to
@@ -2910,22 +2910,22 @@ namespace WindOINV3.DialogEventHandlers
             // controls disabled.
             if (RecipeDataSettingCDC.objRecipeSettingInfo.CheckIsMultiFlagArray[2])
             {
-                if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.Read)
+                if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.E_RWP_READ)
                 {
-                    triggerType = eReadWriteProperty.Read;
+                    triggerType = eReadWriteProperty.E_RWP_READ;
                     this.ReceipeIndividualSettingsDialog.chkReadOnly.Checked = true;
                     this.ReceipeIndividualSettingsDialog.lblReadTrigger.Enabled = true;
                     this.ReceipeIndividualSettingsDialog.btnReadTrigger.Enabled = true;
                     this.ReceipeIndividualSettingsDialog.lblPLCToReceipe.Enabled = true;
                 }
-                else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.ReadWrite)
+                else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                 {
-                    triggerType = eReadWriteProperty.ReadWrite;
+                    triggerType = eReadWriteProperty.E_RWP_READWRITE;
                     this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked = true;
                 }
-                else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.Write)
+                else if (RecipeDataSettingCDC.objRecipeSettingInfo.TriggerSetting == eReadWriteProperty.E_RWP_WRITE)
                 {
-                    triggerType = eReadWriteProperty.Write;
+                    triggerType = eReadWriteProperty.E_RWP_WRITE;
                     this.ReceipeIndividualSettingsDialog.chkWriteOnly.Checked = true;
                     if (RecipeDataSettingCDC.objRecipeSettingInfo.CheckIsMultiFlagArray[1])
                     {
@@ -3127,15 +3127,15 @@ namespace WindOINV3.DialogEventHandlers
 
                     if (this.ReceipeIndividualSettingsDialog.chkReadOnly.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[Index].TriggerSetting = eReadWriteProperty.Read;
+                        RecipeDataSettingCDC.RecipeBlockArray[Index].TriggerSetting = eReadWriteProperty.E_RWP_READ;
                     }
                     else if (this.ReceipeIndividualSettingsDialog.chkReadWrite.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[Index].TriggerSetting = eReadWriteProperty.ReadWrite;
+                        RecipeDataSettingCDC.RecipeBlockArray[Index].TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
                     }
                     else if (this.ReceipeIndividualSettingsDialog.chkWriteOnly.Checked)
                     {
-                        RecipeDataSettingCDC.RecipeBlockArray[Index].TriggerSetting = eReadWriteProperty.Write;
+                        RecipeDataSettingCDC.RecipeBlockArray[Index].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                     }
 
                     if (this.ReceipeIndividualSettingsDialog.txtReadTrigger.Text != string.Empty)
@@ -3198,7 +3198,7 @@ namespace WindOINV3.DialogEventHandlers
                                     double tempDouble = double.Parse(data, NumberStyles.Float, CultureInfo.InvariantCulture);
                                     RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].RecipeDataArr[j] = tempDouble.ToString(CultureInfo.InvariantCulture);
                                 }
-                                else if (RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType == eDisplayType.HexaDecimal && this.ReceipeIndividualSettingsDialog.radioDecimal.Checked)
+                                else if (RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType == eDisplayType.Hexadecimal && this.ReceipeIndividualSettingsDialog.radioDecimal.Checked)
                                 {
                                     data = Convert.ToInt64(data, 16).ToString();
                                     RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].RecipeDataArr[j] = data;
@@ -3228,7 +3228,7 @@ namespace WindOINV3.DialogEventHandlers
                         }
                         else if (this.ReceipeIndividualSettingsDialog.radioHexaDecimal.Checked)
                         {
-                            RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType = eDisplayType.HexaDecimal;
+                            RecipeDataSettingCDC.RecipeBlockArray[Index].RecipeChannelArray[ChannelIndex].DisplayType = eDisplayType.Hexadecimal;
                         }
                         // When no type is selected, index -1 falls through, and each channel keeps
                         // its own type.

@@ -264,15 +264,15 @@ namespace WindOINV3.DialogEventHandlers
                 sValue = ReceipeSettingDialog.listViewSettings.Items[iGridRowNumber].SubItems[iColumnIndex + 2].Text;
                 if (sValue == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_ONLY_TRIGGER_50"))
                 {
-                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].TriggerSetting = eReadWriteProperty.READ;
+                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].TriggerSetting = eReadWriteProperty.E_RWP_READ;
                 }
                 else if (sValue == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_WRITE_50"))
                 {
-                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].TriggerSetting = eReadWriteProperty.READWRITE;
+                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
                 }
                 else if (sValue == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WRITE_ONLY_TRIGGER_50"))
                 {
-                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].TriggerSetting = eReadWriteProperty.WRITE;
+                    receipeSettingCDC.RecipeBlockArray[iBlockNumber].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                 }
                 receipeSettingCDC.RecipeBlockArray[iBlockNumber].ReadTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(ReceipeSettingDialog.listViewSettings.Items[iGridRowNumber].SubItems[iColumnIndex + 3].Text);
                 receipeSettingCDC.RecipeBlockArray[iBlockNumber].WriteTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(ReceipeSettingDialog.listViewSettings.Items[iGridRowNumber].SubItems[iColumnIndex + 4].Text);
@@ -341,13 +341,13 @@ namespace WindOINV3.DialogEventHandlers
                     dataType = eDataType.UBIN16;
                     break;
                 case "BIN16(I)":
-                    dataType = eDataType.BIN16;
+                    dataType = eDataType.Bin16;
                     break;
                 case "UBIN32(D)":
                     dataType = eDataType.UBIN32;
                     break;
                 case "BIN32(L)":
-                    dataType = eDataType.BIN32;
+                    dataType = eDataType.Bin32;
                     break;
                 case "BCD4(B)":
                     dataType = eDataType.E_DT_BCD4;
@@ -486,15 +486,15 @@ namespace WindOINV3.DialogEventHandlers
             {
                 if (stringArray[2] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WRITE_ONLY_TRIGGER_50"))
                 {
-                    Cdc.TriggerSetting = eReadWriteProperty.WRITE;
+                    Cdc.TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                 }
                 else if (stringArray[2] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_ONLY_50"))
                 {
-                    Cdc.TriggerSetting = eReadWriteProperty.READ;
+                    Cdc.TriggerSetting = eReadWriteProperty.E_RWP_READ;
                 }
                 else if (stringArray[2] == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_WRITE_50"))
                 {
-                    Cdc.TriggerSetting = eReadWriteProperty.READWRITE;
+                    Cdc.TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
                 }
             }
             Cdc.ReadTriggerDevice = stringArray[3].ToString();
@@ -601,7 +601,7 @@ namespace WindOINV3.DialogEventHandlers
                                 if (copyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard)
                                 {
                                     ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn + 1].Text = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WRITE_ONLY_TRIGGER_50");
-                                    copyRecipeBlockCDC.TriggerSetting = eReadWriteProperty.WRITE;
+                                    copyRecipeBlockCDC.TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                                 }
                                 if (copyRecipeBlockCDC.AccessTo == eAccessTo.MemoryCard &&
                                     ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn + 2].Text != string.Empty)
@@ -641,10 +641,10 @@ namespace WindOINV3.DialogEventHandlers
                                     // cleared.
                                     switch (CopyRecipeBlockCDC.TriggerSetting)
                                     {
-                                        case eReadWriteProperty.READ:
+                                        case eReadWriteProperty.E_RWP_READ:
                                             if (flag)
                                             {
-                                                receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.WRITE;
+                                                receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
                                                 flag = false;
                                             }
                                             stext = sWriteData;
@@ -655,11 +655,11 @@ namespace WindOINV3.DialogEventHandlers
                                             ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[(iColumn + 2)].Text = receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].WriteTriggerDevice;
                                             break;
 
-                                        case eReadWriteProperty.WRITE:
+                                        case eReadWriteProperty.E_RWP_WRITE:
                                             {
                                                 if (flag)
                                                 {
-                                                    receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.READWRITE;
+                                                    receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
                                                     flag = false;
                                                 }
                                                 stext = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_WRITE_50");
@@ -667,11 +667,11 @@ namespace WindOINV3.DialogEventHandlers
                                                 ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[(iColumn + 1)].Text = receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].ReadTriggerDevice;
                                                 break;
                                             }
-                                        case eReadWriteProperty.READWRITE:
+                                        case eReadWriteProperty.E_RWP_READWRITE:
                                             {
                                                 if (flag)
                                                 {
-                                                    receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.READ;
+                                                    receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1].TriggerSetting = eReadWriteProperty.E_RWP_READ;
                                                     flag = false;
                                                 }
                                                 stext = sReadData;
@@ -698,7 +698,7 @@ namespace WindOINV3.DialogEventHandlers
                             // A read trigger device can only be edited when the block reads. If
                             // the device dialog returns empty, the cells are left unchanged, but
                             // irowNumber still moves forward.
-                            if (copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.READ || copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.READWRITE)
+                            if (copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.E_RWP_READ || copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                             {
                                 string text = ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn].Text;
                                 text = NV3HelperFunctions.ShowTCEDialogForAll(text, "WORD_R_RW");
@@ -722,7 +722,7 @@ namespace WindOINV3.DialogEventHandlers
                             RecipeBlockCDC copyRecipeBlockCDC = new RecipeBlockCDC(receipeSettingCDC.RecipeBlockArray[receipeSettingCDC.CurrentBlockNo - 1]);
                             RecipeChannelCDC recipeChannelCDCcopy = new RecipeChannelCDC(copyRecipeBlockCDC.RecipeChannelArray[iChannelNumber]);
                             // Same as the read trigger, but for blocks that write.
-                            if (copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.WRITE || copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.READWRITE)
+                            if (copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.E_RWP_WRITE || copyRecipeBlockCDC.TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                             {
                                 string text = ReceipeSettingDialog.listViewSettings.Items[irowNumber].SubItems[iColumn].Text;
                                 text = NV3HelperFunctions.ShowTCEDialogForAll(text, "WORD_R_RW");
@@ -879,15 +879,15 @@ namespace WindOINV3.DialogEventHandlers
             // opens with values that match what the user sees.
             if (s == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_WRITE_ONLY_TRIGGER_50"))
             {
-                ReceipecdcCopy.RecipeBlockArray[rowIndex].TriggerSetting = eReadWriteProperty.WRITE;
+                ReceipecdcCopy.RecipeBlockArray[rowIndex].TriggerSetting = eReadWriteProperty.E_RWP_WRITE;
             }
             else if (s == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_ONLY_50"))
             {
-                ReceipecdcCopy.RecipeBlockArray[rowIndex].TriggerSetting = eReadWriteProperty.READ;
+                ReceipecdcCopy.RecipeBlockArray[rowIndex].TriggerSetting = eReadWriteProperty.E_RWP_READ;
             }
             else if (s == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_WRITE_50"))
             {
-                ReceipecdcCopy.RecipeBlockArray[rowIndex].TriggerSetting = eReadWriteProperty.READWRITE;
+                ReceipecdcCopy.RecipeBlockArray[rowIndex].TriggerSetting = eReadWriteProperty.E_RWP_READWRITE;
             }
             ReceipecdcCopy.RecipeBlockArray[rowIndex].ReadTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(list_GridItemValues[3]);
             ReceipecdcCopy.RecipeBlockArray[rowIndex].WriteTriggerDevice = NV3HelperFunctions.GetDeviceAddressForCDCValues(list_GridItemValues[4]);
@@ -985,11 +985,11 @@ namespace WindOINV3.DialogEventHandlers
                     #region Block settings
                     text = receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].AccessTo == eAccessTo.MemoryCard ? sAccesstoIntermemory : sAccesstoMemory;
                     ConfigListViewItem(itemLVI, 1, text);
-                    if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.READWRITE)
+                    if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.E_RWP_READWRITE)
                     {
                         sTriggerSetting = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("WNV_READ_WRITE_50");
                     }
-                    else if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.READ)
+                    else if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.E_RWP_READ)
                     {
                         // A read-only block shows no write trigger, and a write-only block shows
                         // no read trigger. Only local copies are cleared, so the stored devices
@@ -997,7 +997,7 @@ namespace WindOINV3.DialogEventHandlers
                         sTriggerSetting = sReadData;
                         writeTrigDevice = string.Empty;
                     }
-                    else if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.WRITE)
+                    else if (receipeSettingCDC.RecipeBlockArray[recipeBlockIndex].TriggerSetting == eReadWriteProperty.E_RWP_WRITE)
                     {
                         sTriggerSetting = sWriteData;
                         readTrigDevice = string.Empty;
@@ -1116,13 +1116,13 @@ namespace WindOINV3.DialogEventHandlers
                 case eDataType.UBIN16:
                     sDataType = "UBIN16(W)";
                     break;
-                case eDataType.BIN16:
+                case eDataType.Bin16:
                     sDataType = "BIN16(I)";
                     break;
                 case eDataType.UBIN32:
                     sDataType = "UBIN32(D)";
                     break;
-                case eDataType.BIN32:
+                case eDataType.Bin32:
                     sDataType = "BIN32(L)";
                     break;
                 case eDataType.E_DT_BCD4:

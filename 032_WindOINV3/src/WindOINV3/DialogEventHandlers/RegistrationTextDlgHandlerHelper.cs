@@ -92,7 +92,7 @@ namespace WindOINV3.DialogEventHandlers
                 case eTextStyle.EMBOSS:
                     styleCmbBx.SelectedIndex = (int)eRegistrationTextStyle.BOLD;
                     break;
-                case eTextStyle.SHADOW:
+                case eTextStyle.E_TS_SHADOW:
                     styleCmbBx.SelectedIndex = (int)eRegistrationTextStyle.SHADOW;
                     break;
                 default:
@@ -131,10 +131,10 @@ namespace WindOINV3.DialogEventHandlers
                     textStyle = eTextStyle.EMBOSS;
                     break;
                 case (int)eRegistrationTextStyle.SHADOW:
-                    textStyle = eTextStyle.SHADOW;
+                    textStyle = eTextStyle.E_TS_SHADOW;
                     break;
                 default:
-                    textStyle = eTextStyle.REGULAR;
+                    textStyle = eTextStyle.E_TS_REGULAR;
                     break;
             }
             return textStyle;

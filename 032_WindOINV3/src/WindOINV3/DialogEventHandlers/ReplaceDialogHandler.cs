@@ -1736,9 +1736,9 @@ namespace WindOINV3.DialogEventHandlers
             replaceDialog.findStyleCmbBx.Items.Clear();
             ArrayList items = new ArrayList();
             String styleName = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_STYLE_REGULAR_50");
-            items.Add(new DictionaryEntry(eTextStyle.Regular, styleName));
+            items.Add(new DictionaryEntry(eTextStyle.E_TS_REGULAR, styleName));
             styleName = XMLResourceManager.Default.GetMLString("WNV_BIT_BUTTON_PROPERTIES_REGISTRATION_TEXT_PAGE_STYLE_BOLD_50");
-            items.Add(new DictionaryEntry(eTextStyle.Bold, styleName));
+            items.Add(new DictionaryEntry(eTextStyle.E_TS_BOLD, styleName));
             replaceDialog.findStyleCmbBx.DataSource = items;
             replaceDialog.findStyleCmbBx.DisplayMember = "Value";
             replaceDialog.findStyleCmbBx.ValueMember = "Key";

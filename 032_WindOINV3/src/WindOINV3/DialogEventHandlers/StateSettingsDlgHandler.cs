@@ -86,7 +86,7 @@ namespace WindOINV3.DialogEventHandlers
         {
             // Only library pictures are loaded into the picture box here. Personal and bitmap
             // images are drawn by PicBoxImage_Paint instead.
-            if (multiStateLampCDCCopy.ImageType == eImageType.Library)
+            if (multiStateLampCDCCopy.ImageType == eImageType.LIBRARY)
             {
                 this.SetOnPicture(stateDataStruct.ImageID);
             }
@@ -175,7 +175,7 @@ namespace WindOINV3.DialogEventHandlers
 
             // Foreground, background and pattern apply only when the image is not a library
             // picture. In that case these fields also drive the preview.
-            if (multiStateLampCDCCopy.ImageType == eImageType.Library)
+            if (multiStateLampCDCCopy.ImageType == eImageType.LIBRARY)
             {
                 this.stateSettingsDialog.lblForegroundColor.Enabled = false;
                 this.stateSettingsDialog.clrPckrForegroundColor.Enabled = false;
@@ -256,7 +256,7 @@ namespace WindOINV3.DialogEventHandlers
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            if (multiStateLampCDCCopy.ImageType == eImageType.Library)
+            if (multiStateLampCDCCopy.ImageType == eImageType.LIBRARY)
             {
                 if (DialogResult.OK == PictureManager.Default.InvokePictureManagerDlg(true, false, this.stateDataStruct.ImageID))
                 {

@@ -124,7 +124,7 @@ namespace WindOINV3.DialogEventHandlers
                     upperLimit = (double)Int16.MaxValue * 2 + 1;
                     lowerLimit = 0;
                     break;
-                case eDataType.UnsignedLong:
+                case eDataType.UNSIGNED_LONG:
                     lowerLimit = 0;
                     upperLimit = (double)Int32.MaxValue * 2 + 1;
                     break;

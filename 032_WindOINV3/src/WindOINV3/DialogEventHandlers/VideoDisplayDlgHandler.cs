@@ -639,7 +639,7 @@ namespace WindOINV3.DialogEventHandlers
             // Only text-based key buttons take on the group's colours and pattern; image buttons
             // are left alone.
             if (((PartImageCDC)((ShapeComponent)(PartObjectComponent)comKeyButton).partDataCDC).ImageType == eImageType.TEXT
-                || ((PartImageCDC)((ShapeComponent)(PartObjectComponent)comKeyButton).partDataCDC).ImageType == eImageType.TEXTIMAGE)
+                || ((PartImageCDC)((ShapeComponent)(PartObjectComponent)comKeyButton).partDataCDC).ImageType == eImageType.TextImage)
             {
                 // Black is treated as "no colour set", so a black value never overwrites the key
                 // button's colours.

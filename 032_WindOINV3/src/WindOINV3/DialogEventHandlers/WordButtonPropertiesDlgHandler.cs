@@ -1265,7 +1265,7 @@ namespace WindOINV3.DialogEventHandlers
             bool isValidate = false;
             eActionMode actionMode = this.cdc_LocalCopy.ActionMode;
 
-            if ((actionMode == eActionMode.E_SET || (eActionMode.E_ADD <= actionMode && actionMode <= eActionMode.SURPLUS)) &&
+            if ((actionMode == eActionMode.E_SET || (eActionMode.E_ADD <= actionMode && actionMode <= eActionMode.E_MOD)) &&
                 this.cdc_LocalCopy.SourceData == eSourceData.VALUE &&
                 this.cdc_LocalCopy.DataType == eDataType.DT_F)
             {
@@ -1822,16 +1822,16 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.E_ADD://6
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 4;
                     break;
-                case eActionMode.MINUS://7
+                case eActionMode.E_SUB://7
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 5;
                     break;
-                case eActionMode.MULTIPLY://8
+                case eActionMode.E_MULTI://8
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 6;
                     break;
-                case eActionMode.DEVISION://9
+                case eActionMode.E_DIV://9
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 7;
                     break;
-                case eActionMode.SURPLUS://10
+                case eActionMode.E_MOD://10
                     this.generalTabPage.actionModeCmbBx.SelectedIndex = 8;
                     break;
                 case eActionMode.E_XOR://12
@@ -1887,16 +1887,16 @@ namespace WindOINV3.DialogEventHandlers
                     this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_ADD;
                     break;
                 case 5://Subtract
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.MINUS;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_SUB;
                     break;
                 case 6://Multiply
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.MULTIPLY;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_MULTI;
                     break;
                 case 7://Divide
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.DEVISION;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_DIV;
                     break;
                 case 8://Surplus
-                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.SURPLUS;
+                    this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_MOD;
                     break;
                 case 9://OR
                     this.cdc_LocalCopy.ActionMode = CDC.eActionMode.E_XOR;
@@ -1963,10 +1963,10 @@ namespace WindOINV3.DialogEventHandlers
             {
                 case eActionMode.E_SET:
                 case eActionMode.E_ADD:
-                case eActionMode.MINUS:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DEVISION:
-                case eActionMode.SURPLUS:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                 case eActionMode.E_OR:
                 case eActionMode.E_XOR:
                 case eActionMode.E_AND:
@@ -1996,10 +1996,10 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.TOGGLE_OFF_AND_ON_MOMENTARY:
                 case eActionMode.COMPARE:
                 case eActionMode.E_ADD:
-                case eActionMode.MINUS:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DEVISION:
-                case eActionMode.SURPLUS:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                     if (this.generalTabPage.dataTypeCmbBx.Items.Count < 7)
                     {
                         this.generalTabPage.dataTypeCmbBx.Items.Clear();
@@ -2396,10 +2396,10 @@ namespace WindOINV3.DialogEventHandlers
                     this.generalTabPage.source1Btn.Enabled = false;
                     break;
                 case eActionMode.E_ADD:
-                case eActionMode.MINUS:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DEVISION:
-                case eActionMode.SURPLUS:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                 case eActionMode.E_OR:
                 case eActionMode.E_XOR:
                 case eActionMode.E_AND:
@@ -2512,10 +2512,10 @@ namespace WindOINV3.DialogEventHandlers
                         XMLResourceManager.Default.GetMLString("WNV_WORD_BUTTON_PROPERTIES_GENERAL_SOURCEDATA_50");
                     break;
                 case eActionMode.E_ADD:
-                case eActionMode.MINUS:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DEVISION:
-                case eActionMode.SURPLUS:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                 case eActionMode.E_OR:
                 case eActionMode.E_XOR:
                 case eActionMode.E_AND:
@@ -2552,10 +2552,10 @@ namespace WindOINV3.DialogEventHandlers
                     this.generalTabPage.sourceDataOrSource2DeviceRb.Enabled = true;
                     break;
                 case eActionMode.E_ADD:
-                case eActionMode.MINUS:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DEVISION:
-                case eActionMode.SURPLUS:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                 case eActionMode.E_OR:
                 case eActionMode.E_XOR:
                 case eActionMode.E_AND:
@@ -2641,10 +2641,10 @@ namespace WindOINV3.DialogEventHandlers
                 {
                     case eActionMode.E_SET:
                     case eActionMode.E_ADD:
-                    case eActionMode.MINUS:
-                    case eActionMode.MULTIPLY:
-                    case eActionMode.DEVISION:
-                    case eActionMode.SURPLUS:
+                    case eActionMode.E_SUB:
+                    case eActionMode.E_MULTI:
+                    case eActionMode.E_DIV:
+                    case eActionMode.E_MOD:
                     case eActionMode.E_OR:
                     case eActionMode.E_XOR:
                     case eActionMode.E_AND:
@@ -2718,10 +2718,10 @@ namespace WindOINV3.DialogEventHandlers
                     this.generalTabPage.destinationDeviceWriteIntInpt.Value = 1;
                     break;
                 case eActionMode.E_ADD:
-                case eActionMode.MINUS:
-                case eActionMode.MULTIPLY:
-                case eActionMode.DEVISION:
-                case eActionMode.SURPLUS:
+                case eActionMode.E_SUB:
+                case eActionMode.E_MULTI:
+                case eActionMode.E_DIV:
+                case eActionMode.E_MOD:
                 case eActionMode.E_OR:
                 case eActionMode.E_XOR:
                 case eActionMode.E_AND:
@@ -2781,10 +2781,10 @@ namespace WindOINV3.DialogEventHandlers
                         this.generalTabPage.destinationDeviceWriteIntInpt.Value = this.cdc_LocalCopy.ValueWriter;
                         break;
                     case eActionMode.E_ADD:
-                    case eActionMode.MINUS:
-                    case eActionMode.MULTIPLY:
-                    case eActionMode.DEVISION:
-                    case eActionMode.SURPLUS:
+                    case eActionMode.E_SUB:
+                    case eActionMode.E_MULTI:
+                    case eActionMode.E_DIV:
+                    case eActionMode.E_MOD:
                     case eActionMode.E_OR:
                     case eActionMode.E_XOR:
                     case eActionMode.E_AND:

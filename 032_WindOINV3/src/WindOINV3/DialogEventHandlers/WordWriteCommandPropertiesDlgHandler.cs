@@ -359,25 +359,25 @@ namespace WindOINV3.DialogEventHandlers
                 case eActionMode.E_ADD:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Addition;
                     break;
-                case eActionMode.SUBTRACT_MODE:
+                case eActionMode.E_SUB:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Subtract;
                     break;
-                case eActionMode.MULTIPLY_MODE:
+                case eActionMode.E_MULTI:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Multiply;
                     break;
-                case eActionMode.DIVIDE_MODE:
+                case eActionMode.E_DIV:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Divide;
                     break;
                 case eActionMode.E_MOD:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.Mod;
                     break;
-                case eActionMode.WORD_FUNCTION_MODE_OR:
+                case eActionMode.E_OR:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.OROp;
                     break;
-                case eActionMode.WORD_FUNCTION_MODE_AND:
+                case eActionMode.E_AND:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.ANDOp;
                     break;
-                case eActionMode.WORD_FUNCTION_MODE_XOR:
+                case eActionMode.E_XOR:
                     generalTabPage.actionModeCmbBx.SelectedIndex = (int)ActionModeComboBoxIndex.XOROP;
                     break;
                 default:
@@ -408,25 +408,25 @@ namespace WindOINV3.DialogEventHandlers
                     cdc_LocalCopy.ActionMode = eActionMode.E_ADD;
                     break;
                 case (int)ActionModeComboBoxIndex.Subtract:
-                    cdc_LocalCopy.ActionMode = eActionMode.SUBTRACT_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_SUB;
                     break;
                 case (int)ActionModeComboBoxIndex.Multiply:
-                    cdc_LocalCopy.ActionMode = eActionMode.MULTIPLY_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_MULTI;
                     break;
                 case (int)ActionModeComboBoxIndex.Divide:
-                    cdc_LocalCopy.ActionMode = eActionMode.DIVIDE_MODE;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_DIV;
                     break;
                 case (int)ActionModeComboBoxIndex.Mod:
                     cdc_LocalCopy.ActionMode = eActionMode.E_MOD;
                     break;
                 case (int)ActionModeComboBoxIndex.OROp:
-                    cdc_LocalCopy.ActionMode = eActionMode.WORD_FUNCTION_MODE_OR;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_OR;
                     break;
                 case (int)ActionModeComboBoxIndex.ANDOp:
-                    cdc_LocalCopy.ActionMode = eActionMode.WORD_FUNCTION_MODE_AND;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_AND;
                     break;
                 case (int)ActionModeComboBoxIndex.XOROP:
-                    cdc_LocalCopy.ActionMode = eActionMode.WORD_FUNCTION_MODE_XOR;
+                    cdc_LocalCopy.ActionMode = eActionMode.E_XOR;
                     break;
                 default:
                     cdc_LocalCopy.ActionMode = eActionMode.NO_MODE;
@@ -486,13 +486,13 @@ namespace WindOINV3.DialogEventHandlers
                     // 2 input. This has to be set before EnableDisableValueAndDeviceRdBtns reads
                     // it.
                     case eActionMode.E_ADD:
-                    case eActionMode.SUBTRACT_MODE:
-                    case eActionMode.MULTIPLY_MODE:
-                    case eActionMode.DIVIDE_MODE:
+                    case eActionMode.E_SUB:
+                    case eActionMode.E_MULTI:
+                    case eActionMode.E_DIV:
                     case eActionMode.E_MOD:
-                    case eActionMode.WORD_FUNCTION_MODE_OR:
-                    case eActionMode.WORD_FUNCTION_MODE_AND:
-                    case eActionMode.WORD_FUNCTION_MODE_XOR:
+                    case eActionMode.E_OR:
+                    case eActionMode.E_AND:
+                    case eActionMode.E_XOR:
                         cdc_LocalCopy.SourceData = eSourceData.VALUE;
                         break;
                     default:

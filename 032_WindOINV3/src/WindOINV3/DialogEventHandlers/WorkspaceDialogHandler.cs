@@ -101,7 +101,7 @@ namespace WindOINV3.DialogEventHandlers
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_NAME), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_NAME_50"));
             // Keys are the enum values, and the saved profile string holds these same numbers, so
             // keys stay stable across UI languages.
-            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.Type), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TYPE_50"));
+            dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TYPE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TYPE_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_DEVICE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DEVICE_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_TYPE), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPE_50"));
             dlstObjtListDisplayItems.Add(Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION), XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITION_50"));
@@ -393,7 +393,7 @@ namespace WindOINV3.DialogEventHandlers
             Dictionary<String, Int32> dlstObjtListDisplayItems = new Dictionary<String, Int32>();
             //add the items in the dictionary
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_NAME_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_NAME));
-            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TYPE_50"), Convert.ToInt16(ObjectListDisplayItem.Type));
+            dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TYPE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TYPE));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_DEVICE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_DEVICE));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERTYPE_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_TYPE));
             dlstObjtListDisplayItems.Add(XMLResourceManager.Default.GetMLString("WNV_WORKSPACE_TRIGGERCONDITION_50"), Convert.ToInt16(ObjectListDisplayItem.ITEM_TRIGGER_CONDITION));

@@ -756,7 +756,7 @@ namespace WindOINV3.Windows
                 {
                     this.SetToolTipToCellByColumnName(ObjectListDisplayItem.VAR.ToString(), i, string.Empty);
                     this.SetToolTipToCellByColumnName(ObjectListDisplayItem.MIN.ToString(), i, string.Empty);
-                    this.SetToolTipToCellByColumnName(ObjectListDisplayItem.MAX.ToString(), i, string.Empty);
+                    this.SetToolTipToCellByColumnName(ObjectListDisplayItem.Max.ToString(), i, string.Empty);
                     this.SetRowColor(i, false);
                 }
             }

@@ -694,7 +694,7 @@ namespace WindOINV3.Windows
                         break;
                     }
 
-                case eDataType.DINT:
+                case eDataType.DInt:
                     {
                         convertedDataType = Enums.eDataType.BIT32;
                         break;
@@ -712,7 +712,7 @@ namespace WindOINV3.Windows
                         break;
                     }
 
-                case eDataType.UDINT:
+                case eDataType.UDInt:
                     {
                         convertedDataType = Enums.eDataType.UINT32;
                         break;

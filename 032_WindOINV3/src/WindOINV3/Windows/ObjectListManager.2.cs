@@ -362,7 +362,7 @@ namespace WindOINV3.Windows
                 // Index is offset by one from the state number to skip the leading entry of the
                 // state array.
                 var selectedStruct = multiLampCDC.StateDataArray[stateNumber + 1];
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.TextID.ToString());
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.TextID.ToString());
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, multiLampCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.TextString : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(selectedStruct.TextID) - 1));
 
                 #region set cdc
@@ -372,7 +372,7 @@ namespace WindOINV3.Windows
             }
             else
             {
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowIndex, string.Empty);
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, string.Empty);
             }
 
@@ -399,7 +399,7 @@ namespace WindOINV3.Windows
 
                 MessageSwitchingDisplayCDC.MESSAGELISTSTRUCT selectedStruct = msgSwitchCDC.messagelist[stateNumber];
                 // A text id of zero shows as an empty cell rather than "0".
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.textID == 0 ? string.Empty : selectedStruct.textID.ToString());
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowIndex, msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? string.Empty : selectedStruct.textID == 0 ? string.Empty : selectedStruct.textID.ToString());
                 // Message browser ids are 1-based here, hence the - 1 when reading the display
                 // text group.
                 var text = msgSwitchCDC.UseTextBrowser != eCheckState.E_CHECKED ? selectedStruct.message : WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, selectedStruct.textID - 1);
@@ -424,7 +424,7 @@ namespace WindOINV3.Windows
             }
             else if (msgSwitchCDC.SwitchingMethod == eSwitchingMethod.Index)
             {
-                this.SetValueToCellByColumnName(ObjectListDisplayItem.TextId.ToString(), rowIndex, string.Empty);
+                this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowIndex, string.Empty);
                 this.SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowIndex, string.Empty);
 
                 var strText = string.Empty;
@@ -548,7 +548,7 @@ namespace WindOINV3.Windows
             // used.
             this.EditChangableColumns(rowNum, stateIndex);
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Comment.ToString()].ToolTipText = this.comment;
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Type.ToString()].Value = this.componentType;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TYPE.ToString()].Value = this.componentType;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.EntityID.ToString()].Value = this.entityId;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.GroupName.ToString()].Value = this.group;
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.StateIndex.ToString()].Value = stateIndex;

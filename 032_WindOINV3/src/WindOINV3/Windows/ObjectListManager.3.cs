@@ -69,10 +69,10 @@ namespace WindOINV3.Windows
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString()].Value = this.triggerConditionVisible == null ? string.Empty : this.triggerConditionVisible;
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TRIGGER_CONDITION_VISIBLE.ToString()].ToolTipText = this.triggerCommentVisible;
                         break;
-                    case ObjectListDisplayItem.TextId:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TextId.ToString()].Value = this.textId;
+                    case ObjectListDisplayItem.ITEM_TEXTID:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXTID.ToString()].Value = this.textId;
                         // The text appears as a tooltip only when a text ID is set.
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.TextId.ToString()].ToolTipText = string.IsNullOrEmpty(this.textId) ? string.Empty : this.text;
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXTID.ToString()].ToolTipText = string.IsNullOrEmpty(this.textId) ? string.Empty : this.text;
                         break;
                     case ObjectListDisplayItem.ITEM_TEXT:
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_TEXT.ToString()].Value = this.text;
@@ -86,8 +86,8 @@ namespace WindOINV3.Windows
                     case ObjectListDisplayItem.Input:
                         mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Input.ToString()].Value = this.input;
                         break;
-                    case ObjectListDisplayItem.Layer:
-                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.Layer.ToString()].Value = this.layer;
+                    case ObjectListDisplayItem.ITEM_LAYER:
+                        mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ITEM_LAYER.ToString()].Value = this.layer;
                         break;
                 }
             }

@@ -487,7 +487,7 @@ namespace WindOINV3.Windows
                 case ObjectListDisplayItem.TriggerInput:
                     this.SetTriggerConditionToCell(component, rowIndex, columnIndex, true);
                     break;
-                case ObjectListDisplayItem.TextId:
+                case ObjectListDisplayItem.ITEM_TEXTID:
                     this.SetTextIdToCell(rowIndex, columnIndex);
                     break;
                 case ObjectListDisplayItem.ITEM_TEXT:

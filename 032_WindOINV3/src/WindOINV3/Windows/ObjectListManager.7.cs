@@ -251,7 +251,7 @@ namespace WindOINV3.Windows
                     // the modified flags are not set on this path.
                     if (IsShapeComponent(component))
                     {
-                        if (!ObjectListDisplayItem.Layer.Equals(SelectedCol))
+                        if (!ObjectListDisplayItem.ITEM_LAYER.Equals(SelectedCol))
                         {
                             WNVScreenEntityManager.Default.EditComponent(component);
                             WNVManager.Default.ActiveScreen.DrawSite.ReDrawActiveScreen(true);
@@ -319,7 +319,7 @@ namespace WindOINV3.Windows
                            }
                             break;
                         }
-                    case ObjectListDisplayItem.VisibleTrigger:
+                    case ObjectListDisplayItem.Visible_Trigger:
                         {
                             // This has the same fallback as Trigger, but checks the visible
                             // trigger type.
@@ -335,7 +335,7 @@ namespace WindOINV3.Windows
                            }
                             break;
                         }
-                    case ObjectListDisplayItem.TextID:
+                    case ObjectListDisplayItem.ITEM_TEXTID:
                         {
                             OpenTextManager(component, rowNum, colNum);
                             break;
@@ -345,7 +345,7 @@ namespace WindOINV3.Windows
                             OnDoubleClickOnTextColumn(component, rowNum, colNum);
                             break;
                         }
-                    case ObjectListDisplayItem.Layer:
+                    case ObjectListDisplayItem.ITEM_LAYER:
                         {
                             ChangeLayer(component, rowNum);
                             break;
@@ -480,7 +480,7 @@ namespace WindOINV3.Windows
                     // because the count update needs it.
                     oldTextId = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.Value.ToString();
                     List<UInt64> textIdLst = new List<ulong>();
-                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, intTextID.ToString());
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowNum, intTextID.ToString());
                     // Text IDs start at 1 and message indexes start at 0. For example, ID 5 reads
                     // the message at index 4.
                     string textName = WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, intTextID - 1);
@@ -655,7 +655,7 @@ namespace WindOINV3.Windows
                     int rowNum = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
                     // When the text browser is used, the row shows the OFF text ID and its message
                     // at ID minus 1. Otherwise, the Text ID is blank and the OFF label is shown.
-                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempMultiStateLampCDC.OFFTextID.ToString() : string.Empty);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempMultiStateLampCDC.OFFTextID.ToString() : string.Empty);
                     SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowNum, (tempMultiStateLampCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempMultiStateLampCDC.OFFTextID) - 1) : tempMultiStateLampCDC.OFFLabel);
                 }
             }
@@ -669,7 +669,7 @@ namespace WindOINV3.Windows
                 {
                     int rowNum = mainForm.wnvObjectList1.dataGridViewX.CurrentCell.RowIndex;
                     SetValueToCellByColumnName(ObjectListDisplayItem.Address.ToString(), rowNum, tempSelectorSwitchCDC.NotchList[0].StrDestDevice);
-                    SetValueToCellByColumnName(ObjectListDisplayItem.TextID.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempSelectorSwitchCDC.NotchList[0].TextID.ToString() : string.Empty);
+                    SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXTID.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? tempSelectorSwitchCDC.NotchList[0].TextID.ToString() : string.Empty);
                     SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TEXT.ToString(), rowNum, (tempSelectorSwitchCDC.UseTextBrowser == eCheckState.E_CHECKED) ? WNVManager.Default.MessageBrowserCDC.GetMessageString(WNVManager.Default.MessageBrowserCDC.DisplayTextGroupIndex, Convert.ToInt16(tempSelectorSwitchCDC.NotchList[0].TextID) - 1) : tempSelectorSwitchCDC.NotchList[0].Text);
 
                     // The device list is refreshed because the notch dialog can change the

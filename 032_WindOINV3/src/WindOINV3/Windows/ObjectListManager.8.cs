@@ -339,7 +339,7 @@ namespace WindOINV3.Windows
 
                 // Only rows flagged IsVisible get a number, so the numbers stay consecutive across
                 // hidden rows.
-                if ((Boolean)mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.IsVisible.ToString()].Value)
+                if ((Boolean)mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[ObjectListDisplayItem.ISVISIBLE.ToString()].Value)
                 {
                     mainForm.wnvObjectList1.dataGridViewX.Rows[row].Cells[0].Value = ++rowIndex;
                 }
@@ -421,7 +421,7 @@ namespace WindOINV3.Windows
 
             SetValueToCellByColumnName(ObjectListDisplayItem.Select.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_NAME.ToString(), rowNum, componentName);
-            SetValueToCellByColumnName(ObjectListDisplayItem.Type.ToString(), rowNum, typeName);
+            SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_TYPE.ToString(), rowNum, typeName);
             SetValueToCellByColumnName(ObjectListDisplayItem.ITEM_DEVICE.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.DeviceComment.ToString(), rowNum, string.Empty);
             SetValueToCellByColumnName(ObjectListDisplayItem.Input_Trigger.ToString(), rowNum, string.Empty);
@@ -443,7 +443,7 @@ namespace WindOINV3.Windows
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.IsGroup.ToString()].Value = true;
             // Group rows are always flagged IsVisible so they take part in numbering. Whether the
             // row is actually shown is decided separately below.
-            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.IsVisible.ToString()].Value = true;
+            mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Cells[ObjectListDisplayItem.ISVISIBLE.ToString()].Value = true;
 
             mainForm.wnvObjectList1.dataGridViewX.Rows[rowNum].Visible = SetGroupTitleVisible(rowNum, isVisible, component);
         }

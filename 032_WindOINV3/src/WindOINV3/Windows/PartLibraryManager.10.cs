@@ -35,7 +35,7 @@ namespace WindOINV3.Windows
 			if (component is PartObjectComponent)
 			{
 				PartDataCDC partData = (component as PartObjectComponent).partDataCDC;
-				if (partData is MultiStateLampCDC && (partData as PartImageCDC).ImageType == eImageType.Library)
+				if (partData is MultiStateLampCDC && (partData as PartImageCDC).ImageType == eImageType.LIBRARY)
 				{
 					MultiStateLampCDC lampPartCDC = partData as MultiStateLampCDC;
 					for (int i = 0; i < lampPartCDC.StateDataArray.Count(); i++)
@@ -58,7 +58,7 @@ namespace WindOINV3.Windows
 						}
 					}
 				}
-				else if ((partData as PartImageCDC).ImageType == eImageType.Library)
+				else if ((partData as PartImageCDC).ImageType == eImageType.LIBRARY)
 				{
 					PartImageCDC imgPart = partData as PartImageCDC;
 					if (picCDCWithOldID.TryGetValue(imgPart.ONImageID, out picCDC))
@@ -219,7 +219,7 @@ namespace WindOINV3.Windows
 			/// <summary>
 			/// Refer <code>LibTreeNodeCollection</code>
 			/// </summary>
-			public LibTreeNodeCollection(Node node, string name, string typeName, LibNodeType nodeT, eEntityType objT = eEntityType._NONE)
+			public LibTreeNodeCollection(Node node, string name, string typeName, LibNodeType nodeT, eEntityType objT = eEntityType.NONE)
 			{
 				navNode = node;
 				nodeName = name;

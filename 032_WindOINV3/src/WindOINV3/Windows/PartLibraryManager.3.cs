@@ -275,7 +275,7 @@ namespace WindOINV3.Windows
                 case eEntityType.E_MESSAGEDISPLAY:
                 case eEntityType.MessageSwitch:
                 case eEntityType.Video:
-                case eEntityType.BarGraph:
+                case eEntityType.BAR_GRAPH:
                 case eEntityType.Chart:
                 case eEntityType.E_PIE:
                 case eEntityType.NumericDisplay:
@@ -380,7 +380,7 @@ namespace WindOINV3.Windows
 
             supporttedPartDic.Add(eEntityType.E_PRINTBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PRINTBUTTON"));
             supporttedPartDic.Add(eEntityType.E_KEYBUTTON, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYBUTTON"));
-            supporttedPartDic.Add(eEntityType.Multi_Button, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTIBUTTON"));
+            supporttedPartDic.Add(eEntityType.MultiButton, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_MULTIBUTTON"));
             supporttedPartDic.Add(eEntityType.E_KEYPAD, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_KEYPAD"));
             
             /*
@@ -409,7 +409,7 @@ namespace WindOINV3.Windows
             supporttedPartDic.Add(eEntityType.E_DATALOGDISPLAY, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_DATALOGDISPLAY"));
             supporttedPartDic.Add(eEntityType.NumericDisplay, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_NUMERICALDISPLAY"));
             supporttedPartDic.Add(eEntityType.E_CALENDAR, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_CALENDAR"));
-            supporttedPartDic.Add(eEntityType.BarGraph, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BARCHART"));
+            supporttedPartDic.Add(eEntityType.BAR_GRAPH, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_BARCHART"));
             supporttedPartDic.Add(eEntityType.Chart, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_LINECHART"));
             supporttedPartDic.Add(eEntityType.E_PIE, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_PIECHART"));
             supporttedPartDic.Add(eEntityType.E_METER, XMLResourceManager.Default.GetMLString("WNV_PART_LIST_METER"));

@@ -49,7 +49,7 @@ namespace WindOINV3.Windows
                             break;
                         }
                         break;
-                    case eEntityType.None:
+                    case eEntityType.NONE:
                     case eEntityType.SelectorSwitchPB:
                     case eEntityType.SelectorSwitchST:
                     case eEntityType.SelectorSwitchCircle:

@@ -21,7 +21,7 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 		/// <summary>
 		/// None means the selected parts do not share one layer order.
 		/// </summary>
-		private LayerOrderFrontBack layerOrder = LayerOrderFrontBack.None;
+		private LayerOrderFrontBack layerOrder = LayerOrderFrontBack.NONE;
 
 
 
@@ -210,9 +210,9 @@ namespace WindOINV3.DialogEventHandlers.GroupPropertiesDialogHandlers
 					// Layer order is merged like the other fields: it stays at the first part's
 					// value while every part matches, and any difference sets it to None. Once
 					// None, it stays None.
-					if ((layerOrder != component.LayerOrder && layerOrder != LayerOrderFrontBack.None) || layerOrder == LayerOrderFrontBack.None)
+					if ((layerOrder != component.LayerOrder && layerOrder != LayerOrderFrontBack.NONE) || layerOrder == LayerOrderFrontBack.NONE)
 					{
-						layerOrder = LayerOrderFrontBack.None;
+						layerOrder = LayerOrderFrontBack.NONE;
 					}
 				    ((PartObjectComponent)component).partDataCDC.IsOkButtonClickedOnDialog = false;
 				}

@@ -703,7 +703,7 @@ namespace WindOINV3.DialogEventHandlers.HandlerHelper
             bool needReplaceExceptionTurnBack = false;
             PartLabelCDC partLabelCDC = component.partDataCDC as PartLabelCDC;
             byte turnBackFontType = partLabelCDC.FontType;
-            eEntityType entityType = component.ComponentType == "PILOTLAMP" ? eEntityType.E_PILOTLAMP : eEntityType.Button;
+            eEntityType entityType = component.ComponentType == "PILOTLAMP" ? eEntityType.E_PILOTLAMP : eEntityType.BUTTON;
             string buttonText1 = partLabelCDC.ONLabel;
             string buttonText0 = partLabelCDC.OFFLabel;
             bool needTurnBack = false;

@@ -111,7 +111,7 @@ namespace WindOINV3.Windows.Commands
                 // fractional DIV result whose text contains a '.'.
                 result = int.Parse(strResult, System.Globalization.NumberStyles.HexNumber);
             }
-            if (this.dataType == eDataType.Float)
+            if (this.dataType == eDataType.FLOAT)
             {
                 PushToScriptStackAsDouble(result, stack);
             }

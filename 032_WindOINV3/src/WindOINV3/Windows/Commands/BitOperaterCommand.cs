@@ -43,7 +43,7 @@ namespace WindOINV3.Windows.Commands
             {
                 // Codes 14 and 15 are SHL and SHR. They are rejected for Float.
                 case 14:
-                    if (dataType == eDataType.Float)
+                    if (dataType == eDataType.FLOAT)
                     {
                         throw new Exception();
                     }
@@ -58,7 +58,7 @@ namespace WindOINV3.Windows.Commands
                     break;
 
                 case 15:
-                    if (dataType == eDataType.Float)
+                    if (dataType == eDataType.FLOAT)
                     {
                         throw new Exception();
                     }
@@ -112,10 +112,10 @@ namespace WindOINV3.Windows.Commands
                 case eDataType.Bin32:
                     result = (operatedVal >> (ushort)value);
                     break;
-                case eDataType.Int16:
+                case eDataType.INT16:
                     result = (ulong)((short)operatedVal >> (ushort)value);
                     break;
-                case eDataType.Int32:
+                case eDataType.INT32:
                     result = (ulong)((int)operatedVal >> (ushort)value);
                     break;
                 case eDataType.Oda:
@@ -135,7 +135,7 @@ namespace WindOINV3.Windows.Commands
         private bool InRangeOfShift(ulong shiftValue)
         {
             bool result = false;
-            if (dataType == eDataType.Int32 || dataType == eDataType.Dba || dataType == eDataType.Float)
+            if (dataType == eDataType.INT32 || dataType == eDataType.Dba || dataType == eDataType.FLOAT)
             {
                 result = (shiftValue < 32 && shiftValue != 0);
             }

@@ -74,7 +74,7 @@ namespace WindOINV3.Windows.Commands
                 long tempResult = WindOINV3.Common.BitOperations.GetBitAtPosition((ushort)(byte)result, 0) ? 1 : 0;
                 PushToScriptStack(tempResult, stack);
             }
-            else if (this.dataType == eDataType.Float)
+            else if (this.dataType == eDataType.FLOAT)
             {
                 // For Float, the 0/1 result is pushed as a float bit pattern, so 1 is stored as
                 // the bits of 1.0f rather than as the integer 1.

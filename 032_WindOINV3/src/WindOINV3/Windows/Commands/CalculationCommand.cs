@@ -76,19 +76,19 @@ namespace WindOINV3.Windows.Commands
                     else
                         returnValue = BitConverter.ToUInt16(byteValue, 0);
                     break;
-                case eDataType.Int16:
+                case eDataType.INT16:
                     if (isForArithmetic)
                         returnValue = BitConverter.ToInt32(byteValue, 0);
                     else
                         returnValue = BitConverter.ToInt16(byteValue, 0);
                     break;
-                case eDataType.Int32:
+                case eDataType.INT32:
                     returnValue = BitConverter.ToInt32(byteValue, 0);
                     break;
                 case eDataType.Bin32:
                     returnValue = BitConverter.ToUInt32(byteValue, 0);
                     break;
-                case eDataType.Float:
+                case eDataType.FLOAT:
                     returnValue = BitConverter.ToSingle(byteValue, 0);
                     break;
                 case eDataType.Oda:
@@ -154,7 +154,7 @@ namespace WindOINV3.Windows.Commands
         private bool IsNumber(string input)
         {
             bool isNumber = true;
-            if (this.dataType == eDataType.Float)
+            if (this.dataType == eDataType.FLOAT)
             {
                 float resultVal = 0;
                 if (!float.TryParse(input, System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out resultVal))
@@ -193,7 +193,7 @@ namespace WindOINV3.Windows.Commands
             {
                 operandValue = GetDeviceValueAsDataType(deviceList, tempOperand, isBit, monitorDevice);
             }
-            else if (this.dataType == eDataType.Float)
+            else if (this.dataType == eDataType.FLOAT)
             {
                 operandValue = GetFloatValue(operand);
             }
@@ -250,7 +250,7 @@ namespace WindOINV3.Windows.Commands
                     case eDataType.Bin16:
                         operandValue = BitConverter.ToUInt16(tmepByte, 0);
                         break;
-                    case eDataType.Int16:
+                    case eDataType.INT16:
                         operandValue = BitConverter.ToInt16(tmepByte, 0);
                         break;
                     case eDataType.Bin32:
@@ -277,10 +277,10 @@ namespace WindOINV3.Windows.Commands
                             operandValue = BitConverter.ToInt32(tmepByte, 0);
                         }
                         break;
-                    case eDataType.Int32:
+                    case eDataType.INT32:
                         operandValue = BitConverter.ToInt32(tmepByte, 0);
                         break;
-                    case eDataType.Float:
+                    case eDataType.FLOAT:
                         // A stored float pattern that is not a valid float throws.
                         float tempValue = BitConverter.ToSingle(BitConverter.GetBytes(operandValue), 0);
                         if (!GlobalFunctions.IsValidFloatValue(tempValue))
