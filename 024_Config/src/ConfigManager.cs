@@ -817,11 +817,11 @@ namespace Config
                 if (programFile.ConfigFile.ToLowerInvariant().Contains(Common.Defines.CONST.SIF) ||
                     programFile.ConfigFile.ToLowerInvariant().Contains(Common.Defines.CONST.EIF))
                 {
-                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.Old_Type;
+                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.SIF;
                 }
                 else if (programFile.ConfigFile.Contains(Common.Defines.CONST.TAGRANGEXML))
                 {
-                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.ABTagXML;
+                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.TAGRANGE;
                 }
                 if (ReaderFactory.Instance.ActiveReader != null)
                 {
@@ -848,11 +848,11 @@ namespace Config
                 // null reader ends up in the empty catch below.
                 if (programFile.ConfigFile.ToLowerInvariant().Contains(Common.Defines.CONST.SIF))
                 {
-                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.Old_Type;
+                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.SIF;
                 }
                 else if (programFile.ConfigFile.Contains(Common.Defines.CONST.TAGRANGEXML))
                 {
-                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.ABTagXML;
+                    ReaderFactory.Instance.ActiveReaderType = ConfigFileType.TAGRANGE;
                 }
                 ReaderFactory.Instance.ActiveReader.ConfigFile = String.Format("{0}\\{1}", this.ConfigPath, this.GetConfigFile(programFile.SIFNodeID));
                 ReaderFactory.Instance.ActiveReader.ReadableDeviceProps.Add(programFile.Section);

@@ -6,8 +6,6 @@ namespace Common.Defines
     public enum ConfigFileType
     {
         SIF,
-        TAGRANGE,
-        ABTagXML,
-        Old_Type,
+        TAGRANGE
     }
 }

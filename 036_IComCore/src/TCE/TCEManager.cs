@@ -674,7 +674,7 @@ namespace TCE
         /// <summary>
         /// Checks that an address names a device of the document that is within its ranges and of
         /// the type the filter asks for (TCEDeviceTypeFilter); the address comes back in the
-        /// document's format, e.g. "d12.3" as "D0012.03".
+        /// document's format, e.g. "d12.3" as "D 0012.03".
         /// </summary>
         public bool ValidateDeviceAddressForSpecificType(Document document, string deviceAddress, out string formattedAddress, string filter)
         {
