@@ -721,8 +721,8 @@ namespace WindOINV3.TriggerConditionManager
             OperatorToEnumMap.Add("*", eOperator.E_MULTIPLY);
             OperatorToEnumMap.Add("/", eOperator.E_DIVIDE);
             OperatorToEnumMap.Add("%", eOperator.E_PERCENT);
-            OperatorToEnumMap.Add("&", eOperator.E_AND);
-            OperatorToEnumMap.Add("|", eOperator.E_OR);
+            OperatorToEnumMap.Add("&", eOperator.E_BIT_AND);
+            OperatorToEnumMap.Add("|", eOperator.E_BIT_OR);
             OperatorToEnumMap.Add("^", eOperator.E_BIT_XOR);
             OperatorToEnumMap.Add("Nothing", eOperator.E_NOTHING);
             OperatorToEnumMap.Add(">>", eOperator.E_RIGHT_SHIFT);

@@ -166,13 +166,13 @@ namespace WindOINV3.GlobalLibrary.WNVGlobalHelper
         }
 
         /// <summary>True when the character does not match the accepted pattern (a regular expression).</summary>
-        public static bool IsInvalidCharacter(char character, string acceptPattern)
+        public static bool IsInvalidCharacter(this char character, string acceptPattern)
         {
             return !Regex.IsMatch(character.ToString(), acceptPattern);
         }
 
         /// <summary>True when every character of the text is ASCII.</summary>
-        public static bool IsAsciiCharacters(string text)
+        public static bool IsAsciiCharacters(this string text)
         {
             return text == null || text.All(c => c <= 0x7F);
         }
