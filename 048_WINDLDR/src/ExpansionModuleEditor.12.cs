@@ -23,6 +23,7 @@ using WindLDR.Resources;
 using WindLDR.Data;
 using WindLDR.DataClasses.Ladder;
 using WindLDR.DataClasses.SnippetsHelpers;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 
 namespace WINDLDR

@@ -15,6 +15,7 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR
 {

@@ -31,6 +31,7 @@ using WindLDR.DataSerializer.ExpansionModules;
 using System.Xml.Serialization;
 using WindLDR.CommonInterfaces;
 using WindLDR.Model;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 #endregion
 

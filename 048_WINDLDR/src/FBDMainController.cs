@@ -1,4 +1,5 @@
 using System;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR
 {

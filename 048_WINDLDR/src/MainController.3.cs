@@ -55,6 +55,7 @@ using System.ServiceModel;
 using WindOINV4.WCFNetNamedPipeService;
 using static WindLDR.Globals.Functions.GlobalFunctions;
 using WindLDR.FBDPropertySheetManager;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR
 {    

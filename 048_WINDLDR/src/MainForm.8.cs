@@ -30,6 +30,7 @@ using WindOINV4.WCFNetNamedPipeService;
 using CommunicationManager.TCE;
 
 using TCE;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR
 {

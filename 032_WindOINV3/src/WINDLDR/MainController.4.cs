@@ -27,6 +27,7 @@ using WindLDR.Serialization;
 using WindLDR.ScreenEntityManager;
 using WindLDR.DialogManager;
 using WindOINV3;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR
 {

@@ -62,6 +62,7 @@ using WindLDR.Resources.Global;
 using System.Reflection.Emit;
 using System.Resources;
 using WindLDR.Resources;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WINDLDR
 {
