@@ -12,6 +12,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.TagManager;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions
 {
